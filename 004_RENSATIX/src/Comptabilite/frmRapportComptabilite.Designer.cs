@@ -1,0 +1,11 @@
+namespace RENSATIX.Comptabilite
+{
+    partial class frmRapportComptabilite
+    {
+        public enum AppelePar
+        {
+            rapportsFinancier = 0,
+            declarationTaxes = 1
+        }
+    }
+}

@@ -1,0 +1,279 @@
+using System;
+using System.Collections.Generic;
+
+namespace RENSATIX.Entites
+{
+    public class GetDatabase
+    {
+        #region  Fournisseur
+        /// <summary>
+        /// Read-only queries on fournisseur_s that build Comptabilite.Fournisseur objects; each
+        /// method opens its own Connexion and returns an empty list when no row matches.
+        /// </summary>
+        public class Fournisseur
+        {
+            public List<RENSATIX.Comptabilite.Fournisseur> GetLstFournisseurSansNomAffichage(bool seulementActif, string? database = null, string? address = null, bool pooling = true)
+            {
+                // The pooling flag is passed on to Connexion only by this method; the other two
+                // use the Connexion default.
+                using (Connexion connexion = new Connexion(database, address, pooling))
+                {
+                    MySqlConnector.MySqlCommand cmd = connexion.MySqlCommande;
+                    // Only the fixed text " where actif = 1" is inserted, never caller input, so
+                    // the interpolation adds no outside value to the SQL. Ordering by nom happens
+                    // in the database, so the list comes back sorted by name.
+                    cmd.CommandText = $"select * from fournisseur_s{((seulementActif) ? " where actif = 1" : string.Empty)} order by nom;";
+                    cmd.Connection.Open();
+                    MySqlConnector.MySqlDataReader reader = cmd.ExecuteReader();
+                    List<RENSATIX.Comptabilite.Fournisseur> lstFounisseur = new List<RENSATIX.Comptabilite.Fournisseur>();
+                    while (reader.Read())
+                    {
+                        // Every row must have non-null cID and nom; GetInt32 and GetString throw
+                        // on a null value, which would abort the whole read and leave the list
+                        // unreturned.
+                        RENSATIX.Comptabilite.Fournisseur fournisseur = new RENSATIX.Comptabilite.Fournisseur(reader.GetInt32(Comptabilite.Fournisseur.cID), reader.GetString("nom"));
+                        // Nom is set again after the constructor has already received it, so the
+                        // property holds the column value even if the constructor changes it.
+                        fournisseur.Nom = reader.GetString("nom");
+                        // Adresse, ville, idpays, idprovince and codepostal are read without a
+                        // null check, so a null in any of them throws for that row.
+                        fournisseur.Adresse = reader.GetString("adresse");
+                        fournisseur.Ville = reader.GetString("ville");
+                        fournisseur.IdPays = reader.GetInt32("idpays");
+                        fournisseur.IdProvince = reader.GetInt32("idprovince");
+                        fournisseur.CodePostal = reader.GetString("codepostal");
+                        // Optional columns are tested with IsDBNull first and otherwise left at
+                        // the property's default; removing a check makes a null value throw.
+                        if (!reader.IsDBNull(reader.GetOrdinal("clevisible"))) fournisseur.CleTri = reader.GetString("clevisible");
+                        if (!reader.IsDBNull(reader.GetOrdinal("courriel"))) fournisseur.Courriel = reader.GetString("courriel");
+                        if (!reader.IsDBNull(reader.GetOrdinal("siteweb"))) fournisseur.SiteWeb = reader.GetString("siteweb");
+                        // The smallint is cast straight to the enum with no range check, so an
+                        // unknown code in the database becomes an undefined enum value rather than
+                        // an error.
+                        fournisseur.TypeFournisseur = (Comptabilite.Fournisseur.Type)reader.GetInt16("type_fournisseur");
+                        fournisseur.Langue = (Parametre.Langue)reader.GetInt16("langue");
+                        // Actif is stored as a number; any nonzero value reads as true and 0 as
+                        // false, e.g. 1 gives true and 0 gives false.
+                        fournisseur.Actif = Convert.ToBoolean(reader.GetInt16(nameof(fournisseur.Actif)));
+                        if (!reader.IsDBNull(reader.GetOrdinal("idtaxegroupe"))) fournisseur.IdTaxeGroupe = reader.GetInt32("idtaxegroupe");
+                        if (!reader.IsDBNull(reader.GetOrdinal("idterme_paiement"))) fournisseur.IdTermePaiement = reader.GetInt32("idterme_paiement");
+                        // IdPayable is read as Int16 with no null check, so the column must be
+                        // non-null and fit a smallint.
+                        fournisseur.IdPayable = reader.GetInt16(nameof(fournisseur.IdPayable));
+                        // Using nameof for the column name ties it to the property name: renaming
+                        // the property also changes the column looked up, and GetOrdinal then
+                        // throws if no column has that name.
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.IdModePaiement)))) fournisseur.IdModePaiement = reader.GetInt32(nameof(fournisseur.IdModePaiement));
+                        if (!reader.IsDBNull(reader.GetOrdinal("idcompteachat"))) fournisseur.IdCompteAchat = reader.GetInt32("idcompteachat");
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.IdPayeA)))) fournisseur.IdPayeA = reader.GetInt32(nameof(fournisseur.IdPayeA));
+                        if (!reader.IsDBNull(reader.GetOrdinal("numerotps"))) fournisseur.NumeroTPS = reader.GetString("numerotps");
+                        if (!reader.IsDBNull(reader.GetOrdinal("numerotvq"))) fournisseur.NumeroTVQ = reader.GetString("numerotvq");
+                        if (!reader.IsDBNull(reader.GetOrdinal("limiteachat"))) fournisseur.LimiteAchat = reader.GetDecimal("limiteachat");
+                        // Same number-to-bool rule as Actif; a null here throws since there is no
+                        // IsDBNull check.
+                        fournisseur.DesactiverCourrielAutomatique = Convert.ToBoolean(reader.GetInt16(nameof(fournisseur.DesactiverCourrielAutomatique)));
+                        if (!reader.IsDBNull(reader.GetOrdinal("idtypefournisseurservice"))) fournisseur.IdTypeFournisseurService = reader.GetInt32("idtypefournisseurservice");
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.IdModeLivraison)))) fournisseur.IdModeLivraison = reader.GetInt32(nameof(fournisseur.IdModeLivraison));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.IdVehicule)))) fournisseur.IdVehicule = reader.GetInt32(nameof(fournisseur.IdVehicule));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.TypeIdentificationFournisseur)))) fournisseur.TypeIdentificationFournisseur = (Comptabilite.Fournisseur.TypeIdentification)reader.GetInt16(nameof(fournisseur.TypeIdentificationFournisseur));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NumeroIdentification)))) fournisseur.NumeroIdentification = reader.GetString(nameof(fournisseur.NumeroIdentification));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NumeroRBQ)))) fournisseur.NumeroRBQ = reader.GetString(nameof(fournisseur.NumeroRBQ));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NumeroCCQ)))) fournisseur.NumeroCCQ = reader.GetString(nameof(fournisseur.NumeroCCQ));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NumeroNEQ)))) fournisseur.NumeroNEQ = reader.GetString(nameof(fournisseur.NumeroNEQ));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.Escompte)))) fournisseur.Escompte = reader.GetDecimal(nameof(fournisseur.Escompte));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.InstitutionDD)))) fournisseur.InstitutionDD = reader.GetString(nameof(fournisseur.InstitutionDD));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.SuccursaleDD)))) fournisseur.SuccursaleDD = reader.GetString(nameof(fournisseur.SuccursaleDD));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.CompteDD)))) fournisseur.CompteDD = reader.GetString(nameof(fournisseur.CompteDD));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.EscompteCoutImport)))) fournisseur.EscompteCoutImport = reader.GetDecimal(nameof(fournisseur.EscompteCoutImport));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.MargePrixImport)))) fournisseur.MargePrixImport = reader.GetDecimal(nameof(fournisseur.MargePrixImport));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NomAffichage)))) fournisseur.NomAffichage = reader.GetString(nameof(fournisseur.NomAffichage));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.Commentaire)))) fournisseur.Commentaire = reader.GetString(nameof(fournisseur.Commentaire));
+                        // TypeHoraire and IdDevise are required columns: no null check, and the
+                        // schedule type is cast to the enum without validation.
+                        fournisseur.TypeHoraire = (InstallationAssignation.Type)reader.GetInt16(nameof(fournisseur.TypeHoraire));
+                        // This method does not read CouleurHoraire, unlike the other two, so
+                        // suppliers returned here keep that property at its default.
+                        fournisseur.IdDevise = reader.GetInt32(nameof(fournisseur.IdDevise));
+
+                        lstFounisseur.Add(fournisseur);
+                    }
+                    // Closing the connection and clearing parameters run only on the normal path;
+                    // if a read throws, the using block's disposal of Connexion is all that
+                    // remains.
+                    cmd.Connection.Close();
+                    // Parameters are cleared because the command comes from the Connexion object;
+                    // on this path none were added, but the same closing sequence is kept in each
+                    // method.
+                    cmd.Parameters.Clear();
+
+                    return lstFounisseur;
+                }
+            }
+
+            public List<RENSATIX.Comptabilite.Fournisseur> GetLstFournisseurParType(RENSATIX.Comptabilite.Fournisseur.Type type, bool seulementActif, string? database = null, string? address = null)
+            {
+                // No pooling argument is given here, so Connexion's default setting applies.
+                using (Connexion connexion = new Connexion(database, address))
+                {
+                    MySqlConnector.MySqlCommand cmd = connexion.MySqlCommande;
+                    // The enum is cast to int and sent as Int16, so a Type value outside the
+                    // smallint range would not fit the column type.
+                    cmd.Parameters.Add("@type", MySqlConnector.MySqlDbType.Int16).Value = (int)type;
+                    // The type goes through the @type parameter, while the active filter is a
+                    // fixed clause appended after it with "and". No order by is given, so the row
+                    // order is whatever the database returns.
+                    cmd.CommandText = $"select * from fournisseur_s where type_fournisseur = @type{((seulementActif) ? " and actif = 1" : string.Empty)};";
+                    cmd.Connection.Open();
+                    MySqlConnector.MySqlDataReader reader = cmd.ExecuteReader();
+                    List<RENSATIX.Comptabilite.Fournisseur> lstFounisseur = new List<RENSATIX.Comptabilite.Fournisseur>();
+                    while (reader.Read())
+                    {
+                        // Same row mapping as the full list, plus CouleurHoraire; a new column
+                        // must be added to each copy of this mapping so all three methods stay
+                        // consistent.
+                        RENSATIX.Comptabilite.Fournisseur fournisseur = new RENSATIX.Comptabilite.Fournisseur(reader.GetInt32(Comptabilite.Fournisseur.cID), reader.GetString("nom"));
+                        fournisseur.Nom = reader.GetString("nom");
+                        fournisseur.Adresse = reader.GetString("adresse");
+                        fournisseur.Ville = reader.GetString("ville");
+                        fournisseur.IdPays = reader.GetInt32("idpays");
+                        fournisseur.IdProvince = reader.GetInt32("idprovince");
+                        fournisseur.CodePostal = reader.GetString("codepostal");
+                        if (!reader.IsDBNull(reader.GetOrdinal("clevisible"))) fournisseur.CleTri = reader.GetString("clevisible");
+                        if (!reader.IsDBNull(reader.GetOrdinal("courriel"))) fournisseur.Courriel = reader.GetString("courriel");
+                        if (!reader.IsDBNull(reader.GetOrdinal("siteweb"))) fournisseur.SiteWeb = reader.GetString("siteweb");
+                        fournisseur.TypeFournisseur = (Comptabilite.Fournisseur.Type)reader.GetInt16("type_fournisseur");
+                        fournisseur.Langue = (Parametre.Langue)reader.GetInt16("langue");
+                        fournisseur.Actif = Convert.ToBoolean(reader.GetInt16(nameof(fournisseur.Actif)));
+                        if (!reader.IsDBNull(reader.GetOrdinal("idtaxegroupe"))) fournisseur.IdTaxeGroupe = reader.GetInt32("idtaxegroupe");
+                        if (!reader.IsDBNull(reader.GetOrdinal("idterme_paiement"))) fournisseur.IdTermePaiement = reader.GetInt32("idterme_paiement");
+                        fournisseur.IdPayable = reader.GetInt16(nameof(fournisseur.IdPayable));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.IdModePaiement)))) fournisseur.IdModePaiement = reader.GetInt32(nameof(fournisseur.IdModePaiement));
+                        if (!reader.IsDBNull(reader.GetOrdinal("idcompteachat"))) fournisseur.IdCompteAchat = reader.GetInt32("idcompteachat");
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.IdPayeA)))) fournisseur.IdPayeA = reader.GetInt32(nameof(fournisseur.IdPayeA));
+                        if (!reader.IsDBNull(reader.GetOrdinal("numerotps"))) fournisseur.NumeroTPS = reader.GetString("numerotps");
+                        if (!reader.IsDBNull(reader.GetOrdinal("numerotvq"))) fournisseur.NumeroTVQ = reader.GetString("numerotvq");
+                        if (!reader.IsDBNull(reader.GetOrdinal("limiteachat"))) fournisseur.LimiteAchat = reader.GetDecimal("limiteachat");
+                        fournisseur.DesactiverCourrielAutomatique = Convert.ToBoolean(reader.GetInt16(nameof(fournisseur.DesactiverCourrielAutomatique)));
+                        if (!reader.IsDBNull(reader.GetOrdinal("idtypefournisseurservice"))) fournisseur.IdTypeFournisseurService = reader.GetInt32("idtypefournisseurservice");
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.IdModeLivraison)))) fournisseur.IdModeLivraison = reader.GetInt32(nameof(fournisseur.IdModeLivraison));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.IdVehicule)))) fournisseur.IdVehicule = reader.GetInt32(nameof(fournisseur.IdVehicule));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.TypeIdentificationFournisseur)))) fournisseur.TypeIdentificationFournisseur = (Comptabilite.Fournisseur.TypeIdentification)reader.GetInt16(nameof(fournisseur.TypeIdentificationFournisseur));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NumeroIdentification)))) fournisseur.NumeroIdentification = reader.GetString(nameof(fournisseur.NumeroIdentification));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NumeroRBQ)))) fournisseur.NumeroRBQ = reader.GetString(nameof(fournisseur.NumeroRBQ));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NumeroCCQ)))) fournisseur.NumeroCCQ = reader.GetString(nameof(fournisseur.NumeroCCQ));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NumeroNEQ)))) fournisseur.NumeroNEQ = reader.GetString(nameof(fournisseur.NumeroNEQ));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.Escompte)))) fournisseur.Escompte = reader.GetDecimal(nameof(fournisseur.Escompte));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.InstitutionDD)))) fournisseur.InstitutionDD = reader.GetString(nameof(fournisseur.InstitutionDD));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.SuccursaleDD)))) fournisseur.SuccursaleDD = reader.GetString(nameof(fournisseur.SuccursaleDD));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.CompteDD)))) fournisseur.CompteDD = reader.GetString(nameof(fournisseur.CompteDD));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.EscompteCoutImport)))) fournisseur.EscompteCoutImport = reader.GetDecimal(nameof(fournisseur.EscompteCoutImport));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.MargePrixImport)))) fournisseur.MargePrixImport = reader.GetDecimal(nameof(fournisseur.MargePrixImport));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NomAffichage)))) fournisseur.NomAffichage = reader.GetString(nameof(fournisseur.NomAffichage));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.Commentaire)))) fournisseur.Commentaire = reader.GetString(nameof(fournisseur.Commentaire));
+                        fournisseur.TypeHoraire = (InstallationAssignation.Type)reader.GetInt16(nameof(fournisseur.TypeHoraire));
+                        fournisseur.IdDevise = reader.GetInt32(nameof(fournisseur.IdDevise));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.CouleurHoraire)))) fournisseur.CouleurHoraire = reader.GetString(nameof(fournisseur.CouleurHoraire));
+
+                        lstFounisseur.Add(fournisseur);
+                    }
+                    cmd.Connection.Close();
+                    // Clearing @type leaves the shared command with no parameters in case the
+                    // Connexion instance hands it out again before disposal.
+                    cmd.Parameters.Clear();
+
+                    return lstFounisseur;
+                }
+            }
+
+            /// <summary>
+            /// Returns service providers and employees whose linked user, if any, is a delivery
+            /// driver or an internal or external installer.
+            /// </summary>
+            public List<RENSATIX.Comptabilite.Fournisseur> GetLstFournisseurServciceEtEmploye(bool seulementActif, string? database = null, string? address = null)
+            {
+                using (Connexion connexion = new Connexion(database, address))
+                {
+                    MySqlConnector.MySqlCommand cmd = connexion.MySqlCommande;
+
+                    // The enum value is assigned to a parameter declared as Int16, so the two
+                    // supplier types must keep values that fit a smallint and match
+                    // type_fournisseur.
+                    cmd.Parameters.Add("@typeFS", MySqlConnector.MySqlDbType.Int16).Value = Comptabilite.Fournisseur.Type.fournisseurService;
+                    cmd.Parameters.Add("@typeEmp", MySqlConnector.MySqlDbType.Int16).Value = Comptabilite.Fournisseur.Type.employe;
+                    // Employee type codes for the usager.type_employe column, passed as parameters
+                    // so the query text stays fixed; they must match the values stored in that
+                    // column.
+                    cmd.Parameters.Add("@livreur", MySqlConnector.MySqlDbType.Int16).Value = 3;
+                    cmd.Parameters.Add("@installateurext", MySqlConnector.MySqlDbType.Int16).Value = 5;
+                    cmd.Parameters.Add("@installateurint", MySqlConnector.MySqlDbType.Int16).Value = 4;
+                    // The left join keeps suppliers with no linked user (u.id is null); those with
+                    // a user are kept only when the user's employee type is one of the three
+                    // parameters, and a supplier linked to several matching users comes back once
+                    // per user. With seulementActif, both the supplier and any linked user must be
+                    // active, while a supplier with no user only needs its own flag.
+                    cmd.CommandText = $"select f.* from fournisseur_s as f left join usager as u on u.idfournisseurservice = f.idfournisseur where (u.id is null or u.type_employe = @livreur or u.type_employe = @installateurext or u.type_employe = @installateurint) and (f.type_fournisseur = @typeFS or f.type_fournisseur = @typeEmp){((seulementActif) ? " and f.actif = 1 and (u.id is null or u.actif = 1)" : string.Empty)}";
+
+                    cmd.Connection.Open();
+                    MySqlConnector.MySqlDataReader reader = cmd.ExecuteReader();
+                    List<RENSATIX.Comptabilite.Fournisseur> lstFounisseur = new List<RENSATIX.Comptabilite.Fournisseur>();
+                    while (reader.Read())
+                    {
+                        // The select uses f.* so only supplier columns reach the reader; the named
+                        // columns resolve to the supplier table even though usager is joined.
+                        RENSATIX.Comptabilite.Fournisseur fournisseur = new RENSATIX.Comptabilite.Fournisseur(reader.GetInt32(Comptabilite.Fournisseur.cID), reader.GetString("nom"));
+                        fournisseur.Nom = reader.GetString("nom");
+                        fournisseur.Adresse = reader.GetString("adresse");
+                        fournisseur.Ville = reader.GetString("ville");
+                        fournisseur.IdPays = reader.GetInt32("idpays");
+                        fournisseur.IdProvince = reader.GetInt32("idprovince");
+                        fournisseur.CodePostal = reader.GetString("codepostal");
+                        if (!reader.IsDBNull(reader.GetOrdinal("clevisible"))) fournisseur.CleTri = reader.GetString("clevisible");
+                        if (!reader.IsDBNull(reader.GetOrdinal("courriel"))) fournisseur.Courriel = reader.GetString("courriel");
+                        if (!reader.IsDBNull(reader.GetOrdinal("siteweb"))) fournisseur.SiteWeb = reader.GetString("siteweb");
+                        fournisseur.TypeFournisseur = (Comptabilite.Fournisseur.Type)reader.GetInt16("type_fournisseur");
+                        fournisseur.Langue = (Parametre.Langue)reader.GetInt16("langue");
+                        fournisseur.Actif = Convert.ToBoolean(reader.GetInt16(nameof(fournisseur.Actif)));
+                        if (!reader.IsDBNull(reader.GetOrdinal("idtaxegroupe"))) fournisseur.IdTaxeGroupe = reader.GetInt32("idtaxegroupe");
+                        if (!reader.IsDBNull(reader.GetOrdinal("idterme_paiement"))) fournisseur.IdTermePaiement = reader.GetInt32("idterme_paiement");
+                        fournisseur.IdPayable = reader.GetInt16(nameof(fournisseur.IdPayable));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.IdModePaiement)))) fournisseur.IdModePaiement = reader.GetInt32(nameof(fournisseur.IdModePaiement));
+                        if (!reader.IsDBNull(reader.GetOrdinal("idcompteachat"))) fournisseur.IdCompteAchat = reader.GetInt32("idcompteachat");
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.IdPayeA)))) fournisseur.IdPayeA = reader.GetInt32(nameof(fournisseur.IdPayeA));
+                        if (!reader.IsDBNull(reader.GetOrdinal("numerotps"))) fournisseur.NumeroTPS = reader.GetString("numerotps");
+                        if (!reader.IsDBNull(reader.GetOrdinal("numerotvq"))) fournisseur.NumeroTVQ = reader.GetString("numerotvq");
+                        if (!reader.IsDBNull(reader.GetOrdinal("limiteachat"))) fournisseur.LimiteAchat = reader.GetDecimal("limiteachat");
+                        fournisseur.DesactiverCourrielAutomatique = Convert.ToBoolean(reader.GetInt16(nameof(fournisseur.DesactiverCourrielAutomatique)));
+                        if (!reader.IsDBNull(reader.GetOrdinal("idtypefournisseurservice"))) fournisseur.IdTypeFournisseurService = reader.GetInt32("idtypefournisseurservice");
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.IdModeLivraison)))) fournisseur.IdModeLivraison = reader.GetInt32(nameof(fournisseur.IdModeLivraison));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.IdVehicule)))) fournisseur.IdVehicule = reader.GetInt32(nameof(fournisseur.IdVehicule));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.TypeIdentificationFournisseur)))) fournisseur.TypeIdentificationFournisseur = (Comptabilite.Fournisseur.TypeIdentification)reader.GetInt16(nameof(fournisseur.TypeIdentificationFournisseur));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NumeroIdentification)))) fournisseur.NumeroIdentification = reader.GetString(nameof(fournisseur.NumeroIdentification));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NumeroRBQ)))) fournisseur.NumeroRBQ = reader.GetString(nameof(fournisseur.NumeroRBQ));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NumeroCCQ)))) fournisseur.NumeroCCQ = reader.GetString(nameof(fournisseur.NumeroCCQ));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NumeroNEQ)))) fournisseur.NumeroNEQ = reader.GetString(nameof(fournisseur.NumeroNEQ));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.Escompte)))) fournisseur.Escompte = reader.GetDecimal(nameof(fournisseur.Escompte));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.InstitutionDD)))) fournisseur.InstitutionDD = reader.GetString(nameof(fournisseur.InstitutionDD));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.SuccursaleDD)))) fournisseur.SuccursaleDD = reader.GetString(nameof(fournisseur.SuccursaleDD));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.CompteDD)))) fournisseur.CompteDD = reader.GetString(nameof(fournisseur.CompteDD));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.EscompteCoutImport)))) fournisseur.EscompteCoutImport = reader.GetDecimal(nameof(fournisseur.EscompteCoutImport));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.MargePrixImport)))) fournisseur.MargePrixImport = reader.GetDecimal(nameof(fournisseur.MargePrixImport));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NomAffichage)))) fournisseur.NomAffichage = reader.GetString(nameof(fournisseur.NomAffichage));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.Commentaire)))) fournisseur.Commentaire = reader.GetString(nameof(fournisseur.Commentaire));
+                        fournisseur.TypeHoraire = (InstallationAssignation.Type)reader.GetInt16(nameof(fournisseur.TypeHoraire));
+                        fournisseur.IdDevise = reader.GetInt32(nameof(fournisseur.IdDevise));
+                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.CouleurHoraire)))) fournisseur.CouleurHoraire = reader.GetString(nameof(fournisseur.CouleurHoraire));
+
+                        lstFounisseur.Add(fournisseur);
+                    }
+                    cmd.Connection.Close();
+                    // Removes the five parameters added above so none of them carry over on the
+                    // shared command.
+                    cmd.Parameters.Clear();
+
+                    return lstFounisseur;
+                }
+            }
+        }
+        #endregion 
+    }
+}

@@ -1,0 +1,367 @@
+using ImpressionRTF;
+using Syncfusion.Pdf;
+using Syncfusion.Pdf.Graphics;
+using RENSATIX.Comptabilite;
+using RENSATIX.Entites;
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Security.Policy;
+namespace RENSATIX.PDF
+{
+	internal partial class ImpTransac
+	{
+		/// <summary>
+		/// Draws the fixed top part of a delivery page: the customer block on the left, the ship-to
+		/// block on the right and the two-row column headings at y = 178.
+		/// </summary>
+		private void EnteteLivraison(PdfPage page)
+		{
+			PdfGraphics graphics = page.Graphics;
+			PdfStandardFont pdfStandardFont = new PdfStandardFont(PdfFontFamily.Helvetica, 10);
+			PdfStandardFont pdfStandardFont2 = new PdfStandardFont(PdfFontFamily.Helvetica, 9);
+			PdfStandardFont pdfStandardFont3 = new PdfStandardFont(PdfFontFamily.Helvetica, 8);
+			PdfSolidBrush pdfSolidBrush = new PdfSolidBrush(Color.Black);
+			Client client = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(this.transaction.IdClient);
+			// Each phone gets a label by its type. A type not handled by the switch leaves its
+			// slot in the array unset.
+			List<Client.Telephone> lstTelephonesParClient = Singleton.GetInstance.GetDatabase.GetClient.GetLstTelephonesParClient(client.IdClient);
+			string[] array = new string[lstTelephonesParClient.Count];
+			bool flag = false;
+			// The same flag is passed by ref to every formatTelephone call, so whatever it records
+			// carries over from one number to the next.
+			for (int num = 0; num != lstTelephonesParClient.Count; num++)
+			{
+				switch (lstTelephonesParClient[num].TypeTelephone)
+				{
+					case Parametre.TypeTelephone.fax:
+						array[num] = "Télécopieur/Fax : " + Methodes.formatTelephone(lstTelephonesParClient[num].Numero, ref flag);
+						break;
+					case Parametre.TypeTelephone.cellulaire:
+						array[num] = "Cellulaire/Mobile : " + Methodes.formatTelephone(lstTelephonesParClient[num].Numero, ref flag);
+						break;
+					case Parametre.TypeTelephone.telephone:
+						array[num] = "Téléphone/Phone : " + Methodes.formatTelephone(lstTelephonesParClient[num].Numero, ref flag);
+						break;
+					case Parametre.TypeTelephone.pagette:
+						array[num] = "Pagette/Pager : " + Methodes.formatTelephone(lstTelephonesParClient[num].Numero, ref flag);
+						break;
+				}
+			}
+			graphics.DrawString("CLIENT :", pdfStandardFont3, pdfSolidBrush, new RectangleF(30f, 102f, 240f, pdfStandardFont3.Height));
+			graphics.DrawString(client.Prenom + " " + client.Nom, pdfStandardFont3, pdfSolidBrush, new RectangleF(50f, 105f + pdfStandardFont3.Height, 500f, pdfStandardFont3.Height));
+			graphics.DrawString(client.Adresse + " " + client.Ville + " (" + Singleton.GetInstance.GetDatabase.GetProvince.GetNomProvinceParId(client.IdProvince) + "), " + client.CodePostal, pdfStandardFont3, pdfSolidBrush, new RectangleF(50f, 105f + pdfStandardFont3.Height * 2f, 400f, pdfStandardFont3.Height * 2f));
+			// At most three phone lines are printed, at rows 4, 5 and 6 under the customer. Any
+			// further numbers are dropped so they don't run into the column headings.
+			for (int num2 = 0; num2 != array.Length; num2++)
+			{
+				if (num2 > 2)
+				{
+					break;
+				}
+				graphics.DrawString(array[num2], pdfStandardFont3, pdfSolidBrush, new RectangleF(50f, Convert.ToInt32(105f + pdfStandardFont3.Height * ((float)num2 + 4f)), 340f, pdfStandardFont3.Height));
+			}
+			graphics.DrawString("EXPÉDIÉ À/DELIVERED TO :", pdfStandardFont3, pdfSolidBrush, new RectangleF(325f, 102f, 240f, pdfStandardFont3.Height));
+			// A blank or whitespace-only first ship-to line means the goods go to the customer's
+			// own address, so only "MÊME / SAME" is printed.
+			if (!string.IsNullOrWhiteSpace(this.transaction.ExpedieA1))
+			{
+				graphics.DrawString((this.transaction.ExpedieA1 == null) ? string.Empty : this.transaction.ExpedieA1, pdfStandardFont3, pdfSolidBrush, new RectangleF(340f, 105f + pdfStandardFont3.Height, 400f, pdfStandardFont3.Height));
+				graphics.DrawString((this.transaction.ExpedieA2 == null) ? string.Empty : this.transaction.ExpedieA2, pdfStandardFont3, pdfSolidBrush, new RectangleF(340f, 105f + pdfStandardFont3.Height * 2f, 400f, pdfStandardFont3.Height));
+				graphics.DrawString((this.transaction.ExpedieA3 == null) ? string.Empty : this.transaction.ExpedieA3, pdfStandardFont3, pdfSolidBrush, new RectangleF(340f, 105f + pdfStandardFont3.Height * 3f, 400f, pdfStandardFont3.Height));
+				graphics.DrawString((this.transaction.ExpedieA4 == null) ? string.Empty : this.transaction.ExpedieA4, pdfStandardFont3, pdfSolidBrush, new RectangleF(340f, 105f + pdfStandardFont3.Height * 4f, 400f, pdfStandardFont3.Height));
+			}
+			else
+			{
+				graphics.DrawString("MÊME / SAME", pdfStandardFont3, pdfSolidBrush, new RectangleF(340f, 105f + pdfStandardFont3.Height, 400f, pdfStandardFont3.Height));
+			}
+			graphics.DrawString("LIGNE/LINE", pdfStandardFont3, pdfSolidBrush, new RectangleF(30f, 178f, 170f, pdfStandardFont3.Height));
+			graphics.DrawString("DESCRIPTION", pdfStandardFont3, pdfSolidBrush, new RectangleF(30f, 178f + pdfStandardFont.Height, 100f, pdfStandardFont3.Height));
+			graphics.DrawString("PRODUIT", pdfStandardFont3, pdfSolidBrush, new RectangleF(150f, 178f, 170f, pdfStandardFont3.Height));
+			graphics.DrawString("PRODUCT", pdfStandardFont3, pdfSolidBrush, new RectangleF(150f, 178f + pdfStandardFont3.Height, 120f, pdfStandardFont3.Height));
+			graphics.DrawString("STOCK", pdfStandardFont3, pdfSolidBrush, new RectangleF(260f, 178f, 120f, pdfStandardFont3.Height));
+			graphics.DrawString("LOCALISATION", pdfStandardFont3, pdfSolidBrush, new RectangleF(340f, 178f, 150f, pdfStandardFont3.Height));
+			graphics.DrawString("LOCATION", pdfStandardFont3, pdfSolidBrush, new RectangleF(340f, 178f + pdfStandardFont3.Height, 150f, pdfStandardFont3.Height));
+			graphics.DrawString("QUANTITÉ À LIVRER", pdfStandardFont3, pdfSolidBrush, new RectangleF(440f, 178f, 300f, pdfStandardFont3.Height));
+			graphics.DrawString("QUANTITY TO SHIP", pdfStandardFont3, pdfSolidBrush, new RectangleF(440f, 178f + pdfStandardFont3.Height, 300f, pdfStandardFont3.Height));
+		}
+		/// <summary>
+		/// Draws delivery lines from lstLivLoc, starting at compteur, until the list ends or the
+		/// page fills. compteur and hasMorePage keep their values between calls, so the next page
+		/// picks up where this one stopped.
+		/// </summary>
+		private void LstDetailLivraison(PdfPage page)
+		{
+			PdfGraphics graphics = page.Graphics;
+			PdfStandardFont pdfStandardFont = new PdfStandardFont(PdfFontFamily.Helvetica, 9f);
+			PdfStandardFont pdfStandardFont2 = new PdfStandardFont(PdfFontFamily.Helvetica, 9f, PdfFontStyle.Italic);
+			PdfSolidBrush pdfSolidBrush = new PdfSolidBrush(Color.Black);
+			PdfSolidBrush pdfSolidBrush2 = new PdfSolidBrush(Color.LightGray);
+			// Running y position. Line blocks start just under the column headings.
+			float num = 210f;
+			string a;
+			if (Langue.IsAnglais())
+			{
+				a = "Rooms : ";
+			}
+			else
+			{
+				a = "Pièces : ";
+			}
+			string a2;
+			if (Langue.IsAnglais())
+			{
+				a2 = "Details : ";
+			}
+			else
+			{
+				a2 = "Détails : ";
+			}
+			while (!hasMorePage)
+			{
+				// All lines have been drawn, so the full footer is printed. Reprints, and prints
+				// made for pickup, get the duplicate watermark.
+				if (compteur >= lstLivLoc.Count)
+				{
+					PiedDePageLiv(page);
+					if (livraison != null && livraison.Imprime || appelePar == AppelePar.ceuillette)
+					{
+						graphics = Filigrane("*** DUPLICATA ***", graphics);
+					}
+					return;
+				}
+				ImpTransaction.LivLoc livLoc = lstLivLoc[compteur];
+				// num2 keeps the top of this line's block. The product, stock, quantity and box
+				// columns are all drawn level with it.
+				float num2 = num;
+				num += pdfStandardFont.Height;
+				RectangleF layoutRectangle = new RectangleF(30f, num, 310f, pdfStandardFont.Height);
+				SizeF sizeF = pdfStandardFont.MeasureString(livLoc.Description);
+				// Wrapped height is estimated as one extra text row for each further 310 points of
+				// width. For example, a 700-point description gives 700 → 390 → 80, which is two
+				// extra rows, so three rows in all.
+				while (sizeF.Width > 310f)
+				{
+					layoutRectangle.Height += pdfStandardFont.Height;
+					sizeF.Width -= 310f;
+					num += pdfStandardFont.Height;
+				}
+				num += pdfStandardFont.Height;
+				RectangleF layoutRectangle2 = new RectangleF(40f, num, 310f, pdfStandardFont2.Height);
+				sizeF = pdfStandardFont2.MeasureString(a + " " + livLoc.Pieces);
+				while (sizeF.Width > 310f)
+				{
+					layoutRectangle2.Height += pdfStandardFont2.Height;
+					sizeF.Width -= 310f;
+					num += pdfStandardFont2.Height;
+				}
+				num += pdfStandardFont.Height;
+				RectangleF layoutRectangle3 = new RectangleF(40f, num, 310f, pdfStandardFont.Height);
+				sizeF = pdfStandardFont.MeasureString(a2 + " " + livLoc.Note);
+				while (sizeF.Width > 310f)
+				{
+					layoutRectangle3.Height += pdfStandardFont.Height;
+					sizeF.Width -= 310f;
+					num += pdfStandardFont.Height;
+				}
+				num += pdfStandardFont.Height;
+				// The page is full. The check runs before anything of this line is drawn and
+				// before compteur moves on, so the whole line is printed again on the next page
+				// instead of being split.
+				if (num >= 670f)
+				{
+					PiedDePageLivPartiel(page);
+					if (livraison != null && livraison.Imprime || appelePar == AppelePar.ceuillette)
+					{
+						graphics = Filigrane("*** DUPLICATA ***", graphics);
+					}
+					hasMorePage = true;
+					return;
+				}
+				// A line number of 0 or less is left blank. A stock number is only shown when it
+				// is greater than 1.
+				if (livLoc.Ligne > 0)
+				{
+					graphics.DrawString(livLoc.Ligne.ToString(), pdfStandardFont, pdfSolidBrush, new RectangleF(30f, num2, 60f, pdfStandardFont.Height));
+				}
+				graphics.DrawString(livLoc.NumeroProduit, pdfStandardFont, pdfSolidBrush, new RectangleF(150f, num2, 110f, pdfStandardFont.Height));
+				if (livLoc.NumeroStock > 1)
+				{
+					graphics.DrawString(livLoc.NumeroStock.ToString(), pdfStandardFont, pdfSolidBrush, new RectangleF(260f, num2, 80f, pdfStandardFont.Height));
+				}
+				graphics.DrawString(livLoc.Description, pdfStandardFont, pdfSolidBrush, layoutRectangle);
+				graphics.DrawString(a + " " + livLoc.Pieces, pdfStandardFont2, pdfSolidBrush, layoutRectangle2);
+				graphics.DrawString(a2 + " " + livLoc.Note, pdfStandardFont, pdfSolidBrush, layoutRectangle3);
+				PdfStringFormat format = new PdfStringFormat
+				{
+					Alignment = PdfTextAlignment.Right
+				};
+				int idLocalisationEnCommande = Singleton.GetInstance.GetDatabase.GetLocalisation.GetIdLocalisationEnCommande(livLoc.idSucc);
+				// Localisation, Qte, IdLoc and Avant are parallel '|'-separated lists, one entry
+				// per location. The loop is driven by IdLoc, so each of the other lists must have
+				// at least as many entries, or indexing throws.
+				string[] array = livLoc.Localisation.Split('|');
+				string[] array2 = livLoc.Qte.Split('|');
+				string[] array3 = livLoc.IdLoc.Split('|');
+				string[] array4 = livLoc.Avant.Split('|');
+				// num3 adds up every quantity that was printed. It feeds the TOTAL and the box
+				// counts.
+				double num3 = 0.0;
+				for (int i = 0; i < array3.Length; i++)
+				{
+					if (Langue.IsAnglais())
+					{
+						// A quantity whose Avant value is positive is shown as modified, and only
+						// when a delivery exists. It is drawn one text row lower than an
+						// unmodified quantity.
+						if (livraison != null && Methodes.champDouble(array4[i]) > 0.0)
+						{
+							graphics.DrawString("*** Modified : " + Methodes.DecimalToString(Methodes.champDecimal(array2[i])) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, num2 + pdfStandardFont.Height + pdfStandardFont.Height * i, 170f, pdfStandardFont2.Height), format);
+							num3 += Methodes.champDouble(array2[i]);
+						}
+						else if (Methodes.champDouble(array2[i]) > 0.0)
+						{
+							graphics.DrawString(Methodes.DecimalToString(Methodes.champDecimal(array2[i])) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, num2 + pdfStandardFont.Height * i, 170f, pdfStandardFont2.Height), format);
+							num3 += Methodes.champDouble(array2[i]);
+						}
+					}
+					else if (livraison != null && Methodes.champDouble(array4[i]) > 0.0)
+					{
+						graphics.DrawString("*** Modifié : " + Methodes.DecimalToString(Methodes.champDecimal(array2[i])) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, num2 + pdfStandardFont.Height + pdfStandardFont.Height * i, 170f, pdfStandardFont2.Height), format);
+						num3 += Methodes.champDouble(array2[i]);
+					}
+					else if (Methodes.champDouble(array2[i]) > 0.0)
+					{
+						graphics.DrawString(Methodes.DecimalToString(Methodes.champDecimal(array2[i])) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, num2 + pdfStandardFont.Height * i, 170f, pdfStandardFont2.Height), format);
+						num3 += Methodes.champDouble(array2[i]);
+					}
+					Localisation localisation = null;
+					// An IdLoc entry that isn't numeric leaves localisation null, and only the
+					// plain location text is printed.
+					try
+					{
+						localisation = Singleton.GetInstance.GetDatabase.GetLocalisation.GetLocalisation(Convert.ToInt32(array3[i]));
+					}
+					catch (FormatException)
+					{
+					}
+					// For stock that is on order or in transfer, the expected arrival date
+					// replaces the location name. The name is used as a fallback when no order
+					// detail or transfer is found.
+					if (localisation != null && localisation.TypeDeLocalisation == Localisation.Type.enCommande)
+					{
+						DetailCommande detailCommande = DetailCommande.GetDtlCommParIdDtlTransac(livLoc.idLigneTransaction);
+						if (detailCommande != null)
+						{
+							if (Langue.IsAnglais())
+							{
+								graphics.DrawString("EXPECTED ON : ", pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, num2 + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+								graphics.DrawString(detailCommande.dateLivraisonPrevue.ToLongDateString().ToUpper(), pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, num2 + pdfStandardFont.Height + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+							}
+							else
+							{
+								graphics.DrawString("PRÉVUE LE : ", pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, num2 + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+								graphics.DrawString(detailCommande.dateLivraisonPrevue.ToLongDateString().ToUpper(), pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, num2 + pdfStandardFont.Height + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+							}
+						}
+						else
+						{
+							graphics.DrawString(array[i], pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, num2 + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+						}
+					}
+					else if (localisation != null && localisation.TypeDeLocalisation == Localisation.Type.enTransfert)
+					{
+						Transfert transfert = Singleton.GetInstance.GetDatabase.GetTransfert.GetTransfertParIdLigneTransac(livLoc.idLigneTransaction);
+						if (transfert != null)
+						{
+							if (Langue.IsAnglais())
+							{
+								graphics.DrawString("EXPECTED ON : ", pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, num2 + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+								graphics.DrawString(transfert.Date.ToLongDateString().ToUpper(), pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, num2 + pdfStandardFont.Height + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+							}
+							else
+							{
+								graphics.DrawString("PRÉVUE LE : ", pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, num2 + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+								graphics.DrawString(transfert.Date.ToLongDateString().ToUpper(), pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, num2 + pdfStandardFont.Height + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+							}
+						}
+						else
+						{
+							graphics.DrawString(array[i], pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, num2 + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+						}
+					}
+					else
+					{
+						graphics.DrawString(array[i], pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, num2 + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+					}
+				}
+				// The total is only printed when a line is split across several locations. The
+				// line then takes one extra row.
+				if (array3.Length > 1)
+				{
+					if (Langue.IsAnglais())
+					{
+						graphics.DrawString("TOTAL : " + Methodes.DecimalToString(Convert.ToDecimal(num3)) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, num2 + (pdfStandardFont.Height * (float)array3.Length - 1f), 170f, pdfStandardFont2.Height), format);
+					}
+					else
+					{
+						graphics.DrawString("TOTAL : " + Methodes.DecimalToString(Convert.ToDecimal(num3)) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, num2 + (pdfStandardFont.Height * (float)array3.Length - 1f), 170f, pdfStandardFont2.Height), format);
+					}
+					num += pdfStandardFont.Height;
+				}
+				Produit produit = Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParNumero(livLoc.NumeroProduit);
+				Categories categories = null;
+				if (produit != null)
+				{
+					categories = Singleton.GetInstance.LstCategories2.Find((Categories c) => c.IdCategorie == produit.categorie);
+				}
+				// Products sold by the box show a box count to four decimals. For example, 45
+				// shipped at 20 per box prints 2.25.
+				if (produit != null && produit.ControleQuantite == Produit.ControleDeLaQuantite.seVendALaBoite && livLoc.PiedCarreTotal > 0m)
+				{
+					decimal d = Math.Round(Convert.ToDecimal(num3) / livLoc.PiedCarreTotal, 4, MidpointRounding.AwayFromZero);
+					if (!Langue.IsAnglais())
+					{
+						graphics.DrawString(Methodes.DecimalToString(d) + " Boîte(s)", pdfStandardFont, pdfSolidBrush, new RectangleF(510f, num2, 200f, pdfStandardFont.Height));
+					}
+					else
+					{
+						graphics.DrawString(Methodes.DecimalToString(d) + " Box(es)", pdfStandardFont, pdfSolidBrush, new RectangleF(510f, num2, 200f, pdfStandardFont.Height));
+					}
+				}
+				else if (categories != null && categories.AffNbreBoiteLivraison && livLoc.PiedCarreTotal > 0m && livLoc.NbreUnite > 0.0)
+				{
+					decimal num4 = Math.Floor(Convert.ToDecimal(num3) / livLoc.PiedCarreTotal);
+					decimal num5 = Math.Ceiling(Convert.ToDecimal(num3) - num4 * livLoc.PiedCarreTotal);
+					decimal num6 = livLoc.PiedCarreTotal / Convert.ToDecimal(livLoc.NbreUnite);
+					num5 = Math.Floor(num5 / num6);
+					if (!Langue.IsAnglais())
+					{
+						graphics.DrawString(num4 + " Boîte(s) et " + num5 + " unité(s)", pdfStandardFont, pdfSolidBrush, new RectangleF(510f, num2, 200f, pdfStandardFont.Height));
+					}
+					else
+					{
+						graphics.DrawString(num4 + " Box(es) and " + num5 + " unit(s)", pdfStandardFont, pdfSolidBrush, new RectangleF(510f, num2, 200f, pdfStandardFont.Height));
+					}
+					if (livLoc.NbreUnite > 0.0)
+					{
+						if (!Langue.IsAnglais())
+						{
+							graphics.DrawString("(" + Methodes.DecimalToString(Math.Round(Convert.ToDecimal(livLoc.NbreUnite), 4, MidpointRounding.AwayFromZero)) + " par boîte)", pdfStandardFont2, pdfSolidBrush, new RectangleF(510f, num2 + pdfStandardFont.Height, 200f, pdfStandardFont2.Height));
+						}
+						else
+						{
+							graphics.DrawString("(" + Methodes.DecimalToString(Math.Round(Convert.ToDecimal(livLoc.NbreUnite), 4, MidpointRounding.AwayFromZero)) + " per box)", pdfStandardFont2, pdfSolidBrush, new RectangleF(510f, num2 + pdfStandardFont.Height, 200f, pdfStandardFont2.Height));
+						}
+					}
+					// The "per box" note takes one extra row under the box count.
+					num += pdfStandardFont.Height;
+				}
+				// Gap left before the next line.
+				num += pdfStandardFont.Height;
+				compteur++;
+			}
+		}
+	}
+}
