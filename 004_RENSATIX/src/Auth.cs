@@ -1,7 +1,4 @@
 using WELMEVEX;
-using WELMEVEX.Acomba.PocoContext;
-using RENSATIX.Classes;
-using RENSATIX.Utilitaires;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,4 @@
 using MySqlConnector;
-using RENSATIX.Classes;
 using System;
 
 namespace RENSATIX

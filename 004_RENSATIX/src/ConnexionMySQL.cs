@@ -1,4 +1,3 @@
-using RENSATIX.Classes;
 using Dapper;
 using MySqlConnector;
 using System;

@@ -1,9 +1,4 @@
 using System.Windows.Forms;
-using WELMEVEX.Application;
-using RENSATIX.Data.Controller;
-using RENSATIX.Data.Models;
-using RENSATIX.Module.Recherche.Repositoires;
-using RENSATIX.Module.Recherche.Services;
 
 namespace RENSATIX
 {

@@ -5,17 +5,12 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Fournisseur;
+using static RENSATIX.Comptabilite.Fournisseur;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
 using RENSATIX.Etiquettes;
-using RENSATIX.Methode;
 using static RENSATIX.CatalalogueProduitFournisseur.CatalogueProduit;
-using static RENSATIX.GestionExceptions;
-using static RENSATIX.Matrices.MatricesMethode;
 using static RENSATIX.Methodes;
-using static RENSATIX.Methodes.ExportCsv;
-using static RENSATIX.Securite;
 using ModelProduct = RENSATIX.CatalalogueProduitFournisseur.CatalogueProduit.Product;
 
 namespace RENSATIX

@@ -1,7 +1,7 @@
 using MySqlConnector;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using WELMEVEX;
 using WELMEVEX.Acomba.PocoContext;
-using RENSATIX.Classes;
 
 namespace RENSATIX
 {

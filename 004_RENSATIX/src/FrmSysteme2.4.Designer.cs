@@ -2,13 +2,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
-using WELMEVEX.Core;
 using Syncfusion.Windows.Forms.Tools;
 using Qios.DevSuite.Components.Ribbon;
-using ImpressionRTF;
-using RENSATIX.LM;
-using Opcion.SetupBox;
-using WELMEVEX.SDK;
 
 namespace RENSATIX
 {

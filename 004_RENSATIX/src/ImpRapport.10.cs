@@ -3,7 +3,6 @@
 using System;
 using System.Data.Sql;
 using System.Data.SqlClient;
-using BaseCommune;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;

@@ -1,7 +1,6 @@
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using RENSATIX.Entites;
-using RENSATIX.Standard;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

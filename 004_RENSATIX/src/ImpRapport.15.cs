@@ -1,4 +1,3 @@
-using RENSATIX.Meta;
 using System;
 using System.Drawing;
 using System.Drawing.Printing;

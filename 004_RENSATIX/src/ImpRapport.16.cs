@@ -4,8 +4,6 @@ using System.Linq;
 using System.Drawing.Printing;
 using System.Drawing;
 using DevExpress.XtraReports.Parameters;
-using Acomba.Utility;
-using Acomba.Messages;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using Syncfusion.Pdf;
@@ -13,8 +11,6 @@ using System.Runtime.InteropServices.WindowsRuntime;
 using Ionic.Zip;
 using DevExpress.Utils;
 using Syncfusion.Windows.Forms.Resources;
-using WELMEVEX.Log;
-using static DetailProjetDialog;
 using ControlesRensatix;
 using Microsoft.VisualBasic;
 

@@ -6,7 +6,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using WELMEVEX;
-using WELMEVEX.Database;
 using System.Drawing.Text;
 using System.Collections;
 using System.Linq;

@@ -6,11 +6,8 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
-using RENSATIX.Base;
 using RENSATIX.Entites;
 using MySqlConnector;
-using RENSATIX._Mobile;
-using WELMEVEX.Data;
 
 namespace RENSATIX
 {

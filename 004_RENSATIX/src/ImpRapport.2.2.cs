@@ -1,15 +1,9 @@
-using Acomba.Outils;
 using DevExpress.Utils;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraRichEdit.Export.Rtf;
-using DossThreadModeles;
-using Dossi_Globaux_Donnees;
-using OutilsWelmevex;
 using System.Data;
-using static WELMEVEX.DataSet;
-using static ImpressionRTF.ImpressionRTF;
 
 namespace RENSATIX
 {

@@ -1,8 +1,6 @@
 using System.Drawing;
 using System.Drawing.Printing;
 using RENSATIX.VirtualMode;
-using Acomba.Outils.Fichier;
-using Acomba.Utilitaire;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.Drawing;
 using DevExpress.XtraReports.UI;

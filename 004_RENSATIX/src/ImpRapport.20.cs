@@ -1,26 +1,19 @@
 using DevExpress.XtraBars;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 using System;
 using System.Diagnostics.Eventing.Reader;
 using System.Drawing;
 using System.Linq;
 using System.Linq.Expressions;
-using CtrlPhoto = ControlesRensatix.Controle.CtrlPhotoGrand;
-using RENSATIX.Entites.Inventaire;
 using WELMEVEX;
 using DevExpress.XtraGrid.Columns;
 using static System.Net.WebRequestMethods;
 using static RENSATIX.ImpRapport;
 using DevExpress.TabbedMdi;
 using DevExpress.Utils.Extensions;
-using RENSATIX.Forms.Reports;
 using Dapper;
 using System.Security.Policy;
-using RENSATIX.Entites.Entree;
-using RENSATIX.Entites.Client;
-using RENSATIX.Entites.Parametre;
-using static RENSATIX.Entites.Transaction.OLDBonTransactionDBRepo;
-using RENSATIX.Entites.Database;
+using static RENSATIX.Entites.Parametre;
 using static RENSATIX.ImpRapport.VenteDuJour;
 
 namespace RENSATIX

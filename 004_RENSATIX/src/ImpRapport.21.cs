@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Drawing.Text;
 using System.Linq;
-using static RENSATIX.Entites.XtrareportUdf;
 
 namespace RENSATIX
 {

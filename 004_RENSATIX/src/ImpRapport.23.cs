@@ -7,16 +7,10 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Maitre;
-using RENSATIX.Entites.Comptabilite;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 using static RENSATIX.Entites.Compte;
-using RENSATIX.Entites.Modules;
 using System.ComponentModel;
-using RENSATIX.Projet.Planifications;
-using static RENSATIX.Entites.Client;
-using RENSATIX.Rapports.Comptabilite;
-using RENSATIX.Entites.GroupTaxes;
+using static RENSATIX.Entites.GroupTaxes;
 
 namespace RENSATIX
 {

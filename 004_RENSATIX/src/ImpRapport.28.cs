@@ -6,11 +6,8 @@ using System.Drawing;
 using System.Drawing.Printing;
 using Syncfusion.Drawing;
 using RENSATIX.VirtualMode;
-using RENSATIX.Ressources.Methodes.SystemeExploitation;
 using RENSATIX.Entites;
-using RENSATIX.Articles;
 using RENSATIX.Comptabilite;
-using RENSATIX.Usagers;
 using DevExpress.XtraReports.UI;
 
 namespace RENSATIX

@@ -1,12 +1,9 @@
-using WELMEVEX.Core;
 using DevExpress.XtraReports.UI;
 using Microsoft.Identity.Client;
 using RENSATIX;
 using RENSATIX.Comptabilite;
-using RENSATIX.DB;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Transport;
+using static RENSATIX.Entites.Parametre;
 using RENSATIX.VirtualMode;
 using System.Drawing;
 using System.Drawing.Drawing2D;

@@ -4,9 +4,6 @@ using System.Linq;
 using System.Drawing;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Dal;
-using RENSATIX.Facturation;
-using RENSATIX.Inventaire;
 using Font = System.Drawing.Font;
 
 namespace RENSATIX;

@@ -7,7 +7,6 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using RENSATIX.Entites.Singleton;
 using RENSATIX.Comptabilite;
 using Microsoft.VisualBasic.PowerPacks;
 

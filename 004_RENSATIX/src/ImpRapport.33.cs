@@ -1,7 +1,5 @@
-using Acomba.Outils;
 using DevExpress.XtraPrinting;
 using System.Drawing.Printing;
-using XtraReportsRensatix;
 
 namespace RENSATIX
 {

@@ -1,9 +1,6 @@
-using WELMEVEXAcomba.Commun;
-using WELMEVEXAcomba.Database;
 using RENSATIX.Comptabilite;
-using RENSATIX.DBOSURF;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 using System.Collections.Generic;
 using System.Drawing;
 

@@ -5,25 +5,11 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Printing;
 using RENSATIX.Entites;
-using RENSATIX.Inventaire;
-using RENSATIX.Document;
-using RENSATIX.Forms;
 using RENSATIX.Comptabilite;
-using RENSATIX.Soumission;
 using DevExpress.XtraReports.UI;
 using DevExpress.DataProcessing;
-using RENSATIX.Forms.Parametre;
-using RENSATIX.Forms.Configuration.Poseur;
-using RENSATIX.Forms.Configuration.Transporteurs;
-using RENSATIX.Forms.Produit;
-using RENSATIX.Forms.Produit.Moqueries;
-using RENSATIX.Forms.Document;
-using RENSATIX.Forms.Client;
-using RENSATIX.Soumission.Forms;
 using ClosedXML.Excel;
 using DevExpress.XtraPrinting;
-using RENSATIX.Forms.Configuration.Operations;
-using RENSATIX.Forms.Configuration.BalanceCaisse;
 
 namespace RENSATIX
 {

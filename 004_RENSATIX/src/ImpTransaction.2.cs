@@ -7,7 +7,6 @@ using System.Linq;
 using System.Media;
 using System.Windows.Forms;
 using Syncfusion.Pdf.Parsing;
-using RENSATIX.Classes;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
 

@@ -7,8 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.Methode;
-using RENSATIX.Classes;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using System.Drawing.Imaging;

@@ -1,7 +1,6 @@
 using Google.Cloud.Storage.V1;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.PDFCreateur;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Drawing.Drawing2D;
-using RENSATIX.Comptabilite.Taxe;
+using static RENSATIX.Comptabilite.Taxe;
 using RENSATIX.Entites;
 using RENSATIX.Comptabilite;
 

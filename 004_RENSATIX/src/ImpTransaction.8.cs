@@ -3,10 +3,7 @@ using System.Drawing;
 using System.Collections.Concurrent;
 using System.Drawing.Printing;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parallelisation;
 using WELMEVEX;
-using static RENSATIX.ImpTransaction.Produit;
-using ENTITES = RENSATIX.Entites.ImpressionTransaction;
 using System.Linq;
 
 namespace RENSATIX

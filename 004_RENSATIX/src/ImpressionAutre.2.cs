@@ -1,8 +1,6 @@
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Gestion;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Inventaire;
+using static RENSATIX.Entites.Parametre;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

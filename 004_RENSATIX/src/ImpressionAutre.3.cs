@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Requisitions;
+using static RENSATIX.Entites.Requisitions;
 
 namespace RENSATIX
 {

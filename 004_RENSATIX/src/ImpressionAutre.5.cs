@@ -1,6 +1,6 @@
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 using System;
 using System.Drawing;
 using System.Drawing.Printing;

@@ -6,10 +6,6 @@ using System.Drawing.Printing;
 using ControlesRensatix;
 using Microsoft.VisualBasic;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Notification.Retour;
-using RENSATIX.DonneesInitiales;
-using RENSATIX.Validation;
-using static RENSATIX.DonneesInitiales.Succursale;
 
 namespace RENSATIX
 {

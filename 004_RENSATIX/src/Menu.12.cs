@@ -6,9 +6,6 @@ namespace RENSATIX
     using System.Diagnostics.Eventing.Reader;
     using System.Runtime.Remoting.Channels;
     using System.Windows.Forms;
-    using WELMEVEX.Acomba.Client.PocoProxy;
-    using WELMEVEX.Core.Api.Client.Proxy;
-    using WELMEVEX.SDK.Folder;
     using Dapper;
     using DevExpress.Drawing.Internal;
     using DevExpress.Pdf;
@@ -18,22 +15,11 @@ namespace RENSATIX
     using DevExpress.XtraEditors.DXErrorProvider;
     using DevExpress.XtraEditors.ViewInfo;
     using Google.Cloud.Storage.V1;
-    using Interfaces.Acomba;
-    using Interfaces.Synchro;
     using MailKit.Search;
     using MimeKit;
-    using MySqlHelper.Document.Log;
-    using MySqlHelper.Document.Responses;
-    using MySqlHelper.Functions;
     using Newtonsoft.Json.Linq;
-    using Purchase;
     using Qios.DevSuite.Components;
     using Qios.DevSuite.Components.Ribbon;
-    using Sale;
-    using Services.Log;
-    using RENSATIX.ClassesImportation;
-    using RENSATIX.MiseAJourBD;
-    using RENSATIX.Tarification;
 
     public partial class menu : QRibbonForm
     {   

@@ -4,21 +4,15 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic.PowerPacks;
 using RENSATIX;
 using System.Linq;
-using Box = RENSATIX.Box;
-using Transfert = RENSATIX.Transfert;
-using ControlesRensatix.Graphics;
 using Google.Cloud.Storage.V1;
 using Google.Apis.Storage.v1;
 using Microsoft.Web.WebView2.Core;
 using System.ServiceProcess;
 using Microsoft.VisualBasic;
-using Transac;
 using RENSATIX.Entites;
 using System.Data.Common;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Entites.Bloque;
-using RENSATIX.Entites.TransfAcomba;
 using Parametre = RENSATIX.Entites.Parametre;
 
 namespace RENSATIX

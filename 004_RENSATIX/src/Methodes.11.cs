@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Acomba.Devise;
 using MySqlConnector;
 using RENSATIX.Entites;
-using RENSATIX.Entites.GetDatabase2;
+using static RENSATIX.Entites.GetDatabase2;
 using System.Linq;
-using WELMEVEX.Devise;
 
 namespace RENSATIX
 {

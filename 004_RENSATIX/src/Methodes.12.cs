@@ -5,13 +5,9 @@ using System.Collections.Generic;
 using Syncfusion.Pdf.Graphics;
 using Syncfusion.Pdf;
 using RENSATIX.Entites;
-using RENSATIX.Comptabilite.Client;
-using RENSATIX.Devis;
-using RENSATIX.Entites.EntentePrixClient;
-using RENSATIX.Impression.Sharepoint;
+using static RENSATIX.Comptabilite.Client;
+using static RENSATIX.Entites.EntentePrixClient;
 using DevExpress.XtraRichEdit;
-using RENSATIX.Facturation.ImportationCedule;
-using RENSATIX.Facturation.ImportationQuatreSaisons;
 using System.Net.Http;
 using ClosedXML.Excel;
 using DevExpress.Docs.Word;
@@ -20,14 +16,11 @@ using CsvHelper.Configuration;
 using CsvHelper;
 using DevExpress.XtraReports.Parameters;
 using MySqlConnector;
-using RENSATIX.Entites.PDV;
 using System.Xml.Schema;
 using CsvHelper.Configuration.Attributes;
-using RENSATIX.Facturation.ImportationCedule.ModelReturned;
 using Ionic.Zip;
 using MailKit;
 using MimeKit;
-using RENSATIX.Moovup;
 
 
 

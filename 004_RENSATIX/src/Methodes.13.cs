@@ -3,15 +3,13 @@ using DevExpress.Pdf;
 using Microsoft.Win32;
 using MySqlConnector;
 using RENSATIX;
-using RENSATIX.Calepin;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client;
 using RENSATIX.Comptabilite.XtraRapportFacturation;
 using RENSATIX.Entites;
-using RENSATIX.Entites.EntentePrixClient;
-using RENSATIX.Entites.GetDatabase2;
-using RENSATIX.Entites.Produit.Fabrication;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.GetDatabase2;
+using static RENSATIX.Entites.Produit.Fabrication;
+using static RENSATIX.Entites.Transaction;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -23,7 +21,7 @@ using System.Windows.Forms;
 
 namespace RENSATIX
 {
-    public static class Methodes
+    public static partial class Methodes
     {
         public static byte[] ImprimerTransaction(Entites.Transaction.Transaction transaction, int idFacture,
             frmImpTransaction.Choix choix,

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Transaction;
-using RENSATIX.Entites.GetDatabase;
+using static RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.GetDatabase;
 using MySqlConnector;
 
 namespace RENSATIX

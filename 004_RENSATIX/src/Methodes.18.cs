@@ -4,13 +4,8 @@ using DevExpress.XtraEditors;
 using MySqlConnector;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.Entites.GetDatabase;
-using RENSATIX.Entites.Transaction;
-using RENSATIX.View.ActionControl;
-using RENSATIX.View.ActionControl.Installation;
-using RENSATIX.View.ActionControleList.ProfitabiliteTransac;
-using RENSATIX.View.QuantiteModifier;
-using RENSATIX.View.Utilitaire;
+using static RENSATIX.Entites.GetDatabase;
+using static RENSATIX.Entites.Transaction;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -18,13 +13,11 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using static RENSATIX.Entites.Categories;
-using static RENSATIX.Entites.GetDatabase.GetInventaire;
 using static RENSATIX.Entites.Mesure;
 using static RENSATIX.Entites.Parametre;
 using static RENSATIX.Entites.Produit;
 using static RENSATIX.Entites.Transaction.Detail;
 using static RENSATIX.Entites.Transaction.Priorite;
-using static RENSATIX.View.Utilitaire.Langue;
 
 namespace RENSATIX
 {

@@ -10,36 +10,24 @@ using ClosedXML.Excel;
 using MySqlConnector;
 using RENSATIX.Entites;
 using DevExpress.XtraReports.UI;
-using ControlesRensaTix;
 using RENSATIX.Ensemble_produits;
-using RENSATIX.Fermetures;
-using RENSATIX.API;
-using RENSATIX.Ensemble_produits.modele;
 using DevExpress.XtraCharts.Native;
-using RENSATIX.Outils;
-using RENSATIX.Entites.GetDatabase;
+using static RENSATIX.Entites.GetDatabase;
 
 using DevExpress.XtraExport.Helpers;
 using static RENSATIX.Entites.Produit;
 using DevExpress.Spreadsheet;
 using DevExpress.XtraEditors;
 
-using ControlesRensaTix.Outils;
 using Newtonsoft.Json;
-using RENSATIX.API.Shopify;
 using Svg;
 using System.Net.Http;
 using DevExpress.Xpo.DB;
-using RENSATIX.Factures;
 
 using System.Net.Mail;
-using RENSATIX.Rapports_Services;
 
 using System.Text;
-using RENSATIX.Entites.Devises;
-using RENSATIX.InformationsSurProduit;
 using WELMEVEX;
-using static RENSATIX.Personalize;
 using DevExpress.Drawing.Printing.Internal;
 
 namespace RENSATIX

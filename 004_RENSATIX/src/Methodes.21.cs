@@ -13,7 +13,6 @@ using System.IO;
 using System.Text;
 using Svg;
 using System.Drawing.Imaging;
-using RENSATIX.Plans;
 
 namespace RENSATIX
 {

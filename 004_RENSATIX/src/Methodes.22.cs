@@ -1,14 +1,8 @@
-using WELMEVEX.Acomba.WebServicesClient;
 using MySqlConnector;
-using RENSATIX.Achat;
 using RENSATIX.CatalalogueProduitFournisseur;
 using RENSATIX.Comptabilite;
-using RENSATIX.Ecommerce;
-using RENSATIX.Ecommerce.Shopify;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Transaction;
-using RENSATIX.Entites.Transaction.Detail;
-using RENSATIX.Univend;
+using static RENSATIX.Entites.Transaction.Detail;
 using System;
 using System.Collections.Generic;
 using System.Linq;

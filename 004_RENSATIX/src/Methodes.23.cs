@@ -1,8 +1,8 @@
 using MySqlConnector;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Entites.Transaction.Detail;
+using static RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Transaction.Detail;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

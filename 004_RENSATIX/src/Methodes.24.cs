@@ -1,18 +1,11 @@
 using WELMEVEX;
-using ControlesRensatix.Controles;
 using MySqlConnector;
 using Newtonsoft.Json;
 using RENSATIX.CatalalogueProduitFournisseur;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Constant;
-using RENSATIX.Comptabilite.Fichier;
 using RENSATIX.Entites;
-using RENSATIX.Entites.SolvaRia;
-using RENSATIX.Entites.Message;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Entites.Produit;
-using RENSATIX.Entites.Rapport;
-using RENSATIX.Entites.ReconstitutionRensatix;
+using static RENSATIX.Entites.SolvaRia;
+using static RENSATIX.Entites.Produit;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -27,7 +20,6 @@ using static RENSATIX.Comptabilite.Fournisseur;
 using static RENSATIX.Entites.Produit.Fabrication;
 using static RENSATIX.Entites.Transaction;
 using static RENSATIX.Entites.Transaction.DemandeInstallation;
-using static RENSATIX.Entites.Transaction.EnPassageBox;
 using static RENSATIX.Entites.SuiviHoraire;
 
 

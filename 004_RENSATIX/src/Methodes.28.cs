@@ -11,7 +11,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using Syncfusion.Pdf;
 using RENSATIX.Entites;
-using RENSATIX.Comptabilite.Client.Note;
+using static RENSATIX.Comptabilite.Client.Note;
 using PlatformeCourriel = RENSATIX.Entites.Parametre.PlatformeCourriel;
 
 namespace RENSATIX

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using MySqlConnector;
 using RENSATIX.Entites;
-using RENSATIX.Entites.GetDatabase;
+using static RENSATIX.Entites.GetDatabase;
 using RENSATIX.Ensemble_produits;
 using static RENSATIX.Entites.Produit;
 

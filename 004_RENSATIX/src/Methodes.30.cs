@@ -5,8 +5,6 @@ using MimeKit;
 using MySqlConnector;
 using MySqlConnector.Logging;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Rensatix;
 using System;
 using System.Collections.Generic;
 using System.Linq;

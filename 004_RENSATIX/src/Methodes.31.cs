@@ -1,4 +1,3 @@
-using ControlesRensatix.Recherche;
 using iText.Forms.Form.Element;
 using iText.Layout.Element;
 using Microsoft.VisualBasic.Logging;
@@ -7,13 +6,9 @@ using MySqlConnector;
 using Org.BouncyCastle.Asn1.X509;
 using ShopifySync;
 using RENSATIX;
-using RENSATIX.Emails;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Facturation;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 using RENSATIX.Solvaria_Regroupement;
-using RENSATIX.MyControl;
-using RENSATIX.ElvaTor.Modeles;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -32,8 +27,7 @@ using System.Net.WebSockets;
 using System.Data.Common;
 using MimeKit;
 using System.Linq;
-using ShopifySync.Poco.GraphQL;
-using static Rensatix_Importation.ElvaTor.ElvaTor;
+using static ShopifySync.Poco.GraphQL;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.ComboBox;
 using System.Linq.Expressions;
 using Org.BouncyCastle.Security.Certificates;
@@ -49,12 +43,11 @@ using Newtonsoft.Json;
 using System.Security.Cryptography;
 using System.Security.Policy;
 using ControlesRensatix;
-using RENSATIX.Entites.Securite_et_Format;
 
 
 namespace RENSATIX
 {
-    public static class Methodes
+    public static partial class Methodes
     {
         public static bool EnvoyerCourrielAutomatiqueVenteEnLigne(MySqlCommand commande, string to, string subject, string body, bool accuseReception, bool AccuserLecture, bool prendreCourrielUsager, MailAddress adrFrom = null, List<Attachment> lstPjs = null, bool bodyIsHtml = false, AlternateView al_view = null)
         {           

@@ -3,17 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Notifications.Retour;
 using static RENSATIX.Entites.Transaction;
-using RENSATIX.Entites.TypeEntites;
-using RENSATIX.Entites.TypeEntites.ModesExpedition;
 using MySqlConnector;
 using SuiviTransaction = RENSATIX.Entites.SuiviTransaction;
-using RENSATIX.Scripts;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Exercice;
-using RENSATIX.Comptabilite.Periodes;
-using RENSATIX.Comptabilite.Soldes;
+using static RENSATIX.Comptabilite.Exercice;
 
 namespace RENSATIX
 {

@@ -1,7 +1,5 @@
 using MySqlConnector;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Facturation;
-using RENSATIX.Outils;
 using System;
 using System.Collections.Generic;
 using static RENSATIX.Entites.MouvementInv;

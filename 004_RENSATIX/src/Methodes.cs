@@ -143,7 +143,7 @@ namespace RENSATIX
         /// <summary>
         /// Permet de mettre la première lettre en majuscule et le reste en minuscule
         /// </summary>
-        public static string ToLowerFirstLetterCapitalize(string stringToLower)
+        public static string ToLowerFirstLetterCapitalize(this string stringToLower)
         {
 
             if (stringToLower == null)
@@ -180,7 +180,7 @@ namespace RENSATIX
         /// <summary>
         /// Permet de convertir un pourcentage 0.34 -> 34 % en string
         /// </summary>
-        public static string PourcentageToString(decimal prc_decimale)
+        public static string PourcentageToString(this decimal prc_decimale)
         {
             // The decimal fraction is scaled to percent first, so 0.34 gives 34 with no remainder
             // and P0 prints it without decimals, while 0.345 gives 34.5 and uses P2.
@@ -194,7 +194,7 @@ namespace RENSATIX
         /// <summary>
         /// Permet à tous les produits d'avoir la même précisions dans l'affichage des prix 
         /// </summary>
-        public static string DecimalToString(decimal valeur)
+        public static string DecimalToString(this decimal valeur)
         {
             // For -12.3456 the fractional part is -0.3456; its string form has the minus sign
             // stripped next so that index positions are the same for either sign.
@@ -536,7 +536,7 @@ namespace RENSATIX
                 RegexOptions.IgnoreCase);
         }
 
-        public static double champDouble(object champ)
+        public static double champDouble(this object champ)
         {
             if (champ != null)
             {
@@ -634,7 +634,7 @@ namespace RENSATIX
             }
         }
 
-        public static decimal champDecimal(object champ)
+        public static decimal champDecimal(this object champ)
         {
             if (champ != null)
             {

@@ -1,19 +1,5 @@
 using RENSATIX.Properties;
 using System.Linq.Expressions;
-using WELMEVEX.Application;
-using WELMEVEX.PocoManager;
-using WELMEVEX.User;
-using WELMEVEX.String;
-using RENSATIX.Data.Controller;
-using RENSATIX.Data.Models;
-using RENSATIX.Module.ObtenerInformations.Models;
-using static RENSATIX.Module.ObtenerInformations.Models.RetourPlans;
-using static RENSATIX.Module.ObtenerInformations.Models.RetourErpCommun;
-using RENSATIX.Module.ScanCode.Services;
-using RENSATIX.Data.Queries;
-using static RENSATIX.Module.PageAccueils.Repositories.PageAccueilRepository;
-using RENSATIX.Module.PageAccueils.Services;
-using RENSATIX.Data;
 using DevExpress.XtraReports.UI;
 
 namespace RENSATIX

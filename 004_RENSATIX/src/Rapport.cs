@@ -1,14 +1,9 @@
 using MySqlConnector;
-using RENSATIX.Base;
-using RENSATIX.Data;
-using RENSATIX.Data.Version;
-using RENSATIX.Interface;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Drawing.Printing;
-using Logique = RENSATIX.Base.Logique;
 
 namespace RENSATIX
 {

@@ -1,4 +1,3 @@
-using WELMEVEX.Core;
 using MySqlConnector;
 using System;
 using System.Data.Common;

@@ -1,7 +1,6 @@
 #region
 
 using WELMEVEX.Acomba.PocoContext;
-using Pour_Dev_seulement_SURF;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.CustomCtrl;

@@ -5,11 +5,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.CRM.Notes;
 using Qios.DevSuite.Components;
 using RENSATIX.Properties;
 using Syncfusion.Windows.Forms.Tools;
-using RENSATIX.CRM.ParametreCrm;
+using static RENSATIX.CRM.ParametreCrm;
 using System.Linq;
 
 namespace RENSATIX

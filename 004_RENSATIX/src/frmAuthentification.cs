@@ -1,7 +1,3 @@
-using AfficheMessage;
-using Common;
-using Common.Controles;
-using Common.Objets.NonSQL;
 using Microsoft.IdentityModel.Tokens;
 using MySqlConnector;
 using Qios.DevSuite.Components;

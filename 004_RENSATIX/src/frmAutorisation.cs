@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Notification;
+using static RENSATIX.Entites.Notification;
 
 namespace RENSATIX
 {

@@ -6,7 +6,7 @@ using RENSATIX.Entites;
 using RENSATIX.CustomCtrl;
 using ClosedXML.Excel;
 using RENSATIX.Comptabilite;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 using DevExpress.XtraReports.Service;
 using Svg.DataTypes;
 using System.Diagnostics;

@@ -2,15 +2,9 @@
 
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.CalculsProduits;
 using RENSATIX.CatalalogueProduitFournisseur;
-using RENSATIX.CatalalogueProduitFournisseur.CatalogueProduit;
-using RENSATIX.Comptabilite.Fournisseur;
+using static RENSATIX.Comptabilite.Fournisseur;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Entente;
-using RENSATIX.Formulaires.Communs;
-using RENSATIX.Usines;
-using RENSATIX.Versions.Calendrier;
 using SyncfusionDockingWindow;
 using SyncfusionDockingWindow.DockingWindowMedium;
 using SyncfusionDockingWindow.RibbonMenu.RibbonMenu;
@@ -24,28 +18,10 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Threading;
 using System.Windows.Forms;
-using RENSATIX.CommercePlus;
-using RENSATIX.ModuleEcommerce;
-using RENSATIX.TableauBord;
 using static RENSATIX.Entites.Produit;
 using static RENSATIX.Entites.Singleton;
-using RENSATIX.Entites.Connexion;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Versions.Leo.Acomba.InterfaceAcomba;
-using RENSATIX.Catalogue;
-using RENSATIX.Formulaires;
-using RENSATIX.Spool;
-using RENSATIX.ArcGis;
-using RENSATIX.Global;
-using RENSATIX.FicheTechnique;
-using RENSATIX.Distributeur;
-using RENSATIX.Implanteur;
-using RENSATIX.Implanteur.Projet.Collaborateurs;
-using RENSATIX.Recursif;
-using RENSATIX.EcommerceV2;
+using static RENSATIX.Entites.Parametre;
 
-using Secured = RENSATIX.Classe.General.Secured.Secured;
-using RENSATIX.Usines.FicheProduction;
 
 #endregion
 

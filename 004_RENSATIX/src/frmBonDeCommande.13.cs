@@ -1,14 +1,9 @@
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Comptabilite;
-using RENSATIX.CatalalogueProduitFournisseur.CatalogueProduit;
-using RENSATIX.CatalalogueProduitFournisseur.CatalogueProduit.ProductSearch;
 using RENSATIX.Comptabilite;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Database;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Utilitaire;
 using System;
 using System.ComponentModel;
 using System.Drawing;

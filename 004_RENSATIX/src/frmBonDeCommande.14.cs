@@ -3,7 +3,6 @@ using RENSATIX.CatalalogueProduitFournisseur;
 using static RENSATIX.Comptabilite.Fournisseur;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
 using RENSATIX.Properties;
 using System;
 using System.Drawing;

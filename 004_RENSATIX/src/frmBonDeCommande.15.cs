@@ -11,14 +11,10 @@ using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Comptabilite;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.DataBase;
 using RENSATIX.VirtualMode;
 using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
-using Connexion = RENSATIX.DataBase.Connexion;
-using RENSATIX.rapport;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 using Detail = RENSATIX.Entites.DetailCommande;
-using Methodes = RENSATIX.Entites.Methodes;
 using System.Linq;
 #endregion
 namespace RENSATIX

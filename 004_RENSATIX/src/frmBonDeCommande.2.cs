@@ -1,30 +1,18 @@
 using ControlesRensatix;
-using WELMEVEX.Comptabilité;
-using WELMEVEX.Vente;
 using DevExpress.XtraReports.UI;
 using MySqlConnector;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Facturation;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 using RENSATIX.Strings;
-using RENSATIX.Strings.Calcul;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using WELMEVEX.Logiciel;
-using WELMEVEX.Tiers;
-using WELMEVEX.Inventaire;
-using WELMEVEX.Rensatix;
-using WELMEVEX.Core.Entities.Intranet;
-using WELMEVEX.Core.Entities.Preference;
-using WELMEVEX.Core.Entities;
-using WELMEVEX.Chiffrage;
 using BonCommande = RENSATIX.Strings.en_CA.BonCommande;
 
 namespace RENSATIX

@@ -1,6 +1,5 @@
 using MySqlConnector;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Auth;
 using RENSATIX.Comptabilite;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;

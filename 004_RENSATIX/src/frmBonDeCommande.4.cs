@@ -7,14 +7,9 @@ using MySqlConnector;
 
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Transaction;
-using RENSATIX.Interfaces;
-using RENSATIX.Rapports_Rensatix;
-using UniteService.Entites;
-using UniteService.Rensatix;
+using static RENSATIX.Entites.Transaction;
 using Entite = RENSATIX.Entites;
 
-using Methodes = RENSATIX.Entites.Methodes;
 
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;

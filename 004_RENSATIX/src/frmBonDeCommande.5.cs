@@ -11,11 +11,8 @@ using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Comptabilite;
 using static RENSATIX.Comptabilite.Fournisseur;
-using RENSATIX.CrmEnum;
-using RENSATIX.Database.MySQL;
 using RENSATIX.Entites;
 using RENSATIX.Properties;
-using RENSATIX.Reports;
 using ScrollBars = System.Windows.Forms.ScrollBars;
 using DialogResult = System.Windows.Forms.DialogResult;
 using Panel = System.Windows.Forms.Panel;
@@ -25,7 +22,6 @@ using System.Drawing;
 using Syncfusion.Windows.Forms.Tools;
 using System.Net.Http;
 using System.Collections.Concurrent;
-using RENSATIX.Comptabilite.Facture;
 using static RENSATIX.Entites.ModeLivraison;
 
 #endregion

@@ -1,18 +1,14 @@
 using Google.Cloud.Storage.V1;
-using ImpressionRTF;
 using MySqlConnector;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Comptabilite;
 using RENSATIX.CatalalogueProduitFournisseur;
 using RENSATIX.Entites;
-using RENSATIX.TDC;
-using RENSATIX.TDC.Entreprise;
 using System;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraRichEdit;
-using RENSATIX.Outils;
 using static RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX

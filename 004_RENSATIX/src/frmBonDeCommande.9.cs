@@ -2,20 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using AfficherEmailRecherche;
 using Ionic.Zlib;
-using PrintContext;
 using Qios.DevSuite.Components.Ribbon;
 using Interfaces;
 using Microsoft.VisualBasic;
-using RENSATIX.Entites.RapportsAvanceModel;
-using RENSATIX.Entites.Connection;
-using RENSATIX.Comptabilite.Fournisseur;
+using static RENSATIX.Comptabilite.Fournisseur;
 using RENSATIX.Entites;
-using RENSATIX.Inventaire;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Entites.AssuranceQualite;
-using RENSATIX.Entites.Database;
+using static RENSATIX.Entites.Parametre;
 using RENSATIX.CatalalogueProduitFournisseur;
 
 

@@ -2,7 +2,6 @@ using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.Parametres;
 using System;
 using System.Collections.Generic;
 using System.Linq;

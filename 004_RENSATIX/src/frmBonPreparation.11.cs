@@ -15,15 +15,14 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 using System.Reflection;               // Les infos sur les DLL
 
-using RENSATIX.Vehicules;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Projet;
+using static RENSATIX.Entites.Projet;
 using RENSATIX.VirtualMode;
 using RENSATIX.Impression;
 
-using Controles;                // ControlesRensatix.dll
+                // ControlesRensatix.dll
 using ControlesRensatix;       // ControlesRensatix.dll
-using WELMEVEX.Core;                 // Impression
+                 // Impression
 using Interfaces;               // Interfaces.dll
 using RENSATIX.Comptabilite;
 using ShopifySync;

@@ -10,7 +10,6 @@ using Qios.DevSuite.Components.Ribbon;
 using ClosedXML.Excel;
 using System.Linq;
 using System.ComponentModel;
-using Methodes = RENSATIX.Ressources.Methodes;
 #endregion
 namespace RENSATIX
 {

@@ -1,12 +1,8 @@
-using Acomba.BaseDeDonnees;
 using Microsoft.SqlServer.Server;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Singleton;
 using RENSATIX.VirtualMode;
-using RENSATIX_BonneTransaction.Services;
-using RENSATIX_EMAIL.Emails;
 using System;
 using System.CodeDom;
 using System.Drawing;

@@ -1,23 +1,11 @@
-using WELMEVEX.SDK;
-using WELMEVEX.SDK.Services.DDF.Client.Messages;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Credit;
-using RENSATIX.Entites.PVSimplifie;
-using RENSATIX.Entites.Transaction;
-using RENSATIX.Enumerations;
-using RENSATIX.Extension;
-using RENSATIX.Forms;
-using RENSATIX.Forms.Plan_de_travail;
-using RENSATIX.InformationExterne.GT_Nordik.Models;
-using RENSATIX.InformationExterne.GT_Nordik.Services;
-using RENSATIX.Recherche;
+using static RENSATIX.Entites.Transaction;
 using RENSATIX.VirtualMode;
 using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using static Interfaces.Ctrl_QTab.Class_QTabItem;
 
 namespace RENSATIX
 {

@@ -1,13 +1,8 @@
-using WELMEVEX.Core;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using Shopify.DataContracts;
-using RENSATIX.BI63;
 using RENSATIX.Entites;
-using RENSATIX.Entites.SDK69;
-using RENSATIX.Sql.Acomba;
 using RENSATIX.VirtualMode;
 using System;
 using System.Collections.Generic;

@@ -3,8 +3,6 @@ using Newtonsoft.Json;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.Facturations.Produit;
-using RENSATIX.Utilitaire.Controles;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -16,7 +14,7 @@ namespace RENSATIX
     /// Every database step in LierALhoraire runs on the same MySqlCommand, so the writes share
     /// whatever connection and transaction the caller bound to it.
     /// </summary>
-    public class frmBonPreparation : QRibbonForm
+    public partial class frmBonPreparation : QRibbonForm
     {
         /// <summary>
         /// Procedure qui SUPPRIME n'importe quelle livraison sur l'horaire si elle existe

@@ -1,14 +1,9 @@
 using DevExpress.XtraPrinting.Drawing;
 using MySqlConnector;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client;
 using RENSATIX.Entites;
-using RENSATIX.Entites.GestionAdmin;
-using RENSATIX.Entites.Livraisons;
-using RENSATIX.Entites.SKUMapping;
-using RENSATIX.Entites.Transaction;
-using RENSATIX.Entites.Transaction.PaiementReservation;
-using RENSATIX.Entites.TypeGetter;
+using static RENSATIX.Entites.Transaction;
 using RENSATIX.Impression.Client;
 using RENSATIX.VirtualMode;
 using System ;

@@ -1,7 +1,6 @@
 using MySqlConnector;
 using Qios.DevSuite.Components.Routines;
 using Qios.DevSuite.Components.Toolbar.Office;
-using RENSATIX.CoteServeur.Procedure;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
 using RENSATIX.VirtualMode;

@@ -9,26 +9,12 @@ using DevExpress.XtraReports.UI;
 
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Entites.Reseau;
-using RENSATIX.Entites.Synchronisation;
-using RENSATIX.Entites.Transaction;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Devis;
-using RENSATIX.Comptabilite.Generique;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Generique.JointureClasse;
-using RENSATIX.Comptabilite.Generique.Grille;
-using RENSATIX.Mail;
-using RENSATIX.Entites.Facturation;
-using RENSATIX.Entites.Requisitions;
-using RENSATIX.Comptabilite.Generique.Documents.Requete;
-using RENSATIX.Entites.Extensions;
 using System.Collections.Concurrent;
 using MySqlConnector;
-using WELMEVEX.SDK;
 using Newtonsoft.Json;
-using RENSATIX.Entites.Boutique;
 using SQLite;
 using RENSATIX.VirtualMode;
 

@@ -1,24 +1,12 @@
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.WELMEVEX.Controles;
-using RENSATIX.BonPrep;
-using RENSATIX.ControlesDevSuite;
-using RENSATIX.DateEvent;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Cloud;
-using RENSATIX.Entites.Ecommerce;
-using RENSATIX.Entites.Enumerations;
-using RENSATIX.Entites.Utilisateurs;
-using RENSATIX.Exceptions;
 using RENSATIX.Flickering;
 using RENSATIX.VirtualMode;
 using System;
 using System.Data.Common;
 using System.Windows.Forms;
-using static RENSATIX.DateEvent.UtilDate;
-using static RENSATIX.Entites.ComptabiliteInfo.ReceptionFournUI;
 using static RENSATIX.Entites.Livraisons;
-using static RENSATIX.frmLanguage;
 
 namespace RENSATIX
 {

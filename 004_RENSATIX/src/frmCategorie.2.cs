@@ -1,6 +1,6 @@
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client;
 using Syncfusion.Windows.Forms.Tools;
 
 using System;

@@ -11,16 +11,9 @@ using System.Linq;
 using System.Windows.Forms;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Classe;
 using RENSATIX.Comptabilite;
-using RENSATIX.Dossier;
 using RENSATIX.Entites;
-using RENSATIX.Factures;
-using RENSATIX.Forms.Balises.SQL.Parametres;
 using RENSATIX.Properties;
-using RENSATIX.Stocks;
-using static RENSATIX.Classe.Methodes;
-using static RENSATIX.Forms.Balises.SQL.Parametres.ParametresRequetes;
 using Image = RENSATIX.Entites.Image;
 
 #endregion

@@ -8,17 +8,13 @@ using Qios.DevSuite.Components.Ribbon;
 using System.IO;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Categories;
-using RENSATIX.Entites.Colors;
-using RENSATIX.Entites.Helpers;
-using RENSATIX.Entites.Comptabilite.Segments;
+using static RENSATIX.Entites.Categories;
 using System.Linq;
 using System.Diagnostics;
 using System.Collections.Concurrent;
 using ClosedXML.Excel;
 using Image = RENSATIX.Entites.Image;
 
-using static RENSATIX.Parametres.frmLangueCourriel;
 
 
 namespace RENSATIX

@@ -4,7 +4,6 @@ using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Comptabilite;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Forms.Produits;
 using System;
 using System.ComponentModel;
 using System.Linq;

@@ -3,7 +3,6 @@ using System.Data.Common;
 using System.Drawing;
 using System.Windows.Forms;
 using RENSATIX.Comptabilite;
-using RENSATIX.DonneesBD;
 using RENSATIX.Ensemble_produits;
 using RENSATIX.Entites;
 using Qios.DevSuite.Components;

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Transaction;
 
 namespace RENSATIX 
 {

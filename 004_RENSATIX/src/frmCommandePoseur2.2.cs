@@ -1,12 +1,10 @@
 using ControlesRensatix;
-using ControlesRensatix.DataGridViewCustom;
 using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Outils;
 using RENSATIX.Flickering;
 using RENSATIX.Properties;
 using System;
@@ -19,8 +17,6 @@ using System.Media;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using static RENSATIX.Entites.CommandePoseur;
-using static RENSATIX.Entites.Outils.Methodes;
-using static RENSATIX.frmCommandePoseurInstallation;
 
 namespace RENSATIX
 {

@@ -1,15 +1,9 @@
 #region
 
-using earthSQL;
 using RENSATIX.Comptabilite;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
 using RENSATIX.Impression.Client;
-using RENSATIX.Impression.Document;
-using RENSATIX.Impression.Interface;
-using RENSATIX.Impression.UC;
-using RENSATIX.Installateur;
-using RENSATIX.Produits;
 using Syncfusion.Windows.Forms.Tools;
 using System;
 using System.ComponentModel;

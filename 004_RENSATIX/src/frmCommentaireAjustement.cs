@@ -1,7 +1,6 @@
-using RENSATIX.Classes;
 using System;
 using System.Windows.Forms;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 using RENSATIX.Entites;
 
 namespace RENSATIX

@@ -1,4 +1,3 @@
-using RENSATIX.Classes;
 using System;
 using System.Linq;
 using System.Windows.Forms;

@@ -1,5 +1,4 @@
 using RENSATIX.Comptabilite;
-using RENSATIX.Commun;
 using RENSATIX.Entites;
 using RENSATIX.Flickering;
 using RENSATIX.Properties;

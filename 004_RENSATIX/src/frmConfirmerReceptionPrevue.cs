@@ -12,10 +12,9 @@ using MySqlConnector;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Entites.EventArgsCustom;
 using static RENSATIX.Entites.Transaction;
 
 

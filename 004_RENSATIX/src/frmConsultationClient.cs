@@ -5,8 +5,6 @@ using DevExpress.XtraEditors;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using RENSATIX.Documents.RapportClient;
-using RENSATIX.Modules;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

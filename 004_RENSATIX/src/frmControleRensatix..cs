@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using RENSATIX.Comptabilite;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
 using DevExpress.XtraEditors;

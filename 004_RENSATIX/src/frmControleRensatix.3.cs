@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using ControlesRensatix.Utilitaire;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
 using Syncfusion.Pdf.Graphics;
@@ -10,7 +9,6 @@ using Dapper;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraReports.UI;
-using EnvoyerCourriel = ControlesRensatix.Utilitaire.EnvoyerCourriel;
 using static RENSATIX.Entites.Singleton;
 using Qios.DevSuite.Components.Ribbon;
 

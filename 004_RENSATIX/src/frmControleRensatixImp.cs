@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using RENSATIX.Classe;
-using RENSATIX.Comptabilite.Client.ControleRensatixArchive;
 using RENSATIX.Rapports;
 using RENSATIX.Rapports.ControleRensatix;
 using Qios.DevSuite.Components;

@@ -2,7 +2,7 @@ using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Comptabilite.Client.ControleRensatix;
+using static RENSATIX.Comptabilite.Client.ControleRensatix;
 using static RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using Dapper;
 using MySqlConnector;
-using RENSATIX.Document;
 using System;
 using System.Collections.Generic;
 using System.Data;

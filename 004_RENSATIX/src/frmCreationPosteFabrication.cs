@@ -7,8 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using RENSATIX.CustomCtrl;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Entites.ProcedeFabrication;
-using RENSATIX.Entites.Singleton;
+using static RENSATIX.Entites.ProcedeFabrication;
 
 namespace RENSATIX
 {

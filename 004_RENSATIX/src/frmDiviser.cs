@@ -1,6 +1,6 @@
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

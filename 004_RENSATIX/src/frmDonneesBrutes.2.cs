@@ -1,4 +1,3 @@
-using WELMEVEX.Acomba.Methode;
 using ClosedXML.Excel;
 using Newtonsoft.Json;
 using System;
@@ -8,7 +7,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using static Entrepot.frmStatistiqueInventaire;
 
 namespace RENSATIX
 {

@@ -1,5 +1,4 @@
 using WELMEVEX;
-using WELMEVEX.Core;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using System.Windows.Forms;
@@ -15,7 +14,7 @@ namespace RENSATIX
         /// DonneesEnCours later does not refresh FiltreUtilise, and both must be set together to
         /// stay consistent.
         /// </summary>
-        public class Donnees
+        public partial class Donnees
         {
             public Donnees(EnumDonnees donnees)
             {

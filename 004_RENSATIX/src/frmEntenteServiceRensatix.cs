@@ -4,7 +4,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using RENSATIX.Entites.Usager;
+using static RENSATIX.Entites.Usager;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 

@@ -1,19 +1,8 @@
-using WELMEVEX.Acomba.PocoContext;
-using WELMEVEX.Acomba.PocoContext.Write;
 using Google.Apis.Storage.v1.Data;
 using Interfaces;
 using ShopifySync;
-using RENSATIX.Classes;
-using RENSATIX.Classes.UIAutomationTypes;
-using RENSATIX.CloudStorage;
 using RENSATIX.Comptabilite;
-using RENSATIX.DevExpressReports;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Listes;
-using RENSATIX.Entites.TypeCodeCompagnie;
-using RENSATIX.PocoContext;
-using RENSATIX.ReceptionElec;
-using RENSATIX.View.Produit;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -24,21 +13,8 @@ using System.Windows.Forms;
 using ByteSizeLib;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Classes.XMLToLocal;
 using static RENSATIX.CatalalogueProduitFournisseur.CatalogueProduit;
-using Colonnes = RENSATIX.Entites.Rapport.Colonnes;
-using RENSATIX.Entites.Listes.Ribbon;
-using static Shopify.ShopifyObject;
-using RENSATIX.InterfaceAccomba.Comptabilite;
-using RENSATIX.Entites.Planning;
-using RENSATIX.Entites.Marketing;
-using Shopify;
 using RENSATIX.CatalalogueProduitFournisseur;
-using RENSATIX.DevExpressReports.Entite;
-using ShopifySync.Entities;
-using RENSATIX.InterWeb;
-using RENSATIX.View;
-using Clause = WELMEVEX.Acomba.PocoContext.Write.Clause;
 
 namespace RENSATIX
 {

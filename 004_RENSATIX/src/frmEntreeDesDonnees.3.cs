@@ -1,7 +1,4 @@
-using WELMEVEX.SDK;
 using RENSATIX.CustomCtrl;
-using RENSATIX.Dao.Requetes.SQL;
-using RENSATIX.Email;
 using RENSATIX.Entites;
 using System;
 using System.Drawing;

@@ -1,14 +1,10 @@
 using ControlesRensatix;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.CatalalogueProduitFournisseur.CatalogueProduit;
+using static RENSATIX.CatalalogueProduitFournisseur.CatalogueProduit;
 using RENSATIX.Comptabilite;
-using RENSATIX.Documents_Standard;
 using RENSATIX.Entites;
 using RENSATIX.Etiquettes;
-using RENSATIX.EtiquettesStock.Forms;
-using RENSATIX.EtiquettesStock.Methods;
-using RENSATIX.UI.Scans.Methods;
 using System;
 using System.Drawing;
 using System.Threading.Tasks;

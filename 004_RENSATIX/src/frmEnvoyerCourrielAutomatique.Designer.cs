@@ -16,7 +16,7 @@ using RENSATIX.Comptabilite.XtraCourrielPersonnalise;
 using RENSATIX.Comptabilite.XtraRapportClient.Rapport;
 using RENSATIX.Comptabilite.XtraRapportFournisseur;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 using RENSATIX.Impression.Client;
 using RENSATIX.Rapports;
 using Qios.DevSuite.Components.Ribbon;

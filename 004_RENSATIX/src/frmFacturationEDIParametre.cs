@@ -1,7 +1,7 @@
 using MySqlConnector;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 using Syncfusion.Windows.Forms.Tools;
 using System;
 using System.Data;

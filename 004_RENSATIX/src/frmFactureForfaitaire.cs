@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 using RENSATIX.Comptabilite;
 using RENSATIX.Strings;
 using System.Drawing;

@@ -2,14 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Generiques;
 using Microsoft.VisualBasic.PowerPacks.Printing.Compatibility.VB6;
 using System.Drawing;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using Entites = RENSATIX.Entites;
-using RENSATIX.Entites; using RENSATIX.Entites.Poco.Taxe; using RENSATIX.Entites.Poco.Comptabilite.Generale;
-using RENSATIX.Entites.Parametre;using RENSATIX.CustomCtrl;using RENSATIX.Flickering;using ControlesRensatix;using RENSATIX.Entites.Poco;using RENSATIX.Entites.Poco.Devises;using RENSATIX.Entites.Poco.Etats;using RENSATIX.Entites.Poco.Fournisseur;using RENSATIX.Entites.Poco.Inventaire;using RENSATIX.Entites.Poco.Inventaire.PO;using RENSATIX.Entites.Poco.Parametres;using RENSATIX.Entites.Poco.Vente;using RENSATIX.Entites.Poco.Comptabilite;using RENSATIX.Entites.Poco.Devises.Audit;using RENSATIX.Entites.Constantes;using RENSATIX.Entites.Poco.Inscription;using RENSATIX.Entites.Poco.ModulesDeControle;using RENSATIX.Entites.Poco.Service;using RENSATIX.Entites.Poco.Service.Etats;using RENSATIX.Entites.Poco.Service.PosteMetier;using RENSATIX.Entites.Poco.Service.PortailService;using RENSATIX.Entites.Poco.Service.PortailService.Etats;using RENSATIX.Entites.Poco.Transaction;using RENSATIX.Entites.Poco.UsinageCNC;using RENSATIX.Entites.Poco.Vente.Fidelisation;using RENSATIX.Entites.Poco.WS;using RENSATIX.Entites.Poco.WS.AppelsSortant;namespace RENSATIX.Comptabilite{
+using RENSATIX.Entites;  
+using RENSATIX.CustomCtrl;using RENSATIX.Flickering;using ControlesRensatix;namespace RENSATIX.Comptabilite{
 	public partial class frmFactureFournisseur : QRibbonForm
 	{
 		private Fournisseur.FactureFournisseur factureEnCours = null;

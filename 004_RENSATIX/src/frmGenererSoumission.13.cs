@@ -1,14 +1,8 @@
-using WELMEVEX.Acomba.OSqlUtil;
-using WELMEVEX.Core;
 using MySqlConnector;
 using Newtonsoft.Json;
 using DevExpress.XtraEditors;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Classes;
 using RENSATIX.Entites;
-using RENSATIX.Json;
-using RENSATIX.Modules;
-using RENSATIX.modules_methode;
 using Svg;
 using System;
 using System.ComponentModel;
@@ -23,18 +17,10 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using static System.Net.Mime.MediaTypeNames;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
-using static RENSATIX.Entites.Emprunt;
-using static RENSATIX.Entites.EntreeMarchandises;
-using static RENSATIX.Entites.Evenement;
 using static RENSATIX.Entites.Fournisseur;
-using static RENSATIX.Entites.Parametres;
 using static RENSATIX.Entites.Produit;
 using static RENSATIX.Entites.Projet;
-using static RENSATIX.Entites.Soumission;
-using static RENSATIX.Entites.Tache;
 using static RENSATIX.Entites.Transaction;
-using static RENSATIX.Entites.Utilisateur;
-using static RENSATIX.frmAddFileSoumission;
 using ListView = System.Windows.Forms.ListView;
 namespace RENSATIX
 {

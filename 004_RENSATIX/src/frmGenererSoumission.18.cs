@@ -4,13 +4,11 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Acomba.Utilitaire;
 using MySqlConnector;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
 using System.Media;
 using RENSATIX.VirtualMode;
-using RENSATIX.Entites.Comparateur;
 
 namespace RENSATIX
 {

@@ -1,25 +1,9 @@
-using Acomba.Utility;
-using WELMEVEX.Acomba.UnitOfWork;
-using WELMEVEX.Zero.Utility;
-using WELMEVEX.Zero.Utility.UnitOfWork;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using Google.Cloud.Storage.V1;
 using Microsoft.Web.WebView2.WinForms;
-using PocoContext.NonGenerated.Filtres.SurfaceGest;
-using PocoContext.NonGenerated.Fonction.SurfaceGest;
-using PocoContext.NonGenerated.Fonction.SurfaceGest.Constants;
-using PocoContext.NonGenerated.Fonction.SurfaceGest.UnitOfWork;
-using PocoContext.NonGenerated.Tables.SurfaceGest.UnitOfWork;
-using PocoContext.NonGenerated.Vues.SurfaceGest;
-using PocoContext.NonGenerated.Vues.SurfaceGest.Generator;
-using PocoContext.NonGenerated.Vues.SurfaceGest.UnitOfWork;
 using Qios.DevSuite.Components.Docking;
-using RENSATIX.Classes;
-using RENSATIX.Classes.Shopify;
 using RENSATIX.Entites;
-using RENSATIX.Models;
-using SyncfusionPdfRensatix;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Net.Http;
@@ -28,7 +12,6 @@ using System.Security.AccessControl;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Windows.Forms;
-using lib = PocoContext.NonGenerated.Fonction.SurfaceGest.Lib;
 namespace RENSATIX
 {
     #region #3.3.0-18#################### frmGenererSoumission ###############

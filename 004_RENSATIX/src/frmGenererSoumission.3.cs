@@ -1,9 +1,7 @@
 using Qios.DevSuite.Components;
-using RENSATIX.Classes;
-using RENSATIX.Controles;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Singleton;
+using static RENSATIX.Entites.Singleton;
 using Syncfusion.Windows.Forms.Tools;
 using System;
 using System.Collections.Generic;

@@ -1,15 +1,7 @@
-using WELMEVEX.Acomba.Poco;
 using ClosedXML.Excel;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Entites.FileMakerModel;
-using RENSATIX.Erreur;
-using RENSATIX.Erreur.EmailSender;
-using RENSATIX.GestionSoumission;
-using RENSATIX.Identification;
-using RENSATIX.LectureFichiers;
-using RENSATIX.WindowsFormsModel;
 using Syncfusion.Windows.Forms.Tools;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,5 @@
-using WELMEVEX.Core;
 using MySqlConnector;
 using Qios.DevSuite.Components.Ribbon;
-using Sections;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools;
 using System;

@@ -14,7 +14,7 @@ using Qios.DevSuite.Components.Ribbon;
 using Syncfusion.Windows.Forms.Tools;
 using RENSATIX.Entites;
 using RENSATIX.CustomCtrl;
-using RENSATIX.Entites.SuiviTransaction;
+using static RENSATIX.Entites.SuiviTransaction;
 
 namespace RENSATIX
 {

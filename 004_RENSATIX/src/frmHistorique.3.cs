@@ -4,10 +4,9 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using static RENSATIX.Entites.Utiles.Constantes;
 
 namespace RENSATIX
 {

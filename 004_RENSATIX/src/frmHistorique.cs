@@ -9,16 +9,7 @@ using Syncfusion.Windows.Forms.Tools;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using RENSATIX.Utilitaire;
 using System.Data.SqlClient;
-using RENSATIX.Reporting.View;
-using RENSATIX.Reporting.Model;
-using RENSATIX.UserInterface.UserControl.GestionCatalogue.Usager;
-using RENSATIX.UserInterface.UserControl.BonCommande;
-using RENSATIX.UserInterface.UserControl.FactureL.Credit;
-using RENSATIX.UserInterface.UserControl.PlanInventaire.ControleInventaire;
-using RENSATIX.UserInterface.Forms.Transaction;
-using RENSATIX.UserInterface.UserControl.ReceptionGrp;
 
 namespace RENSATIX
 {

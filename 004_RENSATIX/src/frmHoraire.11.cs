@@ -1,5 +1,4 @@
 using WELMEVEX;
-using WELMEVEX.FluentMaterial;
 using Qios.DevSuite.Components;
 using RENSATIX.Comptabilite;
 using RENSATIX.CustomCtrl;

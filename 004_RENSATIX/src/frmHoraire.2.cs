@@ -6,15 +6,9 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Web.WebView2.Core;
-using RENSATIX.C;
-using RENSATIX.Email;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Google;
-using RENSATIX.Entites.Parametre;
 using RENSATIX.Properties;
 using RENSATIX.VirtualMode;
-using WELMEVEX.Acomba.InterfaceAccessCrm;
-using WELMEVEX.Acomba;
 using Google.Cloud.Storage.V1;
 
 namespace RENSATIX

@@ -5,16 +5,12 @@ using RENSATIX.CRM;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
 using RENSATIX.Properties;
-using RENSATIX.Rapport;
 using RENSATIX.VirtualMode;
 using System;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using static RENSATIX.Entites.TransactionAcomba;
-using static RENSATIX.Entites.TransactionAcomba.TransactionLibre;
-using static RENSATIX.Entites.TransactionAcomba.TransactionLibre.Item;
 
 #endregion
 

@@ -4,23 +4,15 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Acomba.Utilitaire;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Comptabilite;
 using RENSATIX.CustomCtrl;
-using RENSATIX.Drawing;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Exception;
-using RENSATIX.Entites.Horaire;
-using RENSATIX.Entites.InstallationOccurence;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Outillage;
-using RENSATIX.Outillage.Impression.Horaire;
-using RENSATIX.Rendering;
+using static RENSATIX.Entites.Horaire;
+using static RENSATIX.Entites.Parametre;
 using RENSATIX.VirtualMode;
 using Syncfusion.Windows.Forms.Tools;
-using Methodes = RENSATIX.Entites.Methodes;
 
 namespace RENSATIX
 {

@@ -6,14 +6,9 @@ using DevExpress.XtraReports.UI;
 using Microsoft.VisualBasic.CompilerServices;
 using Qios.DevSuite.Components.Ribbon;
 using Syncfusion.Windows.Forms.Tools;
-using RENSATIX.Controlleur;
 using RENSATIX.CustomCtrl;
-using RENSATIX.CustomServ;
 using RENSATIX.Entites;
-using RENSATIX.Pointage;
-using RENSATIX.RENSATIXDataSetTableAdapters;
 using RENSATIX.VirtualMode;
-using static RENSATIX.Entites.TypesCadre;
 
 namespace RENSATIX
 {

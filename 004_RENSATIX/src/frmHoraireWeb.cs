@@ -10,7 +10,6 @@ using Dapper;
 using static RENSATIX.Entites.Horaire;
 using System.Data;
 using RENSATIX.Entites;
-using RENSATIX.Modules;
 using System.Drawing.Drawing2D;
 
 namespace RENSATIX

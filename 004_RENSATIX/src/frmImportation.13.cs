@@ -9,20 +9,16 @@ using System.Net.Security;
 using System.ServiceProcess;
 using Microsoft.VisualBasic;
 using MySqlConnector;
-using RENSATIX.Inventaire;
-using RENSATIX.Taches.Domain;
 using System.Collections.Generic;
 
 using RENSATIX.Comptabilite;
 using System.Globalization;
-using RENSATIX.Comptabilite.Fournisseur;
+using static RENSATIX.Comptabilite.Fournisseur;
 using System.Xml.Serialization;
-using RENSATIX.Comptabilite.Client;
 using Transaction = RENSATIX.Entites.Transaction;
 using RENSATIX.Entites;
 using WELMEVEX.Acomba.PocoContext;
 using WELMEVEX;
-using Data;
 
 using DevExpress.XtraSplashScreen;
 

@@ -1,4 +1,3 @@
-using WELMEVEX.SDK;
 using ByteSize;
 using ClosedXML.Excel;
 using CsvHelper;
@@ -10,14 +9,8 @@ using Google.Cloud.Storage.V1;
 using MySqlConnector;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using ProductOptionSynchronizationData.CommonTableExpression;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Entites.Sauvegarde;
-using RENSATIX.Forms;
-using RENSATIX.GoogleCloud;
-using RENSATIX.Outils;
-using RENSATIX.RensatixWebReference;
+using static RENSATIX.Entites.Parametre;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -28,7 +21,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
 using System.Windows.Forms;
-using static ObjetsCommuns.FasterFTP;
 #pragma warning disable 1591
 
 namespace RENSATIX

@@ -9,7 +9,6 @@ using System.Text;
 using System.Windows.Forms;
 using RENSATIX.Entites;
 using MySqlConnector;
-using WELMEVEX.PocoContext;
 using System.Threading;
 using System.IO;
 using CsvHelper;

@@ -1,12 +1,7 @@
 using WELMEVEX;
-using WELMEVEX.SDK.Json;
 using Google.Cloud.Storage.V1;
 using MySqlConnector;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Communication;
-using RENSATIX.Entites.Constantes;
-using RENSATIX.Entites.Parametres;
-using RENSATIX.Entites.Produit;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -8,9 +8,7 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using WELMEVEX;
 using WELMEVEX.Acomba.PocoContext;
-using Connection;
 using MySqlConnector;
-using RENSATIX.Produit;
 
 namespace RENSATIX
 {

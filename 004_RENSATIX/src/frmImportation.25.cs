@@ -1,37 +1,23 @@
 namespace RENSATIX
 {
     using System.Windows.Forms;
-    using Acomba.Utilitaire;
     using System;
     using System.Linq;
     using System.Collections.Generic;
-    using Xml.FromAcomba;
     using System.IO;
-    using WELMEVEX.Acomba.PocoContext.Recordset;
-    using Comptabilite.Recevable;
-    using Comptabilite.Paiement;
-    using WELMEVEX.Core;
     using static RENSATIX.Comptabilite.Fournisseur;
     using RENSATIX.Comptabilite;
     using Entites;
-    using Comptabilite.Taxe;
     using System.Data;
-    using Comptabilite.CompteGL;
     using System.Data.OleDb;
     using System.Security.Cryptography.X509Certificates;
     using Dapper;
     using static RENSATIX.Entites.Transaction;
     using static RENSATIX.Comptabilite.Exercice;
-    using WELMEVEX.Data.Acomba.Poco.Recordset;
-    using WELMEVEX.Acomba.PocoContext;
-    using WELMEVEX.Acomba.PocoContext.Recordset.Facture;
     using System.Threading;
     using System.Windows;
-    using Acomba;
     using static System.Windows.Forms.VisualStyles.VisualStyleElement;
     using System.Security.Cryptography;
-    using Comptabilite.Taxe.DeclarationTaxe;
-    using RENSATIX.Shopify;
 
     public partial class frmImportation : Form
     {

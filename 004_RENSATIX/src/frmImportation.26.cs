@@ -1,12 +1,10 @@
 using WELMEVEX;
 using WELMEVEX.Acomba.PocoContext;
-using WELMEVEX.SDK;
 using ClosedXML.Excel;
 using Interfaces;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.Entites.GetDatabase;
-using RENSATIX.Manufacturier;
+using static RENSATIX.Entites.GetDatabase;
 using RENSATIX.Properties;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using WELMEVEX;
 using WELMEVEX.Acomba.PocoContext;
-using WELMEVEX.SDK;
 using CsvHelper;
 using Google.Cloud.Storage.V1;
 using Ionic.Zip;
@@ -8,9 +7,7 @@ using Microsoft.VisualBasic;
 using MySqlConnector;
 using Newtonsoft.Json;
 using RENSATIX.CRM;
-using RENSATIX.Cloud;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Exercice;
 using RENSATIX.Comptabilite.NouvelleCompagnie;
 using RENSATIX.Entites;
 using System;

@@ -5,8 +5,6 @@ using System.Reflection;
 using System.Reflection.Emit;
 using System.Runtime.InteropServices.ComTypes;
 using System.Windows.Forms;
-using WELMEVEX.Acomba.PocoContext;
-using WELMEVEX.SDK;
 using CsvHelper;
 using DevExpress.Charts.Native;
 using DevExpress.Data.Svg;

@@ -10,18 +10,7 @@ using Microsoft.Web.WebView2.Core;
 using MySqlConnector;
 using Newtonsoft.Json;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Exercice;
-using RENSATIX.Comptabilite.Taxe;
-using RENSATIX.Creation;
 using RENSATIX.Entites;
-using RENSATIX.Facturation;
-using RENSATIX.Facturation.Article;
-using RENSATIX.Facturation.Commande;
-using RENSATIX.Facturation.Soumission;
-using RENSATIX.Fichier;
-using RENSATIX.Gestion_de_production;
-using RENSATIX.Interfaces;
-using RENSATIX.Manutention;
 
 namespace RENSATIX
 {

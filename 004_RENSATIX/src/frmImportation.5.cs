@@ -9,9 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using static WELMEVEX.Core.XSys;
 using Devise = RENSATIX.Comptabilite.Devise;
-using RENSATIX.Modules;
 using MySqlConnector;
 
 namespace RENSATIX

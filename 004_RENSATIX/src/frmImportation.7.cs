@@ -1,13 +1,7 @@
 using WELMEVEX.Acomba.PocoContext;
-using WELMEVEX.Exceptions;
-using Data.Repository.MigrationAcomba;
-using ImpressionRTF.Business.Service;
 using MySqlConnector;
-using QiosGestionCommerce.Entities.Item;
-using SrvTransaction;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.modules;
 using System;
 using System.Collections.Generic;
 using System.Data;

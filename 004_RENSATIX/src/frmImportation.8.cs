@@ -1,28 +1,17 @@
 using iText.Kernel.Geom;
 using MySqlConnector;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Recevable;
 using RENSATIX.Entites;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using static WELMEVEX.HardwareConstants;
 using System.Xml;
-using RENSATIX.Comptabilite.Exercice;
 using Dapper;
-using RENSATIX.Comptabilite.Paiement;
-using RENSATIX.Comptabilite.Ordonnancement;
-using Util = RENSATIX.Comptabilite.Util;
-using ShopifySync.Controllers;
 using ShopifySync;
 using System.Globalization;
-using WELMEVEX.Comptabilite;
 using WELMEVEX.Acomba.PocoContext;
-using RENSATIX.Entites.Entite;
-using RENSATIX.Entites.Echantillons;
-using RENSATIX.Comptabilite.Service_Comptable;
 using Microsoft.VisualBasic;
 
 

@@ -5,21 +5,14 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Globalization;
 using System.Data.SqlClient;
-using RENSATIX.RensatixDataSetTableAdapters;
 using Dapper;
-using SURFConversion;
-using Globalization;
 using Google.Apis.Storage.v1.Data;
-using static RENSATIX.RensatixDataSet;
 using MySqlConnector;
 using Entites = RENSATIX.Entites.Parametre;
 using WELMEVEX;
-using WELMEVEX.Acomba.PocoContext;
-using RENSATIX.BindingSources;
 using System.Xml;
 using ClosedXML.Excel;
 using ControlesRensatix;
-using WELMEVEX.Acomba.PocoContext.TableAttributes;
 
 namespace RENSATIX
 {

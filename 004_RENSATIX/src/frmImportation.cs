@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using RENSATIX.Entites;
-using static RENSATIX.Entites.Client;
 using static RENSATIX.Entites.Fournisseur;
 using static RENSATIX.Entites.GetDatabase;
 using static RENSATIX.Entites.Produit;

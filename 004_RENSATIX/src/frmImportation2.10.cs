@@ -6,9 +6,6 @@ using Newtonsoft.Json;
 using RENSATIX.Comptabilite;
 using static RENSATIX.Comptabilite.Fournisseur;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Singleton;
-using RENSATIX.Methods;
-using RENSATIX.Methods.Consts.DbActions;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
@@ -21,7 +18,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using static RENSATIX.frmImportation;
-using static RENSATIX.Methode;
 
 namespace RENSATIX
 {

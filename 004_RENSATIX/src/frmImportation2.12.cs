@@ -3,8 +3,6 @@ using MailKit.Net.Smtp;
 using MailKit.Security;
 using MimeKit;
 using MySqlConnector;
-using PROJET_CLASSES_MARS2009;
-using ShopifyAPI;
 using ShopifySync;
 using System;
 using System.Collections.Generic;

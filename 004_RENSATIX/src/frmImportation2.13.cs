@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using MySqlConnector;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 using static RENSATIX.Entites.Singleton;
 
 namespace RENSATIX

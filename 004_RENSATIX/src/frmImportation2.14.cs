@@ -1,7 +1,6 @@
 #define TRACE
 #nullable enable
 using WELMEVEX;
-using WELMEVEX.Acomba.PocoContext.Configuration;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -12,7 +11,6 @@ using System.Windows.Forms;
 using RENSATIX.Entites;
 using MySqlConnector;
 using System.Net.Http;
-using RENSATIX.Entites.Communications;
 using Microsoft.Identity.Client;
 using Microsoft.VisualBasic;
 
@@ -170,7 +168,7 @@ namespace RENSATIX
             }
         }
 
-        private class JumelerStock
+        private partial class JumelerStock
         {
             public int IdProduit { get; set; }
             public int IdStock { get; set; }

@@ -5,32 +5,16 @@ using MySqlConnector;
 using RENSATIX.Entites;
 using System.Linq;
 using WELMEVEX;
-using RENSATIX_Poste_Travail;
 using System.Threading.Tasks;
 using Syncfusion.XlsIO;
 using System.Web;
 using System.Web.UI;
-using WELMEVEX.SDK.FastAPI;
-using WELMEVEX.SDK.FastAPI.Models.PacDataFactory.Entities;
-using WELMEVEX.Database;
 using System.Text;
 using System.IO;
-using RENSATIX.Entites.Stockage;
-using WELMEVEX.SDK.FastAPI.Class;
-using RENSATIX.Comptabilite.EtatsFinanciers.FormulairesFinanciers;
 using RENSATIX.Comptabilite;
-using RENSATIX.Rapports.Comptabilite.EtatsFinanciers;
-using static RENSATIX.Comptabilite.BalanceVerification;
 using static RENSATIX.Entites.GetDatabase;
-using static RENSATIX.Entites.OperationFinanciere;
-using RENSATIX.Comptabilite.Fournisseur;
-using ControlesRensatix.AutoCompleteSuggestion;
-using RENSATIX_Poste_Travail.Comptabilite;
-using static RENSATIX.Comptabilite.Effet;
-using FastAPIModels.Models.PacDataFactory.Entities.Notificateurs;
+using static RENSATIX.Comptabilite.Fournisseur;
 using DevExpress.ClipboardSource.SpreadsheetML;
-using RENSATIX_Poste_Travail.Site;
-using ControlesRensatix.Styles;
 
 namespace RENSATIX
 {

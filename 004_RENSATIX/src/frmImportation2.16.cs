@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraRichEdit;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Soumission;
 
 namespace RENSATIX
 {

@@ -8,9 +8,8 @@ using WELMEVEX;
 using Microsoft.VisualBasic.FileIO;
 using MySqlConnector;
 using ShopifySync;
-using ShopifySync.Poco.GraphQL;
+using static ShopifySync.Poco.GraphQL;
 using RENSATIX.Entites;
-using Synchronisation = ShopifySync.Synchronisation;
 
 namespace RENSATIX
 {

@@ -10,7 +10,6 @@ using System.IO;
 using MySqlConnector;
 using System.Net.Http;
 using System.Data.Common;
-using RENSATIX.Controle;
 using DevExpress.XtraEditors;
 
 namespace RENSATIX

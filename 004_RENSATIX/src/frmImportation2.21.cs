@@ -91,7 +91,7 @@ namespace RENSATIX
                 tous 
             }
         }
-        public class JumelerStock
+        public partial class JumelerStock
         {
             public int IdProduit;
             public int IdStock;

@@ -1,6 +1,5 @@
 using WELMEVEX;
 using WELMEVEX.Acomba.PocoContext;
-using WELMEVEX.Collections;
 using ClosedXML.Excel;
 using DevExpress.Docs.Integration;
 using DevExpress.XtraBars;

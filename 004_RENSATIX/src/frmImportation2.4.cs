@@ -11,7 +11,6 @@ using MySqlConnector;
 using System.Globalization;
 using ControlesRensatix;
 using EC = RENSATIX.Comptabilite.EcritureComptable;
-using Tiers = RENSATIX.Comptabilite.Tiers;
 using Entites = RENSATIX.Entites;
 using Parametre = RENSATIX.Entites.Parametre;
 using Task = System.Threading.Tasks.Task;

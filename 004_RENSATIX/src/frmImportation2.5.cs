@@ -8,9 +8,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Exercice;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Transaction;
 using WELMEVEX.Acomba.PocoContext;
 using System.Globalization;
 

@@ -1,5 +1,4 @@
 using WELMEVEX.Acomba.PocoContext;
-using WELMEVEX.Core.Managers;
 using MySqlConnector;
 using System;
 using System.Collections.Generic;

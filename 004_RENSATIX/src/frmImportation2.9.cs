@@ -9,10 +9,8 @@ using System.Text;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using MySqlConnector;
-using RENSATIX.Administration;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Exercice;
-using RENSATIX.Contact;
+using static RENSATIX.Comptabilite.Exercice;
 using RENSATIX.Entites;
 using static RENSATIX.Comptabilite.Fournisseur.FactureFournisseur;
 

@@ -2,12 +2,10 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Spreadsheet;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 using System.Threading.Tasks;
 using System.Diagnostics;
 using RENSATIX.Comptabilite;
-using RENSATIX.Entites.Produit;
-using LbGestComm;
 using Google.Apis.Storage.v1.Data;
 
 namespace RENSATIX

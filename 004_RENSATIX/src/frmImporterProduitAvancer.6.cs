@@ -3,13 +3,11 @@ using DevExpress.Spreadsheet.Functions;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid;
-using ImpressionRTF;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using RENSATIX.Process;
 using System.Windows.Forms;
 
 namespace RENSATIX

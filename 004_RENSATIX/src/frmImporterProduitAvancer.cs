@@ -1,4 +1,3 @@
-using WELMEVEX.Database;
 using Dapper;
 using DevExpress.Spreadsheet;
 using DevExpress.XtraEditors;
@@ -6,9 +5,7 @@ using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Comptabilite;
 using RENSATIX.CustomCtrl;
-using RENSATIX.DataAccesLayer;
-using RENSATIX.DataAccessLayer;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,15 +1,14 @@
 using System;
-using ShopifySync.Poco.GraphQL;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using CommandeECommerce = RENSATIX.Comptabilite.Client.Regroupement.CommandeECommerce;
-using RENSATIX.Entites.SolvaRia;
+using static RENSATIX.Entites.SolvaRia;
 using Newtonsoft.Json;
 using System.Data.Common;
-using ShopifySync.Poco.Order;
+using static ShopifySync.Poco.Order;
 using RENSATIX.Comptabilite;
 using RENSATIX.CustomCtrl;
 using Fournisseur = RENSATIX.Comptabilite.Client.Regroupement.Fournisseur;

@@ -8,7 +8,7 @@ using Qios.DevSuite;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 using MySqlConnector;
 
 namespace RENSATIX

@@ -1,8 +1,8 @@
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using RENSATIX.Entites.LivraisonsLocalisation;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.LivraisonsLocalisation;
+using static RENSATIX.Entites.Transaction;
 using RENSATIX.Flickering;
 using System;
 using System.ComponentModel;

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 using Qios.DevSuite.Components;
 using DevExpress.XtraReports.Parameters;
 using Syncfusion.Windows.Forms.Grid.Grouping;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Syncfusion.GridHelperClasses;
-using Fonctions;
 using Qios.DevSuite.Components;
 
 namespace RENSATIX

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using MySqlConnector;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Classes;
 using RENSATIX.Entites;
 using RENSATIX.VirtualMode;
 using static RENSATIX.Entites.Transaction;

@@ -1,4 +1,3 @@
-using WELMEVEX.Acomba.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -9,12 +8,12 @@ using RENSATIX.Entites;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using ControlesRensatix;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 using RENSATIX.VirtualMode;
-using RENSATIX.Entites.TaxeFacture;
-using RENSATIX.Entites.GetDatabase;
+using static RENSATIX.Entites.TaxeFacture;
+using static RENSATIX.Entites.GetDatabase;
 using static RENSATIX.Entites.Singleton;
-using RENSATIX.Entites.Transfert;
+using static RENSATIX.Entites.Transfert;
 using Interfaces;
 
 namespace RENSATIX

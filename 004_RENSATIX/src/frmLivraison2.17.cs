@@ -1,7 +1,5 @@
-using WELMEVEX.Acomba.DAO;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Braintree;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
 using RENSATIX.VirtualMode;
@@ -12,7 +10,6 @@ using System.Linq;
 using System.Net.Mail;
 using System.Windows.Forms;
 using static RENSATIX.Entites.InstallationOccurence;
-using static RENSATIX.Pdf;
 
 namespace RENSATIX
 {

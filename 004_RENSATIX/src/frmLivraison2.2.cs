@@ -7,10 +7,7 @@ using Qios.DevSuite.Components.Ribbon;
 using Qios.DevSuite.Components;
 using RENSATIX.Entites;
 using RENSATIX.Comptabilite;
-using RENSATIX.Tools;
-using SwissKnife;
 using MySqlConnector;
-using RENSATIX.Runtime.Module.Commande;
 using RENSATIX.Rapports;
 using DevExpress.XtraReports.UI;
 

@@ -10,8 +10,6 @@ using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
 using System.Data.SqlTypes;
-using RENSATIX.Impression.CustomUserControl;
-using RENSATIX.DAL.Customer;
 using Ionic.Zip;
 
 namespace RENSATIX

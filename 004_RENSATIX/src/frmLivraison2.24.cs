@@ -11,22 +11,16 @@ using Microsoft.Web.WebView2.WinForms;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using Syncfusion.Pdf;
-using RENSATIX.AdresseLivraison;
 using RENSATIX.Comptabilite;
 using RENSATIX.CustomCtrl;
-using RENSATIX.CustomCtrl.Controles;
 using RENSATIX.Entites;
-using RENSATIX.Entites.CommandePoseur;
-using RENSATIX.Entites.Composants;
-using RENSATIX.Entites.GetDatabase;
-using RENSATIX.Entites.Helpers;
-using RENSATIX.Entites.Livraisons;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.CommandePoseur;
+using static RENSATIX.Entites.GetDatabase;
+using static RENSATIX.Entites.Livraisons;
+using static RENSATIX.Entites.Parametre;
 using RENSATIX.Impression;
 using RENSATIX.Impression.Client;
 using RENSATIX.PDF;
-using RENSATIX.Synchro;
 using RENSATIX.VirtualMode;
 #endregion
 

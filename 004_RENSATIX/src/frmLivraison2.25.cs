@@ -1,9 +1,5 @@
-using WELMEVEX.PocoContext;
 using RENSATIX.CustomCtrl;
-using RENSATIX.DAL;
-using RENSATIX.Données.Base;
 using RENSATIX.Entites;
-using RENSATIX.SQL;
 using RENSATIX.VirtualMode;
 using System;
 using System.Collections.Generic;

@@ -2,17 +2,11 @@ using DevExpress.XtraPrinting;
 using Newtonsoft.Json;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.API;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Factures;
-using RENSATIX.HC;
-using RENSATIX.TypeCommande;
-using RENSATIX.Utilitaire;
 using RENSATIX.VirtualMode;
 using System;
 using System.Windows.Forms;
-using static RENSATIX.InventaireExpedition;
 
 namespace RENSATIX
 {

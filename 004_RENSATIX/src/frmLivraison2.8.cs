@@ -6,7 +6,6 @@ using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
 using RENSATIX.VirtualMode;
-using static RENSATIX.Entites.MouvementStockReservation.MouvementStockReservation;
 
 namespace RENSATIX
 {

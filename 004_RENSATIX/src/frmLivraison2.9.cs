@@ -1,4 +1,3 @@
-using WELMEVEX.Acomba.API.AccessSQL;
 using Dapper;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
@@ -6,28 +5,16 @@ using DevExpress.XtraReports.UI;
 using MoreLinq;
 using MySqlConnector;
 using Newtonsoft.Json.Linq;
-using QiosDevSuiteInterface;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Acomba;
-using RENSATIX.BivSuiteBase;
 using RENSATIX.Comptabilite;
-using RENSATIX.Customs;
 using RENSATIX.Entites;
-using RENSATIX.Entites.AcombaCode;
-using RENSATIX.Entites.AcombaCode.Divers;
-using RENSATIX.Entites.AcombaCode.Facturation;
-using RENSATIX.Entites.AcombaCode.Nouvelles_Tables;
-using RENSATIX.Entites.Databases;
 using static RENSATIX.Entites.Livraisons;
-using RENSATIX.Enumeration;
-using RENSATIX.Frequents;
 using RENSATIX.VirtualMode;
 using System;
 using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Tordenex.Frequents;
 
 namespace RENSATIX
 {

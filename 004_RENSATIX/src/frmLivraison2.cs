@@ -4,7 +4,6 @@ using Qios.DevSuite.Components.Tabs;
 using Qios.DevSuite.Components.Tools.VersionInfo;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Transaction;
 using RENSATIX.VirtualMode;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
-using RENSATIX.Controleur;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 using RENSATIX.Strings.en_CA;
 using System;
 using System.Collections.Generic;

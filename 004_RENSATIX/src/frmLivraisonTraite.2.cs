@@ -4,29 +4,16 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using MySqlConnector;
-using RENSATIX.Comptabilite.Client;
-using RENSATIX.Entites.AccompteTransactions.Methods;
-using RENSATIX.Entites.LivraisonsLocalisation.Methods;
-using RENSATIX.Entites.Message.Callback;
-using RENSATIX.Comptabilite.Things.Imprimantes_Code_Barre;
 using System.Net.Http.Headers;
-using RENSATIX.Entites.GC.DataAccess;
-using WELMEVEX.org.core.databaseobjects;
-using Methodes = RENSATIX.Comptabilite.Methodes;
-using Com.Shopify.Api;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using DevExpress.Printing.Preview;
 using DevExpress.XtraReports.UI;
 using ShopifySync;
-using RENSATIX.Entites.Shopify.Few;
 using RENSATIX.Entites;
 using TimerDef = System.Windows.Forms.Timer;
 using System.Collections.Concurrent;
 using System.Threading;
-using Methods = RENSATIX.Entites.LivraisonsLocalisation.Methods;
-using RENSATIX.Entites.Shopify;
-using RENSATIX.Entites.Shopify.ShopifyBusiness.ShopifyBusinessControllers;
 
 namespace RENSATIX
 {

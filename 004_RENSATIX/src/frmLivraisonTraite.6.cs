@@ -1,14 +1,10 @@
 using System;
 using System.Linq;
 using Microsoft.VisualBasic;
-using WELMEVEX.Base.AcombaUnitOfWork;
-using WELMEVEX.Base.Identity;
-using WELMEVEX.Base.Cross;
 using System.Windows.Forms;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.CustomCtrl;
-using WELMEVEX.Extensions;
 using MySqlConnector;
 
 

@@ -2,7 +2,6 @@ namespace RENSATIX
 {
     using RENSATIX.CustomCtrl;
     using RENSATIX.Entites;
-    using RENSATIX.Entites.Configuration;
     using System;
     using System.CodeDom.Compiler;
     using System.Collections.Generic;

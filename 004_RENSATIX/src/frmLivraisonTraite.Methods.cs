@@ -1,10 +1,8 @@
 using ControlesRensatix;
 using MySqlConnector;
-using RENSATIX.Components;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Entites.GetDatabase;
-using RENSATIXLivraison;
+using static RENSATIX.Entites.GetDatabase;
 using System;
 using System.Linq;
 using System.Windows.Forms;

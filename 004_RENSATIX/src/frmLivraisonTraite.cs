@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Qios.DevSuite.Components;
-using RENSATIX.CustomCtrl.Datagridview;
 namespace RENSATIX
 {
     public partial class frmLivraisonTraite : Qios.DevSuite.Components.Ribbon.QRibbonForm

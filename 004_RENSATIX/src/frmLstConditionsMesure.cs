@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using RENSATIX.Entites.MesuresSurface;
+using static RENSATIX.Entites.MesuresSurface;
 using Qios.DevSuite.Components;
 using MySqlConnector;
 using Qios.DevSuite.Components.Ribbon;    

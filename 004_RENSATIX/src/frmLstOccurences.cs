@@ -6,11 +6,9 @@ using System.Windows.Forms;
 using RENSATIX.Entites;
 using Qios.DevSuite.Components.Ribbon;
 using Qios.DevSuite.Components;
-using RENSATIX.Entites.ExceptionBD;
 using MySqlConnector;
 using RENSATIX.Comptabilite;
 using RENSATIX.CustomCtrl;
-using RENSATIX.Entites.ImpressionRapport;
 
 namespace RENSATIX
 {

@@ -1,4 +1,4 @@
-using RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
 using RENSATIX.VirtualMode;

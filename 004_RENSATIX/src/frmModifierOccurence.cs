@@ -1,4 +1,3 @@
-using WELMEVEX.Acomba;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using Syncfusion.Windows.Forms.Tools;

@@ -1,7 +1,7 @@
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 using RENSATIX.VirtualMode;
 using System;
 using System.Collections.Generic;

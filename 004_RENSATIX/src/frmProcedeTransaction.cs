@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using MySqlConnector;
-using RENSATIX.Data.MySQL;
 using Qios.DevSuite.Components.Ribbon;
 using Qios.DevSuite.Components;
 using static RENSATIX.Entites.Produit.Fabrication;

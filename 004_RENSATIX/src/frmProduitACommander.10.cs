@@ -1,16 +1,12 @@
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.CatalalogueProduitFournisseur;
-using RENSATIX.Classe;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Extensions;
-using RENSATIX.Logistics;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using RENSATIX.SurfAchatCommandesPanel;
 
 namespace RENSATIX
 {

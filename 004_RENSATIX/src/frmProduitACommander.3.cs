@@ -10,22 +10,9 @@ using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using Qios.DevSuite.Components;
 using RENSATIX.CatalalogueProduitFournisseur;
-using RENSATIX.Comptabilite.Fournisseur;
-using RENSATIX.CoreUtil;
-using RENSATIX.DAL;
-using RENSATIX.DAL.BonSortie;
-using RENSATIX.DAL.DBServices;
+using static RENSATIX.Comptabilite.Fournisseur;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Catalogue;
-using RENSATIX.Entites.ECommerce;
-using RENSATIX.Entites.Google;
-using RENSATIX.Entites.Installation;
-using RENSATIX.Entites.Mailing;
-using RENSATIX.Entites.Rapport;
-using RENSATIX.Entites.SuiviTransaction;
-using RENSATIX.Presentation.Monitoring;
-using RENSATIX.Reporting.ApercuEcran;
-using TuvWebServices;
+using static RENSATIX.Entites.ECommerce;
 
 namespace RENSATIX
 {

@@ -1,6 +1,4 @@
-using WELMEVEX.SDK.XtraControls;
 using ControlesRensatix;
-using ControlesRensatix.Formulaires;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
@@ -8,17 +6,10 @@ using MailKit.Net.Smtp;
 using Microsoft.Identity.Client;
 using MimeKit;
 using MySqlConnector;
-using Plugins.Spreadsheet;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Client;
-using RENSATIX.Entites.Partageable;
-using RENSATIX.Entites.Produit;
-using RENSATIX.Entites.Transaction;
-using RENSATIX.Entites.Vue;
-using Rensatix.Tools;
-using RensatixTools;
+using static RENSATIX.Entites.Transaction;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -27,7 +18,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
-using Application = WELMEVEX.Application;
 
 namespace RENSATIX
 {

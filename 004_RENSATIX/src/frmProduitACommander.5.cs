@@ -1,12 +1,9 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraReports.UI;
 using Qios.DevSuite.Components;
-using Shopify.Models;
 using RENSATIX.CatalalogueProduitFournisseur;
 using RENSATIX.Entites;
-using RENSATIX.EntitesMySql;
 using RENSATIX.Properties;
-using RENSATIX.ReportManager;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

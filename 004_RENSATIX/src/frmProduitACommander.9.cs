@@ -10,9 +10,7 @@ using System.Windows.Forms;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
 using static RENSATIX.Entites.Rappel;
-using static ControlesRensatix.Methodes;
 using RENSATIX.Properties;
-using static RENSATIX.Entites.AbonnementDistributeur;
 using static RENSATIX.Entites.Transaction;
 
 namespace RENSATIX

@@ -6,22 +6,14 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Threading;
 
-using BaForms;
-using BaTextBox;
 
 using Microsoft.VisualBasic;
 
-using PPWLibrary.LINQHelper;
 
 using Qios.DevSuite.Components.Ribbon;
 
-using RENSATIX.AcombaDB;
-using RENSATIX.ClassesStandards;
-using RENSATIX.CommandeClient;
-using RENSATIX.Emailing;
 using RENSATIX.Entites;
 
-using PreImpression;
 
 namespace RENSATIX
 {

@@ -9,16 +9,15 @@ using DevExpress.XtraScheduler;
 using MySqlConnector;
 using DevExpress.Utils;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Usager;
+using static RENSATIX.Entites.Usager;
 using DevExpress.XtraEditors;
 using System.Net.NetworkInformation;
-using RENSATIX.Entites.SuiviTransaction;
+using static RENSATIX.Entites.SuiviTransaction;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraRichEdit;
 using Dapper;
-using RENSATIX.Entites.Transaction;
-using WELMEVEX.Acomba.PocoContext;
+using static RENSATIX.Entites.Transaction;
 using Qios.DevSuite.Components;
 
 namespace RENSATIX

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Transaction;
 using RENSATIX.Properties;
 using RENSATIX.CustomCtrl;
 using MySqlConnector;

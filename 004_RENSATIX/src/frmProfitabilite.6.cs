@@ -1,11 +1,7 @@
 using ControlesRensatix;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.BL;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Configuration;
-using RENSATIX.Entites.Configuration.Sous_classe;
-using RENSATIX.Entites.Exceptions;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Qios.DevSuite.Components.Ribbon;
 using Qios.DevSuite.Components;
 using RENSATIX.Entites;
-using RENSATIX.Librairies;
 using System.Drawing;
 
 namespace RENSATIX

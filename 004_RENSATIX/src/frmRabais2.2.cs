@@ -1,4 +1,3 @@
-using WELMEVEX.SDK;
 using ControlesRensatix;
 using MySqlConnector;
 using Qios.DevSuite.Components.Ribbon;

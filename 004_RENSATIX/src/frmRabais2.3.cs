@@ -7,10 +7,8 @@ using System.Windows;
 using System.Windows.Forms;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Global;
 using System.ServiceModel;
 using System.Data.SqlClient;
-using RENSATIX.ServiceBAA;
 using RENSATIX.CustomCtrl;
 
 namespace RENSATIX

@@ -1,4 +1,3 @@
-using WELMEVEX.SDK.App;
 using DevExpress.Spreadsheet;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
@@ -11,8 +10,6 @@ using Microsoft.VisualBasic.ApplicationServices;
 using Microsoft.VisualBasic.Logging;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.BV;
-using RENSATIX.CodesPostaux;
 using RENSATIX.Comptabilite;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
@@ -26,11 +23,7 @@ using System.Net.Sockets;
 using System.Resources;
 using System.Runtime.Remoting;
 using System.Windows.Forms;
-using static RENSATIX.BV.conversionConses.frmConvCons;
-using static RENSATIX.BV.qcBv;
 using static RENSATIX.Comptabilite.Client.Contact;
-using static RENSATIX.Entites.Langue;
-using static RENSATIX.Entites.Methodes;
 using static RENSATIX.Entites.Parametre;
 
 namespace RENSATIX

@@ -7,17 +7,11 @@ using System.Windows.Forms;
 using MySqlConnector;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Classes.AccesDonnees.Comptabilite;
-using RENSATIX.Classes.AccesDonnees.Entente;
 using RENSATIX.Entites;
-using static RENSATIX.Entites.RabaisCumulatif;
-using ControlesRensatix.Const;
 using ControlesRensatix;
 using DevExpress.XtraReports.Wizard.Native;
 using RENSATIX.CustomCtrl;
 using System.Data.Common;
-using RENSATIX.Const;
-using RENSATIX.Entites.DAPR;
 using System.ServiceModel.Channels;
 
 namespace RENSATIX;

@@ -8,7 +8,7 @@ namespace RENSATIX
     /// <summary>
     /// Ribbon-styled form that shows no members beyond the delay constant.
     /// </summary>
-    public class frmRabais2 : QRibbonForm
+    public partial class frmRabais2 : QRibbonForm
     {
         /// <summary>
         /// Static and not readonly, so any code in the class can change it.

@@ -1,5 +1,5 @@
 using Qios.DevSuite.Components;
-using RENSATIX.Entites.EntentePrixClient;
+using static RENSATIX.Entites.EntentePrixClient;
 using System;
 using System.Windows.Forms;
 

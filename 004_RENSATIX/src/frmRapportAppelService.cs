@@ -1,6 +1,6 @@
 using Dapper;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 using RENSATIX.Rapports;
 using System;
 using System.Collections.Generic;

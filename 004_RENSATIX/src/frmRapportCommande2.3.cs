@@ -3,9 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using RENSATIX.BO;
 using RENSATIX.Entites;
-using RENSATIX.Enumeration;
 using RENSATIX.Rapports;
-using RENSATIX.UI;
 
 namespace RENSATIX
 {

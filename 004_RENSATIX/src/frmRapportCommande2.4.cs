@@ -1,21 +1,13 @@
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Achat;
-using RENSATIX.Achat.Inventaire;
 using RENSATIX.BO;
 using RENSATIX.Comptabilite;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.FormFabrication;
-using RENSATIX.Parametres;
-using RENSATIX.Reports;
-using RENSATIX.Tables;
-using RENSATIX.Vente;
 using System;
 using System.Drawing;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using RENSATIX.Entites.DetailCommande;
 
 namespace RENSATIX
 {

@@ -9,16 +9,13 @@ using System.Linq;
 using System.Windows.Forms;
 using RENSATIX.Entites;
 using RENSATIX.BO;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.GestionParam;
+using static RENSATIX.Entites.Parametre;
 using Dapper;
 using RENSATIX.Rapports;
 using RENSATIX.VirtualMode;
 using MySqlConnector;
 using RENSATIX.Rapports.Gestion;
-using RENSATIX.Rapports.Commande;
 using System.Xml.Serialization;
-using static RENSATIX.Entites.Parametre.Tarification;
 
 namespace RENSATIX
 {

@@ -6,7 +6,6 @@ using RENSATIX.BO;
 using RENSATIX.Comptabilite;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Inventaire;
 using RENSATIX.VirtualMode;
 using System;
 using System.Collections.Generic;
@@ -14,9 +13,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using WELMEVEX.Plugin;
-using RENSATIX.Comptabilite.Entities;
-using RENSATIX.Comptabilite.Entities.Dto;
 using Syncfusion.Windows.Forms.Tools;
 using ControlesRensatix;
 

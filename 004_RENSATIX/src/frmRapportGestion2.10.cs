@@ -14,15 +14,12 @@ using MySqlConnector;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
 using RENSATIX.Rapports.Gestion;
-using RENSATIX.Rapports.Ventes;
 using Syncfusion.Pdf;
 using Color = System.Drawing.Color;
 using Group = RENSATIX.frmStatistiqueVente2.Group;
 using EnumGroup = RENSATIX.frmStatistiqueVente2.EnumGroup;
-using static RENSATIX.Rapports.RapportSimple.frmReportListeProd;
 using static RENSATIX.Util;
 using ControlesRensatix;
-using static ControlesRensatix.Search;
 using static RENSATIX.Methodes;
 
 namespace RENSATIX

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using MySqlConnector;
 using RENSATIX.Comptabilite;
 using static RENSATIX.BO.ProjetClientRecherche;
-using Connexion = RENSATIX.Entites.Connexion;
 using System.IO;
 using System.Text;
 using System.Xml;

@@ -6,14 +6,9 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors.Repository;
-using WELMEVEX.Acomba.PocoContext;
 using RENSATIX.CustomCtrl;
-using RENSATIX.CustomCtrlTT;
-using RENSATIX.Sql.Connections;
 using MySqlConnector;
 using Dapper;
-using RENSATIX.WELMEVEX;
-using WELMEVEX.Acomba.DtoCollection;
 
 namespace RENSATIX
 {

@@ -14,9 +14,6 @@ using DevExpress.XtraScheduler.Utils;
 using Google.Cloud.Storage.V1;
 using MySql.Data.MySqlClient;
 using Qios.DevSuite.Components.Ribbon;
-using Rensatix.Common;
-using SystemUpdateAssembly;
-using SystemUpdateAssembly.NouveautesInterfaces;
 using static RENSATIX.frmStatistiqueVente2;
 
 namespace RENSATIX

@@ -1,6 +1,3 @@
-using WELMEVEX.Acomba.PocoContext.Qt;
-using WELMEVEX.Qt.Database;
-using WELMEVEX.Qt.Model;
 using Dapper;
 using DevExpress.Charts.Native;
 using DevExpress.XtraPrinting.Native.ExportOptionsControllers;
@@ -9,8 +6,7 @@ using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Models;
+using static RENSATIX.Entites.Parametre;
 using RENSATIX.Rapports;
 using RENSATIX.Rapports.Gestion;
 using System;

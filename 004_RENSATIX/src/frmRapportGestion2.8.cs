@@ -10,15 +10,11 @@ using System.ServiceProcess;
 using System.Xml.Linq;
 
 using System.Text.RegularExpressions;
-using RENSATIX.Licences;
-using RENSATIX.Connection;
 using Ionic.Zip;
 using MySqlConnector;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Installation;
 using RENSATIX.Comptabilite;
 
-using CommonLightClasses.Dtl;
 
 
 namespace RENSATIX

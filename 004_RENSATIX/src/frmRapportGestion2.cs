@@ -1,6 +1,5 @@
 using ClosedXML.Excel;
 using RENSATIX.Entites;
-using RENSATIX.Extensions;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -11,9 +10,6 @@ using System.Windows.Forms;
 using System.Net.Http;
 using static RENSATIX.frmStatistiqueVente2;
 using System.Security.Cryptography;
-using RENSATIX.Base_de_donnée;
-using RENSATIX.DTO;
-using static RENSATIX.Rapports.RapportGestion2;
 using static RENSATIX.frmRapportInclureExclure;
 
 namespace RENSATIX

@@ -1,8 +1,6 @@
-using WELMEVEX.Acomba.PocoContext;
 using ControlesRensatix;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using ImpressionRTF;
 using MySqlConnector;
 using Qios.DevSuite.Components.Ribbon;
 using System;

@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using RENSATIX.Autorisations;
 using System.Data;
 using DevExpress.XtraSpreadsheet.Commands;
 using DevExpress.XtraNavBar;
 using System.Drawing;
-using RENSATIX.Objects;
 using RENSATIX.Entites;
 
 namespace RENSATIX

@@ -11,8 +11,6 @@ using RENSATIX.Comptabilite;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
 using RENSATIX.Flickering;
-using RENSATIX.Methodes;
-using RENSATIX.Reports;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

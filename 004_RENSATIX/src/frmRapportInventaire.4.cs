@@ -6,12 +6,10 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
 using System.Runtime.InteropServices;
-using RENSATIX.Auth;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 using MySqlConnector;
 using RENSATIX.Rapports;
-using static RENSATIX.frmRapportVente;
 using Dapper;
 
 namespace RENSATIX

@@ -7,17 +7,14 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using WELMEVEX_PocoContext_Serveur;
 using ControlesRensatix;
 using MySqlConnector;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Availability;
 using RENSATIX.Comptabilite;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
 using RENSATIX.Flickering;
-using RENSATIX.Objets;
 using RENSATIX.VirtualMode;
 using WELMEVEX;
 

@@ -4,19 +4,12 @@ using System.Linq;
 using System.Windows.Forms;
 using Qios.DevSuite.Components.Ribbon;
 using DevExpress.XtraGrid.Views.Grid;
-using Application = BaseApplication.Services.Application;
 
-using WELMEVEXEnum = BaseApplication.Services.WELMEVEX.Enumerations;
 using DevExpress.XtraGrid.Views.Base;
 using RENSATIX.CustomCtrl;
-using BaseApplication.Services;
-using BaseApplication.Services.General;
 using RENSATIX.Entites;
 using RENSATIX.Services;
-using RENSATIX.Services.Database;
-using RENSATIX.Utils;
 using SyncfusionCtrl = Syncfusion.WinForms.Controls;
-using BaseApplication.Services.WELMEVEX;
 
 namespace RENSATIX
 {

@@ -6,7 +6,6 @@ using System.Drawing;
 using RENSATIX.Entites;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Rapports;
-using Finance = RENSATIX.Comptabilite.Finance;
 using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 using frmRechercheFournisseur = RENSATIX.Comptabilite.frmRechercheFournisseur;
 using RENSATIX.BO;

@@ -2,9 +2,7 @@ using System.Windows.Forms;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using System.Web;
-using RENSATIX.Entites.ShopifySync;
 using Newtonsoft.Json;
-using Interfaces.Interface;
 using ControlesRensatix;
 
 

@@ -1,7 +1,5 @@
 using RENSATIX.Entites;
 using RENSATIX.Etiquettes;
-using RENSATIX.Reports;
-using RENSATIX.Unitaires;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,7 +1,6 @@
 using MySqlConnector;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Classes;
 using RENSATIX.Entites;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using MySqlConnector;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using Methodes = RENSATIX.Entites.Methodes;
 
 namespace RENSATIX
 {

@@ -1,7 +1,6 @@
 using RENSATIX.Entites;
 using MySqlConnector;
 using Qios.DevSuite.Components.Ribbon;
-using Secret;
 using System;
 using System.ComponentModel;
 using System.Data;

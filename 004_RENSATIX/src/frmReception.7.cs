@@ -27,12 +27,9 @@ using System.Net.Mail;
 using CsvHelper;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using static RENSATIX.Entites.Autorisation;
 using iText.Kernel.Exceptions;
 using iText.Kernel.Font;
 using System.Reflection.Emit;
-using static RENSATIX.Entites.Mouvement;
-using static RENSATIX.Entites.Coa;
 using ControlesRensatix;
 using RENSATIX.CustomCtrl;
 

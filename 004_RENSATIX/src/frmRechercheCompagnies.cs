@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Qios.DevSuite.Components;
-using RENSATIX.Entites.UserSql;
+using static RENSATIX.Entites.UserSql;
 
 namespace RENSATIX
 {

@@ -1,6 +1,4 @@
-using Acomba.Utilitaire;
 using WELMEVEX;
-using WELMEVEX.Securite;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.CustomCtrl;

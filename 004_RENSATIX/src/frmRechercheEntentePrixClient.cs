@@ -1,7 +1,6 @@
 using DevExpress.Utils;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using Interfaces.WooCommerce;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using System;
@@ -10,7 +9,6 @@ using System.Data.SqlTypes;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using GVar = RENSATIX.Enumerations.GlobalVariables;
 
 namespace RENSATIX
 {

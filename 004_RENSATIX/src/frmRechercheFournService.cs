@@ -6,9 +6,7 @@ using Qios.DevSuite.Components;
 using RENSATIX.Comptabilite;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using RENSATIX.Entites.EntreeEntrepot;
-using RENSATIX.Entites.Livraisons;
-using RENSATIX.Entites.Installations;
+using static RENSATIX.Entites.Livraisons;
 using System.Drawing;
 
 namespace RENSATIX

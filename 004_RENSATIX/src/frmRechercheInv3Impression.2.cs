@@ -3,10 +3,7 @@ using System.Data;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Linq;
-using RENSATIX.Entites.Usager.RapportColonne;
-using RENSATIX.Entites.Usager;
-using RENSATIX.Classes;
-using RENSATIX.Collections;
+using static RENSATIX.Entites.Usager.RapportColonne;
 using System.Security.Cryptography;
 using System.ServiceModel;
 

@@ -1,9 +1,7 @@
-using Shared;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Utilitaire;
 
 namespace RENSATIX
 {

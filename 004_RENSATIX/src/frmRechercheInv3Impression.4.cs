@@ -7,7 +7,6 @@ using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using MySqlConnector;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Usager;
 using static RENSATIX.Entites.Usager.RapportColonne;
 using System;
 using System.Collections.Generic;

@@ -8,27 +8,11 @@ using System.Data;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
-using RENSATIX.Access;
-using RENSATIX.Affichage;
-using RENSATIX.Commandes;
-using RENSATIX.Commun;
-using RENSATIX.DAO;
-using RENSATIX.DAO.Selection;
-using RENSATIX.Database;
 using RENSATIX.Entites;
 using RENSATIX.Rapports.Inventaire;
 using RENSATIX.Impression.Client;
-using RENSATIX.Plugins;
 using RENSATIX.Properties;
-using RENSATIX.Ressources;
-using RENSATIX.Runtime;
-using RENSATIX.Securite;
-using RENSATIX.Web;
-using RENSATIX.SQL;
-using RENSATIX.Transaction;
 using RENSATIX.VirtualMode;
-using RENSATIX.Ventes.Menus;
-using RENSATIX.Global.Interface.Contracts.V3;
 
 namespace RENSATIX
 {

@@ -1,5 +1,5 @@
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Entites.Usager;
+using static RENSATIX.Entites.Usager;
 using System;
 using ControleDeLaQuantite = RENSATIX.Entites.Produit.ControleDeLaQuantite;
 
@@ -14,7 +14,7 @@ namespace RENSATIX
             listeDesTransactions
         }
 
-        public class IMP
+        public partial class IMP
         {
             public string NumeroProduit { get; set; }
             public string NumeroProduitFournisseur { get; set; }

@@ -10,7 +10,6 @@ using Microsoft.VisualBasic.CompilerServices;
 using Microsoft.Win32.SafeHandles;
 using RENSATIX;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Usager;
 
 namespace RENSATIX
 {

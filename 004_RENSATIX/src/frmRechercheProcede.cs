@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using RENSATIX.Entites;
-using RENSATIX.Metier;
 using Qios.DevSuite.Components.Ribbon;
 using Qios.DevSuite.Components;
 using System.Threading;

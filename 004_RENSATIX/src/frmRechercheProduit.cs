@@ -7,7 +7,6 @@ using RENSATIX.Entites;
 using System.Windows.Forms;
 using System.Threading;
 using System.Drawing;
-using RENSATIX.Droit;
 using Timer = System.Threading.Timer;
 
 namespace RENSATIX

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Categories;
+using static RENSATIX.Entites.Categories;
 
 namespace RENSATIX
 {

@@ -1,4 +1,3 @@
-using RENSATIX.BD;
 using RENSATIX.Strings.en_CA;
 using RENSATIX.VirtualMode;
 using System;

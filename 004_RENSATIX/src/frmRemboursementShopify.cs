@@ -9,10 +9,9 @@ using Newtonsoft.Json;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using ShopifySync.Poco;
-using ShopifySync.Synchronisation;
-using RENSATIX.Achats;
+using static ShopifySync.Synchronisation;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client;
 using RENSATIX.Entites;
 
 namespace RENSATIX

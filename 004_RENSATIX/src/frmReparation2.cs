@@ -2,7 +2,7 @@ using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Horaire;
+using static RENSATIX.Entites.Horaire;
 using RENSATIX.Properties;
 using System;
 using System.ComponentModel;

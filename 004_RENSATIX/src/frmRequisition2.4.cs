@@ -1,9 +1,6 @@
 using RENSATIX.Comptabilite;
-using RENSATIX.ControlesRensatix;
-using RENSATIX.ControlesRensatix.Datagrid;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Inventaire;
 using RENSATIX.Properties;
 using System;
 using System.ComponentModel;

@@ -9,8 +9,8 @@ using System.Linq;
 using System.Windows.Forms;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Requisitions;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Requisitions;
+using static RENSATIX.Entites.Transaction;
 using RENSATIX.PDF;
 
 namespace RENSATIX

@@ -15,7 +15,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using RENSATIX.Entites;
 using RENSATIX.Impression;
-using RENSATIX.Main;
 using RENSATIX.Properties;
 using RENSATIX.Strings.en_CA;
 using RENSATIX.VirtualMode;

@@ -4,8 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Extensions;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 using System.Drawing.Printing;
 
 namespace RENSATIX

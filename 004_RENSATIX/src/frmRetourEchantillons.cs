@@ -1,11 +1,8 @@
 using WELMEVEX.Acomba.PocoContext;
-using ImpressionRTF.Impression;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Recevable;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Transaction;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -10,7 +10,6 @@ using CsvHelper;
 using Qios.DevSuite.Components;
 using RENSATIX.Comptabilite;
 using static RENSATIX.Comptabilite.Template;
-using Util = RENSATIX.Utility.Parametre.Util;
 
 namespace RENSATIX
 {

@@ -13,18 +13,14 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using Google.Cloud.Storage.V1;
 using RENSATIX.Entites;
-using RENSATIX.Comptabilite.Fournisseur;
+using static RENSATIX.Comptabilite.Fournisseur;
 using static RENSATIX.Entites.UserSql;
 using ShopifySharp.GraphQL;
-using ShopifySync.Synchronisation;
-using ShopifySync.GraphQL.model;
-using ShopifySync.Boutique;
-using ShopifySync.GraphQL.service;
+using static ShopifySync.Synchronisation;
 using ShopifySync;
 using RENSATIX.CatalalogueProduitFournisseur;
 using ShopifySharp;
-using RENSATIX.Comptabilite.Client;
-using RENSATIX.Entites.Livraisons;
+using static RENSATIX.Comptabilite.Client;
 using Client = RENSATIX.Comptabilite.Client;
 
 namespace RENSATIX

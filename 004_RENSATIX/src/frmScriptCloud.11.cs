@@ -1,11 +1,4 @@
 using WELMEVEX;
-using WELMEVEX.CommonMessageBox;
-using WELMEVEX.DAO;
-using WELMEVEX.Data;
-using WELMEVEX.DataBase;
-using WELMEVEX.DataClasses;
-using WELMEVEX.DataClasses.Enum;
-using WELMEVEX.Web;
 using Google.Cloud.Storage.V1;
 using MySqlConnector;
 using Qios.DevSuite.Components;
@@ -22,11 +15,6 @@ using System.Windows.Forms;
 using static Dapper.SqlMapper;
 using Convert = System.Convert;
 using Image = System.Drawing.Image;
-using RensaTix;
-using RensaTix.Forms;
-using RensaTix.DataClasses;
-using RensaTix.Conversion;
-using RENSATIX.Vente.Document.Commande;
 using MySql.Garantie;
 
 namespace RENSATIX

@@ -1,9 +1,5 @@
 #region
 
-using AcoWELMEVEXWrapper;
-using WELMEVEX.SDK.Controller;
-using WELMEVEX.SDK.Abstract.Controller;
-using WELMEVEX.SDK.Entity;
 using ClosedXML.Excel;
 using ControlesRensatix;
 using CsvHelper;
@@ -13,11 +9,8 @@ using MySqlConnector;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using ShopifySync;
-using ShopifySync.Core.Api;
 using ShopifySync.Poco;
-using ShopifySync.Synchronisation;
 using RENSATIX.Entites;
-using RENSATIX.Forms.Formulaires;
 using Syncfusion.Drawing;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Barcode;
@@ -34,7 +27,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using WpfApp1.Acomba.Entity;
 using Color = System.Drawing.Color;
 using Keys = System.Windows.Forms.Keys;
 using Point = System.Drawing.Point;

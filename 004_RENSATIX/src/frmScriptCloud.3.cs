@@ -8,7 +8,7 @@ using System.Net.Http;
 using Qios.DevSuite.Components.Ribbon;
 using ShopifySync;
 using ShopifySync.Poco;
-using ShopifySync.Poco.GraphQL;
+using static ShopifySync.Poco.GraphQL;
 using RENSATIX.Entites;
 
 namespace RENSATIX

@@ -1,17 +1,10 @@
-using WELMEVEX.Core;
 using Qios.DevSuite.Components.Ribbon;
 using ShopifySync;
 using ShopifySync.Poco;
 
 using RENSATIX.Entites;
-using RENSATIX.Entites.GetDatabase;
-using RENSATIX.Entites.GetDatabase2;
-using RENSATIX.Entites.GridDB;
-using RENSATIX.Entites.MAJ;
-using RENSATIX.Entites.MAJ.SauvegardeEnLigne;
-using RENSATIX.Entites.Services;
-using RENSATIX.Infrastructure.Persistence;
-using RENSATIX.ADMIN.Entites;
+using static RENSATIX.Entites.GetDatabase;
+using static RENSATIX.Entites.GetDatabase2;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -3,9 +3,6 @@
 using System;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Cloud.RensatixCloudClient;
-using RENSATIX.Entites.Meta;
-using RENSATIX.Entites.Templates;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -24,13 +21,10 @@ using DevExpress.XtraGrid.Columns;
 using System.Data;
 using System.Net;
 using DevExpress.Spreadsheet;
-using WELMEVEX.SDK;
 using System.Text.RegularExpressions;
 using MySqlConnector;
 using Google.Cloud.Storage.V1;
 
-using RENSATIX.Entites.Utilitaires;
-using RENSATIX.Documents;
 using DevExpress.XtraPrinting.Native;
 using DevExpress.XtraRichEdit.Import.Doc;
 

@@ -1,10 +1,8 @@
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Autre;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Entites.Produit.Option;
-using RENSATIX.Solvaria_Regroupement.ProduitMarchand;
+using static RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Produit.Option;
 using RENSATIX.Properties;
 using RENSATIX.Strings.en_CA;
 using System;

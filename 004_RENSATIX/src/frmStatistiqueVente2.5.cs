@@ -6,7 +6,6 @@ namespace RENSATIX
 	using System.Linq;
 	using System.Windows.Forms;
 	using ClosedXML.Excel;
-	using Scheduler;
 	using System.Windows.Forms.DataVisualization.Charting;
 	using Chart = System.Windows.Forms.DataVisualization.Charting.Chart;
 	using Legend = System.Windows.Forms.DataVisualization.Charting.Legend;
@@ -16,12 +15,10 @@ namespace RENSATIX
 	using MySqlConnector;
 	using Qios.DevSuite.Components.Ribbon;
 	using RENSATIX.Entites;
-	using Shopifies.Models;
 	using System.Drawing.Drawing2D;
 	using ShopifySharp;
 	using RENSATIX.Rapports;
 	using ShopifySync;
-	using RENSATIX.Classes;
 
 	public partial class frmStatistiqueVente2 : QRibbonForm
 	{

@@ -11,7 +11,6 @@ using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
 using RENSATIX.VirtualMode;
-using static RENSATIX.frmSelectionnerTypeDeVente;
 
 namespace RENSATIX
 {

@@ -29,9 +29,6 @@ using Microsoft.Web.WebView2.Core;
 using Org.BouncyCastle.Crypto;
 using Org.BouncyCastle.Pqc.Crypto.Crystals.Dilithium;
 using Qios.DevSuite.Components;
-using RENSATIX.Administrateur;
-using static RENSATIX.IntelligenceDAffaire.DonneeGraph;
-using RENSATIX.Stationnement;
 
 
 namespace RENSATIX

@@ -4,10 +4,9 @@ using System.Windows.Forms;
 using Qios.DevSuite.Components;
 using RENSATIX.Comptabilite;
 using System.Drawing;
-using RENSATIX.Comptabilite.Taxe;
+using static RENSATIX.Comptabilite.Taxe;
 using MySqlConnector;
 using RENSATIX.CustomCtrl;
-using RENSATIX.Entites.Parametre;
 
 namespace RENSATIX
 {

@@ -1,21 +1,12 @@
-using WELMEVEX.SDK;
 using ControlesRensatix;
 using Google.Apis.Storage.v1.Data;
-using IdR04DLLIMTDE;
 using MailKit.Net.Pop3;
 using Microsoft.Web.WebView2.Core;
-using RENSATIX.API;
-using RENSATIX.API.Shopify;
-using RENSATIX.Connexion;
 using RENSATIX.Entites;
-using RENSATIX.ErrorRensatix;
 using RENSATIX.Etiquettes;
-using RENSATIX.Painting;
 using RENSATIX.Properties;
 using Syncfusion.Pdf.Exporting.XPS.Implementation.XmlSerialization;
 using Syncfusion.Windows.Forms.Grid;
-using ts;
-using ts.pdf;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -25,15 +16,9 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Client;
-using RENSATIX.Vente;
+using static RENSATIX.Comptabilite.Client;
 using GOOGLE = Google.Cloud.Storage.V1;
-using RENSATIX.Stocks;
 using static RENSATIX.Comptabilite.ModePaiement;
-using RENSATIX.Controles;
-using static RENSATIX.Reception.frmReception2;
-using Recontactualisation = RENSATIX.Entites.Parametre.Recontactualisation;
-using TypeDePrix = RENSATIX.Entites.Parametre.TypeDePrix;
 using TypeTelephone = RENSATIX.Entites.Parametre.TypeTelephone;
 
 namespace RENSATIX

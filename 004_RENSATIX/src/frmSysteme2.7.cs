@@ -1,9 +1,7 @@
 using MimeKit;
 using MySqlConnector;
-using QA;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using Shopify.Sync.Clients;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -16,19 +14,11 @@ using System.Net.Http.Headers;
 using System.ServiceProcess;
 using System.Windows.Forms;
 using RENSATIX.Comptabilite;
-using RENSATIX.Donnees;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Devis;
-using RENSATIX.Entites.Inventaire;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Entites.Reservation;
-using RENSATIX.Entites.Succursale;
-using RENSATIX.Nombre_Lettre;
-using RENSATIX.Utilitaire;
+using static RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Succursale;
 using static RENSATIX.Comptabilite.Template;
-using RENSATIX.Vue.Systeme.Succursale;
 using static RENSATIX.Entites.Produit;
-using RENSATIX.Vue.Systeme.Vente.VM;
 
 namespace RENSATIX
 {

@@ -8,7 +8,6 @@ using GMap.NET;
 using GMap.NET.WindowsForms;
 using Qios.DevSuite.Components.Ribbon;
 
-using Acomba.Utilitaire;
 using System.Security.Principal;
 using System.Security;
 using System.Linq;

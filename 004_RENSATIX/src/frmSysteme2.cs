@@ -1,8 +1,5 @@
 using WELMEVEX;
-using WELMEVEX.BD;
 using ControlesRensatix;
-using ControlesRensatix.Helpers;
-using ControlesRensatix.Modeles;
 using Ionic.Zip;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -1,6 +1,6 @@
 namespace RENSATIX
 {
-    using RENSATIX.Entites.Parametre;
+    using static RENSATIX.Entites.Parametre;
     using Qios.DevSuite.Components;
     using Qios.DevSuite.Components.Ribbon;
     using System;

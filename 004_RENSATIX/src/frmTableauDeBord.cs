@@ -1,6 +1,3 @@
-using Acomba.Utilitaire;
-using WELMEVEX.Controles;
-using WELMEVEX.Entites;
 using DevExpress.XtraCharts;
 using DevExpress.XtraReports.UI;
 using Qios.DevSuite.Components;

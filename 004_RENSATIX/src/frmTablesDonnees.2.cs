@@ -1,6 +1,5 @@
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using Organisation;
 using RENSATIX.Entites;
 using System;
 using System.Drawing;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using RENSATIX.Entites;
 using Syncfusion.Windows.Forms.Tools;
 using Qios.DevSuite.Components;
-using RENSATIX.Entites.Comptabilite;
 using RENSATIX.Comptabilite;
 
 namespace RENSATIX

@@ -1,29 +1,10 @@
-using WELMEVEX.Acomba.API;
-using ControlesRensatix.Controles;
 using Interfaces;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using ShopifySharp;
 using RENSATIX.Comptabilite;
 using RENSATIX.CustomCtrl;
-using RENSATIX.Data;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Clients;
-using RENSATIX.Entites.Comptabilite;
-using RENSATIX.Entites.Images;
-using RENSATIX.Entites.Horaire;
-using RENSATIX.Inventaire;
-using RENSATIX.IO;
-using RENSATIX.Objets;
-using RENSATIX.Operations;
-using RENSATIX.Planification;
-using RENSATIX.Projets;
-using RENSATIX.Soumissions;
-using RENSATIX.Sql;
-using RENSATIX.Tables_de_données;
-using RENSATIX.Usine;
-using RENSATIX.Utilitaires;
-using RENSATIX.Utilitaires.Fabricant;
 using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms.Tools.TabRenderer;
 using System;
@@ -32,8 +13,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using RENSATIX.Entites.Vehicules;
-using RENSATIX.Entites.Parametre;
 
 namespace RENSATIX
 {

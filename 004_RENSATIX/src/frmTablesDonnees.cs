@@ -7,7 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Horaire;
+using static RENSATIX.Entites.Horaire;
 using static RENSATIX.Entites.Mesure;
 using static RENSATIX.Entites.Parametre;
 using RENSATIX.Comptabilite;

@@ -1,8 +1,6 @@
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Classe;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Enums;
 using RENSATIX.Properties;
 using System;
 using System.Linq;

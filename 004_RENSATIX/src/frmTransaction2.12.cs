@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 using RENSATIX.Comptabilite;
 using RENSATIX.CRM;
 using RENSATIX.Entites;
-using RENSATIX.Entites.SolvaRia;
+using static RENSATIX.Entites.SolvaRia;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -10,14 +10,10 @@ using MySqlConnector;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using Syncfusion.GridHelperClasses;
-using RENSATIX.Non_Dupliquer;
 using DevExpress.XtraReports.UI;
-using RENSATIX.Facturation;
 using System.Data.SqlClient;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
-using RENSATIX.Entites.Fournisseurs;
-using RENSATIX.Entites.Banque;
 using RENSATIX.Ensemble_produits;
 using Google.Apis.Logging;
 using Syncfusion.Drawing;
@@ -30,7 +26,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid;
 using DevExpress.XtraPrinting;
 using Dapper;
-using RENSATIX.Ficheproduit;
 using Ionic.Zip;
 
 namespace RENSATIX

@@ -12,13 +12,8 @@ using DevExpress.XtraBars;
 using DevExpress.XtraReports.UI;
 using DevExpress.Spreadsheet;
 using DevExpress.XtraRichEdit;
-using RENSATIX.Controles;
 using RENSATIX.Entites;
-using RENSATIX.Atachements;
-using RENSATIX.Commandes.Bulk;
 using static RENSATIX.Entites.Categories;
-using static RENSATIX.Entites.Client;
-using RENSATIX.FacturesAchat;
 
 
 namespace RENSATIX

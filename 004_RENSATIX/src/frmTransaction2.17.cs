@@ -4,14 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using RENSATIX.Entites;
-using RENSATIX.Surfacturation;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Surfacturation.Modifier_le_prix_du_produit;
 using ControlesRensatix;
-using RENSATIX.BD;
-using RENSATIX.Inventaire_Et_Achat.Achat;
-using RENSATIX.Surfacturation.Rabais_ou_pourboire_de_facture;
-using RENSATIX.Entites.Taxes2;
 
 namespace RENSATIX
 {

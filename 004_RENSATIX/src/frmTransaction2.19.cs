@@ -7,13 +7,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using RENSATIX.Classes;
-using RENSATIX.Classes.DataBase;
-using RENSATIX.Classes.Geo;
-using RENSATIX.Classes.Utils;
-using RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client;
 using RENSATIX.CRM;
-using RENSATIX.CRM.ParametreCrm;
+using static RENSATIX.CRM.ParametreCrm;
 using RENSATIX.Entites;
 using RENSATIX.CustomCtrl;
 

@@ -1,4 +1,3 @@
-using WELMEVEX_SDK;
 using ControlesRensatix;
 using Dapper;
 using DevExpress.Data;
@@ -39,12 +38,8 @@ using Qios.DevSuite.Components.Ribbon;
 using Qios.DevSuite.Components.TextBox;
 using Qios.DevSuite.Components.TextBoxEditor;
 using Qios.DevSuite.Components.ToolStrip;
-using Shopify_Sync.Data;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Client;
-using RENSATIX.Divers;
 using RENSATIX.Entites;
-using RENSATIX.WebReference;
 using Syncfusion.Drawing;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Graphics;

@@ -6,32 +6,18 @@ using MySqlConnector;
 using Qios.DevSuite.Components;
 using RENSATIX.Entites;
 using System.Windows.Forms;
-using WELMEVEX.Acomba.PocoContext;
 using System.Deployment.Application;
 using Microsoft.IdentityModel.Tokens;
-using static RENSATIX.Entites.Facturation;
-using static RENSATIX.Entites.Transaction.Detail.UnitePrixItem;
 using static System.Windows.Forms.AxHost;
-using RENSATIX.Entites.Parametre;
-using static RENSATIX.Entites.Parametre.GroupeCategorie;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Data;
-using RENSATIX.Entites.Targeting;
-using RENSATIX.Entites.SuiviTransaction;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.SuiviTransaction;
+using static RENSATIX.Entites.Transaction;
 using Google.Cloud.Storage.V1;
-using RENSATIX.Entites.Global;
-using RENSATIX.Entites.Siteweb;
-using RENSATIX.Entites.Facturation.UIFacturation;
-using RENSATIX.Entites.GetDatabase2;
+using static RENSATIX.Entites.GetDatabase2;
 using Newtonsoft.Json;
 using CsvHelper;
-using IntersoftWebServices;
 using CsvHelper.Configuration;
-using RENSATIX.Entites.Umbrella;
 using System.Security.Policy;
-using RENSATIX.Entites.Ecommerce.TargetingV2;
-using static RENSATIX.Entites.Siteweb.ProductDTO;
 
 namespace RENSATIX
 {

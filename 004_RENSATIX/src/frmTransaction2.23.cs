@@ -9,10 +9,7 @@ using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
 using RENSATIX.CustomCtrl;
 using Comptabilite = RENSATIX.Comptabilite;
-using WELMEVEX.DAO;
 using RENSATIX.Comptabilite;
-using RENSATIX.Entites.Reseaux.Client;
-using RENSATIX.Entites.CommandePoseur;
 
 namespace RENSATIX
 {

@@ -1,21 +1,10 @@
-using WELMEVEX.Core.IHM;
-using WELMEVEX.Core.Util;
 using ControlesRensatix;
-using Interfaces.Message;
 using MySqlConnector;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Base_de_données;
-using RENSATIX.Confirmation_Paiement;
 using RENSATIX.Ensemble_produits;
 using RENSATIX.Entites;
-using RENSATIX.EntretienInstallation;
-using RENSATIX.Factures;
 using RENSATIX.Impression;
-using RENSATIX.Reporting;
-using RENSATIX.UserControls;
-using RENSATIX.Vue_Client;
-using RENSATIX.Régie_des_alcools;
 using Syncfusion.Drawing;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Grid;
@@ -26,7 +15,7 @@ using System.Windows.Forms;
 
 namespace RENSATIX
 {
-    public class frmTransaction2 : QRibbonForm
+    public partial class frmTransaction2 : QRibbonForm
     {
         private List<EnsembleProduit.Detail> lstEnsembleDetails;
         private QTextBox txtPrix;

@@ -14,15 +14,11 @@ using Syncfusion.Pdf.Parsing;
 using Syncfusion.Pdf.Interactive;
 using System.Security.Policy;
 using System.Diagnostics.Eventing.Reader;
-using RENSATIX.UtilitairesRensatix;
-using RENSATIX.ReferentielComptable;
 using ClosedXML.Excel;
 using System.ServiceModel;
 using RENSATIX.Entites;
-using RENSATIX.GestionEmail;
 using System.Linq.Expressions;
 using DevExpress.XtraReports.UI;
-using RENSATIX.Formulaires_wpf;
 
 namespace RENSATIX
 {

@@ -2,13 +2,12 @@ using MySqlConnector;
 using Qios.DevSuite.Components;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Livraisons;
+using static RENSATIX.Entites.Livraisons;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using static Rensatix_totem2.ShopifySync;
 
 namespace RENSATIX
 {

@@ -8,8 +8,8 @@ using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Transaction;
-using RENSATIX.Comptabilite.Client;
+using static RENSATIX.Entites.Transaction;
+using static RENSATIX.Comptabilite.Client;
 using RENSATIX.Comptabilite;
 using DevExpress.XtraEditors.Controls;
 

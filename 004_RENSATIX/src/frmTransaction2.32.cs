@@ -1,16 +1,13 @@
 using WELMEVEX;
-using WELMEVEX.RPC.Outil;
 using MySqlConnector;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using Shopify.Services;
 using Syncfusion.Windows.Forms.Tools;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using static RENSATIX.Entites.Pays;
 using static RENSATIX.Entites.Succursale;
 using static RENSATIX.VirtualMode.VmLivraison;
 

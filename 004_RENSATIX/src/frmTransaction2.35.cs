@@ -18,7 +18,7 @@ using Qios.DevSuite.Components.Ribbon;
 namespace RENSATIX
 {
     using Comptabilite;
-    using Comptabilite.Client;
+    using static Comptabilite.Client;
     using CRM;
     using Entites;
     using Impression.Client;

@@ -1,7 +1,6 @@
 using WELMEVEX;
 using MySqlConnector;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Comptabilite.Exercice;
 using RENSATIX.Entites;
 using System;
 using System.Collections.Generic;

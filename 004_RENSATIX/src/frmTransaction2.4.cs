@@ -11,7 +11,6 @@ using System.Linq.Expressions;
 using System.Drawing;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors.Repository;
-using RENSATIX.Mail.Data;
 using System.Windows.Forms.DataVisualization.Charting;
 using RENSATIX.Flickering;
 using System.Security.Cryptography;

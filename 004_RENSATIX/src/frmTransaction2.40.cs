@@ -1,6 +1,5 @@
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Documents;
 using Qios.DevSuite.Components;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,5 @@
-using ControlesRensatix2016;
 using DevExpress.XtraPdfViewer.Bars;
 using DevExpress.XtraReports.UI;
-using ImpressionRTF;
 using RENSATIX.Entites;
 using System;
 using System.Collections.Generic;
@@ -9,8 +7,7 @@ using System.Windows.Forms;
 using System.Linq;
 using Form = System.Windows.Forms.Form;
 using MySqlConnector;
-using RENSATIX.Entites.GetDatabase;
-using static Interfaces.Enumerations;
+using static RENSATIX.Entites.GetDatabase;
 using ListBox = System.Windows.Forms.ListBox;
 using DevExpress.XtraGrid.Tab;
 using Syncfusion.Drawing;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using WELMEVEX.SDK.CrystalDocument;
 using ControlesRensatix;
 using DevExpress.DataAccess.Sql;
 using DevExpress.XtraBars.Docking2010.Customization;
@@ -11,7 +10,6 @@ using MySqlConnector;
 using Qios.DevSuite;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using QIOS_ADDITIONNEL;
 using RENSATIX.CRM;
 using RENSATIX.Entites;
 

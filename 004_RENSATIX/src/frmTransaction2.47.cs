@@ -8,7 +8,6 @@ using Microsoft.Win32;
 using RENSATIX.Comptabilite;
 using RENSATIX.CustomCtrl;
 using Qios.DevSuite.Components.Ribbon;
-using Acomba.PointDeVente;
 using Svg;
 using System.Net.Http;
 using MailKit.Net.Imap;
@@ -19,17 +18,10 @@ using System.Windows.Forms.DataVisualization.Charting;
 using RENSATIX.VirtualMode;
 using MySqlConnector;
 using Newtonsoft.Json;
-using MyApplication.MsGraph;
 using Microsoft.Identity.Client;
-using RENSATIX.UcTotaux;
 using DevExpress.XtraEditors;
 using ControlesRensatix;
 using Interfaces;
-using Rensatix.Commandes;
-using Rensatix.Commun;
-using RENSATIX.Entites.Transaction;
-using static RENSATIX.Entites.Database;
-using static Interfaces.IDossRensatix.Commande;
 
 namespace RENSATIX
 {

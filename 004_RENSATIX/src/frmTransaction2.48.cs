@@ -1,28 +1,15 @@
-using WELMEVEX.Acomba.PocoContext;
-using WELMEVEX.SDK;
 using CsvHelper;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using ImpressionRTF;
 using MailKit;
 using Microsoft.Identity.Client;
 using Microsoft.Web.WebView2.Core;
 using MySqlConnector;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Comptabilite.Client;
-using RENSATIX.Comptabilite.Comptes;
-using RENSATIX.Comptabilite.Exercice;
+using static RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Exercice;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Classroom;
-using RENSATIX.Entites.Comptabilite.Comptes;
-using RENSATIX.Entites.Comptabilite.Taxes;
-using RENSATIX.Entites.Familles;
-using RENSATIX.Entites.GetDatabase;
-using RENSATIX.Entites.MesuresSurface;
-using RENSATIX.Entites.ProduitsDomaine;
-using RENSATIX.Entites.Usagers;
-using RENSATIX.Entites.Utilitaires;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -37,7 +24,6 @@ using System.Net.Sockets;
 using System.Runtime.Remoting.Metadata.W3cXsd2001;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using DAL = WELMEVEX.Acomba.PocoContext.DAL;
 
 
 namespace RENSATIX

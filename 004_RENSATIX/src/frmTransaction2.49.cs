@@ -6,13 +6,10 @@ using System.Linq;
 using System.Windows.Forms;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Entites.CommandeFournisseur;
 using static RENSATIX.Entites.Transaction.Detail;
 using Qios.DevSuite.Components;
-using RENSATIX.Entites.CommandePoseur;
+using static RENSATIX.Entites.CommandePoseur;
 using Interfaces;
-using QFiltreLibrary;
-using Entites;
 
 namespace RENSATIX
 {

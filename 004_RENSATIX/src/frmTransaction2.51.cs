@@ -1,7 +1,6 @@
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using RENSATIX.Utilitaires;
 using System;
 using System.Collections.Generic;
 using System.Linq;

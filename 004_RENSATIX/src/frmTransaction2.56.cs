@@ -14,8 +14,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using static RENSATIX.Comptabilite.ListeCommande;
-using static RENSATIX.Entites.ClassifierElements;
 using static RENSATIX.Entites.Parametre;
 
 namespace RENSATIX

@@ -12,11 +12,9 @@ using MySqlConnector;
 using Qios.DevSuite.Components.Ribbon;
 using Qios.DevSuite.Components;
 using RENSATIX.Entites;
-using RENSATIX.Localisation;
 using RENSATIX.Comptabilite;
 using RENSATIX.CRM;
 using RENSATIX.CustomCtrl;
-using RENSATIX.Entites.Usine;
 using System.Windows.Forms.DataVisualization.Charting;
 
 namespace RENSATIX

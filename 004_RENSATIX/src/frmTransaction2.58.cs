@@ -14,28 +14,18 @@ using MySqlConnector;
 using static RENSATIX.Entites.Transaction;
 using static RENSATIX.Entites.Transaction.Detail;
 using DevExpress.XtraReports.UI;
-using RENSATIX.Reports;
 using DevExpress.XtraReports.Parameters;
-using RENSATIX.rptDocuments;
 using System.Diagnostics;
-using RENSATIX.Production;
 using System.Data.Odbc;
 using DevExpress.XtraReports.Templates;
-using RENSATIX.Outils;
-using RENSATIX.DAL;
 using DevExpress.XtraBars;
 using System.Drawing.Text;
 using DevExpress.XtraCharts;
 using System.Resources;
-using static RENSATIX.Comptabilite.Abonnement;
 using System.Reflection;
-using RENSATIX.CustomCtrl.Graphiques;
-using static RENSATIX.Entites.Client;
 using Color = System.Drawing.Color;
-using ProgressBar = RENSATIX.CustomCtrl.ProgressBar;
 using Image = System.Drawing.Image;
 using System.Net.Http;
-using WELMEVEX.Core.Requetes;
 using System.Configuration.Internal;
 
 namespace RENSATIX

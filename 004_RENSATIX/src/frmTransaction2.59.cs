@@ -15,16 +15,13 @@ using Syncfusion.Windows.Forms;
 using Microsoft.Web.WebView2.WinForms;
 using Microsoft.Web.WebView2.Core;
 using Syncfusion.Pdf.Grid;
-using static RENSATIX.Entites.Transaction.Geolocalisation.Transaction.Donnees;
 using Google.Apis.Storage.v1;
 using static Google.Apis.Storage.v1.ObjectsResource;
 using System.Security.AccessControl;
 using static Google.Apis.Storage.v1.BucketsResource.InsertRequest;
-using static RENSATIX.frmSuiviTransaction2;
 using DevExpress.XtraSpreadsheet;
 using static RENSATIX.CustomCtrl;
 using DevExpress.XtraEditors.DXErrorProvider;
-using RENSATIX.Entites.Transaction;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.Pdf;
 

@@ -3,15 +3,8 @@ using MySqlConnector;
 using Regex = System.Text.RegularExpressions.Regex;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using Shopify;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Structure;
-using RENSATIX.Forms.Facture;
-using RENSATIX.SDK.WS.FacturationElectronique;
-using RENSATIX.SDK.WS.NiveauPolitique;
-using RENSATIX.SDK.WS.TransactionElectronique;
-using RENSATIX.WS.Boite;
 using System;
 using System.Drawing;
 using System.Linq;
@@ -19,14 +12,10 @@ using System.Security.Policy;
 using System.Windows.Forms;
 using System.Data.Common;
 using DevExpress.XtraEditors.Controls;
-using ControlesRensatix.Enum;
 using Microsoft.VisualBasic;
-using RENSATIX.Forms.CompteRadio;
 using Google.Cloud.Storage.V1;
 using System.Linq.Expressions;
 using Newtonsoft.Json.Linq;
-using RENSATIX.Forms.Boite;
-using RENSATIX.Entites.Produit;
 
 namespace RENSATIX
 {

@@ -1,9 +1,6 @@
-using WELMEVEX.PocoContext;
-using WELMEVEX.SDK;
 using Microsoft.VisualBasic.PowerPacks;
 using MySqlConnector;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.GestionTerminalPaiement;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,6 +1,6 @@
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Ensemble_produits;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 using DetailEnsembleInterface = Interfaces.Entites.EnsembleProduit.Detail;
 
 namespace RENSATIX;

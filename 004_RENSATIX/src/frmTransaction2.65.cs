@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using MySqlConnector;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Auth;
+using static RENSATIX.Auth;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 using SuiviTransaction = RENSATIX.Entites.SuiviTransaction;
 using ActionPosee = RENSATIX.Entites.SuiviTransaction.ActionPosee;
 

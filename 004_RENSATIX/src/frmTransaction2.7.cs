@@ -1,23 +1,14 @@
-using WELMEVEX.Acomba;
 using DevExpress.Data.Linq.Helpers;
 using DevExpress.XtraGrid.Columns;
 using MySqlConnector;
 using Newtonsoft.Json.Linq;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Classes;
-using RENSATIX.Classes.Dal;
-using RENSATIX.Connexion;
-using RENSATIX.Controles;
-using RENSATIX.Controles.BoiteDeCommande;
-using RENSATIX.Controles.Entente;
 using RENSATIX.Entites;
-using RENSATIX.Entites.GetDatabase;
-using RENSATIX.Outils;
+using static RENSATIX.Entites.GetDatabase;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using UTILITAIRE;
 using Entente = RENSATIX.Entites.EntentePrixClient;
 
 namespace RENSATIX

@@ -2,16 +2,10 @@
 
 using Dapper;
 using DevExpress.XtraEditors;
-using Interfaces.Constantes;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Factures;
-using RENSATIX.Controleur.Fumigation;
 using RENSATIX.Entites;
-using RENSATIX.Entites.ACPTechno;
-using RENSATIX.Entites.Notification;
-using RENSATIX.Entites.ObjetTemporaire;
-using RENSATIX.Vue.ClassesGraphiques;
+using static RENSATIX.Entites.Notification;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Threading.Tasks;
 using DevExpress.XtraEditors.Repository;
 using Microsoft.VisualBasic;
-using static RENSATIX.Constantes;
 using RENSATIX.Entites;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Comptabilite;

@@ -1,4 +1,3 @@
-using ClassesCommunes;
 using Interfaces;
 using MySqlConnector;
 using Newtonsoft.Json;

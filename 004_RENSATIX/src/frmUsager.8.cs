@@ -1,15 +1,6 @@
 using WELMEVEX;
-using WELMEVEX.Acomba;
-using WELMEVEX.Acomba.Comptabilite;
-using WELMEVEX.Acomba.Inventaire;
-using WELMEVEX.Base;
-using WELMEVEX.Databases;
-using WELMEVEX.Dto.Requests;
-using WELMEVEX.Dto.Responses;
-using WELMEVEX.SDK;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using RENSATIX.Methodes;
 using System;
 using System.Data;
 using System.Drawing;

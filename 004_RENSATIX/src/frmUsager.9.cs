@@ -1,11 +1,6 @@
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using RENSATIX.Forms.ConfigurationSysteme;
-using RENSATIX.Sql;
-using RENSATIX.VueModeles;
-using RENSATIX.VueModeles.Configuration;
-using RENSATIX.VueModeles.SousTraitant;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -2,37 +2,13 @@
 
 using System.Collections.Generic;
 using System.Windows.Forms;
-using WELMEVEX.API;
-using WELMEVEX.Main;
-using WELMEVEX.Shared.Functions;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Application.Usager;
-using RENSATIX.CodeBehind;
 using RENSATIX.CustomCtrl;
-using RENSATIX.DAL;
-using RENSATIX.DAL.Connection;
-using RENSATIX.DAL.Entity;
 using RENSATIX.Entites;
-using RENSATIX.Entites.API;
-using RENSATIX.Entites.Shift;
-using RENSATIX.Faramount.Interface.Dal;
-using RENSATIX.Faramount.Interface.DataAccessService;
-using RENSATIX.Projet;
-using RENSATIX.Shift.Enumeration;
-using RENSATIX.Shift.Service;
-using RENSATIX.StandardProcedures;
+using static RENSATIX.Entites.Shift;
 using Syncfusion.Windows.Forms.Tools;
-using Operator = WELMEVEX.OperatorFilter;
-using emp = RENSATIX.Entites.API.ActiveDirectoryEmployeAPI;
 using RENSATIX.Entites;
-using WELMEVEX.Acomba.PocoContext.Entity.GL;
-using RENSATIX.Entites.Metier;
-using RENSATIX.DAL.EF;
-using RENSATIX.Common.Util;
-using WELMEVEX.Acomba.PocoContext.Entity.PO;
-using RENSATIX.Outil;
-using RENSATIX.Components;
 
 #endregion
 

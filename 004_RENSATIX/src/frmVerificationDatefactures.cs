@@ -6,9 +6,8 @@ using System.Windows.Forms;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Transaction;
-using Auth;
-using RENSATIX.Entites.SuiviTransaction;
+using static RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.SuiviTransaction;
 
 namespace RENSATIX
 {

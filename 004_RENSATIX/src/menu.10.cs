@@ -4,19 +4,7 @@ using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using Qios.DevSuite.Components.Styles;
 using Qios.DevSuite.Components.Theming;
-using RENSATIX.Achat;
-using RENSATIX.Back_Order;
-using RENSATIX.Commissions;
 using RENSATIX.Comptabilite;
-using RENSATIX.Controle_de_qualité;
-using RENSATIX.Entrepot;
-using RENSATIX.Filet;
-using RENSATIX.Horaire;
-using RENSATIX.Inventaire;
-using RENSATIX.Livraison;
-using RENSATIX.Qualite;
-using RENSATIX.Verifications;
-using RENSATIX.Vente;
 using System.Windows.Forms;
 
 namespace RENSATIX

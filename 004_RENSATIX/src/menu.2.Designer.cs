@@ -1,5 +1,4 @@
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Strings.Keys;
 
 namespace RENSATIX
 {

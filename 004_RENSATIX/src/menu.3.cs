@@ -1,7 +1,7 @@
 using MySqlConnector;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 using System;
 using System.Collections.Generic;
 using System.IO;

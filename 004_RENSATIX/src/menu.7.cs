@@ -8,13 +8,10 @@ using System.Text;
 using System.Windows.Forms;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Camions;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
 using RENSATIX.Etiquettes;
-using RENSATIX.Inventaires;
 using RENSATIX.Properties;
-using RENSATIX.Reservation;
 
 namespace RENSATIX
 {

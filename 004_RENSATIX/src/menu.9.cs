@@ -1,9 +1,8 @@
 using Interfaces;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Classes_rensatix;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Fournisseur;
+using static RENSATIX.Comptabilite.Fournisseur;
 using RENSATIX.CRM;
 using RENSATIX.CRM.Dashboard;
 using RENSATIX.Ensemble_produits;

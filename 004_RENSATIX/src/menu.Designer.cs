@@ -4,20 +4,10 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Client;
-using RENSATIX.Comptabilite.Fournisseur;
+using static RENSATIX.Comptabilite.Fournisseur;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Produit;
-using RENSATIX.Entites.Projet;
-using RENSATIX.Entites.Usager;
 using System.Threading.Tasks;
-using RENSATIX.Compteclient;
-using RENSATIX.Dto;
-using RENSATIX.Entites.Soumission;
 using Task = System.Threading.Tasks.Task;
-using RENSATIX.Entites.Fournisseur;
-using RENSATIX.Compte;
-using RENSATIX.Horaire;
 
 // ReSharper disable LocalizableElement
 namespace RENSATIX

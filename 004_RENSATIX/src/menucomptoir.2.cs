@@ -1,12 +1,9 @@
-using Interfaces.Entites.Caisses;
 using MySqlConnector;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon.Design.Collections;
-using RENSATIX.Balances;
-using RENSATIX.BlockPlan;
 using RENSATIX.CRM;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 using RENSATIX.Properties;
 using System;
 using System.Collections.Generic;

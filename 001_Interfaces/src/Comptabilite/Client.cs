@@ -1,4 +1,4 @@
-using Interfaces.Entites.Parametre;
+using static Interfaces.Entites.Parametre;
 using System;
 
 namespace Interfaces.Comptabilite

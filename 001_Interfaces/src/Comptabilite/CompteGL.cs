@@ -29,7 +29,7 @@ namespace Interfaces.Comptabilite
 
         public enum Categorie
         {
-            actif, passif, capitaux, revenus, depenses
+            actif, passif, capitaux, revenus, depenses, avoirs, actifCirculant
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 using System;
 using Interfaces.Entites;
-using static Interfaces.Entites.Client;
+using static Interfaces.Comptabilite.Client;
 
 namespace Interfaces.Comptabilite
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Interfaces.Comptabilite;
-using static Structs.EntiteProduit;
 using static Interfaces.Entites.EnsembleProduit.Detail;
 
 namespace Interfaces.Entites

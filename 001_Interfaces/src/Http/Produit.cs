@@ -1,4 +1,4 @@
-using Interfaces.Entites.Structs;
+using static Interfaces.Entites.Structs;
 
 
 namespace Interfaces.Http

@@ -1,7 +1,8 @@
 using Interfaces.Entites;
-using Interfaces.Entites.CatalogueProduit;
-using Interfaces.Entites.Structs;
+using static Interfaces.Entites.CatalogueProduit;
+using static Interfaces.Entites.Structs;
 using static Interfaces.Entites.Transaction;
+using EnsembleProduit = Interfaces.Entites.EnsembleProduit;
 using System.Collections.Generic;
 
 namespace Interfaces.Http

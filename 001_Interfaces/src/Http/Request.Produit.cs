@@ -1,5 +1,5 @@
 using Interfaces.Entites;
-using Interfaces.Entites.CommandeFournisseur;
+using static Interfaces.Entites.CommandeFournisseur;
 using TypeDeTransaction = Interfaces.Entites.Transaction.TypeDeTransaction;
 using _DemandeModification = Interfaces.Entites.Transaction.DemandeCommande.DemandeModification;
 

@@ -1,7 +1,6 @@
 using MySqlConnector;
 using RENSATIX.Entites;
-using RENSATIX.Entites.DetailCommande;
-using RENSATIX.Entites.Produit;
+using static RENSATIX.Entites.Produit;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,4 @@
 using RENSATIX.Entites;
-using RENSATIX.Entites.Notification;
 using System;
 using System.Windows.Forms;
 

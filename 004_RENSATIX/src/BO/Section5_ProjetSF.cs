@@ -1,6 +1,5 @@
 using MySqlConnector;
 using RENSATIX.Calendrier;
-using RENSATIX.Classes;
 using RENSATIX.Entites;
 using System;
 using System.Collections.Generic;

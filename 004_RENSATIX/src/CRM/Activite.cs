@@ -1,11 +1,4 @@
-using WELMEVEX.SDK.Configuration.Parameter;
-using Interfaces.Service.Repository;
 using MySqlConnector;
-using RENSATIX.Facturation;
-using RENSATIX.Modele;
-using RENSATIX.Parametres;
-using RENSATIX.Reception;
-using RENSATIX.Transaction;
 using System;
 using System.Windows.Forms;
 

@@ -1,8 +1,6 @@
 using MimeKit;
 using MimeKit.Cryptography;
-using RENSATIX.Comptabilite.Client.Note;
-using RENSATIX.Entites.Facturation;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 using System;
 using System.Collections.Generic;
 

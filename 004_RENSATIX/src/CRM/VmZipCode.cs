@@ -1,7 +1,4 @@
 using MySqlConnector;
-using RENSATIX.Comptabilite.Achat;
-using RENSATIX.Comptabilite.Client;
-using RENSATIX.Comptabilite.Vente;
 
 namespace RENSATIX.CRM
 {

@@ -1,19 +1,13 @@
-using NouvelEnvoiCcourriel;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Comptabilite;
 using RENSATIX.CustomCtrl;
-using RENSATIX.CustomCtrlEventArgs;
 using RENSATIX.Entites;
-using RENSATIX.Entites.BD;
-using RENSATIX.Entites.Formatage;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using UC_GestComptoirEtOff;
-using Util;
 
 
 namespace RENSATIX.CRM

@@ -23,11 +23,9 @@ using Control = System.Windows.Forms.Control;
 using Font = System.Drawing.Font;
 using Keyboard = System.Windows.Input.Keyboard;
 using Label = System.Windows.Forms.Label;
-using Message = WELMEVEX.SDK.Message;
 using ModifierKeys = System.Windows.Input.ModifierKeys;
 using ShowPageHeadersMode = DevExpress.XtraBars.Ribbon.ShowPageHeadersMode;
 using ToolTip = System.Windows.Forms.ToolTip;
-using Util = RENSATIX.Comptabilite.Util;
 using Key = System.Windows.Input.Key;
 using static RENSATIX.Comptabilite.Client.Note;
 

@@ -1,5 +1,5 @@
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Comptabilite.Client.Note.RendezVousNote;
+using static RENSATIX.Comptabilite.Client.Note.RendezVousNote;
 using RENSATIX.Entites;
 using System;
 using System.Data;

@@ -1,7 +1,6 @@
 using ControlesRensatix;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Client;
-using RENSATIX.Comptabilite.Produit;
+using static RENSATIX.Comptabilite.Client;
 using RENSATIX.Entites;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 namespace RENSATIX.CRM
 {
     using RENSATIX;
-    using RENSATIX.Comptabilite.Client;
+    using static RENSATIX.Comptabilite.Client;
     using RENSATIX.CustomCtrl;
     using RENSATIX.Entites;
     using System.Windows.Forms;

@@ -11,9 +11,8 @@ using static RENSATIX.Comptabilite.Client;
 using MySqlConnector;
 using System.ComponentModel;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Fournisseur;
-using ControlesRensatix.Ribbon;
-using RENSATIX.Entites.Horaire;
+using static RENSATIX.Comptabilite.Fournisseur;
+using static RENSATIX.Entites.Horaire;
 using System.Data;
 
 namespace RENSATIX.CRM

@@ -1,9 +1,6 @@
 using MySqlConnector;
 using RENSATIX.Entites;
-using RENSATIX.Entites.DetailCommande;
-using RENSATIX.Entites.Produit;
-using RENSATIX.Entites.Horaire;
-using RENSATIX.Ventes.BO;
+using static RENSATIX.Entites.Horaire;
 using RENSATIX.Calendrier;
 
 namespace RENSATIX.Calendrier

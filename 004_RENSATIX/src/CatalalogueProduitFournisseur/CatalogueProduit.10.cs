@@ -1,6 +1,5 @@
 using MySqlConnector;
 using Newtonsoft.Json;
-using RENSATIX.Comptabilite.Fournisseur;
 using System;
 using System.Collections.Generic;
 using System.Data;

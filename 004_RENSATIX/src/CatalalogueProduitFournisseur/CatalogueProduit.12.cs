@@ -1,10 +1,6 @@
 using MySqlConnector;
 using Newtonsoft.Json;
-using Shopify;
-using RENSATIX.Administration.Parametres.Gestion_de_L_IT.Gestion_d_acces_aux_logiciel;
-using RENSATIX.Comptabilite.Fournisseur;
-using RENSATIX.Inventaire.Article;
-using RENSATIX.Vente.Commande;
+using static RENSATIX.Comptabilite.Fournisseur;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -16,7 +12,6 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using static RENSATIX.CatalalogueProduitFournisseur.CatalogueProduit;
-using static RENSATIX.CatalalogueProduitFournisseur.CatalogueProduit.FenvevioError;
 
 namespace RENSATIX.CatalalogueProduitFournisseur
 {

@@ -1,7 +1,7 @@
 using Interfaces;
 using Newtonsoft.Json;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Fournisseur;
+using static RENSATIX.Comptabilite.Fournisseur;
 using RENSATIX.Entites;
 using System;
 using System.Collections.Generic;

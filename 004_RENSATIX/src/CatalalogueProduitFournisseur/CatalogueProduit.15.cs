@@ -4,8 +4,8 @@ using System.Linq;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json;
-using RENSATIX.Entites.Mesure;
-using RENSATIX.Entites.Produit;
+using static RENSATIX.Entites.Mesure;
+using static RENSATIX.Entites.Produit;
 
 
 namespace RENSATIX.CatalalogueProduitFournisseur

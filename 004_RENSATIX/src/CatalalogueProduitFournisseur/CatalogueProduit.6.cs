@@ -8,19 +8,14 @@ using System.Net;
 using Newtonsoft.Json;
 using System.Windows.Forms;
 using System.Net.Http.Headers;
-using RENSATIX.Acomba;
-using RENSATIX.Comptabilite.Fournisseur;
+using static RENSATIX.Comptabilite.Fournisseur;
 using static RENSATIX.Comptabilite.Fournisseur.CatalogueFournisseur;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 using System.Xml.Serialization;
 using RENSATIX.Entites;
-using WELMEVEX.PocoDataContext;
 using System.CodeDom;
 using static RENSATIX.CatalalogueProduitFournisseur.CatalogueProduit;
-using WELMEVEX.Core;
-using RENSATIX.Entites.Comptabilite.FournisseurNameSpace;
 
-using RENSATIX.Entites.Transaction.Detail;
 using static RENSATIX.Entites.Transaction.Detail;
 
 namespace RENSATIX.CatalalogueProduitFournisseur

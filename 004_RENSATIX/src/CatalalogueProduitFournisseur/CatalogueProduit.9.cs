@@ -1,5 +1,5 @@
 using Newtonsoft.Json;
-using RENSATIX.Comptabilite.Fournisseur;
+using static RENSATIX.Comptabilite.Fournisseur;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

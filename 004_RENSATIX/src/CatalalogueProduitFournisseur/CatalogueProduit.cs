@@ -5,16 +5,11 @@ using System.Text;
 using System.Configuration;
 using System.Data.OleDb;
 using System.Data;
-using Asp;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Windows.Forms;
-using SousMarque;
-using WELMEVEX.Acomba.PocoContext;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
-using RENSATIX.CatalalogueProduitFournisseur.ModelFlooring;
-using WELMEVEX.Core;
 
 namespace RENSATIX.CatalalogueProduitFournisseur
 {

@@ -14,7 +14,6 @@ namespace RENSATIX.CatalalogueProduitFournisseur
 	using ClosedXML.Excel;
 	using System.Runtime.CompilerServices;
 	using Microsoft.Identity.Client;
-	using RENSATIX.Comptabilite.Fournisseur;
 
 	public partial class CatalogueProduit
 	{

@@ -3,7 +3,7 @@ namespace RENSATIX.CatalalogueProduitFournisseur
     using System;
     using System.Windows.Forms;
     using Qios.DevSuite.Components.Ribbon;
-    using RENSATIX.Entites.Mesure;
+    using static RENSATIX.Entites.Mesure;
 
     public partial class frmConversionPrixCout : QRibbonForm
     {

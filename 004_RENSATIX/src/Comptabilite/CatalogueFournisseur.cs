@@ -10,7 +10,7 @@ namespace RENSATIX.Comptabilite
         /// let the row be written to another server; passing null keeps the default connection of
         /// Connexion.
         /// </summary>
-        public class CatalogueFournisseur
+        public partial class CatalogueFournisseur
         {
             public int IdClient { get; set; }
             public string CleActivation { get; set; }
@@ -60,7 +60,7 @@ namespace RENSATIX.Comptabilite
             /// A category of the catalogue that is unavailable to one customer, identified by the
             /// customer and category pair.
             /// </summary>
-            public class CategorieIndisponible
+            public partial class CategorieIndisponible
             {
                 public int IdClient;
                 public int IdCategorie;

@@ -5,11 +5,6 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using System.Windows.Forms;
-using RENSATIX.Dapper;
-using static RENSATIX.GlobalResources;
-using static RENSATIX.GlobalPourShopify;
-using WELMEVEX.Acomba.PocoContext.Views;
-using WELMEVEX.Acomba.PocoContext;
 
 namespace RENSATIX.Comptabilite
 {

@@ -3,7 +3,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
-using static RENSATIX.Comptabilite.Generale;
 
 namespace RENSATIX.Comptabilite
 {

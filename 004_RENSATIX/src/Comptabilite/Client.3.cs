@@ -1,17 +1,12 @@
 using WELMEVEX.Acomba.PocoContext;
 using MySqlConnector;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Enum;
-using RENSATIX.windows;
-using RENSATIX.Windows;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using static RENSATIX.Entites.Parametre;
-using static RENSATIX.Preferences.Preferences;
-using static RENSATIX.Windows.frmSoldeClient;
 
 namespace RENSATIX.Comptabilite
 {

@@ -1,7 +1,5 @@
 using MySqlConnector;
 using Newtonsoft.Json.Linq;
-using RENSATIX.Models;
-using RENSATIX.My;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Entites.Transaction;
-using RENSATIX.Controles.Projet;
 using MySqlConnector;
 
 namespace RENSATIX.Comptabilite

@@ -1,7 +1,6 @@
 using ClosedXML.Excel;
 using DevExpress.XtraReports.UI;
 using MySqlConnector;
-using RENSATIX.BDC;
 using System;
 using System.Collections.Generic;
 using System.Linq;

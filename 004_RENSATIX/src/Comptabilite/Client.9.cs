@@ -1,6 +1,4 @@
 using WELMEVEX;
-using WELMEVEX.PocoContext;
-using RENSATIX.Comptabilite.Csv;
 using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.XtraPrinting.Native;
 using MySqlConnector;
@@ -8,7 +6,6 @@ using System;
 using System.Data.Common;
 using System.Linq;
 using System.Windows.Forms;
-using AutoCompleteStringCollection = ControlesRensatix.AutoCompleteStringCollection;
 namespace RENSATIX.Comptabilite
 {
     public partial class Client

@@ -1,6 +1,5 @@
 using MySqlConnector;
 
-using IxveTor;
 
 using System;
 

@@ -1,4 +1,3 @@
-using WELMEVEX.Acomba.Outils;
 using MySqlConnector;
 using RENSATIX.Entites;
 using System;
@@ -7,7 +6,7 @@ using System.Windows.Forms;
 
 namespace RENSATIX.Comptabilite
 {
-    public class Client
+    public partial class Client
     {
         public int IdClient { get; set; }
         // num

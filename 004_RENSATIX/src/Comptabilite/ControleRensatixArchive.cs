@@ -1,7 +1,6 @@
 using MySqlConnector;
 using System;
 using System.Data.Common;
-using static RENSATIX.Outils.Methodes;
 
 namespace RENSATIX.Comptabilite
 {

@@ -1,6 +1,6 @@
 using MySqlConnector;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,7 +4,6 @@ using MySqlConnector;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
-using RENSATIX.Entites.Parametre;
 
 namespace RENSATIX.Comptabilite
 {

@@ -1,27 +1,16 @@
 using MySqlConnector;
 using System;
 using System.Windows.Forms;
-using ControlesUsager;
 using ControlesRensatix;
 using RENSATIX.Entites;
-using WELMEVEX.Shopify;
-using WELMEVEX.Compteur;
-using RENSATIX.Scanner;
 using System.Linq.Expressions;
 using System.Runtime.Remoting.Messaging;
-using static ControlesUsager.ExcellLikeCombobox;
 using System.Runtime.Remoting.Contexts;
-using RENSATIX.Equipement.Peinture;
-using RENSATIX.Facturation;
 using System.Windows.Forms.VisualStyles;
 using DocumentFormat.OpenXml.Bibliography;
-using WELMEVEX.Historique;
-using RENSATIX.Entites.Commande;
 using static RENSATIX.Comptabilite.Fournisseur;
-using RENSATIX.Saisie;
 using static RENSATIX.Entites.Parametre;
-using RENSATIX.Entites.Imprimanter;
-using RENSATIX.Entites.Usager;
+using static RENSATIX.Entites.Usager;
 
 namespace RENSATIX.Comptabilite
 {

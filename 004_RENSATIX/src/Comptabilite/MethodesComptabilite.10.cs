@@ -1,14 +1,11 @@
 using MySqlConnector;
-using Regroupement;
-using ShopifySync.Poco.GraphQL;
+using static ShopifySync.Poco.GraphQL;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
 using RENSATIX.Solvaria_Regroupement;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using static RENSATIX.Entites.Fournisseur.Paiement;
 
 namespace RENSATIX.Comptabilite
 {

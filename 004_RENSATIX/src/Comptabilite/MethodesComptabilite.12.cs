@@ -11,15 +11,11 @@ using Newtonsoft.Json;
 using DevExpress.XtraPrinting;
 using Dapper;
 using System.Dynamic;
-using RENSATIX.Comptabilite.XtraFormStat;
 using System.Windows.Forms;
-using Shopify.Print;
 using Svg;
 using System.Xml;
 using System.ComponentModel;
 using ClosedXML.Excel;
-using static Globals;
-using XR;
 using static RENSATIX.Entites.GetDatabase.Fournisseur;
 
 namespace RENSATIX.Comptabilite

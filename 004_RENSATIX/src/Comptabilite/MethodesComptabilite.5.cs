@@ -1,9 +1,7 @@
-using Client;
 using RENSATIX.Entites;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static Client.InscriptionClient;
 using static RENSATIX.Comptabilite.EcritureComptable.Detail;
 using static RENSATIX.Entites.Parametre;
 

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using static RENSATIX.Entites.GetDatabase;
 using static RENSATIX.Entites.Produit;
 using static RENSATIX.Entites.Transaction.Paiement;
-using static RENSATIX.StatutApp;
 
 namespace RENSATIX.Comptabilite
 {

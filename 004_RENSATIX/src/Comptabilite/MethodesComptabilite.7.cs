@@ -1,11 +1,9 @@
 using MySqlConnector;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Compte;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 using static RENSATIX.Entites.Transaction;
 using System;
 using System.Collections.Generic;
-using static RENSATIX.Entites.Compte.CompteGL;
 
 namespace RENSATIX.Comptabilite
 {

@@ -1,24 +1,12 @@
 using MySqlConnector;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Echantillons;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Entites.Transaction;
-using RENSATIX.Securite;
-using RENSATIX.Tenant;
 using System;
 using System.Windows.Forms;
-using static RENSATIX.Entites.Client;
 using static RENSATIX.Entites.GetDatabase;
 using static RENSATIX.Entites.GetDatabase2;
-using static RENSATIX.Entites.InscriptionSousReclamation;
-using static RENSATIX.Entites.Livraison;
 using static RENSATIX.Entites.Paiement;
-using static RENSATIX.Entites.ReglementDepot;
-using static RENSATIX.Entites.ReglementPret;
 using static RENSATIX.Entites.Transaction;
 using static RENSATIX.Entites.Transaction.Paiement;
-using static RENSATIX.Formulaire.Charges.wfrmChargeOuvrier;
-using static RENSATIX.MethodesGlobales;
 
 namespace RENSATIX.Comptabilite
 {

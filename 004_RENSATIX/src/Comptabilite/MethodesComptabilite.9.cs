@@ -6,7 +6,7 @@ using MySqlConnector;
 
 namespace RENSATIX.Comptabilite
 {
-    public static class MethodesComptabilite
+    public static partial class MethodesComptabilite
     {
         /// <summary>
         /// Only the first two taxes of the group are used: index 0 fills taux1/abrev1, index 1

@@ -7,7 +7,7 @@ using MySqlConnector;
 
 namespace RENSATIX.Comptabilite
 {
-    public static class MethodesComptabilite
+    public static partial class MethodesComptabilite
     {
         /// <summary>
         /// This builds balance sheet lines for a period, optionally laid out by report template,

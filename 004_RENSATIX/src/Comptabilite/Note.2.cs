@@ -2,7 +2,6 @@ using MySqlConnector;
 using System;
 using System.Linq;
 using RENSATIX.Entites;
-using static RENSATIX.Entites.Langue;
 
 
 namespace RENSATIX.Comptabilite

@@ -1,6 +1,5 @@
 #region Using
 using MySqlConnector;
-using RENSATIX.Entites.TableauDeBord;
 using System;
 using System.Collections;
 using static RENSATIX.Comptabilite.Client.Activite;

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-using Recevable = RENSATIX.Entites.Transaction.Paiement.Recevable;
-using EcritureComptable = RENSATIX.Entites.Transaction.Comptable.EcritureComptable;
-using CompteGL = RENSATIX.Entites.Transaction.Comptable.CompteGL;
 
 namespace RENSATIX.Comptabilite
 {

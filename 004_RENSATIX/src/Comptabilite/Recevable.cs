@@ -1,6 +1,5 @@
 using System;
 using MySqlConnector;
-using RENSATIX.PointDeVente;
 
 namespace RENSATIX.Comptabilite
 {

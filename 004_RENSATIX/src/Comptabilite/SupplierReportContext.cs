@@ -3,8 +3,6 @@ using System.Linq;
 using MySqlConnector;
 using WELMEVEX;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
-using static RENSATIX.Fournisseur.FactureFournisseur;
 
 namespace RENSATIX.Comptabilite
 {

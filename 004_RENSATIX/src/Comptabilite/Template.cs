@@ -8,7 +8,6 @@ using DevExpress.XtraReports.UI;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.Model;
 using System.Runtime.Caching;
-using static RENSATIX.Comptabilite.XtraRapportFacturation.XtraConditionsDeVente;
 using System.IO;
 using DevExpress.Entity.Model;
 using DevExpress.XtraReports.UserDesigner.Native;

@@ -1,11 +1,9 @@
-using WELMEVEX.Acomba.PocoContext;
 using Interfaces;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Comptabilite;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Utilitaires;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -7,7 +7,6 @@ using System.IO;
 using DevExpress.XtraGrid;
 using Qios.DevSuite.Components.Ribbon;
 using DevExpress.XtraCharts.Native;
-using RENSATIX.Comptabilite.Gestion;
 using DevExpress.XtraBars;
 using RENSATIX.Entites;
 using DevExpress.XtraGrid.Columns;

@@ -16,14 +16,12 @@ using DevExpress.XtraEditors.Repository;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Drawing;
 using System.Data.SqlClient;
-using RENSATIX.Client;
 using RENSATIX.Properties;
 using DevExpress.XtraBars.Commands;
 using DevExpress.XtraRichEdit.Commands;
 using Qios.DevSuite.Components;
 using System.Web;
 using static RENSATIX.Entites.Usager;
-using static RENSATIX.Entites.Requisition;
 using DevExpress.XtraRichEdit.Import.OpenXml;
 using System.Diagnostics.Eventing.Reader;
 

@@ -21,14 +21,11 @@ using Formatting = Newtonsoft.Json.Formatting;
 using DevExpress.XtraPrinting;
 using ImageFormat = System.Drawing.Imaging.ImageFormat;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Enumerations;
 using DevExpress.XtraSpreadsheet.Layout;
-using Auth = RENSATIX.Classes.Auth;
 using DevExpress.Spreadsheet;
 using System.Windows.Controls;
 using System.Xml;
 using System.Xml.XPath;
-using RENSATIX.Entites.Class;
 using System.Media;
 using System.Runtime.Remoting.Channels;
 

@@ -16,13 +16,7 @@ using System.Linq;
 using System.Net.Mail;
 using System.Net.Sockets;
 using System.Windows.Forms;
-using static RENSATIX.CustomVueTreeList;
-using static RENSATIX.Entites.Acheteur.VmProduitVendu;
-using static RENSATIX.Entites.Client.Activite;
-using static RENSATIX.Entites.Dde.ProgressStep.Step;
-using static RENSATIX.Entites.Nomenclature;
 using static RENSATIX.Entites.Parametre;
-using DataColID = RENSATIX.Entites.ListeInformationsRensatix.VmColInfoListe.DataColID;
 
 namespace RENSATIX.Comptabilite
 {

@@ -1,7 +1,6 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
 using System.Windows.Forms;
-using static RENSATIX.Global;
 namespace RENSATIX.Comptabilite
 {
     partial class frmClient

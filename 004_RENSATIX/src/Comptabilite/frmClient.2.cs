@@ -17,7 +17,6 @@ using Microsoft.Web.WebView2.Core;
 using Dapper;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Database_objects;
 
 namespace RENSATIX.Comptabilite
 {

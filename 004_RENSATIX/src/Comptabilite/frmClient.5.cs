@@ -1,5 +1,5 @@
 using Qios.DevSuite.Components;
-using RENSATIX.Comptabilite.Client.EntenteReferencement;
+using static RENSATIX.Comptabilite.Client.EntenteReferencement;
 using RENSATIX.Entites;
 using System;
 using System.Collections.Generic;
@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace RENSATIX.Comptabilite
 {
-    public class frmClient : Qios.DevSuite.Components.Ribbon.QRibbonForm
+    public partial class frmClient : Qios.DevSuite.Components.Ribbon.QRibbonForm
     {
         private Client clientEnCours;
         private List<RENSATIX.Entites.Usager> lstUsagers;

@@ -2,7 +2,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
-using ImpressionRTF;
 using MySqlConnector;
 using Qios.DevSuite.Components.Ribbon;
 using System;
@@ -11,9 +10,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using static RENSATIX.Entites.Config;
 using RENSATIX.Entites;
-using RENSATIX.Usagers;
 
 namespace RENSATIX.Comptabilite
 {

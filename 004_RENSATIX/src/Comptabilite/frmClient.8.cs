@@ -9,7 +9,6 @@ using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.CRM;
 using RENSATIX.Entites;
-using RENSATIX.Inventaire;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -25,7 +24,6 @@ using static RENSATIX.CRM.ParametreCrm;
 using System.Web.Http.Results;
 using DevExpress.XtraPrintingLinks;
 using DevExpress.Xpo.DB;
-using Client;
 
 namespace RENSATIX.Comptabilite
 {

@@ -3,17 +3,11 @@ using ControlesRensatix;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using RENSATIX.CustomCtrl;
-using RENSATIX.Msgbox;
-using RENSATIX.Reglages;
-using RENSATIX.Commun;
 using RENSATIX.Entites;
-using RENSATIX.Vendeur;
-using SynCTIe;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using static RENSATIX.Entites.Client;
 
 namespace RENSATIX.Comptabilite
 {

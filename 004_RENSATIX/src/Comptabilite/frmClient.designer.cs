@@ -3,7 +3,6 @@ namespace RENSATIX.Comptabilite
     using System;
     using System.Linq;
     using System.Windows.Forms;
-    using Acomba.Utilitaire;
     using System.Windows.Forms.DataVisualization.Charting;
     using DevExpress.XtraGrid.Views.Grid;
     using DevExpress.XtraGrid;

@@ -8,7 +8,7 @@ using RENSATIX.Entites;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using ControlesRensatix;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 
 namespace RENSATIX.Comptabilite
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using DevExpress.Data.Filtering;
 using System.Windows.Forms;
 using Qios.DevSuite.Components;
-using static RENSATIX.Comptabilite.DeclarationDesTaxes;
 using RENSATIX.CustomCtrl;
 
 namespace RENSATIX.Comptabilite

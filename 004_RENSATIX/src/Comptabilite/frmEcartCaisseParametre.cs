@@ -1,6 +1,5 @@
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX;
-using RENSATIX.Entites.Account;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

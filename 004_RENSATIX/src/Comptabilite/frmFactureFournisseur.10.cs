@@ -5,15 +5,9 @@ using System.Windows.Forms;
 using RENSATIX.Entites;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RensaTix_Desk.Entites;
 using Fournisseur = RENSATIX.Entites.Fournisseur;
 using System.Drawing;
 using System.Linq;
-using RENSATIX.Entites.Connexion;
-using RENSATIX.Entites.Parametre;
-using static RENSATIX.Entites.Methodes;
-using PointOfSaleDryDock.Comptabilite;
-using RENSATIX.Entites.Imprimante;
 using System.Data.Common;
 using MySqlConnector;
 

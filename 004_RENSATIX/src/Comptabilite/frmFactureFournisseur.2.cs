@@ -5,15 +5,8 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using RENSATIX.Fonctions.Controles;
-using RENSATIX.Outils.Extensions;
-using RENSATIX.Utils;
-using Gestions.Fonctions.Controles;
 using DevExpress.Utils;
-using RENSATIX.Fonctions.Impression;
-using RENSATIX.Entites.TransfertPhysique;
 using ClosedXML.Excel;
-using AcombaDataTablev03;
 using Interfaces;
 using System.Security.AccessControl;
 

@@ -1,9 +1,6 @@
-using WELMEVEX.Core.DTO;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Classe;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Singleton;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

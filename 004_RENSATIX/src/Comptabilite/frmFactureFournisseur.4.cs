@@ -1,4 +1,3 @@
-using WELMEVEX.Acomba.PocoContext.Contexts;
 using Dapper;
 using Microsoft.Identity.Client;
 using MySqlConnector;
@@ -6,11 +5,6 @@ using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Entites.API.Acomba;
-using RENSATIX.Entites.API.Acomba.Transit;
-using RENSATIX.Entites.API.Acomba.VisualFide;
-using RENSATIX.Entites.Fournisseur;
-using RENSATIX.Entites.Parametre;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

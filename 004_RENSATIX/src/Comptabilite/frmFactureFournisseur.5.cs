@@ -1,14 +1,11 @@
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.ClassesDeBase;
-using RENSATIX.Comptabilite.Fournisseur;
+using static RENSATIX.Comptabilite.Fournisseur;
 using RENSATIX.Entites;
-using RENSATIX.Inscription;
 using RENSATIX.Properties;
 using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using RENSATIX.License;
 using Detail = RENSATIX.Comptabilite.Fournisseur.FactureFournisseur.Detail;
 
 namespace RENSATIX.Comptabilite

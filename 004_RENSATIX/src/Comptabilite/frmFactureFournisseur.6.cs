@@ -8,7 +8,6 @@ using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using static Fournisseur.FactureFournisseur;
 
 namespace RENSATIX.Comptabilite
 {

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using RENSATIX.Fournisseur;
-using static RENSATIX.Fournisseur.FactureFournisseur;
 
 namespace RENSATIX.Comptabilite
 {

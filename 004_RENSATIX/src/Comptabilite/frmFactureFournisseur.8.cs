@@ -9,13 +9,9 @@ using Newtonsoft.Json;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Fournisseur;
-using static RENSATIX.Entites.Fournisseur.FactureFournisseur;
 using static RENSATIX.Entites.Parametre.Comptabilite;
 using RENSATIX.Comptabilite.XtraRapportFournisseur;
-using RENSATIX.Entites.Exercice;
-using RENSATIX.Entites.Facturation;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 using RENSATIX.Rapports;
 
 namespace RENSATIX.Comptabilite

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using ControlesRensatix;
-using RENSATIX.Entites.Parametre;
 using RENSATIX.Entites;
 using RENSATIX.CustomCtrl;
 

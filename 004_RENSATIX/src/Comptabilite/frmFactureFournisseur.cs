@@ -1,17 +1,13 @@
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using RENSATIX.Reporting.Controles;
 using System.Data;
 using MySqlConnector;
 using Newtonsoft.Json;
-using RENSATIX.Reporting;
-using RENSATIX.Reporting.PDFLib;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using static RENSATIX.Comptabilite.CompteClient;
 using DataTable = System.Data.DataTable;
 
 namespace RENSATIX.Comptabilite

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using RENSATIX.WebService;
 using RENSATIX.Entites;
-using RENSATIX.Vente;
 
 namespace RENSATIX.Comptabilite
 {

@@ -6,7 +6,6 @@ using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.BO;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Poco;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -6,7 +6,6 @@ using System.Threading;
 using System.Windows.Forms;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Transaction.RetenueContractuelle.Archive;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 

@@ -5,7 +5,7 @@ using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Comptabilite.XtraRapportComptabilite;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 using RENSATIX.Rapports;
 using System;
 using System.Collections.Generic;

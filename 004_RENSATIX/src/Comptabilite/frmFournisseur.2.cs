@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Usager;
+using static RENSATIX.Entites.Usager;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using static RENSATIX.Entites.Parametre;

@@ -1,4 +1,3 @@
-using WELMEVEX.Core;
 using Syncfusion.Tools.Windows;
 using System;
 using System.Collections.Generic;
@@ -9,22 +8,14 @@ using RENSATIX.Entites;
 using Qios.DevSuite.Components.Ribbon;
 using System.Linq;
 using System.Threading.Tasks;
-using RENSATIX.Entites.Categories;
-using RENSATIX.Entites.UserSql;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Categories;
+using static RENSATIX.Entites.Parametre;
 using System.Drawing;
 using Newtonsoft.Json;
-using RENSATIX.Entites.Produits;
-using RENSATIX.Entites.Suppression;
-using RENSATIX.Entites.OutilsModifMasseSql;
-using RENSATIX.Entites.Fournisseur;
-using RENSATIX.Entites.Categories.FichierCategorieXML;
 using DevExpress.XtraReports.UI;
-using RENSATIX.Entites.Utils.DevReport;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid;
-using RENSATIX.Entites.Autre;
 
 namespace RENSATIX.Comptabilite
 {

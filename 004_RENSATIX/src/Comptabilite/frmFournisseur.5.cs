@@ -5,9 +5,8 @@ using System.Windows.Forms;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.CustomCtrl;
-using RENSATIX.CustomCtrl.Column;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Categories;
+using static RENSATIX.Entites.Categories;
 
 namespace RENSATIX.Comptabilite
 {

@@ -17,8 +17,6 @@ using ControlesRensatix;
 using MySqlConnector;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraRichEdit.Layout;
-using static RENSATIX.Entites.Transporteur;
-using static RENSATIX.Entites.Transporteur.ModeLivraison;
 using static System.Net.Mime.MediaTypeNames;
 using Syncfusion.Windows.Forms.Input;
 using DevExpress.XtraSpreadsheet.Import.Xlsx;

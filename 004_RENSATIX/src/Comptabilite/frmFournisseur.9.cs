@@ -8,12 +8,9 @@ using System.Net.NetworkInformation;
 using System.Security.Policy;
 using System.Windows.Forms;
 using static RENSATIX.Comptabilite.frmFournisseur;
-using static RENSATIX.DLL.Fournisseur.Variable;
 using System.Security.Cryptography;
 using System.Runtime.Remoting.Contexts;
 using DevExpress.XtraGrid.Columns;
-using ControlesRensatix.Controls.Yojee.Method;
-using static RENSATIX.DLL.Fournisseur.CatalogueFournisseur;
 
 namespace RENSATIX.Comptabilite
 {

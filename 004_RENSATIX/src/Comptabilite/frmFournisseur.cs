@@ -1,33 +1,14 @@
 using ControlesRensatix;
-using RENSATIX.Adresse;
-using RENSATIX.Catalogue.Lumen;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.AchatsFournisseurs;
-using RENSATIX.Comptabilite.ComptabiliteFournisseur;
-using RENSATIX.Comptabilite.Fabricant;
 using RENSATIX.Entites;
-using RENSATIX.Facturation;
-using RENSATIX.Facturation.Expedition;
-using RENSATIX.Inventaire.Entrepot;
-using spEmploye;
-using RENSATIX.Outils;
-using RENSATIX.Parametre;
-using RENSATIX.Parametre.Fournisseur;
-using RENSATIX.Parametre.GroupeTaxe;
-using RENSATIX.Outils.Services;
-using RENSATIX.Ressources;
-using RENSATIX.Usager;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using static RENSATIX.Comptabilite.CategorieFournisseur;
 using static RENSATIX.Entites.Parametre;
 using static RENSATIX.Entites.Usager;
-using static RENSATIX.Facturation.spMarchand;
-using RENSATIX.Facturation.Service;
 namespace RENSATIX.Comptabilite
 {
     public partial class frmFournisseur : Qios.DevSuite.Components.Ribbon.QRibbonForm

@@ -1,6 +1,5 @@
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,9 +1,8 @@
-using Accès_aux_données;
 using ControlesRensatix;
 using MySqlConnector;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -6,22 +6,16 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Usager;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 using System.Drawing.Printing;
-using ImpressionRTF.Impression;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using ImpressionRTF.Entites;
 using MySqlConnector;
 using RENSATIX.BO;
-using RENSATIX.Entites.Transaction.Paiement;
 using DevExpress.XtraRichEdit.Commands;
-using RENSATIX.Entites.GetDatabase;
+using static RENSATIX.Entites.GetDatabase;
 using DevExpress.Utils.Html.Internal;
-using static RENSATIX.Entites.Gestionnaire.Projet;
 using static RENSATIX.Entites.Transaction.MultiTransaction;
-using static RENSATIX.Entites.Logs;
 
 namespace RENSATIX.Comptabilite
 {

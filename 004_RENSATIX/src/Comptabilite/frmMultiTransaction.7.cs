@@ -1,25 +1,14 @@
-using Donnees;
-using Donnees.SynchroMySQL;
 using Microsoft.VisualBasic;
 using MySqlConnector;
-using Outils;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using Surfacturation.Entites;
-using Surfacturation.Entites.Date;
-using Surfacturation.Entites.Email;
-using Surfacturation.Entites.Parametre;
-using Surfacturation.Entites.Soumission;
-using Surfacturation.Entites.Transaction;
-using Surfacturation.Vues;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
-using RENSATIX.Entites.Parametre;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 using RENSATIX.CustomCtrl;
 
 namespace RENSATIX.Comptabilite

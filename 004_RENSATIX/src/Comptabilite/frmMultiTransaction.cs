@@ -11,8 +11,7 @@ using System.Security.Cryptography;
 using MySqlConnector;
 using DevExpress.XtraEditors;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Connexion;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 using static RENSATIX.Entites.Transaction.MultiTransaction;
 
 namespace RENSATIX.Comptabilite

@@ -2,9 +2,7 @@ using Qios.DevSuite.Components;
 using RENSATIX.Comptabilite;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Entites.GetDatabase;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.GetDatabase;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -13,7 +11,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
-using static RENSATIX.Entites.TermePaiement;
 
 namespace RENSATIX.Comptabilite
 {

@@ -6,7 +6,6 @@ using Parametre = RENSATIX.Entites.Parametre;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using System.Linq;
-using Client = RENSATIX.Entites.Client;
 
 namespace RENSATIX.Comptabilite
 {

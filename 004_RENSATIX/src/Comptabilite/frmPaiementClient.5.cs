@@ -7,10 +7,7 @@ using System.Windows.Forms;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using Ionic.Zip;
-using ImpressionRTF;
 using RENSATIX.Entites;
-using static MethodesComptabilite;
-using static Methodes;
 
 
 

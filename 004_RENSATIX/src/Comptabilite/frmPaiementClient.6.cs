@@ -1,9 +1,8 @@
 using DevExpress.XtraReports.UI;
-using RENSATIX.Comptabilite.XtraRapportComptabilite.Cheque;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Entites.SuiviTransaction;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.SuiviTransaction;
+using static RENSATIX.Entites.Transaction;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

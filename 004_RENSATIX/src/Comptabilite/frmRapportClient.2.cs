@@ -6,11 +6,9 @@ using System.Windows.Forms;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Services;
-using RENSATIX.ValueObject;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.DataProcessing;
 using Dapper;
-using RENSATIX.Entites.Parametre;
 using RENSATIX.Rapports.AppelService;
 
 namespace RENSATIX.Comptabilite

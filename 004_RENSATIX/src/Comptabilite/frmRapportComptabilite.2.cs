@@ -4,21 +4,9 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
-using ProprieteTelephonique;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Comptabilite.AchatsEtFournitures;
-using RENSATIX.Comptabilite.DeclarationDesTaxes;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Comptabilite;
-using RENSATIX.Entites.Communs;
-using RENSATIX.Entites.Globales;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Services.Shopify;
-using RENSATIX.Stock;
-using static RENSATIX.Entites.Methodes;
-using static RENSATIX.Entites.MethodesComptabilite;
-using static RENSATIX.Entites.MethodesCompteRendu;
 using static RENSATIX.Entites.Parametre.Comptabilite;
 
 namespace RENSATIX.Comptabilite

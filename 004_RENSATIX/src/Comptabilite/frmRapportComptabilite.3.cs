@@ -1,20 +1,11 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Comptabilite;
 using DevExpress.XtraEditors;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Documents;
-using RENSATIX.Documents.BalanceVerification;
-using RENSATIX.Documents.Bilan;
-using RENSATIX.Documents.Declarationdestaxes;
-using RENSATIX.Documents.EtatDesResultats;
-using RENSATIX.Documents.GrandLivre;
 using RENSATIX.Entites;
-using RENSATIX.Erreurs;
 using RENSATIX.Flickering;
-using RENSATIX.Outils.Securite;
 
 namespace RENSATIX.Comptabilite
 {

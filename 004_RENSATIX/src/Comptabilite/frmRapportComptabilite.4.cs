@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using RENSATIX.Entites;
 using ControlesRensatix;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 using RENSATIX.Rapports;
 using DevExpress.Spreadsheet;
 

@@ -1,13 +1,8 @@
 using DevExpress.XtraEditors;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Class.Comptabilite;
-using RENSATIX.Class.Comptabilite.Rapports;
-using RENSATIX.Documents.Comptabilite.Financier.Rapport;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Comptabilite.GL;
-using RENSATIX.Entites.Comptabilite.GL.Modele;
-using RENSATIX.Entites.Parametre.Comptabilite;
+using static RENSATIX.Entites.Parametre.Comptabilite;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,4 +1,3 @@
-using RENSATIX.Comptabilite.Entites;
 using RENSATIX.Entites;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,4 @@
-using Communs;
-using Exercice;
-using Fournisseur;
-using RENSATIX.Entites.Parametre.Comptabilite;
+using static RENSATIX.Entites.Parametre.Comptabilite;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;

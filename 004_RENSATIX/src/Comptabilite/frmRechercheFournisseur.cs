@@ -1,6 +1,4 @@
-using RENSATIX.Classe;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Database;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,5 +1,4 @@
 using RENSATIX.CustomCtrl;
-using Taxe;
 using System;
 using System.Collections.Generic;
 using System.Linq;

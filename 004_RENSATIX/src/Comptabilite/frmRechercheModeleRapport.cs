@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using RENSATIX.Entites;
-using Comptabilite;
 
 namespace RENSATIX.Comptabilite
 {

@@ -1,5 +1,5 @@
 using RENSATIX.Entites;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 using System;
 using System.Collections.Generic;
 using System.Data;

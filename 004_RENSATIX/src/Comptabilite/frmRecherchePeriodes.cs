@@ -8,7 +8,7 @@ using ControlesRensatix;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.CustomCtrl;
-using RENSATIX.Entites.Singleton;
+using static RENSATIX.Entites.Singleton;
 
 namespace RENSATIX.Comptabilite
 {

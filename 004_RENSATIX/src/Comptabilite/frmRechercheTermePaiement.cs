@@ -1,4 +1,3 @@
-using Interfaces.Objects;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
 
 namespace RENSATIX.Comptabilite
 {

@@ -1,10 +1,7 @@
 using System.Data.OleDb;
 using System.Windows.Forms;
-using WELMEVEX.SDK.Helper;
-using WELMEVEX.SDK.UI;
 using Interfaces;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.PocoContextSelvivik;
 
 namespace RENSATIX.Comptabilite
 {

@@ -1,20 +1,15 @@
-using Client;
 using Newtonsoft.Json.Linq;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.ListView.Columns;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Autocomplete;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Forms;
 using Syncfusion.Windows.Forms.Tools;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using static Client.TransfertClient;
-using static RENSATIX.Entites.EcritureComptable;
 namespace RENSATIX.Comptabilite
 {
     public partial class frmTransfertClient : QRibbonForm

@@ -2,13 +2,9 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Client;
-using Client.TransfertClient;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Entites.Parametre.Comptabilite;
-using RENSATIX.Entites.Transaction;
-using Exercice = RENSATIX.Entites.Exercice;
+using static RENSATIX.Entites.Parametre.Comptabilite;
+using static RENSATIX.Entites.Transaction;
 
 namespace RENSATIX.Comptabilite {
     public partial class frmTransfertClient : Qios.DevSuite.Components.Ribbon.QRibbonForm {

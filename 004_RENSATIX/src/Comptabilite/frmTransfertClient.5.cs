@@ -1,12 +1,6 @@
 using Dapper;
 using DevExpress.XtraExport.Helpers;
-using RENSATIX.Acomba;
-using RENSATIX.CentreAutomobiles;
-using static RENSATIX.Client.TransfertClient;
-using RENSATIX.Client;
-using RENSATIX.Comptabilite.Modules.Gestion;
 using RENSATIX.Entites;
-using RENSATIX.Entites.CentreAutomobile;
 using System;
 using System.Data;
 using System.Linq;

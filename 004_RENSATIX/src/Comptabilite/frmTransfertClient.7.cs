@@ -1,14 +1,11 @@
-using WELMEVEX.SDK;
-using Client.TransfertClient;
 using DevExpress.Data.AutoFilter;
 using DevExpress.Spreadsheet;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraTab.Buttons;
 using DevExpress.XtraVerticalGrid;
 using RENSATIX.Entites;
-using RENSATIX.Entites.GetDatabase;
+using static RENSATIX.Entites.GetDatabase;
 using Usager = RENSATIX.Entites.Parametre.Comptabilite.Usager;
-using RENSATIX.Inventaire;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,11 +1,10 @@
 using WELMEVEX;
-using Client.TransfertClient;
 using Microsoft.Win32;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Entites.Parametre.Comptabilite;
+using static RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre.Comptabilite;
 using RENSATIX.Rapports;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using RENSATIX.Entites.Parametre.Comptabilite;
+using static RENSATIX.Entites.Parametre.Comptabilite;
 using System.Drawing;
 using System.Data.OleDb;
 using System.ServiceProcess;

@@ -1,16 +1,11 @@
-using Client;
-using Client.TransfertClient;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre.Comptabilite;
-using RENSATIX.Entites.Transaction;
-using RENSATIX.Outils.Formes;
+using static RENSATIX.Entites.Parametre.Comptabilite;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using TTransfertClient = Client.TransfertClient;
 namespace RENSATIX.Comptabilite
 {
     partial class frmTransfertClient

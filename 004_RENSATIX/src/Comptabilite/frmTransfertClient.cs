@@ -1,11 +1,8 @@
 #region
 
-using WELMEVEX.Acomba;
-using WELMEVEX.Acomba.PocoContext;
 using ControlesRensatix;
 using DevExpress.XtraEditors;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Comptabilite.EnvironnementRensatix;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -8,10 +8,8 @@ using System.Windows.Forms;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using ListeFournisseur = Fournisseur.Transfert;
 using MySqlConnector;
-using RENSATIX.Entites.Parametre.Comptabilite;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre.Comptabilite;
 
 namespace RENSATIX.Comptabilite
 {

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using DataTable = System.Data.DataTable;
-using RENSATIX.Communication;
 
 namespace RENSATIX.Comptabilite
 {

@@ -1,6 +1,6 @@
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Comptabilite.Fournisseur.Transfert;
+using static RENSATIX.Comptabilite.Fournisseur.Transfert;
 using System;
 using System.Drawing;
 using System.Linq;

@@ -3,13 +3,12 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Exceptions;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
 using System.Collections.Generic;
 using System.Linq;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Fournisseur.Transfert;
+using static RENSATIX.Comptabilite.Fournisseur.Transfert;
 using RENSATIX.Comptabilite.XtraRapportFournisseur;
 using RENSATIX.Rapports;
 

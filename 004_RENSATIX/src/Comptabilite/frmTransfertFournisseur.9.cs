@@ -1,6 +1,3 @@
-using WELMEVEX.DAC;
-using WELMEVEX.Helpers;
-using WELMEVEX.UI;
 using ClosedXML.Excel;
 using CsvHelper;
 using DevExpress.Data.ExpressionEditor;
@@ -10,13 +7,8 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraNavBar;
 using Ionic.Zip;
 using Newtonsoft.Json.Linq;
-using RENSATIX.Classes;
-using RENSATIX.ComptabiliteClasses;
-using RENSATIX.Controles;
-using RENSATIX.Vente;
 using System.Net.Http;
 using System.Windows.Forms;
-using static RENSATIX.Controles.UcFournitureQuasiComptant;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.TrackBar;
 
 namespace RENSATIX.Comptabilite

@@ -9,20 +9,12 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 
-using Fournisseur;
-using Fournisseur.Transfert;
 
 using DevExpress.XtraReports.UI;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Imports_local;
 using RENSATIX.CustomCtrl;
-using RENSATIX.Entites.Properties;
-using static Fournisseur.FactureFournisseur;
-using static Fournisseur.Paiement;
-using static Fournisseur.Transfert.Inscription;
 
 namespace RENSATIX.Comptabilite
 {

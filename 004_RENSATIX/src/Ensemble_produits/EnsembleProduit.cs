@@ -1,7 +1,6 @@
 using MySqlConnector;
 using System;
 using System.Collections.Generic;
-using WELMEVEX.Acomba.PocoContext.Entities.Wsa.Acc;  
 
 namespace RENSATIX.Ensemble_produits
 {

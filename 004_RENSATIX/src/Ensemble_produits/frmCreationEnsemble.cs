@@ -3,7 +3,6 @@ using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Transaction.Ecrans.V3;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

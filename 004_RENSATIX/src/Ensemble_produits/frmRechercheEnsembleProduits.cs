@@ -7,11 +7,9 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using Acomba.Utility.Communication;
 using RENSATIX.Strings;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Bibliotheque_de_classes.Utils;
 namespace RENSATIX.Ensemble_produits;
 public partial class frmRechercheEnsembleProduits : QRibbonForm
 {

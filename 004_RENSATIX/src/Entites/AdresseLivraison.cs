@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MySqlConnector;
-using Parametre;
 using System.Windows.Forms;
 
 namespace RENSATIX.Entites

@@ -4,19 +4,16 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using RENSATIX.Comptabilite;
-using WELMEVEX.Acomba.PocoContext;
-using RENSATIX.Windows.Forms;
 using MySqlConnector;
-using RENSATIX.Traduction;
 using Dapper;
 using System.Windows.Forms;
 using Activite = RENSATIX.Comptabilite.Client.Activite;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
-        public class Client
+        public partial class Client
         {
             /// <summary>
             /// Builds the follow-up list shown to a sales representative as Activite objects, each

@@ -6,10 +6,10 @@ using System.Text;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
 
-        public class Client
+        public partial class Client
         {
 
             /// <summary>

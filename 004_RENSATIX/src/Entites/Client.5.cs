@@ -1,5 +1,5 @@
 using MySqlConnector;
-using RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,6 +1,6 @@
 using MySqlConnector;
 using MySqlConnector.Logging;
-using RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,7 +5,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Net.NetworkInformation;
 using WELMEVEX;
-using RENSATIX.Data;
 using RENSATIX;
 
 

@@ -1,5 +1,4 @@
 using MySqlConnector;
-using Parametre;
 using System;
 using System.Collections.Generic;
 using static RENSATIX.Comptabilite.Client;

@@ -1,5 +1,5 @@
 using ShopifySync.Poco;
-using ShopifySync.Synchronisation;
+using static ShopifySync.Synchronisation;
 using RENSATIX.BO;
 using System;
 using System.Linq;

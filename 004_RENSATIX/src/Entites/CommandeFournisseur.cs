@@ -5,7 +5,6 @@ namespace RENSATIX.Entites
     using System.Collections.Generic;
     using System.Linq;
     using Syncfusion.Windows.Forms;
-    using RENSATIX.Vues._Commande;
     using Google.Cloud.Storage.V1;
  
     public class CommandeFournisseur

@@ -1,4 +1,3 @@
-using BDObjects;
 using Dapper;
 using MySqlConnector;
 using System;

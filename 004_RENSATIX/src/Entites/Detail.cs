@@ -1,4 +1,3 @@
-using RENSATIX.Facturation.V2;
 using System;
 using System.Collections.Generic;
 using System.Linq;

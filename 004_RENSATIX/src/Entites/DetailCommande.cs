@@ -9,10 +9,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using RENSATIX.BO;
-using RENSATIX.Comptabilite.Client;
-using RENSATIX.BO.Collections;
+using static RENSATIX.Comptabilite.Client;
 using RENSATIX.CRM;
-using RENSATIX.DtosRequestsResponses.Response;
 
 namespace RENSATIX.Entites
 {

@@ -1,5 +1,4 @@
 using RENSATIX.Comptabilite;
-using RENSATIX.Inventaire;
 using System;
 
 namespace RENSATIX.Entites

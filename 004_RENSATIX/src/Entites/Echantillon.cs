@@ -8,7 +8,7 @@ namespace RENSATIX.Entites
         /// <summary>
         /// Read helpers for lent product samples, their deposits, payments and returned items.
         /// </summary>
-        public class Echantillon
+        public partial class Echantillon
         {
             public Echantillon() { 
 

@@ -1,5 +1,5 @@
 using MySqlConnector;
-using RENSATIX.Comptabilite.Fournisseur.FactureFournisseur.Exportation;
+using static RENSATIX.Comptabilite.Fournisseur.FactureFournisseur.Exportation;
 using RENSATIX.Entites;
 using System;
 using System.Collections.Generic;

@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
 using MySqlConnector;
-using WELMEVEX.DynamicClass;
 using System.Linq;
-using RENSATIX.Modules;
-using WELMEVEX.PocoContext;
-using WELMEVEX.Core;
 
 namespace RENSATIX.Entites
 {

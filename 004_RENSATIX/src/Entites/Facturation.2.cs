@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using WELMEVEX.PocoContext;
 using MySqlConnector;
 using RENSATIX.Entites;
-using RENSATIX.Surfacturation;
 using static RENSATIX.Entites.Produit;
 using static RENSATIX.Entites.Transaction;
 

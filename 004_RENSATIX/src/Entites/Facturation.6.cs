@@ -1,4 +1,4 @@
-using RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client;
 using System;
 using System.Collections.Generic;
 

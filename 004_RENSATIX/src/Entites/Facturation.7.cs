@@ -4,9 +4,9 @@ using System.Data;
 
 namespace RENSATIX.Entites
 {
-	public class GetDatabase2
+	public partial class GetDatabase2
 	{
-		public class Facturation
+		public partial class Facturation
 		{
 			public decimal GetTotauxTaxableParIdFacture(MySqlCommand commande, int idFacture)
 			{

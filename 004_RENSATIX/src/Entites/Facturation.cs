@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using MySqlConnector;
-using RENSATIX.Framework.EntityPattern;
-using RENSATIX.General;
 using static RENSATIX.Entites.Transaction.Detail;
 
 namespace RENSATIX.Entites

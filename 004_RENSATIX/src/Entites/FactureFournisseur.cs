@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using MySqlConnector;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.EcritureComptable;
+using static RENSATIX.Comptabilite.EcritureComptable;
 
 namespace RENSATIX.Entites
 {

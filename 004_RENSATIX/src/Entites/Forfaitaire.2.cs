@@ -10,7 +10,7 @@ namespace RENSATIX.Entites
         /// Reads and deletes rows of transactions_forfaitaire. The three readers map columns by
         /// ordinal, so the column order of that table is part of their contract.
         /// </summary>
-        public class Forfaitaire
+        public partial class Forfaitaire
         {
             /// <summary>
             /// Returns every flat-fee line on any invoice of the transaction, with the invoice's

@@ -1,5 +1,5 @@
 using MySqlConnector;
-using RENSATIX.Comptabilite.Fournisseur;
+using static RENSATIX.Comptabilite.Fournisseur;
 using System;
 using System.Collections.Generic;
 

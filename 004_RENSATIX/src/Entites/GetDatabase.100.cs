@@ -5,7 +5,6 @@ using System.Data;
 using System.Linq;
 using System.Runtime.Remoting.Messaging;
 using System.Text;
-using BelteniaLibrairie.Core.Entities;
 
 namespace RENSATIX.Entites
 {

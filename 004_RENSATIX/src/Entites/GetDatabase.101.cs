@@ -3,14 +3,14 @@ using System.Collections.Generic;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
         #region  Fournisseur
         /// <summary>
         /// Read-only queries on fournisseur_s that build Comptabilite.Fournisseur objects; each
         /// method opens its own Connexion and returns an empty list when no row matches.
         /// </summary>
-        public class Fournisseur
+        public partial class Fournisseur
         {
             public List<RENSATIX.Comptabilite.Fournisseur> GetLstFournisseurSansNomAffichage(bool seulementActif, string? database = null, string? address = null, bool pooling = true)
             {

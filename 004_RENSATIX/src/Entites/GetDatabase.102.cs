@@ -4,23 +4,18 @@ using System.Security.Cryptography;
 using System.Windows;
 using MySqlConnector;
 using RENSATIX.Comptabilite;
-using WELMEVEX.Core;
 using CProvince = RENSATIX.Comptabilite.Province;
-using RENSATIX.Contact;
 using System.Linq;
 using System.Text;
 using RENSATIX.Entites;
-using RENSATIX.Gestion;
 using WELMEVEX;
 using DevExpress.XtraRichEdit;
-using RENSATIX.Commande.Transfert;
-using Interfaces.Contact;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
-        public class Fournisseur
+        public partial class Fournisseur
         {
             public List<Comptabilite.Fournisseur> GetLstFournisseurServciceLivreurs(bool seulementActif, string database = null, string address = null)
             {

@@ -1,13 +1,5 @@
-using WELMEVEX.Acomba;
-using RENSATIX.Paye;
-using RENSATIX.Pos;
 using System;
-using static RENSATIX.Report.RapportBalanceVerification;
 using System.Collections.Generic;
-using static RENSATIX.Report.RapportCompteGL;
-using static RENSATIX.Report.RapportProduit;
-using static RENSATIX.Report.RapportGrandLivre;
-using static RENSATIX.Vente.Facturation.Facturation.Detail;
 using static RENSATIX.Entites.Produit;
 using CsvHelper.Configuration.Attributes;
 

@@ -1,5 +1,4 @@
-using RENSATIX.Comptabilite.Fournisseur;
-using RENSATIX.Outils;
+using static RENSATIX.Comptabilite.Fournisseur;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,9 +6,9 @@ using System.Text;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
-        public class FactureFournisseur
+        public partial class FactureFournisseur
         {
             public List<Comptabilite.Fournisseur.FactureFournisseur.Detail> GetLstInstallationsPourFacture(int idFact)
             {

@@ -1,5 +1,4 @@
 using MySqlConnector;
-using RENSATIX.Comptabilite.Fournisseur;
 using System.Collections.Generic;
 
 namespace RENSATIX.Entites

@@ -10,9 +10,9 @@ using System.Windows.Forms;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
-        public class PaiementFournisseur
+        public partial class PaiementFournisseur
         {
             #region Méthodes
 

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Dapper;
-using RENSATIX.Comptabilite.Fournisseur.Transfert;
+using static RENSATIX.Comptabilite.Fournisseur.Transfert;
 using MySqlConnector;
 
 namespace RENSATIX.Entites

@@ -1,22 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Livraisons;
 using System.Linq;
 using System.Text;
 using WELMEVEX;
-using WELMEVEX.Utilitaire;
 using MySqlConnector;
-using Produits;
-using Transaction;
-using Categories;
-using PoachExpress;
-using SurfacesZenrolin;
-using Quincaillerie;
-using Gestion;
 using System.Windows.Forms;
-using Produit = Produits.Produit;
-using Usager = RENSATIX.Usagers.Usager;
 
 namespace RENSATIX.Entites
 {

@@ -4,16 +4,16 @@ using System.Linq;
 using System.Text;
 using MySqlConnector;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Comptabilite;
-using RENSATIX.Comptabilite.ConciliationBancaire;
+using static RENSATIX.Comptabilite.Comptabilite;
+using static RENSATIX.Comptabilite.ConciliationBancaire;
 using System.Windows.Forms;
 using System.Data;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
-        public class ConciliationBancaire
+        public partial class ConciliationBancaire
         {
             /// <summary>
             /// Lists the lines still outstanding for a GL account up to a date, from four sources
@@ -401,7 +401,7 @@ namespace RENSATIX.Entites
             }
         }
 
-        public class RapportComptabilite
+        public partial class RapportComptabilite
         {
             public RapportComptabilite()
             {

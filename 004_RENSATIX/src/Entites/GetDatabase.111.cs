@@ -10,9 +10,9 @@ using ControlesRensatix;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
-        public class RapportComptabilite
+        public partial class RapportComptabilite
         {
             /// <summary>
             /// Returns income statement rows for one report template. Null exercice, date or

@@ -6,9 +6,9 @@ using MySqlConnector;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
-        public class RapportFournisseur
+        public partial class RapportFournisseur
         {
             /// <summary>
             /// Lists supplier payments dated between du and au inclusive. Optional filters are a

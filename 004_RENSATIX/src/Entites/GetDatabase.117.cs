@@ -3,7 +3,6 @@ using MySqlConnector;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using static RENSATIX.Comptabilite.Fournisseur.Commande;
 
 namespace RENSATIX.Entites
 {

@@ -1,5 +1,4 @@
 using WELMEVEX;
-using Seldetia.LCP.Entites;
 using Google.Cloud.Storage.V1;
 using MySqlConnector;
 using static RENSATIX.Comptabilite.Client;
@@ -8,14 +7,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
-using static WELMEVEX.EleSalari;
-using static RENSATIX.Entites.ClientTache;
-using static RENSATIX.Entites.ClotureComptable;
-using static RENSATIX.Entites.Employe;
-using static RENSATIX.Entites.Facturation;
 using static RENSATIX.Entites.Paiement;
-using static RENSATIX.Entites.Requisition;
-using static RENSATIX.Entites.Taches;
 
 namespace RENSATIX.Entites
 {

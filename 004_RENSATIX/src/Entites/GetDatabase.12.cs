@@ -1,14 +1,5 @@
 using MySqlConnector;
 using RENSATIX.Comptabilite;
-using RENSATIX.Entites.FinancementHypothecaire;
-using RENSATIX.Entites.ModeleCommission;
-using RENSATIX.Entites.Prime;
-using RENSATIX.Formulaire.FraisDeCourtage;
-using RENSATIX.Pompeux;
-using RENSATIX.Pompeux.SalesAssociates.Queries;
-using RENSATIX.Transaction;
-using RENSATIX.Ventes;
-using RENSATIX.Ventes.SalesAssociates;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -17,9 +8,6 @@ using System.Linq;
 using System.Security.Principal;
 using System.Windows.Forms;
 using static RENSATIX.Comptabilite.EcritureComptable.Detail;
-using static RENSATIX.Entites.Courtier;
-using static RENSATIX.Formulaire.Transaction.MontantTransaction;
-using static RENSATIX.Transaction.CommissionCourtier;
 
 namespace RENSATIX.Entites
 {
@@ -27,10 +15,10 @@ namespace RENSATIX.Entites
     /// These are database read helpers grouped by entity. Each method opens its own Connexion, runs
     /// one query, and closes it before returning.
     /// </summary>
-    public class GetDatabase
+    public partial class GetDatabase
     {
         //sous entite facturation
-        public class Facturation
+        public partial class Facturation
         {
             /// <summary>
             /// Getting for each facture list of ecart de caisse

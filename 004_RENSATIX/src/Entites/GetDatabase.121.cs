@@ -6,9 +6,9 @@ using MySqlConnector;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
-        public class EnsembleProduit
+        public partial class EnsembleProduit
         {
             /// <summary>
             /// Loads every bundle header with no filter and in no set order. Columns 0 to 7 are

@@ -1,32 +1,10 @@
 using MySqlConnector;
-using RENSATIX.Controles;
-using RENSATIX.Controles.Pose;
-using RENSATIX.DataBase;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Objet.GestionAutresCouts;
-using RENSATIX.Reporting.AdvancedJournaux.PocoRb;
-using RENSATIX.Reporting.Entites;
-using RENSATIX.Vue.Systemes.GestionController;
-using RENSATIX.Vue.Systemes.GestionProduction;
-using RENSATIX.Vue.Systemes.KpiManager;
-using RENSATIX.Vue.Systemes.Pipeline;
-using RENSATIX.Vue.Systemes.Planification;
 using System;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Policy;
 using System.Windows.Forms;
-using static RENSATIX.DataBase.GetDatabase;
-using static RENSATIX.Entites.Objet.GestionAutresCouts.Autrecout;
-using static RENSATIX.Entites.Objet.GestionAutresCouts.Autrecout.SauvegarderAutrecout;
-using static RENSATIX.Entites.Objet.GestionAutresCouts.Autrecout.SelectAutrecout;
-using static RENSATIX.Entites.Objet.GestionAutresCouts.Autrecout.UpdateAutrecout;
-using static RENSATIX.Entites.Objet.GestionAutresCouts.CommentaireAutrecout.SelectCommentaireAutrecout;
-using static RENSATIX.Entites.SauvegarderVoletFichierTechnique;
-using static RENSATIX.Entites.Souscontrat.SelectSouscontrat;
-using static RENSATIX.Entites.Souscontrat.SelectSouscontrat.SelectCategorieAgregat;
-using static RENSATIX.Entites.Transaction.SelectEcheancierParDetail;
-using static RENSATIX.Reporting.Entites.MailipadGroupedProject;
 namespace RENSATIX.Entites
 {
     public partial class GetDatabase

@@ -1,5 +1,4 @@
 using Qios.DevSuite.Components;
-using RENSATIX.Entites.Sql;
 using MySqlConnector;
 using System;
 using System.Collections.Generic;

@@ -1,14 +1,10 @@
 using MySqlConnector;
-using RENSATIX.Entites.Usager;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using static RENSATIX.Entites.DesktopNotification;
-using static RENSATIX.Entites.SeAbonner;
-using static RENSATIX.Produits;
 namespace RENSATIX.Entites
 {
     public partial class GetDatabase

@@ -1,5 +1,4 @@
 using MySqlConnector;
-using RENSATIX.Classe;
 using System;
 using System.Data;
 

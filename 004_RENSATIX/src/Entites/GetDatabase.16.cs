@@ -1,4 +1,3 @@
-using Component;
 using MySqlConnector;
 using System;
 using System.Collections.Generic;
@@ -6,13 +5,7 @@ using System.Data;
 using System.Linq;
 using static RENSATIX.Entites.Produit;
 using System.Data.Common;
-using Component.Connexion;
-using RENSATIX.Inventaire;
-using RENSATIX.Entites.Transaction;
-using RENSATIX.Facture;
-using WELMEVEX.GestionVacances.Entities;
 using static RENSATIX.Entites.GetDatabase;
-using RENSATIX.Code_Databank.AcombaManager.Entities;
 namespace RENSATIX.Entites
 {
     public partial class GetDatabase {

@@ -3,26 +3,9 @@ using System;
 using System.Collections.ObjectModel;
 using System.Data;
 using System.Data.Common;
-using RENSATIX.Entites.ComptabilitePatronale;
-using RENSATIX.Entites.Specification;
-using RENSATIX.Entites.ComptabilitePatronale.TSL;
-using RENSATIX.Entites.ComptabilitePatronale.Clients;
-using RENSATIX.Entites.ServicesGazValeur;
-using RENSATIX.Entites.ComptabilitePatronale.Leasing;
-using RENSATIX.Entites.ComptabilitePatronale.Payables_Epargne;
-using RENSATIX.Individus;
 using System.Linq;
 using System.Text;
-using RENSATIX.Entites.Specification.Client;
-using RENSATIX.Entites.Transfert;
-using RENSATIX.Entites.ExacT;
-using RENSATIX.Entites.PupitreSST;
-using RENSATIX.Entites.SST;
-using RENSATIX.Entites.ComptabilitePatronale.Gestion_des_projets;
-using RENSATIX.Entites.ComptabilitePatronale.Points_de_vente;
-using RENSATIX.Systeme.Annotation;
 using static RENSATIX.Entites.Produit;
-using RENSATIX.Entites.Objet;
 
 namespace RENSATIX.Entites
 {

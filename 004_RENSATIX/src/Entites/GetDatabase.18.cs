@@ -10,9 +10,9 @@ using Dapper;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
-        public class Produit
+        public partial class Produit
         {
             /// <summary>
             /// Returns the first product whose cup equals the given barcode, or null when none

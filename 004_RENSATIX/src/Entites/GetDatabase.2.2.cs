@@ -10,7 +10,7 @@ namespace RENSATIX.Entites
         /// <summary>
         /// Reads supplier return requisitions; lookups return null when no row matches.
         /// </summary>
-        public class RequisitionsFournisseur
+        public partial class RequisitionsFournisseur
         {
             #region Constructeur
             

@@ -1,5 +1,4 @@
 using MySqlConnector;
-using ShopifySync.Synchronisation;
 using System;
 using System.Collections.Generic;
 using static RENSATIX.Entites.Transaction;

@@ -6,12 +6,8 @@ using MySqlConnector;
 using System.Data;
 using System.Windows.Forms;
 using Interfaces;
-using RENSATIX.Driver_ODBC_Acomba.DAL.POCO;
-using Converteur.ByteContent;
 using System.Net.Http;
 using WELMEVEX;
-using EntrepotMarchandise;
-using RENSATIX.GestEntrepriseTransport.Loger;
 using System.Net.NetworkInformation;
 
 

@@ -1,13 +1,12 @@
-using AccessMariaDB;
 using System;
 using System.Collections.Generic;
 using ControlesRensatix;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
-        public class Produit
+        public partial class Produit
         {
             /// <summary>
             /// Returns the value of all stock of one product across every location, as [cost,

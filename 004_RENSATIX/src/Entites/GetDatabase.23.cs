@@ -1,5 +1,5 @@
 using MySqlConnector;
-using ShopifySync.Synchronisation;
+using static ShopifySync.Synchronisation;
 using System.Collections.Generic;
 
 namespace RENSATIX.Entites

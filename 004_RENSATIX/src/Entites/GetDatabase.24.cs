@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using RENSATIX;
-using ShopifySync.Synchronisation;
+using static ShopifySync.Synchronisation;
 
 namespace RENSATIX.Entites
 {

@@ -2,7 +2,6 @@ using ControlesRensatix;
 using MySqlConnector;
 using System.Collections.Generic;
 using RENSATIX.Entites;
-using RENSATIX_IG;
 using System.Linq;
 
 namespace RENSATIX.Entites

@@ -2,17 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using RENSATIX.Inventaire;
-using Upload;
 using MySqlConnector;
-using RensatixLibrary;
-using RENSATIX.Produit;
-using RENSATIX.Login;
-using RensatixLibrary.Authorisation;
-using Login.CheckSuccAvanceCommande;
-using Rensatix;
-using RENSATIX.Profile;
-using SOAP.LicenceAuthorization;
 using System.Windows.Forms;
 
 namespace RENSATIX.Entites

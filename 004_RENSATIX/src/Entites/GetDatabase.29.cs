@@ -1,10 +1,8 @@
-using WELMEVEX.Acomba.PocoContext;
 using Google.Apis.Auth.OAuth2;
 using Google.Apis.Storage.v1.Data;
 using Google.Cloud.Storage.V1;
 using MySqlConnector;
 using Newtonsoft.Json;
-using RENSATIX.Forms;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,6 +1,6 @@
 using MySqlConnector;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Exercice;
+using static RENSATIX.Comptabilite.Exercice;
 using System;
 using System.Collections.Generic;
 

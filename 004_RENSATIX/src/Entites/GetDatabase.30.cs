@@ -1,4 +1,3 @@
-using RENSATIX.Helper;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -6,31 +5,18 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
-using static RENSATIX.frmArrivageEpargneImportCSV;
-using static RENSATIX.frmRechercheInv4;
 using MySqlConnector;
 using Dapper;
-using static RENSATIX.frmAjoutItemCommande2;
-using static RENSATIX.frmARLuminaire;
-using static RENSATIX.frmRechercheOEM;
-using static RENSATIX.frmPrendreInventaire;
-using static RENSATIX.frmCommande;
 using static RENSATIX.frmRechercheInv3Impression;
-using static RENSATIX.frmRechercheOEMAcomba;
-using static RENSATIX.frmRechercheInv3;
-using static RENSATIX.frmGestion_commande;
-using static RENSATIX.frmRechercherMatelasOuSommier;
-using static RENSATIX.frmClientPhy;
-using static RENSATIX.Forms.frmSolvariaSKULookup;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.TrackBar;
 using WELMEVEX;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
         #region Inventaire PAN
-        public class Inventaire
+        public partial class Inventaire
         {
             /// <summary>
             /// Lists the lots of one product with on-hand, reserved and on-order quantities

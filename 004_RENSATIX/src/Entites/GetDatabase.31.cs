@@ -1,10 +1,8 @@
 using MySqlConnector;
-using static RENSATIX.Entites.Entrepot;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using RENSATIX.Exceptions;
 
 namespace RENSATIX.Entites
 {

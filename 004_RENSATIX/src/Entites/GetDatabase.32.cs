@@ -1,7 +1,5 @@
 using MySqlConnector;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Ventes;
-using RENSATIX.Vues;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -9,24 +7,20 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using static RENSATIX.Entites.Importation;
-using static RENSATIX.Entites.Importation.ControlesImportationFichier;
 using ClosedXML.Excel;
 using Svg;
 using Newtonsoft.Json;
 using System.Net.Http;
 using DocumentFormat.OpenXml.Drawing.Charts;
-using RENSATIX.Controles;
 using Syncfusion.WinForms.Controls;
-using RENSATIX.Pilotage;
 using Newtonsoft.Json.Linq;
-using RENSATIX.Entites.Options;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
 
-        public class Inventaire
+        public partial class Inventaire
         {
             public List<RENSATIX.Entites.Produit.InventaireRecherche> RechercheInventaireConsultation(bool ignorerSucc, int? produit, string motsCles, bool actif,
                 bool afficherQteDisp, string codefournisseur, string codecategorie, bool regarderCodeProduitSeulement, bool regarderCodeProduitEtNumStock, bool estanglais, RENSATIX.Parametre parametre, string database = null, string address = null, int? idsucc = null, bool incluretousnumerostock1 = false, bool aucuneincidence = false,

@@ -1,4 +1,3 @@
-using Acomba;
 using WELMEVEX;
 using MySqlConnector;
 using System;

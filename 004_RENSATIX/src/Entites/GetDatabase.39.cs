@@ -6,9 +6,9 @@ using System.Text;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
-        public class Livraison
+        public partial class Livraison
         {
             /// <summary>
             /// Returns 0 when the supplier row is missing or its delivery mode is NULL, so callers

@@ -1,6 +1,4 @@
 using MySqlConnector;
-using RENSATIX.Entites.CompteFournisseur;
-using RENSATIX.Entites.Import_Export;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,11 +1,9 @@
-using RENSATIX.Impression.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using static RENSATIX.Entites.GetDatabase;
 using MySqlConnector;
-using RENSATIX.Methodes;
 
 namespace RENSATIX.Entites
 

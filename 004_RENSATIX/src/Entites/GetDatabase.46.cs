@@ -5,12 +5,12 @@ using MySqlConnector;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
         /// <summary>
         /// Méthodes permettant de lire les paiements clients dans la BD "transactions_paiement"
         /// </summary>
-        public class PaiementClient
+        public partial class PaiementClient
         {
             /// <summary>
             /// Récupérer le premier paiement créé en fonction de numéro

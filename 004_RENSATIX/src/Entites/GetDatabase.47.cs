@@ -1,16 +1,6 @@
 using Google.Api.Gax.ResourceNames;
 using MySqlConnector;
-using ShopifySync.Models.ShopifyData;
-using RensatixData.Entite;
-using RensatixData.WebDomain.Endpoint;
-using RENSATIX.Assistance;
-using RENSATIX.Assistance.API_Trans;
-using RENSATIX.Assistance.API_Trans.umbraco;
 using RENSATIX.Comptabilite;
-using RENSATIX.Entites.Queries.Site.API.Umbraco;
-using RENSATIX.Service;
-using RensatixData.Entite.Queries.Funckeys;
-using RensatixData.WebDomain.Auth;
 using System;
 using System.Collections.Generic;
 using System.Data;

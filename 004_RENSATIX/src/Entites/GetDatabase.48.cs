@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using RENSATIX.Class;
 using MySqlConnector;
 
 namespace RENSATIX.Entites

@@ -2,9 +2,9 @@ using System.Collections.Generic;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
-        public class Facturation
+        public partial class Facturation
         {
             /// <summary>
             /// Retourne la liste des lignes de détails pour une transaction spécifiée.

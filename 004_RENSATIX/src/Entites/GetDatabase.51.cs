@@ -4,21 +4,20 @@ using MySqlConnector;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static RENSATIX.Global;
 
 namespace RENSATIX.Entites
 {
     /// <summary>
     /// Classe qui contient les méthodes pour obtenir les données de la base de données.
     /// </summary>
-    public class GetDatabase
+    public partial class GetDatabase
     {
         /// <summary>
         /// Reads transfer details, transfer stock links and routing links. Every method opens its
         /// own Connexion inside a using block, so no call shares a connection or transaction with
         /// another.
         /// </summary>
-        public class Transfert
+        public partial class Transfert
         {
             /// <summary>
             /// Obtenir une liste de détail transfert par id de transfert et id du stock.
@@ -210,7 +209,7 @@ namespace RENSATIX.Entites
         /// of a transaction line, plus the quantities and costs recorded for installers in
         /// commande_poseur_detail.
         /// </summary>
-        public class InstallationDetaille
+        public partial class InstallationDetaille
         {
             #region Methodes
             public InstallationDetaille()

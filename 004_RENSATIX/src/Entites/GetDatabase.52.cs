@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using RENSATIX.Entites.CommandePoseur;
+using static RENSATIX.Entites.CommandePoseur;
 
 namespace RENSATIX.Entites
 {

@@ -1,6 +1,5 @@
 using ControlesRensatix;
 using MySqlConnector;
-using RENSATIX.Services.Request;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -9,9 +8,6 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
-using static WELMEVEX.Core.Auditeur;
-using RENSATIX.Options;
-using final_flight.GlobalDatas;
 using static RENSATIX.Entites.Produit;
 
 namespace RENSATIX.Entites

@@ -1,4 +1,3 @@
-using Acomba.Outils;
 using MySqlConnector;
 using System.Data;
 using System;

@@ -5,22 +5,18 @@ using System.Text;
 using Ionic.Zip;
 using MySqlConnector;
 using System.Data;
-using static RENSATIX.Entites.Client;
 using static RENSATIX.Entites.Facture;
 using static RENSATIX.Entites.Fournisseur;
-using static RENSATIX.Entites.Groupe;
-using static RENSATIX.Entites.Journal.EcritureComptable;
 using static RENSATIX.Entites.Produit;
 using static RENSATIX.Entites.Stock;
 using Microsoft.VisualBasic;
 using System.Windows.Forms;
-using static RENSATIX.Entites.GetDatabase.Achat;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
-        public class Facturation
+        public partial class Facturation
         {
             public List<Transaction.Detail> GetLstDetailReserveParProduit(int idProd, string? database = null, string? address = null)
             {

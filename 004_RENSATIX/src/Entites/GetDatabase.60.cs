@@ -12,7 +12,7 @@ namespace RENSATIX.Entites
         /// Reads requisitions and their line items by navigating on the id column rather than on a
         /// row position, so gaps left by deleted ids are skipped.
         /// </summary>
-        public class Requisition 
+        public partial class Requisition 
         {
             #region Methode
 

@@ -1,5 +1,4 @@
 using MySqlConnector;
-using RENSATIX.Ecran.Requisitions;
 using System;
 using System.Collections.Generic;
 

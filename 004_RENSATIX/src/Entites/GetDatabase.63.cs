@@ -2,12 +2,12 @@ using System;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
         /// <summary>
         /// classe pour gérer la base de données de la table Usager
         /// </summary>
-        public class Usager
+        public partial class Usager
         {
 
             /**

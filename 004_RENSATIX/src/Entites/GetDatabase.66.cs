@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System;
-using RENSATIX.Windows;
 using System.Windows.Forms;
 
 namespace RENSATIX.Entites

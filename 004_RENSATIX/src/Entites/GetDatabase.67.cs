@@ -1,7 +1,6 @@
-using WELMEVEX.Core.Model;
 using System;
 using System.Linq;
-using RENSATIX.Entites.Horaire;
+using static RENSATIX.Entites.Horaire;
 
 namespace RENSATIX.Entites
 {

@@ -12,44 +12,19 @@ using RENSATIX;
 using Newtonsoft.Json;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.manager;
-using RENSATIX.Rapports.Achat;
-using RENSATIX.Rapports.Aide;
-using RENSATIX.Rapports.Comptabilite;
-using RENSATIX.Rapports.Emplacement;
-using RENSATIX.Rapports.Ventes;
-using static WELMEVEX.Core.ExcelModels.CSVModel;
-using static RENSATIX.Entites.Carte;
 using static RENSATIX.Entites.GetDatabase.Usager;
-using static RENSATIX.Entites.ServeurGoogle;
-using static RENSATIX.Entites.Rensatix;
-using static RENSATIX.Entites.OCLogistiqueAPI;
 using System.Resources;
 using System.Text;
-using static RENSATIX.Tickets.DessineTicket;
 using static RENSATIX.Entites.GetDatabase.Horaire;
 using static RENSATIX.Entites.Horaire;
-using static RENSATIX.OperationInventaire;
-using static RENSATIX.Entites.NumeriseFacture;
-using static RENSATIX.Commande_Trans;
-using static RENSATIX.EntrepriseTransport;
-using static RENSATIX.EntreprisePostal;
-using static RENSATIX.Inv_ConfigHelpers;
-using static RENSATIX.EntreprisePostal.AlModal;
-using static RENSATIX.Entites.Courriel;
-using static RENSATIX.RFP;
-using static RENSATIX.LigneRetourFournisseur;
-using static RENSATIX.Entites.AideAutomatique.RemplitDictionnaire;
-using static RENSATIX.Entites.GetDatabase.Horaire_Item;
-using static RENSATIX.Entites.ModeLigne;
 using RENSATIX.Rapports.Gestion;
 using RENSATIX.Rapports;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
-        public class Horaire
+        public partial class Horaire
         {
             public List<KilometreParcouruLivraison> GetLstRapportLivraison(Entites.Horaire.TypeHoraire type,
                                                                             bool afficherAnnuleEtReporte,

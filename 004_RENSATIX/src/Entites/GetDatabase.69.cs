@@ -1,21 +1,14 @@
 using System;
 using System.Linq;
 using System.Text;
-using RENSATIX.Acomba;
-using RENSATIX.VirtualMode.ComboBoxAdapteur;
-using RENSATIX.SQL.Serveur;
-using RENSATIX.Classes;
-using RENSATIX_141.Classes;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Drawing.Imaging;
 using Interfaces;
-using static RENSATIX.IntegracomConnect.Classes.CxConnect;
-using RENSATIX_141.VirtualMode;
 using Newtonsoft.Json;
 using RENSATIX.Services;
 using MySqlConnector;
-using RENSATIX.Entites.Horaire;
+using static RENSATIX.Entites.Horaire;
 using System.Data.Common;
 
 namespace RENSATIX.Entites

@@ -1,12 +1,8 @@
-using WELMEVEX.Entite;
-using WELMEVEX.Enumeration;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
-using RENSATIX.Entites.Mutual;
-using static RENSATIX.Entites.Mutual.HistoriqueFeuilleDeTemps;
 using Google.Cloud.Storage.V1;
 using CsvHelper;
 using System.Configuration.Provider;

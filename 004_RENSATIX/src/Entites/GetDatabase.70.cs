@@ -1,6 +1,4 @@
 using MySqlConnector;
-using RENSATIX.PieceJointe;
-using RENSATIX.Vues.Outils;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -8,20 +6,12 @@ using System.Data.SqlTypes;
 using System.Linq;
 using System.Text;
 #region Namespace à désinstaller
-using RENSATIX.Cloud.Storage;
 using RENSATIX.VirtualMode;
 using System.Data.SqlClient;
 using System.Net.Http;
-using RENSATIX.Programmation;
 using Google.Cloud.Storage.V1;
-using RENSATIX.Images;
 using Image = System.Drawing.Image;
-using RENSATIX.Prestation;
-using RENSATIX.Cloud.Shopify;
-using RENSATIX.Cloud;
-using static RENSATIX.Entites.Types;
 using MailKit.Net.Smtp;
-using RENSATIX.Sav;
 using System.Windows.Forms;
 using static RENSATIX.Entites.Horaire;
 #endregion

@@ -1,4 +1,3 @@
-using WELMEVEX.Acomba.PocoContext;
 using Google.Cloud.Storage.V1;
 using MySqlConnector;
 using RENSATIX.Comptabilite;
@@ -15,9 +14,9 @@ namespace RENSATIX.Entites
 {
     public partial class GetDatabase
     {
-        public class ShopifyAPI
+        public partial class ShopifyAPI
         {
-            public class Solvaria
+            public partial class Solvaria
             {
                 /// <summary>
                 /// Builds the French completion email from an HTML template in Cloud Storage. It
@@ -541,7 +540,7 @@ namespace RENSATIX.Entites
 
 
         }
-        public class InventaireCamion
+        public partial class InventaireCamion
         {
             public InventaireCamion()
             {

@@ -2,11 +2,7 @@ using System;
 using System.Data.SqlTypes;
 using System.Linq;
 using System.Text;
-using static RENSATIX.Entites.CreateDatabase;
 using RENSATIX.Comptabilite;
-using RENSATIX.APIs.Microsoft;
-using RENSATIX.Spreadsheets;
-using WELMEVEX.Source_code.Modeles;
 
 namespace RENSATIX.Entites
 {
@@ -15,13 +11,13 @@ namespace RENSATIX.Entites
     /// 17), so the table's column order is part of the contract. Adding, removing or reordering a
     /// column shifts every index in all of these methods, and they must be changed together.
     /// </summary>
-    public class GetDatabase
+    public partial class GetDatabase
     {
         /// <summary>
         /// Read-only lookups of general ledger accounts. Every method opens its own connection,
         /// returns at most one account, and returns null when no row matches.
         /// </summary>
-        public class CompteGL
+        public partial class CompteGL
         {
             public Comptabilite.CompteGL GetCompteParNumero(string num)
             {

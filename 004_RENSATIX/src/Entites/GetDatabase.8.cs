@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using MySqlConnector;
 using System.Data;
-using static RENSATIX.Entites.GetDatabase.Facturation.Notification;
 using System.Linq;
-using RENSATIX.Controles.Contenu;
 
 namespace RENSATIX.Entites
 {

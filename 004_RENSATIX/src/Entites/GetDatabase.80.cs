@@ -1,16 +1,6 @@
-using WELMEVEX.Acomba.PocoContext;
-using WELMEVEX.Acomba.PocoContext.Entites;
 using MySqlConnector;
 using Qios.DevSuite.Components.Winforms;
-using RENSATIX.Administration;
 using RENSATIX.Comptabilite;
-using RENSATIX.Entites.VariablesGlobales;
-using RENSATIX.GestionLocative;
-using RENSATIX.GestionUsager;
-using RENSATIX.Immobilier;
-using RENSATIX.Main;
-using RENSATIX.Structures;
-using RENSATIX.Structures.GestionLocative;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -4,21 +4,14 @@ using System.Windows.Forms;
 using System.Data;
 using System.Linq;
 using System.Text;
-using static WELMEVEX.PocoContext.WelmevexPocoContext;
-using RENSATIX.Stock.BonTransfert;
-using RENSATIX.Membre;
 using Dapper;
-using RENSATIX.Cartes.Cadeaux;
 using System.Security.Cryptography;
 using ClosedXML.Excel;
 using Interfaces;
 using MySqlConnector;
-using MiscFunction;
-using PackageExecutionResults;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using Object = System.Object;
-using SurfacturNetCore;
 
 namespace RENSATIX.Entites
 {

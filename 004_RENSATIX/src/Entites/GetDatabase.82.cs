@@ -1,9 +1,5 @@
 using MySqlConnector;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Recevable;
-using RENSATIX.Formulaires_et_Controles;
-using RENSATIX.Inventaire;
-using RENSATIX.Inventaire.Ajustement;
 using System;
 using System.Collections.Generic;
 

@@ -6,9 +6,9 @@ using System.Text;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
-        public class Client
+        public partial class Client
         {
             /// <summary>
             /// Returns client notes with no transaction, then for each transaction a header row

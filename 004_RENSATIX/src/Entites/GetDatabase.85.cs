@@ -1,22 +1,19 @@
-using BestCompta.Tools;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using static RENSATIX.Rensatix_Main;
-using RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client;
 using RENSATIX.Entites;
 using System.Net.Http;
 using Ionic.Zip;
-using static ImpressionRTF.Import;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
-        public class Client
+        public partial class Client
         {
             public bool GetActiviteExist(int idclient, int idtransaction, int categorie, int type)
             {

@@ -1,6 +1,6 @@
 using System;
 using MySqlConnector;
-using RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client;
 namespace RENSATIX.Entites
 {
     public partial class GetDatabase

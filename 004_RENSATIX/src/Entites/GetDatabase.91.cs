@@ -1,6 +1,4 @@
 using Dapper;
-using RENSATIX.Comptabilite.Client;
-using RENSATIX.Comptabilite.Taxe;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -9,9 +7,9 @@ using System.Text;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
-        public class InscriptionClient
+        public partial class InscriptionClient
         {
             // param(1) : id du paiement
             public List<Comptabilite.Client.InscriptionClient> GetLstInscriptionClientParPaiement(int idPaiement)
@@ -337,7 +335,7 @@ namespace RENSATIX.Entites
             }
         }
 
-        public class RapportClient
+        public partial class RapportClient
         {
             public RapportClient() { }
 

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Collections.Concurrent;
 using System.Data;
 using System.Linq;
-using RENSATIX.Comptabilite.Parametre.Gendex;
-using RENSATIX.Comptabilite.GestionAchat;
 using Dapper;
-using RENSATIX.Comptabilite.Client;
 
 namespace RENSATIX.Entites
 {

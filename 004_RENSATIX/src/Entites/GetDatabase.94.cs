@@ -3,18 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Dapper;
 using MySqlConnector;
-using RENSATIX.Comptabilite.Client.TransfertClient;
-using RENSATIX.Factures;
-using RENSATIX.Logistique;
-using RENSATIX.Systeme;
-using RENSATIX.Communs;
-using RENSATIX.Commercial.Transaction;
-using RENSATIX.ControlesRensatix;
-using RENSATIX.Commercial.Echantillon;
+using static RENSATIX.Comptabilite.Client.TransfertClient;
 using RENSATIX.Comptabilite;
-using RENSATIX.ControlesRensatix.DataControls;
-using RENSATIX.Production;
-using RENSATIX.Systeme.Login;
 
 namespace RENSATIX.Entites
 {

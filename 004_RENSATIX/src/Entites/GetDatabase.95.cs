@@ -1,4 +1,3 @@
-using ControlesRensatix.DataCustomType;
 using MySqlConnector;
 using Dapper;
 using System.Linq;
@@ -11,10 +10,7 @@ using System.ServiceModel.Configuration;
 using Qios.DevSuite.Components;
 using RENSATIX.Comptabilite;
 using Microsoft.Identity.Client;
-using RENSATIX.DataCustomType;
-using RENSATIX.Comptabilite.Fournisseur.TransfertFournisseur;
 using InscriptionGL = RENSATIX.Comptabilite.Client.TransfertClient.InscriptionGL;
-using WELMEVEX.Acomba.PocoContext;
 
 namespace RENSATIX.Entites
 {

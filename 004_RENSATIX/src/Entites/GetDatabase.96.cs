@@ -9,9 +9,9 @@ using static RENSATIX.Entites.GetDatabase.TransfertClient;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
-        public class TransfertClient
+        public partial class TransfertClient
         {
             /// <summary>
             /// Returns the customer ledger lines not yet posted, dated on or before the given date.

@@ -1,16 +1,11 @@
 using Dapper;
 using MySqlConnector;
-using RENSATIX.Facture;
-using RENSATIX.Facture.Forfaitaires;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Security.Cryptography;
-using static Interfaces.TransfertClient;
 using static RENSATIX.Entites.GetDatabase;
-using static RENSATIX.Inscriptions.Inscription.CaracteristiquesSpeciales;
-using static RENSATIX.Transaction.Paiement;
 
 namespace RENSATIX.Entites
 {

@@ -1,13 +1,6 @@
-using WELMEVEX.Data;
 using Dapper;
 using MySqlConnector;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Client.TransfertClient;
-using RENSATIX.Comptabilite.EcritureComptable;
-using RENSATIX.Operations.Echantillons;
-using RENSATIX.Operations.Factures;
-using RENSATIX.Operations.Paiements;
-using RENSATIX.Operations.Reglements;
 using System;
 using System.Collections.Generic;
 using System.Data;

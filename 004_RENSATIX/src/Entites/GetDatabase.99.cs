@@ -6,7 +6,7 @@ using static RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
         #region "Payable"
 
@@ -14,7 +14,7 @@ namespace RENSATIX.Entites
         /// Read-only queries for payables-ledger settings and their payment-method links. Each
         /// method opens its own connection and closes it before returning.
         /// </summary>
-        public class Payable
+        public partial class Payable
         {
             /// <summary>
             /// Returns null when no payable has this id.
@@ -193,7 +193,7 @@ namespace RENSATIX.Entites
         /// <summary>
         /// Supplier lookups. Both methods map a full fournisseur_s row into one supplier object.
         /// </summary>
-        public class Fournisseur
+        public partial class Fournisseur
         {
             public Fournisseur()
             { }

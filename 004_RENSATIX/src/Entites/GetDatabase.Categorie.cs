@@ -9,7 +9,7 @@ namespace RENSATIX.Entites
         /// <summary>
         /// CLASSE CATEGORIE
         /// </summary>
-        public class Categorie
+        public partial class Categorie
         {
             //CONSTRUCTEUR
             public Categorie()

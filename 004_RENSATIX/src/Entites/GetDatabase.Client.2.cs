@@ -2,9 +2,8 @@ using System;
 using System.Collections.Generic;
 using MySqlConnector;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Client;
-using RENSATIX.Comptabilite.Client.EntenteReferencement;
-using RENSATIX.Inscriptions;
+using static RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client.EntenteReferencement;
 
 namespace RENSATIX.Entites
 {

@@ -6,9 +6,9 @@ using System.Text;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
-        public class ConciliationBancaire
+        public partial class ConciliationBancaire
         {
             #region "Get"
 

@@ -1,7 +1,6 @@
 using WELMEVEX;
-using WELMEVEX.Core.Tools;
 using MySqlConnector;
-using RENSATIX.Entites.CommandePoseur;
+using static RENSATIX.Entites.CommandePoseur;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -13,7 +12,7 @@ namespace RENSATIX.Entites
 {
     public partial class GetDatabase
     {
-        public class ControleInstallation
+        public partial class ControleInstallation
         {
             /// <summary>
             /// Retourne la total d'argent des transactions estimation installation des commandes approuvé pour le détail.

@@ -1,7 +1,4 @@
 using MySqlConnector;
-using RENSATIX.Application;
-using RENSATIX.Comptabilite.FacturationAnnuelle;
-using RENSATIX.Society;
 using System;
 using System.Collections.Generic;
 

@@ -1,19 +1,11 @@
 using Dapper;
 using MySqlConnector;
 using Newtonsoft.Json;
-using RENSATIX.CRM.Companies;
-using RENSATIX.CRM.Companies.Opportunite;
 using RENSATIX.CRM.Dashboard;
-using RENSATIX.Entites.GestionERP.Achats;
-using RENSATIX.SAGEMODELE.PourConnexion;
-using RENSATIX.Transactions;
 using System;
 using System.Collections.Generic;
-using RENSATIX.EntityFramework;
-using RENSATIX.Socket;
 using System.Linq;
 using RENSATIX.Comptabilite;
-using RENSATIX.CRM.Companies.Activites;
 using System.Data;
 using Lead = RENSATIX.Comptabilite.Client.Activite.Lead;
 

@@ -10,7 +10,7 @@ namespace RENSATIX.Entites {
         /// <summary>
         /// Counts sales quotes, which are transactions with type 1.
         /// </summary>
-        public class Crm
+        public partial class Crm
         {
             public Crm() { }
             /// <summary>

@@ -16,7 +16,7 @@ namespace RENSATIX.Entites
         /// Data access for cash discrepancy reconciliation: lists invoices of a branch with their
         /// billed and paid amounts.
         /// </summary>
-        public class EcartCaisse
+        public partial class EcartCaisse
         {
             /// <summary>
             /// With idEcartCaisse 0 or less, every invoice of the branch is listed and the last

@@ -1,8 +1,6 @@
 using MySqlConnector;
 
-using DAL;
 using System.Windows.Forms;
-using RENSATIX___WELMEVEX;
 
 namespace RENSATIX.Entites
 {
@@ -12,7 +10,7 @@ namespace RENSATIX.Entites
         /// Holds the cost, price and supplier of a product as one value for invoicing; being a
         /// struct, it is copied on assignment.
         /// </summary>
-        public class Facturation
+        public partial class Facturation
         {
             public struct StructInfoProduit
             {

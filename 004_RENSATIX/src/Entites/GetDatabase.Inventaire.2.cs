@@ -1,10 +1,5 @@
-using BaseDeDonnees.Entites;
 using Dapper;
 using MySqlConnector;
-using RENSATIX.Entites.Livraison;
-using RENSATIX.FenêtresEtDialogues.Inventaire.EnvoyerParCourriel.Modele;
-using RENSATIX.GestionDesEntreprises.CommandeClient.JanusImporter;
-using RENSATIX.Modeles;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -17,7 +12,7 @@ namespace RENSATIX.Entites
 {
     public partial class GetDatabase
     {
-        public class Inventaire
+        public partial class Inventaire
         {
             /// <summary>
             /// Lists stock lots by location for the given products, optionally for one branch.

@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
-using RENSATIX.Entites.Stock;
-using RENSATIX.Panels;
 using RENSATIX.VirtualMode;
 using System.Globalization;
 using MySqlConnector;
-using RENSATIX.Entites.DB;
-using RENSATIX.Forms.Schedulling;
 
 namespace RENSATIX.Entites
 {

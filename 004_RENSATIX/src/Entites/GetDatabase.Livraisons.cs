@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.ServiceModel;
-using WELMEVEX.Core;
 using MySqlConnector;
 using Dapper;
 using DevExpress.XtraPrintingLinks;

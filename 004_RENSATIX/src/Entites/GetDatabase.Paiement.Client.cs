@@ -8,7 +8,7 @@ namespace RENSATIX.Entites
 {
     public partial class GetDatabase
     {
-        public class PaiementClient
+        public partial class PaiementClient
         {
             /// <summary>
             /// Returns the client's live payment details that are not yet posted to the ledger

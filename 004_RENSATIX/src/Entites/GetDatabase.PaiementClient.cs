@@ -1,16 +1,8 @@
 using System;
 using System.Collections.Generic;
 using MySqlConnector;
-using RENSATIX.Allocations;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.EncaissementDiffere;
-using RENSATIX.Courses;
 using RENSATIX.Entites;
-using RENSATIX.Inscriptions;
-using RENSATIX.Licences;
-using RENSATIX.Memberships;
-using RENSATIX.Produits;
-using RENSATIX.Sorties;
 
 namespace RENSATIX.Entites
 {

@@ -4,15 +4,12 @@ namespace RENSATIX.Entites
     using MySqlConnector;
     using System.Collections.Generic;
     using System.Linq;
-    using RENSATIX.Comptabilite.Fournisseur;
-    using static RENSATIX.Parametre;
     using System;
     using System.Data;
-	using static RENSATIX.Enumerator;
 
     public partial class GetDatabase
     {
-        public class RapportFournisseur
+        public partial class RapportFournisseur
         {
 			/// <summary>
 			/// Returns every invoice still open at the date du, plus each non-cancelled payment

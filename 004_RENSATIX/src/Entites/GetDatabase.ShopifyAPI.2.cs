@@ -3,7 +3,7 @@ using Newtonsoft.Json.Linq;
 using ShopifySync;
 using ShopifySync.Poco;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Client.Regroupement;
+using static RENSATIX.Comptabilite.Client.Regroupement;
 using RENSATIX.Entites;
 using System;
 using System.Collections.Generic;
@@ -12,9 +12,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Threading;
 using static ShopifySync.Synchronisation;
-using static RENSATIX.Entites.Langue;
 using HttpExt = System.Net.Http.HttpClientExtensions;
-using Util = RENSATIX.Entites.Util;
 
 namespace RENSATIX.Entites
 {

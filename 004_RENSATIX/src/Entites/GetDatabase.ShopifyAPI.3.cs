@@ -11,7 +11,6 @@ using ShopifySync.Poco;
 using System.Net.Mail;
 using System.Net.Mime;
 using Object = Google.Apis.Storage.v1.Data.Object;
-using Parametre;
 using Svg;
 
 namespace RENSATIX.Entites

@@ -1,9 +1,8 @@
-using WELMEVEX.SDK.WinForms;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using RENSATIX.Comptabilite.Client.Regroupement;
+using static RENSATIX.Comptabilite.Client.Regroupement;
 using System.Threading;
 using static RENSATIX.Entites.GetDatabase;
 

@@ -10,7 +10,7 @@ namespace RENSATIX.Entites
     public partial class GetDatabase
     {
         #region SolvaRia
-        public class SolvaRia
+        public partial class SolvaRia
         {
             /// <summary>
             /// Reads the single settings row whose key is 1; returns null when that row is absent.

@@ -1,4 +1,3 @@
-using WELMEVEX.Acomba.PocoContext;
 using Dapper;
 using MySqlConnector;
 using System;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using Dapper;
 using MySqlConnector;
-using RENSATIX.Comptabilite.Client.TransfertClient;
+using static RENSATIX.Comptabilite.Client.TransfertClient;
 
 namespace RENSATIX.Entites
 {

@@ -9,7 +9,7 @@ namespace RENSATIX.Entites
     public partial class GetDatabase
     {
         #region Usager
-        public class Usager
+        public partial class Usager
         {
             public Usager()
             {

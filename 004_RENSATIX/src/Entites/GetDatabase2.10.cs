@@ -5,23 +5,16 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;    
 using MySqlConnector;
-using WELMEVEX.Core;
-using WELMEVEX.Helpers;
 using System.Windows.Forms.DataVisualization.Charting;
-using RENSATIX.WELMEVEXDonnees;
-using RENSATIX.Entites.EntitesRensatix;
 using Dapper;
-using static RENSATIX.Transaction;
-using static RENSATIX.Entites.EntitesRensatix.Entite_Conventions_Collectives_Categories;
-using static RENSATIX.Transaction.Detail;
 
 
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase2
+    public partial class GetDatabase2
     {
-        public class Facturation
+        public partial class Facturation
         {
             //------------------------------------------------------------------------------
             // Cette méthode retoure tous les items de la profitabilitée, dont la transaction donné en argument est propriétaire

@@ -8,13 +8,9 @@ using Google.Apis.Storage.v1;
 using Google.Cloud.Storage;
 using Google.Apis.Storage.v1.Data;
 using DevExpress.XtraReports.UI;
-using RENSATIX.Commandes;
 using RENSATIX.Entites;
 using System.Security.Policy;
-using RENSATIX.Comptabilite.EntitestransactionEntete;
 using static RENSATIX.Entites.GetDatabase;
-using RENSATIX.EntiteExtraclasses;
-using RENSATIX.Comptabilite.Client;
 
 namespace RENSATIX.Entites
 {

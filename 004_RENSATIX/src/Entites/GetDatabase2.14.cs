@@ -5,9 +5,9 @@ using System.Data;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase2
+    public partial class GetDatabase2
     {
-        public class Facturation
+        public partial class Facturation
         {
             public List<Models.Transaction> GetLstBonsDeVenteDesDixDernieresAnnees(MySqlCommand commande)
             {

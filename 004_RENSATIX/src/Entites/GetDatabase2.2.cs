@@ -3,7 +3,7 @@ using Dapper;
 using MySqlConnector;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using ShopifySync.Synchronisation;
+using static ShopifySync.Synchronisation;
 using System;
 using System.Collections.Generic;
 using System.Data;

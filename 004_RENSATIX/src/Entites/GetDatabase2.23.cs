@@ -6,21 +6,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using MySqlConnector;
-using ControlesUsagersBaseDeDonnees;
 using ClosedXML.Excel;
-using RENSATIX.Entites.FIFOCOGS;
-using RENSATIX.Entites.Ecritures;
-using WELMEVEX.Parameters;
-using RENSATIX.Entites.Clients;
-using RENSATIX.Entites.Clients.Profils;
-using RENSATIX.Entites.Stock;
-using RENSATIX.Entites.Fournisseur;
-using RENSATIX.Entites.Options;
-using RENSATIX.Entites.Commandes;
-using RENSATIX.Entites.Codes;
-using RENSATIX.Entites.Quincaillerie;
-using WELMEVEX.ClassSerialize;
-using RENSATIX.Entites.GiftCards;
 
 namespace RENSATIX.Entites
 {

@@ -1,16 +1,14 @@
 #nullable disable
-using RENSATIX.Entites.Stock;
+using static RENSATIX.Entites.Stock;
 using MySqlConnector;
-using RENSATIX.Entites.Options;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using static RENSATIX.Entites.GetDatabase.CommandeFinalise;
 
 namespace RENSATIX.Entites {
-    public class GetDatabase2 {
-		public class Stock
+    public partial class GetDatabase2 {
+		public partial class Stock
 		{
 			public List<Note> GetNotesEtPjsParIdStock(MySqlCommand commande, int idstock)
 			{
@@ -95,7 +93,7 @@ namespace RENSATIX.Entites {
                 return tally;
             }
         }
-        public class Inventaire
+        public partial class Inventaire
         {
             /// <summary>
             /// Retourner le inventaire du stock passé en paramètre

@@ -1,7 +1,5 @@
 using MySqlConnector;
 using RENSATIX.Entites;
-using RENSATIX.Sections;
-using RENSATIX.Sections.Langues;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,5 +1,4 @@
 using WELMEVEX;
-using WELMEVEX.Acomba.PocoContext;
 using ClosedXML.Excel;
 using ControlesRensatix;
 using DevExpress.Drawing;
@@ -11,10 +10,6 @@ using MySqlConnector;
 using MySqlConnector.Authentication;
 using Newtonsoft.Json;
 using RENSATIX.Entites;
-using RENSATIX.Entites.POCO;
-using RENSATIX_V7.Najax.Models;
-using RENSATIX_V7.Transaction;
-using RENSATIX_V7.Utilitaires;
 using Syncfusion.Shared;
 using System;
 using System.Collections.Generic;
@@ -24,11 +19,9 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
-using static ControlesRensatix.EventArgsInstallation;
 using System.Net.Mail;
 using System.Net.Mime;
 using MailKit.Security;
-using ImpressionRTF;
 
 namespace RENSATIX.Entites
 {

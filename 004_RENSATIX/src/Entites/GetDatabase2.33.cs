@@ -9,7 +9,7 @@ namespace RENSATIX.Entites
     public partial class GetDatabase2
     {
         #region ================================= NOTIFICATION ===================================
-        public class Notification
+        public partial class Notification
         {
             /// <summary>
             /// The command and its connection belong to the caller. The method fills the
@@ -283,7 +283,7 @@ namespace RENSATIX.Entites
         }
         #endregion ===================== CUEILLETTE ================================
         #region ======================== PRIORITE ========================
-        public class Priorite
+        public partial class Priorite
         {
             public Priorite() { }
             /// <summary>

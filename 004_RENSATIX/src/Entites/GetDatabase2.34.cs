@@ -2,21 +2,16 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using MySqlConnector;
-using BaseDeDonnees;
 using System.Linq;
 using RENSATIX.Services;
 using Syncfusion.Windows.Forms.Tools;
 using System.Collections.Generic;
 using System.Net.Mail;
 using System.Text;
-using RENSATIX.Languages;
 using System.ServiceModel;
 using Syncfusion.Windows.Forms;
-using RENSATIX.Entites.Messages;
-using PluginReferentiel;
 using Dapper;
 using ComboBox = System.Windows.Forms.ComboBox;
-using static RENSATIX.Classes.GetDatabase;
 
 namespace RENSATIX.Entites
 {

@@ -1,17 +1,11 @@
 using System;
 using WELMEVEX;
-using WELMEVEX.BD;
 using MySqlConnector;
 using RENSATIX;
 using RENSATIX.Entites;
 using RENSATIX.BO;
-using RENSATIX.Classe;
 using System.Windows.Forms;
-using WELMEVEX.Comm;
 using System.Collections.Generic;
-using WELMEVEX.Acomba;
-using RENSATIX.Tout;
-using static RENSATIX.Tout.Enumeration;
 using System.Linq;
 using Microsoft.IdentityModel.Protocols.WsTrust;
 

@@ -1,5 +1,5 @@
 using MySqlConnector;
-using RENSATIX.Entites.Produit;
+using static RENSATIX.Entites.Produit;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,4 @@
 using MySqlConnector;
-using RENSATIX.Utilitaires.WELMEVEX.Extension.Decoupage;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -3,16 +3,10 @@ using Dapper;
 using DevExpress.XtraPrinting;
 using MySqlConnector;
 using RENSATIX.Comptabilite;
-using RENSATIX.Gestions.Inventaire;
-using RENSATIX.Gestions.Production;
-using RENSATIX.Gestions.Service;
-using RENSATIX.Isacom.Requete;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using static RENSATIX.Entites.Parametre_s;
-using static RENSATIX.Gestions.Production.DetailCommande;
 
 namespace RENSATIX.Entites
 {

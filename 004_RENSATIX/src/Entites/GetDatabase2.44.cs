@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using MySqlConnector;
-using static Parametre;
 using RENSATIX.Comptabilite;
 
 namespace RENSATIX.Entites
@@ -14,7 +13,7 @@ namespace RENSATIX.Entites
 
 
         #region Occurrence
-        public class Occurence
+        public partial class Occurence
         {
             /// <summary>
             /// Obtient une assignation a partir d'une occurence.
@@ -242,7 +241,7 @@ namespace RENSATIX.Entites
         }
         #endregion
         #region LIVRAISON
-        public class Livraison
+        public partial class Livraison
         {
             public Livraison() { }
             /// <summary>

@@ -1,6 +1,5 @@
 using RENSATIX.Entites;
 using MySqlConnector;
-using RENSATIX.Exceptions;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -2,10 +2,6 @@ using MySqlConnector;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Outils.Sql;
-using Outils;
-using Outils.Entrepot;
-using RENSATIX.Gestions;
 using RENSATIX.Entites;
 using RENSATIX.Comptabilite;
 using System.Windows.Forms;
@@ -13,9 +9,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Windows;
 using ControlesRensatix;
-using Outils.ControlAdaptation;
 using System.Xml.Serialization;
-using RENSATIX.Formulaires;
 namespace RENSATIX.Entites
 {
     public partial class GetDatabase2

@@ -1,18 +1,14 @@
 using System;
 using DevExpress.ClipboardSource.SpreadsheetML;
 using MySqlConnector;
-using ShopifySync.ClassesPartagees;
 using RENSATIX.BO;
 using RENSATIX.Comptabilite;
-using RENSATIX.Entites.SystemeEvenement;
-using RENSATIX.Ventes;
 using System.Security.AccessControl;
 using System.Drawing;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security.Policy;
 using System.Windows.Forms;
-using ION.Commande.Communication;
 
 namespace RENSATIX.Entites
 {

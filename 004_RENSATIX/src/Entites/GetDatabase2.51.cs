@@ -11,7 +11,6 @@ using System.Linq;
 using System.Net.Mail;
 using RENSATIX.Entites;
 using RENSATIX.Comptabilite;
-using UsagesCourtes;
 using Google.Apis.Storage.v1.Data;
 
 namespace RENSATIX.Entites

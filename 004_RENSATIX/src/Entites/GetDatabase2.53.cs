@@ -1,4 +1,3 @@
-using FichierRensatix;
 using System.Collections.Generic;
 using System;
 using MySqlConnector;

@@ -1,4 +1,3 @@
-using WELMEVEX.PocoContext.Utilitaires;
 using MySqlConnector;
 using System.Collections.Generic;
 using System.Data;

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using MySqlConnector;
-using Transaction;
 using System.Data;
-using static Transaction.MultiTransaction;
 
 namespace RENSATIX.Entites
 {

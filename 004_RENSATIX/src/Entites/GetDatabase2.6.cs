@@ -1,4 +1,3 @@
-using Acomba.Utilitaire;
 using Microsoft.VisualBasic.PowerPacks.Vs;
 using MySqlConnector;
 using Newtonsoft.Json;
@@ -13,16 +12,15 @@ using System.Security.Cryptography;
 using System.ServiceModel.Channels;
 using System.Text;
 using System.Windows.Forms;
-using Transport;
 
 
 namespace RENSATIX.Entites
 
 {
-    public class GetDatabase2
+    public partial class GetDatabase2
 
     {
-        public class Facturation
+        public partial class Facturation
         {
             //Récupère les lignes de détail d'une transaction pour un produit.
             public List<Transaction.Detail> GetLstDetailParIdProduitEtTransac(MySqlCommand commande, int idTransac, int idProduit)

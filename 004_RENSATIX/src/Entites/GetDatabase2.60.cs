@@ -6,20 +6,13 @@ using System.Data;
 using System.Linq;
 using System.Net.Http;
 using System.Windows.Forms;
-using static RENSATIX.Entites.Creation_Modification_BD.CreationModificationTables;
-using static RENSATIX.Entites.Creation_Modification_BD.CreationTables;
-using static RENSATIX.Entites.CreeTableBD;
-using static RENSATIX.Entites.DBTableau;
-using RENSATIX.STM;
-using WELMEVEX.Data;
 using RENSATIX.Entites;
-using RENSATIX.STM.Categories.Entites;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase2
+    public partial class GetDatabase2
     {
-        public class MultiTransaction
+        public partial class MultiTransaction
         {
 
             /// <summary>

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using WELMEVEX.Core;
 using MySqlConnector;
-using static RENSATIX.Conversions;
 
 namespace RENSATIX.Entites
 {

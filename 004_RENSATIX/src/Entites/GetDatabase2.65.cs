@@ -4,8 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using RENSATIX.Comptabilite.Client;
-using RENSATIX.Articles;
 using RENSATIX.Comptabilite;
 
 namespace RENSATIX.Entites

@@ -3,21 +3,18 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using MySqlConnector;
-using CkalAPIInt;
-using RENSATIX.Comptabilite.Client;
 using System.Data;
 using Dapper;
-using InstallationAssignation;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase2
+    public partial class GetDatabase2
     {
         /// <summary>
         /// Reads client entries through a MySqlCommand supplied by the caller. The command's text
         /// and parameters are overwritten and then cleared.
         /// </summary>
-        public class InscriptionClient
+        public partial class InscriptionClient
         {
             public List<RENSATIX.Comptabilite.Client.InscriptionClient> GetLstInscriptionDesDixDernieresAnnees (MySqlCommand commande)
             {
@@ -258,7 +255,7 @@ namespace RENSATIX.Entites
         /// <summary>
         /// Loads suppliers by position from fournisseur_s through a command supplied by the caller.
         /// </summary>
-        public class Fournisseur
+        public partial class Fournisseur
         {
             public Fournisseur()
             {

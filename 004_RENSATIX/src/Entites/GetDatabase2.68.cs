@@ -8,9 +8,9 @@ using Microsoft.VisualBasic;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase2
+    public partial class GetDatabase2
     {
-        public class Fournisseur
+        public partial class Fournisseur
         {
             #region --- Methodes ---
 

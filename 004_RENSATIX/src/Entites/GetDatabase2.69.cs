@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using static RENSATIX.Comptabilite.EcritureComptable;
-using static frmRapportGestion2;
 
 
 namespace RENSATIX.Entites

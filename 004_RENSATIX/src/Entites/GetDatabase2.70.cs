@@ -1,22 +1,16 @@
-using frmCommande;
 using MySqlConnector;
-using Shopify.Admin.Graphql.Dotnet.Input;
 using RENSATIX;
-using RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client;
 using RENSATIX.CRM;
-using RENSATIX.Employe;
 using RENSATIX.Entites;
-using RENSATIX.Forms.FormRapport;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Reflection.Emit;
 using System.Runtime.Remoting.Contexts;
-using static frmApplicationGenericReports.FormGenericReport;
 using static RENSATIX.Comptabilite.Client.Activite;
 using static RENSATIX.Comptabilite.Client.Note;
-using static RENSATIX.Entites.Methodes;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.TrackBar;
 

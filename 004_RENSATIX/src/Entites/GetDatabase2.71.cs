@@ -9,9 +9,9 @@ using System.Windows.Forms;
 
 namespace RENSATIX.Entites
 {
-	public class GetDatabase2
+	public partial class GetDatabase2
 	{
-		public class Fabrication
+		public partial class Fabrication
 		{
 			public List<RENSATIX.Entites.Produit.Fabrication> GetLstProduitEnFabricationParIdSousTraitant(MySqlCommand commande, int idfabricationsoustraitant, bool isAnglais, List<Mesure> lstMesures)
 			{

@@ -1,14 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using RENSATIX.Classes;
-using RENSATIX.Entites.Produit;
 using MySqlConnector;
-using RENSATIX.Entites.Usager;
 using System;
-using RENSATIX.Entites.Site;
-using RENSATIX.BaseDeDonnees;
-using RENSATIX.BaseDeDonnees.Commandes;
 
 
 namespace RENSATIX.Entites

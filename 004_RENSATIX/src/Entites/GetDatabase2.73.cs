@@ -6,14 +6,14 @@ using System.Text;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase2
+    public partial class GetDatabase2
     {
         /// <summary>
         /// Each method takes a command whose connection, and any transaction, are managed by the
         /// caller. It sets CommandText and parameters, runs the command, then clears the
         /// parameters.
         /// </summary>
-        public class Fabrication
+        public partial class Fabrication
         {
             public Produit.Fabrication GetProduitFabricationParIdLigneTransaction(MySqlConnector.MySqlCommand commande, int idlignetransaction)
             {

@@ -2,20 +2,17 @@ using DevExpress.XtraTab.ViewInfo;
 using iText.Forms.Xfdf;
 using iText.Kernel.Pdf.Filters;
 using MySqlConnector;
-using RENSATIX.Surface;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using static RENSATIX.Spreadsheet.Excel;
-using static RENSATIX.Entites.ConfigurationParametres;
 using static RENSATIX.Entites.GetDatabase;
 
 namespace RENSATIX.Entites {
-    public class GetDatabase2 {
-        public class Facturation {
+    public partial class GetDatabase2 {
+        public partial class Facturation {
             /// <summary>
             /// retourne un struct du disponible 
             /// </summary>

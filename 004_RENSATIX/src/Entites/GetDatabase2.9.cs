@@ -1,4 +1,3 @@
-using WELMEVEX_SDK;
 using MySqlConnector;
 using System;
 using System.Collections.Generic;

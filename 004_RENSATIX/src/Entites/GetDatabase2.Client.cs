@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using MySqlConnector;
 using RENSATIX.Comptabilite;
-using RENSATIX.Vente;
 
 namespace RENSATIX.Entites
 {

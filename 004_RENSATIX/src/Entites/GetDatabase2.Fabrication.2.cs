@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using static RENSATIX.Entites.Methodes;
 
 namespace RENSATIX.Entites
 {

@@ -1,5 +1,4 @@
 using MySqlConnector;
-using RENSATIX.Entites.Produit;
 using System;
 using System.Collections.Generic;
 using System.Text;

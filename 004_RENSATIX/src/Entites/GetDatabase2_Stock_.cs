@@ -10,7 +10,7 @@ namespace RENSATIX.Entites
     public partial class GetDatabase2
     {
 
-        public class Stock
+        public partial class Stock
         {
             /// <summary>
             /// Loads every lot. The mapping relies on the column order of select * on the stock

@@ -1,5 +1,3 @@
-using RENSATIX.Comptabilite.Fournisseur;
-using RENSATIX.Comptabilite.Fournisseur.Transfert;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,4 +1,3 @@
-using RENSATIX.Comptabilite.Client;
 using System;
 using System.Collections.Generic;
 using System.Data;

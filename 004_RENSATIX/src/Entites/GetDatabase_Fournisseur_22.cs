@@ -9,7 +9,7 @@ namespace RENSATIX.Entites
 {
     public partial class GetDatabase
     {
-        public class PaiementFournisseur
+        public partial class PaiementFournisseur
         {
             public List<Comptabilite.XtraRapportFournisseur.Cheque.FacturePayee> GetLstFacturePayeesParPaiement(int idPmt, int idDeviseDefault)
             {
@@ -170,7 +170,7 @@ namespace RENSATIX.Entites
             }
             #endregion
         }
-        public class TransfertFournisseur
+        public partial class TransfertFournisseur
         {
             public TransfertFournisseur() { }
             public List<Comptabilite.Fournisseur.Transfert.Facture> GetLstFactures(DateTime date, int idPayable = 0,

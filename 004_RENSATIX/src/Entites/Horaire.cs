@@ -10,7 +10,7 @@ namespace RENSATIX.Entites
         /// Loads schedule categories and schedules. database and address select the target database
         /// when given.
         /// </summary>
-        public class Horaire
+        public partial class Horaire
         {
             public Horaire()
             {

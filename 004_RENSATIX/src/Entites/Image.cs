@@ -1,4 +1,3 @@
-using Interfaces.Serveur;
 using MySqlConnector;
 using System;
 using System.Data;

@@ -13,7 +13,7 @@ namespace RENSATIX.Entites
 	/// Reads a tab-separated catalogue with one header row, builds pipe-separated temp files in
 	/// params, then bulk-loads them with LOAD DATA LOCAL INFILE.
 	/// </summary>
-	class Importation
+	partial class Importation
 	{
 		/// <summary>
 		/// Instance field, not reset by either import, so a second import on the same object starts

@@ -7,7 +7,6 @@ using System.IO;
 using System.IO.MemoryMappedFiles;
 using System.Globalization;
 using MySqlConnector;
-using ExoGestionUtilities;
 
 namespace RENSATIX.Entites
 {

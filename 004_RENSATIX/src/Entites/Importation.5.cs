@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Usager = RENSATIX.Entites.Centraladmin.Usager;
 using System.Globalization;
 using System.IO;
 using ControlesRensatix;
 using System.IO.MemoryMappedFiles;
-using RENSATIX.Entites.Centraladmin;
 using MySqlConnector;
 namespace RENSATIX.Entites
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Linq;
 using System.Text;
 using System.IO;
-using RENSATIX.Entites.CnnMySQL;
 using System.Globalization;
 using MySqlConnector;
 using System.IO.MemoryMappedFiles;

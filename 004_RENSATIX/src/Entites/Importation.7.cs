@@ -20,7 +20,7 @@ namespace RENSATIX.Entites
     /// supplier agreement details and branches. Each import empties its target tables first,
     /// reports progress to the import window, and raises isFinished when done.
     /// </summary>
-    internal class Importation
+    internal partial class Importation
     {
         /// <summary>
         /// Read once per line by every import loop. Setting it stops reading, but the work after

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.IO;
 using System.Windows.Forms;
-using RENSATIX.Entites.CustomExceptions;
 using MySqlConnector;
 using System.IO.MemoryMappedFiles;
 using RENSATIX.Properties;

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace RENSATIX.Entites
 {
-    class Importation
+    partial class Importation
     {
         #region Propriétés
 

@@ -1,4 +1,3 @@
-using Acomba.Utility;
 using MySqlConnector;
 using System;
 using System.Collections.Generic;
@@ -7,9 +6,9 @@ using System.Text;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
-        public class InscriptionClient
+        public partial class InscriptionClient
         {
             #region PK
 

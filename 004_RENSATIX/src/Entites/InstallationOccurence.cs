@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using MySqlConnector;
-using Auth;
 using RENSATIX.Comptabilite;
 using System.Drawing;
 

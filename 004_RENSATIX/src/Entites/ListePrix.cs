@@ -1,6 +1,5 @@
 using MySqlConnector;
 
-using RENSATIX.Class;
 
 using System;
 using System.Data;

@@ -10,7 +10,7 @@ namespace RENSATIX.Entites
         /// Data access for delivery records, their per-line detail and their links to schedule
         /// occurrences.
         /// </summary>
-        public class Livraison
+        public partial class Livraison
         {
             public Livraison()
             {

@@ -1,5 +1,3 @@
-using WELMEVEX.AcombaConnexions;
-using WELMEVEX.Hr;
 using MySqlConnector;
 using System;
 using System.CodeDom;

@@ -1,9 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using ControlesUtilisateur;
-using ControlesUtilisateur.Options;
-using WELMEVEX.Acomba.PocoContext;
 using MySqlConnector;
 using Dapper;
 using DevExpress.XtraPrinting;
@@ -11,8 +8,6 @@ using DevExpress.XtraBars.Docking2010;
 using RENSATIX.Comptabilite;
 using System.Data;
 using static RENSATIX.Entites.GetDatabase;
-using WELMEVEX.SDK;
-using WELMEVEX.Core;
 
 namespace RENSATIX.Entites
 {

@@ -1,4 +1,3 @@
-using Interfaces.Global;
 using MySqlConnector;
 using System;
 using System.Collections.Generic;

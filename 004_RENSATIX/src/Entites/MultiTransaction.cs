@@ -1,25 +1,13 @@
-using RENSATIX.Categories;
 using RENSATIX.Comptabilite;
-using RENSATIX.PourWPF.Entites.RechercheTextuelle;
-using RENSATIX.Repositories;
-using RENSATIX.Repositories.Transactions;
-using RENSATIX.Repositories.Transactions.Facturation;
-using RENSATIX.Repositories.Transactions.SuiviClientMultiTransaction;
-using RENSATIX.Services.Njsapix;
-using RENSATIX.Transaction;
-using RENSATIX.Transaction.MultiTransaction;
-using RENSATIX.Utilitaires;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static RENSATIX.Entites.GetDatabase2.MultiTransactions;
-using static RENSATIX.Entites.GetDatabase2.RechercherMultiTransactions;
 
 namespace RENSATIX.Entites
 {
     public partial class GetDatabase2
     {
-        public class MultiTransaction
+        public partial class MultiTransaction
         {
             /// <summary>
             /// Returns one row per whole transaction, either those already attached to the given

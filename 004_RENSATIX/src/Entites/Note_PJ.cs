@@ -1,6 +1,3 @@
-using WELMEVEX.SDK.DB;
-using WELMEVEX.SDK.Models;
-using WELMEVEX.SDK.Utils;
 using MySqlConnector;
 using System;
 using System.IO;

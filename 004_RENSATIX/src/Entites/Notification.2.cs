@@ -1,7 +1,6 @@
 using WELMEVEX.Acomba.PocoContext;
-using Serveur.RENSATIX.PartagedModel;
 using RENSATIX.CatalalogueProduitFournisseur;
-using RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client;
 using System;
 using System.Diagnostics;
 using System.Net.Http;

@@ -1,5 +1,4 @@
 using MySqlConnector;
-using RENSATIX.Parametre;
 using System.Collections.Generic;
 
 namespace RENSATIX.Entites
@@ -10,7 +9,7 @@ namespace RENSATIX.Entites
         /// Data access for schedule occurrences: supplier links of an occurrence and the other
         /// companies' schedules to consult.
         /// </summary>
-        public class Occurence
+        public partial class Occurence
         {
             /// <summary>
             /// Removes every supplier link of the occurrence; an id with no links deletes nothing

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using WELMEVEX;
-using WELMEVEX.Process.Acomba;
-using WELMEVEX.SysteGestionRef.Acomba;
 using static RENSATIX.Entites.SuiviTransaction;
 using RENSATIX.Entites;
 

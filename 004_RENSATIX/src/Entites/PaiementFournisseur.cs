@@ -1,6 +1,6 @@
 using MySqlConnector;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Fournisseur;
+using static RENSATIX.Comptabilite.Fournisseur;
 using RENSATIX.Comptabilite.XtraRapportFournisseur.Cheque;
 using System;
 using System.Collections.Generic;

@@ -4,9 +4,6 @@ using System.Data.Common;
 using System.Linq;
 using System.Windows.Forms;
 using MySqlConnector;
-using RENSATIX.Entites.Enum;
-using RENSATIX.Equipements;
-using RENSATIX.Forms;
 #endregion
 
 namespace RENSATIX.Entites

@@ -13,7 +13,7 @@ namespace RENSATIX.Entites
         /// Online-store settings: defaults applied to imported documents, API credentials for up to
         /// two stores, synchronisation choices and which customer emails to send.
         /// </summary>
-        public class ParametreEnLigne
+        public partial class ParametreEnLigne
         {
 
             #region Enums

@@ -3,7 +3,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using static RENSATIX.ErrorCommunication;
 
 namespace RENSATIX.Entites
 {

@@ -6,10 +6,7 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 
 using RENSATIX.Services;
-using RENSATIX.Services.SQL;
 
-using WELMEVEX.Utilitaires;
-using WELMEVEX.Gabarit;
 
 using MySqlConnector;
 
@@ -422,7 +419,7 @@ namespace RENSATIX.Entites
         /// Online listing details for a product. The two ids are fixed at construction, and the
         /// text fields come in French and English pairs.
         /// </summary>
-        public class EnLigne
+        public partial class EnLigne
         {
             public int IdEnLigne { get; }
             public int IdProduit { get; }

@@ -1,5 +1,4 @@
 using WELMEVEX;
-using WELMEVEX.Core;
 using MySqlConnector;
 using System;
 using System.Data.OleDb;

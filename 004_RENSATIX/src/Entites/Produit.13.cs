@@ -1,4 +1,3 @@
-using RENSATIX.DAO;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,4 +1,3 @@
-using WELMEVEX.Acomba.PocoContext.Liste;
 using MySqlConnector;
 using System;
 using System.Linq;

@@ -7,8 +7,6 @@ using System.Runtime.CompilerServices;
 using DevExpress.XtraBars.Forms;
 using System.Net.Mail;
 using System.Data.SqlTypes;
-using RENSATIX.Inventaire;
-using WELMEVEX.SDK;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.TrackBar;
 using DevExpress.Data.Helpers;
 

@@ -5,8 +5,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using MySqlConnector;
-using RENSATIX.BD;
-using RENSATIX.Divers;
 
 namespace RENSATIX.Entites
 {

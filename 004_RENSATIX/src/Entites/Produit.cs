@@ -9,7 +9,7 @@ namespace RENSATIX.Entites
 {
     public partial class GetDatabase
     {
-        public class Produit
+        public partial class Produit
         {
             #region Fonctions
 

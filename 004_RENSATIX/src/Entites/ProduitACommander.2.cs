@@ -1,5 +1,5 @@
 using MySqlConnector;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 using System;
 using System.Collections.Generic;
 
@@ -11,7 +11,7 @@ namespace RENSATIX.Entites
         /// Reads purchase-order requests and urgent items to order. Every method opens its own
         /// Connexion and returns null, empty or zero when no row matches.
         /// </summary>
-        public class ProduitACommander
+        public partial class ProduitACommander
         {
             /// <summary>
             /// Returns the request with this id, or null if none exists. Column positions are

@@ -1,8 +1,6 @@
 using WELMEVEX;
 using MailKit.Search;
 using MySqlConnector;
-using RENSATIX.Classes;
-using RENSATIX.DAO;
 using System;
 using System.Data;
 using System.Windows.Forms;

@@ -1,11 +1,9 @@
 using ByteSize;
 using MySqlConnector;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Utilisateurs;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using static ImpressionRTF.EntitesRapports;
 
 namespace RENSATIX.Entites
 {

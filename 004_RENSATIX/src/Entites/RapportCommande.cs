@@ -12,7 +12,7 @@ namespace RENSATIX.Entites
         /// Back-order report queries: products short of stock, and the open sales-order lines that
         /// hold it.
         /// </summary>
-        public class RapportCommande
+        public partial class RapportCommande
         {
             public RapportCommande() { }
 

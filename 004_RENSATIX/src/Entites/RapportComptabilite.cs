@@ -1,5 +1,5 @@
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Comptabilite;
+using static RENSATIX.Comptabilite.Comptabilite;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using RENSATIX.Entites.AideSousBalise;
 
 namespace RENSATIX.Entites
 {
@@ -12,7 +11,7 @@ namespace RENSATIX.Entites
     {
         #region Réception
 
-        public class Reception
+        public partial class Reception
         {
             public ReceptionLoc GetReceptionLocParIdReceptionLoc(MySqlCommand commande, int idReceptionLoc)
             {

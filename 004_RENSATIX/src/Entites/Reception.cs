@@ -12,7 +12,7 @@ namespace RENSATIX.Entites
         /// Reads receptions, their storage-location splits, and delivered quantities. Several
         /// methods take database and address so they can query a database other than the default.
         /// </summary>
-        public class Reception
+        public partial class Reception
         {
             public Reception() { }
 

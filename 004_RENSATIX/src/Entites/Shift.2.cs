@@ -5,7 +5,6 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Security.Cryptography;
-using static RENSATIX.Entites.Devis;
 
 namespace RENSATIX.Entites
 {

@@ -1,5 +1,5 @@
 using MySqlConnector;
-using RENSATIX.Entites.Shift;
+using static RENSATIX.Entites.Shift;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,5 @@
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Taxe;
+using static RENSATIX.Comptabilite.Taxe;
 using System.Collections.Generic;
 
 namespace RENSATIX.Entites

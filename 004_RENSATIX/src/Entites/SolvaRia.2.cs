@@ -11,7 +11,7 @@ namespace RENSATIX.Entites
 {
     public partial class GetDatabase
     {
-        public class SolvaRia
+        public partial class SolvaRia
         {
             /// <summary>
             /// Reads every product line of one batch by ordinal. The 43 positions must match the

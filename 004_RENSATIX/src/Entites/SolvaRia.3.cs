@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using WELMEVEX.Core;
-using RENSATIX.Classes;
-using RENSATIX.Comptabilite.Client.ControleRensatix;
+using static RENSATIX.Comptabilite.Client.ControleRensatix;
 using MySqlConnector;
 
 namespace RENSATIX.Entites;

@@ -1,9 +1,8 @@
-using WELMEVEX.Core.Foundation.DataExtensions;
 using ionic = Ionic.Zip;
 using MySqlConnector;
 using Svg;
 using RENSATIX.Solvaria_Regroupement;
-using RENSATIX.Solvaria_Regroupement.InventaireUpdate;
+using static RENSATIX.Solvaria_Regroupement.InventaireUpdate;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -16,9 +15,9 @@ using static RENSATIX.Entites.SolvaRia;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
-        public class SolvaRia
+        public partial class SolvaRia
         {
             public Produit.ProduitSolvaria GetProduitSolvaria(int idproduit, string database = null, string address = null, bool pooling = true)
             {

@@ -5,7 +5,7 @@ using System.Data;
 
 namespace RENSATIX.Entites
 {
-    public class Stock
+    public partial class Stock
     {
         public int id { get; set; }
         public int idProduit { get; set; }

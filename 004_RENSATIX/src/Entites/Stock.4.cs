@@ -1,5 +1,4 @@
 using MySqlConnector;
-using RENSATIX.Extensions;
 using System;
 
 namespace RENSATIX.Entites

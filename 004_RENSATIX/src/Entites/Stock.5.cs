@@ -1,6 +1,5 @@
 using MySqlConnector;
 using RENSATIX.Entites;
-using RENSATIX.Fenetres;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,15 +1,7 @@
 using MySqlConnector;
-using RENSATIX.Classe;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Boutique;
-using RENSATIX.Entites.Commande;
-using RENSATIX.Entites.Entites.Personnel;
-using RENSATIX.Fonctions;
-using RENSATIX.Fonctions.Connexions;
 using RENSATIX.Properties;
 using RENSATIX.Services;
-using RENSATIX.Services.Reports;
-using RENSATIX.Shopify;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System;
 using static RENSATIX.Comptabilite;
-using static RENSATIX.Parametre;
 
 namespace RENSATIX.Entites
 {

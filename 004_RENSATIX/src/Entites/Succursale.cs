@@ -9,7 +9,7 @@ namespace RENSATIX.Entites
         /// Read helpers for a branch and its related rows. Each method opens its own Connexion and
         /// disposes it when the method returns, so no connection is kept between calls.
         /// </summary>
-        public class Succursale
+        public partial class Succursale
         {
             /// <summary>
             /// Va chercher une succursale par son nom

@@ -1,6 +1,4 @@
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Recevable;
-using RENSATIX.Inventaire;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

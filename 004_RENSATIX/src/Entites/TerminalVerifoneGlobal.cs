@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Net.Http;
 using System.Globalization;
-using WELMEVEX.Core;
 using MySqlConnector;
 using System.Net;
 using System.IO;

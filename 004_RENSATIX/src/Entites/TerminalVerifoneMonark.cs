@@ -1,6 +1,5 @@
 using MySqlConnector;
 using Newtonsoft.Json;
-using RENSATIX.Entites.Transaction;
 using System;
 using System.Globalization;
 using System.Linq;

@@ -1,5 +1,4 @@
 using MySqlConnector;
-using RENSATIX.Usager;
 using System;
 using System.Data;
 using System.Linq;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Interfaces;
 using MySqlConnector;
-using RENSATIX.FonctionnaliteTransaction;
 using System.Windows.Forms;
 using System.ComponentModel;
 

@@ -4,10 +4,7 @@ using Google.Apis.Logging;
 using MySqlConnector;
 using Newtonsoft.Json.Linq;
 using RENSATIX.Comptabilite;
-using RENSATIX.Dialogs;
 using RENSATIX.Entites;
-using RENSATIX.ServicesStockageGoogle;
-using RENSATIX.Taxe;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -20,7 +17,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using static RENSATIX.Entites.Transaction;
 using static RENSATIX.Entites.Transaction.MultiTransaction;
-using static RENSATIX.Globals;
 
 namespace RENSATIX.Entites
 {

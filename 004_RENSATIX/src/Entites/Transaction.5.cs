@@ -1,23 +1,11 @@
-using ControlesUsercontrol;
 using Interfaces;
 using MySqlConnector;
-using RENSATIX.IO_Files;
-using RENSATIX.Metier.Clients;
-using RENSATIX.Metier.Commandes;
-using RENSATIX.Metier.Fournisseurs;
-using RENSATIX.Metier.Produits;
-using RENSATIX.Metier.Transactions;
-using RENSATIX.Metier.Transactions.BL;
-using RENSATIX.Metier.Transactions.Personnalisation;
-using RENSATIX.SessionGlobale;
-using RENSATIX.Transports;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using static RENSATIX.Entites.Transaction.Detail;
 using static RENSATIX.Entites.Transaction.Facture;
-using RENSATIX.GestionStock;
 using System.Windows.Forms;
 
 namespace RENSATIX.Entites

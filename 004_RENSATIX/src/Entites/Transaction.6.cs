@@ -3,19 +3,8 @@ using System.Linq;
 using System.Data;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using RENSATIX.GUI.Util.Classe;
 using ControlesRensatix;
 using MySqlConnector;
-using RENSATIX.GUI.UserControls.Administration.Mailing;
-using RENSATIX.ENTITES;
-using RENSATIX.FORMS.Annexe;
-using RENSATIX.FORMS.Dialog;
-using RENSATIX.FORMS.Factures.TransactionF;
-using RENSATIX.FORMS.Produit;
-using RENSATIX.FORMS.Reception;
-using RENSATIX.FORMS.Transactions;
-using RENSATIX.FORMS.Transactions.TransAchat;
-using RENSATIX.UserControls.Transaction;
 
 
 namespace RENSATIX.Entites

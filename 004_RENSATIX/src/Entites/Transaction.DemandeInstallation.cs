@@ -1,5 +1,4 @@
 using MySqlConnector;
-using RENSATIX.Dao;
 using RENSATIX.Entites;
 using System;
 

@@ -1,7 +1,5 @@
 using Dapper;
-using Interfaces.GestionLibrairies;
 using MySqlConnector;
-using ShopifySync.ShopifyAPI.Product;
 using System;
 using System.Data.SqlClient;
 using System.Linq;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Remoting.Messaging;
-using Interfaces.Entites.Transaction;
 using MySqlConnector;
 
 namespace RENSATIX.Entites

@@ -1,7 +1,5 @@
 using Dapper;
 using MySqlConnector;
-using RENSATIX.Dao;
-using RENSATIX.Logistique.Produit;
 using System;
 using System.Data;
 

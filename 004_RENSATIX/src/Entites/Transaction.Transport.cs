@@ -1,5 +1,5 @@
 using MySqlConnector;
-using RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client;
 
 namespace RENSATIX.Entites
 {

@@ -1,6 +1,6 @@
 using ControlesRensatix;
 using MySqlConnector;
-using ShopifySync.Synchronisation;
+using static ShopifySync.Synchronisation;
 using System;
 
 namespace RENSATIX.Entites

@@ -3,7 +3,6 @@ using System;
 using MySqlConnector;
 using RENSATIX.Comptabilite;
 using System.Data;
-using RENSATIX.Payments;
 
 #endregion
 

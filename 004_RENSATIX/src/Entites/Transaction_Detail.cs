@@ -1,5 +1,4 @@
 using MySqlConnector;
-using Acomba.Transaction;
 using System;
 using System.Collections.Generic;
 using System.Linq;

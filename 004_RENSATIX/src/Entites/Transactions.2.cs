@@ -1,5 +1,4 @@
 using System;
-using RENSATIX.Wrapper;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -8,10 +7,6 @@ using Qios.DevSuite.Components;
 using Windows = System.Windows;
 using DevExpress.XtraEditors;
 using RENSATIX.Entites;
-using WELMEVEX.SDK.Helpers;
-using WELMEVEX.SDK.Helpers.PrintHelper;
-using WELMEVEX.SDK.Helpers.DocumentHelper;
-using static RENSATIX.Entites.DetailEnsemble;
 
 
 namespace RENSATIX.Entites

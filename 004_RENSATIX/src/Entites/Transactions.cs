@@ -1,5 +1,4 @@
 using System;
-using QueryHelper;
 
 namespace RENSATIX.Entites
 {

@@ -1,7 +1,6 @@
 using MySqlConnector;
 using System;
 using System.Collections.Generic;
-using WELTATO;
 using System.Linq;
 using DevExpress.XtraGrid.Views.BandedGrid.ViewInfo;
 using DevExpress.Utils.Extensions;

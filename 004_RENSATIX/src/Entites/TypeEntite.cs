@@ -11,7 +11,7 @@ namespace RENSATIX.Entites
         /// Numero and French and English descriptions. Each call opens its own Connexion and closes
         /// it before returning.
         /// </summary>
-        public class TypeEntite
+        public partial class TypeEntite
         {
             public int GetIdParNumeroInstallation(Int32 num
                                                   , string database = null

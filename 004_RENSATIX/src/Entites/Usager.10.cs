@@ -1,8 +1,6 @@
 using Microsoft.IdentityModel.Tokens;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.DAL;
 using RENSATIX.Entites;
-using RENSATIX.ModelObsolete;
 using System;
 using System.Collections.Generic;
 using System.Linq;

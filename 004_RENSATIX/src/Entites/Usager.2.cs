@@ -515,7 +515,7 @@ namespace RENSATIX.Entites
             connexion.ExecuteNonQuery();
         }
 
-        public class License
+        public partial class License
         {
             public int Id { get; set; }
             public string Code { get; set; }
@@ -524,7 +524,7 @@ namespace RENSATIX.Entites
             public int PrixEnPoint { get; set; }
         }
 
-        public class TypeEmploye
+        public partial class TypeEmploye
         {
             public int Id { get; set; }
             public string Code { get; set; }

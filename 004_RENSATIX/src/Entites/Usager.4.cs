@@ -1,9 +1,4 @@
-using WELMEVEX.IOProcessing.CBOReading.Objects;
 using MySqlConnector;
-using RENSATIX.Efficacite;
-using RENSATIX.Model.Facture;
-using RENSATIX.Model.Utils;
-using RENSATIX.MultiLangue;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -1,5 +1,3 @@
-using WELMEVEX.Core;
-using WELMEVEX.Core.DAL;
 using Dapper;
 using MySqlConnector;
 using System;
@@ -7,9 +5,7 @@ using System;
 
 
 
-using Two.DataAccess.SqlGenerator;
 
-using static RENSATIX.Entites.RensatixEntites;
 
 
 

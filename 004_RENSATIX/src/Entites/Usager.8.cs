@@ -1,6 +1,5 @@
 using MySqlConnector;
 using System;
-using RENSATIX.MODEL;
 
 namespace RENSATIX.Entites
 {

@@ -6,15 +6,13 @@ using System.Text;
 using System.Windows.Forms;
 using Google.Cloud.Storage.V1;
 using MySqlConnector;
-using static RENSATIX.Article.AddArticle;
 using static RENSATIX.Comptabilite.Fournisseur.FactureFournisseur.Detail;
-using static RENSATIX.Commission;
 
 namespace RENSATIX.Entites
 {
-    public class GetDatabase
+    public partial class GetDatabase
     {
-        public class FactureFournisseur
+        public partial class FactureFournisseur
         {
             /// <summary>
             /// IMPORTANT: Copier cette fonction pour ne pas changer la façon d'opérer de la fenêtre de sélection de facture fournisseur dans le paiement fournisseur

@@ -12,7 +12,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraPrinting.BarCode;
 using static RENSATIX.Etiquettes.ReportEtiquette;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 using DevExpress.XtraEditors;
 
 namespace RENSATIX.Etiquettes

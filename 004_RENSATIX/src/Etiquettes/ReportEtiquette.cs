@@ -10,7 +10,7 @@ using DevExpress.XtraBars;
 using System.Collections.ObjectModel;
 using DevExpress.XtraReports.Expressions;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 using RENSATIX.Comptabilite;
 using MySqlConnector;
 

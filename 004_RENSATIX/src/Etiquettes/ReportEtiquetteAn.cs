@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using DevExpress.XtraPrinting.BarCode;
-using SAJEG;
 
 namespace RENSATIX.Etiquettes
 {

@@ -2,16 +2,14 @@
 
 using System;
 using System.Collections.Generic;
-using RENSATIX.DB;
 using RENSATIX.Entites;
 using System.Drawing;
 using System.Drawing.Printing;
 using RENSATIX.Comptabilite;
-using RENSATIX.Entites.Article;
 using Syncfusion.Pdf.Graphics;
 using Syncfusion.Pdf.Tables;
 using Syncfusion.Pdf;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 
 #endregion
 

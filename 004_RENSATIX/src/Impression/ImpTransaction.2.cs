@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using WELMEVEX;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 
 namespace RENSATIX.Impression
 {

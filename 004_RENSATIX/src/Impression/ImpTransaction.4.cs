@@ -1,7 +1,5 @@
 using MySqlConnector;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.DashBoard;
-using RENSATIX.Comptabilite.EcritureComptable;
 using RENSATIX.Entites;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using Entites;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Graphics;
 using Syncfusion.Pdf.Interactive;
@@ -9,15 +8,10 @@ using System.Drawing.Printing;
 using System.IO;
 using System.IO.Compression;
 using System.Windows.Forms;
-using BAL;
-using Comptabilite.Client;
 using MySqlConnector;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Produit;
-using RENSATIX.Comptabilite.RapportProfitabilite;
 using RENSATIX.Comptabilite.XtraRapportFacturation;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
 using Transaction = RENSATIX.Entites.Transaction;
 
 namespace RENSATIX.Impression

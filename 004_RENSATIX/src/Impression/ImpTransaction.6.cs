@@ -7,12 +7,11 @@ using System.Windows.Forms;
 
 using RENSATIX.Entites;
 using RENSATIX.Comptabilite;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Transaction;
 using Syncfusion.Pdf.Graphics;
 using Syncfusion.Pdf;
 using MySqlConnector;
-using RENSATIX.Tresorerie;
 
 namespace RENSATIX.Impression
 {

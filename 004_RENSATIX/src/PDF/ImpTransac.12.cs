@@ -6,12 +6,12 @@ using Syncfusion.Pdf;
 using Syncfusion.Pdf.Graphics;
 using Syncfusion.Pdf.Grid;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Taxe;
+using static RENSATIX.Comptabilite.Taxe;
 using RENSATIX.Entites;
 
 namespace RENSATIX.PDF
 {
-    class ImpTransac
+    partial class ImpTransac
     {
         bool imprimerPrix;
 

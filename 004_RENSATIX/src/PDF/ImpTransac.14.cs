@@ -6,7 +6,7 @@ using RENSATIX.Entites;
 
 namespace RENSATIX.PDF
 {
-    internal class ImpTransac
+    internal partial class ImpTransac
     {
         private bool hasMorePage;
         private int page;

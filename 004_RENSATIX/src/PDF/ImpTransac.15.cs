@@ -1,4 +1,3 @@
-using ImpressionRTF;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Graphics;
 using RENSATIX.Comptabilite;

@@ -1,8 +1,7 @@
 using jSignature.Tools;
 using MySqlConnector;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Requisitions;
-using RENSATIX.Utilitaires;
+using static RENSATIX.Entites.Requisitions;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Graphics;
 using Svg;

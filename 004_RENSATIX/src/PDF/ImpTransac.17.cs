@@ -1,7 +1,7 @@
 using DevExpress.Utils.Serializing;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Graphics;
 using System;

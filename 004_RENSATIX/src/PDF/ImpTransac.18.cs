@@ -7,7 +7,7 @@ using Syncfusion.Pdf.Graphics;
 
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 
 namespace RENSATIX.PDF {
     internal partial class ImpTransac {

@@ -1,5 +1,5 @@
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Graphics;
 using System;

@@ -1,7 +1,6 @@
 using ControlesRensatix;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Parametre;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Grid;
 using Syncfusion.Pdf.Graphics;

@@ -15,10 +15,6 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Resultat;
-using RENSATIX.Entites.Transaction;
-using static RENSATIX.frmPointage;
-using RENSATIX.Controles;
 using System.Text;
 using Syncfusion.Pdf.Tables;
 

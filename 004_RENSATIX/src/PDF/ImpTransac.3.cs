@@ -10,7 +10,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using static RENSATIX.Entites.CoreCommandesContexte;
 
 namespace RENSATIX.PDF
 {

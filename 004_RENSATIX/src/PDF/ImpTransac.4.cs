@@ -9,9 +9,7 @@ using System.Windows.Forms;
 using RENSATIX.Entites;
 using System.Drawing;
 using Syncfusion.Pdf.Parsing;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Entites.Transaction.DemandeCommande;
-using RENSATIX.Entites.Transaction.DemandePrix;
+using static RENSATIX.Entites.Parametre;
 using RENSATIX.Comptabilite;
 
 namespace RENSATIX.PDF

@@ -1,12 +1,7 @@
 #region
 
 using Google.Cloud.Storage.V1;
-using ShopifySync.Data;
-using ShopifySync.Dialogues;
 using RENSATIX.Comptabilite;
-using RENSATIX.Controles;
-using RENSATIX.Data;
-using RENSATIX.Dialogues;
 using RENSATIX.Entites;
 using Syncfusion.Drawing;
 using Syncfusion.Pdf;
@@ -25,7 +20,6 @@ using Svg;
 using System.Xml;
 using Microsoft.VisualBasic.PowerPacks.Printing.Compatibility.VB6;
 using static RENSATIX.Entites.Singleton;
-using RENSATIX.Invoices.Data;
 
 #endregion
 

@@ -8,7 +8,6 @@ using Syncfusion.Pdf;
 using RENSATIX.Entites;
 using RENSATIX.Comptabilite;
 using System.Windows.Forms;
-using RENSATIX.LogistiqueSurface;
 
 namespace RENSATIX.PDF
 {

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
-using RENSATIX.Commandes;
-using AvecDesWorkers.Services;
-using WELMEVEX.ModeleBase.Database.Context;
 
 namespace RENSATIX.Rapports
 {

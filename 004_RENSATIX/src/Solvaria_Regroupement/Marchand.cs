@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client;
 
 namespace RENSATIX.Solvaria_Regroupement
 {

@@ -1,10 +1,4 @@
 using MySqlConnector;
-using RENSATIX.Completion;
-using RENSATIX.FormCreateCommande;
-using RENSATIX.FormDevis;
-using RENSATIX.FormPaiement;
-using RENSATIX.FormTransfertInventaire;
-using RENSATIX.Objet;
 using System;
 using System.Net.NetworkInformation;
 using System.Runtime.Remoting.Messaging;

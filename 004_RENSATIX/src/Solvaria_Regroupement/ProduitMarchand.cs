@@ -3,7 +3,6 @@ using System.Data.Common;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using BaseFonction;
 using MySqlConnector;
 using RENSATIX.Entites;
 using static RENSATIX.Solvaria_Regroupement.ProduitMarchand.Stock;

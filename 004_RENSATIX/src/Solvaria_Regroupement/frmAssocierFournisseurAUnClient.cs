@@ -1,7 +1,7 @@
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Client.Regroupement;
+using static RENSATIX.Comptabilite.Client.Regroupement;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,4 +1,3 @@
-using WELMEVEX.Core;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;

@@ -2,7 +2,7 @@ using Google.Cloud.Storage.V1;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client;
 using RENSATIX.CRM;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;

@@ -1,4 +1,3 @@
-using Others;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using System;

@@ -1,9 +1,5 @@
-using Rensatix.ExtensionsMetier;
-using Rensatix.Models.Rensatix;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Solvaria;
-using RENSATIX.Usagers;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,33 +5,17 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraSplashScreen;
 using Google.Drive.Uploader;
 using Syncfusion.Windows.Forms.Tools;
-using BegripTextSearch;
-using RENSATIX.Acomba;
 using RENSATIX.Entites;
-using RENSATIX.Solvaria_Regroupement.UpdateJson;
-using RENSATIX.Solvaria_Regroupement.Utilities;
 using RENSATIX.Services;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Shopify_Admin;
-using RENSATIX.Stocks;
-using RENSATIX.Users;
 using System;
 using System.Windows.Forms;
 using System.Security.Policy;
 using Newtonsoft.Json;
-using Shopify.Sync.Data.DataAccess;
-using Shopify.Sync.Data;
-using RENSATIX.Models;
 using System.Linq;
 using DevExpress.XtraGrid;
 using Interfaces;
-using ImpressionRTF;
-using WELMEVEX.Forms.Print.Fastreport;
-using RENSATIX.Updates;
-using RENSATIX.Entites.Models;
-using RENSATIX.Entites.Enums;
-using RENSATIX.Entites.Models.ShopifyAdmin;
 
 namespace RENSATIX.Solvaria_Regroupement
 {

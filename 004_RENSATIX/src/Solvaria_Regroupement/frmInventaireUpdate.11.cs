@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using RENSATIX.Entites;
 using System.Windows.Forms;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Entites.Extension;
 using Qios.DevSuite.Components;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using RENSATIX.Comptabilite;
 using DevExpress.XtraGrid.Views.Base;
-using RENSATIX.Administration;
 namespace RENSATIX.Solvaria_Regroupement
 {
     public partial class frmInventaireUpdate : Qios.DevSuite.Components.Ribbon.QRibbonForm

@@ -8,9 +8,6 @@ using Google.Apis.Http;
 using Microsoft.VisualBasic.Logging;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Solvaria_Regroupement.Admin;
-using RENSATIX.Solvaria_Regroupement.PdfGenerator;
-using RENSATIX.Solvaria_Regroupement.Usine.Machine;
 using RENSATIX.Solvaria_Regroupement;
 using RENSATIX.Impression;
 using System;
@@ -21,14 +18,9 @@ using System.Linq;
 using System.Windows.Forms;
 using static DevExpress.Data.Utils.ServiceModel.TracingService;
 using static RENSATIX.Solvaria_Regroupement.InventaireUpdate;
-using RENSATIX.ClassesExterne;
-using RENSATIX.ClassesExterne.Shopify.Produits;
-using RENSATIX.ClassesExterne.Shopify.Messages;
-using Acomba;
 using System.Diagnostics;
 using iText.Layout.Renderer;
 using ClosedXML.Excel;
-using Acomba.Comptoir;
 using DevExpress.XtraPrinting;
 
 namespace RENSATIX.Solvaria_Regroupement

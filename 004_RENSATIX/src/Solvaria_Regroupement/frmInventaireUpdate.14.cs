@@ -1,6 +1,3 @@
-using WELMEVEX.Acomba.Interface;
-using WELMEVEX.Acomba.PocoContextDataLayer;
-using WELMEVEX.Enumerations;
 using ControlesRensatix;
 using Dapper;
 using DevExpress.XtraSplashScreen;
@@ -8,8 +5,6 @@ using Google.Cloud.Storage.V1;
 using MySqlConnector;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using Shopify.Data.Synchronization.Full;
-using Shopify.Data.Synchronization.Models;
 using System.Windows.Forms;
 
 namespace RENSATIX.Solvaria_Regroupement

@@ -1,6 +1,3 @@
-using Acompte;
-using SolvariaRegroupement;
-using Evtaro.Framework.Core;
 using MySqlConnector;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;

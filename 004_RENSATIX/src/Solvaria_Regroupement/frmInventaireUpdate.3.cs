@@ -2,30 +2,12 @@ using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraNavBar;
 using ShopifySharp;
-using RENSATIX.Database;
 using RENSATIX.Entites;
-using RENSATIX.Erreurs;
-using RENSATIX.Modele.AdminCommerce;
-using RENSATIX.Modele.Commande;
-using RENSATIX.Modele.Detaillant;
-using RENSATIX.Modele.Solvaria;
-using RENSATIX.Modele.Solvaria.ComparaisonProduit;
-using RENSATIX.Modele.Solvaria.InventaireUpdate;
-using RENSATIX.Modele.ListeSelection;
-using RENSATIX.Modele.Magasin;
-using RENSATIX.Presentation.Administration;
-using RENSATIX.Presentation.ClasseBidon;
-using RENSATIX.SousControles;
-using RENSATIX.SousControles.Entities;
-using RENSATIX.Traductions;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using static RENSATIX.Modele.Solvaria.InventaireUpdate.InventaireUpdate;
-using globaleStatic = RENSATIX.Entites.Singleton.GetInstance;
-using static RENSATIX.Modele.Solvaria.InventaireUpdate.InventaireUpdate.InventaireUpdateState;
 namespace RENSATIX.Solvaria_Regroupement
 {
     public partial class frmInventaireUpdate : Qios.DevSuite.Components.Ribbon.QRibbonForm

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Acomba.Utilitaires;
 using ControlesRensatix;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Grid;
@@ -11,11 +10,9 @@ using DevExpress.XtraGrid.Views.Base;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Comptabilite;
-using RENSATIX.Gestion_des_ventes;
 using static RENSATIX.Entites;
-using RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client;
 using DevExpress.XtraGrid;
-using RENSATIX.UC_ControlesUsagers;
 
 
 namespace RENSATIX.Solvaria_Regroupement

@@ -9,10 +9,7 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using RENSATIX.Classe;
-using RENSATIX.Classe.Rapport;
 using RENSATIX.Solvaria_Regroupement;
-using RENSATIX.WebCommande;
 
 namespace RENSATIX.Solvaria_Regroupement
 {

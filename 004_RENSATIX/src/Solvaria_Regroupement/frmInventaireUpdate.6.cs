@@ -16,14 +16,10 @@ using Microsoft.VisualBasic;
 using System.Data.OleDb;
 using System.Security.AccessControl;
 using System.Security.Principal;
-using RENSATIX.CommunicationGCP;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using System.Data.SqlClient;
-using RENSATIX.Comptabilite.Client;
 using System.Security.Cryptography;
-using RENSATIX.SURFConnect;
-using RENSATIX.Quinconce;
 using DevExpress.XtraBars;
 
 namespace RENSATIX.Solvaria_Regroupement

@@ -4,13 +4,10 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraReports;
 using System.Drawing;
-using RENSATIX.Inventaire;
 using DevExpress.Utils.Menu;
-using RENSATIX.Librairies.SuperControle;
 using Newtonsoft.Json;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.Librairies;
 using DevExpress.XtraCharts;
 
 namespace RENSATIX.Solvaria_Regroupement

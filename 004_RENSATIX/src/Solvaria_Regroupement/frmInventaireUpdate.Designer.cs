@@ -5,15 +5,9 @@ using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using System.Drawing;
 using System.Windows.Forms;
-using QuaneRen.Encodage;
 using RENSATIX.Entites;
-using RENSATIX.DAL.Inventaire;
-using RENSATIX.Sauvegarde;
 using System.Transactions;
-using RENSATIX.DAL;
-using RENSATIX.SqlClient.DAL;
 using Syncfusion.RichTextBoxAdv;
-using static ControlesRensatix.ChampRichText;
 
 namespace RENSATIX.Solvaria_Regroupement
 {

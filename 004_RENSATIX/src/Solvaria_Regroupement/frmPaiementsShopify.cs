@@ -1,9 +1,8 @@
 using ClosedXML.Excel;
 using Qios.DevSuite.Components;
 using ShopifySync;
-using ShopifySync.Synchronisation;
-using RENSATIX.Comptabilite.Client;
-using RENSATIX.Comptabilite.Client.Regroupement;
+using static ShopifySync.Synchronisation;
+using static RENSATIX.Comptabilite.Client.Regroupement;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
 using RENSATIX.Rapports;

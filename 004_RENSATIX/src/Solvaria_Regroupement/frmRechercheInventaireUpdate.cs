@@ -7,7 +7,6 @@ using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
 using RENSATIX.CustomCtrl;
 using System.Data;
-using BAL;
 using System.Drawing;
 using System.Threading;
 

@@ -1,10 +1,9 @@
-using WELMEVEX.SDK;
 using DevExpress.XtraPdfViewer;
 using RENSATIX.Comptabilite;
-using RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
-using RENSATIX.Entites.SolvaRia;
+using static RENSATIX.Entites.SolvaRia;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

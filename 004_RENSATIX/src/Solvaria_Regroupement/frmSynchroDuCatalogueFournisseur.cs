@@ -1,7 +1,7 @@
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
-using RENSATIX.Comptabilite.Client;
-using RENSATIX.Comptabilite.Fournisseur.CatalogueFournisseur;
+using static RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Fournisseur.CatalogueFournisseur;
 using RENSATIX.Entites;
 using System;
 using System.Data;

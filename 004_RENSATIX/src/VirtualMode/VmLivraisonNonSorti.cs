@@ -1,7 +1,7 @@
 using MySqlConnector;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Livraisons;
-using RENSATIX.Entites.Notification;
+using static RENSATIX.Entites.Livraisons;
+using static RENSATIX.Entites.Notification;
 using System;
 using System.Collections.Generic;
 using System.Data;

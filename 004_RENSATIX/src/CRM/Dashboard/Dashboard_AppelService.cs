@@ -1,10 +1,6 @@
 using DevExpress.DashboardCommon;
 using RENSATIX.CRM;
 using RENSATIX.CRM.Dashboard;
-using RENSATIX.CRM.Tableau;
-using RENSATIX.Data;
-using RENSATIX.MVVM.v1.Modeles;
-using RENSATIX.Securite;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

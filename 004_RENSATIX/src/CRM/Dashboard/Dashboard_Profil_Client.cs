@@ -5,14 +5,10 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.DashboardCommon;
-using Fonction;
-using RENSATIX.Comptabilite.Client;
-using RENSATIX.Entites.Scripteur;
-using RENSATIX.DAL;
+using static RENSATIX.Comptabilite.Client;
 using MySqlConnector;
 using System.Linq;
-using RENSATIX.CRM.BusinessObjects;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 
 namespace RENSATIX.CRM.Dashboard
 {

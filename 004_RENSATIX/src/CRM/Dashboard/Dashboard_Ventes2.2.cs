@@ -1,13 +1,6 @@
 using MySqlConnector;
-using RENSATIX.CRM.Rapports;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Transaction;
-using RENSATIX.Installation;
-using RENSATIX.Outils;
-using RENSATIX.Outils.ControlesModifies;
-using RENSATIX.Vues.Autres;
-using RENSATIX.Vues.ModelisationProduit;
-using RENSATIX.Vues.Transaction;
+using static RENSATIX.Entites.Transaction;
 using System;
 using System.Collections.Generic;
 

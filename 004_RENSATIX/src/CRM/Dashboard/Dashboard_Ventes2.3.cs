@@ -3,7 +3,7 @@ using RENSATIX.Entites;
 
 namespace RENSATIX.CRM.Dashboard
 {
-    public class Dashboard_Ventes2 : DevExpress.DashboardCommon.Dashboard
+    public partial class Dashboard_Ventes2 : DevExpress.DashboardCommon.Dashboard
     {
         /// <summary>
         /// One sale line. Amounts are rounded to cents, with midpoints rounded away from zero.

@@ -6,8 +6,7 @@ using System.Linq;
 using System.Text;
 using DevExpress.DashboardCommon;
 using MySqlConnector;
-using RENSATIX.Entites.Transaction;
-using static RENSATIX.Classes.Enumeration;
+using static RENSATIX.Entites.Transaction;
 
 namespace RENSATIX.CRM.Dashboard
 {

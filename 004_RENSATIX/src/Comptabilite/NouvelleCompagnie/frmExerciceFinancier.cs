@@ -1,4 +1,4 @@
-using RENSATIX.Comptabilite.Exercice;
+using static RENSATIX.Comptabilite.Exercice;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

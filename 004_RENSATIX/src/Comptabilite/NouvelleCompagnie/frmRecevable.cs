@@ -3,7 +3,7 @@ namespace RENSATIX.Comptabilite.NouvelleCompagnie
     using CustomCtrl;
     using Interfaces;
 
-    using RENSATIX.Comptabilite.Recevable;
+    using static RENSATIX.Comptabilite.Recevable;
 
     using System;
     using System.Linq;

@@ -1,5 +1,3 @@
-using WELMEVEX.SDK.Iface;
-using WELMEVEX.SDK.Iface.DexUtils;
 using Newtonsoft.Json;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;

@@ -16,9 +16,7 @@ using System.Windows.Forms;
 
 using Qios.DevSuite.Components.Ribbon;
 
-using WELMEVEX.Core.Manager;
 
-using WELMEVEX.Security.Entities;
 
 using System.IO;
 
@@ -26,7 +24,6 @@ using Newtonsoft.Json;
 
 using Qios.DevSuite.Components;
 
-using RENSATIX.Controle;
 
 
 

@@ -1,4 +1,3 @@
-using Global.Classes;
 using DevExpress.Drawing;
 using DevExpress.XtraReports.UI;
 using System;

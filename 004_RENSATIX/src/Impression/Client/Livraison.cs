@@ -2,7 +2,7 @@
 
 
 using RENSATIX.Entites;
-using RENSATIX.Entites.Produit;
+using static RENSATIX.Entites.Produit;
 
 #endregion
 

@@ -1,6 +1,6 @@
 using DevExpress.XtraReports.UI;
 using RENSATIX.Comptabilite;
-using RENSATIX.Entites.EntentePrixClient;
+using static RENSATIX.Entites.EntentePrixClient;
 using System;
 using System.Collections.Generic;
 

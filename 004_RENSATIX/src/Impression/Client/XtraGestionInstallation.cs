@@ -5,12 +5,12 @@ using DevExpress.XtraReports.UI;
 using System.Windows.Forms;
 
 using RENSATIX.Entites;
-using RENSATIX.Entites.CommandePoseur;
+using static RENSATIX.Entites.CommandePoseur;
 using RENSATIX.Comptabilite;
-using RENSATIX.Entites.Parametre;
+using static RENSATIX.Entites.Parametre;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.DataAccess.ObjectBinding;
-using RENSATIX.Entites.Transaction;
+using static RENSATIX.Entites.Transaction;
 
 namespace RENSATIX.Impression.Client
 {

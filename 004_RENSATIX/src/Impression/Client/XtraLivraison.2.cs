@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Linq;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Produit.Fabrication;
+using static RENSATIX.Entites.Produit.Fabrication;
 using System.Windows.Forms;
 using System.Globalization;
 using Dapper;

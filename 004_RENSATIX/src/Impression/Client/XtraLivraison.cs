@@ -11,12 +11,8 @@ using System.Globalization;
 using Dapper;
 using MySqlConnector;
 using System.Data;
-using RENSATIX.Entites.GestionProduit.Entrepot;
-using RENSATIX.Entites.GestionProduit.UniteMesure;
-using RENSATIX.Entites.IndustrieHotel;
 using DevExpress.XtraPdfViewer;
 using RENSATIX.Comptabilite;
-using RENSATIX.Entites.Produit.Fabrication;
 
 
 namespace RENSATIX.Impression.Client

@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using RENSATIX.Entites.Parametre;
 using RENSATIX.VirtualMode;
 using RENSATIX.Rapports;
 

@@ -1,5 +1,3 @@
-using Acomba.Utilitaire;
-using Acomba.Utilitaires;
 using System;
 using System.Data.SqlClient;
 

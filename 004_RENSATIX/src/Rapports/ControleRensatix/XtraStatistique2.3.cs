@@ -3,7 +3,6 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
-using RENSATIX.Entites.Services;
 using DevExpress.XtraPrinting;
 using RENSATIX.Entites;
 

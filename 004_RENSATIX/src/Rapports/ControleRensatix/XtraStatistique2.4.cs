@@ -5,7 +5,6 @@ namespace RENSATIX.Rapports.ControleRensatix {
     using DevExpress.XtraReports.UI;
     using System.Collections.Generic;
     using System.Windows.Forms;
-    using RENSATIX.Comptabilite.Client;
     using RENSATIX.Entites;
     
     public partial class XtraStatistique2 : DevExpress.XtraReports.UI.XtraReport {

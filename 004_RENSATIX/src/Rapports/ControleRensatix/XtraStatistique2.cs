@@ -1,7 +1,4 @@
-using WELMEVEX.Classe;
-using WELMEVEX.Structure;
 using System.Windows.Forms;
-using WELMEVEX.Import;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 

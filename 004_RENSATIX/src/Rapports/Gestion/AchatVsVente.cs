@@ -1,5 +1,4 @@
 using System;
-using RENSATIX.Acces.Gestion;
 
 
 namespace RENSATIX.Rapports.Gestion

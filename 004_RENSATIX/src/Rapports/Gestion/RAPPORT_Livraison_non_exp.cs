@@ -1,13 +1,9 @@
 using System;
 using System.Windows.Forms;
 using RENSATIX.Entites;
-using WELMEVEX.SDK;
 using System.Linq;
 using DevExpress.XtraRichEdit.Utils;
 using DevExpress.LookAndFeel;
-using RENSATIX.Contrats.Enums;
-using RENSATIX.Poseurs;
-using RENSATIX.Licensing;
 
 namespace RENSATIX.Rapports.Gestion
 {

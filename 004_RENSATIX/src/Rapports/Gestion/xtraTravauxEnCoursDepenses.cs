@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel;
 using DevExpress.XtraReports.UI;
-using RENSATIX.Entites.Taches;
-using RENSATIX.Entites.Parametre;
 using DevExpress.Drawing;
 using System.Drawing;
 using System.Windows.Forms;

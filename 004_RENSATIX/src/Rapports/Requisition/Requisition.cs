@@ -3,11 +3,8 @@ using System.Data.SqlClient;
 using System.Net.Http;
 using RENSATIX.Entites;
 using System.Windows.Forms;
-using RENSATIX.Entites.API;
 using RENSATIX;
 using Dapper;
-using RENSATIX.Commun.Utilitaires;
-using RENSATIX.Commun;
 using ClosedXMLSG = ClosedXML.Excel;
 using DevExpress.XtraReports.UI;
 

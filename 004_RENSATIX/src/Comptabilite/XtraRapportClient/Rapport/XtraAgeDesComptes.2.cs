@@ -1,12 +1,8 @@
-using Client;
 using DevExpress.Export.Xl;
 using DevExpress.Spreadsheet;
 using DevExpress.XtraReports.UI;
-using RENSATIX.Comptabilite.XtraRapport.Bilan;
 using RENSATIX.Comptabilite.XtraRapportClient.Transfert;
 using RENSATIX.Entites;
-using RENSATIX.Entites.Facturation;
-using RENSATIX.InformationFinanciere.XtraFactures;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

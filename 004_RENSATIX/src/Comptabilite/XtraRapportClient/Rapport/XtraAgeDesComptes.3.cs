@@ -1,13 +1,6 @@
 using System;
 using WELMEVEX;
-using WELMEVEX.Controls;
-using WELMEVEX.Core;
-using WELMEVEX.Crypt.PerCent;
 using DevExpress.XtraReports.UI;
-using RENSATIX.Controls;
-using RENSATIX.CRM.XtraComposant.Client;
-using RENSATIX.Global;
-using RENSATIX.Global.CtrlRetribution;
 
 namespace RENSATIX.Comptabilite.XtraRapportClient.Rapport
 {

@@ -1,12 +1,9 @@
 using RENSATIX.Entites;
-using RENSATIX.Entites.Parametre;
-using RENSATIX.Facturation.Entites;
 using RENSATIX.Rapports;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
-using static Client.RapportClient;
 
 namespace RENSATIX.Comptabilite.XtraRapportClient.Rapport
 {

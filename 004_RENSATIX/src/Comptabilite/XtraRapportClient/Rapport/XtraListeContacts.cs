@@ -1,5 +1,4 @@
 using DevExpress.XtraReports.UI;
-using RENSATIX.Entites.Parametre;
 using RENSATIX.Rapports;
 using System.Collections.Generic;
 

@@ -1,9 +1,7 @@
 using DevExpress.XtraReports.UI;
-using RENSATIX.Entites.Parametre;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using RENSATIX.Forms;
 
 namespace RENSATIX.Comptabilite.XtraRapportFournisseur.Rapport
 {

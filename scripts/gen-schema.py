@@ -1,0 +1,193 @@
+#!/usr/bin/env python3
+# Generates 004_RENSATIX/Scripts/rensatix.sql and vendeurs.sql from ../shared/analysis/schema-inventory.md and
+# the SQL strings of 004_RENSATIX/src (positional inserts and select-* reads give column order and types).
+import re, os, sys, glob, difflib, collections
+ROOT = os.path.dirname(os.path.dirname(os.path.abspath(__file__)))
+INV = sys.argv[1] if len(sys.argv) > 1 else '/work/shared/analysis/schema-inventory.md'
+SRC = os.path.join(ROOT, '004_RENSATIX/src')
+OUT = os.path.join(ROOT, '004_RENSATIX/Scripts')
+VENDOR = {'surf_client', 'surf_client_historique', 'surf_compagnie', 'surf_connexion_nomade', 'surf_historique_connexion', 'surf_instance', 'merchant'}
+SKIP = {'version', 'script', 'item', 'itemprice', 'inventoryitemlocations'}
+CONFLITS = {'client_s_activite', 'client_s_regroupement_succursale', 'transaction', 'appelservice', 'detail_transaction', 'requisitions', 'transactions_priorite'}
+
+tables = collections.OrderedDict()
+cur = None
+for line in open(INV, encoding='utf-8'):
+    m = re.match(r'### (\S+)\s*$', line)
+    if m:
+        cur = tables.setdefault(m.group(1).lower(), {'cols': [], 'pos': {}, 'ins': {}, 'imp': '[import-only]' in line})
+        continue
+    if not cur: continue
+    if line.startswith('pos '):
+        for i, t in re.findall(r' (\d+):(\S+)', line): cur['pos'][int(i)] = t
+    elif line.startswith('cols: '):
+        cur['cols'] = [c.strip().lower() for c in line[6:].split(',') if c.strip()]
+    elif line.startswith('refs '):
+        m = re.search(r"ins \{([^}]*)\}", line)
+        if m: cur['ins'] = {int(k.strip("'~")): int(v) for k, v in re.findall(r"'([~\d]+)': (\d+)", m.group(1))}
+
+norm = lambda s: re.sub(r'[^a-z0-9]', '', s.lower())
+# join adjacent C# string literals: "a" + "b", "a" +\n @"b"
+J = re.compile(r'"\s*\+\s*(?://[^\n]*\n\s*)*\$?@?\$?"')
+ins_pos = collections.defaultdict(list)   # table -> [list of value tokens]
+pmap = collections.defaultdict(dict)      # table -> param -> column
+order = collections.defaultdict(list)     # table -> column lists of inserts
+rnames = collections.defaultdict(lambda: collections.defaultdict(list))  # table -> idx -> names read
+
+def balanced(s, i):
+    d = 0
+    for k in range(i, len(s)):
+        if s[k] == '(': d += 1
+        elif s[k] == ')':
+            d -= 1
+            if d == 0: return s[i + 1:k]
+    return s[i + 1:]
+
+def split_top(s):
+    out, d, cur = [], 0, ''
+    for ch in s:
+        if ch in '(': d += 1
+        if ch in ')': d -= 1
+        if ch == ',' and d == 0: out.append(cur.strip()); cur = ''
+        else: cur += ch
+    out.append(cur.strip())
+    return out
+
+for f in glob.glob(SRC + '/**/*.cs', recursive=True):
+    raw = open(f, encoding='utf-8', errors='replace').read()
+    txt = J.sub('', raw)
+    for m in re.finditer(r'(?i)\b(?:insert|replace)\s+(?:ignore\s+)?into\s+`?(?:\w+\.)?`?(\w+)`?\s*(\([^()]*\))?\s*values?\s*\(', txt):
+        t = m.group(1).lower()
+        vals = split_top(balanced(txt, m.end() - 1))
+        if m.group(2):
+            cols = [c.strip(' `').lower() for c in m.group(2)[1:-1].split(',')]
+            order[t].append(cols)
+            for c, v in zip(cols, vals):
+                if v.startswith('@'): pmap[t].setdefault(norm(v), c)
+        else:
+            ins_pos[t].append(vals)
+    for m in re.finditer(r'(?i)\bupdate\s+`?(?:\w+\.)?(\w+)`?\s+(?:\w+\s+)?set\s+(.*?)(?:\bwhere\b|;|"|$)', txt):
+        t = m.group(1).lower()
+        for c, p in re.findall(r'(?:\w+\.)?`?(\w+)`?\s*=\s*(@\w+)', m.group(2)):
+            pmap[t].setdefault(norm(p), c.lower())
+    # positional reads: names on the left of "= x.GetXxx(n)" after a select * from t
+    for m in re.finditer(r'(?i)select\s+(?:\w+\.)?\*\s+from\s+`?(?:\w+\.)?(\w+)`?', raw):
+        t = m.group(1).lower()
+        seg = raw[m.end():m.end() + 6000]
+        e = re.search(r'CommandText\s*=', seg)
+        if e: seg = seg[:e.start()]
+        for nm, idx in re.findall(r'(\w+)\s*=\s*(?:\([\w.?]+\)\s*)?(?:Convert\.\w+\()?\w+\.Get\w+\((\d+)\)', seg):
+            rnames[t][int(idx)].append(nm)
+        for idx, cm in re.findall(r'\.Get\w+\((\d+)\)\)?;?\s*//\s*([\w ]+)', seg):
+            rnames[t][int(idx)].insert(0, cm.strip().replace(' ', '_'))
+
+TYP = {'i32': 'int', 'i16': 'smallint', 'i64': 'bigint', 'bool': 'tinyint(1)', 'dec': 'decimal(18,4)', 'dbl': 'double',
+       'flt': 'float', 'dt': 'datetime', 'time': 'time', 'str': 'S', '-': 'S', 'val': 'S'}
+def guess(c):
+    if re.match(r'(id|no_?client$|fk)', c) or c.endswith('_id') or c in ('type', 'statut', 'ordre', 'langue', 'annee', 'mois', 'jour'):
+        return 'int'
+    if 'date' in c or c.startswith('dt') or c in ('du', 'au', 'debut', 'fin'): return 'datetime'
+    if re.match(r'(est|is|actif|bloque|inactif|afficher|defaut|default)', c): return 'tinyint(1)'
+    if re.search(r'montant|prix|cout|total|qte|quantite|taux|solde|escompte|rabais|poids?$|marge|pourc|tps|tvq|tvh|debit|credit|balance|pdsf|largeur|longueur|epaisseur|surface', c):
+        return 'decimal(18,4)'
+    return 'S'
+
+def layout(t, info):
+    cols = [c for c in info['cols'] if re.match(r'^\w+$', c)]
+    rw = max(info['pos']) + 1 if info['pos'] else 0
+    inserts = ins_pos.get(t, [])
+    note = ''
+    if inserts:
+        counts = collections.Counter(len(v) for v in inserts)
+        w = max(counts) if rw <= max(counts) else rw
+        if rw and rw not in counts and len(counts) > 1:
+            w = min((c for c in counts if c >= rw), default=rw)
+        if len(counts) > 1 or w > max(counts):
+            note = 'positional inserts give %s values; reads go to index %d; table follows the reads (%d columns)' % (
+                '/'.join(map(str, sorted(counts))), rw - 1, w)
+    else:
+        w = rw
+    names = [None] * w
+    used = set()
+    def take(i, cand):
+        n = norm(cand)
+        if not n: return False
+        for c in cols:
+            if norm(c) == n and c not in used: names[i] = c; used.add(c); return True
+        return False
+    for vals in sorted(inserts, key=lambda v: -(len(v) == w)):
+        for i, v in enumerate(vals[:w]):
+            if names[i] or not v.startswith('@'): continue
+            p = norm(v)
+            if take(i, p): continue
+            c = pmap[t].get(p)
+            if c and c not in used and c in cols: names[i] = c; used.add(c)
+    for i in range(w):
+        if names[i]: continue
+        for cand in rnames[t].get(i, []):
+            if take(i, cand): break
+    if w and not names[0]:
+        for c in ('id' + t, 'id'):
+            if c in cols and c not in used: names[0] = c; used.add(c); break
+    # fuzzy pass for what is left
+    for vals in inserts:
+        for i, v in enumerate(vals[:w]):
+            if names[i] or not v.startswith('@'): continue
+            left = [c for c in cols if c not in used]
+            m = difflib.get_close_matches(norm(v), [norm(c) for c in left], 1, 0.75)
+            if m:
+                c = left[[norm(c) for c in left].index(m[0])]; names[i] = c; used.add(c)
+    for i in range(w):
+        if names[i]: continue
+        cands = [norm(v[i])[:40] for v in inserts if i < len(v) and v[i].startswith('@')] + [norm(x)[:40] for x in rnames[t].get(i, [])]
+        cands = [c for c in cands if c and c not in used and not c.isdigit()]
+        names[i] = cands[0] if cands else 'col%d' % i
+        if names[i] in used: names[i] = 'col%d' % i
+        used.add(names[i])
+    if not inserts:
+        if not w and ('id' + t) in cols: names.append('id' + t); used.add('id' + t)
+        names += [c for c in cols if c not in used]
+    if not names: names = ['id' + t]
+    types = []
+    for i, c in enumerate(names):
+        pt = info['pos'].get(i)
+        types.append(TYP.get(pt.split('/')[0], 'S') if pt else guess(c))
+    autoinc = bool(names) and types[0] in ('int', 'smallint', 'bigint', 'S') and names[0].startswith('id') and (
+        names[0] == 'id' + t or names[0] == 'id' or all(v and v[0].lower() == 'null' for v in inserts) and inserts)
+    if autoinc: types[0] = 'int'
+    nstr = types.count('S')
+    s = 'varchar(255)' if nstr <= 40 else 'text'
+    lines = []
+    for i, (c, ty) in enumerate(zip(names, types)):
+        if ty == 'S': ty = s
+        if i == 0 and autoinc: d = 'not null auto_increment primary key'
+        elif ty in ('datetime', 'time'): d = 'null default null'
+        elif ty in ('varchar(255)', 'text'): d = "null default ''"
+        else: d = 'null default 0'
+        lines.append('  `%s` %s %s' % (c, ty, d))
+    return lines, note
+
+def emit(path, names, head):
+    with open(path, 'w', encoding='utf-8', newline='\n') as o:
+        o.write(head)
+        for t in names:
+            lines, note = layout(t, tables[t])
+            if t in CONFLITS or note:
+                o.write('-- %s: %s\n' % (t, note or 'the code disagrees with itself on this table; layout follows the reads'))
+            o.write('create table if not exists `%s` (\n%s\n) engine=InnoDB default charset=utf8mb4;\n' % (t, ',\n'.join(lines)))
+
+os.makedirs(OUT, exist_ok=True)
+comp = [t for t in tables if t not in VENDOR and t not in SKIP and not tables[t]['imp'] and t != 'version_rensatix' and re.match(r'^\w+$', t)]
+emit(os.path.join(OUT, 'rensatix.sql'), comp,
+     '-- RENSATIX company schema (one database per company). Column order = the order the code reads after\n'
+     '-- `select *` and writes with `insert ... values(...)`. The 4 eval_* events are created by Entites/EventMysql.cs.\n'
+     'create table if not exists version_rensatix (major int not null, minor int not null, build int not null);\n')
+tables.setdefault('merchant', {'cols': [], 'pos': {}, 'ins': {}, 'imp': False})
+with open(os.path.join(OUT, 'vendeurs.sql'), 'w') as o: pass
+emit(os.path.join(OUT, 'vendeurs.sql'), sorted(VENDOR - {'merchant'}),
+     '-- Vendor databases the jobs use: pelvinia (Contrôle Rensatix) and the online inventory schema (merchant).\n'
+     'create database if not exists pelvinia;\nuse pelvinia;\n')
+with open(os.path.join(OUT, 'vendeurs.sql'), 'a') as o:
+    o.write('create database if not exists rensatix_online_inventory;\nuse rensatix_online_inventory;\n')
+emit('/tmp/merchant.sql', ['merchant'], '')
+open(os.path.join(OUT, 'vendeurs.sql'), 'a').write(open('/tmp/merchant.sql').read())

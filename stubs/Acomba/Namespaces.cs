@@ -1,0 +1,1 @@
+// Stand-in for the Acomba accounting SDK (WELMEVEX.*): an in-memory store on this machine.

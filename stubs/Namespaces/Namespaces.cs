@@ -1,0 +1,1 @@
+// Empty namespaces of outside libraries that the code imports and never uses.

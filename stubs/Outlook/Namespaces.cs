@@ -1,0 +1,1 @@
+// Stand-in for Outlook interop and Redemption (no COM here): the members the project calls.

@@ -1,0 +1,1 @@
+// Stand-in for UI Automation (Mono has none): the members the project calls.
