@@ -10,6 +10,14 @@ VENDOR = {'surf_client', 'surf_client_historique', 'surf_compagnie', 'surf_conne
 SKIP = {'version', 'script', 'item', 'itemprice', 'inventoryitemlocations'}
 CONFLITS = {'client_s_activite', 'client_s_regroupement_succursale', 'transaction', 'appelservice', 'detail_transaction', 'requisitions', 'transactions_priorite'}
 
+# hand-read from the code where the values are literals (Succursale.2.cs: 1, 0, 1, 0 after @impRecu)
+FIX = {'succursale': {17: 'jour_suivant_default', 18: 'jour_suivant_activer_default', 19: 'dernier_mois_default', 20: 'pas_aff_ins_expedition'},
+       # constructor argument order of Pays/Province/Credit (Entites_database2.cs.cs), insert of Usager.11.cs
+       'pays_s': {0: 'idpays', 1: 'iso_code', 2: 'nom_fr', 3: 'nom_an', 4: 'ind_tel'},
+       'province_s': {0: 'idprovince', 1: 'idpays', 2: 'iso_code', 3: 'nom_fr', 4: 'nom_an'},
+       'credit_s': {0: 'idcredit', 1: 'descriptionfr', 2: 'descriptionan', 3: 'type'},
+       'usager': {22: 'imprimante_etiquette_expedition', 25: 'msg_nouveautes_ne_plus_afficher'},
+       'usager_entente_service': {0: 'idusager', 1: 'date_accepter', 2: 'type_entente'}}
 tables = collections.OrderedDict()
 cur = None
 for line in open(INV, encoding='utf-8'):
@@ -32,6 +40,9 @@ J = re.compile(r'"\s*\+\s*(?://[^\n]*\n\s*)*\$?@?\$?"')
 ins_pos = collections.defaultdict(list)   # table -> [list of value tokens]
 pmap = collections.defaultdict(dict)      # table -> param -> column
 order = collections.defaultdict(list)     # table -> column lists of inserts
+setcols = collections.defaultdict(set)
+rtypes = collections.defaultdict(lambda: collections.defaultdict(collections.Counter))  # table -> idx -> read types outside import tools
+GT = {'Int32': 'i32', 'Int16': 'i16', 'Int64': 'i64', 'String': 'str', 'Decimal': 'dec', 'Double': 'dbl', 'DateTime': 'dt', 'Boolean': 'bool', 'Float': 'flt', 'TimeSpan': 'time'}
 rnames = collections.defaultdict(lambda: collections.defaultdict(list))  # table -> idx -> names read
 
 def balanced(s, i):
@@ -61,7 +72,7 @@ for f in glob.glob(SRC + '/**/*.cs', recursive=True):
         vals = split_top(balanced(txt, m.end() - 1))
         if m.group(2):
             cols = [c.strip(' `').lower() for c in m.group(2)[1:-1].split(',')]
-            order[t].append(cols)
+            order[t].append(cols); setcols[t].update(cols)
             for c, v in zip(cols, vals):
                 if v.startswith('@'): pmap[t].setdefault(norm(v), c)
         else:
@@ -70,6 +81,7 @@ for f in glob.glob(SRC + '/**/*.cs', recursive=True):
         t = m.group(1).lower()
         for c, p in re.findall(r'(?:\w+\.)?`?(\w+)`?\s*=\s*(@\w+)', m.group(2)):
             pmap[t].setdefault(norm(p), c.lower())
+        setcols[t].update(c.lower() for c in re.findall(r'(?:^|,)\s*(?:\w+\.)?`?(\w+)`?\s*=', m.group(2)))
     # positional reads: names on the left of "= x.GetXxx(n)" after a select * from t
     for m in re.finditer(r'(?i)select\s+(?:\w+\.)?\*\s+from\s+`?(?:\w+\.)?(\w+)`?', raw):
         t = m.group(1).lower()
@@ -78,7 +90,10 @@ for f in glob.glob(SRC + '/**/*.cs', recursive=True):
         if e: seg = seg[:e.start()]
         for nm, idx in re.findall(r'(\w+)\s*=\s*(?:\([\w.?]+\)\s*)?(?:Convert\.\w+\()?\w+\.Get\w+\((\d+)\)', seg):
             rnames[t][int(idx)].append(nm)
-        for idx, cm in re.findall(r'\.Get\w+\((\d+)\)\)?;?\s*//\s*([\w ]+)', seg):
+        if not re.search(r'Importation|ScriptCloud', f):
+            for g, idx in re.findall(r'\.Get(Int32|Int16|Int64|String|Decimal|Double|DateTime|Boolean|Float|TimeSpan)\((\d+)\)', seg):
+                rtypes[t][int(idx)][GT[g]] += 1
+        for idx, cm in re.findall(r'\.Get\w+\((\d+)\)\)?;?[ \t]*//[ \t]*([\w ]+)', seg):
             rnames[t][int(idx)].insert(0, cm.strip().replace(' ', '_'))
 
 TYP = {'i32': 'int', 'i16': 'smallint', 'i64': 'bigint', 'bool': 'tinyint(1)', 'dec': 'decimal(18,4)', 'dbl': 'double',
@@ -93,7 +108,7 @@ def guess(c):
     return 'S'
 
 def layout(t, info):
-    cols = [c for c in info['cols'] if re.match(r'^\w+$', c)]
+    cols = [c for c in info['cols'] if re.match(r'^[a-z_]\w+$', c) and c not in ('auto_increment', 'null', 'and', 'from', 'where', 'select')]
     rw = max(info['pos']) + 1 if info['pos'] else 0
     inserts = ins_pos.get(t, [])
     note = ''
@@ -109,6 +124,7 @@ def layout(t, info):
         w = rw
     names = [None] * w
     used = set()
+    for i, c in FIX.get(t, {}).items(): names[i] = c; used.add(c)
     def take(i, cand):
         n = norm(cand)
         if not n: return False
@@ -127,7 +143,7 @@ def layout(t, info):
         for cand in rnames[t].get(i, []):
             if take(i, cand): break
     if w and not names[0]:
-        for c in ('id' + t, 'id'):
+        for c in ['id' + t, 'id', 'numero'] + difflib.get_close_matches('id' + t, [c for c in cols if c.startswith('id')], 1, 0.8):
             if c in cols and c not in used: names[0] = c; used.add(c); break
     # fuzzy pass for what is left
     for vals in inserts:
@@ -137,6 +153,19 @@ def layout(t, info):
             m = difflib.get_close_matches(norm(v), [norm(c) for c in left], 1, 0.75)
             if m:
                 c = left[[norm(c) for c in left].index(m[0])]; names[i] = c; used.add(c)
+    # positions read into a named property: that name (most common over the read sites)
+    for i in range(w):
+        if names[i]: continue
+        cnt = collections.Counter(n for n in map(norm, rnames[t].get(i, [])) if len(n) > 2 and not n.isdigit() and n not in used)
+        if cnt: names[i] = cnt.most_common(1)[0][0][:40]; used.add(names[i])
+    # named columns (update set / insert column lists) still without a place: a free position of the same kind
+    kind = lambda ty: {'S': 'S', 'datetime': 'D', 'time': 'D'}.get(ty, 'N')
+    for c in sorted(setcols[t] - used) + sorted(set(cols) - setcols[t] - used):
+        if c in used or not re.match(r'^[a-z_]\w*$', c): continue
+        for i in range(w):
+            pt = info['pos'].get(i, '-').split('/')[0]
+            if not names[i] and (pt in ('-', 'val') or kind(TYP.get(pt, 'S')) == kind(guess(c))):
+                names[i] = c; used.add(c); break
     for i in range(w):
         if names[i]: continue
         cands = [norm(v[i])[:40] for v in inserts if i < len(v) and v[i].startswith('@')] + [norm(x)[:40] for x in rnames[t].get(i, [])]
@@ -151,20 +180,22 @@ def layout(t, info):
     types = []
     for i, c in enumerate(names):
         pt = info['pos'].get(i)
-        types.append(TYP.get(pt.split('/')[0], 'S') if pt else guess(c))
-    autoinc = bool(names) and types[0] in ('int', 'smallint', 'bigint', 'S') and names[0].startswith('id') and (
-        names[0] == 'id' + t or names[0] == 'id' or all(v and v[0].lower() == 'null' for v in inserts) and inserts)
+        if pt and '/' in pt:  # readers disagree: the type most read outside the import tools
+            alts = pt.split('/'); pt = max(alts, key=lambda a: (rtypes[t][i][a], -alts.index(a)))
+        types.append(TYP[pt] if pt and pt not in ('-', 'val') else guess(c))
+    autoinc = bool(names) and types[0] in ('int', 'smallint', 'bigint', 'S') and re.match('id|numero', names[0]) and (
+        names[0] in ('id' + t, 'id', 'numero') or all(v and v[0].lower() == 'null' for v in inserts) and inserts)
     if autoinc: types[0] = 'int'
     nstr = types.count('S')
     s = 'varchar(255)' if nstr <= 40 else 'text'
     lines = []
     for i, (c, ty) in enumerate(zip(names, types)):
         if ty == 'S': ty = s
-        if i == 0 and autoinc: d = 'not null auto_increment primary key'
-        elif ty in ('datetime', 'time'): d = 'null default null'
-        elif ty in ('varchar(255)', 'text'): d = "null default ''"
-        else: d = 'null default 0'
-        lines.append('  `%s` %s %s' % (c, ty, d))
+        if i == 0 and autoinc: d = ' not null auto_increment primary key'
+        elif ty in ('datetime', 'time'): d = ''
+        elif ty in ('varchar(255)', 'text'): d = " default ''"
+        else: d = ' default 0'
+        lines.append('%s %s%s' % (c if re.match(r'^(id[a-z0-9_]*|[a-z0-9]+_[a-z0-9_]+)$', c) else '`%s`' % c, ty, d))
     return lines, note
 
 def emit(path, names, head):
@@ -174,20 +205,21 @@ def emit(path, names, head):
             lines, note = layout(t, tables[t])
             if t in CONFLITS or note:
                 o.write('-- %s: %s\n' % (t, note or 'the code disagrees with itself on this table; layout follows the reads'))
-            o.write('create table if not exists `%s` (\n%s\n) engine=InnoDB default charset=utf8mb4;\n' % (t, ',\n'.join(lines)))
+            o.write('create table if not exists `%s` (%s);\n' % (t, ', '.join(lines)))
 
 os.makedirs(OUT, exist_ok=True)
 comp = [t for t in tables if t not in VENDOR and t not in SKIP and not tables[t]['imp'] and t != 'version_rensatix' and re.match(r'^\w+$', t)]
 emit(os.path.join(OUT, 'rensatix.sql'), comp,
      '-- RENSATIX company schema (one database per company). Column order = the order the code reads after\n'
      '-- `select *` and writes with `insert ... values(...)`. The 4 eval_* events are created by Entites/EventMysql.cs.\n'
+     'set names utf8mb4; set default_storage_engine = InnoDB;\n'
      'create table if not exists version_rensatix (major int not null, minor int not null, build int not null);\n')
 tables.setdefault('merchant', {'cols': [], 'pos': {}, 'ins': {}, 'imp': False})
 with open(os.path.join(OUT, 'vendeurs.sql'), 'w') as o: pass
 emit(os.path.join(OUT, 'vendeurs.sql'), sorted(VENDOR - {'merchant'}),
      '-- Vendor databases the jobs use: pelvinia (Contrôle Rensatix) and the online inventory schema (merchant).\n'
-     'create database if not exists pelvinia;\nuse pelvinia;\n')
+     'set names utf8mb4;\ncreate database if not exists pelvinia character set utf8mb4;\nuse pelvinia;\n')
 with open(os.path.join(OUT, 'vendeurs.sql'), 'a') as o:
-    o.write('create database if not exists rensatix_online_inventory;\nuse rensatix_online_inventory;\n')
+    o.write('create database if not exists rensatix_online_inventory character set utf8mb4;\nuse rensatix_online_inventory;\n')
 emit('/tmp/merchant.sql', ['merchant'], '')
 open(os.path.join(OUT, 'vendeurs.sql'), 'a').write(open('/tmp/merchant.sql').read())

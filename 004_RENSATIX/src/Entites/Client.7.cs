@@ -60,7 +60,7 @@ namespace RENSATIX.Entites
             };
             HttpClient httpClient = new HttpClient(handler)
             {
-                BaseAddress = new Uri("https://licensing-api.example")
+                BaseAddress = new Uri(System.Configuration.ConfigurationManager.AppSettings["AdresseApiLicence"] ?? "https://licensing-api.example")
             };
             httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             return httpClient;

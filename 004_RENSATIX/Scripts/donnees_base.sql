@@ -1,0 +1,34 @@
+-- Plainest seed of a new company (run once, after rensatix.sql). Values in French; ids start at 1.
+insert into version_rensatix (major, minor, build) values (1, 0, 0);
+insert into parametre_compagnie values (1, 'Compagnie', '1 rue Principale', 'Montréal', 1, 1, 'H2X 1A1', 'info@exemple.test', '', 0, 'CIE', null, null, null, null, 0);
+insert into parametre (numero, notransaction, nobonlivraison, noappelservice, noboncommande, nobonrequisition, nostock, nofacture, copiefacture, nogroupetaxedefaut, notermepaiementdefaut, port, idsuccursalecommande)
+  values (1, 1, 1, 1, 1, 1, 1, 1, 1, 1, '1', 3306, 1);
+insert into succursale (numero, nom, adresse, ville, idpays, idprovince, code_postal, statut, langue) values (1, 'Succursale principale', '1 rue Principale', 'Montréal', 1, 1, 'H2X 1A1', 1, 0);
+insert into pays_s (idpays, iso_code, nom_fr, nom_an, ind_tel) values (1, 'CA', 'Canada', 'Canada', 1), (2, 'US', 'États-Unis', 'United States', 1);
+insert into province_s (idprovince, idpays, iso_code, nom_fr, nom_an) values (1, 1, 'QC', 'Québec', 'Quebec'), (2, 1, 'ON', 'Ontario', 'Ontario');
+insert into devise (iddevise, activer, symbol, description_fr, description_an, iso_code) values (1, '1', '$', 'Dollar canadien', 'Canadian dollar', 0);
+insert into typeentite (type, descriptionfr, descriptionan, numero, code) values
+  (2, 'Résidentiel', 'Residential', 1, 'RES'), (2, 'Commercial', 'Commercial', 2, 'COM'),
+  (7, 'À planifier', 'To schedule', 1, 'PLA'), (7, 'Terminé', 'Done', 2, 'TER'),
+  (8, 'En cours', 'In progress', 1, 'ENC'), (8, 'Reçu', 'Received', 2, 'REC'),
+  (6, 'Mensuel', 'Monthly', 1, 'MEN'), (6, 'Annuel', 'Yearly', 2, 'ANN');
+insert into modepaiement (descriptionfr, descriptionan, type) values ('Comptant', 'Cash', '0'), ('Chèque', 'Cheque', '1'), ('Carte de crédit', 'Credit card', '4');
+insert into mode_paiement_s (nom, type, actif) values ('Comptant', 0, 1), ('Chèque', 1, 1), ('Carte de crédit', 4, 1), ('Paiement direct', 2, 1);
+insert into modalitepaiement (modalite, description, type, personne) values ('COMPTANT', 'Comptant', '0', 0);
+insert into terme_paiement (numero, abreviation, description, nbre_paiement) values ('1', 'COMPTANT', 'Comptant', 1), ('2', 'NET30', 'Net 30 jours', 1);
+update terme_paiement set paiement_du = 30 where numero = '2';
+insert into comptes_gl (numero, description, categorie, actif, iddevise, compte_bancaire) values
+  ('1000', 'Encaisse', 0, 1, 1, 1), ('1200', 'Comptes clients', 0, 1, 1, 0), ('2100', 'Comptes fournisseurs', 1, 1, 1, 0),
+  ('2300', 'TPS à payer', 1, 1, 1, 0), ('2310', 'TVQ à payer', 1, 1, 1, 0), ('4000', 'Ventes', 3, 1, 1, 0), ('5000', 'Achats', 4, 1, 1, 0);
+insert into taxe_s (numero, description, abbreviation, taux, idcompte_percue, idcompte_paye, iddevise) values
+  ('1', 'Taxe sur les produits et services', 'TPS', 5, 4, 4, 1), ('2', 'Taxe de vente du Québec', 'TVQ', 9.975, 5, 5, 1);
+insert into taxe_s_groupe (numero, description, abreviation, actif, idpays, idprovince) values ('1', 'TPS et TVQ', 'QC', 1, 1, 1);
+insert into groupetaxes (abreviation, description, pays, idprovince) values ('QC', 'TPS et TVQ', 1, 1);
+insert into groupetaxes_detail (idgrouptaxes, numero, taxrate, esttaxable, description, ordre) values (1, 'TPS', 5, 1, 'TPS', 1), (1, 'TVQ', 9.975, 1, 'TVQ', 2);
+insert into unite_vente (codefr, codean, descriptionfr, descriptionan, facteurconversion) values ('UN', 'UN', 'Unité', 'Unit', 1);
+insert into unite_achat (descriptionfr, descriptionan) values ('Unité', 'Unit');
+insert into mode_livraison (francais, anglais, `default`, est_livraison, actif) values ('Cueillette', 'Pickup', 1, 0, 1), ('Livraison', 'Delivery', 0, 1, 1);
+insert into credit (descriptionfr, descriptionan, type) values ('Aucune vérification', 'No check', 2);
+insert into credit_s (idcredit, descriptionfr, descriptionan, type) values (1, 'Aucune vérification', 'No check', 2), (2, 'Illimité', 'Unlimited', 3);
+insert into categories (code, descriptionfr, descriptionan, inclure_rapport_vente) values ('GEN', 'Général', 'General', 1);
+insert into exercice (num, description, debut, fin) values (1, 'Exercice 1', concat(year(now()), '-01-01'), concat(year(now()), '-12-31 23:59:59'));

@@ -1,0 +1,10 @@
+#!/usr/bin/env bash
+# Starts, on 127.0.0.1, MariaDB and the stand-ins that the program and the tests call
+# (each does nothing if it already runs).
+cd "$(dirname "$0")/.."
+[ -f scripts/mariadb-start.sh ] && bash scripts/mariadb-start.sh
+if ! (exec 3<>/dev/tcp/127.0.0.1/5081) 2>/dev/null; then
+  nohup python3 stubs/LicensingApi/licensing_api.py 5081 >/dev/null 2>&1 &
+  for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/5081) 2>/dev/null && break; sleep 0.1; done
+fi
+exit 0
