@@ -18,6 +18,107 @@ FIX = {'succursale': {17: 'jour_suivant_default', 18: 'jour_suivant_activer_defa
        'credit_s': {0: 'idcredit', 1: 'descriptionfr', 2: 'descriptionan', 3: 'type'},
        'usager': {22: 'imprimante_etiquette_expedition', 25: 'msg_nouveautes_ne_plus_afficher'},
        'usager_entente_service': {0: 'idusager', 1: 'date_accepter', 2: 'type_entente'}}
+# positions named after the insert parameters and the names the other SQL uses (checked by preparing every
+# statement of the code against the schema): "table pos:name ..."
+for l in '''
+balance 3:5sous 4:10sous 5:25sous 6:50sous 7:1dollard 8:2dollard 9:5dollard 10:10dollard 11:20dollard 12:50dollard 13:100dollard 14:montantdepart 15:folio 16:numidcaisse 17:nommembre 18:nomcaissemembre 19:numerosuccursale 20:achatpetitecaisse
+categories 32:shopify_id 39:shopify_idboutique2
+categories_marge_profit 6:derniere_modification
+cheque 0:idcheque 1:montantcheque
+client_s_activite 0:idactivite 2:idtransaction 8:idusager
+client_s_note 4:date
+client_s_regroupement 1:type_client
+commande_poseur_detail 1:idcommande_poseur 2:idlignetransaction 3:idtransactions_controle_detail 4:idtransactions_installation_detaille
+commande_poseur_paye 3:montant
+conciliation_bancaire 2:numero
+dashboard_filtres 1:type_dashboard
+detail_commande_annule 9:mode_livraison
+detail_forfaitaire 0:facture
+ecart_caisse 1:numero 2:idrecevable 7:idsuccursale
+ecart_caisse_detail 1:idecart_caisse 3:montant
+ecart_caisse_gl 0:idecart_caisse_gl 1:idecart_caisse 4:montant 5:debit_credit
+echantillons 6:mode_paiement 9:succursale
+echantillons_paiement 1:idechantillons 5:idusager 6:transfere 8:idsuccursale
+echantillons_reglement 2:idperiode 3:idmode_paiement 7:idsuccursale 8:id_terminal_paiement 9:ref_id_terminalpaiement
+echantillons_reglement_detail 0:idechantillons_reglement_detail 1:idechantillons_reglement 4:montant 5:debit_credit
+ecriture_comptable 9:annule 10:renverser
+ecriture_comptable_archive 1:idecriture 2:idrecevable 4:idperiode 5:numero 8:idsuccursale
+ecriture_comptable_archive_detail 0:idecriture_comptable_archive_detail 1:idecriture_comptable_archive 2:idinscription 3:idfacture 4:idrecevable 5:recevable 6:iddevise 7:devise 8:numero 9:date 10:idclient 11:client 12:idcompte_gl 13:no_compte 14:compte 15:montant 16:montant_devise_etrangere 17:ordre 18:module_client 19:type_inscription_aff 20:idreglement
+exercice 1:numero
+facturation_multitransaction_projet 0:idtransaction
+fournisseur_s_facture_detail 0:idfacture_detail 3:idtransaction_detail 7:montant_paye 8:type_commande
+fournisseur_s_facture_gl 0:idfacture_gl 4:montant 5:debit_credit
+fournisseur_s_paiement 0:idfournisseur_paiement 1:numero
+fournisseur_s_paiement_detail 0:idpaiement_detail 1:idfournisseur_paiement 2:idfournisseur_facture 4:escompte
+fournisseur_s_paiement_gl 0:idpaiement_gl 1:idpaiement 2:idpaiement_detail 5:montant 6:debit_credit
+historique_facture 5:typechangement 6:donneeavant 7:donneeapres 11:idsuccursale
+horaire_detail_occurence 1:idoccurence
+inscription_client 1:numero 8:date
+inventaire_update 13:synchroniser_nouveau_produits
+inventaire_update_promotion 2:date_fin 3:date_fin_coutant
+inventaire_update_state 1:type_update
+livraison_traite 0:idlivraison 5:idsuccursale
+livraison_traite_suivi 5:date 7:valeurmodifie
+livraisons_bon_de_travail 2:idtransactions_installation_detaille 3:idtransactions_controle_detail 6:details_coupe
+livraisons_localisation 0:idlivraison 2:idlocalisation_stock
+mesure_conditions_detail 1:idlignetransaction
+modele_rapport 2:type_rapport
+modele_rapport_groupe 4:categorie_compte 5:type_groupe
+notification_retour_usager 3:groupe_notification
+outil 0:id
+parametre_comptabilite_usager 13:recherche_ecriture_comptable_periode_ouverte 14:paiement_grouper_par_jour_transfert_client 15:courriel_perso_avis_paiement 16:courriel_perso_etat_compte 18:pmt_client_filtrer_par_succursale 19:pmt_fournisseur_filtrer_par_succursale
+parametre_store_fournisseur 0:option_store
+parametres_crm_usagers 2:notes_ordre_croissant
+payable 1:numero
+payable_mode_paiement 0:idpayable 1:idmode_paiement 3:actif
+produit_approuve_option 5:idshopify_option
+produit_approuve_sous_option_combinaison_image 0:idapprouve_sous_option_01 1:idapprouve_sous_option_02 2:idapprouve_sous_option_03
+produit_approuve_stock 13:vend_en_lot
+produit_fabrication 0:idfabrication_produit 1:idlignetransaction 7:idusager_creation 8:idusager_approuve
+produit_fabrication_commentaire 0:idcommentaire
+produit_fabrication_procede_detail 3:debut_production
+produit_option 5:shopify_id
+profitabilite 5:vendant_installation 6:coutant_sans_prov_materiaux 7:vendant_sans_prov_materiaux
+recevable 1:numero
+recevable_mode_paiement 0:idrecevable 1:idmode_paiement 3:actif
+requisition_fournisseur 1:numero
+requisitions 1:numero
+signature_transaction 3:date
+stock 1:idproduit
+stock_en_ligne 7:shopify_idboutique2 8:shopify_id_archived 9:shopify_id_archived2
+succursale_telephone 0:idsuccursale_telephone 1:idsuccursale 2:numero 3:poste 4:type
+suivi_horaire 1:date 8:date_occurence 10:idsuccursale 12:provenance
+suivi_transaction_detail 0:idsuivi_transaction_detail 1:date 10:prix_unitaire 11:escompte 16:idlignetransaction 17:idsuccursale
+taxe_s_groupe_detail 0:idtaxe_groupe
+transaction 30:cueilletteimprime
+transactions 1:reference 2:idsuccursale
+transactions_commande 5:demande_de_modification
+transactions_commande_detail 0:idtransactions_commande 3:instruction 4:traite 6:idproduit_changement 7:description_produit_changement
+transactions_conception_soumission 12:type_categorie
+transactions_detail 1:idtransaction
+transactions_detail_pj 1:idtransactions_detail
+transactions_du_jour 2:date 4:prix 5:type_transaction 6:action 7:idsucc
+transactions_facture 2:numero 3:numero_acomba 4:date 12:envoyer_edi 14:renverse 15:idmultitransaction
+transactions_paiement 0:idpaiement 1:numero 6:annule 20:numero_cheque 21:id_terminal_paiement 22:trn_id_globalpayment 23:nom_carte_terminal
+transactions_paiement_detail 7:numero_acomba 8:used_amount
+transactions_priorite 3:idtransfert_detail 4:idsuccursale 5:date 9:col9 10:actif
+transactions_priorite_originale 1:idlivraison 2:idtransactions_detail 3:idlocalisation_stock 4:idlignecommande 5:idtransfert_detail 6:idsuccursale
+transactions_retenue_contractuelle 1:idfacture_original 2:idlignetransaction 6:idfacture_retenue_facturer 7:idlignetransaction_retenue_facturer 8:idlignetransaction_retenue_facturer_renverser
+transactions_transfert_detail 1:idtransactions_transfert 4:instruction 5:traite
+transfert_routage_detail 7:receptionne
+vhoraire 1:ordre 2:date 3:col3 4:col4 5:col5 6:col6 7:col7 16:col16 18:col18
+client_s_historique_banniere 2:date_fin
+produit_sous_option_combinaison 0:idsous_option_01 1:idsous_option_02 2:idsous_option_03 3:idproduit_maitre 4:idproduit 5:cout 6:prix 7:prixcomparer 8:poid 9:um_poid 10:idshopify_variant 11:desactiver 12:idshopify_boutique2 13:retarder_synchro 14:date_en_vigueur_en_ligne
+entente_prix_client_produit 0:identente 1:idproduit 2:prix_special'''.strip().split('\n'):
+    t, *ps = l.split()
+    FIX.setdefault(t, {}).update((int(i), c) for i, c in (x.split(':') for x in ps))
+# columns the SQL names that no positional read or insert places (appended)
+EXTRA = {'vhoraire': ['noclient', 'idusagervendeur']}
+# tables filled by the events of Entites/EventMysql.cs (insert ... select, in this order)
+DEF = {'eval_stock_sommaire': 'date date, idsuccursale int, valeur decimal(10,2), valeur_avec_provision decimal(10,2)',
+       'eval_cat_sommaire': 'date date, idcategorie int, idsuccursale int, code varchar(255), valeur decimal(10,2), valeur_avec_provision decimal(10,2), descriptionfr varchar(255), descriptionan varchar(255)',
+       'eval_detaille': 'id int not null auto_increment primary key, date date, produit varchar(255), stock int, prod_descripfr varchar(255), prod_descripan varchar(255), cout decimal(10,2), provision_transport decimal(10,2), prix decimal(10,2), quantite decimal(10,2), cat_descripfr varchar(255), cat_descripan varchar(255), idcategorie int, idsuccursale int, idfournisseur int',
+       'eval_fournisseur_sommaire': 'date date, idfournisseur int, idsuccursale int, numero_fournisseur varchar(255), nom_fournisseur varchar(255), valeur decimal(10,2), valeur_avec_provision decimal(10,2)'}
 tables = collections.OrderedDict()
 cur = None
 for line in open(INV, encoding='utf-8'):
@@ -33,6 +134,7 @@ for line in open(INV, encoding='utf-8'):
     elif line.startswith('refs '):
         m = re.search(r"ins \{([^}]*)\}", line)
         if m: cur['ins'] = {int(k.strip("'~")): int(v) for k, v in re.findall(r"'([~\d]+)': (\d+)", m.group(1))}
+for t, cs in EXTRA.items(): tables[t]['cols'] += cs
 
 norm = lambda s: re.sub(r'[^a-z0-9]', '', s.lower())
 # join adjacent C# string literals: "a" + "b", "a" +\n @"b"
@@ -67,7 +169,7 @@ def split_top(s):
 for f in glob.glob(SRC + '/**/*.cs', recursive=True):
     raw = open(f, encoding='utf-8', errors='replace').read()
     txt = J.sub('', raw)
-    for m in re.finditer(r'(?i)\b(?:insert|replace)\s+(?:ignore\s+)?into\s+`?(?:\w+\.)?`?(\w+)`?\s*(\([^()]*\))?\s*values?\s*\(', txt):
+    for m in re.finditer(r'(?i)\b(?:insert|replace)\s+(?:ignore\s+)?(?:into\s+)?`?(?:\w+\.)?`?(\w+)`?\s*(\([^()]*\))?\s*values?\s*\(', txt):
         t = m.group(1).lower()
         vals = split_top(balanced(txt, m.end() - 1))
         if m.group(2):
@@ -202,6 +304,8 @@ def emit(path, names, head):
     with open(path, 'w', encoding='utf-8', newline='\n') as o:
         o.write(head)
         for t in names:
+            if t in DEF:
+                o.write('create table if not exists `%s` (%s);\n' % (t, DEF[t])); continue
             lines, note = layout(t, tables[t])
             if t in CONFLITS or note:
                 o.write('-- %s: %s\n' % (t, note or 'the code disagrees with itself on this table; layout follows the reads'))

@@ -31,4 +31,4 @@ insert into mode_livraison (francais, anglais, `default`, est_livraison, actif) 
 insert into credit (descriptionfr, descriptionan, type) values ('Aucune vérification', 'No check', 2);
 insert into credit_s (idcredit, descriptionfr, descriptionan, type) values (1, 'Aucune vérification', 'No check', 2), (2, 'Illimité', 'Unlimited', 3);
 insert into categories (code, descriptionfr, descriptionan, inclure_rapport_vente) values ('GEN', 'Général', 'General', 1);
-insert into exercice (num, description, debut, fin) values (1, 'Exercice 1', concat(year(now()), '-01-01'), concat(year(now()), '-12-31 23:59:59'));
+insert into exercice (numero, description, debut, fin) values (1, 'Exercice 1', concat(year(now()), '-01-01'), concat(year(now()), '-12-31 23:59:59'));

@@ -1,4 +1,5 @@
 using WELMEVEX;
+using WELMEVEX.Acomba.PocoContext;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -16,6 +16,8 @@ using System.Net.Http;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using System.Xml.XPath;
+using Localisation = RENSATIX.Entites.Localisation;
+using LocalisationStock = RENSATIX.Entites.LocalisationStock;
 
 namespace RENSATIX
 {

@@ -10,6 +10,7 @@ namespace RENSATIX
 {
     public partial class ImpRapport : PrintDocument
     {
+#if false // déjà déclaré dans ImpRapport.cs
         private List<Inventaire> lstInventaire;
 
         private int compteur;
@@ -18,6 +19,7 @@ namespace RENSATIX
         private int invLocation;
         private bool ExclureCoutants;
         private bool ToutesSuccursales;
+#endif
 
         /// <summary>
         /// Prints inventory rows from where the previous page stopped; compteur and invLocation are
@@ -140,9 +142,11 @@ namespace RENSATIX
             }
         }
 
+#if false // déjà déclaré dans ImpRapport.cs
         public List<SuiviTransaction.Entete> LstSuiviTransac;
         public List<SuiviTransaction.Detail> LstSuiviTransacDtl;
         public string Reference;
+#endif
 
         /// <summary>
         /// Draws the bilingual column headings for the transaction header trail; the x positions

@@ -8,6 +8,7 @@ namespace RENSATIX
 {
     public partial class ImpRapport
     {
+#if false // déjà déclaré dans ImpRapport.cs
         /// <summary>
         /// Zero means no product filter. Any other value is looked up and its description is
         /// printed in the header.
@@ -56,6 +57,7 @@ namespace RENSATIX
         /// product reports.
         /// </summary>
         private bool isProvisionTransport = false;
+#endif
         /// <summary>
         /// Draws the page header for the current report type. The width argument centres the titles
         /// and places the print date for purchase reports. The frame, shading and right-aligned

@@ -12,6 +12,7 @@ namespace RENSATIX
 {
     public partial class ImpTransaction : PrintDocument
     {
+#if false // déjà déclaré dans ImpTransaction.11.cs
         /// <summary>
         /// Permet de savoir pour quoi on appel la classe d'impression des transactions.
         /// </summary>
@@ -70,6 +71,7 @@ namespace RENSATIX
             /// </summary>
             commandePoseur
         }
+#endif
 
         #region variables
         AppelePar appelePar;

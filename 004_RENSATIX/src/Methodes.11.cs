@@ -4,6 +4,9 @@ using MySqlConnector;
 using RENSATIX.Entites;
 using static RENSATIX.Entites.GetDatabase2;
 using System.Linq;
+using Produit = RENSATIX.Entites.Produit;
+using Stock = RENSATIX.Entites.Stock;
+using Notification = RENSATIX.Entites.Notification;
 
 namespace RENSATIX
 {

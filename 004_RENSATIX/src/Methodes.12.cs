@@ -21,6 +21,7 @@ using CsvHelper.Configuration.Attributes;
 using Ionic.Zip;
 using MailKit;
 using MimeKit;
+using Categorie = RENSATIX.Entites.EntentePrixClient.Categorie;
 
 
 

@@ -18,6 +18,9 @@ using System.IO;
 using System.Linq;
 using System.Net.Mail;
 using System.Windows.Forms;
+using InscriptionClient = RENSATIX.Comptabilite.Client.InscriptionClient;
+using Facture = RENSATIX.Entites.Transaction.Facture;
+using EcritureComptable = RENSATIX.Comptabilite.EcritureComptable;
 
 namespace RENSATIX
 {

@@ -10,6 +10,8 @@ using Syncfusion.Pdf.Parsing;
 using RENSATIX.Ensemble_produits;
 using RENSATIX.Entites;
 using static RENSATIX.Entites.Transaction;
+using Facture = RENSATIX.Entites.Transaction.Facture;
+using EnsembleProduit = RENSATIX.Entites.Transaction.EnsembleProduit;
 
 namespace RENSATIX
 {

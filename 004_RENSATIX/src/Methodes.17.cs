@@ -5,6 +5,9 @@ using RENSATIX.Entites;
 using static RENSATIX.Entites.Transaction;
 using static RENSATIX.Entites.GetDatabase;
 using MySqlConnector;
+using Stock = RENSATIX.Entites.Stock;
+using Succursale = RENSATIX.Entites.Succursale;
+using Priorite = RENSATIX.Entites.Transaction.Priorite;
 
 namespace RENSATIX
 {

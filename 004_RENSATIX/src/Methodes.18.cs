@@ -18,6 +18,12 @@ using static RENSATIX.Entites.Parametre;
 using static RENSATIX.Entites.Produit;
 using static RENSATIX.Entites.Transaction.Detail;
 using static RENSATIX.Entites.Transaction.Priorite;
+using Produit = RENSATIX.Entites.Produit;
+using Stock = RENSATIX.Entites.Stock;
+using Succursale = RENSATIX.Entites.Succursale;
+using Image = System.Drawing.Image;
+using Priorite = RENSATIX.Entites.Transaction.Priorite;
+using Devise = RENSATIX.Comptabilite.Devise;
 
 namespace RENSATIX
 {

@@ -29,6 +29,9 @@ using System.Net.Mail;
 using System.Text;
 using WELMEVEX;
 using DevExpress.Drawing.Printing.Internal;
+using Produit = RENSATIX.Entites.Produit;
+using Stock = RENSATIX.Entites.Stock;
+using EnsembleProduit = RENSATIX.Ensemble_produits.EnsembleProduit;
 
 namespace RENSATIX
 {

@@ -13,6 +13,7 @@ using Syncfusion.Pdf;
 using RENSATIX.Entites;
 using static RENSATIX.Comptabilite.Client.Note;
 using PlatformeCourriel = RENSATIX.Entites.Parametre.PlatformeCourriel;
+using Type = System.Type;
 
 namespace RENSATIX
 {

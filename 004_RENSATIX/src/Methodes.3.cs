@@ -5,6 +5,9 @@ using RENSATIX.Entites;
 using static RENSATIX.Entites.GetDatabase;
 using RENSATIX.Ensemble_produits;
 using static RENSATIX.Entites.Produit;
+using Produit = RENSATIX.Entites.Produit;
+using Stock = RENSATIX.Entites.Stock;
+using EnsembleProduit = RENSATIX.Ensemble_produits.EnsembleProduit;
 
 namespace RENSATIX
 {

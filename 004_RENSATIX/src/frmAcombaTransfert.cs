@@ -1,5 +1,6 @@
 #region
 
+using WELMEVEX;
 using WELMEVEX.Acomba.PocoContext;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;

@@ -435,9 +435,9 @@ namespace RENSATIX
                     MySqlDataReader dr = cmd.ExecuteReader();
                     if (dr.Read())
                     {
-                        Int32? id = dr.GetInt32(0);
+                        Int32 id = dr.GetInt32(0);
                         string nomUtil = dr.GetString(1);
-                        int? idSucc = dr.GetInt32(2);
+                        int idSucc = dr.GetInt32(2);
                         string prenom = dr.GetString(3);
                         string nom = dr.GetString(4);
                         Boolean usagerComptoir = Convert.ToBoolean(dr.GetInt16(5));
@@ -449,14 +449,14 @@ namespace RENSATIX
                         string courriel = dr.GetString(11);
                         string rapport = dr.GetString(12);
                         Boolean premier = dr.GetBoolean(13);
-                        Int32? idTitreEmploi = dr.GetInt32(14);
+                        Int32 idTitreEmploi = dr.GetInt32(14);
                         Boolean actifUsagerCourriel = dr.GetBoolean(15);
                         Boolean securedConnection = Convert.ToBoolean(dr.GetInt16(16));
                         Boolean guideDebuter = Convert.ToBoolean(dr.GetInt16(17));
-                        Int32? idImprimante = dr.GetInt32(18);
+                        Int32 idImprimante = dr.GetInt32(18);
                         Boolean changerMdp = Convert.ToBoolean(dr.GetInt16(19));
                         string emailSignature = dr.GetString(20);
-                        Int32? langue = dr.GetInt32(21);
+                        Int32 langue = dr.GetInt32(21);
                         string proxyName = dr.GetString(22);
                         short proxyPort = dr.GetInt16(23);
                         String proxyPassword = dr.GetString(24);

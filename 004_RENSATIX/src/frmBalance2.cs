@@ -10,6 +10,7 @@ using static RENSATIX.Entites.Transaction;
 using DevExpress.XtraReports.Service;
 using Svg.DataTypes;
 using System.Diagnostics;
+using Paiement = RENSATIX.Entites.Transaction.Paiement;
 
 namespace RENSATIX
 {

@@ -28,6 +28,7 @@ namespace RENSATIX
 {
     public partial class frmBonDeCommande : QRibbonForm
     {
+#if false // déjà déclaré dans frmBonDeCommande.cs
         private bool consultation;
 
         private CommandeFournisseur commandeEnCours;
@@ -43,6 +44,7 @@ namespace RENSATIX
 
         DeviseSelectionner deviseSelectionner;
         CatalalogueProduitFournisseur.CatalogueProduit.Product produitFournisseurSelectionne;
+#endif
 
         #region enregistrer
 

@@ -17,6 +17,7 @@ namespace RENSATIX
     {
         #region enum
 
+#if false // déjà déclaré dans frmBonPreparation.cs
         /// <summary>
         /// Tells the form whether it creates a new picking slip or edits an existing one.
         /// </summary>
@@ -25,6 +26,7 @@ namespace RENSATIX
             creation,
             modification,
         }
+#endif
 
         /// <summary>
         /// Which caller opened the form: a delivery or one of three stock transfer kinds.

@@ -24,6 +24,7 @@ namespace RENSATIX
 {
     public partial class frmBonPreparation : QRibbonForm
     {
+#if false // déjà déclaré dans frmBonPreparation.cs
         private List<VmLivraison> lstDetails;
         private int idLivraison, idOccurenceInstallation, idOccurenceLivraison;
         private Action action;
@@ -57,6 +58,7 @@ namespace RENSATIX
         private ComboBox cmbSuccursale;
         private ToolTip toolTip1;
         private Label lblStatut;
+#endif
 
         /// <summary>
         /// Also zeroes idLivraison and both occurrence ids, so later saves act on no existing slip

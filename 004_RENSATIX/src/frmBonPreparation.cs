@@ -138,10 +138,12 @@ namespace RENSATIX
             creation, modification, inconnue
         }
 
+#if false // déjà déclaré dans frmBonPreparation.19.cs
         public enum AppelePar
         {
             livraison, facturationAssembler, inconnue
         }
+#endif
         #endregion
         #region Constructeurs
 

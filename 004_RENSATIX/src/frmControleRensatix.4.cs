@@ -19,6 +19,7 @@ using System.Net.Http;
 using System.ComponentModel.Design;
 using System.Data.Common;
 using System.Drawing;
+using Paiement = RENSATIX.Entites.Transaction.Paiement;
 
 namespace RENSATIX
 {

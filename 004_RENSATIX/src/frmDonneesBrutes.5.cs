@@ -356,6 +356,7 @@ namespace RENSATIX
                 horaire,
             }
 
+#if false // déjà déclaré dans frmDonneesBrutes.4.cs
             /// <summary>
             /// Assigning this after construction changes the label from DonneesToString but leaves
             /// FiltreUtilise as the constructor set it.
@@ -366,6 +367,7 @@ namespace RENSATIX
             /// holds an array, which is empty for service providers.
             /// </summary>
             public Filtre[] FiltreUtilise { get; set; }
+#endif
 
             /// <summary>
             /// Returns the label for the current type, in English when Langue.IsAnglais() is true

@@ -1,3 +1,4 @@
+using Qios.DevSuite.Components;
 using MySqlConnector;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;

@@ -12,6 +12,7 @@ using System.Drawing;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using MySqlConnector;
+using Facture = RENSATIX.Entites.Transaction.Facture;
 
 namespace RENSATIX
 {

@@ -1,3 +1,4 @@
+using Qios.DevSuite.Components;
 using WELMEVEX.Acomba.PocoContext;
 using Dapper;
 using MySqlConnector;

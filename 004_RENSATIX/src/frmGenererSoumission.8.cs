@@ -13,6 +13,7 @@ namespace RENSATIX
     public partial class frmGenererSoumission : QRibbonForm
     {
         #region Variables
+#if false // déjà déclaré dans frmGenererSoumission.cs
         /// <summary>
         /// Liste des projets: matériaux;
         /// </summary>
@@ -22,8 +23,10 @@ namespace RENSATIX
         /// </summary>
         private Entites.Transaction transactionEnCours;
         private List<Entites.Mesure> lstMesureTotal;
+#endif
         #endregion
         #region Initilisations
+#if false // déjà déclaré dans frmGenererSoumission.cs
         private CustomCtrl.CustomDataGridView dgvGroupes;
         private TabPageAdv tabMateriau;
         private DataGridViewTextBoxColumn ColProduit;
@@ -38,6 +41,7 @@ namespace RENSATIX
         private DataGridViewTextBoxColumn ColExpedieMat;
         private DataGridViewImageColumn ColAjoutNoteMat;
         private DataGridViewImageColumn ColSupprimer;
+#endif
         #endregion
         #region Dgv Groupe
         /// <summary>

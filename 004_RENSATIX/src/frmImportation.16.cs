@@ -20,6 +20,9 @@ using System.Linq.Expressions;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
+using Facture = RENSATIX.Entites.Facture;
+using Paiement = RENSATIX.Comptabilite.Fournisseur.Paiement;
+using Detail = RENSATIX.Entites.Transaction.Paiement.Detail;
 
 namespace RENSATIX
 {

@@ -16,6 +16,8 @@ using System.Linq.Expressions;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
+using Recevable = RENSATIX.Comptabilite.Recevable;
 
 namespace RENSATIX
 {

@@ -11,8 +11,9 @@ using System.Data;
 using System.Dynamic;
 using System.IO;
 using System.Windows.Forms;
-using static RENSATIX.Entites;
+using RENSATIX.Entites;
 using static RENSATIX.Entites.GetDatabase;
+using LocalisationStock = RENSATIX.Entites.LocalisationStock;
 
 namespace RENSATIX
 {

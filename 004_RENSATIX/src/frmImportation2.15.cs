@@ -15,6 +15,7 @@ using RENSATIX.Comptabilite;
 using static RENSATIX.Entites.GetDatabase;
 using static RENSATIX.Comptabilite.Fournisseur;
 using DevExpress.ClipboardSource.SpreadsheetML;
+using FactureFournisseur = RENSATIX.Comptabilite.Fournisseur.FactureFournisseur;
 
 namespace RENSATIX
 {

@@ -12,12 +12,14 @@ namespace RENSATIX
 {
     public partial class frmImportation2 : Form
     {
+#if false // déjà déclaré dans frmImportation2.cs
         /// <summary>
         /// These maps hold accepted aliases for country and province names that do not match the
         /// database names. They are checked by key only.
         /// </summary>
         private readonly Dictionary<string, int> referencement_pays;
         private readonly Dictionary<string, int> referencement_province;
+#endif
 
         private void btnMigrerFournisseurExcel_Click(object sender, EventArgs e)
         {

@@ -21,6 +21,7 @@ using Microsoft.VisualBasic.FileIO;
 using ClosedXML.Excel;
 using DevExpress.XtraGrid.Columns;
 using System.Runtime.Remoting;
+using Facture = RENSATIX.Entites.Transaction.Facture;
 
 namespace RENSATIX
 {

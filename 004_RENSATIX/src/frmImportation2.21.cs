@@ -91,7 +91,8 @@ namespace RENSATIX
                 tous 
             }
         }
-        public partial class JumelerStock
+#if false // déjà déclaré dans frmImportation2.14.cs
+        public class JumelerStock
         {
             public int IdProduit;
             public int IdStock;
@@ -101,6 +102,7 @@ namespace RENSATIX
             public string Produit;
             public double Cout;
         }
+#endif
 
         public class ImageResult
         {

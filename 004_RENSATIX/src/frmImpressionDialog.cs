@@ -18,6 +18,7 @@ using RENSATIX.PDF;
 using DevForm = DevExpress.XtraEditors.XtraForm;
 using static RENSATIX.Entites.InstallationAssignation;
 using static RENSATIX.Entites.Singleton;
+using Paiement = RENSATIX.Entites.Transaction.Paiement;
 
 namespace RENSATIX
 {

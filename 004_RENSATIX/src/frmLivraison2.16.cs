@@ -15,6 +15,13 @@ using static RENSATIX.Entites.GetDatabase;
 using static RENSATIX.Entites.Singleton;
 using static RENSATIX.Entites.Transfert;
 using Interfaces;
+using Produit = RENSATIX.Entites.Produit;
+using Localisation = RENSATIX.Entites.Localisation;
+using InstallationDetaille = RENSATIX.Entites.Transaction.InstallationDetaille;
+using LocalisationStock = RENSATIX.Entites.LocalisationStock;
+using TypeEntite = RENSATIX.Entites.TypeEntite;
+using Succursale = RENSATIX.Entites.Succursale;
+using Transfert = RENSATIX.Entites.Transfert;
 
 namespace RENSATIX
 {

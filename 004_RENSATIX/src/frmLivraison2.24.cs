@@ -22,6 +22,10 @@ using RENSATIX.Impression;
 using RENSATIX.Impression.Client;
 using RENSATIX.PDF;
 using RENSATIX.VirtualMode;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
+using Produit = RENSATIX.Entites.Produit;
+using FournisseurService = RENSATIX.Entites.FournisseurService;
+using Client = RENSATIX.Comptabilite.Client;
 #endregion
 
 namespace RENSATIX

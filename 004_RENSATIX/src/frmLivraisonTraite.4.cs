@@ -25,6 +25,10 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using static MaterialSkin.Controls.MaterialMultiLineTextBox2;
 using static RENSATIX.Entites.Transaction.Facture;
+using Localisation = RENSATIX.Entites.Localisation;
+using Notification = RENSATIX.Entites.Notification;
+using Produit = RENSATIX.Entites.Produit;
+using Stock = RENSATIX.Entites.Stock;
 
 namespace RENSATIX
 {

@@ -458,6 +458,7 @@ namespace RENSATIX
             }
         }
 
+#if false // déjà déclaré dans frmLivraisonTraite.Designer.cs
         /// <summary>
         /// Libère les ressources utilisées
         /// </summary>
@@ -471,5 +472,6 @@ namespace RENSATIX
             }
             base.Dispose(disposing);
         }
+#endif
     }
 }

@@ -6,6 +6,9 @@ using static RENSATIX.Entites.GetDatabase;
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using Localisation = RENSATIX.Entites.Localisation;
+using Notification = RENSATIX.Entites.Notification;
+using Produit = RENSATIX.Entites.Produit;
 
 namespace RENSATIX
 {

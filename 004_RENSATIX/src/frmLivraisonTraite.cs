@@ -9,7 +9,9 @@ namespace RENSATIX
 {
     public partial class frmLivraisonTraite : Qios.DevSuite.Components.Ribbon.QRibbonForm
     {
+#if false // déjà déclaré dans FrmLivraisonTraite.au3b.cs
         Entites.Livraisons livraison = null;
+#endif
         Entites.TypeEntite statut = null;
         List<Entites.LivraisonsLocalisation.Traite> lstLigneTransaction = null;
         List<Entites.LivraisonsLocalisation.Traite> lstLigneTransactionCompletees = null;

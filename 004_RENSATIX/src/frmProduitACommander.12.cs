@@ -21,6 +21,7 @@ namespace RENSATIX
 
         private static int VALIDATION_DELAY = 500; // ms
 
+#if false // déjà déclaré dans frmProduitACommander.9.cs
         /// <summary>
         /// Transaction level: the header, or the detail lines.
         /// </summary>
@@ -29,6 +30,7 @@ namespace RENSATIX
             entete = 0,
             detaille = 1
         }
+#endif
 
     }
 }

@@ -47,11 +47,13 @@ namespace RENSATIX
         public List<RENSATIX.VirtualMode.VmTransfert> lstTransfertSelectionne = null;
         private List<Entites.Usager.CategoriesDeCommande> lstRestrictionsParCategorie;
 
+#if false // déjà déclaré dans frmProduitACommander.9.cs
         enum ModeTransaction
         {
             entete,
             detail
         }
+#endif
         /// <summary>
         /// The screen starts in header mode.
         /// </summary>

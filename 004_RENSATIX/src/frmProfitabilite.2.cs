@@ -19,6 +19,7 @@ using DevExpress.XtraRichEdit;
 using Dapper;
 using static RENSATIX.Entites.Transaction;
 using Qios.DevSuite.Components;
+using Facture = RENSATIX.Entites.Transaction.Facture;
 
 namespace RENSATIX
 {

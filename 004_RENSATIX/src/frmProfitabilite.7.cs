@@ -1,3 +1,4 @@
+using Qios.DevSuite.Components;
 using System;
 using System.Drawing;
 using System.Linq;
@@ -250,6 +251,7 @@ namespace RENSATIX {
             isModify = false;
         }
 
+#if false // déjà déclaré dans frmProfitabilite.Designer.cs
         /// <summary>
         ///  Clean up any resources being used.
         /// </summary>
@@ -260,5 +262,6 @@ namespace RENSATIX {
             }
             base.Dispose(disposing);
         }
+#endif
     }
 }

@@ -115,7 +115,9 @@ namespace RENSATIX
         private DataGridViewTextBoxColumn ColCoutBudgetVariation;
         private DataGridViewCheckBoxColumn ColSelectionner;
         private DataGridViewTextBoxColumn ColFactureForfaitaire;
+#if false // déjà déclaré dans frmProfitabilite.Designer.cs
         private System.ComponentModel.IContainer components = null;
+#endif
 
         /// <summary>
         /// Constructeur

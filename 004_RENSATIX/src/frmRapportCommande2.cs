@@ -23,8 +23,10 @@ namespace RENSATIX
     public partial class frmRapportCommande2 : QRibbonForm
     {
         private bool consultation;
+#if false // déjà déclaré dans frmRapportCommande2.2.cs
         private List<VmBackorder> lstProduitBO;
         private List<QteMinimale> lstMin;
+#endif
         private List<EnCommande> lstProduitEnCommande;
         public frmBonDeCommande FrmBonDeCommande;
         private QRibbonCaption qRibbonCaption1;

@@ -15,11 +15,13 @@ namespace RENSATIX
 {
     public partial class frmRapportInventaire : QRibbonForm
     {
+#if false // déjà déclaré dans frmRapportInventaire.cs
         private List<QteMinimale> lstMin, lstMinTotal;
 
         private ComboBox cmbSuccursale;
         private CustomDataGridView dgvProduitMin;
         private DataGridViewTextBoxColumn ColSuccursaleMin;
+#endif
 
         private void dgvProduitMin_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {

@@ -14,16 +14,21 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using static RENSATIX.Entites.DetailCommande;
+using TypeLigne = RENSATIX.Entites.DetailCommande.TypeLigne;
 
 namespace RENSATIX
 {
     public partial class frmReception : Qios.DevSuite.Components.Ribbon.QRibbonForm
     {
         //Entites
+#if false // déjà déclaré dans frmReception.7.cs
         private List<DetailCommande> details_commande;
+#endif
         private List<LivraisonsLocalisation> livraisons;
+#if false // déjà déclaré dans frmReception.7.cs
         private CommandeFournisseur commandeEnCours;
         private Transfert transfertEnCours;
+#endif
 
         private System.Threading.Timer timer = null;
         private System.ComponentModel.IContainer components = null;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
-using static RENSATIX.Strings.en_CA;
+using RENSATIX.Strings.en_CA;
 
 
 namespace RENSATIX

@@ -16,6 +16,7 @@ namespace RENSATIX
 
         public partial class IMP
         {
+#if false // déjà déclaré dans frmRechercheInv3Impression.7.cs
             public string NumeroProduit { get; set; }
             public string NumeroProduitFournisseur { get; set; }
             public int NumeroStock { get; set; }
@@ -135,6 +136,7 @@ namespace RENSATIX
             public string Surface { get; set; }
             public string Attache { get; set; }
             public string Etat { get; set; }
+#endif
 
 
             /// <summary>

@@ -22,6 +22,7 @@ using RENSATIX.CatalalogueProduitFournisseur;
 using ShopifySharp;
 using static RENSATIX.Comptabilite.Client;
 using Client = RENSATIX.Comptabilite.Client;
+using CatalogueFournisseur = RENSATIX.Comptabilite.Fournisseur.CatalogueFournisseur;
 
 namespace RENSATIX
 {

@@ -12,6 +12,7 @@ using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Windows.Forms;
+using LocalisationStock = RENSATIX.Entites.GetDatabase.LocalisationStock;
 
 namespace RENSATIX
 {

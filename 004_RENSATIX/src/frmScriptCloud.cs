@@ -72,7 +72,9 @@ namespace RENSATIX
         private Button btnProduitNonConnectes;
         private Button btnDesactiverCatalogueProduit;
         private Button btnUpdateMetafieldAlternateLangueUrl;
+#if false // déjà déclaré dans frmScriptCloud.10.cs
         private System.ComponentModel.IContainer components = null;
+#endif
 
         #endregion P r o p r i é t é s   e t   C o n s t a n t e s
 

@@ -1,5 +1,6 @@
 #pragma warning disable IDE1006, CA1416 // Ignore Styleconvention and Windows-platform invoke warning
 
+using Qios.DevSuite.Components.Ribbon;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -424,7 +424,7 @@ namespace RENSATIX
                 {
                     // An unknown number is kept but highlighted and selected so the user can
                     // correct it. The description is cleared so it cannot show an older account.
-                    txtComptePourDescrip.BackColor = WELMEVEX.Util.GetCouleurTextbox;
+                    txtComptePourDescrip.BackColor = RENSATIX.Util.GetCouleurTextbox;
                     txtComptePourDescrip.Focus();
                     txtComptePourDescrip.SelectAll();
                     lblCompteDescription.ResetText();
@@ -470,7 +470,7 @@ namespace RENSATIX
                 }
                 else
                 {
-                    txtComptePourMateriauxForfaitaire.BackColor = WELMEVEX.Util.GetCouleurTextbox;
+                    txtComptePourMateriauxForfaitaire.BackColor = RENSATIX.Util.GetCouleurTextbox;
                     txtComptePourMateriauxForfaitaire.Focus();
                     txtComptePourMateriauxForfaitaire.SelectAll();
                     lblCompteMateriauxForfaitaire.ResetText();
@@ -513,7 +513,7 @@ namespace RENSATIX
                 }
                 else
                 {
-                    txtComptePourInstallationForfaitaire.BackColor = WELMEVEX.Util.GetCouleurTextbox;
+                    txtComptePourInstallationForfaitaire.BackColor = RENSATIX.Util.GetCouleurTextbox;
                     txtComptePourInstallationForfaitaire.Focus();
                     txtComptePourInstallationForfaitaire.SelectAll();
                     lblCompteInstallationForfaitaire.ResetText();
@@ -656,7 +656,7 @@ namespace RENSATIX
                 }
                 else
                 {
-                    txtCompteBNR.BackColor = WELMEVEX.Util.GetCouleurTextbox;
+                    txtCompteBNR.BackColor = RENSATIX.Util.GetCouleurTextbox;
                     txtCompteBNR.Focus();
                     txtCompteBNR.SelectAll();
                     lblCompteBNR.ResetText();
@@ -721,7 +721,7 @@ namespace RENSATIX
                 }
                 else
                 {
-                    txtFraisRetourPayable.BackColor = WELMEVEX.Util.GetCouleurTextbox;
+                    txtFraisRetourPayable.BackColor = RENSATIX.Util.GetCouleurTextbox;
                     txtFraisRetourPayable.Focus();
                     txtFraisRetourPayable.SelectAll();
                     lblFraisRetourPayable.ResetText();

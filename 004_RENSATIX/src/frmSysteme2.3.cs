@@ -1,3 +1,4 @@
+using Qios.DevSuite.Components.Ribbon;
 using ControlesRensatix;
 using Google.Apis.Storage.v1.Data;
 using MailKit.Net.Pop3;

@@ -24,7 +24,9 @@ namespace RENSATIX
 {
     public partial class frmTransaction2 : QRibbonForm
     {
+#if false // déjà déclaré dans frmTransaction2.cs
         private TextBox txtReference;
+#endif
 
         /// <summary>
         /// Pour reinitialiser l'écran de la transaction et déclare une transaction nouvelle transaction vierge

@@ -12,6 +12,7 @@ using RENSATIX.CRM;
 using static RENSATIX.CRM.ParametreCrm;
 using RENSATIX.Entites;
 using RENSATIX.CustomCtrl;
+using Activite = RENSATIX.Comptabilite.Client.Activite;
 
 namespace RENSATIX
 {

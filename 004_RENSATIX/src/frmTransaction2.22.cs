@@ -18,6 +18,14 @@ using Newtonsoft.Json;
 using CsvHelper;
 using CsvHelper.Configuration;
 using System.Security.Policy;
+using Produit = RENSATIX.Entites.Produit;
+using Stock = RENSATIX.Entites.Stock;
+using Facture = RENSATIX.Entites.Transaction.Facture;
+using LocalisationStock = RENSATIX.Entites.LocalisationStock;
+using Cueillette = RENSATIX.Entites.Transaction.Cueillette;
+using Priorite = RENSATIX.Entites.Transaction.Priorite;
+using Notification = RENSATIX.Entites.Notification;
+using InstallationDetaille = RENSATIX.Entites.Transaction.InstallationDetaille;
 
 namespace RENSATIX
 {

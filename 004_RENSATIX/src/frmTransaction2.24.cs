@@ -17,9 +17,11 @@ namespace RENSATIX
 {
     public partial class frmTransaction2 : QRibbonForm
     {
+#if false // déjà déclaré dans frmTransaction2.cs
         private List<EnsembleProduit.Detail> lstEnsembleDetails;
         private QTextBox txtPrix;
         private QTextBox txtQte;
+#endif
 
         private void SoumABVProfitabilite(MySqlCommand commande, Entites.Transaction.Detail dtl)
         {

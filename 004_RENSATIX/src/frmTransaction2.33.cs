@@ -14,6 +14,7 @@ namespace RENSATIX
     public partial class frmTransaction2 : QRibbonForm
     {
 
+#if false // déjà déclaré dans frmTransaction2.cs
         Transaction transactionEnCours;
         List<Transaction.Detail> lstDetail;
         Dictionary<int, decimal> QteReserveParSucc = null;
@@ -31,6 +32,7 @@ namespace RENSATIX
         private QMenuItem qitmSupprimerPriorite;
         private QMenuItem qitmSupprimerLignesDetail;
         private CheckBox chkPaiementMoto;
+#endif
 
         /// <summary>
         /// Builds a preparation slip from the given lines inside the caller's command. For the

@@ -13,6 +13,7 @@ namespace RENSATIX
 {
 	public partial class frmTransaction2 : QRibbonForm
 	{
+#if false // déjà déclaré dans frmTransaction2.cs
 		private Transaction transactionEnCours;
 
 		private System.Windows.Forms.Label label14;
@@ -32,6 +33,7 @@ namespace RENSATIX
 		private System.Windows.Forms.DataGridViewTextBoxColumn ColPrix;
 
 		private System.Windows.Forms.DataGridViewTextBoxColumn ColTotal;
+#endif
 
 		/// <summary>
 		/// Deletes one sale line unless something blocks it. A block sets ligneNonSupprimes and

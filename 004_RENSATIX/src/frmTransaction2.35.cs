@@ -24,6 +24,7 @@ namespace RENSATIX
     using Impression.Client;
     using Properties;
     using static Comptabilite.Client.Note;
+    using Activite = RENSATIX.Comptabilite.Client.Activite;
 
     public partial class frmTransaction2 : QRibbonForm
     {

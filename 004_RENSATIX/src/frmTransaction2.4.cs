@@ -20,6 +20,7 @@ namespace RENSATIX
 {
     public partial class frmTransaction2 : Qios.DevSuite.Components.Ribbon.QRibbonForm
     {
+#if false // déjà déclaré dans frmTransaction2.cs
         Entites.Transaction transactionEnCours = null;
         bool isModify = false;
         Font fontNoteDetail;
@@ -34,6 +35,7 @@ namespace RENSATIX
         List<int> lstIdTransactionEnsembleOuvert;
         bool IgnorerLivraisonAutomatique = false;
         private Font linkFont;
+#endif
 
         /// <summary>
         /// Fills the form for the transaction whose id is given. The controls are set up and the
@@ -458,6 +460,7 @@ namespace RENSATIX
                 cnx.MySqlCommande.Connection.Close();
                 cnx.Dispose();
         }
+#if false // déjà déclaré dans frmTransaction2.cs
         private System.Windows.Forms.Label lblDescription;
         private System.Windows.Forms.TextBox txtReference;
         private System.Windows.Forms.ComboBox cmbFacture;
@@ -517,7 +520,9 @@ namespace RENSATIX
         private Qios.DevSuite.Components.QToolItem qitmRappel;
         private System.Windows.Forms.Button btnSoumissionExtra;
         private System.Windows.Forms.Button btnStoreToile;
+#endif
         private System.Windows.Forms.TextBox txtAutorisationDecoSurfaces;
+#if false // déjà déclaré dans frmTransaction2.cs
         private Qios.DevSuite.Components.QMenuItem qitmLivraisonAuto;
         private Qios.DevSuite.Components.QMenuItem qitmConfirmerCommande;
         private RENSATIX.Flickering.CustomPanel pnlStatutCommande;
@@ -529,5 +534,6 @@ namespace RENSATIX
         private Qios.DevSuite.Components.QToolItem qitmFabrication;
         private System.Windows.Forms.CheckBox chkPaiementMoto;
         private System.Windows.Forms.DataGridViewCheckBoxColumn ColFabrication;
+#endif
     }
 }

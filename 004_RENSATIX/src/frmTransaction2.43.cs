@@ -12,6 +12,9 @@ using ListBox = System.Windows.Forms.ListBox;
 using DevExpress.XtraGrid.Tab;
 using Syncfusion.Drawing;
 using DevExpress.LookAndFeel;
+using Usager = RENSATIX.Entites.Usager;
+using Equipe = RENSATIX.Entites.Equipe;
+using Notification = RENSATIX.Entites.Notification;
 
 namespace RENSATIX
 {

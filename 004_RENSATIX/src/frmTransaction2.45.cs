@@ -12,6 +12,7 @@ namespace RENSATIX
 {
 	public partial class frmTransaction2 : Qios.DevSuite.Components.Ribbon.QRibbonForm
 	{
+#if false // déjà déclaré dans frmTransaction2.cs
 		private RENSATIX.Entites.Transaction transactionEnCours;
         private RENSATIX.Entites.Transaction.TypeDeTransaction typeEnCours;
         private List<RENSATIX.Entites.Transaction.Detail> lstDetail;
@@ -26,6 +27,7 @@ namespace RENSATIX
 		private Qios.DevSuite.Components.QToolItem qitmFabrication;
 		private Qios.DevSuite.Components.QMenuItem qitmImportationTPL;
 		private Qios.DevSuite.Components.QMenuItem qitmImportationExcel;
+#endif
 		private void qitmRetrograder_MenuItemActivated(System.Object sender, Qios.DevSuite.Components.QMenuEventArgs e)
 		{
 			// Downgrade from purchase agreement to quotation or from invoice to purchase agreement

@@ -15,6 +15,7 @@ namespace RENSATIX
 {
     public partial class frmTransaction2 : QRibbonForm
     {
+#if false // déjà déclaré dans frmTransaction2.cs
         private RENSATIX.Entites.Transaction transactionEnCours;
         private RENSATIX.Entites.Transaction.Detail detailEnCours;
         private List<RENSATIX.Entites.Transaction.Detail> lstDetail;
@@ -42,6 +43,7 @@ namespace RENSATIX
         private DataGridViewTextBoxColumn ColVendeurPaiement;
         private ComboBox cmbTerminalPaiement;
         private DataGridViewCheckBoxColumn ColCommandeFS;
+#endif
 
         private void qitmCommandePoseur_MenuItemActivated(object sender, QMenuEventArgs e)
         {

@@ -20,7 +20,7 @@ using static Google.Apis.Storage.v1.ObjectsResource;
 using System.Security.AccessControl;
 using static Google.Apis.Storage.v1.BucketsResource.InsertRequest;
 using DevExpress.XtraSpreadsheet;
-using static RENSATIX.CustomCtrl;
+using RENSATIX.CustomCtrl;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.Pdf;

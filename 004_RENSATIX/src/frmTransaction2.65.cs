@@ -7,6 +7,7 @@ using RENSATIX.Entites;
 using static RENSATIX.Entites.Transaction;
 using SuiviTransaction = RENSATIX.Entites.SuiviTransaction;
 using ActionPosee = RENSATIX.Entites.SuiviTransaction.ActionPosee;
+using Facture = RENSATIX.Entites.Transaction.Facture;
 
 namespace RENSATIX
 {
@@ -56,8 +57,8 @@ namespace RENSATIX
                     {
                         // Without an invoice, the header is logged as a new line. With an invoice,
                         // the detail is logged as a direct sale instead.
-                        suiviE2 = new SuiviTransaction.Entete(helper.MySqlCommande, DateTime.Now, transactionEnCours.IdTransaction, Usager.Id, ActionPosee.nouvelleLigne, transactionEnCours.IdSuccursale, false);
-                        suiviDetail = new SuiviTransaction.Detail(DateTime.Now, dtl.IdLigneTransaction, Usager.Id, ActionPosee.nouvelleLigne, transactionEnCours.IdSuccursale, transactionEnCours.IdTransaction, helper.MySqlCommande);
+                        suiviE2 = new SuiviTransaction.Entete(helper.MySqlCommande, DateTime.Now, transactionEnCours.IdTransaction, Auth.Usager.Id, ActionPosee.nouvelleLigne, transactionEnCours.IdSuccursale, false);
+                        suiviDetail = new SuiviTransaction.Detail(DateTime.Now, dtl.IdLigneTransaction, Auth.Usager.Id, ActionPosee.nouvelleLigne, transactionEnCours.IdSuccursale, transactionEnCours.IdTransaction, helper.MySqlCommande);
 
                         // A positive id means another user authorised the line, and a second
                         // header is recorded under that user's id.
@@ -69,10 +70,10 @@ namespace RENSATIX
                     }
                     else
                     {
-                        suiviE2 = new SuiviTransaction.Entete(helper.MySqlCommande, DateTime.Now, transactionEnCours.IdTransaction, Usager.Id, ActionPosee.nouvelleLigne, transactionEnCours.IdSuccursale, facture.Numero);
+                        suiviE2 = new SuiviTransaction.Entete(helper.MySqlCommande, DateTime.Now, transactionEnCours.IdTransaction, Auth.Usager.Id, ActionPosee.nouvelleLigne, transactionEnCours.IdSuccursale, facture.Numero);
                         suiviE2.Facture = facture.Numero;
 
-                        suiviDetail = new SuiviTransaction.Detail(DateTime.Now, dtl.IdLigneTransaction, Usager.Id, ActionPosee.venteDirecte, transactionEnCours.IdSuccursale, transactionEnCours.IdTransaction, helper.MySqlCommande);
+                        suiviDetail = new SuiviTransaction.Detail(DateTime.Now, dtl.IdLigneTransaction, Auth.Usager.Id, ActionPosee.venteDirecte, transactionEnCours.IdSuccursale, transactionEnCours.IdTransaction, helper.MySqlCommande);
 
                         if (autorisePar > 0)
                         {
@@ -130,7 +131,7 @@ namespace RENSATIX
                     // separately.
                     if (idproduitOriginal != dtl.IdProduit)
                     {
-                        suiviDtl = new SuiviTransaction.Detail(DateTime.Now, dtl.IdLigneTransaction, Usager.Id, ActionPosee.changementProduit, transactionEnCours.IdSuccursale, transactionEnCours.IdTransaction, helper.MySqlCommande);
+                        suiviDtl = new SuiviTransaction.Detail(DateTime.Now, dtl.IdLigneTransaction, Auth.Usager.Id, ActionPosee.changementProduit, transactionEnCours.IdSuccursale, transactionEnCours.IdTransaction, helper.MySqlCommande);
                         suiviDtl.Insert2(helper.MySqlCommande);
                     }
                     #endregion
@@ -138,7 +139,7 @@ namespace RENSATIX
                     #region Changement Stock
                     else if (idStockOriginal != dtl.IdStock)
                     {
-                        suiviDtl = new SuiviTransaction.Detail(DateTime.Now, dtl.IdLigneTransaction, Usager.Id, ActionPosee.changementStock, transactionEnCours.IdSuccursale, transactionEnCours.IdTransaction, helper.MySqlCommande);
+                        suiviDtl = new SuiviTransaction.Detail(DateTime.Now, dtl.IdLigneTransaction, Auth.Usager.Id, ActionPosee.changementStock, transactionEnCours.IdSuccursale, transactionEnCours.IdTransaction, helper.MySqlCommande);
                         suiviDtl.Insert2(helper.MySqlCommande);
                     }
                     #endregion
@@ -148,7 +149,7 @@ namespace RENSATIX
                     // still logged. The logged value is new minus old.
                     if (qteVendueOriginal != dtl.QteVendue)
                     {
-                        suiviDtl = new SuiviTransaction.Detail(DateTime.Now, dtl.IdLigneTransaction, Usager.Id, ActionPosee.changementQte, transactionEnCours.IdSuccursale, transactionEnCours.IdTransaction, helper.MySqlCommande);
+                        suiviDtl = new SuiviTransaction.Detail(DateTime.Now, dtl.IdLigneTransaction, Auth.Usager.Id, ActionPosee.changementQte, transactionEnCours.IdSuccursale, transactionEnCours.IdTransaction, helper.MySqlCommande);
                         suiviDtl.ValeurModifie = (dtl.QteVendue ?? 0) - (qteVendueOriginal ?? 0);
                         suiviDtl.Insert2(helper.MySqlCommande);
 
@@ -193,7 +194,7 @@ namespace RENSATIX
                     #region Changement Cout
                     if (coutOriginal != dtl.Cout)
                     {
-                        suiviDtl = new SuiviTransaction.Detail(DateTime.Now, dtl.IdLigneTransaction, Usager.Id, ActionPosee.changementCout, transactionEnCours.IdSuccursale, transactionEnCours.IdTransaction, helper.MySqlCommande);
+                        suiviDtl = new SuiviTransaction.Detail(DateTime.Now, dtl.IdLigneTransaction, Auth.Usager.Id, ActionPosee.changementCout, transactionEnCours.IdSuccursale, transactionEnCours.IdTransaction, helper.MySqlCommande);
                         suiviDtl.ValeurModifie = (dtl.Cout ?? 0) - (coutOriginal ?? 0);
                         suiviDtl.Insert2(helper.MySqlCommande);
 
@@ -211,7 +212,7 @@ namespace RENSATIX
                     #region Changement Prix
                     if (prixOriginal != dtl.Prix)
                     {
-                        suiviDtl = new SuiviTransaction.Detail(DateTime.Now, dtl.IdLigneTransaction, Usager.Id, ActionPosee.changementPrix, transactionEnCours.IdSuccursale, transactionEnCours.IdTransaction, helper.MySqlCommande);
+                        suiviDtl = new SuiviTransaction.Detail(DateTime.Now, dtl.IdLigneTransaction, Auth.Usager.Id, ActionPosee.changementPrix, transactionEnCours.IdSuccursale, transactionEnCours.IdTransaction, helper.MySqlCommande);
                         suiviDtl.ValeurModifie = (dtl.Prix ?? 0) - (prixOriginal ?? 0);
                         suiviDtl.Insert2(helper.MySqlCommande);
                     }
@@ -220,7 +221,7 @@ namespace RENSATIX
                     #region Changement Escompte
                     if (escompteOriginal != dtl.Escompte)
                     {
-                        suiviDtl = new SuiviTransaction.Detail(DateTime.Now, dtl.IdLigneTransaction, Usager.Id, ActionPosee.changementEscompte, transactionEnCours.IdSuccursale, transactionEnCours.IdTransaction, helper.MySqlCommande);
+                        suiviDtl = new SuiviTransaction.Detail(DateTime.Now, dtl.IdLigneTransaction, Auth.Usager.Id, ActionPosee.changementEscompte, transactionEnCours.IdSuccursale, transactionEnCours.IdTransaction, helper.MySqlCommande);
                         // The discount is kept as a fraction and logged in percent points. For
                         // example, 0.05 to 0.10 logs 5.
                         suiviDtl.ValeurModifie = ((dtl.Escompte ?? 0) * 100) - ((escompteOriginal ?? 0) * 100);

@@ -10,6 +10,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Entente = RENSATIX.Entites.EntentePrixClient;
+using Produit = RENSATIX.Entites.Produit;
+using Stock = RENSATIX.Entites.Stock;
+using LocalisationStock = RENSATIX.Entites.LocalisationStock;
+using Succursale = RENSATIX.Entites.Succursale;
+using Localisation = RENSATIX.Entites.Localisation;
 
 namespace RENSATIX
 {

@@ -39,6 +39,7 @@ using MsgBox = DevExpress.XtraEditors.XtraMessageBox;
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
 using Transaction = RENSATIX.Entites.Transaction;
+using Detail = RENSATIX.Entites.Transaction.Detail;
 
 namespace RENSATIX
 {

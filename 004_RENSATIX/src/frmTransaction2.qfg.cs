@@ -27,6 +27,7 @@ using MySqlConnector;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Activite = RENSATIX.Comptabilite.Client.Activite;
 namespace RENSATIX
 {
     public partial class frmTransaction2

@@ -38,6 +38,7 @@ using System.Xml.Serialization;
 using XmlException = System.Xml.XmlException;
 using Menu = RENSATIX.Strings.en_CA.Menu;
 using WELMEVEX.Acomba.PocoContext;
+using Activite = RENSATIX.Comptabilite.Client.Activite;
 
 namespace RENSATIX
 {

@@ -1,1 +1,1 @@
-// Stand-in for the Acomba accounting SDK (WELMEVEX.*): an in-memory store on this machine.
+// Stand-in for the Acomba accounting SDK (WELMEVEX.*): see AcombaX.cs (books kept in a JSON file on this machine).

@@ -1,3 +1,33 @@
-// Stand-in for Qios DevSuite (not served): namespaces the code imports.
-namespace Qios.DevSuite.Components { }
-namespace Qios.DevSuite.Components.Ribbon { }
+// Stand-in for Qios DevSuite (not served): namespaces the code imports, most of them only in using lines; each needs a public type to exist for other assemblies.
+namespace Qios.DevSuite.UserInterface { public class QiosNamespace { } }
+namespace Qios.DevSuite.PersistSettings { public class QiosNamespace { } }
+namespace Qios.DevSuite.Charting.Win { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.Ribbon.Style { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.Ribbon.Elements { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.Ribbon.Design.Collections { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.Docking { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.Winforms { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.Views { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.Tools.VersionInfo { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.Tools.RichTextBox.DocumentRenderEngines.BulletPoints { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.Tools.PropertyGrid { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.Tools.Editor { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.Toolbar.Office { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.ToolStrip { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.Theming { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.Theme { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.TextBoxEditor { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.TextBox { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.Tabs { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.Styles { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.Routines { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.NavigationBar { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.Marquee { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.ListView.Columns { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.ExplorerBar { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.Drawing { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.ComboBoxEditor { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.ComboBox { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.CheckBoxView { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.Animation { public class QiosNamespace { } }
+namespace Qios.DevSuite.Components.Calendar { public class QDate { } }

@@ -1,1 +1,26 @@
-// Stand-in for Syncfusion PDF and WinForms (not to be used): the members the project calls.
+// Stand-in for Syncfusion (not to be used): namespaces the code imports without using a type of them.
+namespace Syncfusion.Data { class N { } }
+namespace Syncfusion.Drawing { class N { } }
+namespace Syncfusion.GridHelperClasses { class N { } }
+namespace Syncfusion.Pdf.Exporting.XPS.Implementation.XmlSerialization { class N { } }
+namespace Syncfusion.Pdf.Grid { class N { } }
+namespace Syncfusion.Pdf.Interactive { class N { } }
+namespace Syncfusion.Pdf.Layouting { class N { } }
+namespace Syncfusion.Pdf.Security { class N { } }
+namespace Syncfusion.Pdf.Tables { class N { } }
+namespace Syncfusion.RichTextBoxAdv { class N { } }
+namespace Syncfusion.Runtime.Serialization { class N { } }
+namespace Syncfusion.Shared { class N { } }
+namespace Syncfusion.Tools.Windows { class N { } }
+namespace Syncfusion.WinForms.Controls { class N { } }
+namespace Syncfusion.WinForms.PdfViewer { class N { } }
+namespace Syncfusion.Windows.Forms.BarcodeProvider { class N { } }
+namespace Syncfusion.Windows.Forms.Edit { class N { } }
+namespace Syncfusion.Windows.Forms.Grid.Grouping { class N { } }
+namespace Syncfusion.Windows.Forms.Input { class N { } }
+namespace Syncfusion.Windows.Forms.Resources { class N { } }
+namespace Syncfusion.Windows.Forms.Tools.TabRenderer { class N { } }
+namespace Syncfusion.Windows.Forms.Tools.XPMenus { class N { } }
+namespace Syncfusion.Windows.Tools.Controls { class N { } }
+namespace Syncfusion.WindowsForms.Chart { class N { } }
+namespace Syncfusion.XlsIO { class N { } }

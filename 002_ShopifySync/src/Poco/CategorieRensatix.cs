@@ -40,7 +40,7 @@ namespace ShopifySync.Poco
             /// Both first-shop modes and any unlisted value read ShopifyIDBoutique1; only
             /// deuxiemeBoutique reads the second ID.
             /// </summary>
-            public long? GetShopifyID(Synchronisation.Boutique boutiqueASynchroniser)
+            public long? GetShopifyID(Synchronisation.Boutique boutiqueASynchroniser = Synchronisation.Boutique.boutiquePrincipal)
             {
                 // Both branches of this check return ShopifyIDBoutique1, the same as the final
                 // fallback.

@@ -9,6 +9,7 @@ using System.Net.Mail;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
+using Rappel = RENSATIX.Comptabilite.Client.Note.RendezVousNote.Rappel;
 
 namespace RENSATIX.CRM
 {

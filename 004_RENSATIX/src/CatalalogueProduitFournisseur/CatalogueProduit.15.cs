@@ -14,12 +14,14 @@ namespace RENSATIX.CatalalogueProduitFournisseur
     {
         #region Constante
 
+#if false // déjà déclaré dans CatalogueProduit.12.cs
         private static readonly HashSet<string> _fenvevioExcludedSubCats =
             new(StringComparer.OrdinalIgnoreCase)
             {
                 "Promotions",
                 "Promotion"
             };
+#endif
 
         private static readonly Dictionary<int, (string token, DateTime expiry)> _tokenCache = new();
         private static readonly Dictionary<bool, (List<FenvevioUnit> units, DateTime expiry)> _unitsCache = new();

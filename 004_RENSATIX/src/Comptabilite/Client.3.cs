@@ -1,3 +1,4 @@
+using WELMEVEX;
 using WELMEVEX.Acomba.PocoContext;
 using MySqlConnector;
 using RENSATIX.Entites;

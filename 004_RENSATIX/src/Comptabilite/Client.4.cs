@@ -49,7 +49,7 @@ namespace RENSATIX.Comptabilite
                 string dateTrans = paiement.Date.ToShortDateString();
                 string type = "PAIEMENT";                
                 string numF = noFacture;
-                string description = WELMEVEX.Langue.GetChaine("Ref") + " " + transac.Reference.ToString();
+                string description = RENSATIX.Langue.GetChaine("Ref") + " " + transac.Reference.ToString();
                 string numTransac = transac.Reference.ToString();
                 // The running balance drops by amount plus discount for every payment, whether or
                 // not it was already sent to Acomba. Example: total 100, payments 30 (discount 2)
@@ -149,7 +149,7 @@ namespace RENSATIX.Comptabilite
                     else
                         type = "Paiement";
 
-                    description = WELMEVEX.Langue.GetChaine("Ref") + " " + transac.Reference;
+                    description = RENSATIX.Langue.GetChaine("Ref") + " " + transac.Reference;
                     numTrans = transac.Reference.ToString();
                 }
 

@@ -11,7 +11,9 @@ namespace RENSATIX.Comptabilite
     {
         public partial class ControleRensatix
         {
+#if false // déjà déclaré dans Client.7.cs
             public string Client { get; set; }
+#endif
 
             //Methodes
             public static string RegroupementToString(Regroupement regroupement)

@@ -36,11 +36,13 @@ namespace RENSATIX.Comptabilite
 
         public int? IdTypeVente { get; set; }
 
+#if false // déjà déclaré dans Client.10.cs
         /// <summary>
         /// Stored as (int)TypeDeClient with no explicit numbers, so members map to 0..3 by
         /// position. Inserting or reordering members changes the meaning of saved rows.
         /// </summary>
         public enum TypeClient { indefini, standard, organisme, compagnie }
+#endif
         public TypeClient TypeDeClient { get; set; }
 
         public int IdCredit { get; set; }
@@ -90,19 +92,23 @@ namespace RENSATIX.Comptabilite
         public bool DesactiverSuivis { get; set; }
         public string NumeroDOS { get; set; }
         public int? IdBanniere { get; set; }
+#if false // déjà déclaré dans Client.10.cs
         /// <summary>
         /// The explicit numbers are what is saved in the database. Keep them fixed when adding
         /// members.
         /// </summary>
         public enum EnvoieEtatDeCompte { aucun = 0, xQuinzaine = 1, mensuel = 2 }
+#endif
         public EnvoieEtatDeCompte EnvoieEtatCompte { get; set; }
         public string NumeroMarchand { get; set; }
         public string NumeroCompteChezTransporteur { get; set; }
+#if false // déjà déclaré dans Client.10.cs
         /// <summary>
         /// The explicit numbers are what is saved in the database. Keep them fixed when adding
         /// members.
         /// </summary>
         public enum TypeDeFacturation { aucun = 0, centEnMillier = 1, candor = 2 }
+#endif
         public TypeDeFacturation TypeFacturation { get; set; }
 
         /// <summary>

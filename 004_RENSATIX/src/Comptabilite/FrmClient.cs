@@ -70,6 +70,7 @@ namespace RENSATIX.Comptabilite
         bool isModify = false;
 
         #region [Variables]
+#if false // déjà déclaré dans frmClient.27.cs
         /// <summary>
         /// Choices for what the form does once a save has gone through. Keep the members in this
         /// order if any code stores or compares them by their underlying value, since reordering
@@ -85,12 +86,13 @@ namespace RENSATIX.Comptabilite
             AfficherPrecedent,
             AfficherDernier,
         }
+#endif
 
         /// <summary>
         /// Defaults to clearing the screen, so a save leaves the form empty unless something sets
         /// another action first.
         /// </summary>
-        private ActionApresEnregistrement actionApresEnregistrement = ActionApresEnregistrement.ViderEcran;
+        private ActionApresEnregistrement actionApresEnregistrement = ActionApresEnregistrement.aucun;
 
         Font bfont;
         Font fNote;

@@ -12,6 +12,7 @@ namespace RENSATIX.Comptabilite
         {
             // inscription_client : table parent. inscription_client_detail : table enfant.
             // Les 'paiements' sont des inscription_client de type paiement.
+#if false // déjà déclaré dans Client.7.cs
             public enum Type
             {
                 /// <summary>
@@ -23,6 +24,7 @@ namespace RENSATIX.Comptabilite
                 Compensation = 2, // La table inscription_client_detail représente quoi payé par le recevable à qui (un ou plusieurs).
                 Recevable = 3 // Une facture sans détail (la facture provient de l'externe - aucun détail, plus simple).
             }
+#endif
 
             /// <summary>
             /// Pour l'appel de l'asynchrone pour 'Afficher les totaux d'une liste de client' (CRMVentes). Mis au meme format que la methode de lecture synchrone(ConsulterInscriptionClient(int idTransaction)).

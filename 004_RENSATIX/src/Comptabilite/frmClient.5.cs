@@ -10,6 +10,7 @@ namespace RENSATIX.Comptabilite
 {
     public partial class frmClient : Qios.DevSuite.Components.Ribbon.QRibbonForm
     {
+#if false // déjà déclaré dans FrmClient.cs
         private Client clientEnCours;
         private List<RENSATIX.Entites.Usager> lstUsagers;
         private bool rappelClicked = false;
@@ -41,6 +42,7 @@ namespace RENSATIX.Comptabilite
         private QInputBox txtProduitFiltre;
         private RENSATIX.CustomCtrl.CustomDataGridView dgvEntenteCategorie;
         private System.Windows.Forms.DataGridViewTextBoxColumn ColCategorieProduit;
+#endif
 
         /// <summary>
         /// Reloads the products for the current client from the database each time, then narrows

@@ -1,5 +1,6 @@
 #region
 
+using Qios.DevSuite.Components.Ribbon;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -15,12 +15,15 @@ namespace RENSATIX.Comptabilite
     public partial class frmFactureFournisseur : QRibbonForm
     {
         #region Variables
+#if false // déjà déclaré dans frmFactureFournisseur.cs
         private List<Fournisseur.FactureFournisseur.GL> lstDetailsGL;
 
         private Fournisseur.FactureFournisseur.Type typeFacture;
+#endif
         #endregion
 
         #region Controles
+#if false // déjà déclaré dans frmFactureFournisseur.cs
         private TextBox txtFournisseur;
         private TextBox txtTotal;
         private TextBox txtTaxe2;
@@ -30,6 +33,7 @@ namespace RENSATIX.Comptabilite
         private TextBox txtTransport;
         private ComboBox cmbGroupeTaxe;
         private TextBox txtFraisRetour;
+#endif
         #endregion
 
         private void CalculerTotaux(bool calculerTaxe = true, bool calculerEscompte = true)

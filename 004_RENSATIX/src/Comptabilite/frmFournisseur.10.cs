@@ -4,6 +4,7 @@ namespace RENSATIX.Comptabilite
 {
     public partial class frmFournisseur : QRibbonForm
     {
+#if false // déjà déclaré dans frmFournisseur.cs
         /// <summary>
         /// Chooses what the window does once a record has been saved.
         /// </summary>
@@ -20,5 +21,6 @@ namespace RENSATIX.Comptabilite
             fournisseur,
             employe,
         }
+#endif
     }
 }

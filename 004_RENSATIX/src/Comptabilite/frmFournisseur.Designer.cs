@@ -4,6 +4,7 @@ namespace RENSATIX.Comptabilite;
 
 public partial class frmFournisseur : QRibbonForm
 {
+#if false // déjà déclaré dans frmFournisseur.cs
     private System.Windows.Forms.DataGridViewTextBoxColumn ColNumeroPhone;
     private System.Windows.Forms.DataGridViewTextBoxColumn ColPostePhone;
     private System.Windows.Forms.Label label15;
@@ -142,6 +143,7 @@ public partial class frmFournisseur : QRibbonForm
     private System.Windows.Forms.Label lblMotDePasseLumen;
     private System.Windows.Forms.Label lblUsernameLumen;
     private System.Windows.Forms.Label lblEntrepotLumen;
+#endif
 
     private void ChargerTraduction()
     {

@@ -16,6 +16,7 @@ using DevExpress.XtraRichEdit.Commands;
 using static RENSATIX.Entites.GetDatabase;
 using DevExpress.Utils.Html.Internal;
 using static RENSATIX.Entites.Transaction.MultiTransaction;
+using Facture = RENSATIX.Entites.Transaction.Facture;
 
 namespace RENSATIX.Comptabilite
 {

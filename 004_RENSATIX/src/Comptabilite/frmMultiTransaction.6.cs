@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using Facture = RENSATIX.Entites.Transaction.Facture;
 
 namespace RENSATIX.Comptabilite
 {

@@ -10,6 +10,8 @@ using System.Windows.Forms;
 using RENSATIX.Entites;
 using static RENSATIX.Entites.Transaction;
 using RENSATIX.CustomCtrl;
+using Facture = RENSATIX.Entites.Transaction.Facture;
+using Paiement = RENSATIX.Entites.Transaction.Paiement;
 
 namespace RENSATIX.Comptabilite
 {

@@ -13,6 +13,7 @@ using DevExpress.XtraEditors;
 using RENSATIX.Entites;
 using static RENSATIX.Entites.Transaction;
 using static RENSATIX.Entites.Transaction.MultiTransaction;
+using Facture = RENSATIX.Entites.Transaction.Facture;
 
 namespace RENSATIX.Comptabilite
 {
@@ -31,6 +32,7 @@ namespace RENSATIX.Comptabilite
 
 		#region " Contrôles "
 
+#if false // déjà déclaré dans frmMultiTransaction.Designer.cs
 		private Qios.DevSuite.Components.Ribbon.QRibbonCaption qRibbonCaption1;
 		private Qios.DevSuite.Components.QToolBar qToolBar5;
 		private Qios.DevSuite.Components.QToolItem qitmImprimer;
@@ -137,6 +139,7 @@ namespace RENSATIX.Comptabilite
 		private Qios.DevSuite.Components.QToolItem qitmEnregistrer;
 		private Qios.DevSuite.Components.QToolBar qToolBar6;
 		private Qios.DevSuite.Components.QToolItem qitmHistorique;
+#endif
 
 		private readonly DataGridViewTextBoxColumn colPourcentageDejaFacture = new DataGridViewTextBoxColumn()
 		{

@@ -12,6 +12,7 @@ using System.Linq;
 using System.Windows.Forms;
 using static RENSATIX.Entites.TerminalPaiement;
 using static RENSATIX.Entites.Transaction.MultiTransaction;
+using Paiement = RENSATIX.Entites.Transaction.Paiement;
 
 namespace RENSATIX.Comptabilite
 {

@@ -8,6 +8,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
+using Paiement = RENSATIX.Entites.Transaction.Paiement;
+using Facture = RENSATIX.Entites.Transaction.Facture;
 
 namespace RENSATIX.Comptabilite
 {

@@ -153,7 +153,9 @@ namespace RENSATIX.Comptabilite
         private System.Windows.Forms.CheckBox chkExclureInscriptions;
         private System.Windows.Forms.CheckBox chkSeulementInscriptions;
         private System.Windows.Forms.CheckBox chkGrouperParProvince;
+#if false // déjà déclaré dans frmRapportClient.Designer.cs
         private System.ComponentModel.IContainer components = null;
+#endif
 
         /// <summary>
         /// When seulementEtatDeCompte is true, the report list holds only the statement-of-account

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using Usager = RENSATIX.Entites.Parametre.Comptabilite.Usager;
 
 namespace RENSATIX.Comptabilite
 {

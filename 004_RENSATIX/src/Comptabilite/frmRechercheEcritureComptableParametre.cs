@@ -9,6 +9,7 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
+using Usager = RENSATIX.Entites.Parametre.Comptabilite.Usager;
 
 namespace RENSATIX.Comptabilite
 {

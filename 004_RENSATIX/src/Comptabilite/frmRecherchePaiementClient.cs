@@ -6,6 +6,7 @@ using System.Data;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Paiement = RENSATIX.Entites.Transaction.Paiement;
 
 namespace RENSATIX.Comptabilite
 {

@@ -14,7 +14,9 @@ namespace RENSATIX.Comptabilite
 {
     public partial class frmTransfertClient : QRibbonForm
     {
+#if false // déjà déclaré dans frmTransfertClient.10.cs
         private static int VALIDATION_DELAY;
+#endif
         /// <summary>
         /// Posts one pending entry to the general ledger through the given command, based on its
         /// module. idFact and idClient are returned for the caller. idClient stays unchanged for

@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using RENSATIX.Entites;
 using static RENSATIX.Entites.Parametre.Comptabilite;
 using static RENSATIX.Entites.Transaction;
+using Usager = RENSATIX.Entites.Parametre.Comptabilite.Usager;
+using Facture = RENSATIX.Entites.Transaction.Facture;
 
 namespace RENSATIX.Comptabilite {
     public partial class frmTransfertClient : Qios.DevSuite.Components.Ribbon.QRibbonForm {

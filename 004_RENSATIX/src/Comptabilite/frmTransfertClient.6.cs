@@ -1,3 +1,4 @@
+using Qios.DevSuite.Components;
 using ControlesRensatix;
 using Microsoft.IdentityModel.Tokens;
 using Newtonsoft.Json;

@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Security.Policy;
 using System.Windows.Forms;
+using Notification = RENSATIX.Entites.Notification;
 
 namespace RENSATIX.Comptabilite
 {

@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Usager = RENSATIX.Entites.Parametre.Comptabilite.Usager;
 
 namespace RENSATIX.Comptabilite
 {

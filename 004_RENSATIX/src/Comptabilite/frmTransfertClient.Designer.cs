@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Usager = RENSATIX.Entites.Parametre.Comptabilite.Usager;
 namespace RENSATIX.Comptabilite
 {
     partial class frmTransfertClient

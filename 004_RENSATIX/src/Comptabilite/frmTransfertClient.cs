@@ -45,6 +45,7 @@ namespace RENSATIX.Comptabilite
         #endregion
         #region CONTROLES
 
+#if false // déjà déclaré dans frmTransfertClient.2.Designer.cs
         private Qios.DevSuite.Components.Ribbon.QRibbonCaption qRibbonCaption1;
         private Qios.DevSuite.Components.QToolBar qToolBar1;
         private Qios.DevSuite.Components.QToolItem qitmQuitter;
@@ -202,6 +203,7 @@ namespace RENSATIX.Comptabilite
         /// InitializeComponent.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
+#endif
         #endregion
         #region CONSTRUCTEURS
 

@@ -10,6 +10,7 @@ using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
 using MySqlConnector;
 using static RENSATIX.Entites.Parametre.Comptabilite;
+using Usager = RENSATIX.Entites.Parametre.Comptabilite.Usager;
 
 namespace RENSATIX.Comptabilite
 {

@@ -11,6 +11,7 @@ using RENSATIX.Comptabilite;
 using static RENSATIX.Comptabilite.Fournisseur.Transfert;
 using RENSATIX.Comptabilite.XtraRapportFournisseur;
 using RENSATIX.Rapports;
+using GrandLivre = RENSATIX.Comptabilite.Fournisseur.Transfert.GrandLivre;
 
 namespace RENSATIX.Comptabilite
 {

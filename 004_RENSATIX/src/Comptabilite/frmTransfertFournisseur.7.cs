@@ -6,6 +6,7 @@ namespace RENSATIX.Comptabilite
 {
     public partial class frmTransfertFournisseur : Qios.DevSuite.Components.Ribbon.QRibbonForm
     {
+#if false // déjà déclaré dans frmTransfertFournisseur.cs
         List<Fournisseur.Transfert.Facture> lstFactures;
         List<Fournisseur.Transfert.Paiement> lstPaiements;
         List<Fournisseur.Transfert.Inscription> lstInscriptions;
@@ -106,6 +107,7 @@ namespace RENSATIX.Comptabilite
         private DataGridViewTextBoxColumn ColDeviseFacture;
         private ComboBox cmbSuccursale;
         private System.ComponentModel.IContainer components;
+#endif
 
         /// <summary>
         /// Each editor above the grid is sized to its column width minus 2 and placed 2 pixels

@@ -800,7 +800,7 @@ namespace RENSATIX.Entites
             var data = new
             {
                 idclient = id_client,
-                typelicence = (int)Usager.License.Nomade,
+                typelicence = (int)Usager.License.nomade,
                 mysqluser = Util.MysqlUser,
                 mysqlpswd = Util.MysqlAuthentication,
             };

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using static RENSATIX.Comptabilite;
+using RENSATIX.Comptabilite;
 
 // ReSharper disable once CheckNamespace
 namespace RENSATIX.Entites

@@ -3,7 +3,7 @@ using Qios.DevSuite.Components;
 using System;
 using System.Collections.Generic;
 using System.Text;
-using static RENSATIX.Solvaria_Regroupement;
+using RENSATIX.Solvaria_Regroupement;
 
 namespace RENSATIX.Entites
 {

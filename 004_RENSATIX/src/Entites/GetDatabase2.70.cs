@@ -13,6 +13,7 @@ using static RENSATIX.Comptabilite.Client.Activite;
 using static RENSATIX.Comptabilite.Client.Note;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.TrackBar;
+using Activite = RENSATIX.Comptabilite.Client.Activite;
 
 namespace RENSATIX.Entites
 {

@@ -21,11 +21,13 @@ namespace RENSATIX.Entites
 		/// </summary>
 		private int numLigne;
 		private static ConnexionMySQL connexion = new ConnexionMySQL();
+#if false // déjà déclaré dans Importation.7.cs
 		/// <summary>
 		/// Static flag shared by every import; once set, the read loops stop early and the rows
 		/// gathered so far are still written and loaded.
 		/// </summary>
 		public static bool isClosing { get; set; }
+#endif
 
 		public void InsérerProduit(string FilePath, frmImportation frm)
         {

@@ -13,8 +13,10 @@ namespace RENSATIX.Entites
     {
         #region Propriétés
 
+#if false // déjà déclaré dans Importation.7.cs
         public static bool isClosing { get; set; }
         public static bool isFinished { get; set; }
+#endif
         public static bool isNonExistantCategorie { get; set; }
 
         public int GrandStock { get; set; }
@@ -22,7 +24,9 @@ namespace RENSATIX.Entites
         #endregion
 
         #region Champs
+#if false // déjà déclaré dans Importation.10.cs
         private int numLigne = 0;
+#endif
         #endregion
         #region Constructeurs
         public Importation()

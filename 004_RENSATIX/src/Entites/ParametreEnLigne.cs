@@ -17,6 +17,7 @@ namespace RENSATIX.Entites
         {
 
             #region Enums
+#if false // déjà déclaré dans Parametre.6.cs
             /// <summary>
             /// The declaration order gives the stored values, from inactif = 0 to tout_minuscule =
             /// 3, so members must not be reordered.
@@ -63,9 +64,11 @@ namespace RENSATIX.Entites
                 /// </summary>
                 SurOrdre
             }
+#endif
             #endregion
 
             #region Enum Langue
+#if false // déjà déclaré dans Parametre.6.cs
             /// <summary>
             /// Type de Langue
             /// </summary>
@@ -78,6 +81,7 @@ namespace RENSATIX.Entites
                 Francais,
                 Anglais
             }
+#endif
             #endregion
 
             #region Propriétés

@@ -9,6 +9,7 @@ namespace RENSATIX.Entites
 	{
 		public partial class Priorite
 		{
+#if false // déjà déclaré dans Transaction.11.cs
 			public int IdPriorite { get; set; }
 			/// <summary>
 			/// Get-only properties can be set only by the constructors. Each constructor fills a
@@ -21,7 +22,9 @@ namespace RENSATIX.Entites
 			public DateTime Date { get; }
 			public int Ordre { get; }
 			public decimal Quantite { get; set; }
+#endif
 			public ReserveSur QteReserveSur { get; }
+#if false // déjà déclaré dans Transaction.11.cs
 			public string Vendeur;
 			public string Succursale;
 			public string Commande;
@@ -37,6 +40,7 @@ namespace RENSATIX.Entites
 			public int IdProduit;
 			public int IdStock;
 			public TypeLigne TypeDeLigne;
+#endif
 
 			/// <summary>
 			/// Sets the branch, date, rank and reservation source, so an object built this way can

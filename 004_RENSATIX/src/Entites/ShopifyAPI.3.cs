@@ -11,7 +11,9 @@ namespace RENSATIX.Entites
     {
         public partial class ShopifyAPI
         {
+#if false // déjà déclaré dans GetDatabase.76.cs
             private Solvaria solvaria;
+#endif
 
             /// <summary>
             /// Builds and sends the English "delivery on its way" e-mail to the order's customer
@@ -102,13 +104,13 @@ namespace RENSATIX.Entites
                         // resource added to the view.
                         img.ContentId = Guid.NewGuid().ToString();
 
-                        html += "<div style=\"display:flex;padding-bottom:20px;\"><img class=\"img-small\" src=\"cid:" + img.ContentId + "\" /><p style=\"margin-left:15px;\">" + item.DescriptionAN + " x " + WELMEVEX.Methodes.DecimalToString(item.QuantiteLivree) + " " + item.UM + "</p></div>";
+                        html += "<div style=\"display:flex;padding-bottom:20px;\"><img class=\"img-small\" src=\"cid:" + img.ContentId + "\" /><p style=\"margin-left:15px;\">" + item.DescriptionAN + " x " + RENSATIX.Methodes.DecimalToString(item.QuantiteLivree) + " " + item.UM + "</p></div>";
 
                         lstLinkedResources.Add(img);
                     }
                     else
                     {
-                        html += "<div style=\"display:flex;padding-bottom:20px;\"><p style=\"margin-left:15px;\">" + item.DescriptionAN + " x " + WELMEVEX.Methodes.DecimalToString(item.QuantiteLivree) + " " + item.UM + "</p></div>";
+                        html += "<div style=\"display:flex;padding-bottom:20px;\"><p style=\"margin-left:15px;\">" + item.DescriptionAN + " x " + RENSATIX.Methodes.DecimalToString(item.QuantiteLivree) + " " + item.UM + "</p></div>";
                     }
                 }
 
@@ -120,7 +122,7 @@ namespace RENSATIX.Entites
                 // used only when no stored logo exists.
                 if (Singleton.GetInstance.SuccursaleActive.LogoCompagnie != null)
                 {
-                    System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(WELMEVEX.Methodes.DeCompressByteArray(Singleton.GetInstance.SuccursaleActive.LogoCompagnie));
+                    System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(RENSATIX.Methodes.DeCompressByteArray(Singleton.GetInstance.SuccursaleActive.LogoCompagnie));
                     image = new System.Net.Mail.LinkedResource(memoryStream);
                 }
                 else if (!string.IsNullOrWhiteSpace(Singleton.GetInstance.SuccursaleActive.LogoPrincipal))
@@ -240,13 +242,13 @@ namespace RENSATIX.Entites
                         // This id links the resource to the "cid:" src written just below.
                         img.ContentId = Guid.NewGuid().ToString();
 
-                        html += "<div style=\"display:flex;padding-bottom:20px;\"><img class=\"img-small\" src=\"cid:" + img.ContentId + "\" /><p style=\"margin-left:15px;\">" + item.DescriptionFR + " x " + WELMEVEX.Methodes.DecimalToString(item.QuantiteLivree) + " " + item.UM + "</p></div>";
+                        html += "<div style=\"display:flex;padding-bottom:20px;\"><img class=\"img-small\" src=\"cid:" + img.ContentId + "\" /><p style=\"margin-left:15px;\">" + item.DescriptionFR + " x " + RENSATIX.Methodes.DecimalToString(item.QuantiteLivree) + " " + item.UM + "</p></div>";
 
                         lstLinkedResources.Add(img);
                     }
                     else
                     {
-                        html += "<div style=\"display:flex;padding-bottom:20px;\"><p style=\"margin-left:15px;\">" + item.DescriptionFR + " x " + WELMEVEX.Methodes.DecimalToString(item.QuantiteLivree) + " " + item.UM + "</p></div>";
+                        html += "<div style=\"display:flex;padding-bottom:20px;\"><p style=\"margin-left:15px;\">" + item.DescriptionFR + " x " + RENSATIX.Methodes.DecimalToString(item.QuantiteLivree) + " " + item.UM + "</p></div>";
                     }
                 }
 
@@ -256,7 +258,7 @@ namespace RENSATIX.Entites
 
                 if (Singleton.GetInstance.SuccursaleActive.LogoCompagnie != null)
                 {
-                    System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(WELMEVEX.Methodes.DeCompressByteArray(Singleton.GetInstance.SuccursaleActive.LogoCompagnie));
+                    System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(RENSATIX.Methodes.DeCompressByteArray(Singleton.GetInstance.SuccursaleActive.LogoCompagnie));
                     image = new System.Net.Mail.LinkedResource(memoryStream);
                 }
                 else if(!string.IsNullOrWhiteSpace(Singleton.GetInstance.SuccursaleActive.LogoPrincipal))
@@ -368,13 +370,13 @@ namespace RENSATIX.Entites
                         // This id links the resource to the "cid:" src in the item markup.
                         img.ContentId = Guid.NewGuid().ToString();
 
-                        html += "<div style=\"display:flex;padding-bottom:20px;\"><img class=\"img-small\" src=\"cid:" + img.ContentId + "\" /><p style=\"margin-left:15px;\">" + item.DescriptionAN + " x " + WELMEVEX.Methodes.DecimalToString(item.QuantiteLivree) + " " + item.UM + "</p></div>";
+                        html += "<div style=\"display:flex;padding-bottom:20px;\"><img class=\"img-small\" src=\"cid:" + img.ContentId + "\" /><p style=\"margin-left:15px;\">" + item.DescriptionAN + " x " + RENSATIX.Methodes.DecimalToString(item.QuantiteLivree) + " " + item.UM + "</p></div>";
 
                         lstLinkedResources.Add(img);
                     }
                     else
                     {
-                        html += "<div style=\"display:flex;padding-bottom:20px;\"><p style=\"margin-left:15px;\">" + item.DescriptionAN + " x " + WELMEVEX.Methodes.DecimalToString(item.QuantiteLivree) + " " + item.UM + "</p></div>";
+                        html += "<div style=\"display:flex;padding-bottom:20px;\"><p style=\"margin-left:15px;\">" + item.DescriptionAN + " x " + RENSATIX.Methodes.DecimalToString(item.QuantiteLivree) + " " + item.UM + "</p></div>";
                     }
                 }
 
@@ -384,7 +386,7 @@ namespace RENSATIX.Entites
 
                 if (Singleton.GetInstance.SuccursaleActive.LogoCompagnie != null)
                 {
-                    System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(WELMEVEX.Methodes.DeCompressByteArray(Singleton.GetInstance.SuccursaleActive.LogoCompagnie));
+                    System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(RENSATIX.Methodes.DeCompressByteArray(Singleton.GetInstance.SuccursaleActive.LogoCompagnie));
                     image = new System.Net.Mail.LinkedResource(memoryStream);
                 }
                 else if (!string.IsNullOrWhiteSpace(Singleton.GetInstance.SuccursaleActive.LogoPrincipal))

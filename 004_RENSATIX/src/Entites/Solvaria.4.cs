@@ -12,6 +12,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using static RENSATIX.Entites.SolvaRia;
+using Marchand = RENSATIX.Solvaria_Regroupement.InventaireUpdate.Marchand;
 
 namespace RENSATIX.Entites
 {

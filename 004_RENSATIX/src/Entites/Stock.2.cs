@@ -133,7 +133,9 @@ namespace RENSATIX.Entites
             commande.Parameters.Clear();
         }
 
+#if false // déjà déclaré dans Stock.8.cs
         public static ConnexionMySQL connexion;
+#endif
 
         public void Insert()
         {

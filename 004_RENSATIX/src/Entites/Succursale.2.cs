@@ -2,7 +2,7 @@ using MySqlConnector;
 using System.Collections.Generic;
 using System.Linq;
 using System;
-using static RENSATIX.Comptabilite;
+using RENSATIX.Comptabilite;
 
 namespace RENSATIX.Entites
 {

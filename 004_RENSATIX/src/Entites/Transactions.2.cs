@@ -16,6 +16,7 @@ namespace RENSATIX.Entites
         public partial class Detail
         {
             //---Variables---\\
+#if false // déjà déclaré dans Transaction.4.cs
             public decimal QteNonLivre;
             /// <summary>
             /// Key of the transactions_detail row; every subquery in the status query filters on
@@ -43,6 +44,7 @@ namespace RENSATIX.Entites
             public Categories Categorie;
             public DateTime? DatePreparation;
             public int IdCategorie;
+#endif
 
             /// <summary>
             /// Loads the full status of this line in a single query keyed on IdLigneTransaction. It

@@ -28,11 +28,13 @@ namespace RENSATIX.Entites
         public bool Modele { get; set; }
         public string NoVendeur { get; set; }
 
+#if false // déjà déclaré dans Usager.12.cs
         public enum DefaultMenu
         {
             POS = 1,
             Acomba
         }
+#endif
         public DefaultMenu MenuParDefaut { get; set; }
 
         public double TauxCommission { get; set; }
@@ -82,12 +84,14 @@ namespace RENSATIX.Entites
 
         public string Poste { get; set; }
 
+#if false // déjà déclaré dans Usager.12.cs
         public enum PlatformeCourriel
         {
             Google = 0,
             Outlook,
             Inconnue
         }
+#endif
         public PlatformeCourriel PlatformeCourrielUsager { get; set; }
 
         public string ComboBoxDisplay
@@ -96,6 +100,7 @@ namespace RENSATIX.Entites
         }
         public string NIP { get; set; }
 
+#if false // déjà déclaré dans Usager.12.cs
         public enum Visibilite
         {
             Selon_Besoin = 0,
@@ -104,6 +109,7 @@ namespace RENSATIX.Entites
             Selon_Besoin_En_Mode_Rapide,
             Toujours_Afficher
         }
+#endif
         public Visibilite VisibiliteUsager { get; set; }
 
         public Usager()
@@ -515,6 +521,7 @@ namespace RENSATIX.Entites
             connexion.ExecuteNonQuery();
         }
 
+#if false // déjà déclaré dans Usager.12.cs
         public partial class License
         {
             public int Id { get; set; }
@@ -530,6 +537,7 @@ namespace RENSATIX.Entites
             public string Code { get; set; }
             public string Type { get; set; }
         }
+#endif
         public License Licence { get; set; }
         public TypeEmploye TypeDEmploye { get; set; }
 

@@ -8,6 +8,7 @@ using WELMEVEX;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
 using static RENSATIX.Entites.Transaction;
+using Facture = RENSATIX.Entites.Transaction.Facture;
 
 namespace RENSATIX.Impression
 {

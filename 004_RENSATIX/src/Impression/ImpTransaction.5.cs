@@ -149,7 +149,7 @@ namespace RENSATIX.Impression
                 Bitmap bitmap;
                 using (MemoryStream stream = new MemoryStream(System.Text.Encoding.ASCII.GetBytes(svg)))
                 {
-                    svgdoc = Svg.SvgDocument.Open<Svg.SvgDocument>(stream, null);
+                    svgdoc = Svg.SvgDocument.Open<Svg.SvgDocument>(stream, (Dictionary<string, string>)null);
                     // Image.FromStream needs its stream kept open for the life of the image, so
                     // the returned image relies on this stream after it is disposed.
                     using (MemoryStream memoryStream = new MemoryStream()) {

@@ -12,6 +12,7 @@ using static RENSATIX.Entites.Transaction;
 using Syncfusion.Pdf.Graphics;
 using Syncfusion.Pdf;
 using MySqlConnector;
+using Facture = RENSATIX.Entites.Transaction.Facture;
 
 namespace RENSATIX.Impression
 {

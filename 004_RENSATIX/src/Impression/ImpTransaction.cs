@@ -204,7 +204,7 @@ namespace RENSATIX.Impression
             
             var svgStream = new System.IO.MemoryStream(System.Text.Encoding.ASCII.GetBytes(svgString));
             using (svgStream) {
-                var svgDocument = Svg.SvgDocument.Open<Svg.SvgDocument>(svgStream, null);
+                var svgDocument = Svg.SvgDocument.Open<Svg.SvgDocument>(svgStream, (System.Collections.Generic.Dictionary<string, string>)null);
                 using (var pngStream = new System.IO.MemoryStream()) {
                     var sigBitmap = svgDocument.Draw();
                     sigBitmap.Save(pngStream, System.Drawing.Imaging.ImageFormat.Png);

@@ -13,17 +13,21 @@ namespace RENSATIX.PDF
 {
     partial class ImpTransac
     {
+#if false // déjà déclaré dans ImpTransac.cs
         bool imprimerPrix;
 
         int page;
+#endif
 
         #region Commande Poseur
 
+#if false // déjà déclaré dans ImpTransac.cs
         CommandePoseur commandePoseur;
 
         List<CommandePoseur.Detail> lstDtlCommandePoseur;
 
         Livraisons livraison;
+#endif
 
         #region Pied page commande poseur
 

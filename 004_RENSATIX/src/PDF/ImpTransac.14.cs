@@ -8,11 +8,13 @@ namespace RENSATIX.PDF
 {
     internal partial class ImpTransac
     {
+#if false // déjà déclaré dans ImpTransac.cs
         private bool hasMorePage;
         private int page;
         private int compteur;
         private List<Requisitions> lstRequisitions;
         private Comptabilite.Fournisseur fournisseur;
+#endif
 
         private void EnteteRapportRequisition(Syncfusion.Pdf.PdfPage page, DateTime du, DateTime au, string fournisseur, ImpRapport.StatutRequisition statut)
         {

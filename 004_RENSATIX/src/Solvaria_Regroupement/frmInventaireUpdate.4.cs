@@ -10,7 +10,7 @@ using DevExpress.XtraGrid.Views.Base;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Comptabilite;
-using static RENSATIX.Entites;
+using RENSATIX.Entites;
 using static RENSATIX.Comptabilite.Client;
 using DevExpress.XtraGrid;
 

@@ -14,6 +14,8 @@ using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
+using Succursale = RENSATIX.Comptabilite.Client.Regroupement.Succursale;
+using Fournisseur = RENSATIX.Comptabilite.Client.Regroupement.Fournisseur;
 
 namespace RENSATIX.Solvaria_Regroupement
 {

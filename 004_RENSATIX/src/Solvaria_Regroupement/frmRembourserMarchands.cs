@@ -1,3 +1,4 @@
+using Qios.DevSuite.Components.Ribbon;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -8,6 +8,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Text;
+using TypeTransaction = RENSATIX.Entites.Notification.TypeTransaction;
 
 namespace RENSATIX.VirtualMode
 {

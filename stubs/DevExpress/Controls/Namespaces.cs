@@ -143,3 +143,6 @@ namespace DevExpress.XtraTab.ViewInfo { class NsMarker { } }
 namespace DevExpress.XtraVerticalGrid { class NsMarker { } }
 namespace DevExpress.XtraVerticalGrid.Rows { class NsMarker { } }
 namespace DevExpress.XtraWaitForm { class NsMarker { } }
+namespace DevExpress.CodeParser.Diagnostics { public static class SyntaxTreeDiagnosticsReport { } }
+namespace DevExpress.Utils.Drawing.Helpers { public static class NativeMethods { } }
+namespace DevExpress.Data.Utils.ServiceModel { public static class TracingService { } }

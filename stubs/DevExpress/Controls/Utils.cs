@@ -14,6 +14,12 @@ namespace DevExpress.Utils
     public enum VertAlignment { Default, Top, Center, Bottom }
     public enum WordWrap { Default, Wrap, NoWrap }
     public enum FormatType { None, Numeric, DateTime, Custom }
+    public class DXMouseEventArgs : System.Windows.Forms.MouseEventArgs
+    {
+        public DXMouseEventArgs(System.Windows.Forms.MouseEventArgs e) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta) { }
+        public bool Handled { get; set; }
+        public static DXMouseEventArgs GetMouseArgs(System.Windows.Forms.MouseEventArgs e) => e as DXMouseEventArgs ?? new DXMouseEventArgs(e);
+    }
     public static class DeserializationSettings { public static void InvokeTrusted(Action a) => a(); }
     public class FormatInfo
     {
@@ -55,4 +61,78 @@ namespace DevExpress.Utils
         public TextOptions TextOptions { get; } = new TextOptions();
         public void Reset() { back = fore = border = Color.Empty; font = null; Changed?.Invoke(this, EventArgs.Empty); }
     }
+}
+namespace DevExpress.Utils.Svg
+{
+    public class SvgImage
+    {
+        public static SvgImage FromStream(System.IO.Stream s) => new SvgImage();
+    }
+}
+namespace DevExpress.Utils.Win
+{
+    public interface IPopupControl { System.Windows.Forms.Form PopupWindow { get; } }
+}
+namespace DevExpress.Utils.Paint
+{
+    public class XPaint { }
+}
+namespace DevExpress.Utils.Drawing
+{
+    public enum ObjectState { Normal = 0, Hot = 1, Pressed = 2, Disabled = 4, Selected = 8 }
+    public class GraphicsCache : IDisposable
+    {
+        public GraphicsCache(Graphics g) { Graphics = g; }
+        public GraphicsCache(System.Windows.Forms.PaintEventArgs e) : this(e.Graphics) { }
+        public Graphics Graphics { get; }
+        public DevExpress.Utils.Paint.XPaint Paint { get; set; }
+        public void FillRectangle(Brush b, Rectangle r) => Graphics.FillRectangle(b, r);
+        public void FillRectangle(Color c, Rectangle r) { using (var b = new SolidBrush(c)) Graphics.FillRectangle(b, r); }
+        public void DrawRectangle(Pen p, Rectangle r) => Graphics.DrawRectangle(p, r);
+        public void DrawString(string s, Font f, Brush b, Rectangle r, StringFormat sf) => Graphics.DrawString(s, f, b, r, sf);
+        public Brush GetSolidBrush(Color c) => new SolidBrush(c);
+        public void Dispose() { }
+    }
+    public class ObjectInfoArgs
+    {
+        public ObjectInfoArgs() { }
+        public ObjectInfoArgs(GraphicsCache cache, Rectangle bounds) { Cache = cache; Bounds = bounds; }
+        public GraphicsCache Cache { get; set; }
+        public Graphics Graphics => Cache?.Graphics;
+        public Rectangle Bounds { get; set; }
+        public ObjectState State { get; set; }
+    }
+    public class GraphicsInfoArgs : ObjectInfoArgs
+    {
+        public GraphicsInfoArgs(GraphicsCache cache, Rectangle bounds) : base(cache, bounds) { }
+    }
+    public class ObjectPainter { public virtual void DrawObject(ObjectInfoArgs e) { } }
+}
+namespace DevExpress.Utils.Drawing.Animation
+{
+    public interface ISupportXtraAnimation { }
+    public class XtraAnimator
+    {
+        public static XtraAnimator Current { get; } = new XtraAnimator();
+        public void DrawAnimationHelper(DevExpress.Utils.Drawing.GraphicsCache cache, ISupportXtraAnimation owner, object animationId, DevExpress.Utils.Drawing.ObjectPainter painter, DevExpress.Utils.Drawing.ObjectInfoArgs info, object drawArgs, object bounds) => painter?.DrawObject(info);
+    }
+}
+namespace DevExpress.LookAndFeel
+{
+    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, WindowsXP, Skin }
+    public class UserLookAndFeel
+    {
+        public string SkinName { get; set; }
+        public bool UseDefaultLookAndFeel { get; set; } = true;
+        public bool UseWindowsXPTheme { get; set; }
+        public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
+        public void SetSkinStyle(string skin) => SkinName = skin;
+        public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
+    }
+}
+namespace DevExpress.Data
+{
+    public enum ColumnSortOrder { None, Ascending, Descending }
+    public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
+    public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
 }

@@ -3,6 +3,7 @@ using RENSATIX.Entites;
 using static RENSATIX.Entites.Transaction;
 using System;
 using System.Collections.Generic;
+using Facture = RENSATIX.Entites.Transaction.Facture;
 
 namespace RENSATIX.CRM.Dashboard
 {

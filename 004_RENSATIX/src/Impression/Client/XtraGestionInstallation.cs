@@ -11,6 +11,7 @@ using static RENSATIX.Entites.Parametre;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.DataAccess.ObjectBinding;
 using static RENSATIX.Entites.Transaction;
+using Detail = RENSATIX.Entites.Transaction.Detail;
 
 namespace RENSATIX.Impression.Client
 {

@@ -1,0 +1,20 @@
+using System;
+
+namespace RENSATIX.Comptabilite.XtraCourrielPersonnalise
+{
+    public partial class XtraAvisDePaiementFr : DevExpress.XtraReports.UI.XtraReport
+    {
+        public XtraAvisDePaiementFr()
+        {
+            InitializeComponent();
+        }
+
+        public void SetFournisseur(Fournisseur fournisseur, DateTime datePaiement)
+        {
+            pDatePaiement.Value = datePaiement;
+            pNumeroFournisseur.Value = fournisseur.Numero;
+            pNomFournisseur.Value = fournisseur.Nom;
+            pCompagnie.Value = new Entites.Parametre.InfoCompagnie().Nom;
+        }
+    }
+}

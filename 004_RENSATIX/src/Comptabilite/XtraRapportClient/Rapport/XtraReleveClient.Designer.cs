@@ -1,0 +1,169 @@
+using DevExpress.XtraReports.UI;
+using Gabarit = RENSATIX.Rapports.Gabarit;
+
+namespace RENSATIX.Comptabilite.XtraRapportClient.Rapport
+{
+    partial class XtraReleveClient
+    {
+        private TopMarginBand TopMargin;
+        private BottomMarginBand BottomMargin;
+        private DetailBand Detail;
+        private PageHeaderBand PageHeader;
+        private PageFooterBand PageFooter;
+        private XRLabel lblTitre;
+        private XRLabel lblCompagnie;
+        private XRLabel lblParam;
+        private XRPageInfo xrPageInfo1;
+        private DevExpress.XtraReports.Parameters.Parameter pTitle;
+        private DevExpress.XtraReports.Parameters.Parameter pCompany;
+        private DevExpress.XtraReports.Parameters.Parameter pParam;
+        private DevExpress.XtraReports.Parameters.Parameter pFromDate;
+        private DevExpress.XtraReports.Parameters.Parameter pToDate;
+        private XRTable tblHeader;
+        private XRTable tblDetail;
+        private XRTableCell hDate;
+        private XRTableCell cDate;
+        private XRTableCell hReference;
+        private XRTableCell cReference;
+        private XRTableCell hType;
+        private XRTableCell cType;
+        private XRTableCell hMontant;
+        private XRTableCell cMontant;
+        private XRTableCell hPaye;
+        private XRTableCell cPaye;
+        private XRTableCell hSolde;
+        private XRTableCell cSolde;
+        private ReportFooterBand ReportFooter;
+        private XRTable tblTotal;
+        private XRTableCell tDate;
+        private XRTableCell tReference;
+        private XRTableCell tType;
+        private XRTableCell tMontant;
+        private XRTableCell tPaye;
+        private XRTableCell tSolde;
+        private GroupHeaderBand GroupHeaderClient;
+        private XRLabel lblGroupeClient;
+        private GroupFooterBand GroupFooterClient;
+        private XRTable tblTotalClient;
+        private XRTableCell gClientDate;
+        private XRTableCell gClientReference;
+        private XRTableCell gClientType;
+        private XRTableCell gClientMontant;
+        private XRTableCell gClientPaye;
+        private XRTableCell gClientSolde;
+        private GroupHeaderBand GroupHeaderAnnee;
+        private XRLabel lblGroupeAnnee;
+        private GroupFooterBand GroupFooterAnnee;
+        private XRTable tblTotalAnnee;
+        private XRTableCell gAnneeDate;
+        private XRTableCell gAnneeReference;
+        private XRTableCell gAnneeType;
+        private XRTableCell gAnneeMontant;
+        private XRTableCell gAnneePaye;
+        private XRTableCell gAnneeSolde;
+        private GroupHeaderBand GroupHeaderMois;
+        private XRLabel lblGroupeMois;
+        private GroupFooterBand GroupFooterMois;
+        private XRTable tblTotalMois;
+        private XRTableCell gMoisDate;
+        private XRTableCell gMoisReference;
+        private XRTableCell gMoisType;
+        private XRTableCell gMoisMontant;
+        private XRTableCell gMoisPaye;
+        private XRTableCell gMoisSolde;
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            pTitle = Gabarit.Parametre("pTitle");
+            pCompany = Gabarit.Parametre("pCompany");
+            pParam = Gabarit.Parametre("pParam");
+            pFromDate = Gabarit.Parametre("pFromDate", typeof(System.DateTime));
+            pToDate = Gabarit.Parametre("pToDate", typeof(System.DateTime));
+            hDate = Gabarit.Cellule("hDate", "Date", 0.9D);
+            cDate = Gabarit.Cellule("cDate", null, 0.9D, "[Date]", "{0:yyyy-MM-dd}");
+            hReference = Gabarit.Cellule("hReference", "Référence", 1.1D);
+            cReference = Gabarit.Cellule("cReference", null, 1.1D, "[Reference]");
+            hType = Gabarit.Cellule("hType", "Type", 1.2D);
+            cType = Gabarit.Cellule("cType", null, 1.2D, "[TypeInscriptionToString]");
+            hMontant = Gabarit.Cellule("hMontant", "Montant", 1.0D, null, null, true);
+            cMontant = Gabarit.Cellule("cMontant", null, 1.0D, "[Montant]", "{0:n2}", true);
+            hPaye = Gabarit.Cellule("hPaye", "Payé", 1.0D, null, null, true);
+            cPaye = Gabarit.Cellule("cPaye", null, 1.0D, "[Paye]", "{0:n2}", true);
+            hSolde = Gabarit.Cellule("hSolde", "Solde", 1.0D, null, null, true);
+            cSolde = Gabarit.Cellule("cSolde", null, 1.0D, "[Solde]", "{0:n2}", true);
+            tblHeader = Gabarit.Table("tblHeader", 75F, 650F, true, hDate, hReference, hType, hMontant, hPaye, hSolde);
+            tblDetail = Gabarit.Table("tblDetail", 0F, 650F, false, cDate, cReference, cType, cMontant, cPaye, cSolde);
+            tDate = Gabarit.Cellule("tDate", "", 0.9D);
+            tReference = Gabarit.Cellule("tReference", "", 1.1D);
+            tType = Gabarit.Cellule("tType", "", 1.2D);
+            tMontant = Gabarit.Total("tMontant", "[Montant]", 1.0D, "{0:n2}", SummaryRunning.Report);
+            tPaye = Gabarit.Total("tPaye", "[Paye]", 1.0D, "{0:n2}", SummaryRunning.Report);
+            tSolde = Gabarit.Total("tSolde", "[Solde]", 1.0D, "{0:n2}", SummaryRunning.Report);
+            tblTotal = Gabarit.Table("tblTotal", 0F, 650F, true, tDate, tReference, tType, tMontant, tPaye, tSolde);
+            gClientDate = Gabarit.Cellule("gClientDate", "", 0.9D);
+            gClientReference = Gabarit.Cellule("gClientReference", "", 1.1D);
+            gClientType = Gabarit.Cellule("gClientType", "", 1.2D);
+            gClientMontant = Gabarit.Total("gClientMontant", "[Montant]", 1.0D, "{0:n2}", SummaryRunning.Group);
+            gClientPaye = Gabarit.Total("gClientPaye", "[Paye]", 1.0D, "{0:n2}", SummaryRunning.Group);
+            gClientSolde = Gabarit.Total("gClientSolde", "[Solde]", 1.0D, "{0:n2}", SummaryRunning.Group);
+            tblTotalClient = Gabarit.Table("tblTotalClient", 0F, 650F, true, gClientDate, gClientReference, gClientType, gClientMontant, gClientPaye, gClientSolde);
+            gAnneeDate = Gabarit.Cellule("gAnneeDate", "", 0.9D);
+            gAnneeReference = Gabarit.Cellule("gAnneeReference", "", 1.1D);
+            gAnneeType = Gabarit.Cellule("gAnneeType", "", 1.2D);
+            gAnneeMontant = Gabarit.Total("gAnneeMontant", "[Montant]", 1.0D, "{0:n2}", SummaryRunning.Group);
+            gAnneePaye = Gabarit.Total("gAnneePaye", "[Paye]", 1.0D, "{0:n2}", SummaryRunning.Group);
+            gAnneeSolde = Gabarit.Total("gAnneeSolde", "[Solde]", 1.0D, "{0:n2}", SummaryRunning.Group);
+            tblTotalAnnee = Gabarit.Table("tblTotalAnnee", 0F, 650F, true, gAnneeDate, gAnneeReference, gAnneeType, gAnneeMontant, gAnneePaye, gAnneeSolde);
+            gMoisDate = Gabarit.Cellule("gMoisDate", "", 0.9D);
+            gMoisReference = Gabarit.Cellule("gMoisReference", "", 1.1D);
+            gMoisType = Gabarit.Cellule("gMoisType", "", 1.2D);
+            gMoisMontant = Gabarit.Total("gMoisMontant", "[Montant]", 1.0D, "{0:n2}", SummaryRunning.Group);
+            gMoisPaye = Gabarit.Total("gMoisPaye", "[Paye]", 1.0D, "{0:n2}", SummaryRunning.Group);
+            gMoisSolde = Gabarit.Total("gMoisSolde", "[Solde]", 1.0D, "{0:n2}", SummaryRunning.Group);
+            tblTotalMois = Gabarit.Table("tblTotalMois", 0F, 650F, true, gMoisDate, gMoisReference, gMoisType, gMoisMontant, gMoisPaye, gMoisSolde);
+            lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 650F, 14F, true);
+            lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 325F);
+            lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 650F);
+            xrPageInfo1 = new XRPageInfo { Name = "xrPageInfo1", LocationFloat = new DevExpress.Utils.PointFloat(500F, 0F), SizeF = new System.Drawing.SizeF(150F, 20F), TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight, TextFormatString = "Page {0} / {1}" };
+            lblGroupeClient = Gabarit.Etiquette("lblGroupeClient", "[NumeroClient] + ' - ' + [NomClient]", 0F, 2F, 650F, 9F, true);
+            lblGroupeAnnee = Gabarit.Etiquette("lblGroupeAnnee", "[Annee]", 0F, 2F, 650F, 9F, true);
+            lblGroupeMois = Gabarit.Etiquette("lblGroupeMois", "[Mois] + '/' + [Annee]", 0F, 2F, 650F, 9F, true);
+            TopMargin = new TopMarginBand { Name = "TopMargin", HeightF = 50F };
+            BottomMargin = new BottomMarginBand { Name = "BottomMargin", HeightF = 50F };
+            PageHeader = new PageHeaderBand { Name = "PageHeader", HeightF = 100F };
+            PageHeader.Controls.AddRange(new XRControl[] { lblTitre, lblCompagnie, lblParam, tblHeader, xrPageInfo1 });
+            GroupHeaderClient = new GroupHeaderBand { Name = "GroupHeaderClient", HeightF = 25F, Level = 2 };
+            GroupHeaderClient.Controls.AddRange(new XRControl[] { lblGroupeClient });
+            GroupHeaderClient.GroupFields.Add(new GroupField("NumeroClient"));
+            GroupHeaderAnnee = new GroupHeaderBand { Name = "GroupHeaderAnnee", HeightF = 25F, Level = 1 };
+            GroupHeaderAnnee.Controls.AddRange(new XRControl[] { lblGroupeAnnee });
+            GroupHeaderAnnee.GroupFields.Add(new GroupField("Annee"));
+            GroupHeaderMois = new GroupHeaderBand { Name = "GroupHeaderMois", HeightF = 25F, Level = 0 };
+            GroupHeaderMois.Controls.AddRange(new XRControl[] { lblGroupeMois });
+            GroupHeaderMois.GroupFields.Add(new GroupField("Mois"));
+            Detail = new DetailBand { Name = "Detail", HeightF = 20F };
+            Detail.Controls.AddRange(new XRControl[] { tblDetail });
+            GroupFooterMois = new GroupFooterBand { Name = "GroupFooterMois", HeightF = 25F, Level = 0 };
+            GroupFooterMois.Controls.AddRange(new XRControl[] { tblTotalMois });
+            GroupFooterAnnee = new GroupFooterBand { Name = "GroupFooterAnnee", HeightF = 25F, Level = 1 };
+            GroupFooterAnnee.Controls.AddRange(new XRControl[] { tblTotalAnnee });
+            GroupFooterClient = new GroupFooterBand { Name = "GroupFooterClient", HeightF = 25F, Level = 2 };
+            GroupFooterClient.Controls.AddRange(new XRControl[] { tblTotalClient });
+            ReportFooter = new ReportFooterBand { Name = "ReportFooter", HeightF = 25F };
+            ReportFooter.Controls.AddRange(new XRControl[] { tblTotal });
+            PageFooter = new PageFooterBand { Name = "PageFooter", HeightF = 25F };
+            Bands.AddRange(new Band[] { TopMargin, PageHeader, GroupHeaderClient, GroupHeaderAnnee, GroupHeaderMois, Detail, GroupFooterMois, GroupFooterAnnee, GroupFooterClient, ReportFooter, PageFooter, BottomMargin });
+            Parameters.AddRange(new DevExpress.XtraReports.Parameters.Parameter[] { pTitle, pCompany, pParam, pFromDate, pToDate });
+            Margins = new DevExpress.Drawing.DXMargins(100F, 100F, 50F, 50F);
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using RENSATIX.Rapports;
+
+namespace RENSATIX.Comptabilite.XtraRapportClient.Transfert
+{
+    public partial class xtraJournalVente : DevExpress.XtraReports.UI.XtraReport
+    {
+        public xtraJournalVente(ReportHeader header, List<Client.TransfertClient.JournalVente> lst)
+        {
+            InitializeComponent();
+            Gabarit.Entete(this, header);
+            DataSource = lst;
+        }
+    }
+}

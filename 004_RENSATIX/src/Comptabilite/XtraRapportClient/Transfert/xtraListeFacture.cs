@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+using RENSATIX.Rapports;
+
+namespace RENSATIX.Comptabilite.XtraRapportClient.Transfert
+{
+    public partial class xtraListeFacture : DevExpress.XtraReports.UI.XtraReport
+    {
+        public xtraListeFacture(ReportHeader header, List<Client.TransfertClient.Inscription> lst, bool transfert)
+        {
+            InitializeComponent();
+            Gabarit.Entete(this, header);
+            DataSource = lst;
+        }
+
+        public void RemoveTaxGrouping()
+        {
+            Bands.Remove(GroupHeaderTaxe);
+            Bands.Remove(GroupFooterTaxe);
+        }
+    }
+}

@@ -1,0 +1,117 @@
+using DevExpress.XtraReports.UI;
+using Gabarit = RENSATIX.Rapports.Gabarit;
+
+namespace RENSATIX.Comptabilite.XtraRapportComptabilite
+{
+    partial class XtraConciliationBancaire
+    {
+        private TopMarginBand TopMargin;
+        private BottomMarginBand BottomMargin;
+        private DetailBand Detail;
+        private PageHeaderBand PageHeader;
+        private PageFooterBand PageFooter;
+        private XRLabel lblTitre;
+        private XRLabel lblCompagnie;
+        private XRLabel lblParam;
+        private XRPageInfo xrPageInfo1;
+        private DevExpress.XtraReports.Parameters.Parameter pTitle;
+        private DevExpress.XtraReports.Parameters.Parameter pCompany;
+        private DevExpress.XtraReports.Parameters.Parameter pParam;
+        private DevExpress.XtraReports.Parameters.Parameter pFromDate;
+        private DevExpress.XtraReports.Parameters.Parameter pToDate;
+        private XRTable tblHeader;
+        private XRTable tblDetail;
+        private XRTableCell hDate;
+        private XRTableCell cDate;
+        private XRTableCell hNumero;
+        private XRTableCell cNumero;
+        private XRTableCell hCheque;
+        private XRTableCell cCheque;
+        private XRTableCell hDescription;
+        private XRTableCell cDescription;
+        private XRTableCell hMontant;
+        private XRTableCell cMontant;
+        private ReportFooterBand ReportFooter;
+        private XRTable tblTotal;
+        private XRTableCell tDate;
+        private XRTableCell tNumero;
+        private XRTableCell tCheque;
+        private XRTableCell tDescription;
+        private XRTableCell tMontant;
+        private GroupHeaderBand GroupHeaderGroupe;
+        private XRLabel lblGroupeGroupe;
+        private GroupFooterBand GroupFooterGroupe;
+        private XRTable tblTotalGroupe;
+        private XRTableCell gGroupeDate;
+        private XRTableCell gGroupeNumero;
+        private XRTableCell gGroupeCheque;
+        private XRTableCell gGroupeDescription;
+        private XRTableCell gGroupeMontant;
+        private XRLabel lblSoldeReleve;
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            pTitle = Gabarit.Parametre("pTitle");
+            pCompany = Gabarit.Parametre("pCompany");
+            pParam = Gabarit.Parametre("pParam");
+            pFromDate = Gabarit.Parametre("pFromDate", typeof(System.DateTime));
+            pToDate = Gabarit.Parametre("pToDate", typeof(System.DateTime));
+            hDate = Gabarit.Cellule("hDate", "Date", 1.0D);
+            cDate = Gabarit.Cellule("cDate", null, 1.0D, "[Date]", "{0:yyyy-MM-dd}");
+            hNumero = Gabarit.Cellule("hNumero", "Numéro", 0.8D);
+            cNumero = Gabarit.Cellule("cNumero", null, 0.8D, "[Numero]");
+            hCheque = Gabarit.Cellule("hCheque", "Chèque", 0.8D);
+            cCheque = Gabarit.Cellule("cCheque", null, 0.8D, "[Cheque]");
+            hDescription = Gabarit.Cellule("hDescription", "Description", 2.6D);
+            cDescription = Gabarit.Cellule("cDescription", null, 2.6D, "[Description]");
+            hMontant = Gabarit.Cellule("hMontant", "Montant", 1.2D, null, null, true);
+            cMontant = Gabarit.Cellule("cMontant", null, 1.2D, "[Montant]", "{0:n2}", true);
+            tblHeader = Gabarit.Table("tblHeader", 75F, 650F, true, hDate, hNumero, hCheque, hDescription, hMontant);
+            tblDetail = Gabarit.Table("tblDetail", 0F, 650F, false, cDate, cNumero, cCheque, cDescription, cMontant);
+            tDate = Gabarit.Cellule("tDate", "", 1.0D);
+            tNumero = Gabarit.Cellule("tNumero", "", 0.8D);
+            tCheque = Gabarit.Cellule("tCheque", "", 0.8D);
+            tDescription = Gabarit.Cellule("tDescription", "", 2.6D);
+            tMontant = Gabarit.Total("tMontant", "[Montant]", 1.2D, "{0:n2}", SummaryRunning.Report);
+            tblTotal = Gabarit.Table("tblTotal", 0F, 650F, true, tDate, tNumero, tCheque, tDescription, tMontant);
+            gGroupeDate = Gabarit.Cellule("gGroupeDate", "", 1.0D);
+            gGroupeNumero = Gabarit.Cellule("gGroupeNumero", "", 0.8D);
+            gGroupeCheque = Gabarit.Cellule("gGroupeCheque", "", 0.8D);
+            gGroupeDescription = Gabarit.Cellule("gGroupeDescription", "", 2.6D);
+            gGroupeMontant = Gabarit.Total("gGroupeMontant", "[Montant]", 1.2D, "{0:n2}", SummaryRunning.Group);
+            tblTotalGroupe = Gabarit.Table("tblTotalGroupe", 0F, 650F, true, gGroupeDate, gGroupeNumero, gGroupeCheque, gGroupeDescription, gGroupeMontant);
+            lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 650F, 14F, true);
+            lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 325F);
+            lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 650F);
+            xrPageInfo1 = new XRPageInfo { Name = "xrPageInfo1", LocationFloat = new DevExpress.Utils.PointFloat(500F, 0F), SizeF = new System.Drawing.SizeF(150F, 20F), TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight, TextFormatString = "Page {0} / {1}" };
+            lblGroupeGroupe = Gabarit.Etiquette("lblGroupeGroupe", "[GroupeALImpressionToString]", 0F, 2F, 650F, 9F, true);
+            lblSoldeReleve = Gabarit.Etiquette("lblSoldeReleve", null, 0F, 25F, 650F, 9F, true);
+            TopMargin = new TopMarginBand { Name = "TopMargin", HeightF = 50F };
+            BottomMargin = new BottomMarginBand { Name = "BottomMargin", HeightF = 50F };
+            PageHeader = new PageHeaderBand { Name = "PageHeader", HeightF = 100F };
+            PageHeader.Controls.AddRange(new XRControl[] { lblTitre, lblCompagnie, lblParam, tblHeader, xrPageInfo1 });
+            GroupHeaderGroupe = new GroupHeaderBand { Name = "GroupHeaderGroupe", HeightF = 25F, Level = 0 };
+            GroupHeaderGroupe.Controls.AddRange(new XRControl[] { lblGroupeGroupe });
+            GroupHeaderGroupe.GroupFields.Add(new GroupField("GroupeEnCirculation"));
+            Detail = new DetailBand { Name = "Detail", HeightF = 20F };
+            Detail.Controls.AddRange(new XRControl[] { tblDetail });
+            GroupFooterGroupe = new GroupFooterBand { Name = "GroupFooterGroupe", HeightF = 25F, Level = 0 };
+            GroupFooterGroupe.Controls.AddRange(new XRControl[] { tblTotalGroupe });
+            ReportFooter = new ReportFooterBand { Name = "ReportFooter", HeightF = 50F };
+            ReportFooter.Controls.AddRange(new XRControl[] { tblTotal, lblSoldeReleve });
+            PageFooter = new PageFooterBand { Name = "PageFooter", HeightF = 25F };
+            Bands.AddRange(new Band[] { TopMargin, PageHeader, GroupHeaderGroupe, Detail, GroupFooterGroupe, ReportFooter, PageFooter, BottomMargin });
+            Parameters.AddRange(new DevExpress.XtraReports.Parameters.Parameter[] { pTitle, pCompany, pParam, pFromDate, pToDate });
+            Margins = new DevExpress.Drawing.DXMargins(100F, 100F, 50F, 50F);
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using DevExpress.XtraReports.UI;
+using Gabarit = RENSATIX.Rapports.Gabarit;
+
+namespace RENSATIX.Comptabilite.XtraRapportFacturation
+{
+    partial class XtraConditionsDeVente
+    {
+        private TopMarginBand TopMargin;
+        private BottomMarginBand BottomMargin;
+        private DetailBand Detail;
+        private DevExpress.XtraReports.Parameters.Parameter pTitle;
+        private DevExpress.XtraReports.Parameters.Parameter pCompany;
+        private DevExpress.XtraReports.Parameters.Parameter pParam;
+        private DevExpress.XtraReports.Parameters.Parameter pFromDate;
+        private DevExpress.XtraReports.Parameters.Parameter pToDate;
+        private XRRichText rtfConditions;
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            pTitle = Gabarit.Parametre("pTitle");
+            pCompany = Gabarit.Parametre("pCompany");
+            pParam = Gabarit.Parametre("pParam");
+            pFromDate = Gabarit.Parametre("pFromDate", typeof(System.DateTime));
+            pToDate = Gabarit.Parametre("pToDate", typeof(System.DateTime));
+            rtfConditions = new XRRichText { Name = "rtfConditions", LocationFloat = new DevExpress.Utils.PointFloat(0F, 0F), SizeF = new System.Drawing.SizeF(535F, 110F) };
+            TopMargin = new TopMarginBand { Name = "TopMargin", HeightF = 50F };
+            BottomMargin = new BottomMarginBand { Name = "BottomMargin", HeightF = 50F };
+            Detail = new DetailBand { Name = "Detail", HeightF = 30F };
+            Detail.Controls.AddRange(new XRControl[] { rtfConditions });
+            Bands.AddRange(new Band[] { TopMargin, Detail, BottomMargin });
+            Parameters.AddRange(new DevExpress.XtraReports.Parameters.Parameter[] { pTitle, pCompany, pParam, pFromDate, pToDate });
+            Margins = new DevExpress.Drawing.DXMargins(100F, 100F, 50F, 50F);
+        }
+    }
+}

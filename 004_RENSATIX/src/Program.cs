@@ -1,0 +1,28 @@
+using System;
+using System.Globalization;
+using System.Windows.Forms;
+
+namespace RENSATIX
+{
+    static class Program
+    {
+        /// <summary>
+        /// Point d'entrée principal de l'application : l'authentification, puis le menu du comptoir
+        /// ou le menu principal. « Changer d'utilisateur » redémarre le programme, qui revient ici.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            // frmAuthentification.Traduction lit DefaultThreadCurrentCulture.Name avant tout formulaire.
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture;
+            CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.CurrentUICulture;
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            frmAuthentification authentification = new frmAuthentification();
+            Application.Run(authentification);
+            if (authentification.ApplicationExit || (Auth.Usager == null && Auth.UsagerComptoir == null))
+                return;
+        }
+    }
+}

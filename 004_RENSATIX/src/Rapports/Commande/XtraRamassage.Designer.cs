@@ -1,0 +1,94 @@
+using DevExpress.XtraReports.UI;
+using Gabarit = RENSATIX.Rapports.Gabarit;
+
+namespace RENSATIX.Rapports.Commande
+{
+    partial class XtraRamassage
+    {
+        private TopMarginBand TopMargin;
+        private BottomMarginBand BottomMargin;
+        private DetailBand Detail;
+        private PageHeaderBand PageHeader;
+        private PageFooterBand PageFooter;
+        private XRLabel lblTitre;
+        private XRLabel lblCompagnie;
+        private XRLabel lblParam;
+        private XRPageInfo xrPageInfo1;
+        private DevExpress.XtraReports.Parameters.Parameter pTitle;
+        private DevExpress.XtraReports.Parameters.Parameter pCompany;
+        private DevExpress.XtraReports.Parameters.Parameter pParam;
+        private DevExpress.XtraReports.Parameters.Parameter pFromDate;
+        private DevExpress.XtraReports.Parameters.Parameter pToDate;
+        private XRTable tblHeader;
+        private XRTable tblDetail;
+        private XRTableCell hNumero;
+        private XRTableCell cNumero;
+        private XRTableCell hProduit;
+        private XRTableCell cProduit;
+        private XRTableCell hDescription;
+        private XRTableCell cDescription;
+        private XRTableCell hUM;
+        private XRTableCell cUM;
+        private XRTableCell hCommande;
+        private XRTableCell cCommande;
+        private XRTableCell hARecevoir;
+        private XRTableCell cARecevoir;
+        private XRTableCell hClient;
+        private XRTableCell cClient;
+        private GroupHeaderBand GroupHeaderFournisseur;
+        private XRLabel lblGroupeFournisseur;
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            pTitle = Gabarit.Parametre("pTitle");
+            pCompany = Gabarit.Parametre("pCompany");
+            pParam = Gabarit.Parametre("pParam");
+            pFromDate = Gabarit.Parametre("pFromDate", typeof(System.DateTime));
+            pToDate = Gabarit.Parametre("pToDate", typeof(System.DateTime));
+            hNumero = Gabarit.Cellule("hNumero", "Commande", 0.8D);
+            cNumero = Gabarit.Cellule("cNumero", null, 0.8D, "[Numero]");
+            hProduit = Gabarit.Cellule("hProduit", "Produit", 1.0D);
+            cProduit = Gabarit.Cellule("cProduit", null, 1.0D, "[CodeProd]");
+            hDescription = Gabarit.Cellule("hDescription", "Description", 2.6D);
+            cDescription = Gabarit.Cellule("cDescription", null, 2.6D, "[DescriptionProduit]");
+            hUM = Gabarit.Cellule("hUM", "UM", 0.5D);
+            cUM = Gabarit.Cellule("cUM", null, 0.5D, "[UM]");
+            hCommande = Gabarit.Cellule("hCommande", "Commandé", 0.8D);
+            cCommande = Gabarit.Cellule("cCommande", null, 0.8D, "[Commande]", "{0:n2}");
+            hARecevoir = Gabarit.Cellule("hARecevoir", "À recevoir", 0.8D);
+            cARecevoir = Gabarit.Cellule("cARecevoir", null, 0.8D, "[ARecevoir]", "{0:n2}");
+            hClient = Gabarit.Cellule("hClient", "Client", 1.4D);
+            cClient = Gabarit.Cellule("cClient", null, 1.4D, "[Client]");
+            tblHeader = Gabarit.Table("tblHeader", 75F, 900F, true, hNumero, hProduit, hDescription, hUM, hCommande, hARecevoir, hClient);
+            tblDetail = Gabarit.Table("tblDetail", 0F, 900F, false, cNumero, cProduit, cDescription, cUM, cCommande, cARecevoir, cClient);
+            lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 900F, 14F, true);
+            lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 450F);
+            lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 900F);
+            xrPageInfo1 = new XRPageInfo { Name = "xrPageInfo1", LocationFloat = new DevExpress.Utils.PointFloat(750F, 0F), SizeF = new System.Drawing.SizeF(150F, 20F), TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight, TextFormatString = "Page {0} / {1}" };
+            lblGroupeFournisseur = Gabarit.Etiquette("lblGroupeFournisseur", "[Fournisseur]", 0F, 2F, 900F, 9F, true);
+            TopMargin = new TopMarginBand { Name = "TopMargin", HeightF = 50F };
+            BottomMargin = new BottomMarginBand { Name = "BottomMargin", HeightF = 50F };
+            PageHeader = new PageHeaderBand { Name = "PageHeader", HeightF = 100F };
+            PageHeader.Controls.AddRange(new XRControl[] { lblTitre, lblCompagnie, lblParam, tblHeader, xrPageInfo1 });
+            GroupHeaderFournisseur = new GroupHeaderBand { Name = "GroupHeaderFournisseur", HeightF = 25F, Level = 0 };
+            GroupHeaderFournisseur.Controls.AddRange(new XRControl[] { lblGroupeFournisseur });
+            GroupHeaderFournisseur.GroupFields.Add(new GroupField("Fournisseur"));
+            Detail = new DetailBand { Name = "Detail", HeightF = 20F };
+            Detail.Controls.AddRange(new XRControl[] { tblDetail });
+            PageFooter = new PageFooterBand { Name = "PageFooter", HeightF = 25F };
+            Bands.AddRange(new Band[] { TopMargin, PageHeader, GroupHeaderFournisseur, Detail, PageFooter, BottomMargin });
+            Parameters.AddRange(new DevExpress.XtraReports.Parameters.Parameter[] { pTitle, pCompany, pParam, pFromDate, pToDate });
+            Margins = new DevExpress.Drawing.DXMargins(100F, 100F, 50F, 50F);
+            Landscape = true;
+        }
+    }
+}

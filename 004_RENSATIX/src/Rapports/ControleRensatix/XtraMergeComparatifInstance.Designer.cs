@@ -1,0 +1,48 @@
+using DevExpress.XtraReports.UI;
+using Gabarit = RENSATIX.Rapports.Gabarit;
+
+namespace RENSATIX.Rapports.ControleRensatix
+{
+    partial class XtraMergeComparatifInstance
+    {
+        private TopMarginBand TopMargin;
+        private BottomMarginBand BottomMargin;
+        private DetailBand Detail;
+        private DevExpress.XtraReports.Parameters.Parameter pTitle;
+        private DevExpress.XtraReports.Parameters.Parameter pCompany;
+        private DevExpress.XtraReports.Parameters.Parameter pParam;
+        private DevExpress.XtraReports.Parameters.Parameter pFromDate;
+        private DevExpress.XtraReports.Parameters.Parameter pToDate;
+        private XRSubreport sbComparatif;
+        private XRSubreport sbInstance1;
+        private XRSubreport sbInstance2;
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            pTitle = Gabarit.Parametre("pTitle");
+            pCompany = Gabarit.Parametre("pCompany");
+            pParam = Gabarit.Parametre("pParam");
+            pFromDate = Gabarit.Parametre("pFromDate", typeof(System.DateTime));
+            pToDate = Gabarit.Parametre("pToDate", typeof(System.DateTime));
+            sbComparatif = new XRSubreport { Name = "sbComparatif", LocationFloat = new DevExpress.Utils.PointFloat(0F, 0F), SizeF = new System.Drawing.SizeF(650F, 23F) };
+            sbInstance1 = new XRSubreport { Name = "sbInstance1", LocationFloat = new DevExpress.Utils.PointFloat(0F, 25F), SizeF = new System.Drawing.SizeF(650F, 23F) };
+            sbInstance2 = new XRSubreport { Name = "sbInstance2", LocationFloat = new DevExpress.Utils.PointFloat(0F, 50F), SizeF = new System.Drawing.SizeF(650F, 23F) };
+            TopMargin = new TopMarginBand { Name = "TopMargin", HeightF = 50F };
+            BottomMargin = new BottomMarginBand { Name = "BottomMargin", HeightF = 50F };
+            Detail = new DetailBand { Name = "Detail", HeightF = 20F };
+            Detail.Controls.AddRange(new XRControl[] { sbComparatif, sbInstance1, sbInstance2 });
+            Bands.AddRange(new Band[] { TopMargin, Detail, BottomMargin });
+            Parameters.AddRange(new DevExpress.XtraReports.Parameters.Parameter[] { pTitle, pCompany, pParam, pFromDate, pToDate });
+            Margins = new DevExpress.Drawing.DXMargins(100F, 100F, 50F, 50F);
+        }
+    }
+}

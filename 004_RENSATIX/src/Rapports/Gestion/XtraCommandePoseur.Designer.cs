@@ -1,0 +1,177 @@
+using DevExpress.XtraReports.UI;
+using Gabarit = RENSATIX.Rapports.Gabarit;
+
+namespace RENSATIX.Rapports.Gestion
+{
+    partial class XtraCommandePoseur
+    {
+        private TopMarginBand TopMargin;
+        private BottomMarginBand BottomMargin;
+        private DetailBand Detail;
+        private PageHeaderBand PageHeader;
+        private PageFooterBand PageFooter;
+        private XRLabel lblTitre;
+        private XRLabel lblCompagnie;
+        private XRLabel lblParam;
+        private XRPageInfo xrPageInfo1;
+        private DevExpress.XtraReports.Parameters.Parameter pTitle;
+        private DevExpress.XtraReports.Parameters.Parameter pCompany;
+        private DevExpress.XtraReports.Parameters.Parameter pParam;
+        private DevExpress.XtraReports.Parameters.Parameter pFromDate;
+        private DevExpress.XtraReports.Parameters.Parameter pToDate;
+        private XRTable tblHeader;
+        private XRTable tblDetail;
+        private XRTableCell hNumero;
+        private XRTableCell cNumero;
+        private XRTableCell hDebut;
+        private XRTableCell cDebut;
+        private XRTableCell hCode;
+        private XRTableCell cCode;
+        private XRTableCell hDescription;
+        private XRTableCell cDescription;
+        private XRTableCell hQuantite;
+        private XRTableCell cQuantite;
+        private XRTableCell hUM;
+        private XRTableCell cUM;
+        private XRTableCell hTaux;
+        private XRTableCell cTaux;
+        private XRTableCell hCout;
+        private XRTableCell cCout;
+        private XRTableCell hPayeFS;
+        private XRTableCell cPayeFS;
+        private ReportFooterBand ReportFooter;
+        private XRTable tblTotal;
+        private XRTableCell tNumero;
+        private XRTableCell tDebut;
+        private XRTableCell tCode;
+        private XRTableCell tDescription;
+        private XRTableCell tQuantite;
+        private XRTableCell tUM;
+        private XRTableCell tTaux;
+        private XRTableCell tCout;
+        private XRTableCell tPayeFS;
+        private GroupHeaderBand GroupHeaderFournisseur;
+        private XRLabel lblGroupeFournisseur;
+        private GroupFooterBand GroupFooterFournisseur;
+        private XRTable tblTotalFournisseur;
+        private XRTableCell gFournisseurNumero;
+        private XRTableCell gFournisseurDebut;
+        private XRTableCell gFournisseurCode;
+        private XRTableCell gFournisseurDescription;
+        private XRTableCell gFournisseurQuantite;
+        private XRTableCell gFournisseurUM;
+        private XRTableCell gFournisseurTaux;
+        private XRTableCell gFournisseurCout;
+        private XRTableCell gFournisseurPayeFS;
+        private GroupHeaderBand GroupHeaderTransaction;
+        private XRLabel lblGroupeTransaction;
+        private GroupFooterBand GroupFooterTransaction;
+        private XRTable tblTotalTransaction;
+        private XRTableCell gTransactionNumero;
+        private XRTableCell gTransactionDebut;
+        private XRTableCell gTransactionCode;
+        private XRTableCell gTransactionDescription;
+        private XRTableCell gTransactionQuantite;
+        private XRTableCell gTransactionUM;
+        private XRTableCell gTransactionTaux;
+        private XRTableCell gTransactionCout;
+        private XRTableCell gTransactionPayeFS;
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            pTitle = Gabarit.Parametre("pTitle");
+            pCompany = Gabarit.Parametre("pCompany");
+            pParam = Gabarit.Parametre("pParam");
+            pFromDate = Gabarit.Parametre("pFromDate", typeof(System.DateTime));
+            pToDate = Gabarit.Parametre("pToDate", typeof(System.DateTime));
+            hNumero = Gabarit.Cellule("hNumero", "Commande", 0.8D);
+            cNumero = Gabarit.Cellule("cNumero", null, 0.8D, "[Numero]");
+            hDebut = Gabarit.Cellule("hDebut", "Début", 0.9D);
+            cDebut = Gabarit.Cellule("cDebut", null, 0.9D, "[DebutTravaux]", "{0:yyyy-MM-dd}");
+            hCode = Gabarit.Cellule("hCode", "Code", 0.9D);
+            cCode = Gabarit.Cellule("cCode", null, 0.9D, "[Code]");
+            hDescription = Gabarit.Cellule("hDescription", "Description", 2.4D);
+            cDescription = Gabarit.Cellule("cDescription", null, 2.4D, "[Description]");
+            hQuantite = Gabarit.Cellule("hQuantite", "Qté", 0.7D, null, null, true);
+            cQuantite = Gabarit.Cellule("cQuantite", null, 0.7D, "[Quantite]", "{0:n2}", true);
+            hUM = Gabarit.Cellule("hUM", "UM", 0.5D);
+            cUM = Gabarit.Cellule("cUM", null, 0.5D, "[UM]");
+            hTaux = Gabarit.Cellule("hTaux", "Taux", 0.8D);
+            cTaux = Gabarit.Cellule("cTaux", null, 0.8D, "[TauxHoraire]", "{0:n2}");
+            hCout = Gabarit.Cellule("hCout", "Coût", 1.0D, null, null, true);
+            cCout = Gabarit.Cellule("cCout", null, 1.0D, "[Quantite] * [Cout]", "{0:n2}", true);
+            hPayeFS = Gabarit.Cellule("hPayeFS", "Payé", 1.0D, null, null, true);
+            cPayeFS = Gabarit.Cellule("cPayeFS", null, 1.0D, "[PayeFS]", "{0:n2}", true);
+            tblHeader = Gabarit.Table("tblHeader", 75F, 900F, true, hNumero, hDebut, hCode, hDescription, hQuantite, hUM, hTaux, hCout, hPayeFS);
+            tblDetail = Gabarit.Table("tblDetail", 0F, 900F, false, cNumero, cDebut, cCode, cDescription, cQuantite, cUM, cTaux, cCout, cPayeFS);
+            tNumero = Gabarit.Cellule("tNumero", "", 0.8D);
+            tDebut = Gabarit.Cellule("tDebut", "", 0.9D);
+            tCode = Gabarit.Cellule("tCode", "", 0.9D);
+            tDescription = Gabarit.Cellule("tDescription", "", 2.4D);
+            tQuantite = Gabarit.Total("tQuantite", "[Quantite]", 0.7D, "{0:n2}", SummaryRunning.Report);
+            tUM = Gabarit.Cellule("tUM", "", 0.5D);
+            tTaux = Gabarit.Cellule("tTaux", "", 0.8D);
+            tCout = Gabarit.Total("tCout", "[Quantite] * [Cout]", 1.0D, "{0:n2}", SummaryRunning.Report);
+            tPayeFS = Gabarit.Total("tPayeFS", "[PayeFS]", 1.0D, "{0:n2}", SummaryRunning.Report);
+            tblTotal = Gabarit.Table("tblTotal", 0F, 900F, true, tNumero, tDebut, tCode, tDescription, tQuantite, tUM, tTaux, tCout, tPayeFS);
+            gFournisseurNumero = Gabarit.Cellule("gFournisseurNumero", "", 0.8D);
+            gFournisseurDebut = Gabarit.Cellule("gFournisseurDebut", "", 0.9D);
+            gFournisseurCode = Gabarit.Cellule("gFournisseurCode", "", 0.9D);
+            gFournisseurDescription = Gabarit.Cellule("gFournisseurDescription", "", 2.4D);
+            gFournisseurQuantite = Gabarit.Total("gFournisseurQuantite", "[Quantite]", 0.7D, "{0:n2}", SummaryRunning.Group);
+            gFournisseurUM = Gabarit.Cellule("gFournisseurUM", "", 0.5D);
+            gFournisseurTaux = Gabarit.Cellule("gFournisseurTaux", "", 0.8D);
+            gFournisseurCout = Gabarit.Total("gFournisseurCout", "[Quantite] * [Cout]", 1.0D, "{0:n2}", SummaryRunning.Group);
+            gFournisseurPayeFS = Gabarit.Total("gFournisseurPayeFS", "[PayeFS]", 1.0D, "{0:n2}", SummaryRunning.Group);
+            tblTotalFournisseur = Gabarit.Table("tblTotalFournisseur", 0F, 900F, true, gFournisseurNumero, gFournisseurDebut, gFournisseurCode, gFournisseurDescription, gFournisseurQuantite, gFournisseurUM, gFournisseurTaux, gFournisseurCout, gFournisseurPayeFS);
+            gTransactionNumero = Gabarit.Cellule("gTransactionNumero", "", 0.8D);
+            gTransactionDebut = Gabarit.Cellule("gTransactionDebut", "", 0.9D);
+            gTransactionCode = Gabarit.Cellule("gTransactionCode", "", 0.9D);
+            gTransactionDescription = Gabarit.Cellule("gTransactionDescription", "", 2.4D);
+            gTransactionQuantite = Gabarit.Total("gTransactionQuantite", "[Quantite]", 0.7D, "{0:n2}", SummaryRunning.Group);
+            gTransactionUM = Gabarit.Cellule("gTransactionUM", "", 0.5D);
+            gTransactionTaux = Gabarit.Cellule("gTransactionTaux", "", 0.8D);
+            gTransactionCout = Gabarit.Total("gTransactionCout", "[Quantite] * [Cout]", 1.0D, "{0:n2}", SummaryRunning.Group);
+            gTransactionPayeFS = Gabarit.Total("gTransactionPayeFS", "[PayeFS]", 1.0D, "{0:n2}", SummaryRunning.Group);
+            tblTotalTransaction = Gabarit.Table("tblTotalTransaction", 0F, 900F, true, gTransactionNumero, gTransactionDebut, gTransactionCode, gTransactionDescription, gTransactionQuantite, gTransactionUM, gTransactionTaux, gTransactionCout, gTransactionPayeFS);
+            lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 900F, 14F, true);
+            lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 450F);
+            lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 900F);
+            xrPageInfo1 = new XRPageInfo { Name = "xrPageInfo1", LocationFloat = new DevExpress.Utils.PointFloat(750F, 0F), SizeF = new System.Drawing.SizeF(150F, 20F), TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight, TextFormatString = "Page {0} / {1}" };
+            lblGroupeFournisseur = Gabarit.Etiquette("lblGroupeFournisseur", "[NomFournisseur] + ' ' + [RBQFournisseur]", 0F, 2F, 900F, 9F, true);
+            lblGroupeTransaction = Gabarit.Etiquette("lblGroupeTransaction", "'# ' + [Reference] + ' - ' + [NomClient]", 0F, 2F, 900F, 9F, true);
+            TopMargin = new TopMarginBand { Name = "TopMargin", HeightF = 50F };
+            BottomMargin = new BottomMarginBand { Name = "BottomMargin", HeightF = 50F };
+            PageHeader = new PageHeaderBand { Name = "PageHeader", HeightF = 100F };
+            PageHeader.Controls.AddRange(new XRControl[] { lblTitre, lblCompagnie, lblParam, tblHeader, xrPageInfo1 });
+            GroupHeaderFournisseur = new GroupHeaderBand { Name = "GroupHeaderFournisseur", HeightF = 25F, Level = 1 };
+            GroupHeaderFournisseur.Controls.AddRange(new XRControl[] { lblGroupeFournisseur });
+            GroupHeaderFournisseur.GroupFields.Add(new GroupField("IdFournisseur"));
+            GroupHeaderTransaction = new GroupHeaderBand { Name = "GroupHeaderTransaction", HeightF = 25F, Level = 0 };
+            GroupHeaderTransaction.Controls.AddRange(new XRControl[] { lblGroupeTransaction });
+            GroupHeaderTransaction.GroupFields.Add(new GroupField("IdTransaction"));
+            Detail = new DetailBand { Name = "Detail", HeightF = 20F };
+            Detail.Controls.AddRange(new XRControl[] { tblDetail });
+            GroupFooterTransaction = new GroupFooterBand { Name = "GroupFooterTransaction", HeightF = 25F, Level = 0 };
+            GroupFooterTransaction.Controls.AddRange(new XRControl[] { tblTotalTransaction });
+            GroupFooterFournisseur = new GroupFooterBand { Name = "GroupFooterFournisseur", HeightF = 25F, Level = 1 };
+            GroupFooterFournisseur.Controls.AddRange(new XRControl[] { tblTotalFournisseur });
+            ReportFooter = new ReportFooterBand { Name = "ReportFooter", HeightF = 25F };
+            ReportFooter.Controls.AddRange(new XRControl[] { tblTotal });
+            PageFooter = new PageFooterBand { Name = "PageFooter", HeightF = 25F };
+            Bands.AddRange(new Band[] { TopMargin, PageHeader, GroupHeaderFournisseur, GroupHeaderTransaction, Detail, GroupFooterTransaction, GroupFooterFournisseur, ReportFooter, PageFooter, BottomMargin });
+            Parameters.AddRange(new DevExpress.XtraReports.Parameters.Parameter[] { pTitle, pCompany, pParam, pFromDate, pToDate });
+            Margins = new DevExpress.Drawing.DXMargins(100F, 100F, 50F, 50F);
+            Landscape = true;
+        }
+    }
+}

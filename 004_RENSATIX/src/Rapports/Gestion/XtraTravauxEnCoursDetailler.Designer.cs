@@ -1,0 +1,148 @@
+using DevExpress.XtraReports.UI;
+using Gabarit = RENSATIX.Rapports.Gabarit;
+
+namespace RENSATIX.Rapports.Gestion
+{
+    partial class XtraTravauxEnCoursDetailler
+    {
+        private TopMarginBand TopMargin;
+        private BottomMarginBand BottomMargin;
+        private DetailBand Detail;
+        private PageHeaderBand PageHeader;
+        private PageFooterBand PageFooter;
+        private XRLabel lblTitre;
+        private XRLabel lblCompagnie;
+        private XRLabel lblParam;
+        private XRPageInfo xrPageInfo1;
+        private DevExpress.XtraReports.Parameters.Parameter pTitle;
+        private DevExpress.XtraReports.Parameters.Parameter pCompany;
+        private DevExpress.XtraReports.Parameters.Parameter pParam;
+        private DevExpress.XtraReports.Parameters.Parameter pFromDate;
+        private DevExpress.XtraReports.Parameters.Parameter pToDate;
+        private XRTable tblHeader;
+        private XRTable tblDetail;
+        private XRTableCell hReference;
+        private XRTableCell cReference;
+        private XRTableCell hDate;
+        private XRTableCell cDate;
+        private XRTableCell hClient;
+        private XRTableCell cClient;
+        private XRTableCell hSousTotalMat;
+        private XRTableCell cSousTotalMat;
+        private XRTableCell hCoutMat;
+        private XRTableCell cCoutMat;
+        private XRTableCell hSousTotalIns;
+        private XRTableCell cSousTotalIns;
+        private XRTableCell hCoutIns;
+        private XRTableCell cCoutIns;
+        private XRTableCell hFacture;
+        private XRTableCell cFacture;
+        private XRTableCell hAvancement;
+        private XRTableCell cAvancement;
+        private ReportFooterBand ReportFooter;
+        private XRTable tblTotal;
+        private XRTableCell tReference;
+        private XRTableCell tDate;
+        private XRTableCell tClient;
+        private XRTableCell tSousTotalMat;
+        private XRTableCell tCoutMat;
+        private XRTableCell tSousTotalIns;
+        private XRTableCell tCoutIns;
+        private XRTableCell tFacture;
+        private XRTableCell tAvancement;
+        private GroupHeaderBand GroupHeaderProjet;
+        private XRLabel lblGroupeProjet;
+        private GroupFooterBand GroupFooterProjet;
+        private XRTable tblTotalProjet;
+        private XRTableCell gProjetReference;
+        private XRTableCell gProjetDate;
+        private XRTableCell gProjetClient;
+        private XRTableCell gProjetSousTotalMat;
+        private XRTableCell gProjetCoutMat;
+        private XRTableCell gProjetSousTotalIns;
+        private XRTableCell gProjetCoutIns;
+        private XRTableCell gProjetFacture;
+        private XRTableCell gProjetAvancement;
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            pTitle = Gabarit.Parametre("pTitle");
+            pCompany = Gabarit.Parametre("pCompany");
+            pParam = Gabarit.Parametre("pParam");
+            pFromDate = Gabarit.Parametre("pFromDate", typeof(System.DateTime));
+            pToDate = Gabarit.Parametre("pToDate", typeof(System.DateTime));
+            hReference = Gabarit.Cellule("hReference", "Référence", 0.8D);
+            cReference = Gabarit.Cellule("cReference", null, 0.8D, "[Reference]");
+            hDate = Gabarit.Cellule("hDate", "Date", 0.9D);
+            cDate = Gabarit.Cellule("cDate", null, 0.9D, "[DateTransaction]", "{0:yyyy-MM-dd}");
+            hClient = Gabarit.Cellule("hClient", "Client", 2.0D);
+            cClient = Gabarit.Cellule("cClient", null, 2.0D, "[Client]");
+            hSousTotalMat = Gabarit.Cellule("hSousTotalMat", "Prix mat.", 1.0D, null, null, true);
+            cSousTotalMat = Gabarit.Cellule("cSousTotalMat", null, 1.0D, "[SousTotalMat]", "{0:n2}", true);
+            hCoutMat = Gabarit.Cellule("hCoutMat", "Coût mat.", 1.0D, null, null, true);
+            cCoutMat = Gabarit.Cellule("cCoutMat", null, 1.0D, "[CoutTotalMat]", "{0:n2}", true);
+            hSousTotalIns = Gabarit.Cellule("hSousTotalIns", "Prix inst.", 1.0D, null, null, true);
+            cSousTotalIns = Gabarit.Cellule("cSousTotalIns", null, 1.0D, "[SousTotalIns]", "{0:n2}", true);
+            hCoutIns = Gabarit.Cellule("hCoutIns", "Coût inst.", 1.0D, null, null, true);
+            cCoutIns = Gabarit.Cellule("cCoutIns", null, 1.0D, "[CoutTotalIns]", "{0:n2}", true);
+            hFacture = Gabarit.Cellule("hFacture", "Facturé", 1.0D, null, null, true);
+            cFacture = Gabarit.Cellule("cFacture", null, 1.0D, "[PrixFacturer]", "{0:n2}", true);
+            hAvancement = Gabarit.Cellule("hAvancement", "Avancement", 0.8D);
+            cAvancement = Gabarit.Cellule("cAvancement", null, 0.8D, "[Avancement]", "{0:p1}");
+            tblHeader = Gabarit.Table("tblHeader", 75F, 900F, true, hReference, hDate, hClient, hSousTotalMat, hCoutMat, hSousTotalIns, hCoutIns, hFacture, hAvancement);
+            tblDetail = Gabarit.Table("tblDetail", 0F, 900F, false, cReference, cDate, cClient, cSousTotalMat, cCoutMat, cSousTotalIns, cCoutIns, cFacture, cAvancement);
+            tReference = Gabarit.Cellule("tReference", "", 0.8D);
+            tDate = Gabarit.Cellule("tDate", "", 0.9D);
+            tClient = Gabarit.Cellule("tClient", "", 2.0D);
+            tSousTotalMat = Gabarit.Total("tSousTotalMat", "[SousTotalMat]", 1.0D, "{0:n2}", SummaryRunning.Report);
+            tCoutMat = Gabarit.Total("tCoutMat", "[CoutTotalMat]", 1.0D, "{0:n2}", SummaryRunning.Report);
+            tSousTotalIns = Gabarit.Total("tSousTotalIns", "[SousTotalIns]", 1.0D, "{0:n2}", SummaryRunning.Report);
+            tCoutIns = Gabarit.Total("tCoutIns", "[CoutTotalIns]", 1.0D, "{0:n2}", SummaryRunning.Report);
+            tFacture = Gabarit.Total("tFacture", "[PrixFacturer]", 1.0D, "{0:n2}", SummaryRunning.Report);
+            tAvancement = Gabarit.Cellule("tAvancement", "", 0.8D);
+            tblTotal = Gabarit.Table("tblTotal", 0F, 900F, true, tReference, tDate, tClient, tSousTotalMat, tCoutMat, tSousTotalIns, tCoutIns, tFacture, tAvancement);
+            gProjetReference = Gabarit.Cellule("gProjetReference", "", 0.8D);
+            gProjetDate = Gabarit.Cellule("gProjetDate", "", 0.9D);
+            gProjetClient = Gabarit.Cellule("gProjetClient", "", 2.0D);
+            gProjetSousTotalMat = Gabarit.Total("gProjetSousTotalMat", "[SousTotalMat]", 1.0D, "{0:n2}", SummaryRunning.Group);
+            gProjetCoutMat = Gabarit.Total("gProjetCoutMat", "[CoutTotalMat]", 1.0D, "{0:n2}", SummaryRunning.Group);
+            gProjetSousTotalIns = Gabarit.Total("gProjetSousTotalIns", "[SousTotalIns]", 1.0D, "{0:n2}", SummaryRunning.Group);
+            gProjetCoutIns = Gabarit.Total("gProjetCoutIns", "[CoutTotalIns]", 1.0D, "{0:n2}", SummaryRunning.Group);
+            gProjetFacture = Gabarit.Total("gProjetFacture", "[PrixFacturer]", 1.0D, "{0:n2}", SummaryRunning.Group);
+            gProjetAvancement = Gabarit.Cellule("gProjetAvancement", "", 0.8D);
+            tblTotalProjet = Gabarit.Table("tblTotalProjet", 0F, 900F, true, gProjetReference, gProjetDate, gProjetClient, gProjetSousTotalMat, gProjetCoutMat, gProjetSousTotalIns, gProjetCoutIns, gProjetFacture, gProjetAvancement);
+            lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 900F, 14F, true);
+            lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 450F);
+            lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 900F);
+            xrPageInfo1 = new XRPageInfo { Name = "xrPageInfo1", LocationFloat = new DevExpress.Utils.PointFloat(750F, 0F), SizeF = new System.Drawing.SizeF(150F, 20F), TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight, TextFormatString = "Page {0} / {1}" };
+            lblGroupeProjet = Gabarit.Etiquette("lblGroupeProjet", "[NumeroProjet] + ' - ' + [NomProjet]", 0F, 2F, 900F, 9F, true);
+            TopMargin = new TopMarginBand { Name = "TopMargin", HeightF = 50F };
+            BottomMargin = new BottomMarginBand { Name = "BottomMargin", HeightF = 50F };
+            PageHeader = new PageHeaderBand { Name = "PageHeader", HeightF = 100F };
+            PageHeader.Controls.AddRange(new XRControl[] { lblTitre, lblCompagnie, lblParam, tblHeader, xrPageInfo1 });
+            GroupHeaderProjet = new GroupHeaderBand { Name = "GroupHeaderProjet", HeightF = 25F, Level = 0 };
+            GroupHeaderProjet.Controls.AddRange(new XRControl[] { lblGroupeProjet });
+            GroupHeaderProjet.GroupFields.Add(new GroupField("IdProjet"));
+            Detail = new DetailBand { Name = "Detail", HeightF = 20F };
+            Detail.Controls.AddRange(new XRControl[] { tblDetail });
+            GroupFooterProjet = new GroupFooterBand { Name = "GroupFooterProjet", HeightF = 25F, Level = 0 };
+            GroupFooterProjet.Controls.AddRange(new XRControl[] { tblTotalProjet });
+            ReportFooter = new ReportFooterBand { Name = "ReportFooter", HeightF = 25F };
+            ReportFooter.Controls.AddRange(new XRControl[] { tblTotal });
+            PageFooter = new PageFooterBand { Name = "PageFooter", HeightF = 25F };
+            Bands.AddRange(new Band[] { TopMargin, PageHeader, GroupHeaderProjet, Detail, GroupFooterProjet, ReportFooter, PageFooter, BottomMargin });
+            Parameters.AddRange(new DevExpress.XtraReports.Parameters.Parameter[] { pTitle, pCompany, pParam, pFromDate, pToDate });
+            Margins = new DevExpress.Drawing.DXMargins(100F, 100F, 50F, 50F);
+            Landscape = true;
+        }
+    }
+}

@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using RENSATIX.Rapports;
+
+namespace RENSATIX.Rapports.Vente
+{
+    public partial class XtraVentesComparatif : DevExpress.XtraReports.UI.XtraReport
+    {
+        public XtraVentesComparatif(ReportHeader header, List<InvoiceDetail> lst)
+        {
+            InitializeComponent();
+            Gabarit.Entete(this, header);
+            pTotalVentes.Value = lst.Sum(i => i.Sale);
+            DataSource = lst;
+        }
+
+        public void RemoveReportFooter()
+        {
+            Bands.Remove(ReportFooter);
+        }
+
+        public void SetQuantityWarning()
+        {
+            lblAvertissement.Visible = true;
+        }
+
+        private static string Champ(string expression)
+        {
+            return expression == "getSaleAndCost" ? "Profit" : string.IsNullOrEmpty(expression) ? "Sale" : expression;
+        }
+
+        // The compared value columns show the chosen measure (sales, profit or quantity) for both periods.
+        public void SetColumn(string expression)
+        {
+            string champ = Champ(expression);
+            foreach (DevExpress.XtraReports.UI.XRTableCell cellule in AllControls<DevExpress.XtraReports.UI.XRTableCell>())
+            {
+                DevExpress.XtraReports.UI.ExpressionBinding liaison = cellule.ExpressionBindings["Text"];
+                if (liaison == null)
+                    continue;
+                if (cellule.Name.EndsWith("ValeurVs"))
+                    liaison.Expression = liaison.Expression.Replace("[Salevs]", "[" + champ + "vs]");
+                else if (cellule.Name.EndsWith("Valeur"))
+                    liaison.Expression = liaison.Expression.Replace("[Sale]", "[" + champ + "]");
+            }
+        }
+
+        public void SetColumnVariation(string expression)
+        {
+            string champ = Champ(expression);
+            foreach (DevExpress.XtraReports.UI.XRTableCell cellule in AllControls<DevExpress.XtraReports.UI.XRTableCell>())
+                if (cellule.Name.EndsWith("Variation") && cellule.Name != "tVariation" && cellule.ExpressionBindings["Text"] != null)
+                    cellule.ExpressionBindings["Text"].Expression = Variation(cellule.Name == "cVariation", champ);
+        }
+
+        public void SetColumnVariationPourReportFooter(string expression)
+        {
+            tVariation.ExpressionBindings["Text"].Expression = Variation(false, Champ(expression));
+        }
+
+        private static string Variation(bool ligne, string champ)
+        {
+            string a = ligne ? "[" + champ + "]" : "sumSum([" + champ + "])", b = ligne ? "[" + champ + "vs]" : "sumSum([" + champ + "vs])";
+            return "Iif(" + b + " = 0, 0, (" + a + " - " + b + ") / " + b + ")";
+        }
+        public DevExpress.XtraReports.UI.GroupHeaderBand[] Groupes => new[] { GroupHeaderAucun, GroupHeaderVendeur, GroupHeaderSuccursale, GroupHeaderAnnee, GroupHeaderMois, GroupHeaderSemaine, GroupHeaderJour, GroupHeaderCodePostal, GroupHeaderClient, GroupHeaderTypeVente, GroupHeaderProjet, GroupHeaderFacture, GroupHeaderFournisseur, GroupHeaderCategorie, GroupHeaderProduit, GroupHeaderBanniere, GroupHeaderFormat, GroupHeaderProvince };
+
+        public void DisableAllGroups()
+        {
+            foreach (DevExpress.XtraReports.UI.GroupHeaderBand groupe in Groupes)
+                Bands.Remove(groupe);
+        }
+
+        // The identifiers are those of frmStatistiqueVente2.EnumGroup; 0 is the single group of the whole list.
+        public void EnableGroupHeader(int id)
+        {
+            if (id >= 0 && id < Groupes.Length)
+                Bands.Add(Groupes[id]);
+        }
+
+        public void EnableGroupHeaderPageBreak(int id)
+        {
+            if (id >= 0 && id < Groupes.Length)
+                Groupes[id].PageBreak = DevExpress.XtraReports.UI.PageBreak.AfterBand;
+        }
+
+        public void AdjustGroupHeaderLevel(int nombreGroupes)
+        {
+            Gabarit.NumeroterGroupes(this);
+        }
+
+        public void SetSortMode(string champ, DevExpress.XtraReports.UI.SortingSummaryFunction fonction, DevExpress.XtraReports.UI.XRColumnSortOrder ordre)
+        {
+            // The gross profit sort ranks the groups by their profit.
+            if (fonction == DevExpress.XtraReports.UI.SortingSummaryFunction.Custom)
+            {
+                champ = "Profit";
+                fonction = DevExpress.XtraReports.UI.SortingSummaryFunction.Sum;
+            }
+            Gabarit.Trier(this, champ, fonction, ordre);
+        }
+
+        public void RemoveColumn(int index)
+        {
+            Gabarit.RetirerColonne(this, tblHeader, index);
+        }
+
+        public void RemoveColumnHeader(int index)
+        {
+            tblHeader.DeleteColumn(tblHeader.Rows[0].Cells[index]);
+        }
+    }
+}

@@ -1,0 +1,139 @@
+using DevExpress.XtraReports.UI;
+using Gabarit = RENSATIX.Rapports.Gabarit;
+
+namespace RENSATIX.Solvaria_Regroupement.Impressions
+{
+    partial class xtraRembourserMarchand
+    {
+        private TopMarginBand TopMargin;
+        private BottomMarginBand BottomMargin;
+        private DetailBand Detail;
+        private PageHeaderBand PageHeader;
+        private PageFooterBand PageFooter;
+        private XRLabel lblTitre;
+        private XRLabel lblCompagnie;
+        private XRLabel lblParam;
+        private XRPageInfo xrPageInfo1;
+        private DevExpress.XtraReports.Parameters.Parameter pTitle;
+        private DevExpress.XtraReports.Parameters.Parameter pCompany;
+        private DevExpress.XtraReports.Parameters.Parameter pParam;
+        private DevExpress.XtraReports.Parameters.Parameter pFromDate;
+        private DevExpress.XtraReports.Parameters.Parameter pToDate;
+        private XRTable tblHeader;
+        private XRTable tblDetail;
+        private XRTableCell hDate;
+        private XRTableCell cDate;
+        private XRTableCell hCommande;
+        private XRTableCell cCommande;
+        private XRTableCell hFacture;
+        private XRTableCell cFacture;
+        private XRTableCell hMode;
+        private XRTableCell cMode;
+        private XRTableCell hCheque;
+        private XRTableCell cCheque;
+        private XRTableCell hPaiement;
+        private XRTableCell cPaiement;
+        private XRTableCell hCommission;
+        private XRTableCell cCommission;
+        private XRTableCell hNet;
+        private XRTableCell cNet;
+        private ReportFooterBand ReportFooter;
+        private XRTable tblTotal;
+        private XRTableCell tDate;
+        private XRTableCell tCommande;
+        private XRTableCell tFacture;
+        private XRTableCell tMode;
+        private XRTableCell tCheque;
+        private XRTableCell tPaiement;
+        private XRTableCell tCommission;
+        private XRTableCell tNet;
+        private GroupHeaderBand GroupHeaderMarchand;
+        private XRLabel lblGroupeMarchand;
+        private GroupFooterBand GroupFooterMarchand;
+        private XRTable tblTotalMarchand;
+        private XRTableCell gMarchandDate;
+        private XRTableCell gMarchandCommande;
+        private XRTableCell gMarchandFacture;
+        private XRTableCell gMarchandMode;
+        private XRTableCell gMarchandCheque;
+        private XRTableCell gMarchandPaiement;
+        private XRTableCell gMarchandCommission;
+        private XRTableCell gMarchandNet;
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            pTitle = Gabarit.Parametre("pTitle");
+            pCompany = Gabarit.Parametre("pCompany");
+            pParam = Gabarit.Parametre("pParam");
+            pFromDate = Gabarit.Parametre("pFromDate", typeof(System.DateTime));
+            pToDate = Gabarit.Parametre("pToDate", typeof(System.DateTime));
+            hDate = Gabarit.Cellule("hDate", "Date", 0.9D);
+            cDate = Gabarit.Cellule("cDate", null, 0.9D, "[DatePaiement]", "{0:yyyy-MM-dd}");
+            hCommande = Gabarit.Cellule("hCommande", "Commande", 1.0D);
+            cCommande = Gabarit.Cellule("cCommande", null, 1.0D, "[CommandeShopify]");
+            hFacture = Gabarit.Cellule("hFacture", "Facture", 1.0D);
+            cFacture = Gabarit.Cellule("cFacture", null, 1.0D, "[Facture]");
+            hMode = Gabarit.Cellule("hMode", "Mode", 1.0D);
+            cMode = Gabarit.Cellule("cMode", null, 1.0D, "[ImpModePaiement]");
+            hCheque = Gabarit.Cellule("hCheque", "Chèque", 0.8D);
+            cCheque = Gabarit.Cellule("cCheque", null, 0.8D, "[NumeroCheque]");
+            hPaiement = Gabarit.Cellule("hPaiement", "Paiement", 1.0D, null, null, true);
+            cPaiement = Gabarit.Cellule("cPaiement", null, 1.0D, "[Paiement]", "{0:n2}", true);
+            hCommission = Gabarit.Cellule("hCommission", "Commission", 1.0D, null, null, true);
+            cCommission = Gabarit.Cellule("cCommission", null, 1.0D, "[ImpCommission]", "{0:n2}", true);
+            hNet = Gabarit.Cellule("hNet", "Net", 1.0D, null, null, true);
+            cNet = Gabarit.Cellule("cNet", null, 1.0D, "[ImpPaiementNet]", "{0:n2}", true);
+            tblHeader = Gabarit.Table("tblHeader", 75F, 650F, true, hDate, hCommande, hFacture, hMode, hCheque, hPaiement, hCommission, hNet);
+            tblDetail = Gabarit.Table("tblDetail", 0F, 650F, false, cDate, cCommande, cFacture, cMode, cCheque, cPaiement, cCommission, cNet);
+            tDate = Gabarit.Cellule("tDate", "", 0.9D);
+            tCommande = Gabarit.Cellule("tCommande", "", 1.0D);
+            tFacture = Gabarit.Cellule("tFacture", "", 1.0D);
+            tMode = Gabarit.Cellule("tMode", "", 1.0D);
+            tCheque = Gabarit.Cellule("tCheque", "", 0.8D);
+            tPaiement = Gabarit.Total("tPaiement", "[Paiement]", 1.0D, "{0:n2}", SummaryRunning.Report);
+            tCommission = Gabarit.Total("tCommission", "[ImpCommission]", 1.0D, "{0:n2}", SummaryRunning.Report);
+            tNet = Gabarit.Total("tNet", "[ImpPaiementNet]", 1.0D, "{0:n2}", SummaryRunning.Report);
+            tblTotal = Gabarit.Table("tblTotal", 0F, 650F, true, tDate, tCommande, tFacture, tMode, tCheque, tPaiement, tCommission, tNet);
+            gMarchandDate = Gabarit.Cellule("gMarchandDate", "", 0.9D);
+            gMarchandCommande = Gabarit.Cellule("gMarchandCommande", "", 1.0D);
+            gMarchandFacture = Gabarit.Cellule("gMarchandFacture", "", 1.0D);
+            gMarchandMode = Gabarit.Cellule("gMarchandMode", "", 1.0D);
+            gMarchandCheque = Gabarit.Cellule("gMarchandCheque", "", 0.8D);
+            gMarchandPaiement = Gabarit.Total("gMarchandPaiement", "[Paiement]", 1.0D, "{0:n2}", SummaryRunning.Group);
+            gMarchandCommission = Gabarit.Total("gMarchandCommission", "[ImpCommission]", 1.0D, "{0:n2}", SummaryRunning.Group);
+            gMarchandNet = Gabarit.Total("gMarchandNet", "[ImpPaiementNet]", 1.0D, "{0:n2}", SummaryRunning.Group);
+            tblTotalMarchand = Gabarit.Table("tblTotalMarchand", 0F, 650F, true, gMarchandDate, gMarchandCommande, gMarchandFacture, gMarchandMode, gMarchandCheque, gMarchandPaiement, gMarchandCommission, gMarchandNet);
+            lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 650F, 14F, true);
+            lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 325F);
+            lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 650F);
+            xrPageInfo1 = new XRPageInfo { Name = "xrPageInfo1", LocationFloat = new DevExpress.Utils.PointFloat(500F, 0F), SizeF = new System.Drawing.SizeF(150F, 20F), TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight, TextFormatString = "Page {0} / {1}" };
+            lblGroupeMarchand = Gabarit.Etiquette("lblGroupeMarchand", "[Marchand]", 0F, 2F, 650F, 9F, true);
+            TopMargin = new TopMarginBand { Name = "TopMargin", HeightF = 50F };
+            BottomMargin = new BottomMarginBand { Name = "BottomMargin", HeightF = 50F };
+            PageHeader = new PageHeaderBand { Name = "PageHeader", HeightF = 100F };
+            PageHeader.Controls.AddRange(new XRControl[] { lblTitre, lblCompagnie, lblParam, tblHeader, xrPageInfo1 });
+            GroupHeaderMarchand = new GroupHeaderBand { Name = "GroupHeaderMarchand", HeightF = 25F, Level = 0 };
+            GroupHeaderMarchand.Controls.AddRange(new XRControl[] { lblGroupeMarchand });
+            GroupHeaderMarchand.GroupFields.Add(new GroupField("Marchand"));
+            Detail = new DetailBand { Name = "Detail", HeightF = 20F };
+            Detail.Controls.AddRange(new XRControl[] { tblDetail });
+            GroupFooterMarchand = new GroupFooterBand { Name = "GroupFooterMarchand", HeightF = 25F, Level = 0 };
+            GroupFooterMarchand.Controls.AddRange(new XRControl[] { tblTotalMarchand });
+            ReportFooter = new ReportFooterBand { Name = "ReportFooter", HeightF = 25F };
+            ReportFooter.Controls.AddRange(new XRControl[] { tblTotal });
+            PageFooter = new PageFooterBand { Name = "PageFooter", HeightF = 25F };
+            Bands.AddRange(new Band[] { TopMargin, PageHeader, GroupHeaderMarchand, Detail, GroupFooterMarchand, ReportFooter, PageFooter, BottomMargin });
+            Parameters.AddRange(new DevExpress.XtraReports.Parameters.Parameter[] { pTitle, pCompany, pParam, pFromDate, pToDate });
+            Margins = new DevExpress.Drawing.DXMargins(100F, 100F, 50F, 50F);
+        }
+    }
+}

@@ -1,0 +1,34 @@
+namespace RENSATIX.Strings.en_CA {
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class RapportStatistique {
+        private static global::System.Resources.ResourceManager resourceMan;
+        private static global::System.Globalization.CultureInfo resourceCulture;
+
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null))
+                    resourceMan = new global::System.Resources.ResourceManager("RENSATIX.Strings.en_CA.RapportStatistique", typeof(RapportStatistique).Assembly);
+                return resourceMan;
+            }
+        }
+
+        internal static global::System.Globalization.CultureInfo Culture {
+            get { return resourceCulture; }
+            set { resourceCulture = value; }
+        }
+
+        internal static string CibleurPrecis {
+            get { return ResourceManager.GetString("CibleurPrecis", resourceCulture); }
+        }
+
+        internal static string Fermer {
+            get { return ResourceManager.GetString("Fermer", resourceCulture); }
+        }
+
+        internal static string Produire {
+            get { return ResourceManager.GetString("Produire", resourceCulture); }
+        }
+    }
+}

@@ -1,0 +1,46 @@
+namespace RENSATIX.Strings.en_CA {
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class RechercheFactures {
+        private static global::System.Resources.ResourceManager resourceMan;
+        private static global::System.Globalization.CultureInfo resourceCulture;
+
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null))
+                    resourceMan = new global::System.Resources.ResourceManager("RENSATIX.Strings.en_CA.RechercheFactures", typeof(RechercheFactures).Assembly);
+                return resourceMan;
+            }
+        }
+
+        internal static global::System.Globalization.CultureInfo Culture {
+            get { return resourceCulture; }
+            set { resourceCulture = value; }
+        }
+
+        internal static string Commentaire {
+            get { return ResourceManager.GetString("Commentaire", resourceCulture); }
+        }
+
+        internal static string Date {
+            get { return ResourceManager.GetString("Date", resourceCulture); }
+        }
+
+        internal static string FS {
+            get { return ResourceManager.GetString("FS", resourceCulture); }
+        }
+
+        internal static string Fermer {
+            get { return ResourceManager.GetString("Fermer", resourceCulture); }
+        }
+
+        internal static string NoFact {
+            get { return ResourceManager.GetString("NoFact", resourceCulture); }
+        }
+
+        internal static string ViderEcran {
+            get { return ResourceManager.GetString("ViderEcran", resourceCulture); }
+        }
+    }
+}

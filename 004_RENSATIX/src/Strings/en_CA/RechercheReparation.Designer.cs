@@ -1,0 +1,58 @@
+namespace RENSATIX.Strings.en_CA {
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class RechercheReparation {
+        private static global::System.Resources.ResourceManager resourceMan;
+        private static global::System.Globalization.CultureInfo resourceCulture;
+
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null))
+                    resourceMan = new global::System.Resources.ResourceManager("RENSATIX.Strings.en_CA.RechercheReparation", typeof(RechercheReparation).Assembly);
+                return resourceMan;
+            }
+        }
+
+        internal static global::System.Globalization.CultureInfo Culture {
+            get { return resourceCulture; }
+            set { resourceCulture = value; }
+        }
+
+        internal static string AppelService {
+            get { return ResourceManager.GetString("AppelService", resourceCulture); }
+        }
+
+        internal static string Client {
+            get { return ResourceManager.GetString("Client", resourceCulture); }
+        }
+
+        internal static string Details {
+            get { return ResourceManager.GetString("Details", resourceCulture); }
+        }
+
+        internal static string Fermer {
+            get { return ResourceManager.GetString("Fermer", resourceCulture); }
+        }
+
+        internal static string FournService {
+            get { return ResourceManager.GetString("FournService", resourceCulture); }
+        }
+
+        internal static string Numero {
+            get { return ResourceManager.GetString("Numero", resourceCulture); }
+        }
+
+        internal static string RechercherReparation {
+            get { return ResourceManager.GetString("RechercherReparation", resourceCulture); }
+        }
+
+        internal static string Selectionner {
+            get { return ResourceManager.GetString("Selectionner", resourceCulture); }
+        }
+
+        internal static string ViderEcran {
+            get { return ResourceManager.GetString("ViderEcran", resourceCulture); }
+        }
+    }
+}

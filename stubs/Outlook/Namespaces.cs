@@ -1,1 +1,0 @@
-// Stand-in for Outlook interop and Redemption (no COM here): the members the project calls.

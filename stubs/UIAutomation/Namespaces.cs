@@ -1,1 +1,0 @@
-// Stand-in for UI Automation (Mono has none): the members the project calls.
