@@ -43,6 +43,19 @@ namespace RENSATIX.Rapports
             return table;
         }
 
+        // Group line built on the report totals: same columns and expressions, summed over the group, the group name (if any) in the first cell.
+        internal static XRTable TableGroupe(string nom, string groupe, XRTable totaux, string libelle)
+        {
+            XRTableCell[] cellules = totaux.Rows[0].Cells.Select(t => Agregat("g" + groupe + t.Name.Substring(1), t.ExpressionBindings["Text"]?.Expression, t.Weight, t.TextFormatString, SummaryRunning.Group)).ToArray();
+            if (libelle != null)
+            {
+                cellules[0].ExpressionBindings.Clear();
+                cellules[0].ExpressionBindings.Add(new ExpressionBinding("BeforePrint", "Text", libelle));
+                cellules[0].TextAlignment = TextAlignment.MiddleLeft;
+            }
+            return Table(nom, 0F, totaux.WidthF, true, cellules);
+        }
+
         internal static XRLabel Etiquette(string nom, string expression, float x, float y, float largeur, float taille = 9F, bool gras = false, string texte = "")
         {
             XRLabel etiquette = new XRLabel { Name = nom, Text = texte, LocationFloat = new DevExpress.Utils.PointFloat(x, y), SizeF = new System.Drawing.SizeF(largeur, taille * 2.2F), Font = Police(taille, gras), Multiline = true };

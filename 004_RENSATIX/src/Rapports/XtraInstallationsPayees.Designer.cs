@@ -47,13 +47,6 @@ namespace RENSATIX.Rapports
         private XRLabel lblGroupeFournisseur;
         private GroupFooterBand GroupFooterFournisseur;
         private XRTable tblTotalFournisseur;
-        private XRTableCell gFournisseurReference;
-        private XRTableCell gFournisseurLigne;
-        private XRTableCell gFournisseurInstallation;
-        private XRTableCell gFournisseurFacture;
-        private XRTableCell gFournisseurDate;
-        private XRTableCell gFournisseurCout;
-        private XRTableCell gFournisseurMontant;
         private System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing)
@@ -95,14 +88,7 @@ namespace RENSATIX.Rapports
             tCout = Gabarit.Total("tCout", "[CoutTotal]", 1.0D, "{0:n2}", SummaryRunning.Report);
             tMontant = Gabarit.Total("tMontant", "[MontantPayer]", 1.0D, "{0:n2}", SummaryRunning.Report);
             tblTotal = Gabarit.Table("tblTotal", 0F, 650F, true, tReference, tLigne, tInstallation, tFacture, tDate, tCout, tMontant);
-            gFournisseurReference = Gabarit.Cellule("gFournisseurReference", "", 0.8D);
-            gFournisseurLigne = Gabarit.Cellule("gFournisseurLigne", "", 0.5D);
-            gFournisseurInstallation = Gabarit.Cellule("gFournisseurInstallation", "", 2.0D);
-            gFournisseurFacture = Gabarit.Cellule("gFournisseurFacture", "", 1.0D);
-            gFournisseurDate = Gabarit.Cellule("gFournisseurDate", "", 0.9D);
-            gFournisseurCout = Gabarit.Total("gFournisseurCout", "[CoutTotal]", 1.0D, "{0:n2}", SummaryRunning.Group);
-            gFournisseurMontant = Gabarit.Total("gFournisseurMontant", "[MontantPayer]", 1.0D, "{0:n2}", SummaryRunning.Group);
-            tblTotalFournisseur = Gabarit.Table("tblTotalFournisseur", 0F, 650F, true, gFournisseurReference, gFournisseurLigne, gFournisseurInstallation, gFournisseurFacture, gFournisseurDate, gFournisseurCout, gFournisseurMontant);
+            tblTotalFournisseur = Gabarit.TableGroupe("tblTotalFournisseur", "Fournisseur", tblTotal, null);
             lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 650F, 14F, true);
             lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 325F);
             lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 650F);

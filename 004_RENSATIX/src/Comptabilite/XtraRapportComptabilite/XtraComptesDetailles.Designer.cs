@@ -48,13 +48,6 @@ namespace RENSATIX.Comptabilite.XtraRapportComptabilite
         private XRLabel lblGroupeCompte;
         private GroupFooterBand GroupFooterCompte;
         private XRTable tblTotalCompte;
-        private XRTableCell gCompteDate;
-        private XRTableCell gCompteNumero;
-        private XRTableCell gCompteDescription;
-        private XRTableCell gCompteDebit;
-        private XRTableCell gCompteCredit;
-        private XRTableCell gCompteSolde;
-        private XRTableCell gCompteDevise;
         private System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing)
@@ -96,14 +89,7 @@ namespace RENSATIX.Comptabilite.XtraRapportComptabilite
             tSolde = Gabarit.Cellule("tSolde", "", 1.1D);
             tDevise = Gabarit.Cellule("tDevise", "", 0.6D);
             tblTotal = Gabarit.Table("tblTotal", 0F, 650F, true, tDate, tNumero, tDescription, tDebit, tCredit, tSolde, tDevise);
-            gCompteDate = Gabarit.Cellule("gCompteDate", "", 1.0D);
-            gCompteNumero = Gabarit.Cellule("gCompteNumero", "", 0.8D);
-            gCompteDescription = Gabarit.Cellule("gCompteDescription", "", 2.6D);
-            gCompteDebit = Gabarit.Total("gCompteDebit", "[Debit]", 1.1D, "{0:n2}", SummaryRunning.Group);
-            gCompteCredit = Gabarit.Total("gCompteCredit", "[Credit]", 1.1D, "{0:n2}", SummaryRunning.Group);
-            gCompteSolde = Gabarit.Cellule("gCompteSolde", "", 1.1D);
-            gCompteDevise = Gabarit.Cellule("gCompteDevise", "", 0.6D);
-            tblTotalCompte = Gabarit.Table("tblTotalCompte", 0F, 650F, true, gCompteDate, gCompteNumero, gCompteDescription, gCompteDebit, gCompteCredit, gCompteSolde, gCompteDevise);
+            tblTotalCompte = Gabarit.TableGroupe("tblTotalCompte", "Compte", tblTotal, null);
             lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 650F, 14F, true);
             lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 325F);
             lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 650F);

@@ -42,11 +42,6 @@ namespace RENSATIX.Comptabilite.XtraRapportComptabilite
         private XRLabel lblGroupeGroupe;
         private GroupFooterBand GroupFooterGroupe;
         private XRTable tblTotalGroupe;
-        private XRTableCell gGroupeDate;
-        private XRTableCell gGroupeNumero;
-        private XRTableCell gGroupeCheque;
-        private XRTableCell gGroupeDescription;
-        private XRTableCell gGroupeMontant;
         private XRLabel lblSoldeReleve;
         private System.ComponentModel.IContainer components = null;
 
@@ -83,12 +78,7 @@ namespace RENSATIX.Comptabilite.XtraRapportComptabilite
             tDescription = Gabarit.Cellule("tDescription", "", 2.6D);
             tMontant = Gabarit.Total("tMontant", "[Montant]", 1.2D, "{0:n2}", SummaryRunning.Report);
             tblTotal = Gabarit.Table("tblTotal", 0F, 650F, true, tDate, tNumero, tCheque, tDescription, tMontant);
-            gGroupeDate = Gabarit.Cellule("gGroupeDate", "", 1.0D);
-            gGroupeNumero = Gabarit.Cellule("gGroupeNumero", "", 0.8D);
-            gGroupeCheque = Gabarit.Cellule("gGroupeCheque", "", 0.8D);
-            gGroupeDescription = Gabarit.Cellule("gGroupeDescription", "", 2.6D);
-            gGroupeMontant = Gabarit.Total("gGroupeMontant", "[Montant]", 1.2D, "{0:n2}", SummaryRunning.Group);
-            tblTotalGroupe = Gabarit.Table("tblTotalGroupe", 0F, 650F, true, gGroupeDate, gGroupeNumero, gGroupeCheque, gGroupeDescription, gGroupeMontant);
+            tblTotalGroupe = Gabarit.TableGroupe("tblTotalGroupe", "Groupe", tblTotal, null);
             lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 650F, 14F, true);
             lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 325F);
             lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 650F);

@@ -39,10 +39,6 @@ namespace RENSATIX.Comptabilite.XtraRapportComptabilite
         private XRLabel lblGroupeGroupe;
         private GroupFooterBand GroupFooterGroupe;
         private XRTable tblTotalGroupe;
-        private XRTableCell gGroupeNumero;
-        private XRTableCell gGroupeDescription;
-        private XRTableCell gGroupeTotal;
-        private XRTableCell gGroupeTotalComparatif;
         private System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing)
@@ -75,11 +71,7 @@ namespace RENSATIX.Comptabilite.XtraRapportComptabilite
             tTotal = Gabarit.Total("tTotal", "[Total]", 1.2D, "{0:n2}", SummaryRunning.Report);
             tTotalComparatif = Gabarit.Total("tTotalComparatif", "[TotalComparatif]", 1.2D, "{0:n2}", SummaryRunning.Report);
             tblTotal = Gabarit.Table("tblTotal", 0F, 650F, true, tNumero, tDescription, tTotal, tTotalComparatif);
-            gGroupeNumero = Gabarit.Cellule("gGroupeNumero", "", 1.0D);
-            gGroupeDescription = Gabarit.Cellule("gGroupeDescription", "", 3.0D);
-            gGroupeTotal = Gabarit.Total("gGroupeTotal", "[Total]", 1.2D, "{0:n2}", SummaryRunning.Group);
-            gGroupeTotalComparatif = Gabarit.Total("gGroupeTotalComparatif", "[TotalComparatif]", 1.2D, "{0:n2}", SummaryRunning.Group);
-            tblTotalGroupe = Gabarit.Table("tblTotalGroupe", 0F, 650F, true, gGroupeNumero, gGroupeDescription, gGroupeTotal, gGroupeTotalComparatif);
+            tblTotalGroupe = Gabarit.TableGroupe("tblTotalGroupe", "Groupe", tblTotal, null);
             lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 650F, 14F, true);
             lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 325F);
             lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 650F);

@@ -51,14 +51,6 @@ namespace RENSATIX.Comptabilite.XtraRapportFournisseur
         private XRLabel lblGroupeFournisseur;
         private GroupFooterBand GroupFooterFournisseur;
         private XRTable tblTotalFournisseur;
-        private XRTableCell gFournisseurNumero;
-        private XRTableCell gFournisseurDate;
-        private XRTableCell gFournisseurType;
-        private XRTableCell gFournisseurSousTotal;
-        private XRTableCell gFournisseurTaxe1;
-        private XRTableCell gFournisseurTaxe2;
-        private XRTableCell gFournisseurTotal;
-        private XRTableCell gFournisseurDevise;
         private System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing)
@@ -103,15 +95,7 @@ namespace RENSATIX.Comptabilite.XtraRapportFournisseur
             tTotal = Gabarit.Total("tTotal", "[Total]", 1.0D, "{0:n2}", SummaryRunning.Report);
             tDevise = Gabarit.Cellule("tDevise", "", 0.6D);
             tblTotal = Gabarit.Table("tblTotal", 0F, 650F, true, tNumero, tDate, tType, tSousTotal, tTaxe1, tTaxe2, tTotal, tDevise);
-            gFournisseurNumero = Gabarit.Cellule("gFournisseurNumero", "", 1.0D);
-            gFournisseurDate = Gabarit.Cellule("gFournisseurDate", "", 0.9D);
-            gFournisseurType = Gabarit.Cellule("gFournisseurType", "", 1.0D);
-            gFournisseurSousTotal = Gabarit.Total("gFournisseurSousTotal", "[SousTotal]", 1.0D, "{0:n2}", SummaryRunning.Group);
-            gFournisseurTaxe1 = Gabarit.Total("gFournisseurTaxe1", "[Taxe1]", 0.8D, "{0:n2}", SummaryRunning.Group);
-            gFournisseurTaxe2 = Gabarit.Total("gFournisseurTaxe2", "[Taxe2]", 0.8D, "{0:n2}", SummaryRunning.Group);
-            gFournisseurTotal = Gabarit.Total("gFournisseurTotal", "[Total]", 1.0D, "{0:n2}", SummaryRunning.Group);
-            gFournisseurDevise = Gabarit.Cellule("gFournisseurDevise", "", 0.6D);
-            tblTotalFournisseur = Gabarit.Table("tblTotalFournisseur", 0F, 650F, true, gFournisseurNumero, gFournisseurDate, gFournisseurType, gFournisseurSousTotal, gFournisseurTaxe1, gFournisseurTaxe2, gFournisseurTotal, gFournisseurDevise);
+            tblTotalFournisseur = Gabarit.TableGroupe("tblTotalFournisseur", "Fournisseur", tblTotal, null);
             lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 650F, 14F, true);
             lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 325F);
             lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 650F);

@@ -107,6 +107,7 @@ namespace RENSATIX.Comptabilite.XtraRapportFournisseur
             Bands.AddRange(new Band[] { TopMargin, PageHeader, Detail, ReportFooter, PageFooter, BottomMargin });
             Parameters.AddRange(new DevExpress.XtraReports.Parameters.Parameter[] { pTitle, pCompany, pParam, pFromDate, pToDate });
             Margins = new DevExpress.Drawing.DXMargins(100F, 100F, 50F, 50F);
+            Detail.SortFields.Add(new GroupField("Date"));
         }
     }
 }

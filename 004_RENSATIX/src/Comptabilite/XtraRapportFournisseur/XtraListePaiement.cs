@@ -19,6 +19,7 @@ namespace RENSATIX.Comptabilite.XtraRapportFournisseur
 
         public void DisableSortOrder()
         {
+            // The payments keep the order of the list instead of being sorted by date.
             Detail.SortFields.Clear();
         }
     }

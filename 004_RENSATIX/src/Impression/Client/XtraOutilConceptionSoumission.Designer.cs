@@ -51,14 +51,6 @@ namespace RENSATIX.Impression.Client
         private XRLabel lblGroupeGroupe;
         private GroupFooterBand GroupFooterGroupe;
         private XRTable tblTotalGroupe;
-        private XRTableCell gGroupecodeproduit;
-        private XRTableCell gGroupedescription;
-        private XRTableCell gGroupequantite;
-        private XRTableCell gGroupeum;
-        private XRTableCell gGroupelogement;
-        private XRTableCell gGroupecout;
-        private XRTableCell gGroupeprix;
-        private XRTableCell gGroupetotal;
         private System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing)
@@ -103,15 +95,7 @@ namespace RENSATIX.Impression.Client
             tprix = Gabarit.Cellule("tprix", "", 0.9D);
             ttotal = Gabarit.Total("ttotal", "[Total]", 1.0D, "{0:n2}", SummaryRunning.Report);
             tblTotal = Gabarit.Table("tblTotal", 0F, 650F, true, tcodeproduit, tdescription, tquantite, tum, tlogement, tcout, tprix, ttotal);
-            gGroupecodeproduit = Gabarit.Cellule("gGroupecodeproduit", "", 1.2D);
-            gGroupedescription = Gabarit.Cellule("gGroupedescription", "", 3.0D);
-            gGroupequantite = Gabarit.Cellule("gGroupequantite", "", 0.8D);
-            gGroupeum = Gabarit.Cellule("gGroupeum", "", 0.6D);
-            gGroupelogement = Gabarit.Cellule("gGroupelogement", "", 0.7D);
-            gGroupecout = Gabarit.Cellule("gGroupecout", "", 0.9D);
-            gGroupeprix = Gabarit.Cellule("gGroupeprix", "", 0.9D);
-            gGroupetotal = Gabarit.Total("gGroupetotal", "[Total]", 1.0D, "{0:n2}", SummaryRunning.Group);
-            tblTotalGroupe = Gabarit.Table("tblTotalGroupe", 0F, 650F, true, gGroupecodeproduit, gGroupedescription, gGroupequantite, gGroupeum, gGroupelogement, gGroupecout, gGroupeprix, gGroupetotal);
+            tblTotalGroupe = Gabarit.TableGroupe("tblTotalGroupe", "Groupe", tblTotal, null);
             lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 650F, 14F, true);
             lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 325F);
             lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 650F);

@@ -6,7 +6,7 @@ namespace RENSATIX.Rapports.ControleRensatix
 {
     public partial class XtraEnAttenteLancement2 : DevExpress.XtraReports.UI.XtraReport
     {
-        public XtraEnAttenteLancement2(ReportHeader header, List<Comptabilite.Client.RapportClient> lst)
+        public XtraEnAttenteLancement2(ReportHeader header, List<Comptabilite.Client.ControleRensatix> lst)
         {
             InitializeComponent();
             Gabarit.Entete(this, header);

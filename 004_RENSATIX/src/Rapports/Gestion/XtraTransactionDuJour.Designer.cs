@@ -51,14 +51,6 @@ namespace RENSATIX.Rapports.Gestion
         private XRLabel lblGroupeGroupe;
         private GroupFooterBand GroupFooterGroupe;
         private XRTable tblTotalGroupe;
-        private XRTableCell gGroupeDate;
-        private XRTableCell gGroupeReference;
-        private XRTableCell gGroupeType;
-        private XRTableCell gGroupeClient;
-        private XRTableCell gGroupeVendeur;
-        private XRTableCell gGroupeCout;
-        private XRTableCell gGroupePrix;
-        private XRTableCell gGroupeProfit;
         private System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing)
@@ -103,15 +95,7 @@ namespace RENSATIX.Rapports.Gestion
             tPrix = Gabarit.Total("tPrix", "[Prix]", 1.0D, "{0:n2}", SummaryRunning.Report);
             tProfit = Gabarit.Total("tProfit", "[Profit]", 1.0D, "{0:n2}", SummaryRunning.Report);
             tblTotal = Gabarit.Table("tblTotal", 0F, 650F, true, tDate, tReference, tType, tClient, tVendeur, tCout, tPrix, tProfit);
-            gGroupeDate = Gabarit.Cellule("gGroupeDate", "", 0.9D);
-            gGroupeReference = Gabarit.Cellule("gGroupeReference", "", 0.9D);
-            gGroupeType = Gabarit.Cellule("gGroupeType", "", 1.0D);
-            gGroupeClient = Gabarit.Cellule("gGroupeClient", "", 2.0D);
-            gGroupeVendeur = Gabarit.Cellule("gGroupeVendeur", "", 1.2D);
-            gGroupeCout = Gabarit.Total("gGroupeCout", "[Cout]", 1.0D, "{0:n2}", SummaryRunning.Group);
-            gGroupePrix = Gabarit.Total("gGroupePrix", "[Prix]", 1.0D, "{0:n2}", SummaryRunning.Group);
-            gGroupeProfit = Gabarit.Total("gGroupeProfit", "[Profit]", 1.0D, "{0:n2}", SummaryRunning.Group);
-            tblTotalGroupe = Gabarit.Table("tblTotalGroupe", 0F, 650F, true, gGroupeDate, gGroupeReference, gGroupeType, gGroupeClient, gGroupeVendeur, gGroupeCout, gGroupePrix, gGroupeProfit);
+            tblTotalGroupe = Gabarit.TableGroupe("tblTotalGroupe", "Groupe", tblTotal, null);
             lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 650F, 14F, true);
             lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 325F);
             lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 650F);

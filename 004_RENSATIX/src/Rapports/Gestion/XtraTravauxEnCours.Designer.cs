@@ -51,14 +51,6 @@ namespace RENSATIX.Rapports.Gestion
         private XRLabel lblGroupeProjet;
         private GroupFooterBand GroupFooterProjet;
         private XRTable tblTotalProjet;
-        private XRTableCell gProjetReference;
-        private XRTableCell gProjetDate;
-        private XRTableCell gProjetClient;
-        private XRTableCell gProjetSousTotal;
-        private XRTableCell gProjetCoutTotal;
-        private XRTableCell gProjetComptabilise;
-        private XRTableCell gProjetFacture;
-        private XRTableCell gProjetAvancement;
         private System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing)
@@ -103,15 +95,7 @@ namespace RENSATIX.Rapports.Gestion
             tFacture = Gabarit.Total("tFacture", "[PrixFacturer]", 1.0D, "{0:n2}", SummaryRunning.Report);
             tAvancement = Gabarit.Cellule("tAvancement", "", 0.8D);
             tblTotal = Gabarit.Table("tblTotal", 0F, 900F, true, tReference, tDate, tClient, tSousTotal, tCoutTotal, tComptabilise, tFacture, tAvancement);
-            gProjetReference = Gabarit.Cellule("gProjetReference", "", 0.8D);
-            gProjetDate = Gabarit.Cellule("gProjetDate", "", 0.9D);
-            gProjetClient = Gabarit.Cellule("gProjetClient", "", 2.0D);
-            gProjetSousTotal = Gabarit.Total("gProjetSousTotal", "[SousTotal]", 1.0D, "{0:n2}", SummaryRunning.Group);
-            gProjetCoutTotal = Gabarit.Total("gProjetCoutTotal", "[CoutTotal]", 1.0D, "{0:n2}", SummaryRunning.Group);
-            gProjetComptabilise = Gabarit.Total("gProjetComptabilise", "[CoutComptabiliser]", 1.0D, "{0:n2}", SummaryRunning.Group);
-            gProjetFacture = Gabarit.Total("gProjetFacture", "[PrixFacturer]", 1.0D, "{0:n2}", SummaryRunning.Group);
-            gProjetAvancement = Gabarit.Cellule("gProjetAvancement", "", 0.8D);
-            tblTotalProjet = Gabarit.Table("tblTotalProjet", 0F, 900F, true, gProjetReference, gProjetDate, gProjetClient, gProjetSousTotal, gProjetCoutTotal, gProjetComptabilise, gProjetFacture, gProjetAvancement);
+            tblTotalProjet = Gabarit.TableGroupe("tblTotalProjet", "Projet", tblTotal, null);
             lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 900F, 14F, true);
             lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 450F);
             lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 900F);

@@ -7,7 +7,7 @@ namespace RENSATIX.Rapports.Inventaire
 {
     public partial class XtraListeInventaire2 : DevExpress.XtraReports.UI.XtraReport
     {
-        public XtraListeInventaire2(ReportHeader header, List<Entites.Usager.RapportColonne.ListeInventaire> colonnes, List<frmRechercheInv3Impression.IMP> lst, int idSuccursale, bool paysage)
+        public XtraListeInventaire2(ReportHeader header, List<Entites.Usager.RapportColonne.ListeInventaire> colonnes, List<frmRechercheInv3Impression.IMP> lst, int? idSuccursale, bool paysage)
         {
             InitializeComponent();
             Gabarit.Entete(this, header);

@@ -64,6 +64,7 @@ namespace RENSATIX.Rapports.Vente
             string a = ligne ? "[" + champ + "]" : "sumSum([" + champ + "])", b = ligne ? "[" + champ + "vs]" : "sumSum([" + champ + "vs])";
             return "Iif(" + b + " = 0, 0, (" + a + " - " + b + ") / " + b + ")";
         }
+
         public DevExpress.XtraReports.UI.GroupHeaderBand[] Groupes => new[] { GroupHeaderAucun, GroupHeaderVendeur, GroupHeaderSuccursale, GroupHeaderAnnee, GroupHeaderMois, GroupHeaderSemaine, GroupHeaderJour, GroupHeaderCodePostal, GroupHeaderClient, GroupHeaderTypeVente, GroupHeaderProjet, GroupHeaderFacture, GroupHeaderFournisseur, GroupHeaderCategorie, GroupHeaderProduit, GroupHeaderBanniere, GroupHeaderFormat, GroupHeaderProvince };
 
         public void DisableAllGroups()

@@ -25,6 +25,7 @@ namespace RENSATIX.Rapports.Vente
         {
             lblAvertissement.Visible = true;
         }
+
         public DevExpress.XtraReports.UI.GroupHeaderBand[] Groupes => new[] { GroupHeaderAucun, GroupHeaderVendeur, GroupHeaderSuccursale, GroupHeaderAnnee, GroupHeaderMois, GroupHeaderSemaine, GroupHeaderJour, GroupHeaderCodePostal, GroupHeaderClient, GroupHeaderTypeVente, GroupHeaderProjet, GroupHeaderFacture, GroupHeaderFournisseur, GroupHeaderCategorie, GroupHeaderProduit, GroupHeaderBanniere, GroupHeaderFormat, GroupHeaderProvince };
 
         public void DisableAllGroups()

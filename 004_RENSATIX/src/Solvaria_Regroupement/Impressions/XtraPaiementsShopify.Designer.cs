@@ -48,13 +48,6 @@ namespace RENSATIX.Solvaria_Regroupement.Impressions
         private XRLabel lblGroupeMarchand;
         private GroupFooterBand GroupFooterMarchand;
         private XRTable tblTotalMarchand;
-        private XRTableCell gMarchandCommande;
-        private XRTableCell gMarchandDate;
-        private XRTableCell gMarchandType;
-        private XRTableCell gMarchandStatut;
-        private XRTableCell gMarchandTotal;
-        private XRTableCell gMarchandPaiement;
-        private XRTableCell gMarchandNet;
         private System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing)
@@ -96,14 +89,7 @@ namespace RENSATIX.Solvaria_Regroupement.Impressions
             tPaiement = Gabarit.Total("tPaiement", "[Payment]", 1.0D, "{0:n2}", SummaryRunning.Report);
             tNet = Gabarit.Total("tNet", "[TotalPaymentNet]", 1.0D, "{0:n2}", SummaryRunning.Report);
             tblTotal = Gabarit.Table("tblTotal", 0F, 650F, true, tCommande, tDate, tType, tStatut, tTotal, tPaiement, tNet);
-            gMarchandCommande = Gabarit.Cellule("gMarchandCommande", "", 1.0D);
-            gMarchandDate = Gabarit.Cellule("gMarchandDate", "", 0.9D);
-            gMarchandType = Gabarit.Cellule("gMarchandType", "", 1.0D);
-            gMarchandStatut = Gabarit.Cellule("gMarchandStatut", "", 1.0D);
-            gMarchandTotal = Gabarit.Total("gMarchandTotal", "[Total]", 1.0D, "{0:n2}", SummaryRunning.Group);
-            gMarchandPaiement = Gabarit.Total("gMarchandPaiement", "[Payment]", 1.0D, "{0:n2}", SummaryRunning.Group);
-            gMarchandNet = Gabarit.Total("gMarchandNet", "[TotalPaymentNet]", 1.0D, "{0:n2}", SummaryRunning.Group);
-            tblTotalMarchand = Gabarit.Table("tblTotalMarchand", 0F, 650F, true, gMarchandCommande, gMarchandDate, gMarchandType, gMarchandStatut, gMarchandTotal, gMarchandPaiement, gMarchandNet);
+            tblTotalMarchand = Gabarit.TableGroupe("tblTotalMarchand", "Marchand", tblTotal, null);
             lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 650F, 14F, true);
             lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 325F);
             lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 650F);

@@ -51,14 +51,6 @@ namespace RENSATIX.Solvaria_Regroupement.Impressions
         private XRLabel lblGroupeMarchand;
         private GroupFooterBand GroupFooterMarchand;
         private XRTable tblTotalMarchand;
-        private XRTableCell gMarchandDate;
-        private XRTableCell gMarchandCommande;
-        private XRTableCell gMarchandFacture;
-        private XRTableCell gMarchandMode;
-        private XRTableCell gMarchandCheque;
-        private XRTableCell gMarchandPaiement;
-        private XRTableCell gMarchandCommission;
-        private XRTableCell gMarchandNet;
         private System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing)
@@ -103,15 +95,7 @@ namespace RENSATIX.Solvaria_Regroupement.Impressions
             tCommission = Gabarit.Total("tCommission", "[ImpCommission]", 1.0D, "{0:n2}", SummaryRunning.Report);
             tNet = Gabarit.Total("tNet", "[ImpPaiementNet]", 1.0D, "{0:n2}", SummaryRunning.Report);
             tblTotal = Gabarit.Table("tblTotal", 0F, 650F, true, tDate, tCommande, tFacture, tMode, tCheque, tPaiement, tCommission, tNet);
-            gMarchandDate = Gabarit.Cellule("gMarchandDate", "", 0.9D);
-            gMarchandCommande = Gabarit.Cellule("gMarchandCommande", "", 1.0D);
-            gMarchandFacture = Gabarit.Cellule("gMarchandFacture", "", 1.0D);
-            gMarchandMode = Gabarit.Cellule("gMarchandMode", "", 1.0D);
-            gMarchandCheque = Gabarit.Cellule("gMarchandCheque", "", 0.8D);
-            gMarchandPaiement = Gabarit.Total("gMarchandPaiement", "[Paiement]", 1.0D, "{0:n2}", SummaryRunning.Group);
-            gMarchandCommission = Gabarit.Total("gMarchandCommission", "[ImpCommission]", 1.0D, "{0:n2}", SummaryRunning.Group);
-            gMarchandNet = Gabarit.Total("gMarchandNet", "[ImpPaiementNet]", 1.0D, "{0:n2}", SummaryRunning.Group);
-            tblTotalMarchand = Gabarit.Table("tblTotalMarchand", 0F, 650F, true, gMarchandDate, gMarchandCommande, gMarchandFacture, gMarchandMode, gMarchandCheque, gMarchandPaiement, gMarchandCommission, gMarchandNet);
+            tblTotalMarchand = Gabarit.TableGroupe("tblTotalMarchand", "Marchand", tblTotal, null);
             lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 650F, 14F, true);
             lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 325F);
             lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 650F);

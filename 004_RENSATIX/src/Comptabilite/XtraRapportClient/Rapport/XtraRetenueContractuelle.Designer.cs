@@ -45,12 +45,6 @@ namespace RENSATIX.Comptabilite.XtraRapportClient.Rapport
         private XRLabel lblGroupeClient;
         private GroupFooterBand GroupFooterClient;
         private XRTable tblTotalClient;
-        private XRTableCell gClientDate;
-        private XRTableCell gClientReference;
-        private XRTableCell gClientProjet;
-        private XRTableCell gClientMontant;
-        private XRTableCell gClientPourcentage;
-        private XRTableCell gClientRetenue;
         private System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing)
@@ -89,13 +83,7 @@ namespace RENSATIX.Comptabilite.XtraRapportClient.Rapport
             tPourcentage = Gabarit.Cellule("tPourcentage", "", 0.6D);
             tRetenue = Gabarit.Total("tRetenue", "[RetenueMontant]", 1.0D, "{0:n2}", SummaryRunning.Report);
             tblTotal = Gabarit.Table("tblTotal", 0F, 650F, true, tDate, tReference, tProjet, tMontant, tPourcentage, tRetenue);
-            gClientDate = Gabarit.Cellule("gClientDate", "", 0.9D);
-            gClientReference = Gabarit.Cellule("gClientReference", "", 1.1D);
-            gClientProjet = Gabarit.Cellule("gClientProjet", "", 1.6D);
-            gClientMontant = Gabarit.Total("gClientMontant", "[Montant]", 1.0D, "{0:n2}", SummaryRunning.Group);
-            gClientPourcentage = Gabarit.Cellule("gClientPourcentage", "", 0.6D);
-            gClientRetenue = Gabarit.Total("gClientRetenue", "[RetenueMontant]", 1.0D, "{0:n2}", SummaryRunning.Group);
-            tblTotalClient = Gabarit.Table("tblTotalClient", 0F, 650F, true, gClientDate, gClientReference, gClientProjet, gClientMontant, gClientPourcentage, gClientRetenue);
+            tblTotalClient = Gabarit.TableGroupe("tblTotalClient", "Client", tblTotal, null);
             lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 650F, 14F, true);
             lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 325F);
             lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 650F);

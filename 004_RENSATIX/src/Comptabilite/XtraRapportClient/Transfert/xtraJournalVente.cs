@@ -10,7 +10,13 @@ namespace RENSATIX.Comptabilite.XtraRapportClient.Transfert
         {
             InitializeComponent();
             Gabarit.Entete(this, header);
+            Detail.SortFields.Add(new DevExpress.XtraReports.UI.GroupField("CategorieToString"));
             DataSource = lst;
+        }
+
+        public void DisableCategorieSortOrder()
+        {
+            Detail.SortFields.Clear();
         }
     }
 }

@@ -51,14 +51,6 @@ namespace RENSATIX.Comptabilite.XtraRapportClient.Transfert
         private XRLabel lblGroupeTaxe;
         private GroupFooterBand GroupFooterTaxe;
         private XRTable tblTotalTaxe;
-        private XRTableCell gTaxeNumero;
-        private XRTableCell gTaxeDate;
-        private XRTableCell gTaxeClient;
-        private XRTableCell gTaxeType;
-        private XRTableCell gTaxeSousTotal;
-        private XRTableCell gTaxeTaxe1;
-        private XRTableCell gTaxeTaxe2;
-        private XRTableCell gTaxeTotal;
         private System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing)
@@ -103,15 +95,7 @@ namespace RENSATIX.Comptabilite.XtraRapportClient.Transfert
             tTaxe2 = Gabarit.Total("tTaxe2", "[Taxe2]", 0.8D, "{0:n2}", SummaryRunning.Report);
             tTotal = Gabarit.Total("tTotal", "[Total]", 1.0D, "{0:n2}", SummaryRunning.Report);
             tblTotal = Gabarit.Table("tblTotal", 0F, 900F, true, tNumero, tDate, tClient, tType, tSousTotal, tTaxe1, tTaxe2, tTotal);
-            gTaxeNumero = Gabarit.Cellule("gTaxeNumero", "", 0.9D);
-            gTaxeDate = Gabarit.Cellule("gTaxeDate", "", 0.9D);
-            gTaxeClient = Gabarit.Cellule("gTaxeClient", "", 2.0D);
-            gTaxeType = Gabarit.Cellule("gTaxeType", "", 1.0D);
-            gTaxeSousTotal = Gabarit.Total("gTaxeSousTotal", "[SousTotal]", 1.0D, "{0:n2}", SummaryRunning.Group);
-            gTaxeTaxe1 = Gabarit.Total("gTaxeTaxe1", "[Taxe1]", 0.8D, "{0:n2}", SummaryRunning.Group);
-            gTaxeTaxe2 = Gabarit.Total("gTaxeTaxe2", "[Taxe2]", 0.8D, "{0:n2}", SummaryRunning.Group);
-            gTaxeTotal = Gabarit.Total("gTaxeTotal", "[Total]", 1.0D, "{0:n2}", SummaryRunning.Group);
-            tblTotalTaxe = Gabarit.Table("tblTotalTaxe", 0F, 900F, true, gTaxeNumero, gTaxeDate, gTaxeClient, gTaxeType, gTaxeSousTotal, gTaxeTaxe1, gTaxeTaxe2, gTaxeTotal);
+            tblTotalTaxe = Gabarit.TableGroupe("tblTotalTaxe", "Taxe", tblTotal, null);
             lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 900F, 14F, true);
             lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 450F);
             lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 900F);

@@ -18,5 +18,11 @@ namespace RENSATIX.Comptabilite.XtraRapportClient.Transfert
             Bands.Remove(GroupHeaderTaxe);
             Bands.Remove(GroupFooterTaxe);
         }
+
+        public void DisableGroupOrder()
+        {
+            // The tax groups keep the order of the list.
+            GroupHeaderTaxe.GroupFields[0].SortOrder = DevExpress.XtraReports.UI.XRColumnSortOrder.None;
+        }
     }
 }

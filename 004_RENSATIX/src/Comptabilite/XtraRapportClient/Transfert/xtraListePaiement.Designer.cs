@@ -48,13 +48,6 @@ namespace RENSATIX.Comptabilite.XtraRapportClient.Transfert
         private XRLabel lblGroupeDate;
         private GroupFooterBand GroupFooterDate;
         private XRTable tblTotalDate;
-        private XRTableCell gDateFacture;
-        private XRTableCell gDateReference;
-        private XRTableCell gDateClient;
-        private XRTableCell gDateType;
-        private XRTableCell gDateMode;
-        private XRTableCell gDateEscompte;
-        private XRTableCell gDateMontant;
         private System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing)
@@ -96,14 +89,7 @@ namespace RENSATIX.Comptabilite.XtraRapportClient.Transfert
             tEscompte = Gabarit.Total("tEscompte", "[Escompte]", 0.9D, "{0:n2}", SummaryRunning.Report);
             tMontant = Gabarit.Total("tMontant", "[Montant]", 1.0D, "{0:n2}", SummaryRunning.Report);
             tblTotal = Gabarit.Table("tblTotal", 0F, 650F, true, tFacture, tReference, tClient, tType, tMode, tEscompte, tMontant);
-            gDateFacture = Gabarit.Cellule("gDateFacture", "", 1.0D);
-            gDateReference = Gabarit.Cellule("gDateReference", "", 1.0D);
-            gDateClient = Gabarit.Cellule("gDateClient", "", 2.0D);
-            gDateType = Gabarit.Cellule("gDateType", "", 1.0D);
-            gDateMode = Gabarit.Cellule("gDateMode", "", 1.0D);
-            gDateEscompte = Gabarit.Total("gDateEscompte", "[Escompte]", 0.9D, "{0:n2}", SummaryRunning.Group);
-            gDateMontant = Gabarit.Total("gDateMontant", "[Montant]", 1.0D, "{0:n2}", SummaryRunning.Group);
-            tblTotalDate = Gabarit.Table("tblTotalDate", 0F, 650F, true, gDateFacture, gDateReference, gDateClient, gDateType, gDateMode, gDateEscompte, gDateMontant);
+            tblTotalDate = Gabarit.TableGroupe("tblTotalDate", "Date", tblTotal, null);
             lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 650F, 14F, true);
             lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 325F);
             lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 650F);

@@ -10,7 +10,13 @@ namespace RENSATIX.Comptabilite.XtraRapportClient.Transfert
         {
             InitializeComponent();
             Gabarit.Entete(this, header);
+            Detail.SortFields.Add(new DevExpress.XtraReports.UI.GroupField("NomClient"));
             DataSource = lst;
+        }
+
+        public void DisableSortOrder()
+        {
+            Detail.SortFields.Clear();
         }
 
         public void RemoveGroupByDate()
