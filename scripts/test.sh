@@ -3,10 +3,11 @@
 set -u
 cd "$(dirname "$0")/.."
 dotnet build RENSATIX.sln -nologo -v:q -clp:ErrorsOnly || { echo "0 passed, 1 failed"; exit 1; }
-[ -x scripts/services.sh ] && bash scripts/services.sh
+bash scripts/services.sh
+bash scripts/create-company.sh rensatix_tests >/dev/null || { echo "0 passed, 1 failed"; exit 1; }
 runner=$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 cd tests/bin/Debug
-MONO_IOMAP=all xvfb-run -a mono "$runner" Tests.dll -noappdomain 2>&1 | tee /tmp/rensatix-tests.log
+MONO_IOMAP=all xvfb-run -a mono "$runner" Tests.dll 2>&1 | tee /tmp/rensatix-tests.log
 rc=${PIPESTATUS[0]}
 t=$(grep -oE "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+" /tmp/rensatix-tests.log | tail -1)
 total=$(echo "$t" | grep -oE "Total: [0-9]+" | grep -oE "[0-9]+"); errors=$(echo "$t" | grep -oE "Errors: [0-9]+" | grep -oE "[0-9]+")

@@ -6,7 +6,7 @@ namespace RENSATIX
     /// <summary>
     /// Connexion à MYSQL
     /// </summary>
-    public class Connexion : IDisposable
+    public partial class Connexion : IDisposable
     {
         private MySqlCommand mySqlCommande;
         private MySqlCommand mySqlCommandeLocalInfile;
@@ -129,6 +129,10 @@ namespace RENSATIX
             mySqlCommande = new MySqlCommand();
             mySqlCommande.Connection = new MySqlConnection(Util.GetConnectionString(database, pooling, address));
         }
+
+        // ouvrir / fermer la connexion de la commande principale
+        public void Ouvrir() { if (mySqlCommande.Connection.State != System.Data.ConnectionState.Open) mySqlCommande.Connection.Open(); }
+        public void Fermer() { mySqlCommande.Connection.Close(); }
 
         #region IDisposable Support
         private bool disposedValue = false; // Pour détecter les appels redondants

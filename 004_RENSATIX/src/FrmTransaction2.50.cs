@@ -15,6 +15,8 @@ using System.Linq;
 using System.Resources;
 using System.Security.Cryptography;
 using System.Windows.Forms;
+using ModePaiement = RENSATIX.Comptabilite.ModePaiement;
+using Province = RENSATIX.Comptabilite.Province;
 
 namespace RENSATIX
 {

@@ -17,6 +17,7 @@ using System.Media;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using static RENSATIX.Entites.CommandePoseur;
+using Importer = RENSATIX.frmCommandePoseurInstallation.Importer;
 
 namespace RENSATIX
 {

@@ -13,6 +13,7 @@ using RENSATIX.Entites;
 using RENSATIX.VirtualMode;
 using static RENSATIX.Entites.Horaire;
 using DevExpress.XtraEditors;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

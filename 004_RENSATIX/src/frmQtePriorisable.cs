@@ -9,6 +9,7 @@ using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.BO;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
+using Image = System.Drawing.Image;
 
 namespace RENSATIX
 {

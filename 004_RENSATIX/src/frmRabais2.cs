@@ -11,6 +11,8 @@ using System.Threading;
 using System.Windows.Forms;
 using static RENSATIX.Entites.EntentePrixClient;
 using static RENSATIX.Entites.EntentePrixClient.Categorie;
+using Categorie = RENSATIX.Entites.EntentePrixClient.Categorie;
+using Produit = RENSATIX.Entites.EntentePrixClient.Produit;
 
 namespace RENSATIX
 {

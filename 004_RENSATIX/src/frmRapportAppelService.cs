@@ -10,6 +10,7 @@ using MySqlConnector;
 using RENSATIX.Comptabilite;
 using System.Data;
 using System.Linq;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using RENSATIX.BO;
 using RENSATIX.Entites;
 using RENSATIX.Rapports;
+using Produit = RENSATIX.Entites.Produit;
 
 namespace RENSATIX
 {

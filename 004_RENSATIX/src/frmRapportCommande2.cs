@@ -15,6 +15,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools;
 using ControlesRensatix;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 #endregion
 

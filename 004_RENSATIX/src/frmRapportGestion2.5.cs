@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using Qios.DevSuite.Components.Ribbon;
 using Qios.DevSuite.Components;
 using DevExpress.XtraEditors;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

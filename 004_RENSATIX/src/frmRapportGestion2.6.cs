@@ -17,6 +17,7 @@ using DevExpress.Pdf;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.Utils;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 #endregion
 

@@ -17,6 +17,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using CommandePoseur = RENSATIX.Rapports.Gestion.CommandePoseur;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

@@ -17,6 +17,7 @@ using RENSATIX.Entites;
 using RENSATIX.Flickering;
 using RENSATIX.VirtualMode;
 using WELMEVEX;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

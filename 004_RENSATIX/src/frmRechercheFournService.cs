@@ -8,6 +8,7 @@ using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
 using static RENSATIX.Entites.Livraisons;
 using System.Drawing;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

@@ -13,6 +13,7 @@ using static ShopifySync.Synchronisation;
 using RENSATIX.Comptabilite;
 using static RENSATIX.Comptabilite.Client;
 using RENSATIX.Entites;
+using Parametre = RENSATIX.Entites.Parametre;
 
 namespace RENSATIX
 {

@@ -8,6 +8,7 @@ using Qios.DevSuite.Components.Ribbon;
 using System.Windows.Forms;
 using RENSATIX.Entites;
 using RENSATIX.Comptabilite;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

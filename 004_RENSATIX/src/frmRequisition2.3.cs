@@ -11,6 +11,7 @@ using static RENSATIX.Comptabilite.Client;
 using DevExpress.XtraPrinting;
 using ControlesRensatix;
 using A = RENSATIX.Entites.SuiviTransaction;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 namespace RENSATIX
 {
     public partial class frmRequisition2 : Qios.DevSuite.Components.Ribbon.QRibbonForm

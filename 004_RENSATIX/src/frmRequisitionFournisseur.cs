@@ -21,6 +21,8 @@ using RENSATIX.VirtualMode;
 using Client = RENSATIX.Comptabilite.Client;
 using Activite = RENSATIX.Comptabilite.Client.Activite;
 using Note = RENSATIX.Comptabilite.Client.Note;
+using Image = System.Drawing.Image;
+using Notification = RENSATIX.Entites.Notification;
 
 
 

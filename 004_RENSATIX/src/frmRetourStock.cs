@@ -11,6 +11,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Retour = RENSATIX.Entites.Notification.Retour;
 using Localisation = RENSATIX.Entites.Notification.Retour.Produit.Localisation;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 
 namespace RENSATIX

@@ -20,6 +20,7 @@ using RENSATIX;
 using Qios.DevSuite.Components.Ribbon;
 using System.Runtime.InteropServices;
 using Poco = ShopifySync.Poco;
+using Parametre = ShopifySync.Poco.Parametre;
 
 namespace RENSATIX
 {

@@ -13,6 +13,7 @@ using RENSATIX.Entites;
 using static RENSATIX.Entites.Parametre;
 using RENSATIX.Rapports;
 using RENSATIX.Rapports.Vente;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

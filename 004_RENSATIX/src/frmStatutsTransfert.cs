@@ -183,7 +183,7 @@ namespace RENSATIX
                     // The timer is periodic, so it is disposed before the modal dialog opens.
                     // Otherwise another tick could queue a second dialog while this one is open.
                     DisposeTimer();
-                    frmSelectionnerTypeDeVente frmST = new frmSelectionnerTypeDeVente(Selection.statutTransfert);
+                    frmSelectionnerTypeDeVente frmST = new frmSelectionnerTypeDeVente(frmSelectionnerTypeDeVente.Selection.statutTransfert);
                     frmST.ShowDialog();
                     if (frmST.Annuler) return;
                     Singleton.GetInstance.GetDatabase.GetTransfert.Updatestatut(lstTransferts[0].IdTransfert, frmST.IdSelectionne);
@@ -343,7 +343,7 @@ namespace RENSATIX
             if ((e.RowIndex<0)|| (e.RowIndex >= lstTransferts.Count) || lstTransferts[e.RowIndex].TypeDeLigne != VmTransfert.TypeLigne.entete)return;
             if (dgvTransfert.Columns[e.ColumnIndex].Name == "ColStatut")
             {
-                frmSelectionnerTypeDeVente frmST = new frmSelectionnerTypeDeVente(Selection.statutTransfert);
+                frmSelectionnerTypeDeVente frmST = new frmSelectionnerTypeDeVente(frmSelectionnerTypeDeVente.Selection.statutTransfert);
                 frmST.ShowDialog();
                 if (frmST.Annuler) return;
                 Singleton.GetInstance.GetDatabase.GetTransfert.Updatestatut(lstTransferts[e.RowIndex].IdTransfert, frmST.IdSelectionne);

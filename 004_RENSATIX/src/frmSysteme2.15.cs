@@ -34,6 +34,7 @@ using Google.Api.Gax.ResourceNames;
 using DevExpress.XtraPdfViewer.Commands;
 using MailKit.Net.Smtp;
 using MailKit.Security;
+using Image = System.Drawing.Image;
 
 namespace RENSATIX
 {

@@ -21,6 +21,7 @@ using static RENSATIX.Comptabilite.Client;
 using GOOGLE = Google.Cloud.Storage.V1;
 using static RENSATIX.Comptabilite.ModePaiement;
 using TypeTelephone = RENSATIX.Entites.Parametre.TypeTelephone;
+using ModePaiement = RENSATIX.Comptabilite.ModePaiement;
 
 namespace RENSATIX
 {

@@ -19,6 +19,7 @@ using static RENSATIX.Entites.Parametre;
 using static RENSATIX.Entites.Succursale;
 using static RENSATIX.Comptabilite.Template;
 using static RENSATIX.Entites.Produit;
+using Image = System.Drawing.Image;
 
 namespace RENSATIX
 {

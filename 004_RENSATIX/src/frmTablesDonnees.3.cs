@@ -6,6 +6,7 @@ using RENSATIX.Entites;
 using Syncfusion.Windows.Forms.Tools;
 using Qios.DevSuite.Components;
 using RENSATIX.Comptabilite;
+using ModePaiement = RENSATIX.Entites.ModePaiement;
 
 namespace RENSATIX
 {

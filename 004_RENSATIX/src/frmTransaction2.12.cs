@@ -11,6 +11,9 @@ using System.Windows.Forms;
 using static RENSATIX.Comptabilite.Client;
 using static RENSATIX.Entites.Produit;
 using static RENSATIX.Entites.Transaction;
+using Activite = RENSATIX.Comptabilite.Client.Activite;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
+using Facture = RENSATIX.Entites.Transaction.Facture;
 namespace RENSATIX
 {
     public partial class frmTransaction2 : Qios.DevSuite.Components.Ribbon.QRibbonForm

@@ -19,6 +19,7 @@ using System.Drawing.Printing;
 using RENSATIX.CustomCtrl;
 using DevExpress.XtraBars;
 using System.ServiceModel.Configuration;
+using Facture = RENSATIX.Entites.Transaction.Facture;
 
 namespace RENSATIX
 {

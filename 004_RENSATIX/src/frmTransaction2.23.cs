@@ -10,6 +10,7 @@ using RENSATIX.Entites;
 using RENSATIX.CustomCtrl;
 using Comptabilite = RENSATIX.Comptabilite;
 using RENSATIX.Comptabilite;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {
@@ -553,7 +554,7 @@ namespace RENSATIX
                             dtl.Cout = Convert.ToDecimal(stockPourProduit.coutAchat);
                         else
                         {
-                            Comptabilite.frmSelectionnerLeCout FrmxSelectCout = new Comptabilite.frmSelectionnerLeCout(prod, stockPourProduit, 0);
+                            frmSelectionnerLeCout FrmxSelectCout = new frmSelectionnerLeCout(prod, stockPourProduit, 0);
                             // This is a modal dialog opened in the middle of the caller's database
                             // command, so the command stays open until the user answers.
                             FrmxSelectCout.ShowDialog();

@@ -72,7 +72,7 @@ namespace RENSATIX
                         lstCommFs.Add(d);
                         // Opens a selection form for each eligible detail line of an unopened
                         // assembly, so the user may be prompted once per line.
-                        frmImporterInstallationDetaille frmCoulee = new frmImporterInstallationDetaille(transactionEnCours.IdTransaction, d.IdLigneTransaction, (int?)null, frmImporterInstallationDetaille.AppelePar.commandeFS);
+                        frmImporterInstallationDetaille frmCoulee = new frmImporterInstallationDetaille(transactionEnCours.IdTransaction, d.IdLigneTransaction, null, frmImporterInstallationDetaille.AppelePar.commandeFS);
                         frmCoulee.Selectionner();
                         // This return only leaves the lambda for the current detail line. The
                         // remaining lines of the assembly are still processed.

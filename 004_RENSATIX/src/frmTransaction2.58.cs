@@ -27,6 +27,7 @@ using Color = System.Drawing.Color;
 using Image = System.Drawing.Image;
 using System.Net.Http;
 using System.Configuration.Internal;
+using ModePaiement = RENSATIX.Comptabilite.ModePaiement;
 
 namespace RENSATIX
 {

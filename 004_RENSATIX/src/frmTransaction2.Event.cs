@@ -1,3 +1,4 @@
+using ModePaiement = RENSATIX.Comptabilite.ModePaiement;
 namespace RENSATIX
 {
     using System;

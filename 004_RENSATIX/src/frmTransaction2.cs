@@ -40,6 +40,8 @@ using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
 using Transaction = RENSATIX.Entites.Transaction;
 using Detail = RENSATIX.Entites.Transaction.Detail;
+using EnsembleProduit = RENSATIX.Ensemble_produits.EnsembleProduit;
+using Paiement = RENSATIX.Entites.Transaction.Paiement;
 
 namespace RENSATIX
 {

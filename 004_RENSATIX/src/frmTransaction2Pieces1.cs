@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using RENSATIX.Entites;
 using RENSATIX.Comptabilite;
 using static RENSATIX.Entites.Transaction;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

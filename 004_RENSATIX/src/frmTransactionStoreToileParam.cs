@@ -5,6 +5,7 @@ using RENSATIX.Entites;
 using static RENSATIX.Entites.Parametre;
 using System;
 using System.Windows.Forms;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

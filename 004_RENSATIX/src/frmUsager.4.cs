@@ -10,6 +10,7 @@ using DevExpress.XtraReports.Native;
 using DevExpress.Utils.Serialization;
 using DevExpress.Utils.DirectXPaint;
 using DevExpress.Spreadsheet;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

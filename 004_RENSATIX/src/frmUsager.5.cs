@@ -12,6 +12,7 @@ using DevExpress.Utils.Display;
 using DevExpress.Utils;
 using System.Net.Mail;
 using Ionic.Zip;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

@@ -432,9 +432,9 @@ namespace RENSATIX
             Parametre parametre = new Parametre();
             if (parametre.GestionDeLaComptabilite == Parametre.GestionComptabilite.acomba)
             {
-                if (estUnique<frmSysteme>())
+                if (estUnique<frmSysteme2>())
                 {
-                    frmSysteme frm = new frmSysteme();
+                    frmSysteme2 frm = new frmSysteme2();
                     frm.MdiParent = this;
                     foreach (Form child in this.MdiChildren)
                     {

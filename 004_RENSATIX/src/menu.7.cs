@@ -367,7 +367,7 @@ namespace RENSATIX
 
         private void qbtnRabaisClient_ItemActivated(object sender, QCompositeEventArgs e)
         {
-            if (estUnique<frmRabais>())
+            if (estUnique<frmRabais2>())
             {
                 Util.SetCurseurOn();
                 var t = new frmRabais2();

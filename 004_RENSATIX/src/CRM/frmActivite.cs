@@ -160,8 +160,8 @@ namespace RENSATIX.CRM
 
             // Each enum value is stored with its int as ID. The row with ID -1 means "no filter"
             // and is sent as -1 to the query.
-            foreach (var item in Enum.GetValues(typeof(Activite.Category)).Cast<Activite.Category>())
-            { dt.Rows.Add((int)item, Activite.TypeCategory(item)); }
+            foreach (var item in Enum.GetValues(typeof(Comptabilite.Client.Activite.Category)).Cast<Comptabilite.Client.Activite.Category>())
+            { dt.Rows.Add((int)item, Comptabilite.Client.Activite.TypeCategory(item)); }
 
             // config du cmbCat
             cmbCategorie.DisplayMember = "Description";
@@ -187,8 +187,8 @@ namespace RENSATIX.CRM
             // row vide
             dt.Rows.Add(-1, "");
 
-            foreach (var item in Enum.GetValues(typeof(Activite.Status)).Cast<Activite.Status>())
-            { dt.Rows.Add((int)item, Activite.TypeStatut(item)); }
+            foreach (var item in Enum.GetValues(typeof(Comptabilite.Client.Activite.Status)).Cast<Comptabilite.Client.Activite.Status>())
+            { dt.Rows.Add((int)item, Comptabilite.Client.Activite.TypeStatut(item)); }
 
             // config du cmbStatut
             cmbStatut.DisplayMember = "Description";
@@ -212,14 +212,14 @@ namespace RENSATIX.CRM
             // row vide
             dt.Rows.Add(-1, "");
 
-            foreach (var item in Enum.GetValues(typeof(Activite.TypeActivite)).Cast<Activite.TypeActivite>())
+            foreach (var item in Enum.GetValues(typeof(Comptabilite.Client.Activite.TypeActivite)).Cast<Comptabilite.Client.Activite.TypeActivite>())
             {
                 // Customer return slips are offered as a type only when the distributor module is
                 // active.
                 if (!Singleton.GetInstance.GetModuleDistributeurActif
-                    && item == Activite.TypeActivite.bonRetourClient)
+                    && item == Comptabilite.Client.Activite.TypeActivite.bonRetourClient)
                     continue;
-                else dt.Rows.Add((int)item, Activite.TypeActiviteString(item));
+                else dt.Rows.Add((int)item, Comptabilite.Client.Activite.TypeActiviteString(item));
             }
 
             // config du cmb
@@ -371,7 +371,7 @@ namespace RENSATIX.CRM
 
             // mettre l'exclamation et toute les activités de jour au debut
             if (todayImportant)
-                this.lstTransactionActivite = (from items in lstTransactionActivite orderby ((Activite)items).DateDu orderby ((Activite)items).Couleur select items).ToList();
+                this.lstTransactionActivite = (from items in lstTransactionActivite orderby ((Comptabilite.Client.Activite)items).DateDu orderby ((Comptabilite.Client.Activite)items).Couleur select items).ToList();
 
             this.Cursor = Cursors.Default;
         }
@@ -385,11 +385,11 @@ namespace RENSATIX.CRM
             {
                 for (int i = 0; i < lstTransactionActivite.Count; i++)
                 {
-                    if (lstTransactionActivite[i] is Activite)
+                    if (lstTransactionActivite[i] is Comptabilite.Client.Activite)
                     {
-                        if (((Activite)lstTransactionActivite[i]).DateDu.HasValue)
+                        if (((Comptabilite.Client.Activite)lstTransactionActivite[i]).DateDu.HasValue)
                         {
-                            if (((Activite)lstTransactionActivite[i]).DateDu.Value.Date < DateTime.Now.Date && ((Activite)lstTransactionActivite[i]).Statut != Activite.Status.complete && ((Activite)lstTransactionActivite[i]).Statut != Activite.Status.annule)
+                            if (((Comptabilite.Client.Activite)lstTransactionActivite[i]).DateDu.Value.Date < DateTime.Now.Date && ((Comptabilite.Client.Activite)lstTransactionActivite[i]).Statut != Comptabilite.Client.Activite.Status.complete && ((Comptabilite.Client.Activite)lstTransactionActivite[i]).Statut != Comptabilite.Client.Activite.Status.annule)
                             {
                                 // An item moved to index 0 shifts the items before i down by one.
                                 // The loop then continues at i+1, so the next item is still
@@ -404,11 +404,11 @@ namespace RENSATIX.CRM
 
                 for (int i = 0; i < lstTransactionActivite.Count; i++)
                 {
-                    if (lstTransactionActivite[i] is Activite)
+                    if (lstTransactionActivite[i] is Comptabilite.Client.Activite)
                     {
-                        if (((Activite)lstTransactionActivite[i]).DateDu.HasValue)
+                        if (((Comptabilite.Client.Activite)lstTransactionActivite[i]).DateDu.HasValue)
                         {
-                            if (((Activite)lstTransactionActivite[i]).DateDu.Value.Date == DateTime.Now.Date && ((Activite)lstTransactionActivite[i]).Statut != Activite.Status.complete && ((Activite)lstTransactionActivite[i]).Statut != Activite.Status.annule)
+                            if (((Comptabilite.Client.Activite)lstTransactionActivite[i]).DateDu.Value.Date == DateTime.Now.Date && ((Comptabilite.Client.Activite)lstTransactionActivite[i]).Statut != Comptabilite.Client.Activite.Status.complete && ((Comptabilite.Client.Activite)lstTransactionActivite[i]).Statut != Comptabilite.Client.Activite.Status.annule)
                             {
                                 var t = lstTransactionActivite[i];
                                 lstTransactionActivite.Remove(lstTransactionActivite[i]);
@@ -420,9 +420,9 @@ namespace RENSATIX.CRM
 
                 for (int i = 0; i < lstTransactionActivite.Count; i++)
                 {
-                    if (lstTransactionActivite[i] is Activite)
+                    if (lstTransactionActivite[i] is Comptabilite.Client.Activite)
                     {
-                        if (((Activite)lstTransactionActivite[i]).Statut == Activite.Status.prioritaire)
+                        if (((Comptabilite.Client.Activite)lstTransactionActivite[i]).Statut == Comptabilite.Client.Activite.Status.prioritaire)
                         {
                             var t = lstTransactionActivite[i];
                             lstTransactionActivite.Remove(lstTransactionActivite[i]);
@@ -652,43 +652,43 @@ namespace RENSATIX.CRM
             {
                 case "ColReference":
                     // Remplir les reference
-                    if (this.lstTransactionActivite[e.RowIndex] is Activite)
+                    if (this.lstTransactionActivite[e.RowIndex] is Comptabilite.Client.Activite)
                     {
                         // IdTypeActivite 0 means no linked document, so the reference is blank.
-                        if (((Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite > 0)
+                        if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite > 0)
                         {
-                            if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.transaction)
+                            if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.transaction)
                             {
-                                if (!string.IsNullOrWhiteSpace((((Activite)this.lstTransactionActivite[e.RowIndex]).ReferenceTransaction)))
-                                    e.Value = ((Activite)this.lstTransactionActivite[e.RowIndex]).ReferenceTransaction;
+                                if (!string.IsNullOrWhiteSpace((((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).ReferenceTransaction)))
+                                    e.Value = ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).ReferenceTransaction;
                             }
-                            else if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.bonRetour)
+                            else if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.bonRetour)
                             {
-                                if (!string.IsNullOrWhiteSpace((((Activite)this.lstTransactionActivite[e.RowIndex]).ReferenceTransaction)))
-                                    e.Value = ((Activite)this.lstTransactionActivite[e.RowIndex]).ReferenceTransaction;
+                                if (!string.IsNullOrWhiteSpace((((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).ReferenceTransaction)))
+                                    e.Value = ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).ReferenceTransaction;
                             }
-                            else if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.bonRetourClient)
+                            else if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.bonRetourClient)
                             {
-                                if (!string.IsNullOrWhiteSpace((((Activite)this.lstTransactionActivite[e.RowIndex]).ReferenceTransaction)))
-                                    e.Value = ((Activite)this.lstTransactionActivite[e.RowIndex]).ReferenceTransaction;
+                                if (!string.IsNullOrWhiteSpace((((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).ReferenceTransaction)))
+                                    e.Value = ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).ReferenceTransaction;
                             }
-                            else if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.appelService)
+                            else if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.appelService)
                             {
-                                if (!string.IsNullOrWhiteSpace((((Activite)this.lstTransactionActivite[e.RowIndex]).ReferenceTransaction)))
-                                    e.Value = ((Activite)this.lstTransactionActivite[e.RowIndex]).ReferenceTransaction;
+                                if (!string.IsNullOrWhiteSpace((((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).ReferenceTransaction)))
+                                    e.Value = ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).ReferenceTransaction;
                             }
-                            else if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.echantillon)
+                            else if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.echantillon)
                             {
                                 // For samples, the reference is the sample id itself. It is
                                 // written back so that sorting on ReferenceTransaction sees the
                                 // same text.
-                                e.Value = ((Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite.ToString();
-                                ((Activite)this.lstTransactionActivite[e.RowIndex]).ReferenceTransaction = e.Value.ToString().Trim();
+                                e.Value = ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite.ToString();
+                                ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).ReferenceTransaction = e.Value.ToString().Trim();
                             }
-                            else if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.boncommande)
+                            else if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.boncommande)
                             {
-                                if (!string.IsNullOrWhiteSpace((((Activite)this.lstTransactionActivite[e.RowIndex]).ReferenceTransaction)))
-                                    e.Value = ((Activite)this.lstTransactionActivite[e.RowIndex]).ReferenceTransaction;
+                                if (!string.IsNullOrWhiteSpace((((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).ReferenceTransaction)))
+                                    e.Value = ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).ReferenceTransaction;
                             }
                         }
                         else
@@ -701,17 +701,17 @@ namespace RENSATIX.CRM
 
                 case "ColDateRequise":
                     // Remplir les dates requise
-                    if (this.lstTransactionActivite[e.RowIndex] is Activite)
+                    if (this.lstTransactionActivite[e.RowIndex] is Comptabilite.Client.Activite)
                     {
-                        if (((Activite)this.lstTransactionActivite[e.RowIndex]).DateDu.HasValue)
+                        if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).DateDu.HasValue)
                         {
                             // Null dates are cached as MinValue in DateDuVm and DateReq.
-                            e.Value = ((Activite)this.lstTransactionActivite[e.RowIndex]).DateDu.Value.ToShortDateString();
-                            ((Activite)this.lstTransactionActivite[e.RowIndex]).DateDuVm = ((Activite)this.lstTransactionActivite[e.RowIndex]).DateDu;
+                            e.Value = ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).DateDu.Value.ToShortDateString();
+                            ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).DateDuVm = ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).DateDu;
                         }
                         else
                         {
-                            ((Activite)this.lstTransactionActivite[e.RowIndex]).DateDuVm = DateTime.MinValue;
+                            ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).DateDuVm = DateTime.MinValue;
                         }
                     }
                     else
@@ -731,26 +731,26 @@ namespace RENSATIX.CRM
 
                 case "ColClient":
                     // Remplir les noms des clients
-                    if (this.lstTransactionActivite[e.RowIndex] is Activite)
+                    if (this.lstTransactionActivite[e.RowIndex] is Comptabilite.Client.Activite)
                     {
                         // A blank name is shown as-is for purchase orders and for rows with a
                         // customer id. Rows with neither are normalised to "" so Trim in the
                         // header sort does not meet null.
-                        if (string.IsNullOrWhiteSpace(((Activite)this.lstTransactionActivite[e.RowIndex]).NomClient))
+                        if (string.IsNullOrWhiteSpace(((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).NomClient))
                         {
-                            if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.boncommande)
-                                e.Value = ((Activite)this.lstTransactionActivite[e.RowIndex]).NomClient;
-                            else if (((Activite)this.lstTransactionActivite[e.RowIndex]).IdClient != 0)
-                                e.Value = ((Activite)this.lstTransactionActivite[e.RowIndex]).NomClient;
+                            if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.boncommande)
+                                e.Value = ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).NomClient;
+                            else if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).IdClient != 0)
+                                e.Value = ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).NomClient;
                             else
                             {
                                 e.Value = "";
-                                ((Activite)this.lstTransactionActivite[e.RowIndex]).NomClient = "";
+                                ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).NomClient = "";
                             }
                         }
                         else
                         {
-                            e.Value = ((Activite)this.lstTransactionActivite[e.RowIndex]).NomClient;
+                            e.Value = ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).NomClient;
                         }
                     }
 
@@ -758,53 +758,53 @@ namespace RENSATIX.CRM
 
                 case "ColDetails":
                     // Remplir les détails
-                    if (this.lstTransactionActivite[e.RowIndex] is Activite)
+                    if (this.lstTransactionActivite[e.RowIndex] is Comptabilite.Client.Activite)
                     {
-                        e.Value = ((Activite)this.lstTransactionActivite[e.RowIndex]).Details_note;
+                        e.Value = ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).Details_note;
                     }
 
                     break;
 
                 case "ColTransaction":
                     // Remplir la transaction
-                    if (this.lstTransactionActivite[e.RowIndex] is Activite)
+                    if (this.lstTransactionActivite[e.RowIndex] is Comptabilite.Client.Activite)
                     {
-                        if (((Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite > 0)
+                        if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite > 0)
                         {
-                            if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.transaction)
+                            if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.transaction)
                             {
-                                if (!string.IsNullOrWhiteSpace((((Activite)this.lstTransactionActivite[e.RowIndex]).TypeTransaction)))
-                                    e.Value = ((Activite)this.lstTransactionActivite[e.RowIndex]).TypeTransaction;
+                                if (!string.IsNullOrWhiteSpace((((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeTransaction)))
+                                    e.Value = ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeTransaction;
                             }
-                            else if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.bonRetour)
+                            else if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.bonRetour)
                             {
-                                e.Value = Activite.TypeActiviteString(Activite.TypeActivite.bonRetour);
+                                e.Value = Comptabilite.Client.Activite.TypeActiviteString(Comptabilite.Client.Activite.TypeActivite.bonRetour);
                             }
-                            else if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.bonRetourClient)
+                            else if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.bonRetourClient)
                             {
-                                e.Value = Activite.TypeActiviteString(Activite.TypeActivite.bonRetourClient);
+                                e.Value = Comptabilite.Client.Activite.TypeActiviteString(Comptabilite.Client.Activite.TypeActivite.bonRetourClient);
                             }
-                            else if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.appelService)
+                            else if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.appelService)
                             {
-                                e.Value = Activite.TypeActiviteString(Activite.TypeActivite.appelService);
+                                e.Value = Comptabilite.Client.Activite.TypeActiviteString(Comptabilite.Client.Activite.TypeActivite.appelService);
                             }
-                            else if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.echantillon)
+                            else if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.echantillon)
                             {
-                                e.Value = Activite.TypeActiviteString(Activite.TypeActivite.echantillon);
+                                e.Value = Comptabilite.Client.Activite.TypeActiviteString(Comptabilite.Client.Activite.TypeActivite.echantillon);
                             }
-                            else if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.activiteGenerales)
+                            else if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.activiteGenerales)
                             {
-                                e.Value = Activite.TypeActiviteString(Activite.TypeActivite.activiteGenerales);
+                                e.Value = Comptabilite.Client.Activite.TypeActiviteString(Comptabilite.Client.Activite.TypeActivite.activiteGenerales);
                             }
-                            else if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.boncommande)
+                            else if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.boncommande)
                             {
-                                e.Value = Activite.TypeActiviteString(Activite.TypeActivite.boncommande);
+                                e.Value = Comptabilite.Client.Activite.TypeActiviteString(Comptabilite.Client.Activite.TypeActivite.boncommande);
                             }
                         }
                         else
                         {
                             // Activities with no linked document show the general activity type.
-                            e.Value = Activite.TypeActiviteString(Activite.TypeActivite.activiteGenerales);
+                            e.Value = Comptabilite.Client.Activite.TypeActiviteString(Comptabilite.Client.Activite.TypeActivite.activiteGenerales);
                         }
                     }
 
@@ -812,61 +812,61 @@ namespace RENSATIX.CRM
 
                 case "ColCategorie":
                     // Remplir les categorie
-                    if (this.lstTransactionActivite[e.RowIndex] is Activite)
+                    if (this.lstTransactionActivite[e.RowIndex] is Comptabilite.Client.Activite)
                     {
-                        e.Value = Activite.TypeCategory(((Activite)this.lstTransactionActivite[e.RowIndex]).Categorie);
+                        e.Value = Comptabilite.Client.Activite.TypeCategory(((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).Categorie);
                     }
 
                     break;
 
                 case "ColStatut":
                     // Remplir les statuts
-                    if (this.lstTransactionActivite[e.RowIndex] is Activite)
+                    if (this.lstTransactionActivite[e.RowIndex] is Comptabilite.Client.Activite)
                     {
-                        e.Value = Activite.TypeStatut(((Activite)this.lstTransactionActivite[e.RowIndex]).Statut);
+                        e.Value = Comptabilite.Client.Activite.TypeStatut(((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).Statut);
                     }
 
                     break;
 
                 case "ColUsager":
                     // Remplir l'usager
-                    if (this.lstTransactionActivite[e.RowIndex] is Activite)
+                    if (this.lstTransactionActivite[e.RowIndex] is Comptabilite.Client.Activite)
                     {
-                        if (!string.IsNullOrWhiteSpace(((Activite)this.lstTransactionActivite[e.RowIndex]).Usager))
-                            e.Value = ((Activite)this.lstTransactionActivite[e.RowIndex]).Usager;
+                        if (!string.IsNullOrWhiteSpace(((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).Usager))
+                            e.Value = ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).Usager;
                     }
 
                     break;
 
                 case "ColRetard":
                     // Retard, calcul la difference entre aujourd'hui et la date du jour
-                    if (((Activite)this.lstTransactionActivite[e.RowIndex]).DateDu.HasValue)
+                    if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).DateDu.HasValue)
                     {
                         // Days elapsed from the start of the due day to now, for example due 3
                         // days ago at any time → 3. Today and future dates give 0 or less and show
                         // blank.
-                        Int32 nbJourRetard = (DateTime.Now - ((Activite)this.lstTransactionActivite[e.RowIndex]).DateDu.Value.Date).Days;
+                        Int32 nbJourRetard = (DateTime.Now - ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).DateDu.Value.Date).Days;
 
                         if (nbJourRetard > 0)
                             e.Value = nbJourRetard.ToString() + (Langue.IsAnglais() ? " Days" : " Jours");
                         else
                             e.Value = string.Empty;
 
-                        ((Activite)this.lstTransactionActivite[e.RowIndex]).Retard = e.Value.ToString();
+                        ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).Retard = e.Value.ToString();
                     }
                     else
                     {
                         e.Value = "";
-                        ((Activite)this.lstTransactionActivite[e.RowIndex]).Retard = "";
+                        ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).Retard = "";
                     }
 
                     break;
 
                 case "ColRedGreen":
                     // Alerte plusieurs suivis en cours
-                    if (((Activite)this.lstTransactionActivite[e.RowIndex]).NbrSuivisNonCompletes > 1)
+                    if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).NbrSuivisNonCompletes > 1)
                     {
-                        e.Value = ((Activite)this.lstTransactionActivite[e.RowIndex]).NbrSuivisNonCompletes;
+                        e.Value = ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).NbrSuivisNonCompletes;
                     }
                     break;
             }
@@ -935,41 +935,41 @@ namespace RENSATIX.CRM
                 }
                 else
                 {
-                    if (((Activite)lstTransactionActivite[e.RowIndex]).IdTypeActivite > 0)
+                    if (((Comptabilite.Client.Activite)lstTransactionActivite[e.RowIndex]).IdTypeActivite > 0)
                     {
-                        if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.transaction)
+                        if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.transaction)
                         {
-                            frmTransaction2 frmTransaction = new frmTransaction2(((Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite);
+                            frmTransaction2 frmTransaction = new frmTransaction2(((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite);
                             frmTransaction.MdiParent = MdiParent;
                             frmTransaction.Show();
 
                             todayImportant = true;
                         }
-                        else if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.bonRetour)
+                        else if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.bonRetour)
                         {
                             // Return slips open by requisition number, so the id is first resolved
                             // to a requisition.
-                            frmRequisition2 frmReq = new frmRequisition2((Singleton.GetInstance.GetDatabase.GetRequisition.GetRequisitionParId(((Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite)).Numero, false);
+                            frmRequisition2 frmReq = new frmRequisition2((Singleton.GetInstance.GetDatabase.GetRequisition.GetRequisitionParId(((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite)).Numero, false);
                             frmReq.MdiParent = MdiParent;
                             frmReq.Show();
 
                             todayImportant = true;
                         }
-                        else if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.bonRetourClient)
+                        else if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.bonRetourClient)
                         {
-                            frmRequisitionFournisseur frmReq = new frmRequisitionFournisseur(Singleton.GetInstance.GetDatabase.GetRequisitionFournisseur.GetRequisitionFournisseurParId(((Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite));
+                            frmRequisitionFournisseur frmReq = new frmRequisitionFournisseur(Singleton.GetInstance.GetDatabase.GetRequisitionFournisseur.GetRequisitionFournisseurParId(((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite));
                             frmReq.MdiParent = MdiParent;
                             frmReq.Show();
 
                             todayImportant = true;
                         }
-                        else if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.appelService)
+                        else if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.appelService)
                         {
                             // Appointments on a service call open with the meeting flags set;
                             // other categories open it normally.
-                            if (((Activite)this.lstTransactionActivite[e.RowIndex]).Categorie == Activite.Category.rencontre)
+                            if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).Categorie == Comptabilite.Client.Activite.Category.rencontre)
                             {
-                                frmAppelService frmAppel = new frmAppelService(((Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite, true, false);
+                                frmAppelService frmAppel = new frmAppelService(((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite, true, false);
                                 frmAppel.MdiParent = MdiParent;
                                 frmAppel.Show();
 
@@ -977,24 +977,24 @@ namespace RENSATIX.CRM
                             }
                             else
                             {
-                                frmAppelService frmAppel = new frmAppelService(((Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite, false);
+                                frmAppelService frmAppel = new frmAppelService(((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite, false);
                                 frmAppel.MdiParent = MdiParent;
                                 frmAppel.Show();
 
                                 todayImportant = true;
                             }
                         }
-                        else if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.echantillon)
+                        else if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.echantillon)
                         {
-                            frmEchantillons frmEchantillons = new frmEchantillons(((Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite.ToString());
+                            frmEchantillons frmEchantillons = new frmEchantillons(((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite.ToString());
                             frmEchantillons.MdiParent = MdiParent;
                             frmEchantillons.Show();
 
                             todayImportant = true;
                         }
-                        else if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.boncommande)
+                        else if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.boncommande)
                         {
-                            CommandeFournisseur cmd = Singleton.GetInstance.GetDatabase.GetCommande.GetCommandeParId(((Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite);
+                            CommandeFournisseur cmd = Singleton.GetInstance.GetDatabase.GetCommande.GetCommandeParId(((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite);
                             // The order opens from history. Its last argument is true when the
                             // user lacks the direct-order permission.
                             frmBonDeCommande frmBon = new frmBonDeCommande(cmd, frmBonDeCommande.Provenance.historique, !Auth.Usager.Permissions.CommandeDirecte);
@@ -1008,15 +1008,15 @@ namespace RENSATIX.CRM
             }
             else if (dgvActivites.Columns[e.ColumnIndex].Name == this.ColCategorie.Name)
             {
-                Activite transActivite = (Activite)this.lstTransactionActivite[e.RowIndex];
+                Comptabilite.Client.Activite transActivite = (Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex];
 
                 //voir si on peut éditer une note selon la catégorie sélectionnée
-                if ((transActivite.TypeAct == Activite.TypeActivite.activiteGenerales ||
-                    transActivite.TypeAct == Activite.TypeActivite.transaction ||
-                    transActivite.TypeAct == Activite.TypeActivite.echantillon ||
-                    transActivite.TypeAct == Activite.TypeActivite.boncommande)
-                    && transActivite.Categorie != Activite.Category.rencontre
-                    && transActivite.Categorie != Activite.Category.aucune)
+                if ((transActivite.TypeAct == Comptabilite.Client.Activite.TypeActivite.activiteGenerales ||
+                    transActivite.TypeAct == Comptabilite.Client.Activite.TypeActivite.transaction ||
+                    transActivite.TypeAct == Comptabilite.Client.Activite.TypeActivite.echantillon ||
+                    transActivite.TypeAct == Comptabilite.Client.Activite.TypeActivite.boncommande)
+                    && transActivite.Categorie != Comptabilite.Client.Activite.Category.rencontre
+                    && transActivite.Categorie != Comptabilite.Client.Activite.Category.aucune)
                 {
                     #region traitement changement de note
 
@@ -1027,7 +1027,7 @@ namespace RENSATIX.CRM
                     // notes screen opens instead of completing this note alone.
                     if (Singleton.GetInstance.GetDatabase.GetClient.ExisteNotesParAutreUsagerNonCompletees(Auth.Usager.Id, transActivite.IdActivite, note.IdNote))
                     {
-                        frmClient frmClient = new frmClient(frmClient.Module.notesEtSuivis, Singleton.GetInstance.GetDatabase.GetClient.GetNumeroClient(((Activite)this.lstTransactionActivite[e.RowIndex]).IdClient), (Activite)this.lstTransactionActivite[e.RowIndex], frmClient.ActionApresEnregistrement.aucun);
+                        frmClient frmClient = new frmClient(frmClient.Module.notesEtSuivis, Singleton.GetInstance.GetDatabase.GetClient.GetNumeroClient(((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).IdClient), (Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex], frmClient.ActionApresEnregistrement.aucun);
                         frmClient.ShowDialog();
 
                         todayImportant = true;
@@ -1044,7 +1044,7 @@ namespace RENSATIX.CRM
 
                         // For linked documents, the assigned user is re-read from the stored
                         // activity. General activities take it from the note instead, below.
-                        if (transActivite.TypeAct != Activite.TypeActivite.activiteGenerales)
+                        if (transActivite.TypeAct != Comptabilite.Client.Activite.TypeActivite.activiteGenerales)
                             transActivite.IdUsager = Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParId(transActivite.IdActivite).IdUsager;
 
                         if (prochaineNote != null)
@@ -1054,7 +1054,7 @@ namespace RENSATIX.CRM
                             transActivite.Details_note = prochaineNote.Corps;
                             transActivite.IdNote = prochaineNote.IdNote;
                             transActivite.Categorie = prochaineNote.CategoryNote;
-                            if (transActivite.TypeAct == Activite.TypeActivite.activiteGenerales)
+                            if (transActivite.TypeAct == Comptabilite.Client.Activite.TypeActivite.activiteGenerales)
                             {
                                 transActivite.IdUsager = prochaineNote.IdUsager;
                             }
@@ -1063,13 +1063,13 @@ namespace RENSATIX.CRM
                         {
                             // With no next note the activity becomes complete with no due date,
                             // and shows its last note.
-                            transActivite.Statut = Activite.Status.complete;
+                            transActivite.Statut = Comptabilite.Client.Activite.Status.complete;
                             transActivite.DateDu = null;
                             Note derniereNote = Singleton.GetInstance.GetDatabase.GetClient.GetLastNoteParIdActivite(transActivite.IdActivite);
                             transActivite.Details_note = derniereNote.Corps;
                             transActivite.IdNote = derniereNote.IdNote;
                             transActivite.Categorie = derniereNote.CategoryNote;
-                            if (transActivite.TypeAct == Activite.TypeActivite.activiteGenerales)
+                            if (transActivite.TypeAct == Comptabilite.Client.Activite.TypeActivite.activiteGenerales)
                             {
                                 transActivite.IdUsager = derniereNote.IdUsager;
                             }
@@ -1088,7 +1088,7 @@ namespace RENSATIX.CRM
 
                     #endregion traitement changement de note
                 }
-                else if (transActivite.Categorie == Activite.Category.nouveauLead)
+                else if (transActivite.Categorie == Comptabilite.Client.Activite.Category.nouveauLead)
                 {
                     Note note = Singleton.GetInstance.GetDatabase.GetClient.GetNoteParIdNote(transActivite.IdNote, null, null);
                     frmCompletionLead frmLead = new frmCompletionLead(note);
@@ -1097,7 +1097,7 @@ namespace RENSATIX.CRM
                     todayImportant = true;
                     remplirTbl(true);
                 }
-                else if (transActivite.Categorie == Activite.Category.rencontre && transActivite.Statut == Activite.Status.avenir)
+                else if (transActivite.Categorie == Comptabilite.Client.Activite.Category.rencontre && transActivite.Statut == Comptabilite.Client.Activite.Status.avenir)
                 {
                     Note note = Singleton.GetInstance.GetDatabase.GetClient.GetNoteParIdNote(transActivite.IdNote, null, null);
                     frmModifierRendezvous frmRdv = new frmModifierRendezvous(note);
@@ -1111,7 +1111,7 @@ namespace RENSATIX.CRM
                         transActivite.DateDu = null;
                         transActivite.Details_note = "";
                         transActivite.IdNote = 0;
-                        transActivite.Statut = Activite.Status.complete;
+                        transActivite.Statut = Comptabilite.Client.Activite.Status.complete;
                         transActivite.Update();
                     }
                     else
@@ -1120,8 +1120,8 @@ namespace RENSATIX.CRM
                         Note noteProchRdv = Singleton.GetInstance.GetDatabase.GetCrm.getNoteProchainRendezvous(transActivite.IdActivite);
                         transActivite.Details_note = noteProchRdv.Corps.ToUpper();
                         transActivite.IdNote = noteProchRdv.IdNote;
-                        transActivite.Statut = Activite.Status.avenir;
-                        if (transActivite.TypeAct == Activite.TypeActivite.activiteGenerales)
+                        transActivite.Statut = Comptabilite.Client.Activite.Status.avenir;
+                        if (transActivite.TypeAct == Comptabilite.Client.Activite.TypeActivite.activiteGenerales)
                         {
                             transActivite.IdUsager = noteProchRdv.IdUsager;
                         }
@@ -1134,7 +1134,7 @@ namespace RENSATIX.CRM
             }
             else if (dgvActivites.Columns[e.ColumnIndex].Name == ColRedGreen.Name)
             {
-                Activite activiteCompletion = (Activite)this.lstTransactionActivite[e.RowIndex];
+                Comptabilite.Client.Activite activiteCompletion = (Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex];
 
                 //on conserve le suivi hardcored, cest juste la couleur ou l'on clique qui enlève le suivi multiples
                 if (activiteCompletion.NbrSuivisNonCompletes < 2)
@@ -1142,11 +1142,11 @@ namespace RENSATIX.CRM
                     return;
                 }
 
-                if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.appelService)
+                if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.appelService)
                 {
-                    if (((Activite)this.lstTransactionActivite[e.RowIndex]).Categorie == Activite.Category.rencontre)
+                    if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).Categorie == Comptabilite.Client.Activite.Category.rencontre)
                     {
-                        frmAppelService frmAppel = new frmAppelService(((Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite, true, false);
+                        frmAppelService frmAppel = new frmAppelService(((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite, true, false);
                         frmAppel.MdiParent = MdiParent;
                         frmAppel.Show();
 
@@ -1154,24 +1154,24 @@ namespace RENSATIX.CRM
                     }
                     else
                     {
-                        frmAppelService frmAppel = new frmAppelService(((Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite, false);
+                        frmAppelService frmAppel = new frmAppelService(((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite, false);
                         frmAppel.MdiParent = MdiParent;
                         frmAppel.Show();
 
                         todayImportant = true;
                     }
                 }
-                else if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.bonRetour)
+                else if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.bonRetour)
                 {
-                    frmRequisition2 frmReq = new frmRequisition2((Singleton.GetInstance.GetDatabase.GetRequisition.GetRequisitionParId(((Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite)).Numero, false);
+                    frmRequisition2 frmReq = new frmRequisition2((Singleton.GetInstance.GetDatabase.GetRequisition.GetRequisitionParId(((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite)).Numero, false);
                     frmReq.MdiParent = MdiParent;
                     frmReq.Show();
 
                     todayImportant = true;
                 }
-                else if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.bonRetourClient)
+                else if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.bonRetourClient)
                 {
-                    frmRequisitionFournisseur frmReq = new frmRequisitionFournisseur(Singleton.GetInstance.GetDatabase.GetRequisitionFournisseur.GetRequisitionFournisseurParId(((Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite));
+                    frmRequisitionFournisseur frmReq = new frmRequisitionFournisseur(Singleton.GetInstance.GetDatabase.GetRequisitionFournisseur.GetRequisitionFournisseurParId(((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite));
                     frmReq.MdiParent = MdiParent;
                     frmReq.Show();
 
@@ -1179,7 +1179,7 @@ namespace RENSATIX.CRM
                 }
                 else
                 {
-                    frmClient frmClient = new frmClient(frmClient.Module.notesEtSuivis, Singleton.GetInstance.GetDatabase.GetClient.GetNumeroClient(((Activite)this.lstTransactionActivite[e.RowIndex]).IdClient), (Activite)this.lstTransactionActivite[e.RowIndex], frmClient.ActionApresEnregistrement.aucun);
+                    frmClient frmClient = new frmClient(frmClient.Module.notesEtSuivis, Singleton.GetInstance.GetDatabase.GetClient.GetNumeroClient(((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).IdClient), (Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex], frmClient.ActionApresEnregistrement.aucun);
                     frmClient.MdiParent = MdiParent;
                     frmClient.Show();
 
@@ -1225,49 +1225,49 @@ namespace RENSATIX.CRM
                 switch (dgvActivites.Columns[e.ColumnIndex].Name)
                 {
                     case "ColReference":
-                        lstTransactionActivite = (from r in lstTransactionActivite orderby ((Activite)r).ReferenceTransaction select r).ToList();
+                        lstTransactionActivite = (from r in lstTransactionActivite orderby ((Comptabilite.Client.Activite)r).ReferenceTransaction select r).ToList();
                         // The sort is ascending first; Reverse gives descending. Every item is
                         // cast to Activite.
                         if (!ordreAscendant) lstTransactionActivite.Reverse();
                         break;
 
                     case "ColDateRequise":
-                        lstTransactionActivite = (from r in lstTransactionActivite orderby ((Activite)r).DateDu select r).ToList();
+                        lstTransactionActivite = (from r in lstTransactionActivite orderby ((Comptabilite.Client.Activite)r).DateDu select r).ToList();
                         if (!ordreAscendant) lstTransactionActivite.Reverse();
                         break;
 
                     case "ColClient":
                         // Trim is applied to each name, so a null NomClient or Details_note throws
                         // here.
-                        lstTransactionActivite = (from r in lstTransactionActivite orderby ((Activite)r).NomClient.Trim() select r).ToList();
+                        lstTransactionActivite = (from r in lstTransactionActivite orderby ((Comptabilite.Client.Activite)r).NomClient.Trim() select r).ToList();
                         if (!ordreAscendant) lstTransactionActivite.Reverse();
                         break;
 
                     case "ColDetails":
-                        lstTransactionActivite = (from r in lstTransactionActivite orderby ((Activite)r).Details_note.Trim() select r).ToList();
+                        lstTransactionActivite = (from r in lstTransactionActivite orderby ((Comptabilite.Client.Activite)r).Details_note.Trim() select r).ToList();
                         if (!ordreAscendant) lstTransactionActivite.Reverse();
                         break;
                     case "ColCategorie":
-                        lstTransactionActivite = (from r in lstTransactionActivite orderby Activite.TypeCategory(((Activite)r).Categorie) select r).ToList();
+                        lstTransactionActivite = (from r in lstTransactionActivite orderby Comptabilite.Client.Activite.TypeCategory(((Comptabilite.Client.Activite)r).Categorie) select r).ToList();
                         if (!ordreAscendant) lstTransactionActivite.Reverse();
                         break;
 
                     case "ColStatut":
-                        lstTransactionActivite = (from r in lstTransactionActivite orderby Activite.TypeStatut(((Activite)r).Statut) select r).ToList();
+                        lstTransactionActivite = (from r in lstTransactionActivite orderby Comptabilite.Client.Activite.TypeStatut(((Comptabilite.Client.Activite)r).Statut) select r).ToList();
                         if (!ordreAscendant) lstTransactionActivite.Reverse();
                         break;
 
                     case "ColUsager":
-                        lstTransactionActivite = (from r in lstTransactionActivite orderby ((Activite)r).Usager select r).ToList();
+                        lstTransactionActivite = (from r in lstTransactionActivite orderby ((Comptabilite.Client.Activite)r).Usager select r).ToList();
                         if (!ordreAscendant) lstTransactionActivite.Reverse();
                         break;
 
                     case "ColRetard":
-                        lstTransactionActivite = (from r in lstTransactionActivite orderby ((Activite)r).Retard select r).ToList();
+                        lstTransactionActivite = (from r in lstTransactionActivite orderby ((Comptabilite.Client.Activite)r).Retard select r).ToList();
                         if (!ordreAscendant) lstTransactionActivite.Reverse();
                         break;
                     case "ColTransaction":
-                        lstTransactionActivite = (from r in lstTransactionActivite orderby Activite.TypeActiviteString(((Activite)r).TypeAct) select r).ToList();
+                        lstTransactionActivite = (from r in lstTransactionActivite orderby Comptabilite.Client.Activite.TypeActiviteString(((Comptabilite.Client.Activite)r).TypeAct) select r).ToList();
                         if (!ordreAscendant) lstTransactionActivite.Reverse();
                         break;
                 }
@@ -1294,13 +1294,13 @@ namespace RENSATIX.CRM
 
             if (dgvActivites.Columns[e.ColumnIndex].Name != "ColReference")
             {
-                if (this.lstTransactionActivite[e.RowIndex] is Activite)
+                if (this.lstTransactionActivite[e.RowIndex] is Comptabilite.Client.Activite)
                 {
-                    if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.appelService)
+                    if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.appelService)
                     {
-                        if (((Activite)this.lstTransactionActivite[e.RowIndex]).Categorie == Activite.Category.rencontre)
+                        if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).Categorie == Comptabilite.Client.Activite.Category.rencontre)
                         {
-                            frmAppelService frmAppel = new frmAppelService(((Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite, true, false);
+                            frmAppelService frmAppel = new frmAppelService(((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite, true, false);
                             frmAppel.MdiParent = MdiParent;
                             frmAppel.Show();
 
@@ -1308,24 +1308,24 @@ namespace RENSATIX.CRM
                         }
                         else
                         {
-                            frmAppelService frmAppel = new frmAppelService(((Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite, false);
+                            frmAppelService frmAppel = new frmAppelService(((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite, false);
                             frmAppel.MdiParent = MdiParent;
                             frmAppel.Show();
 
                             todayImportant = true;
                         }
                     }
-                    else if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.bonRetour)
+                    else if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.bonRetour)
                     {
-                        frmRequisition2 frmReq = new frmRequisition2(Singleton.GetInstance.GetDatabase.GetRequisition.GetRequisitionParId(((Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite).Numero, false);
+                        frmRequisition2 frmReq = new frmRequisition2(Singleton.GetInstance.GetDatabase.GetRequisition.GetRequisitionParId(((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite).Numero, false);
                         frmReq.MdiParent = MdiParent;
                         frmReq.Show();
 
                         todayImportant = true;
                     }
-                    else if (((Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Activite.TypeActivite.bonRetourClient)
+                    else if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).TypeAct == Comptabilite.Client.Activite.TypeActivite.bonRetourClient)
                     {
-                        frmRequisitionFournisseur frmReqF = new frmRequisitionFournisseur(Singleton.GetInstance.GetDatabase.GetRequisitionFournisseur.GetRequisitionFournisseurParId(((Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite));
+                        frmRequisitionFournisseur frmReqF = new frmRequisitionFournisseur(Singleton.GetInstance.GetDatabase.GetRequisitionFournisseur.GetRequisitionFournisseurParId(((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).IdTypeActivite));
                         frmReqF.MdiParent = MdiParent;
                         frmReqF.Show();
 
@@ -1333,7 +1333,7 @@ namespace RENSATIX.CRM
                     }
                     else
                     {
-                        frmClient frmClient = new frmClient(frmClient.Module.notesEtSuivis, Singleton.GetInstance.GetDatabase.GetClient.GetNumeroClient(((Activite)this.lstTransactionActivite[e.RowIndex]).IdClient), (Activite)this.lstTransactionActivite[e.RowIndex], frmClient.ActionApresEnregistrement.aucun);
+                        frmClient frmClient = new frmClient(frmClient.Module.notesEtSuivis, Singleton.GetInstance.GetDatabase.GetClient.GetNumeroClient(((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).IdClient), (Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex], frmClient.ActionApresEnregistrement.aucun);
                         frmClient.MdiParent = MdiParent;
                         frmClient.Show();
 
@@ -1355,13 +1355,13 @@ namespace RENSATIX.CRM
 
             if (dgvActivites.Columns[e.ColumnIndex].Name == "ColRedGreen")
             {
-                if (this.lstTransactionActivite[e.RowIndex] is Activite)
+                if (this.lstTransactionActivite[e.RowIndex] is Comptabilite.Client.Activite)
                 {
                     // A new Font is created for each formatted cell.
                     e.CellStyle.Font = new Font("Microsoft Sans Serif", 9F, FontStyle.Bold | FontStyle.Underline);
                     e.CellStyle.ForeColor = Color.Black;
 
-                    Activite act = (Activite)this.lstTransactionActivite[e.RowIndex];
+                    Comptabilite.Client.Activite act = (Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex];
                     DataGridViewCell cell = dgvActivites.Rows[e.RowIndex].Cells[e.ColumnIndex];
 
                     if (act.NbrSuivisNonCompletes > 1)
@@ -1378,7 +1378,7 @@ namespace RENSATIX.CRM
 
                     // Return slips use the Couleur code from the data: 1 red, 2 yellow, 3 green,
                     // anything else the default colour.
-                    if (act.TypeAct == Activite.TypeActivite.bonRetourClient || act.TypeAct == Activite.TypeActivite.bonRetour)
+                    if (act.TypeAct == Comptabilite.Client.Activite.TypeActivite.bonRetourClient || act.TypeAct == Comptabilite.Client.Activite.TypeActivite.bonRetour)
                     {
                         if (act.Couleur == 1)
                         {
@@ -1397,19 +1397,19 @@ namespace RENSATIX.CRM
                             e.CellStyle.BackColor = Methodes.GetCouleurRensatix();
                         }
                     }
-                    else if (((Activite)this.lstTransactionActivite[e.RowIndex]).Statut == Activite.Status.prioritaire)
+                    else if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).Statut == Comptabilite.Client.Activite.Status.prioritaire)
                     {
                         e.CellStyle.BackColor = Color.Red;
                     }
-                    else if (((Activite)this.lstTransactionActivite[e.RowIndex]).DateDu.HasValue)
+                    else if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).DateDu.HasValue)
                     {
                         // The checks go in order: priority, then due today, then overdue.
                         // Completed and cancelled activities with a date fall through to green.
-                        if (((Activite)this.lstTransactionActivite[e.RowIndex]).DateDu.Value.Date == DateTime.Now.Date && ((Activite)this.lstTransactionActivite[e.RowIndex]).Statut != Activite.Status.complete && ((Activite)this.lstTransactionActivite[e.RowIndex]).Statut != Activite.Status.annule)
+                        if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).DateDu.Value.Date == DateTime.Now.Date && ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).Statut != Comptabilite.Client.Activite.Status.complete && ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).Statut != Comptabilite.Client.Activite.Status.annule)
                         {
                             e.CellStyle.BackColor = Color.Red;
                         }
-                        else if (((Activite)this.lstTransactionActivite[e.RowIndex]).DateDu.Value.Date < DateTime.Now.Date && ((Activite)this.lstTransactionActivite[e.RowIndex]).Statut != Activite.Status.complete && ((Activite)this.lstTransactionActivite[e.RowIndex]).Statut != Activite.Status.annule)
+                        else if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).DateDu.Value.Date < DateTime.Now.Date && ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).Statut != Comptabilite.Client.Activite.Status.complete && ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).Statut != Comptabilite.Client.Activite.Status.annule)
                         {
                             e.CellStyle.BackColor = Color.Yellow;
                         }
@@ -1418,7 +1418,7 @@ namespace RENSATIX.CRM
                             e.CellStyle.BackColor = Color.Green;
                         }
                     }
-                    else if (((Activite)this.lstTransactionActivite[e.RowIndex]).Couleur == 1 && ((Activite)this.lstTransactionActivite[e.RowIndex]).IdUsager_Destination > 0)
+                    else if (((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).Couleur == 1 && ((Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex]).IdUsager_Destination > 0)
                     {
                         e.CellStyle.BackColor = Color.Red;
                     }
@@ -1454,17 +1454,17 @@ namespace RENSATIX.CRM
             }
             else if (dgvActivites.Columns[e.ColumnIndex].Name == this.ColCategorie.Name)
             {
-                Activite transActivite = (Activite)this.lstTransactionActivite[e.RowIndex];
+                Comptabilite.Client.Activite transActivite = (Comptabilite.Client.Activite)this.lstTransactionActivite[e.RowIndex];
 
                 //voir si on peut éditer une note selon la catégorie sélectionnée
-                if (transActivite.TypeAct == Activite.TypeActivite.activiteGenerales ||
-                    transActivite.TypeAct == Activite.TypeActivite.transaction ||
-                    transActivite.TypeAct == Activite.TypeActivite.echantillon ||
-                    transActivite.TypeAct == Activite.TypeActivite.boncommande)
+                if (transActivite.TypeAct == Comptabilite.Client.Activite.TypeActivite.activiteGenerales ||
+                    transActivite.TypeAct == Comptabilite.Client.Activite.TypeActivite.transaction ||
+                    transActivite.TypeAct == Comptabilite.Client.Activite.TypeActivite.echantillon ||
+                    transActivite.TypeAct == Comptabilite.Client.Activite.TypeActivite.boncommande)
                 {
                     // Past appointments are not clickable, so they keep the normal font. This
                     // matches the CellClick rule, which only handles upcoming appointments.
-                    if (transActivite.Statut != Activite.Status.avenir && transActivite.Categorie == Activite.Category.rencontre)
+                    if (transActivite.Statut != Comptabilite.Client.Activite.Status.avenir && transActivite.Categorie == Comptabilite.Client.Activite.Category.rencontre)
                         return;
 
                     e.CellStyle.Font = catFont;

@@ -14,8 +14,8 @@ namespace RENSATIX.CRM
     public class frmCompletionLead : Qios.DevSuite.Components.Ribbon.QRibbonForm
     {
         Note noteEnCours;
-        Activite ActiviteEnCours;
-        Activite.Lead LeadEnCours;
+        Comptabilite.Client.Activite ActiviteEnCours;
+        Comptabilite.Client.Activite.Lead LeadEnCours;
         List<Usager> lstUsagers;
         bool UsagerPeutModifier;
         private Qios.DevSuite.Components.QToolBar qToolBar1;
@@ -68,7 +68,7 @@ namespace RENSATIX.CRM
 
             // The Complete button stays disabled only when the note is already closed (Statut
             // true) with status complete or annule. In every other case it is enabled.
-            if (!(noteEnCours.Statut == true && (noteEnCours.StatutNote == Activite.Status.complete || noteEnCours.StatutNote == Activite.Status.annule)))
+            if (!(noteEnCours.Statut == true && (noteEnCours.StatutNote == Comptabilite.Client.Activite.Status.complete || noteEnCours.StatutNote == Comptabilite.Client.Activite.Status.annule)))
                 qitmComplete.Enabled = true;
 
             // The change handlers are attached only after fillLead has filled the controls, so
@@ -132,9 +132,9 @@ namespace RENSATIX.CRM
             dt = new DataTable();
             dt.Columns.Add("ID");
             dt.Columns.Add("Description");
-            foreach (Activite.StatusAfficher foo in Enum.GetValues(typeof(Activite.StatusAfficher)).Cast<Activite.StatusAfficher>())
+            foreach (Comptabilite.Client.Activite.StatusAfficher foo in Enum.GetValues(typeof(Comptabilite.Client.Activite.StatusAfficher)).Cast<Comptabilite.Client.Activite.StatusAfficher>())
             {
-                dt.Rows.Add((int)foo, Activite.TypeStatut((Activite.Status)foo));
+                dt.Rows.Add((int)foo, Comptabilite.Client.Activite.TypeStatut((Comptabilite.Client.Activite.Status)foo));
             }
             cmbStatus.DisplayMember = "Description";
             cmbStatus.ValueMember = "ID";
@@ -147,9 +147,9 @@ namespace RENSATIX.CRM
             dt = new DataTable();
             dt.Columns.Add("ID");
             dt.Columns.Add("Description");
-            foreach (Activite.Lead.Provenance foo in Enum.GetValues(typeof(Activite.Lead.Provenance)).Cast<Activite.Lead.Provenance>())
+            foreach (Comptabilite.Client.Activite.Lead.Provenance foo in Enum.GetValues(typeof(Comptabilite.Client.Activite.Lead.Provenance)).Cast<Comptabilite.Client.Activite.Lead.Provenance>())
             {
-                dt.Rows.Add((int)foo, Activite.Lead.ProvenanceToString(foo));
+                dt.Rows.Add((int)foo, Comptabilite.Client.Activite.Lead.ProvenanceToString(foo));
             }
             cmbProvenance.DisplayMember = "Description";
             cmbProvenance.ValueMember = "ID";
@@ -158,9 +158,9 @@ namespace RENSATIX.CRM
             dt = new DataTable();
             dt.Columns.Add("ID");
             dt.Columns.Add("Description");
-            foreach (Activite.Lead.TypeLead foo in Enum.GetValues(typeof(Activite.Lead.TypeLead)).Cast<Activite.Lead.TypeLead>())
+            foreach (Comptabilite.Client.Activite.Lead.TypeLead foo in Enum.GetValues(typeof(Comptabilite.Client.Activite.Lead.TypeLead)).Cast<Comptabilite.Client.Activite.Lead.TypeLead>())
             {
-                dt.Rows.Add((int)foo, Activite.Lead.TypeLeadTostring(foo));
+                dt.Rows.Add((int)foo, Comptabilite.Client.Activite.Lead.TypeLeadTostring(foo));
             }
             cmbLeadType.DisplayMember = "Description";
             cmbLeadType.ValueMember = "ID";
@@ -198,7 +198,7 @@ namespace RENSATIX.CRM
 
             // This parses as (StatutNote == complete) == false. A completed note leaves cmbStatus
             // on whatever row binding selected first.
-            if (noteEnCours.StatutNote == Activite.Status.complete == false)
+            if (noteEnCours.StatutNote == Comptabilite.Client.Activite.Status.complete == false)
                 cmbStatus.SelectedValue = (int)noteEnCours.StatutNote;
 
             LstRappel = Singleton.GetInstance.GetDatabase.GetClient.GetLstUsagersRappel(noteEnCours.IdNote);
@@ -292,14 +292,14 @@ namespace RENSATIX.CRM
                 RENSATIX.Comptabilite.Client.Note.Rappel rappCourant = new RENSATIX.Comptabilite.Client.Note.Rappel(noteEnCours.IdNote, Auth.Usager.Id);
                 rappCourant.DeleteAvecUsager();
 
-                noteEnCours.StatutNote = Activite.Status.nonSpecifie;
+                noteEnCours.StatutNote = Comptabilite.Client.Activite.Status.nonSpecifie;
                 noteEnCours.Statut = true;
                 noteEnCours.IdUsagerModif = Auth.Usager.Id;
                 noteEnCours.DateDeModification = DateTime.Now;
                 noteEnCours.DateNote = null;
                 noteEnCours.Update(null, null, true);
 
-                ActiviteEnCours.Statut = Activite.Status.complete;
+                ActiviteEnCours.Statut = Comptabilite.Client.Activite.Status.complete;
                 ActiviteEnCours.DateDu = null;
                 ActiviteEnCours.Update(null, null, true);
                 this.qitmEnregistrer.Enabled = false;
@@ -309,10 +309,10 @@ namespace RENSATIX.CRM
             int intStatus = Convert.ToInt32(cmbStatus.SelectedValue);
             
             // These four statuses require a follow-up date.
-            if ((Convert.ToInt32(cmbStatus.SelectedValue) == (int)Activite.Status.au_dossier
-                || Convert.ToInt32(cmbStatus.SelectedValue) == (int)Activite.Status.proposition_envoyee
-                || Convert.ToInt32(cmbStatus.SelectedValue) == (int)Activite.Status.nouveau_contact
-                || Convert.ToInt32(cmbStatus.SelectedValue) == (int)Activite.Status.propriete_dassurance
+            if ((Convert.ToInt32(cmbStatus.SelectedValue) == (int)Comptabilite.Client.Activite.Status.au_dossier
+                || Convert.ToInt32(cmbStatus.SelectedValue) == (int)Comptabilite.Client.Activite.Status.proposition_envoyee
+                || Convert.ToInt32(cmbStatus.SelectedValue) == (int)Comptabilite.Client.Activite.Status.nouveau_contact
+                || Convert.ToInt32(cmbStatus.SelectedValue) == (int)Comptabilite.Client.Activite.Status.propriete_dassurance
                 ) && dtDateSuivi == null)
             {
                 string Message;
@@ -327,7 +327,7 @@ namespace RENSATIX.CRM
 
             // A follow-up date with status nonSpecifie is rejected. A date is only meaningful with
             // a real status.
-            if (dtDateSuivi != null && intStatus == (int)Activite.Status.nonSpecifie)
+            if (dtDateSuivi != null && intStatus == (int)Comptabilite.Client.Activite.Status.nonSpecifie)
             {
                 string Message;
                 if (Langue.IsAnglais())
@@ -400,16 +400,16 @@ namespace RENSATIX.CRM
                 }
 
                 noteEnCours.DateNote = dtDateSuivi;
-                noteEnCours.StatutNote = (Activite.Status)intStatus;
+                noteEnCours.StatutNote = (Comptabilite.Client.Activite.Status)intStatus;
                 noteEnCours.Update(null, null, true);
 
                 ActiviteEnCours.DateDu = dtDateSuivi;
-                ActiviteEnCours.Statut = (Activite.Status)intStatus;
+                ActiviteEnCours.Statut = (Comptabilite.Client.Activite.Status)intStatus;
                 ActiviteEnCours.Update(null, null, true);
 
                 LeadEnCours.message = txtMessageLead.Text.ToString();
-                LeadEnCours.typeLead = (Activite.Lead.TypeLead)Convert.ToInt16(cmbLeadType.SelectedValue);
-                LeadEnCours.ProvenanceLead = (Activite.Lead.Provenance)Convert.ToInt16(cmbProvenance.SelectedValue);
+                LeadEnCours.typeLead = (Comptabilite.Client.Activite.Lead.TypeLead)Convert.ToInt16(cmbLeadType.SelectedValue);
+                LeadEnCours.ProvenanceLead = (Comptabilite.Client.Activite.Lead.Provenance)Convert.ToInt16(cmbProvenance.SelectedValue);
                 LeadEnCours.Update((string)null, (string)null);
 
                 RENSATIX.Comptabilite.Client.Note.Rappel rappNote = new RENSATIX.Comptabilite.Client.Note.Rappel(noteEnCours.IdNote, 0);
@@ -453,7 +453,7 @@ namespace RENSATIX.CRM
                 }
 
                 // On enregistre en plus le rappel pour la personne qui a fait la modif si c est par un autre usager que le proprio de l'activité. Le cas ou le Proprio n 'est pas dans la liste de rappel
-                if (Auth.Usager.Id != ActiviteEnCours.IdUsager && ActiviteEnCours.TypeAct != Activite.ActiviteType.telephone)
+                if (Auth.Usager.Id != ActiviteEnCours.IdUsager && ActiviteEnCours.TypeAct != Comptabilite.Client.Activite.ActiviteType.telephone)
                 {
                     if (noteEnCours.DateNote == null)
                     {

@@ -62,7 +62,7 @@ namespace RENSATIX.CRM
         /// on the new note, not the original.
         /// </summary>
         private Note noteEnCours;
-        private Activite ActiviteEnCours;
+        private Comptabilite.Client.Activite ActiviteEnCours;
         private List<Usager> lstUsagers;
         /// <summary>
         /// Set back to false during loading. Nothing in this form reads it afterwards.
@@ -117,7 +117,7 @@ namespace RENSATIX.CRM
 
             // Complete and cancel are hidden when the follow-up is already complete, cancelled or
             // has no status. Only an open follow-up can be closed from here.
-            if (!(noteEnCours.StatutNote != Activite.Status.complete && noteEnCours.StatutNote != Activite.Status.annule) || noteEnCours.StatutNote == Activite.Status.nonSpecifie)
+            if (!(noteEnCours.StatutNote != Comptabilite.Client.Activite.Status.complete && noteEnCours.StatutNote != Comptabilite.Client.Activite.Status.annule) || noteEnCours.StatutNote == Comptabilite.Client.Activite.Status.nonSpecifie)
             {
                 qitmComplete.Visible = false;
                 qitmAnnule.Visible = false;
@@ -148,7 +148,7 @@ namespace RENSATIX.CRM
             }
 
             //Gestion de l'accès au Boncommande
-            if (ActiviteEnCours.TypeAct == Activite.TypeActivite.boncommande && !Singleton.GetInstance.GetDatabase.GetCrm.UsagerResponsableCommande())
+            if (ActiviteEnCours.TypeAct == Comptabilite.Client.Activite.TypeActivite.boncommande && !Singleton.GetInstance.GetDatabase.GetCrm.UsagerResponsableCommande())
             {
                 var uneCommande = Singleton.GetInstance.GetDatabase.GetCommande.GetCommandeParId(ActiviteEnCours.IdTypeActivite);
                 Transaction uneTransac = null;
@@ -270,7 +270,7 @@ namespace RENSATIX.CRM
             lblUsager.Text = Usager.GetNomUsagerParId(noteEnCours.IdUsager);
             lblDateCreation.Text = noteEnCours.Date.ToShortDateString();
 
-            lblStatut.Text = Activite.TypeStatut(noteEnCours.StatutNote);
+            lblStatut.Text = Comptabilite.Client.Activite.TypeStatut(noteEnCours.StatutNote);
             if (noteEnCours.DateNote != null) lblDateSuivi.Text = noteEnCours.DateNote.Value.ToShortDateString();
 
             qitmEnregistrer.ToolTip =
@@ -307,18 +307,18 @@ namespace RENSATIX.CRM
             dtStatus.Columns.Add("Description");
             // Purchase orders get their own reduced status set. Both sets are cast to
             // Activite.Status, so their integer values must match that enum.
-            if (ActiviteEnCours.TypeAct == Activite.TypeActivite.boncommande)
+            if (ActiviteEnCours.TypeAct == Comptabilite.Client.Activite.TypeActivite.boncommande)
             {
-                foreach (var item in Enum.GetValues(typeof(Activite.StatusAfficherBonCommande)).Cast<Activite.StatusAfficherBonCommande>())
+                foreach (var item in Enum.GetValues(typeof(Comptabilite.Client.Activite.StatusAfficherBonCommande)).Cast<Comptabilite.Client.Activite.StatusAfficherBonCommande>())
                 {
-                    dtStatus.Rows.Add((int)item, Activite.TypeStatut((Activite.Status)item));
+                    dtStatus.Rows.Add((int)item, Comptabilite.Client.Activite.TypeStatut((Comptabilite.Client.Activite.Status)item));
                 }
             }
             else
             {
-                foreach (var item in Enum.GetValues(typeof(Activite.StatusAfficher)).Cast<Activite.StatusAfficher>())
+                foreach (var item in Enum.GetValues(typeof(Comptabilite.Client.Activite.StatusAfficher)).Cast<Comptabilite.Client.Activite.StatusAfficher>())
                 {
-                    dtStatus.Rows.Add((int)item, Activite.TypeStatut((Activite.Status)item));
+                    dtStatus.Rows.Add((int)item, Comptabilite.Client.Activite.TypeStatut((Comptabilite.Client.Activite.Status)item));
                 }
             }
 
@@ -339,9 +339,9 @@ namespace RENSATIX.CRM
             DataTable dtCategorie = new DataTable();
             dtCategorie.Columns.Add("ID");
             dtCategorie.Columns.Add("Description");
-            foreach (var item in Enum.GetValues(typeof(Activite.CategorySuivi)).Cast<Activite.CategorySuivi>())
+            foreach (var item in Enum.GetValues(typeof(Comptabilite.Client.Activite.CategorySuivi)).Cast<Comptabilite.Client.Activite.CategorySuivi>())
             {
-                dtCategorie.Rows.Add((int)item, Activite.TypeCategory((Activite.Category)item));
+                dtCategorie.Rows.Add((int)item, Comptabilite.Client.Activite.TypeCategory((Comptabilite.Client.Activite.Category)item));
             }
 
             cmbCategorie.DisplayMember = "Description";
@@ -352,34 +352,34 @@ namespace RENSATIX.CRM
 
             // The header names the document the activity belongs to. The lookups assume the linked
             // record exists; a missing record throws here while the form is being built.
-            if (ActiviteEnCours.TypeAct == Activite.TypeActivite.transaction)
+            if (ActiviteEnCours.TypeAct == Comptabilite.Client.Activite.TypeActivite.transaction)
             {
                 label9.Text = (Langue.IsAnglais() ? "Original follow-up: " : "Suivi original: ")+ Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(ActiviteEnCours.IdTypeActivite).TypeTransactionToString() +
                               " #" + Convert.ToString(Singleton.GetInstance.GetDatabase.GetFacturation.GetReferenceParTransac(ActiviteEnCours.IdTypeActivite));
             }
-            else if (ActiviteEnCours.TypeAct == Activite.TypeActivite.bonRetour)
+            else if (ActiviteEnCours.TypeAct == Comptabilite.Client.Activite.TypeActivite.bonRetour)
             {
-                label9.Text = (Langue.IsAnglais() ? "Original follow-up: " : "Suivi original: ") + Activite.TypeActiviteString(ActiviteEnCours.TypeAct) + " #" +
+                label9.Text = (Langue.IsAnglais() ? "Original follow-up: " : "Suivi original: ") + Comptabilite.Client.Activite.TypeActiviteString(ActiviteEnCours.TypeAct) + " #" +
                               Singleton.GetInstance.GetDatabase.GetRequisition.GetRequisitionParId(ActiviteEnCours.IdTypeActivite).Numero;
             }
-            else if (ActiviteEnCours.TypeAct == Activite.TypeActivite.bonRetourClient)
+            else if (ActiviteEnCours.TypeAct == Comptabilite.Client.Activite.TypeActivite.bonRetourClient)
             {
-                label9.Text = (Langue.IsAnglais() ? "Original follow-up: " : "Suivi original: ") + Activite.TypeActiviteString(ActiviteEnCours.TypeAct) + " #" +
+                label9.Text = (Langue.IsAnglais() ? "Original follow-up: " : "Suivi original: ") + Comptabilite.Client.Activite.TypeActiviteString(ActiviteEnCours.TypeAct) + " #" +
                               Singleton.GetInstance.GetDatabase.GetRequisitionFournisseur.GetRequisitionFournisseurParId(ActiviteEnCours.IdTypeActivite).Numero;
             }
-            else if (ActiviteEnCours.TypeAct == Activite.TypeActivite.appelService)
+            else if (ActiviteEnCours.TypeAct == Comptabilite.Client.Activite.TypeActivite.appelService)
             {
-                label9.Text = (Langue.IsAnglais() ? "Original follow-up: " : "Suivi original: ") + Activite.TypeActiviteString(ActiviteEnCours.TypeAct) + " #" +
+                label9.Text = (Langue.IsAnglais() ? "Original follow-up: " : "Suivi original: ") + Comptabilite.Client.Activite.TypeActiviteString(ActiviteEnCours.TypeAct) + " #" +
                               Singleton.GetInstance.GetDatabase.GetAppelService.GetAppelServiceParId(ActiviteEnCours.IdTypeActivite).numero;
             }
-            else if (ActiviteEnCours.TypeAct == Activite.TypeActivite.echantillon)
+            else if (ActiviteEnCours.TypeAct == Comptabilite.Client.Activite.TypeActivite.echantillon)
             {
-                label9.Text = (Langue.IsAnglais() ? "Original follow-up: " : "Suivi original: ") + Activite.TypeActiviteString(ActiviteEnCours.TypeAct) + " #" +
+                label9.Text = (Langue.IsAnglais() ? "Original follow-up: " : "Suivi original: ") + Comptabilite.Client.Activite.TypeActiviteString(ActiviteEnCours.TypeAct) + " #" +
                               Singleton.GetInstance.GetDatabase.GetEchantillon.GetEchantillonParId(ActiviteEnCours.IdTypeActivite).IdEchantillon;
             }
-            else if (ActiviteEnCours.TypeAct == Activite.TypeActivite.boncommande)
+            else if (ActiviteEnCours.TypeAct == Comptabilite.Client.Activite.TypeActivite.boncommande)
             {
-                label9.Text = (Langue.IsAnglais() ? "Original follow-up: " : "Suivi original: ") + Activite.TypeActiviteString(ActiviteEnCours.TypeAct) + " #" +
+                label9.Text = (Langue.IsAnglais() ? "Original follow-up: " : "Suivi original: ") + Comptabilite.Client.Activite.TypeActiviteString(ActiviteEnCours.TypeAct) + " #" +
                               Singleton.GetInstance.GetDatabase.GetCommande.GetCommandeParId(ActiviteEnCours.IdTypeActivite).NoCommande;
             }
             else
@@ -622,7 +622,7 @@ namespace RENSATIX.CRM
                 // activity. The original's text is not changed by it.
                 if (!string.IsNullOrWhiteSpace(txtCommentaire.Text.ToString()))
                 {
-                    Note noteTmp = new Note(0, Auth.Usager.Id,"", txtCommentaire.Text.ToString().ToUpper(), DateTime.Now, Note.Type.note, false, noteEnCours.IdActivite, null, Activite.Status.nonSpecifie, noteEnCours.CategoryNote) {Statut = true};
+                    Note noteTmp = new Note(0, Auth.Usager.Id,"", txtCommentaire.Text.ToString().ToUpper(), DateTime.Now, Note.Type.note, false, noteEnCours.IdActivite, null, Comptabilite.Client.Activite.Status.nonSpecifie, noteEnCours.CategoryNote) {Statut = true};
                     noteTmp.Insert();
                 }
 
@@ -637,7 +637,7 @@ namespace RENSATIX.CRM
 
                 #endregion
 
-                noteEnCours.StatutNote = Activite.Status.nonSpecifie;
+                noteEnCours.StatutNote = Comptabilite.Client.Activite.Status.nonSpecifie;
                 noteEnCours.Statut = true;
                 noteEnCours.IdUsagerModif = Auth.Usager.Id;
                 noteEnCours.DateDeModification = DateTime.Now;
@@ -900,7 +900,7 @@ namespace RENSATIX.CRM
 
                 // The activity's owner is reminded as well, unless they are the current user or
                 // the activity has no type. With no date, the reminder falls on now.
-                if (Auth.Usager.Id != ActiviteEnCours.IdUsager && ActiviteEnCours.TypeAct != Activite.TypeActivite.nonDefinie)
+                if (Auth.Usager.Id != ActiviteEnCours.IdUsager && ActiviteEnCours.TypeAct != Comptabilite.Client.Activite.TypeActivite.nonDefinie)
                 {
                     if (noteEnCours.DateNote == null)
                     {
@@ -1498,7 +1498,7 @@ namespace RENSATIX.CRM
 
                 // Unlike the other paths, purchase-order activities are excluded from the owner
                 // reminder here.
-                if (Auth.Usager.Id != ActiviteEnCours.IdUsager && ActiviteEnCours.TypeAct != Activite.TypeActivite.nonDefinie && ActiviteEnCours.TypeAct != Activite.TypeActivite.boncommande)
+                if (Auth.Usager.Id != ActiviteEnCours.IdUsager && ActiviteEnCours.TypeAct != Comptabilite.Client.Activite.TypeActivite.nonDefinie && ActiviteEnCours.TypeAct != Comptabilite.Client.Activite.TypeActivite.boncommande)
                 {
                     if (noteEnCours.DateNote == null)
                     {
@@ -1561,7 +1561,7 @@ namespace RENSATIX.CRM
             {
                 var actTmp = Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParId(noteEnCours.IdActivite);
                 // When no user is logged in, the counter user's id is used for the check.
-                if (actTmp != null && actTmp.TypeAct == Activite.TypeActivite.boncommande && !Singleton.GetInstance.GetDatabase.GetCrm.UsagerEstResponsableCommande(Auth.Usager == null ? Auth.UsagerComptoir.Id : Auth.Usager.Id))
+                if (actTmp != null && actTmp.TypeAct == Comptabilite.Client.Activite.TypeActivite.boncommande && !Singleton.GetInstance.GetDatabase.GetCrm.UsagerEstResponsableCommande(Auth.Usager == null ? Auth.UsagerComptoir.Id : Auth.Usager.Id))
                 {
                     string Text;
                     if (Langue.IsAnglais())
@@ -1618,14 +1618,14 @@ namespace RENSATIX.CRM
                 {
                     // The accompanying note is created with status complete even though the
                     // original is being cancelled.
-                    Note noteTmp = new Note(0, Auth.Usager.Id,"", txtCommentaire.Text.ToString().ToUpper(), DateTime.Now, Note.Type.note, false, noteEnCours.IdActivite, null, Activite.Status.complete, noteEnCours.CategoryNote) {Statut = true};
+                    Note noteTmp = new Note(0, Auth.Usager.Id,"", txtCommentaire.Text.ToString().ToUpper(), DateTime.Now, Note.Type.note, false, noteEnCours.IdActivite, null, Comptabilite.Client.Activite.Status.complete, noteEnCours.CategoryNote) {Statut = true};
                     noteTmp.Insert();
                 }
 
                 var currentRappel = new Rappel(noteEnCours.IdNote, Auth.Usager.Id);
                 currentRappel.DeleteAvecUsager();
 
-                noteEnCours.StatutNote = Activite.Status.annule;
+                noteEnCours.StatutNote = Comptabilite.Client.Activite.Status.annule;
                 noteEnCours.Statut = true;
                 noteEnCours.IdUsagerModif = Auth.Usager.Id;
                 noteEnCours.DateDeModification = DateTime.Now;
@@ -2097,7 +2097,7 @@ namespace RENSATIX.CRM
 
                 // The original is marked postponed and closed, and the new text becomes a new
                 // follow-up. This path does not copy the order line id, unlike Enregistrer.
-                noteEnCours.StatutNote = Activite.Status.reporter;
+                noteEnCours.StatutNote = Comptabilite.Client.Activite.Status.reporter;
                 noteEnCours.Statut = true;
                 noteEnCours.IdUsagerModif = Auth.Usager.Id;
                 noteEnCours.DateDeModification = DateTime.Now;                
@@ -2107,9 +2107,9 @@ namespace RENSATIX.CRM
 
                 ////////////////////// Là on crée la nouvelle note avec le nouveau statut
                 noteEnCours = new Note(0, Auth.Usager.Id, String.Empty, txtCommentaire.Text.Trim().ToUpper(), DateTime.Now, Note.Type.note, false, ActiviteEnCours.IdActivite, DdsValid,
-                (Activite.Status)status, (Activite.Category)category);
+                (Comptabilite.Client.Activite.Status)status, (Comptabilite.Client.Activite.Category)category);
 
-                if (noteEnCours.StatutNote == Activite.Status.nonSpecifie)
+                if (noteEnCours.StatutNote == Comptabilite.Client.Activite.Status.nonSpecifie)
                 {
                     noteEnCours.Statut = true;
                 }
@@ -2430,34 +2430,34 @@ namespace RENSATIX.CRM
             Form.ShowDialog();
 
             string ssActivite = "", sSujetCourriel;
-            if (ActiviteEnCours.TypeAct == Activite.TypeActivite.transaction)
+            if (ActiviteEnCours.TypeAct == Comptabilite.Client.Activite.TypeActivite.transaction)
             {
-                ssActivite = Activite.TypeActiviteString(Activite.TypeActivite.transaction) + " #" + Convert.ToString(Singleton.GetInstance.GetDatabase.GetFacturation.GetReferenceParTransac(ActiviteEnCours.IdTypeActivite));
+                ssActivite = Comptabilite.Client.Activite.TypeActiviteString(Comptabilite.Client.Activite.TypeActivite.transaction) + " #" + Convert.ToString(Singleton.GetInstance.GetDatabase.GetFacturation.GetReferenceParTransac(ActiviteEnCours.IdTypeActivite));
             }
-            else if (ActiviteEnCours.TypeAct == Activite.TypeActivite.bonRetour)
+            else if (ActiviteEnCours.TypeAct == Comptabilite.Client.Activite.TypeActivite.bonRetour)
             {
-                ssActivite = Activite.TypeActiviteString(Activite.TypeActivite.bonRetour) + " #" +
+                ssActivite = Comptabilite.Client.Activite.TypeActiviteString(Comptabilite.Client.Activite.TypeActivite.bonRetour) + " #" +
                               Singleton.GetInstance.GetDatabase.GetRequisition.GetRequisitionParId(ActiviteEnCours.IdTypeActivite).Numero;
             }
-            else if (ActiviteEnCours.TypeAct == Activite.TypeActivite.bonRetourClient)
+            else if (ActiviteEnCours.TypeAct == Comptabilite.Client.Activite.TypeActivite.bonRetourClient)
             {
-                ssActivite = Activite.TypeActiviteString(Activite.TypeActivite.bonRetourClient) + " #" +
+                ssActivite = Comptabilite.Client.Activite.TypeActiviteString(Comptabilite.Client.Activite.TypeActivite.bonRetourClient) + " #" +
                               Singleton.GetInstance.GetDatabase.GetRequisitionFournisseur.GetRequisitionFournisseurParId(ActiviteEnCours.IdTypeActivite).Numero;
             }
-            else if (ActiviteEnCours.TypeAct == Activite.TypeActivite.appelService)
+            else if (ActiviteEnCours.TypeAct == Comptabilite.Client.Activite.TypeActivite.appelService)
             {
-                ssActivite = Activite.TypeActiviteString(Activite.TypeActivite.appelService) + " #" +
+                ssActivite = Comptabilite.Client.Activite.TypeActiviteString(Comptabilite.Client.Activite.TypeActivite.appelService) + " #" +
                               Singleton.GetInstance.GetDatabase.GetAppelService.GetAppelServiceParId(ActiviteEnCours.IdTypeActivite).numero;
             }
-            else if (ActiviteEnCours.TypeAct == Activite.TypeActivite.echantillon)
+            else if (ActiviteEnCours.TypeAct == Comptabilite.Client.Activite.TypeActivite.echantillon)
             {
-                ssActivite = Activite.TypeActiviteString(Activite.TypeActivite.echantillon) + " #" +
+                ssActivite = Comptabilite.Client.Activite.TypeActiviteString(Comptabilite.Client.Activite.TypeActivite.echantillon) + " #" +
                               Singleton.GetInstance.GetDatabase.GetEchantillon.GetEchantillonParId(ActiviteEnCours.IdTypeActivite).IdEchantillon;
             }
-            else if (ActiviteEnCours.TypeAct == Activite.TypeActivite.boncommande)
+            else if (ActiviteEnCours.TypeAct == Comptabilite.Client.Activite.TypeActivite.boncommande)
             {
                 Entites.CommandeFournisseur bonComm = Singleton.GetInstance.GetDatabase.GetCommande.GetCommandeParId(ActiviteEnCours.IdTypeActivite);
-                ssActivite = Activite.TypeActiviteString(Activite.TypeActivite.boncommande) + " #" + bonComm.NoCommande;
+                ssActivite = Comptabilite.Client.Activite.TypeActiviteString(Comptabilite.Client.Activite.TypeActivite.boncommande) + " #" + bonComm.NoCommande;
                 if (!string.IsNullOrWhiteSpace(bonComm.ReferenceFournisseur))
                 {
                     if (Langue.IsAnglais())

@@ -20,7 +20,7 @@ namespace RENSATIX.CRM
         /// the validation block, before anything is saved; once saving starts it always returns
         /// true.
         /// </summary>
-        private bool creerRV(Activite activite)
+        private bool creerRV(Comptabilite.Client.Activite activite)
         {
             // Only the calendar day is compared, so a start earlier today still passes. The end
             // date gets the same check separately because each picker can be set on its own.
@@ -106,14 +106,14 @@ namespace RENSATIX.CRM
             // always keep the activity's own user.
             if (customPnlHoraire.Visible)
             {
-                i.IdUsagerVendeur = activite.TypeAct == Activite.TypeActivite.transaction ? Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerIndetermine(txtUsager.Text).Id : activite.IdUsager;
+                i.IdUsagerVendeur = activite.TypeAct == Comptabilite.Client.Activite.TypeActivite.transaction ? Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerIndetermine(txtUsager.Text).Id : activite.IdUsager;
             }
             else
             {
-                i.IdUsagerVendeur = activite.TypeAct == Activite.TypeActivite.transaction ? Auth.Usager.Id : activite.IdUsager;
+                i.IdUsagerVendeur = activite.TypeAct == Comptabilite.Client.Activite.TypeActivite.transaction ? Auth.Usager.Id : activite.IdUsager;
             }
             i.NoClient = Singleton.GetInstance.GetDatabase.GetClient.GetNumeroClient(activite.IdClient, null, null, true);
-            if (activite.TypeAct == Activite.TypeActivite.transaction)
+            if (activite.TypeAct == Comptabilite.Client.Activite.TypeActivite.transaction)
             {
                 // Only transactions get a reference number. For other activity types NoReference
                 // stays unset, so no transaction is linked to the schedule below.
@@ -126,17 +126,17 @@ namespace RENSATIX.CRM
             Note note = null;
             if (customPnlHoraire.Visible)
             {
-                note = new Note(0, Auth.Usager.Id, "", "", DateTime.Now, Note.Type.note, false, activite.IdActivite, null, Activite.Status.complete, activite.Categorie);//l'usager du rendezvous sera inscrit en tant que nouveau propriétaire de l'activité
+                note = new Note(0, Auth.Usager.Id, "", "", DateTime.Now, Note.Type.note, false, activite.IdActivite, null, Comptabilite.Client.Activite.Status.complete, activite.Categorie);//l'usager du rendezvous sera inscrit en tant que nouveau propriétaire de l'activité
             }
             else
             {
-                note = new Note(0, Auth.Usager.Id, "", "", DateTime.Now, Note.Type.note, false, activite.IdActivite, null, Activite.Status.complete, activite.Categorie);//l'usager du rendezvous sera inscrit en tant que nouveau propriétaire de l'activité
+                note = new Note(0, Auth.Usager.Id, "", "", DateTime.Now, Note.Type.note, false, activite.IdActivite, null, Comptabilite.Client.Activite.Status.complete, activite.Categorie);//l'usager du rendezvous sera inscrit en tant que nouveau propriétaire de l'activité
             }
             note.Corps = strCorpsNote;
             note.DateNote = dtpDateDeReport.Date;
             // The note starts as an upcoming entry dated on the start day. Its text is built up
             // below, then replaced or upper-cased just before it is inserted.
-            note.StatutNote = Activite.Status.avenir;
+            note.StatutNote = Comptabilite.Client.Activite.Status.avenir;
 
             //Ajouter l'installation
             int i_Id = i.EnregistrerAssignation();
@@ -396,7 +396,7 @@ namespace RENSATIX.CRM
                     if (dateSort == DateTime.MinValue)
                     {
                         activite.DateDu = null;
-                        activite.Statut = Activite.Status.complete;
+                        activite.Statut = Comptabilite.Client.Activite.Status.complete;
                         activite.Details_note = "";
                         activite.IdNote = 0;
                         activite.Update();
@@ -404,11 +404,11 @@ namespace RENSATIX.CRM
                     else
                     {
                         activite.DateDu = dateSort;
-                        activite.Statut = Activite.Status.avenir;
+                        activite.Statut = Comptabilite.Client.Activite.Status.avenir;
                         Note noteSort = Singleton.GetInstance.GetDatabase.GetCrm.getNoteProchainRendezvous(activite.IdActivite);
                         activite.Details_note = noteSort.Corps.ToUpper();
                         activite.IdNote = noteSort.IdNote;
-                        if (activite.TypeAct == Activite.TypeActivite.activiteGenerales)
+                        if (activite.TypeAct == Comptabilite.Client.Activite.TypeActivite.activiteGenerales)
                         {
                             // Only general activities take their owner from the next appointment's
                             // note. Transactions keep their user.

@@ -319,7 +319,7 @@ namespace RENSATIX.CRM
                     // The same object is later reused and inserted as the new note.
                     noteEnCours.Date = DateTime.Now;
                     noteEnCours.Statut = true;
-                    noteEnCours.StatutNote = Activite.Status.reporter;
+                    noteEnCours.StatutNote = Comptabilite.Client.Activite.Status.reporter;
 
                     // Captures the note owner before later lines overwrite IdUsager with the
                     // current user. The follow-up check depends on this original owner.
@@ -332,7 +332,7 @@ namespace RENSATIX.CRM
                     // For general activities, the seller comes from the first occurrence's
                     // assignation. This requires lstOcc to be non-empty, otherwise lstOcc[0]
                     // throws.
-                    assign.IdUsagerVendeur = ActiviteEnCours.TypeAct == Activite.TypeActivite.activiteGenerales
+                    assign.IdUsagerVendeur = ActiviteEnCours.TypeAct == Comptabilite.Client.Activite.TypeActivite.activiteGenerales
                         ? RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetOccurence
                             .GetAssignationParId(lstOcc[0].IdAssignation).IdUsagerVendeur
                         : ActiviteEnCours.IdUsager;
@@ -817,7 +817,7 @@ namespace RENSATIX.CRM
                             if (prochainRDV == DateTime.MinValue)
                             {
                                 ActiviteEnCours.DateDu = null;
-                                ActiviteEnCours.Statut = Activite.Status.complete;
+                                ActiviteEnCours.Statut = Comptabilite.Client.Activite.Status.complete;
                                 ActiviteEnCours.Details_note = "";
                                 ActiviteEnCours.IdNote = 0;
                                 ActiviteEnCours.Update();
@@ -828,7 +828,7 @@ namespace RENSATIX.CRM
                                 // Otherwise the activity points at the next appointment's note and
                                 // date. General activities also take that note's owner.
                                 ActiviteEnCours.DateDu = prochainRDV;
-                                ActiviteEnCours.Statut = Activite.Status.avenir;
+                                ActiviteEnCours.Statut = Comptabilite.Client.Activite.Status.avenir;
 
 
                                 #region update details activite
@@ -839,7 +839,7 @@ namespace RENSATIX.CRM
                                 ActiviteEnCours.Details_note = n.Corps.ToUpper();
                                 ActiviteEnCours.IdNote = n.IdNote;
 
-                                if (ActiviteEnCours.TypeAct == Activite.TypeActivite.activiteGenerales)
+                                if (ActiviteEnCours.TypeAct == Comptabilite.Client.Activite.TypeActivite.activiteGenerales)
                                 {
                                     ActiviteEnCours.IdUsager = n.IdUsager;
                                 }
@@ -1252,7 +1252,7 @@ namespace RENSATIX.CRM
                             Entites.Singleton.GetInstance.GetDatabase.GetOccurence.GetAssignationParId(
                                 lstOcc[0].IdAssignation);
 
-                        int noUsagerRVVendeur = ActiviteEnCours.TypeAct == Activite.TypeActivite.activiteGenerales
+                        int noUsagerRVVendeur = ActiviteEnCours.TypeAct == Comptabilite.Client.Activite.TypeActivite.activiteGenerales
                             ? assign.IdUsagerVendeur
                             : ActiviteEnCours.IdUsager;
 
@@ -1291,7 +1291,7 @@ namespace RENSATIX.CRM
                             Entites.Singleton.GetInstance.GetDatabase.GetOccurence.GetAssignationParId(
                                 lstOcc[0].IdAssignation);
 
-                        int noUsagerRVVendeur = ActiviteEnCours.TypeAct == Activite.TypeActivite.activiteGenerales
+                        int noUsagerRVVendeur = ActiviteEnCours.TypeAct == Comptabilite.Client.Activite.TypeActivite.activiteGenerales
                             ? assign.IdUsagerVendeur
                             : ActiviteEnCours.IdUsager;
 
@@ -1802,7 +1802,7 @@ namespace RENSATIX.CRM
                                         lstOcc[0].IdAssignation);
 
                                 int noUsagerRVVendeur = ActiviteEnCours.TypeAct ==
-                                                        Activite.TypeActivite.activiteGenerales
+                                                        Comptabilite.Client.Activite.TypeActivite.activiteGenerales
                                     ? assign.IdUsagerVendeur
                                     : ActiviteEnCours.IdUsager;
 
@@ -1846,7 +1846,7 @@ namespace RENSATIX.CRM
                             Entites.Singleton.GetInstance.GetDatabase.GetOccurence.GetAssignationParId(
                                 lstOcc[0].IdAssignation);
 
-                        int noUsagerRVVendeur = ActiviteEnCours.TypeAct == Activite.TypeActivite.activiteGenerales
+                        int noUsagerRVVendeur = ActiviteEnCours.TypeAct == Comptabilite.Client.Activite.TypeActivite.activiteGenerales
                             ? assign.IdUsagerVendeur
                             : ActiviteEnCours.IdUsager;
 
@@ -2260,7 +2260,7 @@ namespace RENSATIX.CRM
 
                         // Reuses a matching activity for the customer and transaction when one
                         // exists. Otherwise an upcoming meeting activity is inserted.
-                        Activite a = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetClient
+                        Comptabilite.Client.Activite a = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetClient
                             .GetActiviteParCtc(clientT.IdClient, t == null ? 0 : t.IdTransaction, 3,
                                 t == null ? 0 : 1);
 
@@ -2269,13 +2269,13 @@ namespace RENSATIX.CRM
                         if (a == null)
                         {
                             isNew = false;
-                            a = new Activite(
+                            a = new Comptabilite.Client.Activite(
                                 0,
                                 t == null ? 0 : t.IdTransaction,
                                 clientT.IdClient,
-                                Activite.Category.rencontre,
-                                Activite.Status.avenir,
-                                (Activite.TypeActivite)(t == null ? 0 : 1),
+                                Comptabilite.Client.Activite.Category.rencontre,
+                                Comptabilite.Client.Activite.Status.avenir,
+                                (Comptabilite.Client.Activite.TypeActivite)(t == null ? 0 : 1),
                                 DateTime.Now,
                                 ut.Id);
 
@@ -2300,33 +2300,33 @@ namespace RENSATIX.CRM
                         // the given type. An unlisted type keeps 0.
                         int idUsagerAssign = 0;
 
-                        if (typeActivite == (int)Activite.TypeActivite.transaction)
+                        if (typeActivite == (int)Comptabilite.Client.Activite.TypeActivite.transaction)
                         {
                             idUsagerAssign = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetFacturation
                                 .GetTransactionParId(idtransactionType).IdUsagerVendeur;
                         }
-                        else if (typeActivite == (int)Activite.TypeActivite.requisition)
+                        else if (typeActivite == (int)Comptabilite.Client.Activite.TypeActivite.requisition)
                         {
                             idUsagerAssign = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetRequisition
                                 .GetRequisitionParId(idtransactionType).IdVendeur;
                         }
-                        else if (typeActivite == (int)Activite.TypeActivite.requisitionFournisseur)
+                        else if (typeActivite == (int)Comptabilite.Client.Activite.TypeActivite.requisitionFournisseur)
                         {
                             idUsagerAssign = RENSATIX.Entites.Singleton.GetInstance.GetDatabase
                                 .GetRequisitionFournisseur
                                 .GetRequisitionFournisseurParId(idtransactionType).IdUsager;
                         }
-                        else if (typeActivite == (int)Activite.TypeActivite.appelService)
+                        else if (typeActivite == (int)Comptabilite.Client.Activite.TypeActivite.appelService)
                         {
                             idUsagerAssign = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetAppelService
                                 .GetAppelServiceParId(idtransactionType).ouvertPar;
                         }
-                        else if (typeActivite == (int)Activite.TypeActivite.echantillon)
+                        else if (typeActivite == (int)Comptabilite.Client.Activite.TypeActivite.echantillon)
                         {
                             idUsagerAssign = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetEchantillon
                                 .GetEchantillonParId(idtransactionType).IdUsager;
                         }
-                        else if (typeActivite == (int)Activite.TypeActivite.commande)
+                        else if (typeActivite == (int)Comptabilite.Client.Activite.TypeActivite.commande)
                         {
                             CommandeFournisseur c = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetCommande
                                 .GetCommandeParId(idtransactionType);
@@ -2343,9 +2343,9 @@ namespace RENSATIX.CRM
                             }
                         }
 
-                        Activite a = new Activite(0, idtransactionType, idClient, Activite.Category.rencontre,
-                            Activite.Status.avenir,
-                            (Activite.TypeActivite)typeActivite, DateTime.Now, idUsagerAssign);
+                        Comptabilite.Client.Activite a = new Comptabilite.Client.Activite(0, idtransactionType, idClient, Comptabilite.Client.Activite.Category.rencontre,
+                            Comptabilite.Client.Activite.Status.avenir,
+                            (Comptabilite.Client.Activite.TypeActivite)typeActivite, DateTime.Now, idUsagerAssign);
 
                         a.Details_note = "";
                         a.Insert();

@@ -152,7 +152,7 @@ namespace RENSATIX.CRM
                 noteEnCours.Corps = noteEnCours.Corps.ToUpper();
                 noteEnCours.Date = DateTime.Now;
                 noteEnCours.Statut = true;
-                noteEnCours.StatutNote = Activite.Status.complete;
+                noteEnCours.StatutNote = Comptabilite.Client.Activite.Status.complete;
                 noteEnCours.Update();
 
                 // A completed appointment keeps no reminder, so the note's reminder is deleted
@@ -485,7 +485,7 @@ namespace RENSATIX.CRM
             noteEnCours.Corps = noteEnCours.Corps.ToUpper();
             noteEnCours.Date = DateTime.Now;
             noteEnCours.Statut = true;
-            noteEnCours.StatutNote = Activite.Status.annule;
+            noteEnCours.StatutNote = Comptabilite.Client.Activite.Status.annule;
             noteEnCours.Update();
 
             // Any pending reminder for this note is removed, because a cancelled appointment needs

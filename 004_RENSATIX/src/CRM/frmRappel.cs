@@ -130,7 +130,7 @@ namespace RENSATIX.CRM
             // The final fallback casts to client Note, so any other type, including a subclass of
             // a listed type, would throw InvalidCastException here. Because GetType() is compared
             // for equality, subclasses do not match the earlier branches.
-            lstRappels = lstRappels.OrderBy(r => r.GetType() == typeof(Rappel) ? ((Rappel)r).Date : r.GetType() == typeof(Comptabilite.Fournisseur.Note) ? ((Comptabilite.Fournisseur.Note)r).DateRappel : r.GetType() == typeof(Attestation) ? ((Attestation)r).DateRappel : r.GetType() == typeof(Activite) ? ((Activite)r).DateRappel
+            lstRappels = lstRappels.OrderBy(r => r.GetType() == typeof(Rappel) ? ((Rappel)r).Date : r.GetType() == typeof(Comptabilite.Fournisseur.Note) ? ((Comptabilite.Fournisseur.Note)r).DateRappel : r.GetType() == typeof(Attestation) ? ((Attestation)r).DateRappel : r.GetType() == typeof(Comptabilite.Client.Activite) ? ((Comptabilite.Client.Activite)r).DateRappel
                 : r.GetType() == typeof(Entites.Horaire.HoraireRappel) ? ((Entites.Horaire.HoraireRappel)r).DateRappel : ((Comptabilite.Client.Note)r).DateRappel).ToList<object>();
             // Rows.Add(n) adds n empty rows; CellValueNeeded fills them on demand from lstRappels.
             // Adding zero rows is skipped.
@@ -170,7 +170,7 @@ namespace RENSATIX.CRM
                 lstRappels.AddRange(lstRappelAtt);
                 lstRappels.AddRange(lstNoteRv);
                 lstRappels.AddRange(horaireRappels);
-                lstRappels = lstRappels.OrderBy(r => r.GetType() == typeof(Rappel) ? ((Rappel)r).Date : r.GetType() == typeof(Comptabilite.Fournisseur.Note) ? ((Comptabilite.Fournisseur.Note)r).DateRappel : r.GetType() == typeof(Attestation) ? ((Attestation)r).DateRappel : r.GetType() == typeof(Activite) ? ((Activite)r).DateRappel 
+                lstRappels = lstRappels.OrderBy(r => r.GetType() == typeof(Rappel) ? ((Rappel)r).Date : r.GetType() == typeof(Comptabilite.Fournisseur.Note) ? ((Comptabilite.Fournisseur.Note)r).DateRappel : r.GetType() == typeof(Attestation) ? ((Attestation)r).DateRappel : r.GetType() == typeof(Comptabilite.Client.Activite) ? ((Comptabilite.Client.Activite)r).DateRappel 
                     : r.GetType() == typeof(HoraireRappel) ? ((HoraireRappel)r).DateRappel : ((Comptabilite.Client.Note)r).DateRappel).ToList<object>();
                 this.lstRappels = lstRappels;
             }
@@ -385,8 +385,8 @@ namespace RENSATIX.CRM
                     Comptabilite.Client note2;
                     int retard;
                     note = new Comptabilite.Client.Note(r.GetInt32(0), r.GetInt32(1), r.GetString(2), r.GetString(3).Trim(),
-                        r.GetDateTime(4), (Comptabilite.Client.Note.Type)r.GetInt16(5), Convert.ToBoolean(r.GetInt16(6)), r.GetInt32(7), null, (Activite.Status)r.GetInt16(10),
-                        (Activite.Category)r.GetInt16(13));
+                        r.GetDateTime(4), (Comptabilite.Client.Note.Type)r.GetInt16(5), Convert.ToBoolean(r.GetInt16(6)), r.GetInt32(7), null, (Comptabilite.Client.Activite.Status)r.GetInt16(10),
+                        (Comptabilite.Client.Activite.Category)r.GetInt16(13));
                     if (!r.IsDBNull(9)) note.DateNote = r.GetDateTime(9);
                     note.IdUsagerModif = r.GetInt32(11);
                     if (!r.IsDBNull(12)) note.DateDeModification = r.GetDateTime(12);
@@ -401,24 +401,24 @@ namespace RENSATIX.CRM
                     // type looks up its own number, and unknown types get an empty reference, so
                     // no link is shown for them.
                     act = Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParId(note.IdActivite, null, null, false);
-                    if (act.TypeAct == Activite.TypeActivite.transaction) note.ReferenceTransaction = Convert.ToString(Singleton.GetInstance.GetDatabase.GetFacturation.GetReferenceParTransac(act.IdTypeActivite, null, null, false));
-                    else if (act.TypeAct == Activite.TypeActivite.bonRetour)
+                    if (act.TypeAct == Comptabilite.Client.Activite.TypeActivite.transaction) note.ReferenceTransaction = Convert.ToString(Singleton.GetInstance.GetDatabase.GetFacturation.GetReferenceParTransac(act.IdTypeActivite, null, null, false));
+                    else if (act.TypeAct == Comptabilite.Client.Activite.TypeActivite.bonRetour)
                     {
                         note.ReferenceTransaction = Singleton.GetInstance.GetDatabase.GetRequisition.GetRequisitionParId(act.IdTypeActivite, null, null, false).Numero.ToString();
                     }
-                    else if (act.TypeAct == Activite.TypeActivite.bonRetourClient)
+                    else if (act.TypeAct == Comptabilite.Client.Activite.TypeActivite.bonRetourClient)
                     {
                         note.ReferenceTransaction = Singleton.GetInstance.GetDatabase.GetRequisitionFournisseur.GetRequisitionFournisseurParId(act.IdTypeActivite, null, null, false).Numero.ToString();
                     }
-                    else if (act.TypeAct == Activite.TypeActivite.appelService)
+                    else if (act.TypeAct == Comptabilite.Client.Activite.TypeActivite.appelService)
                     {
                         note.ReferenceTransaction = Singleton.GetInstance.GetDatabase.GetAppelService.GetAppelServiceParId(act.IdTypeActivite, null, null, false).numero.ToString();
                     }
-                    else if (act.TypeAct == Activite.TypeActivite.echantillon)
+                    else if (act.TypeAct == Comptabilite.Client.Activite.TypeActivite.echantillon)
                     {
                         note.ReferenceTransaction = Singleton.GetInstance.GetDatabase.GetEchantillon.GetEchantillonParId(act.IdTypeActivite, null, null, false).IdEchantillon.ToString();
                     }
-                    else if (act.TypeAct == Activite.TypeActivite.boncommande)
+                    else if (act.TypeAct == Comptabilite.Client.Activite.TypeActivite.boncommande)
                     {
                         note.ReferenceTransaction = Singleton.GetInstance.GetDatabase.GetCommande.GetCommandeParId(act.IdTypeActivite, null, null, false).NoCommande;
                     }
@@ -512,7 +512,7 @@ namespace RENSATIX.CRM
                     if (dgvRappels.Columns[e.ColumnIndex].Name == "ColReference" && !string.IsNullOrWhiteSpace(((Comptabilite.Client.Activite)item).ReferenceTransaction)) 
                     {
                         Comptabilite.Client.Activite act = (Comptabilite.Client.Activite)item;
-                        if (act.TypeAct == Activite.TypeActivite.transaction)
+                        if (act.TypeAct == Comptabilite.Client.Activite.TypeActivite.transaction)
                         {
                             if (menu != null)
                             {
@@ -552,7 +552,7 @@ namespace RENSATIX.CRM
                                 }
                             }
                         }
-                        else if (act.TypeAct == Activite.TypeActivite.bonRetour)
+                        else if (act.TypeAct == Comptabilite.Client.Activite.TypeActivite.bonRetour)
                         {
                             if (menu != null)
                             {
@@ -585,7 +585,7 @@ namespace RENSATIX.CRM
                                 }
                             }
                         }
-                        else if (act.TypeAct == Activite.TypeActivite.bonRetourClient)
+                        else if (act.TypeAct == Comptabilite.Client.Activite.TypeActivite.bonRetourClient)
                         {
                             if (menu != null)
                             {
@@ -618,13 +618,13 @@ namespace RENSATIX.CRM
                                 }
                             }
                         }
-                        else if (act.TypeAct == Activite.TypeActivite.appelService)
+                        else if (act.TypeAct == Comptabilite.Client.Activite.TypeActivite.appelService)
                         {
                             if (menu != null)
                             {
                                 // Meetings (rencontre) and other service calls open through
                                 // different frmAppelService overloads.
-                                if (act.Categorie == Activite.Category.rencontre)
+                                if (act.Categorie == Comptabilite.Client.Activite.Category.rencontre)
                                 {
                                     menu.BeginInvoke(new Action(() =>
                                     {
@@ -656,7 +656,7 @@ namespace RENSATIX.CRM
                                 else
                                 {
                                     Auth.Usager = us;
-                                    if (act.Categorie == Activite.Category.rencontre)
+                                    if (act.Categorie == Comptabilite.Client.Activite.Category.rencontre)
                                     {
                                         menucomptoir.BeginInvoke(new Action(() =>
                                         {
@@ -676,7 +676,7 @@ namespace RENSATIX.CRM
                                 }
                             }
                         }
-                        else if (act.TypeAct == Activite.TypeActivite.echantillon)
+                        else if (act.TypeAct == Comptabilite.Client.Activite.TypeActivite.echantillon)
                         {
                             if (menu != null)
                             {
@@ -709,7 +709,7 @@ namespace RENSATIX.CRM
                                 }
                             }
                         }
-                        else if (act.TypeAct == Activite.TypeActivite.boncommande)
+                        else if (act.TypeAct == Comptabilite.Client.Activite.TypeActivite.boncommande)
                         {
                             if (menu != null)
                             {
@@ -756,7 +756,7 @@ namespace RENSATIX.CRM
                         // A note holds only an activity id, so the activity is fetched on every
                         // click to find what to open.
                         var act = Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParId(((Comptabilite.Client.Note)item).IdActivite, null, null, false);
-                        if (act.TypeAct == Activite.TypeActivite.transaction)
+                        if (act.TypeAct == Comptabilite.Client.Activite.TypeActivite.transaction)
                         {
                             if (menu != null)
                             {
@@ -789,7 +789,7 @@ namespace RENSATIX.CRM
                                 }
                             }
                         }
-                        else if (act.TypeAct == Activite.TypeActivite.bonRetour)
+                        else if (act.TypeAct == Comptabilite.Client.Activite.TypeActivite.bonRetour)
                         {
                             if (menu != null)
                             {
@@ -822,7 +822,7 @@ namespace RENSATIX.CRM
                                 }
                             }
                         }
-                        else if (act.TypeAct == Activite.TypeActivite.bonRetourClient)
+                        else if (act.TypeAct == Comptabilite.Client.Activite.TypeActivite.bonRetourClient)
                         {
                             if (menu != null)
                             {
@@ -855,11 +855,11 @@ namespace RENSATIX.CRM
                                 }
                             }
                         }
-                        else if (act.TypeAct == Activite.TypeActivite.appelService)
+                        else if (act.TypeAct == Comptabilite.Client.Activite.TypeActivite.appelService)
                         {
                             if (menu != null)
                             {
-                                if (act.Categorie == Activite.Category.rencontre)
+                                if (act.Categorie == Comptabilite.Client.Activite.Category.rencontre)
                                 {
                                     menu.BeginInvoke(new Action(() =>
                                     {
@@ -891,7 +891,7 @@ namespace RENSATIX.CRM
                                 else
                                 {
                                     Auth.Usager = us;
-                                    if (act.Categorie == Activite.Category.rencontre)
+                                    if (act.Categorie == Comptabilite.Client.Activite.Category.rencontre)
                                     {
                                         menucomptoir.BeginInvoke(new Action(() =>
                                         {
@@ -911,7 +911,7 @@ namespace RENSATIX.CRM
                                 }
                             }
                         }
-                        else if (act.TypeAct == Activite.TypeActivite.echantillon)
+                        else if (act.TypeAct == Comptabilite.Client.Activite.TypeActivite.echantillon)
                         {
                             if (menu != null)
                             {
@@ -944,7 +944,7 @@ namespace RENSATIX.CRM
                                 }
                             }
                         }
-                        else if (act.TypeAct == Activite.TypeActivite.boncommande)
+                        else if (act.TypeAct == Comptabilite.Client.Activite.TypeActivite.boncommande)
                         {
                             if (menu != null)
                             {
@@ -1339,9 +1339,9 @@ namespace RENSATIX.CRM
                     else if (item is Comptabilite.Client.Activite)
                     {
                         Comptabilite.Client.Activite act = (Comptabilite.Client.Activite)item;
-                        if (act.TypeAct == Activite.TypeActivite.appelService)
+                        if (act.TypeAct == Comptabilite.Client.Activite.TypeActivite.appelService)
                         {
-                            if (act.Categorie == Activite.Category.rencontre)
+                            if (act.Categorie == Comptabilite.Client.Activite.Category.rencontre)
                             {
                                 if (menu != null)
                                 {
@@ -1443,7 +1443,7 @@ namespace RENSATIX.CRM
                     else if (item is Comptabilite.Client.Note)
                     {
                         Comptabilite.Client.Activite act = Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParId(((Comptabilite.Client.Note)item).IdActivite, null, null, false);
-                        if (act.TypeAct == Activite.TypeActivite.appelService)
+                        if (act.TypeAct == Comptabilite.Client.Activite.TypeActivite.appelService)
                         {
                             if (menu != null)
                             {

@@ -534,7 +534,7 @@ namespace RENSATIX.Comptabilite
                         // The side depends on both the sign of Montant and the account, and the
                         // magnitude is always shown as positive. Exactly one of Debit and Credit
                         // is non-null unless GetDebitCredit returns neither.
-                        if (MethodesComptabilite.GetDebitCredit(Montant, GetCompte) == Comptabilite.EcritureComptable.Detail.DebitCredit.debit)
+                        if (MethodesComptabilite.GetDebitCredit(Montant, GetCompte) == RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.debit)
                             return Math.Abs(Montant);
                         else
                             return null;
@@ -545,7 +545,7 @@ namespace RENSATIX.Comptabilite
                 {
                     get
                     {
-                        if (MethodesComptabilite.GetDebitCredit(Montant, GetCompte) == Comptabilite.EcritureComptable.Detail.DebitCredit.credit)
+                        if (MethodesComptabilite.GetDebitCredit(Montant, GetCompte) == RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.credit)
                             return Math.Abs(Montant);
                         else
                             return null;
@@ -673,7 +673,7 @@ namespace RENSATIX.Comptabilite
                         // Only the deposit label follows the customer's language. The other labels
                         // follow the interface language, so a single row can mix languages.
                         case Type.depot:
-                            return LangueClient == Langue.anglais ? "Deposit" : "Dépôt";
+                            return LangueClient == Entites.Parametre.Langue.anglais ? "Deposit" : "Dépôt";
                         case Type.transaction:
                             return "Transaction";
                         case Type.paiement:
@@ -690,7 +690,7 @@ namespace RENSATIX.Comptabilite
                 }
             }
 
-            public Langue LangueClient { get; set; }
+            public Entites.Parametre.Langue LangueClient { get; set; }
 
             public decimal Retenue { get; set; }
 
@@ -700,28 +700,28 @@ namespace RENSATIX.Comptabilite
             /// When langueDuClient is given, the title follows the customer's language. When it is
             /// null, the title follows the interface language.
             /// </summary>
-            public static string RapportsToString(Rapports rapport, Langue? langueDuClient = null)
+            public static string RapportsToString(Rapports rapport, Entites.Parametre.Langue? langueDuClient = null)
             {
                 if (langueDuClient != null)
                 {
                     switch (rapport)
                     {
                         case Rapports.ageDesComptes:
-                            return langueDuClient == Langue.anglais ? "Accounts aging" : "Âge des comptes";
+                            return langueDuClient == Entites.Parametre.Langue.anglais ? "Accounts aging" : "Âge des comptes";
                         case Rapports.etatDeCompte:
-                            return langueDuClient == Langue.anglais ? "Account statement" : "État de compte";
+                            return langueDuClient == Entites.Parametre.Langue.anglais ? "Account statement" : "État de compte";
                         case Rapports.releveClient:
-                            return langueDuClient == Langue.anglais ? "Customer statement" : "Relevé client";
+                            return langueDuClient == Entites.Parametre.Langue.anglais ? "Customer statement" : "Relevé client";
                         case Rapports.listeDesClients:
-                            return langueDuClient == Langue.anglais ? "List of customers" : "Liste des clients";
+                            return langueDuClient == Entites.Parametre.Langue.anglais ? "List of customers" : "Liste des clients";
                         case Rapports.listeDesFactures:
-                            return langueDuClient == Langue.anglais ? "List of invoices" : "Liste des factures";
+                            return langueDuClient == Entites.Parametre.Langue.anglais ? "List of invoices" : "Liste des factures";
                         case Rapports.listeDesPaiements:
-                            return langueDuClient == Langue.anglais ? "List of payments" : "Liste des paiements";
+                            return langueDuClient == Entites.Parametre.Langue.anglais ? "List of payments" : "Liste des paiements";
                         case Rapports.appelsService:
-                            return langueDuClient == Langue.anglais ? "Service Calls" : "Appels de service";
+                            return langueDuClient == Entites.Parametre.Langue.anglais ? "Service Calls" : "Appels de service";
                         case Rapports.retenueContractuelle:
-                            return langueDuClient == Langue.anglais ? "Contractual Holdback" : "Retenue contractuelle";
+                            return langueDuClient == Entites.Parametre.Langue.anglais ? "Contractual Holdback" : "Retenue contractuelle";
                         default:
                             return string.Empty;
                     }
@@ -798,7 +798,7 @@ namespace RENSATIX.Comptabilite
 
                         // The currency is formatted with the current culture, while the word
                         // before it follows the customer's language.
-                        retour += (LangueClient == Langue.anglais ? "Holdback " : "Retenue ") + RetenueMontant.ToString("C") + " (" + Methodes.PourcentageToString(RetenuePourcentage) + ")";
+                        retour += (LangueClient == Entites.Parametre.Langue.anglais ? "Holdback " : "Retenue ") + RetenueMontant.ToString("C") + " (" + Methodes.PourcentageToString(RetenuePourcentage) + ")";
                     }
 
                     return retour;

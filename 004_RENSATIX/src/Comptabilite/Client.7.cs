@@ -246,7 +246,7 @@ namespace RENSATIX.Comptabilite
                     {
                         // For a normal-side debit the sign of the input is discarded, e.g. -50 or
                         // 50 both store 50.
-                        if (categorie == CompteGL.Categorie.actifs || categorie == CompteGL.Categorie.depenses)
+                        if (categorie == CompteGL.Categorie.actif || categorie == CompteGL.Categorie.depenses)
                             montant = Math.Abs(mtn);
                         else
                         {
@@ -285,7 +285,7 @@ namespace RENSATIX.Comptabilite
                 {
                     if (debitcredit == EcritureComptable.Detail.DebitCredit.debit)
                     {
-                        if (categorie == CompteGL.Categorie.actifs || categorie == CompteGL.Categorie.depenses)
+                        if (categorie == CompteGL.Categorie.actif || categorie == CompteGL.Categorie.depenses)
                             montant += Math.Abs(mtn);
                         else
                         {

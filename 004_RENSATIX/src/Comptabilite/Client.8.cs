@@ -22,11 +22,11 @@ namespace RENSATIX.Comptabilite
                 // new enum members, gets an empty string.
                 switch (regroupement)
                 {
-                    case Comptabilite.Client.ControleRensatix.Regroupement.solvariaMembreAcheteur: return "Solvaria affiliés";
-                    case Comptabilite.Client.ControleRensatix.Regroupement.decosurface: return "Groupe Lumina";
-                    case Comptabilite.Client.ControleRensatix.Regroupement.solvaria: return "Solvaria";
-                    case Comptabilite.Client.ControleRensatix.Regroupement.na: return "Non Applicable";
-                    case Comptabilite.Client.ControleRensatix.Regroupement.areaDesign: return "Maison Vertigo";
+                    case RENSATIX.Comptabilite.Client.ControleRensatix.Regroupement.solvariaMembreAcheteur: return "Solvaria affiliés";
+                    case RENSATIX.Comptabilite.Client.ControleRensatix.Regroupement.decosurface: return "Groupe Lumina";
+                    case RENSATIX.Comptabilite.Client.ControleRensatix.Regroupement.solvaria: return "Solvaria";
+                    case RENSATIX.Comptabilite.Client.ControleRensatix.Regroupement.na: return "Non Applicable";
+                    case RENSATIX.Comptabilite.Client.ControleRensatix.Regroupement.areaDesign: return "Maison Vertigo";
                     default: return string.Empty;
                 }
             }
@@ -40,10 +40,10 @@ namespace RENSATIX.Comptabilite
                 {
                     // The folder name has no accent, unlike the display label for the same group,
                     // so the two cannot be swapped.
-                    case Comptabilite.Client.ControleRensatix.Regroupement.solvariaMembreAcheteur: return "Solvaria affilies";
-                    case Comptabilite.Client.ControleRensatix.Regroupement.decosurface: return "Groupe Lumina";
-                    case Comptabilite.Client.ControleRensatix.Regroupement.solvaria: return "Rensatix";
-                    case Comptabilite.Client.ControleRensatix.Regroupement.areaDesign: return "Maison Vertigo";
+                    case RENSATIX.Comptabilite.Client.ControleRensatix.Regroupement.solvariaMembreAcheteur: return "Solvaria affilies";
+                    case RENSATIX.Comptabilite.Client.ControleRensatix.Regroupement.decosurface: return "Groupe Lumina";
+                    case RENSATIX.Comptabilite.Client.ControleRensatix.Regroupement.solvaria: return "Rensatix";
+                    case RENSATIX.Comptabilite.Client.ControleRensatix.Regroupement.areaDesign: return "Maison Vertigo";
                     default: return string.Empty;
                 }
             }
@@ -67,10 +67,10 @@ namespace RENSATIX.Comptabilite
             {
                 switch (type)
                 {
-                    case Comptabilite.Client.ControleRensatix.TypeCommerce.detaillant: return "Détaillant";
-                    case Comptabilite.Client.ControleRensatix.TypeCommerce.detaillantEtDistributeur: return "Détaillant & Distributeur";
-                    case Comptabilite.Client.ControleRensatix.TypeCommerce.distributeur: return "Distributeur";
-                    case Comptabilite.Client.ControleRensatix.TypeCommerce.soustraitant: return "Sous-traitant";
+                    case RENSATIX.Comptabilite.Client.ControleRensatix.TypeCommerce.detaillant: return "Détaillant";
+                    case RENSATIX.Comptabilite.Client.ControleRensatix.TypeCommerce.detaillantEtDistributeur: return "Détaillant & Distributeur";
+                    case RENSATIX.Comptabilite.Client.ControleRensatix.TypeCommerce.distributeur: return "Distributeur";
+                    case RENSATIX.Comptabilite.Client.ControleRensatix.TypeCommerce.soustraitant: return "Sous-traitant";
                     default: return string.Empty;
                 }
             }
@@ -181,14 +181,14 @@ namespace RENSATIX.Comptabilite
                 {
                     switch (type)
                     {
-                        case Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.distributeur: return "Distributeur";
-                        case Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.distributeurOG: return "Distributeur initial";
-                        case Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.proprietaireNonCloud: return "Propriétaire non cloud";
-                        case Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.solvariaBureauChef: return "Solvaria (bureau chef)";
-                        case Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.solvariaMarchand: return "Solvaria (marchand)";
-                        case Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.regulier: return "Rensatix Cloud";
-                        case Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.autresFrais: return "Autres frais";
-                        case Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.rensatixPOS: return "Rensatix POS";
+                        case RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.distributeur: return "Distributeur";
+                        case RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.distributeurOG: return "Distributeur initial";
+                        case RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.proprietaireNonCloud: return "Propriétaire non cloud";
+                        case RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.solvariaBureauChef: return "Solvaria (bureau chef)";
+                        case RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.solvariaMarchand: return "Solvaria (marchand)";
+                        case RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.regulier: return "Rensatix Cloud";
+                        case RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.autresFrais: return "Autres frais";
+                        case RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.rensatixPOS: return "Rensatix POS";
                         default: return string.Empty;
                     }
                 }
@@ -199,76 +199,76 @@ namespace RENSATIX.Comptabilite
                 /// </summary>
                 public class VirtualMode
                 {
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_proprio_20_plus_regulier;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_proprio_19_moins_regulier;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_complete_regulier;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_lite_regulier;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_nomade_regulier;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_nomade_50EtMoins;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_nomade_51EtPlus;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_soustraitant;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_rensatix_pos;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_rensatix_pos_lic_add;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_complete_distributeur;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_lite_distributeur;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_complete_distributeurOG;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_lite_distributeurOG;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_proprio_20_plus_solvaria_marchand;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_proprio_20_plus_solvaria_bureau_chef;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_proprio_19_moins_solvaria_marchand;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_proprio_19_moins_solvaria_bureau_chef;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_complete_solvaria_marchand;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_complete_solvaria_bureau_chef;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_lite_solvaria_marchand;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_lite_solvaria_bureau_chef;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_crm;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_inventaire_camion;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_poste_pos;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_poste_easypost;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_acces_catalogue_regulier;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_acces_catalogue_distributeur;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_fourni_catalogue;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_partage_catalogue_intercie;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_partage_catalogue_consultation;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_shopify_standard;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_shopify_multi_channel;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_shopify_succ_additionel;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_shopify_centraliser_bf;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_shopify_bureau_chef;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_shopify_bureau_chef_10_plus;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_shopify_marchand;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_shopify_marchand_26_plus;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_passerelle_acomba_bureau_chef;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_synchro_banniere_bureau_chef;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_proprio_non_cloud;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_proprio_non_cloud_avec_crm;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_proprio_non_cloud_mobile;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_tranche_storage_cloud_supplementaire;
-                    public Comptabilite.Client.ControleRensatix.CharteDesPrix frais_paiement_mensuel;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_proprio_20_plus_regulier;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_proprio_19_moins_regulier;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_complete_regulier;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_lite_regulier;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_nomade_regulier;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_nomade_50EtMoins;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_nomade_51EtPlus;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_soustraitant;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_rensatix_pos;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_rensatix_pos_lic_add;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_complete_distributeur;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_lite_distributeur;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_complete_distributeurOG;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_lite_distributeurOG;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_proprio_20_plus_solvaria_marchand;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_proprio_20_plus_solvaria_bureau_chef;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_proprio_19_moins_solvaria_marchand;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_proprio_19_moins_solvaria_bureau_chef;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_complete_solvaria_marchand;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_complete_solvaria_bureau_chef;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_lite_solvaria_marchand;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_lite_solvaria_bureau_chef;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_crm;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_inventaire_camion;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_poste_pos;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_poste_easypost;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_acces_catalogue_regulier;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_acces_catalogue_distributeur;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_fourni_catalogue;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_partage_catalogue_intercie;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_partage_catalogue_consultation;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_shopify_standard;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_shopify_multi_channel;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_shopify_succ_additionel;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_shopify_centraliser_bf;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_shopify_bureau_chef;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_shopify_bureau_chef_10_plus;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_shopify_marchand;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_shopify_marchand_26_plus;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_passerelle_acomba_bureau_chef;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_synchro_banniere_bureau_chef;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_proprio_non_cloud;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_proprio_non_cloud_avec_crm;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_proprio_non_cloud_mobile;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_tranche_storage_cloud_supplementaire;
+                    public RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix frais_paiement_mensuel;
 
                     /// <summary>
                     /// Splits the full chart by price type, then picks one row per fee; Find
                     /// returns null when no row matches, so any of these fields can be null when
                     /// the chart is incomplete and callers must check before reading Prix.
                     /// </summary>
-                    public VirtualMode(List<Comptabilite.Client.ControleRensatix.CharteDesPrix> charte_prix)
+                    public VirtualMode(List<RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix> charte_prix)
                     {
-                        List<Comptabilite.Client.ControleRensatix.CharteDesPrix> regulier =
-                            charte_prix.FindAll(c => c.TypeDePrix == Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.regulier);
-                        List<Comptabilite.Client.ControleRensatix.CharteDesPrix> distributeur =
-                            charte_prix.FindAll(c => c.TypeDePrix == Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.distributeur);
-                        List<Comptabilite.Client.ControleRensatix.CharteDesPrix> distributeurOG =
-                            charte_prix.FindAll(c => c.TypeDePrix == Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.distributeurOG);
-                        List<Comptabilite.Client.ControleRensatix.CharteDesPrix> solvariaMarchand =
-                            charte_prix.FindAll(c => c.TypeDePrix == Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.solvariaMarchand);
-                        List<Comptabilite.Client.ControleRensatix.CharteDesPrix> solvariaBureauChef =
-                            charte_prix.FindAll(c => c.TypeDePrix == Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.solvariaBureauChef);
-                        List<Comptabilite.Client.ControleRensatix.CharteDesPrix> proprietaireNonCloud =
-                            charte_prix.FindAll(c => c.TypeDePrix == Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.proprietaireNonCloud);
-                        List<Comptabilite.Client.ControleRensatix.CharteDesPrix> autresFrais =
-                            charte_prix.FindAll(c => c.TypeDePrix == Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.autresFrais);
-                        List<Comptabilite.Client.ControleRensatix.CharteDesPrix> rensatixPOS =
-                            charte_prix.FindAll(c => c.TypeDePrix == Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.rensatixPOS);
+                        List<RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix> regulier =
+                            charte_prix.FindAll(c => c.TypeDePrix == RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.regulier);
+                        List<RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix> distributeur =
+                            charte_prix.FindAll(c => c.TypeDePrix == RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.distributeur);
+                        List<RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix> distributeurOG =
+                            charte_prix.FindAll(c => c.TypeDePrix == RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.distributeurOG);
+                        List<RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix> solvariaMarchand =
+                            charte_prix.FindAll(c => c.TypeDePrix == RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.solvariaMarchand);
+                        List<RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix> solvariaBureauChef =
+                            charte_prix.FindAll(c => c.TypeDePrix == RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.solvariaBureauChef);
+                        List<RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix> proprietaireNonCloud =
+                            charte_prix.FindAll(c => c.TypeDePrix == RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.proprietaireNonCloud);
+                        List<RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix> autresFrais =
+                            charte_prix.FindAll(c => c.TypeDePrix == RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.autresFrais);
+                        List<RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix> rensatixPOS =
+                            charte_prix.FindAll(c => c.TypeDePrix == RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix.rensatixPOS);
 
                         // The 19-and-under owner fee uses the plain licenceProprietaire licence,
                         // while the 20-and-over fee has its own licence value.

@@ -599,7 +599,9 @@ namespace RENSATIX.Comptabilite
             passif,
             capitaux,
             revenus,
-            depenses
+            depenses,
+            inconnu,
+            revenue
         }
     }
 }

@@ -5,7 +5,7 @@ using MySqlConnector;
 
 namespace RENSATIX.Comptabilite
 {
-    public class Devise
+    public partial class Devise
     {
         public int IdDevise { get; }
         public string IsoCode { get; }

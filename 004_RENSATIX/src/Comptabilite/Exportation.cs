@@ -37,7 +37,7 @@ namespace RENSATIX.Comptabilite
 
                     #region Propriétés.
                     public string GetDescriptionProduit
-                    { get { return Methodes.ToLowerFirstLetterCapitalize(Langue.IsAnglais() ? DescriptionProduitAn : DescriptionProduitFr); } }
+                    { get { return Methodes.ToLowerFirstLetterCapitalize(RENSATIX.Langue.IsAnglais() ? DescriptionProduitAn : DescriptionProduitFr); } }
 
                     /// <summary>
                     /// For purchases, a modified total is spread evenly over the quantity. Example:

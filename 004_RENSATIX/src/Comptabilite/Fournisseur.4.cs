@@ -250,11 +250,11 @@ namespace RENSATIX.Comptabilite
                 switch (statut)
                 {
                     case Statut.aVie:
-                        return Langue.IsAnglais() ? "For life" : "À vie";
+                        return RENSATIX.Langue.IsAnglais() ? "For life" : "À vie";
                     case Statut.inactif:
-                        return Langue.IsAnglais() ? "Inactive" : "Inactif";
+                        return RENSATIX.Langue.IsAnglais() ? "Inactive" : "Inactif";
                     case Statut.nonApplicable:
-                        return Langue.IsAnglais() ? "Not applicable" : "Non applicable";
+                        return RENSATIX.Langue.IsAnglais() ? "Not applicable" : "Non applicable";
                     default:
                         return string.Empty;
                 }

@@ -409,15 +409,15 @@ namespace RENSATIX.Comptabilite
                 {
                     if (modeIns)
                     {
-                        return Langue.IsAnglais() ? "Entry" : "Inscription";
+                        return RENSATIX.Langue.IsAnglais() ? "Entry" : "Inscription";
                     }
                     else
                     {
                         switch (type)
                         {
-                            case Type.credit: return Langue.IsAnglais() ? "Credit" : "Crédit";
-                            case Type.facture: return Langue.IsAnglais() ? "Invoice" : "Facture";
-                            case Type.inscription: return Langue.IsAnglais() ? "Entry" : "Inscription";
+                            case Type.credit: return RENSATIX.Langue.IsAnglais() ? "Credit" : "Crédit";
+                            case Type.facture: return RENSATIX.Langue.IsAnglais() ? "Invoice" : "Facture";
+                            case Type.inscription: return RENSATIX.Langue.IsAnglais() ? "Entry" : "Inscription";
                             default: return string.Empty;
                         }
                     }
@@ -426,15 +426,15 @@ namespace RENSATIX.Comptabilite
                 {
                     if (modeIns)
                     {
-                        return Langue.IsAnglais() ? "Supplier Entry" : "Inscription fournisseur";
+                        return RENSATIX.Langue.IsAnglais() ? "Supplier Entry" : "Inscription fournisseur";
                     }
                     else
                     {
                         switch (type)
                         {
-                            case Type.credit: return Langue.IsAnglais() ? "Supplier Credit" : "Crédit fournisseur";
-                            case Type.facture: return Langue.IsAnglais() ? "Supplier Invoice" : "Facture fournisseur";
-                            case Type.inscription: return Langue.IsAnglais() ? "Supplier Entry" : "Inscription fournisseur";
+                            case Type.credit: return RENSATIX.Langue.IsAnglais() ? "Supplier Credit" : "Crédit fournisseur";
+                            case Type.facture: return RENSATIX.Langue.IsAnglais() ? "Supplier Invoice" : "Facture fournisseur";
+                            case Type.inscription: return RENSATIX.Langue.IsAnglais() ? "Supplier Entry" : "Inscription fournisseur";
                         }
                         return string.Empty;
                     }
@@ -601,14 +601,14 @@ namespace RENSATIX.Comptabilite
                 public void SetMontant(decimal mtn, EcritureComptable.Detail.DebitCredit debitcredit, CompteGL.Categorie categorie)
                 {
                     // The sign of the stored amount follows the account's normal side. A debit is
-                    // positive only on expense accounts or when no category is given. A credit is
+                    // positive only on asset or expense accounts. A credit is
                     // positive only on equity, liability or revenue accounts. Any other pairing
                     // stores the amount as zero or negative. For example, 100 debited to a
                     // liability account is stored as -100, and 100 credited to the same account is
                     // stored as 100.
                     if (debitcredit == EcritureComptable.Detail.DebitCredit.debit)
                     {
-                        if (categorie == CompteGL.Categorie._null || categorie == CompteGL.Categorie.depenses)
+                        if (categorie == CompteGL.Categorie.actif || categorie == CompteGL.Categorie.depenses)
                         {
                             Montant = Math.Abs(mtn);
                         }
@@ -660,7 +660,7 @@ namespace RENSATIX.Comptabilite
                     // 70.
                     if (debitcredit == EcritureComptable.Detail.DebitCredit.debit)
                     {
-                        if (categorie == CompteGL.Categorie._null || categorie == CompteGL.Categorie.depenses)
+                        if (categorie == CompteGL.Categorie.actif || categorie == CompteGL.Categorie.depenses)
                         {
                             Montant += Math.Abs(mtn);
                         }

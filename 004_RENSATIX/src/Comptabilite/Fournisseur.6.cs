@@ -92,7 +92,7 @@ namespace RENSATIX.Comptabilite
                     get
                     {
                         if (ConversionMetreCarre != Entites.Produit.TypeConversion.none)
-                            return Entites.Produit.TypeConversionToUMString(ConversionMetreCarre, Langue.IsAnglais());
+                            return Entites.Produit.TypeConversionToUMString(ConversionMetreCarre, RENSATIX.Langue.IsAnglais());
                         else
                             return UM;
                     }
@@ -447,7 +447,7 @@ namespace RENSATIX.Comptabilite
 
                     #region Propriétés.
                     public string Description
-                    { get { return Methodes.ToLowerFirstLetterCapitalize(Langue.IsAnglais() ? DescriptionAn : DescriptionFr); } }
+                    { get { return Methodes.ToLowerFirstLetterCapitalize(RENSATIX.Langue.IsAnglais() ? DescriptionAn : DescriptionFr); } }
 
                     /// <summary>
                     /// When ConversionMetreCarre is true, the conversion is always applied here,

@@ -530,11 +530,11 @@ namespace RENSATIX.Comptabilite
                 switch (type)
                 {
                     case Type.depot:
-                        return Langue.IsAnglais() ? "Deposit" : "Dépôt";
+                        return RENSATIX.Langue.IsAnglais() ? "Deposit" : "Dépôt";
                     case Type.paiement:
-                        return Langue.IsAnglais() ? "Payment" : "Paiement";
+                        return RENSATIX.Langue.IsAnglais() ? "Payment" : "Paiement";
                     case Type.remboursement:
-                        return Langue.IsAnglais() ? "Reimbursement" : "Remboursement";
+                        return RENSATIX.Langue.IsAnglais() ? "Reimbursement" : "Remboursement";
                     default:
                         return String.Empty;
                 }

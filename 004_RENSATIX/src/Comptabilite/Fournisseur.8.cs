@@ -148,7 +148,7 @@ namespace RENSATIX.Comptabilite
                 {
                     if (debitcredit == EcritureComptable.Detail.DebitCredit.debit)
                     {
-                        if (categorie == CompteGL.Categorie.actifs || categorie == CompteGL.Categorie.depenses) montant = Math.Abs(mtn);
+                        if (categorie == CompteGL.Categorie.actif || categorie == CompteGL.Categorie.depenses) montant = Math.Abs(mtn);
                         else if (mtn > decimal.Zero) montant = mtn * -1;
                         else montant = mtn;
                     }
@@ -650,16 +650,16 @@ namespace RENSATIX.Comptabilite
                 public static string TypeInscriptionToString(TypeInscription type, bool modeIns)
                 {
                     // Here too entry mode wins over the type. Unlike the property above, the
-                    // language comes from Langue.IsAnglais() rather than from a report setting.
-                    if (modeIns) return Langue.IsAnglais() ? "Entry" : "Inscription";
+                    // language comes from RENSATIX.Langue.IsAnglais() rather than from a report setting.
+                    if (modeIns) return RENSATIX.Langue.IsAnglais() ? "Entry" : "Inscription";
 
                     switch (type)
                     {
-                        case TypeInscription.credit: return Langue.IsAnglais() ? "Credit" : "Crédit";
-                        case TypeInscription.facture: return Langue.IsAnglais() ? "Invoice" : "Facture";
-                        case TypeInscription.depot: return Langue.IsAnglais() ? "Deposit" : "Dépôt";
-                        case TypeInscription.paiement: return Langue.IsAnglais() ? "Payment" : "Paiement";
-                        case TypeInscription.remboursement: return Langue.IsAnglais() ? "Reimbursement" : "Remboursement";
+                        case TypeInscription.credit: return RENSATIX.Langue.IsAnglais() ? "Credit" : "Crédit";
+                        case TypeInscription.facture: return RENSATIX.Langue.IsAnglais() ? "Invoice" : "Facture";
+                        case TypeInscription.depot: return RENSATIX.Langue.IsAnglais() ? "Deposit" : "Dépôt";
+                        case TypeInscription.paiement: return RENSATIX.Langue.IsAnglais() ? "Payment" : "Paiement";
+                        case TypeInscription.remboursement: return RENSATIX.Langue.IsAnglais() ? "Reimbursement" : "Remboursement";
                         // A value outside the enum gives an empty label rather than an exception.
                         default: return string.Empty;
                     }
@@ -855,7 +855,7 @@ namespace RENSATIX.Comptabilite
                     if (ReportEnglish.HasValue)
                         return ModuleFournisseur == Module.soldePrecedent ? (ReportEnglish.Value ? "Previous balance" : "Solde précédent") : "";
                     else
-                        return ModuleFournisseur == Module.soldePrecedent ? (Langue.IsAnglais() ? "Previous balance" : "Solde précédent") : string.Empty;
+                        return ModuleFournisseur == Module.soldePrecedent ? (RENSATIX.Langue.IsAnglais() ? "Previous balance" : "Solde précédent") : string.Empty;
                 }
             }
 
@@ -896,21 +896,21 @@ namespace RENSATIX.Comptabilite
 
             public string Facture { get; set; }
             /// <summary>
-            /// Report titles use the application language from Langue.IsAnglais(), not a per-report
+            /// Report titles use the application language from RENSATIX.Langue.IsAnglais(), not a per-report
             /// ReportEnglish setting. An unlisted report returns an empty title.
             /// </summary>
             public static string RapportsToString(Rapports rapport)
             {
                 switch (rapport)
                 {
-                    case Rapports.ageDesComptes: return Langue.IsAnglais() ? "Accounts aging" : "Âge des comptes";
-                    case Rapports.etatDeCompte: return Langue.IsAnglais() ? "Account statement" : "État de compte";
-                    case Rapports.releveFournisseur: return Langue.IsAnglais() ? "Supplier statement" : "Relevé fournisseur";
-                    case Rapports.listeDesFournisseurs: return Langue.IsAnglais() ? "List of suppliers" : "Liste des fournisseurs";
-                    case Rapports.listeDesFactures: return Langue.IsAnglais() ? "List of invoices" : "Liste des factures";
-                    case Rapports.listeDesPaiements: return Langue.IsAnglais() ? "List of payments" : "Liste des paiements";
-                    case Rapports.escomptesPermis: return Langue.IsAnglais() ? "Discounts allowed" : "Escomptes permis";
-                    case Rapports.retenueContractuelle: return Langue.IsAnglais() ? "Contractual holdback" : "Retenue contractuelle";
+                    case Rapports.ageDesComptes: return RENSATIX.Langue.IsAnglais() ? "Accounts aging" : "Âge des comptes";
+                    case Rapports.etatDeCompte: return RENSATIX.Langue.IsAnglais() ? "Account statement" : "État de compte";
+                    case Rapports.releveFournisseur: return RENSATIX.Langue.IsAnglais() ? "Supplier statement" : "Relevé fournisseur";
+                    case Rapports.listeDesFournisseurs: return RENSATIX.Langue.IsAnglais() ? "List of suppliers" : "Liste des fournisseurs";
+                    case Rapports.listeDesFactures: return RENSATIX.Langue.IsAnglais() ? "List of invoices" : "Liste des factures";
+                    case Rapports.listeDesPaiements: return RENSATIX.Langue.IsAnglais() ? "List of payments" : "Liste des paiements";
+                    case Rapports.escomptesPermis: return RENSATIX.Langue.IsAnglais() ? "Discounts allowed" : "Escomptes permis";
+                    case Rapports.retenueContractuelle: return RENSATIX.Langue.IsAnglais() ? "Contractual holdback" : "Retenue contractuelle";
                     default: return string.Empty;
 
                 }

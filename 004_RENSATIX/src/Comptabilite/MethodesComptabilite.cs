@@ -4,6 +4,7 @@ using System.Runtime;
 using System.Linq;
 using System.Data;
 using MySqlConnector;
+using static RENSATIX.Comptabilite.Comptabilite;
 
 namespace RENSATIX.Comptabilite
 {

@@ -1968,7 +1968,7 @@ namespace RENSATIX.Comptabilite
             Entites.Pays pays = Entites.Singleton.GetInstance.GetDatabase.GetPays.GetPaysParId(cheque.IdPays);
             Entites.Province province = Entites.Singleton.GetInstance.GetDatabase.GetProvince.GetProvinceParId(cheque.IdProvince);
 
-            Comptabilite.XtraRapportComptabilite.Cheque.Cheque pChq = new Comptabilite.XtraRapportComptabilite.Cheque.Cheque();
+            RENSATIX.Comptabilite.XtraRapportComptabilite.Cheque.Cheque pChq = new RENSATIX.Comptabilite.XtraRapportComptabilite.Cheque.Cheque();
             pChq.Adresse = cheque.Adresse;
             pChq.Beneficiaire = cheque.Nom;
             pChq.ChequeAnnule = ecriture.Annule;
@@ -1992,9 +1992,9 @@ namespace RENSATIX.Comptabilite
             {
                 Entites.Parametre.Template modele = Entites.Singleton.GetInstance.GetDatabase.GetTemplate.GetTemplate(param_comp.IdChequeEcritureDefaut);
                 if (modele.Langue == Entites.Parametre.Langue.anglais)
-                    report = new Comptabilite.XtraRapportComptabilite.Cheque.XtraChequeAn(pChq);
+                    report = new RENSATIX.Comptabilite.XtraRapportComptabilite.Cheque.XtraChequeAn(pChq);
                 else
-                    report = new Comptabilite.XtraRapportComptabilite.Cheque.XtraChequeFr(pChq);
+                    report = new RENSATIX.Comptabilite.XtraRapportComptabilite.Cheque.XtraChequeFr(pChq);
 
                 using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(modele.Fichier))
                 {
@@ -2004,9 +2004,9 @@ namespace RENSATIX.Comptabilite
             else
             {
                 if (Entites.Parametre.Langue.IsAnglais())
-                    report = new Comptabilite.XtraRapportComptabilite.Cheque.XtraChequeAn(pChq);
+                    report = new RENSATIX.Comptabilite.XtraRapportComptabilite.Cheque.XtraChequeAn(pChq);
                 else
-                    report = new Comptabilite.XtraRapportComptabilite.Cheque.XtraChequeFr(pChq);
+                    report = new RENSATIX.Comptabilite.XtraRapportComptabilite.Cheque.XtraChequeFr(pChq);
             }
 
             report.CreateDocument();
@@ -2050,7 +2050,7 @@ namespace RENSATIX.Comptabilite
 
             }
 
-            Comptabilite.XtraRapportComptabilite.XtraEcritureComptable report = new Comptabilite.XtraRapportComptabilite.XtraEcritureComptable(ecriture, lstDetails);
+            RENSATIX.Comptabilite.XtraRapportComptabilite.XtraEcritureComptable report = new RENSATIX.Comptabilite.XtraRapportComptabilite.XtraEcritureComptable(ecriture, lstDetails);
             report.CreateDocument();
             frmPrint frm = new frmPrint(report);
             frm.Show();
@@ -2186,16 +2186,16 @@ namespace RENSATIX.Comptabilite
                 if (Entites.Parametre.Langue.IsAnglais()) header.Title = string.Format("CUSTOMERS ENTRIES - ARCHIVE # {0}", archive.Numero);
                 else header.Title = string.Format("INSCRIPTIONS CLIENTS - ARCHIVE # {0}", archive.Numero);
                 List<Client.TransfertClient.InscriptionGL> lstInscription = Entites.Singleton.GetInstance.GetDatabase.GetTransfertClient.GetLstInscriptionGLPourArchive(archive.IdArchive);
-                Comptabilite.XtraRapportClient.Transfert.xtraInscriptionsGL reportInscriptions = new Comptabilite.XtraRapportClient.Transfert.xtraInscriptionsGL(header, lstInscription);
+                RENSATIX.Comptabilite.XtraRapportClient.Transfert.xtraInscriptionsGL reportInscriptions = new RENSATIX.Comptabilite.XtraRapportClient.Transfert.xtraInscriptionsGL(header, lstInscription);
                 reportInscriptions.CreateDocument();
 
                 List<Client.TransfertClient.GrandLivre> lstGL = Entites.Singleton.GetInstance.GetDatabase.GetTransfertClient.GetGrandLivrePourArchive(archive.IdArchive);
                 if (Entites.Parametre.Langue.IsAnglais()) header.Title = string.Format("CUSTOMER GENERAL LEDGER - ARCHIVE # {0}", archive.Numero);
                 else header.Title = string.Format("GRAND LIVRE CLIENT - ARCHIVE # {0}", archive.Numero);
-                Comptabilite.XtraRapportClient.Transfert.xtraGrandLivre reportGL = new Comptabilite.XtraRapportClient.Transfert.xtraGrandLivre(header, lstGL);
+                RENSATIX.Comptabilite.XtraRapportClient.Transfert.xtraGrandLivre reportGL = new RENSATIX.Comptabilite.XtraRapportClient.Transfert.xtraGrandLivre(header, lstGL);
                 reportGL.CreateDocument();
 
-                Comptabilite.XtraRapportClient.Transfert.xtraTransfertClient report = new Comptabilite.XtraRapportClient.Transfert.xtraTransfertClient(null, null, null, reportInscriptions, reportGL);
+                RENSATIX.Comptabilite.XtraRapportClient.Transfert.xtraTransfertClient report = new RENSATIX.Comptabilite.XtraRapportClient.Transfert.xtraTransfertClient(null, null, null, reportInscriptions, reportGL);
                 frmPrint frm = new frmPrint(report);
                 frm.Show();
                 Cursor = Cursors.Default;

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Properties;
+using static RENSATIX.Comptabilite.Comptabilite;
 
 namespace RENSATIX.Comptabilite
 {

@@ -328,7 +328,7 @@ namespace RENSATIX.Comptabilite
       List<Client.InscriptionClient> lstInscription = Singleton.GetInstance.GetDatabase.GetInscriptionClient.GetLstInscriptionClientParPaiement(paiementEnCours.IdPaiement);
       AppliquerTaxeAuBV(lstInscription);
 
-      Comptabilite.XtraRapportClient.Rapport.XtraAvisPaiement report = new Comptabilite.XtraRapportClient.Rapport.XtraAvisPaiement(client, lstInscription, cmbModePaiement.Text);
+      RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraAvisPaiement report = new RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraAvisPaiement(client, lstInscription, cmbModePaiement.Text);
 
       // The file is named from the payment number, so sending the same payment again overwrites
       // the earlier temporary file.

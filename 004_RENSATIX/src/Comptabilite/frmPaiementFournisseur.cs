@@ -3253,11 +3253,11 @@ namespace RENSATIX.Comptabilite
                         payableFournisseur.IdChequeFournisseurDefaut, null, null);
                 if (templateCheque.Langue == Entites.Parametre.Langue.anglais)
                     rapport =
-                        new Comptabilite.XtraRapportFournisseur.Cheque.XtraChequeAn(
+                        new RENSATIX.Comptabilite.XtraRapportFournisseur.Cheque.XtraChequeAn(
                             Entites.Singleton.GetInstance.GetDatabase.GetPaiementFournisseur
                                 .GetLstFacturePayeesParPaiementAn(pmt.IdPaiement, paramCompta.IdDeviseDefaut),
                             0, 0, 1, cheque, templateCheque.Fichier);
-                else rapport = new Comptabilite.XtraRapportFournisseur.Cheque.XtraChequeFr(
+                else rapport = new RENSATIX.Comptabilite.XtraRapportFournisseur.Cheque.XtraChequeFr(
                     Entites.Singleton.GetInstance.GetDatabase.GetPaiementFournisseur.GetLstFacturePayeesParPaiement(
                         pmt.IdPaiement, paramCompta.IdDeviseDefaut), 0, 0, 1, cheque, templateCheque.Fichier);
 
@@ -3270,13 +3270,13 @@ namespace RENSATIX.Comptabilite
             else
             {
                 if (Langue.IsAnglais())
-                    rapport = new Comptabilite.XtraRapportFournisseur.Cheque.XtraChequeAn(
+                    rapport = new RENSATIX.Comptabilite.XtraRapportFournisseur.Cheque.XtraChequeAn(
                         Entites.Singleton.GetInstance.GetDatabase.GetPaiementFournisseur
                             .GetLstFacturePayeesParPaiementAn(pmt.IdPaiement, paramCompta.IdDeviseDefaut), 0, 0, 1,
                         cheque, null);
                 else
                     rapport =
-                        new Comptabilite.XtraRapportFournisseur.Cheque.XtraChequeFr(
+                        new RENSATIX.Comptabilite.XtraRapportFournisseur.Cheque.XtraChequeFr(
                             Entites.Singleton.GetInstance.GetDatabase.GetPaiementFournisseur
                                 .GetLstFacturePayeesParPaiement(pmt.IdPaiement, paramCompta.IdDeviseDefaut), 0, 0,
                             1, cheque, null);

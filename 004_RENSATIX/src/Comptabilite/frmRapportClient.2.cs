@@ -170,11 +170,11 @@ namespace RENSATIX.Comptabilite
                     }
 
                     MethodesComptabilite.HandleZeroResult(lstEtatDeCompte, txtClientDe.Text, txtClientA.Text);
-                    report = new Comptabilite.XtraRapportClient.Rapport.XtraEtatDeCompte(head, lstEtatDeCompte, Convert.ToInt32(numCycle.Value));
+                    report = new RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraEtatDeCompte(head, lstEtatDeCompte, Convert.ToInt32(numCycle.Value));
                     // The report shows grouping by project or by transaction type, never both. The
                     // group that does not apply is removed.
-                    if (!chkGrouperParProjet.Checked) ((Comptabilite.XtraRapportClient.Rapport.XtraEtatDeCompte)report).RemoveGroupProjet();
-                    else ((Comptabilite.XtraRapportClient.Rapport.XtraEtatDeCompte)report).RemoveGroupTypeTransaction();
+                    if (!chkGrouperParProjet.Checked) ((RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraEtatDeCompte)report).RemoveGroupProjet();
+                    else ((RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraEtatDeCompte)report).RemoveGroupTypeTransaction();
                     break;
                 case Client.RapportClient.Rapports.ageDesComptes:
                     // Both radio buttons unchecked means all transactions, and Statut stays empty
@@ -212,15 +212,15 @@ namespace RENSATIX.Comptabilite
                     // the checkbox is ticked.
                     if (inclusion != Client.RapportClient.InclusionAgeDesComptes.seulementDepot && chkNePasImpCompteCrediteur.Checked) NePasImprimerCompteCrediteur(lstAgeDesComptes);
                     head.Title = Client.RapportClient.RapportsToString(Client.RapportClient.Rapports.ageDesComptes).ToUpper();
-                    Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes.Donnees d;
-                    if (rdnSeulementDepotAgeDesComptes.Checked) d = Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes.Donnees.depot;
-                    else d = Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes.Donnees.facture;
-                    report = new Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes(head, lstAgeDesComptes, Convert.ToInt32(numCycle.Value), this.MdiParent, trierPar, trierPar == Client.RapportClient.TriePar.numeroVendeur, d, projet == null ? 0 : projet.Id);
+                    RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes.Donnees d;
+                    if (rdnSeulementDepotAgeDesComptes.Checked) d = RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes.Donnees.depot;
+                    else d = RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes.Donnees.facture;
+                    report = new RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes(head, lstAgeDesComptes, Convert.ToInt32(numCycle.Value), this.MdiParent, trierPar, trierPar == Client.RapportClient.TriePar.numeroVendeur, d, projet == null ? 0 : projet.Id);
                     // With one receivable account or fewer in the data, the per-receivable footer
                     // would only repeat the grand total, so it is removed.
                     if (lstAgeDesComptes.GroupBy(c => c.IdRecevable).Count() <= 1)
                     {
-                        ((Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes)report).RemoveReceivableFooter();
+                        ((RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes)report).RemoveReceivableFooter();
                     }
 
                     // Salesperson bands stay only when sorting by salesperson number. In that
@@ -228,13 +228,13 @@ namespace RENSATIX.Comptabilite
                     // the break, the footer is dropped and the group header stays.
                     if (trierPar != Client.RapportClient.TriePar.numeroVendeur)
                     {
-                        ((Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes)report).RemoveSalespersonGroupBand();
-                        ((Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes)report).RemoveSalespersonFooter();
+                        ((RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes)report).RemoveSalespersonGroupBand();
+                        ((RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes)report).RemoveSalespersonFooter();
                     }
-                    else if (trierPar == Client.RapportClient.TriePar.numeroVendeur && chkSautPageVendeur.Checked) ((Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes)report).PageBreakSalespersonGroup();
-                    else if (trierPar == Client.RapportClient.TriePar.numeroVendeur && !chkSautPageVendeur.Checked) ((Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes)report).RemoveSalespersonFooter();
+                    else if (trierPar == Client.RapportClient.TriePar.numeroVendeur && chkSautPageVendeur.Checked) ((RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes)report).PageBreakSalespersonGroup();
+                    else if (trierPar == Client.RapportClient.TriePar.numeroVendeur && !chkSautPageVendeur.Checked) ((RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes)report).RemoveSalespersonFooter();
 
-                    if (!chkGrouperParProjet.Checked) ((Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes)report).RemoveProjectHeader();
+                    if (!chkGrouperParProjet.Checked) ((RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes)report).RemoveProjectHeader();
                     
                     break;
                 case Client.RapportClient.Rapports.releveClient:
@@ -326,14 +326,14 @@ namespace RENSATIX.Comptabilite
                         }
                     }
 
-                    report = new Comptabilite.XtraRapportClient.Rapport.XtraReleveClient(head, lstReleveClient, chkGroupeParTransaction.Checked);
+                    report = new RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraReleveClient(head, lstReleveClient, chkGroupeParTransaction.Checked);
 
                     // Grouping by month removes the year footer. Grouping by neither month nor
                     // year removes the year group as well.
-                    if (!chkGrouperParMois.Checked) ((Comptabilite.XtraRapportClient.Rapport.XtraReleveClient)report).RemoveGroupMois();
-                    else ((Comptabilite.XtraRapportClient.Rapport.XtraReleveClient)report).RemoveFooterAnnee();
+                    if (!chkGrouperParMois.Checked) ((RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraReleveClient)report).RemoveGroupMois();
+                    else ((RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraReleveClient)report).RemoveFooterAnnee();
 
-                    if (!chkGrouperParMois.Checked && !chkGrouperParAnnee.Checked) ((Comptabilite.XtraRapportClient.Rapport.XtraReleveClient)report).RemoveGroupAnnee();
+                    if (!chkGrouperParMois.Checked && !chkGrouperParAnnee.Checked) ((RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraReleveClient)report).RemoveGroupAnnee();
 
                     break;
                 case Client.RapportClient.Rapports.listeDesClients:
@@ -392,13 +392,13 @@ namespace RENSATIX.Comptabilite
                     {
                         List<Client> lstClientEnTete = Entites.Singleton.GetInstance.GetDatabase.GetRapportClient.GetLstClients(txtClientDeListe.Text.Trim(), txtClientAListe.Text.Trim(), actif, vendeur_id, Convert.ToInt32(cmbTypeDeClient.SelectedValue), Convert.ToInt32(cmbTypeVente.SelectedValue), Convert.ToInt32(cmbBanniere.SelectedValue), trierPar);
 
-                        report = new Comptabilite.XtraRapportClient.Rapport.XtraListeClients(head, lstClientEnTete, trierPar);
+                        report = new RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraListeClients(head, lstClientEnTete, trierPar);
                     }
                     else
                     {
                         List<Client> lstContact = Entites.Singleton.GetInstance.GetDatabase.GetRapportClient.GetLstContacts(txtClientDeListe.Text.Trim(), txtClientAListe.Text.Trim(), actif, vendeur_id, Convert.ToInt32(cmbTypeDeClient.SelectedValue), Convert.ToInt32(cmbTypeVente.SelectedValue), Convert.ToInt32(cmbBanniere.SelectedValue), trierPar);
 
-                        report = new Comptabilite.XtraRapportClient.Rapport.XtraListeContacts(head, lstContact, trierPar);
+                        report = new RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraListeContacts(head, lstContact, trierPar);
                     }
 
                     break;
@@ -459,8 +459,8 @@ namespace RENSATIX.Comptabilite
                     }
 
                     // Unless grouping by province is chosen, the tax grouping band is removed.
-                    report = new Comptabilite.XtraRapportClient.Transfert.xtraListeFacture(head, lstFactures, false);
-                    if (!chkGrouperParProvince.Checked) ((Comptabilite.XtraRapportClient.Transfert.xtraListeFacture)report).RemoveTaxGrouping();
+                    report = new RENSATIX.Comptabilite.XtraRapportClient.Transfert.xtraListeFacture(head, lstFactures, false);
+                    if (!chkGrouperParProvince.Checked) ((RENSATIX.Comptabilite.XtraRapportClient.Transfert.xtraListeFacture)report).RemoveTaxGrouping();
                     break;
                 case Client.RapportClient.Rapports.listeDesPaiements:
                     head.FromDate = dtpDu.Date;
@@ -526,8 +526,8 @@ namespace RENSATIX.Comptabilite
                     // here.
                     List<Client.TransfertClient.Paiement> lstPaiements = Entites.Singleton.GetInstance.GetDatabase.GetRapportClient.GetLstPaiements(dtpDu.Date, dtpAu.Date, txtClientDeReleve.Text.Trim(), txtClientAReleve.Text.Trim(), idModePmt, chkDepot.Checked, chkPaiement.Checked, chkRemboursement.Checked, chkPmtAnnule.Checked, chkEchantillon.Checked, Convert.ToInt32(cmbSuccursale.SelectedValue), projet == null ? 0 : projet.Id);
 
-                    report = new Comptabilite.XtraRapportClient.Transfert.xtraListePaiement(head, lstPaiements);
-                    ((Comptabilite.XtraRapportClient.Transfert.xtraListePaiement)report).RemoveGroupByDate();
+                    report = new RENSATIX.Comptabilite.XtraRapportClient.Transfert.xtraListePaiement(head, lstPaiements);
+                    ((RENSATIX.Comptabilite.XtraRapportClient.Transfert.xtraListePaiement)report).RemoveGroupByDate();
                     break;
                 case Client.RapportClient.Rapports.appelsService:
 
@@ -711,20 +711,20 @@ namespace RENSATIX.Comptabilite
                     head.Title = Client.RapportClient.RapportsToString(Client.RapportClient.Rapports.retenueContractuelle).ToUpper();
                     // The holdback report reuses the aged receivables layout with the retenue data
                     // mode, and applies the same band removal rules.
-                    report = new Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes(head, lstRetenue, Convert.ToInt32(numCycle.Value), this.MdiParent, trierPar, trierPar == Client.RapportClient.TriePar.numeroVendeur, Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes.Donnees.retenue, projet == null ? 0 : projet.Id);
+                    report = new RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes(head, lstRetenue, Convert.ToInt32(numCycle.Value), this.MdiParent, trierPar, trierPar == Client.RapportClient.TriePar.numeroVendeur, RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes.Donnees.retenue, projet == null ? 0 : projet.Id);
                     if (lstRetenue.GroupBy(c => c.IdRecevable).Count() <= 1)
                     {
-                        ((Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes)report).RemoveReceivableFooter();
+                        ((RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes)report).RemoveReceivableFooter();
                     }
                     if (trierPar != Client.RapportClient.TriePar.numeroVendeur)
                     {
-                        ((Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes)report).RemoveSalespersonGroupBand();
-                        ((Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes)report).RemoveSalespersonFooter();
+                        ((RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes)report).RemoveSalespersonGroupBand();
+                        ((RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes)report).RemoveSalespersonFooter();
                     }
-                    else if (trierPar == Client.RapportClient.TriePar.numeroVendeur && chkSautPageVendeur.Checked) ((Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes)report).PageBreakSalespersonGroup();
-                    else if (trierPar == Client.RapportClient.TriePar.numeroVendeur && !chkSautPageVendeur.Checked) ((Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes)report).RemoveSalespersonFooter();
+                    else if (trierPar == Client.RapportClient.TriePar.numeroVendeur && chkSautPageVendeur.Checked) ((RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes)report).PageBreakSalespersonGroup();
+                    else if (trierPar == Client.RapportClient.TriePar.numeroVendeur && !chkSautPageVendeur.Checked) ((RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes)report).RemoveSalespersonFooter();
 
-                    if (!chkGrouperParProjet.Checked) ((Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes)report).RemoveProjectHeader();
+                    if (!chkGrouperParProjet.Checked) ((RENSATIX.Comptabilite.XtraRapportClient.Rapport.XtraAgeDesComptes)report).RemoveProjectHeader();
                     break;
             }
 

@@ -6,6 +6,7 @@ using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
 using RENSATIX.Flickering;
+using static RENSATIX.Comptabilite.Comptabilite;
 
 namespace RENSATIX.Comptabilite
 {

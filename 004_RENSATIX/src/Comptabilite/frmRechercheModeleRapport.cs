@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using RENSATIX.Entites;
+using static RENSATIX.Comptabilite.Comptabilite;
 
 namespace RENSATIX.Comptabilite
 {

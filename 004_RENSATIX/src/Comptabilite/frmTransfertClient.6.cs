@@ -343,9 +343,9 @@ namespace RENSATIX.Comptabilite
 
             // A report whose section is excluded stays null, and that null is passed as it is to
             // the combined report.
-            Comptabilite.XtraRapportClient.Transfert.xtraListeFacture rptListeFactures = null;
-            Comptabilite.XtraRapportClient.Transfert.xtraJournalVente rptJournalVente = null;
-            Comptabilite.XtraRapportClient.Transfert.xtraListePaiement rptListePaiement = null;
+            RENSATIX.Comptabilite.XtraRapportClient.Transfert.xtraListeFacture rptListeFactures = null;
+            RENSATIX.Comptabilite.XtraRapportClient.Transfert.xtraJournalVente rptJournalVente = null;
+            RENSATIX.Comptabilite.XtraRapportClient.Transfert.xtraListePaiement rptListePaiement = null;
 
             // The invoice list and the sales journal are skipped only when the run is limited to
             // payments.

@@ -238,8 +238,8 @@ namespace RENSATIX.Comptabilite
             // setting the title and calling CreateDocument matters.
             header.FromDate = dtpInscription.Date;
 
-            Comptabilite.XtraRapportFournisseur.XtraListeFacture xListeFacture = null;
-            Comptabilite.XtraRapportFournisseur.XtraListePaiement xListePaiement = null;
+            RENSATIX.Comptabilite.XtraRapportFournisseur.XtraListeFacture xListeFacture = null;
+            RENSATIX.Comptabilite.XtraRapportFournisseur.XtraListePaiement xListePaiement = null;
             // Either list report may stay null when excluded. The combined report receives these
             // nulls as they are.
             if (transfererSeulement != Parametre.Comptabilite.Usager.TransfererSeulement.seulementPaiements)
@@ -253,7 +253,7 @@ namespace RENSATIX.Comptabilite
                 // period and branch.
                 var lstFactures = Singleton.GetInstance.GetDatabase.GetTransfertFournisseur.GetLstFactures(dtpInscription.Date, 0, -1, string.Empty, string.Empty, string.Empty, string.Empty, 0, 0, 0, 0, 0, 0, 0, Convert.ToInt32(cmbSuccursale.SelectedValue));
 
-                xListeFacture = new Comptabilite.XtraRapportFournisseur.XtraListeFacture(header, lstFactures, null);
+                xListeFacture = new RENSATIX.Comptabilite.XtraRapportFournisseur.XtraListeFacture(header, lstFactures, null);
                 xListeFacture.CreateDocument();
             }
             if (transfererSeulement != Parametre.Comptabilite.Usager.TransfererSeulement.seulementFactures)
@@ -265,7 +265,7 @@ namespace RENSATIX.Comptabilite
 
                 var lstPaiements = Singleton.GetInstance.GetDatabase.GetTransfertFournisseur.GetLstPaiements(dtpInscription.Date, 0, -1,string.Empty, string.Empty, string.Empty, string.Empty, 0, 0, 0, 0, string.Empty, Convert.ToInt32(cmbSuccursale.SelectedValue));
 
-                xListePaiement = new Comptabilite.XtraRapportFournisseur.XtraListePaiement(header, lstPaiements, null);
+                xListePaiement = new RENSATIX.Comptabilite.XtraRapportFournisseur.XtraListePaiement(header, lstPaiements, null);
                 xListePaiement.CreateDocument();
             }
 
@@ -285,7 +285,7 @@ namespace RENSATIX.Comptabilite
 
             // Header lines are dropped from the entries report, leaving only element lines.
             lstInscriptions.RemoveAll(ins => ins.TypeDeLigne == Fournisseur.Transfert.Inscription.TypeLigne.entete);
-            Comptabilite.XtraRapportFournisseur.XtraInscriptions xInscriptions = new Comptabilite.XtraRapportFournisseur.XtraInscriptions(header, lstInscriptions, null);
+            RENSATIX.Comptabilite.XtraRapportFournisseur.XtraInscriptions xInscriptions = new RENSATIX.Comptabilite.XtraRapportFournisseur.XtraInscriptions(header, lstInscriptions, null);
             xInscriptions.Landscape = true;
             xInscriptions.CreateDocument();
 
@@ -299,14 +299,14 @@ namespace RENSATIX.Comptabilite
             // The ledger query takes the filter directly instead of merging two lists.
             var lstGLRW = Singleton.GetInstance.GetDatabase.GetTransfertFournisseur.GetGrandLivre(dtpInscription.Date, transfererSeulement,Convert.ToInt32(cmbSuccursale.SelectedValue));
 
-            Comptabilite.XtraRapportFournisseur.XtraGrandLivre xGLRW = new Comptabilite.XtraRapportFournisseur.XtraGrandLivre(header, lstGLRW, null);
+            RENSATIX.Comptabilite.XtraRapportFournisseur.XtraGrandLivre xGLRW = new RENSATIX.Comptabilite.XtraRapportFournisseur.XtraGrandLivre(header, lstGLRW, null);
             xGLRW.Landscape = true;
             xGLRW.CreateDocument();
 
 
 
 
-            Comptabilite.XtraRapportFournisseur.XtraTransfertFournisseur frplus = new Comptabilite.XtraRapportFournisseur.XtraTransfertFournisseur(xListeFacture, xListePaiement, xInscriptions, xGLRW);
+            RENSATIX.Comptabilite.XtraRapportFournisseur.XtraTransfertFournisseur frplus = new RENSATIX.Comptabilite.XtraRapportFournisseur.XtraTransfertFournisseur(xListeFacture, xListePaiement, xInscriptions, xGLRW);
 
             frmPrint frmTrf = new frmPrint(frplus);
             frmTrf.Show();

@@ -81,8 +81,8 @@ namespace RENSATIX.Entites
                 ModuleDistributeurActif = RENSATIX.Entites.Singleton.GetInstance.GetModuleDistributeurActif,
                 IdUsager = RENSATIX.Auth.Usager.Id,
                 IsAnglais = RENSATIX.Langue.IsAnglais(),
-                MysqlDB = RENSATIX.Entites.Util.DatabaseLoggedOn,
-                MysqlAddress = RENSATIX.Entites.Util.IPMobile,
+                MysqlDB = RENSATIX.Util.DatabaseLoggedOn,
+                MysqlAddress = RENSATIX.Util.IPMobile,
                 ConfirmerChangementQteBV = (msg, caption) =>
                     System.Windows.Forms.MessageBox.Show(msg, caption, System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes,
                 Confirmer = (key, msg, caption) =>

@@ -8,7 +8,7 @@ using RENSATIX.Comptabilite;
 
 namespace RENSATIX.Entites
 {
-    public class CommandePoseur
+    public partial class CommandePoseur
     {
         #region variables
         private int idCommandePoseur;

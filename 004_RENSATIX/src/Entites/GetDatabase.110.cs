@@ -160,7 +160,7 @@ namespace RENSATIX.Entites
                     cmd.CommandText += "group by dtl.idecriture_comptable_archive_detail " +
                     "order by Date;";
 
-                    cnn.MySqlConnection().Open();
+                    cnn.MySqlConnection.Open();
                     MySqlDataReader rdr = cmd.ExecuteReader();
 
                     List<AffConciliation> lst = new List<AffConciliation>();
@@ -194,7 +194,7 @@ namespace RENSATIX.Entites
                         aff.IdExercice = rdr.GetInt32(14);
                         lst.Add(aff);
                     }
-                    cnn.MySqlConnection().Close();
+                    cnn.MySqlConnection.Close();
                     cmd.Parameters.Clear();
                     return lst;
                 }
@@ -230,13 +230,13 @@ namespace RENSATIX.Entites
                         "and date(c.date) < date(@date) " +
                         "where dtl.idconciliation_bancaire_detail = @idDtl;";
 
-                    cnn.MySqlConnection().Open();
+                    cnn.MySqlConnection.Open();
                     MySqlDataReader rdr = cmd.ExecuteReader();
 
                     // Only the presence of a row matters; no row is read.
                     bool dejaConcilie = rdr.HasRows;
 
-                    cnn.MySqlConnection().Close();
+                    cnn.MySqlConnection.Close();
                     cmd.Parameters.Clear();
 
                     return dejaConcilie;
@@ -263,7 +263,7 @@ namespace RENSATIX.Entites
                     MySqlCommand cmd = cnn.MySqlCommande;
                     cmd.Parameters.Add("@id", MySqlDbType.Int32).Value = idTemplate;
                     cmd.CommandText = "select * from template_impression_devexpress where idtemplate = @id;";  
-                    cnn.MySqlConnection().Open();
+                    cnn.MySqlConnection.Open();
                     MySqlDataReader rdr = cmd.ExecuteReader();
 
                     Comptabilite.Template template = null;
@@ -278,7 +278,7 @@ namespace RENSATIX.Entites
                             template.IdUsager = rdr.GetInt32(7);
                     }
 
-                    cnn.MySqlConnection().Close();
+                    cnn.MySqlConnection.Close();
                     cmd.Parameters.Clear();
 
                     return template;
@@ -308,7 +308,7 @@ namespace RENSATIX.Entites
                     {
                         cmd.CommandText += " and idusager = @idusager";
                     }
-                    cnn.MySqlConnection().Open();
+                    cnn.MySqlConnection.Open();
                     MySqlDataReader rdr = cmd.ExecuteReader();
 
                     Comptabilite.Template template = null;
@@ -322,7 +322,7 @@ namespace RENSATIX.Entites
                             template.IdUsager = rdr.GetInt32(7);
                     }
 
-                    cnn.MySqlConnection().Close();
+                    cnn.MySqlConnection.Close();
                     cmd.Parameters.Clear();
 
                     return template;
@@ -348,7 +348,7 @@ namespace RENSATIX.Entites
                     {
                         cmd.CommandText += " and idusager = @idusager";
                     }
-                    cnn.MySqlConnection().Open();
+                    cnn.MySqlConnection.Open();
                     MySqlDataReader rdr = cmd.ExecuteReader();
 
                     List < Comptabilite.Template > lstTemplates = new List<Comptabilite.Template>();
@@ -362,7 +362,7 @@ namespace RENSATIX.Entites
                         lstTemplates.Add(template);
                     }
 
-                    cnn.MySqlConnection().Close();
+                    cnn.MySqlConnection.Close();
                     cmd.Parameters.Clear();
 
                     return lstTemplates;
@@ -379,7 +379,7 @@ namespace RENSATIX.Entites
                     MySqlCommand cmd = cnn.MySqlCommande;
                     cmd.CommandText = "select idtemplate, nom, path, type, affichage, langue, idusager from template_impression_devexpress ";
 
-                    cnn.MySqlConnection().Open();
+                    cnn.MySqlConnection.Open();
                     MySqlDataReader rdr = cmd.ExecuteReader();
 
                     List<Comptabilite.Template> lstTemplates = new List<Comptabilite.Template>();
@@ -393,7 +393,7 @@ namespace RENSATIX.Entites
                         lstTemplates.Add(template);
                     }
 
-                    cnn.MySqlConnection().Close();
+                    cnn.MySqlConnection.Close();
                     cmd.Parameters.Clear();
 
                     return lstTemplates;
@@ -471,7 +471,7 @@ namespace RENSATIX.Entites
                     else
                         cmd.CommandText += "where c.categorie = @cat_actif or c.categorie = @cat_passif ";
                     cmd.CommandText += "order by c.numero;";
-                    cnn.MySqlConnection().Open();
+                    cnn.MySqlConnection.Open();
                     MySqlDataReader rdr = cmd.ExecuteReader();
 
                     List<DeclarationDesTaxes.CompteGL> lst = new List<DeclarationDesTaxes.CompteGL>();
@@ -485,7 +485,7 @@ namespace RENSATIX.Entites
                         lst.Add(cpt);
                     }
 
-                    cnn.MySqlConnection().Close();
+                    cnn.MySqlConnection.Close();
                     cmd.Parameters.Clear();
 
                     return lst;
@@ -504,13 +504,13 @@ namespace RENSATIX.Entites
                     MySqlCommand cmd = cnn.MySqlCommande;
                     cmd.CommandText = "select group_concat(distinct(numero_taxe_entreprise) separator ', ') from taxe_s where inclure_declaration_tps = 1;";
 
-                    cnn.MySqlConnection().Open();
+                    cnn.MySqlConnection.Open();
                     MySqlDataReader rdr = cmd.ExecuteReader();
                     string noCompteTps = string.Empty;
                     if (rdr.Read() && !rdr.IsDBNull(0))
                         noCompteTps = rdr.GetString(0);
 
-                    cnn.MySqlConnection().Close();
+                    cnn.MySqlConnection.Close();
 
                     return noCompteTps;
                 }

@@ -26,7 +26,7 @@ namespace RENSATIX.Entites
                 bool avecQteEnMain = false, bool avecQteEnReserve = false, bool avecQteEnCommande = false, bool avecQteDispo = false, bool promoSeulement = false, bool vendusEnLigneSeulement = false, bool vendusEnLotSeulement = false,
                 bool retireSeulement = false, bool discontinueSeulement = false, bool exclureretirediscontinue = false, bool produitBanniereSeulement = false, bool ignorerProduitMaster = false, string emplacementPlancher = null, string typeVente = null, int idPaysOrigine = 0, string fabricant = null, string importateur = null, string essence = null, string grade = null, string modele = null, string surface = null, string attache = null, string etat = null, int maximumResultats = 0)
             {
-                using (Entites.Connexion conn = new Entites.Connexion(database, address))
+                using (RENSATIX.Connexion conn = new RENSATIX.Connexion(database, address))
                 {
                     MySqlCommand cmd = conn.MySqlCommande;
                     // The booleans are sent as 0 or 1.

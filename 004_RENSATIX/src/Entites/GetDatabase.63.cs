@@ -92,7 +92,7 @@ namespace RENSATIX.Entites
                                         data_courriel, data_visionVente, data_titreEmploye, data_actif_a_la_recherche, (RENSATIX.Entites.Usager.PlatformeCourriel)data_PlateformeCourriel,
                                         data_SignatureCourriel, (RENSATIX.Entites.Usager.Visibilite)data_Visibilite, (RENSATIX.Entites.Usager.License)data_License,
                                         (RENSATIX.Entites.Usager.TypeEmploye)data_TypeEmploye, data_HeureDebutTravail, data_HeureFinTravail, data_DuréeMoyenneRDV,
-                                        mobilité: Convert.ToBoolean(dataReader.GetInt16(36)));
+                                        null, Convert.ToBoolean(dataReader.GetInt16(36)));
 
                         // MapAdditionalFields runs while the reader is still on the matched row,
                         // so it can read columns beyond those passed to the constructor. It has to
@@ -179,7 +179,7 @@ namespace RENSATIX.Entites
                                         data_courriel, data_visionVente, data_titreEmploye, data_actif_a_la_recherche, (RENSATIX.Entites.Usager.PlatformeCourriel)data_PlateformeCourriel,
                                         data_SignatureCourriel, (RENSATIX.Entites.Usager.Visibilite)data_Visibilite, (RENSATIX.Entites.Usager.License)data_License,
                                         (RENSATIX.Entites.Usager.TypeEmploye)data_TypeEmploye, data_HeureDebutTravail, data_HeureFinTravail, data_DuréeMoyenneRDV,
-                                        mobilité: Convert.ToBoolean(dataReader.GetInt16(36)));
+                                        null, Convert.ToBoolean(dataReader.GetInt16(36)));
                     }
 
                     // This call sits after the if block, but it only runs when a row was read, so
@@ -258,7 +258,7 @@ namespace RENSATIX.Entites
                                         data_courriel, data_visionVente, data_titreEmploye, data_actif_a_la_recherche, (RENSATIX.Entites.Usager.PlatformeCourriel)data_PlateformeCourriel,
                                         data_SignatureCourriel, (RENSATIX.Entites.Usager.Visibilite)data_Visibilite, (RENSATIX.Entites.Usager.License)data_License,
                                         (RENSATIX.Entites.Usager.TypeEmploye)data_TypeEmploye, data_HeureDebutTravail, data_HeureFinTravail, data_DuréeMoyenneRDV,
-                                        mobilité: Convert.ToBoolean(dataReader.GetInt16(36)));
+                                        null, Convert.ToBoolean(dataReader.GetInt16(36)));
                     }
 
                     if (usager != null)
@@ -332,7 +332,7 @@ namespace RENSATIX.Entites
                                         data_courriel, data_visionVente, data_titreEmploye, data_actif_a_la_recherche, (RENSATIX.Entites.Usager.PlatformeCourriel)data_PlateformeCourriel,
                                         data_SignatureCourriel, (RENSATIX.Entites.Usager.Visibilite)data_Visibilite, (RENSATIX.Entites.Usager.License)data_License,
                                         (RENSATIX.Entites.Usager.TypeEmploye)data_TypeEmploye, data_HeureDebutTravail, data_HeureFinTravail, data_DuréeMoyenneRDV,
-                                        mobilité: Convert.ToBoolean(dataReader.GetInt16(36)));
+                                        null, Convert.ToBoolean(dataReader.GetInt16(36)));
                     }
 
                     if (usager != null)
@@ -406,7 +406,7 @@ namespace RENSATIX.Entites
                                         data_courriel, data_visionVente, data_titreEmploye, data_actif_a_la_recherche, (RENSATIX.Entites.Usager.PlatformeCourriel)data_PlateformeCourriel,
                                         data_SignatureCourriel, (RENSATIX.Entites.Usager.Visibilite)data_Visibilite, (RENSATIX.Entites.Usager.License)data_License,
                                         (RENSATIX.Entites.Usager.TypeEmploye)data_TypeEmploye, data_HeureDebutTravail, data_HeureFinTravail, data_DuréeMoyenneRDV,
-                                        mobilité: Convert.ToBoolean(dataReader.GetInt16(36)));
+                                        null, Convert.ToBoolean(dataReader.GetInt16(36)));
                     }
                     
                     if (usager != null)

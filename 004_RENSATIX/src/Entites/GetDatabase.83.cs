@@ -17,7 +17,7 @@ namespace RENSATIX.Entites
             /// </summary>
             public List<RENSATIX.Comptabilite.Client.Note> GetLstNoteParIdClientUpdate(int idClient, string noteSearch, string reference, string strDateNote)
             {
-                using (Entites.Connexion connexion = new Entites.Connexion())
+                using (RENSATIX.Connexion connexion = new RENSATIX.Connexion())
                 {
                     MySqlCommand cmd = connexion.MySqlCommande;
                     //Requetes de plusieurs tables
@@ -278,7 +278,7 @@ namespace RENSATIX.Entites
             /// </summary>
             public List<RENSATIX.Comptabilite.Client.Note> GetLstNoteParIdActivite(int idactivite, string database = null, string address = null)
             {
-                using (Entites.Connexion connexion = new Entites.Connexion(database,address))
+                using (RENSATIX.Connexion connexion = new RENSATIX.Connexion(database,address))
                 {
                     MySqlCommand cmd = connexion.MySqlCommande;
 
@@ -390,7 +390,7 @@ namespace RENSATIX.Entites
             /// </summary>
             public List<RENSATIX.Comptabilite.Client.Note> GetLstNotePourActiviteGenerales(int idclient)
             {
-                using (Entites.Connexion connexion = new Entites.Connexion())
+                using (RENSATIX.Connexion connexion = new RENSATIX.Connexion())
                 {
                     MySqlCommand cmd = connexion.MySqlCommande;
 
@@ -498,7 +498,7 @@ namespace RENSATIX.Entites
             /// </summary>
             public List<RENSATIX.Comptabilite.Client.Note> GetLstNoteSignatureParIdTransaction(int idtransaction)
             {
-                using (Entites.Connexion connexion = new Entites.Connexion())
+                using (RENSATIX.Connexion connexion = new RENSATIX.Connexion())
                 {
                     MySqlCommand cmd = connexion.MySqlCommande;
 
@@ -575,7 +575,7 @@ namespace RENSATIX.Entites
             /// </summary>
             public List<RENSATIX.Comptabilite.Client.Activite> GetLstActiviteParIdClientDgvGenerales(int idClient, string reference)
             {
-                using (Entites.Connexion connexion = new Entites.Connexion())
+                using (RENSATIX.Connexion connexion = new RENSATIX.Connexion())
                 {
                     MySqlCommand cmd = connexion.MySqlCommande;
 

@@ -20,7 +20,7 @@ namespace RENSATIX.Entites
                 // Columns are read by position from "select *", so every read below depends on the
                 // table's column order; adding or moving a column in terme_paiement shifts all the
                 // indexes used here.
-                using (RENSATIX.Entites.Connexion connexion = new RENSATIX.Entites.Connexion(true))
+                using (RENSATIX.Connexion connexion = new RENSATIX.Connexion(true))
                 {
                     MySqlCommand cmd = connexion.MySqlCommande;
                     //requête
@@ -100,7 +100,7 @@ namespace RENSATIX.Entites
             {
                 // Same column-position mapping as GetTermePaiementParId; the two must stay aligned
                 // with the table layout.
-                using (RENSATIX.Entites.Connexion connexion = new RENSATIX.Entites.Connexion(true))
+                using (RENSATIX.Connexion connexion = new RENSATIX.Connexion(true))
                 {
                     MySqlCommand cmd = connexion.MySqlCommande;
                     //requête
@@ -173,7 +173,7 @@ namespace RENSATIX.Entites
             public RENSATIX.Comptabilite.TermePaiement GetTermePaiementParNumeroOuAbr(string numOuAbr)
             {
                 // Same column-position mapping as the other lookups in this class.
-                using (RENSATIX.Entites.Connexion connexion = new RENSATIX.Entites.Connexion(true))
+                using (RENSATIX.Connexion connexion = new RENSATIX.Connexion(true))
                 {
                     MySqlCommand cmd = connexion.MySqlCommande;
                     //requête
@@ -251,7 +251,7 @@ namespace RENSATIX.Entites
                 // This is the only method here that passes a database and an address to Connexion;
                 // with both left null, the Connexion overload decides which server and schema are
                 // used.
-                using (RENSATIX.Entites.Connexion connexion = new RENSATIX.Entites.Connexion(database, address, true))
+                using (RENSATIX.Connexion connexion = new RENSATIX.Connexion(database, address, true))
                 {
                     MySqlCommand cmd = connexion.MySqlCommande;
                     //requête
@@ -327,7 +327,7 @@ namespace RENSATIX.Entites
             {
                 // The first term is the lowest numero under the column's type and collation; an
                 // empty table returns null.
-                using (RENSATIX.Entites.Connexion connexion = new RENSATIX.Entites.Connexion(true))
+                using (RENSATIX.Connexion connexion = new RENSATIX.Connexion(true))
                 {
                     MySqlCommand cmd = connexion.MySqlCommande;
                     //requête
@@ -398,7 +398,7 @@ namespace RENSATIX.Entites
             {
                 // The last term is the highest numero under the same ordering as GetPremierTerme;
                 // an empty table returns null.
-                using (RENSATIX.Entites.Connexion connexion = new RENSATIX.Entites.Connexion(true))
+                using (RENSATIX.Connexion connexion = new RENSATIX.Connexion(true))
                 {
                     MySqlCommand cmd = connexion.MySqlCommande;
                     //requête
@@ -470,7 +470,7 @@ namespace RENSATIX.Entites
             {
                 // termeEnCours is a numero, not an id. It does not need to exist in the table,
                 // because the query only compares against it.
-                using (RENSATIX.Entites.Connexion connexion = new RENSATIX.Entites.Connexion(true))
+                using (RENSATIX.Connexion connexion = new RENSATIX.Connexion(true))
                 {
                     MySqlCommand cmd = connexion.MySqlCommande;
                     //requête
@@ -546,7 +546,7 @@ namespace RENSATIX.Entites
             public RENSATIX.Comptabilite.TermePaiement GetSuivantTerme(string termeEnCours)
             {
                 // termeEnCours is compared as a numero. It does not have to exist in the table.
-                using (RENSATIX.Entites.Connexion connexion = new RENSATIX.Entites.Connexion(true))
+                using (RENSATIX.Connexion connexion = new RENSATIX.Connexion(true))
                 {
                     MySqlCommand cmd = connexion.MySqlCommande;
                     //requête

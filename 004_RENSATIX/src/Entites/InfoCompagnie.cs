@@ -477,7 +477,7 @@ namespace RENSATIX.Entites
                 GetDatabase db = new GetDatabase();
                 // The province lookup result is used without a null check, unlike GetProvince
                 // below.
-                Province p = db.GetProvince.GetProvinceParId(IdProvince, database, address);
+                RENSATIX.Comptabilite.Province p = db.GetProvince.GetProvinceParId(IdProvince, database, address);
                 // For example, "12 Main St, Montreal (Quebec) H1A 1A1" uses the province's English
                 // name (NomAn).
                 return string.Format("{0}, {1} ({2}) {3}", Adresse, Ville, p.NomAn, CodePostal);
@@ -491,7 +491,7 @@ namespace RENSATIX.Entites
             {
                 GetDatabase2 db = new GetDatabase2();
                 // Same formatting as GetAdresse, but the lookup runs on the caller's command.
-                Province p = db.GetProvince.GetProvinceParId(commande, IdProvince);
+                RENSATIX.Comptabilite.Province p = db.GetProvince.GetProvinceParId(commande, IdProvince);
                 return string.Format("{0}, {1} ({2}) {3}", Adresse, Ville, p.NomAn, CodePostal);
             }
 
@@ -513,16 +513,16 @@ namespace RENSATIX.Entites
             /// MÉTHODE POUR OBTENIR LA PROVINCE DU FOURNISSEUR.
             /// </summary>
             /// <returns></returns>
-            public Province GetProvince(string database = null, string address = null)
+            public RENSATIX.Comptabilite.Province GetProvince(string database = null, string address = null)
             {
                 GetDatabase db = new GetDatabase();
-                Province p = db.GetProvince.GetProvinceParId(IdProvince, database, address);
+                RENSATIX.Comptabilite.Province p = db.GetProvince.GetProvinceParId(IdProvince, database, address);
                 // When the province is not found, this returns an empty province with id 0 instead
                 // of null, so callers can read its fields directly.
                 if (p != null)
                     return p;
                 else
-                    return new Province(0, 0, string.Empty, string.Empty, string.Empty);
+                    return new RENSATIX.Comptabilite.Province(0, 0, string.Empty, string.Empty, string.Empty);
             }
 
             #endregion

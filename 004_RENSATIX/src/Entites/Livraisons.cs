@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace RENSATIX.Entites
 {
-    public class Livraisons
+    public partial class Livraisons
     {
         private int idLivraison,
                     idFournService,

@@ -13,7 +13,7 @@ namespace RENSATIX.Entites
     /// and a scheduled visit (occurrence). Every read and write goes through the single static
     /// connection below.
     /// </summary>
-    public class MesuresSurface
+    public partial class MesuresSurface
     {
         #region Variables
 

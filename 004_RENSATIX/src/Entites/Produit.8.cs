@@ -17,7 +17,7 @@ namespace RENSATIX.Entites
             // Existence is decided by product number, not by id. A match means the record is
             // updated, and no match means it is inserted. The lookup runs before the clean-up
             // below, so it sees the number exactly as passed in.
-            puma = RENSATIX.Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParNumero(Prod.numero, null, null, true);
+            puma = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParNumero(Prod.numero, null, null, true);
             //si la surcharge est nulle ou négative, elle est mise à null
             if (Prod.SurchargeAchat <= 0)
                 Prod.SurchargeAchat = null;

@@ -164,7 +164,7 @@ namespace RENSATIX.Entites
             // The existence check uses numero, not id, so the choice between UPDATE and INSERT
             // depends on the product number alone. It runs on the same commande before any
             // parameter is added here.
-            var produit = RENSATIX.Singleton.GetInstance.GetDatabase2.GetProduit.GetProduitParNumero(commande, Prod.numero);
+            var produit = RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetProduit.GetProduitParNumero(commande, Prod.numero);
 
             // Update branch: the WHERE clause matches on Prod.id, so Prod.id must be the id of the
             // existing row for the update to touch it.

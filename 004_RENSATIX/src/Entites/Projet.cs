@@ -386,7 +386,7 @@ namespace RENSATIX.Entites
             IgnorerPourLivraison = false;
             string tag = string.Empty;
             tag = Code;
-            Transaction.Detail detail = RENSATIX.Singleton.GetInstance.GetDatabase.GetFacturation.GetDetailPourAffichage(IdLigneTransaction);
+            Transaction.Detail detail = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetDetailPourAffichage(IdLigneTransaction);
             Produit produit = Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParId(IdProduit);
             Stock ps = null;
             if (detail.IdStock.HasValue)

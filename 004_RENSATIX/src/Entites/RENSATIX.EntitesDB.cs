@@ -16,7 +16,7 @@ namespace RENSATIX.Entites
         {
             public List<Transaction.ProduitATransferer.Detail> GetLstATransferer(string reference, string vendeur, string produit, string description, string dateReq)
             {
-                using (Entites.Connexion db = new Connexion(true))
+                using (RENSATIX.Connexion db = new Connexion(true))
                 {
                     MySqlCommand cmd;
                     int year = 0, month = 0, day = 0;
@@ -261,7 +261,7 @@ namespace RENSATIX.Entites
             /// <returns>une liste de ProduitATransferer.Detail.</returns>
             public List<Transaction.ProduitATransferer.Detail> GetDemandeNonTraite(int idLigneTransac, int idSuccCible)
             {
-                using (Entites.Connexion db = new Connexion(true))
+                using (RENSATIX.Connexion db = new Connexion(true))
                 {
                     MySqlCommand cmd;
 
@@ -301,7 +301,7 @@ namespace RENSATIX.Entites
             /// <returns>une liste de ProduitATransferer.Detail.</returns>
             public List<Transaction.ProduitATransferer.Detail> GetDemandeNonTraiteParIdLigneTransacEtIdPriorite(int idLigneTransac, int idPriorite)
             {
-                using (Entites.Connexion db = new Connexion(true))
+                using (RENSATIX.Connexion db = new Connexion(true))
                 {
                     MySqlCommand cmd;
 
@@ -338,7 +338,7 @@ namespace RENSATIX.Entites
             /// </summary>
             public bool DemandeExisteParIdLigneCommande(int idLigneCommande)
             {
-                using (Entites.Connexion db = new Connexion(true))
+                using (RENSATIX.Connexion db = new Connexion(true))
                 {
                     MySqlCommand cmd;
 
@@ -465,7 +465,7 @@ namespace RENSATIX.Entites
             /// <returns>Retourne un decimal.</returns>
             public decimal GetQteATransferer(int idLigneTransac)
             {
-                using (Entites.Connexion db = new Connexion(true))
+                using (RENSATIX.Connexion db = new Connexion(true))
                 {
                     MySqlCommand cmd;
                     MySqlDataReader dr;

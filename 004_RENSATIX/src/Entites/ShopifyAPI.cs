@@ -25,7 +25,7 @@ namespace RENSATIX.Entites
             /// </summary>
             public bool OrderOnItsWayNotifShopify(Order order, Succursale succ, ShopifySync.Synchronisation.Boutique boutiqueDeLaCommande, Parametre.ParametreEnLigne paramEnLigne)
             {
-                ShopifySync.Synchronisation synchro = new ShopifySync.Synchronisation(Entites.Util.GetConnectionString(), Entites.Util.IdClientRensatix);
+                ShopifySync.Synchronisation synchro = new ShopifySync.Synchronisation(RENSATIX.Util.GetConnectionString(), RENSATIX.Util.IdClientRensatix);
                 ShopifySync.Poco.Parametre parametre = synchro.GetParametreEnLigne();
                 HttpClient client = synchro.BuildHttpClient(parametre, boutiqueDeLaCommande);
                 HttpResponseMessage response = client.GetAsync("orders/" + order.id.ToString() + "/fulfillment_orders.json").Result;
@@ -158,7 +158,7 @@ namespace RENSATIX.Entites
                     envoyerCourriel = false;
                 }
 
-                ShopifySync.Synchronisation synchro = new ShopifySync.Synchronisation(Entites.Util.GetConnectionString(), Entites.Util.IdClientRensatix);
+                ShopifySync.Synchronisation synchro = new ShopifySync.Synchronisation(RENSATIX.Util.GetConnectionString(), RENSATIX.Util.IdClientRensatix);
                 ShopifySync.Poco.Parametre parametre = synchro.GetParametreEnLigne();
                 HttpClient client = synchro.BuildHttpClient(parametre, boutiqueDeLaCommande);
                 HttpResponseMessage response = client.GetAsync("orders/" + order.id.ToString() + "/fulfillment_orders.json").Result;
@@ -470,7 +470,7 @@ namespace RENSATIX.Entites
             /// </summary>
             public bool CancelOrder(Order order, ShopifySync.Synchronisation.Boutique boutiqueDeLaCommande)
             {
-                ShopifySync.Synchronisation synchro = new ShopifySync.Synchronisation(Entites.Util.GetConnectionString(), Entites.Util.IdClientRensatix);
+                ShopifySync.Synchronisation synchro = new ShopifySync.Synchronisation(RENSATIX.Util.GetConnectionString(), RENSATIX.Util.IdClientRensatix);
                 ShopifySync.Poco.Parametre parametre = synchro.GetParametreEnLigne();
                 HttpClient client = synchro.BuildHttpClient(parametre, boutiqueDeLaCommande);
 
@@ -598,7 +598,7 @@ namespace RENSATIX.Entites
                 {
                     // The stored company logo is compressed, so it is decompressed before use. Its
                     // content type is declared as JPEG whatever the stored format is.
-                    MemoryStream logoImageValue = new MemoryStream(Entites.Methodes.DeCompressByteArray(Singleton.GetInstance.SuccursaleActive.LogoCompagnie));
+                    MemoryStream logoImageValue = new MemoryStream(RENSATIX.Methodes.DeCompressByteArray(Singleton.GetInstance.SuccursaleActive.LogoCompagnie));
                     logo = new System.Net.Mail.LinkedResource(logoImageValue)
                     {
                         ContentType = new System.Net.Mime.ContentType("image/jpeg"),
@@ -655,7 +655,7 @@ namespace RENSATIX.Entites
 
                 // The subject matches the partial or complete wording used in the body.
                 string sujet = entirelyDelivered ? "Livraison planifiée !" : "Livraison partielle planifiée !";
-                Entites.Methodes.EnvoyerCourrielAutomatiqueVenteEnLigne(order.email, sujet, html, false, false, false, null, null, true, alt_view);
+                RENSATIX.Methodes.EnvoyerCourrielAutomatiqueVenteEnLigne(order.email, sujet, html, false, false, false, null, null, true, alt_view);
             }
             #endregion
         }

@@ -8,7 +8,7 @@ namespace RENSATIX.Entites
     {
         public void UpdateAvisera(bool avisera, string database = null, string address = null)
         {
-            using (Entites.Connexion c = new Entites.Connexion(database, address))
+            using (RENSATIX.Connexion c = new RENSATIX.Connexion(database, address))
             {
                 MySqlCommand cmd = c.MySqlCommande;
 
@@ -32,7 +32,7 @@ namespace RENSATIX.Entites
 
         public void UpdateCommandeConfirme(bool commandeconfirme, string database = null, string address = null)
         {
-            using (Entites.Connexion c = new Entites.Connexion(database, address))
+            using (RENSATIX.Connexion c = new RENSATIX.Connexion(database, address))
             {
                 MySqlCommand cmd = c.MySqlCommande;
 
@@ -116,7 +116,7 @@ namespace RENSATIX.Entites
 
         public void UpdateUsagerNotifRedirection(int? idUsagerRedirection, string database = null, string address = null)
         {
-            using (Entites.Connexion c = new Entites.Connexion(database, address))
+            using (RENSATIX.Connexion c = new RENSATIX.Connexion(database, address))
             {
                 MySqlCommand cmd = c.MySqlCommande;
 
@@ -143,7 +143,7 @@ namespace RENSATIX.Entites
             {
                 if (idusager == null) idusager = Auth.Usager.Id;
 
-                using (Entites.Connexion c = new Entites.Connexion(database, address))
+                using (RENSATIX.Connexion c = new RENSATIX.Connexion(database, address))
                 {
                     MySqlCommand cmd = c.MySqlCommande;
 
@@ -217,7 +217,7 @@ update transactions_detail_commande_client set annulation_approuve = 1,demande_a
         /// </summary>
         public void Retrograder(TypeDeTransaction type)
         {
-            using (Entites.Connexion c = new Entites.Connexion(true))
+            using (RENSATIX.Connexion c = new RENSATIX.Connexion(true))
             {
                 MySqlCommand cmd = c.MySqlCommande;
 
@@ -252,7 +252,7 @@ update transactions_detail_commande_client set annulation_approuve = 1,demande_a
         /// </summary>
         public void SoumissionABV()
         {
-            using (Entites.Connexion c = new Entites.Connexion(true))
+            using (RENSATIX.Connexion c = new RENSATIX.Connexion(true))
             {
                 MySqlCommand cmd = c.MySqlCommande;
 
@@ -457,7 +457,7 @@ update transactions_detail_commande_client set annulation_approuve = 1,demande_a
 
             public void Insert()
             {
-                using (Entites.Connexion c = new Entites.Connexion(true))
+                using (RENSATIX.Connexion c = new RENSATIX.Connexion(true))
                 {
                     MySqlCommand cmd = c.MySqlCommande;
 
@@ -501,7 +501,7 @@ update transactions_detail_commande_client set annulation_approuve = 1,demande_a
             }
             public static void DeleteGeolocalisationParIdTransaction(int idtransaction)
             {
-                using (Entites.Connexion c = new Entites.Connexion(true))
+                using (RENSATIX.Connexion c = new RENSATIX.Connexion(true))
                 {
                     MySqlCommand commande = c.MySqlCommande;
 

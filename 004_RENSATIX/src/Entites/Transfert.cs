@@ -6,7 +6,7 @@ namespace RENSATIX.Entites
     /// Transfer header written to the transfert table. The numero, transaction, user and status are
     /// fixed at construction and are not touched by Update.
     /// </summary>
-    public class Transfert
+    public partial class Transfert
     {
         #region Propriétés
 

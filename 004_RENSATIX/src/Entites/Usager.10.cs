@@ -45,15 +45,15 @@ namespace RENSATIX.Entites
             {
                 switch (type)
                 {
-                    case RechercheInventaire.categorie: return Langue.IsAnglais() ? "Category" : "Catégorie";
+                    case RechercheInventaire.categorie: return RENSATIX.Langue.IsAnglais() ? "Category" : "Catégorie";
                     // The same word in both languages, so there is no language check.
                     case RechercheInventaire.collection: return "Collection";
-                    case RechercheInventaire.couleur: return Langue.IsAnglais() ? "Color" : "Couleur";
+                    case RechercheInventaire.couleur: return RENSATIX.Langue.IsAnglais() ? "Color" : "Couleur";
                     case RechercheInventaire.dimension: return "Dimension";
-                    case RechercheInventaire.emplacement: return Langue.IsAnglais() ? "Showroom location" : "Emplacement sur le plancher";
-                    case RechercheInventaire.prix: return Langue.IsAnglais() ? "Retail price" : "Prix de détail";
+                    case RechercheInventaire.emplacement: return RENSATIX.Langue.IsAnglais() ? "Showroom location" : "Emplacement sur le plancher";
+                    case RechercheInventaire.prix: return RENSATIX.Langue.IsAnglais() ? "Retail price" : "Prix de détail";
                     case RechercheInventaire.style: return "Style";
-                    case RechercheInventaire.um: return Langue.IsAnglais() ? "Unit of measure" : "Unité de mesure";
+                    case RechercheInventaire.um: return RENSATIX.Langue.IsAnglais() ? "Unit of measure" : "Unité de mesure";
                     // A value outside the enum gives an empty heading rather than an exception.
                     default: return String.Empty;
                 }
@@ -156,94 +156,94 @@ namespace RENSATIX.Entites
             {
                 switch (type)
                 {
-                    case ListeInventaire.actif: return Langue.IsAnglais() ? "Active" : "Actif";
-                    case ListeInventaire.categorie: return Langue.IsAnglais() ? "Category" : "Catégorie";
-                    case ListeInventaire.codeCategorie: return Langue.IsAnglais() ? "Category Code" : "Code catégorie";
-                    case ListeInventaire.codeUM: return Langue.IsAnglais() ? "Unit of Measure Code" : "Code unité de mesure";
-                    case ListeInventaire.collection: return Langue.IsAnglais() ? "Collection" : "Collection";
-                    case ListeInventaire.controleQuantiteVendue: return Langue.IsAnglais() ? "Control of the Quantity Sold" : "Contrôle de la quantité vendue";
-                    case ListeInventaire.couleur: return Langue.IsAnglais() ? "Color" : "Couleur";
-                    case ListeInventaire.coutMoyen: return Langue.IsAnglais() ? "Average Cost" : "Coût moyen";
-                    case ListeInventaire.coutMoyenTotal: return Langue.IsAnglais() ? "Total Average Cost" : "Coût moyen total";
-                    case ListeInventaire.coutPromotion: return Langue.IsAnglais() ? "Promotion Cost" : "Coût promotion";
-                    case ListeInventaire.coutTotal: return Langue.IsAnglais() ? "Total Cost" : "Coût total";
-                    case ListeInventaire.coutUnitaire: return Langue.IsAnglais() ? "Unit Cost" : "Coût unitaire";
-                    case ListeInventaire.cup: return Langue.IsAnglais() ? "UPC / Bar code " : "CUP / Code barre";
-                    case ListeInventaire.debutPromotion: return Langue.IsAnglais() ? "Promotion Start" : "Début promotion";
-                    case ListeInventaire.derniereCommande: return Langue.IsAnglais() ? "Last Order" : "Dernière commande";
-                    case ListeInventaire.derniereReception: return Langue.IsAnglais() ? "Last Reception" : "Dernière réception";
-                    case ListeInventaire.descriptionan: return Langue.IsAnglais() ? "Product English Description" : "Description anglaise produit";
-                    case ListeInventaire.descriptionfr: return Langue.IsAnglais() ? "Product French Description" : "Description française produit";
-                    case ListeInventaire.emballage: return Langue.IsAnglais() ? "Packaging" : "Emballage";
-                    case ListeInventaire.etiquette: return Langue.IsAnglais() ? "Label" : "Étiquette";
-                    case ListeInventaire.finPromotion: return Langue.IsAnglais() ? "Promotion End" : "Fin promotion";
-                    case ListeInventaire.finPromotionCoutant: return Langue.IsAnglais() ? "Cost Promotion End" : "Fin promotion coûtant";
-                    case ListeInventaire.fournisseur: return Langue.IsAnglais() ? "Supplier" : "Fournisseur";
-                    case ListeInventaire.largeur: return Langue.IsAnglais() ? "Width" : "Largeur";
-                    case ListeInventaire.localisation: return Langue.IsAnglais() ? "Location" : "Localisation";
-                    case ListeInventaire.longueur: return Langue.IsAnglais() ? "Length" : "Longueur";
-                    case ListeInventaire.lotTeinture: return Langue.IsAnglais() ? "Dye Lot" : "Lot de teinture";
-                    case ListeInventaire.marquePriveean: return Langue.IsAnglais() ? "English Private Brand" : "Marque privée anglaise";
-                    case ListeInventaire.marquePriveefr: return Langue.IsAnglais() ? "French Private Brand" : "Marque privée française";
-                    case ListeInventaire.nbreBoiteParPalette: return Langue.IsAnglais() ? "Number of box / pallet" : "Nbre de boîte / palette";
-                    case ListeInventaire.nbreUniteParEmballage: return Langue.IsAnglais() ? "Number of Units / Packaging" : "Nbre d'unité / emballage";
-                    case ListeInventaire.numeroFournisseur: return Langue.IsAnglais() ? "Supplier Number" : "Numéro fournisseur";
-                    case ListeInventaire.numeroProduit: return Langue.IsAnglais() ? "Product Number" : "Numéro produit";
+                    case ListeInventaire.actif: return RENSATIX.Langue.IsAnglais() ? "Active" : "Actif";
+                    case ListeInventaire.categorie: return RENSATIX.Langue.IsAnglais() ? "Category" : "Catégorie";
+                    case ListeInventaire.codeCategorie: return RENSATIX.Langue.IsAnglais() ? "Category Code" : "Code catégorie";
+                    case ListeInventaire.codeUM: return RENSATIX.Langue.IsAnglais() ? "Unit of Measure Code" : "Code unité de mesure";
+                    case ListeInventaire.collection: return RENSATIX.Langue.IsAnglais() ? "Collection" : "Collection";
+                    case ListeInventaire.controleQuantiteVendue: return RENSATIX.Langue.IsAnglais() ? "Control of the Quantity Sold" : "Contrôle de la quantité vendue";
+                    case ListeInventaire.couleur: return RENSATIX.Langue.IsAnglais() ? "Color" : "Couleur";
+                    case ListeInventaire.coutMoyen: return RENSATIX.Langue.IsAnglais() ? "Average Cost" : "Coût moyen";
+                    case ListeInventaire.coutMoyenTotal: return RENSATIX.Langue.IsAnglais() ? "Total Average Cost" : "Coût moyen total";
+                    case ListeInventaire.coutPromotion: return RENSATIX.Langue.IsAnglais() ? "Promotion Cost" : "Coût promotion";
+                    case ListeInventaire.coutTotal: return RENSATIX.Langue.IsAnglais() ? "Total Cost" : "Coût total";
+                    case ListeInventaire.coutUnitaire: return RENSATIX.Langue.IsAnglais() ? "Unit Cost" : "Coût unitaire";
+                    case ListeInventaire.cup: return RENSATIX.Langue.IsAnglais() ? "UPC / Bar code " : "CUP / Code barre";
+                    case ListeInventaire.debutPromotion: return RENSATIX.Langue.IsAnglais() ? "Promotion Start" : "Début promotion";
+                    case ListeInventaire.derniereCommande: return RENSATIX.Langue.IsAnglais() ? "Last Order" : "Dernière commande";
+                    case ListeInventaire.derniereReception: return RENSATIX.Langue.IsAnglais() ? "Last Reception" : "Dernière réception";
+                    case ListeInventaire.descriptionan: return RENSATIX.Langue.IsAnglais() ? "Product English Description" : "Description anglaise produit";
+                    case ListeInventaire.descriptionfr: return RENSATIX.Langue.IsAnglais() ? "Product French Description" : "Description française produit";
+                    case ListeInventaire.emballage: return RENSATIX.Langue.IsAnglais() ? "Packaging" : "Emballage";
+                    case ListeInventaire.etiquette: return RENSATIX.Langue.IsAnglais() ? "Label" : "Étiquette";
+                    case ListeInventaire.finPromotion: return RENSATIX.Langue.IsAnglais() ? "Promotion End" : "Fin promotion";
+                    case ListeInventaire.finPromotionCoutant: return RENSATIX.Langue.IsAnglais() ? "Cost Promotion End" : "Fin promotion coûtant";
+                    case ListeInventaire.fournisseur: return RENSATIX.Langue.IsAnglais() ? "Supplier" : "Fournisseur";
+                    case ListeInventaire.largeur: return RENSATIX.Langue.IsAnglais() ? "Width" : "Largeur";
+                    case ListeInventaire.localisation: return RENSATIX.Langue.IsAnglais() ? "Location" : "Localisation";
+                    case ListeInventaire.longueur: return RENSATIX.Langue.IsAnglais() ? "Length" : "Longueur";
+                    case ListeInventaire.lotTeinture: return RENSATIX.Langue.IsAnglais() ? "Dye Lot" : "Lot de teinture";
+                    case ListeInventaire.marquePriveean: return RENSATIX.Langue.IsAnglais() ? "English Private Brand" : "Marque privée anglaise";
+                    case ListeInventaire.marquePriveefr: return RENSATIX.Langue.IsAnglais() ? "French Private Brand" : "Marque privée française";
+                    case ListeInventaire.nbreBoiteParPalette: return RENSATIX.Langue.IsAnglais() ? "Number of box / pallet" : "Nbre de boîte / palette";
+                    case ListeInventaire.nbreUniteParEmballage: return RENSATIX.Langue.IsAnglais() ? "Number of Units / Packaging" : "Nbre d'unité / emballage";
+                    case ListeInventaire.numeroFournisseur: return RENSATIX.Langue.IsAnglais() ? "Supplier Number" : "Numéro fournisseur";
+                    case ListeInventaire.numeroProduit: return RENSATIX.Langue.IsAnglais() ? "Product Number" : "Numéro produit";
                     // The heading names this column after an accounting product, even though the
                     // member is named numeroProduitFournisseur. The heading text is what users
                     // see.
-                    case ListeInventaire.numeroProduitFournisseur: return Langue.IsAnglais() ? "Acomba Product Number" : "Numéro produit Acomba";
-                    case ListeInventaire.numeroStock: return Langue.IsAnglais() ? "Stock Number" : "Numéro stock";
-                    case ListeInventaire.priseInventaire: return Langue.IsAnglais() ? "Last Inventory Audit" : "Dernière prise inventaire";
-                    case ListeInventaire.prix1: return Langue.IsAnglais() ? "Price 1" : "Prix 1";
-                    case ListeInventaire.prix2: return Langue.IsAnglais() ? "Price 2" : "Prix 2";
-                    case ListeInventaire.prix3: return Langue.IsAnglais() ? "Price 3" : "Prix 3";
-                    case ListeInventaire.prixGeler: return Langue.IsAnglais() ? "Locked Price" : "Prix gelé";
-                    case ListeInventaire.prixPromotion: return Langue.IsAnglais() ? "Promotion Price" : "Prix promotion";
-                    case ListeInventaire.prixTotal: return Langue.IsAnglais() ? "Total Price" : "Prix total";
-                    case ListeInventaire.prixUnitaire: return Langue.IsAnglais() ? "Unit Price" : "Prix unitaire";
-                    case ListeInventaire.prixUnitaireLiquidation: return Langue.IsAnglais() ? "Liquidation Unit Price" : "Prix unitaire liquidation";
-                    case ListeInventaire.profitPotentiel: return Langue.IsAnglais() ? "Potential Profit" : "Profit potentiel";
-                    case ListeInventaire.provisionTransportUnitaire: return Langue.IsAnglais() ? "Unit Transport Provision" : "Provision transport unitaire";
-                    case ListeInventaire.qteDisponible: return Langue.IsAnglais() ? "Available Quantity" : "Quantité disponible";
-                    case ListeInventaire.qteEnCommande: return Langue.IsAnglais() ? "On Order Quantity" : "Quantité en commande";
-                    case ListeInventaire.qteEnMain: return Langue.IsAnglais() ? "On Hand Quantity" : "Quantité en main";
-                    case ListeInventaire.qteEnReserve: return Langue.IsAnglais() ? "Reserved Quantity" : "Quantité en réserve";
-                    case ListeInventaire.qteNonExpedie: return Langue.IsAnglais() ? "Not Shipped Quantity" : "Quantité non expédiée";
-                    case ListeInventaire.seVendEnLigne: return Langue.IsAnglais() ? "Sold Online" : "Se vend en ligne";
-                    case ListeInventaire.seVendEnUnLot: return Langue.IsAnglais() ? "Sold in one lot" : "Se vend en un lot";
-                    case ListeInventaire.style: return Langue.IsAnglais() ? "Style" : "Style";
-                    case ListeInventaire.surchargeAchat: return Langue.IsAnglais() ? "Surcharge on Purchase" : "Surcharge à l'achat";
-                    case ListeInventaire.totalParEmballage: return Langue.IsAnglais() ? "Total / Packaging" : "Total / Emballage";
-                    case ListeInventaire.UM: return Langue.IsAnglais() ? "Unit of Measure" : "Unité de mesure";
-                    case ListeInventaire.url: return Langue.IsAnglais() ? "URL" : "URL";
-                    case ListeInventaire.retire: return Langue.IsAnglais() ? "Widthdrawn" : "Retiré";
-                    case ListeInventaire.discontinue: return Langue.IsAnglais() ? "Discontinued" : "Discontinué";
-                    case ListeInventaire.dateeffective: return Langue.IsAnglais() ? "Effective date" : "Date effective";
-                    case ListeInventaire.produitSolvaria: return Langue.IsAnglais() ? "Product updated by the banner" : "Produit mis à jour par la bannière ";
-                    case ListeInventaire.coutPlusProvision: return Langue.IsAnglais() ? "Unit Cost + Provision" : "Coût + Provision unitaire";
-                    case ListeInventaire.coutPlusProvisionTotal: return Langue.IsAnglais() ? "Total Cost + Provision" : "Coût + Povision total";
-                    case ListeInventaire.epaisseur: return Langue.IsAnglais() ? "Thickness" : "Épaisseur";
-                    case ListeInventaire.poids: return Langue.IsAnglais() ? "Weight" : "Poids";
-                    case ListeInventaire.poids_um: return Langue.IsAnglais() ? "Unit of measure of weight" : "Unité mesure du poids";
-                    case ListeInventaire.qteVendue: return Langue.IsAnglais() ? "Sold Quantity" : "Quantité vendue";
+                    case ListeInventaire.numeroProduitFournisseur: return RENSATIX.Langue.IsAnglais() ? "Acomba Product Number" : "Numéro produit Acomba";
+                    case ListeInventaire.numeroStock: return RENSATIX.Langue.IsAnglais() ? "Stock Number" : "Numéro stock";
+                    case ListeInventaire.priseInventaire: return RENSATIX.Langue.IsAnglais() ? "Last Inventory Audit" : "Dernière prise inventaire";
+                    case ListeInventaire.prix1: return RENSATIX.Langue.IsAnglais() ? "Price 1" : "Prix 1";
+                    case ListeInventaire.prix2: return RENSATIX.Langue.IsAnglais() ? "Price 2" : "Prix 2";
+                    case ListeInventaire.prix3: return RENSATIX.Langue.IsAnglais() ? "Price 3" : "Prix 3";
+                    case ListeInventaire.prixGeler: return RENSATIX.Langue.IsAnglais() ? "Locked Price" : "Prix gelé";
+                    case ListeInventaire.prixPromotion: return RENSATIX.Langue.IsAnglais() ? "Promotion Price" : "Prix promotion";
+                    case ListeInventaire.prixTotal: return RENSATIX.Langue.IsAnglais() ? "Total Price" : "Prix total";
+                    case ListeInventaire.prixUnitaire: return RENSATIX.Langue.IsAnglais() ? "Unit Price" : "Prix unitaire";
+                    case ListeInventaire.prixUnitaireLiquidation: return RENSATIX.Langue.IsAnglais() ? "Liquidation Unit Price" : "Prix unitaire liquidation";
+                    case ListeInventaire.profitPotentiel: return RENSATIX.Langue.IsAnglais() ? "Potential Profit" : "Profit potentiel";
+                    case ListeInventaire.provisionTransportUnitaire: return RENSATIX.Langue.IsAnglais() ? "Unit Transport Provision" : "Provision transport unitaire";
+                    case ListeInventaire.qteDisponible: return RENSATIX.Langue.IsAnglais() ? "Available Quantity" : "Quantité disponible";
+                    case ListeInventaire.qteEnCommande: return RENSATIX.Langue.IsAnglais() ? "On Order Quantity" : "Quantité en commande";
+                    case ListeInventaire.qteEnMain: return RENSATIX.Langue.IsAnglais() ? "On Hand Quantity" : "Quantité en main";
+                    case ListeInventaire.qteEnReserve: return RENSATIX.Langue.IsAnglais() ? "Reserved Quantity" : "Quantité en réserve";
+                    case ListeInventaire.qteNonExpedie: return RENSATIX.Langue.IsAnglais() ? "Not Shipped Quantity" : "Quantité non expédiée";
+                    case ListeInventaire.seVendEnLigne: return RENSATIX.Langue.IsAnglais() ? "Sold Online" : "Se vend en ligne";
+                    case ListeInventaire.seVendEnUnLot: return RENSATIX.Langue.IsAnglais() ? "Sold in one lot" : "Se vend en un lot";
+                    case ListeInventaire.style: return RENSATIX.Langue.IsAnglais() ? "Style" : "Style";
+                    case ListeInventaire.surchargeAchat: return RENSATIX.Langue.IsAnglais() ? "Surcharge on Purchase" : "Surcharge à l'achat";
+                    case ListeInventaire.totalParEmballage: return RENSATIX.Langue.IsAnglais() ? "Total / Packaging" : "Total / Emballage";
+                    case ListeInventaire.UM: return RENSATIX.Langue.IsAnglais() ? "Unit of Measure" : "Unité de mesure";
+                    case ListeInventaire.url: return RENSATIX.Langue.IsAnglais() ? "URL" : "URL";
+                    case ListeInventaire.retire: return RENSATIX.Langue.IsAnglais() ? "Widthdrawn" : "Retiré";
+                    case ListeInventaire.discontinue: return RENSATIX.Langue.IsAnglais() ? "Discontinued" : "Discontinué";
+                    case ListeInventaire.dateeffective: return RENSATIX.Langue.IsAnglais() ? "Effective date" : "Date effective";
+                    case ListeInventaire.produitSolvaria: return RENSATIX.Langue.IsAnglais() ? "Product updated by the banner" : "Produit mis à jour par la bannière ";
+                    case ListeInventaire.coutPlusProvision: return RENSATIX.Langue.IsAnglais() ? "Unit Cost + Provision" : "Coût + Provision unitaire";
+                    case ListeInventaire.coutPlusProvisionTotal: return RENSATIX.Langue.IsAnglais() ? "Total Cost + Provision" : "Coût + Povision total";
+                    case ListeInventaire.epaisseur: return RENSATIX.Langue.IsAnglais() ? "Thickness" : "Épaisseur";
+                    case ListeInventaire.poids: return RENSATIX.Langue.IsAnglais() ? "Weight" : "Poids";
+                    case ListeInventaire.poids_um: return RENSATIX.Langue.IsAnglais() ? "Unit of measure of weight" : "Unité mesure du poids";
+                    case ListeInventaire.qteVendue: return RENSATIX.Langue.IsAnglais() ? "Sold Quantity" : "Quantité vendue";
                     // Uses the same text as RechercheInventaire.emplacement, so the search screen
                     // and the list report name this field the same way.
-                    case ListeInventaire.emplacementPlancher: return Langue.IsAnglais() ? "Showroom location" : "Emplacement sur le plancher";
-                    case ListeInventaire.typeVente: return Langue.IsAnglais() ? "Type of sale" : "Type de vente";
-                    case ListeInventaire.paysOrigine: return Langue.IsAnglais() ? "Country of origin" : "Pays d'origine";
-                    case ListeInventaire.fabricant: return Langue.IsAnglais() ? "Manufacturer" : "Fabricant";
-                    case ListeInventaire.importateur: return Langue.IsAnglais() ? "Manufacturer agent or importer" : "Importateur ou agent";
-                    case ListeInventaire.pdsf: return Langue.IsAnglais() ? "MSRP" : "PDSF";
-                    case ListeInventaire.codehs: return Langue.IsAnglais() ? "HS Code" : "Code SH";
-                    case ListeInventaire.couvrance: return Langue.IsAnglais() ? "Coverage" : "Couvrance";
-                    case ListeInventaire.facteur_multiple_procede: return Langue.IsAnglais() ? "Process factor" : "Facteur procédé";
-                    case ListeInventaire.essence: return Langue.IsAnglais() ? "Species" : "Essence";
-                    case ListeInventaire.grade: return Langue.IsAnglais() ? "Grade" : "Grade";
-                    case ListeInventaire.modele: return Langue.IsAnglais() ? "Model" : "Modèle";
-                    case ListeInventaire.surface: return Langue.IsAnglais() ? "Surface" : "Surface";
-                    case ListeInventaire.attache: return Langue.IsAnglais() ? "Fastener" : "Attache";
-                    case ListeInventaire.etat: return Langue.IsAnglais() ? "State" : "État";
+                    case ListeInventaire.emplacementPlancher: return RENSATIX.Langue.IsAnglais() ? "Showroom location" : "Emplacement sur le plancher";
+                    case ListeInventaire.typeVente: return RENSATIX.Langue.IsAnglais() ? "Type of sale" : "Type de vente";
+                    case ListeInventaire.paysOrigine: return RENSATIX.Langue.IsAnglais() ? "Country of origin" : "Pays d'origine";
+                    case ListeInventaire.fabricant: return RENSATIX.Langue.IsAnglais() ? "Manufacturer" : "Fabricant";
+                    case ListeInventaire.importateur: return RENSATIX.Langue.IsAnglais() ? "Manufacturer agent or importer" : "Importateur ou agent";
+                    case ListeInventaire.pdsf: return RENSATIX.Langue.IsAnglais() ? "MSRP" : "PDSF";
+                    case ListeInventaire.codehs: return RENSATIX.Langue.IsAnglais() ? "HS Code" : "Code SH";
+                    case ListeInventaire.couvrance: return RENSATIX.Langue.IsAnglais() ? "Coverage" : "Couvrance";
+                    case ListeInventaire.facteur_multiple_procede: return RENSATIX.Langue.IsAnglais() ? "Process factor" : "Facteur procédé";
+                    case ListeInventaire.essence: return RENSATIX.Langue.IsAnglais() ? "Species" : "Essence";
+                    case ListeInventaire.grade: return RENSATIX.Langue.IsAnglais() ? "Grade" : "Grade";
+                    case ListeInventaire.modele: return RENSATIX.Langue.IsAnglais() ? "Model" : "Modèle";
+                    case ListeInventaire.surface: return RENSATIX.Langue.IsAnglais() ? "Surface" : "Surface";
+                    case ListeInventaire.attache: return RENSATIX.Langue.IsAnglais() ? "Fastener" : "Attache";
+                    case ListeInventaire.etat: return RENSATIX.Langue.IsAnglais() ? "State" : "État";
                     // An unknown value gives an empty heading instead of throwing.
                     default: return String.Empty;
                 }
@@ -286,28 +286,28 @@ namespace RENSATIX.Entites
             {
                 switch (col)
                 {
-                    case Profitabilite.coutBudgetSoumission: return Langue.IsAnglais() ? "Budget cost quotation" : "Coût budget soumission";
-                    case Profitabilite.coutTotal: return Langue.IsAnglais() ? "Total cost" : "Coût total";
-                    case Profitabilite.coutUnitaire: return Langue.IsAnglais() ? "Unit cost" : "Coût unitaire";
-                    case Profitabilite.description: return Langue.IsAnglais() ? "Description" : "Description";
-                    case Profitabilite.escompte: return Langue.IsAnglais() ? "Discount" : "Escompte";
-                    case Profitabilite.installationOctroye: return Langue.IsAnglais() ? "Granted labor" : "Main d'oeuvre octroyée";
-                    case Profitabilite.installationOctroyeEngage: return Langue.IsAnglais() ? "Engaged labor" : "Main d'oeuvre engagée";
-                    case Profitabilite.installationOctroyePaye: return Langue.IsAnglais() ? "Paid labor" : "Main d'oeuvre payée";
-                    case Profitabilite.ligne: return Langue.IsAnglais() ? "Line" : "Ligne";
-                    case Profitabilite.majorationModifie: return Langue.IsAnglais() ? "Edited markup" : "Majoration modifiée";
-                    case Profitabilite.majorationOriginale: return Langue.IsAnglais() ? "Original markup" : "Majoration originale";
-                    case Profitabilite.prixDeVente: return Langue.IsAnglais() ? "Selling price" : "Prix de vente";
-                    case Profitabilite.prixDeVenteModifie: return Langue.IsAnglais() ? "Edited selling price" : "Prix de vente modifié";
-                    case Profitabilite.prixTotalActuel: return Langue.IsAnglais() ? "Actual total price" : "Prix total actuel";
-                    case Profitabilite.prixTotalModifie: return Langue.IsAnglais() ? "Edited total price" : "Prix total modifié";
+                    case Profitabilite.coutBudgetSoumission: return RENSATIX.Langue.IsAnglais() ? "Budget cost quotation" : "Coût budget soumission";
+                    case Profitabilite.coutTotal: return RENSATIX.Langue.IsAnglais() ? "Total cost" : "Coût total";
+                    case Profitabilite.coutUnitaire: return RENSATIX.Langue.IsAnglais() ? "Unit cost" : "Coût unitaire";
+                    case Profitabilite.description: return RENSATIX.Langue.IsAnglais() ? "Description" : "Description";
+                    case Profitabilite.escompte: return RENSATIX.Langue.IsAnglais() ? "Discount" : "Escompte";
+                    case Profitabilite.installationOctroye: return RENSATIX.Langue.IsAnglais() ? "Granted labor" : "Main d'oeuvre octroyée";
+                    case Profitabilite.installationOctroyeEngage: return RENSATIX.Langue.IsAnglais() ? "Engaged labor" : "Main d'oeuvre engagée";
+                    case Profitabilite.installationOctroyePaye: return RENSATIX.Langue.IsAnglais() ? "Paid labor" : "Main d'oeuvre payée";
+                    case Profitabilite.ligne: return RENSATIX.Langue.IsAnglais() ? "Line" : "Ligne";
+                    case Profitabilite.majorationModifie: return RENSATIX.Langue.IsAnglais() ? "Edited markup" : "Majoration modifiée";
+                    case Profitabilite.majorationOriginale: return RENSATIX.Langue.IsAnglais() ? "Original markup" : "Majoration originale";
+                    case Profitabilite.prixDeVente: return RENSATIX.Langue.IsAnglais() ? "Selling price" : "Prix de vente";
+                    case Profitabilite.prixDeVenteModifie: return RENSATIX.Langue.IsAnglais() ? "Edited selling price" : "Prix de vente modifié";
+                    case Profitabilite.prixTotalActuel: return RENSATIX.Langue.IsAnglais() ? "Actual total price" : "Prix total actuel";
+                    case Profitabilite.prixTotalModifie: return RENSATIX.Langue.IsAnglais() ? "Edited total price" : "Prix total modifié";
                     // The heading says the amount is per unit, which separates it from the cost
                     // totals.
-                    case Profitabilite.provision: return Langue.IsAnglais() ? "Provisioned unit transport" : "Transport provisionné unitaire";
-                    case Profitabilite.quantite: return Langue.IsAnglais() ? "Quantity" : "Quantité";
-                    case Profitabilite.variationCoutBudget: return Langue.IsAnglais() ? "Budget cost variation" : "Variation coût budget";
-                    case Profitabilite.profit: return Langue.IsAnglais() ? "Profit" : "Profit";
-                    case Profitabilite.profitBrute: return Langue.IsAnglais() ? "Gross profit" : "Profit brut";
+                    case Profitabilite.provision: return RENSATIX.Langue.IsAnglais() ? "Provisioned unit transport" : "Transport provisionné unitaire";
+                    case Profitabilite.quantite: return RENSATIX.Langue.IsAnglais() ? "Quantity" : "Quantité";
+                    case Profitabilite.variationCoutBudget: return RENSATIX.Langue.IsAnglais() ? "Budget cost variation" : "Variation coût budget";
+                    case Profitabilite.profit: return RENSATIX.Langue.IsAnglais() ? "Profit" : "Profit";
+                    case Profitabilite.profitBrute: return RENSATIX.Langue.IsAnglais() ? "Gross profit" : "Profit brut";
                     default: return String.Empty;
                 }
             }
@@ -340,18 +340,18 @@ namespace RENSATIX.Entites
             {
                 switch (type)
                 {
-                    case ListeDesTransactions.client: return Langue.IsAnglais() ? "Customer" : "Client";
-                    case ListeDesTransactions.dateRequise: return Langue.IsAnglais() ? "Required date" : "Date requise";
-                    case ListeDesTransactions.dateTransac: return Langue.IsAnglais() ? "Transaction date" : "Date transaction";
-                    case ListeDesTransactions.expedierACommentaire: return Langue.IsAnglais() ? "Delivered to / Comment" : "Expédié à / Commentaire";
-                    case ListeDesTransactions.reference: return Langue.IsAnglais() ? "Reference" : "Référence";
-                    case ListeDesTransactions.sousTotal: return Langue.IsAnglais() ? "Subtotal" : "Sous-total";
-                    case ListeDesTransactions.totalPayer: return Langue.IsAnglais() ? "Total paid" : "Total payé";
-                    case ListeDesTransactions.typeTransac: return Langue.IsAnglais() ? "Transaction type" : "Type transaction";
-                    case ListeDesTransactions.vendeur: return Langue.IsAnglais() ? "Salesperson" : "Vendeur";
-                    case ListeDesTransactions.courriel: return Langue.IsAnglais() ? "Email" : "Courriel";
-                    case ListeDesTransactions.numeroClient: return Langue.IsAnglais() ? "Customer number" : "Numéro client";
-                    case ListeDesTransactions.telephone: return Langue.IsAnglais() ? "Phone" : "Téléphone";
+                    case ListeDesTransactions.client: return RENSATIX.Langue.IsAnglais() ? "Customer" : "Client";
+                    case ListeDesTransactions.dateRequise: return RENSATIX.Langue.IsAnglais() ? "Required date" : "Date requise";
+                    case ListeDesTransactions.dateTransac: return RENSATIX.Langue.IsAnglais() ? "Transaction date" : "Date transaction";
+                    case ListeDesTransactions.expedierACommentaire: return RENSATIX.Langue.IsAnglais() ? "Delivered to / Comment" : "Expédié à / Commentaire";
+                    case ListeDesTransactions.reference: return RENSATIX.Langue.IsAnglais() ? "Reference" : "Référence";
+                    case ListeDesTransactions.sousTotal: return RENSATIX.Langue.IsAnglais() ? "Subtotal" : "Sous-total";
+                    case ListeDesTransactions.totalPayer: return RENSATIX.Langue.IsAnglais() ? "Total paid" : "Total payé";
+                    case ListeDesTransactions.typeTransac: return RENSATIX.Langue.IsAnglais() ? "Transaction type" : "Type transaction";
+                    case ListeDesTransactions.vendeur: return RENSATIX.Langue.IsAnglais() ? "Salesperson" : "Vendeur";
+                    case ListeDesTransactions.courriel: return RENSATIX.Langue.IsAnglais() ? "Email" : "Courriel";
+                    case ListeDesTransactions.numeroClient: return RENSATIX.Langue.IsAnglais() ? "Customer number" : "Numéro client";
+                    case ListeDesTransactions.telephone: return RENSATIX.Langue.IsAnglais() ? "Phone" : "Téléphone";
                     default: return String.Empty;
                 }
             }

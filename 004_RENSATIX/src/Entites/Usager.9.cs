@@ -510,17 +510,17 @@ namespace RENSATIX.Entites
                 switch (type)
                 {
                     case ListeFactureClient.client:
-                        return Langue.IsAnglais() ? "Customer" : "Client";
+                        return RENSATIX.Langue.IsAnglais() ? "Customer" : "Client";
                     case ListeFactureClient.commandeClient:
-                        return Langue.IsAnglais() ? "Customer order" : "Commande client";
+                        return RENSATIX.Langue.IsAnglais() ? "Customer order" : "Commande client";
                     case ListeFactureClient.reference:
-                        return Langue.IsAnglais() ? "Reference" : "Référence";
+                        return RENSATIX.Langue.IsAnglais() ? "Reference" : "Référence";
                     case ListeFactureClient.type:
                         // The label lists the three transaction kinds shown in this column, so it
                         // must be kept in step with the kinds the column can actually hold.
-                        return Langue.IsAnglais() ? "Transaction type (invoice, credit, entry)" : "Type de transaction (facture, crédit, inscription)";
+                        return RENSATIX.Langue.IsAnglais() ? "Transaction type (invoice, credit, entry)" : "Type de transaction (facture, crédit, inscription)";
                     case ListeFactureClient.vendeur:
-                        return Langue.IsAnglais() ? "Salesperson" : "Vendeur";
+                        return RENSATIX.Langue.IsAnglais() ? "Salesperson" : "Vendeur";
                     default:
                         // An empty string is returned rather than an exception, so callers receive
                         // a blank label instead of a failure for an unmapped value.

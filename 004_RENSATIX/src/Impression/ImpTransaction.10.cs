@@ -98,7 +98,7 @@ namespace RENSATIX.Impression
                 g.DrawLine(blackPen, page.Size.Width - 60, 95f, page.Size.Width - 20, 95f);
                 g.DrawLine(blackPen, page.Size.Width - 20, 95f, page.Size.Width - 20, 140f);
 
-                Client cli = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(transactionEnCours.IdClient);
+                RENSATIX.Comptabilite.Client cli = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(transactionEnCours.IdClient);
 
                 g.DrawString("VENDU À/SOLD TO : ", fontTitre, blackBrush, new RectangleF(35f, 102, 340f, fontTitre.Height));
 
@@ -113,7 +113,7 @@ namespace RENSATIX.Impression
                     fontTitre, blackBrush,
                     new Rectangle(50, Convert.ToInt32(102f + fontTitre.Height * 1), 400, Convert.ToInt32(fontTitre.Height * 4)));
 
-                List<Client.Telephone> lstTel = Singleton.GetInstance.GetDatabase.GetClient.GetLstTelephonesParClient(cli.IdClient);
+                List<RENSATIX.Comptabilite.Client.Telephone> lstTel = Singleton.GetInstance.GetDatabase.GetClient.GetLstTelephonesParClient(cli.IdClient);
                 // One slot per phone record. A type not listed in the switch leaves its slot null,
                 // and that slot still takes one of the two drawn rows.
                 string[] lignes = new string[lstTel.Count];

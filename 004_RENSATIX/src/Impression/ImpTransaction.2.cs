@@ -21,7 +21,7 @@ namespace RENSATIX.Impression
         /// company block, addresses and column headings still are. client is read unconditionally
         /// further down (client.Numero, client.IdFacturerA), so it must not be null.
         /// </summary>
-        private void Entete(PrintPageEventArgs ev, Client client)
+        private void Entete(PrintPageEventArgs ev, RENSATIX.Comptabilite.Client client)
         {
             Graphics graphics = ev.Graphics;
             Font arg_10_0 = new Font("Segoe UI", 11f);
@@ -235,7 +235,7 @@ namespace RENSATIX.Impression
 
                 // Only the credit type prints as a credit note. Every other inscription type
                 // prints as an invoice.
-                if(inscriptionEnCours.TypeInscription == Client.InscriptionClient.Type.credit)
+                if(inscriptionEnCours.TypeInscription == RENSATIX.Comptabilite.Client.InscriptionClient.Type.credit)
                 {
                     libelle = "Credit note";
                     titre = "Note de crédit";
@@ -439,7 +439,7 @@ namespace RENSATIX.Impression
 
             // transac tells ImprimerVenduA which kind of document it is labelling. Any selected
             // invoice forces the invoice type, even when the transaction is an order or a quote.
-            Client clientFacturer = null;
+            RENSATIX.Comptabilite.Client clientFacturer = null;
             TypeDeTransaction transac = TypeDeTransaction.bonDeVente;
             if(transactionEnCours != null)
             {
@@ -539,8 +539,8 @@ namespace RENSATIX.Impression
                     {
                         // Companies print only their name. People print their first name followed
                         // by their last name.
-                        string act = client.TypeDeClient == Client.TypeClient.compagnie ? client.Nom : client.Prenom + " " + client.Nom;
-                        List<Client.Telephone> lst = Singleton.GetInstance.GetDatabase2.GetClient.GetLstTelephonesParClient(commande, client.IdClient);
+                        string act = client.TypeDeClient == RENSATIX.Comptabilite.Client.TypeClient.compagnie ? client.Nom : client.Prenom + " " + client.Nom;
+                        List<RENSATIX.Comptabilite.Client.Telephone> lst = Singleton.GetInstance.GetDatabase2.GetClient.GetLstTelephonesParClient(commande, client.IdClient);
                         string[] adr = new string[lst.Count];
                         bool aff = false;
                         // Phone types other than the four listed leave their slot null. Those

@@ -14,7 +14,7 @@ namespace RENSATIX.Impression
     public partial class ImpTransaction : PrintDocument
     {
         #region Fonction privées
-        private void Detail(PrintPageEventArgs ev, Comptabilite.Client client)
+        private void Detail(PrintPageEventArgs ev, RENSATIX.Comptabilite.Client client)
         {
             Graphics g = ev.Graphics;
             Font FontDetail = new Font("Consolas", 6);
@@ -546,8 +546,8 @@ namespace RENSATIX.Impression
             // image at 400 dpi and scaled into the left footer area.
             if (idConditionVenteUtilise > 0)
             {
-                Comptabilite.Template template = Singleton.GetInstance.GetDatabase2.GetTemplate.GetTemplate(commande, idConditionVenteUtilise);
-                Comptabilite.XtraRapportFacturation.XtraConditionsDeVente template2 = new Comptabilite.XtraRapportFacturation.XtraConditionsDeVente(false);
+                RENSATIX.Comptabilite.Template template = Singleton.GetInstance.GetDatabase2.GetTemplate.GetTemplate(commande, idConditionVenteUtilise);
+                RENSATIX.Comptabilite.XtraRapportFacturation.XtraConditionsDeVente template2 = new RENSATIX.Comptabilite.XtraRapportFacturation.XtraConditionsDeVente(false);
                 using (System.IO.MemoryStream ms = new System.IO.MemoryStream(template.Fichier))
                 {
                     template2.LoadLayoutFromXml(ms, false);

@@ -19,7 +19,7 @@ namespace RENSATIX.Impression
             /// <summary>
             /// Only stores the print options and numbers the grouped lines; nothing is drawn here.
             /// </summary>
-            public PDF(Entites.Transaction transac, List<Entites.Transaction.Detail> lstDtl, bool affQte, bool affPrix, bool simpleInterLigne, int idConditionVenteUtilise, int idConditionVenteVersoUtilise, int idFact, bool affDtlIns, Comptabilite.Client.InscriptionClient inscription, bool affDossierClient, Entites.Transaction.MultiTransaction multiTransaction)
+            public PDF(Entites.Transaction transac, List<Entites.Transaction.Detail> lstDtl, bool affQte, bool affPrix, bool simpleInterLigne, int idConditionVenteUtilise, int idConditionVenteVersoUtilise, int idFact, bool affDtlIns, RENSATIX.Comptabilite.Client.InscriptionClient inscription, bool affDossierClient, Entites.Transaction.MultiTransaction multiTransaction)
             {
                 this.transactionEnCours = transac;
                 inscriptionEnCours = inscription;
@@ -62,7 +62,7 @@ namespace RENSATIX.Impression
             private Entites.Transaction transactionEnCours;
             private Entites.Transaction.MultiTransaction multiTransaction;
             private List<Entites.Transaction.Detail> lstDtlEnCours;
-            private Comptabilite.Client.InscriptionClient inscriptionEnCours;
+            private RENSATIX.Comptabilite.Client.InscriptionClient inscriptionEnCours;
             private List<Entites.Transaction.ProfitabiliteDetail> lstProfitabilite;
             private int page;
             private int compteur;
@@ -83,7 +83,7 @@ namespace RENSATIX.Impression
             private frmProfitabilite frmProfitabilite = null;
         }
 
-        private void CalculerTotaux(PrintPageEventArgs ev, Comptabilite.Client client)
+        private void CalculerTotaux(PrintPageEventArgs ev, RENSATIX.Comptabilite.Client client)
         {
             Graphics graph = ev.Graphics;
             Font miniFont = new Font("Segoe UI", 8);
@@ -96,7 +96,7 @@ namespace RENSATIX.Impression
             decimal totalPaye = 0;
             bool afficherDevise = false;
             Devise devis = null;
-            Comptabilite.Recevable recevable = null;
+            RENSATIX.Comptabilite.Recevable recevable = null;
 
             if (transactionEnCours != null)
                 recevable = Singleton.GetInstance.GetDatabase2.GetRecevable.GetRecevableParId(commande, transactionEnCours.IdRecevable);
@@ -205,7 +205,7 @@ namespace RENSATIX.Impression
                     totalPaye = Singleton.GetInstance.GetDatabase2.GetPaiementClient.GetTotalPayeParTransac(commande, transactionEnCours.IdTransaction);
 
                     //Vérifier si le client est exempté de taxe
-                    foreach (Comptabilite.Client.Exemption exe in Singleton.GetInstance.GetDatabase2.GetClient.GetLstExemptionParClient(commande, transactionEnCours.IdClient))
+                    foreach (RENSATIX.Comptabilite.Client.Exemption exe in Singleton.GetInstance.GetDatabase2.GetClient.GetLstExemptionParClient(commande, transactionEnCours.IdClient))
                     {
                         Taxe taxe = Singleton.GetInstance.GetDatabase2.GetTaxe.GetTaxeParId(commande, exe.IdTaxe);
                         if (taxe.Abreviation == totaux.libelleTaxe1)
@@ -214,7 +214,7 @@ namespace RENSATIX.Impression
                             totaux.taxe2 = 0;
                     }
 
-                    foreach(Comptabilite.Recevable.Exemption exe in Singleton.GetInstance.GetDatabase2.GetRecevable.GetLstExemptionParRecevable(commande, transactionEnCours.IdRecevable))
+                    foreach(RENSATIX.Comptabilite.Recevable.Exemption exe in Singleton.GetInstance.GetDatabase2.GetRecevable.GetLstExemptionParRecevable(commande, transactionEnCours.IdRecevable))
                     {
                         Taxe taxe = Singleton.GetInstance.GetDatabase2.GetTaxe.GetTaxeParId(commande, exe.IdTaxe);
                         if (taxe.Abreviation == totaux.libelleTaxe1)
@@ -232,11 +232,11 @@ namespace RENSATIX.Impression
                         recevable = Singleton.GetInstance.GetDatabase2.GetRecevable.GetRecevableParId(commande, inscriptionEnCours.IdRecevable);
 
                     // On refait le calcul des totaux ici à partir des détails de l'inscription
-                    List<Comptabilite.Client.InscriptionClient.Detail> lstDtl = Singleton.GetInstance.GetDatabase2.GetInscriptionClient.GetLstDetailParInscription(commande, inscriptionEnCours.IdInscriptionClient);
+                    List<RENSATIX.Comptabilite.Client.InscriptionClient.Detail> lstDtl = Singleton.GetInstance.GetDatabase2.GetInscriptionClient.GetLstDetailParInscription(commande, inscriptionEnCours.IdInscriptionClient);
                     List<Taxe> lstTaxe = Singleton.GetInstance.GetDatabase2.GetTaxe.GetLstTaxe(commande);
                     decimal totalDebit = 0, totalCredit = 0, taxe1 = 0, taxe2 = 0;
                     Dictionary<int, decimal> dicMontantPourCptTaxe = new Dictionary<int, decimal>(); // Montant par compte de taxe, à imprimer à coté des taxes
-                    foreach (Comptabilite.Client.InscriptionClient.Detail dtl in lstDtl)
+                    foreach (RENSATIX.Comptabilite.Client.InscriptionClient.Detail dtl in lstDtl)
                     {
                         // The line with Ordre 1 is the bank (customer due) side of the entry;
                         // counting it would cancel the sale against itself.
@@ -368,7 +368,7 @@ namespace RENSATIX.Impression
                     }
 
                     //Vérifier si le client est exempté de taxe
-                    foreach (Comptabilite.Client.Exemption exe in Singleton.GetInstance.GetDatabase2.GetClient.GetLstExemptionParClient(commande, multiTransaction.IdClient))
+                    foreach (RENSATIX.Comptabilite.Client.Exemption exe in Singleton.GetInstance.GetDatabase2.GetClient.GetLstExemptionParClient(commande, multiTransaction.IdClient))
                     {
                         Taxe taxe = Singleton.GetInstance.GetDatabase2.GetTaxe.GetTaxeParId(commande, exe.IdTaxe);
                         if (taxe.Abreviation == totaux.libelleTaxe1)
@@ -376,7 +376,7 @@ namespace RENSATIX.Impression
                         else if (taxe.Abreviation == totaux.libelleTaxe2)
                             totaux.taxe2 = 0;
                     }
-                    foreach (Comptabilite.Recevable.Exemption exe in Singleton.GetInstance.GetDatabase2.GetRecevable.GetLstExemptionParRecevable(commande, client.IdRecevable))
+                    foreach (RENSATIX.Comptabilite.Recevable.Exemption exe in Singleton.GetInstance.GetDatabase2.GetRecevable.GetLstExemptionParRecevable(commande, client.IdRecevable))
                     {
                         Taxe taxe = Singleton.GetInstance.GetDatabase2.GetTaxe.GetTaxeParId(commande, exe.IdTaxe);
                         if (taxe.Abreviation == totaux.libelleTaxe1)
@@ -451,7 +451,7 @@ namespace RENSATIX.Impression
                 foreach (Entites.Transaction.Paiement paie in lsPaiement)
                 {
                     string texte = String.Empty;
-                    Comptabilite.ModePaiement mode = Singleton.GetInstance.GetDatabase2.GetModePaiement.GetModePaiementParId(commande, paie.IdModePaiement);
+                    RENSATIX.Comptabilite.ModePaiement mode = Singleton.GetInstance.GetDatabase2.GetModePaiement.GetModePaiementParId(commande, paie.IdModePaiement);
                     if (mode != null)
                         texte = mode.Nom;
                     if (texte.Length > plusLong.Length)
@@ -467,7 +467,7 @@ namespace RENSATIX.Impression
                 {
 
                     String texte = String.Empty;
-                    Comptabilite.ModePaiement mode = Singleton.GetInstance.GetDatabase2.GetModePaiement.GetModePaiementParId(commande, lsPaiement[compteurPaiement].IdModePaiement);
+                    RENSATIX.Comptabilite.ModePaiement mode = Singleton.GetInstance.GetDatabase2.GetModePaiement.GetModePaiementParId(commande, lsPaiement[compteurPaiement].IdModePaiement);
                     if (mode != null)
                         texte = mode.Nom;
 
@@ -554,11 +554,11 @@ namespace RENSATIX.Impression
 
         }
 
-        private void ImprimerVenduA(Graphics graph, Comptabilite.Client venduA, Comptabilite.Client client, Font miniFont, SolidBrush brush, Entites.Transaction.TypeDeTransaction type_transaction)
+        private void ImprimerVenduA(Graphics graph, RENSATIX.Comptabilite.Client venduA, RENSATIX.Comptabilite.Client client, Font miniFont, SolidBrush brush, Entites.Transaction.TypeDeTransaction type_transaction)
         {
             #region "Vendu à\Sold to"
 
-            List<Client.Telephone> lstTel = Singleton.GetInstance.GetDatabase2.GetClient.GetLstTelephonesParClient(commande, venduA.IdClient);
+            List<RENSATIX.Comptabilite.Client.Telephone> lstTel = Singleton.GetInstance.GetDatabase2.GetClient.GetLstTelephonesParClient(commande, venduA.IdClient);
             // The array has one slot per phone. Phone types outside the four cases leave their
             // slot null.
             String[] telephone = new String[lstTel.Count];
@@ -583,7 +583,7 @@ namespace RENSATIX.Impression
             }
 
             // Companies show only their name; people show their first name, then their last name.
-            string nomvenduA = (venduA.TypeDeClient == Comptabilite.Client.TypeClient.compagnie
+            string nomvenduA = (venduA.TypeDeClient == RENSATIX.Comptabilite.Client.TypeClient.compagnie
                                             ? venduA.Nom
                                             : venduA.Prenom + " " + venduA.Nom);
 
@@ -621,7 +621,7 @@ namespace RENSATIX.Impression
 
             if (client != null)
             {
-                string nomClient = (client.TypeDeClient == Comptabilite.Client.TypeClient.compagnie
+                string nomClient = (client.TypeDeClient == RENSATIX.Comptabilite.Client.TypeClient.compagnie
                                             ? client.Nom
                                             : client.Prenom + " " + client.Nom);
                 graph.DrawString("Client/Customer : " + Methodes.ToLowerFirstLetterCapitalize(nomClient), miniFont, brush,

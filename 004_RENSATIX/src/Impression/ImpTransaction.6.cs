@@ -26,7 +26,7 @@ namespace RENSATIX.Impression
             /// is set, no document title is drawn, but the company block, the labels and the column
             /// headings still are.
             /// </summary>
-            private void Entete(PdfPage page, MySqlCommand commande, Client client)
+            private void Entete(PdfPage page, MySqlCommand commande, RENSATIX.Comptabilite.Client client)
             { 
                 PdfGraphics pdfGraphics = page.Graphics;
 
@@ -201,7 +201,7 @@ namespace RENSATIX.Impression
                     string numero = inscriptionEnCours.Numero.ToString();
                     string date = inscriptionEnCours.Date.ToLongDateString();
                     string dateFac = string.Empty;
-                    if (inscriptionEnCours.TypeInscription == Client.InscriptionClient.Type.credit)
+                    if (inscriptionEnCours.TypeInscription == RENSATIX.Comptabilite.Client.InscriptionClient.Type.credit)
                     {
                         // Unlike the invoice title below, the credit note title is not
                         // upper-cased.
@@ -378,7 +378,7 @@ namespace RENSATIX.Impression
                 pdfGraphics.DrawLine(pen, page.Size.Width - 60, 100, page.Size.Width - 20, 100);
                 pdfGraphics.DrawLine(pen, page.Size.Width - 20, 100, page.Size.Width - 20, 140);
 
-                Client clientFacture = null;
+                RENSATIX.Comptabilite.Client clientFacture = null;
                 // typeTransaction is passed to ImprimerVenduA. A positive idFacture or an
                 // inscription forces facture no matter what type the transaction has.
                 TypeDeTransaction typeTransaction = TypeDeTransaction.bonDeVente;
@@ -475,9 +475,9 @@ namespace RENSATIX.Impression
                 {
                     // The last resort is the client's own address. Companies show only their name,
                     // and people show first name then last name.
-                    string lcNom = (client.TypeDeClient == Client.TypeClient.compagnie) ? client.Nom : client.Prenom + " " + client.Nom;
+                    string lcNom = (client.TypeDeClient == RENSATIX.Comptabilite.Client.TypeClient.compagnie) ? client.Nom : client.Prenom + " " + client.Nom;
 
-                    List<Client.Telephone> lesTels = Entites.Singleton.GetInstance.GetDatabase2.GetClient.GetLstTelephonesParClient(commande, client.IdClient);
+                    List<RENSATIX.Comptabilite.Client.Telephone> lesTels = Entites.Singleton.GetInstance.GetDatabase2.GetClient.GetLstTelephonesParClient(commande, client.IdClient);
                     string[] lstTels = new string[lesTels.Count];
                     // lcHorsQC is passed by ref to formatTelephone for every number. Its value is
                     // not read afterward here.

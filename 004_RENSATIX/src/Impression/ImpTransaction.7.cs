@@ -25,7 +25,7 @@ namespace RENSATIX.Impression
             /// the footer and totals. Each pass of the loop measures one item first, advancing
             /// nextYPosition, and draws it only if it still fits.
             /// </summary>
-            private void Detail(PdfPage page, MySqlCommand commande, Client client, List<Entites.EntentePrixClient.Client> ententes_produit, List<Entites.EntentePrixClient.Categorie> ententes_categorie)
+            private void Detail(PdfPage page, MySqlCommand commande, RENSATIX.Comptabilite.Client client, List<Entites.EntentePrixClient.Client> ententes_produit, List<Entites.EntentePrixClient.Categorie> ententes_categorie)
             {
                 PdfGraphics g = page.Graphics;
                 PdfStandardFont fontUM = new PdfStandardFont(PdfFontFamily.Courier, 6);

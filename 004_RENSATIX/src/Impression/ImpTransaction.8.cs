@@ -43,9 +43,9 @@ namespace RENSATIX.Impression
                 if (idConditionVenteUtilise > 0)
                 {
 
-                    Comptabilite.Template template = Singleton.GetInstance.GetDatabase2.GetTemplate.GetTemplate(commande, idConditionVenteUtilise);
+                    RENSATIX.Comptabilite.Template template = Singleton.GetInstance.GetDatabase2.GetTemplate.GetTemplate(commande, idConditionVenteUtilise);
 
-                    Comptabilite.XtraRapportFacturation.XtraConditionsDeVente etat = new Comptabilite.XtraRapportFacturation.XtraConditionsDeVente(false);
+                    RENSATIX.Comptabilite.XtraRapportFacturation.XtraConditionsDeVente etat = new RENSATIX.Comptabilite.XtraRapportFacturation.XtraConditionsDeVente(false);
 
                     // Charger le fichier XML dans un Stream
                     using (Stream stream = new MemoryStream(template.Fichier))

@@ -12,7 +12,7 @@ namespace RENSATIX.Impression
         public partial class PDF
         {
 
-            private void CalculerTotaux(Syncfusion.Pdf.PdfPage page, MySqlConnector.MySqlCommand commande, Comptabilite.Client client)
+            private void CalculerTotaux(Syncfusion.Pdf.PdfPage page, MySqlConnector.MySqlCommand commande, RENSATIX.Comptabilite.Client client)
             {
                 Syncfusion.Pdf.Graphics.PdfGraphics graph = page.Graphics;
                 Syncfusion.Pdf.Graphics.PdfStandardFont fontBold = new Syncfusion.Pdf.Graphics.PdfStandardFont(Syncfusion.Pdf.Graphics.PdfFontFamily.TimesRoman, 8, Syncfusion.Pdf.Graphics.PdfFontStyle.Bold);
@@ -30,8 +30,8 @@ namespace RENSATIX.Impression
                 Entites.GetDatabase.StructTotaux totaux = new Entites.GetDatabase.StructTotaux();
                 decimal paiementMontant = 0;
                 Boolean conversion = false;
-                Comptabilite.Devise devise = null;
-                Comptabilite.Recevable recevable = null;
+                RENSATIX.Comptabilite.Devise devise = null;
+                RENSATIX.Comptabilite.Recevable recevable = null;
                 if (transactionEnCours != null) recevable = Entites.Singleton.GetInstance.GetDatabase2.GetRecevable.GetRecevableParId(commande, transactionEnCours.IdRecevable);
                 else if (inscriptionEnCours != null) recevable = Entites.Singleton.GetInstance.GetDatabase2.GetRecevable.GetRecevableParId(commande, inscriptionEnCours.IdRecevable);
                 else if (multiTransaction != null) recevable = Entites.Singleton.GetInstance.GetDatabase2.GetRecevable.GetRecevableParId(commande, client.IdRecevable);
@@ -72,10 +72,10 @@ namespace RENSATIX.Impression
                             // This reads transactionEnCours even in the invoice branch, so that
                             // field must be set whenever an invoice with a non-applied holdback is
                             // printed.
-                            Comptabilite.Taxe.Groupe groupe = Entites.Singleton.GetInstance.GetDatabase2.GetTaxe.GetGroupeParId(commande, transactionEnCours.IdTaxeGroupe);
+                            RENSATIX.Comptabilite.Taxe.Groupe groupe = Entites.Singleton.GetInstance.GetDatabase2.GetTaxe.GetGroupeParId(commande, transactionEnCours.IdTaxeGroupe);
                             if (groupe != null)
                             {
-                                foreach (Comptabilite.Taxe t in groupe.LstTaxes)
+                                foreach (RENSATIX.Comptabilite.Taxe t in groupe.LstTaxes)
                                     retenueTaxe += Math.Round(retenueContractuelle * t.Taux, 2, MidpointRounding.AwayFromZero);
                             }
                             string libelleRetenue;
@@ -129,17 +129,17 @@ namespace RENSATIX.Impression
                     paiementMontant = Entites.Singleton.GetInstance.GetDatabase2.GetPaiementClient.GetTotalPayeParTransac(commande, transactionEnCours.IdTransaction);
 
                     // calculer les exemptions de taxe
-                    foreach (Comptabilite.Client.Exemption exemp in Entites.Singleton.GetInstance.GetDatabase2.GetClient.GetLstExemptionParClient(commande, transactionEnCours.IdClient))
+                    foreach (RENSATIX.Comptabilite.Client.Exemption exemp in Entites.Singleton.GetInstance.GetDatabase2.GetClient.GetLstExemptionParClient(commande, transactionEnCours.IdClient))
                     {
-                        Comptabilite.Taxe taxeApplicable = Entites.Singleton.GetInstance.GetDatabase2.GetTaxe.GetTaxeParId(commande, exemp.IdTaxe);
+                        RENSATIX.Comptabilite.Taxe taxeApplicable = Entites.Singleton.GetInstance.GetDatabase2.GetTaxe.GetTaxeParId(commande, exemp.IdTaxe);
                         // An exemption zeroes the tax whose abbreviation equals the stored label.
                         // If both labels are equal, only taxe1 is zeroed.
                         if (taxeApplicable.Abreviation == totaux.libelleTaxe1) totaux.taxe1 = 0;
                         else if (taxeApplicable.Abreviation == totaux.libelleTaxe2) totaux.taxe2 = 0;
                     }
-                    foreach (Comptabilite.Recevable.Exemption exemp in Entites.Singleton.GetInstance.GetDatabase2.GetRecevable.GetLstExemptionParRecevable(commande, transactionEnCours.IdRecevable))
+                    foreach (RENSATIX.Comptabilite.Recevable.Exemption exemp in Entites.Singleton.GetInstance.GetDatabase2.GetRecevable.GetLstExemptionParRecevable(commande, transactionEnCours.IdRecevable))
                     {
-                        Comptabilite.Taxe taxeApplicable = Entites.Singleton.GetInstance.GetDatabase2.GetTaxe.GetTaxeParId(commande, exemp.IdTaxe);
+                        RENSATIX.Comptabilite.Taxe taxeApplicable = Entites.Singleton.GetInstance.GetDatabase2.GetTaxe.GetTaxeParId(commande, exemp.IdTaxe);
                         if (taxeApplicable.Abreviation == totaux.libelleTaxe1) totaux.taxe1 = 0;
                         else if (taxeApplicable.Abreviation == totaux.libelleTaxe2) totaux.taxe2 = 0;
                     }
@@ -151,11 +151,11 @@ namespace RENSATIX.Impression
 
 
                     // calculer totaux - sous-total et taxes à l'aide de l'écriture comptable
-                    List<Comptabilite.Client.InscriptionClient.Detail> lstDetails = Entites.Singleton.GetInstance.GetDatabase2.GetInscriptionClient.GetLstDetailParInscription(commande, inscriptionEnCours.IdInscriptionClient);
-                    List<Comptabilite.Taxe> lstTaxes = Entites.Singleton.GetInstance.GetDatabase2.GetTaxe.GetLstTaxe(commande);
+                    List<RENSATIX.Comptabilite.Client.InscriptionClient.Detail> lstDetails = Entites.Singleton.GetInstance.GetDatabase2.GetInscriptionClient.GetLstDetailParInscription(commande, inscriptionEnCours.IdInscriptionClient);
+                    List<RENSATIX.Comptabilite.Taxe> lstTaxes = Entites.Singleton.GetInstance.GetDatabase2.GetTaxe.GetLstTaxe(commande);
                     decimal montant_debit = 0, montant_credit = 0, taxe1 = 0, taxe2 = 0;
                     Dictionary<int, decimal> taxesParCompte = new Dictionary<int, decimal>();
-                    foreach (Comptabilite.Client.InscriptionClient.Detail ecr in lstDetails)
+                    foreach (RENSATIX.Comptabilite.Client.InscriptionClient.Detail ecr in lstDetails)
                     {
                         // The line with Ordre 1 is skipped, so it counts toward neither the
                         // subtotal nor the taxes.
@@ -171,9 +171,9 @@ namespace RENSATIX.Impression
                         }
                         else
                         {
-                            if (ecr.EcritureDebitCredit == Comptabilite.EcritureComptable.Detail.DebitCredit.debit)
+                            if (ecr.EcritureDebitCredit == RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.debit)
                                 montant_debit += ecr.GetMontant(true);
-                            else if (ecr.EcritureDebitCredit == Comptabilite.EcritureComptable.Detail.DebitCredit.credit)
+                            else if (ecr.EcritureDebitCredit == RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.credit)
                                 montant_credit += ecr.GetMontant(true);
                         }
                     }
@@ -182,7 +182,7 @@ namespace RENSATIX.Impression
                     totaux.soustotal = montant_credit - montant_debit;
 
                     // prendre les taxes
-                    Comptabilite.Taxe.Groupe groupeTaxe = null;
+                    RENSATIX.Comptabilite.Taxe.Groupe groupeTaxe = null;
                     if (inscriptionEnCours.IdTaxeGroupe > 0)
                         groupeTaxe = Entites.Singleton.GetInstance.GetDatabase2.GetTaxe.GetGroupeParId(commande, inscriptionEnCours.IdTaxeGroupe);
                     if (groupeTaxe != null)
@@ -190,7 +190,7 @@ namespace RENSATIX.Impression
                         // First, tax amounts whose account matches a tax in the registration's
                         // group go to the slot given by that tax's Ordre (1 or 2). Each matched
                         // account is then removed, so it is not counted again below.
-                        foreach (Comptabilite.Taxe t in groupeTaxe.LstTaxes)
+                        foreach (RENSATIX.Comptabilite.Taxe t in groupeTaxe.LstTaxes)
                         {
                             if (taxesParCompte.ContainsKey(t.IdComptePercue))
                             {
@@ -218,7 +218,7 @@ namespace RENSATIX.Impression
                     {
                         // The label is changed only when a tax with this account exists. Otherwise
                         // the amount is added but the slot keeps its previous label.
-                        Comptabilite.Taxe t = lstTaxes.Find(x => x.IdComptePercue == pair.Key);
+                        RENSATIX.Comptabilite.Taxe t = lstTaxes.Find(x => x.IdComptePercue == pair.Key);
                         if (ordre == 1)
                         {
                             taxe1 += pair.Value;
@@ -266,7 +266,7 @@ namespace RENSATIX.Impression
                     }
 
                     // calculer les taxes
-                    Comptabilite.Taxe.Groupe groupeTaxe = Entites.Singleton.GetInstance.GetDatabase2.GetTaxe.GetGroupeParId(commande, multiTransaction.IdGroupeTaxe);
+                    RENSATIX.Comptabilite.Taxe.Groupe groupeTaxe = Entites.Singleton.GetInstance.GetDatabase2.GetTaxe.GetGroupeParId(commande, multiTransaction.IdGroupeTaxe);
                     // The group's tax list is loaded only if it was not loaded already. Index 0
                     // maps to taxe1 and index 1 to taxe2, and any further taxes in the group are
                     // ignored.
@@ -289,15 +289,15 @@ namespace RENSATIX.Impression
                     }
 
                     // appliquer les exemptions
-                    foreach (Comptabilite.Client.Exemption exemp in Entites.Singleton.GetInstance.GetDatabase2.GetClient.GetLstExemptionParClient(commande, multiTransaction.IdClient))
+                    foreach (RENSATIX.Comptabilite.Client.Exemption exemp in Entites.Singleton.GetInstance.GetDatabase2.GetClient.GetLstExemptionParClient(commande, multiTransaction.IdClient))
                     {
-                        Comptabilite.Taxe taxeApplicable = Entites.Singleton.GetInstance.GetDatabase2.GetTaxe.GetTaxeParId(commande, exemp.IdTaxe);
+                        RENSATIX.Comptabilite.Taxe taxeApplicable = Entites.Singleton.GetInstance.GetDatabase2.GetTaxe.GetTaxeParId(commande, exemp.IdTaxe);
                         if (taxeApplicable.Abreviation == totaux.libelleTaxe1) totaux.taxe1 = 0;
                         else if (taxeApplicable.Abreviation == totaux.libelleTaxe2) totaux.taxe2 = 0;
                     }
-                    foreach (Comptabilite.Recevable.Exemption exemp in Entites.Singleton.GetInstance.GetDatabase2.GetRecevable.GetLstExemptionParRecevable(commande, client.IdRecevable))
+                    foreach (RENSATIX.Comptabilite.Recevable.Exemption exemp in Entites.Singleton.GetInstance.GetDatabase2.GetRecevable.GetLstExemptionParRecevable(commande, client.IdRecevable))
                     {
-                        Comptabilite.Taxe taxeApplicable = Entites.Singleton.GetInstance.GetDatabase2.GetTaxe.GetTaxeParId(commande, exemp.IdTaxe);
+                        RENSATIX.Comptabilite.Taxe taxeApplicable = Entites.Singleton.GetInstance.GetDatabase2.GetTaxe.GetTaxeParId(commande, exemp.IdTaxe);
                         if (taxeApplicable.Abreviation == totaux.libelleTaxe1) totaux.taxe1 = 0;
                         else if (taxeApplicable.Abreviation == totaux.libelleTaxe2) totaux.taxe2 = 0;
                     }
@@ -345,7 +345,7 @@ namespace RENSATIX.Impression
                     foreach (Entites.Transaction.Paiement p in paiements)
                     {
                         string modepaiement = string.Empty;
-                        Comptabilite.ModePaiement mode = Entites.Singleton.GetInstance.GetDatabase2.GetModePaiement.GetModePaiementParId(commande, p.IdModePaiement);
+                        RENSATIX.Comptabilite.ModePaiement mode = Entites.Singleton.GetInstance.GetDatabase2.GetModePaiement.GetModePaiementParId(commande, p.IdModePaiement);
                         if (mode != null) modepaiement = mode.Nom;
                         if (modepaiement.Length > modePaiementLePlusGrandNom.Length) modePaiementLePlusGrandNom = modepaiement;
                     }
@@ -356,7 +356,7 @@ namespace RENSATIX.Impression
                     while (compteurPaiement < paiements.Count)
                     {
                         string modepaiement = string.Empty;
-                        Comptabilite.ModePaiement mode = Entites.Singleton.GetInstance.GetDatabase2.GetModePaiement.GetModePaiementParId(commande, paiements[compteurPaiement].IdModePaiement);
+                        RENSATIX.Comptabilite.ModePaiement mode = Entites.Singleton.GetInstance.GetDatabase2.GetModePaiement.GetModePaiementParId(commande, paiements[compteurPaiement].IdModePaiement);
                         if (mode != null) modepaiement = mode.Nom;
                         graph.DrawString(modepaiement.ToLowerInvariant(), font_plus_petit, brush, new RectangleF(380, Y, 220, font_plus_petit.Height));
                         graph.DrawString("     " + paiements[compteurPaiement].Date.ToShortDateString(), font_plus_petit, brush, new RectangleF(380 + mesure.Width, Y, 220, font_plus_petit.Height));
@@ -410,13 +410,13 @@ namespace RENSATIX.Impression
                 }
             }
 
-            private void ImprimerVenduA(MySqlConnector.MySqlCommand commande, Syncfusion.Pdf.Graphics.PdfGraphics graph, Comptabilite.Client venduA, Comptabilite.Client client, Syncfusion.Pdf.Graphics.PdfStandardFont font, Syncfusion.Pdf.Graphics.PdfSolidBrush brush, Entites.Transaction.TypeDeTransaction type_transaction)
+            private void ImprimerVenduA(MySqlConnector.MySqlCommand commande, Syncfusion.Pdf.Graphics.PdfGraphics graph, RENSATIX.Comptabilite.Client venduA, RENSATIX.Comptabilite.Client client, Syncfusion.Pdf.Graphics.PdfStandardFont font, Syncfusion.Pdf.Graphics.PdfSolidBrush brush, Entites.Transaction.TypeDeTransaction type_transaction)
             {
                 // calculer nom venduA
-                string nomVenduA = (venduA.TypeDeClient == Comptabilite.Client.TypeClient.compagnie ? venduA.Nom : venduA.Prenom + " " + venduA.Nom);
+                string nomVenduA = (venduA.TypeDeClient == RENSATIX.Comptabilite.Client.TypeClient.compagnie ? venduA.Nom : venduA.Prenom + " " + venduA.Nom);
 
                 // calculer les telephone
-                List<Comptabilite.Client.Telephone> lstt = Entites.Singleton.GetInstance.GetDatabase2.GetClient.GetLstTelephonesParClient(commande, venduA.IdClient);
+                List<RENSATIX.Comptabilite.Client.Telephone> lstt = Entites.Singleton.GetInstance.GetDatabase2.GetClient.GetLstTelephonesParClient(commande, venduA.IdClient);
                 string[] LstTelephones = new string[lstt.Count];
                 bool stringBienFormate = false;
                 for (int i = 0; i < lstt.Count; ++i)
@@ -473,7 +473,7 @@ namespace RENSATIX.Impression
 
                 // imprimer le client
                 if (client != null)
-                    graph.DrawString("Client/Customer : " + Methodes.ToLowerFirstLetterCapitalize(client.TypeDeClient == Comptabilite.Client.TypeClient.compagnie ? client.Nom : client.Prenom + " " + client.Nom), font, brush,
+                    graph.DrawString("Client/Customer : " + Methodes.ToLowerFirstLetterCapitalize(client.TypeDeClient == RENSATIX.Comptabilite.Client.TypeClient.compagnie ? client.Nom : client.Prenom + " " + client.Nom), font, brush,
                         new RectangleF(50, Convert.ToInt32(102 + (font.Height) * 5), 340, font.Height));
 
             }

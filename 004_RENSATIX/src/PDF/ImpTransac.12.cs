@@ -8,6 +8,7 @@ using Syncfusion.Pdf.Grid;
 using RENSATIX.Comptabilite;
 using static RENSATIX.Comptabilite.Taxe;
 using RENSATIX.Entites;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX.PDF
 {

@@ -86,25 +86,25 @@ namespace RENSATIX.PDF
             switch (statut)
             {
                 case ImpRapport.StatutRequisition.EnTransit:
-                    if (Entites.Langue.IsAnglais())
+                    if (RENSATIX.Langue.IsAnglais())
                         g.DrawString("Status : In transit", fontInfoCompagnie, blackBrush, new RectangleF(0, 40 + fontInfoCompagnie.Height, page.Size.Width, fontInfoCompagnie.Height), centre);
                     else
                         g.DrawString("Statut : En transit", fontInfoCompagnie, blackBrush, new RectangleF(0, 40 + fontInfoCompagnie.Height, page.Size.Width, fontInfoCompagnie.Height), centre);
                     break;
                 case ImpRapport.StatutRequisition.Ferme:
-                    if (Entites.Langue.IsAnglais())
+                    if (RENSATIX.Langue.IsAnglais())
                         g.DrawString("Status : Close", fontInfoCompagnie, blackBrush, new RectangleF(0, 40 + fontInfoCompagnie.Height, page.Size.Width, fontInfoCompagnie.Height), centre);
                     else
                         g.DrawString("Statut : Fermer", fontInfoCompagnie, blackBrush, new RectangleF(0, 40 + fontInfoCompagnie.Height, page.Size.Width, fontInfoCompagnie.Height), centre);
                     break;
                 case ImpRapport.StatutRequisition.Ouvert:
-                    if (Entites.Langue.IsAnglais())
+                    if (RENSATIX.Langue.IsAnglais())
                         g.DrawString("Status : Open", fontInfoCompagnie, blackBrush, new RectangleF(0, 40 + fontInfoCompagnie.Height, page.Size.Width, fontInfoCompagnie.Height), centre);
                     else
                         g.DrawString("Statut : Ouvert", fontInfoCompagnie, blackBrush, new RectangleF(0, 40 + fontInfoCompagnie.Height, page.Size.Width, fontInfoCompagnie.Height), centre);
                     break;
                 case ImpRapport.StatutRequisition.Tous:
-                    if (Entites.Langue.IsAnglais())
+                    if (RENSATIX.Langue.IsAnglais())
                         g.DrawString("Status : All", fontInfoCompagnie, blackBrush, new RectangleF(0, 40 + fontInfoCompagnie.Height, page.Size.Width, fontInfoCompagnie.Height), centre);
                     else
                         g.DrawString("Statut : Tous", fontInfoCompagnie, blackBrush, new RectangleF(0, 40 + fontInfoCompagnie.Height, page.Size.Width, fontInfoCompagnie.Height), centre);
@@ -177,7 +177,7 @@ namespace RENSATIX.PDF
                     if (produit != null)
                     {
                         string text = String.Empty;
-                        if (Entites.Langue.IsAnglais())
+                        if (RENSATIX.Langue.IsAnglais())
                             text = produit.descriptionAn;
                         else
                             text = produit.descriptionFr;
@@ -242,7 +242,7 @@ namespace RENSATIX.PDF
                     if (prod != null)
                     {
                         string text = String.Empty;
-                        if (Entites.Langue.IsAnglais())
+                        if (RENSATIX.Langue.IsAnglais())
                             text = prod.descriptionAn;
                         else
                             text = prod.descriptionFr;

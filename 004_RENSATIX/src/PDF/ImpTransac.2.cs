@@ -16,6 +16,8 @@ using System.Runtime;
 using Syncfusion.Pdf.Security;
 using System.Runtime.Remoting;
 using System.Data.SqlTypes;
+using Province = RENSATIX.Comptabilite.Province;
+using Image = System.Drawing.Image;
 
 namespace RENSATIX.PDF
 {

@@ -10,6 +10,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
+using Province = RENSATIX.Comptabilite.Province;
 
 namespace RENSATIX.PDF
 {

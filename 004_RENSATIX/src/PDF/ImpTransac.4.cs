@@ -11,6 +11,7 @@ using System.Drawing;
 using Syncfusion.Pdf.Parsing;
 using static RENSATIX.Entites.Parametre;
 using RENSATIX.Comptabilite;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX.PDF
 {

@@ -6,6 +6,7 @@ using RENSATIX.VirtualMode;
 using static RENSATIX.Entites.Transaction;
 
 using RENSATIX.Comptabilite;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX.PDF
 {
@@ -76,6 +77,8 @@ namespace RENSATIX.PDF
         List<InstallationDetaille> lstInstallationsDetailles;
         Fournisseur fournisseur = new Fournisseur();
         Devise devise = new Devise();
+
+        public enum AppelePar { BonDeCommande, bonDeTravail, livraison, transfert, ceuillette, BonDeVente, Facture, soumission, mesure, commandePoseur, appelService, requisition, rapportAS, rapportRequisition, feuilleDeRoute, retourMarchandiseAEntrepot }
 
         #region Constructeur - Destructeur
         /// <summary>
@@ -764,7 +767,7 @@ namespace RENSATIX.PDF
                 PdfPage page = document.Pages.Add();
                 // The header shows the signed-in user's branch, not a branch taken from the
                 // transfer.
-                NewEntete(page, Entites.Auth.IdSuccursale);
+                NewEntete(page, Auth.IdSuccursale);
 
                 // Entête de transfert
                 EnteteTransfert(page);

@@ -1,0 +1,8 @@
+// Constructeur sans argument appelé par PDF/ImpTransac.cs (champ initialisé avant chargement).
+namespace RENSATIX.Entites
+{
+    public partial class CommandePoseur
+    {
+        public CommandePoseur() { }
+    }
+}

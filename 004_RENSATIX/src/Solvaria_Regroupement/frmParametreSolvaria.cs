@@ -1,0 +1,43 @@
+using System;
+using System.Windows.Forms;
+using Qios.DevSuite.Components.Ribbon;
+
+namespace RENSATIX.Solvaria_Regroupement
+{
+    // Paramètres du regroupement : accès à l'API du regroupement et chemin Acomba.
+    public partial class frmParametreSolvaria : QRibbonForm
+    {
+        private readonly ParametreSolvaria parametre;
+
+        public frmParametreSolvaria()
+        {
+            InitializeComponent();
+            if (Langue.IsAnglais())
+            {
+                Text = "Group settings"; lblUsername.Text = "User name"; lblPassword.Text = "Password"; lblCheminAcomba.Text = "Acomba path";
+                btnEnregistrer.Text = "Save"; btnFermer.Text = "Close";
+            }
+            parametre = Entites.Singleton.GetInstance.GetDatabase.GetSolvaRia.GetParametre(null, null, true);
+            txtUsername.Text = parametre.Username;
+            txtPassword.Text = parametre.Password;
+            txtCheminAcomba.Text = parametre.CheminAcomba;
+        }
+
+        private void btnCheminAcomba_Click(object sender, EventArgs e)
+        {
+            using (var dlg = new FolderBrowserDialog { SelectedPath = txtCheminAcomba.Text })
+                if (dlg.ShowDialog() == DialogResult.OK) txtCheminAcomba.Text = dlg.SelectedPath;
+        }
+
+        private void btnEnregistrer_Click(object sender, EventArgs e)
+        {
+            parametre.Username = txtUsername.Text.Trim();
+            parametre.Password = txtPassword.Text;
+            parametre.CheminAcomba = txtCheminAcomba.Text.Trim();
+            parametre.Update();
+            Close();
+        }
+
+        private void btnFermer_Click(object sender, EventArgs e) => Close();
+    }
+}
