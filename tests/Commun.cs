@@ -3,6 +3,9 @@ using System.Diagnostics;
 using System.IO;
 using MySqlConnector;
 
+// Windows Forms under Mono is set up once per process and is not safe to use from two test threads at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     // What the tests share: the test company database (created by scripts/test.sh) and the

@@ -12,7 +12,7 @@ namespace RENSATIX
             this.parent = parent;    
         }
 
-        public void ActiverEntree(Control[] ctrls)
+        public void ActiverEntree(params Control[] ctrls)
         {
             // Null entries are skipped; a null array throws.
             foreach (Control c in ctrls)

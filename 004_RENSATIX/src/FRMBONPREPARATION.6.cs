@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using static RENSATIX.Entites.Transaction;
 using static System.Windows.Forms.LinkLabel;
 using static RENSATIX.VirtualMode.VmLivraison;
+using TypeLigne = RENSATIX.VirtualMode.VmLivraison.TypeLigne;
 
 namespace RENSATIX
 {

@@ -165,7 +165,7 @@ namespace RENSATIX
                         facture = Entites.Singleton.GetInstance.GetDatabase2.GetFacturation.GetFactureParNumero(conn.MySqlCommande, transactionEnCours.StrFacture);
                         if (facture == null)
                         {
-                            facture = new Transaction.Facture(0, transactionEnCours.IdTransaction, Entites.Parametre.GetProchainNoFactureEtIncrementerAvecMySqlTransaction(conn.MySqlCommande).ToString(), string.Empty, System.DateTime.Now, 0, 0, 0, string.Empty, string.Empty, null, Transaction.Facture.TypeDeFacture.globale);
+                            facture = new Transaction.Facture(0, transactionEnCours.IdTransaction, Entites.Parametre.GetProchainNoFactureEtIncrementerAvecMySqlTransaction(conn.MySqlCommande).ToString(), string.Empty, System.DateTime.Now, 0, 0, 0, string.Empty, string.Empty, null, Transaction.Facture.TypeDeFacture.globale, null, null, 0);
                             facture.Insert2(conn.MySqlCommande);
                             MethodesComptabilite.GenererInscriptionClient2(conn.MySqlCommande, paramCompta, recevable, Entites.Singleton.GetInstance.GetDatabase2.GetClient.GetClientParId(conn.MySqlCommande, transactionEnCours.IdClient), transactionEnCours, facture, tauxUtilisation);
                             ChargerCmbFacture2(conn.MySqlCommande);

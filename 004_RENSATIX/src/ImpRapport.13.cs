@@ -165,16 +165,16 @@ namespace RENSATIX
 
                             g.DrawString(produitPrec.Vente.ToString("C"), fEntete, sbNoir, new Rectangle(665, posLigne, 80, fEntete.Height), strFormat);
                             g.DrawString(produitPrec.Cout.ToString("C"), fEntete, sbNoir, new Rectangle(715, posLigne, 80, fEntete.Height), strFormat);
-                            double benefice = produitPrec.Vente - produitPrec.Cout;
-                            double ratioMargeBrut = benefice * 100 / produitPrec.Vente;
+                            double beneficeProduit = produitPrec.Vente - produitPrec.Cout;
+                            double ratioMargeBrutProduit = beneficeProduit * 100 / produitPrec.Vente;
                             // This substitution writes 0.01 back into the product's Cout. Later
                             // sums over the same object, including the mirror totals when it is
                             // the same instance, see 0.01 instead of 0.
                             if (produitPrec.Cout == 0) produitPrec.Cout = 0.01f;
-                            double ratioMarge = benefice * 100 / produitPrec.Cout;
-                            g.DrawString(benefice.ToString("C"), fEntete, sbNoir, new Rectangle(800, posLigne, 80, fEntete.Height), strFormat);
-                            g.DrawString(ratioMargeBrut.ToString("F") + "%", fEntete, sbNoir, new Rectangle(885, posLigne, 80, fEntete.Height), strFormat);
-                            g.DrawString(ratioMarge.ToString("F") + "%", fEntete, sbNoir, new Rectangle(980, posLigne, 80, fEntete.Height), strFormat);
+                            double ratioMargeProduit = beneficeProduit * 100 / produitPrec.Cout;
+                            g.DrawString(beneficeProduit.ToString("C"), fEntete, sbNoir, new Rectangle(800, posLigne, 80, fEntete.Height), strFormat);
+                            g.DrawString(ratioMargeBrutProduit.ToString("F") + "%", fEntete, sbNoir, new Rectangle(885, posLigne, 80, fEntete.Height), strFormat);
+                            g.DrawString(ratioMargeProduit.ToString("F") + "%", fEntete, sbNoir, new Rectangle(980, posLigne, 80, fEntete.Height), strFormat);
 
                             posLigne += fEntete.Height;
                             compteur2++;
@@ -261,13 +261,13 @@ namespace RENSATIX
 
                             g.DrawString(produitPrec.Cout.ToString("C"), fEntete, sbNoir, new Rectangle(665, posLigne, 80, fEntete.Height), strFormat);
                             g.DrawString(produitPrec.Vente.ToString("C"), fEntete, sbNoir, new Rectangle(715, posLigne, 80, fEntete.Height), strFormat);
-                            double benefice = produitPrec.Vente - produitPrec.Cout;
-                            double ratioMargeBrut = benefice * 100 / produitPrec.Vente;
+                            double beneficeProduit = produitPrec.Vente - produitPrec.Cout;
+                            double ratioMargeBrutProduit = beneficeProduit * 100 / produitPrec.Vente;
                             if (produitPrec.Cout == 0) produitPrec.Cout = 0.01f;
-                            double ratioMarge = benefice * 100 / produitPrec.Cout;
-                            g.DrawString(benefice.ToString("C"), fEntete, sbNoir, new Rectangle(800, posLigne, 80, fEntete.Height), strFormat);
-                            g.DrawString(ratioMargeBrut.ToString("F") + "%", fEntete, sbNoir, new Rectangle(885, posLigne, 80, fEntete.Height), strFormat);
-                            g.DrawString(ratioMarge.ToString("F") + "%", fEntete, sbNoir, new Rectangle(980, posLigne, 80, fEntete.Height), strFormat);
+                            double ratioMargeProduit = beneficeProduit * 100 / produitPrec.Cout;
+                            g.DrawString(beneficeProduit.ToString("C"), fEntete, sbNoir, new Rectangle(800, posLigne, 80, fEntete.Height), strFormat);
+                            g.DrawString(ratioMargeBrutProduit.ToString("F") + "%", fEntete, sbNoir, new Rectangle(885, posLigne, 80, fEntete.Height), strFormat);
+                            g.DrawString(ratioMargeProduit.ToString("F") + "%", fEntete, sbNoir, new Rectangle(980, posLigne, 80, fEntete.Height), strFormat);
 
                             posLigne += fEntete.Height;
                             compteur2++;

@@ -9,6 +9,7 @@ using RENSATIX.VirtualMode;
 using RENSATIX.Entites;
 using RENSATIX.Comptabilite;
 using DevExpress.XtraReports.UI;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

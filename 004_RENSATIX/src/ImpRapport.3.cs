@@ -12,6 +12,7 @@ using System.Drawing.Printing;
 using Printing = System.Drawing.Printing;
 using Rectangle = System.Drawing.Rectangle;
 using System;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

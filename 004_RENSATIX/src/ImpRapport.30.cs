@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using RENSATIX.Entites;
 using RENSATIX.Comptabilite;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

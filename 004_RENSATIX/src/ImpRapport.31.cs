@@ -5,6 +5,7 @@ using System.Drawing;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
 using Font = System.Drawing.Font;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX;
 

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using RENSATIX.Comptabilite;
 using Microsoft.VisualBasic.PowerPacks;
+using Singleton = RENSATIX.Entites.Singleton;
 
 namespace RENSATIX
 {

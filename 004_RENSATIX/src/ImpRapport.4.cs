@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
+using ModePaiement = RENSATIX.Comptabilite.ModePaiement;
 
 
 namespace RENSATIX

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Linq;
+using Paiement = RENSATIX.Entites.Transaction.Paiement;
 
 namespace RENSATIX
 {

@@ -353,7 +353,7 @@ namespace RENSATIX
         /// <summary>
         /// Rapport des heures
         /// </summary>
-        public ImpRapport(PrinterSettings ps, Rapport type, SortieDImpression sortie, Horaire typeHoraire, List<RENSATIX.Entites.HoraireJour> liste, DateTime dated, DateTime datef, int idFS, RENSATIX.Entites.InstallationAssignation.Type typeAss)
+        public ImpRapport(PrinterSettings ps, Rapport type, SortieDImpression sortie, Horaire typeHoraire, List<RENSATIX.Entites.HoraireJour> liste, DateTime dated, DateTime datef, int idFS = 0, RENSATIX.Entites.InstallationAssignation.Type typeAss = RENSATIX.Entites.InstallationAssignation.Type.installation)
             {
             this.PrinterSettings = ps;
             this.type = type;

@@ -3,6 +3,7 @@ using RENSATIX.Entites;
 using static RENSATIX.Entites.Parametre;
 using System.Collections.Generic;
 using System.Drawing;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {
@@ -185,7 +186,7 @@ namespace RENSATIX
                 int topNomSucc = 52 + fonte9.Height;
                 if (this.idFournisseur != 0)
                 {
-                    FournisseurDB bdFourn = Singleton.GetInstance.GetDatabase.GetFournisseur;
+                    Entites.GetDatabase.Fournisseur bdFourn = Singleton.GetInstance.GetDatabase.GetFournisseur;
                     Fournisseur fourn = bdFourn.GetFournisseurParId(this.idFournisseur, false);
                     graph.DrawString(nomFourn + (fourn != null ? fourn.Nom : string.Empty), fonte9, noir, new Rectangle(posHautGauche, topNomSucc, 500, fonte9.Height));
                     topNomSucc += fonte9.Height;

@@ -11,6 +11,9 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using System.Drawing.Imaging;
 using System.Drawing.Text;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
+using Province = RENSATIX.Comptabilite.Province;
+using Image = System.Drawing.Image;
 
 namespace RENSATIX
 {

@@ -9,6 +9,9 @@ using System.Drawing.Printing;
 using System.Drawing.Text;
 using System.Windows.Forms;
 using static RENSATIX.ImpTransaction;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
+using Province = RENSATIX.Comptabilite.Province;
+using Image = System.Drawing.Image;
 
 namespace RENSATIX
 {

@@ -58,7 +58,7 @@ namespace RENSATIX
                 // The supplier name is appended to the Description of the shared item itself. If
                 // the item is measured here and then pushed to the next page, the name is appended
                 // a second time on that page.
-                if (!string.IsNullOrWhiteSpace(p.Fournisseur) && Singleton.GetInstance.Parametre.ImpressionFournisseurSurBL != PFournisseur.Aucune)
+                if (!string.IsNullOrWhiteSpace(p.Fournisseur) && Singleton.GetInstance.Parametre.ImpressionFournisseurSurBL != Entites.Parametre.ImpressionFournisseurBL.nePasImprimerFourn)
                     p.Description += string.Format(" ({0})", p.Fournisseur);
 
                 // newy keeps the item's top row, where the line number, product, stock number,

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

@@ -8,6 +8,8 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using static RENSATIX.Entites.Transaction;
+using ModePaiement = RENSATIX.Comptabilite.ModePaiement;
+using Province = RENSATIX.Comptabilite.Province;
 
 namespace RENSATIX
 {

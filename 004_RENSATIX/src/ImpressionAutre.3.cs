@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using RENSATIX.Entites;
 using static RENSATIX.Entites.Requisitions;
+using Image = System.Drawing.Image;
 
 namespace RENSATIX
 {

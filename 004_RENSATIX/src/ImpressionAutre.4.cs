@@ -12,6 +12,7 @@ using MySqlConnector;
 using jSignature.Tools;
 using Svg;
 using System.Drawing.Imaging;
+using Image = System.Drawing.Image;
 
 namespace RENSATIX
 {

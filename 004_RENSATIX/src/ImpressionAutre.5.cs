@@ -5,6 +5,8 @@ using System;
 using System.Drawing;
 using System.Drawing.Printing;
 using static RENSATIX.Comptabilite.Fournisseur;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
+using Image = System.Drawing.Image;
 
 namespace RENSATIX
 {

@@ -7,6 +7,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
+using Image = System.Drawing.Image;
 
 namespace RENSATIX
 {

@@ -11,6 +11,7 @@ using RENSATIX.Comptabilite;
 using Syncfusion.Shared;
 using System.Windows.Forms.DataVisualization.Charting;
 using ByteSize;
+using InstallationOccurence = RENSATIX.Entites.InstallationOccurence;
 
 namespace RENSATIX
 {

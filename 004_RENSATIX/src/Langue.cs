@@ -4,7 +4,7 @@ using System.Resources;
 
 namespace RENSATIX
 {
-    public static class Langue
+    public static partial class Langue
     {
         public static CultureInfo Culture;
 

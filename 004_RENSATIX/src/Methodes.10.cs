@@ -7,6 +7,7 @@ using System.Data.Common;
 using System.Linq;
 using System.Windows.Forms;
 using static RENSATIX.Entites.EntentePrixClient;
+using Produit = RENSATIX.Entites.Produit;
 
 namespace RENSATIX
 {

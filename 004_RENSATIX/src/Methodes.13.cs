@@ -26,7 +26,7 @@ namespace RENSATIX
 {
     public static partial class Methodes
     {
-        public static byte[] ImprimerTransaction(Entites.Transaction.Transaction transaction, int idFacture,
+        public static byte[] ImprimerTransaction(Entites.Transaction transaction, int idFacture,
             frmImpTransaction.Choix choix,
             bool impSeulementGroupe, int? idConditionVente, int? idConditionVenteVerso,
             PrinterSettings ps, bool impQte, bool impPrix, bool simpleInterLigne,
@@ -587,7 +587,7 @@ namespace RENSATIX
                 }
                 else if (choix == frmImpTransaction.Choix.courriel)
                 {
-                    Comptabilite.Client.Client dev = null;
+                    Comptabilite.Client dev = null;
                     if (transaction != null)
                         dev = Singleton.GetInstance.GetDatabase2.GetClient.GetClientParId(connexion.MySqlCommande, transaction.IdClient);
                     else if (inscription != null)

@@ -20,7 +20,7 @@ namespace RENSATIX
 	/// </summary>
 	public static partial class Methodes
 	{
-		public static void ImprimerCourrielEnLot(RENSATIX.Entites.Transaction.Transaction transaction, int idFacture, frmImpTransaction.Choix choix, bool impSeulementGroupe, int? idConditionVente, int? idConditionVenteVerso, PrinterSettings ps, bool impQte, bool impPrix, bool simpleInterLigne, bool detaillerInstallation, string directory)
+		public static void ImprimerCourrielEnLot(RENSATIX.Entites.Transaction transaction, int idFacture, frmImpTransaction.Choix choix, bool impSeulementGroupe, int? idConditionVente, int? idConditionVenteVerso, PrinterSettings ps, bool impQte, bool impPrix, bool simpleInterLigne, bool detaillerInstallation, string directory)
 		{
 			int quantite = 1;
 			List<Detail> lstLigne;

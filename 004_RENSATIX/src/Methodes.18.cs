@@ -24,6 +24,7 @@ using Succursale = RENSATIX.Entites.Succursale;
 using Image = System.Drawing.Image;
 using Priorite = RENSATIX.Entites.Transaction.Priorite;
 using Devise = RENSATIX.Comptabilite.Devise;
+using static RENSATIX.Langue;
 
 namespace RENSATIX
 {

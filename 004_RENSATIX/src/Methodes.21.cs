@@ -13,6 +13,7 @@ using System.IO;
 using System.Text;
 using Svg;
 using System.Drawing.Imaging;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using static RENSATIX.Entites.Vehicule;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 namespace RENSATIX
 {
     public static partial class Methodes

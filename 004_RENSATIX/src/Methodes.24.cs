@@ -21,6 +21,8 @@ using static RENSATIX.Entites.Produit.Fabrication;
 using static RENSATIX.Entites.Transaction;
 using static RENSATIX.Entites.Transaction.DemandeInstallation;
 using static RENSATIX.Entites.SuiviHoraire;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
+using CatalogueFournisseur = RENSATIX.Comptabilite.Fournisseur.CatalogueFournisseur;
 
 
 namespace RENSATIX

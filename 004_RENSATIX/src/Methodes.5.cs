@@ -8,6 +8,7 @@ using MySqlConnector;
 using SuiviTransaction = RENSATIX.Entites.SuiviTransaction;
 using RENSATIX.Comptabilite;
 using static RENSATIX.Comptabilite.Exercice;
+using Facture = RENSATIX.Entites.Transaction.Facture;
 
 namespace RENSATIX
 {

@@ -13,6 +13,7 @@ using System.Linq;
 using System.Windows.Forms;
 using MoreLinq;
 using MySqlConnector;
+using Client = RENSATIX.Comptabilite.Client;
 
 #endregion
 

@@ -10,6 +10,7 @@ using RENSATIX.Properties;
 using Syncfusion.Windows.Forms.Tools;
 using static RENSATIX.CRM.ParametreCrm;
 using System.Linq;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

@@ -11,6 +11,7 @@ using DevExpress.XtraReports.Service;
 using Svg.DataTypes;
 using System.Diagnostics;
 using Paiement = RENSATIX.Entites.Transaction.Paiement;
+using ModePaiement = RENSATIX.Comptabilite.ModePaiement;
 
 namespace RENSATIX
 {

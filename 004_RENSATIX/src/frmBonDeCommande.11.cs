@@ -23,6 +23,7 @@ using System.Windows.Forms;
 using static RENSATIX.Comptabilite.Fournisseur;
 using static RENSATIX.Entites.CommandeFournisseur;
 using static RENSATIX.Entites.Parametre;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

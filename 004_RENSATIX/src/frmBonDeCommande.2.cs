@@ -404,7 +404,7 @@ namespace RENSATIX
 			return num + num2 + num3 + num4;
 		}
 
-		private void AfficherCommande(Entites.CommandeFournisseur comm, List<Entites.Transaction.Detail> lstDetailTr)
+		private void AfficherCommande(Entites.CommandeFournisseur comm, List<Entites.Transaction.Detail> lstDetailTr = null)
 		{
 			Entites.Parametre.Comptabilite comptabilite = new Entites.Parametre.Comptabilite();
 			bool flag = false;

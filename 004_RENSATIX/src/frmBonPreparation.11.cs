@@ -26,6 +26,7 @@ using ControlesRensatix;       // ControlesRensatix.dll
 using Interfaces;               // Interfaces.dll
 using RENSATIX.Comptabilite;
 using ShopifySync;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 // ********************************************************************************
 // Bon de préparation

@@ -20,6 +20,8 @@ using static DevExpress.XtraPrinting.ExportOptionsBase;
 using static RENSATIX.Entites.Categories;
 using static RENSATIX.Entites.Livraisons;
 using static RENSATIX.VirtualMode.VmLivraison;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
+using FournisseurService = RENSATIX.Entites.Livraisons.FournisseurService;
 
 namespace RENSATIX
 {

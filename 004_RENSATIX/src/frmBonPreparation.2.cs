@@ -590,7 +590,7 @@ namespace RENSATIX
         /// Rebuilds the grid from lstDetails. The chargement flag stays set for the whole rebuild
         /// so that cell events fired here can tell it is a reload.
         /// </summary>
-        private void RemplirTbl(bool columnVisible)
+        private void RemplirTbl(bool columnVisible = false)
         {
             chargement = true;
             //Temporairement détacher event cellvaluepushed:

@@ -6,6 +6,7 @@ using RENSATIX.Entites;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

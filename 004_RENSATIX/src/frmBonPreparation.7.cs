@@ -13,6 +13,7 @@ using System.Linq;
 using System.Net.Mail;
 using System.Windows.Forms;
 using static RENSATIX.Entites.Livraisons;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 namespace RENSATIX
 {
     public partial class frmBonPreparation : Qios.DevSuite.Components.Ribbon.QRibbonForm

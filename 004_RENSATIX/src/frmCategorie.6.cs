@@ -14,6 +14,7 @@ using System.Diagnostics;
 using System.Collections.Concurrent;
 using ClosedXML.Excel;
 using Image = RENSATIX.Entites.Image;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 
 

@@ -7,6 +7,7 @@ using RENSATIX.Ensemble_produits;
 using RENSATIX.Entites;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

@@ -14,6 +14,7 @@ using System.Windows.Forms;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using Consultation = RENSATIX.Entites.CommandePoseur.Consultation;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 #endregion
 

@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Image = System.Drawing.Image;
 
 namespace RENSATIX
 {

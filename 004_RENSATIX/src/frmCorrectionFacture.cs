@@ -9,6 +9,7 @@ using RENSATIX.Comptabilite;
 using RENSATIX.Rapports;
 using RENSATIX.Entites;
 using ControlesRensatix;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

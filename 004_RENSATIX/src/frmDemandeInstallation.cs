@@ -18,6 +18,7 @@ using Microsoft.VisualBasic.PowerPacks;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Docking;
 using Qios.DevSuite.Components.Ribbon;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

@@ -15,6 +15,8 @@ using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using static RENSATIX.CatalalogueProduitFournisseur.CatalogueProduit;
 using RENSATIX.CatalalogueProduitFournisseur;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
+using frmRechercheFournisseur = RENSATIX.Comptabilite.frmRechercheFournisseur;
 
 namespace RENSATIX
 {

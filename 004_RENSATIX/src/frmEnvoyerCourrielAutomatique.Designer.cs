@@ -24,6 +24,8 @@ using Qios.DevSuite.Components;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
 using Microsoft.VisualBasic;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
+using ModePaiement = RENSATIX.Comptabilite.ModePaiement;
 
 namespace RENSATIX
 {

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

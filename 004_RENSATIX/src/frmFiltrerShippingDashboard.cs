@@ -144,7 +144,7 @@ namespace RENSATIX
 
             // Called after the handlers are reattached, so this is the only reload for all the
             // changes made above.
-            dashboard.ChargerTbl(force: false);
+            dashboard.ChargerTbl(false);
         }
 
         /// <summary>
@@ -194,7 +194,7 @@ namespace RENSATIX
             chkNonLivre.CheckedChanged += new System.EventHandler(chkNonLivre_CheckedChanged);
             chkExclureCueillette.CheckedChanged += new System.EventHandler(chkExclureCueillette_CheckedChanged);
 
-            dashboard.ChargerTbl(force: false);
+            dashboard.ChargerTbl(false);
         }
         #endregion
 
@@ -289,7 +289,7 @@ namespace RENSATIX
             Invoke(new MethodInvoker(() =>
             {
                 dashboard.Client = txtClient.Text;
-                dashboard.ChargerTbl(force: false);
+                dashboard.ChargerTbl(false);
             }));
         }
         #endregion
@@ -325,50 +325,50 @@ namespace RENSATIX
             // NumericUpDown holds a decimal; the dashboard takes whole months, so it is converted
             // to int.
             dashboard.NbreDernierMois = Convert.ToInt32(numDernierMois.Value);
-            dashboard.ChargerTbl(force: false);
+            dashboard.ChargerTbl(false);
         }
 
         private void chkJourSuivantActif_CheckedChanged(object sender, EventArgs e)
         {
             dashboard.JourSuivantActif = chkJourSuivantActif.Checked;
-            dashboard.ChargerTbl(force: false);
+            dashboard.ChargerTbl(false);
         }
 
         private void numJourSuivant_ValueChanged(object sender, EventArgs e)
         {
             dashboard.NbreJourSuivant = Convert.ToInt32(numJourSuivant.Value);
-            dashboard.ChargerTbl(force: false);
+            dashboard.ChargerTbl(false);
         }
 
         private void chkExclureLivSorties_CheckedChanged(object sender, EventArgs e)
         {
             dashboard.ExclureExpedie = chkExclureLivSorties.Checked;
-            dashboard.ChargerTbl(force: false);
+            dashboard.ChargerTbl(false);
         }
 
         private void chkExclureBLEmis_CheckedChanged(object sender, EventArgs e)
         {
             dashboard.ExclureBLEmis = chkExclureBLEmis.Checked;
-            dashboard.ChargerTbl(force: false);
+            dashboard.ChargerTbl(false);
         }
 
         private void chkExclurePrepFact_CheckedChanged(object sender, EventArgs e)
         {
             dashboard.ExclurePrepFact = chkExclurePrepFact.Checked;
-            dashboard.ChargerTbl(force: false);
+            dashboard.ChargerTbl(false);
         }
 
         private void chkExclurePrepare_CheckedChanged(object sender, EventArgs e)
         {
             dashboard.ExclurePrepare = chkExclurePrepare.Checked;
-            dashboard.ChargerTbl(force: false);
+            dashboard.ChargerTbl(false);
         }
 
         private void chkExclureCueillette_CheckedChanged(object sender, EventArgs e)
         {
             // Despite the control name, checked means show only pickups, as the label says.
             dashboard.SeulementCueillette = chkExclureCueillette.Checked;
-            dashboard.ChargerTbl(force: false);
+            dashboard.ChargerTbl(false);
         }
 
 
@@ -376,14 +376,14 @@ namespace RENSATIX
         {
             // SelectedValue is the numero of the chosen Succursale, per ValueMember above.
             dashboard.IdSuccursale = Convert.ToInt32(cmbSuccursale.SelectedValue);
-            dashboard.ChargerTbl(force: false);
+            dashboard.ChargerTbl(false);
         }
         #endregion
 
         private void chkNonLivre_CheckedChanged(object sender, EventArgs e)
         {
             dashboard.SeulementNonLivres = chkNonLivre.Checked;
-            dashboard.ChargerTbl(force: false);
+            dashboard.ChargerTbl(false);
         }
 
         private void txtClient_Validating(object sender, System.ComponentModel.CancelEventArgs e)

@@ -312,7 +312,7 @@ namespace RENSATIX
 			return text;
 		}
 
-		private bool NePeutPasModifier(Projet projet, List<Projet> lstProjets, bool estmateriaux)
+		private bool NePeutPasModifier(Projet projet, List<Projet> lstProjets = null, bool estmateriaux = false)
 		{
 			// Only quotes (soumission) are always editable. Any type other than a quote or a sales
 			// slip (bon de vente) is always locked.

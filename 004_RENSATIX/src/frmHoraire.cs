@@ -13,6 +13,7 @@ using static RENSATIX.Entites.Horaire;
 using static RENSATIX.Entites.Parametre;
 using RENSATIX.VirtualMode;
 using Syncfusion.Windows.Forms.Tools;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

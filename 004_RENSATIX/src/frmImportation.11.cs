@@ -13,6 +13,8 @@ using System.Linq.Expressions;
 using System.Windows.Forms;
 using static RENSATIX.Util;
 using Parametre = RENSATIX.Entites.Parametre;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
+using ModePaiement = RENSATIX.Comptabilite.ModePaiement;
 
 namespace RENSATIX
 {

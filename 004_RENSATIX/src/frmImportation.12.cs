@@ -60,7 +60,7 @@ namespace RENSATIX
             List<String> lstFactures = new List<String>();
             List<String> lstFacturesDetail = new List<String>();
 
-            List<Comptabilite.Fournisseur> lstFournisseur = Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstFournisseur();
+            List<Comptabilite.Fournisseur> lstFournisseur = Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstFournisseur(false);
             List<Periode> lstPeriode = Singleton.GetInstance.GetDatabase.GetExercice.GetLstPeriode();
             List<Payable> lstPayable = Singleton.GetInstance.GetDatabase.GetPayable.GetLstPayables();
             List<TermePaiement> lstTermePaiement = Singleton.GetInstance.GetDatabase.GetTermePaiement.GetLstTermePaiement();

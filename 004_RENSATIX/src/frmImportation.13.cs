@@ -21,6 +21,8 @@ using WELMEVEX.Acomba.PocoContext;
 using WELMEVEX;
 
 using DevExpress.XtraSplashScreen;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
+using ModePaiement = RENSATIX.Comptabilite.ModePaiement;
 
 
 namespace RENSATIX

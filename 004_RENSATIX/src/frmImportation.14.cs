@@ -18,6 +18,7 @@ using RENSATIX.Entites;
 using DebitCredit = RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit;
 using Paiement = RENSATIX.Entites.Transaction.Paiement;
 using Periode = RENSATIX.Comptabilite.Exercice.Periode;
+using ModePaiement = RENSATIX.Comptabilite.ModePaiement;
 
 namespace RENSATIX
 {

@@ -14,6 +14,8 @@ using static RENSATIX.Comptabilite.Client;
 using static RENSATIX.Comptabilite.Exercice;
 using static RENSATIX.Comptabilite.Fournisseur;
 using static RENSATIX.Entites.Transaction;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
+using Facture = RENSATIX.Entites.Transaction.Facture;
 
 namespace RENSATIX
 {
@@ -275,7 +277,7 @@ namespace RENSATIX
         private void MigrerChampReferenceFactFourn()
         {
             List<FactureFournisseur> lstFourn = Singleton.GetInstance.GetDatabase.GetFactureFournisseur.GetLstFacture();
-            List<Fournisseur> lstFournisseur = Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstFournisseur();
+            List<Fournisseur> lstFournisseur = Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstFournisseur(false);
 
             Data.acombax.DevKey = "DEV_KEY_PLACEHOLDER";
             Data.acombax.Login("supervisor", "PASSWORD_PLACEHOLDER", new Parametre().SocieteAcomba);

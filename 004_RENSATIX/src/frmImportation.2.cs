@@ -14,6 +14,8 @@ namespace RENSATIX
     using static RENSATIX.Entites.Transaction.DemandeCommande;
     using System.Text;
     using ControlesRensatix;
+    using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
+    using Paiement = RENSATIX.Entites.Transaction.Paiement;
 
     public partial class frmImportation : Form
     {

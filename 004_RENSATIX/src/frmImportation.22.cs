@@ -9,6 +9,7 @@ using Microsoft.VisualBasic;
 using WELMEVEX;
 using WELMEVEX.Acomba.PocoContext;
 using MySqlConnector;
+using Region = WELMEVEX.Acomba.PocoContext.Region;
 
 namespace RENSATIX
 {

@@ -18,6 +18,7 @@ namespace RENSATIX
     using System.Windows;
     using static System.Windows.Forms.VisualStyles.VisualStyleElement;
     using System.Security.Cryptography;
+    using Facture = RENSATIX.Entites.Transaction.Facture;
 
     public partial class frmImportation : Form
     {

@@ -18,6 +18,8 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using static RENSATIX.frmImportation;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
+using ModePaiement = RENSATIX.Comptabilite.ModePaiement;
 
 namespace RENSATIX
 {

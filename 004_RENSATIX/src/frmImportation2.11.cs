@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using CompteGLDeclaration = RENSATIX.Comptabilite.Comptabilite.DeclarationDesTaxes.CompteGL;
 using ParametresDeclaration = RENSATIX.Comptabilite.Comptabilite.DeclarationDesTaxes.Parametres;
+using Province = RENSATIX.Comptabilite.Province;
 
 namespace RENSATIX
 {

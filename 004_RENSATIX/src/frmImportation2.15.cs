@@ -16,6 +16,10 @@ using static RENSATIX.Entites.GetDatabase;
 using static RENSATIX.Comptabilite.Fournisseur;
 using DevExpress.ClipboardSource.SpreadsheetML;
 using FactureFournisseur = RENSATIX.Comptabilite.Fournisseur.FactureFournisseur;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
+using Produit = RENSATIX.Entites.Produit;
+using Stock = RENSATIX.Entites.Stock;
+using LocalisationStock = RENSATIX.Entites.LocalisationStock;
 
 namespace RENSATIX
 {
@@ -23,7 +27,7 @@ namespace RENSATIX
     {
 	private void btnMigrerTermePmtPayable_Click(object sender, EventArgs e)
         {
-            List<Fournisseur> Lstfourn = Entites.Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstFournisseur();
+            List<Fournisseur> Lstfourn = Entites.Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstFournisseur(false);
             List<FactureFournisseur> factures = Entites.Singleton.GetInstance.GetDatabase.GetFactureFournisseur.GetLstFacture();
 
             int count = 0;

@@ -19,6 +19,7 @@ using DevExpress.XtraEditors.Controls;
 using Google.Apis.Storage.v1;
 using WELMEVEX;
 using DevExpress.XtraEditors.Repository;
+using ModePaiement = RENSATIX.Comptabilite.ModePaiement;
 
 namespace RENSATIX
 {

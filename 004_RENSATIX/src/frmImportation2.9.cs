@@ -13,6 +13,7 @@ using RENSATIX.Comptabilite;
 using static RENSATIX.Comptabilite.Exercice;
 using RENSATIX.Entites;
 using static RENSATIX.Comptabilite.Fournisseur.FactureFournisseur;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

@@ -19,6 +19,7 @@ using DevForm = DevExpress.XtraEditors.XtraForm;
 using static RENSATIX.Entites.InstallationAssignation;
 using static RENSATIX.Entites.Singleton;
 using Paiement = RENSATIX.Entites.Transaction.Paiement;
+using static RENSATIX.ImpRapport;
 
 namespace RENSATIX
 {
@@ -503,7 +504,7 @@ namespace RENSATIX
                 // This first instance is only a placeholder bound to the print and preview
                 // dialogs; each case below replaces impRapport with a new instance, so settings
                 // made on this one (such as the landscape flag) are not carried over.
-                ImpRapport.ImpRapport impRapport = new ImpRapport.ImpRapport();
+                ImpRapport impRapport = new ImpRapport();
                 SortieDImpression sortieRapport = SortieDImpression.Ecran;
                 ImpRapport.FormatDeRapport formatRapport = FormatDeRapport.Sommaire;
 
@@ -555,7 +556,7 @@ namespace RENSATIX
                         // the printer-settings constructor and Print().
                         if (sortieRapport == SortieDImpression.Ecran)
                         {
-                            impRapport = new ImpRapport.ImpRapport(null, Rapport.listeFactures, sortieRapport, formatRapport, succSelectionnee);
+                            impRapport = new ImpRapport(null, Rapport.listeFactures, sortieRapport, formatRapport, succSelectionnee);
                             impRapport.DatePaiement = datePaiement;
                             dlgAperçu.Document = impRapport;
                             // Zoom 1 shows the page at full size; the preview window is sized to
@@ -568,7 +569,7 @@ namespace RENSATIX
                         }
                         else
                         {
-                            impRapport = new ImpRapport.ImpRapport(dlgImpression.PrinterSettings, Rapport.listeFactures, sortieRapport, formatRapport, succSelectionnee);
+                            impRapport = new ImpRapport(dlgImpression.PrinterSettings, Rapport.listeFactures, sortieRapport, formatRapport, succSelectionnee);
                             impRapport.DatePaiement = datePaiement;
                             if (impRapport != null)
                             {
@@ -579,7 +580,7 @@ namespace RENSATIX
                     case quelRapport.JournalVentes:
                         if (sortieRapport == SortieDImpression.Ecran)
                         {
-                            impRapport = new ImpRapport.ImpRapport(null, Rapport.journalVentes, sortieRapport, succSelectionnee);
+                            impRapport = new ImpRapport(null, Rapport.journalVentes, sortieRapport, succSelectionnee);
                             impRapport.DatePaiement = datePaiement;
                             dlgAperçu.Document = impRapport;
                             dlgAperçu.PrintPreviewControl.Zoom = 1;
@@ -590,7 +591,7 @@ namespace RENSATIX
                         }
                         else
                         {
-                            impRapport = new ImpRapport.ImpRapport(dlgImpression.PrinterSettings, Rapport.journalVentes, sortieRapport, succSelectionnee);
+                            impRapport = new ImpRapport(dlgImpression.PrinterSettings, Rapport.journalVentes, sortieRapport, succSelectionnee);
                             impRapport.DatePaiement = datePaiement;
                             if (impRapport != null)
                             {
@@ -610,12 +611,12 @@ namespace RENSATIX
                                 // RemoveAll works on the list returned by the query, so the report
                                 // receives only the matching branch's payments.
                                 if(succSelectionnee > 0) lstPaiement.RemoveAll(p => p.IdSuccursale != succSelectionnee);
-                                impRapport = new ImpRapport.ImpRapport(null, Rapport.listeEncaissements,
+                                impRapport = new ImpRapport(null, Rapport.listeEncaissements,
                                                                        lstPaiement,
                                                                        unJourParPage, succSelectionnee);
                             }
                             else
-                                impRapport = new ImpRapport.ImpRapport(null, Rapport.listeEncaissements, sortieRapport, succSelectionnee);
+                                impRapport = new ImpRapport(null, Rapport.listeEncaissements, sortieRapport, succSelectionnee);
                             impRapport.DatePaiement = datePaiement;
                             dlgAperçu.Document = impRapport;
                             dlgAperçu.PrintPreviewControl.Zoom = 1;
@@ -631,12 +632,12 @@ namespace RENSATIX
                                 List<Paiement> lstPaiement = GetInstance.GetDatabase.GetPaiementClient.GetLstPaiementPourImpMAJ(datePaiement);
                                 if (succSelectionnee > 0) lstPaiement.RemoveAll(p => p.IdSuccursale != succSelectionnee);
 
-                                impRapport = new ImpRapport.ImpRapport(null, Rapport.listeEncaissements,
+                                impRapport = new ImpRapport(null, Rapport.listeEncaissements,
                                                                        lstPaiement,
                                                                        unJourParPage, succSelectionnee);
                             }
                             else
-                                impRapport = new ImpRapport.ImpRapport(dlgImpression.PrinterSettings, Rapport.listeEncaissements, sortieRapport, succSelectionnee);
+                                impRapport = new ImpRapport(dlgImpression.PrinterSettings, Rapport.listeEncaissements, sortieRapport, succSelectionnee);
                             impRapport.DatePaiement = datePaiement;
                             if (impRapport != null)
                             {
@@ -647,7 +648,7 @@ namespace RENSATIX
                     case quelRapport.listeTransactionsPoseur:
                         if (sortieRapport == SortieDImpression.Ecran)
                         {
-                            impRapport = new ImpRapport.ImpRapport(null, Rapport.listeTransactionsPoseur, sortieRapport, lstDtlPaiement, lstIdLigneTransac);
+                            impRapport = new ImpRapport(null, Rapport.listeTransactionsPoseur, sortieRapport, lstDtlPaiement, lstIdLigneTransac);
                             dlgAperçu.Document = impRapport;
                             dlgAperçu.PrintPreviewControl.Zoom = 1;
                             dlgAperçu.Width = 832;
@@ -657,7 +658,7 @@ namespace RENSATIX
                         }
                         else
                         {
-                            impRapport = new ImpRapport.ImpRapport(dlgImpression.PrinterSettings, Rapport.listeTransactionsPoseur, sortieRapport, lstDtlPaiement, lstIdLigneTransac);
+                            impRapport = new ImpRapport(dlgImpression.PrinterSettings, Rapport.listeTransactionsPoseur, sortieRapport, lstDtlPaiement, lstIdLigneTransac);
                             if (impRapport != null)
                             {
                                 impRapport.Print();
@@ -667,7 +668,7 @@ namespace RENSATIX
                     case quelRapport.Horaire:
                         if (sortieRapport == SortieDImpression.Ecran)
                         {
-                            impRapport = new ImpRapport.ImpRapport(null, Rapport.Horaire, sortieRapport,
+                            impRapport = new ImpRapport(null, Rapport.Horaire, sortieRapport,
                                 type, lstHoraire, dateDHoraire, dateFHoraire);
                             dlgAperçu.Document = impRapport;
                             dlgAperçu.PrintPreviewControl.Zoom = 1;
@@ -678,7 +679,7 @@ namespace RENSATIX
                         }
                         else
                         {
-                            impRapport = new ImpRapport.ImpRapport(dlgImpression.PrinterSettings, Rapport.Horaire, sortieRapport,
+                            impRapport = new ImpRapport(dlgImpression.PrinterSettings, Rapport.Horaire, sortieRapport,
                                 type, lstHoraire, dateDHoraire, dateFHoraire);
                             if (impRapport != null)
                             {
@@ -690,7 +691,7 @@ namespace RENSATIX
                     case quelRapport.MAJVentes:
                         // MAJVentes is always printed: no preview path exists and CeRapport is set
                         // only by the MAJRapport constructor.
-                        impRapport = new ImpRapport.ImpRapport(dlgImpression.PrinterSettings, Rapport.MAJVentes, sortieRapport, CeRapport, succSelectionnee, datePaiement);
+                        impRapport = new ImpRapport(dlgImpression.PrinterSettings, Rapport.MAJVentes, sortieRapport, CeRapport, succSelectionnee, datePaiement);
                         if (impRapport != null)
                         {
                             impRapport.Print();
@@ -760,7 +761,7 @@ namespace RENSATIX
                             SortieSelectionnee = Sortie.imprimante;
                             // For balanceCaisse the report object is created but not printed here;
                             // the caller acts on SortieSelectionnee.
-                            impRapport = new ImpRapport.ImpRapport(dlgImpression.PrinterSettings, (Balance)null);
+                            impRapport = new ImpRapport(dlgImpression.PrinterSettings, (Balance)null);
                         }
 
                         break;

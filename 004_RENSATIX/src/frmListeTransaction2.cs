@@ -20,6 +20,8 @@ using static RENSATIX.Entites.Parametre;
 using static RENSATIX.Entites.Usager;
 using static RENSATIX.Methodes;
 using static RENSATIX.VirtualMode.VmListeTransactions;
+using Division = RENSATIX.Entites.Usager.Division;
+using en_CA = RENSATIX.Strings.en_CA;
 
 namespace RENSATIX
 {

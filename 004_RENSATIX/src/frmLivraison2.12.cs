@@ -202,7 +202,7 @@ namespace RENSATIX
             qitmEnregistrer.Enabled = true;
         }
 
-        private void HoraireTransaction(TypeAffiche? type)
+        private void HoraireTransaction(TypeAffiche? type = null)
         {
             var l = Singleton.GetInstance.GetDatabase.GetLivraison.GetLivraisonParId(idLivraison);
             var t = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(idTransac);

@@ -354,8 +354,8 @@ namespace RENSATIX
                 if (detail.IdStock == null || detail.IdProduit == null) return;
 
                 // Both branches do the same call; only the list the row came from differs.
-                if (appelePar == AppelePar.livraison) Entites.Stock.AfficherInventaire(dgvInventaire, (int)detail.IdStock);
-                else if (appelePar == AppelePar.transfertBv) Entites.Stock.AfficherInventaire(dgvInventaire, (int)detail.IdStock);
+                if (appelePar == AppelePar.livraison) Entites.Stock.AfficherInventaire(dgvInventaire, (int)detail.IdStock, -1);
+                else if (appelePar == AppelePar.transfertBv) Entites.Stock.AfficherInventaire(dgvInventaire, (int)detail.IdStock, -1);
 
                 // The casts are guarded by the null check above on IdStock and IdProduit.
                 Entites.Produit prod = Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParId((int)detail.IdProduit);
@@ -430,7 +430,7 @@ namespace RENSATIX
                     lblPiedCarreTotal.Text = Methodes.DecimalToString(stock.ContenantTotal);
                     // The inventory grid is refreshed only when a stock record exists. Otherwise
                     // it keeps showing the previous line's stock.
-                    Entites.Stock.AfficherInventaire(dgvInventaire, stock.id);
+                    Entites.Stock.AfficherInventaire(dgvInventaire, stock.id, -1);
                 }
                 else
                 {

@@ -10,6 +10,7 @@ using System.Linq;
 using System.Net.Mail;
 using System.Windows.Forms;
 using static RENSATIX.Entites.InstallationOccurence;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

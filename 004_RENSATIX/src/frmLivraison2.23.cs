@@ -11,6 +11,7 @@ using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
 using System.Data.SqlTypes;
 using Ionic.Zip;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {
@@ -634,7 +635,7 @@ namespace RENSATIX
                     if (tfrStock != null)
                     {
                         idStock = tfrStock.IdVieuxStock;
-                        Entites.Stock.AfficherInventaire(dgvInventaire, idStock);
+                        Entites.Stock.AfficherInventaire(dgvInventaire, idStock, -1);
                     }
                     List<Localisation> lstLoc = GetLstLocalisationTransfert(idStock, Convert.ToInt32(cmbSuccDepart.SelectedValue));
                     lstLoc.RemoveAll(l => l.TypeDeLocalisation == Localisation.Type.enTransfert || l.TypeDeLocalisation == Localisation.Type.enCommande);

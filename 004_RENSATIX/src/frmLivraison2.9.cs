@@ -15,6 +15,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {
@@ -224,7 +225,7 @@ namespace RENSATIX
             if (!provientRecherche)
             {
                 //On fait d'abord la validation avec stock seulement. Si on trouve pas, on donne le droit de sélectionner autre chose dans le stock.
-                itemTrouver = Methodes.GetProduitStock(txtProduit.Text.Trim(), Methodes.TypeDeRecherche.SeulementAvecQteEnMain, true);
+                itemTrouver = Methodes.GetProduitStock(txtProduit.Text.Trim(), Methodes.TypeDeRecherche.QtEnMains, true);
                 if (itemTrouver == null)
                 {
                     txtProduit.BackColor = Util.GetCouleurTextbox;
@@ -267,7 +268,7 @@ namespace RENSATIX
 
             if (stockEnCours != null)
             {
-                Stock.AfficherInventaire(dgvInventaire, stockEnCours.id);
+                Stock.AfficherInventaire(dgvInventaire, stockEnCours.id, -1);
                 lblNbreUnite.Text = Methodes.DecimalToString(stockEnCours.NbreUnite);
                 lblPiedCarreTotal.Text = Methodes.DecimalToString(stockEnCours.ContenantTotal);
                 lblQte.ForeColor = System.Drawing.SystemColors.HotTrack;

@@ -504,7 +504,7 @@ namespace RENSATIX
             }
         }
 
-        private void RemplirTbl(bool columnVisible)
+        private void RemplirTbl(bool columnVisible = false)
         {
             // chargement stays true for the whole refill so that grid events raised by Clear and
             // Add can tell a reload from a user edit. It is reset to false only at the end of the

@@ -14,6 +14,7 @@ using RENSATIX.Entites;
 using TimerDef = System.Windows.Forms.Timer;
 using System.Collections.Concurrent;
 using System.Threading;
+using Client = RENSATIX.Comptabilite.Client;
 
 namespace RENSATIX
 {

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Windows.Forms;
 using static RENSATIX.Entites.LivraisonsLocalisation;
 using static RENSATIX.Entites.Transaction;
+using Facture = RENSATIX.Entites.Transaction.Facture;
 
 namespace RENSATIX
 {

@@ -9,6 +9,7 @@ using Qios.DevSuite.Components;
 using MySqlConnector;
 using RENSATIX.Comptabilite;
 using RENSATIX.CustomCtrl;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {

@@ -52,7 +52,7 @@ namespace RENSATIX
                     case nameof(ColDescriptionCategorie):
                         break;
                     case nameof(ColEscompteCategorie):
-                        escompte = champDecimal(e.Value);
+                        escompte = Methodes.champDecimal(e.Value);
                         if (escompte < 0) escompte = 0;
 
                         // The grid takes a percentage and stores a fraction, so typing 15 saves
@@ -77,7 +77,7 @@ namespace RENSATIX
                         break;
 
                     case nameof(ColEscompte2Categorie):
-                        escompte = champDecimal(e.Value);
+                        escompte = Methodes.champDecimal(e.Value);
                         if (escompte < 0) escompte = 0;
 
                         categorieEntente.Escompte2 = escompte / 100;
@@ -95,7 +95,7 @@ namespace RENSATIX
                         break;
 
                     case nameof(ColEscompte3Categorie):
-                        escompte = champDecimal(e.Value);
+                        escompte = Methodes.champDecimal(e.Value);
                         if (escompte < 0) escompte = 0;
 
                         categorieEntente.Escompte3 = escompte / 100;

@@ -299,7 +299,7 @@ namespace RENSATIX
         }
         private void btnNCRechercherCommande_Click(object sender, EventArgs e)
         {
-            RENSATIX.Achat.Inventaire.frmRechercheCommande2 frmRechercheCommande = new RENSATIX.Achat.Inventaire.frmRechercheCommande2();
+            RENSATIX.frmRechercheCommande2 frmRechercheCommande = new RENSATIX.frmRechercheCommande2();
             frmRechercheCommande.ShowDialog();
             // Cancelling the search leaves the current order number unchanged.
             if (frmRechercheCommande.CommandeSelectionnee == null)

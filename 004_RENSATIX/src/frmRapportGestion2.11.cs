@@ -293,7 +293,7 @@ namespace RENSATIX
 
             // One connection serves the company, country, province and supplier lookups, and it
             // stays open while the file is written.
-            using (Entites.Connexion con = new Entites.Connexion(true))
+            using (RENSATIX.Connexion con = new RENSATIX.Connexion(true))
             {
                 MySqlCommand cmd = con.MySqlCommande;
                 cmd.Connection.Open();

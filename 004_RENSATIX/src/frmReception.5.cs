@@ -368,7 +368,7 @@ namespace RENSATIX
                 }
 
                 // Column 8 shows the quantity still to be received.
-                dgvItem.CurrentRow.Cells[8].Value = RENSATIX.Entites.Methodes.DecimalToString(Convert.ToDecimal(dtlTr.QteTransfere - dtlTr.QteRecue));
+                dgvItem.CurrentRow.Cells[8].Value = RENSATIX.Methodes.DecimalToString(Convert.ToDecimal(dtlTr.QteTransfere - dtlTr.QteRecue));
                 RENSATIX.Entites.Stock.AfficherInventaire(dgvInventaire, dtlTr.Idstock, -1);
                 cnn.MySqlCommande.Connection.Close();
             }
@@ -416,7 +416,7 @@ namespace RENSATIX
                     lblNomFournisseur.Text = fourn.Nom;
                 }
 
-                lblUsager.Text = Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerNomParId(RENSATIX.Entites.Auth.Usager.Id);
+                lblUsager.Text = Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerNomParId(RENSATIX.Auth.Usager.Id);
                 lblVendeur.Text = Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerNomParId(commandeEnCours.Vendeur);
                 lblReference.Text = commandeEnCours.ReferenceFournisseur;
                 lblPrepose.Text = commandeEnCours.NomPrepose;
@@ -480,7 +480,7 @@ namespace RENSATIX
 
             if (transfertEnCours != null)
             {
-                lblUsager.Text = Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerNomParId(RENSATIX.Entites.Auth.Usager.Id);
+                lblUsager.Text = Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerNomParId(RENSATIX.Auth.Usager.Id);
                 lblCommentaireCommande.Text = transfertEnCours.Commentaire;
                 lblDateCommande.Text = transfertEnCours.Date.ToLongDateString();
                 lblNo.Text = "# " + transfertEnCours.Numero;
@@ -533,7 +533,7 @@ namespace RENSATIX
                     if (dtlCommande.TypeDeCommande == RENSATIX.Entites.DetailCommande.Type.reserveChezFourn)
                     {
                         string msg;
-                        if (Entites.Langue.IsAnglais()) msg = "You can not receive this order since it is not confirmed by the supplier. It is only reserved and pending.";
+                        if (RENSATIX.Langue.IsAnglais()) msg = "You can not receive this order since it is not confirmed by the supplier. It is only reserved and pending.";
                         else msg = "Vous ne pouvez pas réceptionner cette commande puisqu'elle n'est pas confirmée chez le fournisseur. Elle est seulement réservée et en attente.";
                         MessageBox.Show(msg, "Attention");
                         refreshDataSource = true;

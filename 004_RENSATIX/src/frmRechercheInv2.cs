@@ -2060,7 +2060,7 @@ namespace RENSATIX
                         if ((stock.Count > 1) && (stck.numero == 1))
                             continue;
 
-                        GetDatabase.StructInventaire inv = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stck.id, succ.numero);
+                        GetDatabase.StructInventaire inv = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stck.id, succ.numero, false);
                         if (chkQuantites.Checked && inv.disponible <= 0)
                         {
                             continue;
@@ -2117,7 +2117,7 @@ namespace RENSATIX
                     if ((stock.Count > 1) && (stck.numero == 1))
                         continue;
 
-                    GetDatabase.StructInventaire inv = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stck.id, this.idSuccursale);
+                    GetDatabase.StructInventaire inv = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stck.id, this.idSuccursale, false);
                     if (chkQuantites.Checked && inv.disponible <= 0)
                     {
                         continue;

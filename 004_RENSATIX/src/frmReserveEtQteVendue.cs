@@ -192,12 +192,12 @@ namespace RENSATIX
             if (!chkAfficherTousLesStocks.Checked)
             {
                 if (cmbSuccursale.SelectedIndex <= 0) inv = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStck(idStck, false);
-                else inv = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(idStck, Convert.ToInt32(cmbSuccursale.SelectedValue));
+                else inv = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(idStck, Convert.ToInt32(cmbSuccursale.SelectedValue), false);
             }
             else
             {
                 if (cmbSuccursale.SelectedIndex <= 0) inv = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParProduit(idProduit, false);
-                else inv = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParProduitEtSucc(idProduit, Convert.ToInt32(cmbSuccursale.SelectedValue));
+                else inv = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParProduitEtSucc(idProduit, Convert.ToInt32(cmbSuccursale.SelectedValue), false);
             }
             lblQteEnMain.Text = string.Format("{0} {1}", Methodes.DecimalToString(inv.enmain), um);
             lblEnComm.Text = string.Format("{0} {1}", Methodes.DecimalToString(inv.encommande), um);

@@ -246,7 +246,7 @@ namespace RENSATIX
             // A payment mode is required only when an amount is entered.
             if (Methodes.champDecimal(txtMtnRemis.Text) != 0 && cmbModePaiement.SelectedItem == null)
             {
-                cmbModePaiement.BackColor = ControlesRensatix.Util.GetCouleurTextbox;
+                cmbModePaiement.BackColor = RENSATIX.Util.GetCouleurTextbox;
                 cmbModePaiement.Focus();
                 cmbModePaiement.DroppedDown = true;
             }

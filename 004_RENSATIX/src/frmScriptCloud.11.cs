@@ -15,7 +15,6 @@ using System.Windows.Forms;
 using static Dapper.SqlMapper;
 using Convert = System.Convert;
 using Image = System.Drawing.Image;
-using MySql.Garantie;
 
 namespace RENSATIX
 {

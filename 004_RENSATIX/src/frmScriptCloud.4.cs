@@ -203,7 +203,7 @@ namespace RENSATIX
                             .GetCategorieParIdProduit(produitADesactiver.IdProduit);
 
                         List<StructInventaire> lstStock = Singleton.GetInstance.GetDatabase.GetInventaire
-                            .GetLstStockDisponibleParSucc(produitADesactiver.IdProduit, Auth.IdSuccursale);
+                            .GetLstStockDisponibleParSucc(produitADesactiver.IdProduit, Auth.IdSuccursale, false);
 
                         foreach (StructInventaire inventaire in lstStock)
                         {

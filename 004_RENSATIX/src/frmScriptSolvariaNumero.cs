@@ -545,7 +545,7 @@ namespace RENSATIX
                 if (produit == null)
                     continue;
 
-                var inventaire = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParProduit(produit.id);
+                var inventaire = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParProduit(produit.id, false);
                 if (inventaire.enmain == 0 && inventaire.reserve == 0 && inventaire.encommande == 0)
                     continue;
 
@@ -658,7 +658,7 @@ namespace RENSATIX
                 if (produit == null)
                     continue;
 
-                var inventaire = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParProduit(produit.id);
+                var inventaire = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParProduit(produit.id, false);
                 if (inventaire.enmain == 0 && inventaire.reserve == 0 && inventaire.encommande == 0)
                     produit.Desactiver();
             }

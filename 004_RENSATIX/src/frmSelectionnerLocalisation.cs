@@ -157,7 +157,7 @@ namespace RENSATIX
                         }
                         else
                         {
-                            Entites.GetDatabase.StructInventaire structInventaire = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stck.id, loc.IdSuccursale);
+                            Entites.GetDatabase.StructInventaire structInventaire = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stck.id, loc.IdSuccursale, false);
                             Entites.Succursale succ = Entites.Singleton.GetInstance.GetDatabase.GetSuccursale.GetSuccursaleParId(loc.IdSuccursale, null, null);
                             if (succ != null)
                                 nomSuccursale = succ.nom;
@@ -224,7 +224,7 @@ namespace RENSATIX
                 // then holds a branch number, not a location id.
                 foreach (Entites.Succursale succur in Entites.Singleton.GetInstance.LstSuccursales.FindAll(s => s.statut && s.numero != succursale))
                 {
-                    Entites.GetDatabase.StructInventaire structInventaire = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stck.id, succur.numero);
+                    Entites.GetDatabase.StructInventaire structInventaire = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stck.id, succur.numero, false);
                     int i = dgvInventaire.Rows.Add();
                     dgvInventaire.Rows[i].Cells[0].Value = succur.numero;
                     dgvInventaire.Rows[i].Cells[1].Value = succur.nom;
@@ -569,7 +569,7 @@ namespace RENSATIX
                     foreach (var group in lstGroupParSuccurale)
                     {
                         var total = LstSelectionne.FindAll(q => q.IdSuccursale == group.Key.IdSuccursale).Sum(q => q.Quantite);
-                        Entites.GetDatabase.StructInventaire structInventaire = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSuccExclureReserveSurCommandeAvecQteEnMainPositive(stck.id, (int)group.Key.IdSuccursale, Entites.Singleton.GetInstance.Parametre.LocRetourBloque);
+                        Entites.GetDatabase.StructInventaire structInventaire = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSuccExclureReserveSurCommandeAvecQteEnMainPositive(stck.id, (int)group.Key.IdSuccursale, Entites.Singleton.GetInstance.Parametre.LocRetourBloque, false);
                         // Example: 12 on hand with 5 reserved gives 7. Distributing 8 from that
                         // branch triggers the warning.
                         System.Decimal totalHorsReserveSurCommande = structInventaire.enmain - structInventaire.reserve;
@@ -609,7 +609,7 @@ namespace RENSATIX
             if (appelePar == AppelerPar.transactionReserveSuccursaleMultiple)
             {
                 // Reserve mode fills in the branch's available quantity.
-                Entites.GetDatabase.StructInventaire struc = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stck.id, System.Convert.ToInt32(dgvInventaire.Rows[e.RowIndex].Cells[0].Value));
+                Entites.GetDatabase.StructInventaire struc = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stck.id, System.Convert.ToInt32(dgvInventaire.Rows[e.RowIndex].Cells[0].Value), false);
                 if (System.Convert.ToBoolean(dgvInventaire.Rows[e.RowIndex].Cells[4].Value))
                 {
                     dgvInventaire.Rows[e.RowIndex].Cells[3].Value = 0;

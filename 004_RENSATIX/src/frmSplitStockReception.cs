@@ -746,7 +746,7 @@ namespace RENSATIX
                             if (detailTransactionSplit != null)
                             {
                                 var transaction = Singleton.GetInstance.GetDatabase2.GetFacturation.GetTransactionParId(myConn.MySqlCommande, detailTransactionSplit.IdTransaction);
-                                var structInvOuPrdt = Singleton.GetInstance.GetDatabase2.GetInventaire.GetInventaireParStckEtSucc(myConn.MySqlCommande, detailTransactionSplit.IdStock.Value, transaction.IdSuccursale);
+                                var structInvOuPrdt = Singleton.GetInstance.GetDatabase2.GetInventaire.GetInventaireParStckEtSucc(myConn.MySqlCommande, detailTransactionSplit.IdStock.Value, transaction.IdSuccursale, false);
                                 Methodes.QteAPrioriserPourNouveauDetail2(myConn.MySqlCommande,
                                                            structInvOuPrdt,
                                                            detailTransactionSplit,

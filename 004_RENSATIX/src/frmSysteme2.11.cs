@@ -178,7 +178,7 @@ namespace RENSATIX
                 // The grid works from lstModePaiementPayable. Rows are added only as a count, and
                 // the cell values come from CellValueNeeded.
                 dgvModePaiementPayable.Rows.Clear();
-                lstModePaiementPayable = Entites.Singleton.GetInstance.GetDatabase.GetPayable.GetLstModePaiementParIdPayable(payable.IdPayable).OrderBy(mp => mp.NomModePaiement).ToList();
+                lstModePaiementPayable = Entites.Singleton.GetInstance.GetDatabase.GetPayable.GetLstModePaiementParIdPayable(payable.IdPayable, false).OrderBy(mp => mp.NomModePaiement).ToList();
                 if (lstModePaiementPayable.Count > 0)
                     dgvModePaiementPayable.Rows.Add(lstModePaiementPayable.Count);
                 dgvModePaiementPayable.ClearSelection();

@@ -633,7 +633,7 @@ namespace RENSATIX
 
             // This lookup uses an explicitly opened connection. Each of the three exits below
             // closes and disposes it before returning.
-            Util.Database.Connexion connect = new Util.Database.Connexion(true);
+            RENSATIX.Connexion connect = new RENSATIX.Connexion(true);
             connect.MySqlCommande.Connection.Open();
 
             Entites.Produit transport = RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetProduit.GetProduitParNumero(connect.MySqlCommande,txtProduitFraisTransport.Text.Trim());
@@ -781,7 +781,7 @@ namespace RENSATIX
             if (form.ProduitSelectionne == null)
                 return;
 
-            Util.Database.Connexion connect = new Util.Database.Connexion(true);
+            RENSATIX.Connexion connect = new RENSATIX.Connexion(true);
             connect.MySqlCommande.Connection.Open();
             // The product is read again by its id on an open connection so its current active flag
             // and category are used. Every exit closes that connection.

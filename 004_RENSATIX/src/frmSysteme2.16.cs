@@ -25,7 +25,7 @@ namespace RENSATIX
             // afterwards in this handler.
             Configuration config = new Configuration(null, null, true);
 
-            frmZoneLivraison frm = new frmZoneLivraison();
+            frmZoneLivraison frm = new frmZoneLivraison(null);
             frm.ShowDialog();
         }
         #endregion
@@ -379,7 +379,7 @@ namespace RENSATIX
             if (type == Comptabilite.ModePaiement.Type.debitPreAutorise || type == Comptabilite.ModePaiement.Type.paiementDirect)
                 cmbTypeCarte.SelectedValue = (int)Comptabilite.ModePaiement.TypeCarte.direct;
             else
-                cmbTypeCarte.SelectedValue = (int)Comptabilite.ModePaiement.TypeCarte.aucun;
+                cmbTypeCarte.SelectedValue = (int)Comptabilite.ModePaiement.TypeDeCarte.na;
         }
         #endregion
         #endregion

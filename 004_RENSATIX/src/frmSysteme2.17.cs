@@ -105,7 +105,7 @@ namespace RENSATIX
             Methodes.OuvrirClientDeMessageriePourSuiviCRM(
                     lstCourrielsCleActivation,
                     strSubject,
-                   strBody, string.Empty);
+                   strBody, string.Empty, null);
 
             // Inserer notifications 
             CatalogueProduit.InsererNotifPourDemandeCleActivation(RENSATIX.Comptabilite.Client.ControleRensatix.GetCompagnieSiegeSocialRegroupement(RENSATIX.Entites.Singleton.GetInstance.RegroupementDuClient), Auth.Usager.StrNomComplet, Auth.Usager.Courriel, infoCompagnie.Nom);
@@ -667,7 +667,7 @@ namespace RENSATIX
             if (lstTerminaux.Count > 0)
             {
                 // Last() is safe only because the count was checked above.
-                var frmPaiement = new frmConfigurationTerminalPaiement(lstTerminaux.Last().TypeTerminal);
+                var frmPaiement = new frmConfigurationTerminalPaiement(lstTerminaux.Last().TypeTerminal, true);
                 frmPaiement.ShowDialog();
                 // The table is refilled after every branch because the dialog may have added or
                 // changed terminals.
@@ -677,7 +677,7 @@ namespace RENSATIX
             else if (unEnregistrementClient != null && unEnregistrementClient.TerminalPaiement == Convert.ToInt16(TerminalPaiement.Type.verifoneglobalpayment))
             {
                 // Ouvre directement la fenêtre Verifone
-                var frmPaiement = new frmConfigurationTerminalPaiement(TerminalPaiement.Type.verifoneglobalpayment);
+                var frmPaiement = new frmConfigurationTerminalPaiement(TerminalPaiement.Type.verifoneglobalpayment, true);
                 frmPaiement.ShowDialog();
                 RemplirTblTerminaux();
             }

@@ -65,7 +65,7 @@ namespace RENSATIX
                 if (!IsHandleCreated) return;
                 lblStatutExportCie.BeginInvoke((MethodInvoker)delegate ()
                 {
-                    lblStatutExportCie.Text = Langue.GetFirstLangue() ? "Chargement..." : "Loading...";
+                    lblStatutExportCie.Text = !Langue.IsAnglais() ? "Chargement..." : "Loading...";
                 });
 
                 // These are sales-condition templates for the current user. The front-side list is

@@ -386,7 +386,7 @@ namespace RENSATIX
             cmbModePaiementEnLigne.ValueMember = "IdModePaiement";
             cmbModePaiementEnLigne.DisplayMember = "Nom";
             // Only active payment modes are offered for online orders.
-            cmbModePaiementEnLigne.DataSource = Singleton.GetInstance.GetDatabase.GetModePaiement.GetLstModePaiement(active: true);
+            cmbModePaiementEnLigne.DataSource = Singleton.GetInstance.GetDatabase.GetModePaiement.GetLstModePaiement(seulementActif: true);
 
             #region Charger info compagnie
             // The handlers below only mark the window as modified. Any control not wired here or

@@ -263,10 +263,10 @@ namespace RENSATIX
             this.cmbRecevableComptabilite.ValueMember = "IdRecevable";
             // The list to pick from hides archived receivables, while the default list below
             // includes them so a default that was later archived can still be shown.
-            this.cmbRecevableComptabilite.DataSource = Singleton.GetInstance.GetDatabase.GetRecevable.GetLstRecevables(withArchived: false);
+            this.cmbRecevableComptabilite.DataSource = Singleton.GetInstance.GetDatabase.GetRecevable.GetLstRecevables(seulementActif: true);
             this.cmbRecevableDefaut.DisplayMember = "ComboBoxDisplayMember";
             this.cmbRecevableDefaut.ValueMember = "IdRecevable";
-            this.cmbRecevableDefaut.DataSource = Singleton.GetInstance.GetDatabase.GetRecevable.GetLstRecevables(withArchived: true);
+            this.cmbRecevableDefaut.DataSource = Singleton.GetInstance.GetDatabase.GetRecevable.GetLstRecevables(seulementActif: false);
             this.cmbRecevableDefaut.SelectedValue = parametreComptabilite.IdRecevableDefaut;
 
             //Edit receivable
@@ -313,12 +313,12 @@ namespace RENSATIX
             this.cmbPayableComptabilite.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cmbPayableComptabilite.DisplayMember = "ComboBoxDisplayMember";
             this.cmbPayableComptabilite.ValueMember = "IdPayable";
-            this.cmbPayableComptabilite.DataSource = Singleton.GetInstance.GetDatabase.GetPayable.GetLstPayables(withArchived: false);
+            this.cmbPayableComptabilite.DataSource = Singleton.GetInstance.GetDatabase.GetPayable.GetLstPayables(seulementActif: true);
             this.cmbPayableDefaut.DisplayMember = "ComboBoxDisplayMember";
             this.cmbPayableDefaut.ValueMember = "IdPayable";
             // Archived payables are included here for the same reason as the receivable default
             // above.
-            this.cmbPayableDefaut.DataSource = Singleton.GetInstance.GetDatabase.GetPayable.GetLstPayables(withArchived: true);
+            this.cmbPayableDefaut.DataSource = Singleton.GetInstance.GetDatabase.GetPayable.GetLstPayables(seulementActif: false);
             this.cmbPayableDefaut.SelectedValue = parametreComptabilite.IdPayableDefaut;
             this.chkTermePmtCreditFourn.Checked = parametreComptabilite.PrendreTermePmtPourCreditFournisseur;
 

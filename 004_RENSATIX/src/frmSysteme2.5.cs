@@ -50,7 +50,7 @@ namespace RENSATIX
             Entites.Parametre parm = new Entites.Parametre(null, null, true);
             // When online sales are off, every online-store field keeps its designer default and
             // nothing below this block is loaded.
-            if (parm.EnLigne != Entites.Parametre.VentesEnLigne.aucune)
+            if (parm.EnLigne != Entites.Parametre.VentesEnLigne.na)
             {
                 // A null or zero id means "not set". The combo then keeps its current selection
                 // instead of being forced to an empty value.

@@ -980,7 +980,7 @@ namespace RENSATIX
                             Entites.Image? img = Singleton.GetInstance.GetDatabase.GetImage.GetImageParIdEntiteEtType(succursaleEnCours.numero, RENSATIX.Entites.Image.Entite.succursale);
                             if (img == null)
                             {
-                                img = new Entites.Image(0, succursaleEnCours.numero, Entites.Image.Entite.succursale);
+                                img = new Entites.Image(0, succursaleEnCours.numero, Entites.Image.Entite.succursale, null, 0, Entites.Image.TypeImage.blob);
                                 img.ByteImage = Logo;
                                 img.MimeType = imageCodecInfo != null ? imageCodecInfo.MimeType : string.Empty;
                                 img.Insert();
@@ -1066,7 +1066,7 @@ namespace RENSATIX
                     // The image row needs the branch number, so it is inserted after Ajouter.
                     if (picLogoSuccursale.Image != null)
                     {
-                        Entites.Image img = new Entites.Image(0, succursale.numero, Entites.Image.Entite.succursale);
+                        Entites.Image img = new Entites.Image(0, succursale.numero, Entites.Image.Entite.succursale, null, 0, Entites.Image.TypeImage.blob);
                         img.ByteImage = Logo;
                         img.MimeType = MimeType;
                         img.Insert();
@@ -1668,7 +1668,7 @@ namespace RENSATIX
                 Parametre parametre = new Parametre();
                 // The online store fields are required and saved only when online sales are in
                 // use.
-                if (parametre.EnLigne != RENSATIX.Entites.Parametre.VentesEnLigne.nePasUtilisee)
+                if (parametre.EnLigne != RENSATIX.Entites.Parametre.VentesEnLigne.na)
                 {
                     if (string.IsNullOrWhiteSpace(txtUrlBoutiqueEnLigne.Text))
                     {

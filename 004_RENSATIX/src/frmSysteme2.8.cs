@@ -887,7 +887,7 @@ namespace RENSATIX
                 mode = Singleton.GetInstance.GetDatabase.GetModePaiement.GetModePaiementParId(Convert.ToInt32(cmbModePaiementRecevable.SelectedValue));
                 // Only one active payment method per card type is allowed on a receivable; methods
                 // with no card type are never limited.
-                if (mode != null && mode.TypeCarte != Comptabilite.ModePaiement.TypeCarte.AUCUN && lstModePaiementRecevable.Find(t => t.Actif && t.TypeDeCarte == mode.TypeCarte) != null)
+                if (mode != null && mode.TypeCarte != Comptabilite.ModePaiement.TypeDeCarte.na && lstModePaiementRecevable.Find(t => t.Actif && t.TypeDeCarte == mode.TypeCarte) != null)
                 {
                     string message = string.Format("Vous avez déjà activé un mode de paiement: {0} configuré avec la carte {1}, vous ne pouvez pas activer 2 modes de paiement liés à la même carte.", lstModePaiementRecevable.Find(t => t.Actif && t.TypeDeCarte == mode.TypeCarte).NomModePaiement, Comptabilite.ModePaiement.TypeCarteToString(mode.TypeCarte));
                     if (Langue.IsAnglais())

@@ -36,7 +36,7 @@ namespace RENSATIX
                 if (!lstModePaiementRecevable[e.RowIndex].Actif)
                 {
                     // chercher si il y a un autre de mode de paiement actif associé à cette carte sinon impossible.
-                    if (lstModePaiementRecevable[e.RowIndex].TypeDeCarte != RENSATIX.Comptabilite.ModePaiement.TypeCarte.Aucun)
+                    if (lstModePaiementRecevable[e.RowIndex].TypeDeCarte != RENSATIX.Comptabilite.ModePaiement.TypeDeCarte.na)
                     {
                         // Two active payment methods on one receivable may not share a card type.
                         // The row being clicked is excluded by its id, so it never conflicts with
@@ -145,7 +145,7 @@ namespace RENSATIX
                 case "ColCartePaiement":
                     // When the card type is Aucun, the cell stays empty instead of showing a name
                     // for "no card".
-                    if (mode.TypeCarte != RENSATIX.Comptabilite.ModePaiement.TypeCarte.Aucun)
+                    if (mode.TypeCarte != RENSATIX.Comptabilite.ModePaiement.TypeDeCarte.na)
                         e.Value = RENSATIX.Comptabilite.ModePaiement.TypeCarteToString(mode.TypeCarte);
                     break;
                 case "ColUtiliseParTerminaux":

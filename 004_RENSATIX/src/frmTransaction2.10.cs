@@ -50,7 +50,7 @@ namespace RENSATIX {
             {
                 return (false);
             }
-            else if (ColName == ColCommander.Name && dtl.Categorie != null && dtl.Categorie.ModeDeReservation == Categories.ModeReservation.danscomm && dtl.FaitPartieDuneCommande() == true)
+            else if (ColName == ColCommander.Name && dtl.Categorie != null && dtl.Categorie.ModeDeReservation == Categories.ModeReservation.genereStock && dtl.FaitPartieDuneCommande() == true)
             {
                 return (false);
             }

@@ -46,7 +46,7 @@ namespace RENSATIX
             // example, 10 sold with 4 shipped and 6 reserved leaves nothing to order.
             if (ColName == ColCommander.Name && (string.IsNullOrWhiteSpace(dtl.Description) || !dtl.QteVendue.HasValue || dtl.QteVendue.Value <= 0 || (dtl.QteVendue.Value <= (dtl.QteExpedie.GetValueOrDefault() + dtl.QteReserve.GetValueOrDefault()))))
                 return false;
-            else if (ColName == ColCommander.Name && dtl.Categorie != null && dtl.Categorie.ModeDeReservation == Categories.ModeReservation.travailSurCommande && dtl.FaitPartieDuneCommande2(commande))
+            else if (ColName == ColCommander.Name && dtl.Categorie != null && dtl.Categorie.ModeDeReservation == Categories.ModeReservation.genereStock && dtl.FaitPartieDuneCommande2(commande))
                 return false;
 
             // A line already tied to an invoice id cannot be invoiced again.
@@ -303,7 +303,7 @@ namespace RENSATIX
                                     else if (ColName == ColLivrer.Name)
                                         peut = false;
                                 }
-                                else if (dtl.QteReserve != null && dtl.QteReserve > 0 && dtl.Categorie != null && dtl.Categorie.ModeDeReservation != Categories.ModeReservation.travailSurCommande && dtl.QteVendue.GetValueOrDefault() > (dtl.QteExpedie.GetValueOrDefault() + dtl.QteReserve.GetValueOrDefault()))
+                                else if (dtl.QteReserve != null && dtl.QteReserve > 0 && dtl.Categorie != null && dtl.Categorie.ModeDeReservation != Categories.ModeReservation.genereStock && dtl.QteVendue.GetValueOrDefault() > (dtl.QteExpedie.GetValueOrDefault() + dtl.QteReserve.GetValueOrDefault()))
                                 {
                                     if (ColName == ColCommander.Name)
                                         peut = true;
@@ -350,7 +350,7 @@ namespace RENSATIX
                                     else if (ColName == ColLivrer.Name)
                                         peut = false;
                                 }
-                                else if (dtl.QteReserve != null && dtl.QteReserve > 0 && dtl.Categorie != null && dtl.Categorie.ModeDeReservation != Categories.ModeReservation.travailSurCommande && dtl.QteVendue.GetValueOrDefault() > (dtl.QteExpedie.GetValueOrDefault() + dtl.QteReserve.GetValueOrDefault()))
+                                else if (dtl.QteReserve != null && dtl.QteReserve > 0 && dtl.Categorie != null && dtl.Categorie.ModeDeReservation != Categories.ModeReservation.genereStock && dtl.QteVendue.GetValueOrDefault() > (dtl.QteExpedie.GetValueOrDefault() + dtl.QteReserve.GetValueOrDefault()))
                                 {
                                     if (ColName == ColCommander.Name)
                                         peut = true;

@@ -156,7 +156,7 @@ namespace RENSATIX
                     if (credit != null && credit.TypeDeCredit != Credit.Type.illimite && typeEnCours != Transaction.TypeDeTransaction.soumission)
                     {
                         if (typeEnCours == Transaction.TypeDeTransaction.bonDeVente &&
-                            (param.VerificationDuCredit == Parametre.VerificationCredit.nouveauBonDeVente ||
+                            (param.VerificationDuCredit == Parametre.VerificationCredit.nouveauBV ||
                             param.VerificationDuCredit == Parametre.VerificationCredit.nouveauBVetBonDePreparation))
                         {
                             frmAutoriserCredit frmQuestion = new frmAutoriserCredit(client, 0, 0, null, true);
@@ -260,7 +260,7 @@ namespace RENSATIX
                 {
                     if (transactionEnCours.IdClient != oldIdClient)
                     {
-                        List<Activite> lstSQL = Entites.Singleton.GetInstance.GetDatabase.GetClient.GetLstActivitesToUpdatePourTransac(oldIdClient, transactionEnCours.IdTransaction);
+                        List<Activite> lstSQL = Entites.Singleton.GetInstance.GetDatabase.GetClient.GetLstActivitesToUpdatePourTransac(oldIdClient, transactionEnCours.IdTransaction, (int)RENSATIX.Comptabilite.Client.Activite.TypeActivite.transaction);
                         foreach (Activite act in lstSQL)
                         {
                             if (act.IdClient != transactionEnCours.IdClient)
@@ -292,7 +292,7 @@ namespace RENSATIX
 
                     if (oldVendeur != transactionEnCours.IdUsagerVendeur)
                     {
-                        List<Activite> lstSQL = Entites.Singleton.GetInstance.GetDatabase.GetClient.GetLstActivitesToUpdatePourTransac(transactionEnCours.IdClient, transactionEnCours.IdTransaction);
+                        List<Activite> lstSQL = Entites.Singleton.GetInstance.GetDatabase.GetClient.GetLstActivitesToUpdatePourTransac(transactionEnCours.IdClient, transactionEnCours.IdTransaction, (int)RENSATIX.Comptabilite.Client.Activite.TypeActivite.transaction);
                         foreach (Activite act in lstSQL)
                         {
                             if (act.IdUsager != transactionEnCours.IdUsagerVendeur)
@@ -306,7 +306,7 @@ namespace RENSATIX
 
                     ParametreCrm parametre = Entites.Singleton.GetInstance.GetDatabase.GetCrm.GetParametre();
 
-                    List<Activite> lstActSQL = Entites.Singleton.GetInstance.GetDatabase.GetClient.GetLstActivitesToUpdatePourTransac(transactionEnCours.IdClient, transactionEnCours.IdTransaction);
+                    List<Activite> lstActSQL = Entites.Singleton.GetInstance.GetDatabase.GetClient.GetLstActivitesToUpdatePourTransac(transactionEnCours.IdClient, transactionEnCours.IdTransaction, (int)RENSATIX.Comptabilite.Client.Activite.TypeActivite.transaction);
                     foreach (Activite act in lstActSQL)
                     {
                         if(act.Categorie != Activite.Category.note && act.Categorie != Activite.Category.rencontre)
@@ -955,7 +955,7 @@ namespace RENSATIX
                             // Categories that reserve stock are costed at the product's average
                             // cost. Otherwise the purchase cost of the latest stock is used. A
                             // current promotion then overrides both.
-                            if (cat != null && cat.ModeDeReservation != Categories.ModeReservation.aucune) cout = Convert.ToDecimal(prod.coutMoyen);
+                            if (cat != null && cat.ModeDeReservation != Categories.ModeReservation.nonApplicable) cout = Convert.ToDecimal(prod.coutMoyen);
                             else if (stck != null) cout = Convert.ToDecimal(stck.coutAchat);
 
                             if (stck != null)
@@ -1031,7 +1031,7 @@ namespace RENSATIX
 
                         if (stck != null && stck.SeVendEnLot && !logistiqueMaison)
                         {
-                            Entites.GetDatabase.StructInventaire inv = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(detail.IdStock.Value, transactionEnCours.IdSuccursale);
+                            Entites.GetDatabase.StructInventaire inv = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(detail.IdStock.Value, transactionEnCours.IdSuccursale, false);
 
                             if (inv.disponible != 0)
                             {
@@ -1095,7 +1095,7 @@ namespace RENSATIX
 
                         if (stck != null && cat != null && cat.ModeDeReservation == Categories.ModeReservation.genereStock)
                         {
-                            Entites.GetDatabase.StructInventaire inv = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stck.id, transactionEnCours.IdSuccursale);
+                            Entites.GetDatabase.StructInventaire inv = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stck.id, transactionEnCours.IdSuccursale, false);
 
                             // The stock link is dropped when the stock that can be projected is
                             // smaller than the quantity sold. For example, 10 on hand − 4 reserved
@@ -1214,7 +1214,7 @@ namespace RENSATIX
                         // "ignore reserve" record instead.
                         if (cat != null && stck != null && !prod.IgnorerReserve && cat.AucuneIncidenceEnInv != Categories.AucuneIncidenceInv.nonGestionInventaire)
                         {
-                            Entites.GetDatabase.StructInventaire inventaire = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(detail.IdStock.Value, transactionEnCours.IdSuccursale);
+                            Entites.GetDatabase.StructInventaire inventaire = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(detail.IdStock.Value, transactionEnCours.IdSuccursale, false);
                             if (isnew)
                             {
                                 Methodes.QteAPrioriserPourNouveauDetail(inventaire, detail, cat, transactionEnCours.IdSuccursale, null, transactionEnCours.IdSuccursale);
@@ -1274,7 +1274,7 @@ namespace RENSATIX
                             cat = Entites.Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == prod.categorie);
                             stck = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetDernierStockPourProduit(prod.id);
 
-                            if (cat != null && cat.ModeDeReservation != Categories.ModeReservation.aucune) cout = Convert.ToDecimal(prod.coutMoyen);
+                            if (cat != null && cat.ModeDeReservation != Categories.ModeReservation.nonApplicable) cout = Convert.ToDecimal(prod.coutMoyen);
                             else if (stck != null) cout = Convert.ToDecimal(stck.coutAchat);
 
                             if (stck != null)
@@ -1292,7 +1292,7 @@ namespace RENSATIX
                         if (prod != null) detail.IdProduit = prod.id;
                         // A stock is linked only for a category that reserves stock, so other
                         // shipping products do not touch inventory.
-                        if (cat != null && cat.ModeDeReservation != Categories.ModeReservation.aucune && stck != null) detail.IdStock = stck.id;
+                        if (cat != null && cat.ModeDeReservation != Categories.ModeReservation.nonApplicable && stck != null) detail.IdStock = stck.id;
                         if (prod != null) detail.IdUniteMesure = prod.uniteMesure;
                         detail.Prix = Methodes.champDecimal(CommandeEnLigne.ShopifyOrder.shipping_lines[0].price);
                         if (stck != null) detail.ProvisionTransport = Convert.ToDecimal(stck.prixTransport);
@@ -1344,7 +1344,7 @@ namespace RENSATIX
                                 if (prod != null) detail.Description = Langue.IsAnglais() ? prod.descriptionAn : prod.descriptionFr;
                                 else detail.Description = Langue.IsAnglais() ? "DISCOUNT CODE" : "CODE DE RÉDUCTION";
                                 if (prod != null) detail.IdProduit = prod.id;
-                                if (cat != null && cat.ModeDeReservation != Categories.ModeReservation.aucune && stck != null) detail.IdStock = stck.id;
+                                if (cat != null && cat.ModeDeReservation != Categories.ModeReservation.nonApplicable && stck != null) detail.IdStock = stck.id;
                                 if (prod != null) detail.IdUniteMesure = prod.uniteMesure;
                                 detail.Prix = montantTotal;
                                 detail.PrixRegulier = montantTotal;

@@ -52,13 +52,13 @@ namespace RENSATIX
 
                 // A quote in a category without reservation always takes the product's cost and
                 // supplier, even if stock exists.
-                if (transactionEnCours.TypeTransaction == Transaction.TypeDeTransaction.soumission && produit.Categorie.ModeDeReservation == Interfaces.Entites.Categorie.ModeReservation.aucune)
+                if (transactionEnCours.TypeTransaction == Transaction.TypeDeTransaction.soumission && produit.Categorie.ModeDeReservation == Interfaces.Entites.Categorie.ModeReservation.nonApplicable)
                 {
                     cout = produit.InfoProduit.cout;
                     prix = dtl.PrixDetail;
                     fournisseur = produit.InfoProduit.fourn;
                 }
-                else if (transactionEnCours.TypeTransaction != Transaction.TypeDeTransaction.soumission && produit.Categorie.ModeDeReservation == Interfaces.Entites.Categorie.ModeReservation.aucune && produit.Stock == null)
+                else if (transactionEnCours.TypeTransaction != Transaction.TypeDeTransaction.soumission && produit.Categorie.ModeDeReservation == Interfaces.Entites.Categorie.ModeReservation.nonApplicable && produit.Stock == null)
                 {                    
                     cout = produit.InfoProduit.cout;
                     prix = dtl.PrixDetail;
@@ -78,11 +78,11 @@ namespace RENSATIX
                             // is used whatever the cost setting is.
                             if (produit.InventaireParProduit.disponible <= 0)
                                 cout = Convert.ToDecimal(produit.Stock.CoutAchat);
-                            else if (validerProduitEnsemble.Param.GestionCout == Interfaces.Entites.Parametre.GestionDuCout.moyen)
+                            else if (validerProduitEnsemble.Param.GestionCout == Interfaces.Entites.Parametre.GestionDuCout.prendreLeCoutMoyen)
                                 cout = Convert.ToDecimal(produit.Produit.CoutMoyen);
-                            else if (validerProduitEnsemble.Param.GestionCout == Interfaces.Entites.Parametre.GestionDuCout.achatActuel)
+                            else if (validerProduitEnsemble.Param.GestionCout == Interfaces.Entites.Parametre.GestionDuCout.prendreLeDernierCoutPayer)
                                 cout = Convert.ToDecimal(produit.Stock.CoutAchat);
-                            else if (validerProduitEnsemble.Param.GestionCout == Interfaces.Entites.Parametre.GestionDuCout.demander)
+                            else if (validerProduitEnsemble.Param.GestionCout == Interfaces.Entites.Parametre.GestionDuCout.demanderAChaqueFois)
                             {
                                 // The user is asked only when the average cost and the purchase
                                 // cost differ. Any choice other than the average cost gives the
@@ -100,11 +100,11 @@ namespace RENSATIX
                                 }
                             }
                         }
-                        else if (validerProduitEnsemble.Param.GestionCout == Interfaces.Entites.Parametre.GestionDuCout.moyen)
+                        else if (validerProduitEnsemble.Param.GestionCout == Interfaces.Entites.Parametre.GestionDuCout.prendreLeCoutMoyen)
                             cout = Convert.ToDecimal(produit.Produit.CoutMoyen);
-                        else if (validerProduitEnsemble.Param.GestionCout == Interfaces.Entites.Parametre.GestionDuCout.achatActuel)
+                        else if (validerProduitEnsemble.Param.GestionCout == Interfaces.Entites.Parametre.GestionDuCout.prendreLeDernierCoutPayer)
                             cout = Convert.ToDecimal(produit.Stock.CoutAchat);
-                        else if (validerProduitEnsemble.Param.GestionCout == Interfaces.Entites.Parametre.GestionDuCout.demander)
+                        else if (validerProduitEnsemble.Param.GestionCout == Interfaces.Entites.Parametre.GestionDuCout.demanderAChaqueFois)
                         {
                             if (produit.Produit.CoutMoyen == produit.Stock.CoutAchat)
                                 cout = Convert.ToDecimal(produit.Stock.CoutAchat);
@@ -131,7 +131,7 @@ namespace RENSATIX
                 if (transactionEnCours.TypeTransaction != Transaction.TypeDeTransaction.soumission && produit.Categorie.ModeDeReservation != Interfaces.Entites.Categorie.ModeReservation.materiel)
                 {
                     // Stock numbers of 1 or less are not carried as a serial number.
-                    if (produit.Categorie.ModeDeReservation == Interfaces.Entites.Categorie.ModeReservation.aucune && produit.Stock != null && produit.Stock.Numero > 1)
+                    if (produit.Categorie.ModeDeReservation == Interfaces.Entites.Categorie.ModeReservation.nonApplicable && produit.Stock != null && produit.Stock.Numero > 1)
                         numeroDeSerie = produit.Stock.Numero.ToString();
 
                     if (produit.AfficherSelection)
@@ -154,7 +154,7 @@ namespace RENSATIX
                 // pending action is marked for an insufficient-quantity check. It carries the
                 // branch's available quantity.
                 if (typeEnCours == Transaction.TypeDeTransaction.factureDirecte && //#4093
-                    produit.Categorie != null && produit.Categorie.ModeDeReservation == Interfaces.Entites.Categorie.ModeReservation.aucune &&
+                    produit.Categorie != null && produit.Categorie.ModeDeReservation == Interfaces.Entites.Categorie.ModeReservation.nonApplicable &&
                     !dtl.ActionEnCours.HasValue)
                 {
                     dtl.PeutSelectionner = true;
@@ -207,7 +207,7 @@ namespace RENSATIX
                                 escomptePlusHaut = 0;
                             }
                         }
-                        else if (produit.EntentesParProduit.Count(c => c.TypePrix != Interfaces.Entites.EntentePrixClient.TypeDePrix.aucun) > 0)//#3215 et #3582
+                        else if (produit.EntentesParProduit.Count(c => c.TypePrix != Interfaces.Entites.EntentePrixClient.TypeDePrix.na) > 0)//#3215 et #3582
                         {
                             // Slot 0, 1 and 2 are filled with Prix1, Prix2 and Prix3 only when
                             // some agreement names that level. The lowest positive filled level is
@@ -256,7 +256,7 @@ namespace RENSATIX
                                 escompte1 = 0;
                             }
                         }
-                        else if (produit.EntentesParCategorie.Count(c => c.TypePrix != Interfaces.Entites.EntentePrixClient.TypeDePrix.aucun) > 0)//#3215 et #3582
+                        else if (produit.EntentesParCategorie.Count(c => c.TypePrix != Interfaces.Entites.EntentePrixClient.TypeDePrix.na) > 0)//#3215 et #3582
                         {
                             decimal[] lstP = new decimal[3];
 

@@ -149,7 +149,7 @@ namespace RENSATIX
                         {
                             // On a sales order with nothing available, the stock purchase cost is
                             // used whatever the setting says.
-                            if (Entites.Singleton.GetInstance.GetDatabase2.GetInventaire.GetInventaireParProduit(commande, produitTmp.id).disponible <= 0)     //QteDispo
+                            if (Entites.Singleton.GetInstance.GetDatabase2.GetInventaire.GetInventaireParProduit(commande, produitTmp.id, false).disponible <= 0)     //QteDispo
                             {
                                 coutProduit = Convert.ToDecimal(stockTmp.coutAchat);
                             }
@@ -225,7 +225,7 @@ namespace RENSATIX
                     if (idSuccForStock == 0 && Entites.Singleton.GetInstance.LstSuccursales.Count(s=>s.statut) == 1)
                         idSuccForStock = Auth.IdSuccursale;
                     bool stockDispo = false;
-                    if (categorieTmp.ModeDeReservation == Categories.ModeReservation.nonApplicable && stockTmp == null && Singleton.GetInstance.GetDatabase.GetFacturation.StockDisponiblePourProduit(produitTmp.id))
+                    if (categorieTmp.ModeDeReservation == Categories.ModeReservation.nonApplicable && stockTmp == null && Singleton.GetInstance.GetDatabase.GetFacturation.StockDisponiblePourProduit(produitTmp.id, false))
                         stockDispo = true;
 
                     // A product counts as available elsewhere once more than one active branch has
@@ -244,8 +244,8 @@ namespace RENSATIX
                             stockDispo = true;
                     }
 
-                    if (!stockDispo && stockTmp != null && !Entites.Singleton.GetInstance.GetDatabase2.GetFacturation.StockDisponible(commande, stockTmp.id, idSuccForStock > 0 ? idSuccForStock : transactionEnCours.IdSuccursale) &&
-                       Singleton.GetInstance.GetDatabase2.GetFacturation.StockDisponiblePourProduit(commande, produitTmp.id))
+                    if (!stockDispo && stockTmp != null && !Entites.Singleton.GetInstance.GetDatabase2.GetFacturation.StockDisponible(commande, stockTmp.id, idSuccForStock > 0 ? idSuccForStock : transactionEnCours.IdSuccursale, false) &&
+                       Singleton.GetInstance.GetDatabase2.GetFacturation.StockDisponiblePourProduit(commande, produitTmp.id, false))
                         stockDispo = true;
 
                     // With a single active branch there is nothing to choose from, so reserving

@@ -1118,7 +1118,7 @@ namespace RENSATIX
                                     RENSATIX.Entites.Parametre.GetProchainNoFactureEtIncrementerAvecMySqlTransaction(helper.MySqlCommande).ToString(),
                                     string.Empty,
                                     (string.IsNullOrWhiteSpace(dtpDateTransac.txtDate.Text) || dtpDateTransac.Date == new DateTime(1, 1, 1)) ? DateTime.Now : dtpDateTransac.Date,
-                                    0, 0, 0, string.Empty, string.Empty, null, RENSATIX.Entites.Transaction.Facture.TypeDeFacture.normal,
+                                    0, 0, 0, string.Empty, string.Empty, null, RENSATIX.Entites.Transaction.Facture.TypeDeFacture.globale,
                                     null, null, 0);
                                 facture.Insert2(helper.MySqlCommande);
                                 if (param.GestionDeLaComptabilite != RENSATIX.Entites.Parametre.GestionComptabilite.acomba)

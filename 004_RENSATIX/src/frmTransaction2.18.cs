@@ -78,7 +78,7 @@ namespace RENSATIX
                             rabaisMaxProduit = Math.Round(rabaisMaxProduit - (rabaisMaxProduit * escompteMax3), 2, MidpointRounding.AwayFromZero);
                         }
                     }
-                } else if (lstEnteProd.Count(c => c.TypePrix != EntentePrixClient.TypeDePrix.aucun) > 0)
+                } else if (lstEnteProd.Count(c => c.TypePrix != EntentePrixClient.TypeDePrix.na) > 0)
                 {
                     // Slots stay 0 for price levels no agreement asks for, and the filter on p > 0
                     // drops them along with products whose Prix1..Prix3 is 0, so the lowest
@@ -142,7 +142,7 @@ namespace RENSATIX
                             }
                         }
                     }
-                    else if (lstEnteCat.Count(c => c.TypePrix != EntentePrixClient.TypeDePrix.aucun) > 0)
+                    else if (lstEnteCat.Count(c => c.TypePrix != EntentePrixClient.TypeDePrix.na) > 0)
                     {
                         decimal[] prixTrois = new decimal[] { 0, 0, 0 };
                         if (lstEnteCat.Count(c => c.TypePrix == EntentePrixClient.TypeDePrix.prix1) > 0)

@@ -49,13 +49,13 @@ namespace RENSATIX
             {
                 // The user's SortList setting decides whether each note list is reversed after it
                 // is ordered.
-                ParamUsager paramUsager = new ParamUsager(RENSATIX.Entites.Auth.Usager.Id);
+                ParamUsager paramUsager = new ParamUsager(RENSATIX.Auth.Usager.Id);
 
                 // Category 9 shows the client's general notes instead of the notes of one
                 // activity.
                 if (currentCategory == 9)
                 {
-                    List<Activite> lstActivitesPopup = Singleton.GetInstance.GetDatabase.GetClient.GetLstActivitesToUpdatePourTransac(transactionEnCours.IdClient, transactionEnCours.IdTransaction);
+                    List<Activite> lstActivitesPopup = Singleton.GetInstance.GetDatabase.GetClient.GetLstActivitesToUpdatePourTransac(transactionEnCours.IdClient, transactionEnCours.IdTransaction, (int)RENSATIX.Comptabilite.Client.Activite.TypeActivite.transaction);
                     List<Note> lstTransactionNote = Singleton.GetInstance.GetDatabase.GetClient.GetLstNoteSignatureParIdTransaction(transactionEnCours.IdTransaction);
                     lstNoteCategories = Singleton.GetInstance.GetDatabase.GetClient.GetLstNotePourActiviteGenerales(transactionEnCours.IdClient);
 
@@ -137,7 +137,7 @@ namespace RENSATIX
 
                     // For every category other than 9, the grid shows the notes of the single
                     // activity found for that category.
-                    List<Activite> lstActivitesPopup = Singleton.GetInstance.GetDatabase.GetClient.GetLstActivitesToUpdatePourTransac(transactionEnCours.IdClient, transactionEnCours.IdTransaction);
+                    List<Activite> lstActivitesPopup = Singleton.GetInstance.GetDatabase.GetClient.GetLstActivitesToUpdatePourTransac(transactionEnCours.IdClient, transactionEnCours.IdTransaction, (int)RENSATIX.Comptabilite.Client.Activite.TypeActivite.transaction);
                     Activite currAct = null;
                     List<Note> lstTransactionNote = Singleton.GetInstance.GetDatabase.GetClient.GetLstNoteSignatureParIdTransaction(transactionEnCours.IdTransaction);
 
@@ -145,11 +145,11 @@ namespace RENSATIX
                     // activities.
                     if(currentCategory >= 2 && currentCategory != 3) // si la categorie est plus grande ou egal a suivi c'est que c'est un suivi, 3 est la categorie rencontre, donc non visible pour En suivi
                     {
-                         currAct = Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParCtcPourSuivi(transactionEnCours.IdClient, transactionEnCours.IdTransaction, currentCategory);
+                         currAct = Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParCtcPourSuivi(transactionEnCours.IdClient, transactionEnCours.IdTransaction, currentCategory, (int)RENSATIX.Comptabilite.Client.Activite.TypeActivite.transaction);
                     }
                     else
                     {
-                        currAct = Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParCtc(transactionEnCours.IdClient, transactionEnCours.IdTransaction, currentCategory);
+                        currAct = Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParCtc(transactionEnCours.IdClient, transactionEnCours.IdTransaction, currentCategory, (int)RENSATIX.Comptabilite.Client.Activite.TypeActivite.transaction);
                     }
 
                     // This list only drives the slot 4 flags. It is separate from the notes
@@ -242,7 +242,7 @@ namespace RENSATIX
 
             // The suivi activity and its notes are queried on every call, even when loadFromDB is
             // false.
-            Activite activiteSuivi = Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParCtc(transactionEnCours.IdClient, transactionEnCours.IdTransaction, (int)Activite.Category.suivi);
+            Activite activiteSuivi = Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParCtc(transactionEnCours.IdClient, transactionEnCours.IdTransaction, (int)Activite.Category.suivi, (int)RENSATIX.Comptabilite.Client.Activite.TypeActivite.transaction);
             List<Note> lstNote = new List<Note>();
             if (activiteSuivi != null)
                 lstNote = Singleton.GetInstance.GetDatabase.GetClient.GetLstNoteParIdActivite(activiteSuivi.IdActivite).FindAll(n => (int)n.NoteDuSysteme == 0 || (n.Statut == false));
@@ -282,11 +282,11 @@ namespace RENSATIX
 
             if (loadFromDB)
             {
-                ParamUsager paramUsager = new ParamUsager(commande, RENSATIX.Entites.Auth.Usager.Id);
+                ParamUsager paramUsager = new ParamUsager(commande, RENSATIX.Auth.Usager.Id);
 
                 if (currentCategory == 9)
                 {
-                    List<Activite> lstActivitesPopup = Singleton.GetInstance.GetDatabase2.GetClient.GetLstActivitesToUpdatePourTransac(commande, transactionEnCours.IdClient, transactionEnCours.IdTransaction);
+                    List<Activite> lstActivitesPopup = Singleton.GetInstance.GetDatabase2.GetClient.GetLstActivitesToUpdatePourTransac(commande, transactionEnCours.IdClient, transactionEnCours.IdTransaction, (int)RENSATIX.Comptabilite.Client.Activite.TypeActivite.transaction);
                     List<Note> lstTransactionNote = Singleton.GetInstance.GetDatabase2.GetClient.GetLstNoteSignatureParIdTransaction(commande, transactionEnCours.IdTransaction);
                     lstNoteCategories = Singleton.GetInstance.GetDatabase2.GetClient.GetLstNotePourActiviteGenerales(commande, transactionEnCours.IdClient);
 
@@ -353,7 +353,7 @@ namespace RENSATIX
                 else
                 {
 
-                    List<Activite> lstActivitesPopup = Singleton.GetInstance.GetDatabase2.GetClient.GetLstActivitesToUpdatePourTransac(commande ,transactionEnCours.IdClient, transactionEnCours.IdTransaction);
+                    List<Activite> lstActivitesPopup = Singleton.GetInstance.GetDatabase2.GetClient.GetLstActivitesToUpdatePourTransac(commande ,transactionEnCours.IdClient, transactionEnCours.IdTransaction, (int)RENSATIX.Comptabilite.Client.Activite.TypeActivite.transaction);
                     Activite currAct = null;
                     List<Note> lstTransactionNote = Singleton.GetInstance.GetDatabase2.GetClient.GetLstNoteSignatureParIdTransaction(commande, transactionEnCours.IdTransaction);
 
@@ -361,11 +361,11 @@ namespace RENSATIX
                     // activities.
                     if (currentCategory >= 2 && currentCategory != 3) // si la categorie est plus grande ou egal a suivi c'est que c'est un suivi, 3 est la categorie rencontre, donc non visible pour En suivi
                     {
-                        currAct = Singleton.GetInstance.GetDatabase2.GetClient.GetActiviteParCtcPourSuivi(commande, transactionEnCours.IdClient, transactionEnCours.IdTransaction, currentCategory);
+                        currAct = Singleton.GetInstance.GetDatabase2.GetClient.GetActiviteParCtcPourSuivi(commande, transactionEnCours.IdClient, transactionEnCours.IdTransaction, currentCategory, (int)RENSATIX.Comptabilite.Client.Activite.TypeActivite.transaction);
                     }
                     else
                     {
-                        currAct = Singleton.GetInstance.GetDatabase2.GetClient.GetActiviteParCtc(commande, transactionEnCours.IdClient, transactionEnCours.IdTransaction, currentCategory);
+                        currAct = Singleton.GetInstance.GetDatabase2.GetClient.GetActiviteParCtc(commande, transactionEnCours.IdClient, transactionEnCours.IdTransaction, currentCategory, (int)RENSATIX.Comptabilite.Client.Activite.TypeActivite.transaction);
                     }
 
                     // This list only drives the slot 4 flags, not the notes displayed in the grid.
@@ -460,7 +460,7 @@ namespace RENSATIX
             }
 
             // Queried on every call, whatever loadFromDB is.
-            Activite activiteSuivi = Singleton.GetInstance.GetDatabase2.GetClient.GetActiviteParCtc(commande, transactionEnCours.IdClient, transactionEnCours.IdTransaction, (int)Activite.Category.suivi);
+            Activite activiteSuivi = Singleton.GetInstance.GetDatabase2.GetClient.GetActiviteParCtc(commande, transactionEnCours.IdClient, transactionEnCours.IdTransaction, (int)Activite.Category.suivi, (int)RENSATIX.Comptabilite.Client.Activite.TypeActivite.transaction);
             List<Note> lstNote = new List<Note>();
             // Keeps the notes whose NoteDuSysteme is 0 or whose Statut is false.
             if (activiteSuivi != null)

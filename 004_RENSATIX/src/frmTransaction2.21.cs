@@ -170,7 +170,7 @@ namespace RENSATIX
                     // The invoice date comes from the date picker unless it is blank or still at
                     // DateTime's minimum, in which case the current time is used. Totals start at
                     // zero and are filled further down.
-                    facture = new RENSATIX.Entites.Transaction.Facture(0, transactionEnCours.IdTransaction, transactionEnCours.StrFacture, string.Empty, !string.IsNullOrWhiteSpace(dtpDateTransac.txtDate.Text) && dtpDateTransac.Date != new DateTime(1, 1, 1) ? dtpDateTransac.Date : DateTime.Now, 0.0M, 0.0M, 0.0M, string.Empty, string.Empty, null, RENSATIX.Entites.Transaction.Facture.TypeDeFacture.standard);
+                    facture = new RENSATIX.Entites.Transaction.Facture(0, transactionEnCours.IdTransaction, transactionEnCours.StrFacture, string.Empty, !string.IsNullOrWhiteSpace(dtpDateTransac.txtDate.Text) && dtpDateTransac.Date != new DateTime(1, 1, 1) ? dtpDateTransac.Date : DateTime.Now, 0.0M, 0.0M, 0.0M, string.Empty, string.Empty, null, RENSATIX.Entites.Transaction.Facture.TypeDeFacture.globale, null, null, 0);
                     facture.Insert();
 
                     // The customer accounting entry is generated here only when accounting is not
@@ -285,7 +285,7 @@ namespace RENSATIX
                                 // candidates nothing is picked.
                                 if (num2.GetValueOrDefault() > num3 && num2 != null)
                                 {
-                                    List<RENSATIX.Entites.LocalisationStock> lstLoc = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetLocalisationStock.GetLstLocalisationStockParIdStckEtSuccursaleSansType(dtl.IdStock.Value, Auth.IdSuccursale).FindAll((RENSATIX.Entites.LocalisationStock q) => q.quantite > 0);
+                                    List<RENSATIX.Entites.LocalisationStock> lstLoc = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetLocalisationStock.GetLstLocalisationStockParIdStckEtSuccursaleSansType(dtl.IdStock.Value, Auth.IdSuccursale, false).FindAll((RENSATIX.Entites.LocalisationStock q) => q.quantite > 0);
                                     if (lstLoc.Count == 1)
                                     {
                                         RENSATIX.Entites.Stock.ModifierQuantite(dtl.IdStock.Value, lstLoc[0].idLocalisation, Auth.IdSuccursale, dtl.QteVendue.Value * -1);
@@ -459,7 +459,7 @@ namespace RENSATIX
 
                         if (fabproduit != null)
                         {
-                            Entites.Produit.Fabrication.Procede procede = new Produit.Fabrication.Procede(fabproduit.IdFabricationProduit, p.IdProcedeFabrication, false, p.IdTransactionDetailProcede, p.OptionSupplementaire);
+                            Entites.Produit.Fabrication.Procede procede = new Produit.Fabrication.Procede(fabproduit.IdFabricationProduit, p.IdProcedeFabrication, false, p.IdTransactionDetailProcede, p.OptionSupplementaire, null, false, null, false, null, 0);
                             procede.Insert(cnx.MySqlCommande);
                         }
                     }

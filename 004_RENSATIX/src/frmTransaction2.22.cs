@@ -104,7 +104,7 @@ namespace RENSATIX
 
                 if (Fact == null)
                 {
-                    Fact = new Facture(0, transactionEnCours.IdTransaction, transactionEnCours.StrFacture, string.Empty, string.IsNullOrWhiteSpace(dtpDateTransac.txtDate.Text) || dtpDateTransac.Date == new DateTime(1, 1, 1) ? DateTime.Now : dtpDateTransac.Date, 0, 0, 0, string.Empty, string.Empty);
+                    Fact = new Facture(0, transactionEnCours.IdTransaction, transactionEnCours.StrFacture, string.Empty, string.IsNullOrWhiteSpace(dtpDateTransac.txtDate.Text) || dtpDateTransac.Date == new DateTime(1, 1, 1) ? DateTime.Now : dtpDateTransac.Date, 0, 0, 0, string.Empty, string.Empty, null, Facture.TypeDeFacture.globale, null, null, 0);
 
                     Fact.Insert2(commande);
 
@@ -350,7 +350,7 @@ namespace RENSATIX
                        
                         if(fabproduit != null)
                         {
-                            Produit.Fabrication.Procede procede = new Produit.Fabrication.Procede(fabproduit.IdFabricationProduit, p.IdProcedeFabrication, false, p.IdTransactionDetailProcede,p.OptionSupplementaire);
+                            Produit.Fabrication.Procede procede = new Produit.Fabrication.Procede(fabproduit.IdFabricationProduit, p.IdProcedeFabrication, false, p.IdTransactionDetailProcede,p.OptionSupplementaire, null, false, null, false, null, 0);
                             procede.Insert(commande);
                         }
                     }

@@ -113,7 +113,7 @@ namespace RENSATIX
                     // The validation may change the computed price through the ref argument to
                     // keep it within the price rules, so the final total may differ from the
                     // requested price.
-                    Methodes.ValiderPrixSansAuthorization(stock, prod.Cout, ref prixDetail, prod.Escompte, cat, prod.PrixDetail, prod.Provision);
+                    Methodes.ValiderPrixSansAuthorization(stock, prod.Cout, ref prixDetail, prod.Escompte, cat, prod.PrixDetail, prod.Provision, null);
 
                     // Either the stored price or only the displayed price is replaced; when only
                     // the display changes, later calls still start from the original prices.

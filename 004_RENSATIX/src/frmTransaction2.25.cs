@@ -146,7 +146,7 @@ public partial class frmTransaction2 : QRibbonForm
 
                 // prixAvant may be changed here by ref. The original prixLocal is passed along, so
                 // the check can compare against the price before redistribution.
-                Methodes.ValiderPrixSansAuthorization(stk, (ligne.Cout.HasValue ? ligne.Cout.Value : 0), ref prixAvant, (ligne.Escompte.HasValue ? ligne.Escompte.Value : 0), cat, prixLocal, (ligne.ProvisionTransport.HasValue ? ligne.ProvisionTransport.Value : 0));
+                Methodes.ValiderPrixSansAuthorization(stk, (ligne.Cout.HasValue ? ligne.Cout.Value : 0), ref prixAvant, (ligne.Escompte.HasValue ? ligne.Escompte.Value : 0), cat, prixLocal, (ligne.ProvisionTransport.HasValue ? ligne.ProvisionTransport.Value : 0), null);
 
                 //eviter un premier enregistrement de regul
                 if (enregistrerPrix)

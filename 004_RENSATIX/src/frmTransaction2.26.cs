@@ -99,7 +99,7 @@ namespace RENSATIX
                         // newPrix may be changed by validation against stock, cost, discount,
                         // category and transport provision. Because of that, the final total can
                         // differ from the target, and the adjustment line makes up the difference.
-                        Methodes.ValiderPrixSansAuthorization2(commande, stock, dtl.Cout == null ? 0 : dtl.Cout.Value, ref newPrix, dtl.Escompte == null ? 0 : dtl.Escompte.Value, cateorieProduit, dtlPrix, dtl.ProvisionTransport == null ? 0 : dtl.ProvisionTransport.Value);
+                        Methodes.ValiderPrixSansAuthorization2(commande, stock, dtl.Cout == null ? 0 : dtl.Cout.Value, ref newPrix, dtl.Escompte == null ? 0 : dtl.Escompte.Value, cateorieProduit, dtlPrix, dtl.ProvisionTransport == null ? 0 : dtl.ProvisionTransport.Value, null);
 
                         if (enregistrerPrix)
                         {

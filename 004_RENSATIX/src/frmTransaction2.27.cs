@@ -155,7 +155,7 @@ namespace RENSATIX
                 // always falls through to them.
                 if (transactionEnCours.TypeTransaction == Entites.Transaction.TypeDeTransaction.bonDeVente && stck != null && categorie != null && categorie.ModeDeReservation != Entites.Categories.ModeReservation.nonApplicable && produit != null && produit.IgnorerReserve == false)
                 {
-                    Entites.GetDatabase.StructInventaire inv = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stck.id, transactionEnCours.IdSuccursale);
+                    Entites.GetDatabase.StructInventaire inv = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stck.id, transactionEnCours.IdSuccursale, false);
 
                     // The line's own current reservation is added back to the available quantity,
                     // so the line does not compete with itself. For example, 5 available plus 3
@@ -203,7 +203,7 @@ namespace RENSATIX
                         // On a cash invoice the branch comes from the logged-in user, not from the
                         // transaction. Quantity on order is taken out of the available quantity
                         // before use.
-                        Entites.GetDatabase.StructInventaire inv = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stck.id, Auth.IdSuccursale);
+                        Entites.GetDatabase.StructInventaire inv = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stck.id, Auth.IdSuccursale, false);
                         inv.disponible -= inv.encommande;
 
                         // A line whose sold quantity is already negative, meaning it was credited,
@@ -331,7 +331,7 @@ namespace RENSATIX
                 // Here the branch comes from the selected branch combo box, not from the
                 // transaction's branch. Any shortfall is then handed to ReserverAutreSuccursale,
                 // whose result does not block the addition.
-                Entites.GetDatabase.StructInventaire inv = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stck.id, Convert.ToInt32(cmbSuccursaleSelectionnee.SelectedValue));
+                Entites.GetDatabase.StructInventaire inv = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stck.id, Convert.ToInt32(cmbSuccursaleSelectionnee.SelectedValue), false);
 
                 ReserverAutreSuccursale(categorie, qte, inv, stck);
             }//Fin.  if (transactionEnCours.TypeTransaction == Entites.Transaction.TypeDeTransaction.bonDeVente && stck != null && categorie != null && categorie.ModeDeReservation != Entites.Categories.ModeReservation.nonApplicable)
@@ -345,7 +345,7 @@ namespace RENSATIX
                 //La gestion d'inventaire doit être activée (mode de réservation différent de nonApplicable)
                 if (qte > 0 && categorie != null && (categorie.ModeDeReservation != Entites.Categories.ModeReservation.nonApplicable))
                 {
-                    Entites.GetDatabase.StructInventaire inv = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stck.id, Auth.IdSuccursale);
+                    Entites.GetDatabase.StructInventaire inv = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stck.id, Auth.IdSuccursale, false);
                     inv.disponible -= inv.encommande;
 
                     // This amount is subtracted from every comparison below, so both limits apply

@@ -64,7 +64,7 @@ namespace RENSATIX
                     // The inventory is read for the branch chosen in the combo box, not for the
                     // transaction's own branch; both ids are passed on to the priority
                     // calculation.
-                    RENSATIX.Entites.GetDatabase.StructInventaire sinv = inv.GetInventaireParStckEtSucc((int)dtl.IdStock, (int)cmbSuccursaleSelectionnee.SelectedValue);
+                    RENSATIX.Entites.GetDatabase.StructInventaire sinv = inv.GetInventaireParStckEtSucc((int)dtl.IdStock, (int)cmbSuccursaleSelectionnee.SelectedValue, false);
                     if (updPriorite) Methodes.QteAPrioriserPourNouveauDetail(sinv, dtl, categorie, (int)cmbSuccursaleSelectionnee.SelectedValue, null, transactionEnCours.IdSuccursale);
 
                     // Any extra per-branch quantities are reserved separately, each against that
@@ -74,7 +74,7 @@ namespace RENSATIX
                         foreach (var kvp in QteReserveParSucc)
                         {
                             var inv2 = Singleton.GetInstance.GetDatabase.GetInventaire;
-                            RENSATIX.Entites.GetDatabase.StructInventaire sinv2 = inv2.GetInventaireParStckEtSucc((int)dtl.IdStock, kvp.Key);
+                            RENSATIX.Entites.GetDatabase.StructInventaire sinv2 = inv2.GetInventaireParStckEtSucc((int)dtl.IdStock, kvp.Key, false);
 
                             Methodes.QteAPrioriserPourNouveauDetail(sinv2, dtl, categorie, kvp.Key, kvp.Value, transactionEnCours.IdSuccursale);
 
@@ -109,7 +109,7 @@ namespace RENSATIX
                 {
                     // An empty date box or the default DateTime value falls back to the current
                     // time, so the invoice always gets a real date.
-                    fact = new Transaction.Facture(0, transactionEnCours.IdTransaction, transactionEnCours.StrFacture, string.Empty, (string.IsNullOrWhiteSpace(dtpDateTransac.txtDate.Text) || dtpDateTransac.Date==new DateTime(1,1,1)) ? DateTime.Now : dtpDateTransac.Date, 0, 0, 0, string.Empty, string.Empty, null, 0, null, null);
+                    fact = new Transaction.Facture(0, transactionEnCours.IdTransaction, transactionEnCours.StrFacture, string.Empty, (string.IsNullOrWhiteSpace(dtpDateTransac.txtDate.Text) || dtpDateTransac.Date==new DateTime(1,1,1)) ? DateTime.Now : dtpDateTransac.Date, 0, 0, 0, string.Empty, string.Empty, null, 0, null, null, 0);
                     fact.Insert();
 
                     // The customer accounting entry is generated here only when the accounting
@@ -393,7 +393,7 @@ namespace RENSATIX
                         {
                             // This uses the procedure id after Insert, which assumes Insert fills
                             // IdTransactionDetailProcede.
-                            Produit.Fabrication.Procede procedeProd = new Produit.Fabrication.Procede(fabproduit.IdFabricationProduit, p.IdProcedeFabrication, false, p.IdTransactionDetailProcede, p.OptionSupplementaire);
+                            Produit.Fabrication.Procede procedeProd = new Produit.Fabrication.Procede(fabproduit.IdFabricationProduit, p.IdProcedeFabrication, false, p.IdTransactionDetailProcede, p.OptionSupplementaire, null, false, null, false, null, 0);
                             procedeProd.Insert(connexion.MySqlCommande);
                         }
 

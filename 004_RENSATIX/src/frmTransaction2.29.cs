@@ -152,8 +152,8 @@ namespace RENSATIX
                 txtCommandeClient.Text = transactionEnCours.CommandeClient;
             if (transactionEnCours.NbrePorte.HasValue)
                 txtNbrePorte.Text = transactionEnCours.NbrePorte.Value.ToString("N0");
-            if (transactionEnCours.NumeroAutorisationDecoSurfaces != null)
-                txtAutorisationDecoSurfaces.Text = transactionEnCours.NumeroAutorisationDecoSurfaces;
+            if (transactionEnCours.NumeroAutorisationTelnoTor != null)
+                txtAutorisationDecoSurfaces.Text = transactionEnCours.NumeroAutorisationTelnoTor;
 
             if (transactionEnCours.Avisera == true)
                 qitmAvisera.Checked = true;
@@ -311,7 +311,7 @@ namespace RENSATIX
                     Entites.Parametre.Banniere bannierePersonnalise = RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetFacturationEDI.GetParametreBanniere(commande, client.IdBanniere.Value);
                     // The DecoSurfaces authorization field is visible only when the banner uses
                     // the custom format set to decosurfaces. Every other path hides it.
-                    if(bannierePersonnalise != null && bannierePersonnalise.FormatUtiliser == RENSATIX.Entites.Parametre.Banniere.Format.personnalise && bannierePersonnalise.FormatPersonnaliserUtiliser == RENSATIX.Entites.Parametre.Banniere.FormatPersonnaliser.decosurfaces)
+                    if(bannierePersonnalise != null && bannierePersonnalise.FormatUtiliser == RENSATIX.Entites.Parametre.Banniere.Format.personnalise && bannierePersonnalise.FormatPersonnaliserUtiliser == RENSATIX.Entites.Parametre.Banniere.FormatPersonnaliser.telnotor)
                     {
                         label22.Visible = true;
                         txtAutorisationDecoSurfaces.Visible = true;
@@ -621,7 +621,7 @@ namespace RENSATIX
         private List<RENSATIX.Entites.Localisation> GetLstLocalisation(MySqlCommand commande, RENSATIX.Entites.Transaction.Detail dtlTransac, RENSATIX.Entites.Livraisons.TypeLivraison typeLivraison)
         {
             //Extraire la quantité réservé par succursale
-            List<Transaction.Priorite> lstRes = Singleton.GetInstance.GetDatabase2.GetPriorite.GetPrioriteParIdLigneTransac(commande, dtlTransac.IdLigneTransaction);
+            List<Transaction.Priorite> lstRes = Singleton.GetInstance.GetDatabase2.GetPriorite.GetPrioriteParIdLigneTransac(commande, dtlTransac.IdLigneTransaction, null);
             // Grouping by kind and branch means each branch is looked up once per reservation
             // kind, however many reservation rows it has.
             var lstResSurSucc = lstRes.GroupBy(g => new { g.QteReserveSur, g.IdSuccursale });

@@ -304,7 +304,7 @@ namespace RENSATIX
                 // Ajouter la liste des divisions
                 cmbDivisions.Properties.DisplayMember = "Nom";
                 cmbDivisions.Properties.ValueMember = "IdDivision";
-                cmbDivisions.Properties.DataSource = Singleton.GetInstance.GetDatabase.GetDivision.GetLstDivisionsPourAffichage();
+                cmbDivisions.Properties.DataSource = Singleton.GetInstance.GetDatabase.GetDivision.GetLstDivisionsPourAffichage(true);
                 cmbDivisions.Properties.RefreshDataSource();
 
                 // Rechercher les divisions de l'utilisateur

@@ -199,7 +199,7 @@ namespace RENSATIX
             foreach (VmLivraison det in lstALivrer)
             {
                 // Si c'est une livraison venant de l'installation détaillée, de l'appel de service ou de la commande du poseur
-                if (det.LivraisonVentile != VmLivraison.Detaille.aucun)
+                if (det.LivraisonVentile != VmLivraison.Detaille.aucuneVentilation)
                 {
                     // Header lines are not written to the work order.
                     if (det.TypeDeLigne == VmLivraison.TypeLigne.entete)
@@ -318,7 +318,7 @@ namespace RENSATIX
             foreach (VmLivraison det in lstALivrer)
             {
                 // Si c'est une livraison venant de l'installation détaillée, de l'appel de service ou de la commande du poseur
-                if (det.LivraisonVentile != VmLivraison.Detaille.aucun)
+                if (det.LivraisonVentile != VmLivraison.Detaille.aucuneVentilation)
                 {
                     if (det.TypeDeLigne == VmLivraison.TypeLigne.entete)
                     {
@@ -453,7 +453,7 @@ namespace RENSATIX
 
                         // ' ajout d'un mode de paiement libre "CARTE DE CRÉDIT"
                         var modePaiementLibre = new RENSATIX.Comptabilite.Recevable.ModePaiement(0, idRecevable, 0, Langue.IsAnglais() ? "CREDIT / DEBIT" : "CRÉDIT / DÉBIT", "", "", true,
-                        RENSATIX.Comptabilite.ModePaiement.Type.carteCredit, RENSATIX.Comptabilite.ModePaiement.TypeDeCarte.visa);
+                        RENSATIX.Comptabilite.ModePaiement.Type.carteCredit, RENSATIX.Comptabilite.ModePaiement.TypeDeCarte.visa, null);
                         lstMode.Insert(0, modePaiementLibre);
                         // Sorted by name, so the free entry is not necessarily first. It is found
                         // by value below, not by position.
@@ -515,7 +515,7 @@ namespace RENSATIX
                 // Stock is detached from the line only for categories that reserve on available
                 // quantity and only while nothing has shipped, so shipped lines keep their stock
                 // link.
-                if (cat.ModeDeReservation == Categories.ModeReservation.quantiteDisponible & dtl.QteExpedie.GetValueOrDefault() <= 0)
+                if (cat.ModeDeReservation == Categories.ModeReservation.reserveQteDisponible & dtl.QteExpedie.GetValueOrDefault() <= 0)
                     dtl.RemoveStock2(commande);
             }
             else

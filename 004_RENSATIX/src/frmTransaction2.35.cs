@@ -84,7 +84,7 @@ namespace RENSATIX
                             frm.ActiviteEnCours.Update();
                         }
                     }
-                    remplirTblNoteMessage();
+                    remplirTblNoteMessage(true);
                 }
             }
             else if (dgvNotesShow.Columns[e.ColumnIndex].Name == "ColStatutNote")
@@ -115,7 +115,7 @@ namespace RENSATIX
                 var activite = Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParId(currentNote.IdActivite, null, null, true);
                 Methodes.updateActivite(activite);
 
-                remplirTblNoteMessage();
+                remplirTblNoteMessage(true);
             }
             else if (dgvNotesShow.Columns[e.ColumnIndex].Name == "ColPieceJointe")
             {
@@ -178,7 +178,7 @@ namespace RENSATIX
                             var frmAct = new Comptabilite.frmClient(Comptabilite.frmClient.Module.notesEtSuivis,
             Singleton.GetInstance.GetDatabase.GetClient.GetNumeroClient(activite.IdClient, null, null, true), activite: activite, lstNotes: currentNote, currentRowIndex: e.RowIndex);
                             frmAct.ShowDialog();
-                            remplirTblNoteMessage();
+                            remplirTblNoteMessage(true);
                         }
                         else
                         {
@@ -224,7 +224,7 @@ namespace RENSATIX
                         currentNote.Delete();
                         Methodes.updateActivite(activite);
 
-                        remplirTblNoteMessage();
+                        remplirTblNoteMessage(true);
                     }
                 }
             }
@@ -427,7 +427,7 @@ namespace RENSATIX
                                 Singleton.GetInstance.GetDatabase.GetClient.GetNumeroClient(activite.IdClient, null, null, true), activite: activite, lstNotes: currentNote, currentRowIndex: e.RowIndex);
                 frmAct.ShowDialog();
 
-                remplirTblNoteMessage();
+                remplirTblNoteMessage(true);
             }
             else if(currentNote.CategoryNote == Activite.Category.rencontre && currentCategory != 9)
             {
@@ -472,7 +472,7 @@ namespace RENSATIX
                     }
                 }
 
-                remplirTblNoteMessage();
+                remplirTblNoteMessage(true);
             }
             else if(currentNote.CategoryNote != Activite.Category.note && currentNote.CategoryNote != Activite.Category.rencontre)
             {
@@ -480,7 +480,7 @@ namespace RENSATIX
                 frm.ShowDialog();
 
                 Singleton.GetInstance.GetDatabase.GetCrm.UpdateActivite(Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParId(currentNote.IdActivite, null, null, true));
-                remplirTblNoteMessage();
+                remplirTblNoteMessage(true);
             }
         }
 
@@ -555,7 +555,7 @@ namespace RENSATIX
             // Called with null arguments to recolour every column at once. The guard in the
             // handler accepts a null e.
             dgvCategories_CellFormatting(null, null);
-            remplirTblNoteMessage();
+            remplirTblNoteMessage(true);
         }
 
         private void dgvCategories_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)

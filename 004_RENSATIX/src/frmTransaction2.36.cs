@@ -59,7 +59,7 @@ namespace RENSATIX
                         if (!isOk)
                         {
                             // afficher le message d'erreur et retourner le client précédent
-                            List<Division> lstDivisions = Singleton.GetInstance.GetDatabase.GetDivision.GetLstDivisionsPourAffichage();
+                            List<Division> lstDivisions = Singleton.GetInstance.GetDatabase.GetDivision.GetLstDivisionsPourAffichage(false);
                             string str_div = "";
                             lstClientDivision.ForEach(d =>
                             {
@@ -139,7 +139,7 @@ namespace RENSATIX
                                 && typeEnCours != Entites.Transaction.TypeDeTransaction.soumission)
                             {
                                 if (typeEnCours == Entites.Transaction.TypeDeTransaction.bonDeVente
-                                    && (p.VerificationDuCredit == Parametre.VerificationCredit.tous
+                                    && (p.VerificationDuCredit == Parametre.VerificationCredit.nouveauBVetBonDePreparation
                                     || p.VerificationDuCredit == Parametre.VerificationCredit.nouveauBVetBonDePreparation))
                                 {
                                     frmAutoriserCredit frc = new frmAutoriserCredit(cl, transactionEnCours.IdTransaction);

@@ -429,7 +429,7 @@ namespace RENSATIX
 
                 // Valider le produit
                 if (produit != null)
-                    ValiderProduit(connexion.MySqlCommande, produit, stock);
+                    ValiderProduit(connexion.MySqlCommande, produit, stock, 0);
 
                 // The category is looked up once and used to choose between the installation
                 // window and the manufacturing window.

@@ -421,7 +421,7 @@ namespace RENSATIX
             if (Entites.Singleton.GetInstance.GetCrmActif && transactionEnCours != null)
             {
                 CRM.ParametreCrm parametreCRM = Singleton.GetInstance.GetDatabase2.GetCrm.GetParametre(cnx.MySqlCommande);
-                List<Comptabilite.Client.Activite> lstAct = Singleton.GetInstance.GetDatabase2.GetClient.GetLstActivitesToUpdatePourTransac(cnx.MySqlCommande, transactionEnCours.IdClient, transactionEnCours.IdTransaction);
+                List<Comptabilite.Client.Activite> lstAct = Singleton.GetInstance.GetDatabase2.GetClient.GetLstActivitesToUpdatePourTransac(cnx.MySqlCommande, transactionEnCours.IdClient, transactionEnCours.IdTransaction, (int)RENSATIX.Comptabilite.Client.Activite.TypeActivite.transaction);
                 foreach (Comptabilite.Client.Activite act in lstAct)
                 {
                     // Activities of the note and meeting categories are skipped, so their

@@ -402,7 +402,7 @@ namespace RENSATIX
                     }
                     else
                     {
-                        Entites.GetDatabase.StructInventaire invPourFaire = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(detail.IdStock.Value, transactionEnCours.IdSuccursale);
+                        Entites.GetDatabase.StructInventaire invPourFaire = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(detail.IdStock.Value, transactionEnCours.IdSuccursale, false);
                         Entites.Stock stckPourFaire = Singleton.GetInstance.GetDatabase.GetStock.GetStockParId(detail.IdStock.Value);
                         // Lowering the reservation releases only the difference. For example,
                         // going from 5 to 2 releases 3.
@@ -440,7 +440,7 @@ namespace RENSATIX
                                 // The home-branch inventory is read again after the local priority
                                 // was saved, so ReserverAutreSuccursale sees the updated
                                 // availability.
-                                Entites.GetDatabase.StructInventaire invCourante = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(detail.IdStock.Value, transactionEnCours.IdSuccursale);
+                                Entites.GetDatabase.StructInventaire invCourante = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(detail.IdStock.Value, transactionEnCours.IdSuccursale, false);
                                 ReserverAutreSuccursale(cat, diff, invCourante, stckPourFaire);
                                 // ReserverAutreSuccursale is expected to fill QteReserveParSucc
                                 // with a quantity per branch id; a priority is then recorded
@@ -449,7 +449,7 @@ namespace RENSATIX
                                 {
                                     foreach (KeyValuePair<int, decimal> paire in QteReserveParSucc)
                                     {
-                                        Entites.GetDatabase.StructInventaire invPourSucc = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(detail.IdStock.Value, paire.Key);
+                                        Entites.GetDatabase.StructInventaire invPourSucc = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(detail.IdStock.Value, paire.Key, false);
                                         Methodes.QteAPrioriserPourNouveauDetail(invPourSucc, detail, cat, paire.Key, paire.Value, transactionEnCours.IdSuccursale);
                                     }
                                 }
@@ -468,7 +468,7 @@ namespace RENSATIX
                     }
                     detail.QteReserve = valeurChamp;
 
-                    RemplirTblDetail();
+                    RemplirTblDetail(false);
                     if (afficher)
                     {
                         frmRappelTransaction frm = new frmRappelTransaction(transactionEnCours.IdTransaction, detail);

@@ -556,7 +556,7 @@ namespace RENSATIX {
                             var f = new frmInstallationDetaille(transactionEnCours, lstDetail[e.RowIndex].IdLigneTransaction,
                                 lstDetail[e.RowIndex].Description,
                                 Singleton.GetInstance.GetDatabase.GetInstallationDetaille.GetLstDetailleParIdLigneTransac(
-                                    lstDetail[e.RowIndex].IdLigneTransaction));
+                                    lstDetail[e.RowIndex].IdLigneTransaction, false));
                             f.ShowDialog();
                             qitmRafraichir_MenuItemActivated(null, null);
                             break;

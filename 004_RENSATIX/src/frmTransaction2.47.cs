@@ -154,7 +154,7 @@ namespace RENSATIX
                             // unset for a part row.
                             lstTransDetaille.Add(new VirtualMode.VmLivraison(bon.IdDetailInstallation>0? bon.IdDetailInstallation: bon.IdDetailControle, -1,
                             dtlTransac.Ligne.ToString(), bon.Produit, bon.Description, String.Empty, bon.Quantite, bon.QteALivrer, qteAPreparer, String.Empty, String.Empty, bon.DetailCoupe, new DateTime(1, 1, 1),
-                            0, VirtualMode.VmLivraison.TypeLigne.detail, bon.Pieces, 0, bon.UM, bon.IdDetailInstallation > 0 ? VirtualMode.VmLivraison.Detaille.installationDetaille : VirtualMode.VmLivraison.Detaille.aucun));
+                            0, VirtualMode.VmLivraison.TypeLigne.detail, bon.Pieces, 0, bon.UM, bon.IdDetailInstallation > 0 ? VirtualMode.VmLivraison.Detaille.installationDetaille : VirtualMode.VmLivraison.Detaille.aucuneVentilation));
                         }
                     }
                 }
@@ -392,7 +392,7 @@ namespace RENSATIX
 
                             lstTransDetaille.Add(new VirtualMode.VmLivraison(bon.IdDetailInstallation > 0 ? bon.IdDetailInstallation : bon.IdDetailControle, -1,
                             dtlTransac.Ligne.ToString(), bon.Produit, bon.Description, String.Empty, bon.Quantite, bon.QteALivrer, qteAPreparer, String.Empty, String.Empty, bon.DetailCoupe, new DateTime(1, 1, 1),
-                            0, VirtualMode.VmLivraison.TypeLigne.detail, bon.Pieces, 0, bon.UM, bon.IdDetailInstallation > 0 ? VirtualMode.VmLivraison.Detaille.installationDetaille : VirtualMode.VmLivraison.Detaille.aucun));
+                            0, VirtualMode.VmLivraison.TypeLigne.detail, bon.Pieces, 0, bon.UM, bon.IdDetailInstallation > 0 ? VirtualMode.VmLivraison.Detaille.installationDetaille : VirtualMode.VmLivraison.Detaille.aucuneVentilation));
                         }
                     }
                 }

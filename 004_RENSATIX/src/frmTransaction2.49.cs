@@ -10,6 +10,7 @@ using static RENSATIX.Entites.Transaction.Detail;
 using Qios.DevSuite.Components;
 using static RENSATIX.Entites.CommandePoseur;
 using Interfaces;
+using Detail = RENSATIX.Entites.Transaction.Detail;
 
 namespace RENSATIX
 {
@@ -48,7 +49,7 @@ namespace RENSATIX
         private void qitmCommandePoseur_MenuItemActivated(object sender, QMenuEventArgs e)
         {
             // A line being entered is reset first so it is not part of the selection.
-            if (detailEnCours != null) ReinitialiserNouvelleLigne();
+            if (detailEnCours != null) ReinitialiserNouvelleLigne(string.Empty);
 
             // Commits a pending checkbox edit so the CommandeFs flag of the current row counts in
             // the FindAll below.
@@ -113,7 +114,7 @@ namespace RENSATIX
                     if (lstCommandePoseur != null && lstCommandePoseur.Count(c => c.IdLigneTransaction == dtl.IdLigneTransaction) > 0)
                         lstInstallationDetail.AddRange(lstCommandePoseur.FindAll(d => d.IdLigneTransaction == dtl.IdLigneTransaction));
                     else
-                        lstInstallationDetail.Add(new RENSATIX.Entites.CommandePoseur.Installations(dtl.IdLigneTransaction) { Code = dtl.ProduitStock, Description = dtl.Description, Ligne = dtl.Ligne.ToString() });
+                        lstInstallationDetail.Add(new RENSATIX.Entites.CommandePoseur.Installations(dtl.IdLigneTransaction, null) { Code = dtl.ProduitStock, Description = dtl.Description, Ligne = dtl.Ligne.ToString() });
                 }
 
                 RENSATIX.frmCommandePoseur2 frm = new RENSATIX.frmCommandePoseur2(transactionEnCours.IdTransaction, 0, lstInstallationDetail, 0, imp);
@@ -142,7 +143,7 @@ namespace RENSATIX
         private void btnViderEcran_Click(object sender, EventArgs e)
         {
             // A new default Parametre resets tax and discount options along with the fields.
-            ReinitialiserChamp(optionTaxeEtRabais: new RENSATIX.Entites.Parametre());
+            ReinitialiserChamp(string.Empty, true, new RENSATIX.Entites.Parametre());
         }
 
         private void dgvPaiements_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)

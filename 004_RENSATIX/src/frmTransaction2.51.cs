@@ -23,7 +23,7 @@ namespace RENSATIX
             // zero or several selected cells do nothing.
             if (dgvDetail.SelectedCells.Count <= 0 || dgvDetail.SelectedCells.Count > 1)
                 return;
-            Parametre param = new Parametre(isparametreLocal: true);
+            Parametre param = new Parametre();
             Transaction.Detail dtl = lstDetail[dgvDetail.SelectedCells[0].RowIndex];
             // A bundle header row is not deleted line by line here; the bundle handler removes the
             // whole bundle instead.
@@ -213,7 +213,7 @@ namespace RENSATIX
 
                     // CalculerSurchargeAchat needs a command whose connection is already open; the
                     // connection is closed and disposed right after.
-                    var connexion = new Connexion.Connexion(true);
+                    var connexion = new RENSATIX.Connexion(true);
                     connexion.MySqlCommande.Connection.Open();
 
                     Methodes.CalculerSurchargeAchat(connexion.MySqlCommande, transactionEnCours.IdTransaction, transactionEnCours, Auth.Usager.Id, RENSATIX.Entites.Singleton.GetInstance.LstCategories2, RENSATIX.Entites.Singleton.GetInstance.LstStatutInstallation, Langue.IsAnglais());

@@ -119,7 +119,7 @@ namespace RENSATIX
                         if (rp != null && rp.IdSuccursale > 0) succ = rp.IdSuccursale;
                         else
                         {
-                            var lstPriolgnInit = RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetPriorite.GetPrioriteParIdLigneTransac(db.MySqlCommande, dtl.IdLigneTransaction);
+                            var lstPriolgnInit = RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetPriorite.GetPrioriteParIdLigneTransac(db.MySqlCommande, dtl.IdLigneTransaction, null);
                             if (lstPriolgnInit.Count > 0 && lstPriolgnInit.GroupBy(p => p.IdSuccursale).Count() == 1) succ = lstPriolgnInit.First().IdSuccursale;
                         }
                         // The original line's reservations are recomputed from its sold quantity
@@ -172,7 +172,7 @@ namespace RENSATIX
                             Methodes.QteAPrioriserPourNouveauDetail2(db.MySqlCommande, (Entites.GetDatabase.StructInventaire)invBalanceCree, transactionEnsembleBalance, cat, succ, transactionEnsembleBalance.QteVendue, transactionEnCours.IdSuccursale, transactionEnCours.Reference);
                         // Every original priority row is copied to the new line with the same
                         // quantities. The quantities are not divided between the two lines.
-                        foreach (var pp in RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetPrioriteOriginal.GetPrioriteParIdLigneTransac(db.MySqlCommande, dtl.IdLigneTransaction))
+                        foreach (var pp in RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetPrioriteOriginal.GetPrioriteParIdLigneTransac(db.MySqlCommande, dtl.IdLigneTransaction, null, 0))
                         {
                             Transaction.PrioriteOriginal prioriteBalance = new Transaction.PrioriteOriginal(0, pp.IdLivraison, transactionEnsembleBalance.IdLigneTransaction, pp.IdLocalisationStock, pp.IdSuccursale, pp.Date, pp.Ordre, pp.Quantite, pp.QteReserveSur) { IdLigneCommande = pp.IdLigneCommande, IdLigneTransfert = pp.IdLigneTransfert };
                             prioriteBalance.Insert2(db.MySqlCommande);
@@ -216,7 +216,7 @@ namespace RENSATIX
                         transactionEnsembleBalance.Insert2(db.MySqlCommande);
                         RENSATIX.Entites.SuiviTransaction.Detail detailModifCreation = new RENSATIX.Entites.SuiviTransaction.Detail(DateTime.Now, transactionEnsembleBalance.IdLigneTransaction, Auth.Usager.Id, RENSATIX.Entites.SuiviTransaction.ActionPosee.nouvelleLigne, transactionEnCours.IdSuccursale, transactionEnsembleBalance.IdTransaction);
                         detailModifCreation.Insert2(db.MySqlCommande);
-                        foreach (var pp in RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetPrioriteOriginal.GetPrioriteParIdLigneTransac(db.MySqlCommande, dtl.IdLigneTransaction))
+                        foreach (var pp in RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetPrioriteOriginal.GetPrioriteParIdLigneTransac(db.MySqlCommande, dtl.IdLigneTransaction, null, 0))
                         {
                             Transaction.PrioriteOriginal prioriteBalance = new Transaction.PrioriteOriginal(0, pp.IdLivraison, transactionEnsembleBalance.IdLigneTransaction, pp.IdLocalisationStock, pp.IdSuccursale, pp.Date, pp.Ordre, pp.Quantite, pp.QteReserveSur) { IdLigneCommande = pp.IdLigneCommande, IdLigneTransfert = pp.IdLigneTransfert };
                             prioriteBalance.Insert2(db.MySqlCommande);
@@ -317,7 +317,7 @@ namespace RENSATIX
                             if (rp != null && rp.IdSuccursale > 0) succ = rp.IdSuccursale;
                             else
                             {
-                                var lstPriolgnInit = RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetPriorite.GetPrioriteParIdLigneTransac(db.MySqlCommande, dtl.IdLigneTransaction);
+                                var lstPriolgnInit = RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetPriorite.GetPrioriteParIdLigneTransac(db.MySqlCommande, dtl.IdLigneTransaction, null);
                                 if (lstPriolgnInit.Count > 0 && lstPriolgnInit.GroupBy(p => p.IdSuccursale).Count() == 1) succ = lstPriolgnInit.First().IdSuccursale;
                             }
                             if (cat.ModeDeReservation != ModeReservation.nonApplicable && prod.IgnorerReserve != true) Methodes.QteAprioriserPourDetailExistant2(db.MySqlCommande, (Entites.GetDatabase.StructInventaire)invBalanceCree, dtl, stc, cat, stc.id, qtvendu - qtExpedie, succ, transactionEnCours.IdSuccursale, transactionEnCours.Reference);

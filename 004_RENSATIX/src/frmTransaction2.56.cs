@@ -76,7 +76,7 @@ namespace RENSATIX
 
         private void dtpDatePaiement_DateValide(object sender, EventArgs e)
         {
-            Entites.Parametre comptabilite = new Entites.Parametre(useCache: true);
+            Entites.Parametre comptabilite = new Entites.Parametre(pooling: true);
             // The closed-period check is skipped when the accounting is handled by Acomba.
             if (comptabilite.GestionDeLaComptabilite != Entites.Parametre.GestionComptabilite.acomba)
             {
@@ -122,7 +122,7 @@ namespace RENSATIX
             lblGroupeTaxe.SelectedValue = rec.IdGroupeTaxeDefaut;
 
             Entites.Parametre.Comptabilite comptabilite;
-            using (Connexion connexion = new Connexion(useCache: true))
+            using (Connexion connexion = new Connexion(pooling: true))
             {
                 // One connection is opened for the settings read and both combo reloads, instead
                 // of one connection per query.

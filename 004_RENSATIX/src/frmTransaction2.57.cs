@@ -417,7 +417,7 @@ namespace RENSATIX
             if (transactionEnCours != null)
             {
                 RENSATIX.Comptabilite.Client.Activite activite = Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParCtc(
-                    transactionEnCours.IdClient, transactionEnCours.IdTransaction, 3);
+                    transactionEnCours.IdClient, transactionEnCours.IdTransaction, 3, (int)RENSATIX.Comptabilite.Client.Activite.TypeActivite.transaction);
                 if (activite != null)
                 {
                     frmModifierRendezvous frm = new frmModifierRendezvous(activite);
@@ -491,7 +491,7 @@ namespace RENSATIX
         {
 
             RENSATIX.Comptabilite.Client.Activite activite = Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParCtc(
-                    transactionEnCours.IdClient, transactionEnCours.IdTransaction, 2);
+                    transactionEnCours.IdClient, transactionEnCours.IdTransaction, 2, (int)RENSATIX.Comptabilite.Client.Activite.TypeActivite.transaction);
             if (activite != null)
             {
                 RENSATIX.Comptabilite.Client.Note note = Singleton.GetInstance.GetDatabase.GetClient.GetProchaineNoteParIdActivite(activite.IdActivite);
@@ -510,7 +510,7 @@ namespace RENSATIX
         {
 
             RENSATIX.Comptabilite.Client.Activite activite = Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParCtc(
-                    transactionEnCours.IdClient, transactionEnCours.IdTransaction, 2);
+                    transactionEnCours.IdClient, transactionEnCours.IdTransaction, 2, (int)RENSATIX.Comptabilite.Client.Activite.TypeActivite.transaction);
             if (activite != null)
             {
                 RENSATIX.Comptabilite.Client.Note note = Singleton.GetInstance.GetDatabase.GetClient.GetProchaineNoteParIdActivite(activite.IdActivite);

@@ -390,7 +390,7 @@ namespace RENSATIX
             // Assembly rows are excluded; only their component lines can be edited.
             if (detail.TypeLigne == TypeDeLigne.ensemble) return;
             Produit produit = Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParId(detail.IdProduit.Value);
-            Comptabilite.Stock stock = Singleton.GetInstance.GetDatabase.GetStock.GetStockParId(detail.IdStock.Value);
+            Entites.Stock stock = Singleton.GetInstance.GetDatabase.GetStock.GetStockParId(detail.IdStock.Value);
             frmModifierApresAvoirCommander frm = new frmModifierApresAvoirCommander(detail, produit, stock);
             frm.ShowDialog();
 

@@ -137,7 +137,7 @@ namespace RENSATIX
             frmGenererSoumission frm = new frmGenererSoumission(transactionEnCours.IdTransaction, lstDetail);
             frm.ShowDialog();
 
-            ReinitialiserNouvelleLigne();
+            ReinitialiserNouvelleLigne(string.Empty);
             RemplirTblDetail(true, 0, false);
 
             // The menu title shows whether a grid already exists for the transaction: open it or
@@ -200,7 +200,7 @@ namespace RENSATIX
                     if (pdt != null) Methodes.AjusterQuantite(pdt, stk, ctg, ref quantiteSaisie);
                     if (!ValiderQtePourAjout(quantiteSaisie, pdt, stk, ctg))
                     {
-                        ReinitialiserNouvelleLigne();
+                        ReinitialiserNouvelleLigne(string.Empty);
                     }
                     else
                     {
@@ -209,7 +209,7 @@ namespace RENSATIX
 
                         if (!ValiderEnregistrementLigneDetail(ctg, ref noGrpSousTotalProduit, ref achat))
                         {
-                            ReinitialiserNouvelleLigne();
+                            ReinitialiserNouvelleLigne(string.Empty);
                         }
                         else
                         {
@@ -290,7 +290,7 @@ namespace RENSATIX
                                 }
                             }
 
-                            ReinitialiserNouvelleLigne();
+                            ReinitialiserNouvelleLigne(string.Empty);
                             RemplirTblDetail(true, 0, false);
                             // After the grid is refilled, the same row is reselected and scrolled
                             // into view.
@@ -410,7 +410,7 @@ namespace RENSATIX
 
                     if (!ValiderEnregistrementLigneDetail(ctg, ref noGrpSousTotalProduit, ref achat))
                     {
-                        ReinitialiserNouvelleLigne();
+                        ReinitialiserNouvelleLigne(string.Empty);
                     }
                     else
                     {
@@ -525,7 +525,7 @@ namespace RENSATIX
                             ensProdToUpdate.UpdatePrix();
                         }
 
-                        ReinitialiserNouvelleLigne();
+                        ReinitialiserNouvelleLigne(string.Empty);
                         RemplirTblDetail(true, 0, false);
 
                         dgvDetail.Rows[idxRow].Cells[1].Selected = true;
@@ -536,7 +536,7 @@ namespace RENSATIX
                 }
                 else
                 {
-                    ReinitialiserNouvelleLigne();
+                    ReinitialiserNouvelleLigne(string.Empty);
                 }
             }
         }

@@ -1,4 +1,3 @@
-using ModePaiement = RENSATIX.Comptabilite.ModePaiement;
 namespace RENSATIX
 {
     using System;
@@ -11,6 +10,7 @@ namespace RENSATIX
     using RENSATIX.Comptabilite;
     using RENSATIX.CustomCtrl;
     using RENSATIX.Entites;
+    using ModePaiement = RENSATIX.Comptabilite.ModePaiement;
 
     public partial class frmTransaction2 : QRibbonForm
     {

@@ -291,7 +291,7 @@ namespace RENSATIX
                     int nombre = 0;
                     foreach (Succursale succ in Singleton.GetInstance.LstSuccursales.FindAll(s => s.statut))
                     {
-                        Entites.GetDatabase.StructInventaire inv = Singleton.GetInstance.GetDatabase2.GetInventaire.GetInventaireParProduitEtSucc(commande, produit.id, succ.numero);
+                        Entites.GetDatabase.StructInventaire inv = Singleton.GetInstance.GetDatabase2.GetInventaire.GetInventaireParProduitEtSucc(commande, produit.id, succ.numero, false);
                         if (inv.disponible > decimal.Zero)
                             nombre++;
 
@@ -778,7 +778,7 @@ namespace RENSATIX
             // example, 3 available plus 2 reserved by the line allows 5.
             if (transactionEnCours.TypeTransaction == Transaction.TypeDeTransaction.bonDeVente && detailEnCours != null && stck != null && stck.numero > 1)
             {
-                Entites.GetDatabase.StructInventaire inv = Singleton.GetInstance.GetDatabase2.GetInventaire.GetInventaireParStckEtSucc(commande, stck.id, (int)cmbSuccursaleSelectionnee.SelectedValue);
+                Entites.GetDatabase.StructInventaire inv = Singleton.GetInstance.GetDatabase2.GetInventaire.GetInventaireParStckEtSucc(commande, stck.id, (int)cmbSuccursaleSelectionnee.SelectedValue, false);
                 if (detailEnCours.IdStock == stck.id)
                     inv.disponible += detailEnCours.QteReserve.HasValue ? detailEnCours.QteReserve.Value : decimal.Zero;
 

@@ -46,7 +46,7 @@ namespace RENSATIX
                 // This assumes the product's category is in LstCategories2. If it is not,
                 // categorie is null and the next line throws.
                 categorie = Singleton.GetInstance.LstCategories2.Find(c => (c.IdCategorie == idCat));
-                if ((stck == null) && (categorie.ModeDeReservation != Categories.ModeReservation.aucun))
+                if ((stck == null) && (categorie.ModeDeReservation != Categories.ModeReservation.nonApplicable))
                 {
                     stck = Singleton.GetInstance.GetDatabase.GetFacturation.GetDernierStockPourProduit(produit.id, null, null, true);
                 }
@@ -75,7 +75,7 @@ namespace RENSATIX
             {
                 int idCat = produit.categorie;
                 categorie = Singleton.GetInstance.LstCategories2.Find(c => (c.IdCategorie == idCat));
-                if ((stck == null) && (categorie.ModeDeReservation != Categories.ModeReservation.aucun))
+                if ((stck == null) && (categorie.ModeDeReservation != Categories.ModeReservation.nonApplicable))
                 {
                     stck = Singleton.GetInstance.GetDatabase.GetFacturation.GetDernierStockPourProduit(produit.id, null, null, true);
                 }
@@ -107,7 +107,7 @@ namespace RENSATIX
             {
                 int idCat = produit.categorie;
                 categorie = Singleton.GetInstance.LstCategories2.Find(c => (c.IdCategorie == idCat));
-                if ((stck == null) && (categorie.ModeDeReservation != Categories.ModeReservation.aucun))
+                if ((stck == null) && (categorie.ModeDeReservation != Categories.ModeReservation.nonApplicable))
                 {
                     stck = Singleton.GetInstance.GetDatabase2.GetFacturation.GetDernierStockPourProduit(commande, produit.id);
                 }

@@ -190,7 +190,7 @@ namespace RENSATIX
                     {
                         if (succ.numero == Convert.ToInt32(cmbSuccursaleCible.SelectedValue)) continue;
 
-                        GetDatabase.StructInventaire strInfos = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(dtl.IdStock.Value, succ.numero);
+                        GetDatabase.StructInventaire strInfos = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(dtl.IdStock.Value, succ.numero, false);
                         quantite += strInfos.enmain + strInfos.encommande;
                     }
                 }

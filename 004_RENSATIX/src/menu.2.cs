@@ -51,21 +51,21 @@ namespace RENSATIX
         private void ChargerTraductions()
         {
             annulerToolStripMenuItem.Text = Langue.IsAnglais() ? "Cancel" : "Annuler";
-            lblAppelService.Text = Menu.AppelService;
-            lblFactureTransfere.Text = Menu.FactureTransfere;
-            lblEntierementPayee.Text = Menu.EntierementPaye;
-            lblReferenceTransactions.Text = Menu.ReferenceNo;
-            lblVendeurTransactions.Text = Menu.Vendeur;
-            lblCompteAchat.Text = Menu.Client;
-            lblDerniersMois.Text = Menu.DerniersMois;
-            lblAfficherLes.Text = Menu.AfficherLes;
-            qrInventaire.Text = Menu.Inventaire;
-            qrParametre.Text = Menu.Parametre;
-            qRibbonPage1.Text = Menu.GestionEntrepot;
-            qitmGestionAgenda.Title = Menu.GestionAgenda;
-            qitmInventaire.Title = Menu.GestionLocalisations;
-            qitmBlRegroupe.Title = Menu.BLSommaire;
-            qImporterProduit.Title = Menu.ImportationProduit;
+            lblAppelService.Text = RENSATIX.Strings.en_CA.Menu.AppelService;
+            lblFactureTransfere.Text = RENSATIX.Strings.en_CA.Menu.FactureTransfere;
+            lblEntierementPayee.Text = RENSATIX.Strings.en_CA.Menu.EntierementPaye;
+            lblReferenceTransactions.Text = RENSATIX.Strings.en_CA.Menu.ReferenceNo;
+            lblVendeurTransactions.Text = RENSATIX.Strings.en_CA.Menu.Vendeur;
+            lblCompteAchat.Text = RENSATIX.Strings.en_CA.Menu.Client;
+            lblDerniersMois.Text = RENSATIX.Strings.en_CA.Menu.DerniersMois;
+            lblAfficherLes.Text = RENSATIX.Strings.en_CA.Menu.AfficherLes;
+            qrInventaire.Text = RENSATIX.Strings.en_CA.Menu.Inventaire;
+            qrParametre.Text = RENSATIX.Strings.en_CA.Menu.Parametre;
+            qRibbonPage1.Text = RENSATIX.Strings.en_CA.Menu.GestionEntrepot;
+            qitmGestionAgenda.Title = RENSATIX.Strings.en_CA.Menu.GestionAgenda;
+            qitmInventaire.Title = RENSATIX.Strings.en_CA.Menu.GestionLocalisations;
+            qitmBlRegroupe.Title = RENSATIX.Strings.en_CA.Menu.BLSommaire;
+            qImporterProduit.Title = RENSATIX.Strings.en_CA.Menu.ImportationProduit;
             qitmLivraisonNonSorti.Title = RENSATIX.Strings.en_CA.LivraisonNonSorti.Titre;
 
             // Only English replaces the designer captions. French uses the designer text, except
@@ -161,7 +161,7 @@ namespace RENSATIX
                 qitmFacturerRetenue.Title = "Contractual Holdback";
                 qbtnHoraireWeb.Title = "Web schedule";
                 qitmTableauBordTransactions.Title = "Transactions dashboard";
-                qitmGestionLocalisation.Title = Menu.GestionLocalisations;
+                qitmGestionLocalisation.Title = RENSATIX.Strings.en_CA.Menu.GestionLocalisations;
                 qbtnPosteFabrication.Title = "Production work station";
                 qbtnCreationProcedeFabrication.Title = "Production process creation";
                 qitmTableauFabrication.Title = "Production table";
@@ -489,9 +489,9 @@ namespace RENSATIX
                     {
                         // If a reminder window is already open, it is only focused. It is not
                         // refreshed with this pass's list.
-                        if (estUniqueRappel<frmRappel>())
+                        if (estUniqueRappel<CRM.frmRappel>())
                         {
-                            frmRappel f = new frmRappel(lstObjects, this);
+                            CRM.frmRappel f = new CRM.frmRappel(lstObjects, this);
                             f.Show();
                         }
                     }));
@@ -512,7 +512,7 @@ namespace RENSATIX
             {              
                 // When the refresh returns null, the notification image is left unchanged, but the
                 // order checks below still run.
-                List<RENSATIX.Entites.Notification> result = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetNotification.RafraichirNotification();
+                List<RENSATIX.Entites.Notification> result = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetNotification.RafraichirNotification(string.Empty, 0, true);
                 if (result != null)
                 {
                     // Ten or more unread notifications share one "10" image, since images exist
@@ -564,7 +564,7 @@ namespace RENSATIX
                 bool hasCommandeWeb = false;
                 // The web order check runs only when an online store type is configured and the
                 // user is responsible for online orders. Otherwise the flag stays false.
-                if (Singleton.GetInstance.Parametre.EnLigne != Enumere.TypeOrdiEnLigneRensatix.Aucun && responsableDesCommandesEnLigne)
+                if (Singleton.GetInstance.Parametre.EnLigne != Entites.Parametre.VentesEnLigne.na && responsableDesCommandesEnLigne)
                 {
                     hasCommandeWeb = Singleton.GetInstance.GetDatabase.GetShopifyAPI.IsPendingOrder(false);
                 }
@@ -581,7 +581,7 @@ namespace RENSATIX
                 bool hasCommandeClient = false;
                 if (responsableDesCommandesClients)
                 {
-                    List<Transaction> commandes = Singleton.GetInstance.GetDatabase.GetFacturation.GetLstTransactionPourCommandeRecus(codeclient: string.Empty, pLoanAgent: Auth.Usager.Id);
+                    List<Transaction> commandes = Singleton.GetInstance.GetDatabase.GetFacturation.GetLstTransactionPourCommandeRecus(null, string.Empty, Auth.Usager.Id, null, null, true);
                     // SetStatut must run before the count below, because the filter reads
                     // StatutDeLaCommande, which it fills in for the current language.
                     commandes.ForEach(t => t.SetStatut(Langue.IsAnglais()));

@@ -8,6 +8,7 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX
 {
@@ -139,7 +140,7 @@ namespace RENSATIX
             {
                 lstCat = Singleton.GetInstance.GetDatabase.GetCategorie.GetLstCategorie();
                 lstMesure = Singleton.GetInstance.GetDatabase.GetUniteVente.GetLstUniteVente();
-                lstFournisseur = Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstFournisseur();
+                lstFournisseur = Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstFournisseur(false);
                 lstRef = Singleton.GetInstance.GetDatabase.GetSolvaRia.GetLstReferencement();
 
 

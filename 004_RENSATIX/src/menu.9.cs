@@ -281,7 +281,7 @@ namespace RENSATIX
 
             foreach (Form item in System.Windows.Forms.Application.OpenForms)
             {
-                if (item is frmDashboard)
+                if (item is CRM.frmTableauDeBord)
                 {
                     CreerNouveau = false;
                     item.Focus();
@@ -297,7 +297,7 @@ namespace RENSATIX
 
             if (CreerNouveau)
             {
-                var ecran = new frmDashboard();
+                var ecran = new CRM.frmTableauDeBord();
                 ecran.Show();
             }
         }
@@ -344,11 +344,11 @@ namespace RENSATIX
 
         private void qitmRappelsCRM_ItemActivated(object sender, QCompositeEventArgs e)
         {
-            if (estUnique<frmRappel>())
+            if (estUnique<CRM.frmRappel>())
             {
                 // The reminder screen gets this menu form as an argument, besides being set as its
                 // MDI parent.
-                var ecran = new frmRappel(true, this);
+                var ecran = new CRM.frmRappel(true, this);
                 ecran.MdiParent = this;
                 foreach (Form frm in this.MdiChildren)
                 {

@@ -185,7 +185,7 @@ namespace RENSATIX
         {
             if (estUnique<frmRapportCommande2>())
             {
-                frmRapportCommande2 newMDIChild = new frmRapportCommande2(true);
+                frmRapportCommande2 newMDIChild = new frmRapportCommande2(true, 0);
                 newMDIChild.MdiParent = this;
                 foreach (Form frm in MdiChildren)
                 {

@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using static RENSATIX.Entites.Transaction;
+using Rappel = RENSATIX.Entites.Rappel;
 
 namespace RENSATIX
 {

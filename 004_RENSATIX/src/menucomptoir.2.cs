@@ -34,7 +34,7 @@ namespace RENSATIX
             // the process ends.
             while (Thread.CurrentThread.IsAlive)
             {
-                List<Notification> Lstnotif = Singleton.GetInstance.GetDatabase.GetNotification.RafraichirNotificationMenuComptoir();
+                List<Notification> Lstnotif = Singleton.GetInstance.GetDatabase.GetNotification.RafraichirNotificationMenuComptoir(string.Empty, 0, true);
 
 
 
@@ -303,10 +303,10 @@ namespace RENSATIX
 
                 // All reminder sources are read for the counter user and shown together in one
                 // reminder form.
-                List<Transaction.Rappel> lstTarif = Singleton.GetInstance.GetDatabase.GetCrm.GetLstRappelATraiterParUsager(Auth.UsagerComptoir.Id);
-                List<Comptabilite.Fournisseur.Note> lstRappelF = Singleton.GetInstance.GetDatabase.GetCrm.GetLstRappelFournisseur(Auth.UsagerComptoir.Id);
-                List<Comptabilite.Fournisseur.Attestation> lstRappelFA = Singleton.GetInstance.GetDatabase.GetCrm.GetLstRappelAttestationFournisseur(Auth.UsagerComptoir.Id);
-                List<Horaire.HoraireRappel> lstHoraire = Singleton.GetInstance.GetDatabase.GetCrm.GetLstRappelHoraire(Auth.UsagerComptoir.Id);
+                List<Transaction.Rappel> lstTarif = Singleton.GetInstance.GetDatabase.GetCrm.GetLstRappelATraiterParUsager(Auth.UsagerComptoir.Id, false);
+                List<Comptabilite.Fournisseur.Note> lstRappelF = Singleton.GetInstance.GetDatabase.GetCrm.GetLstRappelFournisseur(Auth.UsagerComptoir.Id, false);
+                List<Comptabilite.Fournisseur.Attestation> lstRappelFA = Singleton.GetInstance.GetDatabase.GetCrm.GetLstRappelAttestationFournisseur(Auth.UsagerComptoir.Id, false);
+                List<Horaire.HoraireRappel> lstHoraire = Singleton.GetInstance.GetDatabase.GetCrm.GetLstRappelHoraire(Auth.UsagerComptoir.Id, false);
 
                 List<object> lstObjects = new List<object>();
                 lstObjects.AddRange(lstTarif);
@@ -316,7 +316,7 @@ namespace RENSATIX
 
                 if (Singleton.GetInstance.GetCrmActif)
                 {
-                    List<Comptabilite.Client.Note> lstRappelRV = Singleton.GetInstance.GetDatabase.GetCrm.GetLstNoteRV(Auth.UsagerComptoir.Id);
+                    List<Comptabilite.Client.Note> lstRappelRV = Singleton.GetInstance.GetDatabase.GetCrm.GetLstNoteRV(Auth.UsagerComptoir.Id, false);
                     lstObjects.AddRange(lstRappelRV);
                 }
 
@@ -331,7 +331,7 @@ namespace RENSATIX
                         Usager usagerSauvegarde = Auth.Usager;
                         Auth.Usager = Auth.UsagerComptoir;
 
-                        frmRappel frmRappel = new frmRappel(lstObjects, this);
+                        CRM.frmRappel frmRappel = new CRM.frmRappel(lstObjects, this);
                         frmRappel.ShowDialog();
 
                         Auth.Usager = usagerSauvegarde;

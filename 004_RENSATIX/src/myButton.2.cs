@@ -3,6 +3,7 @@ using System.Net.Http.Headers;
 using System.ServiceProcess;
 using System.Windows.Forms;
 
+#if false // déjà déclaré dans myButton.cs
 /// <summary>
 /// Callback that takes an integer value.
 /// </summary>
@@ -10,3 +11,4 @@ public delegate void myDelegate(int Value);
 public delegate void myLabelDelegate(string Value);
 public delegate void myButtonDelegate(int Value);
 public delegate void myMaxDelegate(int Value);
+#endif

@@ -349,6 +349,8 @@ namespace RENSATIX.CRM
             /// </summary>
             public string CheminFichier { get; }
 
+            public FichierPST(int id, string nom, string chemin) : this(id, nom, chemin, 0) { }
+
             public FichierPST(int id, string nom, string chemin, int idusager)
             {
                 this.IdFichierPST = id;

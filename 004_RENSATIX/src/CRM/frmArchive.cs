@@ -315,7 +315,7 @@ namespace RENSATIX.CRM
                         // ".
                         if (numTransac > 0)
                         {
-                            transactionEnCours = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(numTransac, include_parent_children_poubelle_invisible: true);
+                            transactionEnCours = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(numTransac);
                             labDetailsTransaction.ResetText();
                             if (transactionEnCours.ExpedieA1 != null) labDetailsTransaction.Text += transactionEnCours.ExpedieA1;
                             if (transactionEnCours.ExpedieA2 != null) { labDetailsTransaction.Text += ", " + transactionEnCours.ExpedieA2; }
@@ -455,10 +455,10 @@ namespace RENSATIX.CRM
             frm.ShowDialog();
             // An id of 0 or less means the search was closed without picking a transaction.
             if (frm.IdTransactionSelectionne <= 0) return;
-            transactionEnCours = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(frm.IdTransactionSelectionne, include_parent_children_poubelle_invisible: true);
+            transactionEnCours = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(frm.IdTransactionSelectionne);
             // The box shows the transaction reference, not its id. A save later converts the
             // reference back to an id.
-            txtTransactionReference.Text = Singleton.GetInstance.GetDatabase.GetFacturation.GetReferenceParTransac(frm.IdTransactionSelectionne, include_parent_children_poubelle_invisible: true).ToString();
+            txtTransactionReference.Text = Singleton.GetInstance.GetDatabase.GetFacturation.GetReferenceParTransac(frm.IdTransactionSelectionne).ToString();
 
             labDetailsTransaction.ResetText();
             if (transactionEnCours.ExpedieA1 != null) labDetailsTransaction.Text += transactionEnCours.ExpedieA1;

@@ -445,7 +445,7 @@ namespace RENSATIX.CRM
                         }
 
                         // Each reminder is dated the follow-up date minus the offset in days.
-                        RENSATIX.Comptabilite.Client.Note.Rappel rap = new RENSATIX.Comptabilite.Client.Note.Rappel(rappNote.IdNote, usg.Id, dtDateSuivi.Value.AddDays(valeurRappel * -1));
+                        RENSATIX.Comptabilite.Client.Note.Rappel rap = new RENSATIX.Comptabilite.Client.Note.Rappel(rappNote.IdNote_Rappel, usg.Id, dtDateSuivi.Value.AddDays(valeurRappel * -1));
                         rap.DeleteAvecUsager(); // On l efface d abord parce qu 'il est possible que c'est un ancien qui sera soft deleter mais qui s ajouterait de nouveau
                         rap.Insert();
 
@@ -457,13 +457,13 @@ namespace RENSATIX.CRM
                 {
                     if (noteEnCours.DateNote == null)
                     {
-                        RENSATIX.Comptabilite.Client.Note.Rappel rap = new RENSATIX.Comptabilite.Client.Note.Rappel(rappNote.IdNote, ActiviteEnCours.IdUsager, DateTime.Now);
+                        RENSATIX.Comptabilite.Client.Note.Rappel rap = new RENSATIX.Comptabilite.Client.Note.Rappel(rappNote.IdNote_Rappel, ActiviteEnCours.IdUsager, DateTime.Now);
                         rap.DeleteAvecUsager(); // On l efface d abord parce qu 'il est possible que c'est un ancien qui sera soft deleter mais qui s ajouterait de nouveau
                         rap.Insert();
                     }
                     else
                     {
-                        RENSATIX.Comptabilite.Client.Note.Rappel rap = new RENSATIX.Comptabilite.Client.Note.Rappel(rappNote.IdNote, ActiviteEnCours.IdUsager, noteEnCours.DateNote);
+                        RENSATIX.Comptabilite.Client.Note.Rappel rap = new RENSATIX.Comptabilite.Client.Note.Rappel(rappNote.IdNote_Rappel, ActiviteEnCours.IdUsager, noteEnCours.DateNote);
                         rap.DeleteAvecUsager(); // On l efface d abord parce qu 'il est possible que c'est un ancien qui sera soft deleter mais qui s ajouterait de nouveau
                         rap.Insert();
                     }

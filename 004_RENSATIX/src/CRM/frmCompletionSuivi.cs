@@ -21,13 +21,13 @@ using Bitmap = System.Drawing.Bitmap;
 using Clipboard = System.Windows.Forms.Clipboard;
 using Control = System.Windows.Forms.Control;
 using Font = System.Drawing.Font;
-using Keyboard = System.Windows.Input.Keyboard;
 using Label = System.Windows.Forms.Label;
 using ModifierKeys = System.Windows.Input.ModifierKeys;
 using ShowPageHeadersMode = DevExpress.XtraBars.Ribbon.ShowPageHeadersMode;
 using ToolTip = System.Windows.Forms.ToolTip;
 using Key = System.Windows.Input.Key;
 using static RENSATIX.Comptabilite.Client.Note;
+using Rappel = RENSATIX.Comptabilite.Client.Note.Rappel;
 
 #endregion
 
@@ -816,7 +816,7 @@ namespace RENSATIX.CRM
 
                 // The original is marked postponed and closed, and keeps its own date. The new
                 // text and date go into a fresh note below.
-                noteEnCours.StatutNote = Activite.Status.reporter;
+                noteEnCours.StatutNote = Comptabilite.Client.Activite.Status.reporter;
                 noteEnCours.Statut = true;
                 noteEnCours.IdUsagerModif = Auth.Usager.Id;
                 noteEnCours.DateDeModification = DateTime.Now;
@@ -831,11 +831,11 @@ namespace RENSATIX.CRM
 
                 ////////////////////// Là on crée la nouvelle note avec le nouveau statut
                 noteEnCours = new Note(0, Auth.Usager.Id, String.Empty, txtCommentaire.Text.Trim().ToUpper(), DateTime.Now, Note.Type.note, false, ActiviteEnCours.IdActivite, DdsValid,
-                (Activite.Status)status, (Activite.Category)category);
+                (Comptabilite.Client.Activite.Status)status, (Comptabilite.Client.Activite.Category)category);
                 noteEnCours.IdLigneCommande = IdLigneCmd;
                 // A new note with no status is stored as closed, because a follow-up without a
                 // status has nothing pending.
-                if (noteEnCours.StatutNote == Activite.Status.nonSpecifie)
+                if (noteEnCours.StatutNote == Comptabilite.Client.Activite.Status.nonSpecifie)
                 {
                     noteEnCours.Statut = true;
                 }
@@ -1125,7 +1125,7 @@ namespace RENSATIX.CRM
 
                 // Unlike the date-changed path, the original is marked complete here, not
                 // postponed.
-                noteEnCours.StatutNote = Activite.Status.complete;
+                noteEnCours.StatutNote = Comptabilite.Client.Activite.Status.complete;
                 noteEnCours.Statut = true;
                 noteEnCours.IdUsagerModif = Auth.Usager.Id;
                 noteEnCours.DateDeModification = DateTime.Now;
@@ -1135,11 +1135,11 @@ namespace RENSATIX.CRM
                 noteEnCours.Update();
 
                 noteEnCours = new Note(0, Auth.Usager.Id, String.Empty, txtCommentaire.Text.Trim().ToUpper(), DateTime.Now, Note.Type.note, false, ActiviteEnCours.IdActivite, DdsValid,
-                (Activite.Status)status, (Activite.Category)category);
+                (Comptabilite.Client.Activite.Status)status, (Comptabilite.Client.Activite.Category)category);
 
                 noteEnCours.IdLigneCommande = IdLigneCmd;
 
-                if (noteEnCours.StatutNote == Activite.Status.nonSpecifie)
+                if (noteEnCours.StatutNote == Comptabilite.Client.Activite.Status.nonSpecifie)
                 {
                     noteEnCours.Statut = true;
                 }
@@ -1192,7 +1192,7 @@ namespace RENSATIX.CRM
 
                 #region Rappel (avec Usager) sur le responsable de l'activité
 
-                if (Auth.Usager.Id != ActiviteEnCours.IdUsager && ActiviteEnCours.TypeAct != Activite.TypeActivite.nonDefinie)
+                if (Auth.Usager.Id != ActiviteEnCours.IdUsager && ActiviteEnCours.TypeAct != Comptabilite.Client.Activite.TypeActivite.nonDefinie)
                 {
                     if (noteEnCours.DateNote == null)
                     {
@@ -1395,14 +1395,14 @@ namespace RENSATIX.CRM
 
                 #endregion
 
-                noteEnCours.StatutNote = (Activite.Status)status;
+                noteEnCours.StatutNote = (Comptabilite.Client.Activite.Status)status;
                 // Statut follows the new status: none means closed, complete or cancelled leave it
                 // as it was, and any other status means open.
-                if (noteEnCours.StatutNote == Activite.Status.nonSpecifie)
+                if (noteEnCours.StatutNote == Comptabilite.Client.Activite.Status.nonSpecifie)
                 {
                     noteEnCours.Statut = true;
                 }
-                else if (noteEnCours.StatutNote != Activite.Status.complete && noteEnCours.StatutNote != Activite.Status.annule)
+                else if (noteEnCours.StatutNote != Comptabilite.Client.Activite.Status.complete && noteEnCours.StatutNote != Comptabilite.Client.Activite.Status.annule)
                 {
                     noteEnCours.Statut = false;
                 }
@@ -1446,7 +1446,7 @@ namespace RENSATIX.CRM
                 
 
                 noteEnCours.DateNote = DdsValid;
-                noteEnCours.CategoryNote = (Activite.Category)category;
+                noteEnCours.CategoryNote = (Comptabilite.Client.Activite.Category)category;
 
                 if (usagerDestination != null)
                     noteEnCours.IdUsagerDestination = usagerDestination.Id;
@@ -1658,7 +1658,7 @@ namespace RENSATIX.CRM
             if (noteEnCours != null)
             {
                 var actTmp = Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParId(noteEnCours.IdActivite);
-                if (actTmp != null && actTmp.TypeAct == Activite.TypeActivite.boncommande && !Singleton.GetInstance.GetDatabase.GetCrm.UsagerEstResponsableCommande(Auth.Usager == null ? Auth.UsagerComptoir.Id : Auth.Usager.Id))
+                if (actTmp != null && actTmp.TypeAct == Comptabilite.Client.Activite.TypeActivite.boncommande && !Singleton.GetInstance.GetDatabase.GetCrm.UsagerEstResponsableCommande(Auth.Usager == null ? Auth.UsagerComptoir.Id : Auth.Usager.Id))
                 {
                     string Text;
                     if (Langue.IsAnglais())
@@ -1712,14 +1712,14 @@ namespace RENSATIX.CRM
 
                 if (!string.IsNullOrWhiteSpace(txtCommentaire.Text.ToString()))
                 {
-                    Note noteTmp = new Note(0, Auth.Usager.Id, "", txtCommentaire.Text.ToString().ToUpper(), DateTime.Now, Note.Type.note, false, noteEnCours.IdActivite, null, Activite.Status.complete, noteEnCours.CategoryNote) {Statut = true};
+                    Note noteTmp = new Note(0, Auth.Usager.Id, "", txtCommentaire.Text.ToString().ToUpper(), DateTime.Now, Note.Type.note, false, noteEnCours.IdActivite, null, Comptabilite.Client.Activite.Status.complete, noteEnCours.CategoryNote) {Statut = true};
                     noteTmp.Insert();
                 }
 
                 var currentRappel = new Rappel(noteEnCours.IdNote, Auth.Usager.Id);
                 currentRappel.DeleteAvecUsager();
 
-                noteEnCours.StatutNote = Activite.Status.complete;
+                noteEnCours.StatutNote = Comptabilite.Client.Activite.Status.complete;
                 noteEnCours.Statut = true;
                 noteEnCours.IdUsagerModif = Auth.Usager.Id;
                 noteEnCours.DateDeModification = DateTime.Now;
@@ -1970,16 +1970,16 @@ namespace RENSATIX.CRM
             // with no status.
             if (string.IsNullOrWhiteSpace(txtCommentaire.Text.Trim()))
             {
-                if (DdsValid != null && (!(noteEnCours.StatutNote != Activite.Status.complete && noteEnCours.StatutNote != Activite.Status.annule && noteEnCours.StatutNote != Activite.Status.reporter && noteEnCours.StatutNote != Activite.Status.nonSpecifie) || noteEnCours.Statut))
+                if (DdsValid != null && (!(noteEnCours.StatutNote != Comptabilite.Client.Activite.Status.complete && noteEnCours.StatutNote != Comptabilite.Client.Activite.Status.annule && noteEnCours.StatutNote != Comptabilite.Client.Activite.Status.reporter && noteEnCours.StatutNote != Comptabilite.Client.Activite.Status.nonSpecifie) || noteEnCours.Statut))
                 {
-                    noteEnCours.StatutNote = Activite.Status.actionRequise;
+                    noteEnCours.StatutNote = Comptabilite.Client.Activite.Status.actionRequise;
                     noteEnCours.IdUsagerModif = Auth.Usager.Id;
                     noteEnCours.DateDeModification = DateTime.Now;
                     noteEnCours.Statut = false;
                 }
                 else if (DdsValid == null)
                 {
-                    noteEnCours.StatutNote = Activite.Status.nonSpecifie;
+                    noteEnCours.StatutNote = Comptabilite.Client.Activite.Status.nonSpecifie;
                     noteEnCours.Statut = true;
                 }
 
@@ -2157,7 +2157,7 @@ namespace RENSATIX.CRM
 
                 #region Rappel (avec Usager) sur le responsable de l'activité
 
-                if (Auth.Usager.Id != ActiviteEnCours.IdUsager && ActiviteEnCours.TypeAct != Activite.TypeActivite.nonDefinie)
+                if (Auth.Usager.Id != ActiviteEnCours.IdUsager && ActiviteEnCours.TypeAct != Comptabilite.Client.Activite.TypeActivite.nonDefinie)
                 {
                     if (noteEnCours.DateNote == null)
                     {
@@ -2272,7 +2272,7 @@ namespace RENSATIX.CRM
         private void frmCompletionSuivi_FormClosing(object sender, FormClosingEventArgs e)
         {
             #region on ne ferme pas le suivi si usager d'activite boncommande
-            if (ActiviteEnCours.TypeAct == Activite.TypeActivite.boncommande && !Singleton.GetInstance.GetDatabase.GetCrm.UsagerResponsableCommande())
+            if (ActiviteEnCours.TypeAct == Comptabilite.Client.Activite.TypeActivite.boncommande && !Singleton.GetInstance.GetDatabase.GetCrm.UsagerResponsableCommande())
             {
             }
             else 
@@ -2313,7 +2313,7 @@ namespace RENSATIX.CRM
                     var currentRappel = new Rappel(noteEnCours.IdNote, Auth.Usager.Id);
                     currentRappel.DeleteAvecUsager();
 
-                    noteEnCours.StatutNote = Activite.Status.complete;
+                    noteEnCours.StatutNote = Comptabilite.Client.Activite.Status.complete;
                     noteEnCours.Statut = true;
                     noteEnCours.IdUsagerModif = Auth.Usager.Id;
                     noteEnCours.DateDeModification = DateTime.Now;

@@ -157,22 +157,22 @@ namespace RENSATIX.CRM
         {
             //creer suivi
             //vendeur prend le vendeur du rdv et non pas le vendeur de l'usager connecté
-            Comptabilite.Client.Activite actCrea = Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParCtc(ActiviteEnCours.IdClient, ActiviteEnCours.IdTypeActivite, 2, (int)ActiviteEnCours.TypeAct, null, null);
+            RENSATIX.Comptabilite.Client.Activite actCrea = Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParCtc(ActiviteEnCours.IdClient, ActiviteEnCours.IdTypeActivite, 2, (int)ActiviteEnCours.TypeAct, null, null);
             // When no follow-up exists yet, the activity is inserted first so that its IdActivite
             // exists for the note. The note is inserted next, and then the activity is updated to
             // point to the note and carry its text.
             if (actCrea == null)//pas de suivi avant, faire la face complete
             {
-                Comptabilite.Client.Activite suivi = new Comptabilite.Client.Activite(0, ActiviteEnCours.IdTypeActivite, ActiviteEnCours.IdClient, Comptabilite.Client.Activite.Category.suivi, Comptabilite.Client.Activite.Status.actionRequise, ActiviteEnCours.TypeAct, DateTime.Now, vendeur);
+                RENSATIX.Comptabilite.Client.Activite suivi = new RENSATIX.Comptabilite.Client.Activite(0, ActiviteEnCours.IdTypeActivite, ActiviteEnCours.IdClient, RENSATIX.Comptabilite.Client.Activite.Category.suivi, RENSATIX.Comptabilite.Client.Activite.Status.actionRequise, ActiviteEnCours.TypeAct, DateTime.Now, vendeur);
                 suivi.Details_note = string.Empty;
                 suivi.IdNote = 0;
                 suivi.DateDu = DateTime.Now;//si on veut comparer entre creation et dateDu
 
                 suivi.Insert(null, null);
                 Note note = new Note(0, Auth.Usager.Id, "", mess.ToUpper(), DateTime.Now, Note.Type.note, false,
-                                        suivi.IdActivite, suivi.DateDu, suivi.Statut, Comptabilite.Client.Activite.Category.suivi);
+                                        suivi.IdActivite, suivi.DateDu, suivi.Statut, RENSATIX.Comptabilite.Client.Activite.Category.suivi);
                 note.NoteDuSysteme = Note.NoteSysteme.usager;
-                if (ActiviteEnCours.TypeAct == Comptabilite.Client.Activite.TypeActivite.activiteGenerales)//c'est le vendeur qui a diné/event/etc
+                if (ActiviteEnCours.TypeAct == RENSATIX.Comptabilite.Client.Activite.TypeActivite.activiteGenerales)//c'est le vendeur qui a diné/event/etc
                     note.IdUsager = vendeur;
                 note.Statut = false;
                 note.IdUsagerModif = Auth.Usager.Id;
@@ -187,9 +187,9 @@ namespace RENSATIX.CRM
                 // When a follow-up already exists, the note is attached to it and that activity is
                 // updated. No new activity is created.
                 Note note = new Note(0, Auth.Usager.Id, "", mess.ToUpper(), DateTime.Now, Note.Type.note, false,
-                                        actCrea.IdActivite, DateTime.Now, Comptabilite.Client.Activite.Status.actionRequise, Comptabilite.Client.Activite.Category.suivi);
+                                        actCrea.IdActivite, DateTime.Now, RENSATIX.Comptabilite.Client.Activite.Status.actionRequise, RENSATIX.Comptabilite.Client.Activite.Category.suivi);
                 note.NoteDuSysteme = Note.NoteSysteme.usager;
-                if (ActiviteEnCours.TypeAct == Comptabilite.Client.Activite.TypeActivite.activiteGenerales)//c'est le vendeur qui a diné/event/etc
+                if (ActiviteEnCours.TypeAct == RENSATIX.Comptabilite.Client.Activite.TypeActivite.activiteGenerales)//c'est le vendeur qui a diné/event/etc
                     note.IdUsager = vendeur;
                 note.Statut = false;
                 note.IdUsagerModif = Auth.Usager.Id;

@@ -14,6 +14,7 @@ using RENSATIX.Entites;
 using static RENSATIX.Comptabilite.Client;
 using static RENSATIX.Comptabilite.Client.Note;
 using Outlook = Microsoft.Office.Interop.Outlook;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX.CRM
 {

@@ -29,6 +29,7 @@ using Label = System.Windows.Forms.Label;
 using Excel = Microsoft.Office.Interop.Excel;
 using Outlook = Microsoft.Office.Interop.Outlook;
 using Word = Microsoft.Office.Interop.Word;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX.CRM
 {
@@ -157,7 +158,7 @@ namespace RENSATIX.CRM
 
                 // A completed appointment keeps no reminder, so the note's reminder is deleted
                 // before closing.
-                RendezVousNote.Rappel rappel = new RendezVousNote.Rappel(noteEnCours.IdNote);
+                RendezVousNote.Rappel rappel = new RendezVousNote.Rappel(noteEnCours.IdNote, 0, null);
                 rappel.Delete();
                 Close();
             }
@@ -490,7 +491,7 @@ namespace RENSATIX.CRM
 
             // Any pending reminder for this note is removed, because a cancelled appointment needs
             // no reminder.
-            RendezVousNote.Rappel rappel = new RendezVousNote.Rappel(noteEnCours.IdNote);
+            RendezVousNote.Rappel rappel = new RendezVousNote.Rappel(noteEnCours.IdNote, 0, null);
             rappel.Delete();
 
             PlatformeCourriel platformeCourriel = PlatformeCourriel.usager;

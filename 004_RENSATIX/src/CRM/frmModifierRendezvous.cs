@@ -20,7 +20,7 @@ namespace RENSATIX.CRM
         private Comptabilite.Client.Note.RendezVousNote? rvEnCours = null;
         private List<Comptabilite.Client.Note.RendezVousNote>? lstRv = null;
         private Entites.InstallationOccurence? occ = null;
-        private Comptabilite.Client.Note.RendezVousNote.StatutRV statut = RendezVousNote.StatutRV.aFaire;
+        private Comptabilite.Client.Note.RendezVousNote.StatutRV statut = RendezVousNote.StatutRV.avenir;
         private List<Comptabilite.Client.Note.RendezVousNote.Participant>? lstParticipants = null;
         private bool activerParticipants = true;
         private List<Comptabilite.Client.Note.RendezVousNote.Rappel>? lst_users_rappel = null;
@@ -114,7 +114,7 @@ namespace RENSATIX.CRM
             Chargement();
             qitmComplete.Enabled = false;
             qitmAnnule.Enabled = false;
-            cmbStatut.SelectedIndex = (int)RendezVousNote.StatutRV.aFaire;
+            cmbStatut.SelectedIndex = (int)RendezVousNote.StatutRV.avenir;
             cmbStatut.Enabled = false;
             dtpDateDeReport.Enabled = true;
             dtpDateReportFin.Enabled = true;
@@ -161,7 +161,7 @@ namespace RENSATIX.CRM
             Chargement();
             qitmComplete.Enabled = false;
             qitmAnnule.Enabled = false;
-            cmbStatut.SelectedIndex = (int)RendezVousNote.StatutRV.aFaire;
+            cmbStatut.SelectedIndex = (int)RendezVousNote.StatutRV.avenir;
             cmbStatut.Enabled = false;
             ActiviteEnCours = act;
             dtpDateDeReport.Enabled = true;
@@ -219,7 +219,7 @@ namespace RENSATIX.CRM
             Chargement();
             qitmComplete.Enabled = false;
             qitmAnnule.Enabled = false;
-            cmbStatut.SelectedIndex = (int)RendezVousNote.StatutRV.aFaire;
+            cmbStatut.SelectedIndex = (int)RendezVousNote.StatutRV.avenir;
             cmbStatut.Enabled = false;
             idActivite = idactivite;
             idClient = idclient;

@@ -49,7 +49,7 @@ namespace RENSATIX.CRM
             pictureBox1.Size = new Size(637, 346);
             // typuseur is passed as null. The same call is made again in RefreshParametre and in
             // the email tab handlers.
-            param = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetCrm.GetParametre(typuseur: null);
+            param = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetCrm.GetParametre();
             paramUsager = new ParametreCrm.ParamUsager(Auth.Usager.Id);
             Chargement();
 
@@ -220,7 +220,7 @@ namespace RENSATIX.CRM
             //On récupère les paramètres de l'onglet courant
 
             //Param CRM
-            param = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetCrm.GetParametre(typuseur: null);
+            param = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetCrm.GetParametre();
             //Paramètre usager
             paramUsager = new ParametreCrm.ParamUsager(Auth.Usager.Id);
 
@@ -1143,7 +1143,7 @@ namespace RENSATIX.CRM
         /// </summary>
         private void btnAjouterFichierPst_Click(object sender, EventArgs e)
         {
-            var param = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetCrm.GetParametre(typuseur: null);
+            var param = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetCrm.GetParametre();
             // A blank DisqueDurPstFile means no drive was set, so no files can be added yet.
             if (string.IsNullOrWhiteSpace(param.DisqueDurPstFile))
             {
@@ -1247,7 +1247,7 @@ namespace RENSATIX.CRM
 
         private void btnRechercherPSTFile_Click(object sender, EventArgs e)
         {
-            var param = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetCrm.GetParametre(typuseur: null);
+            var param = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetCrm.GetParametre();
             if (string.IsNullOrWhiteSpace(param.DisqueDurPstFile))
             {
                 string msg = Langue.IsAnglais() ? "You must first install the scheduled task" : "Vous devez d'abord installer la tâche planifiée";
@@ -1303,7 +1303,7 @@ namespace RENSATIX.CRM
         /// </summary>
         private void btnRechercheTBfiles_Click(object sender, EventArgs e)
         {
-            var param = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetCrm.GetParametre(typuseur: null);
+            var param = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetCrm.GetParametre();
             if (string.IsNullOrWhiteSpace(param.DisqueDurPstFile))
             {
                 string msg = Langue.IsAnglais() ? "You must first install the scheduled task" : "Vous devez d'abord installer la tâche planifiée";
@@ -1335,7 +1335,7 @@ namespace RENSATIX.CRM
 
         private void btnAjouterFichierTB_Click(object sender, EventArgs e)
         {
-            var param = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetCrm.GetParametre(typuseur: null);
+            var param = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetCrm.GetParametre();
 
             var dlg = new FolderBrowserDialog
             {

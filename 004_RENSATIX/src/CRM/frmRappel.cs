@@ -14,6 +14,7 @@ using RENSATIX.Comptabilite;
 using static RENSATIX.Comptabilite.Fournisseur;
 using static RENSATIX.Entites.Horaire;
 using System.Data;
+using Rappel = RENSATIX.Entites.Transaction.Rappel;
 
 namespace RENSATIX.CRM
 {

@@ -428,7 +428,7 @@ namespace RENSATIX.CRM
                     Transaction trans = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParRef(lig.Reference);
                     // An existing purchase-order activity for the same client and order is reused,
                     // so the order's lines build up as notes on one activity.
-                    Comptabilite.Client.Activite act = Entites.Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParCtc(trans.IdClient, lig.idCommande, (int)Comptabilite.Client.Activite.TypeDActivite.client_Activite,
+                    Comptabilite.Client.Activite act = Entites.Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParCtc(trans.IdClient, lig.idCommande, (int)Comptabilite.Client.Activite.Category.suivi,
                         (int)Comptabilite.Client.Activite.TypeActivite.boncommande);
                     if (act != null)
                     {
@@ -468,7 +468,7 @@ namespace RENSATIX.CRM
                     ParametreCrm param = Entites.Singleton.GetInstance.GetDatabase.GetCrm.GetParametre();
                     if (param.IdClientMagasinBC > 0)
                     {
-                        Comptabilite.Client.Activite act = Entites.Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParCtc(param.IdClientMagasinBC, lig.idCommande, (int)Comptabilite.Client.Activite.TypeDActivite.client_Activite,
+                        Comptabilite.Client.Activite act = Entites.Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParCtc(param.IdClientMagasinBC, lig.idCommande, (int)Comptabilite.Client.Activite.Category.suivi,
                         (int)Comptabilite.Client.Activite.TypeActivite.boncommande);
                         if (act != null)
                         {
@@ -609,7 +609,7 @@ namespace RENSATIX.CRM
                 SetQuantite(i.ToString() + " / " + lstRappelsTransac.Count.ToString());
                 // Reminders reuse the transaction's follow-up activity when one exists. Otherwise
                 // a new one is created for the transaction's seller.
-                Comptabilite.Client.Activite act = Entites.Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParCtc(lig.IdClient, lig.IdTransaction, (int)Comptabilite.Client.Activite.TypeDActivite.client_Activite,
+                Comptabilite.Client.Activite act = Entites.Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParCtc(lig.IdClient, lig.IdTransaction, (int)Comptabilite.Client.Activite.Category.suivi,
                 (int)Comptabilite.Client.Activite.TypeActivite.transaction);
                 if (act == null)
                 {
@@ -851,7 +851,7 @@ namespace RENSATIX.CRM
             // and each piece runs as its own command. Empty pieces, such as the one after the
             // final ';', are skipped.
             var lst = text.Split(';');
-            using (RENSATIX.CRM.Connexion con = new Connexion(true))
+            using (RENSATIX.Connexion con = new Connexion(true))
             {
                 var cmd = con.MySqlCommande;
                 cmd.Connection.Open();
@@ -1434,7 +1434,7 @@ namespace RENSATIX.CRM
             // 0, false, 2) is 99.99, since scale 2 divides 9999 by 100.
             var stock = new Stock(0, 0, 0, date, date, "140-bc", "REFERENCE # 5475", 99.99, new decimal(9999, 0, 0, false, 2), string.Empty, Langue.IsAnglais() ? "SUPPLIER" : "FOURNISSEUR", 0.1, 9.99, 1,
             99.99, 0, 0, false, false, false, new decimal?(0), new decimal?(0), new DateTime?(date), false, string.Empty);
-            frmEtiquettes form = new frmEtiquettes(stock, new LocalisationStock(0, 0, 123), true);
+            frmEtiquette form = new frmEtiquette(stock, new LocalisationStock(0, 0, 123));
             form.MdiParent = MdiParent;
             form.Show();
         }

@@ -469,7 +469,7 @@ namespace RENSATIX.CatalalogueProduitFournisseur
         {
             // The client is not disposed, and the blocking .Result waits synchronously on the
             // calling thread.
-            HttpClient client = CatalogueProduit.BuildHttpClientRensatix(compagnie: compagnie, noip: null);
+            HttpClient client = CatalogueProduit.BuildHttpClientRensatix(compagnie, null);
             var baseAddress = client.BaseAddress?.ToString() + "UpdateStatutCommande";
             var updateCommandeStatus = new
             {
@@ -488,7 +488,7 @@ namespace RENSATIX.CatalalogueProduitFournisseur
         {
             // The endpoint name is appended to BaseAddress. If BaseAddress is null, the URL is
             // just the endpoint name.
-            HttpClient client = BuildHttpClientRensatix(compagnie: Util.DatabaseLoggedOn, noip: null);
+            HttpClient client = BuildHttpClientRensatix(Util.DatabaseLoggedOn, null);
             var baseAddress = client.BaseAddress?.ToString() + "AbonnementCatalogueFournisseur";
             // The property names, including the accented "AutoriséePar", form the JSON contract
             // with the web service.
@@ -512,7 +512,7 @@ namespace RENSATIX.CatalalogueProduitFournisseur
 
         public static string GetAbonnementCatalogueFournisseur()
         {
-            HttpClient client = BuildHttpClientRensatix(compagnie: Util.DatabaseLoggedOn, noip: null);
+            HttpClient client = BuildHttpClientRensatix(Util.DatabaseLoggedOn, null);
             var baseAddress = client.BaseAddress?.ToString() + "GetAbonnementCatalogueFournisseur";
             var paramAdd = new
             {
@@ -535,7 +535,7 @@ namespace RENSATIX.CatalalogueProduitFournisseur
 
         public static bool AbonnementCatalogueFournisseurActif()
         {
-            HttpClient client = BuildHttpClientRensatix(compagnie: Util.DatabaseLoggedOn, noip: null);
+            HttpClient client = BuildHttpClientRensatix(Util.DatabaseLoggedOn, null);
             var baseAddress = client.BaseAddress?.ToString() + "AbonnementCatalogueFournisseurActif";
             var paramAdd = new
             {
@@ -557,7 +557,7 @@ namespace RENSATIX.CatalalogueProduitFournisseur
         }
         public static List<Compagnie> GetLstCompagnieAvecCatalogueInterne()
         {
-            HttpClient client = BuildHttpClientRensatix(compagnie: Util.DatabaseLoggedOn, noip: null);
+            HttpClient client = BuildHttpClientRensatix(Util.DatabaseLoggedOn, null);
             var baseAddress = client.BaseAddress?.ToString() + $"GetLstCompagniePourCatalogueInterne?idclient={Util.IdClientRensatix}";
             var httpResponse = client.GetAsync(baseAddress).Result;
             var lst = new List<Compagnie>();
@@ -572,7 +572,7 @@ namespace RENSATIX.CatalalogueProduitFournisseur
 
         public static bool CompagnieAccepteSynchronisationCommande(string compagnie)
         {
-            HttpClient client = BuildHttpClientRensatix(compagnie: Util.DatabaseLoggedOn, noip: null);
+            HttpClient client = BuildHttpClientRensatix(Util.DatabaseLoggedOn, null);
             // The company name is inserted into the query string without URL encoding.
             var baseAddress = client.BaseAddress?.ToString() + $"CompagnieAccepteSynchronisationCommande?compagnie={compagnie}";
             var httpResponse = client.GetAsync(baseAddress).Result;
@@ -586,7 +586,7 @@ namespace RENSATIX.CatalalogueProduitFournisseur
 
         public static bool CompagnieFourniConsultationCatalogueProduit(string compagnie)
         {
-            HttpClient client = BuildHttpClientRensatix(compagnie: Util.DatabaseLoggedOn, noip: null);
+            HttpClient client = BuildHttpClientRensatix(Util.DatabaseLoggedOn, null);
             var baseAddress = client.BaseAddress?.ToString() + $"CompagnieFourniCatalogueProduit?compagnie={compagnie}";
             var httpResponse = client.GetAsync(baseAddress).Result;
             if (httpResponse != null && httpResponse.IsSuccessStatusCode)

@@ -11,6 +11,7 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
 using System.Windows.Forms;
+using Province = RENSATIX.Comptabilite.Province;
 
 namespace RENSATIX.CatalalogueProduitFournisseur
 {

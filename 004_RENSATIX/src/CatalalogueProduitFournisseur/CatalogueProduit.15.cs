@@ -23,8 +23,8 @@ namespace RENSATIX.CatalalogueProduitFournisseur
             };
 #endif
 
-        private static readonly Dictionary<int, (string token, DateTime expiry)> _tokenCache = new();
-        private static readonly Dictionary<bool, (List<FenvevioUnit> units, DateTime expiry)> _unitsCache = new();
+        private static readonly Dictionary<int, (string Token, DateTime ExpiresAt)> _tokenCache = new();
+        private static readonly Dictionary<bool, (List<FenvevioUnit> Units, DateTime ExpiresAt)> _unitsCache = new();
 
         #endregion Constante
 

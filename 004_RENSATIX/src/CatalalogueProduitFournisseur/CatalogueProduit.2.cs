@@ -1000,7 +1000,7 @@ namespace RENSATIX.CatalalogueProduitFournisseur
                                         }
                                         else
                                         {
-                                            demandeDetail = new Entites.DetailCommande.DemandeModification(d.idLigneCommande, Entites.DetailCommande.DemandeModification.StatutDemande.demandemodification);
+                                            demandeDetail = new Entites.DetailCommande.DemandeModification(d.idLigneCommande, Entites.DetailCommande.DemandeModification.StatutDemande.demandemodification, null);
                                             demandeDetail.Insert(helper.MySqlCommande);
                                         }
                                     }

@@ -747,7 +747,7 @@ namespace RENSATIX.CatalalogueProduitFournisseur
             else
             {
                 // Other suppliers take the first product returned for the sku.
-                List<Product> lstProduit = CatalogueProduit.GetLstProduitsFournisseur(type, sku, string.Empty, 0, cleactivation, 0, compagnie, isEnglish, database: database, adresseIP: address);
+                List<Product> lstProduit = CatalogueProduit.GetLstProduitsFournisseur(type, sku, string.Empty, 0, cleactivation, 0, compagnie, isEnglish, database: database, address: address);
 
                 if (lstProduit.Count <= 0)
                     return coutProduit;

@@ -18,6 +18,7 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using ControlesRensatix;
 using Microsoft.Web.WebView2.WinForms;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX.CatalalogueProduitFournisseur
 {
@@ -30,6 +31,9 @@ namespace RENSATIX.CatalalogueProduitFournisseur
         /// Fenvevio paths; the Lumen listing call and the local fallback return whatever their
         /// helpers return.
         /// </summary>
+        // Clé de comparaison des codes Lumen : code sans espaces autour, en majuscules (vide si absent).
+        private static string normaliserSkuLumen(string sku) => string.IsNullOrWhiteSpace(sku) ? string.Empty : sku.Trim().ToUpperInvariant();
+
         public static List<Product> GetLstProduitsFournisseur(CatalogueFournisseur.FournisseurType type, string sku, string motscles, int page, string cleActivation, int categorie, string compagnie, bool isEnglish, List<string>? skusLumen = null, string? usernameFournisseur = null, string? passwordFournisseur = null, string? numeroClientFournisseur = null, string database = null, string address = null)
         {
             List<Product> lstItems = new List<Product>();
@@ -466,9 +470,9 @@ namespace RENSATIX.CatalalogueProduitFournisseur
 
                 FenvevioProductResponse? response = GetListingProduitFenvevio(
                     ctx, isEnglish, nextPage, 100,
-                    search: string.IsNullOrWhiteSpace(motscles) ? null : motscles,
-                    code: string.IsNullOrWhiteSpace(sku) ? null : sku,
-                    categorie: categorie > 0 ? categorie : (int?)null);
+                    keywords: string.IsNullOrWhiteSpace(motscles) ? null : motscles,
+                    skus: string.IsNullOrWhiteSpace(sku) ? null : sku,
+                    categoryId: categorie > 0 ? categorie : (int?)null);
 
                 if (response?.items == null)
                     return lstItems;

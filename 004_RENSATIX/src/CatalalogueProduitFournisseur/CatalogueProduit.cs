@@ -156,7 +156,7 @@ namespace RENSATIX.CatalalogueProduitFournisseur
             return clientApiSite;
         }
 
-        public static HttpClient BuildHttpClientJalviTix(string accountId, bool isSandbox = true)
+        public static HttpClient BuildHttpClientGrandeurFlooring(string accountId, bool isSandbox = true)
         {
             // Force des protocoles sécurisés
             System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls |
@@ -219,7 +219,7 @@ private const string WebhookApiPublicKey = "<RSAKeyValue><Modulus>96+TJQBPrZm91N
             string signatureMethod = "HMAC-SHA256";
             string version = "1.0";
             // The realm is the account ID in upper case, while the host built in
-            // BuildHttpClientJalviTix uses the lower-cased prefix. For example, "1234567_SB1"
+            // BuildHttpClientGrandeurFlooring uses the lower-cased prefix. For example, "1234567_SB1"
             // gives realm "1234567_SB1" and host "1234567.suitetalk.api.netsuite.com".
             string realm = accountId.ToUpper();
 

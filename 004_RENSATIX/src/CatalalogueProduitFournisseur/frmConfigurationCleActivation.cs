@@ -12,6 +12,8 @@ using System.Net.Mail;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
+using Province = RENSATIX.Comptabilite.Province;
 
 namespace RENSATIX.CatalalogueProduitFournisseur
 {

@@ -353,7 +353,7 @@ namespace RENSATIX.Comptabilite
         /// Static form of CategorieImpToString for callers that have no account object; the two
         /// switch statements must return the same labels.
         /// </summary>
-        public static string CategorieToString(Categorie cat, bool CompteBancaire)
+        public static string CategorieToString(Categorie cat, bool CompteBancaire = false)
         {
             switch (cat)
             {

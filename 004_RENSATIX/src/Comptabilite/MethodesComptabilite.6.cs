@@ -257,7 +257,7 @@ namespace RENSATIX.Comptabilite
                                                       decimal? exchRate)
         {
             var rec = Entites.Singleton.GetInstance.GetDatabase.GetRecevable.GetRecevableParId(pmt.IdRecevable);
-            Entites.Devise devise = null;
+            RENSATIX.Comptabilite.Devise devise = null;
             CompteGL compteEtrDevise = null;
             var etr = false;
             // The gain/loss account of the currency is read with .Value, so a foreign-currency

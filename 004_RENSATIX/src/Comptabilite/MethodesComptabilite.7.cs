@@ -217,7 +217,7 @@ namespace RENSATIX.Comptabilite
                 {
                     // This path needs the detail to carry an inscription id. Calling .Value on a
                     // detail that has an invoice but no inscription throws.
-                    Entites.Client.InscriptionClient inscp = gdb.GetInscriptionClient.GetInscriptionParId(commande, dtl.IdInscriptionClient.Value);
+                    RENSATIX.Comptabilite.Client.InscriptionClient inscp = gdb.GetInscriptionClient.GetInscriptionParId(commande, dtl.IdInscriptionClient.Value);
 
                     // The receivable and client passed here come from the inscription. The grouped
                     // variants pass them from the invoice's transaction instead.
@@ -263,7 +263,7 @@ namespace RENSATIX.Comptabilite
 						//on génère un facture de dépot
 						compMontAp = Singleton.GetInstance.GetDatabase.GetCompteGL.GetCompteParId(rec.IdCompteDepot);
 
-						Entites.Client.InscriptionClient inscp2 = Singleton.GetInstance.GetDatabase.GetInscriptionClient.GetInscriptionParId(dtl.IdInscriptionClient.Value);
+						RENSATIX.Comptabilite.Client.InscriptionClient inscp2 = Singleton.GetInstance.GetDatabase.GetInscriptionClient.GetInscriptionParId(dtl.IdInscriptionClient.Value);
 
 						// Here the deposit is settled before the payment lines are inserted, and
 						// any result of the settlement is not checked.
@@ -341,7 +341,7 @@ namespace RENSATIX.Comptabilite
 						//on génère un facture de dépot
 						compMontAp = Singleton.GetInstance.GetDatabase2.GetCompteGL.GetCompteParId(commande, rec.IdCompteDepot);
 
-						Entites.Client.InscriptionClient inscp2 = Singleton.GetInstance.GetDatabase2.GetInscriptionClient.GetInscriptionParId(commande, dtl.IdInscriptionClient.Value);
+						RENSATIX.Comptabilite.Client.InscriptionClient inscp2 = Singleton.GetInstance.GetDatabase2.GetInscriptionClient.GetInscriptionParId(commande, dtl.IdInscriptionClient.Value);
 
 						Entites.Transaction transctfournDep = Singleton.GetInstance.GetDatabase2.GetFacturation.GetTransactionParId(commande, fact.IdTransaction);
 
@@ -414,7 +414,7 @@ namespace RENSATIX.Comptabilite
 						//on génère un facture de dépot
 						compMontAp = gdb2.GetCompteGL.GetCompteParId(commande, rec.IdCompteDepot);
 
-						Entites.Client.InscriptionClient inscp2 = gdb2.GetInscriptionClient.GetInscriptionParId(commande, dtl.IdInscriptionClient.Value);
+						RENSATIX.Comptabilite.Client.InscriptionClient inscp2 = gdb2.GetInscriptionClient.GetInscriptionParId(commande, dtl.IdInscriptionClient.Value);
 
 						Entites.Transaction transctfournDep = gdb2.GetFacturation.GetTransactionParId(commande, fact.IdTransaction);
 

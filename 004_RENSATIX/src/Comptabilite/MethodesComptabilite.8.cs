@@ -22,7 +22,7 @@ namespace RENSATIX.Comptabilite
         /// overshoots. totalFacture is in the same currency as the deposit amounts.
         /// </summary>
         public static void EpurerDepot(RENSATIX.Entites.Transaction transac, RENSATIX.Entites.Transaction.Facture facture, decimal? exchRate, bool factureEnEntier,
-                    decimal totalFacture, RENSATIX.Entites.Client.InscriptionClient ins, bool prendreDateDuJour)
+                    decimal totalFacture, RENSATIX.Comptabilite.Client.InscriptionClient ins, bool prendreDateDuJour)
         {
             RENSATIX.Entites.Parametre.Comptabilite comptabilite = new RENSATIX.Entites.Parametre.Comptabilite();
             Recevable rec = Singleton.GetInstance.GetDatabase.GetRecevable.GetRecevableParId(transac.IdRecevable);
@@ -127,7 +127,7 @@ namespace RENSATIX.Comptabilite
         /// from the last settlement call is returned, because each call overwrites msgErreur.
         /// </summary>
         public static string EpurerDepotMobile(MySqlCommand commande, RENSATIX.Entites.Transaction transac, RENSATIX.Entites.Transaction.Facture facture, decimal? exchRate,
-            bool factureEnEntier, decimal totalFacture, RENSATIX.Entites.Client.InscriptionClient ins, bool isAnglais, bool prendreDateDuJour)
+            bool factureEnEntier, decimal totalFacture, RENSATIX.Comptabilite.Client.InscriptionClient ins, bool isAnglais, bool prendreDateDuJour)
         {
             string msgErreur = string.Empty;
             RENSATIX.Entites.GetDatabase2 getDb = new RENSATIX.Entites.GetDatabase2();

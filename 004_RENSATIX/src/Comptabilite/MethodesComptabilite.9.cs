@@ -46,7 +46,7 @@ namespace RENSATIX.Comptabilite
                 }
             }
             //-Regarder si le client a une exemption par taxe
-            foreach (Entites.Client.Exemption exp in db.GetClient.GetLstExemptionParClient(commande, idClient))
+            foreach (RENSATIX.Comptabilite.Client.Exemption exp in db.GetClient.GetLstExemptionParClient(commande, idClient))
             {
                 Taxe taxe = db.GetTaxe.GetTaxeParId(commande, exp.IdTaxe);
 
@@ -60,7 +60,7 @@ namespace RENSATIX.Comptabilite
             }
 
             //-Regarder si le recevable a une exemption par taxe
-            foreach (Entites.Recevable.Exemption exp in db.GetRecevable.GetLstExemptionParRecevable(commande, idRecevable))
+            foreach (RENSATIX.Comptabilite.Recevable.Exemption exp in db.GetRecevable.GetLstExemptionParRecevable(commande, idRecevable))
             {
                 Taxe taxe = db.GetTaxe.GetTaxeParId(commande, exp.IdTaxe);
 
@@ -116,7 +116,7 @@ namespace RENSATIX.Comptabilite
                 }
             }
             //-Regarder si le client a une exemption par taxe
-            foreach (Entites.Client.Exemption exp in db.GetClient.GetLstExemptionParClient(transaction.IdClient, database, address))
+            foreach (RENSATIX.Comptabilite.Client.Exemption exp in db.GetClient.GetLstExemptionParClient(transaction.IdClient, database, address))
             {
                 Taxe taxe = db.GetTaxe.GetTaxeParId(exp.IdTaxe, database, address);
 
@@ -125,7 +125,7 @@ namespace RENSATIX.Comptabilite
             }
 
             //-Regarder si le recevable a une exemption par taxe
-            foreach (Entites.Recevable.Exemption exp in db.GetRecevable.GetLstExemptionParRecevable(transaction.IdRecevable, database, address))
+            foreach (RENSATIX.Comptabilite.Recevable.Exemption exp in db.GetRecevable.GetLstExemptionParRecevable(transaction.IdRecevable, database, address))
             {
                 Taxe taxe = db.GetTaxe.GetTaxeParId(exp.IdTaxe, database, address);
 
@@ -176,7 +176,7 @@ namespace RENSATIX.Comptabilite
                 }
             }
             //-Regarder si le client a une exemption par taxe
-            foreach (Entites.Client.Exemption exp in db.GetClient.GetLstExemptionParClient(commande, transaction.IdClient))
+            foreach (RENSATIX.Comptabilite.Client.Exemption exp in db.GetClient.GetLstExemptionParClient(commande, transaction.IdClient))
             {
                 Taxe taxe = db.GetTaxe.GetTaxeParId(commande, exp.IdTaxe);
 
@@ -185,7 +185,7 @@ namespace RENSATIX.Comptabilite
             }
 
             //-Regarder si le recevable a une exemption par taxe
-            foreach (Entites.Recevable.Exemption exp in db.GetRecevable.GetLstExemptionParRecevable(commande, transaction.IdRecevable))
+            foreach (RENSATIX.Comptabilite.Recevable.Exemption exp in db.GetRecevable.GetLstExemptionParRecevable(commande, transaction.IdRecevable))
             {
                 Taxe taxe = db.GetTaxe.GetTaxeParId(commande, exp.IdTaxe);
 
@@ -206,7 +206,7 @@ namespace RENSATIX.Comptabilite
         /// </summary>
         public static Entites.GetDatabase.StructTotaux GetTotauxParInscription(int idIns, string database = null, string address = null)
         {
-            List<Entites.Client.InscriptionClient.Detail> lstDetail;
+            List<RENSATIX.Comptabilite.Client.InscriptionClient.Detail> lstDetail;
             List<Taxe> lstTaxes;
 
             using (Connexion cnn = new Connexion(database, address, true))

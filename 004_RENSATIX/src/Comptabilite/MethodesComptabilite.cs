@@ -513,8 +513,8 @@ namespace RENSATIX.Comptabilite
         {
             Entites.GetDatabase.StructTotaux res = new Entites.GetDatabase.StructTotaux();
             var regleRecevable = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetInscriptionClient.GetInscriptionParId(idInscriptionClient);
-            List<RENSATIX.Client.InscriptionClient.Detail> detailsInscription = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetInscriptionClient.GetLstDetailParInscription(regleRecevable.IdInscriptionClient);
-            List<RENSATIX.Taxe> lstTaxes = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetTaxe.GetLstTaxe();
+            List<RENSATIX.Comptabilite.Client.InscriptionClient.Detail> detailsInscription = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetInscriptionClient.GetLstDetailParInscription(regleRecevable.IdInscriptionClient);
+            List<RENSATIX.Comptabilite.Taxe> lstTaxes = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetTaxe.GetLstTaxe();
             Recevable rec = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetRecevable.GetRecevableParId(regleRecevable.IdRecevable);
             Client.InscriptionClient.Detail detRecevable = null;
             if (regleRecevable.TypeInscription == Client.InscriptionClient.Type.credit)

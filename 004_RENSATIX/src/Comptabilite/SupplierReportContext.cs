@@ -38,14 +38,14 @@ namespace RENSATIX.Comptabilite
             this.Footer = Methodes.ReportFooterFinePrints(english ? Langue.Anglais : Langue.Français);
         }
 
-        public static string InvoiceType(Type type, bool entry, bool english)
+        public static string InvoiceType(Fournisseur.FactureFournisseur.Type type, bool entry, bool english)
         {
             // The entry flag wins over the invoice type.
-            if (entry || type == Type.inscription) return english ? "Entry" : "Inscription";
-            if (type == Type.credit) return english ? "Credit" : "Crédit";
+            if (entry || type == Fournisseur.FactureFournisseur.Type.inscription) return english ? "Entry" : "Inscription";
+            if (type == Fournisseur.FactureFournisseur.Type.credit) return english ? "Credit" : "Crédit";
 
             // Types other than entry, credit and debt give an empty label.
-            return type == Type.dette ? english ? "Invoice" : "Facture" : "";
+            return type == Fournisseur.FactureFournisseur.Type.facture ? english ? "Invoice" : "Facture" : "";
         }
 
         /// <summary>

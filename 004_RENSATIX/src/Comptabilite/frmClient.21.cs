@@ -13,6 +13,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Net.Mail;
+using static RENSATIX.Comptabilite.Client.Activite;
 using DevExpress.XtraBars.Docking;
 using ControlesRensatix;
 using DevExpress.XtraEditors;
@@ -725,7 +726,7 @@ namespace RENSATIX.Comptabilite
                 }
                 // This variant opens the user's mail client with the prepared subject and body for
                 // review, instead of sending them automatically.
-                Entites.Methodes.OuvrirClientDeMessageriePourSuiviCRM(frmCourrielClient.CourrielSelectionne, ts, rt, string.Empty, null);
+                RENSATIX.Methodes.OuvrirClientDeMessageriePourSuiviCRM(frmCourrielClient.CourrielSelectionne, ts, rt, string.Empty, null);
             }
         }
         private void cmbBanniere_TextChanged(object sender, EventArgs e)

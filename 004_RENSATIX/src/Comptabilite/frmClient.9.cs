@@ -8,6 +8,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using Activite = RENSATIX.Comptabilite.Client.Activite;
 
 namespace RENSATIX.Comptabilite
 {

@@ -160,7 +160,7 @@ namespace RENSATIX.Comptabilite
         //---------------------------------------------
         private void ChargerTraduction()
         {
-            if (Entites.Parametre.Langue.IsAnglais())
+            if (RENSATIX.Langue.IsAnglais())
             {
                 this.Text = "Entry";
                 qitmQuitter.Title = "Close";
@@ -219,7 +219,7 @@ namespace RENSATIX.Comptabilite
             List<Pays> lstPays = Entites.Singleton.GetInstance.GetDatabase.GetPays.GetLstPays();
             // Display names follow the UI language, and the autocomplete list is built from the
             // same property.
-            cmbPays.DisplayMember = Entites.Parametre.Langue.IsAnglais() ? "NomAn" : "NomFr"; ;
+            cmbPays.DisplayMember = RENSATIX.Langue.IsAnglais() ? "NomAn" : "NomFr"; ;
             cmbPays.ValueMember = "IdPays";
             cmbPays.DataSource = lstPays;
             var currentSuccursale = Entites.Singleton.GetInstance.LstSuccursales.Find(
@@ -228,7 +228,7 @@ namespace RENSATIX.Comptabilite
             // selection, but cmbPays_SelectedIndexChanged has already loaded provinces.
             cmbPays.SelectedValue = currentSuccursale.IdPays;
             AutoCompleteStringCollection sourcePays = new AutoCompleteStringCollection();
-            sourcePays.AddRange(Entites.Parametre.Langue.IsAnglais() ? lstPays.Select(p => p.NomAn).ToArray() : lstPays.Select(p => p.NomFr).ToArray());
+            sourcePays.AddRange(RENSATIX.Langue.IsAnglais() ? lstPays.Select(p => p.NomAn).ToArray() : lstPays.Select(p => p.NomFr).ToArray());
             cmbPays.AutoCompleteCustomSource = sourcePays;
             cmbPays.SelectedIndex = -1;
 
@@ -246,7 +246,7 @@ namespace RENSATIX.Comptabilite
             }
 
             dtpDate.Date = DateTime.Now;
-            Entites.Exercice.Periode periode = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetPeriodeParDate(DateTime.Now);
+            RENSATIX.Comptabilite.Exercice.Periode periode = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetPeriodeParDate(DateTime.Now);
             if (periode != null) lblPeriode.Text = periode.Ordre.ToString();
 
             // Handlers are attached after the defaults are set, so loading the form does not mark
@@ -302,7 +302,7 @@ namespace RENSATIX.Comptabilite
             qitmImprimerEcriture.Enabled = false;
             qitmConsulterArchive.Visible = false;
             txtNumero.Modified = false;
-            this.Text = Entites.Parametre.Langue.IsAnglais() ? "Entry" : "Écriture comptable";
+            this.Text = RENSATIX.Langue.IsAnglais() ? "Entry" : "Écriture comptable";
             if (string.IsNullOrWhiteSpace(txtNumero.Text)) txtNumero.Focus();
         }
 
@@ -397,7 +397,7 @@ namespace RENSATIX.Comptabilite
                 }
             }
 
-            Entites.Exercice.Periode periode = null;
+            RENSATIX.Comptabilite.Exercice.Periode periode = null;
             // Validation also produces the period for the chosen date. The inserts and updates
             // below rely on it being non-null.
             if (!Validation(ref periode)) return false;
@@ -507,7 +507,7 @@ namespace RENSATIX.Comptabilite
             return true;
         }
 
-        public bool Validation(ref Entites.Exercice.Periode periode)
+        public bool Validation(ref RENSATIX.Comptabilite.Exercice.Periode periode)
         {
             // A typed number must refer to an existing entry. New entries are created with a blank
             // number and get their number on insert.
@@ -529,7 +529,7 @@ namespace RENSATIX.Comptabilite
             if (chkCheque.Checked && string.IsNullOrWhiteSpace(txtNumeroCheque.Text))
             {
                 string msg;
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "You must enter a check number";
+                if (RENSATIX.Langue.IsAnglais()) msg = "You must enter a check number";
                 else msg = "Vous devez saisir un numéro de chèque";
                 MessageBox.Show(msg, "Attention");
                 txtNumeroCheque.Focus();
@@ -540,7 +540,7 @@ namespace RENSATIX.Comptabilite
             if (periode == null)
             {
                 string msg;
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "This period does not exist. You must create a new fiscal year. To generate a new fiscal year, go to the \"Accounting\" tab \"Fiscal year & Period\" window.";
+                if (RENSATIX.Langue.IsAnglais()) msg = "This period does not exist. You must create a new fiscal year. To generate a new fiscal year, go to the \"Accounting\" tab \"Fiscal year & Period\" window.";
                 else msg = "Cette période n'existe pas. Vous devez créer un nouvel exercice financier. Pour générer un nouvel exercice financier, allez dans l'onglet « Comptabilité » fenêtre « Exercice financier & Période » .";
                 MessageBox.Show(msg, "Attention");
                 return false;
@@ -549,7 +549,7 @@ namespace RENSATIX.Comptabilite
             if (periode.Fermer)
             {
                 string msg;
-                if (Entites.Parametre.Langue.IsAnglais()) msg = string.Format("This period {0} - {1} is closed", periode.Debut.ToShortDateString(), periode.Fin.ToShortDateString());
+                if (RENSATIX.Langue.IsAnglais()) msg = string.Format("This period {0} - {1} is closed", periode.Debut.ToShortDateString(), periode.Fin.ToShortDateString());
                 else msg = string.Format("Cette période {0} - {1} est fermé", periode.Debut.ToShortDateString(), periode.Fin.ToShortDateString());
                 MessageBox.Show(msg, "Attention");
                 dtpDate.txtDate.Focus();
@@ -562,7 +562,7 @@ namespace RENSATIX.Comptabilite
             if (lstDetails == null || lstDetails.Count(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail) == 0)
             {
                 string msg;
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "Your entry is empty";
+                if (RENSATIX.Langue.IsAnglais()) msg = "Your entry is empty";
                 else msg = "Votre écriture est vide";
                 MessageBox.Show(msg, "Attention");
                 txtCompte.Focus();
@@ -583,7 +583,7 @@ namespace RENSATIX.Comptabilite
                     else if (compte.CompteBancaire && idCompteBancaireChequeUtilisee > 0 && idCompteBancaireChequeUtilisee != compte.IdCompteGL)
                     {
                         string msg;
-                        if (Entites.Parametre.Langue.IsAnglais()) msg = "You can not enter different bank accounts when you enter a check";
+                        if (RENSATIX.Langue.IsAnglais()) msg = "You can not enter different bank accounts when you enter a check";
                         else msg = "Vous ne pouvez pas saisir des comptes bancaires différents lorsque vous saisissez un chèque";
                         MessageBox.Show(msg, "Attention");
                         return false;
@@ -603,7 +603,7 @@ namespace RENSATIX.Comptabilite
                         if (Entites.Singleton.GetInstance.GetDatabase.GetEcritureComptable.NumeroChequeUtilise(ecritureEnCours != null ? ecritureEnCours.IdEcritureComptable : 0, 0, 0, compte.IdCompteGL, Convert.ToInt32(txtNumeroCheque.Text.Trim())))
                         {
                             string msg;
-                            if (Entites.Parametre.Langue.IsAnglais()) msg = "This check has already been used";
+                            if (RENSATIX.Langue.IsAnglais()) msg = "This check has already been used";
                             else msg = "Ce chèque a déjà été utilisé";
                             MessageBox.Show(msg, "Attention");
                             txtNumeroCheque.Focus();
@@ -621,7 +621,7 @@ namespace RENSATIX.Comptabilite
             if (totalDebit == 0 && totalCredit == 0)
             {
                 string msg;
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "Your entry is empty";
+                if (RENSATIX.Langue.IsAnglais()) msg = "Your entry is empty";
                 else msg = "Votre écriture est vide";
                 MessageBox.Show(msg, "Attention");
                 txtCompte.Focus();
@@ -631,7 +631,7 @@ namespace RENSATIX.Comptabilite
             if (totalDebit != totalCredit)
             {
                 string msg;
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "Your entry does not balance. The total of the \"Debit\" column must equal the total of the \"Credit\" column.";
+                if (RENSATIX.Langue.IsAnglais()) msg = "Your entry does not balance. The total of the \"Debit\" column must equal the total of the \"Credit\" column.";
                 else msg = "Votre écriture ne balance pas. Le total de la colonne « Débit » doit être égal au total de la colonne « Crédit ».";
                 MessageBox.Show(msg, "Attention");
                 return false;
@@ -688,9 +688,9 @@ namespace RENSATIX.Comptabilite
             dgvEcritures.ClearSelection();
         }
 
-        private void RenverserEcriture(Entites.Exercice.Periode periode)
+        private void RenverserEcriture(RENSATIX.Comptabilite.Exercice.Periode periode)
         {
-            string msg = Entites.Parametre.Langue.IsAnglais() ? string.Format("Reversal of entry # {0}", ecritureEnCours.Numero) : string.Format("Renversement de l'écriture # {0}", ecritureEnCours.Numero);
+            string msg = RENSATIX.Langue.IsAnglais() ? string.Format("Reversal of entry # {0}", ecritureEnCours.Numero) : string.Format("Renversement de l'écriture # {0}", ecritureEnCours.Numero);
             EcritureComptable ecritureRenverser = new EcritureComptable(0, 0, periode.IdPeriode, ecritureEnCours.IdDevise, DateTime.Now, msg, ecritureEnCours.ExchangeRate, ecritureEnCours.ModuleEcriture, EcritureComptable.TypeEcritureComptable.ecriture, false, false, ecritureEnCours.IdSuccursale);
             ecritureRenverser.Insert();
 
@@ -730,7 +730,7 @@ namespace RENSATIX.Comptabilite
             if (isModify)
             {
                 string msg;
-                if (Entites.Parametre.Langue.IsAnglais()) msg = string.Format("Some changes have been made to the current entry (# {0}). Do you want to save?", ecritureEnCours != null ? ecritureEnCours.Numero.ToString() : txtNumero.Text.Trim());
+                if (RENSATIX.Langue.IsAnglais()) msg = string.Format("Some changes have been made to the current entry (# {0}). Do you want to save?", ecritureEnCours != null ? ecritureEnCours.Numero.ToString() : txtNumero.Text.Trim());
                 else msg = string.Format("Certaines modifications ont été apporté à l'écriture en cours (# {0}). Désirez-vous enregistrer?", ecritureEnCours != null ? ecritureEnCours.Numero.ToString() : txtNumero.Text.Trim());
                 if (MessageBox.Show(msg, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.Yes))
                 {
@@ -762,16 +762,16 @@ namespace RENSATIX.Comptabilite
                 cmbSuccursale.SelectedValue = ecritureEnCours.IdSuccursale;
                 switch (ecritureEnCours.TypeEcriture)
                 {
-                    case EcritureComptable.TypeEcritureComptable.ajustement: this.Text = Entites.Parametre.Langue.IsAnglais() ? "Entry - Adjustment" : "Écriture comptable - Ajustement"; break;
+                    case EcritureComptable.TypeEcritureComptable.ajustement: this.Text = RENSATIX.Langue.IsAnglais() ? "Entry - Adjustment" : "Écriture comptable - Ajustement"; break;
                     case EcritureComptable.TypeEcritureComptable.cheque:
-                        if (ecritureEnCours.Annule) this.Text = Entites.Parametre.Langue.IsAnglais() ? "Entry - Canceled check" : "Écriture comptable - Chèque annulé";
-                        else this.Text = Entites.Parametre.Langue.IsAnglais() ? "Entry - Check" : "Écriture comptable - Chèque";
+                        if (ecritureEnCours.Annule) this.Text = RENSATIX.Langue.IsAnglais() ? "Entry - Canceled check" : "Écriture comptable - Chèque annulé";
+                        else this.Text = RENSATIX.Langue.IsAnglais() ? "Entry - Check" : "Écriture comptable - Chèque";
                         break;
-                    case EcritureComptable.TypeEcritureComptable.depot: this.Text = Entites.Parametre.Langue.IsAnglais() ? "Entry - Deposit" : "Écriture comptable - Dépôt"; break;
-                    case EcritureComptable.TypeEcritureComptable.ecriture: this.Text = Entites.Parametre.Langue.IsAnglais() ? "Entry" : "Écriture comptable"; break;
-                    case EcritureComptable.TypeEcritureComptable.ecritureOuverture: this.Text = Entites.Parametre.Langue.IsAnglais() ? "Opening entry" : "Écriture d'ouverture"; break;
-                    case EcritureComptable.TypeEcritureComptable.transfertClient: this.Text = Entites.Parametre.Langue.IsAnglais() ? "Entry - Customer Transfer" : "Écriture comptable - Transfert client"; break;
-                    case EcritureComptable.TypeEcritureComptable.transfertFournisseur: this.Text = Entites.Parametre.Langue.IsAnglais() ? "Entry - Supplier Transfer" : "Écriture comptable - Transfert fournisseur"; break;
+                    case EcritureComptable.TypeEcritureComptable.depot: this.Text = RENSATIX.Langue.IsAnglais() ? "Entry - Deposit" : "Écriture comptable - Dépôt"; break;
+                    case EcritureComptable.TypeEcritureComptable.ecriture: this.Text = RENSATIX.Langue.IsAnglais() ? "Entry" : "Écriture comptable"; break;
+                    case EcritureComptable.TypeEcritureComptable.ecritureOuverture: this.Text = RENSATIX.Langue.IsAnglais() ? "Opening entry" : "Écriture d'ouverture"; break;
+                    case EcritureComptable.TypeEcritureComptable.transfertClient: this.Text = RENSATIX.Langue.IsAnglais() ? "Entry - Customer Transfer" : "Écriture comptable - Transfert client"; break;
+                    case EcritureComptable.TypeEcritureComptable.transfertFournisseur: this.Text = RENSATIX.Langue.IsAnglais() ? "Entry - Supplier Transfer" : "Écriture comptable - Transfert fournisseur"; break;
                 }
 
                 if (ecritureEnCours.TypeEcriture == EcritureComptable.TypeEcritureComptable.cheque)
@@ -796,7 +796,7 @@ namespace RENSATIX.Comptabilite
                 }
                 else chkCheque.Checked = false;
 
-                Entites.Exercice.Periode periode = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetPeriode(ecritureEnCours.IdPeriode);
+                RENSATIX.Comptabilite.Exercice.Periode periode = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetPeriode(ecritureEnCours.IdPeriode);
                 lblPeriode.Text = periode.Description;
 
                 // The grid is filled after chkCheque is set, so RemplirTbl sees the cheque state
@@ -854,7 +854,7 @@ namespace RENSATIX.Comptabilite
             if (isModify)
             {
                 string msg;
-                if (Entites.Parametre.Langue.IsAnglais()) msg = string.Format("Some changes have been made to the current entry (# {0}). Do you want to save?", ecritureEnCours != null ? ecritureEnCours.Numero.ToString() : txtNumero.Text.Trim());
+                if (RENSATIX.Langue.IsAnglais()) msg = string.Format("Some changes have been made to the current entry (# {0}). Do you want to save?", ecritureEnCours != null ? ecritureEnCours.Numero.ToString() : txtNumero.Text.Trim());
                 else msg = string.Format("Certaines modifications ont été apporté à l'écriture en cours (# {0}). Désirez-vous enregistrer?", ecritureEnCours != null ? ecritureEnCours.Numero.ToString() : txtNumero.Text.Trim());
                 if (MessageBox.Show(msg, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.Yes))
                 {
@@ -909,7 +909,7 @@ namespace RENSATIX.Comptabilite
             if (isModify)
             {
                 string msg;
-                if (Entites.Parametre.Langue.IsAnglais()) msg = string.Format("Some changes have been made to the current entry (# {0}). Do you want to save?", ecritureEnCours != null ? ecritureEnCours.Numero.ToString() : txtNumero.Text.Trim());
+                if (RENSATIX.Langue.IsAnglais()) msg = string.Format("Some changes have been made to the current entry (# {0}). Do you want to save?", ecritureEnCours != null ? ecritureEnCours.Numero.ToString() : txtNumero.Text.Trim());
                 else msg = string.Format("Certaines modifications ont été apporté à l'écriture en cours (# {0}). Désirez-vous enregistrer?", ecritureEnCours != null ? ecritureEnCours.Numero.ToString() : txtNumero.Text.Trim());
                 if (MessageBox.Show(msg, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.Yes))
                 {
@@ -931,7 +931,7 @@ namespace RENSATIX.Comptabilite
             if (isModify)
             {
                 string msg;
-                if (Entites.Parametre.Langue.IsAnglais()) msg = string.Format("Some changes have been made to the current entry (# {0}). Do you want to save?", ecritureEnCours != null ? ecritureEnCours.Numero.ToString() : txtNumero.Text.Trim());
+                if (RENSATIX.Langue.IsAnglais()) msg = string.Format("Some changes have been made to the current entry (# {0}). Do you want to save?", ecritureEnCours != null ? ecritureEnCours.Numero.ToString() : txtNumero.Text.Trim());
                 else msg = string.Format("Certaines modifications ont été apporté à l'écriture en cours (# {0}). Désirez-vous enregistrer?", ecritureEnCours != null ? ecritureEnCours.Numero.ToString() : txtNumero.Text.Trim());
                 if (MessageBox.Show(msg, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.Yes))
                 {
@@ -953,7 +953,7 @@ namespace RENSATIX.Comptabilite
             if (isModify)
             {
                 string msg;
-                if (Entites.Parametre.Langue.IsAnglais()) msg = string.Format("Some changes have been made to the current entry (# {0}). Do you want to save?", ecritureEnCours != null ? ecritureEnCours.Numero.ToString() : txtNumero.Text.Trim());
+                if (RENSATIX.Langue.IsAnglais()) msg = string.Format("Some changes have been made to the current entry (# {0}). Do you want to save?", ecritureEnCours != null ? ecritureEnCours.Numero.ToString() : txtNumero.Text.Trim());
                 else msg = string.Format("Certaines modifications ont été apporté à l'écriture en cours (# {0}). Désirez-vous enregistrer?", ecritureEnCours != null ? ecritureEnCours.Numero.ToString() : txtNumero.Text.Trim());
                 if (MessageBox.Show(msg, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.Yes))
                 {
@@ -982,7 +982,7 @@ namespace RENSATIX.Comptabilite
             if (isModify)
             {
                 string msg;
-                if (Entites.Parametre.Langue.IsAnglais()) msg = string.Format("Some changes have been made to the current entry (# {0}). Do you want to save?", ecritureEnCours != null ? ecritureEnCours.Numero.ToString() : txtNumero.Text.Trim());
+                if (RENSATIX.Langue.IsAnglais()) msg = string.Format("Some changes have been made to the current entry (# {0}). Do you want to save?", ecritureEnCours != null ? ecritureEnCours.Numero.ToString() : txtNumero.Text.Trim());
                 else msg = string.Format("Certaines modifications ont été apporté à l'écriture en cours (# {0}). Désirez-vous enregistrer?", ecritureEnCours != null ? ecritureEnCours.Numero.ToString() : txtNumero.Text.Trim());
                 if (MessageBox.Show(msg, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.Yes))
                 {
@@ -1043,7 +1043,7 @@ namespace RENSATIX.Comptabilite
                 if (!compte.Actif)
                 {
                     string msg;
-                    if (Entites.Parametre.Langue.IsAnglais()) msg = "This account is inactive";
+                    if (RENSATIX.Langue.IsAnglais()) msg = "This account is inactive";
                     else msg = "Ce compte est inactif";
                     MessageBox.Show(msg, "Attention");
                     txtCompte.BackColor = Util.GetCouleurTextbox;
@@ -1053,7 +1053,7 @@ namespace RENSATIX.Comptabilite
                 else if (param_comp.BloquerCompteControle && lstCompteNePourraitPasEtreModifier.Exists(c => c == compte.IdCompteGL))
                 {
                     string msg;
-                    if (Entites.Parametre.Langue.IsAnglais()) msg = "You can not write to a control account";
+                    if (RENSATIX.Langue.IsAnglais()) msg = "You can not write to a control account";
                     else msg = "Vous ne pouvez pas effectuer une écriture dans un compte de contrôle";
                     MessageBox.Show(msg, "Attention");
                     txtCompte.BackColor = Util.GetCouleurTextbox;
@@ -1065,7 +1065,7 @@ namespace RENSATIX.Comptabilite
                     if (lstCompteNePourraitPasEtreModifier.Exists(c => c == compte.IdCompteGL))
                     {
                         string msg;
-                        if (Entites.Parametre.Langue.IsAnglais()) msg = "*** Warning this is a control account";
+                        if (RENSATIX.Langue.IsAnglais()) msg = "*** Warning this is a control account";
                         else msg = "*** Attention vous effectuez une écriture dans un compte de contrôle";
                         MessageBox.Show(msg, "Attention");
                     }
@@ -1202,7 +1202,7 @@ namespace RENSATIX.Comptabilite
             else if (!compte.Actif)
             {
                 string msg;
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "This account is inactive";
+                if (RENSATIX.Langue.IsAnglais()) msg = "This account is inactive";
                 else msg = "Ce compte est inactif";
                 MessageBox.Show(msg, "Attention");
                 txtCompte.BackColor = Util.GetCouleurTextbox;
@@ -1213,7 +1213,7 @@ namespace RENSATIX.Comptabilite
             else if (param_comp.BloquerCompteControle && lstCompteNePourraitPasEtreModifier.Exists(c => c == compte.IdCompteGL))
             {
                 string msg;
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "You can not write to a control account";
+                if (RENSATIX.Langue.IsAnglais()) msg = "You can not write to a control account";
                 else msg = "Vous ne pouvez pas effectuer une écriture dans un compte de contrôle";
                 MessageBox.Show(msg, "Attention");
                 return;
@@ -1222,7 +1222,7 @@ namespace RENSATIX.Comptabilite
             if (Methodes.champDecimal(txtDebit.Text) <= decimal.Zero && Methodes.champDecimal(txtCredit.Text) <= decimal.Zero)
             {
                 string msg;
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "You must enter an amount in the column \"Debit\" or \"Credit\"";
+                if (RENSATIX.Langue.IsAnglais()) msg = "You must enter an amount in the column \"Debit\" or \"Credit\"";
                 else msg = "Vous devez saisir un montant dans la colonne « Débit » ou « Crédit »";
                 MessageBox.Show(msg, "Attention");
                 txtDebit.Focus();
@@ -1237,7 +1237,7 @@ namespace RENSATIX.Comptabilite
                 if (lstConciliation.Count > 0)
                 {
                     string msg;
-                    if (Entites.Parametre.Langue.IsAnglais()) msg = "Please note, this entry will be deleted from these reconciliations : ";
+                    if (RENSATIX.Langue.IsAnglais()) msg = "Please note, this entry will be deleted from these reconciliations : ";
                     else msg = "Attention, cette écriture sera supprimée des conciliations suivantes : ";
                     msg = msg + Environment.NewLine + Environment.NewLine;
                     bool premier = true;
@@ -1248,7 +1248,7 @@ namespace RENSATIX.Comptabilite
                         premier = false;
                     });
                     msg = msg + Environment.NewLine + Environment.NewLine;
-                    if (Entites.Parametre.Langue.IsAnglais()) msg = msg + "Do you wish to continue ?";
+                    if (RENSATIX.Langue.IsAnglais()) msg = msg + "Do you wish to continue ?";
                     else msg = msg + "Désirez-vous continuer ?";
                     if (MessageBox.Show(msg, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.No)) return;
                     // This runs at once against the database, before the entry is saved.
@@ -1329,18 +1329,18 @@ namespace RENSATIX.Comptabilite
         {
             dtpDate.txtDate.BackColor = SystemColors.Window;
 
-            Entites.Exercice.Periode periode = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetPeriodeParDate(dtpDate.Date);
+            RENSATIX.Comptabilite.Exercice.Periode periode = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetPeriodeParDate(dtpDate.Date);
             if (periode == null)
             {
                 string msg;
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "This period does not exist. You must create a new fiscal year. To generate a new fiscal year, go to the \"Accounting\" tab \"Fiscal year & Period\" window.";
+                if (RENSATIX.Langue.IsAnglais()) msg = "This period does not exist. You must create a new fiscal year. To generate a new fiscal year, go to the \"Accounting\" tab \"Fiscal year & Period\" window.";
                 else msg = "Cette période n'existe pas. Vous devez créer un nouvel exercice financier. Pour générer un nouvel exercice financier, allez dans l'onglet « Comptabilité » fenêtre « Exercice financier & Période » .";
                 MessageBox.Show(msg, "Attention");
             }
             else if (ecritureEnCours == null && periode != null && periode.Fermer)
             {
                 string msg;
-                if (Entites.Parametre.Langue.IsAnglais()) msg = string.Format("This period {0} - {1} is closed", periode.Debut.ToShortDateString(), periode.Fin.ToShortDateString());
+                if (RENSATIX.Langue.IsAnglais()) msg = string.Format("This period {0} - {1} is closed", periode.Debut.ToShortDateString(), periode.Fin.ToShortDateString());
                 else msg = string.Format("Cette période {0} - {1} est fermé", periode.Debut.ToShortDateString(), periode.Fin.ToShortDateString());
                 MessageBox.Show(msg, "Attention");
                 dtpDate.txtDate.Focus();
@@ -1381,17 +1381,17 @@ namespace RENSATIX.Comptabilite
             if (chkCheque.Checked && lstDetails[dgvEcritures.SelectedRows[0].Index].Ordre == 1)
             {
                 string msg;
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "You can not change the bank account";
+                if (RENSATIX.Langue.IsAnglais()) msg = "You can not change the bank account";
                 else msg = "Vous ne pouvez pas modifier le compte bancaire";
                 MessageBox.Show(msg, "Attention");
                 return;
             }
 
-            Entites.Exercice.Periode periode = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetPeriodeParDate(dtpDate.Date);
+            RENSATIX.Comptabilite.Exercice.Periode periode = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetPeriodeParDate(dtpDate.Date);
             if (periode != null && periode.Fermer)
             {
                 string msg;
-                if (Entites.Parametre.Langue.IsAnglais()) msg = string.Format("This period {0} - {1} is closed", periode.Debut.ToShortDateString(), periode.Fin.ToShortDateString());
+                if (RENSATIX.Langue.IsAnglais()) msg = string.Format("This period {0} - {1} is closed", periode.Debut.ToShortDateString(), periode.Fin.ToShortDateString());
                 else msg = string.Format("Cette période {0} - {1} est fermé", periode.Debut.ToShortDateString(), periode.Fin.ToShortDateString());
                 MessageBox.Show(msg, "Attention");
                 return;
@@ -1405,7 +1405,7 @@ namespace RENSATIX.Comptabilite
                 if (ecritureEnCours.TypeEcriture == EcritureComptable.TypeEcritureComptable.transfertClient)
                 {
                     string msg;
-                    if (Entites.Parametre.Langue.IsAnglais()) msg = "You must go through the customer module in order to modify the entity to which this entry refers";
+                    if (RENSATIX.Langue.IsAnglais()) msg = "You must go through the customer module in order to modify the entity to which this entry refers";
                     else msg = "Vous devez passer par le module client afin de modifier l'entité auquel cette écriture fait référence";
                     MessageBox.Show(msg, "Attention");
                     return;
@@ -1413,7 +1413,7 @@ namespace RENSATIX.Comptabilite
                 else if (ecritureEnCours.TypeEcriture == EcritureComptable.TypeEcritureComptable.transfertFournisseur)
                 {
                     string msg;
-                    if (Entites.Parametre.Langue.IsAnglais()) msg = "You must go through the supplier module in order to modify the entity to which this entry refers";
+                    if (RENSATIX.Langue.IsAnglais()) msg = "You must go through the supplier module in order to modify the entity to which this entry refers";
                     else msg = "Vous devez passer par le module fournisseur afin de modifier l'entité auquel cette écriture fait référence";
                     MessageBox.Show(msg, "Attention");
                     return;
@@ -1444,16 +1444,16 @@ namespace RENSATIX.Comptabilite
 
             if (chkCheque.Checked && lstDetails[dgvEcritures.SelectedRows[0].Index].Ordre == 1)
             {
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "You can not delete the bank account";
+                if (RENSATIX.Langue.IsAnglais()) msg = "You can not delete the bank account";
                 else msg = "Vous ne pouvez pas supprimer le compte bancaire";
                 MessageBox.Show(msg, "Attention");
                 return;
             }
 
-            Entites.Exercice.Periode periode = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetPeriodeParDate(dtpDate.Date);
+            RENSATIX.Comptabilite.Exercice.Periode periode = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetPeriodeParDate(dtpDate.Date);
             if (periode != null && periode.Fermer)
             {
-                if (Entites.Parametre.Langue.IsAnglais()) msg = string.Format("This period {0} - {1} is closed", periode.Debut.ToShortDateString(), periode.Fin.ToShortDateString());
+                if (RENSATIX.Langue.IsAnglais()) msg = string.Format("This period {0} - {1} is closed", periode.Debut.ToShortDateString(), periode.Fin.ToShortDateString());
                 else msg = string.Format("Cette période {0} - {1} est fermé", periode.Debut.ToShortDateString(), periode.Fin.ToShortDateString());
                 MessageBox.Show(msg, "Attention");
                 return;
@@ -1466,21 +1466,21 @@ namespace RENSATIX.Comptabilite
                 if (Entites.Singleton.GetInstance.GetDatabase.GetExercice.PeriodeFerme(ecritureEnCours.IdPeriode)) return;
                 if (ecritureEnCours.TypeEcriture == EcritureComptable.TypeEcritureComptable.transfertClient)
                 {
-                    if (Entites.Parametre.Langue.IsAnglais()) msg = "You must go through the customer module in order to delete the entity to which this entry refers";
+                    if (RENSATIX.Langue.IsAnglais()) msg = "You must go through the customer module in order to delete the entity to which this entry refers";
                     else msg = "Vous devez passer par le module client afin de détruire l'entité auquel cette écriture fait référence";
                     MessageBox.Show(msg, "Attention");
                     return;
                 }
                 else if (ecritureEnCours.TypeEcriture == EcritureComptable.TypeEcritureComptable.transfertFournisseur)
                 {
-                    if (Entites.Parametre.Langue.IsAnglais()) msg = "You must go through the supplier module in order to delete the entity to which this entry refers";
+                    if (RENSATIX.Langue.IsAnglais()) msg = "You must go through the supplier module in order to delete the entity to which this entry refers";
                     else msg = "Vous devez passer par le module fournisseur afin de détruire l'entité auquel cette écriture fait référence";
                     MessageBox.Show(msg, "Attention");
                     return;
                 }
             }
 
-            if (Entites.Parametre.Langue.IsAnglais()) msg = "Do you want to delete this entry?";
+            if (RENSATIX.Langue.IsAnglais()) msg = "Do you want to delete this entry?";
             else msg = "Désirez-vous supprimer cette entrée?";
             if (MessageBox.Show(msg, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.No)) return;
 
@@ -1514,7 +1514,7 @@ namespace RENSATIX.Comptabilite
             if (isModify)
             {
                 string msg;
-                if (Entites.Parametre.Langue.IsAnglais()) msg = string.Format("Some changes have been made to the current entry (# {0}). Do you want to save?", ecritureEnCours != null ? ecritureEnCours.Numero.ToString() : txtNumero.Text.Trim());
+                if (RENSATIX.Langue.IsAnglais()) msg = string.Format("Some changes have been made to the current entry (# {0}). Do you want to save?", ecritureEnCours != null ? ecritureEnCours.Numero.ToString() : txtNumero.Text.Trim());
                 else msg = string.Format("Certaines modifications ont été apporté à l'écriture en cours (# {0}). Désirez-vous enregistrer?", ecritureEnCours != null ? ecritureEnCours.Numero.ToString() : txtNumero.Text.Trim());
                 if (MessageBox.Show(msg, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.Yes))
                 {
@@ -1538,7 +1538,7 @@ namespace RENSATIX.Comptabilite
                         if (Entites.Singleton.GetInstance.GetDatabase.GetEcritureComptable.NumeroChequeUtilise(ecritureEnCours != null ? ecritureEnCours.IdEcritureComptable : 0, 0, 0, compte.IdCompteGL, Convert.ToInt32(txtNumeroCheque.Text.Trim())))
                         {
                             string msg;
-                            if (Entites.Parametre.Langue.IsAnglais()) msg = "This check has already been used";
+                            if (RENSATIX.Langue.IsAnglais()) msg = "This check has already been used";
                             else msg = "Ce chèque a déjà été utilisé";
                             MessageBox.Show(msg, "Attention");
                             txtNumeroCheque.Focus();
@@ -1571,31 +1571,31 @@ namespace RENSATIX.Comptabilite
             if (ecritureEnCours == null) return;
 
             string msg;
-            Entites.Exercice.Periode periode = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetPeriodeParDate(ecritureEnCours.Date);
+            RENSATIX.Comptabilite.Exercice.Periode periode = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetPeriodeParDate(ecritureEnCours.Date);
             // The period is looked up from the entry's date, not from its stored period ID.
             if (periode.Fermer)
             {
-                if (Entites.Parametre.Langue.IsAnglais()) msg = string.Format("This period {0} - {1} is closed. You can not delete this entry.", periode.Debut.ToShortDateString(), periode.Fin.ToShortDateString());
+                if (RENSATIX.Langue.IsAnglais()) msg = string.Format("This period {0} - {1} is closed. You can not delete this entry.", periode.Debut.ToShortDateString(), periode.Fin.ToShortDateString());
                 else msg = string.Format("Cette période {0} - {1} est fermé. Vous ne pouvez pas supprimer cette écriture.", periode.Debut.ToShortDateString(), periode.Fin.ToShortDateString());
                 MessageBox.Show(msg, "Attention");
                 return;
             }
             else if (ecritureEnCours.TypeEcriture == EcritureComptable.TypeEcritureComptable.transfertClient)
             {
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "You must go through the customer module in order to delete the entity to which this entry refers";
+                if (RENSATIX.Langue.IsAnglais()) msg = "You must go through the customer module in order to delete the entity to which this entry refers";
                 else msg = "Vous devez passer par le module client afin de détruire l'entité auquel cette écriture fait référence";
                 MessageBox.Show(msg, "Attention");
                 return;
             }
             else if (ecritureEnCours.TypeEcriture == EcritureComptable.TypeEcritureComptable.transfertFournisseur)
             {
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "You must go through the supplier module in order to delete the entity to which this entry refers";
+                if (RENSATIX.Langue.IsAnglais()) msg = "You must go through the supplier module in order to delete the entity to which this entry refers";
                 else msg = "Vous devez passer par le module fournisseur afin de détruire l'entité auquel cette écriture fait référence";
                 MessageBox.Show(msg, "Attention");
                 return;
             }
 
-            if (Entites.Parametre.Langue.IsAnglais()) msg = "Do you want to delete this entry?";
+            if (RENSATIX.Langue.IsAnglais()) msg = "Do you want to delete this entry?";
             else msg = "Désirez-vous supprimer cette écriture?";
             if (MessageBox.Show(msg, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.No)) return;
 
@@ -1608,7 +1608,7 @@ namespace RENSATIX.Comptabilite
             if (ecritureEnCours == null) return;
 
             //On valide si la période est fermé
-            Entites.Exercice.Periode periodeActuel = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetPeriode(ecritureEnCours.IdPeriode);
+            RENSATIX.Comptabilite.Exercice.Periode periodeActuel = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetPeriode(ecritureEnCours.IdPeriode);
             // An entry in an open period is saved before being reversed, so the reversal mirrors
             // the current lines. For a closed period the stored lines are used as they are.
             if (!periodeActuel.Fermer && !Enregistrer(false)) return;
@@ -1619,7 +1619,7 @@ namespace RENSATIX.Comptabilite
             string msg;
             if (ecritureEnCours.Renverser)
             {
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "This entry has already been reversed";
+                if (RENSATIX.Langue.IsAnglais()) msg = "This entry has already been reversed";
                 else msg = "Cette ecriture a déjà été renversé";
                 MessageBox.Show(msg, "Attention");
                 return;
@@ -1627,10 +1627,10 @@ namespace RENSATIX.Comptabilite
 
             // The reversal is dated today and posted in today's period, not in the original
             // entry's period.
-            Entites.Exercice.Periode periode = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetPeriodeParDate(DateTime.Now);
+            RENSATIX.Comptabilite.Exercice.Periode periode = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetPeriodeParDate(DateTime.Now);
             if (periode == null)
             {
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "This period does not exist. You must create a new fiscal year. To generate a new fiscal year, go to the \"Accounting\" tab \"Fiscal year & Period\" window.";
+                if (RENSATIX.Langue.IsAnglais()) msg = "This period does not exist. You must create a new fiscal year. To generate a new fiscal year, go to the \"Accounting\" tab \"Fiscal year & Period\" window.";
                 else msg = "Cette période n'existe pas. Vous devez créer un nouvel exercice financier. Pour générer un nouvel exercice financier, allez dans l'onglet « Comptabilité » fenêtre « Exercice financier & Période » .";
                 MessageBox.Show(msg, "Attention");
                 return;
@@ -1638,7 +1638,7 @@ namespace RENSATIX.Comptabilite
 
             if (periode.Fermer)
             {
-                if (Entites.Parametre.Langue.IsAnglais()) msg = string.Format("This period {0} - {1} is closed", periode.Debut.ToShortDateString(), periode.Fin.ToShortDateString());
+                if (RENSATIX.Langue.IsAnglais()) msg = string.Format("This period {0} - {1} is closed", periode.Debut.ToShortDateString(), periode.Fin.ToShortDateString());
                 else msg = string.Format("Cette période {0} - {1} est fermé", periode.Debut.ToShortDateString(), periode.Fin.ToShortDateString());
                 MessageBox.Show(msg, "Attention");
                 return;
@@ -1646,20 +1646,20 @@ namespace RENSATIX.Comptabilite
 
             if (ecritureEnCours.TypeEcriture == EcritureComptable.TypeEcritureComptable.transfertClient)
             {
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "You must go through the customer module in order to reverse the entity to which this entry refers";
+                if (RENSATIX.Langue.IsAnglais()) msg = "You must go through the customer module in order to reverse the entity to which this entry refers";
                 else msg = "Vous devez passer par le module client afin de renverser l'entité auquel cette écriture fait référence";
                 MessageBox.Show(msg, "Attention");
                 return;
             }
             else if (ecritureEnCours.TypeEcriture == EcritureComptable.TypeEcritureComptable.transfertFournisseur)
             {
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "You must go through the supplier module in order to reverse the entity to which this entry refers";
+                if (RENSATIX.Langue.IsAnglais()) msg = "You must go through the supplier module in order to reverse the entity to which this entry refers";
                 else msg = "Vous devez passer par le module fournisseur afin de renverser l'entité auquel cette écriture fait référence";
                 MessageBox.Show(msg, "Attention");
                 return;
             }
 
-            if (Entites.Parametre.Langue.IsAnglais()) msg = "Do you want to reverse this entry?";
+            if (RENSATIX.Langue.IsAnglais()) msg = "Do you want to reverse this entry?";
             else msg = "Désirez-vous renverser cette écriture?";
             if (MessageBox.Show(msg, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.No)) return;
 
@@ -1678,7 +1678,7 @@ namespace RENSATIX.Comptabilite
 
                 if (ecritureEnCours == null)
                 {
-                    this.Text = Entites.Parametre.Langue.IsAnglais() ? "Entry - Check" : "Écriture comptable - Chèque";
+                    this.Text = RENSATIX.Langue.IsAnglais() ? "Entry - Check" : "Écriture comptable - Chèque";
                     if (lstDetails == null) lstDetails = new List<EcritureComptable.Detail>();
 
                     CompteGL compte = Entites.Singleton.GetInstance.GetDatabase.GetCompteGL.GetCompteBancaire();
@@ -1718,7 +1718,7 @@ namespace RENSATIX.Comptabilite
                 qitmImprimerCheque.Visible = false;
                 pnlEcriture.Location = new Point(6, 204);
                 pnlEcriture.Size = new Size(1076, 378);
-                if (ecritureEnCours == null) this.Text = Entites.Parametre.Langue.IsAnglais() ? "Entry" : "Écriture comptable";
+                if (ecritureEnCours == null) this.Text = RENSATIX.Langue.IsAnglais() ? "Entry" : "Écriture comptable";
                 ReinitialiserChampCheque();
             }
         }
@@ -1733,11 +1733,11 @@ namespace RENSATIX.Comptabilite
         {
             if (cmbPays.SelectedIndex <= -1) return;
             List<Entites.Province> lstProvinces = Entites.Singleton.GetInstance.GetDatabase.GetProvince.GetLstProvincesParPays(Convert.ToInt32(cmbPays.SelectedValue));
-            cmbProvince.DisplayMember = Entites.Parametre.Langue.IsAnglais() ? "NomAn" : "NomFr"; ;
+            cmbProvince.DisplayMember = RENSATIX.Langue.IsAnglais() ? "NomAn" : "NomFr"; ;
             cmbProvince.ValueMember = "IdProvince";
             cmbProvince.DataSource = lstProvinces;
             AutoCompleteStringCollection sourceProvince = new AutoCompleteStringCollection();
-            sourceProvince.AddRange(Entites.Parametre.Langue.IsAnglais() ? lstProvinces.Select(p => p.NomAn).ToArray() : lstProvinces.Select(p => p.NomFr).ToArray());
+            sourceProvince.AddRange(RENSATIX.Langue.IsAnglais() ? lstProvinces.Select(p => p.NomAn).ToArray() : lstProvinces.Select(p => p.NomFr).ToArray());
             cmbProvince.AutoCompleteCustomSource = sourceProvince;
         }
 
@@ -1755,19 +1755,19 @@ namespace RENSATIX.Comptabilite
             string msg;
             if (ecritureEnCours != null && ecritureEnCours.ModeleExist())
             {
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "A model already exists for this entry. When you save an entry, his template changes to reflect the new changes.";
+                if (RENSATIX.Langue.IsAnglais()) msg = "A model already exists for this entry. When you save an entry, his template changes to reflect the new changes.";
                 else msg = "Un modèle existe déjà pour cette écriture. Lorsque vous enregistrez une écriture, son modèle se modifie afin de reflèter les nouveaux changements.";
                 MessageBox.Show(msg, "Attention");
             }
             else if (string.IsNullOrWhiteSpace(txtDescription.Text))
             {
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "You must enter a description";
+                if (RENSATIX.Langue.IsAnglais()) msg = "You must enter a description";
                 else msg = "Vous devez saisir une description";
                 MessageBox.Show(msg, "Attention");
             }
             else
             {
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "*** Warning, a template is generated from an existing entry. If the current entry does not exist, it will be created. Do you want to create a template from this current entry?";
+                if (RENSATIX.Langue.IsAnglais()) msg = "*** Warning, a template is generated from an existing entry. If the current entry does not exist, it will be created. Do you want to create a template from this current entry?";
                 else msg = "*** Attention, un modèle est généré à partir d'une écriture existante. Si l'écriture en cours n'existe pas elle sera créée. Désirez-vous créer un modèle à partir de l'écriture en cours?";
                 if (MessageBox.Show(msg, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.No)) return;
                 if (!Enregistrer(false)) return;
@@ -1776,7 +1776,7 @@ namespace RENSATIX.Comptabilite
                 EcritureComptable ecriture = Entites.Singleton.GetInstance.GetDatabase.GetEcritureComptable.GetEcritureParNumero(numero);
                 EcritureComptable.Modele modele = new EcritureComptable.Modele(0, ecriture.IdEcritureComptable);
                 modele.Insert();
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "Template saved";
+                if (RENSATIX.Langue.IsAnglais()) msg = "Template saved";
                 else msg = "Modèle enregistré";
                 MessageBox.Show(msg, "Attention");
             }
@@ -1791,7 +1791,7 @@ namespace RENSATIX.Comptabilite
             if (isModify)
             {
                 string msg;
-                if (Entites.Parametre.Langue.IsAnglais()) msg = string.Format("Some changes have been made to the current entry (# {0}). Do you want to save?", ecritureEnCours != null ? ecritureEnCours.Numero.ToString() : txtNumero.Text.Trim());
+                if (RENSATIX.Langue.IsAnglais()) msg = string.Format("Some changes have been made to the current entry (# {0}). Do you want to save?", ecritureEnCours != null ? ecritureEnCours.Numero.ToString() : txtNumero.Text.Trim());
                 else msg = string.Format("Certaines modifications ont été apporté à l'écriture en cours (# {0}). Désirez-vous enregistrer?", ecritureEnCours != null ? ecritureEnCours.Numero.ToString() : txtNumero.Text.Trim());
                 if (MessageBox.Show(msg, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.Yes))
                 {
@@ -1853,7 +1853,7 @@ namespace RENSATIX.Comptabilite
             if (lstDetails == null || lstDetails.Count(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail) <= 0)
             {
                 string msg;
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "Your entry is empty";
+                if (RENSATIX.Langue.IsAnglais()) msg = "Your entry is empty";
                 else msg = "Votre écriture est vide";
                 MessageBox.Show(msg, "Attention");
                 txtCompte.Focus();
@@ -1965,7 +1965,7 @@ namespace RENSATIX.Comptabilite
                 CompteGL compte = Entites.Singleton.GetInstance.GetDatabase.GetCompteGL.GetCompteParId(d.IdCompte);
                 if (compte.CompteBancaire && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.credit) montant += d.GetMontant(false);
             });
-            Entites.Pays pays = Entites.Singleton.GetInstance.GetDatabase.GetPays.GetPaysParId(cheque.IdPays);
+            RENSATIX.Comptabilite.Pays pays = Entites.Singleton.GetInstance.GetDatabase.GetPays.GetPaysParId(cheque.IdPays);
             Entites.Province province = Entites.Singleton.GetInstance.GetDatabase.GetProvince.GetProvinceParId(cheque.IdProvince);
 
             RENSATIX.Comptabilite.XtraRapportComptabilite.Cheque.Cheque pChq = new RENSATIX.Comptabilite.XtraRapportComptabilite.Cheque.Cheque();
@@ -1977,8 +1977,8 @@ namespace RENSATIX.Comptabilite
             pChq.DatePaiement = ecriture.Date;
             pChq.NumeroCheque = cheque.NumeroCheque.ToString();
             pChq.NumeroPaiement = ecriture.Numero.ToString();
-            if (pays != null) pChq.Pays = Entites.Parametre.Langue.IsAnglais() ? pays.NomAn : pays.NomFr;
-            if (province != null) pChq.Province = !string.IsNullOrWhiteSpace(province.IsoCode) ? province.IsoCode : Entites.Parametre.Langue.IsAnglais() ? province.NomAn : province.NomFr;
+            if (pays != null) pChq.Pays = RENSATIX.Langue.IsAnglais() ? pays.NomAn : pays.NomFr;
+            if (province != null) pChq.Province = !string.IsNullOrWhiteSpace(province.IsoCode) ? province.IsoCode : RENSATIX.Langue.IsAnglais() ? province.NomAn : province.NomFr;
             pChq.Telephone = cheque.Telephone;
             // The cheque total is the sum of the bank credit lines, shown as an absolute value.
             pChq.TotalCheque = Math.Abs(montant);
@@ -2003,7 +2003,7 @@ namespace RENSATIX.Comptabilite
             }
             else
             {
-                if (Entites.Parametre.Langue.IsAnglais())
+                if (RENSATIX.Langue.IsAnglais())
                     report = new RENSATIX.Comptabilite.XtraRapportComptabilite.Cheque.XtraChequeAn(pChq);
                 else
                     report = new RENSATIX.Comptabilite.XtraRapportComptabilite.Cheque.XtraChequeFr(pChq);
@@ -2016,7 +2016,7 @@ namespace RENSATIX.Comptabilite
 
         private void qitmImprimerEcriture_MenuItemActivated(object sender, Qios.DevSuite.Components.QMenuEventArgs e)
         {
-            Entites.Exercice.Periode periode = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetPeriodeParDate(dtpDate.Date);
+            RENSATIX.Comptabilite.Exercice.Periode periode = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetPeriodeParDate(dtpDate.Date);
             // Entries in a closed period are printed as they are without saving. Otherwise the
             // entry is saved first so that it has a number.
             if (periode == null || (periode != null && !periode.Fermer))
@@ -2081,28 +2081,28 @@ namespace RENSATIX.Comptabilite
             string msg;
             if (ecritureEnCours.Annule)
             {
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "This check has already been canceled";
+                if (RENSATIX.Langue.IsAnglais()) msg = "This check has already been canceled";
                 else msg = "Ce chèque a déjà été annulé";
                 MessageBox.Show(msg, "Attention");
                 return;
             }
 
-            Entites.Exercice.Periode periode = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetPeriode(ecritureEnCours.IdPeriode);
+            RENSATIX.Comptabilite.Exercice.Periode periode = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetPeriode(ecritureEnCours.IdPeriode);
             // A closed period cannot be changed. The cheque is cancelled by a reversal posted in
             // today's period, and only if the entry has not already been reversed.
             if (periode.Fermer)
             {
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "This check will be canceled and you will not be able to reactivate it. A reversal entry will be generated since this period is closed. Do you want to continue?";
+                if (RENSATIX.Langue.IsAnglais()) msg = "This check will be canceled and you will not be able to reactivate it. A reversal entry will be generated since this period is closed. Do you want to continue?";
                 else msg = "Ce chèque sera annulé et vous ne pourrez plus le réactiver. Une écriture de renversement sera générée puisque la période est fermée. Désirez-vous continuer?";
                 if (MessageBox.Show(msg, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.No)) return;
 
                 //On valide si l'écriture a été renverser (une écriture peux seulement être renverser 1 fois)
                 if (!ecritureEnCours.Renverser)
                 {
-                    Entites.Exercice.Periode periodeActuelle = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetPeriodeParDate(DateTime.Now);
+                    RENSATIX.Comptabilite.Exercice.Periode periodeActuelle = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetPeriodeParDate(DateTime.Now);
                     if (periodeActuelle == null)
                     {
-                        if (Entites.Parametre.Langue.IsAnglais()) msg = "This period does not exist. You must create a new fiscal year. To generate a new fiscal year, go to the \"Accounting\" tab \"Fiscal year & Period\" window.";
+                        if (RENSATIX.Langue.IsAnglais()) msg = "This period does not exist. You must create a new fiscal year. To generate a new fiscal year, go to the \"Accounting\" tab \"Fiscal year & Period\" window.";
                         else msg = "Cette période n'existe pas. Vous devez créer un nouvel exercice financier. Pour générer un nouvel exercice financier, allez dans l'onglet « Comptabilité » fenêtre « Exercice financier & Période » .";
                         MessageBox.Show(msg, "Attention");
                         return;
@@ -2110,7 +2110,7 @@ namespace RENSATIX.Comptabilite
 
                     if (periodeActuelle.Fermer)
                     {
-                        if (Entites.Parametre.Langue.IsAnglais()) msg = string.Format("This period {0} - {1} is closed", periodeActuelle.Debut.ToShortDateString(), periodeActuelle.Fin.ToShortDateString());
+                        if (RENSATIX.Langue.IsAnglais()) msg = string.Format("This period {0} - {1} is closed", periodeActuelle.Debut.ToShortDateString(), periodeActuelle.Fin.ToShortDateString());
                         else msg = string.Format("Cette période {0} - {1} est fermé", periodeActuelle.Debut.ToShortDateString(), periodeActuelle.Fin.ToShortDateString());
                         MessageBox.Show(msg, "Attention");
                         return;
@@ -2121,7 +2121,7 @@ namespace RENSATIX.Comptabilite
             }
             else
             {
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "This check will be canceled and you will not be able to reactivate it. Do you want to continue?";
+                if (RENSATIX.Langue.IsAnglais()) msg = "This check will be canceled and you will not be able to reactivate it. Do you want to continue?";
                 else msg = "Ce chèque sera annulé et vous ne pourrez plus le réactiver. Désirez-vous continuer?";
                 if (MessageBox.Show(msg, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.No)) return;
                 // In an open period the cheque's amounts are zeroed directly and no reversal is
@@ -2172,7 +2172,7 @@ namespace RENSATIX.Comptabilite
             if (archive == null)
             {
                 string msg;
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "It is not possible to recover this archive";
+                if (RENSATIX.Langue.IsAnglais()) msg = "It is not possible to recover this archive";
                 else msg = "Il n'est pas possible de récupérer cette archive";
                 MessageBox.Show(msg, "Attention");
             }
@@ -2183,14 +2183,14 @@ namespace RENSATIX.Comptabilite
                 Rapports.ReportHeader header = new Rapports.ReportHeader();
                 if (info != null) header.Company = info.Nom;
                 header.FromDate = archive.Date;
-                if (Entites.Parametre.Langue.IsAnglais()) header.Title = string.Format("CUSTOMERS ENTRIES - ARCHIVE # {0}", archive.Numero);
+                if (RENSATIX.Langue.IsAnglais()) header.Title = string.Format("CUSTOMERS ENTRIES - ARCHIVE # {0}", archive.Numero);
                 else header.Title = string.Format("INSCRIPTIONS CLIENTS - ARCHIVE # {0}", archive.Numero);
                 List<Client.TransfertClient.InscriptionGL> lstInscription = Entites.Singleton.GetInstance.GetDatabase.GetTransfertClient.GetLstInscriptionGLPourArchive(archive.IdArchive);
                 RENSATIX.Comptabilite.XtraRapportClient.Transfert.xtraInscriptionsGL reportInscriptions = new RENSATIX.Comptabilite.XtraRapportClient.Transfert.xtraInscriptionsGL(header, lstInscription);
                 reportInscriptions.CreateDocument();
 
                 List<Client.TransfertClient.GrandLivre> lstGL = Entites.Singleton.GetInstance.GetDatabase.GetTransfertClient.GetGrandLivrePourArchive(archive.IdArchive);
-                if (Entites.Parametre.Langue.IsAnglais()) header.Title = string.Format("CUSTOMER GENERAL LEDGER - ARCHIVE # {0}", archive.Numero);
+                if (RENSATIX.Langue.IsAnglais()) header.Title = string.Format("CUSTOMER GENERAL LEDGER - ARCHIVE # {0}", archive.Numero);
                 else header.Title = string.Format("GRAND LIVRE CLIENT - ARCHIVE # {0}", archive.Numero);
                 RENSATIX.Comptabilite.XtraRapportClient.Transfert.xtraGrandLivre reportGL = new RENSATIX.Comptabilite.XtraRapportClient.Transfert.xtraGrandLivre(header, lstGL);
                 reportGL.CreateDocument();
@@ -2210,7 +2210,7 @@ namespace RENSATIX.Comptabilite
 
         private void qitmEnregistrerEtDepense_MenuItemActivated(object sender, Qios.DevSuite.Components.QMenuEventArgs e)
         {
-            Entites.Exercice.Periode periode = null;
+            RENSATIX.Comptabilite.Exercice.Periode periode = null;
             if (!Validation(ref periode)) return;
             // The expense form receives the entry's total debit as its amount.
             decimal montantDepot = lstDetails.FindAll(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.debit).Sum(d => d.GetMontant(true));
@@ -2224,7 +2224,7 @@ namespace RENSATIX.Comptabilite
             if (!this.Enregistrer(false))
             {
                 string msg;
-                if (Entites.Parametre.Langue.IsAnglais()) msg = "An error has occurred. Please re-enter your expense.";
+                if (RENSATIX.Langue.IsAnglais()) msg = "An error has occurred. Please re-enter your expense.";
                 else msg = "Une erreur est survenue. Veuillez comptabiliser votre dépense à nouveau.";
                 MessageBox.Show(msg, "Attention");
                 return;

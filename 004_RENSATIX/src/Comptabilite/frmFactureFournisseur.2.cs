@@ -141,8 +141,8 @@ namespace RENSATIX.Comptabilite
                     // In entry mode the type comes from the first detail line: a debit on line 1
                     // makes a credit, anything else makes an invoice. Find returns null if no
                     // detail line has Ordre 1.
-                    glPourCalculDeFacture = lstDetailsGL.Find(d => d.TypeDeLigne == RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.TypeLigne.detail && d.Ordre == 1);
-                    if (glPourCalculDeFacture.EcritureDebitCredit == RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit.debit)
+                    glPourCalculDeFacture = lstDetailsGL.Find(d => d.TypeDeLigne == RENSATIX.Comptabilite.EcritureComptable.Detail.TypeLigne.detail && d.Ordre == 1);
+                    if (glPourCalculDeFacture.EcritureDebitCredit == RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.debit)
                         factureFournisseur.TypeFacture = Fournisseur.FactureFournisseur.Type.credit;
                     else
                         factureFournisseur.TypeFacture = Fournisseur.FactureFournisseur.Type.facture;
@@ -379,7 +379,7 @@ namespace RENSATIX.Comptabilite
                             // picks the opposite side.
                             if (compte.CategorieDuCompte != CompteGL.Categorie.actif && compte.CategorieDuCompte != CompteGL.Categorie.depenses)
                                 montant *= -1;
-                            RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit dc = MethodesComptabilite.GetDebitCredit(montant, compte);
+                            RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit dc = MethodesComptabilite.GetDebitCredit(montant, compte);
                             Fournisseur.FactureFournisseur.GL soustotal = null;
                             // Details sharing a purchase account are merged into one ledger line,
                             // and only a new account takes the next order number.
@@ -416,7 +416,7 @@ namespace RENSATIX.Comptabilite
                         //Doit inserer le total 
                         if (compteAchatPourFacture.CategorieDuCompte == CompteGL.Categorie.actif || compteAchatPourFacture.CategorieDuCompte == CompteGL.Categorie.depenses)
                         {
-                            Fournisseur.FactureFournisseur.GL ligne = new Fournisseur.FactureFournisseur.GL(0, factureFournisseur.IdFacture, compteAchatPourFacture.IdCompteGL, ordreInsert, sousTotal, (RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit)(factureFournisseur.TypeFacture == Fournisseur.FactureFournisseur.Type.facture ? RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit.debit : RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit.credit));
+                            Fournisseur.FactureFournisseur.GL ligne = new Fournisseur.FactureFournisseur.GL(0, factureFournisseur.IdFacture, compteAchatPourFacture.IdCompteGL, ordreInsert, sousTotal, (RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit)(factureFournisseur.TypeFacture == Fournisseur.FactureFournisseur.Type.facture ? RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.debit : RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.credit));
                             if (isMultiDevise && compteAchatPourFacture.IdDevise == parametreCompta.IdDeviseDefaut)
                             {
                                 ligne.MontantDeviseEtrangere = ligne.Montant;
@@ -429,7 +429,7 @@ namespace RENSATIX.Comptabilite
                         {
                             // For an account that is neither asset nor expense, the sign is
                             // flipped while the side is still chosen from the invoice type.
-                            Fournisseur.FactureFournisseur.GL ligne = new Fournisseur.FactureFournisseur.GL(0, factureFournisseur.IdFacture, compteAchatPourFacture.IdCompteGL, ordreInsert, sousTotal * -1, (RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit)(factureFournisseur.TypeFacture == Fournisseur.FactureFournisseur.Type.facture ? RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit.debit : RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit.credit));
+                            Fournisseur.FactureFournisseur.GL ligne = new Fournisseur.FactureFournisseur.GL(0, factureFournisseur.IdFacture, compteAchatPourFacture.IdCompteGL, ordreInsert, sousTotal * -1, (RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit)(factureFournisseur.TypeFacture == Fournisseur.FactureFournisseur.Type.facture ? RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.debit : RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.credit));
                             if (isMultiDevise && compteAchatPourFacture.IdDevise == parametreCompta.IdDeviseDefaut)
                             {
                                 ligne.MontantDeviseEtrangere = ligne.Montant;
@@ -532,13 +532,13 @@ namespace RENSATIX.Comptabilite
                     // amounts.
                     if (isMultiDevise && compteAPayerPourFacture.IdDevise != parametreCompta.IdDeviseDefaut)
                     {
-                        totalDebit = lstDetailsPourInsert.FindAll(gl => gl.EcritureDebitCredit == RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit.debit).Sum(gl => gl.GetMontantDeviseEtrangere(true));
-                        TotalCredit = lstDetailsPourInsert.FindAll(gl => gl.EcritureDebitCredit == RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit.credit).Sum(gl => gl.GetMontantDeviseEtrangere(true));
+                        totalDebit = lstDetailsPourInsert.FindAll(gl => gl.EcritureDebitCredit == RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.debit).Sum(gl => gl.GetMontantDeviseEtrangere(true));
+                        TotalCredit = lstDetailsPourInsert.FindAll(gl => gl.EcritureDebitCredit == RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.credit).Sum(gl => gl.GetMontantDeviseEtrangere(true));
                     }
                     else
                     {
-                        totalDebit = lstDetailsPourInsert.FindAll(gl => gl.EcritureDebitCredit == RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit.debit).Sum(gl => gl.GetMontant(true));
-                        TotalCredit = lstDetailsPourInsert.FindAll(gl => gl.EcritureDebitCredit == RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit.credit).Sum(gl => gl.GetMontant(true));
+                        totalDebit = lstDetailsPourInsert.FindAll(gl => gl.EcritureDebitCredit == RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.debit).Sum(gl => gl.GetMontant(true));
+                        TotalCredit = lstDetailsPourInsert.FindAll(gl => gl.EcritureDebitCredit == RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.credit).Sum(gl => gl.GetMontant(true));
                     }
                     decimal differenceAPayer = totalDebit - TotalCredit;
                     // The payable line takes order 1 and balances all the other lines. For
@@ -559,8 +559,8 @@ namespace RENSATIX.Comptabilite
                     // credits.
                     if (isMultiDevise)
                     {
-                        decimal tmpTotalDebit = (lstDetailsPourInsert.FindAll(gl => gl.EcritureDebitCredit == RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit.debit).Sum(gl => gl.GetMontant(true)));
-                        decimal tmpTotalCredit = (lstDetailsPourInsert.FindAll(gl => gl.EcritureDebitCredit == RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit.credit).Sum(gl => gl.GetMontant(true)));
+                        decimal tmpTotalDebit = (lstDetailsPourInsert.FindAll(gl => gl.EcritureDebitCredit == RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.debit).Sum(gl => gl.GetMontant(true)));
+                        decimal tmpTotalCredit = (lstDetailsPourInsert.FindAll(gl => gl.EcritureDebitCredit == RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.credit).Sum(gl => gl.GetMontant(true)));
 
                         // The difference is computed after the payable line was added. A positive
                         // difference is posted as a credit and a negative one as a debit.
@@ -577,7 +577,7 @@ namespace RENSATIX.Comptabilite
                             CompteGL compteGainPerte = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetCompteGL.GetCompteParId(devise.IdCompteGainsPertes.Value, null, null);
                             Fournisseur.FactureFournisseur.GL glEcart = new Fournisseur.FactureFournisseur.GL(0, factureFournisseur.IdFacture, compteGainPerte.IdCompteGL,
                                 ordreInsert, debitCredit,
-                                (RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit)(debitCredit >= 0 ? RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit.credit : RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit.debit));
+                                (RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit)(debitCredit >= 0 ? RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.credit : RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.debit));
                             glEcart.SetMontant(debitCredit, glEcart.EcritureDebitCredit, compteGainPerte.CategorieDuCompte);
                             glEcart.Insert(false);
                         }
@@ -585,7 +585,7 @@ namespace RENSATIX.Comptabilite
                         {
                             Fournisseur.FactureFournisseur.GL glEcart = new Fournisseur.FactureFournisseur.GL(0, factureFournisseur.IdFacture, compteEcartChange.IdCompteGL,
                                 ordreInsert, debitCredit,
-                                (RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit)(debitCredit >= 0 ? RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit.credit : RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit.debit));
+                                (RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit)(debitCredit >= 0 ? RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.credit : RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.debit));
                             glEcart.SetMontant(debitCredit, glEcart.EcritureDebitCredit, compteEcartChange.CategorieDuCompte);
                             glEcart.Insert(false);
                         }
@@ -598,16 +598,16 @@ namespace RENSATIX.Comptabilite
                     decimal totalCredit = decimal.Zero;
                     // In entry mode the lines typed on screen are saved as entered. Total rows and
                     // rows marked for deletion are not stored.
-                    foreach (Fournisseur.FactureFournisseur.GL gl in lstDetailsGL.FindAll(d => d.TypeDeLigne != RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.TypeLigne.total))
+                    foreach (Fournisseur.FactureFournisseur.GL gl in lstDetailsGL.FindAll(d => d.TypeDeLigne != RENSATIX.Comptabilite.EcritureComptable.Detail.TypeLigne.total))
                     {
-                        if (gl.TypeDeLigne == RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.TypeLigne.supprimer)
+                        if (gl.TypeDeLigne == RENSATIX.Comptabilite.EcritureComptable.Detail.TypeLigne.supprimer)
                             continue;
 
                         gl.IdFacture = factureFournisseur.IdFacture;
                         gl.Insert(false);
-                        if (gl.EcritureDebitCredit == RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit.debit)
+                        if (gl.EcritureDebitCredit == RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.debit)
                             totalDebit += gl.GetMontant(true);
-                        else if (gl.EcritureDebitCredit == RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit.credit)
+                        else if (gl.EcritureDebitCredit == RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.credit)
                             totalCredit += gl.GetMontant(true);
                     }
 
@@ -622,8 +622,8 @@ namespace RENSATIX.Comptabilite
                             // The gap line is numbered one after the highest detail order so that
                             // it follows the entered lines.
                             Fournisseur.FactureFournisseur.GL glEcart = new Fournisseur.FactureFournisseur.GL(0, factureFournisseur.IdFacture, compteGainPerte.IdCompteGL,
-                                (Convert.ToInt32(lstDetailsGL.FindAll(d => d.TypeDeLigne == Entites.Comptabilite.EcritureComptable.Detail.TypeLigne.detail).Max(d => d.Ordre)) + 1), differenceAPayer,
-                                (RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit)(differenceAPayer >= 0 ? RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit.credit : RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit.debit));
+                                (Convert.ToInt32(lstDetailsGL.FindAll(d => d.TypeDeLigne == RENSATIX.Comptabilite.EcritureComptable.Detail.TypeLigne.detail).Max(d => d.Ordre)) + 1), differenceAPayer,
+                                (RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit)(differenceAPayer >= 0 ? RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.credit : RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.debit));
                             glEcart.SetMontant(differenceAPayer, glEcart.EcritureDebitCredit, compteGainPerte.CategorieDuCompte);
                             glEcart.MontantDeviseEtrangere = 0;
                             glEcart.Insert(true);
@@ -631,8 +631,8 @@ namespace RENSATIX.Comptabilite
                         else if (compteAPayerPourFacture.IdDevise != parametreCompta.IdDeviseDefaut)
                         {
                             Fournisseur.FactureFournisseur.GL glEcart = new Fournisseur.FactureFournisseur.GL(0, factureFournisseur.IdFacture, compteEcartChange.IdCompteGL,
-                                (Convert.ToInt32(lstDetailsGL.FindAll(d => d.TypeDeLigne == Entites.Comptabilite.EcritureComptable.Detail.TypeLigne.detail).Max(d => d.Ordre)) + 1), differenceAPayer,
-                                (RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit)(differenceAPayer >= 0 ? RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit.credit : RENSATIX.Entites.Comptabilite.EcritureComptable.Detail.DebitCredit.debit));
+                                (Convert.ToInt32(lstDetailsGL.FindAll(d => d.TypeDeLigne == RENSATIX.Comptabilite.EcritureComptable.Detail.TypeLigne.detail).Max(d => d.Ordre)) + 1), differenceAPayer,
+                                (RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit)(differenceAPayer >= 0 ? RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.credit : RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.debit));
                             glEcart.SetMontant(differenceAPayer, glEcart.EcritureDebitCredit, compteEcartChange.CategorieDuCompte);
                             glEcart.MontantDeviseEtrangere = 0;
                             glEcart.Insert(true);

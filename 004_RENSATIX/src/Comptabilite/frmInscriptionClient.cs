@@ -465,7 +465,7 @@ namespace RENSATIX.Comptabilite
                 // Any earlier total row is removed first, so there is at most one total line and
                 // it is always last.
                 lstDetails.RemoveAll(d => d.TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.total);
-                Client.InscriptionClient.Detail total = new Client.InscriptionClient.Detail(0, 0, 0, 0, decimal.Zero, Entites.EcritureComptable.Detail.DebitCredit.debit, decimal.Zero, string.Empty, string.Empty, Client.InscriptionClient.Detail.TypeLigne.total);
+                Client.InscriptionClient.Detail total = new Client.InscriptionClient.Detail(0, 0, 0, 0, decimal.Zero, RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.debit, decimal.Zero, string.Empty, string.Empty, Client.InscriptionClient.Detail.TypeLigne.total);
 
                 total.TotalDebit = lstDetails.FindAll(d => d.TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.detail && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.debit).Sum(d => d.MtnDeviseEtrangere > decimal.Zero ? d.MtnDeviseEtrangere : d.GetMontant(true));
                 total.TotalCredit = lstDetails.FindAll(d => d.TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.detail && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.credit).Sum(d => d.MtnDeviseEtrangere > decimal.Zero ? d.MtnDeviseEtrangere : d.GetMontant(true));
@@ -1740,7 +1740,7 @@ namespace RENSATIX.Comptabilite
 
                 // Each stored line is copied with its side swapped and the same amount, which
                 // cancels the original in the ledger.
-                Client.InscriptionClient.Detail dr = new Client.InscriptionClient.Detail(0, reversement.IdInscriptionClient, d.IdCompte, d.Ordre, decimal.Zero, d.EcritureDebitCredit == Entites.EcritureComptable.Detail.DebitCredit.debit ? Entites.EcritureComptable.Detail.DebitCredit.credit : Entites.EcritureComptable.Detail.DebitCredit.debit, d.DescriptionCompte);
+                Client.InscriptionClient.Detail dr = new Client.InscriptionClient.Detail(0, reversement.IdInscriptionClient, d.IdCompte, d.Ordre, decimal.Zero, d.EcritureDebitCredit == RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.debit ? RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.credit : RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.debit, d.DescriptionCompte);
                 dr.SetMontant(d.GetMontant(false), dr.EcritureDebitCredit, c.CategorieDuCompte);
                 dr.Insert();
             }

@@ -326,9 +326,9 @@ namespace RENSATIX.Comptabilite
                     if (gl != null)
                     {
                         decimal montant_actuel = gl.GetMontant(false);
-                        gl.SetMontant(montant_actuel, Entites.Comptabilite.EcritureComptable.Detail.DebitCredit.credit, CompteGL.Categorie.passif);
+                        gl.SetMontant(montant_actuel, RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.credit, CompteGL.Categorie.passif);
 
-                        gl.Update(commande, recevable.IdCompteDepot, Entites.Comptabilite.EcritureComptable.Detail.DebitCredit.credit);
+                        gl.Update(commande, recevable.IdCompteDepot, RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.credit);
                     }
                 }
             }
@@ -439,7 +439,7 @@ namespace RENSATIX.Comptabilite
                     decimal? taux_de_change = null;
                     Entites.Parametre.Comptabilite para2 = new Entites.Parametre.Comptabilite(commande);
                     Client.InscriptionClient inscriptionClient = Singleton.GetInstance.GetDatabase2.GetInscriptionClient.GetInscriptionParIdFacture(commande, facture.IdFacture);
-                    Entites.Recevable recevable = Singleton.GetInstance.GetDatabase2.GetRecevable.GetRecevableParId(commande, inscriptionClient.IdRecevable);
+                    RENSATIX.Comptabilite.Recevable recevable = Singleton.GetInstance.GetDatabase2.GetRecevable.GetRecevableParId(commande, inscriptionClient.IdRecevable);
                     Client c = Singleton.GetInstance.GetDatabase2.GetClient.GetClientParId(commande, inscriptionClient.IdClient);
 
                     // A receivable in a currency other than the default one needs an exchange
@@ -565,11 +565,11 @@ namespace RENSATIX.Comptabilite
                 }
                 else
                 {
-                    List<Entites.Client.AdresseExpedition> lstAdr = Singleton.GetInstance.GetDatabase.GetClient.GetLstAdresseExpeditionPourAffichage(client.IdClient);
+                    List<RENSATIX.Comptabilite.Client.AdresseExpedition> lstAdr = Singleton.GetInstance.GetDatabase.GetClient.GetLstAdresseExpeditionPourAffichage(client.IdClient);
 
                     if (lstAdr.Count == 1)
                     {
-                        Entites.Client.AdresseExpedition adr = lstAdr[0];
+                        RENSATIX.Comptabilite.Client.AdresseExpedition adr = lstAdr[0];
 
                         if (Langue.IsAnglais())
                             mess = string.Format(

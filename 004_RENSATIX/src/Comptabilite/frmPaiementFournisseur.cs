@@ -13,6 +13,8 @@ using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
 using RENSATIX.Properties;
 using Stream = System.IO.Stream;
+using Paiement = RENSATIX.Comptabilite.Fournisseur.Paiement;
+using FactureFournisseur = RENSATIX.Comptabilite.Fournisseur.FactureFournisseur;
 
 #endregion
 
@@ -755,7 +757,7 @@ namespace RENSATIX.Comptabilite
                         maCnx.MySqlCommande, Auth.Usager.Id);
                 #region Vérification
 
-                Fournisseur.Fournisseur fourn = null;
+                Fournisseur fourn = null;
                 // An empty number becomes −1, which matches no payment, so the save takes the
                 // insert path.
                 int numeroPmt = Convert.ToInt32(string.IsNullOrWhiteSpace(txtNumero.Text)
@@ -1356,7 +1358,7 @@ namespace RENSATIX.Comptabilite
             using (Connexion maCnx = new Connexion(true))
             {
                 maCnx.MySqlCommande.Connection.Open();
-                Fournisseur.Fournisseur fourn =
+                Fournisseur fourn =
                     Entites.Singleton.GetInstance.GetDatabase2.GetFournisseur.GetFournisseurParNumero(
                         maCnx.MySqlCommande,
                         txtFournisseur.Text.Trim());
@@ -2028,7 +2030,7 @@ namespace RENSATIX.Comptabilite
                         cmbSuccursale.SelectedValue = paiementEnCours.IdSuccursale;
                         cmbSuccursale.SelectedIndexChanged += cmbSuccursale_SelectedIndexChanged;
 
-                        Fournisseur.Fournisseur fournisseur =
+                        Fournisseur fournisseur =
                             Entites.Singleton.GetInstance.GetDatabase2.GetFournisseur.GetFournisseurParId(
                                 maCnx.MySqlCommande,
                                 paiementEnCours.IdFournisseur, false);
@@ -2655,11 +2657,11 @@ namespace RENSATIX.Comptabilite
 
             #region Creer le dictionnaire du fournisseur et paiements
 
-            Fournisseur.Fournisseur fournisseur =
+            Fournisseur fournisseur =
                 Entites.Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParId(pmt.IdFournisseur,
                     true);
-            Dictionary<Fournisseur.Fournisseur, List<Paiement>> dicPmt =
-                new Dictionary<Fournisseur.Fournisseur, List<Paiement>>();
+            Dictionary<Fournisseur, List<Paiement>> dicPmt =
+                new Dictionary<Fournisseur, List<Paiement>>();
             List<Paiement> lstPmt = new List<Paiement> {pmt};
             dicPmt.Add(fournisseur, lstPmt);
 
@@ -2947,7 +2949,7 @@ namespace RENSATIX.Comptabilite
                 }
                 else if (!string.IsNullOrWhiteSpace(txtFournisseur.Text) && chkFiltrerParSuccursale.Checked)
                 {
-                    Fournisseur.Fournisseur fourn =
+                    Fournisseur fourn =
                         Entites.Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParNumero(txtFournisseur.Text.Trim());
                     if (fourn != null)
                         RemplirTbl(true, fourn.IdFournisseur);
@@ -3073,7 +3075,7 @@ namespace RENSATIX.Comptabilite
                     detPmtRenverser.Insert(maCnx.MySqlCommande);
                 }
 
-                Fournisseur.Fournisseur fourn = Entites.Singleton.GetInstance.GetDatabase2.GetFournisseur
+                Fournisseur fourn = Entites.Singleton.GetInstance.GetDatabase2.GetFournisseur
                     .GetFournisseurParId(maCnx.MySqlCommande, pmt.IdFournisseur, false);
                 Parametre.Comptabilite paramCompta =
                     new Parametre.Comptabilite(maCnx.MySqlCommande, null, null);
@@ -3139,7 +3141,7 @@ namespace RENSATIX.Comptabilite
                 }
                 else if (!string.IsNullOrWhiteSpace(txtFournisseur.Text))
                 {
-                    Fournisseur.Fournisseur fourn =
+                    Fournisseur fourn =
                         Entites.Singleton.GetInstance.GetDatabase2.GetFournisseur.GetFournisseurParNumero(
                             maCnx.MySqlCommande,
                             txtFournisseur.Text.Trim());
@@ -3192,7 +3194,7 @@ namespace RENSATIX.Comptabilite
 
             #region Charger les variables
 
-            Fournisseur.Fournisseur fourn =
+            Fournisseur fourn =
                 Entites.Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParId(pmt.IdFournisseur,
                     true);
             Parametre.Comptabilite paramCompta = new Parametre.Comptabilite(null, null);
@@ -3248,7 +3250,7 @@ namespace RENSATIX.Comptabilite
             DevExpress.XtraReports.UI.XtraReport rapport;
             if (payableFournisseur.IdChequeFournisseurDefaut > 0)
             {
-                Entites.Template templateCheque =
+                RENSATIX.Comptabilite.Template templateCheque =
                     Entites.Singleton.GetInstance.GetDatabase.GetTemplate.GetTemplate(
                         payableFournisseur.IdChequeFournisseurDefaut, null, null);
                 if (templateCheque.Langue == Entites.Parametre.Langue.anglais)

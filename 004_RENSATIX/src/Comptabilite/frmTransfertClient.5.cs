@@ -18,7 +18,7 @@ namespace RENSATIX.Comptabilite
             // as the new-row line or a stale row count, get no value.
             if (e.RowIndex > -1 && e.RowIndex < lstInscriptionsGL.Count)
             {
-                RENSATIX.Client.TransfertClient.InscriptionGL isc = lstInscriptionsGL[e.RowIndex];
+                RENSATIX.Comptabilite.Client.TransfertClient.InscriptionGL isc = lstInscriptionsGL[e.RowIndex];
                 switch (dgvInscriptionsGL.Columns[e.ColumnIndex].Name)
                 {
                     case "ColTypeInscriptionGL":
@@ -108,23 +108,23 @@ namespace RENSATIX.Comptabilite
             // nothing.
             if (e.RowIndex > -1 && e.RowIndex < lstInscriptionsGL.Count)
             {
-                if (lstInscriptionsGL[e.RowIndex].TypeDeLigne == RENSATIX.Client.TransfertClient.InscriptionGL.TypeLigne.entete)
+                if (lstInscriptionsGL[e.RowIndex].TypeDeLigne == RENSATIX.Comptabilite.Client.TransfertClient.InscriptionGL.TypeLigne.entete)
                 {
                     if (dgvInscriptionsGL.Columns[e.ColumnIndex].Name == "ColNumeroInscriptionGL")
                     {
-                        if (lstInscriptionsGL[e.RowIndex].ModuleClient == RENSATIX.Client.TransfertClient.InscriptionGL.Module.transaction)
+                        if (lstInscriptionsGL[e.RowIndex].ModuleClient == RENSATIX.Comptabilite.Client.TransfertClient.InscriptionGL.Module.transaction)
                         {
                             frmInscriptionClient form = new frmInscriptionClient(lstInscriptionsGL[e.RowIndex].IdInscription);
                             form.ShowDialog();
                         }
-                        else if (lstInscriptionsGL[e.RowIndex].ModuleClient == RENSATIX.Client.TransfertClient.InscriptionGL.Module.paiementEtEscomptePaiement ||
-                                 lstInscriptionsGL[e.RowIndex].ModuleClient == RENSATIX.Client.TransfertClient.InscriptionGL.Module.reglementDepot)
+                        else if (lstInscriptionsGL[e.RowIndex].ModuleClient == RENSATIX.Comptabilite.Client.TransfertClient.InscriptionGL.Module.paiementEtEscomptePaiement ||
+                                 lstInscriptionsGL[e.RowIndex].ModuleClient == RENSATIX.Comptabilite.Client.TransfertClient.InscriptionGL.Module.reglementDepot)
                         {
                             frmPaiementClient form = new frmPaiementClient(lstInscriptionsGL[e.RowIndex].IdInscription, "");
                             form.ShowDialog();
                         }
-                        else if (lstInscriptionsGL[e.RowIndex].ModuleClient == RENSATIX.Client.TransfertClient.InscriptionGL.Module.echantillon ||
-                                 lstInscriptionsGL[e.RowIndex].ModuleClient == RENSATIX.Client.TransfertClient.InscriptionGL.Module.reglementEchantillon)
+                        else if (lstInscriptionsGL[e.RowIndex].ModuleClient == RENSATIX.Comptabilite.Client.TransfertClient.InscriptionGL.Module.echantillon ||
+                                 lstInscriptionsGL[e.RowIndex].ModuleClient == RENSATIX.Comptabilite.Client.TransfertClient.InscriptionGL.Module.reglementEchantillon)
                         {
                             frmEchantillons form = new frmEchantillons(Convert.ToString(lstInscriptionsGL[e.RowIndex].IdInscription));
                             form.ShowDialog();

@@ -323,7 +323,7 @@ namespace RENSATIX.Ensemble_produits
             {
                 if (cat != null && cat.ModeDeReservation != Entites.Categories.ModeReservation.nonApplicable && stcklink != null)
                 {
-                    Entites.GetDatabase.StructInventaire inv = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stcklink.id, Auth.IdSuccursale);
+                    Entites.GetDatabase.StructInventaire inv = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stcklink.id, Auth.IdSuccursale, false);
                     // Quantity on order is taken off the available quantity before comparing, e.g.
                     // disponible 10 with encommande 4 leaves 6 usable.
                     inv.disponible = inv.disponible - inv.encommande;
@@ -388,7 +388,7 @@ namespace RENSATIX.Ensemble_produits
             {
                 if (cat != null && cat.ModeDeReservation != Entites.Categories.ModeReservation.nonApplicable && stcklink != null)
                 {
-                    Entites.GetDatabase.StructInventaire inv = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stcklink.id, Auth.IdSuccursale);
+                    Entites.GetDatabase.StructInventaire inv = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stcklink.id, Auth.IdSuccursale, false);
                     inv.disponible = inv.disponible - inv.encommande;
                     decimal qviennentdetr;
                     qviennentdetr = 0;
@@ -433,7 +433,7 @@ namespace RENSATIX.Ensemble_produits
                 //Un produit a IgnorerReserve saute le controle des reserves
                 if (stcklink != null && cat != null && cat.ModeDeReservation != Entites.Categories.ModeReservation.nonApplicable && prod != null && !prod.IgnorerReserve)
                 {
-                    Entites.GetDatabase.StructInventaire inv = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stcklink.id, transactionEnCours.IdSuccursale);
+                    Entites.GetDatabase.StructInventaire inv = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stcklink.id, transactionEnCours.IdSuccursale, false);
                     Entites.Transaction.Detail detailOrigin = null;
                     if (dtl.IdLigneTransaction > 0)
                     {

@@ -15,7 +15,7 @@ namespace RENSATIX.Entites
         /// These values are stored as integers in mode_reservation. The gaps are part of the stored
         /// meaning, so existing numbers must not be changed.
         /// </summary>
-        public enum ModeReservation { genereStock = 0, reserveQteDisponible = 2, nonApplicable = 3 }
+        public enum ModeReservation { genereStock = 0, reserveQteDisponible = 2, nonApplicable = 3, Paysagiste = 1 }
         /// <summary>
         /// Stored as integers in retour. Keep the explicit values stable.
         /// </summary>

@@ -143,7 +143,7 @@ namespace RENSATIX.Entites
                         if (!dataReader.IsDBNull(20)) detailCommande.SurchargeAchat = dataReader.GetDecimal(20);
                         if (!dataReader.IsDBNull(21)) detailCommande.CoutDeviseEtrangere = dataReader.GetDecimal(21);
                         if (!dataReader.IsDBNull(22)) detailCommande.QuantiteMC = dataReader.GetDecimal(22);
-                        detailCommande.ConversionMetreCarre = (Produit.TypeConversion)dataReader.GetInt16(23);
+                        detailCommande.ConversionMetreCarre = (Entites.Produit.TypeConversion)dataReader.GetInt16(23);
                         if (!dataReader.IsDBNull(24)) detailCommande.IdExterneFournisseur = dataReader.GetInt32(24);
 
                         //Info de la transaction

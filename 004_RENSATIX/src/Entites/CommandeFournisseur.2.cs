@@ -200,7 +200,7 @@ GROUP BY dtl.idlignecommande;";
                         dtlCommande.CoutDeviseEtrangere = data.GetDecimal(21);
                     if (!data.IsDBNull(22))
                         dtlCommande.QuantiteMC = data.GetDecimal(22);
-                    dtlCommande.ConversionMetreCarre = (Produit.TypeConversion)data.GetInt16(23);
+                    dtlCommande.ConversionMetreCarre = (Entites.Produit.TypeConversion)data.GetInt16(23);
                     if (!data.IsDBNull(24))
                         dtlCommande.IdExterneFournisseur = data.GetInt32(24);
                     // GetOrdinal returns the first column named description, meaning
@@ -219,7 +219,7 @@ GROUP BY dtl.idlignecommande;";
                     dtlCommande.DescriptionProduitFr = data.GetString(33);
                     // Overwrites the conversion read from column 23 with column 34; in the first
                     // half of the union both come from the same column.
-                    dtlCommande.ConversionMetreCarre = (Produit.TypeConversion)data.GetInt16(34);
+                    dtlCommande.ConversionMetreCarre = (Entites.Produit.TypeConversion)data.GetInt16(34);
                     dtlCommande.StatutDemande = (DetailCommande.DemandeModification.StatutDemande)data.GetInt16(35);
                     dtlCommande.TypeDeLigne = (DetailCommande.TypeLigne)data.GetInt16(36);
                     if (!data.IsDBNull(37))
@@ -306,7 +306,7 @@ GROUP BY dtl.idlignecommande;";
                         dtlCommande.CoutDeviseEtrangere = data.GetDecimal(21);
                     if (!data.IsDBNull(22))
                         dtlCommande.QuantiteMC = data.GetDecimal(22);
-                    dtlCommande.ConversionMetreCarre = (Produit.TypeConversion)data.GetInt16(23);
+                    dtlCommande.ConversionMetreCarre = (Entites.Produit.TypeConversion)data.GetInt16(23);
                     if (!data.IsDBNull(24))
                         dtlCommande.IdExterneFournisseur = data.GetInt32(24);
                     if (!data.IsDBNull(data.GetOrdinal("description")))
@@ -380,7 +380,7 @@ GROUP BY dtl.idlignecommande;";
                         Ligne.CoutDeviseEtrangere = data.GetDecimal(20);
                     if (!data.IsDBNull(21))
                         Ligne.QuantiteMC = data.GetDecimal(21);
-                    Ligne.ConversionMetreCarre = (Produit.TypeConversion)data.GetInt16(22);
+                    Ligne.ConversionMetreCarre = (Entites.Produit.TypeConversion)data.GetInt16(22);
                     if (!data.IsDBNull(23))
                         Ligne.Description = data.GetString(23);
                     listLignes.Add(Ligne);

@@ -441,7 +441,7 @@ namespace RENSATIX.Entites
 
             public bool InscritGL { get; set; }
 
-            public Paiement(int idEchanPaiement, int idEchan, DateTime date, int idModePaiement, decimal mtn, int idUser, bool trans, string factAcomba, int idSucc, int idRec, int idPer, bool impactGL, bool inscritGL, int? idterminalpaiement, string refidterminalpaiement)
+            public Paiement(int idEchanPaiement, int idEchan, DateTime date, int idModePaiement, decimal mtn, int idUser, bool trans, string factAcomba, int idSucc, int idRec, int idPer, bool impactGL, bool inscritGL, int? idterminalpaiement = null, string refidterminalpaiement = null)
             {
                 this.idEchantillonPaiement = idEchanPaiement;
                 this.idEchantillon = idEchan;

@@ -19,7 +19,7 @@ namespace RENSATIX.Entites
             /// </summary>
             /// <param name="commande"></param>
             /// <returns></returns>
-            public List<Facture> GetLstDetailsFacturePourExportation(MySqlCommand commande)
+            public List<Comptabilite.Fournisseur.FactureFournisseur.Exportation.Facture> GetLstDetailsFacturePourExportation(MySqlCommand commande)
             {
                 // Three row sources are stacked with UNION ALL, so each branch must return the
                 // same 11 columns in the same order and with compatible types. The reader below
@@ -64,10 +64,10 @@ namespace RENSATIX.Entites
                                         "join transactions as t on t.idtransactions = dtlTransac.idtransaction " +
                                         "where dtl.idinstallation_detaille is null;";
                 MySqlDataReader lireEnregistrements = commande.ExecuteReader();
-                List<Facture> lstDtl = new List<Facture>();
+                List<Comptabilite.Fournisseur.FactureFournisseur.Exportation.Facture> lstDtl = new List<Comptabilite.Fournisseur.FactureFournisseur.Exportation.Facture>();
                 while (lireEnregistrements.Read())
                 {
-                    Facture factureAExp = new Facture();
+                    Comptabilite.Fournisseur.FactureFournisseur.Exportation.Facture factureAExp = new Comptabilite.Fournisseur.FactureFournisseur.Exportation.Facture();
                     factureAExp.IdFacture = lireEnregistrements.GetInt32(0);
                     factureAExp.Reference = lireEnregistrements.GetString(1);
                     factureAExp.CodeProduit = lireEnregistrements.GetString(2);
@@ -98,7 +98,7 @@ namespace RENSATIX.Entites
             /// method name. A payment split over several invoices therefore yields several rows
             /// that share a date and method.
             /// </summary>
-            public List<Paiement> GetLstPaiementsPourExportation(MySqlCommand commande)
+            public List<Comptabilite.Fournisseur.FactureFournisseur.Exportation.Paiement> GetLstPaiementsPourExportation(MySqlCommand commande)
             {
                 // The discount is defaulted to 0 with ifnull so that GetDecimal on column 3 never
                 // meets a null.
@@ -108,10 +108,10 @@ namespace RENSATIX.Entites
                                        "join fournisseur_s_paiement as pmt on pmt.idfournisseur_paiement = dtl.idfournisseur_paiement " +
                                        "join mode_paiement_s as mp on mp.idmode_paiement = pmt.idmode_paiement;";
                 MySqlDataReader lireEnregistrements = commande.ExecuteReader();
-                List<Paiement> lstDtl = new List<Paiement>();
+                List<Comptabilite.Fournisseur.FactureFournisseur.Exportation.Paiement> lstDtl = new List<Comptabilite.Fournisseur.FactureFournisseur.Exportation.Paiement>();
                 while (lireEnregistrements.Read())
                 {
-                    Paiement pmtAExp = new Paiement();
+                    Comptabilite.Fournisseur.FactureFournisseur.Exportation.Paiement pmtAExp = new Comptabilite.Fournisseur.FactureFournisseur.Exportation.Paiement();
                     pmtAExp.IdFacture = lireEnregistrements.GetInt32(0);
                     pmtAExp.Date = lireEnregistrements.GetDateTime(1);
                     pmtAExp.Montant = lireEnregistrements.GetDecimal(2);

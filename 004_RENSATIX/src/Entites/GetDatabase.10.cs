@@ -234,8 +234,8 @@ namespace RENSATIX.Entites
 
                     // The reception type parameters come from the enum, so the SQL filters stay in
                     // step with the values cast back when reading column 7.
-                    cmd.Parameters.Add("@comm", MySqlConnector.MySqlDbType.Int16).Value = Reception.TypeReception.commande;
-                    cmd.Parameters.Add("@trans", MySqlConnector.MySqlDbType.Int16).Value = Reception.TypeReception.transfert;
+                    cmd.Parameters.Add("@comm", MySqlConnector.MySqlDbType.Int16).Value = Entites.Reception.TypeReception.commande;
+                    cmd.Parameters.Add("@trans", MySqlConnector.MySqlDbType.Int16).Value = Entites.Reception.TypeReception.transfert;
                     cmd.Parameters.Add("@idLigneTransac", MySqlConnector.MySqlDbType.Int32).Value = idLigneTransac;
 
                     // Rows are grouped by IdLocRec, one row per reception location. Every transfer
@@ -253,7 +253,7 @@ namespace RENSATIX.Entites
 
                     while (reader.Read())
                     {
-                        lst.Add(new Transaction.VMReception(reader.GetDateTime(0), reader.GetString(1), reader.GetString(2), reader.GetDecimal(3), reader.GetString(4), reader.GetString(5), reader.GetString(6), (Reception.TypeReception)(int)reader.GetInt16(7)));
+                        lst.Add(new Transaction.VMReception(reader.GetDateTime(0), reader.GetString(1), reader.GetString(2), reader.GetDecimal(3), reader.GetString(4), reader.GetString(5), reader.GetString(6), (Entites.Reception.TypeReception)(int)reader.GetInt16(7)));
                     }
 
                     cmd.Connection.Close();

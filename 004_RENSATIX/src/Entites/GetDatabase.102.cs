@@ -24,9 +24,9 @@ namespace RENSATIX.Entites
                     MySqlCommand cmd = connexion.MySqlCommande;
                     cmd.Parameters.Add("@typeFS", MySqlDbType.Int16).Value = (int)TypesEntite.FournisseurService;
                     cmd.Parameters.Add("@transporteur", MySqlDbType.Int16).Value = (int)Comptabilite.Fournisseur.Type.FTransporteur;
-                    cmd.Parameters.Add("@livreur", MySqlDbType.Int16).Value = (int)Usager.TypeEmploye.Livreur;
-                    cmd.Parameters.Add("@installateurext", MySqlDbType.Int16).Value = (int)Usager.TypeEmploye.Installateur_ext;
-                    cmd.Parameters.Add("@installateurint", MySqlDbType.Int16).Value = (int)Usager.TypeEmploye.Installateur_int;
+                    cmd.Parameters.Add("@livreur", MySqlDbType.Int16).Value = (int)Entites.Usager.TypeEmploye.Livreur;
+                    cmd.Parameters.Add("@installateurext", MySqlDbType.Int16).Value = (int)Entites.Usager.TypeEmploye.Installateur_ext;
+                    cmd.Parameters.Add("@installateurint", MySqlDbType.Int16).Value = (int)Entites.Usager.TypeEmploye.Installateur_int;
 
                     // Rows are read by position, so f.* must keep the column order of
                     // fournisseur_s. The extra ifnull column comes after them and is read at index
@@ -227,7 +227,7 @@ namespace RENSATIX.Entites
                         Comptabilite.Fournisseur fourn = new Comptabilite.Fournisseur(rdr.GetInt32(0), rdr.GetString(1), rdr.GetString(2), rdr.GetString(3), rdr.GetString(4), rdr.GetString(5), rdr.GetString(6), (Comptabilite.Fournisseur.Type)rdr.GetInt16(8));
                         // u.type_employe is NULL when no user is linked to the supplier. Then
                         // TypeEmployer keeps its default.
-                        if (!rdr.IsDBNull(9)) fourn.TypeEmployer = (Usager.TypeEmploye)rdr.GetInt16(9);
+                        if (!rdr.IsDBNull(9)) fourn.TypeEmployer = (Entites.Usager.TypeEmploye)rdr.GetInt16(9);
                         fourn.Actif = Convert.ToBoolean(rdr.GetInt16(10));
                         lstFourn.Add(fourn);
                     }
@@ -253,9 +253,9 @@ namespace RENSATIX.Entites
                     if (typeFourn > -1) cmd.Parameters.Add("@type", MySqlDbType.Int16).Value = typeFourn;
                     cmd.Parameters.Add("@typeService", MySqlDbType.Int16).Value = (int)Comptabilite.Fournisseur.Type.FS;
                     cmd.Parameters.Add("@typeEmploye", MySqlDbType.Int16).Value = (int)Comptabilite.Fournisseur.Type.Employe;
-                    cmd.Parameters.Add("@livreur", MySqlDbType.Int16).Value = (int)Usager.TypeEmploye.Livreur;
-                    cmd.Parameters.Add("@installateurext", MySqlDbType.Int16).Value = (int)Usager.TypeEmploye.Installateur_ext;
-                    cmd.Parameters.Add("@installateurint", MySqlDbType.Int16).Value = (int)Usager.TypeEmploye.Installateur_int;
+                    cmd.Parameters.Add("@livreur", MySqlDbType.Int16).Value = (int)Entites.Usager.TypeEmploye.Livreur;
+                    cmd.Parameters.Add("@installateurext", MySqlDbType.Int16).Value = (int)Entites.Usager.TypeEmploye.Installateur_ext;
+                    cmd.Parameters.Add("@installateurint", MySqlDbType.Int16).Value = (int)Entites.Usager.TypeEmploye.Installateur_int;
                     cmd.CommandText = "select f.idfournisseur, f.numero, ifnull(f.cle_tri, '') Tri, ifnull(f.nom, '') Nom, " +
                                       "concat(f.adresse, ' ', f.ville, ' (', p.nom_an, ' ', py.nom_an, ') ', f.code_postal) Adresse, " +
                                       "ifnull((select group_concat(t.numero separator ', ') from fournisseur_s_telephone as t where t.idfournisseur = f.idfournisseur), '') Tel, " +

@@ -58,7 +58,7 @@ namespace RENSATIX.Entites
                         if (!lect.IsDBNull(15)) detail.CoutDeviseEtrangere = lect.GetDecimal(15);
                         // The stored conversion code is cast straight to the enum. A value with no
                         // matching member passes through unchanged.
-                        detail.ConversionMetreCarre = (Produit.TypeConversion)lect.GetInt16(16);
+                        detail.ConversionMetreCarre = (Entites.Produit.TypeConversion)lect.GetInt16(16);
                         detail.IdCategorie = lect.GetInt32(17);
                         detail.IdCompteGLAchat = lect.GetInt32(18);
                         if (!lect.IsDBNull(19)) detail.Largeur = lect.GetDecimal(19);

@@ -6,6 +6,7 @@ using System.Text;
 using WELMEVEX;
 using MySqlConnector;
 using System.Windows.Forms;
+using static RENSATIX.Entites.Transaction;
 
 namespace RENSATIX.Entites
 {

@@ -176,9 +176,9 @@ namespace RENSATIX.Entites
                         // Depending on the branch, this holds a journal detail id, a supplier
                         // payment id or an invoice id; Module tells them apart.
                         aff.IdDetail = rdr.GetInt32(1);
-                        aff.Module = (EcritureComptable.Module)rdr.GetInt16(2);
-                        aff.TypeEcriture = (EcritureComptable.TypeEcritureComptable)rdr.GetInt16(3);
-                        aff.TypeInscription = (EcritureComptable.TypeInscription)rdr.GetInt16(4);
+                        aff.Module = (RENSATIX.Comptabilite.EcritureComptable.Module)rdr.GetInt16(2);
+                        aff.TypeEcriture = (RENSATIX.Comptabilite.EcritureComptable.TypeEcritureComptable)rdr.GetInt16(3);
+                        aff.TypeInscription = (RENSATIX.Comptabilite.EcritureComptable.TypeInscription)rdr.GetInt16(4);
                         aff.Date = rdr.GetDateTime(5);
                         aff.Numero = rdr.GetString(6);
                         aff.Cheque = rdr.GetString(7);
@@ -186,7 +186,7 @@ namespace RENSATIX.Entites
                             aff.Description = rdr.GetString(8);
                         aff.Montant = rdr.GetDecimal(9);
                         aff.ModePaiement = rdr.GetString(10);
-                        aff.DebitCredit = (EcritureComptable.Detail.DebitCredit)rdr.GetInt16(11);
+                        aff.DebitCredit = (RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit)rdr.GetInt16(11);
                         // The canceled flag is stored as a small integer, and any non-zero value
                         // reads as true.
                         aff.ChequeAnnule = Convert.ToBoolean(rdr.GetInt16(12));
@@ -271,7 +271,7 @@ namespace RENSATIX.Entites
                     {
                         template = new Comptabilite.Template(rdr.GetInt32(0), rdr.GetString(1), rdr.GetString(2),
                                                                             (Comptabilite.Template.Type)rdr.GetInt16(3), (RENSATIX.Comptabilite.Template.AffichageParDefault)rdr.GetInt16(4),
-                                                                            (Parametre.Langue)rdr.GetInt16(5), Methodes.DeCompressByteArray((byte[])rdr.GetValue(6)));
+                                                                            (Parametre.Langue)rdr.GetInt16(5), Methodes.DeCompressByteArray((byte[])rdr.GetValue(6)), null);
 
                         // The user column is optional and only set when it is not null.
                         if (!rdr.IsDBNull(7))
@@ -316,7 +316,7 @@ namespace RENSATIX.Entites
                     {
                         template = new Comptabilite.Template(rdr.GetInt32(0), rdr.GetString(1), rdr.GetString(2),
                                                                             (Comptabilite.Template.Type)rdr.GetInt16(3), (RENSATIX.Comptabilite.Template.AffichageParDefault)rdr.GetInt16(4),
-                                                                            (Parametre.Langue)rdr.GetInt16(5), Methodes.DeCompressByteArray((byte[])rdr.GetValue(6)));
+                                                                            (Parametre.Langue)rdr.GetInt16(5), Methodes.DeCompressByteArray((byte[])rdr.GetValue(6)), null);
 
                         if (!rdr.IsDBNull(7))
                             template.IdUsager = rdr.GetInt32(7);
@@ -356,7 +356,7 @@ namespace RENSATIX.Entites
                     {
                         Comptabilite.Template template = new Comptabilite.Template(rdr.GetInt32(0), rdr.GetString(1), rdr.GetString(2),
                                                                             (Comptabilite.Template.Type)rdr.GetInt16(3), (RENSATIX.Comptabilite.Template.AffichageParDefault)rdr.GetInt16(4),
-                                                                            (Parametre.Langue)rdr.GetInt16(5));
+                                                                            (Parametre.Langue)rdr.GetInt16(5), null);
                         if (!rdr.IsDBNull(6))
                             template.IdUsager = rdr.GetInt32(6);
                         lstTemplates.Add(template);
@@ -387,7 +387,7 @@ namespace RENSATIX.Entites
                     {
                         Comptabilite.Template template = new Comptabilite.Template(rdr.GetInt32(0), rdr.GetString(1), rdr.GetString(2),
                                                                             (Comptabilite.Template.Type)rdr.GetInt16(3), (RENSATIX.Comptabilite.Template.AffichageParDefault)rdr.GetInt16(4),
-                                                                            (Parametre.Langue)rdr.GetInt16(5));
+                                                                            (Parametre.Langue)rdr.GetInt16(5), null);
                         if (!rdr.IsDBNull(6))
                             template.IdUsager = rdr.GetInt32(6);
                         lstTemplates.Add(template);
@@ -478,7 +478,7 @@ namespace RENSATIX.Entites
 
                     while (rdr.Read())
                     {
-                        DeclarationDesTaxes.CompteGL cpt = new DeclarationDesTaxes.CompteGL(rdr.GetInt32(0), (CompteGL.Categorie)rdr.GetInt16(1),
+                        DeclarationDesTaxes.CompteGL cpt = new DeclarationDesTaxes.CompteGL(rdr.GetInt32(0), (RENSATIX.Comptabilite.CompteGL.Categorie)rdr.GetInt16(1),
                             rdr.GetString(2), rdr.GetString(3), Convert.ToBoolean(rdr.GetInt16(4)), rdr.GetString(5), Convert.ToBoolean(rdr.GetInt16(6)));
                         if (!rdr.IsDBNull(7))
                             cpt.Selectionner = Convert.ToBoolean(rdr.GetInt16(7));

@@ -272,7 +272,7 @@ namespace RENSATIX.Entites
             /// supplier, supplier, then client. The extra columns start at index 27, after the 27
             /// columns of ase.*.
             /// </summary>
-            public List<AppelService> GetLstAppelServicePourTableauDeBord(int idClient, int idFournisseurService, string numeroFournisseur,
+            public List<Entites.AppelService> GetLstAppelServicePourTableauDeBord(int idClient, int idFournisseurService, string numeroFournisseur,
                 int typeAppel, DateTime du, DateTime au,
                 bool fournisseurServiceImportant, bool fournisseurImportant, bool clientImportant)
             {
@@ -344,12 +344,12 @@ namespace RENSATIX.Entites
 
                     cmd.Connection.Open();
                     var dr = cmd.ExecuteReader();
-                    var lst = new List<AppelService>();
+                    var lst = new List<Entites.AppelService>();
                     while (dr.Read())
                     {
                         // The reader indexes 0 to 25 follow the column order of appelservice. A
                         // change to that table shifts every index after the change.
-                        AppelService appel = new AppelService(dr.GetInt32(0), dr.GetInt32(1),
+                        Entites.AppelService appel = new Entites.AppelService(dr.GetInt32(0), dr.GetInt32(1),
                             dr.GetString(2), dr.GetInt32(3), dr.GetString(4), dr.GetInt32(5),
                             dr.GetInt32(6), dr.GetDateTime(7), dr.GetDateTime(8),
                             dr.GetInt32(9), dr.GetDateTime(10), dr.GetDateTime(11), dr.GetInt32(12), dr.GetString(13),

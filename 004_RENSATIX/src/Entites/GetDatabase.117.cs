@@ -16,7 +16,7 @@ namespace RENSATIX.Entites
             /// Returns service calls that are not closed and have no activity yet, so a follow-up
             /// can be created for each one. The result is an empty list when none qualify.
             /// </summary>
-            public List<AppelService> GetLstAppelServicePourUpdate()
+            public List<Entites.AppelService> GetLstAppelServicePourUpdate()
             {
                 // Connexion is disposed when the using block ends, even if reading throws partway
                 // through the rows.
@@ -31,14 +31,14 @@ namespace RENSATIX.Entites
 
                         cmd.Connection.Open();
                         MySqlDataReader Reader = cmd.ExecuteReader();
-                        List<AppelService> lst = new List<AppelService>();
+                        List<Entites.AppelService> lst = new List<Entites.AppelService>();
                         while (Reader.Read())
                         {
                             // The positions 0 to 25 follow the column order of appelservice,
                             // because the query uses select *. Adding or reordering a column in
                             // that table shifts every index here and in the joined activity
                             // columns that follow.
-                            AppelService appelService = new AppelService(Reader.GetInt32(0), Reader.GetInt32(1), Reader.GetString(2), Reader.GetInt32(3), Reader.GetString(4), Reader.GetInt32(5), Reader.GetInt32(6), Reader.GetDateTime(7), Reader.GetDateTime(8), Reader.GetInt32(9), Reader.GetDateTime(10), Reader.GetDateTime(11), Reader.GetInt32(12), Reader.GetString(13), Reader.GetString(14), Reader.GetDouble(15), Reader.GetDouble(16), Reader.GetString(17), Reader.GetString(18), Reader.GetString(19), Reader.GetString(20), Reader.GetString(21), Reader.GetString(22), Reader.GetString(23), Reader.GetInt32(24), Reader.GetInt32(25));
+                            Entites.AppelService appelService = new Entites.AppelService(Reader.GetInt32(0), Reader.GetInt32(1), Reader.GetString(2), Reader.GetInt32(3), Reader.GetString(4), Reader.GetInt32(5), Reader.GetInt32(6), Reader.GetDateTime(7), Reader.GetDateTime(8), Reader.GetInt32(9), Reader.GetDateTime(10), Reader.GetDateTime(11), Reader.GetInt32(12), Reader.GetString(13), Reader.GetString(14), Reader.GetDouble(15), Reader.GetDouble(16), Reader.GetString(17), Reader.GetString(18), Reader.GetString(19), Reader.GetString(20), Reader.GetString(21), Reader.GetString(22), Reader.GetString(23), Reader.GetInt32(24), Reader.GetInt32(25));
                             // Column 26 can be null. When it is, dateDu keeps whatever value the
                             // constructor gave it.
                             if (!Reader.IsDBNull(26)) appelService.dateDu = Reader.GetDateTime(26);
@@ -207,7 +207,7 @@ namespace RENSATIX.Entites
                             if (!Reader.IsDBNull(20)) detailCommande.SurchargeAchat = Reader.GetDecimal(20);
                             if (!Reader.IsDBNull(21)) detailCommande.CoutDeviseEtrangere = Reader.GetDecimal(21);
                             if (!Reader.IsDBNull(22)) detailCommande.QuantiteMC = Reader.GetDecimal(22);
-                            detailCommande.ConversionMetreCarre = (Produit.TypeConversion)Reader.GetInt16(23);
+                            detailCommande.ConversionMetreCarre = (Entites.Produit.TypeConversion)Reader.GetInt16(23);
                             if (!Reader.IsDBNull(24)) detailCommande.IdExterneFournisseur = Reader.GetInt32(24);
                             // Description is looked up by name instead of by position. GetOrdinal
                             // returns the first column with that name.

@@ -208,7 +208,7 @@ namespace RENSATIX.Entites
                         if (rappel.IdTransaction > 0)
                         {
                             Facturation.Transaction tran = get.GetFacturation.GetTransactionParId(rappel.IdTransaction, database, address, pooling);
-                            Client cli = get.GetClient.GetClientParId(tran.IdClient, database, address, pooling);
+                            RENSATIX.Comptabilite.Client cli = get.GetClient.GetClientParId(tran.IdClient, database, address, pooling);
                             string info = string.Empty;
 
 
@@ -216,7 +216,7 @@ namespace RENSATIX.Entites
                             // first name and last name are joined. The four shipping lines then
                             // follow, on a new line and separated by tabs, and Trim removes the
                             // edges when the outer parts are empty.
-                            info = string.Format("{0} - {1} - ", tran.Reference, cli.TypeDeClient == Client.TypeClient.compagnie ? cli.Nom : cli.Prenom + " " + cli.Nom);
+                            info = string.Format("{0} - {1} - ", tran.Reference, cli.TypeDeClient == RENSATIX.Comptabilite.Client.TypeClient.compagnie ? cli.Nom : cli.Prenom + " " + cli.Nom);
                             info += string.Format("\n{0}", tran.ExpedieA1);
                             info += string.Format("\t{0}", tran.ExpedieA2);
                             info += string.Format("\t{0}", tran.ExpedieA3);
@@ -250,7 +250,7 @@ namespace RENSATIX.Entites
             ///  Parametre database et address sont a null par defaut pour se connecter a la db par defaut,
             ///  sinon, les valeurs sont passees pour se connecter a une autre db.
             /// </summary>
-            public List<Fournisseur.Note> GetLstRappelFournisseur(int idUser, bool futur, bool pooling = true, string database = null, string address = null)
+            public List<RENSATIX.Comptabilite.Fournisseur.Note> GetLstRappelFournisseur(int idUser, bool futur, bool pooling = true, string database = null, string address = null)
             {
                 using (Connexion cn = new Connexion(database, address, pooling))
                 {
@@ -272,11 +272,11 @@ namespace RENSATIX.Entites
                     commande.Connection.Open();
                     var reader = commande.ExecuteReader();
 
-                    List<Fournisseur.Note> lstnote = new List<Fournisseur.Note>();
+                    List<RENSATIX.Comptabilite.Fournisseur.Note> lstnote = new List<RENSATIX.Comptabilite.Fournisseur.Note>();
 
                     while (reader.Read())
                     {
-                        Fournisseur.Note note = new Fournisseur.Note(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetString(3), reader.GetString(4), reader.GetDateTime(5), (Fournisseur.Note.Type)reader.GetInt16(6), Convert.ToBoolean(reader.GetInt16(7)), null);
+                        RENSATIX.Comptabilite.Fournisseur.Note note = new RENSATIX.Comptabilite.Fournisseur.Note(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetString(3), reader.GetString(4), reader.GetDateTime(5), (RENSATIX.Comptabilite.Fournisseur.Note.Type)reader.GetInt16(6), Convert.ToBoolean(reader.GetInt16(7)), null);
                         if (!reader.IsDBNull(8)) note.DateRappel = reader.GetDateTime(8);
                         note.IdUsagerRappel = reader.GetInt32(9);
                         if (!reader.IsDBNull(10))
@@ -364,7 +364,7 @@ namespace RENSATIX.Entites
             ///  Parametre database et address sont a null par defaut pour se connecter a la db par defaut,
             ///  sinon, les valeurs sont passees pour se connecter a une autre db.
             /// </summary>
-            public List<Fournisseur.Attestation> GetLstRappelAttestationFournisseur(int idUser, bool futur, bool pooling = true, string database = null, string address = null)
+            public List<RENSATIX.Comptabilite.Fournisseur.Attestation> GetLstRappelAttestationFournisseur(int idUser, bool futur, bool pooling = true, string database = null, string address = null)
             {
                 using (Connexion cn = new Connexion(database, address, pooling))
                 {
@@ -385,17 +385,17 @@ namespace RENSATIX.Entites
                     commande.Connection.Open();
                     var reader = commande.ExecuteReader();
 
-                    List<Fournisseur.Attestation> lstatt = new List<Fournisseur.Attestation>();
+                    List<RENSATIX.Comptabilite.Fournisseur.Attestation> lstatt = new List<RENSATIX.Comptabilite.Fournisseur.Attestation>();
                     while (reader.Read())
                     {
-                        Fournisseur.Attestation attestation = new Fournisseur.Attestation(reader.GetInt32(0), reader.GetInt32(1));
+                        RENSATIX.Comptabilite.Fournisseur.Attestation attestation = new RENSATIX.Comptabilite.Fournisseur.Attestation(reader.GetInt32(0), reader.GetInt32(1));
                         attestation.DateRecu = reader.GetDateTime(2);
                         attestation.DateEcheance = reader.GetDateTime(3);
                         if (!reader.IsDBNull(4))
                             attestation.DateValidation = reader.GetDateTime(4);
                         if (!reader.IsDBNull(5))
                             attestation.Note = reader.GetString(5);
-                        attestation.StatutAttestation = (Fournisseur.Attestation.Statut)reader.GetInt16(6);
+                        attestation.StatutAttestation = (RENSATIX.Comptabilite.Fournisseur.Attestation.Statut)reader.GetInt16(6);
                         if (!reader.IsDBNull(7))
                             attestation.PieceJointe = reader.GetString(7);
                         attestation.IdUsagerRappel = reader.GetInt32(8);
@@ -425,7 +425,7 @@ namespace RENSATIX.Entites
                 }
             }
 
-            public Client.Note GetLastNoteParIdActivite(int idactivite)
+            public RENSATIX.Comptabilite.Client.Note GetLastNoteParIdActivite(int idactivite)
             {
                 using (Connexion cn = new Connexion(true))
                 {
@@ -444,8 +444,8 @@ namespace RENSATIX.Entites
 
                     if (reader.Read())
                     {
-                        note = new Client.Note(reader.GetInt32(0), reader.GetInt32(1), reader.GetString(2),
-                                        reader.GetString(3), reader.GetDateTime(4), (Client.Note.Type)reader.GetInt16(5),
+                        note = new RENSATIX.Comptabilite.Client.Note(reader.GetInt32(0), reader.GetInt32(1), reader.GetString(2),
+                                        reader.GetString(3), reader.GetDateTime(4), (RENSATIX.Comptabilite.Client.Note.Type)reader.GetInt16(5),
                                         Convert.ToBoolean(reader.GetInt16(6)), reader.GetInt32(7), null, (Activite.Status)
                                         reader.GetInt16(10), (Activite.Category)reader.GetInt16(13));
 
@@ -463,7 +463,7 @@ namespace RENSATIX.Entites
                 }
             }
 
-            public List<Client.Activite> GetLstNoteRappel(int idUser, bool futur)
+            public List<RENSATIX.Comptabilite.Client.Activite> GetLstNoteRappel(int idUser, bool futur)
             {
                 using (Connexion cn = new Connexion(true))
                 {
@@ -484,11 +484,11 @@ namespace RENSATIX.Entites
                     commande.Connection.Open();
                     var reader = commande.ExecuteReader();
 
-                    List<Client.Activite> lstnote = new List<Client.Activite>();
+                    List<RENSATIX.Comptabilite.Client.Activite> lstnote = new List<RENSATIX.Comptabilite.Client.Activite>();
 
                     while (reader.Read())
                     {
-                        Client.Activite note = new Client.Activite(reader.GetInt32(0), reader.GetInt32(2), reader.GetInt32(1),
+                        RENSATIX.Comptabilite.Client.Activite note = new RENSATIX.Comptabilite.Client.Activite(reader.GetInt32(0), reader.GetInt32(2), reader.GetInt32(1),
                             (Activite.Category)reader.GetInt16(3), (Activite.Status)reader.GetInt16(4), (Activite.TypeActivite)reader.GetInt16(7), reader.GetDateTime(5),
                             reader.GetInt32(8));
 

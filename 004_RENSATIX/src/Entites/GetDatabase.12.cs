@@ -8,6 +8,7 @@ using System.Linq;
 using System.Security.Principal;
 using System.Windows.Forms;
 using static RENSATIX.Comptabilite.EcritureComptable.Detail;
+using static RENSATIX.Entites.Transaction;
 
 namespace RENSATIX.Entites
 {

@@ -18,7 +18,7 @@ namespace RENSATIX.Entites
         {
             public List<Transaction> GetLstTransactionPourRecherche(DateTime? date, TypeDeTransaction? typeTransac, string strReference, string strDateTransac, string facture, string strDateFacture, string client, string vendeur, string livreA, bool ficheClient)
             {
-                List<Usager.Division> divisions = null;
+                List<Entites.Usager.Division> divisions = null;
                 Parametre parametre = new Parametre();
                 if (parametre.FacturationParDivision)
                     divisions = Singleton.GetInstance.GetDatabase.GetUsager.GetLstDivisionsParUsager(Auth.Usager.Id);

@@ -27,7 +27,7 @@ namespace RENSATIX.Entites
             {
                 // Stays null unless billing is by division; the read loop only dereferences it
                 // under that same setting.
-                List<Division> divisions = null;
+                List<Entites.Division> divisions = null;
                 var getDatabase = new GetDatabase();
                 // The passed pooling flag is ignored here; the parameters are always read with
                 // pooling enabled.

@@ -334,7 +334,7 @@ namespace RENSATIX.Entites
 
                        // The cast to ControleDeLaQuantite does not check the value. A number with
                        // no matching member still comes through as that raw number.
-                       ctrlQtyVendue = new Categories.ControleQteVendueFournisseur(dr.GetInt32(0), dr.GetInt32(1), (Produit.ControleDeLaQuantite)(dr.GetInt16(2))); 
+                       ctrlQtyVendue = new Categories.ControleQteVendueFournisseur(dr.GetInt32(0), dr.GetInt32(1), (Entites.Produit.ControleDeLaQuantite)(dr.GetInt16(2))); 
                     }
                     connexion.MySqlCommande.Connection.Close();
                     connexion.MySqlCommande.Parameters.Clear();
@@ -355,7 +355,7 @@ namespace RENSATIX.Entites
                     MySqlDataReader dr = cmd.ExecuteReader();
                     List<Categories.ControleQteVendueFournisseur> lstControleQteCat = new List<Categories.ControleQteVendueFournisseur>();
                     while (dr.Read()) {
-                        Categories.ControleQteVendueFournisseur ctrlQtyVendue = new Categories.ControleQteVendueFournisseur(dr.GetInt32(0), dr.GetInt32(1), (Produit.ControleDeLaQuantite)(dr.GetInt16(2)));
+                        Categories.ControleQteVendueFournisseur ctrlQtyVendue = new Categories.ControleQteVendueFournisseur(dr.GetInt32(0), dr.GetInt32(1), (Entites.Produit.ControleDeLaQuantite)(dr.GetInt16(2)));
                         ctrlQtyVendue.NomFournisseur = dr.GetString(3);
                         lstControleQteCat.Add(ctrlQtyVendue);
                     }

@@ -19,7 +19,7 @@ namespace RENSATIX.Entites
             /// branch of the signed-in user is used. Quantities are totalled across all branches
             /// when ignorerSucc is true.
             /// </summary>
-            public List<Produit.InventaireRecherche> RechercheInventaireConsultation(bool ignorerSucc, int? produit, string motsCles, bool actif, bool afficherQteDisp, string codefournisseur, string codecategorie, bool regarderCodeProduitSeulement, bool estanglais, string database = null, string address = null, int? idsucc = null, bool incluretousnumerostock1 = false, bool aucuneincidence = false)
+            public List<Entites.Produit.InventaireRecherche> RechercheInventaireConsultation(bool ignorerSucc, int? produit, string motsCles, bool actif, bool afficherQteDisp, string codefournisseur, string codecategorie, bool regarderCodeProduitSeulement, bool estanglais, string database = null, string address = null, int? idsucc = null, bool incluretousnumerostock1 = false, bool aucuneincidence = false)
             {
                 using (var connexion = new Connexion(database, address, true))
                 {
@@ -178,11 +178,11 @@ namespace RENSATIX.Entites
                     cmd.Connection.Open();
                     var reader = cmd.ExecuteReader();
 
-                    var listeStock = new List<Produit.InventaireRecherche>();
+                    var listeStock = new List<Entites.Produit.InventaireRecherche>();
 
                     while (reader.Read())
                     {
-                        Produit.InventaireRecherche stock = new Produit.InventaireRecherche();
+                        Entites.Produit.InventaireRecherche stock = new Entites.Produit.InventaireRecherche();
                         stock.IdStock = reader.GetInt32(0);
                         // The stock number is read as an integer and stored as text.
                         stock.NumeroStock = Convert.ToString(reader.GetInt32(1));

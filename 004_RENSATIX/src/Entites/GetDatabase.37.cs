@@ -290,7 +290,7 @@ namespace RENSATIX.Entites
             /// <param name="database">Nom base de donnee</param>
             /// <param name="address">addresse connexion</param>
             /// <returns></returns>
-            public bool LivraisonEstDansRoutageMobile(int idlivraison, List<TypeEntite> lstStatut , string database = null, string address = null)
+            public bool LivraisonEstDansRoutageMobile(int idlivraison, List<Entites.TypeEntite> lstStatut , string database = null, string address = null)
             {
                 using (Connexion cnn = new Connexion(database, address, true))
                 {

@@ -11,7 +11,7 @@ namespace RENSATIX.Entites
         public partial class Livraison
         {
             public List<LivraisonsLocalisation.Traite> GetLstTraiteParLivraisonMobile(int idLiv, int idSucc,
-                bool nepasafficherinstallationtasbleaubord, List<TypeEntite> lstStatut, List<Succursale> lstSucc, bool estanglais, bool provientfeuilleroute,
+                bool nepasafficherinstallationtasbleaubord, List<Entites.TypeEntite> lstStatut, List<Entites.Succursale> lstSucc, bool estanglais, bool provientfeuilleroute,
                 string database = null, string address = null)
             {
                 using (var c = new Connexion(database, address))
@@ -119,7 +119,7 @@ namespace RENSATIX.Entites
                         // "A-12 (Nord)" when branch 3 is named Nord.
                         if (livtraite.TypeLine == LivraisonsLocalisation.Traite.TypeLigne.detail && !string.IsNullOrWhiteSpace(livtraite.Localisation))
                         {
-                            var succ = lstSucc.Find(s => s.numero == livtraite.IdSuccursale);
+                            Entites.Succursale succ = lstSucc.Find(s => s.numero == livtraite.IdSuccursale);
                             if (succ != null)
                                 livtraite.Localisation = string.Format("{0} ({1})", livtraite.Localisation, succ.nom);
                         }
@@ -127,7 +127,7 @@ namespace RENSATIX.Entites
                         // TypeLoc may be NULL on detail rows when the localisation has no Type, so
                         // it is read only when present.
                         if(!Reader.IsDBNull(24))
-                            livtraite.TypeLocalisation = (Localisation.Type)Reader.GetInt16(24);
+                            livtraite.TypeLocalisation = (Entites.Localisation.Type)Reader.GetInt16(24);
 
                         lstTraite.Add(livtraite);
                     }
@@ -146,7 +146,7 @@ namespace RENSATIX.Entites
             /// that occurrence and to the related occurrences of the same assignment.
             /// </summary>
             public void UpdateStatutEtDateLivraisonMobile(int idLiv, int statut, int idOccIns, DateTime dateIns, int idOccLiv, 
-                DateTime dateLiv, SuiviHoraire.Provenance prov, List<TypeEntite> lstStatut, 
+                DateTime dateLiv, SuiviHoraire.Provenance prov, List<Entites.TypeEntite> lstStatut, 
                 string database = null, string address = null, bool creernouvelleoccurence = false)
             {
                 using (var c = new Connexion(database, address))
@@ -304,7 +304,7 @@ namespace RENSATIX.Entites
             /// delivery date instead of looking them up from the occurrence.
             /// </summary>
             public void UpdateOccurenceConnexeLivraisons(int idlivraison, int statut, int idocc, int idass, 
-                List<TypeEntite> lstStatut, DateTime dateLiv, bool estlivraisonavantinstallation, string database = null, string address = null)
+                List<Entites.TypeEntite> lstStatut, DateTime dateLiv, bool estlivraisonavantinstallation, string database = null, string address = null)
             {
                 using (var c = new Connexion(database, address))
                 {

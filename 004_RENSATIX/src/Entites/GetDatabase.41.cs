@@ -30,7 +30,7 @@ namespace RENSATIX.Entites
             /// same column list in the same order, because the reader below reads columns by
             /// position (0 to 37).
             /// </summary>
-            public List<RENSATIX.VirtualMode.VmLivraisonNonSorti> GetLstLivraisonNonSortiTableauBordExpedition(DateTime? aPartireDe, int idSucc, List<TypeEntite> lstStatuts,
+            public List<RENSATIX.VirtualMode.VmLivraisonNonSorti> GetLstLivraisonNonSortiTableauBordExpedition(DateTime? aPartireDe, int idSucc, List<Entites.TypeEntite> lstStatuts,
                 bool nepasafficherinstallationtableaubord, bool estAnglais, int prochainJours, bool exclureexpedie, bool exclureblemis, bool exclurepap, bool exclurepapef, DateTime du, DateTime au, bool appliquerdate,
                     string motscles, bool seulementNonLivres, bool affichertout, int typehoraire, string motsclesproduit, string numeroLivraison, String database = null, String address = null)
             {

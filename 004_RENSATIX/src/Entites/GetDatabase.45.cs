@@ -117,7 +117,7 @@ namespace RENSATIX.Entites
                         // their defaults in that case.
                         if (!rd.IsDBNull(18))
                             en.BoiteParPalette = rd.GetDecimal(18);
-                        en.ControleDeLaQuantiteVendue = (Produit.ControleDeLaQuantite)rd.GetInt16(19);
+                        en.ControleDeLaQuantiteVendue = (Entites.Produit.ControleDeLaQuantite)rd.GetInt16(19);
                         // Built as "Address, City" then the first phone number on a new line; the
                         // phone subquery returns an empty string when the supplier has none, so
                         // GetString never sees null.
@@ -125,7 +125,7 @@ namespace RENSATIX.Entites
                         if (!rd.IsDBNull(23))
                             en.Poid = rd.GetDecimal(23);
                         if (!rd.IsDBNull(24))
-                            en.MesurePoid = (Produit.MesurePoid)rd.GetInt16(24);
+                            en.MesurePoid = (Entites.Produit.MesurePoid)rd.GetInt16(24);
                         lst.Add(en);
                     }
                     // The parameters are cleared because the command belongs to the connection

@@ -58,7 +58,7 @@ namespace RENSATIX.Entites
 						if (!Rd.IsDBNull(20)) dtlComm.SurchargeAchat = Rd.GetDecimal(20);
 						if (!Rd.IsDBNull(21)) dtlComm.CoutDeviseEtrangere = Rd.GetDecimal(21);
 						if (!Rd.IsDBNull(22)) dtlComm.QuantiteMC = Rd.GetDecimal(22);
-						dtlComm.ConversionMetreCarre = (Produit.TypeConversion)Rd.GetInt16(23);
+						dtlComm.ConversionMetreCarre = (Entites.Produit.TypeConversion)Rd.GetInt16(23);
                         if (!Rd.IsDBNull(24)) dtlComm.IdExterneFournisseur = Rd.GetInt32(24);
                         if (!Rd.IsDBNull(Rd.GetOrdinal("description"))) dtlComm.Description = Rd.GetString(Rd.GetOrdinal("description"));
 
@@ -136,7 +136,7 @@ namespace RENSATIX.Entites
 						if (!Rd.IsDBNull(20)) dtlComm.SurchargeAchat = Rd.GetDecimal(20);
 						if (!Rd.IsDBNull(21)) dtlComm.CoutDeviseEtrangere = Rd.GetDecimal(21);
 						if (!Rd.IsDBNull(22)) dtlComm.QuantiteMC = Rd.GetDecimal(22);
-						dtlComm.ConversionMetreCarre = (Produit.TypeConversion)Rd.GetInt16(23);
+						dtlComm.ConversionMetreCarre = (Entites.Produit.TypeConversion)Rd.GetInt16(23);
                         if (!Rd.IsDBNull(24)) dtlComm.IdExterneFournisseur = Rd.GetInt32(24);
                         // Looking the column up by name means the value comes from whichever
                         // column the reader reports first under that name, so dtl.description must
@@ -153,7 +153,7 @@ namespace RENSATIX.Entites
                         // Ordinal 34 holds dtl.conversion_metre_carre again (0 for cancelled
                         // lines), so this overwrites the value read from ordinal 23 with the same
                         // value for live lines.
-                        dtlComm.ConversionMetreCarre = (Produit.TypeConversion)Rd.GetInt16(34);
+                        dtlComm.ConversionMetreCarre = (Entites.Produit.TypeConversion)Rd.GetInt16(34);
                         dtlComm.StatutDemande = (DetailCommande.DemandeModification.StatutDemande)Rd.GetInt16(35);
                         dtlComm.TypeDeLigne = (DetailCommande.TypeLigne)Rd.GetInt16(36);
                         if (!Rd.IsDBNull(37)) dtlComm.CodeFournisseur = Rd.GetString(37);
@@ -195,7 +195,7 @@ namespace RENSATIX.Entites
                 }
             }
 
-            public Stock GetStockExistantSurLaCommande(int idCommande, int idLigneCommande, int idProduit, double cout, string database = null, string address = null)
+            public Entites.Stock GetStockExistantSurLaCommande(int idCommande, int idLigneCommande, int idProduit, double cout, string database = null, string address = null)
             {
                 using (Connexion Cnx = new Connexion(database, address))
                 {
@@ -216,7 +216,7 @@ namespace RENSATIX.Entites
                     MySqlDataReader Rd = Cmd.ExecuteReader();
 
                     // Stays null when no other matching line has stock yet.
-                    Stock stk = null;
+                    Entites.Stock stk = null;
 
                     if(Rd.Read())
                     {
@@ -234,7 +234,7 @@ namespace RENSATIX.Entites
 
                         // The Stock constructor takes the columns of stock.* by position; columns
                         // 20 to 22 and 24 may be NULL and are passed as null or an empty string.
-                        stk = new Stock(Rd.GetInt32(0), Rd.GetInt32(1), Rd.GetInt32(2), Rd.GetDateTime(3), Rd.GetDateTime(4), Rd.GetString(5), Rd.GetString(6), Rd.GetDouble(7),
+                        stk = new Entites.Stock(Rd.GetInt32(0), Rd.GetInt32(1), Rd.GetInt32(2), Rd.GetDateTime(3), Rd.GetDateTime(4), Rd.GetString(5), Rd.GetString(6), Rd.GetDouble(7),
                             Rd.GetDecimal(8), Rd.GetString(9), Rd.GetString(10), Rd.GetDouble(11), Rd.GetDouble(12), Rd.GetInt32(13), Rd.GetDouble(14), Rd.GetDecimal(15), 
                             Rd.GetDecimal(16), Convert.ToBoolean(Rd.GetInt16(17)), Convert.ToBoolean(Rd.GetInt16(18)), Convert.ToBoolean(Rd.GetInt16(19)), Hauteur, Longueur, DateReserve, Rd.GetBoolean(23), Emplacement);
                     }
@@ -314,11 +314,11 @@ namespace RENSATIX.Entites
 						// id; column 20 is cout_devise_etrangere.
 						if (!Rd.IsDBNull(20)) dtlComm.CoutDeviseEtrangere = Rd.GetDecimal(20);
 						if (!Rd.IsDBNull(21)) dtlComm.QuantiteMC = Rd.GetDecimal(21);
-						dtlComm.ConversionMetreCarre = (Produit.TypeConversion)Rd.GetInt16(22);
+						dtlComm.ConversionMetreCarre = (Entites.Produit.TypeConversion)Rd.GetInt16(22);
                         if (!Rd.IsDBNull(23)) dtlComm.Description = Rd.GetString(23);
 
                         if (!Rd.IsDBNull(24)) dtlComm.Poid = Rd.GetDecimal(24);
-                        if (!Rd.IsDBNull(25)) dtlComm.MesurePoid = (Produit.MesurePoid)Rd.GetInt16(25);
+                        if (!Rd.IsDBNull(25)) dtlComm.MesurePoid = (Entites.Produit.MesurePoid)Rd.GetInt16(25);
 
 						LstDtlComm.Add(dtlComm);
                     }

@@ -121,17 +121,17 @@ namespace RENSATIX.Entites
             /// *, so the table's column order is a contract. Column 25 is skipped, photo is left
             /// null, and only columns 32 to 34 accept NULL.
             /// </summary>
-            public List<Usager> GetLstEquipe()
+            public List<Entites.Usager> GetLstEquipe()
             {
                 using Connexion con = new Connexion();
                 MySqlCommand cmd = con.MySqlCommande;
                 cmd.CommandText = "select * from usager where estequipe = 1;";
                 cmd.Connection.Open();
                 MySqlDataReader dataReader = cmd.ExecuteReader();
-                List<Usager> lst = new List<Usager>();
+                List<Entites.Usager> lst = new List<Entites.Usager>();
                 while (dataReader.Read())
                 {
-                    lst.Add(new Usager(dataReader.GetInt32(0), dataReader.GetString(1), dataReader.GetInt32(2), dataReader.GetString(3), dataReader.GetString(4),
+                    lst.Add(new Entites.Usager(dataReader.GetInt32(0), dataReader.GetString(1), dataReader.GetInt32(2), dataReader.GetString(3), dataReader.GetString(4),
                         Convert.ToBoolean(dataReader.GetInt16(5)), Convert.ToBoolean(dataReader.GetInt16(6)), dataReader.GetString(7), dataReader.GetDouble(8), (DefaultMenu)dataReader.GetInt32(9),
                         dataReader.GetString(10), dataReader.GetString(11), dataReader.GetString(12),
                         dataReader.GetBoolean(13), dataReader.GetInt32(14)
@@ -141,11 +141,11 @@ namespace RENSATIX.Entites
                          dataReader.IsDBNull(32) ? null : dataReader.GetTimeSpan(32),
                          dataReader.IsDBNull(33) ? null : dataReader.GetTimeSpan(33),
                          dataReader.IsDBNull(34) ? null : dataReader.GetTimeSpan(34),
-                         photo: null,
-                         avertissementEssai: Convert.ToBoolean(dataReader.GetInt16(36))));
+                         null,
+                         Convert.ToBoolean(dataReader.GetInt16(36))));
                     // Finishes the row just added using the same reader position, before Read
                     // advances it.
-                    Usager.MapAdditionalFields(lst[lst.Count - 1], dataReader);
+                    Entites.Usager.MapAdditionalFields(lst[lst.Count - 1], dataReader);
                 }
 
                 cmd.Connection.Close();

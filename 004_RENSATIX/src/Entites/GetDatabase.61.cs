@@ -258,7 +258,7 @@ namespace RENSATIX.Entites
                     impression.Poid = DataReader.GetDecimal(3);
                     // A NULL weight unit arrives as 0 and is cast to whatever MesurePoid value 0
                     // is.
-                    impression.MesurePoid = (Produit.MesurePoid)DataReader.GetInt16(4);
+                    impression.MesurePoid = (Entites.Produit.MesurePoid)DataReader.GetInt16(4);
                     impression.ContenantTotal = DataReader.GetDecimal(5);
                     impression.BoiteParPalette = DataReader.GetDecimal(6);
 

@@ -18,7 +18,7 @@ namespace RENSATIX.Entites
             /// Lists the open invoice lines for a stock item, one row per line, with reserved
             /// quantity, remaining quantity and a status text formatted for mobile display.
             /// </summary>
-            public List<Transaction.Detail> GetLstReserveEtQteVendueMobile(int idStck, int idSucc, List<TypeEntite> lstStatutIns, bool retourBloque, List<Categories> lstCats, string database, string address, bool isAnglais, Parametre param)
+            public List<Transaction.Detail> GetLstReserveEtQteVendueMobile(int idStck, int idSucc, List<Entites.TypeEntite> lstStatutIns, bool retourBloque, List<Categories> lstCats, string database, string address, bool isAnglais, Parametre param)
             {
                 using (Connexion connexion = new Connexion(database, address))
                 {
@@ -161,7 +161,7 @@ namespace RENSATIX.Entites
             /// Mobile variant of the ignore-reserve list. The remaining quantity is sold minus
             /// shipped, since column 8 is always NULL.
             /// </summary>
-            public List<Transaction.Detail> GetLstReserveEtQteVenduePourIgnorerReserveMobile(int idStck, int idSucc, List<TypeEntite> lstStatutIns, bool retourBloque, List<Categories> lstCats, string database, string address, bool isAnglais, Parametre param)
+            public List<Transaction.Detail> GetLstReserveEtQteVenduePourIgnorerReserveMobile(int idStck, int idSucc, List<Entites.TypeEntite> lstStatutIns, bool retourBloque, List<Categories> lstCats, string database, string address, bool isAnglais, Parametre param)
             {
                 using (Connexion connexion = new Connexion(database, address))
                 {
@@ -419,7 +419,7 @@ namespace RENSATIX.Entites
             /// Builds the latest Stock row of the product from columns read by position. Any change
             /// to the stock table's column order breaks this.
             /// </summary>
-            public Stock GetDernierStockPourProduit(int idProduit, string database = null, string address = null, bool pooling = true)
+            public Entites.Stock GetDernierStockPourProduit(int idProduit, string database = null, string address = null, bool pooling = true)
             {
                 using (Connexion connexion = new Connexion(database, address, pooling))
                 {
@@ -428,7 +428,7 @@ namespace RENSATIX.Entites
                     command.CommandText = "select * from stock where idproduit = @idProd order by id desc limit 1;";
                     command.Connection.Open();
                     MySqlConnector.MySqlDataReader dataReader = command.ExecuteReader();
-                    Stock stock = null;
+                    Entites.Stock stock = null;
                     if (dataReader.Read())
                     {
                         decimal? perTaxeUsager = null;
@@ -447,7 +447,7 @@ namespace RENSATIX.Entites
                         if (!dataReader.IsDBNull(24))
                             plageEmplacement = dataReader.GetString(24);
 
-                        stock = new Stock(dataReader.GetInt32(0), dataReader.GetInt32(1), dataReader.GetInt32(2), dataReader.GetDateTime(3), dataReader.GetDateTime(4), dataReader.GetString(5),
+                        stock = new Entites.Stock(dataReader.GetInt32(0), dataReader.GetInt32(1), dataReader.GetInt32(2), dataReader.GetDateTime(3), dataReader.GetDateTime(4), dataReader.GetString(5),
                         dataReader.GetString(6), dataReader.GetDouble(7), dataReader.GetDecimal(8), dataReader.GetString(9), dataReader.GetString(10), dataReader.GetDouble(11), dataReader.GetDouble(12),
                         dataReader.GetInt32(13), dataReader.GetDouble(14), dataReader.GetDecimal(15), dataReader.GetDecimal(16), Convert.ToBoolean(dataReader.GetInt16(17)), Convert.ToBoolean(dataReader.GetInt16(18)), Convert.ToBoolean(dataReader.GetInt16(19)), perTaxeUsager, montantTaxeUsager, dateDerniereVente, dataReader.GetBoolean(23), plageEmplacement);
                     }

@@ -15,7 +15,7 @@ namespace RENSATIX.Entites
             /// Marks the schedule entries of one assignation after the mobile app records a
             /// delivery, leaving out occurrences already covered by another delivery.
             /// </summary>
-            public void UpdateHoraireDtlPourLivraisonDuMobile(int idLiv, int idOcc, int idAss, int statut, DateTime dateLiv, List<TypeEntite> lstStatut, string database = null, string address = null)
+            public void UpdateHoraireDtlPourLivraisonDuMobile(int idLiv, int idOcc, int idAss, int statut, DateTime dateLiv, List<Entites.TypeEntite> lstStatut, string database = null, string address = null)
             {
                 using (var c = new Connexion(database, address))
                 {
@@ -75,7 +75,7 @@ namespace RENSATIX.Entites
             /// occurrences that already have one are also updated. estlivraisonavantinstallation
             /// and idLiv do not change the statement.
             /// </summary>
-            public void UpdateHoraireDtlPourLivraisonDuMobileSansValidation(int idLiv, int idOcc, int idAss, int statut, DateTime dateLiv, bool estlivraisonavantinstallation, List<TypeEntite> lstStatut, string database = null, string address = null)
+            public void UpdateHoraireDtlPourLivraisonDuMobileSansValidation(int idLiv, int idOcc, int idAss, int statut, DateTime dateLiv, bool estlivraisonavantinstallation, List<Entites.TypeEntite> lstStatut, string database = null, string address = null)
             {
                 using (var c = new Connexion(database, address))
                 {
@@ -162,7 +162,7 @@ namespace RENSATIX.Entites
             /// overlap the range. Any other type returns an empty list without opening a
             /// connection.
             /// </summary>
-            public List<AgendaBloquer> GetLstAgendaBloquer(DateTime datedebut, DateTime datefin, Entites.Horaire.TypeHoraire typeHor, bool estAnglais, string database = null, string address = null)
+            public List<Entites.AgendaBloquer> GetLstAgendaBloquer(DateTime datedebut, DateTime datefin, Entites.Horaire.TypeHoraire typeHor, bool estAnglais, string database = null, string address = null)
             {
                 using (var c = new Connexion(database, address))
                 {
@@ -198,15 +198,15 @@ namespace RENSATIX.Entites
                         type = Entites.Horaire.GetTypeToString(Entites.Horaire.TypeHoraire.rendezvous, estAnglais);
                     }
                     else
-                        return new List<AgendaBloquer>();
+                        return new List<Entites.AgendaBloquer>();
                     c.MySqlCommande.Connection.Open();
                     var r = c.MySqlCommande.ExecuteReader();
-                    var lstAgenda = new List<AgendaBloquer>();
+                    var lstAgenda = new List<Entites.AgendaBloquer>();
                     while (r.Read())
                     {
                         // GetString on column 3 throws when the comment is NULL; the method with
                         // comments below checks IsDBNull for that column.
-                        var ab = new AgendaBloquer(r.GetInt32(0), r.GetDateTime(1), r.GetDateTime(2), r.GetString(3));
+                        Entites.AgendaBloquer ab = new Entites.AgendaBloquer(r.GetInt32(0), r.GetDateTime(1), r.GetDateTime(2), r.GetString(3));
                         // Columns 4 to 7 are stored as small integers; any nonzero value becomes
                         // true.
                         ab.CommentaireInstallation = Convert.ToBoolean(r.GetInt16(4));
@@ -231,7 +231,7 @@ namespace RENSATIX.Entites
             /// Like GetLstAgendaBloquer, but it also returns periods that only carry a comment for
             /// the type, and it reads the suspend flags in columns 8 to 11 as well.
             /// </summary>
-            public List<AgendaBloquer> GetLstAgendaBloquerAvecCommentaires(DateTime datedebut, DateTime datefin, Entites.Horaire.TypeHoraire typeHor, bool estAnglais, string database = null, string address = null)
+            public List<Entites.AgendaBloquer> GetLstAgendaBloquerAvecCommentaires(DateTime datedebut, DateTime datefin, Entites.Horaire.TypeHoraire typeHor, bool estAnglais, string database = null, string address = null)
             {
                 using (var c = new Connexion(database, address))
                 {
@@ -261,13 +261,13 @@ namespace RENSATIX.Entites
                         type = Entites.Horaire.GetTypeToString(Entites.Horaire.TypeHoraire.rendezvous, estAnglais);
                     }
                     else
-                        return new List<AgendaBloquer>();
+                        return new List<Entites.AgendaBloquer>();
                     c.MySqlCommande.Connection.Open();
                     var r = c.MySqlCommande.ExecuteReader();
-                    var lstAgenda = new List<AgendaBloquer>();
+                    var lstAgenda = new List<Entites.AgendaBloquer>();
                     while (r.Read())
                     {
-                        var ab = new AgendaBloquer(r.GetInt32(0), r.GetDateTime(1), r.GetDateTime(2), r.IsDBNull(3) ? "" : r.GetString(3));
+                        Entites.AgendaBloquer ab = new Entites.AgendaBloquer(r.GetInt32(0), r.GetDateTime(1), r.GetDateTime(2), r.IsDBNull(3) ? "" : r.GetString(3));
                         ab.CommentaireInstallation = Convert.ToBoolean(r.GetInt16(4));
                         ab.CommentaireLivraison = Convert.ToBoolean(r.GetInt16(5));
                         ab.CommentaireCueillette = Convert.ToBoolean(r.GetInt16(6));

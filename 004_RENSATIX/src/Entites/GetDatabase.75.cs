@@ -270,7 +270,7 @@ namespace RENSATIX.Entites
             /// <summary>
             /// Va chercher tous les vehicules pour la table
             /// </summary>
-            public List<Entites.Vehicule> GetLstVehiculesPourCmb(List<Succursale> lstSucc, string database = null, string address = null)//V7
+            public List<Entites.Vehicule> GetLstVehiculesPourCmb(List<Entites.Succursale> lstSucc, string database = null, string address = null)//V7
             {
                 using (Connexion cnn = new Connexion(database, address))
                 {
@@ -298,7 +298,7 @@ namespace RENSATIX.Entites
                         // lstSucc, leaves the name as it is.
                         if (vehicule.IdSuccursale > 0)
                         {
-                            Succursale succ = lstSucc.Find(s => s.numero == vehicule.IdSuccursale); //V7
+                            Entites.Succursale succ = lstSucc.Find(s => s.numero == vehicule.IdSuccursale); //V7
                             if (succ != null)
                             {
                                 vehicule.Nom += " | " + succ.nom; //V7
@@ -314,7 +314,7 @@ namespace RENSATIX.Entites
             /// <summary>
             /// Va chercher tous les vehicules pour la table
             /// </summary>
-            public List<Entites.Vehicule> GetLstVehiculesPourInventaireCamion(List<Succursale> lstSucc, string database = null, string address = null)//V7
+            public List<Entites.Vehicule> GetLstVehiculesPourInventaireCamion(List<Entites.Succursale> lstSucc, string database = null, string address = null)//V7
             {
                 using (Connexion cnn = new Connexion(database, address))
                 {
@@ -343,7 +343,7 @@ namespace RENSATIX.Entites
                         // only when the branch id is above 0 and is found in lstSucc.
                         if (vehicule.IdSuccursale > 0)
                         {
-                            Succursale succ = lstSucc.Find(s => s.numero == vehicule.IdSuccursale); //V7
+                            Entites.Succursale succ = lstSucc.Find(s => s.numero == vehicule.IdSuccursale); //V7
                             if (succ != null)
                             {
                                 vehicule.Nom += " | " + succ.nom; //V7

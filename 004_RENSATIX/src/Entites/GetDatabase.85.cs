@@ -94,7 +94,7 @@ namespace RENSATIX.Entites
                         act.DateRappel = reader.GetDateTime(11);
                         // One user lookup per row; a client with many reminders costs as many
                         // extra lookups.
-                        act.Usager_rappel = Usager.GetNomUsagerParId(reader.GetInt32(12));
+                        act.Usager_rappel = Entites.Usager.GetNomUsagerParId(reader.GetInt32(12));
                         // Column 13 is the TypeActivite literal from the union: 0 maps to the
                         // activity label, anything else to the appointment label, each in French
                         // or English by the current language.

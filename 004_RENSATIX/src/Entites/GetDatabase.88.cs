@@ -411,10 +411,10 @@ namespace RENSATIX.Entites
 
 					cmd.Connection.Open();
 					MySqlDataReader reader = cmd.ExecuteReader();
-					TypeEntite banniere = null;
+					Entites.TypeEntite banniere = null;
 					if (reader.Read())
 					{
-						banniere = new TypeEntite(reader.GetInt32(0), reader.GetString(2), reader.GetString(3), (TypesEntite)reader.GetInt16(1), reader.GetInt32(4), reader.GetString(5), reader.GetString(6), reader.GetBoolean(7));
+						banniere = new Entites.TypeEntite(reader.GetInt32(0), reader.GetString(2), reader.GetString(3), (TypesEntite)reader.GetInt16(1), reader.GetInt32(4), reader.GetString(5), reader.GetString(6), reader.GetBoolean(7));
 						// Couleur is set from column 6, the same column already passed to the
 						// constructor.
 						banniere.Couleur = reader.GetString(6);

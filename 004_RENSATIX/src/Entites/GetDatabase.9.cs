@@ -15,7 +15,7 @@ namespace RENSATIX.Entites
 
         public partial class Facturation
         {
-            public Client GetFactureAParIdFacture(int idFacture)
+            public RENSATIX.Comptabilite.Client GetFactureAParIdFacture(int idFacture)
             {
                 using (Connexion c = new Connexion())
                 {
@@ -37,13 +37,13 @@ namespace RENSATIX.Entites
 
                     // This stays null when the invoice has no row in inscription_client, so
                     // callers must handle a null result.
-                    Client aRetourner = null;
+                    RENSATIX.Comptabilite.Client aRetourner = null;
 
                     if (reader.Read())
                     {
                         // Columns read without an IsDBNull check are assumed never to be null. A
                         // null in any of them makes the Get call throw.
-                        aRetourner = new Client(reader.GetInt32(0), reader.GetString(1));
+                        aRetourner = new RENSATIX.Comptabilite.Client(reader.GetInt32(0), reader.GetString(1));
                         if (!reader.IsDBNull(2)) aRetourner.CleTri = reader.GetString(2);
                         if (!reader.IsDBNull(3)) aRetourner.Nom = reader.GetString(3);
                         if (!reader.IsDBNull(4)) aRetourner.Prenom = reader.GetString(4);
@@ -58,7 +58,7 @@ namespace RENSATIX.Entites
                         if (!reader.IsDBNull(13)) aRetourner.IdTypeVente = reader.GetInt32(13);
                         // Small integer columns are cast straight to enums and booleans. For the
                         // booleans, any nonzero value reads as true.
-                        aRetourner.TypeDeClient = (Client.TypeClient)reader.GetInt16(14);
+                        aRetourner.TypeDeClient = (RENSATIX.Comptabilite.Client.TypeClient)reader.GetInt16(14);
                         aRetourner.IdCredit = reader.GetInt32(15);
                         if (!reader.IsDBNull(16)) aRetourner.LimiteCredit = reader.GetDecimal(16);
                         if (!reader.IsDBNull(17)) aRetourner.Courriel = reader.GetString(17);

@@ -12,7 +12,7 @@ namespace RENSATIX.Entites
         public partial class RapportClient
         {
             //---Lste Client
-            public List<Client> GetLstClients(string clientDe, string clientA, bool? actif, int? idVendeur, int typeClient, int idTypeVente, int idBanniere, Client.RapportClient.TriePar triePar, string database = null, string address = null)
+            public List<RENSATIX.Comptabilite.Client> GetLstClients(string clientDe, string clientA, bool? actif, int? idVendeur, int typeClient, int idTypeVente, int idBanniere, RENSATIX.Comptabilite.Client.RapportClient.TriePar triePar, string database = null, string address = null)
             {
                 using (Connexion connexion = new Connexion(database, address))
                 {
@@ -50,18 +50,18 @@ namespace RENSATIX.Entites
                     if (idBanniere > 0) maCommand.CommandText += "and c.idbanniere = @idBan ";
                     // A sort value other than these three adds no ORDER BY, so row order is not
                     // guaranteed.
-                    if (triePar == Client.RapportClient.TriePar.numero) maCommand.CommandText += "order by c.numero;";
-                    else if (triePar == Client.RapportClient.TriePar.nom) maCommand.CommandText += "order by Nom;";
-                    else if (triePar == Client.RapportClient.TriePar.banniere) maCommand.CommandText += "order by Banniere, Nom;";
+                    if (triePar == RENSATIX.Comptabilite.Client.RapportClient.TriePar.numero) maCommand.CommandText += "order by c.numero;";
+                    else if (triePar == RENSATIX.Comptabilite.Client.RapportClient.TriePar.nom) maCommand.CommandText += "order by Nom;";
+                    else if (triePar == RENSATIX.Comptabilite.Client.RapportClient.TriePar.banniere) maCommand.CommandText += "order by Banniere, Nom;";
 
                     maCommand.Connection.Open();
                     MySqlDataReader monReader = maCommand.ExecuteReader();
-                    List<Client> lstClients = new List<Client>();
+                    List<RENSATIX.Comptabilite.Client> lstClients = new List<RENSATIX.Comptabilite.Client>();
                     while (monReader.Read())
                     {
                         // Columns are read by position, so their order must match the select list.
                         // The phone list is the customer's numbers joined with ", ", or empty.
-                        Client client = new Client(monReader.GetInt32(0), monReader.GetString(1));
+                        RENSATIX.Comptabilite.Client client = new RENSATIX.Comptabilite.Client(monReader.GetInt32(0), monReader.GetString(1));
                         client.Nom = Methodes.ToLowerFirstLetterCapitalize(monReader.GetString(2));
                         client.Adresse = Methodes.ToLowerFirstLetterCapitalize(monReader.GetString(3));
                         client.Ville = Methodes.ToLowerFirstLetterCapitalize(monReader.GetString(4));
@@ -82,7 +82,7 @@ namespace RENSATIX.Entites
                 }
             }
             //---Liste Contacts
-            public List<Client> GetLstContacts(string clientDe, string clientA, bool? actif, int? idVendeur, int typeClient, int idTypeVente, int idBanniere, Client.RapportClient.TriePar triePar, string database = null, string address = null)
+            public List<RENSATIX.Comptabilite.Client> GetLstContacts(string clientDe, string clientA, bool? actif, int? idVendeur, int typeClient, int idTypeVente, int idBanniere, RENSATIX.Comptabilite.Client.RapportClient.TriePar triePar, string database = null, string address = null)
             {
                 using (Connexion connexion = new Connexion(database, address))
                 {
@@ -133,16 +133,16 @@ namespace RENSATIX.Entites
                     // The derived table needs the alias x, and sorting outside it orders customer
                     // and contact rows together.
                     maCommand.CommandText += ") x ";
-                    if (triePar == Client.RapportClient.TriePar.numero) maCommand.CommandText += "order by NumClient;";
-                    else if (triePar == Client.RapportClient.TriePar.nom) maCommand.CommandText += "order by Nom;";
-                    else if (triePar == Client.RapportClient.TriePar.banniere) maCommand.CommandText += "order by Banniere, Nom;";
+                    if (triePar == RENSATIX.Comptabilite.Client.RapportClient.TriePar.numero) maCommand.CommandText += "order by NumClient;";
+                    else if (triePar == RENSATIX.Comptabilite.Client.RapportClient.TriePar.nom) maCommand.CommandText += "order by Nom;";
+                    else if (triePar == RENSATIX.Comptabilite.Client.RapportClient.TriePar.banniere) maCommand.CommandText += "order by Banniere, Nom;";
 
                     maCommand.Connection.Open();
                     MySqlDataReader monReader = maCommand.ExecuteReader();
-                    List<Client> lstClients = new List<Client>();
+                    List<RENSATIX.Comptabilite.Client> lstClients = new List<RENSATIX.Comptabilite.Client>();
                     while (monReader.Read())
                     {
-                        Client client = new Client(monReader.GetInt32(0), monReader.GetString(1));
+                        RENSATIX.Comptabilite.Client client = new RENSATIX.Comptabilite.Client(monReader.GetInt32(0), monReader.GetString(1));
                         client.Nom = Methodes.ToLowerFirstLetterCapitalize(monReader.GetString(2));
                         // City and postal code are folded into Adresse as "address, city
                         // POSTALCODE".
@@ -165,7 +165,7 @@ namespace RENSATIX.Entites
             }
 
             //---Lst Factures
-            public List<Client.TransfertClient.Inscription> GetLstFactures(DateTime du, DateTime au, string clientDe, string clientA, bool facture, bool credit, int? idVendeur, bool exclureFactPayees, int idSuccursale, bool exclureFactTaxees, int idProjet, bool exclureInscription, bool seulementInscription, string database = null, string address = null)
+            public List<RENSATIX.Comptabilite.Client.TransfertClient.Inscription> GetLstFactures(DateTime du, DateTime au, string clientDe, string clientA, bool facture, bool credit, int? idVendeur, bool exclureFactPayees, int idSuccursale, bool exclureFactTaxees, int idProjet, bool exclureInscription, bool seulementInscription, string database = null, string address = null)
             {
                 string base_lst = "select ins.idinscription_client IdInscription, f.idtransactions_facture IdFacture, ifnull(f.numero, ins.numero) Numero, ins.date Date, ifnull(t.reference, mt.reference) Reference, " +
                 "if (c.type_client = 1, trim(ifnull(c.nom, '')), trim(concat(ifnull(c.prenom, ''), ' ', ifnull(c.nom, '')))) NomClient, concat(u.prenom, ' ', u.nom) NomVendeur, " +
@@ -236,12 +236,12 @@ namespace RENSATIX.Entites
                         if (idProjet > 0) parameters.Add("@idProj", idProjet, DbType.Int32);
                         // Dapper buffers its results by default, so the returned sequence is a
                         // List and this cast holds; passing buffered: false would make it throw.
-                        List<Client.TransfertClient.Inscription> lstInscrptListeFact = (List<Client.TransfertClient.Inscription>)dbConnection.Query<Client.TransfertClient.Inscription>(base_lst, parameters, commandType: CommandType.Text);
+                        List<RENSATIX.Comptabilite.Client.TransfertClient.Inscription> lstInscrptListeFact = (List<RENSATIX.Comptabilite.Client.TransfertClient.Inscription>)dbConnection.Query<RENSATIX.Comptabilite.Client.TransfertClient.Inscription>(base_lst, parameters, commandType: CommandType.Text);
                         // Entries not tied to an invoice have no subtotal or taxes in the row, so
                         // their totals are computed one entry at a time, one extra call per entry.
                         if (lstInscrptListeFact.FindAll(i => i.IdFacture == null).Count > 0)
                         {
-                            foreach (Client.TransfertClient.Inscription item in lstInscrptListeFact.FindAll(i => i.IdFacture == null))
+                            foreach (RENSATIX.Comptabilite.Client.TransfertClient.Inscription item in lstInscrptListeFact.FindAll(i => i.IdFacture == null))
                             {
                                 GetDatabase.StructTotaux structTotaux = MethodesComptabilite.GetTotauxParInscription(item.IdInscription, database, address);
                                 item.SousTotal = structTotaux.soustotal;
@@ -253,7 +253,7 @@ namespace RENSATIX.Entites
                     }
                 }
             }
-            public List<Client.TransfertClient.Inscription> GetLstFactureParTransactionEnDateDu(int idTransaction, DateTime dateDu)
+            public List<RENSATIX.Comptabilite.Client.TransfertClient.Inscription> GetLstFactureParTransactionEnDateDu(int idTransaction, DateTime dateDu)
             {
                 // Only invoices that are not reversed (renverse null) and dated on or before
                 // dateDu are listed, oldest first.
@@ -276,7 +276,7 @@ namespace RENSATIX.Entites
                     var parameters = new DynamicParameters();
                     parameters.Add("@date", dateDu.Date, DbType.Date);
                     parameters.Add("@idTransac", idTransaction, DbType.Int32);
-                    List<Client.TransfertClient.Inscription> lstInscrptListeFact = (List<Client.TransfertClient.Inscription>)dbConnection.Query<Client.TransfertClient.Inscription>(cmd, parameters, commandType: CommandType.Text);
+                    List<RENSATIX.Comptabilite.Client.TransfertClient.Inscription> lstInscrptListeFact = (List<RENSATIX.Comptabilite.Client.TransfertClient.Inscription>)dbConnection.Query<RENSATIX.Comptabilite.Client.TransfertClient.Inscription>(cmd, parameters, commandType: CommandType.Text);
                     return lstInscrptListeFact;
                 }
             }

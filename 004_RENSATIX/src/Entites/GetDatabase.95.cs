@@ -24,7 +24,7 @@ namespace RENSATIX.Entites
             /// before date. Each non-zero or non-blank argument adds one filter; zero, null or
             /// blank means no filter on that field.
             /// </summary>
-            public List<InscriptionGL> GetLstInscriptionPaiementGL(DateTime date, int idRec, EcritureComptable.TypeInscription? type, string numero, string facture, string dateSaisie,
+            public List<InscriptionGL> GetLstInscriptionPaiementGL(DateTime date, int idRec, RENSATIX.Comptabilite.EcritureComptable.TypeInscription? type, string numero, string facture, string dateSaisie,
                 string client, string noCompte, string compte, decimal mtn, int idDev, int idSuccursale)
             {
                 // dateSaisie is read as year (4 digits), then month (2), then day (2). 8
@@ -331,7 +331,7 @@ namespace RENSATIX.Entites
             /// cash-count differences, dated on or before date. It uses the same filter rules as
             /// the payment list.
             /// </summary>
-            public List<InscriptionGL> GetLstInscriptionReglementEscomptetGL(DateTime date, int idRec, EcritureComptable.TypeInscription? type, string numero, string facture,
+            public List<InscriptionGL> GetLstInscriptionReglementEscomptetGL(DateTime date, int idRec, RENSATIX.Comptabilite.EcritureComptable.TypeInscription? type, string numero, string facture,
                 string dateSaisie, string client, string noCompte, string compte, decimal mtn, int idDev, int idSuccursale)
             {
                 int year = 0;

@@ -118,7 +118,7 @@ namespace RENSATIX.Entites
             /// <summary>
             /// Retourne le benefice net en date ou a un duree de temps precis (complet tous succursales inclus si le parametre idSuccursale n'est pas cree ou 0) (Etat des resultats)
             /// </summary>
-            public decimal GetBeneficeNet(Comptabilite.Exercice exercice, DateTime? date, Exercice.Periode periodeDeFin, int idSuccursale = 0)
+            public decimal GetBeneficeNet(Comptabilite.Exercice exercice, DateTime? date, RENSATIX.Comptabilite.Exercice.Periode periodeDeFin, int idSuccursale = 0)
             {
                 List<int> lstPeriode = MethodesComptabilite.DeterminerPlageDePeriode(exercice, date, periodeDeFin);
 
@@ -135,8 +135,8 @@ namespace RENSATIX.Entites
                         mySqlCommand.Parameters.Add("@date", MySqlDbType.Date).Value = date.Value.Date;
                     if (idSuccursale > 0)
                         mySqlCommand.Parameters.Add("@idSucc", MySqlDbType.Int32).Value = idSuccursale;
-                    mySqlCommand.Parameters.Add("@rev", MySqlDbType.Int16).Value = CompteGL.Categorie.revenus;
-                    mySqlCommand.Parameters.Add("@dep", MySqlDbType.Int16).Value = CompteGL.Categorie.depenses;
+                    mySqlCommand.Parameters.Add("@rev", MySqlDbType.Int16).Value = RENSATIX.Comptabilite.CompteGL.Categorie.revenus;
+                    mySqlCommand.Parameters.Add("@dep", MySqlDbType.Int16).Value = RENSATIX.Comptabilite.CompteGL.Categorie.depenses;
 
                     // The revenue subquery adds debit and credit totals together rather than
                     // subtracting one from the other, so the result for each category is the sum
@@ -207,7 +207,7 @@ namespace RENSATIX.Entites
             /// <summary>
             /// Retourne le benefice net du debut de l'exercice jusqu'a la date ou a la fin de la periode specifiee
             /// </summary>
-            public decimal GetBeneficeNetPourAnneeEnCours(Comptabilite.Exercice exercice, DateTime? date, Exercice.Periode periodeDeFin, int idSuccursale = 0)
+            public decimal GetBeneficeNetPourAnneeEnCours(Comptabilite.Exercice exercice, DateTime? date, RENSATIX.Comptabilite.Exercice.Periode periodeDeFin, int idSuccursale = 0)
             {
                 List<int> lstPeriode = null;
                 DateTime debutAn;
@@ -237,7 +237,7 @@ namespace RENSATIX.Entites
                 // last day; a range of one year makes about 365 period lookups.
                 while (sD.Date <= finAn.Date)
                 {
-                    Exercice.Periode p = Singleton.GetInstance.GetDatabase.GetExercice.GetPeriodeParDate(sD, null, null);
+                    RENSATIX.Comptabilite.Exercice.Periode p = Singleton.GetInstance.GetDatabase.GetExercice.GetPeriodeParDate(sD, null, null);
                     if (p == null)
                     {
                         sD = sD.AddDays(1);
@@ -260,8 +260,8 @@ namespace RENSATIX.Entites
                         mySqlCommand.Parameters.Add("@date", MySqlDbType.Date).Value = date.Value.Date;
                     if (idSuccursale > 0)
                         mySqlCommand.Parameters.Add("@idSucc", MySqlDbType.Int32).Value = idSuccursale;
-                    mySqlCommand.Parameters.Add("@rev", MySqlDbType.Int16).Value = CompteGL.Categorie.revenus;
-                    mySqlCommand.Parameters.Add("@dep", MySqlDbType.Int16).Value = CompteGL.Categorie.depenses;
+                    mySqlCommand.Parameters.Add("@rev", MySqlDbType.Int16).Value = RENSATIX.Comptabilite.CompteGL.Categorie.revenus;
+                    mySqlCommand.Parameters.Add("@dep", MySqlDbType.Int16).Value = RENSATIX.Comptabilite.CompteGL.Categorie.depenses;
 
                     mySqlCommand.CommandText = "select (select ifnull(sum(if (dtl.debit_credit = 0, dtl.montant, 0)),0) + ifnull(sum(if (dtl.debit_credit = 1, dtl.montant, 0)),0) from ecriture_comptable_detail as dtl join comptes_gl as c on c.idcomptes_gl = dtl.idcompte and c.categorie = @rev join ecriture_comptable as e on e.idecriture_comptable = dtl.idecriture ";
                     if (idSuccursale > 0)
@@ -323,8 +323,8 @@ namespace RENSATIX.Entites
             /// <param name="idSuccursale">Succursale si on veut filtrer selon une succursale</param>
             public List<Comptabilite.Comptabilite.EtatDesResultats> GetLstEtatDesResultats(Comptabilite.Exercice exercice,
                                                                                     DateTime? date,
-                                                                                    Exercice.Periode periodeDe,
-                                                                                    Exercice.Periode periodeA,
+                                                                                    RENSATIX.Comptabilite.Exercice.Periode periodeDe,
+                                                                                    RENSATIX.Comptabilite.Exercice.Periode periodeA,
                                                                                     int idSuccursale = 0)
             {
                 List<int> lstPeriode = MethodesComptabilite.DeterminerPlageDePeriode(exercice, date, periodeDe, periodeA);
@@ -376,7 +376,7 @@ namespace RENSATIX.Entites
                         e.Credit = dataReader.GetDecimal(4);
                         // The category column is read as a 16-bit integer and cast directly, so
                         // any stored value is accepted even if it has no matching enum name.
-                        e.CategorieCompte = (CompteGL.Categorie)dataReader.GetInt16(5);
+                        e.CategorieCompte = (RENSATIX.Comptabilite.CompteGL.Categorie)dataReader.GetInt16(5);
 
                         lst.Add(e);
                     }

@@ -164,13 +164,13 @@ namespace RENSATIX.Entites
             /// Keywords narrow the result. When idsucc is null, the signed-in user's branch is
             /// used.
             /// </summary>
-            public List<Produit.GestionProduitLoc> GetLstStockPourLocalisation(bool ignorerSucc,
+            public List<Entites.Produit.GestionProduitLoc> GetLstStockPourLocalisation(bool ignorerSucc,
                 int? produit, string motsCles, bool estanglais, int idStatutInstallationAttente,
                 Parametre parametre, string database = null, string address = null,
                 int? idsucc = null)
             {
                 MySqlDataReader reader;
-                List<Produit.GestionProduitLoc> lstGestionStock;
+                List<Entites.Produit.GestionProduitLoc> lstGestionStock;
                 using (Connexion cnn = new Connexion(database, address))
                 {
                     // The flag is sent as 0 or 1.
@@ -280,10 +280,10 @@ namespace RENSATIX.Entites
                     cnn.MySqlCommande.Connection.Open();
                     reader = cnn.MySqlCommande.ExecuteReader();
 
-                    lstGestionStock = new List<Produit.GestionProduitLoc>();
+                    lstGestionStock = new List<Entites.Produit.GestionProduitLoc>();
                     while (reader.Read())
                     {
-                        Produit.GestionProduitLoc GestionStock = new Produit.GestionProduitLoc();
+                        Entites.Produit.GestionProduitLoc GestionStock = new Entites.Produit.GestionProduitLoc();
 
                         // INFORMATIONS GÉNÉRALES
                         GestionStock.IdStock = reader.GetInt32(0);

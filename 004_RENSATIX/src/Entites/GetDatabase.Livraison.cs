@@ -11,7 +11,7 @@ namespace RENSATIX.Entites
         public partial class Livraison
         {
             public List<VmLivraisonNonSorti> GetLstLivraisonNonSortiMobile(DateTime? aPartireDe, int idSucc,
-               List<TypeEntite> lstStatuts, bool nepasafficherinstallationtableaubord, bool estAnglais,
+               List<Entites.TypeEntite> lstStatuts, bool nepasafficherinstallationtableaubord, bool estAnglais,
                int prochainJours, bool exclureexpedie, bool exclureblemis, bool exclurepap, bool exclurepapef, DateTime du, DateTime au,
               bool appliquerdate, string motscles, bool seulementNonLivres, bool affichertout, int typehoraire,
               string database = null, string address = null)
@@ -24,16 +24,16 @@ namespace RENSATIX.Entites
                     // Every status looked up here must be present in lstStatuts, because Find
                     // returns null when no entry has that Numero and reading .Id on it throws
                     // before any SQL runs.
-                    cmd.Parameters.Add("@enAtt", MySqlDbType.Int32).Value = lstStatuts.Find(ty => ty.Numero == (int)TypeEntite.Numerotation.enatt).Id;
-                    cmd.Parameters.Add("@reporte", MySqlDbType.Int32).Value = lstStatuts.Find(ty => ty.Numero == (int)TypeEntite.Numerotation.reporte).Id;
-                    cmd.Parameters.Add("@annule", MySqlDbType.Int32).Value = lstStatuts.Find(ty => ty.Numero == (int)TypeEntite.Numerotation.annule).Id;
-                    cmd.Parameters.Add("@exp", MySqlDbType.Int32).Value = lstStatuts.Find(ty => ty.Numero == (int)TypeEntite.Numerotation.expedie).Id;
-                    cmd.Parameters.Add("@pExp", MySqlDbType.Int32).Value = lstStatuts.Find(ty => ty.Numero == (int)TypeEntite.Numerotation.prealablement_expedie).Id;
-                    cmd.Parameters.Add("@pPret", MySqlDbType.Int32).Value = lstStatuts.Find(ty => ty.Numero == (int)TypeEntite.Numerotation.prealablement_pret).Id;
-                    cmd.Parameters.Add("@pCom", MySqlDbType.Int32).Value = lstStatuts.Find(ty => ty.Numero == (int)TypeEntite.Numerotation.prealablement_commande).Id;
-                    cmd.Parameters.Add("@pret", MySqlDbType.Int32).Value = lstStatuts.Find(ty => ty.Numero == (int)TypeEntite.Numerotation.pret).Id;
-                    cmd.Parameters.Add("@comp", MySqlDbType.Int32).Value = lstStatuts.Find(ty => ty.Numero == (int)TypeEntite.Numerotation.complete).Id;
-                    cmd.Parameters.Add("@blemis", MySqlDbType.Int32).Value = lstStatuts.Find(ty => ty.Numero == (int)TypeEntite.Numerotation.blemis).Id;
+                    cmd.Parameters.Add("@enAtt", MySqlDbType.Int32).Value = lstStatuts.Find(ty => ty.Numero == (int)Entites.TypeEntite.Numerotation.enatt).Id;
+                    cmd.Parameters.Add("@reporte", MySqlDbType.Int32).Value = lstStatuts.Find(ty => ty.Numero == (int)Entites.TypeEntite.Numerotation.reporte).Id;
+                    cmd.Parameters.Add("@annule", MySqlDbType.Int32).Value = lstStatuts.Find(ty => ty.Numero == (int)Entites.TypeEntite.Numerotation.annule).Id;
+                    cmd.Parameters.Add("@exp", MySqlDbType.Int32).Value = lstStatuts.Find(ty => ty.Numero == (int)Entites.TypeEntite.Numerotation.expedie).Id;
+                    cmd.Parameters.Add("@pExp", MySqlDbType.Int32).Value = lstStatuts.Find(ty => ty.Numero == (int)Entites.TypeEntite.Numerotation.prealablement_expedie).Id;
+                    cmd.Parameters.Add("@pPret", MySqlDbType.Int32).Value = lstStatuts.Find(ty => ty.Numero == (int)Entites.TypeEntite.Numerotation.prealablement_pret).Id;
+                    cmd.Parameters.Add("@pCom", MySqlDbType.Int32).Value = lstStatuts.Find(ty => ty.Numero == (int)Entites.TypeEntite.Numerotation.prealablement_commande).Id;
+                    cmd.Parameters.Add("@pret", MySqlDbType.Int32).Value = lstStatuts.Find(ty => ty.Numero == (int)Entites.TypeEntite.Numerotation.pret).Id;
+                    cmd.Parameters.Add("@comp", MySqlDbType.Int32).Value = lstStatuts.Find(ty => ty.Numero == (int)Entites.TypeEntite.Numerotation.complete).Id;
+                    cmd.Parameters.Add("@blemis", MySqlDbType.Int32).Value = lstStatuts.Find(ty => ty.Numero == (int)Entites.TypeEntite.Numerotation.blemis).Id;
                     cmd.Parameters.Add("@fsDefault", MySqlDbType.Int16).Value = 0; //type fournisseur de base
                     cmd.Parameters.Add("@fsAdditionnelle", MySqlDbType.Int16).Value = 1; //type fournisseur additionnelle
                     if (aPartireDe.HasValue)
@@ -323,7 +323,7 @@ namespace RENSATIX.Entites
                         reader.GetInt32(15), reader.GetString(16), reader.GetInt32(17),
                         reader.GetInt32(18), fs, reader.GetInt32(20), reader.GetString(21), reader.GetString(22),
                         reader.GetInt32(23), reader.GetDateTime(24), (Livraisons.TypeLivraison)reader.GetInt16(25),
-                        reader.GetInt32(26), (Notification.TypeTransaction)reader.GetInt32(27), reader.GetInt32(28),
+                        reader.GetInt32(26), (Entites.Notification.TypeTransaction)reader.GetInt32(27), reader.GetInt32(28),
                         estAnglais);
                         vmLiv.NumeroMobile = vmLiv.Numero;
                         vmLiv.VendeurMobile = vmLiv.Vendeur;

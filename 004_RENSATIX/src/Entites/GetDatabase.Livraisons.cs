@@ -346,7 +346,7 @@ namespace RENSATIX.Entites
                         impression.Poid = reader.GetDecimal(3);
                         // A weight unit of 0 comes from the ifnull default when the product has
                         // none, and is cast like any stored unit.
-                        impression.MesurePoid = (Produit.MesurePoid)reader.GetInt16(4);
+                        impression.MesurePoid = (Entites.Produit.MesurePoid)reader.GetInt16(4);
                         impression.ContenantTotal = reader.GetDecimal(5);
                         // BoiteParPalette is 0 rather than null when the stock has no value, so a
                         // caller dividing by it must test for zero.

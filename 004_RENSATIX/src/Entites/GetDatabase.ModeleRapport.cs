@@ -39,7 +39,7 @@ namespace RENSATIX.Entites
                         // Columns are read by position from select *, so a change to the column
                         // order of modele_rapport breaks these casts.
                         modele = new Comptabilite.Comptabilite.Modele(reader.GetInt32(0),
-                            (Comptabilite.Comptabilite.Modele.Type)reader.GetInt16(2), (EcritureComptable.Module)reader.GetInt16(3));
+                            (Comptabilite.Comptabilite.Modele.Type)reader.GetInt16(2), (RENSATIX.Comptabilite.EcritureComptable.Module)reader.GetInt16(3));
                         modele.Nom = reader.GetString(1);
                     }
                     command.Connection.Close();
@@ -64,7 +64,7 @@ namespace RENSATIX.Entites
                     while (reader.Read())
                     {
                         Comptabilite.Comptabilite.Modele modele = new Comptabilite.Comptabilite.Modele(reader.GetInt32(0),
-                            (Comptabilite.Comptabilite.Modele.Type)reader.GetInt16(2), (EcritureComptable.Module)reader.GetInt16(3));
+                            (Comptabilite.Comptabilite.Modele.Type)reader.GetInt16(2), (RENSATIX.Comptabilite.EcritureComptable.Module)reader.GetInt16(3));
                         modele.Nom = reader.GetString(1);
 
                         lstMod.Add(modele);
@@ -105,7 +105,7 @@ namespace RENSATIX.Entites
                         // Category is optional; when the column is null the property keeps its
                         // default.
                         if (!reader.IsDBNull(4))
-                            regroupement.Categorie = (CompteGL.Categorie)reader.GetInt16(4);
+                            regroupement.Categorie = (RENSATIX.Comptabilite.CompteGL.Categorie)reader.GetInt16(4);
                         regroupement.TypeRegroupement = (Comptabilite.Comptabilite.Modele.Regroupement.Type)reader.GetInt16(5);
                         regroupement.RestrictionRegroupement = (Comptabilite.Comptabilite.Modele.Regroupement.Restriction)reader.GetInt16(6);
                     }
@@ -140,7 +140,7 @@ namespace RENSATIX.Entites
                         regroupement.Ordre = reader.GetInt16(2);
                         regroupement.Nom = reader.GetString(3);
                         if (!reader.IsDBNull(4))
-                            regroupement.Categorie = (CompteGL.Categorie)reader.GetInt16(4);
+                            regroupement.Categorie = (RENSATIX.Comptabilite.CompteGL.Categorie)reader.GetInt16(4);
                         regroupement.TypeRegroupement = (Comptabilite.Comptabilite.Modele.Regroupement.Type)reader.GetInt16(5);
                         regroupement.RestrictionRegroupement = (Comptabilite.Comptabilite.Modele.Regroupement.Restriction)reader.GetInt16(6);
                     }
@@ -170,7 +170,7 @@ namespace RENSATIX.Entites
                         regroupement.Ordre = reader.GetInt16(2);
                         regroupement.Nom = reader.GetString(3);
                         if (!reader.IsDBNull(4))
-                            regroupement.Categorie = (CompteGL.Categorie)reader.GetInt16(4);
+                            regroupement.Categorie = (RENSATIX.Comptabilite.CompteGL.Categorie)reader.GetInt16(4);
                         regroupement.TypeRegroupement = (Comptabilite.Comptabilite.Modele.Regroupement.Type)reader.GetInt16(5);
                         regroupement.RestrictionRegroupement = (Comptabilite.Comptabilite.Modele.Regroupement.Restriction)reader.GetInt16(6);
                     }
@@ -203,7 +203,7 @@ namespace RENSATIX.Entites
                         regroupement.Ordre = reader.GetInt16(2);
                         regroupement.Nom = reader.GetString(3);
                         if (!reader.IsDBNull(4))
-                            regroupement.Categorie = (CompteGL.Categorie)reader.GetInt16(4);
+                            regroupement.Categorie = (RENSATIX.Comptabilite.CompteGL.Categorie)reader.GetInt16(4);
                         regroupement.TypeRegroupement = (Comptabilite.Comptabilite.Modele.Regroupement.Type)reader.GetInt16(5);
                         regroupement.RestrictionRegroupement = (Comptabilite.Comptabilite.Modele.Regroupement.Restriction)reader.GetInt16(6);
 
@@ -246,7 +246,7 @@ namespace RENSATIX.Entites
             /// Ledger accounts of one group, sorted by their position in the group; the group
             /// position is appended as the last column (index 18) after every comptes_gl column.
             /// </summary>
-            public List<CompteGL> GetLstCompteGL(int idGroupe)
+            public List<RENSATIX.Comptabilite.CompteGL> GetLstCompteGL(int idGroupe)
             {
                 using (Connexion database = new Connexion(true))
                 {
@@ -256,7 +256,7 @@ namespace RENSATIX.Entites
 
                     command.Connection.Open();
                     MySqlDataReader reader = command.ExecuteReader();
-                    List<CompteGL> comptes = new List<CompteGL>();
+                    List<RENSATIX.Comptabilite.CompteGL> comptes = new List<RENSATIX.Comptabilite.CompteGL>();
 
                     while (reader.Read())
                     {
@@ -269,8 +269,8 @@ namespace RENSATIX.Entites
                         if (!reader.IsDBNull(8))
                             noCmplDirect = reader.GetInt32(8);
 
-                        CompteGL compte = new CompteGL(reader.GetInt32(0), reader.GetString(1), reader.GetString(2),
-                            (CompteGL.Categorie)reader.GetInt16(3), Convert.ToBoolean(reader.GetInt16(4)), reader.GetInt32(5), Convert.ToBoolean(reader.GetInt16(6)), noComptaDirect, noCmplDirect);
+                        RENSATIX.Comptabilite.CompteGL compte = new RENSATIX.Comptabilite.CompteGL(reader.GetInt32(0), reader.GetString(1), reader.GetString(2),
+                            (RENSATIX.Comptabilite.CompteGL.Categorie)reader.GetInt16(3), Convert.ToBoolean(reader.GetInt16(4)), reader.GetInt32(5), Convert.ToBoolean(reader.GetInt16(6)), noComptaDirect, noCmplDirect);
 
                         // Stored as a small integer; any nonzero value reads as true.
                         compte.DefautDepotDirect = Convert.ToBoolean(reader.GetInt16(9));

@@ -418,7 +418,7 @@ namespace RENSATIX.Entites
             /// Returns null when the user has no redirection. If several rows match, only the first
             /// one read is used.
             /// </summary>
-            public Usager.Redirection GetRedirection(int idUsagerARediriger, string database = null, string address = null, bool pooling = true)
+            public Entites.Usager.Redirection GetRedirection(int idUsagerARediriger, string database = null, string address = null, bool pooling = true)
             {
                 using (Connexion Cnn = new Connexion(database, address, pooling))
                 {
@@ -438,7 +438,7 @@ namespace RENSATIX.Entites
                             IdUsagerDesRedirections = Reader.GetInt32(1),
                             Du = Reader.GetDateTime(2),
                             Au = Reader.GetDateTime(3),
-                            StatutDesRedirections = (Usager.Redirection.Statut)Reader.GetInt16(4)
+                            StatutDesRedirections = (Entites.Usager.Redirection.Statut)Reader.GetInt16(4)
                         };
                     }
 

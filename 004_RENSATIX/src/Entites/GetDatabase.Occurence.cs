@@ -22,7 +22,7 @@ namespace RENSATIX.Entites
             /// <param name="reference">numéro de la référence</param>
             /// <param name="lstFourns">liste des fournisseurss</param>
             /// <param name="date">date</param>
-            public List<InstallationOccurence> GetOccurence(int reference, List<Fournisseur> lstFourns, DateTime date,
+            public List<InstallationOccurence> GetOccurence(int reference, List<RENSATIX.Comptabilite.Fournisseur> lstFourns, DateTime date,
 								InstallationAssignation.Type type)
             {
                 // Uses the default connection only; this method takes no database or address
@@ -58,7 +58,7 @@ namespace RENSATIX.Entites
 												// without raising the count, so nothing matches.
 												myQuery.CommandText += "and (select count(occFs.idoccurence) from installationoccurence_fs as occFs where occFs.idoccurence = occ.id and (";
 												bool first = true;
-                        foreach (Fournisseur item in lstFourns)
+                        foreach (RENSATIX.Comptabilite.Fournisseur item in lstFourns)
                         {
 														if (first)
 															{ myQuery.CommandText += $"occFs.idfournisseur = {item.IdFournisseur} "; first = false; }

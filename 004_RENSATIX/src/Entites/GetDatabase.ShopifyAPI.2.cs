@@ -341,14 +341,14 @@ namespace RENSATIX.Entites
                     if (idTransac <= 0) continue;
 
                     // Identifie le statut actuel de la livraison/cueillette
-                    TypeEntite lastStatut = null;
+                    Entites.TypeEntite lastStatut = null;
                     // This start value is overwritten by the first entry; it only matters when the
                     // list is empty, and then lastStatut stays null and the order is skipped.
                     DateTime lastStatutDate = DateTime.Now;
                     List<KeyValuePair<int, DateTime>> lstStatutStr = Singleton.GetInstance.GetDatabase2.GetLivraison.GetLstIdStatutParTransaction(connexion.MySqlCommande, idTransac);
                     foreach (KeyValuePair<int, DateTime> keyValuePair in lstStatutStr)
                     {
-                        TypeEntite statut = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Id == keyValuePair.Key);
+                        Entites.TypeEntite statut = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Id == keyValuePair.Key);
                         // The first entry read is kept as is, whatever its date, so with a single
                         // entry that entry decides alone.
                         if (lastStatut == null)

@@ -12,6 +12,7 @@ using System.Net.Mail;
 using System.Net.Mime;
 using Object = Google.Apis.Storage.v1.Data.Object;
 using Svg;
+using static RENSATIX.Entites.Parametre;
 
 namespace RENSATIX.Entites
 {

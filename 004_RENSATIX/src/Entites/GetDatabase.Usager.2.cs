@@ -89,8 +89,8 @@ namespace RENSATIX.Entites
                                         noVendeur, courriel, noCommission, membreEquipe, idGroupe, creerTacheAuto, estEquipe, usagerComptoir, idTerritoire,
                                         conversionAUtiliser, valeurconversion, assistant, genererCommissionSurPer, joindreRapportCreationPrix, courrielCc, courrielSortant, (RENSATIX.Entites.Usager.PlatformeCourriel)platforme, noEnvoyeur
                                         , (RENSATIX.Entites.Usager.Visibilite)visibilite, (RENSATIX.Entites.Usager.License)license, (RENSATIX.Entites.Usager.TypeEmploye)typeEmploye, ecartHeureDebutlundi, ecartHeureDebutVendredi, ecartHeureFinVendredi, 
-                                        passwordHash: null, 
-                                        showNotifEmailEntrant: Convert.ToBoolean(reader.GetInt16(36)));
+                                        null, 
+                                        Convert.ToBoolean(reader.GetInt16(36)));
                             if (usager != null)
                                 RENSATIX.Entites.Usager.MapAdditionalFields(usager, reader);
                             lstUsager.Add(usager);
@@ -213,8 +213,8 @@ namespace RENSATIX.Entites
                                     noVendeur, courriel, noCommission, membreEquipe, idGroupe, creerTacheAuto, estEquipe, usagerComptoir, idTerritoire,
                                     conversionAUtiliser, valeurconversion, assistant, genererCommissionSurPer, joindreRapportCreationPrix, courrielCc, courrielSortant, (RENSATIX.Entites.Usager.PlatformeCourriel)platforme, noEnvoyeur
                                     , (RENSATIX.Entites.Usager.Visibilite)visibilite, (RENSATIX.Entites.Usager.License)license, (RENSATIX.Entites.Usager.TypeEmploye)typeEmploye, ecartHeureDebutlundi, ecartHeureDebutVendredi, ecartHeureFinVendredi,
-                                    passwordHash: null,
-                                    showNotifEmailEntrant: Convert.ToBoolean(reader.GetInt16(36)));
+                                    null,
+                                    Convert.ToBoolean(reader.GetInt16(36)));
                         if (usager != null)
                             RENSATIX.Entites.Usager.MapAdditionalFields(usager, reader);
                         lstUsager.Add(usager);
@@ -277,8 +277,8 @@ namespace RENSATIX.Entites
                                     noVendeur, courriel, noCommission, membreEquipe, idGroupe, creerTacheAuto, estEquipe, usagerComptoir, idTerritoire,
                                     conversionAUtiliser, valeurconversion, assistant, genererCommissionSurPer, joindreRapportCreationPrix, courrielCc, courrielSortant, (RENSATIX.Entites.Usager.PlatformeCourriel)platforme, noEnvoyeur
                                     , (RENSATIX.Entites.Usager.Visibilite)visibilite, (RENSATIX.Entites.Usager.License)license, (RENSATIX.Entites.Usager.TypeEmploye)typeEmploye, ecartHeureDebutlundi, ecartHeureDebutVendredi, ecartHeureFinVendredi,
-                                    passwordHash: null,
-                                    showNotifEmailEntrant: Convert.ToBoolean(reader.GetInt16(36)));
+                                    null,
+                                    Convert.ToBoolean(reader.GetInt16(36)));
                         if (usager != null)
                             RENSATIX.Entites.Usager.MapAdditionalFields(usager, reader);
                         lstUsager.Add(usager);
@@ -347,8 +347,8 @@ namespace RENSATIX.Entites
                             RENSATIX.Entites.Usager usager = new RENSATIX.Entites.Usager(Id, nom, idTypeEmploye, nomUser, motDePasse, actif, modele, noCourriel, tauxCommission, (RENSATIX.Entites.Usager.DefaultMenu)defaultMenu,
                                         noVendeur, courriel, noCommission, membreEquipe, idGroupe, creerTacheAuto, estEquipe, usagerComptoir, idTerritoire,
                                         conversionAUtiliser, valeurconversion, assistant, genererCommissionSurPer, joindreRapportCreationPrix, courrielCc, courrielSortant, (RENSATIX.Entites.Usager.PlatformeCourriel)platforme, noEnvoyeur
-                                        , (RENSATIX.Entites.Usager.Visibilite)visibilite, (RENSATIX.Entites.Usager.License)license, (RENSATIX.Entites.Usager.TypeEmploye)typeEmploye, ecartHeureDebutlundi, ecartHeureDebutVendredi, ecartHeureFinVendredi, passwordHash: null,
-                                        showNotifEmailEntrant: Convert.ToBoolean(reader.GetInt16(36)));
+                                        , (RENSATIX.Entites.Usager.Visibilite)visibilite, (RENSATIX.Entites.Usager.License)license, (RENSATIX.Entites.Usager.TypeEmploye)typeEmploye, ecartHeureDebutlundi, ecartHeureDebutVendredi, ecartHeureFinVendredi, null,
+                                        Convert.ToBoolean(reader.GetInt16(36)));
                             if (usager != null)
                                 RENSATIX.Entites.Usager.MapAdditionalFields(usager, reader);
                             lstUsager.Add(usager);
@@ -421,8 +421,8 @@ namespace RENSATIX.Entites
                         RENSATIX.Entites.Usager usager = new RENSATIX.Entites.Usager(Id, nom, idTypeEmploye, nomUser, motDePasse, actif, modele, noCourriel, tauxCommission, (RENSATIX.Entites.Usager.DefaultMenu)defaultMenu,
                                         noVendeur, courriel, noCommission, membreEquipe, idGroupe, creerTacheAuto, estEquipe, usagerComptoir, idTerritoire,
                                         conversionAUtiliser, valeurconversion, assistant, genererCommissionSurPer, joindreRapportCreationPrix, courrielCc, courrielSortant, (RENSATIX.Entites.Usager.PlatformeCourriel)platforme, noEnvoyeur
-                                        , (RENSATIX.Entites.Usager.Visibilite)visibilite, (RENSATIX.Entites.Usager.License)license, (RENSATIX.Entites.Usager.TypeEmploye)typeEmploye, ecartHeureDebutlundi, ecartHeureDebutVendredi, ecartHeureFinVendredi, passwordHash: null,
-                                        showNotifEmailEntrant: Convert.ToBoolean(reader.GetInt16(36)));
+                                        , (RENSATIX.Entites.Usager.Visibilite)visibilite, (RENSATIX.Entites.Usager.License)license, (RENSATIX.Entites.Usager.TypeEmploye)typeEmploye, ecartHeureDebutlundi, ecartHeureDebutVendredi, ecartHeureFinVendredi, null,
+                                        Convert.ToBoolean(reader.GetInt16(36)));
                         if (usager != null)
                             RENSATIX.Entites.Usager.MapAdditionalFields(usager, reader);
                         lstUsager.Add(usager);

@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using static RENSATIX.Entites.GetDatabase;
 using static RENSATIX.Entites.GetDatabase.Inventaire;
 using static RENSATIX.Properties.Resources;
+using static RENSATIX.Entites.Transaction;
  
 namespace RENSATIX.Entites
 {

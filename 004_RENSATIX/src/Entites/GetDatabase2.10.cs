@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using MySqlConnector;
 using System.Windows.Forms.DataVisualization.Charting;
 using Dapper;
+using static RENSATIX.Entites.Transaction;
 
 
 

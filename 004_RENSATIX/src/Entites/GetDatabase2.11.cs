@@ -12,7 +12,7 @@ namespace RENSATIX.Entites
             /// <summary>
             /// Retourne true si chaque ligne du document a ete prise directement (sans livraison)
             /// </summary>
-            public bool IsEntirelyShipped(MySqlCommand commande, int idTransac, Succursale succursaleActive)
+            public bool IsEntirelyShipped(MySqlCommand commande, int idTransac, Entites.Succursale succursaleActive)
             {
                 // The command is shared and reused by the caller: every method adds its
                 // parameters, runs one reader, then clears the parameters so the next call can add
@@ -367,7 +367,7 @@ namespace RENSATIX.Entites
             /// Returns one entry per price agreement of the client that lists this product, so a
             /// client covered by several agreements gets several entries.
             /// </summary>
-            public List<EntentePrixClient.Client> GetEntenteParProduit(MySqlCommand commande, int idClient, int idProduit)
+            public List<Entites.EntentePrixClient.Client> GetEntenteParProduit(MySqlCommand commande, int idClient, int idProduit)
             {
                 commande.Parameters.Add("@idClient", MySqlDbType.Int32).Value = idClient;
                 commande.Parameters.Add("@idProd", MySqlDbType.Int32).Value = idProduit;
@@ -379,11 +379,11 @@ namespace RENSATIX.Entites
 
                 MySqlDataReader rdr = commande.ExecuteReader();
 
-                List<EntentePrixClient.Client> lst = new List<EntentePrixClient.Client>();
+                List<Entites.EntentePrixClient.Client> lst = new List<Entites.EntentePrixClient.Client>();
 
                 while (rdr.Read())
                 {
-                    EntentePrixClient.Client entente = new EntentePrixClient.Client(rdr.GetInt32(0), rdr.GetInt32(1));
+                    Entites.EntentePrixClient.Client entente = new Entites.EntentePrixClient.Client(rdr.GetInt32(0), rdr.GetInt32(1));
 
                     if (!rdr.IsDBNull(2))
                         entente.Escompte = rdr.GetDecimal(2);
@@ -394,7 +394,7 @@ namespace RENSATIX.Entites
                     if (!rdr.IsDBNull(4))
                         entente.Escompte03 = rdr.GetDecimal(4);
 
-                    entente.TypePrix = (EntentePrixClient.TypeDePrix)rdr.GetInt16(5);
+                    entente.TypePrix = (Entites.EntentePrixClient.TypeDePrix)rdr.GetInt16(5);
 
                     if(!rdr.IsDBNull(6))
                         entente.PrixSpecial = rdr.GetDecimal(6);
@@ -423,7 +423,7 @@ namespace RENSATIX.Entites
             /// appended columns begin at 7. The column order of entente_prix_client_categorie must
             /// not change.
             /// </summary>
-            public List<EntentePrixClient.Categorie> GetEntenteParCategorie(MySqlCommand commande, int idClient, int idCategorie)
+            public List<Entites.EntentePrixClient.Categorie> GetEntenteParCategorie(MySqlCommand commande, int idClient, int idCategorie)
             {
                 commande.Parameters.Add("@idClient", MySqlDbType.Int32).Value = idClient;
                 commande.Parameters.Add("@idCategorie", MySqlDbType.Int32).Value = idCategorie;
@@ -432,11 +432,11 @@ namespace RENSATIX.Entites
 
                 MySqlDataReader rdr = commande.ExecuteReader();
 
-                List<EntentePrixClient.Categorie> lst = new List<EntentePrixClient.Categorie>();
+                List<Entites.EntentePrixClient.Categorie> lst = new List<Entites.EntentePrixClient.Categorie>();
 
                 while (rdr.Read())
                 {
-                    EntentePrixClient.Categorie entente = new EntentePrixClient.Categorie(rdr.GetInt32(0), rdr.GetInt32(1), rdr.GetString(2));
+                    Entites.EntentePrixClient.Categorie entente = new Entites.EntentePrixClient.Categorie(rdr.GetInt32(0), rdr.GetInt32(1), rdr.GetString(2));
 
                     if (!rdr.IsDBNull(3))
                         entente.Escompte = rdr.GetDecimal(3);
@@ -447,7 +447,7 @@ namespace RENSATIX.Entites
                     if (!rdr.IsDBNull(5))
                         entente.Escompte3 = rdr.GetDecimal(5);
 
-                    entente.TypePrix = (EntentePrixClient.TypeDePrix)rdr.GetInt16(6);
+                    entente.TypePrix = (Entites.EntentePrixClient.TypeDePrix)rdr.GetInt16(6);
 
                     if(!rdr.IsDBNull(7))
                         entente.ValideJusquau = rdr.GetDateTime(7);

@@ -335,7 +335,7 @@ namespace RENSATIX.Entites
                 return existe;
             }
 
-            public Projet GetProjetParIdProjet(MySqlCommand commande, int idprojet)
+            public Entites.Projet GetProjetParIdProjet(MySqlCommand commande, int idprojet)
             {
                 commande.Parameters.Add("@idProjet", MySqlDbType.Int32).Value = idprojet;
 
@@ -351,9 +351,9 @@ namespace RENSATIX.Entites
                     // Columns are read by position from select *, so this depends on the table's
                     // physical column order. Columns 8 and 9 are passed in swapped order, and 13
                     // and 14 are replaced by zeros.
-                    projet = new Projet(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetString(3), reader.GetDecimal(4),
-                        reader.GetInt32(5), reader.GetInt32(6), (Projet.TypeLigne)reader.GetInt16(7), reader.GetInt32(9), reader.GetInt32(8), reader.GetString(10),
-                         reader.GetInt32(11), (Projet.TypeCategorie)reader.GetInt16(12), 0, 0, reader.GetBoolean(15),
+                    projet = new Entites.Projet(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetString(3), reader.GetDecimal(4),
+                        reader.GetInt32(5), reader.GetInt32(6), (Entites.Projet.TypeLigne)reader.GetInt16(7), reader.GetInt32(9), reader.GetInt32(8), reader.GetString(10),
+                         reader.GetInt32(11), (Entites.Projet.TypeCategorie)reader.GetInt16(12), 0, 0, reader.GetBoolean(15),
                          reader.GetDecimal(16), reader.GetDecimal(17), reader.GetString(18), reader.GetInt32(20), reader.GetBoolean(21));
                     projet.GenererDansLaSoumission = reader.GetBoolean(19);
                     // Column 21 was already passed to the constructor; it is assigned again here

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using MySqlConnector;
+using static RENSATIX.Entites.Transaction;
 
 namespace RENSATIX.Entites
 {
@@ -160,8 +161,8 @@ namespace RENSATIX.Entites
 				// Order receipts and transfer receipts share the reception table. The type
 				// parameters decide which branch each row belongs to, and the value is read back
 				// as TypeReception in column 7.
-				commande.Parameters.Add("@comm", MySqlDbType.Int16).Value = Reception.TypeReception.commande;
-				commande.Parameters.Add("@trans", MySqlDbType.Int16).Value = Reception.TypeReception.transfert;
+				commande.Parameters.Add("@comm", MySqlDbType.Int16).Value = Entites.Reception.TypeReception.commande;
+				commande.Parameters.Add("@trans", MySqlDbType.Int16).Value = Entites.Reception.TypeReception.transfert;
 				commande.Parameters.Add("@idLigneTransac", MySqlDbType.Int32).Value = idLigneTransac;
 				// Three sources are combined: receipts on order lines tied to the sale line
 				// directly, receipts on lines tied through transactions_priorite, and transfer
@@ -216,7 +217,7 @@ namespace RENSATIX.Entites
 						dr.GetString(4),
 						dr.GetString(5),
 						dr.GetString(6),
-						(Reception.TypeReception)dr.GetInt16(7)));
+						(Entites.Reception.TypeReception)dr.GetInt16(7)));
 				}
 				dr.Dispose();
 

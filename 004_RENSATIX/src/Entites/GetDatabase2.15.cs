@@ -166,7 +166,7 @@ namespace RENSATIX.Entites
                        lecteur.GetDateTime(5),
                        lecteur.GetInt32(6),
                        lecteur.GetInt32(7),
-                       lecteur.GetString(10));
+                       lecteur.GetString(10), null);
 
                     // When the attachment is not loaded, PieceJointe keeps whatever value the
                     // constructor gave it.

@@ -95,7 +95,7 @@ namespace RENSATIX.Entites
             /// Modele. The same ordinal layout as GetListeUsagersActifs applies, because u.*
             /// returns the usager columns in table order.
             /// </summary>
-            public List<Entites.Usager> GetLstUsagerParGroupeNotif(MySqlCommand commande, Notification.GroupNotification groupe)
+            public List<Entites.Usager> GetLstUsagerParGroupeNotif(MySqlCommand commande, Entites.Notification.GroupNotification groupe)
             {
                 // The enum value of the group is bound as its integer id.
                 commande.Parameters.Add("@groupe", MySqlDbType.Int16).Value = (int)groupe;
@@ -234,7 +234,7 @@ namespace RENSATIX.Entites
             /// True when at least one usager_groupe row links the user to the group. Only the
             /// presence of rows is checked; the rows themselves are never read.
             /// </summary>
-            public bool UsagerEstDansGroupeNotification(MySqlCommand commande, Notification.GroupNotification groupe, int idusager)
+            public bool UsagerEstDansGroupeNotification(MySqlCommand commande, Entites.Notification.GroupNotification groupe, int idusager)
             {
                 commande.Parameters.Add("@groupe", MySqlDbType.Int16).Value = (int)groupe;
                 // The user id is bound as Int16, so an id above 32767 does not fit this parameter

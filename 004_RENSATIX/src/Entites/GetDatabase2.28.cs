@@ -22,6 +22,7 @@ using System.Windows.Forms;
 using System.Net.Mail;
 using System.Net.Mime;
 using MailKit.Security;
+using static RENSATIX.Entites.Transaction;
 
 namespace RENSATIX.Entites
 {

@@ -457,13 +457,13 @@ namespace RENSATIX.Entites
             /// This returns null when the order has no delivery address row. Only the three address
             /// columns may be NULL.
             /// </summary>
-            public CommandeFournisseur.AdresseLivraison GetAdresseLivraison(MySqlCommand commande, int idCommande)
+            public Entites.CommandeFournisseur.AdresseLivraison GetAdresseLivraison(MySqlCommand commande, int idCommande)
             {
                 commande.Parameters.Add("@idComm", MySqlDbType.Int32).Value = idCommande;
                 commande.CommandText = "select * from commande_adresse_livraison where idcommande = @idComm;";
 
                 MySqlDataReader lecture = commande.ExecuteReader();
-                CommandeFournisseur.AdresseLivraison adLiv = null;
+                Entites.CommandeFournisseur.AdresseLivraison adLiv = null;
                 if (lecture.Read())
                 {
                     //verif null avant de donner les valeurs
@@ -477,7 +477,7 @@ namespace RENSATIX.Entites
                     if (!lecture.IsDBNull(4))
                         cog = lecture.GetString(4);
 
-                    adLiv = new CommandeFournisseur.AdresseLivraison(lecture.GetInt32(0), lecture.GetInt32(1), adresse1, adresse2, cog);
+                    adLiv = new Entites.CommandeFournisseur.AdresseLivraison(lecture.GetInt32(0), lecture.GetInt32(1), adresse1, adresse2, cog);
                 }
                 lecture.Dispose();
                 commande.Parameters.Clear();
@@ -503,14 +503,14 @@ namespace RENSATIX.Entites
             /// Only the first matching order is read. The method returns null when the number is
             /// unknown.
             /// </summary>
-            public CommandeFournisseur GetCommandeParNumero(MySqlCommand commande, string numero)
+            public Entites.CommandeFournisseur GetCommandeParNumero(MySqlCommand commande, string numero)
             {
                 commande.Parameters.Add("@numero", MySqlDbType.String).Value = numero;
 
                 commande.CommandText = "SELECT * FROM commande WHERE NoCommande = @numero";
                 MySqlDataReader lecture = commande.ExecuteReader();
 
-                CommandeFournisseur item = null;
+                Entites.CommandeFournisseur item = null;
 
                 if (lecture.Read())
                 {
@@ -518,7 +518,7 @@ namespace RENSATIX.Entites
                     // Column 16 may be NULL and is then passed on as null. Column 18 is likewise
                     // optional. Every other column is read without a NULL check.
                     if (!lecture.IsDBNull(16)) restant = lecture.GetDecimal(16);
-                    item = new CommandeFournisseur(lecture.GetInt32(0), lecture.GetInt32(1), lecture.GetString(2), lecture.GetDateTime(3), lecture.GetString(4), lecture.GetString(5), lecture.GetString(6), lecture.GetDouble(7), lecture.GetInt32(8), lecture.GetString(9), lecture.GetInt32(10), lecture.GetInt32(11), lecture.GetInt32(12), Convert.ToBoolean(lecture.GetInt16(13)), (CommandeFournisseur.EnvoyerPar)lecture.GetInt16(14), lecture.GetInt32(15), restant,(CommandeFournisseur.ModeDExpedition)lecture.GetInt16(17));
+                    item = new Entites.CommandeFournisseur(lecture.GetInt32(0), lecture.GetInt32(1), lecture.GetString(2), lecture.GetDateTime(3), lecture.GetString(4), lecture.GetString(5), lecture.GetString(6), lecture.GetDouble(7), lecture.GetInt32(8), lecture.GetString(9), lecture.GetInt32(10), lecture.GetInt32(11), lecture.GetInt32(12), Convert.ToBoolean(lecture.GetInt16(13)), (Entites.CommandeFournisseur.EnvoyerPar)lecture.GetInt16(14), lecture.GetInt32(15), restant,(Entites.CommandeFournisseur.ModeDExpedition)lecture.GetInt16(17));
                     if (!lecture.IsDBNull(18)) item.CommentaireExpedition = lecture.GetString(18);
                 }
 

@@ -18,7 +18,7 @@ namespace RENSATIX.Entites
             /// optionally limited to one supplier, sorted by supplier name. An empty list means
             /// none were found.
             /// </summary>
-            public List<CommandeFournisseur> GetLstCommandesNonConfirmeesCatalogueFournisseur(MySqlCommand commande, string fourn)
+            public List<Entites.CommandeFournisseur> GetLstCommandesNonConfirmeesCatalogueFournisseur(MySqlCommand commande, string fourn)
             {
                 if (!string.IsNullOrWhiteSpace(fourn)) commande.Parameters.Add("@fourn", MySqlDbType.String).Value = fourn;
                 // The correlated subquery picks the earliest expected delivery date among the
@@ -36,10 +36,10 @@ namespace RENSATIX.Entites
                 // The reader maps columns by position, so the select list order must match the
                 // constructor arguments below.
                 MySqlDataReader dataReader = commande.ExecuteReader();
-                List<CommandeFournisseur> lstC = new List<CommandeFournisseur>();
+                List<Entites.CommandeFournisseur> lstC = new List<Entites.CommandeFournisseur>();
                 while (dataReader.Read())
                 {
-                    CommandeFournisseur c = new CommandeFournisseur(
+                    Entites.CommandeFournisseur c = new Entites.CommandeFournisseur(
                         dataReader.GetInt32(0),
                         dataReader.GetString(1),
                         dataReader.GetDateTime(2),

@@ -353,7 +353,7 @@ namespace RENSATIX.Entites {
 				MySqlDataReader reader = commande.ExecuteReader();
 				Comptabilite.Template template = null;
 				if (reader.Read()) {
-					template = new Comptabilite.Template(reader.GetInt32(0), reader.GetString(1), reader.GetString(2), (Comptabilite.Template.Type)reader.GetInt16(3), (Comptabilite.Template.AffichageParDefault)reader.GetInt16(4), (Parametre.Langue)reader.GetInt16(5), Methodes.DeCompressByteArray((byte[])reader.GetValue(6)));
+					template = new Comptabilite.Template(reader.GetInt32(0), reader.GetString(1), reader.GetString(2), (Comptabilite.Template.Type)reader.GetInt16(3), (Comptabilite.Template.AffichageParDefault)reader.GetInt16(4), (Parametre.Langue)reader.GetInt16(5), Methodes.DeCompressByteArray((byte[])reader.GetValue(6)), null);
 					if (!reader.IsDBNull(7)) {
 						template.IdUsager = new int?(reader.GetInt32(7));
 					}
@@ -384,7 +384,7 @@ namespace RENSATIX.Entites {
 				MySqlDataReader reader = commande.ExecuteReader();
 				Comptabilite.Template template = null;
 				if (reader.Read()) {
-					template = new Comptabilite.Template(reader.GetInt32(0), reader.GetString(1), reader.GetString(2), (Comptabilite.Template.Type)reader.GetInt16(3), (Comptabilite.Template.AffichageParDefault)reader.GetInt16(4), (Parametre.Langue)reader.GetInt16(5), Methodes.DeCompressByteArray((byte[])reader.GetValue(6)));
+					template = new Comptabilite.Template(reader.GetInt32(0), reader.GetString(1), reader.GetString(2), (Comptabilite.Template.Type)reader.GetInt16(3), (Comptabilite.Template.AffichageParDefault)reader.GetInt16(4), (Parametre.Langue)reader.GetInt16(5), Methodes.DeCompressByteArray((byte[])reader.GetValue(6)), null);
 					if (!reader.IsDBNull(7)) {
 						template.IdUsager = new int?(reader.GetInt32(7));
 					}
@@ -411,7 +411,7 @@ namespace RENSATIX.Entites {
 				MySqlDataReader reader = commande.ExecuteReader();
 				List<Comptabilite.Template> list = new List<Comptabilite.Template>();
 				while (reader.Read()) {
-					Comptabilite.Template template = new Comptabilite.Template(reader.GetInt32(0), reader.GetString(1), reader.GetString(2), (Comptabilite.Template.Type)reader.GetInt16(3), (Comptabilite.Template.AffichageParDefault)reader.GetInt16(4), (Parametre.Langue)reader.GetInt16(5));
+					Comptabilite.Template template = new Comptabilite.Template(reader.GetInt32(0), reader.GetString(1), reader.GetString(2), (Comptabilite.Template.Type)reader.GetInt16(3), (Comptabilite.Template.AffichageParDefault)reader.GetInt16(4), (Parametre.Langue)reader.GetInt16(5), null);
 					if (!reader.IsDBNull(6)) {
 						template.IdUsager = new int?(reader.GetInt32(6));
 					}

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using MySqlConnector;
 using RENSATIX.Comptabilite;
+using static RENSATIX.Entites.Parametre;
 
 namespace RENSATIX.Entites
 {
@@ -58,7 +59,7 @@ namespace RENSATIX.Entites
             /// <summary>
             /// Obtient les livraisons attendues pour une date.
             /// </summary>
-            public List<InstallationOccurence> GetLstOccurenceLivraisonsParDate(MySqlCommand commande, DateTime date, List<TypeEntite> lstStatutInstallation)
+            public List<InstallationOccurence> GetLstOccurenceLivraisonsParDate(MySqlCommand commande, DateTime date, List<Entites.TypeEntite> lstStatutInstallation)
             {
                 commande.Parameters.Add("@date", MySqlDbType.Date).Value = date.Date;
                 commande.Parameters.Add("@type", MySqlDbType.Int16).Value = 1;
@@ -109,7 +110,7 @@ namespace RENSATIX.Entites
             /// Returns null when every candidate occurrence is already tied to a delivery or none
             /// matches the filters.
             /// </summary>
-            public InstallationOccurence GetOccurenceNonLieALivraison(MySqlCommand commande, int idLivraison, int reference, InstallationAssignation.Type typeEnCours, int idFournisseur, List<TypeEntite> lstStatuts)
+            public InstallationOccurence GetOccurenceNonLieALivraison(MySqlCommand commande, int idLivraison, int reference, InstallationAssignation.Type typeEnCours, int idFournisseur, List<Entites.TypeEntite> lstStatuts)
             {
                 commande.Parameters.Add("@ref", MySqlDbType.Int32).Value = reference;
                 commande.Parameters.Add("@idLiv", MySqlDbType.Int32).Value = idLivraison;
@@ -150,18 +151,18 @@ namespace RENSATIX.Entites
             /// Lists every supplier linked to the occurrence through installationoccurence_fs;
             /// empty when none is linked.
             /// </summary>
-            public List<Fournisseur> GetLstFournisseursParIdOccurence(MySqlCommand commande, int idOcc)
+            public List<RENSATIX.Comptabilite.Fournisseur> GetLstFournisseursParIdOccurence(MySqlCommand commande, int idOcc)
             {
                 commande.Parameters.Add("@id", MySqlDbType.Int32).Value = idOcc;
                 commande.CommandText = "select f.* from installationoccurence_fs as occ join fournisseur_s as f on f.idfournisseur = occ.idfournisseur where occ.idoccurence = @id;";
 
                 MySqlDataReader reader = commande.ExecuteReader();
-                List<Fournisseur> lstFourn = new List<Fournisseur>();
+                List<RENSATIX.Comptabilite.Fournisseur> lstFourn = new List<RENSATIX.Comptabilite.Fournisseur>();
                 while (reader.Read())
                 {
                     // Columns read without an IsDBNull check must be non-null in fournisseur_s,
                     // because GetString and GetInt32 throw on NULL.
-                    Fournisseur clt = new Fournisseur(reader.GetInt32(0), reader.GetString(1));
+                    RENSATIX.Comptabilite.Fournisseur clt = new RENSATIX.Comptabilite.Fournisseur(reader.GetInt32(0), reader.GetString(1));
                     clt.Nom = reader.GetString(2);
                     clt.Adresse = reader.GetString(3);
                     clt.Ville = reader.GetString(4);
@@ -172,7 +173,7 @@ namespace RENSATIX.Entites
                     if (!reader.IsDBNull(8)) clt.CleTri = reader.GetString(8);
                     if (!reader.IsDBNull(9)) clt.Courriel = reader.GetString(9);
                     if (!reader.IsDBNull(10)) clt.SiteWeb = reader.GetString(10);
-                    clt.TypeFournisseur = (Fournisseur.Type)reader.GetInt16(11);
+                    clt.TypeFournisseur = (RENSATIX.Comptabilite.Fournisseur.Type)reader.GetInt16(11);
                     clt.Langue = (Langue)reader.GetInt16(12);
                     // Stored as a small integer; any non-zero value reads as true.
                     clt.Actif = Convert.ToBoolean(reader.GetInt16(13));
@@ -189,7 +190,7 @@ namespace RENSATIX.Entites
                     if (!reader.IsDBNull(24)) clt.IdTypeFournisseurService = reader.GetInt32(24);
                     if (!reader.IsDBNull(25)) clt.IdModeLivraison = reader.GetInt32(25);
                     if (!reader.IsDBNull(26)) clt.IdVehicule = reader.GetInt32(26);
-                    if (!reader.IsDBNull(27)) clt.TypeIdentificationFournisseur = (Fournisseur.TypeIdentification)reader.GetInt16(27);
+                    if (!reader.IsDBNull(27)) clt.TypeIdentificationFournisseur = (RENSATIX.Comptabilite.Fournisseur.TypeIdentification)reader.GetInt16(27);
                     if (!reader.IsDBNull(28)) clt.NumeroIdentification = reader.GetString(28);
                     if (!reader.IsDBNull(29)) clt.NumeroRBQ = reader.GetString(29);
                     if (!reader.IsDBNull(30)) clt.NumeroCCQ = reader.GetString(30);

@@ -224,7 +224,7 @@ namespace RENSATIX.Entites
                     if (!resultat.IsDBNull(8))
                         livLoc.IdLocalisation = resultat.GetInt32(8);
 					if (!resultat.IsDBNull(9))
-					    livLoc.TypeLocalisation = (Localisation.Type)resultat.GetInt16(9);
+					    livLoc.TypeLocalisation = (Entites.Localisation.Type)resultat.GetInt16(9);
 				
 
                     lstLivLoc.Add(livLoc);
@@ -270,7 +270,7 @@ namespace RENSATIX.Entites
 
             #region Méthode(s)
             //detacher l'horaire de la livraison et s'il reste aucune livraison dans l'horaire repositionner les statuts des autres livraisons qui ne sont pas annulées dans les horaires à non planifiée
-            public void DetacherLivraisonDeHoraire(MySqlCommand commande, int idLivraison, int reference, List<TypeEntite> lstStatuts)
+            public void DetacherLivraisonDeHoraire(MySqlCommand commande, int idLivraison, int reference, List<Entites.TypeEntite> lstStatuts)
             {
                 // lstStatuts must contain entries numbered 1, 5 and 6, or reading .Id throws.
                 commande.Parameters.Add("@ref", MySqlDbType.Int32).Value = reference;

@@ -86,7 +86,7 @@ namespace RENSATIX.Entites
                 return infos;
             }
 
-            public void DetacherLivraisonDeHorairePourLivraisonAvantOccurence(MySqlCommand commande, int idLivraison, int reference, int idoccurenceIns, List<TypeEntite> lstStatuts)
+            public void DetacherLivraisonDeHorairePourLivraisonAvantOccurence(MySqlCommand commande, int idLivraison, int reference, int idoccurenceIns, List<Entites.TypeEntite> lstStatuts)
             {
                 commande.Parameters.Add("@ref", MySqlDbType.Int32).Value = reference;     
                 commande.Parameters.Add("@idLiv", MySqlDbType.Int32).Value = idLivraison;    
@@ -117,7 +117,7 @@ namespace RENSATIX.Entites
                 commande.Parameters.Clear();
             }
 
-            public bool LivraisonExisteSurOccurence(MySqlCommand commande, int idLivraison, int reference, List<TypeEntite> lstStatuts)
+            public bool LivraisonExisteSurOccurence(MySqlCommand commande, int idLivraison, int reference, List<Entites.TypeEntite> lstStatuts)
             {
                 commande.Parameters.Add("@ref", MySqlDbType.Int32).Value = reference;
                 commande.Parameters.Add("@idLiv", MySqlDbType.Int32).Value = idLivraison;
@@ -235,7 +235,7 @@ namespace RENSATIX.Entites
                 commande.Parameters.Clear();
             }
 
-            public List<Fournisseur> GetLstFournisseursParLivraison(MySqlCommand commande, int idLiv, Livraisons.FournisseurService.Type type)
+            public List<RENSATIX.Comptabilite.Fournisseur> GetLstFournisseursParLivraison(MySqlCommand commande, int idLiv, Livraisons.FournisseurService.Type type)
             {
                 commande.Parameters.Add("@idLiv", MySqlDbType.Int32).Value = idLiv;
                 commande.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)type;
@@ -246,10 +246,10 @@ namespace RENSATIX.Entites
 
                 MySqlDataReader reader = commande.ExecuteReader();
 
-                List<Fournisseur> lstFournisseurs = new List<Fournisseur>();
+                List<RENSATIX.Comptabilite.Fournisseur> lstFournisseurs = new List<RENSATIX.Comptabilite.Fournisseur>();
                 while (reader.Read())
                 {
-                    Fournisseur fourn = new Fournisseur(reader.GetInt32(0), reader.GetString(1));
+                    RENSATIX.Comptabilite.Fournisseur fourn = new RENSATIX.Comptabilite.Fournisseur(reader.GetInt32(0), reader.GetString(1));
                     fourn.Nom = reader.GetString(2);
                     fourn.Adresse = reader.GetString(3);
                     fourn.Ville = reader.GetString(4);
@@ -261,7 +261,7 @@ namespace RENSATIX.Entites
                     if (!reader.IsDBNull(9)) fourn.Courriel = reader.GetString(9);
                     if (!reader.IsDBNull(10)) fourn.SiteWeb = reader.GetString(10);
 
-                    fourn.TypeFournisseur = (Fournisseur.Type)reader.GetInt16(11);
+                    fourn.TypeFournisseur = (RENSATIX.Comptabilite.Fournisseur.Type)reader.GetInt16(11);
                     fourn.Langue = (Parametre.Langue)reader.GetInt16(12);
                     // Flag columns are stored as small integers. Any value other than zero becomes
                     // true.
@@ -284,7 +284,7 @@ namespace RENSATIX.Entites
                     if (!reader.IsDBNull(24)) fourn.IdTypeFournisseurService = reader.GetInt32(24);
                     if (!reader.IsDBNull(25)) fourn.IdModeLivraison = reader.GetInt32(25);
                     if (!reader.IsDBNull(26)) fourn.IdVehicule = reader.GetInt32(26);
-                    if (!reader.IsDBNull(27)) fourn.TypeIdentificationFournisseur = (Fournisseur.TypeIdentification)reader.GetInt16(27);
+                    if (!reader.IsDBNull(27)) fourn.TypeIdentificationFournisseur = (RENSATIX.Comptabilite.Fournisseur.TypeIdentification)reader.GetInt16(27);
 
                     if (!reader.IsDBNull(28)) fourn.NumeroIdentification = reader.GetString(28);
 
@@ -333,7 +333,7 @@ namespace RENSATIX.Entites
                     item.IdStock = reader.GetInt32(1);
                     item.QteLivre = reader.GetDecimal(2);
                     item.Poid = reader.GetDecimal(3);
-                    item.MesurePoid = (Produit.MesurePoid)reader.GetInt16(4);
+                    item.MesurePoid = (Entites.Produit.MesurePoid)reader.GetInt16(4);
                     item.ContenantTotal = reader.GetDecimal(5);
                     item.BoiteParPalette = reader.GetDecimal(6);
 

@@ -17,12 +17,12 @@ namespace RENSATIX.Entites
         #region ====== Horaires =======================================================================
         public partial class Horaire
         {
-            public List<Semaine> GetLstAssignationParJourEtType(MySqlCommand commande, DateTime debut, DateTime fin, InstallationAssignation.Type type, int idFs, int idClient, int idVendeur, bool afficherAnnule, List<TypeEntite> lstTypesInstallateur)
+            public List<Semaine> GetLstAssignationParJourEtType(MySqlCommand commande, DateTime debut, DateTime fin, InstallationAssignation.Type type, int idFs, int idClient, int idVendeur, bool afficherAnnule, List<Entites.TypeEntite> lstTypesInstallateur)
             {
                 // The team lookup runs first on the same command. The parameters for this query
                 // are added only after it returns, so they do not mix with that lookup's
                 // parameters.
-                List<Equipe> lstEquipesDuVendeur = null;
+                List<Entites.Equipe> lstEquipesDuVendeur = null;
                 if (idVendeur > 0)
                     lstEquipesDuVendeur = Singleton.GetInstance.GetDatabase2.GetEquipe.GetLstEquipesParVendeur(commande, idVendeur);
 
@@ -122,7 +122,7 @@ namespace RENSATIX.Entites
                     if (idVendeur > 0)
                     {
                         commande.CommandText += "and (u.id = @idVendeur ";
-                        foreach (Equipe equipe in lstEquipesDuVendeur)
+                        foreach (Entites.Equipe equipe in lstEquipesDuVendeur)
                             commande.CommandText += string.Format("or u.id = {0} ", equipe.Id);
                         commande.CommandText += ") ";
                     }
@@ -314,7 +314,7 @@ namespace RENSATIX.Entites
 
                 if (shopifyOrder != null)
                 {
-                    Succursale succursale = Singleton.GetInstance.LstSuccursales.Find(x => x.numero == transac.IdSuccursale);
+                    Entites.Succursale succursale = Singleton.GetInstance.LstSuccursales.Find(x => x.numero == transac.IdSuccursale);
                     bool isLocalPickup = false;
                     if (liv.TypeDeLivraison == Livraisons.TypeLivraison.cueilletteUlterieur)
                     {
@@ -335,7 +335,7 @@ namespace RENSATIX.Entites
                                 return;
                             else
                             {
-                                Client client = Singleton.GetInstance.GetDatabase2.GetClient.GetClientParId(commande, transac.IdClient);
+                                RENSATIX.Comptabilite.Client client = Singleton.GetInstance.GetDatabase2.GetClient.GetClientParId(commande, transac.IdClient);
                                 // Both plain delivery and delivery-before-installation count as a
                                 // delivery here. Other delivery types send no email.
                                 if (liv.TypeDeLivraison == Livraisons.TypeLivraison.livraison || liv.TypeDeLivraison == Livraisons.TypeLivraison.livraisonAvantInstallation)
@@ -371,7 +371,7 @@ namespace RENSATIX.Entites
                                 return;
                             else
                             {
-                                Client client = Singleton.GetInstance.GetDatabase2.GetClient.GetClientParId(commande, transac.IdClient);
+                                RENSATIX.Comptabilite.Client client = Singleton.GetInstance.GetDatabase2.GetClient.GetClientParId(commande, transac.IdClient);
                                 if (liv.TypeDeLivraison == Livraisons.TypeLivraison.livraison || liv.TypeDeLivraison == Livraisons.TypeLivraison.livraisonAvantInstallation)
                                 {
                                     Parametre.Configuration conf = new Parametre.Configuration(commande, null, null);
@@ -381,7 +381,7 @@ namespace RENSATIX.Entites
                                         // without checking the scheduled-delivery setting. Other
                                         // groupings need CourrielLivraisonLocalePlanifiee to be
                                         // set.
-                                        if (Singleton.GetInstance.RegroupementDuClient == Client.ControleRensatix.Regroupement.solvaria)
+                                        if (Singleton.GetInstance.RegroupementDuClient == RENSATIX.Comptabilite.Client.ControleRensatix.Regroupement.solvaria)
                                             Singleton.GetInstance.GetDatabase2.GetShopifyAPI.GetSolvaria.EnvoyerCourrielLivraisonPlanifierFr(commande, liv, transac, shopifyOrder, delivered);
                                         else
                                         {
@@ -391,7 +391,7 @@ namespace RENSATIX.Entites
                                     }
                                     else//en
                                     {
-                                        if (Singleton.GetInstance.RegroupementDuClient == Client.ControleRensatix.Regroupement.solvaria)
+                                        if (Singleton.GetInstance.RegroupementDuClient == RENSATIX.Comptabilite.Client.ControleRensatix.Regroupement.solvaria)
                                             Singleton.GetInstance.GetDatabase2.GetShopifyAPI.GetSolvaria.EnvoyerCourrielLivraisonPlanifierAn(commande, liv, transac, shopifyOrder, delivered);
                                         else
                                         {
@@ -405,7 +405,7 @@ namespace RENSATIX.Entites
                                     Parametre.Configuration conf = new Parametre.Configuration(commande, null, null);
                                     if (client.LangueDuClient == Parametre.Langue.francais)
                                     {
-                                        if (Singleton.GetInstance.RegroupementDuClient == Client.ControleRensatix.Regroupement.solvaria)
+                                        if (Singleton.GetInstance.RegroupementDuClient == RENSATIX.Comptabilite.Client.ControleRensatix.Regroupement.solvaria)
                                             Singleton.GetInstance.GetDatabase2.GetShopifyAPI.GetSolvaria.EnvoyerCourrielCueillettePreteFr(commande, liv, transac, shopifyOrder);
                                         else if (Util.DatabaseLoggedOn == "zalsarix" || Util.DatabaseLoggedOn == "zalsarix_stjerome")
                                             Singleton.GetInstance.GetDatabase2.GetShopifyAPI.GetZalsaRix.EnvoyerCourrielCueillettePreteFr(commande, liv, transac, shopifyOrder, pel.CourrielRegroupement);
@@ -417,7 +417,7 @@ namespace RENSATIX.Entites
                                     }
                                     else//en
                                     {
-                                        if (Singleton.GetInstance.RegroupementDuClient == Client.ControleRensatix.Regroupement.solvaria)
+                                        if (Singleton.GetInstance.RegroupementDuClient == RENSATIX.Comptabilite.Client.ControleRensatix.Regroupement.solvaria)
                                             Singleton.GetInstance.GetDatabase2.GetShopifyAPI.GetSolvaria.EnvoyerCourrielCueillettePreteAn(commande, liv, transac, shopifyOrder);
                                         else if (Util.DatabaseLoggedOn == "zalsarix" || Util.DatabaseLoggedOn == "zalsarix_stjerome")
                                             Singleton.GetInstance.GetDatabase2.GetShopifyAPI.GetZalsaRix.EnvoyerCourrielCueillettePreteAn(commande, liv, transac, shopifyOrder, pel.CourrielRegroupement);
@@ -450,7 +450,7 @@ namespace RENSATIX.Entites
                         return;
                     else
                     {
-                        Succursale succursale = Singleton.GetInstance.LstSuccursales.Find(x => x.numero == transac.IdSuccursale);
+                        Entites.Succursale succursale = Singleton.GetInstance.LstSuccursales.Find(x => x.numero == transac.IdSuccursale);
                         bool isLocalPickup = false;
                         if (liv.TypeDeLivraison == Livraisons.TypeLivraison.cueilletteUlterieur)
                         {
@@ -473,13 +473,13 @@ namespace RENSATIX.Entites
                                     return;
                                 else
                                 {
-                                    Client client = Singleton.GetInstance.GetDatabase2.GetClient.GetClientParId(commande, transac.IdClient);
+                                    RENSATIX.Comptabilite.Client client = Singleton.GetInstance.GetDatabase2.GetClient.GetClientParId(commande, transac.IdClient);
                                     Parametre.Configuration conf = new Parametre.Configuration(null, null, true);
                                     if (client.LangueDuClient == Parametre.Langue.francais)
                                     {
                                         // For the solvaria grouping, the completion email does not
                                         // depend on the pickup and delivered settings.
-                                        if (Singleton.GetInstance.RegroupementDuClient == Client.ControleRensatix.Regroupement.solvaria)
+                                        if (Singleton.GetInstance.RegroupementDuClient == RENSATIX.Comptabilite.Client.ControleRensatix.Regroupement.solvaria)
                                             Singleton.GetInstance.GetDatabase.GetShopifyAPI.GetSolvaria.EnvoyerCourrielCompleteFr(liv, transac, shopifyOrder);
                                         else
                                         {
@@ -492,7 +492,7 @@ namespace RENSATIX.Entites
                                     }
                                     else
                                     {
-                                        if (Singleton.GetInstance.RegroupementDuClient == Client.ControleRensatix.Regroupement.solvaria)
+                                        if (Singleton.GetInstance.RegroupementDuClient == RENSATIX.Comptabilite.Client.ControleRensatix.Regroupement.solvaria)
                                             Singleton.GetInstance.GetDatabase.GetShopifyAPI.GetSolvaria.EnvoyerCourrielCompleteAn(liv, transac, shopifyOrder);
                                         else
                                         {

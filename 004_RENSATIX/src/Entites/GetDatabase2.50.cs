@@ -21,7 +21,7 @@ namespace RENSATIX.Entites
             /// heading and the subject. Item pictures and the company logo are embedded as linked
             /// resources and referenced by cid: URLs.
             /// </summary>
-            public void EnvoyerCourrielLivraisonPlanifieeFr(MySqlCommand commande, Livraisons liv, Transaction transac, Order order, Succursale succ, bool entirelyDelivered)
+            public void EnvoyerCourrielLivraisonPlanifieeFr(MySqlCommand commande, Livraisons liv, Transaction transac, Order order, Entites.Succursale succ, bool entirelyDelivered)
             {
                 // ToLongDateString formats with the current thread culture, not the language of
                 // the email. The French and English versions therefore print the date the same
@@ -181,7 +181,7 @@ namespace RENSATIX.Entites
             /// English counterpart of the scheduled-delivery email. The date rule, reply-to rule,
             /// layout and embedded resources are the same; only the texts and DescriptionAN differ.
             /// </summary>
-            public void EnvoyerCourrielLivraisonPlanifieeAn(MySqlCommand commande, Livraisons liv, Transaction transac, Order order, Succursale succ, bool entirelyDelivered)
+            public void EnvoyerCourrielLivraisonPlanifieeAn(MySqlCommand commande, Livraisons liv, Transaction transac, Order order, Entites.Succursale succ, bool entirelyDelivered)
             {
                 var date = liv.Date;
                 // The occurrence date replaces liv.Date only for a livraisonAvantInstallation with
@@ -312,7 +312,7 @@ namespace RENSATIX.Entites
             /// emails, there is no date and no partial variant. The Shopify order number appears as
             /// "COMMANDE #" in the header instead of as a row in the reference table.
             /// </summary>
-            public void EnvoyerCourrielCueillettePreteFr(MySqlCommand commande, Livraisons liv, Transaction transac, Order order, Succursale succ)
+            public void EnvoyerCourrielCueillettePreteFr(MySqlCommand commande, Livraisons liv, Transaction transac, Order order, Entites.Succursale succ)
             {
                 Parametre.InfoCompagnie InfoCompagnie = new Parametre.InfoCompagnie(commande);
                 Parametre.CourrielDefaut CourrielDefaut = new Parametre.CourrielDefaut(commande);
@@ -443,7 +443,7 @@ namespace RENSATIX.Entites
             /// English counterpart of the ready-for-pickup email. The structure and rules match the
             /// French version; item lines use DescriptionAN.
             /// </summary>
-            public void EnvoyerCourrielCueillettePreteAn(MySqlCommand commande, Livraisons liv, Transaction transac, Order order, Succursale succ)
+            public void EnvoyerCourrielCueillettePreteAn(MySqlCommand commande, Livraisons liv, Transaction transac, Order order, Entites.Succursale succ)
             {
                 Parametre.InfoCompagnie InfoCompagnie = new Parametre.InfoCompagnie(commande);
                 Parametre.CourrielDefaut CourrielDefaut = new Parametre.CourrielDefaut(commande);

@@ -75,8 +75,8 @@ namespace RENSATIX.Entites
                     }
 
                     // Informations de succursale
-                    Succursale succ = Singleton.GetInstance.LstSuccursales.Find(s => s.numero == transac.IdSuccursale);
-                    Province prov = Singleton.GetInstance.GetDatabase2.GetProvince.GetProvinceParId(commande, succ.IdProvince);
+                    Entites.Succursale succ = Singleton.GetInstance.LstSuccursales.Find(s => s.numero == transac.IdSuccursale);
+                    RENSATIX.Comptabilite.Province prov = Singleton.GetInstance.GetDatabase2.GetProvince.GetProvinceParId(commande, succ.IdProvince);
 
                     // Construction de l'adresse
                     string adresseMagasin = $"{succ.adresse.ToLower()}, {Methodes.ToLowerFirstLetterCapitalize(succ.Ville)} ({prov.IsoCode}) {succ.CodePostal}";
@@ -159,8 +159,8 @@ namespace RENSATIX.Entites
                     }
 
                     // Informations de succursale
-                    Succursale succ = Singleton.GetInstance.LstSuccursales.Find(s => s.numero == transac.IdSuccursale);
-                    Province prov = Singleton.GetInstance.GetDatabase2.GetProvince.GetProvinceParId(commande, succ.IdProvince);
+                    Entites.Succursale succ = Singleton.GetInstance.LstSuccursales.Find(s => s.numero == transac.IdSuccursale);
+                    RENSATIX.Comptabilite.Province prov = Singleton.GetInstance.GetDatabase2.GetProvince.GetProvinceParId(commande, succ.IdProvince);
 
                     // Construction de l'adresse
                     string adresseMagasin = $"{succ.adresse.ToLower()}, {Methodes.ToLowerFirstLetterCapitalize(succ.Ville)} ({prov.IsoCode}) {succ.CodePostal}";
@@ -246,8 +246,8 @@ namespace RENSATIX.Entites
                     }
 
                     // Informations de succursale
-                    Succursale succ = Singleton.GetInstance.LstSuccursales.Find(s => s.numero == transac.IdSuccursale);
-                    Province prov = Singleton.GetInstance.GetDatabase2.GetProvince.GetProvinceParId(commande, succ.IdProvince);
+                    Entites.Succursale succ = Singleton.GetInstance.LstSuccursales.Find(s => s.numero == transac.IdSuccursale);
+                    RENSATIX.Comptabilite.Province prov = Singleton.GetInstance.GetDatabase2.GetProvince.GetProvinceParId(commande, succ.IdProvince);
 
                     // Construction de l'adresse
                     string adresseMagasin = $"{succ.adresse.ToLower()}, {Methodes.ToLowerFirstLetterCapitalize(succ.Ville)} ({prov.IsoCode}) {succ.CodePostal}";

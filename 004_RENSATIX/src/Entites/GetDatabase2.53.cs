@@ -148,7 +148,7 @@ namespace RENSATIX.Entites
                 commande.Parameters.Clear();
             }
 
-            public List<Vehicule> GetLstVehiculesPourCmb(MySqlCommand commande, List<Succursale> lstSucc)
+            public List<Vehicule> GetLstVehiculesPourCmb(MySqlCommand commande, List<Entites.Succursale> lstSucc)
             {
                 commande.CommandText = "SELECT * FROM vehicule ORDER BY nom;";
                 MySqlDataReader lecteur = commande.ExecuteReader();
@@ -171,7 +171,7 @@ namespace RENSATIX.Entites
                     // stored.
                     if (veh.IdSuccursale > 0)
                     {
-                        Succursale succ = lstSucc.Find(s => s.numero == veh.IdSuccursale);
+                        Entites.Succursale succ = lstSucc.Find(s => s.numero == veh.IdSuccursale);
                         if (succ != null)
                         {
                             // Any text after the first "|" is dropped before the branch is
@@ -189,7 +189,7 @@ namespace RENSATIX.Entites
                 commande.Parameters.Clear();
                 return lst;
             }
-            public List<Vehicule> GetLstVehiculesPourHoraireEtRoutage(MySqlCommand commande, List<Succursale> lstSucc)
+            public List<Vehicule> GetLstVehiculesPourHoraireEtRoutage(MySqlCommand commande, List<Entites.Succursale> lstSucc)
             {
                 // The left join with group by gives one row per vehicle. NbreFournisseur is 0 when
                 // no supplier uses the vehicle, and f.idfournisseur is then null.
@@ -220,7 +220,7 @@ namespace RENSATIX.Entites
 
                     if (veh.IdSuccursale > 0)
                     {
-                        Succursale succ = lstSucc.Find(s => s.numero == veh.IdSuccursale);
+                        Entites.Succursale succ = lstSucc.Find(s => s.numero == veh.IdSuccursale);
                         if (succ != null)
                         {
                             String[] l = veh.Nom.Split('|');

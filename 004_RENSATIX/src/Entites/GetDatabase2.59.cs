@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using MySqlConnector;
 using System.Data;
+using static RENSATIX.Entites.Transaction.MultiTransaction;
 
 namespace RENSATIX.Entites
 {
@@ -152,7 +153,7 @@ namespace RENSATIX.Entites
                     if (!lecteur.IsDBNull(13)) multiTransaction.ExpedieA3 = lecteur.GetString(13);
                     // The two enum casts read smallint values. Any value with no matching enum
                     // member is still assigned without error.
-                    multiTransaction.ModeFacturation = (Facture.TypeDeFacture)lecteur.GetInt16(14);
+                    multiTransaction.ModeFacturation = (Entites.Transaction.Facture.TypeDeFacture)lecteur.GetInt16(14);
                     multiTransaction.Mode = (Transaction.MultiTransaction.ModeTransaction)lecteur.GetInt16("mode_transaction");
                 }
                 lecteur.Dispose();
@@ -191,7 +192,7 @@ namespace RENSATIX.Entites
                     if (!lecteur.IsDBNull(11)) multiTransaction.ExpedieA1 = lecteur.GetString(11);
                     if (!lecteur.IsDBNull(12)) multiTransaction.ExpedieA2 = lecteur.GetString(12);
                     if (!lecteur.IsDBNull(13)) multiTransaction.ExpedieA3 = lecteur.GetString(13);
-                    multiTransaction.ModeFacturation = (Facture.TypeDeFacture)lecteur.GetInt16(14);
+                    multiTransaction.ModeFacturation = (Entites.Transaction.Facture.TypeDeFacture)lecteur.GetInt16(14);
                     multiTransaction.Mode = (Transaction.MultiTransaction.ModeTransaction)lecteur.GetInt16("mode_transaction");
                 }
                 lecteur.Dispose();
@@ -336,7 +337,7 @@ namespace RENSATIX.Entites
                     vMDetailTransac.Escompte = lecteur.GetDecimal(17);
                     vMDetailTransac.ExpedieA = lecteur.GetString(18);
                     vMDetailTransac.QuantiteFacturer = lecteur.GetDecimal(19);
-                    vMDetailTransac.ModeFacturation = (Facture.TypeDeFacture)lecteur.GetInt16(20);
+                    vMDetailTransac.ModeFacturation = (Entites.Transaction.Facture.TypeDeFacture)lecteur.GetInt16(20);
                     vMDetailTransac.RetenueContractuelle = Convert.ToBoolean(lecteur.GetInt16(21));
                     if (!lecteur.IsDBNull(22)) vMDetailTransac.RetenueMontant = lecteur.GetDecimal(22);
                     vMDetailTransac.NonTaxable = Convert.ToBoolean(lecteur.GetInt16(23));
@@ -379,7 +380,7 @@ namespace RENSATIX.Entites
             {
                 // With no transaction ids given and no invoice, the call is passed to the
                 // overload, which takes an explicit null Facture argument.
-                return GetTransactionsCompletesPourAffichage(commande, idMultiTransaction, idsTransactions, (Facture)null);
+                return GetTransactionsCompletesPourAffichage(commande, idMultiTransaction, idsTransactions, (Entites.Transaction.Facture)null);
             }
         }
     }

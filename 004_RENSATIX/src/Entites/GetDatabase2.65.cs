@@ -231,7 +231,7 @@ namespace RENSATIX.Entites
                     // integers: one becomes the debit or credit direction and the other becomes a
                     // boolean.
                     lstGL.Add(new Transaction.Paiement.GL(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetInt32(3), reader.GetInt32(4), reader.GetDecimal(5),
-                                                          (EcritureComptable.Detail.DebitCredit)reader.GetInt16(6), Convert.ToBoolean(reader.GetInt16(7))));
+                                                          (RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit)reader.GetInt16(6), Convert.ToBoolean(reader.GetInt16(7))));
 
                 }
 
@@ -613,7 +613,7 @@ namespace RENSATIX.Entites
                 // reader has been disposed and the parameters cleared, because the connection
                 // allows one open reader at a time.
                 GetDatabase2 getDB = new GetDatabase2();
-                List<Taxe.Groupe> lstTaxeGrp = getDB.GetTaxe.GetLstGroupeTaxe(commande, false);
+                List<RENSATIX.Comptabilite.Taxe.Groupe> lstTaxeGrp = getDB.GetTaxe.GetLstGroupeTaxe(commande, false);
 
                 // The holdback is worked out in code rather than in SQL. Rows with no percentage
                 // or a zero percentage are skipped, so their RetenueMonetaire and StrRetenue are
@@ -632,10 +632,10 @@ namespace RENSATIX.Entites
                     // 123.45.
                     decimal retenueSousTotalCalcule = Math.Round(ins.SousTotal.Value * ins.RetenuePrc.Value, 2, MidpointRounding.AwayFromZero);
                     decimal retenueTaxeCalcule = 0;
-                    Taxe.Groupe grp = lstTaxeGrp.Find(t => t.IdGroupe == ins.IdTaxeGroupe);
+                    RENSATIX.Comptabilite.Taxe.Groupe grp = lstTaxeGrp.Find(t => t.IdGroupe == ins.IdTaxeGroupe);
                     if (grp != null)
                     {
-                        foreach (Taxe tax in grp.LstTaxes)
+                        foreach (RENSATIX.Comptabilite.Taxe tax in grp.LstTaxes)
                         {
                             // Each tax is rounded on its own and the results are then added up, so
                             // the total can differ by a cent from rounding the combined rate once.

@@ -146,7 +146,7 @@ namespace RENSATIX.Entites
 
                 // This part covers unapplied payments and sample deposits. It is skipped when only
                 // invoices are requested.
-                if (inclusion != RENSATIX.Comptabilite.Client.RapportClient.InclusionAgeDesComptes.seulementFactures)
+                if (inclusion != RENSATIX.Comptabilite.Client.RapportClient.InclusionAgeDesComptes.seulementFacture)
                 {
                     cmd += "select " +
                             "sum(dtl.montant + ifnull(dtl.escompte, 0)) Montant, " +

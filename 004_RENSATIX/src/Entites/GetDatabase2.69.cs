@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using static RENSATIX.Comptabilite.EcritureComptable;
+using static RENSATIX.frmRapportGestion2;
 
 
 namespace RENSATIX.Entites

@@ -132,7 +132,7 @@ namespace RENSATIX.Entites
                 {
                     // Columns read without a DBNull check must be non-null in client_s, or the Get
                     // call throws.
-                    Client = new Client(Reader.GetInt32(0), Reader.GetString(1));
+                    Client = new RENSATIX.Comptabilite.Client(Reader.GetInt32(0), Reader.GetString(1));
                     if (Reader.IsDBNull(2) == false) Client.CleTri = Reader.GetString(2);
                     if (Reader.IsDBNull(3) == false) Client.Nom = Reader.GetString(3);
                     if (Reader.IsDBNull(4) == false) Client.Prenom = Reader.GetString(4);
@@ -145,7 +145,7 @@ namespace RENSATIX.Entites
                     if (Reader.IsDBNull(11) == false) Client.IdTermePaiement = Reader.GetInt32(11);
                     Client.IdRecevable = Reader.GetInt32(12);
                     if (Reader.IsDBNull(13) == false) Client.IdTypeVente = Reader.GetInt32(13);
-                    Client.TypeDeClient = (Client.TypeClient)Reader.GetInt16(14);
+                    Client.TypeDeClient = (RENSATIX.Comptabilite.Client.TypeClient)Reader.GetInt16(14);
                     Client.IdCredit = Reader.GetInt32(15);
                     if (Reader.IsDBNull(16) == false) Client.LimiteCredit = Reader.GetDecimal(16);
                     if (Reader.IsDBNull(17) == false) Client.Courriel = Reader.GetString(17);
@@ -252,12 +252,12 @@ namespace RENSATIX.Entites
                 commande.Parameters.Clear();
             }
 
-            public Stock GetDernierStockPourProduit(MySqlCommand commande, int idProduit)
+            public Entites.Stock GetDernierStockPourProduit(MySqlCommand commande, int idProduit)
             {
                 commande.Parameters.Add("@idProd", MySqlDbType.Int32).Value = idProduit;
                 commande.CommandText = "select * from stock where idproduit = @idProd order by id desc limit 1;";
                 var Reader = commande.ExecuteReader();
-                Stock stock = null;
+                Entites.Stock stock = null;
                 if (Reader.Read())
                 {
                     decimal? montantOrigine;
@@ -276,7 +276,7 @@ namespace RENSATIX.Entites
                     // A null value in column 24 becomes an empty string rather than null.
                     if (Reader.IsDBNull(24) == false) immobilize = Reader.GetString(24);
 
-                    stock = new Stock(Reader.GetInt32(0),
+                    stock = new Entites.Stock(Reader.GetInt32(0),
                             Reader.GetInt32(1),
                             Reader.GetInt32(2),
                             Reader.GetDateTime(3),

@@ -15,7 +15,7 @@ namespace RENSATIX.Entites
         /// </summary>
         public partial class Fabrication
         {
-            public Produit.Fabrication GetProduitFabricationParIdLigneTransaction(MySqlConnector.MySqlCommand commande, int idlignetransaction)
+            public Entites.Produit.Fabrication GetProduitFabricationParIdLigneTransaction(MySqlConnector.MySqlCommand commande, int idlignetransaction)
             {
                 // The command object is shared with the caller. Every method adds its own
                 // parameters and clears them before returning, so the next call starts with an
@@ -24,7 +24,7 @@ namespace RENSATIX.Entites
                 commande.Parameters.Add("@id", MySqlConnector.MySqlDbType.Int32).Value = idlignetransaction;
                 commande.CommandText = @"SELECT pf.* from produit_fabrication as pf where pf.idlignetransaction = @id;";
                 MySqlConnector.MySqlDataReader dr = commande.ExecuteReader();
-                Produit.Fabrication produitFabrication = null;
+                Entites.Produit.Fabrication produitFabrication = null;
                 // Only the first matching row is read. If no production order exists for this
                 // line, the method returns null.
                 if (dr.Read())
@@ -65,7 +65,7 @@ namespace RENSATIX.Entites
                     // Columns are read by position within pf.*, so the order of the table columns
                     // must stay in line with these indexes and with the constructor arguments.
                     // Non-nullable columns read directly will throw if they contain NULL.
-                    produitFabrication = new Produit.Fabrication(dr.GetInt32(0), idtransaction, dr.GetInt32(2), dr.GetInt32(3), dr.GetDateTime(4), datefinfabrication, datedebutfabrication,
+                    produitFabrication = new Entites.Produit.Fabrication(dr.GetInt32(0), idtransaction, dr.GetInt32(2), dr.GetInt32(3), dr.GetDateTime(4), datefinfabrication, datedebutfabrication,
                   dr.GetInt32(7), idFabricationDuProduitDeBase, dr.GetInt32(9), dr.GetDecimal(10), dr.GetBoolean(11), dr.GetDecimal(12), quantiteRecu, coutMoMachineReel, coutMoManuelleReel, noLot,
                   dateutilisation, CoutMatiere, dr.GetInt32(19), IdConversion, dr.GetInt32(21));
                 }
@@ -80,7 +80,7 @@ namespace RENSATIX.Entites
             /// in-progress, subcontracting and started flags. An order with no steps returns an
             /// empty list.
             /// </summary>
-            public List<Produit.Fabrication.Procede> GetLstProcedeParIdProduitFabrication(MySqlConnector.MySqlCommand commande, int idfabricationproduit, Boolean isAnglais)
+            public List<Entites.Produit.Fabrication.Procede> GetLstProcedeParIdProduitFabrication(MySqlConnector.MySqlCommand commande, int idfabricationproduit, Boolean isAnglais)
             {
                 commande.Parameters.Add("@id", MySqlConnector.MySqlDbType.Int32).Value = idfabricationproduit;
                 // The flag is sent as 0 or 1 because the SQL compares @isAnglais = 1.
@@ -92,8 +92,8 @@ namespace RENSATIX.Entites
                 commande.CommandText = @"SELECT pfp.*,if(@isAnglais = 1 and pf.description_an is not null,pf.description_an,pf.description),concat(ifnull(u.prenom,''),' ',ifnull(u.nom,'')),(select 1 from produit_fabrication_procede_detail as pfpd where pfpd.idfabrication_produit = pfp.idfabrication_produit and pfpd.idprocede_fabrication = pfp.idprocede_fabrication and fin_production is null limit 1),pf.fabrique_soustraitance,(select 1 from produit_fabrication_procede_detail as pfpd where pfpd.idfabrication_produit = pfp.idfabrication_produit and pfpd.idprocede_fabrication = pfp.idprocede_fabrication and fin_production is not null limit 1) from produit_fabrication_procede as pfp join procede_fabrication as pf on pf.idprocede = pfp.idprocede_fabrication left join usager as u on u.id = pfp.idusager_approuve where pfp.idfabrication_produit = @id;";
                 MySqlConnector.MySqlDataReader dr;
                 dr = commande.ExecuteReader();
-                List<Produit.Fabrication.Procede> lstProcedeFabricationProduit = new List<Produit.Fabrication.Procede>();
-                Produit.Fabrication.Procede procedeFabrication;
+                List<Entites.Produit.Fabrication.Procede> lstProcedeFabricationProduit = new List<Entites.Produit.Fabrication.Procede>();
+                Entites.Produit.Fabrication.Procede procedeFabrication;
                 while (dr.Read())
                 {
                     int idprocede = dr.GetInt32(0);
@@ -112,7 +112,7 @@ namespace RENSATIX.Entites
                     int? idusagerApprouve = null;
                     if (!dr.IsDBNull(7))
                         idusagerApprouve = dr.GetInt32(7);
-                    procedeFabrication = new Produit.Fabrication.Procede(idprocede, ordreexecution, fabriqueenparallele, dureetemp, notemp, idposteAlloue, declaredupleurEnCours
+                    procedeFabrication = new Entites.Produit.Fabrication.Procede(idprocede, ordreexecution, fabriqueenparallele, dureetemp, notemp, idposteAlloue, declaredupleurEnCours
                         , idusagerApprouve, dr.GetBoolean(8),dr.IsDBNull(9) ? null : dr.GetString(9), dr.GetDecimal(10));
                     procedeFabrication.NomProcede = dr.GetString(11);
                     // The concatenation never returns NULL, even when the left join finds no user,
@@ -138,13 +138,13 @@ namespace RENSATIX.Entites
             /// Same as the single-ID overload but for several orders at once, and it also fills
             /// DescriptionProduit and UM.
             /// </summary>
-            public List<Produit.Fabrication.Procede> GetLstProcedeParIdProduitFabrication(MySqlConnector.MySqlCommand commande, List<int> lstIdFabricationProduit, bool isAnglais)
+            public List<Entites.Produit.Fabrication.Procede> GetLstProcedeParIdProduitFabrication(MySqlConnector.MySqlCommand commande, List<int> lstIdFabricationProduit, bool isAnglais)
             {
                 // An empty IN () clause is invalid SQL, so an empty or null list returns an empty
                 // result without touching the database.
                 if (lstIdFabricationProduit == null || lstIdFabricationProduit.Count == 0)
                 {
-                    return new List<Produit.Fabrication.Procede>();
+                    return new List<Entites.Produit.Fabrication.Procede>();
                 }
                 commande.Parameters.Add("@isAnglais", MySqlConnector.MySqlDbType.Int16).Value = Convert.ToInt16( isAnglais);
                 // Crée la chaine SQL
@@ -166,8 +166,8 @@ namespace RENSATIX.Entites
 
                MySqlConnector.MySqlDataReader dr;
                 dr = commande.ExecuteReader();
-                List<Produit.Fabrication.Procede> lstProcedeFabricationProduit = new List<Produit.Fabrication.Procede>();
-                Produit.Fabrication.Procede procedeFabrication;
+                List<Entites.Produit.Fabrication.Procede> lstProcedeFabricationProduit = new List<Entites.Produit.Fabrication.Procede>();
+                Entites.Produit.Fabrication.Procede procedeFabrication;
                 while (dr.Read())
                 {
                     int idprocede = dr.GetInt32(0);
@@ -186,7 +186,7 @@ namespace RENSATIX.Entites
                     int? idusagerApprouve = null;
                     if (!dr.IsDBNull(7))
                         idusagerApprouve = dr.GetInt32(7);
-                    procedeFabrication = new Produit.Fabrication.Procede(idprocede, ordreexecution, fabriqueenparallele, dureetemp, notemp, idposteAlloue, declaredupleurEnCours
+                    procedeFabrication = new Entites.Produit.Fabrication.Procede(idprocede, ordreexecution, fabriqueenparallele, dureetemp, notemp, idposteAlloue, declaredupleurEnCours
                         , idusagerApprouve, dr.GetBoolean(8), dr.IsDBNull(9) ? null : dr.GetString(9), dr.GetDecimal(10));
                     procedeFabrication.NomProcede = dr.GetString(11);
                     if (!dr.IsDBNull(12))
@@ -217,7 +217,7 @@ namespace RENSATIX.Entites
             /// Lists the steps sent to a given subcontracting record, with the product description
             /// but no unit.
             /// </summary>
-            public List<Produit.Fabrication.Procede> GetLstProcedeParIdSousTraitance(MySqlConnector.MySqlCommand commande, int idfabrication_soustraitant, Boolean isAnglais)
+            public List<Entites.Produit.Fabrication.Procede> GetLstProcedeParIdSousTraitance(MySqlConnector.MySqlCommand commande, int idfabrication_soustraitant, Boolean isAnglais)
             {
                 commande.Parameters.Add("@isAnglais", MySqlConnector.MySqlDbType.Int16).Value = Convert.ToInt16(isAnglais);
                 commande.Parameters.Add("@idfabrication_soustraitant", MySqlConnector.MySqlDbType.Int32).Value = idfabrication_soustraitant;
@@ -227,8 +227,8 @@ namespace RENSATIX.Entites
                 commande.CommandText = @"SELECT pfp.*, if(@isAnglais = 1 and pf.description_an is not null,pf.description_an,pf.description), CONCAT(IFNULL(u.prenom,''),' ',IFNULL(u.nom,'')), (SELECT 1 FROM produit_fabrication_procede_detail as pfpd WHERE pfpd.idfabrication_produit = pfp.idfabrication_produit AND pfpd.idprocede_fabrication = pfp.idprocede_fabrication AND fin_production IS NULL LIMIT 1), pf.fabrique_soustraitance,IFNULL(dtl.description, IF(@isAnglais = 1, p.descriptionan, p.descriptionfr)), (SELECT 1 FROM produit_fabrication_procede_detail as pfpd WHERE pfpd.idfabrication_produit = pfp.idfabrication_produit AND pfpd.idprocede_fabrication = pfp.idprocede_fabrication AND fin_production IS NOT NULL LIMIT 1) FROM produit_fabrication_procede as pfp JOIN procede_fabrication as pf ON pf.idprocede = pfp.idprocede_fabrication LEFT JOIN usager as u ON u.id = pfp.idusager_approuve join produit_fabrication as ppf on ppf.idfabrication_produit = pfp.idfabrication_produit join stock as s on s.id = ppf.idstock_initial join produit as p on p.id = s.idproduit LEFT JOIN transactions_detail AS dtl ON dtl.idtransactions_detail = ppf.idlignetransaction WHERE pfp.idfabrication_soustraitant = @idfabrication_soustraitant;";
                 MySqlConnector.MySqlDataReader dr;
                 dr = commande.ExecuteReader();
-                List<Produit.Fabrication.Procede> lstProcedeFabricationProduit = new List<Produit.Fabrication.Procede>();
-                Produit.Fabrication.Procede procedeFabrication;
+                List<Entites.Produit.Fabrication.Procede> lstProcedeFabricationProduit = new List<Entites.Produit.Fabrication.Procede>();
+                Entites.Produit.Fabrication.Procede procedeFabrication;
                 while (dr.Read())
                 {
                     int idprocede = dr.GetInt32(0);
@@ -247,7 +247,7 @@ namespace RENSATIX.Entites
                     int? idusagerApprouve = null;
                     if (!dr.IsDBNull(7))
                         idusagerApprouve = dr.GetInt32(7);
-                    procedeFabrication = new Produit.Fabrication.Procede(idprocede, ordreexecution, fabriqueenparallele, dureetemp, notemp, idposteAlloue, declaredupleurEnCours
+                    procedeFabrication = new Entites.Produit.Fabrication.Procede(idprocede, ordreexecution, fabriqueenparallele, dureetemp, notemp, idposteAlloue, declaredupleurEnCours
                         , idusagerApprouve, dr.GetBoolean(8), dr.IsDBNull(9) ? null : dr.GetString(9), dr.GetDecimal(10));
                     procedeFabrication.NomProcede = dr.GetString(11);
                     if (!dr.IsDBNull(12))
@@ -270,7 +270,7 @@ namespace RENSATIX.Entites
                 return lstProcedeFabricationProduit;
             }
            
-            public List<Produit.Fabrication.Procede> GetLstProcedeParIdProduitFabricationAvecPosteFabrication(MySqlConnector.MySqlCommand commande, int idfabricationproduit)
+            public List<Entites.Produit.Fabrication.Procede> GetLstProcedeParIdProduitFabricationAvecPosteFabrication(MySqlConnector.MySqlCommand commande, int idfabricationproduit)
             {
                 commande.Parameters.Add("@id", MySqlConnector.MySqlDbType.Int32).Value = idfabricationproduit;
                 // The left join on procede_fabrication_poste can return one row per station linked
@@ -279,8 +279,8 @@ namespace RENSATIX.Entites
                 commande.CommandText = @"SELECT pfp.*,pfpp.idposte_fabrication,pf.fabrique_soustraitance  from produit_fabrication_procede as pfp join procede_fabrication as pf on pf.idprocede = pfp.idprocede_fabrication left join procede_fabrication_poste as pfpp on pfpp.idprocede = pfp.idprocede_fabrication where pfp.idfabrication_produit = @id;";
                 MySqlConnector.MySqlDataReader dr;
                 dr = commande.ExecuteReader();
-                List<Produit.Fabrication.Procede> lstProcedeFabricationProduit = new List<Produit.Fabrication.Procede>();
-                Produit.Fabrication.Procede procedeFabrication;
+                List<Entites.Produit.Fabrication.Procede> lstProcedeFabricationProduit = new List<Entites.Produit.Fabrication.Procede>();
+                Entites.Produit.Fabrication.Procede procedeFabrication;
                 while (dr.Read())
                 {
                     int idprocede = dr.GetInt32(0);
@@ -299,7 +299,7 @@ namespace RENSATIX.Entites
                     int? idusagerApprouve = null;
                     if (!dr.IsDBNull(7))
                         idusagerApprouve = dr.GetInt32(7);
-                    procedeFabrication = new Produit.Fabrication.Procede(idprocede, ordreexecution, fabriqueenparallele, dureetemp, notemp, idposteAlloue, declaredupleurEnCours
+                    procedeFabrication = new Entites.Produit.Fabrication.Procede(idprocede, ordreexecution, fabriqueenparallele, dureetemp, notemp, idposteAlloue, declaredupleurEnCours
                         , idusagerApprouve, dr.GetBoolean(8), dr.IsDBNull(9) ? null : dr.GetString(9), dr.GetDecimal(10));
                     // Column 11 is NULL when the step has no linked station; IdPosteFabrication is
                     // then left as the constructor set it.
@@ -312,7 +312,7 @@ namespace RENSATIX.Entites
                 commande.Parameters.Clear();
                 return lstProcedeFabricationProduit;
             }
-            public Produit.Fabrication.Procede GetProduitFabricationProcede(MySqlConnector.MySqlCommand commande, int idfabricationproduit, int idprocede)
+            public Entites.Produit.Fabrication.Procede GetProduitFabricationProcede(MySqlConnector.MySqlCommand commande, int idfabricationproduit, int idprocede)
             {
                 commande.Parameters.Add("@idfabricationproduit", MySqlConnector.MySqlDbType.Int32).Value = idfabricationproduit;
                 commande.Parameters.Add("@idprocede", MySqlConnector.MySqlDbType.Int32).Value = idprocede;
@@ -321,7 +321,7 @@ namespace RENSATIX.Entites
                 commande.CommandText = @"SELECT pfp.* from produit_fabrication_procede as pfp where pfp.idfabrication_produit = @idfabricationproduit and pfp.idprocede_fabrication = @idprocede;";
                 MySqlConnector.MySqlDataReader dr;
                 dr = commande.ExecuteReader();
-                Produit.Fabrication.Procede procedeFabrication = null;
+                Entites.Produit.Fabrication.Procede procedeFabrication = null;
                 if (dr.Read())
                 {
                     
@@ -341,7 +341,7 @@ namespace RENSATIX.Entites
                     int? idusagerApprouve = null;
                     if (!dr.IsDBNull(7))
                         idusagerApprouve = dr.GetInt32(7);
-                    procedeFabrication = new Produit.Fabrication.Procede(idprocede2, ordreexecution, fabriqueenparallele, dureetemp, notemp, idposteAlloue, declaredupleurEnCours
+                    procedeFabrication = new Entites.Produit.Fabrication.Procede(idprocede2, ordreexecution, fabriqueenparallele, dureetemp, notemp, idposteAlloue, declaredupleurEnCours
                         , idusagerApprouve, dr.GetBoolean(8), dr.IsDBNull(9) ? null : dr.GetString(9), dr.GetDecimal(10));
 
                 }
@@ -350,7 +350,7 @@ namespace RENSATIX.Entites
                 return procedeFabrication;
             }
 
-            public Produit.Fabrication.Procede GetProduitFabricationProcedeParIdTransactionDetailProcede(MySqlConnector.MySqlCommand commande, int idtransactiondetailprocede)
+            public Entites.Produit.Fabrication.Procede GetProduitFabricationProcedeParIdTransactionDetailProcede(MySqlConnector.MySqlCommand commande, int idtransactiondetailprocede)
             {
                 commande.Parameters.Add("@id", MySqlConnector.MySqlDbType.Int32).Value = idtransactiondetailprocede;
                 // Returns null when no step is linked to this transaction detail. Only the first
@@ -358,7 +358,7 @@ namespace RENSATIX.Entites
                 commande.CommandText = @"SELECT pfp.* from produit_fabrication_procede as pfp where pfp.idtransaction_detail_procede = @id;";
                 MySqlConnector.MySqlDataReader dr;
                 dr = commande.ExecuteReader();
-                Produit.Fabrication.Procede procedeFabrication = null;
+                Entites.Produit.Fabrication.Procede procedeFabrication = null;
                 if (dr.Read())
                 {
 
@@ -378,7 +378,7 @@ namespace RENSATIX.Entites
                     int? idusagerApprouve = null;
                     if (!dr.IsDBNull(7))
                         idusagerApprouve = dr.GetInt32(7);
-                    procedeFabrication = new Produit.Fabrication.Procede(idprocede2, ordreexecution, fabriqueenparallele, dureetemp, notemp, idposteAlloue, declaredupleurEnCours
+                    procedeFabrication = new Entites.Produit.Fabrication.Procede(idprocede2, ordreexecution, fabriqueenparallele, dureetemp, notemp, idposteAlloue, declaredupleurEnCours
                         , idusagerApprouve, dr.GetBoolean(8), dr.IsDBNull(9) ? null : dr.GetString(9), dr.GetDecimal(10));
 
                 }

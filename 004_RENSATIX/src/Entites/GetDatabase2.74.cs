@@ -17,7 +17,7 @@ namespace RENSATIX.Entites
             /// same command can be reused for the next query. An exception thrown before that point
             /// leaves the parameters and the reader behind.
             /// </summary>
-            public List<Produit.Fabrication.Procede.Detail> GetLstProcedeDetailParIdProduitFabricationEtProcede(MySqlCommand commande, int idfabricationproduit, int idprocedefabrication)
+            public List<Entites.Produit.Fabrication.Procede.Detail> GetLstProcedeDetailParIdProduitFabricationEtProcede(MySqlCommand commande, int idfabricationproduit, int idprocedefabrication)
             {
                 commande.Parameters.Add("@id", MySqlDbType.Int32).Value = idfabricationproduit;
                 commande.Parameters.Add("@idprocede", MySqlDbType.Int32).Value = idprocedefabrication;
@@ -27,7 +27,7 @@ namespace RENSATIX.Entites
                 commande.CommandText = "SELECT pfpd.* from produit_fabrication_procede_detail as pfpd where pfpd.idfabrication_produit = @id and pfpd.idprocede_fabrication = @idprocede;";
 
                 MySqlDataReader sqlReader = commande.ExecuteReader();
-                List<Entites.Produit.Fabrication.Procede.Detail> detail = new List<Produit.Fabrication.Procede.Detail>();
+                List<Entites.Produit.Fabrication.Procede.Detail> detail = new List<Entites.Produit.Fabrication.Procede.Detail>();
                 while (sqlReader.Read())
                 {
                     int idfabricationprod = sqlReader.GetInt32(0);
@@ -41,7 +41,7 @@ namespace RENSATIX.Entites
                     else
                         datefin = null;
 
-                    Entites.Produit.Fabrication.Procede.Detail d = new Produit.Fabrication.Procede.Detail(idfabricationprod, idprocedefab, idemploye, datedebut, datefin, sqlReader.GetInt32(5), sqlReader.GetInt32(6));
+                    Entites.Produit.Fabrication.Procede.Detail d = new Entites.Produit.Fabrication.Procede.Detail(idfabricationprod, idprocedefab, idemploye, datedebut, datefin, sqlReader.GetInt32(5), sqlReader.GetInt32(6));
                     detail.Add(d);
                 }
                 sqlReader.Dispose();
@@ -101,7 +101,7 @@ namespace RENSATIX.Entites
                 commande.CommandText = "SELECT pfc.*,concat(u.prenom, ' ',u.nom),ifnull(pc.nom,'') from produit_fabrication_commentaire as pfc join usager as u on u.id = pfc.idusager left join poste_fabrication as pc on pc.idposte_fabrication = pfc.idpostefabrication where pfc.idfabrication_produit = @idfabrication;";
 
                 MySqlDataReader sqlReader = commande.ExecuteReader();
-                List<Entites.Produit.Fabrication.Commentaire> commentaires = new List<Produit.Fabrication.Commentaire>();
+                List<Entites.Produit.Fabrication.Commentaire> commentaires = new List<Entites.Produit.Fabrication.Commentaire>();
                 // Both cultures are built once, before the loop, rather than once per row. They
                 // set the creation-date format, the long date followed by the short time in
                 // parentheses, in the chosen language.
@@ -132,7 +132,7 @@ namespace RENSATIX.Entites
                     else
                         commentaire.StrDateCreation = commentaire.Date.ToString(cinfo2.DateTimeFormat.LongDatePattern, cinfo2) + " (" + commentaire.Date.ToString(cinfo2.DateTimeFormat.ShortTimePattern, cinfo2) + ")";
 
-                    commentaire.ActionToString = Produit.Fabrication.Commentaire.ActionPoseeToString(isAnglais, commentaire.ActionPosee);
+                    commentaire.ActionToString = Entites.Produit.Fabrication.Commentaire.ActionPoseeToString(isAnglais, commentaire.ActionPosee);
                     commentaires.Add(commentaire);
                 }
                 sqlReader.Dispose();
@@ -177,7 +177,7 @@ namespace RENSATIX.Entites
                 }
 
                 MySqlDataReader sqlReader = commande.ExecuteReader();
-                List<RENSATIX.Entites.Produit.Fabrication.StockLocalisation> lstres = new List<Produit.Fabrication.StockLocalisation>();
+                List<RENSATIX.Entites.Produit.Fabrication.StockLocalisation> lstres = new List<Entites.Produit.Fabrication.StockLocalisation>();
                 while (sqlReader.Read())
                     lstres.Add(new RENSATIX.Entites.Produit.Fabrication.StockLocalisation(sqlReader.GetInt32(0), sqlReader.GetInt32(1), sqlReader.GetInt32(2), sqlReader.GetDecimal(3), (RENSATIX.Entites.Produit.Fabrication.StockLocalisation.Type)sqlReader.GetInt16(4), sqlReader.GetBoolean(5)));
 
@@ -199,7 +199,7 @@ namespace RENSATIX.Entites
                 commande.CommandText = "select pfs.*,pf.idlignetransaction from produit_fabrication_stocklocalisation as pfs join produit_fabrication as pf on pf.idfabrication_produit = pfs.idfabrication_produit join transactions_detail as dtl on dtl.idtransactions_detail = pf.idlignetransaction where dtl.idtransaction = @idtransaction and (pfs.type = @extrant or pfs.type = @pPrincipale); ";
 
                 MySqlDataReader sqlReader = commande.ExecuteReader();
-                List<RENSATIX.Entites.Produit.Fabrication.StockLocalisation> lstres = new List<Produit.Fabrication.StockLocalisation>();
+                List<RENSATIX.Entites.Produit.Fabrication.StockLocalisation> lstres = new List<Entites.Produit.Fabrication.StockLocalisation>();
                 while (sqlReader.Read())
                 {
                     RENSATIX.Entites.Produit.Fabrication.StockLocalisation res = new RENSATIX.Entites.Produit.Fabrication.StockLocalisation(sqlReader.GetInt32(0), sqlReader.GetInt32(1), sqlReader.GetInt32(2), sqlReader.GetDecimal(3), (RENSATIX.Entites.Produit.Fabrication.StockLocalisation.Type)sqlReader.GetInt16(4), sqlReader.GetBoolean(5));
@@ -227,7 +227,7 @@ namespace RENSATIX.Entites
 
 
                 MySqlDataReader sqlReader = commande.ExecuteReader();
-                List<RENSATIX.Entites.Produit.Fabrication.StockLocalisation> lstres = new List<Produit.Fabrication.StockLocalisation>();
+                List<RENSATIX.Entites.Produit.Fabrication.StockLocalisation> lstres = new List<Entites.Produit.Fabrication.StockLocalisation>();
                 while (sqlReader.Read())
                 {
                     RENSATIX.Entites.Produit.Fabrication.StockLocalisation res = new RENSATIX.Entites.Produit.Fabrication.StockLocalisation(sqlReader.GetInt32(0), sqlReader.GetInt32(1), sqlReader.GetInt32(2), sqlReader.GetDecimal(3), (RENSATIX.Entites.Produit.Fabrication.StockLocalisation.Type)sqlReader.GetInt16(4), sqlReader.GetBoolean(5));

@@ -182,7 +182,7 @@ namespace RENSATIX.Entites {
                 commande.Parameters.Clear();
                 return grRetour;
             }
-            public List<Projet> GetLstProjetsParIdLigneTransactionEtTransaction(MySqlCommand commande, int idTransac, int idligneTransac) {
+            public List<Entites.Projet> GetLstProjetsParIdLigneTransactionEtTransaction(MySqlCommand commande, int idTransac, int idligneTransac) {
                 commande.Parameters.Add("@idTransac", MySqlDbType.Int32).Value = idTransac;
                 commande.Parameters.Add("@idligneTransac", MySqlDbType.Int32).Value = idligneTransac;
                 commande.Parameters.Add("@type_produits", MySqlDbType.Int32).Value = 2;
@@ -190,13 +190,13 @@ namespace RENSATIX.Entites {
                 commande.CommandText = $"SELECT  * from transactions_conception_soumission WHERE  idtransaction = @idTransac AND id_ligne_transaction = @idligneTransac and " +
                     $"if(type_ligne = @type_produits,id_sous_groupe = 0,1=1);";
                 MySqlDataReader reader = commande.ExecuteReader();
-                List<Projet> lstProjet = new List<Projet>();
+                List<Entites.Projet> lstProjet = new List<Entites.Projet>();
                 while (reader.Read()) {
                     // Arguments are read by column position: index 9 goes before 8, and 13/14 are
                     // passed as 0. Any change to the table's column order breaks this constructor
                     // call.
-                    Projet proj = new Projet(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetString(3), reader.GetDecimal(4), reader.GetInt32(5),
-                        reader.GetInt32(6), (Projet.TypeLigne)reader.GetInt16(7), reader.GetInt32(9), reader.GetInt32(8), reader.GetString(10), reader.GetInt32(11), (Projet.TypeCategorie)reader.GetInt16(12), 0, 0,
+                    Entites.Projet proj = new Entites.Projet(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetString(3), reader.GetDecimal(4), reader.GetInt32(5),
+                        reader.GetInt32(6), (Entites.Projet.TypeLigne)reader.GetInt16(7), reader.GetInt32(9), reader.GetInt32(8), reader.GetString(10), reader.GetInt32(11), (Entites.Projet.TypeCategorie)reader.GetInt16(12), 0, 0,
                         reader.GetBoolean(15), reader.GetDecimal(16), reader.GetDecimal(17), reader.GetString(18), reader.GetInt32(20), reader.GetBoolean(21));
                     proj.GenererDansLaSoumission = reader.GetBoolean(19);
                     lstProjet.Add(proj);
@@ -205,9 +205,9 @@ namespace RENSATIX.Entites {
                 commande.Parameters.Clear();
                 return lstProjet;
             }
-            public List<Projet> GetLstProjetInstallationParIdTransaction(MySqlCommand commande, int idTransac, bool appliquercoutsoumission = false) {
+            public List<Entites.Projet> GetLstProjetInstallationParIdTransaction(MySqlCommand commande, int idTransac, bool appliquercoutsoumission = false) {
                 int categorieInstallation = 1;
-                int typeGroupe = (int)Projet.TypeLigne.groupe;
+                int typeGroupe = (int)Entites.Projet.TypeLigne.groupe;
                 int sousGroupe = 1;
                 int produits = 2;
                 commande.Parameters.Add("@idTransac", MySqlDbType.Int32).Value = idTransac;
@@ -232,11 +232,11 @@ namespace RENSATIX.Entites {
                     $"left join produit as pr on pr.id = cs.idproduit " +
                     $"WHERE cs.idtransaction = @idTransac AND cs.type_categorie = @installation;";
                 MySqlDataReader reader = commande.ExecuteReader();
-                List<Projet> lstProjet = new List<Projet>();
-                List<Projet> lstGroupes = new List<Projet>();
+                List<Entites.Projet> lstProjet = new List<Entites.Projet>();
+                List<Entites.Projet> lstGroupes = new List<Entites.Projet>();
                 while (reader.Read()) {
-                    Projet proj = new Projet(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetString(3), reader.GetDecimal(4), reader.GetInt32(5),
-                        reader.GetInt32(6), (Projet.TypeLigne)reader.GetInt16(7), reader.GetInt32(9), reader.GetInt32(8), reader.GetString(10), reader.GetInt32(11), (Projet.TypeCategorie)reader.GetInt16(12), reader.GetInt32(13), reader.GetInt32(14),
+                    Entites.Projet proj = new Entites.Projet(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetString(3), reader.GetDecimal(4), reader.GetInt32(5),
+                        reader.GetInt32(6), (Entites.Projet.TypeLigne)reader.GetInt16(7), reader.GetInt32(9), reader.GetInt32(8), reader.GetString(10), reader.GetInt32(11), (Entites.Projet.TypeCategorie)reader.GetInt16(12), reader.GetInt32(13), reader.GetInt32(14),
                         reader.GetBoolean(15), reader.GetDecimal(16), reader.GetDecimal(17), reader.GetString(18), reader.GetInt32(20), reader.GetBoolean(21));
                     proj.GenererDansLaSoumission = reader.GetBoolean(19);
                     proj.NomDuGroupeVM = reader.GetString(22);
@@ -244,10 +244,10 @@ namespace RENSATIX.Entites {
                     // Columns 23 and 24 are both filled by the SQL. Column 24 is always the
                     // literal 0, so sub-group lines start with MaxOrdreGroupe 0 until the pass
                     // below runs.
-                    if (proj.TypeDeLigne == Projet.TypeLigne.sousgroupe) {
+                    if (proj.TypeDeLigne == Entites.Projet.TypeLigne.sousgroupe) {
                         proj.MaxOrdreGroupe = reader.GetInt32(24);
                     }
-                    if (proj.TypeDeLigne == Projet.TypeLigne.produits && proj.IdSousGroupe > 0) {
+                    if (proj.TypeDeLigne == Entites.Projet.TypeLigne.produits && proj.IdSousGroupe > 0) {
                         proj.OrdreSousGroupe = reader.GetInt32(25);
                     }
                     // Lines tied to an installation line take the installation cost and price
@@ -276,7 +276,7 @@ namespace RENSATIX.Entites {
                         proj.NomDuGroupeVM = Langue.IsAnglais() ? "General group" : "Groupe générale";
                     }
                     lstProjet.Add(proj);
-                    if (proj.TypeDeLigne == Projet.TypeLigne.groupe) lstGroupes.Add(proj);
+                    if (proj.TypeDeLigne == Entites.Projet.TypeLigne.groupe) lstGroupes.Add(proj);
                 }
                 reader.Dispose();
                 commande.Parameters.Clear();
@@ -287,16 +287,16 @@ namespace RENSATIX.Entites {
                 // Keyed on (IdGroupe, IdSousGroupe). If one pair has several sub-group lines,
                 // First() keeps whichever came first in reader order. The query has no ORDER BY,
                 // so that order is not fixed.
-                Dictionary<Tuple<int, int>, int> dMaxOrdreParSousGroupe = lstProjet.Where(p => p.TypeDeLigne == Projet.TypeLigne.sousgroupe)
+                Dictionary<Tuple<int, int>, int> dMaxOrdreParSousGroupe = lstProjet.Where(p => p.TypeDeLigne == Entites.Projet.TypeLigne.sousgroupe)
                     .GroupBy(p => Tuple.Create(p.IdGroupe, p.IdSousGroupe)).ToDictionary(p => p.Key, p => p.First().OrdreLigne);
 
-                Dictionary<Tuple<int, int>, int> dMaxOrdreParSousGroupeProduits = lstProjet.Where(p => p.TypeDeLigne == Projet.TypeLigne.produits && p.IdSousGroupe > 0)
+                Dictionary<Tuple<int, int>, int> dMaxOrdreParSousGroupeProduits = lstProjet.Where(p => p.TypeDeLigne == Entites.Projet.TypeLigne.produits && p.IdSousGroupe > 0)
                     .GroupBy(p => Tuple.Create(p.IdGroupe, p.IdSousGroupe)).ToDictionary(p => p.Key, p => p.Max(i => i.OrdreLigne));
 
-                int maxOrdreLigneGenerale = lstProjet.Where(p => p.IdGroupe == -1 && ((p.TypeDeLigne == Projet.TypeLigne.produits && p.IdSousGroupe == 0) ||
-                p.TypeDeLigne == Projet.TypeLigne.sousgroupe)).Select(p => p.OrdreLigne).DefaultIfEmpty(0).Max();
+                int maxOrdreLigneGenerale = lstProjet.Where(p => p.IdGroupe == -1 && ((p.TypeDeLigne == Entites.Projet.TypeLigne.produits && p.IdSousGroupe == 0) ||
+                p.TypeDeLigne == Entites.Projet.TypeLigne.sousgroupe)).Select(p => p.OrdreLigne).DefaultIfEmpty(0).Max();
 
-                foreach (Projet proj in lstProjet.Where(p => p.TypeDeLigne != Projet.TypeLigne.groupe)) {
+                foreach (Entites.Projet proj in lstProjet.Where(p => p.TypeDeLigne != Entites.Projet.TypeLigne.groupe)) {
                     // Rows with IdGroupe -1 keep the value from SQL unless the general max is
                     // above 0. Rows in other groups take the value carried by their group line,
                     // when one was loaded.
@@ -306,11 +306,11 @@ namespace RENSATIX.Entites {
                     // A sub-group line's MaxOrdreGroupe is replaced by the highest OrdreLigne
                     // among its own products. This overwrites the group-level value set just
                     // above.
-                    if (proj.TypeDeLigne == Projet.TypeLigne.sousgroupe) { if (dMaxOrdreParSousGroupeProduits.TryGetValue(Tuple.Create(proj.IdGroupe, proj.IdSousGroupe), out int rValue)) proj.MaxOrdreGroupe = rValue; }
+                    if (proj.TypeDeLigne == Entites.Projet.TypeLigne.sousgroupe) { if (dMaxOrdreParSousGroupeProduits.TryGetValue(Tuple.Create(proj.IdGroupe, proj.IdSousGroupe), out int rValue)) proj.MaxOrdreGroupe = rValue; }
 
                     // A product inside a sub-group gets OrdreSousGroupe from the OrdreLigne of its
                     // sub-group line, looked up by the (IdGroupe, IdSousGroupe) pair.
-                    if (proj.TypeDeLigne == Projet.TypeLigne.produits && proj.IdSousGroupe > 0) { if (dMaxOrdreParSousGroupe.TryGetValue(Tuple.Create(proj.IdGroupe, proj.IdSousGroupe), out int rValue)) proj.OrdreSousGroupe = rValue; }
+                    if (proj.TypeDeLigne == Entites.Projet.TypeLigne.produits && proj.IdSousGroupe > 0) { if (dMaxOrdreParSousGroupe.TryGetValue(Tuple.Create(proj.IdGroupe, proj.IdSousGroupe), out int rValue)) proj.OrdreSousGroupe = rValue; }
                 }
 
                 return lstProjet;

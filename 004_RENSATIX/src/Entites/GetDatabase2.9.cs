@@ -16,11 +16,11 @@ namespace RENSATIX.Entites
             /// <summary>
             /// Retourne la liste de produits lié à une transaction
             /// </summary>
-            public List<Projet> GetLstProjetMateriauxParIdTransaction(MySqlCommand commande, int idTransac, bool appliquercoutsoumission = false)
+            public List<Entites.Projet> GetLstProjetMateriauxParIdTransaction(MySqlCommand commande, int idTransac, bool appliquercoutsoumission = false)
             {
                 commande.Parameters.Add("@idTransac", MySqlDbType.Int32).Value = idTransac;
-                commande.Parameters.Add("@materiaux", MySqlDbType.Int32).Value = (int)Projet.TypeCategorie.materiaux;
-                commande.Parameters.Add("@type_ligne", MySqlDbType.Int32).Value = (int)Projet.TypeLigne.groupe;
+                commande.Parameters.Add("@materiaux", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeCategorie.materiaux;
+                commande.Parameters.Add("@type_ligne", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.groupe;
                 // The group name comes from the group row of the same transaction. The subquery
                 // maximum is kept only on group rows, and the other rows get 0.
                 commande.CommandText = "SELECT cs.*, ifnull(g.nom_groupe,''), " +
@@ -37,18 +37,18 @@ namespace RENSATIX.Entites
                 // A column that allows NULL but is read without an IsDBNull check makes Get*
                 // throw, so only the IFNULL columns and pr.numero are safe.
                 MySqlDataReader reader = commande.ExecuteReader();
-                List<Projet> lstProjet = new List<Projet>();
-                List<Projet> lstGroupeProjet = new List<Projet>();
-                Projet p;
+                List<Entites.Projet> lstProjet = new List<Entites.Projet>();
+                List<Entites.Projet> lstGroupeProjet = new List<Entites.Projet>();
+                Entites.Projet p;
                 while (reader.Read())
                 {
                     // Columns 0 to 21 are read by position from cs.*, so adding, removing or
                     // reordering a column in transactions_conception_soumission shifts every index
                     // here, including the joined columns 22 to 26. Index 9 is passed before 8, and
                     // 13 and 14 are replaced by zeros.
-                    p = new Projet(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetString(3), reader.GetDecimal(4),
-                        reader.GetInt32(5), reader.GetInt32(6), (Projet.TypeLigne)reader.GetInt16(7), reader.GetInt32(9), reader.GetInt32(8),
-                        reader.GetString(10), reader.GetInt32(11), (Projet.TypeCategorie)reader.GetInt16(12), 0, 0,
+                    p = new Entites.Projet(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetString(3), reader.GetDecimal(4),
+                        reader.GetInt32(5), reader.GetInt32(6), (Entites.Projet.TypeLigne)reader.GetInt16(7), reader.GetInt32(9), reader.GetInt32(8),
+                        reader.GetString(10), reader.GetInt32(11), (Entites.Projet.TypeCategorie)reader.GetInt16(12), 0, 0,
                         reader.GetBoolean(15), reader.GetDecimal(16), reader.GetDecimal(17), reader.GetString(18), reader.GetInt32(20),
                         reader.GetBoolean(21))
                     {
@@ -79,7 +79,7 @@ namespace RENSATIX.Entites
                         p.IdGroupe = -1;
                         p.NomDuGroupeVM = Langue.IsAnglais() ? "General group" : "Groupe générale";
                     }
-                    if (p.TypeDeLigne == Projet.TypeLigne.groupe) lstGroupeProjet.Add(p);
+                    if (p.TypeDeLigne == Entites.Projet.TypeLigne.groupe) lstGroupeProjet.Add(p);
                     lstProjet.Add(p);
                 }
                 // The reader must be disposed before the same connection runs another command, and
@@ -95,11 +95,11 @@ namespace RENSATIX.Entites
                 // The highest OrdreLigne among product lines of the general group (IdGroupe -1).
                 // With lines ordered 1, 4 and 2 it is 4; with no such line it is 0 and nothing is
                 // overwritten below.
-                int maxOrdreGeneral = lstProjet.Where(x => x.IdGroupe == -1 && x.TypeDeLigne == Projet.TypeLigne.produits)
+                int maxOrdreGeneral = lstProjet.Where(x => x.IdGroupe == -1 && x.TypeDeLigne == Entites.Projet.TypeLigne.produits)
                     .Select(x => x.OrdreLigne).DefaultIfEmpty(0).Max();
                 // Product lines copy the maximum of their group so every line knows the last
                 // position in it. Lines whose group has no group row keep the 0 they read.
-                foreach (Projet proj in lstProjet.Where(x => x.TypeDeLigne != Projet.TypeLigne.groupe))
+                foreach (Entites.Projet proj in lstProjet.Where(x => x.TypeDeLigne != Entites.Projet.TypeLigne.groupe))
                 {
                     if (proj.IdGroupe > 0 && maxOrdreParGroupe.TryGetValue(proj.IdGroupe, out int max))
                         proj.MaxOrdreGroupe = max;
@@ -115,12 +115,12 @@ namespace RENSATIX.Entites
             /// expédiée (via bon de livraison ou bon de travail) pour chaque ligne, afin d'alimenter
             /// le filtre de date d'un bon de livraison.
             /// </summary>
-            public List<Projet> GetLstProjetMateriauxParIdTransactionAvecQteExpedie(MySqlCommand commande, int idTransac)
+            public List<Entites.Projet> GetLstProjetMateriauxParIdTransactionAvecQteExpedie(MySqlCommand commande, int idTransac)
             {
                 commande.Parameters.Add("@idTransac", MySqlDbType.Int32).Value = idTransac;
-                commande.Parameters.Add("@materiaux", MySqlDbType.Int32).Value = (int)Projet.TypeCategorie.materiaux;
-                commande.Parameters.Add("@type_ligne_groupe", MySqlDbType.Int32).Value = (int)Projet.TypeLigne.groupe;
-                commande.Parameters.Add("@type_ligne_produits", MySqlDbType.Int32).Value = (int)Projet.TypeLigne.produits;
+                commande.Parameters.Add("@materiaux", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeCategorie.materiaux;
+                commande.Parameters.Add("@type_ligne_groupe", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.groupe;
+                commande.Parameters.Add("@type_ligne_produits", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.produits;
                 // Same layout as GetLstProjetMateriauxParIdTransaction, with the shipped quantity
                 // inserted at index 26, which moves the product number to 27.
                 commande.CommandText = "SELECT cs.*, " +
@@ -143,14 +143,14 @@ namespace RENSATIX.Entites
                     "LEFT JOIN produit AS pr ON pr.id = cs.idproduit " +
                     "WHERE cs.idtransaction = @idTransac AND cs.type_categorie = @materiaux;";
                 MySqlDataReader reader = commande.ExecuteReader();
-                List<Projet> lstProjet = new List<Projet>();
-                List<Projet> lstGroupeProjet = new List<Projet>();
-                Projet p;
+                List<Entites.Projet> lstProjet = new List<Entites.Projet>();
+                List<Entites.Projet> lstGroupeProjet = new List<Entites.Projet>();
+                Entites.Projet p;
                 while (reader.Read())
                 {
-                    p = new Projet(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetString(3), reader.GetDecimal(4),
-                        reader.GetInt32(5), reader.GetInt32(6), (Projet.TypeLigne)reader.GetInt16(7), reader.GetInt32(9), reader.GetInt32(8),
-                        reader.GetString(10), reader.GetInt32(11), (Projet.TypeCategorie)reader.GetInt16(12), 0, 0,
+                    p = new Entites.Projet(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetString(3), reader.GetDecimal(4),
+                        reader.GetInt32(5), reader.GetInt32(6), (Entites.Projet.TypeLigne)reader.GetInt16(7), reader.GetInt32(9), reader.GetInt32(8),
+                        reader.GetString(10), reader.GetInt32(11), (Entites.Projet.TypeCategorie)reader.GetInt16(12), 0, 0,
                         reader.GetBoolean(15), reader.GetDecimal(16), reader.GetDecimal(17), reader.GetString(18), reader.GetInt32(20),
                         reader.GetBoolean(21))
                     {
@@ -173,7 +173,7 @@ namespace RENSATIX.Entites
                     // Always read, because the SQL never returns NULL for this column.
                     p.QteExpedie = reader.GetDecimal(26);
                     if (!reader.IsDBNull(27)) p.NumeroProduit = reader.GetString(27);
-                    if (p.TypeDeLigne == Projet.TypeLigne.groupe) lstGroupeProjet.Add(p);
+                    if (p.TypeDeLigne == Entites.Projet.TypeLigne.groupe) lstGroupeProjet.Add(p);
                     lstProjet.Add(p);
                 }
                 reader.Dispose();
@@ -181,9 +181,9 @@ namespace RENSATIX.Entites
                 Dictionary<int, int> maxOrdreParGroupe = lstGroupeProjet
                     .GroupBy(x => x.IdGroupe)
                     .ToDictionary(x => x.Key, x => x.First().MaxOrdreGroupe);
-                int maxOrdreGeneral = lstProjet.Where(x => x.IdGroupe == -1 && x.TypeDeLigne == Projet.TypeLigne.produits)
+                int maxOrdreGeneral = lstProjet.Where(x => x.IdGroupe == -1 && x.TypeDeLigne == Entites.Projet.TypeLigne.produits)
                     .Select(x => x.OrdreLigne).DefaultIfEmpty(0).Max();
-                foreach (Projet proj in lstProjet.Where(x => x.TypeDeLigne != Projet.TypeLigne.groupe))
+                foreach (Entites.Projet proj in lstProjet.Where(x => x.TypeDeLigne != Entites.Projet.TypeLigne.groupe))
                 {
                     if (proj.IdGroupe > 0 && maxOrdreParGroupe.TryGetValue(proj.IdGroupe, out int max))
                         proj.MaxOrdreGroupe = max;
@@ -199,7 +199,7 @@ namespace RENSATIX.Entites
             public int GetLastIdGroupeMateriauxParIdTransaction(MySqlCommand commande, int idTransac)
             {
                 commande.Parameters.Add("@idTransac", MySqlDbType.Int32).Value = idTransac;
-                commande.Parameters.Add("@materiaux", MySqlDbType.Int32).Value = (int)Projet.TypeCategorie.materiaux;
+                commande.Parameters.Add("@materiaux", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeCategorie.materiaux;
                 // MAX returns one row holding NULL when no material line exists, so the result
                 // defaults to 0, and the next group id can be result + 1.
                 commande.CommandText = "select max(idgroupe) from transactions_conception_soumission where idtransaction = @idTransac and type_categorie = @materiaux;";
@@ -221,7 +221,7 @@ namespace RENSATIX.Entites
             public int GetLastIdGroupeInstallationParIdTransaction(MySqlCommand commande, int idTransac)
             {
                 commande.Parameters.Add("@idTransac", MySqlDbType.Int32).Value = idTransac;
-                commande.Parameters.Add("@installation", MySqlDbType.Int32).Value = (int)Projet.TypeCategorie.installation;
+                commande.Parameters.Add("@installation", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeCategorie.installation;
                 // Same as the materials version, but for the installation category. It returns 0
                 // when there is no line.
                 commande.CommandText = "select max(idgroupe) from transactions_conception_soumission where idtransaction = @idTransac and type_categorie = @installation;";

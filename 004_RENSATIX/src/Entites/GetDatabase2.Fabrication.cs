@@ -263,7 +263,7 @@ namespace RENSATIX.Entites
                 commande.Parameters.Add("@idstock", MySqlDbType.Int32).Value = idStock;
                 // The allocation type is sent as its Int16 value so it can be compared with
                 // pfs.type.
-                commande.Parameters.Add("@typeallocationextrant", MySqlDbType.Int16).Value = Convert.ToInt16(Produit.Fabrication.StockLocalisation.Type.extrant);
+                commande.Parameters.Add("@typeallocationextrant", MySqlDbType.Int16).Value = Convert.ToInt16(Entites.Produit.Fabrication.StockLocalisation.Type.extrant);
                 // The processes come from two sources: productions whose final stock is this item,
                 // and productions that allocate this stock as output (extrant). Because union all
                 // is used, a process found in both sources can appear twice.

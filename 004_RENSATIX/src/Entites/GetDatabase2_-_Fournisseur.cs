@@ -23,7 +23,7 @@ namespace RENSATIX.Entites
             /// <param name="commande"></param>
             /// <param name="idCommande"></param>
             /// <returns></returns>
-            public CommandeFournisseur GetCommandeParId(MySqlCommand commande, int idCommande)
+            public Entites.CommandeFournisseur GetCommandeParId(MySqlCommand commande, int idCommande)
             {
                 //On creer la commande pour voir si elle existe
                 commande.Parameters.Add("@idCommande", MySqlDbType.Int32).Value = idCommande;
@@ -34,7 +34,7 @@ namespace RENSATIX.Entites
                 MySqlDataReader reader = commande.ExecuteReader();
 
                 // Stays null unless a row is found.
-                CommandeFournisseur commandeentite = null;
+                Entites.CommandeFournisseur commandeentite = null;
 
                 if (reader.Read())
                 {
@@ -46,9 +46,9 @@ namespace RENSATIX.Entites
                     // Adding or reordering columns shifts every index here. Columns 13 and 14 are
                     // read as Int16 and converted or cast, and 16 is the only nullable column
                     // before 18.
-                    commandeentite = new CommandeFournisseur(reader.GetInt32(0), reader.GetInt32(1), reader.GetString(2), reader.GetDateTime(3),
+                    commandeentite = new Entites.CommandeFournisseur(reader.GetInt32(0), reader.GetInt32(1), reader.GetString(2), reader.GetDateTime(3),
                         reader.GetString(4), reader.GetString(5), reader.GetString(6), reader.GetDouble(7), reader.GetInt32(8), reader.GetString(9), reader.GetInt32(10), reader.GetInt32(11),
-                        reader.GetInt32(12), Convert.ToBoolean(reader.GetInt16(13)), (CommandeFournisseur.EnvoyerPar)reader.GetInt16(14), reader.GetInt32(15), surchageTotale, (CommandeFournisseur.ModeDExpedition)reader.GetInt16(17), null);
+                        reader.GetInt32(12), Convert.ToBoolean(reader.GetInt16(13)), (Entites.CommandeFournisseur.EnvoyerPar)reader.GetInt16(14), reader.GetInt32(15), surchageTotale, (Entites.CommandeFournisseur.ModeDExpedition)reader.GetInt16(17), null);
 
                     // The shipping comment is optional and is set after construction, since the
                     // constructor takes null for it.
@@ -67,7 +67,7 @@ namespace RENSATIX.Entites
                 return commandeentite;
             }
 
-            public CommandeFournisseur GetCommandeParIdLigneTransaction(MySqlCommand commande, int idLigneTransaction)
+            public Entites.CommandeFournisseur GetCommandeParIdLigneTransaction(MySqlCommand commande, int idLigneTransaction)
             {
                 //On creer la commande pour voir si elle existe
                 commande.Parameters.Add("@idLigneTransac", MySqlDbType.Int32).Value = idLigneTransaction;
@@ -79,7 +79,7 @@ namespace RENSATIX.Entites
                 MySqlDataReader reader = commande.ExecuteReader();
 
                 // Stays null unless a matching sales line is found.
-                CommandeFournisseur commandeentite = null;
+                Entites.CommandeFournisseur commandeentite = null;
 
                 if (reader.Read())
                 {
@@ -89,9 +89,9 @@ namespace RENSATIX.Entites
 
                     // Same positional mapping as GetCommandeParId, through c.*, so both must
                     // change together with the table.
-                    commandeentite = new CommandeFournisseur(reader.GetInt32(0), reader.GetInt32(1), reader.GetString(2), reader.GetDateTime(3),
+                    commandeentite = new Entites.CommandeFournisseur(reader.GetInt32(0), reader.GetInt32(1), reader.GetString(2), reader.GetDateTime(3),
                         reader.GetString(4), reader.GetString(5), reader.GetString(6), reader.GetDouble(7), reader.GetInt32(8), reader.GetString(9), reader.GetInt32(10), reader.GetInt32(11),
-                        reader.GetInt32(12), Convert.ToBoolean(reader.GetInt16(13)), (CommandeFournisseur.EnvoyerPar)reader.GetInt16(14), reader.GetInt32(15), surchageTotale, (CommandeFournisseur.ModeDExpedition)reader.GetInt16(17), null);
+                        reader.GetInt32(12), Convert.ToBoolean(reader.GetInt16(13)), (Entites.CommandeFournisseur.EnvoyerPar)reader.GetInt16(14), reader.GetInt32(15), surchageTotale, (Entites.CommandeFournisseur.ModeDExpedition)reader.GetInt16(17), null);
 
                     if (!reader.IsDBNull(18))
                         commandeentite.CommentaireExpedition = reader.GetString(18);
@@ -162,7 +162,7 @@ namespace RENSATIX.Entites
 
                     // Columns 20, 21, 22 and 24 may be NULL and are only set when present. Column
                     // 23 must always hold a value.
-                    detailCommande.ConversionMetreCarre = (Produit.TypeConversion)reader.GetInt16(23);
+                    detailCommande.ConversionMetreCarre = (Entites.Produit.TypeConversion)reader.GetInt16(23);
 
                     //Id externe du fournisseur
                     if (!reader.IsDBNull(24))
@@ -248,7 +248,7 @@ namespace RENSATIX.Entites
                     if (!reader.IsDBNull(22))
                         detailCommande.QuantiteMC = reader.GetDecimal(22);
 
-                    detailCommande.ConversionMetreCarre = (Produit.TypeConversion)reader.GetInt16(23);
+                    detailCommande.ConversionMetreCarre = (Entites.Produit.TypeConversion)reader.GetInt16(23);
 
                     //Id externe du fournisseur
                     if (!reader.IsDBNull(24))
@@ -273,7 +273,7 @@ namespace RENSATIX.Entites
             /// <param name="idProduit"></param>
             /// <param name="cout"></param>
             /// <returns></returns>
-            public Stock GetStockExistantSurLaCommande(MySqlCommand commande, int idCommande, int idLigneCommande, int idProduit, double cout)
+            public Entites.Stock GetStockExistantSurLaCommande(MySqlCommand commande, int idCommande, int idLigneCommande, int idProduit, double cout)
             {
                 //On creer la commande pour voir si elle existe
                 commande.Parameters.Add("@idComm", MySqlDbType.Int32).Value = idCommande;
@@ -290,7 +290,7 @@ namespace RENSATIX.Entites
 
                 MySqlDataReader reader = commande.ExecuteReader();
 
-                Stock stockEntite = null;
+                Entites.Stock stockEntite = null;
 
                 if (reader.Read())
                 {
@@ -312,7 +312,7 @@ namespace RENSATIX.Entites
                     // Positional reads follow the column order of the stock table through stck.*.
                     // Columns 20, 21, 22 and 24 are nullable and are read above. Every other
                     // column must hold a value or the Get call throws.
-                    stockEntite = new Stock(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetDateTime(3), reader.GetDateTime(4), reader.GetString(5), reader.GetString(6), reader.GetDouble(7), reader.GetDecimal(8), reader.GetString(9), reader.GetString(10), reader.GetDouble(11), reader.GetDouble(12), reader.GetInt32(13), reader.GetDouble(14), reader.GetDecimal(15), reader.GetDecimal(16), Convert.ToBoolean(reader.GetInt16(17)), Convert.ToBoolean(reader.GetInt16(18)), Convert.ToBoolean(reader.GetInt16(19)), surchargeAchat, surchargeVente, dateLivraisonPrevue, reader.GetBoolean(23), description);
+                    stockEntite = new Entites.Stock(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetDateTime(3), reader.GetDateTime(4), reader.GetString(5), reader.GetString(6), reader.GetDouble(7), reader.GetDecimal(8), reader.GetString(9), reader.GetString(10), reader.GetDouble(11), reader.GetDouble(12), reader.GetInt32(13), reader.GetDouble(14), reader.GetDecimal(15), reader.GetDecimal(16), Convert.ToBoolean(reader.GetInt16(17)), Convert.ToBoolean(reader.GetInt16(18)), Convert.ToBoolean(reader.GetInt16(19)), surchargeAchat, surchargeVente, dateLivraisonPrevue, reader.GetBoolean(23), description);
                 }
 
                 reader.Dispose();

@@ -159,7 +159,7 @@ namespace RENSATIX.Entites
             /// <summary>
             /// Returns each group id only once, taking only group-type rows of the given category.
             /// </summary>
-            public List<int> GetLstGroupesParIdTransac(int idtransaction, Projet.TypeCategorie typeCat)
+            public List<int> GetLstGroupesParIdTransac(int idtransaction, Entites.Projet.TypeCategorie typeCat)
             {
                 List<int> lst = new List<int>();
                 using (Connexion c = new Connexion())
@@ -168,7 +168,7 @@ namespace RENSATIX.Entites
 
                     _ = cmd.Parameters.Add("@idTransac", MySqlDbType.Int32).Value = idtransaction;
                     _ = cmd.Parameters.Add("@typeCat", MySqlDbType.Int16).Value = (int)typeCat;
-                    _ = cmd.Parameters.Add("@type_groupe", MySqlDbType.Int32).Value = (int)Projet.TypeLigne.Groupe;
+                    _ = cmd.Parameters.Add("@type_groupe", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.Groupe;
 
                     cmd.CommandText = "SELECT idgroupe FROM transactions_conception_soumission where idtransaction = @idTransac and type_categorie = @typeCat and  type_ligne = @type_groupe group by idgroupe;";
                     c.MySqlConnection.Open();
@@ -186,17 +186,17 @@ namespace RENSATIX.Entites
             /// <summary>
             /// Returns only the product rows of the given group.
             /// </summary>
-            public List<Projet> GetLstProjetsParIdTransactionEtGroupeMat(int idTransac, int idgroupe)
+            public List<Entites.Projet> GetLstProjetsParIdTransactionEtGroupeMat(int idTransac, int idgroupe)
             {
-                List<Projet> lst = new List<Projet>();
+                List<Entites.Projet> lst = new List<Entites.Projet>();
                 using (Connexion c = new Connexion())
                 {
                     MySqlCommand cmd = c.MySqlCommande;
 
                     _ = cmd.Parameters.Add("@idTransac", MySqlDbType.Int32).Value = idTransac;
                     _ = cmd.Parameters.Add("@idgroupe", MySqlDbType.Int32).Value = idgroupe;
-                    _ = cmd.Parameters.Add("@produits", MySqlDbType.Int32).Value = (int)Projet.TypeLigne.Produits;
-                    _ = cmd.Parameters.Add("@groupe", MySqlDbType.Int32).Value = (int)Projet.TypeLigne.Groupe;
+                    _ = cmd.Parameters.Add("@produits", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.Produits;
+                    _ = cmd.Parameters.Add("@groupe", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.Groupe;
 
                     cmd.CommandText = @"SELECT  * from transactions_conception_soumission WHERE  idtransaction = @idTransac AND idgroupe = @idgroupe and type_ligne = @produits;";
 
@@ -204,8 +204,8 @@ namespace RENSATIX.Entites
                     MySqlDataReader reader = cmd.ExecuteReader();
                     while (reader.Read())
                     {
-                        Projet p = new Projet(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetString(3), reader.GetDecimal(4), reader.GetInt32(5), reader.GetInt32(6), (Projet.TypeLigne)reader.GetInt16(7), reader.GetInt32(9),
-                            reader.GetInt32(8), reader.GetString(10), reader.GetInt32(11), (Projet.TypeCategorie)reader.GetInt16(12), 0, 0, reader.GetBoolean(15), reader.GetDecimal(16), reader.GetDecimal(17), reader.GetString(18), reader.GetInt32(20), reader.GetBoolean(21));
+                        Entites.Projet p = new Entites.Projet(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetString(3), reader.GetDecimal(4), reader.GetInt32(5), reader.GetInt32(6), (Entites.Projet.TypeLigne)reader.GetInt16(7), reader.GetInt32(9),
+                            reader.GetInt32(8), reader.GetString(10), reader.GetInt32(11), (Entites.Projet.TypeCategorie)reader.GetInt16(12), 0, 0, reader.GetBoolean(15), reader.GetDecimal(16), reader.GetDecimal(17), reader.GetString(18), reader.GetInt32(20), reader.GetBoolean(21));
 
                         p.GenererDansLaSoumission = reader.GetBoolean(19);
                         lst.Add(p);
@@ -222,18 +222,18 @@ namespace RENSATIX.Entites
             /// the sub-group rows themselves. Products that sit inside a sub-group are not
             /// included.
             /// </summary>
-            public List<Projet> GetLstProjetsParIdTransactionEtGroupeIns(int idTransac, int idgroupe)
+            public List<Entites.Projet> GetLstProjetsParIdTransactionEtGroupeIns(int idTransac, int idgroupe)
             {
-                List<Projet> lst = new List<Projet>();
+                List<Entites.Projet> lst = new List<Entites.Projet>();
                 using (Connexion c = new Connexion())
                 {
                     MySqlCommand cmd = c.MySqlCommande;
 
                     _ = cmd.Parameters.Add("@idTransac", MySqlDbType.Int32).Value = idTransac;
                     _ = cmd.Parameters.Add("@idgroupe", MySqlDbType.Int32).Value = idgroupe;
-                    _ = cmd.Parameters.Add("@produits", MySqlDbType.Int32).Value = (int)Projet.TypeLigne.Produits;
-                    _ = cmd.Parameters.Add("@sousgroupe", MySqlDbType.Int32).Value = (int)Projet.TypeLigne.SousGroupe;
-                    _ = cmd.Parameters.Add("@groupe", MySqlDbType.Int32).Value = (int)Projet.TypeLigne.Groupe;
+                    _ = cmd.Parameters.Add("@produits", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.Produits;
+                    _ = cmd.Parameters.Add("@sousgroupe", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.SousGroupe;
+                    _ = cmd.Parameters.Add("@groupe", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.Groupe;
 
                     cmd.CommandText = @"SELECT  * from transactions_conception_soumission WHERE  idtransaction = @idTransac AND idgroupe = @idgroupe and ((type_ligne = @produits and id_sous_groupe = 0) 
                                          or type_ligne = @sousgroupe);";
@@ -242,8 +242,8 @@ namespace RENSATIX.Entites
                     MySqlDataReader reader = cmd.ExecuteReader();
                     while (reader.Read())
                     {
-                        Projet p = new Projet(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetString(3), reader.GetDecimal(4), reader.GetInt32(5), reader.GetInt32(6), (Projet.TypeLigne)reader.GetInt16(7), reader.GetInt32(9),
-                            reader.GetInt32(8), reader.GetString(10), reader.GetInt32(11), (Projet.TypeCategorie)reader.GetInt16(12), 0, 0, reader.GetBoolean(15), reader.GetDecimal(16), reader.GetDecimal(17), reader.GetString(18), reader.GetInt32(20), reader.GetBoolean(21));
+                        Entites.Projet p = new Entites.Projet(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetString(3), reader.GetDecimal(4), reader.GetInt32(5), reader.GetInt32(6), (Entites.Projet.TypeLigne)reader.GetInt16(7), reader.GetInt32(9),
+                            reader.GetInt32(8), reader.GetString(10), reader.GetInt32(11), (Entites.Projet.TypeCategorie)reader.GetInt16(12), 0, 0, reader.GetBoolean(15), reader.GetDecimal(16), reader.GetDecimal(17), reader.GetString(18), reader.GetInt32(20), reader.GetBoolean(21));
 
                         p.GenererDansLaSoumission = reader.GetBoolean(19);
                         lst.Add(p);
@@ -258,9 +258,9 @@ namespace RENSATIX.Entites
             /// <summary>
             /// Returns only the product rows belonging to one sub-group of the group.
             /// </summary>
-            public List<Projet> GetLstProjetsParIdTransactionEtGroupeEtIdSousGroupeIns(int idTransac, int idgroupe, int idsousgroupe)
+            public List<Entites.Projet> GetLstProjetsParIdTransactionEtGroupeEtIdSousGroupeIns(int idTransac, int idgroupe, int idsousgroupe)
             {
-                List<Projet> lst = new List<Projet>();
+                List<Entites.Projet> lst = new List<Entites.Projet>();
                 using (Connexion c = new Connexion())
                 {
                     MySqlCommand cmd = c.MySqlCommande;
@@ -268,7 +268,7 @@ namespace RENSATIX.Entites
                     _ = cmd.Parameters.Add("@idTransac", MySqlDbType.Int32).Value = idTransac;
                     _ = cmd.Parameters.Add("@idgroupe", MySqlDbType.Int32).Value = idgroupe;
                     _ = cmd.Parameters.Add("@idsousgroupe", MySqlDbType.Int32).Value = idsousgroupe;
-                    _ = cmd.Parameters.Add("@produits", MySqlDbType.Int32).Value = (int)Projet.TypeLigne.Produits;
+                    _ = cmd.Parameters.Add("@produits", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.Produits;
 
                     cmd.CommandText = @"SELECT  * from transactions_conception_soumission WHERE  idtransaction = @idTransac AND idgroupe = @idgroupe and id_sous_groupe = @idsousgroupe and type_ligne = @produits;";
 
@@ -276,8 +276,8 @@ namespace RENSATIX.Entites
                     MySqlDataReader reader = cmd.ExecuteReader();
                     while (reader.Read())
                     {
-                        Projet p = new Projet(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetString(3), reader.GetDecimal(4), reader.GetInt32(5), reader.GetInt32(6), (Projet.TypeLigne)reader.GetInt16(7), reader.GetInt32(9),
-                            reader.GetInt32(8), reader.GetString(10), reader.GetInt32(11), (Projet.TypeCategorie)reader.GetInt16(12), 0, 0, reader.GetBoolean(15), reader.GetDecimal(16), reader.GetDecimal(17), reader.GetString(18), reader.GetInt32(20), reader.GetBoolean(21));
+                        Entites.Projet p = new Entites.Projet(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetString(3), reader.GetDecimal(4), reader.GetInt32(5), reader.GetInt32(6), (Entites.Projet.TypeLigne)reader.GetInt16(7), reader.GetInt32(9),
+                            reader.GetInt32(8), reader.GetString(10), reader.GetInt32(11), (Entites.Projet.TypeCategorie)reader.GetInt16(12), 0, 0, reader.GetBoolean(15), reader.GetDecimal(16), reader.GetDecimal(17), reader.GetString(18), reader.GetInt32(20), reader.GetBoolean(21));
 
                         p.GenererDansLaSoumission = reader.GetBoolean(19);
                         lst.Add(p);
@@ -292,16 +292,16 @@ namespace RENSATIX.Entites
             /// <summary>
             /// Charge la totalité des matériaux dans un objet Projet lié au groupe matériaux de chaque transaction
             /// </summary>
-            public List<Projet> GetLstProjetMateriaux()
+            public List<Entites.Projet> GetLstProjetMateriaux()
             {
-                List<Projet> lst = new List<Projet>();
+                List<Entites.Projet> lst = new List<Entites.Projet>();
                 using (Connexion c = new Connexion())
                 {
                     MySqlCommand cmd = c.MySqlCommande;
 
-                    _ = cmd.Parameters.Add("@materiaux", MySqlDbType.Int32).Value = (int)Projet.TypeCategorie.Materiaux;
-                    _ = cmd.Parameters.Add("@type_ligne", MySqlDbType.Int32).Value = (int)Projet.TypeLigne.Groupe;
-                    _ = cmd.Parameters.Add("@produits", MySqlDbType.Int32).Value = (int)Projet.TypeLigne.Produits;
+                    _ = cmd.Parameters.Add("@materiaux", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeCategorie.Materiaux;
+                    _ = cmd.Parameters.Add("@type_ligne", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.Groupe;
+                    _ = cmd.Parameters.Add("@produits", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.Produits;
 
                     // This takes product rows from every transaction, with no transaction filter.
                     cmd.CommandText = @"SELECT cs.* FROM     transactions_conception_soumission AS cs  WHERE type_categorie = @materiaux and type_ligne = @produits;";
@@ -310,8 +310,8 @@ namespace RENSATIX.Entites
                     MySqlDataReader reader = cmd.ExecuteReader();
                     while (reader.Read())
                     {
-                        Projet p = new Projet(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetString(3), reader.GetDecimal(4), reader.GetInt32(5), reader.GetInt32(6), (Projet.TypeLigne)reader.GetInt16(7), reader.GetInt32(9),
-                             reader.GetInt32(8), reader.GetString(10), reader.GetInt32(11), (Projet.TypeCategorie)reader.GetInt16(12), 0, 0, reader.GetBoolean(15), reader.GetDecimal(16), reader.GetDecimal(17), reader.GetString(18), reader.GetInt32(20), reader.GetBoolean(21));
+                        Entites.Projet p = new Entites.Projet(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetString(3), reader.GetDecimal(4), reader.GetInt32(5), reader.GetInt32(6), (Entites.Projet.TypeLigne)reader.GetInt16(7), reader.GetInt32(9),
+                             reader.GetInt32(8), reader.GetString(10), reader.GetInt32(11), (Entites.Projet.TypeCategorie)reader.GetInt16(12), 0, 0, reader.GetBoolean(15), reader.GetDecimal(16), reader.GetDecimal(17), reader.GetString(18), reader.GetInt32(20), reader.GetBoolean(21));
 
                         p.GenererDansLaSoumission = reader.GetBoolean(19);
                         lst.Add(p);

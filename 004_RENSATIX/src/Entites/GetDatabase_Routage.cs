@@ -16,7 +16,7 @@ namespace RENSATIX.Entites
             /// <param name="dateactuel">La date actuel pour la date de livaison</param>
             /// <param name="anglais">Frçançais = false; Anglais = true</param>
             /// <returns>Retourne une liste de détails de routage</returns>
-            public List<Entites.Routage.Detail> GetLstLivraisonSansRoutageParDate(DateTime dateactuel, bool anglais, List<TypeEntite> lstStatut, int idlivraison = 0, string database = null, string address = null)
+            public List<Entites.Routage.Detail> GetLstLivraisonSansRoutageParDate(DateTime dateactuel, bool anglais, List<Entites.TypeEntite> lstStatut, int idlivraison = 0, string database = null, string address = null)
             {
                 using (Connexion conn = new Connexion(database, address))
                 {
@@ -296,7 +296,7 @@ namespace RENSATIX.Entites
                 }
             }
 
-            public Entites.Routage.Detail GetRoutageDetailParIdLivraison(int idlivraison, List<TypeEntite> lstStatut, string database = null, string address = null)
+            public Entites.Routage.Detail GetRoutageDetailParIdLivraison(int idlivraison, List<Entites.TypeEntite> lstStatut, string database = null, string address = null)
             {
                 using (Connexion conn = new Connexion(database, address))
                 {
@@ -328,7 +328,7 @@ namespace RENSATIX.Entites
                 }
             }
 
-            public Entites.Routage.Detail GetRoutageDetailParIdOccurence(int idoccurence, List<TypeEntite> lstStatut, string database = null, string address = null)
+            public Entites.Routage.Detail GetRoutageDetailParIdOccurence(int idoccurence, List<Entites.TypeEntite> lstStatut, string database = null, string address = null)
             {
                 using (Connexion conn = new Connexion(database, address))
                 {
@@ -361,7 +361,7 @@ namespace RENSATIX.Entites
             /// This runs the same query and mapping as GetRoutageDetailParIdLivraison, with the
             /// same lstStatut precondition.
             /// </summary>
-            public Entites.Routage.Detail GetRoutageDetailParIdLivraisonMobile(int idlivraison, List<TypeEntite> lstStatut, string database = null, string address = null)
+            public Entites.Routage.Detail GetRoutageDetailParIdLivraisonMobile(int idlivraison, List<Entites.TypeEntite> lstStatut, string database = null, string address = null)
             {
                 using (Connexion conn = new Connexion(database, address))
                 {

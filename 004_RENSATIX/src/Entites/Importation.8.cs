@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using MySqlConnector;
 using System.IO.MemoryMappedFiles;
 using RENSATIX.Properties;
+using static RENSATIX.CustomExceptions;
 
 namespace RENSATIX.Entites
 {

@@ -29,6 +29,14 @@ namespace RENSATIX.Entites
             aRamasserParFS
         }
 
+        // Numero du statut d'installation (TypeEntite), tel que le lisent les appelants :
+        // 1 attente, 2 BL émis, 3 préparée, 4 sortie du véhicule (7 sa variante), 5 annulée, 6 reportée, 9 livrée.
+        public enum Statut
+        {
+            attente = 1, blemis = 2, preparee = 3, sortiVehicule = 4, annule = 5, reporte = 6, sortiUsine = 7, livree = 9,
+            horsDelai = 11, refuseInstall, aRetourner, refuseSAV
+        }
+
         private int id;
         public int Id { get => id; set => id = value; }
 

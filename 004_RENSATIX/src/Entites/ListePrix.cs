@@ -45,7 +45,7 @@ namespace RENSATIX.Entites
 
         public string NomDossier;
 
-        public ListePrix(int id, string nom, byte[] pj_blob, string extension, DateTime datecreation, int idusager, int? iddossier)
+        public ListePrix(int id, string nom, byte[] pj_blob, string extension, DateTime datecreation, int idusager, int? iddossier = null)
         {
             IdListePrix = id;
             Nom = nom;
@@ -61,7 +61,7 @@ namespace RENSATIX.Entites
         /// <summary>
         /// Leaves PieceJointe_Blob null; Update writes that null into piece_jointe as is.
         /// </summary>
-        public ListePrix(int id, string nom, string extension, DateTime datecreation, int idusager, int? iddossier)
+        public ListePrix(int id, string nom, string extension, DateTime datecreation, int idusager, int? iddossier = null)
         {
             IdListePrix = id;
             Nom = nom;

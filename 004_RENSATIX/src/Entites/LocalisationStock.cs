@@ -159,7 +159,7 @@ namespace RENSATIX.Entites
                 }
 
                 GetDatabase laBDD = new GetDatabase();
-                Localisation locAVal = laBDD.GetLocalisation.GetLocalisation(idLocNouvelle, database, address);
+                Entites.Localisation locAVal = laBDD.GetLocalisation.GetLocalisation(idLocNouvelle, database, address);
 
                 using (Connexion daconnexion = new Connexion(database, address, true, 0))
                 {
@@ -178,7 +178,7 @@ namespace RENSATIX.Entites
                         laCommande.CommandText = "UPDATE localisationstock SET Quantite = @QuantiteUpdate WHERE idstock = @IdStockUpdate and idlocalisation = @IdLocalisationUpdate;";
                     // Si locAVal.LocalisationNonInventorie = false
                     // on rentre dans le if
-                    if (locAVal == null || !locAVal.LocalisationNonInventorie && !nonGestionInventaire || nonGestionInventaire && locAVal.TypeDeLocalisation != Localisation.Type.parDefault)
+                    if (locAVal == null || !locAVal.LocalisationNonInventorie && !nonGestionInventaire || nonGestionInventaire && locAVal.TypeDeLocalisation != Entites.Localisation.Type.parDefault)
                     {
                         //  Si idLocalisation est pas la même que on deplace et que la localisation pour le déploiement de stock n'existe
                         // pas on rentre dans le premier if sinon on passe se if et on va voir la requête qui update la localisation (si elle existe)

@@ -2,6 +2,8 @@ using RENSATIX.Comptabilite;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using static RENSATIX.Entites.Transaction.MultiTransaction;
+using static RENSATIX.Entites.Categories;
 
 namespace RENSATIX.Entites
 {
@@ -15,7 +17,7 @@ namespace RENSATIX.Entites
             /// for a whole transaction, so quantity is fixed at 1 and price is the transaction
             /// total.
             /// </summary>
-            private List<VMRechercheDetailTransac> GetTransactionsCompletesPourAffichage(MySqlConnector.MySqlCommand commande, int idMultiTransaction, List<int> idsTransactions, RENSATIX.Transaction.Facture facture)
+            private List<VMRechercheDetailTransac> GetTransactionsCompletesPourAffichage(MySqlConnector.MySqlCommand commande, int idMultiTransaction, List<int> idsTransactions, Entites.Transaction.Facture facture)
             {
                 var liste = new List<VMRechercheDetailTransac>();
 
@@ -89,7 +91,7 @@ namespace RENSATIX.Entites
                 commande.Parameters.Clear();
 
                 // Each revenue account is read only once, however many rows share it.
-                var dictionnaireCompteGL = new Dictionary<int, CompteGL>();
+                var dictionnaireCompteGL = new Dictionary<int, RENSATIX.Comptabilite.CompteGL>();
                 foreach (var detail in liste.Where(d => d.IdCompteGL != null))
                 {
                     var idCompte = detail.IdCompteGL.Value;

@@ -469,7 +469,7 @@ namespace RENSATIX.Entites
             {
                 var redirection = Singleton.GetInstance.GetDatabase.GetNotification.GetRedirection(AUsager, null, null, pooling);
                 // Statut aucun means no redirection is configured, so no connection is opened.
-                if (redirection != null && redirection.StatutDesRedirections != Usager.Redirection.Statut.aucun)
+                if (redirection != null && redirection.StatutDesRedirections != Usager.Redirection.Statut.aucune)
                 {
                     using (Connexion connexion = new Connexion(pooling))
                     {
@@ -726,7 +726,7 @@ namespace RENSATIX.Entites
                 var redirection = Singleton.GetInstance.GetDatabase2.GetNotification.GetRedirection(commande, AUsager);
                 // The redirected row is rebuilt from scratch with the recipient replaced. These
                 // rows are not capped at 500 characters.
-                if (redirection != null && redirection.StatutDesRedirections != Usager.Redirection.Statut.aucun)
+                if (redirection != null && redirection.StatutDesRedirections != Usager.Redirection.Statut.aucune)
                 {
                     commande.Parameters.Add("@id", MySqlConnector.MySqlDbType.Int32).Value = Id;
                     commande.Parameters.Add("@Date", MySqlConnector.MySqlDbType.DateTime).Value = Date;
@@ -982,7 +982,7 @@ namespace RENSATIX.Entites
             {
                 // Looked up on the target database with the same pooling choice.
                 var redirection = getDatabase.GetNotification.GetRedirection(AUsager, database, address, pooling);
-                if (redirection != null && redirection.StatutDesRedirections != Usager.Redirection.Statut.aucun)
+                if (redirection != null && redirection.StatutDesRedirections != Usager.Redirection.Statut.aucune)
                 {
                     using (Connexion connexion = new Connexion(database, address, pooling))
                     {
@@ -1236,7 +1236,7 @@ namespace RENSATIX.Entites
             if (AUsager > 0 && envoyerAuRedirige)
             {
                 var redirection = getDatabase.GetNotification.GetRedirection(commande, AUsager);
-                if (redirection != null && redirection.StatutDesRedirections != Usager.Redirection.Statut.aucun)
+                if (redirection != null && redirection.StatutDesRedirections != Usager.Redirection.Statut.aucune)
                 {
                     commande.Parameters.Add("@id", MySqlConnector.MySqlDbType.Int32).Value = Id;
                     commande.Parameters.Add("@Date", MySqlConnector.MySqlDbType.DateTime).Value = Date;

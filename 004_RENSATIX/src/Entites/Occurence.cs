@@ -1,5 +1,6 @@
 using MySqlConnector;
 using System.Collections.Generic;
+using static RENSATIX.Entites.Parametre;
 
 namespace RENSATIX.Entites
 {

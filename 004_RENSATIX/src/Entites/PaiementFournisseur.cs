@@ -290,7 +290,7 @@ namespace RENSATIX.Entites
                     var lst = new List<Paiement.GL>();
 
                     while (rdr.Read())
-                        lst.Add(new Paiement.GL(rdr.GetInt32(0), rdr.GetInt32(1), rdr.GetInt32(2), rdr.GetInt32(3), rdr.GetInt32(4), rdr.GetDecimal(5), (EcritureComptable.Detail.DebitCredit)rdr.GetInt16(6)));
+                        lst.Add(new Paiement.GL(rdr.GetInt32(0), rdr.GetInt32(1), rdr.GetInt32(2), rdr.GetInt32(3), rdr.GetInt32(4), rdr.GetDecimal(5), (RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit)rdr.GetInt16(6)));
 
                     cmd.Connection.Close();
                     cmd.Parameters.Clear();

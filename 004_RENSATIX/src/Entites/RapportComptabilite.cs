@@ -26,7 +26,7 @@ namespace RENSATIX.Entites
             /// <param name="idModele">Par fonction du modèles.</param>
             /// <param name="idSuccursale">Par rapport à un succursale.</param>
             /// <returns>Retourne une liste de bilans.</returns>
-            public List<Bilan> GetLstBilanAvecModele(Exercice exercice, DateTime? date, Exercice.Periode periode, int idModele, int idSuccursale = 0)
+            public List<Bilan> GetLstBilanAvecModele(RENSATIX.Comptabilite.Exercice exercice, DateTime? date, RENSATIX.Comptabilite.Exercice.Periode periode, int idModele, int idSuccursale = 0)
             {
                 // Period ids to cover. They are inlined as integers into the OR list of each of
                 // the three subqueries below, so all three filter on the same periods.
@@ -39,9 +39,9 @@ namespace RENSATIX.Entites
                 using (Connexion connexion = new Connexion(true))
                 {
                     var cmd = connexion.MySqlCommande;
-                    cmd.Parameters.Add("@actif", MySqlConnector.MySqlDbType.Int16).Value = (int)CompteGL.Categorie.actif;
-                    cmd.Parameters.Add("@passif", MySqlConnector.MySqlDbType.Int16).Value = (int)CompteGL.Categorie.passif;
-                    cmd.Parameters.Add("@capital", MySqlConnector.MySqlDbType.Int16).Value = (int)CompteGL.Categorie.capitaux;
+                    cmd.Parameters.Add("@actif", MySqlConnector.MySqlDbType.Int16).Value = (int)RENSATIX.Comptabilite.CompteGL.Categorie.actif;
+                    cmd.Parameters.Add("@passif", MySqlConnector.MySqlDbType.Int16).Value = (int)RENSATIX.Comptabilite.CompteGL.Categorie.passif;
+                    cmd.Parameters.Add("@capital", MySqlConnector.MySqlDbType.Int16).Value = (int)RENSATIX.Comptabilite.CompteGL.Categorie.capitaux;
                     cmd.Parameters.Add("@idDev", MySqlConnector.MySqlDbType.Int32).Value = ParamCompte.IdDeviseDefaut;
                     cmd.Parameters.Add("@idModele", MySqlConnector.MySqlDbType.Int32).Value = idModele;
                     cmd.Parameters.Add("@total", MySqlConnector.MySqlDbType.Int16).Value = (int)Modele.Regroupement.Type.total;
@@ -161,7 +161,7 @@ namespace RENSATIX.Entites
                         c.DescriptionCompte = reader.GetString(2);
                         c.Debit = reader.GetDecimal(3);
                         c.Credit = reader.GetDecimal(4);
-                        c.CategorieCompte = (CompteGL.Categorie)reader.GetInt16(5);
+                        c.CategorieCompte = (RENSATIX.Comptabilite.CompteGL.Categorie)reader.GetInt16(5);
 
                         // Group columns are null only for ungrouped accounts. Those keep the Bilan
                         // defaults, except IdGroupe, which branch 2 always fills.
@@ -190,9 +190,9 @@ namespace RENSATIX.Entites
 
                     // Names the pseudo groups -1, -2 and -3 created by branch 2 after their
                     // category.
-                    bilans.FindAll(c => c.IdGroupe == -1).ForEach(c => c.NomGroupe = CompteGL.CategorieToString(CompteGL.Categorie.actif, false));
-                    bilans.FindAll(c => c.IdGroupe == -2).ForEach(c => c.NomGroupe = CompteGL.CategorieToString(CompteGL.Categorie.passif, false));
-                    bilans.FindAll(c => c.IdGroupe == -3).ForEach(c => c.NomGroupe = CompteGL.CategorieToString(CompteGL.Categorie.capitaux, false));
+                    bilans.FindAll(c => c.IdGroupe == -1).ForEach(c => c.NomGroupe = RENSATIX.Comptabilite.CompteGL.CategorieToString(RENSATIX.Comptabilite.CompteGL.Categorie.actif, false));
+                    bilans.FindAll(c => c.IdGroupe == -2).ForEach(c => c.NomGroupe = RENSATIX.Comptabilite.CompteGL.CategorieToString(RENSATIX.Comptabilite.CompteGL.Categorie.passif, false));
+                    bilans.FindAll(c => c.IdGroupe == -3).ForEach(c => c.NomGroupe = RENSATIX.Comptabilite.CompteGL.CategorieToString(RENSATIX.Comptabilite.CompteGL.Categorie.capitaux, false));
                     // The SQL placeholder text is French. It is swapped here for English users.
                     if (Langue.IsAnglais())
                         bilans.FindAll(c => c.AucunesActivites).ForEach(c => c.DescriptionCompte = "No activities for the selected period");
@@ -202,23 +202,23 @@ namespace RENSATIX.Entites
                     // Remove the list is [A1, A2], and Insert at 2 gives [A1, A2, Total]. The
                     // asset total is matched on category value 0.
                     var totalActif = bilans.Find(c => ((int)c.CategorieCompte) == 0 && c.TypeGroupe == Modele.Regroupement.Type.total);
-                    var indexDernierElementActif = bilans.FindLastIndex(c => c.CategorieCompte == CompteGL.Categorie.actif);
+                    var indexDernierElementActif = bilans.FindLastIndex(c => c.CategorieCompte == RENSATIX.Comptabilite.CompteGL.Categorie.actif);
                     if (indexDernierElementActif >= 0)
                     {
                         bilans.Remove(totalActif);
                         bilans.Insert(indexDernierElementActif, totalActif);
                     }
                     // The same move is made for the liability total.
-                    var totalPassif = bilans.Find(c => c.CategorieCompte == CompteGL.Categorie.passif && c.TypeGroupe == Modele.Regroupement.Type.total);
-                    var indexDernierElementPassif = bilans.FindLastIndex(c => c.CategorieCompte == CompteGL.Categorie.passif);
+                    var totalPassif = bilans.Find(c => c.CategorieCompte == RENSATIX.Comptabilite.CompteGL.Categorie.passif && c.TypeGroupe == Modele.Regroupement.Type.total);
+                    var indexDernierElementPassif = bilans.FindLastIndex(c => c.CategorieCompte == RENSATIX.Comptabilite.CompteGL.Categorie.passif);
                     if (indexDernierElementPassif >= 0)
                     {
                         bilans.Remove(totalPassif);
                         bilans.Insert(indexDernierElementPassif, totalPassif);
                     }
                     // The same move is made for the equity total.
-                    var totalCapital = bilans.Find(c => c.CategorieCompte == CompteGL.Categorie.capitaux && c.TypeGroupe == Modele.Regroupement.Type.total);
-                    var indexDernierElementCapital = bilans.FindLastIndex(c => c.CategorieCompte == CompteGL.Categorie.capitaux);
+                    var totalCapital = bilans.Find(c => c.CategorieCompte == RENSATIX.Comptabilite.CompteGL.Categorie.capitaux && c.TypeGroupe == Modele.Regroupement.Type.total);
+                    var indexDernierElementCapital = bilans.FindLastIndex(c => c.CategorieCompte == RENSATIX.Comptabilite.CompteGL.Categorie.capitaux);
                     if (indexDernierElementCapital >= 0)
                     {
                         bilans.Remove(totalCapital);
@@ -239,7 +239,7 @@ namespace RENSATIX.Entites
             /// <param name="periodeA">Par periodeA.</param>
             /// <param name="groupByEcriture">Regrouper par écriture</param>
             /// <returns>Retourne une liste des détails de la balance.</returns>
-            public List<CompteGL.AffBalance.Detail> GetLstDetailDeBalance(int idCompteGl, Exercice exercice, DateTime? date, Exercice.Periode periodeDe, Exercice.Periode periodeA, bool groupByEcriture = false)
+            public List<RENSATIX.Comptabilite.CompteGL.AffBalance.Detail> GetLstDetailDeBalance(int idCompteGl, RENSATIX.Comptabilite.Exercice exercice, DateTime? date, RENSATIX.Comptabilite.Exercice.Periode periodeDe, RENSATIX.Comptabilite.Exercice.Periode periodeA, bool groupByEcriture = false)
             {
                 // Period ids are filled only when both bounds are given. Otherwise plages stays
                 // null and is never read.
@@ -330,11 +330,11 @@ namespace RENSATIX.Entites
                     cmd.Connection.Open();
                     MySqlConnector.MySqlDataReader reader = cmd.ExecuteReader();
 
-                    List<CompteGL.AffBalance.Detail> affBlc = new List<CompteGL.AffBalance.Detail>();
+                    List<RENSATIX.Comptabilite.CompteGL.AffBalance.Detail> affBlc = new List<RENSATIX.Comptabilite.CompteGL.AffBalance.Detail>();
                     // Column 3 is read as an integer and passed on as text. Column 8 is the
                     // cancelled flag, read as 0 or 1.
                     while (reader.Read())
-                        affBlc.Add(new CompteGL.AffBalance.Detail(reader.GetInt32(0), idCompteGl, reader.GetDateTime(1), (EcritureComptable.TypeEcritureComptable)reader.GetInt16(2),
+                        affBlc.Add(new RENSATIX.Comptabilite.CompteGL.AffBalance.Detail(reader.GetInt32(0), idCompteGl, reader.GetDateTime(1), (RENSATIX.Comptabilite.EcritureComptable.TypeEcritureComptable)reader.GetInt16(2),
                             Convert.ToString(reader.GetInt32(3)), reader.GetString(4), reader.GetDecimal(5), reader.GetDecimal(6), reader.GetString(7), Convert.ToBoolean(reader.GetInt16(8)),
                             reader.GetInt32(9)));
 
@@ -352,7 +352,7 @@ namespace RENSATIX.Entites
             /// <param name="periodeA">Par rapport de la période à.</param>
             /// <param name="idSuccursale">Par succursale.</param>
             /// <returns></returns>
-            public List<CompteGL.AffBalance> GetLstBalanceParPeriode(Exercice.Periode periodeDe, Exercice.Periode periodeA, int idSuccursale = 0)
+            public List<RENSATIX.Comptabilite.CompteGL.AffBalance> GetLstBalanceParPeriode(RENSATIX.Comptabilite.Exercice.Periode periodeDe, RENSATIX.Comptabilite.Exercice.Periode periodeA, int idSuccursale = 0)
             {
                 // periodeDe and periodeA are dereferenced at once, so both must be non-null.
                 Parametre.Comptabilite ParamCompte = new Parametre.Comptabilite();
@@ -413,10 +413,10 @@ namespace RENSATIX.Entites
                     cmd.Connection.Open();
                     MySqlConnector.MySqlDataReader reader = cmd.ExecuteReader();
 
-                    List<CompteGL.AffBalance> affBlc = new List<CompteGL.AffBalance>();
+                    List<RENSATIX.Comptabilite.CompteGL.AffBalance> affBlc = new List<RENSATIX.Comptabilite.CompteGL.AffBalance>();
                     // Column 4 is the period's closed flag, read as 0 or 1.
                     while (reader.Read())
-                        affBlc.Add(new CompteGL.AffBalance(reader.GetInt16(0), reader.GetString(1), reader.GetDecimal(2), reader.GetDecimal(3), Convert.ToBoolean(reader.GetInt16(4)),
+                        affBlc.Add(new RENSATIX.Comptabilite.CompteGL.AffBalance(reader.GetInt16(0), reader.GetString(1), reader.GetDecimal(2), reader.GetDecimal(3), Convert.ToBoolean(reader.GetInt16(4)),
                         reader.GetInt32(5), reader.GetInt32(6), reader.GetInt32(7)));
 
                     cmd.Connection.Close();

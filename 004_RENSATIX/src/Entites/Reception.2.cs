@@ -229,7 +229,7 @@ namespace RENSATIX.Entites
                 // The location type is bound from Localisation.Type.enTransfert here, while
                 // GetQuantiteLivreParTransfert binds the literal 5. If the enum value changes, the
                 // two methods no longer filter on the same type.
-                commande.Parameters.Add("@typeTransfert", MySqlDbType.Int32).Value = Convert.ToInt16(Localisation.Type.enTransfert);
+                commande.Parameters.Add("@typeTransfert", MySqlDbType.Int32).Value = Convert.ToInt16(Entites.Localisation.Type.enTransfert);
                 // This is the transfer counterpart of the order sum. Both parts count only
                 // deliveries into locations of the transfer type. Siblings are reached through
                 // transfert_detail.idlignetransaction rather than detail_commande.sequence_bv.

@@ -167,7 +167,7 @@ namespace RENSATIX.Entites
                 }
 
                 //definir province 
-                Province prov = Singleton.GetInstance.GetDatabase.GetProvince.GetProvinceParId(succ.IdProvince);
+                RENSATIX.Comptabilite.Province prov = Singleton.GetInstance.GetDatabase.GetProvince.GetProvinceParId(succ.IdProvince);
 
                 //logo
                 LinkedResource image = null;
@@ -323,7 +323,7 @@ namespace RENSATIX.Entites
                 }
 
                 //definir province 
-                Province prov = Singleton.GetInstance.GetDatabase.GetProvince.GetProvinceParId(succ.IdProvince);
+                RENSATIX.Comptabilite.Province prov = Singleton.GetInstance.GetDatabase.GetProvince.GetProvinceParId(succ.IdProvince);
 
                 //logo
                 LinkedResource image = null;
@@ -465,7 +465,7 @@ namespace RENSATIX.Entites
                 }
 
                 //definir province 
-                Province prov = Singleton.GetInstance.GetDatabase.GetProvince.GetProvinceParId(succ.IdProvince);
+                RENSATIX.Comptabilite.Province prov = Singleton.GetInstance.GetDatabase.GetProvince.GetProvinceParId(succ.IdProvince);
 
                 //logo
                 LinkedResource image = null;
@@ -606,7 +606,7 @@ namespace RENSATIX.Entites
                 }
 
                 //definir province 
-                Province prov = Singleton.GetInstance.GetDatabase.GetProvince.GetProvinceParId(succ.IdProvince);
+                RENSATIX.Comptabilite.Province prov = Singleton.GetInstance.GetDatabase.GetProvince.GetProvinceParId(succ.IdProvince);
 
                 //logo
                 LinkedResource image = null;

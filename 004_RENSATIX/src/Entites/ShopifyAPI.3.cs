@@ -484,7 +484,7 @@ namespace RENSATIX.Entites
                 // " h2x 1y4 " becomes "H2X1Y4".
                 destination_codePostal = destination_codePostal.Trim().Replace(" ", "").ToUpper();
 
-                var db = new GetDatabase.Client();
+                RENSATIX.Comptabilite.Client db = new GetDatabase.Client();
 
                 var lstMarchands = db.GetLstRegroupementSuccursaleJoinClientSRegroupement();
 

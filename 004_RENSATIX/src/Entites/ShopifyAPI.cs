@@ -23,7 +23,7 @@ namespace RENSATIX.Entites
             /// store's own notice reaches the customer. It returns false early when the fulfillment
             /// orders cannot be read or have no location.
             /// </summary>
-            public bool OrderOnItsWayNotifShopify(Order order, Succursale succ, ShopifySync.Synchronisation.Boutique boutiqueDeLaCommande, Parametre.ParametreEnLigne paramEnLigne)
+            public bool OrderOnItsWayNotifShopify(Order order, Entites.Succursale succ, ShopifySync.Synchronisation.Boutique boutiqueDeLaCommande, Parametre.ParametreEnLigne paramEnLigne)
             {
                 ShopifySync.Synchronisation synchro = new ShopifySync.Synchronisation(RENSATIX.Util.GetConnectionString(), RENSATIX.Util.IdClientRensatix);
                 ShopifySync.Poco.Parametre parametre = synchro.GetParametreEnLigne();
@@ -135,7 +135,7 @@ namespace RENSATIX.Entites
             /// existing fulfillments and fulfilling whatever is still open, scheduled or in
             /// progress. The customer notice comes from the store itself.
             /// </summary>
-            public bool OrderFulfilledNotifShopify(Order order, Succursale succ, ShopifySync.Synchronisation.Boutique boutiqueDeLaCommande, bool estCueillette, Parametre.ParametreEnLigne paramEnLigne)
+            public bool OrderFulfilledNotifShopify(Order order, Entites.Succursale succ, ShopifySync.Synchronisation.Boutique boutiqueDeLaCommande, bool estCueillette, Parametre.ParametreEnLigne paramEnLigne)
             {
                 // The same method serves deliveries and pickups. Only the event status sent
                 // differs.
@@ -266,7 +266,7 @@ namespace RENSATIX.Entites
                 ShopifySync.Poco.Order order = Singleton.GetInstance.GetDatabase.GetShopifyAPI.GetOrder(transac.IdCommandeEnLigne.Value, transac.BoutiqueDeLaCommandeEnLigne);
                 if (order != null)
                 {
-                    Succursale succ = Singleton.GetInstance.LstSuccursales.Find(s => s.numero == transac.IdSuccursale);
+                    Entites.Succursale succ = Singleton.GetInstance.LstSuccursales.Find(s => s.numero == transac.IdSuccursale);
 
                     bool estCueillette = false;
                     if(liv.TypeDeLivraison == Livraisons.TypeLivraison.cueilletteUlterieur)
@@ -286,7 +286,7 @@ namespace RENSATIX.Entites
                             if (string.IsNullOrWhiteSpace(order.email))
                                 return;
 
-                            Client client = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(transac.IdClient);
+                            RENSATIX.Comptabilite.Client client = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(transac.IdClient);
 
                             if (liv.TypeDeLivraison == Livraisons.TypeLivraison.livraison || liv.TypeDeLivraison == Livraisons.TypeLivraison.livraisonAvantInstallation)
                             {
@@ -318,21 +318,21 @@ namespace RENSATIX.Entites
                         if (string.IsNullOrWhiteSpace(order.email))
                             return;
 
-                        Client client = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(transac.IdClient);
+                        RENSATIX.Comptabilite.Client client = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(transac.IdClient);
 
                         if (liv.TypeDeLivraison == Livraisons.TypeLivraison.livraison || liv.TypeDeLivraison == Livraisons.TypeLivraison.livraisonAvantInstallation)
                         {
                             Parametre.Configuration config = new Parametre.Configuration();
                             if (client.LangueDuClient == Parametre.Langue.francais)
                             {
-                                if (Singleton.GetInstance.RegroupementDuClient == Client.ControleRensatix.Regroupement.solvaria)
+                                if (Singleton.GetInstance.RegroupementDuClient == RENSATIX.Comptabilite.Client.ControleRensatix.Regroupement.solvaria)
                                     Singleton.GetInstance.GetDatabase.GetShopifyAPI.GetSolvaria.EnvoyerCourrielLivraisonPlanifierFr(liv, transac, order, entirelyDelivered);
                                 else if(paramEnLigne.CourrielLivraisonLocalePlanifiee)
                                     Singleton.GetInstance.GetDatabase.GetShopifyAPI.EnvoyerCourrielLivraisonPlanifieeFr(liv, transac, order, succ, entirelyDelivered);
                             }
                             else
                             {
-                                if (Singleton.GetInstance.RegroupementDuClient == Client.ControleRensatix.Regroupement.solvaria)
+                                if (Singleton.GetInstance.RegroupementDuClient == RENSATIX.Comptabilite.Client.ControleRensatix.Regroupement.solvaria)
                                     Singleton.GetInstance.GetDatabase.GetShopifyAPI.GetSolvaria.EnvoyerCourrielLivraisonPlanifierAn(liv, transac, order, entirelyDelivered);
                                 else if (paramEnLigne.CourrielLivraisonLocalePlanifiee)
                                     Singleton.GetInstance.GetDatabase.GetShopifyAPI.EnvoyerCourrielLivraisonPlanifieeAn(liv, transac, order, succ, entirelyDelivered);
@@ -343,14 +343,14 @@ namespace RENSATIX.Entites
                             Parametre.Configuration config = new Parametre.Configuration();
                             if (client.LangueDuClient == Parametre.Langue.francais)
                             {
-                                if (Singleton.GetInstance.RegroupementDuClient == Client.ControleRensatix.Regroupement.solvaria)
+                                if (Singleton.GetInstance.RegroupementDuClient == RENSATIX.Comptabilite.Client.ControleRensatix.Regroupement.solvaria)
                                     Singleton.GetInstance.GetDatabase.GetShopifyAPI.GetSolvaria.EnvoyerCourrielCueillettePreteFr(liv, transac, order);
                                 else if (paramEnLigne.CourrielCueillettePrete)
                                     Singleton.GetInstance.GetDatabase.GetShopifyAPI.EnvoyerCourrielCueillettePreteFr(liv, transac, order, succ);
                             }
                             else
                             {
-                                if (Singleton.GetInstance.RegroupementDuClient == Client.ControleRensatix.Regroupement.solvaria)
+                                if (Singleton.GetInstance.RegroupementDuClient == RENSATIX.Comptabilite.Client.ControleRensatix.Regroupement.solvaria)
                                     Singleton.GetInstance.GetDatabase.GetShopifyAPI.GetSolvaria.EnvoyerCourrielCueillettePreteAn(liv, transac, order);
                                 else if(paramEnLigne.CourrielCueillettePrete)
                                     Singleton.GetInstance.GetDatabase.GetShopifyAPI.EnvoyerCourrielCueillettePreteAn(liv, transac, order, succ);
@@ -369,7 +369,7 @@ namespace RENSATIX.Entites
                 ShopifySync.Poco.Order order = Singleton.GetInstance.GetDatabase.GetShopifyAPI.GetOrder(transac.IdCommandeEnLigne.Value, transac.BoutiqueDeLaCommandeEnLigne);
                 if (order != null)
                 {
-                    Succursale succ = Singleton.GetInstance.LstSuccursales.Find(s => s.numero == transac.IdSuccursale);
+                    Entites.Succursale succ = Singleton.GetInstance.LstSuccursales.Find(s => s.numero == transac.IdSuccursale);
 
                     Parametre.ParametreEnLigne paramEnLigne = new Parametre.ParametreEnLigne();
                     // When the store sends notices, the result of OrderOnItsWayNotifShopify is
@@ -386,21 +386,21 @@ namespace RENSATIX.Entites
                         if (string.IsNullOrWhiteSpace(order.email))
                             return;
 
-                        Client client = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(transac.IdClient);
+                        RENSATIX.Comptabilite.Client client = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(transac.IdClient);
 
                         if (liv.TypeDeLivraison == Livraisons.TypeLivraison.livraison || liv.TypeDeLivraison == Livraisons.TypeLivraison.livraisonAvantInstallation)
                         {
                             Parametre.Configuration config = new Parametre.Configuration();
                             if (client.LangueDuClient == Parametre.Langue.francais)
                             {
-                                if (Singleton.GetInstance.RegroupementDuClient == Client.ControleRensatix.Regroupement.solvaria)
+                                if (Singleton.GetInstance.RegroupementDuClient == RENSATIX.Comptabilite.Client.ControleRensatix.Regroupement.solvaria)
                                     Singleton.GetInstance.GetDatabase.GetShopifyAPI.GetSolvaria.EnvoyerCourrielLivraisonEnRouteFr(liv, transac, order);
                                 else if (paramEnLigne.CourrielLivraisonLocaleExpediee)
                                     Singleton.GetInstance.GetDatabase.GetShopifyAPI.EnvoyerCourrielLivraisonEnRouteFr(liv, transac, order, succ);
                             }
                             else
                             {
-                                if (Singleton.GetInstance.RegroupementDuClient == Client.ControleRensatix.Regroupement.solvaria)
+                                if (Singleton.GetInstance.RegroupementDuClient == RENSATIX.Comptabilite.Client.ControleRensatix.Regroupement.solvaria)
                                     Singleton.GetInstance.GetDatabase.GetShopifyAPI.GetSolvaria.EnvoyerCourrielLivraisonEnRouteAn(liv, transac, order);
                                 else if (paramEnLigne.CourrielLivraisonLocaleExpediee)
                                     Singleton.GetInstance.GetDatabase.GetShopifyAPI.EnvoyerCourrielLivraisonEnRouteAn(liv, transac, order, succ);
@@ -423,7 +423,7 @@ namespace RENSATIX.Entites
                     if (string.IsNullOrWhiteSpace(order.email))
                         return;
 
-                    Succursale succ = Singleton.GetInstance.LstSuccursales.Find(s => s.numero == transac.IdSuccursale);
+                    Entites.Succursale succ = Singleton.GetInstance.LstSuccursales.Find(s => s.numero == transac.IdSuccursale);
 
                     bool estCueillette = false;
                     if (liv.TypeDeLivraison == Livraisons.TypeLivraison.cueilletteUlterieur)
@@ -443,19 +443,19 @@ namespace RENSATIX.Entites
                         if (string.IsNullOrWhiteSpace(order.email))
                             return;
 
-                        Client client = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(transac.IdClient);
+                        RENSATIX.Comptabilite.Client client = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(transac.IdClient);
 
                         Parametre.Configuration config = new Parametre.Configuration();
                         if (client.LangueDuClient == Parametre.Langue.francais)
                         {
-                            if (Singleton.GetInstance.RegroupementDuClient == Client.ControleRensatix.Regroupement.solvaria)
+                            if (Singleton.GetInstance.RegroupementDuClient == RENSATIX.Comptabilite.Client.ControleRensatix.Regroupement.solvaria)
                                 Singleton.GetInstance.GetDatabase.GetShopifyAPI.GetSolvaria.EnvoyerCourrielCompleteFr(liv, transac, order);
 							else if ((estCueillette && paramEnLigne.CourrielCeuilletteRamasse) || (!estCueillette && paramEnLigne.CourrielLivraisonLocaleLivree))
                                 Singleton.GetInstance.GetDatabase.GetShopifyAPI.EnvoyerCourrielCompleteFr(liv, transac, order, succ);
                         }
                         else
                         {
-                            if (Singleton.GetInstance.RegroupementDuClient == Client.ControleRensatix.Regroupement.solvaria)
+                            if (Singleton.GetInstance.RegroupementDuClient == RENSATIX.Comptabilite.Client.ControleRensatix.Regroupement.solvaria)
                                 Singleton.GetInstance.GetDatabase.GetShopifyAPI.GetSolvaria.EnvoyerCourrielCompleteAn(liv, transac, order);
 							else if((estCueillette && paramEnLigne.CourrielCeuilletteRamasse) || (!estCueillette && paramEnLigne.CourrielLivraisonLocaleLivree))
                                 Singleton.GetInstance.GetDatabase.GetShopifyAPI.EnvoyerCourrielCompleteAn(liv, transac, order, succ);
@@ -499,7 +499,7 @@ namespace RENSATIX.Entites
             /// are embedded as linked resources and referenced by cid, so they show without remote
             /// loading.
             /// </summary>
-            public void EnvoyerCourrielLivraisonPlanifieeFr(Livraisons liv, Transaction transac, Order order, Succursale succ, bool entirelyDelivered)
+            public void EnvoyerCourrielLivraisonPlanifieeFr(Livraisons liv, Transaction transac, Order order, Entites.Succursale succ, bool entirelyDelivered)
             {
                 var dateDeLivraison = liv.Date;
                 // A delivery before installation takes the date of its installation occurrence

@@ -15,14 +15,14 @@ public partial class GetDatabase
 		/// of the current values and are overwritten from produit_update only for the update types
 		/// handled below, so a caller can compare current and proposed values for every product.
 		/// </summary>
-		public List<Produit> getLstProduitsPourUpdate(int idinventaire, int typeUpdate, bool telechargeSurFtp)
+		public List<Entites.Produit> getLstProduitsPourUpdate(int idinventaire, int typeUpdate, bool telechargeSurFtp)
 		{
 			using Connexion connexion = new Connexion(true);
 			MySqlCommand commande = connexion.MySqlCommande;
 			commande.Parameters.Add("@id", MySqlDbType.Int32).Value = idinventaire;
-			commande.Parameters.Add("@nouveauProduit", MySqlDbType.Int32).Value = Produit.ProduitSolvariaChangement.TypeChangement.NouveauProduit;
-			commande.Parameters.Add("@retrait", MySqlDbType.Int32).Value = Produit.ProduitSolvariaChangement.TypeChangement.RetireDiscontinue;
-			commande.Parameters.Add("@codeproduit", MySqlDbType.Int32).Value = Produit.ProduitSolvariaChangement.TypeChangement.CodeProduit;
+			commande.Parameters.Add("@nouveauProduit", MySqlDbType.Int32).Value = Entites.Produit.ProduitSolvariaChangement.TypeChangement.NouveauProduit;
+			commande.Parameters.Add("@retrait", MySqlDbType.Int32).Value = Entites.Produit.ProduitSolvariaChangement.TypeChangement.RetireDiscontinue;
+			commande.Parameters.Add("@codeproduit", MySqlDbType.Int32).Value = Entites.Produit.ProduitSolvariaChangement.TypeChangement.CodeProduit;
 			commande.Parameters.Add("@Nouveau", MySqlDbType.Int16).Value = Solvaria_Regroupement.InventaireUpdate.TypeUpdate.nouveau;
 			commande.Parameters.Add("@Modif", MySqlDbType.Int16).Value = Solvaria_Regroupement.InventaireUpdate.TypeUpdate.modification;
 			commande.Parameters.Add("@Promo", MySqlDbType.Int16).Value = Solvaria_Regroupement.InventaireUpdate.TypeUpdate.promotion;
@@ -32,7 +32,7 @@ public partial class GetDatabase
 			commande.Parameters.Add("@typeUpdate", MySqlDbType.Int16).Value = typeUpdate;
 			commande.Parameters.Add("@non_applicable", MySqlDbType.Int16).Value = Categories.ModeReservation.nonApplicable;
 			commande.Parameters.Add("@regroupement", MySqlDbType.Int16).Value = 0;
-			commande.Parameters.Add("@statut_na", MySqlDbType.Int16).Value = Produit.StatutSolvaria.nonApplicable;
+			commande.Parameters.Add("@statut_na", MySqlDbType.Int16).Value = Entites.Produit.StatutSolvaria.nonApplicable;
 			// Reader code below reads columns by ordinal. Adding, removing or moving any column in
 			// this select shifts every later index, so the reads must be renumbered in step. The
 			// columns built from Langue.IsAnglais() swap between the French and English text while
@@ -139,12 +139,12 @@ public partial class GetDatabase
 			commande.CommandTimeout = 99999;
 			commande.Connection.Open();
 			MySqlDataReader reader = commande.ExecuteReader();
-			List<Produit> liste = new List<Produit>();
+			List<Entites.Produit> liste = new List<Entites.Produit>();
 			while (reader.Read())
 			{
 				// Columns 0 to 10 must be non-null strings or numbers, because GetString and
 				// GetInt32 throw on DBNull.
-				Produit item = new Produit(reader.GetInt32(0), reader.GetString(1), reader.GetString(2), reader.GetString(3), reader.GetString(4), reader.GetString(5), reader.GetInt32(6), reader.GetInt32(7), reader.GetDouble(8), reader.GetDouble(9), reader.GetString(10));
+				Entites.Produit item = new Entites.Produit(reader.GetInt32(0), reader.GetString(1), reader.GetString(2), reader.GetString(3), reader.GetString(4), reader.GetString(5), reader.GetInt32(6), reader.GetInt32(7), reader.GetDouble(8), reader.GetDouble(9), reader.GetString(10));
 				item.DescriptionFrModifie = item.descriptionFr;
 				item.DescriptionAnModifie = item.descriptionAn;
 				item.IdUniteMesureModifie = item.uniteMesure;
@@ -170,7 +170,7 @@ public partial class GetDatabase
 				// skipped, and column 17 is read as the quantity-control value.
 				item.CUP = reader.GetString(15);
 				item.CupModifie = item.CUP;
-				item.ControleQuantite = (Produit.ControleDeLaQuantite)reader.GetInt16(17);
+				item.ControleQuantite = (Entites.Produit.ControleDeLaQuantite)reader.GetInt16(17);
 				item.ControleQuantiteModifie = item.ControleQuantite;
 				item.Style = reader.GetString(18);
 				item.StyleModifie = item.Style;
@@ -187,7 +187,7 @@ public partial class GetDatabase
 				item.DuPromotion = reader.GetDateTime(25);
 				item.AuPromotion = reader.GetDateTime(26);
 				item.IgnorerReserve = Convert.ToBoolean(reader.GetInt16(27));
-				item.ENFacturationForfaitaire = (Produit.FacturationForfaitaire)reader.GetInt16(28);
+				item.ENFacturationForfaitaire = (Entites.Produit.FacturationForfaitaire)reader.GetInt16(28);
 				item.InstallationDetaille = Convert.ToBoolean(reader.GetInt16(29));
 				if (!reader.IsDBNull(30))
 				{
@@ -206,7 +206,7 @@ public partial class GetDatabase
 					item.CodeSolvaria = string.Empty;
 				}
 				item.CodeSolvariaModifie = item.CodeSolvaria;
-				item.statut = (Produit.StatutSolvaria)reader.GetInt16(33);
+				item.statut = (Entites.Produit.StatutSolvaria)reader.GetInt16(33);
 				if (!reader.IsDBNull(34))
 				{
 					item.DateRetrait = reader.GetDateTime(34);
@@ -232,7 +232,7 @@ public partial class GetDatabase
 				if (typeUpdate == 2 && !reader.IsDBNull(45))
 				{
 					item.Retire = reader.GetBoolean(45);
-					if (item.statut == Produit.StatutSolvaria.retire)
+					if (item.statut == Entites.Produit.StatutSolvaria.retire)
 					{
 						item.RetireActuel = true;
 					}
@@ -243,7 +243,7 @@ public partial class GetDatabase
 				}
 				else
 				{
-					if (item.statut == Produit.StatutSolvaria.retire)
+					if (item.statut == Entites.Produit.StatutSolvaria.retire)
 					{
 						item.Retire = true;
 						item.RetireActuel = true;
@@ -258,7 +258,7 @@ public partial class GetDatabase
 				if (typeUpdate == 2 && !reader.IsDBNull(46))
 				{
 					item.Discontinue = reader.GetBoolean(46);
-					if (item.statut == Produit.StatutSolvaria.discontinue)
+					if (item.statut == Entites.Produit.StatutSolvaria.discontinue)
 					{
 						item.DiscontinueActuel = true;
 					}
@@ -269,7 +269,7 @@ public partial class GetDatabase
 				}
 				else
 				{
-					if (item.statut == Produit.StatutSolvaria.discontinue)
+					if (item.statut == Entites.Produit.StatutSolvaria.discontinue)
 					{
 						item.Discontinue = true;
 						item.DiscontinueActuel = true;
@@ -380,7 +380,7 @@ public partial class GetDatabase
 				item.PoidsModifie = item.Poid.GetValueOrDefault();
 				if (!reader.IsDBNull(115))
 				{
-					item.UniteMesurePoid = (Produit.MesurePoid)reader.GetInt16(115);
+					item.UniteMesurePoid = (Entites.Produit.MesurePoid)reader.GetInt16(115);
 				}
 				item.UniteMesurePoidsModifie = item.UniteMesurePoid;
 				if (!reader.IsDBNull(116))
@@ -523,7 +523,7 @@ public partial class GetDatabase
 					}
 					if (!reader.IsDBNull(96))
 					{
-						item.ControleQuantiteModifie = (Produit.ControleDeLaQuantite)reader.GetInt16(96);
+						item.ControleQuantiteModifie = (Entites.Produit.ControleDeLaQuantite)reader.GetInt16(96);
 					}
 					if (!reader.IsDBNull(97))
 					{
@@ -551,7 +551,7 @@ public partial class GetDatabase
 					}
 					if (!reader.IsDBNull(120))
 					{
-						item.UniteMesurePoidsModifie = (Produit.MesurePoid)reader.GetInt16(120);
+						item.UniteMesurePoidsModifie = (Entites.Produit.MesurePoid)reader.GetInt16(120);
 					}
 					if (!reader.IsDBNull(121))
 					{

@@ -689,7 +689,7 @@ namespace RENSATIX.Entites
                     }
                     else
                     {
-                        var nouvStock = getDatabase2.GetFacturation.GetDernierStockPourProduit(commande, prod.id);
+                        Entites.Stock nouvStock = getDatabase2.GetFacturation.GetDernierStockPourProduit(commande, prod.id);
 
                         if (solvaRiaProduit != null && (solvaRiaProduit.GelerCout || module.Regroupement == 3 || p.HorsProgrammeModifie)
                               && solvaRiaProduit.GelerPrix)
@@ -1285,7 +1285,7 @@ namespace RENSATIX.Entites
                     }
                     else
                     {
-                        var nouvStock = getDatabase2.GetFacturation.GetDernierStockPourProduit(commande, prod.id);
+                        Entites.Stock nouvStock = getDatabase2.GetFacturation.GetDernierStockPourProduit(commande, prod.id);
 
                         //Soit le stock est nul , soit son fournisseur est different
                         if (nouvStock == null || (nouvStock != null && nouvStock.numero != 1
@@ -2492,7 +2492,7 @@ namespace RENSATIX.Entites
                     }
                     else
                     { 
-                        var lastStock = Singleton.GetInstance.GetDatabase.GetFacturation.GetDernierStockPourProduit(prod.id);
+                        Entites.Stock lastStock = Singleton.GetInstance.GetDatabase.GetFacturation.GetDernierStockPourProduit(prod.id);
 
                         if (lastStock == null || (lastStock != null && (prixVente != lastStock.PrixDetail || prixCoutant != lastStock.coutAchat)))
                         {

@@ -20,7 +20,7 @@ namespace RENSATIX.Entites
     {
         public partial class SolvaRia
         {
-            public Produit.ProduitSolvaria GetProduitSolvaria(int idproduit, string database = null, string address = null, bool pooling = true)
+            public Entites.Produit.ProduitSolvaria GetProduitSolvaria(int idproduit, string database = null, string address = null, bool pooling = true)
             {
                 using (Connexion cnn = new Connexion(database, address, pooling))
                 {
@@ -29,14 +29,14 @@ namespace RENSATIX.Entites
                     cnn.MySqlCommande.Connection.Open();
 
                     MySqlDataReader dr = cnn.MySqlCommande.ExecuteReader();
-                    Produit.ProduitSolvaria produit = null;
+                    Entites.Produit.ProduitSolvaria produit = null;
                     // Only the first matching row is read. If no row matches, null is returned.
                     if (dr.Read())
                     {
                         // The column order of produit_solvaria is assumed by position. Column 2,
                         // the withdrawal date, is passed as null first and set afterwards only
                         // when present.
-                        produit = new Produit.ProduitSolvaria(dr.GetInt32(0), (Produit.StatutSolvaria)dr.GetInt16(1), null, dr.GetBoolean(3), dr.GetBoolean(4), dr.GetBoolean(5), dr.GetBoolean(6));
+                        produit = new Entites.Produit.ProduitSolvaria(dr.GetInt32(0), (Entites.Produit.StatutSolvaria)dr.GetInt16(1), null, dr.GetBoolean(3), dr.GetBoolean(4), dr.GetBoolean(5), dr.GetBoolean(6));
                         if (!dr.IsDBNull(2)) produit.DateRetrait = dr.GetDateTime(2);
                         if (!dr.IsDBNull(7)) produit.NomProduitAbreger = dr.GetString(7);
                         // Columns 8 to 11 are read as small integers and turned into booleans, so
@@ -54,7 +54,7 @@ namespace RENSATIX.Entites
             /// This returns null when the product has no change of this type. The constructor takes
             /// column 2 before column 1.
             /// </summary>
-            public Produit.ProduitSolvariaChangement GetProduitSolvariaChangement(int idproduit, int typeChangement)
+            public Entites.Produit.ProduitSolvariaChangement GetProduitSolvariaChangement(int idproduit, int typeChangement)
             {
                 using (Connexion cnn = new Connexion(true))
                 {
@@ -64,16 +64,16 @@ namespace RENSATIX.Entites
                     cnn.MySqlCommande.Connection.Open();
 
                     MySqlDataReader dr = cnn.MySqlCommande.ExecuteReader();
-                    Produit.ProduitSolvariaChangement produit = null;
+                    Entites.Produit.ProduitSolvariaChangement produit = null;
                     if (dr.Read())
                     {
-                        produit = new Produit.ProduitSolvariaChangement(dr.GetInt32(0), dr.GetString(2), (Produit.ProduitSolvariaChangement.TypeChangement)dr.GetInt16(1));
+                        produit = new Entites.Produit.ProduitSolvariaChangement(dr.GetInt32(0), dr.GetString(2), (Entites.Produit.ProduitSolvariaChangement.TypeChangement)dr.GetInt16(1));
                     }
                     cnn.MySqlCommande.Connection.Close();
                     return produit;
                 }
             }
-            public List<Produit.ProduitSolvariaChangement> GetLstChangementParIdProduit(int idproduit)
+            public List<Entites.Produit.ProduitSolvariaChangement> GetLstChangementParIdProduit(int idproduit)
             {
                 using (Connexion cnn = new Connexion(true))
                 {
@@ -82,10 +82,10 @@ namespace RENSATIX.Entites
                     cnn.MySqlCommande.Connection.Open();
 
                     MySqlDataReader dr = cnn.MySqlCommande.ExecuteReader();
-                    List<Produit.ProduitSolvariaChangement> produits = new List<Produit.ProduitSolvariaChangement>();
+                    List<Entites.Produit.ProduitSolvariaChangement> produits = new List<Entites.Produit.ProduitSolvariaChangement>();
                     while (dr.Read())
                     {
-                        Produit.ProduitSolvariaChangement produit = new Produit.ProduitSolvariaChangement(dr.GetInt32(0), dr.GetString(2), (Produit.ProduitSolvariaChangement.TypeChangement)dr.GetInt16(1));
+                        Entites.Produit.ProduitSolvariaChangement produit = new Entites.Produit.ProduitSolvariaChangement(dr.GetInt32(0), dr.GetString(2), (Entites.Produit.ProduitSolvariaChangement.TypeChangement)dr.GetInt16(1));
                         produits.Add(produit);
                     }
                     cnn.MySqlCommande.Connection.Close();
@@ -97,7 +97,7 @@ namespace RENSATIX.Entites
             /// This returns null when the product has no accounting link. Columns 1 and 2 must be
             /// non-null strings.
             /// </summary>
-            public Produit.ProduitAcomba GetProduitAcomba(int idproduit, string database = null, string address = null, bool pooling = true)
+            public Entites.Produit.ProduitAcomba GetProduitAcomba(int idproduit, string database = null, string address = null, bool pooling = true)
             {
                 using (Connexion cnn = new Connexion(database, address, pooling))
                 {
@@ -106,10 +106,10 @@ namespace RENSATIX.Entites
                     cnn.MySqlCommande.Connection.Open();
 
                     MySqlDataReader dr = cnn.MySqlCommande.ExecuteReader();
-                    Produit.ProduitAcomba produit = null;
+                    Entites.Produit.ProduitAcomba produit = null;
                     if (dr.Read())
                     {
-                        produit = new Produit.ProduitAcomba(dr.GetInt32(0), dr.GetString(1), dr.GetString(2));
+                        produit = new Entites.Produit.ProduitAcomba(dr.GetInt32(0), dr.GetString(1), dr.GetString(2));
                     }
                     cnn.MySqlCommande.Connection.Close();
                     return produit;

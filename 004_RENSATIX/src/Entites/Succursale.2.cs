@@ -223,7 +223,7 @@ namespace RENSATIX.Entites
                 // Images are shared by several entity kinds, so rows are matched on both the id
                 // and the branch entity type. Another entity with the same numeric id keeps its
                 // images.
-                cmd.Parameters.Add("@typeentite", MySqlDbType.Int16).Value = (int)Parametre.TypeEntite.Succursale;
+                cmd.Parameters.Add("@typeentite", MySqlDbType.Int16).Value = (int)Image.Entite.succursale;
                 cmd.CommandText = "delete from succursale where numero = @id; delete from succursale_telephone where idsuccursale = @id; delete from succursale_produit where idsuccursale = @id; delete from localisation where idsuccursale = @id; delete from succursale_responsable where numerosuccursale = @id; delete from succursale_imprimante_defaut where idsuccursale = @id;delete from image where identite = @id and entite = @typeentite;delete from succursale_inventaire_masque where idsuccursale = @id;delete from succursale_parametre where idsuccursale = @id;";
                 cmd.Connection.Open();
                 cmd.ExecuteNonQuery();

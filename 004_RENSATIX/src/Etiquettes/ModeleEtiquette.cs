@@ -14,6 +14,7 @@ using DevExpress.XtraPrinting.BarCode;
 using static RENSATIX.Etiquettes.ReportEtiquette;
 using static RENSATIX.Entites.Parametre;
 using DevExpress.XtraEditors;
+using DevExpress.XtraPrinting;
 
 namespace RENSATIX.Etiquettes
 {
@@ -243,7 +244,7 @@ namespace RENSATIX.Etiquettes
             {
                 // Only French loads the French script. Every other company language loads the
                 // English one.
-                if(infoCompagnie.Langue == Langue.francais)
+                if(infoCompagnie.Langue == Parametre.Langue.francais)
                 {
                     string fileScript = File.ReadAllText(".\\Scripts\\etiquette_fr.sql");
                     MySqlConnector.MySqlCommand com = connection.CreateCommand();

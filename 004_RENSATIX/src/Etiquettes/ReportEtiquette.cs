@@ -13,6 +13,7 @@ using RENSATIX.Entites;
 using static RENSATIX.Entites.Transaction;
 using RENSATIX.Comptabilite;
 using MySqlConnector;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX.Etiquettes
 {

@@ -9,6 +9,8 @@ using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
 using static RENSATIX.Entites.Transaction;
 using Facture = RENSATIX.Entites.Transaction.Facture;
+using Province = RENSATIX.Comptabilite.Province;
+using Image = System.Drawing.Image;
 
 namespace RENSATIX.Impression
 {

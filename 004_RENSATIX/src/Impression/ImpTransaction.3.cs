@@ -5,6 +5,7 @@ using System.Drawing.Printing;
 using RENSATIX.Entites;
 using System.Linq;
 using MySqlConnector;
+using Image = System.Drawing.Image;
 
 namespace RENSATIX.Impression
 {
@@ -384,7 +385,7 @@ namespace RENSATIX.Impression
                                 {
                                     // Agreements with a special price, or priced on something
                                     // other than base price, show no discount percentage.
-                                    if (cliSpecial.PrixSpecial.HasValue || cliSpecial.TypePrix != EntentePrixClient.EntenteClient.eTypeDePrix.prixBase)
+                                    if (cliSpecial.PrixSpecial.HasValue || cliSpecial.TypePrix != EntentePrixClient.TypeDePrix.na)
                                     {
                                     }
                                     else if (cliSpecial.Escompte.HasValue && Methodes.ValiderSiRabaisClientAppliquer(commande, client.IdClient, prod, stk, prixSpecial))
@@ -414,7 +415,7 @@ namespace RENSATIX.Impression
                                 }
                                 else if (cateSpecial != null)
                                 {
-                                    if (cateSpecial.TypePrix != EntentePrixClient.EntenteClient.eTypeDePrix.prixBase)
+                                    if (cateSpecial.TypePrix != EntentePrixClient.TypeDePrix.na)
                                     {
                                     }
                                     else if (cateSpecial.Escompte.HasValue && Methodes.ValiderSiRabaisClientAppliquer(commande, client.IdClient, prod, stk, prixSpecial))

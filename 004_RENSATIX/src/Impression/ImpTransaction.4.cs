@@ -251,9 +251,9 @@ namespace RENSATIX.Impression
                         }
                         else
                         {
-                            if (dtl.EcritureDebitCredit == Detail.DebitCredit.debit)
+                            if (dtl.EcritureDebitCredit == RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.debit)
                                 totalDebit += dtl.GetMontant(true);
-                            else if (dtl.EcritureDebitCredit == Detail.DebitCredit.credit)
+                            else if (dtl.EcritureDebitCredit == RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.credit)
                                 totalCredit += dtl.GetMontant(true);
                         }
                     }

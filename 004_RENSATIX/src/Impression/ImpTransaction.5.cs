@@ -13,6 +13,7 @@ using RENSATIX.Comptabilite;
 using RENSATIX.Comptabilite.XtraRapportFacturation;
 using RENSATIX.Entites;
 using Transaction = RENSATIX.Entites.Transaction;
+using Image = System.Drawing.Image;
 
 namespace RENSATIX.Impression
 {

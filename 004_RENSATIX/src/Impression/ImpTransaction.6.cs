@@ -13,6 +13,7 @@ using Syncfusion.Pdf.Graphics;
 using Syncfusion.Pdf;
 using MySqlConnector;
 using Facture = RENSATIX.Entites.Transaction.Facture;
+using Province = RENSATIX.Comptabilite.Province;
 
 namespace RENSATIX.Impression
 {
@@ -142,7 +143,7 @@ namespace RENSATIX.Impression
                                 else if (idFacture > 0)
                                 {
                                     Facture fac = Entites.Singleton.GetInstance.GetDatabase2.GetFacturation.GetFactureParId(commande, idFacture);
-                                    RENSATIX.Entites.Transaction.TotauxFacture tot = Entites.Singleton.GetInstance.GetDatabase2.GetFacturation.GetTotauxPourFacture(commande, fac.Numero);
+                                    RENSATIX.Entites.GetDatabase.StructTotaux tot = Entites.Singleton.GetInstance.GetDatabase2.GetFacturation.GetTotauxPourFacture(commande, fac.Numero);
                                     // A saved invoice whose subtotal is negative is titled as a
                                     // credit note. For example, a subtotal of -25.00 prints NOTE
                                     // DE CRÉDIT and the credit date label.
@@ -246,7 +247,7 @@ namespace RENSATIX.Impression
                         // The invoice is found by the multi-transaction id, not by idFacture.
                         // idFacture only decides that an invoice is printed.
                         Facture fac = Entites.Singleton.GetInstance.GetDatabase2.GetFacturation.GetFactureParMultiTransaction(commande, multiTransaction.IdMultiTransaction);
-                        RENSATIX.Entites.Transaction.TotauxFacture tot = Entites.Singleton.GetInstance.GetDatabase2.GetFacturation.GetTotauxPourFacture(commande, fac.Numero);
+                        RENSATIX.Entites.GetDatabase.StructTotaux tot = Entites.Singleton.GetInstance.GetDatabase2.GetFacturation.GetTotauxPourFacture(commande, fac.Numero);
                         if (tot.soustotal < 0)
                         {
                             typeDocumentEng = "Credit note";

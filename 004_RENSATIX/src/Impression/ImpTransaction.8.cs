@@ -122,7 +122,7 @@ namespace RENSATIX.Impression
 
 
                 //Imprime par : NOM Prenom
-                if (Entites.Parametre.Langue.IsAnglais())
+                if (RENSATIX.Langue.IsAnglais())
                     graphics.DrawString(string.Format("Printed by : {0} {1}", Auth.Usager.Prenom, Auth.Usager.Nom), fontFootPrint, brush, new RectangleF(0, page.Size.Height - 17, page.Size.Width - 20, fontFootPrint.Height), format);
                 else
                     graphics.DrawString(string.Format("Imprimé par : {0} {1}", Auth.Usager.Prenom, Auth.Usager.Nom), fontFootPrint, brush, new RectangleF(0, page.Size.Height - 17, page.Size.Width - 20, fontFootPrint.Height), format);
@@ -137,7 +137,7 @@ namespace RENSATIX.Impression
                 {
                     Entites.Transaction.Transport transport = Singleton.GetInstance.GetDatabase2.GetFacturation.GetTransportPourAffichage(commande, transactionEnCours.IdTransaction);
                     if (transport != null)
-                        graphics.DrawString(Entites.Parametre.Langue.IsAnglais() ? "Transport Agreement : " + transport.FrequenceAn : "Entente de transport : " + transport.FrequenceFr, font, brush, new RectangleF(10F, 660, page.Size.Width - 205, font.Height)); // -205 pour recul apres avoir ajouter le enreg loterie
+                        graphics.DrawString(RENSATIX.Langue.IsAnglais() ? "Transport Agreement : " + transport.FrequenceAn : "Entente de transport : " + transport.FrequenceFr, font, brush, new RectangleF(10F, 660, page.Size.Width - 205, font.Height)); // -205 pour recul apres avoir ajouter le enreg loterie
                 }
             }
 

@@ -71,14 +71,14 @@ namespace RENSATIX.Impression
             pBranchPhone.Value = succursale.GetTelephonePrincipal(database, address);
             pCompanyWebSite.Value = infoCompagnie.SiteWeb;
 
-            Client client = db.GetClient.GetClientParId(transaction.IdClient, database, address);
+            RENSATIX.Comptabilite.Client client = db.GetClient.GetClientParId(transaction.IdClient, database, address);
             if (client.TypeDeClient == RENSATIX.Comptabilite.Client.TypeClient.compagnie)
                 pCustomerName.Value = client.Nom;
             else
                 pCustomerName.Value = client.Prenom + " " + client.Nom;
 
             pCustomerAddress.Value = client.Adresse + " " + client.Ville + " (" + db.GetProvince.GetNomProvinceParId(client.IdProvince, database, address) + "), " + client.CodePostal;
-            List<Client.Telephone> lstTelephones = db.GetClient.GetLstTelephonesParClient(client.IdClient, database, address);
+            List<RENSATIX.Comptabilite.Client.Telephone> lstTelephones = db.GetClient.GetLstTelephonesParClient(client.IdClient, database, address);
             bool invalid = false;
             // Phone lines are joined with line breaks. Only the first entry has no leading break,
             // and phone types not listed below are skipped.

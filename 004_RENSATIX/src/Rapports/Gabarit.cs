@@ -70,9 +70,15 @@ namespace RENSATIX.Rapports
         }
 
         // Removes the columns of the given keys from every table: header (h), detail (c), report total (t) and group totals (g + group, in bands named GroupHeaderX or GroupFooterX).
-        internal static void RetirerColonnes(XtraReport rapport, params string[] cles)
+        internal static void RetirerColonnes(XtraReport rapport, params string[] cles) => RetirerColonnes(rapport, null, cles);
+
+        // groupes: the group bands of the report, also those taken out of it for now, which may be put back.
+        internal static void RetirerColonnes(XtraReport rapport, System.Collections.Generic.IEnumerable<Band> groupes, params string[] cles)
         {
-            foreach (XRTableCell cellule in rapport.AllControls<XRTableCell>().Where(c => cles.Any(k => c.Name == "h" + k || c.Name == "c" + k || c.Name == "t" + k
+            var cellules = rapport.AllControls<XRTableCell>();
+            if (groupes != null)
+                cellules = cellules.Concat(groupes.SelectMany(g => g.AllControls<XRTableCell>())).Distinct();
+            foreach (XRTableCell cellule in cellules.Where(c => cles.Any(k => c.Name == "h" + k || c.Name == "c" + k || c.Name == "t" + k
                 || (c.Band is GroupBand && c.Band.Name.Length > 11 && c.Name == "g" + c.Band.Name.Substring(11) + k))).ToList())
                 cellule.Row?.Table?.DeleteColumn(cellule);
         }

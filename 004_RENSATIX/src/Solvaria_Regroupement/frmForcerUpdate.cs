@@ -16,6 +16,7 @@ using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX.Solvaria_Regroupement
 {
@@ -126,7 +127,7 @@ namespace RENSATIX.Solvaria_Regroupement
                                         dateFinPromotion = produitPourPromotion.FinPromoCoutant;
                                     }
                                 }
-                                InventaireUpdate inv = new InventaireUpdate(entete.numUpdate, entete.DateGenere, entete.DateEntreeVigueurSolvaria, dateDebutPromotion, dateFinPromotion, entete.DescriptionSolvaria, entete.TypeDeMiseAJour, true, nom, 0, null, null);
+                                InventaireUpdate inv = new InventaireUpdate(entete.numUpdate, entete.DateGenere, entete.DateEntreeVigueurSolvaria, dateDebutPromotion, dateFinPromotion, entete.DescriptionSolvaria, entete.TypeDeMiseAJour, true, nom, 0, null, null, false, false);
                                 inv.NbrProduits = listeProduitEnregistrementsCourant.FindAll(p => p.TypeProduit == Produit.TypeProduitSolvaria.produit).Count;
                                 lstInventaires.Add(inv);
 

@@ -28,7 +28,7 @@ public partial class frmInformationAdditionnelle : Qios.DevSuite.Components.Ribb
 
     public void ChargerTraduction()
     {
-        if (Rensatix.Langue.IsAnglais())
+        if (RENSATIX.Langue.IsAnglais())
         {
             Text = "Selected merchands";
 

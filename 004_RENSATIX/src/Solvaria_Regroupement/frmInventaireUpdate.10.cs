@@ -16,6 +16,7 @@ using Newtonsoft.Json;
 using System.Linq;
 using DevExpress.XtraGrid;
 using Interfaces;
+using DevExpress.XtraGrid.Views.Grid;
 
 namespace RENSATIX.Solvaria_Regroupement
 {

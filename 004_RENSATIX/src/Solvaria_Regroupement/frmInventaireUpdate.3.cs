@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using static RENSATIX.Solvaria_Regroupement.InventaireUpdate;
 namespace RENSATIX.Solvaria_Regroupement
 {
     public partial class frmInventaireUpdate : Qios.DevSuite.Components.Ribbon.QRibbonForm
@@ -295,8 +296,8 @@ namespace RENSATIX.Solvaria_Regroupement
             }
             // The products are loaded only after the columns are set up for the type.
             // lstProduitUpdate is then replaced with the rows saved for this update number.
-            remplirTblProduit();
-            lstProduitUpdate = globaleStatic.GetDatabase.GetSolvaRia.getLstProduitsParIdventaireUpdate(inventaireEnCours.IdInventaireUpdate);
+            remplirTblProduit(true);
+            lstProduitUpdate = Singleton.GetInstance.GetDatabase.GetSolvaRia.getLstProduitsParIdventaireUpdate(inventaireEnCours.IdInventaireUpdate);
 
             // A published update is locked whatever its type. Every edit right and action is
             // closed, including those the type branch opened. Export stays available.
@@ -360,7 +361,7 @@ namespace RENSATIX.Solvaria_Regroupement
                 }
                 // The value is narrowed to short before the enum cast. This assumes every
                 // TypeUpdate value fits in that range.
-                lstConfigs = globaleStatic.GetDatabase.GetSolvaRia.GetListeConfigurationGrille((InventaireUpdate.TypeUpdate)Convert.ToInt16(cmbTypeUpdate.SelectedValue));
+                lstConfigs = Singleton.GetInstance.GetDatabase.GetSolvaRia.GetListeConfigurationGrille((InventaireUpdate.TypeUpdate)Convert.ToInt16(cmbTypeUpdate.SelectedValue));
             }
             // DataGridView.Rows.Add(count) adds that many blank rows and throws for a count of 0.
             // That is why the empty list is guarded. For example, 3 states give 3 rows.

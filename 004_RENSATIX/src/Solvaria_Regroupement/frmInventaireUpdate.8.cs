@@ -68,7 +68,7 @@ namespace RENSATIX.Solvaria_Regroupement
                 // the update completed and clears the pending change records that apply to it.
                 if (inventaireEnCours.Type == InventaireUpdate.TypeUpdate.modification)
                 {
-                    lstProduits = Entites.Singleton.GetInstance.GetDatabase.GetSolvaRia.getLstProduitsPourUpdate(inventaireEnCours.IdInventaireUpdate, (int)inventaireEnCours.Type);
+                    lstProduits = Entites.Singleton.GetInstance.GetDatabase.GetSolvaRia.getLstProduitsPourUpdate(inventaireEnCours.IdInventaireUpdate, (int)inventaireEnCours.Type, inventaireEnCours.UploadedFtp);
 
                     // A product counts as edited if any edited column differs from its stored
                     // value, or if it is ticked for a partial send. Text fields are compared after
@@ -513,7 +513,7 @@ namespace RENSATIX.Solvaria_Regroupement
                 {
                     // Only products with a promotional price or cost above zero are sent. If none
                     // qualify, the user is told and nothing is generated.
-                    lstProduits = Entites.Singleton.GetInstance.GetDatabase.GetSolvaRia.getLstProduitsPourUpdate(inventaireEnCours.IdInventaireUpdate, (int)inventaireEnCours.Type);
+                    lstProduits = Entites.Singleton.GetInstance.GetDatabase.GetSolvaRia.getLstProduitsPourUpdate(inventaireEnCours.IdInventaireUpdate, (int)inventaireEnCours.Type, inventaireEnCours.UploadedFtp);
                     lstProduits = lstProduits.Where(p => p.PrixModifie > 0 || p.CoutModifie > 0).ToList();
                     if (lstProduits.Count == 0)
                     {
@@ -594,7 +594,7 @@ namespace RENSATIX.Solvaria_Regroupement
                     // using the same dates that were put on the products.
                     InventaireUpdate.Promotion promotion = new InventaireUpdate.Promotion(inventaireEnCours.IdInventaireUpdate, inventaireEnCours.DateDebut,
                                                                                                                                inventaireEnCours.DateFinPromotion.Value,
-                                                                                                                               inventaireEnCours.DateFinCoutantPromotion.Value);
+                                                                                                                               inventaireEnCours.DateFinCoutantPromotion.Value, false, false, false, false);
                     promotion.Insert();
 
                     // Suppression fichier local
@@ -615,7 +615,7 @@ namespace RENSATIX.Solvaria_Regroupement
                         remplirTblProduit(false);
                         return;
                     }
-                    lstProduits = Entites.Singleton.GetInstance.GetDatabase.GetSolvaRia.getLstProduitsPourUpdate(inventaireEnCours.IdInventaireUpdate, (int)inventaireEnCours.Type);
+                    lstProduits = Entites.Singleton.GetInstance.GetDatabase.GetSolvaRia.getLstProduitsPourUpdate(inventaireEnCours.IdInventaireUpdate, (int)inventaireEnCours.Type, inventaireEnCours.UploadedFtp);
 
                     // Only products marked as withdrawn or discontinued are sent.
                     lstProduits = lstProduits.Where(p => p.Retire || p.Discontinue).ToList();
@@ -701,7 +701,7 @@ namespace RENSATIX.Solvaria_Regroupement
                         remplirTblProduit(false);
                         return;
                     }
-                    lstProduits = Entites.Singleton.GetInstance.GetDatabase.GetSolvaRia.getLstProduitsPourUpdate(inventaireEnCours.IdInventaireUpdate, (int)inventaireEnCours.Type);
+                    lstProduits = Entites.Singleton.GetInstance.GetDatabase.GetSolvaRia.getLstProduitsPourUpdate(inventaireEnCours.IdInventaireUpdate, (int)inventaireEnCours.Type, inventaireEnCours.UploadedFtp);
                     // Only products flagged as new are sent.
                     lstProduits = lstProduits.Where(p => p.NouveauProduit).ToList();
 
@@ -858,7 +858,7 @@ namespace RENSATIX.Solvaria_Regroupement
                         remplirTblProduit(false);
                         return;
                     }
-                    lstProduits = Entites.Singleton.GetInstance.GetDatabase.GetSolvaRia.getLstProduitsPourUpdate(inventaireEnCours.IdInventaireUpdate, (int)inventaireEnCours.Type);
+                    lstProduits = Entites.Singleton.GetInstance.GetDatabase.GetSolvaRia.getLstProduitsPourUpdate(inventaireEnCours.IdInventaireUpdate, (int)inventaireEnCours.Type, inventaireEnCours.UploadedFtp);
                     // A product qualifies only when its edited product number differs from the
                     // current one, ignoring letter case.
                     lstProduits = lstProduits.Where(p => p.NumeroProduitModifie.ToUpper() != p.numero.ToUpper()).ToList();
@@ -906,7 +906,7 @@ namespace RENSATIX.Solvaria_Regroupement
                         else if (p.Discontinue) groupeCategorieAcombaSelect = "9" + groupeCategorieAcombaSelect.Substring(1, groupeCategorieAcombaSelect.Length - 1);
 
                         string descriptionAcomba = GetDescriptionAcomba(groupeCategorieAcombaSelect, p.CategorieModifie);
-                        InventaireUpdate.Acomba acomba = p.ToAcombaProduct(fournisseurFenvevio, fournisseurCentura, inventaireEnCours.Type, groupeCategorieAcombaSelect, descriptionAcomba, p.DescriptionAcombaFrModifie, p.DescriptionAcombaAnModifie);
+                        InventaireUpdate.Acomba acomba = p.ToAcombaProduct(fournisseurFenvevio, fournisseurCentura, inventaireEnCours.Type, groupeCategorieAcombaSelect, descriptionAcomba, p.DescriptionAcombaFrModifie, p.DescriptionAcombaAnModifie, false);
                         // The promotion flag is worked out against the update's effective date,
                         // not against the current date.
                         acomba.EstEnPromo = EnPromotion(p, inventaireEnCours.DateDebut);

@@ -9,6 +9,7 @@ using Newtonsoft.Json;
 using RENSATIX.Comptabilite;
 using RENSATIX.Entites;
 using DevExpress.XtraCharts;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX.Solvaria_Regroupement
 {

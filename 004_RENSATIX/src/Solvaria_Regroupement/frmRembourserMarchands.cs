@@ -12,6 +12,8 @@ using Qios.DevSuite.Components;
 using RENSATIX.Entites;
 using RENSATIX.Rapports;
 using RENSATIX.Comptabilite;
+using ModePaiement = RENSATIX.Comptabilite.ModePaiement;
+using Parametre = RENSATIX.Entites.Parametre;
 
 namespace RENSATIX.Solvaria_Regroupement
 {

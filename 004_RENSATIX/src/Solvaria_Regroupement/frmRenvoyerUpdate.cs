@@ -11,6 +11,7 @@ using Google.Apis.Storage.v1.Data;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using Qios.DevSuite.Components.Ribbon;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX.Solvaria_Regroupement
 {

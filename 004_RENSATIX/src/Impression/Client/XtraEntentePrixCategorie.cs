@@ -32,7 +32,7 @@ namespace RENSATIX.Impression.Client
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
-        public XtraEntentePrixCategorie(List<ImpCategorie> categories, Client client)
+        public XtraEntentePrixCategorie(List<ImpCategorie> categories, RENSATIX.Comptabilite.Client client)
         {
             // Must run first: it creates objectDataSource1 and sets its DataSource to the
             // ImpCategorie type, which the next line replaces.

@@ -12,6 +12,8 @@ using System.Globalization;
 using Dapper;
 using MySqlConnector;
 using RENSATIX.VirtualMode;
+using Image = System.Drawing.Image;
+using Province = RENSATIX.Comptabilite.Province;
 
 namespace RENSATIX.Impression.Client
 {
@@ -125,7 +127,7 @@ namespace RENSATIX.Impression.Client
             if(image != null)
                 this.xrPictureBox1.Image = image;
             var client = get.GetClient.GetClientParId(commande, transaction.IdClient);
-            if (client.TypeDeClient == Comptabilite.Client.TypeClient.compagnie)
+            if (client.TypeDeClient == RENSATIX.Comptabilite.Client.TypeClient.compagnie)
                 this.pCustomerName.Value = client.Nom;
             else
                 pCustomerName.Value = client.Prenom + " " + client.Nom;
@@ -178,7 +180,7 @@ namespace RENSATIX.Impression.Client
                 this.pDeliveredTo.Value = isAnglais ? "SAME" : "MÊME";
             // The banner text is shown only for centralized billing when the client has a banner
             // id. The banner description is added only when the entity is found.
-            if(client.TypeFacturation == Comptabilite.Client.TypeDeFacturation.centraliser && client.IdBanniere > 0)
+            if(client.TypeFacturation == RENSATIX.Comptabilite.Client.TypeDeFacturation.centraliser && client.IdBanniere > 0)
             {
                 lblBanniereFacturation.Visible = true;
                 if(isAnglais)

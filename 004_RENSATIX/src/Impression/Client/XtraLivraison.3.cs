@@ -27,7 +27,7 @@ namespace RENSATIX.Impression.Client
                 return;
 
             //On récupère les livraisons par produit et on groupe.
-            List<Livraison> lstItemsFab = lstLivraisons.FindAll(l => l.TypeDeLivraison == RENSATIX.Impression.Client.Livraison.TypeLivraison.article &&
+            List<Livraison> lstItemsFab = lstLivraisons.FindAll(l => l.TypeDeLivraison == RENSATIX.Impression.Client.Livraison.TypeLivraison.normal &&
                                                                      l.IdStock > 0 &&
                                                                      lstStockLocalisationTransaction.Exists(slt => slt.IdStock == l.IdStock));
 
@@ -46,11 +46,11 @@ namespace RENSATIX.Impression.Client
 
             // Items are grouped by product, description, unit and resolved line. Only groups with
             // more than one row are merged; single rows keep their own line and note.
-            IGrouping<gi<string, string, string, int>, Livraison>[] grpItemsFab =
-                 lstItemsFab.GroupBy(l => new gi<string, string, string, int>(l.Produit, l.Description, l.UM, getIdLigneTransactionFabrication(l)))
+            IGrouping<Tuple<string, string, string, int>, Livraison>[] grpItemsFab =
+                 lstItemsFab.GroupBy(l => new Tuple<string, string, string, int>(l.Produit, l.Description, l.UM, getIdLigneTransactionFabrication(l)))
                  .Where(g => g.Count() > 1).ToArray();
 
-            foreach (IGrouping<gi<string, string, string, int>, Livraison> grpLiv in grpItemsFab)
+            foreach (IGrouping<Tuple<string, string, string, int>, Livraison> grpLiv in grpItemsFab)
             {
                 // The reference row is the one whose own line matches a stock allocation. Every
                 // other row in the group takes over its IdLigneTransaction and Ligne, so they sort
@@ -83,7 +83,7 @@ namespace RENSATIX.Impression.Client
                 return lst;
 
             //On récupère les procédés de fabrications des items
-            List<int> lstIdLigneTransaction = lstLivraisons.Where(l => l.TypeDeLivraison == RENSATIX.Impression.Client.Livraison.TypeLivraison.article && l.IdLigneTransaction > 0).Select(l => l.IdLigneTransaction).Distinct().ToList();
+            List<int> lstIdLigneTransaction = lstLivraisons.Where(l => l.TypeDeLivraison == RENSATIX.Impression.Client.Livraison.TypeLivraison.normal && l.IdLigneTransaction > 0).Select(l => l.IdLigneTransaction).Distinct().ToList();
 
             if (lstIdLigneTransaction.Count == 0)
                 return lst;
@@ -426,7 +426,7 @@ namespace RENSATIX.Impression.Client
                 // This cell prints only for item rows whose line appears more than once in the
                 // data source, meaning it was split over several locations or stocks.
                 if (((List<Livraison>)Livraison.DataSource).Where(l => l.IdLigneTransaction == liv.IdLigneTransaction).Count() <= 1 ||
-                    liv.TypeDeLivraison != RENSATIX.Impression.Client.Livraison.TypeLivraison.article)
+                    liv.TypeDeLivraison != RENSATIX.Impression.Client.Livraison.TypeLivraison.normal)
                     e.Cancel = true;
             }
         }
@@ -438,7 +438,7 @@ namespace RENSATIX.Impression.Client
             if (liv != null)
             {
                 if (((List<Livraison>)Livraison.DataSource).Where(l => l.IdLigneTransaction == liv.IdLigneTransaction).Count() <= 1 ||
-                    liv.TypeDeLivraison != RENSATIX.Impression.Client.Livraison.TypeLivraison.article)
+                    liv.TypeDeLivraison != RENSATIX.Impression.Client.Livraison.TypeLivraison.normal)
                     e.Cancel = true;
             }
         }
@@ -450,7 +450,7 @@ namespace RENSATIX.Impression.Client
             if (liv != null)
             {
                 if (((List<Livraison>)Livraison.DataSource).Where(l => l.IdLigneTransaction == liv.IdLigneTransaction).Count() <= 1 ||
-                    liv.TypeDeLivraison != RENSATIX.Impression.Client.Livraison.TypeLivraison.article)
+                    liv.TypeDeLivraison != RENSATIX.Impression.Client.Livraison.TypeLivraison.normal)
                     e.Cancel = true;
             }
         }

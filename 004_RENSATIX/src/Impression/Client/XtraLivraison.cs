@@ -13,6 +13,8 @@ using MySqlConnector;
 using System.Data;
 using DevExpress.XtraPdfViewer;
 using RENSATIX.Comptabilite;
+using Image = System.Drawing.Image;
+using Province = RENSATIX.Comptabilite.Province;
 
 
 namespace RENSATIX.Impression.Client
@@ -115,7 +117,7 @@ namespace RENSATIX.Impression.Client
             //Mettre les infos du client
             var clt = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(transaction.IdClient);
             // Companies show only their name. Individuals show first name then last name.
-            if (clt.TypeDeClient == Comptabilite.Client.TypeClient.compagnie)
+            if (clt.TypeDeClient == RENSATIX.Comptabilite.Client.TypeClient.compagnie)
                 pCustomerName.Value = clt.Nom;
             else
                 pCustomerName.Value = clt.Prenom + " " + clt.Nom;
@@ -169,7 +171,7 @@ namespace RENSATIX.Impression.Client
                 pDeliveredTo.Value = isAnglais ? "SAME" : "MÊME";
 
             //Si le client est centraliser et possede une bannière
-            if (clt.TypeFacturation == Comptabilite.Client.TypeDeFacturation.centraliser && clt.IdBanniere > 0)
+            if (clt.TypeFacturation == RENSATIX.Comptabilite.Client.TypeDeFacturation.centraliser && clt.IdBanniere > 0)
             {
                 lblBanniereFacturation.Visible = true;
                 if (isAnglais == true)
@@ -189,7 +191,7 @@ namespace RENSATIX.Impression.Client
                 else
                     pCustomerOrder.Value = $"Commande du client : {transaction.CommandeClient}";
             }
-            pDeliveryType.Value = livraison.TypeLivraisonToString();
+            pDeliveryType.Value = livraison.TypeLivraisonToString(true);
             pComment.Value = livraison.Commentaire;
             pInvoice.Value = transaction.StrFacture;
             pImprimePar.Value = Auth.Usager.Prenom + " " + Auth.Usager.Nom;

@@ -2,6 +2,7 @@ using System.Drawing;
 using DevExpress.Drawing;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
+using Paiement = RENSATIX.Comptabilite.Client.TransfertClient.Paiement;
 
 namespace RENSATIX.Impression.Comptabilite
 {

@@ -9,6 +9,7 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using RENSATIX.Entites;
 using RENSATIX.Rapports;
+using Paiement = RENSATIX.Comptabilite.Client.TransfertClient.Paiement;
 #endregion
 
 namespace RENSATIX.Impression.Comptabilite

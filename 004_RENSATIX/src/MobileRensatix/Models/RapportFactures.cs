@@ -214,7 +214,7 @@ namespace MobileRensatix.Models
                 if (entenClient != null)
                 {
                     // A special price or a type other than discount shows no agreement text.
-                    if (entenClient.PrixSpecial.HasValue || entenClient.TypePrix != RENSATIX.Entites.EntentePrixClient.TypePrix.Escompte) //- Si le type application n est pas un escompte
+                    if (entenClient.PrixSpecial.HasValue || entenClient.TypePrix != RENSATIX.Entites.EntentePrixClient.TypeDePrix.na) //- Si le type application n est pas un escompte
                     {
 
                     }
@@ -240,7 +240,7 @@ namespace MobileRensatix.Models
                 }
                 else if (entenCategorie != null)
                 {
-                    if (entenCategorie.TypePrix != RENSATIX.Entites.EntentePrixClient.TypePrix.Escompte) //- Si le type application n est pas un escompte
+                    if (entenCategorie.TypePrix != RENSATIX.Entites.EntentePrixClient.TypeDePrix.na) //- Si le type application n est pas un escompte
                     {
 
                     }

@@ -69,7 +69,7 @@ namespace RENSATIX.Rapports.ControleRensatix
 
                 // The rate chart must be read before ChangeDatabase. Moving it after line 74 would
                 // query "surfinc" instead of the connection's starting database.
-                VirtualMode charte = new VirtualMode(Singleton.GetInstance.GetDatabase2.GetControleRensatix.GetChartePourAffichage(connexion.MySqlCommande));
+                RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix.VirtualMode charte = new RENSATIX.Comptabilite.Client.ControleRensatix.CharteDesPrix.VirtualMode(Singleton.GetInstance.GetDatabase2.GetControleRensatix.GetChartePourAffichage(connexion.MySqlCommande));
 
                 connexion.MySqlCommande.Connection.ChangeDatabase("surfinc");
 

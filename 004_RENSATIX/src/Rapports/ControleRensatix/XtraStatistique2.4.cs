@@ -27,11 +27,11 @@ namespace RENSATIX.Rapports.ControleRensatix {
                 // on January 1 of N stays and January 2 of N is dropped.
                 if (PourFacturationAnnuelle)
                     liste.RemoveAll(c => ((!c.GoLive.HasValue || c.GoLive.Value.Date > new DateTime(year, 1, 1).Date) && !c.ForcerFacturationAnnuelle));
-                RENSATIX.ReportHeader reportHeader1 = new RENSATIX.ReportHeader();
+                ReportHeader reportHeader1 = new ReportHeader();
                 // ToUpper follows the current culture's casing rules, so the accented letters in
                 // these titles are upper-cased by that culture.
                 reportHeader1.Title = "Clients avec Shopify Multi canaux de ventes".ToUpper();
-                RENSATIX.XtraListeClients2 xtraListe = new RENSATIX.XtraListeClients2(reportHeader1, liste, false);
+                XtraListeClients2 xtraListe = new XtraListeClients2(reportHeader1, liste, false);
                 // The pages are built before frmPrint receives the report, so the preview opens
                 // with its content already laid out.
                 xtraListe.CreateDocument();
@@ -52,9 +52,9 @@ namespace RENSATIX.Rapports.ControleRensatix {
                 List<Comptabilite.Client.ControleRensatix> liste = Singleton.GetInstance.GetDatabase2.GetControleRensatix.GetListeClientsAvecShopifySuccursaleAdditionelle(myConnexion.MySqlCommande);
                 if (PourFacturationAnnuelle)
                     liste.RemoveAll(c => ((!c.GoLive.HasValue || c.GoLive.Value.Date > new DateTime(year, 1, 1).Date) && !c.ForcerFacturationAnnuelle));
-                RENSATIX.ReportHeader reportHeader1 = new RENSATIX.ReportHeader();
+                ReportHeader reportHeader1 = new ReportHeader();
                 reportHeader1.Title = "Clients avec Shopify succursale additionnelle".ToUpper();
-                RENSATIX.XtraListeClients2 xtraListe = new RENSATIX.XtraListeClients2(reportHeader1, liste, false);
+                XtraListeClients2 xtraListe = new XtraListeClients2(reportHeader1, liste, false);
                 xtraListe.CreateDocument();
                 frmPrint frmPrint = new frmPrint(xtraListe);
                 frmPrint.Show();
@@ -71,9 +71,9 @@ namespace RENSATIX.Rapports.ControleRensatix {
                 List<Comptabilite.Client.ControleRensatix> liste = Singleton.GetInstance.GetDatabase2.GetControleRensatix.GetListeClientsAvecShopifyBureauChef(myConnexion.MySqlCommande);
                 if (PourFacturationAnnuelle)
                     liste.RemoveAll(c => ((!c.GoLive.HasValue || c.GoLive.Value.Date > new DateTime(year, 1, 1).Date) && !c.ForcerFacturationAnnuelle));
-                RENSATIX.ReportHeader reportHeader1 = new RENSATIX.ReportHeader();
+                ReportHeader reportHeader1 = new ReportHeader();
                 reportHeader1.Title = "Bureau chef d'un regroupement utilisant Shopify".ToUpper();
-                RENSATIX.XtraListeClients2 xtraListe = new RENSATIX.XtraListeClients2(reportHeader1, liste, false);
+                XtraListeClients2 xtraListe = new XtraListeClients2(reportHeader1, liste, false);
                 xtraListe.CreateDocument();
                 frmPrint frmPrint = new frmPrint(xtraListe);
                 frmPrint.Show();
@@ -97,17 +97,17 @@ namespace RENSATIX.Rapports.ControleRensatix {
                     listeOn.RemoveAll(c => ((!c.GoLive.HasValue || c.GoLive.Value.Date > new DateTime(year, 1, 1).Date) && !c.ForcerFacturationAnnuelle));
                     listeOff.RemoveAll(c => ((!c.GoLive.HasValue || c.GoLive.Value.Date > new DateTime(year, 1, 1).Date) && !c.ForcerFacturationAnnuelle));
                 }
-                RENSATIX.ReportHeader reportHeader1 = new RENSATIX.ReportHeader();
-                RENSATIX.ReportHeader reportHeader2 = new RENSATIX.ReportHeader();
+                ReportHeader reportHeader1 = new ReportHeader();
+                ReportHeader reportHeader2 = new ReportHeader();
                 reportHeader1.Title = "Marchands synchronisés en ligne via le bureau chef".ToUpper();
                 reportHeader2.Title = "Marchands qui ne sont pas synchronisés en ligne via le bureau chef".ToUpper();
-                RENSATIX.XtraListeClients2 xtraListe1 = new RENSATIX.XtraListeClients2(reportHeader1, listeOn, false);
-                RENSATIX.XtraListeClients2 xtraListe2 = new RENSATIX.XtraListeClients2(reportHeader2, listeOff, true);
+                XtraListeClients2 xtraListe1 = new XtraListeClients2(reportHeader1, listeOn, false);
+                XtraListeClients2 xtraListe2 = new XtraListeClients2(reportHeader2, listeOff, true);
                 // Each sub-report is built before the merge object receives it, and the merged
                 // report is then built in its own right before preview.
                 xtraListe1.CreateDocument();
                 xtraListe2.CreateDocument();
-                RENSATIX.XtraMergeReports xtraMerge = new RENSATIX.XtraMergeReports(xtraListe1, xtraListe2);
+                XtraMergeReports xtraMerge = new XtraMergeReports(xtraListe1, xtraListe2);
                 xtraMerge.CreateDocument();
                 frmPrint frmPrint = new frmPrint(xtraMerge);
                 frmPrint.Show();
@@ -130,15 +130,15 @@ namespace RENSATIX.Rapports.ControleRensatix {
                     listeOn.RemoveAll(c => ((!c.GoLive.HasValue || c.GoLive.Value.Date > new DateTime(year, 1, 1).Date) && !c.ForcerFacturationAnnuelle));
                     listeOff.RemoveAll(c => ((!c.GoLive.HasValue || c.GoLive.Value.Date > new DateTime(year, 1, 1).Date) && !c.ForcerFacturationAnnuelle));
                 }
-                RENSATIX.ReportHeader reportHeader1 = new RENSATIX.ReportHeader();
-                RENSATIX.ReportHeader reportHeader2 = new RENSATIX.ReportHeader();
+                ReportHeader reportHeader1 = new ReportHeader();
+                ReportHeader reportHeader2 = new ReportHeader();
                 reportHeader1.Title = "Clients avec storage supplémentaire".ToUpper();
                 reportHeader2.Title = "Clients sans storage supplémentaire".ToUpper();
-                RENSATIX.XtraListeClients2 xtraListe1 = new RENSATIX.XtraListeClients2(reportHeader1, listeOn, false);
-                RENSATIX.XtraListeClients2 xtraListe2 = new RENSATIX.XtraListeClients2(reportHeader2, listeOff, true);
+                XtraListeClients2 xtraListe1 = new XtraListeClients2(reportHeader1, listeOn, false);
+                XtraListeClients2 xtraListe2 = new XtraListeClients2(reportHeader2, listeOff, true);
                 xtraListe1.CreateDocument();
                 xtraListe2.CreateDocument();
-                RENSATIX.XtraMergeReports xtraMerge = new RENSATIX.XtraMergeReports(xtraListe1, xtraListe2);
+                XtraMergeReports xtraMerge = new XtraMergeReports(xtraListe1, xtraListe2);
                 xtraMerge.CreateDocument();
                 frmPrint frmPrint = new frmPrint(xtraMerge);
                 frmPrint.Show();
@@ -155,9 +155,9 @@ namespace RENSATIX.Rapports.ControleRensatix {
                 List<Comptabilite.Client.ControleRensatix> liste = Singleton.GetInstance.GetDatabase2.GetControleRensatix.GetListeClientsAvecShopifyCentraliserBureauChef(myConnexion.MySqlCommande);
                 if (PourFacturationAnnuelle)
                     liste.RemoveAll(c => ((!c.GoLive.HasValue || c.GoLive.Value.Date > new DateTime(year, 1, 1).Date) && !c.ForcerFacturationAnnuelle));
-                RENSATIX.ReportHeader reportHeader1 = new RENSATIX.ReportHeader();
+                ReportHeader reportHeader1 = new ReportHeader();
                 reportHeader1.Title = "Clients avec Shopify centralisé (bureau chef)".ToUpper();
-                RENSATIX.XtraListeClients2 xtraListe = new RENSATIX.XtraListeClients2(reportHeader1, liste, false);
+                XtraListeClients2 xtraListe = new XtraListeClients2(reportHeader1, liste, false);
                 xtraListe.CreateDocument();
                 frmPrint frmPrint = new frmPrint(xtraListe);
                 frmPrint.Show();
@@ -180,15 +180,15 @@ namespace RENSATIX.Rapports.ControleRensatix {
                     listeOn.RemoveAll(c => ((!c.GoLive.HasValue || c.GoLive.Value.Date > new DateTime(year, 1, 1).Date) && !c.ForcerFacturationAnnuelle));
                     listeOff.RemoveAll(c => ((!c.GoLive.HasValue || c.GoLive.Value.Date > new DateTime(year, 1, 1).Date) && !c.ForcerFacturationAnnuelle));
                 }
-                RENSATIX.ReportHeader reportHeader1 = new RENSATIX.ReportHeader();
-                RENSATIX.ReportHeader reportHeader2 = new RENSATIX.ReportHeader();
+                ReportHeader reportHeader1 = new ReportHeader();
+                ReportHeader reportHeader2 = new ReportHeader();
                 reportHeader1.Title = "Clients qui partagent leur catalogue intercie (privée)".ToUpper();
                 reportHeader2.Title = "Clients qui ne partagent pas leur catalogue intercie (privée)".ToUpper();
-                RENSATIX.XtraListeClients2 xtraListe1 = new RENSATIX.XtraListeClients2(reportHeader1, listeOn, false);
-                RENSATIX.XtraListeClients2 xtraListe2 = new RENSATIX.XtraListeClients2(reportHeader2, listeOff, true);
+                XtraListeClients2 xtraListe1 = new XtraListeClients2(reportHeader1, listeOn, false);
+                XtraListeClients2 xtraListe2 = new XtraListeClients2(reportHeader2, listeOff, true);
                 xtraListe1.CreateDocument();
                 xtraListe2.CreateDocument();
-                RENSATIX.XtraMergeReports xtraMerge = new RENSATIX.XtraMergeReports(xtraListe1, xtraListe2);
+                XtraMergeReports xtraMerge = new XtraMergeReports(xtraListe1, xtraListe2);
                 xtraMerge.CreateDocument();
                 frmPrint frmPrint = new frmPrint(xtraMerge);
                 frmPrint.Show();
@@ -205,9 +205,9 @@ namespace RENSATIX.Rapports.ControleRensatix {
                 List<Comptabilite.Client.ControleRensatix> liste = Singleton.GetInstance.GetDatabase2.GetControleRensatix.GetListeClientsPmtMensuel(myConnexion.MySqlCommande);
                 if (PourFacturationAnnuelle)
                     liste.RemoveAll(c => ((!c.GoLive.HasValue || c.GoLive.Value.Date > new DateTime(year, 1, 1).Date) && !c.ForcerFacturationAnnuelle));
-                RENSATIX.ReportHeader reportHeader1 = new RENSATIX.ReportHeader();
+                ReportHeader reportHeader1 = new ReportHeader();
                 reportHeader1.Title = "Clients qui paie mensuellement".ToUpper();
-                RENSATIX.XtraListeClients2 xtraListe = new RENSATIX.XtraListeClients2(reportHeader1, liste, false);
+                XtraListeClients2 xtraListe = new XtraListeClients2(reportHeader1, liste, false);
                 xtraListe.CreateDocument();
                 frmPrint frmPrint = new frmPrint(xtraListe);
                 frmPrint.Show();
@@ -224,9 +224,9 @@ namespace RENSATIX.Rapports.ControleRensatix {
                 List<Comptabilite.Client.ControleRensatix> liste = Singleton.GetInstance.GetDatabase2.GetControleRensatix.GetListeClientsLicSousTraitant(myConnexion.MySqlCommande);
                 if (PourFacturationAnnuelle)
                     liste.RemoveAll(c => ((!c.GoLive.HasValue || c.GoLive.Value.Date > new DateTime(year, 1, 1).Date) && !c.ForcerFacturationAnnuelle));
-                RENSATIX.ReportHeader reportHeader1 = new RENSATIX.ReportHeader();
+                ReportHeader reportHeader1 = new ReportHeader();
                 reportHeader1.Title = "Liste des clients avec licences sous-traitant".ToUpper();
-                RENSATIX.XtraListeClients2 xtraListe = new RENSATIX.XtraListeClients2(reportHeader1, liste, false);
+                XtraListeClients2 xtraListe = new XtraListeClients2(reportHeader1, liste, false);
                 xtraListe.CreateDocument();
                 frmPrint frmPrint = new frmPrint(xtraListe);
                 frmPrint.Show();
@@ -243,9 +243,9 @@ namespace RENSATIX.Rapports.ControleRensatix {
                 List<Comptabilite.Client.ControleRensatix> liste = Singleton.GetInstance.GetDatabase2.GetControleRensatix.GetListeClientsSousTraitant(myConnexion.MySqlCommande);
                 if (PourFacturationAnnuelle)
                     liste.RemoveAll(c => ((!c.GoLive.HasValue || c.GoLive.Value.Date > new DateTime(year, 1, 1).Date) && !c.ForcerFacturationAnnuelle));
-                RENSATIX.ReportHeader reportHeader1 = new RENSATIX.ReportHeader();
+                ReportHeader reportHeader1 = new ReportHeader();
                 reportHeader1.Title = "Liste des clients détaillant".ToUpper();
-                RENSATIX.XtraListeClients2 xtraListe = new RENSATIX.XtraListeClients2(reportHeader1, liste, false);
+                XtraListeClients2 xtraListe = new XtraListeClients2(reportHeader1, liste, false);
                 xtraListe.CreateDocument();
                 frmPrint frmPrint = new frmPrint(xtraListe);
                 frmPrint.Show();
@@ -262,9 +262,9 @@ namespace RENSATIX.Rapports.ControleRensatix {
                 List<Comptabilite.Client.ControleRensatix> liste = Singleton.GetInstance.GetDatabase2.GetControleRensatix.GetListeClientsSynchroBanniere(myConnexion.MySqlCommande);
                 if (PourFacturationAnnuelle)
                     liste.RemoveAll(c => ((!c.GoLive.HasValue || c.GoLive.Value.Date > new DateTime(year, 1, 1).Date) && !c.ForcerFacturationAnnuelle));
-                RENSATIX.ReportHeader reportHeader1 = new RENSATIX.ReportHeader();
+                ReportHeader reportHeader1 = new ReportHeader();
                 reportHeader1.Title = "Liste des regroupement offrant la Synchro des produits de la bannière".ToUpper();
-                RENSATIX.XtraListeClients2 xtraListe = new RENSATIX.XtraListeClients2(reportHeader1, liste, false);
+                XtraListeClients2 xtraListe = new XtraListeClients2(reportHeader1, liste, false);
                 xtraListe.CreateDocument();
                 frmPrint frmPrint = new frmPrint(xtraListe);
                 frmPrint.Show();
@@ -281,9 +281,9 @@ namespace RENSATIX.Rapports.ControleRensatix {
                 List<Comptabilite.Client.ControleRensatix> liste = Singleton.GetInstance.GetDatabase2.GetControleRensatix.GetListeClientsPOS(myConnexion.MySqlCommande);
                 if (PourFacturationAnnuelle)
                     liste.RemoveAll(c => ((!c.GoLive.HasValue || c.GoLive.Value.Date > new DateTime(year, 1, 1).Date) && !c.ForcerFacturationAnnuelle));
-                RENSATIX.ReportHeader reportHeader1 = new RENSATIX.ReportHeader();
+                ReportHeader reportHeader1 = new ReportHeader();
                 reportHeader1.Title = "Liste des clients POS".ToUpper();
-                RENSATIX.XtraListeClients2 xtraListe = new RENSATIX.XtraListeClients2(reportHeader1, liste, false);
+                XtraListeClients2 xtraListe = new XtraListeClients2(reportHeader1, liste, false);
                 xtraListe.CreateDocument();
                 frmPrint frmPrint = new frmPrint(xtraListe);
                 frmPrint.Show();

@@ -58,15 +58,15 @@ namespace RENSATIX.Rapports.Gestion
 
         public void SetLayoutProvision()
         {
-            Gabarit.RetirerColonnes(this, "Qte", "UM");
+            Gabarit.RetirerColonnes(this, Groupes, "Qte", "UM");
         }
 
         public void SetLayoutAchat()
         {
             // Quantities of different products do not add up: they stay only when grouped by product.
-            Gabarit.RetirerColonnes(this, "Provision", "Comptabilise");
+            Gabarit.RetirerColonnes(this, Groupes, "Provision", "Comptabilise");
             if (!groupeParProduit)
-                Gabarit.RetirerColonnes(this, "Qte", "UM");
+                Gabarit.RetirerColonnes(this, Groupes, "Qte", "UM");
         }
     }
 }

@@ -1,0 +1,14 @@
+#!/usr/bin/env bash
+# Starts MariaDB and the stand-ins, then a program under Mono (under xvfb-run when there is no display).
+# Usage: start.sh rensatix | start.sh shopifysync [mode] [arguments...]
+cd "$(dirname "$0")/.."
+bash scripts/services.sh
+prog=$1; shift
+case "$prog" in
+  rensatix) dir=004_RENSATIX/bin/Debug; exe=RENSATIX.exe ;;
+  shopifysync) dir=002_ShopifySync/bin/Debug; exe=ShopifySync.exe ;;
+  *) echo "usage: start.sh rensatix | shopifysync [mode] [arguments...]"; exit 2 ;;
+esac
+cd "$dir"
+run() { if [ -z "$DISPLAY" ]; then xvfb-run -a "$@"; else "$@"; fi; }
+MONO_IOMAP=all LANG=${LANG:-fr_CA.UTF-8} run mono "$exe" "$@"
