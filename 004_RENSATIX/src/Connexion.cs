@@ -107,7 +107,7 @@ namespace RENSATIX
         public string Database { get { return mySqlCommande.Connection.Database; } }
 
         // créer la connexion
-        public Connexion(bool pooling = true)
+        public Connexion(bool pooling = true, bool isUtilisateurProgramme = false, bool initialiserTransactionMySql = false, bool isCompta = false, bool ReadDB = false, bool readUncommited = false, bool usineAlertesActive = false, bool mustBeConnected = false, bool isReadOnly = false, bool getActualClientDB = false, bool bExclusionDeLecture = false)
         {
 
             Host h = Util.GetHost();
@@ -121,7 +121,7 @@ namespace RENSATIX
         }
 
         // créer la connexion avec d'autre paramètre
-        public Connexion(string database, string address = null, bool pooling = true, int port = 0, string user = null, string password = null)
+        public Connexion(string database, string address = null, bool pooling = true, int port = 0, string user = null, string password = null, bool isReadOnly = false, bool mustBeConnected = false)
         {
             // Only the main command is created here. mySqlCommandeLocalInfile stays null, so
             // MySqlCommandeLocalInfile returns null unless the lock times out.

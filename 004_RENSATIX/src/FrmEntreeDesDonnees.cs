@@ -430,7 +430,7 @@ namespace RENSATIX
                 txtCodeProduit_Validating(null, null);
                 // The sold quantity is negated before it is shown. For example, a line with a sold
                 // quantity of 3 is shown here as -3.
-                txtQuantite.Text = DecimalToString(detail.QteVendue.Value * -1);
+                txtQuantite.Text = Methodes.DecimalToString(detail.QteVendue.Value * -1);
                 // The code, quantity, search, clear, save and catalogue controls are locked so
                 // that the prefilled product and quantity from the notification cannot be changed
                 // or replaced.

@@ -459,7 +459,7 @@ namespace RENSATIX
 			{
 				// The whole transfer save runs on one connection and one transaction. The early
 				// returns for validation leave the using blocks, so nothing is committed.
-				using (Database.Connexion cnx = new Database.Connexion(true))
+				using (Connexion cnx = new Connexion(true))
 				{
 					cnx.MySqlCommande.Connection.Open();
 					using (MySqlTransaction mySqlTrans = cnx.MySqlCommande.Connection.BeginTransaction())
@@ -1016,7 +1016,7 @@ namespace RENSATIX
 				}
 				else
 				{
-					using (Database.Connexion cnx = new Database.Connexion(true))
+					using (Connexion cnx = new Connexion(true))
 					{
 						cnx.MySqlCommande.Connection.Open();
 						using (MySqlTransaction mySqlTrans = cnx.MySqlCommande.Connection.BeginTransaction())

@@ -10,7 +10,6 @@ using DevExpress.XtraReports.UI;
 using RENSATIX.Comptabilite;
 using Syncfusion.Shared;
 using System.Windows.Forms.DataVisualization.Charting;
-using ByteSize;
 using InstallationOccurence = RENSATIX.Entites.InstallationOccurence;
 
 namespace RENSATIX

@@ -11,7 +11,7 @@ using RENSATIX.Ensemble_produits;
 using RENSATIX.Entites;
 using static RENSATIX.Entites.Transaction;
 using Facture = RENSATIX.Entites.Transaction.Facture;
-using EnsembleProduit = RENSATIX.Entites.Transaction.EnsembleProduit;
+using EnsembleProduit = RENSATIX.Ensemble_produits.EnsembleProduit;
 
 namespace RENSATIX
 {
@@ -185,7 +185,7 @@ namespace RENSATIX
 				if (idFacture > 0)
 					numero = Singleton.GetInstance.GetDatabase2.GetFacturation.GetNumeroParIdFacture(MySqlConn.MySqlCommande, idFacture);
 
-				Impression.ImpTransaction.PDF impTransaction = new Impression.ImpTransaction.PDF(transaction, lstLigne, impQte, impPrix, simpleInterLigne, idConditionVenteRecto, idConditionVenteVersoRecto, idFacture, detaillerInstallation);
+				Impression.ImpTransaction.PDF impTransaction = new Impression.ImpTransaction.PDF(transaction, lstLigne, impQte, impPrix, simpleInterLigne, idConditionVenteRecto, idConditionVenteVersoRecto, idFacture, detaillerInstallation, null, false, null);
 				List<RENSATIX.Entites.EntentePrixClient.Client> lstClientEnt = Singleton.GetInstance.GetDatabase2.GetFacturation.GetEntenteProduitParClient(MySqlConn.MySqlCommande, transaction.IdClient);
 				List<RENSATIX.Entites.EntentePrixClient.Categorie> lstClientEntCat = Singleton.GetInstance.GetDatabase2.GetFacturation.GetEntenteCategorieParClient(MySqlConn.MySqlCommande, transaction.IdClient);
 				PdfDocument impression = impTransaction.ImprimerTransaction(MySqlConn.MySqlCommande, lstClientEnt, lstClientEntCat);

@@ -281,7 +281,7 @@ namespace RENSATIX
         /// per slot, with 0 meaning the slot is empty. Cost and price come from the master
         /// product's latest stock; weight and its unit come from the master product.
         /// </summary>
-        public static void CreerCombinaison(MySqlCommand commande, Produit.Option.SousOption sous_option, int idProduitMaitre, int ordre, int? idProduit)
+        public static void CreerCombinaison(MySqlCommand commande, Produit.Option.SousOption sous_option, int idProduitMaitre, int ordre, int? idProduit = null)
         {
             Produit produit_maitre = Singleton.GetInstance.GetDatabase2.GetProduit.GetProduitParId(commande, idProduitMaitre);
             Stock stock_produit_maitre = Singleton.GetInstance.GetDatabase2.GetStock.GetDernierStockPourUnProduit(commande, idProduitMaitre);

@@ -453,7 +453,7 @@ namespace RENSATIX
         /// and eM Client put the recipients in blind copy; the Outlook and mailto paths ignore bcc
         /// and list them as ordinary recipients.
         /// </summary>
-        public static void OuvrirClientDeMessagerie(List<string> courriels_to, string sujet, string cheminPieceJointe, bool bcc)
+        public static void OuvrirClientDeMessagerie(List<string> courriels_to, string sujet = "", string cheminPieceJointe = "", bool bcc = false)
         {
             if (sujet == null)
             {

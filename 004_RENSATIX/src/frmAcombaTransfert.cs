@@ -14,6 +14,10 @@ using System.Windows.Forms;
 using MoreLinq;
 using MySqlConnector;
 using Client = RENSATIX.Comptabilite.Client;
+using Taxe = RENSATIX.Comptabilite.Taxe;
+using CompteGL = RENSATIX.Comptabilite.CompteGL;
+using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
+using Payable = RENSATIX.Comptabilite.Payable;
 
 #endregion
 

@@ -408,7 +408,7 @@ namespace RENSATIX
              // Notes hang off a CRM activity identified by the client id, the call id, the
              // service-call category and the service activity type. A null activity means the call
              // has no notes.
-             Client.Activite activite = Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParCtc(Singleton.GetInstance.GetDatabase.GetClient.GetIdClientParNumero(appelService.client), appelService.id, Categories.AppelDeService, TypesActivite.Service);
+             Client.Activite activite = Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParCtc(Singleton.GetInstance.GetDatabase.GetClient.GetIdClientParNumero(appelService.client), appelService.id, (int)Client.Activite.TypeActivite.appelService, (int)Client.Activite.Category.rencontre);
             if (activite != null)
             {
                 lstNoteCategories = Singleton.GetInstance.GetDatabase.GetClient.GetLstNoteParIdActivite(activite.IdActivite);

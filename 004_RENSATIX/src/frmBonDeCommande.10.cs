@@ -20,7 +20,7 @@ namespace RENSATIX
         /// Every database write made here goes through helper.MySqlCommande so that it joins the
         /// same transaction.
         /// </summary>
-        private bool EnregistrerDetail(bool genererNouveauStock, Stock stockExistantSelectionner)
+        private bool EnregistrerDetail(bool genererNouveauStock, Stock stockExistantSelectionner = null)
         {
             // Connexion(true) yields a command whose connection is opened by hand on the next
             // line. Every early return closes and disposes it explicitly before leaving.
@@ -322,19 +322,19 @@ namespace RENSATIX
                                     #region supprimer le lien avec note du detail supprimé
                                     if (Entites.Singleton.GetInstance.GetCrmActif == true)
                                     {
-                                        Comptabilite.Client.Note note = Entites.Singleton.GetInstance.GetDatabase2.GetClient.GetNoteParIdLigneCommande(helper.MySqlCommande, dcomm.idLigneCommande);
+                                        Comptabilite.Client.Note noteDetail = Entites.Singleton.GetInstance.GetDatabase2.GetClient.GetNoteParIdLigneCommande(helper.MySqlCommande, dcomm.idLigneCommande);
 
                                         // Only system-generated notes are closed automatically.
                                         // Notes written by users are left untouched.
-                                        if (note != null && note.NoteDuSysteme == Comptabilite.Client.Note.NoteSysteme.nonusager)
+                                        if (noteDetail != null && noteDetail.NoteDuSysteme == Comptabilite.Client.Note.NoteSysteme.nonusager)
                                         {
-                                            note.StatutNote = Comptabilite.Client.Activite.Status.complete;
-                                            note.DateDeModification = DateTime.Now;
-                                            note.Statut = true;
-                                            note.IdUsagerModif = Auth.Usager.Id;
-                                            note.Update2(helper.MySqlCommande);
+                                            noteDetail.StatutNote = Comptabilite.Client.Activite.Status.complete;
+                                            noteDetail.DateDeModification = DateTime.Now;
+                                            noteDetail.Statut = true;
+                                            noteDetail.IdUsagerModif = Auth.Usager.Id;
+                                            noteDetail.Update2(helper.MySqlCommande);
 
-                                            Comptabilite.Client.Activite act = Entites.Singleton.GetInstance.GetDatabase2.GetClient.GetActiviteParId(helper.MySqlCommande, note.IdActivite);
+                                            Comptabilite.Client.Activite act = Entites.Singleton.GetInstance.GetDatabase2.GetClient.GetActiviteParId(helper.MySqlCommande, noteDetail.IdActivite);
 
                                             Entites.Singleton.GetInstance.GetDatabase2.GetCrm.UpdateActivite(helper.MySqlCommande, act);
                                         }
@@ -391,17 +391,17 @@ namespace RENSATIX
                                         #region supprimer le lien avec note du detail supprimé
                                         if (Entites.Singleton.GetInstance.GetCrmActif == true)
                                         {
-                                            Comptabilite.Client.Note note = Entites.Singleton.GetInstance.GetDatabase2.GetClient.GetNoteParIdLigneCommande(helper.MySqlCommande, dcomm.idLigneCommande);
+                                            Comptabilite.Client.Note noteDetail = Entites.Singleton.GetInstance.GetDatabase2.GetClient.GetNoteParIdLigneCommande(helper.MySqlCommande, dcomm.idLigneCommande);
 
-                                            if (note != null && note.NoteDuSysteme == Comptabilite.Client.Note.NoteSysteme.nonusager)
+                                            if (noteDetail != null && noteDetail.NoteDuSysteme == Comptabilite.Client.Note.NoteSysteme.nonusager)
                                             {
-                                                note.StatutNote = Comptabilite.Client.Activite.Status.complete;
-                                                note.DateDeModification = DateTime.Now;
-                                                note.Statut = true;
-                                                note.IdUsagerModif = Auth.Usager.Id;
-                                                note.Update2(helper.MySqlCommande);
+                                                noteDetail.StatutNote = Comptabilite.Client.Activite.Status.complete;
+                                                noteDetail.DateDeModification = DateTime.Now;
+                                                noteDetail.Statut = true;
+                                                noteDetail.IdUsagerModif = Auth.Usager.Id;
+                                                noteDetail.Update2(helper.MySqlCommande);
 
-                                                Comptabilite.Client.Activite act = Entites.Singleton.GetInstance.GetDatabase2.GetClient.GetActiviteParId(helper.MySqlCommande, note.IdActivite);
+                                                Comptabilite.Client.Activite act = Entites.Singleton.GetInstance.GetDatabase2.GetClient.GetActiviteParId(helper.MySqlCommande, noteDetail.IdActivite);
 
                                                 Entites.Singleton.GetInstance.GetDatabase2.GetCrm.UpdateActivite(helper.MySqlCommande, act);
                                             }

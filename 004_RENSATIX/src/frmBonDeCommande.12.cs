@@ -5,11 +5,6 @@ using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.CatalalogueProduitFournisseur;
 using static RENSATIX.Comptabilite.Fournisseur;
 using RENSATIX.Entites;
-using SyncfusionDockingWindow;
-using SyncfusionDockingWindow.DockingWindowMedium;
-using SyncfusionDockingWindow.RibbonMenu.RibbonMenu;
-using SyncfusionDockingWindow.RibbonnMenu.RibbonMenu;
-using SyncfusionDockingWindow.RibbonnMenu.Securite;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -296,7 +291,7 @@ namespace RENSATIX
 
                         // The notice appears only for products converted at print time. Its text
                         // depends on whether the target is square metres or board feet.
-                        lblMsgCommandeConvertie.Visible = produitEnCours.ConversionMetreCarre != TypeConversion.Aucune;
+                        lblMsgCommandeConvertie.Visible = produitEnCours.ConversionMetreCarre != TypeConversion.na;
                         if (produitEnCours.ConversionMetreCarre == TypeConversion.metrecarre)
                         {
                             lblMsgCommandeConvertie.Text = "Ce produit est convertie en mètre carré à l'impression";

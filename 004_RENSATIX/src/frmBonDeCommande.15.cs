@@ -107,7 +107,7 @@ namespace RENSATIX
 
                 // A separate limited connection is opened for the address lookups and closed after
                 // the three fields are filled.
-                var helper = new Connexion(useLimitConnection: true);
+                var helper = new Connexion(pooling: true);
                 helper.MySqlCommande.Connection.Open();
 
                 Entites.Parametre.InfoCompagnie infoCompagnie = new Entites.Parametre.InfoCompagnie(helper.MySqlCommande);
@@ -616,7 +616,7 @@ namespace RENSATIX
                     decimal priorite = priorites.enmain + priorites.encommande + priorites.entransfert + priorites.aucune;
                     decimal maxAcmd = detail.QteVendue.Value - priorite;
 
-                    Connexion helper2 = new Connexion(useLimitConnection: true);
+                    Connexion helper2 = new Connexion(pooling: true);
                     helper2.MySqlCommande.Connection.Open();
                     decimal reste = detail.QteVendue.Value - RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetCommande.GetQteCommandeParSequenceBv(helper2.MySqlCommande, detail.IdLigneTransaction);
 

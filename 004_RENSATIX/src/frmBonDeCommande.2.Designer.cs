@@ -25,7 +25,7 @@ namespace RENSATIX
                     lblPiedCarreTotal.Text = Methodes.ToLowerFirstLetterCapitalize(uniteVente.Code + " total");
                     Produit produitEncours = Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParNumero(txtProduit.Text.Trim());
 
-                    if (produitEncours != null && produitEncours.ConversionMetreCarre != Produit.TypeConversion.inconnue)
+                    if (produitEncours != null && produitEncours.ConversionMetreCarre != Produit.TypeConversion.na)
                         lblUM.Text = (Produit.TypeConversionToUMString(produitEncours.ConversionMetreCarre, Langue.IsAnglais()));
                     else
                         lblUM.Text = uniteVente.Code;
@@ -588,12 +588,12 @@ namespace RENSATIX
             frmChoixBoiteQuantite frm = new frmChoixBoiteQuantite(msg, produitEnCours, stk, cat, qteACommande, false, frmChoixBoiteQuantite.Provenance.commandefournisseur, wdetailCde);
             frm.ShowDialog();
 
-            lblMsgCommandeConvertie.Visible = produitEnCours.ConversionMetreCarre != Produit.TypeConversion.inconnue;
+            lblMsgCommandeConvertie.Visible = produitEnCours.ConversionMetreCarre != Produit.TypeConversion.na;
 
             if (frm.Cancel)
                 return;
 
-            if (produitEnCours.ConversionMetreCarre != Produit.TypeConversion.inconnue)
+            if (produitEnCours.ConversionMetreCarre != Produit.TypeConversion.na)
             {
                 txtCommande.Text = Methodes.DecimalToString(frm.QteSaisieMC);
 

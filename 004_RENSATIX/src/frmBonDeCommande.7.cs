@@ -1,5 +1,4 @@
 using WELMEVEX;
-using ByteSize;
 using Dapper;
 using DevExpress.Pdf;
 using DevExpress.XtraBars;

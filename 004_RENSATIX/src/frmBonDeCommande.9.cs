@@ -176,8 +176,8 @@ namespace RENSATIX
                     {
                         if (!CatalogueProduit.PeutModifierCommandeFournisseur(cf.TypeFournisseur, intIdCommandeDistributeur, cf, Langue.IsAnglais()))
                         {
-                            var message = Langue.IsAnglais() ? "It is not possible to make changes to this order at the supplier. Please contact the supplier directly." : "Il est impossible d'apporter des modifications à cette commande chez le fournisseur. Veuillez communiquer directement avec le fournisseur.";
-                            MessageBox.Show(message, "Attention");
+                            var messageModif = Langue.IsAnglais() ? "It is not possible to make changes to this order at the supplier. Please contact the supplier directly." : "Il est impossible d'apporter des modifications à cette commande chez le fournisseur. Veuillez communiquer directement avec le fournisseur.";
+                            MessageBox.Show(messageModif, "Attention");
                             return false;
                         }
                     }

@@ -222,7 +222,7 @@ namespace RENSATIX
         private List<Entites.Localisation> GetLstLocalisation(MySqlCommand commande, Entites.Transaction.Detail dtlTransac)
         {
             //On get la priorité des stocks 
-            List<Entites.Transaction.Priorite> prioriteStock = Entites.Singleton.GetInstance.GetDatabase2.GetPriorite.GetPrioriteParIdLigneTransac(commande, dtlTransac.IdLigneTransaction);
+            List<Entites.Transaction.Priorite> prioriteStock = Entites.Singleton.GetInstance.GetDatabase2.GetPriorite.GetPrioriteParIdLigneTransac(commande, dtlTransac.IdLigneTransaction, null);
 
             var groupQueryReserveSur =
                 from g in prioriteStock
@@ -320,7 +320,7 @@ namespace RENSATIX
 
             foreach (Entites.Succursale succursale in lstSuccursale)
             {
-                Entites.StockInventaire inventaire = Entites.Singleton.GetInstance.GetDatabase2.GetInventaire.GetInventaireParStckEtSucc(commande, dtlTransac.IdStock.Value, succursale.numero, true);
+                Entites.GetDatabase.StructInventaire inventaire = Entites.Singleton.GetInstance.GetDatabase2.GetInventaire.GetInventaireParStckEtSucc(commande, dtlTransac.IdStock.Value, succursale.numero, true);
                 // The on-order location of a branch is added only when that branch has quantity on
                 // order for this stock.
                 if (inventaire.encommande > 0)

@@ -51,7 +51,7 @@ namespace RENSATIX
                             }
 							else
 							{
-								using (Connexion conn = new Connexion(readOnly: true))
+								using (Connexion conn = new Connexion(pooling: true))
 								{
 									conn.MySqlCommande.Connection.Open();
 									MySqlCommand cmd = conn.MySqlCommande;
@@ -222,7 +222,7 @@ namespace RENSATIX
 								// printed delivery also requires modLivraisonImprimee.
 								if (frmAutorisation.Autoriser("FactureBonDeLivraison", ""))
 								{
-									using (Connexion conn = new Connexion(readOnly: true))
+									using (Connexion conn = new Connexion(pooling: true))
 									{
 										conn.MySqlCommande.Connection.Open();
 										MySqlCommand cmd = conn.MySqlCommande;

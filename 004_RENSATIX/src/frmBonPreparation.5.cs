@@ -334,7 +334,7 @@ namespace RENSATIX
 						lstLocStck.RemoveAll(l => l.Id == id);
 					}
 				}
-				Transaction.Transaction tr = getDB.GetFacturation.GetTransactionParId(commande, dtl.IdTransaction);
+				Transaction tr = getDB.GetFacturation.GetTransactionParId(commande, dtl.IdTransaction);
 				// A single location is filled first. Any shortfall is then taken from on-order
 				// stock of the candidate branches.
 				if (lstLocStck.Count == 1)

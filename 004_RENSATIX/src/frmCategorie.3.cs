@@ -115,7 +115,7 @@ namespace RENSATIX
 
             // champDecimal is given a percentage: 25 entered becomes 0.25 when stored below, and a
             // value of zero or less is refused for inventory categories.
-            if (radIncidence.Checked && champDecimal(txtCalculDeProfit.Text.Trim()) <= 0)
+            if (radIncidence.Checked && Methodes.champDecimal(txtCalculDeProfit.Text.Trim()) <= 0)
             {
                 MessageBox.Show(Langue.IsAnglais()
                         ? "You must enter a markup on net cost (default) when the category has an inventory impact"
@@ -136,8 +136,8 @@ namespace RENSATIX
             Categories c = Singleton.GetInstance.GetDatabase.GetCategorie.GetCategorieParCode(code);
             if (c == null) c = new Categories(0, code);
             // Both rates are typed as percentages and stored as fractions, e.g. 15 becomes 0.15.
-            c.ProfitMinimum = champDecimal(txtTauxMinimum.Text) / 100;
-            c.CalculProfit = champDecimal(txtCalculDeProfit.Text) / 100;
+            c.ProfitMinimum = Methodes.champDecimal(txtTauxMinimum.Text) / 100;
+            c.CalculProfit = Methodes.champDecimal(txtCalculDeProfit.Text) / 100;
             c.CategorieAcomba = txtGroupeAcomba.Text.Trim();
             c.DescriptionFr = txtDescription.Text.Trim();
             c.DescriptionAn = txtDescriptionAn.Text.Trim();

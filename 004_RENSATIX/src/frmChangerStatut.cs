@@ -276,7 +276,7 @@ namespace RENSATIX
                         titre = "Rappel";
                         message = "Assurez vous d'avoir tenu compte des modifications";
                     }
-                    if (IsActive)
+                    if (ActiveForm == this)
                         MessageBox.Show(message, titre);
                 }
             }

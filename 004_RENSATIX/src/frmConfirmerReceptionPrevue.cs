@@ -361,7 +361,7 @@ namespace RENSATIX
 				confirmation.QteCommandee = qte;
 				confirmation.QteRecue = Convert.ToDecimal(dtl.qteRecu);
 				confirmation.ReceptionPrevue = dtl.dateLivraisonPrevue;
-				confirmation.CoutUnitare = dtl.GetCoutAffichage(commandeEnCours.ExchangeRate, deviseEtrangere ? frmBonDeCommande.DeviseSelectionner.Etrangere : frmBonDeCommande.DeviseSelectionner.Locale);
+				confirmation.CoutUnitare = dtl.GetCoutAffichage(commandeEnCours.ExchangeRate, deviseEtrangere ? frmBonDeCommande.DeviseSelectionner.deviseEtrangere : frmBonDeCommande.DeviseSelectionner.deviseDefault);
 				// When the order line has no retail price, the price is taken from its own stock
 				// record, or else from the product's latest stock.
 				if (dtl.PrixDetail > 0)
@@ -384,7 +384,7 @@ namespace RENSATIX
 				confirmation.ReserverChezFournisseur = dtl.TypeDeCommande == DetailCommande.Type.reserveChezFourn;
 				// Converted units show the conversion's unit label. Only standard products use the
 				// sales unit code.
-				if (dtl.ConversionMetreCarre != Produit.TypeConversion.Standard)
+				if (dtl.ConversionMetreCarre != Produit.TypeConversion.na)
 					confirmation.UM = Produit.TypeConversionToUMString(dtl.ConversionMetreCarre, Langue.IsAnglais());
 				else if (m != null)
 				{

@@ -361,7 +361,7 @@ namespace RENSATIX
             // nothing leaves the screen blank.
             ViderChamps();
 
-            object obj = Methodes.GetProduitStock(txtRecherche.Text.Trim());
+            object obj = Methodes.GetProduitStock(txtRecherche.Text.Trim(), Methodes.TypeDeRecherche.AucuneCondition, false);
             if (obj == null)
                 return;
 

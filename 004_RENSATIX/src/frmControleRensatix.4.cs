@@ -97,7 +97,7 @@ namespace RENSATIX
 
 			// The connection is opened with a transaction but this handler only reads; it is
 			// closed explicitly once loading ends, and disposal covers an early exit by exception.
-			using (Connexion dtb = new Connexion(withTransaction: true))
+			using (Connexion dtb = new Connexion(pooling: true))
 			{
 				dtb.MySqlCommande.Connection.Open();
 				var client = Entites.Singleton.GetInstance.GetDatabase2.GetClient.GetClientParNumero(dtb.MySqlCommande, txtClient.Text.Trim());

@@ -672,7 +672,7 @@ namespace RENSATIX
             {
                 // The method returns profit and retail price; the price field changes only when
                 // the returned price is positive.
-                var m = Methodes.DeterminerMargeProfit(cout, Methodes.champDecimal(txtPrixDetail.Text.Trim()), Methodes.champDecimal(txtProvisionTransport.Text.Trim()), cat.IdCategorie, txtFournisseur.Text.Trim(), Methodes.MontantValide.cout);
+                var m = Methodes.DeterminerMargeProfit(cout, Methodes.champDecimal(txtPrixDetail.Text.Trim()), Methodes.champDecimal(txtProvisionTransport.Text.Trim()), cat.IdCategorie, txtFournisseur.Text.Trim(), Methodes.MontantValide.cout, true, RENSATIX.Entites.Produit.TypeConversion.na, cmbFabricant.Text);
                 decimal profit = m.Item1;
                 decimal detail = m.Item2;
                 if (detail > 0)

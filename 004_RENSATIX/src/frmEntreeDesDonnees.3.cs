@@ -137,7 +137,7 @@ namespace RENSATIX
                 if (MessageBox.Show(message, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.Yes))
                     qitmEnregistrer_MenuItemActivated(null, null);
             }
-            ViderChamps();
+            ViderChamps(String.Empty);
             txtCodeProduit.Focus();
         }
 
@@ -418,7 +418,7 @@ namespace RENSATIX
             if (cat != null)
             {
                 //Calculer la marge de profit
-                var (prixProduit, coutBrut) = Methodes.DeterminerMargeProfit(Methodes.champDecimal(txtCout.Text.Trim()), prixDetail, Methodes.champDecimal(txtProvisionTransport.Text.Trim()), cat.IdCategorie, txtFournisseur.Text.Trim(), Methodes.MontantValide.prix);
+                var (prixProduit, coutBrut) = Methodes.DeterminerMargeProfit(Methodes.champDecimal(txtCout.Text.Trim()), prixDetail, Methodes.champDecimal(txtProvisionTransport.Text.Trim()), cat.IdCategorie, txtFournisseur.Text.Trim(), Methodes.MontantValide.prix, true, RENSATIX.Entites.Produit.TypeConversion.na, cmbFabricant.Text);
                 // The cost is overwritten only when the calculation yields a positive amount.
                 // Otherwise the typed cost is kept.
                 if (prixProduit > 0) txtCout.Text = prixProduit.ToString("C");

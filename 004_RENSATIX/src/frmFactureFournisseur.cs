@@ -370,7 +370,7 @@ private void Chargement(int idFacture = 0)
 				this.isModify = false;
 				this.AfficherFacture();
 			} else
-			AfficherInterface(typeFacture);
+			AfficherInterface(typeFacture, 0.00m);
 			// Reset after loading or setting up the interface, because filling the fields fires
 			// TextChanged and would otherwise enable Save on an untouched form.
 			this.isModify = false;

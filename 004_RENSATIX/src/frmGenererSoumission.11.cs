@@ -377,7 +377,7 @@ namespace RENSATIX
                                 // A materials transaction line is queued only when it is positive,
                                 // not already queued, no materials row still points to it and it
                                 // is not EstUnique.
-                                if (p.IdLigneTransaction > 0 && !lstSupprimerLigneTransaction.Contains(p.IdLigneTransaction) && lstProjetsMateriaux.FindAll(x => ConvertToInt(x.IdLigneTransaction) == p.IdLigneTransaction).Count == 0 && !p.EstUnique) lstSupprimerLigneTransaction.Add(p.IdLigneTransaction);
+                                if (p.IdLigneTransaction > 0 && !lstSupprimerLigneTransaction.Contains(p.IdLigneTransaction) && lstProjetsMateriaux.FindAll(x => Convert.ToInt32(x.IdLigneTransaction) == p.IdLigneTransaction).Count == 0 && !p.EstUnique) lstSupprimerLigneTransaction.Add(p.IdLigneTransaction);
                                 rep += p.DeleteString();
                             }
 

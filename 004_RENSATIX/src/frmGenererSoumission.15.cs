@@ -477,7 +477,7 @@ namespace RENSATIX
                         var inventaire = Singleton.GetInstance.GetDatabase2.GetInventaire
                             .GetInventaireParStckEtSucc(connexion.MySqlCommande, ligneTransaction.IdStock.Value, transactionEnCours.IdSuccursale, true);
                         var priorites = Singleton.GetInstance.GetDatabase.GetPriorite
-                            .GetPrioriteParIdLigneTransac(ligneTransaction.IdLigneTransaction);
+                            .GetPrioriteParIdLigneTransac(ligneTransaction.IdLigneTransaction, null);
                         // The reserved quantity is rebuilt from the stored priorities before the
                         // new quantity is reconciled against it.
                         ligneTransaction.QteReserve = priorites.Sum(x => x.Qte);

@@ -23,7 +23,7 @@ namespace RENSATIX
                 MessageBox.Show(msg, "Attention");
                 return;
             }
-            else if (!string.IsNullOrWhiteSpace(txtQuantite.Text) && champDecimal(txtQuantite.Text.Trim()) != 0 && cmbUM.SelectedIndex == 0)
+            else if (!string.IsNullOrWhiteSpace(txtQuantite.Text) && Methodes.champDecimal(txtQuantite.Text.Trim()) != 0 && cmbUM.SelectedIndex == 0)
             {
                 string msg = string.Empty;
                 if (Langue.IsAnglais())

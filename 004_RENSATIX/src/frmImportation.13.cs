@@ -209,8 +209,8 @@ namespace RENSATIX
 			List<CompteGL> lstComptesGL = Entites.Singleton.GetInstance.GetDatabase.GetCompteGL.GetLstCompteGL();
 			List<FactureFournisseur> lstFacturesFournisseur = Entites.Singleton.GetInstance.GetDatabase.GetFactureFournisseur.GetLstFacture();
 
-			acombax.DevKey = "ACOMBA_DEV_KEY";
-			acombax.Login("supervisor", "ACOMBA_PASSWORD", new Entites.Parametre(isGestionBQ: true).SocieteAcomba);
+			Data.acombax.DevKey = "ACOMBA_DEV_KEY";
+			Data.acombax.Login("supervisor", "ACOMBA_PASSWORD", new Entites.Parametre(isGestionBQ: true).SocieteAcomba);
 			var parameters = new QueryParameters<WELMEVEX.Acomba.PocoContext.APPayment>();
 			parameters.AddInclude(q => q.Supplier);
 			parameters.AddInclude(q => q.APPaymentLines);
@@ -226,7 +226,7 @@ namespace RENSATIX
 			try
 			{
 				// If the read fails, the method returns before any file or table is touched.
-				allAPPayment = acombax.Read(parameters).ToList();
+				allAPPayment = Data.acombax.Read(parameters).ToList();
 			}
 			catch (Exception ex)
 			{
@@ -295,7 +295,7 @@ namespace RENSATIX
 					queryAccount.AddWhere(a => a.Id == line.AccountId);
 					// One Acomba read is made per GL line. First throws if the account id is not
 					// found, which stops the whole import.
-					var account = acombax.Read(queryAccount).First();
+					var account = Data.acombax.Read(queryAccount).First();
 
 					CompteGL compteGL = lstComptesGL.Find(c => c.Numero == account.Number);
 
@@ -326,7 +326,7 @@ namespace RENSATIX
 					queryAPEntry.AddWhere(q => q.Id == dtl.APEntryId);
 					// APPaymentLine has no navigation to its entry, so the entry is read by id.
 					// First throws if it is missing.
-					var facture_acomba = acombax.Read(queryAPEntry).First();
+					var facture_acomba = Data.acombax.Read(queryAPEntry).First();
 					// The invoice must match on both number and payee. Lines whose invoice is not
 					// found are dropped, but the payment is still loaded.
 					FactureFournisseur factureRensatix = lstFacturesFournisseur.Find(f => f.Numero == facture_acomba.Number && f.IdPayeA == fournisseur.IdFournisseur);

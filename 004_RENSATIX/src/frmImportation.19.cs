@@ -1,4 +1,3 @@
-using ByteSize;
 using ClosedXML.Excel;
 using CsvHelper;
 using CsvHelper.Configuration;
@@ -36,7 +35,7 @@ namespace RENSATIX
         private void EnleverDoublonSolvaria()
         {
             var solvaria = new List<stProduitSolvaria>();
-            using (var cls_cnn = new Connexion(login: true))
+            using (var cls_cnn = new Connexion(pooling: true))
             {
                 // All rows are read and the connection is closed before any update starts, so the
                 // updates below never share this open reader.
@@ -224,7 +223,7 @@ namespace RENSATIX
                 file.WriteLine("Numero");
                 file.Flush();
             }
-            using (var cnn = new Connexion(login: true))
+            using (var cnn = new Connexion(pooling: true))
             {
                 cnn.MySqlCommande.Connection.Open();
                 // The period, the default receivable and its account are looked up once for the
@@ -324,7 +323,7 @@ namespace RENSATIX
                 file.WriteLine("Numero");
                 file.Flush();
             }
-            using (var cnn = new Connexion(login: true))
+            using (var cnn = new Connexion(pooling: true))
             {
                 cnn.MySqlCommande.Connection.Open();
                 var exo = Singleton.GetInstance.GetDatabase2.GetExercice.GetPeriodeParDate(cnn.MySqlCommande, DateTime.Now);

@@ -15,7 +15,7 @@ namespace RENSATIX
     using System.Text;
     using ControlesRensatix;
     using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
-    using Paiement = RENSATIX.Entites.Transaction.Paiement;
+    using Paiement = RENSATIX.Entites.Paiement;
 
     public partial class frmImportation : Form
     {

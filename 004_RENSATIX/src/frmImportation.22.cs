@@ -328,5 +328,11 @@ namespace RENSATIX
             }
             MessageBox.Show("Terminé");
         }
+
+        // Ligne du fichier d'importation, découpée par tabulations.
+        private class ccv
+        {
+            public string[] ligneNet;
+        }
     }
 }

@@ -319,7 +319,7 @@ namespace RENSATIX
             // A single placeholder payment is inserted before the loop. Every detail created below
             // is attached to its IdPaiement, so it must exist first.
             Entites.Transaction.Paiement paiement = new Entites.Transaction.Paiement(0, 0, 0, 1, 0, null, 0,
-                1, false, DateTime.Now, 0, null, 0, null, 0, Usager.Id,
+                1, false, DateTime.Now, 0, null, 0, null, 0, Auth.Usager.Id,
                 Entites.Transaction.Paiement.Type.paiement, 0, "Paiement fictif", null, false, true, 0);
             paiement.Insert();
 

@@ -39,7 +39,7 @@ namespace RENSATIX
             }
             SetQuantite("Login AcombaX");
             Data.acombax.DevKey = "<ACOMBA_DEV_KEY>";
-            Data.acombax.Login("supervisor", "<ACOMBA_PASSWORD>", new Entites().SocieteAcomba);
+            Data.acombax.Login("supervisor", "<ACOMBA_PASSWORD>", new Entites.Parametre().SocieteAcomba);
 
             SetQuantite("Query Rensatix");
             // Paye adds non-cancelled payments and their discounts, plus cash discrepancies on the

@@ -212,7 +212,7 @@ namespace RENSATIX
             List<string> Inserts = new List<string>();
             // One connection serves every load and the cleanup. It is opened here and closed only
             // at the end.
-            var hod = new Connexion(acomba: true);
+            var hod = new Connexion(pooling: true);
             MySqlCommand con = hod.MySqlCommande;
             con.Connection.Open();
             int d = 0;

@@ -267,7 +267,7 @@ namespace RENSATIX
 			string fichier = string.Empty;
 			int numeroLigne = 0;
 			List<string> lsTemp = new List<string>();
-			Connexion cn = new Connexion(tmp: true);
+			Connexion cn = new Connexion(pooling: true);
 			MySqlCommand cm = cn.MySqlCommande;
 			cm.Connection.Open();
 

@@ -50,13 +50,13 @@ namespace RENSATIX
 
             Parametre.Comptabilite compta = new Parametre.Comptabilite(null, null);
 
-            acomba.Data.acombax.DevKey = "DEVKEY_PLACEHOLDER";
+            Data.acombax.DevKey = "DEVKEY_PLACEHOLDER";
 
-            acomba.Data.acombax.Login("supervisor", "PASSWORD_PLACEHOLDER", new RENSATIX.Entites.Parametre().SocieteAcomba);
+            Data.acombax.Login("supervisor", "PASSWORD_PLACEHOLDER", new RENSATIX.Entites.Parametre().SocieteAcomba);
 
             QueryParameters<ARSettlementLine> settleparams = new QueryParameters<ARSettlementLine>();
             settleparams.AddInclude(x => x.AREntry);
-            List<ARSettlementLine> lstsettlement = acomba.Data.acombax.Read<ARSettlementLine>(settleparams).ToList();
+            List<ARSettlementLine> lstsettlement = Data.acombax.Read<ARSettlementLine>(settleparams).ToList();
 
             QueryParameters<ARReceipt> recparams = new QueryParameters<ARReceipt>();
             recparams.AddInclude(x => x.Customer);
@@ -66,7 +66,7 @@ namespace RENSATIX
             List<ARReceipt> lstreceipt = new List<ARReceipt>();
             try
             {
-                lstreceipt = acomba.Data.acombax.Read<ARReceipt>(recparams).ToList();
+                lstreceipt = Data.acombax.Read<ARReceipt>(recparams).ToList();
             }
             catch (Exception ex)
             {
@@ -129,7 +129,7 @@ namespace RENSATIX
                     acctparams.AddWhere(a => a.Id == line.AccountId);
                     // Each transaction line queries the accounting package for its account, so
                     // there is one round trip per line.
-                    var acct = acomba.Data.acombax.Read<Account>(acctparams).First();
+                    var acct = Data.acombax.Read<Account>(acctparams).First();
                     CompteGL gl = lst_cptGL.Find(x => x.CodeCompteGL == acct.Number);
                     Comptabilite.EcritureComptable.Detail.DebitCredit debitOuCredit = Comptabilite.EcritureComptable.Detail.DebitCredit.debit;
 

@@ -139,7 +139,7 @@ namespace RENSATIX
             string sFile = string.Empty;
             compteur = 0;
             List<string> strsql = new List<string>();
-            Data.MySqlConnector.Connexion cx = new Data.MySqlConnector.Connexion();
+            Connexion cx = new Connexion();
             MySqlCommand cmd = cx.MySqlCommande;
             cmd.Connection.Open();
             int iCountRequete = 0;
@@ -275,7 +275,7 @@ namespace RENSATIX
                 erreur.Add("Erreur :");
             }
             List<Fournisseur.FactureFournisseur> listeFacture = new List<Fournisseur.FactureFournisseur>();
-            using (Data.MySqlConnector.Connexion cx = new Data.MySqlConnector.Connexion())
+            using (Connexion cx = new Connexion())
             {
                 MySqlCommand cmd = cx.MySqlCommande;
                 // Only invoices with no totals yet are picked: a zero subtotal and every other

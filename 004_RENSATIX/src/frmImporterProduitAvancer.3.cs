@@ -80,7 +80,7 @@ namespace RENSATIX
                     IncrementProgressBar();
 
                     // LigneWorksheet holds the 1-based sheet row, the same numbering as i.
-                    Erreurs trouverVerification = erreursWsMaster.Find(f => f.LigneWorksheet == i);
+                    Erreurs trouverVerification = erreursWsMaster.Find(f => f.LigneExcel == i);
                     if (trouverVerification != null)
                     {
                         continue;
@@ -339,7 +339,7 @@ namespace RENSATIX
 
                     IncrementProgressBar();
 
-                    Erreurs trouverVerification = erreursWsProduits.Find(f => f.LigneWorksheet == i);
+                    Erreurs trouverVerification = erreursWsProduits.Find(f => f.LigneExcel == i);
                     if (trouverVerification != null)
                     {
                         continue;
@@ -839,7 +839,7 @@ namespace RENSATIX
 
                     IncrementProgressBar();
 
-                    Erreurs trouverVerification = erreursWsDocuments.Find(f => f.LigneWorksheet == i);
+                    Erreurs trouverVerification = erreursWsDocuments.Find(f => f.LigneExcel == i);
                     if (trouverVerification != null)
                     {
                         continue;
@@ -887,7 +887,7 @@ namespace RENSATIX
 
                     IncrementProgressBar();
 
-                    Erreurs trouverVerification = erreursWsProduitsComplementaires.Find(f => f.LigneWorksheet == i);
+                    Erreurs trouverVerification = erreursWsProduitsComplementaires.Find(f => f.LigneExcel == i);
                     if (trouverVerification != null)
                     {
                         continue;

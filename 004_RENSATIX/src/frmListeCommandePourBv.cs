@@ -490,7 +490,7 @@ namespace RENSATIX
                                 // is still read from the list afterwards because ChargerTbl has
                                 // not yet reloaded it.
                                 lstProduitACommander[e.RowIndex].DeleteDemande();
-                                Entites.Transaction.Transaction _transaction = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(idTransaction);
+                                Entites.Transaction _transaction = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(idTransaction);
 
                                 Notification _notification = new Notification();
                                 if (Langue.IsAnglais())
@@ -570,7 +570,7 @@ namespace RENSATIX
                                 return;
 
                             lstProduitAResChezFourn[e.RowIndex].DeleteDemande();
-                            Entites.Transaction.Transaction _transaction = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(idTransaction);
+                            Entites.Transaction _transaction = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(idTransaction);
 
                             Notification _notification = new Notification();
                             if (Langue.IsAnglais())
@@ -895,7 +895,7 @@ namespace RENSATIX
                         // The detail line and its transaction are fetched from the database; a
                         // missing line makes _detail null and the next statement fails.
                         Detail _detail = Singleton.GetInstance.GetDatabase.GetFacturation.GetDetailParId(lstResChezFourn[e.RowIndex].IdLigneTransaction);
-                        Entites.Transaction.Transaction _transac = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(_detail.IdTransaction);
+                        Entites.Transaction _transac = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(_detail.IdTransaction);
                         
                         // This runs before _detail.Delete() and receives the line id, so the
                         // distributed-catalogue handling still sees the line while it exists.

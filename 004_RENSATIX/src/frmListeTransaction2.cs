@@ -563,10 +563,10 @@ namespace RENSATIX
                         vmTransaction.Reference = dataReader.GetInt32(1);
                         vmTransaction.Facture = dataReader.GetString(2);
                         vmTransaction.Date = dataReader.GetDateTime(3);
-                        vmTransaction.Client = ToLowerFirstLetterCapitalize(dataReader.GetString(4));
-                        vmTransaction.Vendeur = ToLowerFirstLetterCapitalize(dataReader.GetString(5));
+                        vmTransaction.Client = Methodes.ToLowerFirstLetterCapitalize(dataReader.GetString(4));
+                        vmTransaction.Vendeur = Methodes.ToLowerFirstLetterCapitalize(dataReader.GetString(5));
                         vmTransaction.Type = (Entites.Transaction.TypeDeTransaction)dataReader.GetInt16(6);
-                        vmTransaction.Livraison = ToLowerFirstLetterCapitalize(dataReader.GetString(7));
+                        vmTransaction.Livraison = Methodes.ToLowerFirstLetterCapitalize(dataReader.GetString(7));
                         vmTransaction.SousTotal = dataReader.GetDecimal(8);
                         if (!dataReader.IsDBNull(9))
                             vmTransaction.DateRequise = dataReader.GetDateTime(9);
@@ -583,11 +583,11 @@ namespace RENSATIX
                             for (int i = 0; i < tels.Length; i++)
                             {
                                 if (i == 0)
-                                    vmTransaction.Telephone01 = formatTelephone(tels[0]);
+                                    vmTransaction.Telephone01 = Methodes.formatTelephone(tels[0]);
                                 else if (i == 1)
-                                    vmTransaction.Telephone02 = formatTelephone(tels[1]);
+                                    vmTransaction.Telephone02 = Methodes.formatTelephone(tels[1]);
                                 else if (i == 2)
-                                    vmTransaction.Telephone03 = formatTelephone(tels[2]);
+                                    vmTransaction.Telephone03 = Methodes.formatTelephone(tels[2]);
                                 else break;
                             }
                         }

@@ -557,11 +557,11 @@ namespace RENSATIX
                     notif.AUsager = trans.IdUsagerVendeur;
                     if (Langue.IsAnglais())
                     {
-                        notif.Commentaire = string.Format("This {0} dated {1} has been postponed to {2}", liv.TypeLivraisonToString(), anciennedate.Value.Date.ToLongDateString(), liv.Date.Date.ToLongDateString());
+                        notif.Commentaire = string.Format("This {0} dated {1} has been postponed to {2}", Livraisons.TypeLivraisonToString(liv.TypeDeLivraison, true), anciennedate.Value.Date.ToLongDateString(), liv.Date.Date.ToLongDateString());
                     }
                     else
                     {
-                        notif.Commentaire = string.Format("Cette {0} datant du {1} a été reportée au {2}", liv.TypeLivraisonToString(), anciennedate.Value.Date.ToLongDateString(), liv.Date.Date.ToLongDateString());
+                        notif.Commentaire = string.Format("Cette {0} datant du {1} a été reportée au {2}", Livraisons.TypeLivraisonToString(liv.TypeDeLivraison, false), anciennedate.Value.Date.ToLongDateString(), liv.Date.Date.ToLongDateString());
 
                     }
                     notif.commentaireGlobal = string.Empty;

@@ -652,7 +652,7 @@ namespace RENSATIX
                     // standalone transfer takes the next global number. Both start with the status
                     // whose number is 1.
                     if (idTransac > 0)
-                        transfert = new Transfert(0, idTransac, Singleton.GetInstance.GetDatabase.GetTransfert.GetProchainNumeroPourTransaction(Singleton.GetInstance.GetDatabase.GetFacturation.GetReferenceParTransac(idTransac).ToString()), Entites.Auth.Usager.Id,
+                        transfert = new Transfert(0, idTransac, Singleton.GetInstance.GetDatabase.GetTransfert.GetProchainNumeroPourTransaction(Singleton.GetInstance.GetDatabase.GetFacturation.GetReferenceParTransac(idTransac).ToString()), Auth.Usager.Id,
                             Singleton.GetInstance.LstStatutTransfert.Find(delegate (TypeEntite s) { return s.Type == TypesEntite.StatutTransfert && s.Numero == 1; }).Id);
                     else
                         transfert = new Transfert(0, 0, Singleton.GetInstance.GetDatabase.GetTransfert.GetProchainNumero(), Auth.Usager.Id,

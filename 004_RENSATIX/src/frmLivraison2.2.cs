@@ -329,7 +329,7 @@ namespace RENSATIX
         private List<RENSATIX.Entites.Localisation> GetLstLocalisation(Entites.Transaction.Detail dtlTransac)
         {
             // Les localisations du produit s'il y en a copmme En stock, En commande , et En transfert
-            List<Entites.Transaction.Priorite> lstPriorite = Singleton.GetInstance.GetDatabase.GetPriorite.GetPrioriteParIdLigneTransac(dtlTransac.IdLigneTransaction);
+            List<Entites.Transaction.Priorite> lstPriorite = Singleton.GetInstance.GetDatabase.GetPriorite.GetPrioriteParIdLigneTransac(dtlTransac.IdLigneTransaction, null);
 
             // Reserver sur la même succursale
             var results = lstPriorite.GroupBy(g => new { g.QteReserveSur, g.IdSuccursale });

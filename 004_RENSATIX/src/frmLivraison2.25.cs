@@ -397,7 +397,7 @@ namespace RENSATIX
                         // selected slip.
                         lstDetails = VmLivraison.GetLstLivraison(idLivraison);
 
-                        lblTypeLivraison.Text = "Type : " + liv.TypeLivraisonToString();
+                        lblTypeLivraison.Text = "Type : " + Livraisons.TypeLivraisonToString(liv.TypeDeLivraison);
                         Succursale succ = Singleton.GetInstance.LstSuccursales.Find(s => s.numero == liv.IdSuccursale);
                         if (succ != null) lblTypeLivraison.Text += " (" + Methodes.ToLowerFirstLetterCapitalize(succ.nom) + ")";
                         ModifierLibelleLivrerA();

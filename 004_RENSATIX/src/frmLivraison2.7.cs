@@ -134,7 +134,7 @@ namespace RENSATIX
             dtlTransac.QteExpedie -= qteAvant;
             dtlTransac.QteExpedie += qte;
             dtlTransac.QteExpedie = dtlTransac.QteExpedie ?? 0;
-            dtlTransac.UpdateExpedie(idEmploye: null);
+            dtlTransac.UpdateExpedie();
 
             // A new row removes qte from stock, so the quantity is negative. An edit records Avant
             // minus QteLivree. Example: 4 changed to 6 gives -2, and 6 changed to 4 gives +2.

@@ -180,14 +180,14 @@ namespace RENSATIX
                     var localisation = Singleton.GetInstance.GetDatabase2.GetLocalisation.GetLocalisation(commande, locStck.idLocalisation);
 
                     if (localisation != null) idSuccLocalStockLigneDetail = localisation.IdSuccursale;
-                    var vmLivraison = new VmLivraison(idLigneTransaction: dtlTransac.IdLigneTransaction,
-                        idLocStock: locStck.Id, ligne: dtlTransac.Ligne.ToString(), numeroProduit: string.Empty,
-                        description: string.Empty, noStock: string.Empty, qteALiv: decimal.Zero,
-                        qteExp: qte, qteLivr: decimal.Zero, localisation: Localisation.GetLocalisationNomParId2(commande,
-                            locStck.idLocalisation), note: string.Empty, notedetail: livLoc.DetailCoupe,
-                         dateLivr : new DateTime(1, 1, 1), idSuccLocalStockLigneDetail : idSuccLocalStockLigneDetail, typeLigne : VmLivraison.TypeLigne.detail,
-                         pieces : livLoc.Pieces, noFournisseur : dtlTransac.IdFournisseur.HasValue ? dtlTransac.IdFournisseur.Value : 0, codeMesure : uniteDeMesure,
-                         VmLivraison.Detaille.aucuneVentilation);
+                    var vmLivraison = new VmLivraison(idLigneTransac: dtlTransac.IdLigneTransaction,
+                        idLocStck: locStck.Id, ligne: dtlTransac.Ligne.ToString(), prod: string.Empty,
+                        descrip: string.Empty, liv: string.Empty, qteComm: decimal.Zero,
+                        qteExp: qte, qteASuivre: decimal.Zero, loc: Localisation.GetLocalisationNomParId2(commande,
+                            locStck.idLocalisation), fs: string.Empty, note: livLoc.DetailCoupe,
+                         date: new DateTime(1, 1, 1), succ: idSuccLocalStockLigneDetail, type: VmLivraison.TypeLigne.detail,
+                         piece: livLoc.Pieces, idFourn: dtlTransac.IdFournisseur.HasValue ? dtlTransac.IdFournisseur.Value : 0, um: uniteDeMesure,
+                         livDetaille: VmLivraison.Detaille.aucuneVentilation);
 
                     // Any existing detail row for the same line and location is removed first, so
                     // the grid keeps at most one detail row per line and location.

@@ -927,7 +927,7 @@ namespace RENSATIX
                 if (livraison == null) return;
                 // Cancelled is recognised by the status id that matches the cancelled status
                 // number in the status list.
-                if (livraison.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Installaion.Statut.annule).Id)
+                if (livraison.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)InstallationAssignation.Statut.annule).Id)
                 {
                     string str;
                     if (Langue.IsAnglais()) str = "This delivery is canceled";

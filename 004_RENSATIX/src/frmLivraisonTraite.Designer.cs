@@ -156,7 +156,7 @@ namespace RENSATIX
             this.qitmQuitter.ImageWidth = 48;
             this.qitmQuitter.AccessibleName = "Fermer";
             this.qitmQuitter.Title = "Fermer";
-            this.qitmQuitter.Click += new System.EventHandler(this.btnDeconnecter_Click);
+            this.qitmQuitter.MenuItemActivated += new Qios.DevSuite.Components.QMenuEventHandler(this.qitmQuitter_MenuItemActivated);
             // 
             // qitmEtiquette
             // 
@@ -164,7 +164,7 @@ namespace RENSATIX
             this.qitmEtiquette.ImageWidth = 48;
             this.qitmEtiquette.AccessibleName = "Étiquette";
             this.qitmEtiquette.Title = "Étiquette";
-            this.qitmEtiquette.Click += new System.EventHandler(this.qitmEtiquette_Click);
+            this.qitmEtiquette.MenuItemActivated += new Qios.DevSuite.Components.QMenuEventHandler(this.qitmEtiquette_MenuItemActivated);
             // 
             // qitmNotifDeSuivi
             // 
@@ -179,7 +179,7 @@ namespace RENSATIX
             this.qitmRenverserTout.ImageWidth = 48;
             this.qitmRenverserTout.AccessibleName = "Tout renverser";
             this.qitmRenverserTout.Title = "Tout renverser";
-            this.qitmRenverserTout.Click += new System.EventHandler(this.qitmDelete_Click);
+            this.qitmRenverserTout.MenuItemActivated += new Qios.DevSuite.Components.QMenuEventHandler(this.qitmRenverserTout_MenuItemActivated);
             // 
             // qitmParamImprimante
             // 
@@ -435,7 +435,6 @@ namespace RENSATIX
             this.cmbSuccursale.Size = new System.Drawing.Size(225, 24);
             this.cmbSuccursale.Sorted = true;
             this.cmbSuccursale.TabIndex = 244;
-            this.cmbSuccursale.SelectedIndexChanged += new System.EventHandler(this.cmbSuccursale_SelectedIndexChanged);
             // 
             // label1
             // 
@@ -533,7 +532,7 @@ namespace RENSATIX
             this.btnConfirmer.DropDownArrows = false;
             this.btnConfirmer.Font = new System.Drawing.Font("Arial Narrow", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnConfirmer.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(192)))), ((int)(((byte)(0)))));
-            this.btnConfirmer.Image = global::RENSATIX.Properties.Resources.Accept;
+            this.btnConfirmer.Image = global::RENSATIX.Properties.Resources.accept;
             this.btnConfirmer.ImageScaling = new System.Drawing.Size(32, 32);
             this.btnConfirmer.ImageTransparentColor = System.Drawing.Color.Fuchsia;
             this.btnConfirmer.Location = new System.Drawing.Point(521, 314);
@@ -949,8 +948,8 @@ namespace RENSATIX
             this.MinimizeBox = false;
             this.Name = "frmLivraisonTraite";
             this.Text = "Traiter cette préparation";
-            this.Load += new System.EventHandler(this.frmLivraisonTraite_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmLivraisonTraite_KeyDown);
+            this.Shown += new System.EventHandler(this.frmLivraisonTraite_Shown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmLivraisonTraite_FormClosing);
             this.SizeChanged += new System.EventHandler(this.frmLivraisonTraite_SizeChanged);
             ((System.ComponentModel.ISupportInitialize)(this.dgvLigneLivraison)).EndInit();
             this.customPanel1.ResumeLayout(false);

@@ -167,14 +167,14 @@ namespace RENSATIX
                         btnRelocaliser.Text = ("Keep in inventory");
                         label1.Text = "This product has been deleted from the file. Please check the history for more details.";
                         this.Text = ("Quantity changed after the purchase order");
-                        lblQteRetourne.Text = String.Format("Quantity to process : {0}", DecimalToString(Convert.ToDecimal(this.notif.ValeurModifie)));
+                        lblQteRetourne.Text = String.Format("Quantity to process : {0}", Methodes.DecimalToString(Convert.ToDecimal(this.notif.ValeurModifie)));
                     }
                     else
                     {
                         btnRelocaliser.Text = ("Garder en inventaire");
                         label1.Text = ("Ce produit a été supprimé du dossier. Veuillez consulter l'historique pour plus de détail.");
                         this.Text = ("Quantité modifiée après la commande");
-                        lblQteRetourne.Text = String.Format("Quantité à traiter : {0}", DecimalToString(Convert.ToDecimal(this.notif.ValeurModifie)));
+                        lblQteRetourne.Text = String.Format("Quantité à traiter : {0}", Methodes.DecimalToString(Convert.ToDecimal(this.notif.ValeurModifie)));
                     }
                     btnRequisition.Visible = false;
                     btnTransferer.Visible = false;
@@ -193,14 +193,14 @@ namespace RENSATIX
                         btnRelocaliser.Text = ("Keep in inventory");
                         label1.Text = "Do you want to start a Merchandise return form or keep the stock in inventory?";
                         this.Text = ("Quantity changed after the purchase order");
-                        lblQteRetourne.Text = String.Format("Quantity to process : {0} {1}", DecimalToString(Convert.ToDecimal(this.notif.ValeurModifie)), code);
+                        lblQteRetourne.Text = String.Format("Quantity to process : {0} {1}", Methodes.DecimalToString(Convert.ToDecimal(this.notif.ValeurModifie)), code);
                     }
                     else
                     {
                         btnRelocaliser.Text = ("Garder en inventaire");
                         label1.Text = ("Désirez-vous démarrer un bon de retour ou garder le stock en inventaire?");
                         this.Text = ("Quantité modifiée après la commande");
-                        lblQteRetourne.Text = String.Format("Quantité à traiter : {0} {1}", DecimalToString(Convert.ToDecimal(this.notif.ValeurModifie)), code);
+                        lblQteRetourne.Text = String.Format("Quantité à traiter : {0} {1}", Methodes.DecimalToString(Convert.ToDecimal(this.notif.ValeurModifie)), code);
                     }
 
                     DetailCommande cmd = Singleton.GetInstance.GetDatabase.GetCommande.GetDetailCommandeParIdLigneTransaction(dtlTransac.IdLigneTransaction);

@@ -77,27 +77,27 @@ namespace RENSATIX
                         if (modeencours == ModeTransaction.detaille && obj.TypeDeLigne == CommandeFournisseur.TypeLigne.detail)
                         {
                             e.CellStyle.BackColor = SystemColors.Window;
-                            if (obj.StatutDeLaDemande != CommandeFournisseur.DetailCommande.DemandeModification.StatutDemande.na)
+                            if (obj.StatutDeLaDemande != DetailCommande.DemandeModification.StatutDemande.na)
                             {
                                 // Pending requests are yellow. Only a pending cancellation also
                                 // gets the link font, because only a cancellation can be withdrawn
                                 // from CellContentClick.
-                                if (obj.StatutDeLaDemande == CommandeFournisseur.DetailCommande.DemandeModification.StatutDemande.demandeannulation || obj.StatutDeLaDemande == CommandeFournisseur.DetailCommande.DemandeModification.StatutDemande.demandemodification)
+                                if (obj.StatutDeLaDemande == DetailCommande.DemandeModification.StatutDemande.demandeannulation || obj.StatutDeLaDemande == DetailCommande.DemandeModification.StatutDemande.demandemodification)
                                 {
                                     e.CellStyle.BackColor = Color.Yellow;
-                                    if (obj.StatutDeLaDemande == CommandeFournisseur.DetailCommande.DemandeModification.StatutDemande.demandeannulation)
+                                    if (obj.StatutDeLaDemande == DetailCommande.DemandeModification.StatutDemande.demandeannulation)
                                     {
                                         e.CellStyle.Font = refFont;
                                         e.CellStyle.ForeColor = System.Drawing.SystemColors.HotTrack;
                                     }
                                 }
-                                else if (obj.StatutDeLaDemande == CommandeFournisseur.DetailCommande.DemandeModification.StatutDemande.annulationapprouve || obj.StatutDeLaDemande == CommandeFournisseur.DetailCommande.DemandeModification.StatutDemande.modificationapprouve)
+                                else if (obj.StatutDeLaDemande == DetailCommande.DemandeModification.StatutDemande.annulationapprouve || obj.StatutDeLaDemande == DetailCommande.DemandeModification.StatutDemande.modificationapprouve)
                                 {
                                     e.CellStyle.BackColor = System.Drawing.Color.LightGreen;
                                     e.CellStyle.Font = refFont;
                                     e.CellStyle.ForeColor = System.Drawing.SystemColors.HotTrack;
                                 }
-                                else if (obj.StatutDeLaDemande == CommandeFournisseur.DetailCommande.DemandeModification.StatutDemande.annulationrejette || obj.StatutDeLaDemande == CommandeFournisseur.DetailCommande.DemandeModification.StatutDemande.modificationrejette)
+                                else if (obj.StatutDeLaDemande == DetailCommande.DemandeModification.StatutDemande.annulationrejette || obj.StatutDeLaDemande == DetailCommande.DemandeModification.StatutDemande.modificationrejette)
                                 {
                                     e.CellStyle.BackColor = Util.GetCouleurTextbox;
                                     e.CellStyle.Font = refFont;
@@ -366,9 +366,9 @@ namespace RENSATIX
                                                 if (a.StatutDeLaCommande.HasValue)
                                                 {
                                                     if (a.StatutDeLaCommande.Value == Transaction.Detail.StatutCommande.avisera)
-                                                        item.SetStatutFournisseur(CommandeFournisseur.DetailCommande.Type.avisera, Langue.IsAnglais());
+                                                        item.SetStatutFournisseur(DetailCommande.Type.avisera, Langue.IsAnglais());
                                                     else if (a.StatutDeLaCommande.Value == Transaction.Detail.StatutCommande.backorder)
-                                                        item.SetStatutFournisseur(CommandeFournisseur.DetailCommande.Type.backorder, Langue.IsAnglais());
+                                                        item.SetStatutFournisseur(DetailCommande.Type.backorder, Langue.IsAnglais());
                                                     else if (a.StatutDeLaCommande.Value == Transaction.Detail.StatutCommande.auport)
                                                         item.StatutFournisseur = Transaction.Detail.StatutCommandeToString(Transaction.Detail.StatutCommande.auport, Langue.IsAnglais());
                                                     else if (a.StatutDeLaCommande.Value == Transaction.Detail.StatutCommande.entransit)
@@ -391,7 +391,7 @@ namespace RENSATIX
                                 // lstCommandeEnCours again.
                                 lstCommandeEnCours.InsertRange(index + 1, detail);
                                 commandeAAfficher.Expanded = true;
-                                ChargerTblCommandeEnCours();
+                                ChargerTblCommandeEnCours(false);
                                 // The saved scroll row is restored only while it is still in
                                 // range. Row 0 is skipped because that is already where a reload
                                 // leaves the grid.
@@ -489,9 +489,9 @@ namespace RENSATIX
                                     if (a.StatutDeLaCommande.HasValue)
                                     {
                                         if (a.StatutDeLaCommande.Value == Transaction.Detail.StatutCommande.avisera)
-                                            item.SetStatutFournisseur(CommandeFournisseur.DetailCommande.Type.avisera, Langue.IsAnglais());
+                                            item.SetStatutFournisseur(DetailCommande.Type.avisera, Langue.IsAnglais());
                                         else if (a.StatutDeLaCommande.Value == Transaction.Detail.StatutCommande.backorder)
-                                            item.SetStatutFournisseur(CommandeFournisseur.DetailCommande.Type.backorder, Langue.IsAnglais());
+                                            item.SetStatutFournisseur(DetailCommande.Type.backorder, Langue.IsAnglais());
                                         else if (a.StatutDeLaCommande.Value == Transaction.Detail.StatutCommande.auport)
                                             item.StatutFournisseur = Transaction.Detail.StatutCommandeToString(Transaction.Detail.StatutCommande.auport, Langue.IsAnglais());
                                         else if (a.StatutDeLaCommande.Value == Transaction.Detail.StatutCommande.entransit)
@@ -543,7 +543,7 @@ namespace RENSATIX
                                     // The default type is commande. Only avisera and backorder
                                     // from the supplier change the type. The other states only set
                                     // the display text.
-                                    k.TypeCommande = CommandeFournisseur.DetailCommande.Type.commande;
+                                    k.TypeCommande = DetailCommande.Type.commande;
 
                                     k.UM = dtl.UM;
 
@@ -551,13 +551,13 @@ namespace RENSATIX
                                     {
                                         if (dtl.StatutDeLaCommande.Value == Transaction.Detail.StatutCommande.avisera)
                                         {
-                                            k.TypeCommande = CommandeFournisseur.DetailCommande.Type.avisera;
-                                            k.SetStatutFournisseur(CommandeFournisseur.DetailCommande.Type.avisera, Langue.IsAnglais());
+                                            k.TypeCommande = DetailCommande.Type.avisera;
+                                            k.SetStatutFournisseur(DetailCommande.Type.avisera, Langue.IsAnglais());
                                         }
                                         else if (dtl.StatutDeLaCommande.Value == Transaction.Detail.StatutCommande.backorder)
                                         {
-                                            k.TypeCommande = CommandeFournisseur.DetailCommande.Type.backorder;
-                                            k.SetStatutFournisseur(CommandeFournisseur.DetailCommande.Type.backorder, Langue.IsAnglais());
+                                            k.TypeCommande = DetailCommande.Type.backorder;
+                                            k.SetStatutFournisseur(DetailCommande.Type.backorder, Langue.IsAnglais());
                                         }
                                         else if (dtl.StatutDeLaCommande.Value == Transaction.Detail.StatutCommande.auport)
                                             k.StatutFournisseur = Transaction.Detail.StatutCommandeToString(Transaction.Detail.StatutCommande.auport, Langue.IsAnglais());
@@ -596,7 +596,7 @@ namespace RENSATIX
 
                 // Both the collapse and expand paths end here: the grid is rebound, the scroll row
                 // is restored and the layout is refreshed.
-                ChargerTblCommandeEnCours();
+                ChargerTblCommandeEnCours(false);
                 if (iCurrentRowIndex > 0 && iCurrentRowIndex < lstCommandeEnCours.Count)
                     dgvCommande.FirstDisplayedScrollingRowIndex = iCurrentRowIndex;
 

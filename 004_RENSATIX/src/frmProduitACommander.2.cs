@@ -386,7 +386,7 @@ namespace RENSATIX
                         if (i > 0) dgvProduit.Rows[i - 1].DividerHeight = 3;
                     }
                     else if (lstProduitATransferer[i].TypeDeLigne == Detail.TypeLigne.priorite &&
-                             lstProduitATransferer[i].ReserveSur == Priorite.ReserveSur.commande)
+                             lstProduitATransferer[i].ReserveSur == Entites.Transaction.Priorite.ReserveSur.commande)
                     {
                         // On command-reserved priority lines the checkbox is swapped for a
                         // read-only text cell, so these lines cannot be checked.

@@ -125,7 +125,7 @@ namespace RENSATIX
                             frmBonDeCommande frmCommande = new frmBonDeCommande(commande, frmBonDeCommande.Provenance.historique, false);
                             // When the line carries a modification request, the order form is told
                             // which transaction line to change.
-                            if (lstProduitACommander[e.RowIndex].DemandeDeModification != RENSATIX.Entites.Transaction.ProduitACommander.DemandeModification.aucune)
+                            if (lstProduitACommander[e.RowIndex].DemandeDeModification != RENSATIX.Entites.Transaction.DemandeCommande.DemandeModification.na)
                                 frmCommande.IdLigneTransactionAModifier = lstProduitACommander[e.RowIndex].IdLigneTransaction;
                             frmCommande.MdiParent = this.MdiParent;
                             frmCommande.Show();
@@ -199,7 +199,7 @@ namespace RENSATIX
                                     int? idStock = null;
                                     // A stock id is only looked up for categories that reserve
                                     // stock. For the others the line stores a null stock.
-                                    if (cat.ModeDeReservation != RENSATIX.Entites.Categories.ModeReservation.aucun)
+                                    if (cat.ModeDeReservation != RENSATIX.Entites.Categories.ModeReservation.nonApplicable)
                                     {
                                         var stock = Singleton.GetInstance.GetDatabase.GetStock.GetStockParIdProduit(frm.newProduit.id);
                                         idStock = stock.id;

@@ -107,7 +107,7 @@ namespace RENSATIX
                             frmBonDeCommande bonCommande = new frmBonDeCommande(commande, frmBonDeCommande.Provenance.historique, false);
                             // For a line with a pending change request, the purchase order form
                             // receives the line id, so that line can be located there.
-                            if (lstProduitACommander[e.RowIndex].DemandeDeModification != Entites.CommandeFournisseur.DemandeModif.Aucune)
+                            if (lstProduitACommander[e.RowIndex].DemandeDeModification != Entites.Transaction.DemandeCommande.DemandeModification.na)
                                 bonCommande.IdLigneTransactionAModifier = lstProduitACommander[e.RowIndex].IdLigneTransaction;
                             bonCommande.MdiParent = MdiParent;
                             bonCommande.Show();

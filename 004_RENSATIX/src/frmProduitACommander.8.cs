@@ -155,7 +155,7 @@ namespace RENSATIX
                 }
 
                 // Called outside the lock, after the new order is in place.
-                ChargerTblCommandeEnLigne(false);
+                ChargerTblCommandeEnLigne(false, new Parametre());
 
             }
 

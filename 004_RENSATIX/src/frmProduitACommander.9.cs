@@ -297,7 +297,7 @@ namespace RENSATIX
                         {
                             // Detail rows whose change request is still in the required state show
                             // no status.
-                            if (commande.StatutDeLaDemande != DetailCommande.DemandeModification.TypeStatutDemande.required)
+                            if (commande.StatutDeLaDemande != DetailCommande.DemandeModification.StatutDemande.na)
                             {
                                 e.Value = DetailCommande.DemandeModification.StatutDemandeToString(commande.StatutDeLaDemande, Langue.IsAnglais());
                             }

@@ -338,7 +338,7 @@ namespace RENSATIX
                         #endregion
                     }
 
-                    List<Entites.Transaction.ProduitACommander> lstModifs = lstProduitACommander.FindAll(c => c.DemandeDeModification != Entites.Transaction.ProduitACommander.DemandeModif.non);
+                    List<Entites.Transaction.ProduitACommander> lstModifs = lstProduitACommander.FindAll(c => c.DemandeDeModification != Entites.Transaction.DemandeCommande.DemandeModification.na);
 
                     if (lstModifs.Count > 0)
                     {
@@ -374,7 +374,7 @@ namespace RENSATIX
                             {
                                 coul = System.Drawing.Color.Gold;
                             }
-                            else if (lstProduitACommander[i].DemandeDeModification != Entites.Transaction.ProduitACommander.DemandeModif.non)
+                            else if (lstProduitACommander[i].DemandeDeModification != Entites.Transaction.DemandeCommande.DemandeModification.na)
                             {
                                 coul = Util.GetCouleurTextbox;
                                 this.dgvProduit.Rows[i].Cells["ColSelectionner"] = new System.Windows.Forms.DataGridViewCheckBoxCell();
@@ -406,13 +406,13 @@ namespace RENSATIX
                 }
 
                 System.Threading.Tasks.Task.Run(() => {
-                    if (this.lstProduitACommander.Count(c => c.TypeDeLigne == Entites.Transaction.ProduitACommander.TypeLigne.detail && c.DemandeDeModification == Entites.Transaction.ProduitACommander.DemandeModif.non && c.QuantiteCommander > 0) > 0)
+                    if (this.lstProduitACommander.Count(c => c.TypeDeLigne == Entites.Transaction.ProduitACommander.TypeLigne.detail && c.DemandeDeModification == Entites.Transaction.DemandeCommande.DemandeModification.na && c.QuantiteCommander > 0) > 0)
                     {
                         using (Connexion C = new Connexion(true))
                         {
                             C.MySqlCommande.Connection.Open();
 
-                            foreach (Entites.Transaction.ProduitACommander p in lstProduitACommander.FindAll(c => c.TypeDeLigne == Entites.Transaction.ProduitACommander.TypeLigne.detail && c.DemandeDeModification == Entites.Transaction.ProduitACommander.DemandeModif.non && c.QuantiteCommander > 0))
+                            foreach (Entites.Transaction.ProduitACommander p in lstProduitACommander.FindAll(c => c.TypeDeLigne == Entites.Transaction.ProduitACommander.TypeLigne.detail && c.DemandeDeModification == Entites.Transaction.DemandeCommande.DemandeModification.na && c.QuantiteCommander > 0))
                             {
                                 Entites.Singleton.GetInstance.GetDatabase2.GetProduitACommander.TraiterDemande(C.MySqlCommande, p.IdDemande, p.IdLigneTransaction);
                             }

@@ -424,7 +424,7 @@ namespace RENSATIX
                 // Validation can change nouveauprix through ref, using stock, cost, discount,
                 // category and provision. This is one reason the sum of the lines can miss the
                 // target.
-                Methodes.ValiderPrixSansAuthorization(stok, dtl.Cout, ref nouveauprix, dtl.Escompte, cate, PrixModif, dtl.Provision);
+                Methodes.ValiderPrixSansAuthorization(stok, dtl.Cout, ref nouveauprix, dtl.Escompte, cate, PrixModif, dtl.Provision, null);
 
                 // An already invoiced line goes back to its own Prix instead of taking the new
                 // price, so its amount stays as invoiced.

@@ -97,8 +97,8 @@ namespace RENSATIX
                             {
                                 maMySqlTransaction.Rollback();
                                 this.Cursor = Cursors.Default;
-                                string msg = $"The quantity sold exceeds the permitted limit for line #{d.Ligne} {ToLowerFirstLetterCapitalize(d.Description ?? string.Empty)}. Quantity sold : {pd.QteVendue.ToString("N")}. The saving process will be cancelled.";
-                                if (!Langue.IsAnglais()) msg = $"La quantité vendue dépasse la limite permise pour la ligne #{d.Ligne} {ToLowerFirstLetterCapitalize(d.Description ?? string.Empty)}. Quantité vendue : {pd.QteVendue.ToString("N")}. L'enregistrement sera annulé.";
+                                string msg = $"The quantity sold exceeds the permitted limit for line #{d.Ligne} {Methodes.ToLowerFirstLetterCapitalize(d.Description ?? string.Empty)}. Quantity sold : {pd.QteVendue.ToString("N")}. The saving process will be cancelled.";
+                                if (!Langue.IsAnglais()) msg = $"La quantité vendue dépasse la limite permise pour la ligne #{d.Ligne} {Methodes.ToLowerFirstLetterCapitalize(d.Description ?? string.Empty)}. Quantité vendue : {pd.QteVendue.ToString("N")}. L'enregistrement sera annulé.";
                                 MessageBox.Show(msg, "Attention");
                                 return;
                             }
@@ -108,8 +108,8 @@ namespace RENSATIX
                             {
                                 maMySqlTransaction.Rollback();
                                 this.Cursor = Cursors.Default;
-                                string msg = $"The cost exceeds the permitted limit for line #{d.Ligne} {ToLowerFirstLetterCapitalize(d.Description ?? string.Empty)}. Cost : {pd.Cout.ToString("C")}. The saving process will be cancelled.";
-                                if (!Langue.IsAnglais()) msg = $"Le coût dépasse la limite permise pour la ligne #{d.Ligne} {ToLowerFirstLetterCapitalize(d.Description ?? string.Empty)}. Coût : {pd.Cout.ToString("C")}. L'enregistrement sera annulé.";
+                                string msg = $"The cost exceeds the permitted limit for line #{d.Ligne} {Methodes.ToLowerFirstLetterCapitalize(d.Description ?? string.Empty)}. Cost : {pd.Cout.ToString("C")}. The saving process will be cancelled.";
+                                if (!Langue.IsAnglais()) msg = $"Le coût dépasse la limite permise pour la ligne #{d.Ligne} {Methodes.ToLowerFirstLetterCapitalize(d.Description ?? string.Empty)}. Coût : {pd.Cout.ToString("C")}. L'enregistrement sera annulé.";
                                 MessageBox.Show(msg, "Attention");
                                 return;
                             }
@@ -117,8 +117,8 @@ namespace RENSATIX
                             {
                                 maMySqlTransaction.Rollback();
                                 this.Cursor = Cursors.Default;
-                                string msg = $"The price exceeds the permitted limit for line #{d.Ligne} {ToLowerFirstLetterCapitalize(d.Description ?? string.Empty)}. Price : {pd.PrixModifiable.ToString("C")}. The saving process will be cancelled.";
-                                if (!Langue.IsAnglais()) msg = $"Le prix dépasse la limite permise pour la ligne #{d.Ligne} {ToLowerFirstLetterCapitalize(d.Description ?? string.Empty)}. Prix : {pd.PrixModifiable.ToString("C")}. L'enregistrement sera annulé.";
+                                string msg = $"The price exceeds the permitted limit for line #{d.Ligne} {Methodes.ToLowerFirstLetterCapitalize(d.Description ?? string.Empty)}. Price : {pd.PrixModifiable.ToString("C")}. The saving process will be cancelled.";
+                                if (!Langue.IsAnglais()) msg = $"Le prix dépasse la limite permise pour la ligne #{d.Ligne} {Methodes.ToLowerFirstLetterCapitalize(d.Description ?? string.Empty)}. Prix : {pd.PrixModifiable.ToString("C")}. L'enregistrement sera annulé.";
                                 MessageBox.Show(msg, "Attention");
                                 return;
                             }
@@ -126,8 +126,8 @@ namespace RENSATIX
                             {
                                 maMySqlTransaction.Rollback();
                                 this.Cursor = Cursors.Default;
-                                string msg = $"The transport provision exceeds the permitted limit for line #{d.Ligne} {ToLowerFirstLetterCapitalize(d.Description ?? string.Empty)}. Transport provision : {pd.Provision.ToString("C")}. The saving process will be cancelled.";
-                                if (!Langue.IsAnglais()) msg = $"La provision de transport dépasse la limite permise pour la ligne #{d.Ligne} {ToLowerFirstLetterCapitalize(d.Description ?? string.Empty)}. Provision de transport : {pd.Provision.ToString("C")}. L'enregistrement sera annulé.";
+                                string msg = $"The transport provision exceeds the permitted limit for line #{d.Ligne} {Methodes.ToLowerFirstLetterCapitalize(d.Description ?? string.Empty)}. Transport provision : {pd.Provision.ToString("C")}. The saving process will be cancelled.";
+                                if (!Langue.IsAnglais()) msg = $"La provision de transport dépasse la limite permise pour la ligne #{d.Ligne} {Methodes.ToLowerFirstLetterCapitalize(d.Description ?? string.Empty)}. Provision de transport : {pd.Provision.ToString("C")}. L'enregistrement sera annulé.";
                                 MessageBox.Show(msg, "Attention");
                                 return;
                             }
@@ -145,8 +145,8 @@ namespace RENSATIX
                                 // The amount shown in the message is not rounded, unlike the value
                                 // that was checked.
                                 decimal totalCector = (transactionEnCours.TypeTransaction == Entites.Transaction.TypeDeTransaction.soumission ? pd.QteVendue : oldQteVendue) * (pd.Cout + pd.Provision);
-                                string msg = $"The total cost exceeds the permitted limit for line #{d.Ligne} {ToLowerFirstLetterCapitalize(d.Description ?? string.Empty)}. Total cost : {totalCector.ToString("C")}. The saving process will be cancelled.";
-                                if (!Langue.IsAnglais()) msg = $"Le coût total dépasse la limite permise pour la ligne #{d.Ligne} {ToLowerFirstLetterCapitalize(d.Description ?? string.Empty)}. Coût total : {totalCector.ToString("C")}. L'enregistrement sera annulé.";
+                                string msg = $"The total cost exceeds the permitted limit for line #{d.Ligne} {Methodes.ToLowerFirstLetterCapitalize(d.Description ?? string.Empty)}. Total cost : {totalCector.ToString("C")}. The saving process will be cancelled.";
+                                if (!Langue.IsAnglais()) msg = $"Le coût total dépasse la limite permise pour la ligne #{d.Ligne} {Methodes.ToLowerFirstLetterCapitalize(d.Description ?? string.Empty)}. Coût total : {totalCector.ToString("C")}. L'enregistrement sera annulé.";
                                 MessageBox.Show(msg, "Attention");
                                 return;
                             }
@@ -156,8 +156,8 @@ namespace RENSATIX
                                 maMySqlTransaction.Rollback();
                                 this.Cursor = Cursors.Default;
                                 decimal totalCector = (transactionEnCours.TypeTransaction == Entites.Transaction.TypeDeTransaction.soumission ? pd.QteVendue : oldQteVendue) * pd.PrixModifiable;
-                                string msg = $"The total price exceeds the permitted limit for line #{d.Ligne} {ToLowerFirstLetterCapitalize(d.Description ?? string.Empty)}. Total price : {totalCector.ToString("C")}. The saving process will be cancelled.";
-                                if (!Langue.IsAnglais()) msg = $"Le prix total dépasse la limite permise pour la ligne #{d.Ligne} {ToLowerFirstLetterCapitalize(d.Description ?? string.Empty)}. Prix total : {totalCector.ToString("C")}. L'enregistrement sera annulé.";
+                                string msg = $"The total price exceeds the permitted limit for line #{d.Ligne} {Methodes.ToLowerFirstLetterCapitalize(d.Description ?? string.Empty)}. Total price : {totalCector.ToString("C")}. The saving process will be cancelled.";
+                                if (!Langue.IsAnglais()) msg = $"Le prix total dépasse la limite permise pour la ligne #{d.Ligne} {Methodes.ToLowerFirstLetterCapitalize(d.Description ?? string.Empty)}. Prix total : {totalCector.ToString("C")}. L'enregistrement sera annulé.";
                                 MessageBox.Show(msg, "Attention");
                                 return;
                             }

@@ -203,7 +203,7 @@ namespace RENSATIX {
                 var prod = Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParId(dtl.IdProduit??0);
                 var category = Singleton.GetInstance.LstCategories2.Find(ca => ca.IdCategorie == prod.categorie);
                 if (category.AucuneIncidenceEnInv != Categories.AucuneIncidenceInv.installation) continue;
-                var lstInstDtl = Singleton.GetInstance.GetDatabase.GetInstallationDetaille.GetLstDetailleParIdLigneTransac(dtl.IdLigneTransaction);
+                var lstInstDtl = Singleton.GetInstance.GetDatabase.GetInstallationDetaille.GetLstDetailleParIdLigneTransac(dtl.IdLigneTransaction, false);
                 foreach (var instDetail in lstInstDtl) {
                     instDetail.UpdateBudget(Math.Round(instDetail.Quantite * instDetail.Cout, 2, MidpointRounding.AwayFromZero));
                 }

@@ -1,5 +1,6 @@
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Resources;

@@ -122,7 +122,7 @@ namespace RENSATIX
 
                             // The line is saved before the CRM, stock and priority steps, so those
                             // steps read the received state.
-                            d.Enregistrer2(cmd);
+                            d.Enregistrer2(cmd, true);
 
                             #region Crm
                             //Si le crm est actif et que la ligne de commande est complètement réceptionnée

@@ -164,7 +164,7 @@ namespace RENSATIX
                 {
                     newP = new Priorite(0, p.IdLigneTransaction, idSuccReception, DateTime.Now, 0, qteEnCours, reserveSur);
                     newP.IdLigneCommande = dtlComm.idLigneCommande;
-                    p.UpdateQte2(commande, p.Quantite - qteEnCours);
+                    p.UpdateQte2(commande, p.Quantite - qteEnCours, false, 0);
                     qteEnCours = 0;
                 }
                 else
@@ -172,9 +172,9 @@ namespace RENSATIX
                     newP = new Priorite(0, p.IdLigneTransaction, idSuccReception, DateTime.Now, 0, p.Quantite, reserveSur);
                     newP.IdLigneCommande = dtlComm.idLigneCommande;
                     qteEnCours -= p.Quantite;
-                    p.Delete2(commande);
+                    p.Delete2(commande, false, 0);
                 }
-                newP.InsertSansOrdre2(commande, dtlComm.idStock);
+                newP.InsertSansOrdre2(commande, dtlComm.idStock, false, 0);
 
                 if (reserveSur != Priorite.ReserveSur.commande)
                 {
@@ -231,7 +231,7 @@ namespace RENSATIX
                 {
                     newP = new Priorite(0, p.IdLigneTransaction, idSuccReception, DateTime.Now, 0, qteEnCours, reserveSur);
                     newP.IdLigneTransfert = dtlTr.IdDetail;
-                    p.UpdateQte2(commande, p.Quantite - qteEnCours);
+                    p.UpdateQte2(commande, p.Quantite - qteEnCours, false, 0);
                     qteEnCours = 0;
                 }
                 else
@@ -239,9 +239,9 @@ namespace RENSATIX
                     newP = new Priorite(0, p.IdLigneTransaction, idSuccReception, DateTime.Now, 0, p.Quantite, reserveSur);
                     newP.IdLigneTransfert = dtlTr.IdDetail;
                     qteEnCours -= p.Quantite;
-                    p.Delete2(commande);
+                    p.Delete2(commande, false, 0);
                 }
-                newP.InsertSansOrdre2(commande, dtlTr.Idstock);
+                newP.InsertSansOrdre2(commande, dtlTr.Idstock, false, 0);
 
                 if (reserveSur != Priorite.ReserveSur.transfert)
                 {

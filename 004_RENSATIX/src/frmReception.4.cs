@@ -82,7 +82,7 @@ namespace RENSATIX
                         decimal qteReservtot = lstRes.Sum(p => p.Quantite);
 
                         //supprimer les priorites
-                        lstRes.ForEach(p => p.Delete2(commande));
+                        lstRes.ForEach(p => p.Delete2(commande, false, 0));
 
                         //Ajouter l'ajustement a l'inventaire
                         if (qteEnCours > 0 && tr.IdStock != null)
@@ -123,7 +123,7 @@ namespace RENSATIX
                             }
                             else
                             {
-                                pReservCmd.InsertAvecOrdre2(commande);
+                                pReservCmd.InsertAvecOrdre2(commande, false);
                             }
                         }
 
@@ -230,10 +230,10 @@ namespace RENSATIX
                             qteEnCours -= p.Quantite;
 
                             //supprimer 
-                            p.Delete2(commande);
+                            p.Delete2(commande, false, 0);
                         }
 
-                        pInv.InsertSansOrdre2(commande, dtlComm.idStock);
+                        pInv.InsertSansOrdre2(commande, dtlComm.idStock, false, 0);
 
 
                         //Suivi de la transaction

@@ -110,7 +110,7 @@ namespace RENSATIX
                                 priorite.IdLigneTransfert = dtlTr.IdDetail;
                                 // An order of 0 means no earlier order was known, so a new
                                 // position is assigned.
-                                if (ordre <= 0) priorite.InsertSansOrdre2(commande, dtlBv.IdStock.Value, false, transac.Reference); else priorite.InsertAvecOrdre2(commande);
+                                if (ordre <= 0) priorite.InsertSansOrdre2(commande, dtlBv.IdStock.Value, false, transac.Reference); else priorite.InsertAvecOrdre2(commande, false);
                             }
                         }
 
@@ -206,7 +206,7 @@ namespace RENSATIX
                                 var priorite = new Entites.Transaction.Priorite(0, dtlBv.IdLigneTransaction, dtlTr.IdSuccursaleDestination, DateTime.Now,
                                     ordre, Convert.ToDecimal(reste), Entites.Transaction.Priorite.ReserveSur.transfert);
                                 priorite.IdLigneTransfert = dtlTr.IdDetail;
-                                if (ordre <= 0) priorite.InsertSansOrdre2(commande, dtlBv.IdStock.Value, false, transac.Reference); else priorite.InsertAvecOrdre2(commande);
+                                if (ordre <= 0) priorite.InsertSansOrdre2(commande, dtlBv.IdStock.Value, false, transac.Reference); else priorite.InsertAvecOrdre2(commande, false);
                             }
                         }
 
@@ -547,7 +547,7 @@ namespace RENSATIX
                     // or the product converts by PMP.
                     if (stck != null && (stck.ContenantTotal > decimal.Zero ||
                         Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParId(stck.idProduit).ConversionMetreCarre == Produit.TypeConversion.pmp ||
-                        Secret.Methodes.UniteDeMesureAvecConversionPMP(Entites.Singleton.GetInstance.LstMesures.Find(m => m.Id == Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParId(stck.idProduit).uniteMesure))))
+                        Methodes.UniteDeMesureAvecConversionPMP(Entites.Singleton.GetInstance.LstMesures.Find(m => m.Id == Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParId(stck.idProduit).uniteMesure))))
                     {
                         EnableChoixBoite();
                     }

@@ -221,7 +221,7 @@ namespace RENSATIX
             {
                 // The branch is looked up by its displayed name, so the combo items must match the
                 // names stored for branches.
-                List<RENSATIX.Entites.Localisation> lstLocalisation = Entites.Singleton.GetInstance.GetDatabase.GetLocalisation.GetLstLocalisationsParSuccursale(Entites.Singleton.GetInstance.GetDatabase.GetSuccursale.GetIdSuccursaleParNom((string)cmbSuccursale.SelectedItem));
+                List<RENSATIX.Entites.Localisation> lstLocalisation = Entites.Singleton.GetInstance.GetDatabase.GetLocalisation.GetLstLocalisationsParSuccursale(Entites.Singleton.GetInstance.GetDatabase.GetSuccursale.GetIdSuccursaleParNom((string)cmbSuccursale.SelectedItem), true);
                 cmboxLocalisation.Items.Clear();
                 // Autocomplete entries are cleared with the items so suggestions come only from
                 // the selected branch.

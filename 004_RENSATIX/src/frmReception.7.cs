@@ -439,7 +439,7 @@ namespace RENSATIX
                                 dtlCom.TypeDeCommande = DetailCommande.Type.commande;
                                 dtlCom.dateLivraisonPrevue = DateTime.Now;
                             }
-                            dtlCom.Enregistrer2(commande);
+                            dtlCom.Enregistrer2(commande, true);
 
                             #region MAJ lead crm si réception finale
 
@@ -576,7 +576,7 @@ namespace RENSATIX
                             cmbSuccursale.Enabled = true;
                             cmboxLocalisation.SelectedIndex = 0;
 
-                            Entites.Stock.AfficherInventaire(commande, (DataGridView)dgvInventaire, stock.id);
+                            Entites.Stock.AfficherInventaire(commande, (DataGridView)dgvInventaire, stock.id, -1);
 
 
 

@@ -711,7 +711,7 @@ namespace RENSATIX
 							dtl.qteRecu -= System.Convert.ToDecimal(receptionLoc.Quantite);
 							if ((dtl.qteRecu >= dtl.qteCommande))
 								dtl.ReceptionFinale = true;
-							dtl.Enregistrer2(connexion.MySqlCommande);
+							dtl.Enregistrer2(connexion.MySqlCommande, true);
 							// The MouvementInv constructor is given the command, and this object
 							// is not used again, so the constructor appears to record the movement
 							// itself. It records the negative removal at the reception location.

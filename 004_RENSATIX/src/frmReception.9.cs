@@ -104,7 +104,7 @@ namespace RENSATIX
                 // The printed reference comes from the order's own reference.
                 ImpTransaction printDoc = new ImpTransaction(ImpTransaction.AppelePar.reception, commandeEnCours.NoCommande, commandeEnCours.ReferenceRensatix.ToString(), printerSettings);
                 if (frm_dlg.SortieSelectionnee == frmImpressionDialog.Sortie.imprimante)
-                    printDoc.ImprimerCommande(commandeEnCours);
+                    printDoc.ImprimerCommande(commandeEnCours, true, false);
 
                 if (frm_dlg.SortieSelectionnee == frmImpressionDialog.Sortie.ecran)
                 {
@@ -118,7 +118,7 @@ namespace RENSATIX
                     printpreview.WindowState = FormWindowState.Maximized;
                     // The document is built for the order without sending it to the printer, and
                     // the preview then renders it.
-                    printDoc.ImprimerCommande(commandeEnCours, false);
+                    printDoc.ImprimerCommande(commandeEnCours, false, false);
                     printpreview.Document = printDoc;
                     printpreview.Show();
                 }

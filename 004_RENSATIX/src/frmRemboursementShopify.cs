@@ -478,12 +478,12 @@ namespace RENSATIX
                         cnn.MySqlCommande.Connection.Close();
                     }
 
-                    string msg;
+                    string msgSucces;
                     if (Langue.IsAnglais())
-                        msg = "Refund successfully completed";
+                        msgSucces = "Refund successfully completed";
                     else
-                        msg = "Remboursement effectué avec succès";
-                    MessageBox.Show(msg, "Attention");
+                        msgSucces = "Remboursement effectué avec succès";
+                    MessageBox.Show(msgSucces, "Attention");
 
                     this.Cursor = Cursors.Default;
                     this.Close();

@@ -548,20 +548,20 @@ namespace RENSATIX
                 // configured redirection, and gets nothing if it has none.
                 if (!usagVendeur.EstEquipe)
                 {
-                    Retour.Usager ru = new Retour.Usager(0, retour.IdRetour, IdUsagerDemandeur);
+                    Retour.Usager ru = new Retour.Usager(0, retour.IdRetour, IdUsagerDemandeur, null, false, false);
                     ru.Insert();
                     // The push notification targets usagVendeur.Id, the user just resolved, not
                     // the redirection target recorded above.
-                    Entites.Notification.SendPushNotificationGlobal(title_fr, message_fr, title_en, message_en, action, usagVendeur.Id, 0, Util.DatabaseLoggedOn);
+                    Entites.Notification.SendPushNotificationGlobal(title_fr, message_fr, title_en, message_en, action, usagVendeur.Id, 0, Util.DatabaseLoggedOn, (int)Entites.Notification.TypeNotification.retourMarchandise);
                 }
                 else
                 {
                     Usager.Redirection redirection = Entites.Singleton.GetInstance.GetDatabase.GetNotification.GetRedirection(IdUsagerDemandeur.Value, null, null, true);
                     if (redirection != null && redirection.IdUsagerDesRedirections > 0)
                     {
-                        Retour.Usager ru = new Retour.Usager(0, retour.IdRetour, redirection.IdUsagerDesRedirections);
+                        Retour.Usager ru = new Retour.Usager(0, retour.IdRetour, redirection.IdUsagerDesRedirections, null, false, false);
                         ru.Insert();
-                        Entites.Notification.SendPushNotificationGlobal(title_fr, message_fr, title_en, message_en, action, usagVendeur.Id, 0, Util.DatabaseLoggedOn);
+                        Entites.Notification.SendPushNotificationGlobal(title_fr, message_fr, title_en, message_en, action, usagVendeur.Id, 0, Util.DatabaseLoggedOn, (int)Entites.Notification.TypeNotification.retourMarchandise);
                     }
                 }
             }
@@ -570,17 +570,17 @@ namespace RENSATIX
             // to the returns group. One of the two is always recorded.
             if (txtNumero.Enabled && !string.IsNullOrWhiteSpace(txtNumero.Text))//en distributeur notifier le participant à la facturation
             {
-                Retour.Usager ru = new Retour.Usager(0, retour.IdRetour, null, Entites.Notification.GroupNotification.responsableFacturation);
+                Retour.Usager ru = new Retour.Usager(0, retour.IdRetour, null, Entites.Notification.GroupNotification.responsableFacturation, false, false);
                 ru.Insert();
                 // Group codes 5 and 4 select the audience. They must stay in line with the
                 // GroupNotification value stored on the same line above.
-                Entites.Notification.SendPushNotificationGlobal(title_fr, message_fr, title_en, message_en, action, 0, 5, Util.DatabaseLoggedOn);
+                Entites.Notification.SendPushNotificationGlobal(title_fr, message_fr, title_en, message_en, action, 0, 5, Util.DatabaseLoggedOn, (int)Entites.Notification.TypeNotification.retourMarchandise);
             }
             else
             {
-                Retour.Usager ru = new Retour.Usager(0, retour.IdRetour, null, Entites.Notification.GroupNotification.retourMarchandise);
+                Retour.Usager ru = new Retour.Usager(0, retour.IdRetour, null, Entites.Notification.GroupNotification.retourMarchandise, false, false);
                 ru.Insert();
-                Entites.Notification.SendPushNotificationGlobal(title_fr, message_fr, title_en, message_en, action, 0, 4, Util.DatabaseLoggedOn);
+                Entites.Notification.SendPushNotificationGlobal(title_fr, message_fr, title_en, message_en, action, 0, 4, Util.DatabaseLoggedOn, (int)Entites.Notification.TypeNotification.retourMarchandise);
             }
 
             message = "Désirez-vous imprimer une étiquette de retour pour chacun des produits cochés";
@@ -603,7 +603,7 @@ namespace RENSATIX
             cnx.MySqlCommande.Connection.Open();
             foreach (StructProduit s in lstProduits)
             {
-                Retour.Produit prod = new Retour.Produit(0, retour.IdRetour, s.StrProduit, s.Quantite, s.IdUniteMesure, s.IdLivraison, s.IdLigneTransaction);
+                Retour.Produit prod = new Retour.Produit(0, retour.IdRetour, s.StrProduit, s.Quantite, s.IdUniteMesure, s.IdLivraison, s.IdLigneTransaction, false);
                 prod.Insert(cnx.MySqlCommande);
 
                 //relocaliser les qté

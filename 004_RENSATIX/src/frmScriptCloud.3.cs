@@ -250,7 +250,7 @@ namespace RENSATIX
                         // product that maps to this local product is caught by the duplicate
                         // check.
                         lstCategSurUpdate.Add(produit.id);
-                        produitGraphiQL = GetProduitGraphiQL(prod.id, sftySync);
+                        produitGraphiQL = GetProduitGraphiQL(prod.id, sftySync, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
 
                         Translation[] tls = null;
                         // When the product language is French, the GraphQL title, description and
@@ -270,7 +270,7 @@ namespace RENSATIX
                             }
 
                             // Récupère traduction anglaise.
-                            tls = GetTranslationProductGraphiQl(prod.id, "en", sftySync);
+                            tls = GetTranslationProductGraphiQl(prod.id, "en", sftySync, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                             if (tls != null)
                             {
                                 // Translation keys are matched by name: title goes to the
@@ -301,7 +301,7 @@ namespace RENSATIX
                             }
 
                             // Récupère traduction française.
-                            tls = GetTranslationProductGraphiQl(prod.id, "fr", sftySync);
+                            tls = GetTranslationProductGraphiQl(prod.id, "fr", sftySync, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                             if (tls != null)
                             {
                                 for (int i = 0; i < tls.Length; i++)
@@ -366,7 +366,7 @@ namespace RENSATIX
                         if (produit.numero.Length > 40)
                             produit.numero = codeProd.sku.Substring(0, 40);
 
-                        produitGraphiQL = GetProduitGraphiQL(prod.id, sftySync);
+                        produitGraphiQL = GetProduitGraphiQL(prod.id, sftySync, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
 
                         Translation[] tls = null;
                         if (langueDefautProduit == "fr" && produitGraphiQL != null)
@@ -383,7 +383,7 @@ namespace RENSATIX
                             }
 
                             // Récupère traduction anglaise.
-                            tls = GetTranslationProductGraphiQl(prod.id, "en", sftySync);
+                            tls = GetTranslationProductGraphiQl(prod.id, "en", sftySync, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                             if (tls != null)
                             {
                                 for (int i = 0; i < tls.Length; i++)
@@ -410,7 +410,7 @@ namespace RENSATIX
                             }
 
                             // Récupère traduction française.
-                            tls = GetTranslationProductGraphiQl(prod.id, "fr", sftySync);
+                            tls = GetTranslationProductGraphiQl(prod.id, "fr", sftySync, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                             if (tls != null)
                             {
                                 for (int i = 0; i < tls.Length; i++)
@@ -719,7 +719,7 @@ namespace RENSATIX
                                 {
                                     // get Translation
                                     nomOptionfr = optionProdGraphiQl.name;
-                                    var tls = GetTranslationOptionGraphiQl(optionProdGraphiQl.id, "en", sftySync);
+                                    var tls = GetTranslationOptionGraphiQl(optionProdGraphiQl.id, "en", sftySync, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                                     if (tls != null)
                                     {
                                         for (int i = 0; i < tls.Length; i++)
@@ -731,7 +731,7 @@ namespace RENSATIX
                                 else
                                 {
                                     nomOptionAn = optionProdGraphiQl.name;
-                                    var tls = GetTranslationOptionGraphiQl(optionProdGraphiQl.id, "fr", sftySync);
+                                    var tls = GetTranslationOptionGraphiQl(optionProdGraphiQl.id, "fr", sftySync, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                                     if (tls != null)
                                     {
                                         for (int i = 0; i < tls.Length; i++)
@@ -826,7 +826,7 @@ namespace RENSATIX
 
                             Productvariant variantGraphiQL = null;
 
-                            variantGraphiQL = GetProduitVariantGraphiQL(variant.id, sftySync, langueDefautProduit);
+                            variantGraphiQL = GetProduitVariantGraphiQL(variant.id, sftySync, langueDefautProduit, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
 
                             // The variant title is the joined option values, for example "Red /
                             // L". Its translation gives the other language's child description.
@@ -835,13 +835,13 @@ namespace RENSATIX
                             if (langueDefautProduit == "fr")
                             {
                                 txtNomFr1 = variantTitle;
-                                tls = GetTranslationProductVariantGraphiQl(variantGraphiQL.id, "en", sftySync);
+                                tls = GetTranslationProductVariantGraphiQl(variantGraphiQL.id, "en", sftySync, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                                 txtNomFr2 = GetTranslatedOptionValue("title", tls);
                             }
                             else
                             {
                                 txtNomFr2 = variantTitle;
-                                tls = GetTranslationProductVariantGraphiQl(variantGraphiQL.id, "fr", sftySync);
+                                tls = GetTranslationProductVariantGraphiQl(variantGraphiQL.id, "fr", sftySync, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                                 txtNomFr1 = GetTranslatedOptionValue("title", tls);
                             }
 
@@ -1094,7 +1094,7 @@ namespace RENSATIX
                             }
 
                             // Insert des combinaisons
-                            var combinaison = Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetCombinaisonParShopifyId(variant.id);
+                            var combinaison = Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetCombinaisonParShopifyId(variant.id, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                             // A combination already linked to this variant's store id has only its
                             // child link, cost and price refreshed.
                             if (combinaison != null)

@@ -402,7 +402,7 @@ namespace RENSATIX
                     // The local stock is found through the store product id; a product with no
                     // link here is ignored.
                     var senligne = Singleton.GetInstance.GetDatabase2.GetStock
-                                .GetStockParShopifyId(connexion.MySqlCommande, product.id);
+                                .GetStockParShopifyId(connexion.MySqlCommande, product.id, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
 
                     if (senligne != null)
                     {
@@ -421,7 +421,7 @@ namespace RENSATIX
 
                                 foreach (var variant in product.variants)
                                 {
-                                    var combinaison = Singleton.GetInstance.GetDatabase2.GetProduit.GetCombinaisonParShopifyId(connexion.MySqlCommande, variant.id);
+                                    var combinaison = Singleton.GetInstance.GetDatabase2.GetProduit.GetCombinaisonParShopifyId(connexion.MySqlCommande, variant.id, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
 
                                     if (combinaison != null)
                                     {

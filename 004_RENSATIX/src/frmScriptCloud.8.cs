@@ -355,7 +355,7 @@ namespace RENSATIX
         {   
                 // Runs on a worker thread so the form stays responsive; HandleTask receives the
                 // task.
-                HandleTask(Task.Run(() => LogsImportationProduitACreerShopifyNonExistantDansRensatix()));
+                HandleTask(Task.Run(() => LogsImportationProduitACreerShopifyNonExistantDansRensatix(ShopifySync.Synchronisation.Boutique.boutiquePrincipal)));
         }
         private void btnImportationProduitShopify_Click(object sender, EventArgs e)
         {

@@ -154,7 +154,7 @@ namespace RENSATIX
 
                     // The stock row is the link between the store's product id and the local
                     // product. Products without one are ignored entirely.
-                    Entites.Stock stock = Singleton.GetInstance.GetDatabase.GetStock.GetStockParShopifyId(prod.id);
+                    Entites.Stock stock = Singleton.GetInstance.GetDatabase.GetStock.GetStockParShopifyId(prod.id, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                     if (stock == null)
                         continue;
                     Produit produitRensatix = Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParIdStck(stock.id);
@@ -184,7 +184,7 @@ namespace RENSATIX
                                 // An existing store id on the category is kept. The matched
                                 // collection's id is only filled in when none is set yet.
                                 if (!categRensatix.GetShopifyID().HasValue)
-                                    categRensatix.SetShopifyID(sc.id);
+                                    categRensatix.SetShopifyID(sc.id, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                                 break;
                             }
                         }
@@ -211,7 +211,7 @@ namespace RENSATIX
                                 if (categRensatix != null)
                                 {
                                     if (!categRensatix.GetShopifyID().HasValue)
-                                        categRensatix.SetShopifyID(prodCol.collection_id);
+                                        categRensatix.SetShopifyID(prodCol.collection_id, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                                     break;
                                 }
                             }
@@ -229,7 +229,7 @@ namespace RENSATIX
                         Entites.Categories categorieRensatix = Singleton.GetInstance.GetDatabase.GetCategorie.GetCategorieParId(categRensatix.CategorieID);
                         categorieRensatix.EnLigne = true;
 
-                        Poco.GraphQL.Collection proOrCustColl = GetCollectionGraphiQL((long)categRensatix.GetShopifyID(), serviceUpdate);
+                        Poco.GraphQL.Collection proOrCustColl = GetCollectionGraphiQL((long)categRensatix.GetShopifyID(), serviceUpdate, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                         // The collection's own SEO fields are in the primary language. The other
                         // language comes from the translation query with the keys meta_title and
                         // meta_description.
@@ -243,7 +243,7 @@ namespace RENSATIX
                                     categorieRensatix.ESEODescriptionFrancais = Convert.ToString(proOrCustColl.seo.description);
                             }
 
-                            Poco.GraphQL.Translation[] lstTrans = GetTranslationCollectionGraphiQl((long)categRensatix.GetShopifyID(), "en", serviceUpdate);
+                            Poco.GraphQL.Translation[] lstTrans = GetTranslationCollectionGraphiQl((long)categRensatix.GetShopifyID(), "en", serviceUpdate, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                             if (lstTrans != null)
                             {
                                 for (int j = 0; j < lstTrans.Length; j++)
@@ -265,7 +265,7 @@ namespace RENSATIX
                                     categorieRensatix.ESEODescriptionAnglais = Convert.ToString(proOrCustColl.seo.description);
                             }
 
-                            Poco.GraphQL.Translation[] lstTrans = GetTranslationCollectionGraphiQl((long)categRensatix.GetShopifyID(), "fr", serviceUpdate);
+                            Poco.GraphQL.Translation[] lstTrans = GetTranslationCollectionGraphiQl((long)categRensatix.GetShopifyID(), "fr", serviceUpdate, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                             if (lstTrans != null)
                             {
                                 for (int j = 0; j < lstTrans.Length; j++)
@@ -352,7 +352,7 @@ namespace RENSATIX
                     {
                         
 
-                        proOrCust = GetProduitGraphiQL( prod.id, serviceUpdate);
+                        proOrCust = GetProduitGraphiQL( prod.id, serviceUpdate, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                         Poco.GraphQL.Translation[] translatedFields = null;
 
                         
@@ -370,7 +370,7 @@ namespace RENSATIX
                                     seoDescriptionFr = Convert.ToString(proOrCust.seo.description);
                             }
 
-                            translatedFields = GetTranslationProductGraphiQl(prod.id, "en", serviceUpdate);
+                            translatedFields = GetTranslationProductGraphiQl(prod.id, "en", serviceUpdate, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                             if (translatedFields != null)
                             {
                                 for (int j = 0; j < translatedFields.Length; j++)
@@ -401,7 +401,7 @@ namespace RENSATIX
                                     seoDescriptionAn = Convert.ToString(proOrCust.seo.description);
                             }
 
-                            translatedFields = GetTranslationProductGraphiQl(prod.id, "fr", serviceUpdate);
+                            translatedFields = GetTranslationProductGraphiQl(prod.id, "fr", serviceUpdate, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                             if (translatedFields != null)
                             {
                                 for (int j = 0; j < translatedFields.Length; j++)
@@ -514,7 +514,7 @@ namespace RENSATIX
                             {
 
                                 namefr = prodOption.name;
-                                Poco.GraphQL.Translation[] translatedFields = GetTranslationOptionGraphiQl(prodOption.id, "en", serviceUpdate);
+                                Poco.GraphQL.Translation[] translatedFields = GetTranslationOptionGraphiQl(prodOption.id, "en", serviceUpdate, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
 
                                 if (translatedFields != null)
                                 {
@@ -529,7 +529,7 @@ namespace RENSATIX
                             else
                             {
                                 namean = prodOption.name;
-                                Poco.GraphQL.Translation[] translatedFields = GetTranslationOptionGraphiQl(prodOption.id, "fr", serviceUpdate);
+                                Poco.GraphQL.Translation[] translatedFields = GetTranslationOptionGraphiQl(prodOption.id, "fr", serviceUpdate, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
 
                                 if (translatedFields != null)
                                 {
@@ -593,7 +593,7 @@ namespace RENSATIX
 
                             // This is one GraphQL request per variant, plus one for its
                             // translations.
-                            Poco.GraphQL.Productvariant proOrCustVariant = GetProduitVariantGraphiQL(var.id, serviceUpdate, primaryLanguage.locale);
+                            Poco.GraphQL.Productvariant proOrCustVariant = GetProduitVariantGraphiQL(var.id, serviceUpdate, primaryLanguage.locale, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                             string title = proOrCustVariant.title;
                             Poco.GraphQL.Translation[] translatedFields = null;
 
@@ -601,14 +601,14 @@ namespace RENSATIX
                             if (primaryLanguage.locale == "fr")
                             {
                                 productTitleFrVariant = title;
-                                translatedFields = GetTranslationProductVariantGraphiQl(proOrCustVariant.id, "en", serviceUpdate);
+                                translatedFields = GetTranslationProductVariantGraphiQl(proOrCustVariant.id, "en", serviceUpdate, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                                 productTitleAnVariant = GetTranslatedOptionValue("title", translatedFields);
 
                             }
                             else
                             {
                                 productTitleAnVariant = title;
-                                translatedFields = GetTranslationProductVariantGraphiQl(proOrCustVariant.id, "fr", serviceUpdate);
+                                translatedFields = GetTranslationProductVariantGraphiQl(proOrCustVariant.id, "fr", serviceUpdate, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                                 productTitleFrVariant = GetTranslatedOptionValue("title", translatedFields);
                             }
 

@@ -104,7 +104,7 @@ namespace RENSATIX
                     }
 
                     // Produit déjà connecté (actif ou archivé) : rien à faire
-                    var stock = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetStock.GetStockParShopifyId(produit.id);
+                    var stock = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetStock.GetStockParShopifyId(produit.id, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                     if (stock == null)
                         stock = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetStock.GetStockParShopifyIdArchived(produit.id);
                     if (stock != null) continue;
@@ -143,7 +143,7 @@ namespace RENSATIX
                                 if (categorie != null)
                                 {
                                     if (!categorie.GetShopifyID().HasValue)
-                                        categorie.SetShopifyID(sc.id);
+                                        categorie.SetShopifyID(sc.id, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                                     break;
                                 }
                             }
@@ -171,7 +171,7 @@ namespace RENSATIX
                                         if (categorie != null)
                                         {
                                             if (!categorie.GetShopifyID().HasValue)
-                                                categorie.SetShopifyID(collect.collection_id);
+                                                categorie.SetShopifyID(collect.collection_id, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                                             break;
                                         }
                                     }
@@ -195,7 +195,7 @@ namespace RENSATIX
                                     if (categorie != null)
                                     {
                                         if (!categorie.GetShopifyID().HasValue)
-                                            categorie.SetShopifyID(sc.id);
+                                            categorie.SetShopifyID(sc.id, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                                         break;
                                     }
                                 }
@@ -300,7 +300,7 @@ namespace RENSATIX
                             // ── Variant enfant : lookup via ProduitOptionCombinaison ─
                             if (string.IsNullOrWhiteSpace(variant.sku)) continue;
 
-                            var combinaison = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetCombinaisonParShopifyId(variant.id);
+                            var combinaison = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetCombinaisonParShopifyId(variant.id, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                             if (combinaison == null || !combinaison.IdProduit.HasValue || combinaison.IdProduit.Value <= 0) continue;
 
                             RENSATIX.Entites.Produit produitRensatix = lstProduitRensatix.Find(p => p.id == combinaison.IdProduit.Value);
@@ -314,7 +314,7 @@ namespace RENSATIX
                         else
                         {
                             // ── Produit-parent : lookup via le stock en ligne ───────
-                            var infoStock = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetStock.GetParametreEnLigneParShopifyId(produit.id);
+                            var infoStock = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetStock.GetParametreEnLigneParShopifyId(produit.id, ShopifySync.Synchronisation.Boutique.boutiquePrincipal);
                             if (infoStock == null) continue;
 
                             var produitRensatix = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParIdStck(infoStock.IdStock, null, null, 0, null, null);

@@ -765,12 +765,12 @@ namespace RENSATIX
                 }
                 catch (Exception)
                 {
-                    string strMsg;
+                    string strMsgErreur;
                     if (Langue.IsAnglais())
-                        strMsg = ("An error has occurred");
+                        strMsgErreur = ("An error has occurred");
                     else
-                        strMsg = ("Une erreur s'est produite");
-                    MessageBox.Show(strMsg, Langue.IsAnglais() ? "Error" : "Erreur");
+                        strMsgErreur = ("Une erreur s'est produite");
+                    MessageBox.Show(strMsgErreur, Langue.IsAnglais() ? "Error" : "Erreur");
                 }
 
                 #endregion

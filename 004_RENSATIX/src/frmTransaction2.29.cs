@@ -153,7 +153,7 @@ namespace RENSATIX
             if (transactionEnCours.NbrePorte.HasValue)
                 txtNbrePorte.Text = transactionEnCours.NbrePorte.Value.ToString("N0");
             if (transactionEnCours.NumeroAutorisationTelnoTor != null)
-                txtAutorisationDecoSurfaces.Text = transactionEnCours.NumeroAutorisationTelnoTor;
+                txtAutorisationTelnoTor.Text = transactionEnCours.NumeroAutorisationTelnoTor;
 
             if (transactionEnCours.Avisera == true)
                 qitmAvisera.Checked = true;
@@ -314,12 +314,12 @@ namespace RENSATIX
                     if(bannierePersonnalise != null && bannierePersonnalise.FormatUtiliser == RENSATIX.Entites.Parametre.Banniere.Format.personnalise && bannierePersonnalise.FormatPersonnaliserUtiliser == RENSATIX.Entites.Parametre.Banniere.FormatPersonnaliser.telnotor)
                     {
                         label22.Visible = true;
-                        txtAutorisationDecoSurfaces.Visible = true;
+                        txtAutorisationTelnoTor.Visible = true;
                     }
                     else
                     {
                         label22.Visible = false;
-                        txtAutorisationDecoSurfaces.Visible = false;
+                        txtAutorisationTelnoTor.Visible = false;
                     }
                         
 
@@ -328,14 +328,14 @@ namespace RENSATIX
                 {
                     lblBanniere.ResetText();
                     label22.Visible = false;
-                    txtAutorisationDecoSurfaces.Visible = false;
+                    txtAutorisationTelnoTor.Visible = false;
                 }
             }
             else
             {
                 lblBanniere.ResetText();
                 label22.Visible = false;
-                txtAutorisationDecoSurfaces.Visible = false;
+                txtAutorisationTelnoTor.Visible = false;
             }
 
             //FacturerA

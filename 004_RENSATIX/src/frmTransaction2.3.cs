@@ -97,7 +97,7 @@ namespace RENSATIX
             var eControle = new EvenementControle(this);
             eControle.ActiverEntree(new Control[]
             {txtReference, txtClient, txtVendeur, dtpDateTransac.txtDate, dtpDateRequise.txtDate, txtProduit, txtDescription, txtQte, txtCout, txtPrix, txtEscompte, txtNote, txtFournisseur, cmbTypeVente, txtExpediePar, txtExpedieA1, txtExpedieA2, txtExpedieA3, txtExpedieA4, txtCommandeClient, txtProjet, txtNoteFacture, cmbSuccursale, txtTitreNote, dtpDatePaiement.txtDate, txtMontantPaiement, cmbModePaiement, txtReferenceTransacAssoc, cmbUM, txtPieces, txtNbrePorte,
-                txtRetenueFacture, txtAppelService, cmbDivisions, txtAutorisationDecoSurfaces, dtpDateExpedition.txtDate, cmbStatutCommande, txtUsagerRedirection, txtReferencement, chkPaiementMoto});
+                txtRetenueFacture, txtAppelService, cmbDivisions, txtAutorisationTelnoTor, dtpDateExpedition.txtDate, cmbStatutCommande, txtUsagerRedirection, txtReferencement, chkPaiementMoto});
 
             // Quand la transaction est modifié
             dtpDateTransac.DateValide += dtpDateTransac_DateValide;
@@ -117,7 +117,7 @@ namespace RENSATIX
             txtProjet.TextChanged += Modified;
             txtCommandeClient.TextChanged += Modified;
             txtNoteFacture.TextChanged += Modified;
-            txtAutorisationDecoSurfaces.TextChanged += Modified;
+            txtAutorisationTelnoTor.TextChanged += Modified;
             txtReferencement.TextChanged += Modified;
             txtUsagerRedirection.TextChanged += Modified;
 

@@ -108,7 +108,7 @@ namespace RENSATIX
                 txtExpedieA2, txtExpedieA3, txtExpedieA4, txtCommandeClient, txtProjet, txtNoteFacture,
                 cmbSuccursale, txtTitreNote, dtpDatePaiement.txtDate, txtMontantPaiement, cmbModePaiement,
                 txtReferenceTransacAssoc, cmbUM, txtPieces, txtNbrePorte, txtRetenueFacture, txtAppelService,
-                cmbDivisions, txtAutorisationDecoSurfaces, dtpDateExpedition.txtDate, cmbStatutCommande,
+                cmbDivisions, txtAutorisationTelnoTor, dtpDateExpedition.txtDate, cmbStatutCommande,
                 txtUsagerRedirection, txtReferencement,chkPaiementMoto});
 
             // dtpDateTransac_DateValide is attached before Modified, so it runs first when the
@@ -126,7 +126,7 @@ namespace RENSATIX
             txtProjet.TextChanged += new EventHandler(Modified);
             txtCommandeClient.TextChanged += new EventHandler(Modified);
             txtNoteFacture.TextChanged += new EventHandler(Modified);
-            txtAutorisationDecoSurfaces.TextChanged += new EventHandler(Modified);
+            txtAutorisationTelnoTor.TextChanged += new EventHandler(Modified);
             txtReferencement.TextChanged += new EventHandler(Modified);
             txtUsagerRedirection.TextChanged += new EventHandler(Modified);
 
@@ -520,9 +520,7 @@ namespace RENSATIX
         private Qios.DevSuite.Components.QToolItem qitmRappel;
         private System.Windows.Forms.Button btnSoumissionExtra;
         private System.Windows.Forms.Button btnStoreToile;
-#endif
-        private System.Windows.Forms.TextBox txtAutorisationDecoSurfaces;
-#if false // déjà déclaré dans frmTransaction2.cs
+        private System.Windows.Forms.TextBox txtAutorisationTelnoTor;
         private Qios.DevSuite.Components.QMenuItem qitmLivraisonAuto;
         private Qios.DevSuite.Components.QMenuItem qitmConfirmerCommande;
         private RENSATIX.Flickering.CustomPanel pnlStatutCommande;

@@ -178,7 +178,7 @@ namespace RENSATIX
                 // to the branch it already sits in.
                 if (dtl.IgnorerLaReserve == false)
                 {
-                    var lstPriorite = Singleton.GetInstance.GetDatabase.GetPriorite.GetPrioriteParIdLigneTransac(dtl.IdLigneTransaction);
+                    var lstPriorite = Singleton.GetInstance.GetDatabase.GetPriorite.GetPrioriteParIdLigneTransac(dtl.IdLigneTransaction, null);
                     quantite = lstPriorite.FindAll(p => p.IdSuccursale != Convert.ToInt32(cmbSuccursaleCible.SelectedValue)).Sum(p => p.Quantite);
                 }
                 else

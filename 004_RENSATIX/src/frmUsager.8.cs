@@ -151,7 +151,7 @@ namespace RENSATIX
                 case 1:
                     // The percentage is shown as "F" plus a percent sign, for example 12.5 becomes
                     // "12.50%". CellBeginEdit strips it back to a plain number for editing.
-                    float val = (float)Methodes.Methodes.champDouble(dgvExceptionCat.Rows[e.RowIndex].Cells[1].Value);
+                    float val = (float)Methodes.champDouble(dgvExceptionCat.Rows[e.RowIndex].Cells[1].Value);
                     dgvExceptionCat.Rows[e.RowIndex].Cells[1].Value = val.ToString("F") + "%";
                     break;
             }
@@ -165,7 +165,7 @@ namespace RENSATIX
                 case 1:
                     // While the cell is edited it shows the bare number. champDouble parses the
                     // "%"-suffixed display text back into a number.
-                    dgvExceptionCat.Rows[e.RowIndex].Cells[1].Value = Methodes.Methodes.champDouble(dgvExceptionCat.Rows[e.RowIndex].Cells[1].Value).ToString();
+                    dgvExceptionCat.Rows[e.RowIndex].Cells[1].Value = Methodes.champDouble(dgvExceptionCat.Rows[e.RowIndex].Cells[1].Value).ToString();
                     break;
             }
         }
@@ -387,7 +387,7 @@ namespace RENSATIX
             }
 
             //lorque on coche le groupe notif facturation et qu'il est désactivé dans les paramètres on active le paramètre
-            if (Convert.ToInt32(drv.Row.ItemArray[0]) == (int)Parametre.GroupeNotifications.Facture && e.NewValue == CheckState.Checked)
+            if (Convert.ToInt32(drv.Row.ItemArray[0]) == (int)Entites.Notification.GroupNotification.responsableFacturation && e.NewValue == CheckState.Checked)
             {
                 if(!Parametre.IsGroupeNotifFacturationActiver())
                 {
@@ -532,7 +532,7 @@ namespace RENSATIX
             if (e.ColumnIndex == 3)
             {
                 //Pour ne positionner un maximum de 100%
-                double valeurInitiale = Methodes.Methodes.champDouble(dgvEquipe.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
+                double valeurInitiale = Methodes.champDouble(dgvEquipe.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
              
                 //FIXER/CONTROLER LE PLAFOND
                 if (valeurInitiale > 100 || valeurInitiale < 0)
@@ -544,7 +544,7 @@ namespace RENSATIX
                 double laSommeDesUtres = 0;
                 for (int i = 0; i < dgvEquipe.Rows.Count; i++)
                 {
-                    laSommeDesUtres += Methodes.Methodes.champDouble(dgvEquipe.Rows[i].Cells[e.ColumnIndex].Value);
+                    laSommeDesUtres += Methodes.champDouble(dgvEquipe.Rows[i].Cells[e.ColumnIndex].Value);
                 }
                 // The loop sums every row, the edited one included. Subtracting the new value
                 // leaves the total of the other rows.
@@ -682,7 +682,7 @@ namespace RENSATIX
         private void txtEscMaximal_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
 
-            float valeur = Methodes.Methodes.champFloat(txtEscMaximal.Text);
+            float valeur = Methodes.champFloat(txtEscMaximal.Text);
 
             if (valeur < 0) valeur = 0;
 

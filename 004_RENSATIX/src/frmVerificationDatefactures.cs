@@ -161,7 +161,7 @@ namespace RENSATIX
                 }
                 // The change is logged before the date is updated, with the invoice's own branch
                 // and the current user.
-                Entete e = new Entete(DateTime.Now, fact.IdTransaction, Usager.Id, ActionPosee.changementDateFacture, t.IdSuccursale, false, null, null);
+                Entete e = new Entete(DateTime.Now, fact.IdTransaction, Auth.Usager.Id, ActionPosee.changementDateFacture, t.IdSuccursale, false, null, null);
                 e.Insert();
                 fact.UpdateDate(dernierJour.Date);
             }

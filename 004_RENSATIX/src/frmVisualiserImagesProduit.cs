@@ -1018,7 +1018,7 @@ namespace RENSATIX
                     if (MessageBox.Show(message, "Attention",
                     MessageBoxButtons.YesNo).Equals(DialogResult.Yes))
                     {
-                        var frmDescription = new frmDescription(string.Empty, frmDescription.Action.saisieAltText);
+                        var frmDescription = new frmDescription(string.Empty, RENSATIX.frmDescription.Action.saisieAltText);
                         frmDescription.ShowDialog();
                         alt_text = frmDescription.NouvelleDescription;
                     }
@@ -1111,7 +1111,7 @@ namespace RENSATIX
 
             if (image != null)
             {
-                var frmDescription = new frmDescription(image.AltText, frmDescription.Action.saisieAltText);
+                var frmDescription = new frmDescription(image.AltText, RENSATIX.frmDescription.Action.saisieAltText);
                 frmDescription.ShowDialog();
 
                 // A null description leaves the alt text unchanged. The list is still reloaded.

@@ -84,6 +84,23 @@ namespace ControlesRensatix
 
         public bool CalendrierOuvert { get; set; }
 
+        /// <summary>
+        /// Première et dernière années que le calendrier propose.
+        /// </summary>
+        public int AnneeMini
+        {
+            get { return Calendrier.MinDate.Year; }
+            set { Calendrier.MinDate = new DateTime(value, 1, 1); }
+        }
+
+        public int AnneeMaxi
+        {
+            get { return Calendrier.MaxDate.Year; }
+            set { Calendrier.MaxDate = new DateTime(value, 12, 31); }
+        }
+
+        public string AppearanceKey { get; set; }
+
         #endregion
         
         #region Evenements personnels

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Transaction = ShopifySync.Poco.GraphQL.Transaction;
+using static RENSATIX.Comptabilite.Fournisseur.Paiement;
 
 namespace RENSATIX.Comptabilite
 {

@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using static RENSATIX.Comptabilite.EcritureComptable.Detail;
 using static RENSATIX.Entites.Parametre;
+using static RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client.InscriptionClient;
 
 namespace RENSATIX.Comptabilite
 {

@@ -7,6 +7,7 @@ using static RENSATIX.Entites.GetDatabase2;
 using static RENSATIX.Entites.Paiement;
 using static RENSATIX.Entites.Transaction;
 using static RENSATIX.Entites.Transaction.Paiement;
+using static RENSATIX.Comptabilite.Client;
 
 namespace RENSATIX.Comptabilite
 {

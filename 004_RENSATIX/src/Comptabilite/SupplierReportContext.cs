@@ -3,6 +3,7 @@ using System.Linq;
 using MySqlConnector;
 using WELMEVEX;
 using RENSATIX.Entites;
+using static RENSATIX.Comptabilite.Fournisseur.FactureFournisseur;
 
 namespace RENSATIX.Comptabilite
 {

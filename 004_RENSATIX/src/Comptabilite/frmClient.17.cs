@@ -24,6 +24,7 @@ using System.Web;
 using static RENSATIX.Entites.Usager;
 using DevExpress.XtraRichEdit.Import.OpenXml;
 using System.Diagnostics.Eventing.Reader;
+using static RENSATIX.Comptabilite.Client;
 
 
 namespace RENSATIX.Comptabilite

@@ -17,6 +17,7 @@ using System.Net.Mail;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using static RENSATIX.Entites.Parametre;
+using static RENSATIX.Comptabilite.Client.Activite;
 
 namespace RENSATIX.Comptabilite
 {

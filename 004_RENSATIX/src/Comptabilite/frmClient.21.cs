@@ -34,6 +34,7 @@ using DevExpress.XtraEditors.Repository;
 using Compte = RENSATIX.Entites.Compte;
 using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraEditors.Mask;
+using static RENSATIX.Comptabilite.Client;
 
 namespace RENSATIX.Comptabilite
 {

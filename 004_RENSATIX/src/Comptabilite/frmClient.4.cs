@@ -36,6 +36,7 @@ using CheckBox = System.Windows.Forms.CheckBox;
 using Label = System.Windows.Forms.Label;
 using Regex = System.Text.RegularExpressions.Regex;
 using Timer = System.Windows.Forms.Timer;
+using static RENSATIX.Comptabilite.Client;
 
 namespace RENSATIX.Comptabilite
 {

@@ -24,6 +24,7 @@ using static RENSATIX.CRM.ParametreCrm;
 using System.Web.Http.Results;
 using DevExpress.XtraPrintingLinks;
 using DevExpress.Xpo.DB;
+using static RENSATIX.Comptabilite.Client;
 
 namespace RENSATIX.Comptabilite
 {

@@ -9,6 +9,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Activite = RENSATIX.Comptabilite.Client.Activite;
+using static RENSATIX.Comptabilite.Client;
 
 namespace RENSATIX.Comptabilite
 {

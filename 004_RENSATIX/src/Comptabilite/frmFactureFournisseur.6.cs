@@ -8,6 +8,7 @@ using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.CustomCtrl;
 using RENSATIX.Entites;
+using static RENSATIX.Comptabilite.Fournisseur.FactureFournisseur;
 
 namespace RENSATIX.Comptabilite
 {

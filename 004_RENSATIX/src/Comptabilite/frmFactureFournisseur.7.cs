@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
+using static RENSATIX.Comptabilite.Fournisseur;
+using static RENSATIX.Comptabilite.Fournisseur.FactureFournisseur;
 
 namespace RENSATIX.Comptabilite
 {

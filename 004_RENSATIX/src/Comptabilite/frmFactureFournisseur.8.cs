@@ -13,6 +13,8 @@ using static RENSATIX.Entites.Parametre.Comptabilite;
 using RENSATIX.Comptabilite.XtraRapportFournisseur;
 using static RENSATIX.Entites.Parametre;
 using RENSATIX.Rapports;
+using static RENSATIX.Comptabilite.Fournisseur;
+using static RENSATIX.Comptabilite.Fournisseur.FactureFournisseur;
 
 namespace RENSATIX.Comptabilite
 {

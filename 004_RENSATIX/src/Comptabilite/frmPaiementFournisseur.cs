@@ -15,6 +15,7 @@ using RENSATIX.Properties;
 using Stream = System.IO.Stream;
 using Paiement = RENSATIX.Comptabilite.Fournisseur.Paiement;
 using FactureFournisseur = RENSATIX.Comptabilite.Fournisseur.FactureFournisseur;
+using static RENSATIX.Comptabilite.Fournisseur;
 
 #endregion
 

@@ -16,6 +16,8 @@ using System.Collections;
 using DevExpress.Office.Utils;
 using DevExpress.XtraReports.Parameters;
 using ControlesRensatix;
+using static RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client.RapportClient;
 
 namespace RENSATIX.Comptabilite
 {

@@ -10,6 +10,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using Usager = RENSATIX.Entites.Parametre.Comptabilite.Usager;
+using static RENSATIX.Comptabilite.Fournisseur;
 
 namespace RENSATIX.Comptabilite
 {

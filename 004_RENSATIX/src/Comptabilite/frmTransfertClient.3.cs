@@ -10,6 +10,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using static RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client.TransfertClient;
+using static RENSATIX.Comptabilite.EcritureComptable;
 namespace RENSATIX.Comptabilite
 {
     public partial class frmTransfertClient : QRibbonForm

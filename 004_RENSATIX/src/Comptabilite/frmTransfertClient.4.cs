@@ -7,6 +7,8 @@ using static RENSATIX.Entites.Parametre.Comptabilite;
 using static RENSATIX.Entites.Transaction;
 using Usager = RENSATIX.Entites.Parametre.Comptabilite.Usager;
 using Facture = RENSATIX.Entites.Transaction.Facture;
+using static RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client.TransfertClient;
 
 namespace RENSATIX.Comptabilite {
     public partial class frmTransfertClient : Qios.DevSuite.Components.Ribbon.QRibbonForm {

@@ -5,6 +5,8 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using static RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client.TransfertClient;
 
 namespace RENSATIX.Comptabilite
 {

@@ -18,6 +18,9 @@ using System.Net.Http.Headers;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using static RENSATIX.Entites.Parametre.Comptabilite.Usager;
+using static RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client.TransfertClient;
+using static RENSATIX.Comptabilite.Client.InscriptionClient;
 
 namespace RENSATIX.Comptabilite
 {

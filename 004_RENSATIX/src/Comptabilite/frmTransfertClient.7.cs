@@ -12,6 +12,7 @@ using System.Linq;
 using System.Security.Policy;
 using System.Windows.Forms;
 using Notification = RENSATIX.Entites.Notification;
+using static RENSATIX.Comptabilite.Client.TransfertClient;
 
 namespace RENSATIX.Comptabilite
 {

@@ -12,6 +12,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Usager = RENSATIX.Entites.Parametre.Comptabilite.Usager;
+using static RENSATIX.Comptabilite.Client.TransfertClient;
 
 namespace RENSATIX.Comptabilite
 {

@@ -7,6 +7,9 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Usager = RENSATIX.Entites.Parametre.Comptabilite.Usager;
+using static RENSATIX.Comptabilite.Client;
+using static RENSATIX.Comptabilite.Client.TransfertClient;
+using TTransfertClient = RENSATIX.Comptabilite.Client.TransfertClient;
 namespace RENSATIX.Comptabilite
 {
     partial class frmTransfertClient

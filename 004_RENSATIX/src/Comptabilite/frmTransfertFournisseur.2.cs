@@ -11,6 +11,7 @@ using RENSATIX.Entites;
 using MySqlConnector;
 using static RENSATIX.Entites.Parametre.Comptabilite;
 using Usager = RENSATIX.Entites.Parametre.Comptabilite.Usager;
+using ListeFournisseur = RENSATIX.Comptabilite.Fournisseur.Transfert;
 
 namespace RENSATIX.Comptabilite
 {

@@ -15,6 +15,11 @@ using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
 using RENSATIX.CustomCtrl;
+using static RENSATIX.Comptabilite.Fournisseur;
+using static RENSATIX.Comptabilite.Fournisseur.Transfert;
+using static RENSATIX.Comptabilite.Fournisseur.FactureFournisseur;
+using static RENSATIX.Comptabilite.Fournisseur.Paiement;
+using static RENSATIX.Comptabilite.Fournisseur.Transfert.Inscription;
 
 namespace RENSATIX.Comptabilite
 {

@@ -35,7 +35,7 @@ namespace RENSATIX.Entites
                     string motscles, bool seulementNonLivres, bool affichertout, int typehoraire, string motsclesproduit, string numeroLivraison, String database = null, String address = null)
             {
 
-                using (var oConnexion = new Connexion(selectedDatabase: database, selectedAdress: address))
+                using (var oConnexion = new Connexion(database: database, address: address))
                 {
                     MySqlCommand cmd = oConnexion.MySqlCommande;
                     if (idSucc > 0)

@@ -15,7 +15,7 @@ namespace RENSATIX.Entites
             /// inventory items costed at their latest invoice, and return invoices. The outer
             /// select sorts the combined rows by supplier name, then date.
             /// </summary>
-            public List<Facture> GetLstFacturesDeMaterielParTransactionEnDateDu(int idTransaction, DateTime dateDu)
+            public List<Comptabilite.Fournisseur.Transfert.Facture> GetLstFacturesDeMaterielParTransactionEnDateDu(int idTransaction, DateTime dateDu)
             {
                 using (Connexion connect = new Connexion(true))
                 {
@@ -44,20 +44,20 @@ namespace RENSATIX.Entites
 
                     cmd.Connection.Open();
                     MySqlConnector.MySqlDataReader reader = cmd.ExecuteReader();
-                    List<Facture> lst = new List<Facture>();
+                    List<Comptabilite.Fournisseur.Transfert.Facture> lst = new List<Comptabilite.Fournisseur.Transfert.Facture>();
                     // Every branch returns the same 16 columns in the same order, because UNION
                     // ALL needs matching columns and the reader below reads them by position. Esc,
                     // Tps and Tvq are always 0.00 here, so the IsDBNull checks never skip them for
                     // this query.
                     while (reader.Read())
                     {
-                        Facture facture = new Facture(reader.GetInt32(0));
+                        Comptabilite.Fournisseur.Transfert.Facture facture = new Comptabilite.Fournisseur.Transfert.Facture(reader.GetInt32(0));
                         facture.IdPayable = reader.GetInt32(1);
                         facture.Payable = reader.GetString(2);
                         // The type column is read as a 16-bit integer and cast straight to the
                         // enum, so a value with no matching enum member still gets through
                         // unchecked.
-                        facture.TypeFacture = (FactureFournisseur.Type)reader.GetInt16(3);
+                        facture.TypeFacture = (Comptabilite.Fournisseur.FactureFournisseur.Type)reader.GetInt16(3);
                         facture.Numero = reader.GetString(4);
                         facture.Date = reader.GetDateTime(5);
                         // Ref is never null in the three purchase blocks because of
@@ -94,7 +94,7 @@ namespace RENSATIX.Entites
             /// straight at a line of the transaction. ST is the sum of the amounts paid on those
             /// lines for each invoice.
             /// </summary>
-            public List<Facture> GetLstFacturesDInstallationParTransactionEnDateDu(int idTransaction, DateTime dateDu)
+            public List<Comptabilite.Fournisseur.Transfert.Facture> GetLstFacturesDInstallationParTransactionEnDateDu(int idTransaction, DateTime dateDu)
             {
                 using (Connexion connect = new Connexion(true))
                 {
@@ -107,13 +107,13 @@ namespace RENSATIX.Entites
 
                     cmd.Connection.Open();
                     MySqlConnector.MySqlDataReader reader = cmd.ExecuteReader();
-                    List<Facture> lst = new List<Facture>();
+                    List<Comptabilite.Fournisseur.Transfert.Facture> lst = new List<Comptabilite.Fournisseur.Transfert.Facture>();
                     while (reader.Read())
                     {
-                        Facture facture = new Facture(reader.GetInt32(0));
+                        Comptabilite.Fournisseur.Transfert.Facture facture = new Comptabilite.Fournisseur.Transfert.Facture(reader.GetInt32(0));
                         facture.IdPayable = reader.GetInt32(1);
                         facture.Payable = reader.GetString(2);
-                        facture.TypeFacture = (FactureFournisseur.Type)reader.GetInt16(3);
+                        facture.TypeFacture = (Comptabilite.Fournisseur.FactureFournisseur.Type)reader.GetInt16(3);
                         facture.Numero = reader.GetString(4);
                         facture.Date = reader.GetDateTime(5);
                         facture.Reference = reader.GetString(6);
@@ -140,7 +140,7 @@ namespace RENSATIX.Entites
             /// database or server through the database and address arguments. When both are null,
             /// they go to Connexion as null.
             /// </summary>
-            public List<Facture> GetLstFacturesAutreParTransactionEnDateDu(int idTransaction, DateTime dateDu, string database = null, string address = null)
+            public List<Comptabilite.Fournisseur.Transfert.Facture> GetLstFacturesAutreParTransactionEnDateDu(int idTransaction, DateTime dateDu, string database = null, string address = null)
             {
                 using (Connexion connect = new Connexion(database, address, true, 0, null, null))
                 {
@@ -156,13 +156,13 @@ namespace RENSATIX.Entites
 
                     cmd.Connection.Open();
                     MySqlConnector.MySqlDataReader reader = cmd.ExecuteReader();
-                    List<Facture> lst = new List<Facture>();
+                    List<Comptabilite.Fournisseur.Transfert.Facture> lst = new List<Comptabilite.Fournisseur.Transfert.Facture>();
                     while (reader.Read())
                     {
-                        Facture facture = new Facture(reader.GetInt32(0));
+                        Comptabilite.Fournisseur.Transfert.Facture facture = new Comptabilite.Fournisseur.Transfert.Facture(reader.GetInt32(0));
                         facture.IdPayable = reader.GetInt32(1);
                         facture.Payable = reader.GetString(2);
-                        facture.TypeFacture = (FactureFournisseur.Type)reader.GetInt16(3);
+                        facture.TypeFacture = (Comptabilite.Fournisseur.FactureFournisseur.Type)reader.GetInt16(3);
                         facture.Numero = reader.GetString(4);
                         facture.Date = reader.GetDateTime(5);
                         // Here the reference is read as an integer and turned into text. If

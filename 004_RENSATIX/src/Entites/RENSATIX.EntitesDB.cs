@@ -1,4 +1,3 @@
-using ByteSize;
 using MySqlConnector;
 using RENSATIX.Entites;
 using System;

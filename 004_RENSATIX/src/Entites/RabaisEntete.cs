@@ -151,7 +151,7 @@ namespace RENSATIX.Entites
         /// </summary>
         public static void UpdateNumClient(string vieux, string nouveau, string database = null, string address = null)
         {
-            using (var connexion = new Connexion(database: database, adresseDb: address))
+            using (var connexion = new Connexion(database: database, address: address))
             {
                 var commands = connexion.MySqlCommande;
 

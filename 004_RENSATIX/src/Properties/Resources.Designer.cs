@@ -467,6 +467,13 @@ namespace RENSATIX.Properties {
             }
         }
         
+        internal static global::System.Drawing.Bitmap _1309906615_test_fail_16 {
+            get {
+                object obj = ResourceManager.GetObject("_1309906615_test_fail_16", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
         internal static global::System.Drawing.Bitmap delete {
             get {
                 object obj = ResourceManager.GetObject("delete", resourceCulture);

@@ -348,7 +348,7 @@ namespace RENSATIX.Impression.Client
             // The grouping and sorting that follow expect a list.
             List<Livraison> lstLivraison = null;
             //Ajout des messages
-            using (IDbConnection dbConnection = new MySqlConnection(Tools.Util.GetConnectionString()))
+            using (IDbConnection dbConnection = new MySqlConnection(Util.GetConnectionString()))
             {
                 DynamicParameters parameters = new DynamicParameters();
                 // The SQL parameter depends on the caller. Deliveries and work orders are keyed on

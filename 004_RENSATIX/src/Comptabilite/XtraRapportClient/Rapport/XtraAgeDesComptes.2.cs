@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using static RENSATIX.Comptabilite.Client;
 
 namespace RENSATIX.Comptabilite.XtraRapportClient.Rapport
 {

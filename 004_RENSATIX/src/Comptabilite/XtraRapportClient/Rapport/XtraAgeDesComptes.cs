@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
+using static RENSATIX.Comptabilite.Client.RapportClient;
 
 namespace RENSATIX.Comptabilite.XtraRapportClient.Rapport
 {
