@@ -378,7 +378,7 @@ namespace RENSATIX
             {
                 // The internal type is skipped here because internal catalogues get their own menu
                 // entries further down, keyed by company database rather than by supplier type.
-                if (type == CatalogueFournisseur.FournisseurType.indefini || type == CatalogueFournisseur.FournisseurType.interne) continue;
+                if (type == CatalogueFournisseur.FournisseurType.aucun || type == CatalogueFournisseur.FournisseurType.interne) continue;
                 if (Singleton.GetInstance.GetModuleDistributeurActif && !CatalogueFournisseur.FournisseurPourNosDistributeurs(type)) continue; // On ne montre pas les catalogue qui sont pas une de nos banniere si le module distributeur est actif
                 
                 bool lienFournisseurLumen = CatalogueFournisseur.FournisseurLumen(type);

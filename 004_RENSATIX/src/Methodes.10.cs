@@ -226,7 +226,7 @@ namespace RENSATIX
                             prix = 0;
                     }
 
-                    else if (listeRabaisClient.Count(c => c.TypePrix != TypeDePrix.aucun) > 0)
+                    else if (listeRabaisClient.Count(c => c.TypePrix != TypeDePrix.na) > 0)
                     {
                         // Only the price levels named by some agreement are filled in. Unfilled or
                         // zero levels are ignored, and the lowest remaining price wins.
@@ -288,7 +288,7 @@ namespace RENSATIX
                             else
                                 prix = 0;
                         }
-                        else if (listeRabaisClientCategorie.Count(c => c.TypePrix != TypeDePrix.aucun) > 0)
+                        else if (listeRabaisClientCategorie.Count(c => c.TypePrix != TypeDePrix.na) > 0)
                         {
                             decimal[] arrayPrix = new decimal[3];
                             if (listeRabaisClientCategorie.Count(c => c.TypePrix == TypeDePrix.prix1) > 0)

@@ -57,7 +57,7 @@ namespace RENSATIX
                 listeDetails.Add(MobileRensatix.Models.FactureDetailDto.FromDetail(commande, d, param, transaction, client_de_transaction, ententes_produit, ententes_categorie, impQte, moduleDistributeurActif));
 
             //Template
-            List<Comptabilite.Template> templates = GetDb.GetTemplate.GetLstTemplatesParType(commande, Comptabilite.Template.Type.impressionTransaction);
+            List<Comptabilite.Template> templates = GetDb.GetTemplate.GetLstTemplatesParType(commande, Comptabilite.Template.Type.impressionTransaction, 0);
             // Template lookup order: the paper-only template when impPapier is set, then the
             // template marked default, then the standard .repx shipped in the params folder.
             Comptabilite.Template template = null;
@@ -79,7 +79,7 @@ namespace RENSATIX
                     xtra_template.SaveLayoutToXml(stream);
                     // Id 0 marks this template as built in memory. It is never fetched through
                     // GetBlob, since its bytes are already set.
-                    template = new Comptabilite.Template(0, "TemplateFactureStandard", "", Comptabilite.Template.Type.impressionTransaction, Comptabilite.Template.AffichageParDefault.defaut, Parametre.Langue.francais, stream.ToArray());
+                    template = new Comptabilite.Template(0, "TemplateFactureStandard", "", Comptabilite.Template.Type.impressionTransaction, Comptabilite.Template.AffichageParDefault.defaut, Parametre.Langue.francais, stream.ToArray(), null);
                 }
             }
             else
@@ -939,7 +939,7 @@ namespace RENSATIX
                                     return;
                                 crnt_cell.ForeColor = System.Drawing.Color.Black;
                                 crnt_cell.BackColor = System.Drawing.Color.White;
-                                if (!impSeulementGroupe && (dta.TypeLigne == Entites.Transaction.Detail.TypeDeLigne.groupe || dta.TypeLigne == Entites.Transaction.Detail.TypeDeLigne.totalGroupe))
+                                if (!impSeulementGroupe && (dta.TypeLigne == Entites.Transaction.Detail.TypeDeLigne.titreGroupe || dta.TypeLigne == Entites.Transaction.Detail.TypeDeLigne.totalGroupe))
                                 {
                                     crnt_cell.BackColor = System.Drawing.Color.Yellow;
                                 }
@@ -962,7 +962,7 @@ namespace RENSATIX
                                     e.Value = null;
                                 // Any row that is not a group row or a group-total row keeps its
                                 // values.
-                                if (dta.TypeLigne != Entites.Transaction.Detail.TypeDeLigne.groupe  && dta.TypeLigne != Entites.Transaction.Detail.TypeDeLigne.totalGroupe)
+                                if (dta.TypeLigne != Entites.Transaction.Detail.TypeDeLigne.titreGroupe  && dta.TypeLigne != Entites.Transaction.Detail.TypeDeLigne.totalGroupe)
                                     return;
                                 if (dta.TypeLigne == Entites.Transaction.Detail.TypeDeLigne.totalGroupe && e.Binding.DataMember == "Total")
                                 {

@@ -546,9 +546,9 @@ namespace RENSATIX
             // With quantity control, bundle details are scaled from the old total to the new one;
             // otherwise only when the category is not inverse-calculated and both unit counts are
             // positive.
-            if (produit.ControleQuantite != Produit.ControlQuantite.aucun)
+            if (produit.ControleQuantite != Produit.ControleDeLaQuantite.aucun)
                 Singleton.GetInstance.GetDatabase.GetEnsembleProduit.UpdateQteEnsembleProduitDetailParIdProduit(produit.id, nouveauContenantTotal, vieuxContenantTotal, null, null);
-            else if (categ != null && categ.CalculQuantite != Categories.CalculQte.inverse && stck.NbreUnite > 0 && vieuxNbreUnites > 0)// pas de déduction inverse
+            else if (categ != null && categ.CalculQuantite != Categories.CalculDeLaQuantite.inverse && stck.NbreUnite > 0 && vieuxNbreUnites > 0)// pas de déduction inverse
             {
                 decimal vieuxQteUnitaireProduit;
                 decimal nouveauQteUnitaireProduit;

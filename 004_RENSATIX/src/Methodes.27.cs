@@ -54,7 +54,7 @@ namespace RENSATIX
                 Usager.Environnement environnement = Singleton.GetInstance.GetDatabase.GetUsager.GetEnvironnementParUsager(Auth.Usager.Id, true);
                 // The path must be set and the user's platform must not be "aucun"; otherwise
                 // info_courriel keeps its empty path and the setup prompt below is shown.
-                if(environnement != null && !string.IsNullOrWhiteSpace(environnement.RepertoireCourriel) && Auth.Usager.PlatformeCourrielUsager != Usager.PlatformeCourriel.aucun)
+                if(environnement != null && !string.IsNullOrWhiteSpace(environnement.RepertoireCourriel) && Auth.Usager.PlatformeCourrielUsager != Usager.PlatformeCourriel.na)
                 {
                     switch(Auth.Usager.PlatformeCourrielUsager)
                     {
@@ -275,7 +275,7 @@ namespace RENSATIX
                 // Only runs when no program is saved locally; the result is written to the local
                 // file so later calls skip this lookup.
                 Usager.Environnement environnement = Singleton.GetInstance.GetDatabase.GetUsager.GetEnvironnementParUsager(Auth.Usager.Id, true);
-                if (environnement != null && !string.IsNullOrWhiteSpace(environnement.RepertoireCourriel) && Auth.Usager.PlatformeCourrielUsager != Usager.PlatformeCourriel.aucun)
+                if (environnement != null && !string.IsNullOrWhiteSpace(environnement.RepertoireCourriel) && Auth.Usager.PlatformeCourrielUsager != Usager.PlatformeCourriel.na)
                 {
                     switch (Auth.Usager.PlatformeCourrielUsager)
                     {
@@ -472,7 +472,7 @@ namespace RENSATIX
                 // Only used when no program is saved locally; the result is saved so later calls
                 // read it from the file.
                 Usager.Environnement environnement = Singleton.GetInstance.GetDatabase.GetUsager.GetEnvironnementParUsager(Auth.Usager.Id, true);
-                if (environnement != null && !string.IsNullOrWhiteSpace(environnement.RepertoireCourriel) && Auth.Usager.PlatformeCourrielUsager != Usager.PlatformeCourriel.aucun)
+                if (environnement != null && !string.IsNullOrWhiteSpace(environnement.RepertoireCourriel) && Auth.Usager.PlatformeCourrielUsager != Usager.PlatformeCourriel.na)
                 {
                     switch (Auth.Usager.PlatformeCourrielUsager)
                     {

@@ -46,7 +46,7 @@ namespace RENSATIX
                 // This fallback runs only when the local file has no path. The result is saved
                 // back to the file, so later calls skip the database.
                 var param_envi = Singleton.GetInstance.GetDatabase.GetUsager.GetEnvironnementParUsager(Auth.Usager.Id, true);
-                if (param_envi != null && !string.IsNullOrWhiteSpace(param_envi.RepertoireCourriel) && Auth.Usager.PlatformeCourrielUsager != Entites.Usager.PlatformeCourriel.aucun)
+                if (param_envi != null && !string.IsNullOrWhiteSpace(param_envi.RepertoireCourriel) && Auth.Usager.PlatformeCourrielUsager != Entites.Usager.PlatformeCourriel.na)
                 {
                     // Values not listed here, including usager, leave platformeCourriel as usager.
                     // That value is still written to the file, and no send branch below handles
@@ -340,7 +340,7 @@ namespace RENSATIX
             else
             {
                 var param_envi = Singleton.GetInstance.GetDatabase.GetUsager.GetEnvironnementParUsager(Auth.Usager.Id, true);
-                if (param_envi != null && !string.IsNullOrWhiteSpace(param_envi.RepertoireCourriel) && Auth.Usager.PlatformeCourrielUsager != Entites.Usager.PlatformeCourriel.aucun)
+                if (param_envi != null && !string.IsNullOrWhiteSpace(param_envi.RepertoireCourriel) && Auth.Usager.PlatformeCourrielUsager != Entites.Usager.PlatformeCourriel.na)
                 {
                     switch (Auth.Usager.PlatformeCourrielUsager)
                     {

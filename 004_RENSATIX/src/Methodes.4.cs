@@ -20,7 +20,7 @@ namespace RENSATIX
             int qteAjustementRetour = -1;
             var prod = Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParId(dtl.IdProduit.Value);
             var stock = Entites.Singleton.GetInstance.GetDatabase.GetStock.GetStockParId(dtl.IdStock.Value);
-            var cat = Entites.Singleton.GetInstance.LstCategories2.Find(c => c.id == prod._idCategorie);
+            var cat = Entites.Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == prod.categorie);
             // This variable is reused through the method. It starts as the returnable ceiling
             // (shipped quantity, or the installation amount). The shipping check can add to it.
             // After the dialog it holds the quantity the user chose.
@@ -144,10 +144,10 @@ namespace RENSATIX
             //empeche le retour significatif si le produit n'est pas expédié. Ne s'applique pas aux produits valeur
             if ((dtl.IdFacture == null || dtl.IdFacture <= 0) && Entites.Singleton.GetInstance.Parametre.DesactiverSuiviLivraison == false)
             {
-                int idStatutEnAttenteExpedition = Entites.Singleton.GetInstance.LstStatutInstallation.Find(c => c.CodeAnglais == Entites.StatutInstallation.EN_ATTENTE_EXPEDITION_EN_ENTREPOT).Id;
-                int idStatutEnInstallation = Entites.Singleton.GetInstance.LstStatutInstallation.Find(c => c.CodeAnglais == Entites.StatutInstallation.EN_COURS_INSTALLATION_INTERNE).Id;
-                int idStatutEnInstallationExt = Entites.Singleton.GetInstance.LstStatutInstallation.Find(c => c.CodeAnglais == Entites.StatutInstallation.EN_COURS_INSTALLATION_EXTERNE).Id;
-                int idStatutSansInstallation = Entites.Singleton.GetInstance.LstStatutInstallation.Find(c => c.CodeAnglais == Entites.StatutInstallation.SANS_INSTALLATION).Id;
+                int idStatutEnAttenteExpedition = Entites.Singleton.GetInstance.LstStatutInstallation.Find(c => c.Code == "EXP").Id;
+                int idStatutEnInstallation = Entites.Singleton.GetInstance.LstStatutInstallation.Find(c => c.Code == "P").Id;
+                int idStatutEnInstallationExt = Entites.Singleton.GetInstance.LstStatutInstallation.Find(c => c.Code == "POU").Id;
+                int idStatutSansInstallation = Entites.Singleton.GetInstance.LstStatutInstallation.Find(c => c.Code == "SP").Id;
                 List<Entites.Livraisons> lstLivraison = Entites.Livraisons.GetLstLivraisonParIdLigneTransac(dtl.IdLigneTransaction);
                 int cntNonExp = 0;
                 foreach (Entites.Livraisons liv in lstLivraison)
@@ -490,7 +490,7 @@ namespace RENSATIX
             // positive.
             if (frmBoiteMsg.ChoixSelectione == frmBoiteMessage2.Choix.nePasCrediter)
             {
-                Entites.Parametre ent = new Entites.Parametre(true);
+                Entites.Parametre ent = new Entites.Parametre(null, null, true);
                 // The cost is quantity * unit cost, so 3 * 12.50 = 37.50. A null cost gives 0,
                 // which skips the adjustment.
                 decimal coutTotal = (qteDejaExpedieeNeRequiertPasCommanderNiRecup * dtl.Cout).GetValueOrDefault();

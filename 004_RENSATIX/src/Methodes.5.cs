@@ -44,7 +44,7 @@ namespace RENSATIX
                 prod = db.GetProduit.GetProduitParId(commande, dtl.IdProduit.Value);
 
             if (prod != null)
-                cat = lstCats.Find(x => x.id == prod.categorie);
+                cat = lstCats.Find(x => x.IdCategorie == prod.categorie);
 
             if (prod == null)
                 throw new InvalidOperationException(string.Format("Le produit {0} est introuvable pour la ligne {1}.", dtl.IdProduit?.ToString() ?? "non spécifié", dtl.IdLigneTransaction));
@@ -266,10 +266,10 @@ namespace RENSATIX
             {
                 // These four status codes must all exist in lstStatus, or the method throws before
                 // it reads any delivery.
-                TypeEntite? sommePret = lstStatus.Find(x => x.Nom == "SP");
-                TypeEntite? pret = lstStatus.Find(x => x.Nom == "P");
-                TypeEntite? prevenu = lstStatus.Find(x => x.Nom == "POU");
-                TypeEntite? expedie = lstStatus.Find(x => x.Nom == "EXP");
+                TypeEntite? sommePret = lstStatus.Find(x => x.Code == "SP");
+                TypeEntite? pret = lstStatus.Find(x => x.Code == "P");
+                TypeEntite? prevenu = lstStatus.Find(x => x.Code == "POU");
+                TypeEntite? expedie = lstStatus.Find(x => x.Code == "EXP");
 
                 if (sommePret == null || pret == null || prevenu == null || expedie == null)
                     throw new InvalidOperationException("Les statuts d'expédition nécessaires au retour sont incomplets.");
@@ -841,7 +841,7 @@ namespace RENSATIX
                 Usager us = db.GetUsager.GetUsagerParId(commande, idUsagerEnCours);
 
                 Notification n = new Notification();
-                n.AGroupeUsager = Notification.GroupNotification.aucun;
+                n.AGroupeUsager = Notification.GroupNotification.na;
                 n.AUsager = transac.IdUsagerVendeur;
 
                 if (isAnglais)

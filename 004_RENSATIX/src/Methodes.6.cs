@@ -16,7 +16,7 @@ namespace RENSATIX
         public static void NotifierVendeurRetourMarchandise(Entites.Transaction.Detail dtl, Entites.Transaction transac, string comment)
         {
             RENSATIX.Entites.Notification notif = new RENSATIX.Entites.Notification();
-            notif.AGroupeUsager = RENSATIX.Entites.Notification.GroupNotification.Usager;
+            notif.AGroupeUsager = RENSATIX.Entites.Notification.GroupNotification.na;
             notif.AUsager = transac.IdUsagerVendeur;
             // The message is built in the interface language of the user making the return, not of
             // the salesperson receiving it.
@@ -319,11 +319,11 @@ namespace RENSATIX
                         locStock.quantite = locStock.quantite - loc.Quantite;
                         locStock.Update(commande, loc.IdSuccursale, database, address);
 
-                        // Created with dejaSynchro and inserted explicitly so the movement carries
+                        // Created with the mobile flag (no insert) and inserted explicitly so the movement carries
                         // the mobile user instead of the signed-in user.
                         MouvementInv mvt = new MouvementInv(ceProduit, locStock.idStock,
                             transac.Reference.ToString(), string.Empty,
-                            Convert.ToDouble(qteTemp * -1), prov, ActionPosee.modifier, idSuccursale, locStock.idLocalisation, dejaSynchro: true);
+                            Convert.ToDouble(qteTemp * -1), prov, ActionPosee.modifier, idSuccursale, locStock.idLocalisation, mobile: true);
                         mvt.InsertDuMobile2(commande, idusager);
 
                         LocalisationStock locStockDetail = new LocalisationStock();
@@ -333,7 +333,7 @@ namespace RENSATIX
                         locStockDetail.Insert(commande, loc.IdSuccursale, database, address);
 
                         mvt = new MouvementInv(ceProduit, newStock.id, transac.Reference.ToString(),
-                        string.Empty, Convert.ToDouble(loc.Quantite), prov, ActionPosee.creer, idSuccursale, locStockDetail.idLocalisation, dejaSynchro: true);
+                        string.Empty, Convert.ToDouble(loc.Quantite), prov, ActionPosee.creer, idSuccursale, locStockDetail.idLocalisation, mobile: true);
                         mvt.InsertDuMobile2(commande, idusager);
 
                         // Repoints the notification line to the new location-stock row of the
@@ -354,7 +354,7 @@ namespace RENSATIX
                 locStk.quantite = cetteQuantite;
                 locStk.Insert(commande, idSuccursale, database, address);
 
-                MouvementInv mvt = new MouvementInv(ceProduit, newStock.id, transac.Reference.ToString(), string.Empty, Convert.ToDouble(cetteQuantite), prov, ActionPosee.creer, idSuccursale, locStk.idLocalisation, dejaSynchro: true);
+                MouvementInv mvt = new MouvementInv(ceProduit, newStock.id, transac.Reference.ToString(), string.Empty, Convert.ToDouble(cetteQuantite), prov, ActionPosee.creer, idSuccursale, locStk.idLocalisation, mobile: true);
                 mvt.InsertDuMobile2(commande, idusager);
 
             }

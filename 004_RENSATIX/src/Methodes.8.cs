@@ -83,7 +83,7 @@ namespace RENSATIX
                 int noFacture = commande.Transaction == null ? Entites.Parametre.GetProchainNoFactureEtIncrementer(commande) : Entites.Parametre.GetProchainNoFactureEtIncrementerAvecMySqlTransaction(commande);
                 facture = new Entites.Transaction.Facture(0, transacRetour.IdTransaction, noFacture.ToString(), null,
                     DateTime.Now, decimal.Zero, decimal.Zero, decimal.Zero, string.Empty,
-                    string.Empty, null, Entites.Transaction.Facture.TypeDeFacture.defaut, null, null, 0);
+                    string.Empty, null, Entites.Transaction.Facture.TypeDeFacture.globale, null, null, 0);
                 facture.InsertMobile(commande, isAnglais);
 
                 var suiviTransac = new Entites.SuiviTransaction.Entete(DateTime.Now, transac.IdTransaction, transac.IdClient, transac.IdUsagerVendeur,

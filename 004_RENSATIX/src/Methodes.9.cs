@@ -48,7 +48,7 @@ namespace RENSATIX
                     MessageBox.Show(a, "Attention");
                     return false;
                 }
-                else if (param.ImpactGL == RENSATIX.Entites.Parametre.Comptabilite.ImpactAuGL.aLaFermeture && inscriptionClient.InscritAuGL)
+                else if (param.ImpactGL == RENSATIX.Entites.Parametre.Comptabilite.ImpactAuGL.transfere && inscriptionClient.InscritAuGL)
                 {
                     if (Langue.IsAnglais())
                     {

@@ -21,7 +21,7 @@ namespace RENSATIX
 
             dgvSuiviTransaction.Rows.Clear();
 
-            List<RENSATIX.Entites.AppelService> lstTransactionPourAppel = Singleton.GetInstance.GetDatabase.GetAppelService.GetLstTransactionPourAppel(idAs);
+            List<RENSATIX.Entites.AppelService> lstTransactionPourAppel = RENSATIX.Entites.AppelService.GetLstTransactionPourAppel(idAs);
 
             foreach (RENSATIX.Entites.AppelService ti in lstTransactionPourAppel)
             {
@@ -400,7 +400,7 @@ namespace RENSATIX
                 {
                     int idClient = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetClient.GetIdClientParNumero(ClientAvant);
                     RENSATIX.Comptabilite.Client.Activite appelDeActuelle = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParCtc(idClient, appels.id, (int)RENSATIX.Comptabilite.Client.Activite.TypeActivite.appelService, (int)RENSATIX.Comptabilite.Client.Activite.Category.rencontre);
-                    RENSATIX.Comptabilite.Client.Activite appelService = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParCtc(idClient, appels.id, (int)RENSATIX.Comptabilite.Client.Activite.TypeActivite.appelDeService, (int)RENSATIX.Comptabilite.Client.Activite.Category.rencontre);
+                    RENSATIX.Comptabilite.Client.Activite appelService = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParCtc(idClient, appels.id, (int)RENSATIX.Comptabilite.Client.Activite.TypeActivite.appelService, (int)RENSATIX.Comptabilite.Client.Activite.Category.rencontre);
 
                     if (appelDeActuelle != null)
                     {

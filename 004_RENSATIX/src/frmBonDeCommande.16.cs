@@ -314,7 +314,7 @@ namespace RENSATIX
                                         }
                                 }
 
-                                if (dtl.StatutDemande != DemandeModification.StatutDemande.aucun)
+                                if (dtl.StatutDemande != DemandeModification.StatutDemande.na)
                                 {
                                     e.Value = DemandeModification.StatutDemandeToString(dtl.StatutDemande, Langue.IsAnglais());
                                 }
@@ -442,7 +442,7 @@ namespace RENSATIX
                     }
             }
 
-            if (dgvItem.Columns[e.ColumnIndex].Name == ColDateReq.Name && dtl.StatutDemande != DemandeModification.StatutDemande.aucun)
+            if (dgvItem.Columns[e.ColumnIndex].Name == ColDateReq.Name && dtl.StatutDemande != DemandeModification.StatutDemande.na)
             {
                 if (dtl.StatutDemande == DemandeModification.StatutDemande.demandeannulation || dtl.StatutDemande == DemandeModification.StatutDemande.demandemodification)
                 {

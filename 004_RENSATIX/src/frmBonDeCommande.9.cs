@@ -78,12 +78,12 @@ namespace RENSATIX
             // Converting needs at least one real unit of measure. The unit table is opened once to
             // create one, and the method stops if there is still none after that.
             List<Mesure> lstMesures = Singleton.GetInstance.GetDatabase.GetUniteVente.GetLstUniteVente();
-            if (lstMesures.Count(c => c.TypeMesure != Mesure.TypeUniteMesure.AUCUN) <= 0)
+            if (lstMesures.Count(c => c.TypeMesure != Mesure.TypeUniteMesure.na) <= 0)
             {
                 frmTablesDonnees frmTable = new frmTablesDonnees(frmTablesDonnees.Onglet.uniteMesure, false);
                 frmTable.ShowDialog();
                 lstMesures = Singleton.GetInstance.GetDatabase.GetUniteVente.GetLstUniteVente();
-                if (lstMesures.Count(c => c.TypeMesure != Mesure.TypeUniteMesure.AUCUN) <= 0)
+                if (lstMesures.Count(c => c.TypeMesure != Mesure.TypeUniteMesure.na) <= 0)
                     return false;
             }
 

@@ -578,7 +578,7 @@ namespace RENSATIX
                     if (mod.ProduitSelectionne == null) return;
 
                     var produit = Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParId(mod.ProduitSelectionne.IdProduit);
-                    var category = Singleton.GetInstance.LstCategories2.Find(x => x.Id == produit.idcategory);
+                    var category = Singleton.GetInstance.LstCategories2.Find(x => x.IdCategorie == produit.categorie);
 
                     // Products of categories with no inventory impact, or not managed in
                     // inventory, are refused while the installation tab is active.

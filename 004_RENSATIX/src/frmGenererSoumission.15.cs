@@ -154,7 +154,7 @@ namespace RENSATIX
                     produit = Singleton.GetInstance.GetDatabase.GetProduit
                                 .GetProduitParId(projet.IdProduit);
                     ligneTransaction.IdProduit = produit.id;
-                    categorie = categoriesMateriaux.Find(x => x.ID == produit.idcategorie);
+                    categorie = categoriesMateriaux.Find(x => x.IdCategorie == produit.categorie);
                     // In genereStock mode IdStock starts at 0 and cost comes from the latest stock
                     // entry. Other modes link the product's existing stock row. In both, a
                     // positive project cost takes priority over the stock purchase cost.
@@ -326,7 +326,7 @@ namespace RENSATIX
 
                     produit = Singleton.GetInstance.GetDatabase.GetProduit
                                 .GetProduitParId(ligneTransaction.IdProduit.Value);
-                    categorie = categoriesMateriaux.Find(x => x.ID == produit.idcategorie);
+                    categorie = categoriesMateriaux.Find(x => x.IdCategorie == produit.categorie);
                     if (categorie.ModeDeReservation == Categories.ModeReservation.nonApplicable &&
                         transactionEnCours.TypeTransaction != Transaction.TypeDeTransaction.soumission)
                     {
@@ -344,7 +344,7 @@ namespace RENSATIX
                 {
                     produit = Singleton.GetInstance.GetDatabase.GetProduit
                                 .GetProduitParId(ligneTransaction.IdProduit.Value);
-                    categorie = categoriesMateriaux.Find(x => x.ID == produit.idcategorie);
+                    categorie = categoriesMateriaux.Find(x => x.IdCategorie == produit.categorie);
                     // A stock found during the product change is reused. Otherwise the latest
                     // stock entry supplies the fallback cost.
                     if (stock == null)
@@ -543,7 +543,7 @@ namespace RENSATIX
                     var produit = Singleton.GetInstance.GetDatabase.GetProduit
                                 .GetProduitParId(projet.IdProduit);
                     ligneTransaction.IdProduit = produit.id;
-                    var category = categoriesInstallation.Find(x => x.ID == produit.idcategorie);
+                    var category = categoriesInstallation.Find(x => x.IdCategorie == produit.categorie);
                     if (category.ModeDeReservation == Categories.ModeReservation.genereStock)
                     {
                         ligneTransaction.IdStock = 0;
@@ -820,7 +820,7 @@ namespace RENSATIX
 
                     var produit = Singleton.GetInstance.GetDatabase.GetProduit
                                 .GetProduitParId(ligne.IdProduit.Value);
-                    var category = categoriesInstallation.Find(x => x.ID == produit.idcategorie);
+                    var category = categoriesInstallation.Find(x => x.IdCategorie == produit.categorie);
                     if (category.ModeDeReservation == Categories.ModeReservation.nonApplicable &&
                         transactionEnCours.TypeTransaction != Transaction.TypeDeTransaction.soumission)
                     {

@@ -265,7 +265,7 @@ namespace RENSATIX
                             {
                                 // Find returns null when the category is not in LstCategories2,
                                 // and the next line reads it without a check.
-                                Categories categories = Singleton.GetInstance.LstCategories2.Find((Categories f) => f.idCategorie == produitEnCours.idCategorie);
+                                Categories categories = Singleton.GetInstance.LstCategories2.Find((Categories f) => f.IdCategorie == produitEnCours.categorie);
                                 // This rule applies only while the materials tab is selected. A
                                 // product with no reservation mode that still affects inventory
                                 // cannot be put among the materials.

@@ -108,7 +108,7 @@ namespace RENSATIX
                         break;
 
                     case "ColModeLivraisonIns":
-                        if (vm.DispositionDuMateriel != InstallationAssignation.DispositionMateriel.inconnue)
+                        if (vm.DispositionDuMateriel != InstallationAssignation.DispositionMateriel.na)
                         {
                             e.Value = InstallationAssignation.DispositionDuMaterielToString(vm.DispositionDuMateriel);
                         }

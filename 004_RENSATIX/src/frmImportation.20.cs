@@ -338,7 +338,7 @@ namespace RENSATIX
                             var df = transactions.FindAll(d => d.Facturer != 0).OrderBy(d => d.Date).First().Date;
 
                             // Création de la facture
-                            facture = new RENSATIX.Entites.Transaction.Facture(0, trans.IdTransaction, Parametre.GetProchainNoFactureEtIncrementerAvecMySqlTransaction(c.MySqlCommande).ToString(), string.Empty, df, decimal.Zero, decimal.Zero, decimal.Zero, string.Empty, string.Empty, string.Empty, RENSATIX.Entites.Transaction.Facture.TypeDeFacture.facture, false, null);
+                            facture = new RENSATIX.Entites.Transaction.Facture(0, trans.IdTransaction, Parametre.GetProchainNoFactureEtIncrementerAvecMySqlTransaction(c.MySqlCommande).ToString(), string.Empty, df, decimal.Zero, decimal.Zero, decimal.Zero, string.Empty, string.Empty, string.Empty, RENSATIX.Entites.Transaction.Facture.TypeDeFacture.globale, false, null);
                             facture.Insert2(c.MySqlCommande);
 
                             idFacture = facture.IdFacture;

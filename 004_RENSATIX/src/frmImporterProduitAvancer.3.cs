@@ -36,7 +36,7 @@ namespace RENSATIX
                 // (French, then English) for each entry, in this sorted order. The sheet's
                 // characteristic columns must therefore follow the same NomAn order, or values
                 // land on the wrong characteristic.
-                List<Entites.Parametre.CaracteristiqueFiltre> lstCaracteristiques = Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetCaracteristiquesEtFiltres(null, null).OrderBy(f => f.NomAn).ToList();
+                List<Entites.Parametre.CaracteristiqueFiltre> lstCaracteristiques = Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetCaracteristiquesEtFiltres(null, null).OrderBy(f => f.NomAnglais).ToList();
 
                 Comptabilite.Fournisseur.CatalogueFournisseur catalogueFournisseur = Entites.Singleton.GetInstance.GetDatabase.GetFournisseur.GetConfigurationCatalogueFournisseurParType(
                     string.Empty, Comptabilite.Fournisseur.CatalogueFournisseur.FournisseurType.prosol, null, null);
@@ -119,11 +119,11 @@ namespace RENSATIX
 
                     // A unit is matched on the exact trimmed name, and a category on either its
                     // French or its English name.
-                    Entites.Mesure um = lstMesure.Find(f => f.Nom == um_excel.Trim());
-                    Entites.Categories cat = lstCategories.Find(f => f.NomFr == categorie_excel.Trim() || f.NomAn == categorie_excel.Trim());
+                    Entites.Mesure um = lstMesure.Find(f => f.Code == um_excel.Trim());
+                    Entites.Categories cat = lstCategories.Find(f => f.DescriptionFr == categorie_excel.Trim() || f.DescriptionAn == categorie_excel.Trim());
                     Entites.Categories.SousCategorie scat = null;
                     if (string.IsNullOrWhiteSpace(souscategorie_excel) == false)
-                        scat = lstSousCategories.Find(f => f.NomFr == souscategorie_excel || f.NomAn == souscategorie_excel);
+                        scat = lstSousCategories.Find(f => f.DescriptionFr == souscategorie_excel || f.DescriptionAn == souscategorie_excel);
                     int? idSousCategories = null;
 
                     if (string.IsNullOrWhiteSpace(code_produit) == true)
@@ -135,7 +135,7 @@ namespace RENSATIX
 
                     // lstProduit is loaded once, before the import starts, so products created
                     // during this run are not in it. lstCreer covers those.
-                    Entites.Produit existProduit = lstProduit.Find(f => f.codeProduit == code_produit);
+                    Entites.Produit existProduit = lstProduit.Find(f => f.numero == code_produit);
                     if (existProduit != null)
                         continue;
 
@@ -393,16 +393,16 @@ namespace RENSATIX
                     string horProgramme = wsProduitsSolvaria[PRODUITS_COL_HORS_PROGRAMME + iRowIndex].Value.ToString();
                     string synchronisationMarchands = wsProduitsSolvaria[PRODUITS_COL_SYNCHRO_MARCHANDS + iRowIndex].Value.ToString();
 
-                    Entites.Mesure um = lstMesure.Find(f => f.Nom == um_excel.Trim());
+                    Entites.Mesure um = lstMesure.Find(f => f.Code == um_excel.Trim());
                     // Zero means the unit name was not found. The catalogue block below may still
                     // supply a unit.
                     int idMesureParDefault = 0;
                     if (um != null)
                         idMesureParDefault = um.Id;
-                    Entites.Categories cat = lstCategories.Find(f => f.NomFr == cat_excel.Trim() || f.NomAn == cat_excel.Trim());
+                    Entites.Categories cat = lstCategories.Find(f => f.DescriptionFr == cat_excel.Trim() || f.DescriptionAn == cat_excel.Trim());
                     Entites.Categories.SousCategorie scat = null;
                     if (string.IsNullOrWhiteSpace(scat_excel) == false)
-                        scat = lstSousCategories.Find(f => f.NomFr == scat_excel.Trim() || f.NomAn == scat_excel.Trim());
+                        scat = lstSousCategories.Find(f => f.DescriptionFr == scat_excel.Trim() || f.DescriptionAn == scat_excel.Trim());
                     int? idSousCategories = null;
 
 
@@ -414,7 +414,7 @@ namespace RENSATIX
                     if (lstNonCreer.Contains(code_produit))
                         continue;
 
-                    Entites.Produit existProduit = lstProduit.Find(f => f.codeProduit == code_produit);
+                    Entites.Produit existProduit = lstProduit.Find(f => f.numero == code_produit);
                     if (existProduit != null)
                         continue;
 
@@ -449,7 +449,7 @@ namespace RENSATIX
                     // With no match, idEmballage stays 0.
                     if (string.IsNullOrWhiteSpace(emballage) == false)
                     {
-                        UAchat unite = lstUAchat.Find(f => f.abreviationFr.Equals(emballage.Trim()) == true || f.abreviationAn.Equals(emballage.Trim()) == true);
+                        UAchat unite = lstUAchat.Find(f => f.descriptionFr.Equals(emballage.Trim()) == true || f.descriptionAn.Equals(emballage.Trim()) == true);
                         if (unite != null) idEmballage = unite.id;
                     }
 
@@ -487,9 +487,9 @@ namespace RENSATIX
                                 string umProsol = "ea";
                                 if (produitConcorde.pricing_measure_unit != null)
                                     umProsol = Convert.ToString(produitConcorde.pricing_measure_unit);
-                                CatalalogueProduitFournisseur.CatalogueProduit.Product.TypeMesure mesure = CatalalogueProduitFournisseur.CatalogueProduit.Product.GetTypeParCodeUM(umProsol);
+                                Entites.Mesure.TypeUniteMesure mesure = CatalalogueProduitFournisseur.CatalogueProduit.Product.GetTypeParCodeUM(umProsol);
 
-                                um = lstMesure.Find(f => f.Type == mesure);
+                                um = lstMesure.Find(f => f.TypeMesure == mesure);
                                 // If the catalogue unit has no matching store unit either, the row
                                 // is skipped before anything is written for it.
                                 if (um != null)

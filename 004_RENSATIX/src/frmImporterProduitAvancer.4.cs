@@ -233,10 +233,10 @@ namespace RENSATIX
             commande.Parameters.Add("@idProd", MySqlDbType.Int32).Value = idProduit;
             // identite holds the product id, and entite marks that id as a product. GetIdImage
             // queries by the same pair.
-            commande.Parameters.Add("@ent", MySqlDbType.Int16).Value = (int)Imaging.Entite.Produit;
+            commande.Parameters.Add("@ent", MySqlDbType.Int16).Value = (int)Entites.Image.Entite.produit;
             commande.Parameters.Add("@ordre", MySqlDbType.Int16).Value = ordre;
             commande.Parameters.Add("@url", MySqlDbType.VarChar).Value = url;
-            commande.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)Imaging.TypeImage.Image;
+            commande.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)Entites.Image.TypeImage.url;
 
             commande.CommandText = "insert into image (idimage,identite,entite,ordre,url,type) values(null,@idProd,@ent,@ordre,@url,@type);";
             commande.ExecuteNonQuery();
@@ -368,7 +368,7 @@ namespace RENSATIX
         {
             commande.Parameters.Add("@idMaster", MySqlDbType.Int32).Value = idMaster;
             commande.Parameters.Add("@urlImg", MySqlDbType.VarChar).Value = url_image;
-            commande.Parameters.Add("@entite", MySqlDbType.Int16).Value = (int)Imaging.Entite.Produit;
+            commande.Parameters.Add("@entite", MySqlDbType.Int16).Value = (int)Entites.Image.Entite.produit;
 
             commande.CommandText = "select idimage from image where identite = @idMaster and entite = @entite and url = @urlImg;";
             MySqlDataReader reader = commande.ExecuteReader();

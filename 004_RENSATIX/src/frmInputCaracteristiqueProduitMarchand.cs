@@ -488,7 +488,7 @@ namespace RENSATIX
 
             // Only creer mode has the product-derived values loaded. For a combination, only the
             // autocomplete suggestions are offered.
-            if (actionPosee == Action.creer && caracteristique.CaracteristiqueDeRensatix != CaracteristiqueFiltre.CaracteristiqueRensatix.aucun)
+            if (actionPosee == Action.creer && caracteristique.CaracteristiqueDeRensatix != CaracteristiqueFiltre.CaracteristiqueRensatix.na)
             {
                 switch (caracteristique.CaracteristiqueDeRensatix)
                 {

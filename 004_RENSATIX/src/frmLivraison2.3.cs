@@ -310,9 +310,9 @@ namespace RENSATIX
                             // on-order stock. Without one, every branch other than the location's
                             // branch is searched.
                             if (reserve != null)
-                                succ = Singleton.GetInstance.LstSuccursales.FindAll(x=> x.Id == reserve.IdSuccursale);
+                                succ = Singleton.GetInstance.LstSuccursales.FindAll(x=> x.numero == reserve.IdSuccursale);
                             else
-                                succ = Singleton.GetInstance.LstSuccursales.FindAll(x => x.Id != loc.IdSuccursale);
+                                succ = Singleton.GetInstance.LstSuccursales.FindAll(x => x.numero != loc.IdSuccursale);
 
                             foreach (var succursale in succ)
                             {
@@ -382,9 +382,9 @@ namespace RENSATIX
                         {
                             List<Entites.Succursale> succ = null;
                             if (reserve != null)
-                                succ = Singleton.GetInstance.LstSuccursales.FindAll(x => x.Id == reserve.IdSuccursale);
+                                succ = Singleton.GetInstance.LstSuccursales.FindAll(x => x.numero == reserve.IdSuccursale);
                             else
-                                succ = Singleton.GetInstance.LstSuccursales.FindAll(x => x.Id != loc.IdSuccursale);
+                                succ = Singleton.GetInstance.LstSuccursales.FindAll(x => x.numero != loc.IdSuccursale);
 
                             foreach (var succursale in succ)
                             {
@@ -436,9 +436,9 @@ namespace RENSATIX
 
                     List<Entites.Succursale> succ = null;
                     if (reserve != null)
-                        succ = Singleton.GetInstance.LstSuccursales.FindAll(x => x.Id == reserve.IdSuccursale);
+                        succ = Singleton.GetInstance.LstSuccursales.FindAll(x => x.numero == reserve.IdSuccursale);
                     else
-                        succ = Singleton.GetInstance.LstSuccursales.FindAll(x => x.Numero != idSuccursale);
+                        succ = Singleton.GetInstance.LstSuccursales.FindAll(x => x.numero != idSuccursale);
 
                     foreach (var succursale in succ)
                     {
@@ -515,9 +515,9 @@ namespace RENSATIX
                                 {
                                     List<Entites.Succursale> succRest = null;
                                     if (reserve != null)
-                                        succRest = Singleton.GetInstance.LstSuccursales.FindAll(x => x.Id  == reserve.IdSuccursale);
+                                        succRest = Singleton.GetInstance.LstSuccursales.FindAll(x => x.numero  == reserve.IdSuccursale);
                                     else
-                                        succRest = Singleton.GetInstance.LstSuccursales.FindAll(x => x.Numero != idSuccursale);
+                                        succRest = Singleton.GetInstance.LstSuccursales.FindAll(x => x.numero != idSuccursale);
 
                                     foreach (var succursale in succRest)
                                     {
@@ -575,9 +575,9 @@ namespace RENSATIX
                                 {
                                     List<Entites.Succursale> succRest = null;
                                     if (reserve != null)
-                                        succRest = Singleton.GetInstance.LstSuccursales.FindAll(x => x.Id == reserve.IdSuccursale);
+                                        succRest = Singleton.GetInstance.LstSuccursales.FindAll(x => x.numero == reserve.IdSuccursale);
                                     else
-                                        succRest = Singleton.GetInstance.LstSuccursales.FindAll(x => x.Numero != idSuccursale);
+                                        succRest = Singleton.GetInstance.LstSuccursales.FindAll(x => x.numero != idSuccursale);
 
                                     foreach (var succursale in succRest)
                                     {

@@ -155,7 +155,7 @@ namespace RENSATIX
                 }
 
                 // Called outside the lock, after the new order is in place.
-                ChargerTblCommandeEnLigne(false, new Parametre());
+                ChargerTblCommandeEnLigne(false, new Entites.Parametre());
 
             }
 

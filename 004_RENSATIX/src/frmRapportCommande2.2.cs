@@ -178,7 +178,7 @@ namespace RENSATIX
                 // The branch and the include-without-required-date option are read at click time,
                 // so the linked documents shown follow the current filters, not those in effect
                 // when the list was built.
-                frmLstBVConnexeBO f = new frmLstBVConnexeBO(lstProduitBO[e.RowIndex].IdStck, Convert.ToInt32(cmbSuccursale.SelectedValue), chkAffSansDateReq.Checked);
+                frmLstBVConnexeBO f = new frmLstBVConnexeBO(lstProduitBO[e.RowIndex].IdStck, Convert.ToInt32(cmbSuccursale.SelectedValue), chkAffSansDateReq.Checked, null, null);
                 f.ShowDialog();
             }
         }

@@ -361,7 +361,7 @@ namespace RENSATIX
             dgvProduitBO.Rows.Clear();
             lstProduitBO = Singleton.GetInstance.GetDatabase.GetRapportCommande
                 .GetLstBackOrder(Convert.ToInt16(cmbSuccursale.SelectedValue), txtFournisseurBO.Text.Trim(),
-                    chkAffProduitAvecMin.Checked, chkAffTousProduitSansReserve.Checked);
+                    chkAffProduitAvecMin.Checked, chkAffTousProduitSansReserve.Checked, null, null);
             // Rows with an unset required date (the DateTime default, year 1) are dropped unless
             // the user asked to see them; when "all products without reserve" is checked the date
             // filter is skipped entirely.
@@ -399,7 +399,7 @@ namespace RENSATIX
             dgvProduitMin.Rows.Clear();
             lstMin = Singleton.GetInstance.GetDatabase.GetRapportCommande
                 .GetLstMinimum(Convert.ToInt32(cmbSuccursale.SelectedValue), txtFournisseurMin.Text.Trim(),
-                    rdQteEnMain.Checked);
+                    rdQteEnMain.Checked, null, null);
             // Without the full list, products above their minimum on the chosen basis (on hand or
             // available) are removed, then any product with nothing left to order. A product
             // exactly at its minimum stays.

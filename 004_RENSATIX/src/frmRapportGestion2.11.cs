@@ -147,7 +147,7 @@ namespace RENSATIX
         }
         private void btnRechercherProjet_Click(object sender, EventArgs e)
         {
-            frmRechercheProjet f = new frmRechercheProjet(typeClient: TypeProjet.contracteur);
+            frmRechercheProjet f = new frmRechercheProjet(TypeProjet.contracteur);
             f.ShowDialog();
 
             if (f.IdProjet > 0)
@@ -181,7 +181,7 @@ namespace RENSATIX
                     // fills in directly; none clears the field and returns focus.
                     if (lstProjetContracteur.Count > 1)
                     {
-                        using (frmRechercheProjet f = new frmRechercheProjet(typeClient: TypeProjet.contracteur, nomProjetSuggere: this.txtProjet.Text.Trim()))
+                        using (frmRechercheProjet f = new frmRechercheProjet(TypeProjet.contracteur, this.txtProjet.Text.Trim()))
                         {
                             f.ShowDialog();
                             if (f.IdProjet > 0)
@@ -304,7 +304,7 @@ namespace RENSATIX
 
                 frmEnvoieT5018Xml.T619 t619 = frm.T619Remplie;
 
-                List<Comptabilite.Fournisseur> lstFournisseur = Entites.Singleton.GetInstance.GetDatabase2.GetFournisseur.GetLstFournisseurParType(cmd, Comptabilite.Fournisseur.Type.fournisseurService);
+                List<Comptabilite.Fournisseur> lstFournisseur = Entites.Singleton.GetInstance.GetDatabase2.GetFournisseur.GetLstFournisseurParType(cmd, Comptabilite.Fournisseur.Type.fournisseurService, false);
 
                 XmlWriterSettings settings = new XmlWriterSettings();
                 settings.Encoding = Encoding.UTF8;

@@ -88,7 +88,7 @@ namespace RENSATIX
 			//Initialisation d'une liste de chemin absolu de fichier T5018
 			List<string> lstCheminFichierAbsolu = new List<string>();
 			//Retourne une liste de Fournisseur de Service selon le type de service spécifié
-			List<Fournisseur> lstFournisseur = Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstFournisseurParType(Fournisseur.Type.fournisseurService);
+			List<Fournisseur> lstFournisseur = Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstFournisseurParType(Fournisseur.Type.fournisseurService, false);
 
 			// Any failure for one supplier ends the whole loop, and files already written for
 			// earlier suppliers stay in the temp folder.

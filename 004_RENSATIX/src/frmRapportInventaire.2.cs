@@ -246,7 +246,7 @@ namespace RENSATIX
             cmbCategorieMin.DataSource = lstCategorie;
             
             //Instanciation des succursales
-            var lstSuccursale = Singleton.GetInstance.GetDatabase.GetSuccursale.GetLstSuccursales();
+            var lstSuccursale = Singleton.GetInstance.GetDatabase.GetSuccursale.GetLstSuccursales(true);
             string vText = "Toutes les succursales";
             if (Langue.IsAnglais()) vText = "All branches";
             // Branch number 0 stands for "all branches" and is inserted ahead of the real

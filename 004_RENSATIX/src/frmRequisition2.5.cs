@@ -201,7 +201,7 @@ namespace RENSATIX
                         LocalisationStock.Enregistrer(ls, ls.idSuccursale);
                         MouvementInv m = new MouvementInv(
                             Singleton.GetInstance.GetDatabase.GetProduit.GetIdProduitParIdStock(dtl.IdStock.Value),
-                            dtl.IdStock.Value, txtNumero.Text, string.Empty, dtl.Quantite, MouvementInv.Provenance.requisition,
+                            dtl.IdStock.Value, txtNumero.Text, string.Empty, Convert.ToDouble(dtl.Quantite), MouvementInv.Provenance.requisition,
                             MouvementInv.ActionPosee.detruire, dtl.Succursale, ls.idLocalisation);
                     }
                 }
@@ -409,7 +409,7 @@ namespace RENSATIX
                             LocalisationStock.Enregistrer(lstLstk[0], dtl.Succursale);
 
                             MouvementInv m = new MouvementInv(s.idProduit, s.id, txtNumero.Text, string.Empty,
-                                dtl.Quantite * -1, MouvementInv.Provenance.requisition,
+                                Convert.ToDouble(dtl.Quantite * -1), MouvementInv.Provenance.requisition,
                                 MouvementInv.ActionPosee.modifier, dtl.Succursale, lstLstk[0].idLocalisation);
 
                             // The detail is flagged as deducted, and a DetailDeduit row records

@@ -505,7 +505,7 @@ namespace RENSATIX
                         // The follow-up is found through the sample's client and the "sortie"
                         // activity of this sample. When there is none, nothing more is closed.
                         Comptabilite.Client.Activite act = Entites.Singleton.GetInstance.GetDatabase2.GetClient.GetActiviteParCtc(con.MySqlCommande, Entites.Singleton.GetInstance.GetDatabase2.GetEchantillon.GetEchantillonParId(con.MySqlCommande, idEchantillon).IdClient, idEchantillon
-                           , (int)CallBack.TypeNote.Echantillon, (int)Comptabilite.Client.Activite.TypeActivite.Sortie);
+                           , (int)CallBack.TypeNote.Echantillon, (int)Comptabilite.Client.Activite.TypeActivite.echantillon);
                         if (act != null)
                         {
                             List<Comptabilite.Client.Note> lstNotes = Entites.Singleton.GetInstance.GetDatabase2.GetClient.GetLstNoteParIdActivite(con.MySqlCommande, act.IdActivite);
@@ -638,7 +638,7 @@ namespace RENSATIX
 
                         // When entries are transferred, a refund already written to the ledger
                         // cannot be removed.
-                        if (paramCompta.ImpactGL == Entites.Parametre.Comptabilite.ImpactAuGL.transfert)
+                        if (paramCompta.ImpactGL == Entites.Parametre.Comptabilite.ImpactAuGL.transfere)
                         {
                             if (reglement.InscritGL)
                             {

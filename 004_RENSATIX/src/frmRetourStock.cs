@@ -985,7 +985,7 @@ namespace RENSATIX
                         // faire comme si la quantité à relocaliser = qté retournée
                         qte = qte + qteSommeDejaLOc;
                     }
-                    frmChangerLocalisation frm = new frmChangerLocalisation(stck.id, Auth.IdSuccursale, Convert.ToDecimal(prod.coutMoyen), Convert.ToDecimal(stck.coutAchat), editQuantite: true, qte, false);
+                    frmChangerLocalisation frm = new frmChangerLocalisation(stck.id, Auth.IdSuccursale, Convert.ToDecimal(prod.coutMoyen), Convert.ToDecimal(stck.coutAchat), true, qte, false);
                     frm.ShowDialog();
                     if (frm.QuantiteRelocalise == null || frm.IdLocalisationSelectionne == null) return;
 

@@ -675,7 +675,7 @@ namespace RENSATIX
 
                                             string mimeType = codec.MimeType;
 
-                                            var imageBD = new Entites.Image(0, produit.id, Entites.Image.Entite.Produit,
+                                            var imageBD = new Entites.Image(0, produit.id, Entites.Image.Entite.produit,
                                                 Convert.ToString(img.alt), img.position.GetValueOrDefault(), Entites.Image.TypeImage.blob);
 
                                             imageBD.ByteImage = imgByte;

@@ -12,7 +12,7 @@ using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Windows.Forms;
-using LocalisationStock = RENSATIX.Entites.GetDatabase.LocalisationStock;
+using LocalisationStock = RENSATIX.Entites.LocalisationStock;
 
 namespace RENSATIX
 {

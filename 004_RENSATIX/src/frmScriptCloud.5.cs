@@ -174,7 +174,7 @@ namespace RENSATIX
 
                         string title = prod.title;
 
-                        Produit produitExiste = produits.Find(m => m.numeroproduit == code);
+                        Produit produitExiste = produits.Find(m => m.numero == code);
                         if (produitExiste == null)
                         {
                             File.AppendAllText(@"C:\Users\Talnevio\Desktop\Produit a importer.txt", premierVariant.sku + " ----- " + title + Environment.NewLine);
@@ -294,7 +294,7 @@ namespace RENSATIX
 
                         continue;
                     }
-                    else if (produits.Find(m => m.numeroproduit == codeproduit) != null)
+                    else if (produits.Find(m => m.numero == codeproduit) != null)
                     {
                         continue;
                     }

@@ -64,10 +64,10 @@ namespace RENSATIX
         private Button btnImporterNoteFournisseur;
         private Button btnImporterASE;
         private Button btnImporterRequisitions;
-        private Button btnCreerUsagerMELNEMEX;
+        private Button btnCreerUsagerWHC;
         private Button btnUpdateBoutique2;
         private Button btnDesactiverCupDoubles;
-        private Button btnLogProduitWelnozo;
+        private Button btnLogProduitProsol;
         private Button btnImporterVendorDansCollection;
         private Button btnProduitNonConnectes;
         private Button btnDesactiverCatalogueProduit;

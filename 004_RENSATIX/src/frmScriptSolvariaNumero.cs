@@ -910,7 +910,7 @@ namespace RENSATIX
                         
                         produitSolvaria.InsertSansProduitBanniere();
 
-                        if (produitSolvaria.StatutRetrait != Entites.Produit.StatutSolvaria.aucun)
+                        if (produitSolvaria.StatutRetrait != Entites.Produit.StatutSolvaria.nonApplicable)
                         {
                             var changement = new Entites.Produit.ProduitSolvariaChangement(produit.id,
                             ((int)produitSolvaria.StatutRetrait).ToString(),
@@ -923,7 +923,7 @@ namespace RENSATIX
                         // Products that already have any retirement status are left untouched.
                         // This keeps the first retirement date and status, and avoids a second
                         // change record.
-                        if (produitSolvaria.StatutRetrait != Entites.Produit.StatutSolvaria.aucun)
+                        if (produitSolvaria.StatutRetrait != Entites.Produit.StatutSolvaria.nonApplicable)
                             continue;
 
                         produitSolvaria.DateRetrait = date;
@@ -932,7 +932,7 @@ namespace RENSATIX
 
                         // The status was just set to discontinue, so this is always true here and
                         // a change record is written after each update.
-                        if (produitSolvaria.StatutRetrait != Entites.Produit.StatutSolvaria.aucun)
+                        if (produitSolvaria.StatutRetrait != Entites.Produit.StatutSolvaria.nonApplicable)
                         {
                             var changement = new Entites.Produit.ProduitSolvariaChangement(produit.id,
                             ((int)produitSolvaria.StatutRetrait).ToString(),

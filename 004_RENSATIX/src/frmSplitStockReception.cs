@@ -758,7 +758,7 @@ namespace RENSATIX
                             }
 
                             var mouvementInv = new MouvementInv(myConn.MySqlCommande, stockSplit.idProduit, stockSplit.id, stockSplit.bonCommande, String.Empty, 0,
-                                                       MouvementInv.Provenance.commande, MouvementInv.ActionPosee.creer, stockSplit.IdSuccursale);
+                                                       MouvementInv.Provenance.commande, MouvementInv.ActionPosee.creer, stockSplit.IdSuccursale, 0);
 
                             EnregistrerTallySplit(ligne, stockSplit, myConn.MySqlCommande);
                         }

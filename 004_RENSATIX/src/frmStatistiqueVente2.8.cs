@@ -6,6 +6,8 @@ namespace RENSATIX
 {
     public partial class frmStatistiqueVente2 : Qios.DevSuite.Components.Ribbon.QRibbonForm
     {
+        // Regroupements offerts dans la liste des groupes possibles (le Tag des items tient IdGroup).
+        private System.Collections.Generic.List<Group> lstGroups;
         /// <summary>
         /// One grouping level for the statistics: identifier, label, depth and criterion kind. As a
         /// struct, copies are independent, and default(Group) has enumGroup 0, which matches no

@@ -164,7 +164,7 @@ namespace RENSATIX
                     if (mesureVente.UniteDeMasse) {
                         actuelDataGrid.SelectedRows[0].Cells[3].Value = actuelDataGrid.SelectedRows[0].Cells[3].Value?.ToString() + " (UNIT OF MASS)";
                     }
-                    if (mesureVente.TypeMesure != Mesure.TypeUniteMesure.aucun) {
+                    if (mesureVente.TypeMesure != Mesure.TypeUniteMesure.na) {
                         actuelDataGrid.SelectedRows[0].Cells[4].Value =
                             Mesure.TypeMesureToString(mesureVente.TypeMesure, Langue.IsAnglais());
                     } else {

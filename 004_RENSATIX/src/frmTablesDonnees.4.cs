@@ -298,7 +298,7 @@ namespace RENSATIX
                 }
                 // Called without the reload flag here, presumably so the sorted list is kept
                 // rather than fetched again; the delete and update paths below pass true.
-                RemplirTblTauxHoraire();
+                RemplirTblTauxHoraire(false);
             }
         }
 

@@ -182,7 +182,7 @@ namespace RENSATIX
                         // The constructor result is not stored, so it must do its own recording.
                         dtl.DeletePriorite(dtl.IdStock.Value, transactionEnCours.IdSuccursale);
 
-                        MouvementInv mi = new MouvementInv(dtl.IdProduit.Value, dtl.IdStock.Value, transactionEnCours.Reference.ToString(), string.Empty, -Convert.ToDouble((dtl.QteReserve.HasValue) ? dtl.QteReserve.Value : 0), MouvementInv.Provenance.bv, MouvementInv.ActionPosee.modifier, transactionEnCours.IdSuccursale);
+                        MouvementInv mi = new MouvementInv(dtl.IdProduit.Value, dtl.IdStock.Value, transactionEnCours.Reference.ToString(), string.Empty, -Convert.ToDouble((dtl.QteReserve.HasValue) ? dtl.QteReserve.Value : 0), MouvementInv.Provenance.bv, MouvementInv.ActionPosee.modifier, transactionEnCours.IdSuccursale, 0);
                     }
 
                     // Empty groups are removed and line numbers resequenced, so the remaining
@@ -472,7 +472,7 @@ namespace RENSATIX
         {
            
 
-            frmRappelTransaction frm = new frmRappelTransaction(transactionEnCours.IdTransaction);
+            frmRappelTransaction frm = new frmRappelTransaction(transactionEnCours.IdTransaction, null);
             frm.ShowDialog();
 
         }

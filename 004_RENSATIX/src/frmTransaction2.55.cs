@@ -541,7 +541,7 @@ namespace RENSATIX
                 header.CompanyPhone = info.GetTelephonePrincipal();
                 header.FromDate = DateTime.Now;
 
-                List<Client.RapportClient> list = Singleton.GetInstance.GetDatabase.GetRapportClient.GetEtatDeCompte(DateTime.Now, txtClient.Text.Trim(), txtClient.Text.Trim(), Client.RapportClient.TriePar.numero,0,false);
+                List<Client.RapportClient> list = Singleton.GetInstance.GetDatabase.GetRapportClient.GetEtatDeCompte(DateTime.Now, txtClient.Text.Trim(), txtClient.Text.Trim(), Client.RapportClient.TriePar.numero,0,false, 0);
 
                 DevExpress.XtraReports.UI.XtraReport rapport = new Comptabilite.XtraRapportClient.Rapport.XtraEtatDeCompte(header, list, 30);
                 //On supprime le groupe des projets

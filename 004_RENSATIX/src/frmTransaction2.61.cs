@@ -484,7 +484,7 @@ namespace RENSATIX
                         // line's IdTransactionEnsemble.
                         Transaction.Detail ensembleLine = lstDetail.Find(p => p.TypeLigne == Transaction.Detail.TypeDeLigne.ensemble && p.IdTransactionEnsemble == dtl.IdTransactionEnsemble);
 
-                        Parametre param = new Parametre(null, null);
+                        Parametre param = new Parametre();
 
                         // Redistribution runs only when the bundle line has a nonzero selling
                         // price and a quantity. Otherwise the bundle price is left as the lines

@@ -217,7 +217,7 @@ namespace RENSATIX
                     // The amount passed is subtotal plus both taxes; for example 100.00 + 5.00 +
                     // 9.98 gives 114.98. Any message returned is shown to the user after the error
                     // message.
-                    strMessageMisJour2 = Comptabilite.MethodesComptabilite.EpurerDepotMobile(myConnection.MySqlCommande, transactionEnCours, infoNoFacture, null, true, totaux.soustotal + totaux.taxe1 + totaux.taxe2, inscriptionClient, Langue.IsAnglais());
+                    strMessageMisJour2 = Comptabilite.MethodesComptabilite.EpurerDepotMobile(myConnection.MySqlCommande, transactionEnCours, infoNoFacture, null, true, totaux.soustotal + totaux.taxe1 + totaux.taxe2, inscriptionClient, Langue.IsAnglais(), true);
                 }
 
                 // Enregistre le suivi (facturée et/ ou pret à facturée)

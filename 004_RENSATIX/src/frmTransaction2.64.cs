@@ -2,7 +2,7 @@ using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Ensemble_produits;
 using static RENSATIX.Entites.Transaction;
 using DetailEnsembleInterface = Interfaces.Entites.EnsembleProduit.Detail;
-using EnsembleProduit = RENSATIX.Entites.Transaction.EnsembleProduit;
+using EnsembleProduit = RENSATIX.Ensemble_produits.EnsembleProduit;
 
 namespace RENSATIX;
 

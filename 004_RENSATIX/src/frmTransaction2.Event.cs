@@ -86,7 +86,7 @@ namespace RENSATIX
 
                                 return;
                             }
-                            else if (paramCompta.ImpactGL == Parametre.Comptabilite.ImpactAuGL.differe && paiement.EstInscritAuGL(cnn.MySqlCommande))
+                            else if (paramCompta.ImpactGL == Parametre.Comptabilite.ImpactAuGL.transfere && paiement.EstInscritAuGL(cnn.MySqlCommande))
                             {
                                 if (Langue.IsAnglais())
                                     texte = "This payment can not be deleted as it is registered in the ledger";

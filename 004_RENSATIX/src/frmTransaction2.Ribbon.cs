@@ -544,7 +544,7 @@ namespace RENSATIX
                         Entites.GetDatabase.StructTotaux totaux = Comptabilite.MethodesComptabilite.GetTotauxParSousTotal2(c.MySqlCommande, montant, totalTaxable, this.transactionEnCours.IdTransaction);
 
                         Entites.Transaction.Facture facture = new Transaction.Facture(0, transactionEnCours.IdTransaction, strNoFact, null, DateTime.Now, montant, totaux.taxe1, totaux.taxe2, totaux.libelleTaxe1, totaux.libelleTaxe2,
-                             null, Entites.Transaction.Facture.TypeDeFacture.progressive, null, pourcentageRetenue);
+                             null, Entites.Transaction.Facture.TypeDeFacture.progressive, null, pourcentageRetenue, 0);
 
                         // The invoice must be inserted first, because its generated IdFacture is
                         // linked to the holdback line and to each billed line.
@@ -1022,7 +1022,7 @@ namespace RENSATIX
 
                         Entites.GetDatabase.StructTotaux totaux = Comptabilite.MethodesComptabilite.GetTotauxParSousTotal2(c.MySqlCommande, montantFact, totalTaxable, this.transactionEnCours.IdTransaction);
                         Entites.Transaction.Facture facture = new Transaction.Facture(0, this.transactionEnCours.IdTransaction, strNoFact2, null, DateTime.Now, montantFact, totaux.taxe1, totaux.taxe2, totaux.libelleTaxe1, totaux.libelleTaxe2,
-                            null, Entites.Transaction.Facture.TypeDeFacture.globale, null, pourcentageRetenue);
+                            null, Entites.Transaction.Facture.TypeDeFacture.globale, null, pourcentageRetenue, 0);
 
                         facture.Insert2(c.MySqlCommande);
 

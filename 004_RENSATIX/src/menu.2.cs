@@ -588,7 +588,7 @@ namespace RENSATIX
                     // A customer order raises the flag when it is received, has a cancellation
                     // request, or has a modification request. The double negation reduces to:
                     // status is Recu, or DemandeAnnulation, or DemandeModification.
-                    if (commandes.Count(c => !(c.StatutDeLaCommande != Transaction.EnumStatutCommande.Recu && !c.DemandeAnnulation) || c.DemandeModification) > 0)
+                    if (commandes.Count(c => !(c.StatutDeLaCommande != Transaction.StatutCommande.nouvellecommande && !c.DemandeAnnulation) || c.DemandeModification) > 0)
                         hasCommandeClient = true;
                 }
 

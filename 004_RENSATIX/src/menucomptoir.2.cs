@@ -112,8 +112,8 @@ namespace RENSATIX
 
          
                 // The pending-order check runs only when online sales are not set to
-                // parLeSiteWebISI and the user is in charge of online orders.
-                if (Singleton.GetInstance.Parametre.EnLigne != VentesEnLigne.parLeSiteWebISI && responsableDesCommandesEnLigne == true)
+                // na (no online store) and the user is in charge of online orders.
+                if (Singleton.GetInstance.Parametre.EnLigne != VentesEnLigne.na && responsableDesCommandesEnLigne == true)
                 {
                     produitCOmmande = Singleton.GetInstance.GetDatabase.GetShopifyAPI.IsPendingOrder();
                 }
@@ -136,7 +136,7 @@ namespace RENSATIX
 
                     // An order needs attention if it is in error, or if a cancellation or a change
                     // was requested.
-                    int compte = lst.Count(c => c.StatutDeLaCommande == Transaction.Commande.Erreur || c.DemandeAnnulation == true || c.DemandeModification == true);
+                    int compte = lst.Count(c => c.StatutDeLaCommande == Transaction.StatutCommande.nouvellecommande || c.DemandeAnnulation == true || c.DemandeModification == true);
 
                     if (compte > 0)
                         responsCommandeClientTrouve = true;

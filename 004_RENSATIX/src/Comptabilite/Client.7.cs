@@ -91,7 +91,7 @@ namespace RENSATIX.Comptabilite
                 public string DescriptionCompte { get; set; }
                 public EcritureComptable.Detail.TypeLigne TypeDeLigne;
 
-                public Detail(int idDtl, int idIns, int idCompte, int ordre, decimal mtn, EcritureComptable.Detail.DebitCredit dbtCdt, string descrip)
+                public Detail(int idDtl, int idIns, int idCompte, int ordre, decimal mtn, EcritureComptable.Detail.DebitCredit dbtCdt, string descrip = null)
                 {
                     IdDetail = idDtl;
                     IdInscriptionClient = idIns;

@@ -207,7 +207,7 @@ namespace RENSATIX.Comptabilite
             // Debit or credit is worked out again from each merged total. Lines that share an
             // account can have opposite signs, so the total may change direction from the side set
             // by its first line.
-            lstDetail.ForEach(d => d.EcritureDebitCredit = MethodesComptabilite.GetDebitCredit(d.GetMontant(), RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetCompteGL.GetCompteParId(commande, d.IdCompte)));
+            lstDetail.ForEach(d => d.EcritureDebitCredit = MethodesComptabilite.GetDebitCredit(d.GetMontant(false), RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetCompteGL.GetCompteParId(commande, d.IdCompte)));
 
             Taxe.Groupe taxeGrp = RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetTaxe.GetGroupeParId(commande, idTaxeGroupe);
             if (taxeGrp != null)
@@ -428,7 +428,7 @@ namespace RENSATIX.Comptabilite
                 }
             }
 
-            lstDetail.ForEach(d => d.EcritureDebitCredit = MethodesComptabilite.GetDebitCredit(d.GetMontant(), db.GetCompteGL.GetCompteParId(d.IdCompte, database, address)));
+            lstDetail.ForEach(d => d.EcritureDebitCredit = MethodesComptabilite.GetDebitCredit(d.GetMontant(false), db.GetCompteGL.GetCompteParId(d.IdCompte, database, address)));
 
             Taxe.Groupe taxeGrp = db.GetTaxe.GetGroupeParId(transaction.IdTaxeGroupe, database, address);
             if (taxeGrp != null)

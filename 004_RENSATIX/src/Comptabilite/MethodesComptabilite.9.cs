@@ -235,8 +235,8 @@ namespace RENSATIX.Comptabilite
                 }
                 else
                 {
-                    if (detail.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.debit) totalDebit += detail.GetMontant();
-                    else if (detail.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.credit) totalCredit += detail.GetMontant();
+                    if (detail.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.debit) totalDebit += detail.GetMontant(true);
+                    else if (detail.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.credit) totalCredit += detail.GetMontant(true);
                 }
             }
 

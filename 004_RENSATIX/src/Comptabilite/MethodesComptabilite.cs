@@ -521,10 +521,10 @@ namespace RENSATIX.Comptabilite
             {
                 // For a credit entry the receivable is on the credit side, and tax accounts are
                 // looked for among the debit lines.
-                detRecevable = detailsInscription.Find(d => d.IdCompte == rec.IdCompteARecevoir && d.EcritureDebitCredit == Client.InscriptionClient.Detail.DebitCredit.credit);
+                detRecevable = detailsInscription.Find(d => d.IdCompte == rec.IdCompteARecevoir && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.credit);
                 if (detRecevable == null) return res;
                 res.soustotal = detRecevable.GetMontant(false);
-                foreach (var dtl in detailsInscription.FindAll(d => d.EcritureDebitCredit == Client.InscriptionClient.Detail.DebitCredit.debit))
+                foreach (var dtl in detailsInscription.FindAll(d => d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.debit))
                 {
                     // A line counts as tax when its account is the collected-tax account of any
                     // known tax.
@@ -541,10 +541,10 @@ namespace RENSATIX.Comptabilite
             {
                 // For other entry types the receivable is debited. Tax lines are on the credit
                 // side and are taken out of the subtotal, leaving the amount before tax.
-                detRecevable = detailsInscription.Find(d => d.IdCompte == rec.IdCompteARecevoir && d.EcritureDebitCredit == Client.InscriptionClient.Detail.DebitCredit.debit);
+                detRecevable = detailsInscription.Find(d => d.IdCompte == rec.IdCompteARecevoir && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.debit);
                 if (detRecevable == null) return res;
                 res.soustotal = detRecevable.GetMontant(false);
-                foreach (var dtl in detailsInscription.FindAll(d => d.EcritureDebitCredit == Client.InscriptionClient.Detail.DebitCredit.credit))
+                foreach (var dtl in detailsInscription.FindAll(d => d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.credit))
                 {
                     if (lstTaxes.Exists(d => d.IdComptePercue == dtl.IdCompte))
                     {

@@ -101,8 +101,8 @@ namespace RENSATIX.Comptabilite
                 // The debit and credit totals skip the line with Ordre 1 and only decide the
                 // caption, invoice when debits are at least equal to credits, credit note
                 // otherwise; the amounts below do not depend on them.
-                decimal totalDebit = lstDetailsGL.FindAll(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail && d.Ordre != 1 && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.debit).Sum(d => d.MontantDeviseEtrangere.HasValue ? d.MontantDeviseEtrangere.Value : d.GetMontant());
-                decimal totalCredit = lstDetailsGL.FindAll(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail && d.Ordre != 1 && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.credit).Sum(d => d.MontantDeviseEtrangere.HasValue ? d.MontantDeviseEtrangere.Value : d.GetMontant());
+                decimal totalDebit = lstDetailsGL.FindAll(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail && d.Ordre != 1 && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.debit).Sum(d => d.MontantDeviseEtrangere.HasValue ? d.MontantDeviseEtrangere.Value : d.GetMontant(true));
+                decimal totalCredit = lstDetailsGL.FindAll(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail && d.Ordre != 1 && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.credit).Sum(d => d.MontantDeviseEtrangere.HasValue ? d.MontantDeviseEtrangere.Value : d.GetMontant(true));
 
                 if (totalDebit >= totalCredit)
                     this.Text = string.Format("{0} - {1}", Langue.IsAnglais() ? "Entry" : "Inscription", Fournisseur.FactureFournisseur.TypeFactureToString(Fournisseur.FactureFournisseur.Type.facture, false));
@@ -143,9 +143,9 @@ namespace RENSATIX.Comptabilite
                     else
                     {
                         if (gl.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.debit)
-                            debit += gl.MontantDeviseEtrangere.HasValue ? gl.MontantDeviseEtrangere.Value : gl.GetMontant();
+                            debit += gl.MontantDeviseEtrangere.HasValue ? gl.MontantDeviseEtrangere.Value : gl.GetMontant(true);
                         else if (gl.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.credit)
-                            credit += gl.MontantDeviseEtrangere.HasValue ? gl.MontantDeviseEtrangere.Value : gl.GetMontant();
+                            credit += gl.MontantDeviseEtrangere.HasValue ? gl.MontantDeviseEtrangere.Value : gl.GetMontant(true);
                     }
                 }
 
@@ -205,7 +205,7 @@ namespace RENSATIX.Comptabilite
                 // the entry has no such line.
                 Fournisseur.FactureFournisseur.GL glDebiteur = lstDetailsGL.Find(d => d.Ordre == 1);
 
-                txtTotal.Text = (glDebiteur.MontantDeviseEtrangere.HasValue ? Math.Abs(glDebiteur.MontantDeviseEtrangere.Value) : glDebiteur.GetMontant()).ToString("C");
+                txtTotal.Text = (glDebiteur.MontantDeviseEtrangere.HasValue ? Math.Abs(glDebiteur.MontantDeviseEtrangere.Value) : glDebiteur.GetMontant(true)).ToString("C");
             }
         }
     }

@@ -313,7 +313,7 @@ namespace RENSATIX.Comptabilite
 
                 // A saveable entry needs at least one detail line besides the control line. Order
                 // 1 is always the control line, so this counts only lines with an order above 1.
-                if (lstDetails == null || lstDetails.Count(d => d.TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.detail && d.Ordre > 1) == 0)
+                if (lstDetails == null || lstDetails.Count(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail && d.Ordre > 1) == 0)
                 {
                     string msg = Langue.IsAnglais() ? "Your entry is empty" : "Votre écriture est vide";
                     MessageBox.Show(msg, "Attention");
@@ -323,7 +323,7 @@ namespace RENSATIX.Comptabilite
 
                 // The control line (order 1 on the receivable's control account) must carry a
                 // non-zero amount. Otherwise the entry would post nothing to the receivable.
-                if (lstDetails.FindAll(d => d.TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.detail && d.IdCompte == rec.IdCompteARecevoir && d.Ordre == 1).Sum(d => d.GetMontant(false)) == decimal.Zero)
+                if (lstDetails.FindAll(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail && d.IdCompte == rec.IdCompteARecevoir && d.Ordre == 1).Sum(d => d.GetMontant(false)) == decimal.Zero)
                 {
                     string msg = Langue.IsAnglais() ? "You must assign your control account" : "Vous devez obligatoirement affecter votre compte de contrôle";
                     MessageBox.Show(msg, "Attention");
@@ -341,8 +341,8 @@ namespace RENSATIX.Comptabilite
                 // Totals use the foreign amount when a line has one and the base amount otherwise.
                 // Balancing is therefore checked in the entry's currency, the same figures the
                 // grid shows.
-                decimal totalDebit = lstDetails.FindAll(d => d.TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.detail && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.debit).Sum(d => d.MtnDeviseEtrangere > decimal.Zero ? d.MtnDeviseEtrangere : d.GetMontant(true));
-                decimal totalCredit = lstDetails.FindAll(d => d.TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.detail && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.credit).Sum(d => d.MtnDeviseEtrangere > decimal.Zero ? d.MtnDeviseEtrangere : d.GetMontant(true));
+                decimal totalDebit = lstDetails.FindAll(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.debit).Sum(d => d.MtnDeviseEtrangere > decimal.Zero ? d.MtnDeviseEtrangere : d.GetMontant(true));
+                decimal totalCredit = lstDetails.FindAll(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.credit).Sum(d => d.MtnDeviseEtrangere > decimal.Zero ? d.MtnDeviseEtrangere : d.GetMontant(true));
                 if (totalDebit == decimal.Zero && totalCredit == decimal.Zero)
                 {
                     string msg = Langue.IsAnglais() ? "Your entry is empty" : "Votre écriture est vide";
@@ -374,8 +374,8 @@ namespace RENSATIX.Comptabilite
                 // The control line is excluded here so the entry type depends only on the user's
                 // lines. Example: other debits 100 and other credits 0 give a credit type, because
                 // the control line then sits on the credit side.
-                decimal totalDebitNoControle = lstDetails.FindAll(d => d.TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.detail && d.Ordre != 1 && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.debit).Sum(d => d.MtnDeviseEtrangere > decimal.Zero ? d.MtnDeviseEtrangere : d.GetMontant(true));
-                decimal totalCreditNoControle = lstDetails.FindAll(d => d.TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.detail && d.Ordre != 1 && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.credit).Sum(d => d.MtnDeviseEtrangere > decimal.Zero ? d.MtnDeviseEtrangere : d.GetMontant(true));
+                decimal totalDebitNoControle = lstDetails.FindAll(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail && d.Ordre != 1 && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.debit).Sum(d => d.MtnDeviseEtrangere > decimal.Zero ? d.MtnDeviseEtrangere : d.GetMontant(true));
+                decimal totalCreditNoControle = lstDetails.FindAll(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail && d.Ordre != 1 && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.credit).Sum(d => d.MtnDeviseEtrangere > decimal.Zero ? d.MtnDeviseEtrangere : d.GetMontant(true));
 
                 Client.InscriptionClient.Type type;
                 if (totalDebitNoControle >= totalCreditNoControle)
@@ -407,12 +407,12 @@ namespace RENSATIX.Comptabilite
                     entree.Insert();
                 }
 
-                foreach (Client.InscriptionClient.Detail d in lstDetails.FindAll(d => d.TypeDeLigne != Client.InscriptionClient.Detail.TypeLigne.total))
+                foreach (Client.InscriptionClient.Detail d in lstDetails.FindAll(d => d.TypeDeLigne != EcritureComptable.Detail.TypeLigne.total))
                 {
                     // Lines already stored in the database and then removed in the grid stay in
                     // the list as deleted lines, so they are deleted here rather than simply
                     // dropped.
-                    if (d.TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.supprimer)
+                    if (d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.supprimer)
                     {
                         d.Delete();
                         continue;
@@ -464,11 +464,11 @@ namespace RENSATIX.Comptabilite
             {
                 // Any earlier total row is removed first, so there is at most one total line and
                 // it is always last.
-                lstDetails.RemoveAll(d => d.TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.total);
-                Client.InscriptionClient.Detail total = new Client.InscriptionClient.Detail(0, 0, 0, 0, decimal.Zero, RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.debit, decimal.Zero, string.Empty, string.Empty, Client.InscriptionClient.Detail.TypeLigne.total);
+                lstDetails.RemoveAll(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.total);
+                Client.InscriptionClient.Detail total = new Client.InscriptionClient.Detail(0, 0, 0, 0, decimal.Zero, RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit.debit, decimal.Zero, string.Empty, string.Empty, EcritureComptable.Detail.TypeLigne.total);
 
-                total.TotalDebit = lstDetails.FindAll(d => d.TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.detail && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.debit).Sum(d => d.MtnDeviseEtrangere > decimal.Zero ? d.MtnDeviseEtrangere : d.GetMontant(true));
-                total.TotalCredit = lstDetails.FindAll(d => d.TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.detail && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.credit).Sum(d => d.MtnDeviseEtrangere > decimal.Zero ? d.MtnDeviseEtrangere : d.GetMontant(true));
+                total.TotalDebit = lstDetails.FindAll(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.debit).Sum(d => d.MtnDeviseEtrangere > decimal.Zero ? d.MtnDeviseEtrangere : d.GetMontant(true));
+                total.TotalCredit = lstDetails.FindAll(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.credit).Sum(d => d.MtnDeviseEtrangere > decimal.Zero ? d.MtnDeviseEtrangere : d.GetMontant(true));
 
                 lstDetails.Add(total);
                 // One grid row per list item, including the total row added just above.
@@ -476,7 +476,7 @@ namespace RENSATIX.Comptabilite
 
                 for (int i = 0; i < dgvEcritures.RowCount; i++)
                 {
-                    if (lstDetails[i].TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.total)
+                    if (lstDetails[i].TypeDeLigne == EcritureComptable.Detail.TypeLigne.total)
                     {
                         // Swapping in a text cell hides the delete icon. The total row, deleted
                         // lines and the control line cannot be deleted from the grid.
@@ -484,7 +484,7 @@ namespace RENSATIX.Comptabilite
                         foreach (DataGridViewCell c in dgvEcritures.Rows[i].Cells)
                             c.Style.BackColor = lstDetails[i].TotalDebit == lstDetails[i].TotalCredit ? Color.LightGreen : Util.GetCouleurTextbox;
                     }
-                    else if (lstDetails[i].TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.supprimer)
+                    else if (lstDetails[i].TypeDeLigne == EcritureComptable.Detail.TypeLigne.supprimer)
                     {
                         dgvEcritures.Rows[i].Cells["ColSupprimer"] = new DataGridViewTextBoxCell();
                         foreach (DataGridViewCell c in dgvEcritures.Rows[i].Cells)
@@ -526,7 +526,7 @@ namespace RENSATIX.Comptabilite
                 lstDetails = new List<Client.InscriptionClient.Detail>();
 
             if (!lstDetails.Exists(c => c.Ordre == 1))
-                lstDetails.Add(new Client.InscriptionClient.Detail(0, 0, compteControle.IdCompteGL, 1, decimal.Zero, EcritureComptable.Detail.DebitCredit.debit, decimal.Zero, compteControle.Numero, compteControle.Description, Client.InscriptionClient.Detail.TypeLigne.detail));
+                lstDetails.Add(new Client.InscriptionClient.Detail(0, 0, compteControle.IdCompteGL, 1, decimal.Zero, EcritureComptable.Detail.DebitCredit.debit, decimal.Zero, compteControle.Numero, compteControle.Description, EcritureComptable.Detail.TypeLigne.detail));
             else
             {
                 Client.InscriptionClient.Detail controle = lstDetails.Find(d => d.Ordre == 1);
@@ -547,12 +547,12 @@ namespace RENSATIX.Comptabilite
         {
             // Net in the entry's currency (foreign amount when present). It is stored as the
             // control line's foreign amount.
-            decimal deviseDebit = lstDetails.FindAll(d => d.TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.detail && d.Ordre != 1 && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.debit).Sum(d => d.MtnDeviseEtrangere > decimal.Zero ? d.MtnDeviseEtrangere : d.GetMontant(true));
-            decimal deviseCredit = lstDetails.FindAll(d => d.TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.detail && d.Ordre != 1 && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.credit).Sum(d => d.MtnDeviseEtrangere > decimal.Zero ? d.MtnDeviseEtrangere : d.GetMontant(true));
+            decimal deviseDebit = lstDetails.FindAll(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail && d.Ordre != 1 && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.debit).Sum(d => d.MtnDeviseEtrangere > decimal.Zero ? d.MtnDeviseEtrangere : d.GetMontant(true));
+            decimal deviseCredit = lstDetails.FindAll(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail && d.Ordre != 1 && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.credit).Sum(d => d.MtnDeviseEtrangere > decimal.Zero ? d.MtnDeviseEtrangere : d.GetMontant(true));
 
             // Net in base amounts, used for the control line's base amount.
-            decimal debit = lstDetails.FindAll(d => d.TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.detail && d.Ordre != 1 && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.debit).Sum(d => d.GetMontant(true));
-            decimal credit = lstDetails.FindAll(d => d.TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.detail && d.Ordre != 1 && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.credit).Sum(d => d.GetMontant(true));
+            decimal debit = lstDetails.FindAll(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail && d.Ordre != 1 && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.debit).Sum(d => d.GetMontant(true));
+            decimal credit = lstDetails.FindAll(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail && d.Ordre != 1 && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.credit).Sum(d => d.GetMontant(true));
 
             // Equal debits and credits fall in this branch, leaving a zero-amount credit control
             // line.
@@ -894,47 +894,47 @@ namespace RENSATIX.Comptabilite
                 switch (dgvEcritures.Columns[e.ColumnIndex].Name)
                 {
                     case "ColCompte":
-                        if (ligne.TypeDeLigne != Client.InscriptionClient.Detail.TypeLigne.total)
+                        if (ligne.TypeDeLigne != EcritureComptable.Detail.TypeLigne.total)
                             e.Value = ligne.Compte;
                         break;
                     case "ColDescription":
-                        if (ligne.TypeDeLigne != Client.InscriptionClient.Detail.TypeLigne.total)
+                        if (ligne.TypeDeLigne != EcritureComptable.Detail.TypeLigne.total)
                             e.Value = ligne.DescriptionCompte;
                         break;
                     case "ColDebit":
                         // Amounts show the foreign figure when present. The default-currency
                         // column then shows the base amount.
-                        if (ligne.TypeDeLigne != Client.InscriptionClient.Detail.TypeLigne.total && ligne.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.debit)
+                        if (ligne.TypeDeLigne != EcritureComptable.Detail.TypeLigne.total && ligne.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.debit)
                         {
                             if (ligne.MtnDeviseEtrangere > decimal.Zero)
                                 e.Value = ligne.MtnDeviseEtrangere.ToString("N2");
                             else
                                 e.Value = ligne.GetMontant(true).ToString("N2");
                         }
-                        else if(ligne.TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.total)
+                        else if(ligne.TypeDeLigne == EcritureComptable.Detail.TypeLigne.total)
                             e.Value = ligne.TotalDebit.ToString("N2");
                         
                         break;
                     case "ColCredit":
-                        if (ligne.TypeDeLigne != Client.InscriptionClient.Detail.TypeLigne.total && ligne.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.credit)
+                        if (ligne.TypeDeLigne != EcritureComptable.Detail.TypeLigne.total && ligne.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.credit)
                         {
                             if (ligne.MtnDeviseEtrangere > decimal.Zero)
                                 e.Value = ligne.MtnDeviseEtrangere.ToString("N2");
                             else
                                 e.Value = ligne.GetMontant(true).ToString("N2");
                         }
-                        else if (ligne.TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.total)
+                        else if (ligne.TypeDeLigne == EcritureComptable.Detail.TypeLigne.total)
                             e.Value = ligne.TotalCredit.ToString("N2");
                         
                         break;
                     case "ColDeviseDefaut":
-                        if (ligne.TypeDeLigne != Client.InscriptionClient.Detail.TypeLigne.total && ligne.MtnDeviseEtrangere > decimal.Zero && ligne.GetMontant(true) > decimal.Zero)
+                        if (ligne.TypeDeLigne != EcritureComptable.Detail.TypeLigne.total && ligne.MtnDeviseEtrangere > decimal.Zero && ligne.GetMontant(true) > decimal.Zero)
                             e.Value = ligne.GetMontant(true).ToString("N2");
                         break;
                     case "ColSupprimer":
                         // On the total row, the delete column shows the imbalance. Example: debits
                         // 100 and credits 70 show 30.00.
-                        if (ligne.TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.total && ligne.TotalDebit != ligne.TotalCredit)
+                        if (ligne.TypeDeLigne == EcritureComptable.Detail.TypeLigne.total && ligne.TotalDebit != ligne.TotalCredit)
                             e.Value = Math.Abs(ligne.TotalDebit - ligne.TotalCredit).ToString("N2");
                         break;
                     default:
@@ -1374,7 +1374,7 @@ namespace RENSATIX.Comptabilite
             {
                 // The new order is the detail-line count plus one. The control line already holds
                 // 1, so user lines start at 2.
-                Client.InscriptionClient.Detail ligne = new Client.InscriptionClient.Detail(0, 0, compte.IdCompteGL, (lstDetails.Count(det => det.TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.detail) + 1), decimal.Zero, d, devise, compte.Numero, lblDescriptionCompte.Text.Trim(), Client.InscriptionClient.Detail.TypeLigne.detail);
+                Client.InscriptionClient.Detail ligne = new Client.InscriptionClient.Detail(0, 0, compte.IdCompteGL, (lstDetails.Count(det => det.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail) + 1), decimal.Zero, d, devise, compte.Numero, lblDescriptionCompte.Text.Trim(), EcritureComptable.Detail.TypeLigne.detail);
                 ligne.SetMontant(montant, d, compte.CategorieDuCompte);
 
                 lstDetails.Add(ligne);
@@ -1445,7 +1445,7 @@ namespace RENSATIX.Comptabilite
         private void dgvEcritures_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             // Only detail lines can be edited. The total and deleted rows are ignored.
-            if (e.RowIndex > -1 && lstDetails != null && dgvEcritures.SelectedRows.Count == 1 && lstDetails[dgvEcritures.SelectedRows[0].Index].TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.detail)
+            if (e.RowIndex > -1 && lstDetails != null && dgvEcritures.SelectedRows.Count == 1 && lstDetails[dgvEcritures.SelectedRows[0].Index].TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail)
             {
                 if (lstDetails[dgvEcritures.SelectedRows[0].Index].Ordre == 1)
                 {
@@ -1503,7 +1503,7 @@ namespace RENSATIX.Comptabilite
         private void dgvEcritures_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             // Only a click on the delete column of a single selected detail row is handled.
-            if (e.RowIndex <= -1 || lstDetails == null || dgvEcritures.SelectedRows.Count != 1 || lstDetails[dgvEcritures.SelectedRows[0].Index].TypeDeLigne != Client.InscriptionClient.Detail.TypeLigne.detail || dgvEcritures.Columns[e.ColumnIndex].Name != "ColSupprimer")
+            if (e.RowIndex <= -1 || lstDetails == null || dgvEcritures.SelectedRows.Count != 1 || lstDetails[dgvEcritures.SelectedRows[0].Index].TypeDeLigne != EcritureComptable.Detail.TypeLigne.detail || dgvEcritures.Columns[e.ColumnIndex].Name != "ColSupprimer")
                 return;
 
             if (lstDetails[dgvEcritures.SelectedRows[0].Index].Ordre == 1)
@@ -1556,7 +1556,7 @@ namespace RENSATIX.Comptabilite
             if (lstDetails[dgvEcritures.SelectedRows[0].Index].IdDetail <= 0)
                 lstDetails.RemoveAt(dgvEcritures.SelectedRows[0].Index);
             else
-                lstDetails[dgvEcritures.SelectedRows[0].Index].TypeDeLigne = Client.InscriptionClient.Detail.TypeLigne.supprimer;
+                lstDetails[dgvEcritures.SelectedRows[0].Index].TypeDeLigne = EcritureComptable.Detail.TypeLigne.supprimer;
 
             //Compte de controle
             Client.InscriptionClient.Detail controle = lstDetails.Find(d => d.Ordre == 1);
@@ -1619,7 +1619,7 @@ namespace RENSATIX.Comptabilite
             {
                 foreach (Client.InscriptionClient.Detail ligne in lstDetails)
                 {
-                    if (ligne.TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.total)
+                    if (ligne.TypeDeLigne == EcritureComptable.Detail.TypeLigne.total)
                         continue;
 
                     CompteGL compteCtrl = Singleton.GetInstance.GetDatabase.GetCompteGL.GetCompteParId(ligne.IdCompte);
@@ -1795,7 +1795,7 @@ namespace RENSATIX.Comptabilite
             if (e.RowIndex > -1 && lstDetails != null && e.RowIndex < lstDetails.Count)
             {
                 // Only the amount cells of the total row are bold.
-                if(lstDetails[e.RowIndex].TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.total && (dgvEcritures.Columns[e.ColumnIndex].Name == "ColDebit" || dgvEcritures.Columns[e.ColumnIndex].Name == "ColCredit" || dgvEcritures.Columns[e.ColumnIndex].Name == "ColSupprimer"))
+                if(lstDetails[e.RowIndex].TypeDeLigne == EcritureComptable.Detail.TypeLigne.total && (dgvEcritures.Columns[e.ColumnIndex].Name == "ColDebit" || dgvEcritures.Columns[e.ColumnIndex].Name == "ColCredit" || dgvEcritures.Columns[e.ColumnIndex].Name == "ColSupprimer"))
                     e.CellStyle.Font = bFont;
             }
         }
@@ -1835,7 +1835,7 @@ namespace RENSATIX.Comptabilite
 
         private void btnExtraireTaxe_Click(object sender, EventArgs e)
         {
-            if (lstDetails == null || lstDetails.Count(d => d.TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.detail) == 0)
+            if (lstDetails == null || lstDetails.Count(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail) == 0)
             {
                 string msg = Langue.IsAnglais() ? "Your entry is empty" : "Votre écriture est vide";
                 MessageBox.Show(msg, "Attention");
@@ -1856,7 +1856,7 @@ namespace RENSATIX.Comptabilite
                 EurD = EcritureComptable.Detail.DebitCredit.debit;
 
             decimal montTaxe = decimal.Zero;
-            Client.InscriptionClient.Detail total = lstDetails.Find(l => l.TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.total);
+            Client.InscriptionClient.Detail total = lstDetails.Find(l => l.TypeDeLigne == EcritureComptable.Detail.TypeLigne.total);
 
             Taxe.Groupe groupe = extTax.GroupeTaxeSelectionne;
             switch (extTax.ActionPosee)
@@ -1921,7 +1921,7 @@ namespace RENSATIX.Comptabilite
                     // Takes the first line on the tax side (by order) whose amount can absorb
                     // diff, and reduces it through the edit path. If no line is large enough,
                     // nothing is reduced.
-                    foreach (Client.InscriptionClient.Detail d in lstDetails.FindAll(d => d.TypeDeLigne == Client.InscriptionClient.Detail.TypeLigne.detail && d.EcritureDebitCredit == EurD).OrderBy(d => d.Ordre))
+                    foreach (Client.InscriptionClient.Detail d in lstDetails.FindAll(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail && d.EcritureDebitCredit == EurD).OrderBy(d => d.Ordre))
                     {
                         // Compares base amounts, while the reduced value below is also written as
                         // the typed amount for btnAjouterLigne_Click.

@@ -11,6 +11,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using static RENSATIX.Entites.Transaction.MultiTransaction;
+using Projet = RENSATIX.Entites.Transaction.MultiTransaction.Projet;
 
 namespace RENSATIX.Comptabilite
 {

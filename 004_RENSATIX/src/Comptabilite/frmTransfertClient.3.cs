@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using static RENSATIX.Comptabilite.Client;
 using static RENSATIX.Comptabilite.Client.TransfertClient;
 using static RENSATIX.Comptabilite.EcritureComptable;
+using Paiement = RENSATIX.Comptabilite.Client.TransfertClient.Paiement;
 namespace RENSATIX.Comptabilite
 {
     public partial class frmTransfertClient : QRibbonForm
@@ -102,7 +103,7 @@ namespace RENSATIX.Comptabilite
             // from lstPaiements while the list grows, and GroupBy buffers the whole source on the
             // first MoveNext, so later inserts do not change the groups. The inserted lines carry
             // the same IdRecevable as the group (or the default one), so headers and totals from
-            // earlier groups are not picked up by the TypeLigne.dtl filters.
+            // earlier groups are not picked up by the TypeLigne.detail filters.
             using (IEnumerator<IGrouping<int, Paiement>> enumerator = lstPaiements.GroupBy(p => p.IdRecevable).GetEnumerator())
             {
                 while (enumerator.MoveNext())
@@ -124,7 +125,7 @@ namespace RENSATIX.Comptabilite
                     // null as soon as one detail has a null Escompte and stays null for the rest
                     // of the group, because the lifted addition only keeps a value when both
                     // operands have one.
-                    lstPaiements.FindAll(dtl => dtl.TypeDeLigne == Paiement.TypeLigne.dtl && dtl.IdRecevable == pair.Key).ForEach(dtl =>
+                    lstPaiements.FindAll(dtl => dtl.TypeDeLigne == Paiement.TypeLigne.detail && dtl.IdRecevable == pair.Key).ForEach(dtl =>
                     {
                         pmt.Montant += dtl.Montant;
                         Paiement paiement1 = pmt;
@@ -154,7 +155,7 @@ namespace RENSATIX.Comptabilite
                     // Payment and refund lines count together here. A null TypePaiement is read as
                     // the enum default through GetValueOrDefault, so it can fall into this total
                     // depending on that default.
-                    lstPaiements.FindAll(dtl => (dtl.TypeDeLigne == Paiement.TypeLigne.dtl && dtl.IdRecevable == pair.Key) && (dtl.TypePaiement.GetValueOrDefault() == Entites.Transaction.Paiement.Type.paiement || dtl.TypePaiement.GetValueOrDefault() == Entites.Transaction.Paiement.Type.remboursement)).ForEach(dtl =>
+                    lstPaiements.FindAll(dtl => (dtl.TypeDeLigne == Paiement.TypeLigne.detail && dtl.IdRecevable == pair.Key) && (dtl.TypePaiement.GetValueOrDefault() == Entites.Transaction.Paiement.Type.paiement || dtl.TypePaiement.GetValueOrDefault() == Entites.Transaction.Paiement.Type.remboursement)).ForEach(dtl =>
                     {
                         totalPmt.Montant += dtl.Montant;
                         Paiement paiement3 = totalPmt;
@@ -183,7 +184,7 @@ namespace RENSATIX.Comptabilite
                     // Here the nullable comparison is lifted, so a line with a null TypePaiement
                     // never counts as a deposit, even though the Payment filter above treats null
                     // as the default value.
-                    lstPaiements.FindAll(dtl => dtl.TypeDeLigne == Paiement.TypeLigne.dtl && dtl.IdRecevable == pair.Key && dtl.TypePaiement == Entites.Transaction.Paiement.Type.depot).ForEach(dtl =>
+                    lstPaiements.FindAll(dtl => dtl.TypeDeLigne == Paiement.TypeLigne.detail && dtl.IdRecevable == pair.Key && dtl.TypePaiement == Entites.Transaction.Paiement.Type.depot).ForEach(dtl =>
                     {
                         totalDepot.Montant += dtl.Montant;
                         Paiement paiement3 = totalDepot;
@@ -211,7 +212,7 @@ namespace RENSATIX.Comptabilite
                         paiement3.NomClient = mp.ToList()[0].ModePaiement;
                         paiement3.TypeDeLigne = Paiement.TypeLigne.autre;
                         Paiement mpPmt = paiement3;
-                        lstPaiements.FindAll(dtl => dtl.TypeDeLigne == Paiement.TypeLigne.dtl && dtl.IdRecevable == pair.Key && dtl.IdModePaiement == mp.Key).ForEach(dtl =>
+                        lstPaiements.FindAll(dtl => dtl.TypeDeLigne == Paiement.TypeLigne.detail && dtl.IdRecevable == pair.Key && dtl.IdModePaiement == mp.Key).ForEach(dtl =>
                         {
                             mpPmt.Montant += dtl.Montant;
                             Paiement paiement5 = mpPmt;
@@ -260,7 +261,7 @@ namespace RENSATIX.Comptabilite
                                 Recevable = pair.ToList()[0].Recevable,
                                 TypeDeLigne = Paiement.TypeLigne.entete
                             };
-                            lstPaiements.FindAll(dtl => dtl.TypeDeLigne == Paiement.TypeLigne.dtl && dtl.IdRecevable == rec.Key && dtl.DatePaye.Date == pair.Key.Date).ForEach(dtl =>
+                            lstPaiements.FindAll(dtl => dtl.TypeDeLigne == Paiement.TypeLigne.detail && dtl.IdRecevable == rec.Key && dtl.DatePaye.Date == pair.Key.Date).ForEach(dtl =>
                             {
                                 pmt.Montant += dtl.Montant;
                                 Paiement paiement = pmt;
@@ -286,7 +287,7 @@ namespace RENSATIX.Comptabilite
                             paiement1.NomClient = Langue.IsAnglais() ? "Payment" : "Paiement";
                             paiement1.TypeDeLigne = Paiement.TypeLigne.autre;
                             Paiement totalPmt = paiement1;
-                            lstPaiements.FindAll(dtl => dtl.TypeDeLigne == Paiement.TypeLigne.dtl 
+                            lstPaiements.FindAll(dtl => dtl.TypeDeLigne == Paiement.TypeLigne.detail 
                             && dtl.IdRecevable == rec.Key 
                             && dtl.DatePaye.Date == pair.Key.Date
                             && (dtl.TypePaiement.GetValueOrDefault() == Entites.Transaction.Paiement.Type.paiement || dtl.TypePaiement.GetValueOrDefault() == Entites.Transaction.Paiement.Type.remboursement)).ForEach(dtl =>
@@ -312,7 +313,7 @@ namespace RENSATIX.Comptabilite
                             paiement3.TypeDeLigne = Paiement.TypeLigne.autre;
                             paiement3.DividerHeight = 3;
                             Paiement totalDepot = paiement3;
-                            lstPaiements.FindAll(dtl => dtl.TypeDeLigne == Paiement.TypeLigne.dtl 
+                            lstPaiements.FindAll(dtl => dtl.TypeDeLigne == Paiement.TypeLigne.detail 
                             && dtl.IdRecevable == rec.Key 
                             && dtl.DatePaye.Date == pair.Key.Date
                             && dtl.TypePaiement == Entites.Transaction.Paiement.Type.depot).ForEach(dtl =>
@@ -345,7 +346,7 @@ namespace RENSATIX.Comptabilite
                                     paiement2.NomClient = mp.ToList()[0].ModePaiement;
                                     paiement2.TypeDeLigne = Paiement.TypeLigne.autre;
                                     Paiement mpPmt = paiement2;
-                                    lstPaiements.FindAll(dtl => dtl.TypeDeLigne == Paiement.TypeLigne.dtl && dtl.IdRecevable == rec.Key && dtl.DatePaye.Date == pair.Key.Date && dtl.IdModePaiement == mp.Key).ForEach(dtl =>
+                                    lstPaiements.FindAll(dtl => dtl.TypeDeLigne == Paiement.TypeLigne.detail && dtl.IdRecevable == rec.Key && dtl.DatePaye.Date == pair.Key.Date && dtl.IdModePaiement == mp.Key).ForEach(dtl =>
                                     {
                                         mpPmt.Montant += dtl.Montant;
                                         Paiement paiement4 = mpPmt;

@@ -13,6 +13,7 @@ using System.Security.Policy;
 using System.Windows.Forms;
 using Notification = RENSATIX.Entites.Notification;
 using static RENSATIX.Comptabilite.Client.TransfertClient;
+using GrandLivre = RENSATIX.Comptabilite.Client.TransfertClient.GrandLivre;
 
 namespace RENSATIX.Comptabilite
 {

@@ -13,6 +13,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Usager = RENSATIX.Entites.Parametre.Comptabilite.Usager;
 using static RENSATIX.Comptabilite.Client.TransfertClient;
+using Paiement = RENSATIX.Comptabilite.Client.TransfertClient.Paiement;
 
 namespace RENSATIX.Comptabilite
 {

@@ -65,7 +65,7 @@ namespace RENSATIX.Comptabilite
                     fact.TypeDeLigne = ListeFournisseur.Facture.TypeLigne.entete;
                     // Only invoice lines are summed, so a header already in the list never adds to
                     // another total. Total is not summed here.
-                    lstFactures.FindAll(dtl => dtl.TypeDeLigne == ListeFournisseur.Facture.TypeLigne.facture && dtl.IdPayable == payable.Key).ForEach(dtl =>
+                    lstFactures.FindAll(dtl => dtl.TypeDeLigne == ListeFournisseur.Facture.TypeLigne.detail && dtl.IdPayable == payable.Key).ForEach(dtl =>
                     {
                         fact.SousTotal += dtl.SousTotal;
                         fact.Transport += dtl.Transport;
@@ -137,7 +137,7 @@ namespace RENSATIX.Comptabilite
             {
                 // Drops the header and total lines built last time and resets the dividers set on
                 // them, so AjouterTotauxPaiement starts again from the payment lines.
-                lstPaiements.RemoveAll(p => p.TypeDeLigne != ListeFournisseur.Paiement.TypeLigne.paiement);
+                lstPaiements.RemoveAll(p => p.TypeDeLigne != ListeFournisseur.Paiement.TypeLigne.detail);
                 lstPaiements.ForEach(p => p.DividerHeight = 0);
             }
 
@@ -163,7 +163,7 @@ namespace RENSATIX.Comptabilite
 
                     // Header and total lines both get the highlight colour, so everything except
                     // real payments is set apart.
-                    if (lstPaiements[i].TypeDeLigne != ListeFournisseur.Paiement.TypeLigne.paiement)
+                    if (lstPaiements[i].TypeDeLigne != ListeFournisseur.Paiement.TypeLigne.detail)
                     {
                         foreach (DataGridViewCell c in dgvPaiements.Rows[i].Cells)
                             c.Style.BackColor = SystemColors.ButtonHighlight;
@@ -212,7 +212,7 @@ namespace RENSATIX.Comptabilite
                 pmt.Escompte = 0;
                 pmt.Payable = pair.ToList()[0].Payable;
                 pmt.TypeDeLigne = ListeFournisseur.Paiement.TypeLigne.entete;
-                lstPaiements.FindAll(dtl => dtl.TypeDeLigne == ListeFournisseur.Paiement.TypeLigne.paiement && dtl.IdPayable == pair.Key).ForEach(dtl =>
+                lstPaiements.FindAll(dtl => dtl.TypeDeLigne == ListeFournisseur.Paiement.TypeLigne.detail && dtl.IdPayable == pair.Key).ForEach(dtl =>
                 {
                     pmt.Montant += dtl.Montant;
                     pmt.Escompte += dtl.Escompte;
@@ -238,7 +238,7 @@ namespace RENSATIX.Comptabilite
                 // Only payments linked to an invoice count here; payments with a blank Facture are
                 // counted as deposits in the next total, so the two totals together equal the
                 // header amount.
-                lstPaiements.FindAll(dtl => dtl.TypeDeLigne == ListeFournisseur.Paiement.TypeLigne.paiement && dtl.IdPayable == pair.Key && !string.IsNullOrWhiteSpace(dtl.Facture)).ForEach(dtl =>
+                lstPaiements.FindAll(dtl => dtl.TypeDeLigne == ListeFournisseur.Paiement.TypeLigne.detail && dtl.IdPayable == pair.Key && !string.IsNullOrWhiteSpace(dtl.Facture)).ForEach(dtl =>
                 {
                     totalPmt.Montant += dtl.Montant;
                     totalPmt.Escompte += dtl.Escompte;
@@ -253,7 +253,7 @@ namespace RENSATIX.Comptabilite
                 totalDepot.Fournisseur = Langue.IsAnglais() ? "Deposit" : "Dépôt";
                 totalDepot.TypeDeLigne = ListeFournisseur.Paiement.TypeLigne.autre;
                 totalDepot.DividerHeight = 3;
-                lstPaiements.FindAll(dtl => dtl.TypeDeLigne == ListeFournisseur.Paiement.TypeLigne.paiement && dtl.IdPayable == pair.Key && string.IsNullOrWhiteSpace(dtl.Facture)).ForEach(dtl =>
+                lstPaiements.FindAll(dtl => dtl.TypeDeLigne == ListeFournisseur.Paiement.TypeLigne.detail && dtl.IdPayable == pair.Key && string.IsNullOrWhiteSpace(dtl.Facture)).ForEach(dtl =>
                 {
                     totalDepot.Montant += dtl.Montant;
                     totalDepot.Escompte += dtl.Escompte;
@@ -273,7 +273,7 @@ namespace RENSATIX.Comptabilite
                     mpPmt.Fournisseur = mp.ToList()[0].ModePaiement;
                     mpPmt.TypeDeLigne = ListeFournisseur.Paiement.TypeLigne.autre;
 
-                    lstPaiements.FindAll(dtl => dtl.TypeDeLigne == ListeFournisseur.Paiement.TypeLigne.paiement && dtl.IdPayable == pair.Key && dtl.IdModePaiement == mp.Key).ForEach(dtl =>
+                    lstPaiements.FindAll(dtl => dtl.TypeDeLigne == ListeFournisseur.Paiement.TypeLigne.detail && dtl.IdPayable == pair.Key && dtl.IdModePaiement == mp.Key).ForEach(dtl =>
                     {
                         mpPmt.Montant += dtl.Montant;
                         mpPmt.Escompte += dtl.Escompte;
@@ -438,7 +438,7 @@ namespace RENSATIX.Comptabilite
                     // throw.
                     if (Singleton.GetInstance.LstSuccursales.Count(s => s.statut && !s.EstEntrepot) > 1)
                         gl.Compte += " " + Methodes.ToLowerFirstLetterCapitalize(Singleton.GetInstance.LstSuccursales.Find(s => s.numero == payable.Key.IdSucc).nom);
-                    lstGrandLivre.FindAll(dtl => dtl.TypeDeLigne == ListeFournisseur.GrandLivre.TypeLigne.ecriture && dtl.IdPayable == payable.Key.IdPayable && dtl.IdSucc == payable.Key.IdSucc).ForEach(dtl =>
+                    lstGrandLivre.FindAll(dtl => dtl.TypeDeLigne == ListeFournisseur.GrandLivre.TypeLigne.detail && dtl.IdPayable == payable.Key.IdPayable && dtl.IdSucc == payable.Key.IdSucc).ForEach(dtl =>
                     {
                         // Amounts are added as absolute values to the debit or credit side,
                         // whichever GetDebitCredit returns for the amount and account; for

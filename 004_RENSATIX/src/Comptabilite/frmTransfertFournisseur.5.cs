@@ -108,7 +108,7 @@ namespace RENSATIX.Comptabilite
             // The row index is checked against lstInscriptions, because the grid rows map
             // one-to-one onto this list. Only element lines open a document; header lines are
             // ignored.
-            if (e.RowIndex > -1 && e.RowIndex < lstInscriptions.Count && lstInscriptions[e.RowIndex].TypeDeLigne == Fournisseur.Transfert.Inscription.TypeLigne.element)
+            if (e.RowIndex > -1 && e.RowIndex < lstInscriptions.Count && lstInscriptions[e.RowIndex].TypeDeLigne == Fournisseur.Transfert.Inscription.TypeLigne.detail)
             {
                 if (dgvInscriptions.Columns[e.ColumnIndex].Name == "ColNumeroInscription")
                 {
@@ -168,7 +168,7 @@ namespace RENSATIX.Comptabilite
                         break;
 
                     case "ColDebitGL":
-                        if (glrw.TypeDeLigne == Fournisseur.Transfert.GrandLivre.TypeLigne.element)
+                        if (glrw.TypeDeLigne == Fournisseur.Transfert.GrandLivre.TypeLigne.detail)
                         {
                             // The column is chosen from the amount's sign together with the
                             // account, not from the sign alone. The magnitude is shown in
@@ -183,7 +183,7 @@ namespace RENSATIX.Comptabilite
                         break;
 
                     case "ColCreditGL":
-                        if (glrw.TypeDeLigne == Fournisseur.Transfert.GrandLivre.TypeLigne.element)
+                        if (glrw.TypeDeLigne == Fournisseur.Transfert.GrandLivre.TypeLigne.detail)
                         {
                             if (MethodesComptabilite.GetDebitCredit(glrw.Montant, glrw.GetCompte) == EcritureComptable.Detail.DebitCredit.credit)
                                 e.Value = Math.Abs(glrw.Montant).ToString("N2");

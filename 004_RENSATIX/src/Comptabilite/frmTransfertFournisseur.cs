@@ -20,6 +20,8 @@ using static RENSATIX.Comptabilite.Fournisseur.Transfert;
 using static RENSATIX.Comptabilite.Fournisseur.FactureFournisseur;
 using static RENSATIX.Comptabilite.Fournisseur.Paiement;
 using static RENSATIX.Comptabilite.Fournisseur.Transfert.Inscription;
+using Facture = RENSATIX.Comptabilite.Fournisseur.Transfert.Facture;
+using GrandLivre = RENSATIX.Comptabilite.Fournisseur.Transfert.GrandLivre;
 
 namespace RENSATIX.Comptabilite
 {

@@ -11,7 +11,7 @@ namespace RENSATIX.Entites
     /// <summary>
     /// Classe de RENSATIX pour gérer les appels de service (service après-vente)
     /// </summary>
-    public class AppelService
+    public partial class AppelService
     {
         /// <summary>
         /// A single shared connection and command are used by the static methods. Parameters added

@@ -184,7 +184,7 @@ namespace RENSATIX.Entites
 
 
 					cmd.Parameters.Add("@idTransac", MySqlConnector.MySqlDbType.Int32).Value = idTransac;
-					cmd.Parameters.Add("@materiaux", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeCategorie.Materiaux;
+					cmd.Parameters.Add("@materiaux", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeCategorie.materiaux;
 					// max() returns one row holding NULL when nothing matches, hence the IsDBNull
 					// test; the result is then 0, and the caller adds 1 to get the next id.
 					cmd.CommandText = "select max(idgroupe) from transactions_conception_soumission where idtransaction = @idTransac and type_categorie = @materiaux;";
@@ -211,7 +211,7 @@ namespace RENSATIX.Entites
 
 					cmd.Parameters.Add("@idTransac", MySqlConnector.MySqlDbType.Int32).Value = idTransac;
 					cmd.Parameters.Add("@idgroupe", MySqlConnector.MySqlDbType.Int32).Value = idgroupe;
-					cmd.Parameters.Add("@materiaux", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeCategorie.Materiaux;
+					cmd.Parameters.Add("@materiaux", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeCategorie.materiaux;
 					// Same NULL-to-0 rule as above, limited to material lines of one group.
 					cmd.CommandText = "select max(ordre_ligne) from transactions_conception_soumission where idtransaction = @idTransac and type_categorie = @materiaux and idgroupe = @idgroupe;";
 					cmd.Connection.Open();
@@ -266,7 +266,7 @@ namespace RENSATIX.Entites
 
 					cmd.Parameters.Add("@idTransac", MySqlConnector.MySqlDbType.Int32).Value = idTransac;
 					cmd.Parameters.Add("@idgroupe", MySqlConnector.MySqlDbType.Int32).Value = idgroupe;
-					cmd.Parameters.Add("@installation", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeCategorie.Installation;
+					cmd.Parameters.Add("@installation", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeCategorie.installation;
 					// Same NULL-to-0 rule, for installation lines of one group.
 					cmd.CommandText = "select max(ordre_ligne) from transactions_conception_soumission where idtransaction = @idTransac and type_categorie = @installation and idgroupe = @idgroupe;";
 					cmd.Connection.Open();
@@ -297,8 +297,8 @@ namespace RENSATIX.Entites
                     cmd.Parameters.Add("@idTransac", MySqlConnector.MySqlDbType.Int32).Value = idTransac;
                     cmd.Parameters.Add("@idgroupe", MySqlConnector.MySqlDbType.Int32).Value = idgroupe;
                     cmd.Parameters.Add("@idsousgroupe", MySqlConnector.MySqlDbType.Int32).Value = idsousgroupe;
-                    cmd.Parameters.Add("@installation", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeCategorie.Installation;
-                    cmd.Parameters.Add("@produits", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.Produits;
+                    cmd.Parameters.Add("@installation", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeCategorie.installation;
+                    cmd.Parameters.Add("@produits", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.produits;
                     // The filter adds id_sous_groupe and type_ligne = product to the group search,
                     // so flat-rate lines are not counted.
                     cmd.CommandText = "select max(ordre_ligne) from transactions_conception_soumission "+
@@ -326,7 +326,7 @@ namespace RENSATIX.Entites
 					MySqlConnector.MySqlCommand cmd = mdr.MySqlCommande;
 
 					cmd.Parameters.Add("@idTransac", MySqlConnector.MySqlDbType.Int32).Value = idTransac;
-					cmd.Parameters.Add("@installation", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeCategorie.Installation;
+					cmd.Parameters.Add("@installation", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeCategorie.installation;
 					// Returns 0 when the transaction has no installation line yet.
 					cmd.CommandText = "select max(idgroupe) from transactions_conception_soumission where idtransaction = @idTransac and type_categorie = @installation;";
 					cmd.Connection.Open();
@@ -356,7 +356,7 @@ namespace RENSATIX.Entites
 
                 cmd.Parameters.Add("@idTransac", MySqlConnector.MySqlDbType.Int32).Value = idTransac;
                 cmd.Parameters.Add("@idGroupe", MySqlConnector.MySqlDbType.Int32).Value = idGroupe;
-                cmd.Parameters.Add("@installation", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeCategorie.Installation;
+                cmd.Parameters.Add("@installation", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeCategorie.installation;
                 cmd.CommandText = "select max(id_sous_groupe) from transactions_conception_soumission "+
                     "where idtransaction = @idTransac and type_categorie = @installation and idgroupe = @idGroupe;";
                 cmd.Connection.Open();
@@ -382,8 +382,8 @@ namespace RENSATIX.Entites
 					MySqlConnector.MySqlCommand cmd = mdr.MySqlCommande;
 
 					cmd.Parameters.Add("@idligne", MySqlConnector.MySqlDbType.Int32).Value = idligne;
-					cmd.Parameters.Add("@produit", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.Produits;
-					cmd.Parameters.Add("@produitForf", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.Forfaitaire;
+					cmd.Parameters.Add("@produit", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.produits;
+					cmd.Parameters.Add("@produitForf", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.forfaitaire;
 					// Both product and flat-rate lines of the quote line are removed, whatever
 					// their category.
 					cmd.CommandText = "delete from transactions_conception_soumission " +
@@ -407,7 +407,7 @@ namespace RENSATIX.Entites
 					MySqlConnector.MySqlCommand cmd = mdr.MySqlCommande;
 
 					cmd.Parameters.Add("@idligne", MySqlConnector.MySqlDbType.Int32).Value = idligne;
-					cmd.Parameters.Add("@type_ligne", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.Produits;
+					cmd.Parameters.Add("@type_ligne", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.produits;
 					cmd.CommandText = "select idprojet from transactions_conception_soumission " +
 						 " where id_ligne_transaction = @idligne " +
 						 " and type_ligne = @type_ligne limit 1;";
@@ -437,8 +437,8 @@ namespace RENSATIX.Entites
 					MySqlConnector.MySqlCommand cmd = mdr.MySqlCommande;
 
 					cmd.Parameters.Add("@idligne", MySqlConnector.MySqlDbType.Int32).Value = idligne;
-					cmd.Parameters.Add("@type_ligne", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.Produits;
-					cmd.Parameters.Add("@materiau", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeCategorie.Materiaux;
+					cmd.Parameters.Add("@type_ligne", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.produits;
+					cmd.Parameters.Add("@materiau", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeCategorie.materiaux;
 					cmd.CommandText = "select idprojet from transactions_conception_soumission " +
 						 " where id_ligne_transaction = @idligne " +
 						 " and type_ligne = @type_ligne and type_categorie = @materiau limit 1;";
@@ -469,9 +469,9 @@ namespace RENSATIX.Entites
                     MySqlConnector.MySqlCommand cmd = mdr.MySqlCommande;
 
                     cmd.Parameters.Add("@idligne", MySqlConnector.MySqlDbType.Int32).Value = idligne;
-                    cmd.Parameters.Add("@produits", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.Produits;
-                    cmd.Parameters.Add("@forfaitaire", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.Forfaitaire;
-                    cmd.Parameters.Add("@installation", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeCategorie.Installation;
+                    cmd.Parameters.Add("@produits", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.produits;
+                    cmd.Parameters.Add("@forfaitaire", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.forfaitaire;
+                    cmd.Parameters.Add("@installation", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeCategorie.installation;
                     cmd.CommandText = "select idprojet from transactions_conception_soumission " +
                          " where id_ligne_transaction = @idligne " +
                          " and (type_ligne = @produits || type_ligne = @forfaitaire) and type_categorie = @installation limit 1;";
@@ -557,8 +557,8 @@ namespace RENSATIX.Entites
 
 					cmd.Parameters.Add("@idTransac", MySqlConnector.MySqlDbType.Int32).Value = idTransac;
 					cmd.Parameters.Add("@idligneTransac", MySqlConnector.MySqlDbType.Int32).Value = idligneTransac;
-					cmd.Parameters.Add("@type_produits", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.Produits;
-					cmd.Parameters.Add("@type_pose", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeCategorie.Installation;
+					cmd.Parameters.Add("@type_produits", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.produits;
+					cmd.Parameters.Add("@type_pose", MySqlConnector.MySqlDbType.Int32).Value = (int)Entites.Projet.TypeCategorie.installation;
 
 					// The if() keeps product lines only when id_sous_groupe is 0 and keeps every
 					// other line type, whatever its sub-group. The type_pose parameter is added

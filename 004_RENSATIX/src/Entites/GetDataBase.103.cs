@@ -425,7 +425,7 @@ namespace RENSATIX.Entites
             /// </summary>
             /// <param name="idFourn">Id du fournisseur.</param>
             /// <returns>Liste des taux horaire.</returns>
-            public List<RENSATIX.Comptabilite.TauxHoraire> GetLstTauxHoraireParFournisseur(int idFourn, string database = null, string address = null)
+            public List<RENSATIX.Comptabilite.Fournisseur.TauxHoraire> GetLstTauxHoraireParFournisseur(int idFourn, string database = null, string address = null)
             {
                 // The optional database and address are passed to Connexion so the rates can be
                 // read from another database. When both are null, the connection depends on how
@@ -440,10 +440,10 @@ namespace RENSATIX.Entites
                     mySqlCommande.Connection.Open();
                     MySqlDataReader mySqlReader = mySqlCommande.ExecuteReader();
 
-                    List<RENSATIX.Comptabilite.TauxHoraire> lst = new List<RENSATIX.Comptabilite.TauxHoraire>();
+                    List<RENSATIX.Comptabilite.Fournisseur.TauxHoraire> lst = new List<RENSATIX.Comptabilite.Fournisseur.TauxHoraire>();
                     while (mySqlReader.Read())
                     {
-                        RENSATIX.Comptabilite.TauxHoraire tauh = new RENSATIX.Comptabilite.TauxHoraire(mySqlReader.GetInt32(0), mySqlReader.GetInt32(1));
+                        RENSATIX.Comptabilite.Fournisseur.TauxHoraire tauh = new RENSATIX.Comptabilite.Fournisseur.TauxHoraire(mySqlReader.GetInt32(0), mySqlReader.GetInt32(1));
                         tauh.Description = mySqlReader.GetString(2);
                         // The rate is read as decimal, so money values keep their exact precision.
                         tauh.Taux = mySqlReader.GetDecimal(3);
@@ -461,7 +461,7 @@ namespace RENSATIX.Entites
             /// Returns every hourly rate of every supplier. It maps the rows the same way as
             /// GetLstTauxHoraireParFournisseur.
             /// </summary>
-            public List<RENSATIX.Comptabilite.TauxHoraire> GetLstTauxHoraire(string database = null, string address = null)
+            public List<RENSATIX.Comptabilite.Fournisseur.TauxHoraire> GetLstTauxHoraire(string database = null, string address = null)
             {
                 using (Connexion connexion = new Connexion(database, address))
                 {
@@ -472,10 +472,10 @@ namespace RENSATIX.Entites
                     mySqlCommande.Connection.Open();
                     MySqlDataReader mySqlReader = mySqlCommande.ExecuteReader();
 
-                    List<RENSATIX.Comptabilite.TauxHoraire> lst = new List<RENSATIX.Comptabilite.TauxHoraire>();
+                    List<RENSATIX.Comptabilite.Fournisseur.TauxHoraire> lst = new List<RENSATIX.Comptabilite.Fournisseur.TauxHoraire>();
                     while (mySqlReader.Read())
                     {
-                        RENSATIX.Comptabilite.TauxHoraire tauh = new RENSATIX.Comptabilite.TauxHoraire(mySqlReader.GetInt32(0), mySqlReader.GetInt32(1));
+                        RENSATIX.Comptabilite.Fournisseur.TauxHoraire tauh = new RENSATIX.Comptabilite.Fournisseur.TauxHoraire(mySqlReader.GetInt32(0), mySqlReader.GetInt32(1));
                         tauh.Description = mySqlReader.GetString(2);
                         tauh.Taux = mySqlReader.GetDecimal(3);
                         lst.Add(tauh);

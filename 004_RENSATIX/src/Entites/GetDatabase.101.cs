@@ -31,7 +31,7 @@ namespace RENSATIX.Entites
                         // Every row must have non-null cID and nom; GetInt32 and GetString throw
                         // on a null value, which would abort the whole read and leave the list
                         // unreturned.
-                        RENSATIX.Comptabilite.Fournisseur fournisseur = new RENSATIX.Comptabilite.Fournisseur(reader.GetInt32(Comptabilite.Fournisseur.cID), reader.GetString("nom"));
+                        RENSATIX.Comptabilite.Fournisseur fournisseur = new RENSATIX.Comptabilite.Fournisseur(reader.GetInt32("idfournisseur"), reader.GetString("nom"));
                         // Nom is set again after the constructor has already received it, so the
                         // property holds the column value even if the constructor changes it.
                         fournisseur.Nom = reader.GetString("nom");
@@ -131,7 +131,7 @@ namespace RENSATIX.Entites
                         // Same row mapping as the full list, plus CouleurHoraire; a new column
                         // must be added to each copy of this mapping so all three methods stay
                         // consistent.
-                        RENSATIX.Comptabilite.Fournisseur fournisseur = new RENSATIX.Comptabilite.Fournisseur(reader.GetInt32(Comptabilite.Fournisseur.cID), reader.GetString("nom"));
+                        RENSATIX.Comptabilite.Fournisseur fournisseur = new RENSATIX.Comptabilite.Fournisseur(reader.GetInt32("idfournisseur"), reader.GetString("nom"));
                         fournisseur.Nom = reader.GetString("nom");
                         fournisseur.Adresse = reader.GetString("adresse");
                         fournisseur.Ville = reader.GetString("ville");
@@ -220,7 +220,7 @@ namespace RENSATIX.Entites
                     {
                         // The select uses f.* so only supplier columns reach the reader; the named
                         // columns resolve to the supplier table even though usager is joined.
-                        RENSATIX.Comptabilite.Fournisseur fournisseur = new RENSATIX.Comptabilite.Fournisseur(reader.GetInt32(Comptabilite.Fournisseur.cID), reader.GetString("nom"));
+                        RENSATIX.Comptabilite.Fournisseur fournisseur = new RENSATIX.Comptabilite.Fournisseur(reader.GetInt32("idfournisseur"), reader.GetString("nom"));
                         fournisseur.Nom = reader.GetString("nom");
                         fournisseur.Adresse = reader.GetString("adresse");
                         fournisseur.Ville = reader.GetString("ville");

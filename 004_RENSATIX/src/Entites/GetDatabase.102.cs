@@ -23,10 +23,10 @@ namespace RENSATIX.Entites
                 {
                     MySqlCommand cmd = connexion.MySqlCommande;
                     cmd.Parameters.Add("@typeFS", MySqlDbType.Int16).Value = (int)TypesEntite.FournisseurService;
-                    cmd.Parameters.Add("@transporteur", MySqlDbType.Int16).Value = (int)Comptabilite.Fournisseur.Type.FTransporteur;
-                    cmd.Parameters.Add("@livreur", MySqlDbType.Int16).Value = (int)Entites.Usager.TypeEmploye.Livreur;
-                    cmd.Parameters.Add("@installateurext", MySqlDbType.Int16).Value = (int)Entites.Usager.TypeEmploye.Installateur_ext;
-                    cmd.Parameters.Add("@installateurint", MySqlDbType.Int16).Value = (int)Entites.Usager.TypeEmploye.Installateur_int;
+                    cmd.Parameters.Add("@transporteur", MySqlDbType.Int16).Value = (int)Comptabilite.Fournisseur.Type.transporteur;
+                    cmd.Parameters.Add("@livreur", MySqlDbType.Int16).Value = (int)Entites.Usager.TypeEmploye.livreur;
+                    cmd.Parameters.Add("@installateurext", MySqlDbType.Int16).Value = (int)Entites.Usager.TypeEmploye.installateurexterne;
+                    cmd.Parameters.Add("@installateurint", MySqlDbType.Int16).Value = (int)Entites.Usager.TypeEmploye.installateurinterne;
 
                     // Rows are read by position, so f.* must keep the column order of
                     // fournisseur_s. The extra ifnull column comes after them and is read at index
@@ -111,9 +111,9 @@ namespace RENSATIX.Entites
                 using (var connexion = new Connexion(database, address))
                 {
                     MySqlCommand cmd = connexion.MySqlCommande;
-                    cmd.Parameters.Add("@typeFS", MySqlDbType.Int16).Value = (int)Comptabilite.Fournisseur.Type.FS;
-                    cmd.Parameters.Add("@typeTransporteur", MySqlDbType.Int16).Value = (int)Comptabilite.Fournisseur.Type.FTransporteur;
-                    cmd.Parameters.Add("@typeEmp", MySqlDbType.Int16).Value = (int)Comptabilite.Fournisseur.Type.Employe;
+                    cmd.Parameters.Add("@typeFS", MySqlDbType.Int16).Value = (int)Comptabilite.Fournisseur.Type.fournisseurService;
+                    cmd.Parameters.Add("@typeTransporteur", MySqlDbType.Int16).Value = (int)Comptabilite.Fournisseur.Type.transporteur;
+                    cmd.Parameters.Add("@typeEmp", MySqlDbType.Int16).Value = (int)Comptabilite.Fournisseur.Type.employe;
                     // The number matches as a prefix, while the e-mail matches anywhere in the
                     // address. For example, "12" gives "12%" and matches 120 and 1250.
                     if (!string.IsNullOrWhiteSpace(numero)) cmd.Parameters.Add("@num", MySqlDbType.String).Value = $"{numero}%";
@@ -251,11 +251,11 @@ namespace RENSATIX.Entites
                     if (!string.IsNullOrWhiteSpace(numero)) cmd.Parameters.Add("@num", MySqlDbType.String).Value = $"{numero}%";
                     if (!string.IsNullOrWhiteSpace(courriel)) cmd.Parameters.Add("@courriel", MySqlDbType.String).Value = $"%{courriel}%";
                     if (typeFourn > -1) cmd.Parameters.Add("@type", MySqlDbType.Int16).Value = typeFourn;
-                    cmd.Parameters.Add("@typeService", MySqlDbType.Int16).Value = (int)Comptabilite.Fournisseur.Type.FS;
-                    cmd.Parameters.Add("@typeEmploye", MySqlDbType.Int16).Value = (int)Comptabilite.Fournisseur.Type.Employe;
-                    cmd.Parameters.Add("@livreur", MySqlDbType.Int16).Value = (int)Entites.Usager.TypeEmploye.Livreur;
-                    cmd.Parameters.Add("@installateurext", MySqlDbType.Int16).Value = (int)Entites.Usager.TypeEmploye.Installateur_ext;
-                    cmd.Parameters.Add("@installateurint", MySqlDbType.Int16).Value = (int)Entites.Usager.TypeEmploye.Installateur_int;
+                    cmd.Parameters.Add("@typeService", MySqlDbType.Int16).Value = (int)Comptabilite.Fournisseur.Type.fournisseurService;
+                    cmd.Parameters.Add("@typeEmploye", MySqlDbType.Int16).Value = (int)Comptabilite.Fournisseur.Type.employe;
+                    cmd.Parameters.Add("@livreur", MySqlDbType.Int16).Value = (int)Entites.Usager.TypeEmploye.livreur;
+                    cmd.Parameters.Add("@installateurext", MySqlDbType.Int16).Value = (int)Entites.Usager.TypeEmploye.installateurexterne;
+                    cmd.Parameters.Add("@installateurint", MySqlDbType.Int16).Value = (int)Entites.Usager.TypeEmploye.installateurinterne;
                     cmd.CommandText = "select f.idfournisseur, f.numero, ifnull(f.cle_tri, '') Tri, ifnull(f.nom, '') Nom, " +
                                       "concat(f.adresse, ' ', f.ville, ' (', p.nom_an, ' ', py.nom_an, ') ', f.code_postal) Adresse, " +
                                       "ifnull((select group_concat(t.numero separator ', ') from fournisseur_s_telephone as t where t.idfournisseur = f.idfournisseur), '') Tel, " +

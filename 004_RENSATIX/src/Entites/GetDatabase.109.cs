@@ -267,7 +267,7 @@ namespace RENSATIX.Entites
                 }
             }
 
-            public List<GrandLivre> GetGrandLivre(
+            public List<Comptabilite.Fournisseur.Transfert.GrandLivre> GetGrandLivre(
               DateTime date,
               Parametre.Comptabilite.Usager.TransfererSeulement transfererSeulement,
               int idSuccursale)
@@ -305,10 +305,10 @@ namespace RENSATIX.Entites
                     MyCommande.CommandText += ") x group by IdPayable, IdSucc, IdCompte /*having Montant <> 0*/ order by IdPayable, IdSucc, NoCompte;";
                     MyCommande.Connection.Open();
                     MySqlDataReader MyDr = MyCommande.ExecuteReader();
-                    List<GrandLivre> grandLivreList = new List<GrandLivre>();
+                    List<Comptabilite.Fournisseur.Transfert.GrandLivre> grandLivreList = new List<Comptabilite.Fournisseur.Transfert.GrandLivre>();
                     while (MyDr.Read())
                     {
-                        GrandLivre grandLivre = new GrandLivre();
+                        Comptabilite.Fournisseur.Transfert.GrandLivre grandLivre = new Comptabilite.Fournisseur.Transfert.GrandLivre();
                         grandLivre.IdPayable = MyDr.GetInt32(0);
                         grandLivre.Payable = MyDr.GetString(1);
                         grandLivre.IdCompte = MyDr.GetInt32(2);
@@ -450,7 +450,7 @@ namespace RENSATIX.Entites
                     return archiveList;
                 }
             }
-            public List<GrandLivre> GetGrandLivrePourArchive(int idArch)
+            public List<Comptabilite.Fournisseur.Transfert.GrandLivre> GetGrandLivrePourArchive(int idArch)
             {
                 // Lines are re-summed per payable and account. Accounts whose total nets to zero
                 // are dropped. The foreign amount is not summed and falls back to 0 when null.
@@ -463,7 +463,7 @@ namespace RENSATIX.Entites
                     dynamicParameters.Add("@idArch", (object)idArch, new DbType?(DbType.Int32), new ParameterDirection?(ParameterDirection.Input), new int?(), new byte?(), new byte?());
                     int? nullable1 = new int?();
                     CommandType? cmdType = new CommandType?(CommandType.Text);
-                    return (List<GrandLivre>)SqlMapper.Query<GrandLivre>(cnx, sql, (object)dynamicParameters, commandTimeout: nullable1, commandType: cmdType);
+                    return (List<Comptabilite.Fournisseur.Transfert.GrandLivre>)SqlMapper.Query<Comptabilite.Fournisseur.Transfert.GrandLivre>(cnx, sql, (object)dynamicParameters, commandTimeout: nullable1, commandType: cmdType);
                 }
             }
             public List<Inscription> GetLstInscriptionGLPourArchive(int idArch)

@@ -82,7 +82,7 @@ namespace RENSATIX.Entites
             /// </summary>
             /// <param name="idLiv"></param>
             /// <returns></returns>
-            public List<PieceJointe> GetLstLivraisonPieceJointe(int idLiv, string database = null, string address = null)
+            public List<Livraisons.PieceJointe> GetLstLivraisonPieceJointe(int idLiv, string database = null, string address = null)
             {
                 using (Connexion cnSql = new Connexion(database, address, true))
                 {
@@ -93,9 +93,9 @@ namespace RENSATIX.Entites
                     cnSql.MySqlCommande.CommandText = "select * from livraisons_piece_jointe where idlivraison = @idLiv;";
                     cnSql.MySqlCommande.Connection.Open();
                     MySqlDataReader reader = cnSql.MySqlCommande.ExecuteReader();
-                    List<PieceJointe> lstRetour = new List<PieceJointe>();
+                    List<Livraisons.PieceJointe> lstRetour = new List<Livraisons.PieceJointe>();
                     while (reader.Read())
-                        lstRetour.Add(new PieceJointe(reader.GetInt32(0), reader.GetInt32(1)));
+                        lstRetour.Add(new Livraisons.PieceJointe(reader.GetInt32(0), reader.GetInt32(1)));
                     cnSql.MySqlCommande.Connection.Close();
                     cnSql.MySqlCommande.Parameters.Clear();
                     return lstRetour;
@@ -256,7 +256,7 @@ namespace RENSATIX.Entites
             /// </summary>
             /// <param name="idLigneTransac"></param>
             /// <returns></returns>
-            public List<Retour> GetLstRetourPourInfoDtlTransac(int idLigneTransac)
+            public List<Entites.Transaction.Retour> GetLstRetourPourInfoDtlTransac(int idLigneTransac)
             {
                 using (Connexion cnSql = new Connexion(true))
                 {
@@ -270,12 +270,12 @@ namespace RENSATIX.Entites
                         "select r.idtransactions_retour, r.date, r.quantite, um.codefr, r.prix, concat(u.prenom, ' ', u.nom), s.nom, ifnull(r.commentaire, ''), r.idsuccursale, r.idlignetransaction_livre, r.idlignetransaction_retourne from transactions_retour as r join transactions_detail as dtl on dtl.idtransactions_detail = r.idlignetransaction_livre join unite_vente as um on um.id = dtl.idunite_mesure join usager as u on u.id = r.idusager join succursale as s on s.numero = r.idsuccursale where r.idlignetransaction_livre = @idLigneTransac or r.idlignetransaction_retourne = @idLigneTransac;";
                     cnSql.MySqlCommande.Connection.Open();
                     MySqlDataReader reader = cnSql.MySqlCommande.ExecuteReader();
-                    List<Retour> lstRetour = new List<Retour>();
+                    List<Entites.Transaction.Retour> lstRetour = new List<Entites.Transaction.Retour>();
                     // Comment is wrapped in ifnull and the user name is built by concat over
                     // inner-joined columns, so GetString is used directly on them. The argument
                     // after the comment is always passed as null from here.
                     while (reader.Read())
-                        lstRetour.Add(new Retour(reader.GetInt32(0), reader.GetDateTime(1), reader.GetDecimal(2),
+                        lstRetour.Add(new Entites.Transaction.Retour(reader.GetInt32(0), reader.GetDateTime(1), reader.GetDecimal(2),
                             reader.GetString(3),
                             reader.GetDecimal(4), reader.GetString(5), reader.GetString(6), reader.GetString(7),
                             null, reader.GetInt32(8), reader.GetInt32(9), reader.GetInt32(10)));
@@ -324,7 +324,7 @@ namespace RENSATIX.Entites
             /// Retourne la liste des paiements liés à la transaction
             /// </summary>
             /// <returns></returns>
-            public List<Paiement> GetLstPaiementsPourAffichageParTransac(int idTransac)
+            public List<Entites.Transaction.Paiement> GetLstPaiementsPourAffichageParTransac(int idTransac)
             {
                 using (Connexion cnSql = new Connexion(true))
                 {
@@ -340,7 +340,7 @@ namespace RENSATIX.Entites
                         "select p.idpaiement, ifnull(f.numero, ''), p.date, dtl.montant, ifnull(dtl.escompte, 0), mp.nom, mp.nom, ifnull(concat(u.prenom, ' ', u.nom), ''), ifnull(dtl.numero_acomba, ''), p.inscrit_au_gl, dtl.idtransactions_paiement_detail, dtl.idfacture, p.id_terminal_paiement, p.trn_id_globalpayment,p.nom_carte_terminal from transactions_paiement_detail as dtl join transactions_paiement as p on p.idpaiement = dtl.idpaiement and p.annule is null left join transactions_facture as f on f.idtransactions_facture = dtl.idfacture join mode_paiement_s as mp on mp.idmode_paiement = p.idmode_paiement left join usager as u on u.id = p.idusager where dtl.idtransaction = @idTransac union all select dtl.idecart_caisse, f.numero, ec.date, dtl.montant, 0, 'Écart de caisse', 'Balance discrepancy', '', '', 1, dtl.idecart_caisse_detail, dtl.idfacture, null,null,null from transactions_facture as f join ecart_caisse_detail as dtl on dtl.idfacture = f.idtransactions_facture join ecart_caisse as ec on ec.idecart_caisse = dtl.idecart_caisse where f.idtransaction = @idTransac;";
                     cnSql.MySqlCommande.Connection.Open();
                     MySqlDataReader reader = cnSql.MySqlCommande.ExecuteReader();
-                    List<Paiement> lstRetour = new List<Paiement>();
+                    List<Entites.Transaction.Paiement> lstRetour = new List<Entites.Transaction.Paiement>();
                     while (reader.Read())
                     {
                         // Column 11 is dtl.idfacture. It can be null for a payment detail with no
@@ -351,7 +351,7 @@ namespace RENSATIX.Entites
 
                         // Column 9 is read as Int16 and turned into a boolean, where any non-zero
                         // value is true. The discrepancy branch always supplies 1.
-                        Paiement paiement = new Paiement(reader.GetInt32(0), reader.GetString(1), reader.GetDateTime(2),
+                        Entites.Transaction.Paiement paiement = new Entites.Transaction.Paiement(reader.GetInt32(0), reader.GetString(1), reader.GetDateTime(2),
                             reader.GetDecimal(3), reader.GetDecimal(4), reader.GetString(5), reader.GetString(6),
                             reader.GetString(7), reader.GetString(8), Convert.ToBoolean(reader.GetInt16(9)),
                             reader.GetInt32(10),
@@ -382,7 +382,7 @@ namespace RENSATIX.Entites
             /// Retourne la liste des paiements liés à la facture
             /// </summary>
             /// <returns></returns>
-            public List<Paiement> GetLstPaiementsPourAffichageParFacture(int idFacture)
+            public List<Entites.Transaction.Paiement> GetLstPaiementsPourAffichageParFacture(int idFacture)
             {
                 using (Connexion cnSql = new Connexion(true))
                 {
@@ -396,7 +396,7 @@ namespace RENSATIX.Entites
                         "select p.idpaiement, f.numero, p.date, dtl.montant, ifnull(dtl.escompte, 0), mp.nom, mp.nom, ifnull(concat(u.prenom, ' ', u.nom), ''), ifnull(dtl.numero_acomba, ''), p.inscrit_au_gl, dtl.idtransactions_paiement_detail, dtl.idfacture, 0, p.id_terminal_paiement,p.trn_id_globalpayment,p.nom_carte_terminal from transactions_paiement_detail as dtl join transactions_paiement as p on p.idpaiement = dtl.idpaiement and p.annule is null join transactions_facture as f on f.idtransactions_facture = dtl.idfacture join mode_paiement_s as mp on mp.idmode_paiement = p.idmode_paiement left join usager as u on u.id = p.idusager where dtl.idfacture = @idFact union all select dtl.idecart_caisse, f.numero, ec.date, dtl.montant, 0, 'Écart de caisse', 'Balance discrepancy', '', '', 1, dtl.idecart_caisse_detail, dtl.idfacture, 1, null, null, null from ecart_caisse_detail as dtl join ecart_caisse as ec on ec.idecart_caisse = dtl.idecart_caisse join transactions_facture as f on f.idtransactions_facture = dtl.idfacture where dtl.idfacture = @idFact;";
                     cnSql.MySqlCommande.Connection.Open();
                     MySqlDataReader reader = cnSql.MySqlCommande.ExecuteReader();
-                    List<Paiement> lstRetour = new List<Paiement>();
+                    List<Entites.Transaction.Paiement> lstRetour = new List<Entites.Transaction.Paiement>();
                     while (reader.Read())
                     {
                         int? pixoId = null;
@@ -405,7 +405,7 @@ namespace RENSATIX.Entites
                         if (!reader.IsDBNull(11))
                             pixoId = reader.GetInt32(11);
 
-                        Paiement paiement = new Paiement(reader.GetInt32(0), reader.GetString(1), reader.GetDateTime(2),
+                        Entites.Transaction.Paiement paiement = new Entites.Transaction.Paiement(reader.GetInt32(0), reader.GetString(1), reader.GetDateTime(2),
                             reader.GetDecimal(3), reader.GetDecimal(4), reader.GetString(5), reader.GetString(6),
                             reader.GetString(7), reader.GetString(8), Convert.ToBoolean(reader.GetInt16(9)),
                             reader.GetInt32(10),

@@ -204,9 +204,9 @@ namespace RENSATIX.Entites
                 {
                     MySqlCommand cmd = cnx.MySqlCommande;
 
-                    cmd.Parameters.Add("@actif", MySqlDbType.Int16).Value = (int)Comptabilite.CompteGL.Categorie.actifs;
-                    cmd.Parameters.Add("@passif", MySqlDbType.Int16).Value = (int)Comptabilite.CompteGL.Categorie.passifs;
-                    cmd.Parameters.Add("@capital", MySqlDbType.Int16).Value = (int)Comptabilite.CompteGL.Categorie.capital;
+                    cmd.Parameters.Add("@actif", MySqlDbType.Int16).Value = (int)Comptabilite.CompteGL.Categorie.actif;
+                    cmd.Parameters.Add("@passif", MySqlDbType.Int16).Value = (int)Comptabilite.CompteGL.Categorie.passif;
+                    cmd.Parameters.Add("@capital", MySqlDbType.Int16).Value = (int)Comptabilite.CompteGL.Categorie.capitaux;
                     // @idDev is added but not referenced in this query text.
                     cmd.Parameters.Add("@idDev", MySqlDbType.Int32).Value = parametres.IdDeviseDefaut;
 

@@ -164,9 +164,9 @@ namespace RENSATIX.Entites
                         // The three back-order states are passed as parameters, so the query
                         // follows the enum values rather than hard-coded numbers. A line in any
                         // other state is never returned.
-                        cmd.Parameters.Add("@backorder", MySqlDbType.Int32).Value = (int)DetailCommande.ESTBACKORDER.Oui;
-                        cmd.Parameters.Add("@avisera", MySqlDbType.Int32).Value = (int)DetailCommande.ESTBACKORDER.Avisera;
-                        cmd.Parameters.Add("@reserveFourn", MySqlDbType.Int32).Value = (int)DetailCommande.ESTBACKORDER.ReserverFourn;
+                        cmd.Parameters.Add("@backorder", MySqlDbType.Int32).Value = (int)DetailCommande.Type.backorder;
+                        cmd.Parameters.Add("@avisera", MySqlDbType.Int32).Value = (int)DetailCommande.Type.avisera;
+                        cmd.Parameters.Add("@reserveFourn", MySqlDbType.Int32).Value = (int)DetailCommande.Type.reserveChezFourn;
 
                         // With no group by, the having clause acts as a plain row filter on the
                         // remaining quantity. For example, 10 ordered and 4 received leaves 6, so
@@ -277,7 +277,7 @@ namespace RENSATIX.Entites
                 {
                     MySqlCommand cmd = connexion.MySqlCommande;
                     {
-                        cmd.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)Note_PJ.TypeNote.transaction;
+                        cmd.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)Note_PJ.TypeNote.Transaction;
 
                         // Only notes of TypeNote 3, 4 or 6 are read. The column list is explicit,
                         // so the indexes below follow this select and not the table layout.
@@ -288,7 +288,7 @@ namespace RENSATIX.Entites
                         List<Note_PJ> lst = new List<Note_PJ>();
                         while (Reader.Read())
                         {
-                            lst.Add(new Note_PJ(Reader.GetInt32(0), Reader.GetInt32(1), Reader.GetString(2), Reader.GetString(3), Reader.GetString(4), Reader.GetDateTime(5), Reader.GetInt32(6), Reader.GetInt32(7), Reader.GetInt32(8)));
+                            lst.Add(new Note_PJ(Reader.GetInt32(0), Reader.GetInt32(1), Reader.GetString(2), Reader.GetString(3), Reader.GetString(4), Reader.GetDateTime(5), Reader.GetInt32(6), Reader.GetInt32(7), Reader.GetInt32(8), null));
                         }
                         cmd.Connection.Close();
                         cmd.Parameters.Clear();
@@ -306,7 +306,7 @@ namespace RENSATIX.Entites
                 {
                     MySqlCommand cmd = connexion.MySqlCommande;
                     {
-                        cmd.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)Note_PJ.TypeNote.transaction;
+                        cmd.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)Note_PJ.TypeNote.Transaction;
 
                         // Only transaction notes with a non-empty attachment path are returned.
                         cmd.CommandText = "select n.* from note_pj as n where n.TypeNote = @type and n.CheminPieceJointe != '';";

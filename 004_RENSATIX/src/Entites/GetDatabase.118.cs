@@ -3,6 +3,7 @@ using RENSATIX.CRM;
 using System;
 using System.Collections.Generic;
 using static RENSATIX.Comptabilite.Client;
+using Activite = RENSATIX.Comptabilite.Client.Activite;
 
 namespace RENSATIX.Entites
 {
@@ -207,7 +208,7 @@ namespace RENSATIX.Entites
 
                         if (rappel.IdTransaction > 0)
                         {
-                            Facturation.Transaction tran = get.GetFacturation.GetTransactionParId(rappel.IdTransaction, database, address, pooling);
+                            Entites.Transaction tran = get.GetFacturation.GetTransactionParId(rappel.IdTransaction, database, address, pooling);
                             RENSATIX.Comptabilite.Client cli = get.GetClient.GetClientParId(tran.IdClient, database, address, pooling);
                             string info = string.Empty;
 

@@ -26,7 +26,7 @@ namespace RENSATIX.Entites
             /// </summary>
             /// <param name="idFacture">id facture</param>
             /// <returns>List of ecart de caisse shown as payments</returns>
-            public List<Paiement> GetLstEcartDeCaissePourAffichageParFacture(int idFacture)
+            public List<Entites.Transaction.Paiement> GetLstEcartDeCaissePourAffichageParFacture(int idFacture)
             {
                 using (Connexion conn = new Connexion())
                 {
@@ -41,7 +41,7 @@ namespace RENSATIX.Entites
                     cmd.CommandText = $"select dtl.idecart_caisse, ec.numero, ec.date, dtl.montant, 0, 'Écart de caisse', 'Balance discrepancy', '', '', 1, dtl.idecart_caisse_detail, dtl.idfacture, 1 from ecart_caisse_detail as dtl join ecart_caisse as ec on ec.idecart_caisse = dtl.idecart_caisse where dtl.idfacture = @idFact;";
                     cmd.Connection.Open();
                     MySqlDataReader reader = cmd.ExecuteReader();
-                    List<Paiement> pmt = new List<Paiement>();
+                    List<Entites.Transaction.Paiement> pmt = new List<Entites.Transaction.Paiement>();
                     while (reader.Read())
                     {
                         int? idFact = null;
@@ -51,7 +51,7 @@ namespace RENSATIX.Entites
                             idFact = reader.GetInt32(11);
                         // Column 9 holds the literal 1, so the boolean passed here is always true
                         // for these rows.
-                        pmt.Add(new Paiement(reader.GetInt32(0), reader.GetString(1), reader.GetDateTime(2), reader.GetDecimal(3), reader.GetDecimal(4), reader.GetString(5), reader.GetString(6), reader.GetString(7), reader.GetString(8), Convert.ToBoolean(reader.GetInt16(9)), reader.GetInt32(10), idFact));
+                        pmt.Add(new Entites.Transaction.Paiement(reader.GetInt32(0), reader.GetString(1), reader.GetDateTime(2), reader.GetDecimal(3), reader.GetDecimal(4), reader.GetString(5), reader.GetString(6), reader.GetString(7), reader.GetString(8), Convert.ToBoolean(reader.GetInt16(9)), reader.GetInt32(10), idFact));
                     }
                     cmd.Connection.Close();
 
@@ -67,7 +67,7 @@ namespace RENSATIX.Entites
             /// <param name="database">Base de donne</param>
             /// <param name="address">Serveur</param>
             /// <returns>Liste de paiement</returns>
-            public List<Paiement.Detail> GetLstDepotParTransac(int pIdTransac, string database = null, string address = null)
+            public List<Entites.Transaction.Paiement.Detail> GetLstDepotParTransac(int pIdTransac, string database = null, string address = null)
             {
                 using (Connexion conn = new Connexion(database, address))
                 {
@@ -80,7 +80,7 @@ namespace RENSATIX.Entites
                     cmd.CommandText = "select dtl.* from transactions_paiement_detail as dtl join transactions_paiement as p on p.idpaiement = dtl.idpaiement and p.annule is null where dtl.idtransaction = @idTransac and dtl.idfacture is null;";
                     cmd.Connection.Open();
                     MySqlDataReader reader = cmd.ExecuteReader();
-                    List<Paiement.Detail> pmt = new List<Paiement.Detail>();
+                    List<Entites.Transaction.Paiement.Detail> pmt = new List<Entites.Transaction.Paiement.Detail>();
                     while (reader.Read())
                     {
                         // These columns are taken as nullable from positions 2 to 4 and 6. Note
@@ -104,7 +104,7 @@ namespace RENSATIX.Entites
                         decimal montantReport = 0;
                         if (!reader.IsDBNull(8))
                             montantReport = reader.GetDecimal(8);
-                        pmt.Add(new Paiement.Detail(reader.GetInt32(0), reader.GetInt32(1), idUsagerRaporteur, idFact, idEcart, reader.GetDecimal(5), montantPaye, noteDetailPmt, montantReport));
+                        pmt.Add(new Entites.Transaction.Paiement.Detail(reader.GetInt32(0), reader.GetInt32(1), idUsagerRaporteur, idFact, idEcart, reader.GetDecimal(5), montantPaye, noteDetailPmt, montantReport));
                     }
                     cmd.Connection.Close();
 
@@ -119,7 +119,7 @@ namespace RENSATIX.Entites
             /// <param name="idPmt">identifiant du paiement</param>
             /// <param name="pIdTransac">Identifiant de la transactions</param>
             /// <returns>Liste de paiement</returns>
-            public List<Paiement.Detail> GetLstDepotParPaiementEtTransac(int idPmt, int pIdTransac)
+            public List<Entites.Transaction.Paiement.Detail> GetLstDepotParPaiementEtTransac(int idPmt, int pIdTransac)
             {
                 using (Connexion conn = new Connexion())
                 {
@@ -131,7 +131,7 @@ namespace RENSATIX.Entites
                     cmd.CommandText = "select dtl.* from transactions_paiement_detail as dtl where dtl.idpaiement = @idPmt and dtl.idtransaction = @idTransac and dtl.idfacture is null;";
                     cmd.Connection.Open();
                     MySqlDataReader reader = cmd.ExecuteReader();
-                    List<Paiement.Detail> pmt = new List<Paiement.Detail>();
+                    List<Entites.Transaction.Paiement.Detail> pmt = new List<Entites.Transaction.Paiement.Detail>();
                     while (reader.Read())
                     {
                         int? idUsagerRaporteur = null;
@@ -152,7 +152,7 @@ namespace RENSATIX.Entites
                         decimal montantReport = 0;
                         if (!reader.IsDBNull(8))
                             montantReport = reader.GetDecimal(8);
-                        pmt.Add(new Paiement.Detail(reader.GetInt32(0), reader.GetInt32(1), idUsagerRaporteur, idFact, idEcart, reader.GetDecimal(5), montantPaye, noteDetailPmt, montantReport));
+                        pmt.Add(new Entites.Transaction.Paiement.Detail(reader.GetInt32(0), reader.GetInt32(1), idUsagerRaporteur, idFact, idEcart, reader.GetDecimal(5), montantPaye, noteDetailPmt, montantReport));
                     }
                     cmd.Connection.Close();
 
@@ -166,7 +166,7 @@ namespace RENSATIX.Entites
             /// </summary>
             /// <param name="idDetailPaiement">identifiant de la ligne de paiement</param>
             /// <returns>Liste de gl ayant participer(s) a crediter/debiter l'argent du paiement</returns>
-            public List<Paiement.GL> GetLstPaiementGLsParDetail(int idDetailPaiement)
+            public List<Entites.Transaction.Paiement.GL> GetLstPaiementGLsParDetail(int idDetailPaiement)
             {
                 using (Connexion conn = new Connexion())
                 {
@@ -175,12 +175,12 @@ namespace RENSATIX.Entites
                     cmd.CommandText = "select * from transactions_paiement_gl where idpaiement_detail = @id;";
                     cmd.Connection.Open();
                     MySqlDataReader reader = cmd.ExecuteReader();
-                    List<Paiement.GL> pmtGLs = new List<Paiement.GL>();
+                    List<Entites.Transaction.Paiement.GL> pmtGLs = new List<Entites.Transaction.Paiement.GL>();
                     while (reader.Read())
                     {
                         // This maps by position from select *. Column 6 is cast to DebitCredit and
                         // column 7 is a 0/1 flag, and all eight columns must be non-null.
-                        var pmtGL = new Paiement.GL(reader.GetInt32(0), reader.GetInt32(1),
+                        var pmtGL = new Entites.Transaction.Paiement.GL(reader.GetInt32(0), reader.GetInt32(1),
                             reader.GetInt32(2), reader.GetInt32(3), reader.GetInt32(4),
                             reader.GetDecimal(5), (DebitCredit)reader.GetInt16(6), Convert.ToBoolean(reader.GetInt16(7)));
                         pmtGLs.Add(pmtGL);
@@ -192,7 +192,7 @@ namespace RENSATIX.Entites
                 }
             }
 
-            public Paiement.Detail GetDetailPaiementParNumeroAcomba(string numAcom)
+            public Entites.Transaction.Paiement.Detail GetDetailPaiementParNumeroAcomba(string numAcom)
             {
                 using (Connexion conn = new Connexion())
                 {
@@ -201,7 +201,7 @@ namespace RENSATIX.Entites
                     cmd.CommandText = $"select * from transactions_paiement_detail where numero_acomba = @numAcom;";
                     cmd.Connection.Open();
                     MySqlDataReader reader = cmd.ExecuteReader();
-                    Paiement.Detail dtlPmt = null;
+                    Entites.Transaction.Paiement.Detail dtlPmt = null;
                     // If several rows share the same Acomba number, the last one read wins. When
                     // none match, null is returned.
                     while (reader.Read())
@@ -224,7 +224,7 @@ namespace RENSATIX.Entites
                         decimal montantReport = 0;
                         if (!reader.IsDBNull(8))
                             montantReport = reader.GetDecimal(8);
-                        dtlPmt = new Paiement.Detail(reader.GetInt32(0), reader.GetInt32(1), idUsagerRaporteur, idFact, idEcart, reader.GetDecimal(5), montantPaye, noteDetailPmt, montantReport);
+                        dtlPmt = new Entites.Transaction.Paiement.Detail(reader.GetInt32(0), reader.GetInt32(1), idUsagerRaporteur, idFact, idEcart, reader.GetDecimal(5), montantPaye, noteDetailPmt, montantReport);
                     }
                     cmd.Connection.Close();
 

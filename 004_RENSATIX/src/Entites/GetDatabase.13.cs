@@ -33,10 +33,10 @@ namespace RENSATIX.Entites
                     if (!string.IsNullOrWhiteSpace(client)) cmd.Parameters.Add("@noClientFiche", MySqlDbType.String).Value = client;
                     if (!string.IsNullOrWhiteSpace(client)) cmd.Parameters.Add("@noClient", MySqlDbType.String).Value = string.Format("{0}%", client);
                     if (!string.IsNullOrWhiteSpace(vendeur)) cmd.Parameters.Add("@vendeur", MySqlDbType.String).Value = string.Format("{0}%", vendeur);
-                    cmd.Parameters.Add("@transactiontype", MySqlDbType.Int16).Value = (int)Activite.TypeActivite.Soumission;
-                    cmd.Parameters.Add("@cat_note", MySqlDbType.Int16).Value = (int)Activite.Categorie.ParentSuiteAdresse;
-                    cmd.Parameters.Add("@cat_lead", MySqlDbType.Int16).Value = (int)Activite.Categorie.Lead;
-                    cmd.Parameters.Add("@cat_rencontre", MySqlDbType.Int16).Value = (int)Activite.Categorie.Rendez_vous;
+                    cmd.Parameters.Add("@transactiontype", MySqlDbType.Int16).Value = (int)Comptabilite.Client.Activite.TypeActivite.transaction;
+                    cmd.Parameters.Add("@cat_note", MySqlDbType.Int16).Value = (int)Comptabilite.Client.Activite.Category.note;
+                    cmd.Parameters.Add("@cat_lead", MySqlDbType.Int16).Value = (int)Comptabilite.Client.Activite.Category.nouveauLead;
+                    cmd.Parameters.Add("@cat_rencontre", MySqlDbType.Int16).Value = (int)Comptabilite.Client.Activite.Category.rencontre;
 
                     int yearTr = 0, monthTr = 0, dayTr = 0;
                     if (!string.IsNullOrWhiteSpace(strDateTransac) && strDateTransac.Length >= 4)

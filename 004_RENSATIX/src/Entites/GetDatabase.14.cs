@@ -27,7 +27,7 @@ namespace RENSATIX.Entites
             {
                 // Stays null unless billing is by division; the read loop only dereferences it
                 // under that same setting.
-                List<Entites.Division> divisions = null;
+                List<Entites.Usager.Division> divisions = null;
                 var getDatabase = new GetDatabase();
                 // The passed pooling flag is ignored here; the parameters are always read with
                 // pooling enabled.
@@ -41,8 +41,8 @@ namespace RENSATIX.Entites
                     // added under a stricter condition.
                     if (date != null)
                         command.Parameters.Add("@date", MySqlDbType.Date).Value = date.Value.Date;
-                    command.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)Transaction.TypeTransaction.facture;
-                    command.Parameters.Add("@achats", MySqlDbType.Int16).Value = (int)SeAbonner.TypeContact.achats;
+                    command.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)Transaction.TypeDeTransaction.facture;
+                    command.Parameters.Add("@achats", MySqlDbType.Int16).Value = (int)Parametre.TypeContact.achats;
                     if (!string.IsNullOrWhiteSpace(motsCles))
                         command.Parameters.Add("@motscles", MySqlDbType.String).Value = motsCles + "%";
                     // Columns are read by position, so the order must stay in step with the reader
@@ -184,7 +184,7 @@ namespace RENSATIX.Entites
                 {
                     var command = connexion.MySqlCommande;
                     command.Parameters.Add("@idcommande", MySqlDbType.Int32).Value = idcommandeclient;
-                    command.Parameters.Add("@achats", MySqlDbType.Int16).Value = (int)SeAbonner.TypeContact.achats;
+                    command.Parameters.Add("@achats", MySqlDbType.Int16).Value = (int)Parametre.TypeContact.achats;
 
                     // This query has sum() columns but no group by, so it always yields one row,
                     // even when nothing matches. That is why column 0 is checked for null before a
@@ -337,7 +337,7 @@ namespace RENSATIX.Entites
                 {
                     var command = connexion.MySqlCommande;
                     command.Parameters.Add("@idTransac", MySqlDbType.Int32).Value = idTransaction;
-                    command.Parameters.Add("@action", MySqlDbType.Int16).Value = (int)SuiviTransaction.TypeAction.envoyer_courriel;
+                    command.Parameters.Add("@action", MySqlDbType.Int16).Value = (int)SuiviTransaction.ActionPosee.courrielEnvoye;
 
                     // Only the most recent follow-up whose action is "send email" is returned. The
                     // result is null when none exists.

@@ -346,7 +346,7 @@ namespace RENSATIX.Entites
                             calcul = Singleton.GetInstance.Parametre.CalculDeLaQuantiteDisponible;
                         else
                         {
-                            Entites.Parametres.Parametre param = new Entites.Parametres.Parametre(database, address);
+                            Entites.Parametre param = new Entites.Parametre(database, address);
 
                             calcul = param.CalculDeLaQuantiteDisponible;    
                         }
@@ -564,7 +564,7 @@ namespace RENSATIX.Entites
                             calcul = Singleton.GetInstance.Parametre.CalculDeLaQuantiteDisponible;
                         else
                         {
-                            Entites.Parametres.Parametre param = new Entites.Parametres.Parametre(database, address);
+                            Entites.Parametre param = new Entites.Parametre(database, address);
 
                             calcul = param.CalculDeLaQuantiteDisponible;
                         }

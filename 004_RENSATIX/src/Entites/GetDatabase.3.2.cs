@@ -267,7 +267,7 @@ namespace RENSATIX.Entites
             public List<RENSATIX.Comptabilite.EcritureComptable> GetLstEcriturePourRecherche(string numero, string date, string description, string noCheque, decimal mtn, string devise, int type)
             {
                 // Search options come from the logged-in user's settings.
-                RENSATIX.Parametre.Comptabilite.Usager usager = new RENSATIX.Parametre.Comptabilite.Usager(1, Auth.Usager.Id);
+                Entites.Parametre.Comptabilite.Usager usager = new Entites.Parametre.Comptabilite.Usager(1, Auth.Usager.Id);
                 Periode prdEnCours = null;
 
                 /// Cette condition, ajoutée sur demande d'un client (ticket #12148), permet de n'afficher que les écritures dans l'exercice courant

@@ -23,7 +23,7 @@ namespace RENSATIX.Entites
             /// measured in a single branch. The branch id is echoed back as the first column so
             /// every Stock carries it.
             /// </summary>
-            public List<Entites.Stock> GetLstStockParProduitEtSucc(int idProd, int idSucc
+            public List<frmRechercheInv3.Stock> GetLstStockParProduitEtSucc(int idProd, int idSucc
                 , bool avecQteEnMain, bool avecQteEnReserve, bool avecQteEnCommande, bool avecQteDispo
                 , bool vendusEnLigneSeulement, bool vendusEnLotSeulement)
             {
@@ -116,10 +116,10 @@ namespace RENSATIX.Entites
                     commande.Connection.Open();
                     MySqlDataReader reader = commande.ExecuteReader();
 
-           List<Entites.Stock> lstStock = new List<Entites.Stock>();
+           List<frmRechercheInv3.Stock> lstStock = new List<frmRechercheInv3.Stock>();
                     while (reader.Read())
                     {
-                   Entites.Stock stck = new Entites.Stock();
+                   frmRechercheInv3.Stock stck = new frmRechercheInv3.Stock();
                         stck.IdSuccursale = reader.GetInt32(0);
                         stck.IdStock = reader.GetInt32(1);
                         stck.NumeroStock = reader.GetInt32(2);
@@ -135,7 +135,7 @@ namespace RENSATIX.Entites
                             stck.PrixLiquidation = reader.GetDecimal(10);
                         // Type is the literal 1 in the select, so every row here is a lot line.
                         // The value is read as Int16 to match the cast to Stock.Type.
-                        stck.TypeLigne = (Entites.Stock.Type)reader.GetInt16(11);
+                        stck.TypeLigne = (frmRechercheInv3.Stock.Type)reader.GetInt16(11);
                         lstStock.Add(stck);
                     }
                     commande.Connection.Close();

@@ -23,7 +23,7 @@ namespace RENSATIX.Entites
         public partial class Inventaire
         {
             public List<RENSATIX.Entites.Produit.InventaireRecherche> RechercheInventaireConsultation(bool ignorerSucc, int? produit, string motsCles, bool actif,
-                bool afficherQteDisp, string codefournisseur, string codecategorie, bool regarderCodeProduitSeulement, bool regarderCodeProduitEtNumStock, bool estanglais, RENSATIX.Parametre parametre, string database = null, string address = null, int? idsucc = null, bool incluretousnumerostock1 = false, bool aucuneincidence = false,
+                bool afficherQteDisp, string codefournisseur, string codecategorie, bool regarderCodeProduitSeulement, bool regarderCodeProduitEtNumStock, bool estanglais, Entites.Parametre parametre, string database = null, string address = null, int? idsucc = null, bool incluretousnumerostock1 = false, bool aucuneincidence = false,
                 string codeProduit = null, string numeroStock = null, string cup = null, string collection = null, string style = null, string couleur = null, string dyeLot = null, decimal longueur = 0, decimal largeur = 0, string localisation = null,
                 bool avecQteEnMain = false, bool avecQteEnReserve = false, bool avecQteEnCommande = false, bool avecQteDispo = false,
                 bool promoSeulement = false, bool vendusEnLigneSeulement = false, bool vendusEnLotSeulement = false, bool retireSeulement = false, bool discontinueSeulement = false, bool exclureretirediscontinue = false, bool produitBanniereSeulement = false,

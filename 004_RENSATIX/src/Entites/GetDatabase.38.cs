@@ -157,8 +157,8 @@ namespace RENSATIX.Entites
                     MyCommand.Parameters.Add("@date", MySqlDbType.Date).Value = dateIns.Date;
                     // Find returns null when the status list has no Annulee or Reportee entry.
                     // Reading .Id would then throw before any update runs.
-                    MyCommand.Parameters.Add("@ann", MySqlDbType.Int32).Value = lstStatut.Find(s => s.Numero == (int)FenetreOccurence.Statut.Annulee).Id;
-                    MyCommand.Parameters.Add("@rep", MySqlDbType.Int32).Value = lstStatut.Find(s => s.Numero == (int)FenetreOccurence.Statut.Reportee).Id;
+                    MyCommand.Parameters.Add("@ann", MySqlDbType.Int32).Value = lstStatut.Find(s => s.Numero == (int)Entites.TypeEntite.Numerotation.annule).Id;
+                    MyCommand.Parameters.Add("@rep", MySqlDbType.Int32).Value = lstStatut.Find(s => s.Numero == (int)Entites.TypeEntite.Numerotation.reporte).Id;
                     MyCommand.Parameters.Add("@idOcc", MySqlDbType.Int32);
 
                     // 0001-01-01 is the marker for "no date". In that case the delivery's stored
@@ -311,8 +311,8 @@ namespace RENSATIX.Entites
                     MySqlCommand MyCommand = c.MySqlCommande;
                     MyCommand.Parameters.Add("@idLiv", MySqlDbType.Int32).Value = idlivraison;
                     MyCommand.Parameters.Add("@statut", MySqlDbType.Int32).Value = statut;
-                    MyCommand.Parameters.Add("@ann", MySqlDbType.Int32).Value = lstStatut.Find(s => s.Numero == (int)FenetreOccurence.Statut.Annulee).Id;
-                    MyCommand.Parameters.Add("@rep", MySqlDbType.Int32).Value = lstStatut.Find(s => s.Numero == (int)FenetreOccurence.Statut.Reportee).Id;
+                    MyCommand.Parameters.Add("@ann", MySqlDbType.Int32).Value = lstStatut.Find(s => s.Numero == (int)Entites.TypeEntite.Numerotation.annule).Id;
+                    MyCommand.Parameters.Add("@rep", MySqlDbType.Int32).Value = lstStatut.Find(s => s.Numero == (int)Entites.TypeEntite.Numerotation.reporte).Id;
                     MyCommand.Parameters.Add("@idAss", MySqlDbType.Int32).Value = idass;
                     MyCommand.Parameters.Add("@idOcc", MySqlDbType.Int32).Value = idocc;
 

@@ -45,9 +45,9 @@ namespace RENSATIX.Entites
                     // The status ids are looked up by their Numero in the in-memory status list.
                     // If a status is missing, Find returns null and reading .Id throws before any
                     // SQL runs.
-                    cmd.Parameters.Add("@att", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)SatutInstallation.Attente).Id;
-                    cmd.Parameters.Add("@ann", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)SatutInstallation.Annulee).Id;
-                    cmd.Parameters.Add("@post", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)SatutInstallation.Post).Id;
+                    cmd.Parameters.Add("@att", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Entites.TypeEntite.Numerotation.enatt).Id;
+                    cmd.Parameters.Add("@ann", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Entites.TypeEntite.Numerotation.annule).Id;
+                    cmd.Parameters.Add("@post", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Entites.TypeEntite.Numerotation.reporte).Id;
 
                     // The three statements run in this order on purpose. The delivery's links are
                     // cleared first, so the count subqueries that follow no longer see it; an
@@ -77,9 +77,9 @@ namespace RENSATIX.Entites
                     MySqlCommand cmd = maConnexion.MySqlCommande;
                     cmd.Parameters.Add("@ref", MySqlDbType.Int32).Value = reference;
                     cmd.Parameters.Add("@idLiv", MySqlDbType.Int32).Value = idLivraison;
-                    cmd.Parameters.Add("@att", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)SatutInstallation.Attente).Id;
-                    cmd.Parameters.Add("@ann", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)SatutInstallation.Annulee).Id;
-                    cmd.Parameters.Add("@post", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)SatutInstallation.Post).Id;
+                    cmd.Parameters.Add("@att", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Entites.TypeEntite.Numerotation.enatt).Id;
+                    cmd.Parameters.Add("@ann", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Entites.TypeEntite.Numerotation.annule).Id;
+                    cmd.Parameters.Add("@post", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Entites.TypeEntite.Numerotation.reporte).Id;
 
                     // The query ignores @idLiv and @att. It answers whether any live occurrence of
                     // the reference has no delivery attached at all, not whether this particular
@@ -107,9 +107,9 @@ namespace RENSATIX.Entites
                     cmd.Parameters.Add("@ref", MySqlDbType.Int32).Value = reference;
                     cmd.Parameters.Add("@idLiv", MySqlDbType.Int32).Value = idLivraison;
                     cmd.Parameters.Add("@occIns", MySqlDbType.Int32).Value = idoccurenceIns;
-                    cmd.Parameters.Add("@att", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)SatutInstallation.Attente).Id;
-                    cmd.Parameters.Add("@ann", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)SatutInstallation.Annulee).Id;
-                    cmd.Parameters.Add("@post", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)SatutInstallation.Post).Id;
+                    cmd.Parameters.Add("@att", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Entites.TypeEntite.Numerotation.enatt).Id;
+                    cmd.Parameters.Add("@ann", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Entites.TypeEntite.Numerotation.annule).Id;
+                    cmd.Parameters.Add("@post", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Entites.TypeEntite.Numerotation.reporte).Id;
 
                     // Only idoccurence is reset here; idoccurence_livraison stays set, so the
                     // occurrence it points to still counts this delivery and is left untouched by
@@ -188,7 +188,7 @@ namespace RENSATIX.Entites
                     cmd.Parameters.Add("@idTransac", MySqlDbType.Int32).Value = idTransac;
                     // @livAvantInst is bound but the query does not use it. The query compares
                     // type against the literal 2 instead.
-                    cmd.Parameters.Add("@livAvantInst", MySqlDbType.Int16).Value = (int)TypeLivraison.AvantInstallation;
+                    cmd.Parameters.Add("@livAvantInst", MySqlDbType.Int16).Value = (int)Livraisons.TypeLivraison.livraisonAvantInstallation;
 
                     // For deliveries of type 2, the date is taken from the linked occurrence
                     // rather than from the delivery itself. Rows are newest first, by id.

@@ -64,7 +64,7 @@ namespace RENSATIX.Entites
                         // The type column is read as a 16-bit integer and compared to the enum
                         // value. It returns false both when the location is not on order and when
                         // no location has this id.
-                        if (dr.GetInt16(0) == (int)RENSATIX.Entites.Localisation.Type.EN_COMMANDE) enCommande = true;
+                        if (dr.GetInt16(0) == (int)RENSATIX.Entites.Localisation.Type.enCommande) enCommande = true;
                     }
                     cmd.Connection.Close();
                     // Parameters are cleared after use so this command object does not carry them
@@ -221,7 +221,7 @@ namespace RENSATIX.Entites
                 {
                     MySqlCommand cmd = newconnect.MySqlCommande;
                     cmd.Parameters.Add("@idStck", MySqlDbType.Int32).Value = idStock;
-                    cmd.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)RENSATIX.Entites.Localisation.Type.EN_COMMANDE;
+                    cmd.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)RENSATIX.Entites.Localisation.Type.enCommande;
                     // The type filter sits in the join condition. With an inner join this returns
                     // the same rows as a WHERE filter would, and only rows at on-order locations
                     // come back.

@@ -250,7 +250,7 @@ namespace RENSATIX.Entites
                     // Priorities already reserved as in transfer, and priorities held by the
                     // target branch itself, are left out of both halves. A line with no other
                     // qualifying priority gives no header row either, because the join is inner.
-                    cmd.Parameters.Add("@enTransfert", MySqlConnector.MySqlDbType.Int32).Value = (int)Transaction.Priorite.ReserveSur.enTransfert;
+                    cmd.Parameters.Add("@enTransfert", MySqlConnector.MySqlDbType.Int32).Value = (int)Transaction.Priorite.ReserveSur.transfert;
                     // Two result sets are stacked with UNION ALL. Each selected line gives one
                     // header row with Type 0, priority id 0 and the quantity sold. Each of its
                     // priorities gives one row with Type 1, carrying its order, quantity,
@@ -333,8 +333,8 @@ namespace RENSATIX.Entites
 
                     cmd.Parameters.Add("@idTransac", MySqlConnector.MySqlDbType.Int32).Value = idTransac;
                     cmd.Parameters.Add("@idSuccDepart", MySqlConnector.MySqlDbType.Int32).Value = idSuccDepart;
-                    cmd.Parameters.Add("@enTransfert", MySqlConnector.MySqlDbType.Int32).Value = (int)Transaction.Priorite.ReserveSur.enTransfert;
-                    cmd.Parameters.Add("@enComm", MySqlConnector.MySqlDbType.Int32).Value = (int)Transaction.Priorite.ReserveSur.enCommande;
+                    cmd.Parameters.Add("@enTransfert", MySqlConnector.MySqlDbType.Int32).Value = (int)Transaction.Priorite.ReserveSur.transfert;
+                    cmd.Parameters.Add("@enComm", MySqlConnector.MySqlDbType.Int32).Value = (int)Transaction.Priorite.ReserveSur.commande;
                     // For the departure branch, this query keeps only that branch's priorities and
                     // drops those reserved as in transfer or on order. It covers every line of the
                     // transaction, not a chosen subset. Its layout and ordering match

@@ -254,7 +254,7 @@ namespace RENSATIX.Entites
                 cmd.Parameters.Add(new MySqlParameter("@idFact", MySqlDbType.Int32)).Value = idFacture;
                 // The flat-rate type is compared as an int, so the enum value of Depense must
                 // match what is stored in the type column.
-                cmd.Parameters.Add("@type", DbType.Int32).Value = (int)Transaction.Forfaitaire.TypeForfaitaire.Depense;
+                cmd.Parameters.Add("@type", DbType.Int32).Value = (int)Transaction.Forfaitaire.Type.retenueContractuelle;
                 cmd.CommandText = "select idtransactions_detail, idtransaction, description, cout, prix, qte_vendue from transactions_detail where retenue_contractuelle = 1 and idfacture = @idFact " +
                     "union all select 0, 0, description, cout * -1, prix * -1, -1 from transactions_forfaitaire where idtransactions_facture = @idFact and type = @type;";
 

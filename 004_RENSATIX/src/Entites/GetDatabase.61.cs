@@ -236,7 +236,7 @@ namespace RENSATIX.Entites
             /// <param name="database"></param>
             /// <param name="address"></param>
             /// <returns></returns>
-            public List<Ecran.Requisitions.Livraisons.Impression> GetInformationPourImpression(int idRequisitionFournisseur, string? database = null, string? address = null)
+            public List<Entites.Livraisons.Impression> GetInformationPourImpression(int idRequisitionFournisseur, string? database = null, string? address = null)
             {
                 using Connexion c = new Connexion(database, address);
                 MySqlCommand mysql = c.MySqlCommande;
@@ -248,10 +248,10 @@ namespace RENSATIX.Entites
                 mysql.CommandText = "select rd.idligne_transaction,stck.id,rd.quantite, ifnull(p.poid,0), ifnull(p.um_poid,0), stck.contenant_total, ifnull(stck.boite_par_palette,0) from requisition_fournisseur_detail as rd join transactions_detail as dtl on dtl.idtransactions_detail = rd.idligne_transaction join stock as stck on stck.id = dtl.idstock join produit as p on p.id = dtl.idproduit where idrequisition_fournisseur = @id;";
                 mysql.Connection.Open();
                 MySqlDataReader DataReader = mysql.ExecuteReader();
-                List<Ecran.Requisitions.Livraisons.Impression> lst = new List<Ecran.Requisitions.Livraisons.Impression>();
+                List<Entites.Livraisons.Impression> lst = new List<Entites.Livraisons.Impression>();
                 while (DataReader.Read())
                 {
-                    Ecran.Requisitions.Livraisons.Impression impression = new Ecran.Requisitions.Livraisons.Impression();
+                    Entites.Livraisons.Impression impression = new Entites.Livraisons.Impression();
                     impression.IdLigneTransaction = DataReader.GetInt32(0);
                     impression.IdStock = DataReader.GetInt32(1);
                     impression.QteLivre = DataReader.GetDecimal(2);

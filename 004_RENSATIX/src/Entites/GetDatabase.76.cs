@@ -67,7 +67,7 @@ namespace RENSATIX.Entites
             /// </summary>
             public bool IsPendingOrder(bool pooling = true)
             {
-                var sync = new ShopifySync.Synchronisation(Util.GetConnectionString(etab: null, pooling, null), null, null, null, Util.IdClientRensatix);
+                var sync = new ShopifySync.Synchronisation(Util.GetConnectionString(null, pooling, null), null, null, null, Util.IdClientRensatix);
                 var parametre = sync.GetParametreEnLigne();
                 bool retour = false;
                 using (var client = sync.BuildHttpClient(parametre, ShopifySync.Synchronisation.Boutique.principale))

@@ -18,9 +18,9 @@ namespace RENSATIX.Entites
                     // The transaction id is bound as a 16-bit parameter although the method takes
                     // an int.
                     cmd.Parameters.Add("@idTransac", MySqlConnector.MySqlDbType.Int16).Value = idtransaction;
-                    cmd.Parameters.Add("@noteUsager", MySqlConnector.MySqlDbType.Int16).Value = (int)RENSATIX.Comptabilite.Client.NotesParSystemes.NoteProvenance.rensatix;
-                    cmd.Parameters.Add("@statutComplete", MySqlConnector.MySqlDbType.Int16).Value = (int)RENSATIX.Comptabilite.Client.NotesParSystemes.Statut.anyulleCompleter;
-                    cmd.Parameters.Add("@typeAct", MySqlConnector.MySqlDbType.Int16).Value = (int)Entites.Client.SURFActivite.Type.Transaction;
+                    cmd.Parameters.Add("@noteUsager", MySqlConnector.MySqlDbType.Int16).Value = (int)RENSATIX.Comptabilite.Client.Note.NoteSysteme.usager;
+                    cmd.Parameters.Add("@statutComplete", MySqlConnector.MySqlDbType.Int16).Value = (int)RENSATIX.Comptabilite.Client.Activite.Status.complete;
+                    cmd.Parameters.Add("@typeAct", MySqlConnector.MySqlDbType.Int16).Value = (int)RENSATIX.Comptabilite.Client.Activite.TypeActivite.transaction;
 
                     // Only open notes (statut = 0) written by a system other than this
                     // application's own provenance are closed; notes it created itself are left

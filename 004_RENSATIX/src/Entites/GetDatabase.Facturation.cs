@@ -157,7 +157,7 @@ namespace RENSATIX.Entites
                 {
                     MySqlCommand command = connexion.MySqlCommande;
                     command.Parameters.Add("@id", DbType.Int32).Value = idDetailForfaitaire;
-                    command.Parameters.Add("@type", DbType.Int16).Value = (int)Transaction.TypeTransaction.FACTURE;
+                    command.Parameters.Add("@type", DbType.Int16).Value = (int)Transaction.Facture.TypeDeFacture.forfaitaire;
                     // Unlike the lookup by invoice, this one matches holdbacks by line and by
                     // r.idfacture. It keeps only those whose invoice is of type FACTURE. Columns 7
                     // and 8 are not read here, so those ids stay at their defaults.
@@ -302,7 +302,7 @@ namespace RENSATIX.Entites
                         // The column positions here follow the select list built above. Columns 4
                         // to 6 are wrapped in if/ifnull, so they never come back null.
                         Transaction.RetenueContractuelle.Archive.VirtualMode archive = new Transaction.RetenueContractuelle.Archive.VirtualMode(reader.GetInt32(0),
-                            reader.GetInt32(1), reader.GetDateTime(2));
+                            reader.GetInt32(1), reader.GetDateTime(2), null);
                         archive.Facture = reader.GetString(3);
                         archive.Client = reader.GetString(4);
                         archive.Projet = reader.GetString(5);
@@ -447,8 +447,8 @@ namespace RENSATIX.Entites
                     MySqlCommand command = connexion.MySqlCommande;
                     command.Parameters.Add("@idTransac", MySqlDbType.Int32).Value = idTransac;
                     command.Parameters.Add("@iddemande_ins", MySqlDbType.Int32).Value = iddemande_ins;
-                    command.Parameters.Add("@typeActivite", MySqlDbType.Int16).Value = (int)Note.FromType.TRANSACTION;
-                    command.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)Note.NoteType.INSTALLATION;
+                    command.Parameters.Add("@typeActivite", MySqlDbType.Int16).Value = (int)Comptabilite.Client.Activite.TypeActivite.transaction;
+                    command.Parameters.Add("@type", MySqlDbType.Int16).Value = 3;
                     // The constant columns in this select fill the Note_PJ constructor's
                     // positional arguments, so their order must stay in step with that
                     // constructor.

@@ -376,7 +376,7 @@ namespace RENSATIX.Entites
                         // For categories without reservation management, a stock numbered other
                         // than 1 is identified by its stock number. All other stocks use the
                         // product code.
-                        if (GestionStock.ModeReservation == Categories.ModeReservation.Sans_gestion &&
+                        if (GestionStock.ModeReservation == Categories.ModeReservation.nonApplicable &&
                             GestionStock.NumeroStock != "1")
                         {
                             GestionStock.ProduitStockCode = GestionStock.NumeroStock;
@@ -387,7 +387,7 @@ namespace RENSATIX.Entites
 
                         // The header shows the product code with the stock number in that case, so
                         // lots of the same product can be told apart.
-                        if (GestionStock.ModeReservation == Categories.ModeReservation.Sans_gestion
+                        if (GestionStock.ModeReservation == Categories.ModeReservation.nonApplicable
                                 && GestionStock.NumeroStock != "1")
                         {
                             GestionStock.AffichageEntete = GestionStock.CodeProduit + " (Stock #" +

@@ -44,7 +44,7 @@ namespace RENSATIX.Entites
                     cmd.Parameters.Add("@remisvous", MySqlDbType.Int16).Value = (int)Livraisons.TypeLivraison.remisParVous;
                     cmd.Parameters.Add("@facturedirecte", MySqlDbType.Int16).Value = (int)Livraisons.TypeLivraison.factureDirecte;
                     cmd.Parameters.Add("@factureTypeTransac", MySqlDbType.Int16).Value = 3;
-                    cmd.Parameters.Add("@cueilletteulterieur", MySqlDbType.Int16).Value = (int)Livraisons.TypeLivraison.cueilletteUlterieure;
+                    cmd.Parameters.Add("@cueilletteulterieur", MySqlDbType.Int16).Value = (int)Livraisons.TypeLivraison.cueilletteUlterieur;
                     cmd.Parameters.Add("@livraison", MySqlDbType.Int16).Value = (int)Livraisons.TypeLivraison.livraison;
                     cmd.Parameters.Add("@livavantins", MySqlDbType.Int16).Value = (int)Livraisons.TypeLivraison.livraisonAvantInstallation;
                     cmd.Parameters.Add("@installation", MySqlDbType.Int16).Value = (int)Livraisons.TypeLivraison.installation;

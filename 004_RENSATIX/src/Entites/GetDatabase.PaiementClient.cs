@@ -75,7 +75,7 @@ namespace RENSATIX.Entites
 					lstPaiements.Add(new Transaction.Paiement(dr.GetInt32(0), dr.GetInt32(1), dr.GetInt32(2),
 						dr.GetInt32(3), idTransaction, idFacture, dr.GetInt32(6), dr.GetInt32(7), annule,
 						dr.GetDateTime(9), dr.GetDecimal(10), used, escompte, numeroAcomba, idCheque, dr.GetInt32(15),
-                        (RENSATIX.Comptabilite.Transaction.Paiement.Type)dr.GetInt16(16), dr.GetInt32(17), numeroRef, exchange_rate, Convert.ToBoolean(dr.GetInt16(20)), Convert.ToBoolean(dr.GetInt16(21)), dr.GetInt32(22)));
+                        (RENSATIX.Entites.Transaction.Paiement.Type)dr.GetInt16(16), dr.GetInt32(17), numeroRef, exchange_rate, Convert.ToBoolean(dr.GetInt16(20)), Convert.ToBoolean(dr.GetInt16(21)), dr.GetInt32(22)));
                 }
                 dr.Dispose();
                 commande.Parameters.Clear();
@@ -152,7 +152,7 @@ namespace RENSATIX.Entites
 					lstPaiements.Add(new Transaction.Paiement(dr.GetInt32(0), dr.GetInt32(1), dr.GetInt32(2),
 						dr.GetInt32(3), idTransaction, idFact, dr.GetInt32(6), dr.GetInt32(7), annule, dr.GetDateTime(9),
 						dr.GetDecimal(10), used, escompte, numeroAcomba, idCheque, dr.GetInt32(15),
-						(RENSATIX.Comptabilite.Transaction.Paiement.Type)dr.GetInt16(16), dr.GetInt32(17), numeroRef, exchange_rate, Convert.ToBoolean(dr.GetInt16(20)), Convert.ToBoolean(dr.GetInt16(21)), dr.GetInt32(22)));
+						(RENSATIX.Entites.Transaction.Paiement.Type)dr.GetInt16(16), dr.GetInt32(17), numeroRef, exchange_rate, Convert.ToBoolean(dr.GetInt16(20)), Convert.ToBoolean(dr.GetInt16(21)), dr.GetInt32(22)));
                 }
                 dr.Dispose();
                 commande.Parameters.Clear();
@@ -210,7 +210,7 @@ namespace RENSATIX.Entites
 					lstPaiements.Add(new Transaction.Paiement(dr.GetInt32(0), dr.GetInt32(1), dr.GetInt32(2),
 						dr.GetInt32(3), idTransaction, idFact, dr.GetInt32(6), dr.GetInt32(7), annule, dr.GetDateTime(9),
 						dr.GetDecimal(10), used, escompte, numeroAcomba, idCheque, dr.GetInt32(15),
-						(RENSATIX.Comptabilite.Transaction.Paiement.Type)dr.GetInt16(16), dr.GetInt32(17), numeroRef, exchange_rate, Convert.ToBoolean(dr.GetInt16(20)), Convert.ToBoolean(dr.GetInt16(21)), dr.GetInt32(22)));
+						(RENSATIX.Entites.Transaction.Paiement.Type)dr.GetInt16(16), dr.GetInt32(17), numeroRef, exchange_rate, Convert.ToBoolean(dr.GetInt16(20)), Convert.ToBoolean(dr.GetInt16(21)), dr.GetInt32(22)));
                 }
                 dr.Dispose();
                 commande.Parameters.Clear();
@@ -275,7 +275,7 @@ namespace RENSATIX.Entites
 					pmt = new Transaction.Paiement(dr.GetInt32(0), dr.GetInt32(1), dr.GetInt32(2),
 						dr.GetInt32(3), idTransaction, idFacture, dr.GetInt32(6), dr.GetInt32(7), annule, dr.GetDateTime(9),
                         dr.GetDecimal(10), used, escompte, numeroAcomba, idCheque, dr.GetInt32(15),
-						(RENSATIX.Comptabilite.Transaction.Paiement.Type)dr.GetInt16(16), dr.GetInt32(17), numeroRef, exchange_rate, Convert.ToBoolean(dr.GetInt16(20)), Convert.ToBoolean(dr.GetInt16(21)), dr.GetInt32(22));
+						(RENSATIX.Entites.Transaction.Paiement.Type)dr.GetInt16(16), dr.GetInt32(17), numeroRef, exchange_rate, Convert.ToBoolean(dr.GetInt16(20)), Convert.ToBoolean(dr.GetInt16(21)), dr.GetInt32(22));
                     // renverser and shopify_payment are read without a null check, so a null in
                     // either column throws.
                     pmt.Renverser = Convert.ToBoolean(dr.GetInt16(23));
@@ -343,7 +343,7 @@ namespace RENSATIX.Entites
 					pmt = new Transaction.Paiement(dr.GetInt32(0), dr.GetInt32(1), dr.GetInt32(2),
 						dr.GetInt32(3), idTransaction, idFacture, dr.GetInt32(6), dr.GetInt32(7), annule, dr.GetDateTime(9),
 						dr.GetDecimal(10), used, escompte, numeroAcomba, idCheque, dr.GetInt32(15),
-						(RENSATIX.Comptabilite.Transaction.Paiement.Type)dr.GetInt16(16), dr.GetInt32(17), numeroRef, exchange_rate, Convert.ToBoolean(dr.GetInt16(20)), Convert.ToBoolean(dr.GetInt16(21)), dr.GetInt32(22));
+						(RENSATIX.Entites.Transaction.Paiement.Type)dr.GetInt16(16), dr.GetInt32(17), numeroRef, exchange_rate, Convert.ToBoolean(dr.GetInt16(20)), Convert.ToBoolean(dr.GetInt16(21)), dr.GetInt32(22));
                     pmt.Renverser = Convert.ToBoolean(dr.GetInt16(23));
                     if (!dr.IsDBNull(24))
                         pmt.NumeroCheque = dr.GetInt32(24);

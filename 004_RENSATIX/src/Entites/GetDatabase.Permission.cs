@@ -24,12 +24,12 @@ namespace RENSATIX.Entites
                 uneCommande.CommandText = "select * from permission_comptabilite where idusager = @idUser;";
                 uneCommande.Connection.Open();
                 MySqlDataReader dr = uneCommande.ExecuteReader();
-                Comptabilite unedroitscomptable = null;
+                Entites.Permission.Comptabilite unedroitscomptable = null;
                 if (dr.Read())
                 {
                     // Each flag is mapped by column position, so a reordered or inserted column in
                     // permission_comptabilite shifts every flag after it.
-                    unedroitscomptable = new Comptabilite(dr.GetInt32(0))
+                    unedroitscomptable = new Entites.Permission.Comptabilite(dr.GetInt32(0))
                     {
                         InscriptionsClient = Convert.ToBoolean(dr.GetInt16(1)),
                         PaiementsClient = Convert.ToBoolean(dr.GetInt16(2)),

@@ -30,9 +30,9 @@ namespace RENSATIX.Entites
 
                     // These three parameters are always added because the fixed parts of both
                     // union branches use them, whatever filters are given.
-                    MySqlCommande.Parameters.Add("@aComm", MySqlDbType.Int16).Value = (int)Transaction.Detail.Statut.ACommander;
-                    MySqlCommande.Parameters.Add("@qteConf", MySqlDbType.Int16).Value = (int)Transaction.Detail.Statut.QteConfirmer;
-                    MySqlCommande.Parameters.Add("@changement", MySqlDbType.Int16).Value = (int)Transaction.DemandeCommande.DemandeModification.ProduitChanger;
+                    MySqlCommande.Parameters.Add("@aComm", MySqlDbType.Int16).Value = (int)Transaction.Detail.Statut.aCommander;
+                    MySqlCommande.Parameters.Add("@qteConf", MySqlDbType.Int16).Value = (int)Transaction.Detail.Statut.qteConfirme;
+                    MySqlCommande.Parameters.Add("@changement", MySqlDbType.Int16).Value = (int)Transaction.DemandeCommande.DemandeModification.changementProduit;
 
                     // Reference and product number match by prefix, while salesperson matches
                     // anywhere in the text. A trailing % turns the value into a prefix pattern for
@@ -242,7 +242,7 @@ namespace RENSATIX.Entites
 
                     // This is the only status parameter. Both the header subquery and the detail
                     // WHERE use it.
-                    MySqlCommande.Parameters.Add("@aRes", MySqlDbType.Int16).Value = (int)Transaction.Detail.Statut.AReserveChezFourn;
+                    MySqlCommande.Parameters.Add("@aRes", MySqlDbType.Int16).Value = (int)Transaction.Detail.Statut.aReserveChezFournisseur;
 
                     if (!string.IsNullOrWhiteSpace(reference)) MySqlCommande.Parameters.Add("@ref", MySqlDbType.String).Value = $"{reference}%";
                     if (!string.IsNullOrWhiteSpace(vendeur)) MySqlCommande.Parameters.Add("@vendeur", MySqlDbType.String).Value = $"%{vendeur}%";
@@ -388,8 +388,8 @@ namespace RENSATIX.Entites
                     MySqlCommand MySqlCommande = connexion.MySqlCommande;
 
                     MySqlCommande.Parameters.Add("@idTransac", MySqlDbType.Int32).Value = idTransac;
-                    MySqlCommande.Parameters.Add("@aComm", MySqlDbType.Int16).Value = (int)Transaction.Detail.Statut.ACommander;
-                    MySqlCommande.Parameters.Add("@qteConf", MySqlDbType.Int16).Value = (int)Transaction.Detail.Statut.QteConfirmer;
+                    MySqlCommande.Parameters.Add("@aComm", MySqlDbType.Int16).Value = (int)Transaction.Detail.Statut.aCommander;
+                    MySqlCommande.Parameters.Add("@qteConf", MySqlDbType.Int16).Value = (int)Transaction.Detail.Statut.qteConfirme;
 
                     // Header rows put 0 in Ligne and detail rows put the fixed date '0001-01-01'
                     // in column 2. This keeps both branches at 13 columns of matching types for
@@ -437,7 +437,7 @@ namespace RENSATIX.Entites
                     MySqlCommand MySqlCommande = connexion.MySqlCommande;
 
                     MySqlCommande.Parameters.Add("@idTransac", MySqlDbType.Int32).Value = idTransac;
-                    MySqlCommande.Parameters.Add("@aRes", MySqlDbType.Int16).Value = (int)Transaction.Detail.Statut.AReserveChezFourn;
+                    MySqlCommande.Parameters.Add("@aRes", MySqlDbType.Int16).Value = (int)Transaction.Detail.Statut.aReserveChezFournisseur;
 
                     // This uses the same 13-column layout and placeholders as the ACommander query
                     // for one sale, so the constructor call is identical.
@@ -481,9 +481,9 @@ namespace RENSATIX.Entites
                 using (Connexion connexion = new Connexion(database, address, pooling))
                 {
                     MySqlCommand MySqlCommande = connexion.MySqlCommande;
-                    MySqlCommande.Parameters.Add("@aComm", MySqlDbType.Int16).Value = (int)Transaction.Detail.Statut.ACommander;
-                    MySqlCommande.Parameters.Add("@qteConf", MySqlDbType.Int16).Value = (int)Transaction.Detail.Statut.QteConfirmer;
-                    MySqlCommande.Parameters.Add("@aRes", MySqlDbType.Int16).Value = (int)Transaction.Detail.Statut.AReserveChezFourn;
+                    MySqlCommande.Parameters.Add("@aComm", MySqlDbType.Int16).Value = (int)Transaction.Detail.Statut.aCommander;
+                    MySqlCommande.Parameters.Add("@qteConf", MySqlDbType.Int16).Value = (int)Transaction.Detail.Statut.qteConfirme;
+                    MySqlCommande.Parameters.Add("@aRes", MySqlDbType.Int16).Value = (int)Transaction.Detail.Statut.aReserveChezFournisseur;
 
                     // The left join with "sequence_bv is null" keeps only lines not yet placed on
                     // an order. LIMIT 1 applies to the whole union, so at most one row comes back.

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Net.Http;
 using static RENSATIX.Comptabilite.Client.Regroupement;
 using System.Threading;
 using static RENSATIX.Entites.GetDatabase;

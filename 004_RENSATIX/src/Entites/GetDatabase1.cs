@@ -76,7 +76,7 @@ namespace RENSATIX.Entites
                         t.StatutMobile = estanglais ? t.StatutAn : t.StatutFr;
                         // Column 12 is l.type; purchase-order deliveries are dated by their
                         // delivery occurrence, other types by the delivery's own date.
-                        if (data.GetInt16(12) == (short)EnumTypeLivraison.BonCommande)
+                        if (data.GetInt16(12) == (short)Livraisons.TypeLivraison.livraisonAvantInstallation)
                         {
                             t.DateMobile = t.DateLivraison;
                         }
@@ -158,7 +158,7 @@ namespace RENSATIX.Entites
                         t.StatutMobile = estanglais ? t.StatutAn : t.StatutFr;
                         // Same date rule as above: purchase orders use the delivery occurrence
                         // date.
-                        if (data.GetInt16(12) == (short)EnumTypeLivraison.BonCommande)
+                        if (data.GetInt16(12) == (short)Livraisons.TypeLivraison.livraisonAvantInstallation)
                         {
                             t.DateMobile = t.DateLivraison;
                         }
@@ -223,7 +223,7 @@ namespace RENSATIX.Entites
                         t.QtePrepareMobile = $"{t.QtePrepare.DecimalToString()} {t.UM}";
                         t.QteExpedieMobile = $"{t.QteExpedie.DecimalToString()} {t.UM}";
                         t.StatutMobile = estanglais ? t.StatutAn : t.StatutFr;
-                        if (data.GetInt16(12) == (short)EnumTypeLivraison.BonCommande)
+                        if (data.GetInt16(12) == (short)Livraisons.TypeLivraison.livraisonAvantInstallation)
                         {
                             t.DateMobile = t.DateLivraison;
                         }

@@ -91,8 +91,8 @@ namespace RENSATIX.Entites
             public List<Note_PJ> GetNotesPJPourTransaction(MySqlCommand commande, int idTransac)
             {
                 commande.Parameters.Add("@idTransac", MySqlDbType.Int32).Value = idTransac;
-                commande.Parameters.Add("@typeActivite", MySqlDbType.Int16).Value = (int)RENSATIX.Comptabilite.Client.Activite.TypeActivite.Transaction;
-                commande.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)Note_PJ.TypeNotePJ.Transaction;
+                commande.Parameters.Add("@typeActivite", MySqlDbType.Int16).Value = (int)RENSATIX.Comptabilite.Client.Activite.TypeActivite.transaction;
+                commande.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)Note_PJ.TypeNote.Transaction;
                 commande.CommandText =
                     "select n.*, ifnull(concat(u.prenom, ' ', u.nom), ''),0 Type from note_pj as n left join usager as u on u.id = n.idusager where n.idnotepj = @idTransac and n.typenote = @type" +
                     " union all " +
@@ -202,7 +202,7 @@ namespace RENSATIX.Entites
 
             public List<frmDashboardBonPreparation.BonPreparation> GetLstBonsPreparation(MySqlCommand commande)
             {
-                commande.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)Entites.Transaction.TypeTransac.Commande;
+                commande.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)Entites.Transaction.TypeDeTransaction.bonDeVente;
                 commande.CommandText =
                     "select t.idtransactions, t.reference, t.date_transaction, t.date_requise, t.facture, if (c.type_client = 1, c.nom, concat(ifnull(c.prenom, ''), ' ', c.nom)) Client, concat(c.adresse, ' ', c.ville, ', (', (select p.nom_fr from province_s as p where p.idprovince = c.idprovince), ') ', c.code_postal) AdresseClient, concat(ifnull(t.expedie_a1, ''), ' ', ifnull(t.expedie_a2, '')) ExpedieA, concat(ifnull(t.expedie_a3, ''), ' ', ifnull(t.expedie_a4, '')) ExpedieA2 from transactions as t join client_s as c on c.idclient = t.idclient where t.type_transaction = @type order by t.date_requise desc, t.date_transaction desc;";
                 MySqlDataReader reader = commande.ExecuteReader();
@@ -257,8 +257,8 @@ namespace RENSATIX.Entites
             public void DeleteLstProjetParIdLigneDetail(MySqlCommand commande, int idligne)
             {
                 commande.Parameters.Add("@idligne", MySqlDbType.Int32).Value = idligne;
-                commande.Parameters.Add("@produit", MySqlDbType.Int32).Value = (int)RENSATIX.Entites.Projet.TypeLigne.Produit;
-                commande.Parameters.Add("@produitForf", MySqlDbType.Int32).Value = (int)RENSATIX.Entites.Projet.TypeLigne.Forfaitaire;
+                commande.Parameters.Add("@produit", MySqlDbType.Int32).Value = (int)RENSATIX.Entites.Projet.TypeLigne.produits;
+                commande.Parameters.Add("@produitForf", MySqlDbType.Int32).Value = (int)RENSATIX.Entites.Projet.TypeLigne.forfaitaire;
                 commande.CommandText =
                 "delete from transactions_conception_soumission  where id_ligne_transaction = @idligne and (type_ligne = @produit or type_ligne = @produitForf);";
                 // ExecuteReader is used for the delete, and the reader is disposed at once so the
@@ -273,7 +273,7 @@ namespace RENSATIX.Entites
                 commande.Parameters.Add("@idligne", MySqlDbType.Int32).Value = idligne;
                 // Only product lines count here; flat-rate lines are ignored, unlike the delete
                 // and the installation check.
-                commande.Parameters.Add("@type_ligne", MySqlDbType.Int32).Value = (int)RENSATIX.Entites.Projet.TypeLigne.Produit;
+                commande.Parameters.Add("@type_ligne", MySqlDbType.Int32).Value = (int)RENSATIX.Entites.Projet.TypeLigne.produits;
                 commande.CommandText =
                     "select idprojet from transactions_conception_soumission  where id_ligne_transaction = @idligne " +
                     " and type_ligne = @type_ligne limit 1;";
@@ -289,8 +289,8 @@ namespace RENSATIX.Entites
             public bool IdLigneDetailExisteDansProjetMateriaux(MySqlCommand commande, int idligne)
             {
                 commande.Parameters.Add("@idligne", MySqlDbType.Int32).Value = idligne;
-                commande.Parameters.Add("@type_ligne", MySqlDbType.Int32).Value = (int)RENSATIX.Entites.Projet.TypeLigne.Produit;
-                commande.Parameters.Add("@materiau", MySqlDbType.Int32).Value = (int)RENSATIX.Entites.Projet.TypeCategorie.Materiaux;
+                commande.Parameters.Add("@type_ligne", MySqlDbType.Int32).Value = (int)RENSATIX.Entites.Projet.TypeLigne.produits;
+                commande.Parameters.Add("@materiau", MySqlDbType.Int32).Value = (int)RENSATIX.Entites.Projet.TypeCategorie.materiaux;
                 commande.CommandText =
                     "select idprojet from transactions_conception_soumission  where id_ligne_transaction = @idligne " +
                     " and type_ligne = @type_ligne and type_categorie = @materiau limit 1;";
@@ -306,9 +306,9 @@ namespace RENSATIX.Entites
             public bool IdLigneDetailExisteDansProjetInstallation(MySqlCommand commande, int idligne)
             {
                 commande.Parameters.Add("@idligne", MySqlDbType.Int32).Value = idligne;
-                commande.Parameters.Add("@produits", MySqlDbType.Int32).Value = (int)RENSATIX.Entites.Projet.TypeLigne.Produit;
-                commande.Parameters.Add("@forfaitaire", MySqlDbType.Int32).Value = (int)RENSATIX.Entites.Projet.TypeLigne.Forfaitaire;
-                commande.Parameters.Add("@installation", MySqlDbType.Int32).Value = (int)RENSATIX.Entites.Projet.TypeCategorie.Installation;
+                commande.Parameters.Add("@produits", MySqlDbType.Int32).Value = (int)RENSATIX.Entites.Projet.TypeLigne.produits;
+                commande.Parameters.Add("@forfaitaire", MySqlDbType.Int32).Value = (int)RENSATIX.Entites.Projet.TypeLigne.forfaitaire;
+                commande.Parameters.Add("@installation", MySqlDbType.Int32).Value = (int)RENSATIX.Entites.Projet.TypeCategorie.installation;
                 commande.CommandText =
                     "select idprojet from transactions_conception_soumission  where id_ligne_transaction = @idligne " +
                     " and (type_ligne = @produits || type_ligne = @forfaitaire) and type_categorie = @installation limit 1;";
@@ -407,7 +407,7 @@ namespace RENSATIX.Entites
             public List<Transaction.ProduitACommander> GetLstDemandeParIdLigneTransaction(MySqlCommand commande, int idLigneTransac)
             {
                 commande.Parameters.Add("@idLigneTransac", MySqlDbType.Int32).Value = idLigneTransac;
-                commande.Parameters.Add("@statut", MySqlDbType.Int16).Value = (int)Transaction.Detail.Statut.Commande;
+                commande.Parameters.Add("@statut", MySqlDbType.Int16).Value = (int)Transaction.Detail.Statut.commande;
                 // The first branch lists pending, unprocessed order requests that are not
                 // modification requests and whose status is not Commande. The second lists pending
                 // transfers and reports them with a fixed status of 1 and no supplier.

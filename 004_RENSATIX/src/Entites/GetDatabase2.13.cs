@@ -134,7 +134,7 @@ namespace RENSATIX.Entites
 				List<Transaction.ProduitACommander> lstBackOrders = new List<Transaction.ProduitACommander>();
 				while (dr.Read())
 				{
-					ProduitACommander p = new Transaction.ProduitACommander(
+					Transaction.ProduitACommander p = new Transaction.ProduitACommander(
 						dr.GetDateTime(0),
 						dr.GetString(1),
 						dr.GetDecimal(2),

@@ -9,7 +9,7 @@ namespace RENSATIX.Entites
     {
         public partial class Facturation
         {
-            public List<Models.Transaction> GetLstBonsDeVenteDesDixDernieresAnnees(MySqlCommand commande)
+            public List<Entites.Transaction> GetLstBonsDeVenteDesDixDernieresAnnees(MySqlCommand commande)
             {
                 DateTime min = DateTime.Now.AddYears(-10);
                 // The lower bound is January 1 of the year ten years back, not today minus ten
@@ -23,13 +23,13 @@ namespace RENSATIX.Entites
                 commande.CommandText = "select * from transactions where date(date_transaction) >= @min and (type_transaction = @bv or type_transaction = @ann);";
                 MySqlDataReader reader = commande.ExecuteReader();
 
-                List<Models.Transaction> lst = new List<Models.Transaction>();
+                List<Entites.Transaction> lst = new List<Entites.Transaction>();
                 while (reader.Read())
                 {
                     // Columns are read by position, so this relies on the column order of the
                     // transactions table; adding or moving a column shifts every index below.
                     // Column 32 is never read.
-                    Models.Transaction t = new Models.Transaction(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetInt32(3), reader.GetInt32(5), (Models.Transaction.TypeDeTransaction)reader.GetInt16(6), reader.GetDateTime(7));
+                    Entites.Transaction t = new Entites.Transaction(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetInt32(3), reader.GetInt32(5), (Entites.Transaction.TypeDeTransaction)reader.GetInt16(6), reader.GetDateTime(7));
                     if (!reader.IsDBNull(4)) t.IdTypeVente = reader.GetInt32(4);
                     if (!reader.IsDBNull(8)) t.DateRequise = reader.GetDateTime(8);
                     if (!reader.IsDBNull(9)) t.StrFacture = reader.GetString(9);
@@ -77,15 +77,15 @@ namespace RENSATIX.Entites
             /// Loads every transaction of any type and date, with the same column mapping as the
             /// ten-year read above.
             /// </summary>
-            public List<Models.Transaction> GetLstTransactions(MySqlCommand commande)
+            public List<Entites.Transaction> GetLstTransactions(MySqlCommand commande)
             {
                 commande.CommandText = "select * from transactions;";
                 MySqlDataReader reader = commande.ExecuteReader();
 
-                List<Models.Transaction> lst = new List<Models.Transaction>();
+                List<Entites.Transaction> lst = new List<Entites.Transaction>();
                 while (reader.Read())
                 {
-                    Models.Transaction t = new Models.Transaction(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetInt32(3), reader.GetInt32(5), (Models.Transaction.TypeDeTransaction)reader.GetInt16(6), reader.GetDateTime(7));
+                    Entites.Transaction t = new Entites.Transaction(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetInt32(3), reader.GetInt32(5), (Entites.Transaction.TypeDeTransaction)reader.GetInt16(6), reader.GetDateTime(7));
                     if (!reader.IsDBNull(4)) t.IdTypeVente = reader.GetInt32(4);
                     if (!reader.IsDBNull(8)) t.DateRequise = reader.GetDateTime(8);
                     if (!reader.IsDBNull(9)) t.StrFacture = reader.GetString(9);
@@ -164,7 +164,7 @@ namespace RENSATIX.Entites
             /// Finds the holdback for a line whose current invoice (idfacture) has type 2. Returns
             /// null when there is none, and only the first row when there are several.
             /// </summary>
-            public Models.Transaction.RetenueContractuelle GetRetenueContractuelleForfaitaire(MySqlCommand commande, int idDetailForfaitaire)
+            public Entites.Transaction.RetenueContractuelle GetRetenueContractuelleForfaitaire(MySqlCommand commande, int idDetailForfaitaire)
             {
                 commande.Parameters.Add("@id", DbType.Int32).Value = idDetailForfaitaire;
                 commande.Parameters.Add("@type", DbType.Int16).Value = 2;
@@ -172,11 +172,11 @@ namespace RENSATIX.Entites
 
                 MySqlDataReader reader = commande.ExecuteReader();
 
-                Models.Transaction.RetenueContractuelle retenue = null;
+                Entites.Transaction.RetenueContractuelle retenue = null;
                 if (reader.Read())
                 {
                     // Unlike the read by original invoice, columns 7 and 8 are left unset here.
-                    retenue = new Models.Transaction.RetenueContractuelle(reader.GetInt32(0), reader.GetInt32(1));
+                    retenue = new Entites.Transaction.RetenueContractuelle(reader.GetInt32(0), reader.GetInt32(1));
                     retenue.IdLigneTransaction = reader.GetInt32(2);
                     retenue.RetenuePourcentage = reader.GetDecimal(3);
                     retenue.RetenueMontant = reader.GetDecimal(4);
@@ -194,17 +194,17 @@ namespace RENSATIX.Entites
             /// Looks up by original invoice; if several holdbacks match, only the first row
             /// returned is used, and null means none.
             /// </summary>
-            public Models.Transaction.RetenueContractuelle GetRetenueContractuelleParFacture(MySqlCommand commande, int idFacture)
+            public Entites.Transaction.RetenueContractuelle GetRetenueContractuelleParFacture(MySqlCommand commande, int idFacture)
             {
                 commande.Parameters.Add("@id", DbType.Int32).Value = idFacture;
                 commande.CommandText = "select * from transactions_retenue_contractuelle where idfacture_original = @id;";
 
                 MySqlDataReader reader = commande.ExecuteReader();
 
-                Models.Transaction.RetenueContractuelle retenue = null;
+                Entites.Transaction.RetenueContractuelle retenue = null;
                 if (reader.Read())
                 {
-                    retenue = new Models.Transaction.RetenueContractuelle(reader.GetInt32(0), reader.GetInt32(1));
+                    retenue = new Entites.Transaction.RetenueContractuelle(reader.GetInt32(0), reader.GetInt32(1));
                     retenue.IdLigneTransaction = reader.GetInt32(2);
                     retenue.RetenuePourcentage = reader.GetDecimal(3);
                     retenue.RetenueMontant = reader.GetDecimal(4);
@@ -223,17 +223,17 @@ namespace RENSATIX.Entites
             /// Returns null when the id does not exist. Columns 1 to 4, 7 to 9, 11 and 16 must not
             /// be NULL or the read throws.
             /// </summary>
-            public Models.Transaction.DemandeInstallation GetDemandeInstallationParIdDemande(MySqlCommand commande, int iddemande)
+            public Entites.Transaction.DemandeInstallation GetDemandeInstallationParIdDemande(MySqlCommand commande, int iddemande)
             {
                 commande.Parameters.Add("@iddemande", MySqlDbType.Int32).Value = iddemande;
                 commande.CommandText = "select * from transactions_demande_installation where iddemande_installation = @iddemande;";
                 MySqlDataReader dr = commande.ExecuteReader();
-                Models.Transaction.DemandeInstallation demande = null;
+                Entites.Transaction.DemandeInstallation demande = null;
                 if (dr.Read())
                 {
                     // Nullable fields go into the constructor as null or false and are filled
                     // below only when the column has a value.
-                    demande = new Models.Transaction.DemandeInstallation(dr.GetInt32(0), dr.GetString(1), dr.GetInt32(2), dr.GetDateTime(3), dr.GetDateTime(4), null, false, (Models.Transaction.DemandeInstallation.Statut)dr.GetInt16(7), dr.GetInt32(8), dr.GetDateTime(9), null, dr.GetInt32(11), null, null, null, null, dr.GetBoolean(16));
+                    demande = new Entites.Transaction.DemandeInstallation(dr.GetInt32(0), dr.GetString(1), dr.GetInt32(2), dr.GetDateTime(3), dr.GetDateTime(4), null, false, (Entites.Transaction.DemandeInstallation.Statut)dr.GetInt16(7), dr.GetInt32(8), dr.GetDateTime(9), null, dr.GetInt32(11), null, null, null, null, dr.GetBoolean(16));
                     if (!dr.IsDBNull(5)) demande.Commentaire = dr.GetString(5);
                     if (!dr.IsDBNull(6)) demande.DemandeModifie = Convert.ToBoolean(dr.GetInt16(6));
                     if (!dr.IsDBNull(10)) demande.IdHoraire = dr.GetInt32(10);
@@ -253,15 +253,15 @@ namespace RENSATIX.Entites
             /// Numbers are matched exactly; if duplicates exist, only the first row returned is
             /// kept.
             /// </summary>
-            public Models.Transaction.DemandeInstallation GetDemandeInstallationParNumero(MySqlCommand commande, string numero)
+            public Entites.Transaction.DemandeInstallation GetDemandeInstallationParNumero(MySqlCommand commande, string numero)
             {
                 commande.Parameters.Add("@numero", MySqlDbType.String).Value = numero;
                 commande.CommandText = "select * from transactions_demande_installation where numero = @numero;";
                 MySqlDataReader dr = commande.ExecuteReader();
-                Models.Transaction.DemandeInstallation demande = null;
+                Entites.Transaction.DemandeInstallation demande = null;
                 if (dr.Read())
                 {
-                    demande = new Models.Transaction.DemandeInstallation(dr.GetInt32(0), dr.GetString(1), dr.GetInt32(2), dr.GetDateTime(3), dr.GetDateTime(4), null, false, (Models.Transaction.DemandeInstallation.Statut)dr.GetInt16(7), dr.GetInt32(8), dr.GetDateTime(9), null, dr.GetInt32(11), null, null, null, null, dr.GetBoolean(16));
+                    demande = new Entites.Transaction.DemandeInstallation(dr.GetInt32(0), dr.GetString(1), dr.GetInt32(2), dr.GetDateTime(3), dr.GetDateTime(4), null, false, (Entites.Transaction.DemandeInstallation.Statut)dr.GetInt16(7), dr.GetInt32(8), dr.GetDateTime(9), null, dr.GetInt32(11), null, null, null, null, dr.GetBoolean(16));
                     if (!dr.IsDBNull(5)) demande.Commentaire = dr.GetString(5);
                     if (!dr.IsDBNull(6)) demande.DemandeModifie = Convert.ToBoolean(dr.GetInt16(6));
                     if (!dr.IsDBNull(10)) demande.IdHoraire = dr.GetInt32(10);
@@ -311,15 +311,15 @@ namespace RENSATIX.Entites
             /// The inner join drops requests whose supplier row is missing. Column 17 is the
             /// display name, falling back to the supplier name, and it throws if both are NULL.
             /// </summary>
-            public List<Models.Transaction.DemandeInstallation> GetLstDemandeInstallationParIdTransaction(MySqlCommand commande, int idtransaction, bool isAnglais)
+            public List<Entites.Transaction.DemandeInstallation> GetLstDemandeInstallationParIdTransaction(MySqlCommand commande, int idtransaction, bool isAnglais)
             {
                 commande.Parameters.Add("@idtransaction", MySqlDbType.Int32).Value = idtransaction;
                 commande.CommandText = "select tdi.*, ifnull(f.nom_affichage,f.nom) from transactions_demande_installation as tdi join fournisseur_s as f on f.idfournisseur = tdi.idfournisseur where tdi.idtransaction = @idtransaction;";
                 MySqlDataReader dr = commande.ExecuteReader();
-                List<Models.Transaction.DemandeInstallation> lst = new List<Models.Transaction.DemandeInstallation>();
+                List<Entites.Transaction.DemandeInstallation> lst = new List<Entites.Transaction.DemandeInstallation>();
                 while (dr.Read())
                 {
-                    Models.Transaction.DemandeInstallation demande = new Models.Transaction.DemandeInstallation(dr.GetInt32(0), dr.GetString(1), dr.GetInt32(2), dr.GetDateTime(3), dr.GetDateTime(4), null, false, (Models.Transaction.DemandeInstallation.Statut)dr.GetInt16(7), dr.GetInt32(8), dr.GetDateTime(9), null, dr.GetInt32(11), null, null, null, null, dr.GetBoolean(16));
+                    Entites.Transaction.DemandeInstallation demande = new Entites.Transaction.DemandeInstallation(dr.GetInt32(0), dr.GetString(1), dr.GetInt32(2), dr.GetDateTime(3), dr.GetDateTime(4), null, false, (Entites.Transaction.DemandeInstallation.Statut)dr.GetInt16(7), dr.GetInt32(8), dr.GetDateTime(9), null, dr.GetInt32(11), null, null, null, null, dr.GetBoolean(16));
                     if (!dr.IsDBNull(5)) demande.Commentaire = dr.GetString(5);
                     if (!dr.IsDBNull(6)) demande.DemandeModifie = Convert.ToBoolean(dr.GetInt16(6));
                     if (!dr.IsDBNull(10)) demande.IdHoraire = dr.GetInt32(10);
@@ -329,7 +329,7 @@ namespace RENSATIX.Entites
                     if (!dr.IsDBNull(15)) demande.IdCommandePoseur = dr.GetInt32(15);
                     demande.NomFournisseur = dr.GetString(17);
                     // The status label follows the language flag and is upper-cased for display.
-                    demande.StatutStr = Models.Transaction.DemandeInstallation.StatutToString(demande.StatutDemande, isAnglais).ToUpper();
+                    demande.StatutStr = Entites.Transaction.DemandeInstallation.StatutToString(demande.StatutDemande, isAnglais).ToUpper();
                     lst.Add(demande);
 
                 }

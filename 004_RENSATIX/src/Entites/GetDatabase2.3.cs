@@ -151,7 +151,7 @@ namespace RENSATIX.Entites
                             decimal montantVendant = totFacture.soustotal + totFacture.taxe1 + totFacture.taxe2;
                             decimal montantPaye = gtDatabase2.GetPaiementClient.GetTotalPayeParFacture(commande, facture.IdFacture);
                             decimal montantDu = montantVendant - montantPaye;
-                            if (termePaiement.TypeTerme == RENSATIX.Comptabilite.TermePaiement.TypeDeTerme.comptant && montantDu > 0)
+                            if (termePaiement.TypeTerme == RENSATIX.Comptabilite.TermePaiement.TypeDeTerme.payableSurLivraison && montantDu > 0)
                             {
                                 return true;
                             }

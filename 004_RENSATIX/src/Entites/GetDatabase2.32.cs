@@ -227,8 +227,8 @@ left join produit_fournisseur as pf on pf.idproduit = p.id and pf.idfournisseur 
                 public void NotificationsObservationTraitees(MySqlCommand commande, int idObservation, int idusager)
                 {
                     commande.Parameters.Add("@idObservation", MySqlDbType.Int32).Value = idObservation;
-                    commande.Parameters.Add("@nouvelleObservation", MySqlDbType.Int16).Value = (int)Entites.Notification.TypeNotification.NouvelleObservation;
-                    commande.Parameters.Add("@rappelObservation", MySqlDbType.Int16).Value = (int)Entites.Notification.TypeNotification.RappelObservation;
+                    commande.Parameters.Add("@nouvelleObservation", MySqlDbType.Int16).Value = (int)Entites.Notification.TypeNotification.nouvelleObservation;
+                    commande.Parameters.Add("@rappelObservation", MySqlDbType.Int16).Value = (int)Entites.Notification.TypeNotification.rappelObservation;
                     commande.Parameters.Add("@dateTraite", MySqlDbType.Date).Value = DateTime.Now;
                     commande.Parameters.Add("@traitePar", MySqlDbType.Int32).Value = idusager;
                     commande.CommandText = "update notification set traite = 1, datetraite = @dateTraite, traitepar = @traitePar where idlignetransaction = @idObservation and type in (@nouvelleObservation, @rappelObservation);";
@@ -243,8 +243,8 @@ left join produit_fournisseur as pf on pf.idproduit = p.id and pf.idfournisseur 
                 public void NotificationsTacheTraitees(MySqlCommand commande, int idTache, int idusager)
                 {
                     commande.Parameters.Add("@idTache", MySqlDbType.Int32).Value = idTache;
-                    commande.Parameters.Add("@nouvelleTache", MySqlDbType.Int16).Value = (int)Entites.Notification.TypeNotification.NouvelleTache;
-                    commande.Parameters.Add("@rappelTache", MySqlDbType.Int16).Value = (int)Entites.Notification.TypeNotification.RappelTache;
+                    commande.Parameters.Add("@nouvelleTache", MySqlDbType.Int16).Value = (int)Entites.Notification.TypeNotification.nouvelleTache;
+                    commande.Parameters.Add("@rappelTache", MySqlDbType.Int16).Value = (int)Entites.Notification.TypeNotification.rappelTache;
                     commande.Parameters.Add("@dateTraite", MySqlDbType.Date).Value = DateTime.Now;
                     commande.Parameters.Add("@traitePar", MySqlDbType.Int32).Value = idusager;
                     commande.CommandText = "update notification set traite = 1, datetraite = @dateTraite, traitepar = @traitePar where idlignetransaction = @idTache and type in (@nouvelleTache, @rappelTache);";

@@ -174,7 +174,7 @@ namespace RENSATIX.Entites
                     if (!reader.IsDBNull(9)) clt.Courriel = reader.GetString(9);
                     if (!reader.IsDBNull(10)) clt.SiteWeb = reader.GetString(10);
                     clt.TypeFournisseur = (RENSATIX.Comptabilite.Fournisseur.Type)reader.GetInt16(11);
-                    clt.Langue = (Langue)reader.GetInt16(12);
+                    clt.Langue = (Entites.Parametre.Langue)reader.GetInt16(12);
                     // Stored as a small integer; any non-zero value reads as true.
                     clt.Actif = Convert.ToBoolean(reader.GetInt16(13));
                     if (!reader.IsDBNull(14)) clt.IdTaxeGroupe = reader.GetInt32(14);

@@ -233,8 +233,8 @@ namespace RENSATIX.Entites
                 commande.Parameters.Add("@typeFS", MySqlDbType.Int16).Value = TypesEntite.FournisseurService;
                 commande.Parameters.Add("@transporteur", MySqlDbType.Int16).Value = Comptabilite.Fournisseur.Type.transporteur;
                 commande.Parameters.Add("@livreur", MySqlDbType.Int16).Value = Entites.Usager.TypeEmploye.livreur;
-                commande.Parameters.Add("@installateurext", MySqlDbType.Int16).Value = Entites.Usager.TypeEmploye.installateurext;
-                commande.Parameters.Add("@installateurint", MySqlDbType.Int16).Value = Entites.Usager.TypeEmploye.installateurint;
+                commande.Parameters.Add("@installateurext", MySqlDbType.Int16).Value = Entites.Usager.TypeEmploye.installateurexterne;
+                commande.Parameters.Add("@installateurint", MySqlDbType.Int16).Value = Entites.Usager.TypeEmploye.installateurinterne;
                 // The service type join carries both conditions (type entity kind and
                 // est_livraison = 1) in its ON clause, so a non-delivery service type leaves t.id
                 // null instead of dropping the row. When t.id is null, the where clause keeps the

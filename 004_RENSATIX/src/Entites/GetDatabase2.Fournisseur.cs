@@ -89,7 +89,7 @@ namespace RENSATIX.Entites
                         if (!Lecteur.IsDBNull(39)) client.Commentaire = Lecteur.GetString(39);
                         // Columns 40 and 41 have no DBNull check, so a null schedule type or
                         // currency id throws.
-                        client.TypeHoraire = (Alarmes.InstallationAssignation.Type)Lecteur.GetInt16(40);
+                        client.TypeHoraire = (Entites.InstallationAssignation.Type)Lecteur.GetInt16(40);
                         client.IdDevise = Lecteur.GetInt32(41);
                         if (!Lecteur.IsDBNull(42)) client.CouleurHoraire = Lecteur.GetString(42);
                     }
@@ -164,7 +164,7 @@ namespace RENSATIX.Entites
                         if (!Lecteur.IsDBNull(37)) client.MargePrixImport = Lecteur.GetDecimal(37);
                         if (!Lecteur.IsDBNull(38)) client.NomAffichage = Lecteur.GetString(38);
                         if (!Lecteur.IsDBNull(39)) client.Commentaire = Lecteur.GetString(39);
-                        client.TypeHoraire = (Alarmes.InstallationAssignation.Type)Lecteur.GetInt16(40);
+                        client.TypeHoraire = (Entites.InstallationAssignation.Type)Lecteur.GetInt16(40);
                         client.IdDevise = Lecteur.GetInt32(41);
                         if (!Lecteur.IsDBNull(42)) client.CouleurHoraire = Lecteur.GetString(42);
                     }
@@ -231,7 +231,7 @@ namespace RENSATIX.Entites
                         if (!Lecteur.IsDBNull(37)) client.MargePrixImport = Lecteur.GetDecimal(37);
                         if (!Lecteur.IsDBNull(38)) client.NomAffichage = Lecteur.GetString(38);
                         if (!Lecteur.IsDBNull(39)) client.Commentaire = Lecteur.GetString(39);
-                        client.TypeHoraire = (Alarmes.InstallationAssignation.Type)Lecteur.GetInt16(40);
+                        client.TypeHoraire = (Entites.InstallationAssignation.Type)Lecteur.GetInt16(40);
                         client.IdDevise = Lecteur.GetInt32(41);
                         if (!Lecteur.IsDBNull(42)) client.CouleurHoraire = Lecteur.GetString(42);
                     }

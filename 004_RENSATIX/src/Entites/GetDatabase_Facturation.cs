@@ -168,7 +168,7 @@ namespace RENSATIX.Entites
 
                     _ = cmd.Parameters.Add("@idTransac", MySqlDbType.Int32).Value = idtransaction;
                     _ = cmd.Parameters.Add("@typeCat", MySqlDbType.Int16).Value = (int)typeCat;
-                    _ = cmd.Parameters.Add("@type_groupe", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.Groupe;
+                    _ = cmd.Parameters.Add("@type_groupe", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.groupe;
 
                     cmd.CommandText = "SELECT idgroupe FROM transactions_conception_soumission where idtransaction = @idTransac and type_categorie = @typeCat and  type_ligne = @type_groupe group by idgroupe;";
                     c.MySqlConnection.Open();
@@ -195,8 +195,8 @@ namespace RENSATIX.Entites
 
                     _ = cmd.Parameters.Add("@idTransac", MySqlDbType.Int32).Value = idTransac;
                     _ = cmd.Parameters.Add("@idgroupe", MySqlDbType.Int32).Value = idgroupe;
-                    _ = cmd.Parameters.Add("@produits", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.Produits;
-                    _ = cmd.Parameters.Add("@groupe", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.Groupe;
+                    _ = cmd.Parameters.Add("@produits", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.produits;
+                    _ = cmd.Parameters.Add("@groupe", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.groupe;
 
                     cmd.CommandText = @"SELECT  * from transactions_conception_soumission WHERE  idtransaction = @idTransac AND idgroupe = @idgroupe and type_ligne = @produits;";
 
@@ -231,9 +231,9 @@ namespace RENSATIX.Entites
 
                     _ = cmd.Parameters.Add("@idTransac", MySqlDbType.Int32).Value = idTransac;
                     _ = cmd.Parameters.Add("@idgroupe", MySqlDbType.Int32).Value = idgroupe;
-                    _ = cmd.Parameters.Add("@produits", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.Produits;
-                    _ = cmd.Parameters.Add("@sousgroupe", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.SousGroupe;
-                    _ = cmd.Parameters.Add("@groupe", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.Groupe;
+                    _ = cmd.Parameters.Add("@produits", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.produits;
+                    _ = cmd.Parameters.Add("@sousgroupe", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.sousgroupe;
+                    _ = cmd.Parameters.Add("@groupe", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.groupe;
 
                     cmd.CommandText = @"SELECT  * from transactions_conception_soumission WHERE  idtransaction = @idTransac AND idgroupe = @idgroupe and ((type_ligne = @produits and id_sous_groupe = 0) 
                                          or type_ligne = @sousgroupe);";
@@ -268,7 +268,7 @@ namespace RENSATIX.Entites
                     _ = cmd.Parameters.Add("@idTransac", MySqlDbType.Int32).Value = idTransac;
                     _ = cmd.Parameters.Add("@idgroupe", MySqlDbType.Int32).Value = idgroupe;
                     _ = cmd.Parameters.Add("@idsousgroupe", MySqlDbType.Int32).Value = idsousgroupe;
-                    _ = cmd.Parameters.Add("@produits", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.Produits;
+                    _ = cmd.Parameters.Add("@produits", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.produits;
 
                     cmd.CommandText = @"SELECT  * from transactions_conception_soumission WHERE  idtransaction = @idTransac AND idgroupe = @idgroupe and id_sous_groupe = @idsousgroupe and type_ligne = @produits;";
 
@@ -299,9 +299,9 @@ namespace RENSATIX.Entites
                 {
                     MySqlCommand cmd = c.MySqlCommande;
 
-                    _ = cmd.Parameters.Add("@materiaux", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeCategorie.Materiaux;
-                    _ = cmd.Parameters.Add("@type_ligne", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.Groupe;
-                    _ = cmd.Parameters.Add("@produits", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.Produits;
+                    _ = cmd.Parameters.Add("@materiaux", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeCategorie.materiaux;
+                    _ = cmd.Parameters.Add("@type_ligne", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.groupe;
+                    _ = cmd.Parameters.Add("@produits", MySqlDbType.Int32).Value = (int)Entites.Projet.TypeLigne.produits;
 
                     // This takes product rows from every transaction, with no transaction filter.
                     cmd.CommandText = @"SELECT cs.* FROM     transactions_conception_soumission AS cs  WHERE type_categorie = @materiaux and type_ligne = @produits;";
@@ -338,8 +338,8 @@ namespace RENSATIX.Entites
                 {
                     MySqlCommand cmd = c.MySqlCommande;
                     _ = cmd.Parameters.Add("@idTransac", MySqlDbType.Int32).Value = idTransac;
-                    _ = cmd.Parameters.Add("@typeActivite", MySqlDbType.Int16).Value = (int)Activite.ActivitéSource.Transaction;
-                    _ = cmd.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)Note_PJ.TypePJ.Transaction;
+                    _ = cmd.Parameters.Add("@typeActivite", MySqlDbType.Int16).Value = (int)Comptabilite.Client.Activite.TypeActivite.transaction;
+                    _ = cmd.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)Note_PJ.TypeNote.Transaction;
 
                     // All five UNION ALL branches must return the same 12 columns in the same
                     // order, because the reader below reads them by index. Those columns are
@@ -398,8 +398,8 @@ namespace RENSATIX.Entites
                 {
                     MySqlCommand cmd = c.MySqlCommande;
                     _ = cmd.Parameters.Add("@idTransac", MySqlDbType.Int32).Value = idTransac;
-                    _ = cmd.Parameters.Add("@typeActivite", MySqlDbType.Int16).Value = (int)Activite.ActivitéSource.Transaction;
-                    _ = cmd.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)Note_PJ.TypePJ.Transaction;
+                    _ = cmd.Parameters.Add("@typeActivite", MySqlDbType.Int16).Value = (int)Comptabilite.Client.Activite.TypeActivite.transaction;
+                    _ = cmd.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)Note_PJ.TypeNote.Transaction;
 
                     // The column list is assembled in pieces so that column 9 is either the
                     // attachment blob or a literal null. This keeps large blobs off the wire

@@ -209,7 +209,7 @@ namespace RENSATIX.Entites
                         if (!r.IsDBNull(9)) service.Courriel = r.GetString(9);
                         if (!r.IsDBNull(10)) service.SiteWeb = r.GetString(10);
                         service.TypeFournisseur = (Comptabilite.Fournisseur.Type)r.GetInt16(11);
-                        service.Langue = (GetDatabase.Parametre.Langue)r.GetInt16(12);
+                        service.Langue = (Entites.Parametre.Langue)r.GetInt16(12);
                         service.Actif = System.Convert.ToBoolean(r.GetInt16(13));
                         if (!r.IsDBNull(14)) service.IdTaxeGroupe = r.GetInt32(14);
                         if (!r.IsDBNull(15)) service.IdTermePaiement = r.GetInt32(15);
@@ -280,7 +280,7 @@ namespace RENSATIX.Entites
                         if (!r.IsDBNull(9)) service.Courriel = r.GetString(9);
                         if (!r.IsDBNull(10)) service.SiteWeb = r.GetString(10);
                         service.TypeFournisseur = (Comptabilite.Fournisseur.Type)r.GetInt16(11);
-                        service.Langue = (GetDatabase.Parametre.Langue)r.GetInt16(12);
+                        service.Langue = (Entites.Parametre.Langue)r.GetInt16(12);
                         service.Actif = System.Convert.ToBoolean(r.GetInt16(13));
                         if (!r.IsDBNull(14)) service.IdTaxeGroupe = r.GetInt32(14);
                         if (!r.IsDBNull(15)) service.IdTermePaiement = r.GetInt32(15);

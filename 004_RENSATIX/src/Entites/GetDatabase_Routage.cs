@@ -90,16 +90,16 @@ namespace RENSATIX.Entites
                         // In this case the displayed status and NumeroStatut switch from the
                         // delivery's status to the occurrence's status. For a postponed
                         // occurrence, the occurrence date is appended when it is not null.
-                        if (numeroStatut == (int)InstallationOccurence.TypeStatut.ANNULE || numeroStatut == (int)InstallationOccurence.TypeStatut.REPORTE || detail.NumeroStatut == (int)InstallationOccurence.TypeStatut.COMPLETE)
+                        if (numeroStatut == (int)Entites.TypeEntite.Numerotation.annule || numeroStatut == (int)Entites.TypeEntite.Numerotation.reporte || detail.NumeroStatut == (int)Entites.TypeEntite.Numerotation.complete)
                         {
                             DateTime? deRep = null;
                             if(!reader.IsDBNull(21))
                                deRep = reader.GetDateTime(21);
                             detail.NumeroStatut = numeroStatut;
                             if (anglais)
-                                detail.Statut = reader.GetString(20) + (numeroStatut == (int)InstallationOccurence.TypeStatut.REPORTE ? (!deRep.HasValue ? string.Empty : " " + deRep.Value.ToShortDateString()) : string.Empty);
+                                detail.Statut = reader.GetString(20) + (numeroStatut == (int)Entites.TypeEntite.Numerotation.reporte ? (!deRep.HasValue ? string.Empty : " " + deRep.Value.ToShortDateString()) : string.Empty);
                             else
-                                detail.Statut = reader.GetString(19) + (numeroStatut == (int)InstallationOccurence.TypeStatut.REPORTE ? (!deRep.HasValue ? string.Empty : " " + deRep.Value.ToShortDateString()) : string.Empty);
+                                detail.Statut = reader.GetString(19) + (numeroStatut == (int)Entites.TypeEntite.Numerotation.reporte ? (!deRep.HasValue ? string.Empty : " " + deRep.Value.ToShortDateString()) : string.Empty);
                         }
 
                         // Colour rule: status number 9 gives lightgreen, cancelled or postponed
@@ -109,7 +109,7 @@ namespace RENSATIX.Entites
                         {
                             detail.CouleurStatut = "lightgreen";
                         }
-                        else if (detail.NumeroStatut == (int)InstallationOccurence.TypeStatut.ANNULE || detail.NumeroStatut == (int)InstallationOccurence.TypeStatut.REPORTE)
+                        else if (detail.NumeroStatut == (int)Entites.TypeEntite.Numerotation.annule || detail.NumeroStatut == (int)Entites.TypeEntite.Numerotation.reporte)
                         {
                             detail.CouleurStatut = "red";
                         }
@@ -119,7 +119,7 @@ namespace RENSATIX.Entites
                         detail.Statut = detail.Statut.ToUpper();
 
                         //Ajoute l'information de l'usager seulement si le statut n'est ni annulé ni reporté
-                        if (!(numeroStatut == (int)InstallationOccurence.TypeStatut.ANNULE || numeroStatut == (int)InstallationOccurence.TypeStatut.REPORTE))
+                        if (!(numeroStatut == (int)Entites.TypeEntite.Numerotation.annule || numeroStatut == (int)Entites.TypeEntite.Numerotation.reporte))
                         {
                             // The user line is only shown when both a user name and a date exist.
                             // A name without a date leaves InformationUsager empty.

@@ -124,7 +124,7 @@ namespace RENSATIX.Entites
         public bool EstUnique { get; set; }
         #endregion
         #region Enum
-        public enum TypeLigne { groupe, sousgroupe, produits, note, vide, total }
+        public enum TypeLigne { groupe, sousgroupe, produits, note, vide, total, forfaitaire }
         public enum TypeCategorie { materiaux, installation }
         #endregion
 

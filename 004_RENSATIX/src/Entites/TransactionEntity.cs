@@ -110,7 +110,7 @@ public partial class Transaction
 
 
         #region ******************** CLASSE Detail ********************
-        public class Detail
+        public partial class Detail
         {
             ///         Construction de la classe
 

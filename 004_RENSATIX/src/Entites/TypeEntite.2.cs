@@ -8,7 +8,7 @@ namespace RENSATIX.Entites
 	/// Numbered, coloured category of a given TypesEntite, with a French and an English
 	/// description.
 	/// </summary>
-	public class TypeEntite
+	public partial class TypeEntite
 	{
 		private int id;
 
@@ -23,6 +23,8 @@ namespace RENSATIX.Entites
 		private string code;
 
 		private string couleur;
+
+		public enum Numerotation { enatt = 1, blemis, pret, expedie, annule, reporte, prealablement_expedie, prealablement_pret, complete, prealablement_commande }
 
 		public int Id
         {

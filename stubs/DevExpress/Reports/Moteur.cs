@@ -244,7 +244,7 @@ namespace DevExpress.XtraReports.UI
             foreach (var b in bs)
             {
                 float dec = 0;
-                foreach (var a in bs) { if (a == b) break; float croit = a.Y + a.H - a.C.BottomF; if (a.C.BottomF <= b.C.TopF + 0.01f && (a.Y - a.C.TopF) + croit > dec) dec = (a.Y - a.C.TopF) + croit; }
+                foreach (var a in bs) { if (a == b) break; float croit = a.Y + a.H - a.C.BottomF; if (a.C.BottomF <= b.C.TopF + 0.01f && croit > dec) dec = croit; }
                 b.Y = b.C.TopF + dec;
             }
             return bs;

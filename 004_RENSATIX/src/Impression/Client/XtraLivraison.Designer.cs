@@ -88,37 +88,39 @@ namespace RENSATIX.Impression.Client
             lblBanniereFacturation.Visible = false; lblBanniereFacturation.TextAlignment = TextAlignment.MiddleCenter;
             xrLabel13 = Etiquette("xrLabel13", 0F, 100F, 370F, null, "Vendu à / Sold to", true);
             xrLabel13.Borders = BorderSide.Bottom;
-            xrLabel15 = Etiquette("xrLabel15", 0F, 120F, 370F, "?pCustomerName", "", true);
-            xrLabel16 = Etiquette("xrLabel16", 0F, 138F, 370F, "?pCustomerAddress");
-            xrLabel17 = Etiquette("xrLabel17", 0F, 156F, 370F, "?pCustomerPhone");
-            xrLabel18 = Etiquette("xrLabel18", 0F, 174F, 370F, "?pCustomerOrder");
+            xrLabel15 = Etiquette("xrLabel15", 0F, 118F, 370F, "?pCustomerName", "", true);
+            xrLabel16 = Etiquette("xrLabel16", 0F, 134F, 370F, "?pCustomerAddress");
+            xrLabel17 = Etiquette("xrLabel17", 0F, 150F, 370F, "?pCustomerPhone");
+            xrLabel17.HeightF = 44F;
+            xrLabel18 = Etiquette("xrLabel18", 0F, 196F, 370F, "?pCustomerOrder");
             xrLabel20 = Etiquette("xrLabel20", 378F, 100F, 370F, null, "Livré à / Delivered to", true);
             xrLabel20.Borders = BorderSide.Bottom;
-            xrLabel22 = Etiquette("xrLabel22", 378F, 120F, 370F, "?pDeliveredTo", "", true);
-            xrLabel27 = Etiquette("xrLabel27", 378F, 138F, 370F, "?pDeliveredTo2");
-            xrLabel29 = Etiquette("xrLabel29", 378F, 156F, 370F, "?pDeliveredTo3");
-            xrLabel30 = Etiquette("xrLabel30", 378F, 174F, 370F, "?pDeliveredTo4");
-            xrLabel5 = Etiquette("xrLabel5", 0F, 200F, 120F, null, "Date de livraison", true);
-            xrLabel31 = Etiquette("xrLabel31", 120F, 200F, 250F, "?pDeliveryDate");
-            xrLabel6 = Etiquette("xrLabel6", 0F, 218F, 120F, null, "Livreur", true);
-            xrLabel32 = Etiquette("xrLabel32", 120F, 218F, 250F, "?pDeliveryMan");
-            xrLabel11 = Etiquette("xrLabel11", 0F, 236F, 120F, null, "Date d'installation", true);
-            xrLabel14 = Etiquette("xrLabel14", 120F, 236F, 250F, "?pInstallationDate");
-            xrLabel7 = Etiquette("xrLabel7", 378F, 200F, 120F, null, "Mode de livraison", true);
-            xrLabel34 = Etiquette("xrLabel34", 498F, 200F, 250F, "?pDeliveryMethod");
-            xrLabel12 = Etiquette("xrLabel12", 378F, 218F, 120F, null, "Fourn. de service", true);
-            xrLabel35 = Etiquette("xrLabel35", 498F, 218F, 250F, "?pServiceProvider");
-            xrLabel36 = Etiquette("xrLabel36", 378F, 236F, 120F, null, "Vendeur / Salesperson", true);
-            xrLabel37 = Etiquette("xrLabel37", 498F, 236F, 250F, "?pSalesperson");
-            xrLabel19 = Etiquette("xrLabel19", 0F, 258F, 370F, "?pDeliveryType", "", true, 9F);
+            xrLabel22 = Etiquette("xrLabel22", 378F, 118F, 370F, "?pDeliveredTo", "", true);
+            xrLabel27 = Etiquette("xrLabel27", 378F, 134F, 370F, "?pDeliveredTo2");
+            xrLabel29 = Etiquette("xrLabel29", 378F, 150F, 370F, "?pDeliveredTo3");
+            xrLabel30 = Etiquette("xrLabel30", 378F, 166F, 370F, "?pDeliveredTo4");
+            xrLabel5 = Etiquette("xrLabel5", 0F, 218F, 130F, null, "Date de livraison", true);
+            xrLabel31 = Etiquette("xrLabel31", 130F, 218F, 240F, "?pDeliveryDate");
+            xrLabel6 = Etiquette("xrLabel6", 0F, 236F, 130F, null, "Livreur", true);
+            xrLabel32 = Etiquette("xrLabel32", 130F, 236F, 240F, "?pDeliveryMan");
+            xrLabel11 = Etiquette("xrLabel11", 0F, 254F, 130F, null, "Date d'installation", true);
+            xrLabel14 = Etiquette("xrLabel14", 130F, 254F, 240F, "?pInstallationDate");
+            xrLabel7 = Etiquette("xrLabel7", 378F, 218F, 130F, null, "Mode de livraison", true);
+            xrLabel34 = Etiquette("xrLabel34", 508F, 218F, 240F, "?pDeliveryMethod");
+            xrLabel12 = Etiquette("xrLabel12", 378F, 236F, 130F, null, "Fourn. de service", true);
+            xrLabel35 = Etiquette("xrLabel35", 508F, 236F, 240F, "?pServiceProvider");
+            xrLabel36 = Etiquette("xrLabel36", 378F, 254F, 130F, null, "Vendeur / Salesperson", true);
+            xrLabel37 = Etiquette("xrLabel37", 508F, 254F, 240F, "?pSalesperson");
+            xrLabel19 = Etiquette("xrLabel19", 0F, 276F, 370F, "?pDeliveryType", "", true, 9F);
             xrLabel19.BackColor = Color.Black; xrLabel19.ForeColor = Color.White; xrLabel19.TextAlignment = TextAlignment.MiddleCenter;
             xrTableCell47 = Cellule("xrTableCell47", 1D, null, ""); xrTableCell48 = Cellule("xrTableCell48", 2D, null, "");
-            xrTable6 = Table("xrTable6", 0F, 280F, 370F, 7F, Rangee("xrTableRow6", 1D, xrTableCell47, xrTableCell48));
+            xrTable6 = Table("xrTable6", 0F, 304F, 370F, 7F, Rangee("xrTableRow6", 1D, xrTableCell47, xrTableCell48));
+            xrTable6.SizeF = new SizeF(370F, 14F);
             xrTableCell49 = Cellule("xrTableCell49", 1D, null, "Numéro d'unité"); xrTableCell50 = Cellule("xrTableCell50", 1D, "?pNumeroUnite");
             xrTableCell51 = Cellule("xrTableCell51", 1D, null, "Numéro d'étage"); xrTableCell52 = Cellule("xrTableCell52", 1D, "?pNumeroEtage");
             xrTableCell53 = Cellule("xrTableCell53", 1.3D, null, "Temps réservé sur place"); xrTableCell54 = Cellule("xrTableCell54", 0.7D, "?pTempsReserver");
-            tblInfoCommerciale = Table("tblInfoCommerciale", 378F, 258F, 370F, 7F, Rangee("xrTableRow7", 1D, xrTableCell49, xrTableCell50, xrTableCell51, xrTableCell52, xrTableCell53, xrTableCell54));
-            tblInfoCommerciale.SizeF = new SizeF(370F, 16F); tblInfoCommerciale.Borders = BorderSide.All;
+            tblInfoCommerciale = Table("tblInfoCommerciale", 378F, 276F, 370F, 7F, Rangee("xrTableRow7", 1D, xrTableCell49, xrTableCell50, xrTableCell51, xrTableCell52, xrTableCell53, xrTableCell54));
+            tblInfoCommerciale.SizeF = new SizeF(370F, 26F); tblInfoCommerciale.Borders = BorderSide.All;
             xrTableCell8 = Cellule("xrTableCell8", 39.95D, null, "Ligne"); xrTableCell40 = Cellule("xrTableCell40", 110D, null, "Produit");
             xrTableCell13 = Cellule("xrTableCell13", 49.93D, null, "Stock"); xrTableCell14 = Cellule("xrTableCell14", 200D, null, "Description");
             xrTableCell15 = Cellule("xrTableCell15", 74.12D, null, "Fournisseur"); xrTableCell16 = Cellule("xrTableCell16", 93D, null, "Lot");
@@ -127,11 +129,11 @@ namespace RENSATIX.Impression.Client
             xrTableCell39 = Cellule("xrTableCell39", 49.93D, null, "Stock"); xrTableCell41 = Cellule("xrTableCell41", 200D, null, "Description");
             xrTableCell42 = Cellule("xrTableCell42", 74.12D, null, "Supplier"); xrTableCell43 = Cellule("xrTableCell43", 93D, null, "Lot");
             xrTableCell44 = Cellule("xrTableCell44", 80D, null, "Location"); xrTableCell45 = Cellule("xrTableCell45", 100.96D, null, "Quantity", true);
-            tblHeader = Table("tblHeader", 0F, 304F, 747.96F, 8F,
+            tblHeader = Table("tblHeader", 0F, 326F, 747.96F, 8F,
                 Rangee("xrTableRow1", 1D, xrTableCell8, xrTableCell40, xrTableCell13, xrTableCell14, xrTableCell15, xrTableCell16, xrTableCell17, xrTableCell18),
                 Rangee("xrTableRow2", 1D, xrTableCell31, xrTableCell37, xrTableCell39, xrTableCell41, xrTableCell42, xrTableCell43, xrTableCell44, xrTableCell45));
             tblHeader.SizeF = new SizeF(747.96F, 32F); tblHeader.Font = Gabarit.Police(8F, true); tblHeader.Borders = BorderSide.Top | BorderSide.Bottom; tblHeader.BackColor = Color.Gainsboro;
-            PageHeader = new PageHeaderBand { Name = "PageHeader", HeightF = 340F };
+            PageHeader = new PageHeaderBand { Name = "PageHeader", HeightF = 362F };
             PageHeader.Controls.AddRange(new XRControl[] { xrPictureBox1, xrLabel2, xrLabel3, xrLabel4, xrLabel8, xrLabel1, xrLabel9, xrLabel10, lblBanniereFacturation, xrLabel13, xrLabel15,
                 xrLabel16, xrLabel17, xrLabel18, xrLabel20, xrLabel22, xrLabel27, xrLabel29, xrLabel30, xrLabel5, xrLabel31, xrLabel6, xrLabel32, xrLabel11, xrLabel14, xrLabel7,
                 xrLabel34, xrLabel12, xrLabel35, xrLabel36, xrLabel37, xrLabel19, xrTable6, tblInfoCommerciale, tblHeader });
