@@ -242,34 +242,34 @@ namespace RENSATIX
 
             // Header rows get no Tag. Both the chart-matching loop and the click handler depend on
             // that to tell headers apart from data rows.
-            dgvListeDePrix.Rows[ROW_DATA_LIC_PROPRIO].Cells[0].Tag = (int)ModuleEtLicence.LicPropriétaire;
-            dgvListeDePrix.Rows[ROW_DATA_LIC_PROPRIO_20PLUS].Cells[0].Tag = (int)ModuleEtLicence.LicPropriétaire20Plus;
-            dgvListeDePrix.Rows[ROW_DATA_ACCES_MOBILE_ANNUEL].Cells[0].Tag = (int)ModuleEtLicence.AccèsMobileAnnuel;
-            dgvListeDePrix.Rows[ROW_DATA_LIC_COMPLETE].Cells[0].Tag = (int)ModuleEtLicence.LicComplète;
-            dgvListeDePrix.Rows[ROW_DATA_LIC_COMPLETE_25ETPLUS].Cells[0].Tag = (int)ModuleEtLicence.LicComplète25Plus;
-            dgvListeDePrix.Rows[ROW_DATA_LIC_LITE].Cells[0].Tag = (int)ModuleEtLicence.LicLite;
-            dgvListeDePrix.Rows[ROW_DATA_LIC_LITE_25ETPLUS].Cells[0].Tag = (int)ModuleEtLicence.LicLite25Plus;
-            dgvListeDePrix.Rows[ROW_DATA_LIC_NOMADE_24ETMOINS].Cells[0].Tag = (int)ModuleEtLicence.LicNomade24_Moins;
-            dgvListeDePrix.Rows[ROW_DATA_LIC_NOMADE_50ETMOINS].Cells[0].Tag = (int)ModuleEtLicence.LicNomade50_Moins;
-            dgvListeDePrix.Rows[ROW_DATA_LIC_NOMADE_51ETPLUS].Cells[0].Tag = (int)ModuleEtLicence.LicNomade51Plus;
-            dgvListeDePrix.Rows[ROW_DATA_LIC_SOUS_TRAITANT].Cells[0].Tag = (int)ModuleEtLicence.LicSousTraitant;
-            dgvListeDePrix.Rows[ROW_DATA_STORAGE_CLOUD].Cells[0].Tag = (int)ModuleEtLicence.StorageCloud;
-            dgvListeDePrix.Rows[ROW_DATA_CRM].Cells[0].Tag = (int)ModuleEtLicence.CRM;
-            dgvListeDePrix.Rows[ROW_DATA_INV_CAMION].Cells[0].Tag = (int)ModuleEtLicence.InvCamion;
-            dgvListeDePrix.Rows[ROW_DATA_POS].Cells[0].Tag = (int)ModuleEtLicence.POS;
-            dgvListeDePrix.Rows[ROW_DATA_EASYPOST].Cells[0].Tag = (int)ModuleEtLicence.Easypost;
-            dgvListeDePrix.Rows[ROW_DATA_SYNCHRO_SHOPIFY_STANDARD].Cells[0].Tag = (int)ModuleEtLicence.SynchroShopifyStandard;
-            dgvListeDePrix.Rows[ROW_DATA_SYNCHRO_SHOPIFY_SUCC_ADD].Cells[0].Tag = (int)ModuleEtLicence.SynchroShopifySuccursaleAddi;
-            dgvListeDePrix.Rows[ROW_DATA_SYNCHRO_SHOPIFY_MULTI_CANAUX].Cells[0].Tag = (int)ModuleEtLicence.SynchroShopifyMultiCanauxVente;
-            dgvListeDePrix.Rows[ROW_DATA_SYNCHRO_SHOPIFY_CENTRALISER].Cells[0].Tag = (int)ModuleEtLicence.SynchroShopifyCentralisée;
-            dgvListeDePrix.Rows[ROW_DATA_REGROUPEMENT_SYNCHRO_SHOPIFY].Cells[0].Tag = (int)ModuleEtLicence.RegrSynchroShopify;
-            dgvListeDePrix.Rows[ROW_DATA_REGROUPEMENT_SYNCHRO_SHOPIFY_10MARCHANDS_PLUS].Cells[0].Tag = (int)ModuleEtLicence.RegrSynchroShopify10MarchandsPlus;
-            dgvListeDePrix.Rows[ROW_DATA_REGROUPEMENT_SYNCHRO_SHOPIFY_26MARCHANDS_PLUS].Cells[0].Tag = (int)ModuleEtLicence.RegrSynchroShopify26MarchandsPlus;
-            dgvListeDePrix.Rows[ROW_DATA_REGROUPEMENT_SYNCHRO_PRODUIT].Cells[0].Tag = (int)ModuleEtLicence.RegrSynchroProduit;
-            dgvListeDePrix.Rows[ROW_DATA_REGROUPEMENT_PASSERELLE_ACOMBA].Cells[0].Tag = (int)ModuleEtLicence.RegrPasserelleAcomba;
-            dgvListeDePrix.Rows[ROW_DATA_ACCES_CATALOGUE_PRODUIT].Cells[0].Tag = (int)ModuleEtLicence.CatalogueProduit;
-            dgvListeDePrix.Rows[ROW_DATA_PARTAGE_CATALOGUE_PRODUIT].Cells[0].Tag = (int)ModuleEtLicence.PartagerCatalogueAutresCommerçant;
-            dgvListeDePrix.Rows[ROW_DATA_PARTAGE_CATALOGUE_PRODUIT_CONSULTATION].Cells[0].Tag = (int)ModuleEtLicence.PartagerCatalogueConsultation;
+            dgvListeDePrix.Rows[ROW_DATA_LIC_PROPRIO].Cells[0].Tag = (int)ModuleEtLicence.licenceProprietaire;
+            dgvListeDePrix.Rows[ROW_DATA_LIC_PROPRIO_20PLUS].Cells[0].Tag = (int)ModuleEtLicence.licenceProprietaire20EtPlus;
+            dgvListeDePrix.Rows[ROW_DATA_ACCES_MOBILE_ANNUEL].Cells[0].Tag = (int)ModuleEtLicence.accesMobileAnnuel;
+            dgvListeDePrix.Rows[ROW_DATA_LIC_COMPLETE].Cells[0].Tag = (int)ModuleEtLicence.licenceComplete;
+            dgvListeDePrix.Rows[ROW_DATA_LIC_COMPLETE_25ETPLUS].Cells[0].Tag = (int)ModuleEtLicence.licenceComplete25EtPlus;
+            dgvListeDePrix.Rows[ROW_DATA_LIC_LITE].Cells[0].Tag = (int)ModuleEtLicence.licenceLite;
+            dgvListeDePrix.Rows[ROW_DATA_LIC_LITE_25ETPLUS].Cells[0].Tag = (int)ModuleEtLicence.licenceLite25EtPlus;
+            dgvListeDePrix.Rows[ROW_DATA_LIC_NOMADE_24ETMOINS].Cells[0].Tag = (int)ModuleEtLicence.licenceNomade;
+            dgvListeDePrix.Rows[ROW_DATA_LIC_NOMADE_50ETMOINS].Cells[0].Tag = (int)ModuleEtLicence.licenceNomade50EtMoins;
+            dgvListeDePrix.Rows[ROW_DATA_LIC_NOMADE_51ETPLUS].Cells[0].Tag = (int)ModuleEtLicence.licenceNomade51EtPlus;
+            dgvListeDePrix.Rows[ROW_DATA_LIC_SOUS_TRAITANT].Cells[0].Tag = (int)ModuleEtLicence.licenceSousTraitant;
+            dgvListeDePrix.Rows[ROW_DATA_STORAGE_CLOUD].Cells[0].Tag = (int)ModuleEtLicence.storageCloud;
+            dgvListeDePrix.Rows[ROW_DATA_CRM].Cells[0].Tag = (int)ModuleEtLicence.crm;
+            dgvListeDePrix.Rows[ROW_DATA_INV_CAMION].Cells[0].Tag = (int)ModuleEtLicence.inventaireCamion;
+            dgvListeDePrix.Rows[ROW_DATA_POS].Cells[0].Tag = (int)ModuleEtLicence.pos;
+            dgvListeDePrix.Rows[ROW_DATA_EASYPOST].Cells[0].Tag = (int)ModuleEtLicence.easypost;
+            dgvListeDePrix.Rows[ROW_DATA_SYNCHRO_SHOPIFY_STANDARD].Cells[0].Tag = (int)ModuleEtLicence.synchroShopify;
+            dgvListeDePrix.Rows[ROW_DATA_SYNCHRO_SHOPIFY_SUCC_ADD].Cells[0].Tag = (int)ModuleEtLicence.synchroShopifySuccursaleAdditionelle;
+            dgvListeDePrix.Rows[ROW_DATA_SYNCHRO_SHOPIFY_MULTI_CANAUX].Cells[0].Tag = (int)ModuleEtLicence.synchroShopifyMultiChannel;
+            dgvListeDePrix.Rows[ROW_DATA_SYNCHRO_SHOPIFY_CENTRALISER].Cells[0].Tag = (int)ModuleEtLicence.synchroShopifyCentraliserBF;
+            dgvListeDePrix.Rows[ROW_DATA_REGROUPEMENT_SYNCHRO_SHOPIFY].Cells[0].Tag = (int)ModuleEtLicence.regroupementSynchroShopify;
+            dgvListeDePrix.Rows[ROW_DATA_REGROUPEMENT_SYNCHRO_SHOPIFY_10MARCHANDS_PLUS].Cells[0].Tag = (int)ModuleEtLicence.regroupementSynchroShopify10Plus;
+            dgvListeDePrix.Rows[ROW_DATA_REGROUPEMENT_SYNCHRO_SHOPIFY_26MARCHANDS_PLUS].Cells[0].Tag = (int)ModuleEtLicence.regroupementSynchroShopify26Plus;
+            dgvListeDePrix.Rows[ROW_DATA_REGROUPEMENT_SYNCHRO_PRODUIT].Cells[0].Tag = (int)ModuleEtLicence.synchroBanniere;
+            dgvListeDePrix.Rows[ROW_DATA_REGROUPEMENT_PASSERELLE_ACOMBA].Cells[0].Tag = (int)ModuleEtLicence.passerelleAcomba;
+            dgvListeDePrix.Rows[ROW_DATA_ACCES_CATALOGUE_PRODUIT].Cells[0].Tag = (int)ModuleEtLicence.accesCatalogueFournisseur;
+            dgvListeDePrix.Rows[ROW_DATA_PARTAGE_CATALOGUE_PRODUIT].Cells[0].Tag = (int)ModuleEtLicence.partageCatalogueIntercie;
+            dgvListeDePrix.Rows[ROW_DATA_PARTAGE_CATALOGUE_PRODUIT_CONSULTATION].Cells[0].Tag = (int)ModuleEtLicence.catalogueEnConsultationSeulement;
 
             SetRowHeader(dgvListeDePrix.Rows[ROW_ENTETE_PROPRIETAIRE]);
             SetRowHeader(dgvListeDePrix.Rows[ROW_ENTETE_CLOUD]);
@@ -289,7 +289,7 @@ namespace RENSATIX
             dgvListeDePrix.Rows[ROW_ENTETE_PROPRIETAIRE].Cells[0].Value = "FRAIS";
             dgvListeDePrix.Rows[ROW_DATA_LIC_PROPRIO].Cells[0].Value = "Frais administratif pour paiement mensuel";
 
-            dgvListeDePrix.Rows[ROW_DATA_LIC_PROPRIO].Cells[0].Tag = (int)ModuleEtLicence.FraisAdminPaiementMensuel;
+            dgvListeDePrix.Rows[ROW_DATA_LIC_PROPRIO].Cells[0].Tag = (int)ModuleEtLicence.fraisPaiementMensuel;
 
             SetRowHeader(dgvListeDePrix.Rows[ROW_ENTETE_PROPRIETAIRE]);
             dgvListeDePrix.ClearSelection();
@@ -304,8 +304,8 @@ namespace RENSATIX
             dgvListeDePrix.Rows[ROW_DATA_LIC_PROPRIO].Cells[0].Value = "Licence POS";
             dgvListeDePrix.Rows[ROW_DATA_LIC_PROPRIO_20PLUS].Cells[0].Value = "Licence POS Additionnelle";
 
-            dgvListeDePrix.Rows[ROW_DATA_LIC_PROPRIO].Cells[0].Tag = (int)ModuleEtLicence.LicPosynchroAlignéeDiamant4;
-            dgvListeDePrix.Rows[ROW_DATA_LIC_PROPRIO_20PLUS].Cells[0].Tag = (int)ModuleEtLicence.LicPosynchroAdditionnelle;
+            dgvListeDePrix.Rows[ROW_DATA_LIC_PROPRIO].Cells[0].Tag = (int)ModuleEtLicence.licenceRensatixPOS;
+            dgvListeDePrix.Rows[ROW_DATA_LIC_PROPRIO_20PLUS].Cells[0].Tag = (int)ModuleEtLicence.licenceRensatixPOSAdd;
 
             SetRowHeader(dgvListeDePrix.Rows[ROW_ENTETE_PROPRIETAIRE]);
             dgvListeDePrix.ClearSelection();

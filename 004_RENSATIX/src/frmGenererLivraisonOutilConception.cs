@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Qios.DevSuite.Components.Ribbon;
+using RENSATIX.VirtualMode;
 
 namespace RENSATIX
 {

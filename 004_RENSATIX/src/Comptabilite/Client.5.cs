@@ -79,6 +79,10 @@ namespace RENSATIX.Comptabilite
                 appel,
                 email,
                 tache,
+                prDevis,
+                noteAuto,
+                aucun,
+                non_specifiee
             }
 
             /// <summary>
@@ -101,7 +105,12 @@ namespace RENSATIX.Comptabilite
                 ouvert,
                 avisera,
                 backorder,
-                reserve
+                reserve,
+                migrationavenir,
+                migrationarriere,
+                avenirprospection,
+                avenircontact,
+                arriereprospection
             }
 
             public enum TypeActivite
@@ -117,7 +126,8 @@ namespace RENSATIX.Comptabilite
                 bonRetour = 4,
                 echantillon = 3,
                 boncommande = 5,
-                bonRetourClient
+                bonRetourClient,
+                none
             }
 
             /// <summary>

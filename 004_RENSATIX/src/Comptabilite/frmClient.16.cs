@@ -174,7 +174,7 @@ namespace RENSATIX.Comptabilite
                         else
                         {
                             // Si statut != select & note existante on reset les valeurs pour le status
-                            if ((currentStatut == (int)Activite.Status.complete || currentStatut == (int)Activite.Status.annule) && currentCategory != (int)Activite.Category.rendezvous)
+                            if ((currentStatut == (int)Activite.Status.complete || currentStatut == (int)Activite.Status.annule) && currentCategory != (int)Activite.Category.rencontre)
                             {
                                 // A completed or cancelled follow-up loses its date, so it no
                                 // longer shows as due. Appointments keep their date even once
@@ -206,7 +206,7 @@ namespace RENSATIX.Comptabilite
                             }
 
                             // Si on prend la possibilité de changer le statut
-                            if ((((noteEnCours.StatutNote == Activite.Status.complete) && currentStatut == (int)Activite.Status.complete) || ((noteEnCours.StatutNote == Activite.Status.annule) && currentStatut == (int)Activite.Status.annule) || (noteEnCours.StatutNote == Activite.Status.prioritaire && currentStatut == (int)Activite.Status.prioritaire)) && currentCategory != (int)Activite.Category.rendezvous && currentCategory != (int)Activite.Category.note)
+                            if ((((noteEnCours.StatutNote == Activite.Status.complete) && currentStatut == (int)Activite.Status.complete) || ((noteEnCours.StatutNote == Activite.Status.annule) && currentStatut == (int)Activite.Status.annule) || (noteEnCours.StatutNote == Activite.Status.prioritaire && currentStatut == (int)Activite.Status.prioritaire)) && currentCategory != (int)Activite.Category.rencontre && currentCategory != (int)Activite.Category.note)
                             {
                                 string messagBoxText;
                                 if (Langue.IsAnglais()) messagBoxText = "Would you like to change the status? "; else messagBoxText = "Voulez-vous changer le statut?";
@@ -256,7 +256,7 @@ namespace RENSATIX.Comptabilite
                             // the owner becomes that note's destination user, or its author when
                             // the note has no destination user.
                             Note noteProperties = Singleton.GetInstance.GetDatabase.GetClient.GetProchaineNoteParIdActivite(ActiviteEnCours.IdActivite);
-                            if (currentCategory != (int)Activite.Category.rendezvous && noteProperties != null)
+                            if (currentCategory != (int)Activite.Category.rencontre && noteProperties != null)
                             {
                                 ActiviteEnCours.Statut = noteProperties.StatutNote;
                                 ActiviteEnCours.DateDu = noteProperties.DateNote;
@@ -415,7 +415,7 @@ namespace RENSATIX.Comptabilite
                             currentStatut = -1;
                             barStatut.Caption = Activite.TypeStatut((Activite.Status)currentStatut, null);
                             barCategorieSuivi.Caption = Activite.TypeCategory(Activite.Category.suivi, null);
-                            if (currentCategory >= (int)Activite.Category.suivi && currentCategory != (int)Activite.Category.rendezvous) currentCategory = (int)Activite.Category.suivi;
+                            if (currentCategory >= (int)Activite.Category.suivi && currentCategory != (int)Activite.Category.rencontre) currentCategory = (int)Activite.Category.suivi;
                             // Reset suppression du message
                             txtMessageNote.ResetText();
 
@@ -461,7 +461,7 @@ namespace RENSATIX.Comptabilite
                         else
                         {
                             // Si le statut = COMPLETE on ajoute pas la date de suivi dans la note
-                            if ((currentStatut == (int)Activite.Status.complete || currentStatut == (int)Activite.Status.annule) && currentCategory != (int)Activite.Category.rendezvous)
+                            if ((currentStatut == (int)Activite.Status.complete || currentStatut == (int)Activite.Status.annule) && currentCategory != (int)Activite.Category.rencontre)
                             {
                                 dateSuivi = null;
                             }
@@ -515,7 +515,7 @@ namespace RENSATIX.Comptabilite
                                 if (referenceTransaction != 0)
                                 {
 
-                                    if (currentType == (int)Activite.TypeActivite.transactionClient)
+                                    if (currentType == (int)Activite.TypeActivite.transaction)
                                     {
                                         if (Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParRef(referenceTransaction) != null)
                                         {
@@ -534,7 +534,7 @@ namespace RENSATIX.Comptabilite
                                         }
                                     }
                                 }
-                                else if (!String.IsNullOrWhiteSpace(referenceCommande) && currentType == (int)Activite.TypeActivite.commandeFournisseur)
+                                else if (!String.IsNullOrWhiteSpace(referenceCommande) && currentType == (int)Activite.TypeActivite.boncommande)
                                 {
                                     // An unknown order number is expected to throw. The catch
                                     // below then treats it as an invalid reference.
@@ -571,7 +571,7 @@ namespace RENSATIX.Comptabilite
                                 MessageBox.Show(messagBoxText, "Attention");
 
                             }
-                            else if (currentCategory == (int)Activite.Category.rendezvous && currentType == (int)Activite.TypeActivite.loisir)
+                            else if (currentCategory == (int)Activite.Category.rencontre && currentType == (int)Activite.TypeActivite.appelService)
                             {
                                 string messagBoxText;
                                 if (Langue.IsAnglais()) messagBoxText = "You cannot create a appointment for service calls here"; else messagBoxText = "Vous ne pouvez pas créer un rendez-vous pour les appels de service  ici";
@@ -597,7 +597,7 @@ namespace RENSATIX.Comptabilite
                                 var activiteLead = lstActivitesBleu.Find(a => a.IdClient == clientEnCours.IdClient && a.Categorie == Activite.Category.nouveauLead && (int)a.TypeAct == currentType && a.IdTypeActivite == idtransaction);
 
                                 // Update de l'activité du lead si on a une activité, et que l'activité n'est pas un rendez-vous
-                                if (activiteLead != null && (activiteAvenir[(int)Activite.Category.nouveauLead] || activitePasser[(int)Activite.Category.nouveauLead] || activitePresent[(int)Activite.Category.nouveauLead]) && currentCategory >= (int)Activite.Category.suivi && currentCategory != (int)Activite.Category.rendezvous)
+                                if (activiteLead != null && (activiteAvenir[(int)Activite.Category.nouveauLead] || activitePasser[(int)Activite.Category.nouveauLead] || activitePresent[(int)Activite.Category.nouveauLead]) && currentCategory >= (int)Activite.Category.suivi && currentCategory != (int)Activite.Category.rencontre)
                                 {
                                     string messagBoxText = string.Empty;
 
@@ -622,7 +622,7 @@ namespace RENSATIX.Comptabilite
                                 // A follow-up may reuse any existing activity for the source,
                                 // whatever its category. Other categories look for an activity of
                                 // their own category.
-                                if (currentCategory >= (int)Activite.Category.suivi && currentCategory != (int)Activite.Category.rendezvous)
+                                if (currentCategory >= (int)Activite.Category.suivi && currentCategory != (int)Activite.Category.rencontre)
                                 {
                                     activiteExiste = Singleton.GetInstance.GetDatabase.GetClient.GetActiviteExistPourSuivi(clientEnCours.IdClient, idtransaction, currentType);
                                 }
@@ -635,7 +635,7 @@ namespace RENSATIX.Comptabilite
                                 {
                                     // A new activity needs a message, except for an appointment or
                                     // a new lead.
-                                    if (string.IsNullOrWhiteSpace(message) && currentCategory != (int)Activite.Category.rendezvous && currentCategory != (int)Activite.Category.nouveauLead)
+                                    if (string.IsNullOrWhiteSpace(message) && currentCategory != (int)Activite.Category.rencontre && currentCategory != (int)Activite.Category.nouveauLead)
                                     {
                                         string messagBoxText;
                                         if (Langue.IsAnglais()) messagBoxText = "You cannot create an activity without a message"; else messagBoxText = "Vous ne pouvez pas créer une activité sans message";
@@ -648,7 +648,7 @@ namespace RENSATIX.Comptabilite
                                     int usagerresponsable = 0;
 
                                     //je fais une vérification du type d'activité pour aller retrouver l'usager qui à crée l'activité
-                                    if (currentType == (int)Activite.TypeActivite.transactionClient)
+                                    if (currentType == (int)Activite.TypeActivite.transaction)
                                     {
                                         // The default owner of a new activity is the person
                                         // responsible for its source record. This code assumes the
@@ -656,15 +656,15 @@ namespace RENSATIX.Comptabilite
                                         // as 0.
                                         usagerresponsable = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(idtransaction).IdUsagerVendeur;
                                     }
-                                    else if (currentType == (int)Activite.TypeActivite.requisition)
+                                    else if (currentType == (int)Activite.TypeActivite.bonRetour)
                                     {
                                         usagerresponsable = Singleton.GetInstance.GetDatabase.GetRequisition.GetRequisitionParId(idtransaction).IdVendeur;
                                     }
-                                    else if (currentType == (int)Activite.TypeActivite.requisitionFournisseurGenerale)
+                                    else if (currentType == (int)Activite.TypeActivite.bonRetourClient)
                                     {
                                         usagerresponsable = Singleton.GetInstance.GetDatabase.GetRequisitionFournisseur.GetRequisitionFournisseurParId(idtransaction).IdUsager;
                                     }
-                                    else if (currentType == (int)Activite.TypeActivite.loisir)
+                                    else if (currentType == (int)Activite.TypeActivite.appelService)
                                     {
                                         usagerresponsable = Singleton.GetInstance.GetDatabase.GetAppelService.GetAppelServiceParId(idtransaction).ouvertPar;
                                     }
@@ -672,7 +672,7 @@ namespace RENSATIX.Comptabilite
                                     {
                                         usagerresponsable = Singleton.GetInstance.GetDatabase.GetEchantillon.GetEchantillonParId(idtransaction).IdUsager;
                                     }
-                                    else if (currentType == (int)Activite.TypeActivite.commandeFournisseur)
+                                    else if (currentType == (int)Activite.TypeActivite.boncommande)
                                     {
                                         CommandeFournisseur commande = Singleton.GetInstance.GetDatabase.GetCommande.GetCommandeParId(idtransaction);
                                         // An order linked to a reference is owned by its seller.
@@ -690,7 +690,7 @@ namespace RENSATIX.Comptabilite
                                     Activite newActiviteCurrent = new Activite(0, idtransaction, clientEnCours.IdClient, (Activite.Category)currentCategory, (Activite.Status)currentStatut, (Activite.TypeActivite)currentType, DateTime.Now, usagerresponsable);
 
                                     // Les rendez-vous n'attendent pas de suivi.
-                                    if (currentCategory != (int)Activite.Category.rendezvous)
+                                    if (currentCategory != (int)Activite.Category.rencontre)
                                     {
                                         // Appointments do not wait for a follow-up, so a new
                                         // appointment activity gets no due date.
@@ -830,7 +830,7 @@ namespace RENSATIX.Comptabilite
                                 // run after every note above has been written and closed, or the
                                 // summary would show stale data.
                                 Note noteProperties = Singleton.GetInstance.GetDatabase.GetClient.GetProchaineNoteParIdActivite(ActiviteEnCours.IdActivite);
-                                if (currentCategory != (int)Activite.Category.rendezvous && noteProperties != null)
+                                if (currentCategory != (int)Activite.Category.rencontre && noteProperties != null)
                                 {
                                     ActiviteEnCours.Statut = noteProperties.StatutNote;
                                     ActiviteEnCours.DateDu = noteProperties.DateNote;
@@ -990,7 +990,7 @@ namespace RENSATIX.Comptabilite
                                 currentStatut = -1;
                                 barStatut.Caption = Activite.TypeStatut((Activite.Status)currentStatut, null);
                                 barCategorieSuivi.Caption = Activite.TypeCategory(Activite.Category.suivi, null);
-                                if (currentCategory >= (int)Activite.Category.suivi && currentCategory != (int)Activite.Category.rendezvous) currentCategory = (int)Activite.Category.suivi;
+                                if (currentCategory >= (int)Activite.Category.suivi && currentCategory != (int)Activite.Category.rencontre) currentCategory = (int)Activite.Category.suivi;
 
 
                                 completeClicked = false;

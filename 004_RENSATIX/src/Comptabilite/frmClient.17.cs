@@ -278,8 +278,8 @@ namespace RENSATIX.Comptabilite
             // and unset categories skip the confirmation.
             if (!string.IsNullOrWhiteSpace(txtMessageNote.Text.Trim()) &&
                 txtMessageNote.Text.ToUpper() != "MESSAGE" &&
-                currentCategory != (int)Client.Activite.Categories.Suivi &&
-                currentCategory != (int)Client.Activite.Categories.Rdv &&
+                currentCategory != (int)Client.Activite.Category.suivi &&
+                currentCategory != (int)Client.Activite.Category.rencontre &&
                 currentCategory != 0)
             {
                 string message = Langue.IsAnglais() ? "The current follow-up will be lost, do you want to continue?" : "Le suivi en cours sera perdu, désirez-vous continuer?";
@@ -296,7 +296,7 @@ namespace RENSATIX.Comptabilite
             // stay in the same order as the Categories enum.
             this.currentCategory = e.ColumnIndex;
 
-            if (e.ColumnIndex == (int)Client.Activite.Categories.Suivi && this.currentType == 0)
+            if (e.ColumnIndex == (int)Client.Activite.Category.suivi && this.currentType == 0)
             {
                 chkAfficherFacturation.Enabled = true;
             }
@@ -305,7 +305,7 @@ namespace RENSATIX.Comptabilite
                 chkAfficherFacturation.Enabled = false;
             }
 
-            if (e.ColumnIndex == (int)Client.Activite.Categories.Rdv)
+            if (e.ColumnIndex == (int)Client.Activite.Category.rencontre)
             {
                 txtMessageNote.Enabled = false;
                 txtMessageNote.Visible = false;
@@ -347,9 +347,9 @@ namespace RENSATIX.Comptabilite
                 int temp = currentCategory;
                 // Every category at or above Courriel except Rdv is highlighted on the Courriel
                 // column, so those categories share one cell in the strip.
-                if (currentCategory >= (int)Client.Activite.Categories.Courriel && currentCategory != (int)Client.Activite.Categories.Rdv)
+                if (currentCategory >= (int)Client.Activite.Category.email && currentCategory != (int)Client.Activite.Category.rencontre)
                 {
-                    temp = (int)Client.Activite.Categories.Courriel;
+                    temp = (int)Client.Activite.Category.email;
                 }
 
                 // Non-selected columns keep a white background and show their state through the
@@ -458,7 +458,7 @@ namespace RENSATIX.Comptabilite
                         e.Value = note.Corps;
                     break;
                 case "ColModifie":
-                    if (this.currentCategory == (int)Client.Activite.Categories.Rdv)
+                    if (this.currentCategory == (int)Client.Activite.Category.rencontre)
                     {
                         if (rv != null)
                         {
@@ -467,7 +467,7 @@ namespace RENSATIX.Comptabilite
                     }
                     break;
                 case "ColStatutRV":
-                    if (this.currentCategory == (int)Client.Activite.Categories.Rdv)
+                    if (this.currentCategory == (int)Client.Activite.Category.rencontre)
                     {
                         if (rv != null)
                         {
@@ -541,7 +541,7 @@ namespace RENSATIX.Comptabilite
                     e.Value = Client.Activite.TypeStatut(note.StatutNote);
                     // In the shared Courriel column the real category is added; " le" or " on" is
                     // followed by the date shown in ColDateNote.
-                    if (currentCategory >= (int)Client.Activite.Categories.Courriel && currentCategory != (int)Client.Activite.Categories.Rdv)
+                    if (currentCategory >= (int)Client.Activite.Category.email && currentCategory != (int)Client.Activite.Category.rencontre)
                     {
                         if (!Langue.IsAnglais())
                         {

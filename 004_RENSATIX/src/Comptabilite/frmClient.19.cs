@@ -441,7 +441,7 @@ namespace RENSATIX.Comptabilite
                             {
                                 // Notes written by users are left untouched; only system notes are
                                 // closed.
-                                if (notecurr.NoteDuSysteme != Client.Activite.TypeCategoryNoteSysteme.note_non_systeme)
+                                if (notecurr.NoteDuSysteme != Client.Note.NoteSysteme.usager)
                                 {
                                     // A note is completed only when both its status enum and its
                                     // boolean flag show it as open, and its due date is cleared so

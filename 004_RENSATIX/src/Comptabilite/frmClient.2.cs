@@ -475,7 +475,7 @@ namespace RENSATIX.Comptabilite
             }
 
             // The status caption starts on the Contact status before any activity is loaded.
-            barStatut.Caption = Client.Activite.TypeStatut(Client.Activite.Status.Contact);
+            barStatut.Caption = Client.Activite.TypeStatut(Client.Activite.Status.arecontacter);
 
             // The placeholder colour handler is attached before the text handler. Both respond to
             // edits of the same note box.

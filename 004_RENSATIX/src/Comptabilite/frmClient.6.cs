@@ -222,7 +222,7 @@ namespace RENSATIX.Comptabilite
                     barRappelUsagers.Links[0].Visible = false;
                     ActiverFiltreSuivi(false);
                 }
-                else if (currentCategory == (int)Client.Activite.Category.lead)
+                else if (currentCategory == (int)Client.Activite.Category.nouveauLead)
                 {
                     if (!Langue.IsAnglais()) dtpDateRappelSuivisNotes.Caption = "Prochain suivi";
                     else dtpDateRappelSuivisNotes.Caption = "Next follow-up";
@@ -307,7 +307,7 @@ namespace RENSATIX.Comptabilite
                 }
                 // The lead panel replaces the note splitter only for the lead category. Every
                 // other category shows the splitter.
-                if (currentCategory == (int)Client.Activite.Category.lead)
+                if (currentCategory == (int)Client.Activite.Category.nouveauLead)
                 {
                     splitMessContainer.Visible = false;
                     panelLead.Visible = true;
@@ -645,7 +645,7 @@ namespace RENSATIX.Comptabilite
                     barRappelUsagers.Links[0].Visible = false;
                     ActiverFiltreSuivi(false);
                 }
-                else if (currentCategory == (int)Client.Activite.Category.lead)
+                else if (currentCategory == (int)Client.Activite.Category.nouveauLead)
                 {
                     if (!Langue.IsAnglais()) dtpDateRappelSuivisNotes.Caption = "Prochain suivi";
                     else dtpDateRappelSuivisNotes.Caption = "Next follow-up";

@@ -8,10 +8,11 @@ using RENSATIX.CustomCtrl;
 
 namespace RENSATIX.Comptabilite
 {
+    using static RENSATIX.Comptabilite.Comptabilite.DeclarationDesTaxes;
     public class frmDeclarationTaxeParametre : Qios.DevSuite.Components.Ribbon.QRibbonForm
     {
         private Parametres parametreEnCours;
-        private List<CompteGL> lstComptes;
+        private List<Comptabilite.DeclarationDesTaxes.CompteGL> lstComptes;
         private bool isModify;
 
         private Qios.DevSuite.Components.Ribbon.QRibbonCaption qRibbonCaption1;
@@ -84,7 +85,7 @@ namespace RENSATIX.Comptabilite
             if (dgvCompte.IsCurrentCellDirty)
                 dgvCompte.EndEdit();
             this.Cursor = Cursors.AppStarting;
-            foreach (CompteGL c in lstComptes)
+            foreach (Comptabilite.DeclarationDesTaxes.CompteGL c in lstComptes)
             {
                 // Accounts with an existing record only have the column of the current parameter
                 // updated; new ones get that one flag set from the tick and are inserted whole.
@@ -153,7 +154,7 @@ namespace RENSATIX.Comptabilite
             // arriving while the list and row count disagree.
             if (e.RowIndex > -1 && e.RowIndex < lstComptes.Count)
             {
-                CompteGL cGl = lstComptes[e.RowIndex];
+                Comptabilite.DeclarationDesTaxes.CompteGL cGl = lstComptes[e.RowIndex];
                 switch (dgvCompte.Columns[e.ColumnIndex].Name) 
                 {
                     case "colCategorie":
@@ -180,7 +181,7 @@ namespace RENSATIX.Comptabilite
         {
             if (e.RowIndex > -1 && e.RowIndex < lstComptes.Count)
             {
-                CompteGL cpt = lstComptes[e.RowIndex];
+                Comptabilite.DeclarationDesTaxes.CompteGL cpt = lstComptes[e.RowIndex];
                 switch (dgvCompte.Columns[e.ColumnIndex].Name) 
                 {
                     case "ColSelectionner":

@@ -15,6 +15,7 @@ using static RENSATIX.Entites.Parametre;
 using RENSATIX.Rapports;
 using static RENSATIX.Comptabilite.Fournisseur;
 using static RENSATIX.Comptabilite.Fournisseur.FactureFournisseur;
+using static RENSATIX.Comptabilite.Exercice;
 
 namespace RENSATIX.Comptabilite
 {

@@ -15,10 +15,10 @@ using System.Linq;
 using System.Windows.Forms;
 using Archive = RENSATIX.Entites.Transaction.RetenueContractuelle.Archive;
 using Facture = RENSATIX.Entites.Transaction.Facture;
-using VirtualMode = RENSATIX.Entites.Transaction.RetenueContractuelle.VirtualMode;
 
 namespace RENSATIX.Comptabilite
 {
+    using VirtualMode = RENSATIX.Entites.Transaction.RetenueContractuelle.VirtualMode;
     public partial class frmFacturerRetenueContractuelle : QRibbonForm
     {
         #region Variables

@@ -11,6 +11,7 @@ using Qios.DevSuite.Components.Ribbon;
 
 namespace RENSATIX.Comptabilite
 {
+    using VirtualMode = RENSATIX.Entites.Transaction.RetenueContractuelle.Archive.VirtualMode;
     public partial class frmFacturerRetenueContractuelleArchive : QRibbonForm
     {
         #region Variables et Constantes

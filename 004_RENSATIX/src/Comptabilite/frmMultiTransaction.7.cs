@@ -12,6 +12,7 @@ using static RENSATIX.Entites.Transaction;
 using RENSATIX.CustomCtrl;
 using Facture = RENSATIX.Entites.Transaction.Facture;
 using Paiement = RENSATIX.Entites.Transaction.Paiement;
+using static RENSATIX.Comptabilite.Exercice;
 
 namespace RENSATIX.Comptabilite
 {

@@ -11,6 +11,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
+using static RENSATIX.Comptabilite.TermePaiement;
 
 namespace RENSATIX.Comptabilite
 {

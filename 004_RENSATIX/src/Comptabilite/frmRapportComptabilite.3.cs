@@ -10,6 +10,7 @@ using static RENSATIX.Comptabilite.Comptabilite;
 
 namespace RENSATIX.Comptabilite
 {
+    using static RENSATIX.Comptabilite.Comptabilite;
     public partial class frmRapportComptabilite : QRibbonForm
     {
         /// <summary>

@@ -11,6 +11,7 @@ using System.Drawing;
 
 namespace RENSATIX.Comptabilite
 {
+    using static RENSATIX.Comptabilite.Comptabilite;
     public partial class frmRapportComptabilite : Qios.DevSuite.Components.Ribbon.QRibbonForm
     {
         private AppelePar appelePar;

@@ -10,6 +10,7 @@ using Qios.DevSuite.Components.Ribbon;
 
 namespace RENSATIX.Comptabilite
 {
+    using static RENSATIX.Comptabilite.Comptabilite;
     /// <summary>
     /// Lists archived tax declarations in a virtual-mode grid; after closing, ArchiveSelectionne
     /// holds the chosen archive, or null if the dialog was closed without a selection.

@@ -661,7 +661,7 @@ namespace RENSATIX.Entites
                         continue;
 
                     Notification notif = new Notification();
-                    notif.AGroupeUsager = Notification.GroupNotification.tous;
+                    notif.AGroupeUsager = Notification.GroupNotification.aucun;
                     notif.AUsager = user.Id;
                     // The client is looked up again for each recipient. The message below reads
                     // its type and names, so this lookup must find the client.

@@ -38,11 +38,11 @@ namespace RENSATIX.Entites
                     // everyone else gets 0.
                     bool aAutorisationAppelServiceVoirTout = Singleton.GetInstance.GetDatabase2.GetUsager.UsagerEstDansGroupeNotification(command, Entites.Notification.GroupNotification.appelService, Auth.Usager.Id);
                     if (selection == VirtualMode.VmListeTransactions.Selection.soumission)
-                        command.Parameters.Add("@type", MySqlDbType.Int16).Value = (Int32)Transaction.TypeDeTransaction.SOUMISSION;
+                        command.Parameters.Add("@type", MySqlDbType.Int16).Value = (Int32)Transaction.TypeDeTransaction.soumission;
                     else if (selection == VirtualMode.VmListeTransactions.Selection.bonDeVente)
-                        command.Parameters.Add("@type", MySqlDbType.Int16).Value = (Int32)Transaction.TypeDeTransaction.BON_VENTE;
+                        command.Parameters.Add("@type", MySqlDbType.Int16).Value = (Int32)Transaction.TypeDeTransaction.bonDeVente;
                     else if (selection == VirtualMode.VmListeTransactions.Selection.tous)
-                        command.Parameters.Add("@type", MySqlDbType.Int16).Value = (Int32)Transaction.TypeDeTransaction.TOUS;
+                        command.Parameters.Add("@type", MySqlDbType.Int16).Value = 0;
 
                     if (typeActivite >= 0)
                     {

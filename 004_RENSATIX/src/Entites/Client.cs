@@ -69,7 +69,7 @@ namespace RENSATIX.Entites
                         // as true and only 0 reads as false.
                         client.CompteCharge = Convert.ToBoolean(lecteur.GetInt16(21));
                         client.AppliquerRabaisFacturation = Convert.ToBoolean(lecteur.GetInt16(22));
-                        client.LangueDuClient = (Langue)lecteur.GetInt16(23);
+                        client.LangueDuClient = (Entites.Parametre.Langue)lecteur.GetInt16(23);
                         client.Actif = Convert.ToBoolean(lecteur.GetInt16(24));
                         client.DesactiverCourriel = Convert.ToBoolean(lecteur.GetInt16(25));
                         if (!lecteur.IsDBNull(26))
@@ -159,7 +159,7 @@ namespace RENSATIX.Entites
                             client.IdFacturerA = lecteur.GetInt32(20);
                         client.CompteCharge = Convert.ToBoolean(lecteur.GetInt16(21));
                         client.AppliquerRabaisFacturation = Convert.ToBoolean(lecteur.GetInt16(22));
-                        client.LangueDuClient = (Langue)lecteur.GetInt16(23);
+                        client.LangueDuClient = (Entites.Parametre.Langue)lecteur.GetInt16(23);
                         client.Actif = Convert.ToBoolean(lecteur.GetInt16(24));
                         client.DesactiverCourriel = Convert.ToBoolean(lecteur.GetInt16(25));
                         if (!lecteur.IsDBNull(26))
@@ -246,7 +246,7 @@ namespace RENSATIX.Entites
                             client.IdFacturerA = lecteur.GetInt32(20);
                         client.CompteCharge = Convert.ToBoolean(lecteur.GetInt16(21));
                         client.AppliquerRabaisFacturation = Convert.ToBoolean(lecteur.GetInt16(22));
-                        client.LangueDuClient = (Langue)lecteur.GetInt16(23);
+                        client.LangueDuClient = (Entites.Parametre.Langue)lecteur.GetInt16(23);
                         client.Actif = Convert.ToBoolean(lecteur.GetInt16(24));
                         client.DesactiverCourriel = Convert.ToBoolean(lecteur.GetInt16(25));
                         if (!lecteur.IsDBNull(26))
@@ -333,7 +333,7 @@ namespace RENSATIX.Entites
                             client.IdFacturerA = lecteur.GetInt32(20);
                         client.CompteCharge = Convert.ToBoolean(lecteur.GetInt16(21));
                         client.AppliquerRabaisFacturation = Convert.ToBoolean(lecteur.GetInt16(22));
-                        client.LangueDuClient = (Langue)lecteur.GetInt16(23);
+                        client.LangueDuClient = (Entites.Parametre.Langue)lecteur.GetInt16(23);
                         client.Actif = Convert.ToBoolean(lecteur.GetInt16(24));
                         client.DesactiverCourriel = Convert.ToBoolean(lecteur.GetInt16(25));
                         if (!lecteur.IsDBNull(26))
@@ -422,7 +422,7 @@ namespace RENSATIX.Entites
                             client.IdFacturerA = lecteur.GetInt32(20);
                         client.CompteCharge = Convert.ToBoolean(lecteur.GetInt16(21));
                         client.AppliquerRabaisFacturation = Convert.ToBoolean(lecteur.GetInt16(22));
-                        client.LangueDuClient = (Langue)lecteur.GetInt16(23);
+                        client.LangueDuClient = (Entites.Parametre.Langue)lecteur.GetInt16(23);
                         client.Actif = Convert.ToBoolean(lecteur.GetInt16(24));
                         // DesactiverCourriel is read but not filtered on, so clients who turned
                         // off email are still returned.

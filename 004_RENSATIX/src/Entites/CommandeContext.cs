@@ -11,9 +11,9 @@ namespace RENSATIX.Entites
     {
         public GetDatabase2 Database { get; set; }
 
-        public System.Collections.Generic.List<RENSATIX.Valeur.Categories> LstCategories { get; set; }
-        public System.Collections.Generic.List<RENSATIX.Valeur.Mesure> LstMesures { get; set; }
-        public System.Collections.Generic.List<RENSATIX.Valeur.TypeEntite> LstStatutIns { get; set; }
+        public System.Collections.Generic.List<RENSATIX.Entites.Categories> LstCategories { get; set; }
+        public System.Collections.Generic.List<RENSATIX.Entites.Mesure> LstMesures { get; set; }
+        public System.Collections.Generic.List<RENSATIX.Entites.TypeEntite> LstStatutIns { get; set; }
         public bool CrmActif { get; set; }
         public bool ModuleCatalogueDistribueActif { get; set; }
         public bool ModuleDistributeurActif { get; set; }
@@ -61,7 +61,7 @@ namespace RENSATIX.Entites
             }
         }
 
-        public System.Action<System.Collections.Generic.List<RENSATIX.BO.BV>, decimal, RENSATIX.BO.DetailCommande> GererPriorisation { get; set; }
+        public System.Action<System.Collections.Generic.List<RENSATIX.BO.BV>, decimal, RENSATIX.Entites.DetailCommande> GererPriorisation { get; set; }
 
         /// <summary>
         /// Builds a context for the desktop app, with the confirmations shown as Yes/No message
@@ -89,7 +89,7 @@ namespace RENSATIX.Entites
                     System.Windows.Forms.MessageBox.Show(msg, caption, System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes,
                 GererPriorisation = (lstBV, qte, dc) =>
                 {
-                    var dlg = new Forms.frmQtePriorisable(lstBV, qte, dc);
+                    var dlg = new RENSATIX.frmQtePriorisable(lstBV, qte, dc);
                     dlg.ShowDialog();
                 },
             };

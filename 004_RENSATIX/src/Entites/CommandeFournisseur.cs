@@ -361,7 +361,7 @@ namespace RENSATIX.Entites
         {
         }
 
-        public CommandeFournisseur(int id, int idSuccursale, string noCommande, DateTime date, string fournisseur, string referenceFournisseur, string nomPrepose, double fraisFixe, int noGroupeTaxes, string commentaire, int referenceRensatix, int usager, int vendeur, bool confirme, EnvoyerPar envoyePar, int idDevise, decimal? exchRate, ModeDExpedition mode_expedition, string commentaire_expedition)
+        public CommandeFournisseur(int id, int idSuccursale, string noCommande, DateTime date, string fournisseur, string referenceFournisseur, string nomPrepose, double fraisFixe, int noGroupeTaxes, string commentaire, int referenceRensatix, int usager, int vendeur, bool confirme, EnvoyerPar envoyePar, int idDevise, decimal? exchRate, ModeDExpedition mode_expedition, string commentaire_expedition = null)
         {
             this.Id = id;
             this.IdSuccursale = idSuccursale;

@@ -228,9 +228,9 @@ namespace RENSATIX.Entites
                                     }
                                     else if (statut.QteCommandeRecu != null && statut.QteCommandeRecu >= statut.QteCommande)
                                         lstStatut.Add(Transaction.Detail.Statut.recu);
-                                    else if (statut.TypeCommande != null && statut.TypeCommande == Transaction.DetailCommande.Type.avisera)
+                                    else if (statut.TypeCommande != null && statut.TypeCommande == Entites.DetailCommande.Type.avisera)
                                         lstStatut.Add(Transaction.Detail.Statut.avisera);
-                                    else if (statut.TypeCommande != null && statut.TypeCommande == Transaction.DetailCommande.Type.backorder)
+                                    else if (statut.TypeCommande != null && statut.TypeCommande == Entites.DetailCommande.Type.backorder)
                                         lstStatut.Add(Transaction.Detail.Statut.backorder);
                                     else
                                         lstStatut.Add(Transaction.Detail.Statut.commande);

@@ -1916,7 +1916,7 @@ namespace RENSATIX.Entites
                         // unit gets its unit, quantity and price overwritten; the seller is
                         // notified instead of being asked.
                         Notification notificationAfficher = new Notification();
-                        notificationAfficher.AGroupeUsager = Notification.GroupNotification.na;
+                        notificationAfficher.AGroupeUsager = Notification.GroupNotification.aucun;
                         notificationAfficher.AUsager = transac.IdUsagerVendeur;
                         if (ctx.IsAnglais)
                             notificationAfficher.Commentaire = string.Format("The unit of measure has been changed from {0} to {1} and the retail price too. Please adjust accordingly.", uniteMesureOrg, uniteMesureCmd);
@@ -1961,7 +1961,7 @@ namespace RENSATIX.Entites
                             detailBV.Description = produitEnCours.descriptionFr;
                     }
 
-                    var lstPriorite = ctx.Database.GetPriorite.GetPrioriteParIdLigneTransac(commande, detailBV.IdLigneTransaction);
+                    var lstPriorite = ctx.Database.GetPriorite.GetPrioriteParIdLigneTransac(commande, detailBV.IdLigneTransaction, null);
                     // Quantity already reserved on this sales line by other purchase lines; the
                     // quantity question is skipped when this line plus those reservations already
                     // equals the quantity sold.
@@ -1982,7 +1982,7 @@ namespace RENSATIX.Entites
                             dc.ACommander = 0;
                             dc.Enregistrer2(commande, true);
                             Notification notification = new Notification();
-                            notification.AGroupeUsager = Notification.GroupNotification.na;
+                            notification.AGroupeUsager = Notification.GroupNotification.aucun;
                             notification.AUsager = transac.IdUsagerVendeur;
                             if (ctx.IsAnglais)
                                 notification.Commentaire = string.Format("Product quantity : {0} was changed in the purchase order : {1} | Before : {2} {3}, After : {4} {5}", produitEnCours.descriptionAn, numeroCommande, Methodes.DecimalToString(qteOriginaleMsg), uniteMesureOrg, Methodes.DecimalToString(dc.qteCommande), uniteMesureCmd);
@@ -2066,7 +2066,7 @@ namespace RENSATIX.Entites
                     else if (categorie.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.nonGestionInventaire
                         || categorie.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.serviceCommandee)
                     {
-                        List<Transaction.PrioriteOriginal> priorites = ctx.Database.GetPrioriteOriginal.GetPrioriteParIdLigneTransac(commande, detailBV.IdLigneTransaction);
+                        List<Transaction.PrioriteOriginal> priorites = ctx.Database.GetPrioriteOriginal.GetPrioriteParIdLigneTransac(commande, detailBV.IdLigneTransaction, null, 0);
                         decimal qteDisponibleVoulue = Convert.ToDecimal(dc.qteCommande);
 
                         decimal prioriteUtiliseParAutre = priorites
@@ -2112,7 +2112,7 @@ namespace RENSATIX.Entites
                                     DateTime.Now,
                                     priorites.Count + 1,                            
                                     qteEffective,
-                                    baseItem != null ? baseItem.QteReserveSur : Transaction.Priorite.ReserveSur.magasin
+                                    baseItem != null ? baseItem.QteReserveSur : Transaction.Priorite.ReserveSur.inventaire
                                 );
 
                                 p.IdLigneCommande = dc.idLigneCommande;
@@ -2339,7 +2339,7 @@ namespace RENSATIX.Entites
 
                         //envoyer la notification au propriétaire du détail impacté
                         Notification notification = new Notification();
-                        notification.AGroupeUsager = Notification.GroupNotification.na;
+                        notification.AGroupeUsager = Notification.GroupNotification.aucun;
                         notification.AUsager = trs.IdUsagerVendeur;
                         if (ctx.IsAnglais)
                             notification.Commentaire = string.Format("The quantity ordered for product {0} has been modified in the purchase order, and your priority has been removed. Your product is back pending.", produitEnCours.descriptionAn);
@@ -2534,7 +2534,7 @@ namespace RENSATIX.Entites
 
             //Envoyer notif
             Notification notification = new Notification();
-            notification.AGroupeUsager = Notification.GroupNotification.na;
+            notification.AGroupeUsager = Notification.GroupNotification.aucun;
             Transaction trs = ctx.Database.GetFacturation.GetTransactionParRef(commande, reference);
             if (trs != null)
             {
@@ -2628,7 +2628,7 @@ namespace RENSATIX.Entites
                         notification.Commentaire = string.Format("Le prix du produit : {0} à la ligne {1} est inférieur au prix suggéré dans le bon de commande.\n Prix au détail : {2}\n Prix suggéré : {3}",
                         codeProduit, dtl.Ligne, (dtl.Prix.HasValue ? dtl.Prix.Value : 0).ToString("C"), prix.ToString("C"));
                     }
-                    notification.AGroupeUsager = Notification.GroupNotification.na;
+                    notification.AGroupeUsager = Notification.GroupNotification.aucun;
                     notification.AUsager = trs.IdUsagerVendeur;
                     notification.commentaireGlobal = string.Empty;
                     notification.Date = DateTime.Now;

@@ -764,7 +764,7 @@ namespace RENSATIX.Entites
                 {
                     if (debitcredit == EcritureComptable.Detail.DebitCredit.debit)
                     {
-                        if (categorie == CompteGL.Categorie.actifs || categorie == CompteGL.Categorie.depenses)
+                        if (categorie == CompteGL.Categorie.actif || categorie == CompteGL.Categorie.depenses)
                             montant = Math.Abs(mtn);
                         else
                         {
@@ -1157,7 +1157,7 @@ namespace RENSATIX.Entites
                 {
                     if (debitcredit == EcritureComptable.Detail.DebitCredit.debit)
                     {
-                        if (categorie == CompteGL.Categorie.actifs || categorie == CompteGL.Categorie.depenses)
+                        if (categorie == CompteGL.Categorie.actif || categorie == CompteGL.Categorie.depenses)
                             montant = Math.Abs(mtn);
                         else
                         {

@@ -18,8 +18,8 @@ namespace RENSATIX.Entites
             public List<RENSATIX.Ensemble_produits.EnsembleProduit.Detail> GetLstDetails(MySqlCommand commande, int idensemble)
             {
                 commande.Parameters.Add("@id", MySqlDbType.Int32).Value = idensemble;
-                commande.Parameters.Add("@genereStock", MySqlDbType.Int16).Value = (int)Entites.Produit.ModeReservation.GenereStockExterne;
-                commande.Parameters.Add("@aucuneincidence", MySqlDbType.Int16).Value = (int)Entites.Produit.AucuneIncidence.AucuneIncidence;
+                commande.Parameters.Add("@genereStock", MySqlDbType.Int16).Value = (int)Entites.Categories.ModeReservation.genereStock;
+                commande.Parameters.Add("@aucuneincidence", MySqlDbType.Int16).Value = (int)Entites.Categories.AucuneIncidenceInv.nonApplicable;
 
                 // Cost comes from the latest stock row when the category generates external stock
                 // or has any incidence other than none; otherwise the product's average cost is

@@ -1499,7 +1499,7 @@ namespace RENSATIX.Entites
                         {
                             localisation = new Localisation();
                             if(loc.idLocalisation == 0)
-                                texteAVerifier = Stock.GetEnMainParSucc(s.id, Auth.IdSuccursale).ToString();
+                                texteAVerifier = Stock.GetEnMainParSucc(s.id, Auth.IdSuccursale, Singleton.GetInstance.Parametre.LocRetourBloque).ToString();
                         }
                         try
                         {
@@ -1512,7 +1512,7 @@ namespace RENSATIX.Entites
 
                         if (localisation != null)
                         {
-                            listeContenu.Add("ENMAIN: " + Stock.GetEnMainParSucc(s.id, Auth.IdSuccursale));
+                            listeContenu.Add("ENMAIN: " + Stock.GetEnMainParSucc(s.id, Auth.IdSuccursale, Singleton.GetInstance.Parametre.LocRetourBloque));
                         }
                         else
                         {

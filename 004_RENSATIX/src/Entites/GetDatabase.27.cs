@@ -153,7 +153,7 @@ namespace RENSATIX.Entites
             /// <param name="ignorerLocalisationBloquerVente">Inclure localisations bloquer vente.</param>
             /// <param name="database">Database de la connexion.</param>
             /// <param name="address">Adresse du serveur.</param>
-            public StructInventaire GetInventaireParStckEtSucc(int idStck, int idSucc, bool ignorerLocalisationBloquerVente, string database = null, string address = null)
+            public StructInventaire GetInventaireParStckEtSucc(int idStck, int idSucc, bool ignorerLocalisationBloquerVente = false, string database = null, string address = null)
             {
                 // The connection is disposed when the using block ends, even if the query throws.
                 using (Connexion cn = new Connexion(database, address))

@@ -101,7 +101,7 @@ namespace RENSATIX.Entites {
             /// <param name="commande"></param>
             /// <param name="idStck"></param>
             /// <returns></returns>
-            public GetDatabase.StructInventaire GetInventaireParStckEtSucc(MySqlCommand commande, int idStck, int idSucc, bool ignorerLocalisationBloquerVente)
+            public GetDatabase.StructInventaire GetInventaireParStckEtSucc(MySqlCommand commande, int idStck, int idSucc, bool ignorerLocalisationBloquerVente = false)
             {
                 // Parametre is built with the same command before parameters are added. Parameters
                 // and CommandText are replaced afterwards, so this order must be kept.
@@ -158,7 +158,7 @@ namespace RENSATIX.Entites {
             /// <param name="idStck"></param>
             /// 
             /// <returns></returns>
-            public GetDatabase.StructInventaire GetInventaireParStckEtSuccMobile(MySqlCommand commande, int idStck, int idSucc, bool locRetourBloque, bool ignorerLocalisationBloquerVente)
+            public GetDatabase.StructInventaire GetInventaireParStckEtSuccMobile(MySqlCommand commande, int idStck, int idSucc, bool locRetourBloque, bool ignorerLocalisationBloquerVente = false)
             {
                 Parametre param = new Parametre(commande);
                 Parametre.CalculQuantiteDisponible calculQuantiteDisponible = param.CalculDeLaQuantiteDisponible;

@@ -518,7 +518,7 @@ namespace RENSATIX.Entites
                     // Column 16 may be NULL and is then passed on as null. Column 18 is likewise
                     // optional. Every other column is read without a NULL check.
                     if (!lecture.IsDBNull(16)) restant = lecture.GetDecimal(16);
-                    item = new Entites.CommandeFournisseur(lecture.GetInt32(0), lecture.GetInt32(1), lecture.GetString(2), lecture.GetDateTime(3), lecture.GetString(4), lecture.GetString(5), lecture.GetString(6), lecture.GetDouble(7), lecture.GetInt32(8), lecture.GetString(9), lecture.GetInt32(10), lecture.GetInt32(11), lecture.GetInt32(12), Convert.ToBoolean(lecture.GetInt16(13)), (Entites.CommandeFournisseur.EnvoyerPar)lecture.GetInt16(14), lecture.GetInt32(15), restant,(Entites.CommandeFournisseur.ModeDExpedition)lecture.GetInt16(17), null);
+                    item = new Entites.CommandeFournisseur(lecture.GetInt32(0), lecture.GetInt32(1), lecture.GetString(2), lecture.GetDateTime(3), lecture.GetString(4), lecture.GetString(5), lecture.GetString(6), lecture.GetDouble(7), lecture.GetInt32(8), lecture.GetString(9), lecture.GetInt32(10), lecture.GetInt32(11), lecture.GetInt32(12), Convert.ToBoolean(lecture.GetInt16(13)), (Entites.CommandeFournisseur.EnvoyerPar)lecture.GetInt16(14), lecture.GetInt32(15), restant,(Entites.CommandeFournisseur.ModeDExpedition)lecture.GetInt16(17));
                     if (!lecture.IsDBNull(18)) item.CommentaireExpedition = lecture.GetString(18);
                 }
 

@@ -565,6 +565,12 @@ namespace RENSATIX.Entites
             this.idLocalisation = idLoc;
         }
 
+        // Sans localisation : la première insère par sa propre connexion, la seconde sur la commande de l'appelant (Insert2).
+        public MouvementInv(int idProduit, int idStock, string noTransac, string commentaire, double valeurMod, Provenance provient, ActionPosee action, int succursale)
+            : this(idProduit, idStock, noTransac, commentaire, valeurMod, provient, action, succursale, 0) { }
+        public MouvementInv(MySqlConnector.MySqlCommand commande, int idProduit, int idStock, string noTransac, string commentaire, double valeurMod, Provenance provient, ActionPosee action, int succursale)
+            : this(idProduit, idStock, noTransac, commentaire, valeurMod, provient, action, succursale, 0, true) { Insert2(commande); }
+
         /// <summary>
         /// Constructeur par défaut de la classe MouvementInv.
         /// </summary>

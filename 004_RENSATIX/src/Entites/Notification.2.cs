@@ -68,6 +68,7 @@ namespace RENSATIX.Entites
             commandeClient = 11,
             cleActivation = 12,
             responsableFabrication = 13,
+            aucun = 0
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace RENSATIX.Entites
         /// database, address and pooling arguments are not read here. If no row matches, every
         /// property keeps its default value.
         /// </summary>
-        public Parametre(MySqlCommand commande, string database = null, string address = null, bool pooling = true, bool appelMobile = false)
+        public Parametre(MySqlCommand commande, string database = null, string address = null, bool pooling = true, bool appelMobile = false, bool allerchercherCaveVin = false)
         {
 
             // The parameter is added before the text is set and is cleared once reading is done. A

@@ -748,7 +748,7 @@ namespace RENSATIX.Entites
         /// the using block ends. The arguments are passed to Connexion unchanged. Every new
         /// Parametre means one database round trip.
         /// </summary>
-        public Parametre(string database = null, string address = null, bool pooling = true)
+        public Parametre(string database = null, string address = null, bool pooling = true, bool allerchercherCaveVin = false)
         {
             using (var connexion = new Connexion(database, address, pooling))
             {

@@ -205,7 +205,7 @@ namespace RENSATIX.Entites
                 {
                     if(debitcredit == Comptabilite.EcritureComptable.Detail.DebitCredit.debit)
                     {
-                        if (categorie == CompteGL.Categorie.aucune || categorie == CompteGL.Categorie.depenses)
+                        if (categorie == CompteGL.Categorie.actif || categorie == CompteGL.Categorie.depenses)
                             montant = Math.Abs(mtn);
                         else
                         {

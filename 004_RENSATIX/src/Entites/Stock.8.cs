@@ -27,11 +27,11 @@ namespace RENSATIX.Entites
             // The SQL compares against database status ids, not the enum numbers, so each status
             // is looked up in the cached list first; a status missing from that list makes Find
             // return null and throws here.
-            connexion.Commande.Parameters.Add("@cmpl", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Parametre.Installation.Statut.Complete).Id;
-            connexion.Commande.Parameters.Add("@exp", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Parametre.Installation.Statut.Expedie).Id;
-            connexion.Commande.Parameters.Add("@ann", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Parametre.Installation.Statut.Annulee).Id;
-            connexion.Commande.Parameters.Add("@pexp", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Parametre.Installation.Statut.PreExpedie).Id;
-            connexion.Commande.Parameters.Add("@ppp", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Parametre.Installation.Statut.PreparationPostPoned).Id;
+            connexion.Commande.Parameters.Add("@cmpl", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)TypeEntite.Numerotation.complete).Id;
+            connexion.Commande.Parameters.Add("@exp", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)TypeEntite.Numerotation.expedie).Id;
+            connexion.Commande.Parameters.Add("@ann", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)TypeEntite.Numerotation.annule).Id;
+            connexion.Commande.Parameters.Add("@pexp", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)TypeEntite.Numerotation.prealablement_expedie).Id;
+            connexion.Commande.Parameters.Add("@ppp", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)TypeEntite.Numerotation.reporte).Id;
 
             connexion.Commande.Parameters.Add("@idStck", MySqlDbType.Int32).Value = idStck;
             // The branch filter is added only for a positive branch id; zero or a negative value

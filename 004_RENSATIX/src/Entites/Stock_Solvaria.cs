@@ -241,14 +241,14 @@ namespace RENSATIX.Entites
                 nouvelleLigne = dgvInventaire.Rows.Add();
                 dgvInventaire.Rows[nouvelleLigne].DefaultCellStyle.BackColor = Util.GetCouleurTextbox;
                 dgvInventaire.Rows[nouvelleLigne].Cells[0].Value = succ.nom;
-                dgvInventaire.Rows[nouvelleLigne].Cells[1].Value = DecimalToString(inv.enmain);
+                dgvInventaire.Rows[nouvelleLigne].Cells[1].Value = Methodes.DecimalToString(inv.enmain);
                 arrEnMainReserve[0] = arrEnMainReserve[0] + inv.enmain;
-                dgvInventaire.Rows[nouvelleLigne].Cells[2].Value = DecimalToString(inv.reserve);
+                dgvInventaire.Rows[nouvelleLigne].Cells[2].Value = Methodes.DecimalToString(inv.reserve);
                 // The minimum is looked up through the product that owns this stock, and only the
                 // first element of the result is shown.
-                dgvInventaire.Rows[nouvelleLigne].Cells[3].Value = DecimalToString(Convert.ToDecimal(Singleton.GetInstance.GetDatabase.GetLocalisationStock.GetMinimumSuccursale(Singleton.GetInstance.GetDatabase.GetProduit.GetIdProduitParIdStock(IdStock), succ.numero)[0]));
-                dgvInventaire.Rows[nouvelleLigne].Cells[4].Value = DecimalToString(inv.encommande);
-                dgvInventaire.Rows[nouvelleLigne].Cells[5].Value = DecimalToString(inv.disponible);
+                dgvInventaire.Rows[nouvelleLigne].Cells[3].Value = Methodes.DecimalToString(Convert.ToDecimal(Singleton.GetInstance.GetDatabase.GetLocalisationStock.GetMinimumSuccursale(Singleton.GetInstance.GetDatabase.GetProduit.GetIdProduitParIdStock(IdStock), succ.numero)[0]));
+                dgvInventaire.Rows[nouvelleLigne].Cells[4].Value = Methodes.DecimalToString(inv.encommande);
+                dgvInventaire.Rows[nouvelleLigne].Cells[5].Value = Methodes.DecimalToString(inv.disponible);
                 //Ajout pour faire la somme des disponibles
                 arrEnMainReserve[1] = arrEnMainReserve[1] + inv.disponible;
 
@@ -277,7 +277,7 @@ namespace RENSATIX.Entites
                             dgvInventaire.Rows[nouvelleLigne].Cells[0].Value = "     " + loc.Anglais;
                         else
                             dgvInventaire.Rows[nouvelleLigne].Cells[0].Value = "     " + loc.Nom;
-                        dgvInventaire.Rows[nouvelleLigne].Cells[1].Value = DecimalToString(locStock.quantite);
+                        dgvInventaire.Rows[nouvelleLigne].Cells[1].Value = Methodes.DecimalToString(locStock.quantite);
                         // Location rows leave the on-order and available columns blank, because
                         // those figures exist only at branch level.
                         dgvInventaire.Rows[nouvelleLigne].Cells[4].Value = "";
@@ -315,12 +315,12 @@ namespace RENSATIX.Entites
                 nouvelleLigne = dgvInventaire.Rows.Add();
                 dgvInventaire.Rows[nouvelleLigne].DefaultCellStyle.BackColor = Util.GetCouleurTextbox;
                 dgvInventaire.Rows[nouvelleLigne].Cells[0].Value = succ.nom;
-                dgvInventaire.Rows[nouvelleLigne].Cells[1].Value = DecimalToString(inv.enmain);
+                dgvInventaire.Rows[nouvelleLigne].Cells[1].Value = Methodes.DecimalToString(inv.enmain);
                 arrEnMainReserve[0] = arrEnMainReserve[0] + inv.enmain;
-                dgvInventaire.Rows[nouvelleLigne].Cells[2].Value = DecimalToString(inv.reserve);
-                dgvInventaire.Rows[nouvelleLigne].Cells[3].Value = DecimalToString(Convert.ToDecimal(Singleton.GetInstance.GetDatabase2.GetLocalisationStock.GetMinimumSuccursale(commande, Singleton.GetInstance.GetDatabase2.GetProduit.GetIdProduitParIdStock(commande, IdStock), succ.numero)[0]));
-                dgvInventaire.Rows[nouvelleLigne].Cells[4].Value = DecimalToString(inv.encommande);
-                dgvInventaire.Rows[nouvelleLigne].Cells[5].Value = DecimalToString(inv.disponible);
+                dgvInventaire.Rows[nouvelleLigne].Cells[2].Value = Methodes.DecimalToString(inv.reserve);
+                dgvInventaire.Rows[nouvelleLigne].Cells[3].Value = Methodes.DecimalToString(Convert.ToDecimal(Singleton.GetInstance.GetDatabase2.GetLocalisationStock.GetMinimumSuccursale(commande, Singleton.GetInstance.GetDatabase2.GetProduit.GetIdProduitParIdStock(commande, IdStock), succ.numero)[0]));
+                dgvInventaire.Rows[nouvelleLigne].Cells[4].Value = Methodes.DecimalToString(inv.encommande);
+                dgvInventaire.Rows[nouvelleLigne].Cells[5].Value = Methodes.DecimalToString(inv.disponible);
                 //Ajout pour faire la somme des disponibles
                 arrEnMainReserve[1] = arrEnMainReserve[1] + inv.disponible;
 
@@ -344,7 +344,7 @@ namespace RENSATIX.Entites
                             dgvInventaire.Rows[nouvelleLigne].Cells[0].Value = "     " + loc.Anglais;
                         else
                             dgvInventaire.Rows[nouvelleLigne].Cells[0].Value = "     " + loc.Nom;
-                        dgvInventaire.Rows[nouvelleLigne].Cells[1].Value = DecimalToString(locStock.quantite);
+                        dgvInventaire.Rows[nouvelleLigne].Cells[1].Value = Methodes.DecimalToString(locStock.quantite);
                         dgvInventaire.Rows[nouvelleLigne].Cells[4].Value = "";
                         dgvInventaire.Rows[nouvelleLigne].Cells[5].Value = "";
 

@@ -82,7 +82,7 @@ namespace RENSATIX.Entites
                         Client client = getDatabase.GetClient.GetClientParId(commande, transaction.IdClient);
                         // A company shows only its name. Any other client type shows the first
                         // name, a space, then the last name.
-                        string nom = client.TypeDeClient == Client.TypeClient.compagnie ? client.Nom : client.Prenom + " " + client.Nom;
+                        string nom = client.TypeDeClient == RENSATIX.Comptabilite.Client.TypeClient.compagnie ? client.Nom : client.Prenom + " " + client.Nom;
                         string adr = client.Adresse;
                         // The third line combines city, province name in the requested language,
                         // and postal code. For example, city "Laval", province "Québec" and code
@@ -108,7 +108,7 @@ namespace RENSATIX.Entites
                     else
                     {
                         Client client = getDatabase.GetClient.GetClientParId(commande, multiT.IdClient);
-                        string nom = client.TypeDeClient == Client.TypeClient.compagnie ? client.Nom : client.Prenom + " " + client.Nom;
+                        string nom = client.TypeDeClient == RENSATIX.Comptabilite.Client.TypeClient.compagnie ? client.Nom : client.Prenom + " " + client.Nom;
                         string adr = client.Adresse;
                         string nomVille = client.Ville + " (" + getDatabase.GetProvince.GetNomProvinceParIdMobile(commande, client.IdProvince, isAnglais) + "), " + client.CodePostal;
 

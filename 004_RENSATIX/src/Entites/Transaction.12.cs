@@ -376,7 +376,7 @@ namespace RENSATIX.Entites
                         // Statut here comes from Transaction.Entree.Statut, not from
                         // Transaction.Detail.Statut as in Commander. The integer stored depends on
                         // that enum's value for reserver.
-                        commande.Parameters.Add("@statut", MySqlDbType.Int16).Value = (int)Transaction.Entree.Statut.reserver;
+                        commande.Parameters.Add("@statut", MySqlDbType.Int16).Value = (int)Transaction.Detail.Statut.reserveChezFournisseur;
 
                         // Returning a line to reserved clears traite, so it counts as untreated
                         // again.
@@ -393,7 +393,7 @@ namespace RENSATIX.Entites
                     commande.Parameters.Add("@idDemande", MySqlDbType.Int32).Value = this.IdDemande;
                     commande.Parameters.Add("@idLigneTransac", MySqlDbType.Int32).Value = this.IdLigneTransaction;
                     // Same as Reserver, but on the caller's command with no connection handling.
-                    commande.Parameters.Add("@statut", MySqlDbType.Int16).Value = (int)Transaction.Entree.Statut.reserver;
+                    commande.Parameters.Add("@statut", MySqlDbType.Int16).Value = (int)Transaction.Detail.Statut.reserveChezFournisseur;
 
                     commande.CommandText = "update transactions_commande_detail set statut = @statut, traite = 0 where idtransactions_commande = @idDemande and idlignetransaction = @idLigneTransac;";
                     commande.ExecuteNonQuery();
@@ -488,7 +488,7 @@ namespace RENSATIX.Entites
             public decimal QuantiteCommander = 0;
             public bool Selectionne = true;
             public TypeLigne TypeDeLigne = TypeLigne.entete;
-            public Transaction.Detail.Statut Statut = Transaction.Detail.Statut.reserver;
+            public Transaction.Detail.Statut Statut = Transaction.Detail.Statut.reserveChezFournisseur;
             public int Ligne = 0;
             public int IdCategorie = 0;
             public DateTime DateNotif;

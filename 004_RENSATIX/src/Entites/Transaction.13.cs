@@ -17,10 +17,10 @@ namespace RENSATIX.Entites
             public ProduitATransferer(int idDemande, int idTransac, int idSuccCible, DateTime date, DateTime dateReq, String comment)
             {
                 IdDemande = idDemande;
-                IdTransaction = idTransac;
-                IdSuccursaleCible = idSuccCible;
-                Date = date;
-                DateRequise = dateReq;
+                _idTransaction = idTransac;
+                _idSuccursaleCible = idSuccCible;
+                _date = date;
+                _dateRequise = dateReq;
                 Commentaire = comment;
             }
 

@@ -353,9 +353,9 @@ update transactions_detail_commande_client set annulation_approuve = 1,demande_a
             {
                 case TypeDeTransaction.annule: return Interfaces.Entites.Transaction.TypeDeTransaction.annule;
                 case TypeDeTransaction.appelservice: return Interfaces.Entites.Transaction.TypeDeTransaction.appelservice;
-                case TypeDeTransaction.bonDeVente: return Interfaces.Entites.Transaction.TypeDeTransaction.bondevente;
+                case TypeDeTransaction.bonDeVente: return Interfaces.Entites.Transaction.TypeDeTransaction.bonDeVente;
                 case TypeDeTransaction.facture: return Interfaces.Entites.Transaction.TypeDeTransaction.facture;
-                case TypeDeTransaction.factureDirecte: return Interfaces.Entites.Transaction.TypeDeTransaction.facturedirecte;
+                case TypeDeTransaction.factureDirecte: return Interfaces.Entites.Transaction.TypeDeTransaction.factureDirecte;
                 case TypeDeTransaction.nonapplicable: return Interfaces.Entites.Transaction.TypeDeTransaction.nonapplicable;
                 case TypeDeTransaction.soumission: return Interfaces.Entites.Transaction.TypeDeTransaction.soumission;
                 default: return Interfaces.Entites.Transaction.TypeDeTransaction.nonapplicable;

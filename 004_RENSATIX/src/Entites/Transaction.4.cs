@@ -114,7 +114,7 @@ namespace RENSATIX.Entites
             public decimal PrixModifiable;
             public decimal ContenantTotal;
 
-            public EnsembleProduit.Detail.TypeAction? ActionAPoser;
+            public RENSATIX.Ensemble_produits.EnsembleProduit.Detail.TypeAction? ActionAPoser;
             public decimal QteEnCours;
             public decimal QteEnInventaire;
             public bool ReserveIgnorer;

@@ -620,7 +620,7 @@ public partial class Transaction
             {
                 if (debitcredit == Comptabilite.EcritureComptable.Detail.DebitCredit.debit)
                 {
-                    if (categorie == Comptabilite.CompteGL.Categorie.actifs
+                    if (categorie == Comptabilite.CompteGL.Categorie.actif
                         || categorie == Comptabilite.CompteGL.Categorie.depenses)
                         montant = Math.Abs(mtn);
                     else if (mtn > 0) montant = mtn * -1;

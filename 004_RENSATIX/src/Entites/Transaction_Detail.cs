@@ -234,7 +234,7 @@ namespace RENSATIX.Entites
                                     // A partial receipt reads as received only when part of the
                                     // line is already reserved from stock.
                                     if (method.PrioriteEnInv == null || method.PrioriteEnInv.Value <= 0)
-                                        statusResult.Add(commande);
+                                        statusResult.Add(Statut.commande);
                                     else
                                         statusResult.Add(pRecu);
                                 }
@@ -242,17 +242,17 @@ namespace RENSATIX.Entites
                                 {
                                     statusResult.Add(recu);
                                 }
-                                else if (method.TypeCommande == Transaction.DetailCommande.Type.avisera)
+                                else if (method.TypeCommande == Entites.DetailCommande.Type.avisera)
                                 {
                                     statusResult.Add(avisera);
                                 }
-                                else if (method.TypeCommande == Transaction.DetailCommande.Type.backorder)
+                                else if (method.TypeCommande == Entites.DetailCommande.Type.backorder)
                                 {
                                     statusResult.Add(backorder);
                                 }
                                 else
                                 {
-                                    statusResult.Add(commande);
+                                    statusResult.Add(Statut.commande);
                                 }
                             }
                         }
@@ -364,7 +364,7 @@ namespace RENSATIX.Entites
                             return statusResult;
                         }
 
-                        if (statusResult.Count(s => s == commande || s == backorder || s == avisera) > 0 && method.PrioriteEnInv == null && method.PrioriteEnTrans == null)
+                        if (statusResult.Count(s => s == Statut.commande || s == backorder || s == avisera) > 0 && method.PrioriteEnInv == null && method.PrioriteEnTrans == null)
                         {
                             return statusResult;
                         }
@@ -405,11 +405,11 @@ namespace RENSATIX.Entites
                             statusResult.Add(reserveEnInv);
                         if (method.PrioriteEnComm != null && method.PrioriteEnComm.Value > 0)
                         {
-                            if (method.TypeCommande == Transaction.DetailCommande.Type.avisera)
+                            if (method.TypeCommande == Entites.DetailCommande.Type.avisera)
                             {
                                 statusResult.Add(avisera);
                             }
-                            else if (method.TypeCommande == Transaction.DetailCommande.Type.backorder)
+                            else if (method.TypeCommande == Entites.DetailCommande.Type.backorder)
                             {
                                 statusResult.Add(backorder);
                             }

@@ -1,0 +1,17 @@
+using System.Drawing;
+using Qios.DevSuite.Components.Ribbon;
+
+namespace RENSATIX
+{
+    // Fenêtre d'aide vide (le texte d'aide d'origine n'est pas connu).
+    public class frmDonneesBrutesHelp : QRibbonForm
+    {
+        public frmDonneesBrutesHelp()
+        {
+            Name = "frmDonneesBrutesHelp";
+            Text = Langue.IsAnglais() ? "Help" : "Aide";
+            ClientSize = new Size(500, 400);
+            StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+        }
+    }
+}
