@@ -38,7 +38,7 @@ namespace RENSATIX
                         // carries a valid localStock.Id.
                         if (localStock == null)
                         {
-                            localStock = new LocalisationStock(dtlTransac.IdStock.Value, idLoc);
+                            localStock = new LocalisationStock(dtlTransac.IdStock.Value, idLoc, 0);
                             LocalisationStock.Enregistrer2(commande, localStock, dtlComm.idSuccursale);
                         }
 
@@ -50,7 +50,7 @@ namespace RENSATIX
                         decimal quantiteAAjouter = (dtlTransac.QteVendue.HasValue ? dtlTransac.QteVendue.Value : 0) - (dtlTransac.QteExpedie.HasValue ? dtlTransac.QteExpedie.Value : 0);
 
                         #endregion
-                        lstAAjouter.Add(new VmLivraison(dtlTransac.IdLigneTransaction, localStock.Id, dtl.Ligne, string.Empty, string.Empty, string.Empty, 0, 0, quantiteAAjouter, Localisation.GetLocalisationNomParId2(commande, localStock.idLocalisation), string.Empty, dtlTransac.Note, new DateTime(), dtlComm.idSuccursale, TypeLigne.detail, dtlTransac.Piece, dtlTransac.IdFournisseur.HasValue ? dtlTransac.IdFournisseur.Value : 0, dtl.UM));
+                        lstAAjouter.Add(new VmLivraison(dtlTransac.IdLigneTransaction, localStock.Id, dtl.Ligne, string.Empty, string.Empty, string.Empty, 0, 0, quantiteAAjouter, Localisation.GetLocalisationNomParId2(commande, localStock.idLocalisation), string.Empty, dtlTransac.Note, new DateTime(), dtlComm.idSuccursale, TypeLigne.detail, dtlTransac.Piece, dtlTransac.IdFournisseur.HasValue ? dtlTransac.IdFournisseur.Value : 0, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
                     }
                 }
                 else
@@ -63,13 +63,13 @@ namespace RENSATIX
                         if (localStock == null)
                         {
                             Localisation loc = Singleton.GetInstance.GetDatabase2.GetLocalisation.GetLocalisation(commande, reception.IdLocalisation);
-                            localStock = new LocalisationStock(dtlTransac.IdStock.Value, reception.IdLocalisation);
+                            localStock = new LocalisationStock(dtlTransac.IdStock.Value, reception.IdLocalisation, 0);
                             LocalisationStock.Enregistrer2(commande, localStock, loc.IdSuccursale);
                         }
 
                         // The branch here comes from dtl, unlike the no-reception branch, which
                         // uses the supplier order's branch.
-                        lstAAjouter.Add(new VmLivraison(dtlTransac.IdLigneTransaction, localStock.Id, dtl.Ligne, string.Empty, string.Empty, string.Empty, 0, 0, Convert.ToDecimal(reception.Quantite), Localisation.GetLocalisationNomParId2(commande, localStock.idLocalisation), string.Empty, dtlTransac.Note, new DateTime(), dtl.Succursale, TypeLigne.detail, dtlTransac.Piece, dtlTransac.IdFournisseur.HasValue ? dtlTransac.IdFournisseur.Value : 0, dtl.UM));
+                        lstAAjouter.Add(new VmLivraison(dtlTransac.IdLigneTransaction, localStock.Id, dtl.Ligne, string.Empty, string.Empty, string.Empty, 0, 0, Convert.ToDecimal(reception.Quantite), Localisation.GetLocalisationNomParId2(commande, localStock.idLocalisation), string.Empty, dtlTransac.Note, new DateTime(), dtl.Succursale, TypeLigne.detail, dtlTransac.Piece, dtlTransac.IdFournisseur.HasValue ? dtlTransac.IdFournisseur.Value : 0, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
                     }
                 }
             }

@@ -47,7 +47,7 @@ namespace RENSATIX
 
 				// Non-standard split lines only update the quantity of the work order, then the
 				// list is reloaded.
-				if (vmLiv != null && vmLiv.LivraisonVentile != LivraisonVentile.standard)
+				if (vmLiv != null && vmLiv.LivraisonVentile != VmLivraison.Detaille.aucuneVentilation)
 				{
 					// validation de la quantité
 					if (Methodes.champDouble(txtQuantite.Text) <= 0)
@@ -119,7 +119,7 @@ namespace RENSATIX
 					}
 
 					// En installation, on restreint les modifications aux quantités de livraison
-					if (l.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Livraisons.Statut.incomplete).Id
+					if (l.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Entites.TypeEntite.Numerotation.prealablement_expedie).Id
 						&& qteLiv != null
 						&& qteLiv.QteReelleExpedie != 0
 						&& qteEntree < Convert.ToDecimal(qteLiv.QteReelleExpedie))
@@ -149,7 +149,7 @@ namespace RENSATIX
 						// mise à jour liste LivraisonsLocalisation				
 						if (cat == null || cat.ModeDeReservation == Entites.Categories.ModeReservation.nonApplicable && !(cat.AucuneIncidenceEnInv == Entites.Categories.AucuneIncidenceInv.serviceCommandee))
 						{
-							Entites.LivraisonsLocalisation lLocalisation = Singleton.GetInstance.GetDatabase.GetLivraison.GetLivraisonLoc(idLivraison, dtlTransac.IdLigneTransaction);
+							Entites.LivraisonsLocalisation lLocalisation = Singleton.GetInstance.GetDatabase.GetLivraison.GetLivraisonLoc(idLivraison, dtlTransac.IdLigneTransaction, 0);
 							decimal dAvant = lLocalisation.QteLivree;
 							lLocalisation.Avant = lLocalisation.QteLivree;
 							lLocalisation.QteLivree = qteEntree;
@@ -315,8 +315,8 @@ namespace RENSATIX
 							btnViderDetail_Click(null, null);
 
 						// État au niveau de la livraison
-						if ((l.Statut == Entites.Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Livraisons.Statut.incomplete).Id
-							|| l.Statut == Entites.Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Livraisons.Statut.compris).Id))
+						if ((l.Statut == Entites.Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Entites.TypeEntite.Numerotation.prealablement_expedie).Id
+							|| l.Statut == Entites.Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Entites.TypeEntite.Numerotation.prealablement_commande).Id))
 						{
 							// Rendue à complétée
 							decimal dTotalLivre = Entites.Livraisons.GetTotalLivreParLivraison(idLivraison);
@@ -328,7 +328,7 @@ namespace RENSATIX
 							// complete, and everything shipped gives in progress.
 							if (Convert.ToDecimal(System.Math.Round((double)dTotalCompris, 2, System.MidpointRounding.AwayFromZero)) == dTotalLivre)
 							{
-								Entites.TypeEntite ts = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Livraisons.Statut.complete);
+								Entites.TypeEntite ts = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Entites.TypeEntite.Numerotation.complete);
 								Entites.Livraisons.UpdateStatutEtDate(idLivraison, ts.Id, l.IdOccurence, new DateTime(1, 1, 1), l.IdOccurenceLivraison, new DateTime(1, 1, 1), Entites.SuiviHoraire.Provenance.livraison, false, 0);
 								if (Langue.IsAnglais())
 									lblStatutLivraison.Text = ts.DescriptionAn;
@@ -340,7 +340,7 @@ namespace RENSATIX
 							else if (Convert.ToDecimal(System.Math.Round((double)dTotalExp, 2, System.MidpointRounding.AwayFromZero)) == dTotalLivre)
 							{
 								// Rendue à en cours car l'état pourrait se modifier à nouveau ou pour passer à partiel.
-								Entites.TypeEntite te = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Livraisons.Statut.enCours);
+								Entites.TypeEntite te = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Entites.TypeEntite.Numerotation.expedie);
 								Entites.Livraisons.UpdateStatutEtDate(idLivraison, te.Id, l.IdOccurence, new DateTime(1, 1, 1), l.IdOccurenceLivraison, new DateTime(1, 1, 1), Entites.SuiviHoraire.Provenance.livraison, false, 0);
 								if (Langue.IsAnglais())
 									lblStatutLivraison.Text = te.DescriptionAn;
@@ -361,8 +361,8 @@ namespace RENSATIX
 							if (lstDetails.Count > 0 && idLivraison > 0 && l.IdLivraison > 0)
 							{
 								Livraisons.Information livInformation = Singleton.GetInstance.GetDatabase.GetLivraison.GetInformationLivraison(l.IdLivraison);
-								if (l.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Livraisons.Statut.enCours).Id
-									|| l.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Livraisons.Statut.incomplete).Id)
+								if (l.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Entites.TypeEntite.Numerotation.expedie).Id
+									|| l.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Entites.TypeEntite.Numerotation.prealablement_expedie).Id)
 								{
 									//Envoyé -> Expédié : SAAN
 									if (livInformation == null)
@@ -379,8 +379,8 @@ namespace RENSATIX
 									}
 
 								}
-								else if (l.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Livraisons.Statut.complete).Id
-									|| l.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Livraisons.Statut.compris).Id)
+								else if (l.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Entites.TypeEntite.Numerotation.complete).Id
+									|| l.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)Entites.TypeEntite.Numerotation.prealablement_commande).Id)
 								{
 									//Reçu -> Complété : SACO
 									if (livInformation == null)
@@ -1249,7 +1249,7 @@ namespace RENSATIX
 										//Ajout Notification
 										Entites.Notification notif = new Entites.Notification();
 
-										notif.AGroupeUsager = Entites.Notification.GroupNotification.Gestionnaire;
+										notif.AGroupeUsager = Entites.Notification.GroupNotification.aucun;
 										notif.AUsager = transTemp.IdUsagerVendeur;
 
 										if (Langue.IsAnglais())

@@ -131,7 +131,7 @@ namespace RENSATIX
                     }
 
                     // Validation de si on peut inscrire l'heure ou non
-                    if (action == Action.NONE && (idOccurenceInstallation <= 0 || idOccurenceLivraison <= 0))
+                    if (action == Action.creation && (idOccurenceInstallation <= 0 || idOccurenceLivraison <= 0))
                     {
                         // Ceci veut dire que c'est une création et pas une modification
                         // On regarde si on peut rendre cette date en cours
@@ -256,7 +256,7 @@ namespace RENSATIX
                     }
 
                     // Validation produit en commande
-                    if (action == Action.NONE && idLivraison <= 0)
+                    if (action == Action.creation && idLivraison <= 0)
                     {
                         if (lstDetails.Count(d => d.TypeDeLigne == VmLivraison.TypeLigne.detail &&
                                                     d.ReserveEnCommande == true &&
@@ -367,7 +367,7 @@ namespace RENSATIX
                         // Ajout de l'easy post
                         if (Entites.Singleton.GetInstance.GetEasyPostActif)
                         {
-                            Entites.Livraisons.EasyPost ep = new Entites.Livraisons.EasyPost(o.IdLivraison, "", "", "", false, false, Entites.Livraisons.EasyPost.TypeTransporteur.aucun);
+                            Entites.Livraisons.EasyPost ep = new Entites.Livraisons.EasyPost(o.IdLivraison, "", "", "", false, false, 0, null, null, null, null, null);
                             ep.Insert(command);
                         }
 

@@ -62,7 +62,7 @@ namespace RENSATIX
 
                 // Only lines with normal allocation are checked here. The list holds header lines
                 // only, so any split line is always skipped.
-                if (vm.LivraisonVentile != VirtualMode.VmLivraison.VentilationType.normale)
+                if (vm.LivraisonVentile != VirtualMode.VmLivraison.Detaille.aucuneVentilation)
                 {
                     if (vm.TypeDeLigne == VirtualMode.VmLivraison.TypeLigne.entete)
                         continue;
@@ -95,7 +95,7 @@ namespace RENSATIX
                     // lookup needs a product, prod is not null either.
                     if (!prod.IgnorerReserve && cat.AucuneIncidenceEnInv != Categories.AucuneIncidenceInv.nonGestionInventaire)
                     {
-                        var lstPrio = Singleton.GetInstance.GetDatabase2.GetPriorite.GetPrioriteGroupe(conn.MySqlCommande, vm.IdLigneTransaction);
+                        var lstPrio = Singleton.GetInstance.GetDatabase2.GetPriorite.GetPrioriteGroupe(conn.MySqlCommande, vm.IdLigneTransaction, null);
 
                         if (lstPrio.Find(p => p.QteReserveSur == Transaction.Priorite.ReserveSur.commande) != null)
                             vm.ReserveEnCommande = true;
@@ -321,7 +321,7 @@ namespace RENSATIX
             chkDocRemisPoseur.Checked = liv.DocRemis;
             chkDocRemisPoseur.CheckedChanged += chkDocRemisPoseur_CheckedChanged;
 
-            if (typeLivraisonEnCours == Livraisons.TypeLivraison.cueillette
+            if (typeLivraisonEnCours == Livraisons.TypeLivraison.cueilletteUlterieur
                 || typeLivraisonEnCours == Livraisons.TypeLivraison.annule
                 || typeLivraisonEnCours == Livraisons.TypeLivraison.remisParVous
                 || typeLivraisonEnCours == Livraisons.TypeLivraison.remisParEntrepot
@@ -557,7 +557,7 @@ namespace RENSATIX
         {
             // Save is enabled only while adding or when a slip is loaded. Otherwise the change is
             // ignored.
-            if (action == Action.AJOUTER || idLivraison > 0)
+            if (action == Action.creation || idLivraison > 0)
                 qitmEnregistrer.Enabled = true;
 
             else

@@ -39,7 +39,7 @@ namespace RENSATIX
                     // The credit dialog is skipped entirely when the settings turn verification
                     // off. It is also skipped when the client's credit entry is not in the cached
                     // list, or when the credit type is unlimited.
-                    if (parametres.VerificationDuCredit != Comptabilite.Credit.VerificationCredit.pasDeVerification)
+                    if (parametres.VerificationDuCredit != Entites.Parametre.VerificationCredit.nouveauBV)
                     {
                         Comptabilite.Client cliPreleve = Entites.Singleton.GetInstance.GetDatabase2.GetClient.GetClientParId(commande, trans.IdClient);
                         int idAutorisePar = 0;

@@ -146,7 +146,7 @@ namespace RENSATIX
                         if (c == null || c.AucuneIncidenceEnInv != AucuneIncidenceInv.installation)
                             continue;
 
-                        Entites.CommandePoseur.Installations ins = new Entites.CommandePoseur.Installations(d.IdLigneTransaction);
+                        Entites.CommandePoseur.Installations ins = new Entites.CommandePoseur.Installations(d.IdLigneTransaction, null);
                         ins.Code = produit.numero;
                         ins.Description = d.Description;
                         ins.Ligne = d.Ligne.ToString();
@@ -272,7 +272,7 @@ namespace RENSATIX
                         if (c == null || c.AucuneIncidenceEnInv != AucuneIncidenceInv.installation)
                             continue;
 
-                        Entites.CommandePoseur.Installations ins = new Entites.CommandePoseur.Installations(d.IdLigneTransaction);
+                        Entites.CommandePoseur.Installations ins = new Entites.CommandePoseur.Installations(d.IdLigneTransaction, null);
                         ins.Code = produit.numero;
                         ins.Description = d.Description;
                         ins.Ligne = d.Ligne.ToString();
@@ -339,7 +339,7 @@ namespace RENSATIX
 
             lblTypeLivraison.Text = "Type : " + TypeLivraisonToString(typeLivraisonEnCours) + " (" + Methodes.ToLowerFirstLetterCapitalize(succursale.nom) + ")";
             // Save is enabled only when editing or when the delivery already exists.
-            if (action == Action.mod || idLivraison > 0)
+            if (action == Action.modification || idLivraison > 0)
                 qitmEnregistrer.Enabled = true;
 
             UpdateFlagsLivraison();
@@ -479,7 +479,7 @@ namespace RENSATIX
                 case "ColSupprimer":
                     // The delete icon is shown on header rows only, and only when a delivery
                     // number is shown or when editing from the delivery list.
-                    if ((!string.IsNullOrWhiteSpace(txtNumero.Text) || (appelePar == AppelePar.listeLivraison && action == Action.mod)) && l.TypeDeLigne == TypeLigne.entete)
+                    if ((!string.IsNullOrWhiteSpace(txtNumero.Text) || (appelePar == AppelePar.listeLivraison && action == Action.modification)) && l.TypeDeLigne == TypeLigne.entete)
                         e.Value = Resources.supprimer;
                     break;
                 default:

@@ -345,7 +345,7 @@ namespace RENSATIX
                                 // The location rows are deleted after the shipped total is saved,
                                 // so the transaction line never keeps quantities that point at
                                 // deleted rows.
-                                Entites.LivraisonsLocalisation.DeleteLivLoc(cmd, idLivraison, dtlTransac.IdLigneTransaction);
+                                Entites.LivraisonsLocalisation.DeleteLivLoc(cmd, idLivraison, dtlTransac.IdLigneTransaction, 0);
 
                                 // A history entry records the removal, with the quantity that was
                                 // on the slip, for the transaction's branch.
@@ -624,7 +624,7 @@ namespace RENSATIX
 
                     // For the handed-over type and NA, the shipped and prepared checks are
                     // skipped, so their lines can move even after partial handling.
-                    if (typeLivraisonEnCours != Entites.Livraisons.TypeLivraison.remisParVous && typeLivraisonEnCours != Entites.Livraisons.TypeLivraison.NA)
+                    if (typeLivraisonEnCours != Entites.Livraisons.TypeLivraison.remisParVous && typeLivraisonEnCours != Entites.Livraisons.TypeLivraison.desactiver)
                     {
                         decimal dejaexp = Entites.LivraisonsLocalisation.GetTotalExpedieParIdLigneTransacEtIdLivraison(cmd, ldt.IdLigneTransaction, idLivraison);
                         if (dejaexp > 0)

@@ -284,7 +284,7 @@ namespace RENSATIX
 												valStatut = statut.Numero;
 											// In modification mode, a shipped or compiled delivery
 											// is locked, except for installation categories.
-											if ((valStatut == (int)Entites.Livraisons.Statut.expedie || valStatut == (int)Entites.Livraisons.Statut.compilee) && cat.AucuneIncidenceEnInv != Categories.AucuneIncidenceInv.installation && action == Action.modification)
+											if ((valStatut == (int)Entites.TypeEntite.Numerotation.expedie || valStatut == (int)Entites.TypeEntite.Numerotation.complete) && cat.AucuneIncidenceEnInv != Categories.AucuneIncidenceInv.installation && action == Action.modification)
                                             {
                                                 string str = "Vous ne pouvez pas modifier cette livraison puisqu'elle est déjà sorti de l'inventaire";
                                                 if (Langue.IsAnglais())
@@ -300,8 +300,8 @@ namespace RENSATIX
 
 											// A closed or compiled delivery whose line is fully
 											// shipped cannot be changed.
-											if ((livraison.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int) Entites.Livraisons.Statut.ferme).Id) ||
-												(livraison.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int) Entites.Livraisons.Statut.compilee).Id))
+											if ((livraison.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int) Entites.TypeEntite.Numerotation.prealablement_expedie).Id) ||
+												(livraison.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int) Entites.TypeEntite.Numerotation.complete).Id))
 											{
 												decimal qteLivree = Entites.LivraisonsLocalisation.GetQuantiteLivreParIdDtlTransacEtIdLivraison(cmd, liv.IdLigneTransaction, idLivraison);
 												if (qteLivree > 0)
@@ -974,8 +974,8 @@ namespace RENSATIX
 												// compiled total equals the delivered total,
 												// otherwise shipped when the shipped total equals
 												// it.
-												if (livraison.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int) Entites.Livraisons.Statut.ferme).Id ||
-												    (livraison.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int) Entites.Livraisons.Statut.facture).Id))
+												if (livraison.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int) Entites.TypeEntite.Numerotation.prealablement_expedie).Id ||
+												    (livraison.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int) Entites.TypeEntite.Numerotation.prealablement_commande).Id))
 												{
 													decimal nbQteTotalLivre = Entites.Livraisons.GetTotalLivreParLivraison(cmd, idLivraison);
 													// The shipped and compiled totals come back as
@@ -987,7 +987,7 @@ namespace RENSATIX
 													
 													if (Convert.ToDecimal(Math.Round(nbQteTotalComp, 2, MidpointRounding.AwayFromZero)) == nbQteTotalLivre)
 													{
-														Entites.TypeEntite tfermee = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int) Entites.Livraisons.Statut.compilee);
+														Entites.TypeEntite tfermee = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int) Entites.TypeEntite.Numerotation.complete);
 														// new DateTime(1, 1, 1) is DateTime.MinValue. It is
 														// passed for both date arguments.
 														Entites.Livraisons.UpdateStatutEtDate(cmd, idLivraison, tfermee.Id, livraison.IdOccurence, new DateTime(1, 1, 1), livraison.IdOccurenceLivraison, new DateTime(1, 1, 1), SuiviHoraire.Provenance.livraison, Auth.Usager.Id,
@@ -1002,7 +1002,7 @@ namespace RENSATIX
 													}
 													else if (Convert.ToDecimal(Math.Round(nbQteTotalExp, 2, MidpointRounding.AwayFromZero)) == nbQteTotalLivre)
 													{
-														Entites.TypeEntite texpedie = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int) Entites.Livraisons.Statut.expedie);
+														Entites.TypeEntite texpedie = Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int) Entites.TypeEntite.Numerotation.expedie);
 														Entites.Livraisons.UpdateStatutEtDate(cmd, idLivraison, texpedie.Id, livraison.IdOccurence, new DateTime(1, 1, 1), livraison.IdOccurenceLivraison, new DateTime(1, 1, 1),
 						                                                                      SuiviHoraire.Provenance.livraison, Auth.Usager.Id,
 							                                                                   Langue.IsAnglais(), Auth.IdSuccursale, Singleton.GetInstance.LstStatutInstallation, false, 0);
@@ -1024,8 +1024,8 @@ namespace RENSATIX
 												if ((typeLivraisonEnCours == Entites.Livraisons.TypeLivraison.remisParVous) && (lstDetails.Count > 0) && (idLivraison > 0) && livraison.IdLivraison > 0)
 												{
 													Entites.Livraisons.Information livInfo = Singleton.GetInstance.GetDatabase2.GetLivraison.GetInformationLivraison(cmd, livraison.IdLivraison);
-													if (livraison.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int) Entites.Livraisons.Statut.compilee).Id ||
-													    (livraison.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int) Entites.Livraisons.Statut.facture).Id))
+													if (livraison.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int) Entites.TypeEntite.Numerotation.complete).Id ||
+													    (livraison.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int) Entites.TypeEntite.Numerotation.prealablement_commande).Id))
 													{
 														if (livInfo == null)
 														{
@@ -1039,8 +1039,8 @@ namespace RENSATIX
 															livInfo.Update2(cmd);
 														}
 													}
-													else if (livraison.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int) Entites.Livraisons.Statut.expedie).Id ||
-													         livraison.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int) Entites.Livraisons.Statut.ferme).Id)
+													else if (livraison.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int) Entites.TypeEntite.Numerotation.expedie).Id ||
+													         livraison.Statut == Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int) Entites.TypeEntite.Numerotation.prealablement_expedie).Id)
 													{
 														if (livInfo == null)
 														{

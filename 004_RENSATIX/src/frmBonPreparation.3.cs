@@ -136,7 +136,7 @@ namespace RENSATIX
             txtCommentaire.Enabled = true;
             // qitmEnregistrer is enabled again unconditionally a few lines below, so this
             // condition has no effect on the final state.
-            if (action == Action.nouveau || idLivraison > 0) qitmEnregistrer.Enabled = true;
+            if (action == Action.creation || idLivraison > 0) qitmEnregistrer.Enabled = true;
             qitmImprimer.Enabled = true;
             qitmCourriel.Enabled = true;
             qitmBonDeTravail.Enabled = true;

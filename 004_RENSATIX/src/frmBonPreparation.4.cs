@@ -664,7 +664,7 @@ namespace RENSATIX
                         // disposition. The schedule type and material disposition below are
                         // therefore derived from these fixed values.
                         InstallationAssignation installationAssignation = new InstallationAssignation(
-                                0, transac.IdSuccursale, (int)Transaction.TypeTransactionReadable.Soumission,
+                                0, transac.IdSuccursale, (int)Transaction.TypeDeTransaction.soumission,
                                 transac.Reference.ToString(), transac.IdUsagerVendeur, Singleton.GetInstance.GetDatabase2.GetClient.GetNumeroClient(commande, transac.IdClient),
                                                     typeAssignation, InstallationAssignation.DispositionMateriel.na);
 
@@ -790,7 +790,7 @@ namespace RENSATIX
                     bool modifhoraire = true;
                     //CREATION D'UNE ASSIGNATION
                     InstallationAssignation installationAssignation = new InstallationAssignation(
-                        0, transac.IdSuccursale, (int)Transaction.TypeTransactionReadable.Soumission,
+                        0, transac.IdSuccursale, (int)Transaction.TypeDeTransaction.soumission,
                         transac.Reference.ToString(), transac.IdUsagerVendeur, Singleton.GetInstance.GetDatabase2.GetClient.GetNumeroClient(commande, transac.IdClient),
                                             typeAssignation, InstallationAssignation.DispositionMateriel.na);
                     installationAssignation.Insert(commande, Auth.IdSuccursale);
@@ -1421,7 +1421,7 @@ namespace RENSATIX
                     if (ancientype != typeLivraisonEnCours)
                     {
                         InstallationAssignation installationAssignation = new InstallationAssignation(
-                                0, transac.IdSuccursale, (int)Transaction.TypeTransactionReadable.Soumission,
+                                0, transac.IdSuccursale, (int)Transaction.TypeDeTransaction.soumission,
                                 transac.Reference.ToString(), transac.IdUsagerVendeur, Singleton.GetInstance.GetDatabase2.GetClient.GetNumeroClient(commande, transac.IdClient),
                                                     InstallationAssignation.Type.livraison, InstallationAssignation.DispositionMateriel.na);
 
@@ -1551,7 +1551,7 @@ namespace RENSATIX
                     bool modifhoraire = true;
                     //CREATION D'UNE ASSIGNATION POUR LA LIVRAISON
                     InstallationAssignation installationAssignation = new InstallationAssignation(
-                        0, transac.IdSuccursale, (int)Transaction.TypeTransactionReadable.Soumission,
+                        0, transac.IdSuccursale, (int)Transaction.TypeDeTransaction.soumission,
                         transac.Reference.ToString(), transac.IdUsagerVendeur, Singleton.GetInstance.GetDatabase2.GetClient.GetNumeroClient(commande, transac.IdClient),
                                             InstallationAssignation.Type.livraison, InstallationAssignation.DispositionMateriel.na);
                     installationAssignation.Insert(commande, Auth.IdSuccursale);

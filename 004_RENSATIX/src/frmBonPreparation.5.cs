@@ -314,7 +314,7 @@ namespace RENSATIX
 				// This branch runs when the product ignores reservations or its category does not
 				// track inventory. Allocation then goes by stock on hand instead of by
 				// reservation.
-				Priorite reserve = getDB.GetFacturation.GetSuccursaleReserve(commande, dtl.IdLigneTransaction);
+				Transaction.Detail.IgnorerReserve reserve = getDB.GetFacturation.GetSuccursaleReserve(commande, dtl.IdLigneTransaction);
 				List<LocalisationStock> lstLocStck = getDB.GetLocalisationStock.GetLstLocStockParIdStckSansEnCommande(commande, dtl.IdStock.Value, true, Singleton.GetInstance.Parametre.LocRetourBloque, false);
 				// When the line has a reserving branch, only locations of that branch or of the
 				// current branch are kept. Locations whose Localisation cannot be loaded are kept

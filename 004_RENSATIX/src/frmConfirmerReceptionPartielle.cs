@@ -225,7 +225,7 @@ namespace RENSATIX
 
                         //ON préenregistre une notification pour indiquer la réception partielle au créateur de la ligne
                         RENSATIX.Entites.Notification notif = new Entites.Notification();
-                        notif.AGroupeUsager = Entites.Notification.GroupNotification.na;
+                        notif.AGroupeUsager = Entites.Notification.GroupNotification.aucun;
                         notif.AUsager = transac.IdUsagerVendeur;
                         if(Langue.IsAnglais())
                             notif.Commentaire = "The product " + Entites.Singleton.GetInstance.GetDatabase2.GetProduit.GetNumProduitParId(commande, dtlComm.idProduit) +

@@ -210,7 +210,7 @@ namespace RENSATIX
 		private void EnvoyerNotifVendeur(DateTime dateLivraisonPrevue, int idLigneTransac, DetailCommande.Type type, int idProduit, Transaction transac, bool envoyerAuxResponsablesCommandeClient = false)
 		{
 			Notification notif = new Notification();
-			notif.AGroupeUsager = Notification.GroupNotification.confirmationReception;
+			notif.AGroupeUsager = Notification.GroupNotification.aucun;
 			if (transac != null) 
 			{
 				notif.AUsager = transac.IdUsagerVendeur;

@@ -570,7 +570,7 @@ namespace RENSATIX
                 choixEvenement.ShowDialog();
 
                 // Choosing no delivery type stops here and creates no slip.
-                if (choixEvenement.Choix == (int)Entites.Livraisons.TypeLivraison.aucun)
+                if (choixEvenement.Choix == -5)
                 {
                     if (bRefreshTable)
                         RemplirTblTotalMateriaux(true);

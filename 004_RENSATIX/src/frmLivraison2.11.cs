@@ -516,7 +516,7 @@ namespace RENSATIX
                             Entites.Horaire.DispositionMateriel disposition = Entites.Horaire.DispositionMateriel.na;
                             if (assignation.DispositionDuMateriel == Entites.InstallationAssignation.DispositionMateriel.materielSurPlace) disposition = Entites.Horaire.DispositionMateriel.materielSurPlace;
                             else if (assignation.DispositionDuMateriel == Entites.InstallationAssignation.DispositionMateriel.aRamasserParFS) disposition = Entites.Horaire.DispositionMateriel.aRamasserParFS;
-                            horaire = new Entites.Horaire(0, transac.IdClient, assignation.IdUsagerVendeur, assignation.IdSuccursale, transaction, type, disposition);
+                            horaire = new Entites.Horaire(0, transac.IdClient, assignation.IdUsagerVendeur, assignation.IdSuccursale, transaction, type, disposition, null, string.Empty, 0);
                             horaire.Insert();
                             Entites.Horaire.HoraireAssignation horaireass = new Entites.Horaire.HoraireAssignation(horaire.IdHoraire, id);
                             horaireass.Insert();
@@ -593,14 +593,14 @@ namespace RENSATIX
                         Entites.Horaire.DispositionMateriel disposition = Entites.Horaire.DispositionMateriel.na;
                         if (assignation.DispositionDuMateriel == Entites.InstallationAssignation.DispositionMateriel.materielSurPlace) disposition = Entites.Horaire.DispositionMateriel.materielSurPlace;
                         else if (assignation.DispositionDuMateriel == Entites.InstallationAssignation.DispositionMateriel.aRamasserParFS) disposition = Entites.Horaire.DispositionMateriel.aRamasserParFS;
-                        horaire = new Entites.Horaire(0, transac.IdClient, assignation.IdUsagerVendeur, assignation.IdSuccursale, transaction, type, disposition);
+                        horaire = new Entites.Horaire(0, transac.IdClient, assignation.IdUsagerVendeur, assignation.IdSuccursale, transaction, type, disposition, null, string.Empty, 0);
                         horaire.Insert();
                         Entites.Horaire.HoraireAssignation horaireass = new Entites.Horaire.HoraireAssignation(horaire.IdHoraire, assignation.Id);
                         horaireass.Insert();
                     }
                     // The new occurrence has no reserved time (Aucun), so its schedule detail is a
                     // whole-day entry. Its delivery mode comes from the service provider.
-                    Entites.InstallationOccurence occ = new Entites.InstallationOccurence(0, assignation.Id, liv.Date, Entites.InstallationTemps.Aucun, liv.Statut, Entites.Singleton.GetInstance.GetDatabase.GetLivraison.GetIdModeLivParFS(liv.IdFournService), txtCommentaire.Text.Trim());
+                    Entites.InstallationOccurence occ = new Entites.InstallationOccurence(0, assignation.Id, liv.Date, Entites.InstallationTemps.Aucun, liv.Statut, Entites.Singleton.GetInstance.GetDatabase.GetLivraison.GetIdModeLivParFS(liv.IdFournService), txtCommentaire.Text.Trim(), new DateTime(1, 1, 1), new DateTime(1, 1, 1), new DateTime(1, 1, 1), new DateTime(1, 1, 1), new DateTime(1, 1, 1), DateTime.Now, "", 0);
                     occ.IdFournService = liv.IdFournService;
                     occ.Id = occ.Ajouter(assignation.Id);
                     // Delivery occurrences are kept ordered per day, so each insert, move or
@@ -1065,7 +1065,7 @@ namespace RENSATIX
                             Entites.Horaire.DispositionMateriel disposition = Entites.Horaire.DispositionMateriel.na;
                             if (assignation.DispositionDuMateriel == Entites.InstallationAssignation.DispositionMateriel.materielSurPlace) disposition = Entites.Horaire.DispositionMateriel.materielSurPlace;
                             else if (assignation.DispositionDuMateriel == Entites.InstallationAssignation.DispositionMateriel.aRamasserParFS) disposition = Entites.Horaire.DispositionMateriel.aRamasserParFS;
-                            horaire = new Entites.Horaire(0, transac.IdClient, assignation.IdUsagerVendeur, assignation.IdSuccursale, transaction, type, disposition);
+                            horaire = new Entites.Horaire(0, transac.IdClient, assignation.IdUsagerVendeur, assignation.IdSuccursale, transaction, type, disposition, null, string.Empty, 0);
                             horaire.Insert();
                             Entites.Horaire.HoraireAssignation horaireass = new Entites.Horaire.HoraireAssignation(horaire.IdHoraire, assignationAncienne);
                             horaireass.Insert();
@@ -1145,12 +1145,12 @@ namespace RENSATIX
                         Entites.Horaire.DispositionMateriel disposition = Entites.Horaire.DispositionMateriel.na;
                         if (assignation.DispositionDuMateriel == Entites.InstallationAssignation.DispositionMateriel.materielSurPlace) disposition = Entites.Horaire.DispositionMateriel.materielSurPlace;
                         else if (assignation.DispositionDuMateriel == Entites.InstallationAssignation.DispositionMateriel.aRamasserParFS) disposition = Entites.Horaire.DispositionMateriel.aRamasserParFS;
-                        horaire = new Entites.Horaire(0, transac.IdClient, assignation.IdUsagerVendeur, assignation.IdSuccursale, transaction, type, disposition);
+                        horaire = new Entites.Horaire(0, transac.IdClient, assignation.IdUsagerVendeur, assignation.IdSuccursale, transaction, type, disposition, null, string.Empty, 0);
                         horaire.Insert();
                         Entites.Horaire.HoraireAssignation horaireass = new Entites.Horaire.HoraireAssignation(horaire.IdHoraire, assignation.Id);
                         horaireass.Insert();
                     }
-                    Entites.InstallationOccurence occ = new Entites.InstallationOccurence(0, assignation.Id, Convert.ToDateTime(lblDateLivraison2.Text), Entites.InstallationTemps.Aucun, liv.Statut, 0, txtCommentaire.Text.Trim());
+                    Entites.InstallationOccurence occ = new Entites.InstallationOccurence(0, assignation.Id, Convert.ToDateTime(lblDateLivraison2.Text), Entites.InstallationTemps.Aucun, liv.Statut, 0, txtCommentaire.Text.Trim(), new DateTime(1, 1, 1), new DateTime(1, 1, 1), new DateTime(1, 1, 1), new DateTime(1, 1, 1), new DateTime(1, 1, 1), DateTime.Now, "", 0);
                     occ.IdFournService = 0;
                     occ.Id = occ.Ajouter(assignation.Id);
                     if (assignation.TypeDAssignation == Entites.InstallationAssignation.Type.livraison) Methodes.OrdonnerOccurenceLivraison(occ.Date);

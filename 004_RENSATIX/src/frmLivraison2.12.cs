@@ -226,7 +226,7 @@ namespace RENSATIX
 
             // Precedence makes this "adding, or an existing delivery in one of the five open
             // statuses"; l may be null only in the adding case.
-            if (action == Action.ajouter || l != null && (l.Statut == iStatutNonComplet || l.Statut == iStatutNonAssigne || l.Statut == iStatutAssigne || l.Statut == iStatutAssigneAlInst || l.Statut == iStatutReportee))
+            if (action == Action.creation || l != null && (l.Statut == iStatutNonComplet || l.Statut == iStatutNonAssigne || l.Statut == iStatutAssigne || l.Statut == iStatutAssigneAlInst || l.Statut == iStatutReportee))
             {
                 switch (typeLivraisonEnCours)
                 {
@@ -366,7 +366,7 @@ namespace RENSATIX
 
         private void GenererBonTravail(Transaction transac, Entites.Livraisons liv, ref string chemin, List<VmLivraison> lstVmLiv)
         {
-            var imp_livraison = new XtraLivraison(transac, liv, bonDeTravail, lstVmLiv);
+            var imp_livraison = new XtraLivraison(transac, liv, XtraLivraison.AppelePar.bonDeTravail, lstVmLiv);
             // An unprinted slip gets a fully transparent watermark, so the watermark text does not
             // show.
             if (!liv.Imprime)

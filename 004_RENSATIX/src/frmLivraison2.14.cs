@@ -27,7 +27,7 @@ namespace RENSATIX
                 f.LstVmImporter.FindAll(imp => imp.Selectionner).ForEach(i => details.Add(Singleton.GetInstance.GetDatabase.GetFacturation.GetDetailParId(i.IdLigneTransaction)));
                 Entites.Transaction transac = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(this.idTransac);
                 Parametre parametre = new Parametre();
-                if (parametre.VerificationDuCredit != Parametre.META_VERIFICATION_CREDIT.aucune)
+                if (parametre.VerificationDuCredit != Parametre.VerificationCredit.nouveauBV)
                 {
                     var client = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(transac.IdClient);
                     int idAutorise = 0;

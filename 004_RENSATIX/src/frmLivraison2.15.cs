@@ -342,7 +342,7 @@ namespace RENSATIX
                                     dtlTransac.QteExpedie = dtlTransac.QteExpedie ?? 0;
                                     dtlTransac.UpdateExpedie();
 
-                                    LivraisonsLocalisation.DeleteLivLoc(this.idLivraison, dtlTransac.IdLigneTransaction);
+                                    LivraisonsLocalisation.DeleteLivLoc(this.idLivraison, dtlTransac.IdLigneTransaction, 0);
 
                                     // A tracking log entry records the destroyed delivery for the
                                     // transaction's branch. The removed quantity is attached only

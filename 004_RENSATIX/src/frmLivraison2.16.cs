@@ -148,7 +148,7 @@ namespace RENSATIX
                             lstDetails.Add(new VmLivraison(bv.IdBonDeTravail, -1, dtlTransac.Ligne.ToString(), bv.Produit, bv.Description,
                                                            string.Empty, bv.Quantite, bv.QteALivrer, qteTransferer, string.Empty, string.Empty, string.Empty,
                                                            new DateTime(1, 1, 1), 0, VmLivraison.TypeLigne.detail, string.Empty, 0, bv.UM,
-                                                           bv.IdDetailInstallation > 0 ? VmLivraison.Detaille.insDetaille : VmLivraison.Detaille.controleIns));
+                                                           bv.IdDetailInstallation > 0 ? VmLivraison.Detaille.installationDetaille : VmLivraison.Detaille.controleInstallation));
                         }
                         lstDetails = VmLivraison.GetLstLivraison(idLivraison);
                         RemplirTbl(false);

@@ -110,7 +110,7 @@ namespace RENSATIX
                     return;
                 }
 
-                if (action == frmAction.Insertion)
+                if (action == Action.creation)
                 {
                     // Blocked schedule days are checked only for a new slip that is not being
                     // attached to an occurrence already picked on the form. Users with the
@@ -222,7 +222,7 @@ namespace RENSATIX
                 {
                     // Slips handed over directly, or with no delivery type, start in the completed
                     // status. All other slips start as prepared.
-                    if (typeLivraisonEnCours != Livraisons.TypeLivraison.remisParVous && typeLivraisonEnCours != Livraisons.TypeLivraison.aucun)
+                    if (typeLivraisonEnCours != Livraisons.TypeLivraison.remisParVous && typeLivraisonEnCours != Livraisons.TypeLivraison.desactiver)
                         livraison = new Livraisons(0, idTransac, Livraisons.GetProchainNumLivraison(idTransac), Singleton.GetInstance.GetDatabase.GetTypeEntite.GetIdInstallationBLPrepare(), typeLivraisonEnCours);
                     else
                         livraison = new Livraisons(0, idTransac, Livraisons.GetProchainNumLivraison(idTransac), Singleton.GetInstance.GetDatabase.GetTypeEntite.GetIdInstallationComplete(), typeLivraisonEnCours);
@@ -294,7 +294,7 @@ namespace RENSATIX
                         int statutEasyPost = 0;
                         decimal? valeurDeclare = null;
 
-                        Livraisons.EasyPost easyPost = new Livraisons.EasyPost(idLivraison, longueur, hauteur, largeur, doubleEmballage, assurance, statutEasyPost, null, valeurDeclare, null, null);
+                        Livraisons.EasyPost easyPost = new Livraisons.EasyPost(idLivraison, longueur, hauteur, largeur, doubleEmballage, assurance, statutEasyPost, null, valeurDeclare, null, null, null);
                         easyPost.Insert();
                     }
 
@@ -436,7 +436,7 @@ namespace RENSATIX
                             // 0. The shipped total on the sale line then becomes 5.
                             if (cat == null || (cat.ModeDeReservation == Categories.ModeReservation.nonApplicable && cat.AucuneIncidenceEnInv != Categories.AucuneIncidenceInv.serviceCommandee))
                             {
-                                LivraisonsLocalisation livraisonsLocalisation = new LivraisonsLocalisation(idLivraison, dtlTransac.IdLigneTransaction);
+                                LivraisonsLocalisation livraisonsLocalisation = new LivraisonsLocalisation(idLivraison, dtlTransac.IdLigneTransaction, 0);
                                 livraisonsLocalisation.DetailCoupe = dtlTransac.Note;
                                 livraisonsLocalisation.Pieces = dtlTransac.Piece;
                                 livraisonsLocalisation.QteLivree = (dtlTransac.QteVendue ?? 0) - (dtlTransac.QteExpedie ?? 0);

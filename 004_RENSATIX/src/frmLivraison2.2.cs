@@ -412,7 +412,7 @@ namespace RENSATIX
         {
             // The on-order locations of the receiving branch are left out. IdStock and the branch
             // are used as given.
-            List<Entites.LocalisationStock> listLocStock = Entites.LocalisationStock.GetLstLocalisationStockParIdStckEtSuccursaleSansEnCommande(idStck, idSucc);
+            List<Entites.LocalisationStock> listLocStock = Entites.LocalisationStock.GetLstLocalisationStockParIdStckEtSuccursaleSansEnCommande(idStck, idSucc, true);
             List<Entites.Localisation> lst = new List<Entites.Localisation>();
 
             foreach (Entites.LocalisationStock locStock in listLocStock)

@@ -298,7 +298,7 @@ namespace RENSATIX
                         Categories.AucuneIncidenceInv.installation)
                         continue;
 
-                    var d = new Installations(detail.IdLigneTransaction)
+                    var d = new Installations(detail.IdLigneTransaction, null)
                     {
                         Code = produit.numero,
                         Description = detail.Description,
@@ -346,7 +346,7 @@ namespace RENSATIX
             }
             else
             {
-                var lstFs = Singleton.GetInstance.GetDatabase.GetLivraison.GetLstFournisseursParLivraison(idLivraison, FournisseurService.Type.defaut);
+                var lstFs = Singleton.GetInstance.GetDatabase.GetLivraison.GetLstFournisseursParLivraison(idLivraison, Livraisons.FournisseurService.Type.defaut);
                 // The provider is preselected only when exactly one default provider is attached
                 // to the delivery. With none or several, 0 is passed and the user chooses.
                 var frm = new frmCommandePoseur2(idTransac, 0, detailsInstallations, lstFs.Count == 1 ? lstFs[0].IdFournisseur : 0, frmCommandePoseurInstallation.Importer.selonLivraison);
@@ -400,7 +400,7 @@ namespace RENSATIX
                         Categories.AucuneIncidenceInv.installation)
                         continue;
 
-                    var d = new Installations(detail.IdLigneTransaction)
+                    var d = new Installations(detail.IdLigneTransaction, null)
                     {
                         Code = produit.numero,
                         Description = detail.Description,
@@ -444,7 +444,7 @@ namespace RENSATIX
 
             // With no default provider on the delivery there is nobody to send to, so nothing is
             // generated.
-            var lstfs = Singleton.GetInstance.GetDatabase.GetLivraison.GetLstFournisseursParLivraison(idLivraison, FournisseurService.Type.defaut);
+            var lstfs = Singleton.GetInstance.GetDatabase.GetLivraison.GetLstFournisseursParLivraison(idLivraison, Livraisons.FournisseurService.Type.defaut);
             if (lstfs.Count <= 0)
             {
                 var message = Langue.IsAnglais()

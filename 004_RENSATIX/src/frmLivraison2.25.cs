@@ -108,7 +108,7 @@ namespace RENSATIX
             if (dgvDetail.SelectedRows.Count <= 0) return;
 
             VmLivraison vm = lstDetails[dgvDetail.SelectedRows[0].Index];
-            if (vm.TypeDeLigne != VmLivraison.VmLivraisonTypeDeLigne.Ligne) return;
+            if (vm.TypeDeLigne != VmLivraison.TypeLigne.entete) return;
             Transaction.Detail d = Singleton.GetInstance.GetDatabase.GetFacturation.GetDetailParId(vm.IdLigneTransaction);
             Transaction trc = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(d.IdTransaction);
 
@@ -278,7 +278,7 @@ namespace RENSATIX
                         // pickup-at-supplier test inside it can never be true because that type is
                         // not in the outer list; annulled slips fall to the last inner branch and
                         // get the installation labels.
-                        if ((typeLivraisonEnCours == Entites.Livraisons.TypeLivraison.aucune ||
+                        if ((typeLivraisonEnCours == Entites.Livraisons.TypeLivraison.desactiver ||
                             typeLivraisonEnCours == Entites.Livraisons.TypeLivraison.annule ||
                             typeLivraisonEnCours == Entites.Livraisons.TypeLivraison.remisParVous ||
                              typeLivraisonEnCours == Entites.Livraisons.TypeLivraison.remisParEntrepot ||

@@ -6,7 +6,7 @@ namespace RENSATIX
         /// Which entry point opened the screen: a delivery or one of three transfers.
         /// </summary>
         public enum AppelePar
-        {livraison, transfertBv, transfertDirect, transfertLoc}
+        {livraison, transfertBv, transfertDirect, transfertLoc, detailTransaction, reservation}
 
         /// <summary>
         /// Whether the screen creates a new document or modifies one.

@@ -19,7 +19,7 @@ namespace RENSATIX
 
             if (produit.IgnorerReserve == false)
             {
-                var priorite = Entites.Singleton.GetInstance.GetDatabase.GetPriorite.GetPrioriteGroupe(dtl.IdLigneTransaction);
+                var priorite = Entites.Singleton.GetInstance.GetDatabase.GetPriorite.GetPrioriteGroupe(dtl.IdLigneTransaction, null);
 
                 // Reserved quantities are totalled per kind: one total for stock on hand, one for
                 // stock on order.
@@ -127,7 +127,7 @@ namespace RENSATIX
                             // unplaced.
                             if (QteReserveInventaire > 0)
                             {
-                                var lstLocStck = Entites.LocalisationStock.GetLstLocalisationStockParIdStckEtSuccursaleSansEnCommande(dtl.IdStock.Value, prio.IdSuccursale);
+                                var lstLocStck = Entites.LocalisationStock.GetLstLocalisationStockParIdStckEtSuccursaleSansEnCommande(dtl.IdStock.Value, prio.IdSuccursale, true);
 
                                 if (lstLocStck.Count == 1)
                                 {

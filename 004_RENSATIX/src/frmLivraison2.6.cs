@@ -26,7 +26,7 @@ namespace RENSATIX
 
             // This is the location selected in the combo. Its IdSuccursale is used for every stock
             // save below.
-            var obj = Entites.Singleton.GetInstance.GetDatabase2.GetLocalisation.GetLocalisation(commande, __IdLoc: (int)this.cmbLocalisation.SelectedValue);
+            var obj = Entites.Singleton.GetInstance.GetDatabase2.GetLocalisation.GetLocalisation(commande, (int)this.cmbLocalisation.SelectedValue);
 
             bool isNew = true;
 
@@ -58,7 +58,7 @@ namespace RENSATIX
 
             var produit = Entites.Singleton.GetInstance.GetDatabase2.GetProduit.GetProduitParId(commande, dtlTransac.IdProduit.Value);
 
-            Entites.Livraisons livAct = Entites.Singleton.GetInstance.GetDatabase2.GetLivraison.GetLivraisonParId(commande, __IdLivraison: idLivraison);
+            Entites.Livraisons livAct = Entites.Singleton.GetInstance.GetDatabase2.GetLivraison.GetLivraisonParId(commande, idLivraison);
 
             Entites.LivraisonsLocalisation livLoc = Entites.Singleton.GetInstance.GetDatabase2.GetLivraison.GetLivraisonLoc(commande, idLivraison, dtlTransac.IdLigneTransaction, idLocStck);
 
@@ -134,9 +134,9 @@ namespace RENSATIX
                     else
                     {
                         livLoc = new Entites.LivraisonsLocalisation(
-                            _IdLivraison: idLivraison,
-                            _IdLigneTransaction: dtlTransac.IdLigneTransaction,
-                            _IdLocalisationStock: locStck.Id);
+                            idLivraison,
+                            dtlTransac.IdLigneTransaction,
+                            locStck.Id);
                         livLoc.QteLivree = qte;
 
                         if (vmDetail != null)
@@ -190,9 +190,9 @@ namespace RENSATIX
             else
             {
                 livLoc = new Entites.LivraisonsLocalisation(
-                    _IdLivraison: idLivraison,
-                    _IdLigneTransaction: dtlTransac.IdLigneTransaction,
-                    _IdLocalisationStock: locStck.Id);
+                    idLivraison,
+                    dtlTransac.IdLigneTransaction,
+                    locStck.Id);
                 livLoc.QteLivree = qte;
                 if (vmDetail != null)
                 {
@@ -270,10 +270,10 @@ namespace RENSATIX
                 if (tmpTraite == null)
                 {
                     tmpTraite = new Entites.LivraisonsLocalisation.Traite(
-                        _IdLivraison: livAct.IdLivraison,
-                        _IdLigneTransaction: dtlTransac.IdLigneTransaction,
-                        _IdSuccursale: idSuccursale,
-                        _QteReelleDemandee: 0);
+                        livAct.IdLivraison,
+                        dtlTransac.IdLigneTransaction,
+                        idSuccursale,
+                        0);
 
                     tmpTraite.QteReelleExpedie = qte;
                     tmpTraite.QteReellePrepare = qte;
@@ -284,37 +284,37 @@ namespace RENSATIX
                     // Writes one tracking entry per quantity that was set: prepared, shipped and
                     // completed.
                     var suiviTraite = new Entites.LivraisonsLocalisation.Traite.SuiviTraite(
-                        _Id: 0,
-                        _IdLivraison: livAct.IdLivraison,
-                        _IdLigneTransaction: dtlTransac.IdLigneTransaction,
-                        _IdSuccursale: idSuccursale,
-                        _IdUsager: Auth.Usager.Id,
-                        _Date: DateTime.Now,
-                        _ActionPosee: Entites.LivraisonsLocalisation.Traite.SuiviTraite.ActionPosee.QtePrepareeModifie,
-                        _commentaire: Methodes.DecimalToString(qte));
+                        0,
+                        livAct.IdLivraison,
+                        dtlTransac.IdLigneTransaction,
+                        idSuccursale,
+                        Auth.Usager.Id,
+                        DateTime.Now,
+                        Entites.LivraisonsLocalisation.Traite.SuiviTraite.ActionPosee.QtePrepareeModifie,
+                        Methodes.DecimalToString(qte));
                     suiviTraite.Insert2(commande);
 
 
                     suiviTraite = new Entites.LivraisonsLocalisation.Traite.SuiviTraite(
-                        _Id: 0,
-                        _IdLivraison: livAct.IdLivraison,
-                        _IdLigneTransaction: dtlTransac.IdLigneTransaction,
-                        _IdSuccursale: idSuccursale,
-                        _IdUsager: Auth.Usager.Id,
-                        _Date: DateTime.Now,
-                        _ActionPosee: Entites.LivraisonsLocalisation.Traite.SuiviTraite.ActionPosee.QteExpedieModifie,
-                        _commentaire: Methodes.DecimalToString(qte));
+                        0,
+                        livAct.IdLivraison,
+                        dtlTransac.IdLigneTransaction,
+                        idSuccursale,
+                        Auth.Usager.Id,
+                        DateTime.Now,
+                        Entites.LivraisonsLocalisation.Traite.SuiviTraite.ActionPosee.QteExpedieModifie,
+                        Methodes.DecimalToString(qte));
                     suiviTraite.Insert2(commande);
 
                     suiviTraite = new Entites.LivraisonsLocalisation.Traite.SuiviTraite(
-                         _Id: 0,
-                         _IdLivraison: livAct.IdLivraison,
-                         _IdLigneTransaction: dtlTransac.IdLigneTransaction,
-                         _IdSuccursale: idSuccursale,
-                         _IdUsager: Auth.Usager.Id,
-                         _Date: DateTime.Now,
-                         _ActionPosee: Entites.LivraisonsLocalisation.Traite.SuiviTraite.ActionPosee.QteCompleteModifie,
-                         _commentaire: Methodes.DecimalToString(qte));
+                         0,
+                         livAct.IdLivraison,
+                         dtlTransac.IdLigneTransaction,
+                         idSuccursale,
+                         Auth.Usager.Id,
+                         DateTime.Now,
+                         Entites.LivraisonsLocalisation.Traite.SuiviTraite.ActionPosee.QteCompleteModifie,
+                         Methodes.DecimalToString(qte));
                     suiviTraite.Insert2(commande);
                 }
                 else
@@ -339,42 +339,42 @@ namespace RENSATIX
                     if (qteTmpDiff3 != 0)
                     {
                         Entites.LivraisonsLocalisation.Traite.SuiviTraite suiviTraite = new Entites.LivraisonsLocalisation.Traite.SuiviTraite(
-                            _Id: 0,
-                            _IdLivraison: livAct.IdLivraison,
-                            _IdLigneTransaction: dtlTransac.IdLigneTransaction,
-                            _IdSuccursale: idSuccursale,
-                            _IdUsager: Auth.Usager.Id,
-                            _Date: DateTime.Now,
-                            _ActionPosee: Entites.LivraisonsLocalisation.Traite.SuiviTraite.ActionPosee.QtePrepareeModifie,
-                            _commentaire: Methodes.DecimalToString(qteTmpDiff3));
+                            0,
+                            livAct.IdLivraison,
+                            dtlTransac.IdLigneTransaction,
+                            idSuccursale,
+                            Auth.Usager.Id,
+                            DateTime.Now,
+                            Entites.LivraisonsLocalisation.Traite.SuiviTraite.ActionPosee.QtePrepareeModifie,
+                            Methodes.DecimalToString(qteTmpDiff3));
                         suiviTraite.Insert2(commande);
                     }
 
                     if (qteTmpDiff != 0)
                     {
                         Entites.LivraisonsLocalisation.Traite.SuiviTraite suiviTraite = new Entites.LivraisonsLocalisation.Traite.SuiviTraite(
-                            _Id: 0,
-                            _IdLivraison: livAct.IdLivraison,
-                            _IdLigneTransaction: dtlTransac.IdLigneTransaction,
-                            _IdSuccursale: idSuccursale,
-                            _IdUsager: Auth.Usager.Id,
-                            _Date: DateTime.Now,
-                            _ActionPosee: Entites.LivraisonsLocalisation.Traite.SuiviTraite.ActionPosee.QteExpedieModifie,
-                            _commentaire: Methodes.DecimalToString(qteTmpDiff));
+                            0,
+                            livAct.IdLivraison,
+                            dtlTransac.IdLigneTransaction,
+                            idSuccursale,
+                            Auth.Usager.Id,
+                            DateTime.Now,
+                            Entites.LivraisonsLocalisation.Traite.SuiviTraite.ActionPosee.QteExpedieModifie,
+                            Methodes.DecimalToString(qteTmpDiff));
                         suiviTraite.Insert2(commande);
                     }
 
                     if (qteTmpDiff2 != 0)
                     {
                         Entites.LivraisonsLocalisation.Traite.SuiviTraite suiviTraite = new Entites.LivraisonsLocalisation.Traite.SuiviTraite(
-                            _Id: 0,
-                            _IdLivraison: livAct.IdLivraison,
-                            _IdLigneTransaction: dtlTransac.IdLigneTransaction,
-                            _IdSuccursale: idSuccursale,
-                            _IdUsager: Auth.Usager.Id,
-                            _Date: DateTime.Now,
-                            _ActionPosee: Entites.LivraisonsLocalisation.Traite.SuiviTraite.ActionPosee.QteCompleteModifie,
-                            _commentaire: Methodes.DecimalToString(qteTmpDiff2));
+                            0,
+                            livAct.IdLivraison,
+                            dtlTransac.IdLigneTransaction,
+                            idSuccursale,
+                            Auth.Usager.Id,
+                            DateTime.Now,
+                            Entites.LivraisonsLocalisation.Traite.SuiviTraite.ActionPosee.QteCompleteModifie,
+                            Methodes.DecimalToString(qteTmpDiff2));
                         suiviTraite.Insert2(commande);
                     }
                 }
@@ -384,7 +384,7 @@ namespace RENSATIX
                     // Any distributor status or shipping date on the line is cleared once the line
                     // is shipped this way.
                     if (dtlTransac.StatutDeLaCommande.HasValue || dtlTransac.DateExpedition.HasValue)
-                        RENSATIX.Entites.Transaction.Detail.ResetStatutEtDateExpedition(commande, __IdLigneTransaction: dtlTransac.IdLigneTransaction);
+                        RENSATIX.Entites.Transaction.Detail.ResetStatutEtDateExpedition(commande, dtlTransac.IdLigneTransaction);
                 }
 
                 var tmpTransaction = Singleton.GetInstance.GetDatabase2.GetFacturation.GetTransactionParId(commande, idTransac);
@@ -447,7 +447,7 @@ namespace RENSATIX
                     vmDetail.IdLocStock = locStck.Id;
                     vmDetail.QteExp = Convert.ToDecimal(qte);
                     vmDetail.QteALiv = 0;
-                    vmDetail.Localisation = Entites.Localisation.GetLocalisationNomParId2(commande, __IdLocalisation: locStck.idLocalisation);
+                    vmDetail.Localisation = Entites.Localisation.GetLocalisationNomParId2(commande, locStck.idLocalisation);
                     vmDetail.Notes = livLoc.DetailCoupe;
                     vmDetail.Pieces = livLoc.Pieces;
                 }

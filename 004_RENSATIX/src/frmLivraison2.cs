@@ -542,7 +542,7 @@ namespace RENSATIX
                     // A product line draws a thicker divider under the row before it, which
                     // visually separates product groups. The first row has no row above it, so it
                     // is skipped.
-                    if (lstDetails[i].TypeDeLigne == VmLivraison.TypeLigne.produit && i > 0)
+                    if (lstDetails[i].TypeDeLigne == VmLivraison.TypeLigne.entete && i > 0)
                         dgvDetail.Rows[i - 1].DividerHeight = 3;
 
                     // Header lines that belong to the same set (IdTransactionEnsemble) are

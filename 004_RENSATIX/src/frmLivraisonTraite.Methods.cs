@@ -283,7 +283,7 @@ namespace RENSATIX
                         {
                             Notification n = new Notification();
                             n.AUsager = transaction.IdUsagerVendeur;
-                            n.AGroupeUsager = Notification.GroupNotification.na;
+                            n.AGroupeUsager = Notification.GroupNotification.aucun;
                             Produit produit = null;
                             if (ligneTransac.IdProduit.HasValue) produit = Singleton.GetInstance.GetDatabase2.GetProduit.GetProduitParId(commande, ligneTransac.IdProduit.Value);
                             string mesure = string.Empty;
@@ -311,7 +311,7 @@ namespace RENSATIX
                                 if (pCross.NotifierVendeurFacturation)
                                 {
                                     n.AUsager = transaction.IdUsagerVendeur;
-                                    n.AGroupeUsager = Notification.GroupNotification.na;
+                                    n.AGroupeUsager = Notification.GroupNotification.aucun;
                                     n.Insert2(commande);
                                 }
                             }
@@ -375,7 +375,7 @@ namespace RENSATIX
                         {
                             Notification n = new Notification();
                             n.AUsager = transaction.IdUsagerVendeur;
-                            n.AGroupeUsager = Notification.GroupNotification.na;
+                            n.AGroupeUsager = Notification.GroupNotification.aucun;
                             Produit produit = null;
                             if (ligneTransac.IdProduit.HasValue) produit = Singleton.GetInstance.GetDatabase2.GetProduit.GetProduitParId(commande, ligneTransac.IdProduit.Value);
                             string mesure = string.Empty;
@@ -399,7 +399,7 @@ namespace RENSATIX
                                 if (pCross.NotifierVendeurFacturation)
                                 {
                                     n.AUsager = transaction.IdUsagerVendeur;
-                                    n.AGroupeUsager = Notification.GroupNotification.na;
+                                    n.AGroupeUsager = Notification.GroupNotification.aucun;
                                     n.Insert2(commande);
                                 }
                             }

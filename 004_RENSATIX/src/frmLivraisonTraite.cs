@@ -113,7 +113,7 @@ namespace RENSATIX
                 // quantity equal to the quantity to prepare. This happens before the
                 // completed-line filter, which only applies to delivery types, so the two never
                 // overlap.
-                if ((livraison.TypeDeLivraison == Entites.Livraisons.TypeLivraison.factureDirecte || livraison.TypeDeLivraison == Entites.Livraisons.TypeLivraison.remisParEntrepot || livraison.TypeDeLivraison == Entites.Livraisons.TypeLivraison.RIEN) && livraison.Statut == Entites.Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == 2).Id)
+                if ((livraison.TypeDeLivraison == Entites.Livraisons.TypeLivraison.factureDirecte || livraison.TypeDeLivraison == Entites.Livraisons.TypeLivraison.remisParEntrepot || livraison.TypeDeLivraison == Entites.Livraisons.TypeLivraison.desactiver) && livraison.Statut == Entites.Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == 2).Id)
                 {
                     lstLigneTransaction.ForEach(l =>
                     {

@@ -106,7 +106,7 @@ namespace RENSATIX
 
             // Refund rows come from two sources that share one grid. Rows from this source carry a
             // refund id and a settlement id of 0.
-            if (param.GestionDeLaComptabilite != Entites.Parametre.GestionComptabilite.nullepart)
+            if (param.GestionDeLaComptabilite != Entites.Parametre.GestionComptabilite.aucune)
             {
                 foreach (Entites.Echantillons.Paiement data in Entites.Echantillons.Paiement.GetLstRemboursement(idEchantillon))
                 {
@@ -458,7 +458,7 @@ namespace RENSATIX
                     if (reglement != null && montant != 0)
                     {
                         // The refund row is skipped only when accounting is handled nowhere.
-                        if (param.GestionDeLaComptabilite != Entites.Parametre.GestionComptabilite.nullepart)
+                        if (param.GestionDeLaComptabilite != Entites.Parametre.GestionComptabilite.aucune)
                         {
                             Entites.Echantillons.Paiement data2 = new Entites.Echantillons.Paiement(0, data.IdEchantillon, DateTime.Now, idMode, montant, Auth.Usager.Id, false, string.Empty,
                                 Convert.ToInt32(cmbSuccursale.SelectedValue), 0, 0, false, false, null, null);

@@ -87,7 +87,7 @@ namespace RENSATIX {
                         return (false);
                     }
                 }
-                else if (ColName == ColFacturer.Name && dtl.StatutEnCours != null && dtl.StatutEnCours.Count(s => s != Transaction.Detail.Statut.aucune) > 0)
+                else if (ColName == ColFacturer.Name && dtl.StatutEnCours != null && dtl.StatutEnCours.Count(s => s != Transaction.Detail.Statut.aucun) > 0)
                 {
                     return (false);
                 }

@@ -365,7 +365,7 @@ namespace RENSATIX
                                 Activite actins = Entites.Singleton.GetInstance.GetDatabase.GetClient.ActiviteTransactionIsNullParIdClient(transactionEnCours.IdClient);
                                 if (actins != null)
                                 {
-                                    Note lastnote = Entites.Singleton.GetInstance.GetDatabase.GetClient.GetLastNoteParIdActivite(actins.IdActivite, true);
+                                    Note lastnote = Entites.Singleton.GetInstance.GetDatabase.GetClient.GetLastNoteParIdActivite(actins.IdActivite, pooling: true);
                                     actins.IdUsager = transactionEnCours.IdUsagerVendeur;
                                     actins.Statut = Activite.Status.complete;
                                     actins.TypeAct = Activite.TypeActivite.transaction;
@@ -649,7 +649,7 @@ namespace RENSATIX
                             Activite actins = Entites.Singleton.GetInstance.GetDatabase.GetClient.ActiviteTransactionIsNullParIdClient(transactionEnCours.IdClient);
                             if (actins != null)
                             {
-                                Note lastnote = Entites.Singleton.GetInstance.GetDatabase.GetClient.GetLastNoteParIdActivite(actins.IdActivite, true);
+                                Note lastnote = Entites.Singleton.GetInstance.GetDatabase.GetClient.GetLastNoteParIdActivite(actins.IdActivite, pooling: true);
                                 actins.IdUsager = transactionEnCours.IdUsagerVendeur;
                                 actins.Statut = Activite.Status.complete;
                                 actins.TypeAct = Activite.TypeActivite.transaction;
@@ -1074,7 +1074,7 @@ namespace RENSATIX
                                 detail.QteVendue = Math.Round(ligne.quantity * prod_regroupement.ContenantTotal, 4, MidpointRounding.AwayFromZero);
                             }
 
-                            if(prod_regroupement != null && prod_regroupement.TypeUniteMesure != Mesure.typeMesure.aucun)
+                            if(prod_regroupement != null && prod_regroupement.TypeUniteMesure != Mesure.TypeUniteMesure.na)
                             {
                                 Entites.Mesure mesure = Entites.Singleton.GetInstance.LstMesures.Find(m => m.TypeMesure == prod_regroupement.TypeUniteMesure);
                                 if(mesure == null && !string.IsNullOrWhiteSpace(prod_regroupement.CodeMesure))
@@ -1400,13 +1400,13 @@ namespace RENSATIX
                             // entry. Otherwise it is posted to the GL account of the payment mode.
                             if (logistiqueMaison)
                             {
-                                MethodesComptabilite.GenererInscriptionPaiementClientPourEcommRegroupement(paiement);
+                                MethodesComptabilite.GenererInscriptionPaiementClientPourEcommRegroupement(paiement, paiement.ExchangeRate);
                             }
                             else
                             {
                                 Recevable.ModePaiement modepaie = Entites.Singleton.GetInstance.GetDatabase.GetRecevable.GetModePaiementParIdMPEtIdRec(paiement.IdModePaiement, paiement.IdRecevable);
                                 CompteGL comptegl = Entites.Singleton.GetInstance.GetDatabase.GetCompteGL.GetCompteParId(modepaie.IdCompteGL);
-                                MethodesComptabilite.GenererInscriptionPaiementClient(paiement, comptabilite, comptegl);
+                                MethodesComptabilite.GenererInscriptionPaiementClient(paiement, comptabilite, comptegl, paiement.ExchangeRate);
                             }
 
                             Entites.SuiviTransaction.Entete suiviTransaction2 = new Entites.SuiviTransaction.Entete(DateTime.Now, transactionEnCours.IdTransaction, Auth.Usager.Id, Entites.SuiviTransaction.ActionPosee.paiementEffectue, Auth.IdSuccursale);

@@ -68,7 +68,7 @@ namespace RENSATIX
                 {
                     // Only serial-tracked categories go through the cost-management setting. Every
                     // other category takes the stock purchase cost.
-                    if (produit.Categorie != null && produit.Categorie.ModeDeReservation == Interfaces.Entites.Categorie.ModeReservation.serie)
+                    if (produit.Categorie != null && produit.Categorie.ModeDeReservation == Interfaces.Entites.Categorie.ModeReservation.reserveQteDisponible)
                     {
                         if (transactionEnCours.TypeTransaction == Transaction.TypeDeTransaction.soumission)
                             cout = Convert.ToDecimal(produit.Stock.CoutAchat);

@@ -50,9 +50,9 @@ namespace RENSATIX
                         // negative and a product with no inventory impact cannot be positive; such
                         // lines are forced to 0. The bundle adjustment product is exempt so it can
                         // balance the bundle total.
-                        if (categorie != null && categorie.AucuneIncidenceEnInv != AucuneIncidenceEnInv.AucuneIncidence && detail.Quantite < 0 && detail.IdProduit != parametre.IdProduitAjustementEnsembleProduit)
+                        if (categorie != null && categorie.AucuneIncidenceEnInv != Categories.AucuneIncidenceInv.escompte && detail.Quantite < 0 && detail.IdProduit != parametre.IdProduitAjustementEnsembleProduit)
                             detail.Quantite = 0;
-                        else if (categorie != null && categorie.AucuneIncidenceEnInv == AucuneIncidenceEnInv.AucuneIncidence && detail.Quantite > 0 && detail.IdProduit != parametre.IdProduitAjustementEnsembleProduit)
+                        else if (categorie != null && categorie.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.escompte && detail.Quantite > 0 && detail.IdProduit != parametre.IdProduitAjustementEnsembleProduit)
                             detail.Quantite = 0;
                     }
 
@@ -126,7 +126,7 @@ namespace RENSATIX
                         // needs authorization for the whole bundle.
                         if (quantite < 0)
                         {
-                            if (categorie != null && categorie.AucuneIncidenceEnInv != AucuneIncidenceEnInv.AucuneIncidence)
+                            if (categorie != null && categorie.AucuneIncidenceEnInv != Categories.AucuneIncidenceInv.escompte)
                             {
                                 valide = false;
                             }

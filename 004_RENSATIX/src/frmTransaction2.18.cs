@@ -183,7 +183,7 @@ namespace RENSATIX
         private void ReserverAutreSuccursale(Entites.Categories categorie, decimal qte, Entites.GetDatabase.StructInventaire inv, RENSATIX.Entites.Stock stck)
         {
             if (categorie.ModeDeReservation == Entites.Categories.ModeReservation.reserveQteDisponible &&
-                    Singleton.GetInstance.LstSuccursales.Count(s => (s.Rayonnement == null || s.Rayonnement == Succursale.RayonnementSucursale.vente) && s.Actif) > 1 &&
+                    Singleton.GetInstance.LstSuccursales.Count(s => s.statut && !s.EstEntrepot) > 1 &&
                 (qte > inv.disponible && Convert.ToInt32(cmbSuccursaleSelectionnee.SelectedValue) > 0))
             {
                 int idSucc = transactionEnCours.IdSuccursale;
@@ -194,14 +194,14 @@ namespace RENSATIX
                 List<Entites.Succursale.EntrepotDesservi> lstEntrepotDesservi = Singleton.GetInstance.GetDatabase.GetSuccursale.GetLstEntrepotDesservi(idSucc, true);
                 decimal totalEntrepotDesserviDispo = 0;
                 Dictionary<int, Entites.GetDatabase.StructInventaire> dicSuccDispo = new Dictionary<int, Entites.GetDatabase.StructInventaire>();
-                foreach (var succ in Singleton.GetInstance.LstSuccursales.FindAll(s => (s.Rayonnement == null || s.Rayonnement == Succursale.RayonnementSucursale.vente) && s.Actif))
+                foreach (var succ in Singleton.GetInstance.LstSuccursales.FindAll(s => s.statut && !s.EstEntrepot))
                 {
                     Entites.GetDatabase.StructInventaire invSucc = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stck.id, succ.numero, true);
                     dicSuccDispo.Add(succ.numero, invSucc);
                     // Stock at branches whose main location is served by the selected branch is
                     // summed separately. A shortage that those branches can cover does not trigger
                     // the multi-branch prompt.
-                    if (lstEntrepotDesservi.Find(e => e.IdLocalisation == succ.IdLocalisationPrincipale) != null)
+                    if (lstEntrepotDesservi.Find(e => e.IdEntrepotDesservi == succ.numero) != null)
                         totalEntrepotDesserviDispo += invSucc.disponible;
                 }
 
@@ -212,7 +212,7 @@ namespace RENSATIX
                     Succursale succ = Singleton.GetInstance.LstSuccursales.Find(s => s.numero == dispo.Key);
                     // No prompt is shown when the only branch with stock is already a served
                     // warehouse.
-                    if (lstEntrepotDesservi.Find(e => e.IdLocalisation == succ.IdLocalisationPrincipale) == null)
+                    if (lstEntrepotDesservi.Find(e => e.IdEntrepotDesservi == succ.numero) == null)
                     {
                         string msg;
                         if (Langue.IsAnglais())
@@ -255,7 +255,7 @@ namespace RENSATIX
                             {
                                 // Selections whose id matches a served location are skipped. Add
                                 // throws if the same branch is selected twice.
-                                if (lstEntrepotDesservi.Find(e => e.IdLocalisation == selected.IdSuccursale) == null)
+                                if (lstEntrepotDesservi.Find(e => e.IdEntrepotDesservi == selected.IdSuccursale) == null)
                                     QteReserveParSucc.Add(selected.IdSuccursale, selected.Quantite);
                             }
                         }
@@ -271,7 +271,7 @@ namespace RENSATIX
         private void ReserverAutreSuccursale(MySqlCommand commande, Entites.Categories categorie, decimal qte, Entites.GetDatabase.StructInventaire inv, RENSATIX.Entites.Stock stck)
         {
             if (categorie.ModeDeReservation == Entites.Categories.ModeReservation.reserveQteDisponible &&
-                    Singleton.GetInstance.LstSuccursales.Count(s => (s.Rayonnement == null || s.Rayonnement == Succursale.RayonnementSucursale.vente) && s.Actif) > 1 &&
+                    Singleton.GetInstance.LstSuccursales.Count(s => s.statut && !s.EstEntrepot) > 1 &&
                 (qte > inv.disponible && Convert.ToInt32(cmbSuccursaleSelectionnee.SelectedValue) > 0))
             {
                 int idSucc = transactionEnCours.IdSuccursale;
@@ -281,14 +281,14 @@ namespace RENSATIX
                 List<Entites.Succursale.EntrepotDesservi> lstEntrepotDesservi = Singleton.GetInstance.GetDatabase2.GetSuccursale.GetLstEntrepotDesservi(commande, idSucc, true);
                 decimal totalEntrepotDesserviDispo = 0;
                 Dictionary<int, Entites.GetDatabase.StructInventaire> dicSuccDispo = new Dictionary<int, Entites.GetDatabase.StructInventaire>();
-                foreach (var succ in Singleton.GetInstance.LstSuccursales.FindAll(s => (s.Rayonnement == null || s.Rayonnement == Succursale.RayonnementSucursale.vente) && s.Actif))
+                foreach (var succ in Singleton.GetInstance.LstSuccursales.FindAll(s => s.statut && !s.EstEntrepot))
                 {
                     Entites.GetDatabase.StructInventaire invSucc = Singleton.GetInstance.GetDatabase2.GetInventaire.GetInventaireParStckEtSucc(commande, stck.id, succ.numero, true);
                     dicSuccDispo.Add(succ.numero, invSucc);
                     // Stock at branches whose main location is served by the selected branch is
                     // summed separately. A shortage that those branches can cover does not trigger
                     // the multi-branch prompt.
-                    if (lstEntrepotDesservi.Find(e => e.IdLocalisation == succ.IdLocalisationPrincipale) != null)
+                    if (lstEntrepotDesservi.Find(e => e.IdEntrepotDesservi == succ.numero) != null)
                         totalEntrepotDesserviDispo += invSucc.disponible;
                 }
 
@@ -299,7 +299,7 @@ namespace RENSATIX
                     Succursale succ = Singleton.GetInstance.LstSuccursales.Find(s => s.numero == dispo.Key);
                     // No prompt is shown when the only branch with stock is already a served
                     // warehouse.
-                    if (lstEntrepotDesservi.Find(e => e.IdLocalisation == succ.IdLocalisationPrincipale) == null)
+                    if (lstEntrepotDesservi.Find(e => e.IdEntrepotDesservi == succ.numero) == null)
                     {
                         string msg;
                         if (Langue.IsAnglais())
@@ -342,7 +342,7 @@ namespace RENSATIX
                             {
                                 // Selections whose id matches a served location are skipped. Add
                                 // throws if the same branch is selected twice.
-                                if (lstEntrepotDesservi.Find(e => e.IdLocalisation == selected.IdSuccursale) == null)
+                                if (lstEntrepotDesservi.Find(e => e.IdEntrepotDesservi == selected.IdSuccursale) == null)
                                     QteReserveParSucc.Add(selected.IdSuccursale, selected.Quantite);
                             }
                         }

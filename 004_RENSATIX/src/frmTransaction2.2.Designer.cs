@@ -233,7 +233,7 @@ namespace RENSATIX
 
                 foreach (DataGridViewCell cell in dgvDetail.SelectedCells)
                 {
-                    if (lstDetail[cell.RowIndex].TypeLigne == Entites.Transaction.Detail.TypeDeLigne.groupe
+                    if (lstDetail[cell.RowIndex].TypeLigne == Entites.Transaction.Detail.TypeDeLigne.titreGroupe
                         || lstDetail[cell.RowIndex].TypeLigne == Entites.Transaction.Detail.TypeDeLigne.totalGroupe)
                         continue;
 

@@ -479,7 +479,7 @@ namespace RENSATIX
 		/// </summary>
 		private bool VerifierDepotMinimalFabricationExpedition(bool fabrication)
 		{
-			Comptabilite.Client clientParId = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(transactionEnCours.IdClient, null, null, allowCompteCharge: true);
+			Comptabilite.Client clientParId = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(transactionEnCours.IdClient, null, null);
 			if (clientParId.CompteCharge)
 			{
 				return true;

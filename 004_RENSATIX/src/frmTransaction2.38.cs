@@ -64,8 +64,8 @@ namespace RENSATIX
             {
                 if (categorieEnCours != null)
                 {
-                    if (categorieEnCours.AucuneIncidenceEnInv != Categories.AucuneIncidenceInv.avoir && qte < 0) qte = 0;
-                    else if (categorieEnCours.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.avoir && qte > 0) qte = 0;
+                    if (categorieEnCours.AucuneIncidenceEnInv != Categories.AucuneIncidenceInv.escompte && qte < 0) qte = 0;
+                    else if (categorieEnCours.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.escompte && qte > 0) qte = 0;
                 }
             }
 
@@ -129,7 +129,7 @@ namespace RENSATIX
                 // Only sales orders track shipped quantity. Credit categories are exempt from the
                 // shipped-quantity floor below.
                 bool qteDejaExpediee = detailEnCours != null && typeEnCours == Transaction.TypeDeTransaction.bonDeVente && detailEnCours.QteExpedie.HasValue && detailEnCours.QteExpedie.Value > 0;
-                if (qteDejaExpediee && qte < detailEnCours.QteExpedie.Value && categorieEnCours != null && categorieEnCours.AucuneIncidenceEnInv != Categories.AucuneIncidenceInv.avoir)
+                if (qteDejaExpediee && qte < detailEnCours.QteExpedie.Value && categorieEnCours != null && categorieEnCours.AucuneIncidenceEnInv != Categories.AucuneIncidenceInv.escompte)
                 {
                     string msgExp = Langue.IsAnglais() ? "You can not order lower than the quantity delivered" : "Vous ne pouvez pas commander plus bas que la quantité expédiée";
                     MessageBox.Show(msgExp, "Attention");
@@ -366,7 +366,7 @@ namespace RENSATIX
                         MessageBox.Show(msgTexte, "Attention");
                         qte = 0;
                     }
-                    else if (qte < 0 && categorieEnCours != null && categorieEnCours.AucuneIncidenceEnInv != Categories.AucuneIncidenceInv.avoir)
+                    else if (qte < 0 && categorieEnCours != null && categorieEnCours.AucuneIncidenceEnInv != Categories.AucuneIncidenceInv.escompte)
                     {
                         // Crediting a non-credit category on a direct invoice needs the
                         // crediter_facture_directe permission; a refusal zeroes the quantity.

@@ -33,7 +33,7 @@ namespace RENSATIX
             {
                 // Renaming a group header: the name is stored upper-cased and copied to the
                 // group's total row so both rows show the same text.
-                if (lstDetail[e.RowIndex].TypeLigne == Entites.Transaction.Detail.TypeDeLigne.groupe && dgvDetail.Columns[e.ColumnIndex].Name == ColDescription.Name)
+                if (lstDetail[e.RowIndex].TypeLigne == Entites.Transaction.Detail.TypeDeLigne.titreGroupe && dgvDetail.Columns[e.ColumnIndex].Name == ColDescription.Name)
                 {
                     // An empty or blank name is ignored, leaving the stored group name as it was.
                     if (e.Value == null || string.IsNullOrWhiteSpace(e.Value.ToString())) { return; }
@@ -60,7 +60,7 @@ namespace RENSATIX
                     lstDetail[e.RowIndex].Description = (string)e.Value;
                 }
 
-                else if (lstDetail[e.RowIndex].TypeLigne == Entites.Transaction.Detail.TypeDeLigne.groupe && dgvDetail.Columns[e.ColumnIndex].Name == ColLigne.Name)
+                else if (lstDetail[e.RowIndex].TypeLigne == Entites.Transaction.Detail.TypeDeLigne.titreGroupe && dgvDetail.Columns[e.ColumnIndex].Name == ColLigne.Name)
                 {
                     // Moving a group: the typed value is a target position among the groups of
                     // this transaction.

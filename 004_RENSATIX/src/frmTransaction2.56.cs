@@ -42,7 +42,7 @@ namespace RENSATIX
                 }
             }
 
-            var client = Entites.Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(transactionEnCours.IdClient, isFactureDirecte: true);
+            var client = Entites.Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(transactionEnCours.IdClient);
             // For a direct invoice, the receipt can be blocked by a setting while a balance
             // remains, unless the client has a charge account.
             if (transactionEnCours.TypeTransaction == Entites.Transaction.TypeDeTransaction.factureDirecte 

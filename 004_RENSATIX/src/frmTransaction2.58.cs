@@ -240,7 +240,7 @@ namespace RENSATIX
             {
                 // Rows without a book number and group-total rows are not products and cannot be
                 // returned.
-                if (lstDetail[cell.RowIndex].TypeLigne == TypeDeLigne.noBook || lstDetail[cell.RowIndex].TypeLigne == TypeDeLigne.totalGroupe)
+                if (lstDetail[cell.RowIndex].TypeLigne == TypeDeLigne.titreGroupe || lstDetail[cell.RowIndex].TypeLigne == TypeDeLigne.totalGroupe)
                 {
                     continue;
                 }

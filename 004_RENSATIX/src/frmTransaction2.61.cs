@@ -196,7 +196,7 @@ namespace RENSATIX
 
                     // Same rule as when decreasing: outside quotes, the borrowed last stock of an
                     // indicated-reservation product is not treated as sold by lot.
-                    if (ctg != null && ctg.ModeDeReservation == Categorie.ModeReservation.iIndique && dtl.IdStock == null && stk != null && typeEnCours != Transaction.TypeDeTransaction.soumission) stk.SeVendEnLot = false;
+                    if (ctg != null && ctg.ModeDeReservation == Categories.ModeReservation.genereStock && dtl.IdStock == null && stk != null && typeEnCours != Transaction.TypeDeTransaction.soumission) stk.SeVendEnLot = false;
                     if (pdt != null) Methodes.AjusterQuantite(pdt, stk, ctg, ref quantiteSaisie);
                     if (!ValiderQtePourAjout(quantiteSaisie, pdt, stk, ctg))
                     {
@@ -220,7 +220,7 @@ namespace RENSATIX
                             newDetail.IdStock = dtl.IdStock;
                             // Quotes never hold a specific stock for indicated-reservation
                             // products. The stock is chosen later.
-                            if (ctg != null && ctg.ModeDeReservation == Categorie.ModeReservation.iIndique && transactionEnCours.TypeTransaction == Transaction.TypeDeTransaction.soumission) newDetail.IdStock = null;
+                            if (ctg != null && ctg.ModeDeReservation == Categories.ModeReservation.genereStock && transactionEnCours.TypeTransaction == Transaction.TypeDeTransaction.soumission) newDetail.IdStock = null;
                             newDetail.Description = dtl.Description;
                             newDetail.IdUniteMesure = dtl.IdUniteMesure;
                             newDetail.Cout = dtl.Cout;
@@ -255,7 +255,7 @@ namespace RENSATIX
                                 stkNlePrdt = Singleton.GetInstance.GetDatabase.GetStock.GetStockParId((int)newDetail.IdStock);
                             else
                             {
-                                if (ctg != null && ctg.ModeDeReservation != Categorie.ModeReservation.iIndique) stkNlePrdt = Singleton.GetInstance.GetDatabase.GetStock.GetStockParIdProduit((int)pdt.id);
+                                if (ctg != null && ctg.ModeDeReservation != Categories.ModeReservation.genereStock) stkNlePrdt = Singleton.GetInstance.GetDatabase.GetStock.GetStockParIdProduit((int)pdt.id);
                             }
 
                             AjouterLigneDetailDansEnsemble(newDetail, pdt, stkNlePrdt, ctg, achat, noGrpSousTotalProduit, Auth.IdSuccursale);
@@ -399,7 +399,7 @@ namespace RENSATIX
                 // With the indicated reservation mode, a line that has no stock of its own borrows
                 // the product's last stock. Outside quotes, the lot flag of that stock is cleared
                 // before AjusterQuantite sees it. The stock is only held in memory here.
-                if (ctg != null && ctg.ModeDeReservation == Categorie.ModeReservation.iIndique && dtl.IdStock == null && stk != null && typeEnCours != Transaction.TypeDeTransaction.soumission) stk.SeVendEnLot = false;
+                if (ctg != null && ctg.ModeDeReservation == Categories.ModeReservation.genereStock && dtl.IdStock == null && stk != null && typeEnCours != Transaction.TypeDeTransaction.soumission) stk.SeVendEnLot = false;
                 if (pdt != null) Methodes.AjusterQuantite(pdt, stk, ctg, ref quantiteSaisie);
                 // The check is made on the quantity left after the removal, for example 10 sold
                 // minus 3 entered leaves 7.
@@ -433,7 +433,7 @@ namespace RENSATIX
                             stkNlePrdt = Singleton.GetInstance.GetDatabase.GetStock.GetStockParId((int)dtl.IdStock);
                         else
                         {
-                            if (ctg != null && ctg.ModeDeReservation != Categorie.ModeReservation.iIndique) stkNlePrdt = Singleton.GetInstance.GetDatabase.GetStock.GetStockParIdProduit((int)pdt.id);
+                            if (ctg != null && ctg.ModeDeReservation != Categories.ModeReservation.genereStock) stkNlePrdt = Singleton.GetInstance.GetDatabase.GetStock.GetStockParIdProduit((int)pdt.id);
                         }
 
                         // The quantity is saved first, because the purchase surcharge and

@@ -133,7 +133,7 @@ namespace RENSATIX
                         // Every choice except "facturer" rolls back and closes the connection
                         // here. The complete case therefore continues with a closed connection and
                         // a rolled-back transaction while later code still uses c.MySqlCommande.
-                        if (f.ChoixSelectionne != frmChoixFacturation.Choix.facturer)
+                        if (f.ChoixSelectionne != frmChoixFacturation.Choix.globale)
                         {
                             trans.Rollback();
                             c.MySqlCommande.Connection.Close();
@@ -145,7 +145,7 @@ namespace RENSATIX
                                 return;
                             // Full invoicing falls through to the shared code below, which bills
                             // every unbilled line.
-                            case frmChoixFacturation.Choix.complete:
+                            case frmChoixFacturation.Choix.globale:
                                 break;
                             case frmChoixFacturation.Choix.forfaitaire:
                                 // Flat-rate invoicing is refused when any product is non-taxable.

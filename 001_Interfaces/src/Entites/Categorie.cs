@@ -15,7 +15,8 @@ namespace Interfaces.Entites
         {
             genereStock = 0,
             reserveQteDisponible = 2,
-            nonApplicable = 3
+            nonApplicable = 3,
+            materiel
         }
 
         /// <summary>

@@ -2,7 +2,7 @@ using System;
 
 namespace ShopifySync.Poco
 {
-    public class Order
+    public partial class Order
     {
         public long id { get; set; }
         public string name { get; set; }

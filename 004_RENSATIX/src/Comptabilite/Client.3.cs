@@ -183,8 +183,8 @@ namespace RENSATIX.Comptabilite
             // The first phone typed main or cell is taken in list order, so a cell that comes
             // before the main number wins. With neither type, the result is an empty string, not
             // null.
-            if (listedestel.Count(t => t.TypeTelephone == TypeTelephone.principal || t.TypeTelephone == TypeTelephone.cellulaire) > 0)
-                telephone = listedestel.First(t => t.TypeTelephone == TypeTelephone.principal || t.TypeTelephone == TypeTelephone.cellulaire).Numero;
+            if (listedestel.Count(t => t.TypeTelephone == TypeTelephone.telephone || t.TypeTelephone == TypeTelephone.cellulaire) > 0)
+                telephone = listedestel.First(t => t.TypeTelephone == TypeTelephone.telephone || t.TypeTelephone == TypeTelephone.cellulaire).Numero;
             return telephone;
         }
         public static string TypeClientToString(TypeClient type)
@@ -243,7 +243,7 @@ namespace RENSATIX.Comptabilite
 
             decimal soldeAcomba = 0, paiementFlottantAc = 0;
             Parametre Params = new Parametre();
-            if (Params.GestionDeLaComptabilite != TypeComptabilite.aucune)
+            if (Params.GestionDeLaComptabilite != GestionComptabilite.rensatix)
             {
                 soldeAcomba = CalculerSoldeAcomba(ceClient, lstViewAcomba);
                 paiementFlottantAc = PaiementFlottantAcomba(ceClient, lstViewAcomba, inclureDepot);
@@ -440,9 +440,9 @@ namespace RENSATIX.Comptabilite
         {
             decimal soldeSur = 0;
             decimal totalFactureALP = 0;
-            List<Solde> soldeClientRensatix = Singleton.GetInstance.GetDatabase.GetClient.GetSoldeParClient(ceClient.IdClient, inclureBv);
+            List<frmSoldeClient.Solde> soldeClientRensatix = Singleton.GetInstance.GetDatabase.GetClient.GetSoldeParClient(ceClient.IdClient, inclureBv);
 
-            foreach (Solde solde in soldeClientRensatix)
+            foreach (frmSoldeClient.Solde solde in soldeClientRensatix)
             {
                 string date = solde.Date.ToShortDateString();
                 string type;

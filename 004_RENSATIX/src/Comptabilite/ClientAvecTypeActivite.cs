@@ -104,7 +104,7 @@ namespace RENSATIX.Comptabilite
                         notif.IdActivite = act.IdActivite;
                         notif.typeNotification = Notification.TypeNotification.activite;
 
-                        notif.AGroupeUsager = Notification.GroupNotification.Utilisateur;
+                        notif.AGroupeUsager = Notification.GroupNotification.aucun;
                         // The per-user responsible wins; the CRM-wide follow-up user is used only
                         // when no per-user responsible exists.
                         notif.AUsager = idUserRespoNotif <= 0 ? parametre.IdUsager_responsableSuivis : idUserRespoNotif;
@@ -269,7 +269,7 @@ namespace RENSATIX.Comptabilite
                         notif.IdActivite = act.IdActivite;
                         notif.typeNotification = Notification.TypeNotification.activite;
 
-                        notif.AGroupeUsager = Notification.GroupNotification.Utilisateur;
+                        notif.AGroupeUsager = Notification.GroupNotification.aucun;
                         notif.AUsager = parametre.Idusager_ResponsableASE;
 
                         notif.datePrevue = DateTime.MinValue;

@@ -541,7 +541,8 @@ namespace RENSATIX.Comptabilite
                 solvaria,
                 selnotra,
                 solvariaMembreAcheteur,
-                areaDesign
+                areaDesign,
+                decosurface
             }
 
             /// <summary>

@@ -91,7 +91,7 @@ namespace RENSATIX.Comptabilite
                 {
                     get
                     {
-                        if (ConversionMetreCarre != Entites.Produit.TypeConversion.none)
+                        if (ConversionMetreCarre != Entites.Produit.TypeConversion.na)
                             return Entites.Produit.TypeConversionToUMString(ConversionMetreCarre, RENSATIX.Langue.IsAnglais());
                         else
                             return UM;

@@ -413,8 +413,8 @@ namespace RENSATIX.Comptabilite
                         if (termeSelectionne.EscomptePermis.HasValue && termeSelectionne.EscomptePermis.Value > 0)
                             dateLimite = dateFact.AddDays(termeSelectionne.EscomptePermis.Value);
                         break;
-                    case TermePaiement.TypeDeTerme.finDuMoisSuivant:
-                    case TermePaiement.TypeDeTerme.moisSuivantALaDateSpecifiee:
+                    case TermePaiement.TypeDeTerme.payableFinDuMois:
+                    case TermePaiement.TypeDeTerme.payableSelonDateFixe:
                         if (termeSelectionne.EscomptePermis.HasValue && termeSelectionne.EscomptePermis.Value > 0 && termeSelectionne.NbreMoisSuivantEsc.HasValue && termeSelectionne.NbreMoisSuivantEsc.Value > 0)
                         {
                             int tmpDateCreation = termeSelectionne.EscomptePermis.Value;
@@ -476,8 +476,8 @@ namespace RENSATIX.Comptabilite
                         if (termeSelectionne.EscomptePermis.HasValue && termeSelectionne.EscomptePermis.Value > 0)
                             dateLimite = dateFact.AddDays(termeSelectionne.EscomptePermis.Value);
                         break;
-                    case TermePaiement.TypeDeTerme.finDuMoisSuivant:
-                    case TermePaiement.TypeDeTerme.moisSuivantALaDateSpecifiee:
+                    case TermePaiement.TypeDeTerme.payableFinDuMois:
+                    case TermePaiement.TypeDeTerme.payableSelonDateFixe:
                         if (termeSelectionne.EscomptePermis.HasValue && termeSelectionne.EscomptePermis.Value > 0 && termeSelectionne.NbreMoisSuivantEsc.HasValue && termeSelectionne.NbreMoisSuivantEsc.Value > 0)
                         {
                             int tmpDateCreation = termeSelectionne.EscomptePermis.Value;

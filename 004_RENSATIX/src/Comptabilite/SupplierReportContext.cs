@@ -36,7 +36,7 @@ namespace RENSATIX.Comptabilite
             this.PaymentMethods = database.GetModePaiement.GetLstModePaiement(command, false);
             // Warehouses are not counted as branches.
             this.ActiveBranchCount = database.GetSuccursale.GetLstSuccursales(command, true).Count(s => !s.EstEntrepot);
-            this.Footer = Methodes.ReportFooterFinePrints(english ? Langue.Anglais : Langue.Français);
+            this.Footer = Methodes.ReportFooterFinePrints(english ? Entites.Parametre.Langue.anglais : Entites.Parametre.Langue.francais);
         }
 
         public static string InvoiceType(Fournisseur.FactureFournisseur.Type type, bool entry, bool english)

@@ -187,7 +187,7 @@ namespace RENSATIX.Comptabilite
                 using (Connexion Cnn = new Connexion())
                 {
                     Cnn.MySqlCommande.Connection.Open();
-                    RemplirTblEntenteCategorie(Cnn.MySqlCommande);
+                    RemplirTblEntenteCategorie(Cnn.MySqlCommande, false);
                     Cnn.MySqlCommande.Connection.Close();
                 }
             }

@@ -643,7 +643,7 @@ namespace RENSATIX.Comptabilite
                 // An ID below zero means nothing is linked, so nothing opens.
                 if (currentIdType >= 0)
                 {
-                    if (currentType == (int)Categories.Transaction)
+                    if (currentType == (int)Client.Activite.TypeActivite.transaction)
                     {
                         // ouvrir la transaction
                         // une transaction peut contenir le meme idTransaction s'il s'agit d'une transaction precedente annulee.
@@ -651,33 +651,33 @@ namespace RENSATIX.Comptabilite
                         frm.ShowDialog();
                         RemplirTblNoteMessage(true);
                     }
-                    else if (currentType == (int)Categories.BonRetour)
+                    else if (currentType == (int)Client.Activite.TypeActivite.bonRetour)
                     {
                         //ouvrir requisition
                         frmRequisition2 frm = new frmRequisition2(Entites.Singleton.GetInstance.GetDatabase.GetRequisition.GetRequisitionParId(currentIdType).Numero, false);
                         frm.ShowDialog();
                     }
-                    else if (currentType == (int)Categories.BonRetourClient)
+                    else if (currentType == (int)Client.Activite.TypeActivite.bonRetourClient)
                     {
                         //ouvrir requisition
                         frmRequisitionFournisseur frm = new frmRequisitionFournisseur(Entites.Singleton.GetInstance.GetDatabase.GetRequisitionFournisseur.GetRequisitionFournisseurParId(currentIdType));
                         frm.ShowDialog();
 
                     }
-                    else if (currentType == (int)Categories.AppelService)
+                    else if (currentType == (int)Client.Activite.TypeActivite.appelService)
                     {
                         // ouvrir frmap
                         frmAppelService frm = new frmAppelService(currentIdType, false);
                         frm.ShowDialog();
                         RemplirTblNoteMessage(true);
                     }
-                    else if (currentType == (int)Categories.Echantillon)
+                    else if (currentType == (int)Client.Activite.TypeActivite.echantillon)
                     {
                         frmEchantillons frm = new frmEchantillons(currentIdType.ToString());
                         frm.ShowDialog();
                     }
                     else
-                        if (currentType == (int)Categories.boncommande)
+                        if (currentType == (int)Client.Activite.TypeActivite.boncommande)
                     {
                         CommandeFournisseur CommandeSelectionne = null;
                         CommandeSelectionne = Entites.Singleton.GetInstance.GetDatabase.GetCommande.GetCommandeParNumero(referenceCommande);

@@ -103,7 +103,7 @@ namespace RENSATIX.Comptabilite
             // otherwise the table would be refilled for a hidden tab or with no customer.
             if (Equals(clientEnCours, null) == false && Equals(customTabCtrl1.SelectedTab, tabTransactionsAct) == true)
             {
-                RemplirTblTransac(bInverserOrdre: true);
+                RemplirTblTransac(loadFromDB: true);
             }
         }
 
@@ -689,7 +689,7 @@ namespace RENSATIX.Comptabilite
 
         private void cmbEnvoyerRecu_SelectedIndexChanged(object sender, EventArgs e)
         {
-            RemplirTblCourriels(bIsNotSendCourriel: false);
+            RemplirTblCourriels(reload: false);
         }
 
         private void pBArrow_Click(object sender, EventArgs e)
@@ -707,12 +707,12 @@ namespace RENSATIX.Comptabilite
                 ordreCroissant = true;
             }
 
-            RemplirTblCourriels(bIsNotSendCourriel: false);
+            RemplirTblCourriels(reload: false);
         }
 
         private void cmbFiltre_SelectedIndexChanged(object sender, EventArgs e)
         {
-            RemplirTblCourriels(bIsNotSendCourriel: false);
+            RemplirTblCourriels(reload: false);
         }
 
         private void dgvTransactions_CellClick(object sender, DataGridViewCellEventArgs e)

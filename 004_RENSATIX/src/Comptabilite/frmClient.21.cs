@@ -169,7 +169,7 @@ namespace RENSATIX.Comptabilite
                 // RemplirTblNoteMessage works on the activity that was just resolved.
                 this.currentIdType = ActiviteEnCours.IdTypeActivite;
 
-                this.RemplirTblNoteMessage(first: true);
+                this.RemplirTblNoteMessage(loadFromDB: true);
                 // premiereSelection is cleared only after the first fill. Selection events raised
                 // while the table is being populated still see the initial state.
                 premiereSelection = false;
@@ -188,7 +188,7 @@ namespace RENSATIX.Comptabilite
                 // lookup is done. The header text is set again after activerContenuActivite, which
                 // may overwrite labTextType.
                 labTextType.Text = (Langue.IsAnglais() ? "Activity linked to: " : "Activité liée à: ") + TypeActiviteString(TypeActivite.transaction) + " #" + referenceTransaction;
-                this.RemplirTblNoteMessage(first: true);
+                this.RemplirTblNoteMessage(loadFromDB: true);
                 premiereSelection = false;
                 activerContenuActivite();
                 labTextType.Text = (Langue.IsAnglais() ? "Activity linked to: " : "Activité liée à: ") + TypeActiviteString(TypeActivite.transaction) + " #" + referenceTransaction;
@@ -300,7 +300,7 @@ namespace RENSATIX.Comptabilite
 
                 this.currentIdType = ActiviteEnCours.IdTypeActivite;
 
-                this.RemplirTblNoteMessage(first: true);
+                this.RemplirTblNoteMessage(loadFromDB: true);
                 premiereSelection = false;
                 activerContenuActivite();
                 this.frmClient_SizeChanged(null, null);
@@ -311,7 +311,7 @@ namespace RENSATIX.Comptabilite
                 // Constructor six shows an order by its referenceCommande, with no transaction
                 // caption. As in trois, the label is set again after activerContenuActivite.
                 labTextType.Text = (Langue.IsAnglais() ? "Activity linked to: " : "Activité liée à: ") + TypeActiviteString(TypeActivite.boncommande) + " #" + referenceCommande;
-                this.RemplirTblNoteMessage(first: true);
+                this.RemplirTblNoteMessage(loadFromDB: true);
                 premiereSelection = false;
                 activerContenuActivite();
                 labTextType.Text = (Langue.IsAnglais() ? "Activity linked to: " : "Activité liée à: ") + TypeActiviteString(TypeActivite.boncommande) + " #" + referenceCommande;
@@ -581,7 +581,7 @@ namespace RENSATIX.Comptabilite
             frm2.ShowDialog();
             if (moduleEnCours == Module.notesEtSuivis && (barActiviteGenerales.Checked || barTransaction.Checked))
             {
-                this.RemplirTblNoteMessage(first: true);
+                this.RemplirTblNoteMessage(loadFromDB: true);
             }
 
         }

@@ -338,7 +338,7 @@ namespace RENSATIX.Comptabilite
                     }
                     else if (currentType == (int)Client.Activite.TypeActivite.bonRetour)
                     {
-                        labTextType.Text = (Langue.IsAnglais() ? "Activity linked to: " : "Activité liée à: ") + Client.Activite.TypeActiviteString(ActiviteEnCours.TypeAct) + " #" + ((Requisition)Singleton.GetInstance.GetDatabase.GetRequisition.GetRequisitionParId(ActiviteEnCours.IdTypeActivite)).Numero.ToString();
+                        labTextType.Text = (Langue.IsAnglais() ? "Activity linked to: " : "Activité liée à: ") + Client.Activite.TypeActiviteString(ActiviteEnCours.TypeAct) + " #" + ((Requisitions)Singleton.GetInstance.GetDatabase.GetRequisition.GetRequisitionParId(ActiviteEnCours.IdTypeActivite)).Numero.ToString();
                         barTransaction.ItemAppearance.Normal.Font = new Font(itemCheck, FontStyle.Regular);
                         barTransaction.Checked = false;
                         barActiviteGenerales.Checked = false;
@@ -359,7 +359,7 @@ namespace RENSATIX.Comptabilite
                     }
                     else if (currentType == (int)Client.Activite.TypeActivite.echantillon)
                     {
-                        labTextType.Text = (Langue.IsAnglais() ? "Activity linked to: " : "Activité liée à: ") + Client.Activite.TypeActiviteString(ActiviteEnCours.TypeAct) + " #" + ((Echantillon)Singleton.GetInstance.GetDatabase.GetEchantillon.GetEchantillonParId(ActiviteEnCours.IdTypeActivite)).IdEchantillon.ToString();
+                        labTextType.Text = (Langue.IsAnglais() ? "Activity linked to: " : "Activité liée à: ") + Client.Activite.TypeActiviteString(ActiviteEnCours.TypeAct) + " #" + ((Echantillons)Singleton.GetInstance.GetDatabase.GetEchantillon.GetEchantillonParId(ActiviteEnCours.IdTypeActivite)).IdEchantillon.ToString();
                         barTransaction.ItemAppearance.Normal.Font = new Font(itemCheck, FontStyle.Regular);
                         barTransaction.Checked = false;
                         barActiviteGenerales.Checked = false;
@@ -415,7 +415,7 @@ namespace RENSATIX.Comptabilite
                     }
                     else if (currentType == (int)Client.Activite.TypeActivite.bonRetour)
                     {
-                        ActiviteEnCours.ReferenceTransaction = (((Requisition)Singleton.GetInstance.GetDatabase.GetRequisition.GetRequisitionParId(ActiviteEnCours.IdTypeActivite)).Numero.ToString());
+                        ActiviteEnCours.ReferenceTransaction = (((Requisitions)Singleton.GetInstance.GetDatabase.GetRequisition.GetRequisitionParId(ActiviteEnCours.IdTypeActivite)).Numero.ToString());
                     }
                     else if (currentType == (int)Client.Activite.TypeActivite.bonRetourClient)
                     {
@@ -427,7 +427,7 @@ namespace RENSATIX.Comptabilite
                     }
                     else if (currentType == (int)Client.Activite.TypeActivite.echantillon)
                     {
-                        ActiviteEnCours.ReferenceTransaction = ((Echantillon)Singleton.GetInstance.GetDatabase.GetEchantillon.GetEchantillonParId(ActiviteEnCours.IdTypeActivite)).IdEchantillon.ToString();
+                        ActiviteEnCours.ReferenceTransaction = ((Echantillons)Singleton.GetInstance.GetDatabase.GetEchantillon.GetEchantillonParId(ActiviteEnCours.IdTypeActivite)).IdEchantillon.ToString();
                     }
                     else if (currentType == (int)Client.Activite.TypeActivite.boncommande)
                     {
@@ -582,7 +582,7 @@ namespace RENSATIX.Comptabilite
                 }
                 else if (currentType == (int)Client.Activite.TypeActivite.bonRetour)
                 {
-                    labTextType.Text = "Activité liée à: " + Client.Activite.TypeActiviteString(Client.Activite.TypeActivite.bonRetour) + " #" + ((Requisition)Singleton.GetInstance.GetDatabase.GetRequisition.GetRequisitionParId(currentIdType)).Numero.ToString();
+                    labTextType.Text = "Activité liée à: " + Client.Activite.TypeActiviteString(Client.Activite.TypeActivite.bonRetour) + " #" + ((Requisitions)Singleton.GetInstance.GetDatabase.GetRequisition.GetRequisitionParId(currentIdType)).Numero.ToString();
                     labTextType.ForeColor = Methodes.GetCouleurRensatix();
                     labTextType.Font = bfont;
                 }
@@ -600,7 +600,7 @@ namespace RENSATIX.Comptabilite
                 }
                 else if (currentType == (int)Client.Activite.TypeActivite.echantillon)
                 {
-                    labTextType.Text = "Activité liée à: " + Client.Activite.TypeActiviteString(Client.Activite.TypeActivite.echantillon) + " #" + ((Echantillon)Singleton.GetInstance.GetDatabase.GetEchantillon.GetEchantillonParId(currentIdType)).IdEchantillon.ToString();
+                    labTextType.Text = "Activité liée à: " + Client.Activite.TypeActiviteString(Client.Activite.TypeActivite.echantillon) + " #" + ((Echantillons)Singleton.GetInstance.GetDatabase.GetEchantillon.GetEchantillonParId(currentIdType)).IdEchantillon.ToString();
                     labTextType.ForeColor = Methodes.GetCouleurRensatix();
                     labTextType.Font = bfont;
                 }

@@ -32,6 +32,7 @@ using DialogResult = System.Windows.Forms.DialogResult;
 using Label = System.Windows.Forms.Label;
 using Point = System.Drawing.Point;
 using Timer = System.Threading.Timer;
+using Cheque = RENSATIX.Comptabilite.XtraRapportComptabilite.Cheque.Cheque;
 
 #endregion
 
@@ -252,7 +253,7 @@ public class frmDepotsDirectsEtCheques : QRibbonForm
 
                 if (compte != null && compte.CompteBancaire)
                     lstPaiements = Singleton.GetInstance.GetDatabase.GetPaiementFournisseur.GetLstPaiementsPourDepotDirectEtCheque(
-                        chkModePaiement.Checked ? ModePaiement.Type.Cheque : ModePaiement.Type.DépôtDirect, compte.IdDevise, Convert.ToInt32(cmbPayable.SelectedValue),
+                        chkModePaiement.Checked ? ModePaiement.Type.cheque : ModePaiement.Type.depotDirect, compte.IdDevise, Convert.ToInt32(cmbPayable.SelectedValue),
                         Convert.ToInt32(cmbType.SelectedValue),
                         txtFournisseur.Text.Trim(), txtPaiement.Text.Trim(), 0, txtDate.Text.Trim(), txtDescription.Text.Trim(),
                         Methodes.champDecimal(txtMontant.Text.Trim()),
@@ -278,7 +279,7 @@ public class frmDepotsDirectsEtCheques : QRibbonForm
                     }
 
                 lstPaiements = Singleton.GetInstance.GetDatabase.GetPaiementFournisseur.GetLstPaiementsPourDepotDirectEtCheque(
-                    chkModePaiement.Checked ? ModePaiement.Type.Cheque : ModePaiement.Type.DépôtDirect, 0, Convert.ToInt32(cmbPayable.SelectedValue),
+                    chkModePaiement.Checked ? ModePaiement.Type.cheque : ModePaiement.Type.depotDirect, 0, Convert.ToInt32(cmbPayable.SelectedValue),
                     Convert.ToInt32(cmbType.SelectedValue),
                     txtFournisseur.Text.Trim(), txtPaiement.Text.Trim(), NumeroCheque, txtDate.Text.Trim(), txtDescription.Text.Trim(),
                     Methodes.champDecimal(txtMontant.Text.Trim()),

@@ -19,7 +19,7 @@ namespace RENSATIX.Comptabilite
         /// false when validation rejects the input, true when the invoice was saved or only its
         /// comment and hold flag were updated.
         /// </summary>
-        private bool Enregistrer(bool viderEcran)
+        private bool Enregistrer(bool viderEcran = true)
         {
             #region Validation
             // Commits a grid cell still being edited so that the details read below include the

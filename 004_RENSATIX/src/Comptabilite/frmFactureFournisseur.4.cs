@@ -351,7 +351,7 @@ namespace RENSATIX.Comptabilite
                 }
             }
             // Totals are recomputed because the tax group drives the tax amounts.
-            CalculerTotaux(reCalcul: true);
+            CalculerTotaux(true, true);
             isModify = true;
             qitmEnregistrer.Enabled = true;
         }
@@ -367,7 +367,7 @@ namespace RENSATIX.Comptabilite
             // with Escompte 0.02 gives a discount of 4.00, shown in currency format.
             decimal escompte = Methodes.champDecimal(txtSousTotal.Text.Trim()) * f.Escompte.Value;
             txtEscompte.Text = escompte.ToString("C");
-            CalculerTotaux(reCalcul: true);
+            CalculerTotaux(true, true);
         }
 
         private void qitmEnregistrer_MenuItemActivated(object sender, QMenuEventArgs e)
@@ -483,7 +483,7 @@ namespace RENSATIX.Comptabilite
                         // supplier defaults apply first.
                         this.txtFournisseur_Validating(null, null);
                     }
-                    this.BasculerModeDetail();
+                    this.BasculerModeDetail(true);
                     //Remplir les autres informations
                     cmbDevise.SelectedValue = com.IdDevise;
                     // The comment is capped at 1000 characters.

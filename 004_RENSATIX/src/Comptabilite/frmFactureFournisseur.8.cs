@@ -96,7 +96,7 @@ namespace RENSATIX.Comptabilite
                 }
             }
 
-            ViderEcran();
+            ViderEcran(String.Empty, String.Empty, String.Empty, false, true);
 
             FactureFournisseur fact = Singleton.GetInstance.GetDatabase.GetFactureFournisseur.GetPremiereFacture();
             if (fact != null)
@@ -123,7 +123,7 @@ namespace RENSATIX.Comptabilite
                 }
             }
 
-            ViderEcran();
+            ViderEcran(String.Empty, String.Empty, String.Empty, false, true);
 
             FactureFournisseur fact = Singleton.GetInstance.GetDatabase.GetFactureFournisseur.GetDerniereFacture();
             if (fact != null)
@@ -164,7 +164,7 @@ namespace RENSATIX.Comptabilite
             if (fact == null)
                 return;
 
-            ViderEcran();
+            ViderEcran(String.Empty, String.Empty, String.Empty, false, true);
 
             // The neighbour is found by invoice number alone, across all suppliers, so the
             // supplier is reloaded from the invoice it returns.
@@ -205,7 +205,7 @@ namespace RENSATIX.Comptabilite
             if (fact == null)
                 return;
 
-            ViderEcran();
+            ViderEcran(String.Empty, String.Empty, String.Empty, false, true);
 
             fact = Singleton.GetInstance.GetDatabase.GetFactureFournisseur.GetPrecedenteFacture(fact.Numero);
             if (fact != null)
@@ -266,7 +266,7 @@ namespace RENSATIX.Comptabilite
                     return;
 
                 factureEnCours.Delete();
-                ViderEcran();
+                ViderEcran(String.Empty, String.Empty, String.Empty, false, true);
             }
         }
 
@@ -400,7 +400,7 @@ namespace RENSATIX.Comptabilite
             }
 
             // Clearing the screen keeps the customer text being validated.
-            ViderEcran(txtClient: txtClient.Text);
+            ViderEcran(String.Empty, String.Empty, txtClient.Text, false, true);
 
             if (string.IsNullOrWhiteSpace(txtClient.Text))
                 return;
@@ -609,9 +609,9 @@ namespace RENSATIX.Comptabilite
                     {
                         var compte = Singleton.GetInstance.GetDatabase.GetCompteGL.GetCompteParId(gl.IdCompte);
 
-                        var sens = gl.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.Debit
-                            ? EcritureComptable.Detail.DebitCredit.Credit
-                            : EcritureComptable.Detail.DebitCredit.Debit;
+                        var sens = gl.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.debit
+                            ? EcritureComptable.Detail.DebitCredit.credit
+                            : EcritureComptable.Detail.DebitCredit.debit;
 
                         // Amount starts at zero and is set next through SetMontant, which takes
                         // the side and the account category into account.
@@ -690,7 +690,7 @@ namespace RENSATIX.Comptabilite
                     // written. A failure before this point leaves the original not reversed, while
                     // the mirror already written remains.
                     factureEnCours.RenverserFacture();
-                    ViderEcran();
+                    ViderEcran(String.Empty, String.Empty, String.Empty, false, true);
                 }
             }
         }

@@ -28,7 +28,7 @@ namespace RENSATIX.Comptabilite
         /// everything is stored. When viderEcran is true the screen is cleared afterwards;
         /// otherwise the supplier is reloaded by number.
         /// </summary>
-        private bool EnregistrerFournisseur(bool viderEcran)
+        private bool EnregistrerFournisseur(bool viderEcran = false)
         {
             // Commits any cell still being edited in both grids so the bound lists hold the last
             // typed values before they are checked and saved.

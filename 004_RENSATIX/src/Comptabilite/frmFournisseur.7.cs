@@ -163,7 +163,7 @@ namespace RENSATIX.Comptabilite {
         private void btnEnregistrerNote_Click(object sender, EventArgs e) {
             // The supplier is saved first so that fournisseurEnCours carries the supplier id the
             // note is attached to; if saving fails, nothing is recorded.
-            if (!this.EnregistrerFournisseur(toucheEntree: false))
+            if (!this.EnregistrerFournisseur(viderEcran: false))
                 return;
 
             if (string.IsNullOrWhiteSpace(this.txtTitreNote.Text)) {
@@ -355,7 +355,7 @@ namespace RENSATIX.Comptabilite {
                 return;
             }
 
-            if (!this.EnregistrerFournisseur(toucheEntree: false))
+            if (!this.EnregistrerFournisseur(viderEcran: false))
                 return;
 
             OpenFileDialog newFile = new OpenFileDialog();
@@ -439,7 +439,7 @@ namespace RENSATIX.Comptabilite {
         }
 
         private void btnEnregistrerExemption_Click(object sender, EventArgs e) {
-            if (!this.EnregistrerFournisseur(toucheEntree: false))
+            if (!this.EnregistrerFournisseur(viderEcran: false))
                 return;
 
             if (string.IsNullOrWhiteSpace(this.txtTaxe.Text)) {
@@ -554,7 +554,7 @@ namespace RENSATIX.Comptabilite {
         }
 
         private void btnEnregistrerAbsence_Click(object sender, EventArgs e) {
-            if (!this.EnregistrerFournisseur(toucheEntree: false))
+            if (!this.EnregistrerFournisseur(viderEcran: false))
                 return;
 
             // A year-1 date counts as an empty start date, the same as blank text.

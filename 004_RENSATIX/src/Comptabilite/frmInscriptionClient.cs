@@ -857,7 +857,7 @@ namespace RENSATIX.Comptabilite
                             else
                                 EnableStateField(true);
                         }
-                        else if (c.ImpactGL == Entites.Parametre.Comptabilite.ImpactAuGL.manuel)
+                        else if (c.ImpactGL == Entites.Parametre.Comptabilite.ImpactAuGL.transfere)
                         {
                             if (inscriptionEnCours.InscritAuGL)
                                 EnableStateField(false);
@@ -1477,7 +1477,7 @@ namespace RENSATIX.Comptabilite
                         return;
                     }
                 }
-                else if (c.ImpactGL == Entites.Parametre.Comptabilite.ImpactAuGL.manuel)
+                else if (c.ImpactGL == Entites.Parametre.Comptabilite.ImpactAuGL.transfere)
                 {
                     if (inscriptionEnCours != null && inscriptionEnCours.InscritAuGL)
                     {
@@ -1536,7 +1536,7 @@ namespace RENSATIX.Comptabilite
                     return;
                 }
             }
-            else if (c.ImpactGL == Entites.Parametre.Comptabilite.ImpactAuGL.manuel)
+            else if (c.ImpactGL == Entites.Parametre.Comptabilite.ImpactAuGL.transfere)
             {
                 if (inscriptionEnCours != null && inscriptionEnCours.InscritAuGL)
                 {
@@ -1652,7 +1652,7 @@ namespace RENSATIX.Comptabilite
                     return;
                 }
             }
-            else if (c.ImpactGL == Entites.Parametre.Comptabilite.ImpactAuGL.manuel)
+            else if (c.ImpactGL == Entites.Parametre.Comptabilite.ImpactAuGL.transfere)
             {
                 if (inscriptionEnCours.InscritAuGL)
                 {

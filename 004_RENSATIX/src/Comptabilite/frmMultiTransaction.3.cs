@@ -682,7 +682,7 @@ namespace RENSATIX.Comptabilite
 
                 if (client != null)
                 {
-                    AfficherClient(cnx.MySqlCommande, client);
+                    AfficherClient(cnx.MySqlCommande, client, false);
                     Modified(null, null);
                 }
                 else

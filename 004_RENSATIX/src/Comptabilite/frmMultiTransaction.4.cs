@@ -359,7 +359,7 @@ namespace RENSATIX.Comptabilite
 			if (columnName == "ColProduit")
 			{
 				detail.Description = Convert.ToString(e.Value);
-				Modified();
+				Modified(null, null);
 			}
 			else if (columnName == "ColQteAFacturer" || columnName == "ColTotalAFacturer")
 			{
@@ -378,11 +378,11 @@ namespace RENSATIX.Comptabilite
 				// Percentages are kept as entered.
 				detail.QuantiteFacturer = columnName == "ColQteAFacturer" ? nouvelleValeur : Math.Round(nouvelleValeur, 2, MidpointRounding.AwayFromZero);
 				dgvProduits.InvalidateRow(e.RowIndex);
-				Modified();
+				Modified(null, null);
 				using (var activeConnexion = new Connexion(true))
 				{
 					activeConnexion.MySqlCommande.Connection.Open();
-					CalculerTotaux(activeConnexion.MySqlCommande);
+					CalculerTotaux(activeConnexion.MySqlCommande, null, null);
 					activeConnexion.MySqlCommande.Connection.Close();
 				}
 
@@ -525,11 +525,11 @@ namespace RENSATIX.Comptabilite
                             detail.QuantiteOriginal = detail.QuantiteFacturer;
 							detail.QuantiteFacturer = quantite;
 							dgvProduits.Refresh();
-							Modified();
+							Modified(null, null);
 							using (var activeConnexion = new Connexion(true))
 							{
 								activeConnexion.MySqlCommande.Connection.Open();
-								CalculerTotaux(activeConnexion.MySqlCommande);
+								CalculerTotaux(activeConnexion.MySqlCommande, null, null);
 								activeConnexion.MySqlCommande.Connection.Close();
 							}
 							customTabCtrl1.SelectedTab = tabTotaux;
@@ -544,7 +544,7 @@ namespace RENSATIX.Comptabilite
 			using (var activeConnexion = new Connexion(true))
 			{
 				activeConnexion.MySqlCommande.Connection.Open();
-				GroupeTaxesIndexChanged(activeConnexion.MySqlCommande);
+				GroupeTaxesIndexChanged(activeConnexion.MySqlCommande, false);
 				activeConnexion.MySqlCommande.Connection.Close();
 			}
 		}

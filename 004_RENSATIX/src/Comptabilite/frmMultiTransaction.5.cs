@@ -314,7 +314,7 @@ namespace RENSATIX.Comptabilite
                         }
 
                         //il faut recalculer les montants B
-                        if (detail.EstTransactionComplete) this.CalculerTotaux(cnx.MySqlCommande);
+                        if (detail.EstTransactionComplete) this.CalculerTotaux(cnx.MySqlCommande, null, null);
 
                         cnx.MySqlCommande.Connection.Close();
                     }
@@ -427,7 +427,7 @@ namespace RENSATIX.Comptabilite
 
                         // A fresh command is used here because the shared command still points at
                         // the committed transaction.
-                        if (detail.EstTransactionComplete) this.CalculerTotaux(cnx.MySqlCommande.Connection.CreateCommand());
+                        if (detail.EstTransactionComplete) this.CalculerTotaux(cnx.MySqlCommande.Connection.CreateCommand(), null, null);
                         cnx.MySqlCommande.Connection.Close();
                     }   
                     

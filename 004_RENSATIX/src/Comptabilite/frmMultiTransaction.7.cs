@@ -34,14 +34,14 @@ namespace RENSATIX.Comptabilite
 
                 DB.MySqlCommande.Connection.Open();
 
-                MultiTransaction MT = MultiTransaction.GetInstance.GetDatabase2.GetMultiTransaction.GetTransactionParReference(DB.MySqlCommande, Convert.ToInt32(txtReference.Text.Trim()));
-                Facture F = Facture.GetInstance.GetDatabase2.GetFacturation.GetFactureParMultiTransaction(DB.MySqlCommande, MT.IdMultiTransaction);
+                MultiTransaction MT = Singleton.GetInstance.GetDatabase2.GetMultiTransaction.GetTransactionParReference(DB.MySqlCommande, Convert.ToInt32(txtReference.Text.Trim()));
+                Facture F = Singleton.GetInstance.GetDatabase2.GetFacturation.GetFactureParMultiTransaction(DB.MySqlCommande, MT.IdMultiTransaction);
 
                 // Choosing the date the invoice already has is a no-op, so restoring a date or
                 // picking the same day never starts a transaction or writes a log entry.
                 if (dtpDateFacture.Date.Date == F.Date.Date) return;
 
-                Periode P = Periode.GetInstance.GetDatabase2.GetExercice.GetPeriodeParDate(DB.MySqlCommande, dtpDateFacture.Date.Date);
+                Periode P = Singleton.GetInstance.GetDatabase2.GetExercice.GetPeriodeParDate(DB.MySqlCommande, dtpDateFacture.Date.Date);
 
                 if (P == null)
                 {
@@ -98,7 +98,7 @@ namespace RENSATIX.Comptabilite
 
                     // Only payments not yet transferred are re-dated. Payments already transferred
                     // keep their date and period.
-                    foreach (ReglementDepot.VM RD in Client.GetInstance.GetDatabase2.GetPaiementClient.GetReglementsNonTransfererParMultiTransaction(DB.MySqlCommande, MT.IdMultiTransaction))
+                    foreach (ReglementDepot.VM RD in Singleton.GetInstance.GetDatabase2.GetPaiementClient.GetReglementsNonTransfererParMultiTransaction(DB.MySqlCommande, MT.IdMultiTransaction))
                     {
 
                         DateTime DPaiement = dtpDateFacture.Date;
@@ -111,14 +111,14 @@ namespace RENSATIX.Comptabilite
                         if (RD.DatePaiement.Date > DPaiement.Date)
                         {
                             DPaiement = RD.DatePaiement;
-                            Periode PP = Periode.GetInstance.GetDatabase2.GetExercice.GetPeriodeParDate(DB.MySqlCommande, DPaiement);
+                            Periode PP = Singleton.GetInstance.GetDatabase2.GetExercice.GetPeriodeParDate(DB.MySqlCommande, DPaiement);
                             IdPeriode = PP.IdPeriode;
                         }
 
                         RD.UpdateDate(DB.MySqlCommande, DPaiement, IdPeriode);
                     }
 
-                    Client C = Client.GetInstance.GetDatabase2.GetClient.GetClientParId(DB.MySqlCommande, MT.IdClient);
+                    Client C = Singleton.GetInstance.GetDatabase2.GetClient.GetClientParId(DB.MySqlCommande, MT.IdClient);
                     // The log row keeps the new date as text, along with the subtotal and amount
                     // paid as shown on screen when the change was made.
                     MultiTransaction.Suivi S = new MultiTransaction.Suivi(0, MT.IdMultiTransaction, MT.Reference, DateTime.Now, C.TypeDeClient == Client.TypeClient.compagnie ? C.Nom : C.Prenom + " " + C.Nom, Auth.Usager.NomUsager, ((Succursale)cmbsuccursale.SelectedItem).nom, dtpDateFacture.Date.ToLongDateString(), txtSousTotal.Text.Trim().champDecimal(), txtPaye.Text.Trim().champDecimal(), string.Empty, string.Empty, decimal.Zero, decimal.Zero, MT.ModeFacturation, MultiTransaction.Suivi.Statut.facturer, MultiTransaction.Suivi.Action.changementDateFacture);
@@ -145,8 +145,8 @@ namespace RENSATIX.Comptabilite
 
                 DB.MySqlCommande.Connection.Open();
 
-                MultiTransaction MT = MultiTransaction.GetInstance.GetDatabase2.GetMultiTransaction.GetTransactionParReference(DB.MySqlCommande, Convert.ToInt32(txtReference.Text.Trim()));
-                Facture F = Facture.GetInstance.GetDatabase2.GetFacturation.GetFactureParMultiTransaction(DB.MySqlCommande, MT.IdMultiTransaction);
+                MultiTransaction MT = Singleton.GetInstance.GetDatabase2.GetMultiTransaction.GetTransactionParReference(DB.MySqlCommande, Convert.ToInt32(txtReference.Text.Trim()));
+                Facture F = Singleton.GetInstance.GetDatabase2.GetFacturation.GetFactureParMultiTransaction(DB.MySqlCommande, MT.IdMultiTransaction);
 
                 if (F == null)
                 {
@@ -158,10 +158,10 @@ namespace RENSATIX.Comptabilite
                 }
 
                 Parametre.Comptabilite PC = new Parametre.Comptabilite(DB.MySqlCommande);
-                Client.InscriptionClient IRC = Client.InscriptionClient.GetInstance.GetDatabase2.GetInscriptionClient.GetInscriptionParIdFacture(DB.MySqlCommande, F.IdFacture);
+                Client.InscriptionClient IRC = Singleton.GetInstance.GetDatabase2.GetInscriptionClient.GetInscriptionParIdFacture(DB.MySqlCommande, F.IdFacture);
                 // P may be null when no period covers the invoice date. The check below then lets
                 // the demotion go ahead.
-                Periode P = Periode.GetInstance.GetDatabase2.GetExercice.GetPeriodeParDate(DB.MySqlCommande, F.Date);
+                Periode P = Singleton.GetInstance.GetDatabase2.GetExercice.GetPeriodeParDate(DB.MySqlCommande, F.Date);
 
                 // The closed-period check depends on the ledger mode. With immediate posting, an
                 // invoice in a closed period is blocked. With posting at closing, an invoice
@@ -213,7 +213,7 @@ namespace RENSATIX.Comptabilite
 
                     Retrograder(DB.MySqlCommande, F);
 
-                    Client C = Client.GetInstance.GetDatabase2.GetClient.GetClientParId(DB.MySqlCommande, MT.IdClient);
+                    Client C = Singleton.GetInstance.GetDatabase2.GetClient.GetClientParId(DB.MySqlCommande, MT.IdClient);
                     MultiTransaction.Suivi S = new MultiTransaction.Suivi(0, MT.IdMultiTransaction, MT.Reference, DateTime.Now, C.TypeDeClient == Client.TypeClient.compagnie ? C.Nom : C.Prenom + " " + C.Nom, Auth.Usager.NomUsager, ((Succursale)cmbsuccursale.SelectedItem).nom, string.Empty, txtSousTotal.Text.Trim().champDecimal(), txtPaye.Text.Trim().champDecimal(), string.Empty, string.Empty, decimal.Zero, decimal.Zero, MT.ModeFacturation, MultiTransaction.Suivi.Statut.facturer, MultiTransaction.Suivi.Action.retrograder);
                     S.Insert(DB.MySqlCommande);
 
@@ -244,13 +244,13 @@ namespace RENSATIX.Comptabilite
 
                 DB.MySqlCommande.Connection.Open();
 
-                MultiTransaction MT = MultiTransaction.GetInstance.GetDatabase2.GetMultiTransaction.GetTransactionParReference(DB.MySqlCommande, Convert.ToInt32(txtReference.Text.Trim()));
-                Facture F = Facture.GetInstance.GetDatabase2.GetFacturation.GetFactureParMultiTransaction(DB.MySqlCommande, MT.IdMultiTransaction);
+                MultiTransaction MT = Singleton.GetInstance.GetDatabase2.GetMultiTransaction.GetTransactionParReference(DB.MySqlCommande, Convert.ToInt32(txtReference.Text.Trim()));
+                Facture F = Singleton.GetInstance.GetDatabase2.GetFacturation.GetFactureParMultiTransaction(DB.MySqlCommande, MT.IdMultiTransaction);
 
                 // A deletion is refused if the invoice is in the ledger, has been reversed, or has
                 // any payment shown against it. An unbilled transaction (F null) skips all three
                 // checks.
-                if (F != null && Facture.GetInstance.GetDatabase2.GetFacturation.EstTransfereAuGLParFacture(DB.MySqlCommande, F.IdFacture))
+                if (F != null && Singleton.GetInstance.GetDatabase2.GetFacturation.EstTransfereAuGLParFacture(DB.MySqlCommande, F.IdFacture))
                 {
                     string message;
                     if (Langue.IsAnglais()) message = "This invoice can not be deleted as it is registered in the ledger. You must apply a credit note.";
@@ -270,7 +270,7 @@ namespace RENSATIX.Comptabilite
 
                 if (F != null)
                 {
-                    List<Paiement> LP = RENSATIX.Entites.Transaction.Facture.GetInstance.GetDatabase2.GetFacturation.GetLstPaiementsPourAffichageParFacture(DB.MySqlCommande, F.IdFacture);
+                    List<Paiement> LP = Singleton.GetInstance.GetDatabase2.GetFacturation.GetLstPaiementsPourAffichageParFacture(DB.MySqlCommande, F.IdFacture);
 
                     if (LP.Count > 0)
                     {
@@ -302,7 +302,7 @@ namespace RENSATIX.Comptabilite
 
                     MT.Delete(DB.MySqlCommande);
 
-                    Client C = Client.GetInstance.GetDatabase2.GetClient.GetClientParId(DB.MySqlCommande, MT.IdClient);
+                    Client C = Singleton.GetInstance.GetDatabase2.GetClient.GetClientParId(DB.MySqlCommande, MT.IdClient);
                     // The logged status tells apart deleting a proposal (no invoice) from deleting
                     // a billed transaction.
                     MultiTransaction.Suivi S = new MultiTransaction.Suivi(0, MT.IdMultiTransaction, MT.Reference, DateTime.Now, C.TypeDeClient == Client.TypeClient.compagnie ? C.Nom : C.Prenom + " " + C.Nom, Auth.Usager.NomUsager, ((Succursale)cmbsuccursale.SelectedItem).nom, string.Empty, txtSousTotal.Text.Trim().champDecimal(), txtPaye.Text.Trim().champDecimal(), string.Empty, string.Empty, decimal.Zero, decimal.Zero, MT.ModeFacturation, F == null ? MultiTransaction.Suivi.Statut.proposer : MultiTransaction.Suivi.Statut.facturer, MultiTransaction.Suivi.Action.supprimer);
@@ -335,8 +335,8 @@ namespace RENSATIX.Comptabilite
 
                 DB.MySqlCommande.Connection.Open();
 
-                MultiTransaction MT = MultiTransaction.GetInstance.GetDatabase2.GetMultiTransaction.GetTransactionParReference(DB.MySqlCommande, Convert.ToInt32(txtReference.Text.Trim()));
-                Facture F = Facture.GetInstance.GetDatabase2.GetFacturation.GetFactureParMultiTransaction(DB.MySqlCommande, MT.IdMultiTransaction);
+                MultiTransaction MT = Singleton.GetInstance.GetDatabase2.GetMultiTransaction.GetTransactionParReference(DB.MySqlCommande, Convert.ToInt32(txtReference.Text.Trim()));
+                Facture F = Singleton.GetInstance.GetDatabase2.GetFacturation.GetFactureParMultiTransaction(DB.MySqlCommande, MT.IdMultiTransaction);
 
                 if (F == null)
                 {
@@ -357,7 +357,7 @@ namespace RENSATIX.Comptabilite
                 }
 
                 // ici, on cherche la période actuelle, c'est pour cela que l'on prend la date du jour et rien d'autre!
-                Periode PEncours = Periode.GetInstance.GetDatabase.GetExercice.GetPeriodeParDate(DateTime.Now);
+                Periode PEncours = Singleton.GetInstance.GetDatabase.GetExercice.GetPeriodeParDate(DateTime.Now);
 
                 if (PEncours == null)
                 {
@@ -390,11 +390,11 @@ namespace RENSATIX.Comptabilite
                     // transaction, so a rollback does not use up a number.
                     F.UpdateRenverser(DB.MySqlCommande);
 
-                    Client C = Client.GetInstance.GetDatabase2.GetClient.GetClientParId(DB.MySqlCommande, MT.IdClient);
+                    Client C = Singleton.GetInstance.GetDatabase2.GetClient.GetClientParId(DB.MySqlCommande, MT.IdClient);
                     MultiTransaction.Suivi S = new MultiTransaction.Suivi(0, MT.IdMultiTransaction, MT.Reference, DateTime.Now, C.TypeDeClient == Client.TypeClient.compagnie ? C.Nom : C.Prenom + " " + C.Nom, Auth.Usager.NomUsager, ((Succursale)cmbsuccursale.SelectedItem).nom, string.Empty, txtSousTotal.Text.Trim().champDecimal(), txtPaye.Text.Trim().champDecimal(), string.Empty, string.Empty, decimal.Zero, decimal.Zero, MT.ModeFacturation, MultiTransaction.Suivi.Statut.facturer, MultiTransaction.Suivi.Action.renverser);
                     S.Insert(DB.MySqlCommande);
 
-                    Client.InscriptionClient IRC = Client.InscriptionClient.GetInstance.GetDatabase2.GetInscriptionClient.GetInscriptionParIdFacture(DB.MySqlCommande, F.IdFacture);
+                    Client.InscriptionClient IRC = Singleton.GetInstance.GetDatabase2.GetInscriptionClient.GetInscriptionParIdFacture(DB.MySqlCommande, F.IdFacture);
 
                     Transaction T = Methodes.CreateNewTransaction(DB.MySqlCommande, MT.IdClient, IRC.IdRecevable, MT, Transaction.TypeDeTransaction.factureDirecte);
 
@@ -412,7 +412,7 @@ namespace RENSATIX.Comptabilite
 
                     decimal recevable = Methodes.CreateNewCustomerEntry(DB.MySqlCommande, T, FF, F);
 
-                    decimal coutTotal = Facture.GetInstance.GetDatabase2.GetFacturation.GetCoutTotalParTransaction(DB.MySqlCommande, T.IdTransaction);
+                    decimal coutTotal = Singleton.GetInstance.GetDatabase2.GetFacturation.GetCoutTotalParTransaction(DB.MySqlCommande, T.IdTransaction);
 
                     DuJour DJ = new DuJour(0, T.IdTransaction, DateTime.Now, coutTotal, recevable, T.TypeTransaction, DuJour.ActionPosee.factureRenverser, T.IdSuccursale);
                     DJ.Insert2(DB.MySqlCommande);
@@ -505,7 +505,7 @@ namespace RENSATIX.Comptabilite
                 using (Connexion DB = new Connexion())
                 {
                     DB.MySqlCommande.Connection.Open();
-                    MultiTransaction MT = MultiTransaction.GetInstance.GetDatabase2.GetMultiTransaction.GetTransactionParReference(DB.MySqlCommande, Convert.ToInt32(txtReference.Text.Trim()));
+                    MultiTransaction MT = Singleton.GetInstance.GetDatabase2.GetMultiTransaction.GetTransactionParReference(DB.MySqlCommande, Convert.ToInt32(txtReference.Text.Trim()));
                     if (MT != null)
                     {
                         idMultiTransaction = MT.IdMultiTransaction;

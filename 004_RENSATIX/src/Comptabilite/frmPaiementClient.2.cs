@@ -24,7 +24,7 @@ namespace RENSATIX.Comptabilite
         /// Returns false, without committing, on the first failed check; returns true only after
         /// the commit.
         /// </summary>
-        private bool Enregistrer(bool viderEcran, bool genererSuivi = true)
+        private bool Enregistrer(bool viderEcran = true, bool genererSuivi = true)
         {
             // The list is read throughout the method (Find, Count, FindAll), so a null list is
             // replaced by an empty one; an empty list is rejected later as an empty payment.

@@ -396,7 +396,7 @@ namespace RENSATIX.Comptabilite
                         EnableStateField(false);
                     }
                     // Si l'impact au GL = TimeCals et que la facture est inscrite a GL.
-                    else if(paramTar.ImpactGL == Parametre.Comptabilite.ImpactAuGL.timeCalbotsTravaux
+                    else if(paramTar.ImpactGL == Parametre.Comptabilite.ImpactAuGL.transfere
                         && paiementEnCours.InscritAuGL)
                     {
                         EnableStateField(false);

@@ -10,6 +10,8 @@ using System.IO;
 using System.Windows.Forms;
 using Paiement = RENSATIX.Entites.Transaction.Paiement;
 using Facture = RENSATIX.Entites.Transaction.Facture;
+using Cheque = RENSATIX.Comptabilite.XtraRapportComptabilite.Cheque.Cheque;
+using RENSATIX.Comptabilite.XtraRapportComptabilite.Cheque;
 
 namespace RENSATIX.Comptabilite
 {

@@ -2107,7 +2107,7 @@ namespace RENSATIX.Comptabilite
                                      maCnx.MySqlCommande, paiementEnCours.IdPeriode))
                             EnableStateField(false);
                         else if (paramCompta.ImpactGL ==
-                                 Parametre.Comptabilite.ImpactAuGL.differe &&
+                                 Parametre.Comptabilite.ImpactAuGL.transfere &&
                                  paiementEnCours.InscritGL)
                             EnableStateField(false);
                         else EnableStateField(true);
@@ -2431,7 +2431,7 @@ namespace RENSATIX.Comptabilite
                 return;
             }
 
-            if (paramCompta.ImpactGL == Parametre.Comptabilite.ImpactAuGL.differe && paiementEnCours.InscritGL)
+            if (paramCompta.ImpactGL == Parametre.Comptabilite.ImpactAuGL.transfere && paiementEnCours.InscritGL)
             {
                 if (Langue.IsAnglais())
                     msg = "This payment can not be deleted as it is registered in the ledger";

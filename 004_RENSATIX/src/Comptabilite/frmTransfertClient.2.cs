@@ -378,7 +378,7 @@ namespace RENSATIX.Comptabilite
                     // Only detail rows count toward the header totals, and a null amount counts as
                     // zero. For example, details with SousTotal 100, null and 50 give a header
                     // SousTotal of 150. Taxe1 and Taxe2 are added up the same way.
-                    lstInscriptions.FindAll(dtl => dtl.TypeDeLigne == Client.TransfertClient.Inscription.TypeLigne.details && dtl.IdRecevable == rec.Key).ForEach(dtl =>
+                    lstInscriptions.FindAll(dtl => dtl.TypeDeLigne == Client.TransfertClient.Inscription.TypeLigne.detail && dtl.IdRecevable == rec.Key).ForEach(dtl =>
                     {
                         ins.SousTotal += dtl.SousTotal ?? 0;
                         ins.Taxe1 += dtl.Taxe1 ?? 0;

@@ -96,8 +96,8 @@ namespace RENSATIX.Comptabilite
             }
 
             //Validation du débit et crédit. S''il sont différent, cela indique un débalancement
-            decimal totalDebit = lstGrandLivre.FindAll(g => g.TypeDeLigne == GrandLivre.TypeLigne.normalCompteGL && MethodesComptabilite.GetDebitCredit(g.Montant, g.GetCompte) == EcritureComptable.Detail.DebitCredit.debit).Sum(g => Math.Abs(g.Montant));
-            decimal totalCredit = lstGrandLivre.FindAll(g => g.TypeDeLigne == GrandLivre.TypeLigne.normalCompteGL && MethodesComptabilite.GetDebitCredit(g.Montant, g.GetCompte) == EcritureComptable.Detail.DebitCredit.credit).Sum(g => Math.Abs(g.Montant));
+            decimal totalDebit = lstGrandLivre.FindAll(g => g.TypeDeLigne == GrandLivre.TypeLigne.detail && MethodesComptabilite.GetDebitCredit(g.Montant, g.GetCompte) == EcritureComptable.Detail.DebitCredit.debit).Sum(g => Math.Abs(g.Montant));
+            decimal totalCredit = lstGrandLivre.FindAll(g => g.TypeDeLigne == GrandLivre.TypeLigne.detail && MethodesComptabilite.GetDebitCredit(g.Montant, g.GetCompte) == EcritureComptable.Detail.DebitCredit.credit).Sum(g => Math.Abs(g.Montant));
             // If debits and credits differ, the method stops before opening any connection, so
             // nothing is written.
             if (totalDebit != totalCredit)

@@ -317,7 +317,7 @@ namespace RENSATIX.Entites
                     Transaction.CommandeClientRecu retour = null;
                     if (reader.Read())
                     {
-                        retour = new Transaction.CommandeClientRecu(reader.GetInt32(0), reader.GetInt32(1), reader.GetString(2), reader.GetString(3), reader.GetString(4), reader.GetInt32(5), reader.GetString(6), reader.GetDateTime(7));
+                        retour = new Transaction.CommandeClientRecu(reader.GetInt32(0), reader.GetInt32(1), reader.GetString(2), reader.GetString(3), reader.GetString(4), reader.GetInt32(5), reader.GetString(6), reader.GetDateTime(7), null, null, null, null, null, null);
                         if (!reader.IsDBNull(8)) retour.IdUsagerModification = reader.GetInt32(8);
                         if (!reader.IsDBNull(9)) retour.NomUsagerModification = reader.GetString(9);
                         if (!reader.IsDBNull(10)) retour.CourrielUsagerModification = reader.GetString(10);

@@ -309,7 +309,7 @@ namespace RENSATIX.Entites
             /// contract. Columns 27 and 28 may be NULL and are set after construction. Column 29 is
             /// not read, and a null is passed in its place.
             /// </summary>
-            public List<Entites.Succursale> GetLstSuccursales(bool seulementActif, string database = null, string address = null)
+            public List<Entites.Succursale> GetLstSuccursales(bool seulementActif = false, string database = null, string address = null)
             {
                 using Connexion con = new Connexion(database, address);
                 MySqlCommand cmd = con.MySqlCommande;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Interfaces.Entites;
+using System.Net.Http;
 using static Interfaces.Entites.Transaction;
 
 namespace RENSATIX.Entites
@@ -102,7 +103,7 @@ namespace RENSATIX.Entites
             /// checking it. All validation is left to the server, or skipped according to the Skip*
             /// flags.
             /// </summary>
-            public static Interfaces.Http.Response EnregistrerDetail(Transaction transaction, string codeProduit, string numeroStock, bool prendreDernierStockSiNull, int countInvoicesClientSide, int idFournisseur, decimal quantite, string description, int idUM, int idLigneTransaction, decimal prix, decimal cout, decimal escompte, decimal? tauxChange, bool skipValidation, int idEnsembleTransaction, List<EnsembleProduit.Detail> detailsEnsemble, bool skipValidationEnsemble, string note, string pieces, List<InstallationDetaille> installationsDetailler, int autoriserPar, List<Detail> lignesTransactionEnsembleDetail, bool skipValidationDetailEnsemble, decimal prixTotalEnsemble, Detail detailTransactionEnCours, List<Detail> detailsTransaction, int? IdTransactionEnsembleMenuEnCours, bool skipValidationDetailTransaction, Detail.StatutCommande? statutCommande, System.DateTime? dateExpedition, List<Transaction.InventaireCamion.Detail> detailsInventaireCamion, CatalogueProduit.Product produitFournisseur, int idSuccursaleSelectionner, Dictionary<int, decimal> quantiteReserveParSuccursale, List<Interfaces.Entites.Structs.SelectionLocalisation> localisationSelectionner, bool reserveIgnorer, Interfaces.Entites.Structs.PDF? pdfStore, System.Windows.Forms.Form form)
+            public static Interfaces.Http.Response EnregistrerDetail(Interfaces.Entites.Transaction transaction, string codeProduit, string numeroStock, bool prendreDernierStockSiNull, int countInvoicesClientSide, int idFournisseur, decimal quantite, string description, int idUM, int idLigneTransaction, decimal prix, decimal cout, decimal escompte, decimal? tauxChange, bool skipValidation, int idEnsembleTransaction, List<Interfaces.Entites.EnsembleProduit.Detail> detailsEnsemble, bool skipValidationEnsemble, string note, string pieces, List<InstallationDetaille> installationsDetailler, int autoriserPar, List<Detail> lignesTransactionEnsembleDetail, bool skipValidationDetailEnsemble, decimal prixTotalEnsemble, Detail detailTransactionEnCours, List<Detail> detailsTransaction, int? IdTransactionEnsembleMenuEnCours, bool skipValidationDetailTransaction, Detail.StatutCommande? statutCommande, System.DateTime? dateExpedition, List<Interfaces.Entites.Transaction.InventaireCamion.Detail> detailsInventaireCamion, CatalogueProduit.Product produitFournisseur, int idSuccursaleSelectionner, Dictionary<int, decimal> quantiteReserveParSuccursale, List<Interfaces.Entites.Structs.SelectionLocalisation> localisationSelectionner, bool reserveIgnorer, Interfaces.Entites.Structs.PDF? pdfStore, System.Windows.Forms.Form form)
             {
                 var request = BuildRequest();
                 request.GetFacturation.GetEnregistrerDetail.Transaction = transaction;
@@ -150,7 +151,7 @@ namespace RENSATIX.Entites
             /// Sends the selected line together with the full list of lines. skipperValidation
             /// turns off server-side checks.
             /// </summary>
-            public static Interfaces.Http.Response SupprimerDetail(Transaction transaction, Detail detailSelectionner, List<Detail> details, bool skipperValidation, System.Windows.Forms.Form form)
+            public static Interfaces.Http.Response SupprimerDetail(Interfaces.Entites.Transaction transaction, Detail detailSelectionner, List<Detail> details, bool skipperValidation, System.Windows.Forms.Form form)
             {
                 var request = BuildRequest();
                 request.GetFacturation.GetSupprimerDetail.TransactionEnCours = transaction;
@@ -163,7 +164,7 @@ namespace RENSATIX.Entites
             /// <summary>
             /// Validates a product set against the transaction type, client and branch.
             /// </summary>
-            public static Interfaces.Http.Response ValiderEnsembleProduit(EnsembleProduit ensemble, TypeDeTransaction typeTransaction, int idClient, int idSuccursaleTransaction, System.Windows.Forms.Form form)
+            public static Interfaces.Http.Response ValiderEnsembleProduit(Interfaces.Entites.EnsembleProduit ensemble, TypeDeTransaction typeTransaction, int idClient, int idSuccursaleTransaction, System.Windows.Forms.Form form)
             {
                 var request = BuildRequest();
                 request.GetFacturation.GetProduitValidating.EnsembleProduit = ensemble;

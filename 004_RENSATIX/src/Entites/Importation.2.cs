@@ -73,7 +73,7 @@ namespace RENSATIX.Entites
                                 // dates in yyyyMMdd, and column 3 is the text. A bad date, a short
                                 // line or a failed supplier lookup throws, and the catch below
                                 // logs that line and moves on to the next one.
-                                Disponibilite dispo = new Disponibilite(DateTime.ParseExact(ligne[1], "yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture), DateTime.ParseExact(ligne[2], "yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture), ligne[3], FournisseurService.GetFournisseurServiceParCodeOuNo(ligne[0]).Id);
+                                Disponibilite dispo = new Disponibilite(DateTime.ParseExact(ligne[1], "yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture), DateTime.ParseExact(ligne[2], "yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture), ligne[3], FournisseurService.GetFournisseurServiceParCodeOuNo(ligne[0]).Id, false);
                                 dispo.Enregistrer();
                                 frm.SetProgress(cpt);
                                 frm.SetQuantite(cpt + "/" + max);

@@ -228,7 +228,7 @@ namespace RENSATIX.Entites
                                 // the two reservation modes listed.
                                 switch (LAT4)
                                 {
-                                    case "0": if (c != null && c.ModeDeReservation == Categories.ModeReservation.reserveQteDisponible && Qcom_v5 > 0) LAT4 = "12"; else if (c != null && c.ModeDeReservation == Categories.ModeReservation.AcceptationTemporaireAvantGarde && idStock > 0 && Qexp_v5 == 0 && Qcom_v5 > 0) LAT4 = "12"; break;//vente
+                                    case "0": if (c != null && c.ModeDeReservation == Categories.ModeReservation.reserveQteDisponible && Qcom_v5 > 0) LAT4 = "12"; else if (c != null && c.ModeDeReservation == Categories.ModeReservation.genereStock && idStock > 0 && Qexp_v5 == 0 && Qcom_v5 > 0) LAT4 = "12"; break;//vente
                                     case "1": LAT4 = "15"; break; //Bail
                                     case "2": LAT4 = "2"; break;//Acceptation provisoire
                                     case "3": LAT4 = "4"; break;//Panier Cadeau

@@ -75,7 +75,7 @@ namespace RENSATIX.Entites
 
             // A second connection is used only for lookups. It is opened once and reused for every
             // line until the loop ends.
-            MySqlConnection _cnnInfo = new MySqlConnection(Util.GetConnectionString(isBureau: true));
+            MySqlConnection _cnnInfo = new MySqlConnection(Util.GetConnectionString());
 
             MySqlCommand cmd = new MySqlCommand();
             cmd.Connection = _cnnInfo;

@@ -8,7 +8,7 @@ namespace RENSATIX.Entites
     /// <summary>
     /// Classe representant un lien entre localisation et stock
     /// </summary>
-    public class LocalisationStock
+    public partial class LocalisationStock
     {
         /// <summary>
         /// Id de la localisation

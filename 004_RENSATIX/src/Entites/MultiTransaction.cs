@@ -80,7 +80,7 @@ namespace RENSATIX.Entites
                         detail.QuantiteFacturer = reader.GetDecimal(10);
                         // Mode 3 is only the SQL default for a missing detail row. In code, a row
                         // without a detail (IdDetail 0) gets mode 5 instead.
-                        detail.ModeFacturation = (Facture.TypeDeFacture)(detail.IdDetail != 0 ? reader.GetInt16(11) : 5);
+                        detail.ModeFacturation = (Entites.Transaction.Facture.TypeDeFacture)(detail.IdDetail != 0 ? reader.GetInt16(11) : 5);
                         if (!reader.IsDBNull(12)) detail.IdCompteGL = reader.GetInt32(12);
                         detail.ModeReservation = ModeReservation.nonApplicable; detail.CodeProduit = string.Empty;
                         liste.Add(detail);
@@ -106,7 +106,7 @@ namespace RENSATIX.Entites
                     if (facture == null) facture = Singleton.GetInstance.GetDatabase2.GetFacturation.GetFactureParMultiTransaction(commande, idMultiTransaction);
                     // Only a flat-rate (forfaitaire) invoice fills the amount billed on this
                     // invoice and marks the row as billed.
-                    if (facture != null && facture.Type == Facture.TypeDeFacture.forfaitaire)
+                    if (facture != null && facture.Type == Entites.Transaction.Facture.TypeDeFacture.forfaitaire)
                     {
                         foreach (var detail in liste)
                         {
@@ -164,7 +164,7 @@ namespace RENSATIX.Entites
                     detail.DateTransaction = lecteur.GetDateTime(10); detail.Ligne = lecteur.GetInt32(11); detail.CodeProduit = lecteur.GetString(12);
                     detail.Description = lecteur.GetString(13); detail.QuantiteVendue = lecteur.GetDecimal(14); detail.Prix = lecteur.GetDecimal(15);
                     detail.Escompte = lecteur.GetDecimal(16); detail.ExpedieA = lecteur.GetString(17); detail.QuantiteFacturer = lecteur.GetDecimal(18);
-                    detail.ModeFacturation = (Facture.TypeDeFacture)lecteur.GetInt16(19);
+                    detail.ModeFacturation = (Entites.Transaction.Facture.TypeDeFacture)lecteur.GetInt16(19);
                     detail.RetenueContractuelle = Convert.ToBoolean(lecteur.GetInt16(20));
                     if (!lecteur.IsDBNull(21)) detail.RetenueMontant = lecteur.GetDecimal(21);
                     detail.NonTaxable = Convert.ToBoolean(lecteur.GetInt16(22));
@@ -213,7 +213,7 @@ namespace RENSATIX.Entites
                     if (!lecteur.IsDBNull(4)) idEnsembleTransac = lecteur.GetInt32(4);
                     var detail = new Detail(lecteur.GetInt32(0), lecteur.GetInt32(1), idLigneTransac, idGroupeTransac, idEnsembleTransac);
                     detail.QuantiteFacturer = lecteur.GetDecimal(5);
-                    detail.ModeFacturation = (Facture.TypeDeFacture)lecteur.GetInt16(6);
+                    detail.ModeFacturation = (Entites.Transaction.Facture.TypeDeFacture)lecteur.GetInt16(6);
                     detail.RetenueContractuelle = Convert.ToBoolean(lecteur.GetInt16(7));
                     if (!lecteur.IsDBNull(8)) detail.RetenueMontant = lecteur.GetDecimal(8);
                     liste.Add(detail);
@@ -243,7 +243,7 @@ namespace RENSATIX.Entites
                     if (!lecteur.IsDBNull(4)) idEnsembleTransac = lecteur.GetInt32(4);
                     retenue = new Detail(lecteur.GetInt32(0), lecteur.GetInt32(1), idLigneTransac, idGroupeTransac, idEnsembleTransac);
                     retenue.QuantiteFacturer = lecteur.GetDecimal(5);
-                    retenue.ModeFacturation = (Facture.TypeDeFacture)lecteur.GetInt16(6);
+                    retenue.ModeFacturation = (Entites.Transaction.Facture.TypeDeFacture)lecteur.GetInt16(6);
                     retenue.RetenueContractuelle = Convert.ToBoolean(lecteur.GetInt16(7));
                     if (!lecteur.IsDBNull(8)) retenue.RetenueMontant = lecteur.GetDecimal(8);
                 }
@@ -257,7 +257,7 @@ namespace RENSATIX.Entites
             /// checked in that order of priority, on an invoice that has not been reversed. Returns
             /// null if nothing has been billed yet.
             /// </summary>
-            public Facture.TypeDeFacture? GetModeFacturerParDetail(MySqlConnector.MySqlCommand commande, Detail dtl)
+            public Entites.Transaction.Facture.TypeDeFacture? GetModeFacturerParDetail(MySqlConnector.MySqlCommand commande, Detail dtl)
             {
                 // If none of the three ids is greater than 0, @id is never added and the WHERE
                 // clause stays empty, so the query fails. Callers need at least one positive id.
@@ -275,8 +275,8 @@ namespace RENSATIX.Entites
                 // one mode.
                 commande.CommandText += "limit 1;";
                 var lecteur = commande.ExecuteReader();
-                Facture.TypeDeFacture? modeFacturer = null;
-                if (lecteur.Read()) modeFacturer = (Facture.TypeDeFacture)lecteur.GetInt16(0);
+                Entites.Transaction.Facture.TypeDeFacture? modeFacturer = null;
+                if (lecteur.Read()) modeFacturer = (Entites.Transaction.Facture.TypeDeFacture)lecteur.GetInt16(0);
                 lecteur.Dispose();
                 commande.Parameters.Clear();
                 return modeFacturer;

@@ -308,7 +308,7 @@ namespace RENSATIX.Entites
             // resolves to nothing, but the amount is always printed.
             foreach (Transaction.Paiement pmtcli in gd.GetPaiementClient.GetLstPaiementsParTransac(cmd, transac.IdTransaction))
             {
-                ModePaiement mode = gd.GetModePaiement.GetModePaiementParId(cmd, pmtcli.IdModePaiement);
+                Comptabilite.ModePaiement mode = gd.GetModePaiement.GetModePaiementParId(cmd, pmtcli.IdModePaiement);
                 if (mode != null)
                     g.DrawString(string.Format("PMT\t{0}", mode.Nom), fnt, blk, new Rectangle(0, y, 220, (int)fnt.Height));
 
@@ -532,7 +532,7 @@ namespace RENSATIX.Entites
 
             foreach (Transaction.Paiement pmtcli in gd.GetPaiementClient.GetLstPaiementsParFacture(fact.IdFacture, db, null))
             {
-                ModePaiement mode = gd.GetModePaiement.GetModePaiementParId(pmtcli.IdModePaiement, this.db, null);
+                Comptabilite.ModePaiement mode = gd.GetModePaiement.GetModePaiementParId(pmtcli.IdModePaiement, this.db, null);
                 if(mode != null)
                     g.DrawString(string.Format("PMT\t{0}", mode.Nom), fnt, blk, new Rectangle(xleftmargin, y, 220, (int)fnt.Height));
 
@@ -699,7 +699,7 @@ namespace RENSATIX.Entites
                 {
                     g.DrawString(string.Format("DÉPÔT/DEPOSIT ({0})", depot.Date.ToShortDateString()), fnt, blk, new Rectangle(0, y, e.PageBounds.Width, (int)fnt.Height));
 
-                    ModePaiement mode = gd2.GetModePaiement.GetModePaiementParId(cmd2, depot.IdModePaiement);
+                    Comptabilite.ModePaiement mode = gd2.GetModePaiement.GetModePaiementParId(cmd2, depot.IdModePaiement);
                     if (mode != null)
                     {
                         y += (int)fnt.Height;
@@ -752,7 +752,7 @@ namespace RENSATIX.Entites
                     g.DrawString(string.Format("REMBOURSEMENT/REFUND ({0})", rem.Date.ToShortDateString()), fnt, blk, new Rectangle(0, y, e.PageBounds.Width, (int)fnt.Height));
                     // Refunds are stored as negative amounts, so the absolute value is printed.
                     g.DrawString(Math.Abs(rem.Montant).ToString("C"), fnt, blk, new Rectangle(200, y, 73, (int)fnt.Height), format2);
-                    ModePaiement mode = gd2.GetModePaiement.GetModePaiementParId(cmd2, rem.IdModePaiement);
+                    Comptabilite.ModePaiement mode = gd2.GetModePaiement.GetModePaiementParId(cmd2, rem.IdModePaiement);
                     if (mode != null)
                     {
                         y += (int)fnt.Height;

@@ -28,7 +28,7 @@ namespace RENSATIX.Entites
             /// <param name="esc"></param>
             /// <param name="user"></param>
             /// <returns></returns>
-            public List<Paiement> GetLstPaiementsPourDepotDirectEtCheque(RENSATIX.Comptabilite.ModePaiement.Type typeMP, int idDev, int idPayable, int type, string fourn, string paiement, int cheque, string date, string description, decimal mtn, decimal esc, string user)
+            public List<Comptabilite.Fournisseur.Paiement> GetLstPaiementsPourDepotDirectEtCheque(RENSATIX.Comptabilite.ModePaiement.Type typeMP, int idDev, int idPayable, int type, string fourn, string paiement, int cheque, string date, string description, decimal mtn, decimal esc, string user)
             {
                 // Zero means "not given": each date part only adds a filter when it ends up
                 // greater than zero.
@@ -204,14 +204,14 @@ namespace RENSATIX.Entites
 
                     cmd.Connection.Open();
                     var rdr = cmd.ExecuteReader();
-                    var lstPaiements = new List<Paiement>();
+                    var lstPaiements = new List<Comptabilite.Fournisseur.Paiement>();
 
                     while (rdr.Read())
                     {
                         // The reader ordinals follow the column order of the select above. Adding
                         // or moving a column there means renumbering every GetXxx call below.
-                        var pmt = new Paiement(rdr.GetInt32(0), rdr.GetInt32(3));
-                        pmt.TypePaiement = (Paiement.Type)rdr.GetInt16(1);
+                        var pmt = new Comptabilite.Fournisseur.Paiement(rdr.GetInt32(0), rdr.GetInt32(3));
+                        pmt.TypePaiement = (Comptabilite.Fournisseur.Paiement.Type)rdr.GetInt16(1);
                         pmt.Fournisseur = rdr.GetString(2);
                         pmt.Date = rdr.GetDateTime(4);
                         pmt.ModePaiement = rdr.GetString(5);
@@ -275,7 +275,7 @@ namespace RENSATIX.Entites
             ///     Obtenir les GL d'un paiement
             /// </summary>
             /// <returns></returns>
-            public List<Paiement.GL> GetLstPaiementGL(int idPmt)
+            public List<Comptabilite.Fournisseur.Paiement.GL> GetLstPaiementGL(int idPmt)
             {
                 using (var myconn = new Connexion(true))
                 {
@@ -287,10 +287,10 @@ namespace RENSATIX.Entites
                     cmd.Connection.Open();
                     var rdr = cmd.ExecuteReader();
 
-                    var lst = new List<Paiement.GL>();
+                    var lst = new List<Comptabilite.Fournisseur.Paiement.GL>();
 
                     while (rdr.Read())
-                        lst.Add(new Paiement.GL(rdr.GetInt32(0), rdr.GetInt32(1), rdr.GetInt32(2), rdr.GetInt32(3), rdr.GetInt32(4), rdr.GetDecimal(5), (RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit)rdr.GetInt16(6)));
+                        lst.Add(new Comptabilite.Fournisseur.Paiement.GL(rdr.GetInt32(0), rdr.GetInt32(1), rdr.GetInt32(2), rdr.GetInt32(3), rdr.GetInt32(4), rdr.GetDecimal(5), (RENSATIX.Comptabilite.EcritureComptable.Detail.DebitCredit)rdr.GetInt16(6)));
 
                     cmd.Connection.Close();
                     cmd.Parameters.Clear();
@@ -431,7 +431,7 @@ namespace RENSATIX.Entites
             /// </summary>
             /// <param name="idPmt"></param>
             /// <returns></returns>
-            public List<Paiement.Detail> GetLstDetailPaiementPourAvisPaiement(int idPmt)
+            public List<Comptabilite.Fournisseur.Paiement.Detail> GetLstDetailPaiementPourAvisPaiement(int idPmt)
             {
                 using (var myconn = new Connexion(true))
                 {
@@ -450,7 +450,7 @@ namespace RENSATIX.Entites
 
                     cmd.Connection.Open();
                     var rdr = cmd.ExecuteReader();
-                    var lstDetail = new List<Paiement.Detail>();
+                    var lstDetail = new List<Comptabilite.Fournisseur.Paiement.Detail>();
 
                     while (rdr.Read())
                     {
@@ -459,7 +459,7 @@ namespace RENSATIX.Entites
                         // into 0.
                         if (!rdr.IsDBNull(4)) escompte = rdr.GetDecimal(4);
 
-                        var dtl = new Paiement.Detail(rdr.GetInt32(0), rdr.GetInt32(1), rdr.GetInt32(2), rdr.GetDecimal(3), escompte);
+                        var dtl = new Comptabilite.Fournisseur.Paiement.Detail(rdr.GetInt32(0), rdr.GetInt32(1), rdr.GetInt32(2), rdr.GetDecimal(3), escompte);
                         dtl.Facture = rdr.GetString(5);
                         dtl.DateFacture = rdr.GetDateTime(6);
                         dtl.DatePaiement = rdr.GetDateTime(7);

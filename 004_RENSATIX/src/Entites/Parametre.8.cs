@@ -225,6 +225,7 @@ namespace RENSATIX.Entites
             rensatix,
             acomba,
             rensatixEtacomba,
+            aucune,
         }
         public enum GestionDuCout
         {

@@ -22,7 +22,8 @@ namespace RENSATIX.Entites
             lb = 0,
             oz = 1,
             kg = 2,
-            g = 3
+            g = 3,
+            aucun
         }
 
         public enum ControleDeLaQuantite

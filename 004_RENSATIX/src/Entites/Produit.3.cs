@@ -49,7 +49,7 @@ namespace RENSATIX.Entites
             {
                 Poid = null;
             }
-            if (UniteMesurePoid != null && UniteMesurePoid == MesurePoid.NONE)
+            if (UniteMesurePoid != null && UniteMesurePoid == MesurePoid.aucun)
             {
                 UniteMesurePoid = null;
             }

@@ -58,7 +58,7 @@ namespace RENSATIX.Entites
             // neither value is stored as a fake measurement.
             if (Prod.Poid == 0)
                 Prod.Poid = null;
-            if (Prod.UniteMesurePoid == Produit.MesurePoid.INCONNU)
+            if (Prod.UniteMesurePoid == Produit.MesurePoid.aucun)
                 Prod.UniteMesurePoid = null;
             if (Prod.EscomptePromotion == 0)
                 Prod.EscomptePromotion = null;

@@ -183,7 +183,7 @@ namespace RENSATIX.Entites
                 using (Connexion cnn = new Connexion())
                 {
                     var cmd = cnn.MySqlCommande;
-                    cmd.Parameters.Add("@trans", MySqlConnector.MySqlDbType.Int16).Value = (int)Entites.Categorie.IncidenceEnum.Transport;
+                    cmd.Parameters.Add("@trans", MySqlConnector.MySqlDbType.Int16).Value = (int)Entites.Categories.AucuneIncidenceInv.transport;
                     cmd.CommandText = "select p.* from produit as p join categories as c on c.idcategories = p.categorieproduit and c.aucune_incidence = @trans;";
                     cmd.Connection.Open();
                     var reader = cmd.ExecuteReader();

@@ -121,7 +121,7 @@ namespace RENSATIX.Entites
 
                 //-----------------------------------------------------------------------------
 
-                if (inclusion != Comptabilite.Client.RapportClient.InclusionAgeDesComptes.seulementAcomptes)
+                if (inclusion != Comptabilite.Client.RapportClient.InclusionAgeDesComptes.seulementFacture)
                 {
                     //--------------Paiement des réceptions------------
                     //--------------------------------------------------

@@ -157,7 +157,7 @@ namespace RENSATIX.Entites
 
                 string sujet = "Your delivery is on its way !";
 
-                Methodes.EnvoyerCourrielAutomatiqueVenteEnLigne(order.email, sujet, body: html, false, false, MettreEnCopieRensatixCourriel: false, null, null, true, alt_view: alt_view);
+                Methodes.EnvoyerCourrielAutomatiqueVenteEnLigne(order.email, sujet, html, false, false, false, null, null, true, alt_view);
             }
 
             /// <summary>
@@ -287,7 +287,7 @@ namespace RENSATIX.Entites
 
                 string sujet = "Merci d'avoir magasiné chez " + parametre_InfoCompagnie.Nom.ToLower() + " !";
 
-                Methodes.EnvoyerCourrielAutomatiqueVenteEnLigne(order.email, sujet, body: html, false, false, MettreEnCopieRensatixCourriel: false, null, null, true, alt_view: alt_view);
+                Methodes.EnvoyerCourrielAutomatiqueVenteEnLigne(order.email, sujet, html, false, false, false, null, null, true, alt_view);
             }
 
             /// <summary>
@@ -417,7 +417,7 @@ namespace RENSATIX.Entites
 
                 string sujet = "Thank you for shopping at " + parametre_InfoCompagnie.Nom.ToLower() + " !";
 
-                Methodes.EnvoyerCourrielAutomatiqueVenteEnLigne(order.email, sujet, body: html, false, false, MettreEnCopieRensatixCourriel: false, null, null, true, alt_view: alt_view);
+                Methodes.EnvoyerCourrielAutomatiqueVenteEnLigne(order.email, sujet, html, false, false, false, null, null, true, alt_view);
             }
 
             /// <summary>
@@ -484,7 +484,7 @@ namespace RENSATIX.Entites
                 // " h2x 1y4 " becomes "H2X1Y4".
                 destination_codePostal = destination_codePostal.Trim().Replace(" ", "").ToUpper();
 
-                RENSATIX.Comptabilite.Client db = new GetDatabase.Client();
+                GetDatabase.Client db = new GetDatabase.Client();
 
                 var lstMarchands = db.GetLstRegroupementSuccursaleJoinClientSRegroupement();
 
@@ -594,7 +594,7 @@ namespace RENSATIX.Entites
                     // The values are passed as parameters rather than concatenated into the SQL
                     // text.
                     oComm.Parameters.Add("@id", MySqlConnector.MySqlDbType.Int32).Value = idMarchand;
-                    oComm.Parameters.Add("@type",  MySqlConnector.MySqlDbType.Int16).Value = (int)Comptabilite.Client.Regroupement.Responsable.Type.EnLigne;
+                    oComm.Parameters.Add("@type",  MySqlConnector.MySqlDbType.Int16).Value = (int)Comptabilite.Client.Regroupement.Responsable.Type.commandeEnLigne;
 
                     oComm.CommandText = "select * from client_s_regroupement_responsable where idclient = @id and actif = 1 and type = @type;";
                     oComm.Connection.Open();

@@ -180,7 +180,7 @@ namespace RENSATIX.Entites
 
                     // Call Deserialize method and cast to the object type.
                     var lstproduits = (List<Produit>)formatter.Deserialize(memStream);
-                    var enteteXml = lstproduits.Find(p => p.TypeProduit == RENSATIX.Produit.TypeProduitSolvaria.entete);
+                    var enteteXml = lstproduits.Find(p => p.TypeProduit == RENSATIX.Entites.Produit.TypeProduitSolvaria.entete);
 
                     //Fichier vide
                     if (enteteXml == null)
@@ -209,7 +209,7 @@ namespace RENSATIX.Entites
                                 }
 
                                 //Vérifier si le numéro du marchand est présent dans la mise à jour
-                                if (lstproduits.Find(p => p.TypeProduit == RENSATIX.Produit.TypeProduitSolvaria.client
+                                if (lstproduits.Find(p => p.TypeProduit == RENSATIX.Entites.Produit.TypeProduitSolvaria.client
                                  && p.IdClient == info.IdMarchandRegroupement) == null)
                                 {
                                     var nouvNoFichierMaj = enteteXml.numUpdate.ToString();
@@ -2294,7 +2294,7 @@ namespace RENSATIX.Entites
                             // Call Deserialize method and cast to the object type.
                             var lstproduits = (List<Produit>)formatter.Deserialize(memStream);
 
-                            var enteteXml = lstproduits.Find(p => p.TypeProduit == RENSATIX.Produit.TypeProduitSolvaria.entete);
+                            var enteteXml = lstproduits.Find(p => p.TypeProduit == RENSATIX.Entites.Produit.TypeProduitSolvaria.entete);
 
                             if (enteteXml == null)
                             {
@@ -2368,7 +2368,7 @@ namespace RENSATIX.Entites
                             var lstproduits = (List<RENSATIX.Solvaria_Regroupement.InventaireUpdate.Acomba>)formatter.Deserialize(memStream);
 
                            
-                            var enteteXml = lstproduits.Find(p => p.TypeProduit == RENSATIX.Produit.TypeProduitSolvaria.entete);
+                            var enteteXml = lstproduits.Find(p => p.TypeProduit == RENSATIX.Entites.Produit.TypeProduitSolvaria.entete);
 
 
                             if (enteteXml == null)

@@ -230,9 +230,9 @@ namespace RENSATIX.Entites
             {
                 using (Connexion cnn = new Connexion(database, address))
                 {
-                    cnn.MySqlCommande.Parameters.Add("@rejeter", MySqlDbType.Int16).Value = (int)ProduitMarchand.Stock.Statut.Rejeter;
-                    cnn.MySqlCommande.Parameters.Add("@approuver", MySqlDbType.Int16).Value = (int)ProduitMarchand.Stock.Statut.Approuver;
-                    cnn.MySqlCommande.Parameters.Add("@synchroniser", MySqlDbType.Int16).Value = (int)ProduitMarchand.Stock.Statut.Synchroniser;
+                    cnn.MySqlCommande.Parameters.Add("@rejeter", MySqlDbType.Int16).Value = (int)ProduitMarchand.Stock.Statut.rejeter;
+                    cnn.MySqlCommande.Parameters.Add("@approuver", MySqlDbType.Int16).Value = (int)ProduitMarchand.Stock.Statut.approuver;
+                    cnn.MySqlCommande.Parameters.Add("@synchroniser", MySqlDbType.Int16).Value = (int)ProduitMarchand.Stock.Statut.synchroniser;
                     // Code and stock number are matched as prefixes, while description and
                     // category are matched anywhere in the text. A parameter is only added when
                     // its filter clause is also added below, so the two lists stay in step.

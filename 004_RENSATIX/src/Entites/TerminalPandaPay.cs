@@ -229,7 +229,7 @@ namespace RENSATIX.Entites
                                 // The card name is mapped to a card type and matched against the
                                 // customer's own payment methods. mode stays null when the
                                 // customer has no method of that card type.
-                                Recevable.ModePaiement mode = ls.Find(p => p.TypeDeCarte == ModePaiement.TypeCarteFromCardName(cardtype));
+                                Recevable.ModePaiement mode = ls.Find(p => p.TypeDeCarte == Comptabilite.ModePaiement.TypeCarteFromCardName(cardtype));
                                 if (pmt != null)
                                 {
                                     int idmodepaiement = pmt.IdModePaiement;
@@ -253,9 +253,9 @@ namespace RENSATIX.Entites
                                         // general type is taken, in this order of preference:
                                         // credit card, then pre-authorized debit, then direct
                                         // payment.
-                                        Recevable.ModePaiement mode3 = ls.Find(m => m.TypeModePaiement == ModePaiement.Type.carteCredit);
-                                        if (mode3 == null) mode3 = ls.Find(m => m.TypeModePaiement == ModePaiement.Type.debitPreAutorise);
-                                        if (mode3 == null) mode3 = ls.Find(m => m.TypeModePaiement == ModePaiement.Type.paiementDirect);
+                                        Recevable.ModePaiement mode3 = ls.Find(m => m.TypeModePaiement == Comptabilite.ModePaiement.Type.carteCredit);
+                                        if (mode3 == null) mode3 = ls.Find(m => m.TypeModePaiement == Comptabilite.ModePaiement.Type.debitPreAutorise);
+                                        if (mode3 == null) mode3 = ls.Find(m => m.TypeModePaiement == Comptabilite.ModePaiement.Type.paiementDirect);
                                         pmt.IdModePaiement = mode3.IdModePaiement;
                                         if (pmt.IdPaiement > 0) pmt.UpdateModePaiement(commande);
                                     }
@@ -367,7 +367,7 @@ namespace RENSATIX.Entites
                                 // Same lookup as the desktop variant, through the database and
                                 // address arguments.
                                 List<Recevable.ModePaiement> ls = gd.GetRecevable.GetLstModePaiementParIdRec(idrecevable, true, database, adresseip);
-                                Recevable.ModePaiement mode = ls.Find(p => p.TypeDeCarte == ModePaiement.TypeCarteFromCardName(cardtype));
+                                Recevable.ModePaiement mode = ls.Find(p => p.TypeDeCarte == Comptabilite.ModePaiement.TypeCarteFromCardName(cardtype));
                                 if (pmt != null)
                                 {
                                     int idmodepaiement = pmt.IdModePaiement;
@@ -381,9 +381,9 @@ namespace RENSATIX.Entites
                                     }
                                     else if (idmodepaiement == 0)
                                     {
-                                        Recevable.ModePaiement mode3 = ls.Find(m => m.TypeModePaiement == ModePaiement.Type.carteCredit);
-                                        if (mode3 == null) mode3 = ls.Find(m => m.TypeModePaiement == ModePaiement.Type.debitPreAutorise);
-                                        if (mode3 == null) mode3 = ls.Find(m => m.TypeModePaiement == ModePaiement.Type.paiementDirect);
+                                        Recevable.ModePaiement mode3 = ls.Find(m => m.TypeModePaiement == Comptabilite.ModePaiement.Type.carteCredit);
+                                        if (mode3 == null) mode3 = ls.Find(m => m.TypeModePaiement == Comptabilite.ModePaiement.Type.debitPreAutorise);
+                                        if (mode3 == null) mode3 = ls.Find(m => m.TypeModePaiement == Comptabilite.ModePaiement.Type.paiementDirect);
                                         pmt.IdModePaiement = mode3.IdModePaiement;
                                         if (pmt.IdPaiement > 0) pmt.UpdateModePaiement(database, adresseip);
                                     }
@@ -487,7 +487,7 @@ namespace RENSATIX.Entites
                                 List<Recevable.ModePaiement> ls = gd.GetRecevable.GetLstModePaiementParIdRec(commande, idRecevable, true);
                                 // The card type is matched against the methods of the receivable
                                 // linked to the sample.
-                                Recevable.ModePaiement mode = ls.Find(p => p.TypeDeCarte == ModePaiement.TypeCarteFromCardName(cardtype));
+                                Recevable.ModePaiement mode = ls.Find(p => p.TypeDeCarte == Comptabilite.ModePaiement.TypeCarteFromCardName(cardtype));
                                 if (pmt != null)
                                 {
                                     int idmodepaiement = pmt.IdModePaiement;
@@ -507,9 +507,9 @@ namespace RENSATIX.Entites
                                     }
                                     else if (idmodepaiement == 0)
                                     {
-                                        Recevable.ModePaiement mode3 = ls.Find(m => m.TypeModePaiement == ModePaiement.Type.carteCredit);
-                                        if (mode3 == null) mode3 = ls.Find(m => m.TypeModePaiement == ModePaiement.Type.debitPreAutorise);
-                                        if (mode3 == null) mode3 = ls.Find(m => m.TypeModePaiement == ModePaiement.Type.paiementDirect);
+                                        Recevable.ModePaiement mode3 = ls.Find(m => m.TypeModePaiement == Comptabilite.ModePaiement.Type.carteCredit);
+                                        if (mode3 == null) mode3 = ls.Find(m => m.TypeModePaiement == Comptabilite.ModePaiement.Type.debitPreAutorise);
+                                        if (mode3 == null) mode3 = ls.Find(m => m.TypeModePaiement == Comptabilite.ModePaiement.Type.paiementDirect);
                                         pmt.IdModePaiement = mode3.IdModePaiement;
                                         pmt.UpdateModePaiement(commande);
                                         echan.ModePaiement = mode3.IdModePaiement;
@@ -606,7 +606,7 @@ namespace RENSATIX.Entites
                             {
                                 GetDatabase2 gd = new GetDatabase2();
                                 List<Recevable.ModePaiement> ls = gd.GetRecevable.GetLstModePaiementParIdRec(commande, idRecevable, true);
-                                Recevable.ModePaiement mode = ls.Find(p => p.TypeDeCarte == ModePaiement.TypeCarteFromCardName(cardtype));
+                                Recevable.ModePaiement mode = ls.Find(p => p.TypeDeCarte == Comptabilite.ModePaiement.TypeCarteFromCardName(cardtype));
                                 // A ref parameter cannot be captured inside a lambda, so the value
                                 // is copied into a local before it is used in the Find predicate.
                                 // The checks below still read and write the ref parameter itself.
@@ -622,9 +622,9 @@ namespace RENSATIX.Entites
                                 {
                                     // Same fallback order as for payments: credit card, then
                                     // pre-authorized debit, then direct payment.
-                                    Recevable.ModePaiement mode3 = ls.Find(m => m.TypeModePaiement == ModePaiement.Type.carteCredit);
-                                    if (mode3 == null) mode3 = ls.Find(m => m.TypeModePaiement == ModePaiement.Type.debitPreAutorise);
-                                    if (mode3 == null) mode3 = ls.Find(m => m.TypeModePaiement == ModePaiement.Type.paiementDirect);
+                                    Recevable.ModePaiement mode3 = ls.Find(m => m.TypeModePaiement == Comptabilite.ModePaiement.Type.carteCredit);
+                                    if (mode3 == null) mode3 = ls.Find(m => m.TypeModePaiement == Comptabilite.ModePaiement.Type.debitPreAutorise);
+                                    if (mode3 == null) mode3 = ls.Find(m => m.TypeModePaiement == Comptabilite.ModePaiement.Type.paiementDirect);
                                     idmodepaiement = mode3.IdModePaiement;                                    
                                 }
                             }

@@ -294,7 +294,7 @@ namespace RENSATIX.Entites
         /// GetResponseTransactionPaiementPourDesktopApp
         /// </summary>
         public static string GetResponseTransactionPaiementPourDesktopApp(MySqlCommand commande, TerminalPaiement terminal, TransactionType typeTransac, decimal amount,
-            string invoiceNumber, ref Paiement pmt, ref string transaction_id_globalpayment, bool paiementmoto, bool askQuestionToBreakLook = false, bool? isAnglais = null, string database = null, string adresseip = null, decimal cashback = 0)
+            string invoiceNumber, ref Transaction.Paiement pmt, ref string transaction_id_globalpayment, bool paiementmoto, bool askQuestionToBreakLook = false, bool? isAnglais = null, string database = null, string adresseip = null, decimal cashback = 0)
         {
             if (isAnglais == null)
                 isAnglais = Langue.IsAnglais();
@@ -482,7 +482,7 @@ namespace RENSATIX.Entites
         /// GetResponseTransactionPaiement
         /// </summary>
         public static string GetResponseTransactionPaiement(TerminalPaiement terminal, TransactionType typeTransac, decimal amount,
-            string invoiceNumber, ref Paiement pmt, ref string transaction_id_globalpayment, bool paiementmoto, bool askQuestionToBreakLook = false, bool? isAnglais = null, string database = null, string adresseip = null, decimal cashback = 0)
+            string invoiceNumber, ref Transaction.Paiement pmt, ref string transaction_id_globalpayment, bool paiementmoto, bool askQuestionToBreakLook = false, bool? isAnglais = null, string database = null, string adresseip = null, decimal cashback = 0)
         {
             if (isAnglais == null)
                 isAnglais = Langue.IsAnglais();
@@ -756,7 +756,7 @@ namespace RENSATIX.Entites
                     if (result != null && result.sessionManagementResponse != null && result.sessionManagementResponse.sessionResponse != null &&
                         result.sessionManagementResponse.sessionResponse.response == "APPR")
                     {
-                        Paiement pmt = null;
+                        Transaction.Paiement pmt = null;
                         // A fresh null Paiement means the polling step never writes a payment
                         // record for a cancellation; only the ref reference string can change.
                         return GetResultTransactionPaiement(terminal, exchangeIdentification, typeTransac, ref pmt, ref transaction_id_globalpayment,
@@ -843,7 +843,7 @@ namespace RENSATIX.Entites
         /// <summary>
         /// GetResultTransactionPaiementPourDesktopApp
         /// </summary>
-        public static string GetResultTransactionPaiementPourDesktopApp(MySqlCommand commande, TerminalPaiement terminal, string originalExcID, TransactionType typeTransac, ref Paiement pmt, ref string transaction_id_globalpayment,
+        public static string GetResultTransactionPaiementPourDesktopApp(MySqlCommand commande, TerminalPaiement terminal, string originalExcID, TransactionType typeTransac, ref Transaction.Paiement pmt, ref string transaction_id_globalpayment,
             bool paiementmoto, bool askQuestionToBreakLook = false, bool? isAnglais = null, string database = null, string adresseip = null)
         {
             if (isAnglais == null)
@@ -1113,7 +1113,7 @@ namespace RENSATIX.Entites
         /// <summary>
         /// GetResultTransactionPaiement
         /// </summary>
-        public static string GetResultTransactionPaiement(TerminalPaiement terminal, string originalExcID, TransactionType typeTransac, ref Paiement pmt, ref string transaction_id_globalpayment,
+        public static string GetResultTransactionPaiement(TerminalPaiement terminal, string originalExcID, TransactionType typeTransac, ref Transaction.Paiement pmt, ref string transaction_id_globalpayment,
             bool paiementmoto, bool askQuestionToBreakLook = false, bool? isAnglais = null, string database = null, string adresseip = null)
         {
             if (isAnglais == null)

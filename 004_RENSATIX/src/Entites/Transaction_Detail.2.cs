@@ -63,6 +63,7 @@ namespace RENSATIX.Entites
                 enAttenteApprobationFabrication,
                 pFacturer,
                 attenteFacturation,
+                aucun,
             }
 
             /// <summary>
