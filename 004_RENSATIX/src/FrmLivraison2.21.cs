@@ -417,8 +417,8 @@ namespace RENSATIX
 				}
 
 
-				Entites.Parametre paramfct = new Entites.Parametre(crit: true);
-				Entites.Parametre.ParametreEnLigne parametreEnLigne = new Entites.Parametre.ParametreEnLigne(crit: true);
+				Entites.Parametre paramfct = new Entites.Parametre();
+				Entites.Parametre.ParametreEnLigne parametreEnLigne = new Entites.Parametre.ParametreEnLigne();
 
 				// The single bar evaluates both store conditions before the result is combined
 				// with the rest of the test.

@@ -237,7 +237,7 @@ namespace RENSATIX
                             "",
                             tauxUtilisation,
                             paramCompta.ImpactGL == Parametre.Comptabilite.ImpactAuGL.immediat,
-                            paramCompta.ImpactGL == Parametre.Comptabilite.ImpactAuGL.immediat);
+                            paramCompta.ImpactGL == Parametre.Comptabilite.ImpactAuGL.immediat, 0);
                         var frm = new Comptabilite.frmPaiementClient(paiement);
                         frm.ShowDialog();
                     }
@@ -308,7 +308,7 @@ namespace RENSATIX
                             "",
                             tauxUtilisation,
                             paramCompta.ImpactGL == Parametre.Comptabilite.ImpactAuGL.immediat,
-                            paramCompta.ImpactGL == Parametre.Comptabilite.ImpactAuGL.immediat);
+                            paramCompta.ImpactGL == Parametre.Comptabilite.ImpactAuGL.immediat, 0);
                         // Terminal payments take the current time instead of the chosen date, so
                         // the recorded date matches the card transaction.
                         if ((modePaiement.TypeDePaiement == Comptabilite.ModePaiement.Type.carteCredit || modePaiement.TypeDePaiement == Comptabilite.ModePaiement.Type.debitPreAutorise || modePaiement.TypeDePaiement == Comptabilite.ModePaiement.Type.paiementDirect) && terminalId > 0) {
@@ -358,7 +358,7 @@ namespace RENSATIX
                                         string reponseEtatTerminal = string.Empty;
                                         if (String.IsNullOrWhiteSpace(noFacture))
                                             reference = transactionEnCours.Reference.ToString();
-                                        CodeErreur = TerminalVerifoneMonark.GetResponseTransactionPaiementPourDesktopApp(conn.MySqlCommande, terminalPaiement, typeTransaction, Math.Abs(montant), reference, ref paiement, ref reponseEtatTerminal, paiementEnModeMoto: chkPaiementMoto.Checked);
+                                        CodeErreur = TerminalVerifoneMonark.GetResponseTransactionPaiementPourDesktopApp(conn.MySqlCommande, terminalPaiement, typeTransaction, Math.Abs(montant), reference, ref paiement, ref reponseEtatTerminal, paiementmoto: chkPaiementMoto.Checked);
                                     }
                                     // The terminal call may already have saved the payment, in
                                     // which case IdPaiement is greater than 0. The terminal link

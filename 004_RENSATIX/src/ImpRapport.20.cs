@@ -91,7 +91,7 @@ namespace RENSATIX
                             g.DrawString("P.A.", fontNormal, monBrushNoir, new Rectangle(100, posYTitre, 30, fontNormal.Height), formatCentre);
                             break;
                         case TypeDeTransaction.facture:
-                        case TypeDeTransaction.comptant:
+                        case TypeDeTransaction.factureDirecte:
                             g.DrawString("INV.", fontNormal, monBrushNoir, new Rectangle(100, posYTitre, 30, fontNormal.Height), formatCentre);
                             break;
                         // Other transaction types leave the type column blank in both languages.
@@ -108,7 +108,7 @@ namespace RENSATIX
                             g.DrawString("B.V.", fontNormal, monBrushNoir, new Rectangle(100, posYTitre, 30, fontNormal.Height), formatCentre);
                             break;
                         case TypeDeTransaction.facture:
-                        case TypeDeTransaction.comptant:
+                        case TypeDeTransaction.factureDirecte:
                             g.DrawString("FAC.", fontNormal, monBrushNoir, new Rectangle(100, posYTitre, 30, fontNormal.Height), formatCentre);
                             break;
                         default:

@@ -165,10 +165,10 @@ namespace RENSATIX
                     string vendeur = Usager.GetNomUsagerParId(lstRequisitions[i].IdVendeur);
                     
                     string client = "";  
-                    Transaction transact = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(lstRequisitions[i].IdTransaction,ignore_vue: true);
+                    Transaction transact = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(lstRequisitions[i].IdTransaction);
                     if(transact != null)
                     {
-                        Client clt = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(transact.IdClient, ignore_vue: true);
+                        Client clt = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(transact.IdClient);
                         client = clt.TypeDeClient == Client.TypeClient.compagnie ? clt.Nom : clt.Prenom + " " + clt.Nom;
                     }
 

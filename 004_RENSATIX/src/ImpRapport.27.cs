@@ -289,8 +289,8 @@ namespace RENSATIX
                     case SuiviTransaction.ActionPosee.transfertRecu:
                     case SuiviTransaction.ActionPosee.livraison:
                     case SuiviTransaction.ActionPosee.livraisonDetruite:
-                    case SuiviTransaction.ActionPosee.ligneAjoutee:
-                    case SuiviTransaction.ActionPosee.ligneSupprimee:
+                    case SuiviTransaction.ActionPosee.nouvelleLigne:
+                    case SuiviTransaction.ActionPosee.ligneDetruite:
                     case SuiviTransaction.ActionPosee.ligneModifiee:
                         valeurSuivi = suivi.ValeurModifie.ToString("G29");
                         break;

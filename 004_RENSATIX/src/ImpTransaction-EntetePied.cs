@@ -159,7 +159,7 @@ namespace RENSATIX
                 // For lines converted to square metres, the converted quantity and its unit
                 // replace the ordered quantity and unit. A missing converted quantity prints as 0,
                 // and the line cost below is then multiplied by that value.
-                if (dc.ConversionMetreCarre != Entites.Produit.TypeDeConversion.AucuneConversion)
+                if (dc.ConversionMetreCarre != Entites.Produit.TypeConversion.na)
                 {
                     quantite = dc.QuantiteMC.HasValue ? dc.QuantiteMC.Value : 0;
                     um = Entites.Produit.TypeConversionToUMStringImpression(dc.ConversionMetreCarre, Langue.IsAnglais());

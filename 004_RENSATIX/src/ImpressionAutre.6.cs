@@ -81,7 +81,7 @@ namespace RENSATIX
             g.DrawLine(pen, ev.PageBounds.Width - 50, 130, ev.PageBounds.Width - 100, 130);
             g.DrawLine(pen, ev.PageBounds.Width - 50, 130, ev.PageBounds.Width - 50, 180);
 
-            AppelService appelService = Singleton.GetInstance.GetDatabase.GetAppelService.GetAppelServiceParId(reparation.IdAppelService, blnAvecILigne: true);
+            AppelService appelService = Singleton.GetInstance.GetDatabase.GetAppelService.GetAppelServiceParId(reparation.IdAppelService);
             //// Client
             g.DrawString(appelService.livraisonNom, moyen, stringBrush, new Rectangle(20, 140, 250, moyen.Height));
             g.DrawString(appelService.livraisonAdresse1, moyen, stringBrush, new Rectangle(20, 140 + moyen.Height, 250, moyen.Height));

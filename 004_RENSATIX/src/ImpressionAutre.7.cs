@@ -80,7 +80,7 @@ namespace RENSATIX
                     #region Ligne alternées
                     // Finished deliveries and pickups get a gray band over the whole block, and
                     // two crossing lines that form an X at the right edge.
-                    if (liste[i].Statut == (int)InstallationOccurence.OCstatut.LivraisonFaite || liste[i].Statut == (int)InstallationOccurence.OCstatut.CueilletteFaite)
+                    if (liste[i].Statut == (int)Entites.TypeEntite.Numerotation.expedie || liste[i].Statut == (int)Entites.TypeEntite.Numerotation.complete)
                     {
                         g.FillRectangle(sbGray, new Rectangle(10, (int)ligneY, ev.PageBounds.Width - 55, Convert.ToInt32((font.GetHeight() + 7) * occcNbrLigne)));
                         g.DrawLine(pen, ev.PageBounds.Width - 120, (int)ligneY + (font.GetHeight() + 7), ev.PageBounds.Width - 45, (int)ligneY);
@@ -141,7 +141,7 @@ namespace RENSATIX
                         break;
                     }
                     #region Ligne alternées
-                    if (liste[i].Statut == (int)InstallationOccurence.OCstatut.LivraisonFaite || liste[i].Statut == (int)InstallationOccurence.OCstatut.CueilletteFaite)
+                    if (liste[i].Statut == (int)Entites.TypeEntite.Numerotation.expedie || liste[i].Statut == (int)Entites.TypeEntite.Numerotation.complete)
                     {
                         g.FillRectangle(sbGray, new Rectangle(10, (int)ligneY, ev.PageBounds.Width - 55, Convert.ToInt32((font.GetHeight() + 7) * occcNbrLigne)));
                         g.DrawLine(pen, ev.PageBounds.Width - 120, (int)ligneY + (font.GetHeight() + 7), ev.PageBounds.Width - 45, (int)ligneY);

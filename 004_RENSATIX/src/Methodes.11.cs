@@ -396,7 +396,7 @@ namespace RENSATIX
                         // quantity is positive.
                         if (qteRenverser > 0)
                         {
-                            Transaction.Retour nouvelleQuantiteRetour = new Transaction.Retour(0, dtl.IdLigneTransaction, dtlRetour.IdLigneTransaction, qteRenverser, Math.Abs(CoutAuRetour), Transaction.Retour.Type.nonRetourne, DateTime.Now, Auth.Usager.Id, idSuccursale);
+                            Transaction.Retour nouvelleQuantiteRetour = new Transaction.Retour(0, dtl.IdLigneTransaction, dtlRetour.IdLigneTransaction, qteRenverser, Math.Abs(CoutAuRetour), Transaction.Retour.Type.nonRetourne, DateTime.Now, Auth.Usager.Id, idSuccursale, null, null);
                             nouvelleQuantiteRetour.Insert(commande);
 
                             Notification notif = new Notification();
@@ -431,12 +431,12 @@ namespace RENSATIX
                         // with the full sold quantity.
                         if (dtl.QteVendue == 1 && dtlRetour.Prix > 0)
                         {
-                            Transaction.Retour nouvelleQuantiteRetour = new Transaction.Retour(0, dtl.IdLigneTransaction, dtlRetour.IdLigneTransaction, Convert.ToDecimal(0), Math.Abs(coutlignenonretournable), Transaction.Retour.Type.retourne, DateTime.Now, Auth.Usager.Id, Auth.IdSuccursale);
+                            Transaction.Retour nouvelleQuantiteRetour = new Transaction.Retour(0, dtl.IdLigneTransaction, dtlRetour.IdLigneTransaction, Convert.ToDecimal(0), Math.Abs(coutlignenonretournable), Transaction.Retour.Type.retourne, DateTime.Now, Auth.Usager.Id, Auth.IdSuccursale, null, null);
                             nouvelleQuantiteRetour.Insert(commande);
                         }
                         else if (Math.Abs(dtlRetour.QteVendue ?? 0) > 1)
                         {
-                            Transaction.Retour nouvelleQuantiteRetour = new Transaction.Retour(0, dtl.IdLigneTransaction, dtlRetour.IdLigneTransaction, Math.Abs(dtl.QteVendue ?? 0), Math.Abs(coutlignenonretournable), Transaction.Retour.Type.nonRetourne, DateTime.Now, Auth.Usager.Id, Auth.IdSuccursale);
+                            Transaction.Retour nouvelleQuantiteRetour = new Transaction.Retour(0, dtl.IdLigneTransaction, dtlRetour.IdLigneTransaction, Math.Abs(dtl.QteVendue ?? 0), Math.Abs(coutlignenonretournable), Transaction.Retour.Type.nonRetourne, DateTime.Now, Auth.Usager.Id, Auth.IdSuccursale, null, null);
                             nouvelleQuantiteRetour.Insert(commande);
                         }
                     }

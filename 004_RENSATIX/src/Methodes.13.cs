@@ -142,7 +142,7 @@ namespace RENSATIX
                                 dtl.Total = detail.TotalAFacturer;
                                 // Holdback lines are laid out like quantity-billed lines, even
                                 // when the mode is percentage.
-                                dtl.TypeLigne = detail.ModeFacturation == Facture.TypeDeFacture.multiFacturationParQuantite || detail.RetenueContractuelle ? RENSATIX.Entites.Transaction.Detail.TypeDeLigne.factureQte : RENSATIX.Entites.Transaction.Detail.TypeDeLigne.factureMontant;
+                                dtl.TypeLigne = detail.ModeFacturation == Facture.TypeDeFacture.multiFacturationParQuantite || detail.RetenueContractuelle ? RENSATIX.Entites.Transaction.Detail.TypeDeLigne.detail : RENSATIX.Entites.Transaction.Detail.TypeDeLigne.qteFacturerEnPrc;
                                 dtl.RetenueContractuelle = detail.RetenueContractuelle;
                                 // For percentage billing, the unit prices are cleared so that only
                                 // the billed total is shown on the line.
@@ -223,7 +223,7 @@ namespace RENSATIX
                             dtl.PrixVente = prix;
                             dtl.PrixRegulier = prix;
                             dtl.Total = detail.TotalAFacturer;
-                            dtl.TypeLigne = detail.ModeFacturation == Facture.TypeDeFacture.multiFacturationParQuantite ? RENSATIX.Entites.Transaction.Detail.TypeDeLigne.factureQte : RENSATIX.Entites.Transaction.Detail.TypeDeLigne.factureMontant;
+                            dtl.TypeLigne = detail.ModeFacturation == Facture.TypeDeFacture.multiFacturationParQuantite ? RENSATIX.Entites.Transaction.Detail.TypeDeLigne.detail : RENSATIX.Entites.Transaction.Detail.TypeDeLigne.qteFacturerEnPrc;
                             dtl.RetenueContractuelle = detail.RetenueContractuelle;
                             if (detail.ModeFacturation == Facture.TypeDeFacture.multiFacturationParPourcentage)
                             {

@@ -61,7 +61,7 @@ namespace RENSATIX
             foreach (Succursale succ in succursales)
             {
                 StructInventaire inv = Singleton.GetInstance.GetDatabase2.GetInventaire
-                    .GetInventaireParStckEtSuccSansLocSpeciaux(commande, idStck, succ.numero, Singleton.GetInstance.Parametre.LocRetourBloque);
+                    .GetInventaireParStckEtSuccSansLocSpeciaux(commande, idStck, succ.numero, Singleton.GetInstance.Parametre.LocRetourBloque, true);
 
                 StructPriorite priorite = Singleton.GetInstance.GetDatabase2.GetFacturation
                     .GetPrioriteParStckEtSucc(commande, idStck, succ.numero);
@@ -257,7 +257,7 @@ namespace RENSATIX
             foreach (Succursale succ in succursales)
             {
                 StructInventaire inv = getDatabase2.GetInventaire
-                    .GetInventaireParStckEtSuccSansLocSpeciaux(commande, idStck, succ.numero, param.LocRetourBloque);
+                    .GetInventaireParStckEtSuccSansLocSpeciaux(commande, idStck, succ.numero, param.LocRetourBloque, true);
 
                 StructPriorite priorite = getDatabase2.GetFacturation
                     .GetPrioriteParStckEtSucc(commande, idStck, succ.numero);
@@ -400,7 +400,7 @@ namespace RENSATIX
             // served warehouses hold stock.
             if (idSuccursaleTransaction > 0 && idSucc == idSuccursaleTransaction)
                 inv.disponible += Singleton.GetInstance.GetDatabase.GetInventaire
-                    .GetInventaireParStckEtAutresSuccursaleDesservi(dtl.IdStock.GetValueOrDefault(), idSuccursaleTransaction).disponible;
+                    .GetInventaireParStckEtAutresSuccursaleDesservi(dtl.IdStock.GetValueOrDefault(), idSuccursaleTransaction, true).disponible;
 
             // With nothing available, reservation is moved to the configured ordering branch when
             // one is set, and otherwise to the transaction's branch.
@@ -449,7 +449,7 @@ namespace RENSATIX
         {
             if (idSuccursaleTransaction > 0 && idSucc == idSuccursaleTransaction)
                 inv.disponible += Singleton.GetInstance.GetDatabase2.GetInventaire
-                    .GetInventaireParStckEtAutresSuccursaleDesservi(commande, dtl.IdStock.GetValueOrDefault(), idSuccursaleTransaction).disponible;
+                    .GetInventaireParStckEtAutresSuccursaleDesservi(commande, dtl.IdStock.GetValueOrDefault(), idSuccursaleTransaction, true).disponible;
 
 
             if (inv.disponible <= decimal.Zero && Singleton.GetInstance.Parametre.IdSuccursaleCommande > 0)
@@ -494,7 +494,7 @@ namespace RENSATIX
 
             if (idSuccursaleTransaction > 0 && idSucc == idSuccursaleTransaction)
                 inv.disponible += getDatabase2.GetInventaire
-                    .GetInventaireParStckEtAutresSuccursaleDesservi(commande, dtl.IdStock.GetValueOrDefault(), idSuccursaleTransaction).disponible;
+                    .GetInventaireParStckEtAutresSuccursaleDesservi(commande, dtl.IdStock.GetValueOrDefault(), idSuccursaleTransaction, true).disponible;
 
 
             if (inv.disponible <= decimal.Zero && param.IdSuccursaleCommande > 0)
@@ -538,7 +538,7 @@ namespace RENSATIX
         {
             if (idSuccursaleTransaction > 0 && idSucc == idSuccursaleTransaction)
                 inv.disponible += Singleton.GetInstance.GetDatabase.GetInventaire
-                    .GetInventaireParStckEtAutresSuccursaleDesservi(dtl.IdStock.GetValueOrDefault(), idSuccursaleTransaction).disponible;
+                    .GetInventaireParStckEtAutresSuccursaleDesservi(dtl.IdStock.GetValueOrDefault(), idSuccursaleTransaction, true).disponible;
 
             // If stck.numero is above 1 and there is no original stock id, the line is treated as
             // new and its whole unshipped quantity is reserved.

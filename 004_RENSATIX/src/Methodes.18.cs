@@ -299,7 +299,7 @@ namespace RENSATIX
             {
                 // For stock sold as a lot, the quantity is forced to everything on hand, whatever
                 // was asked for.
-                StructInventaire inventaire = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStck(stck.id);
+                StructInventaire inventaire = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStck(stck.id, false);
                 qte = inventaire.enmain;
             }
             else if (produit != null && stck != null && produit.ControleQuantite != Produit.ControleDeLaQuantite.aucun && qteParBoite > 0 && !ignorerAjustementBoite)
@@ -349,7 +349,7 @@ namespace RENSATIX
 
             if (!ignorerSeventEnLot && stck != null && stck.SeVendEnLot)
             {
-                StructInventaire inventaire = Singleton.GetInstance.GetDatabase2.GetInventaire.GetInventaireParStck(commande, stck.id);
+                StructInventaire inventaire = Singleton.GetInstance.GetDatabase2.GetInventaire.GetInventaireParStck(commande, stck.id, false);
                 qte = inventaire.enmain;
             }
             else if (produit != null && stck != null && produit.ControleQuantite != Produit.ControleDeLaQuantite.aucun && qteParBoite > 0)

@@ -252,7 +252,7 @@ namespace RENSATIX
             int qte = 1;
             Entites.GetDatabase2 getDatabase2 = new();
             Entites.Transaction.Detail ld = getDatabase2.GetFacturation.GetDetailParId(commande, idLigneTransaction);
-            List<Entites.Transaction.InstallationDetaille> lstDetail = getDatabase2.GetInstallationDetaille.GetLstDetailleParIdLigneTransac(commande, idLigneTransaction);
+            List<Entites.Transaction.InstallationDetaille> lstDetail = getDatabase2.GetInstallationDetaille.GetLstDetailleParIdLigneTransac(commande, idLigneTransaction, false);
 
             decimal coutDetail = lstDetail.Sum(d => Math.Round(d.Quantite * d.Cout, 2, MidpointRounding.AwayFromZero));
             decimal coutLigneTransac = ld.Cout.HasValue ? ld.Cout.Value : 0;
@@ -439,7 +439,7 @@ namespace RENSATIX
                 if (categorie == null || categorie.AucuneIncidenceEnInv != Entites.Categories.AucuneIncidenceInv.installation)
                     continue;
 
-                var lstDetail = Singleton.GetInstance.GetDatabase.GetInstallationDetaille.GetLstDetailleParIdLigneTransac(ld.IdLigneTransaction);
+                var lstDetail = Singleton.GetInstance.GetDatabase.GetInstallationDetaille.GetLstDetailleParIdLigneTransac(ld.IdLigneTransaction, false);
                 // When detail rows exist, each one is compared on its own and the whole-line
                 // comparison below is skipped.
                 if (lstDetail.Count > 0)
@@ -471,7 +471,7 @@ namespace RENSATIX
                     decimal qte = ld.QteVendue.HasValue ? ld.QteVendue.Value : 0;
                     decimal cout = ld.Cout.HasValue ? ld.Cout.Value : 0;
                     decimal balanceMax = Math.Round(qte * cout, 2, MidpointRounding.AwayFromZero);
-                    decimal montantOctroye = Singleton.GetInstance.GetDatabase.GetCommandePoseur.GetOctroyeParTransactionDetail(ld.IdLigneTransaction);
+                    decimal montantOctroye = Singleton.GetInstance.GetDatabase.GetCommandePoseur.GetOctroyeParTransactionDetail(ld.IdLigneTransaction, 0);
 
                     if (montantOctroye != balanceMax)
                         lstGestion.Add(new stGestionInstallation(ld.IdLigneTransaction));
@@ -514,7 +514,7 @@ namespace RENSATIX
                 if (categorie == null || categorie.AucuneIncidenceEnInv != Entites.Categories.AucuneIncidenceInv.installation)
                     continue;
 
-                var lstDetail = getDatabase2.GetInstallationDetaille.GetLstDetailleParIdLigneTransac(commande, ld.IdLigneTransaction);
+                var lstDetail = getDatabase2.GetInstallationDetaille.GetLstDetailleParIdLigneTransac(commande, ld.IdLigneTransaction, false);
                 if (lstDetail.Count > 0)
                 {
                     foreach (var details in lstDetail)
@@ -538,7 +538,7 @@ namespace RENSATIX
                     decimal qte = ld.QteVendue.HasValue ? ld.QteVendue.Value : 0;
                     decimal cout = ld.Cout.HasValue ? ld.Cout.Value : 0;
                     decimal balanceMax = Math.Round(qte * cout, 2, MidpointRounding.AwayFromZero);
-                    decimal montantOctroye = getDatabase2.GetCommandePoseur.GetOctroyeParTransactionDetail(commande, ld.IdLigneTransaction);
+                    decimal montantOctroye = getDatabase2.GetCommandePoseur.GetOctroyeParTransactionDetail(commande, ld.IdLigneTransaction, 0);
 
                     if (montantOctroye != balanceMax)
                         lstGestion.Add(new stGestionInstallation(ld.IdLigneTransaction));

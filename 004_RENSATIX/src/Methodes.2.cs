@@ -380,7 +380,7 @@ namespace RENSATIX
                             if (numSucc > 0)
                                 inv = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(stock.id, numSucc);
                             else
-                                inv = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStck(stock.id);
+                                inv = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStck(stock.id, false);
                             if (typeDeRecherche == TypeDeRecherche.SeulementAvecQteDispo && inv.disponible > 0)
                                 return stock;
                             else if (typeDeRecherche == TypeDeRecherche.QtEnMains && inv.enmain > 0)
@@ -400,7 +400,7 @@ namespace RENSATIX
                         {
                             // skipLimit: true is passed so the product's inventory is read without
                             // the usual limit; the availability rules are the same as for stock.
-                            var inv = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParProduit(produit.id, skipLimit: true);
+                            var inv = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParProduit(produit.id, false);
                             if (typeDeRecherche == TypeDeRecherche.SeulementAvecQteDispo && inv.disponible > 0)
                                 return produit;
                             else if (typeDeRecherche == TypeDeRecherche.QtEnMains && inv.enmain > 0)

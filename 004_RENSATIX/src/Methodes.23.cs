@@ -336,8 +336,8 @@ namespace RENSATIX
 
             string page = "pick-up-given-by-the-warehouse";
 
-            Entites.Notification.SendPushNotificationGlobal(titrefr, msgfr, titreen, msgen, page, 0, (int)Entites.Notification.TypeAppUsager.UTILISATEUR_WEB_ET_UTILISATEUR_MOBILE,
-                commande.Connection.Database, Entites.Notification.TypeNotification.FFAA_ENTREP__all_app_push_notifications_PREP_CLIENT_HIDE_CHECKBOX_NONLUE);
+            Entites.Notification.SendPushNotificationGlobal(titrefr, msgfr, titreen, msgen, page, 0, (int)Entites.Notification.GroupNotification.responsableEntrepot,
+                commande.Connection.Database, (int)Entites.Notification.PushNotificationType.cueilletteapreparer);
         }
 
         public static void EnvoyerNotificationNouvelleDateHoraire(MySqlCommand commande, int idfournisseur, int idclient)
@@ -358,7 +358,7 @@ namespace RENSATIX
 
                     string page = "new-date-scheduler";
 
-                    Entites.Notification.SendPushNotificationGlobal(titrefr, msgfr, titreen, msgen, page, u.Id, 0, commande.Connection.Database, Entites.Notification.TypeNotification.FF__horaire_hide_histo__all_app_push_notifications_MODALE_POP);
+                    Entites.Notification.SendPushNotificationGlobal(titrefr, msgfr, titreen, msgen, page, u.Id, 0, commande.Connection.Database, (int)Entites.Notification.PushNotificationType.nouvelledatehoraire);
                 }
             }
         }

@@ -55,7 +55,7 @@ namespace RENSATIX
                 if (!string.IsNullOrWhiteSpace(client.CodePostal)) adresse += ", " + client.CodePostal;
             }
 
-            Horaire horaire = new Horaire(0, transaction.IdClient, transaction.IdUsagerVendeur, transaction.IdSuccursale, demande.IdTransaction, Horaire.TypeHoraire.installation, Horaire.DispositionMateriel.na, null, adresse);
+            Horaire horaire = new Horaire(0, transaction.IdClient, transaction.IdUsagerVendeur, transaction.IdSuccursale, demande.IdTransaction, Horaire.TypeHoraire.installation, Horaire.DispositionMateriel.na, null, adresse, 0);
             horaire.Insert(commande);
 
             InstallationAssignation assignation = new InstallationAssignation()
@@ -352,7 +352,7 @@ namespace RENSATIX
             if (loc == null)
             {
                 Parametre.InfoCompagnie csers = new Parametre.InfoCompagnie(commande);
-                loc = new Localisation(0, idsucc, csers.Langue == Parametre.Langue.anglais ? "DEFAULT LOC." : "LOC. DÉFAUT", Localisation.Type.parDefault, csers.Langue == Parametre.Langue.anglais ? "DEFAULT LOC." : "LOC. DEFAUT", false);
+                loc = new Localisation(0, idsucc, csers.Langue == Parametre.Langue.anglais ? "DEFAULT LOC." : "LOC. DÉFAUT", Localisation.Type.parDefault, csers.Langue == Parametre.Langue.anglais ? "DEFAULT LOC." : "LOC. DEFAUT", false, null, false, false, false, false);
                 loc.Insert(commande);
             }
             locstock = get.GetLocalisationStock.GetLocalisationStockParLocalisationetStock(commande, loc.Id, idstock);

@@ -841,7 +841,7 @@ namespace RENSATIX
                 Usager us = db.GetUsager.GetUsagerParId(commande, idUsagerEnCours);
 
                 Notification n = new Notification();
-                n.AGroupeUsager = Notification.GroupNotification.na;
+                n.AGroupeUsager = Notification.GroupNotification.aucun;
                 n.AUsager = transac.IdUsagerVendeur;
 
                 if (isAnglais)

@@ -16,7 +16,7 @@ namespace RENSATIX
         public static void NotifierVendeurRetourMarchandise(Entites.Transaction.Detail dtl, Entites.Transaction transac, string comment)
         {
             RENSATIX.Entites.Notification notif = new RENSATIX.Entites.Notification();
-            notif.AGroupeUsager = RENSATIX.Entites.Notification.GroupNotification.na;
+            notif.AGroupeUsager = RENSATIX.Entites.Notification.GroupNotification.aucun;
             notif.AUsager = transac.IdUsagerVendeur;
             // The message is built in the interface language of the user making the return, not of
             // the salesperson receiving it.

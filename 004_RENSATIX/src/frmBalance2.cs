@@ -765,7 +765,7 @@ namespace RENSATIX
     "Importation", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
             if (resultat == DialogResult.Yes)
             {
-                Parametre param = new Parametre(null, null,forceDepuisServeur: true);
+                Parametre param = new Parametre();
                 List<Paiement> lstPaiements;
                 if (param.GestionDeLaComptabilite == Parametre.GestionComptabilite.acomba)
                     lstPaiements = Singleton.GetInstance.GetDatabase.GetPaiementClient.GetLstPaiementImporterBalanceAcombaX(Convert.ToInt32(cmbSuccursales.SelectedValue), dateDate.Date);

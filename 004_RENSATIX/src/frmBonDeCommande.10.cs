@@ -380,7 +380,7 @@ namespace RENSATIX
                                 // reserved, and nothing is deleted here.
                                 Entites.Categories catSel2 = Entites.Singleton.GetInstance.LstCategories2.Find(p => p.IdCategorie == Entites.Singleton.GetInstance.GetDatabase2.GetProduit.GetIdCategorieParProduit(helper.MySqlCommande, idProduitAntérieurSubstituer));
 
-                                if (catSel2 != null && catSel2.ModeDeReservation != Entites.Categories.ModeReservation.aucun)
+                                if (catSel2 != null && catSel2.ModeDeReservation != Entites.Categories.ModeReservation.nonApplicable)
                                 {
                                     numStockActuel = Entites.Stock.GetStockIdParIdProduit2(helper.MySqlCommande, idProduitAntérieurSubstituer);
                                     Entites.DetailCommande dcomm = Entites.Singleton.GetInstance.GetDatabase2.GetCommande.GetDetailCommandeParId(helper.MySqlCommande, detailActuel.idLigneCommande);
@@ -463,7 +463,7 @@ namespace RENSATIX
                         Entites.Categories catSel = Entites.Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == dtl.IdCategorie);
                         // A selected line counts as a simple-search selection only if its category
                         // has no reservation mode and it already has a stock.
-                        if (catSel != null && catSel.ModeDeReservation == Entites.Categories.ModeReservation.aucun && dtl.idStock > 0)
+                        if (catSel != null && catSel.ModeDeReservation == Entites.Categories.ModeReservation.nonApplicable && dtl.idStock > 0)
                             detailActuelSelectionnéPourRechercheSimple = true;
                     }
 

@@ -450,7 +450,7 @@ namespace RENSATIX
                                                         if (demande == null)
                                                         {
                                                             demande = new DetailCommande.DemandeModification(dc.idLigneCommande,
-                                                            DetailCommande.DemandeModification.StatutDemande.demandeannulation);
+                                                            DetailCommande.DemandeModification.StatutDemande.demandeannulation, null);
                                                             demande.Insert();
                                                         }
                                                         else

@@ -194,14 +194,14 @@ namespace RENSATIX
         private void btnDeviseEtrangere_Click(object sender, EventArgs e)
         {
             deviseSelectionner = DeviseSelectionner.deviseEtrangere;
-            SwitchDevise();
+            SwitchDevise(null, null);
             dgvItem.Refresh();
         }
         // Ou on veut visualiser les montants en Devise Locale
         private void btnDeviseDefault_Click(object sender, EventArgs e)
         {
             deviseSelectionner = DeviseSelectionner.deviseDefault;
-            SwitchDevise();
+            SwitchDevise(null, null);
             dgvItem.Refresh();
         }
         private void dgvItem_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
@@ -243,7 +243,7 @@ namespace RENSATIX
                                 var categorie = Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == dtl.IdCategorie);
                                 if (categorie is object)
                                 {
-                                    if (categorie.ModeDeReservation == ModeReservation.genereEtReservable && dtl.idStock > 0)
+                                    if (categorie.ModeDeReservation == ModeReservation.genereStock && dtl.idStock > 0)
                                     {
                                         if (!string.IsNullOrWhiteSpace(dtl.CodeFournisseur))
                                             e.Value = dtl.CodeFournisseur + " / " + dtl.NumeroStock;

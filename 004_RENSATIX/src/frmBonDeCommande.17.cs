@@ -359,7 +359,7 @@ namespace RENSATIX
             Entites.Categories cat = Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == prod.categorie);
             // Splitting is limited to products whose category reserves from inventory. An unknown
             // category is also refused.
-            if (cat == null || cat.ModeDeReservation != Entites.Categories.ModeReservation.inventaire)
+            if (cat == null || cat.ModeDeReservation != Entites.Categories.ModeReservation.genereStock)
                 return;
 
             // Falls back to the French description when the English one is blank.

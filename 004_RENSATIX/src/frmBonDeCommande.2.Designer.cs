@@ -634,7 +634,7 @@ namespace RENSATIX
             if (!txtDescription.Enabled)
                 return;
 
-            frmDescription wfrm = new frmDescription(txtDescription.Text.Trim());
+            frmDescription wfrm = new frmDescription(txtDescription.Text.Trim(), frmDescription.Action.saisieDescription);
             wfrm.ShowDialog();
 
             if (!string.IsNullOrWhiteSpace(wfrm.NouvelleDescription))

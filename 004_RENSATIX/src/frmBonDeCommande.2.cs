@@ -435,7 +435,7 @@ namespace RENSATIX
 			}
 			// Inactive users are included so that orders made by people no longer active still
 			// show their names.
-			Usager usager = Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerParId(commandeEnCours.Usager, null, null, orInactif: true);
+			Usager usager = Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerParId(commandeEnCours.Usager, null, null);
 			if (usager != null)
 			{
 				lblUsager.Text = usager.NomUsager;
@@ -445,7 +445,7 @@ namespace RENSATIX
 				// With no stored user, the name of the signed-in user is shown instead.
 				lblUsager.Text = Auth.Usager.NomUsager;
 			}
-			Usager usager2 = Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerParId(commandeEnCours.Vendeur, null, null, orInactif: true);
+			Usager usager2 = Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerParId(commandeEnCours.Vendeur, null, null);
 			if (usager2 != null)
 			{
 				txtVendeur.Text = usager2.NoVendeur;
@@ -459,7 +459,7 @@ namespace RENSATIX
 				// used, if there is one.
 				if (transac != null)
 				{
-					usager2 = Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerParId(transac.IdUsagerVendeur, null, null, orInactif: true);
+					usager2 = Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerParId(transac.IdUsagerVendeur, null, null);
 				}
 				if (usager2 != null)
 				{
@@ -537,7 +537,7 @@ namespace RENSATIX
 			}
 			// Totals are always computed in foreign-currency mode here, whatever currency the
 			// order uses.
-			Entites.CommandeFournisseur.stTotaux stTotaux = Methodes.CalculerTotauxCommande(comm, retnull: false, DeviseSelectionner.deviseEtrangere);
+			Entites.CommandeFournisseur.stTotaux stTotaux = Methodes.CalculerTotauxCommande(comm, false, DeviseSelectionner.deviseEtrangere);
 			txtSousTotal.Text = stTotaux.SousTotal.ToString("C");
 			txtFraisFixe.Text = comm.FraisFixe.ToString("C");
 			txtTransport.Text = stTotaux.Provision.ToString("C");

@@ -310,7 +310,7 @@ namespace RENSATIX
                     if (cat != null)
                     {
                         //'v. comparer le mode de reservation
-                        if (cat.ModeDeReservation == Categories.enModeReservation.stocksanscommandes)
+                        if (cat.ModeDeReservation == Categories.ModeReservation.genereStock)
                             if (d.IdStock.HasValue)
                             {
                                 d2.NumeroStock = Stock.GetNumeroParId(d.IdStock.Value);

@@ -344,7 +344,7 @@ namespace RENSATIX
                     commandeAsauver.dateLivraisonPrevue = detail.dateLivraisonPrevue;
                 // The new id is written back to the line in memory right after saving. Without it,
                 // a second run would save the line again.
-                commandeAsauver.Enregistrer();
+                commandeAsauver.Enregistrer(false);
                 commandeAsauver.AttribuerIdApresCreation();
 
                 detail.idLigneCommande = commandeAsauver.idLigneCommande;
@@ -642,7 +642,7 @@ namespace RENSATIX
                     commandeAsauver.dateLivraisonPrevue = detail.dateLivraisonPrevue;
                 // The line is saved and its id read back through the caller's command. The id is
                 // then copied to the line in memory.
-                commandeAsauver.Enregistrer2(commande);
+                commandeAsauver.Enregistrer2(commande, false);
                 commandeAsauver.AttribuerIdApresCreation2(commande);
 
                 detail.idLigneCommande = commandeAsauver.idLigneCommande;

@@ -485,9 +485,9 @@ namespace RENSATIX
                 cf, frmEnvoi.ModeLivraison, frmEnvoi.DateSelectionne.Value,
                 frmEnvoi.Transporteur, frmEnvoi.InfoLivraison, frmEnvoi.Avisera, modeLivraisonClient,
                 intIdCommandeDistributeur, frmEnvoi.Commentaire, frmEnvoi.CommentaireDeLaCommande,
-                usagerNom: Auth.Usager.Nom, usagerPrenom: Auth.Usager.Prenom,
-                usagerCourriel: Auth.Usager.Courriel, usagerId: Auth.Usager.Id,
-                anglais: Langue.IsAnglais());
+                nomUsager: Auth.Usager.Nom, prenomUsager: Auth.Usager.Prenom,
+                courrielUsager: Auth.Usager.Courriel, idUsager: Auth.Usager.Id,
+                isAnglais: Langue.IsAnglais());
 
             // A system error shows nothing and does not return. The method then continues with an
             // empty OrderResult and returns false further down. Only business errors with a

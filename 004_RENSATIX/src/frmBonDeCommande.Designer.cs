@@ -364,7 +364,7 @@ namespace RENSATIX
                     else if (dtlCmd.TypeDeCommande == Entites.DetailCommande.Type.backorder) chkBackOrder.Checked = true;
                     else if (dtlCmd.TypeDeCommande == Entites.DetailCommande.Type.reserveChezFourn) chkResChezFourn.Checked = true;
 
-                    if (dtlCmd.TypeDeCommande != Entites.DetailCommande.Type.na)
+                    if (dtlCmd.TypeDeCommande != Entites.DetailCommande.Type.commande)
                     {
                         Entites.Rappel rpl = Entites.Rappel.GetRappelParUsagerEtDtlComm2(oConn.MySqlCommande, Auth.Usager.Id, dtlCmd.idLigneCommande, true);
                         if (rpl != null)

@@ -171,7 +171,7 @@ namespace RENSATIX
             Entites.Transaction.Paiement cPaiement = new Entites.Transaction.Paiement(0, 0, cTrans.IdClient, cTrans.IdRecevable, ceIdTransaction, ceIdFacture,
                                                                                         Convert.ToInt32(cboEncaissementModePaiement.SelectedValue), Auth.IdSuccursale, 
                                                                                         false, dteEncaissement.Date.Date, ceMontant, null, esc, null, idCheque,
-                                                                                        Auth.Usager.Id, tPaiement, 0, string.Empty, null, false, true);
+                                                                                        Auth.Usager.Id, tPaiement, 0, string.Empty, null, false, true, 0);
 
             cPaiement.Insert();
 

@@ -472,7 +472,7 @@ namespace RENSATIX
                 }
                 else if (projet.TypeDeLigne == Projet.TypeLigne.groupe)
                 {
-                    if (transactionEnCours.TypeTransaction >= Transaction.TypeTransactionEnum.Commande)
+                    if (transactionEnCours.TypeTransaction >= Transaction.TypeDeTransaction.bonDeVente)
                     {
                         cmbGroupe.SelectedValue = projet.IdGroupe;
                     }
@@ -556,7 +556,7 @@ namespace RENSATIX
                 else if ((projet.TypeDeLigne == Projet.TypeLigne.produits || projet.TypeDeLigne == Projet.TypeLigne.sousgroupe) && dgvGroupesIns.Columns[e.ColumnIndex].Name == ColProduitIns.Name)
                 {
                     // Products are no longer swapped once the transaction is at Commande or later.
-                    if (transactionEnCours.TypeTransaction >= Transaction.TypeTransactionEnum.Commande) return;
+                    if (transactionEnCours.TypeTransaction >= Transaction.TypeDeTransaction.bonDeVente) return;
 
                     if (NePeutPasModifier(projet))
                     {

@@ -836,9 +836,9 @@ namespace RENSATIX
                                     // anything other than Aucun, negatives become 0 (-3 gives 0).
                                     // When it is Aucun, positives become 0 (5 gives 0). With no
                                     // category, the value is kept as typed.
-                                    if (categorieProduit != null && categorieProduit.AucuneIncidenceEnInv != Categories.Choix_Etat.Aucun && Quantite < decimal.Zero)
+                                    if (categorieProduit != null && categorieProduit.AucuneIncidenceEnInv != Categories.AucuneIncidenceInv.escompte && Quantite < decimal.Zero)
                                         Quantite = decimal.Zero;
-                                    else if (categorieProduit != null && categorieProduit.AucuneIncidenceEnInv == Categories.Choix_Etat.Aucun && Quantite > decimal.Zero)
+                                    else if (categorieProduit != null && categorieProduit.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.escompte && Quantite > decimal.Zero)
                                         Quantite = decimal.Zero;
 
                                     // Receives the quantity by ref and can change it again. The

@@ -480,7 +480,7 @@ namespace RENSATIX
                             .GetPrioriteParIdLigneTransac(ligneTransaction.IdLigneTransaction, null);
                         // The reserved quantity is rebuilt from the stored priorities before the
                         // new quantity is reconciled against it.
-                        ligneTransaction.QteReserve = priorites.Sum(x => x.Qte);
+                        ligneTransaction.QteReserve = priorites.Sum(x => x.Quantite);
                         Methodes.QteAprioriserPourDetailExistant(inventaire, ligneTransaction, stock, categorie, oldStock, oldqte,
                             transactionEnCours.IdSuccursale, transactionEnCours.IdSuccursale);
                     }
@@ -882,11 +882,11 @@ namespace RENSATIX
             // distinct detailed item once, using the first row of the group. The progress maximum
             // repeats the same query so the counts match.
             SetMax(lstProjetsInstallationGlobal.FindAll(x => x.IdLigneInstallation > 0)
-                .GroupBy(x => new { x.Description, x.IdProduit, x.Type, x.Cout, x.Prix, x.EstUnique })
+                .GroupBy(x => new { x.Description, x.IdProduit, x.TypeDeLigne, x.Cout, x.Prix, x.EstUnique })
                 .Select(g => g.First()).ToList().Count);
 
             foreach (var projet in lstProjetsInstallationGlobal.FindAll(x => x.IdLigneInstallation > 0)
-                .GroupBy(x => new { x.Description, x.IdProduit, x.Type, x.Cout, x.Prix, x.EstUnique })
+                .GroupBy(x => new { x.Description, x.IdProduit, x.TypeDeLigne, x.Cout, x.Prix, x.EstUnique })
                 .Select(g => g.First()).ToList())
             {
                 nbCle++;

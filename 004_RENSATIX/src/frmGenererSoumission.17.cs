@@ -87,7 +87,7 @@ namespace RENSATIX
 
                 // Headers with a negative IdGroupe are skipped, so the general group never
                 // receives a line.
-                var matGroupes = lstProjetsMateriaux.FindAll(p => p.TypeDeLigne == Projet.TypeLigne.entete && !(p.IdGroupe < 0));
+                var matGroupes = lstProjetsMateriaux.FindAll(p => p.TypeDeLigne == Projet.TypeLigne.groupe && !(p.IdGroupe < 0));
                 decimal cout = Methodes.champDecimal(txtCout.Text);
                 decimal prix = Methodes.champDecimal(txtPrix.Text);
                 var commandBuilder = new StringBuilder();
@@ -168,7 +168,7 @@ namespace RENSATIX
                         return;
                     }
 
-                    var instGroupes = lstProjetsInstallation.FindAll(p => p.TypeDeLigne == Projet.TypeLigne.entete && !(p.IdGroupe < 0));
+                    var instGroupes = lstProjetsInstallation.FindAll(p => p.TypeDeLigne == Projet.TypeLigne.groupe && !(p.IdGroupe < 0));
                     decimal cout = Methodes.champDecimal(txtCout.Text);
                     decimal prix = Methodes.champDecimal(txtPrix.Text);
                     var queryPoseForfaitaire = new StringBuilder();
@@ -219,7 +219,7 @@ namespace RENSATIX
                         bool isNewForfaitaire = false;
                         if (forfaitaire == null)
                         {
-                            var groupe = lstProjetsInstallation.Find(p => p.TypeDeLigne == Projet.TypeLigne.entete && !(p.IdGroupe < 0) && !string.IsNullOrWhiteSpace(cmbGroupe.Text.Trim()) && p.IdGroupe == Convert.ToInt32(cmbGroupe.SelectedValue));
+                            var groupe = lstProjetsInstallation.Find(p => p.TypeDeLigne == Projet.TypeLigne.groupe && !(p.IdGroupe < 0) && !string.IsNullOrWhiteSpace(cmbGroupe.Text.Trim()) && p.IdGroupe == Convert.ToInt32(cmbGroupe.SelectedValue));
                             if (groupe != null)
                             {
                                 var pmiGrp = lstProjetsInstallation.Find(p => (p.TypeDeLigne == Projet.TypeLigne.produits && p.IdSousGroupe == 0 || p.TypeDeLigne == Projet.TypeLigne.sousgroupe) && p.IdGroupe == groupe.IdGroupe);
@@ -347,7 +347,7 @@ namespace RENSATIX
                             return;
                         }
 
-                        var matGroupes = lstProjetsInstallation.FindAll(p => p.TypeDeLigne == Projet.TypeLigne.entete && !(p.IdGroupe < 0));
+                        var matGroupes = lstProjetsInstallation.FindAll(p => p.TypeDeLigne == Projet.TypeLigne.groupe && !(p.IdGroupe < 0));
 
                         decimal cout = Methodes.champDecimal(txtCout.Text);
                         decimal prix = Methodes.champDecimal(txtPrix.Text);

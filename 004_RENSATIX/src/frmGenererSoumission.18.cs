@@ -392,9 +392,9 @@ namespace RENSATIX
 
             // Categories that affect inventory cannot go negative, and those with no inventory
             // effect cannot go positive. In both cases the quantity becomes zero.
-            if (cat != null && cat.AucuneIncidenceEnInv != Categories.AjouterSoustraire.AucuneIncidence && quantite < 0)
+            if (cat != null && cat.AucuneIncidenceEnInv != Categories.AucuneIncidenceInv.escompte && quantite < 0)
                 quantite = 0m;
-            else if (cat != null && cat.AucuneIncidenceEnInv == Categories.AjouterSoustraire.AucuneIncidence && quantite > 0)
+            else if (cat != null && cat.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.escompte && quantite > 0)
                 quantite = 0;
 
             // The quantity can still be adjusted by reference for the product and stock after the

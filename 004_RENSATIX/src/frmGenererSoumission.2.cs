@@ -125,7 +125,7 @@ namespace RENSATIX
                         // Find returns null when the category is absent, and c is dereferenced on
                         // the next line without a check.
                         Categories c = Singleton.GetInstance.LstCategories2.Find(cat => cat.IdCategorie == item.IdCategorie);
-                        if (c.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.nonApplicable || c.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.aucune || c.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.transport || (item.QteVendue == null || item.QteVendue == 0))
+                        if (c.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.nonApplicable || c.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.escompte || c.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.transport || (item.QteVendue == null || item.QteVendue == 0))
                             continue;
                         lstProjetsInstallation.Add(new Entites.Projet(0, idTransaction, currentCountIns + 1, item.Description, 0, item.IdUniteMesure == null ? 0 : (int)item.IdUniteMesure, 0, Entites.Projet.TypeLigne.produits, (int)item.IdProduit, 0, "", item.IdLigneTransaction, Entites.Projet.TypeCategorie.installation, 0, 0, false, 0, 0, item.Note, false) { TotalAffichage = item.QteVendue == null ? 0 : item.QteVendue });
                         lstLignesDetaillesInstallation.Add(lstProjetsInstallation.Last());

@@ -398,7 +398,7 @@ namespace RENSATIX
                 // For each installation, sub-group or global installation row matching the given
                 // description and product, this sums the matching product quantities whose
                 // IdSousGroupe is that row's IdProjet.
-                foreach (var pose in lstProjetsInstallation.FindAll(p => (p.TypeDeLigne == Projet.TypeLigne.installation || p.TypeDeLigne == Projet.TypeLigne.sousgroupe || p.TypeDeLigne == Projet.TypeLigne.poseGlobal) && p.Description == descriptionPose && p.IdProduit == idproduitPose))
+                foreach (var pose in lstProjetsInstallation.FindAll(p => (p.TypeDeLigne == Projet.TypeLigne.sousgroupe || p.TypeDeLigne == Projet.TypeLigne.sousgroupe || p.TypeDeLigne == Projet.TypeLigne.forfaitaire) && p.Description == descriptionPose && p.IdProduit == idproduitPose))
                 {
                     foreach (var item in lstProjetsInstallationGlobal.FindAll(p => p.TypeDeLigne == Projet.TypeLigne.produits
                     && p.Description == description

@@ -74,7 +74,7 @@ namespace RENSATIX
 				// A stock is looked up whenever the category reserves more than material only, so
 				// the last stock is fetched regardless of prendreDernierStckSiNull. That flag is
 				// therefore reached only for materials-only categories.
-				if (stck == null && categorie.ModeDeReservation != Categories.ModeReservation.materielSeulement)
+				if (stck == null && categorie.ModeDeReservation != Categories.ModeReservation.genereStock)
 				{
 					stck = Singleton.GetInstance.GetDatabase.GetFacturation.GetDernierStockPourProduit(produit.id, null, null, true);
 					return;
@@ -380,7 +380,7 @@ namespace RENSATIX
 		{
 			// Transaction types above cedule leave the screen untouched when the group text
 			// changes.
-			if (this.transactionEnCours.TypeTransaction > Transaction.TypeDeTransaction.cedule)
+			if (this.transactionEnCours.TypeTransaction > Transaction.TypeDeTransaction.bonDeVente)
 			{
 				return;
 			}

@@ -32,7 +32,7 @@ namespace RENSATIX
 				// the twin lookup so the lock check and the copy see current rows.
 				if (refreshInstallation)
 				{
-					RemplirTblTotalInstallation(initialCall: true);
+					RemplirTblTotalInstallation(true);
 				}
 				// The installation twin of a materials group is the installation group whose
 				// IdGroupe equals the materials group's IdLigneTransaction; it stays null when no
@@ -48,7 +48,7 @@ namespace RENSATIX
 					text = (Langue.IsAnglais() ? "The selected group does not exist, please choose a valid one" : "Le groupe sélectionné n'existe pas, veuillez en choisir un valide");
 					MessageBox.Show(text, "Attention");
 				}
-				else if (NePeutPasModifier(null, lstProjetsMateriaux.FindAll((Projet proj) => proj.Facture || proj.PourBdg || proj.BonDeCommande || proj.SaisiDeFacture || proj.BonDeCDepuisCouches || proj.PourBC || proj.TypeDeLigne == Projet.TypeLigne.sousgroupe && (proj.Facture || proj.PourBdg || proj.BonDeCommande || proj.PourBC || proj.SaisiDeFacture)), isMateriau: true))
+				else if (NePeutPasModifier(null, lstProjetsMateriaux.FindAll((Projet proj) => proj.Facture || proj.PourBdg || proj.BonDeCommande || proj.SaisiDeFacture || proj.BonDeCDepuisCouches || proj.PourBC || proj.TypeDeLigne == Projet.TypeLigne.sousgroupe && (proj.Facture || proj.PourBdg || proj.BonDeCommande || proj.PourBC || proj.SaisiDeFacture)), estmateriaux: true))
 				{
 					string text2 = string.Empty;
 					text2 = ((!Langue.IsAnglais()) ? "Vous ne pouvez pas reproduire ce groupe car un ou plusieurs produits font parti d'un bon de livraison / installation ou une commande" : "You can not clone this group because one or more products are part of a delivery / installation slip or a purchase order");
@@ -100,7 +100,7 @@ namespace RENSATIX
 								// Copied lines point at the new group through projet.IdGroupe and
 								// keep the source IdLigneTransaction, which links each copy back
 								// to its source line.
-								Projet projet2 = new Projet(0, idTransaction, projet.IdGroupe, item.Description, item.Quantite, item.IdUnite, item.NbrLogement, Projet.TypeLigne.produits, item.IdProduit, groupeSelectionne.IdGroupe, "", item.IdLigneTransaction, Projet.TypeCategorie.materiaux, 0, 0, isProduitInventorie: true, item.Cout, item.Prix, item.Note, item.OrdreLigne, false);
+								Projet projet2 = new Projet(0, idTransaction, projet.IdGroupe, item.Description, item.Quantite, item.IdUnite, item.NbrLogement, Projet.TypeLigne.produits, item.IdProduit, groupeSelectionne.IdGroupe, "", item.IdLigneTransaction, Projet.TypeCategorie.materiaux, 0, 0, modifie: true, item.Cout, item.Prix, item.Note, item.OrdreLigne, false);
 								text6 += projet2.InsertString();
 							}
 							// The same Projet object is reused as the installation header: after
@@ -120,7 +120,7 @@ namespace RENSATIX
 								{
 									if (ligne.TypeDeLigne == Projet.TypeLigne.sousgroupe)
 									{
-										Projet projet3 = new Projet(0, idTransaction, projet.IdGroupe, ligne.Description, ligne.Quantite, ligne.IdUnite, ligne.NbrLogement, Projet.TypeLigne.sousgroupe, ligne.IdProduit, groupeSelectionneIns.IdGroupe, "", ligne.IdLigneTransaction, Projet.TypeCategorie.installation, num3, 0, isProduitInventorie: false, ligne.Cout, ligne.Prix, ligne.Note, ligne.OrdreLigne, false);
+										Projet projet3 = new Projet(0, idTransaction, projet.IdGroupe, ligne.Description, ligne.Quantite, ligne.IdUnite, ligne.NbrLogement, Projet.TypeLigne.sousgroupe, ligne.IdProduit, groupeSelectionneIns.IdGroupe, "", ligne.IdLigneTransaction, Projet.TypeCategorie.installation, num3, 0, modifie: false, ligne.Cout, ligne.Prix, ligne.Note, ligne.OrdreLigne, false);
 										num3++;
 										text6 += projet3.InsertString();
 										// Products under a subgroup are read from the global
@@ -132,13 +132,13 @@ namespace RENSATIX
 											// The new subgroup's IdLigneTransaction is passed
 											// here. It is not assigned in the code shown, so only
 											// the constructor decides what it holds.
-											Projet projet4 = new Projet(0, idTransaction, projet.IdGroupe, item2.Description, item2.Quantite, item2.IdUnite, item2.NbrLogement, Projet.TypeLigne.produits, item2.IdProduit, groupeSelectionneIns.IdGroupe, "", projet3.IdLigneTransaction, Projet.TypeCategorie.installation, projet3.IdSousGroupe, item2.IdLigneInstallation, isProduitInventorie: true, item2.Cout, item2.Prix, item2.Note, item2.OrdreLigne, false);
+											Projet projet4 = new Projet(0, idTransaction, projet.IdGroupe, item2.Description, item2.Quantite, item2.IdUnite, item2.NbrLogement, Projet.TypeLigne.produits, item2.IdProduit, groupeSelectionneIns.IdGroupe, "", projet3.IdLigneTransaction, Projet.TypeCategorie.installation, projet3.IdSousGroupe, item2.IdLigneInstallation, modifie: true, item2.Cout, item2.Prix, item2.Note, item2.OrdreLigne, false);
 											text6 += projet4.InsertString();
 										}
 									}
 									else
 									{
-										Projet projet5 = new Projet(0, idTransaction, projet.IdGroupe, ligne.Description, ligne.Quantite, ligne.IdUnite, ligne.NbrLogement, Projet.TypeLigne.produits, ligne.IdProduit, groupeSelectionneIns.IdGroupe, "", ligne.IdLigneTransaction, Projet.TypeCategorie.installation, 0, 0, isProduitInventorie: true, ligne.Cout, ligne.Prix, ligne.Note, ligne.OrdreLigne, false);
+										Projet projet5 = new Projet(0, idTransaction, projet.IdGroupe, ligne.Description, ligne.Quantite, ligne.IdUnite, ligne.NbrLogement, Projet.TypeLigne.produits, ligne.IdProduit, groupeSelectionneIns.IdGroupe, "", ligne.IdLigneTransaction, Projet.TypeCategorie.installation, 0, 0, modifie: true, ligne.Cout, ligne.Prix, ligne.Note, ligne.OrdreLigne, false);
 										text6 += projet5.InsertString();
 									}
 								}
@@ -152,7 +152,7 @@ namespace RENSATIX
 							isModify = Projet.ExecuteQueryText(text6);
 						}
 						insertedNouveauGroupe = true;
-						RemplirTblTotalMateriaux(initialCall: true, gererEntetteGroupe: true);
+						RemplirTblTotalMateriaux(true);
 						// The other tab is only marked stale; it is reloaded the next time a clone
 						// starts from that tab.
 						refreshInstallation = true;
@@ -166,7 +166,7 @@ namespace RENSATIX
 				// first, then a paired materials group is written using currentCount.
 				if (refreshMateriaux)
 				{
-					RemplirTblTotalMateriaux(initialCall: true);
+					RemplirTblTotalMateriaux(true);
 				}
 				Projet groupeSelectionne = lstProjetsInstallation.Find((Projet proj) => proj.TypeDeLigne == Projet.TypeLigne.groupe && proj.IdLigneTransaction > 0 && proj.IdGroupe == Convert.ToInt32(cmbGroupe.SelectedValue));
 				// The materials twin is found the same way, by matching the installation group's
@@ -178,7 +178,7 @@ namespace RENSATIX
 					text7 = (Langue.IsAnglais() ? "The selected group does not exist, please choose a valid one" : "Le groupe sélectionné n'existe pas, veuillez en choisir un valide");
 					MessageBox.Show(text7, "Attention");
 				}
-				else if (groupeSelectionneMat != null && NePeutPasModifier(null, lstProjetsMateriaux.FindAll((Projet proj) => proj.Facture || proj.PourBdg || proj.BonDeCommande || proj.SaisiDeFacture || proj.BonDeCDepuisCouches || proj.PourBC || proj.TypeDeLigne == Projet.TypeLigne.sousgroupe && (proj.Facture || proj.PourBdg || proj.BonDeCommande || proj.PourBC || proj.SaisiDeFacture)), isMateriau: true))
+				else if (groupeSelectionneMat != null && NePeutPasModifier(null, lstProjetsMateriaux.FindAll((Projet proj) => proj.Facture || proj.PourBdg || proj.BonDeCommande || proj.SaisiDeFacture || proj.BonDeCDepuisCouches || proj.PourBC || proj.TypeDeLigne == Projet.TypeLigne.sousgroupe && (proj.Facture || proj.PourBdg || proj.BonDeCommande || proj.PourBC || proj.SaisiDeFacture)), estmateriaux: true))
 				{
 					string text8 = string.Empty;
 					text8 = (Langue.IsAnglais() ? "You can not clone this group because one or more products are part of a delivery / installation slip or a purchase order" : "Vous ne pouvez pas reproduire ce groupe car il contient un ou plusieurs produits faisant parti d'un bon de livraison / installation ou une commande");
@@ -225,18 +225,18 @@ namespace RENSATIX
 							{
 								if (ligne.TypeDeLigne == Projet.TypeLigne.sousgroupe)
 								{
-									Projet projet7 = new Projet(0, idTransaction, projet6.IdGroupe, ligne.Description, ligne.Quantite, ligne.IdUnite, ligne.NbrLogement, Projet.TypeLigne.sousgroupe, ligne.IdProduit, groupeSelectionne.IdGroupe, "", ligne.IdLigneTransaction, Projet.TypeCategorie.installation, num5, 0, isProduitInventorie: false, ligne.Cout, ligne.Prix, ligne.Note, ligne.OrdreLigne, false);
+									Projet projet7 = new Projet(0, idTransaction, projet6.IdGroupe, ligne.Description, ligne.Quantite, ligne.IdUnite, ligne.NbrLogement, Projet.TypeLigne.sousgroupe, ligne.IdProduit, groupeSelectionne.IdGroupe, "", ligne.IdLigneTransaction, Projet.TypeCategorie.installation, num5, 0, modifie: false, ligne.Cout, ligne.Prix, ligne.Note, ligne.OrdreLigne, false);
 									num5++;
 									text12 += projet7.InsertString();
 									foreach (Projet item3 in lstProjetsInstallationGlobal.FindAll((Projet pro) => pro.IdGroupe == ligne.IdLigneTransaction && pro.IdLigneInstallation == -1 && pro.IdSousGroupe == 0))
 									{
-										Projet projet8 = new Projet(0, idTransaction, projet6.IdGroupe, item3.Description, item3.Quantite, item3.IdUnite, item3.NbrLogement, Projet.TypeLigne.produits, item3.IdProduit, groupeSelectionne.IdGroupe, "", projet7.IdLigneTransaction, Projet.TypeCategorie.installation, projet7.IdSousGroupe, item3.IdLigneInstallation, isProduitInventorie: true, item3.Cout, item3.Prix, item3.Note, item3.OrdreLigne, false);
+										Projet projet8 = new Projet(0, idTransaction, projet6.IdGroupe, item3.Description, item3.Quantite, item3.IdUnite, item3.NbrLogement, Projet.TypeLigne.produits, item3.IdProduit, groupeSelectionne.IdGroupe, "", projet7.IdLigneTransaction, Projet.TypeCategorie.installation, projet7.IdSousGroupe, item3.IdLigneInstallation, modifie: true, item3.Cout, item3.Prix, item3.Note, item3.OrdreLigne, false);
 										text12 += projet8.InsertString();
 									}
 								}
 								else
 								{
-									Projet projet9 = new Projet(0, idTransaction, projet6.IdGroupe, ligne.Description, ligne.Quantite, ligne.IdUnite, ligne.NbrLogement, Projet.TypeLigne.produits, ligne.IdProduit, groupeSelectionne.IdGroupe, "", ligne.IdLigneTransaction, Projet.TypeCategorie.installation, 0, 0, isProduitInventorie: true, ligne.Cout, ligne.Prix, ligne.Note, ligne.OrdreLigne, false);
+									Projet projet9 = new Projet(0, idTransaction, projet6.IdGroupe, ligne.Description, ligne.Quantite, ligne.IdUnite, ligne.NbrLogement, Projet.TypeLigne.produits, ligne.IdProduit, groupeSelectionne.IdGroupe, "", ligne.IdLigneTransaction, Projet.TypeCategorie.installation, 0, 0, modifie: true, ligne.Cout, ligne.Prix, ligne.Note, ligne.OrdreLigne, false);
 									text12 += projet9.InsertString();
 								}
 							}
@@ -253,7 +253,7 @@ namespace RENSATIX
 								List<Projet> list3 = lstProjetsMateriaux.FindAll((Projet mat) => mat.IdLigneTransaction > 0 && mat.IdGroupe == groupeSelectionneMat.IdGroupe).ToList();
 								foreach (Projet item4 in list3)
 								{
-									Projet projet10 = new Projet(0, idTransaction, projet6.IdGroupe, item4.Description, item4.Quantite, item4.IdUnite, item4.NbrLogement, Projet.TypeLigne.produits, item4.IdProduit, groupeSelectionneMat.IdGroupe, "", item4.IdLigneTransaction, Projet.TypeCategorie.materiaux, 0, 0, isProduitInventorie: true, item4.Cout, item4.Prix, item4.Note, item4.OrdreLigne, false);
+									Projet projet10 = new Projet(0, idTransaction, projet6.IdGroupe, item4.Description, item4.Quantite, item4.IdUnite, item4.NbrLogement, Projet.TypeLigne.produits, item4.IdProduit, groupeSelectionneMat.IdGroupe, "", item4.IdLigneTransaction, Projet.TypeCategorie.materiaux, 0, 0, modifie: true, item4.Cout, item4.Prix, item4.Note, item4.OrdreLigne, false);
 									text12 += projet10.InsertString();
 								}
 							}
@@ -267,7 +267,7 @@ namespace RENSATIX
 						// The VM list is emptied so the installation table is rebuilt from fresh
 						// data.
 						lstProjetsVM = new List<Projet>();
-						RemplirTblTotalInstallation(initialCall: true, gererEntetteGroupe: true);
+						RemplirTblTotalInstallation(true);
 						refreshMateriaux = true;
 						isModify = true;
 					}
@@ -296,7 +296,7 @@ namespace RENSATIX
 				txtMaj.Enabled = true;
 				return;
 			}
-			object resultat = Methodes.GetProduitStock(txtProduit.Text.Trim(), Methodes.TypeDeRecherche.AucuneCondition, considereInv: true);
+			object resultat = Methodes.GetProduitStock(txtProduit.Text.Trim(), Methodes.TypeDeRecherche.AucuneCondition, true);
 			Produit produit = null;
 			// The stock lookup may return something other than a Produit; anything else counts as
 			// not found.
@@ -452,7 +452,7 @@ namespace RENSATIX
 			// Switching tabs clears the entry form and selects the first group, and both panels
 			// stay disabled until a group is chosen.
 			ViderEcran();
-			RefreshComboBox(updateList: true);
+			RefreshComboBox(true);
 			cmbGroupe.SelectedIndex = 0;
 			customPnlProduit.Enabled = false;
 			customPnlInstallation.Enabled = false;

@@ -25,7 +25,7 @@ namespace RENSATIX
             {
                 // Edits are only applied while the transaction type is at or below Visualisation
                 // in the enum order; any later type returns without touching the row.
-                if (transactionEnCours.TypeTransaction > Intelligence.Transaction._TypeTransaction.Visualisation)
+                if (transactionEnCours.TypeTransaction > Transaction.TypeDeTransaction.bonDeVente)
                     return;
 
                 Projet projet = lstProjetsMateriaux[e.RowIndex];
@@ -291,9 +291,9 @@ namespace RENSATIX
                             // becomes 0, so those lines only take zero or negative amounts. For
                             // example, entering 5 gives 0 on the second kind. With no category,
                             // the value is kept as typed.
-                            if (categorie != null && categorie.AucuneIncidenceEnInv != false && quantite < 0)
+                            if (categorie != null && categorie.AucuneIncidenceEnInv != Categories.AucuneIncidenceInv.escompte && quantite < 0)
                                 quantite = 0;
-                            else if (categorie != null && categorie.AucuneIncidenceEnInv == false && quantite > 0)
+                            else if (categorie != null && categorie.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.escompte && quantite > 0)
                                 quantite = 0;
 
                             // Adjusts the quantity by reference after the sign rule, so the saved

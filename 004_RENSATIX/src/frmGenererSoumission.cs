@@ -160,7 +160,7 @@ namespace RENSATIX
             this.idTransaction = idtransaction;
             // The transaction must be loaded before ChargerTraduction and Chargement, because
             // Chargement and the stage checks below read TypeTransaction.
-            this.transactionEnCours = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(this.idTransaction, (bool?)null, (int?)null, true);
+            this.transactionEnCours = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(this.idTransaction, null, null, true);
             // A null detail list is replaced by an empty one, so later code never needs a null
             // check.
             this.lstDetail = lst == null ? new List<RENSATIX.Entites.Transaction.Detail>() : lst;
@@ -217,7 +217,7 @@ namespace RENSATIX
             this.btnEnregistrerDansTousLesGroupes.Enabled = false;
             this.ignorerMessageGenerer = false;
             this.idTransaction = idtransaction;
-            this.transactionEnCours = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(this.idTransaction, (bool?)null, (int?)null, true);
+            this.transactionEnCours = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(this.idTransaction, null, null, true);
             this.lstDetail = lst == null ? new List<RENSATIX.Entites.Transaction.Detail>() : lst;
             this.ChargerTraduction();
             this.Chargement();
@@ -314,7 +314,7 @@ namespace RENSATIX
         {
             // The array length of 13 must match the number of controls listed, or the initializer
             // does not compile.
-            new EvenementControle((Control)this).ActiverEntree(new Control[13]
+            new EvenementControle(this).ActiverEntree(new Control[13]
             {
         (Control) this.cmbUM,
         (Control) this.cmbGroupe,

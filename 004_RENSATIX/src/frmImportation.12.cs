@@ -62,7 +62,7 @@ namespace RENSATIX
 
             List<Comptabilite.Fournisseur> lstFournisseur = Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstFournisseur(false);
             List<Periode> lstPeriode = Singleton.GetInstance.GetDatabase.GetExercice.GetLstPeriode();
-            List<Payable> lstPayable = Singleton.GetInstance.GetDatabase.GetPayable.GetLstPayables();
+            List<Payable> lstPayable = Singleton.GetInstance.GetDatabase.GetPayable.GetLstPayables(false);
             List<TermePaiement> lstTermePaiement = Singleton.GetInstance.GetDatabase.GetTermePaiement.GetLstTermePaiement();
             List<CompteGL> lstCompteGL = Singleton.GetInstance.GetDatabase.GetCompteGL.GetLstCompteGL();
 
@@ -384,7 +384,7 @@ namespace RENSATIX
 
             List<Comptabilite.Taxe> lstTaxe = Singleton.GetInstance.GetDatabase.GetTaxe.GetLstTaxe();
             List<Comptabilite.CompteGL> lstCompteGL = Singleton.GetInstance.GetDatabase.GetCompteGL.GetLstCompteGL();
-            List<Comptabilite.Payable> lstPayable = Singleton.GetInstance.GetDatabase.GetPayable.GetLstPayables();
+            List<Comptabilite.Payable> lstPayable = Singleton.GetInstance.GetDatabase.GetPayable.GetLstPayables(false);
 
             List<Comptabilite.Fournisseur.FactureFournisseur> lstFactureFournisseur = Singleton.GetInstance.GetDatabase.GetFactureFournisseur.GetLstFacturePourMigrationTotaux();
 

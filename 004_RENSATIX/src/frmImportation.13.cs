@@ -202,7 +202,7 @@ namespace RENSATIX
 			List<string> lesPmtGL = new List<string>();
 			List<string> lesPaiementsSurFinal = new List<string>();
 
-			List<Fournisseur> lstFournisseurs = Entites.Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstFournisseur(false, isActif: true);
+			List<Fournisseur> lstFournisseurs = Entites.Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstFournisseur(true);
 			List<Exercice.Periode> lstPeriodes = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetLstPeriode();
 			List<Payable> lstPayables = Entites.Singleton.GetInstance.GetDatabase.GetPayable.GetLstPayables(false);
 			List<ModePaiement> lstModesPaiement = Entites.Singleton.GetInstance.GetDatabase.GetModePaiement.GetLstModePaiement(false);
@@ -210,7 +210,7 @@ namespace RENSATIX
 			List<FactureFournisseur> lstFacturesFournisseur = Entites.Singleton.GetInstance.GetDatabase.GetFactureFournisseur.GetLstFacture();
 
 			Data.acombax.DevKey = "ACOMBA_DEV_KEY";
-			Data.acombax.Login("supervisor", "ACOMBA_PASSWORD", new Entites.Parametre(isGestionBQ: true).SocieteAcomba);
+			Data.acombax.Login("supervisor", "ACOMBA_PASSWORD", new Entites.Parametre().SocieteAcomba);
 			var parameters = new QueryParameters<WELMEVEX.Acomba.PocoContext.APPayment>();
 			parameters.AddInclude(q => q.Supplier);
 			parameters.AddInclude(q => q.APPaymentLines);

@@ -103,10 +103,10 @@ namespace RENSATIX
 					// Find returns null when no match exists; client, recevable and modePaiement
 					// are dereferenced below without a check, so an unmapped customer, receivable
 					// setup or payment mode stops the whole migration.
-					Client client = lstClient.Find((Client x) => x.IdClientAcomba == pmt.Customer.Id);
-					Periode periode = lstPeriode.Find((Periode x) => pmt.Date >= x.DateDebut && pmt.Date <= x.DateFin);
-					Recevable recevable = lstRecevables.Find((Recevable x) => x.IdRecevableAcomba == pmt.ARAccountingSetup.Id);
-					ModePaiement modePaiement = lstModePaiement.Find((ModePaiement x) => x.IdModePaiementAcomba == pmt.PaymentMode.Id);
+					Client client = lstClient.Find((Client x) => x.Numero == pmt.Customer.Number);
+					Periode periode = lstPeriode.Find((Periode x) => pmt.Date >= x.Debut && pmt.Date <= x.Fin);
+					Recevable recevable = lstRecevables.Find((Recevable x) => x.Numero == pmt.ARAccountingSetup.Number);
+					ModePaiement modePaiement = lstModePaiement.Find((ModePaiement x) => x.Nom.ToUpper() == pmt.PaymentMode.Name_0.ToUpper() || x.Nom.ToUpper() == pmt.PaymentMode.Name_1.ToUpper());
 					int num2 = 0;
 					// A receipt dated outside every known period keeps period id 0, which the
 					// later update does not convert to null.
@@ -149,7 +149,7 @@ namespace RENSATIX
 						// Only the part of the account code before the GL separator is matched
 						// against NumeroCompteGL. A code with no matching account leaves compteGL
 						// null and fails on the next check.
-						CompteGL compteGL = lstCompteGL.Find((CompteGL x) => account.Code.Split(new string[1] { GetString.TirerSeparateurGL(module: false) }, StringSplitOptions.None)[0] == x.NumeroCompteGL);
+						CompteGL compteGL = lstCompteGL.Find((CompteGL x) => x.Numero == account.Number);
 						DebitCredit debitCredit = DebitCredit.debit;
 						// The debit/credit flag comes from the sign before the flip below, so a
 						// negative line is a credit even when its amount is then turned positive.
@@ -187,7 +187,7 @@ namespace RENSATIX
 								// ClientAcomba is compared when present, FactureAcomba otherwise.
 								// Entries with no matching registration are skipped and are not
 								// marked as done, so later receipts try them again.
-								Client.InscriptionClient inscriptionClient = lstInscription.Find((Client.InscriptionClient x) => (x.ClientAcomba?.ToString() ?? x.FactureAcomba?.ToString()) == ar_entry_number);
+								Client.InscriptionClient inscriptionClient = lstInscription.Find((Client.InscriptionClient x) => x.Numero.ToString() == ar_entry_number);
 								if (inscriptionClient != null)
 								{
 									decimal num5 = Convert.ToDecimal(settle_entry.Amount, CultureInfo.InvariantCulture.NumberFormat);
@@ -401,10 +401,10 @@ namespace RENSATIX
 			foreach (WELMEVEX.Acomba.PocoContext.ARReceipt depot in arreceipt_list.FindAll((WELMEVEX.Acomba.PocoContext.ARReceipt pm) => pm.ReceiptType == "020_DEPOSIT"))
 			{
 				num++;
-				Client client2 = lstClient.Find((Client x) => x.IdClientAcomba == depot.Customer.Id);
-				Periode periode2 = lstPeriode.Find((Periode x) => depot.Date >= x.DateDebut && depot.Date <= x.DateFin);
-				Recevable recevable2 = lstRecevables.Find((Recevable x) => x.IdRecevableAcomba == depot.ARAccountingSetup.Id);
-				ModePaiement modePaiement2 = lstModePaiement.Find((ModePaiement x) => x.IdModePaiementAcomba == depot.PaymentMode.Id);
+				Client client2 = lstClient.Find((Client x) => x.Numero == depot.Customer.Number);
+				Periode periode2 = lstPeriode.Find((Periode x) => depot.Date >= x.Debut && depot.Date <= x.Fin);
+				Recevable recevable2 = lstRecevables.Find((Recevable x) => x.Numero == depot.ARAccountingSetup.Number);
+				ModePaiement modePaiement2 = lstModePaiement.Find((ModePaiement x) => x.Nom.ToUpper() == depot.PaymentMode.Name_0.ToUpper() || x.Nom.ToUpper() == depot.PaymentMode.Name_1.ToUpper());
 				int num10 = 0;
 				if (periode2 != null)
 				{
@@ -430,7 +430,7 @@ namespace RENSATIX
 				// this receivable, not from the source lines.
 				Recevable.ModePaiement modePaiementParIdMPEtIdRec = Entites.Singleton.GetInstance.GetDatabase.GetRecevable.GetModePaiementParIdMPEtIdRec(paiement.IdModePaiement, paiement.IdRecevable);
 				CompteGL compteParId = Entites.Singleton.GetInstance.GetDatabase.GetCompteGL.GetCompteParId(modePaiementParIdMPEtIdRec.IdCompteGL);
-				MethodesComptabilite.GenererInscriptionPaiementClient(paiement, comptabiliteParametre, compteParId);
+				MethodesComptabilite.GenererInscriptionPaiementClient(paiement, comptabiliteParametre, compteParId, null);
 				SetProgress(num);
 				SetQuantite($"{num}/{arreceipt_list.Count}");
 			}

@@ -87,7 +87,7 @@ namespace RENSATIX
 
                 Entites.Transaction.Paiement transPaiement = new Entites.Transaction.Paiement(0, 0, client.IdClient, recevable.IdRecevable,
                 trans.IdTransaction, null, modePaie.IdModePaiement, Auth.IdSuccursale, false, depot.Date, depot.Amount - depot.UsedAmount,
-                null, 0m, null, 0, Auth.Usager.Id, Entites.Transaction.Paiement.Type.depot, idperiode, string.Empty, null, depot.HasGLImpact, depot.IsCommitedToGL);
+                null, 0m, null, 0, Auth.Usager.Id, Entites.Transaction.Paiement.Type.depot, idperiode, string.Empty, null, depot.HasGLImpact, depot.IsCommitedToGL, 0);
 
                 // The payment is inserted before its detail line, because the detail is built with
                 // transPaiement.IdPaiement.
@@ -103,7 +103,7 @@ namespace RENSATIX
                 Comptabilite.Recevable.ModePaiement reference = Singleton.GetInstance.GetDatabase.GetRecevable.GetModePaiementParIdMPEtIdRec(transPaiement.IdModePaiement, transPaiement.IdRecevable);
                 var compte = Singleton.GetInstance.GetDatabase.GetCompteGL.GetCompteParId(reference.IdCompteGL);
 
-                MethodesComptabilite.GenererInscriptionPaiementClient(transPaiement, parametreCompta, compte);
+                MethodesComptabilite.GenererInscriptionPaiementClient(transPaiement, parametreCompta, compte, null);
 
                 SetProgress(count);
                 SetQuantite(count.ToString() + "/" + arInvoice.Count.ToString());
@@ -203,7 +203,7 @@ namespace RENSATIX
                     // A business client with no e-mail gets the first payment address. Once that
                     // is set, the field is no longer blank, so later addresses do not overwrite
                     // it.
-                    if (client_rensatix.TypeDeClient == DorroDor.Client.TypeCompte.entreprise && String.IsNullOrWhiteSpace(client_rensatix.Courriel))
+                    if (client_rensatix.TypeDeClient == Comptabilite.Client.TypeClient.compagnie && String.IsNullOrWhiteSpace(client_rensatix.Courriel))
                     {
                         client_rensatix.Courriel = email.Address;
                         client_rensatix.UpdateCourriel();

@@ -147,7 +147,7 @@ namespace RENSATIX
         /// </summary>
         private void MigrerFactureManquantInscriptionClient()
         {
-            List<Facture> factures = Singleton.GetInstance.GetDatabase.GetInscriptionClient.GetLstFacturesManquantInscriptionClient();
+            List<Transaction.Facture> factures = Singleton.GetInstance.GetDatabase.GetInscriptionClient.GetLstFacturesManquantInscriptionClient();
             if (MessageBox.Show(factures.Count.ToString(), string.Empty, MessageBoxButtons.OKCancel).Equals(DialogResult.Cancel)) return;
             // Only one period is looked up, so all inserted entries share it. The date used is the
             // moment of the run, not each invoice's date.
@@ -155,7 +155,7 @@ namespace RENSATIX
 
             int i = 0;
             SetMax(factures.Count);
-            foreach (Facture fact in factures)
+            foreach (Transaction.Facture fact in factures)
             {
                 InscriptionClient ins = new InscriptionClient(0, 0, 0, fact.IdFacture, periode.IdPeriode, default(int?), 0, 1, DateTime.Now, "Inscription fictive", false, true, default(decimal?), InscriptionClient.Type.ajustement, true, Auth.IdSuccursale);
                 ins.Insert();

@@ -106,17 +106,17 @@ namespace RENSATIX
                 foreach (var gl in lstGL)
                 {
                     if (gl.IdCompte == pay.IdCompteTransport)
-                        transport += gl.GetMontant();
+                        transport += gl.GetMontant(false);
                     else if (gl.IdCompte == pay.IdCompteFraisRetour)
-                        remboursement += gl.GetMontant();
+                        remboursement += gl.GetMontant(false);
                     else if (gl.IdCompte == pay.IdCompteEscompte || gl.IdCompte == pay.IdCompteEscomptePose)
-                        escompte += gl.GetMontant();
+                        escompte += gl.GetMontant(false);
                     else if (lstTaxes.Count(t => t.IdComptePaye == gl.IdCompte) > 0 && (glTx.ContainsKey(gl.IdCompte) || glTx.Count < 2))
                     {
                         if (glTx.ContainsKey(gl.IdCompte))
-                            glTx[gl.IdCompte] += gl.GetMontant();
+                            glTx[gl.IdCompte] += gl.GetMontant(false);
                         else
-                            glTx.Add(gl.IdCompte, gl.GetMontant());
+                            glTx.Add(gl.IdCompte, gl.GetMontant(false));
                     }
                     else
                     {
@@ -280,9 +280,9 @@ namespace RENSATIX
                         {
                             // Recherche de donnees acomba avec des données rensatix
                             var client = lstClient.Find(q => q.Numero == pmt.Customer.Number);
-                            var periode = lstPeriode.Find(q => q.Acomba == pmt.ARAccountingSetup.ID);
-                            var compte = lstRecevable.Find(q => q.Acomba == pmt.ARAccountingSetup.ID);
-                            var mode = lstModePaiement.Find(q => q.Acomba == pmt.PaymentMode.ID);
+                            var periode = lstPeriode.Find(q => pmt.Date.Date >= q.Debut.Date && pmt.Date.Date <= q.Fin.Date);
+                            var compte = lstRecevable.Find(q => q.Numero == pmt.ARAccountingSetup.Number);
+                            var mode = lstModePaiement.Find(q => q.Nom.ToUpper() == pmt.PaymentMode.Name_0.ToUpper() || q.Nom.ToUpper() == pmt.PaymentMode.Name_1.ToUpper());
                             int idperiode = 0;
                             if (periode != null)
                                 idperiode = periode.IdPeriode;
@@ -321,7 +321,7 @@ namespace RENSATIX
                                 0, 1, methode_rensatix,
                                 idperiode,
                                 pmt.Description,
-                                Convert.ToDecimal(pmt.ExchangeRate), false, true);
+                                Convert.ToDecimal(pmt.ExchangeRate), false, true, 0);
                             // The payment is inserted first so that its IdPaiement exists for the
                             // detail lines. The amounts are set afterwards from the sums.
                             Paiement.Insert();

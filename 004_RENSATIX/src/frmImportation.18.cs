@@ -29,7 +29,7 @@ namespace RENSATIX
                 erreur.Add("Erreur :");
             }
 
-            List<Taxe.Groupe> lstGroupe = Singleton.GetInstance.GetDatabase.GetTaxe.GetLstGroupeTaxe();
+            List<Taxe.Groupe> lstGroupe = Singleton.GetInstance.GetDatabase.GetTaxe.GetLstGroupeTaxe(false);
             // The default receivable supplies the account that identifies the receivable line of
             // each entry.
             Recevable recevableDefaut = Singleton.GetInstance.GetDatabase.GetRecevable.GetRecevableParId(new Parametre.Comptabilite().IdRecevableDefaut);
@@ -151,7 +151,7 @@ namespace RENSATIX
                     continue;
                 }
 
-                EcritureComptable.Detail detail = new EcritureComptable.Detail(0, ecritureComptable.IdEcritureComptable, compte.IdCompteGL, montant, DébitCrédit, cpt);
+                EcritureComptable.Detail detail = new EcritureComptable.Detail(0, ecritureComptable.IdEcritureComptable, compte.IdCompteGL, montant, DébitCrédit, cpt, null);
                 // The amount is set again with the account category so the side matches how that
                 // category is signed.
                 detail.SetMontant(montant, DébitCrédit, compte.CategorieDuCompte);

@@ -338,7 +338,7 @@ namespace RENSATIX
                             var df = transactions.FindAll(d => d.Facturer != 0).OrderBy(d => d.Date).First().Date;
 
                             // Création de la facture
-                            facture = new RENSATIX.Entites.Transaction.Facture(0, trans.IdTransaction, Parametre.GetProchainNoFactureEtIncrementerAvecMySqlTransaction(c.MySqlCommande).ToString(), string.Empty, df, decimal.Zero, decimal.Zero, decimal.Zero, string.Empty, string.Empty, string.Empty, RENSATIX.Entites.Transaction.Facture.TypeDeFacture.globale, false, null);
+                            facture = new RENSATIX.Entites.Transaction.Facture(0, trans.IdTransaction, Parametre.GetProchainNoFactureEtIncrementerAvecMySqlTransaction(c.MySqlCommande).ToString(), string.Empty, df, decimal.Zero, decimal.Zero, decimal.Zero, string.Empty, string.Empty, string.Empty, RENSATIX.Entites.Transaction.Facture.TypeDeFacture.globale, false, null, 0);
                             facture.Insert2(c.MySqlCommande);
 
                             idFacture = facture.IdFacture;
@@ -487,7 +487,7 @@ namespace RENSATIX
                         stock.idProduit = produit.id;
                         // Categories with individual reservation start their stock number at 0,
                         // and all others at 1.
-                        stock.numero = categorie.ModeDeReservation == Categories.ReservationIndividualisee.oui ? 0 : 1;
+                        stock.numero = categorie.ModeDeReservation == Categories.ModeReservation.genereStock ? 0 : 1;
                         stock.lotTeinture = string.Empty;
                         stock.etiquette = string.Empty;
                         stock.bonCommande = string.Empty;

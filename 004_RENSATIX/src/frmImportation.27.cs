@@ -190,7 +190,7 @@ namespace RENSATIX
             // they are from the source receipt.
             var pmt = new RENSATIX.Entites.Transaction.Paiement(0, 0, client.IdClient, recevable.IdRecevable, trans.IdTransaction, null, modepmt.IdModePaiement, Auth.IdSuccursale, false,
                                                                 depot.Date, depot.Amount - depot.UsedAmount, null, 0, null, 0, Auth.Usager.Id, RENSATIX.Entites.Transaction.Paiement.Type.depot, idperiode,
-                                                                "", null, depot.HasGLImpact, depot.IsCommitedToGL);
+                                                                "", null, depot.HasGLImpact, depot.IsCommitedToGL, 0);
 
             pmt.Insert();
 
@@ -204,7 +204,7 @@ namespace RENSATIX
             var mpr = Singleton.GetInstance.GetDatabase.GetRecevable.GetModePaiementParIdMPEtIdRec(pmt.IdModePaiement, pmt.IdRecevable);
             var cptgl = Singleton.GetInstance.GetDatabase.GetCompteGL.GetCompteParId(mpr.IdCompteGL);
 
-            MethodesComptabilite.GenererInscriptionPaiementClient(pmt, param_compta, cptgl);
+            MethodesComptabilite.GenererInscriptionPaiementClient(pmt, param_compta, cptgl, null);
 
             this.Cursor = Cursors.Default;
 

@@ -25,7 +25,7 @@ namespace RENSATIX
         {
             List<Recevable> lstRec = Singleton.GetInstance.GetDatabase.GetRecevable.GetLstRecevables();
             List<Client> lstClients = Singleton.GetInstance.GetDatabase.GetClient.GetLstClient();
-            List<Comptabilite.Taxe.Groupe> lstGroupeTaxe = Singleton.GetInstance.GetDatabase.GetTaxe.GetLstGroupeTaxe();
+            List<Comptabilite.Taxe.Groupe> lstGroupeTaxe = Singleton.GetInstance.GetDatabase.GetTaxe.GetLstGroupeTaxe(false);
             List<TermePaiement> lstTermePaiement = Singleton.GetInstance.GetDatabase.GetTermePaiement.GetLstTermePaiement();
 
             Data.acombax.DevKey = "<ACOMBA_DEV_KEY>";
@@ -192,7 +192,7 @@ namespace RENSATIX
                     }
 
                     EcritureComptable ecriture = new EcritureComptable(0, number, periode.IdPeriode, devise.IdDevise, entry.Date, entry.Description,
-                        Convert.ToDecimal(entry.ExchangeRate), module, typeECr);
+                        Convert.ToDecimal(entry.ExchangeRate), module, typeECr, false, false);
 
                     // The entry is inserted first because the cheque and lines below need its
                     // IdEcritureComptable.
@@ -283,7 +283,7 @@ namespace RENSATIX
                             || compte.CategorieDuCompte == CompteGL.Categorie.revenus)
                             line.Amount = line.Amount * -1;
 
-                        EcritureComptable.Detail detail = new EcritureComptable.Detail(0, ecriture.IdEcritureComptable, compte.IdCompteGL, line.Amount, decr, line.Sequence);
+                        EcritureComptable.Detail detail = new EcritureComptable.Detail(0, ecriture.IdEcritureComptable, compte.IdCompteGL, line.Amount, decr, line.Sequence, null);
                         detail.Insert();
                     }
 

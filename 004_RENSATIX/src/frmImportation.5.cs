@@ -28,7 +28,7 @@ namespace RENSATIX
 
             Data.acombax.DevKey = "YOUR_ACOMBA_DEV_KEY";
 
-            Data.acombax.Login("supervisor", "supervisor", new Entites.Parametre(useconnectionreseau: true).SocieteAcomba);
+            Data.acombax.Login("supervisor", "supervisor", new Entites.Parametre().SocieteAcomba);
 
             QueryParameters<Exercise> paramExer = new QueryParameters<Exercise>();
             List<Exercise> lstExer = Data.acombax.Read(paramExer).ToList();

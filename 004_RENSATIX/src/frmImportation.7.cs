@@ -120,7 +120,7 @@ namespace RENSATIX
                     dateFixeJour,
                     typePeriode,
                     pmtTerm.PaymentTermsParam.PeriodicNumberOfPayments,
-                    pmtTerm.PaymentTermsParam.DailyPaymentInterval
+                    pmtTerm.PaymentTermsParam.DailyPaymentInterval, null, null
                 );
 
                 term.InsertPourMigration();
@@ -214,7 +214,7 @@ namespace RENSATIX
                     pmtTerm.PaymentTermsParam.Discount / 100,
                     dateFixeJour,
                     typePeriode,
-                    pmtTerm.PaymentTermsParam.PeriodicNumberOfPayments
+                    pmtTerm.PaymentTermsParam.PeriodicNumberOfPayments, null, null, null
                 );
 
                 term.InsertPourMigration();

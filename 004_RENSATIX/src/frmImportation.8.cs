@@ -48,7 +48,7 @@ namespace RENSATIX
             {
                 var f = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetFactureParId(id);
                 var t = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(f.IdTransaction);
-                MethodesComptabilite.GenererInscriptionClient(t, f);
+                MethodesComptabilite.GenererInscriptionClient(t, f, null);
 
                 i += 1;
                 SetProgress(i);
@@ -86,7 +86,7 @@ namespace RENSATIX
                 var v = Singleton.GetInstance.GetDatabase.GetRecevable.GetModePaiementParIdMPEtIdRec(p.IdModePaiement, p.IdRecevable);
                 var c = Singleton.GetInstance.GetDatabase.GetCompteGL.GetCompteParId(v.IdCompteGL);
 
-                MethodesComptabilite.GenererInscriptionPaiementClient(p, parametres, c);
+                MethodesComptabilite.GenererInscriptionPaiementClient(p, parametres, c, null);
 
                 i += 1;
                 SetProgress(i);

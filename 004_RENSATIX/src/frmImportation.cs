@@ -272,8 +272,8 @@ namespace RENSATIX
                 // and the remainder drops to 0.
                 if (qteEnMainPourStock > 0 && qteEnMainPourStock >= qteTraite)
                 {
-                    Transaction.Priorite priori = new Transaction.Priorite(id: 0, idLigneTransac: idLigneTransac, idSuccursale: idSuccursale, 
-                        date: DateTime.Now, ordre: 0, quantite: qteTraite, reservesur: Transaction.Priorite.ReserveSur.inventaire);
+                    Transaction.Priorite priori = new Transaction.Priorite(idPriorite: 0, idLigneTransac: idLigneTransac, idSucc: idSuccursale, 
+                        date: DateTime.Now, ordre: 0, qte: qteTraite, reserveSur: Transaction.Priorite.ReserveSur.inventaire);
                     qteTraite = 0;
                     // The insert goes after qteTraite is updated. The Priorite object already
                     // holds its own quantity, so this order does not change what gets written.
@@ -281,7 +281,7 @@ namespace RENSATIX
                 }
                 else if (qteEnMainPourStock > 0 && qteEnMainPourStock < qteTraite)
                 {
-                    Transaction.Priorite priori = new Transaction.Priorite(id: 0, idLigneTransac: idLigneTransac, idSuccursale: idSuccursale, date: DateTime.Now, ordre: 0, quantite: qteEnMainPourStock, reservesur: Transaction.Priorite.ReserveSur.inventaire);
+                    Transaction.Priorite priori = new Transaction.Priorite(idPriorite: 0, idLigneTransac: idLigneTransac, idSucc: idSuccursale, date: DateTime.Now, ordre: 0, qte: qteEnMainPourStock, reserveSur: Transaction.Priorite.ReserveSur.inventaire);
                     qteTraite -= qteEnMainPourStock;
                     priori.InsertSansOrdre(idStck, true);
                 }
@@ -290,13 +290,13 @@ namespace RENSATIX
                 // full-or-partial split applies here as for on-hand.
                 if (qteTraite > 0 && qteEncommandePourStock > 0 && qteEncommandePourStock >= qteTraite)
                 {
-                    Transaction.Priorite priori = new Transaction.Priorite(id: 0, idLigneTransac: idLigneTransac, idSuccursale: idSuccursale, date: DateTime.Now, ordre: 0, quantite: qteTraite, reservesur: Transaction.Priorite.ReserveSur.commande);
+                    Transaction.Priorite priori = new Transaction.Priorite(idPriorite: 0, idLigneTransac: idLigneTransac, idSucc: idSuccursale, date: DateTime.Now, ordre: 0, qte: qteTraite, reserveSur: Transaction.Priorite.ReserveSur.commande);
                     qteTraite = 0;
                     priori.InsertSansOrdre(idStck, true);
                 }
                 else if (qteTraite > 0 && qteEncommandePourStock > 0 && qteEncommandePourStock < qteTraite)
                 {
-                    Transaction.Priorite priori = new Transaction.Priorite(id: 0, idLigneTransac: idLigneTransac, idSuccursale: idSuccursale, date: DateTime.Now, ordre: 0, quantite: qteEncommandePourStock, reservesur: Transaction.Priorite.ReserveSur.commande);
+                    Transaction.Priorite priori = new Transaction.Priorite(idPriorite: 0, idLigneTransac: idLigneTransac, idSucc: idSuccursale, date: DateTime.Now, ordre: 0, qte: qteEncommandePourStock, reserveSur: Transaction.Priorite.ReserveSur.commande);
                     qteTraite -= qteEncommandePourStock;
                     priori.InsertSansOrdre(idStck, true);
                 }

@@ -51,13 +51,13 @@ namespace RENSATIX
 
             List<Fournisseur> lstFournisseur = Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstFournisseur(false);
             List<Exercice.Periode> lstPeriode = Singleton.GetInstance.GetDatabase.GetExercice.GetLstPeriode();
-            List<Payable> lstPayable = Singleton.GetInstance.GetDatabase.GetPayable.GetLstPayables();
-            List<ModePaiement> lstModePaiement = Singleton.GetInstance.GetDatabase.GetModePaiement.GetLstModePaiement();
+            List<Payable> lstPayable = Singleton.GetInstance.GetDatabase.GetPayable.GetLstPayables(false);
+            List<ModePaiement> lstModePaiement = Singleton.GetInstance.GetDatabase.GetModePaiement.GetLstModePaiement(false);
             List<CompteGL> lstGL = Singleton.GetInstance.GetDatabase.GetCompteGL.GetLstCompteGL();
             List<FactureFournisseur> lstFacture = Singleton.GetInstance.GetDatabase.GetFactureFournisseur.GetLstFacture();
 
             Data.acombax.DevKey = "YOUR_ACOMBA_DEVKEY";
-            Data.acombax.Login("supervisor", "YOUR_ACOMBA_PASSWORD", new Parametre(databaseName: Contexte.Db.acomba).SocieteAcomba);
+            Data.acombax.Login("supervisor", "YOUR_ACOMBA_PASSWORD", new Parametre().SocieteAcomba);
 
             WELMEVEX.QueryParameters<WELMEVEX.Acomba.PocoContext.APPayment> Paiements = new();
             Paiements.AddInclude(a => a.Supplier);
@@ -388,7 +388,7 @@ namespace RENSATIX
         private void MigrerContactDepotDirect()
         {
             Data.acombax.DevKey = "YOUR_ACOMBA_DEVKEY";
-            Data.acombax.Login("supervisor", "YOUR_ACOMBA_PASSWORD", new Parametre(databaseName: Contexte.Db.acomba).SocieteAcomba);
+            Data.acombax.Login("supervisor", "YOUR_ACOMBA_PASSWORD", new Parametre().SocieteAcomba);
 
             WELMEVEX.QueryParameters<WELMEVEX.Acomba.PocoContext.Supplier> Supplier = new WELMEVEX.QueryParameters<WELMEVEX.Acomba.PocoContext.Supplier>();
             Supplier.AddInclude(q => q.Contact);
@@ -414,7 +414,7 @@ namespace RENSATIX
                         // The local supplier is looked up by number for each operation. No null
                         // check guards f.
                         RENSATIX.Comptabilite.Fournisseur f = Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParNumero(sup.Number);
-                        RENSATIX.Comptabilite.Fournisseur.Contact con = new Fournisseur.Contact(idFournisseur: f.IdFournisseur, courriel: email.Address, type: Entites.Parametre.TypeContact.depotDirect);
+                        RENSATIX.Comptabilite.Fournisseur.Contact con = new Fournisseur.Contact(0, f.IdFournisseur, string.Empty, string.Empty, string.Empty, email.Address, Entites.Parametre.TypeContact.depotDirect);
                         con.Insert();
                     }
                 }

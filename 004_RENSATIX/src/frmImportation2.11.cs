@@ -311,7 +311,7 @@ namespace RENSATIX
 
                 // Accounts are always inserted, with no check for an existing number. Running the
                 // import twice creates duplicates.
-                CompteGL compte = new CompteGL(0, cells[0], cells[1], categorie, true, IdDevise, budget);
+                CompteGL compte = new CompteGL(0, cells[0], cells[1], categorie, true, IdDevise, budget, null, null);
                 compte.Insert();
 
                 progress++;
@@ -332,7 +332,7 @@ namespace RENSATIX
             {
                 c.MySqlCommande.Connection.Open();
 
-                List<Pays> lstPays = Singleton.GetInstance.GetDatabase2.GetPays.GetLstPays(c.MySqlCommande);
+                List<Pays> lstPays = Singleton.GetInstance.GetDatabase2.GetPays.GetLstPays(c.MySqlCommande, false);
                 List<Province> lstProvinces = Singleton.GetInstance.GetDatabase2.GetProvince.GetLstProvinces(c.MySqlCommande);
 
                 Parametre.Comptabilite comptabilite = new Parametre.Comptabilite(c.MySqlCommande);

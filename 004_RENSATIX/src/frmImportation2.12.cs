@@ -31,7 +31,7 @@ namespace RENSATIX
             {
                 cnx.MySqlCommande.Connection.Open();
 
-                List <Comptabilite.Pays> lst_pays = Singleton.GetInstance.GetDatabase2.GetPays.GetLstPays(cnx.MySqlCommande);
+                List <Comptabilite.Pays> lst_pays = Singleton.GetInstance.GetDatabase2.GetPays.GetLstPays(cnx.MySqlCommande, false);
                 List<Comptabilite.Province> lst_province = Singleton.GetInstance.GetDatabase2.GetProvince.GetLstProvinces(cnx.MySqlCommande);
                 Entites.Parametre.Comptabilite comptabilite = new(cnx.MySqlCommande);
                 Entites.Parametre.InfoCompagnie compagnie = new(cnx.MySqlCommande);

@@ -93,7 +93,7 @@ namespace RENSATIX
                     reader = commande.ExecuteReader();
                     while (reader.Read())
                     {
-                        Entites.Transaction.Detail detail = new Entites.Transaction.Detail(reader.GetInt32(0), reader.GetInt32(1))
+                        Entites.Transaction.Detail detail = new Entites.Transaction.Detail(reader.GetInt32(0), reader.GetInt32(1), null, 0)
                         {
                             IdProduit = reader.GetInt32(2)
                         };

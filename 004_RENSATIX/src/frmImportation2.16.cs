@@ -498,7 +498,7 @@ namespace RENSATIX
                         (Comptabilite.CompteGL.Categorie)json_details.categorie,
                         true,
                         comptabilite.IdDeviseDefaut,
-                        json_details.compte_bancaire);
+                        json_details.compte_bancaire, null, null);
                     cpt.Insert();
                 }
             }

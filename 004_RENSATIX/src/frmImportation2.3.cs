@@ -122,7 +122,7 @@ namespace RENSATIX
         {
             var lstRecevableSauv = Entites.Singleton.GetInstance.GetDatabase.GetRecevable.GetLstRecevables();
             var lstClientSauv = Entites.Singleton.GetInstance.GetDatabase.GetClient.GetLstClient();
-            var lstTaxeGroupeSauv = Entites.Singleton.GetInstance.GetDatabase.GetTaxe.GetLstGroupeTaxe();
+            var lstTaxeGroupeSauv = Entites.Singleton.GetInstance.GetDatabase.GetTaxe.GetLstGroupeTaxe(false);
             var lstTermePaiementSauv = Entites.Singleton.GetInstance.GetDatabase.GetTermePaiement.GetLstTermePaiement();
 
             // connexion avec acomba
@@ -290,7 +290,7 @@ namespace RENSATIX
                 }
 
                 // creation ecriture comptable
-                var ecriture = new EcritureComptable(0, numeroJournal, periode.IdPeriode, devise.IdDevise, entry.Date, entry.Description , Convert.ToDecimal(entry.ExchangeRate), module, type);
+                var ecriture = new EcritureComptable(0, numeroJournal, periode.IdPeriode, devise.IdDevise, entry.Date, entry.Description , Convert.ToDecimal(entry.ExchangeRate), module, type, false, false);
                 // The entry must be inserted first because the cheque and the detail lines below
                 // use the id it receives.
                 ecriture.InsertPourMigration();
@@ -380,7 +380,7 @@ namespace RENSATIX
                     if (compteRensatix.CategorieDuCompte == CompteGL.Categorie.capitaux || compteRensatix.CategorieDuCompte == CompteGL.Categorie.passif || compteRensatix.CategorieDuCompte == CompteGL.Categorie.revenus)
                         line.Amount *= -1;
 
-                    var detail = new EcritureComptable.Detail(0, ecriture.IdEcritureComptable, compteRensatix.IdCompteGL, line.Amount, dc, line.Sequence);
+                    var detail = new EcritureComptable.Detail(0, ecriture.IdEcritureComptable, compteRensatix.IdCompteGL, line.Amount, dc, line.Sequence, null);
                     detail.Insert();
                 }
 

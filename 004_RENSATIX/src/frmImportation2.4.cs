@@ -20,6 +20,10 @@ namespace RENSATIX
 {
     public partial class frmImportation2 : Form
     {
+		// Type et traitement du chèque écrits dans le fichier des chèques migrés (valeur 0 : chèque normal)
+		private enum TypeCheque { normal }
+		private enum TraitementCheque { normal }
+
 		private void MigrerEcritureComptableParExercice()
 		{
 			List<string> lsEcriture = new List<string>();
@@ -31,7 +35,7 @@ namespace RENSATIX
 
 			Data.acombax.DevKey = "<ACOMBA_DEV_KEY>";
 			// The key and login must be set before any Read on acombax.
-			Data.acombax.Login("supervisor", "<ACOMBA_PASSWORD>", new Entites.Parametre(null, null, showMessageErreur: true).SocieteAcomba);
+			Data.acombax.Login("supervisor", "<ACOMBA_PASSWORD>", new Entites.Parametre().SocieteAcomba);
 
 			//Obtenir les exercices d'Acomba et leurs périodes
 			QueryParameters<Exercise> qpExerciceAcomba = new QueryParameters<Exercise>();

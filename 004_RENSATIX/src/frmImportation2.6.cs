@@ -90,10 +90,10 @@ namespace RENSATIX
                     SetQuantite($"{count}/{lstreceipt.Count}");
                     continue;
                 }
-                Client client = lst_clients.Find(x => x.Code == pmt.CustomerId);
-                Comptabilite.Exercice.Periode per = lst_period.Find(x => pmt.Date.Date >= x.DateDebut.Date && pmt.Date.Date <= x.DateFin.Date);
-                Recevable rec = lst_rec.Find(x => x.Compte.Code == pmt.ARAccountingSetup.DSIAccount);
-                ModePaiement mode = lst_mode.Find(x => x.Code == pmt.PaymentModeId);
+                Client client = lst_clients.Find(x => x.Numero == pmt.Customer.Number);
+                Comptabilite.Exercice.Periode per = lst_period.Find(x => pmt.Date.Date >= x.Debut.Date && pmt.Date.Date <= x.Fin.Date);
+                Recevable rec = lst_rec.Find(x => x.Numero == pmt.ARAccountingSetup.Number);
+                ModePaiement mode = lst_mode.Find(x => x.Nom.ToUpper() == pmt.PaymentMode.Name_0.ToUpper() || x.Nom.ToUpper() == pmt.PaymentMode.Name_1.ToUpper());
                 // Zero marks a date outside every known period. The later update does not null
                 // this column, so the row keeps zero.
                 int idPer = 0;
@@ -130,7 +130,7 @@ namespace RENSATIX
                     // Each transaction line queries the accounting package for its account, so
                     // there is one round trip per line.
                     var acct = Data.acombax.Read<Account>(acctparams).First();
-                    CompteGL gl = lst_cptGL.Find(x => x.CodeCompteGL == acct.Number);
+                    CompteGL gl = lst_cptGL.Find(x => x.Numero == acct.Number);
                     Comptabilite.EcritureComptable.Detail.DebitCredit debitOuCredit = Comptabilite.EcritureComptable.Detail.DebitCredit.debit;
 
                     // The debit or credit flag is taken from the sign before any inversion below.
@@ -171,7 +171,7 @@ namespace RENSATIX
                         // must equal an Numero_acomba value to find the inscription.
                         string num_ap_ar = new string(settle_entry.AREntry.Number.Where(x => x != 'N' && x != 'N' && x != 'C' && x != '-' && x != 'A' && x != 'F' && x != 'D' && x != 'É' && x != '2').ToArray()).TrimStart('0');
 
-                        Client.InscriptionClient inscrip = lstInscrip.Find(x => x.Numero_acomba == num_ap_ar);
+                        Client.InscriptionClient inscrip = lstInscrip.Find(x => x.Numero.ToString() == num_ap_ar);
 
                         // Settlements whose entry has no matching inscription are dropped without
                         // a detail row.
@@ -433,10 +433,10 @@ namespace RENSATIX
             {
                 count++;
 
-                Client client = lst_clients.Find(x => x.Code == depot.CustomerId);
-                Comptabilite.Exercice.Periode per = lst_period.Find(x => depot.Date.Date >= x.DateDebut.Date && depot.Date.Date <= x.DateFin.Date);
-                Recevable rec = lst_rec.Find(x => x.Compte.Code == depot.ARAccountingSetup.DSIAccount);
-                ModePaiement mode = lst_mode.Find(x => x.Code == depot.PaymentModeId);
+                Client client = lst_clients.Find(x => x.Numero == depot.Customer.Number);
+                Comptabilite.Exercice.Periode per = lst_period.Find(x => depot.Date.Date >= x.Debut.Date && depot.Date.Date <= x.Fin.Date);
+                Recevable rec = lst_rec.Find(x => x.Numero == depot.ARAccountingSetup.Number);
+                ModePaiement mode = lst_mode.Find(x => x.Nom.ToUpper() == depot.PaymentMode.Name_0.ToUpper() || x.Nom.ToUpper() == depot.PaymentMode.Name_1.ToUpper());
                 int idPer = 0;
                 if (per != null) idPer = per.IdPeriode;
 
@@ -461,7 +461,7 @@ namespace RENSATIX
                 // not from the receipt's own lines.
                 var modePaiement = Entites.Singleton.GetInstance.GetDatabase.GetRecevable.GetModePaiementParIdMPEtIdRec(paiement.IdModePaiement, paiement.IdRecevable);
                 var cpt = Entites.Singleton.GetInstance.GetDatabase.GetCompteGL.GetCompteParId(modePaiement.IdCompteGL);
-                MethodesComptabilite.GenererInscriptionPaiementClient(paiement, compta, cpt);
+                MethodesComptabilite.GenererInscriptionPaiementClient(paiement, compta, cpt, null);
 
                 SetProgress(count);
                 // The displayed total is the number of all receipts, not the number of deposits

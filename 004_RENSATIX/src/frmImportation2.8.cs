@@ -106,7 +106,7 @@ having (Montant > 0 and Paye > Montant) or (Montant < 0 and Paye < Montant);";
                 // One fictitious payment is created per query pass, before the loop, and every
                 // detail of that pass hangs off its IdPaiement. It is inserted even when no
                 // receivable qualifies.
-                Entites.Transaction.Paiement p = new Entites.Transaction.Paiement(0, 0, 0, 1, 0, null, 0, 1, false, DateTime.Now, 0, null, 0, null, 0, Auth.Usager.Id, Entites.Transaction.Paiement.Type.paiement, 0, "Paiement fictif", null, false, true);
+                Entites.Transaction.Paiement p = new Entites.Transaction.Paiement(0, 0, 0, 1, 0, null, 0, 1, false, DateTime.Now, 0, null, 0, null, 0, Auth.Usager.Id, Entites.Transaction.Paiement.Type.paiement, 0, "Paiement fictif", null, false, true, 0);
 
                 // Insert must run first so that p.IdPaiement is set before any detail refers to
                 // it.
@@ -157,14 +157,14 @@ having (Montant > 0 and Paye > Montant) or (Montant < 0 and Paye < Montant);";
             Data.acombax.Login("supervisor", "<ACOMBA_PASSWORD>", new Entites.Parametre().SocieteAcomba);
 
             // These lookup lists are loaded once and searched in memory for every supplier.
-            List<Comptabilite.Payable> lstPayable = Entites.Singleton.GetInstance.GetDatabase.GetPayable.GetLstPayables();
-            List<Comptabilite.ModePaiement> lstModePaiement = Entites.Singleton.GetInstance.GetDatabase.GetModePaiement.GetLstModePaiement();
+            List<Comptabilite.Payable> lstPayable = Entites.Singleton.GetInstance.GetDatabase.GetPayable.GetLstPayables(false);
+            List<Comptabilite.ModePaiement> lstModePaiement = Entites.Singleton.GetInstance.GetDatabase.GetModePaiement.GetLstModePaiement(false);
             List<Comptabilite.CompteGL> lstCompteGL = Entites.Singleton.GetInstance.GetDatabase.GetCompteGL.GetLstCompteGL();
-            List<Comptabilite.Taxe.Groupe> lstTaxeGroupe = Entites.Singleton.GetInstance.GetDatabase.GetTaxe.GetLstGroupeTaxe();
+            List<Comptabilite.Taxe.Groupe> lstTaxeGroupe = Entites.Singleton.GetInstance.GetDatabase.GetTaxe.GetLstGroupeTaxe(false);
             List<Comptabilite.TermePaiement> lstTermePaiement = Entites.Singleton.GetInstance.GetDatabase.GetTermePaiement.GetLstTermePaiement();
 
             // Only active suppliers are processed, and the progress maximum is their count.
-            List<Comptabilite.Fournisseur> lstFournSurf = Entites.Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstFournisseur(actif: true);
+            List<Comptabilite.Fournisseur> lstFournSurf = Entites.Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstFournisseur(true);
 
             int count = 0;
             SetMax(lstFournSurf.Count);

@@ -364,17 +364,17 @@ namespace RENSATIX
                 foreach (GL l in lgl)
                 {
                     if (l.IdCompte == p.IdCompteTransport)
-                        transport += l.GetMontant();
+                        transport += l.GetMontant(false);
                     else if (l.IdCompte == p.IdCompteFraisRetour)
-                        fraisRetour += l.GetMontant();
+                        fraisRetour += l.GetMontant(false);
                     else if (l.IdCompte == p.IdCompteEscompte || l.IdCompte == p.IdCompteEscomptePose)
-                        escompte += l.GetMontant();
+                        escompte += l.GetMontant(false);
                     else if (lstTaxe.Count(t => t.IdComptePaye == l.IdCompte) > 0 && (lstGroupTaxeNonUtiliser.ContainsKey(l.IdCompte) || lstGroupTaxeNonUtiliser.Count < 2))
                     {//unicité des comptes dans le dictionary
                         if (lstGroupTaxeNonUtiliser.ContainsKey(l.IdCompte))
-                            lstGroupTaxeNonUtiliser[l.IdCompte] += l.GetMontant();
+                            lstGroupTaxeNonUtiliser[l.IdCompte] += l.GetMontant(false);
                         else
-                            lstGroupTaxeNonUtiliser.Add(l.IdCompte, l.GetMontant());
+                            lstGroupTaxeNonUtiliser.Add(l.IdCompte, l.GetMontant(false));
                     }
                     else
                     {

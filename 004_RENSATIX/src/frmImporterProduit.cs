@@ -1664,7 +1664,7 @@ namespace RENSATIX
                     // stock rows updated in place, plus one movement tied to the latest stock row.
                     // Other products get a new stock row that carries over transport cost and last
                     // cost from the previous stock row.
-                    if (categorie.ModeDeReservation != Categories.ModeReservation.aucun || prod.EstUnProduitMaster)
+                    if (categorie.ModeDeReservation != Categories.ModeReservation.nonApplicable || prod.EstUnProduitMaster)
                         command.CommandText = "update stock set coutachat = @cout, prixdetail = @prix, fournisseur = @fourn, nbre_unite = @nbreUnite, contenant_total = @total, boite_par_palette = @boiteParPalette where idproduit = @idProd;" +
                             "insert into mouvementinv values(null,@idProd,(select stck.id from stock as stck where stck.idproduit = @idProd order by stck.id desc limit 1),@idUser,@idSucc,localtime(),'','',0,@prov,@modifier,0,0,0,@cout,0);";
                     else

@@ -49,7 +49,7 @@ namespace RENSATIX
                         Categories catTemp = Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == liv.IdCategorie);
                         // Switching stock is offered only for categories whose reservation mode is
                         // by location. An unknown category also stops here.
-                        if (catTemp == null || catTemp.ModeDeReservation != Categories.ModeReservation.localisation)
+                        if (catTemp == null || catTemp.ModeDeReservation != Categories.ModeReservation.genereStock)
                             return;
 
                         // Pending edits are offered for saving first, because RemplirTbl(true)

@@ -1,6 +1,8 @@
 // Bloc Designer de frmProduitACommander (manquant) : les contrôles que le code utilise, créés, disposés simplement et reliés à leurs gestionnaires.
 using System.Drawing;
 using System.Windows.Forms;
+using Qios.DevSuite.Components;
+using RENSATIX.CustomCtrl;
 
 namespace RENSATIX
 {
@@ -31,41 +33,41 @@ namespace RENSATIX
             toolTip1 = new ToolTip(components);
             qRibbonCaption1 = new Qios.DevSuite.Components.Ribbon.QRibbonCaption();
             Controls.Add(qRibbonCaption1);
-            qToolBar2 = C(new Qios.DevSuite.Components.QToolBar(), this, "qToolBar2", 0, 28, 300, 25);
-            qitmQuitter = new Qios.DevSuite.Components.QToolItem(components);
+            qToolBar2 = C(new QToolBar(), this, "qToolBar2", 0, 28, 300, 25);
+            qitmQuitter = new QToolItem(components);
             qitmQuitter.Title = "Quitter";
             qToolBar2.Items.Add(qitmQuitter);
-            qitmImprimer = new Qios.DevSuite.Components.QToolItem(components);
+            qitmImprimer = new QToolItem(components);
             qitmImprimer.Title = "Imprimer";
             qToolBar2.Items.Add(qitmImprimer);
-            qitmItemNonDispo = new Qios.DevSuite.Components.QToolItem(components);
+            qitmItemNonDispo = new QToolItem(components);
             qitmItemNonDispo.Title = "Item non dispo";
             qToolBar2.Items.Add(qitmItemNonDispo);
-            qitmCreerBonCommande = new Qios.DevSuite.Components.QToolItem(components);
+            qitmCreerBonCommande = new QToolItem(components);
             qitmCreerBonCommande.Title = "Creer bon commande";
             qToolBar2.Items.Add(qitmCreerBonCommande);
-            qitmRafrachir = new Qios.DevSuite.Components.QToolItem(components);
+            qitmRafrachir = new QToolItem(components);
             qitmRafrachir.Title = "Rafrachir";
             qToolBar2.Items.Add(qitmRafrachir);
-            qitmViderEcran = new Qios.DevSuite.Components.QToolItem(components);
+            qitmViderEcran = new QToolItem(components);
             qitmViderEcran.Title = "Vider ecran";
             qToolBar2.Items.Add(qitmViderEcran);
-            qitmCompleterCommande = new Qios.DevSuite.Components.QToolItem(components);
+            qitmCompleterCommande = new QToolItem(components);
             qitmCompleterCommande.Title = "Completer commande";
             qToolBar2.Items.Add(qitmCompleterCommande);
-            qitmAnnulerCommande = new Qios.DevSuite.Components.QToolItem(components);
+            qitmAnnulerCommande = new QToolItem(components);
             qitmAnnulerCommande.Title = "Annuler commande";
             qToolBar2.Items.Add(qitmAnnulerCommande);
-            qitmExport = new Qios.DevSuite.Components.QToolItem(components);
+            qitmExport = new QToolItem(components);
             qitmExport.Title = "Export";
             qToolBar2.Items.Add(qitmExport);
-            qitmExportTransfertFiltrer = new Qios.DevSuite.Components.QMenuItem(components);
+            qitmExportTransfertFiltrer = new QMenuItem(components);
             qitmExportTransfertFiltrer.Title = "Export transfert filtrer";
             qitmExport.MenuItems.Add(qitmExportTransfertFiltrer);
-            qitmExportTransfertSelectionner = new Qios.DevSuite.Components.QMenuItem(components);
+            qitmExportTransfertSelectionner = new QMenuItem(components);
             qitmExportTransfertSelectionner.Title = "Export transfert selectionner";
             qitmExport.MenuItems.Add(qitmExportTransfertSelectionner);
-            dgvProduit = C(new RENSATIX.CustomCtrl.CustomDataGridView(), this, "dgvProduit", 8, 60, 560, 200);
+            dgvProduit = C(new CustomDataGridView(), this, "dgvProduit", 8, 60, 560, 200);
             dgvProduit.VirtualMode = true;
             ColReference = Col(new DataGridViewTextBoxColumn(), dgvProduit, "ColReference", "Reference");
             ColVendeur = Col(new DataGridViewTextBoxColumn(), dgvProduit, "ColVendeur", "Vendeur");
@@ -86,10 +88,10 @@ namespace RENSATIX
             txtDescription = C(new TextBox(), this, "txtDescription", 982, 60, 130, 21);
             txtDateRequise = C(new TextBox(), this, "txtDateRequise", 8, 266, 130, 21);
             txtFournisseur = C(new TextBox(), this, "txtFournisseur", 144, 266, 130, 21);
-            qTabControl1 = C(new RENSATIX.CustomCtrl.CustomTabCtrl(), this, "qTabControl1", 280, 266, 862, 500, "Tab control 1");
-            qTabACommander = C(new Syncfusion.Windows.Forms.Tools.TabPageAdv(), qTabControl1, "qTabACommander", 0, 0, 8, 8, "Tab acommander");
-            qTabAReserveChezFourn = C(new Syncfusion.Windows.Forms.Tools.TabPageAdv(), qTabControl1, "qTabAReserveChezFourn", 0, 0, 846, 238, "Tab areserve chez fourn");
-            dgvFournisseur = C(new RENSATIX.CustomCtrl.CustomDataGridView(), qTabAReserveChezFourn, "dgvFournisseur", 6, 6, 560, 200);
+            qTabControl1 = C(new CustomTabCtrl(), this, "qTabControl1", 280, 266, 862, 500, "Control 1");
+            qTabACommander = C(new Syncfusion.Windows.Forms.Tools.TabPageAdv(), qTabControl1, "qTabACommander", 0, 0, 8, 8, "Acommander");
+            qTabAReserveChezFourn = C(new Syncfusion.Windows.Forms.Tools.TabPageAdv(), qTabControl1, "qTabAReserveChezFourn", 0, 0, 846, 238, "Areserve chez fourn");
+            dgvFournisseur = C(new CustomDataGridView(), qTabAReserveChezFourn, "dgvFournisseur", 6, 6, 560, 200);
             dgvFournisseur.VirtualMode = true;
             ColReferenceFourn = Col(new DataGridViewTextBoxColumn(), dgvFournisseur, "ColReferenceFourn", "Reference fourn");
             ColVendeurFourn = Col(new DataGridViewTextBoxColumn(), dgvFournisseur, "ColVendeurFourn", "Vendeur fourn");
@@ -104,7 +106,7 @@ namespace RENSATIX
             label2 = C(new Label(), qTabAReserveChezFourn, "label2", 708, 6, 130, 18);
             label3 = C(new Label(), qTabAReserveChezFourn, "label3", 6, 212, 130, 18);
             tabEnLigne = C(new Syncfusion.Windows.Forms.Tools.TabPageAdv(), qTabControl1, "tabEnLigne", 0, 0, 710, 350, "En ligne");
-            dgvEnLigne = C(new RENSATIX.CustomCtrl.CustomDataGridView(), tabEnLigne, "dgvEnLigne", 6, 6, 560, 200);
+            dgvEnLigne = C(new CustomDataGridView(), tabEnLigne, "dgvEnLigne", 6, 6, 560, 200);
             dgvEnLigne.VirtualMode = true;
             Cols(dgvEnLigne, "ColProduitEnLigne", "ColDescriptionEnLigne", "ColQteAcheteEnLigne");
             ColNoCommandeEnLigne = Col(new DataGridViewTextBoxColumn(), dgvEnLigne, "ColNoCommandeEnLigne", "No commande en ligne");
@@ -132,7 +134,7 @@ namespace RENSATIX
             label5 = C(new Label(), customPanel3, "label5", 6, 58, 130, 18);
             lblLegendeModifDemander = C(new Label(), customPanel3, "lblLegendeModifDemander", 142, 58, 130, 18, "Legende modif demander");
             tabCommandeRecu = C(new Syncfusion.Windows.Forms.Tools.TabPageAdv(), qTabControl1, "tabCommandeRecu", 0, 0, 574, 282, "Commande recu");
-            dgvTransactions = C(new RENSATIX.CustomCtrl.CustomDataGridView(), tabCommandeRecu, "dgvTransactions", 6, 6, 560, 200);
+            dgvTransactions = C(new CustomDataGridView(), tabCommandeRecu, "dgvTransactions", 6, 6, 560, 200);
             dgvTransactions.VirtualMode = true;
             ColPlus = Col(new DataGridViewImageColumn(), dgvTransactions, "ColPlus", "Plus");
             ColReferenceCC = Col(new DataGridViewTextBoxColumn(), dgvTransactions, "ColReferenceCC", "Reference cc");
@@ -153,7 +155,7 @@ namespace RENSATIX
             lblMotsCles = C(new Label(), pnlMotsClesCC, "lblMotsCles", 6, 33, 130, 18, "Mots cles");
             txtMotsCles = C(new TextBox(), pnlMotsClesCC, "txtMotsCles", 142, 33, 130, 21);
             tabCommandeFournisseur = C(new Syncfusion.Windows.Forms.Tools.TabPageAdv(), qTabControl1, "tabCommandeFournisseur", 0, 0, 852, 470, "Commande fournisseur");
-            dgvCommande = C(new RENSATIX.CustomCtrl.CustomDataGridView(), tabCommandeFournisseur, "dgvCommande", 6, 6, 560, 200);
+            dgvCommande = C(new CustomDataGridView(), tabCommandeFournisseur, "dgvCommande", 6, 6, 560, 200);
             dgvCommande.VirtualMode = true;
             ColPlusComm = Col(new DataGridViewImageColumn(), dgvCommande, "ColPlusComm", "Plus comm");
             ColNumeroComm = Col(new DataGridViewTextBoxColumn(), dgvCommande, "ColNumeroComm", "Numero comm");

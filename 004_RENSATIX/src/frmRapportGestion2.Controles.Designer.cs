@@ -1,6 +1,8 @@
 // Bloc Designer de frmRapportGestion2 (manquant) : les contrôles que le code utilise, créés, disposés simplement et reliés à leurs gestionnaires.
 using System.Drawing;
 using System.Windows.Forms;
+using Qios.DevSuite.Components;
+using RENSATIX.CustomCtrl;
 
 namespace RENSATIX
 {
@@ -30,14 +32,14 @@ namespace RENSATIX
             imageList1 = new ImageList(components);
             qRibbonCaption1 = new Qios.DevSuite.Components.Ribbon.QRibbonCaption();
             Controls.Add(qRibbonCaption1);
-            qToolBar1 = C(new Qios.DevSuite.Components.QToolBar(), this, "qToolBar1", 0, 28, 300, 25);
-            qQuitter = new Qios.DevSuite.Components.QToolItem(components);
+            qToolBar1 = C(new QToolBar(), this, "qToolBar1", 0, 28, 300, 25);
+            qQuitter = new QToolItem(components);
             qQuitter.Title = "Quitter";
             qToolBar1.Items.Add(qQuitter);
-            qProduire = new Qios.DevSuite.Components.QToolItem(components);
+            qProduire = new QToolItem(components);
             qProduire.Title = "Produire";
             qToolBar1.Items.Add(qProduire);
-            qProduireXml = new Qios.DevSuite.Components.QToolItem(components);
+            qProduireXml = new QToolItem(components);
             qProduireXml.Title = "Produire xml";
             qToolBar1.Items.Add(qProduireXml);
             label2 = C(new Label(), this, "label2", 8, 60, 130, 18);
@@ -110,7 +112,7 @@ namespace RENSATIX
             cmbPageBreak = C(new DevExpress.XtraEditors.CheckedComboBoxEdit(), grpGroup, "cmbPageBreak", 6, 381, 150, 21);
             label7 = C(new Label(), grpGroup, "label7", 162, 381, 130, 18);
             chkQteReelleExp = C(new CheckBox(), grpGroup, "chkQteReelleExp", 6, 408, 200, 20, "Qte reelle exp");
-            btnInclureExclure = C(new Qios.DevSuite.Components.QButton(), grpGroup, "btnInclureExclure", 212, 408, 110, 23, "Inclure exclure");
+            btnInclureExclure = C(new QButton(), grpGroup, "btnInclureExclure", 212, 408, 110, 23, "Inclure exclure");
             rdnCommandePoseur = C(new RadioButton(), grpGroup, "rdnCommandePoseur", 6, 437, 170, 20, "Commande poseur");
             btnRechercherTransactionClient = C(new Button(), grpGroup, "btnRechercherTransactionClient", 182, 437, 26, 23, "Rechercher transaction client");
             txtTransactionClient = C(new TextBox(), grpGroup, "txtTransactionClient", 214, 437, 130, 21);

@@ -1,6 +1,8 @@
 // Bloc Designer de frmRapportInventaire (manquant) : les contrôles que le code utilise, créés, disposés simplement et reliés à leurs gestionnaires.
 using System.Drawing;
 using System.Windows.Forms;
+using Qios.DevSuite.Components;
+using RENSATIX.CustomCtrl;
 
 namespace RENSATIX
 {
@@ -30,25 +32,25 @@ namespace RENSATIX
             imgColumnHeader = new ImageList(components);
             qRibbonCaption1 = new Qios.DevSuite.Components.Ribbon.QRibbonCaption();
             Controls.Add(qRibbonCaption1);
-            qToolBar1 = C(new Qios.DevSuite.Components.QToolBar(), this, "qToolBar1", 0, 28, 300, 25);
-            qQuitter = new Qios.DevSuite.Components.QToolItem(components);
+            qToolBar1 = C(new QToolBar(), this, "qToolBar1", 0, 28, 300, 25);
+            qQuitter = new QToolItem(components);
             qQuitter.Title = "Quitter";
             qToolBar1.Items.Add(qQuitter);
-            qProduire = new Qios.DevSuite.Components.QToolItem(components);
+            qProduire = new QToolItem(components);
             qProduire.Title = "Produire";
             qToolBar1.Items.Add(qProduire);
-            radEvaluationParCategorie = C(new RadioButton(), this, "radEvaluationParCategorie", 8, 60, 170, 20);
-            radEvaluationParStock = C(new RadioButton(), this, "radEvaluationParStock", 184, 60, 170, 20);
+            radEvaluationParCategorie = C(new RadioButton(), this, "radEvaluationParCategorie", 8, 60, 170, 20, "Evaluation par categorie");
+            radEvaluationParStock = C(new RadioButton(), this, "radEvaluationParStock", 184, 60, 170, 20, "Evaluation par stock");
             panel1 = C(new Panel(), this, "panel1", 360, 60, 420, 215);
-            radDetaille = C(new RadioButton(), panel1, "radDetaille", 6, 6, 170, 20);
-            radSommaire = C(new RadioButton(), panel1, "radSommaire", 182, 6, 170, 20);
+            radDetaille = C(new RadioButton(), panel1, "radDetaille", 6, 6, 170, 20, "Detaille");
+            radSommaire = C(new RadioButton(), panel1, "radSommaire", 182, 6, 170, 20, "Sommaire");
             cmbCategorie = C(new ComboBox(), panel1, "cmbCategorie", 6, 32, 150, 21);
             label1 = C(new Label(), panel1, "label1", 162, 32, 130, 18);
-            radListeInvParCat = C(new RadioButton(), panel1, "radListeInvParCat", 6, 59, 170, 20);
-            radListeInvParProduit = C(new RadioButton(), panel1, "radListeInvParProduit", 182, 59, 170, 20);
+            radListeInvParCat = C(new RadioButton(), panel1, "radListeInvParCat", 6, 59, 170, 20, "Liste inv par cat");
+            radListeInvParProduit = C(new RadioButton(), panel1, "radListeInvParProduit", 182, 59, 170, 20, "Liste inv par produit");
             chkLstInvExclureQteAZero = C(new CheckBox(), panel1, "chkLstInvExclureQteAZero", 6, 85, 200, 20, "Lst inv exclure qte azero");
             chkLstInvInclureInactif = C(new CheckBox(), panel1, "chkLstInvInclureInactif", 212, 85, 200, 20, "Lst inv inclure inactif");
-            radListeInvParLoc = C(new RadioButton(), panel1, "radListeInvParLoc", 6, 111, 170, 20);
+            radListeInvParLoc = C(new RadioButton(), panel1, "radListeInvParLoc", 6, 111, 170, 20, "Liste inv par loc");
             cmbLocalisation = C(new ComboBox(), panel1, "cmbLocalisation", 182, 111, 150, 21);
             chkExclureCoutants = C(new CheckBox(), panel1, "chkExclureCoutants", 6, 138, 200, 20, "Exclure coutants");
             dtpEval = C(new ControlesRensatix.ChoixDate(), panel1, "dtpEval", 212, 138, 130, 21);
@@ -73,17 +75,17 @@ namespace RENSATIX
             cmbDeLoc = C(new ComboBox(), pnlListePriseInv, "cmbDeLoc", 142, 33, 150, 21);
             label8 = C(new Label(), pnlListePriseInv, "label8", 298, 33, 130, 18);
             chkAfficherEcartAZero = C(new CheckBox(), pnlListePriseInv, "chkAfficherEcartAZero", 6, 60, 200, 20, "Afficher ecart azero");
-            btnNouvellePriseInv = C(new Qios.DevSuite.Components.QButton(), pnlListePriseInv, "btnNouvellePriseInv", 212, 60, 110, 23, "Nouvelle prise inv");
+            btnNouvellePriseInv = C(new QButton(), pnlListePriseInv, "btnNouvellePriseInv", 212, 60, 110, 23, "Nouvelle prise inv");
             pnlBonsDeRetour = C(new RENSATIX.Flickering.CustomPanel(), this, "pnlBonsDeRetour", 8, 378, 416, 62, "Bons de retour");
             label9 = C(new Label(), pnlBonsDeRetour, "label9", 6, 6, 130, 18);
             dteDateAu = C(new ControlesRensatix.ChoixDate(), pnlBonsDeRetour, "dteDateAu", 142, 6, 130, 21);
             label10 = C(new Label(), pnlBonsDeRetour, "label10", 278, 6, 130, 18);
             dteDateDu = C(new ControlesRensatix.ChoixDate(), pnlBonsDeRetour, "dteDateDu", 6, 33, 130, 21);
             gbFormat = C(new GroupBox(), this, "gbFormat", 430, 378, 392, 101);
-            radTous = C(new RadioButton(), gbFormat, "radTous", 6, 20, 170, 20);
-            radEnTransit = C(new RadioButton(), gbFormat, "radEnTransit", 182, 20, 170, 20);
-            radFerme = C(new RadioButton(), gbFormat, "radFerme", 6, 46, 170, 20);
-            radOuvert = C(new RadioButton(), gbFormat, "radOuvert", 182, 46, 170, 20);
+            radTous = C(new RadioButton(), gbFormat, "radTous", 6, 20, 170, 20, "Tous");
+            radEnTransit = C(new RadioButton(), gbFormat, "radEnTransit", 182, 20, 170, 20, "En transit");
+            radFerme = C(new RadioButton(), gbFormat, "radFerme", 6, 46, 170, 20, "Ferme");
+            radOuvert = C(new RadioButton(), gbFormat, "radOuvert", 182, 46, 170, 20, "Ouvert");
             btnRechercherFournisseur = C(new Button(), gbFormat, "btnRechercherFournisseur", 358, 46, 26, 23, "Rechercher fournisseur");
             label11 = C(new Label(), gbFormat, "label11", 6, 75, 130, 18);
             lblNomFournisseur = C(new Label(), gbFormat, "lblNomFournisseur", 142, 75, 130, 18, "Nom fournisseur");
@@ -96,7 +98,7 @@ namespace RENSATIX
             chkAffSansDateReq = C(new CheckBox(), pnlBackorder, "chkAffSansDateReq", 6, 62, 200, 20, "Aff sans date req");
             chkAffTousProduitSansReserve = C(new CheckBox(), pnlBackorder, "chkAffTousProduitSansReserve", 212, 62, 200, 20, "Aff tous produit sans reserve");
             chkAffProduitAvecMin = C(new CheckBox(), pnlBackorder, "chkAffProduitAvecMin", 6, 88, 200, 20, "Aff produit avec min");
-            dgvProduitBO = C(new RENSATIX.CustomCtrl.CustomDataGridView(), pnlBackorder, "dgvProduitBO", 6, 114, 560, 200);
+            dgvProduitBO = C(new CustomDataGridView(), pnlBackorder, "dgvProduitBO", 6, 114, 560, 200);
             dgvProduitBO.VirtualMode = true;
             ColProduitBO = Col(new DataGridViewTextBoxColumn(), dgvProduitBO, "ColProduitBO", "Produit bo");
             ColDescriptionBO = Col(new DataGridViewTextBoxColumn(), dgvProduitBO, "ColDescriptionBO", "Description bo");
@@ -111,11 +113,11 @@ namespace RENSATIX
             ColSelectionner = Col(new DataGridViewCheckBoxColumn(), dgvProduitBO, "ColSelectionner", "Selectionner");
             ColIdCommande = Col(new DataGridViewTextBoxColumn(), dgvProduitBO, "ColIdCommande", "Id commande");
             ColNoCommande = Col(new DataGridViewTextBoxColumn(), dgvProduitBO, "ColNoCommande", "No commande");
-            btnGenererBO = C(new Qios.DevSuite.Components.QButton(), pnlBackorder, "btnGenererBO", 6, 320, 110, 23, "Generer bo");
+            btnGenererBO = C(new QButton(), pnlBackorder, "btnGenererBO", 6, 320, 110, 23, "Generer bo");
             grpLegende = C(new GroupBox(), this, "grpLegende", 588, 485, 396, 75, "Legende");
             label13 = C(new Label(), grpLegende, "label13", 6, 20, 130, 18);
             label14 = C(new Label(), grpLegende, "label14", 142, 20, 130, 18);
-            btnCommander = C(new Qios.DevSuite.Components.QButton(), grpLegende, "btnCommander", 278, 20, 110, 23, "Commander");
+            btnCommander = C(new QButton(), grpLegende, "btnCommander", 278, 20, 110, 23, "Commander");
             lblLegende = C(new Label(), grpLegende, "lblLegende", 6, 49, 130, 18, "Legende");
             pnlMinMax = C(new RENSATIX.Flickering.CustomPanel(), this, "pnlMinMax", 8, 842, 574, 354, "Min max");
             lblFournisseurMin = C(new Label(), pnlMinMax, "lblFournisseurMin", 6, 6, 130, 18, "Fournisseur min");
@@ -125,8 +127,8 @@ namespace RENSATIX
             chkAffListeCompleteMin = C(new CheckBox(), pnlMinMax, "chkAffListeCompleteMin", 142, 35, 200, 20, "Aff liste complete min");
             rdQteDispo = C(new RadioButton(), pnlMinMax, "rdQteDispo", 6, 62, 170, 20);
             rdQteEnMain = C(new RadioButton(), pnlMinMax, "rdQteEnMain", 182, 62, 170, 20);
-            btnGenererMin = C(new Qios.DevSuite.Components.QButton(), pnlMinMax, "btnGenererMin", 6, 88, 110, 23, "Generer min");
-            dgvProduitMin = C(new RENSATIX.CustomCtrl.CustomDataGridView(), pnlMinMax, "dgvProduitMin", 6, 117, 560, 200);
+            btnGenererMin = C(new QButton(), pnlMinMax, "btnGenererMin", 6, 88, 110, 23, "Generer min");
+            dgvProduitMin = C(new CustomDataGridView(), pnlMinMax, "dgvProduitMin", 6, 117, 560, 200);
             dgvProduitMin.VirtualMode = true;
             ColProduitMin = Col(new DataGridViewTextBoxColumn(), dgvProduitMin, "ColProduitMin", "Produit min");
             ColDescriptionMin = Col(new DataGridViewTextBoxColumn(), dgvProduitMin, "ColDescriptionMin", "Description min");
@@ -142,7 +144,7 @@ namespace RENSATIX
             ColBvConnexeMin = Col(new DataGridViewImageColumn(), dgvProduitMin, "ColBvConnexeMin", "Bv connexe min");
             ColACommMin = Col(new DataGridViewTextBoxColumn(), dgvProduitMin, "ColACommMin", "Acomm min");
             ColSelectionnerMin = Col(new DataGridViewCheckBoxColumn(), dgvProduitMin, "ColSelectionnerMin", "Selectionner min");
-            btnCommanderMinMax = C(new Qios.DevSuite.Components.QButton(), pnlMinMax, "btnCommanderMinMax", 6, 323, 110, 23, "Commander min max");
+            btnCommanderMinMax = C(new QButton(), pnlMinMax, "btnCommanderMinMax", 6, 323, 110, 23, "Commander min max");
             pnlProduitsEnCommande = C(new RENSATIX.Flickering.CustomPanel(), this, "pnlProduitsEnCommande", 588, 842, 416, 93, "Produits en commande");
             lblDescriptionEnCommande = C(new Label(), pnlProduitsEnCommande, "lblDescriptionEnCommande", 6, 6, 130, 18, "Description en commande");
             btnRechercherProduitEnComm = C(new Button(), pnlProduitsEnCommande, "btnRechercherProduitEnComm", 142, 6, 26, 23, "Rechercher produit en comm");
@@ -163,8 +165,8 @@ namespace RENSATIX
             label17 = C(new Label(), grpReception, "label17", 6, 60, 130, 18);
             cmbModeLivraison = C(new ComboBox(), grpReception, "cmbModeLivraison", 142, 60, 150, 21);
             label18 = C(new Label(), grpReception, "label18", 298, 60, 130, 18);
-            btnGenererProduitEnCommande = C(new Qios.DevSuite.Components.QButton(), grpReception, "btnGenererProduitEnCommande", 6, 87, 110, 23, "Generer produit en commande");
-            dgvProdEnComm = C(new RENSATIX.CustomCtrl.CustomDataGridView(), grpReception, "dgvProdEnComm", 6, 116, 560, 200);
+            btnGenererProduitEnCommande = C(new QButton(), grpReception, "btnGenererProduitEnCommande", 6, 87, 110, 23, "Generer produit en commande");
+            dgvProdEnComm = C(new CustomDataGridView(), grpReception, "dgvProdEnComm", 6, 116, 560, 200);
             dgvProdEnComm.VirtualMode = true;
             ColNoCommande2 = Col(new DataGridViewTextBoxColumn(), dgvProdEnComm, "ColNoCommande2", "No commande 2");
             ColDateCommande = Col(new DataGridViewTextBoxColumn(), dgvProdEnComm, "ColDateCommande", "Date commande");
@@ -188,8 +190,8 @@ namespace RENSATIX
             lblFournisseurCommandes = C(new Label(), pnlCommandesNonConfirmees, "lblFournisseurCommandes", 6, 35, 130, 18, "Fournisseur commandes");
             txtNCNoCommande = C(new TextBox(), pnlCommandesNonConfirmees, "txtNCNoCommande", 142, 35, 130, 21);
             lblNoCommande = C(new Label(), pnlCommandesNonConfirmees, "lblNoCommande", 278, 35, 130, 18, "No commande");
-            btnGenererCommandeNonConfirme = C(new Qios.DevSuite.Components.QButton(), pnlCommandesNonConfirmees, "btnGenererCommandeNonConfirme", 6, 62, 110, 23, "Generer commande non confirme");
-            dgvCommandeNonConfirme = C(new RENSATIX.CustomCtrl.CustomDataGridView(), pnlCommandesNonConfirmees, "dgvCommandeNonConfirme", 6, 91, 560, 200);
+            btnGenererCommandeNonConfirme = C(new QButton(), pnlCommandesNonConfirmees, "btnGenererCommandeNonConfirme", 6, 62, 110, 23, "Generer commande non confirme");
+            dgvCommandeNonConfirme = C(new CustomDataGridView(), pnlCommandesNonConfirmees, "dgvCommandeNonConfirme", 6, 91, 560, 200);
             ColDateCommandeNC = Col(new DataGridViewTextBoxColumn(), dgvCommandeNonConfirme, "ColDateCommandeNC", "Date commande nc");
             ColDateReceptionPrevue = Col(new DataGridViewTextBoxColumn(), dgvCommandeNonConfirme, "ColDateReceptionPrevue", "Date reception prevue");
             ColFournisseur = Col(new DataGridViewTextBoxColumn(), dgvCommandeNonConfirme, "ColFournisseur", "Fournisseur");
@@ -199,7 +201,7 @@ namespace RENSATIX
             pnlMouvement = C(new RENSATIX.Flickering.CustomPanel(), this, "pnlMouvement", 8, 1532, 574, 868, "Mouvement");
             cmbAction = C(new ComboBox(), pnlMouvement, "cmbAction", 6, 6, 150, 21);
             lblActionPosee = C(new Label(), pnlMouvement, "lblActionPosee", 162, 6, 130, 18, "Action posee");
-            btnGenererHistorique = C(new Qios.DevSuite.Components.QButton(), pnlMouvement, "btnGenererHistorique", 298, 6, 110, 23, "Generer historique");
+            btnGenererHistorique = C(new QButton(), pnlMouvement, "btnGenererHistorique", 298, 6, 110, 23, "Generer historique");
             btnRechercherUsager = C(new Button(), pnlMouvement, "btnRechercherUsager", 6, 35, 26, 23, "Rechercher usager");
             cmbProvenance = C(new ComboBox(), pnlMouvement, "cmbProvenance", 38, 35, 150, 21);
             lblProvenance = C(new Label(), pnlMouvement, "lblProvenance", 194, 35, 130, 18, "Provenance");
@@ -213,7 +215,7 @@ namespace RENSATIX
             dtpAu = C(new ControlesRensatix.ChoixDate(), pnlMouvement, "dtpAu", 142, 120, 130, 21);
             dtpDu = C(new ControlesRensatix.ChoixDate(), pnlMouvement, "dtpDu", 278, 120, 130, 21);
             label20 = C(new Label(), pnlMouvement, "label20", 6, 147, 130, 18);
-            dgvMouvement = C(new RENSATIX.CustomCtrl.CustomDataGridView(), pnlMouvement, "dgvMouvement", 6, 171, 560, 200);
+            dgvMouvement = C(new CustomDataGridView(), pnlMouvement, "dgvMouvement", 6, 171, 560, 200);
             dgvMouvement.VirtualMode = true;
             ColIdMouvement = Col(new DataGridViewTextBoxColumn(), dgvMouvement, "ColIdMouvement", "Id mouvement");
             ColProduit = Col(new DataGridViewTextBoxColumn(), dgvMouvement, "ColProduit", "Produit");
@@ -253,7 +255,7 @@ namespace RENSATIX
             txtFournisseurFiltre = C(new TextBox(), pnlMouvement, "txtFournisseurFiltre", 212, 757, 130, 21);
             txtDescriptionFiltre = C(new TextBox(), pnlMouvement, "txtDescriptionFiltre", 6, 784, 130, 21);
             txtProduitFiltre = C(new TextBox(), pnlMouvement, "txtProduitFiltre", 142, 784, 130, 21);
-            btnViderEcran = C(new Qios.DevSuite.Components.QButton(), pnlMouvement, "btnViderEcran", 278, 784, 110, 23, "Vider ecran");
+            btnViderEcran = C(new QButton(), pnlMouvement, "btnViderEcran", 278, 784, 110, 23, "Vider ecran");
             cmbCategorieMin = C(new ComboBox(), pnlMouvement, "cmbCategorieMin", 6, 813, 150, 21);
             chkInclColLotTeinture = C(new CheckBox(), pnlMouvement, "chkInclColLotTeinture", 162, 813, 200, 20, "Incl col lot teinture");
             chkInclColCategorieProduit = C(new CheckBox(), pnlMouvement, "chkInclColCategorieProduit", 6, 840, 200, 20, "Incl col categorie produit");
@@ -304,11 +306,11 @@ namespace RENSATIX
             label29 = C(new Label(), pnlFiltrerParFournisseur, "label29", 6, 141, 130, 18);
             dtpDateRequiseDuBO = C(new ControlesRensatix.ChoixDate(), pnlFiltrerParFournisseur, "dtpDateRequiseDuBO", 142, 141, 130, 21);
             label30 = C(new Label(), pnlFiltrerParFournisseur, "label30", 278, 141, 130, 18);
-            qToolBar2 = C(new Qios.DevSuite.Components.QToolBar(), this, "qToolBar2", 306, 28, 300, 25);
-            qitmGenererRamassage = new Qios.DevSuite.Components.QToolItem(components);
+            qToolBar2 = C(new QToolBar(), this, "qToolBar2", 306, 28, 300, 25);
+            qitmGenererRamassage = new QToolItem(components);
             qitmGenererRamassage.Title = "Generer ramassage";
             qToolBar2.Items.Add(qitmGenererRamassage);
-            qitmGenererRamassage2 = new Qios.DevSuite.Components.QMenuItem(components);
+            qitmGenererRamassage2 = new QMenuItem(components);
             qitmGenererRamassage2.Title = "Generer ramassage 2";
             qitmGenererRamassage.MenuItems.Add(qitmGenererRamassage2);
             dgvProduitBO.ColumnHeaderMouseClick += dgvProduitBO_ColumnHeaderMouseClick;

@@ -1,6 +1,8 @@
 // Bloc Designer de frmReception (manquant) : les contrôles que le code utilise, créés, disposés simplement et reliés à leurs gestionnaires.
 using System.Drawing;
 using System.Windows.Forms;
+using Qios.DevSuite.Components;
+using RENSATIX.CustomCtrl;
 
 namespace RENSATIX
 {
@@ -30,18 +32,18 @@ namespace RENSATIX
             toolTip1 = new ToolTip(components);
             contextMenuStrip1 = new ContextMenuStrip(components);
             contextMenuStrip1.Name = "contextMenuStrip1";
-            qToolBar4 = C(new Qios.DevSuite.Components.QToolBar(), this, "qToolBar4", 0, 28, 300, 25);
-            qitmEtiquettes = new Qios.DevSuite.Components.QToolItem(components);
+            qToolBar4 = C(new QToolBar(), this, "qToolBar4", 0, 28, 300, 25);
+            qitmEtiquettes = new QToolItem(components);
             qitmEtiquettes.Title = "Etiquettes";
             qToolBar4.Items.Add(qitmEtiquettes);
-            qImprimer = new Qios.DevSuite.Components.QToolItem(components);
+            qImprimer = new QToolItem(components);
             qImprimer.Title = "Imprimer";
             qToolBar4.Items.Add(qImprimer);
-            qToolBar1 = C(new Qios.DevSuite.Components.QToolBar(), this, "qToolBar1", 306, 28, 300, 25);
-            qitmQuit = new Qios.DevSuite.Components.QToolItem(components);
+            qToolBar1 = C(new QToolBar(), this, "qToolBar1", 306, 28, 300, 25);
+            qitmQuit = new QToolItem(components);
             qitmQuit.Title = "Quit";
             qToolBar1.Items.Add(qitmQuit);
-            qitmVider = new Qios.DevSuite.Components.QToolItem(components);
+            qitmVider = new QToolItem(components);
             qitmVider.Title = "Vider";
             qToolBar1.Items.Add(qitmVider);
             qRibbonCaption1 = new Qios.DevSuite.Components.Ribbon.QRibbonCaption();
@@ -69,13 +71,13 @@ namespace RENSATIX
             grpInfoProduit = C(new GroupBox(), this, "grpInfoProduit", 280, 113, 574, 1184, "Info produit");
             lblInventaire = C(new Label(), grpInfoProduit, "lblInventaire", 6, 20, 130, 18, "Inventaire");
             lblLivraison = C(new Label(), grpInfoProduit, "lblLivraison", 142, 20, 130, 18, "Livraison");
-            dgvLivraison = C(new RENSATIX.CustomCtrl.CustomDataGridView(), grpInfoProduit, "dgvLivraison", 6, 44, 560, 200);
+            dgvLivraison = C(new CustomDataGridView(), grpInfoProduit, "dgvLivraison", 6, 44, 560, 200);
             dgvLivraison.VirtualMode = true;
             ColNumLivraison = Col(new DataGridViewTextBoxColumn(), dgvLivraison, "ColNumLivraison", "Num livraison");
             dataGridViewTextBoxColumn1 = Col(new DataGridViewTextBoxColumn(), dgvLivraison, "dataGridViewTextBoxColumn1", "dataGridViewTextBoxColumn1");
             dataGridViewTextBoxColumn2 = Col(new DataGridViewTextBoxColumn(), dgvLivraison, "dataGridViewTextBoxColumn2", "dataGridViewTextBoxColumn2");
             lblRefLivraison = C(new Label(), grpInfoProduit, "lblRefLivraison", 6, 250, 130, 18, "Ref livraison");
-            dgvInventaire = C(new RENSATIX.CustomCtrl.CustomDataGridView(), grpInfoProduit, "dgvInventaire", 6, 274, 560, 200);
+            dgvInventaire = C(new CustomDataGridView(), grpInfoProduit, "dgvInventaire", 6, 274, 560, 200);
             colonneEmplacement = Col(new DataGridViewTextBoxColumn(), dgvInventaire, "colonneEmplacement", "colonneEmplacement");
             colonneQuantite = Col(new DataGridViewTextBoxColumn(), dgvInventaire, "colonneQuantite", "colonneQuantite");
             colonneReserve = Col(new DataGridViewTextBoxColumn(), dgvInventaire, "colonneReserve", "colonneReserve");
@@ -125,7 +127,7 @@ namespace RENSATIX
             lblLocalisation = C(new Label(), grpInfoProduit, "lblLocalisation", 278, 811, 130, 18, "Localisation");
             txtQteRecu = C(new TextBox(), grpInfoProduit, "txtQteRecu", 6, 835, 130, 21);
             lblQteRecue = C(new Label(), grpInfoProduit, "lblQteRecue", 142, 835, 130, 18, "Qte recue");
-            dgvItem = C(new RENSATIX.CustomCtrl.CustomDataGridView(), grpInfoProduit, "dgvItem", 6, 862, 560, 200);
+            dgvItem = C(new CustomDataGridView(), grpInfoProduit, "dgvItem", 6, 862, 560, 200);
             ColId = Col(new DataGridViewTextBoxColumn(), dgvItem, "ColId", "Id");
             ligne = Col(new DataGridViewTextBoxColumn(), dgvItem, "ligne", "ligne");
             produit = Col(new DataGridViewTextBoxColumn(), dgvItem, "produit", "produit");
@@ -160,7 +162,7 @@ namespace RENSATIX
             label2 = C(new Label(), grpImpression, "label2", 6, 127, 130, 18);
             lblLotTeinture2 = C(new Label(), grpImpression, "lblLotTeinture2", 142, 127, 130, 18, "Lot teinture 2");
             lblLotTeintureInformation = C(new Label(), grpImpression, "lblLotTeintureInformation", 278, 127, 130, 18, "Lot teinture information");
-            btnReceptionnerTout = C(new Qios.DevSuite.Components.QButton(), grpImpression, "btnReceptionnerTout", 6, 151, 110, 23, "Receptionner tout");
+            btnReceptionnerTout = C(new QButton(), grpImpression, "btnReceptionnerTout", 6, 151, 110, 23, "Receptionner tout");
             lblDateExpiration = C(new Label(), grpImpression, "lblDateExpiration", 122, 151, 130, 18, "Date expiration");
             dtpDateExpiration = C(new ControlesRensatix.ChoixDate(), grpImpression, "dtpDateExpiration", 258, 151, 130, 21);
             lblDeviseCout = C(new Label(), grpImpression, "lblDeviseCout", 6, 180, 130, 18, "Devise cout");
@@ -173,7 +175,7 @@ namespace RENSATIX
             label6 = C(new Label(), grpImpression, "label6", 6, 294, 130, 18);
             btnVideo = C(new Button(), grpImpression, "btnVideo", 142, 294, 110, 23, "Video");
             pcViderMotsCles = C(new PictureBox(), grpImpression, "pcViderMotsCles", 258, 294, 24, 24);
-            btnTallyReception = C(new Qios.DevSuite.Components.QButton(), grpImpression, "btnTallyReception", 288, 294, 110, 23, "Tally reception");
+            btnTallyReception = C(new QButton(), grpImpression, "btnTallyReception", 288, 294, 110, 23, "Tally reception");
             ctxImprimerEtiquette = new ToolStripMenuItem();
             ctxImprimerEtiquette.Name = "ctxImprimerEtiquette"; ctxImprimerEtiquette.Text = "Imprimer etiquette";
             contextMenuStrip1.Items.Add(ctxImprimerEtiquette);

@@ -335,7 +335,7 @@ namespace RENSATIX
                                 prixEscompteTmp = 0;
                             }
                         }
-                        else if(lst.Count(c => c.TypePrix != EntentePrixClient.TypeDePrix.prixAutres) > 0)
+                        else if(lst.Count(c => c.TypePrix != EntentePrixClient.TypeDePrix.na) > 0)
                         {
                             // Each referenced tier fills its slot and unused slots stay 0. The
                             // lowest positive tier price becomes the special price.
@@ -399,7 +399,7 @@ namespace RENSATIX
                                     prixEscompte2Tmp = 0;
                                 }
                             }
-                            else if (lstCategorie.Count(c => c.TypePrix != EntentePrixClient.TypeDePrix.prixAutres) > 0)
+                            else if (lstCategorie.Count(c => c.TypePrix != EntentePrixClient.TypeDePrix.na) > 0)
                             {
                                 decimal[] tabPrix = new decimal[3];
                                 if (lstCategorie.Count(c => c.TypePrix == EntentePrixClient.TypeDePrix.prix1) > 0)

@@ -1641,7 +1641,7 @@ namespace RENSATIX
                             // For products sold by content, the quantity is converted to
                             // containers and the price scaled the other way. For example, 24 units
                             // at 2.50 with 12 per box give 2 boxes at 30.00.
-                            if (produit != null && (int)produit.ControleQuantite != (int)Interfaces.Entites.Structs.Produit.ControleQte.decimalnon && contenantTotal > 0)
+                            if (produit != null && (int)produit.ControleQuantite != (int)RENSATIX.Entites.Produit.ControleDeLaQuantite.aucun && contenantTotal > 0)
                             {
                                 qte = Math.Round(qte / contenantTotal, 0, MidpointRounding.AwayFromZero);
                                 prix = Math.Round(prix * contenantTotal, 2, MidpointRounding.AwayFromZero);

@@ -256,7 +256,7 @@ namespace RENSATIX
 
                 #region mettre à jour les totaux
 
-                Facturation.StructTotaux stuct = MethodesComptabilite.GetTotauxParSousTotal2(commande, stsansTaxe, totTaxale, transactionEnCours.IdTransaction);
+                GetDatabase.StructTotaux stuct = MethodesComptabilite.GetTotauxParSousTotal2(commande, stsansTaxe, totTaxale, transactionEnCours.IdTransaction);
 
                 Fact.UpdateTotaux2(commande, stuct.soustotal, stuct.taxe1, stuct.taxe2, stuct.libelleTaxe1, stuct.libelleTaxe2);
 

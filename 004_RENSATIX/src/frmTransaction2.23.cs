@@ -70,7 +70,7 @@ namespace RENSATIX
                         // line. The null test covers the case where nothing was ever queued.
                         if (!dt.CommandeFs && Singleton.GetInstance.GetDatabase.GetFacturation.EstInstallationDetaille(dt.IdLigneTransaction) && this.lstCommandePoseur != null)
                         {
-                            this.lstCommandePoseur.RemoveAll(cm => cm.IdLigne == dt.IdLigneTransaction);
+                            this.lstCommandePoseur.RemoveAll(cm => cm.IdLigneTransaction == dt.IdLigneTransaction);
                         }
                     }
                     return;
@@ -576,8 +576,8 @@ namespace RENSATIX
             // Stock is read without existing reservations so that the priority calculation starts
             // from the raw quantity at the transaction's branch.
             Entites.GetDatabase.StructInventaire strucInventaireApriori =
-                Singleton.GetInstance.GetDatabase2.GetInventaire.GetInventaireParStckEtSucc(comm: commande, idstck: dtl.IdStock.Value, idsucc: transactionEnCours.IdSuccursale, sansQteReservation: true);
-            Methodes.QteAPrioriserPourNouveauDetail2(commande, strucInventaireApriori, dtl, category, transactionEnCours.IdSuccursale, succCnlReservation: transactionEnCours.IdSuccursale, laReference: transactionEnCours.Reference);
+                Singleton.GetInstance.GetDatabase2.GetInventaire.GetInventaireParStckEtSucc(commande, dtl.IdStock.Value, transactionEnCours.IdSuccursale);
+            Methodes.QteAPrioriserPourNouveauDetail2(commande, strucInventaireApriori, dtl, category, transactionEnCours.IdSuccursale, null, transactionEnCours.IdSuccursale, transactionEnCours.Reference);
         }
     }
 }

@@ -24,7 +24,7 @@ namespace RENSATIX
             // even when the CRM is inactive.
             if (Singleton.GetInstance.GetDatabase2.GetFacturation.IsEntirelyDelivered(commande, transactionEnCours.IdTransaction) && Singleton.GetInstance.GetCrmActif)
             {
-                List<Comptabilite.Client.Activite> lstActif = Singleton.GetInstance.GetDatabase2.GetClient.GetLstActivitesToUpdatePourTransac(commande, transactionEnCours.IdClient, transactionEnCours.IdTransaction, (Int32)Comptabilite.Client.Activite.Statut_trans.devis_en_attente);
+                List<Comptabilite.Client.Activite> lstActif = Singleton.GetInstance.GetDatabase2.GetClient.GetLstActivitesToUpdatePourTransac(commande, transactionEnCours.IdClient, transactionEnCours.IdTransaction, (Int32)Comptabilite.Client.Activite.TypeActivite.transaction);
                 foreach (Comptabilite.Client.Activite act in lstActif)
                 {
                     // Note and meeting activities are left as they are in both branches.
@@ -100,7 +100,7 @@ namespace RENSATIX
             }
             else if (Singleton.GetInstance.GetCrmActif)
             {
-                List<Comptabilite.Client.Activite> lstActif = Singleton.GetInstance.GetDatabase2.GetClient.GetLstActivitesToUpdatePourTransac(commande, transactionEnCours.IdClient, transactionEnCours.IdTransaction, (Int32)Comptabilite.Client.Activite.Statut_trans.devis_en_attente);
+                List<Comptabilite.Client.Activite> lstActif = Singleton.GetInstance.GetDatabase2.GetClient.GetLstActivitesToUpdatePourTransac(commande, transactionEnCours.IdClient, transactionEnCours.IdTransaction, (Int32)Comptabilite.Client.Activite.TypeActivite.transaction);
                 foreach (Comptabilite.Client.Activite act in lstActif)
                 {
                     if (act.Categorie != Comptabilite.Client.Activite.Category.note && act.Categorie != Comptabilite.Client.Activite.Category.rencontre)

@@ -112,7 +112,7 @@ namespace RENSATIX
                 }
 
                 // Insert occurrence
-                InstallationOccurence instOccVendeur = new InstallationOccurence(0, instAss.Id, livr.Date, InstallationTemps.Aucun, livr.Statut, Singleton.GetInstance.GetDatabase2.GetLivraison.GetIdModeLivParFS(commande, livr.IdFournService), "", new DateTime(1, 1, 1), new DateTime(1, 1, 1), new DateTime(1, 1, 1), new DateTime(1, 1, 1), new DateTime(1, 1, 1), DateTime.Now, "");
+                InstallationOccurence instOccVendeur = new InstallationOccurence(0, instAss.Id, livr.Date, InstallationTemps.Aucun, livr.Statut, Singleton.GetInstance.GetDatabase2.GetLivraison.GetIdModeLivParFS(commande, livr.IdFournService), "", new DateTime(1, 1, 1), new DateTime(1, 1, 1), new DateTime(1, 1, 1), new DateTime(1, 1, 1), new DateTime(1, 1, 1), DateTime.Now, "", 0);
 
                 instOccVendeur.IdFournService = livr.IdFournService;
                 instOccVendeur.Insert(commande, instAss.Id);

@@ -190,13 +190,13 @@ namespace RENSATIX
 				detail.Insert2(commande);
 				if (Singleton.GetInstance.GetModuleCatalogueDistribueActif)
 				{
-					Methodes.TraiterDemandeModificationAnnulation(commande, user_manage_in_back_order: false, inserer: true, dtl.IdLigneTransaction, Auth.Usager.Id);
+					Methodes.TraiterDemandeModificationAnnulation(commande, modification: false, annulation: true, dtl.IdLigneTransaction, Auth.Usager.Id);
 				}
 				// The line is deleted before the return record, and the remaining lines are
 				// renumbered afterwards.
 				dtl.Delete(commande, Auth.Usager.Id);
 				ligneSupprimees = true;
-				Entites.SuiviTransaction.Entete entete = new Entites.SuiviTransaction.Entete(commande, DateTime.Now, dtl.IdTransaction, Auth.Usager.Id, Entites.SuiviTransaction.ActionPosee.retourMarchandiseAnnule, retourParIdLigneRetourne.IdSuccursale, affecter: true);
+				Entites.SuiviTransaction.Entete entete = new Entites.SuiviTransaction.Entete(commande, DateTime.Now, dtl.IdTransaction, Auth.Usager.Id, Entites.SuiviTransaction.ActionPosee.retourMarchandiseAnnule, retourParIdLigneRetourne.IdSuccursale);
 				entete.Insert2(commande);
 				retourParIdLigneRetourne.Delete(commande);
 				getDatabase.GetFacturation.ResequencerNumeroDeLigne(commande, transactionEnCours.IdTransaction);
@@ -250,7 +250,7 @@ namespace RENSATIX
 						{
 							// The target is the unit set price × the set quantity. Lines are
 							// altered so that their total matches it.
-							RedistribuerPrixUpdate2(commande, ref lstDetailParTransacEnsemblePourAffichage, transactionEnsembleProduitParIdTransactionEnsemble.Prix.Value * transactionEnsembleProduitParIdTransactionEnsemble.Quantite, num9, ensembleProduitParId.GelerPrix, alterer: true);
+							RedistribuerPrixUpdate2(commande, ref lstDetailParTransacEnsemblePourAffichage, transactionEnsembleProduitParIdTransactionEnsemble.Prix.Value * transactionEnsembleProduitParIdTransactionEnsemble.Quantite, num9, ensembleProduitParId.GelerPrix, enregistrerPrix: true);
 							// The total is recomputed from the updated lines using the same
 							// per-unit rounding as the daily totals.
 							num9 = Enumerable.Sum(from t in lstDetailParTransacEnsemblePourAffichage.FindAll((Transaction.Detail d) => d.TypeLigne == Transaction.Detail.TypeDeLigne.detail)
@@ -279,7 +279,7 @@ namespace RENSATIX
 			Entites.SuiviTransaction.Detail detail2 = new Entites.SuiviTransaction.Detail(DateTime.Now, dtl.IdLigneTransaction, Auth.Usager.Id, Entites.SuiviTransaction.ActionPosee.ligneDetruite, transactionEnCours.IdSuccursale, transactionEnCours.IdTransaction, dtl, getDatabase.GetFacturation.GetPrioriteParIdLigneTransac(commande, dtl.IdLigneTransaction), Singleton.GetInstance.Parametre.LocRetourBloque, Singleton.GetInstance.LstCategories2, Singleton.GetInstance.LstStatutInstallation, Langue.IsAnglais(), Singleton.GetInstance.Parametre, commande);
 			if (Singleton.GetInstance.GetModuleCatalogueDistribueActif)
 			{
-				Methodes.TraiterDemandeModificationAnnulation(commande, user_manage_in_back_order: false, inserer: true, dtl.IdLigneTransaction, Auth.Usager.Id);
+				Methodes.TraiterDemandeModificationAnnulation(commande, modification: false, annulation: true, dtl.IdLigneTransaction, Auth.Usager.Id);
 			}
 			dtl.Delete(commande, Auth.Usager.Id);
 			// The installation details go with the line. ligneSupprimeesNonRetournees marks that
@@ -298,7 +298,7 @@ namespace RENSATIX
 			getDatabase.GetFacturation.ResequencerNumeroDeLigne(commande, transactionEnCours.IdTransaction);
 			// The header is inserted before the detail, whereas the return branch inserts the
 			// detail first.
-			Entites.SuiviTransaction.Entete entete2 = new Entites.SuiviTransaction.Entete(commande, DateTime.Now, transactionEnCours.IdTransaction, Auth.Usager.Id, Entites.SuiviTransaction.ActionPosee.ligneDetruite, transactionEnCours.IdSuccursale, affecter: false);
+			Entites.SuiviTransaction.Entete entete2 = new Entites.SuiviTransaction.Entete(commande, DateTime.Now, transactionEnCours.IdTransaction, Auth.Usager.Id, Entites.SuiviTransaction.ActionPosee.ligneDetruite, transactionEnCours.IdSuccursale);
 			entete2.Insert2(commande);
 			detail2.Insert2(commande);
 			long num10 = 0L;
@@ -403,7 +403,7 @@ namespace RENSATIX
 						select Math.Round((t.QteVendue.HasValue ? t.QteVendue.Value : 0m) * t.PrixVente, 2, MidpointRounding.AwayFromZero));
 					if (transactionEnsembleProduitParIdTransactionEnsemble2.Prix.HasValue)
 					{
-						RedistribuerPrixUpdate2(commande, ref lstDetailParTransacEnsemblePourAffichage2, transactionEnsembleProduitParIdTransactionEnsemble2.Prix.Value * transactionEnsembleProduitParIdTransactionEnsemble2.Quantite, num18, ensembleProduitParId2.GelerPrix, alterer: true);
+						RedistribuerPrixUpdate2(commande, ref lstDetailParTransacEnsemblePourAffichage2, transactionEnsembleProduitParIdTransactionEnsemble2.Prix.Value * transactionEnsembleProduitParIdTransactionEnsemble2.Quantite, num18, ensembleProduitParId2.GelerPrix, enregistrerPrix: true);
 						num18 = Enumerable.Sum(from t in lstDetailParTransacEnsemblePourAffichage2.FindAll((Transaction.Detail d) => d.TypeLigne == Transaction.Detail.TypeDeLigne.detail)
 						select Math.Round((t.QteVendue.HasValue ? t.QteVendue.Value : 0m) * Math.Round((!t.Prix.HasValue) ? 0m : t.Prix.Value - (((!t.Prix.HasValue) ? 0m : t.Prix.Value) * ((t.Escompte.HasValue ? (t.Escompte.Value / 100m) : 0m))), 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero));
 					}

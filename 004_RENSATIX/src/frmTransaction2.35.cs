@@ -160,7 +160,7 @@ namespace RENSATIX
                         {
                             // Passes the selected invoice number, or 0 when the combo has no
                             // selection.
-                            var frmImp = new frmImpTransaction(transactionEnCours, cmbFacture.SelectedValue != null ? Convert.ToInt32(cmbFacture.SelectedValue) : 0);
+                            var frmImp = new frmImpTransaction(transactionEnCours, cmbFacture.SelectedValue != null ? Convert.ToInt32(cmbFacture.SelectedValue) : 0, false, false, null);
                             frmImp.ShowDialog();
                         }
                     }

@@ -142,7 +142,7 @@ namespace RENSATIX
                                     && (p.VerificationDuCredit == Parametre.VerificationCredit.nouveauBVetBonDePreparation
                                     || p.VerificationDuCredit == Parametre.VerificationCredit.nouveauBVetBonDePreparation))
                                 {
-                                    frmAutoriserCredit frc = new frmAutoriserCredit(cl, transactionEnCours.IdTransaction);
+                                    frmAutoriserCredit frc = new frmAutoriserCredit(cl, transactionEnCours.IdTransaction, 0);
 
                                     // valider si le formulaire est disposé
                                     if (!frc.IsDisposed) { frc.ShowDialog(); }

@@ -95,7 +95,7 @@ namespace RENSATIX
                 EnsembleProduit ensemble;
 
                 // Recherche du produit
-                produitResultat = Methodes.GetProduitStock2(connexion.MySqlCommande, txtProduit.Text.Trim(), Methodes.TypeDeRecherche.AucuneCondition, utiliserCUPaEAN: true);
+                produitResultat = Methodes.GetProduitStock2(connexion.MySqlCommande, txtProduit.Text.Trim(), Methodes.TypeDeRecherche.AucuneCondition, false, true);
                 // All three start null. At most one of `produit` or `ensemble` is set from the
                 // lookup; `stock` is set only when the match was a stock record.
                 produit = null;

@@ -114,7 +114,7 @@ namespace RENSATIX {
 
             }
             // A null invoice selection is passed as 0.
-            var v = new frmImpTransaction(transactionEnCours, cmbFacture.SelectedValue != null ? Convert.ToInt32(cmbFacture.SelectedValue) : 0);
+            var v = new frmImpTransaction(transactionEnCours, cmbFacture.SelectedValue != null ? Convert.ToInt32(cmbFacture.SelectedValue) : 0, false, false, null);
             v.ShowDialog();
         }
         private void txtCorpsNote_TextChanged(object sender, System.EventArgs e) {

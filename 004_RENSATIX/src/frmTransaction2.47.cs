@@ -64,7 +64,7 @@ namespace RENSATIX
                     return;
                 }
                 Parametre param = new Parametre(maCo.MySqlCommande, null);
-                if (param.VerificationDuCredit != Remises.TypeVerification.aucune)
+                if (param.VerificationDuCredit != Parametre.VerificationCredit.aucune)
                 {
                     Client clt = Singleton.GetInstance.GetDatabase2.GetClient.GetClientParId(maCo.MySqlCommande, transactionEnCours.IdClient);
 
@@ -316,7 +316,7 @@ namespace RENSATIX
                     return;
                 }
                 Parametre param = new Parametre(maCo.MySqlCommande, null);
-                if (param.VerificationDuCredit != Remises.TypeVerification.aucune)
+                if (param.VerificationDuCredit != Parametre.VerificationCredit.aucune)
                 {
                     Client clt = Singleton.GetInstance.GetDatabase2.GetClient.GetClientParId(maCo.MySqlCommande, transactionEnCours.IdClient);
 
@@ -474,7 +474,7 @@ namespace RENSATIX
             if (clt.TypeDeClient == Comptabilite.Client.TypeClient.particulier)
                 nomClt = clt.Prenom + ' ' + clt.Nom;
 
-            frmLstOccurences frmLst = new frmLstOccurences(transactionEnCours.Reference, nomClt, frmLstOccurences.Provenance.transaction, transactionEnCours.TypeTransaction, clt.Numero);
+            frmLstOccurences frmLst = new frmLstOccurences(transactionEnCours.Reference, nomClt, frmLstOccurences.Provenance.transaction, transactionEnCours.TypeTransaction, clt.Numero, frmLstOccurences.TypeAffiche.aucun, false, 0);
             frmLst.ShowDialog();
 
         }

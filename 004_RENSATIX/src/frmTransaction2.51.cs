@@ -82,7 +82,7 @@ namespace RENSATIX
                                 MessageBox.Show(msg, "Attention");
                                 return;
                             }
-                            else if (comp.ImpactGL == Entites.Parametre.Comptabilite.ImpactAuGL.miseAJour && inscrClient.InscritAuGL)
+                            else if (comp.ImpactGL == Entites.Parametre.Comptabilite.ImpactAuGL.transfere && inscrClient.InscritAuGL)
                             {
                                 if (Langue.IsAnglais())
                                     msg = "This retail line can not be deleted as this invoice is registered in the ledger";

@@ -4,6 +4,11 @@ using RENSATIX.Entites;
 
 namespace RENSATIX {
     public partial class frmTransaction2 : Qios.DevSuite.Components.Ribbon.QRibbonForm {
+        // A single click on a header changes nothing: the lines keep the document order (groups,
+        // sets and their totals), and the double click below toggles the flag columns.
+        private void dgvDetail_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e) {
+        }
+
         /// <summary>
         /// Toggles one flag column on every line whose cell in that column is a checkbox; lines
         /// with another cell type are left alone. The new state is the inverse of the first

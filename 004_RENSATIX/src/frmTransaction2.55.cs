@@ -256,7 +256,7 @@ namespace RENSATIX
                     // The steps already in memory are used only if some of them belong to the
                     // current product. Otherwise they are loaded from the database for the line
                     // and cached in lstProcedes.
-                    if (lstProcedes != null && lstProcedes.Count(p => p.IdProduit == prod.id) > 0)
+                    if (lstProcedes != null && lstProcedes.Count(p => p.IdTransactionDetail == (detailEnCours == null ? 0 : detailEnCours.IdLigneTransaction)) > 0)
                     {
                         lstproc.AddRange(lstProcedes);
                     }
@@ -289,10 +289,10 @@ namespace RENSATIX
                     {
                         // Only the current product's steps count, since lstProcedes can hold steps
                         // of other products.
-                        if (p.IdProduit == prod.id)
+                        if (p.IdTransactionDetail == (detailEnCours == null ? 0 : detailEnCours.IdLigneTransaction))
                         {
-                            coutactuel += p.CoutProcede;
-                            prixactuel += p.PrixProcede;
+                            coutactuel += p.Cout;
+                            prixactuel += p.Prix;
                         }
                     });
                 }

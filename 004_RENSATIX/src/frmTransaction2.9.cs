@@ -240,7 +240,7 @@ namespace RENSATIX
                                             // Example: 10 sold, 4 shipped, 3 reserved leaves 3
                                             // still to cover, so order stays; with 6 reserved it
                                             // does not.
-                                            if (lstDetail[i].Categorie != null && lstDetail[i].Categorie.ModeDeReservation != RENSATIX.Entites.Categories.ModeDeReservation.nonGestionInventaire && lstDetail[i].QteVendue.GetValueOrDefault() > (lstDetail[i].QteExpedie.GetValueOrDefault() + lstDetail[i].QteReserve.GetValueOrDefault()))
+                                            if (lstDetail[i].Categorie != null && lstDetail[i].Categorie.AucuneIncidenceEnInv != RENSATIX.Entites.Categories.AucuneIncidenceInv.nonGestionInventaire && lstDetail[i].QteVendue.GetValueOrDefault() > (lstDetail[i].QteExpedie.GetValueOrDefault() + lstDetail[i].QteReserve.GetValueOrDefault()))
                                             {
                                                 dgvDetail.Rows[i].Cells["ColCommander"].ReadOnly = false;
                                             }
@@ -359,7 +359,7 @@ namespace RENSATIX
                                         case Entites.Transaction.Detail.Statut.backorder:
                                             dgvDetail.Rows[i].Cells["ColMesurer"] = new DataGridViewTextBoxCell();
                                             dgvDetail.Rows[i].Cells["ColLivrer"].ReadOnly = false;
-                                            if (lstDetail[i].Categorie != null && lstDetail[i].Categorie.ModeDeReservation != RENSATIX.Entites.Categories.ModeDeReservation.nonGestionInventaire && lstDetail[i].QteVendue.GetValueOrDefault() > (lstDetail[i].QteExpedie.GetValueOrDefault() + lstDetail[i].QteReserve.GetValueOrDefault()))
+                                            if (lstDetail[i].Categorie != null && lstDetail[i].Categorie.AucuneIncidenceEnInv != RENSATIX.Entites.Categories.AucuneIncidenceInv.nonGestionInventaire && lstDetail[i].QteVendue.GetValueOrDefault() > (lstDetail[i].QteExpedie.GetValueOrDefault() + lstDetail[i].QteReserve.GetValueOrDefault()))
                                             {
                                                 dgvDetail.Rows[i].Cells["ColCommander"].ReadOnly = false;
                                             }
@@ -381,7 +381,7 @@ namespace RENSATIX
                                                 dgvDetail.Rows[i].Cells["ColCommander"].ReadOnly = false;
                                                 dgvDetail.Rows[i].Cells["ColLivrer"] = new DataGridViewTextBoxCell();
                                             }
-                                            else if (lstDetail[i].QteReserve.HasValue && lstDetail[i].QteReserve.Value > 0 && lstDetail[i].Categorie != null && lstDetail[i].Categorie.ModeDeReservation != RENSATIX.Entites.Categories.ModeDeReservation.nonGestionInventaire && lstDetail[i].QteVendue.GetValueOrDefault() > (lstDetail[i].QteExpedie.GetValueOrDefault() + lstDetail[i].QteReserve.GetValueOrDefault()))
+                                            else if (lstDetail[i].QteReserve.HasValue && lstDetail[i].QteReserve.Value > 0 && lstDetail[i].Categorie != null && lstDetail[i].Categorie.AucuneIncidenceEnInv != RENSATIX.Entites.Categories.AucuneIncidenceInv.nonGestionInventaire && lstDetail[i].QteVendue.GetValueOrDefault() > (lstDetail[i].QteExpedie.GetValueOrDefault() + lstDetail[i].QteReserve.GetValueOrDefault()))
                                             {
                                                 dgvDetail.Rows[i].Cells["ColCommander"].ReadOnly = false;
                                                 dgvDetail.Rows[i].Cells["ColLivrer"].ReadOnly = false;
@@ -414,7 +414,7 @@ namespace RENSATIX
                                                 else
                                                     dgvDetail.Rows[i].Cells["ColLivrer"] = new DataGridViewTextBoxCell();
                                             }
-                                            else if (lstDetail[i].QteReserve.HasValue && lstDetail[i].QteReserve.Value > 0 && lstDetail[i].Categorie != null && lstDetail[i].Categorie.ModeDeReservation != RENSATIX.Entites.Categories.ModeDeReservation.nonGestionInventaire && lstDetail[i].QteVendue > (lstDetail[i].QteExpedie + lstDetail[i].QteReserve))
+                                            else if (lstDetail[i].QteReserve.HasValue && lstDetail[i].QteReserve.Value > 0 && lstDetail[i].Categorie != null && lstDetail[i].Categorie.AucuneIncidenceEnInv != RENSATIX.Entites.Categories.AucuneIncidenceInv.nonGestionInventaire && lstDetail[i].QteVendue > (lstDetail[i].QteExpedie + lstDetail[i].QteReserve))
                                             {
                                                 dgvDetail.Rows[i].Cells["ColCommander"].ReadOnly = false;
                                                 dgvDetail.Rows[i].Cells["ColLivrer"].ReadOnly = false;

@@ -504,13 +504,13 @@ namespace RENSATIX
                     #region Gestion des stocks
                     Categories GestionDesStocks = null;
                     if (prod != null)
-                        GestionDesStocks = Singleton.GetInstance.LstCategories2.Find(x => x.Id == prod.IdCategories);
+                        GestionDesStocks = Singleton.GetInstance.LstCategories2.Find(x => x.IdCategorie == prod.categorie);
 
                     // The stock is kept only when the product's category uses some form of
                     // reservation. Lines without a product, or with an unknown category, get no
                     // stock.
                     if (GestionDesStocks != null)
-                        if (GestionDesStocks.ModeDeReservation != ReservationParametre.Aucune)
+                        if (GestionDesStocks.ModeDeReservation != Categories.ModeReservation.nonApplicable)
                             TransacTemp.IdStock = dtl.IdStock;
                     #endregion
 
@@ -526,7 +526,7 @@ namespace RENSATIX
                     List<Projet> LstNouveauProjet = new List<Projet>();
                     // Only projects attached to this source line are cloned here. Projects with no
                     // line are handled after the loop.
-                    LstNouveauProjet = LstProjetInstall.FindAll(p => p.IdLigneTransac == dtl.IdLigneTransaction);
+                    LstNouveauProjet = LstProjetInstall.FindAll(p => p.IdLigneTransaction == dtl.IdLigneTransaction);
                     foreach (Projet p in LstNouveauProjet)
                     {
                         if (p.TypeDeLigne == Projet.TypeLigne.sousgroupe)
@@ -539,14 +539,14 @@ namespace RENSATIX
                             List<Transaction.InstallationDetaille> LstTemp = Singleton.GetInstance.GetDatabase2.GetInstallationDetaille.GetLstDetailleParIdLigneTransac(ConnDuree, dtl.IdLigneTransaction, false);
                             foreach (var ins in LstTemp)
                             {
-                                Projet Temp = LstProjetInstall.Find(k => k.IdLigneInstallation == ins.IdInsDetaille);
-                                if (Temp == null)
+                                Projet TempPrj = LstProjetInstall.Find(k => k.IdLigneInstallation == ins.IdInsDetaille);
+                                if (TempPrj == null)
                                     continue;
                                 // Each installation detail adds its price × quantity × number of
                                 // units. For example, a price of 10 with a quantity of 2 and 3
                                 // units adds 60. A null price counts as 0.
-                                TempCloneGrp.Prix += (ins.Prix == null ? 0 : (decimal)ins.Prix) * Temp.Quantite * Temp.NbrLogement;
-                                TempCloneGrp.Cout += ins.Cout * Temp.Quantite * Temp.NbrLogement;
+                                TempCloneGrp.Prix += (ins.Prix == null ? 0 : (decimal)ins.Prix) * TempPrj.Quantite * TempPrj.NbrLogement;
+                                TempCloneGrp.Cout += ins.Cout * TempPrj.Quantite * TempPrj.NbrLogement;
                             }
                             #endregion
 
@@ -554,7 +554,7 @@ namespace RENSATIX
                             // Activities are found where both the temporary group and the line id
                             // equal this sub-group's IdSousGroupe. Their totals are added the same
                             // way.
-                            foreach (var activity in LstProjetInstall.FindAll(k => k.IdGroupeTemp == p.IdSousGroupe && k.IdLigneTransac == p.IdSousGroupe))
+                            foreach (var activity in LstProjetInstall.FindAll(k => k.IdSousGroupe == p.IdSousGroupe && k.IdLigneTransaction == p.IdSousGroupe))
                             {
                                 TempCloneGrp.Prix += (activity.Prix * activity.Quantite * activity.NbrLogement);
                                 TempCloneGrp.Cout += (activity.Cout * activity.Quantite * activity.NbrLogement);
@@ -661,7 +661,7 @@ namespace RENSATIX
                 #region Creation des projets généraux qui n'ont pas de ligne transaction. Exemple : Calcul de coût (Aluminium, Vitre, Vinyle...) supplementaire dans statistique de calcul
                 // These are general projects with no transaction line. They are cloned with their
                 // own cost and price and stay at line id 0.
-                foreach (Projet p in LstProjetInstall.FindAll(x => x.IdLigneTransac == 0))
+                foreach (Projet p in LstProjetInstall.FindAll(x => x.IdLigneTransaction == 0))
                 {
                     Projet TempClone = new Projet(0, NouvelleTransaction.IdTransaction, p.IdGroupe, p.Description, p.Quantite, p.IdUnite, p.NbrLogement, p.TypeDeLigne, p.IdProduit, p.IdGroupeDerive, p.NomGroupe, 0, p.TypeDeCategorie, p.IdSousGroupe, 0, p.Modifie, p.Cout, p.Prix, p.Note, p.OrdreLigne, p.EstUnique);
                     TempClone.GenererDansLaSoumission = p.GenererDansLaSoumission;
@@ -678,13 +678,9 @@ namespace RENSATIX
                 List<RENSATIX.Entites.Transaction.GeolocalisationTransaction> LstGeo = RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetFacturation.GetLstGeolocalisationParIdTransaction(ConnDuree, transactionEnCours.IdTransaction);
                 LstGeo.ForEach(t =>
                 {
-                    // Only quotation-type geolocations are copied. They are attached to the new
-                    // quotation.
-                    if (t.TypeTransaction == (int)Transaction.TypeDeTransaction.soumission)
-                    {
-                        Transaction.GeolocalisationTransaction GeoTemp = new Transaction.GeolocalisationTransaction(0, (int)Transaction.TypeDeTransaction.soumission, t.Ville, t.CodePostal, t.CoordonneeX, t.CoordonneeY, t.Utilise, IdTransaction);
-                        GeoTemp.Insert(ConnDuree);
-                    }
+                    // The stored positions are copied and attached to the new quotation.
+                    Transaction.GeolocalisationTransaction GeoTemp = new Transaction.GeolocalisationTransaction(0, IdTransaction, t.Longitude, t.Latitude);
+                    GeoTemp.Insert(ConnDuree);
                 });
 
                 #endregion

@@ -32,6 +32,14 @@ namespace ShopifySync.Poco
         public Discount_Applications[] discount_applications { get; set; }
         public Payment_Details payment_details { get; set; }
         public Refund[] refunds { get; set; }
+        public Tax_Lines[] tax_lines { get; set; }
+
+        public class Tax_Lines
+        {
+            public string title { get; set; }
+            public string price { get; set; }
+            public string rate { get; set; }
+        }
 
         public class Price_Set
         {
@@ -66,7 +74,7 @@ namespace ShopifySync.Poco
             public string country { get; set; }
             public string country_code { get; set; }
             public string zip { get; set; }
-            public object phone { get; set; }
+            public string phone { get; set; }
         }
         public class Shipping_Lines
         {

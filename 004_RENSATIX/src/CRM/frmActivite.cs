@@ -1016,7 +1016,7 @@ namespace RENSATIX.CRM
                     transActivite.TypeAct == Comptabilite.Client.Activite.TypeActivite.echantillon ||
                     transActivite.TypeAct == Comptabilite.Client.Activite.TypeActivite.boncommande)
                     && transActivite.Categorie != Comptabilite.Client.Activite.Category.rencontre
-                    && transActivite.Categorie != Comptabilite.Client.Activite.Category.aucune)
+                    && transActivite.Categorie != Comptabilite.Client.Activite.Category.aucun)
                 {
                     #region traitement changement de note
 

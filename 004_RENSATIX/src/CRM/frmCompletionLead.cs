@@ -453,7 +453,7 @@ namespace RENSATIX.CRM
                 }
 
                 // On enregistre en plus le rappel pour la personne qui a fait la modif si c est par un autre usager que le proprio de l'activité. Le cas ou le Proprio n 'est pas dans la liste de rappel
-                if (Auth.Usager.Id != ActiviteEnCours.IdUsager && ActiviteEnCours.TypeAct != Comptabilite.Client.Activite.ActiviteType.telephone)
+                if (Auth.Usager.Id != ActiviteEnCours.IdUsager && ActiviteEnCours.TypeAct != Comptabilite.Client.Activite.TypeActivite.none)
                 {
                     if (noteEnCours.DateNote == null)
                     {

@@ -900,7 +900,7 @@ namespace RENSATIX.CRM
 
                 // The activity's owner is reminded as well, unless they are the current user or
                 // the activity has no type. With no date, the reminder falls on now.
-                if (Auth.Usager.Id != ActiviteEnCours.IdUsager && ActiviteEnCours.TypeAct != Comptabilite.Client.Activite.TypeActivite.nonDefinie)
+                if (Auth.Usager.Id != ActiviteEnCours.IdUsager && ActiviteEnCours.TypeAct != Comptabilite.Client.Activite.TypeActivite.none)
                 {
                     if (noteEnCours.DateNote == null)
                     {
@@ -1192,7 +1192,7 @@ namespace RENSATIX.CRM
 
                 #region Rappel (avec Usager) sur le responsable de l'activité
 
-                if (Auth.Usager.Id != ActiviteEnCours.IdUsager && ActiviteEnCours.TypeAct != Comptabilite.Client.Activite.TypeActivite.nonDefinie)
+                if (Auth.Usager.Id != ActiviteEnCours.IdUsager && ActiviteEnCours.TypeAct != Comptabilite.Client.Activite.TypeActivite.none)
                 {
                     if (noteEnCours.DateNote == null)
                     {
@@ -1498,7 +1498,7 @@ namespace RENSATIX.CRM
 
                 // Unlike the other paths, purchase-order activities are excluded from the owner
                 // reminder here.
-                if (Auth.Usager.Id != ActiviteEnCours.IdUsager && ActiviteEnCours.TypeAct != Comptabilite.Client.Activite.TypeActivite.nonDefinie && ActiviteEnCours.TypeAct != Comptabilite.Client.Activite.TypeActivite.boncommande)
+                if (Auth.Usager.Id != ActiviteEnCours.IdUsager && ActiviteEnCours.TypeAct != Comptabilite.Client.Activite.TypeActivite.none && ActiviteEnCours.TypeAct != Comptabilite.Client.Activite.TypeActivite.boncommande)
                 {
                     if (noteEnCours.DateNote == null)
                     {
@@ -2157,7 +2157,7 @@ namespace RENSATIX.CRM
 
                 #region Rappel (avec Usager) sur le responsable de l'activité
 
-                if (Auth.Usager.Id != ActiviteEnCours.IdUsager && ActiviteEnCours.TypeAct != Comptabilite.Client.Activite.TypeActivite.nonDefinie)
+                if (Auth.Usager.Id != ActiviteEnCours.IdUsager && ActiviteEnCours.TypeAct != Comptabilite.Client.Activite.TypeActivite.none)
                 {
                     if (noteEnCours.DateNote == null)
                     {

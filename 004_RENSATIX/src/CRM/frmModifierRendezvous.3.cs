@@ -167,7 +167,7 @@ namespace RENSATIX.CRM
                 // A selected value of zero or less means no category, and the schedule is saved
                 // with a null category.
                 if (Convert.ToInt32(cmbCategorieHoraire.SelectedValue) > 0) IdCategorieHoraire = Convert.ToInt32(cmbCategorieHoraire.SelectedValue);
-                horaire = new Horaire(0, activite.IdClient, i.IdUsagerVendeur, i.IdSuccursale, IdtransactionEnregistrerHoraire, typeHoraire, disp, IdCategorieHoraire, txtLieu.Text.Trim());
+                horaire = new Horaire(0, activite.IdClient, i.IdUsagerVendeur, i.IdSuccursale, IdtransactionEnregistrerHoraire, typeHoraire, disp, IdCategorieHoraire, txtLieu.Text.Trim(), 0);
                 horaire.Insert();
                 Horaire.HoraireAssignation horaireAssignation = new Horaire.HoraireAssignation(horaire.IdHoraire, i_Id);
                 horaireAssignation.Insert();

@@ -416,7 +416,7 @@ namespace RENSATIX.CRM
                                 System.Convert.ToInt32(cmbCategorieHoraire.SelectedValue);
 
                         hTemp = new Horaire(0, ActiviteEnCours.IdClient, assign.IdUsagerVendeur,
-                            assign.IdSuccursale, r, th, d, idCOuleurCategorie, this.txtLieu.Text.Trim());
+                            assign.IdSuccursale, r, th, d, idCOuleurCategorie, this.txtLieu.Text.Trim(), 0);
 
                         hTemp.Insert();
 
@@ -2306,12 +2306,12 @@ namespace RENSATIX.CRM
                             idUsagerAssign = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetFacturation
                                 .GetTransactionParId(idtransactionType).IdUsagerVendeur;
                         }
-                        else if (typeActivite == (int)Comptabilite.Client.Activite.TypeActivite.requisition)
+                        else if (typeActivite == (int)Comptabilite.Client.Activite.TypeActivite.bonRetour)
                         {
                             idUsagerAssign = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetRequisition
                                 .GetRequisitionParId(idtransactionType).IdVendeur;
                         }
-                        else if (typeActivite == (int)Comptabilite.Client.Activite.TypeActivite.requisitionFournisseur)
+                        else if (typeActivite == (int)Comptabilite.Client.Activite.TypeActivite.bonRetourClient)
                         {
                             idUsagerAssign = RENSATIX.Entites.Singleton.GetInstance.GetDatabase
                                 .GetRequisitionFournisseur
@@ -2327,7 +2327,7 @@ namespace RENSATIX.CRM
                             idUsagerAssign = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetEchantillon
                                 .GetEchantillonParId(idtransactionType).IdUsager;
                         }
-                        else if (typeActivite == (int)Comptabilite.Client.Activite.TypeActivite.commande)
+                        else if (typeActivite == (int)Comptabilite.Client.Activite.TypeActivite.boncommande)
                         {
                             CommandeFournisseur c = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetCommande
                                 .GetCommandeParId(idtransactionType);

@@ -124,7 +124,7 @@ namespace RENSATIX.CRM
                 foreach (InstallationOccurence occ in lstOcc)
                 {
                     //met à jour le statut dans l'occurence
-                    occ.Statut = Singleton.GetInstance.GetDatabase.GetTypeEntite.GetIdParNumeroInstallation((int)InstallationOccurence.StatutInterne.complete); ;
+                    occ.Statut = Singleton.GetInstance.GetDatabase.GetTypeEntite.GetIdParNumeroInstallation((int)TypeEntite.Numerotation.complete); ;
                     occ.UpdateStatut();
 
                     //met à jour le statut du rdv dans la table horairedetail
@@ -451,7 +451,7 @@ namespace RENSATIX.CRM
             foreach (InstallationOccurence occ in lstOcc)
             {
                 //met à jour le statut dans l'occurence
-                occ.Statut = Singleton.GetInstance.GetDatabase.GetTypeEntite.GetIdParNumeroInstallation((int)InstallationOccurence.StatutInterne.annule);
+                occ.Statut = Singleton.GetInstance.GetDatabase.GetTypeEntite.GetIdParNumeroInstallation((int)TypeEntite.Numerotation.annule);
                 occ.UpdateStatut();
 
                 //met à jour le statut du rdv dans la table horairedetail
@@ -526,11 +526,11 @@ namespace RENSATIX.CRM
                         {
                             // Each e-mail is sent on its own pool thread without waiting; a send
                             // failure does not stop the cancellation or the closing of the form.
-                            Task.Run(() => Methodes.EnvoyerCourrielAutomatique(part.Courriel, "Appointment canceled- " + (clientEnCours.TypeDeClient == TypeClient.compagnie ? clientEnCours.Nom : clientEnCours.Prenom + " " + clientEnCours.Nom), emailAenvoyer, false));
+                            Task.Run(() => Methodes.EnvoyerCourrielAutomatique(part.Courriel, "Appointment canceled- " + (clientEnCours.TypeDeClient == TypeClient.compagnie ? clientEnCours.Nom : clientEnCours.Prenom + " " + clientEnCours.Nom), emailAenvoyer, false, false, false));
                         }
                         else
                         {
-                            Task.Run(() => Methodes.EnvoyerCourrielAutomatique(part.Courriel, "Rendez-vous annulé- " + (clientEnCours.TypeDeClient == TypeClient.compagnie ? clientEnCours.Nom : clientEnCours.Prenom + " " + clientEnCours.Nom), emailAenvoyer, false));
+                            Task.Run(() => Methodes.EnvoyerCourrielAutomatique(part.Courriel, "Rendez-vous annulé- " + (clientEnCours.TypeDeClient == TypeClient.compagnie ? clientEnCours.Nom : clientEnCours.Prenom + " " + clientEnCours.Nom), emailAenvoyer, false, false, false));
                         }
                     }
                 }
@@ -541,7 +541,7 @@ namespace RENSATIX.CRM
                 // For a sales activity the person to follow up with is the assignment's
                 // salesperson; for other activities it is the activity's own user. The assignment
                 // comes from the first occurrence only.
-                int idUsagerAssignation = ActiviteEnCours.TypeAct == TypeActiviteSql.Vente ? assignation.IdUsagerVendeur : ActiviteEnCours.IdUsager;
+                int idUsagerAssignation = ActiviteEnCours.TypeAct == Comptabilite.Client.Activite.TypeActivite.transaction ? assignation.IdUsagerVendeur : ActiviteEnCours.IdUsager;
                 // A follow-up is created only when the current user is not the note's author, not
                 // the assignee, and neither of them is in the current user's team.
                 if (Auth.Usager.Id != noteEnCours.IdUsager && !Singleton.GetInstance.GetDatabase.GetUsager.UsagerEstDansEquipe(noteEnCours.IdUsager) && Auth.Usager.Id != idUsagerAssignation && !Singleton.GetInstance.GetDatabase.GetUsager.UsagerEstDansEquipe(idUsagerAssignation))
@@ -562,7 +562,7 @@ namespace RENSATIX.CRM
             {
                 int idUsagerNoteAIIncrementer = noteEnCours.IdUsager;
                 InstallationAssignation assignation = Singleton.GetInstance.GetDatabase.GetOccurence.GetAssignationParId(lstOcc[0].IdAssignation);
-                int idUsagerAssignation = ActiviteEnCours.TypeAct == TypeActiviteSql.Vente ? assignation.IdUsagerVendeur : ActiviteEnCours.IdUsager;
+                int idUsagerAssignation = ActiviteEnCours.TypeAct == Comptabilite.Client.Activite.TypeActivite.transaction ? assignation.IdUsagerVendeur : ActiviteEnCours.IdUsager;
                 if (Auth.Usager.Id != noteEnCours.IdUsager && !Singleton.GetInstance.GetDatabase.GetUsager.UsagerEstDansEquipe(noteEnCours.IdUsager) && Auth.Usager.Id != idUsagerAssignation && !Singleton.GetInstance.GetDatabase.GetUsager.UsagerEstDansEquipe(idUsagerAssignation))
                 {
                     string suiviMsg = "Votre rendez-vous du " + lstRv[0].DateHeure.ToShortDateString() + " a été annulé par " + Auth.Usager.NomUsager;

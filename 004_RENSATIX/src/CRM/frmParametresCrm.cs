@@ -1347,7 +1347,7 @@ namespace RENSATIX.CRM
             {
                 // The dialog is opened with isFolder set. A folder is kept only if a user is
                 // chosen for it.
-                var frm = new frmRechercheUsagers(isFolder: true);
+                var frm = new frmRechercheUsagers();
                 frm.ShowDialog();
 
                 if (frm.usagerSelectionne == null)

@@ -594,7 +594,7 @@ namespace RENSATIX.CatalalogueProduitFournisseur
                             // have changed there.
                             if (idfourn > 0)
                             {
-                                frmFournisseur fournisseur = new frmFournisseur(idfourn, frmFournisseur.FenetreAppeler.fournisseur, inModaleDialog: false, inPerdreFocus: false, openInEditModeCG: true);
+                                frmFournisseur fournisseur = new frmFournisseur(idfourn, frmFournisseur.FenetreAppeler.fournisseur);
                                 fournisseur.ShowDialog();
                                 RemplirTbl();
                             }

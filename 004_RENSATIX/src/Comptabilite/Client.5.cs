@@ -82,7 +82,9 @@ namespace RENSATIX.Comptabilite
                 prDevis,
                 noteAuto,
                 aucun,
-                non_specifiee
+                non_specifiee,
+                piceJointe,
+                rencontreTelephonique
             }
 
             /// <summary>
@@ -110,7 +112,11 @@ namespace RENSATIX.Comptabilite
                 migrationarriere,
                 avenirprospection,
                 avenircontact,
-                arriereprospection
+                arriereprospection,
+                au_dossier,
+                proposition_envoyee,
+                nouveau_contact,
+                propriete_dassurance
             }
 
             public enum TypeActivite

@@ -251,7 +251,7 @@ namespace RENSATIX.Comptabilite
                     Storage = null;
                 // Unlike Insert, the database and address can be given, so the same record can be
                 // written on another server; null keeps the defaults.
-                using (Connexion connex = new Connexion(database,address,getActualClientDB: true,0,null,null))
+                using (Connexion connex = new Connexion(database, address, true, 0, null, null))
                 {
                     MySqlCommand updateCommand = connex.MySqlCommande;
                     updateCommand.Parameters.Add("@idClient", MySqlDbType.Int32).Value = this.IdClient;

@@ -1,6 +1,8 @@
 // Bloc Designer de Comptabilite.frmFournisseur (manquant) : les contrôles que le code utilise, créés, disposés simplement et reliés à leurs gestionnaires.
 using System.Drawing;
 using System.Windows.Forms;
+using Qios.DevSuite.Components;
+using RENSATIX.CustomCtrl;
 
 namespace RENSATIX.Comptabilite
 {
@@ -30,7 +32,7 @@ namespace RENSATIX.Comptabilite
             colorDialog1 = new ColorDialog();
             qRibbonCaption1 = new Qios.DevSuite.Components.Ribbon.QRibbonCaption();
             Controls.Add(qRibbonCaption1);
-            dgvTelephones = C(new RENSATIX.CustomCtrl.CustomDataGridView(), this, "dgvTelephones", 8, 60, 560, 200);
+            dgvTelephones = C(new CustomDataGridView(), this, "dgvTelephones", 8, 60, 560, 200);
             dgvTelephones.VirtualMode = true;
             ColTypePhone = Col(new DataGridViewComboBoxColumn(), dgvTelephones, "ColTypePhone", "Type phone");
             ColNumeroPhone = Col(new DataGridViewTextBoxColumn(), dgvTelephones, "ColNumeroPhone", "Numero phone");
@@ -66,39 +68,39 @@ namespace RENSATIX.Comptabilite
             label17 = C(new Label(), this, "label17", 992, 359, 130, 18);
             label18 = C(new Label(), this, "label18", 8, 388, 130, 18);
             label19 = C(new Label(), this, "label19", 144, 388, 130, 18);
-            qToolBar3 = C(new Qios.DevSuite.Components.QToolBar(), this, "qToolBar3", 0, 28, 300, 25);
-            qitmPremier = new Qios.DevSuite.Components.QToolItem(components);
+            qToolBar3 = C(new QToolBar(), this, "qToolBar3", 0, 28, 300, 25);
+            qitmPremier = new QToolItem(components);
             qitmPremier.Title = "Premier";
             qToolBar3.Items.Add(qitmPremier);
-            qitmPrecedent = new Qios.DevSuite.Components.QToolItem(components);
+            qitmPrecedent = new QToolItem(components);
             qitmPrecedent.Title = "Precedent";
             qToolBar3.Items.Add(qitmPrecedent);
-            qitmSuivant = new Qios.DevSuite.Components.QToolItem(components);
+            qitmSuivant = new QToolItem(components);
             qitmSuivant.Title = "Suivant";
             qToolBar3.Items.Add(qitmSuivant);
-            qitmDernier = new Qios.DevSuite.Components.QToolItem(components);
+            qitmDernier = new QToolItem(components);
             qitmDernier.Title = "Dernier";
             qToolBar3.Items.Add(qitmDernier);
-            qToolBar2 = C(new Qios.DevSuite.Components.QToolBar(), this, "qToolBar2", 306, 28, 300, 25);
-            qitmSupprimer = new Qios.DevSuite.Components.QToolItem(components);
+            qToolBar2 = C(new QToolBar(), this, "qToolBar2", 306, 28, 300, 25);
+            qitmSupprimer = new QToolItem(components);
             qitmSupprimer.Title = "Supprimer";
             qToolBar2.Items.Add(qitmSupprimer);
-            qitmChangerCode = new Qios.DevSuite.Components.QToolItem(components);
+            qitmChangerCode = new QToolItem(components);
             qitmChangerCode.Title = "Changer code";
             qToolBar2.Items.Add(qitmChangerCode);
-            qToolBar1 = C(new Qios.DevSuite.Components.QToolBar(), this, "qToolBar1", 612, 28, 300, 25);
-            qitmQuitter = new Qios.DevSuite.Components.QToolItem(components);
+            qToolBar1 = C(new QToolBar(), this, "qToolBar1", 612, 28, 300, 25);
+            qitmQuitter = new QToolItem(components);
             qitmQuitter.Title = "Quitter";
             qToolBar1.Items.Add(qitmQuitter);
-            qitmViderEcran = new Qios.DevSuite.Components.QToolItem(components);
+            qitmViderEcran = new QToolItem(components);
             qitmViderEcran.Title = "Vider ecran";
             qToolBar1.Items.Add(qitmViderEcran);
-            qitmEnregistrer = new Qios.DevSuite.Components.QToolItem(components);
+            qitmEnregistrer = new QToolItem(components);
             qitmEnregistrer.Title = "Enregistrer";
             qToolBar1.Items.Add(qitmEnregistrer);
             cmbTypeFournisseur = C(new ComboBox(), this, "cmbTypeFournisseur", 280, 388, 150, 21);
             label10 = C(new Label(), this, "label10", 436, 388, 130, 18);
-            customTabCtrl1 = C(new RENSATIX.CustomCtrl.CustomTabCtrl(), this, "customTabCtrl1", 8, 415, 924, 442);
+            customTabCtrl1 = C(new CustomTabCtrl(), this, "customTabCtrl1", 8, 415, 924, 442);
             tabFacturation = C(new Syncfusion.Windows.Forms.Tools.TabPageAdv(), customTabCtrl1, "tabFacturation", 0, 0, 876, 93, "Facturation");
             chkDesactiverCourriel = C(new CheckBox(), tabFacturation, "chkDesactiverCourriel", 6, 6, 200, 20, "Desactiver courriel");
             txtLimiteCredit = C(new TextBox(), tabFacturation, "txtLimiteCredit", 212, 6, 130, 21);
@@ -122,7 +124,7 @@ namespace RENSATIX.Comptabilite
             tabContact = C(new Syncfusion.Windows.Forms.Tools.TabPageAdv(), customTabCtrl1, "tabContact", 0, 0, 844, 292, "Contact");
             btnReinitialiserContact = C(new Button(), tabContact, "btnReinitialiserContact", 6, 6, 110, 23, "Reinitialiser contact");
             btnEnregistrerContact = C(new Button(), tabContact, "btnEnregistrerContact", 122, 6, 110, 23, "Enregistrer contact");
-            dgvContacts = C(new RENSATIX.CustomCtrl.CustomDataGridView(), tabContact, "dgvContacts", 238, 6, 560, 200);
+            dgvContacts = C(new CustomDataGridView(), tabContact, "dgvContacts", 238, 6, 560, 200);
             dgvContacts.VirtualMode = true;
             Cols(dgvContacts, "ColNom", "ColTelephone", "ColPoste", "ColCourriel", "ColType");
             ColNomContact = Col(new DataGridViewTextBoxColumn(), dgvContacts, "ColNomContact", "Nom contact");
@@ -150,7 +152,7 @@ namespace RENSATIX.Comptabilite
             label36 = C(new Label(), tabNote, "label36", 238, 6, 130, 18);
             btnEnregistrerNote = C(new Button(), tabNote, "btnEnregistrerNote", 374, 6, 110, 23, "Enregistrer note");
             chkAffNoteFacturation = C(new CheckBox(), tabNote, "chkAffNoteFacturation", 490, 6, 200, 20, "Aff note facturation");
-            dgvNotes = C(new RENSATIX.CustomCtrl.CustomDataGridView(), tabNote, "dgvNotes", 6, 35, 560, 200);
+            dgvNotes = C(new CustomDataGridView(), tabNote, "dgvNotes", 6, 35, 560, 200);
             dgvNotes.VirtualMode = true;
             ColTitreNote = Col(new DataGridViewTextBoxColumn(), dgvNotes, "ColTitreNote", "Titre note");
             ColCorpsNote = Col(new DataGridViewTextBoxColumn(), dgvNotes, "ColCorpsNote", "Corps note");
@@ -164,7 +166,7 @@ namespace RENSATIX.Comptabilite
             label35 = C(new Label(), tabNote, "label35", 720, 241, 130, 18);
             txtNoteAttestation = C(new RichTextBox(), tabNote, "txtNoteAttestation", 6, 307, 300, 60);
             tabExemption = C(new Syncfusion.Windows.Forms.Tools.TabPageAdv(), customTabCtrl1, "tabExemption", 0, 0, 858, 241, "Exemption");
-            dgvExemptionTaxes = C(new RENSATIX.CustomCtrl.CustomDataGridView(), tabExemption, "dgvExemptionTaxes", 6, 6, 560, 200);
+            dgvExemptionTaxes = C(new CustomDataGridView(), tabExemption, "dgvExemptionTaxes", 6, 6, 560, 200);
             dgvExemptionTaxes.VirtualMode = true;
             ColTaxe = Col(new DataGridViewTextBoxColumn(), dgvExemptionTaxes, "ColTaxe", "Taxe");
             ColDescription = Col(new DataGridViewTextBoxColumn(), dgvExemptionTaxes, "ColDescription", "Description");
@@ -223,7 +225,7 @@ namespace RENSATIX.Comptabilite
             chkBloquerHoraireAbsence = C(new CheckBox(), tabAbsences, "chkBloquerHoraireAbsence", 550, 6, 200, 20, "Bloquer horaire absence");
             label54 = C(new Label(), tabAbsences, "label54", 756, 6, 130, 18);
             txtRaisonAbsences = C(new RichTextBox(), tabAbsences, "txtRaisonAbsences", 6, 33, 300, 60);
-            dgvAbsences = C(new RENSATIX.CustomCtrl.CustomDataGridView(), tabAbsences, "dgvAbsences", 312, 33, 560, 200);
+            dgvAbsences = C(new CustomDataGridView(), tabAbsences, "dgvAbsences", 312, 33, 560, 200);
             dgvAbsences.VirtualMode = true;
             ColDuAbsences = Col(new DataGridViewTextBoxColumn(), dgvAbsences, "ColDuAbsences", "Du absences");
             ColAuAbsences = Col(new DataGridViewTextBoxColumn(), dgvAbsences, "ColAuAbsences", "Au absences");
@@ -256,7 +258,7 @@ namespace RENSATIX.Comptabilite
             label66 = C(new Label(), tabAttestation, "label66", 278, 91, 130, 18);
             txtCommentaire = C(new RichTextBox(), tabAttestation, "txtCommentaire", 414, 91, 300, 60);
             label67 = C(new Label(), tabAttestation, "label67", 720, 91, 130, 18);
-            dgvAttestation = C(new RENSATIX.CustomCtrl.CustomDataGridView(), tabAttestation, "dgvAttestation", 6, 157, 560, 200);
+            dgvAttestation = C(new CustomDataGridView(), tabAttestation, "dgvAttestation", 6, 157, 560, 200);
             dgvAttestation.VirtualMode = true;
             ColDateRecuAttestation = Col(new DataGridViewTextBoxColumn(), dgvAttestation, "ColDateRecuAttestation", "Date recu attestation");
             ColDateEcheanceAttestation = Col(new DataGridViewTextBoxColumn(), dgvAttestation, "ColDateEcheanceAttestation", "Date echeance attestation");
@@ -266,7 +268,7 @@ namespace RENSATIX.Comptabilite
             ColStatutAttestation = Col(new DataGridViewTextBoxColumn(), dgvAttestation, "ColStatutAttestation", "Statut attestation");
             ColSupprimerAttestation = Col(new DataGridViewImageColumn(), dgvAttestation, "ColSupprimerAttestation", "Supprimer attestation");
             tabParametresImportation = C(new Syncfusion.Windows.Forms.Tools.TabPageAdv(), customTabCtrl1, "tabParametresImportation", 0, 0, 826, 270, "Parametres importation");
-            dgvParametresImport = C(new RENSATIX.CustomCtrl.CustomDataGridView(), tabParametresImportation, "dgvParametresImport", 6, 6, 560, 200);
+            dgvParametresImport = C(new CustomDataGridView(), tabParametresImportation, "dgvParametresImport", 6, 6, 560, 200);
             dgvParametresImport.VirtualMode = true;
             ColCategorieImport = Col(new DataGridViewTextBoxColumn(), dgvParametresImport, "ColCategorieImport", "Categorie import");
             ColMajoration = Col(new DataGridViewTextBoxColumn(), dgvParametresImport, "ColMajoration", "Majoration");
@@ -293,7 +295,7 @@ namespace RENSATIX.Comptabilite
             label76 = C(new Label(), tabEmploye, "label76", 666, 6, 130, 18);
             label77 = C(new Label(), tabEmploye, "label77", 6, 35, 130, 18);
             lblTauxHoraire = C(new Label(), tabEmploye, "lblTauxHoraire", 142, 35, 130, 18, "Taux horaire");
-            dgvTauxHoraire = C(new RENSATIX.CustomCtrl.CustomDataGridView(), tabEmploye, "dgvTauxHoraire", 278, 35, 560, 200);
+            dgvTauxHoraire = C(new CustomDataGridView(), tabEmploye, "dgvTauxHoraire", 278, 35, 560, 200);
             dgvTauxHoraire.VirtualMode = true;
             ColDescriptionTauxHoraire = Col(new DataGridViewTextBoxColumn(), dgvTauxHoraire, "ColDescriptionTauxHoraire", "Description taux horaire");
             ColTauxHoraire = Col(new DataGridViewTextBoxColumn(), dgvTauxHoraire, "ColTauxHoraire", "Taux horaire");
@@ -317,7 +319,7 @@ namespace RENSATIX.Comptabilite
             lblRepresentantTelephone = C(new Label(), pnlRepresentantVentes, "lblRepresentantTelephone", 142, 6, 130, 18, "Representant telephone");
             lblCourrielRepresentant = C(new Label(), pnlRepresentantVentes, "lblCourrielRepresentant", 278, 6, 130, 18, "Courriel representant");
             lblRepresentantNom = C(new Label(), pnlRepresentantVentes, "lblRepresentantNom", 6, 30, 130, 18, "Representant nom");
-            btnAbonner = C(new Qios.DevSuite.Components.QButton(), pnlRepresentantVentes, "btnAbonner", 142, 30, 110, 23, "Abonner");
+            btnAbonner = C(new QButton(), pnlRepresentantVentes, "btnAbonner", 142, 30, 110, 23, "Abonner");
             pnlFournisseurService = C(new RENSATIX.Flickering.CustomPanel(), tabCatalogueProduit, "pnlFournisseurService", 428, 52, 200, 40, "Fournisseur service");
             pnlEmploye = C(new RENSATIX.Flickering.CustomPanel(), tabCatalogueProduit, "pnlEmploye", 6, 119, 436, 285, "Employe");
             label84 = C(new Label(), pnlEmploye, "label84", 6, 6, 130, 18);
@@ -333,10 +335,10 @@ namespace RENSATIX.Comptabilite
             lblCouleur = C(new Label(), pnlEmploye, "lblCouleur", 142, 93, 130, 18, "Couleur");
             txtEscompteSuppSurPDSF = C(new TextBox(), pnlEmploye, "txtEscompteSuppSurPDSF", 278, 93, 130, 21);
             label88 = C(new Label(), pnlEmploye, "label88", 6, 120, 130, 18);
-            btnAppliquerEscompteSurPDSF = C(new Qios.DevSuite.Components.QButton(), pnlEmploye, "btnAppliquerEscompteSurPDSF", 142, 120, 110, 23, "Appliquer escompte sur pdsf");
+            btnAppliquerEscompteSurPDSF = C(new QButton(), pnlEmploye, "btnAppliquerEscompteSurPDSF", 142, 120, 110, 23, "Appliquer escompte sur pdsf");
             txtEscompteSurPDSF = C(new TextBox(), pnlEmploye, "txtEscompteSurPDSF", 258, 120, 130, 21);
             label86 = C(new Label(), pnlEmploye, "label86", 6, 149, 130, 18);
-            btnAppliquerMajoration = C(new Qios.DevSuite.Components.QButton(), pnlEmploye, "btnAppliquerMajoration", 142, 149, 110, 23, "Appliquer majoration");
+            btnAppliquerMajoration = C(new QButton(), pnlEmploye, "btnAppliquerMajoration", 142, 149, 110, 23, "Appliquer majoration");
             txtMajoration = C(new TextBox(), pnlEmploye, "txtMajoration", 258, 149, 130, 21);
             label85 = C(new Label(), pnlEmploye, "label85", 6, 178, 130, 18);
             label69 = C(new Label(), pnlEmploye, "label69", 142, 178, 130, 18);

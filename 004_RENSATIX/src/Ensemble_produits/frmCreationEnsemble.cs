@@ -1467,7 +1467,7 @@ namespace RENSATIX.Ensemble_produits
                 prixLigne = Math.Round((detail.Cout + detail.Provision) * majcoutant, 2, MidpointRounding.AwayFromZero);
 
                 // This call may adjust prixLigne through ref before it is shown on the line.
-                Methodes.ValiderPrixSansAuthorization(st, detail.Cout, ref prixLigne, 0, cat, detail.PrixDetailAffichage, detail.Provision);
+                Methodes.ValiderPrixSansAuthorization(st, detail.Cout, ref prixLigne, 0, cat, detail.PrixDetailAffichage, detail.Provision, null);
 
                 detail.PrixDetailAffichage = prixLigne;
             }
@@ -1610,7 +1610,7 @@ namespace RENSATIX.Ensemble_produits
 
                 // This call may change prixLigne through ref, so the value stored on the next line
                 // is not always the proportional price computed above.
-                Methodes.ValiderPrixSansAuthorization(st, detail.Cout, ref prixLigne, 0, cat, detail.PrixDetailAffichage, detail.Provision);
+                Methodes.ValiderPrixSansAuthorization(st, detail.Cout, ref prixLigne, 0, cat, detail.PrixDetailAffichage, detail.Provision, null);
                 detail.PrixDetailAffichage = prixLigne;
             }
 
@@ -1815,9 +1815,9 @@ namespace RENSATIX.Ensemble_produits
 
                     // In aucune categories a negative quantity becomes 0. In all other categories
                     // a positive quantity becomes 0.
-                    if (categorie != null && categorie.AucuneIncidenceEnInv == Categories.AucuneIncidence.aucune && qteOriginal < 0)
+                    if (categorie != null && categorie.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.nonApplicable && qteOriginal < 0)
                         qteOriginal = 0;
-                    else if (categorie != null && categorie.AucuneIncidenceEnInv != Categories.AucuneIncidence.aucune && qteOriginal > 0)
+                    else if (categorie != null && categorie.AucuneIncidenceEnInv != Categories.AucuneIncidenceInv.nonApplicable && qteOriginal > 0)
                         qteOriginal = 0;
                 }
 

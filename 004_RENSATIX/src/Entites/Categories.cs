@@ -15,7 +15,7 @@ namespace RENSATIX.Entites
         /// These values are stored as integers in mode_reservation. The gaps are part of the stored
         /// meaning, so existing numbers must not be changed.
         /// </summary>
-        public enum ModeReservation { genereStock = 0, reserveQteDisponible = 2, nonApplicable = 3, Paysagiste = 1 }
+        public enum ModeReservation { genereStock = 0, reserveQteDisponible = 2, nonApplicable = 3, Paysagiste = 1, manuel = 4, facture = 5, inter = 6 }
         /// <summary>
         /// Stored as integers in retour. Keep the explicit values stable.
         /// </summary>
@@ -36,7 +36,7 @@ namespace RENSATIX.Entites
         /// <summary>
         /// Stored as integers in ajuster_morceau. Keep the explicit values stable.
         /// </summary>
-        public enum CalculDeLaQuantite { na=0, ajusterAuMorceau=1, piedCarreAPiedLineaire=2, vergeCarreAPiedLineaire=3 }
+        public enum CalculDeLaQuantite { na=0, ajusterAuMorceau=1, piedCarreAPiedLineaire=2, vergeCarreAPiedLineaire=3, inverse=4 }
         /// <summary>
         /// Written to visibilite as 0 or 1 through Convert.ToInt16.
         /// </summary>

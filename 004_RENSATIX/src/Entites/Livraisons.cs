@@ -2559,7 +2559,8 @@ where ll.iddetail_transac = @idLigneTransac;";
             remisParEntrepot,
             factureDirecte,
             desactiver,
-            livraison
+            livraison,
+            sansFacture
         }
 
         /// <summary>

@@ -34,7 +34,7 @@ namespace RENSATIX.Entites
         /// LstProvenanceToString, so new members go at the end; inserting or reordering would
         /// change the meaning of rows already saved.
         /// </summary>
-        public enum Provenance { creationCode, entreeDonnees, ajustement, facture, commande, reception, livraison, requisition, reparation, annuel, bv, transfert, gestionLocalisations, importationProduit, synchroRegroupement, tableauBordExpedition, retourMarchandiseEntrepot, payable, fabrication }
+        public enum Provenance { creationCode, entreeDonnees, ajustement, facture, commande, reception, livraison, requisition, reparation, annuel, bv, transfert, gestionLocalisations, importationProduit, synchroRegroupement, tableauBordExpedition, retourMarchandiseEntrepot, payable, fabrication, refacturer }
         /// <summary>
         /// Stored as Int16 in the action column; the order creer, modifier, detruire matches
         /// LstActionToString and LstShortActionToString, so keep them aligned.

@@ -350,6 +350,7 @@ namespace RENSATIX.Entites
             nouveauBV,
             nouveauBonDePreparation,
             nouveauBVetBonDePreparation,
+            aucune,
         }
         #endregion
     }

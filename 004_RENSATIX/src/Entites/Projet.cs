@@ -5,7 +5,7 @@ using RENSATIX.VirtualMode;
 
 namespace RENSATIX.Entites
 {
-    public class Projet
+    public partial class Projet
     {
         public Projet(int idgroupe, string nomgroupe, TypeLigne type)
         {

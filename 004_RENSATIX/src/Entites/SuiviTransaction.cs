@@ -79,7 +79,8 @@ namespace RENSATIX.Entites
             requisitionClient, // 59
             demandeModifCommandeEnCours, // 60
             envoiPourFabrication, // 61
-            annulerFabrication // 62
+            annulerFabrication, // 62
+            ligneModifiee
         }
         #endregion
 

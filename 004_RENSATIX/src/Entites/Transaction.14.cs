@@ -74,7 +74,9 @@ namespace RENSATIX.Entites
             public enum Type /* Type de retour de produit */
             {
                 quantite,
-                forfaitaire
+                forfaitaire,
+                nonRetourne,
+                retourne
             }
             #endregion
             

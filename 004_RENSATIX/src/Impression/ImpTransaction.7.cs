@@ -235,7 +235,7 @@ namespace RENSATIX.Impression
                         {
                             // The highlight starts at x 20 and uses the full page width, so it
                             // runs past the right margin.
-                            if (detail.TypeLigne == Transaction.Detail.TypeDeLigne.totalGroupe || detail.TypeLigne == Transaction.Detail.TypeDeLigne.groupe)
+                            if (detail.TypeLigne == Transaction.Detail.TypeDeLigne.totalGroupe || detail.TypeLigne == Transaction.Detail.TypeDeLigne.titreGroupe)
                                 g.DrawRectangle(yellowColor, new RectangleF(20, ligneLocation.Y, page.Size.Width, ligneLocation.Height));
 
                             // Gray marks detail lines that use a detailed installation. This costs

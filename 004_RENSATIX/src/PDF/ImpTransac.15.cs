@@ -250,7 +250,7 @@ namespace RENSATIX.PDF
 					// detail or transfer is found.
 					if (localisation != null && localisation.TypeDeLocalisation == Localisation.Type.enCommande)
 					{
-						DetailCommande detailCommande = DetailCommande.GetDtlCommParIdDtlTransac(livLoc.idLigneTransaction);
+						DetailCommande detailCommande = Entites.DetailCommande.GetDtlCommParIdDtlTransac(livLoc.idLigneTransaction);
 						if (detailCommande != null)
 						{
 							if (Langue.IsAnglais())

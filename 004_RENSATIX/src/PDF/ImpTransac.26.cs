@@ -29,8 +29,8 @@ namespace RENSATIX.PDF
                 g.DrawString(string.Format("TRAVAUX APPROUVÉS - {0}", transaction.Reference), titreFont, blackBrush, new RectangleF(0, 00, page.Size.Width, titreFont.Height), justifyFormat);
 
             // The client is read again from the database on every header, once for each page.
-            Comptabilite.Client client = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(transaction.IdClient, refEmploye: null, window: null, permisLecture: true);
-            List<Comptabilite.Client.Telephone> lstTelephone = Singleton.GetInstance.GetDatabase.GetClient.GetLstTelephonesParClient(client.IdClient, refEmploye: null, window: null);
+            Comptabilite.Client client = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(transaction.IdClient);
+            List<Comptabilite.Client.Telephone> lstTelephone = Singleton.GetInstance.GetDatabase.GetClient.GetLstTelephonesParClient(client.IdClient);
             // One slot per phone, in list order. A phone type not matched below leaves its slot
             // null.
             string[] strTelephone = new string[lstTelephone.Count];

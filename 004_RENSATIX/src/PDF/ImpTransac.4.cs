@@ -286,7 +286,7 @@ namespace RENSATIX.PDF
                 decimal quantite = dc.qteCommande;
                 // Lines converted to square metres show the converted quantity and its unit. A
                 // missing QuantiteMC prints 0, and that 0 also drives the amount column.
-                if (dc.ConversionMetreCarre != Produit.TypeDeConversionMC.aucune)
+                if (dc.ConversionMetreCarre != Produit.TypeConversion.na)
                 {
                     quantite = dc.QuantiteMC != null ? dc.QuantiteMC.Value : 0;
                     mesure = Produit.TypeConversionToUMStringImpression(dc.ConversionMetreCarre, Langue.IsAnglais());

@@ -415,7 +415,7 @@ namespace RENSATIX.Solvaria_Regroupement
 
 
                             //Si Mode reservation prend stock courant
-                            if (cat.ModeDeReservation != Categories.ModeReservation.aucun)//Si reserver stock / reserver qte dispo
+                            if (cat.ModeDeReservation != Categories.ModeReservation.nonApplicable)//Si reserver stock / reserver qte dispo
                             {
                                 if (stock == null)
                                 {
@@ -767,7 +767,7 @@ namespace RENSATIX.Solvaria_Regroupement
                             double prix = p.PrixModifie > 0 ? Convert.ToDouble(p.PrixModifie) : Convert.ToDouble(p.PrixUpdate);
                             double cout = p.CoutModifie > 0 ? Convert.ToDouble(p.CoutModifie) : Convert.ToDouble(p.CoutUpdate);
                             //Si Mode reservation prend stock courant
-                            if (cat.ModeDeReservation != Categories.ModeReservation.aucun)//Si reserver stock / reserver qte dispo
+                            if (cat.ModeDeReservation != Categories.ModeReservation.nonApplicable)//Si reserver stock / reserver qte dispo
                             {
                                 if (stockModif == null)
                                 {
@@ -1193,7 +1193,7 @@ namespace RENSATIX.Solvaria_Regroupement
                             if (p.CoutModifie > 0)
                             {
                                 stock.coutAchat = Convert.ToDouble(p.CoutModifie);
-                                if (cat.ModeDeReservation != Categories.ModeReservation.aucun)
+                                if (cat.ModeDeReservation != Categories.ModeReservation.nonApplicable)
                                     prod.coutMoyen = Convert.ToDouble(p.CoutModifie);
                             }
 

@@ -62,15 +62,15 @@ namespace RENSATIX.Solvaria_Regroupement
                 {
                     string msg = string.Empty;
 
-                    if (Convert.ToInt16(cmbTypeUpdate.SelectedValue) == (Int16)InventaireUpdate.TypeUpdate.MiseAJourNormal || Convert.ToInt16(cmbTypeUpdate.SelectedValue) == (Int16)InventaireUpdate.TypeUpdate.MiseAJourImpossible)
+                    if (Convert.ToInt16(cmbTypeUpdate.SelectedValue) == (Int16)InventaireUpdate.TypeUpdate.modification || Convert.ToInt16(cmbTypeUpdate.SelectedValue) == (Int16)InventaireUpdate.TypeUpdate.changementcode)
                     {
                         msg = Langue.IsAnglais() ? "You must enter the effective date for merchants" : "Vous devez saisir la date d'entrée en vigueur chez les marchands";
                     }
-                    else if (Convert.ToInt16(cmbTypeUpdate.SelectedValue) == (Int16)InventaireUpdate.TypeUpdate.Promo)
+                    else if (Convert.ToInt16(cmbTypeUpdate.SelectedValue) == (Int16)InventaireUpdate.TypeUpdate.promotion)
                     {
                         msg = Langue.IsAnglais() ? "You must enter the promo start date" : "Vous devez saisir la date de début de promotion";
                     }
-                    else if (Convert.ToInt16(cmbTypeUpdate.SelectedValue) == (Int16)InventaireUpdate.TypeUpdate.Retrait)
+                    else if (Convert.ToInt16(cmbTypeUpdate.SelectedValue) == (Int16)InventaireUpdate.TypeUpdate.retrait)
                     {
                         msg = Langue.IsAnglais() ? "You must enter the withdrawal date for merchants" : "Vous devez saisir la date de retrait chez les marchands";
                     }
@@ -84,7 +84,7 @@ namespace RENSATIX.Solvaria_Regroupement
                 {
                     // The end dates are required and checked only for promotions. For the other
                     // types they are saved as entered, null if blank.
-                    if (Convert.ToInt16(cmbTypeUpdate.SelectedValue) == (Int16)InventaireUpdate.TypeUpdate.Promo)
+                    if (Convert.ToInt16(cmbTypeUpdate.SelectedValue) == (Int16)InventaireUpdate.TypeUpdate.promotion)
                     {
                         if (!dateFinPromotion.HasValue)
                         {

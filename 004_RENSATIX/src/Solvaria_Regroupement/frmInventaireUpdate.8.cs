@@ -688,7 +688,7 @@ namespace RENSATIX.Solvaria_Regroupement
                     // pending change types stay for later updates.
                     foreach (Entites.Produit p in lstProduits.FindAll(p => p.ModifieDansFiche == true))
                     {
-                        Entites.Produit.ProduitSolvariaChangement.DeleteParIdProduitEtType(p.id, (int)Entites.Produit.ProduitSolvariaChangement.TypeChangement.Actif);
+                        Entites.Produit.ProduitSolvariaChangement.DeleteParIdProduitEtType(p.id, (int)Entites.Produit.ProduitSolvariaChangement.TypeChangement.RetireDiscontinue);
                     }
                 }
                 else if (inventaireEnCours.Type == InventaireUpdate.TypeUpdate.nouveau)
@@ -845,7 +845,7 @@ namespace RENSATIX.Solvaria_Regroupement
                     foreach (Entites.Produit p in lstProduits.FindAll(p => p.ModifieDansFiche == true))
                     {
                         // Only the Nouveau change records are cleared for these products.
-                        Entites.Produit.ProduitSolvariaChangement.DeleteParIdProduitEtType(p.id, (int)Entites.Produit.ProduitSolvariaChangement.TypeChangement.Nouveau);
+                        Entites.Produit.ProduitSolvariaChangement.DeleteParIdProduitEtType(p.id, (int)Entites.Produit.ProduitSolvariaChangement.TypeChangement.NouveauProduit);
                     }
                 }
                 else if (inventaireEnCours.Type == InventaireUpdate.TypeUpdate.changementcode)
@@ -951,7 +951,7 @@ namespace RENSATIX.Solvaria_Regroupement
                     foreach (Entites.Produit p in lstProduits.FindAll(p => p.ModifieDansFiche == true))
                     {
                         // Only the NumeroProduit change records are cleared for these products.
-                        Entites.Produit.ProduitSolvariaChangement.DeleteParIdProduitEtType(p.id, (int)Entites.Produit.ProduitSolvariaChangement.TypeChangement.NumeroProduit);
+                        Entites.Produit.ProduitSolvariaChangement.DeleteParIdProduitEtType(p.id, (int)Entites.Produit.ProduitSolvariaChangement.TypeChangement.CodeProduit);
                     }
                 }
 

@@ -34,7 +34,7 @@ namespace RENSATIX.Solvaria_Regroupement
                 return;
             }
 
-            if (Convert.ToInt16(cmbTypeUpdate.SelectedValue) == (int)InventaireUpdate.TypeUpdate.Aucun)
+            if (Convert.ToInt16(cmbTypeUpdate.SelectedValue) == -1)
             {
                 string message = Langue.IsAnglais() ? "You must select a valid update type to change the current one" : "Vous devez sélectionner un type de mise à jour valide pour modifier le type actuel";
                 MessageBox.Show(message, "Attention");

@@ -396,7 +396,7 @@ namespace RENSATIX.Solvaria_Regroupement
             // alphabetical rather than in declaration order.
             foreach (CatalogueFournisseur.FournisseurType type in Enum.GetValues(typeof(CatalogueFournisseur.FournisseurType)).Cast<CatalogueFournisseur.FournisseurType>().OrderBy(t => CatalogueFournisseur.TypeFournisseurToString(t)))
             {
-                if (type == CatalogueFournisseur.FournisseurType.inconnu || type == CatalogueFournisseur.FournisseurType.interne || type == CatalogueFournisseur.FournisseurType.prosol || CatalogueFournisseur.FournisseurLumen(type))
+                if (type == CatalogueFournisseur.FournisseurType.aucun || type == CatalogueFournisseur.FournisseurType.interne || type == CatalogueFournisseur.FournisseurType.prosol || CatalogueFournisseur.FournisseurLumen(type))
                     continue;
 
                 // A supplier type gets a menu entry only when this condition holds. For the types

@@ -64,9 +64,9 @@ namespace RENSATIX.Solvaria_Regroupement
                     // MSRP.
                     if (Singleton.GetInstance.RegroupementDuClient != ControleRensatix.Regroupement.solvariaMembreAcheteur)
                     {
-                        dt.Rows.Add((int)ListeInventaire.prixfourn, Langue.IsAnglais() ? "Retail price" : "Prix de détail");
+                        dt.Rows.Add((int)ListeInventaire.prixUnitaire, Langue.IsAnglais() ? "Retail price" : "Prix de détail");
                     }
-                    dt.Rows.Add((int)ListeInventaire.PDSF, Langue.IsAnglais() ? "MSRP" : "PDSF");
+                    dt.Rows.Add((int)ListeInventaire.pdsf, Langue.IsAnglais() ? "MSRP" : "PDSF");
                 }
                 // The ipceramique supplier type gets no UPC or style row.
                 if(typefournisseur != FournisseurType.ipceramique) dt.Rows.Add((int)ListeInventaire.cup, ListeInventaireToString(ListeInventaire.cup));
@@ -77,7 +77,7 @@ namespace RENSATIX.Solvaria_Regroupement
                 dt.Rows.Add((int)ListeInventaire.longueur, ListeInventaireToString(ListeInventaire.longueur));
                 dt.Rows.Add((int)ListeInventaire.epaisseur, ListeInventaireToString(ListeInventaire.epaisseur));
                 dt.Rows.Add((int)ListeInventaire.nbreUniteParEmballage, ListeInventaireToString(ListeInventaire.nbreUniteParEmballage));
-                dt.Rows.Add((int)ListeInventaire.qte_tot_emballage, Langue.IsAnglais() ? "Total qty / packaging" : "Qté totale / emballage");
+                dt.Rows.Add((int)ListeInventaire.totalParEmballage, Langue.IsAnglais() ? "Total qty / packaging" : "Qté totale / emballage");
                 dt.Rows.Add((int)ListeInventaire.nbreBoiteParPalette, ListeInventaireToString(ListeInventaire.nbreBoiteParPalette));
                 dt.Rows.Add((int)ListeInventaire.poids, ListeInventaireToString(ListeInventaire.poids));
                 dt.Rows.Add((int)ListeInventaire.poids_um, ListeInventaireToString(ListeInventaire.poids_um));

@@ -304,8 +304,8 @@ namespace RENSATIX.VirtualMode
                 lacommande.Parameters.Add("@fsAdditionnelle", MySqlDbType.Int16).Value = 1;
                 // Used by the notification sub-select in each header branch. See the reading of
                 // that column below.
-                lacommande.Parameters.Add("@livModifie", MySqlDbType.Int16).Value = (int)TypeNotification.LivraisonModifie;
-                lacommande.Parameters.Add("@suiviLivraison", MySqlDbType.Int16).Value = (int)TypeNotification.SuiviLivraison;
+                lacommande.Parameters.Add("@livModifie", MySqlDbType.Int16).Value = (int)TypeNotification.livraisonModifier;
+                lacommande.Parameters.Add("@suiviLivraison", MySqlDbType.Int16).Value = (int)TypeNotification.suiviLivraison;
                 // The date filter applies only when no explicit date list is given. See the
                 // lstDates blocks.
                 if (aPartireDe.HasValue) lacommande.Parameters.Add("@date", MySqlDbType.Date).Value = aPartireDe.Value.Date;
@@ -603,8 +603,8 @@ namespace RENSATIX.VirtualMode
                 lacommande.Parameters.Add("@comp", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(ty => ty.Numero == 9).Id;
                 lacommande.Parameters.Add("@fsDefault", MySqlDbType.Int16).Value = 0;
                 lacommande.Parameters.Add("@fsAdditionnelle", MySqlDbType.Int16).Value = 1;
-                lacommande.Parameters.Add("@livModifie", MySqlDbType.Int16).Value = (int)TypeNotification.LivraisonModifie;
-                lacommande.Parameters.Add("@suiviLivraison", MySqlDbType.Int16).Value = (int)TypeNotification.SuiviLivraison;
+                lacommande.Parameters.Add("@livModifie", MySqlDbType.Int16).Value = (int)TypeNotification.livraisonModifier;
+                lacommande.Parameters.Add("@suiviLivraison", MySqlDbType.Int16).Value = (int)TypeNotification.suiviLivraison;
                 if (aPartireDe.HasValue) lacommande.Parameters.Add("@date", MySqlDbType.Date).Value = aPartireDe.Value.Date;
                 // Clearing aPartireDe after the parameter is added means the "else if
                 // (aPartireDe.HasValue)" filters below never apply. Only a date list restricts the
@@ -806,8 +806,8 @@ namespace RENSATIX.VirtualMode
                 lacommande.Parameters.Add("@pPret", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(ty => ty.Numero == 8).Id;
                 lacommande.Parameters.Add("@pCom", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(ty => ty.Numero == 10).Id;
                 lacommande.Parameters.Add("@pret", MySqlDbType.Int32).Value = Singleton.GetInstance.LstStatutInstallation.Find(ty => ty.Numero == 3).Id;
-                lacommande.Parameters.Add("@livModifie", MySqlDbType.Int16).Value = (int)TypeNotification.LivraisonModifie;
-                lacommande.Parameters.Add("@suiviLivraison", MySqlDbType.Int16).Value = (int)TypeNotification.SuiviLivraison;
+                lacommande.Parameters.Add("@livModifie", MySqlDbType.Int16).Value = (int)TypeNotification.livraisonModifier;
+                lacommande.Parameters.Add("@suiviLivraison", MySqlDbType.Int16).Value = (int)TypeNotification.suiviLivraison;
                 lacommande.Parameters.Add("@liv", MySqlDbType.String).Value = numLiv;
                 // Header branch for deliveries that are not type 2. The provider comes from
                 // l.idfourn_service, not from livraisons_fournisseur as in the list methods.

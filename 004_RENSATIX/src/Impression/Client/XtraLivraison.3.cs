@@ -497,7 +497,7 @@ namespace RENSATIX.Impression.Client
                 }
 
             }
-            else if (cat != null && liv.BoitePleine == Entites.Produit.ControleDeLaQuantite.seVendALunite && cat.CalculQuantite == Entites.Categories.CalculDeLaQuantite.piedCarreAPiedLineaire && liv.Largeur > 0)
+            else if (cat != null && liv.BoitePleine == Entites.Produit.ControleDeLaQuantite.aucun && cat.CalculQuantite == Entites.Categories.CalculDeLaQuantite.piedCarreAPiedLineaire && liv.Largeur > 0)
             {
                 // The area is divided by the width to get a length in feet. It is rounded to 2
                 // decimals first, so the inch ceiling does not pick up floating noise. Example:
@@ -516,7 +516,7 @@ namespace RENSATIX.Impression.Client
                 else
                     xrTableCell38.Text = (isAnglais ? "Linear foot : " : "Pied linéaire : ") + quantLinear.ToString() + "' X " + liv.Largeur.ToString();
             }
-            else if (cat != null && liv.BoitePleine == Entites.Produit.ControleDeLaQuantite.seVendALunite && cat.CalculQuantite == Entites.Categories.CalculDeLaQuantite.vergeCarreAPiedLineaire && liv.Largeur > 0)
+            else if (cat != null && liv.BoitePleine == Entites.Produit.ControleDeLaQuantite.aucun && cat.CalculQuantite == Entites.Categories.CalculDeLaQuantite.vergeCarreAPiedLineaire && liv.Largeur > 0)
             {
                 // Square yards are first converted to square feet (×9) before dividing by the
                 // width. Example: 10 sq yd at width 12 gives 90/12 = 7.5, which prints as 7' 6".

@@ -1,0 +1,124 @@
+// Bloc Designer de frmSysteme2 : InitializeComponentPart8 (manquant), les contrôles que le code utilise, disposés simplement et reliés à leurs gestionnaires.
+using System.Windows.Forms;
+using Qios.DevSuite.Components;
+using RENSATIX.CustomCtrl;
+
+namespace RENSATIX
+{
+    partial class frmSysteme2
+    {
+        private void InitializeComponentPart8()
+        {
+            C(tabFacturation, customTabCtrl2, "tabFacturation", 0, 0, 0, 0, "Facturation");
+            C(groupBox2, tabFacturation, "groupBox2", 6, 6, 420, 112);
+            C(chkImprimerTransacDoubleInterligne, groupBox2, "chkImprimerTransacDoubleInterligne", 6, 6, 200, 20, "Imprimer transac double interligne");
+            C(chkFactureImprimerNumero, groupBox2, "chkFactureImprimerNumero", 212, 6, 200, 20, "Facture imprimer numero");
+            C(chkImpMarquePrivee, groupBox2, "chkImpMarquePrivee", 6, 32, 200, 20, "Imp marque privee");
+            C(label106, groupBox2, "label106", 212, 32, 130, 18);
+            C(chkDistributeur, groupBox2, "chkDistributeur", 6, 58, 200, 20, "Distributeur");
+            C(label105, groupBox2, "label105", 212, 58, 130, 18);
+            C(chkImpNomSociete, groupBox2, "chkImpNomSociete", 6, 84, 200, 20, "Imp nom societe");
+            C(chkImpTransProjet, groupBox2, "chkImpTransProjet", 212, 84, 200, 20, "Imp trans projet");
+            C(groupBox4, tabFacturation, "groupBox4", 6, 124, 390, 86);
+            C(chkGrouperProduitsBL, groupBox4, "chkGrouperProduitsBL", 6, 6, 200, 20, "Grouper produits bl");
+            C(label104, groupBox4, "label104", 212, 6, 130, 18);
+            C(rdnImpColFournBL, groupBox4, "rdnImpColFournBL", 6, 32, 170, 20, "Imp col fourn bl");
+            C(rdnImpAbbFournBL, groupBox4, "rdnImpAbbFournBL", 182, 32, 170, 20, "Imp abb fourn bl");
+            C(rdnNePasImpFournBL, groupBox4, "rdnNePasImpFournBL", 6, 58, 170, 20, "Ne pas imp fourn bl");
+            C(chkFournObli, groupBox4, "chkFournObli", 182, 58, 200, 20, "Fourn obli");
+            C(groupBox3, tabFacturation, "groupBox3", 6, 216, 360, 86);
+            C(label101, groupBox3, "label101", 6, 6, 130, 18);
+            C(rdnFactureTransDefaut, groupBox3, "rdnFactureTransDefaut", 142, 6, 170, 20, "Facture trans defaut");
+            C(rdnTouteTransacDefaut, groupBox3, "rdnTouteTransacDefaut", 6, 32, 170, 20, "Toute transac defaut");
+            C(rdnFactureDefaut, groupBox3, "rdnFactureDefaut", 182, 32, 170, 20, "Facture defaut");
+            C(rdnBvDefaut, groupBox3, "rdnBvDefaut", 6, 58, 170, 20, "Bv defaut");
+            C(rdnSoumDefaut, groupBox3, "rdnSoumDefaut", 182, 58, 170, 20, "Soum defaut");
+            C(customPanel1, tabFacturation, "customPanel1", 6, 308, 420, 82);
+            C(label138, customPanel1, "label138", 6, 6, 130, 18);
+            C(label103, customPanel1, "label103", 142, 6, 130, 18);
+            C(chkDesactiverSuiviLivraison, customPanel1, "chkDesactiverSuiviLivraison", 6, 30, 200, 20, "Desactiver suivi livraison");
+            C(chkStatutExpLorsqueDossierFacture, customPanel1, "chkStatutExpLorsqueDossierFacture", 212, 30, 200, 20, "Statut exp lorsque dossier facture");
+            C(label102, customPanel1, "label102", 6, 56, 130, 18);
+            C(customPanel2, tabFacturation, "customPanel2", 6, 396, 420, 246);
+            C(txtPourcentageDepotMinimalFabricationExpedition, customPanel2, "txtPourcentageDepotMinimalFabricationExpedition", 6, 6, 130, 21);
+            C(label177, customPanel2, "label177", 142, 6, 130, 18);
+            C(label174, customPanel2, "label174", 278, 6, 130, 18);
+            C(chkBloquerImpressionEnvoiFactureDirecte, customPanel2, "chkBloquerImpressionEnvoiFactureDirecte", 6, 33, 200, 20, "Bloquer impression envoi facture directe");
+            C(chkObligerValidationPrixDetail, customPanel2, "chkObligerValidationPrixDetail", 212, 33, 200, 20, "Obliger validation prix detail");
+            C(chkEffacerCodeProduit, customPanel2, "chkEffacerCodeProduit", 6, 59, 200, 20, "Effacer code produit");
+            C(chkCommandeClientObligatoire, customPanel2, "chkCommandeClientObligatoire", 212, 59, 200, 20, "Commande client obligatoire");
+            C(chkAffClientCommandeFS, customPanel2, "chkAffClientCommandeFS", 6, 85, 200, 20, "Aff client commande fs");
+            C(label139, customPanel2, "label139", 212, 85, 130, 18);
+            C(chkTypeVenteObligatoire, customPanel2, "chkTypeVenteObligatoire", 6, 111, 200, 20, "Type vente obligatoire");
+            C(chkLocRetourBloque, customPanel2, "chkLocRetourBloque", 212, 111, 200, 20, "Loc retour bloque");
+            C(chkFactureDateRequise, customPanel2, "chkFactureDateRequise", 6, 137, 200, 20, "Facture date requise");
+            C(nbrDernierMois, customPanel2, "nbrDernierMois", 212, 137, 80, 21);
+            C(chkUmObli, customPanel2, "chkUmObli", 6, 164, 200, 20, "Um obli");
+            C(lblNombreMoisDefautFacture, customPanel2, "lblNombreMoisDefautFacture", 212, 164, 130, 18, "Nombre mois defaut facture");
+            C(btnRechercherClientFactDirecte, customPanel2, "btnRechercherClientFactDirecte", 348, 164, 26, 23, "Rechercher client fact directe");
+            C(txtFactureNumeroVenteDirecte, customPanel2, "txtFactureNumeroVenteDirecte", 6, 193, 130, 21);
+            C(lblNumeroVenteDirecteFacture, customPanel2, "lblNumeroVenteDirecteFacture", 142, 193, 130, 18, "Numero vente directe facture");
+            C(nupFactureNombreCopies, customPanel2, "nupFactureNombreCopies", 278, 193, 80, 21);
+            C(lblNombreCopiesFacture, customPanel2, "lblNombreCopiesFacture", 6, 220, 130, 18, "Nombre copies facture");
+            C(btnFacturationParDivisionHelp, tabFacturation, "btnFacturationParDivisionHelp", 6, 648, 110, 23, "Facturation par division help");
+            C(chkFacturationParDivisionActif, tabFacturation, "chkFacturationParDivisionActif", 122, 648, 200, 20, "Facturation par division actif");
+            C(tabFacturation2, customTabCtrl2, "tabFacturation2", 0, 0, 0, 0, "Facturation 2");
+            C(cmbCodeEscompteNonTaxable, tabFacturation2, "cmbCodeEscompteNonTaxable", 6, 6, 150, 21);
+            C(label181, tabFacturation2, "label181", 162, 6, 130, 18);
+            C(cmbCodeEscompteTaxable, tabFacturation2, "cmbCodeEscompteTaxable", 6, 33, 150, 21);
+            C(label180, tabFacturation2, "label180", 162, 33, 130, 18);
+            C(label165, tabFacturation2, "label165", 6, 60, 130, 18);
+            C(btnInfoVerificationCredit, tabFacturation2, "btnInfoVerificationCredit", 142, 60, 110, 23, "Info verification credit");
+            C(customPanel10, tabFacturation2, "customPanel10", 6, 89, 360, 115);
+            C(chkCalculCreditInclureBV, customPanel10, "chkCalculCreditInclureBV", 6, 6, 200, 20, "Calcul credit inclure bv");
+            C(label226, customPanel10, "label226", 212, 6, 130, 18);
+            C(rdnVerifCreditBVetPreparation, customPanel10, "rdnVerifCreditBVetPreparation", 6, 32, 170, 20, "Verif credit bvet preparation");
+            C(rdnVerifCreditPreparation, customPanel10, "rdnVerifCreditPreparation", 182, 32, 170, 20, "Verif credit preparation");
+            C(rdnVerifCreditNouveauBv, customPanel10, "rdnVerifCreditNouveauBv", 6, 58, 170, 20, "Verif credit nouveau bv");
+            C(label227, customPanel10, "label227", 182, 58, 130, 18);
+            C(label228, customPanel10, "label228", 6, 84, 130, 18);
+            C(btnInfoGestionCout, customPanel10, "btnInfoGestionCout", 142, 84, 110, 23, "Info gestion cout");
+            C(customPanel9, tabFacturation2, "customPanel9", 6, 210, 360, 84);
+            C(rdnLaisserLeChoixAUsager, customPanel9, "rdnLaisserLeChoixAUsager", 6, 6, 170, 20, "Laisser le choix ausager");
+            C(rdnImporterDernierCoutPayer, customPanel9, "rdnImporterDernierCoutPayer", 182, 6, 170, 20, "Importer dernier cout payer");
+            C(rdnImporterCoutMoyen, customPanel9, "rdnImporterCoutMoyen", 6, 32, 170, 20, "Importer cout moyen");
+            C(label225, customPanel9, "label225", 182, 32, 130, 18);
+            C(lblMsgCodeUtiliser, customPanel9, "lblMsgCodeUtiliser", 6, 58, 130, 18, "Msg code utiliser");
+            C(pnlFraisTransport, tabFacturation2, "pnlFraisTransport", 6, 300, 428, 121, "Frais transport");
+            C(label213, pnlFraisTransport, "label213", 6, 6, 130, 18);
+            C(btnRechercherProduitFraisTransport, pnlFraisTransport, "btnRechercherProduitFraisTransport", 142, 6, 26, 23, "Rechercher produit frais transport");
+            C(txtProduitFraisTransport, pnlFraisTransport, "txtProduitFraisTransport", 174, 6, 130, 21);
+            C(btnCodeFraisTransportHelp, pnlFraisTransport, "btnCodeFraisTransportHelp", 310, 6, 110, 23, "Code frais transport help");
+            C(lblCodeUtiliseTransport, pnlFraisTransport, "lblCodeUtiliseTransport", 6, 35, 130, 18, "Code utilise transport");
+            C(chkAfficherCodeRetourTransactions, pnlFraisTransport, "chkAfficherCodeRetourTransactions", 142, 35, 200, 20, "Afficher code retour transactions");
+            C(lblCodeProduitRetour, pnlFraisTransport, "lblCodeProduitRetour", 6, 61, 130, 18, "Code produit retour");
+            C(btnRecherherProduitRetour, pnlFraisTransport, "btnRecherherProduitRetour", 142, 61, 110, 23, "Recherher produit retour");
+            C(txtCodeProduitRetour, pnlFraisTransport, "txtCodeProduitRetour", 258, 61, 130, 21);
+            C(btnInfoRetour, pnlFraisTransport, "btnInfoRetour", 6, 90, 110, 23, "Info retour");
+            C(lblCodeRetourDescription, pnlFraisTransport, "lblCodeRetourDescription", 122, 90, 130, 18, "Code retour description");
+            C(pnlAjustementEnsembleProduits, tabFacturation2, "pnlAjustementEnsembleProduits", 6, 427, 574, 368, "Ajustement ensemble produits");
+            C(lblCodeProduitEnsemble, pnlAjustementEnsembleProduits, "lblCodeProduitEnsemble", 6, 6, 130, 18, "Code produit ensemble");
+            C(btnRechercherProduit, pnlAjustementEnsembleProduits, "btnRechercherProduit", 142, 6, 26, 23, "Rechercher produit");
+            C(txtCodeProduitEnsemble, pnlAjustementEnsembleProduits, "txtCodeProduitEnsemble", 174, 6, 130, 21);
+            C(btnInfo, pnlAjustementEnsembleProduits, "btnInfo", 310, 6, 110, 23, "Info");
+            C(lblCodeAjustementDescription, pnlAjustementEnsembleProduits, "lblCodeAjustementDescription", 6, 35, 130, 18, "Code ajustement description");
+            C(label171, pnlAjustementEnsembleProduits, "label171", 142, 35, 130, 18);
+            C(lblSupprimerConditionsVenteVerso, pnlAjustementEnsembleProduits, "lblSupprimerConditionsVenteVerso", 278, 35, 130, 18, "Supprimer conditions vente verso");
+            C(lblModifierConditionVenteVerso, pnlAjustementEnsembleProduits, "lblModifierConditionVenteVerso", 6, 59, 130, 18, "Modifier condition vente verso");
+            C(lblNouvelleConditionDeVenteVerso, pnlAjustementEnsembleProduits, "lblNouvelleConditionDeVenteVerso", 142, 59, 130, 18, "Nouvelle condition de vente verso");
+            C(label175, pnlAjustementEnsembleProduits, "label175", 278, 59, 130, 18);
+            C(label170, pnlAjustementEnsembleProduits, "label170", 6, 83, 130, 18);
+            C(lblAucunesCompagnies, pnlAjustementEnsembleProduits, "lblAucunesCompagnies", 142, 83, 130, 18, "Aucunes compagnies");
+            C(dgvHoraireAutresCompagnies, pnlAjustementEnsembleProduits, "dgvHoraireAutresCompagnies", 6, 107, 560, 200);
+            dgvHoraireAutresCompagnies.VirtualMode = true;
+            Col(ColCompagnieHoraire, dgvHoraireAutresCompagnies, "ColCompagnieHoraire", "Compagnie horaire");
+            Col(ColConsulterHoraire, dgvHoraireAutresCompagnies, "ColConsulterHoraire", "Consulter horaire");
+            C(btnConsulterHoraireAutresCompagnies, pnlAjustementEnsembleProduits, "btnConsulterHoraireAutresCompagnies", 6, 313, 110, 23, "Consulter horaire autres compagnies");
+            C(label164, pnlAjustementEnsembleProduits, "label164", 122, 313, 130, 18);
+            C(lblSupprimerConditionsVente, pnlAjustementEnsembleProduits, "lblSupprimerConditionsVente", 258, 313, 130, 18, "Supprimer conditions vente");
+            C(lblModifierConditionVente, pnlAjustementEnsembleProduits, "lblModifierConditionVente", 6, 342, 130, 18, "Modifier condition vente");
+            C(lblNouvelleConditionDeVente, pnlAjustementEnsembleProduits, "lblNouvelleConditionDeVente", 142, 342, 130, 18, "Nouvelle condition de vente");
+            C(label84, pnlAjustementEnsembleProduits, "label84", 278, 342, 130, 18);
+        }
+    }
+}
