@@ -377,7 +377,7 @@ namespace RENSATIX
                     RENSATIX.Entites.InstallationOccurence Occurence = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetOccurence.GetOccurenceParId(rendezvous.IdOccurence, null, null, true);
                     if (Occurence != null)
                     {
-                        Occurence.Statut = RENSATIX.Entites.Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)RENSATIX.Entites.InstallationOccurence.Etat.terminee).Id;
+                        Occurence.Statut = RENSATIX.Entites.Singleton.GetInstance.LstStatutInstallation.Find(s => s.Numero == (int)RENSATIX.Entites.TypeEntite.Numerotation.complete).Id;
                         Occurence.UpdateStatut();
                         RENSATIX.Entites.Horaire.HoraireDetail hd = null;
                         hd = Singleton.GetInstance.GetDatabase.GetHoraire.GetHoraireDetailParIdOcc(Occurence.Id);

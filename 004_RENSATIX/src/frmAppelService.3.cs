@@ -845,7 +845,7 @@ namespace RENSATIX
                 return;
 
 
-            var t = new frmTransaction2(Transaction.TypeDeTransaction.bonDeVente);
+            var t = new frmTransaction2(Transaction.TypeDeTransaction.bonDeVente, Singleton.GetInstance.GetDatabase.GetClient.GetIdClientParNumero(app.client));
             t.IdAppelService = app.id;
             t.MdiParent = MdiParent;
             t.Show();
@@ -863,7 +863,7 @@ namespace RENSATIX
                 return;
 
 
-            var t = new frmTransaction2(Transaction.TypeDeTransaction.factureDirecte);
+            var t = new frmTransaction2(Transaction.TypeDeTransaction.factureDirecte, Singleton.GetInstance.GetDatabase.GetClient.GetIdClientParNumero(app.client));
             t.IdAppelService = app.id;
             t.MdiParent = MdiParent;
             t.Show();

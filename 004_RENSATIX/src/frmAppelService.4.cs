@@ -432,7 +432,7 @@ namespace RENSATIX
 
             if (currentASE != null)
             {
-                frmTransaction2 frmTransaction = new frmTransaction2(Transaction.TypeDeTransaction.soumission);
+                frmTransaction2 frmTransaction = new frmTransaction2(Transaction.TypeDeTransaction.soumission, Singleton.GetInstance.GetDatabase.GetClient.GetIdClientParNumero(currentASE.client));
                 frmTransaction.IdAppelService = currentASE.id;
                 // The quote opens as a sibling MDI child, not as a modal dialog, so this window
                 // stays usable.

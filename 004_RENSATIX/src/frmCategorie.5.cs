@@ -45,7 +45,7 @@ namespace RENSATIX
 				return;
 			}
 
-			var _fourn = Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParNumero(numero: txtFournisseur.Text.Trim());
+			var _fourn = Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParNumero(num: txtFournisseur.Text.Trim());
 			if (_fourn == null)
 			{
 				txtFournisseur.BackColor = Util.GetCouleurTextbox;

@@ -322,7 +322,7 @@ namespace RENSATIX
             lstViewInventaire.Items.Add(ite);
 
             List<LocalisationStock> lstLoca
-                = LocalisationStock.GetLstLocalisationStockParIdStckEtSuccursale(stockEnCours.id, succ.numero);
+                = LocalisationStock.GetLstLocalisationStockParIdStckEtSuccursale(stockEnCours.id, succ.numero, false);
 
             foreach (LocalisationStock loc in lstLoca)
             {

@@ -1510,7 +1510,7 @@ namespace RENSATIX
                         // The totals start at zero and are updated after the lines have been
                         // inserted and read back.
                         Transaction.Facture f = new Transaction.Facture(0, t.IdTransaction, Entites.Parametre.GetProchainNoFactureEtIncrementerAvecMySqlTransaction(c.MySqlCommande).ToString(), string.Empty, facture.Date, decimal.Zero, decimal.Zero, decimal.Zero,
-                            string.Empty, string.Empty, null, Transaction.Facture.TypeDeFacture.globale);
+                            string.Empty, string.Empty, null, Transaction.Facture.TypeDeFacture.globale, false, null, 0);
                         f.Insert2(c.MySqlCommande);
 
                         //Maj facture annuelle dans controle rensatix
@@ -1570,7 +1570,7 @@ namespace RENSATIX
                         decimal totalChargeTaxable = Entites.Singleton.GetInstance.GetDatabase2.GetFacturation.GetTotauxTaxableParIdFacture(c.MySqlCommande, f.IdFacture);
                         RENSATIX.Entites.GetDatabase.StructTotaux s = Comptabilite.MethodesComptabilite.GetTotauxParSousTotal2(c.MySqlCommande, sousTotal, totalChargeTaxable, t.IdTransaction);
                         f.UpdateTotaux2(c.MySqlCommande, s.soustotal, s.taxe1, s.taxe2, s.libelleTaxe1, s.libelleTaxe2);
-                        Comptabilite.MethodesComptabilite.GenererInscriptionClient2(c.MySqlCommande, parametre_comptabilite, recevable, client, t, f);
+                        Comptabilite.MethodesComptabilite.GenererInscriptionClient2(c.MySqlCommande, parametre_comptabilite, recevable, client, t, f, null);
 
                         proBar.PerformStep();
                         proBar.Update();

@@ -182,7 +182,7 @@ namespace RENSATIX
                                 if (this.chkCoutProduit.Checked && Singleton.GetInstance.Parametre.GestionCout == Parametre.GestionDuCout.prendreLeCoutMoyen)
                                 {
                                     dtlComm.cout = Convert.ToDouble(this.coutUnitaire);
-                                    dtlComm.Enregistrer2(c.MySqlCommande);
+                                    dtlComm.Enregistrer2(c.MySqlCommande, true);
                                 }
                                 // The job total is read before and after the batch update on the
                                 // same command; only the difference goes to the daily log, so
@@ -340,7 +340,7 @@ namespace RENSATIX
 
                 // The order line cost is saved even when the stock record is not found.
                 dtlComm.cout = Convert.ToDouble(this.coutUnitaire);
-                dtlComm.Enregistrer();
+                dtlComm.Enregistrer(true);
             }
 
             if (factureFournisseur != null)

@@ -289,7 +289,7 @@ namespace RENSATIX
 
             if (Singleton.GetInstance.SynchronisationProduitRegroupement)
             {
-                Produit.ProduitSolvaria pflor = new Produit.ProduitSolvaria(produit.id, Produit.StatutSolvaria.nonApplicable, null, false, false, Singleton.GetInstance.EstSiegeSocialRegroupement);
+                Produit.ProduitSolvaria pflor = new Produit.ProduitSolvaria(produit.id, Produit.StatutSolvaria.nonApplicable, null, false, false, Singleton.GetInstance.EstSiegeSocialRegroupement, false);
                 pflor.Insert();
             }
 
@@ -447,8 +447,8 @@ namespace RENSATIX
                         {
                             txtMarquePrive.Text = produitEnCours.marquePriveeAn;
                             cmboxCategorie.SelectedItem = Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == produitEnCours.categorie).DescriptionAn;
-                            cmboxUVente.SelectedItem = Mesure.GetDescParId(produitEnCours.uniteMesure);
-                            cmboxUAchat.SelectedItem = UAchat.GetDescParId(produitEnCours.IdUniteAchat);
+                            cmboxUVente.SelectedItem = Mesure.GetDescParId(produitEnCours.uniteMesure, !Langue.IsAnglais());
+                            cmboxUAchat.SelectedItem = UAchat.GetDescParId(produitEnCours.IdUniteAchat, !Langue.IsAnglais());
                         }
                         else
                         {

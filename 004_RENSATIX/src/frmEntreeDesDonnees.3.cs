@@ -21,7 +21,7 @@ namespace RENSATIX
             int idSuccursale = Singleton.GetInstance.GetDatabase.GetSuccursale.GetIdSuccursaleParNom((string)cmboxSuccursale.SelectedItem);
             cmboxLocalisation.Items.Clear();
             cmboxLocalisation.AutoCompleteCustomSource.Clear();
-            foreach (Localisation l in Singleton.GetInstance.GetDatabase.GetLocalisation.GetLstLocalisationsParSuccursale(idSuccursale))
+            foreach (Localisation l in Singleton.GetInstance.GetDatabase.GetLocalisation.GetLstLocalisationsParSuccursale(idSuccursale, true))
             {
                 cmboxLocalisation.Items.Add(l.Nom);
                 cmboxLocalisation.AutoCompleteCustomSource.Add(l.Nom);
@@ -252,7 +252,7 @@ namespace RENSATIX
                 }
 
                 // The retail price entered here is applied to every lot of the product.
-                Stock.UpdatePrixDetailSurTousLesStock(stockEnCours.idProduit, stockEnCours.PrixDetail, null, true);
+                Stock.UpdatePrixDetailSurTousLesStock(stockEnCours.idProduit, stockEnCours.PrixDetail, null, null, true);
 
                 //On ne veut pas qu'une entrée de donner avec le modifie donne les même infos pour la prochaine fois
                 txtEtiquette.ResetText();

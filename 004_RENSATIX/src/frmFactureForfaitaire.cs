@@ -998,7 +998,7 @@ namespace RENSATIX
                         montant -= retenue;
 
                         GetDatabase.StructTotaux totaux = MethodesComptabilite.GetTotauxParSousTotal2(c.MySqlCommande, montant, montant, this.idTransaction);
-                        Facture facture = new Facture(0, this.idTransaction, numeroFacture, null, DateTime.Now, montant, totaux.taxe1, totaux.taxe2, totaux.libelleTaxe1, totaux.libelleTaxe2, this.txtNote.Text.Trim(), Entites.Transaction.Facture.TypeDeFacture.forfaitaire, null, pourcentageRetenue);
+                        Facture facture = new Facture(0, this.idTransaction, numeroFacture, null, DateTime.Now, montant, totaux.taxe1, totaux.taxe2, totaux.libelleTaxe1, totaux.libelleTaxe2, this.txtNote.Text.Trim(), Entites.Transaction.Facture.TypeDeFacture.forfaitaire, null, pourcentageRetenue, 0);
                         facture.Insert2(c.MySqlCommande);
 
                         Forfaitaire fMateriel = new Forfaitaire(0, facture.IdFacture, (string)dgvLignes.Rows[0].Cells[0].Value, this.txtNoteMateriaux.Text.Trim(), coutantMat, vendantMat, Forfaitaire.Type.materiaux);

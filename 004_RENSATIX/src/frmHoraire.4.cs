@@ -753,7 +753,7 @@ namespace RENSATIX
             }
             Cursor = Cursors.AppStarting;
             // Adding requires a route sheet that already exists for the displayed date.
-            var routage = Entites.Singleton.GetInstance.GetDatabase.GetRoutage.GetLstRoutageParDatePourRecherche(DateEnCours);
+            var routage = Entites.Singleton.GetInstance.GetDatabase.GetRoutage.GetLstRoutageParDatePourRecherche(DateEnCours, null, null, null);
             Cursor = Cursors.Default;
             if (routage.Count <= 0)
             {

@@ -505,5 +505,44 @@ namespace RENSATIX
             Cursor = Cursors.Default;
             MessageBox.Show("Importé");
         }
+
+        /// <summary>
+        /// Met à jour la date « client depuis » des clients existants à partir de la colonne CLIENT DEPUIS du fichier.
+        /// Une année seule (ex. 2015) donne le 1er janvier; une valeur illisible ou un client introuvable est ignoré.
+        /// </summary>
+        private void UpdateClientDepuis(List<string> lines)
+        {
+            int colonne = Array.IndexOf(lines[0].Split(','), "CLIENT DEPUIS");
+            if (colonne < 0) return;
+
+            using (Connexion c = new Connexion())
+            {
+                c.MySqlCommande.Connection.Open();
+                List<Comptabilite.Client> lstClients = Singleton.GetInstance.GetDatabase2.GetClient.GetLstClient(c.MySqlCommande);
+                List<string> l = lines.GetRange(1, lines.Count - 1);
+                int progress = 0;
+                SetMax(l.Count);
+
+                foreach (string line in l)
+                {
+                    string[] cells = line.Split(',');
+                    string numero = cells[0].Substring(0, Math.Min(cells[0].Length, 45));
+                    Comptabilite.Client client = lstClients.Find(cl => cl.Numero == numero);
+
+                    if (client != null && cells.Length > colonne && !string.IsNullOrWhiteSpace(cells[colonne]))
+                    {
+                        DateTime depuis;
+                        if (DateTime.TryParse(cells[colonne], out depuis) || DateTime.TryParse(cells[colonne] + "-01-01", out depuis))
+                            client.UpdateClientDepuis(c.MySqlCommande, depuis);
+                    }
+
+                    progress++;
+                    SetProgress(progress);
+                    SetQuantite($"{progress}/{l.Count}");
+                }
+                c.MySqlCommande.Connection.Close();
+            }
+            MessageBox.Show("Importé");
+        }
     }
 }

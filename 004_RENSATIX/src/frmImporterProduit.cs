@@ -1703,7 +1703,7 @@ namespace RENSATIX
                             produitFLD.UpdateNomAbregerConceptFEtHorsProgramme(cmd, nomSolvaria, conceptF, horsProg);
                         else
                         {
-                            produitFLD = new ProduitSolvaria(prod.IdProduit, StatutSolvaria.nonApplicable, null, false, false, Singleton.GetInstance.EstSiegeSocialRegroupement);
+                            produitFLD = new ProduitSolvaria(prod.IdProduit, StatutSolvaria.nonApplicable, null, false, false, Singleton.GetInstance.EstSiegeSocialRegroupement, false);
                             produitFLD.NomProduitAbreger = nomSolvaria;
                             produitFLD.ConceptF = conceptF;
                             produitFLD.HorsProgramme = horsProg;
@@ -1815,7 +1815,7 @@ namespace RENSATIX
                         var chgmt = new ProduitSolvariaChangement(notconv, "1", ProduitSolvariaChangement.TypeChangement.NouveauProduit);
                         chgmt.Insert(cmd);
 
-                        var produitFLD = new ProduitSolvaria(notconv, StatutSolvaria.nonApplicable, null, false, false, Singleton.GetInstance.EstSiegeSocialRegroupement);
+                        var produitFLD = new ProduitSolvaria(notconv, StatutSolvaria.nonApplicable, null, false, false, Singleton.GetInstance.EstSiegeSocialRegroupement, false);
                         produitFLD.NomProduitAbreger = nomSolvaria;
                         produitFLD.ConceptF = conceptF;
                         produitFLD.HorsProgramme = horsProg;

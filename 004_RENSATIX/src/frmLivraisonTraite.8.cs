@@ -90,26 +90,22 @@ namespace RENSATIX
             // dateLivraison. For a delivery before installation it goes to date.
             if (livraison.TypeDeLivraison != Livraisons.TypeLivraison.livraisonAvantInstallation)
                 Livraisons.UpdateStatutEtDate(
-                    idLivraison: livraison.IdLivraison,
+                    idLiv: livraison.IdLivraison,
                     statut: statut.Id,
-                    idOccurence: livraison.IdOccurence,
-                    date: new DateTime(1, 1, 1),
-                    idOccurenceLivraison: livraison.IdOccurenceLivraison,
-                    dateLivraison: dtpDateIns.Date.Date,
-                    provenance: SuiviHoraire.Provenance.livraisonEnCours,
-                    update: true,
-                    userId: 0);
+                    idOccIns: livraison.IdOccurence,
+                    dateIns: new DateTime(1, 1, 1),
+                    idOccLiv: livraison.IdOccurenceLivraison,
+                    dateLiv: dtpDateIns.Date.Date,
+                    prov: SuiviHoraire.Provenance.livraisonEnCours);
             else
                 Livraisons.UpdateStatutEtDate(
-                    idLivraison: livraison.IdLivraison,
+                    idLiv: livraison.IdLivraison,
                     statut: statut.Id,
-                    idOccurence: livraison.IdOccurence,
-                    date: dtpDateIns.Date.Date,
-                    idOccurenceLivraison: livraison.IdOccurenceLivraison,
-                    dateLivraison: new DateTime(1, 1, 1),
-                    provenance: SuiviHoraire.Provenance.livraisonEnCours,
-                    update: true,
-                    userId: 0);
+                    idOccIns: livraison.IdOccurence,
+                    dateIns: dtpDateIns.Date.Date,
+                    idOccLiv: livraison.IdOccurenceLivraison,
+                    dateLiv: new DateTime(1, 1, 1),
+                    prov: SuiviHoraire.Provenance.livraisonEnCours);
 
             #endregion
             #region NOTIFICATION

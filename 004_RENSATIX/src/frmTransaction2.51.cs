@@ -280,7 +280,7 @@ namespace RENSATIX
                             ShopifySync.Synchronisation sync = new ShopifySync.Synchronisation(Util.GetConnectionString(), Util.IdClientRensatix);
                             ShopifySync.Poco.Parametre param3 = sync.GetParametreEnLigne();
 
-                            string bout = transactionEnCours.BoutiqueDeLaCommandeEnLigne;
+                            ShopifySync.Synchronisation.Boutique bout = transactionEnCours.BoutiqueDeLaCommandeEnLigne;
 
                             var _httpClient = sync.BuildHttpClientGraphQL(param3, bout);
 

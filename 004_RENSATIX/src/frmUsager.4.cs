@@ -410,7 +410,7 @@ namespace RENSATIX
             {
                 // The salesperson is also sent to accounting, but only when the user has a
                 // salesperson number and accounting management is enabled.
-                if (usager != null && !string.IsNullOrWhiteSpace(usager.NoVendeur) && parametre.GestionDeLaComptabilite != Parametre.TypeComptabilite.aucun)
+                if (usager != null && !string.IsNullOrWhiteSpace(usager.NoVendeur) && parametre.GestionDeLaComptabilite != Parametre.GestionComptabilite.aucune)
                 {
                     Processe process = new Processe(usager.NoVendeur, usager.Prenom, usager.Nom);
                     // This runs in the background and is not awaited. The save completes without

@@ -408,7 +408,7 @@ namespace RENSATIX
             }
 
             //lorque on coche le groupe notif livraison et qu'il est désactivé dans les paramètres on active le paramètre
-            if (Convert.ToInt32(drv.Row.ItemArray[0]) == (int)Parametre.GroupeNotifications.Livraison && e.NewValue == CheckState.Checked)
+            if (Convert.ToInt32(drv.Row.ItemArray[0]) == (int)Entites.Notification.GroupNotification.responsableSuiviLivraison && e.NewValue == CheckState.Checked)
             {
                 if (!Parametre.IsGroupeNotifLivraisonActiver())
                 {
@@ -515,7 +515,7 @@ namespace RENSATIX
 
             // The team message appears only when some accounting management mode is active.
             Parametre para = new Parametre(null, null, true);
-            if (para.GestionDeLaComptabilite != Parametre.MODE_GESTION.Aucune)
+            if (para.GestionDeLaComptabilite != Parametre.GestionComptabilite.aucune)
                 lblMsgEquipe.Visible = radEquipe.Checked;
 
         }
@@ -730,7 +730,7 @@ namespace RENSATIX
 
         private void btnRechercherFs_Click(object sender, EventArgs e)
         {
-            frmRechercheFournService2 frm = new frmRechercheFournService2(false, DateTime.Now);
+            frmRechercheFournService2 frm = new frmRechercheFournService2(false, DateTime.Now, false, frmRechercheFournService2.AppelerPar.autre);
             frm.ShowDialog();
 
             if (frm.LstFournSelectionne != null && frm.LstFournSelectionne.Count > 0)

@@ -311,7 +311,7 @@ namespace RENSATIX.Comptabilite
             }
             public enum Type
             {
-                ajustement, chargeInteret, facture, credit,
+                ajustement, chargeInteret, facture, credit, depot, transaction
             }
         }
         public class EcartCaisse

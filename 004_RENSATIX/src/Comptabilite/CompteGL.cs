@@ -496,7 +496,7 @@ namespace RENSATIX.Comptabilite
                 IdDevise = idDevise;
             }
 
-            public AffBalance(int idCompte, decimal dbt, decimal cdt, int ordre)
+            public AffBalance(int idCompte, decimal dbt, decimal cdt, int ordre = 0)
             {
                 IdCompte = idCompte;
                 Debit = dbt;
@@ -523,7 +523,7 @@ namespace RENSATIX.Comptabilite
                 /// </summary>
                 public new string Devise { get; set; }
                 public bool ChequeAnnule { get; set; }
-                public Detail(int idEcriture, int idCompte, DateTime date, EcritureComptable.TypeEcritureComptable type, string num, string descrip, decimal dbt, decimal cdt, string dev, bool chequeAnnule, int ordre): base(idCompte, dbt, cdt, ordre)
+                public Detail(int idEcriture, int idCompte, DateTime date, EcritureComptable.TypeEcritureComptable type, string num, string descrip, decimal dbt, decimal cdt, string dev, bool chequeAnnule, int ordre = 0): base(idCompte, dbt, cdt, ordre)
                 {
                     IdEcriture = idEcriture;
                     Date = date;

@@ -509,7 +509,7 @@ namespace RENSATIX.Comptabilite
             #endregion Accesseurs
 
             #region Constructeur
-            public Detail(int idDtl, int idEcriture, int idCompte, decimal mtn, Detail.DebitCredit debitCredit, int ordre, decimal? mtnEtranger)
+            public Detail(int idDtl, int idEcriture, int idCompte, decimal mtn, Detail.DebitCredit debitCredit, int ordre, decimal? mtnEtranger = null)
             {
                 IdDetail = idDtl;
                 IdEcriture = idEcriture;

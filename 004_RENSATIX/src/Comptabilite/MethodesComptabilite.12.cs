@@ -203,6 +203,18 @@ namespace RENSATIX.Comptabilite
 
         #region T5018 Validator
 
+        // Schémas XML de l'ARC (T619 / T5018) conservés dans le stockage Google Cloud.
+        private const string T5018_VALIDATOR_BUCKET = "rensatix-storage";
+        private const string T5018_VALIDATOR_XML_XSD = "xml.xsd";
+        private const string T5018_VALIDATOR_STANDARD_DATA_TYPES_XSD = "standarddatatypes.xsd";
+        private const string T5018_VALIDATOR_CRA_COMMON_STRUCTURES_XSD = "cracommonstructures.xsd";
+        private const string T5018_VALIDATOR_LEMM_COMMON_TYPES_XSD = "lemmcommontypes.xsd";
+        private const string T5018_VALIDATOR_SIMPLE_XSD = "simple.xsd";
+        private const string T5018_VALIDATOR_T5018_XSD = "T5018.xsd";
+        private const string T5018_VALIDATOR_COMPLEX_CUSTOM_XSD = "complex_custom.xsd";
+        private const string T5018_VALIDATOR_t619_t5018_XSD = "T619_T5018.xsd";
+        private static string xml_warnings_and_errors;
+
         /// <summary>
         /// Validates a T5018 XML file against schemas downloaded from cloud storage and returns all
         /// warnings and errors joined together; an empty string means none were reported.

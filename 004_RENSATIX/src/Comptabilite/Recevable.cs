@@ -326,7 +326,7 @@ namespace RENSATIX.Comptabilite
             /// <summary>
             /// Full constructor for rows read with joined details for display.
             /// </summary>
-            public ModePaiement(int idMp, int idRec, int idCompteGl, string nomMd, string numCompte, string descripCompte, bool actif, RENSATIX.Comptabilite.ModePaiement.Type typeModePaiement, RENSATIX.Comptabilite.ModePaiement.TypeDeCarte typecarte, decimal? valeurdefaut)
+            public ModePaiement(int idMp, int idRec, int idCompteGl, string nomMd, string numCompte, string descripCompte, bool actif, RENSATIX.Comptabilite.ModePaiement.Type typeModePaiement, RENSATIX.Comptabilite.ModePaiement.TypeDeCarte typecarte, decimal? valeurdefaut = null)
             {
                 IdModePaiement = idMp;
                 IdRecevable = idRec;

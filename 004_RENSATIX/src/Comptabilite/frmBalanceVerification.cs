@@ -845,7 +845,7 @@ namespace RENSATIX.Comptabilite
                 lstExerciceComparatif.RemoveAll(ex => ex.IdExercice == exerciceEnCours.IdExercice);
                 lstExerciceComparatif = lstExerciceComparatif.OrderByDescending(ex => ex.Numero).ToList();
                 // Placeholder at index 0 with id 0, meaning "no comparison".
-                lstExerciceComparatif.Insert(0, new Exercice(0, 0, string.Empty, new DateTime(1, 1, 1), new DateTime(1, 1, 1)));
+                lstExerciceComparatif.Insert(0, new Exercice(0, 0, string.Empty, new DateTime(1, 1, 1), new DateTime(1, 1, 1), 0, 0, false));
 
                 cmbExerciceComparatif.ValueMember = "IdExercice";
                 cmbExerciceComparatif.DisplayMember = "Description";

@@ -1732,7 +1732,7 @@ namespace RENSATIX.Comptabilite
         private void cmbPays_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (cmbPays.SelectedIndex <= -1) return;
-            List<Entites.Province> lstProvinces = Entites.Singleton.GetInstance.GetDatabase.GetProvince.GetLstProvincesParPays(Convert.ToInt32(cmbPays.SelectedValue));
+            List<RENSATIX.Comptabilite.Province> lstProvinces = Entites.Singleton.GetInstance.GetDatabase.GetProvince.GetLstProvincesParPays(Convert.ToInt32(cmbPays.SelectedValue));
             cmbProvince.DisplayMember = RENSATIX.Langue.IsAnglais() ? "NomAn" : "NomFr"; ;
             cmbProvince.ValueMember = "IdProvince";
             cmbProvince.DataSource = lstProvinces;
@@ -1873,12 +1873,12 @@ namespace RENSATIX.Comptabilite
             // already run on the current list.
             EcritureComptable.Detail total = lstDetails.Find(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.total);
 
-            Entites.Parametre.Taxe.Groupe groupeTaxe = frm.GroupeTaxeSelectionne;
+            RENSATIX.Comptabilite.Taxe.Groupe groupeTaxe = frm.GroupeTaxeSelectionne;
             switch (frm.ActionPosee)
             {
                 case frmExtraireTaxe.ActionPose.ajouterTaxe:
                     {
-                        foreach (Entites.Parametre.Taxe taxeCourante in groupeTaxe.LstTaxes)
+                        foreach (RENSATIX.Comptabilite.Taxe taxeCourante in groupeTaxe.LstTaxes)
                         {
                             // "Add tax" applies each rate to the whole debit or credit total of
                             // the entry. Example: total debit 100.00 at rate 0.05 gives 5.00,
@@ -1901,11 +1901,11 @@ namespace RENSATIX.Comptabilite
                         // Example: rates 0.05 and 0.09975 give divisor 1.14975, and 114.98 /
                         // 1.14975 = 100.00 before tax.
                         decimal diviseur = 0;
-                        foreach (Entites.Parametre.Taxe taxeCourante in groupeTaxe.LstTaxes) diviseur += taxeCourante.Taux;
+                        foreach (RENSATIX.Comptabilite.Taxe taxeCourante in groupeTaxe.LstTaxes) diviseur += taxeCourante.Taux;
                         diviseur += 1;
 
                         Dictionary<int, decimal> dctTaxe = new Dictionary<int, decimal>();
-                        foreach (Entites.Parametre.Taxe taxeCourante in groupeTaxe.LstTaxes) dctTaxe.Add(taxeCourante.IdTaxe, 0);
+                        foreach (RENSATIX.Comptabilite.Taxe taxeCourante in groupeTaxe.LstTaxes) dctTaxe.Add(taxeCourante.IdTaxe, 0);
 
                         foreach (EcritureComptable.Detail detail in lstDetails.FindAll(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail && d.EcritureDebitCredit == debitCredit).OrderBy(d => d.Ordre))
                         {
@@ -1914,7 +1914,7 @@ namespace RENSATIX.Comptabilite
                             // from the line minus its pre-tax amount.
                             decimal mtnHorsTaxe = Math.Round(detail.GetMontant(true) / diviseur, 2, MidpointRounding.AwayFromZero);
                             decimal mtnTaxe = 0;
-                            foreach (Entites.Parametre.Taxe taxeCourante in groupeTaxe.LstTaxes)
+                            foreach (RENSATIX.Comptabilite.Taxe taxeCourante in groupeTaxe.LstTaxes)
                             {
                                 decimal taxeTmp = Math.Round(mtnHorsTaxe * taxeCourante.Taux, 2, MidpointRounding.AwayFromZero);
                                 mtnTaxe += taxeTmp;
@@ -1935,7 +1935,7 @@ namespace RENSATIX.Comptabilite
                             btnAjouterLigne_Click(null, null);
                         }
 
-                        foreach (Entites.Parametre.Taxe taxeCourante in groupeTaxe.LstTaxes)
+                        foreach (RENSATIX.Comptabilite.Taxe taxeCourante in groupeTaxe.LstTaxes)
                         {
                             taxe = dctTaxe[taxeCourante.IdTaxe];
                             CompteGL compte;
@@ -1966,7 +1966,7 @@ namespace RENSATIX.Comptabilite
                 if (compte.CompteBancaire && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.credit) montant += d.GetMontant(false);
             });
             RENSATIX.Comptabilite.Pays pays = Entites.Singleton.GetInstance.GetDatabase.GetPays.GetPaysParId(cheque.IdPays);
-            Entites.Province province = Entites.Singleton.GetInstance.GetDatabase.GetProvince.GetProvinceParId(cheque.IdProvince);
+            RENSATIX.Comptabilite.Province province = Entites.Singleton.GetInstance.GetDatabase.GetProvince.GetProvinceParId(cheque.IdProvince);
 
             RENSATIX.Comptabilite.XtraRapportComptabilite.Cheque.Cheque pChq = new RENSATIX.Comptabilite.XtraRapportComptabilite.Cheque.Cheque();
             pChq.Adresse = cheque.Adresse;
@@ -1990,7 +1990,7 @@ namespace RENSATIX.Comptabilite
             // French) follows the template's language, not the UI language.
             if (param_comp.IdChequeEcritureDefaut > 0)
             {
-                Entites.Parametre.Template modele = Entites.Singleton.GetInstance.GetDatabase.GetTemplate.GetTemplate(param_comp.IdChequeEcritureDefaut);
+                RENSATIX.Comptabilite.Template modele = Entites.Singleton.GetInstance.GetDatabase.GetTemplate.GetTemplate(param_comp.IdChequeEcritureDefaut);
                 if (modele.Langue == Entites.Parametre.Langue.anglais)
                     report = new RENSATIX.Comptabilite.XtraRapportComptabilite.Cheque.XtraChequeAn(pChq);
                 else

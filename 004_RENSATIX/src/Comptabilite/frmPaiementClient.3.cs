@@ -130,7 +130,7 @@ namespace RENSATIX.Comptabilite
                     int idTaxeTvq = 0;
 
                     //Validation si le client est exempté
-                    Facturation.Transaction initTransac = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId((int)inscription.IdTransaction, null, null, true);
+                    Entites.Transaction initTransac = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId((int)inscription.IdTransaction, null, null, true);
                     // The tax group may be null, and then both discounts stay 0. This only leaves
                     // Montant net of MontantFacture; it does not skip the adjustment.
                     Taxe.Groupe groupeTaxe = Singleton.GetInstance.GetDatabase.GetTaxe.GetGroupeParId(initTransac.IdTaxeGroupe, null, null);
@@ -260,7 +260,7 @@ namespace RENSATIX.Comptabilite
                     int idTaxeTvq = 0;
 
                     //Validation si le client est exempté
-                    Facturation.Transaction initTransac = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId((int)inscription.IdTransaction, null, null, true);
+                    Entites.Transaction initTransac = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId((int)inscription.IdTransaction, null, null, true);
                     Taxe.Groupe groupeTaxe = Singleton.GetInstance.GetDatabase.GetTaxe.GetGroupeParId(initTransac.IdTaxeGroupe, null, null);
 
                     if (groupeTaxe != null)

@@ -8,6 +8,7 @@ using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using Ionic.Zip;
 using RENSATIX.Entites;
+using MultiTransaction = RENSATIX.Entites.Transaction.MultiTransaction;
 
 
 
@@ -264,7 +265,7 @@ namespace RENSATIX.Comptabilite
 
                 // Runs only after the commit, so the screen is cleared only when the deletion was
                 // saved.
-                ViderEcran();
+                ViderEcran(string.Empty);
                 conn.MySqlCommande.Connection.Close();
             }
             Cursor = Cursors.Default;
@@ -285,7 +286,7 @@ namespace RENSATIX.Comptabilite
             // Skipped when the text was not edited, so reformatting here does not retrigger the
             // work; Modified is reset after the rewrite for the same reason.
             if (!txtTauxChange.Modified) return;
-            decimal valeur = champDecimal(txtTauxChange.Text.Trim());
+            decimal valeur = Methodes.champDecimal(txtTauxChange.Text.Trim());
             if (valeur < 0) valeur = 0;
             txtTauxChange.Text = valeur.ToString("N10");
             txtTauxChange.Modified = false;
@@ -543,7 +544,7 @@ namespace RENSATIX.Comptabilite
                         lstInscriptionsClient.Add(ins);
                 }
 
-                RemplirTblPaiementExistant();//raffraichi datagridview
+                RemplirTblPaiementExistant(false);//raffraichi datagridview
             }
             else if (!string.IsNullOrWhiteSpace(txtClient.Text) && chkFiltrerParSuccursale.Checked)
             {
@@ -676,7 +677,7 @@ namespace RENSATIX.Comptabilite
                     paiement.IdUsager = Auth.Usager.Id;
                     // A negative amount makes this a payment from the customer and a positive one
                     // a payment to the customer, so the type follows the sign of the reversal.
-                    paiement.TypeDePaiement = paiement.Montant >= 0 ? Entites.Transaction.Paiement.Type.paiementAuClient : Entites.Transaction.Paiement.Type.paiementDuClient;
+                    paiement.TypeDePaiement = paiement.Montant >= 0 ? Entites.Transaction.Paiement.Type.remboursement : Entites.Transaction.Paiement.Type.paiement;
                     paiement.IdPeriode = p.IdPeriode;
                     paiement.Description = descr;
                     paiement.ExchangeRate = paiementEnCours.ExchangeRate;
@@ -718,14 +719,14 @@ namespace RENSATIX.Comptabilite
 
                     // The ledger rate comes from the rate box, and is only used when the original
                     // payment had a non-zero rate; otherwise 0 is passed.
-                    MethodesComptabilite.GenererInscriptionPaiementClient(c.MySqlCommande, paiement, paiement.ExchangeRate != null && paiement.ExchangeRate != 0 ? champDecimal(txtTauxChange.Text.Trim()) : 0);
+                    MethodesComptabilite.GenererInscriptionPaiementClient(c.MySqlCommande, paiement, paiement.ExchangeRate != null && paiement.ExchangeRate != 0 ? Methodes.champDecimal(txtTauxChange.Text.Trim()) : 0);
 
                     // Marking the original as reversed happens last, after the reversal rows are
                     // written.
                     paiementEnCours.RenverserPaiement(c.MySqlCommande);//j'aurais pu faire l'assignation avant au lieu de faire un assignerreference et modifier la variable renverser juste à cette méthode, mais je n'ai pas continuer après avoir vu le assignerreference
                     c.MySqlCommande.Connection.Close();
                 }
-                ViderEcran();
+                ViderEcran(string.Empty);
                 isModify = false;
                 qitmEnregistrer.Enabled = false;
                 this.Cursor = Cursors.Default;

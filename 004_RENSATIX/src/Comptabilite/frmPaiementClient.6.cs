@@ -146,7 +146,7 @@ namespace RENSATIX.Comptabilite
       // language follows the interface.
       if (p.IdChequeEcritureDefaut > 0)
       {
-        Entites.Parametre.Template templateCheque = Singleton.GetInstance.GetDatabase.GetTemplate.GetTemplate(p.IdChequeEcritureDefaut);
+        RENSATIX.Comptabilite.Template templateCheque = Singleton.GetInstance.GetDatabase.GetTemplate.GetTemplate(p.IdChequeEcritureDefaut);
 
         if (templateCheque.Langue == Entites.Parametre.Langue.anglais) reportParametre = new XtraChequeAn(myCheque);
         else reportParametre = new XtraChequeFr(myCheque);

@@ -13,7 +13,7 @@ namespace RENSATIX.Entites
             /// accounting entry is returned, with its debits and credits summed. Otherwise one row
             /// is returned per detail line.
             /// </summary>
-            public List<Comptabilite.CompteGL.AffBalance.Detail> GetLstDetailDeBalance(int idCompteGl, int? idExercice, int? idPeriode, DateTime? date = null,
+            public List<Comptabilite.CompteGL.AffBalance.Detail> GetLstDetailDeBalance(int idCompteGl, int? idExercice, int? idPeriode = null, DateTime? date = null,
                 bool groupByEcriture = false, int idSuccursale = 0)
             {
                 // Computed before the connection opens. It is used only when a date is given
@@ -132,7 +132,7 @@ namespace RENSATIX.Entites
             /// optional date. The debit and credit sums are added, not subtracted, so the sign of
             /// the result comes from the stored amounts.
             /// </summary>
-            public decimal GetSoldeParCompte(int idCompteGl, Comptabilite.Exercice exercice, DateTime? date, Comptabilite.Exercice.Periode periodeDeFin,
+            public decimal GetSoldeParCompte(int idCompteGl, Comptabilite.Exercice exercice, DateTime? date = null, Comptabilite.Exercice.Periode periodeDeFin = null,
                 int idSuccursale = 0)
             {
                 List<int> lstNoPeriodeAutorise =

@@ -118,7 +118,7 @@ namespace RENSATIX.Entites
             /// <summary>
             /// Retourne le benefice net en date ou a un duree de temps precis (complet tous succursales inclus si le parametre idSuccursale n'est pas cree ou 0) (Etat des resultats)
             /// </summary>
-            public decimal GetBeneficeNet(Comptabilite.Exercice exercice, DateTime? date, RENSATIX.Comptabilite.Exercice.Periode periodeDeFin, int idSuccursale = 0)
+            public decimal GetBeneficeNet(Comptabilite.Exercice exercice, DateTime? date = null, RENSATIX.Comptabilite.Exercice.Periode periodeDeFin = null, int idSuccursale = 0)
             {
                 List<int> lstPeriode = MethodesComptabilite.DeterminerPlageDePeriode(exercice, date, periodeDeFin);
 

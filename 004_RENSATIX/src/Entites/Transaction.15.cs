@@ -60,7 +60,7 @@ namespace RENSATIX.Entites
 
             public Paiement(int idPaiement, int numero, int idClient, int idRec, int idTransac, int? idFact, int idModePaiement, int idSucc,
                 bool annule, DateTime date, decimal mtn, decimal? usedAmt, decimal esc, string numAcom, int idCheque, int idUser, Type type, int idPer,
-                string descrip, decimal? exchRate, bool impactGL, bool inscritGL, int idDtlPmt)
+                string descrip, decimal? exchRate, bool impactGL, bool inscritGL, int idDtlPmt = 0)
             {
                 IdPaiement = idPaiement;
                 Numero = numero;
