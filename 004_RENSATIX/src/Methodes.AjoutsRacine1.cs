@@ -95,6 +95,7 @@ namespace RENSATIX
                 string nom = null; byte[] contenu = null;
                 if (e.Item.Tag is CRM.VmHistoriqueCourriel.PieceJointe pjc) { nom = pjc.Nom; contenu = pjc.PieceJointe_Blob; }
                 else if (e.Item.Tag is Comptabilite.Client.Note.PieceJointe pjn) { nom = pjn.Nom; contenu = pjn.PieceJointe_Blob; }
+                else if (e.Item.Tag is Comptabilite.Client.ControleRensatixArchive.PieceJointe pja) { nom = pja.Nom; contenu = pja.PieceJointe_Blob; }
                 if (contenu != null)
                 {
                     chemin = Path.Combine(Path.GetTempPath(), Path.GetFileName(nom));

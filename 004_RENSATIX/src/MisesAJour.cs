@@ -1138,5 +1138,95 @@ namespace RENSATIX
                     sb.AppendLine("\n\nFacture rensatix : " + factureRensatix + " - " + ex.Message);
             }
         }
+
+        /// <summary>
+        /// Transfère une facture RENSATIX dans AcombaX : une vente au client (créé d'abord dans Acomba s'il n'y est pas) avec les lignes
+        /// de la facture (ou ses lignes forfaitaires), ses taxes et le prochain numéro de vente; le numéro est reporté sur la facture,
+        /// les ventes par compte de grand livre et par période vont au rapport de mise à jour, et les erreurs au journal sb.
+        /// </summary>
+        public static bool facturer(Entites.Transaction.TransfertAcombaX facture, List<ImpRapport.MAJRapport> infoMaj, WELMEVEX.Acomba.PocoContext.ActivitySetup activitySetup, WELMEVEX.Acomba.PocoContext.InventorySetup inventorySetup, System.Text.StringBuilder sb)
+        {
+            WELMEVEX.QueryParameters<WELMEVEX.Acomba.PocoContext.Customer> qpClient = new WELMEVEX.QueryParameters<WELMEVEX.Acomba.PocoContext.Customer>();
+            qpClient.AddWhere(x => x.Number == facture.NoClient);
+            if (!Data.acombax.Read(qpClient).Any())
+            {
+                Comptabilite.Client clientRensatix = Entites.Singleton.GetInstance.GetDatabase.GetClient.GetClientParNumero(facture.NoClient);
+                if (clientRensatix != null) EnregistrerClientDansAcomba(clientRensatix, facture.NoFacture, sb);
+                if (!Data.acombax.Read(qpClient).Any())
+                {
+                    sb.AppendLine(Langue.IsAnglais() ? "\n\nThis customer " + facture.NoClient + " doesn't exist in AcombaX" : "\n\nCe client " + facture.NoClient + " n'existe pas dans AcombaX");
+                    return false;
+                }
+            }
+
+            Entites.CalculAcombaX calcul = new Entites.CalculAcombaX(facture.IdTransaction, facture.NoClient);
+            bool forfaitaire = facture.TypeFacture == Entites.Transaction.Facture.TypeDeFacture.forfaitaire;
+            List<Tuple<string, decimal>> ventesParCompte = new List<Tuple<string, decimal>>();
+            using (Connexion c = new Connexion(true))
+            {
+                MySqlConnector.MySqlCommand cmd = c.MySqlCommande;
+                cmd.Connection.Open();
+                if (forfaitaire) calcul.ChargerForfaitaire(Entites.Singleton.GetInstance.GetDatabase2.GetForfaitaire.GetLstDtlForfaitaireParFacture(cmd, facture.IdFacture));
+                else calcul.ChargerDetail(Entites.Singleton.GetInstance.GetDatabase2.GetFacturation.GetLstDetailParFacture(cmd, facture.IdFacture));
+
+                // Montant vendu par compte de ventes du grand livre, comme au journal des ventes.
+                cmd.Parameters.Add("@idFact", MySqlConnector.MySqlDbType.Int32).Value = facture.IdFacture;
+                cmd.CommandText = "select ifnull(gl.vente, ''), sum(cast(ifnull(dtl.qte_vendue, 0) * cast(ifnull(dtl.prix, 0) - (ifnull(dtl.prix, 0) * ifnull(dtl.escompte, 0)) as decimal(10, 2)) as decimal(10, 2))) " +
+                    "from transactions_detail as dtl left join produit as p on p.id = dtl.idproduit left join categories as cat on cat.idcategories = p.categorieproduit " +
+                    "left join grandlivre as gl on gl.groupeacomba = cat.categorie_acomba where dtl.idfacture = @idFact group by gl.vente " +
+                    "union all select if (tf.type = 0, glMat.vente, glIns.vente), sum(tf.prix) from transactions_forfaitaire as tf " +
+                    "join grandlivre as glMat on glMat.groupeacomba = (select p.mat_forfaitaire_compte from parametre as p where numero = 1) " +
+                    "join grandlivre as glIns on glIns.groupeacomba = (select p.ins_forfaitaire_compte from parametre as p where numero = 1) " +
+                    "where tf.idtransactions_facture = @idFact group by tf.type;";
+                using (MySqlConnector.MySqlDataReader dr = cmd.ExecuteReader())
+                    while (dr.Read()) ventesParCompte.Add(Tuple.Create(dr.GetString(0), dr.IsDBNull(1) ? 0 : dr.GetDecimal(1)));
+                cmd.Parameters.Clear();
+                cmd.Connection.Close();
+            }
+
+            WELMEVEX.Acomba.PocoContext.Sale vente = forfaitaire ? calcul.GetForfaitaire : calcul.GetSale;
+            Entites.Transaction.Facture factureRensatix = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetFactureParId(facture.IdFacture);
+            vente.Reference = facture.NoFacture;
+            vente.Date = facture.DateFacture;
+            vente.SubTotal = Math.Round(vente.SaleLines.Sum(l => l.Price * l.QuantityCharged), 2, MidpointRounding.AwayFromZero);
+            vente.Total = vente.SubTotal;
+            if (factureRensatix != null)
+            {
+                foreach (decimal montantTaxe in new[] { factureRensatix.Taxe1, factureRensatix.Taxe2 }.Where(t => t != 0))
+                {
+                    WELMEVEX.Acomba.PocoContext.SaleTaxLine ligneTaxe = Data.acombax.GetNew<WELMEVEX.Acomba.PocoContext.SaleTaxLine>();
+                    ligneTaxe.Amount = montantTaxe;
+                    vente.SaleTaxLines.Add(ligneTaxe);
+                    vente.Total += montantTaxe;
+                }
+            }
+
+            // La numérotation automatique est désactivée dans Acomba : la valeur courante de la séquence des ventes est reprise.
+            WELMEVEX.QueryParameters<WELMEVEX.Acomba.PocoContext.CompanySequence> qpSequence = new WELMEVEX.QueryParameters<WELMEVEX.Acomba.PocoContext.CompanySequence>();
+            qpSequence.AddWhere(x => x.SequenceType.EndsWith("_SALESEQUENCEID"));
+            WELMEVEX.Acomba.PocoContext.CompanySequence sequence = Data.acombax.Read(qpSequence).FirstOrDefault();
+            if (sequence != null) vente.Number = sequence.Value.ToString();
+
+            try
+            {
+                vente = Data.acombax.Save(vente);
+            }
+            catch (System.ServiceModel.FaultException exs)
+            {
+                sb.AppendLine((Langue.IsAnglais() ? "\n\nRensatix invoice : " : "\n\nFacture rensatix : ") + facture.NoFacture + " - " + exs.Message);
+                return false;
+            }
+
+            facture.TransfereFacture(vente.Number);
+
+            WELMEVEX.QueryParameters<WELMEVEX.Acomba.PocoContext.Period> qpPeriode = new WELMEVEX.QueryParameters<WELMEVEX.Acomba.PocoContext.Period>();
+            qpPeriode.AddWhere(x => x.StartDate <= facture.DateFacture.Date && x.EndDate >= facture.DateFacture.Date);
+            WELMEVEX.Acomba.PocoContext.Period periode = Data.acombax.Read(qpPeriode).FirstOrDefault();
+            foreach (Tuple<string, decimal> venteParCompte in ventesParCompte)
+                ecrireRapport(infoMaj, periode != null ? periode.PeriodNumber : 0, venteParCompte.Item1, venteParCompte.Item2);
+
+            MAJReussie++;
+            return true;
+        }
     }
 }

@@ -50,7 +50,7 @@ namespace RENSATIX
         }
     }
 
-    public class Export
+    public partial class Export
     {
         public enum Module
         {

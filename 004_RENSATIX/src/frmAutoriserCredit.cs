@@ -206,7 +206,7 @@ namespace RENSATIX
             Credit credit = Singleton.GetInstance.LstCredits.Find(cr => cr.IdCredit == client.IdCredit);
             // dispo and pmt_enretard are only valid here because CalculDuCredit has just run; this
             // check must stay after that call.
-            if (credit != null && credit.TypeDeCredit == Credit.TypeDeCredits.illimite && this.dispo >= 0 && this.pmt_enretard <= 0)
+            if (credit != null && credit.TypeDeCredit == Credit.Type.illimite && this.dispo >= 0 && this.pmt_enretard <= 0)
             {
                 this.Action = ActionPosee.autorise;
                 this.Close();
@@ -239,7 +239,7 @@ namespace RENSATIX
             // As in Chargement, approval is automatic only for unlimited credit that is neither
             // over the limit nor late.
             Credit credit = Singleton.GetInstance.LstCredits.Find(cr => cr.IdCredit == client.IdCredit);
-            if (credit != null && credit.TypeDeCredit == Credit.TypeDeCredits.illimite && this.dispo >= 0 && this.pmt_enretard <= 0)
+            if (credit != null && credit.TypeDeCredit == Credit.Type.illimite && this.dispo >= 0 && this.pmt_enretard <= 0)
             {
                 this.Action = ActionPosee.autorise;
                 this.Close();

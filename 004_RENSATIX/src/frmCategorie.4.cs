@@ -75,7 +75,7 @@ namespace RENSATIX
 
                     // The ledger group is loaded only when accounting management is not set to
                     // Non.
-                    if (para.GestionDeLaComptabilite != BD_Sur_Mesure.Non)
+                    if (para.GestionDeLaComptabilite != Parametre.GestionComptabilite.aucune)
                     {
                         txtGroupeAcomba.Text = categorieEnCours.CategorieAcomba;
                         txtGroupeAcomba_Validating(null, null);

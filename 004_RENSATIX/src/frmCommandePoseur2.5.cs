@@ -642,9 +642,8 @@ namespace RENSATIX
                     var frm = new frmFournisseur(fournisseur.IdFournisseur,
                         fournisseur.TypeFournisseur
                         == Fournisseur.Type.fournisseurService
-                            ? frmFournisseur.FenetreAppeler.Fournisseur
-                            : frmFournisseur.FenetreAppeler.Employe,
-                        edit: false, afficher: true);
+                            ? frmFournisseur.FenetreAppeler.fournisseur
+                            : frmFournisseur.FenetreAppeler.employe);
                     frm.ShowDialog();
                     // The current rate is remembered before the list is rebound, because changing
                     // the DataSource resets the selection. It is restored afterwards if it still

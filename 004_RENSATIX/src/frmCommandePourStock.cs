@@ -84,10 +84,10 @@ namespace RENSATIX
             }
 
             //Afficher le titre
-            Entites.Produit produit = Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParId(idProduit, surcharges: true);
+            Entites.Produit produit = Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParId(idProduit);
             Entites.Stock stock = null;
             if (idStck > 0)
-                stock = Entites.Singleton.GetInstance.GetDatabase.GetStock.GetStockParId(idStck, surcharges: true);
+                stock = Entites.Singleton.GetInstance.GetDatabase.GetStock.GetStockParId(idStck);
             // The stock number prefixes the title only when above 1, so number 1 shows the product
             // description alone.
             if (stock != null && stock.numero > 1)

@@ -483,7 +483,7 @@ namespace RENSATIX
 				bool reservEnStock = false;
 				// Reserving against existing stock applies only when the category reserves on the
 				// next stock contract and the line is already tied to a stock record.
-				if (categorie.ModeDeReservation == Categories.ModeCalculQte.CalculerProchainContratStock &&
+				if (categorie.ModeDeReservation == Categories.ModeReservation.genereStock &&
 					dtl.idStock > 0)
 					reservEnStock = true;
 

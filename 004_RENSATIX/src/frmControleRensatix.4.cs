@@ -32,7 +32,7 @@ namespace RENSATIX
 		private void RechercheFournisseurServiceClickEvent(object sender, EventArgs e)
 
 		{
-			RENSATIX.Comptabilite.frmRechercheFournService2 frm = new RENSATIX.Comptabilite.frmRechercheFournService2(false, DateTime.Now, false, RENSATIX.Comptabilite.frmRechercheFournService2.AppelerPar.autre, true);
+			RENSATIX.frmRechercheFournService2 frm = new RENSATIX.frmRechercheFournService2(false, DateTime.Now, false, RENSATIX.frmRechercheFournService2.AppelerPar.autre, true);
 			frm.ShowDialog();
 
 			if (frm.LstFournSelectionne is null) return;

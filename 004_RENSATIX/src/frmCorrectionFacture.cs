@@ -10,6 +10,7 @@ using RENSATIX.Rapports;
 using RENSATIX.Entites;
 using ControlesRensatix;
 using Fournisseur = RENSATIX.Comptabilite.Fournisseur;
+using XtraRapportFournisseur = RENSATIX.Comptabilite.XtraRapportFournisseur;
 
 namespace RENSATIX
 {

@@ -716,7 +716,7 @@ namespace RENSATIX
                     currentStock.NbreUnite = Methodes.champDecimal(txtQteParContenant.Text.Trim());
                     currentStock.BoiteParPalette = Methodes.champDecimal(txtBoiteParPalette.Text.Trim());
 
-                    CustomCtrl.frmChoixBoiteQuantite frm = new CustomCtrl.frmChoixBoiteQuantite(strMessage, this.produitEnCours, currentStock, p, Methodes.champDecimal(txtQuantite.Text), false, CustomCtrl.frmChoixBoiteQuantite.Provenance.na);
+                    frmChoixBoiteQuantite frm = new frmChoixBoiteQuantite(strMessage, this.produitEnCours, currentStock, p, Methodes.champDecimal(txtQuantite.Text), false, frmChoixBoiteQuantite.Provenance.na);
                     frm.ShowDialog();
                     // Cancelling keeps the old quantity.
                     if (frm.Cancel) return;

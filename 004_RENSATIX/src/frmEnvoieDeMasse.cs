@@ -647,7 +647,7 @@ namespace RENSATIX
                         {
                             // If the client already has an activity, only a note is attached to
                             // it.
-                            Activite ac_exist = Singleton.GetInstance.GetDatabase2.GetClient.GetActiviteParCtc(cmd, idclient);
+                            Activite ac_exist = Singleton.GetInstance.GetDatabase2.GetClient.GetActiviteParCtc(cmd, idclient, 0, (int)Activite.Category.suivi, (int)Activite.TypeActivite.activiteGenerales);
                             if (ac_exist != null)
                             {
                                 Note nt = new Note(0, Auth.Usager.Id, "", note.ToUpper(), DateTime.Now, Note.Type.note, false, ac_exist.IdActivite, DateTime.Now, Activite.Status.complete, ac_exist.Categorie);

@@ -1027,7 +1027,7 @@ namespace RENSATIX
                                 {
                                     Transaction trans = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(facture.IdTransaction);
 
-                                    byte[] data = Methodes.ImprimerTransaction(trans, facture.IdFacture, frmImpTransaction.Choix.pdfMs, false, idModelePdf, idModelePdfVerso);
+                                    byte[] data = Methodes.ImprimerTransaction(trans, facture.IdFacture, frmImpTransaction.Choix.pdfMs, false, idModelePdf, idModelePdfVerso, null, true, true, true, false, false, false, true, false);
                                     MemoryStream stream = new MemoryStream(data);
                                     lstPdfs.Add(stream);
                                     lstAttachment.Add(new System.Net.Mail.Attachment(stream, string.Format("{0}.pdf", facture.Numero), "application/pdf"));
@@ -1262,7 +1262,7 @@ namespace RENSATIX
                         {
                             Transaction trans = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(facture.IdTransaction);
 
-                            byte[] data = Methodes.ImprimerTransaction(trans, facture.IdFacture, frmImpTransaction.Choix.pdfMs, false, idModelePdf, idModelePdfVerso);
+                            byte[] data = Methodes.ImprimerTransaction(trans, facture.IdFacture, frmImpTransaction.Choix.pdfMs, false, idModelePdf, idModelePdfVerso, null, true, true, true, false, false, false, true, false);
                             MemoryStream stream = new MemoryStream(data);
                             lstPdfs.Add(stream);
                             lstAttachment.Add(new System.Net.Mail.Attachment(stream, string.Format("{0}.pdf", facture.Numero), "application/pdf"));
@@ -1961,7 +1961,7 @@ namespace RENSATIX
                         {
                             Transaction trans = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(facture.IdTransaction);
 
-                            byte[] data = Methodes.ImprimerTransaction(trans, facture.IdFacture, frmImpTransaction.Choix.pdfMs, false, idModelePdf, idModelePdfVerso);
+                            byte[] data = Methodes.ImprimerTransaction(trans, facture.IdFacture, frmImpTransaction.Choix.pdfMs, false, idModelePdf, idModelePdfVerso, null, true, true, true, false, false, false, true, false);
                             MemoryStream stream = new MemoryStream(data);
                             lstPdfs.Add(stream);
                             lstAttachment.Add(new System.Net.Mail.Attachment(stream, string.Format("{0}.pdf", facture.Numero), "application/pdf"));

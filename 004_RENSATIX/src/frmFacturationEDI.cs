@@ -630,7 +630,7 @@ namespace RENSATIX
                         // Expects a parameter row for every buying group of the selected invoices;
                         // Find returns null when there is none.
                         Parametre.Banniere param = lstParametreBanniere.Find(b => b.IdBanniere == pair.Key);
-                        if (param.FormatUtiliser == Parametre.Banniere.Format.personnalise && param.FormatPersonnaliserUtiliser == Parametre.Banniere.FormatPersonnaliser.decosurfaces)
+                        if (param.FormatUtiliser == Parametre.Banniere.Format.personnalise && param.FormatPersonnaliserUtiliser == Parametre.Banniere.FormatPersonnaliser.telnotor)
                         {
                             List<FacturationEDI> lstFactureDuGroupe = pair.ToList();
 
@@ -678,12 +678,12 @@ namespace RENSATIX
                     }
 
                     // CATALOGUE DECO SURFACE
-                    if (lstFichier.Count(en => en.ParamBanniere.FormatUtiliser == Parametre.Banniere.Format.personnalise && en.ParamBanniere.FormatPersonnaliserUtiliser == Parametre.Banniere.FormatPersonnaliser.decosurfaces) > 0)
+                    if (lstFichier.Count(en => en.ParamBanniere.FormatUtiliser == Parametre.Banniere.Format.personnalise && en.ParamBanniere.FormatPersonnaliserUtiliser == Parametre.Banniere.FormatPersonnaliser.telnotor) > 0)
                     {
                         string sFileName = "Catalogue_" + DateTime.Now.ToString("HHmmssffff") + ".xlsx";
                         string sLocation = Path.GetTempPath() + sFileName;
 
-                        List<FacturationEDI.Produit> lstProduit = Singleton.GetInstance.GetDatabase2.GetFacturationEDI.GetCatalogueProduitPourDecoSurface(connexion.MySqlCommande);
+                        List<FacturationEDI.Produit> lstProduit = Singleton.GetInstance.GetDatabase2.GetFacturationEDI.GetCatalogueProduitPourSelnoTra(connexion.MySqlCommande);
 
                         Workbook workbook = new Workbook();
                         Worksheet worksheet = workbook.Worksheets[0];
@@ -775,7 +775,7 @@ namespace RENSATIX
                 Cursor = Cursors.AppStarting;
                 foreach (Parametre.Banniere param in lstParametreBanniere)
                 {
-                    if (param.FormatUtiliser == Parametre.Banniere.Format.personnalise && param.FormatPersonnaliserUtiliser == Parametre.Banniere.FormatPersonnaliser.decosurfaces)
+                    if (param.FormatUtiliser == Parametre.Banniere.Format.personnalise && param.FormatPersonnaliserUtiliser == Parametre.Banniere.FormatPersonnaliser.telnotor)
                     {
                         string sFileName = "FACT_" + param.SenderID + "_" + DateTime.Now.ToString("HHmmssffff") + ".csv";
                         string sLocation = Path.GetTempPath() + sFileName;

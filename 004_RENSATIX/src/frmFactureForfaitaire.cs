@@ -1194,7 +1194,7 @@ namespace RENSATIX
                         Cursor = Cursors.Default;
                         if (lstTemp.Count > 0)
                         {
-                            frmTransactionGestionInstallation fT = new frmTransactionGestionInstallation(c.MySqlCommande, this.idTransaction, lstTemp);
+                            frmTransactionGestionInstallation fT = new frmTransactionGestionInstallation(c.MySqlCommande, this.idTransaction, lstTemp, true);
                             fT.ShowDialog();
                         }
 
@@ -1208,7 +1208,7 @@ namespace RENSATIX
                         Singleton.GetInstance.GetDatabase2.GetNotification.SupprimerNotifParRefEtType(c.MySqlCommande, transac.Reference.ToString(), Entites.Notification.TypeNotification.dossierPretAFacturer);
                         if (Singleton.GetInstance.GetCrmActif)
                         {
-                            List<Client.Activite> lstActivites = Singleton.GetInstance.GetDatabase2.GetClient.GetLstActivitesToUpdatePourTransac(c.MySqlCommande, transac.IdClient, transac.IdTransaction);
+                            List<Client.Activite> lstActivites = Singleton.GetInstance.GetDatabase2.GetClient.GetLstActivitesToUpdatePourTransac(c.MySqlCommande, transac.IdClient, transac.IdTransaction, (int)Client.Activite.TypeActivite.transaction);
                             foreach (Client.Activite a in lstActivites)
                             {
                                 //Pas touche les activités classiques

@@ -6,6 +6,7 @@ using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
 using RENSATIX.Impression.Comptabilite;
 using RENSATIX.Rapports;
+using Paiement = RENSATIX.Comptabilite.Client.TransfertClient.Paiement;
 using System;
 using System.Collections.Generic;
 using System.Data;

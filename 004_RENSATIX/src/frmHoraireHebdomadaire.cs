@@ -928,7 +928,7 @@ namespace RENSATIX
             lblTempsReserve.Font = fTempsReserve;
             // A free-text reserved time is shown only when the enum is NonDefinit. Otherwise the
             // enum is translated, and an unlisted value leaves the label empty.
-            if (jour.tempsReserve == InstallationTemps.NonDefinit && !string.IsNullOrWhiteSpace(jour.StrTempsReserve))
+            if (jour.tempsReserve == InstallationTemps.Aucun && !string.IsNullOrWhiteSpace(jour.StrTempsReserve))
                 lblTempsReserve.Text = jour.StrTempsReserve;
             else
             {
@@ -1408,7 +1408,7 @@ namespace RENSATIX
                 newSema.Commentaire = sema.Commentaire;
                 newSema.Date = sema.Date.ToShortDateString();
                 newSema.FournisseurService = sema.FournService;
-                newSema.MaterielSurPlace = sema.DispositionDuMateriel != InstallationAssignation.Disposition.NonDefinit ?
+                newSema.MaterielSurPlace = sema.DispositionDuMateriel != InstallationAssignation.DispositionMateriel.na ?
                     DispositionDuMaterielToString(sema.DispositionDuMateriel) : string.Empty;
                 // The delivery number takes precedence over the sale reference.
                 newSema.ReferenceLivraison = !string.IsNullOrWhiteSpace(sema.Livraison) ? sema.Livraison : sema.Reference;

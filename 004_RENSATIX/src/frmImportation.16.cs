@@ -315,7 +315,7 @@ order by f.numero;";
                         // The detail pays exactly the remaining balance, which is Montant minus
                         // Paye as of the cutoff. A negative balance gives a negative detail.
                         decimal montant = fact.Montant - fact.Paye;
-                        Paiement.Detail detail = new Paiement.Detail(0, paiement.IdPaiement, fact.IdFacture, montant);
+                        Paiement.Detail detail = new Paiement.Detail(0, paiement.IdPaiement, fact.IdFacture, montant, null);
                         detail.Insert();
                     }
                 }

@@ -519,7 +519,7 @@ namespace RENSATIX
 
                     //Insertion des produits en inventaires
                     int idProduit = InsertProduit(connexion.MySqlCommande, code_produit, nomfr, nman, idMesureParDefault, cat, lbNbCa, controlDeLaQuantite,
-                        cat.ModeDeReservation != Entites.Categories.ModeDeVente.aucun ? quantiteMinCommande : decimal.Zero,
+                        cat.ModeDeReservation != Entites.Categories.ModeReservation.nonApplicable ? quantiteMinCommande : decimal.Zero,
                         prixDeDetail,
                         idEmballage,
                         codeSkuPersonalise);

@@ -51,6 +51,7 @@ namespace RENSATIX
             this.lblMsgDesirezVousProceder = new System.Windows.Forms.Label();
             this.btnExporterErreurs = new Qios.DevSuite.Components.QButton();
             this.btnTerminer = new Qios.DevSuite.Components.QButton();
+            this.btnAnnuler = new System.Windows.Forms.Button();
             this.chkRecupererCatalogueProsol = new System.Windows.Forms.CheckBox();
             this.btnMsgRecupererCatalogueProsol = new System.Windows.Forms.Button();
             this.btnMsgProduitVenduEnLigne = new System.Windows.Forms.Button();
@@ -380,6 +381,15 @@ namespace RENSATIX
             this.btnTerminer.Text = "Terminer";
             this.btnTerminer.Visible = false;
             this.btnTerminer.Click += new System.EventHandler(this.btnTerminer_Click);
+            // 
+            // btnAnnuler
+            // 
+            this.btnAnnuler.Location = new System.Drawing.Point(684, 228);
+            this.btnAnnuler.Name = "btnAnnuler";
+            this.btnAnnuler.Size = new System.Drawing.Size(75, 23);
+            this.btnAnnuler.TabIndex = 345;
+            this.btnAnnuler.Text = "Annuler";
+            this.btnAnnuler.Visible = false;
             // 
             // chkRecupererCatalogueProsol
             // 
@@ -939,6 +949,7 @@ namespace RENSATIX
             this.Controls.Add(this.btnMsgRecupererCatalogueProsol);
             this.Controls.Add(this.chkRecupererCatalogueProsol);
             this.Controls.Add(this.btnTerminer);
+            this.Controls.Add(this.btnAnnuler);
             this.Controls.Add(this.btnExporterErreurs);
             this.Controls.Add(this.lblMsgDesirezVousProceder);
             this.Controls.Add(this.customTabCtrl1);

@@ -302,6 +302,7 @@ namespace RENSATIX
         private Label lblMsgDesirezVousProceder;
         private QButton btnExporterErreurs;
         private QButton btnTerminer;
+        private System.Windows.Forms.Button btnAnnuler;
         private CheckBox chkRecupererCatalogueProsol;
         private Button btnMsgRecupererCatalogueProsol;
         private Button btnMsgProduitVenduEnLigne;

@@ -188,7 +188,7 @@ namespace RENSATIX
                             // Converts square feet sold into a length along the width, shown as
                             // feet and inches. For example, 30 sq ft with a width of 4 gives 7.5,
                             // shown as 7' 6" X 4.
-                            if (cat != null && liv.ControleQuantite == Entites.Produit.ControleDeLaQuantite.pieces && cat.CalculQuantite == Entites.Categories.CalculDeLaQuantite.piedCarreAPiedLineaire && liv.Largeur > 0)
+                            if (cat != null && liv.ControleQuantite == Entites.Produit.ControleDeLaQuantite.aucun && cat.CalculQuantite == Entites.Categories.CalculDeLaQuantite.piedCarreAPiedLineaire && liv.Largeur > 0)
                             {
                                 decimal quan = Math.Round(liv.QteLivreParVendeur / (decimal)liv.Largeur, 4, MidpointRounding.AwayFromZero);
 
@@ -204,7 +204,7 @@ namespace RENSATIX
                                 else
                                     e.Value = quan + "' " + "X" + " " + liv.Largeur;
                             }
-                            else if (cat != null && liv.ControleQuantite == Entites.Produit.ControleDeLaQuantite.pieces && cat.CalculQuantite == Entites.Categories.CalculDeLaQuantite.vergeCarreAPiedLineaire && liv.Largeur > 0)
+                            else if (cat != null && liv.ControleQuantite == Entites.Produit.ControleDeLaQuantite.aucun && cat.CalculQuantite == Entites.Categories.CalculDeLaQuantite.vergeCarreAPiedLineaire && liv.Largeur > 0)
                             {
                                 // Square yards are first turned into square feet (×9). For
                                 // example, 10 sq yd with a width of 6 gives 15, shown as 15' X 6.
@@ -242,7 +242,7 @@ namespace RENSATIX
                                     strqte = strqte + ", " + Qte.Unite + (Langue.IsAnglais() ? " Unit(s)" : " Unité(s)");
                                 e.Value = strqte;
                             }
-                            else if (cat != null && liv.ControleQuantite == Entites.Produit.ControleDeLaQuantite.pieces && liv.Largeur > 0 &&
+                            else if (cat != null && liv.ControleQuantite == Entites.Produit.ControleDeLaQuantite.aucun && liv.Largeur > 0 &&
                             (cat.CalculQuantite == Entites.Categories.CalculDeLaQuantite.piedCarreAPiedLineaire || cat.CalculQuantite == Entites.Categories.CalculDeLaQuantite.vergeCarreAPiedLineaire))
                             {
                                 e.Value = Langue.IsAnglais() ? "Linear foot : " : "Pied linéaire : ";

@@ -182,7 +182,7 @@ namespace RENSATIX
                 transfert.IdSuccursaleCible,
                 decimal.Zero,
                 mesure != null ? mesure.Code : string.Empty,
-                Singleton.GetInstance.GetDatabase.GetFacturation.GetReferenceParTransac(dtlTransac.IdTransaction, refSF: true),
+                Singleton.GetInstance.GetDatabase.GetFacturation.GetReferenceParTransac(dtlTransac.IdTransaction),
                 VmTransfert.TypeLigne.entete
                 );
 
@@ -195,7 +195,7 @@ namespace RENSATIX
 
             // Lines are sorted by their line number in the sale so the transfer shows them in sale
             // order.
-            frmLivraison2 frm = new frmLivraison2(lstProduitATransferer[0].IdTransaction, lstVmTransf.OrderBy(t => t.Ligne).ToList(), frmLivraison2.AppelePar.transfertBv, Idsuccursalesource: lstProduitATransferer[0].IdSuccursaleDepart, IdSuccursaleCible: lstProduitATransferer[0].IdSuccursaleCible);
+            frmLivraison2 frm = new frmLivraison2(lstProduitATransferer[0].IdTransaction, lstVmTransf.OrderBy(t => t.Ligne).ToList(), frmLivraison2.AppelePar.transfertBv, null, lstProduitATransferer[0].IdSuccursaleDepart, lstProduitATransferer[0].IdSuccursaleCible);
             frm.MdiParent = mdiParent;
             frm.Show();
         }
@@ -314,7 +314,7 @@ namespace RENSATIX
                         transfert.IdSuccursaleCible,
                         decimal.Zero,
                         mesure != null ? mesure.Code : string.Empty,
-                        Singleton.GetInstance.GetDatabase.GetFacturation.GetReferenceParTransac(dtlTransac.IdTransaction, refSF: true),
+                        Singleton.GetInstance.GetDatabase.GetFacturation.GetReferenceParTransac(dtlTransac.IdTransaction),
                         VmTransfert.TypeLigne.entete
                         );
 
@@ -331,7 +331,7 @@ namespace RENSATIX
 
                 // Transaction id 0 and transfertDirect mark a transfer not tied to one sales
                 // order.
-                frmLivraison2 frm = new frmLivraison2(0, fromAllBv.OrderBy(t => t.Ligne).ToList(), frmLivraison2.AppelePar.transfertDirect, Idsuccursalesource: idSrcCreation, IdSuccursaleCible: idSuccCible);
+                frmLivraison2 frm = new frmLivraison2(0, fromAllBv.OrderBy(t => t.Ligne).ToList(), frmLivraison2.AppelePar.transfertDirect, null, idSrcCreation, idSuccCible);
                 frm.MdiParent = mdiParent;
                 frm.Show();
             }

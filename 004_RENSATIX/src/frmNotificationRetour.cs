@@ -442,14 +442,14 @@ namespace RENSATIX
                             Comptabilite.Client.Activite act =
                                 Entites.Singleton.GetInstance.GetDatabase2.GetClient.GetActiviteParCtc(commande,
                                     -1, rf.IdRequisitionFournisseur, 2,
-                                    Comptabilite.Client.Activite.Type.retourFournisseur.GetHashCode());
+                                    Comptabilite.Client.Activite.TypeActivite.bonRetour.GetHashCode());
                             if (act != null)
                             {
                                 List<Comptabilite.Client.Activite> lstAct =
                                     Entites.Singleton.GetInstance.GetDatabase2.GetClient.
                                         GetLstActivitesToUpdatePourTransac(commande, act.IdClient,
                                         rf.IdRequisitionFournisseur,
-                                        Comptabilite.Client.Activite.Type.retourFournisseur.GetHashCode());
+                                        Comptabilite.Client.Activite.TypeActivite.bonRetour.GetHashCode());
                                 foreach (Comptabilite.Client.Activite a in lstAct)
                                 {
                                     // Activité
@@ -546,7 +546,7 @@ namespace RENSATIX
                             break;
                         case "ColLigne":
                             // A line number of zero or null is left blank rather than shown as 0.
-                            if (prod.Ligne != null && prod.Ligne.Value > 0)
+                            if (prod.Ligne > 0)
                                 e.Value = prod.Ligne;
                             break;
                         case "ColProduit":

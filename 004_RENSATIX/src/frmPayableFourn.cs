@@ -1152,7 +1152,7 @@ namespace RENSATIX
 
                     if (tmp != null)
                     {
-                        frmCorrigerCout cout = new frmCorrigerCout(tmp, Convert.ToDecimal(this.Details[e.RowIndex].CoutUnitMod));
+                        frmCorrigerCout cout = new frmCorrigerCout(tmp, Convert.ToDecimal(this.Details[e.RowIndex].CoutUnitMod), null);
                         cout.ShowDialog();
                     }
                 }

@@ -469,7 +469,7 @@ namespace RENSATIX
                 {
                     // In standard mode, this resets the font on header cells other than the
                     // reference and status columns.
-                    if (modeencours == ModeTransaction.standard && transac.TypeDeLigne == TypeLigne.entete)
+                    if (modeencours == ModeTransaction.entete && transac.TypeDeLigne == TypeLigne.entete)
                     {
                         if (dgvTransactions.Columns[e.ColumnIndex].Name != ColReferenceCC.Name && dgvTransactions.Columns[e.ColumnIndex].Name != colStatutCC.Name)
                             e.CellStyle.Font = new Font("Microsoft Sans Serif", 9);

@@ -263,14 +263,14 @@ namespace RENSATIX
                 #region grille
 
                 //groupe, sous-total ou ligne sans ligne de transaction
-                if (lstDetail[i].TypeLigne == Transaction.Detail.TypeDeLigne.groupe || lstDetail[i].TypeLigne == Transaction.Detail.TypeDeLigne.totalGroupe || lstDetail[i].IdLigneTransaction == 0)
+                if (lstDetail[i].TypeLigne == Transaction.Detail.TypeDeLigne.titreGroupe || lstDetail[i].TypeLigne == Transaction.Detail.TypeDeLigne.totalGroupe || lstDetail[i].IdLigneTransaction == 0)
                 {
                     // Swaps the checkbox for a text cell so these rows show no box at all. Making
                     // the checkbox ReadOnly alone would still display it.
                     dgvProduit.Rows[i].Cells["ColSelectionner"] = new DataGridViewTextBoxCell();
                     dgvProduit.Rows[i].Cells["ColSelectionner"].ReadOnly = true;
 
-                    if (lstDetail[i].TypeLigne == Transaction.Detail.TypeDeLigne.groupe || lstDetail[i].TypeLigne == Transaction.Detail.TypeDeLigne.totalGroupe)
+                    if (lstDetail[i].TypeLigne == Transaction.Detail.TypeDeLigne.titreGroupe || lstDetail[i].TypeLigne == Transaction.Detail.TypeDeLigne.totalGroupe)
                     {
                         foreach (DataGridViewCell item in dgvProduit.Rows[i].Cells)
                         {

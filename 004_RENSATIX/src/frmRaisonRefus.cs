@@ -91,7 +91,7 @@ namespace RENSATIX
                     Entites.Transaction transaction = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(ligne.IdTransaction);
 
                     Notification notif = new Notification();
-                    notif.AGroupeUsager = GroupNotification.specifique;
+                    notif.AGroupeUsager = GroupNotification.aucun;
                     notif.AUsager = transaction.IdUsagerVendeur;
 
                     if (Langue.IsAnglais())
@@ -130,7 +130,7 @@ namespace RENSATIX
                     Entites.Transaction transaction = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(item.IdTransaction);
 
                     Notification notif = new Notification();
-                    notif.AGroupeUsager = GroupNotification.specifique;
+                    notif.AGroupeUsager = GroupNotification.aucun;
                     notif.AUsager = transaction.IdUsagerVendeur;
 
                     if (Langue.IsAnglais())

@@ -71,7 +71,7 @@ namespace RENSATIX
         private void btnRechercheFournisseurService_Click(object sender, EventArgs e)
         {
             // The search form receives the current start date.
-            frmRechercheFournService2 frmRechercheFourn = new frmRechercheFournService2(false, dteDateDu.Date);
+            frmRechercheFournService2 frmRechercheFourn = new frmRechercheFournService2(false, dteDateDu.Date, false, frmRechercheFournService2.AppelerPar.autre);
             frmRechercheFourn.ShowDialog();
 
             // Only the first selected supplier is used; an empty or null selection leaves the

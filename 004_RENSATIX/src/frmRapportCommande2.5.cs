@@ -15,6 +15,7 @@ using RENSATIX.Rapports;
 using RENSATIX.VirtualMode;
 using MySqlConnector;
 using RENSATIX.Rapports.Gestion;
+using RENSATIX.Rapports.Commande;
 using System.Xml.Serialization;
 
 namespace RENSATIX

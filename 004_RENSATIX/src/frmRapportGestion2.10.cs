@@ -270,7 +270,7 @@ namespace RENSATIX
                                     // For purchase-versus-sales rows the label date comes from
                                     // Date rather than DateFacture.
                                     DateTime firstDate = pair.ToList()[0].Date;
-                                    lstSelection.Add(new frmRapportInclureExclure.Selection(pair.Key, !Langue.IsAnglais() ? $"SEMAINE DU {StartOfWeek(firstDate).ToString("dd MMMM").ToUpper()}" : $"WEEK OF {StartOfWeek(firstDate).ToString("dd MMMM").ToUpper()}", EnumGroup.semaine, true));
+                                    lstSelection.Add(new frmRapportInclureExclure.Selection(pair.Key, !Langue.IsAnglais() ? $"SEMAINE DU {Methodes.StartOfWeek(firstDate).ToString("dd MMMM").ToUpper()}" : $"WEEK OF {Methodes.StartOfWeek(firstDate).ToString("dd MMMM").ToUpper()}", EnumGroup.semaine, true));
                                 }
                             }
 

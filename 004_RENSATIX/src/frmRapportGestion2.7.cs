@@ -309,9 +309,9 @@ namespace RENSATIX
                     // Both installer-order reports use the same query. Only the order type
                     // parameter tells them apart.
                     if (rdnCommandePoseur.Checked)
-                        param.Add("@typeCommandeFS", (int)Entites.CommandePoseur.Type.fournisseurDeService, DbType.Int16, ParameterDirection.Input);
+                        param.Add("@typeCommandeFS", (int)Entites.CommandePoseur.Type.commande, DbType.Int16, ParameterDirection.Input);
                     if (rdnAttributionHeures.Checked)
-                        param.Add("@typeCommandeFS", (int)Entites.CommandePoseur.Type.heuresDiverses, DbType.Int16, ParameterDirection.Input);
+                        param.Add("@typeCommandeFS", (int)Entites.CommandePoseur.Type.heure, DbType.Int16, ParameterDirection.Input);
 
                     if (gestionConn.State == ConnectionState.Closed)
                         gestionConn.Open();
@@ -597,7 +597,7 @@ namespace RENSATIX
                 {
                     rptHeader.StrEnDateDu = (Langue.IsAnglais() ? "Preparation slip generated until " : "Bon de préparation généré en date du ") + System.DateTime.Now.ToLongDateString();
 
-                    var listeLivraison = MethodesRapport.GetProduitsNonExp(System.DateTime.Now, Convert.ToInt32(cmbSuccursale.SelectedValue));
+                    var listeLivraison = MethodesRapport.GetProduitsNonExp(System.DateTime.Now, Convert.ToInt32(cmbSuccursale.SelectedValue), 0, false, MethodesRapport.OrdonnerPar.dateLivaisonOuCueillette);
                     XtraLivraisonsNonExpediees xtra = new XtraLivraisonsNonExpediees(rptHeader, listeLivraison);
                     xtra.CreateDocument();
                     this.Cursor = Cursors.Default;
@@ -829,7 +829,7 @@ namespace RENSATIX
                         rptHeader.Title = (Langue.IsAnglais() ? "Assignment of hours - Summary" : "Attribution des heures - Sommaire").ToUpper();
                     // The summary and detailed reports are built separately and then merged into
                     // one preview. The title is reset before each one.
-                    XtraAttributionsDesHeuresSommaire one = new XtraAttributionsDesHeuresSommaire(rptHeader, lstComm, rdnCommandePoseur.Checked ? Entites.CommandePoseur.Type.fournisseurDeService : Entites.CommandePoseur.Type.heuresDiverses);
+                    XtraAttributionsDesHeuresSommaire one = new XtraAttributionsDesHeuresSommaire(rptHeader, lstComm, rdnCommandePoseur.Checked ? Entites.CommandePoseur.Type.commande : Entites.CommandePoseur.Type.heure);
                     if (rdnCommandePoseur.Checked && rdnDetaille.Checked)
                         one.Landscape = true;
                     one.CreateDocument();
@@ -838,7 +838,7 @@ namespace RENSATIX
                         rptHeader.Title = (Langue.IsAnglais() ? "Service Provider Work Order - Detailed" : "Commande fournisseur de service - Détaillé").ToUpper();
                     else
                         rptHeader.Title = (Langue.IsAnglais() ? "Assignment of hours - Detailed" : "Attribution des heures - Détaillé").ToUpper();
-                    XtraCommandePoseur two = new XtraCommandePoseur(rptHeader, lstCommandePoseur, transac, fournisseur, client, rdnCommandePoseur.Checked ? Entites.CommandePoseur.Type.fournisseurDeService : Entites.CommandePoseur.Type.heuresDiverses, rdnSommaire.Checked);
+                    XtraCommandePoseur two = new XtraCommandePoseur(rptHeader, lstCommandePoseur, transac, fournisseur, client, rdnCommandePoseur.Checked ? Entites.CommandePoseur.Type.commande : Entites.CommandePoseur.Type.heure, rdnSommaire.Checked);
                     if (client != null)
                         two.AjusteFiltrerParClient();
                     else

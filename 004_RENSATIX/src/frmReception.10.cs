@@ -466,7 +466,7 @@ namespace RENSATIX
             switch (dgvItem.Columns[e.ColumnIndex].Name)
             {
                 case "ligne":
-                    if (dtl.TypeDeLigne == DetailCommande.TypeLigne.commentaire && dtl.Reference > 0)
+                    if (dtl.TypeDeLigne == DetailCommande.TypeLigne.instruction && dtl.Reference > 0)
                         e.Value = dtl.Reference;
                     break;
                 case "produit":

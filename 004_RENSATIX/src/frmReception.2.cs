@@ -156,7 +156,7 @@ namespace RENSATIX
                     // LstCategories2. Reservable categories show the product number;
                     // non-reservable ones show the stock number.
                     Categories categ = Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == prod.categorie);
-                    if(categ.ModeDeReservation != Categories.TypeReservation.nonReservable)
+                    if(categ.ModeDeReservation != Categories.ModeReservation.genereStock)
                         dgvItem.Rows[ligne].Cells[2].Value = prod.numero;
                     else
                         dgvItem.Rows[ligne].Cells[2].Value = stock.numero;
@@ -458,7 +458,7 @@ namespace RENSATIX
                     if (MessageBox.Show(Langue.GetChaine("PrixBvInferieurAuPrixReception"), "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.Yes))
                     {
                         Notification notif = new Notification();
-                        notif.AGroupeUsager = Notification.GroupNotification.Aucun;
+                        notif.AGroupeUsager = Notification.GroupNotification.aucun;
                         Transaction transac = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(dtlTransac.IdTransaction);
                         notif.AUsager = transac.IdUsagerVendeur;
                         if (Langue.IsAnglais())

@@ -193,7 +193,7 @@ namespace RENSATIX
                 
                 Transaction trans = Singleton.GetInstance.GetDatabase2.GetFacturation.GetTransactionParId(commande, lgntr.IdTransaction);
                 Notification n = new Notification();
-                n.AGroupeUsager = Notification.GroupNotification.Aucun;
+                n.AGroupeUsager = Notification.GroupNotification.aucun;
                 n.AUsager = trans.IdUsagerVendeur;
                 if (Langue.IsAnglais())
                     n.Commentaire = string.Format("The product {0} has been received in the location : {1}", Singleton.GetInstance.GetDatabase2.GetProduit.GetDescProduitParId(commande, dtlComm.idProduit)[1], Localisation.GetLocalisationNomParId2(commande,idLocReception));
@@ -262,7 +262,8 @@ namespace RENSATIX
             {
                 // Transfers re-sequence on inventory and order when reserving on inventory,
                 // otherwise on inventory alone. No seller notification is sent here.
-                Singleton.GetInstance.GetDatabase2.GetPriorite.ResequencerOrdre(commande, dtlTr.Idstock, dtlTr.IdSuccursaleDestination, (reserveSur == Priorite.ReserveSur.inventaire) ? Priorite.ReserveSur.inventaireEtcommande : Priorite.ReserveSur.inventaire);
+                Singleton.GetInstance.GetDatabase2.GetPriorite.ResequencerOrdre(commande, dtlTr.Idstock, dtlTr.IdSuccursaleDestination, Priorite.ReserveSur.inventaire);
+                if (reserveSur == Priorite.ReserveSur.inventaire) Singleton.GetInstance.GetDatabase2.GetPriorite.ResequencerOrdre(commande, dtlTr.Idstock, dtlTr.IdSuccursaleDestination, Priorite.ReserveSur.commande);
             }
         }
 		/// <summary>

@@ -472,7 +472,7 @@ namespace RENSATIX
             Entites.Categories categ = Entites.Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == todivide.categorie);
             if (categ == null) //pas de catégorie alors pas de règle
                 return false;
-            if (categ.ModeDeReservation != Entites.Categories.ModeReservation.cm2)
+            if (categ.ModeDeReservation != Entites.Categories.ModeReservation.genereStock)
                 return false;
             return true;
         }

@@ -576,7 +576,7 @@ namespace RENSATIX
                     var c = Singleton.GetInstance.LstCategories2.Find(cat => cat.IdCategorie == prd.categorie);
                     // For categories with a reservation mode, the product number is shown;
                     // otherwise the stock number of the line is shown.
-                    if (c.ModeDeReservation != ModeReservationProduit.Aucun) dgvItem.Rows[a].Cells[2].Value = prd.numero;
+                    if (c.ModeDeReservation != Categories.ModeReservation.genereStock) dgvItem.Rows[a].Cells[2].Value = prd.numero;
                     else dgvItem.Rows[a].Cells[2].Value = Stock.GetNumeroParId(itm.idStock);
 
                     if (Langue.IsAnglais()) dgvItem.Rows[a].Cells[3].Value = prd.descriptionAn;

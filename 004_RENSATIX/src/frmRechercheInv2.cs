@@ -2179,7 +2179,7 @@ namespace RENSATIX
                 Categories cat = Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == idCat);
                 // The last stock is preselected only for categories whose reservation mode is
                 // valid; otherwise StockSelectionne keeps its previous value, 0 on a new form.
-                if (cat != null && cat.ModeDeReservation != ModeReservation.Invalide)
+                if (cat != null && cat.ModeDeReservation != Categories.ModeReservation.nonApplicable)
                     this.StockSelectionne = Stock.GetIdDernierStckPourProduit(this.ProduitSelectionne);
 
                 this.Close();

@@ -27,7 +27,7 @@ namespace RENSATIX
         {
             foreach (DataRowView oItem in lstBoxColonnes.CheckedItems)
             {
-                if (Convert.ToInt16(oItem["ID"]) == (int)ListeInventaire.QteSur)
+                if (Convert.ToInt16(oItem["ID"]) == (int)ListeInventaire.numeroStock)
                     return true;
             }
 
@@ -38,7 +38,7 @@ namespace RENSATIX
         {
             foreach (DataRowView oItem in lstBoxColonnes.CheckedItems)
             {
-                if (Convert.ToInt16(oItem["ID"]) == (int)ListeInventaire.QteNonExpedie)
+                if (Convert.ToInt16(oItem["ID"]) == (int)ListeInventaire.qteNonExpedie)
                     return true;
             }
 
@@ -49,7 +49,7 @@ namespace RENSATIX
         {
             foreach (DataRowView oItem in lstBoxColonnes.CheckedItems)
             {
-                if (Convert.ToInt16(oItem["ID"]) == (int)ListeInventaire.QteVendue)
+                if (Convert.ToInt16(oItem["ID"]) == (int)ListeInventaire.qteVendue)
                     return true;
             }
 

@@ -16,6 +16,9 @@ namespace RENSATIX
 {
     public partial class frmRequisition2 : Qios.DevSuite.Components.Ribbon.QRibbonForm
     {
+        // Index des colonnes de dgvProduit (ordre du Designer) ; Code + 1 et IdUnite + 1 visent la description et l'unité.
+        private enum Colonne { IdStock = 1, IdDetail = 2, Code = 4, IdUnite = 5, Qte = 7, Cout = 8, Succ = 10 }
+
         #region Methodes
         private bool Enregistrer()
         {

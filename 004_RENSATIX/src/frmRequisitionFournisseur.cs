@@ -2025,7 +2025,7 @@ namespace RENSATIX
                     {
                         string texte = "Veuillez saisir la quantité à retourner";
                         if (Langue.IsAnglais()) texte = "Please enter the quantity to return";
-                        frmChoixBoiteQuantite choixboite = new frmChoixBoiteQuantite(texte, prod, stk, cat, det.Quantite, res: true);
+                        frmChoixBoiteQuantite choixboite = new frmChoixBoiteQuantite(texte, prod, stk, cat, det.Quantite, choixvisible: true);
                         choixboite.ShowDialog();
                         // Cancelling the dialog leaves the line unchanged.
                         if (choixboite.Cancel)
@@ -2087,7 +2087,7 @@ namespace RENSATIX
             }
             this.Cursor = Cursors.AppStarting;
 
-            XtraRequisitionClientDetails xtraReq = new XtraRequisitionClientDetails(Langue.IsAnglais(), requisitionEnCours, lstDetails);
+            XtraRequisitionClientDetails xtraReq = new XtraRequisitionClientDetails(Langue.IsAnglais(), requisitionEnCours, lstDetails, false);
             xtraReq.CreateDocument();
             frmPrint frmRapport = new frmPrint(xtraReq);
             frmRapport.Show();

@@ -133,7 +133,7 @@ namespace RENSATIX
             if (mesure != null) um = mesure.Code;
 
             // Showing all stock lines is offered only under the normal reservation mode.
-            if (cat.ModeDeReservation != Categories.ReservationStock.normal) chkAfficherTousLesStocks.Visible = false;
+            if (cat.ModeDeReservation != Categories.ModeReservation.genereStock) chkAfficherTousLesStocks.Visible = false;
 
             // The legend takes the same colour that CellFormatting paints on quantities reserved
             // for another branch, so the two always match.

@@ -505,7 +505,7 @@ namespace RENSATIX
                         // The follow-up is found through the sample's client and the "sortie"
                         // activity of this sample. When there is none, nothing more is closed.
                         Comptabilite.Client.Activite act = Entites.Singleton.GetInstance.GetDatabase2.GetClient.GetActiviteParCtc(con.MySqlCommande, Entites.Singleton.GetInstance.GetDatabase2.GetEchantillon.GetEchantillonParId(con.MySqlCommande, idEchantillon).IdClient, idEchantillon
-                           , (int)CallBack.TypeNote.Echantillon, (int)Comptabilite.Client.Activite.TypeActivite.echantillon);
+                           , (int)Comptabilite.Client.Activite.Category.suivi, (int)Comptabilite.Client.Activite.TypeActivite.echantillon);
                         if (act != null)
                         {
                             List<Comptabilite.Client.Note> lstNotes = Entites.Singleton.GetInstance.GetDatabase2.GetClient.GetLstNoteParIdActivite(con.MySqlCommande, act.IdActivite);

@@ -881,7 +881,7 @@ namespace RENSATIX
                     {
                         string message = "Veuillez saisir la quantité à retourner";
                         if (Langue.IsAnglais()) message = "Please enter the quantity to return";
-                        frmChoixBoiteQuantite frmChx = new frmChoixBoiteQuantite(message, prod, stck, cat, qte, modeComptoir: true, frmChoixBoiteQuantite.Provenance.na); //même si distri essayer de tout retourner à l'entrepôt en boite complete, un produit peut contenir different contenant que ceux que le distributeur prend, mais càrt faire sans
+                        frmChoixBoiteQuantite frmChx = new frmChoixBoiteQuantite(message, prod, stck, cat, qte, choixvisible: true, frmChoixBoiteQuantite.Provenance.na); //même si distri essayer de tout retourner à l'entrepôt en boite complete, un produit peut contenir different contenant que ceux que le distributeur prend, mais càrt faire sans
                         frmChx.ShowDialog();
                         // Cancelling leaves the cell unchanged.
                         if (frmChx.Cancel) { return; }
@@ -1208,7 +1208,7 @@ namespace RENSATIX
             }
 
             // Faire afficher le frmLoaction
-            frmChangerLocalisation frm = new frmChangerLocalisation(0, Auth.IdSuccursale, 0, 0, editQuantite: true, 0, true); //relocaliser la totalité
+            frmChangerLocalisation frm = new frmChangerLocalisation(0, Auth.IdSuccursale, 0, 0, retourEntrepot: true, 0, true); //relocaliser la totalité
             frm.ShowDialog();
             if (!frm.IdLocalisationSelectionne.HasValue) return;
 

@@ -508,10 +508,8 @@ namespace RENSATIX
                         stock = new Entites.Stock();
                         stock.dateDebut = DateTime.Now;
 
-                        // The price text has '.' replaced by ',' before parsing with the current
-                        // culture. For example, "19.99" becomes "19,99" and parses as 19.99 only
-                        // under a culture that uses a comma as decimal separator.
-                        stock.PrixDetail = Convert.ToDouble(codeProd.price.Replace('.', ','));
+                        // The variant price arrives as a decimal (Poco.Product).
+                        stock.PrixDetail = Convert.ToDouble(codeProd.price);
                         stock.VenduEnLigne = true;
 
                         Sleep(500);
@@ -543,7 +541,7 @@ namespace RENSATIX
                         // Under a reservation mode other than Standard, the stock number is 0 and
                         // the average cost is set to the purchase cost. Under Standard, the stock
                         // number is 1.
-                        if (categorieParent.ModeDeReservation != CategorieRensatix.ModeReservation.Standard)
+                        if (categorieParent.ModeDeReservation != CategorieRensatix.ModeReservation.genereStock)
                         {
                             produit.coutMoyen = stock.coutAchat;
                             stock.numero = 0;
@@ -676,7 +674,7 @@ namespace RENSATIX
                                             string mimeType = codec.MimeType;
 
                                             var imageBD = new Entites.Image(0, produit.id, Entites.Image.Entite.produit,
-                                                Convert.ToString(img.alt), img.position.GetValueOrDefault(), Entites.Image.TypeImage.blob);
+                                                Convert.ToString(img.alt), img.position, Entites.Image.TypeImage.blob);
 
                                             imageBD.ByteImage = imgByte;
                                             imageBD.MimeType = mimeType;
@@ -794,10 +792,10 @@ namespace RENSATIX
                             int Idcomb3=0;
 
                             int idProduitEnfant = 0;
-                            decimal prix = Convert.ToDecimal(variant.price.Replace('.', ','));
+                            decimal prix = variant.price;
                             decimal? prixComparer = null;
-                            if (!string.IsNullOrWhiteSpace(variant.compare_at_price))
-                                prixComparer = Convert.ToDecimal(variant.compare_at_price.Replace('.', ','));
+                            if (variant.compare_at_price.HasValue)
+                                prixComparer = variant.compare_at_price;
 
                             decimal poids = Convert.ToDecimal(variant.weight);
                             var mesurePoids = Produit.MesurePoid.kg;
@@ -1050,7 +1048,7 @@ namespace RENSATIX
                                     // Child stock follows the same reservation rule as the master:
                                     // stock number 0 with average cost set to purchase cost, or
                                     // stock number 1 under Standard.
-                                    if (categorieParent.ModeDeReservation != CategorieRensatix.ModeReservation.Standard)
+                                    if (categorieParent.ModeDeReservation != CategorieRensatix.ModeReservation.genereStock)
                                     {
                                         produitEnfant.coutMoyen = stockEnfant.coutAchat;
                                         stockEnfant.numero = 0;

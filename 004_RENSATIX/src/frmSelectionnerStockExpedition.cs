@@ -378,7 +378,7 @@ namespace RENSATIX
             {
                 // The selection is grouped by idstock because one stock can be taken from several
                 // locations.
-                var stockGroup = LstSelectionne.GroupBy(g => new bo<int>(g.idstock));
+                var stockGroup = LstSelectionne.GroupBy(g => new { g.idstock });
                 bool boolAlertementAffiche = false;
                 foreach (var group in stockGroup)
                 {

@@ -494,7 +494,7 @@ namespace RENSATIX
                             frm3.ShowDialog();
 
                             //Recharger les ententes de prix du fournisseur, modifiées ou non
-                            var ententesPrixFournisseur = Entites.Singleton.GetInstance.GetDatabase.GetCategorie.GetLstMargeProfitParFournisseur(fourn.IdFournisseur, asParametre: true);
+                            var ententesPrixFournisseur = Entites.Singleton.GetInstance.GetDatabase.GetCategorie.GetLstMargeProfitParFournisseur(fourn.IdFournisseur, null, null, true);
                             //Pour chacun des groupe de produit pas référencer sur le fournisseur
                             this.lstErreurs.FindAll(err => err.NumeroFournisseur == erreur.NumeroFournisseur)
                                             .GroupBy(err => err.DescriptionCategorie).ToList().ForEach(err2 =>

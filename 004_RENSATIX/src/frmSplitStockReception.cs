@@ -341,7 +341,7 @@ namespace RENSATIX
             categorie = Singleton.GetInstance.GetDatabase2.GetCategorie.GetCategorieParId(commande, produit.categorie);
             // Only categories whose reservation mode is etiquette can be split, since each new
             // line gets its own stock number.
-            if (categorie == null || categorie.ModeDeReservation != Categories.Reservation.etiquette)
+            if (categorie == null || categorie.ModeDeReservation != Categories.ModeReservation.genereStock)
             {
                 message = Langue.IsAnglais() ? "Only products that generate stock numbers can be split." : "Seuls les produits qui génèrent des numéros de stock peuvent être divisés.";
                 MessageBox.Show(message, "Attention");

@@ -377,7 +377,7 @@ namespace RENSATIX
             // Only pre-authorized debit and direct payment set the card type to direct; all other
             // types, credit card included, reset it to none.
             if (type == Comptabilite.ModePaiement.Type.debitPreAutorise || type == Comptabilite.ModePaiement.Type.paiementDirect)
-                cmbTypeCarte.SelectedValue = (int)Comptabilite.ModePaiement.TypeCarte.direct;
+                cmbTypeCarte.SelectedValue = (int)Comptabilite.ModePaiement.TypeDeCarte.debit;
             else
                 cmbTypeCarte.SelectedValue = (int)Comptabilite.ModePaiement.TypeDeCarte.na;
         }

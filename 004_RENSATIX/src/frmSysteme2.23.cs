@@ -74,10 +74,10 @@ namespace RENSATIX
                 List<RENSATIX.Comptabilite.Template> lstTemplateClient = RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetTemplate.GetLstTemplatesParType(mySqlCommand, RENSATIX.Comptabilite.Template.Type.conditionsDeVente, Auth.Usager.Id);
                 List<RENSATIX.Comptabilite.Template> lstTemplateClientVerso = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetTemplate.GetLstTemplatesParType(RENSATIX.Comptabilite.Template.Type.conditionsDeVenteVerso, Auth.Usager.Id);
 
-                RENSATIX.Comptabilite.Template templateClientBV = lstTemplateClient.Find(delegate (RENSATIX.Comptabilite.Template a) { return a.InscriptionTransactionClient == RENSATIX.Comptabilite.Template.ModeAffichage.bonDeVente; });
-                RENSATIX.Comptabilite.Template templateClientFacture = lstTemplateClient.Find(delegate (RENSATIX.Comptabilite.Template a) { return a.InscriptionTransactionClient == RENSATIX.Comptabilite.Template.ModeAffichage.factureCredit; });
-                RENSATIX.Comptabilite.Template templateClientBVVerso = lstTemplateClientVerso.Find(delegate (RENSATIX.Comptabilite.Template a) { return a.InscriptionTransactionClient == RENSATIX.Comptabilite.Template.ModeAffichage.bonDeVente; });
-                RENSATIX.Comptabilite.Template templateClientFactureVerso = lstTemplateClientVerso.Find(delegate (RENSATIX.Comptabilite.Template a) { return a.InscriptionTransactionClient == RENSATIX.Comptabilite.Template.ModeAffichage.factureCredit; });
+                RENSATIX.Comptabilite.Template templateClientBV = lstTemplateClient.Find(delegate (RENSATIX.Comptabilite.Template a) { return a.AffichageDefault == RENSATIX.Comptabilite.Template.AffichageParDefault.bonDeVente; });
+                RENSATIX.Comptabilite.Template templateClientFacture = lstTemplateClient.Find(delegate (RENSATIX.Comptabilite.Template a) { return a.AffichageDefault == RENSATIX.Comptabilite.Template.AffichageParDefault.facture; });
+                RENSATIX.Comptabilite.Template templateClientBVVerso = lstTemplateClientVerso.Find(delegate (RENSATIX.Comptabilite.Template a) { return a.AffichageDefault == RENSATIX.Comptabilite.Template.AffichageParDefault.bonDeVente; });
+                RENSATIX.Comptabilite.Template templateClientFactureVerso = lstTemplateClientVerso.Find(delegate (RENSATIX.Comptabilite.Template a) { return a.AffichageDefault == RENSATIX.Comptabilite.Template.AffichageParDefault.facture; });
                 
                 // If no template matches the display mode, the first template of that type is used
                 // instead. It stays null only when the list is empty.
@@ -146,16 +146,16 @@ namespace RENSATIX
                                     break;
                                 case Export.Type.factureCredit:
                                     idfacture = recevable.IdFacture;
-                                    // A credit invoice is matched by comparing its IdFacture
-                                    // against the transaction ids in the full transaction list.
-                                    transaction1 = client_transactions.Find(delegate (RENSATIX.Entites.Transaction t) { return t.IdTransaction == recevable.IdFacture; });
+                                    // A credit invoice is matched on its transaction id in the
+                                    // full transaction list.
+                                    transaction1 = client_transactions.Find(delegate (RENSATIX.Entites.Transaction t) { return t.IdTransaction == recevable.IdTransaction; });
                                     if (templateClientFacture != null) idCompActiveBV = templateClientFacture.IdTemplate;
                                     if (templateClientFactureVerso != null) idCompVersoBV = templateClientFactureVerso.IdTemplate;
                                     break;
                                 case Export.Type.Inscription:
                                     // A registration is matched on IdInscription using the
                                     // export's transaction id.
-                                    inscription1 = client_inscriptions.Find(delegate (RENSATIX.Comptabilite.Client.InscriptionClient t) { return t.IdInscription == recevable.IdTransaction; });
+                                    inscription1 = client_inscriptions.Find(delegate (RENSATIX.Comptabilite.Client.InscriptionClient t) { return t.IdInscriptionClient == recevable.IdTransaction; });
                                     if (templateClientFacture != null) idCompActiveBV = templateClientFacture.IdTemplate;
                                     if (templateClientFactureVerso != null) idCompVersoBV = templateClientFactureVerso.IdTemplate;
                                     break;
@@ -221,9 +221,9 @@ namespace RENSATIX
                             // Details and payments belong to the invoice through IdFactureAchat.
                             // These lists are loaded once, before the loop, and filtered in memory
                             // for each invoice.
-                            var details_fact = lFF_Details.FindAll(z => z.IdFactureAchat == fact.IdFactureAchat);
-                            var details_ins = lFF_Details_INS.FindAll(z => z.IdFactureAchat == fact.IdFactureAchat);
-                            var paiements = lFF_Paiement.FindAll(z => z.IdFactureAchat == fact.IdFactureAchat);
+                            var details_fact = lFF_Details.FindAll(z => z.IdFacture == fact.IdFacture);
+                            var details_ins = lFF_Details_INS.FindAll(z => z.IdFacture == fact.IdFacture);
+                            var paiements = lFF_Paiement.FindAll(z => z.IdFacture == fact.IdFacture);
                             // ModeInscription chooses the registration report, which uses
                             // registration details. Otherwise the invoice report is used, with
                             // invoice details. Both reports write to the same file-name pattern.
@@ -265,7 +265,7 @@ namespace RENSATIX
                 int count = 0;
                 // Only fiscal years that have at least one closed period are counted toward the
                 // progress maximum. This count is queried once per fiscal year.
-                lExercice.ForEach(delegate (RENSATIX.Comptabilite.Exercice e) { if (e.GetPeriodeFerme(mySqlCommand).Count > 0) count++; });
+                lExercice.ForEach(delegate (RENSATIX.Comptabilite.Exercice e) { if (lPeriodes.Exists(p => p.IdExercice == e.IdExercice && p.Fermer)) count++; });
 
                 if (!IsHandleCreated) return;
                 pgbExporterCie.BeginInvoke((MethodInvoker)delegate ()
@@ -275,7 +275,7 @@ namespace RENSATIX
 
                 // Fiscal years are processed in order of start date, and each one gets its own
                 // folder named after its description.
-                foreach (var exercice in lExercice.OrderBy(d => d.DateDebut))
+                foreach (var exercice in lExercice.OrderBy(d => d.Debut))
                 {
                     if (!IsHandleCreated) return;
                     lblStatutExportCie.BeginInvoke((MethodInvoker)delegate ()
@@ -286,7 +286,7 @@ namespace RENSATIX
                     string path_exo_desc = path_ecriture + "//" + exercice.Description;
                     if (!Directory.Exists(path_exo_desc)) Directory.CreateDirectory(path_exo_desc);
                     // Only closed periods are exported, in their Ordre sequence.
-                    var periodesFermee = lPeriodes.FindAll(delegate (RENSATIX.Comptabilite.Exercice.Periode p) { return p.IdExercice == exercice.IdExercice && p.IsFermee == true; }).OrderBy(p => p.Ordre);
+                    var periodesFermee = lPeriodes.FindAll(delegate (RENSATIX.Comptabilite.Exercice.Periode p) { return p.IdExercice == exercice.IdExercice && p.Fermer == true; }).OrderBy(p => p.Ordre);
                     foreach (var periode in periodesFermee)
                     {
                         // Ordre is zero-padded so the folders sort correctly. For example, Ordre 3
@@ -295,21 +295,21 @@ namespace RENSATIX
                         if (!Directory.Exists(path_exo_desc_periode)) Directory.CreateDirectory(path_exo_desc_periode);
                         var ecritures = lEcritures.FindAll(delegate (RENSATIX.Comptabilite.EcritureComptable ec)
                         {
-                            // Inventory entries are left out. Each entry must match both the
-                            // fiscal year and the period.
-                            return ec.IdTypeEcriture != RENSATIX.Comptabilite.EcritureComptable.TypeEcriture.inventaire && ec.IdExercice == exercice.IdExercice && ec.IdPeriode == periode.IdPeriode;
+                            // The period belongs to the fiscal year, so matching the period is
+                            // enough.
+                            return ec.IdPeriode == periode.IdPeriode;
                         }).OrderBy(t => t.Date);
                         foreach (var ecriture in ecritures)
                         {
                             List<RENSATIX.Comptabilite.EcritureComptable.Imp> imps = new List<RENSATIX.Comptabilite.EcritureComptable.Imp>();
                             // Detail lines are grouped under their entry and ordered by GL account
                             // id.
-                            foreach (var detail in lDetails.FindAll(delegate (RENSATIX.Comptabilite.EcritureComptable.Detail d) { return d.IdEcritureDetail == ecriture.IdEcritureDetail; }).OrderBy(d => d.IdCompteGL))
+                            foreach (var detail in lDetails.FindAll(delegate (RENSATIX.Comptabilite.EcritureComptable.Detail d) { return d.IdEcriture == ecriture.IdEcritureComptable; }).OrderBy(d => d.IdCompte))
                             {
                                 RENSATIX.Comptabilite.EcritureComptable.Imp imp = new RENSATIX.Comptabilite.EcritureComptable.Imp();
                                 // If the GL account is not found, the account number and
                                 // description are left unset.
-                                RENSATIX.Comptabilite.CompteGL cgl = lCptGl.Find(delegate (RENSATIX.Comptabilite.CompteGL g) { return g.IdCompteGL == detail.IdCompteGL; });
+                                RENSATIX.Comptabilite.CompteGL cgl = lCptGl.Find(delegate (RENSATIX.Comptabilite.CompteGL g) { return g.IdCompteGL == detail.IdCompte; });
                                 if (cgl != null)
                                 {
                                     imp.NumeroCompte = cgl.Numero;

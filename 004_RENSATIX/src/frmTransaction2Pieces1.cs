@@ -424,7 +424,7 @@ namespace RENSATIX
                         escompte = 0;
                     }
                 }
-                else if (ententeProduit.Count(c => c.TypePrix != EntentePrixClient.TypeDePrix.aucun) > 0)
+                else if (ententeProduit.Count(c => c.TypePrix != EntentePrixClient.TypeDePrix.na) > 0)
                 {
                     // Each price level named by an agreement is collected, and the lowest positive
                     // one becomes the agreement price. Levels of 0 are ignored.
@@ -490,7 +490,7 @@ namespace RENSATIX
                             pourcentEscompte = 0;
                         }
                     }
-                    else if (ententeCategorie.Count(c => c.TypePrix != EntentePrixClient.TypeDePrix.aucun) > 0)
+                    else if (ententeCategorie.Count(c => c.TypePrix != EntentePrixClient.TypeDePrix.na) > 0)
                     {
                         decimal[] prixP = new decimal[3];
 

@@ -373,7 +373,7 @@ namespace RENSATIX
                 {
                     this.dgvDetail.ClearSelection();
                 }
-                this.qitmFacturer.Title = en_CA.transaction.Facturation;
+                this.qitmFacturer.Title = Strings.en_CA.transaction.Facturation;
                 this.AfficherTblDetailEnCours = false;
                 this.lstBonDeTravail = null;
                 this.lstCommandePoseur = null;

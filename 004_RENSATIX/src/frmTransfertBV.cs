@@ -817,7 +817,7 @@ namespace RENSATIX
 
             foreach (Transaction.DemandeTransfert demande in lstDemandeTransfert.FindAll(p => p.Selectionner == true && p.QteATransferer > 0))
             {
-                var candidat = new Transaction.ProduitATransferer.Detail(0,prodATrans.IdDemande, demande.IdLigneTransaction, demande.QteATransferer, demande.InstructionSpeciale);
+                var candidat = new Transaction.ProduitATransferer.Detail(0,prodATrans.IdDemande, demande.IdLigneTransaction, demande.QteATransferer, demande.InstructionSpeciale, false);
                 candidat.Insert();
 
                 // Each sent line also gets a tracking entry for the order's own branch.

@@ -21,6 +21,9 @@ namespace ShopifySync.Poco
         public string total_tax { get; set; }
         public string total_discounts { get; set; }
         public string current_total_price { get; set; }
+        public string current_subtotal_price { get; set; }
+        public string current_total_discounts { get; set; }
+        public string current_total_tax { get; set; }
         public Price_Set current_total_price_set { get; set; }
         public Customer customer { get; set; }
         public Address billing_address { get; set; }

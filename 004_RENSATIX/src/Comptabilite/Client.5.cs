@@ -133,7 +133,8 @@ namespace RENSATIX.Comptabilite
                 echantillon = 3,
                 boncommande = 5,
                 bonRetourClient,
-                none
+                none,
+                rdvAppelService
             }
 
             /// <summary>

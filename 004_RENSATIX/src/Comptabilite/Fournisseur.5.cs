@@ -485,7 +485,7 @@ namespace RENSATIX.Comptabilite
                 /// OBJET REPRESENTANT UNE ECRITURE COMPTABLE DE FACTURE FOURNISSEUR (DEBIT/CREDIT)
                 /// </summary>
 
-                public GL(int idGl, int idFact, int idCompte, int ordre, decimal mtn, EcritureComptable.Detail.DebitCredit dbtCdt, string compte, string descripCompte, EcritureComptable.Detail.TypeLigne typeLigne, decimal? mtnDeviseEtrangere)
+                public GL(int idGl, int idFact, int idCompte, int ordre, decimal mtn, EcritureComptable.Detail.DebitCredit dbtCdt, string compte, string descripCompte, EcritureComptable.Detail.TypeLigne typeLigne, decimal? mtnDeviseEtrangere = null)
                 {
                     IdFactureGL = idGl;
                     IdFacture = idFact;

@@ -320,12 +320,12 @@ namespace RENSATIX.Comptabilite
             public string NumeroClientFournisseur { get; set; }
             public string NumeroEntrepotFournisseur { get; set; }
 
-            public CatalogueFournisseur(int idfournisseur, string cleactivation, FournisseurType typeFournisseur, string database, string usernameFournisseur, string passwordFournisseur, string numeroClientFournisseur, string numeroEntrepotFournisseur)
+            public CatalogueFournisseur(int idFournisseur, string cleActivation, FournisseurType typeFournisseur, string fournisseurSelectionne, string usernameFournisseur, string passwordFournisseur, string numeroClientFournisseur, string numeroEntrepotFournisseur)
             {
-                this.IdFournisseur = idfournisseur;
-                this.CleActivation = cleactivation;
+                this.IdFournisseur = idFournisseur;
+                this.CleActivation = cleActivation;
                 this.TypeFournisseur = typeFournisseur;
-                this.Database = database;
+                this.Database = fournisseurSelectionne;
                 this.UsernameFournisseur = usernameFournisseur;
                 this.PasswordFournisseur = passwordFournisseur;
 

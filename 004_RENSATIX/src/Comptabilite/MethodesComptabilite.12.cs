@@ -27,7 +27,7 @@ namespace RENSATIX.Comptabilite
         /// balance" line per account, optionally with client transfer entries expanded into one
         /// line per client, then renders the document.
         /// </summary>
-        public static XtraComptesDetailles GetGrandLivre(ReportHeader header, Exercice exer, Exercice exercicePrecedent, DateTime? date, Exercice.Periode periodeDe, Exercice.Periode periodeA, string compteDe, string compteA, bool affDescriptionGL, bool pageBreak, bool affDetailTransfert, bool affDevises, int typeEcriture = -1, int idSuccursale = 0)
+        public static XtraComptesDetailles GetGrandLivre(ReportHeader header, Exercice exer, Exercice exercicePrecedent, DateTime? date, Exercice.Periode periodeDe, Exercice.Periode periodeA, string compteDe, string compteA, bool affDescriptionGL, bool pageBreak = false, bool affDetailTransfert = false, bool affDevises = false, int typeEcriture = -1, int idSuccursale = 0)
         {
             header.Title = Comptabilite.RapportsToString(Comptabilite.Rapports.grandLivre).ToUpper();
             header.IdSuccursale = idSuccursale;

@@ -14,7 +14,7 @@ namespace RENSATIX.Comptabilite
         /// </summary>
         public static Client.InscriptionClient GenererInscriptionClient(Transaction transaction, Transaction.Facture facture, decimal? exchRate)
         {
-            Parametre param = new Parametre(true); //Chargement des paramètres
+            Parametre param = new Parametre(pooling: true); //Chargement des paramètres
             Parametre.Comptabilite paramComptabilite = new Parametre.Comptabilite();
             //Chargement du recevable et de la période
             Recevable recevable = Singleton.GetInstance.GetDatabase.GetRecevable.GetRecevableParId(transaction.IdRecevable);
@@ -235,7 +235,7 @@ namespace RENSATIX.Comptabilite
         /// Same posting as GenererInscriptionClient, but the settings, receivable and client are
         /// supplied by the caller, and the reads run on the given command.
         /// </summary>
-        public static Client.InscriptionClient GenererInscriptionClient2(MySqlConnector.MySqlCommand commande, Parametre.Comptabilite comp, Recevable rec, Client client, Transaction transaction, Transaction.Facture facture, decimal? exchRate)
+        public static Client.InscriptionClient GenererInscriptionClient2(MySqlConnector.MySqlCommand commande, Parametre.Comptabilite comp, Recevable rec, Client client, Transaction transaction, Transaction.Facture facture, decimal? exchRate = null)
         {
             Exercice.Periode exercicePeriode = Singleton.GetInstance.GetDatabase2.GetExercice.GetPeriodeParDate(commande, facture.Date);
             bool changementDevise = false;

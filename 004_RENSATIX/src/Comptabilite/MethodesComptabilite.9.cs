@@ -576,7 +576,7 @@ namespace RENSATIX.Comptabilite
         /// follows the same fraction of its sale. For example, 50 taken from a 200 line with 80 of
         /// cost gives 80 × 0.25, which is 20.00.
         /// </summary>
-        public static void CalculerDetailForfaitaire(MySqlCommand commande, int idTransaction, string facture, decimal montantARepartir, decimal coutantARepartir)
+        public static void CalculerDetailForfaitaire(MySqlCommand commande, int idTransaction, string facture, decimal montantARepartir, decimal coutantARepartir = 0)
         {
             #region ini
             // Only the sale amount gates the work, so a cost given with a zero amount is never

@@ -84,7 +84,7 @@ namespace RENSATIX.Comptabilite
 
             #endregion
             public Groupe(int idGroupe, string num,
-                string descrip, string abr, bool actif, int idPays, int? idProv)
+                string descrip, string abr, bool actif, int idPays, int? idProv = null)
             {
                 IdGroupe = idGroupe;
                 Numero = num;

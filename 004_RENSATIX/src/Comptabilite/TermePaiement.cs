@@ -78,7 +78,7 @@ namespace RENSATIX.Comptabilite
 		/// <summary>
 		/// VerificationPmtEnRetard is not a parameter here and stays null unless set afterwards.
 		/// </summary>
-		public TermePaiement(int id, string num, string abr, string descrip, TypeDeTerme type, int? paiementDu, decimal? esc, int? escPermis, TypeDePeriodicite? per, int? nbrePaiement, int? intPaiement, int? nbreMoisSuivant, int? nbreMoisSuivantEsc)
+		public TermePaiement(int id, string num, string abr, string descrip, TypeDeTerme type, int? paiementDu = null, decimal? esc = null, int? escPermis = null, TypeDePeriodicite? per = null, int? nbrePaiement = null, int? intPaiement = null, int? nbreMoisSuivant = null, int? nbreMoisSuivantEsc = null)
 		{
 			this.IdTermePaiement = id;
 			this.Numero = num;

@@ -381,7 +381,7 @@ namespace RENSATIX.Comptabilite
                     // external accounting side in the background so the form does not wait; the
                     // result of that task is not observed here.
                     Parametre parametre = new Parametre(null, null, true);
-                    if (parametre.GestionDeLaComptabilite != Parametre.ValeurGestionDeLaComptabilite.aucune)
+                    if (parametre.GestionDeLaComptabilite != Parametre.GestionComptabilite.aucune)
                     {
                         Processe processe = new Processe(this.clientEnCours);
                         Task.Run(() =>

@@ -99,7 +99,7 @@ namespace RENSATIX.Comptabilite
             this.txtCompteTransporteur = new System.Windows.Forms.TextBox();
             this.label62 = new System.Windows.Forms.Label();
             this.cmbBanniere = new System.Windows.Forms.ComboBox();
-            this.pnlDraveRia = new RENSATIX.Flickering.CustomPanel();
+            this.pnlBenjMoore = new RENSATIX.Flickering.CustomPanel();
             this.txtNumeroDos = new System.Windows.Forms.TextBox();
             this.label194 = new System.Windows.Forms.Label();
             this.btnInfoNumeroDos = new System.Windows.Forms.Button();
@@ -498,7 +498,7 @@ namespace RENSATIX.Comptabilite
             this.customTabCtrl1.SuspendLayout();
             this.tabFacturation.SuspendLayout();
             this.customPanel3.SuspendLayout();
-            this.pnlDraveRia.SuspendLayout();
+            this.pnlBenjMoore.SuspendLayout();
             this.customPanel4.SuspendLayout();
             this.pnlFacturationEDI.SuspendLayout();
             this.tabContact.SuspendLayout();

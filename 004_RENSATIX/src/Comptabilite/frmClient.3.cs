@@ -305,7 +305,7 @@ namespace RENSATIX.Comptabilite
             dtTypeClient.Columns.Add("Description");
             // Phone types are listed in numeric enum order, while business contact types below are
             // sorted by their display text.
-            foreach (Parametre.TypeTelephone valeurTypeTel in (Parametre.TypeTelephone[])Enum.GetValues(typeof(Parametre.TypeTelephone)).OrderBy(t => (int)t))
+            foreach (Parametre.TypeTelephone valeurTypeTel in ((Parametre.TypeTelephone[])Enum.GetValues(typeof(Parametre.TypeTelephone))).OrderBy(t => (int)t))
             {
                 dtTypeClient.Rows.Add(new object[] { (int)valeurTypeTel, Parametre.TypeTelephoneToString(valeurTypeTel) });
             }
@@ -371,7 +371,7 @@ namespace RENSATIX.Comptabilite
             dtTypeClient.Columns.Add("ID");
             dtTypeClient.Columns.Add("Description");
             // Sorting by the translated label keeps the list alphabetical in either language.
-            foreach (Parametre.TypeContact valeur in (Parametre.TypeContact[])Enum.GetValues(typeof(Parametre.TypeContact)).OrderBy(t => Parametre.TypeDeContactToString(t)))
+            foreach (Parametre.TypeContact valeur in ((Parametre.TypeContact[])Enum.GetValues(typeof(Parametre.TypeContact))).OrderBy(t => Parametre.TypeDeContactToString(t)))
             {
                 dtTypeClient.Rows.Add(new object[] { (int)valeur, Parametre.TypeDeContactToString(valeur) });
             }
@@ -665,11 +665,11 @@ namespace RENSATIX.Comptabilite
             }
             if (Param.MarchandDrataRa)
             {
-                pnlDraveRia.Visible = true;
+                pnlBenjMoore.Visible = true;
             }
             else
             {
-                pnlDraveRia.Visible = false;
+                pnlBenjMoore.Visible = false;
             }
             if (Entites.Singleton.GetInstance.GetModuleDistributeurActif)
             {

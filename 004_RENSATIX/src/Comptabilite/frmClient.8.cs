@@ -25,6 +25,8 @@ using System.Web.Http.Results;
 using DevExpress.XtraPrintingLinks;
 using DevExpress.Xpo.DB;
 using static RENSATIX.Comptabilite.Client;
+using Compagnie = Interfaces.Entites.Parametre.Compagnie;
+using Vendeur = RENSATIX.Entites.Usager;
 
 namespace RENSATIX.Comptabilite
 {

@@ -67,7 +67,7 @@ namespace RENSATIX.Comptabilite
                 return;
             }
 
-            RENSATIX.Entites.Parametre.Comptabilite _Parametre = new RENSATIX.Entites.Parametre.Comptabilite(null);
+            RENSATIX.Entites.Parametre.Comptabilite _Parametre = new RENSATIX.Entites.Parametre.Comptabilite(null, null);
 
             Devise deviseClient = Singleton.GetInstance.GetDatabase.GetDevise.GetDeviseParId(Convert.ToInt32(cmbDevise.SelectedValue));
             // The invoice is in the company currency, so no rate is needed. The amount labels and
@@ -263,7 +263,7 @@ namespace RENSATIX.Comptabilite
 
         private void qitmEnregistrerEtDepense_MenuItemActivated(object sender, QMenuEventArgs e)
         {
-            RENSATIX.Entites.Parametre.Comptabilite Comptabilite = new RENSATIX.Entites.Parametre.Comptabilite(null);
+            RENSATIX.Entites.Parametre.Comptabilite Comptabilite = new RENSATIX.Entites.Parametre.Comptabilite(null, null);
 
             // Any currency other than the company default makes Validation run the conversion
             // path.
@@ -297,7 +297,7 @@ namespace RENSATIX.Comptabilite
 
             // The expense dialog receives the invoice total and comment before the invoice exists.
             // Cancelling it stops the process before anything is saved.
-            frmTransaction2AjouterDepense frmTransaction2AjouterDepense = new frmTransaction2AjouterDepense(champDecimal(txtTotal.Text.Trim()), txtCommentaire.Text.Trim());
+            frmTransaction2AjouterDepense frmTransaction2AjouterDepense = new frmTransaction2AjouterDepense(Methodes.champDecimal(txtTotal.Text.Trim()), txtCommentaire.Text.Trim());
             frmTransaction2AjouterDepense.ShowDialog();
 
             if (frmTransaction2AjouterDepense.ActionPoser == frmTransaction2AjouterDepense.Action.annuler) return;

@@ -211,7 +211,7 @@ namespace RENSATIX.Comptabilite
             }
 
             //facture fournisseur
-            else if (type == Fournisseur.FactureFournisseur.Type.fournisseur || lstReceptionInstall.Count > 0)
+            else if (type == Fournisseur.FactureFournisseur.Type.facture || lstReceptionInstall.Count > 0)
             {
                 dgvDetail.Visible = true;
 
@@ -316,7 +316,7 @@ namespace RENSATIX.Comptabilite
 
             // The return-fee field is shown for every type except a supplier invoice, and for a
             // supplier invoice only when return fees are not zero.
-            if (type != Fournisseur.FactureFournisseur.Type.fournisseur || fraisDeRetour != 0.00m)
+            if (type != Fournisseur.FactureFournisseur.Type.facture || fraisDeRetour != 0.00m)
                 AfficherFraisRetour(true);
             else
                 AfficherFraisRetour(false);

@@ -689,7 +689,7 @@ namespace RENSATIX.Comptabilite
         // Event - To extract or add the taxes.
         private void btnExtraireTaxe_Click(object sender, EventArgs e)
         {
-            if (typeFacture == Fournisseur.FactureFournisseur.Type.facture || typeFacture == Fournisseur.FactureFournisseur.Type.noteCredit)
+            if (typeFacture == Fournisseur.FactureFournisseur.Type.facture || typeFacture == Fournisseur.FactureFournisseur.Type.credit)
             {
                 // If all the required data is supplied and the invoice does not exist.
                 if (!ValidationFactureEtFournisseur())

@@ -99,7 +99,7 @@ namespace RENSATIX.Comptabilite
 					{
 						lblMargeBrute.Text = (num6 / num5).ToString("P2");
 					}
-					Transaction transactionParId = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(detail.IdTransaction, null, null, returnVoid: true);
+					Transaction transactionParId = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(detail.IdTransaction, null, null, true);
 					Text += string.Format(" - {0} {1} #{2}", transactionParId.Reference.ToString(), Langue.IsAnglais() ? "Line" : "Ligne", detail.Ligne);
 				}
 				else
@@ -123,7 +123,7 @@ namespace RENSATIX.Comptabilite
 					{
 						lblMargeBrute.Text = (num11 / num10).ToString("P2");
 					}
-					CommandeFournisseur commandeParId = Singleton.GetInstance.GetDatabase.GetCommande.GetCommandeParId(detailCommandeParId.idCommande, null, null, returnVoid: true);
+					CommandeFournisseur commandeParId = Singleton.GetInstance.GetDatabase.GetCommande.GetCommandeParId(detailCommandeParId.idCommande, null, null, true);
 					Text += $" - {commandeParId.NoCommande}";
 				}
 			}
@@ -147,7 +147,7 @@ namespace RENSATIX.Comptabilite
 					lblMargeBrute.Text = (num14 / num13).ToString("P2");
 				}
 				Detail detailParId = Singleton.GetInstance.GetDatabase.GetFacturation.GetDetailParId(ins.IdLigneTransaction);
-				Transaction transactionParId2 = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(detailParId.IdTransaction, null, null, returnVoid: true);
+				Transaction transactionParId2 = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(detailParId.IdTransaction, null, null, true);
 				Text += string.Format(" - {0} {1} #{2}", transactionParId2.Reference.ToString(), Langue.IsAnglais() ? "Line" : "Ligne", detailParId.Ligne);
 			}
 			else if (dtl != null)
@@ -174,7 +174,7 @@ namespace RENSATIX.Comptabilite
 				{
 					lblMargeBrute.Text = (num20 / num19).ToString("P2");
 				}
-				Transaction transactionParId3 = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(dtl.IdTransaction, null, null, returnVoid: true);
+				Transaction transactionParId3 = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(dtl.IdTransaction, null, null, true);
 				Text += string.Format(" - {0} {1} #{2}", transactionParId3.Reference.ToString(), Langue.IsAnglais() ? "Line" : "Ligne", dtl.Ligne);
 			}
 		}

@@ -700,7 +700,7 @@ namespace RENSATIX.Comptabilite
                                             // The invoice number is drawn and incremented inside
                                             // the same MySQL transaction as the transaction
                                             // number.
-                                            RENSATIX.Entites.Transaction.Facture facture = new RENSATIX.Entites.Transaction.Facture(0, transaction.IdTransaction, Parametre.GetProchainNoFactureEtIncrementerAvecMySqlTransaction(commande).ToString(), null, DateTime.Now, montantHTFacture, structTotaux.taxe1, structTotaux.taxe2, structTotaux.libelleTaxe1, structTotaux.libelleTaxe2, null, Facture.TypeDeFacture.vente);
+                                            RENSATIX.Entites.Transaction.Facture facture = new RENSATIX.Entites.Transaction.Facture(0, transaction.IdTransaction, Parametre.GetProchainNoFactureEtIncrementerAvecMySqlTransaction(commande).ToString(), null, DateTime.Now, montantHTFacture, structTotaux.taxe1, structTotaux.taxe2, structTotaux.libelleTaxe1, structTotaux.libelleTaxe2, null, Facture.TypeDeFacture.globale);
                                             facture.Insert2(commande);
 
                                             // Each holdback becomes its own invoice line, with

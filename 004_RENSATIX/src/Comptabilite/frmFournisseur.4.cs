@@ -296,7 +296,7 @@ namespace RENSATIX.Comptabilite
 
                     if (typeFournisseur != Fournisseur.CatalogueFournisseur.FournisseurType.aucun)
                     {
-                        configuration = Singleton.GetInstance.GetDatabase.GetFournisseur.GetConfigurationCatalogueFournisseurParType(fournisseurSelectionne: fournisseurSelectionne, type: typeFournisseur);
+                        configuration = Singleton.GetInstance.GetDatabase.GetFournisseur.GetConfigurationCatalogueFournisseurParType(compagnie: fournisseurSelectionne, type: typeFournisseur);
                     }
 
                     // When relinking a key-based catalogue, the key is refused if the
@@ -577,7 +577,7 @@ namespace RENSATIX.Comptabilite
                 // Sending to accounting runs in the background and the save does not wait for it,
                 // so a failure there does not stop the rest of the save.
                 Parametre parametre = new Parametre(null, null, true);
-                if (parametre.GestionDeLaComptabilite.On())
+                if (parametre.GestionDeLaComptabilite != Parametre.GestionComptabilite.aucune)
                 {
                     Processe processe = new Processe(fournisseur);
                     Task.Run(() => { processe.EnregistrerFournisseurDansAcomba(); });
@@ -593,7 +593,7 @@ namespace RENSATIX.Comptabilite
                 {
                     if (config == null)
                     {
-                        config = new Fournisseur.FournisseurLivraison(fournisseur.IdFournisseur, completerLivraisonSurExpedie: true);
+                        config = new Fournisseur.FournisseurLivraison(fournisseur.IdFournisseur, completerlivraisonsurexpedition: true);
                         config.Insert();
                     }
                     else

@@ -226,7 +226,7 @@ namespace RENSATIX.Comptabilite
             this.label48.Visible = false;
             this.cmbDefautVehicule.Visible = false;
             this.btnAjouterModifierVehicule.Visible = false;
-            if (typeEmployer != Usager.TypeEmploye.aucun)
+            if (typeEmployer != (Usager.TypeEmploye)(-1))
             {
                 this.label47.Visible = true;
                 this.label47.Font = new System.Drawing.Font("Microsoft Sans Serif", 9, System.Drawing.FontStyle.Bold);
@@ -236,12 +236,12 @@ namespace RENSATIX.Comptabilite
             // every one of those controls is hidden for them.
             switch (typeEmployer)
             {
-                case Usager.TypeEmploye.vendeur:
-                case Usager.TypeEmploye.installation:
-                case Usager.TypeEmploye.livraison:
-                case Usager.TypeEmploye.administration:
+                case Usager.TypeEmploye.ventes:
+                case Usager.TypeEmploye.autres:
+                case Usager.TypeEmploye.comptabilite:
+                case Usager.TypeEmploye.responsableapprovisionnement:
                 case Usager.TypeEmploye.entrepot:
-                case Usager.TypeEmploye.gerant:
+                case Usager.TypeEmploye.responsableCommandeClient:
                     this.label46.Visible = false;
                     this.cmbTypeFournisseurService.Visible = false;
                     this.btnAjouterModifierTypeFourn.Visible = false;

@@ -183,7 +183,7 @@ namespace RENSATIX.Comptabilite
                         chkCompleterLivraisonSurExpedition.Checked = false;
 
                     //Radiobutton identification
-                    if (fournisseurEnCours.TypeIdentificationFournisseur == TypeIdentification.numeroCompagnie)
+                    if (fournisseurEnCours.TypeIdentificationFournisseur == Fournisseur.TypeIdentification.numeroCompagnie)
                         rdnNumeroCompagnie.Checked = true;
                     else
                         rdnNumeroNAS.Checked = true;
@@ -458,7 +458,7 @@ namespace RENSATIX.Comptabilite
                 // For accounting backends other than SQL, the deletion is also sent to the
                 // external process. This call runs in the background and nothing waits for it or
                 // checks its result.
-                if (!param.GestionDeLaComptabilite.Equals(Entites.Parametre.TypeBaseDeDonnee.sql))
+                if (param.GestionDeLaComptabilite != Entites.Parametre.GestionComptabilite.aucune)
                 {
                     Processe processDLL = new Processe(fournisseurEnCours);
 
@@ -809,7 +809,7 @@ namespace RENSATIX.Comptabilite
                 {
                     // fournisseurEnCours must not be null here. The successful save above is
                     // expected to have set it.
-                    Fournisseur.Contact ct = new Contact(0, fournisseurEnCours.IdFournisseur, txtNomContact.Text.Trim(), txtTelephoneContact.Text.Trim(), txtPosteContact.Text.Trim(), txtCourrielContact.Text.Trim(), (Parametre.TypeContact)Convert.ToInt32(cmbTypeContact.SelectedValue));
+                    Fournisseur.Contact ct = new Fournisseur.Contact(0, fournisseurEnCours.IdFournisseur, txtNomContact.Text.Trim(), txtTelephoneContact.Text.Trim(), txtPosteContact.Text.Trim(), txtCourrielContact.Text.Trim(), (Parametre.TypeContact)Convert.ToInt32(cmbTypeContact.SelectedValue));
                     ct.Insert();
                 }
 

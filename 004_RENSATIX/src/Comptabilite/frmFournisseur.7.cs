@@ -145,7 +145,7 @@ namespace RENSATIX.Comptabilite {
         }
 
         private void btnRechercherUsagerRappelNote_Click(object sender, EventArgs e) {
-            frmRechercheUsagers _frmRechercheUsagers = new frmRechercheUsagers(consulter: true);
+            frmRechercheUsagers _frmRechercheUsagers = new frmRechercheUsagers(decocher_equipe: true);
             _frmRechercheUsagers.ShowDialog();
 
             if (_frmRechercheUsagers.usagerSelectionne == null)
@@ -331,7 +331,7 @@ namespace RENSATIX.Comptabilite {
 
                     // An id of zero or less means no reminder user, so no lookup is done.
                     if (this.noteEnCours.IdUsagerRappel > 0) {
-                        Entites.Usager usager = Entites.Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerParId(this.noteEnCours.IdUsagerRappel, null, null, consulter: true);
+                        Entites.Usager usager = Entites.Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerParId(this.noteEnCours.IdUsagerRappel, null, null, true);
                         if (usager != null)
                             this.txtUsagerRappelNote.Text = usager.NomUsager;
                     }

@@ -8,6 +8,7 @@ using System.Net.NetworkInformation;
 using System.Security.Policy;
 using System.Windows.Forms;
 using static RENSATIX.Comptabilite.frmFournisseur;
+using static RENSATIX.Comptabilite.Fournisseur.CatalogueFournisseur;
 using System.Security.Cryptography;
 using System.Runtime.Remoting.Contexts;
 using DevExpress.XtraGrid.Columns;

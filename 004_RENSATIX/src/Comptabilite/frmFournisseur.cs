@@ -58,7 +58,7 @@ namespace RENSATIX.Comptabilite
         /// <summary>
         /// This keeps the value aucun unless the employee constructor supplies a type.
         /// </summary>
-        private TypeEmploye typeEmploye = TypeEmploye.aucun;
+        private TypeEmploye typeEmploye = (TypeEmploye)(-1);
         private System.Drawing.Font fNote;
 
         /// <summary>

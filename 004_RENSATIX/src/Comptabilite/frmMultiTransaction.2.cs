@@ -281,7 +281,7 @@ namespace RENSATIX.Comptabilite
                                     quantite = Methodes.PourcentageToString((detail.QuantiteFacturer / 100) - detail.QuantiteOriginal.Value / 100);
 
                                 Suivi suivi = new Suivi(0, multi.IdMultiTransaction, multi.Reference, DateTime.Now,
-                                    cli.TypeDeClient == Client.TypeClient.compagnie ? cli.Nom : cli.Prenom + " " + cli.Nom, Auth.Usager.NomUsager, ((Entites.Succursale)cmbsuccursale.SelectedItem).nom, quantite, Methodes.champDecimal(txtSousTotal.Text.Trim()), Methodes.champDecimal(txtPaye.Text.Trim()), detail.CodeProduit, detail.Description, detail.QuantiteFacturer, detail.TotalAFacturer, detail.ModeFacturation, fac == null ? Suivi.Statut.brouillon : Suivi.Statut.facturé, Suivi.Action.quantiterModifier);
+                                    cli.TypeDeClient == Client.TypeClient.compagnie ? cli.Nom : cli.Prenom + " " + cli.Nom, Auth.Usager.NomUsager, ((Entites.Succursale)cmbsuccursale.SelectedItem).nom, quantite, Methodes.champDecimal(txtSousTotal.Text.Trim()), Methodes.champDecimal(txtPaye.Text.Trim()), detail.CodeProduit, detail.Description, detail.QuantiteFacturer, detail.TotalAFacturer, detail.ModeFacturation, fac == null ? Suivi.Statut.brouillon : Suivi.Statut.facturer, Suivi.Action.quantiterModifier);
                                 suivi.Insert(connection.MySqlCommande);
 
                                 detail.QuantiteOriginal = null;
@@ -291,7 +291,7 @@ namespace RENSATIX.Comptabilite
                         {
                             detail.Insert(connection.MySqlCommande);
 
-                            Suivi suivi = new Suivi(0, multi.IdMultiTransaction, multi.Reference, DateTime.Now, cli.TypeDeClient == Client.TypeClient.compagnie ? cli.Nom : cli.Prenom + " " + cli.Nom, Auth.Usager.NomUsager, ((Entites.Succursale)cmbsuccursale.SelectedItem).nom, string.Empty, Methodes.champDecimal(txtSousTotal.Text.Trim()), Methodes.champDecimal(txtPaye.Text.Trim()), detail.CodeProduit, detail.Description, detail.QuantiteFacturer, detail.TotalAFacturer, detail.ModeFacturation, fac == null ? Suivi.Statut.brouillon : Suivi.Statut.facturé, Suivi.Action.nouveauProduit);
+                            Suivi suivi = new Suivi(0, multi.IdMultiTransaction, multi.Reference, DateTime.Now, cli.TypeDeClient == Client.TypeClient.compagnie ? cli.Nom : cli.Prenom + " " + cli.Nom, Auth.Usager.NomUsager, ((Entites.Succursale)cmbsuccursale.SelectedItem).nom, string.Empty, Methodes.champDecimal(txtSousTotal.Text.Trim()), Methodes.champDecimal(txtPaye.Text.Trim()), detail.CodeProduit, detail.Description, detail.QuantiteFacturer, detail.TotalAFacturer, detail.ModeFacturation, fac == null ? Suivi.Statut.brouillon : Suivi.Statut.facturer, Suivi.Action.nouveauProduit);
                             suivi.Insert(connection.MySqlCommande);
                         }
                     }
@@ -325,21 +325,21 @@ namespace RENSATIX.Comptabilite
                     if (clientExistant > 0 && clientExistant != multi.IdClient)
                     {
                         Suivi suivi = new Suivi(0, multi.IdMultiTransaction, multi.Reference, DateTime.Now, cli.TypeDeClient == Client.TypeClient.compagnie ? cli.Nom : cli.Prenom + " " + cli.Nom, Auth.Usager.NomUsager, ((Entites.Succursale)cmbsuccursale.SelectedItem).nom,
-                            string.Empty, Methodes.champDecimal(txtSousTotal.Text.Trim()), Methodes.champDecimal(txtPaye.Text.Trim()), string.Empty, string.Empty, 0, 0, multi.ModeFacturation, fac == null ? Suivi.Statut.brouillon : Suivi.Statut.facturé, Suivi.Action.changementClient);
+                            string.Empty, Methodes.champDecimal(txtSousTotal.Text.Trim()), Methodes.champDecimal(txtPaye.Text.Trim()), string.Empty, string.Empty, 0, 0, multi.ModeFacturation, fac == null ? Suivi.Statut.brouillon : Suivi.Statut.facturer, Suivi.Action.changementClient);
                         suivi.Insert(connection.MySqlCommande);
                     }
                     if (modeFactExistant > -1 && modeFactExistant != (int)multi.ModeFacturation)
                     {
                         string mode = multi.ModeFacturation == Transaction.Facture.TypeDeFacture.multiFacturationParQuantite ? Langue.IsAnglais() ? "Quantity" : "Quantité" : Langue.IsAnglais() ? "Percent" : "Pourcentage";
                         Suivi suivi = new Suivi(0, multi.IdMultiTransaction, multi.Reference, DateTime.Now, cli.TypeDeClient == Client.TypeClient.compagnie ? cli.Nom : cli.Prenom + " " + cli.Nom, Auth.Usager.NomUsager, ((Entites.Succursale)cmbsuccursale.SelectedItem).nom,
-                            mode, Methodes.champDecimal(txtSousTotal.Text.Trim()), Methodes.champDecimal(txtPaye.Text.Trim()), string.Empty, string.Empty, 0, 0, multi.ModeFacturation, fac == null ? Suivi.Statut.brouillon : Suivi.Statut.facturé, Suivi.Action.changementModeFacturation);
+                            mode, Methodes.champDecimal(txtSousTotal.Text.Trim()), Methodes.champDecimal(txtPaye.Text.Trim()), string.Empty, string.Empty, 0, 0, multi.ModeFacturation, fac == null ? Suivi.Statut.brouillon : Suivi.Statut.facturer, Suivi.Action.changementModeFacturation);
                         suivi.Insert(connection.MySqlCommande);
                     }
                     if (ancienTotal != nouveauTotal)
                     {
                         string difference = (nouveauTotal - ancienTotal).ToString("C");
                         Suivi suivi = new Suivi(0, multi.IdMultiTransaction, multi.Reference, DateTime.Now, cli.TypeDeClient == Client.TypeClient.compagnie ? cli.Nom : cli.Prenom + " " + cli.Nom, Auth.Usager.NomUsager, ((Entites.Succursale)cmbsuccursale.SelectedItem).nom,
-                            difference, Methodes.champDecimal(txtSousTotal.Text.Trim()), Methodes.champDecimal(txtPaye.Text.Trim()), string.Empty, string.Empty, 0, 0, multi.ModeFacturation, fac == null ? Suivi.Statut.brouillon : Suivi.Statut.facturé, Suivi.Action.soustotalModifier);
+                            difference, Methodes.champDecimal(txtSousTotal.Text.Trim()), Methodes.champDecimal(txtPaye.Text.Trim()), string.Empty, string.Empty, 0, 0, multi.ModeFacturation, fac == null ? Suivi.Statut.brouillon : Suivi.Statut.facturer, Suivi.Action.soustotalModifier);
                         suivi.Insert(connection.MySqlCommande);
                     }
                     #endregion

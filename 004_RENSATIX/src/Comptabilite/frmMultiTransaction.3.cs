@@ -342,7 +342,7 @@ namespace RENSATIX.Comptabilite
         /// Saves first and stops if the save fails, so the print or e-mail dialog always works from
         /// the stored transaction and invoice rather than unsaved screen values.
         /// </summary>
-        private void Imprimer(bool courriel, bool apercu)
+        private void Imprimer(bool courriel = false, bool apercu = false)
         {
             if (!Enregistrer())
                 return;
@@ -487,7 +487,7 @@ namespace RENSATIX.Comptabilite
         /// loading, and it restores the old term without re-entering the handler when the user
         /// answers no.
         /// </summary>
-        private void TermePaiementIndexChanged(MySqlCommand commande, bool chargementTransaction)
+        private void TermePaiementIndexChanged(MySqlCommand commande, bool chargementTransaction = false)
         {
             if (lblModalitePaiement.SelectedItem == null)
                 return;

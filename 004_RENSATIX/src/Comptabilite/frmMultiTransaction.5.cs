@@ -392,7 +392,7 @@ namespace RENSATIX.Comptabilite
                                 detail.QuantiteFacturer,
                                 detail.TotalAFacturer,
                                 detail.ModeFacturation,
-                                facture != null ? Entites.Transaction.MultiTransaction.Suivi.Statut.facture : Entites.Transaction.MultiTransaction.Suivi.Statut.brouillon,
+                                facture != null ? Entites.Transaction.MultiTransaction.Suivi.Statut.facturer : Entites.Transaction.MultiTransaction.Suivi.Statut.brouillon,
                                 Entites.Transaction.MultiTransaction.Suivi.Action.produitSupprimer
                             );
 
@@ -416,7 +416,7 @@ namespace RENSATIX.Comptabilite
                                 decimal.Zero,
                                 decimal.Zero,
                                 detail.ModeFacturation,
-                                facture != null ? Entites.Transaction.MultiTransaction.Suivi.Statut.facture : Entites.Transaction.MultiTransaction.Suivi.Statut.brouillon,
+                                facture != null ? Entites.Transaction.MultiTransaction.Suivi.Statut.facturer : Entites.Transaction.MultiTransaction.Suivi.Statut.brouillon,
                                 Entites.Transaction.MultiTransaction.Suivi.Action.soustotalModifier
                             );
 

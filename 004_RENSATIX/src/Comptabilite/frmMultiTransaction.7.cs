@@ -176,7 +176,7 @@ namespace RENSATIX.Comptabilite
                     return;
                 }
 
-                if (PC.ImpactGL == Parametre.Comptabilite.ImpactAuGL.fermeture && IRC.InscritAuGL)
+                if (PC.ImpactGL == Parametre.Comptabilite.ImpactAuGL.transfere && IRC.InscritAuGL)
                 {
                     string message;
                     if (Langue.IsAnglais()) message = "This invoice can not be demoted as it is registered in the ledger. You must apply a credit note.";
@@ -305,7 +305,7 @@ namespace RENSATIX.Comptabilite
                     Client C = Singleton.GetInstance.GetDatabase2.GetClient.GetClientParId(DB.MySqlCommande, MT.IdClient);
                     // The logged status tells apart deleting a proposal (no invoice) from deleting
                     // a billed transaction.
-                    MultiTransaction.Suivi S = new MultiTransaction.Suivi(0, MT.IdMultiTransaction, MT.Reference, DateTime.Now, C.TypeDeClient == Client.TypeClient.compagnie ? C.Nom : C.Prenom + " " + C.Nom, Auth.Usager.NomUsager, ((Succursale)cmbsuccursale.SelectedItem).nom, string.Empty, txtSousTotal.Text.Trim().champDecimal(), txtPaye.Text.Trim().champDecimal(), string.Empty, string.Empty, decimal.Zero, decimal.Zero, MT.ModeFacturation, F == null ? MultiTransaction.Suivi.Statut.proposer : MultiTransaction.Suivi.Statut.facturer, MultiTransaction.Suivi.Action.supprimer);
+                    MultiTransaction.Suivi S = new MultiTransaction.Suivi(0, MT.IdMultiTransaction, MT.Reference, DateTime.Now, C.TypeDeClient == Client.TypeClient.compagnie ? C.Nom : C.Prenom + " " + C.Nom, Auth.Usager.NomUsager, ((Succursale)cmbsuccursale.SelectedItem).nom, string.Empty, txtSousTotal.Text.Trim().champDecimal(), txtPaye.Text.Trim().champDecimal(), string.Empty, string.Empty, decimal.Zero, decimal.Zero, MT.ModeFacturation, F == null ? MultiTransaction.Suivi.Statut.brouillon : MultiTransaction.Suivi.Statut.facturer, MultiTransaction.Suivi.Action.supprimer);
                     S.Insert(DB.MySqlCommande);
 
                     DBT.Commit();
@@ -398,7 +398,7 @@ namespace RENSATIX.Comptabilite
 
                     Transaction T = Methodes.CreateNewTransaction(DB.MySqlCommande, MT.IdClient, IRC.IdRecevable, MT, Transaction.TypeDeTransaction.factureDirecte);
 
-                    Facture FF = new Facture(0, T.IdTransaction, Parametre.GetProchainNoFactureEtIncrementerAvecMySqlTransaction(DB.MySqlCommande).ToString(), null, DateTime.Now, decimal.Zero, decimal.Zero, decimal.Zero, string.Empty, string.Empty, null, Facture.TypeDeFacture.directe, null, null, 0);
+                    Facture FF = new Facture(0, T.IdTransaction, Parametre.GetProchainNoFactureEtIncrementerAvecMySqlTransaction(DB.MySqlCommande).ToString(), null, DateTime.Now, decimal.Zero, decimal.Zero, decimal.Zero, string.Empty, string.Empty, null, Facture.TypeDeFacture.globale, null, null, 0);
                     FF.Insert2(DB.MySqlCommande);
 
                     RENSATIX.Entites.SuiviTransaction.Entete T2 = new RENSATIX.Entites.SuiviTransaction.Entete(DB.MySqlCommande, DateTime.Now, T.IdTransaction, Auth.Usager.Id, RENSATIX.Entites.SuiviTransaction.ActionPosee.nouvelleTransaction, T.IdSuccursale, FF.Numero);

@@ -131,8 +131,8 @@ namespace RENSATIX.Entites
             /// idSuccursale of 0 leaves that dimension unrestricted. groupByPeriode returns one row
             /// per period instead of one per account.
             /// </summary>
-            public List<Comptabilite.CompteGL.AffBalance> GetLstBalanceSansCalculerSoldeOuverture(int? idComptegl, int? idExercice, int? idPeriode, 
-                bool groupByPeriode, DateTime? date = null, int idSuccursale = 0)
+            public List<Comptabilite.CompteGL.AffBalance> GetLstBalanceSansCalculerSoldeOuverture(int? idComptegl, int? idExercice, int? idPeriode = null, 
+                bool groupByPeriode = false, DateTime? date = null, int idSuccursale = 0)
             {
                 var devise = new Parametre.Comptabilite();
                 using (Connexion cs = new Connexion())

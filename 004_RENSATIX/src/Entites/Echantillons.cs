@@ -11,7 +11,7 @@ namespace RENSATIX.Entites
     /// A sample loan: the client, the items taken out, the deposit and the amount refunded. Nested
     /// types hold the item lines, the payments, their GL lines and the settlements.
     /// </summary>
-    public class Echantillons
+    public partial class Echantillons
     {
         /// <summary>
         /// A single static connection is shared by every instance and every nested type. Calls that
@@ -981,7 +981,7 @@ namespace RENSATIX.Entites
         /// A settlement posted against a payment, with its own period, mode, GL flags and terminal
         /// references. Its account lines are held in Reglement.Detail.
         /// </summary>
-        public class Reglement
+        public partial class Reglement
         {
             public decimal Montant;
 
@@ -1106,7 +1106,7 @@ namespace RENSATIX.Entites
             /// One account line of a settlement, keyed by IdReglement. It is inserted only after
             /// the settlement so that the id exists.
             /// </summary>
-            public class Detail
+            public partial class Detail
             {
                 private decimal montant;
 

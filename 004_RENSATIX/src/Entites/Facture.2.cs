@@ -45,7 +45,7 @@ namespace RENSATIX.Entites
                 IdMultiTransaction = idMultiTransaction;
             }
 
-            public Facture(int idFact, int idTransac, string num, string numAcomba, DateTime date, decimal st, decimal tx1, decimal tx2, string lblTx1, string lblTx2, string note, TypeDeFacture type, bool? renverse, decimal? retenue, int idMultiTransaction)
+            public Facture(int idFact, int idTransac, string num, string numAcomba, DateTime date, decimal st, decimal tx1, decimal tx2, string lblTx1, string lblTx2, string note, TypeDeFacture type, bool? renverse = null, decimal? retenue = null, int idMultiTransaction = 0)
             {
                 IdFacture = idFact;
                 IdTransaction = idTransac;

@@ -7,7 +7,7 @@ namespace RENSATIX.Entites
     {
         public partial class Inventaire
         {
-            public StructInventaire GetInventaireParProduit(int idProduit, bool locRetourBloque, string database = null, string address = null, bool pooling = true)
+            public StructInventaire GetInventaireParProduit(int idProduit, bool locRetourBloque = false, string database = null, string address = null, bool pooling = true)
             {
                 using (Connexion ctx = new Connexion(database, address, pooling))
                 {

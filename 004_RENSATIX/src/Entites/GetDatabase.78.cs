@@ -488,7 +488,7 @@ namespace RENSATIX.Entites
             /// <summary>
             /// Return a list of divisions for display
             /// </summary>
-            public List<RENSATIX.Entites.Division> GetLstDivisionsPourAffichage(bool exclureInactif)
+            public List<RENSATIX.Entites.Division> GetLstDivisionsPourAffichage(bool exclureInactif = false)
             {
                 using (Connexion con = new Connexion(true))
                 {

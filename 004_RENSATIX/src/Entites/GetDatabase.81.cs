@@ -369,7 +369,7 @@ namespace RENSATIX.Entites
             /// Without seulementActif, inactive receivables are included. Columns 10 and 13 may be
             /// NULL; the other thirteen are read as non-null.
             /// </summary>
-            public List<Comptabilite.Recevable> GetLstRecevables(bool seulementActif, string database = null, string address = null)
+            public List<Comptabilite.Recevable> GetLstRecevables(bool seulementActif = false, string database = null, string address = null)
             {
                 using (Connexion cnn = new Connexion(database, address))
                 {

@@ -340,7 +340,7 @@ namespace RENSATIX.Entites
             public RapportClient() { }
 
             // idProjet : doit absolument etre le numéro de la base de donnée
-            public List<Comptabilite.Client.RapportClient> GetEtatDeCompte(DateTime date, string clientDe, string clientA, Comptabilite.Client.RapportClient.TriePar triePar, int idSucc, bool grouperParProjet, int idProjet, string database = null, string address = null)
+            public List<Comptabilite.Client.RapportClient> GetEtatDeCompte(DateTime date, string clientDe, string clientA, Comptabilite.Client.RapportClient.TriePar triePar, int idSucc = 0, bool grouperParProjet = false, int idProjet = 0, string database = null, string address = null)
             {
                 // The settings are read from the same database and address used for the query, so
                 // the default currency matches the target company.

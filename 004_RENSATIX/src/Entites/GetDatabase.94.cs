@@ -100,7 +100,7 @@ namespace RENSATIX.Entites
                 return lstInscription;
             }
 
-            public List<Paiement> GetLstPaiements(DateTime du, DateTime au, string clientDe, string clientA, int? idModePmt, bool depot, bool paiement, bool remboursement, bool annule, bool echantillon, int idSuccursale, int idProjet, string database = null, string address = null, bool? english = null)
+            public List<RENSATIX.Comptabilite.Client.TransfertClient.Paiement> GetLstPaiements(DateTime du, DateTime au, string clientDe, string clientA, int? idModePmt, bool depot, bool paiement, bool remboursement, bool annule, bool echantillon, int idSuccursale, int idProjet, string database = null, string address = null, bool? english = null)
             {
                 string sql = "SELECT e.idpaiement IdPaiement, e.type TypePaiement, f.numero Facture, ifnull(t.reference, e.numero) Reference, " +
                     "ifnull(t.date_transaction, e.date) DateRef, c.numero Client, if (c.type_client = 1, trim(ifnull(c.nom, '')), trim(concat(ifnull(c.prenom, ''), ' ', ifnull(c.nom, '')))) NomClient, " +
@@ -206,12 +206,12 @@ namespace RENSATIX.Entites
                         if (idProjet > 0)
                             param.Add("@idProj", idProjet, System.Data.DbType.Int32, System.Data.ParameterDirection.Input);
 
-                        return cnn.Query<Paiement>(sql, param).ToList();
+                        return cnn.Query<RENSATIX.Comptabilite.Client.TransfertClient.Paiement>(sql, param).ToList();
                     }
                 }
             }
 
-            public List<Paiement> GetLstDepotSelonDateDu(DateTime date, string clientDe, string clientA)
+            public List<RENSATIX.Comptabilite.Client.TransfertClient.Paiement> GetLstDepotSelonDateDu(DateTime date, string clientDe, string clientA)
             {
                 string sql = "select dtl.idpaiement IdPaiement, p.type TypePaiement, f.numero Facture, ifnull(t.reference, p.numero) Reference, ifnull(t.date_transaction, p.date) DateRef, " +
                     "c.numero Client, if (c.type_client = 1, trim(ifnull(c.nom, '')), trim(concat(ifnull(c.prenom, ''), ' ', ifnull(c.nom, '')))) NomClient, dtl.montant Montant, dtl.escompte Escompte, p.date DatePaye, p.idmode_paiement IdModePaiement, " +
@@ -246,11 +246,11 @@ namespace RENSATIX.Entites
                     param.Add("@clientDe", clientDe, System.Data.DbType.String, System.Data.ParameterDirection.Input);
                     param.Add("@clientA", clientA, System.Data.DbType.String, System.Data.ParameterDirection.Input);
 
-                    return cnn.Query<Paiement>(sql, param).ToList();
+                    return cnn.Query<RENSATIX.Comptabilite.Client.TransfertClient.Paiement>(sql, param).ToList();
                 }
             }
 
-            public List<Paiement> GetLstPaiementsNonTransferes()
+            public List<RENSATIX.Comptabilite.Client.TransfertClient.Paiement> GetLstPaiementsNonTransferes()
             {
                 string sql = "SELECT e.idpaiement IdPaiement, e.type TypePaiement, f.numero Facture, ifnull(t.reference, e.numero) Reference, ifnull(t.date_transaction, e.date) DateRef, " +
                     "c.numero Client, if (c.type_client = 1, trim(ifnull(c.nom, '')), trim(concat(ifnull(c.prenom, ''), ' ', ifnull(c.nom, '')))) NomClient, dtl.montant Montant, dtl.escompte Escompte, e.date DatePaye, e.idmode_paiement IdModePaiement, " +
@@ -297,7 +297,7 @@ namespace RENSATIX.Entites
                 {
                     DynamicParameters param = new DynamicParameters();
 
-                    return cnn.Query<Paiement>(sql, param).ToList();
+                    return cnn.Query<RENSATIX.Comptabilite.Client.TransfertClient.Paiement>(sql, param).ToList();
                 }
             }
         }

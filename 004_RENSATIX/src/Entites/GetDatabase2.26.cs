@@ -324,7 +324,7 @@ namespace RENSATIX.Entites
             /// Here the flag only controls whether return locations are counted. Sale blocking is
             /// not looked at.
             /// </summary>
-            public GetDatabase.StructInventaire GetInventaireParProduit(MySqlCommand commande, int idProduit, bool locRetourBloque)
+            public GetDatabase.StructInventaire GetInventaireParProduit(MySqlCommand commande, int idProduit, bool locRetourBloque = false)
             {
                 Parametre Param = new Parametre(commande, null, null, true);
                 Parametre.CalculQuantiteDisponible calcul = Param.CalculDeLaQuantiteDisponible;

@@ -537,7 +537,7 @@ namespace RENSATIX.Entites
             /// The where clause is injected by string.Format only from the boolean, never from
             /// caller text, so the query text has two fixed forms.
             /// </summary>
-            public List<RENSATIX.Comptabilite.Taxe.Groupe> GetLstGroupeTaxe(MySqlCommand commande, bool seulementActif)
+            public List<RENSATIX.Comptabilite.Taxe.Groupe> GetLstGroupeTaxe(MySqlCommand commande, bool seulementActif = true)
             {
                 // The leading space inside " where actif = 1" is required; without it the table
                 // name and where would run together.
@@ -625,7 +625,7 @@ namespace RENSATIX.Entites
             /// Same mapping as GetRecevableParId, sorted by numero. When seulementActif is false
             /// the format leaves two spaces before order by, which MySQL accepts.
             /// </summary>
-            public List<RENSATIX.Comptabilite.Recevable> GetLstRecevables(MySqlCommand commande, bool seulementActif)
+            public List<RENSATIX.Comptabilite.Recevable> GetLstRecevables(MySqlCommand commande, bool seulementActif = true)
             {
                 commande.CommandText = string.Format("select * from recevable {0} order by numero;", seulementActif ? "where actif = 1" : string.Empty);
 

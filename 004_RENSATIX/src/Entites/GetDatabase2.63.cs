@@ -292,7 +292,7 @@ namespace RENSATIX.Entites
             /// <param name="idPay">Id du payable</param>
             /// <param name="seulementActif">Si true, prend seulement les mode de paiement actif, sinon tous</param>
             /// <returns>Retourne la liste de mode de paiement</returns>
-            public List<Comptabilite.Payable.ModePaiement> GetLstModePaiementParIdPayable(MySqlCommand commande, int idPay, bool seulementActif)
+            public List<Comptabilite.Payable.ModePaiement> GetLstModePaiementParIdPayable(MySqlCommand commande, int idPay, bool seulementActif = true)
             {
                 // Requette mysql
                 commande.Parameters.Add("@idPay", MySqlDbType.Int32).Value = idPay;

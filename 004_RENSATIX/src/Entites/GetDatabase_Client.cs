@@ -568,7 +568,7 @@ namespace RENSATIX.Entites
             /// Retourne si une transaction existe pour l'Id Client spécifié.
             /// Si le paramètre idtransaction est supérieur à 0, cette transaction est ignorée.
             /// </summary>
-            public bool NewLeadExistParIdClient(int idClient, int idtransaction, string database = null,
+            public bool NewLeadExistParIdClient(int idClient, int idtransaction = 0, string database = null,
                 string address = null)
             {
                 using (Connexion connexion = new Connexion(database, address, true))

@@ -148,7 +148,7 @@ public partial class GetDatabase
 		/// Search list with the short constructor, where the currency is the ISO code and not an
 		/// id. Only the fields needed for display are filled.
 		/// </summary>
-		public List<RENSATIX.Comptabilite.CompteGL> GetLstCompteGLPourRecherche(bool affInactif, string numero, string description, int idCategorie)
+		public List<RENSATIX.Comptabilite.CompteGL> GetLstCompteGLPourRecherche(bool affInactif, string numero = null, string description = null, int idCategorie = -1)
 		{
 			using Connexion connexion = new Connexion(isCompta: true);
 			MySqlCommand mySqlCommande = connexion.MySqlCommande;

@@ -8,7 +8,7 @@ namespace RENSATIX.Entites
     /// Links a user to a user group through the usager_groupe table, where column 0 is the user id
     /// and column 1 the group id.
     /// </summary>
-    public class GroupeUsager
+    public partial class GroupeUsager
     {
         /// <summary>
         /// Shared by all calls on this class, the same way as in GroupeTransaction.

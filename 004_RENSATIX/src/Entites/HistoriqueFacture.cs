@@ -76,7 +76,11 @@ namespace RENSATIX.Entites
             ChangementSuccursale,
             ChangementDeBatiment,
             ChangementDeReference,
-            TransfertEnBonDeVente
+            TransfertEnBonDeVente,
+            PrixMinimumModifier,
+            PrixNegocierModifier,
+            PrixVenteModifier,
+            PrixDuModifier
         }
         public Module Provenance { get; set; }
         public TypeChangement ActionPosee { get; set; }

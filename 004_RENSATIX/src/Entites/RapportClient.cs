@@ -16,7 +16,7 @@ namespace RENSATIX.Entites
             /// decides which pieces are present. Every select must keep the same column count and
             /// order because the pieces are joined with union all.
             /// </summary>
-            public List<Comptabilite.Client.RapportClient> GetAgeDesComptes(DateTime? date, string clientDe, string clientA, Comptabilite.Client.RapportClient.InclusionAgeDesComptes inclusion, Comptabilite.Client.RapportClient.TriePar triePar, int idSucc, bool grouperParProjet, int idProjet, string database = null, string address = null)
+            public List<Comptabilite.Client.RapportClient> GetAgeDesComptes(DateTime? date, string clientDe, string clientA, Comptabilite.Client.RapportClient.InclusionAgeDesComptes inclusion, Comptabilite.Client.RapportClient.TriePar triePar, int idSucc = 0, bool grouperParProjet = false, int idProjet = 0, string database = null, string address = null)
             {
                 var paramCompta = new Parametre.Comptabilite(database, address);
 

@@ -10,7 +10,7 @@ namespace RENSATIX.Entites
         /// Deposit settlement linking a payment to a transaction, client, receivable and period,
         /// along with its general-ledger flags.
         /// </summary>
-        public class ReglementDepot
+        public partial class ReglementDepot
         {
             public int IdReglementDepot { get; set; }
             public int IdPaiement { get; }
@@ -140,7 +140,7 @@ namespace RENSATIX.Entites
             /// One ledger line of a settlement; Ordre keeps the lines in sequence and the amount
             /// carries the sign set by SetMontant.
             /// </summary>
-            public class Detail
+            public partial class Detail
             {
                 public int IdDetail { get; }
                 public int IdReglementDepot { get; }

@@ -80,7 +80,9 @@ namespace RENSATIX.Entites
             demandeModifCommandeEnCours, // 60
             envoiPourFabrication, // 61
             annulerFabrication, // 62
-            ligneModifiee
+            ligneModifiee,
+            sousTotalMultipleLigne,
+            sousTotalMultipleLigneAnnule
         }
         #endregion
 

@@ -98,6 +98,10 @@ namespace RENSATIX.Entites
                 installationDetaille, //9
                 procedeFabrication, //10
                 qteFacturerEnPrc, //11
+                aucun, //12
+                ligneVide, //13
+                lotNonDispo, //14
+                extraTVA, //15
             }
         }
     }

@@ -165,7 +165,7 @@ namespace DevExpress.Spreadsheet
                 return r0 == r1 && c0 == c1 ? new Cell(this, r0, c0) : new CellRange(this, r0, c0, r1, c1);
             }
         }
-        public CellRange Range(string reference) => this[reference];
+        public Worksheet Range => this;
         public CellRange GetUsedRange()
         {
             var lr = xl.LastRowUsed(); var lc = xl.LastColumnUsed();

@@ -41,7 +41,7 @@ namespace RENSATIX.Comptabilite.XtraCourrielPersonnalise
         /// Fills the report parameters for one customer. Call it before the report is printed,
         /// because the parameters hold no values until then.
         /// </summary>
-        public void SetClient(Entites.Client client, DateTime dateEtatDeCompte)
+        public void SetClient(RENSATIX.Comptabilite.Client client, DateTime dateEtatDeCompte)
         {
             // This is the time of this call, not the time of printing.
             pTodaysDate.Value = DateTime.Now;
@@ -56,7 +56,7 @@ namespace RENSATIX.Comptabilite.XtraCourrielPersonnalise
                 pCustomerNumber.Value = client.Numero;
                 // Companies show only Nom. Everyone else shows "Prenom Nom", so a blank Prenom
                 // leaves a leading space.
-                pCustomerName.Value = client.TypeDeClient == Entites.Client.TypeClient.compagnie ? client.Nom : $"{client.Prenom} {client.Nom}";
+                pCustomerName.Value = client.TypeDeClient == RENSATIX.Comptabilite.Client.TypeClient.compagnie ? client.Nom : $"{client.Prenom} {client.Nom}";
                 // The province and country names are the NomFr values even in this English
                 // template. For example, "12 Main St Laval, (Québec) Canada H7A 1A1".
                 pCustomerAddress.Value = $"{client.Adresse} {client.Ville}, ({province.NomFr}) {pays.NomFr} {client.CodePostal}";

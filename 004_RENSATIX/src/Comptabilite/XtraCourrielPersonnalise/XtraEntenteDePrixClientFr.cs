@@ -38,7 +38,7 @@ namespace RENSATIX.Comptabilite.XtraCourrielPersonnalise
         /// Fills the report parameters for one customer. Call it before printing, because the
         /// parameters hold no values until then.
         /// </summary>
-        public void SetClient(Entites.Client client, DateTime dateEtatDeCompte)
+        public void SetClient(RENSATIX.Comptabilite.Client client, DateTime dateEtatDeCompte)
         {
             // This is the time of this call, not the time of printing.
             pDateDuJour.Value = DateTime.Now;
@@ -52,7 +52,7 @@ namespace RENSATIX.Comptabilite.XtraCourrielPersonnalise
                 var pays = Entites.Singleton.GetInstance.GetDatabase2.GetPays.GetPaysParId(cnn.MySqlCommande, client.IdPays);
                 pNumeroClient.Value = client.Numero;
                 // A company customer shows Nom alone. Any other customer type shows "Prenom Nom".
-                pNomClient.Value = client.TypeDeClient == Entites.Client.TypeClient.compagnie ? client.Nom : $"{client.Prenom} {client.Nom}";
+                pNomClient.Value = client.TypeDeClient == RENSATIX.Comptabilite.Client.TypeClient.compagnie ? client.Nom : $"{client.Prenom} {client.Nom}";
                 // Builds "Adresse Ville, (province) pays CodePostal". For example, "12 rue
                 // Principale Laval, (Québec) Canada H7A 1A1".
                 pAdresseClient.Value = $"{client.Adresse} {client.Ville}, ({province.NomFr}) {pays.NomFr} {client.CodePostal}";

@@ -249,7 +249,7 @@ namespace RENSATIX.Comptabilite.XtraRapportClient.Rapport
 
         private void ChargerTraduction()
         {
-            if (RENSATIX.Entites.Parametre.Langue.IsAnglais())
+            if (RENSATIX.Langue.IsAnglais())
             {
                 this.lblTypeTransaction.Text = "Customer #";
                 this.xrTableCell2.Text = "Customer";

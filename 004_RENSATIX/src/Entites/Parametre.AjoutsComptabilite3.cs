@@ -1,0 +1,8 @@
+// Type nommé par ComboData.lstPlateformeMarketPlace (Comptabilite/frmClient.8.cs) et défini nulle part ; aucun membre n'est utilisé.
+namespace RENSATIX.Entites
+{
+    public partial class Parametre
+    {
+        public class PlateformeMarketPlace { }
+    }
+}
