@@ -23,6 +23,11 @@ namespace RENSATIX
             Application.Run(authentification);
             if (authentification.ApplicationExit || (Auth.Usager == null && Auth.UsagerComptoir == null))
                 return;
+
+            if (Auth.UsagerComptoir != null)
+                Application.Run(new menucomptoir());
+            else
+                Application.Run(new menu());
         }
     }
 }

@@ -43,9 +43,11 @@ namespace Syncfusion.Windows.Forms.Tools
         public int NewSelectedIndex { get; }
     }
 
-    public class TabControlAdv : TabControl
+    public class TabControlAdv : TabControl, ISupportInitialize
     {
         internal readonly List<TabPageAdv> Order = new List<TabPageAdv>();
+        public void BeginInit() { }
+        public void EndInit() { }
         public Type TabStyle { get; set; }
         public Font ActiveTabFont { get; set; }
         public Size BeforeTouchSize { get; set; }

@@ -1019,7 +1019,7 @@ namespace RENSATIX.Comptabilite
                 public int? IdReglement { get; }
                 #endregion
                 #region Constructeur
-                public Detail(int idDtl, int idArchive, int idIns, int? idFact, int idRec, string rec, int idDev, string dev, string num, DateTime date, int idClient, string client, int idCompteGL, string noCompte, string compte, decimal mtn, decimal? mtnDeviseEtrangere, int ordre, Client.TransfertClient.InscriptionGL.Module module, EcritureComptable.TypeInscription type, int? idReg)
+                public Detail(int idDtl, int idArchive, int idIns, int? idFact, int idRec, string rec, int idDev, string dev, string num, DateTime date, int idClient, string client, int idCompteGL, string noCompte, string compte, decimal mtn, decimal? mtnDeviseEtrangere, int ordre, Client.TransfertClient.InscriptionGL.Module module, EcritureComptable.TypeInscription type, int? idReg = null)
                 {
                     IdDetail = idDtl;
                     IdArchive = idArchive;

@@ -647,7 +647,7 @@ namespace RENSATIX.Comptabilite
 
                 public Inscription() { }
 
-                public static string TypeInscriptionToString(TypeInscription type, bool modeIns)
+                public static string TypeInscriptionToString(TypeInscription type, bool modeIns = false)
                 {
                     // Here too entry mode wins over the type. Unlike the property above, the
                     // language comes from RENSATIX.Langue.IsAnglais() rather than from a report setting.

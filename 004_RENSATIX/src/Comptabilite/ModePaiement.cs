@@ -16,7 +16,7 @@ namespace RENSATIX.Comptabilite
         public decimal? ValeurDefaut { get; set; }
 
 
-        public ModePaiement(int idModePaiement, string nom, Type type, bool actif, TypeDeCarte typecarte,decimal? valeurdefaut)
+        public ModePaiement(int idModePaiement, string nom = "", Type type = default, bool actif = true, TypeDeCarte typecarte = default, decimal? valeurdefaut = null)
         {
             IdModePaiement = idModePaiement;
             Nom = nom;

@@ -1818,7 +1818,7 @@ namespace RENSATIX.Comptabilite
             {
                 Entites.Transaction transaction = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParIdFacture(inscriptionEnCours.IdFacture.Value);
 
-                frmImpTransaction impTrans = new frmImpTransaction(transaction, inscriptionEnCours.IdFacture.Value, false);
+                frmImpTransaction impTrans = new frmImpTransaction(transaction, inscriptionEnCours.IdFacture.Value, false, false, null);
                 impTrans.ShowDialog();
             }
             else

@@ -316,7 +316,7 @@ namespace RENSATIX.Comptabilite
             Entites.Parametre.Comptabilite methodeComptabilite = new Entites.Parametre.Comptabilite();
             Devise deviseDestination = Singleton.GetInstance.GetDatabase.GetDevise.GetDeviseParId(methodeComptabilite.IdDeviseDefaut);
 
-            MethodesComptabilite.stExchangeRate? exchangeRateToday = GetExchangeRate(methodeComptabilite.IdDeviseDefaut, deviseOrigine.IdDevise);
+            MethodesComptabilite.stExchangeRate? exchangeRateToday = MethodesComptabilite.GetExchangeRate(methodeComptabilite.IdDeviseDefaut, deviseOrigine.IdDevise);
             // A null result means no rate was available, and nothing is shown.
             if (exchangeRateToday != null)
             {

@@ -2892,7 +2892,7 @@ namespace RENSATIX.Comptabilite
                     // cancels the original entry.
                     EcritureComptable.Detail ecrGlDetail = new EcritureComptable.Detail(0,
                         ecrGl.IdEcritureComptable, glPmt.IdCompte, 0,
-                        glPmt.EcritureDebitCredit == Paiement.GL.DebitCredit.credit
+                        glPmt.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.credit
                             ? EcritureComptable.Detail.DebitCredit.debit
                             : EcritureComptable.Detail.DebitCredit.credit, glPmt.Ordre);
                     ecrGlDetail.SetMontant(glPmt.GetMontant(false), ecrGlDetail.EcritureDebitCredit,

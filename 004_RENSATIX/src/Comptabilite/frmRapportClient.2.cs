@@ -107,7 +107,7 @@ namespace RENSATIX.Comptabilite
 
             Rapports.ReportHeader head = new Rapports.ReportHeader();
 
-            Entites.Parametre.InfoCompagnie infoCompagnie = new Entites.Parametre.InfoCompagnie(includePhone: true);
+            Entites.Parametre.InfoCompagnie infoCompagnie = new Entites.Parametre.InfoCompagnie(pooling: true);
             Entites.ProjetContracteur projet = null;
             head.Company = infoCompagnie.Nom;
             head.CompanyAddress1 = infoCompagnie.Adresse;
@@ -677,7 +677,7 @@ namespace RENSATIX.Comptabilite
                     if (fournisseurUn != null) head.ServiceProvider = fournisseurUn.NomAffichage;
                     if (projet != null) head.ProjectName = projet.Nom;
                     
-                    using (IDbConnection cnn = new MySqlConnector.MySqlConnection(Util.GetConnectionString(includeUserProvider: true)))
+                    using (IDbConnection cnn = new MySqlConnector.MySqlConnection(Util.GetConnectionString(pooling: true)))
                     {
                         var p = new DynamicParameters();
                         if (!string.IsNullOrWhiteSpace(dteDateDu.txtDate.Text) && dteDateDu.Date.Date != new DateTime(1, 1, 1).Date) p.Add("@du", dteDateDu.Date, System.Data.DbType.Date, System.Data.ParameterDirection.Input);

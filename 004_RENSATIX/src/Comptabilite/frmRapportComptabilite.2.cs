@@ -8,6 +8,7 @@ using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using RENSATIX.Entites;
 using static RENSATIX.Entites.Parametre.Comptabilite;
+using stTotaux = RENSATIX.Comptabilite.Comptabilite.DeclarationDesTaxes.stTotaux;
 
 namespace RENSATIX.Comptabilite
 {

@@ -253,7 +253,7 @@ namespace RENSATIX.Comptabilite
                 if (this.appelePar == AppelePar.declarationTaxes && rapport != Rapports.declarationDesTaxes)
                     continue;
 
-                if (this.appelePar == AppelePar.menu && rapport == Rapports.declarationDesTaxes) // On retire la déclaration des taxes du menu Rapports pour le remettre dans le menu Taxes
+                if (this.appelePar == AppelePar.rapportsFinancier && rapport == Rapports.declarationDesTaxes) // On retire la déclaration des taxes du menu Rapports pour le remettre dans le menu Taxes
                     continue;
 
                 if (rapport == Rapports.charteComptesGL) // On a pas encore les rapports adaptés pour les PCN pour l'instant

@@ -122,7 +122,7 @@ namespace RENSATIX.Comptabilite
                 if (commandePoseur && item != Fournisseur.Type.employe && item != Fournisseur.Type.fournisseurService) continue;
                 if (employerSeulement && item != Fournisseur.Type.employe) continue;
                 if (exclureEmployer && item == Fournisseur.Type.employe) continue;
-                if (fournAchatsSeulement && item != Fournisseur.Type.fournisseurProduitsEtServices) continue;
+                if (fournAchatsSeulement && item != Fournisseur.Type.achat) continue;
                 dtType.Rows.Add((int)item, Fournisseur.TypeFournisseurToString(item));
             }
             cmbType.ValueMember = "ID";

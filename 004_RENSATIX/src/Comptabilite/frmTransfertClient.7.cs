@@ -239,7 +239,7 @@ namespace RENSATIX.Comptabilite
 
                             // This summary entry always uses the selected period and the chosen
                             // entry date. The summary option also forces transfer by period.
-                            EcritureComptable ecritureComptable = new EcritureComptable(0, 0, Convert.ToInt32(this.cmbPeriode.SelectedValue), client.IdDevise, dtpInscription.Date, description, null, EcritureComptable.Module.client, EcritureComptable.TypeEcritureComptable.transfertClient, suppression: false, extourneAuto: false, group.Key.IdSucc);
+                            EcritureComptable ecritureComptable = new EcritureComptable(0, 0, Convert.ToInt32(this.cmbPeriode.SelectedValue), client.IdDevise, dtpInscription.Date, description, null, EcritureComptable.Module.client, EcritureComptable.TypeEcritureComptable.transfertClient, annule: false, renverser: false, group.Key.IdSucc);
                             ecritureComptable.InsertAvecMySqlTransaction(c.MySqlCommande);
 
                             int ordre = 1;
@@ -419,7 +419,7 @@ namespace RENSATIX.Comptabilite
 
                                 // Each invoice entry takes its currency and exchange rate from its
                                 // first entry, and the currency falls back to 0 when it is null.
-                                EcritureComptable ecritureComptable = new EcritureComptable(0, 0, idperiode, firstInsc.IdDevise ?? 0, dateecriture, descriptionEcriture, firstInsc.ExchangeRate, EcritureComptable.Module.client, EcritureComptable.TypeEcritureComptable.transfertClient, suppression: false, extourneAuto: false, group.Key.IdSucc);
+                                EcritureComptable ecritureComptable = new EcritureComptable(0, 0, idperiode, firstInsc.IdDevise ?? 0, dateecriture, descriptionEcriture, firstInsc.ExchangeRate, EcritureComptable.Module.client, EcritureComptable.TypeEcritureComptable.transfertClient, annule: false, renverser: false, group.Key.IdSucc);
                                 ecritureComptable.InsertAvecMySqlTransaction(c.MySqlCommande);
 
                                 foreach (InscriptionGL lig in facture.ToList())

@@ -487,8 +487,10 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class ListBoxControl : ListBox
+    public class ListBoxControl : ListBox, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public new AppearanceObject Appearance { get; } = new AppearanceObject();
         public new BorderStyles BorderStyle { get; set; }
         protected override void OnCreateControl() { base.OnCreateControl(); if (Appearance.Options.UseFont && Appearance.Font != null) Font = Appearance.Font; }

@@ -175,7 +175,7 @@ namespace DevExpress.XtraReports.UI
         public void ExportToHtml(string path, HtmlExportOptions options) { using (var f = File.Create(path)) ExportToHtml(f, options); }
         public void ExportToHtml(Stream stream) => ExportToHtml(stream, null);
         public void ExportToHtml(Stream stream, HtmlExportOptions options) { Assurer(); Rendu.Html(this, stream, options ?? ExportOptions.Html); }
-        public System.Net.Mail.MailMessage ExportToMail() => ExportToMail(ExportOptions.MailMessage);
+        public System.Net.Mail.AlternateView ExportToMail() => ExportToMail(ExportOptions.MailMessage).AlternateViews[0];
         public System.Net.Mail.MailMessage ExportToMail(MailMessageExportOptions options)
         {
             Assurer();
