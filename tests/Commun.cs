@@ -1,13 +1,28 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using MySqlConnector;
+using Xunit;
+using Xunit.Abstractions;
 
 // Windows Forms under Mono is set up once per process and is not safe to use from two test threads at a time.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+[assembly: Xunit.TestCollectionOrderer("Tests.OrdreDesCollections", "Tests")]
 
 namespace Tests
 {
+    // The test that creates every form leaves behind the threads and timers those forms start, and
+    // ConfigurationHelper reads System.Web's hosting environment, which under Mono replaces the
+    // process's configuration with the web one (so Tests.dll.config, the licensing API's address,
+    // is no longer read): those two run after the others, ConfigurationHelper last.
+    public class OrdreDesCollections : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> collections) =>
+            collections.OrderBy(c => c.DisplayName.Contains(nameof(ConfigurationHelperTests)) ? 2 : c.DisplayName.Contains(nameof(RessourcesTests)) ? 1 : 0);
+    }
+
     // What the tests share: the test company database (created by scripts/test.sh) and the
     // stand-ins that scripts/services.sh starts on 127.0.0.1.
     static class Commun

@@ -37,8 +37,10 @@ namespace Tests
                     catch (Exception e) { erreur = e; }
                 });
                 fil.SetApartmentState(ApartmentState.STA);
+                fil.IsBackground = true;
                 fil.Start();
-                if (!fil.Join(10000)) { fil.Abort(); continue; }
+                if (!fil.Join(10000))
+                    continue;
                 for (var e = erreur; e != null; e = e.InnerException)
                     if (e is MissingManifestResourceException || e is InvalidCastException && e.StackTrace.Contains("InitializeComponent"))
                     { manquantes.Add(t.FullName + ": " + e.Message); break; }
