@@ -18,6 +18,8 @@ FIX = {'succursale': {17: 'jour_suivant_default', 18: 'jour_suivant_activer_defa
        'credit_s': {0: 'idcredit', 1: 'descriptionfr', 2: 'descriptionan', 3: 'type'},
        'usager': {22: 'imprimante_etiquette_expedition', 25: 'msg_nouveautes_ne_plus_afficher'},
        'usager_entente_service': {0: 'idusager', 1: 'date_accepter', 2: 'type_entente'}}
+# types of positions no select-* site reads, from the literal the positional insert writes and the named read
+TFIX = {('usager', 25): 'smallint'}  # msg_nouveautes_ne_plus_afficher: insert writes 0, AfficherMsgNouveautes reads GetInt16
 # positions named after the insert parameters and the names the other SQL uses (checked by preparing every
 # statement of the code against the schema): "table pos:name ..."
 for l in '''
@@ -284,7 +286,7 @@ def layout(t, info):
         pt = info['pos'].get(i)
         if pt and '/' in pt:  # readers disagree: the type most read outside the import tools
             alts = pt.split('/'); pt = max(alts, key=lambda a: (rtypes[t][i][a], -alts.index(a)))
-        types.append(TYP[pt] if pt and pt not in ('-', 'val') else guess(c))
+        types.append(TFIX.get((t, i)) or (TYP[pt] if pt and pt not in ('-', 'val') else guess(c)))
     autoinc = bool(names) and types[0] in ('int', 'smallint', 'bigint', 'S') and re.match('id|numero', names[0]) and (
         names[0] in ('id' + t, 'id', 'numero') or all(v and v[0].lower() == 'null' for v in inserts) and inserts)
     if autoinc: types[0] = 'int'

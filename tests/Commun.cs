@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using MySqlConnector;
+using RENSATIX;
 using Xunit;
 using Xunit.Abstractions;
 
@@ -32,6 +33,20 @@ namespace Tests
         public const string Connexion = "Server=127.0.0.1;Port=3306;Database=" + BaseDeDonnees + ";Uid=" + Usager + ";Pwd=" + MotDePasse +
                                          ";SslMode=Required;AllowUserVariables=true;ConvertZeroDatetime=true";
         public const string AdresseShopify = "http://127.0.0.1:5082";
+
+        // What a successful login sets (frmAuthentification), for the test user of the test company.
+        public static void Connecter()
+        {
+            Util.IPMobile = "127.0.0.1";
+            Util.MysqlUser = Usager;
+            Util.MysqlAuthentication = MotDePasse;
+            Util.DatabaseLoggedOn = BaseDeDonnees;
+            Util.IdClientRensatix = 1;
+            Auth.IdSuccursale = 1;
+            Auth.langue = 0;
+            Auth.UsagerComptoir = null;
+            Auth.Usager = new RENSATIX.Entites.GetDatabase().GetUsager.GetUsagerParCourrielPourAuthentification("testeur@exemple.test", null, null);
+        }
 
         public static void Sql(string sql, params (string, object)[] valeurs)
         {

@@ -92,6 +92,8 @@ namespace Syncfusion.Windows.Forms.Tools
         internal TabControlAdv Owner;
         public TabPageAdv() { }
         public TabPageAdv(string text) : base(text) { }
+        // A hidden page leaves the tab control here, but its controls keep binding through it, as under Syncfusion.
+        public override BindingContext BindingContext { get => base.BindingContext ?? Owner?.BindingContext; set => base.BindingContext = value; }
         public Image Image { get; set; }
         public Size ImageSize { get; set; }
         public bool ShowCloseButton { get; set; }

@@ -56,7 +56,7 @@ namespace RENSATIX.CatalalogueProduitFournisseur
 
             string dbToUse = database ?? Util.DatabaseLoggedOn;
 
-            clientApiSite.BaseAddress = new Uri("https://webapi.gestion-app.example/api/Rensatix/");
+            clientApiSite.BaseAddress = new Uri(System.Configuration.ConfigurationManager.AppSettings["AdresseApiRensatix"] ?? "https://webapi.gestion-app.example/api/Rensatix/");
 
             // These databases use the test web API. rensatix_beta is not in this list, so it uses
             // the production address here.
