@@ -20,8 +20,13 @@ FIX = {'succursale': {17: 'jour_suivant_default', 18: 'jour_suivant_activer_defa
        'usager_entente_service': {0: 'idusager', 1: 'date_accepter', 2: 'type_entente'}}
 # types of positions no select-* site reads, from the literal the positional insert writes and the named read
 TFIX = {('usager', 25): 'smallint'}  # msg_nouveautes_ne_plus_afficher: insert writes 0, AfficherMsgNouveautes reads GetInt16
+# parametre 72-118: the types Parametre.cs reads there (the inventory's reads stop at 71); 34 is read as a string
+TFIX.update({('parametre', i): ty for i, ty in {34: 'S', 72: 'smallint', 73: 'smallint', 74: 'smallint', 75: 'smallint', 76: 'smallint', 77: 'smallint', 78: 'smallint', 79: 'smallint', 80: 'smallint', 81: 'smallint', 82: 'smallint', 83: 'S', 84: 'S', 85: 'int', 86: 'int', 87: 'int', 88: 'tinyint(1)', 89: 'tinyint(1)', 90: 'tinyint(1)', 91: 'tinyint(1)', 92: 'int', 93: 'int', 94: 'smallint', 95: 'smallint', 96: 'smallint', 97: 'int', 98: 'smallint', 99: 'smallint', 100: 'smallint', 101: 'smallint', 102: 'smallint', 103: 'smallint', 104: 'smallint', 105: 'tinyint(1)', 106: 'smallint', 107: 'decimal(18,4)', 108: 'int', 109: 'tinyint(1)', 110: 'tinyint(1)', 111: 'tinyint(1)', 112: 'tinyint(1)', 113: 'int', 114: 'int', 115: 'tinyint', 116: 'tinyint', 117: 'int', 118: 'int'}.items()})
+TFIX[('succursale', 27)] = 'longblob'  # logo_compagnie: GetSuccursaleParId casts GetValue(27) to byte[] unless null
 # positions named after the insert parameters and the names the other SQL uses (checked by preparing every
 # statement of the code against the schema): "table pos:name ..."
+# (parametre: Parametre.cs reads 0-118 by position and the update of Parametre.3.cs names them; 75, 76, 92, 112-114,
+# 117 and 118 have no name in the code. produit_update: the values of InventaireUpdate.ProduitUpdate.Insert, in order.)
 for l in '''
 balance 3:5sous 4:10sous 5:25sous 6:50sous 7:1dollard 8:2dollard 9:5dollard 10:10dollard 11:20dollard 12:50dollard 13:100dollard 14:montantdepart 15:folio 16:numidcaisse 17:nommembre 18:nomcaissemembre 19:numerosuccursale 20:achatpetitecaisse
 categories 32:shopify_id 39:shopify_idboutique2
@@ -111,7 +116,9 @@ transfert_routage_detail 7:receptionne
 vhoraire 1:ordre 2:date 3:col3 4:col4 5:col5 6:col6 7:col7 16:col16 18:col18
 client_s_historique_banniere 2:date_fin
 produit_sous_option_combinaison 0:idsous_option_01 1:idsous_option_02 2:idsous_option_03 3:idproduit_maitre 4:idproduit 5:cout 6:prix 7:prixcomparer 8:poid 9:um_poid 10:idshopify_variant 11:desactiver 12:idshopify_boutique2 13:retarder_synchro 14:date_en_vigueur_en_ligne
-entente_prix_client_produit 0:identente 1:idproduit 2:prix_special'''.strip().split('\n'):
+entente_prix_client_produit 0:identente 1:idproduit 2:prix_special
+parametre 34:escompte_achat 65:compte_arc 66:nepas_aff_min_dans_bo 67:type_vente_obligatoire 68:succ_commande_afacturer 69:distributeur 70:ignorer_temps_reserve 71:impression_fourn_bl 72:grouper_produit_imp_bc 73:type_transac_defaut_aff 74:imp_transferer_projet 75:enligne 76:gestion_comptabilite 77:platforme_courriel 78:afficher_client_commande_fs 79:facturation_par_division 80:identification_livraison 81:imprimer_marque_privee 82:marchand_dratara 83:outlet_dratara 84:numero_osr 85:idusager_osr 86:idproduit_ajustement_ensemble_produit 87:idproduit_ajustement_retour_marchandise 88:afficher_code_retour_transactions 89:afficher_couleur_categorie_horaire 90:liste_prix_repertoire_mode 91:grouper_produits_bon_livraison 92:idclient_rensatix 93:idproduit_frais_transport 94:calcul_quantite_disponible 95:commande_client_obligatoire 96:usager_doit_valider_prix_detail 97:no_bon_retour_client 98:gestion_du_cout 99:verification_credit 100:calcul_credit_inclure_bv 101:ne_pas_imprimer_cout_total_boncommande 102:impression_transac_double_interligne 103:nbr_jours_rappel_tache 104:nbr_jours_rappel_obs 105:obliger_preparation_avant_expedition 106:bloquer_impression_envoi_facture_directe 107:pourcentage_depot_minimal_fabrication_expedition 108:idproduit_surcharge_achat 109:mfa_totp_enabled 110:mfa_email_enabled 111:mfa_sms_enabled 112:trust_my_device_enabled 113:trust_my_device_delay_days 114:trust_my_device_reset_days 115:shift_round_interval 116:shift_round_method 117:idproduit_materiaux_divers 118:idproduit_ajustement_depense
+produit_update 0:idproduit_update 1:idinventaire_update 2:idproduit 3:code_produit 4:code_solvaria 5:description_fr 6:description_an 7:actif 8:prix_coutant 9:prix_detail 10:cout_precedent 11:prix_precedent 12:retire 13:discontinue 14:nouveau 15:selection_partiel 16:longueur 17:largeur 18:couleur 19:style 20:nbre_unite 21:contenant_total 22:id_categorie 23:id_unite_mesure 24:fournisseur 25:id_unite_achat 26:marque_privee_fr 27:marque_privee_an 28:description_acomba_fr 29:description_acomba_an 30:collection 31:controle_qte_vendue 32:cup 33:boite_par_palette 34:se_vend_en_ligne 35:hors_programme 36:concept_f 37:poids 38:um_poid 39:epaisseur 40:en_multiple_de 41:non_taxable 42:pdsf'''.strip().split('\n'):
     t, *ps = l.split()
     FIX.setdefault(t, {}).update((int(i), c) for i, c in (x.split(':') for x in ps))
 # columns the SQL names that no positional read or insert places (appended)
@@ -226,6 +233,7 @@ def layout(t, info):
                 '/'.join(map(str, sorted(counts))), rw - 1, w)
     else:
         w = rw
+    w = max([w] + [i + 1 for i in FIX.get(t, {})])
     names = [None] * w
     used = set()
     for i, c in FIX.get(t, {}).items(): names[i] = c; used.add(c)
@@ -296,7 +304,7 @@ def layout(t, info):
     for i, (c, ty) in enumerate(zip(names, types)):
         if ty == 'S': ty = s
         if i == 0 and autoinc: d = ' not null auto_increment primary key'
-        elif ty in ('datetime', 'time'): d = ''
+        elif ty in ('datetime', 'time', 'longblob'): d = ''
         elif ty in ('varchar(255)', 'text'): d = " default ''"
         else: d = ' default 0'
         lines.append('%s %s%s' % (c if re.match(r'^(id[a-z0-9_]*|[a-z0-9]+_[a-z0-9_]+)$', c) else '`%s`' % c, ty, d))

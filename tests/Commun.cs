@@ -46,6 +46,22 @@ namespace Tests
             Auth.langue = 0;
             Auth.UsagerComptoir = null;
             Auth.Usager = new RENSATIX.Entites.GetDatabase().GetUsager.GetUsagerParCourrielPourAuthentification("testeur@exemple.test", null, null);
+            // The program's session cache (Singleton) is built after the login, from what it set: a copy made
+            // earlier in this process (e.g. by a form created without login) is dropped.
+            typeof(Langue).Assembly.GetType("RENSATIX.Entites.Singleton")
+                .GetField("instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+        }
+
+        public static object Scalaire(string sql, params (string, object)[] valeurs)
+        {
+            using (var cnn = new MySqlConnection(Connexion))
+            using (var cmd = new MySqlCommand(sql, cnn))
+            {
+                foreach (var (nom, valeur) in valeurs)
+                    cmd.Parameters.AddWithValue(nom, valeur);
+                cnn.Open();
+                return cmd.ExecuteScalar();
+            }
         }
 
         public static void Sql(string sql, params (string, object)[] valeurs)

@@ -13,7 +13,19 @@ namespace RENSATIX
 		// Tous les clients du dossier Acomba.
 		private List<Customer> GetClientsToutAcomba()
 		{
-			return Class_Data.acombax.Read<Customer>(new QueryParameters<Customer>()).ToList();
+			// Avec ce que importerClients lit : contact (adresses, courriels, téléphones, relations), notes, vendeur, groupe de taxes, modalité, client facturé, exemptions.
+			QueryParameters<Customer> qp = new QueryParameters<Customer>();
+			qp.AddInclude(x => x.Contact.Addresses);
+			qp.AddInclude(x => x.Contact.Emails);
+			qp.AddInclude(x => x.Contact.Phones);
+			qp.AddInclude(x => x.Contact.TargetRelationships);
+			qp.AddInclude(x => x.NoteSet.Notes);
+			qp.AddInclude(x => x.SalesRep);
+			qp.AddInclude(x => x.TaxGroup);
+			qp.AddInclude(x => x.ARPaymentTerm);
+			qp.AddInclude(x => x.BillToCustomer);
+			qp.AddInclude(x => x.TaxExemptions);
+			return Class_Data.acombax.Read<Customer>(qp).ToList();
 		}
 
 		// Chaque catégorie de produits Acomba absente de RENSATIX (même code) y est créée, liée à Acomba par son numéro.

@@ -13,8 +13,13 @@ namespace StandIns
 
         static LiberationFonts()
         {
-            if (GlobalFontSettings.FontResolver == null) GlobalFontSettings.FontResolver = new LiberationFonts();
-            else if (GlobalFontSettings.FallbackFontResolver == null) GlobalFontSettings.FallbackFontResolver = new LiberationFonts();
+            // Once PDFsharp has used fonts (e.g. through the DevExpress stand-in's resolver, which maps to the same fonts), resolvers can no longer be set.
+            try
+            {
+                if (GlobalFontSettings.FontResolver == null) GlobalFontSettings.FontResolver = new LiberationFonts();
+                else if (GlobalFontSettings.FallbackFontResolver == null) GlobalFontSettings.FallbackFontResolver = new LiberationFonts();
+            }
+            catch (InvalidOperationException) { }
             Measure = XGraphics.CreateMeasureContext(new XSize(2000, 2000), XGraphicsUnit.Point, XPageDirection.Downwards);
         }
 

@@ -64,7 +64,7 @@ namespace RENSATIX.Solvaria_Regroupement
             txtNumero.Text = inventaireEnCours.IdInventaireUpdate.ToString();
             txtDescription.Text = inventaireEnCours.Description;
             chxDateDebut.Date = inventaireEnCours.DateDebut;
-            cmbTypeUpdate.SelectedValue = (int)inventaireEnCours.Type;
+            cmbTypeUpdate.SelectedValue = ((int)inventaireEnCours.Type).ToString();
             #endregion
             #region Paramètrage des checkbox (enlever les checkbox si pas nécessaire)
             // The select and withdraw buttons, the promotion checkbox and the supplier catalogue

@@ -40,7 +40,7 @@ namespace RENSATIX.Solvaria_Regroupement
                 MessageBox.Show(message, "Attention");
                 // Choosing Aucun is refused for a saved batch and the combo goes back to the saved
                 // type, which re-enters this handler on the equal-type path.
-                cmbTypeUpdate.SelectedValue = (int)inventaireEnCours.Type;
+                cmbTypeUpdate.SelectedValue = ((int)inventaireEnCours.Type).ToString();
                 return;
             }
 
@@ -56,7 +56,7 @@ namespace RENSATIX.Solvaria_Regroupement
             {
                 // Putting the stored type back raises SelectedIndexChanged again; that pass finds
                 // the type unchanged and only calls TypeUpdateChange.
-                cmbTypeUpdate.SelectedValue = (int)inventaireEnCours.Type;
+                cmbTypeUpdate.SelectedValue = ((int)inventaireEnCours.Type).ToString();
                 return;
             }
 

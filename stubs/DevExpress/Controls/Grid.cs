@@ -258,7 +258,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (G == null || binding) return;
             if (c.dgvColumn == null || !c.Visible || c.dgvColumn.DisplayIndex != Math.Min(c.VisibleIndex, G.Columns.Count - 1)) { if ((c.dgvColumn == null) == c.Visible || c.Visible) { ResyncColumns(); return; } }
-            var d = c.dgvColumn; d.HeaderText = c.GetCaption(); d.Width = Math.Max(5, c.Width); d.ReadOnly = !c.OptionsColumn.AllowEdit || c.OptionsColumn.ReadOnly;
+            var d = c.dgvColumn; if (d == null) return; d.HeaderText = c.GetCaption(); d.Width = Math.Max(d.MinimumWidth, Math.Max(5, c.Width)); d.ReadOnly = !c.OptionsColumn.AllowEdit || c.OptionsColumn.ReadOnly;
         }
         void ResyncColumns()
         {
