@@ -26,7 +26,8 @@ namespace Tests
                 "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, categorieproduit, actif, du_promotion, au_promotion) " +
                 "values (9315, @code, 'Tapis de recherche', 'Search rug', 1, 1, 1, '0001-01-01', '0001-01-01');" +
                 "insert into stock (id, idproduit, numero, prixdetail) values (9315, 9315, 7, 12.50);" +
-                "insert into localisationstock (idlocalisation, idstock, quantite) values (901, 9315, 4);", ("@code", "T3-RECH-9315"));
+                "delete from localisation where id = 9315; insert into localisation (id, idsuccursale) values (9315, 1);" +
+                "insert into localisationstock (idlocalisation, idstock, quantite) values (9315, 9315, 4);", ("@code", "T3-RECH-9315"));
 
             // As frmReparation2 does: the code typed on the line opens the search, which runs at once.
             using (var f = new frmRechercheInv3("T3-RECH", false, false, false))

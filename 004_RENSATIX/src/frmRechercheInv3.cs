@@ -285,7 +285,9 @@ namespace RENSATIX
 
         private void dgvProduits_SelectionChanged(object sender, EventArgs e)
         {
-            RemplirStocks();
+            // Closing the form disposes the stock grid before the product grid lets go of its rows.
+            if (!Disposing && !IsDisposed)
+                RemplirStocks();
         }
 
         private void dgvProduits_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
