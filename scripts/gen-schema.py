@@ -60,7 +60,7 @@ fournisseur_s_paiement_detail 0:idpaiement_detail 1:idfournisseur_paiement 2:idf
 fournisseur_s_paiement_gl 0:idpaiement_gl 1:idpaiement 2:idpaiement_detail 5:montant 6:debit_credit
 historique_facture 5:typechangement 6:donneeavant 7:donneeapres 11:idsuccursale
 horaire_detail_occurence 1:idoccurence
-inscription_client 1:numero 8:date
+inscription_client 1:numero 8:date 14:renverser 16:commande_client
 inventaire_update 13:synchroniser_nouveau_produits
 inventaire_update_promotion 2:date_fin 3:date_fin_coutant
 inventaire_update_state 1:type_update

@@ -18,21 +18,14 @@ namespace Tests
     // 004, behind the login: the client card's save, the bank direct-deposit file and the delivery signature image.
     public class MembresTests
     {
-        internal const string Recevable = "insert ignore into recevable (idrecevable, numero, description, idcompte_a_recevoir, idcompte_esc_paiement, idcompte_charge_interet, idcompte_depot, " +
-            "idcompte_arrondissement, iddevise, actif, idcompte_depot_echantillon, idgroupe_taxe_defaut, idterme_paiement_defaut, idcompte_retenue_contractuelle) " +
-            "values (9318, 9318, 'Recevable test', 2, 2, 2, 2, 2, 1, 1, 2, 0, 2, 2);";
-
         static T Champ<T>(object o, string nom) => (T)o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
 
         [Fact]
         public void La_fiche_client_enregistre_un_nouveau_client()
         {
             Connecter();
-            // The card starts on the company's default receivable (parametre_comptabilite).
-            Sql(Recevable + "delete t from client_s_telephone as t join client_s as c on c.idclient = t.idclient where c.numero = 'T3-CLI-9318';" +
-                "delete from client_s where numero = 'T3-CLI-9318';" +
-                "insert into parametre_comptabilite (idparametre_comptabilite, iddevise_defaut, idrecevable_defaut) values (1, 1, 9318) " +
-                "on duplicate key update idrecevable_defaut = if(idrecevable_defaut > 0, idrecevable_defaut, 9318);");
+            Sql("delete t from client_s_telephone as t join client_s as c on c.idclient = t.idclient where c.numero = 'T3-CLI-9318';" +
+                "delete from client_s where numero = 'T3-CLI-9318';");
 
             // As the menu opens the card (menu.7.cs), then the user fills it and clicks "Enregistrer".
             using (var f = new frmClient(frmClient.Module.client, string.Empty, frmClient.ActionApresEnregistrement.aucun))
@@ -45,7 +38,6 @@ namespace Tests
                 Champ<Control>(f, "txtVille").Text = "Québec";
                 Champ<Control>(f, "txtCodePostal").Text = "G1A 1A1";
                 Champ<Control>(f, "txtCleTri").Text = "CERAMIQUES";
-                Champ<ComboBox>(f, "cmbRecevable").SelectedValue = 9318;
                 // Under Mono the phone grid already holds a line once shown: the user types its number.
                 Champ<DataGridView>(f, "dgvTelephones").Rows[0].Cells["ColNumeroPhone"].Value = "4185550123";
                 ((ToolStrip)Champ<QToolBar>(f, "qToolBar1")).Items.Cast<ToolStripItem>().First(i => i.Text == "Enregistrer").PerformClick();
@@ -64,8 +56,8 @@ namespace Tests
                     Assert.Equal("Québec", r.GetString(2));
                     Assert.Equal("G1A 1A1", r.GetString(3));
                     Assert.Equal("CERAMIQUES", r.GetString(4));
-                    Assert.Equal(9318, r.GetInt32(5));
-                    Assert.Equal(1, r.GetInt32(6)); // the branch's province, the card's default
+                    Assert.Equal(1, r.GetInt32(5)); // the company's default receivable (parametre_comptabilite)
+                    Assert.Equal(1, r.GetInt32(6)); // the branch's province
                     Assert.Equal(1, r.GetInt32(7));
                     Assert.False(r.Read());
                 }

@@ -5,17 +5,31 @@ using PdfSharp.Pdf;
 using PdfSharp.Pdf.Content;
 using PdfSharp.Pdf.Content.Objects;
 using PdfSharp.Pdf.IO;
+using RENSATIX;
+using RENSATIX.Comptabilite;
+using RENSATIX.Comptabilite.XtraRapportClient.Rapport;
+using RENSATIX.Entites;
 using RENSATIX.Rapports;
 using RENSATIX.Rapports.Gestion;
 using Xunit;
+using static Tests.Commun;
 
 namespace Tests
 {
-    // 004: a report (DevExpress) built from rows, exported to PDF as frmPrint's "Enregistrer en PDF" does.
+    // 004: reports (DevExpress) built as their screens build them, exported to PDF as frmPrint's "Enregistrer en PDF" does.
     public class RapportTests
     {
         static IEnumerable<string> Textes(CObject o) =>
             o is CString s ? new[] { s.Value } : o is CSequence q ? q.SelectMany(Textes) : o is COperator op ? op.Operands.SelectMany(Textes) : Enumerable.Empty<string>();
+
+        static string TexteDuPdf(DevExpress.XtraReports.UI.XtraReport rapport)
+        {
+            var pdf = new MemoryStream();
+            rapport.ExportToPdf(pdf);
+            pdf.Position = 0;
+            var doc = PdfReader.Open(pdf, PdfDocumentOpenMode.Import);
+            return string.Join("|", doc.Pages.Cast<PdfPage>().SelectMany(p => Textes(ContentReader.ReadContent(p))));
+        }
 
         [Fact]
         public void XtraProvision_exporte_ses_lignes_et_le_total_en_pdf()
@@ -32,18 +46,51 @@ namespace Tests
             xtra.EnableGroupHeader(0);
             xtra.DisableAucunFooter();
             xtra.CreateDocument();
-            var pdf = new MemoryStream();
-            xtra.ExportToPdf(pdf);
-
-            pdf.Position = 0;
-            var doc = PdfReader.Open(pdf, PdfDocumentOpenMode.Import);
             // One text per cell, in reading order: each line must have the columns of the header (Coût, Provision, Comptabilisé).
-            string texte = string.Join("|", doc.Pages.Cast<PdfPage>().SelectMany(p => Textes(ContentReader.ReadContent(p))));
+            string texte = TexteDuPdf(xtra);
             Assert.Contains("Provision transport", texte);
             Assert.Contains("Coût|Provision|Comptabilisé", texte);
             Assert.Contains(string.Join("|", "Tapis rouge", 100.50m.ToString("n2"), 12.25m.ToString("n2")), texte);
             Assert.Contains(string.Join("|", "Tapis bleu", 200.25m.ToString("n2"), 30m.ToString("n2")), texte);
             Assert.Contains(string.Join("|", "Total", 300.75m.ToString("n2"), 42.25m.ToString("n2")), texte);
+        }
+
+        [Fact]
+        public void L_etat_de_compte_liste_les_factures_ouvertes_du_client_et_son_solde()
+        {
+            Connecter();
+            Sql("delete from transactions_paiement_detail where idpaiement = 9317; delete from transactions_paiement where idpaiement = 9317;" +
+                "delete from inscription_client_detail where idinscription_client between 9317 and 9319; delete from inscription_client where idinscription_client between 9317 and 9319;" +
+                "delete from client_s where idclient = 9317;" +
+                "insert ignore into recevable (idrecevable, numero, description, idcompte_a_recevoir, iddevise, actif) values (9318, 9318, 'Recevable test', 2, 1, 1);" +
+                "insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idrecevable, type_client, langue, actif) " +
+                "values (9317, 'T3-ETAT-9317', 'Planchers Etat', '12 rue du Compte', 'Laval', 'H7A 1A1', 1, 1, 9318, 1, 0, 1);" +
+                // No exchange rate in the default currency: stored as null, as InscriptionClient.Insert does.
+                "insert into inscription_client (idinscription_client, numero, idfacture_a, idrecevable, idterme_paiement, date, type, idsuccursale, exchange_rate) values " +
+                "(9317, 931701, 9317, 9318, 2, '2024-03-01', 2, 1, null), (9318, 931702, 9317, 9318, 2, '2024-03-15', 2, 1, null), (9319, 931703, 9317, 9318, 2, '2024-02-01', 2, 1, null);" +
+                "insert into inscription_client_detail (idinscription_client, idcompte, ordre, montant, debit_credit) values " +
+                "(9317, 2, 1, 100.00, 0), (9318, 2, 1, 250.50, 0), (9319, 2, 1, 80.00, 0);" +
+                // The third invoice is paid in full: it is no longer open.
+                "insert into transactions_paiement (idpaiement, numero, idclient, idrecevable, annule, date, montant) values (9317, 9317, 9317, 9318, null, '2024-02-10', 80.00);" +
+                "insert into transactions_paiement_detail (idpaiement, idinscription_client, montant) values (9317, 9319, 80.00);");
+
+            // As frmEnvoyerCourrielAutomatique does when the balance of a client is clicked.
+            var date = new System.DateTime(2024, 3, 31);
+            var lst = new GetDatabase().GetRapportClient.GetEtatDeCompte(date, "T3-ETAT-9317", "T3-ETAT-9317", Client.RapportClient.TriePar.numero, 1, false, 0);
+            MethodesComptabilite.HandleZeroResult(lst, "T3-ETAT-9317", "T3-ETAT-9317");
+            var infoc = new Parametre.InfoCompagnie();
+            var entete = new ReportHeader { Company = infoc.Nom, FromDate = date, Title = Client.RapportClient.RapportsToString(Client.RapportClient.Rapports.etatDeCompte).ToUpper() };
+            var etat = new XtraEtatDeCompte(entete, lst, 30);
+            etat.RemoveGroupProjet();
+            etat.CreateDocument();
+            string texte = TexteDuPdf(etat);
+
+            Assert.Contains("T3-ETAT-9317 - Planchers Etat 12 rue du Compte", texte);
+            // Each open invoice: reference, type, term, amount, paid, balance; then the client's and the report's totals.
+            Assert.Contains(string.Join("|", "931701", "Facture", "Net 30 jours", 100m.ToString("n2"), 0m.ToString("n2"), 100m.ToString("n2")), texte);
+            Assert.Contains(string.Join("|", "931702", "Facture", "Net 30 jours", 250.50m.ToString("n2"), 0m.ToString("n2"), 250.50m.ToString("n2")), texte);
+            Assert.DoesNotContain("931703", texte);
+            Assert.Contains(string.Join("|", 350.50m.ToString("n2"), 0m.ToString("n2"), 350.50m.ToString("n2")), texte);
         }
     }
 }
