@@ -31,7 +31,7 @@ character-set-server=utf8mb4
 collation-server=utf8mb4_general_ci
 CNF
 if [ ! -d "$D/data/mysql" ]; then
-  mariadb-install-db --defaults-file="$D/my.cnf" --auth-root-authentication-method=normal --skip-auth-anonymous-user --skip-test-db >"$D/install.log" 2>&1
+  mariadb-install-db --defaults-file="$D/my.cnf" --auth-root-authentication-method=normal --skip-test-db >"$D/install.log" 2>&1
 fi
 setsid mariadbd --defaults-file="$D/my.cnf" </dev/null >/dev/null 2>&1 &
 i=0
