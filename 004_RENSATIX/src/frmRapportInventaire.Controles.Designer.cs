@@ -192,6 +192,9 @@ namespace RENSATIX
             lblNoCommande = C(new Label(), pnlCommandesNonConfirmees, "lblNoCommande", 278, 35, 130, 18, "No commande");
             btnGenererCommandeNonConfirme = C(new QButton(), pnlCommandesNonConfirmees, "btnGenererCommandeNonConfirme", 6, 62, 110, 23, "Generer commande non confirme");
             dgvCommandeNonConfirme = C(new CustomDataGridView(), pnlCommandesNonConfirmees, "dgvCommandeNonConfirme", 6, 91, 560, 200);
+            // The report reads every row of the grid: no blank new row. Cells 0 and 1 (order id, order number) are filled by btnGenererCommandeNonConfirme_Click.
+            dgvCommandeNonConfirme.AllowUserToAddRows = false;
+            Cols(dgvCommandeNonConfirme, "Id", "Commande");
             ColDateCommandeNC = Col(new DataGridViewTextBoxColumn(), dgvCommandeNonConfirme, "ColDateCommandeNC", "Date commande nc");
             ColDateReceptionPrevue = Col(new DataGridViewTextBoxColumn(), dgvCommandeNonConfirme, "ColDateReceptionPrevue", "Date reception prevue");
             ColFournisseur = Col(new DataGridViewTextBoxColumn(), dgvCommandeNonConfirme, "ColFournisseur", "Fournisseur");

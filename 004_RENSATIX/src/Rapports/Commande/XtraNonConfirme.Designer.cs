@@ -21,18 +21,6 @@ namespace RENSATIX.Rapports.Commande
         private DevExpress.XtraReports.Parameters.Parameter pToDate;
         private XRTable tblHeader;
         private XRTable tblDetail;
-        private XRTableCell hProduit;
-        private XRTableCell cProduit;
-        private XRTableCell hDetails;
-        private XRTableCell cDetails;
-        private XRTableCell hUM;
-        private XRTableCell cUM;
-        private XRTableCell hQuantite;
-        private XRTableCell cQuantite;
-        private XRTableCell hStatut;
-        private XRTableCell cStatut;
-        private XRTableCell hExpedition;
-        private XRTableCell cExpedition;
         private System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing)
@@ -50,20 +38,23 @@ namespace RENSATIX.Rapports.Commande
             pParam = Gabarit.Parametre("pParam");
             pFromDate = Gabarit.Parametre("pFromDate", typeof(System.DateTime));
             pToDate = Gabarit.Parametre("pToDate", typeof(System.DateTime));
-            hProduit = Gabarit.Cellule("hProduit", "Produit", 1.2D);
-            cProduit = Gabarit.Cellule("cProduit", null, 1.2D, "[CodeProduit]");
-            hDetails = Gabarit.Cellule("hDetails", "Description", 3.0D);
-            cDetails = Gabarit.Cellule("cDetails", null, 3.0D, "[Details]");
-            hUM = Gabarit.Cellule("hUM", "UM", 0.5D);
-            cUM = Gabarit.Cellule("cUM", null, 0.5D, "[UM]");
-            hQuantite = Gabarit.Cellule("hQuantite", "Qté", 0.8D);
-            cQuantite = Gabarit.Cellule("cQuantite", null, 0.8D, "[QteCommande]", "{0:n2}");
-            hStatut = Gabarit.Cellule("hStatut", "Statut", 1.0D);
-            cStatut = Gabarit.Cellule("cStatut", null, 1.0D, "[Statut]");
-            hExpedition = Gabarit.Cellule("hExpedition", "Expédition", 1.0D);
-            cExpedition = Gabarit.Cellule("cExpedition", null, 1.0D, "[DateExpedition]", "{0:yyyy-MM-dd}");
-            tblHeader = Gabarit.Table("tblHeader", 75F, 650F, true, hProduit, hDetails, hUM, hQuantite, hStatut, hExpedition);
-            tblDetail = Gabarit.Table("tblDetail", 0F, 650F, false, cProduit, cDetails, cUM, cQuantite, cStatut, cExpedition);
+            // One line per purchase order: the callers fill the order fields of CommandeFournisseur (from the on-screen list).
+            tblHeader = Gabarit.Table("tblHeader", 75F, 650F, true,
+                Gabarit.Cellule("hNoCommande", "Commande", 1.1D),
+                Gabarit.Cellule("hDate", "Date", 0.9D),
+                Gabarit.Cellule("hReception", "Réception prévue", 0.9D),
+                Gabarit.Cellule("hFournisseur", "Fournisseur", 1.6D),
+                Gabarit.Cellule("hUsager", "Usager", 1.2D),
+                Gabarit.Cellule("hSuccursale", "Succursale", 1.1D),
+                Gabarit.Cellule("hCommentaire", "Commentaire", 1.6D));
+            tblDetail = Gabarit.Table("tblDetail", 0F, 650F, false,
+                Gabarit.Cellule("cNoCommande", null, 1.1D, "[NoCommande]"),
+                Gabarit.Cellule("cDate", null, 0.9D, "[Date]", "{0:yyyy-MM-dd}"),
+                Gabarit.Cellule("cReception", null, 0.9D, "[DateReceptionPrevue]", "{0:yyyy-MM-dd}"),
+                Gabarit.Cellule("cFournisseur", null, 1.6D, "[Fournisseur]"),
+                Gabarit.Cellule("cUsager", null, 1.2D, "[StrUsager]"),
+                Gabarit.Cellule("cSuccursale", null, 1.1D, "[StrSuccursale]"),
+                Gabarit.Cellule("cCommentaire", null, 1.6D, "[Commentaire]"));
             lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 650F, 14F, true);
             lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 325F);
             lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 650F);

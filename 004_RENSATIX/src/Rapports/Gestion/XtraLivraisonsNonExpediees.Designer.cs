@@ -67,7 +67,7 @@ namespace RENSATIX.Rapports.Gestion
             hLivraison = Gabarit.Cellule("hLivraison", "Livraison", 1.0D);
             cLivraison = Gabarit.Cellule("cLivraison", null, 1.0D, "[NumeroLivraison]");
             hDate = Gabarit.Cellule("hDate", "Date", 0.9D);
-            cDate = Gabarit.Cellule("cDate", null, 0.9D, "[DateLivraison]", "{0:yyyy-MM-dd}");
+            cDate = Gabarit.Cellule("cDate", null, 0.9D, "IsNull([DateLivraisonStr], [DatePrevueSortiInventairePhysique])", "{0:yyyy-MM-dd}");
             hProduit = Gabarit.Cellule("hProduit", "Produit", 1.1D);
             cProduit = Gabarit.Cellule("cProduit", null, 1.1D, "[ProduitStock]");
             hDescription = Gabarit.Cellule("hDescription", "Description", 2.5D);
