@@ -26,11 +26,12 @@ namespace RENSATIX
         private void Charger()
         {
             string filtre = txtRecherche.Text.Trim();
-            var lst = Db.GetListePrix(filtre, filtre.Length == 0 ? Db.GetLstDossierExistant().Select(d => d.IdDossier).ToList() : new System.Collections.Generic.List<int>());
+            var dossiers = Db.GetLstDossierExistant();
+            var lst = Db.GetListePrix(filtre, filtre.Length == 0 ? dossiers.Select(d => d.IdDossier).ToList() : new System.Collections.Generic.List<int>());
             dgvListes.Rows.Clear();
             foreach (var l in lst.Where(x => x.TypeLine == Entites.ListePrix.TypeLigne.listeprix))
             {
-                string dossier = l.IdDossier.HasValue ? lst.FirstOrDefault(d => d.TypeLine == Entites.ListePrix.TypeLigne.dossier && d.IdDossier == l.IdDossier)?.NomDossier : string.Empty;
+                string dossier = l.IdDossier.HasValue ? dossiers.FirstOrDefault(d => d.IdDossier == l.IdDossier)?.NomDossier : string.Empty;
                 int i = dgvListes.Rows.Add(dossier, l.Nom, l.Extension, l.DateCreation.ToShortDateString());
                 dgvListes.Rows[i].Tag = l;
             }

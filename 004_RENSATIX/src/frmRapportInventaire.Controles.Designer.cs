@@ -30,6 +30,8 @@ namespace RENSATIX
             components = new System.ComponentModel.Container();
             SuspendLayout();
             imgColumnHeader = new ImageList(components);
+            // The grids' tick-column headers draw image 0 of this list.
+            imgColumnHeader.Images.Add(new Bitmap(16, 16));
             qRibbonCaption1 = new Qios.DevSuite.Components.Ribbon.QRibbonCaption();
             Controls.Add(qRibbonCaption1);
             qToolBar1 = C(new QToolBar(), this, "qToolBar1", 0, 28, 300, 25);

@@ -53,8 +53,8 @@ namespace RENSATIX
             customPanelTotal.Location = new Point(900, 3);
             // Clearing the alternating style makes every row use the default style, so any per-row
             // colouring applied later is not overridden by an alternating background.
-            dgvDetail.AlternatingRowsDefaultCellStyle = null;
-            dgvInventaire.AlternatingRowsDefaultCellStyle = null;
+            dgvDetail.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
+            dgvInventaire.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             dgvNote.Size = new Size(685, 152);
             labSeparator.Size = new Size(1132, 1);
             dgvNotesShow.Size = new Size(1088, 160);
@@ -92,8 +92,8 @@ namespace RENSATIX
 
             dgvDetail.MultiSelect = true;
             customPanelTotal.Location = new Point(900, 3);
-            dgvDetail.AlternatingRowsDefaultCellStyle = null;
-            dgvInventaire.AlternatingRowsDefaultCellStyle = null;
+            dgvDetail.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
+            dgvInventaire.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             dgvNote.Size = new Size(685, 152);
             labSeparator.Size = new Size(1132, 1);
             dgvNotesShow.Size = new Size(1088, 160);

@@ -671,8 +671,8 @@ namespace RENSATIX
 
             // Clears the alternating row style on both grids, so any row colouring comes from the
             // default style or from the form's own formatting code.
-            dgvDetail.AlternatingRowsDefaultCellStyle = null;
-            dgvInventaire.AlternatingRowsDefaultCellStyle = null;
+            dgvDetail.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
+            dgvInventaire.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
 
             // Same reason as the sizes above: the value is forced after InitializeComponent so the
             // designer size does not win.

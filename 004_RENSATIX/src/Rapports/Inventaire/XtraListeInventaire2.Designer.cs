@@ -1,3 +1,4 @@
+using System.Linq;
 using DevExpress.XtraReports.UI;
 using Gabarit = RENSATIX.Rapports.Gabarit;
 
@@ -21,6 +22,8 @@ namespace RENSATIX.Rapports.Inventaire
         private DevExpress.XtraReports.Parameters.Parameter pToDate;
         private XRTable tblHeader;
         private XRTable tblDetail;
+        private XRTable tblTotal;
+        private ReportFooterBand ReportFooter;
         private XRTableCell hnumeroProduit;
         private XRTableCell cnumeroProduit;
         private XRTableCell hnumeroProduitFournisseur;
@@ -75,6 +78,7 @@ namespace RENSATIX.Rapports.Inventaire
         private XRTableCell cetiquette;
         private XRTableCell hderniereCommande;
         private XRTableCell cderniereCommande;
+        private XRTableCell hqteEnMain, cqteEnMain, hcoutUnitaire, ccoutUnitaire, hcoutTotal, ccoutTotal, hprixUnitaire, cprixUnitaire, hprixTotal, cprixTotal;
         private System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing)
@@ -146,8 +150,21 @@ namespace RENSATIX.Rapports.Inventaire
             cetiquette = Gabarit.Cellule("cetiquette", null, 0.8D, "[Etiquette]");
             hderniereCommande = Gabarit.Cellule("hderniereCommande", "Dern. commande", 0.9D);
             cderniereCommande = Gabarit.Cellule("cderniereCommande", null, 0.9D, "[DerniereCommande]");
-            tblHeader = Gabarit.Table("tblHeader", 75F, 900F, true, hnumeroProduit, hnumeroProduitFournisseur, hnumeroStock, hdescriptionfr, hdescriptionan, hmarquePriveefr, hmarquePriveean, hcodeUM, hUM, hcodeCategorie, hcategorie, hnumeroFournisseur, hfournisseur, hurl, hcup, hcouleur, hcollection, hstyle, hlongueur, hlargeur, hemballage, hnbreUniteParEmballage, htotalParEmballage, hnbreBoiteParPalette, hlotTeinture, hetiquette, hderniereCommande);
-            tblDetail = Gabarit.Table("tblDetail", 0F, 900F, false, cnumeroProduit, cnumeroProduitFournisseur, cnumeroStock, cdescriptionfr, cdescriptionan, cmarquePriveefr, cmarquePriveean, ccodeUM, cUM, ccodeCategorie, ccategorie, cnumeroFournisseur, cfournisseur, curl, ccup, ccouleur, ccollection, cstyle, clongueur, clargeur, cemballage, cnbreUniteParEmballage, ctotalParEmballage, cnbreBoiteParPalette, clotTeinture, cetiquette, cderniereCommande);
+            hqteEnMain = Gabarit.Cellule("hqteEnMain", "En main", 0.7D, null, null, true);
+            cqteEnMain = Gabarit.Cellule("cqteEnMain", null, 0.7D, "[QteEnMain]", "{0:n2}", true);
+            hcoutUnitaire = Gabarit.Cellule("hcoutUnitaire", "Coût", 0.7D, null, null, true);
+            ccoutUnitaire = Gabarit.Cellule("ccoutUnitaire", null, 0.7D, "[CoutUnitaire]", "{0:n2}", true);
+            hcoutTotal = Gabarit.Cellule("hcoutTotal", "Coût total", 0.8D, null, null, true);
+            ccoutTotal = Gabarit.Cellule("ccoutTotal", null, 0.8D, "[CoutTotal]", "{0:n2}", true);
+            hprixUnitaire = Gabarit.Cellule("hprixUnitaire", "Prix", 0.7D, null, null, true);
+            cprixUnitaire = Gabarit.Cellule("cprixUnitaire", null, 0.7D, "[PrixUnitaire]", "{0:n2}", true);
+            hprixTotal = Gabarit.Cellule("hprixTotal", "Prix total", 0.8D, null, null, true);
+            cprixTotal = Gabarit.Cellule("cprixTotal", null, 0.8D, "[PrixTotal]", "{0:n2}", true);
+            tblHeader = Gabarit.Table("tblHeader", 75F, 900F, true, hnumeroProduit, hnumeroProduitFournisseur, hnumeroStock, hdescriptionfr, hdescriptionan, hmarquePriveefr, hmarquePriveean, hcodeUM, hUM, hcodeCategorie, hcategorie, hnumeroFournisseur, hfournisseur, hurl, hcup, hcouleur, hcollection, hstyle, hlongueur, hlargeur, hemballage, hnbreUniteParEmballage, htotalParEmballage, hnbreBoiteParPalette, hlotTeinture, hetiquette, hderniereCommande, hqteEnMain, hcoutUnitaire, hcoutTotal, hprixUnitaire, hprixTotal);
+            tblDetail = Gabarit.Table("tblDetail", 0F, 900F, false, cnumeroProduit, cnumeroProduitFournisseur, cnumeroStock, cdescriptionfr, cdescriptionan, cmarquePriveefr, cmarquePriveean, ccodeUM, cUM, ccodeCategorie, ccategorie, cnumeroFournisseur, cfournisseur, curl, ccup, ccouleur, ccollection, cstyle, clongueur, clargeur, cemballage, cnbreUniteParEmballage, ctotalParEmballage, cnbreBoiteParPalette, clotTeinture, cetiquette, cderniereCommande, cqteEnMain, ccoutUnitaire, ccoutTotal, cprixUnitaire, cprixTotal);
+            // One total cell per column, so that the columns left out are taken out of the totals too.
+            tblTotal = Gabarit.Table("tblTotal", 0F, 900F, true, tblDetail.Rows[0].Cells.Cast<XRTableCell>().Select(c =>
+                c == ccoutTotal || c == cprixTotal ? Gabarit.Total("t" + c.Name.Substring(1), c == ccoutTotal ? "[CoutTotal]" : "[PrixTotal]", c.Weight, "{0:n2}", SummaryRunning.Report) : Gabarit.Cellule("t" + c.Name.Substring(1), "", c.Weight)).ToArray());
             lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 900F, 14F, true);
             lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 450F);
             lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 900F);
@@ -158,8 +175,10 @@ namespace RENSATIX.Rapports.Inventaire
             PageHeader.Controls.AddRange(new XRControl[] { lblTitre, lblCompagnie, lblParam, tblHeader, xrPageInfo1 });
             Detail = new DetailBand { Name = "Detail", HeightF = 20F };
             Detail.Controls.AddRange(new XRControl[] { tblDetail });
+            ReportFooter = new ReportFooterBand { Name = "ReportFooter", HeightF = 25F };
+            ReportFooter.Controls.AddRange(new XRControl[] { tblTotal });
             PageFooter = new PageFooterBand { Name = "PageFooter", HeightF = 25F };
-            Bands.AddRange(new Band[] { TopMargin, PageHeader, Detail, PageFooter, BottomMargin });
+            Bands.AddRange(new Band[] { TopMargin, PageHeader, Detail, ReportFooter, PageFooter, BottomMargin });
             Parameters.AddRange(new DevExpress.XtraReports.Parameters.Parameter[] { pTitle, pCompany, pParam, pFromDate, pToDate });
             Margins = new DevExpress.Drawing.DXMargins(100F, 100F, 50F, 50F);
             Landscape = true;

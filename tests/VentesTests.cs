@@ -1,0 +1,322 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using RENSATIX;
+using RENSATIX.Entites;
+using Xunit;
+using static Tests.Commun;
+
+namespace Tests
+{
+    // 004, sales tab (issue 16): direct invoice, reversal of an invoice, multiple quotes, price lists, installations and
+    // reservation priorities, each opened as its caller opens it, on rows the test inserts (ids 9450-9499).
+    public class VentesTests : IDisposable
+    {
+        public void Dispose() { Auth.Usager = null; }
+
+        static object Champ(object o, string nom) => o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+
+        static void Appeler(object o, string methode, params object[] args) =>
+            o.GetType().GetMethod(methode, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+
+        static void Cliquer(Control c, string bouton) => c.BeginInvoke((Action)(() => ((Button)Champ(c, bouton)).PerformClick()));
+
+        // The window runs its own message loop on an STA thread; a dialog left open fails the test instead of hanging it.
+        static void SurFil(Func<Form> creer, Action<Form> surAffichage)
+        {
+            Exception erreur = null;
+            var fil = new Thread(() =>
+            {
+                try
+                {
+                    var f = creer();
+                    f.Shown += (s, e) => { try { Application.DoEvents(); surAffichage(f); } catch (Exception ex) { erreur = ex; } finally { f.Close(); f.Dispose(); } };
+                    Application.Run(f);
+                }
+                catch (Exception e) { erreur = erreur ?? e; }
+            });
+            fil.SetApartmentState(ApartmentState.STA);
+            fil.IsBackground = true;
+            fil.Start();
+            if (!fil.Join(60000)) throw new TimeoutException("la fenêtre ne s'est pas refermée (dialogue bloquant ?)");
+            if (erreur != null) throw new Exception(erreur.Message, erreur);
+        }
+
+        // A timer of the form's thread answers the modal windows it opens: each visible window other than the given ones goes to repondre.
+        static System.Windows.Forms.Timer Repondre(Func<Form, bool> repondre, params Form[] sauf)
+        {
+            var minuterie = new System.Windows.Forms.Timer { Interval = 100 };
+            minuterie.Tick += (s, e) =>
+            {
+                foreach (var f in Application.OpenForms.Cast<Form>().Where(o => o.Visible && !sauf.Contains(o) && !(o.IsMdiChild)).ToList())
+                    if (!repondre(f)) f.Close();
+            };
+            minuterie.Start();
+            return minuterie;
+        }
+
+        // The session's parameters (Singleton.GetInstance.Parametre, internal to the program).
+        static Parametre ParametreDeSession()
+        {
+            var t = typeof(Langue).Assembly.GetType("RENSATIX.Entites.Singleton");
+            var instance = t.GetProperty("GetInstance", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(null);
+            return (Parametre)t.GetProperty("Parametre", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(instance);
+        }
+
+        static int Client(int id, string numero, string nom)
+        {
+            Sql("delete from client_s where idclient = @id; insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idtaxe_groupe, idterme_paiement, idrecevable, langue, actif) " +
+                "values (@id, @n, @nom, '1 rue du Test', 'Laval', 'H7G 2T1', 1, 1, 1, 1, 1, 0, 1)", ("@id", id), ("@n", numero), ("@nom", nom));
+            return id;
+        }
+
+        [Fact]
+        public void V6_la_facture_directe_confirme_le_client_et_ouvre_la_facture_a_son_nom()
+        {
+            Connecter();
+            new GetDatabase().GetUsager.UpdateMsgNouveautesNePlusAfficher();
+            Client(9450, "H2-9450", "Comptoir Laval");
+            Client(9451, "H2-9451", "Tapis Rosemont");
+            // The direct invoice writes its transaction as it opens.
+            Sql("delete from transactions where idclient in (9450, 9451)");
+            var titres = new System.Collections.Generic.List<string>();
+            string nomAffiche = null;
+            frmTransaction2 facture = null;
+            string clientFacture = null;
+            SurFil(() => new menu(), m =>
+            {
+                // The counter client held in the parameters, and a sales rep number (without it nothing opens).
+                ParametreDeSession().NoClientAcomba = "H2-9450";
+                Auth.Usager.NoVendeur = "94";
+                bool inconnu = false;
+                var minuterie = Repondre(f =>
+                {
+                    if (f is frmConfirmerClient c)
+                    {
+                        var numero = (TextBox)Champ(c, "txtNumero");
+                        nomAffiche = nomAffiche ?? ((Label)Champ(c, "lblNom")).Text;
+                        // An unknown number is refused (message), then the user types another client's number.
+                        // (The click is posted: its message box must not block this timer.)
+                        if (!inconnu) { inconnu = true; numero.Text = "H2-INCONNU"; Cliquer(c, "btnConfirmer"); }
+                        else if (titres.Count > 0 && numero.Text != "H2-9451") { numero.Text = "H2-9451"; Cliquer(c, "btnConfirmer"); }
+                        return true;
+                    }
+                    if (f.GetType().Name == "MessageBoxForm") titres.Add(f.Text);
+                    return false;
+                }, m);
+                Appeler(m, "qbtnFactureDirecte_ItemActivated", null, null);
+                minuterie.Dispose();
+                Application.DoEvents();
+                facture = m.MdiChildren.OfType<frmTransaction2>().FirstOrDefault();
+                clientFacture = facture == null ? null : ((Control)Champ(facture, "txtClient")).Text;
+            });
+            Assert.Equal("Comptoir Laval", nomAffiche);
+            Assert.Equal(new[] { "Attention" }, titres);
+            Assert.NotNull(facture);
+            Assert.Equal("H2-9451", clientFacture);
+        }
+
+        static string[] Lignes(DataGridView g) =>
+            g.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)))).ToArray();
+
+        // A quote of the client with one line (2 x 50 $), as frmTransaction2 writes them; its id is the database's.
+        static int Soumission(int reference, int idClient)
+        {
+            Sql("delete from transactions_detail where idtransaction in (select idtransactions from transactions where idclient = @c);" +
+                "delete from transactions where idclient = @c;" +
+                "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) " +
+                "values (@r, 1, @u, @c, @t, now(), 1, 1);" +
+                "insert into transactions_detail (idtransaction, ligne, qte_vendue, qte_expedie, prix, prix_regulier, description) values (last_insert_id(), 1, 2, 0, 50, 50, 'Tapis de projet');",
+                ("@r", reference), ("@u", Auth.Usager.Id), ("@c", idClient), ("@t", (int)Transaction.TypeDeTransaction.soumission));
+            return Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = @c", ("@c", idClient)));
+        }
+
+        [Fact]
+        public void V8_la_soumission_multiple_enregistre_le_projet_avec_la_soumission_modele_et_son_client()
+        {
+            Connecter();
+            Client(9452, "H2-9452", "Projet Brossard");
+            Sql("update client_s set type_client = 1 where idclient = 9452"); // a company: the list shows its name alone
+            int idSoumission = Soumission(9452, 9452);
+            Sql("delete from projet_multiple_client where idclient = 9452; delete from projet_multiple where num = 'H2-P9452';");
+            string modele = null;
+            string[] soumissions = null;
+            SurFil(() => new frmProjetGestion(frmProjetGestion.AppelePar.soumissionMultiple, idSoumission, frmProjetGestion.ActionApresEnregistrement.aucun), f =>
+            {
+                modele = ((TextBox)Champ(f, "txtModele")).Text;
+                ((TextBox)Champ(f, "txtNumero")).Text = "H2-P9452";
+                ((TextBox)Champ(f, "txtNom")).Text = "Condos Brossard";
+                ((Button)Champ(f, "btnEnregistrer")).PerformClick();
+                // Saved again under another name: the same project is updated, its quote is not linked twice.
+                ((TextBox)Champ(f, "txtNom")).Text = "Condos Brossard phase 2";
+                ((Button)Champ(f, "btnEnregistrer")).PerformClick();
+                soumissions = Lignes((DataGridView)Champ(f, "dgvSoumissions"));
+            });
+            Assert.Equal("9452", modele);
+            Assert.Equal("Condos Brossard phase 2|" + idSoumission, Convert.ToString(Scalaire("select group_concat(concat(nom, '|', idmodele)) from projet_multiple where num = 'H2-P9452'")));
+            Assert.Equal("9452|" + idSoumission, Convert.ToString(Scalaire("select group_concat(concat(c.idclient, '|', c.idtransaction)) from projet_multiple_client c join projet_multiple p on p.id = c.idprojetmultiple where p.num = 'H2-P9452'")));
+            Assert.Single(soumissions);
+            Assert.StartsWith("9452|Projet Brossard|", soumissions[0]);
+            Assert.Contains(100m.ToString("C"), soumissions[0]);
+        }
+
+        [Fact]
+        public void V13_la_liste_de_prix_montre_les_listes_par_dossier_et_filtre_par_nom()
+        {
+            Connecter();
+            Sql("delete from liste_de_prix where idliste_prix in (9450, 9451); delete from dossier_liste_prix where iddossier = 9450;" +
+                "insert into dossier_liste_prix (iddossier, nom_dossier) values (9450, 'H2 Fournisseurs');" +
+                "insert into liste_de_prix (idliste_prix, nom, extension, date_creation, idusager, iddossier) values (9450, 'H2 tarif Berbère', 'pdf', '2026-03-01', @u, 9450)," +
+                " (9451, 'H2 comptoir', 'xlsx', '2026-03-02', @u, null);", ("@u", Auth.Usager.Id));
+            string[] toutes = null, filtrees = null;
+            SurFil(() => new menu(), m =>
+            {
+                // Price lists kept in the database (not the folder mode of the parameters).
+                Appeler(m, "btnListePrix_ItemActivated", null, null);
+                Application.DoEvents();
+                var f = m.MdiChildren.OfType<frmListeDePrix>().Single();
+                var grille = (DataGridView)Champ(f, "dgvListes");
+                toutes = Lignes(grille);
+                ((TextBox)Champ(f, "txtRecherche")).Text = "H2 tarif";
+                filtrees = Lignes(grille);
+            });
+            Assert.Contains("H2 Fournisseurs|H2 tarif Berbère|pdf|" + new DateTime(2026, 3, 1).ToShortDateString(), toutes);
+            Assert.Contains("|H2 comptoir|xlsx|" + new DateTime(2026, 3, 2).ToShortDateString(), toutes);
+            Assert.Equal(new[] { "H2 Fournisseurs|H2 tarif Berbère|pdf|" + new DateTime(2026, 3, 1).ToShortDateString() }, filtrees);
+        }
+
+        [Fact]
+        public void V7_renverser_une_facture_la_marque_renversee_et_cree_sa_note_de_credit()
+        {
+            Connecter();
+            Client(9453, "H2-9453", "Renversement Inc");
+            // The company's books: sales without a product category go to 4000 Ventes, the client's receivable to 1200 Comptes clients.
+            object compteVentes = Scalaire("select idcompte_gl_description_facture from parametre_comptabilite where idparametre_comptabilite = 1");
+            try
+            {
+                Sql("update parametre_comptabilite set idcompte_gl_description_facture = (select idcomptes_gl from comptes_gl where numero = '4000') where idparametre_comptabilite = 1;" +
+                    "delete from recevable where idrecevable = 9453;" +
+                    "insert into recevable (idrecevable, numero, description, idcompte_a_recevoir, iddevise, actif, idgroupe_taxe_defaut, idterme_paiement_defaut) " +
+                    "values (9453, 9453, 'Recevable H2', (select idcomptes_gl from comptes_gl where numero = '1200'), 1, 1, 1, 1);" +
+                    "update client_s set idrecevable = 9453 where idclient = 9453;");
+                Sql("delete from inscription_client_detail where idinscription_client in (select idinscription_client from inscription_client where idclient = 9453);" +
+                    "delete from inscription_client where idclient = 9453;" +
+                    "delete from transactions_facture where idtransaction in (select idtransactions from transactions where idclient = 9453);" +
+                    "delete from transactions_detail where idtransaction in (select idtransactions from transactions where idclient = 9453);" +
+                    "delete from transactions where idclient = 9453;" +
+                    "delete from exercice_periode where idexercice_periode = 9450; delete from exercice where idexercice = 9450;" +
+                    // The current accounting period (a reversal is refused without one).
+                    "insert into exercice (idexercice, numero, description, debut, fin, numajust, numouv, fermer) values (9450, 9450, 'H2', date_sub(curdate(), interval 1 month), date_add(curdate(), interval 1 month), 0, 0, 0);" +
+                    "insert into exercice_periode (idexercice_periode, idexercice, ordre, debut, fin, description, fermer) values (9450, 9450, 1, date_sub(curdate(), interval 1 month), date_add(curdate(), interval 1 month), 'H2', 0);" +
+                    // An invoice of the client: one line, 2 x 50 $.
+                    "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) " +
+                    "values (9453, 1, @u, 9453, @t, now(), 1, 9453); set @tr = last_insert_id();" +
+                    "insert into transactions_facture (idtransaction, numero, date, sous_total, type, renverse) values (@tr, 'H2-F9453', now(), 100, 0, 0);" +
+                    "insert into transactions_detail (idtransaction, idfacture, ligne, qte_vendue, qte_expedie, prix, prix_regulier, description) values (@tr, @f := last_insert_id(), 1, 2, 2, 50, 50, 'Tapis facturé');" +
+                    // Its entry in the client's ledger, as invoicing writes it (default currency: no exchange rate).
+                    "insert into inscription_client (numero, idclient, idfacture, idperiode, idterme_paiement, idfacture_a, idrecevable, date, type, idsuccursale, exchange_rate) " +
+                    "values (9453, 9453, @f, 9450, 1, 9453, 9453, now(), 2, 1, null);",
+                    ("@u", Auth.Usager.Id), ("@t", (int)Transaction.TypeDeTransaction.facture));
+                int idFacture = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = 9453"));
+                string message = null;
+                SurFil(() => new frmTransaction2(idFacture), f =>
+                {
+                    var minuterie = Repondre(d =>
+                    {
+                        if (d is frmMsgRenverserFacture r) { message = ((Label)Champ(r, "lblMessage")).Text; Cliquer(r, "btnRenverser"); return true; }
+                        return false;
+                    }, f);
+                    Appeler(f, "qitmRenverserFacture_MenuItemActivated", null, null);
+                    minuterie.Dispose();
+                });
+                Assert.Contains("H2-F9453", message);
+                Assert.Equal(1, Convert.ToInt32(Scalaire("select renverse from transactions_facture where numero = 'H2-F9453'")));
+                // The credit note: a direct invoice of the same client, with its own invoice number and the line negated.
+                Assert.Equal("4|-2.0000|50.0000|Tapis facturé", Convert.ToString(Scalaire(
+                    "select group_concat(concat(t.type_transaction, '|', d.qte_vendue, '|', d.prix, '|', d.description)) from transactions t join transactions_detail d on d.idtransaction = t.idtransactions " +
+                    "join transactions_facture f on f.idtransactions_facture = d.idfacture where t.idclient = 9453 and t.idtransactions <> @id", ("@id", idFacture))));
+                Assert.Equal(-100m, Convert.ToDecimal(Scalaire("select f.sous_total from transactions_facture f join transactions t on t.idtransactions = f.idtransaction where t.idclient = 9453 and t.idtransactions <> @id", ("@id", idFacture))));
+                // Its entry in the client's ledger is a credit (type 3) that takes the 100 $ back from sales and from the receivable.
+                Assert.Equal("1200|-100.0000,4000|-100.0000", Convert.ToString(Scalaire(
+                    "select group_concat(concat(g.numero, '|', d.montant) order by g.numero) from inscription_client i join inscription_client_detail d on d.idinscription_client = i.idinscription_client " +
+                    "join comptes_gl g on g.idcomptes_gl = d.idcompte where i.idclient = 9453 and i.type = 3")));
+            }
+            finally
+            {
+                Sql("delete from exercice_periode where idexercice_periode = 9450; delete from exercice where idexercice = 9450;" +
+                    "update parametre_comptabilite set idcompte_gl_description_facture = @c where idparametre_comptabilite = 1;", ("@c", compteVentes));
+            }
+        }
+
+        [Fact]
+        public void V14_les_installations_d_un_poseur_sur_la_periode_sans_les_refusees()
+        {
+            Connecter();
+            Client(9454, "H2-9454", "Pose Longueuil");
+            Sql("delete from transactions_demande_installation where idfournisseur = 9454; delete from routage where idroutage = 9454; delete from fournisseur_s where idfournisseur = 9454;" +
+                "delete from transactions where idclient = 9454;" +
+                // An installer (a service supplier used by the routing) and a sales slip of the client.
+                "insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, code_postal, type_fournisseur, actif, nom_affichage) values (9454, 'H2-F9454', 'Poseurs H2', '', '', '', 0, 1, 'Poseurs H2');" +
+                "insert into routage (idroutage, idfournisseur_service) values (9454, 9454);" +
+                "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (9454, 1, @u, 9454, 2, now(), 1, 1);" +
+                "set @t = last_insert_id();" +
+                // Accepted in the period, refused in the period, and accepted after the period.
+                "insert into transactions_demande_installation (numero, idtransaction, datedebut, datefin, commentaire, statut, modifparusager, date_creation, idfournisseur) values " +
+                "('H2-I1', @t, date_add(curdate(), interval 2 day), date_add(curdate(), interval 2 day) + interval 3 hour, 'Salon', 2, @u, now(), 9454)," +
+                "('H2-I2', @t, date_add(curdate(), interval 3 day), date_add(curdate(), interval 3 day) + interval 3 hour, 'Refusée', 3, @u, now(), 9454)," +
+                "('H2-I3', @t, date_add(curdate(), interval 60 day), date_add(curdate(), interval 60 day) + interval 3 hour, 'Plus tard', 2, @u, now(), 9454);",
+                ("@u", Auth.Usager.Id));
+            string[] demandes = null;
+            SurFil(() => new menu(), m =>
+            {
+                Appeler(m, "qitmInstallation_ItemActivated", null, null);
+                Application.DoEvents();
+                var f = m.MdiChildren.OfType<frmRechercheInstallation>().Single();
+                // The period is the next 30 days; the user picks the installer and searches.
+                ((ComboBox)Champ(f, "cmbFournisseur")).SelectedValue = 9454;
+                ((Button)Champ(f, "btnRechercher")).PerformClick();
+                demandes = Lignes((DataGridView)Champ(f, "dgvDemandes"));
+            });
+            var debut = DateTime.Today.AddDays(2);
+            Assert.Equal(new[] { string.Join("|", "H2-I1", debut.ToString("g"), debut.AddHours(3).ToString("g"), "Accepté", "Salon") }, demandes);
+        }
+
+        [Fact]
+        public void V2_la_priorite_d_une_ligne_monte_devant_l_autre_reservation_du_meme_stock()
+        {
+            Connecter();
+            Client(9455, "H2-9455", "Priorités Inc");
+            Sql("delete from transactions_priorite where idtransactions_detail in (select d.idtransactions_detail from transactions_detail d join transactions t on t.idtransactions = d.idtransaction where t.idclient = 9455);" +
+                "delete from transactions_detail where idtransaction in (select idtransactions from transactions where idclient = 9455); delete from transactions where idclient = 9455;");
+            // Two sales slips reserve the same stock (9455) in branch 1: the first has priority 1, the second priority 2.
+            var lignes = new int[2];
+            for (int n = 0; n < 2; n++)
+            {
+                Sql("insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (@r, 1, @u, 9455, 2, now(), 1, 1);" +
+                    "insert into transactions_detail (idtransaction, idstock, ligne, qte_vendue, qte_expedie, prix, prix_regulier, description) values (last_insert_id(), 9455, 1, 3, 0, 10, 10, 'Tapis réservé');" +
+                    "insert into transactions_priorite (idtransactions_detail, idsuccursale, date, ordre, quantite, reserve_sur, actif) values (last_insert_id(), 1, now(), @o, 3, 0, 1);",
+                    ("@r", 9455 + n), ("@u", Auth.Usager.Id), ("@o", n + 1));
+                lignes[n] = Convert.ToInt32(Scalaire("select d.idtransactions_detail from transactions_detail d join transactions t on t.idtransactions = d.idtransaction where t.reference = @r and t.idclient = 9455", ("@r", 9455 + n)));
+            }
+            // As frmTransaction2 opens it on the selected line of the second slip.
+            int idDeuxieme = Convert.ToInt32(Scalaire("select idtransactions from transactions where reference = 9456 and idclient = 9455"));
+            var transaction = new GetDatabase().GetFacturation.GetTransactionParId(idDeuxieme);
+            var detail = new GetDatabase().GetFacturation.GetLstDetailParTransac(idDeuxieme).Single();
+            string[] avant = null;
+            SurFil(() => new frmModifierPriorite(detail, transaction.IdUsagerVendeur, transaction), f =>
+            {
+                var grille = (DataGridView)Champ(f, "dgvPriorite");
+                avant = grille.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[1].Value)).ToArray();
+                grille.ClearSelection();
+                grille.Rows[1].Selected = true;
+                ((Button)Champ(f, "btnMonter")).PerformClick();
+                ((Button)Champ(f, "btnEnregistrer")).PerformClick();
+            });
+            Assert.Equal(new[] { "9455", "9456" }, avant);
+            Assert.Equal(2, Convert.ToInt32(Scalaire("select ordre from transactions_priorite where idtransactions_detail = @d", ("@d", lignes[0]))));
+            Assert.Equal(1, Convert.ToInt32(Scalaire("select ordre from transactions_priorite where idtransactions_detail = @d", ("@d", lignes[1]))));
+        }
+    }
+}
