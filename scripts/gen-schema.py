@@ -18,11 +18,18 @@ FIX = {'succursale': {17: 'jour_suivant_default', 18: 'jour_suivant_activer_defa
        'province_s': {0: 'idprovince', 1: 'idpays', 2: 'iso_code', 3: 'nom_fr', 4: 'nom_an'},
        'credit_s': {0: 'idcredit', 1: 'descriptionfr', 2: 'descriptionan', 3: 'type'},
        'usager': {22: 'imprimante_etiquette_expedition', 25: 'msg_nouveautes_ne_plus_afficher'},
-       'usager_entente_service': {0: 'idusager', 1: 'date_accepter', 2: 'type_entente'}}
+       'usager_entente_service': {0: 'idusager', 1: 'date_accepter', 2: 'type_entente'},
+       # constructor argument order of Devise (iso code second, activer last) and ParametreSolvaria (user, password, Acomba path)
+       'devise': {0: 'iddevise', 1: 'iso_code', 7: 'activer'},
+       'parametre_solvaria': {0: 'idparametre_solvaria', 1: 'username', 2: 'password', 3: 'chemin_acomba'}}
 # types of positions no select-* site reads, from the literal the positional insert writes and the named read
 TFIX = {('usager', 25): 'smallint'}  # msg_nouveautes_ne_plus_afficher: insert writes 0, AfficherMsgNouveautes reads GetInt16
 # parametre 72-118: the types Parametre.cs reads there (the inventory's reads stop at 71); 34 is read as a string
 TFIX.update({('parametre', i): ty for i, ty in {34: 'S', 72: 'smallint', 73: 'smallint', 74: 'smallint', 75: 'smallint', 76: 'smallint', 77: 'smallint', 78: 'smallint', 79: 'smallint', 80: 'smallint', 81: 'smallint', 82: 'smallint', 83: 'S', 84: 'S', 85: 'int', 86: 'int', 87: 'int', 88: 'tinyint(1)', 89: 'tinyint(1)', 90: 'tinyint(1)', 91: 'tinyint(1)', 92: 'int', 93: 'int', 94: 'smallint', 95: 'smallint', 96: 'smallint', 97: 'int', 98: 'smallint', 99: 'smallint', 100: 'smallint', 101: 'smallint', 102: 'smallint', 103: 'smallint', 104: 'smallint', 105: 'tinyint(1)', 106: 'smallint', 107: 'decimal(18,4)', 108: 'int', 109: 'tinyint(1)', 110: 'tinyint(1)', 111: 'tinyint(1)', 112: 'tinyint(1)', 113: 'int', 114: 'int', 115: 'tinyint', 116: 'tinyint', 117: 'int', 118: 'int'}.items()})
+# produit_marchand_stock has no positional read: GetLstProduitMarchandPourApprobation reads numero_stock as GetInt32, approuve and rejette as GetBoolean
+TFIX.update({('produit_marchand_stock', 3): 'tinyint(1)', ('produit_marchand_stock', 26): 'int', ('produit_marchand_stock', 34): 'tinyint(1)'})
+# suivi_transaction: the parameters of the positional inserts of SuiviTransaction.cs (paiement Double, type and action Int16, reference Int32)
+TFIX.update({('suivi_transaction', 7): 'decimal(18,4)', ('suivi_transaction', 8): 'smallint', ('suivi_transaction', 9): 'smallint', ('suivi_transaction', 13): 'int'})
 TFIX[('succursale', 27)] = 'longblob'  # logo_compagnie: GetSuccursaleParId casts GetValue(27) to byte[] unless null
 # positions named after the insert parameters and the names the other SQL uses (checked by preparing every
 # statement of the code against the schema): "table pos:name ..."

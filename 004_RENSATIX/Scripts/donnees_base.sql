@@ -6,7 +6,7 @@ insert into parametre (numero, notransaction, nobonlivraison, noappelservice, no
 insert into succursale (numero, nom, adresse, ville, idpays, idprovince, code_postal, statut, langue) values (1, 'Succursale principale', '1 rue Principale', 'Montréal', 1, 1, 'H2X 1A1', 1, 0);
 insert into pays_s (idpays, iso_code, nom_fr, nom_an, ind_tel) values (1, 'CA', 'Canada', 'Canada', 1), (2, 'US', 'États-Unis', 'United States', 1);
 insert into province_s (idprovince, idpays, iso_code, nom_fr, nom_an) values (1, 1, 'QC', 'Québec', 'Quebec'), (2, 1, 'ON', 'Ontario', 'Ontario');
-insert into devise (iddevise, activer, symbol, description_fr, description_an, iso_code) values (1, '1', '$', 'Dollar canadien', 'Canadian dollar', 0);
+insert into devise (iddevise, activer, symbol, description_fr, description_an, iso_code) values (1, 1, '$', 'Dollar canadien', 'Canadian dollar', 'CAD');
 insert into typeentite (type, descriptionfr, descriptionan, numero, code) values
   (2, 'Résidentiel', 'Residential', 1, 'RES'), (2, 'Commercial', 'Commercial', 2, 'COM'),
   (7, 'À planifier', 'To schedule', 1, 'PLA'), (7, 'Terminé', 'Done', 2, 'TER'),
