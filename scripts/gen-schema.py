@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 # Generates 004_RENSATIX/Scripts/rensatix.sql and vendeurs.sql from ../shared/analysis/schema-inventory.md and
 # the SQL strings of 004_RENSATIX/src (positional inserts and select-* reads give column order and types).
-# Mended by hand afterwards: rapport_colonne_usager (positions 1-105 as Usager.6.cs reads them), ecart_priseinventaire (date, cout decimal as read).
+# Mended by hand afterwards: ecart_priseinventaire (date, cout decimal as read).
 import re, os, sys, glob, difflib, collections
 ROOT = os.path.dirname(os.path.dirname(os.path.abspath(__file__)))
 INV = sys.argv[1] if len(sys.argv) > 1 else '/work/shared/analysis/schema-inventory.md'
@@ -31,6 +31,12 @@ TFIX.update({('produit_marchand_stock', 3): 'tinyint(1)', ('produit_marchand_sto
 # suivi_transaction: the parameters of the positional inserts of SuiviTransaction.cs (paiement Double, type and action Int16, reference Int32)
 TFIX.update({('suivi_transaction', 7): 'decimal(18,4)', ('suivi_transaction', 8): 'smallint', ('suivi_transaction', 9): 'smallint', ('suivi_transaction', 13): 'int'})
 TFIX[('succursale', 27)] = 'longblob'  # logo_compagnie: GetSuccursaleParId casts GetValue(27) to byte[] unless null
+# priseinventaire: LocalisationStock.Enregistrer inserts without it and GetListeLocParIdStock reads it with GetDateTime (zero date = MinValue)
+TFIX[('localisationstock', 4)] = 'datetime not null'
+# rapport_colonne_usager 63-105: Usager.RapportColonne reads every column with GetInt16 (Usager.5.cs)
+TFIX.update({('rapport_colonne_usager', i): 'smallint' for i in range(63, 106)})
+# mouvementinv: the types GetLstMouvementparStock reads (GetDatabase.26.cs)
+TFIX.update({('mouvementinv', i): ty for i, ty in {4: 'smallint', 8: 'double', 9: 'smallint', 10: 'smallint', 11: 'double', 12: 'double', 13: 'double'}.items()})
 # positions named after the insert parameters and the names the other SQL uses (checked by preparing every
 # statement of the code against the schema): "table pos:name ..."
 # (parametre: Parametre.cs reads 0-118 by position and the update of Parametre.3.cs names them; 75, 76, 92, 112-114,
@@ -49,6 +55,7 @@ conciliation_bancaire 2:numero
 dashboard_filtres 1:type_dashboard
 detail_commande_annule 9:mode_livraison
 detail_forfaitaire 0:facture
+devise 1:iso_code 7:activer
 ecart_caisse 1:numero 2:idrecevable 7:idsuccursale
 ecart_caisse_detail 1:idecart_caisse 3:montant
 ecart_caisse_gl 0:idecart_caisse_gl 1:idecart_caisse 4:montant 5:debit_credit
@@ -79,6 +86,7 @@ livraisons_localisation 0:idlivraison 2:idlocalisation_stock
 mesure_conditions_detail 1:idlignetransaction
 modele_rapport 2:type_rapport
 modele_rapport_groupe 4:categorie_compte 5:type_groupe
+mouvementinv 5:datemouvement 6:notransaction 7:commentaire 8:valeurmodifie 9:provenance 10:actionposee 11:enmain 12:reserve 13:commande 14:cout 15:idlocalisation
 notification_retour_usager 3:groupe_notification
 outil 0:id
 parametre_comptabilite_usager 13:recherche_ecriture_comptable_periode_ouverte 14:paiement_grouper_par_jour_transfert_client 15:courriel_perso_avis_paiement 16:courriel_perso_etat_compte 18:pmt_client_filtrer_par_succursale 19:pmt_fournisseur_filtrer_par_succursale
@@ -94,6 +102,7 @@ produit_fabrication_commentaire 0:idcommentaire
 produit_fabrication_procede_detail 3:debut_production
 produit_option 5:shopify_id
 profitabilite 5:vendant_installation 6:coutant_sans_prov_materiaux 7:vendant_sans_prov_materiaux
+rapport_colonne_usager 63:liste_inv_numero_produit_fournisseur 64:profitabilite_ligne 65:profitabilite_description 66:profitabilite_quantite 67:profitabilite_cout_unitaire 68:profitabilite_provision 69:profitabilite_cout_total 70:profitabilite_installation_octroye 71:profitabilite_prix_vente 72:profitabilite_escompte 73:profitabilite_prix_vente_modifie 74:profitabilite_majoration_originale 75:profitabilite_majoration_modifie 76:profitabilite_prix_total_actuel 77:profitabilite_prix_total_modifie 78:profitabilite_cout_budget_soumission 79:profitabilite_variation_cout_budget 80:profitabilite_profit 81:profitabilite_profit_brute 82:liste_inv_retire 83:liste_inv_discontinue 84:liste_inv_produit_solvaria 85:liste_inv_cout_plus_provision 86:liste_inv_cout_plus_provision_total 87:liste_inv_epaisseur 88:liste_inv_poids 89:liste_inv_poid_um 90:liste_inv_qte_vendue 91:liste_inv_emplacement_plancher 92:liste_inv_type_vente 93:liste_inv_pays_origine 94:liste_inv_fabricant 95:liste_inv_importateur 96:recherche_inv_categorie 97:recherche_inv_prix 98:recherche_inv_um 99:recherche_inv_collection 100:recherche_inv_style 101:recherche_inv_couleur 102:recherche_inv_dimension 103:recherche_inv_emplacement 104:profitabilite_installation_octroye_engage 105:profitabilite_installation_octroye_paye
 recevable 1:numero
 recevable_mode_paiement 0:idrecevable 1:idmode_paiement 3:actif
 requisition_fournisseur 1:numero
@@ -312,7 +321,7 @@ def layout(t, info):
     for i, (c, ty) in enumerate(zip(names, types)):
         if ty == 'S': ty = s
         if i == 0 and autoinc: d = ' not null auto_increment primary key'
-        elif ty in ('datetime', 'time', 'longblob'): d = ''
+        elif ty.startswith(('datetime', 'time', 'longblob')): d = ''
         elif ty in ('varchar(255)', 'text'): d = " default ''"
         else: d = ' default 0'
         lines.append('%s %s%s' % (c if re.match(r'^(id[a-z0-9_]*|[a-z0-9]+_[a-z0-9_]+)$', c) else '`%s`' % c, ty, d))
