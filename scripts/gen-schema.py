@@ -37,6 +37,7 @@ TFIX[('localisationstock', 4)] = 'datetime not null'
 TFIX.update({('rapport_colonne_usager', i): 'smallint' for i in range(63, 106)})
 # mouvementinv: the types GetLstMouvementparStock reads (GetDatabase.26.cs)
 TFIX.update({('mouvementinv', i): ty for i, ty in {4: 'smallint', 8: 'double', 9: 'smallint', 10: 'smallint', 11: 'double', 12: 'double', 13: 'double'}.items()})
+TFIX[('echantillons_paiement_gl', 5)] = TFIX[('transactions_reglement_depot_detail', 5)] = 'smallint'  # debit_credit: the trial balance sums it as 0/1 like the other _gl tables
 # positions named after the insert parameters and the names the other SQL uses (checked by preparing every
 # statement of the code against the schema): "table pos:name ..."
 # (parametre: Parametre.cs reads 0-118 by position and the update of Parametre.3.cs names them; 75, 76, 92, 112-114,
@@ -61,6 +62,7 @@ ecart_caisse_detail 1:idecart_caisse 3:montant
 ecart_caisse_gl 0:idecart_caisse_gl 1:idecart_caisse 4:montant 5:debit_credit
 echantillons 6:mode_paiement 9:succursale
 echantillons_paiement 1:idechantillons 5:idusager 6:transfere 8:idsuccursale
+echantillons_paiement_gl 0:idechantillons_paiement_gl 1:idechantillons_paiement 2:idcompte 3:ordre 4:montant 5:debit_credit
 echantillons_reglement 2:idperiode 3:idmode_paiement 7:idsuccursale 8:id_terminal_paiement 9:ref_id_terminalpaiement
 echantillons_reglement_detail 0:idechantillons_reglement_detail 1:idechantillons_reglement 4:montant 5:debit_credit
 ecriture_comptable 9:annule 10:renverser
@@ -70,7 +72,7 @@ exercice 1:numero
 facturation_multitransaction_projet 0:idtransaction
 fournisseur_s_facture_detail 0:idfacture_detail 3:idtransaction_detail 7:montant_paye 8:type_commande
 fournisseur_s_facture_gl 0:idfacture_gl 4:montant 5:debit_credit
-fournisseur_s_paiement 0:idfournisseur_paiement 1:numero
+fournisseur_s_paiement 0:idfournisseur_paiement 1:numero 11:depot_direct_envoye
 fournisseur_s_paiement_detail 0:idpaiement_detail 1:idfournisseur_paiement 2:idfournisseur_facture 4:escompte
 fournisseur_s_paiement_gl 0:idpaiement_gl 1:idpaiement 2:idpaiement_detail 5:montant 6:debit_credit
 historique_facture 5:typechangement 6:donneeavant 7:donneeapres 11:idsuccursale
@@ -127,6 +129,7 @@ transactions_paiement 0:idpaiement 1:numero 6:annule 20:numero_cheque 21:id_term
 transactions_paiement_detail 7:numero_acomba 8:used_amount
 transactions_priorite 3:idtransfert_detail 4:idsuccursale 5:date 9:col9 10:actif
 transactions_priorite_originale 1:idlivraison 2:idtransactions_detail 3:idlocalisation_stock 4:idlignecommande 5:idtransfert_detail 6:idsuccursale
+transactions_reglement_depot_detail 0:idtransactions_reglement_depot_detail 1:idreglement_depot 2:idcompte 3:ordre 4:montant 5:debit_credit
 transactions_retenue_contractuelle 1:idfacture_original 2:idlignetransaction 6:idfacture_retenue_facturer 7:idlignetransaction_retenue_facturer 8:idlignetransaction_retenue_facturer_renverser
 transactions_transfert_detail 1:idtransactions_transfert 4:instruction 5:traite
 transfert_routage_detail 7:receptionne

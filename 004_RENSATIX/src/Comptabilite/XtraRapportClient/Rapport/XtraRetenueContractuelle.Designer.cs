@@ -71,9 +71,9 @@ namespace RENSATIX.Comptabilite.XtraRapportClient.Rapport
             hMontant = Gabarit.Cellule("hMontant", "Montant", 1.0D, null, null, true);
             cMontant = Gabarit.Cellule("cMontant", null, 1.0D, "[Montant]", "{0:n2}", true);
             hPourcentage = Gabarit.Cellule("hPourcentage", "%", 0.6D);
-            cPourcentage = Gabarit.Cellule("cPourcentage", null, 0.6D, "[RetenuePourcentage]", "{0:n2}");
+            cPourcentage = Gabarit.Cellule("cPourcentage", null, 0.6D, "[Retenue]", "{0:p2}");
             hRetenue = Gabarit.Cellule("hRetenue", "Retenue", 1.0D, null, null, true);
-            cRetenue = Gabarit.Cellule("cRetenue", null, 1.0D, "[RetenueMontant]", "{0:n2}", true);
+            cRetenue = Gabarit.Cellule("cRetenue", null, 1.0D, "[Solde]", "{0:n2}", true);
             tblHeader = Gabarit.Table("tblHeader", 75F, 650F, true, hDate, hReference, hProjet, hMontant, hPourcentage, hRetenue);
             tblDetail = Gabarit.Table("tblDetail", 0F, 650F, false, cDate, cReference, cProjet, cMontant, cPourcentage, cRetenue);
             tDate = Gabarit.Cellule("tDate", "", 0.9D);
@@ -81,7 +81,7 @@ namespace RENSATIX.Comptabilite.XtraRapportClient.Rapport
             tProjet = Gabarit.Cellule("tProjet", "", 1.6D);
             tMontant = Gabarit.Total("tMontant", "[Montant]", 1.0D, "{0:n2}", SummaryRunning.Report);
             tPourcentage = Gabarit.Cellule("tPourcentage", "", 0.6D);
-            tRetenue = Gabarit.Total("tRetenue", "[RetenueMontant]", 1.0D, "{0:n2}", SummaryRunning.Report);
+            tRetenue = Gabarit.Total("tRetenue", "[Solde]", 1.0D, "{0:n2}", SummaryRunning.Report);
             tblTotal = Gabarit.Table("tblTotal", 0F, 650F, true, tDate, tReference, tProjet, tMontant, tPourcentage, tRetenue);
             tblTotalClient = Gabarit.TableGroupe("tblTotalClient", "Client", tblTotal, null);
             lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 650F, 14F, true);
