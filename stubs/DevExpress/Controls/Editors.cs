@@ -404,9 +404,11 @@ namespace DevExpress.XtraEditors
             get => editValue;
             set
             {
+                var ancienne = editValue;
                 if (value is DateTime d) { editValue = d; if (d >= MinDate && d <= MaxDate) Value = d; }
                 else if (value is string s && DateTime.TryParse(s, out var p)) { editValue = p; Value = p; }
                 else editValue = null;
+                if (Equals(ancienne, editValue)) return;
                 EditValueChanged?.Invoke(this, EventArgs.Empty); Properties.OnEditValueChanged(this);
             }
         }

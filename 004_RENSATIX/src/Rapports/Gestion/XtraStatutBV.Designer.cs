@@ -89,7 +89,7 @@ namespace RENSATIX.Rapports.Gestion
             hPrixNonLivre = Gabarit.Cellule("hPrixNonLivre", "Prix non livré", 1.0D, null, null, true);
             cPrixNonLivre = Gabarit.Cellule("cPrixNonLivre", null, 1.0D, "[PrixNonLivre]", "{0:n2}", true);
             hProfit = Gabarit.Cellule("hProfit", "Profit", 1.0D, null, null, true);
-            cProfit = Gabarit.Cellule("cProfit", null, 1.0D, "[Profit]", "{0:n2}", true);
+            cProfit = Gabarit.Cellule("cProfit", null, 1.0D, "[Profit]", "{0:p1}", true);
             tblHeader = Gabarit.Table("tblHeader", 75F, 900F, true, hReference, hDate, hClient, hVendeur, hStatut, hCoutLivre, hPrixLivre, hCoutNonLivre, hPrixNonLivre, hProfit);
             tblDetail = Gabarit.Table("tblDetail", 0F, 900F, false, cReference, cDate, cClient, cVendeur, cStatut, cCoutLivre, cPrixLivre, cCoutNonLivre, cPrixNonLivre, cProfit);
             tReference = Gabarit.Cellule("tReference", "", 0.8D);
@@ -101,7 +101,7 @@ namespace RENSATIX.Rapports.Gestion
             tPrixLivre = Gabarit.Total("tPrixLivre", "[PrixLivre]", 1.0D, "{0:n2}", SummaryRunning.Report);
             tCoutNonLivre = Gabarit.Total("tCoutNonLivre", "[CoutNonLivre]", 1.0D, "{0:n2}", SummaryRunning.Report);
             tPrixNonLivre = Gabarit.Total("tPrixNonLivre", "[PrixNonLivre]", 1.0D, "{0:n2}", SummaryRunning.Report);
-            tProfit = Gabarit.Total("tProfit", "[Profit]", 1.0D, "{0:n2}", SummaryRunning.Report);
+            tProfit = Gabarit.Agregat("tProfit", "Iif(sumSum([PrixLivre] + [PrixNonLivre]) = 0, 0, (sumSum([PrixLivre] + [PrixNonLivre]) - sumSum([CoutLivre] + [CoutNonLivre])) / sumSum([PrixLivre] + [PrixNonLivre]))", 1.0D, "{0:p1}", SummaryRunning.Report);
             tblTotal = Gabarit.Table("tblTotal", 0F, 900F, true, tReference, tDate, tClient, tVendeur, tStatut, tCoutLivre, tPrixLivre, tCoutNonLivre, tPrixNonLivre, tProfit);
             lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 900F, 14F, true);
             lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 450F);

@@ -69,7 +69,7 @@ namespace RENSATIX.Rapports.Gestion
             pFromDate = Gabarit.Parametre("pFromDate", typeof(System.DateTime));
             pToDate = Gabarit.Parametre("pToDate", typeof(System.DateTime));
             hDate = Gabarit.Cellule("hDate", "Date", 0.9D);
-            cDate = Gabarit.Cellule("cDate", null, 0.9D, "[Date]", "{0:yyyy-MM-dd}");
+            cDate = Gabarit.Cellule("cDate", null, 0.9D, "[Parameters.pFromDate]", "{0:yyyy-MM-dd}");
             hReference = Gabarit.Cellule("hReference", "Référence", 0.9D);
             cReference = Gabarit.Cellule("cReference", null, 0.9D, "[Reference]");
             hType = Gabarit.Cellule("hType", "Type", 1.0D);
