@@ -30,6 +30,7 @@ TFIX.update({('parametre', i): ty for i, ty in {34: 'S', 72: 'smallint', 73: 'sm
 TFIX.update({('produit_marchand_stock', 3): 'tinyint(1)', ('produit_marchand_stock', 26): 'int', ('produit_marchand_stock', 34): 'tinyint(1)'})
 # suivi_transaction: the parameters of the positional inserts of SuiviTransaction.cs (paiement Double, type and action Int16, reference Int32)
 TFIX.update({('suivi_transaction', 7): 'decimal(18,4)', ('suivi_transaction', 8): 'smallint', ('suivi_transaction', 9): 'smallint', ('suivi_transaction', 13): 'int'})
+TFIX[('notification_retour_produit', 7)] = 'smallint'  # traite: Produit.Insert writes 0, GetLstProduitsParRetour reads GetInt16
 TFIX[('succursale', 27)] = 'longblob'  # logo_compagnie: GetSuccursaleParId casts GetValue(27) to byte[] unless null
 # priseinventaire: LocalisationStock.Enregistrer inserts without it and GetListeLocParIdStock reads it with GetDateTime (zero date = MinValue)
 TFIX[('localisationstock', 4)] = 'datetime not null'
@@ -89,6 +90,7 @@ mesure_conditions_detail 1:idlignetransaction
 modele_rapport 2:type_rapport
 modele_rapport_groupe 4:categorie_compte 5:type_groupe
 mouvementinv 5:datemouvement 6:notransaction 7:commentaire 8:valeurmodifie 9:provenance 10:actionposee 11:enmain 12:reserve 13:commande 14:cout 15:idlocalisation
+notification_retour_produit 1:idnotification_retour 2:produit 3:quantite 4:idunite_mesure 5:idlivraison 6:idlignetransaction 7:traite
 notification_retour_usager 3:groupe_notification
 outil 0:id
 parametre_comptabilite_usager 13:recherche_ecriture_comptable_periode_ouverte 14:paiement_grouper_par_jour_transfert_client 15:courriel_perso_avis_paiement 16:courriel_perso_etat_compte 18:pmt_client_filtrer_par_succursale 19:pmt_fournisseur_filtrer_par_succursale
@@ -131,6 +133,7 @@ transactions_priorite 3:idtransfert_detail 4:idsuccursale 5:date 9:col9 10:actif
 transactions_priorite_originale 1:idlivraison 2:idtransactions_detail 3:idlocalisation_stock 4:idlignecommande 5:idtransfert_detail 6:idsuccursale
 transactions_reglement_depot_detail 0:idtransactions_reglement_depot_detail 1:idreglement_depot 2:idcompte 3:ordre 4:montant 5:debit_credit
 transactions_retenue_contractuelle 1:idfacture_original 2:idlignetransaction 6:idfacture_retenue_facturer 7:idlignetransaction_retenue_facturer 8:idlignetransaction_retenue_facturer_renverser
+transactions_retour 3:quantite 8:idsuccursale
 transactions_transfert_detail 1:idtransactions_transfert 4:instruction 5:traite
 transfert_routage_detail 7:receptionne
 vhoraire 1:ordre 2:date 3:col3 4:col4 5:col5 6:col6 7:col7 16:col16 18:col18
