@@ -156,14 +156,15 @@ namespace Tests
 
                     // Trial balance: the bank carries 2095's entry forward; revenue and expenses are 2096's only.
                     Assert.Contains(string.Join("|", "1960", "Banque essai", n2(1580.25m), "2960", "Fournisseur essai", n2(400.10m), "4960", "Ventes essai", n2(1500.25m), "5960", "Achats essai", n2(400.10m)), texte);
-                    // Detailed accounts: the balance brought forward from 2095, then each entry of 2096, then the account's totals.
-                    Assert.Contains(string.Join("|", "2095-12-31", "0", "Solde précédent", n2(80m), n2(0m), n2(80m), "2096-03-10", "9601", "Vente 2096", n2(1500.25m), n2(0m), n2(1500.25m), n2(1580.25m), n2(0m)), texte);
+                    // Detailed accounts: the account's heading, the balance brought forward from 2095, then each entry of 2096, then the account's totals.
+                    Assert.Contains(string.Join("|", "1960 Banque essai", "2095-12-31", "0", "Solde précédent", n2(80m), n2(0m), n2(80m), "2096-03-10", "9601", "Vente 2096", n2(1500.25m), n2(0m), n2(1500.25m), n2(1580.25m), n2(0m)), texte);
                     Assert.Contains(string.Join("|", "5960 Achats essai", "2096-04-10", "9602", "Achat 2096", n2(400.10m), n2(0m), n2(400.10m)), texte);
                     // Balance sheet: 2095's income on the retained earnings account, 2096's income on its own line, the equity total.
-                    Assert.Contains(string.Join("|", "actif", "1960", "Banque essai", n2(1580.25m), n2(1580.25m), "passif", "2960", "Fournisseur essai", n2(400.10m), n2(400.10m)), texte);
-                    Assert.Contains(string.Join("|", "capitaux", "3960", "Bénéfice / Perte net", n2(80m), "999999999", "Bénéfice / Perte net", n2(1100.15m), n2(1180.15m)), texte);
-                    // Income statement of 2096.
-                    Assert.Contains(string.Join("|", "revenus", "4960", "Ventes essai", n2(1500.25m), n2(1500.25m), "depenses", "5960", "Achats essai", n2(400.10m), n2(400.10m)), texte);
+                    Assert.Contains(string.Join("|", "Actif", "1960", "Banque essai", n2(1580.25m), n2(1580.25m), "Passif", "2960", "Fournisseur essai", n2(400.10m), n2(400.10m)), texte);
+                    // The report's total: liabilities and equity, as much as the assets.
+                    Assert.Contains(string.Join("|", "Capitaux", "3960", "Bénéfice / Perte net", n2(80m), "999999999", "Bénéfice / Perte net", n2(1100.15m), n2(1180.15m), "Total Passif et Capitaux", n2(1580.25m)), texte);
+                    // Income statement of 2096: each group and its total, then the net income.
+                    Assert.Contains(string.Join("|", "Ventes", "4960", "Ventes essai", n2(1500.25m), n2(1500.25m), "Frais d'exploitation", "5960", "Achats essai", n2(400.10m), n2(400.10m), "Bénéfice / Perte net", n2(1100.15m)), texte);
                 }
             }
             finally { EffacerExercicesDeTest(); }
@@ -309,13 +310,14 @@ namespace Tests
                     string edr = textes[Comptabilite.Rapports.etatDesResultats];
                     Assert.Contains("ÉTAT DES RÉSULTATS", edr);
                     Assert.Contains(string.Join("|", "Exercice 2096", "vs Exercice 2095", "Compte", "Description", "2096", "2095"), edr);
-                    Assert.Contains(string.Join("|", "revenus", "4960", "Ventes essai", n2(1500.25m), n2(80m), n2(1500.25m), n2(80m)), edr);
-                    Assert.Contains(string.Join("|", "depenses", "5960", "Achats essai", n2(400.10m), n2(0m), n2(400.10m), n2(0m)), edr);
+                    Assert.Contains(string.Join("|", "Ventes", "4960", "Ventes essai", n2(1500.25m), n2(80m), n2(1500.25m), n2(80m)), edr);
+                    // The expenses, then the net income of each year.
+                    Assert.Contains(string.Join("|", "Frais d'exploitation", "5960", "Achats essai", n2(400.10m), n2(0m), n2(400.10m), n2(0m), "Bénéfice / Perte net", n2(1100.15m), n2(80m)), edr);
                     // Balance sheet of 2096: 2095's income on retained earnings, 2096's on its own line.
                     string bilan = textes[Comptabilite.Rapports.bilan];
                     Assert.Contains("BILAN", bilan);
-                    Assert.Contains(string.Join("|", "actif", "1960", "Banque essai", n2(1580.25m), n2(1580.25m), "passif", "2960", "Fournisseur essai", n2(400.10m), n2(400.10m)), bilan);
-                    Assert.Contains(string.Join("|", "capitaux", "3960", "Bénéfice / Perte net", n2(80m), "999999999", "Bénéfice / Perte net", n2(1100.15m), n2(1180.15m)), bilan);
+                    Assert.Contains(string.Join("|", "Actif", "1960", "Banque essai", n2(1580.25m), n2(1580.25m), "Passif", "2960", "Fournisseur essai", n2(400.10m), n2(400.10m)), bilan);
+                    Assert.Contains(string.Join("|", "Capitaux", "3960", "Bénéfice / Perte net", n2(80m), "999999999", "Bénéfice / Perte net", n2(1100.15m), n2(1180.15m), "Total Passif et Capitaux", n2(1580.25m)), bilan);
                 }
             }
             finally { EffacerExercicesDeTest(); }
@@ -418,6 +420,12 @@ namespace Tests
                     foreach (var (onglet, bouton) in new[] { ("tabInscriptions", "btnImprimerInscriptions_Click"), ("tabGrandLivre", "btnImprimerGrandLivre_Click") })
                     {
                         onglets.GetType().GetProperty("SelectedTab").SetValue(onglets, Champ<object>(f, onglet));
+                        if (onglet == "tabInscriptions")
+                        {
+                            // Only the test's supplier, as typing its number in the filter does (the other entries waiting in the database stay out of the totals).
+                            Champ<TextBox>(f, "txtFournisseurInscription").Text = "T5-F-9600";
+                            Appeler(f, "CheckSyntaxAndReport");
+                        }
                         Appeler(f, bouton, null, EventArgs.Empty);
                         textes.Add(TexteDuPdf(Apercu()));
                     }
@@ -428,6 +436,8 @@ namespace Tests
                 Assert.Contains(string.Join("|", "F9600", "2097-02-01", "Bois Essai", "Facture", "2968", "Fournisseurs essai", n2(114.98m), "CAD"), textes[0]);
                 Assert.Contains(string.Join("|", "F9600", "2097-02-01", "Bois Essai", "Facture", "5968", "Achats bois essai", n2(114.98m), "CAD"), textes[0]);
                 Assert.Contains(string.Join("|", "F9601", "2097-02-15", "Bois Essai", "Facture", "2968", "Fournisseurs essai", n2(229.95m), "CAD"), textes[0]);
+                // The purchases are debits, the payables credits: each side is totalled apart.
+                Assert.EndsWith(string.Join("|", "Total débit", n2(344.93m), "Total crédit", n2(344.93m)), textes[0]);
                 // The general ledger the transfer would post: one line per account with the sum of the invoices.
                 Assert.Contains("GRAND LIVRE - FOURNISSEUR", textes[1]);
                 Assert.Contains(string.Join("|", "2968", "Fournisseurs essai", n2(344.93m), "CAD"), textes[1]);

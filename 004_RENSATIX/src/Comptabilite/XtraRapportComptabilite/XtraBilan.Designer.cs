@@ -72,11 +72,14 @@ namespace RENSATIX.Comptabilite.XtraRapportComptabilite
             tTotalComparatif = Gabarit.Total("tTotalComparatif", "[TotalComparatif]", 1.2D, "{0:n2}", SummaryRunning.Report);
             tblTotal = Gabarit.Table("tblTotal", 0F, 650F, true, tNumero, tDescription, tTotal, tTotalComparatif);
             tblTotalGroupe = Gabarit.TableGroupe("tblTotalGroupe", "Groupe", tblTotal, null);
+            // The report's total is liabilities plus equity, set against the assets' total above (each group's total stays the sum of its lines).
+            tTotal.ExpressionBindings["Text"].Expression = "sumSum(Iif([CategorieCompte] = 'actif', 0, [Total]))";
+            tTotalComparatif.ExpressionBindings["Text"].Expression = "sumSum(Iif([CategorieCompte] = 'actif', 0, [TotalComparatif]))";
             lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 650F, 14F, true);
             lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 325F);
             lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 650F);
             xrPageInfo1 = new XRPageInfo { Name = "xrPageInfo1", LocationFloat = new DevExpress.Utils.PointFloat(500F, 0F), SizeF = new System.Drawing.SizeF(150F, 20F), TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight, TextFormatString = "Page {0} / {1}" };
-            lblGroupeGroupe = Gabarit.Etiquette("lblGroupeGroupe", "[CategorieCompte]", 0F, 2F, 650F, 9F, true);
+            lblGroupeGroupe = Gabarit.Etiquette("lblGroupeGroupe", "[CategorieToString]", 0F, 2F, 650F, 9F, true);
             TopMargin = new TopMarginBand { Name = "TopMargin", HeightF = 50F };
             BottomMargin = new BottomMarginBand { Name = "BottomMargin", HeightF = 50F };
             PageHeader = new PageHeaderBand { Name = "PageHeader", HeightF = 100F };

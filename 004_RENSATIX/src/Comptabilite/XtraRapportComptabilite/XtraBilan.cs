@@ -23,6 +23,7 @@ namespace RENSATIX.Comptabilite.XtraRapportComptabilite
             Gabarit.Entete(this, header);
             hTotal.Text = parametres.Annee ?? "";
             hTotalComparatif.Text = parametres.AnneeComparative ?? "";
+            tDescription.Text = Langue.IsAnglais() ? "Total Liabilities and Capital" : "Total Passif et Capitaux";
             if (!parametres.Comparatif)
                 Gabarit.RetirerColonnes(this, "TotalComparatif");
             DataSource = lst;

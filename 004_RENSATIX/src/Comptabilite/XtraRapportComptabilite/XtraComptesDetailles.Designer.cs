@@ -94,7 +94,9 @@ namespace RENSATIX.Comptabilite.XtraRapportComptabilite
             lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 325F);
             lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 650F);
             xrPageInfo1 = new XRPageInfo { Name = "xrPageInfo1", LocationFloat = new DevExpress.Utils.PointFloat(500F, 0F), SizeF = new System.Drawing.SizeF(150F, 20F), TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight, TextFormatString = "Page {0} / {1}" };
-            lblGroupeCompte = Gabarit.Etiquette("lblGroupeCompte", "[NumeroCompteGL] + ' ' + [DescriptionGL]", 0F, 2F, 650F, 9F, true);
+            // The description is taken from the account's lines: its first line, the balance brought forward, has none.
+            lblGroupeCompte = Gabarit.Etiquette("lblGroupeCompte", "[NumeroCompteGL] + ' ' + sumMax([DescriptionGL])", 0F, 2F, 650F, 9F, true);
+            lblGroupeCompte.Summary = new XRSummary(SummaryRunning.Group);
             TopMargin = new TopMarginBand { Name = "TopMargin", HeightF = 50F };
             BottomMargin = new BottomMarginBand { Name = "BottomMargin", HeightF = 50F };
             PageHeader = new PageHeaderBand { Name = "PageHeader", HeightF = 100F };

@@ -26,6 +26,7 @@ namespace RENSATIX.Comptabilite.XtraRapportComptabilite
             Gabarit.Entete(this, header);
             hTotal.Text = parametres.Annee ?? "";
             hTotalComparatif.Text = parametres.AnneeComparative ?? "";
+            tDescription.Text = Langue.IsAnglais() ? "Net Income / Loss" : "Bénéfice / Perte net";
             if (!parametres.Comparatif)
                 Gabarit.RetirerColonnes(this, "TotalComparatif");
             DataSource = lst;

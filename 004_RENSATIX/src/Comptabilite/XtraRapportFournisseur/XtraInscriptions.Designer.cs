@@ -47,6 +47,8 @@ namespace RENSATIX.Comptabilite.XtraRapportFournisseur
         private XRTableCell tDescription;
         private XRTableCell tMontant;
         private XRTableCell tDevise;
+        private XRTable tblTotalCredit;
+        private XRTableCell tMontantCredit;
         private System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing)
@@ -87,10 +89,13 @@ namespace RENSATIX.Comptabilite.XtraRapportFournisseur
             tFournisseur = Gabarit.Cellule("tFournisseur", "", 2.0D);
             tType = Gabarit.Cellule("tType", "", 1.0D);
             tCompte = Gabarit.Cellule("tCompte", "", 0.9D);
-            tDescription = Gabarit.Cellule("tDescription", "", 2.0D);
-            tMontant = Gabarit.Total("tMontant", "[MontantAff]", 1.0D, "{0:n2}", SummaryRunning.Report);
+            // The lines are debits and credits: their totals, apart, are set by the report (XtraInscriptions.cs).
+            tDescription = Gabarit.Cellule("tDescription", "Total débit", 2.0D);
+            tMontant = Gabarit.Cellule("tMontant", "", 1.0D, null, null, true);
             tDevise = Gabarit.Cellule("tDevise", "", 0.6D);
             tblTotal = Gabarit.Table("tblTotal", 0F, 650F, true, tNumero, tDate, tFournisseur, tType, tCompte, tDescription, tMontant, tDevise);
+            tMontantCredit = Gabarit.Cellule("tMontantCredit", "", 1.0D, null, null, true);
+            tblTotalCredit = Gabarit.Table("tblTotalCredit", 20F, 650F, false, Gabarit.Cellule("tCreditVide", "", 5.6D), Gabarit.Cellule("tDescriptionCredit", "Total crédit", 2.0D), tMontantCredit, Gabarit.Cellule("tDeviseCredit", "", 0.6D));
             lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 650F, 14F, true);
             lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 325F);
             lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 650F);
@@ -101,8 +106,8 @@ namespace RENSATIX.Comptabilite.XtraRapportFournisseur
             PageHeader.Controls.AddRange(new XRControl[] { lblTitre, lblCompagnie, lblParam, tblHeader, xrPageInfo1 });
             Detail = new DetailBand { Name = "Detail", HeightF = 20F };
             Detail.Controls.AddRange(new XRControl[] { tblDetail });
-            ReportFooter = new ReportFooterBand { Name = "ReportFooter", HeightF = 25F };
-            ReportFooter.Controls.AddRange(new XRControl[] { tblTotal });
+            ReportFooter = new ReportFooterBand { Name = "ReportFooter", HeightF = 45F };
+            ReportFooter.Controls.AddRange(new XRControl[] { tblTotal, tblTotalCredit });
             PageFooter = new PageFooterBand { Name = "PageFooter", HeightF = 25F };
             Bands.AddRange(new Band[] { TopMargin, PageHeader, Detail, ReportFooter, PageFooter, BottomMargin });
             Parameters.AddRange(new DevExpress.XtraReports.Parameters.Parameter[] { pTitle, pCompany, pParam, pFromDate, pToDate });
