@@ -20,8 +20,9 @@ namespace RENSATIX
             {
                 int i = dgvEntentes.Rows.Add(en.TypeToString, en.Transporteur, an ? en.EntenteAn : en.EntenteFr, en.ChargeTransport?.ToString("C"));
                 dgvEntentes.Rows[i].Tag = en;
-                if (en.Defaut) dgvEntentes.CurrentCell = dgvEntentes.Rows[i].Cells[0];
             }
+            // L'entente par défaut est choisie une fois la grille affichée (sa ligne courante est remise à la première à l'affichage).
+            Shown += (s, e) => { foreach (System.Windows.Forms.DataGridViewRow r in dgvEntentes.Rows) if (((EntenteVM)r.Tag).Defaut) dgvEntentes.CurrentCell = r.Cells[0]; };
         }
 
         private void btnAppliquer_Click(object sender, EventArgs e)

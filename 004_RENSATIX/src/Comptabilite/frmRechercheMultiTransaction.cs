@@ -25,7 +25,7 @@ namespace RENSATIX.Comptabilite
             {
                 c.MySqlCommande.Connection.Open();
                 foreach (var t in Singleton.GetInstance.GetDatabase2.GetMultiTransaction.GetTransactionsPourRecherche(c.MySqlCommande, txtNumero.Text.Trim(), txtFacture.Text.Trim(), string.Empty, txtClient.Text.Trim(), txtProjet.Text.Trim(), string.Empty, string.Empty, 0))
-                    dgvTransactions.Rows[dgvTransactions.Rows.Add(t.Reference, t.DateTransaction.ToShortDateString(), t.Client, t.Projet, t.Facture, t.Statut)].Tag = t;
+                    dgvTransactions.Rows[dgvTransactions.Rows.Add(t.Reference, t.GetDateFacture, t.Client, t.Projet, t.Facture, t.Statut)].Tag = t;
                 c.MySqlCommande.Connection.Close();
             }
         }
