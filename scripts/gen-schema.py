@@ -33,6 +33,7 @@ TFIX.update({('produit_marchand_stock', 3): 'tinyint(1)', ('produit_marchand_sto
 TFIX.update({('suivi_transaction', 7): 'decimal(18,4)', ('suivi_transaction', 8): 'smallint', ('suivi_transaction', 9): 'smallint', ('suivi_transaction', 13): 'int'})
 TFIX[('notification_retour_produit', 7)] = 'smallint'  # traite: Produit.Insert writes 0, GetLstProduitsParRetour reads GetInt16
 TFIX[('succursale', 27)] = 'longblob'  # logo_compagnie: GetSuccursaleParId casts GetValue(27) to byte[] unless null
+TFIX[('template_impression_devexpress', 6)] = 'longblob'  # fichier_bin: Template.Insert writes the compressed layout as a Blob, GetTemplate casts GetValue(6) to byte[]
 # priseinventaire: LocalisationStock.Enregistrer inserts without it and GetListeLocParIdStock reads it with GetDateTime (zero date = MinValue)
 TFIX[('localisationstock', 4)] = 'datetime not null'
 # rapport_colonne_usager 63-105: Usager.RapportColonne reads every column with GetInt16 (Usager.5.cs)

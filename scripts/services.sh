@@ -11,4 +11,8 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/5082) 2>/dev/null && [ -f stubs/ShopifyApi/bin/
   nohup mono stubs/ShopifyApi/bin/Debug/ShopifyApi.exe 5082 >/dev/null 2>&1 &
   for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/5082) 2>/dev/null && break; sleep 0.1; done
 fi
+if ! (exec 3<>/dev/tcp/127.0.0.1/5083) 2>/dev/null; then
+  nohup python3 stubs/Smtp/smtp.py 5083 stubs/Smtp/recus >/dev/null 2>&1 &
+  for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/5083) 2>/dev/null && break; sleep 0.1; done
+fi
 exit 0

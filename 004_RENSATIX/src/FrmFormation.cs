@@ -122,7 +122,7 @@ namespace RENSATIX
 
             // Drops the alternating row colour from the designer, so every row has the same
             // background.
-            dgvMenu.AlternatingRowsDefaultCellStyle = null;
+            dgvMenu.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             // Selection colours match the normal colours, so a clicked row does not look selected.
             dgvMenu.DefaultCellStyle.SelectionBackColor = dgvMenu.DefaultCellStyle.BackColor;
             dgvMenu.DefaultCellStyle.SelectionForeColor = dgvMenu.DefaultCellStyle.ForeColor;

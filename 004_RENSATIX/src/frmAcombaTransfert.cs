@@ -58,8 +58,8 @@ namespace RENSATIX
             // header rows are recognised only by the background colour painted on their cells
             // (Util.GetCouleurTextbox). A second automatic stripe would make detail rows look like
             // headers.
-            dgvPaiement.AlternatingRowsDefaultCellStyle = null;
-            dgvPaiementF.AlternatingRowsDefaultCellStyle = null;
+            dgvPaiement.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
+            dgvPaiementF.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             ChargerTraduction();
 
             Chargement();

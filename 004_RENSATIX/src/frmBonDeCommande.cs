@@ -369,8 +369,8 @@ namespace RENSATIX
         public frmBonDeCommande()
         {
             InitializeComponent();
-            dgvInventaire.AlternatingRowsDefaultCellStyle = null;
-            dgvItem.AlternatingRowsDefaultCellStyle = null;
+            dgvInventaire.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
+            dgvItem.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
 
             provenance = Provenance.interne;
             commandeEnCours = new CommandeFournisseur();
@@ -384,8 +384,8 @@ namespace RENSATIX
         public frmBonDeCommande(CommandeFournisseur comm, Provenance provenance, List<Entites.Transaction.Detail> lst)
         {
             InitializeComponent();
-            dgvInventaire.AlternatingRowsDefaultCellStyle = null;
-            dgvItem.AlternatingRowsDefaultCellStyle = null;
+            dgvInventaire.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
+            dgvItem.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             this.provenance = provenance;
             // The caller's order object is used as is, not copied, so changes made on this form
             // are made on the caller's instance.
@@ -404,8 +404,8 @@ namespace RENSATIX
         public frmBonDeCommande(CommandeFournisseur comm, Provenance provenance, bool consultation)
         {
             InitializeComponent();
-            dgvInventaire.AlternatingRowsDefaultCellStyle = null;
-            dgvItem.AlternatingRowsDefaultCellStyle = null;
+            dgvInventaire.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
+            dgvItem.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             this.provenance = provenance;
             commandeEnCours = comm;
             // consultation must be set before Chargement runs; the controls are then disabled
@@ -440,8 +440,8 @@ namespace RENSATIX
         public frmBonDeCommande(Provenance prov, List<QteMinimale> lstMin, List<VmBackorder> lstBackorder, bool aCommanderSelonEnMain)
         {
             InitializeComponent();
-            dgvInventaire.AlternatingRowsDefaultCellStyle = null;
-            dgvItem.AlternatingRowsDefaultCellStyle = null;
+            dgvInventaire.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
+            dgvItem.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             provenance = prov;
             commandeEnCours = new CommandeFournisseur();
             if (!Singleton.GetInstance.GetCrmActif)
@@ -511,8 +511,8 @@ namespace RENSATIX
         public frmBonDeCommande(MySqlCommand commande, CommandeFournisseur comm, Provenance provenance, bool consultation)
         {
             InitializeComponent();
-            dgvInventaire.AlternatingRowsDefaultCellStyle = null;
-            dgvItem.AlternatingRowsDefaultCellStyle = null;
+            dgvInventaire.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
+            dgvItem.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             this.provenance = provenance;
             commandeEnCours = comm;
             this.consultation = consultation;

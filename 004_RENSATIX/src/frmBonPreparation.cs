@@ -296,7 +296,7 @@ namespace RENSATIX
         {
             // Without this, the alternating row style would cover the per-row colours applied to
             // product lines.
-            dgvDetail.AlternatingRowsDefaultCellStyle = null; // pour laisser la couleur verte des produits 
+            dgvDetail.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle(); // pour laisser la couleur verte des produits 
 
             EvenementControle ev = new EvenementControle(this);
             ev.ActiverEntree(txtNumero, txtNbreUnites, txtEtages, txtHeuresReserve, cmbSuccursale, txtCommentaire);

@@ -64,13 +64,13 @@ namespace RENSATIX
 
             dgvDetails.Size = new Size(1055, 549);
 
-            dgvDetails.AlternatingRowsDefaultCellStyle = null;
+            dgvDetails.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
 
-            dgvProprietaireNonCloud.AlternatingRowsDefaultCellStyle = null;
-            dgvCloudRensatix.AlternatingRowsDefaultCellStyle = null;
-            dgvModule.AlternatingRowsDefaultCellStyle = null;
-            dgvVentesEnLigne.AlternatingRowsDefaultCellStyle = null;
-            dgvRegroupement.AlternatingRowsDefaultCellStyle = null;
+            dgvProprietaireNonCloud.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
+            dgvCloudRensatix.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
+            dgvModule.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
+            dgvVentesEnLigne.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
+            dgvRegroupement.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
         }
         #endregion Constructor
 

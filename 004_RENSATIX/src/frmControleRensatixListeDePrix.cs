@@ -65,7 +65,7 @@ namespace RENSATIX
 
             // This drops the alternating row colour set in the designer, so that header and active
             // cell colours are the only visual cues.
-            dgvListeDePrix.AlternatingRowsDefaultCellStyle = null;
+            dgvListeDePrix.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             // Both fonts are shared by every styled cell across reloads, rather than being created
             // for each row.
             fActiveCell = new Font("Microsoft Sans Serif", 9F, FontStyle.Underline);

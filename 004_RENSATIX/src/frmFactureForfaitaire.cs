@@ -45,7 +45,7 @@ namespace RENSATIX
         {
             InitializeComponent();
 
-            dgvLstFactures.AlternatingRowsDefaultCellStyle = null;  //Decouper la surbrillassance entre ligne normale et alternante
+            dgvLstFactures.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();  //Decouper la surbrillassance entre ligne normale et alternante
 
             this.idTransaction = idTransaction;
             this.type_encours = typeTransac;

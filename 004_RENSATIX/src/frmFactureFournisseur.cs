@@ -166,7 +166,7 @@ using RENSATIX.CustomCtrl;using RENSATIX.Flickering;using ControlesRensatix;name
 		{
 			InitializeComponent();
             // Removes alternating row styling on the detail grid.
-            dgvDetail.AlternatingRowsDefaultCellStyle = null;
+            dgvDetail.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
 			typeFacture = type;
 			this.ChargerTraduction();
 			this.Chargement();
@@ -181,7 +181,7 @@ using RENSATIX.CustomCtrl;using RENSATIX.Flickering;using ControlesRensatix;name
 		public frmFactureFournisseur(int idFacture)
 		{
 			InitializeComponent();
-            dgvDetail.AlternatingRowsDefaultCellStyle = null;
+            dgvDetail.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
 			this.ChargerTraduction();
 			this.Chargement(idFacture);
 		}

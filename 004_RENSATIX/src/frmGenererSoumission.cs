@@ -153,8 +153,8 @@ namespace RENSATIX
         public frmGenererSoumission(int idtransaction, List<RENSATIX.Entites.Transaction.Detail> lst)
         {
             this.InitializeComponent();
-            this.dgvGroupes.AlternatingRowsDefaultCellStyle = null;
-            this.dgvGroupesIns.AlternatingRowsDefaultCellStyle = null;
+            this.dgvGroupes.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
+            this.dgvGroupesIns.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             this.btnEnregistrerDansTousLesGroupes.Enabled = false;
             this.ignorerMessageGenerer = false;
             this.idTransaction = idtransaction;
@@ -212,8 +212,8 @@ namespace RENSATIX
         public frmGenererSoumission(int idtransaction, List<RENSATIX.Entites.Transaction.Detail> lst, bool validerProduits)
         {
             this.InitializeComponent();
-            this.dgvGroupes.AlternatingRowsDefaultCellStyle = null;
-            this.dgvGroupesIns.AlternatingRowsDefaultCellStyle = null;
+            this.dgvGroupes.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
+            this.dgvGroupesIns.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             this.btnEnregistrerDansTousLesGroupes.Enabled = false;
             this.ignorerMessageGenerer = false;
             this.idTransaction = idtransaction;

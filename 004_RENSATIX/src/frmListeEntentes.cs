@@ -49,7 +49,7 @@ namespace RENSATIX
             customPanel1.BackColor = Color.FromArgb(66, 119, 171);
             // The designer-set alternating style is dropped because RemplirTbl shades detail rows
             // itself; leaving it would colour rows by grid position, headers included.
-            dgvEntentes.AlternatingRowsDefaultCellStyle = null;
+            dgvEntentes.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             bFont = new Font("Microsoft Sans Serif", 9, FontStyle.Bold);
             ChargerTraduction();
         }

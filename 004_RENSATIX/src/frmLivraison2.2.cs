@@ -18,8 +18,8 @@ namespace RENSATIX
         private void Chargement()
         {
             // Empecher le changement de couleur dans les lignes
-            dgvDetail.AlternatingRowsDefaultCellStyle = null;
-            dgvInventaire.AlternatingRowsDefaultCellStyle = null;
+            dgvDetail.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
+            dgvInventaire.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
 
             // Gestion de l'événement Keyup
             EvenementControle evenementControle = new EvenementControle(this);

@@ -52,7 +52,7 @@ namespace RENSATIX
             InitializeComponent();
             // The alternating row style is removed so that it does not override the colours set
             // row by row in InteractionTbl.
-            dgvLivraison.AlternatingRowsDefaultCellStyle = null;
+            dgvLivraison.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             fClient = new Font("Microsoft Sans Serif", 9, FontStyle.Bold);
             ChargerTraduction();
             Chargement();
@@ -61,7 +61,7 @@ namespace RENSATIX
         public frmLivraisonNonSorti(int idLivraison, int idLigneTransac)
         {
             InitializeComponent();
-            dgvLivraison.AlternatingRowsDefaultCellStyle = null;
+            dgvLivraison.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             this.idLivraison = idLivraison;
             idLigneTransaction = idLigneTransac;
             fClient = new Font("Microsoft Sans Serif", 9, FontStyle.Bold);

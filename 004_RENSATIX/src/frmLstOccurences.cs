@@ -94,7 +94,7 @@ namespace RENSATIX
         {
             // The alternating row colour from the designer is dropped because that colour is used
             // to mark related transactions and delivery shading is set per row.
-            dgvOccurences.AlternatingRowsDefaultCellStyle = null;
+            dgvOccurences.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
 
             ChargerTbl();
 

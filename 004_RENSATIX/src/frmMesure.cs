@@ -67,7 +67,7 @@ namespace RENSATIX
         {
 
             InitializeComponent();
-            dgvDetail.AlternatingRowsDefaultCellStyle = null;
+            dgvDetail.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             lstDtlMesure = lst;
             transactionEnCours = transac;
 
@@ -112,7 +112,7 @@ namespace RENSATIX
         public frmMesure(Transaction transac)
         {
             InitializeComponent();
-            dgvDetail.AlternatingRowsDefaultCellStyle = null;
+            dgvDetail.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             transactionEnCours = transac;
 
             Chargement();

@@ -44,7 +44,7 @@ namespace RENSATIX
 
             // Clearing the designer's alternating style gives every row the same background, so
             // entries do not look striped.
-            dgvMenu.AlternatingRowsDefaultCellStyle = null;
+            dgvMenu.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             // Selection colours are set equal to the normal colours so that a clicked row does not
             // look highlighted.
             dgvMenu.DefaultCellStyle.SelectionBackColor = dgvMenu.DefaultCellStyle.BackColor;

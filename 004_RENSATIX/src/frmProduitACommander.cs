@@ -257,8 +257,8 @@ namespace RENSATIX
 
             // Clearing the alternating style leaves row colouring to the base cell style, so
             // per-row colours set later are not overridden on every other row.
-            this.dgvFournisseur.AlternatingRowsDefaultCellStyle = null;
-            this.dgvProduit.AlternatingRowsDefaultCellStyle = null;
+            this.dgvFournisseur.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
+            this.dgvProduit.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
 
             // The form size is set before the tab width, because that width is derived from it:
             // 1190 - 28 = 1162.
@@ -300,8 +300,8 @@ namespace RENSATIX
         {
             InitializeComponent();
 
-            this.dgvFournisseur.AlternatingRowsDefaultCellStyle = null;
-            this.dgvProduit.AlternatingRowsDefaultCellStyle = null;
+            this.dgvFournisseur.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
+            this.dgvProduit.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
 
             this.Size = new Size(1190, 700);
             customPanel3.Location = new Point(705, 29);

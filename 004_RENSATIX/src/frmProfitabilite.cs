@@ -129,7 +129,7 @@ namespace RENSATIX
             // Removes the alternating row colour so the only backgrounds in the grid are the ones
             // RemplirTblProfitabilite sets per line type (yellow groups, grey locked cells, and so
             // on).
-            this.dgvProduit.AlternatingRowsDefaultCellStyle = null;
+            this.dgvProduit.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             ChargerTraduction();
             // transactionEnCours must be assigned before Chargement runs, because every rule in
             // Chargement reads its type, import id and permissions.

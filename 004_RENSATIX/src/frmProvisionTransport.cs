@@ -26,7 +26,7 @@ namespace RENSATIX
             InitializeComponent();
             // The alternating row colour is cleared so that the InactiveCaption background, used
             // to mark cells holding a stored value, is the only tint in the grid.
-            dgvCategorie.AlternatingRowsDefaultCellStyle = null;
+            dgvCategorie.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             lstViewFournisseur.DrawColumnHeader += new System.Windows.Forms.DrawListViewColumnHeaderEventHandler(Methodes.ListView_DrawColumnHeader);
             lstViewFournisseur.DrawItem += new System.Windows.Forms.DrawListViewItemEventHandler(Methodes.ListViewDrawItem);
             // Translation runs before Chargement so that the column headers and labels are in the

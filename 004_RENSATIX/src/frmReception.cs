@@ -58,8 +58,8 @@ namespace RENSATIX
             InitializeComponent();
             // Alternating row colours are removed because rows get their own background colour
             // from the reception state.
-            dgvItem.AlternatingRowsDefaultCellStyle = null;
-            dgvInventaire.AlternatingRowsDefaultCellStyle = null;
+            dgvItem.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
+            dgvInventaire.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             Chargement();
         }
 
@@ -67,8 +67,8 @@ namespace RENSATIX
         public frmReception(string numReception)
         {
             InitializeComponent();
-            dgvItem.AlternatingRowsDefaultCellStyle = null;
-            dgvInventaire.AlternatingRowsDefaultCellStyle = null;
+            dgvItem.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
+            dgvInventaire.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             Chargement();
             txtNoCommande.Text = numReception;
             // The validating handler is called with null arguments to load the order as if the

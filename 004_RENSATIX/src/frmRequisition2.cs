@@ -173,7 +173,7 @@ namespace RENSATIX
             InitializeComponent();
             // Alternating row style is removed, likely so per-cell colours such as the grey of
             // deducted lines show uniformly.
-            dgvProduit.AlternatingRowsDefaultCellStyle = null;
+            dgvProduit.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             Chargement();
             // The grid is cleared so a new requisition starts with no lines.
             dgvProduit.Rows.Clear();
@@ -187,7 +187,7 @@ namespace RENSATIX
         public frmRequisition2(int numBon, bool modePayable = false)
         {
             InitializeComponent();
-            dgvProduit.AlternatingRowsDefaultCellStyle = null;
+            dgvProduit.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             this.modePayable = modePayable;
             Chargement();
             txtNumero.Text = numBon.ToString();
@@ -208,7 +208,7 @@ namespace RENSATIX
         public frmRequisition2(Requisitions req, Transaction.Detail dtlTransac, Notification notif)
         {
             InitializeComponent();
-            dgvProduit.AlternatingRowsDefaultCellStyle = null;
+            dgvProduit.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             this.notif = notif;
             Chargement();
 
@@ -241,7 +241,7 @@ namespace RENSATIX
         public frmRequisition2(int idFourn, int idTransac, Transaction.Detail dtlTransac, Notification notif)
         {
             InitializeComponent();
-            dgvProduit.AlternatingRowsDefaultCellStyle = null;
+            dgvProduit.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             this.notif = notif;
             Chargement();
             
@@ -270,7 +270,7 @@ namespace RENSATIX
         public frmRequisition2(int idTransac, Transaction.Detail dtlTransac, Notification notif)
         {
             InitializeComponent();
-            dgvProduit.AlternatingRowsDefaultCellStyle = null;
+            dgvProduit.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             this.notif = notif;
             Chargement();
             

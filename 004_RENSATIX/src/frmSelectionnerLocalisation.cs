@@ -56,7 +56,7 @@ namespace RENSATIX
             InitializeComponent();
             // Clears the alternating row colour set in InitializeComponent, so every row has the
             // same background.
-            dgvInventaire.AlternatingRowsDefaultCellStyle = null;
+            dgvInventaire.AlternatingRowsDefaultCellStyle = new System.Windows.Forms.DataGridViewCellStyle();
             this.stck = stck;
             this.qte = qte;
             succursale = succ;
@@ -76,7 +76,7 @@ namespace RENSATIX
         public frmSelectionnerLocalisation(Entites.Stock stck, decimal qte, int succ, int idLigneTransac, AppelerPar appelePar, System.Collections.Generic.List<Entites.Localisation> lstLocs, System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<Selection>> lstSelectionActuel, Entites.Transaction.Detail dtl)
         {
             InitializeComponent();
-            dgvInventaire.AlternatingRowsDefaultCellStyle = null;
+            dgvInventaire.AlternatingRowsDefaultCellStyle = new System.Windows.Forms.DataGridViewCellStyle();
             this.stck = stck;
             this.qte = qte;
             succursale = succ;

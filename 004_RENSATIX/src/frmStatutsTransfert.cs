@@ -28,7 +28,7 @@ namespace RENSATIX
             InitializeComponent();
             // The designer sets an alternating row colour equal to the header-row colour. Clearing
             // it keeps GradientInactiveCaption meaning "header row" only.
-            dgvTransfert.AlternatingRowsDefaultCellStyle = null;
+            dgvTransfert.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             ChargerTraduction();
             Chargement();
         }

@@ -120,7 +120,7 @@ namespace RENSATIX
         {
             InitializeComponent();
             this.detailEnCours = detailEnCours;
-            dgvFournisseur.AlternatingRowsDefaultCellStyle = null;
+            dgvFournisseur.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             lblDescription.Text = description_produit;
             // The designer places the Hunter Douglas panel lower down. It is moved up here so it
             // takes the spot of the Altex panel, and only one of the two is ever visible at a

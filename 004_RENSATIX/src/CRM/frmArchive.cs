@@ -139,7 +139,7 @@ namespace RENSATIX.CRM
             // AlternatingRowsDefaultCellStyle is cleared here, overriding the style the designer
             // sets, so all rows look the same.
             dgvSuivis.RowTemplate.MinimumHeight = 30;
-            dgvSuivis.AlternatingRowsDefaultCellStyle = null;
+            dgvSuivis.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             Chargement();
         }
 

@@ -14,6 +14,8 @@ namespace RENSATIX.Comptabilite
         {
             components = new System.ComponentModel.Container();
             SuspendLayout();
+            qRibbonCaption1 = new Qios.DevSuite.Components.Ribbon.QRibbonCaption();
+            Controls.Add(qRibbonCaption1);
             qToolBar3 = new QToolBar { Name = "qToolBar3" };
             qToolBar2 = new QToolBar { Name = "qToolBar2" };
             qToolBar1 = new QToolBar { Name = "qToolBar1" };

@@ -37,7 +37,7 @@ namespace RENSATIX.Comptabilite
 
             // dgvPreviewTemplate
             dgvPreviewTemplate.AllowDrop = true;
-            dgvPreviewTemplate.AlternatingRowsDefaultCellStyle = null;
+            dgvPreviewTemplate.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             dgvPreviewTemplate.GridColor = SystemColors.Window;
             dgvPreviewTemplate.RowTemplate.MinimumHeight = 30;
             dgvPreviewTemplate.RowTemplate.Resizable = DataGridViewTriState.True;

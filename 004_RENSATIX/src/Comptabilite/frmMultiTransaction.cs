@@ -174,7 +174,7 @@ namespace RENSATIX.Comptabilite
 		{
 			InitializeComponent();
 			// The grid's alternating row style is cleared, so every row uses the same base style.
-			this.dgvProduits.AlternatingRowsDefaultCellStyle = null;
+			this.dgvProduits.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
 			ChargerTraduction();
 			Chargement();
 		}
@@ -182,7 +182,7 @@ namespace RENSATIX.Comptabilite
 		{
 			InitializeComponent();
 			
-			this.dgvProduits.AlternatingRowsDefaultCellStyle = null;
+			this.dgvProduits.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
 			ChargerTraduction();
 			Chargement();
 			// Chargement has already opened and closed its own connection. This is a second one,

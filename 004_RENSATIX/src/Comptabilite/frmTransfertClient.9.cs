@@ -72,7 +72,7 @@ namespace RENSATIX.Comptabilite
             Param.UpdatePaiementGrouperParJourTransfertClient(chkTotalPaiementParJour.Checked);
             // Rows totalled by day show no alternating row colour.
             if (chkTotalPaiementParJour.Checked)
-                dgvPaiements.AlternatingRowsDefaultCellStyle = null;
+                dgvPaiements.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             else
             {
                 DataGridViewCellStyle cellStyle = new DataGridViewCellStyle();

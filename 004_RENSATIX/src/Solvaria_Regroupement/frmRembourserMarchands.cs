@@ -35,7 +35,7 @@ namespace RENSATIX.Solvaria_Regroupement
         public frmRembourserMarchands(List<frmPaiementsShopify.PaiementShopify> paiements, List<Comptabilite.Client.Regroupement.Fournisseur> marchands_fourns, DateTime? du, DateTime? au)
         {
             InitializeComponent();
-            this.dgvPaiements.AlternatingRowsDefaultCellStyle = null;
+            this.dgvPaiements.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
             this.marchands_fourns = marchands_fourns;
             this.paiements_precedemment_selectionner = paiements;
             this.du = du;

@@ -8,7 +8,7 @@ namespace RENSATIX.Impression.Client
         private TopMarginBand TopMargin;
         private BottomMarginBand BottomMargin;
         private DetailBand Detail;
-        private PageHeaderBand PageHeader;
+        private ReportHeaderBand ReportHeader;
         private PageFooterBand PageFooter;
         private XRLabel lblTitre;
         private XRLabel lblCompagnie;
@@ -103,8 +103,8 @@ namespace RENSATIX.Impression.Client
             lblGroupeGroupe = Gabarit.Etiquette("lblGroupeGroupe", "[NomDuGroupeVM]", 0F, 2F, 650F, 9F, true);
             TopMargin = new TopMarginBand { Name = "TopMargin", HeightF = 50F };
             BottomMargin = new BottomMarginBand { Name = "BottomMargin", HeightF = 50F };
-            PageHeader = new PageHeaderBand { Name = "PageHeader", HeightF = 100F };
-            PageHeader.Controls.AddRange(new XRControl[] { lblTitre, lblCompagnie, lblParam, tblHeader, xrPageInfo1 });
+            ReportHeader = new ReportHeaderBand { Name = "ReportHeader", HeightF = 100F };
+            ReportHeader.Controls.AddRange(new XRControl[] { lblTitre, lblCompagnie, lblParam, tblHeader, xrPageInfo1 });
             GroupHeaderGroupe = new GroupHeaderBand { Name = "GroupHeaderGroupe", HeightF = 25F, Level = 0 };
             GroupHeaderGroupe.Controls.AddRange(new XRControl[] { lblGroupeGroupe });
             GroupHeaderGroupe.GroupFields.Add(new GroupField("NomDuGroupeVM"));
@@ -115,7 +115,7 @@ namespace RENSATIX.Impression.Client
             ReportFooter = new ReportFooterBand { Name = "ReportFooter", HeightF = 25F };
             ReportFooter.Controls.AddRange(new XRControl[] { tblTotal });
             PageFooter = new PageFooterBand { Name = "PageFooter", HeightF = 25F };
-            Bands.AddRange(new Band[] { TopMargin, PageHeader, GroupHeaderGroupe, Detail, GroupFooterGroupe, ReportFooter, PageFooter, BottomMargin });
+            Bands.AddRange(new Band[] { TopMargin, ReportHeader, GroupHeaderGroupe, Detail, GroupFooterGroupe, ReportFooter, PageFooter, BottomMargin });
             Parameters.AddRange(new DevExpress.XtraReports.Parameters.Parameter[] { pTitle, pCompany, pParam, pFromDate, pToDate });
             Margins = new DevExpress.Drawing.DXMargins(100F, 100F, 50F, 50F);
         }

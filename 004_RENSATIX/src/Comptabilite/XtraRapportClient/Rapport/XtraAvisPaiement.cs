@@ -22,7 +22,7 @@ namespace RENSATIX.Comptabilite.XtraRapportClient.Rapport
             pTitle.Value = Langue.IsAnglais() ? "PAYMENT ADVICE" : "AVIS DE PAIEMENT";
             pCompany.Value = fournisseur.Numero + " - " + fournisseur.Nom;
             pParam.Value = modePaiement + (noCheque.HasValue ? " #" + noCheque.Value : "");
-            Lier("[Facture]", "[DateFacture]", "[DatePaiement]", "[Montant]", "[Escompte]");
+            Lier("[Facture]", "[DateFacture]", "FormatString('{0:yyyy-MM-dd}', [DatePaiement])", "[Montant]", "[Escompte]");
             DataSource = lst;
         }
 
