@@ -23,6 +23,8 @@ alter user '$U'@'localhost' identified by '$P';
 alter user '$U'@'%' identified by '$P';
 grant all on \`$DB\`.* to '$U'@'localhost', '$U'@'%';
 grant all on pelvinia.* to '$U'@'localhost', '$U'@'%';
+-- the new-company wizard (menuNouvelleCompagnie) creates its database as this user; the tests name it DBNAME_nouvelle
+grant all on \`${DB}_nouvelle\`.* to '$U'@'localhost', '$U'@'%';
 grant select on mysql.* to '$U'@'localhost', '$U'@'%';
 grant process on *.* to '$U'@'localhost', '$U'@'%';
 set @id = (select id from usager where nomusager = '$U' limit 1);

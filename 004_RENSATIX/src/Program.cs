@@ -9,9 +9,10 @@ namespace RENSATIX
         /// <summary>
         /// Point d'entrée principal de l'application : l'authentification, puis le menu du comptoir
         /// ou le menu principal. « Changer d'utilisateur » redémarre le programme, qui revient ici.
+        /// Avec /nouvellecompagnie, l'assistant de création d'une compagnie s'ouvre après l'authentification.
         /// </summary>
         [STAThread]
-        static void Main()
+        static void Main(string[] args)
         {
             // frmAuthentification.Traduction lit DefaultThreadCurrentCulture.Name avant tout formulaire.
             CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture;
@@ -24,7 +25,9 @@ namespace RENSATIX
             if (authentification.ApplicationExit || (Auth.Usager == null && Auth.UsagerComptoir == null))
                 return;
 
-            if (Auth.UsagerComptoir != null)
+            if (args.Length > 0 && args[0] == "/nouvellecompagnie")
+                Application.Run(new menuNouvelleCompagnie());
+            else if (Auth.UsagerComptoir != null)
                 Application.Run(new menucomptoir());
             else
                 Application.Run(new menu());

@@ -29,7 +29,7 @@ namespace RENSATIX
         /// </summary>
         private void EnableDisablePermissions()
         {
-            qtabClient.Enabled = chkGeneralClient.Checked;
+            qtabClient.Enabled = qTabPage1.Enabled = chkGeneralClient.Checked;
             qtabInventaire.Enabled = chkGeneralInventaire.Checked;
             qtabInstallation.Enabled = chkGeneralInstallation.Checked;
             qtabParametres.Enabled = chkGeneralParametres.Checked;
@@ -62,7 +62,13 @@ namespace RENSATIX
             }
         }
 
-        private void chkGeneralClient_CheckedChanged(object sender, EventArgs e) => ActiverOnglet(chkGeneralClient, qtabClient);
+        // « Ventes (suite) » (qTabPage1) continue l'onglet Ventes.
+        private void chkGeneralClient_CheckedChanged(object sender, EventArgs e)
+        {
+            if (!chkGeneralClient.Checked) DecocherCases(qTabPage1);
+            qTabPage1.Enabled = chkGeneralClient.Checked;
+            ActiverOnglet(chkGeneralClient, qtabClient);
+        }
         private void chkGeneralInventaire_CheckedChanged(object sender, EventArgs e) => ActiverOnglet(chkGeneralInventaire, qtabInventaire);
         private void chkGeneralInstallation_CheckedChanged(object sender, EventArgs e) => ActiverOnglet(chkGeneralInstallation, qtabInstallation);
         private void chkGeneralParametres_CheckedChanged(object sender, EventArgs e) => ActiverOnglet(chkGeneralParametres, qtabParametres);

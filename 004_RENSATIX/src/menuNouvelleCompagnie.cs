@@ -224,7 +224,9 @@ namespace RENSATIX
 
         private void menuNouvelleCompagnie_SizeChanged(object sender, EventArgs e)
         {
-            ResizeForms();
+            // The form's autoscaling in InitializeComponent resizes it before the pages exist.
+            if (frmDemarrerCompagnie != null)
+                ResizeForms();
         }
 
         private void lstViewEtapes_Click(object sender, EventArgs e)

@@ -1,0 +1,243 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MySqlConnector;
+using RENSATIX;
+using RENSATIX.Comptabilite;
+using RENSATIX.Comptabilite.NouvelleCompagnie;
+using Xunit;
+using static Tests.Commun;
+
+namespace Tests
+{
+    // 004, behind the login: the new-company wizard (S2), the hidden balance check (S6), users (P2).
+    public class ParametresTests
+    {
+        const BindingFlags Tous = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        static T Champ<T>(object o, string nom) => (T)o.GetType().GetField(nom, Tous).GetValue(o);
+
+        static object Appeler(object o, string nom, params object[] args) => o.GetType().GetMethod(nom, Tous).Invoke(o, args);
+
+        // Answers every message box (Mono's MessageBoxForm) the way the user goes on (Yes, else OK/close) and keeps its title and text.
+        static Timer Repondeur(List<string> messages)
+        {
+            var minuterie = new Timer { Interval = 100 };
+            minuterie.Tick += (s, e) =>
+            {
+                foreach (var autre in Application.OpenForms.Cast<Form>().Where(o => o.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    messages.Add(autre.Text + ": " + autre.GetType().GetField("msgbox_text", Tous)?.GetValue(autre));
+                    var oui = autre.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.Yes);
+                    if (oui != null) oui.PerformClick(); else autre.Close();
+                }
+            };
+            minuterie.Start();
+            return minuterie;
+        }
+
+        [Fact]
+        public void L_assistant_nouvelle_compagnie_cree_la_base_avec_les_donnees_de_ses_etapes()
+        {
+            Connecter();
+            string nouvelle = BaseDeDonnees + "_nouvelle";
+            Sql("drop database if exists `" + nouvelle + "`;");
+
+            var messages = new List<string>();
+            using (var m = new menuNouvelleCompagnie())
+            {
+                var minuterie = Repondeur(messages);
+                try
+                {
+                    m.Show();
+                    var etapes = Champ<ListView>(m, "lstViewEtapes");
+                    void Etape(menuNouvelleCompagnie.Etape e)
+                    {
+                        etapes.SelectedItems.Clear();
+                        etapes.Items[(int)e].Selected = true;
+                        Appeler(m, "lstViewEtapes_Click", etapes, EventArgs.Empty);
+                    }
+                    void Texte(Form page, string nom, string texte) => Champ<Control>(page, nom).Text = texte;
+
+                    var info = m.frmInfoSociete;
+                    Texte(info, "txtDeviseCompagnie", "CAD");
+                    Texte(info, "txtNomCompagnie", "Planchers Nouvelle 9500 inc.");
+                    Texte(info, "txtNomAbrege", nouvelle);
+                    Texte(info, "txtAdresseCompagnie", "95 rue de la Création");
+                    Texte(info, "txtVilleCompagnie", "Laval");
+                    Champ<ComboBox>(info, "cmbPaysCompagnie").SelectedIndex = 0;
+                    Champ<ComboBox>(info, "cmbProvinceCompagnie").SelectedIndex = 0;
+                    // The branch page takes the company's address when it opens.
+                    Etape(menuNouvelleCompagnie.Etape.succursale);
+                    Texte(m.frmSuccursale, "txtNomSuccursale", "Succursale Laval");
+                    // The fiscal year's start date makes its end date and its twelve periods.
+                    Champ<ControlesRensatix.ChoixDate>(m.frmExerciceFinancier, "dtpExerciceDebut").Date = new DateTime(2027, 1, 1);
+                    Appeler(m.frmGrandLivre, "qitmImporterModele_MenuItemActivated", null, null);
+                    // Taxes and categories: the accounts the user picks in their search dialogs (2300/2310 collected and paid, 4000/5000).
+                    foreach (var t in m.frmTaxes.GetLstTaxes()) { t.idcompte_percue = 5; t.idcompte_paye = 6; }
+                    Appeler(m.frmCategoriesProduit, "qitmImporterModele_MenuItemActivated", null, null);
+                    foreach (var c in m.frmCategoriesProduit.GetLstCategories()) { c.idcompte_gl_vente = 8; c.idcompte_gl_achat = 9; }
+
+                    Etape(menuNouvelleCompagnie.Etape.recevable);
+                    foreach (var nom in new[] { "txtARecevoir", "txtEscPourPaiement", "txtInterets", "txtDepot", "txtArrondissement", "txtDepotEchantillon", "txtComptePourDescrip", "txtComptePourMateriauxForfaitaire", "txtComptePourInstallationForfaitaire" })
+                        Texte(m.frmRecevable, nom, nom == "txtARecevoir" ? "1200" : nom == "txtDepot" ? "1000" : "4000");
+                    Etape(menuNouvelleCompagnie.Etape.payable);
+                    foreach (var nom in new[] { "txtAPayer", "txtEscompte", "txtTransport", "txtEscomptePose", "txtFraisRetour" })
+                        Texte(m.frmPayable, nom, nom == "txtAPayer" ? "2100" : "5000");
+                    Etape(menuNouvelleCompagnie.Etape.parametresSupp);
+                    Texte(m.frmParametresSupp, "txtNumeroTps", "123456789RT0001");
+                    Texte(m.frmParametresSupp, "txtProfitDefaut", "35");
+
+                    Etape(menuNouvelleCompagnie.Etape.nouvelleCompagnie);
+                    Assert.True(m.CreationEnCours, string.Join("\n", messages));
+                    var chrono = Stopwatch.StartNew();
+                    while (m.CreationEnCours && chrono.Elapsed.TotalSeconds < 180)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(50);
+                    }
+                    Application.DoEvents();
+                }
+                finally { minuterie.Dispose(); }
+
+                Assert.False(m.CreationEnCours);
+                // The wizard speaks the language of the installed Windows.
+                bool fr = System.Globalization.CultureInfo.InstalledUICulture.TwoLetterISOLanguageName == "fr";
+                Assert.Equal(fr ? "Votre compagnie est créée (base de données « " + nouvelle + " »)." : "Your company has been created (database \"" + nouvelle + "\").",
+                    Champ<Label>(m.frmDemarrerCompagnie, "lblEtat").Text);
+            }
+            // Only the confirmations: the two imports and the creation.
+            Assert.Equal(3, messages.Count);
+            Assert.All(messages, t => Assert.StartsWith("Attention: ", t));
+
+            object Lire(string sql)
+            {
+                using (var cnn = new MySqlConnection(Commun.Connexion.Replace("Database=" + BaseDeDonnees + ";", "Database=" + nouvelle + ";")))
+                using (var cmd = new MySqlCommand(sql, cnn))
+                {
+                    cnn.Open();
+                    return cmd.ExecuteScalar();
+                }
+            }
+            Assert.Equal("Planchers Nouvelle 9500 inc.|95 rue de la Création|Laval", Lire("select concat_ws('|', nom, adresse, ville) from parametre_compagnie where idparametre_compagnie = 1"));
+            Assert.Equal("Succursale Laval|95 rue de la Création", Lire("select concat_ws('|', nom, adresse) from succursale where numero = 1"));
+            Assert.Equal("123456789RT0001|35", Convert.ToString(Lire("select concat_ws('|', numerotps, defautprofit) from parametre where numero = 1")));
+            Assert.Equal(12L, Convert.ToInt64(Lire("select count(*) from exercice_periode where idexercice = 1 and debut >= '2027-01-01' and fin <= '2027-12-31'")));
+            Assert.Equal(9L, Convert.ToInt64(Lire("select count(*) from comptes_gl")));
+            Assert.Equal(3L, Convert.ToInt64(Lire("select count(*) from taxe_s where idcompte_percue = 5 and idcompte_paye = 6")));
+            Assert.Equal("2|1", Lire("select concat_ws('|', idcompte_a_recevoir, idcompte_depot) from recevable where idrecevable = 1"));
+            Assert.Equal("4|9", Lire("select concat_ws('|', idcompte_a_payer, idcompte_escompte) from payable where idpayable = 1"));
+            Assert.Equal("GEN|8|9", Lire("select concat_ws('|', code, idcompte_gl_vente, idcompte_gl_achat) from categories"));
+        }
+
+        [Fact]
+        public void frmVerifierDebalancementClient_donne_le_solde_de_chaque_transaction_et_marque_les_debalancees()
+        {
+            Connecter();
+            Sql("delete from transactions_paiement_detail where idpaiement = 9500; delete from transactions_paiement where idpaiement = 9500;" +
+                "delete from transactions_detail where idtransaction between 9500 and 9501; delete from transactions_facture where idtransaction between 9500 and 9501;" +
+                "delete from transactions where idtransactions between 9500 and 9501; delete from client_s where idclient = 9500;" +
+                "insert into client_s (idclient, numero, nom, idrecevable, type_client, langue, actif) values (9500, 'T3-DEBAL-9500', 'Planchers Débalancés', 1, 1, 0, 1);" +
+                "insert into transactions (idtransactions, reference, idsuccursale, idclient, type_transaction, date_transaction, facture, idrecevable) values " +
+                "(9500, 950001, 1, 9500, 3, '2026-05-01', 'F-9500', 1), (9501, 950002, 1, 9500, 3, '2026-05-02', 'F-9501', 1);" +
+                "insert into transactions_facture (idtransaction, numero, numero_acomba, date) values (9500, 'F-9500', null, '2026-05-01'), (9501, 'F-9501', null, '2026-05-02');" +
+                "insert into transactions_detail (idtransaction, qte_vendue, prix, escompte) values (9500, 2, 50, 0), (9501, 4, 50, 0);" +
+                // The first invoice is paid 120.00 for 100.00 invoiced: unbalanced.
+                "insert into transactions_paiement (idpaiement, numero, idclient, idrecevable, annule, date, montant) values (9500, 9500, 9500, 1, null, '2026-05-03', 170.00);" +
+                "insert into transactions_paiement_detail (idpaiement, idtransaction, montant) values (9500, 9500, 120.00), (9500, 9501, 50.00);");
+
+            // As menu's Ctrl+F10 opens it: the client number typed, then Vérifier.
+            using (var f = new frmVerifierDebalancementClient())
+            {
+                f.Show();
+                Champ<TextBox>(f, "txtNumero").Text = "T3-DEBAL-9500";
+                Appeler(f, "btnVerifier_Click", null, EventArgs.Empty);
+                var lignes = Champ<DataGridView>(f, "dgvTransactions").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToList();
+
+                Assert.Equal(new[] { string.Join("|", "950001", "F-9500", 100m.ToString("N2"), 120m.ToString("N2"), (-20m).ToString("N2")),
+                                     string.Join("|", "950002", "F-9501", 200m.ToString("N2"), 50m.ToString("N2"), 150m.ToString("N2")) },
+                    lignes.Select(r => string.Join("|", r.Cells[0].Value, r.Cells[1].Value, r.Cells[3].Value, r.Cells[4].Value, r.Cells[5].Value)).OrderBy(s => s));
+                Assert.Equal(System.Drawing.Color.LightSalmon, lignes.Single(r => Convert.ToString(r.Cells[1].Value) == "F-9500").DefaultCellStyle.BackColor);
+                Assert.NotEqual(System.Drawing.Color.LightSalmon, lignes.Single(r => Convert.ToString(r.Cells[1].Value) == "F-9501").DefaultCellStyle.BackColor);
+                Assert.Equal("Planchers Débalancés : " + 130m.ToString("N2"), Champ<Label>(f, "lblTotal").Text);
+                f.Close();
+            }
+        }
+
+        [Fact]
+        public void frmUsager_retirer_l_acces_aux_ventes_retire_ses_droits_et_l_enregistre()
+        {
+            Connecter();
+            Sql("delete from permission where idusager = 9500; delete from permission_comptabilite where idusager = 9500; delete from usager where id = 9500;" +
+                "insert into usager (id, nomusager, idsuccursale, nom, prenom, actif, courriel, motdepasse, estequipe, langue, nbre_instance, licence, visibilite, type_employe) " +
+                "values (9500, 'usager9500', 1, 'Vendeur', 'Permis', 1, 'usager9500@exemple.test', '', 0, 0, 1, 0, 0, 1);" +
+                "insert into permission (idusager, client, facturation, echantillons, paiement, inventaire) values (9500, 1, 1, 1, 1, 1);" +
+                "insert into permission_comptabilite (idusager) values (9500);");
+            var lire = new RENSATIX.Entites.GetDatabase().GetUsager;
+            Assert.True(lire.GetUsagerParId(9500).Permissions.Facturation);
+
+            var messages = new List<string>();
+            // As the menu's Usagers button opens it; the user is shown as the search and the arrows show it.
+            using (var f = new frmUsager())
+            {
+                var minuterie = Repondeur(messages);
+                try
+                {
+                    f.Show();
+                    Appeler(f, "afficher", lire.GetUsagerParId(9500));
+                    var ventes = Champ<CheckBox>(f, "chkGeneralClient");
+                    Assert.True(ventes.Checked);
+                    ventes.Checked = false;
+                    // The sales tab's rights go with its general access.
+                    Assert.False(Champ<CheckBox>(f, "chkTransactions").Checked);
+                    Assert.False(Champ<CheckBox>(f, "chkClientEchantillons").Checked);
+                    Appeler(f, "qitmEnregistrer_MenuItemActivated", null, null);
+                    // Saved: nothing left to save, and no message on the way.
+                    Assert.False(Champ<bool>(f, "isModify"));
+                    Assert.Empty(messages);
+                    // Closing under Mono may still ask to save (the answer Yes saves the same rights again); not checked here.
+                }
+                finally { f.Close(); minuterie.Dispose(); }
+            }
+
+            var p = lire.GetUsagerParId(9500).Permissions;
+            Assert.False(p.Client);
+            Assert.False(p.Facturation);
+            Assert.False(p.Echantillons);
+            Assert.False(p.Paiement);
+            Assert.True(p.Inventaire);
+        }
+
+        [Fact]
+        public void frmRabais2_enregistre_une_nouvelle_entente_de_prix_client()
+        {
+            Connecter();
+            Sql("delete from entente_prix_client where nom = 'Entente T3 9500';");
+
+            var messages = new List<string>();
+            // As the menu's client price agreements button opens it: name, dates, Enregistrer.
+            using (var f = new frmRabais2())
+            {
+                var minuterie = Repondeur(messages);
+                try
+                {
+                    f.Show();
+                    Champ<Control>(f, "txtNomEntente").Text = "Entente T3 9500";
+                    Champ<ControlesRensatix.ChoixDate>(f, "dtpDateEntente").Date = new DateTime(2026, 6, 1);
+                    Champ<ControlesRensatix.ChoixDate>(f, "dtpValideJusquau").Date = new DateTime(2026, 12, 31);
+                    Champ<CheckBox>(f, "chkEntenteExpire").Checked = true;
+                    Appeler(f, "qitmEnregistrer_MenuItemActivated", null, null);
+                    // Saved: the agreement stays on screen as an existing one.
+                    Assert.Equal("Modification entente existante", Champ<Label>(f, "lblNouvelleEntente").Text);
+                    Assert.False(Champ<bool>(f, "isModify"));
+                }
+                finally { f.Close(); minuterie.Dispose(); }
+            }
+            Assert.Empty(messages);
+            Assert.Equal("2026-06-01|2026-12-31|1|0", Scalaire("select concat_ws('|', date(date), date(valide_jusquau), prend_fin_apres_valide_jusquau, defaut) from entente_prix_client where nom = 'Entente T3 9500'"));
+        }
+    }
+}
