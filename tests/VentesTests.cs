@@ -296,7 +296,7 @@ namespace Tests
             {
                 Sql("insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (@r, 1, @u, 9455, 2, now(), 1, 1);" +
                     "insert into transactions_detail (idtransaction, idstock, ligne, qte_vendue, qte_expedie, prix, prix_regulier, description) values (last_insert_id(), 9455, 1, 3, 0, 10, 10, 'Tapis réservé');" +
-                    "insert into transactions_priorite (idtransactions_detail, idsuccursale, date, ordre, quantite, reserve_sur, actif) values (last_insert_id(), 1, now(), @o, 3, 0, 1);",
+                    "insert into transactions_priorite (idtransactions_detail, idsuccursale, date, ordre, quantite, reserve_sur) values (last_insert_id(), 1, now(), @o, 3, 0);",
                     ("@r", 9455 + n), ("@u", Auth.Usager.Id), ("@o", n + 1));
                 lignes[n] = Convert.ToInt32(Scalaire("select d.idtransactions_detail from transactions_detail d join transactions t on t.idtransactions = d.idtransaction where t.reference = @r and t.idclient = 9455", ("@r", 9455 + n)));
             }

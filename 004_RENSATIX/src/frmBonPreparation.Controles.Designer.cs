@@ -70,6 +70,8 @@ namespace RENSATIX
             btnDateLivraison = C<Button>(pnlLivraisonLieHoraire, "btnDateLivraison");
             btnDateInstallation = C<Button>(pnlLivraisonLieHoraire, "btnDateInstallation");
             btnSelectionInstalleur = C<Button>(pnlLivraisonLieHoraire, "btnSelectionInstalleur");
+            // Le livreur et la date de livraison ne sont montrés que pour une livraison avant installation.
+            libeleLivreur.Visible = lblDateLivraison.Visible = lblDateLivraison2.Visible = lblLivreur.Visible = false;
             P(this, pnlLivraisonLieHoraire);
             txtNumero = C<TextBox>(this, "txtNumero");
             btnRechercherBonPreparation = C<Button>(this, "btnRechercherBonPreparation");
