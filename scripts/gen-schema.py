@@ -34,6 +34,7 @@ TFIX.update({('suivi_transaction', 7): 'decimal(18,4)', ('suivi_transaction', 8)
 TFIX[('notification_retour_produit', 7)] = 'smallint'  # traite: Produit.Insert writes 0, GetLstProduitsParRetour reads GetInt16
 TFIX[('succursale', 27)] = 'longblob'  # logo_compagnie: GetSuccursaleParId casts GetValue(27) to byte[] unless null
 TFIX[('template_impression_devexpress', 6)] = 'longblob'  # fichier_bin: Template.Insert writes the compressed layout as a Blob, GetTemplate casts GetValue(6) to byte[]
+TFIX[('modele_etiquette', 6)] = 'longblob'  # fichier: ModeleEtiquette.Insert writes the layout as a LongBlob, GetLstModeleEtiquettes casts GetValue(6) to byte[]
 # priseinventaire: LocalisationStock.Enregistrer inserts without it and GetListeLocParIdStock reads it with GetDateTime (zero date = MinValue)
 TFIX[('localisationstock', 4)] = 'datetime not null'
 # rapport_colonne_usager 63-105: Usager.RapportColonne reads every column with GetInt16 (Usager.5.cs)

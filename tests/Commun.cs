@@ -17,11 +17,13 @@ namespace Tests
     // The test that creates every form leaves behind the threads and timers those forms start, and
     // ConfigurationHelper reads System.Web's hosting environment, which under Mono replaces the
     // process's configuration with the web one (so Tests.dll.config, the licensing API's address,
-    // is no longer read): those two run after the others, ConfigurationHelper last.
+    // is no longer read): those two run after the others, ConfigurationHelper last. The company history
+    // export (ConceptionTests) reads every row of the company, so it runs before the others add theirs.
     public class OrdreDesCollections : ITestCollectionOrderer
     {
         public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> collections) =>
-            collections.OrderBy(c => c.DisplayName.Contains(nameof(ConfigurationHelperTests)) ? 2 : c.DisplayName.Contains(nameof(RessourcesTests)) ? 1 : 0);
+            collections.OrderBy(c => c.DisplayName.Contains(nameof(ConfigurationHelperTests)) ? 2 : c.DisplayName.Contains(nameof(RessourcesTests)) ? 1 :
+                                     c.DisplayName.Contains(nameof(ConceptionTests)) ? -1 : 0);
     }
 
     // What the tests share: the test company database (created by scripts/test.sh) and the

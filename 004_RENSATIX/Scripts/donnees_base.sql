@@ -1,8 +1,8 @@
 -- Plainest seed of a new company (run once, after rensatix.sql). Values in French; ids start at 1.
 insert into version_rensatix (major, minor, build) values (1, 0, 0);
 insert into parametre_compagnie values (1, 'Compagnie', '1 rue Principale', 'Montréal', 1, 1, 'H2X 1A1', 'info@exemple.test', '', 0, 'CIE', null, null, null, null, 0);
-insert into parametre (numero, notransaction, nobonlivraison, noappelservice, noboncommande, nobonrequisition, nostock, nofacture, copiefacture, nogroupetaxedefaut, notermepaiementdefaut, port, idsuccursalecommande)
-  values (1, 1, 1, 1, 1, 1, 1, 1, 1, 1, '1', 3306, 1);
+insert into parametre (numero, notransaction, nobonlivraison, noappelservice, noboncommande, nobonrequisition, nostock, nofacture, copiefacture, nogroupetaxedefaut, notermepaiementdefaut, port, idsuccursalecommande, no_bon_retour_client)
+  values (1, 1, 1, 1, 1, 1, 1, 1, 1, 1, '1', 3306, 1, 1);
 insert into succursale (numero, nom, adresse, ville, idpays, idprovince, code_postal, statut, langue) values (1, 'Succursale principale', '1 rue Principale', 'Montréal', 1, 1, 'H2X 1A1', 1, 0);
 insert into pays_s (idpays, iso_code, nom_fr, nom_an, ind_tel) values (1, 'CA', 'Canada', 'Canada', 1), (2, 'US', 'États-Unis', 'United States', 1);
 insert into province_s (idprovince, idpays, iso_code, nom_fr, nom_an) values (1, 1, 'QC', 'Québec', 'Quebec'), (2, 1, 'ON', 'Ontario', 'Ontario');

@@ -60,19 +60,18 @@ namespace RENSATIX
             pnlLivraisonLieHoraire = C<RENSATIX.Flickering.CustomPanel>(null, "pnlLivraisonLieHoraire");
             libeleLivreur = C<Label>(pnlLivraisonLieHoraire, "libeleLivreur");
             lblDateLivraison = C<Label>(pnlLivraisonLieHoraire, "lblDateLivraison");
-            libeleInstallation = C<Label>(pnlLivraisonLieHoraire, "libeleInstallation");
-            lblDateIns = C<Label>(pnlLivraisonLieHoraire, "lblDateIns");
+            libeleInstallation = C<Label>(this, "libeleInstallation");
+            lblDateIns = C<Label>(this, "lblDateIns");
             lblDateLivraison2 = C<Label>(pnlLivraisonLieHoraire, "lblDateLivraison2");
-            lblDateIns2 = C<Label>(pnlLivraisonLieHoraire, "lblDateIns2");
+            lblDateIns2 = C<Label>(this, "lblDateIns2");
             lblLivreur = C<Label>(pnlLivraisonLieHoraire, "lblLivreur");
-            lblFournisseurService = C<Label>(pnlLivraisonLieHoraire, "lblFournisseurService");
+            lblFournisseurService = C<Label>(this, "lblFournisseurService");
             btnSelectionLivreur = C<Button>(pnlLivraisonLieHoraire, "btnSelectionLivreur");
             btnDateLivraison = C<Button>(pnlLivraisonLieHoraire, "btnDateLivraison");
-            btnDateInstallation = C<Button>(pnlLivraisonLieHoraire, "btnDateInstallation");
-            btnSelectionInstalleur = C<Button>(pnlLivraisonLieHoraire, "btnSelectionInstalleur");
-            // Le livreur et la date de livraison ne sont montrés que pour une livraison avant installation.
-            libeleLivreur.Visible = lblDateLivraison.Visible = lblDateLivraison2.Visible = lblLivreur.Visible = false;
+            btnDateInstallation = C<Button>(this, "btnDateInstallation");
+            btnSelectionInstalleur = C<Button>(this, "btnSelectionInstalleur");
             P(this, pnlLivraisonLieHoraire);
+            pnlLivraisonLieHoraire.Visible = false;
             txtNumero = C<TextBox>(this, "txtNumero");
             btnRechercherBonPreparation = C<Button>(this, "btnRechercherBonPreparation");
             label1 = C<Label>(this, "label1");

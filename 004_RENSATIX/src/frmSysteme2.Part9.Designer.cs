@@ -81,11 +81,6 @@ namespace RENSATIX
             grbRechercheInventaire.Controls.Add(cmbSuccAFactCommande);
             grbRechercheInventaire.Controls.Add(label110);
             tabInventaire.Controls.Add(customPanel3);
-            customTabCtrl2.Controls.Add(tabNotification);
-            customTabCtrl2.Controls.Add(tabEnvironnement);
-            customTabCtrl2.Controls.Add(tabCourrielPersonnalise);
-            customTabCtrl2.Controls.Add(tabAPIS);
-            customTabApis.Controls.Add(tabCompagnies);
             tabCompagnies.Controls.Add(lblCustomTemplateTransaction);
             C(dgvSuccursales, tabSuccursale, "dgvSuccursales", 6, 920, 560, 200);
             dgvSuccursales.VirtualMode = true;
