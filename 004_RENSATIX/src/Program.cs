@@ -15,7 +15,10 @@ namespace RENSATIX
         static void Main(string[] args)
         {
             // frmAuthentification.Traduction lit DefaultThreadCurrentCulture.Name avant tout formulaire.
-            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture;
+            // Mono donne à fr-CA le signe de pourcentage arabe (U+066A), que les champs de taux ne retirent pas.
+            CultureInfo culture = (CultureInfo)CultureInfo.CurrentCulture.Clone();
+            culture.NumberFormat.PercentSymbol = "%";
+            CultureInfo.DefaultThreadCurrentCulture = System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.CurrentUICulture;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);

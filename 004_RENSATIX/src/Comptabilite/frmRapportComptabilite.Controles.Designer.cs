@@ -46,6 +46,7 @@ namespace RENSATIX.Comptabilite
             lstBoxRapport.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
             lblRapport = C(new Label(), this, "lblRapport", 259, 58, 662, 20);
             lblRapport.Font = new Font(Font, FontStyle.Bold);
+            label7 = C(new Label { BorderStyle = BorderStyle.Fixed3D }, this, "label7", 255, 60, 2, 580);
 
             // Paramètres communs des rapports financiers ; les panneaux comparatif, comptes et modèle sont dedans.
             pnlGeneral = C(new CustomPanel(), this, "pnlGeneral", 259, 80, 662, 400);

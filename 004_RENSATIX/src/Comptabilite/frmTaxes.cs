@@ -313,7 +313,7 @@ namespace RENSATIX.Comptabilite
                 txtDescriptionGroupe.BackColor = Util.GetCouleurTextbox;
                 return false;
             }
-            else if (cmbPays.SelectedIndex <= 1 || cmbPays.SelectedValue == null)
+            else if (cmbPays.SelectedIndex <= -1 || cmbPays.SelectedValue == null)
             {
                 cmbPays.BackColor = Util.GetCouleurTextbox;
                 cmbPays.Focus();

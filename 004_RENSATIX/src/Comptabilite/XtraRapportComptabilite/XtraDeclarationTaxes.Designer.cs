@@ -58,8 +58,8 @@ namespace RENSATIX.Comptabilite.XtraRapportComptabilite
             tblHeader = Gabarit.Table("tblHeader", 75F, 650F, true, hDescription, hTps, hTvq);
             tblDetail = Gabarit.Table("tblDetail", 0F, 650F, false, cDescription, cTps, cTvq);
             tDescription = Gabarit.Cellule("tDescription", "", 3.0D);
-            tTps = Gabarit.Total("tTps", "[Tps]", 1.5D, "{0:n2}", SummaryRunning.Report);
-            tTvq = Gabarit.Total("tTvq", "[Tvq]", 1.5D, "{0:n2}", SummaryRunning.Report);
+            tTps = Gabarit.Total("tTps", "Iif([Somme], [Tps], 0)", 1.5D, "{0:n2}", SummaryRunning.Report);
+            tTvq = Gabarit.Total("tTvq", "Iif([Somme], [Tvq], 0)", 1.5D, "{0:n2}", SummaryRunning.Report);
             tblTotal = Gabarit.Table("tblTotal", 0F, 650F, true, tDescription, tTps, tTvq);
             lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 650F, 14F, true);
             lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 325F);
