@@ -21,7 +21,7 @@ insert into comptes_gl (numero, description, categorie, actif, iddevise, compte_
   ('1000', 'Encaisse', 0, 1, 1, 1), ('1200', 'Comptes clients', 0, 1, 1, 0), ('2100', 'Comptes fournisseurs', 1, 1, 1, 0),
   ('2300', 'TPS à payer', 1, 1, 1, 0), ('2310', 'TVQ à payer', 1, 1, 1, 0), ('4000', 'Ventes', 3, 1, 1, 0), ('5000', 'Achats', 4, 1, 1, 0);
 insert into taxe_s (numero, description, abbreviation, taux, idcompte_percue, idcompte_paye, iddevise) values
-  ('1', 'Taxe sur les produits et services', 'TPS', 5, 4, 4, 1), ('2', 'Taxe de vente du Québec', 'TVQ', 9.975, 5, 5, 1);
+  ('1', 'Taxe sur les produits et services', 'TPS', 0.05, 4, 4, 1), ('2', 'Taxe de vente du Québec', 'TVQ', 0.09975, 5, 5, 1);
 insert into taxe_s_groupe (numero, description, abreviation, actif, idpays, idprovince) values ('1', 'TPS et TVQ', 'QC', 1, 1, 1);
 insert into groupetaxes (abreviation, description, pays, idprovince) values ('QC', 'TPS et TVQ', 1, 1);
 insert into groupetaxes_detail (idgrouptaxes, numero, taxrate, esttaxable, description, ordre) values (1, 'TPS', 5, 1, 'TPS', 1), (1, 'TVQ', 9.975, 1, 'TVQ', 2);

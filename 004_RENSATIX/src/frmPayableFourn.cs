@@ -692,12 +692,12 @@ namespace RENSATIX
             // We add the query to the command
             if (NoFournisseur != "")
             {
-                connexion.Commande.CommandText = "select r.idreception, r.numero, r.idligne, r.date, stck.idproduit, stck.id, r.cout, c.nocommande, c.id, c.fournisseur, c.fraistransport, dtlComm.qtecommande, dtlComm.qteRecu, dtlComm.fraistransport, dtlComm.sequence_bv, dtl.quantite, dtl.idreception_loc from reception_loc as dtl join reception as r on r.idreception = dtl.idreception and r.type = 0 join stock as stck on stck.id = r.idstock join detail_commande as dtlComm on dtlComm.idlignecommande = r.idligne join commande as c on c.id = dtlComm.IdCommande and c.fournisseur = @NoFournisseur where dtl.transfere = 0; ";
+                connexion.Commande.CommandText = "select r.idreception, r.numero, r.idligne, r.date, stck.idproduit, stck.id, r.cout, c.nocommande, c.id, c.fournisseur, 0 as fraistransport, dtlComm.qtecommande, dtlComm.qteRecu, dtlComm.fraistransport, dtlComm.sequence_bv, dtl.quantite, dtl.idreception_loc from reception_loc as dtl join reception as r on r.idreception = dtl.idreception and r.type = 0 join stock as stck on stck.id = r.idstock join detail_commande as dtlComm on dtlComm.idlignecommande = r.idligne join commande as c on c.id = dtlComm.IdCommande and c.fournisseur = @NoFournisseur where dtl.transfere = 0; ";
             }
             else
             {
                 // We add the command number in the query
-                connexion.Commande.CommandText = "select r.idreception, r.numero, r.idligne, r.date, stck.idproduit, stck.id, r.cout, c.nocommande, c.id, c.fournisseur, c.fraistransport, dtlComm.qtecommande, dtlComm.qteRecu, dtlComm.fraistransport, dtlComm.sequence_bv, dtl.quantite, dtl.idreception_loc from reception_loc as dtl join reception as r on r.idreception = dtl.idreception and r.type = 0 join stock as stck on stck.id = r.idstock join detail_commande as dtlComm on dtlComm.idlignecommande = r.idligne join commande as c on c.id = dtlComm.IdCommande and c.nocommande = @NoCommande where dtl.transfere = 0; ";
+                connexion.Commande.CommandText = "select r.idreception, r.numero, r.idligne, r.date, stck.idproduit, stck.id, r.cout, c.nocommande, c.id, c.fournisseur, 0 as fraistransport, dtlComm.qtecommande, dtlComm.qteRecu, dtlComm.fraistransport, dtlComm.sequence_bv, dtl.quantite, dtl.idreception_loc from reception_loc as dtl join reception as r on r.idreception = dtl.idreception and r.type = 0 join stock as stck on stck.id = r.idstock join detail_commande as dtlComm on dtlComm.idlignecommande = r.idligne join commande as c on c.id = dtlComm.IdCommande and c.nocommande = @NoCommande where dtl.transfere = 0; ";
             }
 
             MySqlConnector.MySqlDataReader reader = connexion.ExecuteReader();
@@ -867,7 +867,7 @@ namespace RENSATIX
                     connexion.Commande.Parameters.Add("@idRecLoc", MySqlConnector.MySqlDbType.Int32).Value = (int)this.dgvCommandes.Rows[e.RowIndex].Cells[11].Value;
 
                     // We update the command with the new id in the parameters
-                    connexion.Commande.CommandText = "select r.idreception, r.numero, r.idligne, r.date, stck.idproduit, stck.id, r.cout, c.nocommande, c.id, c.fournisseur, c.fraistransport, dtlComm.qtecommande, dtlComm.qteRecu, dtlComm.fraistransport, dtlComm.sequence_bv, dtl.quantite, dtl.idreception_loc from reception_loc as dtl join reception as r on r.idreception = dtl.idreception join stock as stck on stck.id = r.idstock join detail_commande as dtlComm on dtlComm.idlignecommande = r.idligne join commande as c on c.id = dtlComm.IdCommande where dtl.idreception_loc = @idRecLoc;";
+                    connexion.Commande.CommandText = "select r.idreception, r.numero, r.idligne, r.date, stck.idproduit, stck.id, r.cout, c.nocommande, c.id, c.fournisseur, 0 as fraistransport, dtlComm.qtecommande, dtlComm.qteRecu, dtlComm.fraistransport, dtlComm.sequence_bv, dtl.quantite, dtl.idreception_loc from reception_loc as dtl join reception as r on r.idreception = dtl.idreception join stock as stck on stck.id = r.idstock join detail_commande as dtlComm on dtlComm.idlignecommande = r.idligne join commande as c on c.id = dtlComm.IdCommande where dtl.idreception_loc = @idRecLoc;";
                     MySqlConnector.MySqlDataReader reader = connexion.ExecuteReader();
 
                     if (reader.Read())
@@ -1467,7 +1467,7 @@ namespace RENSATIX
                             connexion.Commande.Parameters.Add("@idRecLoc", MySqlConnector.MySqlDbType.Int32).Value = (int)this.dgvCommandes.Rows[i].Cells[11].Value;
 
                             // We update the command with the new id in the parameters
-                            connexion.Commande.CommandText = "select r.idreception, r.numero, r.idligne, r.date, stck.idproduit, stck.id, r.cout, c.nocommande, c.id, c.fournisseur, c.fraistransport, dtlComm.qtecommande, dtlComm.qteRecu, dtlComm.fraistransport, dtlComm.sequence_bv, dtl.quantite, dtl.idreception_loc from reception_loc as dtl join reception as r on r.idreception = dtl.idreception join stock as stck on stck.id = r.idstock join detail_commande as dtlComm on dtlComm.idlignecommande = r.idligne join commande as c on c.id = dtlComm.IdCommande where dtl.idreception_loc = @idRecLoc;";
+                            connexion.Commande.CommandText = "select r.idreception, r.numero, r.idligne, r.date, stck.idproduit, stck.id, r.cout, c.nocommande, c.id, c.fournisseur, 0 as fraistransport, dtlComm.qtecommande, dtlComm.qteRecu, dtlComm.fraistransport, dtlComm.sequence_bv, dtl.quantite, dtl.idreception_loc from reception_loc as dtl join reception as r on r.idreception = dtl.idreception join stock as stck on stck.id = r.idstock join detail_commande as dtlComm on dtlComm.idlignecommande = r.idligne join commande as c on c.id = dtlComm.IdCommande where dtl.idreception_loc = @idRecLoc;";
                             MySqlConnector.MySqlDataReader reader = connexion.ExecuteReader();
 
                             if (reader.Read())

@@ -20,10 +20,10 @@ namespace RENSATIX.Entites {
                     cmd.Parameters.Add("@idClient", MySqlDbType.Int32).Value = idClient;
 
                     // The join itself filters on cancelled (annule is null), on not yet
-                    // transferred (p.numero_acomba is null) and on the customer, so only open
+                    // transferred (dtl.numero_acomba is null) and on the customer, so only open
                     // payment lines of that customer come back, one row per detail line.
                     cmd.CommandText = "select dtl.idpaiement, p.numero, p.idclient, p.idrecevable, dtl.idtransaction, dtl.idfacture, p.idmode_paiement, p.idsuccursale, p.annule, p.date, dtl.montant, dtl.used_amount, dtl.escompte, dtl.numero_acomba, p.idcheque, p.idusager, p.type, p.idperiode, p.description, p.exchange_rate, p.impact_au_gl, p.inscrit_au_gl, dtl.idtransactions_paiement_detail from transactions_paiement_detail as dtl " +
-                                        "join transactions_paiement as p on p.idpaiement = dtl.idpaiement and p.annule is null and p.numero_acomba is null and p.idclient = @idClient;";
+                                        "join transactions_paiement as p on p.idpaiement = dtl.idpaiement and p.annule is null and dtl.numero_acomba is null and p.idclient = @idClient;";
 
                     cmd.Connection.Open();
                     MySqlDataReader reader = cmd.ExecuteReader();
