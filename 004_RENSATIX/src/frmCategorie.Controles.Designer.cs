@@ -158,6 +158,8 @@ namespace RENSATIX
             chkNePasUnpublishedEnLigne = C<CheckBox>(tabParametreEnLigne, "chkNePasUnpublishedEnLigne");
             chkNePasInclureQteEnCommandeEnLigne = C<CheckBox>(tabParametreEnLigne, "chkNePasInclureQteEnCommandeEnLigne");
             cmbTemplateProduitShopify = C<ComboBox>(tabParametreEnLigne, "cmbTemplateProduitShopify");
+            // The blank default (a category without template) first, then the templates the advanced import accepts.
+            cmbTemplateProduitShopify.Items.AddRange(new object[] { string.Empty, "calculator", "carpet", "custom" });
             lblTemplateProduitShopify = C<Label>(tabParametreEnLigne, "lblTemplateProduitShopify");
             lblExclureChamp = C<Label>(tabParametreEnLigne, "lblExclureChamp");
             lstExclureChamps = C<CheckedListBox>(tabParametreEnLigne, "lstExclureChamps");
