@@ -186,15 +186,14 @@ namespace RENSATIX
                     }
                     if (Singleton.GetInstance.GetModuleDistributeurActif)
                     {
-                        // Page limits: page 0 gives "limit 0,250", page 1 gives "limit 251,500",
-                        // page 2 gives "limit 501,750". With the distributor module, rows without
+                        // Pages of 250 rows: page 1 gives "limit 250,250". With the distributor module, rows without
                         // a required date sort after dated ones, and dated rows sort earliest
                         // first.
-                        cmd.CommandText += $"group by t.idtransactions order by Type asc, DateRequise is null, DateRequise asc, DateTransac desc, Reference desc limit {(frmLstTransac.page == 0 ? 0 : 250 * frmLstTransac.page + 1)},{250 * frmLstTransac.page + 250};";
+                        cmd.CommandText += $"group by t.idtransactions order by Type asc, DateRequise is null, DateRequise asc, DateTransac desc, Reference desc limit {250 * frmLstTransac.page},250;";
                     }
                     else
                     {
-                        cmd.CommandText += $"group by t.idtransactions order by Type asc, DateTransac desc, Reference desc limit {(frmLstTransac.page == 0 ? 0 : 250 * frmLstTransac.page + 1)},{250 * frmLstTransac.page + 250};";
+                        cmd.CommandText += $"group by t.idtransactions order by Type asc, DateTransac desc, Reference desc limit {250 * frmLstTransac.page},250;";
                     }
                 }
                 else
@@ -237,11 +236,11 @@ namespace RENSATIX
                     }
                     if (Singleton.GetInstance.GetModuleDistributeurActif)
                     {
-                        cmd.CommandText += $"order by Type asc, DateRequise asc, DateTransac desc, Reference desc limit {(frmLstTransac.page == 0 ? 0 : 250 * frmLstTransac.page + 1)},{250 * frmLstTransac.page + 250};";
+                        cmd.CommandText += $"order by Type asc, DateRequise asc, DateTransac desc, Reference desc limit {250 * frmLstTransac.page},250;";
                     }
                     else
                     {
-                        cmd.CommandText += $"order by Type asc, DateTransac desc, Reference desc limit {(frmLstTransac.page == 0 ? 0 : 250 * frmLstTransac.page + 1)},{250 * frmLstTransac.page + 250};";
+                        cmd.CommandText += $"order by Type asc, DateTransac desc, Reference desc limit {250 * frmLstTransac.page},250;";
                     }
                 }
                 #endregion

@@ -136,6 +136,8 @@ namespace Syncfusion.Windows.Forms.Tools
             var f = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.CenterScreen, ShowInTaskbar = false, TopMost = true, BackgroundImage = SplashImage, BackgroundImageLayout = ImageLayout.Stretch, ClientSize = SplashImage?.Size ?? new Size(400, 300) };
             var t = new Timer { Interval = Math.Max(1, TimerInterval) };
             t.Tick += (s, e) => { t.Dispose(); f.Close(); SplashClosed?.Invoke(this, EventArgs.Empty); };
+            // The splash goes with its host window when that closes first.
+            if (HostForm != null) HostForm.Disposed += (s, e) => { t.Dispose(); f.Dispose(); };
             t.Start();
             f.Show();
         }

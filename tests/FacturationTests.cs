@@ -1,0 +1,377 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using RENSATIX;
+using RENSATIX.Entites;
+using Xunit;
+using static Tests.Commun;
+
+namespace Tests
+{
+    // 004, sales tab, the first commit's own jobs: the transactions panel (V1), a new sales slip with a saved line (V2),
+    // invoicing a sales slip (V3) and the inventory history (V12), each from the menu or toolbar item the user clicks,
+    // on rows the test inserts (ids 10150-10199).
+    public class FacturationTests : IDisposable
+    {
+        public void Dispose() { Auth.Usager = null; }
+
+        static object Champ(object o, string nom) => o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+
+        static object Appeler(object o, string methode, params object[] args) =>
+            o.GetType().GetMethod(methode, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+
+        static void Cliquer(Control c, string bouton) => c.BeginInvoke((Action)(() => ((Button)Champ(c, bouton)).PerformClick()));
+
+        static readonly System.Globalization.CultureInfo FrCa = System.Globalization.CultureInfo.GetCultureInfo("fr-CA");
+
+        // The window runs its own message loop on an STA thread; a dialog left open fails the test instead of hanging it.
+        static void SurFil(Func<Form> creer, Action<Form> surAffichage)
+        {
+            Exception erreur = null;
+            var fil = new Thread(() =>
+            {
+                try
+                {
+                    var f = creer();
+                    f.Shown += (s, e) => { try { Application.DoEvents(); surAffichage(f); } catch (Exception ex) { erreur = ex; } finally { f.Close(); f.Dispose(); } };
+                    Application.Run(f);
+                }
+                catch (Exception e) { erreur = erreur ?? e; }
+            });
+            fil.CurrentCulture = fil.CurrentUICulture = FrCa;
+            fil.SetApartmentState(ApartmentState.STA);
+            fil.IsBackground = true;
+            fil.Start();
+            if (!fil.Join(60000)) throw new TimeoutException("la fenêtre ne s'est pas refermée (dialogue bloquant ?)");
+            if (erreur != null) throw new Exception(erreur.Message, erreur);
+        }
+
+        // A timer of the form's thread answers the modal windows it opens (false closes the window).
+        static System.Windows.Forms.Timer Repondre(Func<Form, bool> repondre, params Form[] sauf)
+        {
+            var minuterie = new System.Windows.Forms.Timer { Interval = 100 };
+            var traitees = new System.Collections.Generic.HashSet<Form>();
+            minuterie.Tick += (s, e) =>
+            {
+                foreach (var f in Application.OpenForms.Cast<Form>().Where(o => o.Visible && !o.InvokeRequired && !sauf.Contains(o) && !o.IsMdiChild && !traitees.Contains(o)).ToList())
+                {
+                    traitees.Add(f);
+                    if (!repondre(f)) f.Close();
+                }
+            };
+            minuterie.Start();
+            return minuterie;
+        }
+
+        // Mono's message box: its text and a click on Yes.
+        static string Texte(Form boite) => boite.GetType().Name == "MessageBoxForm" ? (string)Champ(boite, "msgbox_text") : boite.GetType().Name;
+        static void Oui(Form boite) => boite.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.Yes || b.Text.Replace("&", "") == "Yes").PerformClick();
+
+        static string[] Lignes(DataGridView g, params string[] colonnes) =>
+            g.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", colonnes.Select(c => Convert.ToString(r.Cells[c].Value)))).ToArray();
+
+        // The list marks in a worker thread the transactions paid in full (all of them here): it is let finish, so that it
+        // does not rebuild the session cache (Singleton) alongside the next test.
+        static void AttendrePayeEnEntier(frmLstTransacMenuPrin liste)
+        {
+            var fin = DateTime.Now.AddSeconds(30);
+            while (((System.Collections.Generic.List<Transaction>)Champ(liste, "lstTransactions")).Any(t => !t.PayeEnEntier) && DateTime.Now < fin)
+                Thread.Sleep(50);
+        }
+
+        static void Client(int id, string numero, string nom)
+        {
+            Sql("delete from client_s where idclient = @id; insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idtaxe_groupe, idterme_paiement, idrecevable, langue, actif, type_client) " +
+                "values (@id, @n, @nom, '1 rue du Test', 'Laval', 'H7G 2T1', 1, 1, 1, 1, 1, 0, 1, 1)", ("@id", id), ("@n", numero), ("@nom", nom));
+        }
+
+        // A rug sold without reservation, its sales going to the GL account 4000 Ventes.
+        static void Produit(int id, string numero)
+        {
+            Sql("delete from stock where id = @id; delete from produit where id = @id; delete from categories where idcategories = @id;" +
+                "insert into categories (idcategories, code, descriptionfr, descriptionan, mode_reservation, aucune_incidence, idcompte_gl_vente) " +
+                "values (@id, @n, 'Tapis H16', 'Rugs H16', 3, 4, (select idcomptes_gl from comptes_gl where numero = '4000'));" +
+                "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, categorieproduit, actif, du_promotion, au_promotion) values (@id, @n, 'Tapis tressé', 'Braided rug', 1, @id, 1, '0001-01-01', '0001-01-01');" +
+                "insert into stock (id, idproduit, numero, datedebut, datereception, prixdetail, idsuccursale) values (@id, @id, 0, now(), now(), 40, 1);", ("@id", id), ("@n", numero));
+        }
+
+        // A tax group of the test's own: TPS 5 % then TVQ 9,975 % (the company's taxes 1 and 2).
+        static void GroupeDeTaxes(int id) =>
+            Sql("delete from taxe_s_groupe_detail where idtaxe_groupe = @g; delete from taxe_s_groupe where idtaxe_groupe = @g;" +
+                "insert into taxe_s_groupe (idtaxe_groupe, numero, description, abreviation, actif, idpays, idprovince) values (@g, @g, 'TPS et TVQ H16', 'H16', 1, 1, 1);" +
+                "insert into taxe_s_groupe_detail (idtaxe_groupe, idtaxe, ordre) values (@g, 1, 1), (@g, 2, 2);", ("@g", id));
+
+        static void SupprimerTransactions(int idClient) =>
+            Sql("delete from inscription_client_detail where idinscription_client in (select idinscription_client from inscription_client where idclient = @c);" +
+                "delete from inscription_client where idclient = @c;" +
+                "delete from transactions_facture where idtransaction in (select idtransactions from transactions where idclient = @c);" +
+                "delete from transactions_detail where idtransaction in (select idtransactions from transactions where idclient = @c);" +
+                "delete from transactions where idclient = @c;", ("@c", idClient));
+
+        [Fact]
+        public void V1_le_panneau_des_transactions_liste_celles_du_client_par_type_et_ouvre_la_selectionnee()
+        {
+            Connecter();
+            Client(10150, "H16-10150", "Panneau Vimont");
+            SupprimerTransactions(10150);
+            // A quote, a sales slip and an invoice of the client (one line of 2 x 50 $ each).
+            foreach (var (reference, type) in new[] { (10150, 1), (10151, 2), (10152, 3) })
+                Sql("insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (@r, 1, @u, 10150, @t, now(), 1, 1);" +
+                    "insert into transactions_detail (idtransaction, ligne, qte_vendue, qte_expedie, prix, prix_regulier, description) values (last_insert_id(), 1, 2, 0, 50, 50, 'Tapis du panneau');",
+                    ("@r", reference), ("@u", Auth.Usager.Id), ("@t", type));
+            Sql("insert into transactions_facture (idtransaction, numero, date, sous_total, type, renverse) select idtransactions, 'H16-F10152', now(), 100, 0, 0 from transactions where reference = 10152 and idclient = 10150");
+            string[] toutes = null, soumissions = null;
+            string ouverte = null, parReference = null;
+            SurFil(() => new menu(), m =>
+            {
+                Appeler(m, "qbtnFacturation_ItemActivated", null, null);
+                var liste = (frmLstTransacMenuPrin)Champ(m, "frmLstTransac");
+                var grille = (DataGridView)Champ(liste, "dgvTransactions");
+                var colonnes = new[] { "ColReference", "ColFacture", "ColClient", "ColType" };
+                ((RadioButton)Champ(m, "rbTous")).Checked = true;
+                // The user types the client's number and leaves the box: its transactions are listed.
+                ((TextBox)Champ(m, "txtNumeroClient")).Text = "H16-10150";
+                Appeler(m, "txtNumeroClient_Validating", null, null);
+                toutes = Lignes(grille, colonnes);
+                ((RadioButton)Champ(m, "rbSoumission")).Checked = true;
+                soumissions = Lignes(grille, colonnes);
+                ((RadioButton)Champ(m, "rbTous")).Checked = true;
+                // The sales slip selected, then "Sélectionner": it opens in its window.
+                var ligne = grille.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["ColReference"].Value) == "10151");
+                grille.ClearSelection();
+                ligne.Selected = true;
+                Appeler(m, "mnuSelectionner_MenuItemActivated", null, null);
+                Application.DoEvents();
+                ouverte = string.Join("|", m.MdiChildren.OfType<frmTransaction2>().Select(f => ((Control)Champ(f, "txtReference")).Text));
+                foreach (var f in m.MdiChildren.OfType<frmTransaction2>()) { f.Close(); f.Dispose(); }
+                // A reference typed in the reference box opens its transaction directly.
+                Appeler(m, "qbtnFacturation_ItemActivated", null, null);
+                ((TextBox)Champ(m, "txtNoRef")).Text = "10152";
+                Appeler(m, "txtNoRef_Validating", null, new CancelEventArgs());
+                Application.DoEvents();
+                parReference = string.Join("|", m.MdiChildren.OfType<frmTransaction2>().Select(f => ((Control)Champ(f, "txtReference")).Text));
+                // The list's paid-in-full worker (3 transactions) is let finish.
+                Thread.Sleep(1000);
+            });
+            Assert.Equal(new[] { "10152|H16-F10152|Panneau Vimont|Facture", "10151||Panneau Vimont|Bon de vente", "10150||Panneau Vimont|Soumission" }, toutes);
+            Assert.Equal(new[] { "10150||Panneau Vimont|Soumission" }, soumissions);
+            Assert.Equal("10151", ouverte);
+            Assert.Equal("10152", parReference);
+        }
+
+        [Fact]
+        public void V1_la_page_suivante_du_panneau_reprend_a_la_251e_transaction()
+        {
+            Connecter();
+            Client(10157, "H16-10157", "Pages Chomedey");
+            SupprimerTransactions(10157);
+            // 260 sales slips of the client, the same day (listed by reference, highest first).
+            Sql("insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) " +
+                "select 10157000 + i, 1, @u, 10157, 2, now(), 1, 1 from (with recursive n(i) as (select 1 union all select i + 1 from n where i < 260) select i from n) x", ("@u", Auth.Usager.Id));
+            int premiere = 0;
+            bool suivante = false;
+            string[] deuxieme = null;
+            SurFil(() => new menu(), m =>
+            {
+                Appeler(m, "qbtnFacturation_ItemActivated", null, null);
+                ((RadioButton)Champ(m, "rbBonVente")).Checked = true;
+                ((TextBox)Champ(m, "txtNumeroClient")).Text = "H16-10157";
+                Appeler(m, "txtNumeroClient_Validating", null, null);
+                var liste = (frmLstTransacMenuPrin)Champ(m, "frmLstTransac");
+                var grille = (DataGridView)Champ(liste, "dgvTransactions");
+                premiere = grille.RowCount;
+                var bouton = (Button)Champ(liste, "btnSuivant");
+                suivante = bouton.Enabled;
+                AttendrePayeEnEntier(liste);
+                bouton.PerformClick();
+                deuxieme = Lignes(grille, "ColReference");
+                AttendrePayeEnEntier(liste);
+            });
+            Assert.Equal(250, premiere);
+            Assert.True(suivante);
+            // The next page holds the other 10, none skipped.
+            Assert.Equal(Enumerable.Range(1, 10).Reverse().Select(i => (10157000 + i).ToString()), deuxieme);
+        }
+
+        [Fact]
+        public void V2_un_nouveau_bon_de_vente_du_client_enregistre_son_entete_et_sa_ligne_et_calcule_le_total()
+        {
+            Connecter();
+            Client(10153, "H16-10153", "Bons Duvernay");
+            GroupeDeTaxes(10153);
+            Sql("update client_s set idtaxe_groupe = 10153 where idclient = 10153");
+            Produit(10153, "H16-P10153");
+            SupprimerTransactions(10153);
+            // The session's lookups (categories, tax groups) are read after the rows above.
+            Connecter();
+            string sousTotal = null, total = null;
+            string[] refus = null;
+            var messages = new System.Collections.Generic.List<string>();
+            SurFil(() => new menu(), m =>
+            {
+                // The client chosen in the transactions panel, then "Nouveau bon de vente".
+                Appeler(m, "qbtnFacturation_ItemActivated", null, null);
+                ((TextBox)Champ(m, "txtNumeroClient")).Text = "H16-10153";
+                Appeler(m, "txtNumeroClient_Validating", null, null);
+                Appeler(m, "mnuNouveauBv_MenuItemActivated", null, null);
+                Application.DoEvents();
+                var f = m.MdiChildren.OfType<frmTransaction2>().Single();
+                // Any message or dialog is a fault here (the menu's splash window aside).
+                var minuterie = Repondre(d => { if (d.GetType() != typeof(Form)) messages.Add(Texte(d)); return false; }, m, f);
+                // The header: the sales rep (the user has no rep number, so it is typed) and the client's order number, saved.
+                ((Control)Champ(f, "txtVendeur")).Text = "testeur";
+                ((Control)Champ(f, "txtCommandeClient")).Text = "BC-10153";
+                Appeler(f, "qitmEnregistrer_MenuItemActivated", null, null);
+                // A line: the product typed, 3 at 40 $ less 10 %.
+                var produit = (TextBox)Champ(f, "txtProduit");
+                produit.Text = "H16-P10153";
+                produit.Modified = true;
+                Appeler(f, "txtProduit_Validating", produit, new CancelEventArgs());
+                ((Control)Champ(f, "txtPrix")).Text = "40";
+                ((Control)Champ(f, "txtEscompte")).Text = "10";
+                // A negative quantity is refused on a sales slip (a credit goes through a return); then 3.
+                ((Control)Champ(f, "txtQte")).Text = "-1";
+                ((Button)Champ(f, "btnEnregistrerLigneDetail")).PerformClick();
+                Application.DoEvents();
+                Thread.Sleep(300);
+                Application.DoEvents();
+                refus = messages.ToArray();
+                messages.Clear();
+                ((Control)Champ(f, "txtQte")).Text = "3";
+                ((Button)Champ(f, "btnEnregistrerLigneDetail")).PerformClick();
+                Application.DoEvents();
+                minuterie.Dispose();
+                sousTotal = ((Control)Champ(f, "txtSousTotal")).Text;
+                total = ((Control)Champ(f, "txtTotal")).Text;
+            });
+            Assert.True(refus.Length == 1 && refus[0].StartsWith("Vous ne pouvez pas créditer un produit dans une soumission ou un bon de vente."), string.Join(" // ", refus));
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+            Assert.Equal("2|BC-10153|" + Auth.Usager.Id + "|10153", Convert.ToString(Scalaire("select concat_ws('|', type_transaction, commande_client, idusager_vendeur, idtaxe_groupe) from transactions where idclient = 10153")));
+            Assert.Equal("10153|3.0000|40.0000|0.1000|Tapis tressé", Convert.ToString(Scalaire(
+                "select group_concat(concat_ws('|', d.idproduit, d.qte_vendue, d.prix, d.escompte, d.description)) from transactions_detail d join transactions t on t.idtransactions = d.idtransaction where t.idclient = 10153")));
+            // 3 x 36 $ = 108 $, plus 5 % and 9,975 % of taxes.
+            Assert.Equal(108m.ToString("C", FrCa), sousTotal);
+            Assert.Equal(124.17m.ToString("C", FrCa), total);
+        }
+
+        [Fact]
+        public void V3_facturer_le_bon_de_vente_en_facture_globale_cree_la_facture_et_son_inscription_au_grand_livre()
+        {
+            Connecter();
+            Client(10154, "H16-10154", "Factures Auteuil");
+            GroupeDeTaxes(10154);
+            Produit(10154, "H16-P10154");
+            SupprimerTransactions(10154);
+            try
+            {
+                // The client's receivable (1200 Comptes clients) and the current accounting period.
+                Sql("delete from recevable where idrecevable = 10154;" +
+                    "insert into recevable (idrecevable, numero, description, idcompte_a_recevoir, iddevise, actif, idgroupe_taxe_defaut, idterme_paiement_defaut) " +
+                    "values (10154, 10154, 'Recevable H16', (select idcomptes_gl from comptes_gl where numero = '1200'), 1, 1, 1, 1);" +
+                    "update client_s set idrecevable = 10154 where idclient = 10154;" +
+                    "delete from exercice_periode where idexercice_periode = 10154; delete from exercice where idexercice = 10154;" +
+                    "insert into exercice (idexercice, numero, description, debut, fin, numajust, numouv, fermer) values (10154, 10154, 'H16', date_sub(curdate(), interval 1 month), date_add(curdate(), interval 1 month), 0, 0, 0);" +
+                    "insert into exercice_periode (idexercice_periode, idexercice, ordre, debut, fin, description, fermer) values (10154, 10154, 1, date_sub(curdate(), interval 1 month), date_add(curdate(), interval 1 month), 'H16', 0);" +
+                    // The sales slip: 2 rugs at 50 $.
+                    "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable, idtaxe_groupe) values (10154, 1, @u, 10154, 2, now(), 1, 10154, 10154);" +
+                    "insert into transactions_detail (idtransaction, idfacture, ligne, idproduit, idstock, idunite_mesure, qte_vendue, qte_expedie, prix, prix_regulier, description) values (last_insert_id(), null, 1, 10154, 10154, 1, 2, 2, 50, 50, 'Tapis tressé');",
+                    ("@u", Auth.Usager.Id));
+                int idBon = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = 10154"));
+                Connecter();
+                var messages = new System.Collections.Generic.List<string>();
+                SurFil(() => new frmTransaction2(idBon), f =>
+                {
+                    var minuterie = Repondre(d =>
+                    {
+                        if (d is frmChoixFacturation c) { Cliquer(c, "btnFactureGlobale"); return true; }
+                        messages.Add(Texte(d));
+                        if (d.GetType().Name == "MessageBoxForm" && Texte(d).Contains("facture globale")) { Oui(d); return true; }
+                        return false;
+                    }, f);
+                    Appeler(f, "qitmFacturer_MenuItemActivated", null, null);
+                    minuterie.Dispose();
+                });
+                Assert.True(messages.Count == 1, string.Join(" // ", messages));
+                // The slip is now an invoice; its line carries the invoice: 100 $ plus taxes.
+                Assert.Equal(3, Convert.ToInt32(Scalaire("select type_transaction from transactions where idtransactions = @t", ("@t", idBon))));
+                Assert.Equal("100.0000|5.0000|9.9800|1", Convert.ToString(Scalaire(
+                    "select concat_ws('|', f.sous_total, f.taxe1, f.taxe2, count(*)) from transactions_facture f join transactions_detail d on d.idfacture = f.idtransactions_facture where f.idtransaction = @t group by f.idtransactions_facture", ("@t", idBon))));
+                // Its entry in the client's ledger: the receivable takes the total (114,98 $), sales and each tax (to its account) their share.
+                Assert.Equal("1200|114.9800,2300|5.0000,2310|9.9800,4000|100.0000", Convert.ToString(Scalaire(
+                    "select group_concat(concat(g.numero, '|', d.montant) order by g.numero) from inscription_client i join inscription_client_detail d on d.idinscription_client = i.idinscription_client " +
+                    "join comptes_gl g on g.idcomptes_gl = d.idcompte where i.idclient = 10154")));
+            }
+            finally
+            {
+                Sql("delete from exercice_periode where idexercice_periode = 10154; delete from exercice where idexercice = 10154;");
+            }
+        }
+
+        [Fact]
+        public void V3_la_facturation_est_refusee_quand_la_categorie_d_une_ligne_n_a_pas_de_compte_de_ventes()
+        {
+            Connecter();
+            Client(10158, "H16-10158", "Refus Fabreville");
+            Produit(10158, "H16-P10158");
+            SupprimerTransactions(10158);
+            // The product's category has no sales account.
+            Sql("update categories set idcompte_gl_vente = 0 where idcategories = 10158;" +
+                "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (10158, 1, @u, 10158, 2, now(), 1, 1);" +
+                "insert into transactions_detail (idtransaction, idfacture, ligne, idproduit, idstock, idunite_mesure, qte_vendue, qte_expedie, prix, prix_regulier, description) values (last_insert_id(), null, 1, 10158, 10158, 1, 2, 2, 50, 50, 'Tapis tressé');",
+                ("@u", Auth.Usager.Id));
+            int idBon = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = 10158"));
+            // The session's categories are read after the change.
+            Connecter();
+            var messages = new System.Collections.Generic.List<string>();
+            SurFil(() => new frmTransaction2(idBon), f =>
+            {
+                var minuterie = Repondre(d =>
+                {
+                    if (d is frmChoixFacturation c) { Cliquer(c, "btnFactureGlobale"); return true; }
+                    messages.Add(Texte(d));
+                    return false;
+                }, f);
+                Appeler(f, "qitmFacturer_MenuItemActivated", null, null);
+                minuterie.Dispose();
+            });
+            Assert.True(messages.Count == 1, string.Join(" // ", messages));
+            Assert.StartsWith("Les catégories ci-dessous ne sont pas associées à un compte de grand livre", messages[0]);
+            Assert.EndsWith("\nTapis H16", messages[0]);
+            // Nothing written: still a sales slip, no invoice, no ledger entry.
+            Assert.Equal("2|0|0", Convert.ToString(Scalaire("select concat_ws('|', type_transaction, (select count(*) from transactions_facture where idtransaction = @t), " +
+                "(select count(*) from inscription_client where idclient = 10158)) from transactions where idtransactions = @t", ("@t", idBon))));
+        }
+
+        [Fact]
+        public void V12_l_historique_d_inventaire_filtre_les_mouvements_du_produit_par_date_et_provenance()
+        {
+            Connecter();
+            Produit(10155, "H16-P10155");
+            Produit(10156, "H16-P10156");
+            // Sold on a slip 5 days ago, adjusted the same day, sold 60 days ago, and another product sold today.
+            Sql("delete from mouvementinv where idproduit in (10155, 10156);" +
+                "insert into mouvementinv (idproduit, idstock, idusager, numsucc, datemouvement, notransaction, commentaire, valeurmodifie, provenance, actionposee, enmain, reserve, commande, cout) values " +
+                "(10155, 10155, @u, 1, now() - interval 5 day, '10155', 'Vendu H16', -2, 10, 1, 8, 0, 0, 12)," +
+                "(10155, 10155, @u, 1, now() - interval 5 day, '10155-A', 'Ajusté H16', 1, 2, 1, 9, 0, 0, 12)," +
+                "(10155, 10155, @u, 1, now() - interval 60 day, '10154', 'Ancien H16', -1, 10, 1, 10, 0, 0, 12)," +
+                "(10156, 10156, @u, 1, now(), '10156', 'Autre H16', -1, 10, 1, 3, 0, 0, 12);", ("@u", Auth.Usager.Id));
+            string[] lignes = null;
+            SurFil(() => new menu(), m =>
+            {
+                Appeler(m, "qRibbonItem1_ItemActivated", null, null);
+                Application.DoEvents();
+                var f = m.MdiChildren.OfType<frmHistorique>().Single();
+                ((TextBox)Champ(f, "txtProduit")).Text = "H16-P10155";
+                ((ControlesRensatix.ChoixDate)Champ(f, "dtpDu")).Date = DateTime.Today.AddDays(-30);
+                ((ComboBox)Champ(f, "cmbProvenance")).SelectedItem = "Bon de vente";
+                Appeler(f, "btnGenererHistorique_Click", null, EventArgs.Empty);
+                var grille = (DataGridView)Champ(f, "dgvMouvement");
+                lignes = grille.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", new[] { 1, 3, 7, 8, 9, 10, 11, 12 }.Select(c => Convert.ToString(r.Cells[c].Value)))).ToArray();
+            });
+            Assert.Equal(new[] { "H16-P10155|Tapis tressé|10155|Vendu H16|" + Methodes.DecimalToString(-2m) + "|Bon de vente|M|" + Methodes.DecimalToString(8m) }, lignes);
+        }
+    }
+}
