@@ -33,8 +33,9 @@ namespace RENSATIX
 
         public void ActiverEntree(Control ctrl)
         {
-            // No null check here, unlike the group overloads.
-            ctrl.KeyDown += EvenementEntree;
+            // A null control is skipped, as in the group overloads (frmClient passes a ribbon item's EditValue, null until it is set).
+            if (ctrl != null)
+                ctrl.KeyDown += EvenementEntree;
         }
 
         private void EvenementEntree(object sender, KeyEventArgs e)

@@ -23,7 +23,7 @@ namespace RENSATIX
             qitmEtiquette = new QToolItem(components) { Title = "Etiquette" };
             qitmViderEcran = new QToolItem(components) { Title = "Vider ecran" };
             qitmHoraireTransaction = new QToolItem(components) { Title = "Horaire transaction" };
-            qToolBar3.Items.AddRange(new QCommand[] { qitmAnnuler, qitmEnregistrer, qitmImprimer, qitmImporter, qitmEtiquette, qitmViderEcran, qitmHoraireTransaction });
+            qToolBar3.Items.AddRange(new QCommand[] { qitmAnnuler, qitmEnregistrer, qitmImprimer, qitmImporter, qitmViderEcran, qitmHoraireTransaction });
             P(this, qToolBar3);
             qitmCourriel = new QToolItem(components) { Title = "Courriel" };
             qitmCommandeFS = new QMenuItem(components) { Title = "Commande fs" };

@@ -386,7 +386,7 @@ namespace RENSATIX
             this.ColSelectionnerQtePrepare.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             dataGridViewCellStyle6.BackColor = System.Drawing.Color.PaleTurquoise;
             this.ColSelectionnerQtePrepare.DefaultCellStyle = dataGridViewCellStyle6;
-            this.ColSelectionnerQtePrepare.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            this.ColSelectionnerQtePrepare.FlatStyle = System.Windows.Forms.FlatStyle.Flat; // Popup: refused by Mono's check-box cells
             this.ColSelectionnerQtePrepare.HeaderText = "Sélectionner la qté préparée ";
             this.ColSelectionnerQtePrepare.Name = "ColSelectionnerQtePrepare";
             this.ColSelectionnerQtePrepare.ReadOnly = true;
@@ -407,7 +407,7 @@ namespace RENSATIX
             this.ColSelectionner.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             dataGridViewCellStyle6.BackColor = System.Drawing.Color.PaleTurquoise;
             this.ColSelectionner.DefaultCellStyle = dataGridViewCellStyle6;
-            this.ColSelectionner.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            this.ColSelectionner.FlatStyle = System.Windows.Forms.FlatStyle.Flat; // Popup: refused by Mono's check-box cells
             this.ColSelectionner.HeaderText = "Sélectionner la qté expédiée ";
             this.ColSelectionner.Name = "ColSelectionner";
             this.ColSelectionner.ReadOnly = true;
