@@ -32,6 +32,6 @@ insert into credit (descriptionfr, descriptionan, type) values ('Aucune vérific
 insert into credit_s (idcredit, descriptionfr, descriptionan, type) values (1, 'Aucune vérification', 'No check', 2), (2, 'Illimité', 'Unlimited', 3);
 insert into categories (code, descriptionfr, descriptionan, inclure_rapport_vente) values ('GEN', 'Général', 'General', 1);
 insert into exercice (numero, description, debut, fin) values (1, 'Exercice 1', concat(year(now()), '-01-01'), concat(year(now()), '-12-31 23:59:59'));
-insert into recevable (idrecevable, numero, description, iddevise, actif, idgroupe_taxe_defaut, idterme_paiement_defaut) values (1, 1, 'Comptes clients', 1, 1, 1, 1);
+insert into recevable (idrecevable, numero, description, idcompte_a_recevoir, iddevise, actif, idgroupe_taxe_defaut, idterme_paiement_defaut) values (1, 1, 'Comptes clients', (select idcomptes_gl from comptes_gl where numero = '1200'), 1, 1, 1, 1);
 insert into payable (idpayable, numero, description, iddevise, actif, idgroupe_taxe_defaut) values (1, 1, 'Comptes fournisseurs', 1, 1, 1);
 insert into parametre_comptabilite (idparametre_comptabilite, iddevise_defaut, idrecevable_defaut, idpayable_defaut) values (1, 1, 1, 1);
