@@ -32,7 +32,7 @@ namespace Tests
             Sql("delete from parametre_en_ligne; insert into parametre_en_ligne (idparametre, url, api_password) values (1, @url, @jeton);",
                 ("@url", AdresseShopify), ("@jeton", Jeton));
             Sql("delete from categories where idcategories = 901; insert into categories (idcategories, code, descriptionfr, en_ligne) values (901, 'TAP', 'Tapis', 1);" +
-                "delete from produit where id = 901; insert into produit (id, numero, descriptionfr, categorieproduit, actif) values (901, @sku, 'Tapis rouge', 901, 1);" +
+                "delete from produit where id = 901; insert into produit (id, numero, descriptionfr, categorieproduit, actif, du_promotion, au_promotion) values (901, @sku, 'Tapis rouge', 901, 1, '2000-01-01', '2000-01-01');" +
                 "delete from stock where id = 901; insert into stock (id, idproduit, prixdetail, en_ligne) values (901, 901, 99.95, 1);" +
                 "delete from stock_en_ligne where idstock = 901; insert into stock_en_ligne (idstock) values (901);" +
                 "delete from localisation where id = 901; insert into localisation (id, idsuccursale) values (901, 1);" +

@@ -35,3 +35,4 @@ insert into exercice (numero, description, debut, fin) values (1, 'Exercice 1', 
 insert into recevable (idrecevable, numero, description, idcompte_a_recevoir, iddevise, actif, idgroupe_taxe_defaut, idterme_paiement_defaut) values (1, 1, 'Comptes clients', (select idcomptes_gl from comptes_gl where numero = '1200'), 1, 1, 1, 1);
 insert into payable (idpayable, numero, description, iddevise, actif, idgroupe_taxe_defaut) values (1, 1, 'Comptes fournisseurs', 1, 1, 1);
 insert into parametre_comptabilite (idparametre_comptabilite, iddevise_defaut, idrecevable_defaut, idpayable_defaut) values (1, 1, 1, 1);
+insert into parametres_crm (idparametres_crm) values (1);

@@ -194,10 +194,10 @@ namespace RENSATIX
             col.AddRange(Langue.IsAnglais() ? resultProvinceDivision.Select(p => p.NomAn).ToArray() : resultProvinceDivision.Select(p => p.NomFr).ToArray());
             this.cmbProvinceDivision.AutoCompleteCustomSource = col;
 
-            // Columns added without a type are string columns. The ID values therefore come back
-            // from SelectedValue as strings such as "1", not as enum integers.
+            // The ID column is typed int: Mono finds the row of SelectedValue by Equals, and the
+            // enum integer set there does not equal a string "1".
             System.Data.DataTable tb = new System.Data.DataTable();
-            tb.Columns.Add("ID");
+            tb.Columns.Add("ID", typeof(int));
             tb.Columns.Add("Description");
             foreach (Entites.Parametre.Langue lng in Enum.GetValues(typeof(Entites.Parametre.Langue)).Cast<Entites.Parametre.Langue>())
             {
@@ -211,7 +211,7 @@ namespace RENSATIX
             // A new DataTable is built rather than reusing the previous one, so that the company
             // and branch language combos do not share a binding position.
             tb = new System.Data.DataTable();
-            tb.Columns.Add("ID");
+            tb.Columns.Add("ID", typeof(int));
             tb.Columns.Add("Description");
             foreach (Entites.Parametre.Langue lng in Enum.GetValues(typeof(Entites.Parametre.Langue)).Cast<Entites.Parametre.Langue>())
             {

@@ -460,6 +460,7 @@ namespace RENSATIX
             this.chkLocRetourBloque.Checked = param.LocRetourBloque;
             this.chkFactureDateRequise.Checked = param.DateRequiseObligatoire;
             this.chkFactureImprimerNumero.Checked = param.ImprimerNoFacture;
+            this.chkDistributeur.Checked = param.Distributeur;
             this.chkImpNomSociete.Checked = param.ImpNomSociete;
             this.nbrDernierMois.Value = Convert.ToDecimal(param.DernierMoisParDefault);
 

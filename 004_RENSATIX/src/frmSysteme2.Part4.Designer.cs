@@ -9,7 +9,7 @@ namespace RENSATIX
     {
         private void InitializeComponentPart4()
         {
-            C(tabSuccursale, customTabCtrl5, "tabSuccursale", 0, 0, 0, 0, "Succursale");
+            C(tabSuccursale, null, "tabSuccursale", 0, 0, 0, 0, "Succursale");
             C(pnlNouvelleSuccursale, tabSuccursale, "pnlNouvelleSuccursale", 6, 6, 908, 908, "Nouvelle succursale");
             C(btnInfoEntrepot, pnlNouvelleSuccursale, "btnInfoEntrepot", 6, 6, 110, 23, "Info entrepot");
             C(chkEstEntrepot, pnlNouvelleSuccursale, "chkEstEntrepot", 122, 6, 200, 20, "Est entrepot");

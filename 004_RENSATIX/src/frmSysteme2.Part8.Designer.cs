@@ -9,7 +9,7 @@ namespace RENSATIX
     {
         private void InitializeComponentPart8()
         {
-            C(tabFacturation, customTabCtrl2, "tabFacturation", 0, 0, 0, 0, "Facturation");
+            C(tabFacturation, null, "tabFacturation", 0, 0, 0, 0, "Facturation");
             C(groupBox2, tabFacturation, "groupBox2", 6, 6, 420, 112);
             C(chkImprimerTransacDoubleInterligne, groupBox2, "chkImprimerTransacDoubleInterligne", 6, 6, 200, 20, "Imprimer transac double interligne");
             C(chkFactureImprimerNumero, groupBox2, "chkFactureImprimerNumero", 212, 6, 200, 20, "Facture imprimer numero");
@@ -62,7 +62,7 @@ namespace RENSATIX
             C(lblNombreCopiesFacture, customPanel2, "lblNombreCopiesFacture", 6, 220, 130, 18, "Nombre copies facture");
             C(btnFacturationParDivisionHelp, tabFacturation, "btnFacturationParDivisionHelp", 6, 648, 110, 23, "Facturation par division help");
             C(chkFacturationParDivisionActif, tabFacturation, "chkFacturationParDivisionActif", 122, 648, 200, 20, "Facturation par division actif");
-            C(tabFacturation2, customTabCtrl2, "tabFacturation2", 0, 0, 0, 0, "Facturation 2");
+            C(tabFacturation2, null, "tabFacturation2", 0, 0, 0, 0, "Facturation 2");
             C(cmbCodeEscompteNonTaxable, tabFacturation2, "cmbCodeEscompteNonTaxable", 6, 6, 150, 21);
             C(label181, tabFacturation2, "label181", 162, 6, 130, 18);
             C(cmbCodeEscompteTaxable, tabFacturation2, "cmbCodeEscompteTaxable", 6, 33, 150, 21);

@@ -9,7 +9,7 @@ namespace RENSATIX
     {
         private void InitializeComponentPart9()
         {
-            C(tabDivision, customTabCtrl2, "tabDivision", 0, 0, 0, 0, "Division");
+            C(tabDivision, null, "tabDivision", 0, 0, 0, 0, "Division");
             C(pnlDivision, tabDivision, "pnlDivision", 6, 6, 574, 548, "Division");
             C(btnAfficherNomDivisionHelp, pnlDivision, "btnAfficherNomDivisionHelp", 6, 6, 110, 23, "Afficher nom division help");
             C(chkImprimerDivisionSurDocument, pnlDivision, "chkImprimerDivisionSurDocument", 122, 6, 200, 20, "Imprimer division sur document");
@@ -49,7 +49,7 @@ namespace RENSATIX
             Col(ColNomDivision, dgvDivisions, "ColNomDivision", "Nom division");
             Col(ColSupprimerDivision, dgvDivisions, "ColSupprimerDivision", "Supprimer division");
             C(lblDivisionExistantes, tabDivision, "lblDivisionExistantes", 6, 766, 130, 18, "Division existantes");
-            C(tabInventaire, customTabCtrl2, "tabInventaire", 0, 0, 0, 0, "Inventaire");
+            C(tabInventaire, null, "tabInventaire", 0, 0, 0, 0, "Inventaire");
             C(lblCalculQteDisponible, tabInventaire, "lblCalculQteDisponible", 6, 6, 130, 18, "Calcul qte disponible");
             C(customPanel5, tabInventaire, "customPanel5", 6, 30, 360, 40);
             C(rdnCalculDisponibleSansEnCommande, customPanel5, "rdnCalculDisponibleSansEnCommande", 6, 6, 170, 20, "Calcul disponible sans en commande");

@@ -1,0 +1,256 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Qios.DevSuite.Components;
+using RENSATIX;
+using RENSATIX.CRM;
+using Xunit;
+using static Tests.Commun;
+
+namespace Tests
+{
+    // 004: system settings (P1), transport provisions and purchase surcharge (P4), CRM settings (R4).
+    public class SystemeTests
+    {
+        const BindingFlags Tous = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        static T Champ<T>(object o, string nom) => (T)o.GetType().GetField(nom, Tous).GetValue(o);
+
+        static object Appeler(object o, string nom, params object[] args) => o.GetType().GetMethod(nom, Tous).Invoke(o, args);
+
+        static void Cliquer(object f, string item) => Appeler(f, item + "_MenuItemActivated", null, new QMenuEventArgs(null, false));
+
+        // Runs the user's action; each window it opens is handed to traiter (true: handled), else its title and
+        // text are kept and it is answered Yes (or closed), so the test cannot hang.
+        static List<string> Boites(Form f, Action action, Func<Form, bool> traiter = null)
+        {
+            var titres = new List<string>();
+            var deja = Application.OpenForms.Cast<Form>().ToList();
+            var minuterie = new Timer { Interval = 100 };
+            minuterie.Tick += (s, e) =>
+            {
+                foreach (var boite in Application.OpenForms.Cast<Form>().Where(o => o != f && !deja.Contains(o) && o.Visible).ToList())
+                {
+                    if (traiter != null && traiter(boite)) continue;
+                    titres.Add(boite.Text + ": " + boite.GetType().GetField("msgbox_text", Tous)?.GetValue(boite));
+                    var oui = boite.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.Yes);
+                    if (oui != null) oui.PerformClick(); else boite.Close();
+                }
+            };
+            minuterie.Start();
+            try { action(); }
+            finally { minuterie.Dispose(); }
+            return titres;
+        }
+
+        // The settings rows a test changes are kept aside and put back, as other tests read them.
+        static readonly string[] TablesParametre = { "parametre", "parametre_compagnie", "parametre_courriel_defaut" };
+
+        static void Garder(string[] tables) =>
+            Sql(string.Concat(tables.Select(t => $"drop table if exists h23_{t}; create table h23_{t} as select * from {t};")));
+
+        static void Remettre(string[] tables) =>
+            Sql(string.Concat(tables.Select(t => $"delete from {t}; insert into {t} select * from h23_{t}; drop table h23_{t};")));
+
+        [Fact]
+        public void P1_les_parametres_enregistres_sur_trois_onglets_vont_aux_rangees_parametre_et_reviennent_a_la_reouverture()
+        {
+            Connecter();
+            Garder(TablesParametre);
+            // The program's culture, as Program.Main sets it (Mono gives fr-CA an Arabic percent sign that the rate fields don't strip).
+            var fil = System.Threading.Thread.CurrentThread;
+            var culture = fil.CurrentCulture;
+            var programme = (System.Globalization.CultureInfo)culture.Clone();
+            programme.NumberFormat.PercentSymbol = "%";
+            fil.CurrentCulture = programme;
+            try
+            {
+                // As qbtnSysteme opens it (internal accounting): on the default tab.
+                using (var f = new frmSysteme2(frmSysteme2.OngletOuverture.defaut))
+                {
+                    var messages = Boites(f, () =>
+                    {
+                        f.Show();
+                        Application.DoEvents();
+                        var onglets = Champ<TabControl>(f, "customTabCtrl1");
+                        // Company tab: name, RBQ licence, and the default outgoing e-mail saved with it.
+                        onglets.SelectedTab = Champ<TabPage>(f, "tabInfoCompagnie");
+                        Application.DoEvents();
+                        Champ<TextBox>(f, "txtNomCompagnie").Text = "Planchers H23 inc.";
+                        Champ<TextBox>(f, "txtRBQ").Text = "5710-1050-01";
+                        Champ<TextBox>(f, "txtCourriel").Text = "ventes@h23.test";
+                        Champ<TextBox>(f, "txtHost").Text = "smtp.h23.test";
+                        Champ<NumericUpDown>(f, "numPort").Value = 2525;
+                        Cliquer(f, "qitmEnregistrer");
+                        // Billing tab: three copies of an invoice, distributor.
+                        onglets.SelectedTab = Champ<TabPage>(f, "tabFacturation");
+                        Application.DoEvents();
+                        Champ<NumericUpDown>(f, "nupFactureNombreCopies").Value = 3;
+                        Champ<CheckBox>(f, "chkDistributeur").Checked = true;
+                        Cliquer(f, "qitmEnregistrer");
+                        // Inventory tab: a 27 % default margin, prices rounded to .99.
+                        onglets.SelectedTab = Champ<TabPage>(f, "tabInventaire");
+                        Application.DoEvents();
+                        Champ<TextBox>(f, "txtMargeProfit").Text = "27";
+                        Champ<CheckBox>(f, "chkInventaireArrondir99cents").Checked = true;
+                        Cliquer(f, "qitmEnregistrer");
+                    });
+                    Assert.Empty(messages);
+                    Boites(f, f.Close);
+                }
+
+                Assert.Equal("Planchers H23 inc.", Scalaire("select nom from parametre_compagnie"));
+                Assert.Equal("ventes@h23.test|smtp.h23.test|2525", Scalaire("select concat(courriel, '|', hote, '|', port) from parametre_courriel_defaut"));
+                Assert.Equal("5710-1050-01|3|1|1", Scalaire("select concat(LicenceRBQ, '|', CopieFacture, '|', distributeur, '|', Arrondir99) from parametre"));
+                Assert.Equal(0.27, Convert.ToDouble(Scalaire("select DefautProfit from parametre")), 6);
+
+                // Opened again, the screen shows what was saved.
+                Connecter();
+                using (var f = new frmSysteme2(frmSysteme2.OngletOuverture.defaut))
+                {
+                    Boites(f, () => { f.Show(); Application.DoEvents(); });
+                    Assert.Equal("Planchers H23 inc.", Champ<TextBox>(f, "txtNomCompagnie").Text);
+                    Assert.Equal("5710-1050-01", Champ<TextBox>(f, "txtRBQ").Text);
+                    Assert.Equal("smtp.h23.test", Champ<TextBox>(f, "txtHost").Text);
+                    Assert.Equal(2525m, Champ<NumericUpDown>(f, "numPort").Value);
+                    // Each tab loads when it is entered.
+                    var onglets = Champ<TabControl>(f, "customTabCtrl1");
+                    Boites(f, () => { onglets.SelectedTab = Champ<TabPage>(f, "tabFacturation"); Application.DoEvents(); });
+                    Assert.Equal(3m, Champ<NumericUpDown>(f, "nupFactureNombreCopies").Value);
+                    Assert.True(Champ<CheckBox>(f, "chkDistributeur").Checked);
+                    Boites(f, () => { onglets.SelectedTab = Champ<TabPage>(f, "tabInventaire"); Application.DoEvents(); });
+                    Assert.True(Champ<CheckBox>(f, "chkInventaireArrondir99cents").Checked);
+                    Assert.Equal(0.27m.ToString("P2"), Champ<TextBox>(f, "txtMargeProfit").Text);
+                    Boites(f, f.Close);
+                }
+            }
+            finally
+            {
+                fil.CurrentCulture = culture;
+                Remettre(TablesParametre);
+            }
+        }
+
+        [Fact]
+        public void P4_l_entente_de_transport_et_la_surcharge_d_achat_vont_aux_rangees_du_fournisseur()
+        {
+            string vider = "delete from entente_fournisseur_detail where idfournisseur = 10500; delete from entente_fournisseur where idfournisseur = 10500; " +
+                "delete from fournisseur_s where idfournisseur = 10500; delete from categories where idcategories between 10500 and 10501; delete from produit where id = 10500;";
+            Garder(new[] { "parametre" });
+            Sql(vider +
+                "insert into fournisseur_s (idfournisseur, numero, nom, type_fournisseur, actif) values (10500, 'FS-10500', 'Transports H23', 0, 1);" +
+                "insert into categories (idcategories, code, descriptionfr, mode_reservation, aucune_incidence) values (10500, 'H23-CER', 'Ceramique H23', 0, 0), (10501, 'H23-BOI', 'Bois H23', 0, 0);" +
+                // The purchase surcharge is active: a transport product is chosen for it.
+                "insert into produit (id, numero, descriptionfr, actif, du_promotion, au_promotion) values (10500, 'SUR-10500', 'Surcharge achat H23', 1, '2000-01-01', '2000-01-01');" +
+                "update parametre set idproduit_surcharge_achat = 10500;" +
+                // The wood already has a provision, with a 1 % surcharge dated in the past.
+                "insert into entente_fournisseur_detail (idfournisseur, idcategorie, provision_unitaire, provision_fixe, frequence, date, surcharge, date_surcharge, surcharge_achat) " +
+                "values (10500, 10501, 2.5, 0, 0, '2024-01-10', 0, '2020-01-01', 0.01);");
+            Connecter();
+            try
+            {
+                // As qbtnTransport opens it; the supplier is picked in the list.
+                using (var f = new frmProvisionTransport())
+                {
+                    var messages = Boites(f, () =>
+                    {
+                        f.Show();
+                        Application.DoEvents();
+                        var liste = Champ<ListView>(f, "lstViewFournisseur");
+                        liste.Items.Cast<ListViewItem>().Single(i => i.Name == "10500").Selected = true;
+                        Application.DoEvents();
+                        if (Champ<int>(f, "fournEnCours") != 10500) Appeler(f, "lstViewFournisseur_SelectedIndexChanged", liste, EventArgs.Empty);
+                        Champ<RichTextBox>(f, "txtDtlEntente").Text = "Livraison sans frais au-dela de 2000 $";
+                        Champ<RichTextBox>(f, "txtJourLivraison").Text = "Mardi";
+                        Champ<TextBox>(f, "txtSurchargeAchat").Text = "4";
+                        Champ<Button>(f, "btnEnregistrer").PerformClick();
+
+                        // Both categories checked, then "Apply a purchase surcharge (%)": 5.
+                        var grille = Champ<DataGridView>(f, "dgvCategorie");
+                        foreach (DataGridViewRow r in grille.Rows)
+                            if ((int)r.Cells[0].Value == 10500 || (int)r.Cells[0].Value == 10501) r.Cells["ColSelection"].Value = true;
+                        Cliquer(f, "qitmAppliquerSurchargeAchat");
+                    }, boite =>
+                    {
+                        if (!(boite is frmInputBox)) return false;
+                        Champ<TextBox>(boite, "txtValeur").Text = "5";
+                        Appeler(boite, "qitmConfirmer_MenuItemActivated", null, null);
+                        return true;
+                    });
+                    Assert.Empty(messages);
+                    var lignes = Champ<DataGridView>(f, "dgvCategorie").Rows.Cast<DataGridViewRow>().Where(r => (int)r.Cells[0].Value == 10500 || (int)r.Cells[0].Value == 10501)
+                        .Select(r => r.Cells[1].Value + ":" + r.Cells["ColSurcharge"].Value + ":" + r.Cells["ColDateSurcharge"].Value);
+                    string aujourdhui = DateTime.Today.ToShortDateString();
+                    Assert.Equal(new[] { "H23-CER:" + 0.05m.ToString("P2") + ":" + aujourdhui, "H23-BOI:" + 0.05m.ToString("P2") + ":" + aujourdhui }, lignes);
+                    Boites(f, f.Close);
+                }
+
+                // The agreement: its text, delivery day and a 4 % surcharge dated today.
+                Assert.Equal("Livraison sans frais au-dela de 2000 $|Mardi|0.0400|" + DateTime.Today.ToString("yyyy-MM-dd"),
+                    Scalaire("select concat(detail_entente, '|', jour_livraison, '|', surcharge_achat, '|', date(date_surcharge)) from entente_fournisseur where idfournisseur = 10500"));
+                // The ceramic gets a detail; the wood keeps its provision, its surcharge is 5 % and its past date moves to today.
+                Assert.Equal("10500:0:0.0500:" + DateTime.Today.ToString("yyyy-MM-dd") + "|10501:2.5:0.0500:" + DateTime.Today.ToString("yyyy-MM-dd"),
+                    Scalaire("select group_concat(concat(idcategorie, ':', provision_unitaire, ':', surcharge_achat, ':', date(date_surcharge)) order by idcategorie separator '|') " +
+                             "from entente_fournisseur_detail where idfournisseur = 10500"));
+            }
+            finally
+            {
+                Sql(vider);
+                Remettre(new[] { "parametre" });
+            }
+        }
+
+        [Fact]
+        public void R4_les_parametres_crm_et_l_exclusion_d_un_courriel_vont_a_leurs_rangees()
+        {
+            string vider = "delete from parametre_permission_courriels where courriel = 'client@h23-10500.test'; delete from courriels where idmessage between 10500 and 10502;";
+            Garder(new[] { "parametres_crm" });
+            // The company's single CRM settings row (id 1), and three e-mails of its history: two to or from the excluded address.
+            Sql(vider + "insert ignore into parametres_crm (idparametres_crm) values (1);" +
+                "insert into courriels (idmessage, email_envoyeur, destinataires, sujet) values (10500, 'client@h23-10500.test', 'ventes@h23.test', 'Soumission'), " +
+                "(10501, 'ventes@h23.test', 'autre@h23.test; client@h23-10500.test', 'Suivi'), (10502, 'ventes@h23.test', 'autre@h23.test', 'Garder');");
+            Connecter();
+            try
+            {
+                // As qRibbonParamCrm opens it; the activities tab comes first.
+                using (var f = new frmParametresCrm())
+                {
+                    var messages = Boites(f, () =>
+                    {
+                        f.Show();
+                        Application.DoEvents();
+                        // A quote's follow-up activity 3 days later with status 1; purchase agreements get none; notify after 7 days.
+                        Champ<ComboBox>(f, "cmbStatut").SelectedIndex = 1;
+                        Champ<TextBox>(f, "txtDateReport").Text = "3";
+                        Champ<ComboBox>(f, "cmbStatusBV").SelectedIndex = 0;
+                        Champ<TextBox>(f, "txtDateBV").Text = "0";
+                        Champ<TextBox>(f, "txtJoursNotif").Text = "7";
+                        Cliquer(f, "qitmEnregistrer");
+                        // E-mail history tab: the address is excluded, then entered again.
+                        Champ<TabControl>(f, "customTabParamCrm").SelectedTab = Champ<TabPage>(f, "tabHistoriqueCourriels");
+                        Application.DoEvents();
+                        Champ<TextBox>(f, "txtCourriel").Text = "client@h23-10500.test";
+                        Appeler(f, "btnEnregistrer_Click", null, EventArgs.Empty);
+                        Champ<TextBox>(f, "txtCourriel").Text = "CLIENT@h23-10500.test";
+                        Appeler(f, "btnEnregistrer_Click", null, EventArgs.Empty);
+                    });
+                    // The second entry is refused as a duplicate, whatever its case.
+                    Assert.Equal(new[] { "Attention: L'adresse courriel saisie existe déjà" }, messages);
+                    Boites(f, f.Close);
+                }
+
+                Assert.Equal("3|1|0|0|7", Scalaire("select concat(nbrjours_reporter, '|', statut, '|', nbrjours_reporterbv, '|', statutbv, '|', nbrjours_envoyer_notif) from parametres_crm where idparametres_crm = 1"));
+                Assert.Equal(1L, Convert.ToInt64(Scalaire("select count(*) from parametre_permission_courriels where courriel = 'client@h23-10500.test'")));
+                // The excluded address's e-mails leave the history; the other stays.
+                Assert.Equal("10502", Convert.ToString(Scalaire("select group_concat(idmessage) from courriels where idmessage between 10500 and 10502")));
+            }
+            finally
+            {
+                Sql(vider);
+                Remettre(new[] { "parametres_crm" });
+            }
+        }
+    }
+}
