@@ -32,7 +32,7 @@ namespace Tests
                         ("@id", id), ("@num", code), ("@d", descr), ("@c", n));
                     Sql("insert into stock (idproduit, prixdetail, coutachat, idsuccursale) values (@id, @p, @co, 1)", ("@id", id), ("@p", prix), ("@co", cout));
                 }
-                Sql("insert into inventaire_update (date_synchro_nouveaux_produits, date_debut, description, type_update, uploaded_ftp, nomfichier) values (now(), now(), @d, @t, 0, '')",
+                Sql("insert into inventaire_update (date_creation, date_debut, description, type_update, uploaded_ftp, nomfichier) values (now(), now(), @d, @t, 0, '')",
                     ("@d", "Prix " + n), ("@t", (int)InventaireUpdate.TypeUpdate.modification));
                 int idMaj = Convert.ToInt32(Scalaire("select idinventaire_update from inventaire_update where description = @d", ("@d", "Prix " + n)));
 

@@ -17,7 +17,7 @@ namespace ShopifyApi
         static long prochainId = 1000;
         static string jeton;
         static readonly List<JObject> produits = new List<JObject>(), collections = new List<JObject>(), collects = new List<JObject>(), locations = new List<JObject>(), niveaux = new List<JObject>();
-        static readonly List<JObject> langues = new List<JObject>();
+        static readonly List<JObject> langues = new List<JObject>(), commandes = new List<JObject>(), transactions = new List<JObject>();
 
         // Usage : ShopifyApi.exe <port> [jeton exigé] [langue principale, "fr" par défaut]
         static void Main(string[] args)
@@ -145,6 +145,7 @@ namespace ShopifyApi
                         { ["id"] = v["inventory_item_id"], ["sku"] = v["sku"], ["tracked"] = (string)v["inventory_management"] == "shopify", ["cost"] = v["cost"] }))));
                     }
                 case "inventory_levels": return Niveaux(methode, s, q, corps);
+                case "orders": return Commandes(methode, s, q, corps);
                 case "graphql": return GraphQL((string)corps["query"] ?? "", corps["variables"] as JObject ?? new JObject());
             }
             return Introuvable();
@@ -277,6 +278,76 @@ namespace ShopifyApi
             return (200, Un("inventory_level", niveau));
         }
 
+        static string Montant(decimal d) => d.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+        static decimal Decimal(JToken t) => Vide(t) ? 0 : decimal.Parse((string)t, System.Globalization.CultureInfo.InvariantCulture);
+
+        static JObject Transaction(JObject t, long idCommande)
+        {
+            t["id"] = NouvelId();
+            t["order_id"] = idCommande;
+            Defaut(t, "kind", "sale");
+            Defaut(t, "status", "success");
+            Defaut(t, "gateway", "shopify_payments");
+            Defaut(t, "created_at", Vide(t["processed_at"]) ? Maintenant() : t["processed_at"]);
+            transactions.Add(t);
+            return t;
+        }
+
+        static decimal Paye(long idCommande) => transactions.Where(t => (long)t["order_id"] == idCommande && (string)t["status"] == "success")
+            .Sum(t => (string)t["kind"] == "refund" ? -Decimal(t["amount"]) : (string)t["kind"] == "sale" || (string)t["kind"] == "capture" ? Decimal(t["amount"]) : 0);
+
+        // Orders: created by POST (with their transactions), read one by one (REST) and by the GraphQL order/orders queries.
+        static (int, JToken) Commandes(string methode, string[] s, NameValueCollection q, JObject corps)
+        {
+            if (s.Length == 1 && methode == "POST")
+            {
+                var o = (JObject)corps["order"];
+                if (!(o?["line_items"] is JArray lignes) || lignes.Count == 0) return Erreur("line_items", "can't be blank");
+                o["id"] = NouvelId();
+                o["order_number"] = 1001 + commandes.Count;
+                Defaut(o, "name", "#" + o["order_number"]);
+                Defaut(o, "created_at", Maintenant());
+                foreach (var liste in new[] { "tax_lines", "shipping_lines", "discount_applications" }) Defaut(o, liste, new JArray());
+                foreach (JObject l in lignes)
+                {
+                    l["id"] = NouvelId();
+                    Defaut(l, "name", l["title"]);
+                    Defaut(l, "quantity", 1);
+                    Defaut(l, "fulfillable_quantity", l["quantity"]);
+                    Defaut(l, "properties", new JArray());
+                }
+                decimal sousTotal = lignes.Sum(l => Decimal(l["price"]) * (int)l["quantity"]);
+                decimal taxes = ((JArray)o["tax_lines"]).Sum(t => Decimal(t["price"]));
+                decimal livraison = ((JArray)o["shipping_lines"]).Sum(t => Decimal(t["price"]));
+                Defaut(o, "total_discounts", "0.00");
+                o["subtotal_price"] = o["current_subtotal_price"] = Montant(sousTotal);
+                o["total_tax"] = o["current_total_tax"] = Montant(taxes);
+                o["current_total_discounts"] = o["total_discounts"];
+                o["total_price"] = o["current_total_price"] = Montant(sousTotal + taxes + livraison - Decimal(o["total_discounts"]));
+                o["fulfillment_status"] = null;
+                foreach (JObject t in (o["transactions"] as JArray ?? new JArray()).ToList()) Transaction(t, (long)o["id"]);
+                o.Remove("transactions");
+                Defaut(o, "financial_status", Paye((long)o["id"]) >= Decimal(o["total_price"]) ? "paid" : "pending");
+                commandes.Add(o);
+                return (201, Un("order", o));
+            }
+            return s.Length == 2 && Trouver(commandes, s[1]) is JObject commande ? (200, Un("order", commande)) : Introuvable();
+        }
+
+        static JObject Argent(decimal d) => new JObject { ["presentmentMoney"] = new JObject { ["amount"] = Montant(d) } };
+
+        static JObject CommandeGraphQL(JObject o) => new JObject
+        {
+            ["id"] = "gid://shopify/Order/" + o["id"], ["legacyResourceId"] = o["id"].ToString(), ["name"] = o["name"], ["createdAt"] = o["created_at"], ["note"] = o["note"],
+            ["totalPriceSet"] = Argent(Decimal(o["total_price"])), ["netPaymentSet"] = Argent(Paye((long)o["id"])),
+            ["transactions"] = new JArray(transactions.Where(t => (long)t["order_id"] == (long)o["id"]).Select(t => new JObject
+            {
+                ["id"] = "gid://shopify/OrderTransaction/" + t["id"], ["amountSet"] = Argent(Decimal(t["amount"])), ["createdAt"] = t["created_at"],
+                ["kind"] = ((string)t["kind"]).ToUpperInvariant(), ["status"] = ((string)t["status"]).ToUpperInvariant(), ["gateway"] = t["gateway"]
+            })),
+            ["fulfillmentOrders"] = new JObject { ["nodes"] = new JArray() }, ["risk"] = new JObject { ["assessments"] = new JArray() }
+        };
+
         static JObject LocationGraphQL(JObject l) => new JObject
         {
             ["id"] = "gid://shopify/Location/" + l["id"], ["legacyResourceId"] = l["id"].ToString(), ["name"] = l["name"], ["isActive"] = l["active"], ["address"] = l["address"] ?? new JObject()
@@ -285,7 +356,21 @@ namespace ShopifyApi
         static (int, JToken) GraphQL(string requete, JObject variables)
         {
             JObject data;
-            if (requete.Contains("locationAdd"))
+            var cout = new JObject { ["requestedQueryCost"] = 1, ["actualQueryCost"] = 1, ["throttleStatus"] = new JObject { ["maximumAvailable"] = 2000, ["currentlyAvailable"] = 2000, ["restoreRate"] = 100 } };
+            Match m;
+            if ((m = Regex.Match(requete, @"\borders\(first:(\d+)(?:, after:""(\d*)"")?")).Success)
+            {
+                var reste = commandes.Where(o => m.Groups[2].Value == "" || (long)o["id"] > Id(m.Groups[2].Value)).ToList();
+                var page = reste.Take(int.Parse(m.Groups[1].Value)).ToList();
+                return (200, new JObject
+                {
+                    ["data"] = Un("orders", new JObject { ["nodes"] = new JArray(page.Select(CommandeGraphQL)), ["pageInfo"] = new JObject { ["endCursor"] = page.Count > 0 ? page.Last()["id"].ToString() : null, ["hasNextPage"] = reste.Count > page.Count } }),
+                    ["extensions"] = Un("cost", cout)
+                });
+            }
+            if ((m = Regex.Match(requete, @"\border\(id:""gid://shopify/Order/(\d+)""")).Success)
+                data = Un("order", Trouver(commandes, m.Groups[1].Value) is JObject o ? CommandeGraphQL(o) : null);
+            else if (requete.Contains("locationAdd"))
             {
                 var input = (JObject)variables["input"];
                 var erreurs = new JArray();
