@@ -30,6 +30,7 @@ namespace RENSATIX
             components = new System.ComponentModel.Container();
             SuspendLayout();
             imgColumnHeader = new ImageList(components);
+            imgColumnHeader.Images.Add(new Bitmap(16, 16));
             toolTip1 = new ToolTip(components);
             qRibbonCaption1 = new Qios.DevSuite.Components.Ribbon.QRibbonCaption();
             Controls.Add(qRibbonCaption1);
@@ -69,6 +70,7 @@ namespace RENSATIX
             qitmExport.MenuItems.Add(qitmExportTransfertSelectionner);
             dgvProduit = C(new CustomDataGridView(), this, "dgvProduit", 8, 60, 560, 200);
             dgvProduit.VirtualMode = true;
+            dgvProduit.AllowUserToAddRows = false;
             ColReference = Col(new DataGridViewTextBoxColumn(), dgvProduit, "ColReference", "Reference");
             ColVendeur = Col(new DataGridViewTextBoxColumn(), dgvProduit, "ColVendeur", "Vendeur");
             ColCommentaire = Col(new DataGridViewTextBoxColumn(), dgvProduit, "ColCommentaire", "Commentaire");
@@ -93,6 +95,7 @@ namespace RENSATIX
             qTabAReserveChezFourn = C(new Syncfusion.Windows.Forms.Tools.TabPageAdv(), qTabControl1, "qTabAReserveChezFourn", 0, 0, 846, 238, "Areserve chez fourn");
             dgvFournisseur = C(new CustomDataGridView(), qTabAReserveChezFourn, "dgvFournisseur", 6, 6, 560, 200);
             dgvFournisseur.VirtualMode = true;
+            dgvFournisseur.AllowUserToAddRows = false;
             ColReferenceFourn = Col(new DataGridViewTextBoxColumn(), dgvFournisseur, "ColReferenceFourn", "Reference fourn");
             ColVendeurFourn = Col(new DataGridViewTextBoxColumn(), dgvFournisseur, "ColVendeurFourn", "Vendeur fourn");
             ColCommentaireFourn = Col(new DataGridViewTextBoxColumn(), dgvFournisseur, "ColCommentaireFourn", "Commentaire fourn");
@@ -108,6 +111,7 @@ namespace RENSATIX
             tabEnLigne = C(new Syncfusion.Windows.Forms.Tools.TabPageAdv(), qTabControl1, "tabEnLigne", 0, 0, 710, 350, "En ligne");
             dgvEnLigne = C(new CustomDataGridView(), tabEnLigne, "dgvEnLigne", 6, 6, 560, 200);
             dgvEnLigne.VirtualMode = true;
+            dgvEnLigne.AllowUserToAddRows = false;
             Cols(dgvEnLigne, "ColProduitEnLigne", "ColDescriptionEnLigne", "ColQteAcheteEnLigne");
             ColNoCommandeEnLigne = Col(new DataGridViewTextBoxColumn(), dgvEnLigne, "ColNoCommandeEnLigne", "No commande en ligne");
             ColDateEnLigne = Col(new DataGridViewTextBoxColumn(), dgvEnLigne, "ColDateEnLigne", "Date en ligne");
@@ -136,6 +140,7 @@ namespace RENSATIX
             tabCommandeRecu = C(new Syncfusion.Windows.Forms.Tools.TabPageAdv(), qTabControl1, "tabCommandeRecu", 0, 0, 574, 282, "Commande recu");
             dgvTransactions = C(new CustomDataGridView(), tabCommandeRecu, "dgvTransactions", 6, 6, 560, 200);
             dgvTransactions.VirtualMode = true;
+            dgvTransactions.AllowUserToAddRows = false;
             ColPlus = Col(new DataGridViewImageColumn(), dgvTransactions, "ColPlus", "Plus");
             ColReferenceCC = Col(new DataGridViewTextBoxColumn(), dgvTransactions, "ColReferenceCC", "Reference cc");
             colCommandeClientCC = Col(new DataGridViewTextBoxColumn(), dgvTransactions, "colCommandeClientCC", "Commande client cc");
@@ -157,6 +162,7 @@ namespace RENSATIX
             tabCommandeFournisseur = C(new Syncfusion.Windows.Forms.Tools.TabPageAdv(), qTabControl1, "tabCommandeFournisseur", 0, 0, 852, 470, "Commande fournisseur");
             dgvCommande = C(new CustomDataGridView(), tabCommandeFournisseur, "dgvCommande", 6, 6, 560, 200);
             dgvCommande.VirtualMode = true;
+            dgvCommande.AllowUserToAddRows = false;
             ColPlusComm = Col(new DataGridViewImageColumn(), dgvCommande, "ColPlusComm", "Plus comm");
             ColNumeroComm = Col(new DataGridViewTextBoxColumn(), dgvCommande, "ColNumeroComm", "Numero comm");
             ColReferenceComm = Col(new DataGridViewTextBoxColumn(), dgvCommande, "ColReferenceComm", "Reference comm");

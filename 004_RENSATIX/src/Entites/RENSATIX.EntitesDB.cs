@@ -137,7 +137,7 @@ namespace RENSATIX.Entites
                         "where dtl.traite = 0 " +
                         "group by d.idtransactions_transfert " +
                         "union all " +
-                        "select d.idtransactions_transfert Id, d.idtransaction, t.reference, concat(u.prenom, ' ', u.nom), ifnull(dtl.instruction, ''), if (stck.numero > 1, stck.numero, prod.numero), dtlTransac.description, dtl.quantite, ifnull(um.codefr, ''), d.date_requise Req, ifnull(sdepart.nom, ''), cible.nom, d.idsuccursale_cible, dtl.idtransactions_transfert_detail, d.date, ifnull(p.idsuccursale, 0), dtl.idlignetransaction, dtlTransac.ligne Ligne, ifnull(p.reserve_sur, 0), ifnull(c.nocommande, ''), prod.ignorer_reserve, " + (int)Transaction.ProduitATransferer.Detail.TypeLigne.detail + " Type " +
+                        "select d.idtransactions_transfert Id, d.idtransaction, t.reference, concat(u.prenom, ' ', u.nom), ifnull(dtl.instruction, ''), if (stck.numero > 1, stck.numero, prod.numero), dtlTransac.description, dtl.quantite, ifnull(um.codefr, ''), d.date_requise Req, ifnull(sdepart.nom, ''), cible.nom, d.idsuccursale_cible, dtl.idtransactions_transfert_detail, d.date, ifnull(p.idsuccursale, 0), dtl.idlignetransaction, dtlTransac.ligne Ligne, ifnull(p.reserve_sur, 0), ifnull(c.nocommande, ''), prod.ignorer_reserve, " + (int)Transaction.ProduitATransferer.Detail.TypeLigne.priorite + " Type " +
                         "from transactions_transfert_detail as dtl " +
                         "join transactions_transfert as d on d.idtransactions_transfert = dtl.idtransactions_transfert ";
                     if (year > 0)
@@ -229,7 +229,7 @@ namespace RENSATIX.Entites
                         "where dtl.traite = 0 " +
                         "group by d.idtransactions_transfert " +
                         "union all " +
-                        "select d.idtransactions_transfert Id, d.idtransaction, t.reference, concat(u.prenom, ' ', u.nom), ifnull(dtl.instruction, ''), if (stck.numero > 1, stck.numero, prod.numero), dtlTransac.description, dtl.quantite, ifnull(um.codefr, ''), d.date_requise Req, '', '', 0, dtl.idtransactions_transfert_detail, d.date, 0, dtl.idlignetransaction, dtlTransac.ligne Ligne, " + (int)Transaction.ProduitATransferer.Detail.TypeLigne.detail + " Type " +
+                        "select d.idtransactions_transfert Id, d.idtransaction, t.reference, concat(u.prenom, ' ', u.nom), ifnull(dtl.instruction, ''), if (stck.numero > 1, stck.numero, prod.numero), dtlTransac.description, dtl.quantite, ifnull(um.codefr, ''), d.date_requise Req, '', '', 0, dtl.idtransactions_transfert_detail, d.date, 0, dtl.idlignetransaction, dtlTransac.ligne Ligne, " + (int)Transaction.ProduitATransferer.Detail.TypeLigne.priorite + " Type " +
                         "from transactions_transfert_detail as dtl " +
                         "join transactions_transfert as d on d.idtransactions_transfert = dtl.idtransactions_transfert " +
                         "join transactions as t on t.idtransactions = d.idtransaction and t.idtransactions = @idTransac " +
