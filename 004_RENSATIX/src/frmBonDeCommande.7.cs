@@ -321,7 +321,7 @@ namespace RENSATIX
             #region "Adresse d'expédition"
             cmbAdresseExpedition.DataSource = null;
             DataTable dtModeExpedition = new DataTable();
-            dtModeExpedition.Columns.Add("ID");
+            dtModeExpedition.Columns.Add("ID", typeof(int));
             dtModeExpedition.Columns.Add("Description");
 
             foreach (RENSATIX.Entites.CommandeFournisseur.ModeDExpedition enumVal in Enum.GetValues(typeof(RENSATIX.Entites.CommandeFournisseur.ModeDExpedition)).Cast<RENSATIX.Entites.CommandeFournisseur.ModeDExpedition>())

@@ -12,6 +12,7 @@ namespace RENSATIX
         {
             c.Name = name; c.Location = new Point(x, y); c.Size = new Size(w, h);
             if (text != null) c.Text = text;
+            if (c is DataGridView g) g.AllowUserToAddRows = false;
             parent?.Controls.Add(c);
             return c;
         }
@@ -128,6 +129,7 @@ namespace RENSATIX
             txtQteRecu = C(new TextBox(), grpInfoProduit, "txtQteRecu", 6, 835, 130, 21);
             lblQteRecue = C(new Label(), grpInfoProduit, "lblQteRecue", 142, 835, 130, 18, "Qte recue");
             dgvItem = C(new CustomDataGridView(), grpInfoProduit, "dgvItem", 6, 862, 560, 200);
+            dgvItem.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             ColId = Col(new DataGridViewTextBoxColumn(), dgvItem, "ColId", "Id");
             ligne = Col(new DataGridViewTextBoxColumn(), dgvItem, "ligne", "ligne");
             produit = Col(new DataGridViewTextBoxColumn(), dgvItem, "produit", "produit");

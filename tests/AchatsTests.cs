@@ -1,0 +1,289 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using RENSATIX;
+using RENSATIX.Entites;
+using Xunit;
+using static Tests.Commun;
+
+namespace Tests
+{
+    // 004, purchasing (jobs I8, I10, I12, F2): purchase orders, receiving, products to order and supplier invoices, each through the screen's own items as the user clicks them, on rows the test inserts (ids 10250-10299).
+    public class AchatsTests : IDisposable
+    {
+        // The program runs in the culture the start-up sets (Canadian French): amounts are read back from "$" texts.
+        readonly System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        public AchatsTests() => System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fr-CA");
+        public void Dispose() { System.Threading.Thread.CurrentThread.CurrentCulture = culture; Sql(Vider); Auth.Usager = null; }
+
+        static T Champ<T>(object o, string nom) => (T)o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+
+        // A click on the ribbon or toolbar item as the Qios stand-in shows it (on the button part of a split button).
+        static void Activer(Form f, string item)
+        {
+            var part = (ToolStripItem)Champ<object>(f, item).GetType().GetField("Part", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Champ<object>(f, item));
+            if (part is ToolStripSplitButton bouton) bouton.PerformButtonClick(); else part.PerformClick();
+        }
+
+        // The user types in the field and leaves it (its Validating handler, by default <field>_Validating).
+        static void Valider(Form f, string zone, string texte, string gestionnaire = null)
+        {
+            var t = Champ<TextBox>(f, zone);
+            t.Text = texte;
+            t.Modified = true;
+            f.GetType().GetMethod(gestionnaire ?? zone + "_Validating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { t, new System.ComponentModel.CancelEventArgs() });
+        }
+
+        // Runs the user's action; a window the screen opens on the way is handed to traiter (true: handled) or answered
+        // (yes when oui, else closed), so the test cannot hang. Returns the texts of the message boxes answered.
+        static List<string> Boites(Form f, Action action, bool oui = false, Func<Form, bool> traiter = null)
+        {
+            var textes = new List<string>();
+            var deja = Application.OpenForms.Cast<Form>().ToList();
+            var minuterie = new Timer { Interval = 100 };
+            minuterie.Tick += (s, e) =>
+            {
+                foreach (var boite in Application.OpenForms.Cast<Form>().Where(o => o != f && !deja.Contains(o) && o.Visible).ToList())
+                {
+                    if (traiter != null && traiter(boite)) continue;
+                    textes.Add(boite.GetType().Name == "MessageBoxForm" ? Champ<string>(boite, "msgbox_text") : boite.GetType().Name);
+                    var bouton = oui ? boite.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.Yes || b.Text.Replace("&", "") == "Yes" || b.Text.Replace("&", "") == "Oui") : null;
+                    if (bouton != null) bouton.PerformClick(); else boite.Close();
+                }
+            };
+            minuterie.Start();
+            try { action(); }
+            finally { minuterie.Dispose(); }
+            return textes;
+        }
+
+        static string Texte(string sql, params (string, object)[] valeurs) => Convert.ToString(Scalaire(sql, valeurs));
+
+        const string Vider =
+            "delete from fournisseur_s_facture_gl where idfacture in (select idfacture from fournisseur_s_facture where idfournisseur between 10250 and 10259);" +
+            "delete from fournisseur_s_facture where idfournisseur between 10250 and 10259;" +
+            "delete from fournisseur_s_telephone where idfournisseur in (select idfournisseur from fournisseur_s where numero like 'H18-%');" +
+            "delete from fournisseur_s where idfournisseur between 10250 and 10259 or numero like 'H18-%';" +
+            "delete from payable where idpayable = 10250; delete from comptes_gl where idcomptes_gl between 10250 and 10251;" +
+            "delete from taxe_s_groupe_detail where idtaxe_groupe = 10250; delete from taxe_s_groupe where idtaxe_groupe = 10250;" +
+            "delete from exercice_periode where idexercice_periode = 10250; delete from exercice where idexercice = 10250;" +
+            "delete from reception_loc where idreception in (select idreception from reception where idligne in (select idlignecommande from detail_commande where idproduit = 10250));" +
+            "delete from reception where idligne in (select idlignecommande from detail_commande where idproduit = 10250);" +
+            "delete from commande_adresse_livraison where idcommande in (select idcommande from detail_commande where idproduit = 10250) or idcommande in (select id from commande where fournisseur = 'H18-F10250');" +
+            "delete from transactions_commande_detail where idtransactions_commande = 10250; delete from transactions_commande where idtransactions_commande = 10250;" +
+            "delete from transactions_detail where idtransaction = 10250; delete from transactions where idtransactions = 10250; delete from client_s where idclient = 10250;" +
+            "delete from detail_commande where idproduit = 10250; delete from commande where fournisseur = 'H18-F10250' or id = 10250;" +
+            "delete from mouvementinv where idstock = 10250;" +
+            "delete from localisationstock where idstock = 10250; delete from stock where id = 10250; delete from produit where id = 10250;" +
+            "delete from categories where idcategories = 10250; delete from localisation where id between 10250 and 10251;";
+
+        // A product of the supplier (H18-P10250, 12.50 $ cost, stock 10250) that reserves the available quantity, and
+        // the branch's "on order" and default locations.
+        static void Produit()
+        {
+            Sql("insert into categories (idcategories, code, mode_reservation, aucune_incidence, descriptionfr, descriptionan) values (10250, 'H18-CAT', 2, 0, 'Céramique', 'Ceramic');" +
+                "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, categorieproduit, actif, du_promotion, au_promotion) " +
+                "values (10250, 'H18-P10250', 'Tuile de céramique', 'Ceramic tile', 1, 10250, 1, '0001-01-01', '0001-01-01');" +
+                "insert into stock (id, idproduit, numero, prixdetail, coutachat, idsuccursale, datedebut, datereception) values (10250, 10250, 0, 25, 12.50, 1, now(), now());" +
+                "insert into localisation (id, idsuccursale, nometagere, type) values (10250, 1, 'EN COMMANDE H18', 2), (10251, 1, 'ENTREPOT H18', 3);");
+        }
+
+        // A supplier (10250) on its own payables account (2925) with its purchases account (5925) and the GST+QST tax
+        // group (10250), in an open period around today.
+        static void Fournisseur()
+        {
+            Sql(Vider +
+                "insert into comptes_gl (idcomptes_gl, numero, description, categorie, actif, iddevise) values (10250, '2925', 'Fournisseurs H18', 1, 1, 1), (10251, '5925', 'Achats H18', 4, 1, 1);" +
+                "insert into payable (idpayable, numero, description, idcompte_a_payer, iddevise, actif, idgroupe_taxe_defaut) values (10250, 10250, 'Payable H18', 10250, 1, 1, 10250);" +
+                "insert into taxe_s_groupe (idtaxe_groupe, numero, description, abreviation, actif, idpays, idprovince) values (10250, 'H18', 'TPS TVQ H18', 'H18', 1, 1, 1);" +
+                "insert into taxe_s_groupe_detail (idtaxe_groupe, idtaxe, ordre) values (10250, 1, 1), (10250, 2, 2);" +
+                "insert into exercice (idexercice, numero, description, debut, fin, fermer) values (10250, 10250, 'H18', date_sub(curdate(), interval 1 month), date_add(curdate(), interval 1 month), 0);" +
+                "insert into exercice_periode (idexercice_periode, idexercice, ordre, debut, fin, description, fermer) values (10250, 10250, 1, date_sub(curdate(), interval 1 month), date_add(curdate(), interval 1 month), 'H18', 0);" +
+                "insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, idpays, idprovince, code_postal, type_fournisseur, langue, actif, idpayable, iddevise, idtaxe_groupe, idcompte_achat, idterme_paiement) " +
+                "values (10250, 'H18-F10250', 'Bois Achats H18', '25 rue du Pin', 'Laval', 1, 1, 'H7A 2A5', 0, 0, 1, 10250, 1, 10250, 10251, 1);");
+        }
+
+        static string LignesGL(int idFacture) => Texte("select group_concat(concat(g.numero, '|', l.debit_credit, '|', l.montant) order by l.ordre) from fournisseur_s_facture_gl l " +
+            "join comptes_gl g on g.idcomptes_gl = l.idcompte where l.idfacture = @f", ("@f", idFacture));
+
+        [Fact]
+        public void F2_la_facture_fournisseur_calcule_ses_taxes_s_inscrit_au_payable_et_se_renverse()
+        {
+            Connecter();
+            Fournisseur();
+            using (var f = new RENSATIX.Comptabilite.frmFactureFournisseur(RENSATIX.Comptabilite.Fournisseur.FactureFournisseur.Type.facture))
+            {
+                f.Show();
+                // The invoice number and subtotal of the paper invoice, then the supplier: its tax group and purchases account come with it.
+                Valider(f, "txtFacture", "FF-10250");
+                Assert.Empty(Boites(f, () => Valider(f, "txtFournisseur", "H18-F10250")));
+                Valider(f, "txtSousTotal", "200", "Total_Validating");
+                Assert.Equal(10m.ToString("C"), Champ<TextBox>(f, "txtTaxe1").Text);
+                Assert.Equal(19.95m.ToString("C"), Champ<TextBox>(f, "txtTaxe2").Text);
+                Assert.Equal(229.95m.ToString("C"), Champ<TextBox>(f, "txtTotal").Text);
+                Assert.Empty(Boites(f, () => Activer(f, "qitmEnregistrer")));
+
+                int idFacture = Convert.ToInt32(Scalaire("select idfacture from fournisseur_s_facture where numero = 'FF-10250' and idfournisseur = 10250"));
+                Assert.Equal("0|200.0000|10.0000|19.9500|10250|10251|10250", Texte("select concat(type, '|', sous_total, '|', taxe1, '|', taxe2, '|', idtaxe_groupe, '|', idcompte_achat, '|', idperiode) from fournisseur_s_facture where idfacture = @f", ("@f", idFacture)));
+                // Purchases and the taxes paid (which lower the taxes owed) in debit, the supplier's payable in credit for the total.
+                Assert.Equal("2925|1|229.9500,5925|0|200.0000,2300|0|-10.0000,2310|0|-19.9500", LignesGL(idFacture));
+
+                // Opened again, the invoice is reversed (the user confirms): a credit of the same amounts, its GL lines the other way.
+                Valider(f, "txtFacture", "FF-10250");
+                Valider(f, "txtFournisseur", "H18-F10250");
+                var textes = Boites(f, () => Activer(f, "qitmRenverser"), oui: true);
+                Assert.Contains(textes, t => t.Contains("renverser cette facture"));
+                Assert.Equal(1, Convert.ToInt32(Scalaire("select renverser from fournisseur_s_facture where idfacture = @f", ("@f", idFacture))));
+                int idCredit = Convert.ToInt32(Scalaire("select idfacture from fournisseur_s_facture where numero = 'FF-10250_' and idfournisseur = 10250"));
+                Assert.Equal("1|200.0000|10.0000|19.9500", Texte("select concat(type, '|', sous_total, '|', taxe1, '|', taxe2) from fournisseur_s_facture where idfacture = @f", ("@f", idCredit)));
+                Assert.Equal("2925|0|-229.9500,5925|1|-200.0000,2300|1|10.0000,2310|1|19.9500", LignesGL(idCredit));
+                Boites(f, () => f.Close());
+            }
+        }
+
+        [Fact]
+        public void I8_le_bon_de_commande_enregistre_sa_ligne_et_son_entete_au_fournisseur()
+        {
+            Connecter();
+            Fournisseur();
+            Produit();
+            Connecter();
+            using (var f = new frmBonDeCommande())
+            {
+                f.Show();
+                var textes = new List<string>();
+                textes.AddRange(Boites(f, () => Valider(f, "txtFournisseur", "H18-F10250")));
+                // Delivered to the branch (shipping mode 1): the branch's address fills the delivery address.
+                textes.AddRange(Boites(f, () => Champ<ComboBox>(f, "cmbAdresseExpedition").SelectedValue = 1));
+                Assert.Equal("1 RUE PRINCIPALE Montréal, QUÉBEC H2X 1A1", Champ<TextBox>(f, "txtAdresseLivraison2").Text);
+                // Saved: the order takes the next number and the supplier's tax group.
+                textes.AddRange(Boites(f, () => Activer(f, "qitmEnregistrer")));
+                string numero = Texte("select nocommande from commande where fournisseur = 'H18-F10250'");
+                Assert.Equal("1|10250|" + Auth.Usager.Id + "|1", Texte("select concat_ws('|', idsuccursale, nogroupetaxes, usager, mode_expedition) from commande where fournisseur = 'H18-F10250'"));
+                Assert.Equal("1 RUE PRINCIPALE MONTRÉAL, QUÉBEC H2X 1A1", Texte("select adresse1 from commande_adresse_livraison where idcommande = (select id from commande where fournisseur = 'H18-F10250')"));
+                Assert.EndsWith(numero, Champ<Label>(f, "lblIdCommande").Text);
+                // A line: the product's code brings its stock cost; 4 ordered, expected in a week.
+                textes.AddRange(Boites(f, () => Valider(f, "txtProduit", "H18-P10250")));
+                Assert.Equal("Tuile de céramique", Champ<TextBox>(f, "txtDescription").Text);
+                Champ<TextBox>(f, "txtCommande").Text = "4";
+                Champ<ControlesRensatix.ChoixDate>(f, "chdDateReception").Date = DateTime.Today.AddDays(7);
+                textes.AddRange(Boites(f, () => Champ<Button>(f, "btnAjouterItem").PerformClick()));
+                Assert.Empty(textes);
+                Assert.Equal("1|10250|10250|4.0000|0.0000|12.5|" + DateTime.Today.AddDays(7).ToString("yyyy-MM-dd") + "|0",
+                    Texte("select group_concat(concat_ws('|', d.idsuccursale, d.idstock, d.idproduit, d.qtecommande, d.qterecu, d.cout, date(d.datelivraisonprevue), d.receptionfinale)) " +
+                          "from detail_commande d join commande c on c.id = d.idcommande where c.fournisseur = 'H18-F10250'"));
+                Assert.Equal(50m.ToString("C"), Champ<TextBox>(f, "txtSousTotal").Text);
+                Boites(f, () => f.Close());
+            }
+        }
+
+        [Fact]
+        public void I10_la_reception_entre_la_marchandise_a_sa_localisation_et_l_annulation_ferme_le_reste_de_la_ligne()
+        {
+            Connecter();
+            Fournisseur();
+            Produit();
+            // A purchase order of 10 tiles at 12.50 $ (as I8 writes it), nothing received yet.
+            Sql("insert into commande (id, idsuccursale, nocommande, date, fournisseur, nogroupetaxes, usager, iddevise, mode_expedition) values (10250, 1, 'H18C10250', now(), 'H18-F10250', 10250, @u, 1, 1);" +
+                "insert into detail_commande (idlignecommande, idcommande, idsuccursale, idstock, idproduit, qtecommande, qterecu, cout, fraistransport, datereception, datelivraisonprevue, idumesure, acommander) " +
+                "values (10250, 10250, 1, 10250, 10250, 10, 0, 12.5, 0, curdate(), curdate(), 1, 10);", ("@u", Auth.Usager.Id));
+            Connecter();
+            using (var f = new frmReception())
+            {
+                f.Show();
+                var textes = new List<string>();
+                textes.AddRange(Boites(f, () => Valider(f, "txtNoCommande", "H18C10250")));
+                var grille = Champ<DataGridView>(f, "dgvItem");
+                Assert.Equal(1, grille.Rows.Count);
+                // The user opens the line (double click), receives 6 in the warehouse location and confirms.
+                grille.CurrentCell = grille.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                textes.AddRange(Boites(f, () => f.GetType().GetMethod("dgvItem_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { grille, EventArgs.Empty })));
+                textes.AddRange(Boites(f, () => Valider(f, "txtQteRecu", "6")));
+                Assert.Equal("6,00", Champ<TextBox>(f, "txtQuantite").Text);
+                Assert.Equal("Succursale principale", Champ<ComboBox>(f, "cmbSuccursale").SelectedItem);
+                Champ<ComboBox>(f, "cmboxLocalisation").SelectedItem = "ENTREPOT H18";
+                // 6 of 10: the partial-reception window is offered; closed, the rest stays on order.
+                textes.AddRange(Boites(f, () => Champ<Button>(f, "cmdValiderItem").PerformClick()));
+                Assert.Equal(new[] { "frmConfirmerReceptionPartielle" }, textes);
+                Assert.Equal("6.0000|0", Texte("select concat_ws('|', qterecu, receptionfinale) from detail_commande where idlignecommande = 10250"));
+                Assert.Equal("10251|6.0000", Texte("select group_concat(concat_ws('|', idlocalisation, quantite)) from localisationstock where idstock = 10250"));
+                Assert.Equal("H18C10250|0|12.5|10251|6.0000", Texte("select group_concat(concat_ws('|', r.numero, r.type, r.cout, l.idlocalisation, l.quantite)) from reception r join reception_loc l on l.idreception = r.idreception where r.idligne = 10250"));
+
+                // The supplier will not ship the other 4: the user opens the line again, looks at the product's tally, and
+                // cancels the remaining quantity.
+                grille.CurrentCell = grille.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                grille.Rows[0].Selected = true;
+                textes = Boites(f, () => f.GetType().GetMethod("dgvItem_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { grille, EventArgs.Empty }));
+                textes.AddRange(Boites(f, () => Champ<Button>(f, "btnTallyReception").PerformClick()));
+                textes.AddRange(Boites(f, () => Champ<Button>(f, "btnReceptionFinale").PerformClick(), oui: true));
+                Assert.Equal(new[] { "frmTallyStock", "Désirez-vous annuler la quantité restante?" }, textes);
+                Assert.Equal("6.0000|1", Texte("select concat_ws('|', qterecu, receptionfinale) from detail_commande where idlignecommande = 10250"));
+                Assert.Equal("-4", Texte("select group_concat(valeurmodifie) from mouvementinv where idstock = 10250 and notransaction = 'H18C10250' and valeurmodifie < 0"));
+                Boites(f, () => f.Close());
+            }
+        }
+
+        [Fact]
+        public void I12_les_produits_a_commander_d_un_bon_de_vente_ouvrent_son_bon_de_commande()
+        {
+            Connecter();
+            Fournisseur();
+            Produit();
+            // A sales slip (10250) whose line of 3 tiles of the supplier was sent to ordering by the salesman.
+            Sql("insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idtaxe_groupe, idterme_paiement, idrecevable, langue, actif) " +
+                "values (10250, 'H18-C10250', 'Chantier H18', '1 rue du Test', 'Laval', 'H7G 2T1', 1, 1, 1, 1, 1, 0, 1);" +
+                "insert into transactions (idtransactions, reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) " +
+                "values (10250, 1002500, 1, @u, 10250, 2, now(), 1, 1);" +
+                "insert into transactions_detail (idtransactions_detail, idtransaction, ligne, idproduit, idstock, idfournisseur, qte_vendue, qte_expedie, prix, prix_regulier, cout, description, idunite_mesure) " +
+                "values (10250, 10250, 1, 10250, 10250, 10250, 3, 0, 25, 25, 12.5, 'Tuile de céramique', 1);" +
+                "insert into transactions_commande (idtransactions_commande, date, date_requise, commentaire, idtransaction, demande_de_modification) values (10250, now(), date_add(curdate(), interval 3 day), 'Chantier H18', 10250, 0);" +
+                "insert into transactions_commande_detail (idtransactions_commande, idlignetransaction, quantite, instruction, traite, statut) values (10250, 10250, 3, 'Couleur sable', 0, @s);",
+                ("@u", Auth.Usager.Id), ("@s", (int)Transaction.Detail.Statut.aCommander));
+            Connecter();
+            frmBonDeCommande commande = null;
+            bool cliquee = false;
+            using (var f = new frmProduitACommander(false, frmProduitACommander.Mode.ACommander))
+            {
+                f.Show();
+                Assert.Empty(Boites(f, () => Activer(f, "qitmRafrachir")));
+                var lignes = Champ<List<Transaction.ProduitACommander>>(f, "lstProduitACommander");
+                var ligne = lignes.Single(p => p.IdLigneTransaction == 10250 && p.TypeDeLigne == Transaction.ProduitACommander.TypeLigne.detail);
+                Assert.Equal("1002500|H18-P10250|3|Bois Achats H18", string.Join("|", ligne.Reference, ligne.Produit, ligne.Qte.ToString("0.##"), ligne.Fournisseur));
+                // The user ticks the line and creates the order: asked what to do, starts an order for the sales slip.
+                ligne.Selectionne = true;
+                var textes = Boites(f, () =>
+                {
+                    Activer(f, "qitmCreerBonCommande");
+                    for (int n = 0; n < 20; n++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                }, traiter: d =>
+                {
+                    // (The click is posted: the windows it opens must not block this timer.)
+                    if (d is frmMsgProduitACommander m) { if (!cliquee) { cliquee = true; m.BeginInvoke((Action)(() => Champ<Button>(m, "btnCommandeBv").PerformClick())); } return true; }
+                    if (d is frmBonDeCommande b) { commande = b; return true; }
+                    return false;
+                });
+                Assert.True(textes.Count == 0, string.Join(" || ", textes));
+                commande = commande ?? Application.OpenForms.OfType<frmBonDeCommande>().SingleOrDefault();
+                Boites(f, () => f.Close());
+            }
+            Assert.NotNull(commande);
+            try
+            {
+                // The order (for the sales slip 1002500) is opened on the line's supplier with the line to order: sale reference,
+                // product, quantity 3, cost, and the salesman's instruction under it.
+                Assert.Equal(1002500, Champ<CommandeFournisseur>(commande, "commandeEnCours").ReferenceRensatix);
+                Assert.Equal("H18-F10250", Champ<TextBox>(commande, "txtFournisseur").Text);
+                var rangees = Champ<DataGridView>(commande, "dgvItem").Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.FormattedValue)).ToList()).ToList();
+                Assert.True(rangees.Count(r => r.Contains("H18-P10250")) == 1, string.Join(" ; ", rangees.Select(r => string.Join(",", r))));
+                var rangee = rangees.Single(r => r.Contains("H18-P10250"));
+                Assert.Equal(new[] { "1002500", "H18-P10250", "Tuile de céramique" }, rangee.Skip(1).Take(3));
+                Assert.Contains("3,00", rangee);
+                Assert.Contains(12.5m.ToString("C"), rangee);
+                Assert.Contains(rangees, r => r.Contains("Couleur sable"));
+            }
+            finally { Boites(commande, () => commande.Close()); commande.Dispose(); }
+        }
+    }
+}
