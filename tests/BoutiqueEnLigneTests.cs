@@ -75,9 +75,6 @@ namespace Tests
         static string[] Lignes(DataGridView g) =>
             g.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)))).ToArray();
 
-        static IEnumerable<string> Textes(CObject o) =>
-            o is CString s ? new[] { s.Value } : o is CSequence q ? q.SelectMany(Textes) : o is COperator op ? op.Operands.SelectMany(Textes) : Enumerable.Empty<string>();
-
         // The report of the preview (frmPrint) the screen opened, as text of its PDF; the preview is closed.
         static string ApercuOuvert()
         {

@@ -4,6 +4,10 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using MySqlConnector;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.Content;
+using PdfSharp.Pdf.Content.Objects;
+using PdfSharp.Pdf.IO;
 using RENSATIX;
 using Xunit;
 using Xunit.Abstractions;
@@ -88,6 +92,19 @@ namespace Tests
                 return d.FullName;
             }
         }
+
+        // The text a report prints, read back from the PDF it exports (the cells, joined by "|").
+        public static string TexteDuPdf(DevExpress.XtraReports.UI.XtraReport rapport)
+        {
+            var pdf = new MemoryStream();
+            rapport.ExportToPdf(pdf);
+            pdf.Position = 0;
+            var doc = PdfReader.Open(pdf, PdfDocumentOpenMode.Import);
+            return string.Join("|", doc.Pages.Cast<PdfPage>().SelectMany(p => Textes(ContentReader.ReadContent(p))));
+        }
+
+        public static IEnumerable<string> Textes(CObject o) =>
+            o is CString s ? new[] { s.Value } : o is CSequence q ? q.SelectMany(Textes) : o is COperator op ? op.Operands.SelectMany(Textes) : Enumerable.Empty<string>();
 
         public static int Executer(string exe, string arguments)
         {

@@ -72,9 +72,6 @@ namespace Tests
             if (validation != null) Appeler(f, validation, null, null);
         }
 
-        static IEnumerable<string> Textes(CObject o) =>
-            o is CString s ? new[] { s.Value } : o is CSequence q ? q.SelectMany(Textes) : o is COperator op ? op.Operands.SelectMany(Textes) : Enumerable.Empty<string>();
-
         // The text of the report that the screen's print item opened in the preview (frmPrint), which is then closed.
         static string TexteDeLApercu()
         {

@@ -26,9 +26,6 @@ namespace Tests
 
         static object Appeler(object o, string nom, params object[] args) => o.GetType().GetMethod(nom, Tous).Invoke(o, args);
 
-        static IEnumerable<string> Textes(CObject o) =>
-            o is CString s ? new[] { s.Value } : o is CSequence q ? q.SelectMany(Textes) : o is COperator op ? op.Operands.SelectMany(Textes) : Enumerable.Empty<string>();
-
         // Runs the user's action; each window it opens is handed to traiter (true: handled), else its title and
         // text are kept and it is answered Yes (or closed), so the test cannot hang.
         static List<string> Boites(Form f, Action action, Func<Form, bool> traiter = null)

@@ -24,9 +24,6 @@ namespace Tests
         const int PortSmtp = 5083;
         static string Recus => Path.Combine(Racine, "stubs", "Smtp", "recus");
 
-        static IEnumerable<string> Textes(CObject o) =>
-            o is CString s ? new[] { s.Value } : o is CSequence q ? q.SelectMany(Textes) : o is COperator op ? op.Operands.SelectMany(Textes) : Enumerable.Empty<string>();
-
         static string TexteDuPdf(Stream pdf)
         {
             var doc = PdfReader.Open(pdf, PdfDocumentOpenMode.Import);

@@ -429,9 +429,6 @@ namespace Tests
             }
         }
 
-        static IEnumerable<string> Textes(CObject o) =>
-            o is CString t ? new[] { t.Value } : o is CSequence q ? q.SelectMany(Textes) : o is COperator op ? op.Operands.SelectMany(Textes) : Enumerable.Empty<string>();
-
         // The text of the report the screen opened in its preview (frmPrint), read back from its PDF; the preview is closed.
         static string TexteDeLApercu()
         {

@@ -23,18 +23,6 @@ namespace Tests
 
         static void Cliquer(Form f, string bouton) => Champ<Button>(f, bouton).PerformClick();
 
-        static IEnumerable<string> Textes(CObject o) =>
-            o is CString s ? new[] { s.Value } : o is CSequence q ? q.SelectMany(Textes) : o is COperator op ? op.Operands.SelectMany(Textes) : Enumerable.Empty<string>();
-
-        static string TexteDuPdf(DevExpress.XtraReports.UI.XtraReport rapport)
-        {
-            var pdf = new MemoryStream();
-            rapport.ExportToPdf(pdf);
-            pdf.Position = 0;
-            var doc = PdfReader.Open(pdf, PdfDocumentOpenMode.Import);
-            return string.Join("|", doc.Pages.Cast<PdfPage>().SelectMany(p => Textes(ContentReader.ReadContent(p))));
-        }
-
         // The report a screen has just opened in frmPrint; the preview is closed.
         static DevExpress.XtraReports.UI.XtraReport RapportAffiche()
         {

@@ -215,9 +215,6 @@ namespace Tests
             Assert.Equal("CHENE-NATUREL|" + Auth.Usager.Id + "|1", Scalaire("select concat_ws('|', produit, idusager_retour, succ_retour) from echantillons_detail where idechantillons = @id and year(retour) > 1", ("@id", id)));
         }
 
-        static IEnumerable<string> Textes(CObject o) =>
-            o is CString s ? new[] { s.Value } : o is CSequence q ? q.SelectMany(Textes) : o is COperator op ? op.Operands.SelectMany(Textes) : Enumerable.Empty<string>();
-
         [Fact]
         public void frmPrint_enregistre_en_pdf_la_charte_des_comptes_imprimee_par_frmComptesGL()
         {

@@ -18,9 +18,6 @@ namespace Tests
     // frmImpTransaction's batch e-mail writes one file per transaction.
     public class PdfTransactionTests
     {
-        static IEnumerable<string> Textes(CObject o) =>
-            o is CString s ? new[] { s.Value } : o is CSequence q ? q.SelectMany(Textes) : o is COperator op ? op.Operands.SelectMany(Textes) : Enumerable.Empty<string>();
-
         [Fact]
         public void La_facture_en_pdf_porte_le_client_et_les_lignes_de_la_transaction()
         {

@@ -19,18 +19,6 @@ namespace Tests
     // 004: reports (DevExpress) built as their screens build them, exported to PDF as frmPrint's "Enregistrer en PDF" does.
     public class RapportTests
     {
-        static IEnumerable<string> Textes(CObject o) =>
-            o is CString s ? new[] { s.Value } : o is CSequence q ? q.SelectMany(Textes) : o is COperator op ? op.Operands.SelectMany(Textes) : Enumerable.Empty<string>();
-
-        static string TexteDuPdf(DevExpress.XtraReports.UI.XtraReport rapport)
-        {
-            var pdf = new MemoryStream();
-            rapport.ExportToPdf(pdf);
-            pdf.Position = 0;
-            var doc = PdfReader.Open(pdf, PdfDocumentOpenMode.Import);
-            return string.Join("|", doc.Pages.Cast<PdfPage>().SelectMany(p => Textes(ContentReader.ReadContent(p))));
-        }
-
         [Fact]
         public void XtraProvision_exporte_ses_lignes_et_le_total_en_pdf()
         {

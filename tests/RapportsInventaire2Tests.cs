@@ -25,18 +25,6 @@ namespace Tests
         static void Menu(object f, string nom) => f.GetType().GetMethod(nom, BindingFlags.Instance | BindingFlags.NonPublic)
             .Invoke(f, new object[] { null, new Qios.DevSuite.Components.QMenuEventArgs(null, false) });
 
-        static IEnumerable<string> Textes(CObject o) =>
-            o is CString s ? new[] { s.Value } : o is CSequence q ? q.SelectMany(Textes) : o is COperator op ? op.Operands.SelectMany(Textes) : Enumerable.Empty<string>();
-
-        static string TexteDuPdf(XtraReport rapport)
-        {
-            var pdf = new MemoryStream();
-            rapport.ExportToPdf(pdf);
-            pdf.Position = 0;
-            var doc = PdfReader.Open(pdf, PdfDocumentOpenMode.Import);
-            return string.Join("|", doc.Pages.Cast<PdfPage>().SelectMany(p => Textes(ContentReader.ReadContent(p))));
-        }
-
         // The report that the screen opened in its preview window (frmPrint), as text; the window is closed.
         static string Apercu()
         {

@@ -20,18 +20,6 @@ namespace Tests
     {
         static object Champ(object o, string nom) => o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
 
-        static IEnumerable<string> Textes(CObject o) =>
-            o is CString s ? new[] { s.Value } : o is CSequence q ? q.SelectMany(Textes) : o is COperator op ? op.Operands.SelectMany(Textes) : Enumerable.Empty<string>();
-
-        static string TexteDuPdf(XtraReport rapport)
-        {
-            var pdf = new MemoryStream();
-            rapport.ExportToPdf(pdf);
-            pdf.Position = 0;
-            var doc = PdfReader.Open(pdf, PdfDocumentOpenMode.Import);
-            return string.Join("|", doc.Pages.Cast<PdfPage>().SelectMany(p => Textes(ContentReader.ReadContent(p))));
-        }
-
         // The report that the screen opened in its preview window (frmPrint), as text; the window is closed.
         static string Apercu()
         {

@@ -30,18 +30,6 @@ namespace Tests
             Sql("delete from succursale where numero = 9650");
         }
 
-        static IEnumerable<string> Textes(CObject o) =>
-            o is CString s ? new[] { s.Value } : o is CSequence q ? q.SelectMany(Textes) : o is COperator op ? op.Operands.SelectMany(Textes) : Enumerable.Empty<string>();
-
-        static string TexteDuPdf(DevExpress.XtraReports.UI.XtraReport rapport)
-        {
-            var pdf = new MemoryStream();
-            rapport.ExportToPdf(pdf);
-            pdf.Position = 0;
-            var doc = PdfReader.Open(pdf, PdfDocumentOpenMode.Import);
-            return string.Join("|", doc.Pages.Cast<PdfPage>().SelectMany(p => Textes(ContentReader.ReadContent(p))));
-        }
-
         static T Champ<T>(object o, string nom) => (T)o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
 
         static void Cliquer(Form f, string bouton) => Champ<Button>(f, bouton).PerformClick();
