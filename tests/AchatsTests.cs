@@ -18,8 +18,6 @@ namespace Tests
         public AchatsTests() => System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fr-CA");
         public void Dispose() { System.Threading.Thread.CurrentThread.CurrentCulture = culture; Sql(Vider); Auth.Usager = null; }
 
-        static T Champ<T>(object o, string nom) => (T)o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-
         // A click on the ribbon or toolbar item as the Qios stand-in shows it (on the button part of a split button).
         static void Activer(Form f, string item)
         {

@@ -15,8 +15,6 @@ namespace Tests
     // (the SDK stand-in's store file) into the company database.
     public class AcombaTests
     {
-        static T Champ<T>(Form f, string nom) => (T)f.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
-
         [Fact]
         public void L_importation_copie_les_comptes_et_les_clients_d_Acomba()
         {

@@ -4,14 +4,13 @@ using System.Reflection;
 using System.Windows.Forms;
 using RENSATIX;
 using Xunit;
+using static Tests.Commun;
 
 namespace Tests
 {
     // 004: the login form, whose credentials go to the licensing API (its stand-in refuses them all).
     public class AuthentificationTests
     {
-        static T Champ<T>(Form f, string nom) => (T)f.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(f);
-
         static frmAuthentification Ouvrir(string courriel, string motDePasse)
         {
             CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.GetCultureInfo("fr-CA");

@@ -30,8 +30,6 @@ namespace Tests
         public BoutiqueEnLigneTests() => Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
         public void Dispose() { Thread.CurrentThread.CurrentCulture = culture; Auth.Usager = null; }
 
-        static object Champ(object o, string nom) => o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-
         static void Appeler(object o, string methode, params object[] args) =>
             o.GetType().GetMethod(methode, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
 

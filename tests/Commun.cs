@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using MySqlConnector;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.Content;
@@ -92,6 +93,11 @@ namespace Tests
                 return d.FullName;
             }
         }
+
+        // A field of a form or control, private or not, as the tests read the controls of a screen.
+        public static object Champ(object o, string nom) => o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+
+        public static T Champ<T>(object o, string nom) => (T)Champ(o, nom);
 
         // The text a report prints, read back from the PDF it exports (the cells, joined by "|").
         public static string TexteDuPdf(DevExpress.XtraReports.UI.XtraReport rapport)

@@ -21,7 +21,6 @@ namespace Tests
         static object ancienneGestion;
         static System.Globalization.CultureInfo ancienneCulture;
 
-        static T Champ<T>(Form f, string nom) => (T)f.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
         static object Appeler(Form f, string nom, params object[] args) => f.GetType().GetMethod(nom, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, args);
 
         // The company in AcombaX mode, logged in to its books (as the AcombaX import leaves the session's client).

@@ -29,8 +29,6 @@ namespace Tests
 
         const BindingFlags Tous = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        static T Champ<T>(object o, string nom) => (T)o.GetType().GetField(nom, Tous).GetValue(o);
-
         static object Appeler(object o, string methode, params object[] args) => o.GetType().GetMethod(methode, Tous).Invoke(o, args);
 
         // A toolbar item clicked (not its drop-down expanded).

@@ -22,8 +22,6 @@ namespace Tests
     {
         const BindingFlags Tous = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        static T Champ<T>(object o, string nom) => (T)o.GetType().GetField(nom, Tous).GetValue(o);
-
         static object Appeler(object o, string nom, params object[] args) => o.GetType().GetMethod(nom, Tous).Invoke(o, args);
 
         // Runs the user's action; each window it opens is handed to traiter (true: handled), else its title and

@@ -30,8 +30,6 @@ namespace Tests
             return string.Join("|", doc.Pages.Cast<PdfPage>().SelectMany(p => Textes(ContentReader.ReadContent(p))));
         }
 
-        static T Champ<T>(object o, string nom) => (T)o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-
         // A click on the ribbon or toolbar item as the Qios stand-in shows it.
         static void Activer(Form f, string item) =>
             ((ToolStripItem)Champ<object>(f, item).GetType().GetField("Part", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Champ<object>(f, item))).PerformClick();

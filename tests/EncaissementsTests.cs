@@ -28,8 +28,6 @@ namespace Tests
 
         const BindingFlags Tous = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
-        static T Champ<T>(object o, string nom) => (T)o.GetType().GetField(nom, Tous).GetValue(o);
-
         static object Appeler(object o, string nom, params object[] args) =>
             o.GetType().GetMethods(Tous).First(m => m.Name == nom && m.GetParameters().Length == args.Length).Invoke(o, args);
 

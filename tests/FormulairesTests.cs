@@ -12,8 +12,6 @@ namespace Tests
     // 004, behind the login: the dialogs that other screens open to pick a product or an employee.
     public class FormulairesTests
     {
-        static T Champ<T>(Form f, string nom) => (T)f.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
-
         // Clicks the toolbar item of that title, as the user does.
         static void Cliquer(Form f, string titre) =>
             f.Controls.OfType<QToolBar>().SelectMany(b => ((ToolStrip)b).Items.Cast<ToolStripItem>()).First(i => i.Text == titre).PerformClick();

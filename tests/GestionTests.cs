@@ -19,8 +19,6 @@ namespace Tests
     // settings and merchant products, the service supplier search and supplier PDF forms.
     public class GestionTests
     {
-        static T Champ<T>(object o, string nom) => (T)o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-
         static void Cliquer(Form f, string bouton) => Champ<Button>(f, bouton).PerformClick();
 
         // The report a screen has just opened in frmPrint; the preview is closed.

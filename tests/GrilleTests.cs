@@ -15,8 +15,6 @@ namespace Tests
     // products of the update whose number is typed in, from the company database.
     public class GrilleTests
     {
-        static object Champ(Form f, string nom) => f.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
-
         [Fact]
         public void La_grille_de_la_mise_a_jour_montre_les_produits_de_ses_categories()
         {

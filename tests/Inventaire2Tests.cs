@@ -17,8 +17,6 @@ namespace Tests
     {
         public void Dispose() { Auth.Usager = null; }
 
-        static T Champ<T>(object o, string nom) => (T)o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-
         static void Appeler(object o, string methode, params object[] args) =>
             o.GetType().GetMethod(methode, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
 

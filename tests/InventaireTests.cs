@@ -18,8 +18,6 @@ namespace Tests
     // the report preview (frmPrint), each opened as its caller opens it, on rows the test inserts.
     public class InventaireTests
     {
-        static T Champ<T>(object o, string nom) => (T)o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-
         // A click on the toolbar item as the Qios stand-in shows it.
         static void Activer(Form f, string item) => Champ<ToolStripItem>(Champ<object>(f, item), "Part").PerformClick();
 

@@ -18,8 +18,6 @@ namespace Tests
     {
         public void Dispose() { Auth.Usager = null; }
 
-        static object Champ(object o, string nom) => o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-
         static object Appeler(object o, string methode, params object[] args) =>
             o.GetType().GetMethod(methode, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
 

@@ -18,8 +18,6 @@ namespace Tests
     // 004, behind the login: the client card's save, the bank direct-deposit file and the delivery signature image.
     public class MembresTests
     {
-        static T Champ<T>(object o, string nom) => (T)o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-
         [Fact]
         public void La_fiche_client_enregistre_un_nouveau_client()
         {

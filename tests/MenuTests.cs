@@ -18,8 +18,6 @@ namespace Tests
         // The login state is left as the other tests expect it (no user).
         public void Dispose() { Auth.Usager = null; Auth.UsagerComptoir = null; }
 
-        static object Champ(object o, string nom) => o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-
         // A click on the ribbon or toolbar item as the Qios stand-in shows it.
         static void Activer(object item) => ((ToolStripItem)Champ(item, "Part")).PerformClick();
 

@@ -22,8 +22,6 @@ namespace Tests
         static object Appeler(object o, string methode, params object[] args) =>
             o.GetType().GetMethod(methode, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
 
-        static T Champ<T>(object o, string nom) => (T)o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-
         // The report that the screen's "print" item opened in the preview (frmPrint), which is then closed.
         static XtraReport Apercu()
         {

@@ -20,8 +20,6 @@ namespace Tests
     // 004, behind the login: the inventory list, the stocktaking variance and the back orders of the inventory reports screen, read back from their PDF export.
     public class RapportsInventaire2Tests
     {
-        static object Champ(object o, string nom) => o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-
         static void Menu(object f, string nom) => f.GetType().GetMethod(nom, BindingFlags.Instance | BindingFlags.NonPublic)
             .Invoke(f, new object[] { null, new Qios.DevSuite.Components.QMenuEventArgs(null, false) });
 

@@ -18,8 +18,6 @@ namespace Tests
     // 004, behind the login: the inventory and warehouse reports, produced by the screens that print them and read back from their PDF export.
     public class RapportsInventaireTests
     {
-        static object Champ(object o, string nom) => o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-
         // The report that the screen opened in its preview window (frmPrint), as text; the window is closed.
         static string Apercu()
         {

@@ -28,8 +28,6 @@ namespace Tests
             Sql("delete from client_s where idclient = 10000");
         }
 
-        static T Champ<T>(object o, string nom) => (T)o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-
         // The report of the preview (frmPrint) the screen opened, as text of its PDF; the preview is closed.
         static string ApercuOuvert()
         {

@@ -30,8 +30,6 @@ namespace Tests
             Sql("delete from succursale where numero = 9650");
         }
 
-        static T Champ<T>(object o, string nom) => (T)o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-
         static void Cliquer(Form f, string bouton) => Champ<Button>(f, bouton).PerformClick();
 
         // The report of the preview (frmPrint) the screen opened, as text of its PDF; the preview is closed.

@@ -16,8 +16,6 @@ namespace Tests
     {
         const BindingFlags Tous = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        static T Champ<T>(object o, string nom) => (T)o.GetType().GetField(nom, Tous).GetValue(o);
-
         static object Appeler(object o, string nom, params object[] args) => o.GetType().GetMethod(nom, Tous).Invoke(o, args);
 
         static void Cliquer(object f, string item) => Appeler(f, item + "_MenuItemActivated", null, new QMenuEventArgs(null, false));
