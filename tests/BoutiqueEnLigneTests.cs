@@ -30,9 +30,6 @@ namespace Tests
         public BoutiqueEnLigneTests() => Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
         public void Dispose() { Thread.CurrentThread.CurrentCulture = culture; Auth.Usager = null; }
 
-        static void Appeler(object o, string methode, params object[] args) =>
-            o.GetType().GetMethod(methode, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
-
         // A click on a toolbar item as the Qios stand-in shows it.
         static void Activer(Form f, string item) => ((ToolStripItem)Champ(Champ(f, item), "Part")).PerformClick();
 

@@ -99,6 +99,10 @@ namespace Tests
 
         public static T Champ<T>(object o, string nom) => (T)Champ(o, nom);
 
+        // A method of a form, private or not, called as its event or the code beside it calls it.
+        public static object Appeler(object o, string methode, params object[] args) =>
+            o.GetType().GetMethod(methode, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+
         // The text a report prints, read back from the PDF it exports (the cells, joined by "|").
         public static string TexteDuPdf(DevExpress.XtraReports.UI.XtraReport rapport)
         {

@@ -21,8 +21,6 @@ namespace Tests
         static object ancienneGestion;
         static System.Globalization.CultureInfo ancienneCulture;
 
-        static object Appeler(Form f, string nom, params object[] args) => f.GetType().GetMethod(nom, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, args);
-
         // The company in AcombaX mode, logged in to its books (as the AcombaX import leaves the session's client).
         static string Livres()
         {

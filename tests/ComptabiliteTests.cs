@@ -29,8 +29,6 @@ namespace Tests
 
         const BindingFlags Tous = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        static object Appeler(object o, string methode, params object[] args) => o.GetType().GetMethod(methode, Tous).Invoke(o, args);
-
         // A toolbar item clicked (not its drop-down expanded).
         static void Cliquer(object f, string item) => Appeler(f, item + "_MenuItemActivated", null, new QMenuEventArgs(null, false));
 

@@ -22,8 +22,6 @@ namespace Tests
     {
         const BindingFlags Tous = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        static object Appeler(object o, string nom, params object[] args) => o.GetType().GetMethod(nom, Tous).Invoke(o, args);
-
         // Runs the user's action; each window it opens is handed to traiter (true: handled), else its title and
         // text are kept and it is answered Yes (or closed), so the test cannot hang.
         static List<string> Boites(Form f, Action action, Func<Form, bool> traiter = null)

@@ -17,9 +17,6 @@ namespace Tests
     {
         public void Dispose() { Auth.Usager = null; }
 
-        static void Appeler(object o, string methode, params object[] args) =>
-            o.GetType().GetMethod(methode, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
-
         // A click on the toolbar item as the Qios stand-in shows it.
         static void Activer(Form f, string item) => Champ<ToolStripItem>(Champ<object>(f, item), "Part").PerformClick();
 

@@ -18,9 +18,6 @@ namespace Tests
     {
         public void Dispose() { Auth.Usager = null; }
 
-        static object Appeler(object o, string methode, params object[] args) =>
-            o.GetType().GetMethod(methode, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
-
         // A click on the ribbon, menu or toolbar item as the Qios stand-in shows it.
         static void Activer(object f, string item) => ((ToolStripItem)Champ(Champ(f, item), "Part")).PerformClick();
 

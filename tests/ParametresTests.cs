@@ -18,8 +18,6 @@ namespace Tests
     {
         const BindingFlags Tous = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        static object Appeler(object o, string nom, params object[] args) => o.GetType().GetMethod(nom, Tous).Invoke(o, args);
-
         // Answers every message box (Mono's MessageBoxForm) the way the user goes on (Yes, else OK/close) and keeps its title and text.
         static Timer Repondeur(List<string> messages)
         {

@@ -19,9 +19,6 @@ namespace Tests
     // 004, issue 17: the accounting reports, produced by the screens that produce them and read back from their PDF.
     public class RapportsComptabiliteTests
     {
-        static object Appeler(object o, string methode, params object[] args) =>
-            o.GetType().GetMethod(methode, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
-
         // The report that the screen's "print" item opened in the preview (frmPrint), which is then closed.
         static XtraReport Apercu()
         {

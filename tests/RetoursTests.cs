@@ -18,9 +18,6 @@ namespace Tests
     {
         public void Dispose() { Auth.Usager = null; }
 
-        static void Appeler(object o, string methode, params object[] args) =>
-            o.GetType().GetMethod(methode, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
-
         static void Cliquer(Control c, string bouton) => c.BeginInvoke((Action)(() => ((Button)Champ(c, bouton)).PerformClick()));
 
         // The window runs its own message loop on an STA thread; a dialog left open fails the test instead of hanging it.
