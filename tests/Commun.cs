@@ -35,9 +35,9 @@ namespace Tests
     // stand-ins that scripts/services.sh starts on 127.0.0.1.
     static class Commun
     {
-        public const string BaseDeDonnees = "rensatix_tests";
+        public static readonly string BaseDeDonnees = Environment.GetEnvironmentVariable("RENSATIX_BD_TESTS") ?? "rensatix_tests";
         public const string Usager = "testeur", MotDePasse = "motdepasse1";
-        public const string Connexion = "Server=127.0.0.1;Port=3306;Database=" + BaseDeDonnees + ";Uid=" + Usager + ";Pwd=" + MotDePasse +
+        public static readonly string Connexion = "Server=127.0.0.1;Port=3306;Database=" + BaseDeDonnees + ";Uid=" + Usager + ";Pwd=" + MotDePasse +
                                          ";SslMode=Required;AllowUserVariables=true;ConvertZeroDatetime=true";
         public const string AdresseShopify = "http://127.0.0.1:5082";
 
