@@ -228,7 +228,7 @@ namespace RENSATIX
                         image.MimeType = reader.GetString(3);
                         image.Type = (Image.Entite)reader.GetInt16(4);
                         if (!reader.IsDBNull(6)) image.AltText = reader.GetString(6);
-                        image.Ordre = reader.GetInt16(7);
+                        image.Ordre = reader.GetInt16(8);
 
                         lst_images.Add(image);
                     }

@@ -1,0 +1,240 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using MySqlConnector;
+using RENSATIX;
+using RENSATIX.Entites;
+using Xunit;
+using static Tests.Commun;
+
+namespace Tests
+{
+    // Issue 22: the jobs whose tables of rensatix.sql did not match what the first commit's code writes with
+    // `insert ... values(...)` and reads by position after `select *`. Each test writes through the job's own
+    // insert and reads back through the code its screen calls, on rows the test inserts (ids 22000-22099).
+    public class SchemaTests : IDisposable
+    {
+        public void Dispose() { Auth.Usager = null; }
+
+        static void SurFil(Func<Form> creer, Action<Form> surAffichage)
+        {
+            Exception erreur = null;
+            var fil = new Thread(() =>
+            {
+                try
+                {
+                    var f = creer();
+                    f.Shown += (s, e) => { try { Application.DoEvents(); surAffichage(f); } catch (Exception ex) { erreur = ex; } finally { f.Close(); f.Dispose(); } };
+                    Application.Run(f);
+                }
+                catch (Exception e) { erreur = erreur ?? e; }
+            });
+            fil.CurrentCulture = fil.CurrentUICulture = System.Globalization.CultureInfo.GetCultureInfo("fr-CA");
+            fil.SetApartmentState(ApartmentState.STA);
+            fil.IsBackground = true;
+            fil.Start();
+            if (!fil.Join(60000)) throw new TimeoutException("la fenêtre ne s'est pas refermée (dialogue bloquant ?)");
+            if (erreur != null) throw new Exception(erreur.Message, erreur);
+        }
+
+        // A timer of the form's thread reads the text of the modal windows it opens, then closes them.
+        static System.Windows.Forms.Timer Noter(System.Collections.Generic.List<string> textes, Form sauf)
+        {
+            var minuterie = new System.Windows.Forms.Timer { Interval = 100 };
+            minuterie.Tick += (s, e) =>
+            {
+                foreach (var f in Application.OpenForms.Cast<Form>().Where(o => o.Visible && !o.InvokeRequired && o != sauf && !o.IsMdiChild).ToList())
+                {
+                    textes.Add(f.GetType().Name == "MessageBoxForm" ? (string)Champ(f, "msgbox_text") : f.GetType().Name);
+                    f.Close();
+                }
+            };
+            minuterie.Start();
+            return minuterie;
+        }
+
+        static T AvecCommande<T>(Func<MySqlCommand, T> lire)
+        {
+            using (var c = new Connexion(true))
+            {
+                c.MySqlCommande.Connection.Open();
+                return lire(c.MySqlCommande);
+            }
+        }
+
+        static void Client(int id)
+        {
+            Sql("delete from client_s where idclient = @id; insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idtaxe_groupe, idterme_paiement, idrecevable, langue, actif, type_client) " +
+                "values (@id, @n, 'Client H22', '1 rue du Test', 'Laval', 'H7G 2T1', 1, 1, 1, 1, 1, 0, 1, 1)", ("@id", id), ("@n", "H22-" + id));
+        }
+
+        static void Fournisseur(int id, string courriel = "")
+        {
+            Sql("delete from fournisseur_s where idfournisseur = @id; insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, code_postal, type_fournisseur, actif, nom_affichage, courriel) " +
+                "values (@id, @n, @nom, '', '', '', 0, 1, @nom, @c)", ("@id", id), ("@n", "H22-F" + id), ("@nom", "Fournisseur H22 " + id), ("@c", courriel));
+        }
+
+        // V7: the invoice written by Facture.Insert and marked reversed as the reversal marks it: "Renverser" again is refused.
+        [Fact]
+        public void V7_une_facture_deja_renversee_n_est_pas_renversee_une_deuxieme_fois()
+        {
+            Connecter();
+            Client(22000);
+            Sql("delete from transactions_facture where idtransaction in (select idtransactions from transactions where idclient = 22000); delete from transactions where idclient = 22000;" +
+                "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (22000, 1, @u, 22000, @t, now(), 1, 1)",
+                ("@u", Auth.Usager.Id), ("@t", (int)Transaction.TypeDeTransaction.facture));
+            int idTransac = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = 22000"));
+            var facture = new Transaction.Facture(0, idTransac, "H22-F22000", null, DateTime.Now, 100, 0, 0, "TPS", "TVQ", null, Transaction.Facture.TypeDeFacture.globale);
+            facture.Insert();
+            // Not reversed: the flag the insert leaves null.
+            Assert.Equal(DBNull.Value, Scalaire("select renverse from transactions_facture where numero = 'H22-F22000'"));
+            Sql("update transactions_facture set renverse = 1 where numero = 'H22-F22000'");
+            var textes = new System.Collections.Generic.List<string>();
+            SurFil(() => new frmTransaction2(idTransac), f =>
+            {
+                var minuterie = Noter(textes, f);
+                Appeler(f, "qitmRenverserFacture_MenuItemActivated", null, null);
+                minuterie.Dispose();
+            });
+            Assert.Equal(new[] { "Cette facture est déjà renversée" }, textes);
+            Assert.Equal(1L, Convert.ToInt64(Scalaire("select count(*) from transactions where idclient = 22000")));
+        }
+
+        // C4: each line of a multi-transaction invoice gets its own key, so a later save updates it instead of inserting it again.
+        [Fact]
+        public void C4_les_lignes_d_une_facturation_multitransaction_ont_chacune_leur_cle()
+        {
+            Connecter();
+            Sql("delete from facturation_multitransaction_detail where idmultitransaction = 22010");
+            var lignes = new[] { new Transaction.MultiTransaction.Detail(0, 22010, 22010, null, null) { QuantiteFacturer = 2 }, new Transaction.MultiTransaction.Detail(0, 22010, 22011, null, null) { QuantiteFacturer = 3 } };
+            AvecCommande(c => { foreach (var l in lignes) l.Insert(c); return 0; });
+            Assert.All(lignes, l => Assert.True(l.IdDetail > 0));
+            Assert.NotEqual(lignes[0].IdDetail, lignes[1].IdDetail);
+            lignes[1].QuantiteFacturer = 5;
+            AvecCommande(c => { lignes[1].Update(c); return 0; });
+            Assert.Equal("22010|2.0000,22011|5.0000", Convert.ToString(Scalaire("select group_concat(concat(idlignetransaction, '|', quantite_facturer) order by iddetail) from facturation_multitransaction_detail where idmultitransaction = 22010")));
+        }
+
+        // F4: the direct-deposit archive and its details, as the deposit writes them and the archive search reads them.
+        [Fact]
+        public void F4_les_details_d_une_archive_de_depot_direct_sont_joints_a_leur_entete()
+        {
+            Connecter();
+            var archive = new RENSATIX.Comptabilite.Fournisseur.ArchiveDepotDirect(0, 22020, DateTime.Today, "Banque H22", "00022", "1234567", "Centrale", "Emetteur H22", "CAD", 1, 2, 3, 1);
+            archive.Insert();
+            Assert.True(archive.IdArchive > 0);
+            int reference = new GetDatabase().GetPaiementFournisseur.GetProchaineReferenceDepotDirect();
+            new RENSATIX.Comptabilite.Fournisseur.ArchiveDepotDirect.Detail(0, archive.IdArchive, 22020, 22020, "Fournisseur H22", reference, "Banque H22", "00022", "7654321", 125.50m, DateTime.Today).Insert();
+            Assert.Equal(reference + 1, new GetDatabase().GetPaiementFournisseur.GetProchaineReferenceDepotDirect());
+            var details = new GetDatabase().GetPaiementFournisseur.GetLstArchiveDetailParArchive(archive.IdArchive);
+            Assert.Equal("Fournisseur H22|125.50|7654321", string.Join(";", details.Select(d => d.Fournisseur + "|" + d.Montant.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "|" + d.Compte)));
+        }
+
+        // F8: the supplier-catalogue screen lists each configured catalogue with its supplier's name and e-mail.
+        [Fact]
+        public void F8_la_configuration_des_catalogues_montre_le_courriel_du_fournisseur()
+        {
+            Connecter();
+            Fournisseur(22030, "catalogue@h22.test");
+            Sql("delete from fournisseur_s_catalogue where idfournisseur = 22030 or db_compagnie = 'h22'");
+            new RENSATIX.Comptabilite.Fournisseur.CatalogueFournisseur(22030, "CLE-H22", RENSATIX.Comptabilite.Fournisseur.CatalogueFournisseur.FournisseurType.interne, "h22", "", "", "", "").Insert();
+            var liste = new GetDatabase().GetFournisseur.GetLstConfigurationCatalogueFournisseurAffichage(null, null);
+            var c = liste.Single(x => x.IdFournisseur == 22030);
+            Assert.Equal("Fournisseur H22 22030|catalogue@h22.test|CLE-H22", c.FournisseurConfigure + "|" + c.Courriel + "|" + c.CleActivation);
+        }
+
+        // I7: a supplier return slip (28 values) and a client return slip's line are saved and read back as written.
+        [Fact]
+        public void I7_les_bons_de_retour_sont_enregistres_avec_leurs_lignes()
+        {
+            Connecter();
+            Fournisseur(22040);
+            Sql("delete from requisitions where numero = 22040; delete from requisition_fournisseur_detail where idrequisition_fournisseur = 22040");
+            var bon = new Requisitions(0, 22040) { IdFournisseur = 22040, DateOuverture = DateTime.Today, Description = "Retour H22", Transporteur = "Camion H22",
+                NoCredit = "", NoRetour = "", Expedie1 = "", Expedie2 = "", Expedie3 = "", Expedie4 = "" };
+            bon.Insert();
+            var relu = new GetDatabase().GetRequisition.GetRequisitionParNum(22040);
+            Assert.Equal("22040|Retour H22|Camion H22", relu.IdFournisseur + "|" + relu.Description + "|" + relu.Transporteur);
+            new RequisitionFournisseur.Detail(0, 22040, 22041, 2.5m).Insert();
+            var lignes = new GetDatabase().GetRequisitionFournisseur.GetLstDtlParIdRequisitionFournisseur(22040);
+            Assert.Equal("22040|22041|2.5", string.Join(";", lignes.Select(l => l.IdRequisitionFournisseur + "|" + l.IdLigneTransaction + "|" + l.Quantite.ToString("0.#", System.Globalization.CultureInfo.InvariantCulture))));
+        }
+
+        // V11: the installer linked to an installation is the one the schedule lists for it.
+        [Fact]
+        public void V11_le_poseur_d_une_installation_est_celui_de_l_horaire()
+        {
+            Connecter();
+            Fournisseur(22050);
+            Sql("delete from installationoccurence_fs where idoccurence = 22051");
+            new InstallationOccurence.FournisseurService(22051, 22050).Insert();
+            var poseurs = AvecCommande(c => new GetDatabase2().GetOccurence.GetLstFournisseursParIdOccurence(c, 22051));
+            Assert.Equal(new[] { 22050 }, poseurs.Select(f => f.IdFournisseur));
+        }
+
+        // V12: the tracking of a sales line and the schedule history, as their screens list them.
+        [Fact]
+        public void V12_le_suivi_des_lignes_et_l_historique_de_l_horaire_sont_listes()
+        {
+            Connecter();
+            Client(22060);
+            Sql("delete from suivi_transaction_detail where idtransaction in (select idtransactions from transactions where idclient = 22060); delete from suivi_horaire where idclient = 22060;" +
+                "delete from transactions_detail where idtransaction in (select idtransactions from transactions where idclient = 22060); delete from transactions where idclient = 22060;" +
+                "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (22060, 1, @u, 22060, 2, now(), 1, 1);" +
+                "insert into transactions_detail (idtransaction, ligne, qte_vendue, qte_expedie, prix, prix_regulier, description) values (last_insert_id(), 3, 2, 0, 50, 50, 'Tapis suivi')", ("@u", Auth.Usager.Id));
+            int idTransac = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = 22060"));
+            int idLigne = Convert.ToInt32(Scalaire("select idtransactions_detail from transactions_detail where idtransaction = @t", ("@t", idTransac)));
+            new SuiviTransaction.Detail(DateTime.Now, idLigne, Auth.Usager.Id, SuiviTransaction.ActionPosee.changementQte, 1, idTransac) { ValeurModifie = 1.5m }.Insert();
+            var suivi = SuiviTransaction.Detail.GetLstDetail(idTransac, 0, new DateTime(1, 1, 1), new DateTime(1, 1, 1), 0, -1, 0, 0, 0);
+            Assert.Equal("3|Tapis suivi|1.5|changementQte", string.Join(";", suivi.Select(d => d.Ligne + "|" + d.Description + "|" + d.ValeurModifie.ToString("0.#", System.Globalization.CultureInfo.InvariantCulture) + "|" + d.Action)));
+            new SuiviHoraire(0, DateTime.Now, Auth.Usager.Id, "22060", 22060, Auth.Usager.Id, 0, 0, DateTime.Today, InstallationAssignation.Type.installation, 1, SuiviHoraire.Action.nouvelleOccurence, SuiviHoraire.Provenance.horaire);
+            var horaire = SuiviHoraire.GetLstSuivi(idTransac, Auth.Usager.Id, -1, 0, 0, new DateTime(1, 1, 1), new DateTime(1, 1, 1));
+            Assert.Equal("22060|nouvelleOccurence|horaire", string.Join(";", horaire.Select(h => h.Reference + "|" + h.ActionPosee + "|" + h.ProvientDe)));
+        }
+
+        // C11: an EDI transfer archived with its invoice is listed by the archive search, and its resend query runs.
+        [Fact]
+        public void C11_l_archive_edi_est_listee_avec_ses_factures()
+        {
+            Connecter();
+            int idBanniere = Convert.ToInt32(Scalaire("select min(id) from typeentite"));
+            Sql("delete from facturation_edi_archive where nom_fichier = 'H22-22070.edi'");
+            var archive = new FacturationEDI.Archive { IdBanniere = idBanniere, IdUsager = Auth.Usager.Id, NomFichier = "H22-22070.edi", EtatDuTransfert = FacturationEDI.Archive.Etat.error, MsgErreur = "Refusé" };
+            var liste = AvecCommande(c =>
+            {
+                archive.Insert(c);
+                new FacturationEDI.Archive.Detail(0, archive.IdArchive, 22070).Insert(c);
+                Assert.Empty(new GetDatabase2().GetFacturationEDI.GetLstFacturesARetransmettre(c, archive.IdArchive, 0));
+                return new GetDatabase2().GetFacturationEDI.GetLstArchivesPourRecherche(c, archive.IdArchive, "", 0, "H22-22070", -1, "", "");
+            });
+            var a = Assert.Single(liste);
+            Assert.Equal(DateTime.Today + "|" + idBanniere + "|H22-22070.edi|error|Refusé", a.Date + "|" + a.IdBanniere + "|" + a.NomFichier + "|" + a.EtatDuTransfert + "|" + a.MsgErreur);
+        }
+
+        // G4: a merchant's branch written as the import writes it (16 values) is read with its Shopify name.
+        [Fact]
+        public void G4_une_succursale_de_marchand_est_lue_avec_son_nom_shopify()
+        {
+            Connecter();
+            Sql("delete from client_s_regroupement_succursale where idclient = 22080; delete from client_s_regroupement where idclient = 22080;" +
+                "insert into client_s_regroupement (idclient, nom_sur_shopify) values (22080, 'marchand-h22')");
+            var succ = new RENSATIX.Comptabilite.Client.Regroupement.Succursale(7, 22080) { Nom = "Succursale H22", Adresse = "", Ville = "", Pays = "", Province = "", CodePostal = "", Telephone = "", Version = 1 };
+            var liste = AvecCommande(c => { succ.Insert2(c); return new GetDatabase2().GetClient.GetLstRegroupementSuccursaleJoinClientSRegroupement(c); });
+            Assert.Equal("Succursale H22|marchand-h22", string.Join(";", liste.Where(s => s.IdClient == 22080).Select(s => s.Nom + "|" + s.NomSurShopify)));
+        }
+
+        // G5: a product image is stored whole and comes back as saved.
+        [Fact]
+        public void G5_une_image_de_produit_est_relue_telle_qu_enregistree()
+        {
+            Connecter();
+            Sql("delete from image where identite = 22090 and entite = 0");
+            var octets = Enumerable.Range(0, 5000).Select(i => (byte)(i * 7)).ToArray();
+            new RENSATIX.Entites.Image(0, 22090, RENSATIX.Entites.Image.Entite.produit, "Tapis H22", 2, RENSATIX.Entites.Image.TypeImage.blob) { ByteImage = octets, MimeType = "image/png" }.Insert();
+            var img = Assert.Single(new GetDatabase().GetImage.GetLstImageEnLigne(22090, RENSATIX.Entites.Image.Entite.produit));
+            Assert.Equal(octets, img.ByteImage);
+            Assert.Equal("image/png|Tapis H22|2|blob", img.MimeType + "|" + img.AltText + "|" + img.Ordre + "|" + img.TypeDeImage);
+        }
+    }
+}
