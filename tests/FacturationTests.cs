@@ -18,12 +18,12 @@ namespace Tests
     {
         public void Dispose() { Auth.Usager = null; }
 
-        static void Cliquer(Control c, string bouton) => c.BeginInvoke((Action)(() => ((Button)Champ(c, bouton)).PerformClick()));
+        internal static void Cliquer(Control c, string bouton) => c.BeginInvoke((Action)(() => ((Button)Champ(c, bouton)).PerformClick()));
 
         static readonly System.Globalization.CultureInfo FrCa = System.Globalization.CultureInfo.GetCultureInfo("fr-CA");
 
         // The window runs its own message loop on an STA thread; a dialog left open fails the test instead of hanging it.
-        static void SurFil(Func<Form> creer, Action<Form> surAffichage)
+        internal static void SurFil(Func<Form> creer, Action<Form> surAffichage)
         {
             Exception erreur = null;
             var fil = new Thread(() =>
@@ -45,7 +45,7 @@ namespace Tests
         }
 
         // A timer of the form's thread answers the modal windows it opens (false closes the window).
-        static System.Windows.Forms.Timer Repondre(Func<Form, bool> repondre, params Form[] sauf)
+        internal static System.Windows.Forms.Timer Repondre(Func<Form, bool> repondre, params Form[] sauf)
         {
             var minuterie = new System.Windows.Forms.Timer { Interval = 100 };
             var traitees = new System.Collections.Generic.HashSet<Form>();
@@ -62,8 +62,8 @@ namespace Tests
         }
 
         // Mono's message box: its text and a click on Yes.
-        static string Texte(Form boite) => boite.GetType().Name == "MessageBoxForm" ? (string)Champ(boite, "msgbox_text") : boite.GetType().Name;
-        static void Oui(Form boite) => boite.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.Yes || b.Text.Replace("&", "") == "Yes").PerformClick();
+        internal static string Texte(Form boite) => boite.GetType().Name == "MessageBoxForm" ? (string)Champ(boite, "msgbox_text") : boite.GetType().Name;
+        internal static void Oui(Form boite) => boite.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.Yes || b.Text.Replace("&", "") == "Yes").PerformClick();
 
         static string[] Lignes(DataGridView g, params string[] colonnes) =>
             g.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", colonnes.Select(c => Convert.ToString(r.Cells[c].Value)))).ToArray();
@@ -77,14 +77,14 @@ namespace Tests
                 Thread.Sleep(50);
         }
 
-        static void Client(int id, string numero, string nom)
+        internal static void Client(int id, string numero, string nom)
         {
             Sql("delete from client_s where idclient = @id; insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idtaxe_groupe, idterme_paiement, idrecevable, langue, actif, type_client) " +
                 "values (@id, @n, @nom, '1 rue du Test', 'Laval', 'H7G 2T1', 1, 1, 1, 1, 1, 0, 1, 1)", ("@id", id), ("@n", numero), ("@nom", nom));
         }
 
         // A rug sold without reservation, its sales going to the GL account 4000 Ventes.
-        static void Produit(int id, string numero)
+        internal static void Produit(int id, string numero)
         {
             Sql("delete from stock where id = @id; delete from produit where id = @id; delete from categories where idcategories = @id;" +
                 "insert into categories (idcategories, code, descriptionfr, descriptionan, mode_reservation, aucune_incidence, idcompte_gl_vente) " +
@@ -94,12 +94,12 @@ namespace Tests
         }
 
         // A tax group of the test's own: TPS 5 % then TVQ 9,975 % (the company's taxes 1 and 2).
-        static void GroupeDeTaxes(int id) =>
+        internal static void GroupeDeTaxes(int id) =>
             Sql("delete from taxe_s_groupe_detail where idtaxe_groupe = @g; delete from taxe_s_groupe where idtaxe_groupe = @g;" +
                 "insert into taxe_s_groupe (idtaxe_groupe, numero, description, abreviation, actif, idpays, idprovince) values (@g, @g, 'TPS et TVQ H16', 'H16', 1, 1, 1);" +
                 "insert into taxe_s_groupe_detail (idtaxe_groupe, idtaxe, ordre) values (@g, 1, 1), (@g, 2, 2);", ("@g", id));
 
-        static void SupprimerTransactions(int idClient) =>
+        internal static void SupprimerTransactions(int idClient) =>
             Sql("delete from inscription_client_detail where idinscription_client in (select idinscription_client from inscription_client where idclient = @c);" +
                 "delete from inscription_client where idclient = @c;" +
                 "delete from transactions_facture where idtransaction in (select idtransactions from transactions where idclient = @c);" +

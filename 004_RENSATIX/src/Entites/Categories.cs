@@ -852,7 +852,8 @@ namespace RENSATIX.Entites
                 // The lookup is by name only, so renaming a property on either side silently stops
                 // it from being copied.
                 var propertySource = this.GetType().GetProperty(propertyDest.Name);
-                if (propertySource != null) propertyDest.SetValue(cat, propertySource.GetValue(this));
+                // The enums (reservation mode, inventory incidence, return...) are declared in each model: their value is carried by number.
+                if (propertySource != null) propertyDest.SetValue(cat, propertyDest.PropertyType.IsEnum ? Enum.ToObject(propertyDest.PropertyType, Convert.ToInt64(propertySource.GetValue(this))) : propertySource.GetValue(this));
             }
             // On copie tous les champs de même nom
             foreach (var fieldDest in cat.GetType().GetFields())

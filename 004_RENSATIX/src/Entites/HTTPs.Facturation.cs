@@ -56,15 +56,15 @@ namespace RENSATIX.Entites
             // A value that is not a boolean makes Convert.ToBoolean throw.
             if (configuration != null && configuration.AppSettings.Settings["VersionBeta"] != null && System.Convert.ToBoolean(configuration.AppSettings.Settings["VersionBeta"].Value)) // utiliser la bd de développement du coté serveur
             {
-                client.BaseAddress = new System.Uri(BASEADDRESS);
+                client.BaseAddress = new System.Uri(System.Configuration.ConfigurationManager.AppSettings["AdresseApiFacturation"] ?? BASEADDRESS);
             }
             else if (configuration != null && configuration.AppSettings.Settings["VersionDev"] != null && System.Convert.ToBoolean(configuration.AppSettings.Settings["VersionDev"].Value))//utiliser la bd de développement du coté serveur
             {
-                client.BaseAddress = new System.Uri(BASEADDRESS);
+                client.BaseAddress = new System.Uri(System.Configuration.ConfigurationManager.AppSettings["AdresseApiFacturation"] ?? BASEADDRESS);
             }
             else//utiliser le serveur en production
             {
-                client.BaseAddress = new System.Uri(BASEADDRESSPRODUCTIONSCRIPT);
+                client.BaseAddress = new System.Uri(System.Configuration.ConfigurationManager.AppSettings["AdresseApiFacturation"] ?? BASEADDRESSPRODUCTIONSCRIPT);
             }
             
             System.Net.Http.HttpResponseMessage response = client.PostAsJsonAsync(endpoint, req).Result;

@@ -372,7 +372,8 @@ update transactions_detail_commande_client set annulation_approuve = 1,demande_a
             foreach (PropertyInfo pr in transaction.GetType().GetProperties())
             {
                 PropertyInfo p = this.GetType().GetProperty(pr.Name);
-                if(p != null) pr.SetValue(transaction, p.GetValue(this));
+                // The type and online-store enums are declared in each model: their value is carried by number.
+                if(p != null) pr.SetValue(transaction, pr.PropertyType.IsEnum ? Enum.ToObject(pr.PropertyType, Convert.ToInt64(p.GetValue(this))) : p.GetValue(this));
             }
 
             foreach (FieldInfo pr in transaction.GetType().GetFields())

@@ -422,7 +422,14 @@ namespace RENSATIX.Entites
                     }
                     else if (field.Name == "Categorie" && Categorie != null)
                         detail.Categorie = Categorie.ToInterface();
-                    else if (field.Name != "StatutEnCours" && field.Name != "Categorie")
+                    // The line type, the pending action and the chosen locations are declared in each model as well.
+                    else if (field.Name == "TypeLigne")
+                        detail.TypeLigne = (Interfaces.Entites.Transaction.Detail.TypeDeLigne)TypeLigne;
+                    else if (field.Name == "ActionAPoser" && ActionAPoser.HasValue)
+                        detail.ActionAPoser = (Interfaces.Entites.EnsembleProduit.Detail.TypeAction)ActionAPoser;
+                    else if (field.Name == "lstLocSelectionne" && lstLocSelectionne != null)
+                        detail.lstLocSelectionne = lstLocSelectionne.ConvertAll(l => l.ToInterface());
+                    else if (field.Name != "StatutEnCours" && field.Name != "Categorie" && field.Name != "TypeLigne" && field.Name != "ActionAPoser" && field.Name != "lstLocSelectionne")
                     {
                         var fielExt = GetType().GetField(field.Name);
                         if (fielExt != null)

@@ -1,0 +1,131 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using RENSATIX;
+using Xunit;
+using static Tests.Commun;
+using static Tests.FacturationTests;
+
+namespace Tests
+{
+    // 004, sales tab: a product set on a sales slip, through the invoicing backend's stand-in (stubs/Backend,
+    // scripts/services.sh), on rows the test inserts (ids 10700-10709).
+    public class EnsemblesTests : IDisposable
+    {
+        public void Dispose() { Auth.Usager = null; }
+
+        static readonly System.Globalization.CultureInfo FrCa = System.Globalization.CultureInfo.GetCultureInfo("fr-CA");
+
+        [Fact]
+        public void V2_un_ensemble_tape_sur_le_bon_de_vente_remplit_ses_lignes_s_enregistre_se_supprime_et_se_facture()
+        {
+            Connecter();
+            Client(10700, "H24-10700", "Ensembles Vimont");
+            GroupeDeTaxes(10700);
+            Produit(10700, "H24-TAPIS");
+            Produit(10701, "H24-SOUS");
+            Sql("update stock set prixdetail = 25 where id = 10701; update produit set descriptionfr = 'Sous-tapis' where id = 10701;" +
+                "delete from transactions_ensemble_produit where idtransaction in (select idtransactions from transactions where idclient = 10700);");
+            SupprimerTransactions(10700);
+            // The set of two products, as I4 (frmCreationEnsemble) writes it: 2 rugs and 1 underlay, prices not frozen.
+            Sql("delete from ensemble_produit_detail where idensemble in (select idensemble from ensemble_produit where code_ensemble = 'H24-KIT'); delete from ensemble_produit where code_ensemble = 'H24-KIT';" +
+                "insert into ensemble_produit values (null, 'H24-KIT', 'Ensemble salon H24', 'H24 living room kit', 1, 0, '', 0);" +
+                "insert into ensemble_produit_detail values (last_insert_id(), 10700, 2, 40, 1), (last_insert_id(), 10701, 1, 25, 2);");
+            // The client's receivable (1200 Comptes clients) and the current accounting period, to invoice the slip.
+            Sql("delete from recevable where idrecevable = 10700;" +
+                "insert into recevable (idrecevable, numero, description, idcompte_a_recevoir, iddevise, actif, idgroupe_taxe_defaut, idterme_paiement_defaut) " +
+                "values (10700, 10700, 'Recevable H24', (select idcomptes_gl from comptes_gl where numero = '1200'), 1, 1, 1, 1);" +
+                "update client_s set idrecevable = 10700, idtaxe_groupe = 10700 where idclient = 10700;" +
+                "delete from exercice_periode where idexercice_periode = 10700; delete from exercice where idexercice = 10700;" +
+                "insert into exercice (idexercice, numero, description, debut, fin, numajust, numouv, fermer) values (10700, 10700, 'H24', date_sub(curdate(), interval 1 month), date_add(curdate(), interval 1 month), 0, 0, 0);" +
+                "insert into exercice_periode (idexercice_periode, idexercice, ordre, debut, fin, description, fermer) values (10700, 10700, 1, date_sub(curdate(), interval 1 month), date_add(curdate(), interval 1 month), 'H24', 0);");
+            string Lignes() => Convert.ToString(Scalaire("select group_concat(concat_ws('|', e.quantite, d.idproduit, d.qte_vendue, d.prix, d.ligne) order by d.idproduit) from transactions_ensemble_produit e " +
+                "join transactions_detail d on d.idtransactions_ensemble = e.idtransactions_ensemble join transactions t on t.idtransactions = e.idtransaction where t.idclient = 10700"));
+            try
+            {
+                Connecter();
+                string prixEnsemble = null, description = null, sousTotal = null, total = null, apresSuppression = null, enregistre = null;
+                var messages = new System.Collections.Generic.List<string>();
+                SurFil(() => new menu(), m =>
+                {
+                    // The client chosen in the transactions panel, then "Nouveau bon de vente" with its header saved.
+                    Appeler(m, "qbtnFacturation_ItemActivated", null, null);
+                    ((TextBox)Champ(m, "txtNumeroClient")).Text = "H24-10700";
+                    Appeler(m, "txtNumeroClient_Validating", null, null);
+                    Appeler(m, "mnuNouveauBv_MenuItemActivated", null, null);
+                    Application.DoEvents();
+                    var f = m.MdiChildren.OfType<frmTransaction2>().Single();
+                    var minuterie = Repondre(d =>
+                    {
+                        if (d.GetType() == typeof(Form)) return false;
+                        messages.Add(Texte(d));
+                        if (d is frmChoixFacturation c) { Cliquer(c, "btnFactureGlobale"); return true; }
+                        if (d.GetType().Name == "MessageBoxForm" && (Texte(d).StartsWith("Désirez-vous supprimer") || Texte(d).Contains("facture globale"))) { Oui(d); return true; }
+                        return false;
+                    }, m, f);
+                    ((Control)Champ(f, "txtVendeur")).Text = "testeur";
+                    Appeler(f, "qitmEnregistrer_MenuItemActivated", null, null);
+                    void TaperEnsemble()
+                    {
+                        var produit = (TextBox)Champ(f, "txtProduit");
+                        produit.Text = "H24-KIT";
+                        produit.Modified = true;
+                        Appeler(f, "txtProduit_Validating", produit, new CancelEventArgs());
+                    }
+                    void Enregistrer(string qte)
+                    {
+                        ((Control)Champ(f, "txtQte")).Text = qte;
+                        ((Button)Champ(f, "btnEnregistrerLigneDetail")).PerformClick();
+                        Application.DoEvents();
+                    }
+                    // The set typed: its description and the price of its products (2 x 40 $ + 25 $).
+                    TaperEnsemble();
+                    prixEnsemble = ((Control)Champ(f, "txtPrix")).Text;
+                    description = ((Control)Champ(f, "txtDescription")).Text;
+                    // A quantity of 0 is refused; then 2 sets.
+                    Enregistrer("0");
+                    Enregistrer("2");
+                    enregistre = Lignes();
+                    sousTotal = ((Control)Champ(f, "txtSousTotal")).Text;
+                    total = ((Control)Champ(f, "txtTotal")).Text;
+                    // The set's line deleted from the grid (confirmed), then the set typed again (1) and the slip invoiced.
+                    var grille = (DataGridView)Champ(f, "dgvDetail");
+                    var details = (System.Collections.Generic.List<RENSATIX.Entites.Transaction.Detail>)Champ(f, "lstDetail");
+                    grille.CurrentCell = grille.Rows[details.FindIndex(d => d.TypeLigne == RENSATIX.Entites.Transaction.Detail.TypeDeLigne.ensemble)].Cells[1];
+                    grille.CurrentCell.Selected = true;
+                    ((Button)Champ(f, "btnSupprimerLigneDetail")).PerformClick();
+                    Application.DoEvents();
+                    apresSuppression = Lignes();
+                    TaperEnsemble();
+                    Enregistrer("1");
+                    Appeler(f, "qitmFacturer_MenuItemActivated", null, null);
+                    minuterie.Dispose();
+                });
+                Assert.Equal(105m.ToString("C", FrCa), prixEnsemble);
+                Assert.Equal("ENSEMBLE SALON H24", description);
+                // The code's own refusal of a quantity of 0, the deletion's confirmation, then the invoicing's questions.
+                Assert.Equal(new[] { "Vous ne pouvez pas vendre un ensemble de produits avec une quantité à 0", "Désirez-vous supprimer cette ligne d'ensemble?",
+                    "frmChoixFacturation", "Voulez-vous créer une facture globale?" }, messages);
+                // The set's row and its two lines (the products' quantities times 2, at their prices), on one line number.
+                Assert.Equal("2|10700|4.0000|40.0000|1,2|10701|2.0000|25.0000|1", enregistre);
+                // 4 x 40 $ + 2 x 25 $ = 210 $, plus 5 % and 9,975 % of taxes.
+                Assert.Equal(210m.ToString("C", FrCa), sousTotal);
+                Assert.Equal(241.45m.ToString("C", FrCa), total);
+                Assert.Equal("", apresSuppression);
+                // The slip is now an invoice holding the set's lines: 105 $ plus taxes, and its ledger entry.
+                Assert.Equal("3|105.0000|5.2500|10.4700|2", Convert.ToString(Scalaire(
+                    "select concat_ws('|', t.type_transaction, f.sous_total, f.taxe1, f.taxe2, count(*)) from transactions t join transactions_facture f on f.idtransaction = t.idtransactions " +
+                    "join transactions_detail d on d.idfacture = f.idtransactions_facture where t.idclient = 10700 group by f.idtransactions_facture")));
+                Assert.Equal("1200|120.7200,2300|5.2500,2310|10.4700,4000|105.0000", Convert.ToString(Scalaire(
+                    "select group_concat(concat(numero, '|', montant) order by numero) from (select g.numero, sum(d.montant) montant from inscription_client i " +
+                    "join inscription_client_detail d on d.idinscription_client = i.idinscription_client join comptes_gl g on g.idcomptes_gl = d.idcompte where i.idclient = 10700 group by g.numero) x")));
+            }
+            finally
+            {
+                Sql("delete from exercice_periode where idexercice_periode = 10700; delete from exercice where idexercice = 10700;");
+            }
+        }
+    }
+}
