@@ -127,5 +127,37 @@ namespace Tests
                 Sql("delete from exercice_periode where idexercice_periode = 10700; delete from exercice where idexercice = 10700;");
             }
         }
+        [Fact]
+        public void V2_un_ensemble_dont_une_ligne_est_livree_ne_se_supprime_pas()
+        {
+            Connecter();
+            Client(10702, "H24-10702", "Ensembles Duvernay");
+            Produit(10702, "H24-LIVRE");
+            Sql("delete from transactions_ensemble_produit where idtransaction in (select idtransactions from transactions where idclient = 10702);" +
+                "delete from livraisons_localisation where iddetail_transac in (select d.idtransactions_detail from transactions_detail d join transactions t on t.idtransactions = d.idtransaction where t.idclient = 10702);");
+            SupprimerTransactions(10702);
+            // A sales slip holding a set whose line was delivered.
+            Sql("delete from ensemble_produit where code_ensemble = 'H24-LIV'; insert into ensemble_produit values (null, 'H24-LIV', 'Ensemble livré H24', 'H24 delivered kit', 1, 0, '', 0); set @e = last_insert_id();" +
+                "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (10702, 1, @u, 10702, 2, now(), 1, 1);" +
+                "set @t = last_insert_id(); insert into transactions_ensemble_produit values (null, @t, @e, 1, 'ENSEMBLE LIVRÉ H24', null, null, null);" +
+                "insert into transactions_detail (idtransaction, ligne, idproduit, qte_vendue, prix, prix_regulier, description, idtransactions_ensemble) values (@t, 1, 10702, 1, 40, 40, 'Tapis livré', last_insert_id());" +
+                "insert into livraisons_localisation (idlivraison, iddetail_transac, idlocalisation_stock, qte_livree) values (0, last_insert_id(), 0, 1);", ("@u", Auth.Usager.Id));
+            int idBon = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = 10702"));
+            Connecter();
+            var messages = new System.Collections.Generic.List<string>();
+            SurFil(() => new frmTransaction2(idBon), f =>
+            {
+                var minuterie = Repondre(d => { messages.Add(Texte(d)); return false; }, f);
+                var grille = (DataGridView)Champ(f, "dgvDetail");
+                var details = (System.Collections.Generic.List<RENSATIX.Entites.Transaction.Detail>)Champ(f, "lstDetail");
+                grille.CurrentCell = grille.Rows[details.FindIndex(d => d.TypeLigne == RENSATIX.Entites.Transaction.Detail.TypeDeLigne.ensemble)].Cells[1];
+                grille.CurrentCell.Selected = true;
+                ((Button)Champ(f, "btnSupprimerLigneDetail")).PerformClick();
+                Application.DoEvents();
+                minuterie.Dispose();
+            });
+            Assert.Equal(new[] { "Vous ne pouvez pas supprimer cet ensemble car cette ligne de détail: Tapis livré est en traitement" }, messages);
+            Assert.Equal(2L, Convert.ToInt64(Scalaire("select (select count(*) from transactions_ensemble_produit where idtransaction = @t) + (select count(*) from transactions_detail where idtransaction = @t)", ("@t", idBon))));
+        }
     }
 }
