@@ -15,4 +15,14 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/5083) 2>/dev/null; then
   nohup python3 stubs/Smtp/smtp.py 5083 stubs/Smtp/recus >/dev/null 2>&1 &
   for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/5083) 2>/dev/null && break; sleep 0.1; done
 fi
+# The printer: CUPS with its PDF printer (cups-pdf), the default printer "PDF"; each printed job lands as a PDF
+# file in /var/spool/cups-pdf/RENSATIX.
+if command -v cupsd >/dev/null && ! lpstat -r 2>/dev/null | grep -q "scheduler is running"; then
+  mkdir -p /var/spool/cups-pdf/RENSATIX
+  printf 'Out /var/spool/cups-pdf/RENSATIX\nAnonDirName /var/spool/cups-pdf/RENSATIX\nGrp lpadmin\nUserUMask 0000\n' > /etc/cups/cups-pdf.conf
+  cupsd
+  for i in $(seq 50); do lpstat -r 2>/dev/null | grep -q "scheduler is running" && break; sleep 0.1; done
+  lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null
+  lpadmin -d PDF
+fi
 exit 0
