@@ -266,35 +266,10 @@ namespace RENSATIX
 
         public static byte[] ToEml(this MailMessage message)
         {
-            //assembly containing mailwriter  
-            Assembly _assembly = typeof(System.Net.Mail.SmtpClient).Assembly;
-            // get the mailwriter type  
-            Type _mailWriterType = _assembly.GetType("System.Net.Mail.MailWriter");
-            // Get the memorystream  
+            // Le message écrit tel qu'il serait envoyé (MimeKit), pièces jointes comprises
             using (var _fileStream = new MemoryStream())
             {
-                // Create an instance of mailwriter  
-                ConstructorInfo _mailWriterContructor = _mailWriterType.GetConstructor(
-                                  BindingFlags.Instance | BindingFlags.NonPublic, null,
-                                  new[] { typeof(Stream) }, null);
-                // Create the mailwriter with filestream as paramter  
-                object _mailWriter = _mailWriterContructor.Invoke(new object[] { _fileStream });
-                // get the method  
-                MethodInfo _sendMethod = typeof(MailMessage).GetMethod(
-                    "Send", BindingFlags.Instance | BindingFlags.NonPublic);
-                // invoke the send method with two paramter  
-                // 1. mailwriter instance  
-                // 2. true to send email as-is  
-                _sendMethod.Invoke(message, BindingFlags.Instance | BindingFlags.NonPublic,
-                                   null, new[] { _mailWriter, true, true }, null);
-                // Close method is private, we need to make it accessible to execute  
-                MethodInfo _closeMethod = _mailWriter.GetType().GetMethod(
-                           "Close", BindingFlags.Instance | BindingFlags.NonPublic);
-                // again invoke it  
-                _closeMethod.Invoke(_mailWriter, BindingFlags.Instance |
-                                    BindingFlags.NonPublic, null,
-                                    new object[] { }, null);
-
+                MimeMessage.CreateFromMailMessage(message).WriteTo(_fileStream);
                 return _fileStream.ToArray();
             }
         }

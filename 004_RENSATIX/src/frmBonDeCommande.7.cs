@@ -90,7 +90,7 @@ namespace RENSATIX
             {
                 PrintPreviewDialog printPreview = new PrintPreviewDialog();
 
-                ((ToolStripButton)((ToolStrip)printPreview.Controls[1]).Items[0]).Enabled = false;
+                foreach (Control c in printPreview.Controls) if (c is ToolStrip barre) barre.Items[0].Enabled = false; else if (c is System.Windows.Forms.ToolBar barreMono) barreMono.Buttons[0].Enabled = false; // bouton Imprimer
                 printPreview.MdiParent = this.MdiParent;
                 printPreview.PrintPreviewControl.AutoZoom = false;
                 printPreview.PrintPreviewControl.Zoom = 1.0;

@@ -543,7 +543,7 @@ namespace RENSATIX
             else if (f.SortieSelectionnee == frmImpressionDialog.Sortie.ecran)
             {
                 PrintPreviewDialog preview = new PrintPreviewDialog();
-                ((ToolStripButton)((ToolStrip)preview.Controls[1]).Items[0]).Enabled = false;
+                foreach (Control c in preview.Controls) if (c is ToolStrip barre) barre.Items[0].Enabled = false; else if (c is System.Windows.Forms.ToolBar barreMono) barreMono.Buttons[0].Enabled = false; // bouton Imprimer
                 preview.MdiParent = MdiParent;
                 preview.PrintPreviewControl.AutoZoom = false;
                 preview.PrintPreviewControl.Zoom = 1.0;

@@ -114,8 +114,8 @@ namespace RENSATIX {
 
             }
             // A null invoice selection is passed as 0.
-            var v = new frmImpTransaction(transactionEnCours, cmbFacture.SelectedValue != null ? Convert.ToInt32(cmbFacture.SelectedValue) : 0, false, false, null);
-            v.ShowDialog();
+            using (var v = new frmImpTransaction(transactionEnCours, cmbFacture.SelectedValue != null ? Convert.ToInt32(cmbFacture.SelectedValue) : 0, false, false, null))
+                v.ShowDialog();
         }
         private void txtCorpsNote_TextChanged(object sender, System.EventArgs e) {
 

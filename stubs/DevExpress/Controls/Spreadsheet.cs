@@ -222,7 +222,7 @@ namespace DevExpress.Spreadsheet
         public void EndUpdate() { }
         public bool LoadDocument(string path) { using (var f = File.Open(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)) return LoadDocument(f); }
         public bool LoadDocument(string path, DocumentFormat format) => LoadDocument(path);
-        public bool LoadDocument(Stream stream) { var m = new MemoryStream(); stream.CopyTo(m); m.Position = 0; xl = new XLWorkbook(m); return true; }
+        public bool LoadDocument(Stream stream) { var m = new MemoryStream(); if (stream.CanSeek) stream.Position = 0; stream.CopyTo(m); m.Position = 0; xl = new XLWorkbook(m); return true; }
         public bool LoadDocument(Stream stream, DocumentFormat format) => LoadDocument(stream);
         public bool LoadDocument(byte[] data) => LoadDocument(new MemoryStream(data));
         public bool LoadDocument(byte[] data, DocumentFormat format) => LoadDocument(data);
