@@ -273,9 +273,15 @@ namespace DevExpress.XtraReports.UI
         // System.Drawing
         internal sealed class CanevasGdi : ICanevas
         {
-            readonly Graphics g; readonly Stack<GraphicsState> etats = new Stack<GraphicsState>();
+            readonly Graphics g; readonly Stack<GraphicsState> etats = new Stack<GraphicsState>(); readonly bool decoupe = true;
             static readonly Dictionary<string, Font> polices = new Dictionary<string, Font>();
-            public CanevasGdi(Graphics g) { this.g = g; g.PageUnit = GraphicsUnit.Pixel; g.ScaleTransform(g.DpiX / 72f, g.DpiY / 72f); g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias; }
+            public CanevasGdi(Graphics g, bool imprimante = false)
+            {
+                this.g = g; g.PageUnit = GraphicsUnit.Pixel; g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+                // Mono's printer graphics draw in points whatever their unit and resolution, and set a clip in the printer's
+                // pixels: a printed page is drawn unscaled and not clipped.
+                if (imprimante && Type.GetType("Mono.Runtime") != null) decoupe = false; else g.ScaleTransform(g.DpiX / 72f, g.DpiY / 72f);
+            }
             internal static Font P(DXFont f)
             {
                 string cle = f.ToString();
@@ -294,7 +300,7 @@ namespace DevExpress.XtraReports.UI
                 var m = g.InterpolationMode; if (net) g.InterpolationMode = InterpolationMode.NearestNeighbor;
                 g.DrawImage(im, r); g.InterpolationMode = m;
             }
-            public void Clip(RectangleF r) { etats.Push(g.Save()); g.SetClip(RectangleF.Inflate(r, 1, 1), CombineMode.Intersect); }
+            public void Clip(RectangleF r) { etats.Push(g.Save()); if (decoupe) g.SetClip(RectangleF.Inflate(r, 1, 1), CombineMode.Intersect); }
             public void Tourner(float a, PointF p) { etats.Push(g.Save()); g.TranslateTransform(p.X, p.Y); g.RotateTransform(a); g.TranslateTransform(-p.X, -p.Y); }
             public void Restaurer() => g.Restore(etats.Pop());
         }
@@ -337,7 +343,7 @@ namespace DevExpress.XtraReports.UI
                 {
                     var g = e.Graphics; g.PageUnit = GraphicsUnit.Pixel;
                     if (!doc.OriginAtMargins) g.TranslateTransform(-e.PageSettings.HardMarginX / 100f * g.DpiX, -e.PageSettings.HardMarginY / 100f * g.DpiY);
-                    Peindre(pages[i], new CanevasGdi(g)); i++; e.HasMorePages = i < fin;
+                    Peindre(pages[i], new CanevasGdi(g, true)); i++; e.HasMorePages = i < fin;
                 };
                 doc.Print();
             }

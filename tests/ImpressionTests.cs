@@ -1,0 +1,191 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.Content;
+using PdfSharp.Pdf.IO;
+using RENSATIX;
+using Xunit;
+using static Tests.Commun;
+
+namespace Tests
+{
+    // 004, behind the login: printing, PDF and e-mail of documents as the user asks for them from their menu items;
+    // the printer is CUPS's PDF printer (scripts/services.sh), whose jobs land as PDF files in ImprimesCups.
+    public class ImpressionTests : IDisposable
+    {
+        const string ImprimesCups = "/var/spool/cups-pdf/RENSATIX";
+        const string Imprimante = "PDF";
+
+        public void Dispose() => Auth.Usager = null;
+
+        static void Cliquer(Control c, string bouton) => c.BeginInvoke((Action)(() => ((Button)Champ(c, bouton)).PerformClick()));
+
+        // The window runs its own message loop on an STA thread; a dialog left open fails the test instead of hanging it.
+        static void SurFil(Func<Form> creer, Action<Form> surAffichage)
+        {
+            Exception erreur = null;
+            var fil = new Thread(() =>
+            {
+                try
+                {
+                    var f = creer();
+                    f.Shown += (s, e) => { try { Application.DoEvents(); surAffichage(f); } catch (Exception ex) { erreur = ex; } finally { f.Close(); f.Dispose(); } };
+                    Application.Run(f);
+                }
+                catch (Exception e) { erreur = erreur ?? e; }
+            });
+            fil.CurrentCulture = fil.CurrentUICulture = System.Globalization.CultureInfo.GetCultureInfo("fr-CA");
+            fil.SetApartmentState(ApartmentState.STA);
+            fil.IsBackground = true;
+            fil.Start();
+            if (!fil.Join(120000)) throw new TimeoutException("la fenêtre ne s'est pas refermée (dialogue bloquant ?)");
+            if (erreur != null) throw new Exception(erreur.Message, erreur);
+        }
+
+        // A timer of the form's thread answers the windows it opens (false: the window is closed and its text kept).
+        static System.Windows.Forms.Timer Repondre(List<string> messages, Func<Form, bool> repondre, params Form[] sauf)
+        {
+            var minuterie = new System.Windows.Forms.Timer { Interval = 100 };
+            var traitees = new HashSet<Form>();
+            minuterie.Tick += (s, e) =>
+            {
+                foreach (var f in Application.OpenForms.Cast<Form>().Where(o => o.Visible && !o.InvokeRequired && !sauf.Contains(o) && !o.IsMdiChild && !traitees.Contains(o)).ToList())
+                {
+                    traitees.Add(f);
+                    if (repondre(f)) continue;
+                    messages.Add(f.GetType().Name == "MessageBoxForm" ? (string)Champ(f, "msgbox_text") : f.GetType().Name);
+                    f.Close();
+                }
+            };
+            minuterie.Start();
+            return minuterie;
+        }
+
+        static IEnumerable<Control> Tous(Control c) => c.Controls.Cast<Control>().SelectMany(e => new[] { e }.Concat(Tous(e)));
+
+        // Mono's save dialog: the user types the file's name and clicks Save.
+        static bool Enregistrer(Form d, string fichier)
+        {
+            if (d.GetType().Name != "DialogForm") return false;
+            Tous(d).OfType<ComboBox>().First(c => c.Text.EndsWith(".pdf") || c.Text == "").Text = fichier;
+            d.BeginInvoke((Action)(() => Tous(d).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick()));
+            return true;
+        }
+
+        static string TexteDuFichierPdf(string fichier)
+        {
+            var doc = PdfReader.Open(fichier, PdfDocumentOpenMode.Import);
+            return string.Join("|", doc.Pages.Cast<PdfPage>().SelectMany(p => Textes(ContentReader.ReadContent(p))));
+        }
+
+        // The PDF files the CUPS PDF printer writes from now on, once the jobs are done.
+        static Func<int, List<string>> Imprimes()
+        {
+            var avant = new HashSet<string>(Directory.Exists(ImprimesCups) ? Directory.GetFiles(ImprimesCups) : new string[0]);
+            return n =>
+            {
+                var fin = DateTime.Now.AddSeconds(60);
+                List<string> nouveaux;
+                while ((nouveaux = Directory.GetFiles(ImprimesCups).Where(f => !avant.Contains(f)).ToList()).Count < n && DateTime.Now < fin)
+                    Thread.Sleep(250);
+                Thread.Sleep(1000);
+                return Directory.GetFiles(ImprimesCups).Where(f => !avant.Contains(f)).ToList();
+            };
+        }
+
+        // An invoice of 2 rugs at 49,95 $ and 3 underlays at 10 $ (products of the test) for a client of the test (GST and QST as the invoice holds them).
+        static (int transaction, int facture) Facture(int id)
+        {
+            Sql("delete from transactions_detail where idtransaction = @id; delete from transactions_facture where idtransaction = @id; delete from transactions where idtransactions = @id; delete from client_s where idclient = @id; delete from produit where id between @id and @id + 1;" +
+                "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, actif, du_promotion, au_promotion) values " +
+                "(@id, concat('H27-P', @id), 'Tapis berbère', 'Berber rug', 1, 1, '0001-01-01', '0001-01-01'), (@id + 1, concat('H27-S', @id), 'Sous-tapis', 'Underlay', 1, 1, '0001-01-01', '0001-01-01');" +
+                "insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idtaxe_groupe, idterme_paiement, idrecevable, langue, actif, type_client) " +
+                "values (@id, 'H27-C', 'Tapis Laval Impression', '5 boul. des Laurentides', 'Laval', 'H7G 2T1', 1, 1, 1, 2, 1, 0, 1, 1);" +
+                "insert into transactions (idtransactions, reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable, idtaxe_groupe) " +
+                "values (@id, @id, 1, @u, @id, 3, now(), 2, 1, 1);" +
+                "insert into transactions_facture (idtransaction, numero, date, sous_total, taxe1, taxe2, libelle_taxe1, libelle_taxe2) values (@id, 'F-H27', now(), 129.90, 6.50, 12.96, 'TPS', 'TVQ');" +
+                "insert into transactions_detail (idtransaction, idfacture, ligne, idproduit, qte_vendue, qte_expedie, prix, prix_regulier, description) values " +
+                "(@id, last_insert_id(), 1, @id, 2, 2, 49.95, 49.95, 'Tapis berbère'), (@id, last_insert_id(), 2, @id + 1, 3, 3, 10, 10, 'Sous-tapis');",
+                ("@id", id), ("@u", Auth.Usager.Id));
+            return (id, Convert.ToInt32(Scalaire("select idtransactions_facture from transactions_facture where idtransaction = @id", ("@id", id))));
+        }
+
+        // V4: the transaction's "Imprimer" opens the print window; the user picks the invoice and the output.
+        static List<string> ImprimerTransaction(int idTransaction, int idFacture, Action<frmImpTransaction> choisir, Func<Form, bool> autre = null, int fois = 1)
+        {
+            var messages = new List<string>();
+            SurFil(() => new frmTransaction2(idTransaction), f =>
+            {
+                var minuterie = Repondre(messages, d =>
+                {
+                    if (d is frmImpTransaction i)
+                    {
+                        Champ<ComboBox>(i, "cmbFactures").SelectedValue = idFacture;
+                        choisir(i);
+                        Cliquer(i, "btnImprimer");
+                        return true;
+                    }
+                    return autre != null && autre(d);
+                }, f);
+                for (int n = 0; n < fois; n++)
+                {
+                    Appeler(f, "qitmImprimer_MenuItemActivated", null, null);
+                    GC.Collect();
+                    GC.WaitForPendingFinalizers();
+                }
+                minuterie.Dispose();
+            });
+            return messages;
+        }
+
+        [Fact]
+        public void V4_la_facture_en_pdf_porte_l_entreprise_le_client_les_lignes_et_les_totaux_au_nom_choisi()
+        {
+            Connecter();
+            var (idTransaction, idFacture) = Facture(10270);
+            string fichier = Path.Combine(Path.GetTempPath(), "h27-facture-choisie.pdf");
+            File.Delete(fichier);
+            Connecter();
+            var messages = ImprimerTransaction(idTransaction, idFacture, i => Champ<RadioButton>(i, "rdnPDF").Checked = true, d => Enregistrer(d, fichier));
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+
+            // The file is the one named in the save dialog; it is laid out from the standard invoice template.
+            string texte = TexteDuFichierPdf(fichier);
+            File.Delete(fichier);
+            string entreprise = Convert.ToString(Scalaire("select nom from succursale where numero = 1"));
+            Assert.Contains(entreprise, texte);
+            Assert.Contains("Facture / Invoice", texte);
+            Assert.Contains("No : F-H27", texte);
+            Assert.Contains("Tapis Laval Impression", texte);
+            Assert.Contains("5 boul. des Laurentides", texte);
+            Assert.Contains("Net 30 jours", texte);
+            Assert.Contains(string.Join("|", "Tapis berbère", 2m.ToString("n2"), 49.95m.ToString("c2"), 99.90m.ToString("c2")), texte);
+            Assert.Contains(string.Join("|", "Sous-tapis", 3m.ToString("n2"), 10m.ToString("c2"), 30m.ToString("c2")), texte);
+            Assert.Contains(string.Join("|", "Sous-total / Subtotal", 129.90m.ToString("c2"), "TPS", 6.50m.ToString("c2"), "TVQ", 12.96m.ToString("c2"), "Total à payer / Amount due", 149.36m.ToString("c2")), texte);
+        }
+
+        [Fact]
+        public void V4_la_facture_s_imprime_sur_l_imprimante_pdf_deux_fois_sans_arreter_le_programme()
+        {
+            Connecter();
+            var (idTransaction, idFacture) = Facture(10271);
+            Connecter();
+            var imprimes = Imprimes();
+            // Printed twice from the same transaction: the print window of the first is let go before the second.
+            var messages = ImprimerTransaction(idTransaction, idFacture, i => { Champ<RadioButton>(i, "rdnImprimante").Checked = true; Champ<ComboBox>(i, "cmbImprimantes").SelectedItem = Imprimante; }, fois: 2);
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+            var fichiers = imprimes(2);
+            Assert.Equal(2, fichiers.Count);
+            foreach (var fichier in fichiers)
+            {
+                // (The printer's PDF holds the text in runs of letters.)
+                string texte = TexteDuFichierPdf(fichier).Replace("|", "");
+                Assert.True(texte.Contains("No : F-H27") && texte.Contains("Tapis berbère") && texte.Contains(149.36m.ToString("c2")), texte);
+            }
+        }
+    }
+}
