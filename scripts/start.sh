@@ -11,4 +11,6 @@ case "$prog" in
 esac
 cd "$dir"
 run() { if [ -z "$DISPLAY" ]; then xvfb-run -a "$@"; else "$@"; fi; }
+# Cloud Storage : le client du programme va à son remplaçant local (stubs/CloudStorage).
+export STORAGE_EMULATOR_HOST=${STORAGE_EMULATOR_HOST:-http://127.0.0.1:5085}
 MONO_IOMAP=all LANG=${LANG:-fr_CA.UTF-8} run mono "$exe" "$@"

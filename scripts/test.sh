@@ -6,6 +6,7 @@ dotnet build RENSATIX.sln -nologo -v:q -clp:ErrorsOnly || { echo "0 passed, 1 fa
 bash scripts/services.sh
 bash scripts/create-company.sh "${RENSATIX_BD_TESTS:-rensatix_tests}" >/dev/null || { echo "0 passed, 1 failed"; exit 1; }
 runner=$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+export STORAGE_EMULATOR_HOST=${STORAGE_EMULATOR_HOST:-http://127.0.0.1:5085}   # Cloud Storage: its stand-in
 cd tests/bin/Debug
 MONO_IOMAP=all xvfb-run -a mono "$runner" Tests.dll 2>&1 | tee /tmp/rensatix-tests.log
 rc=${PIPESTATUS[0]}

@@ -392,7 +392,7 @@ namespace RENSATIX
         {
             Environment.SetEnvironmentVariable("GOOGLE_APPLICATION_CREDENTIALS", AppDomain.CurrentDomain.BaseDirectory + "rensatix-storage.json");
 
-            StorageClient storageClient = StorageClient.Create();
+            StorageClient storageClient = new StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
             string emailBody;
             using (var stream = new MemoryStream())
             {

@@ -344,7 +344,7 @@ namespace RENSATIX
 
                 //Fichier update 
                 Environment.SetEnvironmentVariable("GOOGLE_APPLICATION_CREDENTIALS", AppDomain.CurrentDomain.BaseDirectory + @"\params\" + "rensatix-storage.json");
-                StorageClient storageClient = StorageClient.Create();
+                StorageClient storageClient = new StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
 
                 string fichierUpdate = string.Empty;
 
@@ -446,7 +446,7 @@ namespace RENSATIX
             try
             {
                 Environment.SetEnvironmentVariable("GOOGLE_APPLICATION_CREDENTIALS", AppDomain.CurrentDomain.BaseDirectory + @"\params\" + "rensatix-storage.json");
-                StorageClient storageClient = StorageClient.Create();
+                StorageClient storageClient = new StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
 
                 InstructionsTelechargement instructionsTelechargement = new InstructionsTelechargement();
 
@@ -537,7 +537,7 @@ namespace RENSATIX
 
         public static void DownloadFileFromBucket(Stream stream, string bucket, string filename)
         {
-            StorageClient storageClient = StorageClient.Create();
+            StorageClient storageClient = new StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
             storageClient.DownloadObject(bucket, filename, stream);
 
             // The stream is rewound so the caller can read the downloaded object from the start.

@@ -45,7 +45,7 @@ namespace RENSATIX
                 Environment.SetEnvironmentVariable(
                     "GOOGLE_APPLICATION_CREDENTIALS",
                     AppDomain.CurrentDomain.BaseDirectory + "\\params\\rensatix-storage.json");
-                StorageClient storage = StorageClient.Create();
+                StorageClient storage = new StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
                 string input;
                 // Télécharger le contenu du fichier dans un MemoryStream
                 using (MemoryStream memoryStream = new MemoryStream())

@@ -652,7 +652,7 @@ namespace RENSATIX
                 {
                     using (WebClient wclient = new WebClient())
                     {
-                        var cloudStorage = StorageClient.Create();
+                        var cloudStorage = new StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
                         System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binFormatter =
                             new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                         using (MemoryStream mem = new MemoryStream())

@@ -168,12 +168,12 @@ namespace RENSATIX
 
 
                 // The storage client built next reads its credentials from this variable, so it
-                // must be set before StorageClient.Create; the key file is looked up in the params
+                // must be set before it is built (STORAGE_EMULATOR_HOST aside); the key file is looked up in the params
                 // folder beside the executable.
                 System.Environment.SetEnvironmentVariable("GOOGLE_APPLICATION_CREDENTIALS", AppDomain.CurrentDomain.BaseDirectory + "\\params\\rensatix-storage.json");
 
 
-                Google.Cloud.Storage.V1.StorageClient storage = Google.Cloud.Storage.V1.StorageClient.Create();
+                Google.Cloud.Storage.V1.StorageClient storage = new Google.Cloud.Storage.V1.StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
 
                 try
                 {

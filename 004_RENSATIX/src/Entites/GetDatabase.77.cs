@@ -25,12 +25,12 @@ namespace RENSATIX.Entites
                 /// </summary>
                 public void EnvoyerCourrielCompleteFr(Livraisons liv, Transaction transac, ShopifySync.Poco.Order order)
                 {
-                    // StorageClient.Create reads its credentials from this environment variable,
+                    // The storage client reads its credentials from this environment variable (STORAGE_EMULATOR_HOST aside),
                     // so it has to be set before the client is created. The setting lasts for the
                     // rest of the process.
                     Environment.SetEnvironmentVariable("GOOGLE_APPLICATION_CREDENTIALS", AppDomain.CurrentDomain.BaseDirectory + @"\params\rensatix-storage.json");
 
-                    StorageClient storageClient = StorageClient.Create();
+                    StorageClient storageClient = new StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
                     string contenu;
                     using (var ms = new MemoryStream())
                     {
@@ -105,7 +105,7 @@ namespace RENSATIX.Entites
                 {
                     Environment.SetEnvironmentVariable("GOOGLE_APPLICATION_CREDENTIALS", AppDomain.CurrentDomain.BaseDirectory + @"\params\rensatix-storage.json");
 
-                    StorageClient storageClient = StorageClient.Create();
+                    StorageClient storageClient = new StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
                     string contenu;
                     using (var ms = new MemoryStream())
                     {

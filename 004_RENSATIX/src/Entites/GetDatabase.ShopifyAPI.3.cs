@@ -103,9 +103,9 @@ namespace RENSATIX.Entites
                 {
                     // This sets a process-wide environment variable, so every later
                     // default-credential lookup in the process uses this key file. It must be set
-                    // before StorageClient.Create(), which reads it to build its credentials.
+                    // before the storage client is built, which reads it (unless STORAGE_EMULATOR_HOST names a stand-in) to build its credentials.
                     Environment.SetEnvironmentVariable("GOOGLE_APPLICATION_CREDENTIALS", AppDomain.CurrentDomain.BaseDirectory + @"\params\rensatix-storage.json");
-                    var storage = StorageClient.Create();
+                    var storage = new StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
                     string html;
 
                     using (var stream = new MemoryStream())
@@ -206,7 +206,7 @@ namespace RENSATIX.Entites
                 public void EnvoyerCourrielLivraisonPlanifierAn(Livraisons liv, Transaction transac, ShopifySync.Poco.Order order, bool entirelyDelivered)
                 {
                     Environment.SetEnvironmentVariable("GOOGLE_APPLICATION_CREDENTIALS", AppDomain.CurrentDomain.BaseDirectory + @"\params\rensatix-storage.json");
-                    var storage = StorageClient.Create();
+                    var storage = new StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
                     string html;
 
                     using (var stream = new MemoryStream())
@@ -286,7 +286,7 @@ namespace RENSATIX.Entites
                 public void EnvoyerCourrielLivraisonEnRouteFr(Livraisons liv, Transaction transac, ShopifySync.Poco.Order order)
                 {
                     Environment.SetEnvironmentVariable("GOOGLE_APPLICATION_CREDENTIALS", AppDomain.CurrentDomain.BaseDirectory + @"\params\rensatix-storage.json");
-                    var storage = StorageClient.Create();
+                    var storage = new StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
                     string html;
 
                     using (var stream = new MemoryStream())
@@ -356,7 +356,7 @@ namespace RENSATIX.Entites
                 public void EnvoyerCourrielLivraisonEnRouteAn(Livraisons liv, Transaction transac, ShopifySync.Poco.Order order)
                 {
                     Environment.SetEnvironmentVariable("GOOGLE_APPLICATION_CREDENTIALS", AppDomain.CurrentDomain.BaseDirectory + @"\params\rensatix-storage.json");
-                    var storage = StorageClient.Create();
+                    var storage = new StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
                     string html;
 
                     using (var stream = new MemoryStream())
@@ -425,7 +425,7 @@ namespace RENSATIX.Entites
                 public void EnvoyerCourrielCueillettePreteFr(Livraisons liv, Transaction transac, ShopifySync.Poco.Order order)
                 {
                     Environment.SetEnvironmentVariable("GOOGLE_APPLICATION_CREDENTIALS", AppDomain.CurrentDomain.BaseDirectory + @"\params\rensatix-storage.json");
-                    var storage = StorageClient.Create();
+                    var storage = new StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
                     string html;
 
                     using (var stream = new MemoryStream())
@@ -497,7 +497,7 @@ namespace RENSATIX.Entites
                 public void EnvoyerCourrielCueillettePreteAn(Livraisons liv, Transaction transac, ShopifySync.Poco.Order order)
                 {
                     Environment.SetEnvironmentVariable("GOOGLE_APPLICATION_CREDENTIALS", AppDomain.CurrentDomain.BaseDirectory + @"\params\rensatix-storage.json");
-                    var storage = StorageClient.Create();
+                    var storage = new StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
                     string html;
 
                     using (var stream = new MemoryStream())

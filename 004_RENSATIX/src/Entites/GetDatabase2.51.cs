@@ -26,7 +26,7 @@ namespace RENSATIX.Entites
                 public void EnvoyerCourrielCueillettePreteAn(MySqlCommand commande, Livraisons liv, Transaction transac, ShopifySync.Poco.Order order)
                 {
                     Environment.SetEnvironmentVariable("GOOGLE_APPLICATION_CREDENTIALS", AppDomain.CurrentDomain.BaseDirectory + "\\params\\rensatix-storage.json");
-                    StorageClient storageClient = StorageClient.Create();
+                    StorageClient storageClient = new StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
 
                     // LECTURE --- Téléchargement du fichier HTML du courriel ---
                     string html;
@@ -110,7 +110,7 @@ namespace RENSATIX.Entites
                 public void EnvoyerCourrielCueillettePreteFr(MySqlCommand commande, Livraisons liv, Transaction transac, ShopifySync.Poco.Order order, string courrielRetour)
                 {
                     Environment.SetEnvironmentVariable("GOOGLE_APPLICATION_CREDENTIALS", AppDomain.CurrentDomain.BaseDirectory + "\\params\\rensatix-storage.json");
-                    StorageClient storageClient = StorageClient.Create();
+                    StorageClient storageClient = new StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
 
                     // LECTURE --- Téléchargement du fichier HTML du courriel ---
                     string html;
@@ -197,7 +197,7 @@ namespace RENSATIX.Entites
                 public void EnvoyerCourrielCueillettePreteAn(MySqlCommand commande, Livraisons liv, Transaction transac, ShopifySync.Poco.Order order, string courrielRetour)
                 {
                     Environment.SetEnvironmentVariable("GOOGLE_APPLICATION_CREDENTIALS", AppDomain.CurrentDomain.BaseDirectory + "\\params\\rensatix-storage.json");
-                    StorageClient storageClient = StorageClient.Create();
+                    StorageClient storageClient = new StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
 
                     // LECTURE --- Téléchargement du fichier HTML du courriel ---
                     string html;

@@ -155,7 +155,7 @@ namespace RENSATIX.Entites
             var getDatabase = new GetDatabase();
             var getDatabase2 = new GetDatabase2();
 
-            var storage = Google.Cloud.Storage.V1.StorageClient.Create();
+            var storage = new Google.Cloud.Storage.V1.StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
             using (var download = new System.Net.WebClient())
             {
                 var download_file = false;
@@ -2268,7 +2268,7 @@ namespace RENSATIX.Entites
         {
             var lstFichiers = new List<string>();
 
-            var storage = Google.Cloud.Storage.V1.StorageClient.Create();
+            var storage = new Google.Cloud.Storage.V1.StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
 
             foreach (var obj in storage.ListObjects("rensatix-storage", "Synchronisation" + "/"
                 + Comptabilite.Client.ControleRensatix.GetPathSynchronisationMiseAJour((Comptabilite.Client.ControleRensatix.Regroupement)module.Regroupement) + "/"))
@@ -2340,7 +2340,7 @@ namespace RENSATIX.Entites
         {
             var lstFichiers = new List<string>();
 
-            var storage = Google.Cloud.Storage.V1.StorageClient.Create();
+            var storage = new Google.Cloud.Storage.V1.StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
 
             foreach (var obj in storage.ListObjects("rensatix-storage", "Synchronisation/Acomba/"))
             {

@@ -70,7 +70,7 @@ namespace RENSATIX.Solvaria_Regroupement
                 Parametre.InfoCompagnie info = new Parametre.InfoCompagnie();
                 List<SolvaRia> lstFich = Singleton.GetInstance.GetDatabase.GetSolvaRia.getLstFichiersSolvaria();
 
-                StorageClient storageService = StorageClient.Create();
+                StorageClient storageService = new StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
                 List<string> lstFichier = new List<string>();
                 foreach (Google.Apis.Storage.v1.Data.Object obj in storageService.ListObjects("rensatix-storage", "Synchronisation/" + ControleRensatix.GetPathSynchronisationMiseAJour(Singleton.GetInstance.RegroupementDuClient) + "/"))
                 {
@@ -193,7 +193,7 @@ namespace RENSATIX.Solvaria_Regroupement
         {
             GetDatabase gd = new GetDatabase();
             BinaryFormatter formatter = new BinaryFormatter();
-            StorageClient storageService = StorageClient.Create();
+            StorageClient storageService = new StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
             using (MemoryStream stream = new MemoryStream())
             {
                 storageService.DownloadObject("rensatix-storage", "Synchronisation/" + ControleRensatix.GetPathSynchronisationMiseAJour(Singleton.GetInstance.RegroupementDuClient) + "/" + nom, stream);

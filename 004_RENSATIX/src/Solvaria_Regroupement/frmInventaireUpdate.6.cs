@@ -301,13 +301,13 @@ namespace RENSATIX.Solvaria_Regroupement
         /// <summary>
         /// Uploads the local file to the rensatix-storage bucket under Synchronisation/, in the
         /// folder returned for the client's group. The object keeps the local file name, so
-        /// uploading the same name again targets the same object. StorageClient.Create uses the
+        /// uploading the same name again targets the same object. The storage client uses the
         /// application default credentials.
         /// </summary>
         private void GenererFichierRensatixGCP(string fileNameRensatixBin, string pathRensatixBin)
         {
             #region Upload le fichier xml.gzip au google cloud platform
-            var storage = StorageClient.Create();
+            var storage = new StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
             using (var fs = File.OpenRead(pathRensatixBin))
             {
                 // The null content type lets the library choose one; the file stream is closed by

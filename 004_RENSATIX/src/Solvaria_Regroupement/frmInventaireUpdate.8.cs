@@ -61,7 +61,7 @@ namespace RENSATIX.Solvaria_Regroupement
                 Fournisseur fournisseurFenvevio = Entites.Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParNumeroSeulementRegroupement("Fenvevio2");
                 Fournisseur fournisseurCentura = Entites.Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParNumeroSeulementRegroupement("Centura");
 
-                var storage = StorageClient.Create();
+                var storage = new StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
 
                 // Each update type has its own branch. Each one filters the products, checks them,
                 // asks for confirmation and recipients, writes the .bin file, uploads it, marks

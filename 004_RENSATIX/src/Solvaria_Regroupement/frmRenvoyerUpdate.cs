@@ -159,7 +159,7 @@ namespace RENSATIX.Solvaria_Regroupement
 
             #region Upload file to storage
             // Instantiates a client
-            storage = StorageClient.Create();
+            storage = new StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
 
             using (var f = File.OpenRead(pathRensatixBin))
             {
@@ -221,7 +221,7 @@ namespace RENSATIX.Solvaria_Regroupement
 
             #region Upload file to storage
             // Instantiates a client
-            storage = StorageClient.Create();
+            storage = new StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
 
 
             using (var f = File.OpenRead(fullPathAcomba))

@@ -179,7 +179,6 @@ namespace RENSATIX.Solvaria_Regroupement
             this.dgvMarchand.CellValueNeeded += new System.Windows.Forms.DataGridViewCellValueEventHandler(this.dgvMarchand_CellValueNeeded);
             this.dgvMarchand.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvMarchand_ColumnHeaderMouseClick);
             this.dgvMarchand.ColumnHeaderMouseDoubleClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvMarchand_ColumnHeaderMouseDoubleClick);
-            this.dgvMarchand.ColumnWidthChanged += new System.Windows.Forms.DataGridViewColumnEventHandler(this.dgvMarchand_ColumnWidthChanged);
             // 
             // ColNumero
             // 
@@ -277,6 +276,8 @@ namespace RENSATIX.Solvaria_Regroupement
             this.Shown += new System.EventHandler(this.frmSelectionMarchands_Shown);
             this.SizeChanged += new System.EventHandler(this.frmSelectionMarchands_SizeChanged);
             ((System.ComponentModel.ISupportInitialize)(this.qRibbonCaption1)).EndInit();
+            // Branché une fois les colonnes nommées : Mono ajuste les largeurs dès leur réglage, malgré BeginInit.
+            this.dgvMarchand.ColumnWidthChanged += new System.Windows.Forms.DataGridViewColumnEventHandler(this.dgvMarchand_ColumnWidthChanged);
             ((System.ComponentModel.ISupportInitialize)(this.dgvMarchand)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
