@@ -19,4 +19,8 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/5085) 2>/dev/null; then
   nohup python3 stubs/CloudStorage/cloud_storage.py 5085 stubs/CloudStorage/seaux >/dev/null 2>&1 &
   for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/5085) 2>/dev/null && break; sleep 0.1; done
 fi
+if ! (exec 3<>/dev/tcp/127.0.0.1/5086) 2>/dev/null; then
+  nohup python3 stubs/ApplicationWeb/application_web.py 5086 >/dev/null 2>&1 &
+  for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/5086) 2>/dev/null && break; sleep 0.1; done
+fi
 exit 0

@@ -637,7 +637,8 @@ namespace RENSATIX
         /// </summary>
         public static string GetUriApiWebAppAddress()
         {
-            string uriStringAdresse = "https://webapp.vendorhost.example/api/Rensatix/";
+            // Sans le réglage AdresseApiWebApp du fichier de configuration, l'adresse fixe.
+            string uriStringAdresse = System.Configuration.ConfigurationManager.AppSettings["AdresseApiWebApp"] ?? "https://webapp.vendorhost.example/api/Rensatix/";
             System.Configuration.Configuration config = Util.GetConfiguration();
             if (config != null && config.AppSettings.Settings["VersionBeta"] != null && Convert.ToBoolean(config.AppSettings.Settings["VersionBeta"].Value))
             {
