@@ -23,4 +23,10 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/5086) 2>/dev/null; then
   nohup python3 stubs/ApplicationWeb/application_web.py 5086 >/dev/null 2>&1 &
   for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/5086) 2>/dev/null && break; sleep 0.1; done
 fi
+# The banners' EDI FTP server (Debian's python3-pyftpdlib): account edi / edi, files in .ftp/.
+if ! (exec 3<>/dev/tcp/127.0.0.1/5021) 2>/dev/null && /usr/bin/python3 -c "import pyftpdlib" 2>/dev/null; then
+  mkdir -p .ftp
+  nohup /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 5021 -w -d .ftp -u edi -P edi >/dev/null 2>&1 &
+  for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/5021) 2>/dev/null && break; sleep 0.1; done
+fi
 exit 0
