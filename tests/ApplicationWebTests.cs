@@ -84,7 +84,7 @@ namespace Tests
                 "insert into parametre_banniere values (@n, 1, 0, 'S26ENV', 'S26REC', 'ftp://127.0.0.1:5021', '', 5021, 'edi', 'edi', 0, 1);" +
                 "insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idrecevable, type_client, langue, actif, idbanniere, numero_marchand, type_facturation) " +
                 "values (@n, 'S26-C1', 'Planchers S26', '2 rue', 'Laval', 'H7A 2A2', 1, 1, 1, 1, 0, 1, @n, 'M26', 0);" +
-                "insert into produit (id, numero, descriptionfr, descriptionan, categorieproduit, actif, datecreation) values (@n, 'S26-P1', 'Latte S26', 'Plank S26', 1, 1, now());",
+                "insert into produit (id, numero, descriptionfr, descriptionan, categorieproduit, actif, datecreation, du_promotion, au_promotion) values (@n, 'S26-P1', 'Latte S26', 'Plank S26', 1, 1, now(), now(), now());",
                 ("@n", n), ("@banniere", (int)RENSATIX.Entites.TypesEntite.banniere));
             foreach (var (reference, facture, qte) in new[] { (n, "S26-F1", 3), (n + 1, "S26-F2", 5) })
                 Sql("insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable, idtaxe_groupe) values (@r, 1, @u, @n, 3, now(), 1, 1, 1);" +
