@@ -1,4 +1,6 @@
+using System;
 using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 using RENSATIX;
 using Xunit;
@@ -19,15 +21,30 @@ namespace Tests
             {
                 foreach (var (l, fondCaisse, dateFacture) in new[] { (0, "Fond de caisse", "Date de facture"), (1, "Cash float", "Invoice date") })
                 {
+                    string[] lus = null;
+                    Exception erreur = null;
+                    // Under Mono a thread keeps the UI culture it first read, so the screens open on a thread of their
+                    // own, started after the login's changerLangue (the en_CA accessors read the thread's UI culture).
                     Connecter();
                     Auth.langue = l;
                     Langue.changerLangue();
-                    // Strings.en_CA.Balance, as the cash count sets its labels.
-                    using (var f = new frmBalance2())
-                        Assert.Equal(fondCaisse, Champ<Label>(f, "lblFondCaisse").Text);
-                    // Langues.lang, as the client payment screen titles its invoice grid.
-                    using (var f = new frmEncaissement())
-                        Assert.Equal(dateFacture, Champ<DataGridView>(f, "dgvFactures").Columns[1].HeaderText);
+                    var fil = new Thread(() =>
+                    {
+                        try
+                        {
+                            // Strings.en_CA.Balance, as the cash count sets its labels; Langues.lang, as the client
+                            // payment screen titles its invoice grid.
+                            using (var balance = new frmBalance2())
+                            using (var encaissement = new frmEncaissement())
+                                lus = new[] { Champ<Label>(balance, "lblFondCaisse").Text, Champ<DataGridView>(encaissement, "dgvFactures").Columns[1].HeaderText };
+                        }
+                        catch (Exception e) { erreur = e; }
+                    });
+                    fil.SetApartmentState(ApartmentState.STA);
+                    fil.Start();
+                    fil.Join();
+                    Assert.Null(erreur);
+                    Assert.Equal(new[] { fondCaisse, dateFacture }, lus);
                 }
             }
             finally
