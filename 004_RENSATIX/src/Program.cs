@@ -27,6 +27,9 @@ namespace RENSATIX
             Application.Run(authentification);
             if (authentification.ApplicationExit || (Auth.Usager == null && Auth.UsagerComptoir == null))
                 return;
+            // La connexion a choisi la langue de l'usager (Langue.changerLangue) : sous Mono, ce fil garde la culture
+            // d'interface qu'il a déjà lue au lieu de suivre la nouvelle culture par défaut, comme le fait .NET.
+            System.Threading.Thread.CurrentThread.CurrentUICulture = CultureInfo.DefaultThreadCurrentUICulture;
 
             if (args.Length > 0 && args[0] == "/nouvellecompagnie")
                 Application.Run(new menuNouvelleCompagnie());
