@@ -74,7 +74,7 @@ namespace RENSATIX
 
             #region Initialise Unit Mesure Poid
             System.Data.DataTable tableauo = new System.Data.DataTable();
-            tableauo.Columns.Add("ID");
+            tableauo.Columns.Add("ID", typeof(int));
             tableauo.Columns.Add("Description");
 
             // This empty first row lets the unit stay unset. Its id of -1 is read back as null
@@ -493,7 +493,7 @@ namespace RENSATIX
             if (produitTemp.Poid != null)
                 this.txtPoid.Text = produitTemp.Poid.Value.ToString("N2");
             if (produitTemp.UmPoid != null)
-                this.cmbPoid.SelectedValue = produitTemp.UmPoid.Value;
+                this.cmbPoid.SelectedValue = (int)produitTemp.UmPoid.Value;
 
             this.EnabledState(true);
         }
@@ -605,7 +605,7 @@ namespace RENSATIX
             if (produitTemp.Poid != null)
                 this.txtPoid.Text = produitTemp.Poid.Value.ToString("N2");
             if (produitTemp.UmPoid != null)
-                this.cmbPoid.SelectedValue = produitTemp.UmPoid.Value;
+                this.cmbPoid.SelectedValue = (int)produitTemp.UmPoid.Value;
         }
 
         #endregion Associer un produit

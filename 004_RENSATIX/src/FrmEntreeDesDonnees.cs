@@ -344,7 +344,7 @@ namespace RENSATIX
             // The weight-unit list starts with an id of -1 and an empty description. ViderChamps
             // selects -1 to mean that no weight unit is chosen.
             DataTable dt = new DataTable();
-            dt.Columns.Add("ID");
+            dt.Columns.Add("ID", typeof(int));
             dt.Columns.Add("Description");
             dt.Rows.Add(-1, string.Empty);
             foreach (Produit.MesurePoid m in Enum.GetValues(typeof(Produit.MesurePoid)))

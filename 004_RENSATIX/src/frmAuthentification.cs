@@ -310,7 +310,7 @@ namespace RENSATIX
 
             Host host = Util.GetHost();
             DataTable dataTable = new DataTable();
-            dataTable.Columns.Add("ID");
+            dataTable.Columns.Add("ID", typeof(int));
             dataTable.Columns.Add("Description");
 
             using (MySqlConnection mySqlConnection = new MySqlConnection("Server=" + host.IPAddress +

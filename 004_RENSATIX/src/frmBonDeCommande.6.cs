@@ -235,7 +235,7 @@ namespace RENSATIX
             cmboxUVente.SelectedIndex = -1;
 
             DataTable dt = new DataTable();
-            dt.Columns.Add("ID");
+            dt.Columns.Add("ID", typeof(int));
             dt.Columns.Add("Description");
             // A first row with value -1 gives an empty choice ahead of the weight units.
             dt.Rows.Add(-1, string.Empty);

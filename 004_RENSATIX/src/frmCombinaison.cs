@@ -79,7 +79,7 @@ namespace RENSATIX
             }
 
             DataTable dtbPoid = new DataTable();
-            dtbPoid.Columns.Add("ID");
+            dtbPoid.Columns.Add("ID", typeof(int));
             dtbPoid.Columns.Add("Description");
             dtbPoid.Rows.Add(-1, string.Empty);
             foreach (var mesure in Enum.GetValues(typeof(Entites.Produit.MesurePoid)).Cast<Entites.Produit.MesurePoid>())
@@ -417,7 +417,7 @@ namespace RENSATIX
                 if (produit.Poid != null)
                     txtPoid.Text = produit.Poid.Value.ToString("N2");
                 if (produit.UniteMesurePoid != null)
-                    cmbPoid.SelectedValue = produit.UniteMesurePoid.Value;
+                    cmbPoid.SelectedValue = (int)produit.UniteMesurePoid.Value;
 
                 if (Langue.IsAnglais())
                     lblSynchro.Text = "* The cost, price and weight are synchronized with the product " + produit.numero;

@@ -48,7 +48,7 @@ namespace RENSATIX
             new EvenementControle(this).ActiverEntree(new Control[] { txtTerminalID, txtNomTerminal, cmbTypeTerminal, cmbSuccTerminal, txtAuthKey, txtRegisterID, txtMerchandID});
 
             DataTable tableTypePaiements = new DataTable();
-            tableTypePaiements.Columns.Add("ID");
+            tableTypePaiements.Columns.Add("ID", typeof(short));
             tableTypePaiements.Columns.Add("Description");
             foreach (TerminalPaiement.Type pmt in Enum.GetValues(typeof(TerminalPaiement.Type)).Cast<TerminalPaiement.Type>().OrderBy(mp => TerminalPaiement.GetTypeTerminalToString(mp)))
             {

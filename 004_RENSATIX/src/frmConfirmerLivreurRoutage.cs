@@ -87,7 +87,7 @@ namespace RENSATIX
             cmbVehicule.DataSource = Vehicule.GetLstVehiculesPourCmb();
 
             System.Data.DataTable dt = new System.Data.DataTable();
-            dt.Columns.Add("ID");
+            dt.Columns.Add("ID", typeof(int));
             dt.Columns.Add("Description");
             // Only half-day choices are offered, since full-day and within-the-day are excluded.
             // The validation on confirm also treats the value 0 as "not chosen", so the half-day

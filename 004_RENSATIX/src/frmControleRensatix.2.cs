@@ -48,10 +48,9 @@ namespace RENSATIX
             lstEnums.Insert(0, toSwap);
 
             // Each list is built as a DataTable with ID and Description columns so ValueMember and
-            // DisplayMember can bind by name. The ID column is added without a type, so the enum
-            // values are stored as text.
+            // DisplayMember can bind by name.
             DataTable source = new DataTable();
-            source.Columns.Add("ID");
+            source.Columns.Add("ID", typeof(int));
             source.Columns.Add("Description");
             foreach (ControleRensatixArchive.Regroupement r in lstEnums)
             {
@@ -81,7 +80,7 @@ namespace RENSATIX
 
             // Remplis cmbEnvironnement
             source = new DataTable();
-            source.Columns.Add("ID");
+            source.Columns.Add("ID", typeof(int));
             source.Columns.Add("Description");
             foreach (ControleRensatixArchive.Environnement r in Enum.GetValues(typeof(ControleRensatixArchive.Environnement)).Cast<ControleRensatixArchive.Environnement>())
             {
@@ -100,7 +99,7 @@ namespace RENSATIX
 
             // Remplis cmbPlatforme
             source = new DataTable();
-            source.Columns.Add("ID");
+            source.Columns.Add("ID", typeof(int));
             source.Columns.Add("Description");
             foreach (ControleRensatixArchive.Platform r in Enum.GetValues(typeof(ControleRensatixArchive.Platform)).Cast<ControleRensatixArchive.Platform>())
             {
@@ -115,7 +114,7 @@ namespace RENSATIX
 
             // Remplis cmbTypeClient
             source = new DataTable();
-            source.Columns.Add("ID");
+            source.Columns.Add("ID", typeof(int));
             source.Columns.Add("Description");
             // Sorting by label gives an alphabetical list; the index order therefore no longer
             // follows the enum order. This matters for ViderEcran, which selects index 0.
@@ -131,7 +130,7 @@ namespace RENSATIX
 
             // Remplis cmbTypeCommerceAuDetail
             source = new DataTable();
-            source.Columns.Add("ID");
+            source.Columns.Add("ID", typeof(int));
             source.Columns.Add("Description");
             foreach (ControleRensatix.TypeCommerce r in Enum.GetValues(typeof(ControleRensatix.TypeCommerce)).Cast<ControleRensatix.TypeCommerce>().OrderBy(t => ControleRensatix.TypeCommerceToString(t)))
             {
@@ -147,7 +146,7 @@ namespace RENSATIX
 
             // Remplis cmbTypeClient2
             source = new DataTable();
-            source.Columns.Add("ID");
+            source.Columns.Add("ID", typeof(int));
             source.Columns.Add("Description");
             foreach (ControleRensatix.TypeClient r in Enum.GetValues(typeof(ControleRensatix.TypeClient)).Cast<ControleRensatix.TypeClient>().OrderBy(t => ControleRensatix.TypeClientToString(t)))
             {
@@ -162,7 +161,7 @@ namespace RENSATIX
 
             // Remplis cmbTerminalPaiement
             source = new DataTable();
-            source.Columns.Add("ID");
+            source.Columns.Add("ID", typeof(int));
             source.Columns.Add("Description");
             foreach (Entites.TerminalPaiement.Type r in Enum.GetValues(typeof(Entites.TerminalPaiement.Type)).Cast<Entites.TerminalPaiement.Type>().OrderBy(t => Entites.TerminalPaiement.GetTypeTerminalToString(t)))
             {

@@ -671,7 +671,7 @@ namespace RENSATIX
                 dgvMinimum.Rows[index].Cells[1].Value = 0.ToString("F");
             }
             var datasource = new DataTable();
-            datasource.Columns.Add("ID");
+            datasource.Columns.Add("ID", typeof(int));
             datasource.Columns.Add("Description");
             // The row with ID -1 and a blank description stands for "no weight unit" and matches
             // the -1 that ViderDetail restores.

@@ -169,7 +169,7 @@ namespace RENSATIX
                     // integer values are what gets stored, so reordering or renumbering that enum
                     // changes what saved rows mean.
                     System.Data.DataTable dt = new System.Data.DataTable();
-                    dt.Columns.Add("ID");
+                    dt.Columns.Add("ID", typeof(int));
                     dt.Columns.Add("Description");
                     foreach (Banniere.FormatPersonnaliser item in Enum.GetValues(typeof(Banniere.FormatPersonnaliser)).Cast<Banniere.FormatPersonnaliser>())
                     {

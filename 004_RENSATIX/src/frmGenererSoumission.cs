@@ -381,10 +381,8 @@ namespace RENSATIX
             this.ColUniteIns.ValueMember = "Id";
             this.ColUniteIns.DisplayMember = "Code";
             this.ColUniteIns.DataSource = (object)lstUnitedMesurePourIns;
-            // The columns are untyped strings. Ids are later compared with Convert.ToInt32, which
-            // parses the stored text.
             this.dt = new DataTable();
-            this.dt.Columns.Add("ID");
+            this.dt.Columns.Add("ID", typeof(int));
             this.dt.Columns.Add("Description");
             this.cmbGroupe.DisplayMember = "Description";
             this.cmbGroupe.ValueMember = "ID";

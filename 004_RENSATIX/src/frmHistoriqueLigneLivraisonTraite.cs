@@ -75,7 +75,7 @@ namespace RENSATIX
             chxDateDu.DateValide -= chxDateDu_DateValide;
 
             DataTable dt = new DataTable();
-            dt.Columns.Add("ID");
+            dt.Columns.Add("ID", typeof(int));
             dt.Columns.Add("Description");
             // The -1 row stands for "any action". RemplirTbl drops the action filter only for that
             // exact value.
@@ -92,7 +92,7 @@ namespace RENSATIX
             lstTraites = Entites.LivraisonsLocalisation.Traite.GetLstTraiteParLivraison(idliv, 0);
 
             dt = new DataTable();
-            dt.Columns.Add("ID");
+            dt.Columns.Add("ID", typeof(int));
             dt.Columns.Add("Description");
             // The 0 row stands for "all lines" and is passed to the query as the transaction line
             // id.

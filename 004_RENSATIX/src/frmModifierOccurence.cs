@@ -107,7 +107,7 @@ namespace RENSATIX
 
             #region Ctaégorie horaire
             DataTable dtt7 = new DataTable();
-            dtt7.Columns.Add("ID");
+            dtt7.Columns.Add("ID", typeof(int));
             dtt7.Columns.Add("Description");
             // Row ID 0 with an empty description stands for no category; on save a value of 0 or
             // less is written as null.

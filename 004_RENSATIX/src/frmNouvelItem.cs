@@ -136,7 +136,7 @@ namespace RENSATIX
             cboUM.SelectedIndexChanged += cboUM_SelectedIndexChanged;
 
             DataTable dt = new DataTable();
-            dt.Columns.Add("ID");
+            dt.Columns.Add("ID", typeof(int));
             dt.Columns.Add("Description");
             // The first row, with value -1, stands for "no weight unit".
             dt.Rows.Add(-1, String.Empty);

@@ -304,11 +304,13 @@ namespace RENSATIX
 
         /// <summary>
         /// Recomputes both tax amounts, the subtotal, the grand total and the discount percentage
-        /// from this.Total and the freight and discount text boxes. It expects fournisseurEnCours
-        /// and Entete to be set, and the tax group it ends up with to hold at least one tax.
+        /// from this.Total and the freight and discount text boxes, once a supplier is chosen. It
+        /// expects Entete to be set, and the tax group it ends up with to hold at least one tax.
         /// </summary>
         private void CalculerTotaux()
         {
+            if (this.fournisseurEnCours is null) return;
+
             string noTaxe1 = "";
             string noTaxe2 = "";
             decimal taxe1 = 0;

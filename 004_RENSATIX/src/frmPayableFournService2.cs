@@ -1443,7 +1443,8 @@ namespace RENSATIX
             if (prixEscompte < 0) prixEscompte = 0;
 
             txtPrcEscompte.Text = prixEscompte.ToString() + "%";
-            CalculerFacture(false, Methodes.champDecimal(txtMontant.Text));
+            if (fournEnCours != null)
+                CalculerFacture(false, Methodes.champDecimal(txtMontant.Text));
         }
 
         private void txtNoPoseur_TextChanged(object sender, EventArgs e)

@@ -119,7 +119,7 @@ namespace RENSATIX
 
 
             dt = new System.Data.DataTable();
-            dt.Columns.Add("ID");
+            dt.Columns.Add("ID", typeof(int));
             dt.Columns.Add("Description");
             dt.Rows.Add(new object[] { -1, "" });
 

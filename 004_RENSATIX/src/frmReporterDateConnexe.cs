@@ -61,7 +61,7 @@ namespace RENSATIX
         {
             saved = false;
             DataTable dt = new DataTable();
-            dt.Columns.Add("ID");
+            dt.Columns.Add("ID", typeof(int));
             dt.Columns.Add("Description");
 
             // The combo lists every ModeReport value with its integer as the ID. SelectedValue 0

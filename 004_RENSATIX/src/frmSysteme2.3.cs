@@ -270,7 +270,7 @@ namespace RENSATIX
             this.cmbDevisePayable.DataSource = Singleton.GetInstance.GetDatabase.GetDevise.GetLstDeviseActive();
 
             tb = new System.Data.DataTable();
-            tb.Columns.Add("ID");
+            tb.Columns.Add("ID", typeof(int));
             tb.Columns.Add("Description");
             // Payment types are ordered by their displayed text, not by enum value. The visible
             // order therefore changes with the interface language, while the stored ID stays the
@@ -283,7 +283,7 @@ namespace RENSATIX
             this.cmbTypeModePaiement.DataSource = tb;
 
             tb = new System.Data.DataTable();
-            tb.Columns.Add("ID");
+            tb.Columns.Add("ID", typeof(int));
             tb.Columns.Add("Description");
             // Card types are ordered alphabetically by display text, in the same way as the
             // payment types.

@@ -445,7 +445,7 @@ namespace RENSATIX
 
             #region cmbTypeMesure
             DataTable dtType = new DataTable();
-            dtType.Columns.Add("ID");
+            dtType.Columns.Add("ID", typeof(short));
             dtType.Columns.Add("Description");
             // The -1 row is a blank first choice meaning no measure type; valid types are cast to
             // int and are never -1 unless the enum defines it.

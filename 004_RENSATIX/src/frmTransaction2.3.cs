@@ -229,7 +229,7 @@ namespace RENSATIX
 
             // Statut de la commande
             var cmbStatut_DataSource = new DataTable();
-            cmbStatut_DataSource.Columns.Add("Id");
+            cmbStatut_DataSource.Columns.Add("Id", typeof(int));
             cmbStatut_DataSource.Columns.Add("Description");
             // Id 0 is the "no status" row, and SelectedValue = 0 below selects it by default. The
             // enum values are added after it, so none of them should be 0.

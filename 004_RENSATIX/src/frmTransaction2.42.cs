@@ -310,7 +310,7 @@ namespace RENSATIX
                 txtPieces.Text = detailEnCours.Piece;
                 if (GetInstance.GetModuleDistributeurActif)
                 {
-                    if (detailEnCours.StatutDeLaCommande.HasValue) cmbStatutCommande.SelectedValue = Convert.ToInt16(detailEnCours.StatutDeLaCommande.Value);
+                    if (detailEnCours.StatutDeLaCommande.HasValue) cmbStatutCommande.SelectedValue = Convert.ToInt32(detailEnCours.StatutDeLaCommande.Value);
                     if (detailEnCours.DateExpedition.HasValue) dtpDateExpedition.Date = detailEnCours.DateExpedition.Value;
                 }
                 if (detailEnCours.IdFournisseur.HasValue)

@@ -152,7 +152,7 @@ namespace RENSATIX.CRM
             #region Combobox : Catégorie
 
             DataTable dt = new DataTable();
-            dt.Columns.Add("ID");
+            dt.Columns.Add("ID", typeof(int));
             dt.Columns.Add("Description");
 
             // row vide
@@ -181,7 +181,7 @@ namespace RENSATIX.CRM
             #region Combobox : Statut
 
             dt = new DataTable();
-            dt.Columns.Add("ID");
+            dt.Columns.Add("ID", typeof(int));
             dt.Columns.Add("Description");
 
             // row vide
@@ -206,7 +206,7 @@ namespace RENSATIX.CRM
             #region Combobox : Type
 
             dt = new DataTable();
-            dt.Columns.Add("ID");
+            dt.Columns.Add("ID", typeof(int));
             dt.Columns.Add("Description");
 
             // row vide

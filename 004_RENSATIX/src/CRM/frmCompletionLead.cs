@@ -110,7 +110,7 @@ namespace RENSATIX.CRM
             ec.ActiverEntree(new Control[] { dtpDateDeSuivi, cmbRappel, cmbStatus, txtRappelUsagers, cmbProvenance, cmbLeadType });
 
             DataTable dt = new DataTable();
-            dt.Columns.Add("ID");
+            dt.Columns.Add("ID", typeof(int));
             dt.Columns.Add("Description");
 
             // Row 0 is a blank entry with ID -1. Enregistrer relies on SelectedIndex 0 meaning "no
@@ -130,7 +130,7 @@ namespace RENSATIX.CRM
             cmbRappel.SelectedValue = -1;
 
             dt = new DataTable();
-            dt.Columns.Add("ID");
+            dt.Columns.Add("ID", typeof(int));
             dt.Columns.Add("Description");
             foreach (Comptabilite.Client.Activite.StatusAfficher foo in Enum.GetValues(typeof(Comptabilite.Client.Activite.StatusAfficher)).Cast<Comptabilite.Client.Activite.StatusAfficher>())
             {
@@ -145,7 +145,7 @@ namespace RENSATIX.CRM
             cmbStatus.DataSource = dt;
 
             dt = new DataTable();
-            dt.Columns.Add("ID");
+            dt.Columns.Add("ID", typeof(int));
             dt.Columns.Add("Description");
             foreach (Comptabilite.Client.Activite.Lead.Provenance foo in Enum.GetValues(typeof(Comptabilite.Client.Activite.Lead.Provenance)).Cast<Comptabilite.Client.Activite.Lead.Provenance>())
             {
@@ -156,7 +156,7 @@ namespace RENSATIX.CRM
             cmbProvenance.DataSource = dt;
 
             dt = new DataTable();
-            dt.Columns.Add("ID");
+            dt.Columns.Add("ID", typeof(int));
             dt.Columns.Add("Description");
             foreach (Comptabilite.Client.Activite.Lead.TypeLead foo in Enum.GetValues(typeof(Comptabilite.Client.Activite.Lead.TypeLead)).Cast<Comptabilite.Client.Activite.Lead.TypeLead>())
             {

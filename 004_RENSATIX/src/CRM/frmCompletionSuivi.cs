@@ -282,7 +282,7 @@ namespace RENSATIX.CRM
             #region remplire la liste des raccourcis de rappel des usagers.
 
             DataTable dtRappelJours = new DataTable();
-            dtRappelJours.Columns.Add("ID");
+            dtRappelJours.Columns.Add("ID", typeof(int));
             dtRappelJours.Columns.Add("Description");
             // Leading blank row with ID -1 means no reminder. It sits at SelectedIndex 0, which is
             // why the save code subtracts 1 from the index to reach a RappelJours member.
@@ -303,7 +303,7 @@ namespace RENSATIX.CRM
             #region Liste des Status
 
             DataTable dtStatus = new DataTable();
-            dtStatus.Columns.Add("ID");
+            dtStatus.Columns.Add("ID", typeof(int));
             dtStatus.Columns.Add("Description");
             // Purchase orders get their own reduced status set. Both sets are cast to
             // Activite.Status, so their integer values must match that enum.
@@ -337,7 +337,7 @@ namespace RENSATIX.CRM
             #region Liste des catégories
 
             DataTable dtCategorie = new DataTable();
-            dtCategorie.Columns.Add("ID");
+            dtCategorie.Columns.Add("ID", typeof(int));
             dtCategorie.Columns.Add("Description");
             foreach (var item in Enum.GetValues(typeof(Comptabilite.Client.Activite.CategorySuivi)).Cast<Comptabilite.Client.Activite.CategorySuivi>())
             {

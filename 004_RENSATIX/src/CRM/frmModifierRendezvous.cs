@@ -480,7 +480,7 @@ namespace RENSATIX.CRM
 
             #region CHARGEMENT Rappels
             dt = new DataTable();
-            dt.Columns.Add("ID");
+            dt.Columns.Add("ID", typeof(int));
             dt.Columns.Add("Description");
             foreach (RendezVousNote.TempsRappel rappel in Enum.GetValues(typeof(RendezVousNote.TempsRappel)).Cast<RendezVousNote.TempsRappel>())
             {
@@ -565,7 +565,7 @@ namespace RENSATIX.CRM
                 }
             }
             dt = new DataTable();
-            dt.Columns.Add("ID");
+            dt.Columns.Add("ID", typeof(int));
             dt.Columns.Add("Description");
             // A blank row with ID 0 stands for no category and is the default selection.
             dt.Rows.Add(0, "");

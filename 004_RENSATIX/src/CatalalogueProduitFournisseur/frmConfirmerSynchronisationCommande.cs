@@ -293,7 +293,7 @@ namespace RENSATIX.CatalalogueProduitFournisseur
             dtpDateReception.Date = DateTime.Now.Date;
 
             DataTable MethodeLivraison = new DataTable();
-            MethodeLivraison.Columns.Add("ID");
+            MethodeLivraison.Columns.Add("ID", typeof(short));
             MethodeLivraison.Columns.Add("Description");
 
             // One row per enum value, keyed by its integer, so SelectedValue can be converted
@@ -368,7 +368,7 @@ namespace RENSATIX.CatalalogueProduitFournisseur
                     return;
 
                 DataTable dt = new DataTable();
-                dt.Columns.Add("ID");
+                dt.Columns.Add("ID", typeof(int));
                 dt.Columns.Add("Description");
 
                 int defaultId = -1;

@@ -238,7 +238,7 @@ namespace RENSATIX.Comptabilite
 
             //type de client
             DataTable dtTypeClient = new DataTable();
-            dtTypeClient.Columns.Add("ID");
+            dtTypeClient.Columns.Add("ID", typeof(int));
             dtTypeClient.Columns.Add("Description");
             foreach (Client.TypeClient leTypeClient in (Client.TypeClient[])Enum.GetValues(typeof(Client.TypeClient)))
             {
@@ -278,7 +278,7 @@ namespace RENSATIX.Comptabilite
 
             //langue
             dtTypeClient = new DataTable();
-            dtTypeClient.Columns.Add("ID");
+            dtTypeClient.Columns.Add("ID", typeof(int));
             dtTypeClient.Columns.Add("Description");
             foreach (Parametre.Langue valeur in (Parametre.Langue[])Enum.GetValues(typeof(Parametre.Langue)))
             {
@@ -315,7 +315,7 @@ namespace RENSATIX.Comptabilite
 
             //Lead type
             dtTypeClient = new DataTable();
-            dtTypeClient.Columns.Add("ID");
+            dtTypeClient.Columns.Add("ID", typeof(int));
             dtTypeClient.Columns.Add("Description");
             foreach (Client.Activite.Lead.TypeLead valeurTypeLead in (Client.Activite.Lead.TypeLead[])Enum.GetValues(typeof(Client.Activite.Lead.TypeLead)))
             {
@@ -327,7 +327,7 @@ namespace RENSATIX.Comptabilite
 
             //Provenance
             dtTypeClient = new DataTable();
-            dtTypeClient.Columns.Add("ID");
+            dtTypeClient.Columns.Add("ID", typeof(int));
             dtTypeClient.Columns.Add("Description");
             foreach (Client.Activite.Lead.Provenance valeurTypeProvenance in (Client.Activite.Lead.Provenance[])Enum.GetValues(typeof(Client.Activite.Lead.Provenance)))
             {
@@ -368,7 +368,7 @@ namespace RENSATIX.Comptabilite
 
             //TYPE D'AFFAIRE
             dtTypeClient = new DataTable();
-            dtTypeClient.Columns.Add("ID");
+            dtTypeClient.Columns.Add("ID", typeof(int));
             dtTypeClient.Columns.Add("Description");
             // Sorting by the translated label keeps the list alphabetical in either language.
             foreach (Parametre.TypeContact valeur in ((Parametre.TypeContact[])Enum.GetValues(typeof(Parametre.TypeContact))).OrderBy(t => Parametre.TypeDeContactToString(t)))

@@ -219,7 +219,7 @@ namespace RENSATIX.Comptabilite
             }
 
             DataTable dtbCategorie = new DataTable();
-            dtbCategorie.Columns.Add("ID");
+            dtbCategorie.Columns.Add("ID", typeof(int));
             dtbCategorie.Columns.Add("Description");
             foreach (var item in Enum.GetValues(typeof(CompteGL.Categorie)).Cast<CompteGL.Categorie>())
             {

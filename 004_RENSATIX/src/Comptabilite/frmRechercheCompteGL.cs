@@ -72,7 +72,7 @@ namespace RENSATIX.Comptabilite
             evenements.ActiverEntree(new Control[] { txtNumero, txtDescription, cmbCategorie });
 
             DataTable dt = new DataTable();
-            dt.Columns.Add("ID");
+            dt.Columns.Add("ID", typeof(int));
             dt.Columns.Add("Description");
             // Row -1 with empty text is the "all categories" entry at index 0; qitmViderEcran
             // resets to it and it is passed as the category filter.

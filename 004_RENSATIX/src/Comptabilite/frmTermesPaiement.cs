@@ -104,10 +104,8 @@ namespace RENSATIX.Comptabilite
             grpSelonFacture.Location = new Point(GROUPBOX_X, GROUPBOX_Y);
             grpPaiementPeriodique.Location = new Point(GROUPBOX_X, GROUPBOX_Y);
 
-            // Columns added by name only are string columns, so SelectedValue comes back as text.
-            // That is why readers pass it through Convert.ToInt32.
             DataTable table = new DataTable();
-            table.Columns.Add("ID");
+            table.Columns.Add("ID", typeof(int));
             table.Columns.Add("Description");
 
             foreach (TermePaiement.TypeDePeriodicite item in Enum.GetValues(typeof(TermePaiement.TypeDePeriodicite)).Cast<TermePaiement.TypeDePeriodicite>())

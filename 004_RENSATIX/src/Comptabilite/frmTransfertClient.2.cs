@@ -212,7 +212,7 @@ namespace RENSATIX.Comptabilite
             
             #region Cmb Succursales
             dt = new DataTable();
-            dt.Columns.Add("ID");
+            dt.Columns.Add("ID", typeof(int));
             dt.Columns.Add("Description");
             // Row -1 stands for all branches and is always present. Individual branches are listed
             // only when more than one active branch is not a warehouse.

@@ -478,7 +478,7 @@ namespace RENSATIX.Comptabilite
             // succursales
             dt = new DataTable();
 
-            dt.Columns.Add("ID");
+            dt.Columns.Add("ID", typeof(int));
             dt.Columns.Add("Description");
 
             // -1 stands for all branches and is always the first row, so it is the selection

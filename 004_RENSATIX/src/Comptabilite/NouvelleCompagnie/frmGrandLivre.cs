@@ -141,7 +141,7 @@ namespace RENSATIX.Comptabilite.NouvelleCompagnie
             }
 
             var dt = new DataTable();
-            dt.Columns.Add("ID");
+            dt.Columns.Add("ID", typeof(int));
             dt.Columns.Add("Description");
             // One row is added per enum value. The ID column holds the integer that is saved into
             // categorie.

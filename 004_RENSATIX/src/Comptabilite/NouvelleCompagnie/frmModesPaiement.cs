@@ -69,7 +69,7 @@ namespace RENSATIX.Comptabilite.NouvelleCompagnie
 
             //Remplir la liste des types de modes de paiements
             DataTable dtTypeModePaiement = new DataTable();
-            dtTypeModePaiement.Columns.Add("ID");
+            dtTypeModePaiement.Columns.Add("ID", typeof(int));
             dtTypeModePaiement.Columns.Add("Description");
             // Types are listed in the combo box sorted by their display text, not by enum value;
             // the enum value is kept as the ID column so SelectedValue gives back the integer

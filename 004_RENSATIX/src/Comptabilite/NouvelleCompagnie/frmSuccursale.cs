@@ -75,7 +75,7 @@ namespace RENSATIX.Comptabilite.NouvelleCompagnie
 
 
             DataTable dtLangue = new DataTable();
-            dtLangue.Columns.Add("ID");
+            dtLangue.Columns.Add("ID", typeof(int));
             dtLangue.Columns.Add("Description");
 
             foreach (Entites.Parametre.Langue item in Enum.GetValues(typeof(Entites.Parametre.Langue)).Cast<Entites.Parametre.Langue>())

@@ -173,7 +173,7 @@ namespace RENSATIX.Comptabilite.NouvelleCompagnie
 
             DataTable dt = new DataTable();
 
-            dt.Columns.Add("ID");
+            dt.Columns.Add("ID", typeof(int));
 
             dt.Columns.Add("Description");
 
