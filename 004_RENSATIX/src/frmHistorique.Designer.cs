@@ -508,6 +508,7 @@ namespace RENSATIX
             qtacHistorique.CloseButtonForeColor = System.Drawing.Color.Empty;
             qtacHistorique.CloseButtonHoverForeColor = System.Drawing.Color.Empty;
             qtacHistorique.CloseButtonPressedForeColor = System.Drawing.Color.Empty;
+            qtacHistorique.Controls.Add(qtabInventaire);
             qtacHistorique.Controls.Add(qTabSuivi);
             qtacHistorique.Controls.Add(qTabSuiviHoraire);
             qtacHistorique.Cursor = System.Windows.Forms.Cursors.Default;
