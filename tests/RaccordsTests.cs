@@ -42,5 +42,45 @@ namespace Tests
             }
             finally { Sql(nettoyer); }
         }
+    
+        // A7: the raw data "Balance de caisse", as the menu opens the window (menu.Designer.cs), is offered for pairing and
+        // exported to its workbook sheet (the workbook then opens with the program .xlsx files have: none here, its message closed).
+        [Fact]
+        public void A7_la_balance_de_caisse_s_exporte_en_donnees_brutes()
+        {
+            Connecter();
+            const string nettoyer = "delete from detailbalance where idbalance = 30002; delete from balance where id = 30002;";
+            Sql(nettoyer + "insert into balance (id, idusager, date, 5sous, 10sous, 25sous, 50sous, 1dollard, 2dollard, 5dollard, 10dollard, 20dollard, 50dollard, 100dollard, montantdepart, folio, numidcaisse, nommembre, nomcaissemembre, numerosuccursale, achatpetitecaisse) " +
+                "values (30002, @u, '2024-06-03 17:00', 0, 0, 0, 0, 0, 0, 0, 0, 3, 0, 1, 200, 'F30002', '', '', '', 1, 0);" +
+                "insert into detailbalance (idbalance, idtypepaiement, montant, commentaire) values (30002, 1, 160, 'Comptant')", ("@u", Auth.Usager.Id));
+            var depuis = DateTime.Now.AddSeconds(-1);
+            var minuterie = new Timer { Interval = 100 };
+            minuterie.Tick += (s, e) => { foreach (var d in Application.OpenForms.Cast<Form>().Where(o => o.GetType().Name == "MessageBoxForm").ToList()) d.Close(); };
+            try
+            {
+                using (var f = new frmDonneesBrutes())
+                {
+                    f.Show();
+                    Application.DoEvents();
+                    var tables = Champ<CheckedListBox>(f, "chkDonneesBrutes");
+                    tables.SetItemChecked(tables.Items.Cast<object>().ToList().FindIndex(d => tables.GetItemText(d) == "Balance de caisse"), true);
+                    var paires = Champ<CheckedListBox>(f, "chkJumeler");
+                    Assert.Single(paires.Items.Cast<object>(), d => paires.GetItemText(d) == "Balance de caisse");
+                    minuterie.Start();
+                    Appeler(f, "Exporter");
+                }
+                var classeur = new System.IO.DirectoryInfo(System.IO.Path.GetTempPath()).GetFiles("*.xlsx").Where(x => x.LastWriteTime >= depuis).OrderBy(x => x.LastWriteTime).Last();
+                using (var wb = new ClosedXML.Excel.XLWorkbook(classeur.FullName))
+                {
+                    // Not paired: the balances on one sheet, their lines on the next.
+                    Assert.Equal(new[] { "Balance de caisse", "Détail de balance" }, wb.Worksheets.Select(w => w.Name));
+                    var ligne = wb.Worksheet(1).RowsUsed().Single(r => r.Cell(16).GetString() == "F30002");
+                    Assert.Equal("200", ligne.Cell(15).GetString());
+                    Assert.Contains(wb.Worksheet(2).RowsUsed(), r => r.Cells().Any(c => c.GetString() == "Comptant"));
+                }
+                classeur.Delete();
+            }
+            finally { minuterie.Dispose(); Sql(nettoyer); }
+        }
     }
 }

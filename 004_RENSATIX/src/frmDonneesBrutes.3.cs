@@ -97,10 +97,9 @@ namespace RENSATIX
             {
                 Donnees donnees = (Donnees)chkDonneesBrutes.Items[e.Index];
 
-                // Only header/detail-capable tables are offered for pairing. Without parentheses,
-                // && binds tighter than ||, so this reads "none of the twelve excluded tables, or
-                // mesure"; mesure is always added even if it were in the excluded list.
-                if (donnees.DonneesEnCours != Donnees.EnumDonnees.commande &&
+                // Only header/detail-capable tables are offered for pairing: one of these twelve
+                // tables, or mesure.
+                if (!(donnees.DonneesEnCours != Donnees.EnumDonnees.commande &&
                     donnees.DonneesEnCours != Donnees.EnumDonnees.facture &&
                     donnees.DonneesEnCours != Donnees.EnumDonnees.transaction &&
                     donnees.DonneesEnCours != Donnees.EnumDonnees.balancecaisse &&
@@ -111,7 +110,7 @@ namespace RENSATIX
                     donnees.DonneesEnCours != Donnees.EnumDonnees.transfert &&
                     donnees.DonneesEnCours != Donnees.EnumDonnees.routage &&
                     donnees.DonneesEnCours != Donnees.EnumDonnees.echantillon &&
-                    donnees.DonneesEnCours != Donnees.EnumDonnees.requisition ||
+                    donnees.DonneesEnCours != Donnees.EnumDonnees.requisition) ||
                     donnees.DonneesEnCours == Donnees.EnumDonnees.mesure)
                 {
                     chkJumeler.Items.Add(donnees);
@@ -124,7 +123,7 @@ namespace RENSATIX
                 // Must stay identical to the check in the Checked branch, otherwise an item added
                 // to chkJumeler would never be removed, or Remove would be called for an item
                 // never added (Remove ignores a missing item).
-                if (
+                if (!(
                      donnees.DonneesEnCours != Donnees.EnumDonnees.commande &&
                      donnees.DonneesEnCours != Donnees.EnumDonnees.facture &&
                      donnees.DonneesEnCours != Donnees.EnumDonnees.transaction &&
@@ -136,7 +135,7 @@ namespace RENSATIX
                      donnees.DonneesEnCours != Donnees.EnumDonnees.transfert &&
                      donnees.DonneesEnCours != Donnees.EnumDonnees.routage &&
                      donnees.DonneesEnCours != Donnees.EnumDonnees.echantillon &&
-                     donnees.DonneesEnCours != Donnees.EnumDonnees.requisition ||
+                     donnees.DonneesEnCours != Donnees.EnumDonnees.requisition) ||
                      donnees.DonneesEnCours == Donnees.EnumDonnees.mesure
                     )
                     chkJumeler.Items.Remove(donnees);
