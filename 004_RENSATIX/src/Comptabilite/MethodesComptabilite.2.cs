@@ -86,9 +86,9 @@ namespace RENSATIX.Comptabilite
                     else if (d.RetenueContractuelle && (recevable.IdCompteRetenueContractuelle is int idCompteRetenue && idCompteRetenue > 0))
                         idCompteVente = (int)recevable.IdCompteRetenueContractuelle;
                     CompteGL cg = Singleton.GetInstance.GetDatabase.GetCompteGL.GetCompteParId(idCompteVente);
-                    // Liability and expense accounts take the opposite sign, and the debit or
+                    // Asset and expense accounts take the opposite sign, and the debit or
                     // credit side is worked out from that signed amount.
-                    if (cg.CategorieDuCompte == CompteGL.Categorie.passif || cg.CategorieDuCompte == CompteGL.Categorie.depenses)
+                    if (cg.CategorieDuCompte == CompteGL.Categorie.actif || cg.CategorieDuCompte == CompteGL.Categorie.depenses)
                         montant *= -1;
                     EcritureComptable.Detail.DebitCredit debitCredit = GetDebitCredit(montant, cg);
                     // The debit or credit side is fixed before the conversion. exchRate must have
@@ -128,7 +128,7 @@ namespace RENSATIX.Comptabilite
                     else if (f.TypeForfaitaire == Transaction.Forfaitaire.Type.retenueContractuelle && (recevable.IdCompteRetenueContractuelle is int idCompteRetenue && idCompteRetenue > 0))
                         idCompteVente = (int)recevable.IdCompteRetenueContractuelle;
                     CompteGL cg = Singleton.GetInstance.GetDatabase.GetCompteGL.GetCompteParId(idCompteVente);
-                    if (cg.CategorieDuCompte == CompteGL.Categorie.passif || cg.CategorieDuCompte == CompteGL.Categorie.depenses)
+                    if (cg.CategorieDuCompte == CompteGL.Categorie.actif || cg.CategorieDuCompte == CompteGL.Categorie.depenses)
                         f.Prix *= -1;
                     EcritureComptable.Detail.DebitCredit debitCredit = GetDebitCredit(f.Prix, cg);
                     if (changementDevise && cg.IdDevise == paramComptabilite.IdDeviseDefaut)
@@ -308,9 +308,9 @@ namespace RENSATIX.Comptabilite
                     else if (d.RetenueContractuelle && (rec.IdCompteRetenueContractuelle is int idCompteRetenue && idCompteRetenue > 0))
                         idCompteVente = (int)rec.IdCompteRetenueContractuelle;
                     CompteGL cg = Singleton.GetInstance.GetDatabase2.GetCompteGL.GetCompteParId(commande, idCompteVente);
-                    // Liability and expense accounts take the opposite sign, and the debit or
+                    // Asset and expense accounts take the opposite sign, and the debit or
                     // credit side is worked out from that signed amount.
-                    if (cg.CategorieDuCompte == CompteGL.Categorie.passif || cg.CategorieDuCompte == CompteGL.Categorie.depenses)
+                    if (cg.CategorieDuCompte == CompteGL.Categorie.actif || cg.CategorieDuCompte == CompteGL.Categorie.depenses)
                         montant *= -1;
                     EcritureComptable.Detail.DebitCredit debitCredit = GetDebitCredit(montant, cg);
                     // The debit or credit side is fixed before the conversion. exchRate must have
@@ -350,7 +350,7 @@ namespace RENSATIX.Comptabilite
                     else if (f.TypeForfaitaire == Transaction.Forfaitaire.Type.retenueContractuelle && (rec.IdCompteRetenueContractuelle is int idCompteRetenue && idCompteRetenue > 0))
                         idCompteVente = (int)rec.IdCompteRetenueContractuelle;
                     CompteGL cg = Singleton.GetInstance.GetDatabase2.GetCompteGL.GetCompteParId(commande, idCompteVente);
-                    if (cg.CategorieDuCompte == CompteGL.Categorie.passif || cg.CategorieDuCompte == CompteGL.Categorie.depenses)
+                    if (cg.CategorieDuCompte == CompteGL.Categorie.actif || cg.CategorieDuCompte == CompteGL.Categorie.depenses)
                         f.Prix *= -1;
                     EcritureComptable.Detail.DebitCredit debitCredit = GetDebitCredit(f.Prix, cg);
                     if (changementDevise && cg.IdDevise == comp.IdDeviseDefaut)
