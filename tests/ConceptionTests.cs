@@ -131,7 +131,7 @@ namespace Tests
                 {
                     f.Show();
                     Application.DoEvents();
-                    Champ<ComboBox>(f, "cmbGroupe").SelectedValue = "1";
+                    Champ<ComboBox>(f, "cmbGroupe").SelectedValue = 1;
                     var messages = Boites(f, () => Appeler(f, "btnGenererBonLivraison_Click", null, EventArgs.Empty), boite =>
                     {
                         if (traites.Contains(boite)) return true;

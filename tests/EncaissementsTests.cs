@@ -397,9 +397,8 @@ namespace Tests
                 {
                     f.Show();
                     Application.DoEvents();
-                    // (the branch list is a table of text values)
                     var succursale = Champ<ComboBox>(f, "cmbSuccursale");
-                    succursale.SelectedValue = "10200";
+                    succursale.SelectedValue = 10200;
                     Assert.Equal("10200", Convert.ToString(succursale.SelectedValue));
                     Champ<RadioButton>(f, "rdnEcritureDetaille").Checked = true;
                     Champ<RadioButton>(f, "rdnTransfererSelonDate").Checked = true;
