@@ -1,0 +1,86 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using RENSATIX;
+using Xunit;
+using static Tests.Commun;
+
+namespace Tests
+{
+    // 004, issue 30: parts that nothing started, and slips of the first commit seen to give a wrong result.
+    public class RaccordsTests
+    {
+        // I9/V12: the history window, as the menu opens it (menu.7.cs), offers its inventory tab, which lists a product's
+        // movements, newest first.
+        [Fact]
+        public void I9_l_historique_montre_l_onglet_inventaire_et_les_mouvements_du_produit()
+        {
+            Connecter();
+            const string nettoyer = "delete from mouvementinv where idstock = 30001; delete from stock where id = 30001; delete from produit where id = 30001;";
+            Sql(nettoyer +
+                "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, categorieproduit, actif, du_promotion, au_promotion) values " +
+                "(30001, 'T30-TUILE', 'Tuile historique', 'History tile', 1, 1, 1, '0001-01-01', '0001-01-01');" +
+                "insert into stock (id, idproduit, numero, datedebut, datereception) values (30001, 30001, 1, now(), now());" +
+                "insert into mouvementinv (idproduit, idstock, idusager, numsucc, datemouvement, notransaction, commentaire, valeurmodifie, provenance, actionposee, enmain, reserve, commande, cout) values " +
+                "(30001, 30001, @u, 1, '2024-05-01 10:00', 'T30-A', 'Reception', 12, 0, 0, 12, 0, 0, 3.5), (30001, 30001, @u, 1, '2024-05-02 10:00', 'T30-B', 'Vente', -4, 0, 0, 8, 0, 0, 3.5)",
+                ("@u", Auth.Usager.Id));
+            try
+            {
+                using (var f = new frmHistorique())
+                {
+                    f.Show();
+                    Application.DoEvents();
+                    var onglets = Champ<TabControl>(f, "qtacHistorique");
+                    var inventaire = Champ<TabPage>(f, "qtabInventaire");
+                    Assert.Contains(inventaire, onglets.TabPages.Cast<TabPage>());
+                    onglets.SelectedTab = inventaire;
+                    Champ<Control>(f, "txtProduit").Text = "T30-TUILE";
+                    Champ<Button>(f, "btnGenererHistorique").PerformClick();
+                    var grille = Champ<DataGridView>(f, "dgvMouvement");
+                    Assert.Equal(new[] { "T30-B", "T30-A" }, grille.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[7].Value)));
+                }
+            }
+            finally { Sql(nettoyer); }
+        }
+    
+        // A7: the raw data "Balance de caisse", as the menu opens the window (menu.Designer.cs), is offered for pairing and
+        // exported to its workbook sheet (the workbook then opens with the program .xlsx files have: none here, its message closed).
+        [Fact]
+        public void A7_la_balance_de_caisse_s_exporte_en_donnees_brutes()
+        {
+            Connecter();
+            const string nettoyer = "delete from detailbalance where idbalance = 30002; delete from balance where id = 30002;";
+            Sql(nettoyer + "insert into balance (id, idusager, date, 5sous, 10sous, 25sous, 50sous, 1dollard, 2dollard, 5dollard, 10dollard, 20dollard, 50dollard, 100dollard, montantdepart, folio, numidcaisse, nommembre, nomcaissemembre, numerosuccursale, achatpetitecaisse) " +
+                "values (30002, @u, '2024-06-03 17:00', 0, 0, 0, 0, 0, 0, 0, 0, 3, 0, 1, 200, 'F30002', '', '', '', 1, 0);" +
+                "insert into detailbalance (idbalance, idtypepaiement, montant, commentaire) values (30002, 1, 160, 'Comptant')", ("@u", Auth.Usager.Id));
+            var depuis = DateTime.Now.AddSeconds(-1);
+            var minuterie = new Timer { Interval = 100 };
+            minuterie.Tick += (s, e) => { foreach (var d in Application.OpenForms.Cast<Form>().Where(o => o.GetType().Name == "MessageBoxForm").ToList()) d.Close(); };
+            try
+            {
+                using (var f = new frmDonneesBrutes())
+                {
+                    f.Show();
+                    Application.DoEvents();
+                    var tables = Champ<CheckedListBox>(f, "chkDonneesBrutes");
+                    tables.SetItemChecked(tables.Items.Cast<object>().ToList().FindIndex(d => tables.GetItemText(d) == "Balance de caisse"), true);
+                    var paires = Champ<CheckedListBox>(f, "chkJumeler");
+                    Assert.Single(paires.Items.Cast<object>(), d => paires.GetItemText(d) == "Balance de caisse");
+                    minuterie.Start();
+                    Appeler(f, "Exporter");
+                }
+                var classeur = new System.IO.DirectoryInfo(System.IO.Path.GetTempPath()).GetFiles("*.xlsx").Where(x => x.LastWriteTime >= depuis).OrderBy(x => x.LastWriteTime).Last();
+                using (var wb = new ClosedXML.Excel.XLWorkbook(classeur.FullName))
+                {
+                    // Not paired: the balances on one sheet, their lines on the next.
+                    Assert.Equal(new[] { "Balance de caisse", "Détail de balance" }, wb.Worksheets.Select(w => w.Name));
+                    var ligne = wb.Worksheet(1).RowsUsed().Single(r => r.Cell(16).GetString() == "F30002");
+                    Assert.Equal("200", ligne.Cell(15).GetString());
+                    Assert.Contains(wb.Worksheet(2).RowsUsed(), r => r.Cells().Any(c => c.GetString() == "Comptant"));
+                }
+                classeur.Delete();
+            }
+            finally { minuterie.Dispose(); Sql(nettoyer); }
+        }
+    }
+}
