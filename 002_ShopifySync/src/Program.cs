@@ -55,12 +55,12 @@ namespace ShopifySync
 
                 var param = sync.GetParametreEnLigne();
                 int pDefautSeulementBoutiquePrincipal = 1;
-                sync.StartInventaire(param, Synchronisation.Boutique.boutiquePrincipal, pDefautSeulementBoutiquePrincipal, nbJr, iddepartement);
+                sync.StartInventaireRecent(param, Synchronisation.Boutique.boutiquePrincipal, pDefautSeulementBoutiquePrincipal, nbJr, iddepartement);
                 // The second store is synced only when its URL is set, with the same day count and
                 // department filter.
                 if (!string.IsNullOrWhiteSpace(param.UrlBoutique2))
                 {
-                    sync.StartInventaire(param, Synchronisation.Boutique.deuxiemeBoutique, pDefautSeulementBoutiquePrincipal, nbJr, iddepartement);
+                    sync.StartInventaireRecent(param, Synchronisation.Boutique.deuxiemeBoutique, pDefautSeulementBoutiquePrincipal, nbJr, iddepartement);
                 }
 
             }

@@ -102,7 +102,7 @@ namespace ShopifySync
         }
 
         private List<ProduitRensatix> GetProduits(string fournisseur = null, List<int> categories = null, Boutique? sansShopifyID = null, Boutique? avecShopifyID = null,
-            int? idStock = null, int? idLigneTransaction = null, int idSuccursale = 0, bool seulementInventaire = false)
+            int? idStock = null, int? idLigneTransaction = null, int idSuccursale = 0, bool seulementInventaire = false, int? nbJours = null)
         {
             var sql = "select p.id ProduitID, p.numero Code, p.descriptionfr DescriptionFr, p.descriptionan DescriptionAn, p.categorieproduit CategorieID, p.style Style, " +
                       "p.collection Collection, p.couleur Couleur, p.longueur Longueur, p.largeur Largeur, p.fabricant Fabricant, p.prix_promotion PrixPromotion, " +
@@ -129,9 +129,11 @@ namespace ShopifySync
                 sql += " and s.id = @idStock";
             if (idLigneTransaction.HasValue)
                 sql += " and s.id = (select dtl.idstock from transactions_detail as dtl where dtl.idtransactions_detail = @idLigneTransaction)";
+            if (nbJours.HasValue)
+                sql += " and s.id in (select m.idstock from mouvementinv as m where m.datemouvement >= date_sub(now(), interval @nbJours day))";
             using (var cnn = Connexion())
             {
-                var stocks = cnn.Query<ProduitRensatix>(sql + " order by p.id, s.id;", new { fournisseur, categories, idStock, idLigneTransaction, idSuccursale }).ToList();
+                var stocks = cnn.Query<ProduitRensatix>(sql + " order by p.id, s.id;", new { fournisseur, categories, idStock, idLigneTransaction, idSuccursale, nbJours }).ToList();
                 // Un produit Shopify par produit Rensatix : les quantités de ses lots s'additionnent.
                 return stocks.GroupBy(s => s.ProduitID).Select(g =>
                 {
@@ -495,6 +497,14 @@ namespace ShopifySync
         {
             int i = 0;
             EnvoyerInventaires(param, boutique, GetProduits(avecShopifyID: boutique, idStock: idStock, idLigneTransaction: idLigneTransaction), ref i);
+        }
+
+        // Mode 0 (sans surveillance) : l'inventaire des produits dont le stock a bougé ces nbJours derniers jours, du département
+        // (la catégorie de produit) donné; un filtre null ne filtre pas.
+        public void StartInventaireRecent(Parametre param, Boutique boutique, int idSuccursale, int? nbJours, int? idDepartement)
+        {
+            int i = 0;
+            EnvoyerInventaires(param, boutique, GetProduits(categories: idDepartement.HasValue ? new List<int> { idDepartement.Value } : null, avecShopifyID: boutique, nbJours: nbJours), ref i);
         }
 
         public void StartInventaireAutreCompagnie(Parametre param, Boutique boutique, int idSuccursale, int? idStock, int? idLigneTransaction)

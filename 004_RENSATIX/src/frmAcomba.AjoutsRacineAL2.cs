@@ -59,7 +59,14 @@ namespace RENSATIX
 			Comptabilite.Province provinceQc = Rensatix.Singleton.GetInstance.GetDatabase.GetProvince.GetProvinceParNom("Quebec", paysCanada.IdPays);
 			int idPayable = new Rensatix.Parametre.Comptabilite().IdPayableDefaut;
 
-			List<Supplier> lstSupplier = Class_Data.acombax.Read<Supplier>(new QueryParameters<Supplier>()).ToList();
+			// Avec ce que la boucle lit : contact (adresses, courriels, téléphones), groupe de taxes et modalité.
+			QueryParameters<Supplier> qp = new QueryParameters<Supplier>();
+			qp.AddInclude(x => x.Contact.Addresses);
+			qp.AddInclude(x => x.Contact.Emails);
+			qp.AddInclude(x => x.Contact.Phones);
+			qp.AddInclude(x => x.TaxGroup);
+			qp.AddInclude(x => x.APPaymentTerm);
+			List<Supplier> lstSupplier = Class_Data.acombax.Read<Supplier>(qp).ToList();
 			this.progImportation.Maximum = lstSupplier.Count;
 			this.progImportation.Step = lstSupplier.Count / 100;
 			this.progImportation.Value = 1;

@@ -46,7 +46,7 @@ namespace RENSATIX
 
             // Any mode other than "non" needs a valid accounting group. Every mode except acomba
             // also needs the sales and purchase GL accounts below, so a mode may require both.
-            if (parametre.GestionDeLaComptabilite != Parametre.GestionComptabilite.aucune)
+            if (parametre.GestionDeLaComptabilite != Parametre.GestionComptabilite.non)
             {
                 if (string.IsNullOrWhiteSpace(txtGroupeAcomba.Text))
                 {

@@ -137,7 +137,7 @@ namespace RENSATIX
             lblType = C<Label>(pnlInscrireAHoraire, "lblType");
             lblNomFournisseur = C<Label>(pnlInscrireAHoraire, "lblNomFournisseur");
             txtCommentaire = C<RichTextBox>(pnlInscrireAHoraire, "txtCommentaire");
-            rdnDateSimple = C<RadioButton>(pnlInscrireAHoraire, "rdnDateSimple");
+            rdnDateSimple = C<RadioButton>(pnlInscrireAHoraire, "rdnDateSimple"); rdnDateSimple.Checked = true;
             cmbModeLivraison = C<ComboBox>(pnlInscrireAHoraire, "cmbModeLivraison");
             lblModeLivraison = C<Label>(pnlInscrireAHoraire, "lblModeLivraison");
             cmbTempsReserve = C<ComboBox>(pnlInscrireAHoraire, "cmbTempsReserve");

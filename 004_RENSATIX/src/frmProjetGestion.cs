@@ -32,6 +32,15 @@ namespace RENSATIX
             txtModele.Text = modele != null ? modele.Reference.ToString() : string.Empty;
         }
 
+        // La soumission modèle se choisit par sa référence; un numéro qui n'est pas une soumission n'en choisit aucune.
+        private void txtModele_Validating(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            int reference;
+            var modele = int.TryParse(txtModele.Text.Trim(), out reference) ? Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParRef(reference) : null;
+            idModele = modele != null && modele.TypeTransaction == Transaction.TypeDeTransaction.soumission ? modele.IdTransaction : 0;
+            AfficherModele();
+        }
+
         private void Charger()
         {
             dgvSoumissions.Rows.Clear();

@@ -101,7 +101,8 @@ namespace RENSATIX
             chkAffTousProduitSansReserve = C(new CheckBox(), pnlBackorder, "chkAffTousProduitSansReserve", 212, 62, 200, 20, "Aff tous produit sans reserve");
             chkAffProduitAvecMin = C(new CheckBox(), pnlBackorder, "chkAffProduitAvecMin", 6, 88, 200, 20, "Aff produit avec min");
             dgvProduitBO = C(new CustomDataGridView(), pnlBackorder, "dgvProduitBO", 6, 114, 560, 200);
-            dgvProduitBO.VirtualMode = true;
+            // Grilles virtuelles sur leurs listes : pas de rangée nouvelle, que les gestionnaires liraient avant que la liste existe.
+            dgvProduitBO.VirtualMode = true; dgvProduitBO.AllowUserToAddRows = false;
             ColProduitBO = Col(new DataGridViewTextBoxColumn(), dgvProduitBO, "ColProduitBO", "Produit bo");
             ColDescriptionBO = Col(new DataGridViewTextBoxColumn(), dgvProduitBO, "ColDescriptionBO", "Description bo");
             ColDisponibleBO = Col(new DataGridViewTextBoxColumn(), dgvProduitBO, "ColDisponibleBO", "Disponible bo");
@@ -131,7 +132,7 @@ namespace RENSATIX
             rdQteEnMain = C(new RadioButton(), pnlMinMax, "rdQteEnMain", 182, 62, 170, 20);
             btnGenererMin = C(new QButton(), pnlMinMax, "btnGenererMin", 6, 88, 110, 23, "Generer min");
             dgvProduitMin = C(new CustomDataGridView(), pnlMinMax, "dgvProduitMin", 6, 117, 560, 200);
-            dgvProduitMin.VirtualMode = true;
+            dgvProduitMin.VirtualMode = true; dgvProduitMin.AllowUserToAddRows = false;
             ColProduitMin = Col(new DataGridViewTextBoxColumn(), dgvProduitMin, "ColProduitMin", "Produit min");
             ColDescriptionMin = Col(new DataGridViewTextBoxColumn(), dgvProduitMin, "ColDescriptionMin", "Description min");
             ColMin = Col(new DataGridViewTextBoxColumn(), dgvProduitMin, "ColMin", "Min");
@@ -169,7 +170,7 @@ namespace RENSATIX
             label18 = C(new Label(), grpReception, "label18", 298, 60, 130, 18);
             btnGenererProduitEnCommande = C(new QButton(), grpReception, "btnGenererProduitEnCommande", 6, 87, 110, 23, "Generer produit en commande");
             dgvProdEnComm = C(new CustomDataGridView(), grpReception, "dgvProdEnComm", 6, 116, 560, 200);
-            dgvProdEnComm.VirtualMode = true;
+            dgvProdEnComm.VirtualMode = true; dgvProdEnComm.AllowUserToAddRows = false;
             ColNoCommande2 = Col(new DataGridViewTextBoxColumn(), dgvProdEnComm, "ColNoCommande2", "No commande 2");
             ColDateCommande = Col(new DataGridViewTextBoxColumn(), dgvProdEnComm, "ColDateCommande", "Date commande");
             ColCode = Col(new DataGridViewTextBoxColumn(), dgvProdEnComm, "ColCode", "Code");
@@ -221,7 +222,7 @@ namespace RENSATIX
             dtpDu = C(new ControlesRensatix.ChoixDate(), pnlMouvement, "dtpDu", 278, 120, 130, 21);
             label20 = C(new Label(), pnlMouvement, "label20", 6, 147, 130, 18);
             dgvMouvement = C(new CustomDataGridView(), pnlMouvement, "dgvMouvement", 6, 171, 560, 200);
-            dgvMouvement.VirtualMode = true;
+            dgvMouvement.VirtualMode = true; dgvMouvement.AllowUserToAddRows = false;
             ColIdMouvement = Col(new DataGridViewTextBoxColumn(), dgvMouvement, "ColIdMouvement", "Id mouvement");
             ColProduit = Col(new DataGridViewTextBoxColumn(), dgvMouvement, "ColProduit", "Produit");
             ColStock = Col(new DataGridViewTextBoxColumn(), dgvMouvement, "ColStock", "Stock");

@@ -178,6 +178,7 @@ namespace RENSATIX
             Shown += frmRequisition2_Shown;
             txtRetour.Validated += txtRetour_Validated;
             txtFournisseur.Validating += txtFournisseur_Validating;
+            chkMemeInfo.CheckedChanged += chkMemeInfo_CheckedChanged;
             btnRechercherFourn.Click += btnRechercherFourn_Click;
             txtFournisseur.KeyDown += txtFournisseur_KeyDown;
             txtFacture.Validating += txtFacture_Validating;

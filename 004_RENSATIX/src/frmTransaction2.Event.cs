@@ -100,7 +100,7 @@ namespace RENSATIX
 
                         // A payment that carries an Acomba number needs a second, stricter
                         // authorization, unless accounting management is off.
-                        if ((param.GestionDeLaComptabilite != Parametre.GestionComptabilite.aucune && !string.IsNullOrWhiteSpace(paiement.NumeroAcomba)) && !frmAutorisation.Autoriser("AnnulerPaiement"))
+                        if ((param.GestionDeLaComptabilite != Parametre.GestionComptabilite.non && !string.IsNullOrWhiteSpace(paiement.NumeroAcomba)) && !frmAutorisation.Autoriser("AnnulerPaiement"))
                             return;
 
                         // Appended with += and a leading space because texte is still empty

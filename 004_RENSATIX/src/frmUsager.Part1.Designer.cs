@@ -96,6 +96,7 @@ namespace RENSATIX
             txtNIP.Validating += txtNIP_Validating;
             txtNIP.TextChanged += txtNIP_TextChanged;
             qitmNouveau.MenuItemActivated += qitmNouveau_MenuItemActivated;
+            qitmEnregistrer.MenuItemActivated += qitmEnregistrer_MenuItemActivated;
             qitmPremier.MenuItemActivated += qitmPremier_MenuItemActivated;
             qitmDernier.MenuItemActivated += qitmDernier_MenuItemActivated;
             qitmSuivant.MenuItemActivated += qitmSuivant_MenuItemActivated;

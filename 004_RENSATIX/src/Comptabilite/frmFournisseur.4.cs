@@ -577,7 +577,7 @@ namespace RENSATIX.Comptabilite
                 // Sending to accounting runs in the background and the save does not wait for it,
                 // so a failure there does not stop the rest of the save.
                 Parametre parametre = new Parametre(null, null, true);
-                if (parametre.GestionDeLaComptabilite != Parametre.GestionComptabilite.aucune)
+                if (parametre.GestionDeLaComptabilite.On())
                 {
                     Processe processe = new Processe(fournisseur);
                     Task.Run(() => { processe.EnregistrerFournisseurDansAcomba(); });

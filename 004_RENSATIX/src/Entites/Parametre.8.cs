@@ -225,7 +225,10 @@ namespace RENSATIX.Entites
             rensatix,
             acomba,
             rensatixEtacomba,
-            aucune,
+            // Sans Acomba : la comptabilité de RENSATIX seule, où toute étape Acomba est sautée
+            // (aucune et non sont d'autres noms de rensatix).
+            aucune = rensatix,
+            non = rensatix,
         }
         public enum GestionDuCout
         {
@@ -353,5 +356,11 @@ namespace RENSATIX.Entites
             aucune,
         }
         #endregion
+    }
+
+    public static class GestionComptabiliteExtensions
+    {
+        /// <summary>Acomba est en service : mode acomba ou rensatixEtacomba.</summary>
+        public static bool On(this Parametre.GestionComptabilite gestion) => gestion != Parametre.GestionComptabilite.rensatix;
     }
 }

@@ -17,7 +17,9 @@ namespace RENSATIX.Solvaria_Regroupement
                 Text = "Group settings"; lblUsername.Text = "User name"; lblPassword.Text = "Password"; lblCheminAcomba.Text = "Acomba path";
                 btnEnregistrer.Text = "Save"; btnFermer.Text = "Close";
             }
-            parametre = Entites.Singleton.GetInstance.GetDatabase.GetSolvaRia.GetParametre(null, null, true);
+            // Une compagnie sans ligne parametre_solvaria part de paramètres vides (id 0) : l'enregistrement crée la ligne 1.
+            parametre = Entites.Singleton.GetInstance.GetDatabase.GetSolvaRia.GetParametre(null, null, true)
+                ?? new ParametreSolvaria(0, string.Empty, string.Empty, string.Empty);
             txtUsername.Text = parametre.Username;
             txtPassword.Text = parametre.Password;
             txtCheminAcomba.Text = parametre.CheminAcomba;
@@ -34,6 +36,18 @@ namespace RENSATIX.Solvaria_Regroupement
             parametre.Username = txtUsername.Text.Trim();
             parametre.Password = txtPassword.Text;
             parametre.CheminAcomba = txtCheminAcomba.Text.Trim();
+            if (parametre.IdParametre == 0)
+            {
+                // La ligne unique que GetParametre relit (clé 1).
+                using (Connexion cn = new Connexion(true))
+                {
+                    cn.MySqlCommande.Parameters.Add("@idparametre", MySqlConnector.MySqlDbType.Int32).Value = 1;
+                    cn.MySqlCommande.CommandText = "insert into parametre_solvaria (idparametre_solvaria) values (@idparametre)";
+                    cn.MySqlCommande.Connection.Open();
+                    cn.MySqlCommande.ExecuteNonQuery();
+                }
+                parametre.IdParametre = 1;
+            }
             parametre.Update();
             Close();
         }

@@ -85,9 +85,9 @@ namespace RENSATIX.Solvaria_Regroupement.Impressions
             tDate = Gabarit.Cellule("tDate", "", 0.9D);
             tType = Gabarit.Cellule("tType", "", 1.0D);
             tStatut = Gabarit.Cellule("tStatut", "", 1.0D);
-            tTotal = Gabarit.Total("tTotal", "[Total]", 1.0D, "{0:n2}", SummaryRunning.Report);
+            tTotal = Gabarit.Total("tTotal", "[TotalCommande]", 1.0D, "{0:n2}", SummaryRunning.Report);
             tPaiement = Gabarit.Total("tPaiement", "[Payment]", 1.0D, "{0:n2}", SummaryRunning.Report);
-            tNet = Gabarit.Total("tNet", "[TotalPaymentNet]", 1.0D, "{0:n2}", SummaryRunning.Report);
+            tNet = Gabarit.Total("tNet", "[NetCommande]", 1.0D, "{0:n2}", SummaryRunning.Report);
             tblTotal = Gabarit.Table("tblTotal", 0F, 650F, true, tCommande, tDate, tType, tStatut, tTotal, tPaiement, tNet);
             tblTotalMarchand = Gabarit.TableGroupe("tblTotalMarchand", "Marchand", tblTotal, null);
             lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 650F, 14F, true);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using RENSATIX.Rapports;
 
 namespace RENSATIX.Solvaria_Regroupement.Impressions
@@ -10,7 +11,32 @@ namespace RENSATIX.Solvaria_Regroupement.Impressions
         {
             InitializeComponent();
             Gabarit.Entete(this, header);
-            DataSource = lst;
+            // Le remboursement compte en négatif, comme la grille l'affiche; le total et le net de la commande
+            // ne comptent qu'à sa première ligne, pour que les sommes prennent chaque commande une fois.
+            var commandes = new HashSet<string>();
+            DataSource = lst.Select(p => new Ligne
+            {
+                Marchand = p.Marchand, OrderNumber = p.OrderNumber, PaymentCreatedAt = p.PaymentCreatedAt, KindToString = p.KindToString,
+                StatusToString = p.StatusToString, Total = p.Total, TotalPaymentNet = p.TotalPaymentNet,
+                Payment = p.Kind == "REFUND" ? p.Payment * (-1) : p.Payment,
+                PremiereDeLaCommande = commandes.Add(p.OrderNumber ?? string.Empty)
+            }).ToList();
+        }
+
+        // Une ligne du rapport : un paiement et sa commande.
+        public class Ligne
+        {
+            public string Marchand { get; set; }
+            public string OrderNumber { get; set; }
+            public DateTime PaymentCreatedAt { get; set; }
+            public string KindToString { get; set; }
+            public string StatusToString { get; set; }
+            public decimal Total { get; set; }
+            public decimal Payment { get; set; }
+            public decimal TotalPaymentNet { get; set; }
+            public bool PremiereDeLaCommande { get; set; }
+            public decimal TotalCommande => PremiereDeLaCommande ? Total : 0m;
+            public decimal NetCommande => PremiereDeLaCommande ? TotalPaymentNet : 0m;
         }
     }
 }
