@@ -32,6 +32,7 @@ namespace RENSATIX
             this.lblDepot = new System.Windows.Forms.Label();
             this.txtDepot = new System.Windows.Forms.TextBox();
             this.chkAppele = new System.Windows.Forms.CheckBox();
+            this.cmbModePaiement = new System.Windows.Forms.ComboBox();
             this.dgvProduits = new System.Windows.Forms.DataGridView();
             this.ColProduit = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ColRetour = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -100,6 +101,11 @@ namespace RENSATIX
             this.chkAppele.Name = "chkAppele";
             this.chkAppele.TabIndex = 3;
             this.chkAppele.Text = "Appelé";
+            this.cmbModePaiement.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbModePaiement.Location = new System.Drawing.Point(330, 123);
+            this.cmbModePaiement.Name = "cmbModePaiement";
+            this.cmbModePaiement.Size = new System.Drawing.Size(180, 21);
+            this.cmbModePaiement.TabIndex = 5;
             this.dgvProduits.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
             | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
@@ -125,6 +131,7 @@ namespace RENSATIX
             this.ClientSize = new System.Drawing.Size(600, 460);
             this.Controls.Add(this.dgvProduits);
             this.Controls.Add(this.chkAppele);
+            this.Controls.Add(this.cmbModePaiement);
             this.Controls.Add(this.txtDepot);
             this.Controls.Add(this.lblDepot);
             this.Controls.Add(this.txtPieces);
@@ -161,6 +168,7 @@ namespace RENSATIX
         private System.Windows.Forms.Label lblDepot;
         private System.Windows.Forms.TextBox txtDepot;
         private System.Windows.Forms.CheckBox chkAppele;
+        private System.Windows.Forms.ComboBox cmbModePaiement;
         private System.Windows.Forms.DataGridView dgvProduits;
         private System.Windows.Forms.DataGridViewTextBoxColumn ColProduit;
         private System.Windows.Forms.DataGridViewTextBoxColumn ColRetour;

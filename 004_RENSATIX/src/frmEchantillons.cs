@@ -34,6 +34,10 @@ namespace RENSATIX
                 ColProduit.HeaderText = "Product";
                 ColRetour.HeaderText = "Returned";
             }
+            // Le dépôt se paie par un mode de paiement du recevable par défaut (comme son remboursement, frmRetourEchantillons).
+            cmbModePaiement.DisplayMember = "ComboBoxDisplayMember";
+            cmbModePaiement.ValueMember = "IdModePaiement";
+            cmbModePaiement.DataSource = Singleton.GetInstance.GetDatabase.GetRecevable.GetLstModePaiementParIdRec(new Parametre.Comptabilite().IdRecevableDefaut, true);
             int id;
             if (int.TryParse(reference, out id) && id > 0)
                 Charger(id);
@@ -98,7 +102,8 @@ namespace RENSATIX
         private void qitmEnregistrer_MenuItemActivated(object sender, QMenuEventArgs e)
         {
             decimal depot = 0;
-            if (client == null || (!string.IsNullOrWhiteSpace(txtDepot.Text) && !decimal.TryParse(txtDepot.Text.Replace("$", "").Trim(), out depot)))
+            if (client == null || (!string.IsNullOrWhiteSpace(txtDepot.Text) && !decimal.TryParse(txtDepot.Text.Replace("$", "").Trim(), out depot))
+                || (echantillon == null && depot > 0 && cmbModePaiement.SelectedValue == null))
             {
                 MessageBox.Show(Langue.IsAnglais() ? "Please enter a valid customer and deposit." : "Veuillez saisir un client et un dépôt valides.", "Attention");
                 return;
@@ -113,8 +118,11 @@ namespace RENSATIX
             echantillon.Appele = chkAppele.Checked;
             if (nouveau)
             {
+                echantillon.ModePaiement = Convert.ToInt32(cmbModePaiement.SelectedValue);
                 echantillon.Insert();
                 echantillon.AttribuerIdApresCreation();
+                if (depot > 0)
+                    EnregistrerDepot(depot);
             }
             else
                 echantillon.Update();
@@ -135,6 +143,27 @@ namespace RENSATIX
                 }
             }
             Charger(echantillon.IdEchantillon);
+        }
+
+        /// <summary>
+        /// Le dépôt est le paiement positif de l'échantillon (echantillons_paiement) que le retour rembourse; hors
+        /// Acomba, il porte sa période et ses écritures, au GL dès maintenant si l'impact au GL est immédiat.
+        /// </summary>
+        private void EnregistrerDepot(decimal depot)
+        {
+            Parametre.Comptabilite compta = new Parametre.Comptabilite();
+            bool interne = new Parametre().GestionDeLaComptabilite != Parametre.GestionComptabilite.acomba;
+            Comptabilite.Exercice.Periode periode = interne ? Singleton.GetInstance.GetDatabase.GetExercice.GetPeriodeParDate(echantillon.Sortie) : null;
+            bool immediat = compta.ImpactGL == Parametre.Comptabilite.ImpactAuGL.immediat;
+            Echantillons.Paiement paiement = new Echantillons.Paiement(0, echantillon.IdEchantillon, echantillon.Sortie, Convert.ToInt32(cmbModePaiement.SelectedValue), depot,
+                Auth.Usager.Id, false, string.Empty, Auth.IdSuccursale, compta.IdRecevableDefaut, periode?.IdPeriode ?? 0, immediat, immediat);
+            using (Connexion con = new Connexion(true))
+            {
+                con.MySqlCommande.Connection.Open();
+                paiement.Insert(con.MySqlCommande);
+                if (interne)
+                    Comptabilite.MethodesComptabilite.GenererInscriptionPaiementEchantillonClient(con.MySqlCommande, paiement);
+            }
         }
 
         private void qitmRetour_MenuItemActivated(object sender, QMenuEventArgs e)

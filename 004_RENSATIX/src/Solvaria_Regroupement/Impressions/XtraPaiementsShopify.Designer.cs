@@ -86,7 +86,7 @@ namespace RENSATIX.Solvaria_Regroupement.Impressions
             tType = Gabarit.Cellule("tType", "", 1.0D);
             tStatut = Gabarit.Cellule("tStatut", "", 1.0D);
             tTotal = Gabarit.Total("tTotal", "[TotalCommande]", 1.0D, "{0:n2}", SummaryRunning.Report);
-            tPaiement = Gabarit.Total("tPaiement", "[Payment]", 1.0D, "{0:n2}", SummaryRunning.Report);
+            tPaiement = Gabarit.Total("tPaiement", "[PaiementSigne]", 1.0D, "{0:n2}", SummaryRunning.Report);
             tNet = Gabarit.Total("tNet", "[NetCommande]", 1.0D, "{0:n2}", SummaryRunning.Report);
             tblTotal = Gabarit.Table("tblTotal", 0F, 650F, true, tCommande, tDate, tType, tStatut, tTotal, tPaiement, tNet);
             tblTotalMarchand = Gabarit.TableGroupe("tblTotalMarchand", "Marchand", tblTotal, null);

@@ -11,14 +11,14 @@ namespace RENSATIX.Solvaria_Regroupement.Impressions
         {
             InitializeComponent();
             Gabarit.Entete(this, header);
-            // Le remboursement compte en négatif, comme la grille l'affiche; le total et le net de la commande
-            // ne comptent qu'à sa première ligne, pour que les sommes prennent chaque commande une fois.
+            // Les sommes comptent le remboursement en négatif (comme la grille l'affiche) et le total et le net
+            // de chaque commande une fois, à sa première ligne.
             var commandes = new HashSet<string>();
             DataSource = lst.Select(p => new Ligne
             {
                 Marchand = p.Marchand, OrderNumber = p.OrderNumber, PaymentCreatedAt = p.PaymentCreatedAt, KindToString = p.KindToString,
-                StatusToString = p.StatusToString, Total = p.Total, TotalPaymentNet = p.TotalPaymentNet,
-                Payment = p.Kind == "REFUND" ? p.Payment * (-1) : p.Payment,
+                StatusToString = p.StatusToString, Total = p.Total, TotalPaymentNet = p.TotalPaymentNet, Payment = p.Payment,
+                PaiementSigne = p.Kind == "REFUND" ? p.Payment * (-1) : p.Payment,
                 PremiereDeLaCommande = commandes.Add(p.OrderNumber ?? string.Empty)
             }).ToList();
         }
@@ -34,6 +34,7 @@ namespace RENSATIX.Solvaria_Regroupement.Impressions
             public decimal Total { get; set; }
             public decimal Payment { get; set; }
             public decimal TotalPaymentNet { get; set; }
+            public decimal PaiementSigne { get; set; }
             public bool PremiereDeLaCommande { get; set; }
             public decimal TotalCommande => PremiereDeLaCommande ? Total : 0m;
             public decimal NetCommande => PremiereDeLaCommande ? TotalPaymentNet : 0m;

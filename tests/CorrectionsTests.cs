@@ -1,0 +1,442 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using RENSATIX;
+using WELMEVEX;
+using WELMEVEX.Acomba.PocoContext;
+using WELMEVEX.SDK.API;
+using Xunit;
+using static Tests.Commun;
+
+namespace Tests
+{
+    // Issue 29: faults of the code written for the project, each through its screen as the menu opens it, on the
+    // test company (internal accounting, the new company's mode).
+    public class CorrectionsTests : IDisposable
+    {
+        readonly System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        public CorrectionsTests() => System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fr-CA");
+        public void Dispose() { System.Threading.Thread.CurrentThread.CurrentCulture = culture; Auth.Usager = null; }
+
+        // A click on the toolbar item as the Qios stand-in shows it.
+        static void Activer(Form f, string item)
+        {
+            var part = (ToolStripItem)Champ<object>(f, item).GetType().GetField("Part", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Champ<object>(f, item));
+            part.PerformClick();
+        }
+
+        // Closes every message box or dialog the action opens (answering no) and returns their texts.
+        static List<string> Boites(Action action)
+        {
+            var textes = new List<string>();
+            var deja = Application.OpenForms.Cast<Form>().ToList();
+            var minuterie = new Timer { Interval = 100 };
+            minuterie.Tick += (s, e) =>
+            {
+                foreach (var boite in Application.OpenForms.Cast<Form>().Where(o => !deja.Contains(o) && o.Visible && o.Modal).ToList())
+                {
+                    textes.Add(boite.GetType().Name == "MessageBoxForm" ? Champ<string>(boite, "msgbox_text") : boite.GetType().Name);
+                    boite.Close();
+                }
+            };
+            minuterie.Start();
+            try { action(); }
+            finally { minuterie.Dispose(); }
+            return textes;
+        }
+
+        #region Comptabilité interne : aucune étape Acomba
+
+        [Fact]
+        public void P3_une_categorie_s_enregistre_en_comptabilite_interne_sans_groupe_Acomba()
+        {
+            Connecter();
+            Sql("delete from categories where code = 'C29-CAT';");
+            List<string> textes;
+            using (var f = new frmCategorie(false))
+            {
+                f.Show();
+                textes = Boites(() =>
+                {
+                    var code = Champ<TextBox>(f, "txtCode");
+                    code.Text = "C29-CAT";
+                    code.Modified = true;
+                    Appeler(f, "txtCode_Validating", null, new System.ComponentModel.CancelEventArgs());
+                    Champ<TextBox>(f, "txtDescription").Text = "Catégorie C29";
+                    Champ<TextBox>(f, "txtDescriptionAn").Text = "C29 category";
+                    Champ<TextBox>(f, "txtGLVente").Text = "4000";
+                    Champ<TextBox>(f, "txtGLAchat").Text = "5000";
+                    Champ<RadioButton>(f, "radIncidence").Checked = true;
+                    Champ<CheckBox>(f, "chkReserveDispo").Checked = true;
+                    Champ<TextBox>(f, "txtCalculDeProfit").Text = "40";
+                    Activer(f, "qitmEnregistrer");
+                });
+                Boites(f.Close);
+            }
+            Assert.Empty(textes);
+            // The Acomba group the internal mode hides is not asked for.
+            Assert.Equal("Catégorie C29||6|7", Convert.ToString(Scalaire("select concat_ws('|', descriptionfr, categorie_acomba, idcompte_gl_vente, idcompte_gl_achat) from categories where code = 'C29-CAT'")));
+        }
+
+        [Fact]
+        public void F1_un_fournisseur_s_enregistre_sans_etape_Acomba()
+        {
+            const string societe = "SocieteTestsC29";
+            var dossier = Path.Combine(Path.GetTempPath(), "acombax-c29-" + DateTime.Now.Ticks);
+            Directory.CreateDirectory(dossier);
+            File.WriteAllText(Path.Combine(dossier, societe + ".json"), "{\"Usagers\":{\"supervisor\":\"mdp\"},\"ClesDev\":[\"cle\"],\"Tables\":{}}");
+            Environment.SetEnvironmentVariable("ACOMBAX_DONNEES", dossier);
+            Sql("delete from fournisseur_s where numero = 'C29-F1';");
+            Connecter();
+            // An Acomba session open in this process: an Acomba step would write the supplier there.
+            Data.acombax = new AcombaX("localhost", 8002) { DevKey = "cle" };
+            Data.acombax.Login("supervisor", "mdp", societe);
+            try
+            {
+                List<string> textes;
+                using (var f = new RENSATIX.Comptabilite.frmFournisseur(0, RENSATIX.Comptabilite.frmFournisseur.FenetreAppeler.fournisseur, false, false, false))
+                {
+                    f.Show();
+                    textes = Boites(() =>
+                    {
+                        Champ<TextBox>(f, "txtNumero").Text = "C29-F1";
+                        Champ<TextBox>(f, "txtNom").Text = "Grossiste C29";
+                        Champ<Control>(f, "txtAdresse").Text = "29 rue du Quai";
+                        Champ<TextBox>(f, "txtVille").Text = "Lévis";
+                        Champ<TextBox>(f, "txtCodePostal").Text = "G6V 2A9";
+                        Champ<TextBox>(f, "txtCleTri").Text = "GROSSISTE";
+                        // The phone line the grid started (its new row) gets its number.
+                        foreach (var t in Champ<List<RENSATIX.Comptabilite.Fournisseur.Telephone>>(f, "lstTelephonesEnCours") ?? new List<RENSATIX.Comptabilite.Fournisseur.Telephone>())
+                            t.Numero = "418-555-0291";
+                        Activer(f, "qitmEnregistrer");
+                        System.Threading.Thread.Sleep(1500);
+                        Application.DoEvents();
+                    });
+                }
+                Assert.Empty(textes);
+                Assert.Equal("Grossiste C29", Scalaire("select nom from fournisseur_s where numero = 'C29-F1'"));
+                Assert.Empty(Data.acombax.Read(new QueryParameters<Supplier>()));
+            }
+            finally
+            {
+                Data.acombax = null;
+                Environment.SetEnvironmentVariable("ACOMBAX_DONNEES", null);
+                Directory.Delete(dossier, true);
+            }
+        }
+
+        #endregion
+
+        #region Barres d'outils et cases reliées
+
+        [Fact]
+        public void P2_le_bouton_Enregistrer_de_la_barre_enregistre_l_usager()
+        {
+            Connecter();
+            Sql("delete from permission where idusager = 9529; delete from permission_comptabilite where idusager = 9529; delete from usager where id = 9529;" +
+                "insert into usager (id, nomusager, idsuccursale, nom, prenom, actif, courriel, motdepasse, estequipe, langue, nbre_instance, licence, visibilite, type_employe) " +
+                "values (9529, 'usager9529', 1, 'Vendeur', 'Barre', 1, 'usager9529@exemple.test', '', 0, 0, 1, 0, 0, 1);" +
+                "insert into permission (idusager, client, inventaire) values (9529, 1, 1); insert into permission_comptabilite (idusager) values (9529);");
+            using (var f = new frmUsager())
+            {
+                f.Show();
+                Appeler(f, "afficher", new RENSATIX.Entites.GetDatabase().GetUsager.GetUsagerParId(9529));
+                Boites(() =>
+                {
+                    Champ<CheckBox>(f, "chkGeneralInventaire").Checked = false;
+                    Activer(f, "qitmEnregistrer");
+                });
+                Assert.False(Champ<bool>(f, "isModify"));
+                Boites(f.Close);
+            }
+            Assert.False(new RENSATIX.Entites.GetDatabase().GetUsager.GetUsagerParId(9529).Permissions.Inventaire);
+        }
+
+        [Fact]
+        public void I7_meme_info_copie_l_adresse_du_fournisseur_dans_la_livraison()
+        {
+            Connecter();
+            Sql("delete from fournisseur_s where numero = 'C29-F7';" +
+                "insert into fournisseur_s (numero, nom, adresse, ville, code_postal, idpays, idprovince, actif) values ('C29-F7', 'Retours C29', '7 rue du Retour', 'Lévis', 'G6V 7A7', 1, 1, 1);");
+            using (var f = new frmRequisition2())
+            {
+                f.Show();
+                Champ<TextBox>(f, "txtFournisseur").Text = "C29-F7";
+                Champ<CheckBox>(f, "chkMemeInfo").Checked = true;
+                Assert.Equal("Retours C29", Champ<TextBox>(f, "txtLivraisonNom").Text);
+                Assert.Equal("7 rue du Retour", Champ<TextBox>(f, "txtLivraisonAdresse1").Text);
+                Assert.Equal("G6V 7A7", Champ<TextBox>(f, "txtLivraisonAdresse3").Text);
+                Boites(f.Close);
+            }
+        }
+
+        [Fact]
+        public void V11_la_premiere_inscription_a_l_horaire_est_a_date_simple()
+        {
+            Connecter();
+            using (var f = new frmHoraire())
+            {
+                Assert.True(Champ<RadioButton>(f, "rdnDateSimple").Checked);
+                Assert.False(Champ<RadioButton>(f, "rdnDateMultiple").Checked);
+            }
+        }
+
+        #endregion
+
+        #region Importation AcombaX, regroupement et boutique
+
+        [Fact]
+        public void X5_l_importation_des_fournisseurs_lit_leur_contact()
+        {
+            const string cle = "VOTRE-CLE-DEVELOPPEUR", usager = "supervisor", motDePasse = "VOTRE-MOT-DE-PASSE", societe = "SocieteTestsC29X5";
+            string numero = "C29X5" + DateTime.Now.Ticks.ToString().Substring(10);
+            var dossier = Path.Combine(Path.GetTempPath(), "acombax-x5-" + DateTime.Now.Ticks);
+            Directory.CreateDirectory(dossier);
+            File.WriteAllText(Path.Combine(dossier, societe + ".json"), "{\"Usagers\":{\"" + usager + "\":\"" + motDePasse + "\"},\"ClesDev\":[\"" + cle + "\"],\"Tables\":{}}");
+            Environment.SetEnvironmentVariable("ACOMBAX_DONNEES", dossier);
+            var ancienneSociete = (string)Scalaire("select societeacomba from parametre where numero = 1");
+            Sql("update parametre set societeacomba = @s where numero = 1", ("@s", societe));
+            Connecter();
+            try
+            {
+                var acomba = new AcombaX("localhost", 8002) { DevKey = cle };
+                acomba.Login(usager, motDePasse, societe);
+                var s = acomba.GetNew<Supplier>();
+                s.Number = numero; s.SortKey = "TUILES"; s.IsActive = true;
+                s.Contact = acomba.GetNew<Contact>();
+                s.Contact.Name = "Tuiles du Fleuve";
+                var adresse = acomba.GetNew<Address>();
+                adresse.StreetAddress = "5 rue du Fleuve"; adresse.City = "Rimouski"; adresse.ZipCode = "G5L 1A1";
+                s.Contact.Addresses.Add(adresse);
+                var tel = acomba.GetNew<Phone>();
+                tel.Number = "418-555-0129";
+                s.Contact.Phones.Add(tel);
+                acomba.Save(s);
+                acomba.Logout();
+
+                using (var f = new frmAcomba())
+                {
+                    f.Show();
+                    Champ<CheckBox>(f, "chkFournisseurs").Checked = true;
+                    Champ<Qios.DevSuite.Components.QButton>(f, "btnImporter").PerformClick();
+                    Assert.Equal("Terminé", Champ<Label>(f, "lblImportation").Text);
+                }
+                Assert.Equal("Tuiles du Fleuve|TUILES|5 rue du Fleuve|Rimouski|G5L 1A1",
+                    Scalaire("select concat_ws('|', nom, cle_tri, adresse, ville, code_postal) from fournisseur_s where numero = @n", ("@n", numero)));
+                Assert.Equal("418-555-0129", Scalaire("select t.numero from fournisseur_s_telephone t join fournisseur_s f on f.idfournisseur = t.idfournisseur where f.numero = @n", ("@n", numero)));
+            }
+            finally
+            {
+                Sql("update parametre set societeacomba = @s where numero = 1", ("@s", ancienneSociete ?? ""));
+                Environment.SetEnvironmentVariable("ACOMBAX_DONNEES", null);
+                Directory.Delete(dossier, true);
+            }
+        }
+
+        [Fact]
+        public void G1_les_parametres_du_regroupement_s_ouvrent_et_s_enregistrent_sans_ligne()
+        {
+            Connecter();
+            Sql("create temporary table if not exists c29_solvaria as select * from parametre_solvaria;");
+            var ancienne = Convert.ToString(Scalaire("select concat_ws('|', username, password, chemin_acomba) from parametre_solvaria where idparametre_solvaria = 1"));
+            Sql("delete from parametre_solvaria where idparametre_solvaria = 1;");
+            try
+            {
+                using (var f = new RENSATIX.Solvaria_Regroupement.frmParametreSolvaria())
+                {
+                    f.Show();
+                    Champ<TextBox>(f, "txtUsername").Text = "regroupement29";
+                    Champ<TextBox>(f, "txtPassword").Text = "secret29";
+                    Champ<Button>(f, "btnEnregistrer").PerformClick();
+                }
+                Assert.Equal("regroupement29|secret29|", Convert.ToString(Scalaire("select concat_ws('|', username, password, chemin_acomba) from parametre_solvaria where idparametre_solvaria = 1")));
+            }
+            finally
+            {
+                var v = ancienne.Split('|');
+                Sql("delete from parametre_solvaria where idparametre_solvaria = 1;" + (ancienne == "" ? "" :
+                    "insert into parametre_solvaria (idparametre_solvaria, username, password, chemin_acomba) values (1, @u, @p, @c);"), ("@u", v[0]), ("@p", v.ElementAtOrDefault(1) ?? ""), ("@c", v.ElementAtOrDefault(2) ?? ""));
+            }
+        }
+
+        [Fact]
+        public void G4_les_totaux_du_rapport_des_paiements_Shopify_deduisent_les_remboursements()
+        {
+            Connecter();
+            // What the report button hands over: a capture and a partial refund of one order, a sale of another.
+            RENSATIX.Solvaria_Regroupement.frmPaiementsShopify.PaiementShopify P(string commande, string type, decimal paiement, decimal total, decimal net, int jour) =>
+                new RENSATIX.Solvaria_Regroupement.frmPaiementsShopify.PaiementShopify { OrderNumber = commande, Kind = type, Status = "SUCCESS", Payment = paiement, Total = total,
+                    TotalPaymentNet = net, PaymentCreatedAt = new DateTime(2026, 3, jour), Marchand = "Marchand C29" };
+            var lignes = new List<RENSATIX.Solvaria_Regroupement.frmPaiementsShopify.PaiementShopify>
+                { P("#C29A", "CAPTURE", 115m, 115m, 100m, 10), P("#C29A", "REFUND", 15m, 115m, 100m, 12), P("#C29B", "SALE", 50m, 50m, 50m, 11) };
+            var texte = TexteDuPdf(new RENSATIX.Solvaria_Regroupement.Impressions.XtraPaiementsShopify(new RENSATIX.Rapports.ReportHeader(), lignes));
+            Assert.Contains("#C29A|2026-03-12|REFUND|Autorisé|115,00|15,00|100,00", texte);
+            // Payments net of the refund; each order's total and net counted once (group and report).
+            Assert.Contains("165,00|150,00|150,00", texte);
+            Assert.DoesNotContain("280,00", texte);
+        }
+
+        [Fact]
+        public void M1_le_mode_0_envoie_seulement_les_produits_recents_du_departement()
+        {
+            string sku = "C29-" + DateTime.Now.Ticks;
+            Sql("delete from parametre_en_ligne; insert into parametre_en_ligne (idparametre, url, api_password) values (1, @url, 'jeton-des-tests');", ("@url", AdresseShopify));
+            // Department 3 (a category): product 2931 moved 2 days ago, 2932 moved 30 days ago; product 2933 of category 2939 moved today.
+            Sql("delete from categories where idcategories in (3, 2939); insert into categories (idcategories, code, descriptionfr, en_ligne) values (3, 'C29D', 'Département 3', 1), (2939, 'C29A', 'Autre', 1);" +
+                "delete from produit where id between 2931 and 2933; delete from stock where id between 2931 and 2933; delete from stock_en_ligne where idstock between 2931 and 2933;" +
+                "delete from localisationstock where idstock between 2931 and 2933; delete from mouvementinv where idstock between 2931 and 2933;" +
+                "insert into produit (id, numero, descriptionfr, categorieproduit, actif, du_promotion, au_promotion) values " +
+                "(2931, concat(@sku, '-1'), 'Récent', 3, 1, '2000-01-01', '2000-01-01'), (2932, concat(@sku, '-2'), 'Ancien', 3, 1, '2000-01-01', '2000-01-01'), (2933, concat(@sku, '-3'), 'Autre', 2939, 1, '2000-01-01', '2000-01-01');" +
+                "insert into stock (id, idproduit, prixdetail, en_ligne) values (2931, 2931, 10, 1), (2932, 2932, 10, 1), (2933, 2933, 10, 1);" +
+                "insert into stock_en_ligne (idstock) values (2931), (2932), (2933);" +
+                "delete from localisation where id = 2931; insert into localisation (id, idsuccursale) values (2931, 1);" +
+                "insert into localisationstock (idlocalisation, idstock, quantite) values (2931, 2931, 4), (2931, 2932, 4), (2931, 2933, 4);" +
+                "insert into mouvementinv (idproduit, idstock, datemouvement) values (2931, 2931, now() - interval 2 day), (2932, 2932, now() - interval 30 day), (2933, 2933, now());",
+                ("@sku", sku));
+            var sync = new ShopifySync.Synchronisation(Commun.Connexion, null, null, null, 0);
+            sync.Start(null, null, sync.GetParametreEnLigne(), ShopifySync.Synchronisation.Boutique.boutiquePrincipal, ShopifySync.Poco.Cache.Options.categoriesProduits, 0, 0);
+            Sql("update localisationstock set quantite = 9 where idstock between 2931 and 2933;");
+
+            string exe = Path.Combine(Racine, "002_ShopifySync", "bin", "Debug", "ShopifySync.exe");
+            Assert.Equal(0, Executer(exe, "0 \"" + Commun.Connexion + "\" 7 3"));
+            Assert.Equal("9|4|4", string.Join("|", Enumerable.Range(1, 3).Select(i => QuantiteBoutique(sku + "-" + i))));
+        }
+
+        static int QuantiteBoutique(string sku)
+        {
+            using (var client = new System.Net.Http.HttpClient())
+            {
+                client.DefaultRequestHeaders.Add("X-Shopify-Access-Token", "jeton-des-tests");
+                var json = Newtonsoft.Json.Linq.JObject.Parse(client.GetStringAsync(AdresseShopify + "/admin/api/2024-01/products.json?limit=250").Result);
+                var produit = json["products"].Cast<Newtonsoft.Json.Linq.JObject>().Single(p => p["variants"].Any(v => (string)v["sku"] == sku));
+                return (int)produit["variants"][0]["inventory_quantity"];
+            }
+        }
+
+        #endregion
+
+        #region Ventes : échantillons et soumissions multiples
+
+        [Fact]
+        public void V10_le_depot_d_un_echantillon_est_rembourse_depuis_son_paiement()
+        {
+            Connecter();
+            const string nettoyer = "delete d from echantillons_reglement_detail d join echantillons_reglement r on r.idechantillons_reglement = d.idechantillons_reglement join echantillons_paiement p on p.idechantillons_paiement = r.idechantillons_paiement join echantillons e on e.idechantillons = p.idechantillons where e.idclient = 10290;" +
+                "delete r from echantillons_reglement r join echantillons_paiement p on p.idechantillons_paiement = r.idechantillons_paiement join echantillons e on e.idechantillons = p.idechantillons where e.idclient = 10290;" +
+                "delete g from echantillons_paiement_gl g join echantillons_paiement p on p.idechantillons_paiement = g.idechantillons_paiement join echantillons e on e.idechantillons = p.idechantillons where e.idclient = 10290;" +
+                "delete p from echantillons_paiement p join echantillons e on e.idechantillons = p.idechantillons where e.idclient = 10290;" +
+                "delete d from echantillons_detail d join echantillons e on e.idechantillons = d.idechantillons where e.idclient = 10290; delete from echantillons where idclient = 10290;" +
+                "delete from client_s where idclient = 10290; delete from recevable_mode_paiement where idrecevable = 10290; delete from recevable where idrecevable = 10290;" +
+                "delete from exercice_periode where idexercice_periode = 10290; delete from exercice where idexercice = 10290; delete from comptes_gl where idcomptes_gl between 10290 and 10291;";
+            // The books: a receivable with its sample-deposit account and cash paid to 10290, made the default; a period around today.
+            Sql(nettoyer +
+                "insert into comptes_gl (idcomptes_gl, numero, description, categorie, actif, iddevise) values (10290, '10290', 'Encaisse C29', 0, 1, 1), (10291, '22290', 'Dépôts échantillons C29', 1, 1, 1);" +
+                "insert into recevable (idrecevable, numero, description, idcompte_a_recevoir, idcompte_depot_echantillon, iddevise, actif, idgroupe_taxe_defaut, idterme_paiement_defaut) values (10290, 10290, 'Recevable C29', 10291, 10291, 1, 1, 1, 1);" +
+                "insert into recevable_mode_paiement (idrecevable, idmode_paiement, idcompte_gl, actif) values (10290, 1, 10290, 1);" +
+                "update parametre_comptabilite set idrecevable_defaut = 10290;" +
+                "insert into client_s (idclient, numero, nom, idpays, idprovince, idrecevable, idtaxe_groupe, type_client, langue, actif) values (10290, 'C29-C', 'Échantillons C29', 1, 1, 10290, 1, 1, 0, 1);" +
+                "insert into exercice (idexercice, numero, description, debut, fin, numajust, numouv, fermer) values (10290, 10290, 'Exercice C29', @hier, @demain, 0, 0, 0);" +
+                "insert into exercice_periode (idexercice_periode, idexercice, ordre, debut, fin, description, fermer) values (10290, 10290, 1, @hier, @demain, 'Période C29', 0);",
+                ("@hier", DateTime.Today.AddDays(-1)), ("@demain", DateTime.Today.AddDays(1).AddSeconds(-1)));
+            try
+            {
+                int id;
+                List<string> textes;
+                using (var f = new frmEchantillons(""))
+                {
+                    f.Show();
+                    textes = Boites(() =>
+                    {
+                        Champ<TextBox>(f, "txtClient").Text = "C29-C";
+                        Appeler(f, "txtClient_Validating", null, new System.ComponentModel.CancelEventArgs());
+                        Champ<TextBox>(f, "txtPieces").Text = "Tapis persan";
+                        Champ<TextBox>(f, "txtDepot").Text = "40,00";
+                        Activer(f, "qitmEnregistrer");
+                    });
+                    id = Convert.ToInt32(Scalaire("select idechantillons from echantillons where idclient = 10290"));
+                }
+                Assert.Empty(textes);
+                Assert.Equal("40.0000|1|10290|10290", Convert.ToString(Scalaire("select concat_ws('|', montant, idmode_paiement, idrecevable, idperiode) from echantillons_paiement where idechantillons = @id", ("@id", id))));
+
+                // The return refunds 25 of the deposit in cash.
+                using (var r = new frmRetourEchantillons(id))
+                {
+                    r.Show();
+                    textes = Boites(() =>
+                    {
+                        Champ<TextBox>(r, "txtMtnRemis").Text = "25";
+                        Champ<ComboBox>(r, "cmbModePaiement").SelectedValue = 1;
+                        Activer(r, "qitmConfirmer");
+                    });
+                }
+                // The refund's settlement, posted on the deposit it refunds: its two ledger lines of 25.
+                Assert.Equal("2|50.0000", Convert.ToString(Scalaire("select concat_ws('|', count(*), sum(abs(d.montant))) from echantillons_reglement_detail d " +
+                    "join echantillons_reglement r on r.idechantillons_reglement = d.idechantillons_reglement join echantillons_paiement p on p.idechantillons_paiement = r.idechantillons_paiement where p.idechantillons = @id", ("@id", id))));
+            }
+            finally { Sql(nettoyer + "update parametre_comptabilite set idrecevable_defaut = 1;"); }
+        }
+
+        [Fact]
+        public void V8_un_projet_de_soumissions_multiples_se_bati_sur_la_soumission_choisie()
+        {
+            Connecter();
+            Sql("delete from projet_multiple_client where idprojetmultiple in (select id from projet_multiple where num = 'C29-PM'); delete from projet_multiple where num = 'C29-PM';" +
+                "delete from transactions_detail where idtransaction = 10291; delete from transactions where idtransactions = 10291; delete from client_s where idclient = 10291;" +
+                "insert into client_s (idclient, numero, nom, idpays, idprovince, idrecevable, idtaxe_groupe, type_client, langue, actif) values (10291, 'C29-PM', 'Projet C29', 1, 1, 1, 1, 1, 0, 1);" +
+                "insert into transactions (idtransactions, reference, idclient, type_transaction, date_transaction, idsuccursale, idrecevable, idusager_vendeur) " +
+                "values (10291, 10291, 10291, 1, now(), 1, 1, (select id from usager where courriel = 'testeur@exemple.test'));" +
+                "insert into transactions_detail (idtransaction, qte_vendue, prix, escompte) values (10291, 2, 50, 0);");
+            // As the ribbon's multiple-quote item opens it: no model yet.
+            using (var f = new frmProjetGestion(frmProjetGestion.AppelePar.soumissionMultiple, 0, frmProjetGestion.ActionApresEnregistrement.aucun))
+            {
+                f.Show();
+                Champ<TextBox>(f, "txtNumero").Text = "C29-PM";
+                Champ<TextBox>(f, "txtNom").Text = "Tours C29";
+                var modele = Champ<TextBox>(f, "txtModele");
+                modele.Text = "10291";
+                Appeler(f, "txtModele_Validating", modele, new System.ComponentModel.CancelEventArgs());
+                Champ<Button>(f, "btnEnregistrer").PerformClick();
+                Assert.Equal(1, Champ<DataGridView>(f, "dgvSoumissions").Rows.Count);
+            }
+            Assert.Equal("10291|10291|10291", Convert.ToString(Scalaire("select concat_ws('|', p.idmodele, c.idclient, c.idtransaction) from projet_multiple p join projet_multiple_client c on c.idprojetmultiple = p.id where p.num = 'C29-PM'")));
+        }
+
+        #endregion
+
+        #region Écrans reconstruits
+
+        [Fact]
+        public void La_reception_montre_ses_libelles()
+        {
+            Connecter();
+            using (var f = new frmReception())
+            {
+                f.Show();
+                Assert.Equal("No stock", Champ<Label>(f, "lblNoStockEntete").Text);
+                Assert.Equal("Emplacement", Champ<DataGridView>(f, "dgvInventaire").Columns["colonneEmplacement"].HeaderText);
+                Assert.Equal("", Champ<Label>(f, "lblNoStock").Text);
+                f.Close();
+            }
+        }
+
+        [Fact]
+        public void Le_rapport_d_inventaire_s_ouvre()
+        {
+            Connecter();
+            using (var f = new frmRapportInventaire())
+            {
+                f.Show();
+                Application.DoEvents();
+                var grille = Champ<DataGridView>(f, "dgvProduitBO");
+                Assert.Equal(0, grille.Rows.Count);
+                grille.Refresh();
+                f.Close();
+            }
+        }
+
+        #endregion
+    }
+}
