@@ -9,20 +9,24 @@ insert into province_s (idprovince, idpays, iso_code, nom_fr, nom_an) values (1,
 insert into devise (iddevise, activer, symbol, description_fr, description_an, iso_code) values (1, 1, '$', 'Dollar canadien', 'Canadian dollar', 'CAD');
 insert into typeentite (type, descriptionfr, descriptionan, numero, code) values
   (2, 'Résidentiel', 'Residential', 1, 'RES'), (2, 'Commercial', 'Commercial', 2, 'COM'),
-  (7, 'À planifier', 'To schedule', 1, 'PLA'), (7, 'Terminé', 'Done', 2, 'TER'),
-  (8, 'En cours', 'In progress', 1, 'ENC'), (8, 'Reçu', 'Received', 2, 'REC'),
+  (7, 'À planifier', 'To schedule', 1, 'PLA'), (7, 'BL émis', 'Slip issued', 2, 'BLE'), (7, 'Prêt', 'Ready', 3, 'PRE'), (7, 'Expédié', 'Shipped', 4, 'EXP'),
+  (7, 'Annulé', 'Cancelled', 5, 'ANN'), (7, 'Reporté', 'Postponed', 6, 'REP'), (7, 'Partiellement expédié', 'Partially shipped', 7, 'PEX'),
+  (7, 'Partiellement prêt', 'Partially ready', 8, 'PPR'), (7, 'Complété', 'Completed', 9, 'COM'), (7, 'Partiellement commandé', 'Partially ordered', 10, 'PCO'),
+  (8, 'Émis', 'Issued', 1, 'EMI'), (8, 'Préparé', 'Prepared', 2, 'PRE'), (8, 'En transit', 'In transit', 3, 'TRA'), (8, 'Complété', 'Completed', 4, 'COM'),
   (6, 'Mensuel', 'Monthly', 1, 'MEN'), (6, 'Annuel', 'Yearly', 2, 'ANN');
 insert into modepaiement (descriptionfr, descriptionan, type) values ('Comptant', 'Cash', '0'), ('Chèque', 'Cheque', '1'), ('Carte de crédit', 'Credit card', '4');
-insert into mode_paiement_s (nom, type, actif) values ('Comptant', 0, 1), ('Chèque', 1, 1), ('Carte de crédit', 4, 1), ('Paiement direct', 2, 1);
+insert into mode_paiement_s (nom, type, actif) values ('Comptant', 0, 1), ('Chèque', 1, 1), ('Carte de crédit', 4, 1), ('Paiement direct', 2, 1), ('Dépôt direct', 3, 1);
 insert into modalitepaiement (modalite, description, type, personne) values ('COMPTANT', 'Comptant', '0', 0);
 insert into terme_paiement (numero, abreviation, description, nbre_paiement) values ('1', 'COMPTANT', 'Comptant', 1), ('2', 'NET30', 'Net 30 jours', 1);
 update terme_paiement set paiement_du = 30 where numero = '2';
 insert into comptes_gl (numero, description, categorie, actif, iddevise, compte_bancaire) values
   ('1000', 'Encaisse', 0, 1, 1, 1), ('1200', 'Comptes clients', 0, 1, 1, 0), ('2100', 'Comptes fournisseurs', 1, 1, 1, 0),
-  ('2300', 'TPS à payer', 1, 1, 1, 0), ('2310', 'TVQ à payer', 1, 1, 1, 0), ('4000', 'Ventes', 3, 1, 1, 0), ('5000', 'Achats', 4, 1, 1, 0);
-insert into taxe_s (numero, description, abbreviation, taux, idcompte_percue, idcompte_paye, iddevise) values
-  ('1', 'Taxe sur les produits et services', 'TPS', 0.05, 4, 4, 1), ('2', 'Taxe de vente du Québec', 'TVQ', 0.09975, 5, 5, 1);
+  ('2300', 'TPS à payer', 1, 1, 1, 0), ('2310', 'TVQ à payer', 1, 1, 1, 0), ('4000', 'Ventes', 3, 1, 1, 0), ('5000', 'Achats', 4, 1, 1, 0),
+  ('1310', 'TPS payée', 0, 1, 1, 0), ('1320', 'TVQ payée', 0, 1, 1, 0), ('3100', 'Bénéfices non répartis', 2, 1, 1, 0);
+insert into taxe_s (numero, description, abbreviation, taux, idcompte_percue, idcompte_paye, iddevise, inclure_declaration_tps, inclure_declaration_tvq) values
+  ('1', 'Taxe sur les produits et services', 'TPS', 0.05, 4, 8, 1, 1, 0), ('2', 'Taxe de vente du Québec', 'TVQ', 0.09975, 5, 9, 1, 0, 1);
 insert into taxe_s_groupe (numero, description, abreviation, actif, idpays, idprovince) values ('1', 'TPS et TVQ', 'QC', 1, 1, 1);
+insert into taxe_s_groupe_detail (idtaxe_groupe, idtaxe, ordre) values (1, 1, 1), (1, 2, 2);
 insert into groupetaxes (abreviation, description, pays, idprovince) values ('QC', 'TPS et TVQ', 1, 1);
 insert into groupetaxes_detail (idgrouptaxes, numero, taxrate, esttaxable, description, ordre) values (1, 'TPS', 5, 1, 'TPS', 1), (1, 'TVQ', 9.975, 1, 'TVQ', 2);
 insert into unite_vente (codefr, codean, descriptionfr, descriptionan, facteurconversion) values ('UN', 'UN', 'Unité', 'Unit', 1);
@@ -32,7 +36,17 @@ insert into credit (descriptionfr, descriptionan, type) values ('Aucune vérific
 insert into credit_s (idcredit, descriptionfr, descriptionan, type) values (1, 'Aucune vérification', 'No check', 2), (2, 'Illimité', 'Unlimited', 3);
 insert into categories (code, descriptionfr, descriptionan, inclure_rapport_vente) values ('GEN', 'Général', 'General', 1);
 insert into exercice (numero, description, debut, fin) values (1, 'Exercice 1', concat(year(now()), '-01-01'), concat(year(now()), '-12-31 23:59:59'));
+-- les douze périodes mensuelles de l'exercice, comme les écrit l'assistant de nouvelle compagnie (frmExerciceFinancier.GenererPeriodes)
+insert into exercice_periode (idexercice, ordre, debut, fin, description, fermer)
+  select 1, m, makedate(year(now()), 1) + interval (m - 1) month, last_day(makedate(year(now()), 1) + interval (m - 1) month), elt(m, 'Janvier', 'Février', 'Mars', 'Avril', 'Mai', 'Juin', 'Juillet', 'Août', 'Septembre', 'Octobre', 'Novembre', 'Décembre'), 0
+  from (select 1 m union select 2 union select 3 union select 4 union select 5 union select 6 union select 7 union select 8 union select 9 union select 10 union select 11 union select 12) x order by m;
 insert into recevable (idrecevable, numero, description, idcompte_a_recevoir, iddevise, actif, idgroupe_taxe_defaut, idterme_paiement_defaut) values (1, 1, 'Comptes clients', (select idcomptes_gl from comptes_gl where numero = '1200'), 1, 1, 1, 1);
+insert into recevable_mode_paiement (idrecevable, idmode_paiement, idcompte_gl, actif) select 1, idmode_paiement, (select idcomptes_gl from comptes_gl where numero = '1000'), 1 from mode_paiement_s;
 insert into payable (idpayable, numero, description, iddevise, actif, idgroupe_taxe_defaut) values (1, 1, 'Comptes fournisseurs', 1, 1, 1);
-insert into parametre_comptabilite (idparametre_comptabilite, iddevise_defaut, idrecevable_defaut, idpayable_defaut) values (1, 1, 1, 1);
+insert into parametre_comptabilite (idparametre_comptabilite, iddevise_defaut, idrecevable_defaut, idpayable_defaut, idcompte_bnr) values (1, 1, 1, 1, (select idcomptes_gl from comptes_gl where numero = '3100'));
 insert into parametres_crm (idparametres_crm) values (1);
+insert into institution_financiere values (1, '001', 'Banque de Montréal', 'Bank of Montreal'), (2, '815', 'Caisses Desjardins', 'Desjardins');
+insert into institution_financiere_centrale values (1, 1, '00011', 'Montréal', 'Montreal'), (2, 2, '92276', 'Lévis', 'Levis');
+insert into date_priseinv (date, idcategorie) values (now(), 0);
+insert into parametre_solvaria (idparametre_solvaria) values (1);
+insert into parametre_en_ligne (idparametre) values (1);

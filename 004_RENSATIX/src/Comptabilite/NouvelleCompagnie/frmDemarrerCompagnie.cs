@@ -86,6 +86,10 @@ namespace RENSATIX.Comptabilite.NouvelleCompagnie
                 foreach (var per in exercice.LstPeriodes ?? new List<Exercice.Periode>())
                     Exec(cmd, "insert into exercice_periode (idexercice, ordre, debut, fin, description, fermer) values (1, @p0, @p1, @p2, @p3, 0);", ordre++, per.Debut, per.Fin, per.Description);
 
+                foreach (var i in Json<InstitutionsFinanciereJson>("institutions_financiere.json"))
+                    Exec(cmd, "insert into institution_financiere values (@p0, @p1, @p2, @p3);", i.idinstitution_financiere, i.numero, i.nom_fr, i.nom_an);
+                foreach (var c in Json<CentralesTraitementJson>("centrales_de_traitement.json"))
+                    Exec(cmd, "insert into institution_financiere_centrale values (@p0, @p1, @p2, @p3, @p4);", c.idinstitution_financiere_centrale, c.idinstitution_financiere, c.numero, c.ville_fr, c.ville_an);
                 foreach (var c in grandLivre)
                     Exec(cmd, "insert into comptes_gl values(@p0, @p1, @p2, @p3, 1, @p4, @p5, @p6, 1, @p7, @p8, @p9, @p10, @p11, @p12, @p13, @p14, @p15);", c.idcomptes_gl, c.numero, c.description, c.categorie, info.IdDevise,
                         c.compte_bancaire, c.no_cheque, c.defaut_depot_direct, c.idinstitution_financiere, c.idcentrale_traitement, c.numero_organisme_emetteur, c.numero_succursale, c.numero_compte, c.url_traitement_en_ligne, c.username, c.numero_fichier_dd_fournisseur);
