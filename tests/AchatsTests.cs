@@ -94,13 +94,9 @@ namespace Tests
         {
             Sql(Vider +
                 "insert into comptes_gl (idcomptes_gl, numero, description, categorie, actif, iddevise) values (10250, '2925', 'Fournisseurs H18', 1, 1, 1), (10251, '5925', 'Achats H18', 4, 1, 1);" +
-                "insert into payable (idpayable, numero, description, idcompte_a_payer, iddevise, actif, idgroupe_taxe_defaut) values (10250, 10250, 'Payable H18', 10250, 1, 1, 10250);" +
-                "insert into taxe_s_groupe (idtaxe_groupe, numero, description, abreviation, actif, idpays, idprovince) values (10250, 'H18', 'TPS TVQ H18', 'H18', 1, 1, 1);" +
-                "insert into taxe_s_groupe_detail (idtaxe_groupe, idtaxe, ordre) values (10250, 1, 1), (10250, 2, 2);" +
-                "insert into exercice (idexercice, numero, description, debut, fin, fermer) values (10250, 10250, 'H18', date_sub(curdate(), interval 1 month), date_add(curdate(), interval 1 month), 0);" +
-                "insert into exercice_periode (idexercice_periode, idexercice, ordre, debut, fin, description, fermer) values (10250, 10250, 1, date_sub(curdate(), interval 1 month), date_add(curdate(), interval 1 month), 'H18', 0);" +
+                "insert into payable (idpayable, numero, description, idcompte_a_payer, iddevise, actif, idgroupe_taxe_defaut) values (10250, 10250, 'Payable H18', 10250, 1, 1, 1);" +
                 "insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, idpays, idprovince, code_postal, type_fournisseur, langue, actif, idpayable, iddevise, idtaxe_groupe, idcompte_achat, idterme_paiement) " +
-                "values (10250, 'H18-F10250', 'Bois Achats H18', '25 rue du Pin', 'Laval', 1, 1, 'H7A 2A5', 0, 0, 1, 10250, 1, 10250, 10251, 1);");
+                "values (10250, 'H18-F10250', 'Bois Achats H18', '25 rue du Pin', 'Laval', 1, 1, 'H7A 2A5', 0, 0, 1, 10250, 1, 1, 10251, 1);");
         }
 
         static string LignesGL(int idFacture) => Texte("select group_concat(concat(g.numero, '|', l.debit_credit, '|', l.montant) order by l.ordre) from fournisseur_s_facture_gl l " +

@@ -86,7 +86,7 @@ namespace Tests
 
         // The company's online store is the stand-in; an order is placed in it as the store's checkout does (REST).
         static void Boutique() =>
-            Sql("delete from parametre_en_ligne; insert into parametre_en_ligne (idparametre, url, api_password) values (1, @url, @jeton);", ("@url", AdresseShopify), ("@jeton", Jeton));
+            Sql("update parametre_en_ligne set url = @url, api_password = @jeton where idparametre = 1;", ("@url", AdresseShopify), ("@jeton", Jeton));
 
         static JObject Commander(object commande)
         {

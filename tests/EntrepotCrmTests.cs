@@ -363,7 +363,7 @@ namespace Tests
                 "delete from livraison_traite_suivi where idlivraison = 10404;" +
                 "delete from transactions_detail where idtransaction in (select idtransactions from transactions where idclient = 10404); delete from transactions where idclient = 10404;" +
                 "delete from localisationstock where idstock = 10404; delete from localisation where id = 10404; delete from stock where id = 10404; delete from produit where id = 10404;" +
-                "delete from categories where idcategories = 10404; delete from client_s where idclient = 10404; delete from typeentite where id between 10404 and 10411;" +
+                "delete from categories where idcategories = 10404; delete from client_s where idclient = 10404;" +
                 "insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idtaxe_groupe, idterme_paiement, idrecevable, langue, actif, type_client) " +
                 "values (10404, 'H21-10404', 'Cueillettes Verdun', '8 rue du Test', 'Verdun', 'H4G 1A1', 1, 1, 1, 1, 1, 0, 1, 1);" +
                 "insert into categories (idcategories, code, mode_reservation, aucune_incidence, retour, descriptionfr, descriptionan) values (10404, 'H21C', 0, 4, 0, 'Carreaux H21', 'Tiles H21');" +
@@ -371,9 +371,6 @@ namespace Tests
                 "insert into stock (id, idproduit, numero, datedebut, datereception, coutachat, prixdetail, idsuccursale) values (10404, 10404, 1, now(), now(), 4, 9, 1);" +
                 "insert into localisation (id, idsuccursale, nometagere, type) values (10404, 1, 'H21-C', 0);" +
                 "insert into localisationstock (id, idlocalisation, idstock, quantite) values (10404, 10404, 10404, 0);" +
-                // The delivery statuses the processing reads (type 7): prepared 3, shipped 4, cancelled 5, postponed 6, partly shipped 7, partly prepared 8, completed 9, partly completed 10.
-                "insert into typeentite (id, type, descriptionfr, descriptionan, numero, code) values (10404, 7, 'Préparé', 'Prepared', 3, 'PRE'), (10405, 7, 'Expédié', 'Shipped', 4, 'EXP'), " +
-                "(10406, 7, 'Exp. partiel', 'Part. shipped', 7, 'EXPP'), (10407, 7, 'Prép. partiel', 'Part. prepared', 8, 'PREP'), (10408, 7, 'Complété', 'Completed', 9, 'COM'), (10409, 7, 'Compl. partiel', 'Part. completed', 10, 'COMP'), (10410, 7, 'Annulé', 'Cancelled', 5, 'ANN'), (10411, 7, 'Reporté', 'Postponed', 6, 'REP');" +
                 "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (10404, 1, @u, 10404, 2, now(), 1, 1);" +
                 "set @t = last_insert_id();" +
                 "insert into transactions_detail (idtransaction, idproduit, idstock, ligne, qte_vendue, qte_expedie, cout, prix, prix_regulier, description) values (@t, 10404, 10404, 1, 12, 0, 4, 9, 9, 'Carreau ramassé');" +
@@ -381,7 +378,7 @@ namespace Tests
                 "insert into livraisons (idlivraisons, numero, idtransaction, date, statut, type, idsuccursale) values (10404, '10404-1', @t, now(), (select id from typeentite where type = 7 and numero = 2 limit 1), @type, 1);" +
                 "insert into livraisons_localisation (idlivraison, iddetail_transac, idlocalisation_stock, qte_livree) values (10404, @l, 10404, 12);",
                 ("@u", Auth.Usager.Id), ("@type", (int)Livraisons.TypeLivraison.cueilletteUlterieur));
-            Connecter(); // the session's statuses are read after the rows exist
+            Connecter();
             int idLigne = Convert.ToInt32(Scalaire("select d.idtransactions_detail from transactions_detail d join transactions t on t.idtransactions = d.idtransaction where t.idclient = 10404"));
             var messages = new List<string>();
             try
@@ -403,7 +400,7 @@ namespace Tests
                 // The pickup is completed.
                 Assert.Equal("9", Valeur("select e.numero from livraisons l join typeentite e on e.id = l.statut where l.idlivraisons = 10404"));
             }
-            finally { Sql("delete from typeentite where id between 10404 and 10411; delete from localisation where id = 10404"); }
+            finally { Sql("delete from localisation where id = 10404"); }
         }
     
 

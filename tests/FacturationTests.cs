@@ -93,12 +93,6 @@ namespace Tests
                 "insert into stock (id, idproduit, numero, datedebut, datereception, prixdetail, idsuccursale) values (@id, @id, 0, now(), now(), 40, 1);", ("@id", id), ("@n", numero));
         }
 
-        // A tax group of the test's own: TPS 5 % then TVQ 9,975 % (the company's taxes 1 and 2).
-        static void GroupeDeTaxes(int id) =>
-            Sql("delete from taxe_s_groupe_detail where idtaxe_groupe = @g; delete from taxe_s_groupe where idtaxe_groupe = @g;" +
-                "insert into taxe_s_groupe (idtaxe_groupe, numero, description, abreviation, actif, idpays, idprovince) values (@g, @g, 'TPS et TVQ H16', 'H16', 1, 1, 1);" +
-                "insert into taxe_s_groupe_detail (idtaxe_groupe, idtaxe, ordre) values (@g, 1, 1), (@g, 2, 2);", ("@g", id));
-
         static void SupprimerTransactions(int idClient) =>
             Sql("delete from inscription_client_detail where idinscription_client in (select idinscription_client from inscription_client where idclient = @c);" +
                 "delete from inscription_client where idclient = @c;" +
@@ -196,8 +190,6 @@ namespace Tests
         {
             Connecter();
             Client(10153, "H16-10153", "Bons Duvernay");
-            GroupeDeTaxes(10153);
-            Sql("update client_s set idtaxe_groupe = 10153 where idclient = 10153");
             Produit(10153, "H16-P10153");
             SupprimerTransactions(10153);
             // The session's lookups (categories, tax groups) are read after the rows above.
@@ -244,7 +236,7 @@ namespace Tests
             });
             Assert.True(refus.Length == 1 && refus[0].StartsWith("Vous ne pouvez pas créditer un produit dans une soumission ou un bon de vente."), string.Join(" // ", refus));
             Assert.True(messages.Count == 0, string.Join(" // ", messages));
-            Assert.Equal("2|BC-10153|" + Auth.Usager.Id + "|10153", Convert.ToString(Scalaire("select concat_ws('|', type_transaction, commande_client, idusager_vendeur, idtaxe_groupe) from transactions where idclient = 10153")));
+            Assert.Equal("2|BC-10153|" + Auth.Usager.Id + "|1", Convert.ToString(Scalaire("select concat_ws('|', type_transaction, commande_client, idusager_vendeur, idtaxe_groupe) from transactions where idclient = 10153")));
             Assert.Equal("10153|3.0000|40.0000|0.1000|Tapis tressé", Convert.ToString(Scalaire(
                 "select group_concat(concat_ws('|', d.idproduit, d.qte_vendue, d.prix, d.escompte, d.description)) from transactions_detail d join transactions t on t.idtransactions = d.idtransaction where t.idclient = 10153")));
             // 3 x 36 $ = 108 $, plus 5 % and 9,975 % of taxes.
@@ -257,7 +249,6 @@ namespace Tests
         {
             Connecter();
             Client(10154, "H16-10154", "Factures Auteuil");
-            GroupeDeTaxes(10154);
             Produit(10154, "H16-P10154");
             SupprimerTransactions(10154);
             try
@@ -268,10 +259,8 @@ namespace Tests
                     "values (10154, 10154, 'Recevable H16', (select idcomptes_gl from comptes_gl where numero = '1200'), 1, 1, 1, 1);" +
                     "update client_s set idrecevable = 10154 where idclient = 10154;" +
                     "delete from exercice_periode where idexercice_periode = 10154; delete from exercice where idexercice = 10154;" +
-                    "insert into exercice (idexercice, numero, description, debut, fin, numajust, numouv, fermer) values (10154, 10154, 'H16', date_sub(curdate(), interval 1 month), date_add(curdate(), interval 1 month), 0, 0, 0);" +
-                    "insert into exercice_periode (idexercice_periode, idexercice, ordre, debut, fin, description, fermer) values (10154, 10154, 1, date_sub(curdate(), interval 1 month), date_add(curdate(), interval 1 month), 'H16', 0);" +
                     // The sales slip: 2 rugs at 50 $.
-                    "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable, idtaxe_groupe) values (10154, 1, @u, 10154, 2, now(), 1, 10154, 10154);" +
+                    "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable, idtaxe_groupe) values (10154, 1, @u, 10154, 2, now(), 1, 10154, 1);" +
                     "insert into transactions_detail (idtransaction, idfacture, ligne, idproduit, idstock, idunite_mesure, qte_vendue, qte_expedie, prix, prix_regulier, description) values (last_insert_id(), null, 1, 10154, 10154, 1, 2, 2, 50, 50, 'Tapis tressé');",
                     ("@u", Auth.Usager.Id));
                 int idBon = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = 10154"));

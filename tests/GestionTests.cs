@@ -54,8 +54,7 @@ namespace Tests
         public void G1_les_parametres_du_regroupement_sont_relus_et_enregistres()
         {
             Connecter();
-            Sql("delete from parametre_solvaria where idparametre_solvaria = 1;" +
-                "insert into parametre_solvaria (idparametre_solvaria, username, password, chemin_acomba) values (1, 'groupe9550', 'secret9550', 'C:\\\\Acomba9550');");
+            Sql("update parametre_solvaria set username = 'groupe9550', password = 'secret9550', chemin_acomba = 'C:\\\\Acomba9550' where idparametre_solvaria = 1;");
 
             using (var f = new frmParametreSolvaria())
             {
@@ -81,9 +80,7 @@ namespace Tests
             Sql("delete from comptes_gl where idcomptes_gl between 9550 and 9552;" +
                 "insert into comptes_gl (idcomptes_gl, numero, description, categorie, actif, iddevise, compte_bancaire) values " +
                 "(9550, '2955', 'Marchands à payer', 1, 1, 1, 0), (9551, '1955', 'Banque Shopify', 0, 1, 1, 1), (9552, '4955', 'Commissions', 3, 1, 1, 0);" +
-                "delete from parametre_solvaria where idparametre_solvaria = 1;" +
-                "insert into parametre_solvaria (idparametre_solvaria, username, password, chemin_acomba, idcompte_a_payer, idcompte_bancaire, idcompte_commission, pourcentage_commission) " +
-                "values (1, 'groupe9550', 'secret9550', '', 9550, 9551, null, 0.0725);");
+                "update parametre_solvaria set username = 'groupe9550', password = 'secret9550', chemin_acomba = '', idcompte_a_payer = 9550, idcompte_bancaire = 9551, idcompte_commission = null, pourcentage_commission = 0.0725 where idparametre_solvaria = 1;");
 
             using (var f = new frmPaiementShopifyParametre())
             {

@@ -225,11 +225,6 @@ namespace Tests
                 "insert into transactions_controle_detail (idlignetransaction, ordre, description, quantite, idunite_mesure) values (@l, 1, 'Contrôle humidité', 1, 1);",
                 ("@u", Auth.Usager.Id), ("@t", (int)Transaction.TypeDeTransaction.bonDeVente));
             int id = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = 9920"));
-            // The installation statuses the delivery schedule reads besides the seed's two (numbers 3 to 10).
-            Sql("delete from typeentite where id between 9940 and 9947; insert into typeentite (id, type, descriptionfr, descriptionan, numero, code) " +
-                "select 9937 + n, 7, concat('Statut ', n), concat('Status ', n), n, concat('H11', n) from (select 3 n union select 4 union select 5 union select 6 union select 7 union select 8 union select 9 union select 10) x " +
-                "where not exists (select 1 from typeentite t where t.type = 7 and t.numero = x.n)");
-            Connecter();
             try
             {
                 string[] proposes = null, lignesBon = null;

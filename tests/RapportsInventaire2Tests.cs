@@ -115,7 +115,6 @@ namespace Tests
             InsererInventaire();
             // Counting of category 9750 from June 1st (the program needs a count date for all categories too).
             Sql("delete from ecart_priseinventaire where idstock in (9750, 9751); delete from date_priseinv where idcategorie = 9750;" +
-                "insert into date_priseinv (date, idcategorie) select '2024-01-01', 0 from dual where not exists (select 1 from date_priseinv where idcategorie = 0);" +
                 "insert into date_priseinv (date, idcategorie) values ('2024-06-01', 9750);" +
                 "insert into ecart_priseinventaire (idstock, idlocalisation, idsuccursale, date, qte_avant, qte_apres, cout) values " +
                 // Wool counted twice (3 → 2, 5 → 4), jute once (2 → 5); a count before June 1st and one without difference are left out.

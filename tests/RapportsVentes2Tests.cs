@@ -155,18 +155,16 @@ namespace Tests
             // The weekly schedule opens on the current week (Sunday to Saturday).
             var dimanche = DateTime.Today.AddDays(-(int)DateTime.Today.DayOfWeek);
             string vider = "delete from installationoccurence_fs where idoccurence between 10000 and 10004; delete from installationoccurence where id between 10000 and 10004;" +
-                "delete from installationassignation where id between 10000 and 10002; delete from typeentite where id between 10000 and 10001; delete from fournisseur_s where idfournisseur = 10000;" +
+                "delete from installationassignation where id between 10000 and 10002; delete from fournisseur_s where idfournisseur = 10000;" +
                 "delete from transactions where idtransactions = 10010;";
             Sql(vider +
                 "insert into fournisseur_s (idfournisseur, numero, nom, nom_affichage, actif) values (10000, 'FS-10000', 'Poseurs Alpha inc.', 'Poseurs Alpha', 1);" +
-                // The cancelled and postponed statuses (entity type 7, numbers 5 and 6) that the schedule leaves out.
-                "insert into typeentite (id, type, descriptionfr, descriptionan, numero, code, couleur) values (10000, 7, 'Annulé', 'Cancelled', 5, 'ANN', ''), (10001, 7, 'Reporté', 'Postponed', 6, 'REP', '');" +
                 "insert into transactions (idtransactions, reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, expedie_a1, expedie_a2) values " +
                 "(10010, 1000011, 1, @moi, 10000, 2, @lundi, '12 rue Nord', 'Terrebonne');" +
                 "insert into installationassignation (id, idsuccursale, noreference, idusagervendeur, noclient, type) values " +
                 "(10000, 1, 1000010, @moi, 'H13-10000', 0), (10001, 1, 1000011, @moi, 'H13-10000', 0), (10002, 1, 1000012, @moi, 'H13-10000', 1);" +
                 "insert into installationoccurence (id, idassignation, date, tempsreserve, statut, commentaire, strtemps_reserve) values " +
-                "(10000, 10000, @lundi, 3, 3, 'Pose du bois franc', '8 h'), (10001, 10001, @mardi, 0, 3, 'Sablage', ''), (10002, 10000, @mercredi, 3, 10000, 'Annule', '')," +
+                "(10000, 10000, @lundi, 3, 3, 'Pose du bois franc', '8 h'), (10001, 10001, @mardi, 0, 3, 'Sablage', ''), (10002, 10000, @mercredi, 3, (select id from typeentite where type = 7 and numero = 5), 'Annule', '')," +
                 "(10003, 10002, @mardi, 3, 3, 'Livraison du tapis', ''), (10004, 10000, @suivante, 3, 3, 'Semaine suivante', '');" +
                 "insert into installationoccurence_fs (idfournisseur, idoccurence) values (10000, 10000), (10000, 10001);",
                 ("@moi", Auth.Usager.Id), ("@lundi", dimanche.AddDays(1)), ("@mardi", dimanche.AddDays(2)), ("@mercredi", dimanche.AddDays(3)), ("@suivante", dimanche.AddDays(8)));

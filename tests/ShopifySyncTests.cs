@@ -29,7 +29,7 @@ namespace Tests
         public void Start_envoie_categories_et_produits_puis_le_mode_0_envoie_le_stock_modifie()
         {
             string sku = "TST-" + DateTime.Now.Ticks;
-            Sql("delete from parametre_en_ligne; insert into parametre_en_ligne (idparametre, url, api_password) values (1, @url, @jeton);",
+            Sql("update parametre_en_ligne set url = @url, api_password = @jeton where idparametre = 1;",
                 ("@url", AdresseShopify), ("@jeton", Jeton));
             Sql("delete from categories where idcategories = 901; insert into categories (idcategories, code, descriptionfr, en_ligne) values (901, 'TAP', 'Tapis', 1);" +
                 "delete from produit where id = 901; insert into produit (id, numero, descriptionfr, categorieproduit, actif, du_promotion, au_promotion) values (901, @sku, 'Tapis rouge', 901, 1, '2000-01-01', '2000-01-01');" +

@@ -135,9 +135,7 @@ namespace Tests
             var jour = new DateTime(2031, 3, 12);
             Client(9801, "H9-9801", "Livraison Vimont");
             Sql("delete from routage_detail where idroutage = 9800; delete from routage where idroutage = 9800; delete from vehicule where idvehicule = 9800; delete from fournisseur_s where idfournisseur = 9800;" +
-                "delete from installationoccurence where idassignation = 9800; delete from installationassignation where id = 9800; delete from typeentite where id in (9800, 9801);" +
-                // The schedule hides cancelled (5) and postponed (6) occurrences: their statuses exist in every company.
-                "insert into typeentite (id, type, descriptionfr, descriptionan, numero) values (9800, 7, 'Annulé', 'Cancelled', 5), (9801, 7, 'Reporté', 'Postponed', 6);" +
+                "delete from installationoccurence where idassignation = 9800; delete from installationassignation where id = 9800;" +
                 // A delivery of the client on that day (status 'À planifier'), not on a route sheet yet.
                 "insert into installationassignation (id, idsuccursale, noreference, idusagervendeur, noclient, type) values (9800, 1, 9801, @u, 'H9-9801', @type);" +
                 "insert into installationoccurence (id, idassignation, date, statut, commentaire, ordre) values (9800, 9800, @jour, 3, 'Porte arrière', 1);" +
@@ -176,21 +174,14 @@ namespace Tests
                 Assert.Equal("4|9801|1 rue du Test, Laval H7G 2T1|Porte arrière", Convert.ToString(Scalaire(
                     "select concat(ordre, '|', idclient, '|', adresse, '|', commentaire) from routage_detail where idroutage = 9800 and idoccurence = 9800")));
             }
-            finally
-            {
-                Sql("delete from typeentite where id in (9800, 9801)");
-            }
+            finally { }
         }
 
-        // A receivable of the client's own, paid in cash or by cheque into 1000 Encaisse, and a sales slip of the client (one line, 2 x 50 $).
+        // A sales slip of the client (one line, 2 x 50 $), on the company's receivable (paid in cash or by cheque into 1000 Encaisse).
         static int BonDeVente(int idClient, int reference)
         {
-            Sql("delete from recevable_mode_paiement where idrecevable = @c; delete from recevable where idrecevable = @c;" +
-                "insert into recevable (idrecevable, numero, description, idcompte_a_recevoir, iddevise, actif, idgroupe_taxe_defaut, idterme_paiement_defaut) values (@c, @c, 'Recevable H9', 2, 1, 1, 1, 1);" +
-                "insert into recevable_mode_paiement (idrecevable, idmode_paiement, idcompte_gl, actif) values (@c, 1, 1, 1), (@c, 2, 1, 1);" +
-                "update client_s set idrecevable = @c where idclient = @c;" +
-                "delete from transactions_detail where idtransaction in (select idtransactions from transactions where idclient = @c); delete from transactions where idclient = @c;" +
-                "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (@r, 1, @u, @c, 2, now(), 1, @c);" +
+            Sql("delete from transactions_detail where idtransaction in (select idtransactions from transactions where idclient = @c); delete from transactions where idclient = @c;" +
+                "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (@r, 1, @u, @c, 2, now(), 1, 1);" +
                 "insert into transactions_detail (idtransaction, ligne, qte_vendue, qte_expedie, prix, prix_regulier, description, idtransactions_ensemble, shopify_id) values (last_insert_id(), 1, 2, 0, 50, 50, 'Tapis du comptoir', null, null);",
                 ("@c", idClient), ("@r", reference), ("@u", Auth.Usager.Id));
             return Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = @c", ("@c", idClient)));
@@ -414,10 +405,7 @@ namespace Tests
                 "insert into categories (idcategories, code, descriptionfr, descriptionan, mode_reservation, aucune_incidence, retour, idcompte_gl_vente) values (9807, 'H9-C9807', 'Tapis retournables', 'Returnable rugs', 0, 4, 0, 6);" +
                 "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, categorieproduit, actif, du_promotion, au_promotion) values (9807, 'H9-P9807', 'Tapis jute', 'Jute rug', 1, 9807, 1, '0001-01-01', '0001-01-01');" +
                 "insert into stock (id, idproduit, numero, datedebut, datereception, prixdetail, idsuccursale) values (9807, 9807, 0, now(), now(), 50, 1);" +
-                "delete from exercice_periode where idexercice_periode = 9807; delete from exercice where idexercice = 9807;" +
-                // The current accounting period (a credit is refused without one).
-                "insert into exercice (idexercice, numero, description, debut, fin, numajust, numouv, fermer) values (9807, 9807, 'H9', date_sub(curdate(), interval 1 month), date_add(curdate(), interval 1 month), 0, 0, 0);" +
-                "insert into exercice_periode (idexercice_periode, idexercice, ordre, debut, fin, description, fermer) values (9807, 9807, 1, date_sub(curdate(), interval 1 month), date_add(curdate(), interval 1 month), 'H9', 0);");
+                "delete from exercice_periode where idexercice_periode = 9807; delete from exercice where idexercice = 9807;");
             int idBon = BonDeVente(9807, 9807);
             try
             {

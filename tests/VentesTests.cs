@@ -202,9 +202,6 @@ namespace Tests
                     "delete from transactions_detail where idtransaction in (select idtransactions from transactions where idclient = 9453);" +
                     "delete from transactions where idclient = 9453;" +
                     "delete from exercice_periode where idexercice_periode = 9450; delete from exercice where idexercice = 9450;" +
-                    // The current accounting period (a reversal is refused without one).
-                    "insert into exercice (idexercice, numero, description, debut, fin, numajust, numouv, fermer) values (9450, 9450, 'H2', date_sub(curdate(), interval 1 month), date_add(curdate(), interval 1 month), 0, 0, 0);" +
-                    "insert into exercice_periode (idexercice_periode, idexercice, ordre, debut, fin, description, fermer) values (9450, 9450, 1, date_sub(curdate(), interval 1 month), date_add(curdate(), interval 1 month), 'H2', 0);" +
                     // An invoice of the client: one line, 2 x 50 $.
                     "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) " +
                     "values (9453, 1, @u, 9453, @t, now(), 1, 9453); set @tr = last_insert_id();" +
