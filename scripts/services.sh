@@ -29,4 +29,9 @@ if command -v cupsd >/dev/null && ! lpstat -r 2>/dev/null | grep -q "scheduler i
   lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null
   lpadmin -d PDF
 fi
+# Mono's System.Drawing (libgdiplus with Pango) measures no font of a private font collection: the bar-code font
+# that receipts and tickets load from params/FREE3OF9.TTF is installed too, and taken by its name under Mono.
+if command -v fc-cache >/dev/null && ! cmp -s 004_RENSATIX/params/FREE3OF9.TTF /usr/local/share/fonts/FREE3OF9.TTF; then
+  mkdir -p /usr/local/share/fonts && cp 004_RENSATIX/params/FREE3OF9.TTF /usr/local/share/fonts/ && fc-cache -f /usr/local/share/fonts
+fi
 exit 0

@@ -22,6 +22,14 @@ namespace Tests
 
         public void Dispose() => Auth.Usager = null;
 
+        // The program's folder, as the program sees it, ends with a separator, and the code joins "params\\..." to it;
+        // the test runner's domain names its folder without one.
+        static ImpressionTests()
+        {
+            var domaine = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(AppDomain.CurrentDomain);
+            if (!domaine.ApplicationBase.EndsWith("/")) domaine.ApplicationBase += "/";
+        }
+
         static void Cliquer(Control c, string bouton) => c.BeginInvoke((Action)(() => ((Button)Champ(c, bouton)).PerformClick()));
 
         // The window runs its own message loop on an STA thread; a dialog left open fails the test instead of hanging it.
@@ -186,6 +194,40 @@ namespace Tests
                 string texte = TexteDuFichierPdf(fichier).Replace("|", "");
                 Assert.True(texte.Contains("No : F-H27") && texte.Contains("Tapis berbère") && texte.Contains(149.36m.ToString("c2")), texte);
             }
+        }
+
+        [Fact]
+        public void V4_le_recu_s_imprime_sur_l_imprimante_pdf()
+        {
+            Connecter();
+            var (idTransaction, idFacture) = Facture(10272);
+            Connecter();
+            var imprimes = Imprimes();
+            // "Imprimer le reçu" prints the invoice's receipt on the default printer (CUPS's PDF printer), with no window.
+            var messages = new List<string>();
+            SurFil(() => new frmTransaction2(idTransaction), f =>
+            {
+                var minuterie = Repondre(messages, d => false, f);
+                Champ<ComboBox>(f, "cmbFacture").SelectedValue = idFacture;
+                Appeler(f, "qitmImprimerRecu_MenuItemActivated", null, null);
+                minuterie.Dispose();
+            });
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+            string texte = TexteDuFichierPdf(imprimes(1).Single()).Replace("|", "");
+            Assert.True(texte.Contains("F-H27") && texte.Contains("Tapis berbère") && texte.Contains(149.36m.ToString("c2")), texte);
+        }
+
+        [Fact]
+        public void V4_le_coupon_de_caisse_s_imprime_sur_l_imprimante_pdf()
+        {
+            Connecter();
+            var (idTransaction, idFacture) = Facture(10273);
+            Connecter();
+            var imprimes = Imprimes();
+            var messages = ImprimerTransaction(idTransaction, idFacture, i => { Champ<CheckBox>(i, "chkImprimerCoupon").Checked = true; Champ<ComboBox>(i, "cmbImprimantes").SelectedItem = Imprimante; });
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+            string texte = TexteDuFichierPdf(imprimes(1).Single()).Replace("|", "");
+            Assert.True(texte.Contains("10273") && texte.Contains("Tapis Laval Impression"), texte);
         }
     }
 }

@@ -75,6 +75,13 @@ namespace RENSATIX.Entites
         /// </summary>
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
+            // Sous Mono, l'imprimante place le texte en points quelle que soit l'unité de la page, mais en découpe le
+            // rectangle dans cette unité : on dessine en points, à l'échelle des centièmes de pouce de la page.
+            if (System.Type.GetType("Mono.Runtime") != null)
+            {
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                e.Graphics.ScaleTransform(0.72f, 0.72f);
+            }
             base.OnPrintPage(e);
 
             switch (type)
@@ -801,6 +808,10 @@ namespace RENSATIX.Entites
         {
             fontCollection = new PrivateFontCollection();
             fontCollection.AddFontFile(fileName);
+            // Sous Mono (libgdiplus avec Pango), une police d'une collection privée n'a pas de métriques : on prend la même
+            // police installée sous son nom (scripts/services.sh l'installe).
+            if (System.Type.GetType("Mono.Runtime") != null)
+                return new FontFamily(fontCollection.Families[0].Name);
 
             return fontCollection.Families[0];
         }
