@@ -229,5 +229,37 @@ namespace Tests
             string texte = TexteDuFichierPdf(imprimes(1).Single()).Replace("|", "");
             Assert.True(texte.Contains("10273") && texte.Contains("Tapis Laval Impression"), texte);
         }
+
+        [Fact]
+        public void F4_le_lot_de_cheques_s_imprime_sur_l_imprimante_pdf()
+        {
+            Connecter();
+            // A supplier paid 250 $ by cheque no 10274, the payable's cheque mode drawn on the bank account 1000.
+            Sql("delete from fournisseur_s_paiement where idfournisseur = @id; delete from fournisseur_s where idfournisseur = @id; delete from payable_mode_paiement where idpayable = 1 and idmode_paiement = 2;" +
+                "insert into payable_mode_paiement (idpayable, idmode_paiement, idcompte_gl, actif) values (1, 2, (select idcomptes_gl from comptes_gl where numero = '1000'), 1);" +
+                "insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, code_postal, idpays, idprovince, idpayable, idmode_paiement, actif, iddevise) " +
+                "values (@id, 'H27-F', 'Tapis Grossiste Impression', '9 rue du Port', 'Québec', 'G1K 4E5', 1, 1, 1, 2, 1, 1);" +
+                "insert into fournisseur_s_paiement (numero, idfournisseur, idpayable, idmode_paiement, date, montant, escompte, description, paiement_autorise, idusager, numero_cheque, idsuccursale, iddevise) " +
+                "values (@id, @id, 1, 2, now(), 250, 0, 'Lot H27', 1, @u, @id, 1, 1);", ("@id", 10274), ("@u", Auth.Usager.Id));
+            var imprimes = Imprimes();
+            var messages = new List<string>();
+            SurFil(() => new RENSATIX.Comptabilite.frmDepotsDirectsEtCheques(), f =>
+            {
+                // "Imprimer les chèques" asks before printing: the user answers yes.
+                var minuterie = Repondre(messages, d => { if (d.GetType().Name == "MessageBoxForm" && FacturationTests.Texte(d).StartsWith("Désirez-vous imprimer les chèques")) { FacturationTests.Oui(d); return true; } return false; }, f);
+                Champ<CheckBox>(f, "chkModePaiement").Checked = true;
+                Champ<ComboBox>(f, "cmbImprimante").SelectedItem = Imprimante;
+                var lot = Champ<List<RENSATIX.Comptabilite.Fournisseur.Paiement>>(f, "lstPaiements");
+                var grille = Champ<DataGridView>(f, "dgvPaiements");
+                Appeler(f, "dgvPaiements_CellValuePushed", grille, new DataGridViewCellValueEventArgs(grille.Columns["ColSelectionner"].Index, lot.FindIndex(p => p.IdFournisseur == 10274)) { Value = true });
+                Appeler(f, "qitmImprimerCheque_MenuItemActivated", null, null);
+                minuterie.Dispose();
+            });
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+            string texte = TexteDuFichierPdf(imprimes(1).Single()).Replace("|", "");
+            Assert.True(texte.Contains("Tapis Grossiste Impression") && texte.Contains("10274") && texte.Contains("250"), texte);
+            // The printed cheque leaves the batch.
+            Assert.Equal(1, Convert.ToInt32(Scalaire("select depot_direct_envoye from fournisseur_s_paiement where idfournisseur = 10274")));
+        }
     }
 }
