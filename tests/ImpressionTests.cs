@@ -261,5 +261,79 @@ namespace Tests
             // The printed cheque leaves the batch.
             Assert.Equal(1, Convert.ToInt32(Scalaire("select depot_direct_envoye from fournisseur_s_paiement where idfournisseur = 10274")));
         }
+
+        // I8: a purchase order (10275) of 4 rugs at 62,50 $ from a supplier with an e-mail address, on its GST+QST group, delivered to the branch.
+        static string BonDeCommande()
+        {
+            int id = 10275;
+            Sql("delete from detail_commande where idcommande = @id; delete from commande_adresse_livraison where idcommande = @id; delete from commande where id = @id; delete from stock where id = @id; delete from produit where id = @id; delete from fournisseur_s where idfournisseur = @id;" +
+                "delete from taxe_s_groupe_detail where idtaxe_groupe = @id; delete from taxe_s_groupe where idtaxe_groupe = @id;" +
+                "insert into taxe_s_groupe (idtaxe_groupe, numero, description, abreviation, actif, idpays, idprovince) values (@id, 'H27', 'TPS TVQ H27', 'H27', 1, 1, 1);" +
+                "insert into taxe_s_groupe_detail (idtaxe_groupe, idtaxe, ordre) values (@id, 1, 1), (@id, 2, 2);" +
+                "insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, code_postal, idpays, idprovince, courriel, langue, actif, idpayable, iddevise, idtaxe_groupe, idterme_paiement) " +
+                "values (@id, 'H27-F10275', 'Filature Impression', '12 rue des Métiers', 'Sherbrooke', 'J1H 1A1', 1, 1, 'achats10275@exemple.test', 0, 1, 1, 1, @id, 1);" +
+                "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, actif, du_promotion, au_promotion) values (@id, 'H27-P10275', 'Tapis tressé', 'Braided rug', 1, 1, '0001-01-01', '0001-01-01');" +
+                "insert into stock (id, idproduit, numero, prixdetail, coutachat, idsuccursale, datedebut, datereception) values (@id, @id, 0, 125, 62.50, 1, now(), now());" +
+                "insert into commande (id, idsuccursale, nocommande, date, fournisseur, nogroupetaxes, usager, iddevise, mode_expedition) values (@id, 1, 'H27C10275', now(), 'H27-F10275', @id, @u, 1, 1);" +
+                "insert into commande_adresse_livraison (idcommande, idadresse_livraison, adresse, adresse1, adresse2) values (@id, 0, 'SUCCURSALE PRINCIPALE', '1 RUE PRINCIPALE MONTRÉAL, QUÉBEC H2X 1A1', '');" +
+                "insert into detail_commande (idlignecommande, idcommande, idsuccursale, idstock, idproduit, qtecommande, qterecu, cout, fraistransport, datereception, datelivraisonprevue, idumesure, acommander) " +
+                "values (@id, @id, 1, @id, @id, 4, 0, 62.5, 0, curdate(), curdate(), 1, 4);", ("@id", id), ("@u", Auth.Usager.Id));
+            return "H27C10275";
+        }
+
+        // The order opened by its number; "Imprimer" or "Envoyer par courriel" opens the output dialog, where the user picks one.
+        static void Commander(string numero, string menu, Func<Form, bool> repondre, List<string> messages)
+        {
+            SurFil(() => new frmBonDeCommande(), f =>
+            {
+                var minuterie = Repondre(messages, repondre, f);
+                Champ<TextBox>(f, "txtNo").Text = numero;
+                Appeler(f, "txtNo_Validating", null, new System.ComponentModel.CancelEventArgs());
+                Appeler(f, menu, null, null);
+                for (int n = 0; n < 20; n++) { Application.DoEvents(); Thread.Sleep(50); }
+                f.Close();
+                minuterie.Dispose();
+            });
+        }
+
+        static bool Sortie(Form d, string choix)
+        {
+            if (!(d is frmImpressionDialog i)) return false;
+            Champ<RadioButton>(i, choix).Checked = true;
+            Cliquer(i, "btnImprimer");
+            return true;
+        }
+
+        [Fact]
+        public void I8_le_bon_de_commande_s_affiche_a_l_ecran_et_s_enregistre_en_pdf_avec_ses_lignes_et_ses_totaux()
+        {
+            Connecter();
+            string numero = BonDeCommande();
+            Connecter();
+            // On screen: the print preview shows the order's pages.
+            var messages = new List<string>();
+            PrintPreviewDialog apercu = null;
+            Commander(numero, "qImprimer_MenuItemActivated", d => Sortie(d, "radEcran") || (d is PrintPreviewDialog p && (apercu = p) != null) || d.GetType().Name == "PrintingDialog", messages);
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+            Assert.NotNull(apercu);
+            var pages = new System.Drawing.Printing.PreviewPrintController();
+            apercu.Document.PrintController = pages;
+            apercu.Document.Print();
+            Assert.NotEmpty(pages.GetPreviewPageInfo());
+
+            // To PDF, under the name typed in the save dialog.
+            string fichier = Path.Combine(Path.GetTempPath(), "h27-commande.pdf");
+            File.Delete(fichier);
+            Commander(numero, "qImprimer_MenuItemActivated", d => Sortie(d, "radPDF") || Enregistrer(d, fichier), messages);
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+            string texte = TexteDuFichierPdf(fichier);
+            File.Delete(fichier);
+            Assert.Contains("H27C10275|BON DE COMMANDE", texte);
+            Assert.Contains("COMMANDÉ À/ORDER TO :|FILATURE IMPRESSION|12 rue des Métiers", texte);
+            Assert.Contains(string.Join("|", "H27-P10275", "Tapis tressé", 4m.ToString("n2")), texte);
+            Assert.Contains(string.Join("|", 62.50m.ToString("c2"), 250m.ToString("c2")), texte);
+            Assert.Contains(string.Join("|", "TPS/GST :", 12.50m.ToString("c2"), "TVP/PST :", 24.94m.ToString("c2")), texte);
+            Assert.Contains(string.Join("|", "SOUS-TOTAL/SUB TOTAL :", 250m.ToString("c2"), "FRAIS/FEE :", 0m.ToString("c2"), 287.44m.ToString("c2")), texte);
+        }
     }
 }

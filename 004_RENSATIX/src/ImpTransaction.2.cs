@@ -595,6 +595,10 @@ namespace RENSATIX
         {
             fontCollection = new System.Drawing.Text.PrivateFontCollection();
             fontCollection.AddFontFile(fileName);
+            // Sous Mono (libgdiplus avec Pango), une police d'une collection privée n'a pas de métriques : on prend la même
+            // police installée sous son nom (scripts/services.sh l'installe).
+            if (Type.GetType("Mono.Runtime") != null)
+                return new FontFamily(fontCollection.Families[0].Name);
             return fontCollection.Families[0];
         }
 
