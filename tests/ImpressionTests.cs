@@ -335,5 +335,39 @@ namespace Tests
             Assert.Contains(string.Join("|", "TPS/GST :", 12.50m.ToString("c2"), "TVP/PST :", 24.94m.ToString("c2")), texte);
             Assert.Contains(string.Join("|", "SOUS-TOTAL/SUB TOTAL :", 250m.ToString("c2"), "FRAIS/FEE :", 0m.ToString("c2"), 287.44m.ToString("c2")), texte);
         }
+
+        [Fact]
+        public void I8_le_courriel_du_bon_de_commande_ecrit_un_eml_au_fournisseur_avec_le_pdf_joint()
+        {
+            Connecter();
+            string numero = BonDeCommande();
+            Connecter();
+            // The user's mail program (System > Environment) opens the .eml draft the program writes.
+            string dossier = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "/Rensatix/courriel.surf";
+            string brouillon = Path.Combine(Path.GetTempPath(), "newmail.eml");
+            File.Delete(brouillon);
+            Methodes.EnregistrerFichierCourriel("/bin/true", RENSATIX.Entites.Parametre.PlatformeCourriel.eMClient);
+            var messages = new List<string>();
+            try
+            {
+                Commander(numero, "qEnvoyerCourriel_MenuItemActivated", d => Sortie(d, "rdnCourriel"), messages);
+            }
+            finally { File.Delete(dossier); }
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+
+            var courriel = MimeKit.MimeMessage.Load(brouillon);
+            Assert.Equal("achats10275@exemple.test", courriel.To.Mailboxes.Single().Address);
+            Assert.Equal(numero, courriel.Subject);
+            var joint = courriel.Attachments.OfType<MimeKit.MimePart>().Single();
+            Assert.Equal(numero + ".pdf", joint.FileName);
+            string pdf = Path.Combine(Path.GetTempPath(), "h27-joint.pdf");
+            using (var flux = File.Create(pdf)) joint.Content.DecodeTo(flux);
+            string texte = TexteDuFichierPdf(pdf);
+            File.Delete(pdf);
+            Assert.Contains(string.Join("|", "H27-P10275", "Tapis tressé", 4m.ToString("n2")), texte);
+            Assert.Contains(287.44m.ToString("c2"), texte);
+            // The order is marked as sent by e-mail.
+            Assert.Equal(1, Convert.ToInt32(Scalaire("select envoyer_par from commande where id = 10275")));
+        }
     }
 }
