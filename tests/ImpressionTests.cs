@@ -75,11 +75,11 @@ namespace Tests
 
         static IEnumerable<Control> Tous(Control c) => c.Controls.Cast<Control>().SelectMany(e => new[] { e }.Concat(Tous(e)));
 
-        // Mono's save dialog: the user types the file's name and clicks Save.
+        // Mono's save dialog: the user types the file's name (in the one combo box that takes typing) and clicks Save.
         static bool Enregistrer(Form d, string fichier)
         {
             if (d.GetType().Name != "DialogForm") return false;
-            Tous(d).OfType<ComboBox>().First(c => c.Text.EndsWith(".pdf") || c.Text == "").Text = fichier;
+            Tous(d).OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = fichier;
             d.BeginInvoke((Action)(() => Tous(d).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick()));
             return true;
         }
@@ -368,6 +368,45 @@ namespace Tests
             Assert.Contains(287.44m.ToString("c2"), texte);
             // The order is marked as sent by e-mail.
             Assert.Equal(1, Convert.ToInt32(Scalaire("select envoyer_par from commande where id = 10275")));
+        }
+
+        [Fact]
+        public void A5_les_etats_de_fin_d_exercice_vont_dans_un_classeur_xlsx_avec_leurs_totaux()
+        {
+            Connecter();
+            RapportsComptabiliteTests.ExercicesDeTest();
+            string fichier = Path.Combine(Path.GetTempPath(), "h27-etats.xlsx");
+            File.Delete(fichier);
+            var messages = new List<string>();
+            try
+            {
+                SurFil(() => new RENSATIX.Comptabilite.frmFermerPeriode(), f =>
+                {
+                    var minuterie = Repondre(messages, d => Enregistrer(d, fichier), f);
+                    Champ<ComboBox>(f, "cmbExercice").SelectedValue = 9601;
+                    foreach (var c in new[] { "chkInclureBalanceVerif", "chkInclureComptesDetailles", "chkInclureBilan", "chkInclureEtatResultats" })
+                        Champ<CheckBox>(f, c).Checked = true;
+                    Appeler(f, "qitmGenererExcel_MenuItemActivated", null, null);
+                    for (int n = 0; n < 20; n++) { Application.DoEvents(); Thread.Sleep(50); }
+                    minuterie.Dispose();
+                });
+            }
+            finally { RapportsComptabiliteTests.EffacerExercicesDeTest(); }
+            // (No program opens spreadsheets on this machine: the system refuses to open the saved file.)
+            Assert.True(messages.All(m => m == "Access denied"), string.Join(" // ", messages));
+
+            // One sheet a statement, each row's cells joined by ";", the rows by " | ".
+            var feuilles = new Dictionary<string, string>();
+            using (var classeur = new ClosedXML.Excel.XLWorkbook(fichier))
+                foreach (var feuille in classeur.Worksheets)
+                    feuilles[feuille.Name] = string.Join(" | ", feuille.RowsUsed().Select(r => string.Join(";", r.CellsUsed().Select(c => c.Value is double d ? d.ToString(System.Globalization.CultureInfo.InvariantCulture) : c.GetString()))));
+            File.Delete(fichier);
+            Assert.Equal(new[] { "Balance de vérification", "Grand livre", "Bilan", "État des résultats" }, feuilles.Keys);
+            Assert.Contains("1960;Banque essai;1580.25 | 2960;Fournisseur essai;400.1 | 4960;Ventes essai;1500.25 | 5960;Achats essai;400.1", feuilles["Balance de vérification"]);
+            Assert.Contains("1960 Banque essai | 2095-12-31;0;Solde précédent;80;0;80 | 2096-03-10;9601;Vente 2096;1500.25;0;1500.25 | 1580.25;0", feuilles["Grand livre"]);
+            Assert.Equal("Actif | 1960;Banque essai;1580.25 | 1580.25 | Passif | 2960;Fournisseur essai;400.1 | 400.1 | Capitaux | 3960;Bénéfice / Perte net;80 | " +
+                         "999999999;Bénéfice / Perte net;1100.15 | 1180.15 | Total Passif et Capitaux;1580.25", feuilles["Bilan"]);
+            Assert.Equal("Ventes | 4960;Ventes essai;1500.25 | 1500.25 | Frais d'exploitation | 5960;Achats essai;400.1 | 400.1 | Bénéfice / Perte net;1100.15", feuilles["État des résultats"]);
         }
     }
 }

@@ -56,7 +56,7 @@ namespace Tests
 
         // Two fiscal years far from the others (2095 and 2096), one period each, accounts of the test, one entry in 2095 and two
         // in 2096. 2095 stays open: the balance sheet moves its net income (80.00) to the retained earnings account of the settings.
-        static void ExercicesDeTest()
+        internal static void ExercicesDeTest()
         {
             compteBnr = Scalaire("select idcompte_bnr from parametre_comptabilite limit 1");
             if (Convert.ToInt32(compteBnr) == 9604) compteBnr = 0; // left by an interrupted run
@@ -76,7 +76,7 @@ namespace Tests
                 "(9600, 9600, 80, 0, 1), (9600, 9602, 80, 1, 2), (9601, 9600, 1500.25, 0, 1), (9601, 9602, 1500.25, 1, 2), (9602, 9603, 400.10, 0, 1), (9602, 9601, 400.10, 1, 2);");
         }
 
-        static void EffacerExercicesDeTest() =>
+        internal static void EffacerExercicesDeTest() =>
             Sql("update parametre_comptabilite set idcompte_bnr = @bnr;" +
                 "delete from ecriture_comptable_detail where idecriture between 9600 and 9609; delete from ecriture_comptable where idecriture_comptable between 9600 and 9609;" +
                 "delete from exercice_periode where idexercice_periode between 9600 and 9601; delete from exercice where idexercice between 9600 and 9601;" +
