@@ -408,5 +408,69 @@ namespace Tests
                          "999999999;Bénéfice / Perte net;1100.15 | 1180.15 | Total Passif et Capitaux;1580.25", feuilles["Bilan"]);
             Assert.Equal("Ventes | 4960;Ventes essai;1500.25 | 1500.25 | Frais d'exploitation | 5960;Achats essai;400.1 | 400.1 | Bénéfice / Perte net;1100.15", feuilles["État des résultats"]);
         }
+
+        // A7: the T5018 slips of 2018 on the government's forms (slips two a page and the summary) and as the company's copies
+        // (one form a supplier): a subcontractor with a company number paid 750 $, one with a SIN paid 600 $.
+        [Fact]
+        public void A7_les_feuillets_T5018_remplissent_le_formulaire_du_gouvernement_et_la_copie_de_l_entreprise()
+        {
+            Connecter();
+            Sql("delete from fournisseur_s_paiement where idfournisseur between 10276 and 10277; delete from fournisseur_s where idfournisseur between 10276 and 10277;" +
+                "insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, idpays, idprovince, code_postal, type_fournisseur, langue, actif, idpayable, iddevise, type_identification, numero_identification) values " +
+                "(10276, 'H27-ST-10276', 'Poseurs H27 Compagnie', '7 rue du Chantier', 'Laval', 1, 1, 'H7A 1A1', 1, 0, 1, 1, 1, 0, '123456789RT0001')," +
+                "(10277, 'H27-ST-10277', 'Poseur H27 Particulier', '8 rue du Chantier', 'Toronto', 1, 2, 'M5V 1A1', 1, 0, 1, 1, 1, 1, '046454286');" +
+                "insert into fournisseur_s_paiement (numero, idfournisseur, idpayable, date, montant) values " +
+                "(102761, 10276, 1, '2018-03-01', 400.00), (102762, 10276, 1, '2018-09-15', 350.00), (102771, 10277, 1, '2018-06-01', 600.00);" +
+                "update parametre set compte_arc = '111111111RZ0001' where numero = 1;");
+            string dossier = Path.Combine(Path.GetTempPath(), "T5018");
+            if (Directory.Exists(dossier)) Directory.Delete(dossier, true);
+            var messages = new List<string>();
+            try
+            {
+                foreach (var choix in new[] { "rdnT5018Gouvernement", "rdnT5018Perso" })
+                    SurFil(() => new frmRapportGestion2(), f =>
+                    {
+                        // "Désirez-vous continuer?": yes.
+                        var minuterie = Repondre(messages, d => { if (d.GetType().Name == "MessageBoxForm" && FacturationTests.Texte(d).EndsWith("Désirez-vous continuer?")) { FacturationTests.Oui(d); return true; } return false; }, f);
+                        Champ<DevExpress.XtraEditors.DateEdit>(f, "dtpDu").DateTime = new DateTime(2018, 1, 1);
+                        Champ<DevExpress.XtraEditors.DateEdit>(f, "dtpAu").DateTime = new DateTime(2018, 12, 31);
+                        Champ<RadioButton>(f, choix).Checked = true;
+                        Appeler(f, "qProduire_MenuItemActivated", null, null);
+                        for (int n = 0; n < 20; n++) { Application.DoEvents(); Thread.Sleep(50); }
+                        minuterie.Dispose();
+                    });
+            }
+            finally { Sql("update parametre set compte_arc = '' where numero = 1;"); }
+            // (No program opens PDF files on this machine: the system refuses to open each merged file.)
+            Assert.True(messages.All(m => m == "Access denied"), string.Join(" // ", messages));
+            string jour = DateTime.Now.ToString("yyyyMMdd");
+            Func<string, Dictionary<string, string>> champs = nom => Champs(PdfReader.Open(Path.Combine(dossier, nom + jour + ".pdf"), PdfDocumentOpenMode.Import).AcroForm.Fields, "")
+                .ToDictionary(c => c.Key.Replace("form1[0].Page1[0].", "").Replace("form1[0].Page3[0].", ""), c => c.Value);
+            string Ligne(Dictionary<string, string> c, params string[] noms) => string.Join("|", noms.Select(n => c[n]));
+
+            // Government: the two slips on one page (company number in box 24, SIN in its box), the payer's account around "RZ",
+            // the period's end; then the summary: 2 slips, 1350 $; both pages merged into the file sent.
+            var gouv = champs("D-001T5018-");
+            Assert.Equal("Poseurs H27 Compagnie|7 rue du Chantier\nLaval Québec\nH7A 1A1|750,0000|123456789RT0001||111111111|RZ|0001|20181231",
+                Ligne(gouv, "Slip1[0].Recipient[0].Slip1RecipientName[0]", "Slip1[0].Recipient[0].Slip1RecipientAddress[0]", "Slip1[0].Box22[0].Slip1Box22[0]", "Slip1[0].Box24[0].Slip1Box24[0]", "Slip1[0].SIN[0].Slip1SIN[0]",
+                      "Slip1[0].PayersAccount[0].BusinessNumber_RT1[0]", "Slip1[0].PayersAccount[0].BusinessNumber_RT[0]", "Slip1[0].PayersAccount[0].BusinessNumber_RT2[0]", "Slip1[0].Box20[0].Slip1Box20[0]"));
+            Assert.Equal("Poseur H27 Particulier|600,0000||046454286",
+                Ligne(gouv, "Slip2[0].Recipient[0].Slip1RecipientName[0]", "Slip2[0].Box22[0].Slip1Box22[0]", "Slip2[0].Box24[0].Slip1Box24[0]", "Slip2[0].SIN[0].Slip1SIN[0]"));
+            var sommaire = champs("S-T5018-");
+            Assert.Equal("20181231|111111111|RZ|0001|2|1350,0000", Ligne(sommaire, "PayersInformation[0].EndingPeriod[0].EndingPeriod[0]", "PayersInformation[0].PayersAccount[0].BusinessNumber_RT1[0]",
+                "PayersInformation[0].PayersAccount[0].BusinessNumber_RT[0]", "PayersInformation[0].PayersAccount[0].BusinessNumber_RT2[0]", "Totals[0].Box80[0].Box80[0]", "Totals[0].Box82[0].Box82[0]"));
+            Assert.Equal(2, PdfReader.Open(Path.Combine(dossier, "GOUV-T5018-" + jour + ".pdf"), PdfDocumentOpenMode.Import).PageCount);
+
+            // The company's copies: one form a supplier, its slip twice; merged into one file.
+            var copie = champs("Poseur H27 Particulier-T5018-");
+            Assert.Equal("Poseur H27 Particulier|600,0000|046454286|Poseur H27 Particulier|600,0000|046454286",
+                Ligne(copie, "Slip1[0].Recipient[0].Slip1RecipientName[0]", "Slip1[0].Box22[0].Slip1Box22[0]", "Slip1[0].SIN[0].Slip1SIN[0]", "Slip2[0].Recipient[0].Slip1RecipientName[0]", "Slip2[0].Box22[0].Slip1Box22[0]", "Slip2[0].SIN[0].Slip1SIN[0]"));
+            Assert.Equal("750,0000|123456789RT0001", Ligne(champs("Poseurs H27 Compagnie-T5018-"), "Slip1[0].Box22[0].Slip1Box22[0]", "Slip1[0].Box24[0].Slip1Box24[0]"));
+            Assert.Equal(2, PdfReader.Open(Path.Combine(dossier, "COPIE-T5018-" + jour + ".pdf"), PdfDocumentOpenMode.Import).PageCount);
+        }
+
+        // The filled fields of a PDF form, by their full names.
+        static IEnumerable<KeyValuePair<string, string>> Champs(PdfSharp.Pdf.AcroForms.PdfAcroField.PdfAcroFieldCollection champs, string parent) =>
+            champs.Names.SelectMany(n => { var c = champs[n]; return c.HasKids ? Champs(c.Fields, parent + n + ".") : new[] { new KeyValuePair<string, string>(parent + n, (c.Value as PdfString)?.Value ?? "") }; });
     }
 }

@@ -35,18 +35,18 @@ namespace RENSATIX.Entites
                         // Nom is set again after the constructor has already received it, so the
                         // property holds the column value even if the constructor changes it.
                         fournisseur.Nom = reader.GetString("nom");
-                        // Adresse, ville, idpays, idprovince and codepostal are read without a
+                        // Adresse, ville, idpays, idprovince and code_postal are read without a
                         // null check, so a null in any of them throws for that row.
                         fournisseur.Adresse = reader.GetString("adresse");
                         fournisseur.Ville = reader.GetString("ville");
                         fournisseur.IdPays = reader.GetInt32("idpays");
                         fournisseur.IdProvince = reader.GetInt32("idprovince");
-                        fournisseur.CodePostal = reader.GetString("codepostal");
+                        fournisseur.CodePostal = reader.GetString("code_postal");
                         // Optional columns are tested with IsDBNull first and otherwise left at
                         // the property's default; removing a check makes a null value throw.
-                        if (!reader.IsDBNull(reader.GetOrdinal("clevisible"))) fournisseur.CleTri = reader.GetString("clevisible");
+                        if (!reader.IsDBNull(reader.GetOrdinal("cle_tri"))) fournisseur.CleTri = reader.GetString("cle_tri");
                         if (!reader.IsDBNull(reader.GetOrdinal("courriel"))) fournisseur.Courriel = reader.GetString("courriel");
-                        if (!reader.IsDBNull(reader.GetOrdinal("siteweb"))) fournisseur.SiteWeb = reader.GetString("siteweb");
+                        if (!reader.IsDBNull(reader.GetOrdinal("site_web"))) fournisseur.SiteWeb = reader.GetString("site_web");
                         // The smallint is cast straight to the enum with no range check, so an
                         // unknown code in the database becomes an undefined enum value rather than
                         // an error.
@@ -55,42 +55,39 @@ namespace RENSATIX.Entites
                         // Actif is stored as a number; any nonzero value reads as true and 0 as
                         // false, e.g. 1 gives true and 0 gives false.
                         fournisseur.Actif = Convert.ToBoolean(reader.GetInt16(nameof(fournisseur.Actif)));
-                        if (!reader.IsDBNull(reader.GetOrdinal("idtaxegroupe"))) fournisseur.IdTaxeGroupe = reader.GetInt32("idtaxegroupe");
+                        if (!reader.IsDBNull(reader.GetOrdinal("idtaxe_groupe"))) fournisseur.IdTaxeGroupe = reader.GetInt32("idtaxe_groupe");
                         if (!reader.IsDBNull(reader.GetOrdinal("idterme_paiement"))) fournisseur.IdTermePaiement = reader.GetInt32("idterme_paiement");
                         // IdPayable is read as Int16 with no null check, so the column must be
                         // non-null and fit a smallint.
                         fournisseur.IdPayable = reader.GetInt16(nameof(fournisseur.IdPayable));
-                        // Using nameof for the column name ties it to the property name: renaming
-                        // the property also changes the column looked up, and GetOrdinal then
-                        // throws if no column has that name.
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.IdModePaiement)))) fournisseur.IdModePaiement = reader.GetInt32(nameof(fournisseur.IdModePaiement));
-                        if (!reader.IsDBNull(reader.GetOrdinal("idcompteachat"))) fournisseur.IdCompteAchat = reader.GetInt32("idcompteachat");
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.IdPayeA)))) fournisseur.IdPayeA = reader.GetInt32(nameof(fournisseur.IdPayeA));
-                        if (!reader.IsDBNull(reader.GetOrdinal("numerotps"))) fournisseur.NumeroTPS = reader.GetString("numerotps");
-                        if (!reader.IsDBNull(reader.GetOrdinal("numerotvq"))) fournisseur.NumeroTVQ = reader.GetString("numerotvq");
-                        if (!reader.IsDBNull(reader.GetOrdinal("limiteachat"))) fournisseur.LimiteAchat = reader.GetDecimal("limiteachat");
+                        if (!reader.IsDBNull(reader.GetOrdinal("idmode_paiement"))) fournisseur.IdModePaiement = reader.GetInt32("idmode_paiement");
+                        if (!reader.IsDBNull(reader.GetOrdinal("idcompte_achat"))) fournisseur.IdCompteAchat = reader.GetInt32("idcompte_achat");
+                        if (!reader.IsDBNull(reader.GetOrdinal("idpayer_a"))) fournisseur.IdPayeA = reader.GetInt32("idpayer_a");
+                        if (!reader.IsDBNull(reader.GetOrdinal("numero_tps"))) fournisseur.NumeroTPS = reader.GetString("numero_tps");
+                        if (!reader.IsDBNull(reader.GetOrdinal("numero_tvq"))) fournisseur.NumeroTVQ = reader.GetString("numero_tvq");
+                        if (!reader.IsDBNull(reader.GetOrdinal("limite_achat"))) fournisseur.LimiteAchat = reader.GetDecimal("limite_achat");
                         // Same number-to-bool rule as Actif; a null here throws since there is no
                         // IsDBNull check.
-                        fournisseur.DesactiverCourrielAutomatique = Convert.ToBoolean(reader.GetInt16(nameof(fournisseur.DesactiverCourrielAutomatique)));
-                        if (!reader.IsDBNull(reader.GetOrdinal("idtypefournisseurservice"))) fournisseur.IdTypeFournisseurService = reader.GetInt32("idtypefournisseurservice");
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.IdModeLivraison)))) fournisseur.IdModeLivraison = reader.GetInt32(nameof(fournisseur.IdModeLivraison));
+                        fournisseur.DesactiverCourrielAutomatique = Convert.ToBoolean(reader.GetInt16("desactiver_courriel_auto"));
+                        if (!reader.IsDBNull(reader.GetOrdinal("idtype_fournisseur_service"))) fournisseur.IdTypeFournisseurService = reader.GetInt32("idtype_fournisseur_service");
+                        if (!reader.IsDBNull(reader.GetOrdinal("idmode_livraison"))) fournisseur.IdModeLivraison = reader.GetInt32("idmode_livraison");
                         if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.IdVehicule)))) fournisseur.IdVehicule = reader.GetInt32(nameof(fournisseur.IdVehicule));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.TypeIdentificationFournisseur)))) fournisseur.TypeIdentificationFournisseur = (Comptabilite.Fournisseur.TypeIdentification)reader.GetInt16(nameof(fournisseur.TypeIdentificationFournisseur));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NumeroIdentification)))) fournisseur.NumeroIdentification = reader.GetString(nameof(fournisseur.NumeroIdentification));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NumeroRBQ)))) fournisseur.NumeroRBQ = reader.GetString(nameof(fournisseur.NumeroRBQ));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NumeroCCQ)))) fournisseur.NumeroCCQ = reader.GetString(nameof(fournisseur.NumeroCCQ));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NumeroNEQ)))) fournisseur.NumeroNEQ = reader.GetString(nameof(fournisseur.NumeroNEQ));
+                        if (!reader.IsDBNull(reader.GetOrdinal("type_identification"))) fournisseur.TypeIdentificationFournisseur = (Comptabilite.Fournisseur.TypeIdentification)reader.GetInt16("type_identification");
+                        if (!reader.IsDBNull(reader.GetOrdinal("numero_identification"))) fournisseur.NumeroIdentification = reader.GetString("numero_identification");
+                        if (!reader.IsDBNull(reader.GetOrdinal("numero_rbq"))) fournisseur.NumeroRBQ = reader.GetString("numero_rbq");
+                        if (!reader.IsDBNull(reader.GetOrdinal("numero_ccq"))) fournisseur.NumeroCCQ = reader.GetString("numero_ccq");
+                        if (!reader.IsDBNull(reader.GetOrdinal("numero_neq"))) fournisseur.NumeroNEQ = reader.GetString("numero_neq");
                         if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.Escompte)))) fournisseur.Escompte = reader.GetDecimal(nameof(fournisseur.Escompte));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.InstitutionDD)))) fournisseur.InstitutionDD = reader.GetString(nameof(fournisseur.InstitutionDD));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.SuccursaleDD)))) fournisseur.SuccursaleDD = reader.GetString(nameof(fournisseur.SuccursaleDD));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.CompteDD)))) fournisseur.CompteDD = reader.GetString(nameof(fournisseur.CompteDD));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.EscompteCoutImport)))) fournisseur.EscompteCoutImport = reader.GetDecimal(nameof(fournisseur.EscompteCoutImport));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.MargePrixImport)))) fournisseur.MargePrixImport = reader.GetDecimal(nameof(fournisseur.MargePrixImport));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NomAffichage)))) fournisseur.NomAffichage = reader.GetString(nameof(fournisseur.NomAffichage));
+                        if (!reader.IsDBNull(reader.GetOrdinal("institution_dd"))) fournisseur.InstitutionDD = reader.GetString("institution_dd");
+                        if (!reader.IsDBNull(reader.GetOrdinal("succursale_dd"))) fournisseur.SuccursaleDD = reader.GetString("succursale_dd");
+                        if (!reader.IsDBNull(reader.GetOrdinal("compte_dd"))) fournisseur.CompteDD = reader.GetString("compte_dd");
+                        if (!reader.IsDBNull(reader.GetOrdinal("escompte_cout_import"))) fournisseur.EscompteCoutImport = reader.GetDecimal("escompte_cout_import");
+                        if (!reader.IsDBNull(reader.GetOrdinal("marge_prix_import"))) fournisseur.MargePrixImport = reader.GetDecimal("marge_prix_import");
+                        if (!reader.IsDBNull(reader.GetOrdinal("nom_affichage"))) fournisseur.NomAffichage = reader.GetString("nom_affichage");
                         if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.Commentaire)))) fournisseur.Commentaire = reader.GetString(nameof(fournisseur.Commentaire));
                         // TypeHoraire and IdDevise are required columns: no null check, and the
                         // schedule type is cast to the enum without validation.
-                        fournisseur.TypeHoraire = (InstallationAssignation.Type)reader.GetInt16(nameof(fournisseur.TypeHoraire));
+                        fournisseur.TypeHoraire = (InstallationAssignation.Type)reader.GetInt16("type_horaire");
                         // This method does not read CouleurHoraire, unlike the other two, so
                         // suppliers returned here keep that property at its default.
                         fournisseur.IdDevise = reader.GetInt32(nameof(fournisseur.IdDevise));
@@ -137,42 +134,42 @@ namespace RENSATIX.Entites
                         fournisseur.Ville = reader.GetString("ville");
                         fournisseur.IdPays = reader.GetInt32("idpays");
                         fournisseur.IdProvince = reader.GetInt32("idprovince");
-                        fournisseur.CodePostal = reader.GetString("codepostal");
-                        if (!reader.IsDBNull(reader.GetOrdinal("clevisible"))) fournisseur.CleTri = reader.GetString("clevisible");
+                        fournisseur.CodePostal = reader.GetString("code_postal");
+                        if (!reader.IsDBNull(reader.GetOrdinal("cle_tri"))) fournisseur.CleTri = reader.GetString("cle_tri");
                         if (!reader.IsDBNull(reader.GetOrdinal("courriel"))) fournisseur.Courriel = reader.GetString("courriel");
-                        if (!reader.IsDBNull(reader.GetOrdinal("siteweb"))) fournisseur.SiteWeb = reader.GetString("siteweb");
+                        if (!reader.IsDBNull(reader.GetOrdinal("site_web"))) fournisseur.SiteWeb = reader.GetString("site_web");
                         fournisseur.TypeFournisseur = (Comptabilite.Fournisseur.Type)reader.GetInt16("type_fournisseur");
                         fournisseur.Langue = (Parametre.Langue)reader.GetInt16("langue");
                         fournisseur.Actif = Convert.ToBoolean(reader.GetInt16(nameof(fournisseur.Actif)));
-                        if (!reader.IsDBNull(reader.GetOrdinal("idtaxegroupe"))) fournisseur.IdTaxeGroupe = reader.GetInt32("idtaxegroupe");
+                        if (!reader.IsDBNull(reader.GetOrdinal("idtaxe_groupe"))) fournisseur.IdTaxeGroupe = reader.GetInt32("idtaxe_groupe");
                         if (!reader.IsDBNull(reader.GetOrdinal("idterme_paiement"))) fournisseur.IdTermePaiement = reader.GetInt32("idterme_paiement");
                         fournisseur.IdPayable = reader.GetInt16(nameof(fournisseur.IdPayable));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.IdModePaiement)))) fournisseur.IdModePaiement = reader.GetInt32(nameof(fournisseur.IdModePaiement));
-                        if (!reader.IsDBNull(reader.GetOrdinal("idcompteachat"))) fournisseur.IdCompteAchat = reader.GetInt32("idcompteachat");
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.IdPayeA)))) fournisseur.IdPayeA = reader.GetInt32(nameof(fournisseur.IdPayeA));
-                        if (!reader.IsDBNull(reader.GetOrdinal("numerotps"))) fournisseur.NumeroTPS = reader.GetString("numerotps");
-                        if (!reader.IsDBNull(reader.GetOrdinal("numerotvq"))) fournisseur.NumeroTVQ = reader.GetString("numerotvq");
-                        if (!reader.IsDBNull(reader.GetOrdinal("limiteachat"))) fournisseur.LimiteAchat = reader.GetDecimal("limiteachat");
-                        fournisseur.DesactiverCourrielAutomatique = Convert.ToBoolean(reader.GetInt16(nameof(fournisseur.DesactiverCourrielAutomatique)));
-                        if (!reader.IsDBNull(reader.GetOrdinal("idtypefournisseurservice"))) fournisseur.IdTypeFournisseurService = reader.GetInt32("idtypefournisseurservice");
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.IdModeLivraison)))) fournisseur.IdModeLivraison = reader.GetInt32(nameof(fournisseur.IdModeLivraison));
+                        if (!reader.IsDBNull(reader.GetOrdinal("idmode_paiement"))) fournisseur.IdModePaiement = reader.GetInt32("idmode_paiement");
+                        if (!reader.IsDBNull(reader.GetOrdinal("idcompte_achat"))) fournisseur.IdCompteAchat = reader.GetInt32("idcompte_achat");
+                        if (!reader.IsDBNull(reader.GetOrdinal("idpayer_a"))) fournisseur.IdPayeA = reader.GetInt32("idpayer_a");
+                        if (!reader.IsDBNull(reader.GetOrdinal("numero_tps"))) fournisseur.NumeroTPS = reader.GetString("numero_tps");
+                        if (!reader.IsDBNull(reader.GetOrdinal("numero_tvq"))) fournisseur.NumeroTVQ = reader.GetString("numero_tvq");
+                        if (!reader.IsDBNull(reader.GetOrdinal("limite_achat"))) fournisseur.LimiteAchat = reader.GetDecimal("limite_achat");
+                        fournisseur.DesactiverCourrielAutomatique = Convert.ToBoolean(reader.GetInt16("desactiver_courriel_auto"));
+                        if (!reader.IsDBNull(reader.GetOrdinal("idtype_fournisseur_service"))) fournisseur.IdTypeFournisseurService = reader.GetInt32("idtype_fournisseur_service");
+                        if (!reader.IsDBNull(reader.GetOrdinal("idmode_livraison"))) fournisseur.IdModeLivraison = reader.GetInt32("idmode_livraison");
                         if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.IdVehicule)))) fournisseur.IdVehicule = reader.GetInt32(nameof(fournisseur.IdVehicule));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.TypeIdentificationFournisseur)))) fournisseur.TypeIdentificationFournisseur = (Comptabilite.Fournisseur.TypeIdentification)reader.GetInt16(nameof(fournisseur.TypeIdentificationFournisseur));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NumeroIdentification)))) fournisseur.NumeroIdentification = reader.GetString(nameof(fournisseur.NumeroIdentification));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NumeroRBQ)))) fournisseur.NumeroRBQ = reader.GetString(nameof(fournisseur.NumeroRBQ));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NumeroCCQ)))) fournisseur.NumeroCCQ = reader.GetString(nameof(fournisseur.NumeroCCQ));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NumeroNEQ)))) fournisseur.NumeroNEQ = reader.GetString(nameof(fournisseur.NumeroNEQ));
+                        if (!reader.IsDBNull(reader.GetOrdinal("type_identification"))) fournisseur.TypeIdentificationFournisseur = (Comptabilite.Fournisseur.TypeIdentification)reader.GetInt16("type_identification");
+                        if (!reader.IsDBNull(reader.GetOrdinal("numero_identification"))) fournisseur.NumeroIdentification = reader.GetString("numero_identification");
+                        if (!reader.IsDBNull(reader.GetOrdinal("numero_rbq"))) fournisseur.NumeroRBQ = reader.GetString("numero_rbq");
+                        if (!reader.IsDBNull(reader.GetOrdinal("numero_ccq"))) fournisseur.NumeroCCQ = reader.GetString("numero_ccq");
+                        if (!reader.IsDBNull(reader.GetOrdinal("numero_neq"))) fournisseur.NumeroNEQ = reader.GetString("numero_neq");
                         if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.Escompte)))) fournisseur.Escompte = reader.GetDecimal(nameof(fournisseur.Escompte));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.InstitutionDD)))) fournisseur.InstitutionDD = reader.GetString(nameof(fournisseur.InstitutionDD));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.SuccursaleDD)))) fournisseur.SuccursaleDD = reader.GetString(nameof(fournisseur.SuccursaleDD));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.CompteDD)))) fournisseur.CompteDD = reader.GetString(nameof(fournisseur.CompteDD));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.EscompteCoutImport)))) fournisseur.EscompteCoutImport = reader.GetDecimal(nameof(fournisseur.EscompteCoutImport));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.MargePrixImport)))) fournisseur.MargePrixImport = reader.GetDecimal(nameof(fournisseur.MargePrixImport));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NomAffichage)))) fournisseur.NomAffichage = reader.GetString(nameof(fournisseur.NomAffichage));
+                        if (!reader.IsDBNull(reader.GetOrdinal("institution_dd"))) fournisseur.InstitutionDD = reader.GetString("institution_dd");
+                        if (!reader.IsDBNull(reader.GetOrdinal("succursale_dd"))) fournisseur.SuccursaleDD = reader.GetString("succursale_dd");
+                        if (!reader.IsDBNull(reader.GetOrdinal("compte_dd"))) fournisseur.CompteDD = reader.GetString("compte_dd");
+                        if (!reader.IsDBNull(reader.GetOrdinal("escompte_cout_import"))) fournisseur.EscompteCoutImport = reader.GetDecimal("escompte_cout_import");
+                        if (!reader.IsDBNull(reader.GetOrdinal("marge_prix_import"))) fournisseur.MargePrixImport = reader.GetDecimal("marge_prix_import");
+                        if (!reader.IsDBNull(reader.GetOrdinal("nom_affichage"))) fournisseur.NomAffichage = reader.GetString("nom_affichage");
                         if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.Commentaire)))) fournisseur.Commentaire = reader.GetString(nameof(fournisseur.Commentaire));
-                        fournisseur.TypeHoraire = (InstallationAssignation.Type)reader.GetInt16(nameof(fournisseur.TypeHoraire));
+                        fournisseur.TypeHoraire = (InstallationAssignation.Type)reader.GetInt16("type_horaire");
                         fournisseur.IdDevise = reader.GetInt32(nameof(fournisseur.IdDevise));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.CouleurHoraire)))) fournisseur.CouleurHoraire = reader.GetString(nameof(fournisseur.CouleurHoraire));
+                        if (!reader.IsDBNull(reader.GetOrdinal("couleur_horaire"))) fournisseur.CouleurHoraire = reader.GetString("couleur_horaire");
 
                         lstFounisseur.Add(fournisseur);
                     }
@@ -226,42 +223,42 @@ namespace RENSATIX.Entites
                         fournisseur.Ville = reader.GetString("ville");
                         fournisseur.IdPays = reader.GetInt32("idpays");
                         fournisseur.IdProvince = reader.GetInt32("idprovince");
-                        fournisseur.CodePostal = reader.GetString("codepostal");
-                        if (!reader.IsDBNull(reader.GetOrdinal("clevisible"))) fournisseur.CleTri = reader.GetString("clevisible");
+                        fournisseur.CodePostal = reader.GetString("code_postal");
+                        if (!reader.IsDBNull(reader.GetOrdinal("cle_tri"))) fournisseur.CleTri = reader.GetString("cle_tri");
                         if (!reader.IsDBNull(reader.GetOrdinal("courriel"))) fournisseur.Courriel = reader.GetString("courriel");
-                        if (!reader.IsDBNull(reader.GetOrdinal("siteweb"))) fournisseur.SiteWeb = reader.GetString("siteweb");
+                        if (!reader.IsDBNull(reader.GetOrdinal("site_web"))) fournisseur.SiteWeb = reader.GetString("site_web");
                         fournisseur.TypeFournisseur = (Comptabilite.Fournisseur.Type)reader.GetInt16("type_fournisseur");
                         fournisseur.Langue = (Parametre.Langue)reader.GetInt16("langue");
                         fournisseur.Actif = Convert.ToBoolean(reader.GetInt16(nameof(fournisseur.Actif)));
-                        if (!reader.IsDBNull(reader.GetOrdinal("idtaxegroupe"))) fournisseur.IdTaxeGroupe = reader.GetInt32("idtaxegroupe");
+                        if (!reader.IsDBNull(reader.GetOrdinal("idtaxe_groupe"))) fournisseur.IdTaxeGroupe = reader.GetInt32("idtaxe_groupe");
                         if (!reader.IsDBNull(reader.GetOrdinal("idterme_paiement"))) fournisseur.IdTermePaiement = reader.GetInt32("idterme_paiement");
                         fournisseur.IdPayable = reader.GetInt16(nameof(fournisseur.IdPayable));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.IdModePaiement)))) fournisseur.IdModePaiement = reader.GetInt32(nameof(fournisseur.IdModePaiement));
-                        if (!reader.IsDBNull(reader.GetOrdinal("idcompteachat"))) fournisseur.IdCompteAchat = reader.GetInt32("idcompteachat");
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.IdPayeA)))) fournisseur.IdPayeA = reader.GetInt32(nameof(fournisseur.IdPayeA));
-                        if (!reader.IsDBNull(reader.GetOrdinal("numerotps"))) fournisseur.NumeroTPS = reader.GetString("numerotps");
-                        if (!reader.IsDBNull(reader.GetOrdinal("numerotvq"))) fournisseur.NumeroTVQ = reader.GetString("numerotvq");
-                        if (!reader.IsDBNull(reader.GetOrdinal("limiteachat"))) fournisseur.LimiteAchat = reader.GetDecimal("limiteachat");
-                        fournisseur.DesactiverCourrielAutomatique = Convert.ToBoolean(reader.GetInt16(nameof(fournisseur.DesactiverCourrielAutomatique)));
-                        if (!reader.IsDBNull(reader.GetOrdinal("idtypefournisseurservice"))) fournisseur.IdTypeFournisseurService = reader.GetInt32("idtypefournisseurservice");
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.IdModeLivraison)))) fournisseur.IdModeLivraison = reader.GetInt32(nameof(fournisseur.IdModeLivraison));
+                        if (!reader.IsDBNull(reader.GetOrdinal("idmode_paiement"))) fournisseur.IdModePaiement = reader.GetInt32("idmode_paiement");
+                        if (!reader.IsDBNull(reader.GetOrdinal("idcompte_achat"))) fournisseur.IdCompteAchat = reader.GetInt32("idcompte_achat");
+                        if (!reader.IsDBNull(reader.GetOrdinal("idpayer_a"))) fournisseur.IdPayeA = reader.GetInt32("idpayer_a");
+                        if (!reader.IsDBNull(reader.GetOrdinal("numero_tps"))) fournisseur.NumeroTPS = reader.GetString("numero_tps");
+                        if (!reader.IsDBNull(reader.GetOrdinal("numero_tvq"))) fournisseur.NumeroTVQ = reader.GetString("numero_tvq");
+                        if (!reader.IsDBNull(reader.GetOrdinal("limite_achat"))) fournisseur.LimiteAchat = reader.GetDecimal("limite_achat");
+                        fournisseur.DesactiverCourrielAutomatique = Convert.ToBoolean(reader.GetInt16("desactiver_courriel_auto"));
+                        if (!reader.IsDBNull(reader.GetOrdinal("idtype_fournisseur_service"))) fournisseur.IdTypeFournisseurService = reader.GetInt32("idtype_fournisseur_service");
+                        if (!reader.IsDBNull(reader.GetOrdinal("idmode_livraison"))) fournisseur.IdModeLivraison = reader.GetInt32("idmode_livraison");
                         if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.IdVehicule)))) fournisseur.IdVehicule = reader.GetInt32(nameof(fournisseur.IdVehicule));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.TypeIdentificationFournisseur)))) fournisseur.TypeIdentificationFournisseur = (Comptabilite.Fournisseur.TypeIdentification)reader.GetInt16(nameof(fournisseur.TypeIdentificationFournisseur));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NumeroIdentification)))) fournisseur.NumeroIdentification = reader.GetString(nameof(fournisseur.NumeroIdentification));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NumeroRBQ)))) fournisseur.NumeroRBQ = reader.GetString(nameof(fournisseur.NumeroRBQ));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NumeroCCQ)))) fournisseur.NumeroCCQ = reader.GetString(nameof(fournisseur.NumeroCCQ));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NumeroNEQ)))) fournisseur.NumeroNEQ = reader.GetString(nameof(fournisseur.NumeroNEQ));
+                        if (!reader.IsDBNull(reader.GetOrdinal("type_identification"))) fournisseur.TypeIdentificationFournisseur = (Comptabilite.Fournisseur.TypeIdentification)reader.GetInt16("type_identification");
+                        if (!reader.IsDBNull(reader.GetOrdinal("numero_identification"))) fournisseur.NumeroIdentification = reader.GetString("numero_identification");
+                        if (!reader.IsDBNull(reader.GetOrdinal("numero_rbq"))) fournisseur.NumeroRBQ = reader.GetString("numero_rbq");
+                        if (!reader.IsDBNull(reader.GetOrdinal("numero_ccq"))) fournisseur.NumeroCCQ = reader.GetString("numero_ccq");
+                        if (!reader.IsDBNull(reader.GetOrdinal("numero_neq"))) fournisseur.NumeroNEQ = reader.GetString("numero_neq");
                         if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.Escompte)))) fournisseur.Escompte = reader.GetDecimal(nameof(fournisseur.Escompte));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.InstitutionDD)))) fournisseur.InstitutionDD = reader.GetString(nameof(fournisseur.InstitutionDD));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.SuccursaleDD)))) fournisseur.SuccursaleDD = reader.GetString(nameof(fournisseur.SuccursaleDD));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.CompteDD)))) fournisseur.CompteDD = reader.GetString(nameof(fournisseur.CompteDD));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.EscompteCoutImport)))) fournisseur.EscompteCoutImport = reader.GetDecimal(nameof(fournisseur.EscompteCoutImport));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.MargePrixImport)))) fournisseur.MargePrixImport = reader.GetDecimal(nameof(fournisseur.MargePrixImport));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.NomAffichage)))) fournisseur.NomAffichage = reader.GetString(nameof(fournisseur.NomAffichage));
+                        if (!reader.IsDBNull(reader.GetOrdinal("institution_dd"))) fournisseur.InstitutionDD = reader.GetString("institution_dd");
+                        if (!reader.IsDBNull(reader.GetOrdinal("succursale_dd"))) fournisseur.SuccursaleDD = reader.GetString("succursale_dd");
+                        if (!reader.IsDBNull(reader.GetOrdinal("compte_dd"))) fournisseur.CompteDD = reader.GetString("compte_dd");
+                        if (!reader.IsDBNull(reader.GetOrdinal("escompte_cout_import"))) fournisseur.EscompteCoutImport = reader.GetDecimal("escompte_cout_import");
+                        if (!reader.IsDBNull(reader.GetOrdinal("marge_prix_import"))) fournisseur.MargePrixImport = reader.GetDecimal("marge_prix_import");
+                        if (!reader.IsDBNull(reader.GetOrdinal("nom_affichage"))) fournisseur.NomAffichage = reader.GetString("nom_affichage");
                         if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.Commentaire)))) fournisseur.Commentaire = reader.GetString(nameof(fournisseur.Commentaire));
-                        fournisseur.TypeHoraire = (InstallationAssignation.Type)reader.GetInt16(nameof(fournisseur.TypeHoraire));
+                        fournisseur.TypeHoraire = (InstallationAssignation.Type)reader.GetInt16("type_horaire");
                         fournisseur.IdDevise = reader.GetInt32(nameof(fournisseur.IdDevise));
-                        if (!reader.IsDBNull(reader.GetOrdinal(nameof(fournisseur.CouleurHoraire)))) fournisseur.CouleurHoraire = reader.GetString(nameof(fournisseur.CouleurHoraire));
+                        if (!reader.IsDBNull(reader.GetOrdinal("couleur_horaire"))) fournisseur.CouleurHoraire = reader.GetString("couleur_horaire");
 
                         lstFounisseur.Add(fournisseur);
                     }
