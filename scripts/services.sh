@@ -43,4 +43,9 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/5021) 2>/dev/null && /usr/bin/python3 -c "impor
   nohup /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 5021 -w -d .ftp -u edi -P edi >/dev/null 2>&1 &
   for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/5021) 2>/dev/null && break; sleep 0.1; done
 fi
+# Mono's System.Drawing (libgdiplus with Pango) measures no font of a private font collection: the bar-code font
+# that receipts and tickets load from params/FREE3OF9.TTF is installed too, and taken by its name under Mono.
+if command -v fc-cache >/dev/null && ! cmp -s 004_RENSATIX/params/FREE3OF9.TTF /usr/local/share/fonts/FREE3OF9.TTF; then
+  mkdir -p /usr/local/share/fonts && cp 004_RENSATIX/params/FREE3OF9.TTF /usr/local/share/fonts/ && fc-cache -f /usr/local/share/fonts
+fi
 exit 0

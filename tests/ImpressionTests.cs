@@ -22,6 +22,14 @@ namespace Tests
 
         public void Dispose() => Auth.Usager = null;
 
+        // The program's folder, as the program sees it, ends with a separator, and the code joins "params\\..." to it;
+        // the test runner's domain names its folder without one.
+        static ImpressionTests()
+        {
+            var domaine = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(AppDomain.CurrentDomain);
+            if (!domaine.ApplicationBase.EndsWith("/")) domaine.ApplicationBase += "/";
+        }
+
         static void Cliquer(Control c, string bouton) => c.BeginInvoke((Action)(() => ((Button)Champ(c, bouton)).PerformClick()));
 
         // The window runs its own message loop on an STA thread; a dialog left open fails the test instead of hanging it.
@@ -67,11 +75,11 @@ namespace Tests
 
         static IEnumerable<Control> Tous(Control c) => c.Controls.Cast<Control>().SelectMany(e => new[] { e }.Concat(Tous(e)));
 
-        // Mono's save dialog: the user types the file's name and clicks Save.
+        // Mono's save dialog: the user types the file's name (in the one combo box that takes typing) and clicks Save.
         static bool Enregistrer(Form d, string fichier)
         {
             if (d.GetType().Name != "DialogForm") return false;
-            Tous(d).OfType<ComboBox>().First(c => c.Text.EndsWith(".pdf") || c.Text == "").Text = fichier;
+            Tous(d).OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = fichier;
             d.BeginInvoke((Action)(() => Tous(d).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick()));
             return true;
         }
@@ -187,5 +195,282 @@ namespace Tests
                 Assert.True(texte.Contains("No : F-H27") && texte.Contains("Tapis berbère") && texte.Contains(149.36m.ToString("c2")), texte);
             }
         }
+
+        [Fact]
+        public void V4_le_recu_s_imprime_sur_l_imprimante_pdf()
+        {
+            Connecter();
+            var (idTransaction, idFacture) = Facture(10272);
+            Connecter();
+            var imprimes = Imprimes();
+            // "Imprimer le reçu" prints the invoice's receipt on the default printer (CUPS's PDF printer), with no window.
+            var messages = new List<string>();
+            SurFil(() => new frmTransaction2(idTransaction), f =>
+            {
+                var minuterie = Repondre(messages, d => false, f);
+                Champ<ComboBox>(f, "cmbFacture").SelectedValue = idFacture;
+                Appeler(f, "qitmImprimerRecu_MenuItemActivated", null, null);
+                minuterie.Dispose();
+            });
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+            string texte = TexteDuFichierPdf(imprimes(1).Single()).Replace("|", "");
+            Assert.True(texte.Contains("F-H27") && texte.Contains("Tapis berbère") && texte.Contains(149.36m.ToString("c2")), texte);
+        }
+
+        [Fact]
+        public void V4_le_coupon_de_caisse_s_imprime_sur_l_imprimante_pdf()
+        {
+            Connecter();
+            var (idTransaction, idFacture) = Facture(10273);
+            Connecter();
+            var imprimes = Imprimes();
+            var messages = ImprimerTransaction(idTransaction, idFacture, i => { Champ<CheckBox>(i, "chkImprimerCoupon").Checked = true; Champ<ComboBox>(i, "cmbImprimantes").SelectedItem = Imprimante; });
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+            string texte = TexteDuFichierPdf(imprimes(1).Single()).Replace("|", "");
+            Assert.True(texte.Contains("10273") && texte.Contains("Tapis Laval Impression"), texte);
+        }
+
+        [Fact]
+        public void F4_le_lot_de_cheques_s_imprime_sur_l_imprimante_pdf()
+        {
+            Connecter();
+            // A supplier paid 250 $ by cheque no 10274, the payable's cheque mode drawn on the bank account 1000.
+            Sql("delete from fournisseur_s_paiement where idfournisseur = @id; delete from fournisseur_s where idfournisseur = @id; delete from payable_mode_paiement where idpayable = 1 and idmode_paiement = 2;" +
+                "insert into payable_mode_paiement (idpayable, idmode_paiement, idcompte_gl, actif) values (1, 2, (select idcomptes_gl from comptes_gl where numero = '1000'), 1);" +
+                "insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, code_postal, idpays, idprovince, idpayable, idmode_paiement, actif, iddevise) " +
+                "values (@id, 'H27-F', 'Tapis Grossiste Impression', '9 rue du Port', 'Québec', 'G1K 4E5', 1, 1, 1, 2, 1, 1);" +
+                "insert into fournisseur_s_paiement (numero, idfournisseur, idpayable, idmode_paiement, date, montant, escompte, description, paiement_autorise, idusager, numero_cheque, idsuccursale, iddevise) " +
+                "values (@id, @id, 1, 2, now(), 250, 0, 'Lot H27', 1, @u, @id, 1, 1);", ("@id", 10274), ("@u", Auth.Usager.Id));
+            var imprimes = Imprimes();
+            var messages = new List<string>();
+            SurFil(() => new RENSATIX.Comptabilite.frmDepotsDirectsEtCheques(), f =>
+            {
+                // "Imprimer les chèques" asks before printing: the user answers yes.
+                var minuterie = Repondre(messages, d => { if (d.GetType().Name == "MessageBoxForm" && FacturationTests.Texte(d).StartsWith("Désirez-vous imprimer les chèques")) { FacturationTests.Oui(d); return true; } return false; }, f);
+                Champ<CheckBox>(f, "chkModePaiement").Checked = true;
+                Champ<ComboBox>(f, "cmbImprimante").SelectedItem = Imprimante;
+                var lot = Champ<List<RENSATIX.Comptabilite.Fournisseur.Paiement>>(f, "lstPaiements");
+                var grille = Champ<DataGridView>(f, "dgvPaiements");
+                Appeler(f, "dgvPaiements_CellValuePushed", grille, new DataGridViewCellValueEventArgs(grille.Columns["ColSelectionner"].Index, lot.FindIndex(p => p.IdFournisseur == 10274)) { Value = true });
+                Appeler(f, "qitmImprimerCheque_MenuItemActivated", null, null);
+                minuterie.Dispose();
+            });
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+            string texte = TexteDuFichierPdf(imprimes(1).Single()).Replace("|", "");
+            Assert.True(texte.Contains("Tapis Grossiste Impression") && texte.Contains("10274") && texte.Contains("250"), texte);
+            // The printed cheque leaves the batch.
+            Assert.Equal(1, Convert.ToInt32(Scalaire("select depot_direct_envoye from fournisseur_s_paiement where idfournisseur = 10274")));
+        }
+
+        // I8: a purchase order (10275) of 4 rugs at 62,50 $ from a supplier with an e-mail address, on its GST+QST group, delivered to the branch.
+        static string BonDeCommande()
+        {
+            int id = 10275;
+            Sql("delete from detail_commande where idcommande = @id; delete from commande_adresse_livraison where idcommande = @id; delete from commande where id = @id; delete from stock where id = @id; delete from produit where id = @id; delete from fournisseur_s where idfournisseur = @id;" +
+                "delete from taxe_s_groupe_detail where idtaxe_groupe = @id; delete from taxe_s_groupe where idtaxe_groupe = @id;" +
+                "insert into taxe_s_groupe (idtaxe_groupe, numero, description, abreviation, actif, idpays, idprovince) values (@id, 'H27', 'TPS TVQ H27', 'H27', 1, 1, 1);" +
+                "insert into taxe_s_groupe_detail (idtaxe_groupe, idtaxe, ordre) values (@id, 1, 1), (@id, 2, 2);" +
+                "insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, code_postal, idpays, idprovince, courriel, langue, actif, idpayable, iddevise, idtaxe_groupe, idterme_paiement) " +
+                "values (@id, 'H27-F10275', 'Filature Impression', '12 rue des Métiers', 'Sherbrooke', 'J1H 1A1', 1, 1, 'achats10275@exemple.test', 0, 1, 1, 1, @id, 1);" +
+                "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, actif, du_promotion, au_promotion) values (@id, 'H27-P10275', 'Tapis tressé', 'Braided rug', 1, 1, '0001-01-01', '0001-01-01');" +
+                "insert into stock (id, idproduit, numero, prixdetail, coutachat, idsuccursale, datedebut, datereception) values (@id, @id, 0, 125, 62.50, 1, now(), now());" +
+                "insert into commande (id, idsuccursale, nocommande, date, fournisseur, nogroupetaxes, usager, iddevise, mode_expedition) values (@id, 1, 'H27C10275', now(), 'H27-F10275', @id, @u, 1, 1);" +
+                "insert into commande_adresse_livraison (idcommande, idadresse_livraison, adresse, adresse1, adresse2) values (@id, 0, 'SUCCURSALE PRINCIPALE', '1 RUE PRINCIPALE MONTRÉAL, QUÉBEC H2X 1A1', '');" +
+                "insert into detail_commande (idlignecommande, idcommande, idsuccursale, idstock, idproduit, qtecommande, qterecu, cout, fraistransport, datereception, datelivraisonprevue, idumesure, acommander) " +
+                "values (@id, @id, 1, @id, @id, 4, 0, 62.5, 0, curdate(), curdate(), 1, 4);", ("@id", id), ("@u", Auth.Usager.Id));
+            return "H27C10275";
+        }
+
+        // The order opened by its number; "Imprimer" or "Envoyer par courriel" opens the output dialog, where the user picks one.
+        static void Commander(string numero, string menu, Func<Form, bool> repondre, List<string> messages)
+        {
+            SurFil(() => new frmBonDeCommande(), f =>
+            {
+                var minuterie = Repondre(messages, repondre, f);
+                Champ<TextBox>(f, "txtNo").Text = numero;
+                Appeler(f, "txtNo_Validating", null, new System.ComponentModel.CancelEventArgs());
+                Appeler(f, menu, null, null);
+                for (int n = 0; n < 20; n++) { Application.DoEvents(); Thread.Sleep(50); }
+                f.Close();
+                minuterie.Dispose();
+            });
+        }
+
+        static bool Sortie(Form d, string choix)
+        {
+            if (!(d is frmImpressionDialog i)) return false;
+            Champ<RadioButton>(i, choix).Checked = true;
+            Cliquer(i, "btnImprimer");
+            return true;
+        }
+
+        [Fact]
+        public void I8_le_bon_de_commande_s_affiche_a_l_ecran_et_s_enregistre_en_pdf_avec_ses_lignes_et_ses_totaux()
+        {
+            Connecter();
+            string numero = BonDeCommande();
+            Connecter();
+            // On screen: the print preview shows the order's pages.
+            var messages = new List<string>();
+            PrintPreviewDialog apercu = null;
+            Commander(numero, "qImprimer_MenuItemActivated", d => Sortie(d, "radEcran") || (d is PrintPreviewDialog p && (apercu = p) != null) || d.GetType().Name == "PrintingDialog", messages);
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+            Assert.NotNull(apercu);
+            var pages = new System.Drawing.Printing.PreviewPrintController();
+            apercu.Document.PrintController = pages;
+            apercu.Document.Print();
+            Assert.NotEmpty(pages.GetPreviewPageInfo());
+
+            // To PDF, under the name typed in the save dialog.
+            string fichier = Path.Combine(Path.GetTempPath(), "h27-commande.pdf");
+            File.Delete(fichier);
+            Commander(numero, "qImprimer_MenuItemActivated", d => Sortie(d, "radPDF") || Enregistrer(d, fichier), messages);
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+            string texte = TexteDuFichierPdf(fichier);
+            File.Delete(fichier);
+            Assert.Contains("H27C10275|BON DE COMMANDE", texte);
+            Assert.Contains("COMMANDÉ À/ORDER TO :|FILATURE IMPRESSION|12 rue des Métiers", texte);
+            Assert.Contains(string.Join("|", "H27-P10275", "Tapis tressé", 4m.ToString("n2")), texte);
+            Assert.Contains(string.Join("|", 62.50m.ToString("c2"), 250m.ToString("c2")), texte);
+            Assert.Contains(string.Join("|", "TPS/GST :", 12.50m.ToString("c2"), "TVP/PST :", 24.94m.ToString("c2")), texte);
+            Assert.Contains(string.Join("|", "SOUS-TOTAL/SUB TOTAL :", 250m.ToString("c2"), "FRAIS/FEE :", 0m.ToString("c2"), 287.44m.ToString("c2")), texte);
+        }
+
+        [Fact]
+        public void I8_le_courriel_du_bon_de_commande_ecrit_un_eml_au_fournisseur_avec_le_pdf_joint()
+        {
+            Connecter();
+            string numero = BonDeCommande();
+            Connecter();
+            // The user's mail program (System > Environment) opens the .eml draft the program writes.
+            string dossier = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "/Rensatix/courriel.surf";
+            string brouillon = Path.Combine(Path.GetTempPath(), "newmail.eml");
+            File.Delete(brouillon);
+            Methodes.EnregistrerFichierCourriel("/bin/true", RENSATIX.Entites.Parametre.PlatformeCourriel.eMClient);
+            var messages = new List<string>();
+            try
+            {
+                Commander(numero, "qEnvoyerCourriel_MenuItemActivated", d => Sortie(d, "rdnCourriel"), messages);
+            }
+            finally { File.Delete(dossier); }
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+
+            var courriel = MimeKit.MimeMessage.Load(brouillon);
+            Assert.Equal("achats10275@exemple.test", courriel.To.Mailboxes.Single().Address);
+            Assert.Equal(numero, courriel.Subject);
+            var joint = courriel.Attachments.OfType<MimeKit.MimePart>().Single();
+            Assert.Equal(numero + ".pdf", joint.FileName);
+            string pdf = Path.Combine(Path.GetTempPath(), "h27-joint.pdf");
+            using (var flux = File.Create(pdf)) joint.Content.DecodeTo(flux);
+            string texte = TexteDuFichierPdf(pdf);
+            File.Delete(pdf);
+            Assert.Contains(string.Join("|", "H27-P10275", "Tapis tressé", 4m.ToString("n2")), texte);
+            Assert.Contains(287.44m.ToString("c2"), texte);
+            // The order is marked as sent by e-mail.
+            Assert.Equal(1, Convert.ToInt32(Scalaire("select envoyer_par from commande where id = 10275")));
+        }
+
+        [Fact]
+        public void A5_les_etats_de_fin_d_exercice_vont_dans_un_classeur_xlsx_avec_leurs_totaux()
+        {
+            Connecter();
+            RapportsComptabiliteTests.ExercicesDeTest();
+            string fichier = Path.Combine(Path.GetTempPath(), "h27-etats.xlsx");
+            File.Delete(fichier);
+            var messages = new List<string>();
+            try
+            {
+                SurFil(() => new RENSATIX.Comptabilite.frmFermerPeriode(), f =>
+                {
+                    var minuterie = Repondre(messages, d => Enregistrer(d, fichier), f);
+                    Champ<ComboBox>(f, "cmbExercice").SelectedValue = 9601;
+                    foreach (var c in new[] { "chkInclureBalanceVerif", "chkInclureComptesDetailles", "chkInclureBilan", "chkInclureEtatResultats" })
+                        Champ<CheckBox>(f, c).Checked = true;
+                    Appeler(f, "qitmGenererExcel_MenuItemActivated", null, null);
+                    for (int n = 0; n < 20; n++) { Application.DoEvents(); Thread.Sleep(50); }
+                    minuterie.Dispose();
+                });
+            }
+            finally { RapportsComptabiliteTests.EffacerExercicesDeTest(); }
+            // (No program opens spreadsheets on this machine: the system refuses to open the saved file.)
+            Assert.True(messages.All(m => m == "Access denied"), string.Join(" // ", messages));
+
+            // One sheet a statement, each row's cells joined by ";", the rows by " | ".
+            var feuilles = new Dictionary<string, string>();
+            using (var classeur = new ClosedXML.Excel.XLWorkbook(fichier))
+                foreach (var feuille in classeur.Worksheets)
+                    feuilles[feuille.Name] = string.Join(" | ", feuille.RowsUsed().Select(r => string.Join(";", r.CellsUsed().Select(c => c.Value is double d ? d.ToString(System.Globalization.CultureInfo.InvariantCulture) : c.GetString()))));
+            File.Delete(fichier);
+            Assert.Equal(new[] { "Balance de vérification", "Grand livre", "Bilan", "État des résultats" }, feuilles.Keys);
+            Assert.Contains("1960;Banque essai;1580.25 | 2960;Fournisseur essai;400.1 | 4960;Ventes essai;1500.25 | 5960;Achats essai;400.1", feuilles["Balance de vérification"]);
+            Assert.Contains("1960 Banque essai | 2095-12-31;0;Solde précédent;80;0;80 | 2096-03-10;9601;Vente 2096;1500.25;0;1500.25 | 1580.25;0", feuilles["Grand livre"]);
+            Assert.Equal("Actif | 1960;Banque essai;1580.25 | 1580.25 | Passif | 2960;Fournisseur essai;400.1 | 400.1 | Capitaux | 3960;Bénéfice / Perte net;80 | " +
+                         "999999999;Bénéfice / Perte net;1100.15 | 1180.15 | Total Passif et Capitaux;1580.25", feuilles["Bilan"]);
+            Assert.Equal("Ventes | 4960;Ventes essai;1500.25 | 1500.25 | Frais d'exploitation | 5960;Achats essai;400.1 | 400.1 | Bénéfice / Perte net;1100.15", feuilles["État des résultats"]);
+        }
+
+        // A7: the T5018 slips of 2018 on the government's forms (slips two a page and the summary) and as the company's copies
+        // (one form a supplier): a subcontractor with a company number paid 750 $, one with a SIN paid 600 $.
+        [Fact]
+        public void A7_les_feuillets_T5018_remplissent_le_formulaire_du_gouvernement_et_la_copie_de_l_entreprise()
+        {
+            Connecter();
+            Sql("delete from fournisseur_s_paiement where idfournisseur between 10276 and 10277; delete from fournisseur_s where idfournisseur between 10276 and 10277;" +
+                "insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, idpays, idprovince, code_postal, type_fournisseur, langue, actif, idpayable, iddevise, type_identification, numero_identification) values " +
+                "(10276, 'H27-ST-10276', 'Poseurs H27 Compagnie', '7 rue du Chantier', 'Laval', 1, 1, 'H7A 1A1', 1, 0, 1, 1, 1, 0, '123456789RT0001')," +
+                "(10277, 'H27-ST-10277', 'Poseur H27 Particulier', '8 rue du Chantier', 'Toronto', 1, 2, 'M5V 1A1', 1, 0, 1, 1, 1, 1, '046454286');" +
+                "insert into fournisseur_s_paiement (numero, idfournisseur, idpayable, date, montant) values " +
+                "(102761, 10276, 1, '2018-03-01', 400.00), (102762, 10276, 1, '2018-09-15', 350.00), (102771, 10277, 1, '2018-06-01', 600.00);" +
+                "update parametre set compte_arc = '111111111RZ0001' where numero = 1;");
+            string dossier = Path.Combine(Path.GetTempPath(), "T5018");
+            if (Directory.Exists(dossier)) Directory.Delete(dossier, true);
+            var messages = new List<string>();
+            try
+            {
+                foreach (var choix in new[] { "rdnT5018Gouvernement", "rdnT5018Perso" })
+                    SurFil(() => new frmRapportGestion2(), f =>
+                    {
+                        // "Désirez-vous continuer?": yes.
+                        var minuterie = Repondre(messages, d => { if (d.GetType().Name == "MessageBoxForm" && FacturationTests.Texte(d).EndsWith("Désirez-vous continuer?")) { FacturationTests.Oui(d); return true; } return false; }, f);
+                        Champ<DevExpress.XtraEditors.DateEdit>(f, "dtpDu").DateTime = new DateTime(2018, 1, 1);
+                        Champ<DevExpress.XtraEditors.DateEdit>(f, "dtpAu").DateTime = new DateTime(2018, 12, 31);
+                        Champ<RadioButton>(f, choix).Checked = true;
+                        Appeler(f, "qProduire_MenuItemActivated", null, null);
+                        for (int n = 0; n < 20; n++) { Application.DoEvents(); Thread.Sleep(50); }
+                        minuterie.Dispose();
+                    });
+            }
+            finally { Sql("update parametre set compte_arc = '' where numero = 1;"); }
+            // (No program opens PDF files on this machine: the system refuses to open each merged file.)
+            Assert.True(messages.All(m => m == "Access denied"), string.Join(" // ", messages));
+            string jour = DateTime.Now.ToString("yyyyMMdd");
+            Func<string, Dictionary<string, string>> champs = nom => Champs(PdfReader.Open(Path.Combine(dossier, nom + jour + ".pdf"), PdfDocumentOpenMode.Import).AcroForm.Fields, "")
+                .ToDictionary(c => c.Key.Replace("form1[0].Page1[0].", "").Replace("form1[0].Page3[0].", ""), c => c.Value);
+            string Ligne(Dictionary<string, string> c, params string[] noms) => string.Join("|", noms.Select(n => c[n]));
+
+            // Government: the two slips on one page (company number in box 24, SIN in its box), the payer's account around "RZ",
+            // the period's end; then the summary: 2 slips, 1350 $; both pages merged into the file sent.
+            var gouv = champs("D-001T5018-");
+            Assert.Equal("Poseurs H27 Compagnie|7 rue du Chantier\nLaval Québec\nH7A 1A1|750,0000|123456789RT0001||111111111|RZ|0001|20181231",
+                Ligne(gouv, "Slip1[0].Recipient[0].Slip1RecipientName[0]", "Slip1[0].Recipient[0].Slip1RecipientAddress[0]", "Slip1[0].Box22[0].Slip1Box22[0]", "Slip1[0].Box24[0].Slip1Box24[0]", "Slip1[0].SIN[0].Slip1SIN[0]",
+                      "Slip1[0].PayersAccount[0].BusinessNumber_RT1[0]", "Slip1[0].PayersAccount[0].BusinessNumber_RT[0]", "Slip1[0].PayersAccount[0].BusinessNumber_RT2[0]", "Slip1[0].Box20[0].Slip1Box20[0]"));
+            Assert.Equal("Poseur H27 Particulier|600,0000||046454286",
+                Ligne(gouv, "Slip2[0].Recipient[0].Slip1RecipientName[0]", "Slip2[0].Box22[0].Slip1Box22[0]", "Slip2[0].Box24[0].Slip1Box24[0]", "Slip2[0].SIN[0].Slip1SIN[0]"));
+            var sommaire = champs("S-T5018-");
+            Assert.Equal("20181231|111111111|RZ|0001|2|1350,0000", Ligne(sommaire, "PayersInformation[0].EndingPeriod[0].EndingPeriod[0]", "PayersInformation[0].PayersAccount[0].BusinessNumber_RT1[0]",
+                "PayersInformation[0].PayersAccount[0].BusinessNumber_RT[0]", "PayersInformation[0].PayersAccount[0].BusinessNumber_RT2[0]", "Totals[0].Box80[0].Box80[0]", "Totals[0].Box82[0].Box82[0]"));
+            Assert.Equal(2, PdfReader.Open(Path.Combine(dossier, "GOUV-T5018-" + jour + ".pdf"), PdfDocumentOpenMode.Import).PageCount);
+
+            // The company's copies: one form a supplier, its slip twice; merged into one file.
+            var copie = champs("Poseur H27 Particulier-T5018-");
+            Assert.Equal("Poseur H27 Particulier|600,0000|046454286|Poseur H27 Particulier|600,0000|046454286",
+                Ligne(copie, "Slip1[0].Recipient[0].Slip1RecipientName[0]", "Slip1[0].Box22[0].Slip1Box22[0]", "Slip1[0].SIN[0].Slip1SIN[0]", "Slip2[0].Recipient[0].Slip1RecipientName[0]", "Slip2[0].Box22[0].Slip1Box22[0]", "Slip2[0].SIN[0].Slip1SIN[0]"));
+            Assert.Equal("750,0000|123456789RT0001", Ligne(champs("Poseurs H27 Compagnie-T5018-"), "Slip1[0].Box22[0].Slip1Box22[0]", "Slip1[0].Box24[0].Slip1Box24[0]"));
+            Assert.Equal(2, PdfReader.Open(Path.Combine(dossier, "COPIE-T5018-" + jour + ".pdf"), PdfDocumentOpenMode.Import).PageCount);
+        }
+
+        // The filled fields of a PDF form, by their full names.
+        static IEnumerable<KeyValuePair<string, string>> Champs(PdfSharp.Pdf.AcroForms.PdfAcroField.PdfAcroFieldCollection champs, string parent) =>
+            champs.Names.SelectMany(n => { var c = champs[n]; return c.HasKids ? Champs(c.Fields, parent + n + ".") : new[] { new KeyValuePair<string, string>(parent + n, (c.Value as PdfString)?.Value ?? "") }; });
     }
 }
