@@ -7,6 +7,7 @@ using RENSATIX;
 using RENSATIX.Entites;
 using Xunit;
 using static Tests.Commun;
+using static Tests.FacturationTests;
 
 namespace Tests
 {
@@ -16,27 +17,6 @@ namespace Tests
     public class SchemaTests : IDisposable
     {
         public void Dispose() { Auth.Usager = null; }
-
-        static void SurFil(Func<Form> creer, Action<Form> surAffichage)
-        {
-            Exception erreur = null;
-            var fil = new Thread(() =>
-            {
-                try
-                {
-                    var f = creer();
-                    f.Shown += (s, e) => { try { Application.DoEvents(); surAffichage(f); } catch (Exception ex) { erreur = ex; } finally { f.Close(); f.Dispose(); } };
-                    Application.Run(f);
-                }
-                catch (Exception e) { erreur = erreur ?? e; }
-            });
-            fil.CurrentCulture = fil.CurrentUICulture = System.Globalization.CultureInfo.GetCultureInfo("fr-CA");
-            fil.SetApartmentState(ApartmentState.STA);
-            fil.IsBackground = true;
-            fil.Start();
-            if (!fil.Join(60000)) throw new TimeoutException("la fenêtre ne s'est pas refermée (dialogue bloquant ?)");
-            if (erreur != null) throw new Exception(erreur.Message, erreur);
-        }
 
         // A timer of the form's thread reads the text of the modal windows it opens, then closes them.
         static System.Windows.Forms.Timer Noter(System.Collections.Generic.List<string> textes, Form sauf)
@@ -101,19 +81,47 @@ namespace Tests
             Assert.Equal(1L, Convert.ToInt64(Scalaire("select count(*) from transactions where idclient = 22000")));
         }
 
-        // C4: each line of a multi-transaction invoice gets its own key, so a later save updates it instead of inserting it again.
+        // C4: "Facturation multi-transaction", a line of a sales slip chosen with "Sélectionner des produits", saved, its quantity
+        // changed and saved again: the line is billed once, with its last quantity.
         [Fact]
-        public void C4_les_lignes_d_une_facturation_multitransaction_ont_chacune_leur_cle()
+        public void C4_une_multi_transaction_enregistree_deux_fois_facture_sa_ligne_une_fois()
         {
             Connecter();
-            Sql("delete from facturation_multitransaction_detail where idmultitransaction = 22010");
-            var lignes = new[] { new Transaction.MultiTransaction.Detail(0, 22010, 22010, null, null) { QuantiteFacturer = 2 }, new Transaction.MultiTransaction.Detail(0, 22010, 22011, null, null) { QuantiteFacturer = 3 } };
-            AvecCommande(c => { foreach (var l in lignes) l.Insert(c); return 0; });
-            Assert.All(lignes, l => Assert.True(l.IdDetail > 0));
-            Assert.NotEqual(lignes[0].IdDetail, lignes[1].IdDetail);
-            lignes[1].QuantiteFacturer = 5;
-            AvecCommande(c => { lignes[1].Update(c); return 0; });
-            Assert.Equal("22010|2.0000,22011|5.0000", Convert.ToString(Scalaire("select group_concat(concat(idlignetransaction, '|', quantite_facturer) order by iddetail) from facturation_multitransaction_detail where idmultitransaction = 22010")));
+            Client(22010);
+            Sql("delete from facturation_multitransaction_detail where idmultitransaction in (select idmultitransaction from facturation_multitransaction where idclient = 22010);" +
+                "delete from facturation_multitransaction where idclient = 22010;" +
+                "delete from transactions_detail where idtransaction in (select idtransactions from transactions where idclient = 22010); delete from transactions where idclient = 22010;" +
+                "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (22010, 1, @u, 22010, 2, now(), 1, 1);" +
+                "insert into transactions_detail (idtransaction, ligne, qte_vendue, qte_expedie, prix, prix_regulier, description) values (last_insert_id(), 1, 5, 0, 40, 40, 'Tapis multi')", ("@u", Auth.Usager.Id));
+            SurFil(() => new menu(), m =>
+            {
+                Appeler(m, "qitmFacturationMultiTransaction_ItemActivated", null, null);
+                Application.DoEvents();
+                var f = m.MdiChildren.OfType<RENSATIX.Comptabilite.frmMultiTransaction>().Single();
+                var client = (TextBox)Champ(f, "txtClient");
+                client.Text = "H22-22010";
+                client.Modified = true;
+                Appeler(f, "txtClient_Validating", null, new System.ComponentModel.CancelEventArgs());
+                var minuterie = Repondre(d =>
+                {
+                    if (!(d is RENSATIX.Comptabilite.frmMultiTransactionSelectionnerProduits s)) return false;
+                    ((TextBox)Champ(s, "txtReference")).Text = "22010";
+                    ((Button)Champ(s, "btnRechercher")).PerformClick();
+                    ((DataGridView)Champ(s, "dgvDetails")).Rows[0].Cells[0].Value = true;
+                    Cliquer(s, "btnAjouter");
+                    return true;
+                }, m, f);
+                Appeler(f, "qitmSelectionnerProduits_MenuItemActivated", null, null);
+                var grille = (DataGridView)Champ(f, "dgvProduits");
+                void Quantite(string q) => Appeler(f, "dgvProduits_CellValuePushed", grille, new DataGridViewCellValueEventArgs(grille.Columns["ColQteAFacturer"].Index, 0) { Value = q });
+                Quantite("2");
+                Appeler(f, "qitmEnregistrer_MenuItemActivated", null, null);
+                Quantite("3");
+                Appeler(f, "qitmEnregistrer_MenuItemActivated", null, null);
+                minuterie.Dispose();
+            });
+            Assert.Equal("1|3.0000", Convert.ToString(Scalaire("select concat(count(*), '|', sum(d.quantite_facturer)) from facturation_multitransaction_detail d " +
+                "join facturation_multitransaction m on m.idmultitransaction = d.idmultitransaction where m.idclient = 22010")));
         }
 
         // F4: the direct-deposit archive and its details, as the deposit writes them and the archive search reads them.
