@@ -124,19 +124,60 @@ namespace Tests
                 "join facturation_multitransaction m on m.idmultitransaction = d.idmultitransaction where m.idclient = 22010")));
         }
 
-        // F4: the direct-deposit archive and its details, as the deposit writes them and the archive search reads them.
+        // F4: "Dépôts directs et chèques", a supplier payment sent by direct deposit, then the archive chosen under "Archive":
+        // its printout lists the payment under its header.
         [Fact]
-        public void F4_les_details_d_une_archive_de_depot_direct_sont_joints_a_leur_entete()
+        public void F4_l_archive_d_un_depot_direct_imprime_ses_paiements()
         {
             Connecter();
-            var archive = new RENSATIX.Comptabilite.Fournisseur.ArchiveDepotDirect(0, 22020, DateTime.Today, "Banque H22", "00022", "1234567", "Centrale", "Emetteur H22", "CAD", 1, 2, 3, 1);
-            archive.Insert();
-            Assert.True(archive.IdArchive > 0);
-            int reference = new GetDatabase().GetPaiementFournisseur.GetProchaineReferenceDepotDirect();
-            new RENSATIX.Comptabilite.Fournisseur.ArchiveDepotDirect.Detail(0, archive.IdArchive, 22020, 22020, "Fournisseur H22", reference, "Banque H22", "00022", "7654321", 125.50m, DateTime.Today).Insert();
-            Assert.Equal(reference + 1, new GetDatabase().GetPaiementFournisseur.GetProchaineReferenceDepotDirect());
-            var details = new GetDatabase().GetPaiementFournisseur.GetLstArchiveDetailParArchive(archive.IdArchive);
-            Assert.Equal("Fournisseur H22|125.50|7654321", string.Join(";", details.Select(d => d.Fournisseur + "|" + d.Montant.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "|" + d.Compte)));
+            Sql("delete from fournisseur_s_paiement where idfournisseur = 22020;" +
+                "delete from institution_financiere where idinstitution_financiere = 22020; delete from institution_financiere_centrale where idinstitution_financiere_centrale = 22020;" +
+                "delete from comptes_gl where idcomptes_gl = 22020; delete from mode_paiement_s where idmode_paiement = 22020; delete from fournisseur_s where idfournisseur = 22020;" +
+                "insert into institution_financiere values (22020, '815', 'Caisse H22', 'H22 credit union');" +
+                "insert into institution_financiere_centrale values (22020, 22020, '30000', 'Centrale H22', 'H22 centre');" +
+                "insert into comptes_gl (idcomptes_gl, numero, description, categorie, actif, iddevise, compte_bancaire, defaut_depot_direct, idinstitution_financiere, idcentrale_traitement, " +
+                "numero_organisme_emetteur, numero_succursale, numero_compte, url_traitement_en_ligne, username, numero_fichier_dd_fournisseur) " +
+                "values (22020, '1092', 'Banque DD H22', 0, 1, 1, 1, 1, 22020, 22020, '1234567890', '123', '4567890', '', '', 7);" +
+                "insert into mode_paiement_s (idmode_paiement, nom, type, actif) values (22020, 'Dépôt direct H22', 3, 1);" +
+                "insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, idpays, idprovince, code_postal, type_fournisseur, langue, actif, idpayable, institution_dd, succursale_dd, compte_dd, iddevise) " +
+                "values (22020, 'H22-F22020', 'Fournisseur DD H22', '1 rue', 'Laval', 1, 1, 'H7A 1A1', 0, 0, 1, 1, '6', '11', '7654321', 1);" +
+                "insert into fournisseur_s_paiement (numero, idfournisseur, idpayable, idmode_paiement, date, montant, description, paiement_autorise, idusager, iddevise, idsuccursale) " +
+                "values (22020, 22020, 1, 22020, now(), 125.50, 'Paiement H22', 1, @u, 1, 1)", ("@u", Auth.Usager.Id));
+            string imprime = null;
+            SurFil(() => new menu(), m =>
+            {
+                Appeler(m, "qitmDepotDirectEtChequeFournisseur_ItemActivated", null, null);
+                Application.DoEvents();
+                var f = m.MdiChildren.OfType<RENSATIX.Comptabilite.frmDepotsDirectsEtCheques>().Single();
+                var banque = (TextBox)Champ(f, "txtBanque");
+                banque.Text = "1092";
+                banque.Modified = true;
+                Appeler(f, "txtBanque_Validating", null, null);
+                var grille = (DataGridView)Champ(f, "dgvPaiements");
+                Appeler(f, "dgvPaiements_CellValuePushed", grille, new DataGridViewCellValueEventArgs(grille.Columns["ColSelectionner"].Index, 0) { Value = true });
+                var minuterie = Repondre(d =>
+                {
+                    if (Texte(d).StartsWith("Désirez-vous envoyer par dépôt direct")) { Oui(d); return true; }
+                    if (d is RENSATIX.Comptabilite.frmRechercheArchiveDDFournisseur r)
+                    {
+                        var archives = (DataGridView)Champ(r, "dgvArchives");
+                        var liste = Champ<System.Collections.Generic.List<RENSATIX.Comptabilite.Fournisseur.ArchiveDepotDirect>>(r, "lstArchives");
+                        archives.CurrentCell = archives.Rows[liste.IndexOf(liste.OrderBy(a => a.IdArchive).Last())].Cells[0];
+                        Appeler(r, "qitmSelectionner_MenuItemActivated", null, null);
+                        return true;
+                    }
+                    if (d is frmPrint apercu) imprime = TexteDuPdf(Champ<DevExpress.XtraReports.UI.XtraReport>(apercu, "rapport"));
+                    return false;
+                }, m, f);
+                Appeler(f, "qitmDepotDirect_MenuItemActivated", null, null);
+                Appeler(f, "qitmArchive_MenuItemActivated", null, null);
+                var fin = DateTime.Now.AddSeconds(10);
+                while (imprime == null && DateTime.Now < fin) { Application.DoEvents(); Thread.Sleep(50); }
+                minuterie.Dispose();
+            });
+            Assert.Equal(1, Convert.ToInt32(Scalaire("select depot_direct_envoye from fournisseur_s_paiement where idfournisseur = 22020")));
+            Assert.Contains("Fournisseur DD H22", imprime);
+            Assert.Contains("125,50", imprime);
         }
 
         // F8: the supplier-catalogue screen lists each configured catalogue with its supplier's name and e-mail.
