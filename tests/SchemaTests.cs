@@ -180,17 +180,30 @@ namespace Tests
             Assert.Contains("125,50", imprime);
         }
 
-        // F8: the supplier-catalogue screen lists each configured catalogue with its supplier's name and e-mail.
+        // F8: "Configuration des catalogues de produits" lists each configured catalogue with its supplier and the supplier's e-mail.
+        // (Linking a supplier on the screen needs the catalogue subscription, which the licensing stand-in refuses: the link is
+        // saved by the screen's own insert.)
         [Fact]
         public void F8_la_configuration_des_catalogues_montre_le_courriel_du_fournisseur()
         {
             Connecter();
             Fournisseur(22030, "catalogue@h22.test");
-            Sql("delete from fournisseur_s_catalogue where idfournisseur = 22030 or db_compagnie = 'h22'");
-            new RENSATIX.Comptabilite.Fournisseur.CatalogueFournisseur(22030, "CLE-H22", RENSATIX.Comptabilite.Fournisseur.CatalogueFournisseur.FournisseurType.interne, "h22", "", "", "", "").Insert();
-            var liste = new GetDatabase().GetFournisseur.GetLstConfigurationCatalogueFournisseurAffichage(null, null);
-            var c = liste.Single(x => x.IdFournisseur == 22030);
-            Assert.Equal("Fournisseur H22 22030|catalogue@h22.test|CLE-H22", c.FournisseurConfigure + "|" + c.Courriel + "|" + c.CleActivation);
+            var type = RENSATIX.Comptabilite.Fournisseur.CatalogueFournisseur.FournisseurType.tapisbeaver;
+            Sql("delete from fournisseur_s_catalogue where idfournisseur = 22030 or type_fournisseur = @t", ("@t", (int)type));
+            new RENSATIX.Comptabilite.Fournisseur.CatalogueFournisseur(22030, "", type, "", "", "", "", "") { FournisseurConfigure = "Fournisseur H22 22030" }.Insert();
+            string ligne = null;
+            SurFil(() => new menu(), m =>
+            {
+                var minuterie = Repondre(d => false, m);
+                Appeler(m, "qitmConfigurationCatalogueProduit_ItemActivated", null, null);
+                Application.DoEvents();
+                var f = m.MdiChildren.OfType<RENSATIX.CatalalogueProduitFournisseur.frmConfigurationCleActivation>().Single();
+                var grille = (DataGridView)Champ(f, "dgvConfiguration");
+                var r = grille.Rows.Cast<DataGridViewRow>().Single(x => Convert.ToString(x.Cells["ColFournisseurAssocie"].Value) == "Fournisseur H22 22030");
+                ligne = r.Cells["ColFournisseurAssocie"].Value + "|" + r.Cells["ColCourriel"].Value;
+                minuterie.Dispose();
+            });
+            Assert.Equal("Fournisseur H22 22030|catalogue@h22.test", ligne);
         }
 
         // I7: a supplier return slip (28 values) and a client return slip's line are saved and read back as written.
