@@ -51,8 +51,8 @@ namespace Tests
 
         static void Fournisseur(int id, string courriel = "")
         {
-            Sql("delete from fournisseur_s where idfournisseur = @id; insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, code_postal, type_fournisseur, actif, nom_affichage, courriel) " +
-                "values (@id, @n, @nom, '', '', '', 0, 1, @nom, @c)", ("@id", id), ("@n", "H22-F" + id), ("@nom", "Fournisseur H22 " + id), ("@c", courriel));
+            Sql("delete from fournisseur_s where idfournisseur = @id; insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, code_postal, idpays, idprovince, idtaxe_groupe, iddevise, type_fournisseur, actif, nom_affichage, courriel) " +
+                "values (@id, @n, @nom, '1 rue du Test', 'Laval', 'H7G 2T1', 1, 1, 1, 1, 0, 1, @nom, @c)", ("@id", id), ("@n", "H22-F" + id), ("@nom", "Fournisseur H22 " + id), ("@c", courriel));
         }
 
         // V7: the invoice written by Facture.Insert and marked reversed as the reversal marks it: "Renverser" again is refused.
@@ -206,21 +206,63 @@ namespace Tests
             Assert.Equal("Fournisseur H22 22030|catalogue@h22.test", ligne);
         }
 
-        // I7: a supplier return slip (28 values) and a client return slip's line are saved and read back as written.
+        // I7: a supplier return slip saved from "Bon de retour" is found again by its number; a client return slip
+        // ("Bon de retour client") takes the line of its sale with "Importer de la transaction" and lists it.
         [Fact]
-        public void I7_les_bons_de_retour_sont_enregistres_avec_leurs_lignes()
+        public void I7_les_bons_de_retour_fournisseur_et_client_sont_enregistres_avec_leurs_lignes()
         {
             Connecter();
             Fournisseur(22040);
-            Sql("delete from requisitions where numero = 22040; delete from requisition_fournisseur_detail where idrequisition_fournisseur = 22040");
-            var bon = new Requisitions(0, 22040) { IdFournisseur = 22040, DateOuverture = DateTime.Today, Description = "Retour H22", Transporteur = "Camion H22",
-                NoCredit = "", NoRetour = "", Expedie1 = "", Expedie2 = "", Expedie3 = "", Expedie4 = "" };
-            bon.Insert();
-            var relu = new GetDatabase().GetRequisition.GetRequisitionParNum(22040);
-            Assert.Equal("22040|Retour H22|Camion H22", relu.IdFournisseur + "|" + relu.Description + "|" + relu.Transporteur);
-            new RequisitionFournisseur.Detail(0, 22040, 22041, 2.5m).Insert();
-            var lignes = new GetDatabase().GetRequisitionFournisseur.GetLstDtlParIdRequisitionFournisseur(22040);
-            Assert.Equal("22040|22041|2.5", string.Join(";", lignes.Select(l => l.IdRequisitionFournisseur + "|" + l.IdLigneTransaction + "|" + l.Quantite.ToString("0.#", System.Globalization.CultureInfo.InvariantCulture))));
+            GroupeDeTaxes(22040);
+            Sql("update fournisseur_s set idtaxe_groupe = 22040 where idfournisseur = 22040");
+            Client(22041);
+            Produit(22041, "H22-RET");
+            // A product whose stock the sale reserved (not "no reservation"): its shipped line can come back.
+            Sql("update categories set mode_reservation = 2 where idcategories = 22041;" +
+                "delete from transactions_detail where idtransaction in (select idtransactions from transactions where idclient = 22041); delete from transactions where idclient = 22041;" +
+                "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (22041, 1, @u, 22041, 3, now(), 1, 1);" +
+                "insert into transactions_detail (idtransaction, ligne, idproduit, idstock, idunite_mesure, qte_vendue, qte_expedie, prix, prix_regulier, description) values (last_insert_id(), 1, 22041, 22041, 1, 2, 2, 40, 40, 'Tapis retourné')", ("@u", Auth.Usager.Id));
+            string fournisseur = null, ligneClient = null;
+            SurFil(() => new menu(), m =>
+            {
+                var minuterie = Repondre(d =>
+                {
+                    if (!(d is frmImporter i)) return false;
+                    var lignes = (DataGridView)Champ(i, "dgvLigneTransaction");
+                    Appeler(i, "dgvLigneTransaction_CellValuePushed", lignes, new DataGridViewCellValueEventArgs(lignes.Columns["ColSelectionner"].Index, 0) { Value = true });
+                    i.BeginInvoke((Action)(() => Appeler(i, "qitmImporter_MenuItemActivated", null, null)));
+                    return true;
+                }, m);
+                Appeler(m, "qBtnRequisition_ItemActivated", null, null);
+                Application.DoEvents();
+                var r = m.MdiChildren.OfType<frmRequisition2>().Single();
+                Champ<TextBox>(r, "txtFournisseur").Text = "H22-F22040";
+                Appeler(r, "txtFournisseur_Validating", null, new System.ComponentModel.CancelEventArgs());
+                Champ<TextBox>(r, "txtLivraisonNom").Text = "Entrepôt H22";
+                Champ<Control>(r, "txtDescription").Text = "RETOUR H22";
+                Appeler(r, "qitmEnregistrer_MenuItemActivated", null, null);
+                string numero = Champ<TextBox>(r, "txtNumero").Text;
+                Appeler(r, "qitmViderChamp_MenuItemActivated", null, null);
+                Champ<TextBox>(r, "txtNumero").Text = numero;
+                Champ<TextBox>(r, "txtNumero").Modified = true;
+                Appeler(r, "txtNumero_Validating", null, new System.ComponentModel.CancelEventArgs());
+                fournisseur = Champ<TextBox>(r, "txtFournisseur").Text + "|" + Champ<Control>(r, "txtDescription").Text;
+
+                Appeler(m, "qBtnRequisitionClient_ItemActivated", null, null);
+                Application.DoEvents();
+                var c = m.MdiChildren.OfType<frmRequisitionFournisseur>().Single();
+                Champ<TextBox>(c, "txtFacture").Text = "22041";
+                Appeler(c, "txtFacture_Validating", null, new System.ComponentModel.CancelEventArgs());
+                Champ<TextBox>(c, "txtLivraisonNom").Text = "Client H22";
+                Appeler(c, "qitmImporterDeLaTransaction_Click", null, null);
+                var grille = Champ<DataGridView>(c, "dgvProduit");
+                ligneClient = string.Join(";", grille.Rows.Cast<DataGridViewRow>().Select(x => x.Cells["ColProduit"].Value + "|" + x.Cells["ColDescription"].Value));
+                c.Close();
+                r.Close();
+                minuterie.Dispose();
+            });
+            Assert.Equal("H22-F22040|RETOUR H22", fournisseur);
+            Assert.Equal("H22-RET|Tapis retourné", ligneClient);
         }
 
         // V11: the installer linked to an installation is the one the schedule lists for it.
