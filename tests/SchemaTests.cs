@@ -316,16 +316,25 @@ namespace Tests
             Assert.Equal(DateTime.Today + "|" + idBanniere + "|H22-22070.edi|error|Refusé", a.Date + "|" + a.IdBanniere + "|" + a.NomFichier + "|" + a.EtatDuTransfert + "|" + a.MsgErreur);
         }
 
-        // G4: a merchant's branch written as the import writes it (16 values) is read with its Shopify name.
+        // G4: "Paiements Shopify" opens with a group merchant (its branch and Shopify name) and lists it among the merchants.
         [Fact]
-        public void G4_une_succursale_de_marchand_est_lue_avec_son_nom_shopify()
+        public void G4_les_paiements_Shopify_s_ouvrent_avec_un_marchand()
         {
             Connecter();
+            Client(22080);
             Sql("delete from client_s_regroupement_succursale where idclient = 22080; delete from client_s_regroupement where idclient = 22080;" +
-                "insert into client_s_regroupement (idclient, nom_sur_shopify) values (22080, 'marchand-h22')");
-            var succ = new RENSATIX.Comptabilite.Client.Regroupement.Succursale(7, 22080) { Nom = "Succursale H22", Adresse = "", Ville = "", Pays = "", Province = "", CodePostal = "", Telephone = "", Version = 1 };
-            var liste = AvecCommande(c => { succ.Insert2(c); return new GetDatabase2().GetClient.GetLstRegroupementSuccursaleJoinClientSRegroupement(c); });
-            Assert.Equal("Succursale H22|marchand-h22", string.Join(";", liste.Where(s => s.IdClient == 22080).Select(s => s.Nom + "|" + s.NomSurShopify)));
+                "insert into client_s_regroupement (idclient, nom_sur_shopify) values (22080, 'marchand-h22');" +
+                "insert into client_s_regroupement_succursale (idsuccursale, idclient, nom) values (7, 22080, 'Succursale H22')");
+            string marchands = null;
+            SurFil(() => new menu(), m =>
+            {
+                Appeler(m, "qitmPmtsShopifyRegroupement_ItemActivated", null, null);
+                Application.DoEvents();
+                var f = m.MdiChildren.OfType<RENSATIX.Solvaria_Regroupement.frmPaiementsShopify>().Single();
+                var liste = Champ<System.Collections.IEnumerable>(f, "marchands").Cast<RENSATIX.Comptabilite.Client.Regroupement.Succursale>();
+                marchands = string.Join(";", liste.Where(s => s.IdClient == 22080).Select(s => s.Nom + "|" + s.NomSurShopify));
+            });
+            Assert.Equal("Succursale H22|marchand-h22", marchands);
         }
 
         // G5: a product image is stored whole and comes back as saved.
