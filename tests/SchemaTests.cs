@@ -12,8 +12,9 @@ using static Tests.FacturationTests;
 namespace Tests
 {
     // Issue 22: the jobs whose tables of rensatix.sql did not match what the first commit's code writes with
-    // `insert ... values(...)` and reads by position after `select *`. Each test writes through the job's own
-    // insert and reads back through the code its screen calls, on rows the test inserts (ids 22000-22099).
+    // `insert ... values(...)` and reads by position after `select *`. C4, F4, F8, I7, G4 and V7 go through the menu
+    // item and the screen's own items; V11, V12, C11 and G5 still write and read through the entities the screens call.
+    // Rows the test inserts have ids 22000-22099.
     public class SchemaTests : IDisposable
     {
         public void Dispose() { Auth.Usager = null; }
