@@ -7,36 +7,17 @@ using RENSATIX;
 using RENSATIX.Entites;
 using Xunit;
 using static Tests.Commun;
+using static Tests.FacturationTests;
 
 namespace Tests
 {
     // Issue 22: the jobs whose tables of rensatix.sql did not match what the first commit's code writes with
-    // `insert ... values(...)` and reads by position after `select *`. Each test writes through the job's own
-    // insert and reads back through the code its screen calls, on rows the test inserts (ids 22000-22099).
+    // `insert ... values(...)` and reads by position after `select *`. C4, F4, F8, I7, G4 and V7 go through the menu
+    // item and the screen's own items; V11, V12, C11 and G5 still write and read through the entities the screens call.
+    // Rows the test inserts have ids 22000-22099.
     public class SchemaTests : IDisposable
     {
         public void Dispose() { Auth.Usager = null; }
-
-        static void SurFil(Func<Form> creer, Action<Form> surAffichage)
-        {
-            Exception erreur = null;
-            var fil = new Thread(() =>
-            {
-                try
-                {
-                    var f = creer();
-                    f.Shown += (s, e) => { try { Application.DoEvents(); surAffichage(f); } catch (Exception ex) { erreur = ex; } finally { f.Close(); f.Dispose(); } };
-                    Application.Run(f);
-                }
-                catch (Exception e) { erreur = erreur ?? e; }
-            });
-            fil.CurrentCulture = fil.CurrentUICulture = System.Globalization.CultureInfo.GetCultureInfo("fr-CA");
-            fil.SetApartmentState(ApartmentState.STA);
-            fil.IsBackground = true;
-            fil.Start();
-            if (!fil.Join(60000)) throw new TimeoutException("la fenêtre ne s'est pas refermée (dialogue bloquant ?)");
-            if (erreur != null) throw new Exception(erreur.Message, erreur);
-        }
 
         // A timer of the form's thread reads the text of the modal windows it opens, then closes them.
         static System.Windows.Forms.Timer Noter(System.Collections.Generic.List<string> textes, Form sauf)
@@ -71,8 +52,8 @@ namespace Tests
 
         static void Fournisseur(int id, string courriel = "")
         {
-            Sql("delete from fournisseur_s where idfournisseur = @id; insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, code_postal, type_fournisseur, actif, nom_affichage, courriel) " +
-                "values (@id, @n, @nom, '', '', '', 0, 1, @nom, @c)", ("@id", id), ("@n", "H22-F" + id), ("@nom", "Fournisseur H22 " + id), ("@c", courriel));
+            Sql("delete from fournisseur_s where idfournisseur = @id; insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, code_postal, idpays, idprovince, idtaxe_groupe, iddevise, type_fournisseur, actif, nom_affichage, courriel) " +
+                "values (@id, @n, @nom, '1 rue du Test', 'Laval', 'H7G 2T1', 1, 1, 1, 1, 0, 1, @nom, @c)", ("@id", id), ("@n", "H22-F" + id), ("@nom", "Fournisseur H22 " + id), ("@c", courriel));
         }
 
         // V7: the invoice written by Facture.Insert and marked reversed as the reversal marks it: "Renverser" again is refused.
@@ -101,64 +82,188 @@ namespace Tests
             Assert.Equal(1L, Convert.ToInt64(Scalaire("select count(*) from transactions where idclient = 22000")));
         }
 
-        // C4: each line of a multi-transaction invoice gets its own key, so a later save updates it instead of inserting it again.
+        // C4: "Facturation multi-transaction", a line of a sales slip chosen with "Sélectionner des produits", saved, its quantity
+        // changed and saved again: the line is billed once, with its last quantity.
         [Fact]
-        public void C4_les_lignes_d_une_facturation_multitransaction_ont_chacune_leur_cle()
+        public void C4_une_multi_transaction_enregistree_deux_fois_facture_sa_ligne_une_fois()
         {
             Connecter();
-            Sql("delete from facturation_multitransaction_detail where idmultitransaction = 22010");
-            var lignes = new[] { new Transaction.MultiTransaction.Detail(0, 22010, 22010, null, null) { QuantiteFacturer = 2 }, new Transaction.MultiTransaction.Detail(0, 22010, 22011, null, null) { QuantiteFacturer = 3 } };
-            AvecCommande(c => { foreach (var l in lignes) l.Insert(c); return 0; });
-            Assert.All(lignes, l => Assert.True(l.IdDetail > 0));
-            Assert.NotEqual(lignes[0].IdDetail, lignes[1].IdDetail);
-            lignes[1].QuantiteFacturer = 5;
-            AvecCommande(c => { lignes[1].Update(c); return 0; });
-            Assert.Equal("22010|2.0000,22011|5.0000", Convert.ToString(Scalaire("select group_concat(concat(idlignetransaction, '|', quantite_facturer) order by iddetail) from facturation_multitransaction_detail where idmultitransaction = 22010")));
+            Client(22010);
+            Sql("delete from facturation_multitransaction_detail where idmultitransaction in (select idmultitransaction from facturation_multitransaction where idclient = 22010);" +
+                "delete from facturation_multitransaction where idclient = 22010;" +
+                "delete from transactions_detail where idtransaction in (select idtransactions from transactions where idclient = 22010); delete from transactions where idclient = 22010;" +
+                "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (22010, 1, @u, 22010, 2, now(), 1, 1);" +
+                "insert into transactions_detail (idtransaction, ligne, qte_vendue, qte_expedie, prix, prix_regulier, description) values (last_insert_id(), 1, 5, 0, 40, 40, 'Tapis multi')", ("@u", Auth.Usager.Id));
+            SurFil(() => new menu(), m =>
+            {
+                Appeler(m, "qitmFacturationMultiTransaction_ItemActivated", null, null);
+                Application.DoEvents();
+                var f = m.MdiChildren.OfType<RENSATIX.Comptabilite.frmMultiTransaction>().Single();
+                var client = (TextBox)Champ(f, "txtClient");
+                client.Text = "H22-22010";
+                client.Modified = true;
+                Appeler(f, "txtClient_Validating", null, new System.ComponentModel.CancelEventArgs());
+                var minuterie = Repondre(d =>
+                {
+                    if (!(d is RENSATIX.Comptabilite.frmMultiTransactionSelectionnerProduits s)) return false;
+                    ((TextBox)Champ(s, "txtReference")).Text = "22010";
+                    ((Button)Champ(s, "btnRechercher")).PerformClick();
+                    ((DataGridView)Champ(s, "dgvDetails")).Rows[0].Cells[0].Value = true;
+                    Cliquer(s, "btnAjouter");
+                    return true;
+                }, m, f);
+                Appeler(f, "qitmSelectionnerProduits_MenuItemActivated", null, null);
+                var grille = (DataGridView)Champ(f, "dgvProduits");
+                void Quantite(string q) => Appeler(f, "dgvProduits_CellValuePushed", grille, new DataGridViewCellValueEventArgs(grille.Columns["ColQteAFacturer"].Index, 0) { Value = q });
+                Quantite("2");
+                Appeler(f, "qitmEnregistrer_MenuItemActivated", null, null);
+                Quantite("3");
+                Appeler(f, "qitmEnregistrer_MenuItemActivated", null, null);
+                minuterie.Dispose();
+            });
+            Assert.Equal("1|3.0000", Convert.ToString(Scalaire("select concat(count(*), '|', sum(d.quantite_facturer)) from facturation_multitransaction_detail d " +
+                "join facturation_multitransaction m on m.idmultitransaction = d.idmultitransaction where m.idclient = 22010")));
         }
 
-        // F4: the direct-deposit archive and its details, as the deposit writes them and the archive search reads them.
+        // F4: "Dépôts directs et chèques", a supplier payment sent by direct deposit, then the archive chosen under "Archive":
+        // its printout lists the payment under its header.
         [Fact]
-        public void F4_les_details_d_une_archive_de_depot_direct_sont_joints_a_leur_entete()
+        public void F4_l_archive_d_un_depot_direct_imprime_ses_paiements()
         {
             Connecter();
-            var archive = new RENSATIX.Comptabilite.Fournisseur.ArchiveDepotDirect(0, 22020, DateTime.Today, "Banque H22", "00022", "1234567", "Centrale", "Emetteur H22", "CAD", 1, 2, 3, 1);
-            archive.Insert();
-            Assert.True(archive.IdArchive > 0);
-            int reference = new GetDatabase().GetPaiementFournisseur.GetProchaineReferenceDepotDirect();
-            new RENSATIX.Comptabilite.Fournisseur.ArchiveDepotDirect.Detail(0, archive.IdArchive, 22020, 22020, "Fournisseur H22", reference, "Banque H22", "00022", "7654321", 125.50m, DateTime.Today).Insert();
-            Assert.Equal(reference + 1, new GetDatabase().GetPaiementFournisseur.GetProchaineReferenceDepotDirect());
-            var details = new GetDatabase().GetPaiementFournisseur.GetLstArchiveDetailParArchive(archive.IdArchive);
-            Assert.Equal("Fournisseur H22|125.50|7654321", string.Join(";", details.Select(d => d.Fournisseur + "|" + d.Montant.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "|" + d.Compte)));
+            Sql("delete from fournisseur_s_paiement where idfournisseur = 22020;" +
+                "delete from institution_financiere where idinstitution_financiere = 22020; delete from institution_financiere_centrale where idinstitution_financiere_centrale = 22020;" +
+                "delete from comptes_gl where idcomptes_gl = 22020; delete from mode_paiement_s where idmode_paiement = 22020; delete from fournisseur_s where idfournisseur = 22020;" +
+                "insert into institution_financiere values (22020, '815', 'Caisse H22', 'H22 credit union');" +
+                "insert into institution_financiere_centrale values (22020, 22020, '30000', 'Centrale H22', 'H22 centre');" +
+                "insert into comptes_gl (idcomptes_gl, numero, description, categorie, actif, iddevise, compte_bancaire, defaut_depot_direct, idinstitution_financiere, idcentrale_traitement, " +
+                "numero_organisme_emetteur, numero_succursale, numero_compte, url_traitement_en_ligne, username, numero_fichier_dd_fournisseur) " +
+                "values (22020, '1092', 'Banque DD H22', 0, 1, 1, 1, 1, 22020, 22020, '1234567890', '123', '4567890', '', '', 7);" +
+                "insert into mode_paiement_s (idmode_paiement, nom, type, actif) values (22020, 'Dépôt direct H22', 3, 1);" +
+                "insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, idpays, idprovince, code_postal, type_fournisseur, langue, actif, idpayable, institution_dd, succursale_dd, compte_dd, iddevise) " +
+                "values (22020, 'H22-F22020', 'Fournisseur DD H22', '1 rue', 'Laval', 1, 1, 'H7A 1A1', 0, 0, 1, 1, '6', '11', '7654321', 1);" +
+                "insert into fournisseur_s_paiement (numero, idfournisseur, idpayable, idmode_paiement, date, montant, description, paiement_autorise, idusager, iddevise, idsuccursale) " +
+                "values (22020, 22020, 1, 22020, now(), 125.50, 'Paiement H22', 1, @u, 1, 1)", ("@u", Auth.Usager.Id));
+            string imprime = null;
+            SurFil(() => new menu(), m =>
+            {
+                Appeler(m, "qitmDepotDirectEtChequeFournisseur_ItemActivated", null, null);
+                Application.DoEvents();
+                var f = m.MdiChildren.OfType<RENSATIX.Comptabilite.frmDepotsDirectsEtCheques>().Single();
+                var banque = (TextBox)Champ(f, "txtBanque");
+                banque.Text = "1092";
+                banque.Modified = true;
+                Appeler(f, "txtBanque_Validating", null, null);
+                var grille = (DataGridView)Champ(f, "dgvPaiements");
+                Appeler(f, "dgvPaiements_CellValuePushed", grille, new DataGridViewCellValueEventArgs(grille.Columns["ColSelectionner"].Index, 0) { Value = true });
+                var minuterie = Repondre(d =>
+                {
+                    if (Texte(d).StartsWith("Désirez-vous envoyer par dépôt direct")) { Oui(d); return true; }
+                    if (d is RENSATIX.Comptabilite.frmRechercheArchiveDDFournisseur r)
+                    {
+                        var archives = (DataGridView)Champ(r, "dgvArchives");
+                        var liste = Champ<System.Collections.Generic.List<RENSATIX.Comptabilite.Fournisseur.ArchiveDepotDirect>>(r, "lstArchives");
+                        archives.CurrentCell = archives.Rows[liste.IndexOf(liste.OrderBy(a => a.IdArchive).Last())].Cells[0];
+                        Appeler(r, "qitmSelectionner_MenuItemActivated", null, null);
+                        return true;
+                    }
+                    if (d is frmPrint apercu) imprime = TexteDuPdf(Champ<DevExpress.XtraReports.UI.XtraReport>(apercu, "rapport"));
+                    return false;
+                }, m, f);
+                Appeler(f, "qitmDepotDirect_MenuItemActivated", null, null);
+                Appeler(f, "qitmArchive_MenuItemActivated", null, null);
+                var fin = DateTime.Now.AddSeconds(10);
+                while (imprime == null && DateTime.Now < fin) { Application.DoEvents(); Thread.Sleep(50); }
+                minuterie.Dispose();
+            });
+            Assert.Equal(1, Convert.ToInt32(Scalaire("select depot_direct_envoye from fournisseur_s_paiement where idfournisseur = 22020")));
+            Assert.Contains("Fournisseur DD H22", imprime);
+            Assert.Contains("125,50", imprime);
         }
 
-        // F8: the supplier-catalogue screen lists each configured catalogue with its supplier's name and e-mail.
+        // F8: "Configuration des catalogues de produits" lists each configured catalogue with its supplier and the supplier's e-mail.
+        // (Linking a supplier on the screen needs the catalogue subscription, which the licensing stand-in refuses: the link is
+        // saved by the screen's own insert.)
         [Fact]
         public void F8_la_configuration_des_catalogues_montre_le_courriel_du_fournisseur()
         {
             Connecter();
             Fournisseur(22030, "catalogue@h22.test");
-            Sql("delete from fournisseur_s_catalogue where idfournisseur = 22030 or db_compagnie = 'h22'");
-            new RENSATIX.Comptabilite.Fournisseur.CatalogueFournisseur(22030, "CLE-H22", RENSATIX.Comptabilite.Fournisseur.CatalogueFournisseur.FournisseurType.interne, "h22", "", "", "", "").Insert();
-            var liste = new GetDatabase().GetFournisseur.GetLstConfigurationCatalogueFournisseurAffichage(null, null);
-            var c = liste.Single(x => x.IdFournisseur == 22030);
-            Assert.Equal("Fournisseur H22 22030|catalogue@h22.test|CLE-H22", c.FournisseurConfigure + "|" + c.Courriel + "|" + c.CleActivation);
+            var type = RENSATIX.Comptabilite.Fournisseur.CatalogueFournisseur.FournisseurType.tapisbeaver;
+            Sql("delete from fournisseur_s_catalogue where idfournisseur = 22030 or type_fournisseur = @t", ("@t", (int)type));
+            new RENSATIX.Comptabilite.Fournisseur.CatalogueFournisseur(22030, "", type, "", "", "", "", "") { FournisseurConfigure = "Fournisseur H22 22030" }.Insert();
+            string ligne = null;
+            SurFil(() => new menu(), m =>
+            {
+                var minuterie = Repondre(d => false, m);
+                Appeler(m, "qitmConfigurationCatalogueProduit_ItemActivated", null, null);
+                Application.DoEvents();
+                var f = m.MdiChildren.OfType<RENSATIX.CatalalogueProduitFournisseur.frmConfigurationCleActivation>().Single();
+                var grille = (DataGridView)Champ(f, "dgvConfiguration");
+                var r = grille.Rows.Cast<DataGridViewRow>().Single(x => Convert.ToString(x.Cells["ColFournisseurAssocie"].Value) == "Fournisseur H22 22030");
+                ligne = r.Cells["ColFournisseurAssocie"].Value + "|" + r.Cells["ColCourriel"].Value;
+                minuterie.Dispose();
+            });
+            Assert.Equal("Fournisseur H22 22030|catalogue@h22.test", ligne);
         }
 
-        // I7: a supplier return slip (28 values) and a client return slip's line are saved and read back as written.
+        // I7: a supplier return slip saved from "Bon de retour" is found again by its number; a client return slip
+        // ("Bon de retour client") takes the line of its sale with "Importer de la transaction" and lists it.
         [Fact]
-        public void I7_les_bons_de_retour_sont_enregistres_avec_leurs_lignes()
+        public void I7_les_bons_de_retour_fournisseur_et_client_sont_enregistres_avec_leurs_lignes()
         {
             Connecter();
             Fournisseur(22040);
-            Sql("delete from requisitions where numero = 22040; delete from requisition_fournisseur_detail where idrequisition_fournisseur = 22040");
-            var bon = new Requisitions(0, 22040) { IdFournisseur = 22040, DateOuverture = DateTime.Today, Description = "Retour H22", Transporteur = "Camion H22",
-                NoCredit = "", NoRetour = "", Expedie1 = "", Expedie2 = "", Expedie3 = "", Expedie4 = "" };
-            bon.Insert();
-            var relu = new GetDatabase().GetRequisition.GetRequisitionParNum(22040);
-            Assert.Equal("22040|Retour H22|Camion H22", relu.IdFournisseur + "|" + relu.Description + "|" + relu.Transporteur);
-            new RequisitionFournisseur.Detail(0, 22040, 22041, 2.5m).Insert();
-            var lignes = new GetDatabase().GetRequisitionFournisseur.GetLstDtlParIdRequisitionFournisseur(22040);
-            Assert.Equal("22040|22041|2.5", string.Join(";", lignes.Select(l => l.IdRequisitionFournisseur + "|" + l.IdLigneTransaction + "|" + l.Quantite.ToString("0.#", System.Globalization.CultureInfo.InvariantCulture))));
+            GroupeDeTaxes(22040);
+            Sql("update fournisseur_s set idtaxe_groupe = 22040 where idfournisseur = 22040");
+            Client(22041);
+            Produit(22041, "H22-RET");
+            // A product whose stock the sale reserved (not "no reservation"): its shipped line can come back.
+            Sql("update categories set mode_reservation = 2 where idcategories = 22041;" +
+                "delete from transactions_detail where idtransaction in (select idtransactions from transactions where idclient = 22041); delete from transactions where idclient = 22041;" +
+                "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (22041, 1, @u, 22041, 3, now(), 1, 1);" +
+                "insert into transactions_detail (idtransaction, ligne, idproduit, idstock, idunite_mesure, qte_vendue, qte_expedie, prix, prix_regulier, description) values (last_insert_id(), 1, 22041, 22041, 1, 2, 2, 40, 40, 'Tapis retourné')", ("@u", Auth.Usager.Id));
+            string fournisseur = null, ligneClient = null;
+            SurFil(() => new menu(), m =>
+            {
+                var minuterie = Repondre(d =>
+                {
+                    if (!(d is frmImporter i)) return false;
+                    var lignes = (DataGridView)Champ(i, "dgvLigneTransaction");
+                    Appeler(i, "dgvLigneTransaction_CellValuePushed", lignes, new DataGridViewCellValueEventArgs(lignes.Columns["ColSelectionner"].Index, 0) { Value = true });
+                    i.BeginInvoke((Action)(() => Appeler(i, "qitmImporter_MenuItemActivated", null, null)));
+                    return true;
+                }, m);
+                Appeler(m, "qBtnRequisition_ItemActivated", null, null);
+                Application.DoEvents();
+                var r = m.MdiChildren.OfType<frmRequisition2>().Single();
+                Champ<TextBox>(r, "txtFournisseur").Text = "H22-F22040";
+                Appeler(r, "txtFournisseur_Validating", null, new System.ComponentModel.CancelEventArgs());
+                Champ<TextBox>(r, "txtLivraisonNom").Text = "Entrepôt H22";
+                Champ<Control>(r, "txtDescription").Text = "RETOUR H22";
+                Appeler(r, "qitmEnregistrer_MenuItemActivated", null, null);
+                string numero = Champ<TextBox>(r, "txtNumero").Text;
+                Appeler(r, "qitmViderChamp_MenuItemActivated", null, null);
+                Champ<TextBox>(r, "txtNumero").Text = numero;
+                Champ<TextBox>(r, "txtNumero").Modified = true;
+                Appeler(r, "txtNumero_Validating", null, new System.ComponentModel.CancelEventArgs());
+                fournisseur = Champ<TextBox>(r, "txtFournisseur").Text + "|" + Champ<Control>(r, "txtDescription").Text;
+
+                Appeler(m, "qBtnRequisitionClient_ItemActivated", null, null);
+                Application.DoEvents();
+                var c = m.MdiChildren.OfType<frmRequisitionFournisseur>().Single();
+                Champ<TextBox>(c, "txtFacture").Text = "22041";
+                Appeler(c, "txtFacture_Validating", null, new System.ComponentModel.CancelEventArgs());
+                Champ<TextBox>(c, "txtLivraisonNom").Text = "Client H22";
+                Appeler(c, "qitmImporterDeLaTransaction_Click", null, null);
+                var grille = Champ<DataGridView>(c, "dgvProduit");
+                ligneClient = string.Join(";", grille.Rows.Cast<DataGridViewRow>().Select(x => x.Cells["ColProduit"].Value + "|" + x.Cells["ColDescription"].Value));
+                c.Close();
+                r.Close();
+                minuterie.Dispose();
+            });
+            Assert.Equal("H22-F22040|RETOUR H22", fournisseur);
+            Assert.Equal("H22-RET|Tapis retourné", ligneClient);
         }
 
         // V11: the installer linked to an installation is the one the schedule lists for it.
@@ -212,16 +317,25 @@ namespace Tests
             Assert.Equal(DateTime.Today + "|" + idBanniere + "|H22-22070.edi|error|Refusé", a.Date + "|" + a.IdBanniere + "|" + a.NomFichier + "|" + a.EtatDuTransfert + "|" + a.MsgErreur);
         }
 
-        // G4: a merchant's branch written as the import writes it (16 values) is read with its Shopify name.
+        // G4: "Paiements Shopify" opens with a group merchant (its branch and Shopify name) and lists it among the merchants.
         [Fact]
-        public void G4_une_succursale_de_marchand_est_lue_avec_son_nom_shopify()
+        public void G4_les_paiements_Shopify_s_ouvrent_avec_un_marchand()
         {
             Connecter();
+            Client(22080);
             Sql("delete from client_s_regroupement_succursale where idclient = 22080; delete from client_s_regroupement where idclient = 22080;" +
-                "insert into client_s_regroupement (idclient, nom_sur_shopify) values (22080, 'marchand-h22')");
-            var succ = new RENSATIX.Comptabilite.Client.Regroupement.Succursale(7, 22080) { Nom = "Succursale H22", Adresse = "", Ville = "", Pays = "", Province = "", CodePostal = "", Telephone = "", Version = 1 };
-            var liste = AvecCommande(c => { succ.Insert2(c); return new GetDatabase2().GetClient.GetLstRegroupementSuccursaleJoinClientSRegroupement(c); });
-            Assert.Equal("Succursale H22|marchand-h22", string.Join(";", liste.Where(s => s.IdClient == 22080).Select(s => s.Nom + "|" + s.NomSurShopify)));
+                "insert into client_s_regroupement (idclient, nom_sur_shopify) values (22080, 'marchand-h22');" +
+                "insert into client_s_regroupement_succursale (idsuccursale, idclient, nom) values (7, 22080, 'Succursale H22')");
+            string marchands = null;
+            SurFil(() => new menu(), m =>
+            {
+                Appeler(m, "qitmPmtsShopifyRegroupement_ItemActivated", null, null);
+                Application.DoEvents();
+                var f = m.MdiChildren.OfType<RENSATIX.Solvaria_Regroupement.frmPaiementsShopify>().Single();
+                var liste = Champ<System.Collections.IEnumerable>(f, "marchands").Cast<RENSATIX.Comptabilite.Client.Regroupement.Succursale>();
+                marchands = string.Join(";", liste.Where(s => s.IdClient == 22080).Select(s => s.Nom + "|" + s.NomSurShopify));
+            });
+            Assert.Equal("Succursale H22|marchand-h22", marchands);
         }
 
         // G5: a product image is stored whole and comes back as saved.
