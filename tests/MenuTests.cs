@@ -23,7 +23,7 @@ namespace Tests
 
         // The window runs its own message loop on an STA thread; a dialog left open fails the test instead of hanging it.
         // Disposed after Close: its hidden transaction list (frmLstTransacMenuPrin) cancels every close, so the menu stays open.
-        static void SurFil(Func<Form> creer, Action<Form> surAffichage)
+        internal static void SurFil(Func<Form> creer, Action<Form> surAffichage)
         {
             Exception erreur = null;
             var fil = new Thread(() =>

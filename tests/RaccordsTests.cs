@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using RENSATIX;
 using Xunit;
@@ -81,6 +83,78 @@ namespace Tests
                 classeur.Delete();
             }
             finally { minuterie.Dispose(); Sql(nettoyer); }
+        }
+
+        // R4: with the CRM module on, the main window (menu_Shown) starts the e-mail history import of the user's mail
+        // program, which stores the messages it finds in the company's history (table courriels).
+        static void ImporterHistorique(RENSATIX.Entites.Usager.PlatformeCourriel platforme, string expediteur)
+        {
+            Connecter();
+            // The user has ticked "ne plus afficher" on the news pop-up, which is modal (splashControl1_SplashClosed).
+            new RENSATIX.Entites.GetDatabase().GetUsager.UpdateMsgNouveautesNePlusAfficher();
+            Auth.Usager.PlatformeCourrielUsager = platforme;
+            // The CRM module is one the licence gives (the licensing stand-in refuses, so it is set as a granted licence sets it).
+            var session = typeof(Langue).Assembly.GetType("RENSATIX.Entites.Singleton").GetProperty("GetInstance").GetValue(null);
+            session.GetType().GetField("crmActif", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(session, true);
+            // The import logs into BaseDirectory + "params\\": the program's base directory ends with its separator, the test
+            // runner's domain gives it without, so the folder the import writes to is made beside it.
+            Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + "params");
+            object importes = null;
+            MenuTests.SurFil(() => new menu(), m =>
+            {
+                for (var fin = DateTime.Now.AddSeconds(30); DateTime.Now < fin && Convert.ToInt32(importes) == 0; System.Threading.Thread.Sleep(200))
+                {
+                    Application.DoEvents();
+                    importes = Scalaire("select count(*) from courriels where email_envoyeur like @e and sujet = 'Devis T30'", ("@e", "%" + expediteur + "%"));
+                }
+            });
+            Assert.Equal(1, Convert.ToInt32(importes));
+            Assert.Equal("Bonjour T30", Convert.ToString(Scalaire("select corsptext from courriels where email_envoyeur like @e", ("@e", "%" + expediteur + "%"))).Trim());
+        }
+
+        static MimeKit.MimeMessage Message(string expediteur) => new MimeKit.MimeMessage(new[] { new MimeKit.MailboxAddress("Client T30", expediteur) },
+            new[] { new MimeKit.MailboxAddress("Testeur", "testeur@exemple.test") }, "Devis T30", new MimeKit.TextPart("plain") { Text = "Bonjour T30" }) { Date = DateTimeOffset.Now };
+
+        // Outlook (its stand-in reads the .eml files of its Inbox folder).
+        [Fact]
+        public void R4_l_historique_des_courriels_importe_la_boite_Outlook()
+        {
+            const string expediteur = "outlook.t30@exemple.test";
+            var dossier = Path.Combine(Path.GetTempPath(), "rensatix-outlook-t30");
+            Directory.CreateDirectory(Path.Combine(dossier, "Inbox"));
+            Message(expediteur).WriteTo(Path.Combine(dossier, "Inbox", "t30.eml"));
+            Environment.SetEnvironmentVariable("RENSATIX_OUTLOOK", dossier);
+            try { ImporterHistorique(RENSATIX.Entites.Usager.PlatformeCourriel.outlook365, expediteur); }
+            finally
+            {
+                Environment.SetEnvironmentVariable("RENSATIX_OUTLOOK", null);
+                Directory.Delete(dossier, true);
+                Sql("delete from courriels where email_envoyeur = @e", ("@e", expediteur));
+            }
+        }
+
+        // Thunderbird (a mailbox file of the profile folder the CRM settings give the user).
+        [Fact]
+        public void R4_l_historique_des_courriels_importe_la_boite_Thunderbird()
+        {
+            const string expediteur = "thunderbird.t30@exemple.test";
+            var dossier = Path.Combine(Path.GetTempPath(), "rensatix-thunderbird-t30");
+            Directory.CreateDirectory(dossier);
+            using (var boite = File.Create(Path.Combine(dossier, "Inbox")))
+            {
+                var separateur = System.Text.Encoding.ASCII.GetBytes("From - Mon Jan  1 00:00:00 2024\n");
+                boite.Write(separateur, 0, separateur.Length);
+                Message(expediteur).WriteTo(boite);
+            }
+            Connecter();
+            Sql("delete from parametres_crm_fichier_thunderbird where idusager = @u", ("@u", Auth.Usager.Id));
+            new RENSATIX.CRM.ParametreCrm.FichierPST(0, "rensatix-thunderbird-t30", dossier, Auth.Usager.Id).Insert();
+            try { ImporterHistorique(RENSATIX.Entites.Usager.PlatformeCourriel.thunderbird, expediteur); }
+            finally
+            {
+                Directory.Delete(dossier, true);
+                Sql("delete from courriels where email_envoyeur like @e; delete from parametres_crm_fichier_thunderbird where idusager = @u", ("@e", "%" + expediteur + "%"), ("@u", Auth.Usager.Id));
+            }
         }
     }
 }

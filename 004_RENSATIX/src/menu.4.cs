@@ -63,9 +63,9 @@ namespace RENSATIX
                 {
                     List<VmHistoriqueCourriel.Compare> lstCourrielsBase = Singleton.GetInstance.GetDatabase.GetCrm.GetLstMessageID();
 
-                    // A new Outlook Application object is created through COM each pass. All the
+                    // A new Outlook Application object is created each pass (as the client card creates it). All the
                     // items, recipients and folders reached from it are released by hand below.
-                    Microsoft.Office.Interop.Outlook.Application outlookApp = (Microsoft.Office.Interop.Outlook.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("0006F03A-0000-0000-C000-000000000046")));
+                    Microsoft.Office.Interop.Outlook.Application outlookApp = new Microsoft.Office.Interop.Outlook.Application();
 
                     Microsoft.Office.Interop.Outlook.NameSpace mapi = outlookApp.GetNamespace("MAPI");
 

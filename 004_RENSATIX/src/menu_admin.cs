@@ -547,6 +547,10 @@ namespace RENSATIX
             {
                 OuvrirListeActivite();
                 qitmTableauDeBordCRM.Enabled = Auth.Usager.Permissions.CrmTableauBord;
+
+                //Historique des courriels (paramètres CRM) : chaque tâche ne traite que la plateforme de l'usager
+                System.Threading.Tasks.Task.Run(() => HistoriqueCourrielOutlookRedemptionUpdate());
+                System.Threading.Tasks.Task.Run(() => HistoriqueCourrielThunderbird());
             }
 
 

@@ -202,7 +202,7 @@ namespace Redemption
                 var m = (value as _MailItem)?.M ?? new MimeMessage();
                 var s = m.From.Mailboxes.FirstOrDefault();
                 Sender = s == null ? null : new AddressEntry { SMTPAddress = s.Address };
-                SenderEmailAddress = s?.Address; SenderName = s?.Name; Body = m.TextBody; HTMLBody = m.HtmlBody;
+                SenderEmailAddress = s?.Address; SenderName = s?.Name; Body = m.TextBody ?? string.Empty; HTMLBody = m.HtmlBody ?? string.Empty; // COM strings: empty, never null
                 Recipients = new SafeRecipients();
                 void Add(InternetAddressList l, int t) { foreach (var a in l.Mailboxes) Recipients.L.Add(new SafeRecipient { Type = t, Address = a.Address, AddressEntry = new AddressEntry { SMTPAddress = a.Address } }); }
                 Add(m.To, 1); Add(m.Cc, 2); Add(m.Bcc, 3);
