@@ -21,13 +21,14 @@ namespace Tests
         static object ancienneGestion;
         static System.Globalization.CultureInfo ancienneCulture;
 
-        // The company in AcombaX mode, logged in to its books (as the AcombaX import leaves the session's client).
-        static string Livres()
+        // The company in AcombaX mode, with its books.
+        internal static string Livres()
         {
             dossier = Path.Combine(Path.GetTempPath(), "acombax-h22-" + DateTime.Now.Ticks);
             Directory.CreateDirectory(dossier);
             var fichier = Path.Combine(dossier, Societe + ".json");
-            File.WriteAllText(fichier, "{\"Usagers\":{\"supervisor\":\"mdp\"},\"ClesDev\":[\"cle\"],\"Tables\":{}}");
+            // The key, user and password the program logs in with (Data.acombax, as frmAcomba's import).
+            File.WriteAllText(fichier, "{\"Usagers\":{\"supervisor\":\"VOTRE-MOT-DE-PASSE\"},\"ClesDev\":[\"VOTRE-CLE-DEVELOPPEUR\"],\"Tables\":{}}");
             Environment.SetEnvironmentVariable("ACOMBAX_DONNEES", dossier);
             ancienneSociete = (string)Scalaire("select societeacomba from parametre where numero = 1");
             ancienneGestion = Scalaire("select gestion_comptabilite from parametre where numero = 1");
@@ -37,12 +38,12 @@ namespace Tests
             // The program's culture: amounts are read back from their "C" text in fr-CA.
             ancienneCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
             System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.GetCultureInfo("fr-CA");
-            Data.acombax = new AcombaX("localhost", 8002) { DevKey = "cle" };
-            Data.acombax.Login("supervisor", "mdp", Societe);
+            // The session opens as the program opens it, on the company's books, at its first use.
+            Data.acombax = null;
             return fichier;
         }
 
-        static void Fermer()
+        internal static void Fermer()
         {
             Sql("update parametre set societeacomba = @s, gestion_comptabilite = @g where numero = 1;" +
                 // The payment mode and branch of these tests stay out of the other tests' lists.
@@ -86,7 +87,7 @@ namespace Tests
 
         // Supplier H22-F10450 (own tax group: TPS 5 % and TVQ 9.975 %, paid to GL 2300 and 2310), its purchase order H22-C10450
         // (line 10450: 4 rugs at 50.00) received as reception 10450, and the accounts the payables post to.
-        static void FournisseurEtReception()
+        internal static void FournisseurEtReception()
         {
             Sql("delete from detail_paiement_fournisseurs where idpaiementfournisseur between 10450 and 10499 or idreception_loc = 10450; delete from paiement_fournisseur where no_fournisseur = 'H22-F10450';" +
                 "delete from reception_loc where idreception_loc = 10450; delete from reception where idreception = 10450; delete from detail_commande where idlignecommande = 10450;" +
@@ -110,7 +111,7 @@ namespace Tests
                 "update groupetaxes_detail set achat = if(numero = 'TVQ', '2310', '2300');");
         }
 
-        static void RemettreComptes()
+        internal static void RemettreComptes()
         {
             Sql("update parametre set compte_achat = @a, comptetransport = @t, escompte_achat = @e, depensepose = @d, escomptepose = @p where numero = 1",
                 ("@a", anciensComptes[0]), ("@t", anciensComptes[1]), ("@e", anciensComptes[2]), ("@d", anciensComptes[3]), ("@p", anciensComptes[4]));
@@ -120,7 +121,7 @@ namespace Tests
 
         // The payables side of the books: the active payables setup with its payable control account 2100, the expense,
         // discount and tax accounts, an activity, the supplier and the entry sequence.
-        static Supplier Payables()
+        internal static Supplier Payables()
         {
             var devise = Nouveau<Currency>(d => { d.Code = "CAD"; d.IsActive = true; });
             var setup = Nouveau<APAccountingSetup>(s => { s.Number = 1; s.IsActive = true; s.CurrencyId = devise.Id; });

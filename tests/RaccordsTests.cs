@@ -156,5 +156,37 @@ namespace Tests
                 Sql("delete from courriels where email_envoyeur like @e; delete from parametres_crm_fichier_thunderbird where idusager = @u", ("@e", "%" + expediteur + "%"), ("@u", Auth.Usager.Id));
             }
         }
+
+        // X2 opened first in a session, from its AcombaX accounting item: the session opens on the company's books and the
+        // payables to transfer are listed.
+        [Fact]
+        public void X2_le_transfert_a_Acomba_ouvert_en_premier_liste_les_payables()
+        {
+            ComptabiliteAcombaTests.FournisseurEtReception();
+            Sql("insert into paiement_fournisseur (id, no_facture, no_fournisseur, date_facture, tps, tvp, tps_mod, tvp_mod, montant, transport, escompte, transfere, paye_selon) " +
+                "values (10450, 'FF-10450', 'H22-F10450', '2026-11-20', 10.50, 20.95, 10.50, 20.95, 200, 15, 5, 0, 0);" +
+                "insert into detail_paiement_fournisseurs (idpaiementfournisseur, qterecue, coutunit, coutunitmod, idcommande, idlignecommande, transfertacomba, confirme, idreception_loc) " +
+                "values (10450, 4, 50, 0, 10450, 10450, 0, 1, 10450);");
+            ComptabiliteAcombaTests.Livres();
+            try
+            {
+                // The books filled through a session of their own; then a new session of the program, where nothing has used AcombaX yet.
+                Data.acombax = new WELMEVEX.SDK.API.AcombaX("localhost", 8002) { DevKey = "VOTRE-CLE-DEVELOPPEUR" };
+                Data.acombax.Login("supervisor", "VOTRE-MOT-DE-PASSE", "SocieteTestsH22");
+                ComptabiliteAcombaTests.Payables();
+                Data.acombax = null;
+                new RENSATIX.Entites.GetDatabase().GetUsager.UpdateMsgNouveautesNePlusAfficher();
+                bool liste = false;
+                MenuTests.SurFil(() => new menu(), m =>
+                {
+                    ((ToolStripItem)Champ(Champ(m, "qbtnPayableTransfert"), "Part")).PerformClick();
+                    Application.DoEvents();
+                    var f = m.MdiChildren.OfType<frmAcombaTransfert>().Single();
+                    liste = Champ<DataGridView>(f, "dgvPaiementF").Rows.Cast<DataGridViewRow>().Any(r => Equals(r.Cells[9].Value, 10450));
+                });
+                Assert.True(liste);
+            }
+            finally { ComptabiliteAcombaTests.Fermer(); ComptabiliteAcombaTests.RemettreComptes(); }
+        }
     }
 }

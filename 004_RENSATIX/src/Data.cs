@@ -15,10 +15,13 @@ namespace RENSATIX
             {
                 // Created lazily with the host and port in effect at first access; later changes
                 // to ServerHost or ServerPort have no effect unless the setter is used to reset
-                // the client.
+                // the client. Its session opens on the company's Acomba books (SocieteAcomba) as the
+                // AcombaX import (frmAcomba) opens it.
                 if (_acombax == null)
                 {
-                    _acombax = new WELMEVEX.SDK.API.AcombaX(ServerHost, ServerPort);
+                    var acombax = new WELMEVEX.SDK.API.AcombaX(ServerHost, ServerPort) { DevKey = "VOTRE-CLE-DEVELOPPEUR" };
+                    acombax.Login("supervisor", "VOTRE-MOT-DE-PASSE", new Entites.Parametre().SocieteAcomba);
+                    _acombax = acombax;
                 }
                 return _acombax;
             }
