@@ -188,5 +188,44 @@ namespace Tests
             }
             finally { ComptabiliteAcombaTests.Fermer(); ComptabiliteAcombaTests.RemettreComptes(); }
         }
+
+        // V8: the design tool of a quote, as the transaction opens it (frmTransaction2.61.cs), generates the quote from its two
+        // groups ("Générer", answered Yes): one line per product and price, with the quantity of both groups, then closes.
+        [Fact]
+        public void V8_l_outil_de_conception_genere_la_soumission_de_deux_groupes_et_se_ferme()
+        {
+            Connecter();
+            const string vider = "delete from transactions_conception_soumission where idtransaction = 30003; delete from transactions_detail where idtransaction = 30003; " +
+                "delete from transactions where idtransactions = 30003; delete from produit where id = 30003; delete from client_s where idclient = 30003;";
+            Sql(vider + "insert into client_s (idclient, numero, nom, adresse, ville, type_client, langue, actif) values (30003, 'T30-30003', 'Planchers Raccord', '3 rue Plan', 'Laval', 1, 0, 1);" +
+                "insert into transactions (idtransactions, reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction) values (30003, 3000300, 1, @moi, 30003, 1, '2025-04-01');" +
+                "insert into produit (id, numero, descriptionfr, actif, du_promotion, au_promotion) values (30003, 'BOIS-30003', 'Bois franc', 1, '2000-01-01', '2000-01-01');" +
+                "insert into transactions_conception_soumission (idprojet, idtransaction, idgroupe, description, quantite, nbr_logement, type_ligne, idproduit, nom_groupe, id_ligne_transaction, cout, prix, ordre_ligne) values " +
+                "(30003, 30003, 1, '', 0, 1, 0, 0, 'Salon', 0, 0, 0, 0), (30004, 30003, 1, 'Bois franc chene', 20, 1, 2, 0, '', 0, 3, 5, 1)," +
+                "(30005, 30003, 2, '', 0, 1, 0, 0, 'Cuisine', 0, 0, 0, 0), (30006, 30003, 2, 'Bois franc chene', 10, 1, 2, 0, '', 0, 3, 5, 1);", ("@moi", Auth.Usager.Id));
+            var messages = new System.Collections.Generic.List<string>();
+            var minuterie = new Timer { Interval = 100 };
+            minuterie.Tick += (s, e) =>
+            {
+                foreach (var d in Application.OpenForms.Cast<Form>().Where(o => o.GetType().Name == "MessageBoxForm" && o.Visible).ToList())
+                {
+                    messages.Add(Convert.ToString(d.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(d)));
+                    var oui = d.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.Yes);
+                    if (oui != null) oui.PerformClick(); else d.Close();
+                }
+            };
+            try
+            {
+                var f = new frmGenererSoumission(30003, new System.Collections.Generic.List<RENSATIX.Entites.Transaction.Detail>());
+                f.Show();
+                Application.DoEvents();
+                minuterie.Start();
+                Appeler(f, "qitmGenerer_MenuItemActivated", null, null);
+                Application.DoEvents();
+                Assert.True(f.IsDisposed || !f.Visible);
+                Assert.Equal("Bois franc chene:30", Scalaire("select group_concat(concat(description, ':', round(qte_vendue)) separator '|') from transactions_detail where idtransaction = 30003"));
+            }
+            finally { minuterie.Dispose(); Sql(vider); }
+        }
     }
 }

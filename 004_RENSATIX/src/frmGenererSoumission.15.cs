@@ -136,8 +136,9 @@ namespace RENSATIX
                 nbCle++;
                 SetProgress(nbCle);
                 // Rows with TotalAffichage set are display totals, not sellable items, so they
-                // never become transaction lines.
-                if (projet.TotalAffichage.HasValue)
+                // never become transaction lines; nor do rows tied earlier in this loop to the line
+                // of an equivalent row (the list above was taken before).
+                if (projet.TotalAffichage.HasValue || projet.IdLigneTransaction != 0)
                     continue;
 
                 // GetProchaineLigne is called once per new line, so lines are numbered in the

@@ -319,7 +319,7 @@ namespace RENSATIX.Entites
                     {
                         ListStatsut.Add(status.Value);
                     }
-                    else if (this.EstEnReserveUlterieure(null))
+                    else if (this.EstEnReserveUlterieure())
                     {
                         ListStatsut.Add(Statut.reserveUlterieure);
                     }

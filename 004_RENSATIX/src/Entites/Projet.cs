@@ -11,6 +11,7 @@ namespace RENSATIX.Entites
         {
             IdGroupeVM = idgroupe;
             NomGroupe = nomgroupe;
+            Description = Note = string.Empty;
             TypeDeLigne = type;
             IdGroupe = idgroupe;
             Modifie = false;
