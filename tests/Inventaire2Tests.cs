@@ -18,7 +18,7 @@ namespace Tests
         public void Dispose() { Auth.Usager = null; }
 
         // A click on the toolbar item as the Qios stand-in shows it.
-        static void Activer(Form f, string item) => Champ<ToolStripItem>(Champ<object>(f, item), "Part").PerformClick();
+        internal static void Activer(Form f, string item) => Champ<ToolStripItem>(Champ<object>(f, item), "Part").PerformClick();
 
         // Each dialog the form opens (nested ones too) is handed to repondre from a timer of its thread, then closed;
         // the texts of the message boxes are kept. After 30 s every dialog still open is closed.
@@ -45,7 +45,7 @@ namespace Tests
         }
 
         // Shows a dialog modally, as its caller does; surAffichage runs once it is shown.
-        static List<string> Afficher(Form f, Action surAffichage, Action<Form> repondre)
+        internal static List<string> Afficher(Form f, Action surAffichage, Action<Form> repondre)
         {
             var messages = new List<string>();
             Timer minuterie = null;

@@ -227,5 +227,74 @@ namespace Tests
             }
             finally { minuterie.Dispose(); Sql(vider); }
         }
+
+        // V9: a pickup of a sales slip's line, from its "Cueillette" item and the preparation type chosen, opens the preparation
+        // slip with the line to prepare; with its pickup date it is saved.
+        [Fact]
+        public void V9_la_cueillette_d_une_ligne_enregistre_son_bon_de_preparation()
+        {
+            Connecter();
+            const string vider = "delete ll from livraisons_localisation ll join livraisons l on l.idlivraisons = ll.idlivraison where l.idtransaction in (select idtransactions from transactions where idclient = 30004);" +
+                "delete from livraisons where idtransaction in (select idtransactions from transactions where idclient = 30004);" +
+                "delete from transactions_detail where idtransaction in (select idtransactions from transactions where idclient = 30004); delete from transactions where idclient = 30004;" +
+                "delete from produit where id = 30004; delete from client_s where idclient = 30004;";
+            Sql(vider + "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, categorieproduit, actif, du_promotion, au_promotion) values (30004, 'T30-COLLE', 'Colle a plancher', 'Floor glue', 1, 1, 1, '0001-01-01', '0001-01-01');" +
+                "insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idtaxe_groupe, idterme_paiement, idrecevable, langue, actif) " +
+                "values (30004, 'T30-30004', 'Cueillette Laval', '4 rue du Test', 'Laval', 'H7G 2T1', 1, 1, 1, 1, 1, 0, 1);" +
+                "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (3000400, 1, @u, 30004, @t, now(), 1, 1);" +
+                "insert into transactions_detail (idtransaction, idproduit, ligne, qte_vendue, qte_expedie, cout, prix, prix_regulier, description) values (last_insert_id(), 30004, 1, 2, 0, 4, 9, 9, 'Colle a plancher');",
+                ("@u", Auth.Usager.Id), ("@t", (int)RENSATIX.Entites.Transaction.TypeDeTransaction.bonDeVente));
+            int id = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = 30004"));
+            Connecter();
+            try
+            {
+                string lignes = null; bool enregistrer = false;
+                System.Collections.Generic.List<string> messages;
+                using (var f = new frmTransaction2(id))
+                    messages = Inventaire2Tests.Afficher(f, () =>
+                    {
+                        var g = Champ<DataGridView>(f, "dgvDetail");
+                        int col = g.Columns["ColLivrer"].Index;
+                        g.Rows[0].Cells[col].Value = true;
+                        Appeler(f, "dgvDetail_CellContentClick", g, new DataGridViewCellEventArgs(col, 0));
+                        Appeler(f, "qitmCueillette_MenuItemActivated", null, null);
+                    }, d =>
+                    {
+                        if (d is frmChoixLivraison c)
+                            Appeler(c, "btnCueillette_Click", null, EventArgs.Empty);
+                        else if (d is frmBonPreparation b)
+                        {
+                            lignes = string.Join("|", Champ<System.Collections.Generic.List<RENSATIX.VirtualMode.VmLivraison>>(b, "lstDetails").Select(l => l.Description + ":" + l.QteALiv));
+                            Champ<Label>(b, "lblDateIns2").Text = new DateTime(2026, 3, 12).ToLongDateString();
+                            enregistrer = ((ToolStripItem)Champ(Champ(b, "qitmEnregistrer"), "Part")).Enabled;
+                            Inventaire2Tests.Activer(b, "qitmEnregistrer");
+                        }
+                    });
+                Assert.Empty(messages);
+                Assert.Equal("Colle a plancher:" + 2.0000m, lignes);
+                Assert.Equal("2026-03-12", Convert.ToString(Scalaire("select date_format(l.date, '%Y-%m-%d') from livraisons l where l.idtransaction = @id", ("@id", id))));
+            }
+            finally { Sql(vider); }
+        }
+
+        // I12: the products to order and to transfer, from their buttons of the main window (run as the user runs it, in its own
+        // message loop), each clicked twice and after another window of the menu is open, show their window without an error.
+        [Fact]
+        public void I12_les_produits_a_commander_et_a_transferer_s_ouvrent_depuis_le_menu()
+        {
+            Connecter();
+            new RENSATIX.Entites.GetDatabase().GetUsager.UpdateMsgNouveautesNePlusAfficher();
+            string[] ouvertes = null;
+            MenuTests.SurFil(() => new menu(), m =>
+            {
+                void Cliquer(string bouton) { typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Champ(m, bouton), new object[] { EventArgs.Empty }); Application.DoEvents(); }
+                ((ToolStripItem)Champ(Champ(m, "qbtnFicheDeClient"), "Part")).PerformClick();
+                Application.DoEvents();
+                Cliquer("btnProduitACommander"); Cliquer("btnProduitACommander");
+                Cliquer("btnProduitATransferer"); Cliquer("btnProduitATransferer");
+                ouvertes = m.MdiChildren.Where(c => c.Visible).Select(c => c.GetType().Name).ToArray();
+            });
+            Assert.Contains("frmProduitACommander", ouvertes);
+        }
     }
 }
