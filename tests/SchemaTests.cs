@@ -214,8 +214,7 @@ namespace Tests
         {
             Connecter();
             Fournisseur(22040);
-            GroupeDeTaxes(22040);
-            Sql("update fournisseur_s set idtaxe_groupe = 22040 where idfournisseur = 22040");
+            Sql("update fournisseur_s set idtaxe_groupe = 1 where idfournisseur = 22040");
             Client(22041);
             Produit(22041, "H22-RET");
             // A product whose stock the sale reserved (not "no reservation"): its shipped line can come back.
