@@ -160,7 +160,7 @@ namespace Tests
         {
             Connecter();
             Sql("delete from fournisseur_s where numero = 'C29-F7';" +
-                "insert into fournisseur_s (numero, nom, adresse, ville, code_postal, idpays, idprovince, actif) values ('C29-F7', 'Retours C29', '7 rue du Retour', 'Lévis', 'G6V 7A7', 1, 1, 1);");
+                "insert into fournisseur_s (numero, nom, adresse, ville, code_postal, idpays, idprovince, idtaxe_groupe, actif) values ('C29-F7', 'Retours C29', '7 rue du Retour', 'Lévis', 'G6V 7A7', 1, 1, 1, 1);");
             using (var f = new frmRequisition2())
             {
                 f.Show();
