@@ -120,9 +120,9 @@ namespace Tests
                 Assert.Empty(Boites(f, () => Activer(f, "qitmEnregistrer")));
 
                 int idFacture = Convert.ToInt32(Scalaire("select idfacture from fournisseur_s_facture where numero = 'FF-10250' and idfournisseur = 10250"));
-                Assert.Equal("0|200.0000|10.0000|19.9500|10250|10251|10250", Texte("select concat(type, '|', sous_total, '|', taxe1, '|', taxe2, '|', idtaxe_groupe, '|', idcompte_achat, '|', idperiode) from fournisseur_s_facture where idfacture = @f", ("@f", idFacture)));
-                // Purchases and the taxes paid (which lower the taxes owed) in debit, the supplier's payable in credit for the total.
-                Assert.Equal("2925|1|229.9500,5925|0|200.0000,2300|0|-10.0000,2310|0|-19.9500", LignesGL(idFacture));
+                Assert.Equal("0|200.0000|10.0000|19.9500|1|10251|1", Texte("select concat(type, '|', sous_total, '|', taxe1, '|', taxe2, '|', idtaxe_groupe, '|', idcompte_achat, '|', idperiode = (select idexercice_periode from exercice_periode where idexercice = 1 and ordre = month(curdate()))) from fournisseur_s_facture where idfacture = @f", ("@f", idFacture)));
+                // Purchases and the taxes paid (to their paid accounts) in debit, the supplier's payable in credit for the total.
+                Assert.Equal("2925|1|229.9500,5925|0|200.0000,1310|0|10.0000,1320|0|19.9500", LignesGL(idFacture));
 
                 // Opened again, the invoice is reversed (the user confirms): a credit of the same amounts, its GL lines the other way.
                 Valider(f, "txtFacture", "FF-10250");
@@ -132,7 +132,7 @@ namespace Tests
                 Assert.Equal(1, Convert.ToInt32(Scalaire("select renverser from fournisseur_s_facture where idfacture = @f", ("@f", idFacture))));
                 int idCredit = Convert.ToInt32(Scalaire("select idfacture from fournisseur_s_facture where numero = 'FF-10250_' and idfournisseur = 10250"));
                 Assert.Equal("1|200.0000|10.0000|19.9500", Texte("select concat(type, '|', sous_total, '|', taxe1, '|', taxe2) from fournisseur_s_facture where idfacture = @f", ("@f", idCredit)));
-                Assert.Equal("2925|0|-229.9500,5925|1|-200.0000,2300|1|10.0000,2310|1|19.9500", LignesGL(idCredit));
+                Assert.Equal("2925|0|-229.9500,5925|1|-200.0000,1310|1|-10.0000,1320|1|-19.9500", LignesGL(idCredit));
                 Boites(f, () => f.Close());
             }
         }
@@ -155,7 +155,7 @@ namespace Tests
                 // Saved: the order takes the next number and the supplier's tax group.
                 textes.AddRange(Boites(f, () => Activer(f, "qitmEnregistrer")));
                 string numero = Texte("select nocommande from commande where fournisseur = 'H18-F10250'");
-                Assert.Equal("1|10250|" + Auth.Usager.Id + "|1", Texte("select concat_ws('|', idsuccursale, nogroupetaxes, usager, mode_expedition) from commande where fournisseur = 'H18-F10250'"));
+                Assert.Equal("1|1|" + Auth.Usager.Id + "|1", Texte("select concat_ws('|', idsuccursale, nogroupetaxes, usager, mode_expedition) from commande where fournisseur = 'H18-F10250'"));
                 Assert.Equal("1 RUE PRINCIPALE MONTRÉAL, QUÉBEC H2X 1A1", Texte("select adresse1 from commande_adresse_livraison where idcommande = (select id from commande where fournisseur = 'H18-F10250')"));
                 Assert.EndsWith(numero, Champ<Label>(f, "lblIdCommande").Text);
                 // A line: the product's code brings its stock cost; 4 ordered, expected in a week.

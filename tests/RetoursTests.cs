@@ -86,7 +86,7 @@ namespace Tests
                 "insert into localisation (id, idsuccursale, nometagere, type) values (9850, 1, 'H10-RETOUR', 4), (9851, 1, 'H10-A', 0);" +
                 "insert into localisationstock (id, idlocalisation, idstock, quantite) values (9851, 9851, 9850, 0);" +
                 "insert into typeentite (id, type, descriptionfr, descriptionan, numero, code) values (9850, 7, 'Sans pose', 'No install', 9850, 'SP'), " +
-                "(9851, 7, 'Posé', 'Installed', 9851, 'P'), (9852, 7, 'Pose ext.', 'Ext. install', 9852, 'POU'), (9853, 7, 'À expédier', 'To ship', 9853, 'EXP'), (9854, 7, 'Annulée', 'Cancelled', 5, 'ANN');" +
+                "(9851, 7, 'Posé', 'Installed', 9851, 'P'), (9852, 7, 'Pose ext.', 'Ext. install', 9852, 'POU'), (9853, 7, 'À expédier', 'To ship', 9853, 'EXP');" +
                 "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (@r, 1, @u, 9850, 2, now(), 1, 1);" +
                 "set @t = last_insert_id();" +
                 "insert into transactions_detail (idtransaction, idfacture, idproduit, idstock, ligne, qte_vendue, qte_expedie, cout, prix, prix_regulier, description, idtransactions_ensemble) values " +

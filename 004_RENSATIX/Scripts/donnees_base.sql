@@ -9,12 +9,12 @@ insert into province_s (idprovince, idpays, iso_code, nom_fr, nom_an) values (1,
 insert into devise (iddevise, activer, symbol, description_fr, description_an, iso_code) values (1, 1, '$', 'Dollar canadien', 'Canadian dollar', 'CAD');
 insert into typeentite (type, descriptionfr, descriptionan, numero, code) values
   (2, 'Résidentiel', 'Residential', 1, 'RES'), (2, 'Commercial', 'Commercial', 2, 'COM'),
-  (7, 'À planifier', 'To schedule', 1, 'PLA'), (7, 'BL émis', 'Slip issued', 2, 'BLE'),
-  (8, 'Émis', 'Issued', 1, 'EMI'), (8, 'Préparé', 'Prepared', 2, 'PRE'),
+  (7, 'À planifier', 'To schedule', 1, 'PLA'), (7, 'BL émis', 'Slip issued', 2, ''),
+  (8, 'Émis', 'Issued', 1, ''), (8, 'Préparé', 'Prepared', 2, ''),
   (6, 'Mensuel', 'Monthly', 1, 'MEN'), (6, 'Annuel', 'Yearly', 2, 'ANN'),
-  (7, 'Prêt', 'Ready', 3, 'PRE'), (7, 'Expédié', 'Shipped', 4, 'EXP'), (7, 'Annulé', 'Cancelled', 5, 'ANN'), (7, 'Reporté', 'Postponed', 6, 'REP'),
-  (7, 'Partiellement expédié', 'Partially shipped', 7, 'PEX'), (7, 'Partiellement prêt', 'Partially ready', 8, 'PPR'), (7, 'Complété', 'Completed', 9, 'COM'),
-  (7, 'Partiellement commandé', 'Partially ordered', 10, 'PCO'), (8, 'En transit', 'In transit', 3, 'TRA'), (8, 'Complété', 'Completed', 4, 'COM');
+  (7, 'Prêt', 'Ready', 3, ''), (7, 'Expédié', 'Shipped', 4, ''), (7, 'Annulé', 'Cancelled', 5, ''), (7, 'Reporté', 'Postponed', 6, ''),
+  (7, 'Partiellement expédié', 'Partially shipped', 7, ''), (7, 'Partiellement prêt', 'Partially ready', 8, ''), (7, 'Complété', 'Completed', 9, ''),
+  (7, 'Partiellement commandé', 'Partially ordered', 10, ''), (8, 'En transit', 'In transit', 3, ''), (8, 'Complété', 'Completed', 4, '');
 insert into modepaiement (descriptionfr, descriptionan, type) values ('Comptant', 'Cash', '0'), ('Chèque', 'Cheque', '1'), ('Carte de crédit', 'Credit card', '4');
 insert into mode_paiement_s (nom, type, actif) values ('Comptant', 0, 1), ('Chèque', 1, 1), ('Carte de crédit', 4, 1), ('Paiement direct', 2, 1), ('Dépôt direct', 3, 1);
 insert into modalitepaiement (modalite, description, type, personne) values ('COMPTANT', 'Comptant', '0', 0);
