@@ -329,18 +329,10 @@ namespace Tests
                 "delete g from echantillons_paiement_gl g join echantillons_paiement p on p.idechantillons_paiement = g.idechantillons_paiement join echantillons e on e.idechantillons = p.idechantillons where e.idclient = 10290;" +
                 "delete p from echantillons_paiement p join echantillons e on e.idechantillons = p.idechantillons where e.idclient = 10290;" +
                 "delete d from echantillons_detail d join echantillons e on e.idechantillons = d.idechantillons where e.idclient = 10290; delete from echantillons where idclient = 10290;" +
-                "delete from client_s where idclient = 10290; delete from recevable_mode_paiement where idrecevable = 10290; delete from recevable where idrecevable = 10290;" +
-                "delete from exercice_periode where idexercice_periode = 10290; delete from exercice where idexercice = 10290; delete from comptes_gl where idcomptes_gl between 10290 and 10291;";
-            // The books: a receivable with its sample-deposit account and cash paid to 10290, made the default; a period around today.
+                "delete from client_s where idclient = 10290;";
+            // A client of the company's default receivable (its sample-deposit account and cash mode come with a new company).
             Sql(nettoyer +
-                "insert into comptes_gl (idcomptes_gl, numero, description, categorie, actif, iddevise) values (10290, '10290', 'Encaisse C29', 0, 1, 1), (10291, '22290', 'Dépôts échantillons C29', 1, 1, 1);" +
-                "insert into recevable (idrecevable, numero, description, idcompte_a_recevoir, idcompte_depot_echantillon, iddevise, actif, idgroupe_taxe_defaut, idterme_paiement_defaut) values (10290, 10290, 'Recevable C29', 10291, 10291, 1, 1, 1, 1);" +
-                "insert into recevable_mode_paiement (idrecevable, idmode_paiement, idcompte_gl, actif) values (10290, 1, 10290, 1);" +
-                "update parametre_comptabilite set idrecevable_defaut = 10290;" +
-                "insert into client_s (idclient, numero, nom, idpays, idprovince, idrecevable, idtaxe_groupe, type_client, langue, actif) values (10290, 'C29-C', 'Échantillons C29', 1, 1, 10290, 1, 1, 0, 1);" +
-                "insert into exercice (idexercice, numero, description, debut, fin, numajust, numouv, fermer) values (10290, 10290, 'Exercice C29', @hier, @demain, 0, 0, 0);" +
-                "insert into exercice_periode (idexercice_periode, idexercice, ordre, debut, fin, description, fermer) values (10290, 10290, 1, @hier, @demain, 'Période C29', 0);",
-                ("@hier", DateTime.Today.AddDays(-1)), ("@demain", DateTime.Today.AddDays(1).AddSeconds(-1)));
+                "insert into client_s (idclient, numero, nom, idpays, idprovince, idrecevable, idtaxe_groupe, type_client, langue, actif) values (10290, 'C29-C', 'Échantillons C29', 1, 1, 1, 1, 1, 0, 1);");
             try
             {
                 int id;
@@ -354,12 +346,14 @@ namespace Tests
                         Appeler(f, "txtClient_Validating", null, new System.ComponentModel.CancelEventArgs());
                         Champ<TextBox>(f, "txtPieces").Text = "Tapis persan";
                         Champ<TextBox>(f, "txtDepot").Text = "40,00";
+                        Champ<ComboBox>(f, "cmbModePaiement").SelectedValue = 1;
                         Activer(f, "qitmEnregistrer");
                     });
                     id = Convert.ToInt32(Scalaire("select idechantillons from echantillons where idclient = 10290"));
                 }
                 Assert.Empty(textes);
-                Assert.Equal("40.0000|1|10290|10290", Convert.ToString(Scalaire("select concat_ws('|', montant, idmode_paiement, idrecevable, idperiode) from echantillons_paiement where idechantillons = @id", ("@id", id))));
+                Assert.Equal("40.0000|1|1|1", Convert.ToString(Scalaire("select concat_ws('|', p.montant, p.idmode_paiement, p.idrecevable, p.date between e.debut and e.fin) from echantillons_paiement p " +
+                    "join exercice_periode e on e.idexercice_periode = p.idperiode where p.idechantillons = @id", ("@id", id))));
 
                 // The return refunds 25 of the deposit in cash.
                 using (var r = new frmRetourEchantillons(id))
@@ -376,7 +370,7 @@ namespace Tests
                 Assert.Equal("2|50.0000", Convert.ToString(Scalaire("select concat_ws('|', count(*), sum(abs(d.montant))) from echantillons_reglement_detail d " +
                     "join echantillons_reglement r on r.idechantillons_reglement = d.idechantillons_reglement join echantillons_paiement p on p.idechantillons_paiement = r.idechantillons_paiement where p.idechantillons = @id", ("@id", id))));
             }
-            finally { Sql(nettoyer + "update parametre_comptabilite set idrecevable_defaut = 1;"); }
+            finally { Sql(nettoyer); }
         }
 
         [Fact]
