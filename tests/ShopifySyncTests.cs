@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
+using System.Threading;
+using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using ShopifySync;
 using ShopifySync.Poco;
@@ -52,6 +54,37 @@ namespace Tests
             string exe = Path.Combine(Racine, "002_ShopifySync", "bin", "Debug", "ShopifySync.exe");
             Assert.Equal(0, Executer(exe, "0 \"" + Connexion + "\" null null"));
             Assert.Equal(5, (int)ProduitBoutique(sku)["variants"][0]["inventory_quantity"]);
+        }
+        // M3: mode 2 (ShopifySync.exe 2 <connexion> <anglais> <client>) opens the merchants' form; its button sends
+        // the merchants' approved products (produit_approuve_stock, back orders allowed) to the store.
+        [Fact]
+        public void M3_le_mode_2_cree_dans_la_boutique_le_produit_approuve_d_un_marchand()
+        {
+            string sku = "MAR-" + DateTime.Now.Ticks;
+            Sql("update parametre_en_ligne set url = @url, api_password = @jeton where idparametre = 1;" +
+                "delete from produit_approuve where id_produit_marchand = 902; insert into produit_approuve (id_produit_marchand, code_produit, description_fr, prix_detail) values (902, @sku, 'Carpette du marchand', 45.5);" +
+                "delete from produit_approuve_stock where idproduit_marchand_stock = 902; insert into produit_approuve_stock (idproduit_marchand_stock, idproduit_marchand, allow_backorder, statut) values (902, 902, 1, @approuve);",
+                ("@url", AdresseShopify), ("@jeton", Jeton), ("@sku", sku), ("@approuve", (int)ProduitRensatix.Statut.approuver));
+
+            using (var f = new ShopifySync.Regroupement.frmSynchronisation(new[] { "2", Connexion, "0", "1" }))
+            {
+                f.Show();
+                Application.DoEvents();
+                Champ<Button>(f, "btnSynchroProduits").PerformClick();
+                // The run goes on a task that reports on the form's thread; the spinner stops within a second of its end.
+                for (int n = 0; n < 1200 && !Champ<bool>(f, "termine"); n++) { Application.DoEvents(); Thread.Sleep(50); }
+                for (int n = 0; n < 30; n++) { Application.DoEvents(); Thread.Sleep(50); }
+                Assert.True(Champ<bool>(f, "termine"));
+                // Both steps are marked done in the form's list.
+                Assert.Equal("1|1", string.Join("|", Champ<ListView>(f, "listView1").Items.Cast<ListViewItem>().Select(i => i.ImageIndex)));
+            }
+
+            var produit = ProduitBoutique(sku);
+            Assert.NotNull(produit);
+            Assert.Equal("Carpette du marchand", (string)produit["title"]);
+            Assert.Equal("continue", (string)produit["variants"][0]["inventory_policy"]);
+            Assert.Equal((long)produit["id"] + "|" + (int)ProduitRensatix.Statut.synchroniser,
+                Convert.ToString(Scalaire("select concat(shopify_id, '|', statut) from produit_approuve_stock where idproduit_marchand_stock = 902")));
         }
     }
 }
