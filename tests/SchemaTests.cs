@@ -12,8 +12,8 @@ using static Tests.FacturationTests;
 namespace Tests
 {
     // Issue 22: the jobs whose tables of rensatix.sql did not match what the first commit's code writes with
-    // `insert ... values(...)` and reads by position after `select *`. C4, F4, F8, I7, G4 and V7 go through the menu
-    // item and the screen's own items; V11, V12, C11 and G5 still write and read through the entities the screens call.
+    // `insert ... values(...)` and reads by position after `select *`. C4, F4, F8, I7, G4, G5 and V7 go through the menu
+    // item and the screen's own items; V11, V12 and C11 still write and read through the entities the screens call.
     // Rows the test inserts have ids 22000-22099.
     public class SchemaTests : IDisposable
     {
@@ -337,17 +337,32 @@ namespace Tests
             Assert.Equal("Succursale H22|marchand-h22", marchands);
         }
 
-        // G5: a product image is stored whole and comes back as saved.
+        // G5: a product image, saved as the screen's add button saves it, is shown by "Visualiser les images des produits".
         [Fact]
-        public void G5_une_image_de_produit_est_relue_telle_qu_enregistree()
+        public void G5_une_image_de_produit_est_affichee_telle_qu_enregistree()
         {
             Connecter();
-            Sql("delete from image where identite = 22090 and entite = 0");
-            var octets = Enumerable.Range(0, 5000).Select(i => (byte)(i * 7)).ToArray();
-            new RENSATIX.Entites.Image(0, 22090, RENSATIX.Entites.Image.Entite.produit, "Tapis H22", 2, RENSATIX.Entites.Image.TypeImage.blob) { ByteImage = octets, MimeType = "image/png" }.Insert();
-            var img = Assert.Single(new GetDatabase().GetImage.GetLstImageEnLigne(22090, RENSATIX.Entites.Image.Entite.produit));
-            Assert.Equal(octets, img.ByteImage);
-            Assert.Equal("image/png|Tapis H22|2|blob", img.MimeType + "|" + img.AltText + "|" + img.Ordre + "|" + img.TypeDeImage);
+            Sql("delete from image where identite = 22090 and entite = 0; delete from categories where idcategories = 22091; delete from produit where id = 22090; delete from stock where id = 22090;" +
+                "insert into categories (idcategories, code, descriptionfr, descriptionan, en_ligne) values (22091, 'H22I', 'Tapis H22 images', 'Rugs H22', 1);" +
+                "insert into produit (id, numero, descriptionfr, descriptionan, categorieproduit, actif) values (22090, 'H22-IMG', 'Tapis imagé', 'Pictured rug', 22091, 1);" +
+                "insert into stock (id, idproduit, en_ligne) values (22090, 22090, 1);");
+            var png = new System.IO.MemoryStream();
+            using (var bmp = new System.Drawing.Bitmap(120, 80)) bmp.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            new RENSATIX.Entites.Image(0, 22090, RENSATIX.Entites.Image.Entite.produit, "Tapis H22", 2, RENSATIX.Entites.Image.TypeImage.blob) { ByteImage = png.ToArray(), MimeType = "image/png" }.Insert();
+            string affiche = null;
+            SurFil(() => new menu(), m =>
+            {
+                Appeler(m, "qitmVisualiserImagesProduit_ItemActivated", null, null);
+                Application.DoEvents();
+                using (var f = Application.OpenForms.OfType<frmVisualiserImagesProduit>().Single())
+                {
+                    Champ<ComboBox>(f, "cmbCategories").SelectedValue = 22091;
+                    Champ<Button>(f, "btnAfficher").PerformClick();
+                    var vue = Champ<Control>(f, "customTblLayoutPnl1").Controls.Cast<Control>().SelectMany(p => p.Controls.OfType<ListView>()).Single();
+                    affiche = string.Join(";", vue.Items.Cast<ListViewItem>().Select(i => i.Text + "|" + vue.LargeImageList.Images.Count));
+                }
+            });
+            Assert.Equal("(2)Tapis H22|1", affiche);
         }
     }
 }
