@@ -17,7 +17,7 @@ using static Tests.Commun;
 
 namespace Tests
 {
-    // 004: the design tool's notes and preparation slips (V8), and the supplier entries of the company history export (P1).
+    // 004: the design tool's notes, preparation slips, unit list and product prices (V8), and the supplier entries of the company history export (P1).
     public class ConceptionTests
     {
         const BindingFlags Tous = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
@@ -187,6 +187,52 @@ namespace Tests
             finally
             {
                 Sql(vider + ViderProjet);
+            }
+        }
+
+        [Fact]
+        public void V8_la_liste_des_unites_montre_leurs_codes_et_un_produit_saisi_prend_son_prix()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            Connecter();
+            Sql(ViderProjet + "delete from stock where idproduit = 10100;");
+            Projet(1, "(10100, 10100, 1, '', 0, 1, 0, 0, 'Salon', 0, 0, 0, 0);");
+            // The hardwood in the seed's category and unit; its last stock item gives its cost and price.
+            Sql("update produit set categorieproduit = 1, unitemesureproduit = 1 where id = 10100;" +
+                "insert into stock (idproduit, numero, datedebut, datereception, prixdetail, coutachat, idsuccursale) values (10100, 1, '2025-01-01', '2025-01-01', 12.5, 7, 1);");
+            Connecter();
+            try
+            {
+                // The culture the program runs under for a French user (scripts/start.sh): amounts are shown with "$".
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fr-CA");
+                using (var f = new frmGenererSoumission(10100, new List<Transaction.Detail>()))
+                {
+                    f.Show();
+                    Application.DoEvents();
+                    // The unit list: a blank entry, then the company's units by their code.
+                    var unites = Champ<ComboBox>(f, "cmbUM");
+                    Assert.Equal(("," + Scalaire("select group_concat(codefr order by id) from unite_vente")).Split(','), unites.Items.Cast<object>().Select(unites.GetItemText));
+                    // The product typed in the living room, then its quantity, saved in the group.
+                    Champ<ComboBox>(f, "cmbGroupe").SelectedValue = 1;
+                    var produit = Champ<TextBox>(f, "txtProduit");
+                    produit.Text = "BOIS-10100";
+                    produit.Modified = true;
+                    Assert.Empty(Boites(f, () =>
+                    {
+                        Appeler(f, "txtProduit_Validating", produit, new System.ComponentModel.CancelEventArgs());
+                        Champ<TextBox>(f, "txtQuantite").Text = "4";
+                        Appeler(f, "btnEnregistrerDansLeGroupe_Click", null, EventArgs.Empty);
+                    }));
+                    // The panel emptied after the save shows the blank unit.
+                    Assert.Equal("", unites.Text);
+                    Assert.Empty(Boites(f, f.Close));
+                }
+                Assert.Equal("10100:4.0000:1:7.0000:12.5000", Scalaire("select group_concat(concat(idproduit, ':', quantite, ':', idunite, ':', cout, ':', prix)) from transactions_conception_soumission where idtransaction = 10100 and type_ligne = 2"));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                Sql(ViderProjet + "delete from stock where idproduit = 10100;");
             }
         }
 

@@ -357,8 +357,9 @@ namespace RENSATIX
 
             // The leading empty Mesure lets a line have no unit. GetRange(0, Count) gives a new
             // list, so adding the blank entry never changes the shared Singleton.LstMesures.
+            // Son code vide : sous Mono, une liste montre le nom du type d'un élément au code nul.
             List<Mesure> lstMesure = new List<Mesure>();
-            lstMesure.Add(new Mesure());
+            lstMesure.Add(new Mesure { Code = "" });
             lstMesure.AddRange((IEnumerable<Mesure>)Singleton.GetInstance.LstMesures.GetRange(0, Singleton.GetInstance.LstMesures.Count));
             // ValueMember and DisplayMember are set before DataSource so the binding uses Id and
             // Code straight away.
@@ -366,7 +367,7 @@ namespace RENSATIX
             this.cmbUM.DisplayMember = "Code";
             this.cmbUM.DataSource = (object)lstMesure;
             List<Mesure> lstUnite = new List<Mesure>();
-            lstUnite.Add(new Mesure());
+            lstUnite.Add(new Mesure { Code = "" });
             lstUnite.AddRange((IEnumerable<Mesure>)Singleton.GetInstance.LstMesures.GetRange(0, Singleton.GetInstance.LstMesures.Count));
             // lstMesureTotal keeps the materials list, including its blank first entry, so code
             // can resolve units by index or id against the grid's own source.
