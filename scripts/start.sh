@@ -13,4 +13,6 @@ cd "$dir"
 run() { if [ -z "$DISPLAY" ]; then xvfb-run -a "$@"; else "$@"; fi; }
 # Cloud Storage : le client du programme va à son remplaçant local (stubs/CloudStorage).
 export STORAGE_EMULATOR_HOST=${STORAGE_EMULATOR_HOST:-http://127.0.0.1:5085}
-MONO_IOMAP=all LANG=${LANG:-fr_CA.UTF-8} run mono "$exe" "$@"
+# Les montants s'écrivent avec « $ », le seul signe que Methodes.champDecimal retire : LANG=C en donne un autre (¤).
+case "${LANG:-C}" in C|C.*|POSIX) LANG=fr_CA.UTF-8 ;; esac
+MONO_IOMAP=all LANG=$LANG run mono "$exe" "$@"
