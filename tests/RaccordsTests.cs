@@ -108,6 +108,8 @@ namespace Tests
                     importes = Scalaire("select count(*) from courriels where email_envoyeur like @e and sujet = 'Devis T30'", ("@e", "%" + expediteur + "%"));
                 }
             });
+            // The import's pass ends (then it sleeps an hour) before the next test resets the session it reads.
+            System.Threading.Thread.Sleep(2000);
             Assert.Equal(1, Convert.ToInt32(importes));
             Assert.Equal("Bonjour T30", Convert.ToString(Scalaire("select corsptext from courriels where email_envoyeur like @e", ("@e", "%" + expediteur + "%"))).Trim());
         }

@@ -344,7 +344,7 @@ namespace Tests
             Connecter();
             Sql("delete from image where identite = 22090 and entite = 0; delete from categories where idcategories = 22091; delete from produit where id = 22090; delete from stock where id = 22090;" +
                 "insert into categories (idcategories, code, descriptionfr, descriptionan, en_ligne) values (22091, 'H22I', 'Tapis H22 images', 'Rugs H22', 1);" +
-                "insert into produit (id, numero, descriptionfr, descriptionan, categorieproduit, actif) values (22090, 'H22-IMG', 'Tapis imagé', 'Pictured rug', 22091, 1);" +
+                "insert into produit (id, numero, descriptionfr, descriptionan, categorieproduit, actif, datecreation, du_promotion, au_promotion) values (22090, 'H22-IMG', 'Tapis imagé', 'Pictured rug', 22091, 1, now(), now(), now());" +
                 "insert into stock (id, idproduit, en_ligne) values (22090, 22090, 1);");
             var png = new System.IO.MemoryStream();
             using (var bmp = new System.Drawing.Bitmap(120, 80)) bmp.Save(png, System.Drawing.Imaging.ImageFormat.Png);
