@@ -95,7 +95,8 @@ namespace Tests
 
         static object compteBnr;
 
-        // The test's accounts, a fiscal year 2001 (opening period 0, two halves) and four entries on its bank account:
+        // The test's accounts, a fiscal year 2001 (opening period 0, then a period a month: the company's number of periods)
+        // and four entries on its bank account:
         // sale 105 (tax 5), purchase 42 (tax 2), deposit 50, and a deposit of July (after the first half).
         // Amounts are stored signed as the program stores them: positive on the account's normal side.
         static void ExerciceDeTest()
@@ -109,12 +110,12 @@ namespace Tests
                 "(10356, '10356', 'TPS a remettre H20', 1, 1, 1, 0, 0);" +
                 "update parametre_comptabilite set idcompte_bnr = 10351;" +
                 "insert into exercice (idexercice, numero, description, debut, fin, numajust, numouv, fermer) values (10350, 10350, 'Exercice 2001', '2001-01-01', '2001-12-31 23:59:59', 0, 0, 0);" +
-                "insert into exercice_periode (idexercice_periode, idexercice, ordre, debut, fin, description, fermer) values " +
-                "(10350, 10350, 0, '2001-01-01', '2001-01-01', 'Ouverture 2001', 0), (10351, 10350, 1, '2001-01-02', '2001-06-30 23:59:59', 'Semestre 1 2001', 0), " +
-                "(10352, 10350, 2, '2001-07-01', '2001-12-31 23:59:59', 'Semestre 2 2001', 0);" +
+                "insert into exercice_periode (idexercice_periode, idexercice, ordre, debut, fin, description, fermer) select 10350 + seq, 10350, seq, " +
+                "if(seq = 0, '2001-01-01', greatest('2001-01-02', '2001-01-01' + interval seq - 1 month)), if(seq = 0, '2001-01-01', last_day('2001-01-01' + interval seq - 1 month) + interval 86399 second), " +
+                "concat('Periode ', seq, ' 2001'), 0 from seq_0_to_12;" +
                 "insert into ecriture_comptable (idecriture_comptable, numero, idperiode, iddevise, date, description, module, type, annule, renverser, idsuccursale) values " +
-                "(10350, 10350, 10351, 1, '2001-03-10', 'Vente H20', 0, 0, 0, 0, 1), (10351, 10351, 10351, 1, '2001-04-10', 'Achat H20', 0, 0, 0, 0, 1), " +
-                "(10352, 10352, 10351, 1, '2001-05-20', 'Depot H20', 0, 0, 0, 0, 1), (10353, 10353, 10352, 1, '2001-07-15', 'Depot juillet H20', 0, 0, 0, 0, 1);" +
+                "(10350, 10350, 10353, 1, '2001-03-10', 'Vente H20', 0, 0, 0, 0, 1), (10351, 10351, 10354, 1, '2001-04-10', 'Achat H20', 0, 0, 0, 0, 1), " +
+                "(10352, 10352, 10355, 1, '2001-05-20', 'Depot H20', 0, 0, 0, 0, 1), (10353, 10353, 10357, 1, '2001-07-15', 'Depot juillet H20', 0, 0, 0, 0, 1);" +
                 "insert into ecriture_comptable_detail (idecriture, idcompte, montant, debit_credit, ordre) values " +
                 "(10350, 10350, 105, 0, 1), (10350, 10352, 100, 1, 2), (10350, 10353, 5, 1, 3), " +
                 "(10351, 10355, 40, 0, 1), (10351, 10354, 2, 0, 2), (10351, 10350, -42, 1, 3), " +
@@ -346,19 +347,20 @@ namespace Tests
                 {
                     f.Show();
                     Appeler(f, "RemplirTblPeriode", true); // (as its Shown does)
-                    // The three periods of 2001, one click each, in order: the last one closes the year.
-                    for (int i = 0; i < 3; i++)
+                    // The thirteen periods of 2001, one click each, in order: the last one (the company's last period number) closes the year.
+                    for (int i = 0; i < 13; i++)
                         Appeler(f, "btnFermerPeriode_Click", null, EventArgs.Empty);
-                    Assert.Equal(3, messages.Count);
+                    Assert.Equal(13, messages.Count);
                     Assert.StartsWith("Désirez-vous fermer la periode", messages[0]);
-                    Assert.Contains("et l'exercice financier", messages[2]);
-                    Assert.Equal(3L, Convert.ToInt64(Scalaire("select sum(fermer) from exercice_periode where idexercice = 10350")));
+                    Assert.DoesNotContain("et l'exercice financier", messages[11]);
+                    Assert.Contains("et l'exercice financier", messages[12]);
+                    Assert.Equal(13L, Convert.ToInt64(Scalaire("select sum(fermer) from exercice_periode where idexercice = 10350")));
                     Assert.Equal(1, Convert.ToInt32(Scalaire("select fermer from exercice where idexercice = 10350")));
 
                     // 2002 was created with the same periods one year later, and its opening entry in period 0 carries the
                     // balance-sheet accounts: bank 133, taxes 5 and 2, and the year's income (170 - 40) on retained earnings.
                     Assert.Equal("2002-01-01|2002-12-31|0", Convert.ToString(Scalaire("select concat(date(debut), '|', date(fin), '|', fermer) from exercice where numero = 10351")));
-                    Assert.Equal("0:2002-01-01:2002-01-01 1:2002-01-02:2002-06-30 2:2002-07-01:2002-12-31", Convert.ToString(Scalaire("select group_concat(concat(ordre, ':', date(p.debut), ':', date(p.fin)) order by ordre separator ' ') " +
+                    Assert.Equal("0:2002-01-01:2002-01-01 1:2002-01-02:2002-01-31 " + string.Join(" ", Enumerable.Range(2, 11).Select(m => $"{m}:2002-{m:00}-01:{new DateTime(2002, m, DateTime.DaysInMonth(2002, m)):yyyy-MM-dd}")), Convert.ToString(Scalaire("select group_concat(concat(ordre, ':', date(p.debut), ':', date(p.fin)) order by ordre separator ' ') " +
                         "from exercice_periode p join exercice e on e.idexercice = p.idexercice where e.numero = 10351")));
                     var ouverture = Scalaire("select idecriture_comptable from ecriture_comptable where type = @t and idperiode = (select p.idexercice_periode from exercice_periode p join exercice e on e.idexercice = p.idexercice where e.numero = 10351 and p.ordre = 0)",
                         ("@t", (int)EcritureComptable.TypeEcritureComptable.ecritureOuverture));
@@ -369,7 +371,7 @@ namespace Tests
                     messages.Clear();
                     Appeler(f, "btnGenererNouvelleExercice_Click", null, EventArgs.Empty);
                     Assert.StartsWith("Désirez-vous générer l'exercice financier", messages.Single());
-                    Assert.Equal("2003-01-01|2003-12-31|3", Convert.ToString(Scalaire("select concat(date(e.debut), '|', date(e.fin), '|', count(*)) from exercice e join exercice_periode p on p.idexercice = e.idexercice where e.numero = 10352 group by e.idexercice")));
+                    Assert.Equal("2003-01-01|2003-12-31|13", Convert.ToString(Scalaire("select concat(date(e.debut), '|', date(e.fin), '|', count(*)) from exercice e join exercice_periode p on p.idexercice = e.idexercice where e.numero = 10352 group by e.idexercice")));
                     f.Close();
                 }
             }
