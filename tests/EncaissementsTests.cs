@@ -361,9 +361,10 @@ namespace Tests
                     Lignes("select concat(t.type_transaction, '|', t.idrecevable, '|', t.idtaxe_groupe, '|', round(f.sous_total, 2)) from transactions_facture f join transactions t on t.idtransactions = f.idtransaction where f.idtransactions_facture = @f", ("@f", idFacture)));
                 string ligne = Lignes("select concat(round(qte_vendue), '|', round(prix, 2), '|', retenue_contractuelle, '|', description) from transactions_detail where idfacture = @f", ("@f", idFacture));
                 Assert.StartsWith("1|150.00|1|RETENUE CONTRACTUELLE SUR FACTURE #H17-F10201 (", ligne);
-                // The holdback points at it, and the invoice is owed by the client: its total debited to the control account.
+                // The holdback points at it, and the invoice is owed by the client: its total, 150.00 + TPS 7.50 + TVQ 14.96 (the seed's
+                // group 1), debited to the control account.
                 Assert.Equal("1|" + idFacture, Lignes("select concat(retenue_facturer, '|', idfacture_retenue_facturer) from transactions_retenue_contractuelle where idtransactions_retenue_contractuelle = 10200"));
-                Assert.Equal("10200|0|" + Lignes("select concat(round(sous_total + taxe1 + taxe2, 2)) from transactions_facture where idtransactions_facture = @f", ("@f", idFacture)),
+                Assert.Equal("10200|0|172.46",
                     Lignes("select concat(i.idfacture_a, '|', d.debit_credit, '|', round(d.montant, 2)) from inscription_client i join inscription_client_detail d on d.idinscription_client = i.idinscription_client and d.idcompte = 10201 where i.idfacture = @f", ("@f", idFacture)));
             }
             finally
