@@ -13,7 +13,7 @@ namespace Tests
 {
     // Issue 22: the jobs whose tables of rensatix.sql did not match what the first commit's code writes with
     // `insert ... values(...)` and reads by position after `select *`. C4, F4, F8, I7, G4, G5 and V7 go through the menu
-    // item and the screen's own items; V11, V12 and C11 still write and read through the entities the screens call.
+    // item and the screen's own items (V12 too); V11 and C11 still write and read through the entities the screens call.
     // Rows the test inserts have ids 22000-22099.
     public class SchemaTests : IDisposable
     {
@@ -277,9 +277,10 @@ namespace Tests
             Assert.Equal(new[] { 22050 }, poseurs.Select(f => f.IdFournisseur));
         }
 
-        // V12: the tracking of a sales line and the schedule history, as their screens list them.
+        // V12: the history window, from its menu item, lists the tracking of a sales line and the schedule history of its
+        // reference, both written by the program's own inserts.
         [Fact]
-        public void V12_le_suivi_des_lignes_et_l_historique_de_l_horaire_sont_listes()
+        public void V12_l_historique_liste_le_suivi_des_lignes_et_celui_de_l_horaire()
         {
             Connecter();
             Client(22060);
@@ -290,11 +291,22 @@ namespace Tests
             int idTransac = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = 22060"));
             int idLigne = Convert.ToInt32(Scalaire("select idtransactions_detail from transactions_detail where idtransaction = @t", ("@t", idTransac)));
             new SuiviTransaction.Detail(DateTime.Now, idLigne, Auth.Usager.Id, SuiviTransaction.ActionPosee.changementQte, 1, idTransac) { ValeurModifie = 1.5m }.Insert();
-            var suivi = SuiviTransaction.Detail.GetLstDetail(idTransac, 0, new DateTime(1, 1, 1), new DateTime(1, 1, 1), 0, -1, 0, 0, 0);
-            Assert.Equal("3|Tapis suivi|1.5|changementQte", string.Join(";", suivi.Select(d => d.Ligne + "|" + d.Description + "|" + d.ValeurModifie.ToString("0.#", System.Globalization.CultureInfo.InvariantCulture) + "|" + d.Action)));
             new SuiviHoraire(0, DateTime.Now, Auth.Usager.Id, "22060", 22060, Auth.Usager.Id, 0, 0, DateTime.Today, InstallationAssignation.Type.installation, 1, SuiviHoraire.Action.nouvelleOccurence, SuiviHoraire.Provenance.horaire);
-            var horaire = SuiviHoraire.GetLstSuivi(idTransac, Auth.Usager.Id, -1, 0, 0, new DateTime(1, 1, 1), new DateTime(1, 1, 1));
-            Assert.Equal("22060|nouvelleOccurence|horaire", string.Join(";", horaire.Select(h => h.Reference + "|" + h.ActionPosee + "|" + h.ProvientDe)));
+            string suivi = null, horaire = null;
+            SurFil(() => new menu(), m =>
+            {
+                Appeler(m, "qRibbonItem1_ItemActivated", null, null);
+                Application.DoEvents();
+                var f = m.MdiChildren.OfType<frmHistorique>().Single();
+                Champ<TextBox>(f, "txtRefSuivi").Text = "22060";
+                Appeler(f, "btnGenererSuivi_Click", null, EventArgs.Empty);
+                suivi = string.Join(";", Champ<DataGridView>(f, "dgvDetail").Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", new[] { 2, 4, 5, 15 }.Select(c => Convert.ToString(r.Cells[c].Value)))));
+                Champ<TextBox>(f, "txtRefSuiviHoraire").Text = "22060";
+                Appeler(f, "btnGenererHistoHoraire_Click", null, EventArgs.Empty);
+                horaire = string.Join(";", Champ<DataGridView>(f, "dgvHoraire").Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", new[] { 1, 6, 9 }.Select(c => Convert.ToString(r.Cells[c].Value)))));
+            });
+            Assert.Equal("3|Tapis suivi|" + Methodes.DecimalToString(1.5m) + "|Changement de quantité", suivi);
+            Assert.Equal("22060|Nouvelle date à l'horaire|Horaire", horaire);
         }
 
         // C11: an EDI transfer archived with its invoice is listed by the archive search, and its resend query runs.
