@@ -13,7 +13,7 @@ namespace Tests
 {
     // Issue 22: the jobs whose tables of rensatix.sql did not match what the first commit's code writes with
     // `insert ... values(...)` and reads by position after `select *`. C4, F4, F8, I7, G4, G5 and V7 go through the menu
-    // item and the screen's own items (V12 too); V11 and C11 still write and read through the entities the screens call.
+    // item and the screen's own items (V11 and V12 too); C11 still writes and reads through the entities the screens call.
     // Rows the test inserts have ids 22000-22099.
     public class SchemaTests : IDisposable
     {
@@ -265,16 +265,30 @@ namespace Tests
             Assert.Equal("H22-RET|Tapis retourné", ligneClient);
         }
 
-        // V11: the installer linked to an installation is the one the schedule lists for it.
+        // V11: the day's schedule, from its menu item, lists today's installation with the installer the occurrence window
+        // links to it (frmModifierOccurence saves it with InstallationOccurence.FournisseurService.Insert).
         [Fact]
-        public void V11_le_poseur_d_une_installation_est_celui_de_l_horaire()
+        public void V11_l_horaire_du_jour_liste_l_installation_avec_son_poseur()
         {
             Connecter();
+            Client(22051);
             Fournisseur(22050);
-            Sql("delete from installationoccurence_fs where idoccurence = 22051");
+            Sql("delete from installationoccurence_fs where idoccurence = 22051; delete from installationoccurence where id = 22051; delete from installationassignation where id = 22051;" +
+                "insert into installationassignation (id, idsuccursale, noreference, idusagervendeur, noclient, type) values (22051, 1, 22051, @u, 'H22-22051', @type);" +
+                "insert into installationoccurence (id, idassignation, date, statut, commentaire) values (22051, 22051, now(), (select id from typeentite where type = 7 and numero = 1), 'Pose H22')",
+                ("@u", Auth.Usager.Id), ("@type", (int)InstallationAssignation.Type.installation));
             new InstallationOccurence.FournisseurService(22051, 22050).Insert();
-            var poseurs = AvecCommande(c => new GetDatabase2().GetOccurence.GetLstFournisseursParIdOccurence(c, 22051));
-            Assert.Equal(new[] { 22050 }, poseurs.Select(f => f.IdFournisseur));
+            string[] lignes = null;
+            SurFil(() => new menu(), m =>
+            {
+                Appeler(m, "qbtnHoraireJour_ItemActivated", null, null);
+                Application.DoEvents();
+                var f = m.MdiChildren.OfType<frmHoraire>().Single();
+                f.Rafraichir();
+                var grille = Champ<DataGridView>(f, "dgvInstallation");
+                lignes = grille.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ColReferenceIns"].Value + "|" + r.Cells["ColClientIns"].Value + "|" + r.Cells["ColFSIns"].Value).ToArray();
+            });
+            Assert.Contains("22051|Client H22|Fournisseur H22 22050", lignes);
         }
 
         // V12: the history window, from its menu item, lists the tracking of a sales line and the schedule history of its
