@@ -385,9 +385,10 @@ namespace Tests
             ExerciceDeTest();
             PeriodeCourante();
             var declarations = Convert.ToString(Scalaire("select concat(generer_declaration_tps, generer_declaration_tvq) from parametre_comptabilite limit 1"));
-            Sql("insert into taxe_s (numero, description, abbreviation, numero_taxe_entreprise, taux, idcompte_percue, idcompte_paye, iddevise, inclure_declaration_tps, inclure_declaration_tvq, numero_dossier) " +
-                "values ('10351', 'TPS H20', 'TPSH20', '', 0.05, 10353, 10354, 1, 1, 0, '')" +
-                "; insert into parametre_declaration_taxe_compte (idcompte_gl, chiffre_affaires) values (10352, '1')");
+            // The company's GST (tax 1 of a new company): the test's sale and purchase carry their tax on its collected and paid accounts.
+            object percue = Scalaire("select idcompte_percue from taxe_s where numero = '1'"), payee = Scalaire("select idcompte_paye from taxe_s where numero = '1'");
+            Sql("update ecriture_comptable_detail set idcompte = if(idcompte = 10353, @percue, @payee) where idecriture in (10350, 10351) and idcompte in (10353, 10354)" +
+                "; insert into parametre_declaration_taxe_compte (idcompte_gl, chiffre_affaires) values (10352, '1')", ("@percue", percue), ("@payee", payee));
             var messages = new List<string>();
             List<EcritureComptable.Detail> lignes = null;
             try
@@ -415,7 +416,7 @@ namespace Tests
                     return d is frmPrint || d is frmRechercheCompteGL || d is frmEcritureComptable;
                 }, f))
                 {
-                    // The GST return of the first half of 2001, with the test's tax only.
+                    // The GST return of the first half of 2001.
                     f.Show();
                     Champ<CheckBox>(f, "chkDeclarationTPS").Checked = true;
                     Champ<CheckBox>(f, "chkDeclarationTVQ").Checked = false;
@@ -435,9 +436,9 @@ namespace Tests
                     f.Close();
                 }
                 Assert.NotNull(lignes);
-                var id = Scalaire("select idecriture_comptable from ecriture_comptable where description like 'Déclaration des taxes%' and idecriture_comptable in (select idecriture from ecriture_comptable_detail where idcompte = 10353)");
+                var id = Scalaire("select idecriture_comptable from ecriture_comptable where description like 'Déclaration des taxes%' and idecriture_comptable in (select idecriture from ecriture_comptable_detail where idcompte = 10350)");
                 Assert.NotNull(id);
-                Assert.Equal("10350:-3.00:1 10353:-5.00:0 10354:-2.00:1", Lignes(id));
+                Assert.Equal($"10350:-3.00:1 {percue}:-5.00:0 {payee}:-2.00:1", Lignes(id));
             }
             finally
             {
