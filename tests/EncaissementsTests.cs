@@ -137,6 +137,12 @@ namespace Tests
             {
                 Facture(10200, "2093-02-01", 100m);
                 Facture(10201, "2093-02-15", 250.50m);
+                // The client and its invoices on the company's own receivable (1, control account 1200), paid in its cash mode.
+                object especes = Scalaire("select idmode_paiement from mode_paiement_s where type = 0 limit 1"),
+                    encaisse = Scalaire("select idcompte_gl from recevable_mode_paiement where idrecevable = 1 and idmode_paiement = @m", ("@m", especes)),
+                    clients = Scalaire("select idcompte_a_recevoir from recevable where idrecevable = 1");
+                Sql("update client_s set idrecevable = 1 where idclient = 10200; update inscription_client set idrecevable = 1 where idinscription_client in (10200, 10201);" +
+                    "update inscription_client_detail set idcompte = @c where idcompte = 10201 and idinscription_client in (10200, 10201)", ("@c", clients));
                 var messages = new List<string>();
                 string[] apres;
                 string balanceApres;
@@ -146,7 +152,7 @@ namespace Tests
                     f.Show();
                     Champ<ControlesRensatix.ChoixDate>(f, "dtpDate").Date = new DateTime(2093, 3, 10);
                     Saisir(f, "txtClient", "H17-C-10200");
-                    Champ<ComboBox>(f, "cmbModePaiement").SelectedValue = 1;
+                    Champ<ComboBox>(f, "cmbModePaiement").SelectedValue = Convert.ToInt32(especes);
                     Saisir(f, "txtMontant", "150");
                     var factures = Champ<List<Client.InscriptionClient>>(f, "lstInscriptionsClient");
                     Assert.Equal(new[] { "10201", "10200" }, factures.Select(i => i.StrNumero));
@@ -172,11 +178,11 @@ namespace Tests
                 }
                 Assert.Equal("Le montant du paiement n'est pas réparti en entier", messages[0]);
                 Assert.DoesNotContain(messages.Skip(1), m => !m.StartsWith("Certaines modifications"));
-                Assert.Equal("1|150.0000|" + (int)RENSATIX.Entites.Transaction.Paiement.Type.paiement + "|10200|1|2093-03-10", Lignes("select concat(idmode_paiement, '|', montant, '|', type, '|', idperiode, '|', idsuccursale, '|', date(date)) from transactions_paiement where idclient = 10200"));
+                Assert.Equal(especes + "|1|150.0000|" + (int)RENSATIX.Entites.Transaction.Paiement.Type.paiement + "|10200|1|2093-03-10", Lignes("select concat(idmode_paiement, '|', idrecevable, '|', montant, '|', type, '|', idperiode, '|', idsuccursale, '|', date(date)) from transactions_paiement where idclient = 10200"));
                 Assert.Equal("10200|100.0000,10201|50.0000", Lignes("select group_concat(concat(d.idinscription_client, '|', d.montant) order by d.idinscription_client) from transactions_paiement_detail d join transactions_paiement p on p.idpaiement = d.idpaiement where p.idclient = 10200"));
                 // Per invoice paid, two ledger lines of its amount on opposite sides: the client's control account and the
                 // account of the payment mode in this receivable.
-                Assert.Equal("10200|0|100.0000,10200|0|50.0000,10201|1|100.0000,10201|1|50.0000",
+                Assert.Equal($"{encaisse}|0|100.0000,{encaisse}|0|50.0000,{clients}|1|100.0000,{clients}|1|50.0000",
                     Lignes("select group_concat(concat(g.idcompte, '|', g.compte_controle, '|', abs(g.montant)) order by g.idcompte, abs(g.montant) desc) from transactions_paiement_gl g join transactions_paiement p on p.idpaiement = g.idpaiement where p.idclient = 10200"));
                 Assert.Equal(0L, Convert.ToInt64(Scalaire("select count(*) from transactions_paiement_gl a join transactions_paiement_gl b on b.idpaiement_detail = a.idpaiement_detail and b.idcompte <> a.idcompte " +
                     "join transactions_paiement p on p.idpaiement = a.idpaiement where p.idclient = 10200 and (a.debit_credit = b.debit_credit or abs(a.montant) <> abs(b.montant))")));
