@@ -100,7 +100,7 @@ namespace Tests
             "delete from exercice_periode where idexercice_periode between 10200 and 10201; delete from exercice where idexercice between 10200 and 10201;" +
             "delete from comptes_gl where idcomptes_gl between 10200 and 10204;";
 
-        // The books of the tests: a receivable (control account 12200, cash and cheques to 10200), a client on it, the fiscal
+        // The books of the tests: a receivable (control account 12200), a client on it, the fiscal
         // year 2093 (open) and one around today (the reversals and discrepancies are dated today).
         static void Livres()
         {
@@ -109,7 +109,6 @@ namespace Tests
                 "(10201, '12200', 'Clients essai', 0, 1, 1), (10202, '42200', 'Ventes essai', 3, 1, 1), (10203, '52200', 'Arrondi essai', 4, 1, 1), (10204, '22200', 'Retenues essai', 1, 1, 1);" +
                 "insert into recevable (idrecevable, numero, description, idcompte_a_recevoir, idcompte_depot, idcompte_arrondissement, idcompte_retenue_contractuelle, iddevise, actif, idgroupe_taxe_defaut, idterme_paiement_defaut) " +
                 "values (10200, 10200, 'Recevable essai', 10201, 10201, 10203, 10204, 1, 1, 1, 1);" +
-                "insert into recevable_mode_paiement (idrecevable, idmode_paiement, idcompte_gl, actif) values (10200, 1, 10200, 1), (10200, 2, 10200, 1);" +
                 "insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idrecevable, idtaxe_groupe, type_client, langue, actif) " +
                 "values (10200, 'H17-C-10200', 'Encaissements Essai', '200 rue du Compte', 'Laval', 'H7A 2A0', 1, 1, 10200, 1, 1, 0, 1);" +
                 "insert into exercice (idexercice, numero, description, debut, fin, numajust, numouv, fermer) values (10200, 10200, 'Exercice 2093', '2093-01-01', '2093-12-31 23:59:59', 0, 0, 0), " +
