@@ -100,7 +100,7 @@ namespace Tests
             "delete from exercice_periode where idexercice_periode between 10200 and 10201; delete from exercice where idexercice between 10200 and 10201;" +
             "delete from comptes_gl where idcomptes_gl between 10200 and 10204;";
 
-        // The books of the tests: a receivable (control account 12200, cash and cheques to 10200), a client on it, the fiscal
+        // The books of the tests: a receivable (control account 12200), a client on it, the fiscal
         // year 2093 (open) and one around today (the reversals and discrepancies are dated today).
         static void Livres()
         {
@@ -109,7 +109,6 @@ namespace Tests
                 "(10201, '12200', 'Clients essai', 0, 1, 1), (10202, '42200', 'Ventes essai', 3, 1, 1), (10203, '52200', 'Arrondi essai', 4, 1, 1), (10204, '22200', 'Retenues essai', 1, 1, 1);" +
                 "insert into recevable (idrecevable, numero, description, idcompte_a_recevoir, idcompte_depot, idcompte_arrondissement, idcompte_retenue_contractuelle, iddevise, actif, idgroupe_taxe_defaut, idterme_paiement_defaut) " +
                 "values (10200, 10200, 'Recevable essai', 10201, 10201, 10203, 10204, 1, 1, 1, 1);" +
-                "insert into recevable_mode_paiement (idrecevable, idmode_paiement, idcompte_gl, actif) values (10200, 1, 10200, 1), (10200, 2, 10200, 1);" +
                 "insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idrecevable, idtaxe_groupe, type_client, langue, actif) " +
                 "values (10200, 'H17-C-10200', 'Encaissements Essai', '200 rue du Compte', 'Laval', 'H7A 2A0', 1, 1, 10200, 1, 1, 0, 1);" +
                 "insert into exercice (idexercice, numero, description, debut, fin, numajust, numouv, fermer) values (10200, 10200, 'Exercice 2093', '2093-01-01', '2093-12-31 23:59:59', 0, 0, 0), " +
@@ -137,6 +136,12 @@ namespace Tests
             {
                 Facture(10200, "2093-02-01", 100m);
                 Facture(10201, "2093-02-15", 250.50m);
+                // The client and its invoices on the company's own receivable (1, control account 1200), paid in its cash mode.
+                object especes = Scalaire("select idmode_paiement from mode_paiement_s where type = 0 limit 1"),
+                    encaisse = Scalaire("select idcompte_gl from recevable_mode_paiement where idrecevable = 1 and idmode_paiement = @m", ("@m", especes)),
+                    clients = Scalaire("select idcompte_a_recevoir from recevable where idrecevable = 1");
+                Sql("update client_s set idrecevable = 1 where idclient = 10200; update inscription_client set idrecevable = 1 where idinscription_client in (10200, 10201);" +
+                    "update inscription_client_detail set idcompte = @c where idcompte = 10201 and idinscription_client in (10200, 10201)", ("@c", clients));
                 var messages = new List<string>();
                 string[] apres;
                 string balanceApres;
@@ -146,7 +151,7 @@ namespace Tests
                     f.Show();
                     Champ<ControlesRensatix.ChoixDate>(f, "dtpDate").Date = new DateTime(2093, 3, 10);
                     Saisir(f, "txtClient", "H17-C-10200");
-                    Champ<ComboBox>(f, "cmbModePaiement").SelectedValue = 1;
+                    Champ<ComboBox>(f, "cmbModePaiement").SelectedValue = Convert.ToInt32(especes);
                     Saisir(f, "txtMontant", "150");
                     var factures = Champ<List<Client.InscriptionClient>>(f, "lstInscriptionsClient");
                     Assert.Equal(new[] { "10201", "10200" }, factures.Select(i => i.StrNumero));
@@ -172,11 +177,11 @@ namespace Tests
                 }
                 Assert.Equal("Le montant du paiement n'est pas réparti en entier", messages[0]);
                 Assert.DoesNotContain(messages.Skip(1), m => !m.StartsWith("Certaines modifications"));
-                Assert.Equal("1|150.0000|" + (int)RENSATIX.Entites.Transaction.Paiement.Type.paiement + "|10200|1|2093-03-10", Lignes("select concat(idmode_paiement, '|', montant, '|', type, '|', idperiode, '|', idsuccursale, '|', date(date)) from transactions_paiement where idclient = 10200"));
+                Assert.Equal(especes + "|1|150.0000|" + (int)RENSATIX.Entites.Transaction.Paiement.Type.paiement + "|10200|1|2093-03-10", Lignes("select concat(idmode_paiement, '|', idrecevable, '|', montant, '|', type, '|', idperiode, '|', idsuccursale, '|', date(date)) from transactions_paiement where idclient = 10200"));
                 Assert.Equal("10200|100.0000,10201|50.0000", Lignes("select group_concat(concat(d.idinscription_client, '|', d.montant) order by d.idinscription_client) from transactions_paiement_detail d join transactions_paiement p on p.idpaiement = d.idpaiement where p.idclient = 10200"));
                 // Per invoice paid, two ledger lines of its amount on opposite sides: the client's control account and the
                 // account of the payment mode in this receivable.
-                Assert.Equal("10200|0|100.0000,10200|0|50.0000,10201|1|100.0000,10201|1|50.0000",
+                Assert.Equal($"{encaisse}|0|100.0000,{encaisse}|0|50.0000,{clients}|1|100.0000,{clients}|1|50.0000",
                     Lignes("select group_concat(concat(g.idcompte, '|', g.compte_controle, '|', abs(g.montant)) order by g.idcompte, abs(g.montant) desc) from transactions_paiement_gl g join transactions_paiement p on p.idpaiement = g.idpaiement where p.idclient = 10200"));
                 Assert.Equal(0L, Convert.ToInt64(Scalaire("select count(*) from transactions_paiement_gl a join transactions_paiement_gl b on b.idpaiement_detail = a.idpaiement_detail and b.idcompte <> a.idcompte " +
                     "join transactions_paiement p on p.idpaiement = a.idpaiement where p.idclient = 10200 and (a.debit_credit = b.debit_credit or abs(a.montant) <> abs(b.montant))")));
