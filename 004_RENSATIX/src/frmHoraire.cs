@@ -471,7 +471,7 @@ namespace RENSATIX
             // A blank row with ID 0 is placed first so "no category" is a real choice and the
             // default selection. SelectedValue 0 picks it.
             DataTable lstCategorie = new DataTable();
-            lstCategorie.Columns.Add("ID");
+            lstCategorie.Columns.Add("ID", typeof(int));
             lstCategorie.Columns.Add("Description");
             lstCategorie.Rows.Add(0, "");
 

@@ -43,14 +43,14 @@ namespace RENSATIX
             cboSuccursale.SelectedIndex = 0;
 
             DataTable listSource = new DataTable();
-            listSource.Columns.Add("ID");
+            listSource.Columns.Add("ID", typeof(short));
             listSource.Columns.Add("Description");
             // The placeholder row (ID -1, empty description) always sorts first under the
             // Description sort below, so SelectedIndex 0 means no employee type is chosen.
             listSource.Rows.Add(-1, String.Empty);
 
-            // Enum values are cast to int for the ID column, so the combo's SelectedValue holds
-            // the enum's numeric value as text, or "-1" for the blank row.
+            // The ID column holds Int16 values, as frmUsager.3 sets SelectedValue with an Int16:
+            // the enum's numeric value, or -1 for the blank row.
             foreach (Usager.TypeEmploye type in Enum.GetValues(typeof(Usager.TypeEmploye)).Cast<Usager.TypeEmploye>())
             {
                 // The client-order responsible type is listed only when the distributor module is

@@ -307,10 +307,10 @@ namespace RENSATIX
 
         private void RemplirListeMenu()
         {
-            // The columns are added without a type, so they default to string. The bound
-            // SelectedValue is therefore the enum number as text, for example "2", not an int.
+            // The ID column is typed int, so the bound SelectedValue is the enum number as an int,
+            // as the callers set it.
             DataTable tableau = new DataTable();
-            tableau.Columns.Add("ID");
+            tableau.Columns.Add("ID", typeof(int));
             tableau.Columns.Add("Description");
 
             // One row is added per DefaultMenu value, in the enum's declared order. ID holds the

@@ -66,7 +66,7 @@ namespace RENSATIX.Comptabilite
 
             //Type Fournisseur
             DataTable dt = new DataTable();
-            dt.Columns.Add("ID");
+            dt.Columns.Add("ID", typeof(int));
             dt.Columns.Add("Description");
 
             //- Filtre pour empêcher de faire fournisseur employés lorsqu'on a pas accès à la liste des employés
@@ -109,7 +109,7 @@ namespace RENSATIX.Comptabilite
             }
 
             dt = new DataTable();
-            dt.Columns.Add("ID");
+            dt.Columns.Add("ID", typeof(int));
             dt.Columns.Add("Description");
 
             foreach (Parametre.Langue t in Enum.GetValues(typeof(Parametre.Langue)))
@@ -190,7 +190,7 @@ namespace RENSATIX.Comptabilite
 
             //Type de contact
             dt = new DataTable();
-            dt.Columns.Add("ID");
+            dt.Columns.Add("ID", typeof(int));
             dt.Columns.Add("Description");
 
             foreach (TypeContact t in Enum.GetValues(typeof(TypeContact)).Cast<TypeContact>().OrderBy(t => TypeDeContactToString(t)))
@@ -236,7 +236,7 @@ namespace RENSATIX.Comptabilite
 
             //Attestation statut
             dt = new DataTable();
-            dt.Columns.Add("Id");
+            dt.Columns.Add("Id", typeof(int));
             dt.Columns.Add("Description");
 
             foreach (Fournisseur.Attestation.Statut s in Enum.GetValues(typeof(Fournisseur.Attestation.Statut)))
@@ -286,7 +286,7 @@ namespace RENSATIX.Comptabilite
 
             // Type Horaire
             dt = new DataTable();
-            dt.Columns.Add("Id");
+            dt.Columns.Add("Id", typeof(int));
             dt.Columns.Add("Description");
 
             foreach (InstallationAssignation.Type s in Enum.GetValues(typeof(InstallationAssignation.Type)))
