@@ -108,6 +108,7 @@ namespace Tests
                         Champ<TextBox>(f, "txtVille").Text = "Lévis";
                         Champ<TextBox>(f, "txtCodePostal").Text = "G6V 2A9";
                         Champ<TextBox>(f, "txtCleTri").Text = "GROSSISTE";
+                        Champ<ComboBox>(f, "cmbLangue").SelectedValue = (int)RENSATIX.Entites.Parametre.Langue.anglais;
                         // The phone line the grid started (its new row) gets its number.
                         foreach (var t in Champ<List<RENSATIX.Comptabilite.Fournisseur.Telephone>>(f, "lstTelephonesEnCours") ?? new List<RENSATIX.Comptabilite.Fournisseur.Telephone>())
                             t.Numero = "418-555-0291";
@@ -118,6 +119,9 @@ namespace Tests
                 }
                 Assert.Empty(textes);
                 Assert.Equal("Grossiste C29", Scalaire("select nom from fournisseur_s where numero = 'C29-F1'"));
+                // Reopened, the supplier shows the language it was saved with (issue 28).
+                using (var f = new RENSATIX.Comptabilite.frmFournisseur(Convert.ToInt32(Scalaire("select idfournisseur from fournisseur_s where numero = 'C29-F1'"))))
+                    Assert.Equal((int)RENSATIX.Entites.Parametre.Langue.anglais, Champ<ComboBox>(f, "cmbLangue").SelectedValue);
                 Assert.Empty(Data.acombax.Read(new QueryParameters<Supplier>()));
             }
             finally
