@@ -262,6 +262,41 @@ namespace Tests
             Assert.Equal(1, Convert.ToInt32(Scalaire("select depot_direct_envoye from fournisseur_s_paiement where idfournisseur = 10274")));
         }
 
+        [Fact]
+        public void I7_le_bon_de_retour_s_imprime_sur_l_imprimante_pdf_avec_son_code_a_barres()
+        {
+            Connecter();
+            Sql("delete from fournisseur_s where numero = 'H27-F10276';" +
+                "insert into fournisseur_s (numero, nom, adresse, ville, code_postal, idpays, idprovince, idtaxe_groupe, actif) values ('H27-F10276', 'Retours Impression', '9 rue du Quai', 'Lévis', 'G6V 9A9', 1, 1, 1, 1);");
+            Connecter();
+            var imprimes = Imprimes();
+            // "Imprimer" saves the return, then the output dialog sends it to the printer chosen.
+            var messages = new List<string>();
+            SurFil(() => new frmRequisition2(), f =>
+            {
+                var minuterie = Repondre(messages, d =>
+                {
+                    // On closing, the form still asks whether to save the return: "No".
+                    if (d.GetType().Name == "MessageBoxForm" && ((string)Champ(d, "msgbox_text")).StartsWith("Certaines modifications")) { d.Close(); return true; }
+                    if (!(d is frmImpressionDialog i)) return false;
+                    Champ<RadioButton>(i, "radImprimante").Checked = true;
+                    Champ<ComboBox>(i, "cboImprimantes").SelectedItem = Imprimante;
+                    Cliquer(i, "btnImprimer");
+                    return true;
+                }, f);
+                Champ<TextBox>(f, "txtFournisseur").Text = "H27-F10276";
+                Appeler(f, "txtFournisseur_Validating", null, new System.ComponentModel.CancelEventArgs());
+                Champ<CheckBox>(f, "chkMemeInfo").Checked = true;
+                Appeler(f, "qitmImprimer_MenuItemActivated", null, null);
+                f.Close();
+                minuterie.Dispose();
+            });
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+            string numero = Convert.ToString(Scalaire("select numero from requisitions order by idrequisitions desc limit 1"));
+            string texte = TexteDuFichierPdf(imprimes(1).Single()).Replace("|", "");
+            Assert.True(texte.Contains("*" + numero + "*") && texte.Contains("RÉQUISITION/REQUISITION") && texte.Contains("Retours Impression"), texte);
+        }
+
         // I8: a purchase order (10275) of 4 rugs at 62,50 $ from a supplier with an e-mail address, on its GST+QST group, delivered to the branch.
         static string BonDeCommande()
         {

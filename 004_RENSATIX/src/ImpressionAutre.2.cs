@@ -132,6 +132,10 @@ namespace RENSATIX
         {
             fontCollection = new System.Drawing.Text.PrivateFontCollection();
             fontCollection.AddFontFile(fileName);
+            // Sous Mono (libgdiplus avec Pango), une police d'une collection privée n'a pas de métriques : on prend la même
+            // police installée sous son nom (scripts/services.sh l'installe).
+            if (Type.GetType("Mono.Runtime") != null)
+                return new FontFamily(fontCollection.Families[0].Name);
 
             return fontCollection.Families[0];
         }
@@ -189,9 +193,6 @@ namespace RENSATIX
                 }
             }
             messageRensatix(ev, g);
-            // The Graphics object comes from the print event and is disposed here, so nothing may
-            // draw on it after Pied returns within this page.
-            g.Dispose();
         }
 
         /// <summary>

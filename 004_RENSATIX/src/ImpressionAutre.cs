@@ -239,6 +239,13 @@ namespace RENSATIX
         /// </summary>
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
+            // Sous Mono, l'imprimante place le texte en points quelle que soit l'unité de la page, mais en découpe le
+            // rectangle dans cette unité : on dessine en points, à l'échelle des centièmes de pouce de la page.
+            if (System.Type.GetType("Mono.Runtime") != null)
+            {
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                e.Graphics.ScaleTransform(0.72f, 0.72f);
+            }
             base.OnPrintPage(e);
             switch (typeObjet)
             {
