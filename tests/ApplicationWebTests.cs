@@ -18,27 +18,6 @@ namespace Tests
     {
         public void Dispose() => Auth.Usager = null;
 
-        // The window runs its own message loop on an STA thread; a dialog left open fails the test instead of hanging it.
-        static void SurFil(Func<Form> creer, Action<Form> surAffichage)
-        {
-            Exception erreur = null;
-            var fil = new Thread(() =>
-            {
-                try
-                {
-                    var f = creer();
-                    f.Shown += (s, e) => { try { Application.DoEvents(); surAffichage(f); } catch (Exception ex) { erreur = ex; } finally { f.Close(); f.Dispose(); } };
-                    Application.Run(f);
-                }
-                catch (Exception e) { erreur = erreur ?? e; }
-            });
-            fil.SetApartmentState(ApartmentState.STA);
-            fil.IsBackground = true;
-            fil.Start();
-            if (!fil.Join(60000)) throw new TimeoutException("la fenêtre ne s'est pas refermée (dialogue bloquant ?)");
-            if (erreur != null) throw new Exception(erreur.ToString(), erreur);
-        }
-
         // I6: "Prise d'inventaire" opens the web app's inventory count page with a token naming the company's
         // database, the user, the branch and the server's time.
         [Fact]
@@ -46,7 +25,7 @@ namespace Tests
         {
             Connecter();
             string lien = null, titre = null;
-            SurFil(() => new menu(), m =>
+            FacturationTests.SurFil(() => new menu(), m =>
             {
                 Appeler(m, "qitmPriseInv_ItemActivated", null, null);
                 var page = Application.OpenForms.OfType<frmApplicationWeb>().Single();
@@ -96,7 +75,7 @@ namespace Tests
             var avant = Directory.Exists(dossier) ? Directory.GetFiles(dossier, "FACT_S26ENV_*") : new string[0];
 
             var etats = new List<string>();
-            SurFil(() => new frmFacturationEDI(), f =>
+            FacturationTests.SurFil(() => new frmFacturationEDI(), f =>
             {
                 var factures = Champ<List<RENSATIX.Entites.FacturationEDI>>(f, "factures").Where(x => x.Facture.StartsWith("S26-F")).ToList();
                 Assert.Equal(2, factures.Count);

@@ -41,6 +41,14 @@ namespace Tests
                                          ";SslMode=Required;AllowUserVariables=true;ConvertZeroDatetime=true";
         public const string AdresseShopify = "http://127.0.0.1:5082";
 
+        // The program writes its files as BaseDirectory + "params\\...": its own base directory ends with a separator,
+        // the test runner's domain gives it without one.
+        static Commun()
+        {
+            var domaine = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(AppDomain.CurrentDomain);
+            if (!domaine.ApplicationBase.EndsWith("/")) domaine.ApplicationBase += "/";
+        }
+
         // What a successful login sets (frmAuthentification), for the test user of the test company.
         public static void Connecter()
         {

@@ -21,28 +21,6 @@ namespace Tests
 
         static readonly System.Globalization.CultureInfo FrCa = System.Globalization.CultureInfo.GetCultureInfo("fr-CA");
 
-        // The window runs its own message loop on an STA thread; a dialog left open fails the test instead of hanging it.
-        static void SurFil(Func<Form> creer, Action<Form> surAffichage)
-        {
-            Exception erreur = null;
-            var fil = new Thread(() =>
-            {
-                try
-                {
-                    var f = creer();
-                    f.Shown += (s, e) => { try { Application.DoEvents(); surAffichage(f); } catch (Exception ex) { erreur = ex; } finally { f.Close(); f.Dispose(); } };
-                    Application.Run(f);
-                }
-                catch (Exception e) { erreur = erreur ?? e; }
-            });
-            fil.CurrentCulture = fil.CurrentUICulture = FrCa;
-            fil.SetApartmentState(ApartmentState.STA);
-            fil.IsBackground = true;
-            fil.Start();
-            if (!fil.Join(60000)) throw new TimeoutException("la fenêtre ne s'est pas refermée (dialogue bloquant ?)");
-            if (erreur != null) throw new Exception(erreur.Message, erreur);
-        }
-
         // A timer of the form's thread: each message box's text is kept and the box closed (No); other windows go to autre.
         static System.Windows.Forms.Timer Repondre(List<string> messages, Func<Form, bool> autre, params Form[] sauf)
         {
@@ -94,7 +72,7 @@ namespace Tests
             Connecter();
             string tps = null, tvq = null, libelles = null, total = null;
             var messages = new List<string>();
-            SurFil(() => new menu(), m =>
+            FacturationTests.SurFil(() => new menu(), m =>
             {
                 Appeler(m, "qbtnFacturation_ItemActivated", null, null);
                 ((TextBox)Champ(m, "txtNumeroClient")).Text = "H30-10700";
@@ -152,7 +130,7 @@ namespace Tests
             var messages = new List<string>();
             try
             {
-                SurFil(() => new frmEcritureComptable(), f =>
+                FacturationTests.SurFil(() => new frmEcritureComptable(), f =>
                 {
                     using (Repondre(messages, null, f))
                     {
@@ -184,7 +162,7 @@ namespace Tests
             Connecter();
             var messages = new List<string>();
             System.Collections.IList transferts = null;
-            SurFil(() => new menu(), m =>
+            FacturationTests.SurFil(() => new menu(), m =>
             {
                 using (Repondre(messages, null, m))
                 {
@@ -215,7 +193,7 @@ namespace Tests
             object livraisons = null;
             try
             {
-                SurFil(() => new menu(), m =>
+                FacturationTests.SurFil(() => new menu(), m =>
                 {
                     using (Repondre(messages, null, m))
                     {

@@ -22,14 +22,6 @@ namespace Tests
 
         public void Dispose() => Auth.Usager = null;
 
-        // The program's folder, as the program sees it, ends with a separator, and the code joins "params\\..." to it;
-        // the test runner's domain names its folder without one.
-        static ImpressionTests()
-        {
-            var domaine = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(AppDomain.CurrentDomain);
-            if (!domaine.ApplicationBase.EndsWith("/")) domaine.ApplicationBase += "/";
-        }
-
         static void Cliquer(Control c, string bouton) => c.BeginInvoke((Action)(() => ((Button)Champ(c, bouton)).PerformClick()));
 
         // The window runs its own message loop on an STA thread; a dialog left open fails the test instead of hanging it.

@@ -96,9 +96,6 @@ namespace Tests
             // The CRM module is one the licence gives (the licensing stand-in refuses, so it is set as a granted licence sets it).
             var session = typeof(Langue).Assembly.GetType("RENSATIX.Entites.Singleton").GetProperty("GetInstance").GetValue(null);
             session.GetType().GetField("crmActif", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(session, true);
-            // The import logs into BaseDirectory + "params\\": the program's base directory ends with its separator, the test
-            // runner's domain gives it without, so the folder the import writes to is made beside it.
-            Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + "params");
             object importes = null;
             MenuTests.SurFil(() => new menu(), m =>
             {
