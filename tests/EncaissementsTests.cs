@@ -132,6 +132,13 @@ namespace Tests
         {
             Connecter();
             Livres();
+            // The payments are taken in a branch of their own (10200), whose transfer to the ledger (C10) then carries them alone.
+            const string nettoyerGl =
+                "delete from ecriture_comptable_archive_detail where idclient = 10200; delete from ecriture_comptable_archive where idsuccursale = 10200;" +
+                "delete from ecriture_comptable_detail where idecriture in (select idecriture_comptable from ecriture_comptable where idsuccursale = 10200);" +
+                "delete from ecriture_comptable where idsuccursale = 10200; delete from succursale where numero = 10200;";
+            Sql(nettoyerGl + "insert into succursale (numero, nom, adresse, statut, ville, idpays, idprovince, code_postal, est_entrepot) values (10200, 'Succursale H17', '1 rue H17', 1, 'Laval', 1, 1, 'H7A 2A0', 0);");
+            Connecter(); // the session's branches, with the new one
             try
             {
                 Facture(10200, "2093-02-01", 100m);
@@ -149,6 +156,7 @@ namespace Tests
                 using (var f = new frmPaiementClient(0, ""))
                 {
                     f.Show();
+                    Champ<ComboBox>(f, "cmbSuccursale").SelectedValue = 10200;
                     Champ<ControlesRensatix.ChoixDate>(f, "dtpDate").Date = new DateTime(2093, 3, 10);
                     Saisir(f, "txtClient", "H17-C-10200");
                     Champ<ComboBox>(f, "cmbModePaiement").SelectedValue = Convert.ToInt32(especes);
@@ -173,22 +181,60 @@ namespace Tests
                     Saisir(f, "txtClient", "H17-C-10200");
                     apres = Champ<List<Client.InscriptionClient>>(f, "lstInscriptionsClient").Select(i => i.StrNumero + "|" + i.Solde.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)).ToArray();
                     balanceApres = Champ<Label>(f, "lblBalanceDu").Text;
+
+                    // A credit of 30.00 to the client (10202), refunded in cash: the amount typed negative, the credit checked.
+                    Sql("insert into inscription_client (idinscription_client, numero, idclient, idfacture, idfacture_a, idrecevable, idperiode, idterme_paiement, date, type, impact_au_gl, inscrit_au_gl, idsuccursale) " +
+                        "values (10202, 10202, 10200, null, 10200, 1, 10200, 1, '2093-03-15', 3, 0, 0, 1);" +
+                        "insert into inscription_client_detail (idinscription_client, idcompte, ordre, montant, debit_credit) values (10202, @c, 1, -30, 1), (10202, 10202, 2, -30, 0);", ("@c", clients));
+                    Champ<ControlesRensatix.ChoixDate>(f, "dtpDate").Date = new DateTime(2093, 3, 20);
+                    Saisir(f, "txtClient", "H17-C-10200");
+                    Champ<ComboBox>(f, "cmbModePaiement").SelectedValue = Convert.ToInt32(especes);
+                    Saisir(f, "txtMontant", "-30");
+                    var credits = Champ<List<Client.InscriptionClient>>(f, "lstInscriptionsClient");
+                    Pousser(f, "dgvFacture", credits.FindIndex(i => i.StrNumero == "10202"), "ColSelectionner", true);
+                    Activer(f, "qitmEnregistrer");
                     f.Close();
+                }
+                // The transfer to the ledger of the branch's payments (C10), by date, detailed.
+                var transfert = new List<string>();
+                using (Repondre(transfert))
+                using (var t = new frmTransfertClient())
+                {
+                    t.Show();
+                    Application.DoEvents();
+                    Champ<ComboBox>(t, "cmbSuccursale").SelectedValue = 10200;
+                    Champ<RadioButton>(t, "rdnEcritureDetaille").Checked = true;
+                    Champ<RadioButton>(t, "rdnTransfererSelonDate").Checked = true;
+                    Champ<ControlesRensatix.ChoixDate>(t, "dtpInscription").Date = new DateTime(2093, 3, 31);
+                    Champ<TabControl>(t, "customTabCtrl1").SelectedTab = Champ<TabPage>(t, "tabGrandLivre");
+                    Application.DoEvents();
+                    Activer(t, "qitmTransferer");
+                    t.Close();
                 }
                 Assert.Equal("Le montant du paiement n'est pas réparti en entier", messages[0]);
                 Assert.DoesNotContain(messages.Skip(1), m => !m.StartsWith("Certaines modifications"));
-                Assert.Equal(especes + "|1|150.0000|" + (int)RENSATIX.Entites.Transaction.Paiement.Type.paiement + "|10200|1|2093-03-10", Lignes("select concat(idmode_paiement, '|', idrecevable, '|', montant, '|', type, '|', idperiode, '|', idsuccursale, '|', date(date)) from transactions_paiement where idclient = 10200"));
-                Assert.Equal("10200|100.0000,10201|50.0000", Lignes("select group_concat(concat(d.idinscription_client, '|', d.montant) order by d.idinscription_client) from transactions_paiement_detail d join transactions_paiement p on p.idpaiement = d.idpaiement where p.idclient = 10200"));
-                // Per invoice paid, two ledger lines of its amount on opposite sides: the client's control account and the
-                // account of the payment mode in this receivable.
-                Assert.Equal($"{encaisse}|0|100.0000,{encaisse}|0|50.0000,{clients}|1|100.0000,{clients}|1|50.0000",
-                    Lignes("select group_concat(concat(g.idcompte, '|', g.compte_controle, '|', abs(g.montant)) order by g.idcompte, abs(g.montant) desc) from transactions_paiement_gl g join transactions_paiement p on p.idpaiement = g.idpaiement where p.idclient = 10200"));
-                Assert.Equal(0L, Convert.ToInt64(Scalaire("select count(*) from transactions_paiement_gl a join transactions_paiement_gl b on b.idpaiement_detail = a.idpaiement_detail and b.idcompte <> a.idcompte " +
-                    "join transactions_paiement p on p.idpaiement = a.idpaiement where p.idclient = 10200 and (a.debit_credit = b.debit_credit or abs(a.montant) <> abs(b.montant))")));
+                Assert.Equal(new[] { "Désirez-vous transférer au grand livre? Cette action est irréversible." }, transfert);
+                // The payment of the invoices, then the refund of the credit (a negative payment).
+                Assert.Equal($"{especes}|1|150.0000|{(int)RENSATIX.Entites.Transaction.Paiement.Type.paiement}|10200|10200|2093-03-10,{especes}|1|-30.0000|{(int)RENSATIX.Entites.Transaction.Paiement.Type.remboursement}|10200|10200|2093-03-20",
+                    Lignes("select group_concat(concat(idmode_paiement, '|', idrecevable, '|', montant, '|', type, '|', idperiode, '|', idsuccursale, '|', date(date)) order by idpaiement) from transactions_paiement where idclient = 10200"));
+                Assert.Equal("10200|100.0000,10201|50.0000,10202|-30.0000", Lignes("select group_concat(concat(d.idinscription_client, '|', d.montant) order by d.idinscription_client) from transactions_paiement_detail d join transactions_paiement p on p.idpaiement = d.idpaiement where p.idclient = 10200"));
+                // Per invoice paid, two ledger lines of its amount (debit_credit 0 debit, 1 credit; the amount signed for the
+                // account's side, both accounts being assets): the payment mode's account debited and the client's control
+                // account credited; the refund the other way round.
+                Assert.Equal($"{encaisse}|0|0|100.0000,{encaisse}|0|0|50.0000,{clients}|1|1|-100.0000,{clients}|1|1|-50.0000,{encaisse}|0|1|-30.0000,{clients}|1|0|30.0000",
+                    Lignes("select group_concat(concat(g.idcompte, '|', g.compte_controle, '|', g.debit_credit, '|', g.montant) order by p.idpaiement, g.idcompte, abs(g.montant) desc) from transactions_paiement_gl g join transactions_paiement p on p.idpaiement = g.idpaiement where p.idclient = 10200"));
+                // The transfer writes one ledger entry per payment, on the same sides.
+                Assert.Equal($"2093-03-10|{encaisse}:0:150.0000 {clients}:1:150.0000,2093-03-20|{encaisse}:1:30.0000 {clients}:0:30.0000",
+                    Lignes("select group_concat(l order by l separator ',') from (select concat(date(e.date), '|', group_concat(concat(d.idcompte, ':', d.debit_credit, ':', abs(d.montant)) order by d.idcompte separator ' ')) l " +
+                           "from ecriture_comptable e join ecriture_comptable_detail d on d.idecriture = e.idecriture_comptable where e.idsuccursale = 10200 group by e.idecriture_comptable) x"));
                 Assert.Equal(new[] { "10201|200.50" }, apres);
                 Assert.Equal(200.50m.ToString("C"), balanceApres);
             }
-            finally { Sql(Nettoyer); }
+            finally
+            {
+                Sql(nettoyerGl + Nettoyer);
+                Connecter(); // the session's branches, without it
+            }
         }
 
         [Fact]

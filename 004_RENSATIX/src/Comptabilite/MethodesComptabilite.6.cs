@@ -315,8 +315,8 @@ namespace RENSATIX.Comptabilite
                                                                                1,
                                                                                0,
                                                                                dtlpmt.Montant > 0 ? 
-                                                                               EcritureComptable.Detail.DebitCredit.debit :
-                                                                               EcritureComptable.Detail.DebitCredit.credit, true);
+                                                                               EcritureComptable.Detail.DebitCredit.credit :
+                                                                               EcritureComptable.Detail.DebitCredit.debit, true);
                     var montant = dtlpmt.Montant;
                     glComptePaiement.SetMontant(montant, glComptePaiement.EcritureDebitCredit, compteDt.CategorieDuCompte);
                     glComptePaiement.Insert();
@@ -328,8 +328,8 @@ namespace RENSATIX.Comptabilite
                                                                              2,
                                                                              0,
                                                                              dtlpmt.Montant > 0 ? 
-                                                                             EcritureComptable.Detail.DebitCredit.credit :
-                                                                             EcritureComptable.Detail.DebitCredit.debit, false);
+                                                                             EcritureComptable.Detail.DebitCredit.debit :
+                                                                             EcritureComptable.Detail.DebitCredit.credit, false);
                     montant = dtlpmt.Montant;
                     compteBanqueGl.SetMontant(montant, compteBanqueGl.EcritureDebitCredit, compteBancaire.CategorieDuCompte);
                     compteBanqueGl.Insert();
@@ -353,8 +353,8 @@ namespace RENSATIX.Comptabilite
                                                                              1,
                                                                              0,
                                                                              dtlpmt.Montant > 0 ? 
-                                                                             EcritureComptable.Detail.DebitCredit.debit :
-                                                                             EcritureComptable.Detail.DebitCredit.credit, true);
+                                                                             EcritureComptable.Detail.DebitCredit.credit :
+                                                                             EcritureComptable.Detail.DebitCredit.debit, true);
                         montant = dtlpmt.Montant;
                         // Using the invoice rate relieves the receivable at the value it was
                         // booked at. Example: 115.00 / 1.15 = 100.00 on the receivable, and 115.00
@@ -373,15 +373,15 @@ namespace RENSATIX.Comptabilite
                                                                              2,
                                                                              0,
                                                                              dtlpmt.Montant > 0 ? 
-                                                                             EcritureComptable.Detail.DebitCredit.credit :
-                                                                             EcritureComptable.Detail.DebitCredit.debit, false);
+                                                                             EcritureComptable.Detail.DebitCredit.debit :
+                                                                             EcritureComptable.Detail.DebitCredit.credit, false);
                         montant = dtlpmt.Montant;
                         montant = Math.Round(montant / exchRate.Value, 2, MidpointRounding.AwayFromZero);
                         glBancaire.SetMontant(montant, glBancaire.EcritureDebitCredit, compteBancaire.CategorieDuCompte);
                         glBancaire.Insert();
 
-                        // A zero or positive difference is posted as a debit, and a negative one
-                        // as a credit.
+                        // A zero or positive difference is posted as a credit, and a negative one
+                        // as a debit.
                         var montantggl = montant - montantPaiement;
                         var glGgl = new Entites.Transaction.Paiement.GL(0,
                                                                         pmt.IdPaiement,
@@ -390,8 +390,8 @@ namespace RENSATIX.Comptabilite
                                                                         3,
                                                                         0,
                                                                         montantggl >= 0 ? 
-                                                                        EcritureComptable.Detail.DebitCredit.debit : 
-                                                                        EcritureComptable.Detail.DebitCredit.credit, false);
+                                                                        EcritureComptable.Detail.DebitCredit.credit : 
+                                                                        EcritureComptable.Detail.DebitCredit.debit, false);
                         glGgl.SetMontant(montantggl, glGgl.EcritureDebitCredit, compteEtrDevise.CategorieDuCompte);
                         glGgl.Insert();
 
@@ -409,8 +409,8 @@ namespace RENSATIX.Comptabilite
                                                                              1,
                                                                              0,
                                                                              dtlpmt.Montant > 0 ? 
-                                                                             EcritureComptable.Detail.DebitCredit.debit :
-                                                                             EcritureComptable.Detail.DebitCredit.credit, true);
+                                                                             EcritureComptable.Detail.DebitCredit.credit :
+                                                                             EcritureComptable.Detail.DebitCredit.debit, true);
                         montant = dtlpmt.Montant;
                         montant = Math.Round(montant / (dtlpmt.ExchangeRateFacture ?? exchRate.Value),
                                              2,
@@ -426,8 +426,8 @@ namespace RENSATIX.Comptabilite
                                                                              2,
                                                                              0,
                                                                              dtlpmt.Montant > 0 ? 
-                                                                             EcritureComptable.Detail.DebitCredit.credit :
-                                                                             EcritureComptable.Detail.DebitCredit.debit, false);
+                                                                             EcritureComptable.Detail.DebitCredit.debit :
+                                                                             EcritureComptable.Detail.DebitCredit.credit, false);
                         montant = dtlpmt.Montant;
                         glBancaire.SetMontant(montant, glBancaire.EcritureDebitCredit, compteBancaire.CategorieDuCompte);
                         glBancaire.Insert();
@@ -442,8 +442,8 @@ namespace RENSATIX.Comptabilite
                                                                         3,
                                                                         0,
                                                                         montantggl >= 0 ? 
-                                                                        EcritureComptable.Detail.DebitCredit.debit : 
-                                                                        EcritureComptable.Detail.DebitCredit.credit, false);
+                                                                        EcritureComptable.Detail.DebitCredit.credit : 
+                                                                        EcritureComptable.Detail.DebitCredit.debit, false);
                         glGgl.SetMontant(montantggl, glGgl.EcritureDebitCredit, compteEtrDevise.CategorieDuCompte);
                         glGgl.Insert();
 
@@ -461,8 +461,8 @@ namespace RENSATIX.Comptabilite
                                                                              1,
                                                                              0,
                                                                              dtlpmt.Montant > 0 ? 
-                                                                             EcritureComptable.Detail.DebitCredit.debit : 
-                                                                             EcritureComptable.Detail.DebitCredit.credit, true);
+                                                                             EcritureComptable.Detail.DebitCredit.credit : 
+                                                                             EcritureComptable.Detail.DebitCredit.debit, true);
                         montant = dtlpmt.Montant;
                         glPaiement.SetMontant(montant, glPaiement.EcritureDebitCredit, compteDt.CategorieDuCompte);
                         glPaiement.Insert();
@@ -474,8 +474,8 @@ namespace RENSATIX.Comptabilite
                                                                              2,
                                                                              0,
                                                                              dtlpmt.Montant > 0 ? 
-                                                                             EcritureComptable.Detail.DebitCredit.credit : 
-                                                                             EcritureComptable.Detail.DebitCredit.debit, false);
+                                                                             EcritureComptable.Detail.DebitCredit.debit : 
+                                                                             EcritureComptable.Detail.DebitCredit.credit, false);
                         montant = dtlpmt.Montant;
                         montant = Math.Round(montant / exchRate.Value, 2, MidpointRounding.AwayFromZero);
                         glBancaire.SetMontant(montant, glBancaire.EcritureDebitCredit, compteBancaire.CategorieDuCompte);
@@ -491,8 +491,8 @@ namespace RENSATIX.Comptabilite
                                                                         3,
                                                                         0,
                                                                         montantggl >= 0 ? 
-                                                                        EcritureComptable.Detail.DebitCredit.debit : 
-                                                                        EcritureComptable.Detail.DebitCredit.credit, false);
+                                                                        EcritureComptable.Detail.DebitCredit.credit : 
+                                                                        EcritureComptable.Detail.DebitCredit.debit, false);
                         glGgl.SetMontant(montantggl, glGgl.EcritureDebitCredit, compteEtrDevise.CategorieDuCompte);
                         glGgl.Insert();
 
@@ -510,8 +510,8 @@ namespace RENSATIX.Comptabilite
                                                                              1,
                                                                              0,
                                                                              dtlpmt.Montant > 0 ? 
-                                                                             EcritureComptable.Detail.DebitCredit.debit : 
-                                                                             EcritureComptable.Detail.DebitCredit.credit, true);
+                                                                             EcritureComptable.Detail.DebitCredit.credit : 
+                                                                             EcritureComptable.Detail.DebitCredit.debit, true);
                         montant = dtlpmt.Montant;
                         glPaiement.SetMontant(montant, glPaiement.EcritureDebitCredit, compteDt.CategorieDuCompte);
                         glPaiement.Insert();
@@ -523,8 +523,8 @@ namespace RENSATIX.Comptabilite
                                                                              2,
                                                                              0,
                                                                              dtlpmt.Montant > 0 ? 
-                                                                             EcritureComptable.Detail.DebitCredit.credit : 
-                                                                             EcritureComptable.Detail.DebitCredit.debit, false);
+                                                                             EcritureComptable.Detail.DebitCredit.debit : 
+                                                                             EcritureComptable.Detail.DebitCredit.credit, false);
                         montant = dtlpmt.Montant;
                         glBancaire.SetMontant(montant, glBancaire.EcritureDebitCredit, compteBancaire.CategorieDuCompte);
                         glBancaire.Insert();

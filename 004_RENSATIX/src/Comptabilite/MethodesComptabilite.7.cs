@@ -66,10 +66,10 @@ namespace RENSATIX.Comptabilite
 
 				if (!devise)
                 {
-                    // Sequence 1 is the deposit or receivable line. A positive amount debits it,
+                    // Sequence 1 is the deposit or receivable line. A positive amount credits it,
                     // and a negative amount (a refund) reverses both sides.
                     Entites.Transaction.Paiement.GL glCmtp = new Entites.Transaction.Paiement.GL(0, pmt.IdPaiement, dtl.IdDetail,
-                        compMontAp.IdCompteGL, 1, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit, true);
+                        compMontAp.IdCompteGL, 1, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit, true);
                     decimal montant = dtl.Montant;
                     glCmtp.SetMontant(montant, glCmtp.EcritureDebitCredit, compMontAp.CategorieDuCompte);
                     glCmtp.Insert(commande);
@@ -77,7 +77,7 @@ namespace RENSATIX.Comptabilite
                     // Sequence 2 is the offsetting payment-method line, always on the opposite
                     // side of sequence 1.
                     Entites.Transaction.Paiement.GL glCeap = new Entites.Transaction.Paiement.GL(0, pmt.IdPaiement, dtl.IdDetail,
-                        compChaporExist.IdCompteGL, 2, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit, false);
+                        compChaporExist.IdCompteGL, 2, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit, false);
                     montant = dtl.Montant;
                     glCeap.SetMontant(montant, glCeap.EcritureDebitCredit, compChaporExist.CategorieDuCompte);
                     glCeap.Insert(commande);
@@ -97,7 +97,7 @@ namespace RENSATIX.Comptabilite
                     if (compMontAp.IdDevise == comp.IdDeviseDefaut && compChaporExist.IdDevise == comp.IdDeviseDefaut)
                     {
                         Entites.Transaction.Paiement.GL glCmtpd = new Entites.Transaction.Paiement.GL(0, pmt.IdPaiement, dtl.IdDetail,
-                          compMontAp.IdCompteGL, 1, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit, true);
+                          compMontAp.IdCompteGL, 1, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit, true);
                         decimal montant = dtl.Montant;
                         // The deposit or receivable side is converted at the invoice's rate when
                         // the detail has one, otherwise at the payment rate. For example, 100.00
@@ -107,7 +107,7 @@ namespace RENSATIX.Comptabilite
                         glCmtpd.Insert(commande);
 
                         Entites.Transaction.Paiement.GL glCeapd = new Entites.Transaction.Paiement.GL(0, pmt.IdPaiement, dtl.IdDetail,
-                            compChaporExist.IdCompteGL, 2, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit, false);
+                            compChaporExist.IdCompteGL, 2, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit, false);
                         montant = dtl.Montant;
                         // The payment-method side is always converted at the payment rate. For
                         // example, 100.00 at 1.30 gives 76.92. The gap between this amount and the
@@ -123,7 +123,7 @@ namespace RENSATIX.Comptabilite
                         // default currency. It needs dev and compGpGlDev, which are loaded only
                         // when devise is true.
                         Entites.Transaction.Paiement.GL gldif = new Entites.Transaction.Paiement.GL(0, pmt.IdPaiement, dtl.IdDetail, dev.IdCompteGainsPertes.Value, 3, 0,
-                            montantgl >= 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit, false);
+                            montantgl >= 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit, false);
                         gldif.SetMontant(montantgl, gldif.EcritureDebitCredit, compGpGlDev.CategorieDuCompte);
                         gldif.Insert(commande);
 
@@ -135,14 +135,14 @@ namespace RENSATIX.Comptabilite
                     else if (compMontAp.IdDevise == comp.IdDeviseDefaut && compChaporExist.IdDevise != comp.IdDeviseDefaut)
                     {
                         Entites.Transaction.Paiement.GL glCmtpd = new Entites.Transaction.Paiement.GL(0, pmt.IdPaiement, dtl.IdDetail,
-                                compMontAp.IdCompteGL, 1, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit, true);
+                                compMontAp.IdCompteGL, 1, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit, true);
                         decimal montant = dtl.Montant;
                         montant = Math.Round(montant / (dtl.ExchangeRateFacture ?? exchRate.Value), 2, MidpointRounding.AwayFromZero);
                         glCmtpd.SetMontant(montant, glCmtpd.EcritureDebitCredit, compMontAp.CategorieDuCompte);
                         glCmtpd.Insert(commande);
 
                         Entites.Transaction.Paiement.GL glCeapd = new Entites.Transaction.Paiement.GL(0, pmt.IdPaiement, dtl.IdDetail,
-                            compChaporExist.IdCompteGL, 2, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit, false);
+                            compChaporExist.IdCompteGL, 2, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit, false);
                         montant = dtl.Montant;
                         glCeapd.SetMontant(montant, glCeapd.EcritureDebitCredit, compChaporExist.CategorieDuCompte);
                         glCeapd.Insert(commande);
@@ -151,7 +151,7 @@ namespace RENSATIX.Comptabilite
                         decimal montantgl = Math.Round(montant / exchRate.Value, 2, MidpointRounding.AwayFromZero) - Math.Round(dtl.Montant / (dtl.ExchangeRateFacture ?? exchRate.Value), 2, MidpointRounding.AwayFromZero);
 
                         Entites.Transaction.Paiement.GL gldif = new Entites.Transaction.Paiement.GL(0, pmt.IdPaiement, dtl.IdDetail, dev.IdCompteGainsPertes.Value, 3, 0,
-                            montantgl >= 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit, false);
+                            montantgl >= 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit, false);
                         gldif.SetMontant(montantgl, gldif.EcritureDebitCredit, compGpGlDev.CategorieDuCompte);
                         gldif.Insert(commande);
 
@@ -164,13 +164,13 @@ namespace RENSATIX.Comptabilite
                     else if (compMontAp.IdDevise != comp.IdDeviseDefaut && compChaporExist.IdDevise == comp.IdDeviseDefaut)
                     {
                         Entites.Transaction.Paiement.GL glCmtpd = new Entites.Transaction.Paiement.GL(0, pmt.IdPaiement, dtl.IdDetail,
-                              compMontAp.IdCompteGL, 1, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit, true);
+                              compMontAp.IdCompteGL, 1, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit, true);
                         decimal montant = dtl.Montant;
                         glCmtpd.SetMontant(montant, glCmtpd.EcritureDebitCredit, compMontAp.CategorieDuCompte);
                         glCmtpd.Insert(commande);
 
                         Entites.Transaction.Paiement.GL glCeapd = new Entites.Transaction.Paiement.GL(0, pmt.IdPaiement, dtl.IdDetail,
-                            compChaporExist.IdCompteGL, 2, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit, false);
+                            compChaporExist.IdCompteGL, 2, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit, false);
                         montant = dtl.Montant;
                         montant = Math.Round(montant / exchRate.Value, 2, MidpointRounding.AwayFromZero);
                         glCeapd.SetMontant(montant, glCeapd.EcritureDebitCredit, compChaporExist.CategorieDuCompte);
@@ -180,7 +180,7 @@ namespace RENSATIX.Comptabilite
                         decimal montantgl = montant - Math.Round(dtl.Montant / exchRate.Value, 2, MidpointRounding.AwayFromZero);
 
                         Entites.Transaction.Paiement.GL gldif = new Entites.Transaction.Paiement.GL(0, pmt.IdPaiement, dtl.IdDetail, dev.IdCompteGainsPertes.Value, 3, 0,
-                            montantgl >= 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit, false);
+                            montantgl >= 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit, false);
                         gldif.SetMontant(montantgl, gldif.EcritureDebitCredit, compGpGlDev.CategorieDuCompte);
                         gldif.Insert(commande);
 
@@ -192,13 +192,13 @@ namespace RENSATIX.Comptabilite
                     else if (compMontAp.IdDevise != comp.IdDeviseDefaut && compChaporExist.IdDevise != comp.IdDeviseDefaut)
                     {
                         Entites.Transaction.Paiement.GL glCmtpd = new Entites.Transaction.Paiement.GL(0, pmt.IdPaiement, dtl.IdDetail,
-                             compMontAp.IdCompteGL, 1, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit, true);
+                             compMontAp.IdCompteGL, 1, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit, true);
                         decimal montant = dtl.Montant;
                         glCmtpd.SetMontant(montant, glCmtpd.EcritureDebitCredit, compMontAp.CategorieDuCompte);
                         glCmtpd.Insert(commande);
 
                         Entites.Transaction.Paiement.GL glCeapd = new Entites.Transaction.Paiement.GL(0, pmt.IdPaiement, dtl.IdDetail,
-                            compChaporExist.IdCompteGL, 2, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit, false);
+                            compChaporExist.IdCompteGL, 2, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit, false);
                         montant = dtl.Montant;
                         glCeapd.SetMontant(montant, glCeapd.EcritureDebitCredit, compChaporExist.CategorieDuCompte);
                         glCeapd.Insert(commande);
@@ -277,7 +277,7 @@ namespace RENSATIX.Comptabilite
 					compMontAp = Singleton.GetInstance.GetDatabase.GetCompteGL.GetCompteParId(rec.IdCompteARecevoir);
 
 				Entites.Transaction.Paiement.GL glCmtp = new Entites.Transaction.Paiement.GL(0, pmt.IdPaiement, dtl.IdDetail,
-						compMontAp.IdCompteGL, 1, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit, true);
+						compMontAp.IdCompteGL, 1, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit, true);
 				decimal montant = dtl.Montant;
                 // Amounts are converted only when the receivable is foreign and the target account
                 // is in the default currency. exchRate must then have a value.
@@ -294,7 +294,7 @@ namespace RENSATIX.Comptabilite
 				CompteGL compChaporExist = Singleton.GetInstance.GetDatabase.GetCompteGL.GetCompteParId(pel.IdCompteGLARecevoir.Value);
 
 				Entites.Transaction.Paiement.GL glCeap = new Entites.Transaction.Paiement.GL(0, pmt.IdPaiement, dtl.IdDetail,
-					compChaporExist.IdCompteGL, 2, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit, false);
+					compChaporExist.IdCompteGL, 2, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit, false);
 				montant = dtl.Montant;
                 if (devise && compChaporExist.IdDevise == comp.IdDeviseDefaut)
                 {
@@ -358,7 +358,7 @@ namespace RENSATIX.Comptabilite
 					compMontAp = Singleton.GetInstance.GetDatabase2.GetCompteGL.GetCompteParId(commande, rec.IdCompteARecevoir);
 
 				Entites.Transaction.Paiement.GL glCmtp = new Entites.Transaction.Paiement.GL(0, pmt.IdPaiement, dtl.IdDetail,
-						compMontAp.IdCompteGL, 1, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit, true);
+						compMontAp.IdCompteGL, 1, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit, true);
 				decimal montant = dtl.Montant;
 				if (devise && compMontAp.IdDevise == comp.IdDeviseDefaut)
 				{
@@ -370,7 +370,7 @@ namespace RENSATIX.Comptabilite
 				CompteGL compChaporExist = Singleton.GetInstance.GetDatabase2.GetCompteGL.GetCompteParId(commande, pel.IdCompteGLARecevoir.Value);
 
 				Entites.Transaction.Paiement.GL glCeap = new Entites.Transaction.Paiement.GL(0, pmt.IdPaiement, dtl.IdDetail,
-					compChaporExist.IdCompteGL, 2, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit, false);
+					compChaporExist.IdCompteGL, 2, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit, false);
 				montant = dtl.Montant;
 				if (devise && compChaporExist.IdDevise == comp.IdDeviseDefaut)
 				{
@@ -429,7 +429,7 @@ namespace RENSATIX.Comptabilite
 					compMontAp = gdb2.GetCompteGL.GetCompteParId(commande, rec.IdCompteARecevoir);
 
 				Entites.Transaction.Paiement.GL glCmtp = new Entites.Transaction.Paiement.GL(0, pmt.IdPaiement, dtl.IdDetail,
-						compMontAp.IdCompteGL, 1, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit, true);
+						compMontAp.IdCompteGL, 1, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit, true);
 				decimal montant = dtl.Montant;
 				if (devise && compMontAp.IdDevise == comp.IdDeviseDefaut)
 				{
@@ -442,7 +442,7 @@ namespace RENSATIX.Comptabilite
 				CompteGL compChaporExist = gdb2.GetCompteGL.GetCompteParId(commande, pel.IdCompteGLARecevoir.Value);
 
 				Entites.Transaction.Paiement.GL glCeap = new Entites.Transaction.Paiement.GL(0, pmt.IdPaiement, dtl.IdDetail,
-					compChaporExist.IdCompteGL, 2, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit, false);
+					compChaporExist.IdCompteGL, 2, 0, dtl.Montant > 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit, false);
 				montant = dtl.Montant;
 				if (devise && compChaporExist.IdDevise == comp.IdDeviseDefaut)
 				{
@@ -471,10 +471,10 @@ namespace RENSATIX.Comptabilite
 
             CompteGL compMontAReceroir = Singleton.GetInstance.GetDatabase.GetCompteGL.GetCompteParId(rec.IdCompteARecevoir);
 
-            // A discount of zero or more debits the receivable account. The payment lines use > 0,
+            // A discount of zero or more credits the receivable account. The payment lines use > 0,
             // so the sign rule differs slightly.
             Entites.Transaction.Paiement.GL glCmeap = new Entites.Transaction.Paiement.GL(0, dtlPmt.IdPaiement, dtlPmt.IdDetail,
-                compMontAReceroir.IdCompteGL, 1, 0, dtlPmt.Escompte >= 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit, true);
+                compMontAReceroir.IdCompteGL, 1, 0, dtlPmt.Escompte >= 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit, true);
 			decimal montant = dtlPmt.Escompte.Value;
 			if (devise && compMontAReceroir.IdDevise == comp.IdDeviseDefaut)
 			{
@@ -488,7 +488,7 @@ namespace RENSATIX.Comptabilite
             CompteGL compEscP = Singleton.GetInstance.GetDatabase.GetCompteGL.GetCompteParId(rec.IdCompteEscPaiement);
 
             Entites.Transaction.Paiement.GL glCeapap = new Entites.Transaction.Paiement.GL(0, dtlPmt.IdPaiement, dtlPmt.IdDetail,
-                compEscP.IdCompteGL, 2, 0, dtlPmt.Escompte >= 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit, false);
+                compEscP.IdCompteGL, 2, 0, dtlPmt.Escompte >= 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit, false);
 			montant = dtlPmt.Escompte.Value;
 			if (devise && compEscP.IdDevise == comp.IdDeviseDefaut)
 			{
@@ -519,7 +519,7 @@ namespace RENSATIX.Comptabilite
             // Discount lines reuse sequences 1 and 2 under the same detail id as the payment
             // lines.
             Entites.Transaction.Paiement.GL glCmeap = new Entites.Transaction.Paiement.GL(0, dtlPmt.IdPaiement, dtlPmt.IdDetail,
-                compMontAReceroir.IdCompteGL, 1, 0, dtlPmt.Escompte >= 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit, true);
+                compMontAReceroir.IdCompteGL, 1, 0, dtlPmt.Escompte >= 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit, true);
             decimal montant = dtlPmt.Escompte.Value;
 			if (devise && compMontAReceroir.IdDevise == comp.IdDeviseDefaut)
 			{
@@ -531,7 +531,7 @@ namespace RENSATIX.Comptabilite
             CompteGL compEscP = gdb.GetCompteGL.GetCompteParId(commande, rec.IdCompteEscPaiement);
 
             Entites.Transaction.Paiement.GL glCeapap = new Entites.Transaction.Paiement.GL(0, dtlPmt.IdPaiement, dtlPmt.IdDetail,
-                compEscP.IdCompteGL, 2, 0, dtlPmt.Escompte >= 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit, false);
+                compEscP.IdCompteGL, 2, 0, dtlPmt.Escompte >= 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit, false);
 			montant = dtlPmt.Escompte.Value;
 			if (devise && compEscP.IdDevise == comp.IdDeviseDefaut)
 			{

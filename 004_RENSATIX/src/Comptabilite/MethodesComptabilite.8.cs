@@ -200,7 +200,7 @@ namespace RENSATIX.Comptabilite
 
 
         /// <summary>
-        /// Posts one deposit settlement: the receivable account is debited and the deposit/control
+        /// Posts one deposit settlement: the deposit/control account is debited and the receivable
         /// account credited for a positive amount, and the sides are reversed for a negative one.
         /// If no open period exists for the current date, a message box is shown and nothing is
         /// written.
@@ -244,7 +244,7 @@ namespace RENSATIX.Comptabilite
                 ReglementDepot regDepot = new ReglementDepot(0, dtlPmt.IdPaiement, transac.IdTransaction, transac.IdClient, transac.IdRecevable, exercice.IdPeriode, date, immediate, valide, dtlPmt.IdDetail);
                 regDepot.Insert();
                 CompteGL compte = Singleton.GetInstance.GetDatabase.GetCompteGL.GetCompteParId(rec.IdCompteARecevoir);
-                ReglementDepot.Detail regDepotDetail = new ReglementDepot.Detail(0, regDepot.IdReglementDepot, compte.IdCompteGL, (int)ReglementDepot.Detail.TypeCompte.RecevoirDepotClient, decimal.Zero, mtnFacture > 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit);
+                ReglementDepot.Detail regDepotDetail = new ReglementDepot.Detail(0, regDepot.IdReglementDepot, compte.IdCompteGL, (int)ReglementDepot.Detail.TypeCompte.RecevoirDepotClient, decimal.Zero, mtnFacture > 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit);
                 decimal mtnGenerer = mtnFacture;
                 // For a foreign-currency receivable, an amount posted to a default-currency
                 // account is divided by exchRate and rounded to cents. Example: 100 at rate 1.25
@@ -265,7 +265,7 @@ namespace RENSATIX.Comptabilite
                 {
                     mtnGenerer = Math.Round((mtnGenerer / exchRate.Value), 2, MidpointRounding.AwayFromZero);
                 }
-                ReglementDepot.Detail regDepotControl = new ReglementDepot.Detail(0, regDepot.IdReglementDepot, compteControl.IdCompteGL, (int)ReglementDepot.Detail.TypeCompte.Contrepartie, decimal.Zero, mtnFacture > 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit);
+                ReglementDepot.Detail regDepotControl = new ReglementDepot.Detail(0, regDepot.IdReglementDepot, compteControl.IdCompteGL, (int)ReglementDepot.Detail.TypeCompte.Contrepartie, decimal.Zero, mtnFacture > 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit);
                 regDepotControl.SetMontant(mtnGenerer, regDepotControl.EcritureDebitCredit, compteControl.CategorieDuCompte);
                 regDepotControl.Insert();
             }
@@ -313,7 +313,7 @@ namespace RENSATIX.Comptabilite
                 ReglementDepot regDepot = new ReglementDepot(0, dtlPmt.IdPaiement, idTransaction, idClient, idRecevable, exercice.IdPeriode, date, immediate, valide, dtlPmt.IdDetail);
                 regDepot.Insert(commande);
                 CompteGL compte = getDb.GetCompteGL.GetCompteParId(commande,rec.IdCompteARecevoir);
-                ReglementDepot.Detail regDepotDetail = new ReglementDepot.Detail(0, regDepot.IdReglementDepot, compte.IdCompteGL, (int)ReglementDepot.Detail.TypeCompte.RecevoirDepotClient, decimal.Zero, mtnFacture > 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit);
+                ReglementDepot.Detail regDepotDetail = new ReglementDepot.Detail(0, regDepot.IdReglementDepot, compte.IdCompteGL, (int)ReglementDepot.Detail.TypeCompte.RecevoirDepotClient, decimal.Zero, mtnFacture > 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit);
                 decimal mtnGenerer = mtnFacture;
                 if (conversionDevise && compte.IdDevise == comptabilite.IdDeviseDefaut)
                 {
@@ -329,7 +329,7 @@ namespace RENSATIX.Comptabilite
                 {
                     mtnGenerer = Math.Round((mtnGenerer / exchRate.Value), 2, MidpointRounding.AwayFromZero);
                 }
-                ReglementDepot.Detail regDepotControl = new ReglementDepot.Detail(0, regDepot.IdReglementDepot, compteControl.IdCompteGL, (int)ReglementDepot.Detail.TypeCompte.Contrepartie, decimal.Zero, mtnFacture > 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit);
+                ReglementDepot.Detail regDepotControl = new ReglementDepot.Detail(0, regDepot.IdReglementDepot, compteControl.IdCompteGL, (int)ReglementDepot.Detail.TypeCompte.Contrepartie, decimal.Zero, mtnFacture > 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit);
                 regDepotControl.SetMontant(mtnGenerer, regDepotControl.EcritureDebitCredit, compteControl.CategorieDuCompte);
                 regDepotControl.Insert(commande);
                 return string.Empty;
@@ -339,7 +339,7 @@ namespace RENSATIX.Comptabilite
 
         /// <summary>
         /// Records a sample payment as two GL lines: line 1 on the receivable's sample-deposit
-        /// account (debit when positive) and line 2 on the payment method's account (credit when
+        /// account (credit when positive) and line 2 on the payment method's account (debit when
         /// positive). The receivable must have IdCompteDepotEchantillon set.
         /// </summary>
         public static void GenererInscriptionPaiementEchantillonClient(MySqlCommand commande, RENSATIX.Entites.Echantillons.Paiement pmt)
@@ -347,12 +347,12 @@ namespace RENSATIX.Comptabilite
             RENSATIX.Entites.GetDatabase2 getDb = new RENSATIX.Entites.GetDatabase2();
             Recevable rec = getDb.GetRecevable.GetRecevableParId(commande,pmt.IdRecevable);
             CompteGL compteControl = getDb.GetCompteGL.GetCompteParId(commande,rec.IdCompteDepotEchantillon.Value);
-            RENSATIX.Entites.Echantillons.Paiement.GL gLContrepartie = new RENSATIX.Entites.Echantillons.Paiement.GL(0, pmt.IdEchantillonPaiement, compteControl.IdCompteGL, 1, decimal.Zero, pmt.Montant > 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit);
+            RENSATIX.Entites.Echantillons.Paiement.GL gLContrepartie = new RENSATIX.Entites.Echantillons.Paiement.GL(0, pmt.IdEchantillonPaiement, compteControl.IdCompteGL, 1, decimal.Zero, pmt.Montant > 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit);
             gLContrepartie.SetMontant(pmt.Montant, gLContrepartie.EcritureDebitCredit, compteControl.CategorieDuCompte);
             gLContrepartie.Insert(commande);
             Recevable.ModePaiement modePaiement = getDb.GetRecevable.GetModePaiementParIdMPEtIdRec(commande,pmt.IdModePaiement, pmt.IdRecevable);
             CompteGL compte = getDb.GetCompteGL.GetCompteParId(commande,modePaiement.IdCompteGL);
-            RENSATIX.Entites.Echantillons.Paiement.GL glComptant = new RENSATIX.Entites.Echantillons.Paiement.GL(0, pmt.IdEchantillonPaiement, compte.IdCompteGL, 2, decimal.Zero, pmt.Montant > 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit);
+            RENSATIX.Entites.Echantillons.Paiement.GL glComptant = new RENSATIX.Entites.Echantillons.Paiement.GL(0, pmt.IdEchantillonPaiement, compte.IdCompteGL, 2, decimal.Zero, pmt.Montant > 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit);
             glComptant.SetMontant(pmt.Montant, glComptant.EcritureDebitCredit, compte.CategorieDuCompte);
             glComptant.Insert(commande);
         }
