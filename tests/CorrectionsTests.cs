@@ -370,9 +370,14 @@ namespace Tests
                         Activer(r, "qitmConfirmer");
                     });
                 }
-                // The refund's settlement, posted on the deposit it refunds: its two ledger lines of 25.
-                Assert.Equal("2|50.0000", Convert.ToString(Scalaire("select concat_ws('|', count(*), sum(abs(d.montant))) from echantillons_reglement_detail d " +
-                    "join echantillons_reglement r on r.idechantillons_reglement = d.idechantillons_reglement join echantillons_paiement p on p.idechantillons_paiement = r.idechantillons_paiement where p.idechantillons = @id", ("@id", id))));
+                // The deposit's ledger lines (debit_credit 0 debit, 1 credit; the amount signed for the account's side): cash
+                // (1000, an asset) debited, the sample deposits (2400, a liability) credited.
+                Assert.Equal("1000|0|40.0000,2400|1|40.0000", Convert.ToString(Scalaire("select group_concat(concat_ws('|', c.numero, g.debit_credit, g.montant) order by c.numero) from echantillons_paiement_gl g " +
+                    "join comptes_gl c on c.idcomptes_gl = g.idcompte join echantillons_paiement p on p.idechantillons_paiement = g.idechantillons_paiement where p.idechantillons = @id", ("@id", id))));
+                // The refund's settlement, posted on the deposit it refunds: its two ledger lines of 25, the other way round.
+                Assert.Equal("1000|1|-25.0000,2400|0|-25.0000", Convert.ToString(Scalaire("select group_concat(concat_ws('|', c.numero, round(d.debit_credit), d.montant) order by c.numero) from echantillons_reglement_detail d " +
+                    "join comptes_gl c on c.idcomptes_gl = d.idcompte join echantillons_reglement r on r.idechantillons_reglement = d.idechantillons_reglement " +
+                    "join echantillons_paiement p on p.idechantillons_paiement = r.idechantillons_paiement where p.idechantillons = @id", ("@id", id))));
             }
             finally { Sql(nettoyer); }
         }

@@ -436,12 +436,12 @@ namespace Tests
                 "delete from ecriture_comptable where idsuccursale = 10200; delete from succursale where numero = 10200;";
             try
             {
-                // A second branch, and there an invoice of 2093 (100.00) and a payment of 60.00 on it, both waiting for the transfer.
+                // A second branch, and there an invoice of 2093 (100.00) and a payment of 60.00 on it (cash debited, the receivable credited), both waiting for the transfer.
                 Sql(nettoyerGl + "insert into succursale (numero, nom, adresse, statut, ville, idpays, idprovince, code_postal, est_entrepot) values (10200, 'Succursale H17', '1 rue H17', 1, 'Laval', 1, 1, 'H7A 2A0', 0);");
                 Facture(10220, "2093-07-01", 100m, 10200);
                 Sql("insert into transactions_paiement (idpaiement, numero, idclient, idrecevable, idmode_paiement, idsuccursale, annule, date, montant, type, idperiode, impact_au_gl, inscrit_au_gl, idusager) values (10201, 10201, 10200, 10200, 1, 10200, null, '2093-07-05', 60, 1, 10200, 0, 0, 1);" +
                     "insert into transactions_paiement_detail (idtransactions_paiement_detail, idpaiement, idinscription_client, montant) values (10201, 10201, 10220, 60);" +
-                    "insert into transactions_paiement_gl (idpaiement, idpaiement_detail, idcompte, ordre, montant, debit_credit, compte_controle) values (10201, 10201, 10201, 1, 60, 0, 1), (10201, 10201, 10200, 2, -60, 1, 0);");
+                    "insert into transactions_paiement_gl (idpaiement, idpaiement_detail, idcompte, ordre, montant, debit_credit, compte_controle) values (10201, 10201, 10201, 1, -60, 1, 1), (10201, 10201, 10200, 2, 60, 0, 0);");
                 Connecter(); // the session's branches, with the new one
                 var messages = new List<string>();
                 using (Repondre(messages))
@@ -463,7 +463,7 @@ namespace Tests
                 }
                 Assert.Equal(new[] { "Désirez-vous transférer au grand livre? Cette action est irréversible." }, messages);
                 // One ledger entry per invoice and per payment, dated as they are, in their period, each balanced.
-                Assert.Equal("2093-07-01|10200|10201:0:100.0000 10202:1:100.0000,2093-07-05|10200|10200:1:60.0000 10201:0:60.0000",
+                Assert.Equal("2093-07-01|10200|10201:0:100.0000 10202:1:100.0000,2093-07-05|10200|10200:0:60.0000 10201:1:60.0000",
                     Lignes("select group_concat(l order by l separator ',') from (select concat(date(e.date), '|', e.idperiode, '|', group_concat(concat(d.idcompte, ':', d.debit_credit, ':', abs(d.montant)) order by d.idcompte separator ' ')) l " +
                            "from ecriture_comptable e join ecriture_comptable_detail d on d.idecriture = e.idecriture_comptable where e.idsuccursale = 10200 and e.module = @m and e.type = @t group by e.idecriture_comptable) x",
                            ("@m", (int)EcritureComptable.Module.client), ("@t", (int)EcritureComptable.TypeEcritureComptable.transfertClient)));

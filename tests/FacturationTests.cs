@@ -12,7 +12,7 @@ using static Tests.Commun;
 namespace Tests
 {
     // 004, sales tab, the first commit's own jobs: the transactions panel (V1), a new sales slip with a saved line (V2),
-    // invoicing a sales slip (V3) and the inventory history (V12), each from the menu or toolbar item the user clicks,
+    // invoicing a sales slip (V3), a payment on its invoice (V5) and the inventory history (V12), each from the menu or toolbar item the user clicks,
     // on rows the test inserts (ids 10150-10199).
     public class FacturationTests : IDisposable
     {
@@ -292,6 +292,47 @@ namespace Tests
             {
                 Sql("delete from exercice_periode where idexercice_periode = 10154; delete from exercice where idexercice = 10154;");
             }
+        }
+
+        [Fact]
+        public void V5_le_paiement_enregistre_sur_la_facture_debite_l_encaisse_et_credite_le_compte_client()
+        {
+            Connecter();
+            Client(10159, "H16-10159", "Paiements Vimont");
+            Produit(10159, "H16-P10159");
+            Sql("delete from transactions_paiement_gl where idpaiement in (select idpaiement from transactions_paiement where idclient = 10159);" +
+                "delete from transactions_paiement_detail where idpaiement in (select idpaiement from transactions_paiement where idclient = 10159); delete from transactions_paiement where idclient = 10159;");
+            SupprimerTransactions(10159);
+            // The sales slip (2 rugs at 50 $) on the company's receivable (1200 Comptes clients; cash goes to 1000 Encaisse).
+            Sql("insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable, idtaxe_groupe) values (10159, 1, @u, 10159, 2, now(), 1, 1, 1);" +
+                "insert into transactions_detail (idtransaction, idfacture, ligne, idproduit, idstock, idunite_mesure, qte_vendue, qte_expedie, prix, prix_regulier, description) values (last_insert_id(), null, 1, 10159, 10159, 1, 2, 2, 50, 50, 'Tapis tressé');",
+                ("@u", Auth.Usager.Id));
+            int idBon = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = 10159"));
+            Connecter();
+            var messages = new System.Collections.Generic.List<string>();
+            SurFil(() => new frmTransaction2(idBon), f =>
+            {
+                var minuterie = Repondre(d =>
+                {
+                    if (d is frmChoixFacturation c) { Cliquer(c, "btnFactureGlobale"); return true; }
+                    messages.Add(Texte(d));
+                    if (d.GetType().Name == "MessageBoxForm" && Texte(d).Contains("facture globale")) { Oui(d); return true; }
+                    return false;
+                }, f);
+                // Invoiced, then 100 $ received in cash on the invoice (Enregistrer paiement).
+                Appeler(f, "qitmFacturer_MenuItemActivated", null, null);
+                ((TextBox)Champ(f, "txtMontantPaiement")).Text = 100m.ToString("C", FrCa);
+                ((ComboBox)Champ(f, "cmbModePaiement")).SelectedValue = 1;
+                Appeler(f, "btnEnregistrerPaiement_Click", null, null);
+                minuterie.Dispose();
+            });
+            Assert.True(messages.Count == 1, string.Join(" // ", messages));
+            Assert.Equal("100.0000|1", Convert.ToString(Scalaire("select concat_ws('|', p.montant, d.idfacture is not null) from transactions_paiement p join transactions_paiement_detail d on d.idpaiement = p.idpaiement where p.idclient = 10159")));
+            // Its ledger lines (debit_credit 0 debit, 1 credit; the amount signed for the account's side, both accounts being
+            // assets): cash debited, the client's receivable credited.
+            Assert.Equal("1000|0|100.0000,1200|1|-100.0000", Convert.ToString(Scalaire(
+                "select group_concat(concat_ws('|', c.numero, g.debit_credit, g.montant) order by c.numero) from transactions_paiement_gl g join comptes_gl c on c.idcomptes_gl = g.idcompte " +
+                "join transactions_paiement p on p.idpaiement = g.idpaiement where p.idclient = 10159")));
         }
 
         [Fact]
