@@ -18,6 +18,8 @@ namespace Qios.DevSuite.Components.Ribbon
         public QColorScheme ColorScheme { get; } = new();
         public QAppearance Appearance { get; } = new();
         public override Color BackColor { get => base.BackColor; set { own |= init; base.BackColor = value; } }
+        // Qios draws the form's caption as WinForms draws a control's text, "&&" as one "&"; Mono's title bars show it raw.
+        public override string Text { get => base.Text; set => base.Text = value?.Replace("&&", "&"); }
         protected override void OnLoad(EventArgs e)
         {
             var c = ColorScheme.Get("RibbonFormBackground1");
