@@ -3,6 +3,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using TS = System.Windows.Forms.ToolStrip;
 using TB = System.Windows.Forms.TextBox;
@@ -195,6 +196,13 @@ namespace Qios.DevSuite.Components
 
     public class QButton : Button, ISupportInitialize
     {
+        // Qios draws the caption across the button. Mono's Button keeps 4 pixels free on each side and draws no line taller
+        // than what is left (TextBoxControl, i.e. LineLimit): a 9-point caption vanished from a 22-pixel button.
+        public QButton()
+        {
+            var f = typeof(ButtonBase).GetField("text_format_flags", BindingFlags.Instance | BindingFlags.NonPublic);
+            f?.SetValue(this, (TextFormatFlags)f.GetValue(this) & ~TextFormatFlags.TextBoxControl);
+        }
         public QColorScheme ColorScheme { get; } = new();
         public QConfiguration Configuration { get; } = new();
         public QAppearance Appearance { get; } = new();
