@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using RENSATIX;
@@ -54,6 +56,38 @@ namespace Tests
                 Langue.Culture = langue;
                 Auth.langue = 0;
             }
+        }
+
+        // Keys built at run time: frmRecherche titles its columns with GetChaine(colonnes[i]), and its callers pass texts
+        // the import's pickers (frmImportation) already read from the table, or the supplier availability search's own
+        // names (its empty ones are columns it drops). Each must have a text in both languages.
+        [Fact]
+        public void Les_cles_calculees_ont_un_texte_en_francais_et_en_anglais()
+        {
+            var (culture, cultureUI, langue) = (CultureInfo.DefaultThreadCurrentCulture, CultureInfo.DefaultThreadCurrentUICulture, Langue.Culture);
+            var manquantes = new List<string>();
+            try
+            {
+                foreach (var l in new[] { 0, 1 })
+                {
+                    Auth.langue = l;
+                    Langue.changerLangue();
+                    using (var recherche = new frmRecherche(RechercheSpeciale.DisponibiliteFournisseurService))
+                    {
+                        var cles = new[] { "Numero", "Description Française", "Description Anglaise", "Code Français", "Code Anglais" }.Select(Langue.GetChaine)
+                            .Concat(Champ<string[]>(recherche, "colonnes").Where(c => c != ""));
+                        manquantes.AddRange(cles.Where(c => Langue.GetChaine(c) == null).Select(c => l + ":" + c));
+                    }
+                }
+            }
+            finally
+            {
+                CultureInfo.DefaultThreadCurrentCulture = culture;
+                CultureInfo.DefaultThreadCurrentUICulture = cultureUI;
+                Langue.Culture = langue;
+                Auth.langue = 0;
+            }
+            Assert.Empty(manquantes);
         }
     }
 }
