@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
@@ -54,6 +55,30 @@ namespace Tests
             string exe = Path.Combine(Racine, "002_ShopifySync", "bin", "Debug", "ShopifySync.exe");
             Assert.Equal(0, Executer(exe, "0 \"" + Connexion + "\" null null"));
             Assert.Equal(5, (int)ProduitBoutique(sku)["variants"][0]["inventory_quantity"]);
+        }
+        // M2: mode 1 (ShopifySync.exe 1 <connexion> <anglais> <client>) offers its synchronisations as buttons 22 pixels
+        // high, told apart by their captions only: each shows its text (dark pixels inside its frame).
+        [Fact]
+        public void M2_les_boutons_de_synchronisation_montrent_leur_texte()
+        {
+            using (var f = new frmSynchronisation(new[] { "1", Connexion, "0", "1" }))
+            {
+                f.Show();
+                Application.DoEvents();
+                foreach (var nom in new[] { "btnSynchroCategorie", "btnSynchroCategorieEtProduit", "btnSynchroNouveauProduit", "btnSynchroPrixPromotion", "btnSynchroInventaire" })
+                {
+                    var b = Champ<Button>(f, nom);
+                    using (var image = new Bitmap(b.Width, b.Height))
+                    {
+                        b.DrawToBitmap(image, new Rectangle(Point.Empty, b.Size));
+                        int encre = 0;
+                        for (int x = 10; x < b.Width - 10; x++)
+                            for (int y = 7; y < b.Height - 7; y++)
+                                if (image.GetPixel(x, y).GetBrightness() < 0.3f) encre++;
+                        Assert.True(encre > 50, nom + " : " + b.Text);
+                    }
+                }
+            }
         }
         // M3: mode 2 (ShopifySync.exe 2 <connexion> <anglais> <client>) opens the merchants' form; its button sends
         // the merchants' approved products (produit_approuve_stock, back orders allowed) to the store.
