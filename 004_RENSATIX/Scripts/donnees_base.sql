@@ -38,7 +38,8 @@ insert into credit (descriptionfr, descriptionan, type) values ('Aucune vérific
 insert into credit_s (idcredit, descriptionfr, descriptionan, type) values (1, 'Aucune vérification', 'No check', 2), (2, 'Illimité', 'Unlimited', 3);
 insert into categories (code, descriptionfr, descriptionan, inclure_rapport_vente) values ('GEN', 'Général', 'General', 1);
 insert into exercice (numero, description, debut, fin) values (1, 'Exercice 1', concat(year(now()), '-01-01'), concat(year(now()), '-12-31 23:59:59'));
--- les douze périodes mensuelles de l'exercice, comme les écrit l'assistant de nouvelle compagnie (frmExerciceFinancier.GenererPeriodes)
+-- la période 0 des soldes d'ouverture (début de l'exercice, sans date de fin) puis les douze périodes mensuelles, comme l'assistant de nouvelle compagnie les enregistre (frmDemarrerCompagnie, frmExerciceFinancier.GenererPeriodes)
+insert into exercice_periode (idexercice, ordre, debut, fin, description, fermer) values (1, 0, concat(year(now()), '-01-01'), '0001-01-01', 'Ouverture', 0);
 insert into exercice_periode (idexercice, ordre, debut, fin, description, fermer)
   select 1, m, makedate(year(now()), 1) + interval (m - 1) month, last_day(makedate(year(now()), 1) + interval (m - 1) month), elt(m, 'Janvier', 'Février', 'Mars', 'Avril', 'Mai', 'Juin', 'Juillet', 'Août', 'Septembre', 'Octobre', 'Novembre', 'Décembre'), 0
   from (select 1 m union select 2 union select 3 union select 4 union select 5 union select 6 union select 7 union select 8 union select 9 union select 10 union select 11 union select 12) x order by m;

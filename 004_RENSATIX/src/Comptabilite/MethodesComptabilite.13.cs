@@ -72,7 +72,7 @@ namespace RENSATIX.Comptabilite
 
         /// <summary>
         /// Crée l'exercice suivant le dernier, avec ses périodes copiées de celles du dernier exercice
-        /// (même ordre et description, dates décalées d'un an).
+        /// (même ordre et description, dates décalées d'un an ; la période 0, sans date de fin, garde la sienne).
         /// </summary>
         public static void CreerNouvelleExercice()
         {
@@ -85,7 +85,7 @@ namespace RENSATIX.Comptabilite
             foreach (Exercice.Periode p in Singleton.GetInstance.GetDatabase.GetExercice.GetLstPeriodeParExercice(dernier.IdExercice))
             {
                 DateTime debut = p.Debut.AddYears(1);
-                DateTime fin = p.Ordre > 0 ? new DateTime(p.Fin.Year + 1, p.Fin.Month, DateTime.DaysInMonth(p.Fin.Year + 1, p.Fin.Month)) : p.Fin.AddYears(1);
+                DateTime fin = p.Ordre > 0 ? new DateTime(p.Fin.Year + 1, p.Fin.Month, DateTime.DaysInMonth(p.Fin.Year + 1, p.Fin.Month)) : p.Fin;
                 new Exercice.Periode(0, nouveau.IdExercice, p.Ordre, debut, fin, p.Description, false).Insert();
             }
         }

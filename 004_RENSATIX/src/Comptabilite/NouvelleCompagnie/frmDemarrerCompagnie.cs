@@ -82,6 +82,8 @@ namespace RENSATIX.Comptabilite.NouvelleCompagnie
                     succursale.Nom, succursale.Adresse, succursale.Ville, succursale.IdPays, succursale.IdProvince, succursale.CodePostal, succursale.Langue, succursale.Logo);
 
                 Exec(cmd, "insert into exercice (idexercice, numero, description, debut, fin, fermer) values (1, 1, @p0, @p1, @p2, 0);", exercice.Description, exercice.Debut, exercice.Fin);
+                // La période 0 reçoit les écritures d'ouverture à la fermeture de l'exercice précédent (frmFermerPeriode) : début de l'exercice, sans date de fin.
+                Exec(cmd, "insert into exercice_periode (idexercice, ordre, debut, fin, description, fermer) values (1, 0, @p0, @p1, @p2, 0);", exercice.Debut, new DateTime(1, 1, 1), fr ? "Ouverture" : "Opening");
                 int ordre = 1;
                 foreach (var per in exercice.LstPeriodes ?? new List<Exercice.Periode>())
                     Exec(cmd, "insert into exercice_periode (idexercice, ordre, debut, fin, description, fermer) values (1, @p0, @p1, @p2, @p3, 0);", ordre++, per.Debut, per.Fin, per.Description);
