@@ -36,7 +36,9 @@ insert into unite_achat (descriptionfr, descriptionan) values ('Unité', 'Unit')
 insert into mode_livraison (francais, anglais, `default`, est_livraison, actif) values ('Cueillette', 'Pickup', 1, 0, 1), ('Livraison', 'Delivery', 0, 1, 1);
 insert into credit (descriptionfr, descriptionan, type) values ('Aucune vérification', 'No check', 2);
 insert into credit_s (idcredit, descriptionfr, descriptionan, type) values (1, 'Aucune vérification', 'No check', 2), (2, 'Illimité', 'Unlimited', 3);
-insert into categories (code, descriptionfr, descriptionan, inclure_rapport_vente) values ('GEN', 'Général', 'General', 1);
+-- catégorie d'inventaire telle que frmCategorie l'enregistre : numéro de stock automatique (mode_reservation 0), incidence en inventaire (aucune_incidence 4, non applicable), comptes de vente et d'achat
+insert into categories (code, descriptionfr, descriptionan, inclure_rapport_vente, mode_reservation, aucune_incidence, idcompte_gl_vente, idcompte_gl_achat)
+  values ('GEN', 'Général', 'General', 1, 0, 4, (select idcomptes_gl from comptes_gl where numero = '4000'), (select idcomptes_gl from comptes_gl where numero = '5000'));
 insert into exercice (numero, description, debut, fin) values (1, 'Exercice 1', concat(year(now()), '-01-01'), concat(year(now()), '-12-31 23:59:59'));
 -- la période 0 des soldes d'ouverture (début de l'exercice, sans date de fin) puis les douze périodes mensuelles, comme l'assistant de nouvelle compagnie les enregistre (frmDemarrerCompagnie, frmExerciceFinancier.GenererPeriodes)
 insert into exercice_periode (idexercice, ordre, debut, fin, description, fermer) values (1, 0, concat(year(now()), '-01-01'), '0001-01-01', 'Ouverture', 0);
