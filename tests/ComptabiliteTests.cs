@@ -334,11 +334,34 @@ namespace Tests
             finally { Effacer(); }
         }
 
+        // The company's own fiscal year (numero 1, with its period 0) moved 28 years back or forth (same leap years), so that none
+        // of its periods is the current one, which cannot be closed.
+        static void DeplacerExerciceDeLaCompagnie(int ans) =>
+            Sql("update exercice set debut = debut + interval @a year, fin = fin + interval @a year where numero = 1;" +
+                "update exercice_periode set debut = debut + interval @a year, fin = if(ordre = 0, fin, fin + interval @a year) where idexercice = (select idexercice from exercice where numero = 1)", ("@a", ans));
+
         [Fact]
-        public void A5_fermer_les_periodes_ferme_l_exercice_et_ouvre_le_suivant_avec_ses_soldes_puis_exercice_genere()
+        public void A5_fermer_l_exercice_de_la_compagnie_puis_celui_genere_ouvre_chaque_fois_le_suivant_en_periode_0()
         {
             Connecter();
-            ExerciceDeTest();
+            compteBnr = null;
+            Effacer();
+            if (Convert.ToInt32(Scalaire("select year(debut) from exercice where numero = 1")) < DateTime.Now.Year - 20) DeplacerExerciceDeLaCompagnie(28); // left by an interrupted run
+            var dernier = Scalaire("select max(idexercice) from exercice");
+            int an = DateTime.Now.Year - 28;
+            DeplacerExerciceDeLaCompagnie(-28);
+            // A sale (105, tax 5) and a purchase (40) in March of that year, in a branch of the test's own, on the seed's accounts.
+            object Compte(string numero) => Scalaire("select idcomptes_gl from comptes_gl where numero = @n", ("@n", numero));
+            Sql("insert into ecriture_comptable (idecriture_comptable, numero, idperiode, iddevise, date, description, module, type, annule, renverser, idsuccursale) " +
+                "select 10360 + n, 10360 + n, p.idexercice_periode, 1, @date, 'Ecriture A5', 0, 0, 0, 0, 10350 from exercice_periode p join exercice e on e.idexercice = p.idexercice, (select 0 n union select 1) x where e.numero = 1 and p.ordre = 3;" +
+                "insert into ecriture_comptable_detail (idecriture, idcompte, montant, debit_credit, ordre) values " +
+                "(10360, @c1000, 105, 0, 1), (10360, @c4000, 100, 1, 2), (10360, @c2300, 5, 1, 3), (10361, @c5000, 40, 0, 1), (10361, @c1000, -40, 1, 2);",
+                ("@date", new DateTime(an, 3, 10)), ("@c1000", Compte("1000")), ("@c4000", Compte("4000")), ("@c2300", Compte("2300")), ("@c5000", Compte("5000")));
+            // The opening entry of the test's branch in the period 0 of the year numbered n: account:amount:debit(0)/credit(1).
+            string Ouverture(int numero) => Convert.ToString(Scalaire("select group_concat(concat(c.numero, ':', format(d.montant, 2, 'en_US'), ':', d.debit_credit) order by d.ordre separator ' ') " +
+                "from ecriture_comptable e join ecriture_comptable_detail d on d.idecriture = e.idecriture_comptable join comptes_gl c on c.idcomptes_gl = d.idcompte " +
+                "where e.idsuccursale = 10350 and e.type = @t and e.idperiode = (select p.idexercice_periode from exercice_periode p join exercice x on x.idexercice = p.idexercice where x.numero = @n and p.ordre = 0)",
+                ("@t", (int)EcritureComptable.TypeEcritureComptable.ecritureOuverture), ("@n", numero)));
             var messages = new List<string>();
             try
             {
@@ -347,35 +370,40 @@ namespace Tests
                 {
                     f.Show();
                     Appeler(f, "RemplirTblPeriode", true); // (as its Shown does)
-                    // The thirteen periods of 2001, one click each, in order: the last one (the company's last period number) closes the year.
+                    // "Générer" makes the next year: the company's periods, period 0 first, one year later.
+                    Appeler(f, "btnGenererNouvelleExercice_Click", null, EventArgs.Empty);
+                    Assert.StartsWith("Désirez-vous générer l'exercice financier", messages.Single());
+                    Assert.Equal($"0:{an + 1}-01-01:0001-01-01 " + string.Join(" ", Enumerable.Range(1, 12).Select(m => $"{m}:{an + 1}-{m:00}-01:{new DateTime(an + 1, m, DateTime.DaysInMonth(an + 1, m)):yyyy-MM-dd}")),
+                        Convert.ToString(Scalaire("select group_concat(concat(ordre, ':', date(p.debut), ':', date(p.fin)) order by ordre separator ' ') from exercice_periode p join exercice e on e.idexercice = p.idexercice where e.numero = 2")));
+
+                    // The company's thirteen periods, one click each: the last one closes the year and opens the generated one in its
+                    // period 0 with the balance-sheet accounts (bank 65, GST 5) and the year's income (100 - 40) on retained earnings.
+                    messages.Clear();
                     for (int i = 0; i < 13; i++)
                         Appeler(f, "btnFermerPeriode_Click", null, EventArgs.Empty);
                     Assert.Equal(13, messages.Count);
-                    Assert.StartsWith("Désirez-vous fermer la periode", messages[0]);
-                    Assert.DoesNotContain("et l'exercice financier", messages[11]);
                     Assert.Contains("et l'exercice financier", messages[12]);
-                    Assert.Equal(13L, Convert.ToInt64(Scalaire("select sum(fermer) from exercice_periode where idexercice = 10350")));
-                    Assert.Equal(1, Convert.ToInt32(Scalaire("select fermer from exercice where idexercice = 10350")));
+                    Assert.Equal("13|1", Convert.ToString(Scalaire("select concat(sum(p.fermer), '|', e.fermer) from exercice e join exercice_periode p on p.idexercice = e.idexercice where e.numero = 1")));
+                    Assert.Equal("1000:65.00:0 2300:5.00:1 3100:60.00:1", Ouverture(2));
 
-                    // 2002 was created with the same periods one year later, and its opening entry in period 0 carries the
-                    // balance-sheet accounts: bank 133, taxes 5 and 2, and the year's income (170 - 40) on retained earnings.
-                    Assert.Equal("2002-01-01|2002-12-31|0", Convert.ToString(Scalaire("select concat(date(debut), '|', date(fin), '|', fermer) from exercice where numero = 10351")));
-                    Assert.Equal("0:2002-01-01:2002-01-01 1:2002-01-02:2002-01-31 " + string.Join(" ", Enumerable.Range(2, 11).Select(m => $"{m}:2002-{m:00}-01:{new DateTime(2002, m, DateTime.DaysInMonth(2002, m)):yyyy-MM-dd}")), Convert.ToString(Scalaire("select group_concat(concat(ordre, ':', date(p.debut), ':', date(p.fin)) order by ordre separator ' ') " +
-                        "from exercice_periode p join exercice e on e.idexercice = p.idexercice where e.numero = 10351")));
-                    var ouverture = Scalaire("select idecriture_comptable from ecriture_comptable where type = @t and idperiode = (select p.idexercice_periode from exercice_periode p join exercice e on e.idexercice = p.idexercice where e.numero = 10351 and p.ordre = 0)",
-                        ("@t", (int)EcritureComptable.TypeEcritureComptable.ecritureOuverture));
-                    Assert.NotNull(ouverture);
-                    Assert.Equal("10350:133.00:0 10351:130.00:1 10353:5.00:1 10354:2.00:0", Lignes(ouverture));
-
-                    // "Generate" then adds 2003 after it.
-                    messages.Clear();
-                    Appeler(f, "btnGenererNouvelleExercice_Click", null, EventArgs.Empty);
-                    Assert.StartsWith("Désirez-vous générer l'exercice financier", messages.Single());
-                    Assert.Equal("2003-01-01|2003-12-31|13", Convert.ToString(Scalaire("select concat(date(e.debut), '|', date(e.fin), '|', count(*)) from exercice e join exercice_periode p on p.idexercice = e.idexercice where e.numero = 10352 group by e.idexercice")));
+                    // Then the generated year's thirteen: the close makes the year after it and carries the same balances into its period 0.
+                    for (int i = 0; i < 13; i++)
+                        Appeler(f, "btnFermerPeriode_Click", null, EventArgs.Empty);
+                    Assert.Equal(1, Convert.ToInt32(Scalaire("select fermer from exercice where numero = 2")));
+                    Assert.Equal($"{an + 2}-01-01|{an + 2}-12-31|13", Convert.ToString(Scalaire("select concat(date(e.debut), '|', date(e.fin), '|', count(*)) from exercice e join exercice_periode p on p.idexercice = e.idexercice where e.numero = 3 group by e.idexercice")));
+                    Assert.Equal("1000:65.00:0 2300:5.00:1 3100:60.00:1", Ouverture(3));
                     f.Close();
                 }
             }
-            finally { Effacer(); }
+            finally
+            {
+                Sql("create temporary table a5_ecr as select e.idecriture_comptable id from ecriture_comptable e join exercice_periode p on p.idexercice_periode = e.idperiode where p.idexercice > @d;" +
+                    "delete from ecriture_comptable_detail where idecriture in (select id from a5_ecr); delete from ecriture_comptable where idecriture_comptable in (select id from a5_ecr); drop temporary table a5_ecr;" +
+                    "delete from exercice_periode where idexercice > @d; delete from exercice where idexercice > @d;" +
+                    "update exercice set fermer = 0 where numero = 1; update exercice_periode set fermer = 0 where idexercice = (select idexercice from exercice where numero = 1);", ("@d", dernier));
+                DeplacerExerciceDeLaCompagnie(28);
+                Effacer();
+            }
         }
 
         [Fact]
@@ -387,8 +415,7 @@ namespace Tests
             var declarations = Convert.ToString(Scalaire("select concat(generer_declaration_tps, generer_declaration_tvq) from parametre_comptabilite limit 1"));
             // The company's GST (tax 1 of a new company): the test's sale and purchase carry their tax on its collected and paid accounts.
             object percue = Scalaire("select idcompte_percue from taxe_s where numero = '1'"), payee = Scalaire("select idcompte_paye from taxe_s where numero = '1'");
-            Sql("update ecriture_comptable_detail set idcompte = if(idcompte = 10353, @percue, @payee) where idecriture in (10350, 10351) and idcompte in (10353, 10354)" +
-                "; insert into parametre_declaration_taxe_compte (idcompte_gl, chiffre_affaires) values (10352, '1')", ("@percue", percue), ("@payee", payee));
+            Sql("update ecriture_comptable_detail set idcompte = if(idcompte = 10353, @percue, @payee) where idecriture in (10350, 10351) and idcompte in (10353, 10354)", ("@percue", percue), ("@payee", payee));
             var messages = new List<string>();
             List<EcritureComptable.Detail> lignes = null;
             try
@@ -407,17 +434,27 @@ namespace Tests
                         grille.Rows[comptes.FindIndex(c => c.Numero == "10350")].Selected = true;
                         Appeler(r, "qitmSelectionner_MenuItemActivated", null, null);
                     }
+                    // The sales account ticked in the settings of "Ventes et autres revenus", saved.
+                    else if (d is frmDeclarationTaxeParametre p)
+                    {
+                        var comptes = Champ<List<RENSATIX.Comptabilite.Comptabilite.DeclarationDesTaxes.CompteGL>>(p, "lstComptes");
+                        var grille = Champ<DataGridView>(p, "dgvCompte");
+                        if (comptes == null || grille.RowCount < comptes.Count) return true;
+                        Appeler(p, "dgvCompte_CellValuePushed", grille, new DataGridViewCellValueEventArgs(grille.Columns["ColSelectionner"].Index, comptes.FindIndex(c => c.Numero == "10352")) { Value = true });
+                        Cliquer(p, "qitmEnregistrer");
+                    }
                     else if (d is frmEcritureComptable e)
                     {
                         lignes = Champ<List<EcritureComptable.Detail>>(e, "lstDetails").ToList();
                         Cliquer(e, "qitmEnregistrer");
                         e.Close();
                     }
-                    return d is frmPrint || d is frmRechercheCompteGL || d is frmEcritureComptable;
+                    return d is frmPrint || d is frmRechercheCompteGL || d is frmEcritureComptable || d is frmDeclarationTaxeParametre;
                 }, f))
                 {
                     // The GST return of the first half of 2001.
                     f.Show();
+                    Appeler(f, "ClickEvent", Champ<Label>(f, "lblChiffreAffaire"), EventArgs.Empty);
                     Champ<CheckBox>(f, "chkDeclarationTPS").Checked = true;
                     Champ<CheckBox>(f, "chkDeclarationTVQ").Checked = false;
                     Champ<ControlesRensatix.ChoixDate>(f, "dtpDuDeclarationTPS").Date = new DateTime(2001, 1, 2);
