@@ -245,6 +245,55 @@ namespace Tests
         }
 
         [Fact]
+        public void V2_un_produit_de_la_categorie_GEN_de_la_compagnie_se_vend_en_quantite_positive()
+        {
+            Connecter();
+            Client(10158, "H16-10158", "Bons Gentilly");
+            Sql("delete from stock where id = 10158; delete from produit where id = 10158;" +
+                "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, categorieproduit, actif, du_promotion, au_promotion) " +
+                "values (10158, 'H16-P10158', 'Tapis général', 'General rug', 1, (select idcategories from categories where code = 'GEN'), 1, '0001-01-01', '0001-01-01');" +
+                "insert into stock (id, idproduit, numero, datedebut, datereception, prixdetail, idsuccursale) values (10158, 10158, 0, now(), now(), 25, 1);");
+            SupprimerTransactions(10158);
+            Connecter();
+            var messages = new System.Collections.Generic.List<string>();
+            try
+            {
+                SurFil(() => new menu(), m =>
+                {
+                    Appeler(m, "qbtnFacturation_ItemActivated", null, null);
+                    ((TextBox)Champ(m, "txtNumeroClient")).Text = "H16-10158";
+                    Appeler(m, "txtNumeroClient_Validating", null, null);
+                    Appeler(m, "mnuNouveauBv_MenuItemActivated", null, null);
+                    Application.DoEvents();
+                    var f = m.MdiChildren.OfType<frmTransaction2>().Single();
+                    var minuterie = Repondre(d => { if (d.GetType() != typeof(Form)) messages.Add(Texte(d)); return false; }, m, f);
+                    ((Control)Champ(f, "txtVendeur")).Text = "testeur";
+                    Appeler(f, "qitmEnregistrer_MenuItemActivated", null, null);
+                    // 2 of the GEN product at 25 $.
+                    var produit = (TextBox)Champ(f, "txtProduit");
+                    produit.Text = "H16-P10158";
+                    produit.Modified = true;
+                    Appeler(f, "txtProduit_Validating", produit, new CancelEventArgs());
+                    ((Control)Champ(f, "txtPrix")).Text = "25";
+                    ((Control)Champ(f, "txtQte")).Text = "2";
+                    ((Button)Champ(f, "btnEnregistrerLigneDetail")).PerformClick();
+                    Application.DoEvents();
+                    Thread.Sleep(300);
+                    Application.DoEvents();
+                    minuterie.Dispose();
+                });
+                Assert.True(messages.Count == 0, string.Join(" // ", messages));
+                Assert.Equal("10158|2.0000|25.0000", Convert.ToString(Scalaire(
+                    "select group_concat(concat_ws('|', d.idproduit, d.qte_vendue, d.prix)) from transactions_detail d join transactions t on t.idtransactions = d.idtransaction where t.idclient = 10158")));
+            }
+            finally
+            {
+                SupprimerTransactions(10158);
+                Sql("delete from stock where id = 10158; delete from produit where id = 10158; delete from client_s where idclient = 10158;");
+            }
+        }
+
+        [Fact]
         public void V3_facturer_le_bon_de_vente_en_facture_globale_cree_la_facture_et_son_inscription_au_grand_livre()
         {
             Connecter();

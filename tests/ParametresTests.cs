@@ -121,7 +121,8 @@ namespace Tests
             Assert.Equal("Planchers Nouvelle 9500 inc.|95 rue de la Création|Laval", Lire("select concat_ws('|', nom, adresse, ville) from parametre_compagnie where idparametre_compagnie = 1"));
             Assert.Equal("Succursale Laval|95 rue de la Création", Lire("select concat_ws('|', nom, adresse) from succursale where numero = 1"));
             Assert.Equal("123456789RT0001|35", Convert.ToString(Lire("select concat_ws('|', numerotps, defautprofit) from parametre where numero = 1")));
-            Assert.Equal(12L, Convert.ToInt64(Lire("select count(*) from exercice_periode where idexercice = 1 and debut >= '2027-01-01' and fin <= '2027-12-31'")));
+            // The twelve months, after the period 0 that the year-end close fills with the opening entries (the year's start, no end).
+            Assert.Equal("0:2027-01-01:0001-01-01|12", Lire("select concat(group_concat(if(ordre = 0, concat(ordre, ':', date(debut), ':', date(fin)), null)), '|', sum(ordre > 0 and debut >= '2027-01-01' and fin <= '2027-12-31')) from exercice_periode where idexercice = 1"));
             Assert.Equal(9L, Convert.ToInt64(Lire("select count(*) from comptes_gl")));
             Assert.Equal(3L, Convert.ToInt64(Lire("select count(*) from taxe_s where idcompte_percue = 5 and idcompte_paye = 6")));
             Assert.Equal("2|1", Lire("select concat_ws('|', idcompte_a_recevoir, idcompte_depot) from recevable where idrecevable = 1"));
@@ -234,6 +235,54 @@ namespace Tests
             }
             Assert.Empty(messages);
             Assert.Equal("2026-06-01|2026-12-31|1|0", Scalaire("select concat_ws('|', date(date), date(valide_jusquau), prend_fin_apres_valide_jusquau, defaut) from entente_prix_client where nom = 'Entente T3 9500'"));
+        }
+
+        [Fact]
+        public void P4_l_entente_garde_ses_deux_clients_et_les_envoie()
+        {
+            Connecter();
+            FacturationTests.Client(9501, "P4-9501", "Tapis Rosemont");
+            FacturationTests.Client(9502, "P4-9502", "Planchers Anjou");
+            Sql("delete from entente_prix_client_client where idclient in (9501, 9502); delete from entente_prix_client where nom = 'Entente P4 9500';");
+            List<Client> envoyes = null;
+            string[] grille = null;
+            try
+            {
+                FacturationTests.SurFil(() => new frmRabais2(), f =>
+                {
+                    // The two clients ticked in the search "Ajouter des clients" opens; "Envoyer les ententes" lists the clients to send to.
+                    var minuterie = FacturationTests.Repondre(d =>
+                    {
+                        if (d is frmRechercheClient r)
+                        {
+                            r.GetType().GetMethod("RemplirTbl", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(bool) }, null).Invoke(r, new object[] { true });
+                            var clients = Champ<List<Client>>(r, "lstClients");
+                            var g = Champ<DataGridView>(r, "dgvClient");
+                            foreach (int id in new[] { 9501, 9502 })
+                                Appeler(r, "dgvClient_CellValuePushed", g, new DataGridViewCellValueEventArgs(g.Columns["ColSelectionner"].Index, clients.FindIndex(c => c.IdClient == id)) { Value = true });
+                            Appeler(r, "qitmSelectionner_MenuItemActivated", null, null);
+                            return true;
+                        }
+                        if (d.GetType().Name == "frmEnvoyerCourrielAutomatique") envoyes = Champ<List<Client>>(d, "lstClients");
+                        return false;
+                    }, f);
+                    Champ<Control>(f, "txtNomEntente").Text = "Entente P4 9500";
+                    Champ<ControlesRensatix.ChoixDate>(f, "dtpDateEntente").Date = new DateTime(2026, 1, 1);
+                    Appeler(f, "qitmEnregistrer_MenuItemActivated", null, null);
+                    Appeler(f, "qitmAjouterClients_MenuItemActivated", null, null);
+                    grille = Champ<List<RENSATIX.Entites.EntentePrixClient.Client>>(f, "clientsEntenteEnCours").Select(c => c.NumeroClient).OrderBy(n => n).ToArray();
+                    Appeler(f, "qitmEnvoieListeDePrix_MenuItemActivated", null, null);
+                    minuterie.Dispose();
+                });
+                Assert.Equal(new[] { "P4-9501", "P4-9502" }, grille);
+                Assert.Equal("9501|9502", Scalaire("select group_concat(ec.idclient order by ec.idclient separator '|') from entente_prix_client_client ec join entente_prix_client e on e.identente_prix_client = ec.identente where e.nom = 'Entente P4 9500'"));
+                Assert.NotNull(envoyes);
+                Assert.Equal(new[] { "P4-9501", "P4-9502" }, envoyes.Where(c => c.IdClient == 9501 || c.IdClient == 9502).Select(c => c.Numero).OrderBy(n => n).ToArray());
+            }
+            finally
+            {
+                Sql("delete from entente_prix_client_client where idclient in (9501, 9502); delete from entente_prix_client where nom = 'Entente P4 9500'; delete from client_s where idclient in (9501, 9502);");
+            }
         }
     }
 }
