@@ -420,6 +420,16 @@ namespace Tests
             List<EcritureComptable.Detail> lignes = null;
             try
             {
+                // The settings of "Ventes et autres revenus", as the return's label opens them (ClickEvent): the sales account ticked, saved.
+                using (var p = new frmDeclarationTaxeParametre(RENSATIX.Comptabilite.Comptabilite.DeclarationDesTaxes.Parametres.chiffreAffaires))
+                {
+                    p.Show();
+                    Appeler(p, "RemplirTbl", true); // (as its Shown does)
+                    var grille = Champ<DataGridView>(p, "dgvCompte");
+                    int ligne = Champ<List<RENSATIX.Comptabilite.Comptabilite.DeclarationDesTaxes.CompteGL>>(p, "lstComptes").FindIndex(c => c.Numero == "10352");
+                    Appeler(p, "dgvCompte_CellValuePushed", grille, new DataGridViewCellValueEventArgs(grille.Columns["ColSelectionner"].Index, ligne) { Value = true });
+                    Cliquer(p, "qitmEnregistrer");
+                }
                 using (var f = new frmRapportComptabilite(frmRapportComptabilite.AppelePar.declarationTaxes))
                 using (Repondeur(messages, d =>
                 {
@@ -434,27 +444,17 @@ namespace Tests
                         grille.Rows[comptes.FindIndex(c => c.Numero == "10350")].Selected = true;
                         Appeler(r, "qitmSelectionner_MenuItemActivated", null, null);
                     }
-                    // The sales account ticked in the settings of "Ventes et autres revenus", saved.
-                    else if (d is frmDeclarationTaxeParametre p)
-                    {
-                        var comptes = Champ<List<RENSATIX.Comptabilite.Comptabilite.DeclarationDesTaxes.CompteGL>>(p, "lstComptes");
-                        var grille = Champ<DataGridView>(p, "dgvCompte");
-                        if (comptes == null || grille.RowCount < comptes.Count) return true;
-                        Appeler(p, "dgvCompte_CellValuePushed", grille, new DataGridViewCellValueEventArgs(grille.Columns["ColSelectionner"].Index, comptes.FindIndex(c => c.Numero == "10352")) { Value = true });
-                        Cliquer(p, "qitmEnregistrer");
-                    }
                     else if (d is frmEcritureComptable e)
                     {
                         lignes = Champ<List<EcritureComptable.Detail>>(e, "lstDetails").ToList();
                         Cliquer(e, "qitmEnregistrer");
                         e.Close();
                     }
-                    return d is frmPrint || d is frmRechercheCompteGL || d is frmEcritureComptable || d is frmDeclarationTaxeParametre;
+                    return d is frmPrint || d is frmRechercheCompteGL || d is frmEcritureComptable;
                 }, f))
                 {
                     // The GST return of the first half of 2001.
                     f.Show();
-                    Appeler(f, "ClickEvent", Champ<Label>(f, "lblChiffreAffaire"), EventArgs.Empty);
                     Champ<CheckBox>(f, "chkDeclarationTPS").Checked = true;
                     Champ<CheckBox>(f, "chkDeclarationTVQ").Checked = false;
                     Champ<ControlesRensatix.ChoixDate>(f, "dtpDuDeclarationTPS").Date = new DateTime(2001, 1, 2);
