@@ -236,8 +236,10 @@ namespace Tests
             const string vider = "delete ll from livraisons_localisation ll join livraisons l on l.idlivraisons = ll.idlivraison where l.idtransaction in (select idtransactions from transactions where idclient = 30004);" +
                 "delete from livraisons where idtransaction in (select idtransactions from transactions where idclient = 30004);" +
                 "delete from transactions_detail where idtransaction in (select idtransactions from transactions where idclient = 30004); delete from transactions where idclient = 30004;" +
-                "delete from produit where id = 30004; delete from client_s where idclient = 30004;";
-            Sql(vider + "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, categorieproduit, actif, du_promotion, au_promotion) values (30004, 'T30-COLLE', 'Colle a plancher', 'Floor glue', 1, 1, 1, '0001-01-01', '0001-01-01');" +
+                "delete from produit where id = 30004; delete from categories where idcategories = 30004; delete from client_s where idclient = 30004;";
+            // A product sold without reservation (the company's GEN category is a stock category: its lines wait for stock before delivery).
+            Sql(vider + "insert into categories (idcategories, code, descriptionfr, descriptionan, mode_reservation, aucune_incidence) values (30004, 'T30', 'Colles T30', 'Glues T30', 3, 4);" +
+                "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, categorieproduit, actif, du_promotion, au_promotion) values (30004, 'T30-COLLE', 'Colle a plancher', 'Floor glue', 1, 30004, 1, '0001-01-01', '0001-01-01');" +
                 "insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idtaxe_groupe, idterme_paiement, idrecevable, langue, actif) " +
                 "values (30004, 'T30-30004', 'Cueillette Laval', '4 rue du Test', 'Laval', 'H7G 2T1', 1, 1, 1, 1, 1, 0, 1);" +
                 "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (3000400, 1, @u, 30004, @t, now(), 1, 1);" +
