@@ -385,6 +385,38 @@ namespace Tests
         }
 
         [Fact]
+        public void V5_le_depot_sur_un_bon_de_vente_debite_l_encaisse_et_credite_les_depots_des_clients()
+        {
+            Connecter();
+            Client(10169, "H16-10169", "Dépôts Vimont");
+            Produit(10169, "H16-P10169");
+            Sql("delete from transactions_paiement_gl where idpaiement in (select idpaiement from transactions_paiement where idclient = 10169);" +
+                "delete from transactions_paiement_detail where idpaiement in (select idpaiement from transactions_paiement where idclient = 10169); delete from transactions_paiement where idclient = 10169;");
+            SupprimerTransactions(10169);
+            Sql("insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable, idtaxe_groupe) values (10169, 1, @u, 10169, 2, now(), 1, 1, 1);" +
+                "insert into transactions_detail (idtransaction, idfacture, ligne, idproduit, idstock, idunite_mesure, qte_vendue, qte_expedie, prix, prix_regulier, description) values (last_insert_id(), null, 1, 10169, 10169, 1, 2, 2, 50, 50, 'Tapis tressé');",
+                ("@u", Auth.Usager.Id));
+            int idBon = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = 10169"));
+            Connecter();
+            var messages = new System.Collections.Generic.List<string>();
+            SurFil(() => new frmTransaction2(idBon), f =>
+            {
+                var minuterie = Repondre(d => { messages.Add(Texte(d)); return false; }, f);
+                // 100 $ received in cash on the slip, not yet invoiced: a deposit, on the company's receivable's deposit account.
+                ((TextBox)Champ(f, "txtMontantPaiement")).Text = 100m.ToString("C", FrCa);
+                ((ComboBox)Champ(f, "cmbModePaiement")).SelectedValue = 1;
+                Appeler(f, "btnEnregistrerPaiement_Click", null, null);
+                minuterie.Dispose();
+            });
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+            Assert.Equal("100.0000|0", Convert.ToString(Scalaire("select concat_ws('|', p.montant, d.idfacture is not null) from transactions_paiement p join transactions_paiement_detail d on d.idpaiement = p.idpaiement where p.idclient = 10169")));
+            // Cash (an asset) debited, the clients' deposits (2410, a liability) credited.
+            Assert.Equal("1000|0|100.0000,2410|1|100.0000", Convert.ToString(Scalaire(
+                "select group_concat(concat_ws('|', c.numero, g.debit_credit, g.montant) order by c.numero) from transactions_paiement_gl g join comptes_gl c on c.idcomptes_gl = g.idcompte " +
+                "join transactions_paiement p on p.idpaiement = g.idpaiement where p.idclient = 10169")));
+        }
+
+        [Fact]
         public void V3_la_facturation_est_refusee_quand_la_categorie_d_une_ligne_n_a_pas_de_compte_de_ventes()
         {
             Connecter();

@@ -24,7 +24,7 @@ insert into comptes_gl (numero, description, categorie, actif, iddevise, compte_
   ('1000', 'Encaisse', 0, 1, 1, 1), ('1200', 'Comptes clients', 0, 1, 1, 0), ('2100', 'Comptes fournisseurs', 1, 1, 1, 0),
   ('2300', 'TPS à payer', 1, 1, 1, 0), ('2310', 'TVQ à payer', 1, 1, 1, 0), ('4000', 'Ventes', 3, 1, 1, 0), ('5000', 'Achats', 4, 1, 1, 0),
   ('1310', 'TPS payée', 0, 1, 1, 0), ('1320', 'TVQ payée', 0, 1, 1, 0), ('3100', 'Bénéfices non répartis', 2, 1, 1, 0),
-  ('2400', 'Dépôts sur échantillons', 1, 1, 1, 0);
+  ('2400', 'Dépôts sur échantillons', 1, 1, 1, 0), ('2410', 'Dépôts des clients', 1, 1, 1, 0);
 insert into taxe_s (numero, description, abbreviation, taux, idcompte_percue, idcompte_paye, iddevise, inclure_declaration_tps, inclure_declaration_tvq) values
   ('1', 'Taxe sur les produits et services', 'TPS', 0.05, 4, 8, 1, 1, 0), ('2', 'Taxe de vente du Québec', 'TVQ', 0.09975, 5, 9, 1, 0, 1);
 insert into taxe_s_groupe (numero, description, abreviation, actif, idpays, idprovince) values ('1', 'TPS et TVQ', 'QC', 1, 1, 1);
@@ -45,7 +45,7 @@ insert into exercice_periode (idexercice, ordre, debut, fin, description, fermer
 insert into exercice_periode (idexercice, ordre, debut, fin, description, fermer)
   select 1, m, makedate(year(now()), 1) + interval (m - 1) month, last_day(makedate(year(now()), 1) + interval (m - 1) month), elt(m, 'Janvier', 'Février', 'Mars', 'Avril', 'Mai', 'Juin', 'Juillet', 'Août', 'Septembre', 'Octobre', 'Novembre', 'Décembre'), 0
   from (select 1 m union select 2 union select 3 union select 4 union select 5 union select 6 union select 7 union select 8 union select 9 union select 10 union select 11 union select 12) x order by m;
-insert into recevable (idrecevable, numero, description, idcompte_a_recevoir, iddevise, actif, idgroupe_taxe_defaut, idterme_paiement_defaut, idcompte_depot_echantillon) values (1, 1, 'Comptes clients', (select idcomptes_gl from comptes_gl where numero = '1200'), 1, 1, 1, 1, (select idcomptes_gl from comptes_gl where numero = '2400'));
+insert into recevable (idrecevable, numero, description, idcompte_a_recevoir, iddevise, actif, idgroupe_taxe_defaut, idterme_paiement_defaut, idcompte_depot_echantillon, idcompte_depot) values (1, 1, 'Comptes clients', (select idcomptes_gl from comptes_gl where numero = '1200'), 1, 1, 1, 1, (select idcomptes_gl from comptes_gl where numero = '2400'), (select idcomptes_gl from comptes_gl where numero = '2410'));
 insert into recevable_mode_paiement (idrecevable, idmode_paiement, idcompte_gl, actif) select 1, idmode_paiement, (select idcomptes_gl from comptes_gl where numero = '1000'), 1 from mode_paiement_s;
 insert into payable (idpayable, numero, description, iddevise, actif, idgroupe_taxe_defaut) values (1, 1, 'Comptes fournisseurs', 1, 1, 1);
 insert into parametre_comptabilite (idparametre_comptabilite, iddevise_defaut, idrecevable_defaut, idpayable_defaut, idcompte_bnr) values (1, 1, 1, 1, (select idcomptes_gl from comptes_gl where numero = '3100'));
