@@ -228,7 +228,7 @@ namespace Tests
         }
 
         // V9: a pickup of a sales slip's line, from its "Cueillette" item and the preparation type chosen, opens the preparation
-        // slip with the line to prepare; with its pickup date it is saved.
+        // slip with the line to prepare, listed in its grid; with its pickup date it is saved.
         [Fact]
         public void V9_la_cueillette_d_une_ligne_enregistre_son_bon_de_preparation()
         {
@@ -247,7 +247,7 @@ namespace Tests
             Connecter();
             try
             {
-                string lignes = null; bool enregistrer = false;
+                string lignes = null, grille = null; bool enregistrer = false;
                 System.Collections.Generic.List<string> messages;
                 using (var f = new frmTransaction2(id))
                     messages = Inventaire2Tests.Afficher(f, () =>
@@ -264,6 +264,8 @@ namespace Tests
                         else if (d is frmBonPreparation b)
                         {
                             lignes = string.Join("|", Champ<System.Collections.Generic.List<RENSATIX.VirtualMode.VmLivraison>>(b, "lstDetails").Select(l => l.Description + ":" + l.QteALiv));
+                            var g = Champ<DataGridView>(b, "dgvDetail");
+                            grille = string.Join("|", g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ColDescription"].Value));
                             Champ<Label>(b, "lblDateIns2").Text = new DateTime(2026, 3, 12).ToLongDateString();
                             enregistrer = ((ToolStripItem)Champ(Champ(b, "qitmEnregistrer"), "Part")).Enabled;
                             Inventaire2Tests.Activer(b, "qitmEnregistrer");
@@ -271,6 +273,7 @@ namespace Tests
                     });
                 Assert.Empty(messages);
                 Assert.Equal("Colle a plancher:" + 2.0000m, lignes);
+                Assert.Equal("Colle a plancher", grille);
                 Assert.Equal("2026-03-12", Convert.ToString(Scalaire("select date_format(l.date, '%Y-%m-%d') from livraisons l where l.idtransaction = @id", ("@id", id))));
             }
             finally { Sql(vider); }

@@ -193,7 +193,7 @@ namespace RENSATIX
 
             ChargerTraduction();
             Chargement();
-
+            RemplirTbl(false);
 
         }
 
