@@ -120,6 +120,35 @@ namespace Tests
             finally { EffacerExercicesDeTest(); }
         }
 
+        // A3: opened from the menu on the current fiscal year (three years here), the period then chosen shows its balance; a year
+        // chosen next clears the period.
+        [Fact]
+        public void A3_la_balance_de_la_periode_choisie_apres_l_exercice_en_cours()
+        {
+            Connecter();
+            ExercicesDeTest();
+            try
+            {
+                using (var f = new frmBalanceVerification(0))
+                {
+                    f.Show();
+                    Application.DoEvents();
+                    var periodes = Champ<ComboBox>(f, "cmbPeriode");
+                    periodes.SelectedIndex = periodes.Items.Cast<Exercice.Periode>().ToList().FindIndex(p => p.IdPeriode == 9601);
+                    Assert.Equal(9601, periodes.SelectedValue);
+                    Assert.Equal(-1, Champ<ComboBox>(f, "cmbExercice").SelectedIndex);
+                    Assert.Equal(new[] { "1960:1500.25", "2960:-400.10", "4960:-1500.25", "5960:400.10" }, Champ<List<CompteGL.AffBalance>>(f, "lstBalance")
+                        .Where(b => b.IdCompte >= 9600 && b.IdCompte <= 9604).Select(b => b.GetCompte(Champ<List<CompteGL>>(f, "lstComptes")).Numero + ":" + (b.Debit - b.Credit).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)));
+                    // Then a year: the period is cleared.
+                    var exercices = Champ<ComboBox>(f, "cmbExercice");
+                    exercices.SelectedIndex = exercices.Items.Cast<Exercice>().ToList().FindIndex(x => x.IdExercice == 9600);
+                    Assert.Equal(9600 + "|-1", exercices.SelectedValue + "|" + periodes.SelectedIndex);
+                    f.Close();
+                }
+            }
+            finally { EffacerExercicesDeTest(); }
+        }
+
         [Fact]
         public void A5_rapports_de_fin_d_exercice_balance_grand_livre_bilan_et_resultats_en_un_document()
         {

@@ -787,8 +787,15 @@ namespace RENSATIX.Comptabilite
             if (cmbPeriode.SelectedValue != null)
             {
                 // Period and fiscal year are mutually exclusive. Clearing the year makes its
-                // handler hide the cutoff date and the AcombaX button.
+                // handler hide the cutoff date and the AcombaX button. Under Mono a bound list of
+                // two or more items cleared once selects its first item again (its position is
+                // never -1), which would raise the year's handler on that year: the year is
+                // cleared twice with its handler detached, then its handler is run.
+                cmbExercice.SelectedIndexChanged -= cmbExercice_SelectedIndexChanged;
                 cmbExercice.SelectedIndex = -1;
+                cmbExercice.SelectedIndex = -1;
+                cmbExercice.SelectedIndexChanged += cmbExercice_SelectedIndexChanged;
+                cmbExercice_SelectedIndexChanged(cmbExercice, EventArgs.Empty);
 
                 RemplirTbl(true);
 
@@ -824,7 +831,11 @@ namespace RENSATIX.Comptabilite
         {
             if (cmbExercice.SelectedValue != null)
             {
+                // Cleared as the period handler clears the year (Mono).
+                cmbPeriode.SelectedIndexChanged -= cmbPeriode_SelectedIndexChanged;
                 cmbPeriode.SelectedIndex = -1;
+                cmbPeriode.SelectedIndex = -1;
+                cmbPeriode.SelectedIndexChanged += cmbPeriode_SelectedIndexChanged;
 
                 RemplirTbl(true);
 
