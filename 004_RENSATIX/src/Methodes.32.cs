@@ -407,7 +407,8 @@ namespace RENSATIX
                     ((Form)mdiParent).BeginInvoke((MethodInvoker)(() =>
                     {
                         frmMsgNouvelleVersionDispo nouvelleMiseAJour = new frmMsgNouvelleVersionDispo((Form)mdiParent);
-                        nouvelleMiseAJour.ShowDialog();
+                        if (nouvelleMiseAJour.ShowDialog() == DialogResult.OK)
+                            Application.Exit();
                     }));
 
                     break;
@@ -432,7 +433,8 @@ namespace RENSATIX
                     ((Form)mdiParent).BeginInvoke((MethodInvoker)(() =>
                     {
                         frmMsgNouvelleVersionDispo nouvelleMiseAJour = new frmMsgNouvelleVersionDispo((Form)mdiParent);
-                        nouvelleMiseAJour.ShowDialog();
+                        if (nouvelleMiseAJour.ShowDialog() == DialogResult.OK)
+                            Application.Exit();
                     }));
 
                     break;

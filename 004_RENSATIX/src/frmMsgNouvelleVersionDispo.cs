@@ -19,13 +19,14 @@ namespace RENSATIX
             }
         }
 
-        // Même lancement que qmiMiseAJour du menu, puis fermeture du programme pour la mise à jour.
+        // Même lancement que qmiMiseAJour du menu ; l'appelant ferme ensuite le programme pour la mise à jour, une fois l'avis fermé
+        // (Application.Exit dans ce dialogue modal ne terminait, sous Mono, que sa propre boucle).
         private void btnMettreAJour_Click(object sender, EventArgs e)
         {
             try
             {
                 Process.Start(AppDomain.CurrentDomain.BaseDirectory + "Updater.exe");
-                Application.Exit();
+                DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
             {
