@@ -86,5 +86,57 @@ namespace Tests
             Assert.Equal((long)produit["id"] + "|" + (int)ProduitRensatix.Statut.synchroniser,
                 Convert.ToString(Scalaire("select concat(shopify_id, '|', statut) from produit_approuve_stock where idproduit_marchand_stock = 902")));
         }
+
+        // G5 → M3: a merchant's product (with its image and its option), approved in "Produits des marchands en ligne", gets its
+        // approved copies; mode 2 then sends it to the store with the merchant's handle as vendor.
+        [Fact]
+        public void G5_le_produit_approuve_d_un_marchand_est_envoye_par_le_mode_2_avec_son_marchand_pour_vendeur()
+        {
+            Connecter();
+            string sku = "APP-" + DateTime.Now.Ticks;
+            const string vider = "delete from produit_approuve where id_produit_marchand = 903; delete from produit_approuve_stock where idproduit_marchand_stock = 903;" +
+                "delete from produit_approuve_image where idproduit_marchand = 903; delete from produit_approuve_sous_option where idapprouve_option in (select idapprouve_option from produit_approuve_option where idproduit_marchand = 903);" +
+                "delete from produit_approuve_option where idproduit_marchand = 903; delete from produit_marchand where id_produit_marchand = 903; delete from produit_marchand_stock where idproduit_marchand_stock = 903;" +
+                "delete from produit_marchand_image where idproduit_marchand = 903; delete from produit_marchand_option where idproduit_marchand = 903; delete from produit_marchand_sous_option where idmarchand_option = 903;" +
+                "delete from client_s_regroupement where idclient = 903; delete from client_s where idclient = 903;";
+            Sql(vider + "update parametre_en_ligne set url = @url, api_password = @jeton where idparametre = 1;" +
+                "insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idtaxe_groupe, idterme_paiement, idrecevable, langue, actif, type_client) " +
+                "values (903, 'M-903', 'Tapis Dupuis', '3 rue du Test', 'Laval', 'H7G 2T1', 1, 1, 1, 1, 1, 0, 1, 1);" +
+                "insert into client_s_regroupement (idclient, url_handle, nom_sur_shopify) values (903, 'tapis-dupuis', 'Tapis Dupuis');" +
+                "insert into produit_marchand (id_produit_marchand, idmarchand, code_produit, description_fr, description_an, prix_detail, du_promotion, au_promotion, fin_promo_coutant, en_multiple_de) " +
+                "values (903, 903, @sku, 'Tapis du marchand', 'Merchant rug', 60, null, null, null, null);" +
+                "insert into produit_marchand_stock (idproduit_marchand_stock, idproduit_marchand, idstock, numero_stock, allow_backorder) values (903, 903, 903, 1, 1);" +
+                "insert into produit_marchand_image (idmarchand_image, idproduit_marchand, col2, mimetype, ordre) values (903, 903, 'png', 'image/png', 1);" +
+                "insert into produit_marchand_option (idmarchand_option, idproduit_marchand, ordre, nom_fr, nom_an) values (903, 903, 1, 'Couleur', 'Color');" +
+                "insert into produit_marchand_sous_option (idmarchand_sous_option, idmarchand_option, ordre, nom_fr, nom_an) values (903, 903, 1, 'Rouge', 'Red');",
+                ("@url", AdresseShopify), ("@jeton", Jeton), ("@sku", sku));
+            try
+            {
+                MenuTests.SurFil(() => new RENSATIX.menu(), m =>
+                {
+                    Appeler(m, "qitmProduitsMarchand_ItemActivated", null, null);
+                    var f = m.MdiChildren.OfType<RENSATIX.frmApprobationProduitMarchand>().Single();
+                    Champ<TextBox>(f, "txtCode").Text = sku;
+                    Champ<Button>(f, "btnRechercher").PerformClick();
+                    var grille = Champ<DataGridView>(f, "dgvProduits");
+                    grille.CurrentCell = grille.Rows.Cast<DataGridViewRow>().Single().Cells[1];
+                    Champ<Button>(f, "btnApprouver").PerformClick();
+                });
+                Assert.Equal("Couleur:Rouge|1", Convert.ToString(Scalaire("select concat(o.nom_fr, ':', s.nom_fr, '|', (select count(*) from produit_approuve_image where idproduit_marchand = 903)) " +
+                    "from produit_approuve_option o join produit_approuve_sous_option s on s.idapprouve_option = o.idapprouve_option where o.idproduit_marchand = 903")));
+
+                using (var f = new ShopifySync.Regroupement.frmSynchronisation(new[] { "2", Connexion, "0", "1" }))
+                {
+                    f.Show();
+                    Application.DoEvents();
+                    Champ<Button>(f, "btnSynchroProduits").PerformClick();
+                    for (int n = 0; n < 1200 && !Champ<bool>(f, "termine"); n++) { Application.DoEvents(); Thread.Sleep(50); }
+                    for (int n = 0; n < 30; n++) { Application.DoEvents(); Thread.Sleep(50); }
+                }
+                var produit = ProduitBoutique(sku);
+                Assert.Equal("Tapis du marchand|tapis-dupuis", (string)produit["title"] + "|" + (string)produit["vendor"]);
+            }
+            finally { Sql(vider); }
+        }
     }
 }

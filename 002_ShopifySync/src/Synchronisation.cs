@@ -668,8 +668,9 @@ namespace ShopifySync
         {
             var sql = "select pas.idproduit_marchand_stock StockIDMarchand, pa.id_produit_marchand ProduitID, pa.code_produit Code, pa.description_fr DescriptionFr, " +
                       "pa.description_an DescriptionAn, pa.idcategorie CategorieID, pa.prix_detail Prix, pas.lot_teinture LotTeinture, pas.cout_achat Cout, " +
-                      "pas.prix_liquidation PrixLiquidation, pas.allow_backorder AutoriserBackorder, nullif(pas.shopify_id, 0) ShopifyIDBoutique1, pas.statut Status " +
+                      "pas.prix_liquidation PrixLiquidation, pas.allow_backorder AutoriserBackorder, nullif(pas.shopify_id, 0) ShopifyIDBoutique1, pas.statut Status, cr.url_handle HandleMarchand " +
                       "from produit_approuve_stock as pas join produit_approuve as pa on pa.id_produit_marchand = pas.idproduit_marchand " +
+                      "left join produit_marchand as pm on pm.id_produit_marchand = pa.id_produit_marchand left join client_s_regroupement as cr on cr.idclient = pm.idmarchand " +
                       "where (pas.statut = @approuve or pas.statut = @synchronise)";
             if (categories != null && categories.Count > 0)
                 sql += " and pa.idcategorie in @categories";
@@ -693,7 +694,8 @@ namespace ShopifySync
                 {
                     var prod = produits[i];
                     Avancer(prod.Code + " " + prod.DescriptionFr);
-                    var produit = EnvoyerProduit(client, prod, param, Boutique.boutiquePrincipal, handleMarchand);
+                    // Le marchand du produit est son vendeur : son handle, donné par l'appelant ou lu avec le produit.
+                    var produit = EnvoyerProduit(client, prod, param, Boutique.boutiquePrincipal, handleMarchand ?? prod.HandleMarchand);
                     AjouterACollection(client, produit.id, lstCategories.Find(c => c.CategorieID == prod.CategorieID)?.GetShopifyID(Boutique.boutiquePrincipal));
                     Executer("update produit_approuve_stock set shopify_id = @id, statut = @statut where idproduit_marchand_stock = @idStock;",
                         new { id = produit.id, statut = (int)ProduitRensatix.Statut.synchroniser, idStock = prod.StockIDMarchand });

@@ -70,12 +70,34 @@ namespace RENSATIX
             using (var c = new Connexion(true))
             {
                 c.MySqlCommande.Connection.Open();
+                if (approuve) CopierApprouve(c.MySqlCommande);
                 stock.UpdateStockMarchand(c.MySqlCommande);
                 if (!approuve) stock.UpdateStockMarchandCommentaireRejection(c.MySqlCommande);
                 stock.UpdateStatut(c.MySqlCommande, approuve ? ProduitMarchand.Stock.Statut.approuver : ProduitMarchand.Stock.Statut.rejeter);
                 c.MySqlCommande.Connection.Close();
             }
             Charger();
+        }
+
+        // Copies approuvées que la synchronisation des marchands (ShopifySync mode 2) envoie : le produit, avec ses images,
+        // caractéristiques et options, à sa première approbation, puis chaque stock approuvé.
+        private void CopierApprouve(MySqlConnector.MySqlCommand commande)
+        {
+            var bd = Singleton.GetInstance.GetDatabase2.GetSolvaRia;
+            if (bd.GetProduitApprouve(commande.Connection, Selection.IdProduitMarchand) == null)
+            {
+                bd.GetProduitMarchand(commande.Connection, Selection.IdProduitMarchand).InsertApprouve(commande);
+                bd.GetLstImageProduitMarchand(commande, Selection.IdProduitMarchand).ForEach(i => i.InsertApprouve(commande));
+                bd.GetCaracteristiquesParProduitMarchandPourAffichage(commande.Connection, Selection.IdProduitMarchand).ForEach(ca => ca.InsertApprouve(commande));
+                foreach (var option in bd.GetOptionsParProduitMarchand(commande.Connection, Selection.IdProduitMarchand))
+                {
+                    var sousOptions = bd.GetSousOptionsParOptionMarchand(commande.Connection, option.IdMarchandOption);
+                    option.InsertApprouve(commande);
+                    sousOptions.ForEach(so => { so.IdMarchandOption = option.IdMarchandOption; so.InsertApprouve(commande); });
+                }
+            }
+            if (bd.GetProduitApprouveStock(commande.Connection, Selection.IdMarchandStock) == null)
+                bd.GetProduitMarchandStock(commande.Connection, Selection.IdMarchandStock).InsertApprouve(commande);
         }
 
         private void btnApprouver_Click(object sender, EventArgs e) => MettreAJour(true);
