@@ -109,12 +109,12 @@ namespace Tests
         public void G5_approuver_un_produit_de_marchand_met_a_jour_son_stock_et_son_statut()
         {
             Connecter();
-            Sql("delete from client_s where idclient = 9553; delete from produit_marchand where id_produit_marchand = 9553;" +
+            Sql("delete from client_s where idclient = 9553; delete from produit_marchand where id_produit_marchand = 9553; delete from produit_approuve where id_produit_marchand = 9553;" +
                 "delete from produit_marchand_stock where idproduit_marchand_stock = 9553; delete from produit_approuve_stock where idproduit_marchand_stock = 9553;" +
                 "insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idrecevable, type_client, langue, actif) " +
                 "values (9553, 'T4-MAR-9553', 'Marchand Approbation', '1 rue', 'Laval', 'H7A 1A1', 1, 1, 1, 1, 0, 1);" +
-                "insert into produit_marchand (id_produit_marchand, idmarchand, code_produit, description_fr, description_an, prix_detail) " +
-                "values (9553, 9553, 'T4-PM-9553', 'Carreau marchand', 'Merchant tile', 24.95);" +
+                "insert into produit_marchand (id_produit_marchand, idmarchand, code_produit, description_fr, description_an, prix_detail, du_promotion, au_promotion, fin_promo_coutant, en_multiple_de) " +
+                "values (9553, 9553, 'T4-PM-9553', 'Carreau marchand', 'Merchant tile', 24.95, null, null, null, null);" +
                 "insert into produit_marchand_stock (idproduit_marchand_stock, idproduit_marchand, numero_stock, idstock, approuve, rejette) values (9553, 9553, 3, 0, 0, 0);" +
                 "insert into produit_approuve_stock (idproduit_marchand_stock, idproduit_marchand, statut) values (9553, 9553, 0);");
 
