@@ -113,8 +113,8 @@ namespace Tests
                 "delete from produit_marchand_stock where idproduit_marchand_stock = 9553; delete from produit_approuve_stock where idproduit_marchand_stock = 9553;" +
                 "insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idrecevable, type_client, langue, actif) " +
                 "values (9553, 'T4-MAR-9553', 'Marchand Approbation', '1 rue', 'Laval', 'H7A 1A1', 1, 1, 1, 1, 0, 1);" +
-                "insert into produit_marchand (id_produit_marchand, idmarchand, code_produit, description_fr, description_an, prix_detail, du_promotion, au_promotion, fin_promo_coutant, en_multiple_de) " +
-                "values (9553, 9553, 'T4-PM-9553', 'Carreau marchand', 'Merchant tile', 24.95, null, null, null, null);" +
+                "insert into produit_marchand (id_produit_marchand, idmarchand, code_produit, description_fr, description_an, prix_detail) " +
+                "values (9553, 9553, 'T4-PM-9553', 'Carreau marchand', 'Merchant tile', 24.95);" +
                 "insert into produit_marchand_stock (idproduit_marchand_stock, idproduit_marchand, numero_stock, idstock, approuve, rejette) values (9553, 9553, 3, 0, 0, 0);" +
                 "insert into produit_approuve_stock (idproduit_marchand_stock, idproduit_marchand, statut) values (9553, 9553, 0);");
 

@@ -128,8 +128,8 @@ namespace Tests
                 "insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idtaxe_groupe, idterme_paiement, idrecevable, langue, actif, type_client) " +
                 "values (903, 'M-903', 'Tapis Dupuis', '3 rue du Test', 'Laval', 'H7G 2T1', 1, 1, 1, 1, 1, 0, 1, 1);" +
                 "insert into client_s_regroupement (idclient, url_handle, nom_sur_shopify) values (903, 'tapis-dupuis', 'Tapis Dupuis');" +
-                "insert into produit_marchand (id_produit_marchand, idmarchand, code_produit, description_fr, description_an, prix_detail, du_promotion, au_promotion, fin_promo_coutant, en_multiple_de) " +
-                "values (903, 903, @sku, 'Tapis du marchand', 'Merchant rug', 60, null, null, null, null);" +
+                "insert into produit_marchand (id_produit_marchand, idmarchand, code_produit, description_fr, description_an, prix_detail) " +
+                "values (903, 903, @sku, 'Tapis du marchand', 'Merchant rug', 60);" +
                 "insert into produit_marchand_stock (idproduit_marchand_stock, idproduit_marchand, idstock, numero_stock, allow_backorder) values (903, 903, 903, 1, 1);" +
                 "insert into produit_marchand_image (idmarchand_image, idproduit_marchand, col2, mimetype, ordre) values (903, 903, 'png', 'image/png', 1);" +
                 "insert into produit_marchand_option (idmarchand_option, idproduit_marchand, ordre, nom_fr, nom_an) values (903, 903, 1, 'Couleur', 'Color');" +
