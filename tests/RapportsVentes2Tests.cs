@@ -148,6 +148,31 @@ namespace Tests
         }
 
         [Fact]
+        public void A7_le_rapport_choisi_apres_un_autre_au_menu_est_celui_produit()
+        {
+            Connecter();
+            string texte = null;
+            List<string> boites = null;
+            bool commission = true;
+            FacturationTests.SurFil(() => new menu(), m =>
+            {
+                Appeler(m, "qitmRapportGestion_ItemActivated", null, null);
+                var f = m.MdiChildren.OfType<frmRapportGestion2>().Single();
+                // The user first picks the commissions, then changes his mind for the work in progress as of March 31.
+                Champ<RadioButton>(f, "rdnCommission").PerformClick();
+                Champ<RadioButton>(f, "rdnTravauxEnCours").PerformClick();
+                commission = Champ<RadioButton>(f, "rdnCommission").Checked;
+                Champ<DevExpress.XtraEditors.DateEdit>(f, "dtpAu").DateTime = new DateTime(2024, 3, 31);
+                boites = Boites(f, () => Activer(f, "qProduire"));
+                texte = ApercuOuvert();
+                f.Close();
+            });
+            Assert.False(commission);
+            Assert.Empty(boites);
+            Assert.Contains("TRAVAUX EN COURS", texte);
+        }
+
+        [Fact]
         public void V11_horaire_hebdomadaire_imprime_les_installations_de_la_semaine()
         {
             Connecter();
