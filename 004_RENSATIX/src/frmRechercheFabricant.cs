@@ -19,6 +19,7 @@ namespace RENSATIX
         {
             using (var cn = new Connexion(true))
             {
+                cn.MySqlCommande.Connection.Open();
                 lstFabricants.Items.Clear();
                 lstFabricants.Items.AddRange(Entites.Singleton.GetInstance.GetDatabase2.GetProduit.GetFabricantDistinct(cn.MySqlCommande, txtFiltre.Text.Trim()));
             }
