@@ -209,6 +209,79 @@ namespace Tests
             Assert.True(texte.Contains("F-H27") && texte.Contains("Tapis berbère") && texte.Contains(149.36m.ToString("c2")), texte);
         }
 
+        // The report designer: its "Save" (the program's own save handlers), then the designer closed.
+        static bool EnregistrerDuConcepteur(Form d)
+        {
+            if (!(d is DevExpress.XtraReports.UserDesigner.XRDesignForm c)) return false;
+            c.BeginInvoke((Action)(() => { try { c.Controls.OfType<ToolStrip>().Single().Items[0].PerformClick(); } finally { c.Close(); } }));
+            return true;
+        }
+
+        [Fact]
+        public void P5_un_modele_d_etiquette_et_un_modele_de_document_s_enregistrent_du_concepteur_et_s_apercoivent()
+        {
+            Connecter();
+            Sql("delete from modele_etiquette where nommodele = 'H39 Tablette';");
+            new RENSATIX.Entites.GetDatabase().GetUsager.UpdateMsgNouveautesNePlusAfficher();
+            Connecter();
+            var messages = new List<string>();
+            DevExpress.XtraReports.UI.XtraReport apercu = null;
+            SurFil(() => new menu(), m =>
+            {
+                // "Nouveau modèle" of the label templates: a name and a size in cm, then "Enregistrer" opens the designer on the label,
+                // whose "Save" runs the program's own save (ModeleEtiquette.SaveCommandHandler).
+                Appeler(m, "qbtnImpressionInventaire_ItemActivated_1", null, null);
+                Application.DoEvents();
+                var f = m.MdiChildren.OfType<RENSATIX.Etiquettes.frmModeleEtiquette>().Single();
+                var minuterie = Repondre(messages, d =>
+                {
+                    if (d.GetType() == typeof(Form)) { d.Close(); return true; }
+                    if (d is RENSATIX.Etiquettes.frmParametreEtiquette p)
+                    {
+                        Champ<TextBox>(p, "txtNomModele").Text = "H39 Tablette";
+                        Champ<RadioButton>(p, "rdxCm").Checked = true;
+                        Champ<TextBox>(p, "txtLargeur").Text = "2.54";
+                        Champ<TextBox>(p, "txtLongueur").Text = "5.08";
+                        p.BeginInvoke((Action)(() => Appeler(p, "qitmEnregistrer_MenuItemActivated", null, null)));
+                        return true;
+                    }
+                    return EnregistrerDuConcepteur(d);
+                }, m, f);
+                Appeler(f, "qitmNouvelle_MenuItemActivated", null, null);
+                minuterie.Dispose();
+                // The saved template chosen in the list, then "Aperçu".
+                var grille = Champ<DataGridView>(f, "dgvEtiquette");
+                grille.Rows[Champ<List<RENSATIX.Etiquettes.ModeleEtiquette>>(f, "lstModeles").FindIndex(e => e.NomModele == "H39 Tablette")].Selected = true;
+                Appeler(f, "qitmApercu_MenuItemActivated", null, null);
+                var frm = Application.OpenForms.OfType<frmPrint>().Single();
+                apercu = Champ<DevExpress.XtraReports.UI.XtraReport>(frm, "rapport");
+                frm.Close();
+            });
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+            Assert.Equal("2.5400|5.0800|1", Convert.ToString(Scalaire("select concat_ws('|', largeur, longueur, fichier is not null) from modele_etiquette where nommodele = 'H39 Tablette'")));
+            // Its preview: one label of 5,08 x 2,54 cm (2 x 1 inches, 144 x 72 points).
+            Assert.Equal("144|72", string.Join("|", apercu.Pages.Select(p => Math.Round(p.PageSize.Width) + "|" + Math.Round(p.PageSize.Height))));
+
+            // A document template (the client statement's, from the system settings) saved by the same "Save": its name in the
+            // template window, then its layout in a new template row, which the statement loads and prints.
+            Sql("delete from template_impression_devexpress where nom = 'H39 État'");
+            SurFil(() => new frmSysteme2(frmSysteme2.OngletOuverture.defaut), s =>
+            {
+                var minuterie = Repondre(messages, d =>
+                {
+                    if (d is frmTemplate t) { Champ<TextBox>(t, "txtNomFichier").Text = "H39 État"; Cliquer(t, "btnEnregistrer"); return true; }
+                    return EnregistrerDuConcepteur(d);
+                }, s);
+                Appeler(s, "lblNouvelleEtatDeCompteClient_Click", null, EventArgs.Empty);
+                minuterie.Dispose();
+            });
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+            var modele = new RENSATIX.Comptabilite.XtraCourrielPersonnalise.XtraEtatDeCompteFr();
+            using (var fichier = new MemoryStream(Methodes.DeCompressByteArray((byte[])Scalaire("select fichier_bin from template_impression_devexpress where nom = 'H39 État' and type = @t", ("@t", (int)RENSATIX.Comptabilite.Template.Type.etatDeCompteClient)))))
+                modele.LoadLayoutFromXml(fichier, false);
+            Assert.Equal("Voici votre état de compte en date du .", TexteDuPdf(modele));
+        }
+
         [Fact]
         public void V4_le_coupon_de_caisse_s_imprime_sur_l_imprimante_pdf()
         {

@@ -1,4 +1,5 @@
-// Stand-in for DevExpress reporting (not served): report preview window, and a plain end-user designer that says the designer is not available.
+// Stand-in for DevExpress reporting (not served): report preview window, and a plain end-user designer that shows the report
+// and does the host's part its callers rely on (the loaded panel, its command handlers, Save), with no designing of layouts.
 using System;
 using System.ComponentModel.Design;
 using System.Drawing;
@@ -40,35 +41,52 @@ namespace DevExpress.XtraReports.UserDesigner
     }
     public class XRDesignPanel : Panel
     {
-        public XRDesignPanel() { Controls.Add(new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter, Text = ReportDesignTool.Message }); }
+        readonly System.Collections.Generic.List<ICommandHandler> gestionnaires = new System.Collections.Generic.List<ICommandHandler>();
+        readonly XtraPrinting.Preview.DocumentViewer apercu = new XtraPrinting.Preview.DocumentViewer { Dock = DockStyle.Fill };
+        public XRDesignPanel() { Controls.Add(apercu); }
         public XtraReport Report { get; private set; }
         public ReportState ReportState { get; set; }
         public event ComponentEventHandler ComponentAdded;
-        public void AddCommandHandler(ICommandHandler handler) { }
+        public void AddCommandHandler(ICommandHandler handler) { gestionnaires.Add(handler); }
+        internal void OpenReport(XtraReport report) { Report = report; apercu.DocumentSource = report; ReportState = ReportState.Opened; }
+        // Enregistrer : la commande SaveFile passe aux gestionnaires inscrits, qui écrivent la mise en page où le programme la garde.
+        internal void ExecCommand(ReportCommand command)
+        {
+            foreach (var g in gestionnaires.ToList()) g.HandleCommand(command, new object[0]);
+        }
     }
     public class XRDesignMdiController
     {
         public event DesignerLoadedEventHandler DesignPanelLoaded;
         public void SetCommandVisibility(ReportCommand command, CommandVisibility visibility) { }
         public void SetCommandVisibility(ReportCommand[] commands, CommandVisibility visibility) { }
+        internal void OnDesignPanelLoaded(XRDesignPanel panel) => DesignPanelLoaded?.Invoke(panel, new DesignerLoadedEventArgs(null));
     }
+    // Le concepteur simple : le rapport ouvert dans son panneau, et le bouton Enregistrer de l'hôte.
     public class XRDesignForm : Form
     {
         public XRDesignForm()
         {
-            Text = "Designer"; Size = new Size(420, 160); StartPosition = FormStartPosition.CenterParent;
-            Controls.Add(new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter, Text = ReportDesignTool.Message });
+            Text = "Designer"; Size = new Size(900, 700); StartPosition = FormStartPosition.CenterParent;
+            var barre = new ToolStrip();
+            barre.Items.Add("Enregistrer / Save", null, (s, e) => DesignPanel.ExecCommand(ReportCommand.SaveFile));
+            Controls.Add(DesignPanel); Controls.Add(barre);
         }
         public XRDesignMdiController DesignMdiController { get; } = new XRDesignMdiController();
+        internal XRDesignPanel DesignPanel { get; } = new XRDesignPanel { Dock = DockStyle.Fill };
         public void SetWindowVisibility(DesignDockPanelType panels, bool visible) { }
+        internal void OpenReport(XtraReport report)
+        {
+            DesignPanel.OpenReport(report);
+            DesignMdiController.OnDesignPanelLoaded(DesignPanel);
+        }
     }
     public class ReportDesignTool : IDisposable
     {
-        internal const string Message = "Le concepteur de rapports n'est pas disponible dans cette version. / The report designer is not available in this build.";
         public ReportDesignTool(XtraReport report) { Report = report; }
         public XtraReport Report { get; }
         public XRDesignForm DesignForm { get; } = new XRDesignForm();
-        public void ShowDesignerDialog() { DesignForm.ShowDialog(); }
+        public void ShowDesignerDialog() { DesignForm.OpenReport(Report); DesignForm.ShowDialog(); }
         public void Dispose() => DesignForm.Dispose();
     }
 }
