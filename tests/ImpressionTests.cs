@@ -209,6 +209,58 @@ namespace Tests
             Assert.True(texte.Contains("F-H27") && texte.Contains("Tapis berbère") && texte.Contains(149.36m.ToString("c2")), texte);
         }
 
+        [Fact]
+        public void V2_le_recu_de_la_facture_d_un_ensemble_liste_chaque_produit_de_l_ensemble_avec_sa_description()
+        {
+            Connecter();
+            FacturationTests.Client(10800, "H39-10800", "Ensembles Recu Vimont");
+            FacturationTests.Produit(10800, "H39-TAPIS");
+            FacturationTests.Produit(10801, "H39-SOUS");
+            Sql("update produit set descriptionfr = 'Sous-tapis feutre' where id = 10801;" +
+                "delete from transactions_ensemble_produit where idtransaction in (select idtransactions from transactions where idclient = 10800);" +
+                "delete from ensemble_produit_detail where idensemble in (select idensemble from ensemble_produit where code_ensemble = 'H39-KIT'); delete from ensemble_produit where code_ensemble = 'H39-KIT';" +
+                "insert into ensemble_produit values (null, 'H39-KIT', 'Ensemble chambre H39', 'H39 bedroom kit', 1, 0, '', 0);" +
+                "insert into ensemble_produit_detail values (last_insert_id(), 10800, 2, 40, 1), (last_insert_id(), 10801, 1, 25, 2);");
+            FacturationTests.SupprimerTransactions(10800);
+            Connecter();
+            var imprimes = Imprimes();
+            // A sales slip of the client holding the set (typed, saved by the invoicing backend), invoiced, then "Imprimer le reçu".
+            var messages = new List<string>();
+            FacturationTests.SurFil(() => new menu(), m =>
+            {
+                Appeler(m, "qbtnFacturation_ItemActivated", null, null);
+                ((TextBox)Champ(m, "txtNumeroClient")).Text = "H39-10800";
+                Appeler(m, "txtNumeroClient_Validating", null, null);
+                Appeler(m, "mnuNouveauBv_MenuItemActivated", null, null);
+                Application.DoEvents();
+                var f = m.MdiChildren.OfType<frmTransaction2>().Single();
+                var minuterie = FacturationTests.Repondre(d =>
+                {
+                    if (d.GetType() == typeof(Form)) return false;
+                    messages.Add(FacturationTests.Texte(d));
+                    if (d is frmChoixFacturation c) { FacturationTests.Cliquer(c, "btnFactureGlobale"); return true; }
+                    if (FacturationTests.Texte(d).Contains("facture globale")) { FacturationTests.Oui(d); return true; }
+                    return false;
+                }, m, f);
+                ((Control)Champ(f, "txtVendeur")).Text = "testeur";
+                Appeler(f, "qitmEnregistrer_MenuItemActivated", null, null);
+                var produit = (TextBox)Champ(f, "txtProduit");
+                produit.Text = "H39-KIT";
+                produit.Modified = true;
+                Appeler(f, "txtProduit_Validating", produit, new System.ComponentModel.CancelEventArgs());
+                ((Control)Champ(f, "txtQte")).Text = "1";
+                ((Button)Champ(f, "btnEnregistrerLigneDetail")).PerformClick();
+                Application.DoEvents();
+                Appeler(f, "qitmFacturer_MenuItemActivated", null, null);
+                Appeler(f, "qitmImprimerRecu_MenuItemActivated", null, null);
+                minuterie.Dispose();
+            });
+            Assert.Equal(new[] { "frmChoixFacturation", "Voulez-vous créer une facture globale?" }, messages);
+            // Both products of the set, with their descriptions, under the invoice's subtotal (2 x 40 $ + 25 $).
+            string texte = TexteDuFichierPdf(imprimes(1).Single()).Replace("|", "");
+            Assert.True(texte.Contains("Tapis tressé") && texte.Contains("Sous-tapis feutre") && texte.Contains(120m.ToString("c2")), texte);
+        }
+
         // The report designer: its "Save" (the program's own save handlers), then the designer closed.
         static bool EnregistrerDuConcepteur(Form d)
         {

@@ -207,6 +207,18 @@ join categories as c on c.idcategories = p.categorieproduit where epd.idensemble
                     res.ValidationEnsembleVide = false;
                     return;
                 }
+                // Ce que la requête ne porte pas vient des lignes de la compagnie : la description du produit et la quantité requise
+                // (quantité du produit dans l'ensemble x quantité de l'ensemble).
+                foreach (var d in details)
+                {
+                    if (string.IsNullOrEmpty(d.DescriptionProduitFr) || string.IsNullOrEmpty(d.DescriptionProduitAn))
+                        Lire("select descriptionfr, descriptionan from produit where id = @p0", r => (fr: Txt(r, 0), an: Txt(r, 1)), d.IdProduit).ForEach(p =>
+                        {
+                            if (string.IsNullOrEmpty(d.DescriptionProduitFr)) d.DescriptionProduitFr = p.fr;
+                            if (string.IsNullOrEmpty(d.DescriptionProduitAn)) d.DescriptionProduitAn = p.an;
+                        });
+                    if (d.QteEnCours == 0) d.QteEnCours = d.Quantite * q.Quantite;
+                }
                 // Un produit qui attend un choix (stock, quantité insuffisante) revient à l'écran avant tout enregistrement.
                 if (!q.SkipValidationEnsemble && details.Any(d => d.ActionEnCours != null))
                 {
