@@ -117,6 +117,56 @@ namespace Tests
                 "join inscription_client_detail d on d.idinscription_client = i.idinscription_client join comptes_gl g on g.idcomptes_gl = d.idcompte where i.idclient = 10700 group by g.numero) x")));
         }
         [Fact]
+        public void V2_sur_une_facture_directe_la_fenetre_action_requise_montre_chaque_produit_de_l_ensemble_avec_sa_description_et_sa_quantite()
+        {
+            Connecter();
+            Client(10703, "H39-10703", "Ensembles Comptoir");
+            Produit(10703, "H39-TAPIS");
+            Produit(10704, "H39-SOUS");
+            Sql("update produit set descriptionfr = 'Sous-tapis feutre' where id = 10704;" +
+                "delete from transactions_ensemble_produit where idtransaction in (select idtransactions from transactions where idclient = 10703);" +
+                "delete from ensemble_produit_detail where idensemble in (select idensemble from ensemble_produit where code_ensemble = 'H39-KIT'); delete from ensemble_produit where code_ensemble = 'H39-KIT';" +
+                "insert into ensemble_produit values (null, 'H39-KIT', 'Ensemble comptoir H39', 'H39 counter kit', 1, 0, '', 0);" +
+                "insert into ensemble_produit_detail values (last_insert_id(), 10703, 2, 40, 1), (last_insert_id(), 10704, 1, 25, 2);");
+            SupprimerTransactions(10703);
+            // A direct invoice of the client: its products sold without reservation each await the user's choice (insufficient quantity).
+            Sql("insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (10703, 1, @u, 10703, 4, now(), 1, 1);", ("@u", Auth.Usager.Id));
+            int idFacture = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = 10703"));
+            Connecter();
+            var lignes = new System.Collections.Generic.List<string>();
+            Form fenetre = null;
+            SurFil(() => new frmTransaction2(idFacture), f =>
+            {
+                var minuterie = Repondre(d =>
+                {
+                    // The "Action requise" window read, then cancelled (confirmed).
+                    if (d is RENSATIX.Ensemble_produits.frmValidationTransaction v)
+                    {
+                        fenetre = v;
+                        var g = (DataGridView)Champ(v, "dgvEnsembleProduits");
+                        lignes.AddRange(g.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", new[] { "ColCodeProduit", "ColDescription", "ColQuantite", "ColAction" }.Select(c => Convert.ToString(r.Cells[c].FormattedValue)))));
+                        v.BeginInvoke((Action)(() => v.Close()));
+                        return true;
+                    }
+                    if (Texte(d).StartsWith("Désirez-vous annuler")) { Oui(d); return true; }
+                    lignes.Add(Texte(d));
+                    return false;
+                }, f);
+                // 3 sets typed and saved.
+                var produit = (TextBox)Champ(f, "txtProduit");
+                produit.Text = "H39-KIT";
+                produit.Modified = true;
+                Appeler(f, "txtProduit_Validating", produit, new CancelEventArgs());
+                ((Control)Champ(f, "txtQte")).Text = "3";
+                ((Button)Champ(f, "btnEnregistrerLigneDetail")).PerformClick();
+                Application.DoEvents();
+                minuterie.Dispose();
+                // The window the program leaves undisposed, disposed while the display is still open.
+                fenetre.Dispose();
+            });
+            Assert.Equal(new[] { "H39-TAPIS|Tapis tressé|6,00 UN|Quantité insuffisante", "H39-SOUS|Sous-tapis feutre|3,00 UN|Quantité insuffisante" }, lignes);
+        }
+        [Fact]
         public void V2_un_ensemble_dont_une_ligne_est_livree_ne_se_supprime_pas()
         {
             Connecter();

@@ -345,6 +345,8 @@ namespace RENSATIX.Ensemble_produits
                             compo.SetValue(this, PropDetailInter.GetValue(dtl));
                     }
                 }
+                // La description vient de celles du produit en français et en anglais, selon la langue, comme au chargement de l'ensemble
+                Description = Langue.IsAnglais() ? dtl.DescriptionProduitAn : dtl.DescriptionProduitFr;
             }
             #endregion
 
