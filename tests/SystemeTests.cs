@@ -129,6 +129,42 @@ namespace Tests
             }
         }
 
+        // P1 (issue 36): Paramètres › Système opens on « Info de la société », where the company's fields stand to be typed and saved.
+        [Fact]
+        public void P1_les_champs_de_la_societe_sont_saisis_sur_l_onglet_info_de_la_societe_et_enregistres()
+        {
+            Connecter();
+            Garder(TablesParametre);
+            var messages = new List<string>();
+            try
+            {
+                FacturationTests.SurFil(() => new menu(), m =>
+                {
+                    // (A bare Form is the menu's own pop-up, left as it is.)
+                    using (FacturationTests.Repondre(b => { if (b.GetType() == typeof(Form)) return true; messages.Add(FacturationTests.Texte(b)); return false; }, m))
+                    {
+                        Appeler(m, "qbtnSysteme_ItemActivated", null, null);
+                        Application.DoEvents();
+                        var f = m.MdiChildren.OfType<frmSysteme2>().Single();
+                        var onglet = Champ<TabPage>(f, "tabInfoCompagnie");
+                        Assert.Same(onglet, Champ<TabControl>(f, "customTabCtrl1").SelectedTab);
+                        foreach (var (champ, valeur) in new[] { ("txtNomCompagnie", "Planchers P1 inc."), ("txtAdresseCompagnie", "12 RUE DU TEST"), ("txtVilleCompagnie", "Laval"),
+                                                                ("txtCodePostalCompagnie", "H7G 2T1"), ("txtCourrielCompagnie", "info@p1.test"), ("txtSiteWebCompagnie", "www.p1.test") })
+                        {
+                            var c = Champ<Control>(f, champ);
+                            Assert.True(c.Parent == onglet && c.Visible, champ + " n'est pas sur l'onglet « Info de la société »");
+                            c.Text = valeur;
+                        }
+                        Cliquer(f, "qitmEnregistrer");
+                    }
+                });
+                Assert.Empty(messages);
+                Assert.Equal("Planchers P1 inc.|12 RUE DU TEST|Laval|H7G 2T1|info@p1.test|www.p1.test",
+                    Scalaire("select concat(nom, '|', adresse, '|', ville, '|', code_postal, '|', courriel, '|', site_web) from parametre_compagnie"));
+            }
+            finally { Remettre(TablesParametre); }
+        }
+
         [Fact]
         public void P4_l_entente_de_transport_et_la_surcharge_d_achat_vont_aux_rangees_du_fournisseur()
         {

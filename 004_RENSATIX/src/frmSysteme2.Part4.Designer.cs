@@ -100,7 +100,6 @@ namespace RENSATIX
             tabESuccursale.Controls.Add(PnlParamMarchandPourEnLigneRegroupement);
             PnlParamMarchandPourEnLigneRegroupement.Controls.Add(chkECueilletteNA);
             customTabCtrl3.Controls.Add(tabInventaireSuccursale);
-            customTabCtrl3.Controls.Add(tabComptabilite);
             C(txtEscomptePayable, null, "txtEscomptePayable", 6, 6, 130, 21);
             C(label114, null, "label114", 142, 6, 130, 18);
             C(lblAPayer, null, "lblAPayer", 278, 6, 130, 18, "Apayer");
