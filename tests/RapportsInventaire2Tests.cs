@@ -182,5 +182,37 @@ namespace Tests
             Menu(f, "qProduire_MenuItemActivated");
             return Apercu();
         }
+
+        // I6 (issue 36): Rapports d'inventaire › « Début prise d'inventaire » shows the button that starts a count; confirmed, it dates the count of each category anew.
+        [Fact]
+        public void I6_le_bouton_nouvelle_prise_d_inventaire_est_visible_et_demarre_une_prise()
+        {
+            Connecter();
+            var messages = new List<string>();
+            FacturationTests.SurFil(() => new menu(), m =>
+            {
+                using (FacturationTests.Repondre(b =>
+                {
+                    if (b.GetType() == typeof(Form)) return true;
+                    messages.Add(FacturationTests.Texte(b));
+                    if (b.GetType().Name == "MessageBoxForm") { FacturationTests.Oui(b); return true; }
+                    return false;
+                }, m))
+                {
+                    Appeler(m, "qbtnRapportInv_ItemActivated", null, null);
+                    Application.DoEvents();
+                    var f = m.MdiChildren.OfType<frmRapportInventaire>().Single();
+                    var nav = Champ<DevExpress.XtraNavBar.NavBarControl>(f, "navBarControl1");
+                    nav.SelectedLink = nav.Groups.SelectMany(g => g.ItemLinks).First(l => (int)l.Item.Tag == (int)frmRapportInventaire.Rapport.Type.debutPriseInventaire);
+                    Application.DoEvents();
+                    var bouton = Champ<Button>(f, "btnNouvellePriseInv");
+                    Assert.True(bouton.Visible, "le bouton « Nouvelle prise d'inventaire » n'est pas visible");
+                    bouton.PerformClick();
+                }
+            });
+            Assert.Contains(messages, t => t.Contains("La prise d'inventaire sera réinitialisée"));
+            // The dates of the count before are wiped; the company's category (GEN, stock generated) is dated today.
+            Assert.Equal("1|0", Scalaire("select concat(sum(idcategorie = 1 and date = curdate()), '|', sum(date < curdate())) from date_priseinv"));
+        }
     }
 }
