@@ -213,5 +213,44 @@ namespace Tests
             }
             finally { Sql("delete from installationoccurence where id = 10700; delete from installationassignation where id = 10700;"); }
         }
+
+        // V11 (issue 36): a delivery booked from Ventes › Horaire du jour (Livraison, Nouvelle, then Enregistrer) is saved with
+        // the day chosen on the schedule: ticking « Non applicable » for the material leaves « Date simple » ticked.
+        [Fact]
+        public void V11_une_livraison_inscrite_a_l_horaire_est_enregistree_a_sa_date()
+        {
+            Connecter();
+            const string vider = "delete o from installationoccurence o join installationassignation a on a.id = o.idassignation where a.noclient = 'H36-10750';" +
+                                 "delete from installationassignation where noclient = 'H36-10750'; delete from client_s where idclient = 10750;";
+            Sql(vider + "insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idtaxe_groupe, idterme_paiement, idrecevable, langue, actif, type_client) " +
+                "values (10750, 'H36-10750', 'Livraisons H36', '1 rue du Test', 'Laval', 'H7G 2T1', 1, 1, 1, 1, 1, 0, 1, 1);");
+            var messages = new List<string>();
+            try
+            {
+                FacturationTests.SurFil(() => new menu(), m =>
+                {
+                    using (Repondre(messages, null, m))
+                    {
+                        Appeler(m, "qbtnHoraireJour_ItemActivated", null, null);
+                        Application.DoEvents();
+                        var f = m.MdiChildren.OfType<frmHoraire>().Single();
+                        var onglets = Champ(f, "qTabControl1");
+                        onglets.GetType().GetProperty("SelectedTab").SetValue(onglets, Champ(f, "qTabLivraison"));
+                        Application.DoEvents();
+                        Appeler(f, "qbtnNouvelle_MenuItemActivated", null, null);
+                        Application.DoEvents();
+                        Assert.True(Champ<Control>(f, "pnlInscrireAHoraire").Visible);
+                        Champ<TextBox>(f, "txtClient").Text = "H36-10750";
+                        Champ<TextBox>(f, "txtVendeur").Text = Auth.Usager.NomUsager;
+                        Assert.True(Champ<RadioButton>(f, "rdnDateSimple").Checked, "« Date simple » n'est plus coché");
+                        Appeler(f, "qbtnNouvelle_MenuItemActivated", null, null);
+                    }
+                });
+                Assert.True(messages.Count == 0, string.Join(" // ", messages));
+                Assert.Equal(DateTime.Today, Scalaire("select date(o.date) from installationoccurence o join installationassignation a on a.id = o.idassignation " +
+                                                      "where a.noclient = 'H36-10750' and a.type = @type", ("@type", (int)InstallationAssignation.Type.livraison)));
+            }
+            finally { Sql(vider); }
+        }
     }
 }
