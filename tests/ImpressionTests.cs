@@ -496,6 +496,42 @@ namespace Tests
             Assert.Equal(2, PdfReader.Open(Path.Combine(dossier, "COPIE-T5018-" + jour + ".pdf"), PdfDocumentOpenMode.Import).PageCount);
         }
 
+        // X4: the menu's list or journal opens the output dialog; the user picks the output (the PDF printer, or the screen:
+        // the preview is kept) and prints.
+        static List<string> ListeAcomba(string item, string sortie, Action<PrintPreviewDialog> apercu = null)
+        {
+            var messages = new List<string>();
+            SurFil(() => new menu(), m =>
+            {
+                var minuterie = Repondre(messages, d =>
+                {
+                    if (d is PrintPreviewDialog p) { apercu(p); return true; }
+                    // (The menu's own plain window and Mono's printing progress window stay.)
+                    if (!(d is frmImpressionDialog i)) return d.GetType() == typeof(Form) || d.GetType().Name == "PrintingDialog";
+                    Champ<RadioButton>(i, sortie).Checked = true;
+                    Champ<ComboBox>(i, "cboImprimantes").SelectedItem = Imprimante;
+                    Cliquer(i, "btnImprimer");
+                    return true;
+                }, m);
+                Appeler(m, item, null, null);
+                minuterie.Dispose();
+            });
+            return messages;
+        }
+
+        [Fact]
+        public void X4_le_journal_des_ventes_s_imprime_sur_l_imprimante_pdf_avec_ses_lignes()
+        {
+            Connecter();
+            var imprimes = Imprimes();
+            var messages = ListeAcomba("qbtnJournalVente_ItemActivated", "radImprimante");
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+            // The dialog gives the journal no date: its invoices are those up to 0001-01-01, none; its headings and totals print.
+            string texte = TexteDuFichierPdf(imprimes(1).Single()).Replace("|", "");
+            Assert.True(texte.Contains("JOURNAL DES VENTES") && texte.Contains("Toutes les succursales") && texte.Contains("CATÉG.FACTUREPRODUIT")
+                && texte.Contains("TOTAL" + 0m.ToString("c2")), texte);
+        }
+
         // The filled fields of a PDF form, by their full names.
         static IEnumerable<KeyValuePair<string, string>> Champs(PdfSharp.Pdf.AcroForms.PdfAcroField.PdfAcroFieldCollection champs, string parent) =>
             champs.Names.SelectMany(n => { var c = champs[n]; return c.HasKids ? Champs(c.Fields, parent + n + ".") : new[] { new KeyValuePair<string, string>(parent + n, (c.Value as PdfString)?.Value ?? "") }; });

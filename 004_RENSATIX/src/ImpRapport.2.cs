@@ -18,6 +18,13 @@ namespace RENSATIX
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
             int nbLigne = 0;
+            // Sous Mono, l'imprimante place le texte en points quelle que soit l'unité de la page, mais en découpe le
+            // rectangle dans cette unité : on dessine en points, à l'échelle des centièmes de pouce de la page.
+            if (System.Type.GetType("Mono.Runtime") != null)
+            {
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                e.Graphics.ScaleTransform(0.72f, 0.72f);
+            }
             base.OnPrintPage(e);
             // Labels and status sheets draw their whole page themselves, so they never get the
             // shared header and footer and do not advance the page counter.
