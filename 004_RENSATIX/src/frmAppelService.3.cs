@@ -664,12 +664,10 @@ namespace RENSATIX
                 }
                 else if (f.SortieSelectionnee == frmImpressionDialog.Sortie.ecran)
                 {
-                    // Controls[1] is taken to be the preview toolbar and Items[0] its print
-                    // button. This depends on the internal layout of PrintPreviewDialog. Printing
-                    // from the preview is turned off so that output goes through the dialog's
-                    // printer choice.
+                    // Printing from the preview is turned off so that output goes through the
+                    // dialog's printer choice.
                     PrintPreviewDialog print_form = new PrintPreviewDialog();
-                    ((ToolStrip)print_form.Controls[1]).Items[0].Enabled = false; // disable print button             
+                    foreach (Control c in print_form.Controls) if (c is ToolStrip barre) barre.Items[0].Enabled = false; else if (c is System.Windows.Forms.ToolBar barreMono) barreMono.Buttons[0].Enabled = false; // disable print button             
                     print_form.MdiParent = MdiParent;
                     print_form.PrintPreviewControl.AutoZoom = false;
                     print_form.PrintPreviewControl.Zoom = 1.0;

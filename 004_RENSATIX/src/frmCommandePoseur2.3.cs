@@ -209,7 +209,7 @@ namespace RENSATIX
 			else if (frmImpDia.SortieSelectionnee == frmImpressionDialog.Sortie.ecran)
 			{
 				PrintPreviewDialog pd = new PrintPreviewDialog();
-				((ToolStripButton)((ToolStrip)pd.Controls[1]).Items[0]).Enabled = false;
+				foreach (Control c in pd.Controls) if (c is ToolStrip barre) barre.Items[0].Enabled = false; else if (c is System.Windows.Forms.ToolBar barreMono) barreMono.Buttons[0].Enabled = false; // bouton Imprimer
 				pd.MdiParent = MdiParent;
 				pd.PrintPreviewControl.AutoZoom = false;
 				pd.PrintPreviewControl.Zoom = 1;

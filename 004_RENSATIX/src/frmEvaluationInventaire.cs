@@ -222,8 +222,8 @@ namespace RENSATIX
                     printPreviewDialog1.PrintPreviewControl.Zoom = 1;
                     printPreviewDialog1.Width = 832;
                     printPreviewDialog1.Height = 678;
-                    //La ligne suivante grise l'icone pour imprimer dans le preview qui est un menu strip
-                    ((ToolStrip)printPreviewDialog1.Controls[1]).Items[0].Enabled = false;
+                    //La ligne suivante grise l'icone pour imprimer dans le preview
+                    foreach (Control c in printPreviewDialog1.Controls) if (c is ToolStrip barre) barre.Items[0].Enabled = false; else if (c is System.Windows.Forms.ToolBar barreMono) barreMono.Buttons[0].Enabled = false;
                     printPreviewDialog1.ShowDialog();
                 }
                 else if (frmImpDg.SortieSelectionnee == frmImpressionDialog.Sortie.imprimante)

@@ -568,7 +568,7 @@ namespace RENSATIX
             if (frmI.SortieSelectionnee == frmImpressionDialog.Sortie.ecran)
             {
                 PrintPreviewDialog pp = new PrintPreviewDialog();
-                ((ToolStrip)pp.Controls[1]).Items[0].Enabled = false; // Remove print button
+                foreach (Control c in pp.Controls) if (c is ToolStrip barre) barre.Items[0].Enabled = false; else if (c is System.Windows.Forms.ToolBar barreMono) barreMono.Buttons[0].Enabled = false; // Remove print button
                 // The preview opens as a child of the same MDI parent as this form.
                 pp.MdiParent = this.MdiParent;
                 pp.PrintPreviewControl.AutoZoom = false;

@@ -564,7 +564,7 @@ namespace RENSATIX
                             dlgAperçu.PrintPreviewControl.Zoom = 1;
                             dlgAperçu.Width = 832;
                             dlgAperçu.Height = 678;
-                            ((ToolStripButton)((ToolStrip)dlgAperçu.Controls[1]).Items[0]).Enabled = false;
+                            foreach (Control c in dlgAperçu.Controls) if (c is ToolStrip barre) barre.Items[0].Enabled = false; else if (c is System.Windows.Forms.ToolBar barreMono) barreMono.Buttons[0].Enabled = false; // bouton Imprimer
                             dlgAperçu.ShowDialog();
                         }
                         else
@@ -586,7 +586,7 @@ namespace RENSATIX
                             dlgAperçu.PrintPreviewControl.Zoom = 1;
                             dlgAperçu.Width = 832;
                             dlgAperçu.Height = 678;
-                            ((ToolStripButton)((ToolStrip)dlgAperçu.Controls[1]).Items[0]).Enabled = false;
+                            foreach (Control c in dlgAperçu.Controls) if (c is ToolStrip barre) barre.Items[0].Enabled = false; else if (c is System.Windows.Forms.ToolBar barreMono) barreMono.Buttons[0].Enabled = false; // bouton Imprimer
                             dlgAperçu.ShowDialog();
                         }
                         else
@@ -622,7 +622,7 @@ namespace RENSATIX
                             dlgAperçu.PrintPreviewControl.Zoom = 1;
                             dlgAperçu.Width = 832;
                             dlgAperçu.Height = 678;
-                            ((ToolStripButton)((ToolStrip)dlgAperçu.Controls[1]).Items[0]).Enabled = false;
+                            foreach (Control c in dlgAperçu.Controls) if (c is ToolStrip barre) barre.Items[0].Enabled = false; else if (c is System.Windows.Forms.ToolBar barreMono) barreMono.Buttons[0].Enabled = false; // bouton Imprimer
                             dlgAperçu.ShowDialog();
                         }
                         else
@@ -653,7 +653,7 @@ namespace RENSATIX
                             dlgAperçu.PrintPreviewControl.Zoom = 1;
                             dlgAperçu.Width = 832;
                             dlgAperçu.Height = 678;
-                            ((ToolStripButton)((ToolStrip)dlgAperçu.Controls[1]).Items[0]).Enabled = false;
+                            foreach (Control c in dlgAperçu.Controls) if (c is ToolStrip barre) barre.Items[0].Enabled = false; else if (c is System.Windows.Forms.ToolBar barreMono) barreMono.Buttons[0].Enabled = false; // bouton Imprimer
                             dlgAperçu.ShowDialog();
                         }
                         else
@@ -674,7 +674,7 @@ namespace RENSATIX
                             dlgAperçu.PrintPreviewControl.Zoom = 1;
                             dlgAperçu.Width = 832;
                             dlgAperçu.Height = 678;
-                            ((ToolStripButton)((ToolStrip)dlgAperçu.Controls[1]).Items[0]).Enabled = false;
+                            foreach (Control c in dlgAperçu.Controls) if (c is ToolStrip barre) barre.Items[0].Enabled = false; else if (c is System.Windows.Forms.ToolBar barreMono) barreMono.Buttons[0].Enabled = false; // bouton Imprimer
                             dlgAperçu.ShowDialog();
                         }
                         else

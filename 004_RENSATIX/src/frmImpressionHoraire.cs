@@ -227,11 +227,7 @@ namespace RENSATIX
                 PrintPreview.PrintPreviewControl.Zoom = 1;
                 PrintPreview.Width = 832;
                 PrintPreview.Height = 678;
-                // Takes the first button of the preview's toolbar, assumed to be the second
-                // control, and disables it. Changing the dialog's controls changes what gets
-                // disabled here.
-                var tsButton = (ToolStripButton)((ToolStrip)PrintPreview.Controls[1]).Items[0];
-                tsButton.Enabled = false;
+                foreach (Control c in PrintPreview.Controls) if (c is ToolStrip barre) barre.Items[0].Enabled = false; else if (c is System.Windows.Forms.ToolBar barreMono) barreMono.Buttons[0].Enabled = false; // bouton Imprimer
                 PrintPreview.Show();
             }
             else

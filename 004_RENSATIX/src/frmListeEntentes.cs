@@ -135,7 +135,7 @@ namespace RENSATIX
             else if (imp.SortieSelectionnee == frmImpressionDialog.Sortie.ecran)
             {
                 PrintPreviewDialog pv = new PrintPreviewDialog();
-                ((ToolStripButton)((ToolStrip)pv.Controls[1]).Items[0]).Enabled = false;
+                foreach (Control c in pv.Controls) if (c is ToolStrip barre) barre.Items[0].Enabled = false; else if (c is System.Windows.Forms.ToolBar barreMono) barreMono.Buttons[0].Enabled = false; // bouton Imprimer
                 // Preview opens at 100% zoom in a maximized window instead of fitting the whole
                 // page.
                 pv.PrintPreviewControl.AutoZoom = false;

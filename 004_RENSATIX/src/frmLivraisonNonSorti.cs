@@ -1298,7 +1298,7 @@ namespace RENSATIX
                 else
                 {
                     var previewPageDialog = new PrintPreviewDialog();
-                    ((ToolStripButton)((ToolStrip)previewPageDialog.Controls[1]).Items[0]).Enabled = false;
+                    foreach (Control c in previewPageDialog.Controls) if (c is ToolStrip barre) barre.Items[0].Enabled = false; else if (c is System.Windows.Forms.ToolBar barreMono) barreMono.Buttons[0].Enabled = false; // bouton Imprimer
                     previewPageDialog.MdiParent = MdiParent;
                     previewPageDialog.PrintPreviewControl.AutoZoom = false;
                     previewPageDialog.PrintPreviewControl.Zoom = 1.0;

@@ -807,7 +807,7 @@ namespace RENSATIX
             {
                 PrintPreviewDialog ppd = new PrintPreviewDialog();
 
-                ((ToolStripButton)((ToolStrip)ppd.Controls[1]).Items[0]).Enabled = false;
+                foreach (Control c in ppd.Controls) if (c is ToolStrip barre) barre.Items[0].Enabled = false; else if (c is System.Windows.Forms.ToolBar barreMono) barreMono.Buttons[0].Enabled = false; // bouton Imprimer
 
                 ppd.MdiParent = this.MdiParent;
                 ppd.PrintPreviewControl.AutoZoom = false;

@@ -111,7 +111,7 @@ namespace RENSATIX
                     // The preview's print button is disabled, so printing only happens through the
                     // printer choice in the print dialog.
                     PrintPreviewDialog printpreview = new PrintPreviewDialog();
-                    ((ToolStripButton)((ToolStrip)printpreview.Controls[1]).Items[0]).Enabled = false; //désactiver le bouton imprimer de la fenêtre aperçu
+                    foreach (Control c in printpreview.Controls) if (c is ToolStrip barre) barre.Items[0].Enabled = false; else if (c is System.Windows.Forms.ToolBar barreMono) barreMono.Buttons[0].Enabled = false; //désactiver le bouton imprimer de la fenêtre aperçu
                     printpreview.MdiParent = MdiParent;
                     printpreview.PrintPreviewControl.AutoZoom = false;
                     printpreview.PrintPreviewControl.Zoom = 1;
@@ -137,7 +137,7 @@ namespace RENSATIX
                 if (frm_dlg.SortieSelectionnee == frmImpressionDialog.Sortie.ecran)
                 {
                     PrintPreviewDialog printpreview = new PrintPreviewDialog();
-                    ((ToolStripButton)((ToolStrip)printpreview.Controls[1]).Items[0]).Enabled = false; //désactiver le bouton imprimer de la fenêtre aperçu
+                    foreach (Control c in printpreview.Controls) if (c is ToolStrip barre) barre.Items[0].Enabled = false; else if (c is System.Windows.Forms.ToolBar barreMono) barreMono.Buttons[0].Enabled = false; //désactiver le bouton imprimer de la fenêtre aperçu
                     printpreview.MdiParent = MdiParent;
                     printpreview.PrintPreviewControl.AutoZoom = false;
                     printpreview.PrintPreviewControl.Zoom = 1;

@@ -453,7 +453,7 @@ namespace RENSATIX
                     else if (frm.SortieSelectionnee == frmImpressionDialog.Sortie.ecran)
                     {
                         var PreviewMDIChild = new PrintPreviewDialog();
-                        ((ToolStrip)PreviewMDIChild.Controls[1]).Items[0].Enabled = false;
+                        foreach (Control c in PreviewMDIChild.Controls) if (c is ToolStrip barre) barre.Items[0].Enabled = false; else if (c is System.Windows.Forms.ToolBar barreMono) barreMono.Buttons[0].Enabled = false; // bouton Imprimer
                         // The preview opens as an MDI child of this form's parent, shown
                         // modelessly and maximized at 100% zoom.
                         PreviewMDIChild.MdiParent = MdiParent;
