@@ -505,7 +505,7 @@ namespace Tests
             {
                 var minuterie = Repondre(messages, d =>
                 {
-                    if (d is PrintPreviewDialog p) { apercu(p); return true; }
+                    if (d is PrintPreviewDialog p) { apercu(p); p.Close(); return true; }
                     // (The menu's own plain window and Mono's printing progress window stay.)
                     if (!(d is frmImpressionDialog i)) return d.GetType() == typeof(Form) || d.GetType().Name == "PrintingDialog";
                     Champ<RadioButton>(i, sortie).Checked = true;
@@ -527,9 +527,31 @@ namespace Tests
             var messages = ListeAcomba("qbtnJournalVente_ItemActivated", "radImprimante");
             Assert.True(messages.Count == 0, string.Join(" // ", messages));
             // The dialog gives the journal no date: its invoices are those up to 0001-01-01, none; its headings and totals print.
-            string texte = TexteDuFichierPdf(imprimes(1).Single()).Replace("|", "");
-            Assert.True(texte.Contains("JOURNAL DES VENTES") && texte.Contains("Toutes les succursales") && texte.Contains("CATÉG.FACTUREPRODUIT")
+            // (Other jobs may reach the printer meanwhile: the journal is the file that bears its title.)
+            string texte = imprimes(1).Select(p => TexteDuFichierPdf(p).Replace("|", "")).Single(t => t.Contains("JOURNAL DES VENTES"));
+            Assert.True(texte.Contains("Toutes les succursales") && texte.Contains("CATÉG.FACTUREPRODUIT")
                 && texte.Contains("TOTAL" + 0m.ToString("c2")), texte);
+        }
+
+        [Fact]
+        public void X4_la_liste_des_factures_s_affiche_a_l_ecran_et_s_imprime_sur_l_imprimante_pdf()
+        {
+            Connecter();
+            // On screen: the print preview shows the list's pages.
+            PrintPreviewDialog apercu = null;
+            var messages = ListeAcomba("qbtnListeFacture_ItemActivated", "radEcran", p => apercu = p);
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+            var pages = new System.Drawing.Printing.PreviewPrintController();
+            apercu.Document.PrintController = pages;
+            apercu.Document.Print();
+            Assert.NotEmpty(pages.GetPreviewPageInfo());
+
+            // On the PDF printer, in the dialog's format (summary).
+            var imprimes = Imprimes();
+            messages = ListeAcomba("qbtnListeFacture_ItemActivated", "radImprimante");
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+            string texte = imprimes(1).Select(p => TexteDuFichierPdf(p).Replace("|", "")).Single(t => t.Contains("LISTE DES FACTURES"));
+            Assert.True(texte.Contains("RAPPORT SOMMAIRE") && texte.Contains("TOTAL:" + 0m.ToString("c2")), texte);
         }
 
         // The filled fields of a PDF form, by their full names.
