@@ -270,6 +270,35 @@ namespace Tests
             Assert.Contains("Commentaire / Comment|Sonner deux fois", texte);
         }
 
+        // V9: the sales slip's "Horaire" lists the transaction's schedule entries, each with the calendar image a click edits.
+        [Fact]
+        public void V9_l_horaire_de_la_transaction_montre_ses_occurences_avec_leur_image()
+        {
+            Connecter();
+            Client(9808, "H9-9808", "Horaire Sainte-Rose");
+            int idBon = BonDeVente(9808, 9808);
+            Sql("delete from installationoccurence where idassignation = 9808; delete from installationassignation where id = 9808;" +
+                "insert into installationassignation (id, idsuccursale, noreference, idusagervendeur, noclient, type) values (9808, 1, 9808, @u, 'H9-9808', @type);" +
+                "insert into installationoccurence (id, idassignation, date, statut, commentaire, ordre, datelivre, dateprepare, datesorti, dateannule, datereporte, datechangement) " +
+                "values (9808, 9808, '2031-05-06 09:00', (select id from typeentite where type = 7 and numero = 1), 'Entrée de garage', 1, '0001-01-01', '0001-01-01', '0001-01-01', '0001-01-01', '0001-01-01', now());",
+                ("@u", Auth.Usager.Id), ("@type", (int)InstallationAssignation.Type.installation));
+            object[] images = null;
+            SurFil(() => new frmTransaction2(idBon), f =>
+            {
+                var minuterie = Repondre(d =>
+                {
+                    if (!(d is frmLstOccurences l)) return false;
+                    // The image cells as the grid paints them.
+                    images = Champ<DataGridView>(l, "dgvOccurences").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ColAffAssignation"].FormattedValue).ToArray();
+                    return false;
+                }, f);
+                Appeler(f, "qitmHoraireTransaction_MenuItemActivated", null, null);
+                minuterie.Dispose();
+            });
+            Assert.Single(images);
+            Assert.IsAssignableFrom<System.Drawing.Image>(images[0]);
+        }
+
         // The session's parameters (Singleton.GetInstance.Parametre, internal to the program).
         static Parametre ParametreDeSession()
         {

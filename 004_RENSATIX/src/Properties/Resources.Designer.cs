@@ -250,10 +250,10 @@ namespace RENSATIX.Properties {
             }
         }
         
-        internal static global::System.Drawing.Icon calendar_edit {
+        internal static global::System.Drawing.Bitmap calendar_edit {
             get {
                 object obj = ResourceManager.GetObject("calendar_edit", resourceCulture);
-                return ((global::System.Drawing.Icon)(obj));
+                return ((global::System.Drawing.Bitmap)(obj));
             }
         }
         
