@@ -70,7 +70,7 @@ namespace RENSATIX
             qTabInstallation = C<Syncfusion.Windows.Forms.Tools.TabPageAdv>(null, "qTabInstallation", "Installation");
             qTabControl1.TabPages.Add(qTabInstallation);
             dgvInstallation = C<RENSATIX.CustomCtrl.CustomDataGridView>(qTabInstallation, "dgvInstallation");
-            ColModifierIns = new DataGridViewImageColumn { Name = "ColModifierIns", HeaderText = "" };
+            ColModifierIns = new DataGridViewImageColumn { Name = "ColModifierIns", HeaderText = "", Image = Properties.Resources.Modifier };
             ColReferenceIns = new DataGridViewTextBoxColumn { Name = "ColReferenceIns", HeaderText = "Référence" };
             ColStatutIns = new DataGridViewTextBoxColumn { Name = "ColStatutIns", HeaderText = "Statut" };
             ColClientIns = new DataGridViewTextBoxColumn { Name = "ColClientIns", HeaderText = "Client" };
@@ -88,7 +88,7 @@ namespace RENSATIX
             qTabLivraison = C<Syncfusion.Windows.Forms.Tools.TabPageAdv>(null, "qTabLivraison", "Livraison");
             qTabControl1.TabPages.Add(qTabLivraison);
             dgvLivraison = C<RENSATIX.CustomCtrl.CustomDataGridView>(qTabLivraison, "dgvLivraison");
-            ColModifier = new DataGridViewImageColumn { Name = "ColModifier", HeaderText = "" };
+            ColModifier = new DataGridViewImageColumn { Name = "ColModifier", HeaderText = "", Image = Properties.Resources.Modifier };
             ColOrdre = new DataGridViewTextBoxColumn { Name = "ColOrdre", HeaderText = "Ordre" };
             ColReference = new DataGridViewTextBoxColumn { Name = "ColReference", HeaderText = "Référence" };
             ColStatut = new DataGridViewTextBoxColumn { Name = "ColStatut", HeaderText = "Statut" };
@@ -110,7 +110,7 @@ namespace RENSATIX
             qTabRendezVous = C<Syncfusion.Windows.Forms.Tools.TabPageAdv>(null, "qTabRendezVous", "Rendez-vous");
             qTabControl1.TabPages.Add(qTabRendezVous);
             dgvRendezVous = C<RENSATIX.CustomCtrl.CustomDataGridView>(qTabRendezVous, "dgvRendezVous");
-            ColModifierRV = new DataGridViewImageColumn { Name = "ColModifierRV", HeaderText = "" };
+            ColModifierRV = new DataGridViewImageColumn { Name = "ColModifierRV", HeaderText = "", Image = Properties.Resources.Modifier };
             ColReferenceRV = new DataGridViewTextBoxColumn { Name = "ColReferenceRV", HeaderText = "Référence" };
             ColStatutRV = new DataGridViewTextBoxColumn { Name = "ColStatutRV", HeaderText = "Statut" };
             ColClientRV = new DataGridViewTextBoxColumn { Name = "ColClientRV", HeaderText = "Client" };
@@ -129,7 +129,7 @@ namespace RENSATIX
             qtabCueillette = C<Syncfusion.Windows.Forms.Tools.TabPageAdv>(null, "qtabCueillette", "Cueillette");
             qTabControl1.TabPages.Add(qtabCueillette);
             dgvCueillette = C<RENSATIX.CustomCtrl.CustomDataGridView>(qtabCueillette, "dgvCueillette");
-            ColModifierCuei = new DataGridViewImageColumn { Name = "ColModifierCuei", HeaderText = "" };
+            ColModifierCuei = new DataGridViewImageColumn { Name = "ColModifierCuei", HeaderText = "", Image = Properties.Resources.Modifier };
             ColReferenceCuei = new DataGridViewTextBoxColumn { Name = "ColReferenceCuei", HeaderText = "Référence" };
             ColStatutCuei = new DataGridViewTextBoxColumn { Name = "ColStatutCuei", HeaderText = "Statut" };
             ColClientCuei = new DataGridViewTextBoxColumn { Name = "ColClientCuei", HeaderText = "Client" };
