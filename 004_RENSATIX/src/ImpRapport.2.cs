@@ -15,6 +15,9 @@ namespace RENSATIX
         /// true, so every Detail method must resume where the previous page stopped rather than
         /// restart.
         /// </summary>
+        // Sous Mono, le Graphics de l'imprimante a une zone visible vide (0 × 0) : la page en tient lieu.
+        RectangleF ZoneVisible(Graphics g) => System.Type.GetType("Mono.Runtime") != null ? (RectangleF)DefaultPageSettings.Bounds : g.VisibleClipBounds;
+
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
             int nbLigne = 0;

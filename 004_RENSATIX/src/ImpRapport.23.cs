@@ -336,7 +336,7 @@ namespace RENSATIX
                         int multiligne = 3;
                         // The box for delivery days spans the visible page width minus 20 and
                         // starts one line below the supplier name.
-                        Rectangle recLivraison = new Rectangle(25, position + fontGras.Height, Convert.ToInt32(g.VisibleClipBounds.Width - 20), font.Height);
+                        Rectangle recLivraison = new Rectangle(25, position + fontGras.Height, Convert.ToInt32(ZoneVisible(g).Width - 20), font.Height);
                         SizeF tailleLivraison = g.MeasureString(Cetente.JourLivraison, font);
                         // Estimates how many lines the wrapped text needs by subtracting one line
                         // width at a time. The box grows to multiligne lines, starting from 3,
@@ -346,7 +346,7 @@ namespace RENSATIX
                         while (tailleLivraison.Width > recLivraison.Width)
                         {
                             recLivraison.Height = font.Height * multiligne;
-                            tailleLivraison.Width = tailleLivraison.Width - (g.VisibleClipBounds.Width - 20);
+                            tailleLivraison.Width = tailleLivraison.Width - (ZoneVisible(g).Width - 20);
                             multiligne++;
                         }
 

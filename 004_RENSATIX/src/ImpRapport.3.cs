@@ -45,10 +45,10 @@ namespace RENSATIX
 
             // Leaves a 10 unit margin on the right; the frame and grey shadow lines below end at
             // largeur, with the shadow drawn 2 units beyond it.
-            largeur = (int)graph.VisibleClipBounds.Width - 10;
+            largeur = (int)ZoneVisible(graph).Width - 10;
             // The bottom limit keeps 80 units free at the foot of the page; with a visible height
             // of 1100 the body may draw down to 1020.
-            basDePage = (int)graph.VisibleClipBounds.Height - 80;
+            basDePage = (int)ZoneVisible(graph).Height - 80;
 
             int gaucheCoordonne = 6;
 

@@ -81,7 +81,7 @@ namespace RENSATIX
             int pos;
             string nomDuRaport = "";
 
-            int posTitre = (int)graph.VisibleClipBounds.Width / 2;
+            int posTitre = (int)ZoneVisible(graph).Width / 2;
             string formatAffichage = Langue.GetChaine(formatRapport.ToString()) ;
 
             StringFormat stringFormattitre = new StringFormat();
