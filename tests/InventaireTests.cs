@@ -342,6 +342,23 @@ namespace Tests
             Assert.Equal("Salon RDC", note);
         }
 
+        // F5 (issue 36): opened from its menu item with no transaction, the screen asks for the transaction's reference
+        // first; the field stands outside the tabs that stay disabled until a transaction is chosen, so it can be typed in.
+        [Fact]
+        public void F5_par_le_menu_la_reference_de_la_transaction_se_saisit_avant_les_onglets_desactives()
+        {
+            Connecter();
+            FacturationTests.SurFil(() => new menu(), m =>
+            {
+                Appeler(m, "qitmGestionInstallations_ItemActivated", null, null);
+                Application.DoEvents();
+                var f = m.MdiChildren.OfType<frmCommandePoseur2>().Single();
+                var reference = Champ<TextBox>(f, "txtTransaction");
+                Assert.False(Champ<Control>(f, "customTabCtrl2").Enabled);
+                Assert.True(reference.Visible && reference.Enabled, "la référence de la transaction ne peut pas être saisie");
+            });
+        }
+
         static IEnumerable<Control> Tous(Control c) => c.Controls.Cast<Control>().SelectMany(e => new[] { e }.Concat(Tous(e)));
     }
 }
