@@ -113,26 +113,28 @@ namespace RENSATIX.CRM
             chxEquipe = C<CheckBox>(panelGroupe, "chxEquipe", 0, 22, 200, 20, "Par équipe");
             rdxMois.Checked = true;
 
-            panelASE = C<Panel>(m, "panelASE", 44, 176, 250, 90);
-            panelASE.Visible = false;
-            cmbTypeProbleme = C<ComboBox>(panelASE, "cmbTypeProbleme", 0, 0, 220, 21);
+            // Les filtres des appels de service et des bons de retour, que le code active ou bloque selon la page.
+            panelASE = C<Panel>(m, "panelASE", 6, 262, 288, 112);
+            C<Label>(panelASE, "lblTitreTypeProbleme", 0, 3, 100, 18, "Type de problème");
+            cmbTypeProbleme = C<ComboBox>(panelASE, "cmbTypeProbleme", 104, 0, 180, 21);
             cmbTypeProbleme.DropDownStyle = ComboBoxStyle.DropDownList;
-            txtFournisseur = C<TextBox>(panelASE, "txtFournisseur", 0, 26, 90, 21);
-            btnFournisseur = C<Button>(panelASE, "btnFournisseur", 92, 25, 24, 23, "...");
-            lblFournisseur = C<Label>(panelASE, "lblFournisseur", 120, 28, 130, 16);
-            txtFournisseurService = C<TextBox>(panelASE, "txtFournisseurService", 0, 54, 90, 21);
-            btnFournisseurService = C<Button>(panelASE, "btnFournisseurService", 92, 53, 24, 23, "...");
-            lblFournisseurService = C<Label>(panelASE, "lblFournisseurService", 120, 56, 130, 16);
+            C<Label>(panelASE, "lblTitreFournisseur", 0, 29, 100, 18, "Fournisseur");
+            txtFournisseur = C<TextBox>(panelASE, "txtFournisseur", 104, 26, 90, 21);
+            btnFournisseur = C<Button>(panelASE, "btnFournisseur", 196, 25, 24, 23, "...");
+            lblFournisseur = C<Label>(panelASE, "lblFournisseur", 104, 49, 180, 16);
+            C<Label>(panelASE, "lblTitreFournisseurService", 0, 70, 100, 30, "Fournisseur de service");
+            txtFournisseurService = C<TextBox>(panelASE, "txtFournisseurService", 104, 70, 90, 21);
+            btnFournisseurService = C<Button>(panelASE, "btnFournisseurService", 196, 69, 24, 23, "...");
+            lblFournisseurService = C<Label>(panelASE, "lblFournisseurService", 104, 93, 180, 16);
 
-            panelStatsTransaction = C<Panel>(m, "panelStatsTransaction", 44, 260, 250, 70);
+            panelStatsTransaction = C<Panel>(m, "panelStatsTransaction", 6, 380, 288, 70);
             C<Label>(panelStatsTransaction, "lblTitrePourc", 0, 0, 150, 18, "% soumissions gagnées");
             labPourcSoumission = C<Label>(panelStatsTransaction, "labPourcSoumission", 155, 0, 90, 18);
             C<Label>(panelStatsTransaction, "lblTitreMoySoum", 0, 22, 150, 18, "Moy. soumissions");
             labMoySoumission = C<Label>(panelStatsTransaction, "labMoySoumission", 155, 22, 90, 18);
             C<Label>(panelStatsTransaction, "lblTitreMoyBv", 0, 44, 150, 18, "Moy. bons de vente");
             labMoyBv = C<Label>(panelStatsTransaction, "labMoyBv", 155, 44, 90, 18);
-            panelStatsASE = C<Panel>(m, "panelStatsASE", 44, 265, 250, 24);
-            panelStatsASE.Visible = false;
+            panelStatsASE = C<Panel>(m, "panelStatsASE", 6, 452, 288, 24);
             C<Label>(panelStatsASE, "lblTitreMoyASE", 0, 0, 150, 18, "Moy. jours de règlement");
             lblMoyenneJoursASE = C<Label>(panelStatsASE, "lblMoyenneJoursASE", 155, 0, 90, 18);
 
