@@ -49,7 +49,7 @@ namespace RENSATIX
             btnRechercherTransaction = C(new Button(), this, "btnRechercherTransaction", 288, 65, 26, 23, "...");
             lblTransaction = C(new Label(), this, "lblTransaction", 319, 65, 500, 18);
             label28.Visible = txtTransaction.Visible = btnRechercherTransaction.Visible = lblTransaction.Visible = false;
-            customTabCtrl2 = C(new RENSATIX.CustomCtrl.CustomTabCtrl(), this, "customTabCtrl2", 8, 60, 1230, 650);
+            customTabCtrl2 = C(new RENSATIX.CustomCtrl.CustomTabCtrl(), this, "customTabCtrl2", 8, 60, 1230, 710);
             tabSaisie = new Syncfusion.Windows.Forms.Tools.TabPageAdv { Name = "tabSaisie", Text = "Saisie" };
             customTabCtrl2.TabPages.Add(tabSaisie);
             label1 = C(new Label(), tabSaisie, "label1", 8, 13, 140, 18, "Numéro");
@@ -184,7 +184,7 @@ namespace RENSATIX
             qitmEnregistrer.MenuItemActivated += qitmEnregistrer_MenuItemActivated;
 
             AutoScroll = true;
-            ClientSize = new Size(1250, 720);
+            ClientSize = new Size(1250, 780);
             Name = "frmCommandePoseur2";
             StartPosition = FormStartPosition.CenterScreen;
             Text = "Attribution des heures / Sous-traitance";
