@@ -1,4 +1,4 @@
-// Bloc Designer de frmGenererSoumission (manquant) : les contrôles que le code utilise, créés, placés chacun près de son libellé et reliés à leurs gestionnaires.
+// Bloc Designer de frmGenererSoumission (manquant) : les contrôles que le code utilise, créés et rangés simplement en grille.
 using System.Drawing;
 using System.Windows.Forms;
 using Qios.DevSuite.Components;
@@ -7,14 +7,8 @@ namespace RENSATIX
 {
     partial class frmGenererSoumission
     {
-        private static T C<T>(T c, Control parent, string nom, int x, int y, int w, int h, string texte = null) where T : Control
-        {
-            c.Name = nom; c.Location = new Point(x, y); c.Size = new Size(w, h);
-            if (texte != null) c.Text = texte;
-            if (c is DataGridView g) g.AllowUserToAddRows = false;
-            parent?.Controls.Add(c);
-            return c;
-        }
+        private static T C<T>(Control parent, string nom, string texte = null) where T : Control, new() => DispositionControles.C<T>(parent, nom, texte);
+        private static T P<T>(Control parent, T c) where T : Control => DispositionControles.P(parent, c);
 
         private void InitializeComponent()
         {
@@ -22,99 +16,96 @@ namespace RENSATIX
             SuspendLayout();
             qToolBar1 = new QToolBar { Name = "qToolBar1" };
             qitmFermer = new QToolItem(components) { Title = "Fermer" };
-            qitmGenerer = new QToolItem(components) { Title = "Générer dans la soumission" };
+            qitmGenerer = new QToolItem(components) { Title = "Generer" };
             qitmImprimer = new QToolItem(components) { Title = "Imprimer" };
             qToolBar1.Items.AddRange(new QCommand[] { qitmFermer, qitmGenerer, qitmImprimer });
-            C(qToolBar1, this, "qToolBar1", 0, 28, 400, 25);
-            splitContainer1 = C(new SplitContainer(), this, "splitContainer1", 0, 58, 1250, 660);
-            splitContainer1.SplitterDistance = 420; splitContainer1.Panel1.AutoScroll = true;
-            var p1 = splitContainer1.Panel1;
-            // À gauche : le groupe choisi, puis la ligne à ajouter ; le code place les panneaux de l'installation (3, 119)
-            // et du produit (3, 119 / 146 / 286) selon l'onglet, et le panneau de la majoration à (22, 154) dans celui du produit.
-            label1 = C(new Label(), p1, "label1", 3, 6, 400, 18, "Sélectionner / créer un groupe");
-            label7 = C(new Label(), p1, "label7", 3, 32, 100, 18, "Nom du groupe");
-            cmbGroupe = C(new ComboBox(), p1, "cmbGroupe", 110, 29, 280, 21);
-            btnReproduireGroupe = C(new DevExpress.XtraEditors.SimpleButton(), p1, "btnReproduireGroupe", 110, 56, 280, 23, "Reproduire le groupe sélectionné");
-            label8 = C(new Label(), p1, "label8", 3, 94, 300, 18, "Ajouter un produit");
-            btnGenererBonLivraison = C(new DevExpress.XtraEditors.SimpleButton(), p1, "btnGenererBonLivraison", 3, 119, 280, 23, "Générer les bons de préparation");
-            customPnlInstallation = C(new RENSATIX.Flickering.CustomPanel(), p1, "customPnlInstallation", 3, 119, 400, 165);
-            label10 = C(new Label(), customPnlInstallation, "label10", 3, 3, 300, 18, "Installation détaillée");
-            label11 = C(new Label(), customPnlInstallation, "label11", 3, 29, 125, 18, "Produit forfaitaire");
-            txtProduitForf = C(new TextBox(), customPnlInstallation, "txtProduitForf", 130, 26, 200, 21);
-            btnRechercherForf = C(new Button(), customPnlInstallation, "btnRechercherForf", 334, 25, 26, 23, "...");
-            label9 = C(new Label(), customPnlInstallation, "label9", 3, 55, 125, 18, "Description forfaitaire");
-            cmbSousGroupe = C(new ComboBox(), customPnlInstallation, "cmbSousGroupe", 130, 52, 260, 21);
-            label14 = C(new Label(), customPnlInstallation, "label14", 3, 81, 125, 32, "Note du produit forfaitaire");
-            txtNotePose = C(new RichTextBox(), customPnlInstallation, "txtNotePose", 130, 79, 260, 80);
-            customPnlProduit = C(new RENSATIX.Flickering.CustomPanel(), p1, "customPnlProduit", 3, 286, 400, 245);
-            label2 = C(new Label(), customPnlProduit, "label2", 3, 6, 95, 18, "Produit");
-            txtProduit = C(new TextBox(), customPnlProduit, "txtProduit", 100, 3, 150, 21);
-            btnRechercherProduit = C(new Button(), customPnlProduit, "btnRechercherProduit", 254, 2, 26, 23, "...");
-            txtDescription = C(new TextBox(), customPnlProduit, "txtDescription", 100, 30, 290, 21);
-            label5 = C(new Label(), customPnlProduit, "label5", 3, 60, 95, 18, "Quantité");
-            txtQuantite = C(new TextBox(), customPnlProduit, "txtQuantite", 100, 57, 70, 21);
-            label20 = C(new Label(), customPnlProduit, "label20", 180, 60, 85, 18, "Unité de mes.");
-            cmbUM = C(new ComboBox(), customPnlProduit, "cmbUM", 268, 57, 90, 21);
-            label6 = C(new Label(), customPnlProduit, "label6", 3, 87, 95, 18, "Logements");
-            txtLogement = C(new TextBox(), customPnlProduit, "txtLogement", 100, 84, 70, 21);
-            customPnlCout = C(new RENSATIX.Flickering.CustomPanel(), customPnlProduit, "customPnlCout", 22, 112, 360, 38);
-            label12 = C(new Label(), customPnlCout, "label12", 0, 8, 75, 18, "Prix");
-            txtPrix = C(new TextBox(), customPnlCout, "txtPrix", 78, 5, 80, 21);
-            label13 = C(new Label(), customPnlCout, "label13", 170, 8, 60, 18, "Coût");
-            txtCout = C(new TextBox(), customPnlCout, "txtCout", 234, 5, 80, 21);
-            customPnlBoutons = C(new RENSATIX.Flickering.CustomPanel(), customPnlProduit, "customPnlBoutons", 22, 154, 360, 30);
-            lblMaj = C(new Label(), customPnlBoutons, "lblMaj", 0, 6, 75, 18, "Majoration");
-            txtMaj = C(new TextBox(), customPnlBoutons, "txtMaj", 78, 3, 80, 21);
-            C(new Label(), customPnlProduit, "lblNote", 3, 191, 95, 18, "Note");
-            txtNote = C(new RichTextBox(), customPnlProduit, "txtNote", 100, 188, 290, 50);
-            btnEnregistrerDansLeGroupe = C(new DevExpress.XtraEditors.SimpleButton(), p1, "btnEnregistrerDansLeGroupe", 3, 538, 200, 25, "Enregistrer dans le groupe");
-            btnEnregistrerDansTousLesGroupes = C(new DevExpress.XtraEditors.SimpleButton(), p1, "btnEnregistrerDansTousLesGroupes", 207, 538, 196, 25, "Enregistrer dans tous les groupes");
-            lblEtape = C(new Label(), p1, "lblEtape", 3, 572, 400, 18);
-            pbQuantite = C(new ProgressBar(), p1, "pbQuantite", 3, 594, 400, 20);
-            // À droite : les lignes de la soumission, matériaux et installations, chacune avec sa case des notes.
-            customTabOutil = C(new RENSATIX.CustomCtrl.CustomTabCtrl(), splitContainer1.Panel2, "customTabOutil", 0, 0, 820, 660);
-            customTabOutil.Dock = DockStyle.Fill;
-            tabMateriau = new Syncfusion.Windows.Forms.Tools.TabPageAdv { Name = "tabMateriau", Text = "Matériaux" };
+            P(this, qToolBar1);
+            splitContainer1 = C<SplitContainer>(null, "splitContainer1");
+            btnReproduireGroupe = C<DevExpress.XtraEditors.SimpleButton>(splitContainer1.Panel1, "btnReproduireGroupe");
+            btnEnregistrerDansLeGroupe = C<DevExpress.XtraEditors.SimpleButton>(splitContainer1.Panel1, "btnEnregistrerDansLeGroupe");
+            btnRechercherProduit = C<Button>(splitContainer1.Panel1, "btnRechercherProduit");
+            txtProduit = C<TextBox>(splitContainer1.Panel1, "txtProduit");
+            label1 = C<Label>(splitContainer1.Panel1, "label1");
+            cmbGroupe = C<ComboBox>(splitContainer1.Panel1, "cmbGroupe");
+            label2 = C<Label>(splitContainer1.Panel1, "label2");
+            customPnlProduit = C<RENSATIX.Flickering.CustomPanel>(null, "customPnlProduit");
+            txtDescription = C<TextBox>(customPnlProduit, "txtDescription");
+            txtQuantite = C<TextBox>(customPnlProduit, "txtQuantite");
+            label5 = C<Label>(customPnlProduit, "label5");
+            cmbUM = C<ComboBox>(customPnlProduit, "cmbUM");
+            label20 = C<Label>(customPnlProduit, "label20");
+            txtLogement = C<TextBox>(customPnlProduit, "txtLogement");
+            label6 = C<Label>(customPnlProduit, "label6");
+            P(splitContainer1.Panel1, customPnlProduit);
+            btnEnregistrerDansTousLesGroupes = C<DevExpress.XtraEditors.SimpleButton>(splitContainer1.Panel1, "btnEnregistrerDansTousLesGroupes");
+            label9 = C<Label>(splitContainer1.Panel1, "label9");
+            cmbSousGroupe = C<ComboBox>(splitContainer1.Panel1, "cmbSousGroupe");
+            customPnlInstallation = C<RENSATIX.Flickering.CustomPanel>(null, "customPnlInstallation");
+            txtProduitForf = C<TextBox>(customPnlInstallation, "txtProduitForf");
+            label11 = C<Label>(customPnlInstallation, "label11");
+            btnRechercherForf = C<Button>(customPnlInstallation, "btnRechercherForf");
+            label10 = C<Label>(customPnlInstallation, "label10");
+            P(splitContainer1.Panel1, customPnlInstallation);
+            customPnlCout = C<RENSATIX.Flickering.CustomPanel>(null, "customPnlCout");
+            txtPrix = C<TextBox>(customPnlCout, "txtPrix");
+            label12 = C<Label>(customPnlCout, "label12");
+            txtCout = C<TextBox>(customPnlCout, "txtCout");
+            label13 = C<Label>(customPnlCout, "label13");
+            P(splitContainer1.Panel1, customPnlCout);
+            customPnlBoutons = C<RENSATIX.Flickering.CustomPanel>(null, "customPnlBoutons");
+            txtMaj = C<TextBox>(customPnlBoutons, "txtMaj");
+            lblMaj = C<Label>(customPnlBoutons, "lblMaj");
+            P(splitContainer1.Panel1, customPnlBoutons);
+            pbQuantite = C<ProgressBar>(splitContainer1.Panel1, "pbQuantite");
+            lblEtape = C<Label>(splitContainer1.Panel1, "lblEtape");
+            label14 = C<Label>(splitContainer1.Panel1, "label14");
+            txtNotePose = C<RichTextBox>(splitContainer1.Panel1, "txtNotePose");
+            txtNote = C<RichTextBox>(splitContainer1.Panel1, "txtNote");
+            chkAffNotesInstallations = C<CheckBox>(splitContainer1.Panel1, "chkAffNotesInstallations");
+            chkAffNotesMateriaux = C<CheckBox>(splitContainer1.Panel1, "chkAffNotesMateriaux");
+            btnGenererBonLivraison = C<DevExpress.XtraEditors.SimpleButton>(splitContainer1.Panel1, "btnGenererBonLivraison");
+            customTabOutil = C<RENSATIX.CustomCtrl.CustomTabCtrl>(null, "customTabOutil");
+            tabMateriau = C<Syncfusion.Windows.Forms.Tools.TabPageAdv>(null, "tabMateriau");
             customTabOutil.TabPages.Add(tabMateriau);
-            chkAffNotesMateriaux = C(new CheckBox(), tabMateriau, "chkAffNotesMateriaux", 6, 6, 200, 22, "Afficher toutes les notes");
-            lblEnregistreMateriaux = C(new Label(), tabMateriau, "lblEnregistreMateriaux", 220, 9, 150, 18);
-            dgvGroupes = C(new RENSATIX.CustomCtrl.CustomDataGridView(), tabMateriau, "dgvGroupes", 6, 34, 800, 580);
-            dgvGroupes.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            dgvGroupes = C<RENSATIX.CustomCtrl.CustomDataGridView>(tabMateriau, "dgvGroupes");
             ColProduit = new DataGridViewTextBoxColumn { Name = "ColProduit", HeaderText = "Produit" };
-            ColDescription2 = new DataGridViewTextBoxColumn { Name = "ColDescription2", HeaderText = "Description" };
-            ColQuantite = new DataGridViewTextBoxColumn { Name = "ColQuantite", HeaderText = "Quantité" };
-            ColUnite = new DataGridViewComboBoxColumn { Name = "ColUnite", HeaderText = "Unité de mesure" };
-            ColLogement = new DataGridViewTextBoxColumn { Name = "ColLogement", HeaderText = "Logements" };
-            ColCoutMat = new DataGridViewTextBoxColumn { Name = "ColCoutMat", HeaderText = "Coût" };
-            ColMajMat = new DataGridViewTextBoxColumn { Name = "ColMajMat", HeaderText = "Majoration" };
-            ColPrixMat = new DataGridViewTextBoxColumn { Name = "ColPrixMat", HeaderText = "Prix" };
-            ColTotal2 = new DataGridViewTextBoxColumn { Name = "ColTotal2", HeaderText = "Total" };
-            ColExpedieMat = new DataGridViewTextBoxColumn { Name = "ColExpedieMat", HeaderText = "Qté expédiée" };
-            ColAjoutNoteMat = new DataGridViewImageColumn { Name = "ColAjoutNoteMat", HeaderText = "Ajouter une note" };
+            ColDescription2 = new DataGridViewTextBoxColumn { Name = "ColDescription2", HeaderText = "Description2" };
+            ColQuantite = new DataGridViewTextBoxColumn { Name = "ColQuantite", HeaderText = "Quantite" };
+            ColUnite = new DataGridViewComboBoxColumn { Name = "ColUnite", HeaderText = "Unite" };
+            ColLogement = new DataGridViewTextBoxColumn { Name = "ColLogement", HeaderText = "Logement" };
+            ColCoutMat = new DataGridViewTextBoxColumn { Name = "ColCoutMat", HeaderText = "Cout mat" };
+            ColMajMat = new DataGridViewTextBoxColumn { Name = "ColMajMat", HeaderText = "Maj mat" };
+            ColPrixMat = new DataGridViewTextBoxColumn { Name = "ColPrixMat", HeaderText = "Prix mat" };
+            ColTotal2 = new DataGridViewTextBoxColumn { Name = "ColTotal2", HeaderText = "Total2" };
+            ColExpedieMat = new DataGridViewTextBoxColumn { Name = "ColExpedieMat", HeaderText = "Expedie mat" };
+            ColAjoutNoteMat = new DataGridViewImageColumn { Name = "ColAjoutNoteMat", HeaderText = "Ajout note mat" };
             ColSupprimer = new DataGridViewImageColumn { Name = "ColSupprimer", HeaderText = "Supprimer" };
             dgvGroupes.VirtualMode = true;
             dgvGroupes.Columns.AddRange(new DataGridViewColumn[] { ColProduit, ColDescription2, ColQuantite, ColUnite, ColLogement, ColCoutMat, ColMajMat, ColPrixMat, ColTotal2, ColExpedieMat, ColAjoutNoteMat, ColSupprimer });
-            tabInstallation = new Syncfusion.Windows.Forms.Tools.TabPageAdv { Name = "tabInstallation", Text = "Installations" };
+            label7 = C<Label>(tabMateriau, "label7");
+            label8 = C<Label>(tabMateriau, "label8");
+            lblEnregistreMateriaux = C<Label>(tabMateriau, "lblEnregistreMateriaux");
+            tabInstallation = C<Syncfusion.Windows.Forms.Tools.TabPageAdv>(null, "tabInstallation");
             customTabOutil.TabPages.Add(tabInstallation);
-            chkAffNotesInstallations = C(new CheckBox(), tabInstallation, "chkAffNotesInstallations", 6, 6, 200, 22, "Afficher toutes les notes");
-            lblEnregistreInstallation = C(new Label(), tabInstallation, "lblEnregistreInstallation", 220, 9, 150, 18);
-            dgvGroupesIns = C(new RENSATIX.CustomCtrl.CustomDataGridView(), tabInstallation, "dgvGroupesIns", 6, 34, 800, 580);
-            dgvGroupesIns.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            ColPlus = new DataGridViewImageColumn { Name = "ColPlus", HeaderText = "" };
-            ColProduitIns = new DataGridViewTextBoxColumn { Name = "ColProduitIns", HeaderText = "Produit" };
-            ColDescriptionIns = new DataGridViewTextBoxColumn { Name = "ColDescriptionIns", HeaderText = "Description" };
-            ColQuantiteIns = new DataGridViewTextBoxColumn { Name = "ColQuantiteIns", HeaderText = "Quantité" };
-            ColUniteIns = new DataGridViewComboBoxColumn { Name = "ColUniteIns", HeaderText = "Unité de mesure" };
-            ColLogementIns = new DataGridViewTextBoxColumn { Name = "ColLogementIns", HeaderText = "Logements" };
-            ColCout = new DataGridViewTextBoxColumn { Name = "ColCout", HeaderText = "Coût" };
-            ColMaj = new DataGridViewTextBoxColumn { Name = "ColMaj", HeaderText = "Majoration" };
+            lblEnregistreInstallation = C<Label>(tabInstallation, "lblEnregistreInstallation");
+            dgvGroupesIns = C<RENSATIX.CustomCtrl.CustomDataGridView>(tabInstallation, "dgvGroupesIns");
+            ColPlus = new DataGridViewImageColumn { Name = "ColPlus", HeaderText = "Plus" };
+            ColProduitIns = new DataGridViewTextBoxColumn { Name = "ColProduitIns", HeaderText = "Produit ins" };
+            ColDescriptionIns = new DataGridViewTextBoxColumn { Name = "ColDescriptionIns", HeaderText = "Description ins" };
+            ColQuantiteIns = new DataGridViewTextBoxColumn { Name = "ColQuantiteIns", HeaderText = "Quantite ins" };
+            ColUniteIns = new DataGridViewComboBoxColumn { Name = "ColUniteIns", HeaderText = "Unite ins" };
+            ColLogementIns = new DataGridViewTextBoxColumn { Name = "ColLogementIns", HeaderText = "Logement ins" };
+            ColCout = new DataGridViewTextBoxColumn { Name = "ColCout", HeaderText = "Cout" };
+            ColMaj = new DataGridViewTextBoxColumn { Name = "ColMaj", HeaderText = "Maj" };
             ColPrix = new DataGridViewTextBoxColumn { Name = "ColPrix", HeaderText = "Prix" };
-            ColTotalIns = new DataGridViewTextBoxColumn { Name = "ColTotalIns", HeaderText = "Total" };
-            ColAjoutNoteIns = new DataGridViewImageColumn { Name = "ColAjoutNoteIns", HeaderText = "Ajouter une note" };
-            ColSupprimerIns = new DataGridViewImageColumn { Name = "ColSupprimerIns", HeaderText = "Supprimer" };
+            ColTotalIns = new DataGridViewTextBoxColumn { Name = "ColTotalIns", HeaderText = "Total ins" };
+            ColAjoutNoteIns = new DataGridViewImageColumn { Name = "ColAjoutNoteIns", HeaderText = "Ajout note ins" };
+            ColSupprimerIns = new DataGridViewImageColumn { Name = "ColSupprimerIns", HeaderText = "Supprimer ins" };
             dgvGroupesIns.VirtualMode = true;
             dgvGroupesIns.Columns.AddRange(new DataGridViewColumn[] { ColPlus, ColProduitIns, ColDescriptionIns, ColQuantiteIns, ColUniteIns, ColLogementIns, ColCout, ColMaj, ColPrix, ColTotalIns, ColAjoutNoteIns, ColSupprimerIns });
-            splitContainer1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            P(splitContainer1.Panel2, customTabOutil);
+            splitContainer1.Orientation = Orientation.Horizontal; splitContainer1.Size = new Size(980, 760); splitContainer1.SplitterDistance = 330; splitContainer1.Panel1.AutoScroll = true;
+            P(this, splitContainer1);
 
             // Événements
             dgvGroupesIns.CellClick += dgvGroupesIns_CellClick; dgvGroupesIns.EditingControlShowing += dgvGroupesIns_EditingControlShowing;
@@ -149,10 +140,10 @@ namespace RENSATIX
             btnEnregistrerDansLeGroupe.Click += btnEnregistrerDansLeGroupe_Click;
 
             AutoScroll = true;
-            ClientSize = new Size(1250, 720);
+            ClientSize = new Size(1000, 700);
             Name = "frmGenererSoumission";
             StartPosition = FormStartPosition.CenterScreen;
-            Text = "Outil de conception de la grille de soumission";
+            Text = "Générer la soumission";
             ResumeLayout(false);
             PerformLayout();
         }
