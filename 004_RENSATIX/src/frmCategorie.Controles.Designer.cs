@@ -9,6 +9,13 @@ namespace RENSATIX
     {
         private static T C<T>(Control parent, string nom, string texte = null) where T : Control, new() => DispositionControles.C<T>(parent, nom, texte);
         private static T P<T>(Control parent, T c) where T : Control => DispositionControles.P(parent, c);
+        private static T X<T>(Control parent, string nom, int x, int y, int l, int h, string texte = null) where T : Control, new()
+        {
+            var c = C<T>(null, nom, texte);
+            c.Bounds = new Rectangle(x, y, l, h);
+            parent.Controls.Add(c);
+            return c;
+        }
 
         private void InitializeComponent()
         {
@@ -51,17 +58,18 @@ namespace RENSATIX
             contextMenuStrip2.Items.AddRange(new ToolStripItem[] { mnuSupprimerPhoto, mnuSupprimerPhotoSousCat });
             imgLstPhotoEnLigne = new ImageList(components);
             imgLstPhotoEnLigneSousCat = new ImageList(components);
-            txtCode = C<TextBox>(this, "txtCode");
-            txtDescription = C<TextBox>(this, "txtDescription");
-            txtCalculDeProfit = C<TextBox>(this, "txtCalculDeProfit");
-            txtTauxMinimum = C<TextBox>(this, "txtTauxMinimum");
-            lblDescription = C<Label>(this, "lblDescription");
-            lblCode = C<Label>(this, "lblCode");
-            lblProfit = C<Label>(this, "lblProfit");
-            lblTauxMinimum = C<Label>(this, "lblTauxMinimum");
-            lblDescriptionAnglaise = C<Label>(this, "lblDescriptionAnglaise");
-            txtDescriptionAn = C<TextBox>(this, "txtDescriptionAn");
-            chkEnLigne = C<CheckBox>(this, "chkEnLigne");
+            // L'en-tête placé à la main : chaque étiquette nommée devant son champ (la grille leur ajoutait une seconde étiquette).
+            lblCode = X<Label>(this, "lblCode", 6, 95, 120, 18, "Numéro");
+            txtCode = X<TextBox>(this, "txtCode", 130, 92, 120, 20);
+            lblDescription = X<Label>(this, "lblDescription", 270, 95, 130, 18, "Description");
+            txtDescription = X<TextBox>(this, "txtDescription", 405, 92, 250, 20);
+            chkEnLigne = X<CheckBox>(this, "chkEnLigne", 675, 92, 120, 20, "En ligne");
+            lblDescriptionAnglaise = X<Label>(this, "lblDescriptionAnglaise", 270, 121, 130, 18, "Description anglaise");
+            txtDescriptionAn = X<TextBox>(this, "txtDescriptionAn", 405, 118, 250, 20);
+            lblProfit = X<Label>(this, "lblProfit", 6, 147, 255, 18, "Taux de majoration sur coût net (défaut)");
+            txtCalculDeProfit = X<TextBox>(this, "txtCalculDeProfit", 265, 144, 80, 20);
+            lblTauxMinimum = X<Label>(this, "lblTauxMinimum", 360, 147, 130, 18, "Profit min. sur vente");
+            txtTauxMinimum = X<TextBox>(this, "txtTauxMinimum", 495, 144, 80, 20);
             qTabControl1 = C<RENSATIX.CustomCtrl.CustomTabCtrl>(null, "qTabControl1");
             tabParametres = C<Syncfusion.Windows.Forms.Tools.TabPageAdv>(null, "tabParametres");
             qTabControl1.TabPages.Add(tabParametres);
@@ -292,6 +300,7 @@ namespace RENSATIX
             dgvProcedeFabricationDefaut.VirtualMode = true;
             dgvProcedeFabricationDefaut.Columns.AddRange(new DataGridViewColumn[] { ColCodeProcedeDefaut, ColDescriptionProcedeDefaut, ColSupprimerProcedeDefaut });
             P(this, qTabControl1);
+            qTabControl1.Top = 172;
             imgLstPhotoEnLigne.ImageSize = imgLstPhotoEnLigneSousCat.ImageSize = new Size(96, 96);
             lstViewImgEnLigne.LargeImageList = imgLstPhotoEnLigne; lstViewImgEnLigneSousCat.LargeImageList = imgLstPhotoEnLigneSousCat;
 
