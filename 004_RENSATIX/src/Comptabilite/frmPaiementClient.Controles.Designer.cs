@@ -42,10 +42,10 @@ namespace RENSATIX.Comptabilite
             qitmPrecedent = Item(qToolBar3, "Précédent");
             qitmSuivant = Item(qToolBar3, "Suivant");
             qitmDernier = Item(qToolBar3, "Dernier");
-            qToolBar2 = C(new QToolBar(), this, "qToolBar2", 206, 28, 260, 25);
+            qToolBar2 = C(new QToolBar(), this, "qToolBar2", 306, 28, 260, 25);
             qitmSupprimer = Item(qToolBar2, "Supprimer");
             qitmRenverser = Item(qToolBar2, "Renversement de paiement");
-            qToolBar1 = C(new QToolBar(), this, "qToolBar1", 472, 28, 400, 25);
+            qToolBar1 = C(new QToolBar(), this, "qToolBar1", 627, 28, 400, 25);
             qitmQuitter = Item(qToolBar1, "Fermer");
             qitmViderEcran = Item(qToolBar1, "Vider l'écran");
             qitmEnregistrer = Item(qToolBar1, "Enregistrer");
@@ -75,7 +75,7 @@ namespace RENSATIX.Comptabilite
 
             label3 = C(new Label(), this, "label3", 8, 118, 110, 18, "Date");
             dtpDate = C(new ControlesRensatix.ChoixDate(), this, "dtpDate", 124, 116, 120, 21);
-            label4 = C(new Label(), this, "label4", 284, 118, 100, 18, "Mode de paiement");
+            label4 = C(new Label(), this, "label4", 252, 118, 134, 18, "Mode de paiement");
             cmbModePaiement = C(new ComboBox(), this, "cmbModePaiement", 390, 116, 200, 21);
             cmbModePaiement.DropDownStyle = ComboBoxStyle.DropDownList;
             label41 = C(new Label(), this, "label41", 596, 118, 90, 18, "Terminal");
@@ -83,7 +83,7 @@ namespace RENSATIX.Comptabilite
             cmbTerminalPaiement.DropDownStyle = ComboBoxStyle.DropDownList;
             chkPaiementMoto = C(new CheckBox(), this, "chkPaiementMoto", 898, 116, 160, 20, "Paiement MOTO");
 
-            label5 = C(new Label(), this, "label5", 8, 145, 110, 18, "Devise");
+            label5 = C(new Label(), this, "label5", 8, 172, 110, 18, "Description");
             cmbDevise = C(new ComboBox(), this, "cmbDevise", 124, 143, 120, 21);
             cmbDevise.DropDownStyle = ComboBoxStyle.DropDownList;
             label6 = C(new Label(), this, "label6", 284, 145, 100, 18, "Montant");
@@ -94,7 +94,7 @@ namespace RENSATIX.Comptabilite
             btnTauxActuel = C(new QButton(), this, "btnTauxActuel", 778, 142, 110, 24, "Taux actuel");
             lblExplicatifTauxChange = C(new Label(), this, "lblExplicatifTauxChange", 894, 145, 280, 18);
 
-            label7 = C(new Label(), this, "label7", 8, 172, 110, 18, "Description");
+            label7 = C(new Label(), this, "label7", 8, 145, 110, 18, "Devise");
             txtDescription = C(new RichTextBox(), this, "txtDescription", 124, 170, 466, 45);
 
             pnlCheque = C(new Flickering.CustomPanel(), this, "pnlCheque", 596, 170, 480, 45);
