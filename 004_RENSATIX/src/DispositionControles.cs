@@ -27,6 +27,25 @@ namespace RENSATIX
             return parent == null ? c : P(parent, c);
         }
 
+        // Nomme un contrôle déjà créé et le place à la main dans son parent (position, largeur, hauteur).
+        public static T Placer<T>(T c, Control parent, string nom, int x, int y, int l, int h, string texte = null) where T : Control
+        {
+            c.Name = nom; c.Location = new Point(x, y); c.Size = new Size(l, h);
+            if (texte != null) c.Text = texte;
+            if (c is DataGridView g) g.AllowUserToAddRows = false;
+            parent?.Controls.Add(c);
+            return c;
+        }
+
+        // Crée un contrôle nommé et le place à la main dans son parent (position, largeur, hauteur).
+        public static T X<T>(Control parent, string nom, int x, int y, int l, int h, string texte = null) where T : Control, new()
+        {
+            var c = C<T>(null, nom, texte);
+            c.Bounds = new Rectangle(x, y, l, h);
+            parent?.Controls.Add(c);
+            return c;
+        }
+
         // "btnRechercherTransfert" -> "Rechercher transfert"
         public static string Libelle(string nom)
         {

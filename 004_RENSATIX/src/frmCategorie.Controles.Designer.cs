@@ -9,14 +9,7 @@ namespace RENSATIX
     {
         private static T C<T>(Control parent, string nom, string texte = null) where T : Control, new() => DispositionControles.C<T>(parent, nom, texte);
         private static T P<T>(Control parent, T c) where T : Control => DispositionControles.P(parent, c);
-        private static T X<T>(Control parent, string nom, int x, int y, int l, int h, string texte = null) where T : Control, new()
-        {
-            var c = C<T>(null, nom, texte);
-            c.Bounds = new Rectangle(x, y, l, h);
-            parent.Controls.Add(c);
-            return c;
-        }
-
+        private static T X<T>(Control parent, string nom, int x, int y, int l, int h, string texte = null) where T : Control, new() => DispositionControles.X<T>(parent, nom, x, y, l, h, texte);
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();

@@ -7,14 +7,7 @@ namespace RENSATIX
 {
     partial class frmCommandePoseur2
     {
-        private static T C<T>(T c, Control parent, string nom, int x, int y, int w, int h, string texte = null) where T : Control
-        {
-            c.Name = nom; c.Location = new Point(x, y); c.Size = new Size(w, h);
-            if (texte != null) c.Text = texte;
-            if (c is DataGridView g) g.AllowUserToAddRows = false;
-            parent?.Controls.Add(c);
-            return c;
-        }
+        private static T C<T>(T c, Control parent, string nom, int x, int y, int w, int h, string texte = null) where T : Control => DispositionControles.Placer(c, parent, nom, x, y, w, h, texte);
 
         private void InitializeComponent()
         {
