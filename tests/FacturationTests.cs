@@ -343,22 +343,21 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void V5_le_paiement_enregistre_sur_la_facture_debite_l_encaisse_et_credite_le_compte_client()
+        // V5: a sales slip of its own client (2 rugs at 50 $, on the company's receivable: 1200 Comptes clients, cash 1000 Encaisse)
+        // with no payment yet, then 100 $ received in cash on it (Enregistrer paiement), invoiced first or not; the payment's ledger lines.
+        static string PaiementSurBon(int id, bool facturer, System.Collections.Generic.List<string> messages)
         {
             Connecter();
-            Client(10159, "H16-10159", "Paiements Vimont");
-            Produit(10159, "H16-P10159");
-            Sql("delete from transactions_paiement_gl where idpaiement in (select idpaiement from transactions_paiement where idclient = 10159);" +
-                "delete from transactions_paiement_detail where idpaiement in (select idpaiement from transactions_paiement where idclient = 10159); delete from transactions_paiement where idclient = 10159;");
-            SupprimerTransactions(10159);
-            // The sales slip (2 rugs at 50 $) on the company's receivable (1200 Comptes clients; cash goes to 1000 Encaisse).
-            Sql("insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable, idtaxe_groupe) values (10159, 1, @u, 10159, 2, now(), 1, 1, 1);" +
-                "insert into transactions_detail (idtransaction, idfacture, ligne, idproduit, idstock, idunite_mesure, qte_vendue, qte_expedie, prix, prix_regulier, description) values (last_insert_id(), null, 1, 10159, 10159, 1, 2, 2, 50, 50, 'Tapis tressé');",
-                ("@u", Auth.Usager.Id));
-            int idBon = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = 10159"));
+            Client(id, "H16-" + id, "Paiements Vimont");
+            Produit(id, "H16-P" + id);
+            Sql("delete from transactions_paiement_gl where idpaiement in (select idpaiement from transactions_paiement where idclient = @c);" +
+                "delete from transactions_paiement_detail where idpaiement in (select idpaiement from transactions_paiement where idclient = @c); delete from transactions_paiement where idclient = @c;", ("@c", id));
+            SupprimerTransactions(id);
+            Sql("insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable, idtaxe_groupe) values (@c, 1, @u, @c, 2, now(), 1, 1, 1);" +
+                "insert into transactions_detail (idtransaction, idfacture, ligne, idproduit, idstock, idunite_mesure, qte_vendue, qte_expedie, prix, prix_regulier, description) values (last_insert_id(), null, 1, @c, @c, 1, 2, 2, 50, 50, 'Tapis tressé');",
+                ("@u", Auth.Usager.Id), ("@c", id));
+            int idBon = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = @c", ("@c", id)));
             Connecter();
-            var messages = new System.Collections.Generic.List<string>();
             SurFil(() => new frmTransaction2(idBon), f =>
             {
                 var minuterie = Repondre(d =>
@@ -368,52 +367,39 @@ namespace Tests
                     if (d.GetType().Name == "MessageBoxForm" && Texte(d).Contains("facture globale")) { Oui(d); return true; }
                     return false;
                 }, f);
-                // Invoiced, then 100 $ received in cash on the invoice (Enregistrer paiement).
-                Appeler(f, "qitmFacturer_MenuItemActivated", null, null);
+                if (facturer) Appeler(f, "qitmFacturer_MenuItemActivated", null, null);
                 ((TextBox)Champ(f, "txtMontantPaiement")).Text = 100m.ToString("C", FrCa);
                 ((ComboBox)Champ(f, "cmbModePaiement")).SelectedValue = 1;
                 Appeler(f, "btnEnregistrerPaiement_Click", null, null);
                 minuterie.Dispose();
             });
-            Assert.True(messages.Count == 1, string.Join(" // ", messages));
-            Assert.Equal("100.0000|1", Convert.ToString(Scalaire("select concat_ws('|', p.montant, d.idfacture is not null) from transactions_paiement p join transactions_paiement_detail d on d.idpaiement = p.idpaiement where p.idclient = 10159")));
-            // Its ledger lines (debit_credit 0 debit, 1 credit; the amount signed for the account's side, both accounts being
-            // assets): cash debited, the client's receivable credited.
-            Assert.Equal("1000|0|100.0000,1200|1|-100.0000", Convert.ToString(Scalaire(
+            // The payment on the invoice (1) or on the slip (0).
+            Assert.Equal("100.0000|" + (facturer ? 1 : 0), Convert.ToString(Scalaire("select concat_ws('|', p.montant, d.idfacture is not null) from transactions_paiement p join transactions_paiement_detail d on d.idpaiement = p.idpaiement where p.idclient = @c", ("@c", id))));
+            // Its ledger lines (debit_credit 0 debit, 1 credit; the amount signed for the account's side).
+            return Convert.ToString(Scalaire(
                 "select group_concat(concat_ws('|', c.numero, g.debit_credit, g.montant) order by c.numero) from transactions_paiement_gl g join comptes_gl c on c.idcomptes_gl = g.idcompte " +
-                "join transactions_paiement p on p.idpaiement = g.idpaiement where p.idclient = 10159")));
+                "join transactions_paiement p on p.idpaiement = g.idpaiement where p.idclient = @c", ("@c", id)));
+        }
+
+        [Fact]
+        public void V5_le_paiement_enregistre_sur_la_facture_debite_l_encaisse_et_credite_le_compte_client()
+        {
+            var messages = new System.Collections.Generic.List<string>();
+            string lignes = PaiementSurBon(10159, true, messages);
+            Assert.True(messages.Count == 1, string.Join(" // ", messages));
+            // Both accounts being assets: cash debited, the client's receivable credited.
+            Assert.Equal("1000|0|100.0000,1200|1|-100.0000", lignes);
         }
 
         [Fact]
         public void V5_le_depot_sur_un_bon_de_vente_debite_l_encaisse_et_credite_les_depots_des_clients()
         {
-            Connecter();
-            Client(10169, "H16-10169", "Dépôts Vimont");
-            Produit(10169, "H16-P10169");
-            Sql("delete from transactions_paiement_gl where idpaiement in (select idpaiement from transactions_paiement where idclient = 10169);" +
-                "delete from transactions_paiement_detail where idpaiement in (select idpaiement from transactions_paiement where idclient = 10169); delete from transactions_paiement where idclient = 10169;");
-            SupprimerTransactions(10169);
-            Sql("insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable, idtaxe_groupe) values (10169, 1, @u, 10169, 2, now(), 1, 1, 1);" +
-                "insert into transactions_detail (idtransaction, idfacture, ligne, idproduit, idstock, idunite_mesure, qte_vendue, qte_expedie, prix, prix_regulier, description) values (last_insert_id(), null, 1, 10169, 10169, 1, 2, 2, 50, 50, 'Tapis tressé');",
-                ("@u", Auth.Usager.Id));
-            int idBon = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = 10169"));
-            Connecter();
+            // Not yet invoiced: a deposit, on the company's receivable's deposit account.
             var messages = new System.Collections.Generic.List<string>();
-            SurFil(() => new frmTransaction2(idBon), f =>
-            {
-                var minuterie = Repondre(d => { messages.Add(Texte(d)); return false; }, f);
-                // 100 $ received in cash on the slip, not yet invoiced: a deposit, on the company's receivable's deposit account.
-                ((TextBox)Champ(f, "txtMontantPaiement")).Text = 100m.ToString("C", FrCa);
-                ((ComboBox)Champ(f, "cmbModePaiement")).SelectedValue = 1;
-                Appeler(f, "btnEnregistrerPaiement_Click", null, null);
-                minuterie.Dispose();
-            });
+            string lignes = PaiementSurBon(10169, false, messages);
             Assert.True(messages.Count == 0, string.Join(" // ", messages));
-            Assert.Equal("100.0000|0", Convert.ToString(Scalaire("select concat_ws('|', p.montant, d.idfacture is not null) from transactions_paiement p join transactions_paiement_detail d on d.idpaiement = p.idpaiement where p.idclient = 10169")));
             // Cash (an asset) debited, the clients' deposits (2410, a liability) credited.
-            Assert.Equal("1000|0|100.0000,2410|1|100.0000", Convert.ToString(Scalaire(
-                "select group_concat(concat_ws('|', c.numero, g.debit_credit, g.montant) order by c.numero) from transactions_paiement_gl g join comptes_gl c on c.idcomptes_gl = g.idcompte " +
-                "join transactions_paiement p on p.idpaiement = g.idpaiement where p.idclient = 10169")));
+            Assert.Equal("1000|0|100.0000,2410|1|100.0000", lignes);
         }
 
         [Fact]
