@@ -236,7 +236,8 @@ namespace Tests
                 var f = m.MdiChildren.OfType<frmTransaction2>().Single();
                 var minuterie = FacturationTests.Repondre(d =>
                 {
-                    if (d.GetType() == typeof(Form)) return false;
+                    // The news window the main window shows a user at its first opening is closed, not counted.
+                    if (d.GetType() == typeof(Form) || d is frmNouveautesPopUp) return false;
                     messages.Add(FacturationTests.Texte(d));
                     if (d is frmChoixFacturation c) { FacturationTests.Cliquer(c, "btnFactureGlobale"); return true; }
                     if (FacturationTests.Texte(d).Contains("facture globale")) { FacturationTests.Oui(d); return true; }
