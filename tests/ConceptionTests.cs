@@ -237,6 +237,41 @@ namespace Tests
         }
 
         [Fact]
+        public void V8_la_majoration_le_prix_et_le_cout_d_une_installation_se_saisissent_dans_l_outil()
+        {
+            Connecter();
+            Sql(ViderProjet);
+            Projet(1, "(10100, 10100, 1, '', 0, 1, 0, 0, 'Salon', 0, 0, 0, 0);");
+            Connecter();
+            try
+            {
+                using (var f = new frmGenererSoumission(10100, new List<Transaction.Detail>()))
+                {
+                    f.Show();
+                    Application.DoEvents();
+                    // The installations tab, the living room chosen: the code moves the markup into the product panel.
+                    Champ<TabControl>(f, "customTabOutil").SelectedTab = Champ<TabPage>(f, "tabInstallation");
+                    Champ<ComboBox>(f, "cmbGroupe").SelectedValue = 1;
+                    Application.DoEvents();
+                    // What a click in the middle of each field reaches is that field (no panel over it).
+                    foreach (var nom in new[] { "txtMaj", "txtPrix", "txtCout" })
+                    {
+                        var champ = Champ<Control>(f, nom);
+                        var point = champ.PointToScreen(new System.Drawing.Point(champ.Width / 2, champ.Height / 2));
+                        Control atteint = f;
+                        for (Control c; (c = atteint.GetChildAtPoint(atteint.PointToClient(point), GetChildAtPointSkip.Invisible)) != null;) atteint = c;
+                        Assert.True(atteint == champ, nom + " : " + atteint.Name);
+                    }
+                    Assert.Empty(Boites(f, f.Close));
+                }
+            }
+            finally
+            {
+                Sql(ViderProjet);
+            }
+        }
+
+        [Fact]
         public void P1_l_exportation_de_l_historique_met_les_inscriptions_fournisseur_en_pdf()
         {
             Connecter();

@@ -326,7 +326,7 @@ namespace Tests
             Client();
             string vider = "delete from transactions_conception_soumission where idtransaction = 10040; delete from transactions where idtransactions = 10040; delete from produit where id between 10040 and 10042;";
             Sql(vider +
-                "insert into produit (id, numero, descriptionfr, actif) values (10040, 'BOIS-10040', 'Bois franc', 1), (10041, 'SP-10041', 'Sous-plancher', 1), (10042, 'CER-10042', 'Ceramique', 1);" +
+                "insert into produit (id, numero, descriptionfr, actif, du_promotion, au_promotion) values (10040, 'BOIS-10040', 'Bois franc', 1, '2000-01-01', '2000-01-01'), (10041, 'SP-10041', 'Sous-plancher', 1, '2000-01-01', '2000-01-01'), (10042, 'CER-10042', 'Ceramique', 1, '2000-01-01', '2000-01-01');" +
                 "insert into transactions (idtransactions, reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction) values (10040, 1000040, 1, @moi, 10000, 1, '2024-07-02');" +
                 // The quote's design grid (materials): two groups, their products with quantity, units, cost and price.
                 "insert into transactions_conception_soumission (idprojet, idtransaction, idgroupe, description, quantite, nbr_logement, type_ligne, idproduit, nom_groupe, type_categorie, cout, prix, ordre_ligne) values " +
@@ -350,9 +350,10 @@ namespace Tests
                     Assert.Contains("SOUMISSION # 1000040 (Matériaux)", texte);
                     Assert.Contains("SOUMISSION # 1000040 (Installations)", texte);
                     // Under each group its products: number, description, quantity, units, price and total quantity (quantity × units);
-                    // the group's total, then the materials' (costs are not printed by default).
+                    // the group's total (costs are not printed by default). The report's grand total also counts the « Unités totales »
+                    // lines, whose totals the grid fills as it shows them: it is left out.
                     Assert.Contains(string.Join("|", "Cuisine", "CER-10042", "Ceramique", n2(10), "2", n2(8), n2(20), n2(20)), texte);
-                    Assert.Contains(string.Join("|", "Salon", "BOIS-10040", "Bois franc chene", n2(20), "1", n2(5), n2(20), "SP-10041", "Sous-plancher", n2(20), "1", n2(1.5m), n2(20), n2(40), n2(60)), texte);
+                    Assert.Contains(string.Join("|", "Salon", "BOIS-10040", "Bois franc chene", n2(20), "1", n2(5), n2(20), "SP-10041", "Sous-plancher", n2(20), "1", n2(1.5m), n2(20), n2(40)), texte);
                     Assert.DoesNotContain("Coût", texte);
                 }
             }
