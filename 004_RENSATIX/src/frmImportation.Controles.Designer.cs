@@ -43,9 +43,6 @@ namespace RENSATIX
             btnReception = C<Button>(this, "btnReception");
             btnMesSurface = C<Button>(this, "btnMesSurface");
             btnNote = C<Button>(this, "btnNote");
-            chkBatiment = C<CheckBox>(this, "chkBatiment");
-            chkPiece = C<CheckBox>(this, "chkPiece");
-            chkTypeAS = C<CheckBox>(this, "chkTypeAS");
             btnCoupe = C<Button>(this, "btnCoupe");
             btnPiecesJointes = C<Button>(this, "btnPiecesJointes");
             btnInsererFacturation = C<Button>(this, "btnInsererFacturation");
@@ -69,6 +66,9 @@ namespace RENSATIX
             btnInsererProduitManquant = C<Button>(this, "btnInsererProduitManquant");
             groupBox2 = C<GroupBox>(null, "groupBox2");
             btnImporterSelection = C<Button>(groupBox2, "btnImporterSelection");
+            chkBatiment = C<CheckBox>(groupBox2, "chkBatiment");
+            chkPiece = C<CheckBox>(groupBox2, "chkPiece");
+            chkTypeAS = C<CheckBox>(groupBox2, "chkTypeAS");
             btnNoteClientAcomba = C<Button>(groupBox2, "btnNoteClientAcomba");
             btnInsererNoteClient = C<Button>(groupBox2, "btnInsererNoteClient");
             btnMigrationAuNouveauBV = C<Button>(groupBox2, "btnMigrationAuNouveauBV");
@@ -114,7 +114,7 @@ namespace RENSATIX
             P(this, groupBox4);
             groupBox5 = C<GroupBox>(null, "groupBox5");
             btnDoublonNumeroEcritureComptable = C<Button>(groupBox5, "btnDoublonNumeroEcritureComptable");
-            lblCliquezMoi = C<Label>(groupBox5, "lblCliquezMoi");
+            lblCliquezMoi = C<Label>(groupBox5, "lblCliquezMoi", "Cliquez-moi");
             btnMigrerModePmtEtTaxes = C<Button>(groupBox5, "btnMigrerModePmtEtTaxes");
             btnModifierCodeProduitLorvoto = C<Button>(groupBox5, "btnModifierCodeProduitLorvoto");
             btnMigrerTermePmtPayable = C<Button>(groupBox5, "btnMigrerTermePmtPayable");
