@@ -23,6 +23,7 @@ namespace RENSATIX
             this.qitmAjouterQte = new Qios.DevSuite.Components.QToolItem(this.components);
             this.lblProduit = new System.Windows.Forms.Label();
             this.txtProduit = new System.Windows.Forms.TextBox();
+            this.lblStock = new System.Windows.Forms.Label();
             this.cmbStock = new System.Windows.Forms.ComboBox();
             this.lblSuccursale = new System.Windows.Forms.Label();
             this.cmbSuccursale = new System.Windows.Forms.ComboBox();
@@ -60,9 +61,13 @@ namespace RENSATIX
             this.txtProduit.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
             this.txtProduit.Location = new System.Drawing.Point(80, 67);
             this.txtProduit.Name = "txtProduit";
-            this.txtProduit.Size = new System.Drawing.Size(160, 21);
+            this.txtProduit.Size = new System.Drawing.Size(120, 21);
             this.txtProduit.TabIndex = 0;
             this.txtProduit.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtProduit_KeyDown);
+            this.lblStock.AutoSize = true;
+            this.lblStock.Location = new System.Drawing.Point(208, 70);
+            this.lblStock.Name = "lblStock";
+            this.lblStock.Text = "Stock";
             this.cmbStock.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbStock.Location = new System.Drawing.Point(250, 67);
             this.cmbStock.Name = "cmbStock";
@@ -112,6 +117,7 @@ namespace RENSATIX
             this.Controls.Add(this.cmbSuccursale);
             this.Controls.Add(this.lblSuccursale);
             this.Controls.Add(this.cmbStock);
+            this.Controls.Add(this.lblStock);
             this.Controls.Add(this.txtProduit);
             this.Controls.Add(this.lblProduit);
             this.Controls.Add(this.qToolBar1);
@@ -133,6 +139,7 @@ namespace RENSATIX
         private Qios.DevSuite.Components.QToolItem qitmAjouterQte;
         private System.Windows.Forms.Label lblProduit;
         private System.Windows.Forms.TextBox txtProduit;
+        private System.Windows.Forms.Label lblStock;
         private System.Windows.Forms.ComboBox cmbStock;
         private System.Windows.Forms.Label lblSuccursale;
         private System.Windows.Forms.ComboBox cmbSuccursale;
