@@ -246,6 +246,11 @@ namespace Tests
                 f.Close();
 
                 Assert.Equal(new[] { "Attention" }, questions);
+                // Both parts printed in one preview keep their titles and column headings.
+                Assert.Contains("ATTRIBUTION DES HEURES - SOMMAIRE", texte);
+                Assert.Contains(string.Join("|", "Fournisseur", "Quantité", "Coût", "Payé"), texte);
+                Assert.Contains("ATTRIBUTION DES HEURES - DÉTAILLÉ", texte);
+                Assert.Contains(string.Join("|", "Commande", "Début", "Code", "Description", "Qté", "UM", "Taux", "Coût", "Payé"), texte);
                 // Summary per installer: hours, cost rounded per line (2.5 × 10.333 = 25.83, + 4 × 20), paid.
                 // (the name is "nom nom_affichage" as the query builds it)
                 Assert.Contains(string.Join("|", "Poseurs Heures ", n2(6.5m), n2(105.83m), n2(30)), texte);

@@ -8,7 +8,7 @@ namespace RENSATIX.Rapports.ControleRensatix
         private TopMarginBand TopMargin;
         private BottomMarginBand BottomMargin;
         private DetailBand Detail;
-        private PageHeaderBand PageHeader;
+        private ReportHeaderBand PageHeader;
         private PageFooterBand PageFooter;
         private XRLabel lblTitre;
         private XRLabel lblCompagnie;
@@ -76,7 +76,8 @@ namespace RENSATIX.Rapports.ControleRensatix
             lblGroupeRegroupement = Gabarit.Etiquette("lblGroupeRegroupement", "[RegroupementClient]", 0F, 2F, 650F, 9F, true);
             TopMargin = new TopMarginBand { Name = "TopMargin", HeightF = 50F };
             BottomMargin = new BottomMarginBand { Name = "BottomMargin", HeightF = 50F };
-            PageHeader = new PageHeaderBand { Name = "PageHeader", HeightF = 100F };
+            // Printed as a subreport, where page headers are not printed: the title and headings head the report instead.
+            PageHeader = new ReportHeaderBand { Name = "PageHeader", HeightF = 100F };
             PageHeader.Controls.AddRange(new XRControl[] { lblTitre, lblCompagnie, lblParam, tblHeader, xrPageInfo1 });
             GroupHeaderEnvironnement = new GroupHeaderBand { Name = "GroupHeaderEnvironnement", HeightF = 25F, Level = 1 };
             GroupHeaderEnvironnement.Controls.AddRange(new XRControl[] { lblGroupeEnvironnement });

@@ -8,7 +8,7 @@ namespace RENSATIX.Rapports.Gestion
         private TopMarginBand TopMargin;
         private BottomMarginBand BottomMargin;
         private DetailBand Detail;
-        private PageHeaderBand PageHeader;
+        private ReportHeaderBand PageHeader;
         private PageFooterBand PageFooter;
         private XRLabel lblTitre;
         private XRLabel lblCompagnie;
@@ -73,7 +73,8 @@ namespace RENSATIX.Rapports.Gestion
             xrPageInfo1 = new XRPageInfo { Name = "xrPageInfo1", LocationFloat = new DevExpress.Utils.PointFloat(500F, 0F), SizeF = new System.Drawing.SizeF(150F, 20F), TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight, TextFormatString = "Page {0} / {1}" };
             TopMargin = new TopMarginBand { Name = "TopMargin", HeightF = 50F };
             BottomMargin = new BottomMarginBand { Name = "BottomMargin", HeightF = 50F };
-            PageHeader = new PageHeaderBand { Name = "PageHeader", HeightF = 100F };
+            // Printed as a subreport, where page headers are not printed: the title and headings head the report instead.
+            PageHeader = new ReportHeaderBand { Name = "PageHeader", HeightF = 100F };
             PageHeader.Controls.AddRange(new XRControl[] { lblTitre, lblCompagnie, lblParam, tblHeader, xrPageInfo1 });
             Detail = new DetailBand { Name = "Detail", HeightF = 20F };
             Detail.Controls.AddRange(new XRControl[] { tblDetail });

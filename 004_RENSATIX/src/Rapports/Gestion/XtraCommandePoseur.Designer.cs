@@ -8,7 +8,7 @@ namespace RENSATIX.Rapports.Gestion
         private TopMarginBand TopMargin;
         private BottomMarginBand BottomMargin;
         private DetailBand Detail;
-        private PageHeaderBand PageHeader;
+        private ReportHeaderBand PageHeader;
         private PageFooterBand PageFooter;
         private XRLabel lblTitre;
         private XRLabel lblCompagnie;
@@ -75,14 +75,14 @@ namespace RENSATIX.Rapports.Gestion
             pParam = Gabarit.Parametre("pParam");
             pFromDate = Gabarit.Parametre("pFromDate", typeof(System.DateTime));
             pToDate = Gabarit.Parametre("pToDate", typeof(System.DateTime));
-            hNumero = Gabarit.Cellule("hNumero", "Commande", 0.8D);
-            cNumero = Gabarit.Cellule("cNumero", null, 0.8D, "[Numero]");
+            hNumero = Gabarit.Cellule("hNumero", "Commande", 1.0D);
+            cNumero = Gabarit.Cellule("cNumero", null, 1.0D, "[Numero]");
             hDebut = Gabarit.Cellule("hDebut", "Début", 0.9D);
             cDebut = Gabarit.Cellule("cDebut", null, 0.9D, "[DebutTravaux]", "{0:yyyy-MM-dd}");
-            hCode = Gabarit.Cellule("hCode", "Code", 0.9D);
-            cCode = Gabarit.Cellule("cCode", null, 0.9D, "[Code]");
-            hDescription = Gabarit.Cellule("hDescription", "Description", 2.4D);
-            cDescription = Gabarit.Cellule("cDescription", null, 2.4D, "[Description]");
+            hCode = Gabarit.Cellule("hCode", "Code", 1.3D);
+            cCode = Gabarit.Cellule("cCode", null, 1.3D, "[Code]");
+            hDescription = Gabarit.Cellule("hDescription", "Description", 1.8D);
+            cDescription = Gabarit.Cellule("cDescription", null, 1.8D, "[Description]");
             hQuantite = Gabarit.Cellule("hQuantite", "Qté", 0.7D, null, null, true);
             cQuantite = Gabarit.Cellule("cQuantite", null, 0.7D, "[Quantite]", "{0:n2}", true);
             hUM = Gabarit.Cellule("hUM", "UM", 0.5D);
@@ -93,29 +93,30 @@ namespace RENSATIX.Rapports.Gestion
             cCout = Gabarit.Cellule("cCout", null, 1.0D, "[Quantite] * [Cout]", "{0:n2}", true);
             hPayeFS = Gabarit.Cellule("hPayeFS", "Payé", 1.0D, null, null, true);
             cPayeFS = Gabarit.Cellule("cPayeFS", null, 1.0D, "[PayeFS]", "{0:n2}", true);
-            tblHeader = Gabarit.Table("tblHeader", 75F, 900F, true, hNumero, hDebut, hCode, hDescription, hQuantite, hUM, hTaux, hCout, hPayeFS);
-            tblDetail = Gabarit.Table("tblDetail", 0F, 900F, false, cNumero, cDebut, cCode, cDescription, cQuantite, cUM, cTaux, cCout, cPayeFS);
-            tNumero = Gabarit.Cellule("tNumero", "", 0.8D);
+            tblHeader = Gabarit.Table("tblHeader", 75F, 650F, true, hNumero, hDebut, hCode, hDescription, hQuantite, hUM, hTaux, hCout, hPayeFS);
+            tblDetail = Gabarit.Table("tblDetail", 0F, 650F, false, cNumero, cDebut, cCode, cDescription, cQuantite, cUM, cTaux, cCout, cPayeFS);
+            tNumero = Gabarit.Cellule("tNumero", "", 1.0D);
             tDebut = Gabarit.Cellule("tDebut", "", 0.9D);
-            tCode = Gabarit.Cellule("tCode", "", 0.9D);
-            tDescription = Gabarit.Cellule("tDescription", "", 2.4D);
+            tCode = Gabarit.Cellule("tCode", "", 1.3D);
+            tDescription = Gabarit.Cellule("tDescription", "", 1.8D);
             tQuantite = Gabarit.Total("tQuantite", "[Quantite]", 0.7D, "{0:n2}", SummaryRunning.Report);
             tUM = Gabarit.Cellule("tUM", "", 0.5D);
             tTaux = Gabarit.Cellule("tTaux", "", 0.8D);
             tCout = Gabarit.Total("tCout", "[Quantite] * [Cout]", 1.0D, "{0:n2}", SummaryRunning.Report);
             tPayeFS = Gabarit.Total("tPayeFS", "[PayeFS]", 1.0D, "{0:n2}", SummaryRunning.Report);
-            tblTotal = Gabarit.Table("tblTotal", 0F, 900F, true, tNumero, tDebut, tCode, tDescription, tQuantite, tUM, tTaux, tCout, tPayeFS);
+            tblTotal = Gabarit.Table("tblTotal", 0F, 650F, true, tNumero, tDebut, tCode, tDescription, tQuantite, tUM, tTaux, tCout, tPayeFS);
             tblTotalFournisseur = Gabarit.TableGroupe("tblTotalFournisseur", "Fournisseur", tblTotal, null);
             tblTotalTransaction = Gabarit.TableGroupe("tblTotalTransaction", "Transaction", tblTotal, null);
-            lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 900F, 14F, true);
-            lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 450F);
-            lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 900F);
-            xrPageInfo1 = new XRPageInfo { Name = "xrPageInfo1", LocationFloat = new DevExpress.Utils.PointFloat(750F, 0F), SizeF = new System.Drawing.SizeF(150F, 20F), TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight, TextFormatString = "Page {0} / {1}" };
-            lblGroupeFournisseur = Gabarit.Etiquette("lblGroupeFournisseur", "[NomFournisseur] + ' ' + [RBQFournisseur]", 0F, 2F, 900F, 9F, true);
-            lblGroupeTransaction = Gabarit.Etiquette("lblGroupeTransaction", "'# ' + [Reference] + ' - ' + [NomClient]", 0F, 2F, 900F, 9F, true);
+            lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 650F, 14F, true);
+            lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 325F);
+            lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 650F);
+            xrPageInfo1 = new XRPageInfo { Name = "xrPageInfo1", LocationFloat = new DevExpress.Utils.PointFloat(500F, 0F), SizeF = new System.Drawing.SizeF(150F, 20F), TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight, TextFormatString = "Page {0} / {1}" };
+            lblGroupeFournisseur = Gabarit.Etiquette("lblGroupeFournisseur", "[NomFournisseur] + ' ' + [RBQFournisseur]", 0F, 2F, 650F, 9F, true);
+            lblGroupeTransaction = Gabarit.Etiquette("lblGroupeTransaction", "'# ' + [Reference] + ' - ' + [NomClient]", 0F, 2F, 650F, 9F, true);
             TopMargin = new TopMarginBand { Name = "TopMargin", HeightF = 50F };
             BottomMargin = new BottomMarginBand { Name = "BottomMargin", HeightF = 50F };
-            PageHeader = new PageHeaderBand { Name = "PageHeader", HeightF = 100F };
+            // Printed as a subreport, where page headers are not printed: the title and headings head the report instead.
+            PageHeader = new ReportHeaderBand { Name = "PageHeader", HeightF = 100F };
             PageHeader.Controls.AddRange(new XRControl[] { lblTitre, lblCompagnie, lblParam, tblHeader, xrPageInfo1 });
             GroupHeaderFournisseur = new GroupHeaderBand { Name = "GroupHeaderFournisseur", HeightF = 25F, Level = 1 };
             GroupHeaderFournisseur.Controls.AddRange(new XRControl[] { lblGroupeFournisseur });
@@ -135,7 +136,6 @@ namespace RENSATIX.Rapports.Gestion
             Bands.AddRange(new Band[] { TopMargin, PageHeader, GroupHeaderFournisseur, GroupHeaderTransaction, Detail, GroupFooterTransaction, GroupFooterFournisseur, ReportFooter, PageFooter, BottomMargin });
             Parameters.AddRange(new DevExpress.XtraReports.Parameters.Parameter[] { pTitle, pCompany, pParam, pFromDate, pToDate });
             Margins = new DevExpress.Drawing.DXMargins(100F, 100F, 50F, 50F);
-            Landscape = true;
         }
     }
 }
