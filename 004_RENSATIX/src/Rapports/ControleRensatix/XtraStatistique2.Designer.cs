@@ -95,7 +95,7 @@ namespace RENSATIX.Rapports.ControleRensatix
             tblTerminalPmt = T(490F, 120F, new[] { 120D, 60D, 70D },
                 xrTableRow36 = R(xrTableCell72 = C("Terminal de paiement"), xrTableCell75 = C("Clients"), xrTableCell76 = C("Proportion")),
                 xrTableRow37 = R(xrTableCell77 = C(), xrTableCell78 = C(), xrTableCell79 = C()));
-            tblMisc = T(490F, 180F, new[] { 120D, 60D, 70D },
+            tblMisc = T(490F, 200F, new[] { 120D, 60D, 70D },
                 xrTableRow40 = R(xrTableCell82 = C("Divers"), xrTableCell83 = C("Clients"), xrTableCell84 = C("Proportion")),
                 xrTableRow41 = R(xrTableCell85 = C("Paiement mensuel"), cellPmtMensuel = C(), cellPmtMensuelProportion = C()));
             xrChart1 = new XRChart { LocationFloat = new DevExpress.Utils.PointFloat(490F, 240F), SizeF = new SizeF(260F, 180F) };
