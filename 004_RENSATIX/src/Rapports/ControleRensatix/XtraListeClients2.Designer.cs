@@ -64,7 +64,7 @@ namespace RENSATIX.Rapports.ControleRensatix
             cGoLive = Gabarit.Cellule("cGoLive", null, 0.9D, "[GoLive]", "{0:yyyy-MM-dd}");
             tblHeader = Gabarit.Table("tblHeader", 75F, 650F, true, hClient, hRegroupement, hLicences, hLite, hNomade, hGoLive);
             tblDetail = Gabarit.Table("tblDetail", 0F, 650F, false, cClient, cRegroupement, cLicences, cLite, cNomade, cGoLive);
-            lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 650F, 14F, true);
+            lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 500F, 14F, true);
             lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 325F);
             lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 650F);
             xrPageInfo1 = new XRPageInfo { Name = "xrPageInfo1", LocationFloat = new DevExpress.Utils.PointFloat(500F, 0F), SizeF = new System.Drawing.SizeF(150F, 20F), TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight, TextFormatString = "Page {0} / {1}" };
