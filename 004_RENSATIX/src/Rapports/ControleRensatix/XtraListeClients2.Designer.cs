@@ -8,7 +8,7 @@ namespace RENSATIX.Rapports.ControleRensatix
         private TopMarginBand TopMargin;
         private BottomMarginBand BottomMargin;
         private DetailBand Detail;
-        private PageHeaderBand PageHeader;
+        private ReportHeaderBand PageHeader;
         private PageFooterBand PageFooter;
         private XRLabel lblTitre;
         private XRLabel lblCompagnie;
@@ -64,13 +64,14 @@ namespace RENSATIX.Rapports.ControleRensatix
             cGoLive = Gabarit.Cellule("cGoLive", null, 0.9D, "[GoLive]", "{0:yyyy-MM-dd}");
             tblHeader = Gabarit.Table("tblHeader", 75F, 650F, true, hClient, hRegroupement, hLicences, hLite, hNomade, hGoLive);
             tblDetail = Gabarit.Table("tblDetail", 0F, 650F, false, cClient, cRegroupement, cLicences, cLite, cNomade, cGoLive);
-            lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 650F, 14F, true);
+            lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 500F, 14F, true);
             lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 325F);
             lblParam = Gabarit.Etiquette("lblParam", "[Parameters.pParam]", 0F, 52F, 650F);
             xrPageInfo1 = new XRPageInfo { Name = "xrPageInfo1", LocationFloat = new DevExpress.Utils.PointFloat(500F, 0F), SizeF = new System.Drawing.SizeF(150F, 20F), TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight, TextFormatString = "Page {0} / {1}" };
             TopMargin = new TopMarginBand { Name = "TopMargin", HeightF = 50F };
             BottomMargin = new BottomMarginBand { Name = "BottomMargin", HeightF = 50F };
-            PageHeader = new PageHeaderBand { Name = "PageHeader", HeightF = 100F };
+            // Also merged as a subreport (XtraMergeReports), where page headers are not printed and where sautDePage breaks the page before it: the title and headings head the report instead.
+            PageHeader = new ReportHeaderBand { Name = "PageHeader", HeightF = 100F };
             PageHeader.Controls.AddRange(new XRControl[] { lblTitre, lblCompagnie, lblParam, tblHeader, xrPageInfo1 });
             Detail = new DetailBand { Name = "Detail", HeightF = 20F };
             Detail.Controls.AddRange(new XRControl[] { tblDetail });
