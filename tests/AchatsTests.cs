@@ -61,6 +61,7 @@ namespace Tests
 
         const string Vider =
             "delete from fournisseur_s_facture_gl where idfacture in (select idfacture from fournisseur_s_facture where idfournisseur between 10250 and 10259);" +
+            "delete from fournisseur_s_facture_detail where idfacture in (select idfacture from fournisseur_s_facture where idfournisseur between 10250 and 10259);" +
             "delete from fournisseur_s_facture where idfournisseur between 10250 and 10259;" +
             "delete from fournisseur_s_telephone where idfournisseur in (select idfournisseur from fournisseur_s where numero like 'H18-%');" +
             "delete from fournisseur_s where idfournisseur between 10250 and 10259 or numero like 'H18-%';" +
@@ -278,6 +279,38 @@ namespace Tests
                 Assert.Contains(rangees, r => r.Contains("Couleur sable"));
             }
             finally { Boites(commande, () => commande.Close()); commande.Dispose(); }
+        }
+
+        // F2: the price correction report of a supplier invoice (its print item, frmCorrectionFacture), shown in the preview:
+        // per received line, the reception, the product, the quantity, its cost, the cost invoiced and the difference.
+        [Fact]
+        public void F2_la_correction_des_prix_d_une_facture_montre_le_cout_recu_le_cout_facture_et_l_ecart()
+        {
+            Connecter();
+            Fournisseur();
+            Produit();
+            // 4 tiles at 12.50 $ received (reception R10250) and invoiced (FF-10251) at 55 $ instead of 50 $.
+            Sql("insert into commande (id, idsuccursale, nocommande, date, fournisseur, nogroupetaxes, usager, iddevise, mode_expedition) values (10250, 1, 'H18C10250', now(), 'H18-F10250', 10250, @u, 1, 1);" +
+                "insert into detail_commande (idlignecommande, idcommande, idsuccursale, idstock, idproduit, qtecommande, qterecu, cout, fraistransport, datereception, datelivraisonprevue, idumesure, acommander) " +
+                "values (10250, 10250, 1, 10250, 10250, 4, 4, 12.5, 0, curdate(), curdate(), 1, 0);" +
+                "insert into reception (idreception, numero, idligne, date, idstock, cout) values (10250, 'R10250', 10250, now(), 10250, 12.5);" +
+                "insert into reception_loc (idreception_loc, idreception, idlocalisation, quantite) values (10250, 10250, 10251, 4);" +
+                "insert into fournisseur_s_facture (idfacture, numero, idfournisseur, idpaye_a, idpayable, date, sous_total, type, idsuccursale, iddevise) values (10260, 'FF-10251', 10250, 10250, 10250, now(), 55, 0, 1, 1);" +
+                "insert into fournisseur_s_facture_detail (idfacture, idreception_loc, cout, total_modifie, type_commande) values (10260, 10250, 12.5, 55, 0);", ("@u", Auth.Usager.Id));
+            string texte = null;
+            using (var f = new frmCorrectionFacture(new RENSATIX.Comptabilite.Fournisseur(10250, "H18-F10250"), "FF-10251"))
+            {
+                f.Show();
+                Assert.Empty(Boites(f, () => Champ<Button>(f, "btnImprimer").PerformClick(), traiter: d =>
+                {
+                    if (!(d is frmPrint p)) return false;
+                    texte = TexteDuPdf(Champ<DevExpress.XtraReports.UI.XtraReport>(p, "rapport"));
+                    p.Close();
+                    return true;
+                }));
+            }
+            Assert.Contains("CORRECTION DES PRIX - PAYABLE", texte);
+            Assert.Contains(string.Join("|", "R10250", "Tuile de céramique", 4m.ToString("n2"), 50m.ToString("n2"), 55m.ToString("n2"), 5m.ToString("n2")), texte);
         }
     }
 }
