@@ -350,10 +350,10 @@ namespace Tests
                     Assert.Contains("SOUMISSION # 1000040 (Matériaux)", texte);
                     Assert.Contains("SOUMISSION # 1000040 (Installations)", texte);
                     // Under each group its products: number, description, quantity, units, price and total quantity (quantity × units);
-                    // the group's total (costs are not printed by default). The report's grand total also counts the « Unités totales »
-                    // lines, whose totals the grid fills as it shows them: it is left out.
-                    Assert.Contains(string.Join("|", "Cuisine", "CER-10042", "Ceramique", n2(10), "2", n2(8), n2(20), n2(20)), texte);
-                    Assert.Contains(string.Join("|", "Salon", "BOIS-10040", "Bois franc chene", n2(20), "1", n2(5), n2(20), "SP-10041", "Sous-plancher", n2(20), "1", n2(1.5m), n2(20), n2(40)), texte);
+                    // the group's total (costs are not printed by default). The « Unités totales » lines sum each product over the groups:
+                    // their total is the materials' (60), and nothing adds them to the groups' again.
+                    Assert.Contains(string.Join("|", "Ceramique", n2(10), "2", n2(8), n2(20), n2(60), "Cuisine", "CER-10042", "Ceramique", n2(10), "2", n2(8), n2(20), n2(20)), texte);
+                    Assert.Contains(string.Join("|", "Salon", "BOIS-10040", "Bois franc chene", n2(20), "1", n2(5), n2(20), "SP-10041", "Sous-plancher", n2(20), "1", n2(1.5m), n2(20), n2(40), "SOUMISSION # 1000040 (Installations)"), texte);
                     Assert.DoesNotContain("Coût", texte);
                 }
             }

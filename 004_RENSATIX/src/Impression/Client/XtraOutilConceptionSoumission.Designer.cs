@@ -37,7 +37,6 @@ namespace RENSATIX.Impression.Client
         private XRTableCell cprix;
         private XRTableCell htotal;
         private XRTableCell ctotal;
-        private ReportFooterBand ReportFooter;
         private XRTable tblTotal;
         private XRTableCell tcodeproduit;
         private XRTableCell tdescription;
@@ -95,6 +94,7 @@ namespace RENSATIX.Impression.Client
             tprix = Gabarit.Cellule("tprix", "", 0.9D);
             ttotal = Gabarit.Total("ttotal", "[Total]", 1.0D, "{0:n2}", SummaryRunning.Report);
             tblTotal = Gabarit.Table("tblTotal", 0F, 650F, true, tcodeproduit, tdescription, tquantite, tum, tlogement, tcout, tprix, ttotal);
+            // The list ends with the « Unités totales » lines, whose group total is the quote's: no report total over them.
             tblTotalGroupe = Gabarit.TableGroupe("tblTotalGroupe", "Groupe", tblTotal, null);
             lblTitre = Gabarit.Etiquette("lblTitre", "[Parameters.pTitle]", 0F, 0F, 650F, 14F, true);
             lblCompagnie = Gabarit.Etiquette("lblCompagnie", "[Parameters.pCompany]", 0F, 32F, 325F);
@@ -112,10 +112,8 @@ namespace RENSATIX.Impression.Client
             Detail.Controls.AddRange(new XRControl[] { tblDetail });
             GroupFooterGroupe = new GroupFooterBand { Name = "GroupFooterGroupe", HeightF = 25F, Level = 0 };
             GroupFooterGroupe.Controls.AddRange(new XRControl[] { tblTotalGroupe });
-            ReportFooter = new ReportFooterBand { Name = "ReportFooter", HeightF = 25F };
-            ReportFooter.Controls.AddRange(new XRControl[] { tblTotal });
             PageFooter = new PageFooterBand { Name = "PageFooter", HeightF = 25F };
-            Bands.AddRange(new Band[] { TopMargin, ReportHeader, GroupHeaderGroupe, Detail, GroupFooterGroupe, ReportFooter, PageFooter, BottomMargin });
+            Bands.AddRange(new Band[] { TopMargin, ReportHeader, GroupHeaderGroupe, Detail, GroupFooterGroupe, PageFooter, BottomMargin });
             Parameters.AddRange(new DevExpress.XtraReports.Parameters.Parameter[] { pTitle, pCompany, pParam, pFromDate, pToDate });
             Margins = new DevExpress.Drawing.DXMargins(100F, 100F, 50F, 50F);
         }
