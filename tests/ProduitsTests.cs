@@ -238,6 +238,33 @@ namespace Tests
                 "select concat_ws('|', descriptionfr, descriptionan, categorie_acomba, mode_reservation, aucune_incidence, calcul_profit, idcompte_gl_vente, idcompte_gl_achat) from categories where code = 'H19-CERAM'")));
         }
 
+        // P3, as the user does it: the choice read by its text, then the reservation mode, which a click reaches only when enabled.
+        [Fact]
+        public void P3_l_incidence_en_inventaire_choisie_a_l_ecran_rend_le_mode_de_reservation_cochable()
+        {
+            Connecter();
+            Sql("delete from categories where code = 'I36-CAT';");
+            IEnumerable<Control> Tous(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Tous(x)));
+            var messages = DuMenu<frmCategorie>("qbtnCategorie_ItemActivated", f =>
+            {
+                var code = Champ<TextBox>(f, "txtCode");
+                code.Text = "I36-CAT";
+                code.Modified = true;
+                Appeler(f, "txtCode_Validating", null, new System.ComponentModel.CancelEventArgs());
+                Champ<TextBox>(f, "txtDescription").Text = "Catégorie I36";
+                Champ<TextBox>(f, "txtDescriptionAn").Text = "I36 category";
+                Champ<TextBox>(f, "txtGLVente").Text = "4000";
+                Champ<TextBox>(f, "txtGLAchat").Text = "5000";
+                Champ<TextBox>(f, "txtCalculDeProfit").Text = "40";
+                Tous(f).OfType<RadioButton>().Single(r => r.Text == "Incidence sur les quantités en inventaire").Checked = true;
+                var reserve = Tous(f).OfType<CheckBox>().Single(c => c.Text.StartsWith("Réserve la quantité disponible"));
+                if (reserve.Enabled) reserve.Checked = true;
+                Activer(f, "qitmEnregistrer");
+            });
+            Assert.DoesNotContain("Vous devez sélectionner un mode de réservation lorsque la catégorie a de l'incidence en inventaire", messages);
+            Assert.Equal("2", Convert.ToString(Scalaire("select mode_reservation from categories where code = 'I36-CAT'")));
+        }
+
         [Fact]
         public void I4_l_ensemble_enregistre_recoit_ses_produits_avec_quantite_et_prix_de_detail_du_stock()
         {
