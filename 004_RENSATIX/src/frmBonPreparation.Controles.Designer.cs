@@ -1,4 +1,4 @@
-// Bloc Designer de frmBonPreparation (manquant) : les contrôles que le code utilise, créés et rangés simplement en grille.
+// Bloc Designer de frmBonPreparation (manquant) : les contrôles que le code utilise, créés et placés à la main, chacun près de son libellé.
 using System.Drawing;
 using System.Windows.Forms;
 using Qios.DevSuite.Components;
@@ -7,8 +7,9 @@ namespace RENSATIX
 {
     partial class frmBonPreparation
     {
-        private static T C<T>(Control parent, string nom, string texte = null) where T : Control, new() => DispositionControles.C<T>(parent, nom, texte);
         private static T P<T>(Control parent, T c) where T : Control => DispositionControles.P(parent, c);
+        private static T X<T>(Control parent, string nom, int x, int y, int l, int h, string texte = null) where T : Control, new() => DispositionControles.X<T>(parent, nom, x, y, l, h, texte);
+        private static T Placer<T>(T c, Control parent, string nom, int x, int y, int l, int h) where T : Control => DispositionControles.Placer(c, parent, nom, x, y, l, h);
 
         private void InitializeComponent()
         {
@@ -20,80 +21,84 @@ namespace RENSATIX
             qitmEnregistrer = new QToolItem(components) { Title = "Enregistrer" };
             qitmImprimer = new QToolItem(components) { Title = "Imprimer" };
             qitmCourriel = new QToolItem(components) { Title = "Courriel" };
-            qitmBonDeTravail = new QMenuItem(components) { Title = "Bon de travail" };
-            qitmCommandeFS = new QMenuItem(components) { Title = "Commande fs" };
+            qitmBonDeTravail = new QMenuItem(components) { Title = "Envoyer le bon de travail" };
+            qitmCommandeFS = new QMenuItem(components) { Title = "Gestion des installations" };
             qitmCourriel.MenuItems.AddRange(new QCommand[] { qitmBonDeTravail, qitmCommandeFS });
-            qitmHoraireTransaction = new QToolItem(components) { Title = "Horaire transaction" };
-            qitmEtiquette = new QToolItem(components) { Title = "Etiquette" };
+            qitmHoraireTransaction = new QToolItem(components) { Title = "Horaire de la transaction" };
+            qitmEtiquette = new QToolItem(components) { Title = "Étiquette" };
             qitmImporter = new QToolItem(components) { Title = "Importer" };
             qToolBar3.Items.AddRange(new QCommand[] { qitmFermer, qitmEnregistrer, qitmImprimer, qitmCourriel, qitmHoraireTransaction, qitmEtiquette, qitmImporter });
             P(this, qToolBar3);
             qitmAnnulerTout = new QToolItem(components) { Title = "Annuler tout" };
             qToolBar1.Items.AddRange(new QCommand[] { qitmAnnulerTout });
-            P(this, qToolBar1);
+            // À droite de la première barre (elle le couvrait).
+            Placer(qToolBar1, this, "qToolBar1", 720, 30, 240, 25);
             toolTip1 = new ToolTip(components);
-            mnuModifierPriorite = new ToolStripMenuItem("Modifier priorite") { Name = "mnuModifierPriorite" };
-            mnuSupprimerPieces = new ToolStripMenuItem("Supprimer pieces") { Name = "mnuSupprimerPieces" };
+            mnuModifierPriorite = new ToolStripMenuItem("Modifier la priorité") { Name = "mnuModifierPriorite" };
+            mnuSupprimerPieces = new ToolStripMenuItem("Supprimer les pièces") { Name = "mnuSupprimerPieces" };
             contextMenuStrip1 = new ContextMenuStrip(components) { Name = "contextMenuStrip1" };
             contextMenuStrip1.Items.AddRange(new ToolStripItem[] { mnuModifierPriorite, mnuSupprimerPieces });
             imgColumnHeader = new ImageList(components);
-            dgvDetail = C<RENSATIX.CustomCtrl.CustomDataGridView>(this, "dgvDetail");
-            ColSelectionne = new DataGridViewCheckBoxColumn { Name = "ColSelectionne", HeaderText = "Selectionne" };
+            // L'en-tête placé à la main, chaque étiquette devant son champ ; en mode distributeur, Chargement cache les champs
+            // de l'installation (y 176 à 224) et remonte la succursale en (408, 183) et la grille en (8, 230).
+            label1 = X<Label>(this, "label1", 8, 67, 90, 18, "Préparation");
+            txtNumero = X<TextBox>(this, "txtNumero", 100, 64, 120, 20);
+            btnRechercherBonPreparation = X<Button>(this, "btnRechercherBonPreparation", 224, 63, 26, 22, "...");
+            lblStatut = X<Label>(this, "lblStatut", 270, 67, 250, 18);
+            lblStatutLivraison = X<Label>(this, "lblStatutLivraison", 530, 67, 280, 18);
+            lblTypeLivraison = X<Label>(this, "lblTypeLivraison", 8, 95, 480, 18);
+            libeleInstallation = X<Label>(this, "libeleInstallation", 8, 121, 150, 18, "Installation");
+            lblFournisseurService = X<Label>(this, "lblFournisseurService", 160, 121, 300, 18);
+            btnSelectionInstalleur = X<Button>(this, "btnSelectionInstalleur", 464, 117, 26, 22, "...");
+            lblDateIns = X<Label>(this, "lblDateIns", 8, 147, 138, 18, "Date installation");
+            lblAxterixInstallation = X<Label>(this, "lblAxterixInstallation", 146, 147, 12, 18, "*");
+            lblDateIns2 = X<Label>(this, "lblDateIns2", 160, 147, 300, 18);
+            btnDateInstallation = X<Button>(this, "btnDateInstallation", 464, 143, 26, 22, "...");
+            pnlLivraisonLieHoraire = X<RENSATIX.Flickering.CustomPanel>(this, "pnlLivraisonLieHoraire", 500, 114, 320, 56);
+            libeleLivreur = X<Label>(pnlLivraisonLieHoraire, "libeleLivreur", 0, 7, 130, 18, "Livreur");
+            lblLivreur = X<Label>(pnlLivraisonLieHoraire, "lblLivreur", 135, 7, 150, 18);
+            btnSelectionLivreur = X<Button>(pnlLivraisonLieHoraire, "btnSelectionLivreur", 290, 3, 26, 22, "...");
+            lblDateLivraison = X<Label>(pnlLivraisonLieHoraire, "lblDateLivraison", 0, 33, 130, 18, "Date livraison");
+            lblDateLivraison2 = X<Label>(pnlLivraisonLieHoraire, "lblDateLivraison2", 135, 33, 150, 18);
+            btnDateLivraison = X<Button>(pnlLivraisonLieHoraire, "btnDateLivraison", 290, 29, 26, 22, "...");
+            pnlLivraisonLieHoraire.Visible = false;
+            // Montrée par UpdateFlagsLivraison : les couleurs des lignes réservées (dgvDetail_CellFormatting).
+            pnlLegende = X<RENSATIX.Flickering.CustomPanel>(this, "pnlLegende", 827, 64, 410, 44);
+            label5 = X<Label>(pnlLegende, "label5", 0, 0, 400, 18, "Légende");
+            label8 = X<Label>(pnlLegende, "label8", 0, 22, 230, 20, "Réserve dans un autre emplacement");
+            label9 = X<Label>(pnlLegende, "label9", 235, 22, 170, 20, "Réserve en commande");
+            label8.BackColor = Color.Yellow; label9.BackColor = Color.DarkOrange;
+            pnlLegende.Visible = false;
+            chkMaterielRemisSurPlace = X<CheckBox>(this, "chkMaterielRemisSurPlace", 8, 176, 180, 22, "Matériel sur place");
+            chkDocRemisPoseur = X<CheckBox>(this, "chkDocRemisPoseur", 190, 176, 440, 22, "Instructions et plans remis au fournisseur de service");
+            label7 = X<Label>(this, "label7", 640, 179, 90, 18, "Commentaire");
+            txtCommentaire = X<RichTextBox>(this, "txtCommentaire", 735, 176, 505, 48);
+            lblNbreUnites = X<Label>(this, "lblNbreUnites", 8, 207, 110, 18, "Numéro d'unité");
+            txtNbreUnites = X<TextBox>(this, "txtNbreUnites", 120, 204, 80, 20);
+            label2 = X<Label>(this, "label2", 215, 207, 110, 18, "Nombre d'étages");
+            txtEtages = X<TextBox>(this, "txtEtages", 330, 204, 80, 20);
+            label3 = X<Label>(this, "label3", 425, 207, 150, 18, "Temps réservé sur place");
+            txtHeuresReserve = X<TextBox>(this, "txtHeuresReserve", 580, 204, 50, 20);
+            lblSuccursale = X<Label>(this, "lblSuccursale", 8, 235, 290, 18, "À quel emplacement le stock sera-t-il ramassé");
+            cmbSuccursale = X<ComboBox>(this, "cmbSuccursale", 300, 232, 200, 21);
+            dgvDetail = X<RENSATIX.CustomCtrl.CustomDataGridView>(this, "dgvDetail", 8, 262, 1233, 505);
+            ColSelectionne = new DataGridViewCheckBoxColumn { Name = "ColSelectionne", HeaderText = "" };
             ColLigne = new DataGridViewTextBoxColumn { Name = "ColLigne", HeaderText = "Ligne" };
-            ColProd = new DataGridViewTextBoxColumn { Name = "ColProd", HeaderText = "Prod" };
+            ColProd = new DataGridViewTextBoxColumn { Name = "ColProd", HeaderText = "Produit/Stock" };
             ColDescription = new DataGridViewTextBoxColumn { Name = "ColDescription", HeaderText = "Description" };
             ColLivraison = new DataGridViewTextBoxColumn { Name = "ColLivraison", HeaderText = "Livraison" };
-            ColQteCommande = new DataGridViewTextBoxColumn { Name = "ColQteCommande", HeaderText = "Qte commande" };
-            ColQteExpedie = new DataGridViewTextBoxColumn { Name = "ColQteExpedie", HeaderText = "Qte expedie" };
-            ColQteALivrer = new DataGridViewTextBoxColumn { Name = "ColQteALivrer", HeaderText = "Qte alivrer" };
+            ColQteCommande = new DataGridViewTextBoxColumn { Name = "ColQteCommande", HeaderText = "Qté commandée" };
+            ColQteExpedie = new DataGridViewTextBoxColumn { Name = "ColQteExpedie", HeaderText = "Qté préparée" };
+            ColQteALivrer = new DataGridViewTextBoxColumn { Name = "ColQteALivrer", HeaderText = "Qté à préparer" };
             ColLocalisation = new DataGridViewTextBoxColumn { Name = "ColLocalisation", HeaderText = "Localisation" };
-            ColFs = new DataGridViewTextBoxColumn { Name = "ColFs", HeaderText = "Fs" };
-            ColDetails = new DataGridViewTextBoxColumn { Name = "ColDetails", HeaderText = "Details" };
-            ColNote = new DataGridViewTextBoxColumn { Name = "ColNote", HeaderText = "Note" };
-            ColDate = new DataGridViewTextBoxColumn { Name = "ColDate", HeaderText = "Date" };
+            ColFs = new DataGridViewTextBoxColumn { Name = "ColFs", HeaderText = "F.S." };
+            ColDetails = new DataGridViewTextBoxColumn { Name = "ColDetails", HeaderText = "Notes" };
+            ColNote = new DataGridViewTextBoxColumn { Name = "ColNote", HeaderText = "Pièces" };
+            ColDate = new DataGridViewTextBoxColumn { Name = "ColDate", HeaderText = "Date de livraison" };
             ColSuccursale = new DataGridViewTextBoxColumn { Name = "ColSuccursale", HeaderText = "Succursale" };
-            ColSupprimer = new DataGridViewImageColumn { Name = "ColSupprimer", HeaderText = "Supprimer" };
+            ColSupprimer = new DataGridViewImageColumn { Name = "ColSupprimer", HeaderText = "" };
             dgvDetail.VirtualMode = true;
             dgvDetail.Columns.AddRange(new DataGridViewColumn[] { ColSelectionne, ColLigne, ColProd, ColDescription, ColLivraison, ColQteCommande, ColQteExpedie, ColQteALivrer, ColLocalisation, ColFs, ColDetails, ColNote, ColDate, ColSuccursale, ColSupprimer });
-            lblStatutLivraison = C<Label>(this, "lblStatutLivraison");
-            lblTypeLivraison = C<Label>(this, "lblTypeLivraison");
-            pnlLivraisonLieHoraire = C<RENSATIX.Flickering.CustomPanel>(null, "pnlLivraisonLieHoraire");
-            libeleLivreur = C<Label>(pnlLivraisonLieHoraire, "libeleLivreur");
-            lblDateLivraison = C<Label>(pnlLivraisonLieHoraire, "lblDateLivraison");
-            libeleInstallation = C<Label>(this, "libeleInstallation");
-            lblDateIns = C<Label>(this, "lblDateIns");
-            lblDateLivraison2 = C<Label>(pnlLivraisonLieHoraire, "lblDateLivraison2");
-            lblDateIns2 = C<Label>(this, "lblDateIns2");
-            lblLivreur = C<Label>(pnlLivraisonLieHoraire, "lblLivreur");
-            lblFournisseurService = C<Label>(this, "lblFournisseurService");
-            btnSelectionLivreur = C<Button>(pnlLivraisonLieHoraire, "btnSelectionLivreur");
-            btnDateLivraison = C<Button>(pnlLivraisonLieHoraire, "btnDateLivraison");
-            btnDateInstallation = C<Button>(this, "btnDateInstallation");
-            btnSelectionInstalleur = C<Button>(this, "btnSelectionInstalleur");
-            P(this, pnlLivraisonLieHoraire);
-            pnlLivraisonLieHoraire.Visible = false;
-            txtNumero = C<TextBox>(this, "txtNumero");
-            btnRechercherBonPreparation = C<Button>(this, "btnRechercherBonPreparation");
-            label1 = C<Label>(this, "label1");
-            txtCommentaire = C<RichTextBox>(this, "txtCommentaire");
-            label7 = C<Label>(this, "label7");
-            chkMaterielRemisSurPlace = C<CheckBox>(this, "chkMaterielRemisSurPlace");
-            chkDocRemisPoseur = C<CheckBox>(this, "chkDocRemisPoseur");
-            lblNbreUnites = C<Label>(this, "lblNbreUnites");
-            txtNbreUnites = C<TextBox>(this, "txtNbreUnites");
-            txtEtages = C<TextBox>(this, "txtEtages");
-            label2 = C<Label>(this, "label2");
-            txtHeuresReserve = C<TextBox>(this, "txtHeuresReserve");
-            label3 = C<Label>(this, "label3");
-            cmbSuccursale = C<ComboBox>(this, "cmbSuccursale");
-            lblSuccursale = C<Label>(this, "lblSuccursale");
-            lblAxterixInstallation = C<Label>(this, "lblAxterixInstallation");
-            lblStatut = C<Label>(this, "lblStatut");
-            pnlLegende = C<RENSATIX.Flickering.CustomPanel>(null, "pnlLegende");
-            label9 = C<Label>(pnlLegende, "label9");
-            label8 = C<Label>(pnlLegende, "label8");
-            label5 = C<Label>(pnlLegende, "label5");
-            P(this, pnlLegende);
             imgColumnHeader.Images.Add(new Bitmap(16, 16));
 
             // Événements
@@ -120,7 +125,7 @@ namespace RENSATIX
             qitmEnregistrer.MenuItemActivated += qitmEnregistrer_MenuItemActivated; lblStatutLivraison.Click += lblStatutLivraison_Click;
 
             AutoScroll = true;
-            ClientSize = new Size(1000, 700);
+            ClientSize = new Size(1250, 775);
             Name = "frmBonPreparation";
             StartPosition = FormStartPosition.CenterScreen;
             Text = "Bon de préparation";
