@@ -44,8 +44,8 @@ namespace RENSATIX
             label1 = X<Label>(this, "label1", 8, 67, 90, 18, "Préparation");
             txtNumero = X<TextBox>(this, "txtNumero", 100, 64, 120, 20);
             btnRechercherBonPreparation = X<Button>(this, "btnRechercherBonPreparation", 224, 63, 26, 22, "...");
-            lblStatut = X<Label>(this, "lblStatut", 270, 67, 250, 18);
-            lblStatutLivraison = X<Label>(this, "lblStatutLivraison", 530, 67, 280, 18);
+            lblStatut = X<Label>(this, "lblStatut", 270, 67, 180, 18);
+            lblStatutLivraison = X<Label>(this, "lblStatutLivraison", 455, 67, 365, 18);
             lblTypeLivraison = X<Label>(this, "lblTypeLivraison", 8, 95, 480, 18);
             libeleInstallation = X<Label>(this, "libeleInstallation", 8, 121, 150, 18, "Installation");
             lblFournisseurService = X<Label>(this, "lblFournisseurService", 160, 121, 300, 18);
