@@ -32,6 +32,7 @@ namespace RENSATIX
             this.lblDepot = new System.Windows.Forms.Label();
             this.txtDepot = new System.Windows.Forms.TextBox();
             this.chkAppele = new System.Windows.Forms.CheckBox();
+            this.lblModePaiement = new System.Windows.Forms.Label();
             this.cmbModePaiement = new System.Windows.Forms.ComboBox();
             this.dgvProduits = new System.Windows.Forms.DataGridView();
             this.ColProduit = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -101,10 +102,14 @@ namespace RENSATIX
             this.chkAppele.Name = "chkAppele";
             this.chkAppele.TabIndex = 3;
             this.chkAppele.Text = "Appelé";
+            this.lblModePaiement.AutoSize = true;
+            this.lblModePaiement.Location = new System.Drawing.Point(320, 126);
+            this.lblModePaiement.Name = "lblModePaiement";
+            this.lblModePaiement.Text = "Mode de paiement";
             this.cmbModePaiement.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbModePaiement.Location = new System.Drawing.Point(330, 123);
+            this.cmbModePaiement.Location = new System.Drawing.Point(430, 123);
             this.cmbModePaiement.Name = "cmbModePaiement";
-            this.cmbModePaiement.Size = new System.Drawing.Size(180, 21);
+            this.cmbModePaiement.Size = new System.Drawing.Size(158, 21);
             this.cmbModePaiement.TabIndex = 5;
             this.dgvProduits.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
             | System.Windows.Forms.AnchorStyles.Left)
@@ -132,6 +137,7 @@ namespace RENSATIX
             this.Controls.Add(this.dgvProduits);
             this.Controls.Add(this.chkAppele);
             this.Controls.Add(this.cmbModePaiement);
+            this.Controls.Add(this.lblModePaiement);
             this.Controls.Add(this.txtDepot);
             this.Controls.Add(this.lblDepot);
             this.Controls.Add(this.txtPieces);
@@ -168,6 +174,7 @@ namespace RENSATIX
         private System.Windows.Forms.Label lblDepot;
         private System.Windows.Forms.TextBox txtDepot;
         private System.Windows.Forms.CheckBox chkAppele;
+        private System.Windows.Forms.Label lblModePaiement;
         private System.Windows.Forms.ComboBox cmbModePaiement;
         private System.Windows.Forms.DataGridView dgvProduits;
         private System.Windows.Forms.DataGridViewTextBoxColumn ColProduit;
