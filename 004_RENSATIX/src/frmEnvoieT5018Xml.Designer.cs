@@ -17,7 +17,7 @@ namespace RENSATIX
             lblRepresentant = L("lblRepresentant", "No de représentant", 12); txtRepresentant = T("txtRepresentant", 12, 8);
             lblIdentification = L("lblIdentification", "Identification du fichier", 39); txtIdentification = T("txtIdentification", 39, 8);
             lblLangue = L("lblLangue", "Langue", 66); cmbLangue = new ComboBox { Location = new Point(168, 66), Size = new Size(60, 21), Name = "cmbLangue", DropDownStyle = ComboBoxStyle.DropDownList };
-            lblNom = L("lblNom", "Nom de la personne-ressource", 93); txtNom = T("txtNom", 93, 22);
+            lblNom = L("lblNom", "Personne-ressource", 93); txtNom = T("txtNom", 93, 22);
             lblIndicatif = L("lblIndicatif", "Indicatif régional", 120); txtIndicatif = T("txtIndicatif", 120, 3);
             lblTelephone = L("lblTelephone", "Téléphone", 147); txtTelephone = T("txtTelephone", 147, 8);
             lblCourriel = L("lblCourriel", "Courriel", 174); txtCourriel = T("txtCourriel", 174, 60);
