@@ -238,7 +238,7 @@ namespace Tests
                 "select concat_ws('|', descriptionfr, descriptionan, categorie_acomba, mode_reservation, aucune_incidence, calcul_profit, idcompte_gl_vente, idcompte_gl_achat) from categories where code = 'H19-CERAM'")));
         }
 
-        // P3, as the user does it: the choice read by its text, then the reservation mode, which a click reaches only when enabled.
+        // P3, as the user does it: the inventory impact chosen by its text, then the reservation mode, which a click reaches only when enabled.
         [Fact]
         public void P3_l_incidence_en_inventaire_choisie_a_l_ecran_rend_le_mode_de_reservation_cochable()
         {
@@ -256,7 +256,10 @@ namespace Tests
                 Champ<TextBox>(f, "txtGLVente").Text = "4000";
                 Champ<TextBox>(f, "txtGLAchat").Text = "5000";
                 Champ<TextBox>(f, "txtCalculDeProfit").Text = "40";
-                Tous(f).OfType<RadioButton>().Single(r => r.Text == "Incidence sur les quantités en inventaire").Checked = true;
+                // The user first picks no impact, then changes their mind.
+                var choix = Tous(f).OfType<RadioButton>().ToList();
+                choix.Single(r => r.Text == "Aucune incidence sur les quantités en inventaire").Checked = true;
+                choix.Single(r => r.Text == "Incidence sur les quantités en inventaire").Checked = true;
                 var reserve = Tous(f).OfType<CheckBox>().Single(c => c.Text.StartsWith("Réserve la quantité disponible"));
                 if (reserve.Enabled) reserve.Checked = true;
                 Activer(f, "qitmEnregistrer");
