@@ -299,6 +299,33 @@ namespace Tests
             Assert.IsAssignableFrom<System.Drawing.Image>(images[0]);
         }
 
+        // V11: the day's schedule, from its menu item, shows today's delivery with the edit image its first column is clicked by.
+        [Fact]
+        public void V11_l_horaire_du_jour_montre_la_livraison_avec_son_image_de_modification()
+        {
+            Connecter();
+            Client(9812, "H9-9812", "Horaire Vimont");
+            Sql("delete from installationoccurence where idassignation = 9812; delete from installationassignation where id = 9812;" +
+                "insert into installationassignation (id, idsuccursale, noreference, idusagervendeur, noclient, type) values (9812, 1, 9812, @u, 'H9-9812', @type);" +
+                "insert into installationoccurence (id, idassignation, date, statut, commentaire, ordre, datelivre, dateprepare, datesorti, dateannule, datereporte, datechangement) " +
+                "values (9812, 9812, now(), (select id from typeentite where type = 7 and numero = 1), 'Porte avant', 1, '0001-01-01', '0001-01-01', '0001-01-01', '0001-01-01', '0001-01-01', now());",
+                ("@u", Auth.Usager.Id), ("@type", (int)InstallationAssignation.Type.livraison));
+            object image = null;
+            SurFil(() => new menu(), m =>
+            {
+                Appeler(m, "qbtnHoraireJour_ItemActivated", null, null);
+                Application.DoEvents();
+                var f = m.MdiChildren.OfType<frmHoraire>().Single();
+                var onglets = Champ(f, "qTabControl1");
+                onglets.GetType().GetProperty("SelectedTab").SetValue(onglets, Champ(f, "qTabLivraison"));
+                f.Rafraichir();
+                // The edit cell as the grid paints it.
+                image = Champ<DataGridView>(f, "dgvLivraison").Rows.Cast<DataGridViewRow>()
+                    .Single(r => Convert.ToString(r.Cells["ColReference"].Value) == "9812").Cells["ColModifier"].FormattedValue;
+            });
+            Assert.IsAssignableFrom<System.Drawing.Image>(image);
+        }
+
         // The session's parameters (Singleton.GetInstance.Parametre, internal to the program).
         static Parametre ParametreDeSession()
         {

@@ -75,6 +75,14 @@ namespace RENSATIX
                 VmHoraireDuJour vm = lstInstallations[e.RowIndex];
                 switch (dgvInstallation.Columns[e.ColumnIndex].Name)
                 {
+                    case "ColModifierIns":
+                        // The column's edit image, in the rows whose cell is still an image cell.
+                        if (dgvInstallation.Rows[e.RowIndex].Cells[e.ColumnIndex].GetType() == typeof(DataGridViewImageCell))
+                        {
+                            e.Value = ColModifierIns.Image;
+                        }
+                        break;
+
                     case "ColReferenceIns":
                         // A reference of zero or less means no invoice, so the cell stays blank
                         // instead of showing 0.

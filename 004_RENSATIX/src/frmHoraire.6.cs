@@ -239,6 +239,13 @@ namespace RENSATIX
 				VmHoraireDuJour horaire = lstCueillettes[e.RowIndex];
 				switch (dgvCueillette.Columns[e.ColumnIndex].Name)
 				{
+					case nameof(ColModifierCuei):
+						// The column's edit image, in the rows whose cell is still an image cell.
+						if (dgvCueillette.Rows[e.RowIndex].Cells[e.ColumnIndex].GetType() == typeof(DataGridViewImageCell))
+						{
+							e.Value = ColModifierCuei.Image;
+						}
+						break;
 					case nameof(ColReferenceCuei):
 						// A reference of zero or less leaves the cell blank.
 						if (horaire.Reference > 0)

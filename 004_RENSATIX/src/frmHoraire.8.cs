@@ -218,6 +218,11 @@ namespace RENSATIX
 
 				switch (dgvRendezVous.Columns[e.ColumnIndex].Name)
                 {
+					// Colonne "Modifier": the column's edit image, in the rows whose cell is still an image cell.
+					case "ColModifierRV":
+						if (dgvRendezVous.Rows[e.RowIndex].Cells[e.ColumnIndex].GetType() == typeof(DataGridViewImageCell)) e.Value = ColModifierRV.Image;
+						break;
+
 					// Colonne "Référence Rendez-vous".
 					case "ColReferenceRV":
 						// Propriété Reference.

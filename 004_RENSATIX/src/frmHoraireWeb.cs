@@ -28,6 +28,11 @@ namespace RENSATIX
 
                 switch (dgvLivraison.Columns[e.ColumnIndex].Name)
                 {
+                    case "ColModifier":
+                        // The column's edit image, in the rows whose cell is still an image cell.
+                        if (dgvLivraison.Rows[e.RowIndex].Cells[e.ColumnIndex].GetType() == typeof(DataGridViewImageCell))
+                            e.Value = ColModifier.Image;
+                        break;
                     case "ColOrdre":
                         // Zero order or reference is shown as an empty cell instead of 0.
                         if (lblock.OrdreLivraison > 0)
