@@ -459,5 +459,50 @@ namespace Tests
                 Connecter();
             }
         }
+
+        // The service call printed on screen (« Imprimer », then « Écran », which saves it first): the preview shows its page
+        // (the screen output has no printer chosen).
+        [Fact]
+        public void C3_l_appel_de_service_s_affiche_a_l_ecran()
+        {
+            Connecter();
+            Sql("delete from appelservice where client = 'H21-10402'; delete from suivi_transaction where idtransaction in (select idtransactions from transactions where idclient = 10402);" +
+                "delete from transactions where idclient = 10402; delete from typeentite where id = 10402; delete from client_s where idclient = 10402;" +
+                "insert into typeentite (id, type, descriptionfr, descriptionan, numero, code) values (10402, 1, 'Bruit H21', 'Noise H21', 0, '');" +
+                "insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idtaxe_groupe, idterme_paiement, idrecevable, langue, actif) " +
+                "values (10402, 'H21-10402', 'Appels Lachine', '4 rue du Test', 'Lachine', 'H8S 1A1', 1, 1, 1, 1, 1, 0, 1);" +
+                "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (10402, 1, @u, 10402, 2, now(), 1, 1);",
+                ("@u", Auth.Usager.Id));
+            int pages = 0;
+            SurFil(() => new frmAppelService(), f =>
+            {
+                var type = (ComboBox)Champ(f, "cbTypeAppel");
+                type.SelectedItem = type.Items.OfType<TypeEntite>().First(t => t.Id == 10402);
+                ((TextBox)Champ(f, "txtClient")).Text = "H21-10402";
+                Appeler(f, "txtClient_Validating", null, null);
+                ((TextBox)Champ(f, "txtRepresentant")).Text = Auth.Usager.NomUsager;
+                Appeler(f, "txtRepresentant_Validating", null, null);
+                ((TextBox)Champ(f, "txtReference")).Text = "10402";
+                ((TextBox)Champ(f, "txtReclamation")).Text = "Tapis décollé";
+                using (Repondre(d =>
+                {
+                    if (d is frmImpressionDialog i) { Champ<RadioButton>(i, "radEcran").Checked = true; ((Button)Champ(i, "btnImprimer")).PerformClick(); return true; }
+                    if (!(d is PrintPreviewDialog p)) return false;
+                    var apercu = new System.Drawing.Printing.PreviewPrintController();
+                    p.Document.PrintController = apercu;
+                    p.Document.Print();
+                    pages = apercu.GetPreviewPageInfo().Length;
+                    return false;
+                }, f))
+                {
+                    Appeler(f, "qASImprimer_MenuItemActivated", null, null);
+                    for (int n = 0; n < 20 && pages == 0; n++) { Application.DoEvents(); Thread.Sleep(50); }
+                }
+                // Mono's printing progress window, which the preview's page generation leaves hidden.
+                foreach (var d in Application.OpenForms.Cast<Form>().Where(o => o.GetType().Name == "PrintingDialog").ToList()) d.Dispose();
+            });
+            Sql("delete from typeentite where id = 10402");
+            Assert.Equal(1, pages);
+        }
     }
 }

@@ -360,5 +360,38 @@ namespace Tests
         }
 
         static IEnumerable<Control> Tous(Control c) => c.Controls.Cast<Control>().SelectMany(e => new[] { e }.Concat(Tous(e)));
+
+        // F5: the installer's order printed on screen (« Imprimer », then « Écran », which saves it first): the preview shows
+        // its page (the screen output has no printer chosen).
+        [Fact]
+        public void F5_la_commande_au_poseur_s_affiche_a_l_ecran()
+        {
+            Connecter();
+            Sql("delete from commande_poseur where idtransaction = 9410; delete from transactions where idtransactions = 9410; delete from client_s where idclient = 9410; delete from fournisseur_s where idfournisseur = 9410;" +
+                "insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idtaxe_groupe, idterme_paiement, idrecevable, langue, actif) " +
+                "values (9410, 'H1-C9410', 'Client Pose', '1 rue', 'Laval', 'H7G 2T1', 1, 1, 1, 1, 1, 0, 1);" +
+                "insert into transactions (idtransactions, reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (9410, 94100, 1, @u, 9410, 2, now(), 1, 1);" +
+                "insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, idpays, idprovince, code_postal, type_fournisseur, langue, actif, idpayable, iddevise) " +
+                "values (9410, 'H1-POSEUR-9410', 'Poseurs Test', '1 rue', 'Laval', 1, 1, 'H7A 1A1', 1, 0, 1, 1, 1);", ("@u", Auth.Usager.Id));
+            int pages = 0;
+            using (var f = new frmCommandePoseur2(9410, 0, null, 0, frmCommandePoseurInstallation.Importer.sansQte, 0))
+                Assert.Empty(Afficher(f, () =>
+                {
+                    var fournisseur = Champ<TextBox>(f, "txtFournisseur");
+                    fournisseur.Text = "H1-POSEUR-9410";
+                    fournisseur.Modified = true;
+                    f.GetType().GetMethod("txtFournisseur_Validating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, null });
+                    Champ<ControlesRensatix.ChoixDate>(f, "dtpDebut").Date = new DateTime(2026, 3, 2);
+                    Champ<ControlesRensatix.ChoixDate>(f, "dtpFin").Date = new DateTime(2026, 3, 4);
+                    Appeler(f, "qitmImprimer_MenuItemActivated", null, null);
+                    var apercu = new System.Drawing.Printing.PreviewPrintController();
+                    var p = Application.OpenForms.OfType<PrintPreviewDialog>().Last();
+                    p.Document.PrintController = apercu;
+                    p.Document.Print();
+                    pages = apercu.GetPreviewPageInfo().Length;
+                    p.Close();
+                }, d => { if (d is frmImpressionDialog i) { Champ<RadioButton>(i, "radEcran").Checked = true; Champ<Button>(i, "btnImprimer").PerformClick(); } }));
+            Assert.Equal(1, pages);
+        }
     }
 }

@@ -326,6 +326,47 @@ namespace Tests
             Assert.IsAssignableFrom<System.Drawing.Image>(image);
         }
 
+        // V9: the measure of a sales slip (« Mesurer »), printed on screen: the preview shows its pages (the screen output has
+        // no printer chosen).
+        [Fact]
+        public void V9_la_mesure_du_bon_de_vente_s_affiche_a_l_ecran()
+        {
+            Connecter();
+            Client(9814, "H9-9814", "Mesures Vimont");
+            int idBon = BonDeVente(9814, 9814);
+            Sql("delete from fournisseur_s where idfournisseur = 9814; insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, idpays, idprovince, code_postal, type_fournisseur, langue, actif, idpayable, iddevise) " +
+                "values (9814, 'H9-FS9814', 'Mesureur H9', '1 rue', 'Laval', 1, 1, 'H7A 1A1', 1, 0, 1, 1, 1);");
+            int pages = 0;
+            SurFil(() => new frmTransaction2(idBon), f =>
+            {
+                var minuterie = Repondre(d =>
+                {
+                    // The measure is given its installer and printed (« Imprimer », then « Écran »), which saves it first.
+                    if (d is frmMesure m) m.BeginInvoke((Action)(() =>
+                    {
+                        try
+                        {
+                            Champ<TextBox>(m, "txtFS").Text = "H9-FS9814";
+                            Appeler(m, "qitmImprimer_MenuItemActivated", null, null);
+                            var apercu = new System.Drawing.Printing.PreviewPrintController();
+                            var p = Application.OpenForms.OfType<PrintPreviewDialog>().Last();
+                            p.Document.PrintController = apercu;
+                            p.Document.Print();
+                            pages = apercu.GetPreviewPageInfo().Length;
+                            p.Close();
+                        }
+                        finally { m.Close(); }
+                    }));
+                    else if (d is frmImpressionDialog i) { Champ<RadioButton>(i, "radEcran").Checked = true; Champ<Button>(i, "btnImprimer").PerformClick(); }
+                    else return false;
+                    return true;
+                }, f);
+                Appeler(f, "qitmMesurer_MenuItemActivated", null, null);
+                minuterie.Dispose();
+            });
+            Assert.Equal(1, pages);
+        }
+
         // The session's parameters (Singleton.GetInstance.Parametre, internal to the program).
         static Parametre ParametreDeSession()
         {
