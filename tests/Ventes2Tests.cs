@@ -310,7 +310,7 @@ namespace Tests
                 "insert into installationoccurence (id, idassignation, date, statut, commentaire, ordre, datelivre, dateprepare, datesorti, dateannule, datereporte, datechangement) " +
                 "values (9812, 9812, now(), (select id from typeentite where type = 7 and numero = 1), 'Porte avant', 1, '0001-01-01', '0001-01-01', '0001-01-01', '0001-01-01', '0001-01-01', now());",
                 ("@u", Auth.Usager.Id), ("@type", (int)InstallationAssignation.Type.livraison));
-            object image = null;
+            object image = null, itineraire = null;
             SurFil(() => new menu(), m =>
             {
                 Appeler(m, "qbtnHoraireJour_ItemActivated", null, null);
@@ -319,11 +319,13 @@ namespace Tests
                 var onglets = Champ(f, "qTabControl1");
                 onglets.GetType().GetProperty("SelectedTab").SetValue(onglets, Champ(f, "qTabLivraison"));
                 f.Rafraichir();
-                // The edit cell as the grid paints it.
-                image = Champ<DataGridView>(f, "dgvLivraison").Rows.Cast<DataGridViewRow>()
-                    .Single(r => Convert.ToString(r.Cells["ColReference"].Value) == "9812").Cells["ColModifier"].FormattedValue;
+                // The edit cell as the grid paints it, and the routing cell of a booking placed on a routing sheet (order 1).
+                var ligne = Champ<DataGridView>(f, "dgvLivraison").Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["ColReference"].Value) == "9812");
+                image = ligne.Cells["ColModifier"].FormattedValue;
+                itineraire = ligne.Cells["ColItineraire"].FormattedValue;
             });
             Assert.IsAssignableFrom<System.Drawing.Image>(image);
+            Assert.IsAssignableFrom<System.Drawing.Image>(itineraire);
         }
 
         // V9: the measure of a sales slip (« Mesurer »), printed on screen: the preview shows its pages (the screen output has

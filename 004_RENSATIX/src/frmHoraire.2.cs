@@ -334,7 +334,7 @@ namespace RENSATIX
                         }
                         // An Ordre above zero means the row is already placed on a routing sheet.
                         // The routing cell then shows an accept image instead of a check box. The
-                        // image is set as NullValue, so it shows without the cell holding a value.
+                        // image is set as NullValue; the value handler also gives it as the value.
                         if (lstLivraisons[idx].Ordre > 0)
                         {
                             var chk = new DataGridViewImageCell();

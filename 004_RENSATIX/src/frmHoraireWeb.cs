@@ -113,6 +113,8 @@ namespace RENSATIX
                     case "ColItineraire":
                         if (dgvLivraison.Rows[e.RowIndex].Cells[e.ColumnIndex].GetType() == typeof(DataGridViewCheckBoxCell))
                             e.Value = lblock.Itineraire;
+                        else if (dgvLivraison.Rows[e.RowIndex].Cells[e.ColumnIndex].GetType() == typeof(DataGridViewImageCell))
+                            e.Value = Properties.Resources.accept16x16;
                         break;
                     case "ColVehicule":
                         e.Value = lblock.Vehicule;
