@@ -67,7 +67,7 @@ namespace RENSATIX.Comptabilite
             label17 = X<Label>(this, "label17", 6, 178, 92, 18, "Compte d'achat");
             txtCompteAchat = X<TextBox>(this, "txtCompteAchat", 100, 175, 95, 20);
             btnRechercherCompteAchat = X<Button>(this, "btnRechercherCompteAchat", 198, 174, 26, 22, "...");
-            label7 = X<Label>(this, "label7", 228, 178, 15, 18);
+            label7 = X<Label>(this, "label7", 228, 178, 15, 18, "*");
             chkRetenir = X<CheckBox>(this, "chkRetenir", 250, 175, 100, 20, "Retenir");
             chkAppliquerRetenue = X<CheckBox>(this, "chkAppliquerRetenue", 6, 201, 260, 20, "Appliquer une retenue contractuelle (%)");
             txtRetenue = X<TextBox>(this, "txtRetenue", 270, 201, 60, 20);
@@ -109,10 +109,10 @@ namespace RENSATIX.Comptabilite
             label13 = X<Label>(pnlDetail, "label13", 440, 61, 115, 18, "Devise");
             cmbDevise = X<ComboBox>(pnlDetail, "cmbDevise", 558, 58, 112, 21);
             label13.Visible = cmbDevise.Visible = false;
+            label12 = X<Label>(pnlDetail, "label12", 426, 86, 14, 18, "*");
             lblTauxChange = X<Label>(pnlDetail, "lblTauxChange", 440, 86, 115, 18, "Taux de change");
             txtTauxChange = X<TextBox>(pnlDetail, "txtTauxChange", 558, 83, 112, 20);
             btnTauxActuel = X<QButton>(pnlDetail, "btnTauxActuel", 675, 82, 120, 22, "Taux actuel");
-            label12 = X<Label>(pnlDetail, "label12", 440, 111, 115, 18);
             lblExplicatifTauxChange = X<Label>(pnlDetail, "lblExplicatifTauxChange", 558, 111, 237, 32);
             lblMsgFraisRetour = X<Label>(pnlDetail, "lblMsgFraisRetour", 440, 143, 355, 38, "Pour utiliser le champ « Frais de retour », vous devez associer un compte du grand livre : inscrivez-le dans les paramètres système -> onglet Comptabilité -> onglet Payable.");
             label15 = X<Label>(pnlDetail, "label15", 800, 8, 95, 18, "Sous-total");
