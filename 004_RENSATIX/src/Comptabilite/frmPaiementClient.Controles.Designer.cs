@@ -64,6 +64,7 @@ namespace RENSATIX.Comptabilite
             cmbSuccursale = C(new ComboBox(), this, "cmbSuccursale", 836, 62, 170, 21);
             cmbSuccursale.DropDownStyle = ComboBoxStyle.DropDownList;
             chkFiltrerParSuccursale = C(new CheckBox(), this, "chkFiltrerParSuccursale", 1012, 62, 170, 20, "Filtrer par succursale");
+            label14.Visible = cmbSuccursale.Visible = chkFiltrerParSuccursale.Visible = false;
 
             label2 = C(new Label(), this, "label2", 8, 91, 110, 18, "Client");
             txtClient = C(new TextBox(), this, "txtClient", 124, 89, 120, 21);
@@ -89,6 +90,7 @@ namespace RENSATIX.Comptabilite
             label6 = C(new Label(), this, "label6", 284, 145, 100, 18, "Montant");
             txtMontant = C(new TextBox(), this, "txtMontant", 390, 143, 120, 21);
             txtMontant.TextAlign = HorizontalAlignment.Right;
+            label12 = C(new Label(), this, "label12", 580, 145, 14, 18, "*");
             lblTauxChange = C(new Label(), this, "lblTauxChange", 596, 145, 90, 18, "Taux de change");
             txtTauxChange = C(new TextBox(), this, "txtTauxChange", 692, 143, 80, 21);
             btnTauxActuel = C(new QButton(), this, "btnTauxActuel", 778, 142, 110, 24, "Taux actuel");
@@ -144,8 +146,6 @@ namespace RENSATIX.Comptabilite
             lblBalanceDu.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             label9 = C(new Label(), this, "label9", 764, 630, 100, 18);
             label9.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            label12 = C(new Label(), this, "label12", 870, 630, 100, 18);
-            label12.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 
             qitmQuitter.MenuItemActivated += qitmQuitter_MenuItemActivated;
             qitmViderEcran.MenuItemActivated += qitmViderEcran_MenuItemActivated;
