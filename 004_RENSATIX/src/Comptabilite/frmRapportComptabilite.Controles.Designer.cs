@@ -100,6 +100,7 @@ namespace RENSATIX.Comptabilite
             label37 = L(pnlGeneral, "label37", 5, 288, "Succursale");
             cmbSuccursale = C(new ComboBox(), pnlGeneral, "cmbSuccursale", 130, 285, 190, 21);
             cmbSuccursale.DropDownStyle = ComboBoxStyle.DropDownList;
+            label37.Visible = cmbSuccursale.Visible = false;
             label38 = L(pnlGeneral, "label38", 330, 288, "Type d'écriture");
             cmbTypeEcriture = C(new ComboBox(), pnlGeneral, "cmbTypeEcriture", 455, 285, 190, 21);
             cmbTypeEcriture.DropDownStyle = ComboBoxStyle.DropDownList;
