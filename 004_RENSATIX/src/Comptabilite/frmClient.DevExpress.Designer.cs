@@ -68,7 +68,7 @@ namespace RENSATIX.Comptabilite
             ribbonControl1 = Ruban(ribbonPage1, ribbonPageGroup1, ribbonPageGroup4, ribbonPageGroup2, ribbonPageGroup3);
             ribbonControl1.Dock = DockStyle.None;
             ribbonControl1.Location = new Point(3, 3);
-            ribbonControl1.Size = new Size(781, 128);
+            ribbonControl1.Size = new Size(781, 98);
             ribbonControl1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             tabNote.Controls.Add(ribbonControl1);
 
@@ -82,7 +82,7 @@ namespace RENSATIX.Comptabilite
             splitMessContainer.Panel1.Controls.Add(txtMessageNote);
             splitMessContainer.Panel1.Controls.Add(ribbonPiecesJointeNotes);
 
-            txtMessageLead = new MemoEdit { Name = "txtMessageLead", Location = new Point(3, 90), Size = new Size(775, 165) };
+            txtMessageLead = new MemoEdit { Name = "txtMessageLead", Location = new Point(3, 34), Size = new Size(775, 154) };
             txtMessageLead.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             panelLead.Controls.Add(txtMessageLead);
 
@@ -110,11 +110,11 @@ namespace RENSATIX.Comptabilite
             splitContainer1.Panel1.Controls.Add(gridControl1);
             progressPanel1.BringToFront();
 
-            lblDestinataires = new MemoEdit { Name = "lblDestinataires", ReadOnly = true, Location = new Point(3, 130), Size = new Size(319, 24) };
-            lblCopyConforme = new MemoEdit { Name = "lblCopyConforme", ReadOnly = true, Location = new Point(3, 156), Size = new Size(319, 24) };
-            lblBlankCopy = new MemoEdit { Name = "lblBlankCopy", ReadOnly = true, Location = new Point(3, 182), Size = new Size(319, 24) };
-            pePhoto = new PictureEdit { Name = "pePhoto", Location = new Point(275, 60), Size = new Size(45, 45), Visible = false };
-            customPanel1.Controls.AddRange(new Control[] { lblDestinataires, lblCopyConforme, lblBlankCopy, pePhoto });
+            lblDestinataires = new MemoEdit { Name = "lblDestinataires", ReadOnly = true, Location = new Point(30, 72), Size = new Size(283, 20) };
+            lblCopyConforme = new MemoEdit { Name = "lblCopyConforme", ReadOnly = true, Location = new Point(30, 93), Size = new Size(283, 20) };
+            lblBlankCopy = new MemoEdit { Name = "lblBlankCopy", ReadOnly = true, Location = new Point(30, 113), Size = new Size(283, 20) };
+            pePhoto = new PictureEdit { Name = "pePhoto", Location = new Point(3, 5), Size = new Size(45, 45), Visible = false };
+            customPanel2.Controls.AddRange(new Control[] { lblDestinataires, lblCopyConforme, lblBlankCopy, pePhoto });
             pgeGroupePieceJointeEmail = new RibbonPageGroup("Pièces jointes");
             ribbonPage3 = new RibbonPage();
             pgePieceJointeEmail = Ruban(ribbonPage3, pgeGroupePieceJointeEmail);
