@@ -132,6 +132,46 @@ namespace Tests
             }
         }
 
+        // Issue 36: the reminder of a supplier's note (date, user) is typed on the « Note » tab it belongs to (it stood
+        // on « Attestation », a tab a purchase supplier never shows, so each note took today as its reminder).
+        [Fact]
+        public void F2_le_rappel_d_une_note_se_saisit_sur_l_onglet_Note()
+        {
+            Sql("delete n.* from fournisseur_s_note n join fournisseur_s f on f.idfournisseur = n.idfournisseur where f.numero = 'I36-F2'; delete from fournisseur_s where numero = 'I36-F2';");
+            Connecter();
+            var rappel = DateTime.Today.AddDays(3);
+            List<string> textes;
+            using (var f = new RENSATIX.Comptabilite.frmFournisseur(0, RENSATIX.Comptabilite.frmFournisseur.FenetreAppeler.fournisseur, false, false, false))
+            {
+                f.Show();
+                textes = Boites(() =>
+                {
+                    // The number typed and left (its validation opens the card).
+                    var numero = Champ<TextBox>(f, "txtNumero");
+                    numero.Text = "I36-F2";
+                    numero.Modified = true;
+                    Appeler(f, "txtNumero_Validating", null, null);
+                    Champ<TextBox>(f, "txtNom").Text = "Grossiste I36";
+                    Champ<Control>(f, "txtAdresse").Text = "36 rue du Quai";
+                    Champ<TextBox>(f, "txtVille").Text = "Lévis";
+                    Champ<TextBox>(f, "txtCodePostal").Text = "G6V 2A9";
+                    Champ<TextBox>(f, "txtCleTri").Text = "GROSSISTE I36";
+                    foreach (var t in Champ<List<RENSATIX.Comptabilite.Fournisseur.Telephone>>(f, "lstTelephonesEnCours") ?? new List<RENSATIX.Comptabilite.Fournisseur.Telephone>())
+                        t.Numero = "418-555-0236";
+                    Champ<TabControl>(f, "customTabCtrl1").SelectedTab = Champ<TabPage>(f, "tabNote");
+                    Application.DoEvents();
+                    var date = Champ<ControlesRensatix.ChoixDate>(f, "dtpDateRappelNote");
+                    Assert.True(date.Visible, "la date de rappel n'est pas sur l'onglet « Note »");
+                    date.Date = rappel;
+                    Champ<TextBox>(f, "txtTitreNote").Text = "Représentant";
+                    Champ<Control>(f, "txtCorpsNote").Text = "Rappeler pour la liste de prix";
+                    Champ<Button>(f, "btnEnregistrerNote").PerformClick();
+                });
+            }
+            Assert.Empty(textes);
+            Assert.Equal(rappel.ToString("yyyy-MM-dd"), Convert.ToString(Scalaire("select date_format(n.daterappel, '%Y-%m-%d') from fournisseur_s_note n join fournisseur_s f on f.idfournisseur = n.idfournisseur where f.numero = 'I36-F2'")));
+        }
+
         #endregion
 
         #region Barres d'outils et cases reliées
