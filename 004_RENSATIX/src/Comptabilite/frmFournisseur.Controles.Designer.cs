@@ -222,8 +222,8 @@ namespace RENSATIX.Comptabilite
             dtpAuAbsence = C(new ControlesRensatix.ChoixDate(), tabAbsences, "dtpAuAbsence", 414, 6, 130, 21);
             label31 = C(new Label(), tabAbsences, "label31", 278, 6, 130, 18, "Au");
             chkBloquerHoraireAbsence = C(new CheckBox(), tabAbsences, "chkBloquerHoraireAbsence", 550, 6, 200, 20, "Bloquer horaire absence");
-            label54 = C(new Label(), tabAbsences, "label54", 756, 6, 130, 18, "Raison");
-            txtRaisonAbsences = C(new RichTextBox(), tabAbsences, "txtRaisonAbsences", 6, 33, 300, 60);
+            label54 = C(new Label(), tabAbsences, "label54", 6, 33, 130, 18, "Raison");
+            txtRaisonAbsences = C(new RichTextBox(), tabAbsences, "txtRaisonAbsences", 6, 53, 300, 60);
             dgvAbsences = C(new CustomDataGridView(), tabAbsences, "dgvAbsences", 312, 33, 560, 200);
             dgvAbsences.VirtualMode = true;
             ColDuAbsences = Col(new DataGridViewTextBoxColumn(), dgvAbsences, "ColDuAbsences", "Du absences");
