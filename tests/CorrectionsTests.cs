@@ -168,8 +168,13 @@ namespace Tests
                     Champ<Button>(f, "btnEnregistrerNote").PerformClick();
                 });
             }
-            Assert.Empty(textes);
-            Assert.Equal(rappel.ToString("yyyy-MM-dd"), Convert.ToString(Scalaire("select date_format(n.daterappel, '%Y-%m-%d') from fournisseur_s_note n join fournisseur_s f on f.idfournisseur = n.idfournisseur where f.numero = 'I36-F2'")));
+            try
+            {
+                Assert.Empty(textes);
+                Assert.Equal(rappel.ToString("yyyy-MM-dd"), Convert.ToString(Scalaire("select date_format(n.daterappel, '%Y-%m-%d') from fournisseur_s_note n join fournisseur_s f on f.idfournisseur = n.idfournisseur where f.numero = 'I36-F2'")));
+            }
+            // The user's reminder list would open it in the next tests' windows.
+            finally { Sql("delete n.* from fournisseur_s_note n join fournisseur_s f on f.idfournisseur = n.idfournisseur where f.numero = 'I36-F2';"); }
         }
 
         #endregion
