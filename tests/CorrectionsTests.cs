@@ -133,7 +133,7 @@ namespace Tests
         }
 
         // Issue 36: the reminder of a supplier's note (date, user) is typed on the « Note » tab it belongs to (it stood
-        // on « Attestation », a tab a purchase supplier never shows, so each note took today as its reminder).
+        // on « Attestation », a tab a purchase supplier never shows, so each note took today as its reminder; the schema also named the creation date's column date_rappel).
         [Fact]
         public void F2_le_rappel_d_une_note_se_saisit_sur_l_onglet_Note()
         {
@@ -171,7 +171,7 @@ namespace Tests
             try
             {
                 Assert.Empty(textes);
-                Assert.Equal(rappel.ToString("yyyy-MM-dd"), Convert.ToString(Scalaire("select date_format(n.daterappel, '%Y-%m-%d') from fournisseur_s_note n join fournisseur_s f on f.idfournisseur = n.idfournisseur where f.numero = 'I36-F2'")));
+                Assert.Equal(rappel.ToString("yyyy-MM-dd"), Convert.ToString(Scalaire("select date_format(n.date_rappel, '%Y-%m-%d') from fournisseur_s_note n join fournisseur_s f on f.idfournisseur = n.idfournisseur where f.numero = 'I36-F2'")));
             }
             // The user's reminder list would open it in the next tests' windows.
             finally { Sql("delete n.* from fournisseur_s_note n join fournisseur_s f on f.idfournisseur = n.idfournisseur where f.numero = 'I36-F2';"); }
