@@ -165,6 +165,37 @@ namespace Tests
             finally { Remettre(TablesParametre); }
         }
 
+        // Issue 36: on « Inventaire », the branch invoiced for purchase orders stands on the tab (not inside the inventory-search box), is chosen and saved.
+        [Fact]
+        public void La_succursale_a_facturer_des_commandes_d_achat_est_choisie_sur_l_onglet_inventaire_et_enregistree()
+        {
+            Connecter();
+            Garder(TablesParametre);
+            var messages = new List<string>();
+            try
+            {
+                Sql("update parametre set succ_commande_afacturer = 0");
+                FacturationTests.SurFil(() => new menu(), m =>
+                {
+                    using (FacturationTests.Repondre(b => { if (b.GetType() == typeof(Form)) return true; messages.Add(FacturationTests.Texte(b)); return false; }, m))
+                    {
+                        Appeler(m, "qbtnSysteme_ItemActivated", null, null);
+                        Application.DoEvents();
+                        var f = m.MdiChildren.OfType<frmSysteme2>().Single();
+                        var onglet = Champ<TabPage>(f, "tabInventaire");
+                        Champ<TabControl>(f, "customTabCtrl1").SelectedTab = onglet;
+                        var c = Champ<ComboBox>(f, "cmbSuccAFactCommande");
+                        Assert.True(c.Parent == onglet && c.Visible, "la succursale à facturer n'est pas sur l'onglet « Inventaire »");
+                        c.SelectedItem = "Succursale principale";
+                        Cliquer(f, "qitmEnregistrer");
+                    }
+                });
+                Assert.Empty(messages);
+                Assert.Equal(1, Convert.ToInt32(Scalaire("select succ_commande_afacturer from parametre")));
+            }
+            finally { Remettre(TablesParametre); }
+        }
+
         [Fact]
         public void P4_l_entente_de_transport_et_la_surcharge_d_achat_vont_aux_rangees_du_fournisseur()
         {

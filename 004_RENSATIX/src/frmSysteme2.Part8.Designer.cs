@@ -39,7 +39,7 @@ namespace RENSATIX
             C(chkDesactiverSuiviLivraison, customPanel1, "chkDesactiverSuiviLivraison", 6, 30, 200, 20, "Desactiver suivi livraison");
             C(chkStatutExpLorsqueDossierFacture, customPanel1, "chkStatutExpLorsqueDossierFacture", 212, 30, 200, 20, "Statut exp lorsque dossier facture");
             C(label102, customPanel1, "label102", 6, 56, 130, 18);
-            C(customPanel2, tabFacturation, "customPanel2", 6, 396, 420, 246);
+            C(customPanel2, tabFacturation, "customPanel2", 440, 6, 420, 246);
             C(txtPourcentageDepotMinimalFabricationExpedition, customPanel2, "txtPourcentageDepotMinimalFabricationExpedition", 6, 6, 130, 21);
             C(label177, customPanel2, "label177", 142, 6, 130, 18);
             C(label174, customPanel2, "label174", 278, 6, 130, 18);
@@ -60,8 +60,8 @@ namespace RENSATIX
             C(lblNumeroVenteDirecteFacture, customPanel2, "lblNumeroVenteDirecteFacture", 142, 193, 130, 18, "Numero vente directe facture");
             C(nupFactureNombreCopies, customPanel2, "nupFactureNombreCopies", 278, 193, 80, 21);
             C(lblNombreCopiesFacture, customPanel2, "lblNombreCopiesFacture", 6, 220, 130, 18, "Nombre copies facture");
-            C(btnFacturationParDivisionHelp, tabFacturation, "btnFacturationParDivisionHelp", 6, 648, 110, 23, "Facturation par division help");
-            C(chkFacturationParDivisionActif, tabFacturation, "chkFacturationParDivisionActif", 122, 648, 200, 20, "Facturation par division actif");
+            C(btnFacturationParDivisionHelp, tabFacturation, "btnFacturationParDivisionHelp", 440, 258, 110, 23, "Facturation par division help");
+            C(chkFacturationParDivisionActif, tabFacturation, "chkFacturationParDivisionActif", 556, 258, 200, 20, "Facturation par division actif");
             C(tabFacturation2, null, "tabFacturation2", 0, 0, 0, 0, "Facturation 2");
             C(cmbCodeEscompteNonTaxable, tabFacturation2, "cmbCodeEscompteNonTaxable", 6, 6, 150, 21);
             C(label181, tabFacturation2, "label181", 162, 6, 130, 18);
@@ -96,7 +96,7 @@ namespace RENSATIX
             C(txtCodeProduitRetour, pnlFraisTransport, "txtCodeProduitRetour", 258, 61, 130, 21);
             C(btnInfoRetour, pnlFraisTransport, "btnInfoRetour", 6, 90, 110, 23, "Info retour");
             C(lblCodeRetourDescription, pnlFraisTransport, "lblCodeRetourDescription", 122, 90, 130, 18, "Code retour description");
-            C(pnlAjustementEnsembleProduits, tabFacturation2, "pnlAjustementEnsembleProduits", 6, 427, 574, 368, "Ajustement ensemble produits");
+            C(pnlAjustementEnsembleProduits, tabFacturation2, "pnlAjustementEnsembleProduits", 440, 6, 574, 368, "Ajustement ensemble produits");
             C(lblCodeProduitEnsemble, pnlAjustementEnsembleProduits, "lblCodeProduitEnsemble", 6, 6, 130, 18, "Code produit ensemble");
             C(btnRechercherProduit, pnlAjustementEnsembleProduits, "btnRechercherProduit", 142, 6, 26, 23, "Rechercher produit");
             C(txtCodeProduitEnsemble, pnlAjustementEnsembleProduits, "txtCodeProduitEnsemble", 174, 6, 130, 21);

@@ -10,6 +10,7 @@ namespace RENSATIX
         private void InitializeComponentPart9()
         {
             C(tabDivision, null, "tabDivision", 0, 0, 0, 0, "Division");
+            tabDivision.AutoScroll = true;
             C(pnlDivision, tabDivision, "pnlDivision", 6, 6, 574, 548, "Division");
             C(btnAfficherNomDivisionHelp, pnlDivision, "btnAfficherNomDivisionHelp", 6, 6, 110, 23, "Afficher nom division help");
             C(chkImprimerDivisionSurDocument, pnlDivision, "chkImprimerDivisionSurDocument", 122, 6, 200, 20, "Imprimer division sur document");
@@ -44,17 +45,17 @@ namespace RENSATIX
             C(lblNomDivision, pnlDivision, "lblNomDivision", 6, 522, 130, 18, "Nom division");
             C(lblCreerNouvelleDivision, pnlDivision, "lblCreerNouvelleDivision", 142, 522, 130, 18, "Creer nouvelle division");
             C(label163, pnlDivision, "label163", 278, 522, 130, 18);
-            C(dgvDivisions, tabDivision, "dgvDivisions", 6, 560, 560, 200);
+            C(dgvDivisions, tabDivision, "dgvDivisions", 600, 30, 560, 200);
             dgvDivisions.VirtualMode = true;
             Col(ColNomDivision, dgvDivisions, "ColNomDivision", "Nom division");
             Col(ColSupprimerDivision, dgvDivisions, "ColSupprimerDivision", "Supprimer division");
-            C(lblDivisionExistantes, tabDivision, "lblDivisionExistantes", 6, 766, 130, 18, "Division existantes");
+            C(lblDivisionExistantes, tabDivision, "lblDivisionExistantes", 600, 6, 130, 18, "Division existantes");
             C(tabInventaire, null, "tabInventaire", 0, 0, 0, 0, "Inventaire");
-            C(lblCalculQteDisponible, tabInventaire, "lblCalculQteDisponible", 6, 6, 130, 18, "Calcul qte disponible");
-            C(customPanel5, tabInventaire, "customPanel5", 6, 30, 360, 40);
+            C(lblCalculQteDisponible, tabInventaire, "lblCalculQteDisponible", 548, 221, 130, 18, "Calcul qte disponible");
+            C(customPanel5, tabInventaire, "customPanel5", 548, 241, 360, 40);
             C(rdnCalculDisponibleSansEnCommande, customPanel5, "rdnCalculDisponibleSansEnCommande", 6, 6, 170, 20, "Calcul disponible sans en commande");
             C(rdnCalculDisponibleAvecEnCommande, customPanel5, "rdnCalculDisponibleAvecEnCommande", 182, 6, 170, 20, "Calcul disponible avec en commande");
-            C(panel1, tabInventaire, "panel1", 6, 76, 396, 92);
+            C(panel1, tabInventaire, "panel1", 548, 283, 396, 92);
             C(chkExpedieSiPreparer, panel1, "chkExpedieSiPreparer", 6, 6, 200, 20, "Expedie si preparer");
             C(label193, panel1, "label193", 212, 6, 130, 18);
             C(btnInfoIdentificationLivraison, panel1, "btnInfoIdentificationLivraison", 6, 32, 110, 23, "Info identification livraison");
@@ -62,7 +63,7 @@ namespace RENSATIX
             C(btnEnregistrerLivExp, panel1, "btnEnregistrerLivExp", 6, 61, 110, 23, "Enregistrer liv exp");
             C(label121, panel1, "label121", 122, 61, 130, 18);
             C(dtpLivExpedie, panel1, "dtpLivExpedie", 258, 61, 130, 21);
-            C(grpAdresseLivraison, tabInventaire, "grpAdresseLivraison", 6, 174, 436, 91, "Adresse livraison");
+            C(grpAdresseLivraison, tabInventaire, "grpAdresseLivraison", 548, 379, 436, 91, "Adresse livraison");
             C(label115, grpAdresseLivraison, "label115", 6, 6, 130, 18);
             C(btnEnregistrerAdrLivraison, grpAdresseLivraison, "btnEnregistrerAdrLivraison", 142, 6, 110, 23, "Enregistrer adr livraison");
             C(chkAdrLivraisonDefaut, grpAdresseLivraison, "chkAdrLivraisonDefaut", 6, 35, 200, 20, "Adr livraison defaut");
@@ -70,16 +71,16 @@ namespace RENSATIX
             C(txtAdresseLivraison2, grpAdresseLivraison, "txtAdresseLivraison2", 6, 62, 130, 21);
             C(txtAdresseLivraison, grpAdresseLivraison, "txtAdresseLivraison", 142, 62, 130, 21);
             C(cmbAdresseLivraison, grpAdresseLivraison, "cmbAdresseLivraison", 278, 62, 150, 21);
-            C(groupBox1, tabInventaire, "groupBox1", 6, 271, 200, 40);
+            C(groupBox1, tabInventaire, "groupBox1", 20, 430, 200, 40);
             groupBox1.Controls.Add(label113);
             groupBox1.Controls.Add(rdnImpEtiManu);
             groupBox1.Controls.Add(rdnImpEtiAuto);
             tabInventaire.Controls.Add(grbRechercheInventaire);
-            grbRechercheInventaire.Controls.Add(lblMessageEntrepot);
-            grbRechercheInventaire.Controls.Add(lblEntrepotPrincipalInventaire);
-            grbRechercheInventaire.Controls.Add(label109);
-            grbRechercheInventaire.Controls.Add(cmbSuccAFactCommande);
-            grbRechercheInventaire.Controls.Add(label110);
+            tabInventaire.Controls.Add(lblMessageEntrepot);
+            tabInventaire.Controls.Add(lblEntrepotPrincipalInventaire);
+            tabInventaire.Controls.Add(label109);
+            tabInventaire.Controls.Add(cmbSuccAFactCommande);
+            tabInventaire.Controls.Add(label110);
             tabInventaire.Controls.Add(customPanel3);
             tabCompagnies.Controls.Add(lblCustomTemplateTransaction);
             C(dgvSuccursales, tabSuccursale, "dgvSuccursales", 6, 920, 560, 200);
@@ -89,7 +90,7 @@ namespace RENSATIX
             Col(ColTelephoneSuccursale, dgvSuccursales, "ColTelephoneSuccursale", "Telephone succursale");
             Col(ColStatutSuccursale, dgvSuccursales, "ColStatutSuccursale", "Statut succursale");
             Col(ColSupprimerSuccursale, dgvSuccursales, "ColSupprimerSuccursale", "Supprimer succursale");
-            tabSuccursale.Controls.Add(cmbSuccursaleCommande);
+            tabInventaire.Controls.Add(cmbSuccursaleCommande);
             cmbPayableComptabilite.SelectedIndexChanged += cmbPayableComptabilite_SelectedIndexChanged;
             btnRechercherClientFactDirecte.Click += btnRechercherClientFactDirecte_Click;
             txtFactureNumeroVenteDirecte.Validating += txtFactureNumeroVenteDirecte_Validating;
