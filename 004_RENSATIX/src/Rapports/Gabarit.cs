@@ -105,6 +105,15 @@ namespace RENSATIX.Rapports
                 groupe.SortingSummary = new GroupSortingSummary { Enabled = true, FieldName = champ, Function = fonction, SortOrder = ordre };
         }
 
+        // A report laid out for a landscape page, printed in portrait: what runs past the page's width is narrowed (tables,
+        // titles) or moved back within it (page number).
+        internal static void AjusterLargeur(XtraReport rapport)
+        {
+            float largeur = rapport.PageWidth - rapport.Margins.Left - rapport.Margins.Right;
+            foreach (XRControl c in rapport.Bands.Cast<Band>().SelectMany(b => b.Controls.Cast<XRControl>()).Where(c => c.RightF > largeur))
+                if (c.LeftF < largeur / 2) c.WidthF = largeur - c.LeftF; else c.LeftF = largeur - c.WidthF;
+        }
+
         internal static void Entete(XtraReport rapport, ReportHeader header)
         {
             if (header == null)

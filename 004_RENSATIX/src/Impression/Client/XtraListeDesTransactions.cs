@@ -11,6 +11,7 @@ namespace RENSATIX.Impression.Client
             InitializeComponent();
             Gabarit.Entete(this, header);
             Landscape = paysage;
+            if (!paysage) Gabarit.AjusterLargeur(this);
             // Invoices are identified by their invoice number rather than the transaction reference.
             if (selection == VirtualMode.VmListeTransactions.Selection.facture || selection == VirtualMode.VmListeTransactions.Selection.factureNonTrans)
                 cReference.ExpressionBindings[0].Expression = "[Facture]";

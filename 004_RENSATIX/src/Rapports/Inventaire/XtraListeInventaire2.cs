@@ -12,6 +12,7 @@ namespace RENSATIX.Rapports.Inventaire
             InitializeComponent();
             Gabarit.Entete(this, header);
             Landscape = paysage;
+            if (!paysage) Gabarit.AjusterLargeur(this);
             // Only the columns the user checked stay.
             foreach (Entites.Usager.RapportColonne.ListeInventaire colonne in Enum.GetValues(typeof(Entites.Usager.RapportColonne.ListeInventaire)))
                 if (!colonnes.Contains(colonne))
