@@ -652,7 +652,7 @@ namespace RENSATIX
                 // The printer settings are built before the cancel check. They are only used for
                 // the printer and screen outputs.
                 PrinterSettings pSettings = new PrinterSettings();
-                pSettings.PrinterName = f.ImprimanteChoisie ?? pSettings.PrinterName; // sans imprimante choisie (écran), celle par défaut : Mono ne lit pas un nom nul comme l'imprimante par défaut
+                pSettings.PrinterName = f.ImprimanteChoisie;
                 pSettings.Copies = f.NbrCopies;
 
                 if (f.SortieSelectionnee == frmImpressionDialog.Sortie.annule)

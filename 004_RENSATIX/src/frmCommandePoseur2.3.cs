@@ -159,7 +159,7 @@ namespace RENSATIX
 			if (frmImpDia.SortieSelectionnee == frmImpressionDialog.Sortie.annule) return;
 
 			System.Drawing.Printing.PrinterSettings cfgImprimante = new System.Drawing.Printing.PrinterSettings();
-			cfgImprimante.PrinterName = frmImpDia.ImprimanteChoisie ?? cfgImprimante.PrinterName; // sans imprimante choisie (écran), celle par défaut : Mono ne lit pas un nom nul comme l'imprimante par défaut
+			cfgImprimante.PrinterName = frmImpDia.ImprimanteChoisie;
 			cfgImprimante.Copies = frmImpDia.NbrCopies;
 
 			Comptabilite.Fournisseur fournisseur = Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParId(commandePoseurEnCours.IdFournisseurService, false);

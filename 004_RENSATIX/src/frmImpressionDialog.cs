@@ -63,7 +63,8 @@ namespace RENSATIX
         public bool EnvoyerParCourriel;
 
 
-        public string ImprimanteChoisie;
+        // Until a printer is chosen (screen output), the default one: its callers give it to PrinterSettings.PrinterName, and Mono reads no null name as the default printer.
+        public string ImprimanteChoisie = new System.Drawing.Printing.PrinterSettings().PrinterName;
         public short NbrCopies;
         public int succSelectionnee;
 

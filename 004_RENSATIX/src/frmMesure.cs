@@ -685,7 +685,7 @@ namespace RENSATIX
                 return;
 
             PrinterSettings settings = new PrinterSettings();
-            settings.PrinterName = frm.ImprimanteChoisie ?? settings.PrinterName; // sans imprimante choisie (écran), celle par défaut : Mono ne lit pas un nom nul comme l'imprimante par défaut
+            settings.PrinterName = frm.ImprimanteChoisie;
             settings.Copies = (short)frm.NbrCopies;
             // The measure report prints in landscape.
             settings.DefaultPageSettings.Landscape = true;
