@@ -488,10 +488,7 @@ namespace Tests
                 {
                     if (d is frmImpressionDialog i) { Champ<RadioButton>(i, "radEcran").Checked = true; ((Button)Champ(i, "btnImprimer")).PerformClick(); return true; }
                     if (!(d is PrintPreviewDialog p)) return false;
-                    var apercu = new System.Drawing.Printing.PreviewPrintController();
-                    p.Document.PrintController = apercu;
-                    p.Document.Print();
-                    pages = apercu.GetPreviewPageInfo().Length;
+                    pages = ImpressionTests.Pages(p);
                     return false;
                 }, f))
                 {

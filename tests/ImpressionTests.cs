@@ -17,6 +17,15 @@ namespace Tests
     // the printer is CUPS's PDF printer (scripts/services.sh), whose jobs land as PDF files in ImprimesCups.
     public class ImpressionTests : IDisposable
     {
+        // The pages a print preview shows, generated as the preview does.
+        internal static int Pages(PrintPreviewDialog apercu)
+        {
+            var pages = new System.Drawing.Printing.PreviewPrintController();
+            apercu.Document.PrintController = pages;
+            apercu.Document.Print();
+            return pages.GetPreviewPageInfo().Length;
+        }
+
         const string ImprimesCups = "/var/spool/cups-pdf/RENSATIX";
         const string Imprimante = "PDF";
 
@@ -469,10 +478,7 @@ namespace Tests
             Commander(numero, "qImprimer_MenuItemActivated", d => Sortie(d, "radEcran") || (d is PrintPreviewDialog p && (apercu = p) != null) || d.GetType().Name == "PrintingDialog", messages);
             Assert.True(messages.Count == 0, string.Join(" // ", messages));
             Assert.NotNull(apercu);
-            var pages = new System.Drawing.Printing.PreviewPrintController();
-            apercu.Document.PrintController = pages;
-            apercu.Document.Print();
-            Assert.NotEmpty(pages.GetPreviewPageInfo());
+            Assert.NotEqual(0, Pages(apercu));
 
             // To PDF, under the name typed in the save dialog.
             string fichier = Path.Combine(Path.GetTempPath(), "h27-commande.pdf");
@@ -667,10 +673,7 @@ namespace Tests
             PrintPreviewDialog apercu = null;
             var messages = ListeAcomba("qbtnListeFacture_ItemActivated", "radEcran", p => apercu = p);
             Assert.True(messages.Count == 0, string.Join(" // ", messages));
-            var pages = new System.Drawing.Printing.PreviewPrintController();
-            apercu.Document.PrintController = pages;
-            apercu.Document.Print();
-            Assert.NotEmpty(pages.GetPreviewPageInfo());
+            Assert.NotEqual(0, Pages(apercu));
 
             // On the PDF printer, in the dialog's format (summary).
             var imprimes = Imprimes();

@@ -384,11 +384,8 @@ namespace Tests
                     Champ<ControlesRensatix.ChoixDate>(f, "dtpDebut").Date = new DateTime(2026, 3, 2);
                     Champ<ControlesRensatix.ChoixDate>(f, "dtpFin").Date = new DateTime(2026, 3, 4);
                     Appeler(f, "qitmImprimer_MenuItemActivated", null, null);
-                    var apercu = new System.Drawing.Printing.PreviewPrintController();
                     var p = Application.OpenForms.OfType<PrintPreviewDialog>().Last();
-                    p.Document.PrintController = apercu;
-                    p.Document.Print();
-                    pages = apercu.GetPreviewPageInfo().Length;
+                    pages = ImpressionTests.Pages(p);
                     p.Close();
                 }, d => { if (d is frmImpressionDialog i) { Champ<RadioButton>(i, "radEcran").Checked = true; Champ<Button>(i, "btnImprimer").PerformClick(); } }));
             Assert.Equal(1, pages);

@@ -350,11 +350,8 @@ namespace Tests
                         {
                             Champ<TextBox>(m, "txtFS").Text = "H9-FS9814";
                             Appeler(m, "qitmImprimer_MenuItemActivated", null, null);
-                            var apercu = new System.Drawing.Printing.PreviewPrintController();
                             var p = Application.OpenForms.OfType<PrintPreviewDialog>().Last();
-                            p.Document.PrintController = apercu;
-                            p.Document.Print();
-                            pages = apercu.GetPreviewPageInfo().Length;
+                            pages = ImpressionTests.Pages(p);
                             p.Close();
                         }
                         finally { m.Close(); }
