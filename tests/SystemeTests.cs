@@ -196,6 +196,40 @@ namespace Tests
             finally { Remettre(TablesParametre); }
         }
 
+        // P1 (issue 47): « Facturation » edited, then « Inventaire » clicked and Oui answered: the copies are saved, nothing else of the settings changes.
+        [Fact]
+        public void P1_en_changeant_d_onglet_la_modification_de_l_onglet_quitte_est_enregistree()
+        {
+            Connecter();
+            Garder(TablesParametre);
+            var messages = new List<string>();
+            string colonnes = (string)Scalaire("select group_concat(column_name order by ordinal_position) from information_schema.columns where table_schema = database() and table_name = 'parametre' and column_name <> 'CopieFacture'");
+            string rangee = "select concat_ws('|', " + colonnes + ") from parametre";
+            try
+            {
+                var avant = Scalaire(rangee);
+                FacturationTests.SurFil(() => new menu(), m =>
+                {
+                    using (FacturationTests.Repondre(b => { if (b.GetType() == typeof(Form)) return true; messages.Add(FacturationTests.Texte(b)); FacturationTests.Oui(b); return true; }, m))
+                    {
+                        Appeler(m, "qbtnSysteme_ItemActivated", null, null);
+                        Application.DoEvents();
+                        var f = m.MdiChildren.OfType<frmSysteme2>().Single();
+                        var onglets = Champ<TabControl>(f, "customTabCtrl1");
+                        onglets.SelectedTab = Champ<TabPage>(f, "tabFacturation");
+                        Champ<NumericUpDown>(f, "nupFactureNombreCopies").Value = 2;
+                        onglets.SelectedTab = Champ<TabPage>(f, "tabInventaire");
+                        Application.DoEvents();
+                        f.Close();
+                    }
+                });
+                Assert.Equal(new[] { "Certaines modifications ont été apporté aux paramètre en cours. Désirez-vous enregistrer?" }, messages);
+                Assert.Equal(2, Convert.ToInt32(Scalaire("select CopieFacture from parametre")));
+                Assert.Equal(avant, Scalaire(rangee));
+            }
+            finally { Remettre(TablesParametre); }
+        }
+
         [Fact]
         public void P4_l_entente_de_transport_et_la_surcharge_d_achat_vont_aux_rangees_du_fournisseur()
         {

@@ -66,13 +66,26 @@ namespace Syncfusion.Windows.Forms.Tools
         public StringAlignment TextLineAlignment { get; set; }
         public event SelectedIndexChangingEventHandler SelectedIndexChanging;
 
+        // Mono's TabControl stores the new index before it raises Selecting; while SelectedIndexChanging runs,
+        // the selected tab is still the one being left, as under Syncfusion.
+        static readonly System.Reflection.FieldInfo IndexMono = typeof(TabControl).GetField("selected_index", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+        int quitte = -1;
+
+        protected override void OnDeselecting(TabControlCancelEventArgs e)
+        {
+            base.OnDeselecting(e);
+            quitte = e.TabPageIndex;
+        }
+
         protected override void OnSelecting(TabControlCancelEventArgs e)
         {
             base.OnSelecting(e);
             if (e.Cancel || e.TabPageIndex < 0) return;
             if (e.TabPage is TabPageAdv p && !p.TabEnabled) { e.Cancel = true; return; }
             var a = new SelectedIndexChangingEventArgs(e.TabPageIndex);
+            IndexMono?.SetValue(this, quitte);
             SelectedIndexChanging?.Invoke(this, a);
+            IndexMono?.SetValue(this, e.TabPageIndex);
             e.Cancel = a.Cancel;
         }
 
