@@ -128,10 +128,11 @@ namespace Qios.DevSuite.Components.Ribbon
     public class QRibbonPanel : QCompositeItem { internal override char Kind() => 'G'; }
     public class QRibbonLaunchBar : QCompositeItem { internal override char Kind() => 'G'; }
 
+    // The host keeps the size its designer gives it (it is not grown to its items).
     public class QRibbonLaunchBarHost : TS, ISupportInitialize
     {
         QRibbonLaunchBar lb;
-        public QRibbonLaunchBarHost() { Dock = DockStyle.None; GripStyle = ToolStripGripStyle.Hidden; Items = new QItems(null, this); }
+        public QRibbonLaunchBarHost() { AutoSize = false; Dock = DockStyle.None; GripStyle = ToolStripGripStyle.Hidden; Items = new QItems(null, this); }
         public new QItems Items { get; }
         public QRibbonLaunchBar LaunchBar { get => lb; set { lb = value; value.Sync(); base.Items.Insert(0, value.Part); } }
         public bool AutoHide { get; set; }
