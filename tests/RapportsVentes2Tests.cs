@@ -172,6 +172,24 @@ namespace Tests
             Assert.Contains("TRAVAUX EN COURS", texte);
         }
 
+        // A7 (issue 47): the dates cleared by the delivery-slip report, « Commissions » asks for its period instead of running on today.
+        [Fact]
+        public void A7_les_commissions_sans_dates_demandent_une_date_de_debut_et_de_fin()
+        {
+            Connecter();
+            var messages = new List<string>();
+            FacturationTests.SurFil(() => new menu(), m =>
+            {
+                Appeler(m, "qitmRapportGestion_ItemActivated", null, null);
+                var f = m.MdiChildren.OfType<frmRapportGestion2>().Single();
+                Champ<RadioButton>(f, "rdnBonLivraison").PerformClick();
+                Champ<RadioButton>(f, "rdnCommission").PerformClick();
+                Boites(f, () => Activer(f, "qProduire"), traiter: b => { messages.Add(FacturationTests.Texte(b)); b.Close(); return true; });
+                f.Close();
+            });
+            Assert.Equal(new[] { "Vous devez sélectionner une date de début et une date de fin" }, messages);
+        }
+
         [Fact]
         public void V11_horaire_hebdomadaire_imprime_les_installations_de_la_semaine()
         {

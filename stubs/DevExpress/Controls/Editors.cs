@@ -398,7 +398,8 @@ namespace DevExpress.XtraEditors
         public RepositoryItemDateEdit Properties { get; } = new RepositoryItemDateEdit();
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;
-        public DateTime DateTime { get => Value; set => EditValue = value; }
+        // A cleared editor (no EditValue) reads as DateTime.MinValue, as under DevExpress, not as the picker's date.
+        public DateTime DateTime { get => editValue is DateTime d ? d : DateTime.MinValue; set => EditValue = value; }
         public object EditValue
         {
             get => editValue;
