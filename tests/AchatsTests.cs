@@ -246,6 +246,19 @@ namespace Tests
                 var lignes = Champ<List<Transaction.ProduitACommander>>(f, "lstProduitACommander");
                 var ligne = lignes.Single(p => p.IdLigneTransaction == 10250 && p.TypeDeLigne == Transaction.ProduitACommander.TypeLigne.detail);
                 Assert.Equal("1002500|H18-P10250|3|Bois Achats H18", string.Join("|", ligne.Reference, ligne.Produit, ligne.Qte.ToString("0.##"), ligne.Fournisseur));
+                // « Imprimer », on screen: the preview shows the list's text: the title, the three lines of the header, the two of the
+                // headings, the sales slip's line and its product's, the footer.
+                Assert.Empty(Boites(f, () => Activer(f, "qitmImprimer"), traiter: d =>
+                {
+                    if (!(d is frmImpressionDialog i)) return false;
+                    Champ<RadioButton>(i, "radEcran").Checked = true;
+                    Champ<Button>(i, "btnImprimer").PerformClick();
+                    return true;
+                }));
+                var apercu = Application.OpenForms.OfType<PrintPreviewDialog>().Single();
+                var page = ImpressionTests.PagesAffichees(apercu)[0];
+                apercu.Close();
+                Assert.InRange(ImpressionTests.LignesDeTexte(page), 9, int.MaxValue);
                 // The user ticks the line and creates the order: asked what to do, starts an order for the sales slip.
                 ligne.Selectionne = true;
                 var textes = Boites(f, () =>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -24,6 +25,26 @@ namespace Tests
             apercu.Document.PrintController = pages;
             apercu.Document.Print();
             return pages.GetPreviewPageInfo().Length;
+        }
+
+        // The pages the preview window shows, as it drew them for the user (Mono's preview keeps them in page_infos until it closes).
+        internal static Bitmap[] PagesAffichees(PrintPreviewDialog apercu)
+        {
+            Application.DoEvents();
+            return ((System.Drawing.Printing.PreviewPageInfo[])Champ(apercu.PrintPreviewControl, "page_infos")).Select(p => new Bitmap(p.Image)).ToArray();
+        }
+
+        // The lines of text a preview page shows: the bands of at least 4 pixel rows inked in dark, less the rules drawn across the page.
+        internal static int LignesDeTexte(Bitmap page)
+        {
+            int lignes = 0, hauteur = 0;
+            for (int y = 0; y < page.Height; y++)
+            {
+                int encre = Enumerable.Range(0, page.Width).Count(x => page.GetPixel(x, y).GetBrightness() < 0.4f);
+                hauteur = encre > 0 && encre < page.Width / 3 ? hauteur + 1 : 0;
+                if (hauteur == 4) lignes++;
+            }
+            return lignes;
         }
 
         const string ImprimesCups = "/var/spool/cups-pdf/RENSATIX";

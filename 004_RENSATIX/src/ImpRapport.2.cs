@@ -22,8 +22,9 @@ namespace RENSATIX
         {
             int nbLigne = 0;
             // Sous Mono, l'imprimante place le texte en points quelle que soit l'unité de la page, mais en découpe le
-            // rectangle dans cette unité : on dessine en points, à l'échelle des centièmes de pouce de la page.
-            if (System.Type.GetType("Mono.Runtime") != null)
+            // rectangle dans cette unité : on dessine en points, à l'échelle des centièmes de pouce de la page
+            // (à l'impression seulement : l'aperçu dessine sur une image, où le texte des rectangles disparaîtrait).
+            if (System.Type.GetType("Mono.Runtime") != null && !PrintController.IsPreview)
             {
                 e.Graphics.PageUnit = GraphicsUnit.Point;
                 e.Graphics.ScaleTransform(0.72f, 0.72f);
