@@ -672,36 +672,64 @@ namespace Tests
             return messages;
         }
 
+        // X4: two invoices of today (10277, 10279), not yet sent to Acomba (no Acomba number, as the invoicing writes them).
+        static void FacturesDuJour()
+        {
+            Facture(10277);
+            Facture(10279);
+            Sql("update transactions_facture set numero_acomba = null where idtransaction in (10277, 10279)");
+        }
+
+        // The amount that follows the last label of a total (the grand total) in a printout's text.
+        static decimal Total(string texte, string libelle) => decimal.Parse(texte.Substring(texte.LastIndexOf(libelle) + libelle.Length).Split('$')[0].Trim());
+
         [Fact]
-        public void X4_le_journal_des_ventes_s_imprime_sur_l_imprimante_pdf_avec_ses_lignes()
+        public void X4_le_journal_des_ventes_s_affiche_a_l_ecran_et_s_imprime_sur_l_imprimante_pdf_avec_ses_lignes()
         {
             Connecter();
-            var imprimes = Imprimes();
-            var messages = ListeAcomba("qbtnJournalVente_ItemActivated", "radImprimante");
+            FacturesDuJour();
+            // On screen: the title, the three lines of the header, the two of the headings, a line per product sold
+            // (2 per invoice), the two totals and the footer.
+            Bitmap[] pages = null;
+            var messages = ListeAcomba("qbtnJournalVente_ItemActivated", "radEcran", p => pages = PagesAffichees(p));
             Assert.True(messages.Count == 0, string.Join(" // ", messages));
-            // The dialog gives the journal no date: its invoices are those up to 0001-01-01, none; its headings and totals print.
+            Assert.InRange(LignesDeTexte(pages[0]), 13, int.MaxValue);
+
+            var imprimes = Imprimes();
+            messages = ListeAcomba("qbtnJournalVente_ItemActivated", "radImprimante");
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+            // The journal takes the invoices up to the day it is printed: today's, a line per product at its amount sold.
             // (Other jobs may reach the printer meanwhile: the journal is the file that bears its title.)
             string texte = imprimes(1).Select(p => TexteDuFichierPdf(p).Replace("|", "")).Single(t => t.Contains("JOURNAL DES VENTES"));
             Assert.True(texte.Contains("Toutes les succursales") && texte.Contains("CATÉG.FACTUREPRODUIT")
-                && texte.Contains("TOTAL" + 0m.ToString("c2")), texte);
+                && texte.Contains(DateTime.Today.ToLongDateString().ToUpper() + "ET INFÉRIEUR À CETTE DATE"), texte);
+            foreach (var id in new[] { "10277", "10279" })
+                Assert.True(texte.Contains("F-H27H27-P" + id + "Succursale principale" + 99.90m.ToString("c2"))
+                    && texte.Contains("F-H27H27-S" + id + "Succursale principale" + 30m.ToString("c2")), texte);
+            Assert.True(Total(texte, "TOTAL") >= 259.80m, texte);
         }
 
         [Fact]
         public void X4_la_liste_des_factures_s_affiche_a_l_ecran_et_s_imprime_sur_l_imprimante_pdf()
         {
             Connecter();
-            // On screen: the print preview shows the list's pages.
-            PrintPreviewDialog apercu = null;
-            var messages = ListeAcomba("qbtnListeFacture_ItemActivated", "radEcran", p => apercu = p);
+            FacturesDuJour();
+            // On screen: the title, the three lines of the header, the headings, a line per invoice, the totals and the footer.
+            Bitmap[] pages = null;
+            var messages = ListeAcomba("qbtnListeFacture_ItemActivated", "radEcran", p => pages = PagesAffichees(p));
             Assert.True(messages.Count == 0, string.Join(" // ", messages));
-            Assert.NotEqual(0, Pages(apercu));
+            Assert.InRange(LignesDeTexte(pages[0]), 9, int.MaxValue);
 
-            // On the PDF printer, in the dialog's format (summary).
+            // On the PDF printer, in the dialog's format (summary): the invoices up to the day it is printed, today's.
             var imprimes = Imprimes();
             messages = ListeAcomba("qbtnListeFacture_ItemActivated", "radImprimante");
             Assert.True(messages.Count == 0, string.Join(" // ", messages));
             string texte = imprimes(1).Select(p => TexteDuFichierPdf(p).Replace("|", "")).Single(t => t.Contains("LISTE DES FACTURES"));
-            Assert.True(texte.Contains("RAPPORT SOMMAIRE") && texte.Contains("TOTAL:" + 0m.ToString("c2")), texte);
+            Assert.True(texte.Contains("RAPPORT SOMMAIRE") && texte.Contains(DateTime.Today.ToLongDateString().ToUpper() + "ET INFÉRIEUR À CETTE DATE"), texte);
+            foreach (var id in new[] { "10277", "10279" })
+                Assert.True(texte.Contains(id + "F-H27" + DateTime.Today.ToString("yyyy-MM-dd") + "Tapis Laval ImpressionTest TesteurSuccursale principale" +
+                    string.Concat(new[] { 129.90m, 6.50m, 12.96m, 149.36m }.Select(m => m.ToString("c2")))), texte);
+            Assert.True(Total(texte, "TOTAL:") >= 259.80m, texte);
         }
 
         // The filled fields of a PDF form, by their full names.

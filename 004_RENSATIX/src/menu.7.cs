@@ -697,7 +697,8 @@ namespace RENSATIX
         private void qbtnListeFacture_ItemActivated(object sender, QCompositeEventArgs e)
         {
             // The invoice list report opens as a modal dialog with no MDI parent.
-            var frm = new frmImpressionDialog(frmImpressionDialog.quelRapport.ListeFactures, "Liste des factures", false);
+            // La liste et le journal prennent les factures non transférées jusqu'à leur date : le jour de l'impression.
+            var frm = new frmImpressionDialog(frmImpressionDialog.quelRapport.ListeFactures, "Liste des factures", null, DateTime.Today);
             frm.ShowDialog();
         }
 
@@ -721,7 +722,7 @@ namespace RENSATIX
 
         private void qbtnJournalVente_ItemActivated(object sender, QCompositeEventArgs e)
         {
-            var frm = new frmImpressionDialog(frmImpressionDialog.quelRapport.JournalVentes, "Journal des ventes", false);
+            var frm = new frmImpressionDialog(frmImpressionDialog.quelRapport.JournalVentes, "Journal des ventes", null, DateTime.Today);
             frm.ShowDialog();
         }
 
