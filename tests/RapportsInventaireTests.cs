@@ -184,6 +184,10 @@ namespace Tests
             using (var f = new frmRapportInventaire())
             {
                 f.Show();
+                // With the screen's defaults (every category, sorted by location): the stocks to count of every category.
+                string defaut = Produire(f, frmRapportInventaire.Rapport.Type.priseInventaire, c => { });
+                Assert.Contains(string.Join("|", "T7-INV-9700", "Carpette laine", "T7-A", "UN", 3m.ToString("n2")), defaut);
+                Assert.Contains(string.Join("|", "T7-INV-9701", "Carpette jute", "T7-A", "UN", 2m.ToString("n2")), defaut);
                 string feuille = Produire(f, frmRapportInventaire.Rapport.Type.priseInventaire, c =>
                 {
                     ((ComboBox)c("cmbCategorie")).SelectedValue = 9700;

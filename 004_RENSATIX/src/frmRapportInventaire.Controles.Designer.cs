@@ -80,6 +80,8 @@ namespace RENSATIX
             rdnTrierParDescription = C(new RadioButton(), pnlTrierEcartInv, "rdnTrierParDescription", 6, 45, 230, 20, "Description");
             rdnTrierParCategorie = C(new RadioButton(), pnlTrierEcartInv, "rdnTrierParCategorie", 6, 66, 230, 20, "Catégorie de produit");
             rdnTrierParLocalisation = C(new RadioButton(), pnlTrierEcartInv, "rdnTrierParLocalisation", 6, 87, 230, 20, "Localisation");
+            // Le tri par défaut des produits à inventorier, le premier que leur requête essaie (l'écart, où ce bouton est caché, ne le lit pas).
+            rdnTrierParLocalisation.Checked = true;
             // Colonnes (prise d'inventaire) et regroupement (écart) se partagent la même place : l'un ou l'autre est visible.
             pnlColonnesPriseInv = C(new RENSATIX.Flickering.CustomPanel(), this, "pnlColonnesPriseInv", 720, 292, 250, 70);
             label22 = C(new Label(), pnlColonnesPriseInv, "label22", 6, 4, 230, 18, "Inclure les colonnes");
