@@ -402,6 +402,94 @@ namespace Tests
             Assert.Equal("1000|0|100.0000,2410|1|100.0000", lignes);
         }
 
+        // A toolbar item clicked as the user does (the stand-in's strip item; the button part of a split button).
+        internal static void Activer(Form f, string item)
+        {
+            var partie = (ToolStripItem)Champ(Champ(f, item), "Part");
+            if (partie is ToolStripSplitButton b) b.PerformButtonClick(); else partie.PerformClick();
+        }
+
+        // V7: the invoice of a sales slip paid twice in cash (60 $ and 40 $) is downgraded (« Rétrograder », Yes): the payments become
+        // deposits, their lines moved from the receivable to 2410 Dépôts des clients (a liability) on its credit side; the client
+        // transfer of the branch (a branch of its own, so that only these entries are pending there) then posts them.
+        [Fact]
+        public void V7_retrograder_une_facture_payee_deux_fois_credite_les_depots_de_leur_somme_et_le_transfert_les_passe()
+        {
+            const int id = 10170;
+            const string nettoyer = "delete from ecriture_comptable_detail where idecriture in (select idecriture_comptable from ecriture_comptable where idsuccursale = 10170);" +
+                "delete from ecriture_comptable where idsuccursale = 10170; delete from ecriture_comptable_archive_detail where idecriture_comptable_archive in " +
+                "(select idecriture_comptable_archive from ecriture_comptable_archive where idsuccursale = 10170); delete from ecriture_comptable_archive where idsuccursale = 10170;" +
+                "delete from transactions_paiement_gl where idpaiement in (select idpaiement from transactions_paiement where idclient = 10170);" +
+                "delete from transactions_paiement_detail where idpaiement in (select idpaiement from transactions_paiement where idclient = 10170);" +
+                "delete from transactions_paiement where idclient = 10170; delete from succursale where numero = 10170;";
+            Connecter();
+            Client(id, "H16-" + id, "Rétrogradation Vimont");
+            Produit(id, "H16-P" + id);
+            SupprimerTransactions(id);
+            var messages = new System.Collections.Generic.List<string>();
+            try
+            {
+                Sql(nettoyer + "insert into succursale (numero, nom, adresse, statut, ville, idpays, idprovince, code_postal, est_entrepot) values (10170, 'Succursale H16', '1 rue H16', 1, 'Laval', 1, 1, 'H7A 2A0', 0);" +
+                    "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable, idtaxe_groupe) values (@c, @c, @u, @c, 2, now(), 1, 1, 1);" +
+                    "insert into transactions_detail (idtransaction, idfacture, ligne, idproduit, idstock, idunite_mesure, qte_vendue, qte_expedie, prix, prix_regulier, description) values (last_insert_id(), null, 1, @c, @c, 1, 2, 2, 50, 50, 'Tapis tressé');",
+                    ("@u", Auth.Usager.Id), ("@c", id));
+                int idBon = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = @c", ("@c", id)));
+                // The user works at that branch.
+                Connecter();
+                Auth.IdSuccursale = id;
+                SurFil(() => new frmTransaction2(idBon), f =>
+                {
+                    var minuterie = Repondre(d =>
+                    {
+                        if (d is frmChoixFacturation c) { Cliquer(c, "btnFactureGlobale"); return true; }
+                        messages.Add(Texte(d));
+                        if (d.GetType().Name == "MessageBoxForm" && (Texte(d).Contains("facture globale") || Texte(d).Contains("rétrograder"))) { Oui(d); return true; }
+                        return false;
+                    }, f);
+                    Appeler(f, "qitmFacturer_MenuItemActivated", null, null);
+                    foreach (var montant in new[] { 60m, 40m })
+                    {
+                        ((TextBox)Champ(f, "txtMontantPaiement")).Text = montant.ToString("C", FrCa);
+                        ((ComboBox)Champ(f, "cmbModePaiement")).SelectedValue = 1;
+                        Appeler(f, "btnEnregistrerPaiement_Click", null, null);
+                    }
+                    Activer(f, "qitmRetrograder");
+                    minuterie.Dispose();
+                });
+                Assert.Equal(2, Convert.ToInt32(Scalaire("select type_transaction from transactions where idtransactions = @t", ("@t", idBon))));
+                // Cash debited, the clients' deposits credited: 2410 holds a credit of 100 $, the sum of the two payments.
+                Assert.Equal("1000|0|40.0000,1000|0|60.0000,2410|1|40.0000,2410|1|60.0000", Convert.ToString(Scalaire(
+                    "select group_concat(concat_ws('|', c.numero, g.debit_credit, g.montant) order by c.numero, g.montant) from transactions_paiement_gl g join comptes_gl c on c.idcomptes_gl = g.idcompte " +
+                    "join transactions_paiement p on p.idpaiement = g.idpaiement where p.idclient = @c", ("@c", id))));
+                SurFil(() => new RENSATIX.Comptabilite.frmTransfertClient(), f =>
+                {
+                    var minuterie = Repondre(d =>
+                    {
+                        messages.Add(Texte(d));
+                        if (d.GetType().Name == "MessageBoxForm" && Texte(d).StartsWith("Désirez-vous transférer")) { Oui(d); return true; }
+                        return false;
+                    }, f);
+                    ((ComboBox)Champ(f, "cmbSuccursale")).SelectedValue = id;
+                    ((RadioButton)Champ(f, "rdnEcritureDetaille")).Checked = true;
+                    ((RadioButton)Champ(f, "rdnTransfererSelonDate")).Checked = true;
+                    ((ControlesRensatix.ChoixDate)Champ(f, "dtpInscription")).Date = DateTime.Today;
+                    ((TabControl)Champ(f, "customTabCtrl1")).SelectedTab = (TabPage)Champ(f, "tabGrandLivre");
+                    Application.DoEvents();
+                    Activer(f, "qitmTransferer");
+                    minuterie.Dispose();
+                });
+                Assert.True(messages.Count == 3, string.Join(" // ", messages));
+                // Both payments are now in the ledger.
+                Assert.Equal("1,1", Convert.ToString(Scalaire("select group_concat(inscrit_au_gl) from transactions_paiement where idclient = @c", ("@c", id))));
+            }
+            finally
+            {
+                Sql(nettoyer);
+                SupprimerTransactions(id);
+                Connecter();
+            }
+        }
+
         [Fact]
         public void V3_la_facturation_est_refusee_quand_la_categorie_d_une_ligne_n_a_pas_de_compte_de_ventes()
         {

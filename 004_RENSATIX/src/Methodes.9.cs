@@ -214,13 +214,14 @@ namespace RENSATIX
                     gl = glGroupe.ToList().Find(p => p.IdCompte == cptrecev.IdCompteARecevoir);//compte accès
                     if (gl != null)//gl==null, il est déjà au compte dépôt ou banque
                     {
-                        CompteGL CompteAcces = RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetCompteGL.GetCompteParId(commande, gl.IdCompte);
+                        CompteGL CompteDepot = RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetCompteGL.GetCompteParId(commande, cptrecev.IdCompteDepot);
                         // The sign of the amount decides the side: positive becomes a debit and
                         // zero or negative a credit. For example, 125.00 is a debit and -40.00 is
-                        // a credit, and the amount is set again according to the account category.
+                        // a credit, and the amount is set again according to the category of the
+                        // deposit account the line moves to.
                         decimal m = gl.GetMontant(false);
                         EcritureComptable.Detail.DebitCredit debitcredit = m > 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit;
-                        gl.SetMontant(m, debitcredit, CompteAcces.CategorieDuCompte);
+                        gl.SetMontant(m, debitcredit, CompteDepot.CategorieDuCompte);
                         gl.Update(commande, cptrecev.IdCompteDepot, debitcredit);
                     }
                 }
