@@ -35,7 +35,10 @@ insert into usager_entente_service (idusager, date_accepter, type_entente) selec
   where not exists (select 1 from usager_entente_service where idusager = @id);
 insert into permission (idusager) select @id from dual where not exists (select 1 from permission where idusager = @id);
 insert into permission_comptabilite (idusager) select @id from dual where not exists (select 1 from permission_comptabilite where idusager = @id);
-select concat('update permission set ', group_concat(concat('\`', column_name, '\` = 1')), ' where idusager = ', @id) into @s
+-- the administrator is granted every permission; the columns that restrict rather than grant stay off
+select concat('update permission set ', group_concat(concat('\`', column_name, '\` = ', column_name not in ('facturation_bloquer', 'seulement_ses_transactions',
+    'projet_seulement_participant', 'projet_seulement_ses_observations', 'projet_seulement_ses_taches', 'feuille_de_temps_seulement_ses_shifts',
+    'punch_seulement_horaire', 'punch_obligatoire_ref_projet'))), ' where idusager = ', @id) into @s
   from information_schema.columns where table_schema = database() and table_name = 'permission' and column_type = 'tinyint(1)';
 prepare q from @s; execute q; deallocate prepare q;
 select concat('update permission_comptabilite set ', group_concat(concat('\`', column_name, '\` = 1')), ' where idusager = ', @id) into @s

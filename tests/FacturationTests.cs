@@ -324,7 +324,8 @@ namespace Tests
                         if (d.GetType().Name == "MessageBoxForm" && Texte(d).Contains("facture globale")) { Oui(d); return true; }
                         return false;
                     }, f);
-                    Appeler(f, "qitmFacturer_MenuItemActivated", null, null);
+                    // The company's user (its administrator) clicks « Facturation » on the slip.
+                    Activer(f, "qitmFacturer");
                     minuterie.Dispose();
                 });
                 Assert.True(messages.Count == 1, string.Join(" // ", messages));
@@ -402,10 +403,12 @@ namespace Tests
             Assert.Equal("1000|0|100.0000,2410|1|100.0000", lignes);
         }
 
-        // A toolbar item clicked as the user does (the stand-in's strip item; the button part of a split button).
+        // A toolbar item clicked as the user does (the stand-in's strip item; the button part of a split button): a greyed item
+        // can't be clicked (Mono's PerformClick would raise it all the same).
         internal static void Activer(Form f, string item)
         {
             var partie = (ToolStripItem)Champ(Champ(f, item), "Part");
+            Assert.True(partie.Enabled, "« " + partie.Text + " » est grisé");
             if (partie is ToolStripSplitButton b) b.PerformButtonClick(); else partie.PerformClick();
         }
 

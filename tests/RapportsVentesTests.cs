@@ -347,7 +347,7 @@ namespace Tests
         {
             Connecter();
             SuccursaleVendeurClient();
-            // Sold by the logged user: the test user may see only his own transactions (SeulementSesTransactions).
+            // Sold by the logged user.
             Sql("delete from transactions_detail where idtransaction between 9670 and 9672; delete from transactions_facture where idtransaction between 9670 and 9672; delete from transactions where idtransactions between 9670 and 9672;" +
                 "insert into transactions (idtransactions, reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, date_requise) values " +
                 "(9670, 967001, 9650, @moi, 9650, 3, '2024-12-02', '2024-12-09'), (9671, 967101, 9650, @moi, 9650, 3, '2024-12-03', '2024-12-10'), (9672, 967201, 9650, @moi, 9650, 2, '2024-12-03', '2024-12-10');" +
