@@ -196,6 +196,52 @@ namespace Tests
             finally { Remettre(TablesParametre); }
         }
 
+        // P1 (issue 44): on « Succursale », the delete cell of a branch nothing uses deletes it (after Yes); that of a branch with a
+        // sales slip is refused with the screen's message.
+        [Fact]
+        public void P1_une_succursale_inutilisee_est_supprimee_et_une_succursale_utilisee_est_refusee()
+        {
+            const string vider = "delete from transactions where idsuccursale = 10521; delete from succursale where numero in (10520, 10521);";
+            Connecter();
+            var messages = new List<string>();
+            try
+            {
+                Sql(vider + "insert into succursale (numero, nom, adresse, statut, ville, idpays, idprovince, code_postal, est_entrepot) values " +
+                    "(10520, 'Succursale H44 libre', '1 rue H44', 1, 'Laval', 1, 1, 'H7A 2A0', 0), (10521, 'Succursale H44 en usage', '2 rue H44', 1, 'Laval', 1, 1, 'H7A 2A0', 0);" +
+                    "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction) values (10521, 10521, @u, 0, 2, now());", ("@u", Auth.Usager.Id));
+                FacturationTests.SurFil(() => new menu(), m =>
+                {
+                    using (FacturationTests.Repondre(b =>
+                    {
+                        if (b.GetType() == typeof(Form)) return true;
+                        // Closed without saving the branch fields the list's reload left on screen.
+                        if (FacturationTests.Texte(b).StartsWith("Certaines modifications")) { b.Controls.OfType<Button>().First(o => o.DialogResult == DialogResult.No || o.Text.Replace("&", "") == "No").PerformClick(); return true; }
+                        messages.Add(FacturationTests.Texte(b));
+                        if (FacturationTests.Texte(b).StartsWith("Désirez-vous supprimer")) { FacturationTests.Oui(b); return true; }
+                        return false;
+                    }, m))
+                    {
+                        Appeler(m, "qbtnSysteme_ItemActivated", null, null);
+                        Application.DoEvents();
+                        var f = m.MdiChildren.OfType<frmSysteme2>().Single();
+                        Champ<TabControl>(f, "customTabCtrl1").SelectedTab = Champ<TabPage>(f, "tabSuccursale");
+                        Application.DoEvents();
+                        var grille = Champ<DataGridView>(f, "dgvSuccursales");
+                        int colonne = Champ<DataGridViewColumn>(f, "ColSupprimerSuccursale").Index;
+                        foreach (var numero in new[] { 10521, 10520 })
+                        {
+                            int ligne = Champ<System.Collections.IList>(f, "lstSuccursales").Cast<RENSATIX.Entites.Succursale>().ToList().FindIndex(s => s.numero == numero);
+                            Appeler(f, "dgvSuccursales_CellClick", grille, new DataGridViewCellEventArgs(colonne, ligne));
+                        }
+                        f.Close();
+                    }
+                });
+                Assert.Equal(new[] { "Vous ne pouvez pas supprimer cette succursale puisqu'elle est utilisée", "Désirez-vous supprimer cette succursale?" }, messages);
+                Assert.Equal("10521", Convert.ToString(Scalaire("select group_concat(numero) from succursale where numero in (10520, 10521)")));
+            }
+            finally { Sql(vider); }
+        }
+
         [Fact]
         public void P4_l_entente_de_transport_et_la_surcharge_d_achat_vont_aux_rangees_du_fournisseur()
         {

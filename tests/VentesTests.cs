@@ -255,7 +255,7 @@ namespace Tests
                 "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (9454, 1, @u, 9454, 2, now(), 1, 1);" +
                 "set @t = last_insert_id();" +
                 // Accepted in the period, refused in the period, and accepted after the period.
-                "insert into transactions_demande_installation (numero, idtransaction, datedebut, datefin, commentaire, statut, modifparusager, date_creation, idfournisseur) values " +
+                "insert into transactions_demande_installation (numero, idtransaction, datedebut, datefin, commentaire, statut, idusager_creation, date_creation, idfournisseur) values " +
                 "('H2-I1', @t, date_add(curdate(), interval 2 day), date_add(curdate(), interval 2 day) + interval 3 hour, 'Salon', 2, @u, now(), 9454)," +
                 "('H2-I2', @t, date_add(curdate(), interval 3 day), date_add(curdate(), interval 3 day) + interval 3 hour, 'Refusée', 3, @u, now(), 9454)," +
                 "('H2-I3', @t, date_add(curdate(), interval 60 day), date_add(curdate(), interval 60 day) + interval 3 hour, 'Plus tard', 2, @u, now(), 9454);",
