@@ -12,7 +12,7 @@ using static Tests.Commun;
 namespace Tests
 {
     // 004, sales tab, the first commit's own jobs: the transactions panel (V1), a new sales slip with a saved line (V2),
-    // invoicing a sales slip (V3), a payment on its invoice (V5) and the inventory history (V12), each from the menu or toolbar item the user clicks,
+    // invoicing a sales slip (V3), a payment on its invoice (V5), the downgrade of a paid invoice (V7) and the inventory history (V12), each from the menu or toolbar item the user clicks,
     // on rows the test inserts (ids 10150-10199).
     public class FacturationTests : IDisposable
     {
