@@ -140,6 +140,35 @@ namespace Tests
             Assert.Equal((int)ProduitMarchand.Stock.Statut.approuver, Convert.ToInt32(ligne[2]));
         }
 
+        // G5: the approved copy of a merchant product takes the company's category named as the merchant's; changed by its
+        // merchant (its stock sent again for approval) and approved again, the copy takes the new description and price.
+        [Fact]
+        public void G5_le_produit_approuve_prend_sa_categorie_puis_les_changements_du_marchand_approuves_de_nouveau()
+        {
+            Connecter();
+            Sql("delete from client_s where idclient = 9573; delete from produit_marchand where id_produit_marchand = 9573; delete from produit_approuve where id_produit_marchand = 9573;" +
+                "delete from produit_marchand_stock where idproduit_marchand_stock = 9573; delete from produit_approuve_stock where idproduit_marchand_stock = 9573;" +
+                "insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idrecevable, type_client, langue, actif) " +
+                "values (9573, 'T4-MAR-9573', 'Marchand Catégorie', '1 rue', 'Laval', 'H7A 1A1', 1, 1, 1, 1, 0, 1);" +
+                "insert into produit_marchand (id_produit_marchand, idmarchand, code_produit, description_fr, description_an, prix_detail, categorie_desc_fr, categorie_desc_an) " +
+                "values (9573, 9573, 'T4-PM-9573', 'Dalle marchand', 'Merchant slab', 30, 'Général', 'General');" +
+                "insert into produit_marchand_stock (idproduit_marchand_stock, idproduit_marchand, numero_stock, idstock) values (9573, 9573, 1, 0);");
+            using (var f = new frmApprobationProduitMarchand())
+            {
+                f.Show();
+                Champ<TextBox>(f, "txtCode").Text = "T4-PM-9573";
+                foreach (var attendu in new[] { "1|Dalle marchand|30.0000", "1|Dalle grise|35.0000" })
+                {
+                    Cliquer(f, "btnRechercher");
+                    var grille = Champ<DataGridView>(f, "dgvProduits");
+                    grille.CurrentCell = grille.Rows[0].Cells[0];
+                    Cliquer(f, "btnApprouver");
+                    Assert.Equal(attendu, Scalaire("select concat(idcategorie, '|', description_fr, '|', prix_detail) from produit_approuve where id_produit_marchand = 9573"));
+                    Sql("update produit_marchand set description_fr = 'Dalle grise', prix_detail = 35 where id_produit_marchand = 9573; update produit_marchand_stock set approuve = 0 where idproduit_marchand_stock = 9573;");
+                }
+            }
+        }
+
         // F6: the supplier invoice list of a period for a range of suppliers, as the screen of the menu builds it and frmPrint shows it.
         [Fact]
         public void F6_le_rapport_fournisseur_liste_les_factures_de_la_periode()

@@ -80,24 +80,48 @@ namespace RENSATIX
         }
 
         // Copies approuvées que la synchronisation des marchands (ShopifySync mode 2) envoie : le produit, avec ses images,
-        // caractéristiques et options, à sa première approbation, puis chaque stock approuvé.
+        // caractéristiques et options, puis chaque stock approuvé. À sa première approbation chacun est inséré, aux suivantes
+        // sa copie prend ce que le marchand a changé ; InsertApprouve laisse la catégorie du produit à UpdateApprouve.
         private void CopierApprouve(MySqlConnector.MySqlCommand commande)
         {
             var bd = Singleton.GetInstance.GetDatabase2.GetSolvaRia;
-            if (bd.GetProduitApprouve(commande.Connection, Selection.IdProduitMarchand) == null)
+            int id = Selection.IdProduitMarchand;
+            var produit = bd.GetProduitMarchand(commande.Connection, id);
+            // Le marchand nomme sa catégorie : c'est celle de la compagnie qui porte la même description.
+            bool Pareil(string a, string b) => !string.IsNullOrWhiteSpace(b) && string.Equals(a?.Trim(), b.Trim(), StringComparison.OrdinalIgnoreCase);
+            produit.IdCategorie = Singleton.GetInstance.LstCategories2.Find(c => Pareil(c.DescriptionFr, produit.CategorieDescriptionFr) || Pareil(c.DescriptionAn, produit.CategorieDescriptionAn))?.IdCategorie ?? 0;
+            if (bd.GetProduitApprouve(commande.Connection, id) == null) produit.InsertApprouve(commande);
+            produit.UpdateApprouve(commande);
+            // Les images et les options approuvées se reconnaissent à leur ordre, les caractéristiques à leur caractéristique filtre.
+            var images = bd.GetLstImageProduitApprouve(commande, id);
+            foreach (var image in bd.GetLstImageProduitMarchand(commande, id))
             {
-                bd.GetProduitMarchand(commande.Connection, Selection.IdProduitMarchand).InsertApprouve(commande);
-                bd.GetLstImageProduitMarchand(commande, Selection.IdProduitMarchand).ForEach(i => i.InsertApprouve(commande));
-                bd.GetCaracteristiquesParProduitMarchandPourAffichage(commande.Connection, Selection.IdProduitMarchand).ForEach(ca => ca.InsertApprouve(commande));
-                foreach (var option in bd.GetOptionsParProduitMarchand(commande.Connection, Selection.IdProduitMarchand))
+                var approuvee = images.Find(i => i.Ordre == image.Ordre);
+                if (approuvee == null) image.InsertApprouve(commande);
+                else { approuvee.AltText = image.AltText; approuvee.UpdateAltTextApprouve(commande); }
+            }
+            var caracteristiques = bd.GetCaracteristiquesParProduitApprouve(commande.Connection, id);
+            foreach (var ca in bd.GetCaracteristiquesParProduitMarchandPourAffichage(commande.Connection, id))
+                if (caracteristiques.Exists(c => c.IdCaracteristiqueFiltre == ca.IdCaracteristiqueFiltre)) ca.UpdateApprouve(commande); else ca.InsertApprouve(commande);
+            var options = bd.GetOptionsParProduitApprouve(commande.Connection, id);
+            foreach (var option in bd.GetOptionsParProduitMarchand(commande.Connection, id))
+            {
+                var sousOptions = bd.GetSousOptionsParOptionMarchand(commande.Connection, option.IdMarchandOption);
+                var approuvee = options.Find(o => o.Ordre == option.Ordre);
+                if (approuvee == null) option.InsertApprouve(commande);
+                else { option.IdMarchandOption = approuvee.IdMarchandOption; option.UpdateApprouve(commande); }
+                var sousApprouvees = bd.GetSousOptionsParOptionApprouve(commande.Connection, option.IdMarchandOption);
+                foreach (var so in sousOptions)
                 {
-                    var sousOptions = bd.GetSousOptionsParOptionMarchand(commande.Connection, option.IdMarchandOption);
-                    option.InsertApprouve(commande);
-                    sousOptions.ForEach(so => { so.IdMarchandOption = option.IdMarchandOption; so.InsertApprouve(commande); });
+                    so.IdMarchandOption = option.IdMarchandOption;
+                    var sa = sousApprouvees.Find(s => s.Ordre == so.Ordre);
+                    if (sa == null) so.InsertApprouve(commande);
+                    else { so.IdMarchandSousOption = sa.IdMarchandSousOption; so.UpdateApprouve(commande); }
                 }
             }
-            if (bd.GetProduitApprouveStock(commande.Connection, Selection.IdMarchandStock) == null)
-                bd.GetProduitMarchandStock(commande.Connection, Selection.IdMarchandStock).InsertApprouve(commande);
+            var stock = bd.GetProduitMarchandStock(commande.Connection, Selection.IdMarchandStock);
+            if (bd.GetProduitApprouveStock(commande.Connection, Selection.IdMarchandStock) == null) stock.InsertApprouve(commande);
+            else stock.UpdateApprouve(commande);
         }
 
         private void btnApprouver_Click(object sender, EventArgs e) => MettreAJour(true);
