@@ -113,9 +113,10 @@ namespace Tests
         }
 
         // G5 → M3: a merchant's product (with its image and its option), approved in "Produits des marchands en ligne", gets its
-        // approved copies; mode 2 then sends it to the store with the merchant's handle as vendor.
+        // approved copies; mode 2 then sends it to the store with its details as description, its colour and style as tags and
+        // the merchant's handle as vendor.
         [Fact]
-        public void G5_le_produit_approuve_d_un_marchand_est_envoye_par_le_mode_2_avec_son_marchand_pour_vendeur()
+        public void G5_le_produit_approuve_d_un_marchand_est_envoye_par_le_mode_2_avec_sa_description_ses_tags_et_son_marchand_pour_vendeur()
         {
             Connecter();
             string sku = "APP-" + DateTime.Now.Ticks;
@@ -128,8 +129,8 @@ namespace Tests
                 "insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idtaxe_groupe, idterme_paiement, idrecevable, langue, actif, type_client) " +
                 "values (903, 'M-903', 'Tapis Dupuis', '3 rue du Test', 'Laval', 'H7G 2T1', 1, 1, 1, 1, 1, 0, 1, 1);" +
                 "insert into client_s_regroupement (idclient, url_handle, nom_sur_shopify) values (903, 'tapis-dupuis', 'Tapis Dupuis');" +
-                "insert into produit_marchand (id_produit_marchand, idmarchand, code_produit, description_fr, description_an, prix_detail) " +
-                "values (903, 903, @sku, 'Tapis du marchand', 'Merchant rug', 60);" +
+                "insert into produit_marchand (id_produit_marchand, idmarchand, code_produit, description_fr, description_an, prix_detail, detail_fr, couleur, style) " +
+                "values (903, 903, @sku, 'Tapis du marchand', 'Merchant rug', 60, '<p>Laine tissée main</p>', 'Rouge', 'Moderne');" +
                 "insert into produit_marchand_stock (idproduit_marchand_stock, idproduit_marchand, idstock, numero_stock, allow_backorder) values (903, 903, 903, 1, 1);" +
                 "insert into produit_marchand_image (idmarchand_image, idproduit_marchand, col2, mimetype, ordre) values (903, 903, 'png', 'image/png', 1);" +
                 "insert into produit_marchand_option (idmarchand_option, idproduit_marchand, ordre, nom_fr, nom_an) values (903, 903, 1, 'Couleur', 'Color');" +
@@ -159,7 +160,8 @@ namespace Tests
                     for (int n = 0; n < 30; n++) { Application.DoEvents(); Thread.Sleep(50); }
                 }
                 var produit = ProduitBoutique(sku);
-                Assert.Equal("Tapis du marchand|tapis-dupuis", (string)produit["title"] + "|" + (string)produit["vendor"]);
+                Assert.Equal("Tapis du marchand|<p>Laine tissée main</p>|Rouge, Moderne|tapis-dupuis",
+                    string.Join("|", new[] { "title", "body_html", "tags", "vendor" }.Select(c => (string)produit[c])));
             }
             finally { Sql(vider); }
         }

@@ -667,7 +667,8 @@ namespace ShopifySync
         private List<ProduitRensatix> GetProduitsMarchands(List<int> categories, bool nouveauxSeulement, int? idProduitMarchandStock)
         {
             var sql = "select pas.idproduit_marchand_stock StockIDMarchand, pa.id_produit_marchand ProduitID, pa.code_produit Code, pa.description_fr DescriptionFr, " +
-                      "pa.description_an DescriptionAn, pa.idcategorie CategorieID, pa.prix_detail Prix, pas.lot_teinture LotTeinture, pas.cout_achat Cout, " +
+                      "pa.description_an DescriptionAn, pa.detail_fr DetailFr, pa.detail_an DetailAn, pa.style Style, pa.collection Collection, pa.couleur Couleur, pa.longueur Longueur, pa.largeur Largeur, " +
+                      "pa.idcategorie CategorieID, pa.prix_detail Prix, pas.lot_teinture LotTeinture, pas.cout_achat Cout, " +
                       "pas.prix_liquidation PrixLiquidation, pas.allow_backorder AutoriserBackorder, nullif(pas.shopify_id, 0) ShopifyIDBoutique1, pas.statut Status, cr.url_handle HandleMarchand " +
                       "from produit_approuve_stock as pas join produit_approuve as pa on pa.id_produit_marchand = pas.idproduit_marchand " +
                       "left join produit_marchand as pm on pm.id_produit_marchand = pa.id_produit_marchand left join client_s_regroupement as cr on cr.idclient = pm.idmarchand " +
