@@ -48,7 +48,10 @@ namespace ShopifySync
                 isAnglais = Convert.ToBoolean(Convert.ToInt16(args[2]));
                 idClientRensatix = Convert.ToInt32(args[3]);
             }            
-            Size = new Size(1060, 561);
+            // La fenêtre garde la largeur du concepteur, mise à l'échelle de la police comme ses contrôles (sous Mono, la police qui
+            // remplace Microsoft Sans Serif les élargit de 8/7 : une largeur fixe de 1060 laissait « Tags » hors de la fenêtre) ;
+            // seule sa hauteur est réduite.
+            Height = 561;
             pnlSynchroSeulementInventaire.Size = pnlSynchroStandard.Size;
             pnlSynchroSeulementInventaire.Location = pnlSynchroStandard.Location;            
             termine = true;
