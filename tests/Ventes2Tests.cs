@@ -299,9 +299,11 @@ namespace Tests
             Assert.IsAssignableFrom<System.Drawing.Image>(images[0]);
         }
 
-        // V11: the day's schedule, from its menu item, shows today's delivery with the edit image its first column is clicked by.
+        // V11: the day's schedule, from its menu item, shows today's delivery with the edit image its first column is clicked by,
+        // its address in a text cell (issue 47: Mono inserted the instructions' text cell, pushing the check box under the address)
+        // and an image in each image cell, empty where there is nothing to show (Mono drew its missing-image cross for no value).
         [Fact]
-        public void V11_l_horaire_du_jour_montre_la_livraison_avec_son_image_de_modification()
+        public void V11_l_horaire_du_jour_montre_la_livraison_avec_son_image_de_modification_et_son_adresse()
         {
             Connecter();
             Client(9812, "H9-9812", "Horaire Vimont");
@@ -310,7 +312,10 @@ namespace Tests
                 "insert into installationoccurence (id, idassignation, date, statut, commentaire, ordre, datelivre, dateprepare, datesorti, dateannule, datereporte, datechangement) " +
                 "values (9812, 9812, now(), (select id from typeentite where type = 7 and numero = 1), 'Porte avant', 1, '0001-01-01', '0001-01-01', '0001-01-01', '0001-01-01', '0001-01-01', now());",
                 ("@u", Auth.Usager.Id), ("@type", (int)InstallationAssignation.Type.livraison));
-            object image = null, itineraire = null;
+            object image = null;
+            DataGridViewCell adresse = null;
+            object texte = null;
+            object[] images = null;
             SurFil(() => new menu(), m =>
             {
                 Appeler(m, "qbtnHoraireJour_ItemActivated", null, null);
@@ -319,13 +324,17 @@ namespace Tests
                 var onglets = Champ(f, "qTabControl1");
                 onglets.GetType().GetProperty("SelectedTab").SetValue(onglets, Champ(f, "qTabLivraison"));
                 f.Rafraichir();
-                // The edit cell as the grid paints it, and the routing cell of a booking placed on a routing sheet (order 1).
+                // The cells as the grid paints them.
                 var ligne = Champ<DataGridView>(f, "dgvLivraison").Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["ColReference"].Value) == "9812");
                 image = ligne.Cells["ColModifier"].FormattedValue;
-                itineraire = ligne.Cells["ColItineraire"].FormattedValue;
+                adresse = ligne.Cells["ColAdresse"];
+                texte = adresse.FormattedValue;
+                images = ligne.Cells.OfType<DataGridViewImageCell>().Select(c => c.FormattedValue).ToArray();
             });
             Assert.IsAssignableFrom<System.Drawing.Image>(image);
-            Assert.IsAssignableFrom<System.Drawing.Image>(itineraire);
+            Assert.IsType<DataGridViewTextBoxCell>(adresse);
+            Assert.Equal("1 rue du Test, Laval H7G 2T1", texte);
+            Assert.All(images, i => Assert.IsAssignableFrom<System.Drawing.Image>(i));
         }
 
         // V9: the measure of a sales slip (« Mesurer »), printed on screen: the preview shows its pages (the screen output has

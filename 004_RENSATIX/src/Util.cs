@@ -62,6 +62,11 @@ namespace RENSATIX
         /// </summary>
         public static Color GetCouleurTextbox=Color.FromArgb(255, 192, 192);
         public static Color GetNonSelectionnableTxtBoxCouleur = Color.FromArgb(224, 224, 224);
+        /// <summary>
+        /// Image transparente d'un pixel : la valeur d'une cellule image qui n'a rien à montrer (Mono dessine
+        /// sa croix d'image manquante pour une cellule sans valeur, WinForms rien avec NullValue à null).
+        /// </summary>
+        public static readonly Bitmap ImageVide = new Bitmap(1, 1);
         #endregion
 
         [DllImport("Wtsapi32.dll")]

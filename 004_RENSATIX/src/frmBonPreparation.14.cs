@@ -481,6 +481,7 @@ namespace RENSATIX
                     // number is shown or when editing from the delivery list.
                     if ((!string.IsNullOrWhiteSpace(txtNumero.Text) || (appelePar == AppelePar.listeLivraison && action == Action.modification)) && l.TypeDeLigne == TypeLigne.entete)
                         e.Value = Resources.supprimer;
+                    else e.Value = Util.ImageVide;
                     break;
                 default:
                     break;

@@ -335,6 +335,7 @@ namespace RENSATIX
 						{
 							e.Value = Properties.Resources.date_relation;
 						}
+						else e.Value = Util.ImageVide;
 						break;
 					default:
 						break;

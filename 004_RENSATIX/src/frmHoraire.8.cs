@@ -296,9 +296,10 @@ namespace RENSATIX
 
 					// Colonne "Date connexe"
 					case "ColDateConnexeRV":
-                        // Rows linked to another date show an icon, while other rows leave the
-                        // image cell without a value.
+                        // Rows linked to another date show an icon, while other rows show the
+                        // empty image.
                         if (vmRea.DateConnexe) e.Value = Resources.date_relation;
+                        else e.Value = Util.ImageVide;
 						break;
 
 					// Colonne "lieu"

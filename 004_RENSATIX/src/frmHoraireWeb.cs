@@ -109,6 +109,7 @@ namespace RENSATIX
                     case "ColDateConnexe":
                         if (lblock.DateConnexe)
                             e.Value = Properties.Resources.date_relation;
+                        else e.Value = Util.ImageVide;
                         break;
                     case "ColItineraire":
                         if (dgvLivraison.Rows[e.RowIndex].Cells[e.ColumnIndex].GetType() == typeof(DataGridViewCheckBoxCell))

@@ -798,6 +798,7 @@ namespace RENSATIX
                         }
                         break;
                     case "ColAffAssignation":
+                        e.Value = Util.ImageVide;
                         if (occ.TypeDeLigne == InstallationOccurence.TypeLigne.occurence)
                         {
                             // The calendar icon marks the row a click will edit: the occurrence

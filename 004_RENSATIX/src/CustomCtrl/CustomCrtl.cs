@@ -74,6 +74,19 @@ namespace RENSATIX.CustomCtrl
             // par notre classe descendante de datagridview    
             SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
         }
+        // Sous Mono, « Cells[colonne] = cellule » insère la cellule devant celle de la colonne au lieu de la
+        // remplacer comme WinForms : la cellule repoussée derrière la nouvelle est retirée.
+        protected override void OnRowsAdded(DataGridViewRowsAddedEventArgs e)
+        {
+            for (int i = e.RowIndex; i < e.RowIndex + e.RowCount; i++)
+                Rows[i].Cells.CollectionChanged += (s, a) =>
+                {
+                    var cellules = (DataGridViewCellCollection)s;
+                    if (a.Action == System.ComponentModel.CollectionChangeAction.Add && cellules.Count > ColumnCount)
+                        cellules.RemoveAt(((DataGridViewCell)a.Element).ColumnIndex + 1);
+                };
+            base.OnRowsAdded(e);
+        }
     }
     /// <summary>
     /// Ribbon whose item painting can be taken over through the CustomDrawBarItemLink event and
