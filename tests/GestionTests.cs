@@ -320,7 +320,7 @@ namespace Tests
                 client.Modified = true;
                 typeof(RENSATIX.CRM.frmTableauDeBord).GetMethod("txtClient_Validating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { client, new System.ComponentModel.CancelEventArgs() });
 
-                var points = Champ<DevExpress.XtraCharts.ChartControl>(f, "chartTransactions1").Series["pieTransactions"].Points;
+                var points = Champ<DevExpress.XtraCharts.ChartControl>(f, "chartTransactions1").Series["Transactions"].Points;
                 Assert.Equal(new[] { "Soumissions:3", "Bons de vente:2", "Soumissions gagnées:1", "Bons de vente facturés:1" },
                     points.Select(p => p.Argument + ":" + Convert.ToDouble(p.Values[0])));
                 Assert.Equal(Math.Round(100m / 3, 2) + " %", Champ<Label>(f, "labPourcSoumission").Text);

@@ -163,7 +163,7 @@ namespace RENSATIX
             rdnImpressionManuelle = C(new RadioButton(), grpImpression, "rdnImpressionManuelle", 6, 47, 170, 20, "Impression manuelle");
             rdnAutomatique = C(new RadioButton(), grpImpression, "rdnAutomatique", 180, 47, 170, 20, "Automatique");
             label1 = C(new Label(), grpImpression, "label1", 6, 76, 100, 18, "Date de réception");
-            dtpDateReception = C(new ControlesRensatix.ChoixDate(), grpImpression, "dtpDateReception", 110, 73, 130, 21);
+            dtpDateReception = C(new ControlesRensatix.ChoixDate(), grpImpression, "dtpDateReception", 110, 73, 160, 21);
             lblDateExpiration = C(new Label(), grpImpression, "lblDateExpiration", 290, 76, 100, 18, "Date d'expiration");
             dtpDateExpiration = C(new ControlesRensatix.ChoixDate(), grpImpression, "dtpDateExpiration", 394, 73, 130, 21);
             label2 = C(new Label(), grpImpression, "label2", 6, 103, 170, 18, "Nombre de boîtes et unités");

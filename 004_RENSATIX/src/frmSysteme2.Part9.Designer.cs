@@ -61,9 +61,9 @@ namespace RENSATIX
             C(label193, panel1, "label193", 6, 6, 468, 20, "Traitement des bons de préparation");
             C(btnInfoIdentificationLivraison, panel1, "btnInfoIdentificationLivraison", 6, 70, 26, 23, "?");
             C(chkIdentificationLivraisons, panel1, "chkIdentificationLivraisons", 36, 70, 438, 36, "Obligatoire de s'identifier au traitement des bons d'installation / de livraison");
-            C(btnEnregistrerLivExp, panel1, "btnEnregistrerLivExp", 140, 150, 110, 23, "Enregistrer");
+            C(btnEnregistrerLivExp, panel1, "btnEnregistrerLivExp", 172, 150, 110, 23, "Enregistrer");
             C(label121, panel1, "label121", 6, 110, 468, 36, "Enregistrer le statut « Expédié » de tous les bons de préparation jusqu'à cette date");
-            C(dtpLivExpedie, panel1, "dtpLivExpedie", 6, 150, 130, 21);
+            C(dtpLivExpedie, panel1, "dtpLivExpedie", 6, 150, 160, 21);
             C(grpAdresseLivraison, tabInventaire, "grpAdresseLivraison", 548, 470, 480, 134, "Adresse de livraison pour la réception des bons de commande");
             C(label115, grpAdresseLivraison, "label115", 6, 6, 468, 20, "Adresse de livraison pour la réception des commandes de marchandise");
             C(btnEnregistrerAdrLivraison, grpAdresseLivraison, "btnEnregistrerAdrLivraison", 6, 105, 250, 23, "Enregistrer cette adresse de livraison");
@@ -72,8 +72,8 @@ namespace RENSATIX
             C(txtAdresseLivraison2, grpAdresseLivraison, "txtAdresseLivraison2", 6, 80, 230, 21);
             C(txtAdresseLivraison, grpAdresseLivraison, "txtAdresseLivraison", 6, 55, 468, 21);
             C(cmbAdresseLivraison, grpAdresseLivraison, "cmbAdresseLivraison", 6, 30, 200, 21);
-            C(groupBox1, tabInventaire, "groupBox1", 20, 430, 200, 40);
-            groupBox1.Controls.Add(label113);
+            C(groupBox1, tabInventaire, "groupBox1", 20, 430, 300, 46);
+            C(label113, groupBox1, "label113", 0, 0, 300, 20);
             groupBox1.Controls.Add(rdnImpEtiManu);
             groupBox1.Controls.Add(rdnImpEtiAuto);
             tabInventaire.Controls.Add(grbRechercheInventaire);

@@ -19,7 +19,7 @@ namespace RENSATIX
             // rdnImpEtiManu
             // 
             rdnImpEtiManu.AutoSize = true;
-            rdnImpEtiManu.Location = new System.Drawing.Point(110, 25);
+            rdnImpEtiManu.Location = new System.Drawing.Point(130, 25);
             rdnImpEtiManu.Name = "rdnImpEtiManu";
             rdnImpEtiManu.Size = new System.Drawing.Size(77, 19);
             rdnImpEtiManu.TabIndex = 1;
@@ -44,7 +44,7 @@ namespace RENSATIX
             grbRechercheInventaire.Controls.Add(chkAfficherStockInactif);
             grbRechercheInventaire.Location = new System.Drawing.Point(548, 145);
             grbRechercheInventaire.Name = "grbRechercheInventaire";
-            grbRechercheInventaire.Size = new System.Drawing.Size(249, 70);
+            grbRechercheInventaire.Size = new System.Drawing.Size(480, 70);
             grbRechercheInventaire.TabIndex = 276;
             // 
             // label111

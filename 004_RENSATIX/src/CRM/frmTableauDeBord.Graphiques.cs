@@ -76,7 +76,7 @@ namespace RENSATIX.CRM
             int nbBv = crm.GetNbrBonVente(IdUsagerFiltre, NoClientFiltre, chxDateDu.Date, chxDateAu.Date, IdTransacFiltre, equipe);
             int nbGagne = crm.GetNbrSoumissionGagne(IdUsagerFiltre, NoClientFiltre, chxDateDu.Date, chxDateAu.Date, IdTransacFiltre, equipe);
             int nbFact = crm.GetNbrBVaFacture(IdUsagerFiltre, NoClientFiltre, chxDateDu.Date, chxDateAu.Date, IdTransacFiltre, equipe);
-            Remplir(chartTransactions1, "pieTransactions", ViewType.Pie, new[] {
+            Remplir(chartTransactions1, "Transactions", ViewType.Pie, new[] {
                 Kv(an ? "Quotes" : "Soumissions", nbSoum), Kv(an ? "Sales orders" : "Bons de vente", nbBv),
                 Kv(an ? "Quotes won" : "Soumissions gagnées", nbGagne), Kv(an ? "Sales orders invoiced" : "Bons de vente facturés", nbFact) });
             labPourcSoumission.Text = nbSoum > 0 ? Math.Round(100m * nbGagne / nbSoum, 2) + " %" : string.Empty;

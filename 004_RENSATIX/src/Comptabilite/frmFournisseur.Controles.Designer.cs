@@ -180,7 +180,7 @@ namespace RENSATIX.Comptabilite
             label30 = C(new Label(), tabExemption, "label30", 6, 241, 130, 18);
             cmbModePaiement = C(new ComboBox(), tabFacturation, "cmbModePaiement", 120, 232, 200, 21);
             label3 = C(new Label(), tabFacturation, "label3", 8, 235, 110, 18, "Mode de paiement");
-            tabDepotDirect = C(new Syncfusion.Windows.Forms.Tools.TabPageAdv(), customTabCtrl1, "tabDepotDirect", 0, 0, 824, 35, "Depot direct");
+            tabDepotDirect = C(new Syncfusion.Windows.Forms.Tools.TabPageAdv(), customTabCtrl1, "tabDepotDirect", 0, 0, 824, 35, "Dépôt direct");
             txtCompteDD = C(new TextBox(), tabDepotDirect, "txtCompteDD", 142, 6, 130, 21);
             label32 = C(new Label(), tabDepotDirect, "label32", 6, 6, 130, 18, "Compte");
             txtSuccursaleDD = C(new TextBox(), tabDepotDirect, "txtSuccursaleDD", 414, 6, 130, 21);
@@ -267,7 +267,7 @@ namespace RENSATIX.Comptabilite
             ColPieceJointeAttestation = Col(new DataGridViewImageColumn(), dgvAttestation, "ColPieceJointeAttestation", "Piece jointe attestation");
             ColStatutAttestation = Col(new DataGridViewTextBoxColumn(), dgvAttestation, "ColStatutAttestation", "Statut attestation");
             ColSupprimerAttestation = Col(new DataGridViewImageColumn(), dgvAttestation, "ColSupprimerAttestation", "Supprimer attestation");
-            tabParametresImportation = C(new Syncfusion.Windows.Forms.Tools.TabPageAdv(), customTabCtrl1, "tabParametresImportation", 0, 0, 826, 270, "Parametres importation");
+            tabParametresImportation = C(new Syncfusion.Windows.Forms.Tools.TabPageAdv(), customTabCtrl1, "tabParametresImportation", 0, 0, 826, 270, "Paramètres d'importation");
             dgvParametresImport = C(new CustomDataGridView(), tabParametresImportation, "dgvParametresImport", 6, 146, 900, 200);
             dgvParametresImport.VirtualMode = true;
             ColCategorieImport = Col(new DataGridViewTextBoxColumn(), dgvParametresImport, "ColCategorieImport", "Categorie import");

@@ -75,8 +75,8 @@ namespace RENSATIX.Comptabilite
             cmbRecevable.DropDownStyle = ComboBoxStyle.DropDownList;
 
             label3 = C(new Label(), this, "label3", 8, 118, 110, 18, "Date");
-            dtpDate = C(new ControlesRensatix.ChoixDate(), this, "dtpDate", 124, 116, 120, 21);
-            label4 = C(new Label(), this, "label4", 252, 118, 134, 18, "Mode de paiement");
+            dtpDate = C(new ControlesRensatix.ChoixDate(), this, "dtpDate", 124, 116, 152, 21);
+            label4 = C(new Label(), this, "label4", 282, 118, 106, 18, "Mode de paiement");
             cmbModePaiement = C(new ComboBox(), this, "cmbModePaiement", 390, 116, 200, 21);
             cmbModePaiement.DropDownStyle = ComboBoxStyle.DropDownList;
             label41 = C(new Label(), this, "label41", 596, 118, 90, 18, "Terminal");
