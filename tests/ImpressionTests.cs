@@ -719,6 +719,8 @@ namespace Tests
             var messages = ListeAcomba("qbtnListeFacture_ItemActivated", "radEcran", p => pages = PagesAffichees(p));
             Assert.True(messages.Count == 0, string.Join(" // ", messages));
             Assert.InRange(LignesDeTexte(pages[0]), 9, int.MaxValue);
+            // The list is laid out on a landscape page: the preview's page has its width, the taxes and totals at its right.
+            Assert.True(pages[0].Width > pages[0].Height, pages[0].Size.ToString());
 
             // On the PDF printer, in the dialog's format (summary): the invoices up to the day it is printed, today's.
             var imprimes = Imprimes();

@@ -18,6 +18,19 @@ namespace RENSATIX
         // Sous Mono, le Graphics de l'imprimante a une zone visible vide (0 × 0) : la page en tient lieu.
         RectangleF ZoneVisible(Graphics g) => System.Type.GetType("Mono.Runtime") != null ? (RectangleF)DefaultPageSettings.Bounds : g.VisibleClipBounds;
 
+        // Sous Mono, l'aperçu fait ses pages du format du papier sans tenir compte de l'orientation : une page à l'italienne
+        // lui est donnée sur un papier aux côtés inversés, en portrait, de sorte que sa page ait la largeur du rapport.
+        protected override void OnQueryPageSettings(QueryPageSettingsEventArgs e)
+        {
+            base.OnQueryPageSettings(e);
+            if (System.Type.GetType("Mono.Runtime") != null && PrintController.IsPreview && e.PageSettings.Landscape)
+            {
+                var papier = e.PageSettings.PaperSize;
+                e.PageSettings.PaperSize = new PaperSize(papier.PaperName, papier.Height, papier.Width);
+                e.PageSettings.Landscape = false;
+            }
+        }
+
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
             int nbLigne = 0;
