@@ -405,7 +405,7 @@ namespace Tests
 
         // A toolbar item clicked as the user does (the stand-in's strip item; the button part of a split button): a greyed item
         // can't be clicked (Mono's PerformClick would raise it all the same).
-        internal static void Activer(Form f, string item)
+        static void Activer(Form f, string item)
         {
             var partie = (ToolStripItem)Champ(Champ(f, item), "Part");
             Assert.True(partie.Enabled, "« " + partie.Text + " » est grisé");
