@@ -653,6 +653,8 @@ namespace Tests
         // the preview is kept) and prints.
         static List<string> ListeAcomba(string item, string sortie, Action<PrintPreviewDialog> apercu = null)
         {
+            // The user has ticked "ne plus afficher" on the news pop-up, which is modal (splashControl1_SplashClosed).
+            new RENSATIX.Entites.GetDatabase().GetUsager.UpdateMsgNouveautesNePlusAfficher();
             var messages = new List<string>();
             SurFil(() => new menu(), m =>
             {
@@ -684,12 +686,19 @@ namespace Tests
         static decimal Total(string texte, string libelle) => decimal.Parse(texte.Substring(texte.LastIndexOf(libelle) + libelle.Length).Split('$')[0].Trim());
 
         [Fact]
-        public void X4_le_journal_des_ventes_s_imprime_sur_l_imprimante_pdf_avec_ses_lignes()
+        public void X4_le_journal_des_ventes_s_affiche_a_l_ecran_et_s_imprime_sur_l_imprimante_pdf_avec_ses_lignes()
         {
             Connecter();
             FacturesDuJour();
+            // On screen: the title, the three lines of the header, the two of the headings, a line per product sold
+            // (2 per invoice), the two totals and the footer.
+            Bitmap[] pages = null;
+            var messages = ListeAcomba("qbtnJournalVente_ItemActivated", "radEcran", p => pages = PagesAffichees(p));
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+            Assert.InRange(LignesDeTexte(pages[0]), 13, int.MaxValue);
+
             var imprimes = Imprimes();
-            var messages = ListeAcomba("qbtnJournalVente_ItemActivated", "radImprimante");
+            messages = ListeAcomba("qbtnJournalVente_ItemActivated", "radImprimante");
             Assert.True(messages.Count == 0, string.Join(" // ", messages));
             // The journal takes the invoices up to the day it is printed: today's, a line per product at its amount sold.
             // (Other jobs may reach the printer meanwhile: the journal is the file that bears its title.)
