@@ -47,6 +47,9 @@ namespace Tests
         {
             var domaine = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(AppDomain.CurrentDomain);
             if (!domaine.ApplicationBase.EndsWith("/")) domaine.ApplicationBase += "/";
+            // Each menu a test opens keeps its notification loop on a pool thread for the rest of the process (the program
+            // has one menu): the pool starts with room for them, or the database's TLS handshakes wait for a free thread.
+            System.Threading.ThreadPool.SetMinThreads(200, 200);
         }
 
         // What a successful login sets (frmAuthentification), for the test user of the test company.
