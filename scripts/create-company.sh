@@ -1,6 +1,6 @@
 #!/bin/sh
 # Creates a RENSATIX company database from 004_RENSATIX/Scripts (schema + plainest seed), the vendor
-# databases, and a MySQL user with its usager row (admin, every permission).
+# databases, and a MySQL user with its usager row (admin, every permission, a vendor number).
 # Usage: create-company.sh DBNAME [USER] [PASSWORD] [EMAIL]
 set -e
 DB=${1:?usage: create-company.sh DBNAME [USER] [PASSWORD] [EMAIL]}
@@ -28,8 +28,9 @@ grant all on \`${DB}_nouvelle\`.* to '$U'@'localhost', '$U'@'%';
 grant select on mysql.* to '$U'@'localhost', '$U'@'%';
 grant process on *.* to '$U'@'localhost', '$U'@'%';
 set @id = (select id from usager where nomusager = '$U' limit 1);
-insert into usager (id, nomusager, idsuccursale, nom, prenom, actif, courriel, motdepasse, estequipe, langue, nbre_instance, licence, visibilite)
-  select coalesce(@id, (select coalesce(max(id), 0) + 1 from usager)), '$U', 1, 'Testeur', 'Test', 1, '$E', '$P', 0, 0, 5, 0, 0 from dual where @id is null;
+-- its vendor number (usager.novendeur, unique, as the user form frmUsager asks) is its id: a new sales slip takes it as salesperson
+insert into usager (id, nomusager, idsuccursale, nom, prenom, actif, novendeur, courriel, motdepasse, estequipe, langue, nbre_instance, licence, visibilite)
+  select n, '$U', 1, 'Testeur', 'Test', 1, n, '$E', '$P', 0, 0, 5, 0, 0 from (select coalesce(max(id), 0) + 1 n from usager) x where @id is null;
 set @id = (select id from usager where nomusager = '$U' limit 1);
 insert into usager_entente_service (idusager, date_accepter, type_entente) select @id, now(), t from (select 0 t union select 1) x
   where not exists (select 1 from usager_entente_service where idusager = @id);

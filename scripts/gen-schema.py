@@ -3,7 +3,8 @@
 # the SQL strings of 004_RENSATIX/src (positional inserts and select-* reads give column order and types).
 # Mended by hand afterwards: ecart_priseinventaire (date, cout decimal as read), transactions_du_jour (DuJour.Insert order),
 # facturation_multitransaction and _suivi (auto-increment ids, reference int at position 1/2, mode_transaction smallint, as read), transactions_priorite (the 9 values its inserts give),
-# appelservice (the 27 values its insert gives), taxe_s.taux decimal(18,5), tax rates in donnees_base.sql as fractions.
+# appelservice (the 27 values its insert gives), taxe_s.taux decimal(18,5), tax rates in donnees_base.sql as fractions,
+# transactions_detail cout, prix, provision_transport decimal(10,2) (the limit Methodes.ValideDecimal102 checks them against).
 import re, os, sys, glob, difflib, collections
 ROOT = os.path.dirname(os.path.dirname(os.path.abspath(__file__)))
 INV = sys.argv[1] if len(sys.argv) > 1 else '/work/shared/analysis/schema-inventory.md'

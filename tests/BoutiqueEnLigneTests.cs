@@ -214,7 +214,7 @@ namespace Tests
                 // The sales slip of the client carries the order, its line (the store's product) and the card payment of the order's total.
                 Assert.Equal("2|10550|" + idCommande + "|Commande en ligne # " + commande["order_number"], Convert.ToString(Scalaire(
                     "select concat_ws('|', type_transaction, idusager_vendeur, idcommande_en_ligne, commande_client) from transactions where idclient = 10550")));
-                Assert.Equal("10550|10550|2.0000|200.0000|90.0000|Tapis berbère", Convert.ToString(Scalaire(
+                Assert.Equal("10550|10550|2.0000|200.00|90.00|Tapis berbère", Convert.ToString(Scalaire(
                     "select group_concat(concat_ws('|', d.idproduit, d.idstock, d.qte_vendue, d.prix, d.cout, d.description)) from transactions_detail d join transactions t on t.idtransactions = d.idtransaction where t.idclient = 10550 and d.idproduit is not null")));
                 Assert.Equal("3|459.9000|1", Convert.ToString(Scalaire("select concat_ws('|', idmode_paiement, montant, shopify_payment) from transactions_paiement where idclient = 10550")));
                 // Its ledger lines: the card payment's account (1000 Encaisse) against the client's deposits (1200).

@@ -82,7 +82,6 @@ namespace Tests
                 var f = m.MdiChildren.OfType<frmTransaction2>().Single();
                 using (Repondre(messages, null, m, f))
                 {
-                    ((Control)Champ(f, "txtVendeur")).Text = "testeur";
                     Appeler(f, "qitmEnregistrer_MenuItemActivated", null, null);
                     foreach (var (numero, qte) in new[] { ("H30-P10700", "2"), ("H30-P10701", "1") })
                     {

@@ -59,7 +59,6 @@ namespace Tests
                     if (d.GetType().Name == "MessageBoxForm" && (Texte(d).StartsWith("Désirez-vous supprimer") || Texte(d).Contains("facture globale"))) { Oui(d); return true; }
                     return false;
                 }, m, f);
-                ((Control)Champ(f, "txtVendeur")).Text = "testeur";
                 Appeler(f, "qitmEnregistrer_MenuItemActivated", null, null);
                 void TaperEnsemble()
                 {
@@ -103,7 +102,7 @@ namespace Tests
             Assert.Equal(new[] { "Vous ne pouvez pas vendre un ensemble de produits avec une quantité à 0", "Désirez-vous supprimer cette ligne d'ensemble?",
                 "frmChoixFacturation", "Voulez-vous créer une facture globale?" }, messages);
             // The set's row and its two lines (the products' quantities times 2, at their prices), on one line number.
-            Assert.Equal("2|10700|4.0000|40.0000|1,2|10701|2.0000|25.0000|1", enregistre);
+            Assert.Equal("2|10700|4.0000|40.00|1,2|10701|2.0000|25.00|1", enregistre);
             // 4 x 40 $ + 2 x 25 $ = 210 $, plus 5 % and 9,975 % of taxes.
             Assert.Equal(210m.ToString("C", FrCa), sousTotal);
             Assert.Equal(241.45m.ToString("C", FrCa), total);

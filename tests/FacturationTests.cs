@@ -11,7 +11,7 @@ using static Tests.Commun;
 
 namespace Tests
 {
-    // 004, sales tab, the first commit's own jobs: the transactions panel (V1), a new sales slip with a saved line (V2),
+    // 004, sales tab, the first commit's own jobs: the transactions panel (V1), a new sales slip with its saved lines and its profitability (V2),
     // invoicing a sales slip (V3), a payment on its invoice (V5), the downgrade of a paid invoice (V7) and the inventory history (V12), each from the menu or toolbar item the user clicks,
     // on rows the test inserts (ids 10150-10199).
     public class FacturationTests : IDisposable
@@ -186,7 +186,7 @@ namespace Tests
         }
 
         [Fact]
-        public void V2_un_nouveau_bon_de_vente_du_client_enregistre_son_entete_et_sa_ligne_et_calcule_le_total()
+        public void V2_un_nouveau_bon_de_vente_du_client_enregistre_son_entete_et_ses_deux_lignes_et_calcule_le_total()
         {
             Connecter();
             Client(10153, "H16-10153", "Bons Duvernay");
@@ -208,10 +208,9 @@ namespace Tests
                 var f = m.MdiChildren.OfType<frmTransaction2>().Single();
                 // Any message or dialog is a fault here (the menu's splash window aside).
                 var minuterie = Repondre(d => { if (d.GetType() != typeof(Form)) messages.Add(Texte(d)); return false; }, m, f);
-                // The header: the sales rep (the user has no rep number, so it is typed) and the client's order number, saved.
-                ((Control)Champ(f, "txtVendeur")).Text = "testeur";
+                // The header: the sales rep is the user (its vendor number) and the client's order number, saved (« Enregistrer »).
                 ((Control)Champ(f, "txtCommandeClient")).Text = "BC-10153";
-                Appeler(f, "qitmEnregistrer_MenuItemActivated", null, null);
+                Activer(f, "qitmEnregistrer");
                 // A line: the product typed, 3 at 40 $ less 10 %.
                 var produit = (TextBox)Champ(f, "txtProduit");
                 produit.Text = "H16-P10153";
@@ -230,6 +229,13 @@ namespace Tests
                 ((Control)Champ(f, "txtQte")).Text = "3";
                 ((Button)Champ(f, "btnEnregistrerLigneDetail")).PerformClick();
                 Application.DoEvents();
+                // A second line: 1 more at 40 $.
+                produit.Text = "H16-P10153";
+                produit.Modified = true;
+                Appeler(f, "txtProduit_Validating", produit, new CancelEventArgs());
+                ((Control)Champ(f, "txtQte")).Text = "1";
+                ((Button)Champ(f, "btnEnregistrerLigneDetail")).PerformClick();
+                Application.DoEvents();
                 minuterie.Dispose();
                 sousTotal = ((Control)Champ(f, "txtSousTotal")).Text;
                 total = ((Control)Champ(f, "txtTotal")).Text;
@@ -237,11 +243,11 @@ namespace Tests
             Assert.True(refus.Length == 1 && refus[0].StartsWith("Vous ne pouvez pas créditer un produit dans une soumission ou un bon de vente."), string.Join(" // ", refus));
             Assert.True(messages.Count == 0, string.Join(" // ", messages));
             Assert.Equal("2|BC-10153|" + Auth.Usager.Id + "|1", Convert.ToString(Scalaire("select concat_ws('|', type_transaction, commande_client, idusager_vendeur, idtaxe_groupe) from transactions where idclient = 10153")));
-            Assert.Equal("10153|3.0000|40.0000|0.1000|Tapis tressé", Convert.ToString(Scalaire(
-                "select group_concat(concat_ws('|', d.idproduit, d.qte_vendue, d.prix, d.escompte, d.description)) from transactions_detail d join transactions t on t.idtransactions = d.idtransaction where t.idclient = 10153")));
-            // 3 x 36 $ = 108 $, plus 5 % and 9,975 % of taxes.
-            Assert.Equal(108m.ToString("C", FrCa), sousTotal);
-            Assert.Equal(124.17m.ToString("C", FrCa), total);
+            Assert.Equal("10153|3.0000|40.00|0.1000|Tapis tressé,10153|1.0000|40.00|Tapis tressé", Convert.ToString(Scalaire(
+                "select group_concat(concat_ws('|', d.idproduit, d.qte_vendue, d.prix, d.escompte, d.description) order by d.ligne) from transactions_detail d join transactions t on t.idtransactions = d.idtransaction where t.idclient = 10153")));
+            // 3 x 36 $ + 40 $ = 148 $, plus 5 % and 9,975 % of taxes.
+            Assert.Equal(148m.ToString("C", FrCa), sousTotal);
+            Assert.Equal(170.16m.ToString("C", FrCa), total);
         }
 
         [Fact]
@@ -267,7 +273,6 @@ namespace Tests
                     Application.DoEvents();
                     var f = m.MdiChildren.OfType<frmTransaction2>().Single();
                     var minuterie = Repondre(d => { if (d.GetType() != typeof(Form)) messages.Add(Texte(d)); return false; }, m, f);
-                    ((Control)Champ(f, "txtVendeur")).Text = "testeur";
                     Appeler(f, "qitmEnregistrer_MenuItemActivated", null, null);
                     // 2 of the GEN product at 25 $.
                     var produit = (TextBox)Champ(f, "txtProduit");
@@ -283,7 +288,7 @@ namespace Tests
                     minuterie.Dispose();
                 });
                 Assert.True(messages.Count == 0, string.Join(" // ", messages));
-                Assert.Equal("10158|2.0000|25.0000", Convert.ToString(Scalaire(
+                Assert.Equal("10158|2.0000|25.00", Convert.ToString(Scalaire(
                     "select group_concat(concat_ws('|', d.idproduit, d.qte_vendue, d.prix)) from transactions_detail d join transactions t on t.idtransactions = d.idtransaction where t.idclient = 10158")));
             }
             finally
@@ -291,6 +296,45 @@ namespace Tests
                 SupprimerTransactions(10158);
                 Sql("delete from stock where id = 10158; delete from produit where id = 10158; delete from client_s where idclient = 10158;");
             }
+        }
+
+        // The slip's profitability (« Profitabilité » of its toolbar): the line's cost (40 $) changed to 55 $ in the window's grid, saved.
+        [Fact]
+        public void V2_le_cout_change_dans_la_profitabilite_du_bon_s_enregistre_et_se_relit()
+        {
+            Connecter();
+            Client(10160, "H16-10160", "Profits Vimont");
+            Produit(10160, "H16-P10160");
+            SupprimerTransactions(10160);
+            Sql("insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable, idtaxe_groupe) values (10160, 1, @u, 10160, 2, now(), 1, 1, 1);" +
+                "insert into transactions_detail (idtransaction, ligne, idproduit, idstock, idunite_mesure, qte_vendue, qte_expedie, cout, prix, prix_regulier, description) values (last_insert_id(), 1, 10160, 10160, 1, 2, 0, 40, 80, 80, 'Tapis tressé');",
+                ("@u", Auth.Usager.Id));
+            int idBon = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = 10160"));
+            Connecter();
+            var messages = new System.Collections.Generic.List<string>();
+            string relu = null;
+            SurFil(() => new frmTransaction2(idBon), f =>
+            {
+                var minuterie = Repondre(d =>
+                {
+                    if (!(d is frmProfitabilite p)) { messages.Add(Texte(d)); return false; }
+                    p.BeginInvoke((Action)(() =>
+                    {
+                        var grille = (DataGridView)Champ(p, "dgvProduit");
+                        grille.Rows[0].Cells["ColCoutOriginal"].Value = "55";
+                        Activer(p, "qitmEnregistrer");
+                        relu = Convert.ToString(grille.Rows[0].Cells["ColCoutOriginal"].Value);
+                        p.Close();
+                    }));
+                    return true;
+                }, f);
+                Activer(f, "qitmProfitabilite");
+                minuterie.Dispose();
+            });
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+            // The window reloaded from the database shows the new cost, which the line keeps.
+            Assert.Equal(55m.ToString("C", FrCa), relu);
+            Assert.Equal(55m, Convert.ToDecimal(Scalaire("select d.cout from transactions_detail d where d.idtransaction = @t", ("@t", idBon))));
         }
 
         [Fact]

@@ -273,7 +273,6 @@ namespace Tests
                     if (FacturationTests.Texte(d).Contains("facture globale")) { FacturationTests.Oui(d); return true; }
                     return false;
                 }, m, f);
-                ((Control)Champ(f, "txtVendeur")).Text = "testeur";
                 Appeler(f, "qitmEnregistrer_MenuItemActivated", null, null);
                 var produit = (TextBox)Champ(f, "txtProduit");
                 produit.Text = "H39-KIT";

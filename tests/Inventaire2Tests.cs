@@ -192,7 +192,7 @@ namespace Tests
                     "H11-COUT-9910 - Tapis moyen (#2)|Coût moyen : " + 12m.ToString("C") + "|Coût d'achat : " + 10m.ToString("C"),
                     "H11-COUT-9911 - Tapis achat (#2)|Coût moyen : " + 22m.ToString("C") + "|Coût d'achat : " + 20m.ToString("C") }, choix);
                 Assert.Equal((int)Transaction.TypeDeTransaction.bonDeVente, Convert.ToInt32(Scalaire("select type_transaction from transactions where idtransactions = @id", ("@id", id))));
-                Assert.Equal("1|12.0000,2|20.0000", Convert.ToString(Scalaire("select group_concat(concat(ligne, '|', cout) order by ligne) from transactions_detail where idtransaction = @id", ("@id", id))));
+                Assert.Equal("1|12.00,2|20.00", Convert.ToString(Scalaire("select group_concat(concat(ligne, '|', cout) order by ligne) from transactions_detail where idtransaction = @id", ("@id", id))));
             }
             finally
             {

@@ -543,7 +543,7 @@ namespace Tests
                 Assert.True(messages.Count == 2, string.Join(" // ", messages));
                 Assert.All(messages, m => Assert.Contains("H9-F9807", m));
                 // One credit (a direct invoice of the client) holds both returned rugs, each credited at the line's price.
-                Assert.Equal("4|-1.0000|50.0000,4|-1.0000|50.0000", Convert.ToString(Scalaire(
+                Assert.Equal("4|-1.0000|50.00,4|-1.0000|50.00", Convert.ToString(Scalaire(
                     "select group_concat(concat_ws('|', t.type_transaction, d.qte_vendue, d.prix) order by d.ligne) from transactions t join transactions_detail d on d.idtransaction = t.idtransactions where t.idclient = 9807 and t.idtransactions <> @t", ("@t", idBon))));
                 Assert.Equal(1, Convert.ToInt32(Scalaire("select count(*) from transactions where idclient = 9807 and idtransactions <> @t", ("@t", idBon))));
             }

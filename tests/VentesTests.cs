@@ -82,9 +82,8 @@ namespace Tests
             string clientFacture = null;
             SurFil(() => new menu(), m =>
             {
-                // The counter client held in the parameters, and a sales rep number (without it nothing opens).
+                // The counter client held in the parameters.
                 ParametreDeSession().NoClientAcomba = "H2-9450";
-                Auth.Usager.NoVendeur = "94";
                 bool inconnu = false;
                 var minuterie = Repondre(f =>
                 {
@@ -226,7 +225,7 @@ namespace Tests
                 Assert.Contains("H2-F9453", message);
                 Assert.Equal(1, Convert.ToInt32(Scalaire("select renverse from transactions_facture where numero = 'H2-F9453'")));
                 // The credit note: a direct invoice of the same client, with its own invoice number and the line negated.
-                Assert.Equal("4|-2.0000|50.0000|Tapis facturé", Convert.ToString(Scalaire(
+                Assert.Equal("4|-2.0000|50.00|Tapis facturé", Convert.ToString(Scalaire(
                     "select group_concat(concat(t.type_transaction, '|', d.qte_vendue, '|', d.prix, '|', d.description)) from transactions t join transactions_detail d on d.idtransaction = t.idtransactions " +
                     "join transactions_facture f on f.idtransactions_facture = d.idfacture where t.idclient = 9453 and t.idtransactions <> @id", ("@id", idFacture))));
                 Assert.Equal(-100m, Convert.ToDecimal(Scalaire("select f.sous_total from transactions_facture f join transactions t on t.idtransactions = f.idtransaction where t.idclient = 9453 and t.idtransactions <> @id", ("@id", idFacture))));
