@@ -172,22 +172,29 @@ namespace Tests
             Assert.Contains("TRAVAUX EN COURS", texte);
         }
 
-        // A7 (issue 47): the dates cleared by the delivery-slip report, « Commissions » asks for its period instead of running on today.
+        // A7 (issues 47, 51): the dates cleared by the delivery-slip report, « Commissions » asks for its period instead of running on today,
+        // and both boxes show no date, on opening as after the clearing.
         [Fact]
         public void A7_les_commissions_sans_dates_demandent_une_date_de_debut_et_de_fin()
         {
             Connecter();
+            new GetDatabase().GetUsager.UpdateMsgNouveautesNePlusAfficher();
             var messages = new List<string>();
+            var dates = new List<string>();
             FacturationTests.SurFil(() => new menu(), m =>
             {
                 Appeler(m, "qitmRapportGestion_ItemActivated", null, null);
                 var f = m.MdiChildren.OfType<frmRapportGestion2>().Single();
+                void Dates() => dates.AddRange(new[] { "dtpDu", "dtpAu" }.Select(d => Champ<DevExpress.XtraEditors.DateEdit>(f, d).Text));
+                Dates();
                 Champ<RadioButton>(f, "rdnBonLivraison").PerformClick();
                 Champ<RadioButton>(f, "rdnCommission").PerformClick();
+                Dates();
                 Boites(f, () => Activer(f, "qProduire"), traiter: b => { messages.Add(FacturationTests.Texte(b)); b.Close(); return true; });
                 f.Close();
             });
             Assert.Equal(new[] { "Vous devez sélectionner une date de début et une date de fin" }, messages);
+            Assert.All(dates, d => Assert.Equal("", d.Trim()));
         }
 
         [Fact]

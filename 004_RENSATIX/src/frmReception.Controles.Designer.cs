@@ -165,7 +165,7 @@ namespace RENSATIX
             label1 = C(new Label(), grpImpression, "label1", 6, 76, 100, 18, "Date de réception");
             dtpDateReception = C(new ControlesRensatix.ChoixDate(), grpImpression, "dtpDateReception", 110, 73, 160, 21);
             lblDateExpiration = C(new Label(), grpImpression, "lblDateExpiration", 290, 76, 100, 18, "Date d'expiration");
-            dtpDateExpiration = C(new ControlesRensatix.ChoixDate(), grpImpression, "dtpDateExpiration", 394, 73, 130, 21);
+            dtpDateExpiration = C(new ControlesRensatix.ChoixDate(), grpImpression, "dtpDateExpiration", 394, 73, 160, 21);
             label2 = C(new Label(), grpImpression, "label2", 6, 103, 170, 18, "Nombre de boîtes et unités");
             lblNbreBoiteEtUnite = C(new Label(), grpImpression, "lblNbreBoiteEtUnite", 180, 103, 370, 18);
             lblLotTeintureInformation = C(new Label(), grpImpression, "lblLotTeintureInformation", 6, 127, 100, 18, "Lot de teinture");

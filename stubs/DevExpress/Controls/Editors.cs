@@ -394,7 +394,7 @@ namespace DevExpress.XtraEditors
     public class DateEdit : DateTimePicker, IEditValue
     {
         object editValue;
-        public DateEdit() { Format = DateTimePickerFormat.Short; }
+        public DateEdit() { CustomFormat = " "; Montrer(); }
         public RepositoryItemDateEdit Properties { get; } = new RepositoryItemDateEdit();
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;
@@ -409,6 +409,7 @@ namespace DevExpress.XtraEditors
                 if (value is DateTime d) { editValue = d; if (d >= MinDate && d <= MaxDate) Value = d; }
                 else if (value is string s && DateTime.TryParse(s, out var p)) { editValue = p; Value = p; }
                 else editValue = null;
+                Montrer();
                 if (Equals(ancienne, editValue)) return;
                 EditValueChanged?.Invoke(this, EventArgs.Empty); Properties.OnEditValueChanged(this);
             }
@@ -418,9 +419,14 @@ namespace DevExpress.XtraEditors
             base.OnValueChanged(e);
             if (Equals(editValue, Value)) return;
             var c = new ChangingEventArgs(editValue, Value); EditValueChanging?.Invoke(this, c);
-            editValue = Value; EditValueChanged?.Invoke(this, EventArgs.Empty); Properties.OnEditValueChanged(this);
+            editValue = Value; Montrer(); EditValueChanged?.Invoke(this, EventArgs.Empty); Properties.OnEditValueChanged(this);
         }
-        public override void ResetText() { base.ResetText(); editValue = null; }
+        public override void ResetText() { base.ResetText(); editValue = null; Montrer(); }
+        // The box shows a date only while it holds the one the picker shows; with no value (null, DateTime.MinValue) it is blank, as under
+        // DevExpress. A click or a key in a blank box takes the picker's date, which the user then types over or picks from the calendar.
+        void Montrer() => Format = Equals(editValue, Value) ? DateTimePickerFormat.Short : DateTimePickerFormat.Custom;
+        protected override void OnMouseDown(MouseEventArgs e) { if (Format == DateTimePickerFormat.Custom) OnValueChanged(e); base.OnMouseDown(e); }
+        protected override void OnKeyDown(KeyEventArgs e) { if (Format == DateTimePickerFormat.Custom) OnValueChanged(e); base.OnKeyDown(e); }
         public void ShowPopup() { }
     }
 
