@@ -65,7 +65,9 @@ namespace Tests
             "delete from fournisseur_s_facture where idfournisseur between 10250 and 10259;" +
             "delete from fournisseur_s_telephone where idfournisseur in (select idfournisseur from fournisseur_s where numero like 'H18-%');" +
             "delete from fournisseur_s where idfournisseur between 10250 and 10259 or numero like 'H18-%';" +
-            "delete from payable where idpayable = 10250; delete from comptes_gl where idcomptes_gl between 10250 and 10251;" +
+            "delete from fournisseur_s_paiement_gl where idpaiement in (select idfournisseur_paiement from fournisseur_s_paiement where idfournisseur = 10250);" +
+            "delete from fournisseur_s_paiement_detail where idfournisseur_paiement in (select idfournisseur_paiement from fournisseur_s_paiement where idfournisseur = 10250);" +
+            "delete from fournisseur_s_paiement where idfournisseur = 10250; delete from comptes_gl where idcomptes_gl = 10251;" +
             "delete from taxe_s_groupe_detail where idtaxe_groupe = 10250; delete from taxe_s_groupe where idtaxe_groupe = 10250;" +
             "delete from exercice_periode where idexercice_periode = 10250; delete from exercice where idexercice = 10250;" +
             "delete from reception_loc where idreception in (select idreception from reception where idligne in (select idlignecommande from detail_commande where idproduit = 10250));" +
@@ -89,15 +91,14 @@ namespace Tests
                 "insert into localisation (id, idsuccursale, nometagere, type) values (10250, 1, 'EN COMMANDE H18', 2), (10251, 1, 'ENTREPOT H18', 3);");
         }
 
-        // A supplier (10250) on its own payables account (2925) with its purchases account (5925) and the GST+QST tax
-        // group (10250), in an open period around today.
+        // A supplier (10250) on the company's payable (its control account 2100) with its purchases account (5925) and the
+        // GST+QST tax group.
         static void Fournisseur()
         {
             Sql(Vider +
-                "insert into comptes_gl (idcomptes_gl, numero, description, categorie, actif, iddevise) values (10250, '2925', 'Fournisseurs H18', 1, 1, 1), (10251, '5925', 'Achats H18', 4, 1, 1);" +
-                "insert into payable (idpayable, numero, description, idcompte_a_payer, iddevise, actif, idgroupe_taxe_defaut) values (10250, 10250, 'Payable H18', 10250, 1, 1, 1);" +
+                "insert into comptes_gl (idcomptes_gl, numero, description, categorie, actif, iddevise) values (10251, '5925', 'Achats H18', 4, 1, 1);" +
                 "insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, idpays, idprovince, code_postal, type_fournisseur, langue, actif, idpayable, iddevise, idtaxe_groupe, idcompte_achat, idterme_paiement) " +
-                "values (10250, 'H18-F10250', 'Bois Achats H18', '25 rue du Pin', 'Laval', 1, 1, 'H7A 2A5', 0, 0, 1, 10250, 1, 1, 10251, 1);");
+                "values (10250, 'H18-F10250', 'Bois Achats H18', '25 rue du Pin', 'Laval', 1, 1, 'H7A 2A5', 0, 0, 1, 1, 1, 1, 10251, 1);");
         }
 
         static string LignesGL(int idFacture) => Texte("select group_concat(concat(g.numero, '|', l.debit_credit, '|', l.montant) order by l.ordre) from fournisseur_s_facture_gl l " +
@@ -123,7 +124,7 @@ namespace Tests
                 int idFacture = Convert.ToInt32(Scalaire("select idfacture from fournisseur_s_facture where numero = 'FF-10250' and idfournisseur = 10250"));
                 Assert.Equal("0|200.0000|10.0000|19.9500|1|10251|1", Texte("select concat(type, '|', sous_total, '|', taxe1, '|', taxe2, '|', idtaxe_groupe, '|', idcompte_achat, '|', idperiode = (select idexercice_periode from exercice_periode where idexercice = 1 and ordre = month(curdate()))) from fournisseur_s_facture where idfacture = @f", ("@f", idFacture)));
                 // Purchases and the taxes paid (to their paid accounts) in debit, the supplier's payable in credit for the total.
-                Assert.Equal("2925|1|229.9500,5925|0|200.0000,1310|0|10.0000,1320|0|19.9500", LignesGL(idFacture));
+                Assert.Equal("2100|1|229.9500,5925|0|200.0000,1310|0|10.0000,1320|0|19.9500", LignesGL(idFacture));
 
                 // Opened again, the invoice is reversed (the user confirms): a credit of the same amounts, its GL lines the other way.
                 Valider(f, "txtFacture", "FF-10250");
@@ -133,9 +134,93 @@ namespace Tests
                 Assert.Equal(1, Convert.ToInt32(Scalaire("select renverser from fournisseur_s_facture where idfacture = @f", ("@f", idFacture))));
                 int idCredit = Convert.ToInt32(Scalaire("select idfacture from fournisseur_s_facture where numero = 'FF-10250_' and idfournisseur = 10250"));
                 Assert.Equal("1|200.0000|10.0000|19.9500", Texte("select concat(type, '|', sous_total, '|', taxe1, '|', taxe2) from fournisseur_s_facture where idfacture = @f", ("@f", idCredit)));
-                Assert.Equal("2925|0|-229.9500,5925|1|-200.0000,1310|1|-10.0000,1320|1|-19.9500", LignesGL(idCredit));
+                Assert.Equal("2100|0|-229.9500,5925|1|-200.0000,1310|1|-10.0000,1320|1|-19.9500", LignesGL(idCredit));
                 Boites(f, () => f.Close());
             }
+        }
+
+        // The user opens the menu (« ne plus afficher » ticked on its news pop-up) and clicks the item; the screen it opens is
+        // handed to surEcran, then closed.
+        static void DuMenu<T>(string item, Action<T> surEcran) where T : Form
+        {
+            new GetDatabase().GetUsager.UpdateMsgNouveautesNePlusAfficher();
+            FacturationTests.SurFil(() => new menu(), m =>
+            {
+                Activer(m, item);
+                Application.DoEvents();
+                var ecran = m.MdiChildren.OfType<T>().Single();
+                // (closed before the menu: left modified, it asks whether to save)
+                try { surEcran(ecran); } finally { Boites(ecran, () => ecran.Close()); }
+            });
+        }
+
+        // F2 from the menu's « Factures », on the payable a new company has: the two received lines of a purchase order are
+        // invoiced, and the entry credits the payable's control account 2100 with the total.
+        [Fact]
+        public void F2_la_facture_de_deux_lignes_recues_s_inscrit_au_compte_de_controle_du_payable_de_la_compagnie()
+        {
+            Connecter();
+            Fournisseur();
+            Produit();
+            // Order H18C10250: 4 and 6 tiles at 12.50 $, both received; the tiles' category buys to the company's 5000.
+            Sql("update categories set idcompte_gl_achat = (select idcomptes_gl from comptes_gl where numero = '5000') where idcategories = 10250;" +
+                "insert into commande (id, idsuccursale, nocommande, date, fournisseur, nogroupetaxes, usager, iddevise, mode_expedition) values (10250, 1, 'H18C10250', now(), 'H18-F10250', 1, @u, 1, 1);" +
+                "insert into detail_commande (idlignecommande, idcommande, idsuccursale, idstock, idproduit, qtecommande, qterecu, cout, fraistransport, datereception, datelivraisonprevue, idumesure, acommander) " +
+                "values (10250, 10250, 1, 10250, 10250, 4, 4, 12.5, 0, curdate(), curdate(), 1, 0), (10251, 10250, 1, 10250, 10250, 6, 6, 12.5, 0, curdate(), curdate(), 1, 0);" +
+                "insert into reception (idreception, numero, idligne, date, idstock, cout) values (10250, 'H18C10250', 10250, now(), 10250, 12.5), (10251, 'H18C10250', 10251, now(), 10250, 12.5);" +
+                "insert into reception_loc (idreception_loc, idreception, idlocalisation, quantite) values (10250, 10250, 10251, 4), (10251, 10251, 10251, 6);", ("@u", Auth.Usager.Id));
+            Connecter();
+            var textes = new List<string>();
+            DuMenu<RENSATIX.Comptabilite.frmFactureFournisseur>("qitmFacturesFournisseurs", f =>
+            {
+                // The invoice's number, then the order's: it brings its supplier and its received lines, which the user ticks
+                // all (double click on the column's header), then saves.
+                Valider(f, "txtFacture", "FF-10252");
+                textes.AddRange(Boites(f, () => Valider(f, "txtCommande", "H18C10250")));
+                var grille = Champ<DataGridView>(f, "dgvDetail");
+                textes.AddRange(Boites(f, () => Appeler(f, "dgvDetail_ColumnHeaderMouseDoubleClick", grille,
+                    new DataGridViewCellMouseEventArgs(grille.Columns["ColSelectionner"].Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)))));
+                Assert.Equal(2, grille.RowCount);
+                Assert.Equal(143.72m.ToString("C"), Champ<TextBox>(f, "txtTotal").Text);
+                textes.AddRange(Boites(f, () => Activer(f, "qitmEnregistrer")));
+            });
+            Assert.Empty(textes);
+            // The lines' purchases and the taxes paid in debit, the payable's control account 2100 in credit for the total.
+            int idFacture = Convert.ToInt32(Scalaire("select idfacture from fournisseur_s_facture where numero = 'FF-10252' and idfournisseur = 10250"));
+            Assert.Equal("2100|1|143.7200,5000|0|125.0000,1310|0|6.2500,1320|0|12.4700", LignesGL(idFacture));
+        }
+
+        // F3 from the menu's « Paiements », on the payable a new company has: the supplier's invoice is paid by cheque, a
+        // payment mode of the payable, drawn on its account 1000.
+        [Fact]
+        public void F3_le_cheque_au_fournisseur_prend_un_mode_de_paiement_du_payable_de_la_compagnie()
+        {
+            Connecter();
+            Fournisseur();
+            // An invoice of 114.98 $ of the supplier, its control line crediting 2100.
+            Sql("insert into fournisseur_s_facture (idfacture, numero, idfournisseur, idpaye_a, idpayable, idterme_paiement, date, sous_total, taxe1, taxe2, type, idsuccursale, iddevise) " +
+                "values (10261, 'FF-10261', 10250, 10250, 1, 1, curdate() - interval 1 day, 100, 5, 9.98, 0, 1, 1);" +
+                "insert into fournisseur_s_facture_gl (idfacture, idcompte, ordre, montant, debit_credit, montant_devise_etrangere) values (10261, (select idcomptes_gl from comptes_gl where numero = '2100'), 1, 114.98, 1, null);");
+            Connecter();
+            string[] modes = null;
+            var textes = new List<string>();
+            DuMenu<RENSATIX.Comptabilite.frmPaiementFournisseur>("qitmPaiementsFournisseurs", f =>
+            {
+                // The supplier brings the modes of its payable; the user picks the cheque, types its number, ticks the invoice and saves.
+                textes.AddRange(Boites(f, () => Valider(f, "txtFournisseur", "H18-F10250")));
+                var mode = Champ<ComboBox>(f, "cmbModePaiement");
+                modes = mode.Items.Cast<object>().Select(mode.GetItemText).ToArray();
+                mode.SelectedIndex = mode.FindStringExact("Chèque");
+                textes.AddRange(Boites(f, () => Valider(f, "txtCheque", "10262")));
+                var grille = Champ<DataGridView>(f, "dgvFacture");
+                Appeler(f, "dgvFacture_CellValuePushed", grille, new DataGridViewCellValueEventArgs(grille.Columns["ColSelectionner"].Index, 0) { Value = true });
+                textes.AddRange(Boites(f, () => Activer(f, "qitmEnregistrer")));
+            });
+            Assert.Equal(new[] { "Carte de crédit", "Chèque", "Comptant", "Dépôt direct", "Paiement direct" }, modes);
+            Assert.Empty(textes);
+            Assert.Equal("Chèque|10262|114.9800", Texte("select concat_ws('|', m.nom, p.numero_cheque, p.montant) from fournisseur_s_paiement p join mode_paiement_s m on m.idmode_paiement = p.idmode_paiement where p.idfournisseur = 10250"));
+            // Its entry: the payable's control account 2100 in debit, the cheque mode's account 1000 in credit.
+            Assert.Equal("2100|0|-114.9800,1000|1|-114.9800", Texte("select group_concat(concat(g.numero, '|', l.debit_credit, '|', l.montant) order by l.ordre) from fournisseur_s_paiement_gl l join comptes_gl g on g.idcomptes_gl = l.idcompte where l.idpaiement in (select idfournisseur_paiement from fournisseur_s_paiement where idfournisseur = 10250)"));
         }
 
         [Fact]
@@ -308,7 +393,7 @@ namespace Tests
                 "values (10250, 10250, 1, 10250, 10250, 4, 4, 12.5, 0, curdate(), curdate(), 1, 0);" +
                 "insert into reception (idreception, numero, idligne, date, idstock, cout) values (10250, 'R10250', 10250, now(), 10250, 12.5);" +
                 "insert into reception_loc (idreception_loc, idreception, idlocalisation, quantite) values (10250, 10250, 10251, 4);" +
-                "insert into fournisseur_s_facture (idfacture, numero, idfournisseur, idpaye_a, idpayable, date, sous_total, type, idsuccursale, iddevise) values (10260, 'FF-10251', 10250, 10250, 10250, now(), 55, 0, 1, 1);" +
+                "insert into fournisseur_s_facture (idfacture, numero, idfournisseur, idpaye_a, idpayable, date, sous_total, type, idsuccursale, iddevise) values (10260, 'FF-10251', 10250, 10250, 1, now(), 55, 0, 1, 1);" +
                 "insert into fournisseur_s_facture_detail (idfacture, idreception_loc, cout, total_modifie, type_commande) values (10260, 10250, 12.5, 55, 0);", ("@u", Auth.Usager.Id));
             string texte = null;
             using (var f = new frmCorrectionFacture(new RENSATIX.Comptabilite.Fournisseur(10250, "H18-F10250"), "FF-10251"))

@@ -449,21 +449,17 @@ namespace Tests
                 "delete g from fournisseur_s_paiement_gl as g join fournisseur_s_paiement as p on p.idfournisseur_paiement = g.idpaiement where p.idfournisseur = 9572;" +
                 "delete from fournisseur_s_paiement where idfournisseur = 9572; delete from fournisseur_s_facture_gl where idfacture = 9572;" +
                 "delete from fournisseur_s_facture where idfacture = 9572; delete from fournisseur_s where idfournisseur = 9572;" +
-                "delete from payable_mode_paiement where idpayable = 9572; delete from payable where idpayable = 9572; delete from comptes_gl where idcomptes_gl = 9572;" +
                 "delete from exercice_periode where idexercice_periode = 9572;" +
-                "insert into comptes_gl (idcomptes_gl, numero, description, categorie, actif, iddevise, compte_bancaire) values (9572, '1957', 'Banque remboursements', 0, 1, 1, 1);" +
-                "insert into payable (idpayable, numero, description, idcompte_a_payer, iddevise, actif, idgroupe_taxe_defaut) " +
-                "values (9572, 9572, 'Fournisseurs remboursement', (select idcomptes_gl from comptes_gl where numero = '2100' limit 1), 1, 1, 1);" +
-                "insert into payable_mode_paiement (idpayable, idmode_paiement, idcompte_gl, actif) values (9572, 1, 9572, 1);" +
                 "insert into exercice_periode (idexercice_periode, idexercice, ordre, debut, fin, description) " +
                 "select 9572, idexercice, 1, date(debut), date(fin), 'Année' from exercice where numero = 1;" +
-                "insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, idpays, idprovince, code_postal, type_fournisseur, langue, actif, idpayable, iddevise, nom_affichage) " +
-                "values (9572, 'T4-F-9572', 'Fournisseur Remboursement', '10 rue', 'Laval', 1, 1, 'H7A 1A1', 0, 0, 1, 9572, 1, null);" +
+                // A supplier of the company's payable, paid in cash (a mode of the payable) by default.
+                "insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, idpays, idprovince, code_postal, type_fournisseur, langue, actif, idpayable, idmode_paiement, iddevise, nom_affichage) " +
+                "values (9572, 'T4-F-9572', 'Fournisseur Remboursement', '10 rue', 'Laval', 1, 1, 'H7A 1A1', 0, 0, 1, 1, 1, 1, null);" +
                 // A credit note of 50.00: its control line debits the payable account.
                 "insert into fournisseur_s_facture (idfacture, numero, idfournisseur, idpaye_a, idpayable, idterme_paiement, date, sous_total, type, idsuccursale, iddevise) " +
-                "values (9572, 'NC-9572', 9572, 9572, 9572, 1, curdate() - interval 10 day, 50.00, 1, 1, 1);" +
+                "values (9572, 'NC-9572', 9572, 9572, 1, 1, curdate() - interval 10 day, 50.00, 1, 1, 1);" +
                 "insert into fournisseur_s_facture_gl (idfacture, idcompte, ordre, montant, debit_credit, montant_devise_etrangere) " +
-                "values (9572, (select idcompte_a_payer from payable where idpayable = 9572), 1, 50.00, 0, null);");
+                "values (9572, (select idcompte_a_payer from payable where idpayable = 1), 1, 50.00, 0, null);");
 
             var titres = new List<string>();
             var minuterie = new Timer { Interval = 100 };

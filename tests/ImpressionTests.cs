@@ -383,8 +383,7 @@ namespace Tests
         {
             Connecter();
             // A supplier paid 250 $ by cheque no 10274, the payable's cheque mode drawn on the bank account 1000.
-            Sql("delete from fournisseur_s_paiement where idfournisseur = @id; delete from fournisseur_s where idfournisseur = @id; delete from payable_mode_paiement where idpayable = 1 and idmode_paiement = 2;" +
-                "insert into payable_mode_paiement (idpayable, idmode_paiement, idcompte_gl, actif) values (1, 2, (select idcomptes_gl from comptes_gl where numero = '1000'), 1);" +
+            Sql("delete from fournisseur_s_paiement where idfournisseur = @id; delete from fournisseur_s where idfournisseur = @id;" +
                 "insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, code_postal, idpays, idprovince, idpayable, idmode_paiement, actif, iddevise) " +
                 "values (@id, 'H27-F', 'Tapis Grossiste Impression', '9 rue du Port', 'Québec', 'G1K 4E5', 1, 1, 1, 2, 1, 1);" +
                 "insert into fournisseur_s_paiement (numero, idfournisseur, idpayable, idmode_paiement, date, montant, escompte, description, paiement_autorise, idusager, numero_cheque, idsuccursale, iddevise) " +

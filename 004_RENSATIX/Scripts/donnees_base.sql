@@ -47,7 +47,8 @@ insert into exercice_periode (idexercice, ordre, debut, fin, description, fermer
   from (select 1 m union select 2 union select 3 union select 4 union select 5 union select 6 union select 7 union select 8 union select 9 union select 10 union select 11 union select 12) x order by m;
 insert into recevable (idrecevable, numero, description, idcompte_a_recevoir, iddevise, actif, idgroupe_taxe_defaut, idterme_paiement_defaut, idcompte_depot_echantillon, idcompte_depot) values (1, 1, 'Comptes clients', (select idcomptes_gl from comptes_gl where numero = '1200'), 1, 1, 1, 1, (select idcomptes_gl from comptes_gl where numero = '2400'), (select idcomptes_gl from comptes_gl where numero = '2410'));
 insert into recevable_mode_paiement (idrecevable, idmode_paiement, idcompte_gl, actif) select 1, idmode_paiement, (select idcomptes_gl from comptes_gl where numero = '1000'), 1 from mode_paiement_s;
-insert into payable (idpayable, numero, description, iddevise, actif, idgroupe_taxe_defaut) values (1, 1, 'Comptes fournisseurs', 1, 1, 1);
+insert into payable (idpayable, numero, description, idcompte_a_payer, iddevise, actif, idgroupe_taxe_defaut) values (1, 1, 'Comptes fournisseurs', (select idcomptes_gl from comptes_gl where numero = '2100'), 1, 1, 1);
+insert into payable_mode_paiement (idpayable, idmode_paiement, idcompte_gl, actif) select 1, idmode_paiement, (select idcomptes_gl from comptes_gl where numero = '1000'), 1 from mode_paiement_s;
 insert into parametre_comptabilite (idparametre_comptabilite, iddevise_defaut, idrecevable_defaut, idpayable_defaut, idcompte_bnr) values (1, 1, 1, 1, (select idcomptes_gl from comptes_gl where numero = '3100'));
 insert into parametres_crm (idparametres_crm) values (1);
 insert into institution_financiere values (1, '001', 'Banque de Montréal', 'Bank of Montreal'), (2, '815', 'Caisses Desjardins', 'Desjardins');
