@@ -230,50 +230,76 @@ namespace Tests
             finally { Remettre(TablesParametre); }
         }
 
-        // P1 (issue 44): on « Succursale », the delete cell of a branch nothing uses deletes it (after Yes); that of a branch with a
-        // sales slip is refused with the screen's message.
+        // P1 (issues 44, 51): on « Succursale », a branch typed in the tab's fields (each with its caption before it) and saved is found in the list;
+        // the tab scrolled down, a click on its « Supprimer » cell deletes it (after Yes), the same click on the main branch, which a sales slip uses, is refused.
         [Fact]
         public void P1_une_succursale_inutilisee_est_supprimee_et_une_succursale_utilisee_est_refusee()
         {
-            const string vider = "delete from transactions where idsuccursale = 10521; delete from succursale where numero in (10520, 10521);";
+            const string nom = "Succursale P1 créée", vider = "delete from transactions where reference = 10521 and idclient = 0;";
             Connecter();
+            new RENSATIX.Entites.GetDatabase().GetUsager.UpdateMsgNouveautesNePlusAfficher();
             var messages = new List<string>();
+            string cible = null;
             try
             {
-                Sql(vider + "insert into succursale (numero, nom, adresse, statut, ville, idpays, idprovince, code_postal, est_entrepot) values " +
-                    "(10520, 'Succursale H44 libre', '1 rue H44', 1, 'Laval', 1, 1, 'H7A 2A0', 0), (10521, 'Succursale H44 en usage', '2 rue H44', 1, 'Laval', 1, 1, 'H7A 2A0', 0);" +
-                    "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction) values (10521, 10521, @u, 0, 2, now());", ("@u", Auth.Usager.Id));
+                Sql(vider + "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction) values (10521, @s, @u, 0, 2, now());",
+                    ("@s", Auth.IdSuccursale), ("@u", Auth.Usager.Id));
                 FacturationTests.SurFil(() => new menu(), m =>
                 {
                     using (FacturationTests.Repondre(b =>
                     {
                         if (b.GetType() == typeof(Form)) return true;
-                        // Closed without saving the branch fields the list's reload left on screen.
-                        if (FacturationTests.Texte(b).StartsWith("Certaines modifications")) { b.Controls.OfType<Button>().First(o => o.DialogResult == DialogResult.No || o.Text.Replace("&", "") == "No").PerformClick(); return true; }
-                        messages.Add(FacturationTests.Texte(b));
-                        if (FacturationTests.Texte(b).StartsWith("Désirez-vous supprimer")) { FacturationTests.Oui(b); return true; }
-                        return false;
+                        string texte = FacturationTests.Texte(b);
+                        if (texte.StartsWith("Désirez-vous supprimer") && cible == nom) { messages.Add(texte); FacturationTests.Oui(b); return true; }
+                        // Anything else asking is answered No (closing the delete question would not keep the branch).
+                        if (!texte.StartsWith("Certaines modifications")) messages.Add(texte);
+                        var non = b.Controls.OfType<Button>().FirstOrDefault(o => o.DialogResult == DialogResult.No || o.Text.Replace("&", "") == "No");
+                        non?.PerformClick();
+                        return non != null;
                     }, m))
                     {
                         Appeler(m, "qbtnSysteme_ItemActivated", null, null);
                         Application.DoEvents();
                         var f = m.MdiChildren.OfType<frmSysteme2>().Single();
-                        Champ<TabControl>(f, "customTabCtrl1").SelectedTab = Champ<TabPage>(f, "tabSuccursale");
-                        Application.DoEvents();
-                        var grille = Champ<DataGridView>(f, "dgvSuccursales");
-                        int colonne = Champ<DataGridViewColumn>(f, "ColSupprimerSuccursale").Index;
-                        foreach (var numero in new[] { 10521, 10520 })
+                        try
                         {
-                            int ligne = Champ<System.Collections.IList>(f, "lstSuccursales").Cast<RENSATIX.Entites.Succursale>().ToList().FindIndex(s => s.numero == numero);
-                            Appeler(f, "dgvSuccursales_CellClick", grille, new DataGridViewCellEventArgs(colonne, ligne));
+                            var onglet = Champ<TabPage>(f, "tabSuccursale");
+                            Champ<TabControl>(f, "customTabCtrl1").SelectedTab = onglet;
+                            Application.DoEvents();
+                            // Country, province and language come filled with the company's.
+                            foreach (var (champ, valeur) in new[] { ("txtNomSuccursale", nom), ("txtAdresseSuccursale", "5 rue P1"), ("txtVilleSuccursale", "Laval") })
+                            {
+                                var c = Champ<Control>(f, champ);
+                                Assert.Contains(c.Parent.Controls.OfType<Label>(), l => l.Visible && l.Top == c.Top && l.Right <= c.Left && l.Text.Length > 1);
+                                c.Text = valeur;
+                            }
+                            Cliquer(f, "qitmEnregistrer");
+                            var grille = Champ<DataGridView>(f, "dgvSuccursales");
+                            int colonne = Champ<DataGridViewColumn>(f, "ColSupprimerSuccursale").Index;
+                            onglet.AutoScrollPosition = new System.Drawing.Point(0, onglet.DisplayRectangle.Height);
+                            Application.DoEvents();
+                            foreach (var succursale in new[] { "Succursale principale", nom })
+                            {
+                                cible = succursale;
+                                var cellule = grille.GetCellDisplayRectangle(colonne, grille.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["ColSuccursale"].Value == succursale).Index, false);
+                                var point = new System.Drawing.Point(cellule.X + cellule.Width / 2, cellule.Y + cellule.Height / 2);
+                                Assert.True(onglet.ClientRectangle.Contains(onglet.PointToClient(grille.PointToScreen(point))), succursale + " : sa case « Supprimer » n'est pas visible sur l'onglet");
+                                // The left button pressed and released there, as Mono's X11 driver hands them to the grid.
+                                foreach (int message in new[] { 0x0201, 0x0202 })
+                                    Appeler(grille, "WndProc", Message.Create(grille.Handle, message, (IntPtr)(message == 0x0201 ? 1 : 0), (IntPtr)(point.Y << 16 | point.X)));
+                            }
                         }
-                        f.Close();
+                        finally { f.Close(); }
                     }
                 });
                 Assert.Equal(new[] { "Vous ne pouvez pas supprimer cette succursale puisqu'elle est utilisée", "Désirez-vous supprimer cette succursale?" }, messages);
-                Assert.Equal("10521", Convert.ToString(Scalaire("select group_concat(numero) from succursale where numero in (10520, 10521)")));
+                Assert.Equal(0L, Convert.ToInt64(Scalaire("select count(*) from succursale where nom = @n", ("@n", nom))));
             }
-            finally { Sql(vider); }
+            finally
+            {
+                Sql(vider);
+                foreach (var s in new RENSATIX.Entites.GetDatabase().GetSuccursale.GetLstSuccursalePourAffichage().Where(s => s.nom == nom)) s.Delete();
+            }
         }
 
         [Fact]

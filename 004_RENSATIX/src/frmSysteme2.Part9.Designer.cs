@@ -84,7 +84,7 @@ namespace RENSATIX
             tabInventaire.Controls.Add(label110);
             tabInventaire.Controls.Add(customPanel3);
             tabCompagnies.Controls.Add(lblCustomTemplateTransaction);
-            C(dgvSuccursales, tabSuccursale, "dgvSuccursales", 6, 920, 560, 200);
+            C(dgvSuccursales, tabSuccursale, "dgvSuccursales", 6, 462, 1032, 117);
             dgvSuccursales.VirtualMode = true;
             Col(ColSuccursale, dgvSuccursales, "ColSuccursale", "Succursale");
             Col(ColAdresseSuccursale, dgvSuccursales, "ColAdresseSuccursale", "Adresse");
