@@ -313,7 +313,7 @@ namespace RENSATIX
             label74.Name = "label74";
             label74.Size = new Size(123, 15);
             label74.TabIndex = 291;
-            label74.Text = "Recevable par defaut";
+            label74.Text = "Recevable par défaut";
             customTabCtrl4.ActiveTabFont = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold);
             customTabCtrl4.BeforeTouchSize = new Size(925, 265);
             customTabCtrl4.BorderStyle = BorderStyle.None;

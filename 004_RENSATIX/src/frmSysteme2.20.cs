@@ -506,7 +506,7 @@ namespace RENSATIX
             this.label91.Name = "label91";
             this.label91.Size = new System.Drawing.Size(109, 15);
             this.label91.TabIndex = 332;
-            this.label91.Text = "Payable par defaut";
+            this.label91.Text = "Payable par défaut";
             // 
             // customTabCtrl6
             // 

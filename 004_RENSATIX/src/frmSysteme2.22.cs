@@ -902,7 +902,7 @@ namespace RENSATIX
             this.lblCustomTemplateTransaction.Cursor = Cursors.Hand;
             this.lblCustomTemplateTransaction.Font = new Font("Microsoft Sans Serif", 9.0f, FontStyle.Bold | FontStyle.Underline, GraphicsUnit.Point, ((byte)(0)));
             this.lblCustomTemplateTransaction.ForeColor = SystemColors.HotTrack;
-            this.lblCustomTemplateTransaction.Location = new Point(25, 10);
+            this.lblCustomTemplateTransaction.Location = new Point(6, 504);
             this.lblCustomTemplateTransaction.Name = "lblCustomTemplateTransaction";
             this.lblCustomTemplateTransaction.Size = new Size(523, 15);
             this.lblCustomTemplateTransaction.TabIndex = 385;

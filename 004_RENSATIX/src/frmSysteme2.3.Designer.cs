@@ -866,7 +866,7 @@ namespace RENSATIX
             this.label62.Name = "label62";
             this.label62.Size = new System.Drawing.Size(129, 15);
             this.label62.TabIndex = 288;
-            this.label62.Text = "Terminaux existant";
+            this.label62.Text = "Terminaux existants";
             // 
             // dgvTerminaux
             // 

@@ -86,7 +86,7 @@ namespace RENSATIX
             C(rdnImporterCoutMoyen, customPanel9, "rdnImporterCoutMoyen", 6, 94, 488, 20, "Importer le coût moyen");
             C(label225, customPanel9, "label225", 6, 6, 458, 36, "Coût des produits en inventaire importé dans les bons de vente et les ventes au comptoir");
             C(lblMsgCodeUtiliser, customPanel9, "lblMsgCodeUtiliser", 6, 118, 488, 68, "* Vous ne pouvez pas modifier le code de produit des trois options ci-dessus. Vous pouvez cependant changer la catégorie du produit dans sa fiche ou le compte de revenus de la catégorie dans les paramètres des catégories.");
-            C(pnlFraisTransport, tabFacturation2, "pnlFraisTransport", 512, 6, 500, 150, "Frais transport");
+            C(pnlFraisTransport, tabFacturation2, "pnlFraisTransport", 512, 6, 500, 150);
             C(label213, pnlFraisTransport, "label213", 6, 30, 130, 20, "Code de produit");
             C(btnRechercherProduitFraisTransport, pnlFraisTransport, "btnRechercherProduitFraisTransport", 274, 30, 26, 23, "...");
             C(txtProduitFraisTransport, pnlFraisTransport, "txtProduitFraisTransport", 140, 30, 130, 21);
@@ -98,7 +98,7 @@ namespace RENSATIX
             C(txtCodeProduitRetour, pnlFraisTransport, "txtCodeProduitRetour", 140, 97, 130, 21);
             C(btnInfoRetour, pnlFraisTransport, "btnInfoRetour", 304, 97, 26, 23, "?");
             C(lblCodeRetourDescription, pnlFraisTransport, "lblCodeRetourDescription", 6, 57, 488, 36, "Code d'ajustement du coût des produits retournés sans créditer le client (retours de marchandise)");
-            C(pnlAjustementEnsembleProduits, tabFacturation2, "pnlAjustementEnsembleProduits", 512, 162, 500, 348, "Ajustement ensemble produits");
+            C(pnlAjustementEnsembleProduits, tabFacturation2, "pnlAjustementEnsembleProduits", 512, 162, 500, 348);
             C(lblCodeProduitEnsemble, pnlAjustementEnsembleProduits, "lblCodeProduitEnsemble", 6, 30, 130, 20, "Code de produit");
             C(btnRechercherProduit, pnlAjustementEnsembleProduits, "btnRechercherProduit", 274, 30, 26, 23, "...");
             C(txtCodeProduitEnsemble, pnlAjustementEnsembleProduits, "txtCodeProduitEnsemble", 140, 30, 130, 21);

@@ -83,7 +83,7 @@ namespace RENSATIX
             tabInventaire.Controls.Add(cmbSuccAFactCommande);
             tabInventaire.Controls.Add(label110);
             tabInventaire.Controls.Add(customPanel3);
-            tabCompagnies.Controls.Add(lblCustomTemplateTransaction);
+            tabFacturation.Controls.Add(lblCustomTemplateTransaction);
             C(dgvSuccursales, tabSuccursale, "dgvSuccursales", 6, 920, 560, 200);
             dgvSuccursales.VirtualMode = true;
             Col(ColSuccursale, dgvSuccursales, "ColSuccursale", "Succursale");
