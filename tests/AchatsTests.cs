@@ -155,9 +155,10 @@ namespace Tests
         }
 
         // F2 from the menu's « Factures », on the payable a new company has: the two received lines of a purchase order are
-        // invoiced, and the entry credits the payable's control account 2100 with the total.
+        // invoiced with freight and a discount; the entry credits the payable's control account 2100 with the total, the
+        // freight goes to the payable's 5200 and the discount to its 5100 (a service supplier's to its 5300).
         [Fact]
-        public void F2_la_facture_de_deux_lignes_recues_s_inscrit_au_compte_de_controle_du_payable_de_la_compagnie()
+        public void F2_la_facture_de_deux_lignes_recues_avec_transport_et_escompte_s_inscrit_aux_comptes_du_payable_de_la_compagnie()
         {
             Connecter();
             Fournisseur();
@@ -182,18 +183,38 @@ namespace Tests
                     new DataGridViewCellMouseEventArgs(grille.Columns["ColSelectionner"].Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)))));
                 Assert.Equal(2, grille.RowCount);
                 Assert.Equal(143.72m.ToString("C"), Champ<TextBox>(f, "txtTotal").Text);
+                // The paper invoice adds 20 $ of freight and takes off a 10 $ discount: the taxes are on 135 $.
+                textes.AddRange(Boites(f, () => Valider(f, "txtTransport", "20", "Total_Validating")));
+                textes.AddRange(Boites(f, () => Valider(f, "txtEscompte", "10", "Total_Validating")));
+                Assert.Equal(155.22m.ToString("C"), Champ<TextBox>(f, "txtTotal").Text);
+                textes.AddRange(Boites(f, () => Activer(f, "qitmEnregistrer")));
+                // The supplier made a service supplier in its file, its next invoice of 100 $ less 5 $ of discount.
+                Sql("update fournisseur_s set type_fournisseur = 1 where idfournisseur = 10250");
+                Valider(f, "txtFacture", "FF-10253");
+                textes.AddRange(Boites(f, () => Valider(f, "txtFournisseur", "H18-F10250")));
+                Valider(f, "txtSousTotal", "100", "Total_Validating");
+                textes.AddRange(Boites(f, () => Valider(f, "txtEscompte", "5", "Total_Validating")));
                 textes.AddRange(Boites(f, () => Activer(f, "qitmEnregistrer")));
             });
             Assert.Empty(textes);
-            // The lines' purchases and the taxes paid in debit, the payable's control account 2100 in credit for the total.
+            // The lines' purchases, the freight and the taxes paid in debit, the discount in credit, the payable's control
+            // account 2100 in credit for the total; debits equal credits.
             int idFacture = Convert.ToInt32(Scalaire("select idfacture from fournisseur_s_facture where numero = 'FF-10252' and idfournisseur = 10250"));
-            Assert.Equal("2100|1|143.7200,5000|0|125.0000,1310|0|6.2500,1320|0|12.4700", LignesGL(idFacture));
+            Assert.Equal("2100|1|155.2200,5000|0|125.0000,5200|0|20.0000,5100|1|-10.0000,1310|0|6.7500,1320|0|13.4700", LignesGL(idFacture));
+            Assert.Equal(0m, Ecart("fournisseur_s_facture_gl", "idfacture", idFacture));
+            idFacture = Convert.ToInt32(Scalaire("select idfacture from fournisseur_s_facture where numero = 'FF-10253' and idfournisseur = 10250"));
+            Assert.Equal("2100|1|109.2300,5925|0|100.0000,5300|1|-5.0000,1310|0|4.7500,1320|0|9.4800", LignesGL(idFacture));
+            Assert.Equal(0m, Ecart("fournisseur_s_facture_gl", "idfacture", idFacture));
         }
 
+        // Debits less credits of an entry's lines (their amounts are signed by the account's side).
+        static decimal Ecart(string table, string cle, int id) =>
+            Convert.ToDecimal(Scalaire($"select sum(if(debit_credit = 0, abs(montant), -abs(montant))) from {table} where {cle} = @id", ("@id", id)));
+
         // F3 from the menu's « Paiements », on the payable a new company has: the supplier's invoice is paid by cheque, a
-        // payment mode of the payable, drawn on its account 1000.
+        // payment mode of the payable, drawn on its account 1000, less a discount that goes to the payable's 5100.
         [Fact]
-        public void F3_le_cheque_au_fournisseur_prend_un_mode_de_paiement_du_payable_de_la_compagnie()
+        public void F3_le_cheque_au_fournisseur_avec_escompte_prend_le_mode_de_paiement_et_le_compte_d_escompte_du_payable_de_la_compagnie()
         {
             Connecter();
             Fournisseur();
@@ -206,7 +227,8 @@ namespace Tests
             var textes = new List<string>();
             DuMenu<RENSATIX.Comptabilite.frmPaiementFournisseur>("qitmPaiementsFournisseurs", f =>
             {
-                // The supplier brings the modes of its payable; the user picks the cheque, types its number, ticks the invoice and saves.
+                // The supplier brings the modes of its payable; the user picks the cheque, types its number, ticks the invoice,
+                // pays 112.98 $ of it with a 2 $ discount and saves.
                 textes.AddRange(Boites(f, () => Valider(f, "txtFournisseur", "H18-F10250")));
                 var mode = Champ<ComboBox>(f, "cmbModePaiement");
                 modes = mode.Items.Cast<object>().Select(mode.GetItemText).ToArray();
@@ -214,13 +236,18 @@ namespace Tests
                 textes.AddRange(Boites(f, () => Valider(f, "txtCheque", "10262")));
                 var grille = Champ<DataGridView>(f, "dgvFacture");
                 Appeler(f, "dgvFacture_CellValuePushed", grille, new DataGridViewCellValueEventArgs(grille.Columns["ColSelectionner"].Index, 0) { Value = true });
+                Appeler(f, "dgvFacture_CellValuePushed", grille, new DataGridViewCellValueEventArgs(grille.Columns["ColPaiement"].Index, 0) { Value = "112.98" });
+                Appeler(f, "dgvFacture_CellValuePushed", grille, new DataGridViewCellValueEventArgs(grille.Columns["ColEscompte"].Index, 0) { Value = "2" });
                 textes.AddRange(Boites(f, () => Activer(f, "qitmEnregistrer")));
             });
             Assert.Equal(new[] { "Carte de crédit", "Chèque", "Comptant", "Dépôt direct", "Paiement direct" }, modes);
             Assert.Empty(textes);
-            Assert.Equal("Chèque|10262|114.9800", Texte("select concat_ws('|', m.nom, p.numero_cheque, p.montant) from fournisseur_s_paiement p join mode_paiement_s m on m.idmode_paiement = p.idmode_paiement where p.idfournisseur = 10250"));
-            // Its entry: the payable's control account 2100 in debit, the cheque mode's account 1000 in credit.
-            Assert.Equal("2100|0|-114.9800,1000|1|-114.9800", Texte("select group_concat(concat(g.numero, '|', l.debit_credit, '|', l.montant) order by l.ordre) from fournisseur_s_paiement_gl l join comptes_gl g on g.idcomptes_gl = l.idcompte where l.idpaiement in (select idfournisseur_paiement from fournisseur_s_paiement where idfournisseur = 10250)"));
+            Assert.Equal("Chèque|10262|112.9800|2.0000", Texte("select concat_ws('|', m.nom, p.numero_cheque, p.montant, p.escompte) from fournisseur_s_paiement p join mode_paiement_s m on m.idmode_paiement = p.idmode_paiement where p.idfournisseur = 10250"));
+            // Its entry: the payable's control account 2100 in debit, the cheque mode's account 1000 in credit, then the
+            // discount, 2100 in debit and the payable's discount account 5100 in credit; debits equal credits.
+            int idPaiement = Convert.ToInt32(Scalaire("select idfournisseur_paiement from fournisseur_s_paiement where idfournisseur = 10250"));
+            Assert.Equal("2100|0|-112.9800,1000|1|-112.9800,2100|0|-2.0000,5100|1|-2.0000", Texte("select group_concat(concat(g.numero, '|', l.debit_credit, '|', l.montant) order by l.idpaiement_gl) from fournisseur_s_paiement_gl l join comptes_gl g on g.idcomptes_gl = l.idcompte where l.idpaiement = @p", ("@p", idPaiement)));
+            Assert.Equal(0m, Ecart("fournisseur_s_paiement_gl", "idpaiement", idPaiement));
         }
 
         [Fact]
