@@ -17,7 +17,8 @@ namespace Tests
 {
     // 004, the client receivables of the first commit: payments applied to invoices (C6), manual entries and their
     // reversal (C5), cash count and cash discrepancies (C8), billing of holdbacks (C7), transfer to the ledger (C10) and the
-    // client balance (C2), each through its screen's own items on rows the test inserts (ids 10200-10249).
+    // client balance (C2), each through its screen's own items on rows the test inserts (ids 10200-10249); the payments and
+    // the cash discrepancies opened from the menu's Clients tab, on the company's own receivable 1 and its accounts.
     public class EncaissementsTests : IDisposable
     {
         // The amounts are shown in the currency format of the user's culture and read back from it (Methodes.champDecimal):
@@ -81,10 +82,27 @@ namespace Tests
             Appeler(f, grille + "_CellValuePushed", g, new DataGridViewCellValueEventArgs(g.Columns[colonne].Index, ligne) { Value = valeur });
         }
 
+        // The user opens the menu (« ne plus afficher » ticked on its news pop-up) and clicks the item of the Clients tab; the
+        // screen it opens is handed to surEcran, then closed, its message boxes answered and kept in messages.
+        static void DuMenu<T>(string item, List<string> messages, Action<T> surEcran) where T : Form
+        {
+            new RENSATIX.Entites.GetDatabase().GetUsager.UpdateMsgNouveautesNePlusAfficher();
+            FacturationTests.SurFil(() => new menu(), m =>
+            {
+                using (Repondre(messages))
+                {
+                    Activer(m, item);
+                    Application.DoEvents();
+                    var ecran = m.MdiChildren.OfType<T>().Single();
+                    try { surEcran(ecran); } finally { ecran.Close(); }
+                }
+            });
+        }
+
         const string Nettoyer =
             "delete from detailbalance where idbalance in (select id from balance where date(date) = '2093-05-10'); delete from balance where date(date) = '2093-05-10';" +
-            "delete from ecart_caisse_gl where idecart_caisse in (select idecart_caisse from ecart_caisse where idrecevable = 10200);" +
-            "delete from ecart_caisse_detail where idecart_caisse in (select idecart_caisse from ecart_caisse where idrecevable = 10200); delete from ecart_caisse where idrecevable = 10200;" +
+            "delete from ecart_caisse_gl where idecart_caisse in (select idecart_caisse from ecart_caisse_detail where idfacture = 10200);" +
+            "delete from ecart_caisse where idecart_caisse in (select idecart_caisse from ecart_caisse_detail where idfacture = 10200); delete from ecart_caisse_detail where idfacture = 10200;" +
             "delete from transactions_retenue_contractuelle_archive where idfacture in (select idtransactions_facture from transactions_facture f join transactions t on t.idtransactions = f.idtransaction where t.idclient = 10200);" +
             "delete from transactions_retenue_contractuelle where idtransactions_retenue_contractuelle between 10200 and 10201;" +
             "delete from suivi_transaction_detail where idtransaction in (select idtransactions from transactions where idclient = 10200);" +
@@ -106,9 +124,9 @@ namespace Tests
         {
             Sql(Nettoyer +
                 "insert into comptes_gl (idcomptes_gl, numero, description, categorie, actif, iddevise) values (10200, '10200', 'Encaisse essai', 0, 1, 1), " +
-                "(10201, '12200', 'Clients essai', 0, 1, 1), (10202, '42200', 'Ventes essai', 3, 1, 1), (10203, '52200', 'Arrondi essai', 4, 1, 1), (10204, '22200', 'Retenues essai', 1, 1, 1);" +
-                "insert into recevable (idrecevable, numero, description, idcompte_a_recevoir, idcompte_depot, idcompte_arrondissement, idcompte_retenue_contractuelle, iddevise, actif, idgroupe_taxe_defaut, idterme_paiement_defaut) " +
-                "values (10200, 10200, 'Recevable essai', 10201, 10201, 10203, 10204, 1, 1, 1, 1);" +
+                "(10201, '12200', 'Clients essai', 0, 1, 1), (10202, '42200', 'Ventes essai', 3, 1, 1), (10204, '22200', 'Retenues essai', 1, 1, 1);" +
+                "insert into recevable (idrecevable, numero, description, idcompte_a_recevoir, idcompte_depot, idcompte_retenue_contractuelle, iddevise, actif, idgroupe_taxe_defaut, idterme_paiement_defaut) " +
+                "values (10200, 10200, 'Recevable essai', 10201, 10201, 10204, 1, 1, 1, 1);" +
                 "insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idrecevable, idtaxe_groupe, type_client, langue, actif) " +
                 "values (10200, 'H17-C-10200', 'Encaissements Essai', '200 rue du Compte', 'Laval', 'H7A 2A0', 1, 1, 10200, 1, 1, 0, 1);" +
                 "insert into exercice (idexercice, numero, description, debut, fin, numajust, numouv, fermer) values (10200, 10200, 'Exercice 2093', '2093-01-01', '2093-12-31 23:59:59', 0, 0, 0), " +
@@ -145,17 +163,14 @@ namespace Tests
                 Facture(10201, "2093-02-15", 250.50m);
                 // The client and its invoices on the company's own receivable (1, control account 1200), paid in its cash mode.
                 object especes = Scalaire("select idmode_paiement from mode_paiement_s where type = 0 limit 1"),
-                    encaisse = Scalaire("select idcompte_gl from recevable_mode_paiement where idrecevable = 1 and idmode_paiement = @m", ("@m", especes)),
                     clients = Scalaire("select idcompte_a_recevoir from recevable where idrecevable = 1");
                 Sql("update client_s set idrecevable = 1 where idclient = 10200; update inscription_client set idrecevable = 1 where idinscription_client in (10200, 10201);" +
                     "update inscription_client_detail set idcompte = @c where idcompte = 10201 and idinscription_client in (10200, 10201)", ("@c", clients));
                 var messages = new List<string>();
-                string[] apres;
-                string balanceApres;
-                using (Repondre(messages))
-                using (var f = new frmPaiementClient(0, ""))
+                string[] apres = null;
+                string balanceApres = null;
+                DuMenu<frmPaiementClient>("qitmPaiementsClients", messages, f =>
                 {
-                    f.Show();
                     Champ<ComboBox>(f, "cmbSuccursale").SelectedValue = 10200;
                     Champ<ControlesRensatix.ChoixDate>(f, "dtpDate").Date = new DateTime(2093, 3, 10);
                     Saisir(f, "txtClient", "H17-C-10200");
@@ -172,9 +187,11 @@ namespace Tests
                     Assert.Equal(new[] { "Le montant du paiement n'est pas réparti en entier" }, messages);
                     Assert.Equal(0L, Convert.ToInt64(Scalaire("select count(*) from transactions_paiement where idclient = 10200")));
 
-                    // The newer one checked: it gets what is left of the amount (50 of its 250.50), then the payment is saved.
+                    // The newer one checked: it gets what is left of the amount (50 of its 250.50) and a discount of 5.00 is typed
+                    // on it, then the payment is saved.
                     Pousser(f, "dgvFacture", 0, "ColSelectionner", true);
                     Assert.Equal(50m, factures[0].PaiementEnCours);
+                    Pousser(f, "dgvFacture", 0, "ColEscompte", "5");
                     Activer(f, "qitmEnregistrer");
 
                     // The client entered again: only the newer invoice is still open, for its balance.
@@ -193,8 +210,7 @@ namespace Tests
                     var credits = Champ<List<Client.InscriptionClient>>(f, "lstInscriptionsClient");
                     Pousser(f, "dgvFacture", credits.FindIndex(i => i.StrNumero == "10202"), "ColSelectionner", true);
                     Activer(f, "qitmEnregistrer");
-                    f.Close();
-                }
+                });
                 // The transfer to the ledger of the branch's payments (C10), by date, detailed.
                 var transfert = new List<string>();
                 using (Repondre(transfert))
@@ -214,21 +230,24 @@ namespace Tests
                 Assert.Equal("Le montant du paiement n'est pas réparti en entier", messages[0]);
                 Assert.DoesNotContain(messages.Skip(1), m => !m.StartsWith("Certaines modifications"));
                 Assert.Equal(new[] { "Désirez-vous transférer au grand livre? Cette action est irréversible." }, transfert);
-                // The payment of the invoices, then the refund of the credit (a negative payment).
-                Assert.Equal($"{especes}|1|150.0000|{(int)RENSATIX.Entites.Transaction.Paiement.Type.paiement}|10200|10200|2093-03-10,{especes}|1|-30.0000|{(int)RENSATIX.Entites.Transaction.Paiement.Type.remboursement}|10200|10200|2093-03-20",
-                    Lignes("select group_concat(concat(idmode_paiement, '|', idrecevable, '|', montant, '|', type, '|', idperiode, '|', idsuccursale, '|', date(date)) order by idpaiement) from transactions_paiement where idclient = 10200"));
-                Assert.Equal("10200|100.0000,10201|50.0000,10202|-30.0000", Lignes("select group_concat(concat(d.idinscription_client, '|', d.montant) order by d.idinscription_client) from transactions_paiement_detail d join transactions_paiement p on p.idpaiement = d.idpaiement where p.idclient = 10200"));
+                // The payment of the invoices with its discount, then the refund of the credit (a negative payment).
+                Assert.Equal($"{especes}|1|150.0000|5.0000|{(int)RENSATIX.Entites.Transaction.Paiement.Type.paiement}|10200|10200|2093-03-10,{especes}|1|-30.0000|0.0000|{(int)RENSATIX.Entites.Transaction.Paiement.Type.remboursement}|10200|10200|2093-03-20",
+                    Lignes("select group_concat(concat(idmode_paiement, '|', idrecevable, '|', montant, '|', ifnull(escompte, 0), '|', type, '|', idperiode, '|', idsuccursale, '|', date(date)) order by idpaiement) from transactions_paiement where idclient = 10200"));
+                Assert.Equal("10200|100.0000|0.0000,10201|50.0000|5.0000,10202|-30.0000|0.0000", Lignes("select group_concat(concat(d.idinscription_client, '|', d.montant, '|', ifnull(d.escompte, 0)) order by d.idinscription_client) from transactions_paiement_detail d join transactions_paiement p on p.idpaiement = d.idpaiement where p.idclient = 10200"));
                 // Per invoice paid, two ledger lines of its amount (debit_credit 0 debit, 1 credit; the amount signed for the
-                // account's side, both accounts being assets): the payment mode's account debited and the client's control
-                // account credited; the refund the other way round.
-                Assert.Equal($"{encaisse}|0|0|100.0000,{encaisse}|0|0|50.0000,{clients}|1|1|-100.0000,{clients}|1|1|-50.0000,{encaisse}|0|1|-30.0000,{clients}|1|0|30.0000",
-                    Lignes("select group_concat(concat(g.idcompte, '|', g.compte_controle, '|', g.debit_credit, '|', g.montant) order by p.idpaiement, g.idcompte, abs(g.montant) desc) from transactions_paiement_gl g join transactions_paiement p on p.idpaiement = g.idpaiement where p.idclient = 10200"));
+                // account's side): the cash mode's account 1000 debited and the control account 1200 credited; the discount
+                // credited to 1200 too and debited to the receivable's payment-discount account 4100 (a revenue, so signed
+                // negative); the refund the other way round. Each payment's debits equal its credits.
+                Assert.Equal("1000|0|0|100.0000,1000|0|0|50.0000,1200|1|1|-100.0000,1200|1|1|-50.0000,1200|1|1|-5.0000,4100|0|0|-5.0000,1000|0|1|-30.0000,1200|1|0|30.0000",
+                    Lignes("select group_concat(concat(c.numero, '|', g.compte_controle, '|', g.debit_credit, '|', g.montant) order by p.idpaiement, c.numero, abs(g.montant) desc) from transactions_paiement_gl g join transactions_paiement p on p.idpaiement = g.idpaiement join comptes_gl c on c.idcomptes_gl = g.idcompte where p.idclient = 10200"));
+                Assert.Equal("155.0000|155.0000,30.0000|30.0000",
+                    Lignes("select group_concat(l order by idpaiement) from (select p.idpaiement, concat(sum(if(g.debit_credit = 0, abs(g.montant), 0)), '|', sum(if(g.debit_credit = 1, abs(g.montant), 0))) l from transactions_paiement_gl g join transactions_paiement p on p.idpaiement = g.idpaiement where p.idclient = 10200 group by p.idpaiement) x"));
                 // The transfer writes one ledger entry per payment, on the same sides.
-                Assert.Equal($"2093-03-10|{encaisse}:0:150.0000 {clients}:1:150.0000,2093-03-20|{encaisse}:1:30.0000 {clients}:0:30.0000",
-                    Lignes("select group_concat(l order by l separator ',') from (select concat(date(e.date), '|', group_concat(concat(d.idcompte, ':', d.debit_credit, ':', abs(d.montant)) order by d.idcompte separator ' ')) l " +
-                           "from ecriture_comptable e join ecriture_comptable_detail d on d.idecriture = e.idecriture_comptable where e.idsuccursale = 10200 group by e.idecriture_comptable) x"));
-                Assert.Equal(new[] { "10201|200.50" }, apres);
-                Assert.Equal(200.50m.ToString("C"), balanceApres);
+                Assert.Equal("2093-03-10|1000:0:150.0000 1200:1:155.0000 4100:0:5.0000,2093-03-20|1000:1:30.0000 1200:0:30.0000",
+                    Lignes("select group_concat(l order by l separator ',') from (select concat(date(e.date), '|', group_concat(concat(c.numero, ':', d.debit_credit, ':', abs(d.montant)) order by c.numero separator ' ')) l " +
+                           "from ecriture_comptable e join ecriture_comptable_detail d on d.idecriture = e.idecriture_comptable join comptes_gl c on c.idcomptes_gl = d.idcompte where e.idsuccursale = 10200 group by e.idecriture_comptable) x"));
+                Assert.Equal(new[] { "10201|195.50" }, apres);
+                Assert.Equal(195.50m.ToString("C"), balanceApres);
             }
             finally
             {
@@ -338,35 +357,36 @@ namespace Tests
             Livres();
             try
             {
-                // An invoice of 100.00 paid 99.97: 0.03 left on it.
-                Sql("insert into transactions (idtransactions, reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idrecevable) values (10200, 'H17-10200', 1, 1, 10200, 2, '2093-05-01', 10200);" +
+                // An invoice of 100.00 paid 99.97, the client and the invoice on the company's own receivable (1, control account
+                // 1200): 0.03 left on it.
+                Sql("insert into transactions (idtransactions, reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idrecevable) values (10200, 'H17-10200', 1, 1, 10200, 2, '2093-05-01', 1);" +
                     "insert into transactions_facture (idtransactions_facture, idtransaction, numero, date, sous_total, taxe1, taxe2, type) values (10200, 10200, 'H17-F10200', '2093-05-01', 100, 0, 0, 0);");
                 Facture(10210, "2093-05-01", 100m);
-                Sql("update inscription_client set idfacture = 10200 where idinscription_client = 10210;" +
-                    "insert into transactions_paiement (idpaiement, numero, idclient, idrecevable, idmode_paiement, idsuccursale, annule, date, montant, type, idperiode, impact_au_gl, inscrit_au_gl) values (10200, 10200, 10200, 10200, 1, 1, null, '2093-05-02', 99.97, 1, 10200, 0, 0);" +
+                Sql("update client_s set idrecevable = 1 where idclient = 10200; update inscription_client set idfacture = 10200, idrecevable = 1 where idinscription_client = 10210;" +
+                    "update inscription_client_detail set idcompte = (select idcompte_a_recevoir from recevable where idrecevable = 1) where idinscription_client = 10210 and ordre = 1;" +
+                    "insert into transactions_paiement (idpaiement, numero, idclient, idrecevable, idmode_paiement, idsuccursale, annule, date, montant, type, idperiode, impact_au_gl, inscrit_au_gl) values (10200, 10200, 10200, 1, 1, 1, null, '2093-05-02', 99.97, 1, 10200, 0, 0);" +
                     "insert into transactions_paiement_detail (idpaiement, idfacture, idinscription_client, montant) values (10200, 10200, 10210, 99.97);");
                 var messages = new List<string>();
-                bool resteListee;
-                using (Repondre(messages))
-                using (var f = new RENSATIX.Comptabilite.frmEcartCaisse(0))
+                bool resteListee = true;
+                DuMenu<RENSATIX.Comptabilite.frmEcartCaisse>("qitmEcartDeCaisse", messages, f =>
                 {
-                    f.Show();
-                    Application.DoEvents();
                     var factures = Champ<List<Client.EcartCaisse.Detail>>(f, "lstFactures");
                     int ligne = factures.FindIndex(d => d.IdFacture == 10200);
                     Assert.Equal(0.03m, factures[ligne].Ecart);
                     Pousser(f, "dgvFactures", ligne, "ColSelectionner", true);
                     Activer(f, "qitmEnregistrer");
                     resteListee = Champ<List<Client.EcartCaisse.Detail>>(f, "lstFactures").Exists(d => d.IdFacture == 10200);
-                    f.Close();
-                }
+                });
                 Assert.Equal(new[] { "Désirez-vous générer un écart de caisse?" }, messages);
                 Assert.False(resteListee);
-                // One discrepancy for the receivable, in today's period, holding the invoice's 0.03.
-                Assert.Equal("1|1|10200|0.0300", Lignes("select concat((select count(*) from exercice_periode p where p.idexercice_periode = e.idperiode and e.date between p.debut and p.fin), '|', e.idsuccursale, '|', d.idfacture, '|', d.montant) from ecart_caisse e join ecart_caisse_detail d on d.idecart_caisse = e.idecart_caisse where e.idrecevable = 10200"));
-                // Its ledger lines: the client's control account credited 0.03, the rounding account debited.
-                Assert.Equal("10201|1|1|0.0300,10203|2|0|0.0300",
-                    Lignes("select group_concat(concat(g.idcompte, '|', g.ordre, '|', round(g.debit_credit), '|', abs(g.montant)) order by g.ordre) from ecart_caisse_gl g join ecart_caisse e on e.idecart_caisse = g.idecart_caisse where e.idrecevable = 10200"));
+                // One discrepancy for the receivable 1, in today's period, holding the invoice's 0.03.
+                const string ecart = "(select idecart_caisse from ecart_caisse_detail where idfacture = 10200)";
+                Assert.Equal("1|1|1|10200|0.0300", Lignes("select concat(e.idrecevable, '|', (select count(*) from exercice_periode p where p.idexercice_periode = e.idperiode and e.date between p.debut and p.fin), '|', e.idsuccursale, '|', d.idfacture, '|', d.montant) from ecart_caisse e join ecart_caisse_detail d on d.idecart_caisse = e.idecart_caisse where e.idecart_caisse in " + ecart));
+                // Its ledger lines: the control account 1200 credited 0.03, the receivable's cash-discrepancy account 4300 debited
+                // (a revenue, so signed negative); its debits equal its credits.
+                Assert.Equal("1200|1|1|-0.0300,4300|2|0|-0.0300",
+                    Lignes("select group_concat(concat(c.numero, '|', g.ordre, '|', round(g.debit_credit), '|', g.montant) order by g.ordre) from ecart_caisse_gl g join comptes_gl c on c.idcomptes_gl = g.idcompte where g.idecart_caisse in " + ecart));
+                Assert.Equal("0.0300|0.0300", Lignes("select concat(sum(if(debit_credit = 0, abs(montant), 0)), '|', sum(if(debit_credit = 1, abs(montant), 0))) from ecart_caisse_gl where idecart_caisse in " + ecart));
             }
             finally { Sql(Nettoyer); }
         }
