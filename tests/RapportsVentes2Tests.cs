@@ -68,6 +68,20 @@ namespace Tests
             return titres;
         }
 
+        // A click at the left of the box, as Mono's X11 driver hands it to the control, then the keys typed, each to the window that has
+        // the keyboard focus (a digit as its key and character, → the right arrow).
+        static void CliquerPuisTaper(Control boite, string touches)
+        {
+            foreach (int message in new[] { 0x0201, 0x0202 })
+                Appeler(boite, "WndProc", Message.Create(boite.Handle, message, (IntPtr)(message == 0x0201 ? 1 : 0), (IntPtr)(boite.Height / 2 << 16 | 5)));
+            foreach (char c in touches)
+            {
+                var focus = Control.FromHandle((IntPtr)typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("GetFocus", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null));
+                foreach (int message in c == '→' ? new[] { 0x0100, 0x0101 } : new[] { 0x0100, 0x0102, 0x0101 })
+                    if (focus != null) Appeler(focus, "WndProc", Message.Create(focus.Handle, message, (IntPtr)(c == '→' ? (int)Keys.Right : c), IntPtr.Zero));
+            }
+        }
+
         // A client of this test range.
         static void Client()
         {
@@ -173,7 +187,8 @@ namespace Tests
         }
 
         // A7 (issues 47, 51): the dates cleared by the delivery-slip report, « Commissions » asks for its period instead of running on today,
-        // and both boxes show no date, on opening as after the clearing.
+        // and both boxes show no date, on opening as after the clearing; a date typed after one click in each blank box is the one the report
+        // is for (issue 56).
         [Fact]
         public void A7_les_commissions_sans_dates_demandent_une_date_de_debut_et_de_fin()
         {
@@ -181,6 +196,7 @@ namespace Tests
             new GetDatabase().GetUsager.UpdateMsgNouveautesNePlusAfficher();
             var messages = new List<string>();
             var dates = new List<string>();
+            string rapport = null;
             FacturationTests.SurFil(() => new menu(), m =>
             {
                 Appeler(m, "qitmRapportGestion_ItemActivated", null, null);
@@ -190,11 +206,17 @@ namespace Tests
                 Champ<RadioButton>(f, "rdnBonLivraison").PerformClick();
                 Champ<RadioButton>(f, "rdnCommission").PerformClick();
                 Dates();
-                Boites(f, () => Activer(f, "qProduire"), traiter: b => { messages.Add(FacturationTests.Texte(b)); b.Close(); return true; });
+                void Produire() => Boites(f, () => Activer(f, "qProduire"), traiter: b => { messages.Add(FacturationTests.Texte(b)); b.Close(); return true; });
+                Produire();
+                CliquerPuisTaper(Champ<Control>(f, "dtpDu"), "2025→11→28");
+                CliquerPuisTaper(Champ<Control>(f, "dtpAu"), "2025→12→03");
+                Produire();
+                rapport = ApercuOuvert();
                 f.Close();
             });
             Assert.Equal(new[] { "Vous devez sélectionner une date de début et une date de fin" }, messages);
             Assert.All(dates, d => Assert.Equal("", d.Trim()));
+            Assert.Contains("novembre 28, 2025|Du|Au|décembre 3, 2025", rapport);
         }
 
         [Fact]

@@ -424,8 +424,9 @@ namespace DevExpress.XtraEditors
         public override void ResetText() { base.ResetText(); editValue = null; Montrer(); }
         // The box shows a date only while it holds the one the picker shows; with no value (null, DateTime.MinValue) it is blank, as under
         // DevExpress. A click or a key in a blank box takes the picker's date, which the user then types over or picks from the calendar.
+        // Taking it changes the format, on which Mono recreates the handle: the click gives the new one the focus and paints it, so that it selects the part clicked.
         void Montrer() => Format = Equals(editValue, Value) ? DateTimePickerFormat.Short : DateTimePickerFormat.Custom;
-        protected override void OnMouseDown(MouseEventArgs e) { if (Format == DateTimePickerFormat.Custom) OnValueChanged(e); base.OnMouseDown(e); }
+        protected override void OnMouseDown(MouseEventArgs e) { if (Format == DateTimePickerFormat.Custom) { OnValueChanged(e); Focus(); Update(); } base.OnMouseDown(e); }
         protected override void OnKeyDown(KeyEventArgs e) { if (Format == DateTimePickerFormat.Custom) OnValueChanged(e); base.OnKeyDown(e); }
         public void ShowPopup() { }
     }
