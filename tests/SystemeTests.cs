@@ -230,8 +230,10 @@ namespace Tests
             finally { Remettre(TablesParametre); }
         }
 
-        // P1 (issues 44, 51): on « Succursale », a branch typed in the tab's fields (each with its caption before it) and saved is found in the list;
+        // P1 (issues 44, 51, 56): on « Succursale », a branch typed in the tab's fields (each with its caption before it) and saved is found in the list;
         // the tab scrolled down, a click on its « Supprimer » cell deletes it (after Yes), the same click on the main branch, which a sales slip uses, is refused.
+        // Its logo, chosen from « Sélectionner un logo » (not from the list's heading), is saved with it and shown whole when the branch is reopened;
+        // the list has no new row, and its columns, as the phones', fill their grid.
         [Fact]
         public void P1_une_succursale_inutilisee_est_supprimee_et_une_succursale_utilisee_est_refusee()
         {
@@ -239,7 +241,15 @@ namespace Tests
             Connecter();
             new RENSATIX.Entites.GetDatabase().GetUsager.UpdateMsgNouveautesNePlusAfficher();
             var messages = new List<string>();
-            string cible = null;
+            string cible = null, clic = null, png = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "logo-p1.png");
+            var dialogues = new List<string>();
+            using (var image = new System.Drawing.Bitmap(200, 100)) image.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            // The left button pressed and released there, as Mono's X11 driver hands them to the control.
+            void Appuyer(Control c, System.Drawing.Point point)
+            {
+                foreach (int message in new[] { 0x0201, 0x0202 })
+                    Appeler(c, "WndProc", Message.Create(c.Handle, message, (IntPtr)(message == 0x0201 ? 1 : 0), (IntPtr)(point.Y << 16 | point.X)));
+            }
             try
             {
                 Sql(vider + "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction) values (10521, @s, @u, 0, 2, now());",
@@ -249,6 +259,15 @@ namespace Tests
                     using (FacturationTests.Repondre(b =>
                     {
                         if (b.GetType() == typeof(Form)) return true;
+                        // Mono's file dialog, answered with the PNG.
+                        if (b.GetType().Name == "DialogForm")
+                        {
+                            dialogues.Add(clic);
+                            var dialogue = Champ(b, "owner");
+                            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Tous).GetValue(dialogue)).Text = png;
+                            ((Button)typeof(FileDialog).GetField("openSaveButton", Tous).GetValue(dialogue)).PerformClick();
+                            return true;
+                        }
                         string texte = FacturationTests.Texte(b);
                         if (texte.StartsWith("Désirez-vous supprimer") && cible == nom) { messages.Add(texte); FacturationTests.Oui(b); return true; }
                         // Anything else asking is answered No (closing the delete question would not keep the branch).
@@ -273,8 +292,24 @@ namespace Tests
                                 Assert.Contains(c.Parent.Controls.OfType<Label>(), l => l.Visible && l.Top == c.Top && l.Right <= c.Left && l.Text.Length > 1);
                                 c.Text = valeur;
                             }
+                            Champ<TabControl>(f, "customTabCtrl3").SelectedTab = Champ<TabPage>(f, "tabLogoSuccursale");
+                            Application.DoEvents();
+                            foreach (var lien in new[] { "label64", "btnSelectionerLogo" })
+                                Appuyer(Champ<Label>(f, clic = lien), new System.Drawing.Point(5, 5));
+                            Assert.Equal(new[] { "btnSelectionerLogo" }, dialogues);
                             Cliquer(f, "qitmEnregistrer");
                             var grille = Champ<DataGridView>(f, "dgvSuccursales");
+                            Assert.DoesNotContain(grille.Rows.Cast<DataGridViewRow>(), r => r.IsNewRow);
+                            foreach (var g in new[] { grille, Champ<DataGridView>(f, "dgvTelephonesSuccursale") })
+                                Assert.Equal(g.ClientSize.Width, g.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Sum(c => c.Width));
+                            // The branch reopened from the list (its row clicked, then double-clicked): its logo comes back whole, stretched in its box.
+                            int rangee = grille.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["ColSuccursale"].Value == nom).Index;
+                            var nomAffiche = grille.GetCellDisplayRectangle(0, rangee, false);
+                            Appuyer(grille, new System.Drawing.Point(nomAffiche.X + 5, nomAffiche.Y + 5));
+                            Appeler(f, "dgvSuccursales_CellDoubleClick", grille, new DataGridViewCellEventArgs(0, rangee));
+                            var logo = Champ<PictureBox>(f, "picLogoSuccursale");
+                            Assert.Equal((PictureBoxSizeMode.StretchImage, new System.Drawing.Size(200, 100)), (logo.SizeMode, logo.Image?.Size ?? default));
+                            Assert.True(logo.Parent.ClientRectangle.Contains(logo.Bounds), "le logo déborde du sous-onglet");
                             int colonne = Champ<DataGridViewColumn>(f, "ColSupprimerSuccursale").Index;
                             onglet.AutoScrollPosition = new System.Drawing.Point(0, onglet.DisplayRectangle.Height);
                             Application.DoEvents();
@@ -284,9 +319,7 @@ namespace Tests
                                 var cellule = grille.GetCellDisplayRectangle(colonne, grille.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["ColSuccursale"].Value == succursale).Index, false);
                                 var point = new System.Drawing.Point(cellule.X + cellule.Width / 2, cellule.Y + cellule.Height / 2);
                                 Assert.True(onglet.ClientRectangle.Contains(onglet.PointToClient(grille.PointToScreen(point))), succursale + " : sa case « Supprimer » n'est pas visible sur l'onglet");
-                                // The left button pressed and released there, as Mono's X11 driver hands them to the grid.
-                                foreach (int message in new[] { 0x0201, 0x0202 })
-                                    Appeler(grille, "WndProc", Message.Create(grille.Handle, message, (IntPtr)(message == 0x0201 ? 1 : 0), (IntPtr)(point.Y << 16 | point.X)));
+                                Appuyer(grille, point);
                             }
                         }
                         finally { f.Close(); }

@@ -36,6 +36,7 @@ namespace RENSATIX
             C(label47, pnlNouvelleSuccursale, "label47", 20, 322, 420, 20, "Téléphones");
             C(dgvTelephonesSuccursale, pnlNouvelleSuccursale, "dgvTelephonesSuccursale", 20, 344, 420, 75);
             dgvTelephonesSuccursale.VirtualMode = true;
+            dgvTelephonesSuccursale.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             Col(colTypeTelephoneSuccursale, dgvTelephonesSuccursale, "colTypeTelephoneSuccursale", "Type");
             Col(ColNumeroTelephoneSuccursale, dgvTelephonesSuccursale, "ColNumeroTelephoneSuccursale", "Numéro");
             Col(ColPosteTelephoneSuccursale, dgvTelephonesSuccursale, "ColPosteTelephoneSuccursale", "Poste");
@@ -64,7 +65,7 @@ namespace RENSATIX
             C(btnApplyPrintersAllUsers, tabImpEtEtiDefaut, "btnApplyPrintersAllUsers", 6, 159, 504, 23, "Appliquer la configuration des imprimantes ci-dessus à tous les usagers");
             C(tabLogoSuccursale, customTabCtrl3, "tabLogoSuccursale", 0, 0, 523, 235, "Logo");
             C(btnSelectionerLogo, tabLogoSuccursale, "btnSelectionerLogo", 6, 6, 200, 20, "Sélectionner un logo");
-            C(picLogoSuccursale, tabLogoSuccursale, "picLogoSuccursale", 210, 6, 24, 24);
+            C(picLogoSuccursale, tabLogoSuccursale, "picLogoSuccursale", 6, 60, 400, 150).SizeMode = PictureBoxSizeMode.StretchImage;
             C(label237, tabLogoSuccursale, "label237", 6, 36, 504, 20, "* Taille idéale : 200 x 100 pixels (largeur x hauteur)");
             C(tabPageAdv1, customTabCtrl3, "tabPageAdv1", 0, 0, 523, 235, "Institution financière");
             C(label68, tabPageAdv1, "label68", 6, 6, 250, 20, "Nom de l'institution financière");

@@ -86,11 +86,13 @@ namespace RENSATIX
             tabCompagnies.Controls.Add(lblCustomTemplateTransaction);
             C(dgvSuccursales, tabSuccursale, "dgvSuccursales", 6, 462, 1032, 117);
             dgvSuccursales.VirtualMode = true;
+            dgvSuccursales.AllowUserToAddRows = false;
             Col(ColSuccursale, dgvSuccursales, "ColSuccursale", "Succursale");
-            Col(ColAdresseSuccursale, dgvSuccursales, "ColAdresseSuccursale", "Adresse");
+            Col(ColAdresseSuccursale, dgvSuccursales, "ColAdresseSuccursale", "Adresse").FillWeight = 150;
             Col(ColTelephoneSuccursale, dgvSuccursales, "ColTelephoneSuccursale", "Téléphone");
             Col(ColStatutSuccursale, dgvSuccursales, "ColStatutSuccursale", "Statut");
-            Col(ColSupprimerSuccursale, dgvSuccursales, "ColSupprimerSuccursale", "Supprimer");
+            Col(ColSupprimerSuccursale, dgvSuccursales, "ColSupprimerSuccursale", "Supprimer").AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+            dgvSuccursales.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             tabInventaire.Controls.Add(cmbSuccursaleCommande);
             cmbPayableComptabilite.SelectedIndexChanged += cmbPayableComptabilite_SelectedIndexChanged;
             btnRechercherClientFactDirecte.Click += btnRechercherClientFactDirecte_Click;
@@ -133,7 +135,7 @@ namespace RENSATIX
             btnRechercherEscomptePayable.Click += btnRechercherEscomptePayable_Click;
             cmbPaysSuccursale.SelectedIndexChanged += cmbPaysSuccursale_SelectedIndexChanged;
             txtAdresseSuccursale.KeyDown += txtAdresseSuccursale_KeyDown;
-            label64.Click += label64_Click;
+            btnSelectionerLogo.Click += label64_Click;
             dgvSuccursales.CellValueNeeded += dgvSuccursales_CellValueNeeded;
             dgvTelephonesSuccursale.CellValueNeeded += dgvTelephonesSuccursale_CellValueNeeded;
             dgvTelephonesSuccursale.CellValuePushed += dgvTelephonesSuccursale_CellValuePushed;
