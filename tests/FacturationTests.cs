@@ -388,6 +388,51 @@ namespace Tests
             }
         }
 
+        // V3: the slip invoiced « Facture à forfait », its whole balance (« Facturer la balance »): 2 rugs at 60 $ billed as materials and
+        // an 80 $ installation, on the company's receivable and its flat-rate accounts.
+        [Fact]
+        public void V3_la_facture_a_forfait_du_bon_inscrit_les_materiaux_et_l_installation_a_leurs_comptes_en_equilibre()
+        {
+            Connecter();
+            Client(10171, "H16-10171", "Forfaits Vimont");
+            Produit(10171, "H16-P10171");
+            Produit(10172, "H16-P10172");
+            SupprimerTransactions(10171);
+            Sql("update produit set facturation_forfaitaire = 1 where id = 10171; update produit set facturation_forfaitaire = 2 where id = 10172;" +
+                "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable, idtaxe_groupe) values (10171, 1, @u, 10171, 2, now(), 1, 1, 1);" +
+                "insert into transactions_detail (idtransaction, idfacture, ligne, idproduit, idstock, idunite_mesure, qte_vendue, qte_expedie, prix, prix_regulier, description) values " +
+                "(last_insert_id(), null, 1, 10171, 10171, 1, 2, 2, 60, 60, 'Tapis tressé'), (last_insert_id(), null, 2, 10172, 10172, 1, 1, 0, 80, 80, 'Pose du tapis');",
+                ("@u", Auth.Usager.Id));
+            int idBon = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = 10171"));
+            Connecter();
+            var messages = new System.Collections.Generic.List<string>();
+            SurFil(() => new frmTransaction2(idBon), f =>
+            {
+                var minuterie = Repondre(d =>
+                {
+                    if (d is frmChoixFacturation c) { Cliquer(c, "btnFactureForfaitaire"); return true; }
+                    if (d is frmFactureForfaitaire ff)
+                    {
+                        ff.BeginInvoke((Action)(() => { ((Button)Champ(ff, "btnFacturerBalance")).PerformClick(); Activer(ff, "qitmFacturer"); }));
+                        return true;
+                    }
+                    messages.Add(Texte(d));
+                    return false;
+                }, f);
+                Activer(f, "qitmFacturer");
+                minuterie.Dispose();
+            });
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+            // Everything billed: the slip is an invoice, its flat-rate invoice of 200 $ plus taxes.
+            Assert.Equal("3|200.0000|10.0000|19.9500", Convert.ToString(Scalaire(
+                "select concat_ws('|', t.type_transaction, f.sous_total, f.taxe1, f.taxe2) from transactions t join transactions_facture f on f.idtransaction = t.idtransactions where t.idtransactions = @t", ("@t", idBon))));
+            // Its entry (debit_credit 0 debit, 1 credit): the receivable debited, the taxes, 4020 Matériaux à forfait and 4030 Installations à forfait credited.
+            const string lignes = "from inscription_client i join inscription_client_detail d on d.idinscription_client = i.idinscription_client join comptes_gl g on g.idcomptes_gl = d.idcompte where i.idclient = 10171";
+            Assert.Equal("1200|0|229.9500,2300|1|10.0000,2310|1|19.9500,4020|1|120.0000,4030|1|80.0000",
+                Convert.ToString(Scalaire("select group_concat(concat_ws('|', g.numero, d.debit_credit, d.montant) order by g.numero) " + lignes)));
+            Assert.Equal(0m, Convert.ToDecimal(Scalaire("select sum(if(d.debit_credit = 0, abs(d.montant), -abs(d.montant))) " + lignes)));
+        }
+
         // V5: a sales slip of its own client (2 rugs at 50 $, on the company's receivable: 1200 Comptes clients, cash 1000 Encaisse)
         // with no payment yet, then 100 $ received in cash on it (Enregistrer paiement), invoiced first or not; the payment's ledger lines.
         static string PaiementSurBon(int id, bool facturer, System.Collections.Generic.List<string> messages)

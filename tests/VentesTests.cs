@@ -112,6 +112,50 @@ namespace Tests
             Assert.Equal("H2-9451", clientFacture);
         }
 
+        [Fact]
+        public void V6_une_ligne_sans_produit_de_la_facture_directe_s_inscrit_aux_descriptions_facturees_en_equilibre()
+        {
+            Connecter();
+            new GetDatabase().GetUsager.UpdateMsgNouveautesNePlusAfficher();
+            Client(9457, "H2-9457", "Livraisons Laval");
+            Sql("delete from inscription_client_detail where idinscription_client in (select idinscription_client from inscription_client where idclient = 9457);" +
+                "delete from inscription_client where idclient = 9457;" +
+                "delete from transactions_facture where idtransaction in (select idtransactions from transactions where idclient = 9457);" +
+                "delete from transactions_detail where idtransaction in (select idtransactions from transactions where idclient = 9457);" +
+                "delete from transactions where idclient = 9457;");
+            var messages = new System.Collections.Generic.List<string>();
+            SurFil(() => new menu(), m =>
+            {
+                // (Only the windows of this thread: the windows other tests leave open are not this job's.)
+                var minuterie = FacturationTests.Repondre(f =>
+                {
+                    if (f is frmConfirmerClient c) { ((TextBox)Champ(c, "txtNumero")).Text = "H2-9457"; Cliquer(c, "btnConfirmer"); return true; }
+                    if (f.GetType() != typeof(Form)) messages.Add(FacturationTests.Texte(f));
+                    return false;
+                }, m);
+                Appeler(m, "qbtnFactureDirecte_ItemActivated", null, null);
+                Application.DoEvents();
+                var facture = m.MdiChildren.OfType<frmTransaction2>().Single();
+                // A line with no product: a description, 2 at 20 $.
+                ((Control)Champ(facture, "txtDescription")).Text = "Frais de livraison";
+                ((Control)Champ(facture, "txtQte")).Text = "2";
+                ((Control)Champ(facture, "txtPrix")).Text = "20";
+                ((Button)Champ(facture, "btnEnregistrerLigneDetail")).PerformClick();
+                Application.DoEvents();
+                // Then « Enregistrer », before the window is closed.
+                Appeler(facture, "qitmEnregistrer_MenuItemActivated", null, null);
+                minuterie.Dispose();
+            });
+            Assert.True(messages.Count == 0, string.Join(" // ", messages));
+            Assert.Equal("2.0000|20.00|Frais de livraison", Convert.ToString(Scalaire(
+                "select group_concat(concat_ws('|', d.qte_vendue, d.prix, d.description)) from transactions_detail d join transactions t on t.idtransactions = d.idtransaction where t.idclient = 9457 and d.idproduit is null")));
+            // The invoice's entry (debit_credit 0 debit, 1 credit): the receivable debited, the taxes and 4010 Descriptions facturées credited.
+            const string lignes = "from inscription_client i join inscription_client_detail d on d.idinscription_client = i.idinscription_client join comptes_gl g on g.idcomptes_gl = d.idcompte where i.idclient = 9457";
+            Assert.Equal("1200|0|45.9900,2300|1|2.0000,2310|1|3.9900,4010|1|40.0000",
+                Convert.ToString(Scalaire("select group_concat(concat_ws('|', g.numero, d.debit_credit, d.montant) order by g.numero) " + lignes)));
+            Assert.Equal(0m, Convert.ToDecimal(Scalaire("select sum(if(d.debit_credit = 0, abs(d.montant), -abs(d.montant))) " + lignes)));
+        }
+
         static string[] Lignes(DataGridView g) =>
             g.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)))).ToArray();
 
@@ -186,12 +230,10 @@ namespace Tests
         {
             Connecter();
             Client(9453, "H2-9453", "Renversement Inc");
-            // The company's books: sales without a product category go to 4000 Ventes, the client's receivable to 1200 Comptes clients.
-            object compteVentes = Scalaire("select idcompte_gl_description_facture from parametre_comptabilite where idparametre_comptabilite = 1");
+            // The company's books: sales without a product category go to 4010 Descriptions facturées, the client's receivable to 1200 Comptes clients.
             try
             {
-                Sql("update parametre_comptabilite set idcompte_gl_description_facture = (select idcomptes_gl from comptes_gl where numero = '4000') where idparametre_comptabilite = 1;" +
-                    "delete from recevable where idrecevable = 9453;" +
+                Sql("delete from recevable where idrecevable = 9453;" +
                     "insert into recevable (idrecevable, numero, description, idcompte_a_recevoir, iddevise, actif, idgroupe_taxe_defaut, idterme_paiement_defaut) " +
                     "values (9453, 9453, 'Recevable H2', (select idcomptes_gl from comptes_gl where numero = '1200'), 1, 1, 1, 1);" +
                     "update client_s set idrecevable = 9453 where idclient = 9453;");
@@ -230,14 +272,13 @@ namespace Tests
                     "join transactions_facture f on f.idtransactions_facture = d.idfacture where t.idclient = 9453 and t.idtransactions <> @id", ("@id", idFacture))));
                 Assert.Equal(-100m, Convert.ToDecimal(Scalaire("select f.sous_total from transactions_facture f join transactions t on t.idtransactions = f.idtransaction where t.idclient = 9453 and t.idtransactions <> @id", ("@id", idFacture))));
                 // Its entry in the client's ledger is a credit (type 3) that takes the 100 $ back from sales and from the receivable.
-                Assert.Equal("1200|-100.0000,4000|-100.0000", Convert.ToString(Scalaire(
+                Assert.Equal("1200|-100.0000,4010|-100.0000", Convert.ToString(Scalaire(
                     "select group_concat(concat(g.numero, '|', d.montant) order by g.numero) from inscription_client i join inscription_client_detail d on d.idinscription_client = i.idinscription_client " +
                     "join comptes_gl g on g.idcomptes_gl = d.idcompte where i.idclient = 9453 and i.type = 3")));
             }
             finally
             {
-                Sql("delete from exercice_periode where idexercice_periode = 9450; delete from exercice where idexercice = 9450;" +
-                    "update parametre_comptabilite set idcompte_gl_description_facture = @c where idparametre_comptabilite = 1;", ("@c", compteVentes));
+                Sql("delete from exercice_periode where idexercice_periode = 9450; delete from exercice where idexercice = 9450;");
             }
         }
 
