@@ -114,6 +114,13 @@ namespace Tests
         public static object Appeler(object o, string methode, params object[] args) =>
             o.GetType().GetMethod(methode, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
 
+        // The left button pressed and released at a point of a control, as Mono's X11 driver hands them to it.
+        public static void Appuyer(System.Windows.Forms.Control c, System.Drawing.Point point)
+        {
+            foreach (int message in new[] { 0x0201, 0x0202 })
+                Appeler(c, "WndProc", System.Windows.Forms.Message.Create(c.Handle, message, (IntPtr)(message == 0x0201 ? 1 : 0), (IntPtr)(point.Y << 16 | point.X)));
+        }
+
         // The text a report prints, read back from the PDF it exports (the cells, joined by "|").
         public static string TexteDuPdf(DevExpress.XtraReports.UI.XtraReport rapport)
         {

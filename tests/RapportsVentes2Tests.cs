@@ -68,12 +68,11 @@ namespace Tests
             return titres;
         }
 
-        // A click at the left of the box, as Mono's X11 driver hands it to the control, then the keys typed, each to the window that has
-        // the keyboard focus (a digit as its key and character, → the right arrow).
+        // A click at the left of the box, then the keys typed, each to the window that has the keyboard focus (a digit as its key and
+        // character, → the right arrow).
         static void CliquerPuisTaper(Control boite, string touches)
         {
-            foreach (int message in new[] { 0x0201, 0x0202 })
-                Appeler(boite, "WndProc", Message.Create(boite.Handle, message, (IntPtr)(message == 0x0201 ? 1 : 0), (IntPtr)(boite.Height / 2 << 16 | 5)));
+            Appuyer(boite, new System.Drawing.Point(5, boite.Height / 2));
             foreach (char c in touches)
             {
                 var focus = Control.FromHandle((IntPtr)typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("GetFocus", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null));

@@ -244,12 +244,8 @@ namespace Tests
             string cible = null, clic = null, png = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "logo-p1.png");
             var dialogues = new List<string>();
             using (var image = new System.Drawing.Bitmap(200, 100)) image.Save(png, System.Drawing.Imaging.ImageFormat.Png);
-            // The left button pressed and released there, as Mono's X11 driver hands them to the control.
-            void Appuyer(Control c, System.Drawing.Point point)
-            {
-                foreach (int message in new[] { 0x0201, 0x0202 })
-                    Appeler(c, "WndProc", Message.Create(c.Handle, message, (IntPtr)(message == 0x0201 ? 1 : 0), (IntPtr)(point.Y << 16 | point.X)));
-            }
+            // Mono's file dialog opens on the desktop when it has no last folder of its own that still stands: a user has one, this machine may not.
+            System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
             try
             {
                 Sql(vider + "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction) values (10521, @s, @u, 0, 2, now());",
