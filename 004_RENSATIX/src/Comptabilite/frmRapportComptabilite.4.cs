@@ -24,11 +24,13 @@ namespace RENSATIX.Comptabilite
             // instead.
             if (lstBoxRapport.SelectedIndex > -1)
             {
-                if (rapport == Comptabilite.Rapports.etatDesResultats)
+                if (rapport == Comptabilite.Rapports.etatDesResultats
+                        || ((rapport == Comptabilite.Rapports.balanceDeVerification || rapport == Comptabilite.Rapports.grandLivre) && lblPeriodeDe.Tag != null))
                 {
                     string strMsg;
                     // The income statement needs either both period bounds or neither; exactly one
-                    // of the two is rejected before anything is produced.
+                    // of the two is rejected before anything is produced. The trial balance and the
+                    // general ledger reject a start period without its end period.
                     if ((lblPeriodeDe.Tag != null && lblPeriodeA.Tag == null)
                                 || (lblPeriodeDe.Tag == null && lblPeriodeA.Tag != null))
                     {
@@ -402,8 +404,15 @@ namespace RENSATIX.Comptabilite
                         // as the base for finding the previous fiscal year.
                         if (exercice != null)
                             exoPrecedent = exercice;
-                        else 
+                        else if (periodeDe != null)
                             exoPrecedent = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetExercice(periodeDe.IdExercice);
+                        else
+                        {
+                            this.Cursor = Cursors.Default;
+                            if (Langue.IsAnglais()) strMsg = "You must select a fiscal year or a start period"; else strMsg = "Vous devez sélectionner un exercice ou une période de début";
+                            MessageBox.Show(strMsg, "Attention");
+                            return;
+                        }
 
                         // The balance sheet needs the fiscal year before the selected one, taken
                         // from the chosen fiscal year when there is one, otherwise from the fiscal
