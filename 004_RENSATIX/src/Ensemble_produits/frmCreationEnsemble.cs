@@ -1921,7 +1921,7 @@ namespace RENSATIX.Ensemble_produits
 
             dgvEnsembleProduits.Columns[e.ColumnIndex].HeaderCell.SortGlyphDirection = SortOrder.Ascending;
 
-            if (!inverserSortOrder)
+            if (inverserSortOrder)
                 dgvEnsembleProduits.Columns[e.ColumnIndex].HeaderCell.SortGlyphDirection = SortOrder.Descending;
 
             switch (dgvEnsembleProduits.Columns[e.ColumnIndex].Name)
