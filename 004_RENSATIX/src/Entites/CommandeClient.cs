@@ -195,8 +195,7 @@ namespace RENSATIX.Entites
                         MySqlConnector.MySqlCommand commande = connexion.MySqlCommande;
 
                         commande.Parameters.Add("@idLigneTransac", MySqlConnector.MySqlDbType.Int32).Value = IdLigneTransaction;
-                        // @idDetailCommande is added but the statement never uses it; the row is
-                        // matched on the line id only.
+                        // The row is matched on the line id and the detail id together.
                         commande.Parameters.Add("@idDetailCommande", MySqlConnector.MySqlDbType.Int32).Value = IdDetailCommandeClient;
                         commande.Parameters.Add("@qtecomm", MySqlConnector.MySqlDbType.Decimal).Value = QteACommander;
                         commande.Parameters.Add("@avisera", MySqlConnector.MySqlDbType.Int16).Value = Convert.ToInt16(Avisera);
@@ -232,7 +231,7 @@ namespace RENSATIX.Entites
                             "idusager_approuve = @idusagerapprouve," +
                             "date_approuve = @dateapprouve," +
                             "unite_mesure = @unitemesure" +
-                            " where idlignetransaction = @idLigneTransac;";
+                            " where idlignetransaction = @idLigneTransac and iddetail_commande = @idDetailCommande;";
                         commande.Connection.Open();
                         commande.ExecuteNonQuery();
                         commande.Connection.Close();
@@ -288,7 +287,7 @@ namespace RENSATIX.Entites
                         "idusager_approuve = @idusagerapprouve," +
                         "date_approuve = @dateapprouve," +
                         "unite_mesure = @unitemesure" +
-                        " where idlignetransaction = @idLigneTransac;";
+                        " where idlignetransaction = @idLigneTransac and iddetail_commande = @idDetailCommande;";
                     commande.ExecuteNonQuery();
                     commande.Parameters.Clear();
                 }
