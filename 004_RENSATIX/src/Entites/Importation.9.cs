@@ -118,10 +118,18 @@ namespace RENSATIX.Entites
 
                             // The amounts are read with the invariant culture, so the source file
                             // must use '.' as the decimal separator. An empty or malformed field
-                            // throws, and this method has no catch, so the whole import stops.
-                            dMont = Convert.ToDouble(Escompte, System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
-                            dMontAppliquer = Convert.ToDouble(EscompteModifie, System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
-                            dMontReelAppqliquer = Convert.ToDouble(Montantsss, System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
+                            // is written to the error log and the line is skipped.
+                            try
+                            {
+                                dMont = Convert.ToDouble(Escompte, System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
+                                dMontAppliquer = Convert.ToDouble(EscompteModifie, System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
+                                dMontReelAppqliquer = Convert.ToDouble(Montantsss, System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
+                            }
+                            catch (Exception ex)
+                            {
+                                errors = errors + "\r\n" + line + "\r\n" + ex.Message;
+                                continue;
+                            }
                         
                             // Spelling variants found in exported data are changed to the French
                             // names of the payment modes. This happens before the lookup, which is
@@ -577,8 +585,8 @@ namespace RENSATIX.Entites
                                 Detail.Add(
                                     0.ToString() + "|" + 
                                     idFact.ToString() + "|" +
-                                    prix + "|" +
                                     qte + "|" +
+                                    prix + "|" +
                                     prixM + "|" +
                                     facid.ToString() + "|" +
                                     seq + "|" +
@@ -676,24 +684,24 @@ namespace RENSATIX.Entites
                     File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPENTETEP2.txt", entete, Encoding.UTF8);
                     ConnexionMySQL cnn = new ConnexionMySQL();
                     String DataFields = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPENTETEP2.txt";
-                    // The column list in this statement is not in the same order as the fields
+                    // The column list in this statement is in the same order as the fields
                     // written into each header line above. LOAD DATA fills the columns by
                     // position, so changing either side moves values into different columns.
                     cnn.Commande.CommandText = "LOAD DATA LOCAL INFILE \"" + DataFields + "\"" + "INTO TABLE paiement_fournisseur FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'("+
                         "id"+","+
-                        "No_Facture" + ","+
                         "No_Fournisseur" + ","+
+                        "No_Facture" + ","+
                         "Date_Facture" + ","+
                         "Commentaire"+ ","+
-                        "TPS" + ","+
-                        "TVP" + ","+
+                        "Transport" + ","+
                         "Tps_Mod" + ","+
                         "Tvp_Mod" + ","+
+                        "Escompte" + ","+
                         "Exemption_Tps" + ","+
                         "Exemption_Tvp" + ","+
+                        "TPS" + ","+
+                        "TVP" + ","+
                         "Montant" + ","+
-                        "Transport" + ","+
-                        "Escompte" + ","+
                         "transfere"+");";
 
 
@@ -870,10 +878,10 @@ namespace RENSATIX.Entites
                                         idpaie.ToString() + "|" +
                                         facture + "|" +
                                         d + "|" +
-                                        taxe1 + "|" +
-                                        tvp + "|" +
                                         sousTotal + "|" +
                                         escompte + "|" +
+                                        taxe1 + "|" +
+                                        tvp + "|" +
                                         ancy.ToString() + "|" +
                                         comm + "|TPS|TVP|");
                                     po = facture;
