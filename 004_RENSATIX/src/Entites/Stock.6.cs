@@ -208,9 +208,8 @@ namespace RENSATIX.Entites
                     }
                     else
                     {
-                        // Unlike EnregistrerStockDB, this per-lot update writes neither url_handle
-                        // nor est_promotion, so both keep their stored values. @url_handle is
-                        // bound but not referenced here.
+                        // As in EnregistrerStockDB, this per-lot update does not write
+                        // est_promotion, so it keeps its stored value.
                         cmd.CommandText = "UPDATE `stock` SET " +
                                           " `IdProduit` = @idProduit, `Numero` = @numero, " +
                                           "`DateDebut` = @dateDebut, `DateReception` = @dateReception," +
@@ -220,7 +219,7 @@ namespace RENSATIX.Entites
                                           "`PrixTransport` = @prixTransport, `CoutAchat` = @coutAchat, " +
                                           "idsuccursale = @idSucc, dernier_cout = @dernierCout, " +
                                           $"nbre_unite = @nbre, contenant_total = @contenant, " +
-                                        $"en_ligne = @enLigne, geler_prix = @gelerPrix, vend_en_lot = @enLot, prix_liquidation = @prixLiquidation, boite_par_palette = @boiteParPalette,date_expiration = @dateExpiration  WHERE id = @id;";
+                                        $"en_ligne = @enLigne, geler_prix = @gelerPrix, vend_en_lot = @enLot, prix_liquidation = @prixLiquidation, boite_par_palette = @boiteParPalette,date_expiration = @dateExpiration, url_handle = @url_handle  WHERE id = @id;";
 
 
                     }
