@@ -299,7 +299,7 @@ namespace RENSATIX
             using (Connexion connexion = new Connexion(true))
             {
                 MySqlCommand commande = connexion.MySqlCommande;
-                commande.Connection = new MySqlConnection(@"Server=192.168.2.150;Port=3306;Database=lorribex;Uid=root;Pwd=<password>;AllowUserVariables=true;ConvertZeroDatetime=True;MinPoolSize=1;");
+                commande.Connection = new MySqlConnection(System.Configuration.ConfigurationManager.AppSettings["ConnexionCorrigerErreur"]);
                 // lorribex
                 commande.CommandText = "select * from localisationstock where date(priseinventaire) = '2022-03-02';";
                 commande.Connection!.Open();
