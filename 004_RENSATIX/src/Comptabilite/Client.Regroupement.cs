@@ -76,7 +76,7 @@ namespace RENSATIX.Comptabilite
       {
         string nameDatabaseOnlineInventory = string.Empty;
         // Pooling is off, so every call opens a fresh physical connection.
-        using (MySqlConnection con = new MySqlConnection("Server=" + Util.IPMobile + ";Port=3306;Uid=root;Pwd=<password>;AllowUserVariables=true;ConvertZeroDatetime=True;Pooling=false;"))
+        using (MySqlConnection con = new MySqlConnection("Server=" + Util.IPMobile + ";Port=3306;Uid=" + Util.MysqlUser + ";Pwd=" + Util.MysqlAuthentication + ";AllowUserVariables=true;ConvertZeroDatetime=True;Pooling=false;"))
         {
           MySqlCommand cmd = new MySqlCommand();
           cmd.Connection = con;
@@ -98,7 +98,7 @@ namespace RENSATIX.Comptabilite
           return;
 
         // The database name found above is put straight into the connection string.
-        using (MySqlConnection con = new MySqlConnection("Server=" + Util.IPMobile + ";Port=3306;Database=" + nameDatabaseOnlineInventory + ";Uid=root;Pwd=<password>;AllowUserVariables=true;ConvertZeroDatetime=True;Pooling=false;"))
+        using (MySqlConnection con = new MySqlConnection("Server=" + Util.IPMobile + ";Port=3306;Database=" + nameDatabaseOnlineInventory + ";Uid=" + Util.MysqlUser + ";Pwd=" + Util.MysqlAuthentication + ";AllowUserVariables=true;ConvertZeroDatetime=True;Pooling=false;"))
         {
           MySqlCommand cmd = new MySqlCommand();
           cmd.Connection = con;
