@@ -335,6 +335,72 @@ namespace Tests
             finally { EffacerExercicesDeTest(); }
         }
 
+        // A6: a period picked alone, as the screen's period search button leaves it: the period in the label's Tag, no fiscal
+        // year. (Under Mono a bound list cleared once selects its first item again, whose handler clears the periods: the year
+        // is cleared twice first, see frmBalanceVerification.)
+        static void ChoisirPeriode(frmRapportComptabilite f, string etiquette, int idPeriode)
+        {
+            var exercices = Champ<ComboBox>(f, "cmbExercice");
+            exercices.SelectedIndex = -1;
+            exercices.SelectedIndex = -1;
+            Champ<Label>(f, etiquette).Tag = new RENSATIX.Entites.GetDatabase().GetExercice.GetLstPeriode().Find(p => p.IdPeriode == idPeriode);
+        }
+
+        // A6: a start period picked on the balance sheet (which has no end period), then the trial balance or the general
+        // ledger asks for the end period; an end period picked alone, then the balance sheet asks for a year or a period.
+        [Fact]
+        public void A6_une_periode_seule_de_l_ecran_des_rapports_financiers_demande_l_autre_borne()
+        {
+            Connecter();
+            ExercicesDeTest();
+            try
+            {
+                var messages = new List<string>();
+                using (FermerLesMessages(messages))
+                using (var f = new frmRapportComptabilite(frmRapportComptabilite.AppelePar.rapportsFinancier))
+                {
+                    f.Show();
+                    var liste = Champ<ListBox>(f, "lstBoxRapport");
+                    Action<Comptabilite.Rapports> choisir = r =>
+                        liste.SelectedIndex = ((System.Data.DataTable)liste.DataSource).Rows.Cast<System.Data.DataRow>().ToList().FindIndex(l => (string)l["ID"] == ((int)r).ToString());
+                    // Produces the report; true when it opened its preview (then closed).
+                    Func<bool> produire = () =>
+                    {
+                        int apercus = Application.OpenForms.OfType<frmPrint>().Count();
+                        Appeler(f, "qitmProduire_MenuItemActivated", null, null);
+                        if (Application.OpenForms.OfType<frmPrint>().Count() == apercus) return false;
+                        Apercu();
+                        return true;
+                    };
+
+                    choisir(Comptabilite.Rapports.bilan);
+                    ChoisirPeriode(f, "lblPeriodeDe", 9601);
+                    foreach (var rapport in new[] { Comptabilite.Rapports.balanceDeVerification, Comptabilite.Rapports.grandLivre })
+                    {
+                        choisir(rapport);
+                        messages.Clear();
+                        Assert.False(produire());
+                        Assert.Contains("Vous devez sélectionner une période de début et une période de fin", string.Join(" ", messages));
+                    }
+                    // With its end period, the trial balance is produced.
+                    choisir(Comptabilite.Rapports.balanceDeVerification);
+                    ChoisirPeriode(f, "lblPeriodeA", 9601);
+                    Assert.True(produire());
+
+                    // A year, then an end period alone on the trial balance: the balance sheet has neither a year nor its period.
+                    Champ<ComboBox>(f, "cmbExercice").SelectedValue = 9601;
+                    choisir(Comptabilite.Rapports.balanceDeVerification);
+                    ChoisirPeriode(f, "lblPeriodeA", 9601);
+                    choisir(Comptabilite.Rapports.bilan);
+                    messages.Clear();
+                    Assert.False(produire());
+                    Assert.Contains("Vous devez sélectionner un exercice ou une période de début", string.Join(" ", messages));
+                    f.Close();
+                }
+            }
+            finally { EffacerExercicesDeTest(); }
+        }
+
         [Fact]
         public void A1_la_charte_des_comptes_imprimee_liste_chaque_compte_sous_sa_categorie()
         {
