@@ -165,6 +165,36 @@ namespace Tests
         }
 
         [Fact]
+        public void S6_l_importation_des_paiements_note_la_ligne_sans_escompte_et_va_jusqu_au_bout()
+        {
+            Connecter();
+            // The file of frmImportation's Paiements button (Ctrl+F12), named with '/': MONO_IOMAP maps the program's '\\' for its own files, not for a memory-mapped one.
+            var chemin = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "params", "IMPORTATION", "i_paiement.txt");
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(chemin));
+            // The second payment has no discount amounts.
+            System.IO.File.WriteAllLines(chemin, new[] { "9702~20260502~~F-9702~Visa~80.00~~0~~~", "9701~20260501~~F-9701~Cheque~125.50~~1~~2.50~2.25" });
+            System.IO.File.Delete(AppDomain.CurrentDomain.BaseDirectory + "errorlogEncaissement.txt");
+            // Its LOAD DATA LOCAL is refused here (ConnexionMySQL's connection does not allow local files): that message is answered, the rows are not read.
+            var messages = new List<string>();
+            using (var f = new frmImportation())
+            {
+                var minuterie = Repondeur(messages);
+                try
+                {
+                    f.Show();
+                    // As the button's thread runs it.
+                    var importation = typeof(frmImportation).Assembly.GetType("RENSATIX.Entites.Importation");
+                    importation.GetMethod("ImporterEncaissement").Invoke(null, new object[] { chemin, f });
+                    Assert.True((bool)importation.GetProperty("isFinished").GetValue(null));
+                }
+                finally { f.Close(); minuterie.Dispose(); }
+            }
+            var journal = System.IO.File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "errorlogEncaissement.txt");
+            Assert.Contains("F-9702", journal);
+            Assert.DoesNotContain("F-9701", journal);
+        }
+
+        [Fact]
         public void frmUsager_retirer_l_acces_aux_ventes_retire_ses_droits_et_l_enregistre()
         {
             Connecter();
