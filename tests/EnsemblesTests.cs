@@ -197,5 +197,43 @@ namespace Tests
             Assert.Equal(new[] { "Vous ne pouvez pas supprimer cet ensemble car cette ligne de détail: Tapis livré est en traitement" }, messages);
             Assert.Equal(2L, Convert.ToInt64(Scalaire("select (select count(*) from transactions_ensemble_produit where idtransaction = @t) + (select count(*) from transactions_detail where idtransaction = @t)", ("@t", idBon))));
         }
+        [Fact]
+        public void I4_un_second_clic_sur_l_entete_d_une_colonne_de_l_ensemble_inverse_le_tri()
+        {
+            Connecter();
+            Produit(10705, "H41-A");
+            Produit(10706, "H41-B");
+            Produit(10707, "H41-C");
+            // A set of three products, its lines in neither order of their codes.
+            Sql("delete from ensemble_produit_detail where idensemble in (select idensemble from ensemble_produit where code_ensemble = 'H41-KIT'); delete from ensemble_produit where code_ensemble = 'H41-KIT';" +
+                "insert into ensemble_produit values (null, 'H41-KIT', 'Ensemble tri H41', 'H41 sort kit', 1, 0, '', 0);" +
+                "insert into ensemble_produit_detail values (last_insert_id(), 10705, 1, 40, 1), (last_insert_id(), 10707, 1, 40, 2), (last_insert_id(), 10706, 1, 40, 3);");
+            Connecter();
+            var ordres = new System.Collections.Generic.List<string>();
+            SurFil(() => new menu(), m =>
+            {
+                var minuterie = Repondre(d => false, m);
+                Appeler(m, "qbtnCreationEnsemble_ItemActivated", null, null);
+                Application.DoEvents();
+                var f = m.MdiChildren.OfType<RENSATIX.Ensemble_produits.frmCreationEnsemble>().Single();
+                var code = (TextBox)Champ(f, "txtCodeEnsemble");
+                code.Text = "H41-KIT";
+                code.Modified = true;
+                Appeler(f, "txtCodeEnsemble_Validating", null, new CancelEventArgs());
+                Application.DoEvents();
+                // The "Code produit" header clicked twice.
+                var g = (DataGridView)Champ(f, "dgvEnsembleProduits");
+                var entete = g.GetCellDisplayRectangle(g.Columns["ColCodeProduit"].Index, -1, false);
+                for (int i = 0; i < 2; i++)
+                {
+                    Appuyer(g, new System.Drawing.Point(entete.X + entete.Width / 2, entete.Y + entete.Height / 2));
+                    Application.DoEvents();
+                    ordres.Add(string.Join(",", g.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["ColCodeProduit"].FormattedValue))) + "|" + g.Columns["ColCodeProduit"].HeaderCell.SortGlyphDirection);
+                }
+                minuterie.Dispose();
+            });
+            // The first click sorts descending, the second ascending, the header's arrow showing the order of the rows.
+            Assert.Equal(new[] { "H41-C,H41-B,H41-A|Descending", "H41-A,H41-B,H41-C|Ascending" }, ordres);
+        }
     }
 }
