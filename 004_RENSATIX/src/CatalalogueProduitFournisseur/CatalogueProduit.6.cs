@@ -308,15 +308,35 @@ namespace RENSATIX.CatalalogueProduitFournisseur
                 HttpClient client = BuildHttpClient(cf.CleActivation);
                 string postUrl = client.BaseAddress + $"customerPurchaseOrder/{orderid}/cancel";
 
-                HttpResponseMessage response = client.PutAsync(postUrl, null).Result;
+                HttpResponseMessage response;
+                try
+                {
+                    response = client.PutAsync(postUrl, null).Result;
+                }
+                catch (Exception ex)
+                {
+                    string errDetail = (ex is AggregateException && ((AggregateException)ex).InnerException != null)
+                        ? ((AggregateException)ex).InnerException.Message
+                        : ex.Message;
+                    MessageBox.Show((Langue.IsAnglais() ? "Network error: " : "Erreur réseau : ") + errDetail, "Attention");
+                    return false;
+                }
 
                 if (response.IsSuccessStatusCode)
                 {
                     return true;
                 }
 
-                RootError? result = response.Content.ReadAsAsync<RootError?>().Result;
-                if (result != null && result.errors != null && result.errors.code.Length > 0)
+                RootError? result = null;
+                try
+                {
+                    result = response.Content.ReadAsAsync<RootError?>().Result;
+                }
+                catch (Exception)
+                {
+                    // A body that cannot be read as an error object leaves result null.
+                }
+                if (result != null && result.errors != null && result.errors.code != null && result.errors.code.Length > 0)
                 {
                     string error = string.Empty;
                     result.errors.code.ToList().ForEach(s =>
