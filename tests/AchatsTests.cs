@@ -75,6 +75,8 @@ namespace Tests
             "delete from commande_adresse_livraison where idcommande in (select idcommande from detail_commande where idproduit = 10250) or idcommande in (select id from commande where fournisseur = 'H18-F10250');" +
             "delete from transactions_commande_detail where idtransactions_commande = 10250; delete from transactions_commande where idtransactions_commande = 10250;" +
             "delete from transactions_detail where idtransaction = 10250; delete from transactions where idtransactions = 10250; delete from client_s where idclient = 10250;" +
+            "delete from commande_distributeur where idcommande in (select id from commande where fournisseur = 'H18-F10250'); delete from fournisseur_s_catalogue where idfournisseur = 10250;" +
+            "delete from unite_vente where id = 10250;" +
             "delete from detail_commande where idproduit = 10250; delete from commande where fournisseur = 'H18-F10250' or id = 10250;" +
             "delete from mouvementinv where idstock = 10250;" +
             "delete from localisationstock where idstock = 10250; delete from stock where id = 10250; delete from produit where id = 10250;" +
@@ -282,6 +284,48 @@ namespace Tests
                     Texte("select group_concat(concat_ws('|', d.idsuccursale, d.idstock, d.idproduit, d.qtecommande, d.qterecu, d.cout, date(d.datelivraisonprevue), d.receptionfinale)) " +
                           "from detail_commande d join commande c on c.id = d.idcommande where c.fournisseur = 'H18-F10250'"));
                 Assert.Equal(50m.ToString("C"), Champ<TextBox>(f, "txtSousTotal").Text);
+                Boites(f, () => f.Close());
+            }
+        }
+
+        // I8: an order already sent to a Prosol catalogue supplier, synchronised again while the supplier's service cannot be
+        // reached (its host is not resolved here): the cancel of the old order tells the user so, and the order keeps its link.
+        [Fact]
+        public void I8_la_resynchronisation_d_un_bon_de_commande_chez_prosol_injoignable_avise_l_usager_et_garde_le_lien()
+        {
+            Connecter();
+            Fournisseur();
+            Produit();
+            // The supplier's Prosol catalogue key, and a unit of measure tied to a type of the system (as the sync asks).
+            Sql("delete from fournisseur_s_catalogue where type_fournisseur = @t; insert into fournisseur_s_catalogue (idfournisseur, cleactivation, type_fournisseur) values (10250, 'H18-CLE', @t);" +
+                "insert into unite_vente (id, codefr, codean, descriptionfr, descriptionan, type_mesure) values (10250, 'H18', 'H18', 'Chaque H18', 'Each H18', 1);",
+                ("@t", (int)RENSATIX.Comptabilite.Fournisseur.CatalogueFournisseur.FournisseurType.prosol));
+            Connecter();
+            using (var f = new frmBonDeCommande())
+            {
+                f.Show();
+                var textes = new List<string>();
+                textes.AddRange(Boites(f, () => Valider(f, "txtFournisseur", "H18-F10250")));
+                textes.AddRange(Boites(f, () => Champ<ComboBox>(f, "cmbAdresseExpedition").SelectedValue = 1));
+                textes.AddRange(Boites(f, () => Activer(f, "qitmEnregistrer")));
+                textes.AddRange(Boites(f, () => Valider(f, "txtProduit", "H18-P10250")));
+                Champ<TextBox>(f, "txtCommande").Text = "4";
+                Champ<ControlesRensatix.ChoixDate>(f, "chdDateReception").Date = DateTime.Today.AddDays(7);
+                textes.AddRange(Boites(f, () => Champ<Button>(f, "btnAjouterItem").PerformClick()));
+                Assert.Empty(textes);
+                // The order was sent to the supplier before: its order 7001.
+                Sql("insert into commande_distributeur values ((select id from commande where fournisseur = 'H18-F10250'), '7001')");
+                // "Synchroniser avec le fournisseur", confirmed with the branch's address and phone.
+                textes.AddRange(Boites(f, () => Activer(f, "qitmSynchroniserFournisseur"), traiter: d =>
+                {
+                    if (!(d is RENSATIX.CatalalogueProduitFournisseur.frmConfirmerSynchronisationCommande c)) return false;
+                    if (string.IsNullOrWhiteSpace(Champ<TextBox>(c, "txtTelephone").Text)) Champ<TextBox>(c, "txtTelephone").Text = "(514) 555-0101";
+                    Appeler(c, "qitmConfirmer_MenuItemActivated", null, null);
+                    return true;
+                }));
+                Assert.Single(textes);
+                Assert.StartsWith("Erreur réseau : ", textes[0]);
+                Assert.Equal("7001", Texte("select id from commande_distributeur where idcommande = (select id from commande where fournisseur = 'H18-F10250')"));
                 Boites(f, () => f.Close());
             }
         }
