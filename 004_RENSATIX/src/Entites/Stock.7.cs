@@ -213,12 +213,11 @@ namespace RENSATIX.Entites
                 }
                 else
                 {
-                    // Other modes update only this lot by id, the same as EnregistrerStockDB,
-                    // except that url_handle is not written here even though it is bound.
+                    // Other modes update only this lot by id, the same as EnregistrerStockDB.
                     commande.CommandText = "UPDATE `stock` SET  `IdProduit` = @idProduit, `Numero` = @numero, `DateDebut` = @dateDebut, `DateReception` = @dateReception," +
                    "`LotTeinture` = @lotTeinture,`Etiquette` = @etiquette, `PrixDetail` = @prixDetail, `QuantiteDebut` = @quantiteDebut," +
                    "`BonCommande` = @bonCommande, `Fournisseur` = @fournisseur, `PrixTransport` = @prixTransport, `CoutAchat` = @coutAchat, idsuccursale = @idSucc, dernier_cout = @dernierCout, " +
-                          "nbre_unite = @nbre, contenant_total = @contenant, en_ligne = @enLigne, geler_prix = @gelerPrix, vend_en_lot = @enLot, prix_liquidation = @prixLiquidation, boite_par_palette = @boiteParPalette,date_expiration = @dateExpiration  WHERE id = @id;";
+                          "nbre_unite = @nbre, contenant_total = @contenant, en_ligne = @enLigne, geler_prix = @gelerPrix, vend_en_lot = @enLot, prix_liquidation = @prixLiquidation, boite_par_palette = @boiteParPalette,date_expiration = @dateExpiration, url_handle = @url_handle  WHERE id = @id;";
                 }
 
                 commande.ExecuteNonQuery();
