@@ -13,7 +13,7 @@ namespace RENSATIX.Entites
     {
         #region Propriétés
 
-#if false // déjà déclaré dans Importation.7.cs
+#if false // déjà déclaré dans Importation.RequisitionsEntentesEtSuccursales.cs
         public static bool isClosing { get; set; }
         public static bool isFinished { get; set; }
 #endif
@@ -24,7 +24,7 @@ namespace RENSATIX.Entites
         #endregion
 
         #region Champs
-#if false // déjà déclaré dans Importation.10.cs
+#if false // déjà déclaré dans Importation.InsererProduit.cs
         private int numLigne = 0;
 #endif
         #endregion

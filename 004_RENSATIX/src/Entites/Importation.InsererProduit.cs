@@ -21,7 +21,7 @@ namespace RENSATIX.Entites
 		/// </summary>
 		private int numLigne;
 		private static ConnexionMySQL connexion = new ConnexionMySQL();
-#if false // déjà déclaré dans Importation.7.cs
+#if false // déjà déclaré dans Importation.RequisitionsEntentesEtSuccursales.cs
 		/// <summary>
 		/// Static flag shared by every import; once set, the read loops stop early and the rows
 		/// gathered so far are still written and loaded.
