@@ -46,7 +46,7 @@ TFIX.update({('mouvementinv', i): ty for i, ty in {4: 'smallint', 8: 'double', 9
 TFIX[('echantillons_paiement_gl', 5)] = TFIX[('transactions_reglement_depot_detail', 5)] = 'smallint'  # debit_credit: the trial balance sums it as 0/1 like the other _gl tables
 # positions named after the insert parameters and the names the other SQL uses (checked by preparing every
 # statement of the code against the schema): "table pos:name ..."
-# (parametre: Parametre.cs reads 0-118 by position and the update of Parametre.3.cs names them; 75, 76, 92, 112-114,
+# (parametre: Parametre.cs reads 0-118 by position and the update of Parametre.Enregistrer.cs names them; 75, 76, 92, 112-114,
 # 117 and 118 have no name in the code. produit_update: the values of InventaireUpdate.ProduitUpdate.Insert, in order.)
 for l in '''
 balance 3:5sous 4:10sous 5:25sous 6:50sous 7:1dollard 8:2dollard 9:5dollard 10:10dollard 11:20dollard 12:50dollard 13:100dollard 14:montantdepart 15:folio 16:numidcaisse 17:nommembre 18:nomcaissemembre 19:numerosuccursale 20:achatpetitecaisse

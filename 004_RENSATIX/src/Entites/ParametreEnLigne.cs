@@ -17,7 +17,7 @@ namespace RENSATIX.Entites
         {
 
             #region Enums
-#if false // déjà déclaré dans Parametre.6.cs
+#if false // déjà déclaré dans Parametre.ParametreEnLigneEtCourriel.cs
             /// <summary>
             /// The declaration order gives the stored values, from inactif = 0 to tout_minuscule =
             /// 3, so members must not be reordered.
@@ -68,7 +68,7 @@ namespace RENSATIX.Entites
             #endregion
 
             #region Enum Langue
-#if false // déjà déclaré dans Parametre.6.cs
+#if false // déjà déclaré dans Parametre.ParametreEnLigneEtCourriel.cs
             /// <summary>
             /// Type de Langue
             /// </summary>
