@@ -133,7 +133,7 @@ namespace RENSATIX.Entites
             commande.Parameters.Clear();
         }
 
-#if false // déjà déclaré dans Stock.8.cs
+#if false // déjà déclaré dans Stock.EnLignePiecesJointesEtNotes.cs
         public static ConnexionMySQL connexion;
 #endif
 
