@@ -14,7 +14,7 @@ VENDOR = {'surf_client', 'surf_client_historique', 'surf_compagnie', 'surf_conne
 SKIP = {'version', 'script', 'item', 'itemprice', 'inventoryitemlocations'}
 CONFLITS = {'client_s_activite', 'client_s_regroupement_succursale', 'transaction', 'appelservice', 'detail_transaction', 'requisitions', 'transactions_priorite'}
 
-# hand-read from the code where the values are literals (Succursale.2.cs: 1, 0, 1, 0 after @impRecu)
+# hand-read from the code where the values are literals (Succursale.Entite.cs: 1, 0, 1, 0 after @impRecu)
 FIX = {'succursale': {17: 'jour_suivant_default', 18: 'jour_suivant_activer_default', 19: 'dernier_mois_default', 20: 'pas_aff_ins_expedition'},
        # constructor argument order of Pays/Province/Credit (Entites_database2.cs), insert of Usager.11.cs
        'pays_s': {0: 'idpays', 1: 'iso_code', 2: 'nom_fr', 3: 'nom_an', 4: 'ind_tel'},
