@@ -9,7 +9,7 @@ namespace RENSATIX.Entites
 	{
 		public partial class Priorite
 		{
-#if false // déjà déclaré dans Transaction.11.cs
+#if false // déjà déclaré dans Transaction.FactureMisesAJourEtAdresse.cs
 			public int IdPriorite { get; set; }
 			/// <summary>
 			/// Get-only properties can be set only by the constructors. Each constructor fills a
@@ -24,7 +24,7 @@ namespace RENSATIX.Entites
 			public decimal Quantite { get; set; }
 #endif
 			public ReserveSur QteReserveSur { get; }
-#if false // déjà déclaré dans Transaction.11.cs
+#if false // déjà déclaré dans Transaction.FactureMisesAJourEtAdresse.cs
 			public string Vendeur;
 			public string Succursale;
 			public string Commande;

@@ -16,7 +16,7 @@ namespace RENSATIX.Entites
         public partial class Detail
         {
             //---Variables---\\
-#if false // déjà déclaré dans Transaction.4.cs
+#if false // déjà déclaré dans Transaction.DetailProprietesEtInsertion.cs
             public decimal QteNonLivre;
             /// <summary>
             /// Key of the transactions_detail row; every subquery in the status query filters on
