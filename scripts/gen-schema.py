@@ -16,7 +16,7 @@ CONFLITS = {'client_s_activite', 'client_s_regroupement_succursale', 'transactio
 
 # hand-read from the code where the values are literals (Succursale.Entite.cs: 1, 0, 1, 0 after @impRecu)
 FIX = {'succursale': {17: 'jour_suivant_default', 18: 'jour_suivant_activer_default', 19: 'dernier_mois_default', 20: 'pas_aff_ins_expedition'},
-       # constructor argument order of Pays/Province/Credit (Entites_database2.cs), insert of Usager.11.cs
+       # constructor argument order of Pays/Province/Credit (Entites_database2.cs), insert of Usager.RedirectionEnvironnementEtMfa.cs
        'pays_s': {0: 'idpays', 1: 'iso_code', 2: 'nom_fr', 3: 'nom_an', 4: 'ind_tel'},
        'province_s': {0: 'idprovince', 1: 'idpays', 2: 'iso_code', 3: 'nom_fr', 4: 'nom_an'},
        'credit_s': {0: 'idcredit', 1: 'descriptionfr', 2: 'descriptionan', 3: 'type'},
@@ -39,7 +39,7 @@ TFIX[('template_impression_devexpress', 6)] = 'longblob'  # fichier_bin: Templat
 TFIX[('modele_etiquette', 6)] = 'longblob'  # fichier: ModeleEtiquette.Insert writes the layout as a LongBlob, GetLstModeleEtiquettes casts GetValue(6) to byte[]
 # priseinventaire: LocalisationStock.Enregistrer inserts without it and GetListeLocParIdStock reads it with GetDateTime (zero date = MinValue)
 TFIX[('localisationstock', 4)] = 'datetime not null'
-# rapport_colonne_usager 63-105: Usager.RapportColonne reads every column with GetInt16 (Usager.5.cs)
+# rapport_colonne_usager 63-105: Usager.RapportColonne reads every column with GetInt16 (Usager.RapportColonneChamps.cs)
 TFIX.update({('rapport_colonne_usager', i): 'smallint' for i in range(63, 106)})
 # mouvementinv: the types GetLstMouvementparStock reads (GetDatabase.26.cs)
 TFIX.update({('mouvementinv', i): ty for i, ty in {4: 'smallint', 8: 'double', 9: 'smallint', 10: 'smallint', 11: 'double', 12: 'double', 13: 'double'}.items()})

@@ -28,7 +28,7 @@ namespace RENSATIX.Entites
         public bool Modele { get; set; }
         public string NoVendeur { get; set; }
 
-#if false // déjà déclaré dans Usager.12.cs
+#if false // déjà déclaré dans Usager.MfaEtAppareils.cs
         public enum DefaultMenu
         {
             POS = 1,
@@ -84,7 +84,7 @@ namespace RENSATIX.Entites
 
         public string Poste { get; set; }
 
-#if false // déjà déclaré dans Usager.12.cs
+#if false // déjà déclaré dans Usager.MfaEtAppareils.cs
         public enum PlatformeCourriel
         {
             Google = 0,
@@ -100,7 +100,7 @@ namespace RENSATIX.Entites
         }
         public string NIP { get; set; }
 
-#if false // déjà déclaré dans Usager.12.cs
+#if false // déjà déclaré dans Usager.MfaEtAppareils.cs
         public enum Visibilite
         {
             Selon_Besoin = 0,
@@ -521,7 +521,7 @@ namespace RENSATIX.Entites
             connexion.ExecuteNonQuery();
         }
 
-#if false // déjà déclaré dans Usager.12.cs
+#if false // déjà déclaré dans Usager.MfaEtAppareils.cs
         public partial class License
         {
             public int Id { get; set; }
