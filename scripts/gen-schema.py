@@ -41,7 +41,7 @@ TFIX[('modele_etiquette', 6)] = 'longblob'  # fichier: ModeleEtiquette.Insert wr
 TFIX[('localisationstock', 4)] = 'datetime not null'
 # rapport_colonne_usager 63-105: Usager.RapportColonne reads every column with GetInt16 (Usager.RapportColonneChamps.cs)
 TFIX.update({('rapport_colonne_usager', i): 'smallint' for i in range(63, 106)})
-# mouvementinv: the types GetLstMouvementparStock reads (GetDatabase.26.cs)
+# mouvementinv: the types GetLstMouvementparStock reads (GetDatabase.StockDisponible.cs)
 TFIX.update({('mouvementinv', i): ty for i, ty in {4: 'smallint', 8: 'double', 9: 'smallint', 10: 'smallint', 11: 'double', 12: 'double', 13: 'double'}.items()})
 TFIX[('echantillons_paiement_gl', 5)] = TFIX[('transactions_reglement_depot_detail', 5)] = 'smallint'  # debit_credit: the trial balance sums it as 0/1 like the other _gl tables
 # positions named after the insert parameters and the names the other SQL uses (checked by preparing every

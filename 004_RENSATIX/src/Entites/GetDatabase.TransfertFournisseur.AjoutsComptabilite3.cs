@@ -1,5 +1,5 @@
 // Membres de GetDatabase.TransfertFournisseur appelés par Comptabilite/frmTransfertFournisseur : factures (inscriptions) et paiements en attente de transfert au GL,
-// lus dans les tables que lisent GetLstInscriptionsPaiement et GetGrandLivre (GetDatabase.109.cs).
+// lus dans les tables que lisent GetLstInscriptionsPaiement et GetGrandLivre (GetDatabase.TransfertFournisseur.cs).
 using System;
 using System.Collections.Generic;
 using MySqlConnector;

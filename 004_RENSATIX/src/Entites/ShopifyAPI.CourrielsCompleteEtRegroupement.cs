@@ -11,7 +11,7 @@ namespace RENSATIX.Entites
     {
         public partial class ShopifyAPI
         {
-#if false // déjà déclaré dans GetDatabase.76.cs
+#if false // déjà déclaré dans GetDatabase.ModeleEtiquetteEtShopifyAPI.cs
             private Solvaria solvaria;
 #endif
 
