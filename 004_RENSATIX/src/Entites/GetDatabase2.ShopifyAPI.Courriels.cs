@@ -1,4 +1,4 @@
-// Variantes « commande » des courriels Shopify appelées par GetDatabase2.49 : elles envoient le même courriel que leurs jumelles de GetDatabase.ShopifyAPI.
+// Variantes « commande » des courriels Shopify appelées par GetDatabase2.HoraireAssignationsEtShopifyStatut : elles envoient le même courriel que leurs jumelles de GetDatabase.ShopifyAPI.
 using MySqlConnector;
 using ShopifySync.Poco;
 
