@@ -14,9 +14,9 @@ VENDOR = {'surf_client', 'surf_client_historique', 'surf_compagnie', 'surf_conne
 SKIP = {'version', 'script', 'item', 'itemprice', 'inventoryitemlocations'}
 CONFLITS = {'client_s_activite', 'client_s_regroupement_succursale', 'transaction', 'appelservice', 'detail_transaction', 'requisitions', 'transactions_priorite'}
 
-# hand-read from the code where the values are literals (Succursale.2.cs: 1, 0, 1, 0 after @impRecu)
+# hand-read from the code where the values are literals (Succursale.Entite.cs: 1, 0, 1, 0 after @impRecu)
 FIX = {'succursale': {17: 'jour_suivant_default', 18: 'jour_suivant_activer_default', 19: 'dernier_mois_default', 20: 'pas_aff_ins_expedition'},
-       # constructor argument order of Pays/Province/Credit (Entites_database2.cs.cs), insert of Usager.11.cs
+       # constructor argument order of Pays/Province/Credit (Entites_database2.cs), insert of Usager.RedirectionEnvironnementEtMfa.cs
        'pays_s': {0: 'idpays', 1: 'iso_code', 2: 'nom_fr', 3: 'nom_an', 4: 'ind_tel'},
        'province_s': {0: 'idprovince', 1: 'idpays', 2: 'iso_code', 3: 'nom_fr', 4: 'nom_an'},
        'credit_s': {0: 'idcredit', 1: 'descriptionfr', 2: 'descriptionan', 3: 'type'},
@@ -39,14 +39,14 @@ TFIX[('template_impression_devexpress', 6)] = 'longblob'  # fichier_bin: Templat
 TFIX[('modele_etiquette', 6)] = 'longblob'  # fichier: ModeleEtiquette.Insert writes the layout as a LongBlob, GetLstModeleEtiquettes casts GetValue(6) to byte[]
 # priseinventaire: LocalisationStock.Enregistrer inserts without it and GetListeLocParIdStock reads it with GetDateTime (zero date = MinValue)
 TFIX[('localisationstock', 4)] = 'datetime not null'
-# rapport_colonne_usager 63-105: Usager.RapportColonne reads every column with GetInt16 (Usager.5.cs)
+# rapport_colonne_usager 63-105: Usager.RapportColonne reads every column with GetInt16 (Usager.RapportColonneChamps.cs)
 TFIX.update({('rapport_colonne_usager', i): 'smallint' for i in range(63, 106)})
-# mouvementinv: the types GetLstMouvementparStock reads (GetDatabase.26.cs)
+# mouvementinv: the types GetLstMouvementparStock reads (GetDatabase.StockDisponible.cs)
 TFIX.update({('mouvementinv', i): ty for i, ty in {4: 'smallint', 8: 'double', 9: 'smallint', 10: 'smallint', 11: 'double', 12: 'double', 13: 'double'}.items()})
 TFIX[('echantillons_paiement_gl', 5)] = TFIX[('transactions_reglement_depot_detail', 5)] = 'smallint'  # debit_credit: the trial balance sums it as 0/1 like the other _gl tables
 # positions named after the insert parameters and the names the other SQL uses (checked by preparing every
 # statement of the code against the schema): "table pos:name ..."
-# (parametre: Parametre.cs reads 0-118 by position and the update of Parametre.3.cs names them; 75, 76, 92, 112-114,
+# (parametre: Parametre.cs reads 0-118 by position and the update of Parametre.Enregistrer.cs names them; 75, 76, 92, 112-114,
 # 117 and 118 have no name in the code. produit_update: the values of InventaireUpdate.ProduitUpdate.Insert, in order.)
 for l in '''
 balance 3:5sous 4:10sous 5:25sous 6:50sous 7:1dollard 8:2dollard 9:5dollard 10:10dollard 11:20dollard 12:50dollard 13:100dollard 14:montantdepart 15:folio 16:numidcaisse 17:nommembre 18:nomcaissemembre 19:numerosuccursale 20:achatpetitecaisse
