@@ -138,7 +138,7 @@ namespace RENSATIX
             creation, modification, inconnue
         }
 
-#if false // déjà déclaré dans frmBonPreparation.19.cs
+#if false // déjà déclaré dans frmBonPreparation.Enumerations.cs
         public enum AppelePar
         {
             livraison, facturationAssembler, inconnue
