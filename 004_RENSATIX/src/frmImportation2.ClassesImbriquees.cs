@@ -91,7 +91,7 @@ namespace RENSATIX
                 tous 
             }
         }
-#if false // déjà déclaré dans frmImportation2.14.cs
+#if false // déjà déclaré dans frmImportation2.CorrectionsEtBoutonsMigration.cs
         public class JumelerStock
         {
             public int IdProduit;
