@@ -356,7 +356,7 @@ namespace RENSATIX
                 horaire,
             }
 
-#if false // déjà déclaré dans frmDonneesBrutes.4.cs
+#if false // déjà déclaré dans frmDonneesBrutes.InitializeComponent.cs
             /// <summary>
             /// Assigning this after construction changes the label from DonneesToString but leaves
             /// FiltreUtilise as the constructor set it.
