@@ -13,7 +13,7 @@ namespace RENSATIX
 {
     public partial class ImpTransaction : PrintDocument
     {
-#if false // déjà déclaré dans ImpTransaction.11.cs
+#if false // déjà déclaré dans ImpTransaction.BalanceCaisseBordereau.cs
         /// <summary>
         /// Permet de savoir pour quoi on appel la classe d'impression des transactions.
         /// </summary>

@@ -1,4 +1,4 @@
-// Printable RichTextBox, written from its caller (ImpTransaction.2.cs): Print draws a range of its text inside a box of the page.
+// Printable RichTextBox, written from its caller (ImpTransaction.DetailEtPiedFacture.cs): Print draws a range of its text inside a box of the page.
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
