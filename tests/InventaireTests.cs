@@ -112,7 +112,7 @@ namespace Tests
             Sql("delete from localisation where nometagere like 'H1-LOC-9402%'");
             int id = 0;
             object texteListe = null;
-            // As qBtnCreationLoc (menu.7) opens it; the branch is the user's.
+            // As qBtnCreationLoc (menu.BoutonsMenu) opens it; the branch is the user's.
             using (var f = new frmLocalisation())
                 Afficher(f, () =>
                 {
@@ -133,7 +133,7 @@ namespace Tests
             Assert.Equal("H1-LOC-9402", texteListe);
             Assert.Equal("H1-LOC-9402B|Shelf 9402|1|1|0", Scalaire("select concat_ws('|', nometagere, anglais, localisation_pos, localisation_prioritaire, bloque_vente) from localisation where id = @id", ("@id", id)));
 
-            // As qitmGestionLocalisation (menu.9) opens the warehouse stock: the product is typed, then 2 are put in the new location.
+            // As qitmGestionLocalisation (menu.ItemsComptabiliteEtCRM) opens the warehouse stock: the product is typed, then 2 are put in the new location.
             string[] lignes = null;
             using (var f = new frmInventaireEntrepot(null))
                 Afficher(f, () =>
@@ -182,7 +182,7 @@ namespace Tests
             string[] apresRetour = null;
             string numero = null;
             List<string> messages;
-            // As qbtnEchantillon (menu.7) opens it: a new sample.
+            // As qbtnEchantillon (menu.BoutonsMenu) opens it: a new sample.
             using (var f = new frmEchantillons(string.Empty))
                 messages = Afficher(f, () =>
                 {

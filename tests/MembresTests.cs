@@ -25,7 +25,7 @@ namespace Tests
             Sql("delete t from client_s_telephone as t join client_s as c on c.idclient = t.idclient where c.numero = 'T3-CLI-9318';" +
                 "delete from client_s where numero = 'T3-CLI-9318';");
 
-            // As the menu opens the card (menu.7.cs), then the user fills it and clicks "Enregistrer".
+            // As the menu opens the card (menu.BoutonsMenu.cs), then the user fills it and clicks "Enregistrer".
             using (var f = new frmClient(frmClient.Module.client, string.Empty, frmClient.ActionApresEnregistrement.aucun))
             {
                 f.Show();

@@ -12,7 +12,7 @@ namespace Tests
     // 004, issue 30: parts that nothing started, and slips of the first commit seen to give a wrong result.
     public class RaccordsTests
     {
-        // I9/V12: the history window, as the menu opens it (menu.7.cs), offers its inventory tab, which lists a product's
+        // I9/V12: the history window, as the menu opens it (menu.BoutonsMenu.cs), offers its inventory tab, which lists a product's
         // movements, newest first.
         [Fact]
         public void I9_l_historique_montre_l_onglet_inventaire_et_les_mouvements_du_produit()
@@ -188,7 +188,7 @@ namespace Tests
             finally { ComptabiliteAcombaTests.Fermer(); ComptabiliteAcombaTests.RemettreComptes(); }
         }
 
-        // V8: the design tool of a quote, as the transaction opens it (frmTransaction2.61.cs), generates the quote from its two
+        // V8: the design tool of a quote, as the transaction opens it (frmTransaction2.EvenementsEnsembleEtCourriel.cs), generates the quote from its two
         // groups ("Générer", answered Yes): one line per product and price, with the quantity of both groups, then closes.
         [Fact]
         public void V8_l_outil_de_conception_genere_la_soumission_de_deux_groupes_et_se_ferme()

@@ -45,7 +45,7 @@ namespace RENSATIX
         // Numéros des statuts d'installation (TypeEntite.Numero) tels que les lit frmBonPreparation.4.cs
         private enum InstallationType { aFaire = 1, reportee = 2, cancel = 3, reporte = 6, aRappeler = 8 }
 
-        // Numéros des statuts lus par frmBonPreparation.2.cs (mêmes numéros que frmLivraison2.12.cs)
+        // Numéros des statuts lus par frmBonPreparation.2.cs (mêmes numéros que frmLivraison2.RechercherFS.cs)
         private enum Statut : short { NonPlanifié = 1, TentativeDappel = 2, AttAccRefus = 3, Annule = 5, AttenteAppel = 8 }
 
         #endregion

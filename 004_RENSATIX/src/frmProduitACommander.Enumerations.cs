@@ -21,7 +21,7 @@ namespace RENSATIX
 
         private static int VALIDATION_DELAY = 500; // ms
 
-#if false // déjà déclaré dans frmProduitACommander.9.cs
+#if false // déjà déclaré dans frmProduitACommander.EvenementsTransactions.cs
         /// <summary>
         /// Transaction level: the header, or the detail lines.
         /// </summary>

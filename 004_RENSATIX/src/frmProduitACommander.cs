@@ -47,7 +47,7 @@ namespace RENSATIX
         public List<RENSATIX.VirtualMode.VmTransfert> lstTransfertSelectionne = null;
         private List<Entites.Usager.CategoriesDeCommande> lstRestrictionsParCategorie;
 
-#if false // déjà déclaré dans frmProduitACommander.9.cs
+#if false // déjà déclaré dans frmProduitACommander.EvenementsTransactions.cs
         enum ModeTransaction
         {
             entete,

@@ -24,7 +24,7 @@ namespace RENSATIX
     public partial class frmRapportCommande2 : QRibbonForm
     {
         private bool consultation;
-#if false // déjà déclaré dans frmRapportCommande2.2.cs
+#if false // déjà déclaré dans frmRapportCommande2.ProduitsBOEtMinimum.cs
         private List<VmBackorder> lstProduitBO;
         private List<QteMinimale> lstMin;
 #endif

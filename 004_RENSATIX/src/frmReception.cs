@@ -21,11 +21,11 @@ namespace RENSATIX
     public partial class frmReception : Qios.DevSuite.Components.Ribbon.QRibbonForm
     {
         //Entites
-#if false // déjà déclaré dans frmReception.7.cs
+#if false // déjà déclaré dans frmReception.ValiderItem.cs
         private List<DetailCommande> details_commande;
 #endif
         private List<LivraisonsLocalisation> livraisons;
-#if false // déjà déclaré dans frmReception.7.cs
+#if false // déjà déclaré dans frmReception.ValiderItem.cs
         private CommandeFournisseur commandeEnCours;
         private Transfert transfertEnCours;
 #endif

@@ -16,7 +16,7 @@ namespace RENSATIX
 
         public partial class IMP
         {
-#if false // déjà déclaré dans frmRechercheInv3Impression.7.cs
+#if false // déjà déclaré dans frmRechercheInv3Impression.InitializeComponent.cs
             public string NumeroProduit { get; set; }
             public string NumeroProduitFournisseur { get; set; }
             public int NumeroStock { get; set; }

@@ -72,7 +72,7 @@ namespace RENSATIX
         private Button btnProduitNonConnectes;
         private Button btnDesactiverCatalogueProduit;
         private Button btnUpdateMetafieldAlternateLangueUrl;
-#if false // déjà déclaré dans frmScriptCloud.10.cs
+#if false // déjà déclaré dans frmScriptCloud.BoutonsScripts.cs
         private System.ComponentModel.IContainer components = null;
 #endif
 

@@ -49,7 +49,7 @@ namespace RENSATIX
             // Description sort below, so SelectedIndex 0 means no employee type is chosen.
             listSource.Rows.Add(-1, String.Empty);
 
-            // The ID column holds Int16 values, as frmUsager.3 sets SelectedValue with an Int16:
+            // The ID column holds Int16 values, as frmUsager.AfficherUsager sets SelectedValue with an Int16:
             // the enum's numeric value, or -1 for the blank row.
             foreach (Usager.TypeEmploye type in Enum.GetValues(typeof(Usager.TypeEmploye)).Cast<Usager.TypeEmploye>())
             {

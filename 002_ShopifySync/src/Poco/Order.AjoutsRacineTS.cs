@@ -1,4 +1,4 @@
-// Members of the Shopify REST order that 004's callers read (frmTransaction2.12/.44).
+// Members of the Shopify REST order that 004's callers read (frmTransaction2.EnregistrerEnteteTransaction/.EvenementsGroupeEtImpression).
 namespace ShopifySync.Poco
 {
     public partial class Order
