@@ -14,7 +14,7 @@ namespace RENSATIX.CatalalogueProduitFournisseur
     {
         #region Constante
 
-#if false // déjà déclaré dans CatalogueProduit.12.cs
+#if false // déjà déclaré dans CatalogueProduit.Fenvevio.cs
         private static readonly HashSet<string> _fenvevioExcludedSubCats =
             new(StringComparer.OrdinalIgnoreCase)
             {
