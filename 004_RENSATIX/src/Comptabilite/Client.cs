@@ -36,7 +36,7 @@ namespace RENSATIX.Comptabilite
 
         public int? IdTypeVente { get; set; }
 
-#if false // déjà déclaré dans Client.10.cs
+#if false // déjà déclaré dans Client.EntenteReferencementBanniere.cs
         /// <summary>
         /// Stored as (int)TypeDeClient with no explicit numbers, so members map to 0..3 by
         /// position. Inserting or reordering members changes the meaning of saved rows.
@@ -92,7 +92,7 @@ namespace RENSATIX.Comptabilite
         public bool DesactiverSuivis { get; set; }
         public string NumeroDOS { get; set; }
         public int? IdBanniere { get; set; }
-#if false // déjà déclaré dans Client.10.cs
+#if false // déjà déclaré dans Client.EntenteReferencementBanniere.cs
         /// <summary>
         /// The explicit numbers are what is saved in the database. Keep them fixed when adding
         /// members.
@@ -102,7 +102,7 @@ namespace RENSATIX.Comptabilite
         public EnvoieEtatDeCompte EnvoieEtatCompte { get; set; }
         public string NumeroMarchand { get; set; }
         public string NumeroCompteChezTransporteur { get; set; }
-#if false // déjà déclaré dans Client.10.cs
+#if false // déjà déclaré dans Client.EntenteReferencementBanniere.cs
         /// <summary>
         /// The explicit numbers are what is saved in the database. Keep them fixed when adding
         /// members.

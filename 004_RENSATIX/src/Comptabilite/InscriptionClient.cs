@@ -12,7 +12,7 @@ namespace RENSATIX.Comptabilite
         {
             // inscription_client : table parent. inscription_client_detail : table enfant.
             // Les 'paiements' sont des inscription_client de type paiement.
-#if false // déjà déclaré dans Client.7.cs
+#if false // déjà déclaré dans Client.InscriptionEcartCaisse.cs
             public enum Type
             {
                 /// <summary>

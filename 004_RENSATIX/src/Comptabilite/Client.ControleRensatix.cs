@@ -11,7 +11,7 @@ namespace RENSATIX.Comptabilite
     {
         public partial class ControleRensatix
         {
-#if false // déjà déclaré dans Client.7.cs
+#if false // déjà déclaré dans Client.InscriptionEcartCaisse.cs
             public string Client { get; set; }
 #endif
 
