@@ -1,4 +1,4 @@
-// Ordre des lignes d'un règlement de dépôt / d'échantillon selon le compte (MethodesComptabilite.8.cs) ; la ligne 1 d'un règlement d'échantillon est celle du mode de paiement (GetDatabase.57.cs, Paiement.Client : « ordre = 1 »).
+// Ordre des lignes d'un règlement de dépôt / d'échantillon selon le compte (MethodesComptabilite.Depots.cs) ; la ligne 1 d'un règlement d'échantillon est celle du mode de paiement (GetDatabase.57.cs, Paiement.Client : « ordre = 1 »).
 namespace RENSATIX.Entites
 {
     public partial class Transaction
