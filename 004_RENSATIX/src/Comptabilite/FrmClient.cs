@@ -70,7 +70,7 @@ namespace RENSATIX.Comptabilite
         bool isModify = false;
 
         #region [Variables]
-#if false // déjà déclaré dans frmClient.27.cs
+#if false // déjà déclaré dans frmClient.Enumerations.cs
         /// <summary>
         /// Choices for what the form does once a save has gone through. Keep the members in this
         /// order if any code stores or compares them by their underlying value, since reordering

@@ -1,4 +1,4 @@
-// Gestionnaires manquants de Comptabilite.frmClient (reliés dans frmClient.Changes.cs / frmClient.26.cs / frmClient.3.cs) : ententes de transport, aides des ristournes, filtre des produits.
+// Gestionnaires manquants de Comptabilite.frmClient (reliés dans frmClient.Changes.cs / frmClient.DispositionEntenteReferencement.cs / frmClient.Chargement.cs) : ententes de transport, aides des ristournes, filtre des produits.
 using System;
 using System.Windows.Forms;
 using RENSATIX.Entites;

@@ -1,4 +1,4 @@
-// Type nommé par ComboData.lstPlateformeMarketPlace (Comptabilite/frmClient.8.cs) et défini nulle part ; aucun membre n'est utilisé.
+// Type nommé par ComboData.lstPlateformeMarketPlace (Comptabilite/frmClient.Courriels.cs) et défini nulle part ; aucun membre n'est utilisé.
 namespace RENSATIX.Entites
 {
     public partial class Parametre
