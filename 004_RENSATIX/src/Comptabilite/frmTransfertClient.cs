@@ -45,7 +45,7 @@ namespace RENSATIX.Comptabilite
         #endregion
         #region CONTROLES
 
-#if false // déjà déclaré dans frmTransfertClient.2.Designer.cs
+#if false // déjà déclaré dans frmTransfertClient.Controles.Designer.cs
         private Qios.DevSuite.Components.Ribbon.QRibbonCaption qRibbonCaption1;
         private Qios.DevSuite.Components.QToolBar qToolBar1;
         private Qios.DevSuite.Components.QToolItem qitmQuitter;

@@ -18,7 +18,7 @@ namespace RENSATIX.Comptabilite
 {
     public partial class frmTransfertClient : QRibbonForm
     {
-#if false // déjà déclaré dans frmTransfertClient.10.cs
+#if false // déjà déclaré dans frmTransfertClient.DelaiValidation.cs
         private static int VALIDATION_DELAY;
 #endif
         /// <summary>
