@@ -127,7 +127,7 @@ namespace RENSATIX.Solvaria_Regroupement
             RefreshNumberOfSelectedProducts();
         }
         //Search logic
-#if false // déjà déclaré dans frmInventaireUpdate.14.cs
+#if false // déjà déclaré dans frmInventaireUpdate.Delegues.cs
         private static int VALIDATION_DELAY;
 #endif
         void TimerElapsed(object obj)
