@@ -124,7 +124,7 @@ namespace RENSATIX.Comptabilite
         /// <summary>
         ///  Lorsque la sélection change dans le combo du catalogue fournisseur, on applique le mode
         ///  et on charge les données stockées en base si elles existent.
-        ///  ÉTAPE 2 Lumen – fenvevio ajouté comme fournisseur éditable.
+        ///  Fenvevio est, comme Lumen, un fournisseur éditable.
         /// </summary>
         private void cmbFournisseurCatalogue_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -133,7 +133,7 @@ namespace RENSATIX.Comptabilite
             bool estLumen   = FournisseurLumen(type);
             bool estFenvevio = type == FournisseurType.fenvevio;
             AppliquerModeLumen(estLumen, estFenvevio);
-            // Si pas de fournisseur en cours on nettoie AVANT le early return pour éviter l'affichage d'un résidu ISE 75027 
+            // Si pas de fournisseur en cours on nettoie AVANT le early return pour éviter l'affichage d'un résidu
             if (fournisseurEnCours == null)
             {
                 txtCleActivation.Text     = string.Empty;
@@ -178,7 +178,7 @@ namespace RENSATIX.Comptabilite
             }
         }
         /// <summary>
-        /// ISE 64838 Section Lumen - visibilité du panel Lumen et du champ zone de texte cleActivation
+        /// Section Lumen - visibilité du panel Lumen et du champ zone de texte cleActivation
         /// </summary>
         private void AppliquerModeLumen(bool estLumen, bool estFenvevio = false)
         {
@@ -198,7 +198,7 @@ namespace RENSATIX.Comptabilite
         }
 
         /// <summary>
-        /// ISE 64838 Section Lumen - charge la configuration du catalogue du fournisseur en cours
+        /// Section Lumen - charge la configuration du catalogue du fournisseur en cours
         /// </summary>
         private void ChargerCatalogueFournisseur(Fournisseur fourn)
         {

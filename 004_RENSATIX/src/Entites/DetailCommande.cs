@@ -2218,7 +2218,6 @@ namespace RENSATIX.Entites
                 }
 
                 //Pour le bon de vente créer, on doit tous modifier le pourquoi specifiquement pour ce produit.
-                //BUG #1730
                 List<Transaction.Detail> lstDetailBV = ctx.Database.GetFacturation.GetLstDetailParIdProduitEtTransac(commande, transac.IdTransaction, dc.idProduit);
 
                 List<Transaction.PrioriteOriginal> priorites = ctx.Database.GetPrioriteOriginal.GetPrioriteParIdProduitEtIdTransaction(commande, dc.idProduit, transac.IdTransaction);
@@ -2253,7 +2252,7 @@ namespace RENSATIX.Entites
                     if (qteEffective < 0) qteEffective = 0;
 
                     // Utilisation d'un Dictionnaire au lieu d'une Transaction uniquement par ligneTransaction afin de permettre qu'une priorite puissent étre updater/inserer 
-                    // sur un detailBV précis au lieu de forcer l'insertion seulement quand aucune priorite n'a d'existé. #BUG 1878
+                    // sur un detailBV précis au lieu de forcer l'insertion seulement quand aucune priorite n'a d'existé.
 
                     Transaction.PrioriteOriginal priorite_existant = priorite_lie_a_ce_cmd.Find(p => p.IdLigneTransaction == dtl.IdLigneTransaction);
 

@@ -270,7 +270,7 @@ namespace RENSATIX.Entites
                 Entites.Parametre.Comptabilite.Usager usager = new Entites.Parametre.Comptabilite.Usager(1, Auth.Usager.Id);
                 Periode prdEnCours = null;
 
-                /// Cette condition, ajoutée sur demande d'un client (ticket #12148), permet de n'afficher que les écritures dans l'exercice courant
+                /// Cette condition, ajoutée sur demande d'un client, permet de n'afficher que les écritures dans l'exercice courant
                 /// si elle se trouve dans l'onglet "Écritures" et que l'option "RechercheEcritureComptablePeriodeOuverte" est vrai
                 /// <see cref="NavigationOngletEcriture"/>
                 if (usager.RechercheEcritureComptablePeriodeOuverte)
