@@ -1,4 +1,4 @@
-// Ajouts RacineTS : membres de GetDatabase lus par frmTransaction2 et frmUsager.
+// Membres de GetDatabase lus par frmTransaction2 et frmUsager.
 using MySqlConnector;
 
 namespace RENSATIX.Entites

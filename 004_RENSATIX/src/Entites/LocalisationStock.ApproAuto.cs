@@ -1,4 +1,4 @@
-// Ajouts RacineAL : membre lu par frmBonPreparation (tri des localisations)
+// Membre lu par frmBonPreparation (tri des localisations)
 namespace RENSATIX.Entites
 {
     public partial class LocalisationStock

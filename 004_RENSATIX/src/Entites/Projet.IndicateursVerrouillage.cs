@@ -1,4 +1,4 @@
-// Ajouts RacineAL : membres lus par frmGenererSoumission (outil de conception de soumission)
+// Membres lus par frmGenererSoumission (outil de conception de soumission)
 namespace RENSATIX.Entites
 {
     public partial class Projet
