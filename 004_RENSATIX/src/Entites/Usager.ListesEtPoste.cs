@@ -32,53 +32,53 @@ namespace RENSATIX.Entites
                 // these indexes. Only columns 32 to 35 are checked for NULL; a NULL in any other
                 // column read here throws.
                 int id = liste.GetInt32(0);
-                string u = liste.GetString(1);
-                int ii = liste.GetInt32(2);
-                string m = liste.GetString(3);
-                string p = liste.GetString(4);
+                string nomUsager = liste.GetString(1);
+                int idSuccursale = liste.GetInt32(2);
+                string nom = liste.GetString(3);
+                string prenom = liste.GetString(4);
                 // Flag columns are read as Int16 and converted, so any non-zero value becomes
                 // true.
-                Boolean g = Convert.ToBoolean(liste.GetInt16(5));
-                Boolean a = Convert.ToBoolean(liste.GetInt16(6));
-                string pa = liste.GetString(7);
-                double s = liste.GetDouble(8);
-                int da = liste.GetInt32(9);
-                string n = liste.GetString(10);
-                string r = liste.GetString(11);
-                string c = liste.GetString(12);
-                Boolean ar = liste.GetBoolean(13);
-                int pg = liste.GetInt32(14);
-                Boolean u2 = liste.GetBoolean(15);
-                Boolean ga = Convert.ToBoolean(liste.GetInt16(16));
-                Boolean hj = Convert.ToBoolean(liste.GetInt16(17));
-                int pnca = liste.GetInt32(18);
-                Boolean np = Convert.ToBoolean(liste.GetInt16(19));
-                string pattch = liste.GetString(20);
-                int iga = liste.GetInt32(21);
-                string titre = liste.GetString(22);
-                Int16 droit = liste.GetInt16(23);
-                string pwordapp = liste.GetString(24);
+                Boolean actif = Convert.ToBoolean(liste.GetInt16(5));
+                Boolean modele = Convert.ToBoolean(liste.GetInt16(6));
+                string noVendeur = liste.GetString(7);
+                double taux = liste.GetDouble(8);
+                int menuParDefaut = liste.GetInt32(9);
+                string courriel = liste.GetString(10);
+                string commentaires = liste.GetString(11);
+                string motDePasse = liste.GetString(12);
+                Boolean estEquipe = liste.GetBoolean(13);
+                int langue = liste.GetInt32(14);
+                Boolean commissionAppliqueA = liste.GetBoolean(15);
+                Boolean usagerAcomba = Convert.ToBoolean(liste.GetInt16(16));
+                Boolean usagerComptoir = Convert.ToBoolean(liste.GetInt16(17));
+                int idModele = liste.GetInt32(18);
+                Boolean couponCaisse = Convert.ToBoolean(liste.GetInt16(19));
+                string impCouponCaisse = liste.GetString(20);
+                int idFs = liste.GetInt32(21);
+                string impEtiExpedition = liste.GetString(22);
+                Int16 nbreInstance = liste.GetInt16(23);
+                string impRecuDefault = liste.GetString(24);
 
-                string Poste = liste.GetString(26);
+                string motDePasseCourriel = liste.GetString(26);
                 // Integer codes are cast to enums without range checks; an unknown code gives an
                 // unnamed enum value rather than an error.
                 PlatformeCourriel platformeCourriel = (PlatformeCourriel)liste.GetInt16(27);
-                string emailSignatureHTML = liste.GetString(28);
-                Visibilite NourrigerClient = (Visibilite)liste.GetInt16(29);
+                string pin = liste.GetString(28);
+                Visibilite visibilite = (Visibilite)liste.GetInt16(29);
                 License lic = (License)liste.GetInt16(30);
-                TypeEmploye te = (TypeEmploye)liste.GetInt16(31);
-                TimeSpan? HeureDebAm = liste.IsDBNull(32) ? (TimeSpan?)null : liste.GetTimeSpan(32);
-                TimeSpan? HeureFinAm = liste.IsDBNull(33) ? (TimeSpan?)null : liste.GetTimeSpan(33);
-                TimeSpan? HeureDebPm = liste.IsDBNull(34) ? (TimeSpan?)null : liste.GetTimeSpan(34);
-                string lienPhotoUsager = liste.IsDBNull(35) ? null : liste.GetString(35);
-                bool actif = Convert.ToBoolean(liste.GetInt16(36));
+                TypeEmploye typeEmploye = (TypeEmploye)liste.GetInt16(31);
+                TimeSpan? rappelPoinconApresDebutTravail = liste.IsDBNull(32) ? (TimeSpan?)null : liste.GetTimeSpan(32);
+                TimeSpan? depoinconApresDebutTravail = liste.IsDBNull(33) ? (TimeSpan?)null : liste.GetTimeSpan(33);
+                TimeSpan? depoinconHeureJournee = liste.IsDBNull(34) ? (TimeSpan?)null : liste.GetTimeSpan(34);
+                string totpSecretKey = liste.IsDBNull(35) ? null : liste.GetString(35);
+                bool totpValidated = Convert.ToBoolean(liste.GetInt16(36));
 
-                var usager = new Usager(id, u, ii, m, p, g, a, pa, s, (DefaultMenu)da, n, r, c, ar, pg,
-                                     u2, ga, hj, pnca, np, pattch, iga, titre, (int)droit,
-                                     pwordapp, Poste, platformeCourriel, emailSignatureHTML,
-                                     NourrigerClient, lic, te,
-                                     HeureDebAm, HeureFinAm, HeureDebPm,
-                                     lienPhotoUsager, actif);
+                var usager = new Usager(id, nomUsager, idSuccursale, nom, prenom, actif, modele, noVendeur, taux, (DefaultMenu)menuParDefaut, courriel, commentaires, motDePasse, estEquipe, langue,
+                                     commissionAppliqueA, usagerAcomba, usagerComptoir, idModele, couponCaisse, impCouponCaisse, idFs, impEtiExpedition, (int)nbreInstance,
+                                     impRecuDefault, motDePasseCourriel, platformeCourriel, pin,
+                                     visibilite, lic, typeEmploye,
+                                     rappelPoinconApresDebutTravail, depoinconApresDebutTravail, depoinconHeureJournee,
+                                     totpSecretKey, totpValidated);
 
                 // Runs after the constructor so it can fill fields the constructor does not take,
                 // from the same current row.
@@ -112,49 +112,49 @@ namespace RENSATIX.Entites
             while (liste.Read())
             {
                 int id = liste.GetInt32(0);
-                string u = liste.GetString(1);
-                int ii = liste.GetInt32(2);
-                string m = liste.GetString(3);
-                string p = liste.GetString(4);
-                Boolean g = Convert.ToBoolean(liste.GetInt16(5));
-                Boolean a = Convert.ToBoolean(liste.GetInt16(6));
-                string pa = liste.GetString(7);
-                double s = liste.GetDouble(8);
-                int da = liste.GetInt32(9);
-                string n = liste.GetString(10);
-                string r = liste.GetString(11);
-                string c = liste.GetString(12);
-                Boolean ar = liste.GetBoolean(13);
-                int pg = liste.GetInt32(14);
-                Boolean u2 = liste.GetBoolean(15);
-                Boolean ga = Convert.ToBoolean(liste.GetInt16(16));
-                Boolean hj = Convert.ToBoolean(liste.GetInt16(17));
-                int pnca = liste.GetInt32(18);
-                Boolean np = Convert.ToBoolean(liste.GetInt16(19));
-                string pattch = liste.GetString(20);
-                int iga = liste.GetInt32(21);
-                string titre = liste.GetString(22);
-                Int16 droit = liste.GetInt16(23);
-                string pwordapp = liste.GetString(24);
+                string nomUsager = liste.GetString(1);
+                int idSuccursale = liste.GetInt32(2);
+                string nom = liste.GetString(3);
+                string prenom = liste.GetString(4);
+                Boolean actif = Convert.ToBoolean(liste.GetInt16(5));
+                Boolean modele = Convert.ToBoolean(liste.GetInt16(6));
+                string noVendeur = liste.GetString(7);
+                double taux = liste.GetDouble(8);
+                int menuParDefaut = liste.GetInt32(9);
+                string courriel = liste.GetString(10);
+                string commentaires = liste.GetString(11);
+                string motDePasse = liste.GetString(12);
+                Boolean estEquipe = liste.GetBoolean(13);
+                int langue = liste.GetInt32(14);
+                Boolean commissionAppliqueA = liste.GetBoolean(15);
+                Boolean usagerAcomba = Convert.ToBoolean(liste.GetInt16(16));
+                Boolean usagerComptoir = Convert.ToBoolean(liste.GetInt16(17));
+                int idModele = liste.GetInt32(18);
+                Boolean couponCaisse = Convert.ToBoolean(liste.GetInt16(19));
+                string impCouponCaisse = liste.GetString(20);
+                int idFs = liste.GetInt32(21);
+                string impEtiExpedition = liste.GetString(22);
+                Int16 nbreInstance = liste.GetInt16(23);
+                string impRecuDefault = liste.GetString(24);
 
-                string Poste = liste.GetString(26);
+                string motDePasseCourriel = liste.GetString(26);
                 PlatformeCourriel platformeCourriel = (PlatformeCourriel)liste.GetInt16(27);
-                string emailSignatureHTML = liste.GetString(28);
-                Visibilite NourrigerClient = (Visibilite)liste.GetInt16(29);
+                string pin = liste.GetString(28);
+                Visibilite visibilite = (Visibilite)liste.GetInt16(29);
                 License lic = (License)liste.GetInt16(30);
-                TypeEmploye te = (TypeEmploye)liste.GetInt16(31);
-                TimeSpan? HeureDebAm = liste.IsDBNull(32) ? (TimeSpan?)null : liste.GetTimeSpan(32);
-                TimeSpan? HeureFinAm = liste.IsDBNull(33) ? (TimeSpan?)null : liste.GetTimeSpan(33);
-                TimeSpan? HeureDebPm = liste.IsDBNull(34) ? (TimeSpan?)null : liste.GetTimeSpan(34);
-                string lienPhotoUsager = liste.IsDBNull(35) ? null : liste.GetString(35);
-                bool actif = Convert.ToBoolean(liste.GetInt16(36));
+                TypeEmploye typeEmploye = (TypeEmploye)liste.GetInt16(31);
+                TimeSpan? rappelPoinconApresDebutTravail = liste.IsDBNull(32) ? (TimeSpan?)null : liste.GetTimeSpan(32);
+                TimeSpan? depoinconApresDebutTravail = liste.IsDBNull(33) ? (TimeSpan?)null : liste.GetTimeSpan(33);
+                TimeSpan? depoinconHeureJournee = liste.IsDBNull(34) ? (TimeSpan?)null : liste.GetTimeSpan(34);
+                string totpSecretKey = liste.IsDBNull(35) ? null : liste.GetString(35);
+                bool totpValidated = Convert.ToBoolean(liste.GetInt16(36));
 
-                var usager = new Usager(id, u, ii, m, p, g, a, pa, s, (DefaultMenu)da, n, r, c, ar, pg,
-                                     u2, ga, hj, pnca, np, pattch, iga, titre, (int)droit,
-                                     pwordapp, Poste, platformeCourriel, emailSignatureHTML,
-                                     NourrigerClient, lic, te,
-                                     HeureDebAm, HeureFinAm, HeureDebPm,
-                                     lienPhotoUsager, actif);
+                var usager = new Usager(id, nomUsager, idSuccursale, nom, prenom, actif, modele, noVendeur, taux, (DefaultMenu)menuParDefaut, courriel, commentaires, motDePasse, estEquipe, langue,
+                                     commissionAppliqueA, usagerAcomba, usagerComptoir, idModele, couponCaisse, impCouponCaisse, idFs, impEtiExpedition, (int)nbreInstance,
+                                     impRecuDefault, motDePasseCourriel, platformeCourriel, pin,
+                                     visibilite, lic, typeEmploye,
+                                     rappelPoinconApresDebutTravail, depoinconApresDebutTravail, depoinconHeureJournee,
+                                     totpSecretKey, totpValidated);
 
                 MapAdditionalFields(usager, liste);
 
@@ -367,49 +367,49 @@ namespace RENSATIX.Entites
             while (liste.Read())
             {
                 int id = liste.GetInt32(0);
-                string u = liste.GetString(1);
-                int ii = liste.GetInt32(2);
-                string m = liste.GetString(3);
-                string p = liste.GetString(4);
-                Boolean g = Convert.ToBoolean(liste.GetInt16(5));
-                Boolean a = Convert.ToBoolean(liste.GetInt16(6));
-                string pa = liste.GetString(7);
-                double s = liste.GetDouble(8);
-                int da = liste.GetInt32(9);
-                string n = liste.GetString(10);
-                string r = liste.GetString(11);
-                string c = liste.GetString(12);
-                Boolean ar = liste.GetBoolean(13);
-                int pg = liste.GetInt32(14);
-                Boolean u2 = liste.GetBoolean(15);
-                Boolean ga = Convert.ToBoolean(liste.GetInt16(16));
-                Boolean hj = Convert.ToBoolean(liste.GetInt16(17));
-                int pnca = liste.GetInt32(18);
-                Boolean np = Convert.ToBoolean(liste.GetInt16(19));
-                string pattch = liste.GetString(20);
-                int iga = liste.GetInt32(21);
-                string titre = liste.GetString(22);
-                Int16 droit = liste.GetInt16(23);
-                string pwordapp = liste.GetString(24);
+                string nomUsager = liste.GetString(1);
+                int idSuccursale = liste.GetInt32(2);
+                string nom = liste.GetString(3);
+                string prenom = liste.GetString(4);
+                Boolean actif = Convert.ToBoolean(liste.GetInt16(5));
+                Boolean modele = Convert.ToBoolean(liste.GetInt16(6));
+                string noVendeur = liste.GetString(7);
+                double taux = liste.GetDouble(8);
+                int menuParDefaut = liste.GetInt32(9);
+                string courriel = liste.GetString(10);
+                string commentaires = liste.GetString(11);
+                string motDePasse = liste.GetString(12);
+                Boolean estEquipe = liste.GetBoolean(13);
+                int langue = liste.GetInt32(14);
+                Boolean commissionAppliqueA = liste.GetBoolean(15);
+                Boolean usagerAcomba = Convert.ToBoolean(liste.GetInt16(16));
+                Boolean usagerComptoir = Convert.ToBoolean(liste.GetInt16(17));
+                int idModele = liste.GetInt32(18);
+                Boolean couponCaisse = Convert.ToBoolean(liste.GetInt16(19));
+                string impCouponCaisse = liste.GetString(20);
+                int idFs = liste.GetInt32(21);
+                string impEtiExpedition = liste.GetString(22);
+                Int16 nbreInstance = liste.GetInt16(23);
+                string impRecuDefault = liste.GetString(24);
 
-                string Poste = liste.GetString(26);
+                string motDePasseCourriel = liste.GetString(26);
                 PlatformeCourriel platformeCourriel = (PlatformeCourriel)liste.GetInt16(27);
-                string emailSignatureHTML = liste.GetString(28);
-                Visibilite NourrigerClient = (Visibilite)liste.GetInt16(29);
+                string pin = liste.GetString(28);
+                Visibilite visibilite = (Visibilite)liste.GetInt16(29);
                 License lic = (License)liste.GetInt16(30);
-                TypeEmploye te = (TypeEmploye)liste.GetInt16(31);
-                TimeSpan? HeureDebAm = liste.IsDBNull(32) ? (TimeSpan?)null : liste.GetTimeSpan(32);
-                TimeSpan? HeureFinAm = liste.IsDBNull(33) ? (TimeSpan?)null : liste.GetTimeSpan(33);
-                TimeSpan? HeureDebPm = liste.IsDBNull(34) ? (TimeSpan?)null : liste.GetTimeSpan(34);
-                string lienPhotoUsager = liste.IsDBNull(35) ? null : liste.GetString(35);
-                bool actif = Convert.ToBoolean(liste.GetInt16(36));
+                TypeEmploye typeEmploye = (TypeEmploye)liste.GetInt16(31);
+                TimeSpan? rappelPoinconApresDebutTravail = liste.IsDBNull(32) ? (TimeSpan?)null : liste.GetTimeSpan(32);
+                TimeSpan? depoinconApresDebutTravail = liste.IsDBNull(33) ? (TimeSpan?)null : liste.GetTimeSpan(33);
+                TimeSpan? depoinconHeureJournee = liste.IsDBNull(34) ? (TimeSpan?)null : liste.GetTimeSpan(34);
+                string totpSecretKey = liste.IsDBNull(35) ? null : liste.GetString(35);
+                bool totpValidated = Convert.ToBoolean(liste.GetInt16(36));
 
-                var usager = new Usager(id, u, ii, m, p, g, a, pa, s, (DefaultMenu)da, n, r, c, ar, pg,
-                                     u2, ga, hj, pnca, np, pattch, iga, titre, (int)droit,
-                                     pwordapp, Poste, platformeCourriel, emailSignatureHTML,
-                                     NourrigerClient, lic, te,
-                                     HeureDebAm, HeureFinAm, HeureDebPm,
-                                     lienPhotoUsager, actif);
+                var usager = new Usager(id, nomUsager, idSuccursale, nom, prenom, actif, modele, noVendeur, taux, (DefaultMenu)menuParDefaut, courriel, commentaires, motDePasse, estEquipe, langue,
+                                     commissionAppliqueA, usagerAcomba, usagerComptoir, idModele, couponCaisse, impCouponCaisse, idFs, impEtiExpedition, (int)nbreInstance,
+                                     impRecuDefault, motDePasseCourriel, platformeCourriel, pin,
+                                     visibilite, lic, typeEmploye,
+                                     rappelPoinconApresDebutTravail, depoinconApresDebutTravail, depoinconHeureJournee,
+                                     totpSecretKey, totpValidated);
 
                 MapAdditionalFields(usager, liste);
 
@@ -438,49 +438,49 @@ namespace RENSATIX.Entites
             while (liste.Read())
             {
                 int id = liste.GetInt32(0);
-                string u = liste.GetString(1);
-                int ii = liste.GetInt32(2);
-                string m = liste.GetString(3);
-                string p = liste.GetString(4);
-                Boolean g = Convert.ToBoolean(liste.GetInt16(5));
-                Boolean a = Convert.ToBoolean(liste.GetInt16(6));
-                string pa = liste.GetString(7);
-                double s = liste.GetDouble(8);
-                int da = liste.GetInt32(9);
-                string n = liste.GetString(10);
-                string r = liste.GetString(11);
-                string c = liste.GetString(12);
-                Boolean ar = liste.GetBoolean(13);
-                int pg = liste.GetInt32(14);
-                Boolean u2 = liste.GetBoolean(15);
-                Boolean ga = Convert.ToBoolean(liste.GetInt16(16));
-                Boolean hj = Convert.ToBoolean(liste.GetInt16(17));
-                int pnca = liste.GetInt32(18);
-                Boolean np = Convert.ToBoolean(liste.GetInt16(19));
-                string pattch = liste.GetString(20);
-                int iga = liste.GetInt32(21);
-                string titre = liste.GetString(22);
-                Int16 droit = liste.GetInt16(23);
-                string pwordapp = liste.GetString(24);
+                string nomUsager = liste.GetString(1);
+                int idSuccursale = liste.GetInt32(2);
+                string nom = liste.GetString(3);
+                string prenom = liste.GetString(4);
+                Boolean actif = Convert.ToBoolean(liste.GetInt16(5));
+                Boolean modele = Convert.ToBoolean(liste.GetInt16(6));
+                string noVendeur = liste.GetString(7);
+                double taux = liste.GetDouble(8);
+                int menuParDefaut = liste.GetInt32(9);
+                string courriel = liste.GetString(10);
+                string commentaires = liste.GetString(11);
+                string motDePasse = liste.GetString(12);
+                Boolean estEquipe = liste.GetBoolean(13);
+                int langue = liste.GetInt32(14);
+                Boolean commissionAppliqueA = liste.GetBoolean(15);
+                Boolean usagerAcomba = Convert.ToBoolean(liste.GetInt16(16));
+                Boolean usagerComptoir = Convert.ToBoolean(liste.GetInt16(17));
+                int idModele = liste.GetInt32(18);
+                Boolean couponCaisse = Convert.ToBoolean(liste.GetInt16(19));
+                string impCouponCaisse = liste.GetString(20);
+                int idFs = liste.GetInt32(21);
+                string impEtiExpedition = liste.GetString(22);
+                Int16 nbreInstance = liste.GetInt16(23);
+                string impRecuDefault = liste.GetString(24);
 
-                string Poste = liste.GetString(26);
+                string motDePasseCourriel = liste.GetString(26);
                 PlatformeCourriel platformeCourriel = (PlatformeCourriel)liste.GetInt16(27);
-                string emailSignatureHTML = liste.GetString(28);
-                Visibilite NourrigerClient = (Visibilite)liste.GetInt16(29);
+                string pin = liste.GetString(28);
+                Visibilite visibilite = (Visibilite)liste.GetInt16(29);
                 License lic = (License)liste.GetInt16(30);
-                TypeEmploye te = (TypeEmploye)liste.GetInt16(31);
-                TimeSpan? HeureDebAm = liste.IsDBNull(32) ? (TimeSpan?)null : liste.GetTimeSpan(32);
-                TimeSpan? HeureFinAm = liste.IsDBNull(33) ? (TimeSpan?)null : liste.GetTimeSpan(33);
-                TimeSpan? HeureDebPm = liste.IsDBNull(34) ? (TimeSpan?)null : liste.GetTimeSpan(34);
-                string lienPhotoUsager = liste.IsDBNull(35) ? null : liste.GetString(35);
-                bool actif = Convert.ToBoolean(liste.GetInt16(36));
+                TypeEmploye typeEmploye = (TypeEmploye)liste.GetInt16(31);
+                TimeSpan? rappelPoinconApresDebutTravail = liste.IsDBNull(32) ? (TimeSpan?)null : liste.GetTimeSpan(32);
+                TimeSpan? depoinconApresDebutTravail = liste.IsDBNull(33) ? (TimeSpan?)null : liste.GetTimeSpan(33);
+                TimeSpan? depoinconHeureJournee = liste.IsDBNull(34) ? (TimeSpan?)null : liste.GetTimeSpan(34);
+                string totpSecretKey = liste.IsDBNull(35) ? null : liste.GetString(35);
+                bool totpValidated = Convert.ToBoolean(liste.GetInt16(36));
 
-                var usager = new Usager(id, u, ii, m, p, g, a, pa, s, (DefaultMenu)da, n, r, c, ar, pg,
-                                     u2, ga, hj, pnca, np, pattch, iga, titre, (int)droit,
-                                     pwordapp, Poste, platformeCourriel, emailSignatureHTML,
-                                     NourrigerClient, lic, te,
-                                     HeureDebAm, HeureFinAm, HeureDebPm,
-                                     lienPhotoUsager, actif);
+                var usager = new Usager(id, nomUsager, idSuccursale, nom, prenom, actif, modele, noVendeur, taux, (DefaultMenu)menuParDefaut, courriel, commentaires, motDePasse, estEquipe, langue,
+                                     commissionAppliqueA, usagerAcomba, usagerComptoir, idModele, couponCaisse, impCouponCaisse, idFs, impEtiExpedition, (int)nbreInstance,
+                                     impRecuDefault, motDePasseCourriel, platformeCourriel, pin,
+                                     visibilite, lic, typeEmploye,
+                                     rappelPoinconApresDebutTravail, depoinconApresDebutTravail, depoinconHeureJournee,
+                                     totpSecretKey, totpValidated);
 
                 MapAdditionalFields(usager, liste);
 
