@@ -197,6 +197,7 @@ namespace Tests
             Assert.Equal(new[] { "Vous ne pouvez pas supprimer cet ensemble car cette ligne de détail: Tapis livré est en traitement" }, messages);
             Assert.Equal(2L, Convert.ToInt64(Scalaire("select (select count(*) from transactions_ensemble_produit where idtransaction = @t) + (select count(*) from transactions_detail where idtransaction = @t)", ("@t", idBon))));
         }
+
         [Fact]
         public void I4_un_second_clic_sur_l_entete_d_une_colonne_de_l_ensemble_inverse_le_tri()
         {
