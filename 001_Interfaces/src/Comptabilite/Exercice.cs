@@ -9,12 +9,12 @@ namespace Interfaces.Comptabilite
         public DateTime Debut { get; set; }
         public DateTime Fin { get; set; }
         /// <summary>
-        /// These three get-only members are not set by the constructor and keep their defaults, 0,
+        /// These three members are not set by the constructor and default to 0,
         /// 0 and false.
         /// </summary>
-        public int NumeroEcritureAjustement { get; }
-        public int NumeroEcritureOuverture { get; }
-        public bool Fermer { get; }
+        public int NumeroEcritureAjustement { get; set; }
+        public int NumeroEcritureOuverture { get; set; }
+        public bool Fermer { get; set; }
 
         public Exercice(int idExercice, int num)
         {
