@@ -428,40 +428,40 @@ namespace Interfaces.Entites
                 public int IdUsager { get; }
 
                 /// <summary>
-                /// All members besides the ids are get-only with no constructor argument, so they
-                /// always hold their defaults here.
+                /// All members besides the ids have no constructor argument and are set after
+                /// construction; until then they hold their defaults.
                 /// </summary>
-                public TransfereSelon TransfereSelon_c { get; }
+                public TransfereSelon TransfereSelon_c { get; set; }
 
-                public EcritureGenere EcritureGenere_c { get; }
+                public EcritureGenere EcritureGenere_c { get; set; }
 
-                public TransfereSelon TransfereSelon_f { get; }
+                public TransfereSelon TransfereSelon_f { get; set; }
 
-                public EcritureGenere EcritureGenere_f { get; }
+                public EcritureGenere EcritureGenere_f { get; set; }
 
-                public TransfererSeulement TransfererSeulement_c { get; }
+                public TransfererSeulement TransfererSeulement_c { get; set; }
 
-                public int IdModeleBilan { get; }
+                public int IdModeleBilan { get; set; }
 
-                public int IdModeleEtatDesResultats { get; }
+                public int IdModeleEtatDesResultats { get; set; }
 
-                public TransfererSeulement TransfererSeulement_f { get; }
+                public TransfererSeulement TransfererSeulement_f { get; set; }
 
-                public string EmplacementFichierDepotDirect { get; }
+                public string EmplacementFichierDepotDirect { get; set; }
 
-                public int IdSuccursaleTransfertClient { get; }
+                public int IdSuccursaleTransfertClient { get; set; }
 
-                public bool PaiementGrouperParJour_transfertClient { get; }
+                public bool PaiementGrouperParJour_transfertClient { get; set; }
 
-                public bool RechercheEcritureComptablePeriodeOuverte { get; }
+                public bool RechercheEcritureComptablePeriodeOuverte { get; set; }
 
-                public bool CourrielPersonnelAvisPaiement { get; }
+                public bool CourrielPersonnelAvisPaiement { get; set; }
 
-                public bool CourrielPersonnelEtatCompte { get; }
+                public bool CourrielPersonnelEtatCompte { get; set; }
 
-                public bool CourrielPersonnelEntentePrixClient { get; }
+                public bool CourrielPersonnelEntentePrixClient { get; set; }
 
-                public int IdSuccursaleTransfertFournisseur { get; }
+                public int IdSuccursaleTransfertFournisseur { get; set; }
 
                 public Usager(int idParamCompta, int idUser) {
                     IdParametreComptabilite = idParamCompta;
