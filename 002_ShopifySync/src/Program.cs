@@ -29,10 +29,13 @@ namespace ShopifySync
                     sw.Flush();
                     sw.Close();
                 }
-                var frm = new frmMsgErreurNonGerer();
-                frm.ShowDialog();
-                // Exit code 1 ends the process after the dialog closes, letting an unattended
-                // caller see the failure.
+                if (!(args.Length > 0 && args[0] == "0"))
+                {
+                    var frm = new frmMsgErreurNonGerer();
+                    frm.ShowDialog();
+                }
+                // Exit code 1 ends the process (after the dialog closes, when one is shown),
+                // letting an unattended caller see the failure.
                 Environment.Exit(1);
             };
 
