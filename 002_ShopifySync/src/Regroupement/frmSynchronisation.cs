@@ -666,7 +666,7 @@ namespace ShopifySync.Regroupement
                 case Cache.Options.nouveauxProduitsMarchands:
                     HandleTask(Task.Run(() => {
                         Parametre param = this.synchro.GetParametreEnLigne();
-                        this.synchro.StartProduitPersonnaliserMarchand(cache.CategoriesFiltrer, param, false, cache.OptionDeLaSynchro, cache.IndexEnCoursProduit);
+                        this.synchro.StartProduitPersonnaliserMarchand(cache.CategoriesFiltrer, param, true, cache.OptionDeLaSynchro, cache.IndexEnCoursProduit);
                     }));
                     break;
                 // Any other saved option starts nothing, while the controls stay in their running
