@@ -333,7 +333,7 @@ namespace ShopifySync
                     foreach (string word in tri.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries))
                     {
                         cmd.CommandText += $"and f.cle_tri like @tri{indexMot} ";
-                        cmd.Parameters.Add($"@tri{indexMot}", MySqlDbType.String).Value = "%" + word.Replace('\'', ' ') + "%";
+                        cmd.Parameters.Add($"@tri{indexMot}", MySqlDbType.String).Value = "%" + word + "%";
                         indexMot++;
                     }
                 }
@@ -358,7 +358,7 @@ namespace ShopifySync
                         cmd.CommandText += $"and (Nom like @nom{indexMot} " +
                             $"or Tri like @nom{indexMot} " +
                             $"or Aff like @nom{indexMot}) ";
-                        cmd.Parameters.Add($"@nom{indexMot}", MySqlDbType.String).Value = "%" + word.Replace('\'', ' ') + "%";
+                        cmd.Parameters.Add($"@nom{indexMot}", MySqlDbType.String).Value = "%" + word + "%";
                         indexMot++;
                     }
                 }
@@ -367,7 +367,7 @@ namespace ShopifySync
                     foreach (string word in adr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries))
                     {
                         cmd.CommandText += $"and Adresse like @adr{indexMot} ";
-                        cmd.Parameters.Add($"@adr{indexMot}", MySqlDbType.String).Value = "%" + word.Replace('\'', ' ') + "%";
+                        cmd.Parameters.Add($"@adr{indexMot}", MySqlDbType.String).Value = "%" + word + "%";
                         indexMot++;
                     }
                 }
@@ -376,7 +376,7 @@ namespace ShopifySync
                     foreach (string word in tel.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries))
                     {
                         cmd.CommandText += $"and Tel like @tel{indexMot} ";
-                        cmd.Parameters.Add($"@tel{indexMot}", MySqlDbType.String).Value = "%" + word.Replace('\'', ' ') + "%";
+                        cmd.Parameters.Add($"@tel{indexMot}", MySqlDbType.String).Value = "%" + word + "%";
                         indexMot++;
                     }
                 }
@@ -593,6 +593,8 @@ namespace ShopifySync
             txtTelephone.ResetText();
             txtTri.ResetText();
             cmbType.SelectedIndex = 0;
+            DisposeTimer();
+            RemplirTbl(true);
         }
 
         private void qitmSelectionner_MenuItemActivated(object sender, QMenuEventArgs e)
