@@ -246,6 +246,7 @@ namespace ShopifySync
                     btnSynchroNouveauProduit.Enabled = true;
                     btnSynchroPrixPromotion.Enabled = true;
                     btnSynchroInventaire.Enabled = true;
+                    btnSynchroInventaireParSku.Enabled = true;
                     btnTags.Enabled = true;
                     btnUnpublishedOutOfStock.Enabled = true;
                     chkBoxCategories.Enabled = true;
@@ -269,6 +270,7 @@ namespace ShopifySync
             btnSynchroNouveauProduit.Enabled = false;
             btnSynchroPrixPromotion.Enabled = false;
             btnSynchroInventaire.Enabled = false;
+            btnSynchroInventaireParSku.Enabled = false;
             btnTags.Enabled = false;
             btnUnpublishedOutOfStock.Enabled = false;
             chkBoxCategories.Enabled = false;
