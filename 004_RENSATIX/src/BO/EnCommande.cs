@@ -216,6 +216,10 @@ namespace RENSATIX.BO
             {
 
             }
+            catch (OverflowException)
+            {
+
+            }
             connexion.Commande.Parameters.Add("@Prod", MySqlDbType.VarChar).Value = prodStock;
             connexion.Commande.Parameters.Add("@stck", MySqlDbType.Int32).Value = stck;
             connexion.Commande.Parameters.Add("@idFourn", MySqlDbType.Int32).Value = idFourn;
@@ -267,6 +271,8 @@ namespace RENSATIX.BO
                 connexion.Commande.CommandText += " into outfile '" + sfd.FileName.Replace("\\", "//").Replace("'", "''") + "' FIELDS TERMINATED BY ',' OPTIONALLY " +
                                            "ENCLOSED BY '\"' LINES TERMINATED BY '\n';";
                 connexion.ExecuteReader();
+                connexion.Fermer();
+                connexion.ViderParametres();
                 return null;
             }
             connexion.Commande.CommandText += ";";
