@@ -183,8 +183,8 @@ namespace RENSATIX.BO
 
             // Line total = quantity × (price − price × discount), so discount is a fraction: 2
             // units at 50.00 with 0.10 gives 2 × 45.00 = 90.00. A sale with no detail lines sums
-            // to NULL and GetDecimal then throws.
-            connexion.Commande.CommandText = "SELECT t1.Id, t2.Reference, t2.Date_Transaction, (select sum(ifnull(dtl.qte_vendue, 0) * (ifnull(dtl.prix, 0) - (ifnull(dtl.prix, 0) * ifnull(dtl.escompte, 0)))) from transactions_detail as dtl where dtl.idtransaction = t2.idtransactions), t2.Type_Transaction, CONCAT(t3.Prenom, ' ', t3.Nom) AS VendeurNom FROM projet_contracteur AS t1 JOIN transactions AS t2 ON t1.Id = t2.IdProjet_contracteur JOIN usager AS t3 ON t2.IdUsager_Vendeur = t3.Id WHERE t1.Id = @projet;";
+            // to 0.
+            connexion.Commande.CommandText = "SELECT t1.Id, t2.Reference, t2.Date_Transaction, ifnull((select sum(ifnull(dtl.qte_vendue, 0) * (ifnull(dtl.prix, 0) - (ifnull(dtl.prix, 0) * ifnull(dtl.escompte, 0)))) from transactions_detail as dtl where dtl.idtransaction = t2.idtransactions), 0), t2.Type_Transaction, CONCAT(t3.Prenom, ' ', t3.Nom) AS VendeurNom FROM projet_contracteur AS t1 JOIN transactions AS t2 ON t1.Id = t2.IdProjet_contracteur JOIN usager AS t3 ON t2.IdUsager_Vendeur = t3.Id WHERE t1.Id = @projet;";
             connexion.Commande.Parameters.Add("@projet", MySqlConnector.MySqlDbType.Int32).Value = ceProjet;
 
             using (var read = connexion.ExecuteReader())
@@ -250,7 +250,7 @@ namespace RENSATIX.BO
             List<ProjetDetailSFMultiple> lstProjetDetail = new List<ProjetDetailSFMultiple>();
 
             // type = 0 shows first name and name; any other type shows the name alone.
-            connexion.Commande.CommandText = "SELECT t1.Id, t3.Reference, t4.Numero, IF(t4.type=0, CONCAT(t4.Prenom, ' ', t4.Nom), t4.Nom) AS NomClient, t3.DateTransaction, t3.TotalTransaction, t3.TypeTransaction, CONCAT(t5.Prenom, ' ', t5.Nom) AS VendeurNom FROM projet_multiple AS t1 JOIN projet_multiple_client AS t2 ON t1.Id = t2.IdProjetMultiple JOIN transaction AS t3 ON t2.IdTransaction = t3.Id JOIN client AS T4 ON t4.Id = t2.IdClient JOIN usager AS t5 ON t3.IdUsagerVendeur = t5.Id  where t1.Id=@projet";
+            connexion.Commande.CommandText = "SELECT t1.Id, t3.Reference, t4.Numero, IF(t4.type=0, CONCAT(t4.Prenom, ' ', t4.Nom), t4.Nom) AS NomClient, t3.DateTransaction, t3.TotalTransaction, t3.TypeTransaction, CONCAT(t5.Prenom, ' ', t5.Nom) AS VendeurNom FROM projet_multiple AS t1 JOIN projet_multiple_client AS t2 ON t1.Id = t2.IdProjetMultiple JOIN transaction AS t3 ON t2.IdTransaction = t3.Id JOIN client AS t4 ON t4.Id = t2.IdClient JOIN usager AS t5 ON t3.IdUsagerVendeur = t5.Id  where t1.Id=@projet";
             connexion.Commande.Parameters.Add("@projet", MySqlConnector.MySqlDbType.Int32).Value = ceProjet;
 
             using (var read = connexion.ExecuteReader())
