@@ -499,9 +499,9 @@ namespace RENSATIX.BO
                 }
                 else
                 {
-                    // This still takes the installer id from the signed-in user, not from the
-                    // usager argument.
-                    Cmd.Parameters["@idFs"].Value = Auth.Usager.IdFournisseurService;
+                    // This takes the installer id from the usager argument, not from the
+                    // signed-in user.
+                    Cmd.Parameters["@idFs"].Value = usager.IdFournisseurService;
                     Cmd.CommandText = "select " +
                                     "ins.id, " +
                                     "ifnull(fs.nom_affichage, '') as fsNom, " +
@@ -552,12 +552,12 @@ namespace RENSATIX.BO
                                       "and date(occ.date) <= date(@fin) " +
                                       "and ins.type = @type ";
 
-                    // This branch has no group by, so an occurrence with several installer,
-                    // category or note matches gives several rows.
+                    // This branch groups by occurrence, so an occurrence with several installer,
+                    // category or note matches gives one row.
                     if (crmActif && type == RENSATIX.Entites.InstallationAssignation.Type.rendezvous)
-                        Cmd.CommandText += " order by DateRendezVous,AssMultiple desc, occ.statut;";
+                        Cmd.CommandText += " group by occ.id order by DateRendezVous,AssMultiple desc, occ.statut;";
                     else
-                        Cmd.CommandText += " order by AssMultiple desc, occ.statut;";
+                        Cmd.CommandText += " group by occ.id order by AssMultiple desc, occ.statut;";
                 }
                 Cmd.Connection.Open();
                 MySqlConnector.MySqlDataReader dr = Cmd.ExecuteReader();
