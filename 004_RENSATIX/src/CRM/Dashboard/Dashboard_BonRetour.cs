@@ -164,6 +164,13 @@ namespace RENSATIX.CRM.Dashboard
                     item.Frais = sousTotalFournisseur.FraisRetour;
                     item.SommeFraisRetour = Frais;
                 }
+                else
+                {
+                    item.SousTotal = 0;
+                    item.SommeSousTotal = sousTotal;
+                    item.Frais = 0;
+                    item.SommeFraisRetour = Frais;
+                }
             }
             //On donne la source de donnée
             objectBonRetour.DataSource = lstBR;
