@@ -284,7 +284,8 @@ namespace RENSATIX.CRM.Dashboard
                     + "ifnull(ty.descriptionfr, 'N/A') TypeVenteFr, ifnull(ty.descriptionan, 'N/A') TypeVenteAn, 0 QtePourCoutForfaitaire, f.type TypeFacture, "
                     + "concat(u.prenom, ' ', u.nom) Usager, s.nom Succursale, ifnull(pro.nom, 'N/A') Projet, cli.date_creation ClientDepuis, "
                     + "datediff(max(pmt.date), f.date) NbreJourPmt, null NumFacture, ctrl.montant Montant, "
-                    + "sum(ifnull(dtlPmt.montant, 0) + ifnull(dtlPmt.escompte, 0)) + sum(ifnull(ec.montant, 0)) Paye, 0 Ventes, 0 Credit, 0 QteRetourne, 0 QteVenduePos, ins.idclient, "
+                    + "(select ifnull(sum(ifnull(dp.montant, 0) + ifnull(dp.escompte, 0)), 0) from transactions_paiement_detail as dp join transactions_paiement as p on p.idpaiement = dp.idpaiement and date(p.date) between @du and @au and p.annule is null where dp.idinscription_client = ins.idinscription_client) "
+                    + "+ (select ifnull(sum(ecd.montant), 0) from ecart_caisse_detail as ecd join ecart_caisse as ece on ece.idecart_caisse = ecd.idecart_caisse and date(ece.date) between @du and @au where ecd.idfacture = f.idtransactions_facture) Paye, 0 Ventes, 0 Credit, 0 QteRetourne, 0 QteVenduePos, ins.idclient, "
                     + "cli.numero, 1 TypeLigne "
                     + "from transactions_facture as f "
                     + "join inscription_client as ins on ins.idfacture = f.idtransactions_facture "
@@ -323,8 +324,8 @@ namespace RENSATIX.CRM.Dashboard
                     + "join client_s as cli on cli.idclient = t.idclient "
                     + "join usager as u on u.id = t.idusager_vendeur "
                     + "join succursale as s on s.numero = t.idsuccursale "
-                    + "left join transactions_paiement_detail as dtlPmt on dtlPmt.idinscription_client = ins.idinscription_client "
-                    + "left join transactions_paiement as pmt on pmt.idpaiement = dtlPmt.idpaiement and date(pmt.date) between @du and @au and pmt.annule <> 1 "
+                    + "left join (transactions_paiement_detail as dtlPmt "
+                    + "join transactions_paiement as pmt on pmt.idpaiement = dtlPmt.idpaiement and date(pmt.date) between @du and @au and ifnull(pmt.annule, 0) <> 1) on dtlPmt.idinscription_client = ins.idinscription_client "
                     + "left join ecart_caisse_detail as ec on ec.idfacture = f.idtransactions_facture "
                     + "left join ecart_caisse as ec2 on ec2.idecart_caisse = ec.idecart_caisse and date(ec2.date) between @du and @au "
                     + "left join typeentite as ty on ty.id = t.idtype_vente "
@@ -489,7 +490,7 @@ namespace RENSATIX.CRM.Dashboard
                     sdeCum = soldes.Last().Value;
                 soldes.Add(releve.Date, sdeCum + releve.Solde);
             }
-            decimal max = soldes.Max(s => s.Value);
+            decimal max = soldes.Count > 0 ? soldes.Max(s => s.Value) : 0;
             List<RapportClient> rapport = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetRapportClient.GetAgeDesComptes(du.Date.AddDays(-1), vente.NumeroClient, vente.NumeroClient, RapportClient.InclusionAgeDesComptes.tous, RapportClient.TriePar.numero, 0, false, 0, null, null);
             rapport.FindAll(c => c.TypeTransaction == RapportClient.Type.depot).ForEach(c =>
             {
