@@ -1218,9 +1218,9 @@ namespace RENSATIX.CRM.Dashboard
                 // invoices (type 2, through detail_forfaitaire), each for the current period and
                 // then the previous one. Every branch must keep the same 24 columns in the same
                 // order, because the reader reads them by position. Only invoices with
-                // inscrit_au_gl = 1 are counted. In the type 2 branches escompte is 0, and the
-                // quantity column is qte × vendant_facture divided by the line's net amount. For
-                // undiscounted lines, Quantite × PrixUnitaire therefore comes out at
+                // inscrit_au_gl = 1 are counted. In the type 2 branches the line's escompte is kept, and the
+                // quantity column is qte × vendant_facture divided by the line's net amount. So
+                // Quantite × the net unit price comes out at
                 // vendant_facture up to rounding. A zero divisor yields NULL, which ifnull turns
                 // into 0.
                 cmd.CommandText = @"select ifnull(dtl.idproduit, 0), ifnull(p.CategorieProduit, 0), f.date,
@@ -1249,7 +1249,7 @@ namespace RENSATIX.CRM.Dashboard
                 union all
                 
                 select ifnull(dtl.idproduit, 0), ifnull(p.CategorieProduit, 0), f.date, ifnull(dtl.prix, 0),
-                0, ifnull((dtl.qte_vendue * dtlF.vendant_facture) / (cast(ifnull(dtl.qte_vendue, 0) * cast(ifnull(dtl.prix, 0) - (ifnull(dtl.prix, 0) * ifnull(dtl.escompte, 0)) as decimal(10,2)) as decimal(10,2)) ),0), ifnull(c.descriptionfr, 'N/A'), ifnull(c.descriptionan, 'N/A'),if (cli.type_client = 1, ifnull(cli.nom, ''), concat(ifnull(cli.prenom, ''), ' ', ifnull(cli.nom, '')) ),
+                ifnull(dtl.escompte, 0), ifnull((dtl.qte_vendue * dtlF.vendant_facture) / (cast(ifnull(dtl.qte_vendue, 0) * cast(ifnull(dtl.prix, 0) - (ifnull(dtl.prix, 0) * ifnull(dtl.escompte, 0)) as decimal(10,2)) as decimal(10,2)) ),0), ifnull(c.descriptionfr, 'N/A'), ifnull(c.descriptionan, 'N/A'),if (cli.type_client = 1, ifnull(cli.nom, ''), concat(ifnull(cli.prenom, ''), ' ', ifnull(cli.nom, '')) ),
                 0, 0, 0, ifnull(p.descriptionfr, 'N/A'), ifnull(dtl.cout, 0) , ifnull(dtl.provision_transport, 0),0, 0,
                 ifnull(ty.descriptionfr, 'N/A'), ifnull(ty.descriptionan, 'N/A'), ifnull((ifnull(dtl.qte_vendue, 0) * dtlF.coutant_facture) / cast(ifnull(dtl.qte_vendue, 0) * (ifnull(dtl.cout, 0) + ifnull(dtl.provision_transport, 0)) as decimal(10,2)), 0),0,
                 f.type,
@@ -1300,7 +1300,7 @@ namespace RENSATIX.CRM.Dashboard
 
                 select ifnull(dtl.idproduit, 0), ifnull(p.CategorieProduit, 0), f.date,
                 0, 0, 0, ifnull(c.descriptionfr, 'N/A'), ifnull(c.descriptionan, 'N/A'), if (cli.type_client = 1, ifnull(cli.nom, ''), concat(ifnull(cli.prenom, ''), ' ', ifnull(cli.nom, '')) ),
-                ifnull(dtl.prix, 0) , 0 , ifnull((dtl.qte_vendue * dtlF.vendant_facture) / (cast(ifnull(dtl.qte_vendue, 0) * cast(ifnull(dtl.prix, 0) - (ifnull(dtl.prix, 0) * ifnull(dtl.escompte, 0)) as decimal(10,2)) as decimal(10,2))),0), ifnull(p.descriptionfr, 'N/A'),
+                ifnull(dtl.prix, 0) , ifnull(dtl.escompte, 0) , ifnull((dtl.qte_vendue * dtlF.vendant_facture) / (cast(ifnull(dtl.qte_vendue, 0) * cast(ifnull(dtl.prix, 0) - (ifnull(dtl.prix, 0) * ifnull(dtl.escompte, 0)) as decimal(10,2)) as decimal(10,2))),0), ifnull(p.descriptionfr, 'N/A'),
                 0, 0, ifnull(dtl.cout, 0) , ifnull(dtl.provision_transport, 0),
                 ifnull(ty.descriptionfr, 'N/A'), ifnull(ty.descriptionan, 'N/A'), 0, ifnull((ifnull(dtl.qte_vendue, 0) * dtlF.coutant_facture) / cast(ifnull(dtl.qte_vendue, 0) * (ifnull(dtl.cout, 0) + ifnull(dtl.provision_transport, 0)) as decimal(10,2)) , 0),
                 f.type,
