@@ -66,7 +66,7 @@ namespace RENSATIX.CRM.Dashboard {
                     "s.nom " +
                     "from fournisseur_s_facture as pf " +
                     "join fournisseur_s as f " +
-                    "on f.idfournisseur = pf.idfournisseur " +
+                    "on f.idfournisseur = pf.idfournisseur and f.type_fournisseur = @typeFourn " +
                     "join fournisseur_s_facture_detail as dtl " +
                     "on dtl.idfacture = pf.idfacture " +
 
@@ -96,7 +96,7 @@ namespace RENSATIX.CRM.Dashboard {
                     "s.nom " +
                     "from fournisseur_s_facture as pf " +
                     "join fournisseur_s as f " +
-                    "on f.idfournisseur = pf.idfournisseur " +
+                    "on f.idfournisseur = pf.idfournisseur and f.type_fournisseur = @typeFourn " +
                     "join fournisseur_s_facture_detail as dtl " +
                     "on dtl.idfacture = pf.idfacture " +
 
