@@ -1,6 +1,7 @@
 using MySqlConnector;
 using System;
 using System.Data;
+using System.Text.RegularExpressions;
 
 namespace RENSATIX.CRM
 {
@@ -515,15 +516,17 @@ namespace RENSATIX.CRM
                 {
                     MySqlCommand commande = connexion.MySqlCommande;
                     commande.Parameters.Add("@courriel", MySqlDbType.String).Value = courriel;
+                    commande.Parameters.Add("@motif", MySqlDbType.String).Value = Regex.Escape(courriel);
                     // Attachments are deleted before the e-mails because the first statement finds
                     // them by joining on courriels; once the courriels rows are gone, their
                     // courriels_pj rows can no longer be matched. Both statements are sent in one
-                    // command, so the two WHERE clauses must stay identical. The LIKE match
-                    // catches any address containing the given text inside destinataires. An empty
-                    // string matches every row, because the pattern becomes '%%'.
-                    commande.CommandText = "delete pj.* FROM courriels_pj as pj join courriels as c on c.idmessage = pj.messageID where c.email_envoyeur = @courriel or c.destinataires like CONCAT('%', @courriel, '%');" +
-                        "delete FROM courriels where email_envoyeur = @courriel or destinataires like CONCAT('%', @courriel, '%');";
-                    // The delete can scan every stored e-mail with a leading-wildcard LIKE, so the
+                    // command, so the two WHERE clauses must stay identical. The REGEXP match
+                    // catches the given address inside destinataires only when it stands alone,
+                    // bounded by characters that cannot belong to an address. An empty string is
+                    // not treated specially.
+                    commande.CommandText = "delete pj.* FROM courriels_pj as pj join courriels as c on c.idmessage = pj.messageID where c.email_envoyeur = @courriel or c.destinataires REGEXP CONCAT('(^|[^A-Za-z0-9._%+-])', @motif, '($|[^A-Za-z0-9._%+-])');" +
+                        "delete FROM courriels where email_envoyeur = @courriel or destinataires REGEXP CONCAT('(^|[^A-Za-z0-9._%+-])', @motif, '($|[^A-Za-z0-9._%+-])');";
+                    // The delete can scan every stored e-mail with a pattern match, so the
                     // timeout is set far above the default. The value is in seconds, so 99999 is
                     // about 27.8 hours.
                     commande.CommandTimeout = 99999;
