@@ -161,7 +161,7 @@ namespace RENSATIX.CRM
         private void qitmQuitter_MenuItemActivated(object sender, QMenuEventArgs e)
         {
             // Choosing No still closes the form, and the changes are lost. A failed validation
-            // during the save also closes the form without warning.
+            // during the save keeps the form open.
             if (isModify)
             {
                 string Message;
@@ -175,6 +175,7 @@ namespace RENSATIX.CRM
                 {
                     // The save handler is called with null arguments, and it does not use them.
                     qitmEnregistrer_MenuItemActivated(null, null);
+                    if (string.IsNullOrWhiteSpace(txtActiviteId.Text.Trim()) && clientEnCours != null) return;
 
                 }
 
@@ -222,10 +223,12 @@ namespace RENSATIX.CRM
                 int numTransac = 0;
                 if (!string.IsNullOrEmpty(txtTransactionReference.Text.Trim()))
                 {
-                    // The reference is parsed with Convert.ToInt32 before any validation, so text
-                    // that is not a number throws here, outside the try block further down. An
-                    // empty box leaves numTransac at 0, which means no linked transaction.
-                    numTransac = Singleton.GetInstance.GetDatabase.GetFacturation.GetIdTransacParRef(Convert.ToInt32(txtTransactionReference.Text.Trim()));
+                    // Text that is not a number is skipped here and reported by the reference
+                    // check further down. An empty box leaves numTransac at 0, which means no
+                    // linked transaction.
+                    int reference;
+                    if (int.TryParse(txtTransactionReference.Text.Trim(), out reference))
+                        numTransac = Singleton.GetInstance.GetDatabase.GetFacturation.GetIdTransacParRef(reference);
                 }
 
                 // Checks run in this order: activity details, user, user lookup, then transaction
@@ -298,9 +301,8 @@ namespace RENSATIX.CRM
                             }
 
                         // The id passed is 0, and the real IdActivite is read back after Insert.
-                        // The user id comes from a second lookup by user name, not from the usager
-                        // found above.
-                        Activite activite = new Activite(0, txtActiviteDetail.Text.Trim(), clientEnCours.IdClient, Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerParNomUsager(txtUsager.Text.Trim()).Id, numTransac);
+                        // The user id comes from the usager found above.
+                        Activite activite = new Activite(0, txtActiviteDetail.Text.Trim(), clientEnCours.IdClient, usager.Id, numTransac);
                         // The activity is inserted in the database before any screen state
                         // changes. If Insert throws, the form keeps its previous state.
                         activite.Insert();
@@ -359,8 +361,9 @@ namespace RENSATIX.CRM
             if (!string.IsNullOrWhiteSpace(clientFrm.NumeroClientSelectionne))
             {
                 txtClient.Text = clientFrm.NumeroClientSelectionne;
-                // Validating is called directly here, without setting Modified. It only reloads
-                // the client if the textbox was already marked as modified.
+                // Modified is set by hand, because the guard in txtClient_Validating ignores text
+                // set from code.
+                txtClient.Modified = true;
                 txtClient_Validating(null, null);
             }
         }
@@ -471,7 +474,7 @@ namespace RENSATIX.CRM
         }
 
         /// <summary>
-        /// The Enter-key path repeats the Validating logic but does not ask to save pending
+        /// The Enter-key path repeats the Validating logic, including the prompt to save pending
         /// changes. It also builds the client name from Prenom and Nom instead of
         /// MethodesComptabilite.GetNomClient.
         /// </summary>
@@ -480,6 +483,19 @@ namespace RENSATIX.CRM
             if (e.KeyCode == Keys.Return)
             {
                 if (!txtClient.Modified) return;
+                if (isModify)
+                {
+                    string Message;
+                    if (Langue.IsAnglais())
+                        Message = $"Some changes have been made to the current activity (# {((activiteEnCours != null) ? activiteEnCours.IdActivite.ToString() : txtActiviteId.Text.Trim())}). Do you want to save?";
+                    else
+                        Message = $"Certaines modifications ont été apporté à l'activité en cours (# {((activiteEnCours != null) ? activiteEnCours.IdActivite.ToString() : txtActiviteId.Text.Trim())}). Désirez-vous enregistrer?";
+
+                    if (MessageBox.Show(Message, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.Yes))
+                    {
+                        qitmEnregistrer_MenuItemActivated(null, null);
+                    }
+                }
                 ViderEcran(txtClient.Text);
 
                 if (string.IsNullOrWhiteSpace(txtClient.Text)) return;
