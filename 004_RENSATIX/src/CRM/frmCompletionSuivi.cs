@@ -2200,6 +2200,7 @@ namespace RENSATIX.CRM
 
             // Closes even when nothing was saved on the no-text path's earlier checks; the
             // validation failures above return before this.
+            qitmEnregistrer.Enabled = false;
             Close();
         }
 
