@@ -208,7 +208,7 @@ namespace RENSATIX.CRM
 
         /// <summary>
         /// Organizer variant: the organizer is not repeated as an attendee, and attendees that have
-        /// a name are written without RSVP or MAILTO.
+        /// a name are written without RSVP.
         /// </summary>
         private Attachment getICSOrganizer(DateTime debut, DateTime fin)
         {
@@ -244,7 +244,7 @@ namespace RENSATIX.CRM
                 {
                     if (!string.IsNullOrWhiteSpace(newP.StrParticipant))
                     {
-                        str.AppendLine("ATTENDEE;ROLE=REQ-PARTICIPANT;PARTSTAT=NEEDS-ACTION;CN=" + newP.StrParticipant);
+                        str.AppendLine("ATTENDEE;ROLE=REQ-PARTICIPANT;PARTSTAT=NEEDS-ACTION;CN=" + newP.StrParticipant + ":MAILTO:" + ((string.IsNullOrWhiteSpace(newP.Courriel) ? "" : newP.Courriel)));
                     }
                     else if (!string.IsNullOrWhiteSpace(newP.Courriel))
                     {
