@@ -80,6 +80,13 @@ namespace RENSATIX.CRM
                     }
                 }
             }
+            if (dtpDateReportFin.Date.Date < dtpDateDeReport.Date.Date)
+            {
+                string strCorps;
+                if (Langue.IsAnglais()) strCorps = "You cannot select an end date that is less than the start date"; else strCorps = "Vous ne pouvez pas sélectionner une date de fin inférieure à la date du début";
+                MessageBox.Show(strCorps, "Attention");
+                return false;
+            }
             // Start and end times are compared only when both fall on the same day. Over several
             // days, an end time before the start time is accepted.
             if (dtpDateDeReport.Date.Date == dtpDateReportFin.Date.Date && !chkAllDay.Checked)
@@ -462,10 +469,12 @@ namespace RENSATIX.CRM
                 }
                 if ((type == Parametre.PlatformeCourriel.thunderbird || type == Parametre.PlatformeCourriel.eMClient ) && lstParticipants.Count > 0)
                 {
-                    // If no participant has an e-mail address, the method ends here with true, and
-                    // ActiviteEnCours and IdOccurenceAjoute are left unset.
+                    // If no participant has an e-mail address, the method ends here with true, after
+                    // ActiviteEnCours and IdOccurenceAjoute are set.
                     if(lstParticipants.Find(p => !string.IsNullOrWhiteSpace(p.Courriel)) == null)
                     {
+                        ActiviteEnCours = activite;
+                        IdOccurenceAjoute = idOccurence;
                         return true;
                     }
                     Parametre.CourrielDefaut param = new Parametre.CourrielDefaut();
@@ -474,7 +483,7 @@ namespace RENSATIX.CRM
                     else adrFrom = param.Courriel;
                     // The sender is taken off the recipient list, compared without regard to case,
                     // so the sender does not invite themselves.
-                    lstParticipants.RemoveAll(p => p.Courriel.ToUpper() == adrFrom.ToUpper());
+                    lstParticipants.RemoveAll(p => p.Courriel != null && p.Courriel.ToUpper() == adrFrom.ToUpper());
                     List <System.Net.Mail.Attachment> lst = new List<Attachment>();
                     lst.Add(getICS(debut, fin));
                     if (Langue.IsAnglais())
