@@ -118,9 +118,21 @@ namespace RENSATIX.CRM
                         return;
                     }
 
-                    // The end date has the same rule as the start date. It is not checked against
-                    // the start date here, so an end date before the start date produces an empty
-                    // day loop further down.
+                    // The end date has the same rule as the start date, and it may not be earlier
+                    // than the start date, so the day loop further down always runs.
+                    if (dtpDateReportFin.Date.Date < dtpDateDeReport.Date.Date)
+                    {
+                        string messageBoxText;
+
+                        if (Langue.IsAnglais())
+                            messageBoxText = $"You cannot select an end date that is less than the start date";
+                        else
+                            messageBoxText = $"Vous ne pouvez pas sélectionner une date de fin inférieur à la date du début";
+
+                        MessageBox.Show(messageBoxText, "Attention");
+                        return;
+                    }
+
                     if (dtpDateReportFin.Date < DateTime.Now.Date)
                     {
                         string messageBoxText;
@@ -903,9 +915,8 @@ namespace RENSATIX.CRM
                              (int)platforme == 0) && lstParticipants.Count != 0)
                         {
                             // Returns with no mail and no follow-up when no participant has an
-                            // address. The Close at the end is also skipped, so the form stays
-                            // open.
-                            if (lstParticipants.Find(p => !string.IsNullOrWhiteSpace(p.Courriel)) == null) return;
+                            // address. The form is closed before returning.
+                            if (lstParticipants.Find(p => !string.IsNullOrWhiteSpace(p.Courriel)) == null) { Close(); return; }
 
                             var cm = new Parametre.CourrielDefaut();
                             var adrFrom = string.Empty;
