@@ -534,7 +534,7 @@ namespace RENSATIX.CRM
                             // IndexOf returns the first match, so if the same email is selected
                             // twice, both attendees get the first name.
                             lstParticipants.Add(new Comptabilite.Client.Note.RendezVousNote.Participant(0, 0, frmCourriel.NomSelectionne[frmCourriel.CourrielSelectionne.IndexOf(courriel)], courriel));
-                            dgvParticipants.Rows.Add(lstParticipants.Count);
+                            dgvParticipants.Rows.Add(1);
                         }
                     }
                 }
