@@ -180,6 +180,7 @@ namespace RENSATIX.CRM
             if (lstRappels.Count > 0) dgvRappels.Rows.Add(this.lstRappels.Count);
 
             dgvRappels.ClearSelection();
+            indexEnCours = -1;
         }
 
         /// <summary>
@@ -539,15 +540,16 @@ namespace RENSATIX.CRM
                                 else
                                 {
                                     // Auth.Usager is restored just after BeginInvoke returns,
-                                    // which is before the queued action runs. The form
-                                    // constructors therefore run under Auth.UsagerComptoir, not
-                                    // under the PIN user. Code that reads Auth.Usager inside the
-                                    // queued action sees the counter user.
+                                    // which is before the queued action runs. The queued action
+                                    // therefore sets the PIN user itself and restores
+                                    // Auth.UsagerComptoir once the form is closed.
                                     Auth.Usager = us;
                                     menucomptoir.BeginInvoke(new Action(() =>
                                     {
+                                        Auth.Usager = us;
                                         var frm = new frmTransaction2(act.IdTypeActivite);
                                         frm.ShowDialog();
+                                        Auth.Usager = Auth.UsagerComptoir;
                                     }));
                                     Auth.Usager = Auth.UsagerComptoir;
                                 }
@@ -1454,7 +1456,7 @@ namespace RENSATIX.CRM
                                 {
                                     menu.BeginInvoke(new Action(() =>
                                     {
-                                        var frm = new frmAppelService(act.IdTypeActivite, true,false);
+                                        var frm = act.Categorie == Comptabilite.Client.Activite.Category.rencontre ? new frmAppelService(act.IdTypeActivite, true, false) : new frmAppelService(act.IdTypeActivite, false);
                                         frm.MdiParent = menu;
                                         frm.Show();
                                     }));
@@ -1474,7 +1476,7 @@ namespace RENSATIX.CRM
                                 Auth.Usager = us;
                                 menucomptoir.BeginInvoke(new Action(() =>
                                 {
-                                    var frm = new frmAppelService(act.IdTypeActivite, true, false);
+                                    var frm = act.Categorie == Comptabilite.Client.Activite.Category.rencontre ? new frmAppelService(act.IdTypeActivite, true, false) : new frmAppelService(act.IdTypeActivite, false);
                                     frm.ShowDialog();
                                 }));
                                 Auth.Usager = Auth.UsagerComptoir;
@@ -1572,10 +1574,9 @@ namespace RENSATIX.CRM
                 if (Langue.IsAnglais()) mes = "You can not select a reminder date that is less than the current date"; else mes = "Vous ne pouvez pas sélectionner une date de rappel inférieure à la date du jour";
                 MessageBox.Show(mes, "Attention");
                 DateTime dt = DateTime.Now.AddMinutes(15);
-                // Built from today's date plus dt's time. Near midnight the time wraps while the
-                // day stays the same: at 23:50 it gives today 00:05, which is in the past, so this
-                // handler fires again.
-                dtpDate.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, dt.Hour, dt.Minute, 0);
+                // Built from dt's date and time, so near midnight it moves to the next day: at
+                // 23:50 it gives tomorrow 00:05.
+                dtpDate.Value = new DateTime(dt.Year, dt.Month, dt.Day, dt.Hour, dt.Minute, 0);
             }
         }
 
@@ -1683,8 +1684,7 @@ namespace RENSATIX.CRM
                     var hr = item as HoraireRappel;
                     HoraireRappel.DeleteReminderHoraire(hr.IdHoraire, hr.IdUsager, null, null);
                 }
-                // indexEnCours still points at the old index after the removal, so it now refers
-                // to the next item.
+                // RemplirTbl resets indexEnCours, so nothing stays selected after the removal.
                 lstRappels.RemoveAt(indexEnCours);
                 RemplirTbl(false);
             }
@@ -2015,6 +2015,7 @@ namespace RENSATIX.CRM
             this.dgvRappels.Rows.Clear();
             if (lstRappels.Count > 0) dgvRappels.Rows.Add(this.lstRappels.Count);
             dgvRappels.ClearSelection();
+            indexEnCours = -1;
         }
 
         private void qitmAjouterRappel_MenuItemActivated(object sender, QMenuEventArgs e)
