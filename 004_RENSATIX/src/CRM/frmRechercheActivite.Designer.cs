@@ -91,6 +91,7 @@ namespace RENSATIX.CRM
 
         private void CheckSyntaxAndReport()
         {
+            if (this.IsDisposed || this.Disposing || !this.IsHandleCreated) return;
             this.Invoke(new Action(() =>
             {
                 RemplirTbl(true);
@@ -152,6 +153,10 @@ namespace RENSATIX.CRM
         /// <param name="disposing">Valeur true si les ressources managées doivent être supprimées ; sinon, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                DisposeTimer();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
