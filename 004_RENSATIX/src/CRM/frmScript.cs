@@ -133,9 +133,10 @@ namespace RENSATIX.CRM
                 if (lig.DateDu.HasValue && lig.Statut != Comptabilite.Client.Activite.Status.complete)
                     continue;
 
-                // The activity's IdTypeActivite is used as a transaction id. The result is used
-                // without a null check.
+                // The activity's IdTypeActivite is used as a transaction id. Activities whose
+                // transaction no longer exists are skipped.
                 Entites.Transaction lstTrans = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(lig.IdTypeActivite);
+                if (lstTrans == null) continue;
                 string txt = String.Empty;
                 if (Langue.IsAnglais())
                     txt = "Track record" + Environment.NewLine + " Purchase agreement created on " + lstTrans.DateTransaction.ToString();
@@ -426,6 +427,7 @@ namespace RENSATIX.CRM
                 if (lig.Reference > 0)
                 {
                     Transaction trans = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParRef(lig.Reference);
+                    if (trans == null) continue;
                     // An existing purchase-order activity for the same client and order is reused,
                     // so the order's lines build up as notes on one activity.
                     Comptabilite.Client.Activite act = Entites.Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParCtc(trans.IdClient, lig.idCommande, (int)Comptabilite.Client.Activite.Category.suivi,
@@ -613,8 +615,10 @@ namespace RENSATIX.CRM
                 (int)Comptabilite.Client.Activite.TypeActivite.transaction);
                 if (act == null)
                 {
-                    // The transaction lookup is used without a null check.
-                    act = new Comptabilite.Client.Activite(0, lig.IdTransaction, lig.IdClient, Comptabilite.Client.Activite.Category.suivi, Comptabilite.Client.Activite.Status.enCours, Comptabilite.Client.Activite.TypeActivite.transaction, lig.DateCreation, Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(lig.IdTransaction).IdUsagerVendeur);
+                    // Reminders whose transaction no longer exists are skipped.
+                    Entites.Transaction transRappel = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(lig.IdTransaction);
+                    if (transRappel == null) continue;
+                    act = new Comptabilite.Client.Activite(0, lig.IdTransaction, lig.IdClient, Comptabilite.Client.Activite.Category.suivi, Comptabilite.Client.Activite.Status.enCours, Comptabilite.Client.Activite.TypeActivite.transaction, lig.DateCreation, transRappel.IdUsagerVendeur);
                     act.DateDu = lig.Date;
                     act.Details_note = lig.Commentaire.Trim().ToUpper();
                     act.Insert();
