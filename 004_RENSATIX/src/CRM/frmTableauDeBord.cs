@@ -380,11 +380,10 @@ namespace RENSATIX.CRM
                     else
                         totalJourTraitement += (ase.dateFermeture - ase.dateOuverture).Days;
                 }
-                // The divisor is every call for this supplier, open calls included, while only
-                // closed calls add days. Integer division truncates: 7 days over 2 calls gives 3,
-                // not 3.5.
-                nbASEParFournisseur = totalJourTraitement / lst.Count;
-                return nbASEParFournisseur;
+                // The divisor is the closed calls for this supplier, the only ones that add days,
+                // and the average keeps its fraction: 7 days over 2 calls gives 3.5.
+                nbASEParFournisseur = lst.FindAll(a => a.dateFermeture != DateTime.MinValue).Count;
+                return nbASEParFournisseur == 0 ? 0 : (double)totalJourTraitement / nbASEParFournisseur;
             }
         }
         private double getMoyenneJoursReglement(int idFourn, List<RENSATIX.Entites.Requisitions> lst)
@@ -406,10 +405,9 @@ namespace RENSATIX.CRM
                     else
                         totalJourTraitement += (req.DateFermeture - req.DateOuverture).Days;
                 }
-                // Skipped requisitions still count in the divisor, and integer division truncates:
-                // 10 days over 3 requisitions gives 3.
-                nbReqParFournisseur = totalJourTraitement / lst.Count;
-                return nbReqParFournisseur;
+                // Only counted requisitions form the divisor, and the average keeps its fraction.
+                nbReqParFournisseur = lst.FindAll(r => r.DateFermeture != DateTime.MinValue && r.StatutDeLaRequisition == RENSATIX.Entites.Requisitions.Statut.ferme && r.DateFermeture >= r.DateOuverture).Count;
+                return nbReqParFournisseur == 0 ? 0 : (double)totalJourTraitement / nbReqParFournisseur;
             }
         }
 
@@ -476,10 +474,9 @@ namespace RENSATIX.CRM
                     return 0;
                 else
                 {
-                    // lst.Count cannot be zero here because of the earlier return, so this branch
-                    // always divides. Open calls count in the divisor but add no days.
-                    nbASEParClient = totalJourTraitement / lst.Count;
-                    return nbASEParClient;
+                    // Only closed calls count in the divisor; a client with none gives 0.
+                    nbASEParClient = lst.FindAll(a => a.dateFermeture != DateTime.MinValue).Count;
+                    return nbASEParClient == 0 ? 0 : (double)totalJourTraitement / nbASEParClient;
                 }
             }
         }
@@ -501,10 +498,10 @@ namespace RENSATIX.CRM
                     else
                         totalJourTraitement += (ase.dateFermeture - ase.dateOuverture).Days;
                 }
-                // Open calls count in the divisor without adding days, and the result is
-                // truncated: 5 days over 2 calls gives 2.
-                nbASEParFournisseur = totalJourTraitement / lst.Count;
-                return nbASEParFournisseur;
+                // Only closed calls count in the divisor, and the result keeps its fraction:
+                // 5 days over 2 calls gives 2.5.
+                nbASEParFournisseur = lst.FindAll(a => a.dateFermeture != DateTime.MinValue).Count;
+                return nbASEParFournisseur == 0 ? 0 : (double)totalJourTraitement / nbASEParFournisseur;
             }
         }
 
