@@ -157,9 +157,9 @@ namespace RENSATIX.CatalalogueProduitFournisseur
             // 23-hour lifetime.
             if (nbf > 0 && exp <= nbf) return DateTime.UtcNow.AddHours(23);
 
-            // An exp already in the past (or within the 5-minute margin) would make every call
-            // miss the cache, so the 23-hour fallback is used instead.
-            if (expirationUtc <= DateTime.UtcNow) return DateTime.UtcNow.AddHours(23);
+            // An exp already in the past (or within the 5-minute margin) is cached only until the
+            // token's real exp, so a fresh token is requested once it lapses.
+            if (expirationUtc <= DateTime.UtcNow) return expirationOffset.UtcDateTime;
             return expirationUtc;
         }
 
