@@ -209,9 +209,9 @@ namespace RENSATIX.CatalalogueProduitFournisseur
             {
                 HttpClient httpClient = BuildHttpClientRensatix(cf.CleActivation);
 
-                // The supplier name is appended without URL escaping, and the flag is lowercased
+                // The supplier name is URL-escaped before it is appended, and the flag is lowercased
                 // to send true or false.
-                string url = httpClient.BaseAddress?.ToString() + "GetStatutCommandeClient?fournisseur=" + cf.GetCompagnie + "&idcommandeclient=" + orderid.ToString() + "&isanglais=" + isAnglais.ToString().ToLower();
+                string url = httpClient.BaseAddress?.ToString() + "GetStatutCommandeClient?fournisseur=" + Uri.EscapeDataString(cf.GetCompagnie ?? string.Empty) + "&idcommandeclient=" + orderid.ToString() + "&isanglais=" + isAnglais.ToString().ToLower();
                 var response = httpClient.GetAsync(url).Result;
 
                 if (response.IsSuccessStatusCode == true)
