@@ -35,6 +35,7 @@ namespace RENSATIX.CatalalogueProduitFournisseur
                         // service sent.
                         if (jsonObject.data.cancelled_at != null) status = "cancelled";
                         if (status == "open" || status == "cancelled" || status == "completed") result = false;
+                        else result = true;
                         return result;
                     }
                 }
