@@ -68,6 +68,8 @@ namespace RENSATIX.CatalalogueProduitFournisseur
 						// Blocking on .Result keeps the method synchronous; any network or parse
 						// exception is caught below and yields an empty string.
 						HttpResponseMessage httpResponseMessage = httpClient.SendAsync(requestMessageGrandeurFlooring).Result;
+						if (!httpResponseMessage.IsSuccessStatusCode)
+							return string.Empty;
 
 						dynamic response = JsonConvert.DeserializeObject<dynamic>(httpResponseMessage.Content.ReadAsStringAsync().Result);
 						string status = string.Empty;
