@@ -439,10 +439,14 @@ namespace RENSATIX.CatalalogueProduitFournisseur
                new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
 
             // A failed HTTP status or any status other than OK leaves every field unchanged.
-            HttpResponseMessage response = client.GetAsync(client.BaseAddress).Result;
+            HttpResponseMessage response;
+            try { response = client.GetAsync(client.BaseAddress).Result; }
+            catch (AggregateException) { return; }
             if (response.IsSuccessStatusCode)
             {
-                Rootobject res = response.Content.ReadAsAsync<Rootobject>().Result;
+                Rootobject res;
+                try { res = response.Content.ReadAsAsync<Rootobject>().Result; }
+                catch (AggregateException) { return; }
 
                 if (res != null && res.status == "OK" && res.results != null && res.results.Length > 0)
                 {
