@@ -361,8 +361,10 @@ namespace RENSATIX.Comptabilite
         {
             decimal paiementFlottant = 0;
             // FirstOrDefault gives null when no customer in accounting has this number;
-            // clientAcomba.Id below is read without a check.
+            // there is then no floating payment.
             Customer clientAcomba = Data.acombax.Read(new QueryParameters<Customer>().AddWhere(x => x.Number == client.Numero)).FirstOrDefault();
+            if (clientAcomba == null)
+                return paiementFlottant;
             List<ARReceipt> depotQuery;
             // When deposits are left out, deposit and point-of-sale deposit receipts are excluded;
             // only receipts with some amount not yet used are read in either case.
