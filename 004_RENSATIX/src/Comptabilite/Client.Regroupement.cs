@@ -154,8 +154,8 @@ namespace RENSATIX.Comptabilite
         }
 
         /// <summary>
-        /// Adds a branch with its own connection. The 15th column is written as NULL and a 16th is
-        /// not given, unlike Insert2. The statement only succeeds if the table's column count
+        /// Adds a branch with its own connection. Like Insert2, the 15th column is written as NULL
+        /// and the 16th as false. The statement only succeeds if the table's column count
         /// matches this list.
         /// </summary>
         public void Insert()
@@ -185,7 +185,7 @@ namespace RENSATIX.Comptabilite
             cmd.Parameters.Add("@lat", MySqlDbType.Decimal).Value = Latitude;
             cmd.Parameters.Add("@long", MySqlDbType.Decimal).Value = Longitude;
             cmd.Parameters.Add("@version", MySqlDbType.Int32).Value = Version;
-            cmd.CommandText = "insert into client_s_regroupement_succursale values(@idSucc,@idClient,@nom,@adr,@ville,@pays,@prov,@codePostal,@tel,@cuei,@liv,@lat,@long,@version,null);";
+            cmd.CommandText = "insert into client_s_regroupement_succursale values(@idSucc,@idClient,@nom,@adr,@ville,@pays,@prov,@codePostal,@tel,@cuei,@liv,@lat,@long,@version,null,false);";
             cmd.Connection.Open();
             cmd.ExecuteNonQuery();
             cmd.Connection.Close();
