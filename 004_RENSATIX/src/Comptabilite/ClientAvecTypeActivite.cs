@@ -65,10 +65,10 @@ namespace RENSATIX.Comptabilite
                         // non-positive value means no per-user responsible is set.
                         int idUserRespoNotif = lecteur.GetInt32(11);
 
-                        // This return ends the whole run, not just this row, so activities read
-                        // after it get no notification in this pass.
+                        // A row with no responsible to notify is skipped; later activities are
+                        // still handled in this pass.
                         if (idUserRespoNotif <= 0 && !(parametre.IdUsager_responsableSuivis > 0))
-                            return;
+                            continue;
 
 
                         Activite act = new Activite(lecteur.GetInt32(0), lecteur.GetInt32(2), lecteur.GetInt32(1),
@@ -88,9 +88,9 @@ namespace RENSATIX.Comptabilite
 
                         //Verifie si l'usager est actif
                         Usager usage = getDatabase.GetUsager.GetUsagerParId(act.IdUsager, database, address, pooling);
-                        // A null user is not skipped here, yet the comment text below reads
+                        // A missing or inactive user is skipped, since the comment text below reads
                         // usage.Prenom and usage.Nom.
-                        if (usage != null && !usage.Actif)
+                        if (usage == null || !usage.Actif)
                             continue;
 
                         if (!lecteur.IsDBNull(6))
@@ -259,7 +259,7 @@ namespace RENSATIX.Comptabilite
 
                         //Verifie si l'usager est actif
                         Usager usage = getDatabase.GetUsager.GetUsagerParId(act.IdUsager, database, address, pooling);
-                        if (usage != null && !usage.Actif)
+                        if (usage == null || !usage.Actif)
                             continue;
 
                         act.Details_note = lecteur.GetString(9);
