@@ -51,9 +51,7 @@ namespace RENSATIX.Comptabilite
                 {
                     cmd.CommandText = "select numero from exercice order by numero desc limit 1;";
                     cmd.Connection.Open();
-                    // The loop only exits once the read succeeds; an exception from ExecuteReader
-                    // is swallowed and retried at once, so a persistent failure keeps this method
-                    // spinning forever.
+                    // The read runs once; an exception from it is passed on to the caller.
                     while (true)
                     {
                         try
@@ -66,6 +64,7 @@ namespace RENSATIX.Comptabilite
                         }
                         catch (System.Exception)
                         {
+                            throw;
 
                         }
                     }
