@@ -56,9 +56,9 @@ namespace RENSATIX.Comptabilite
                             {
                                 return Cout;
                             }
-                            else if (TypeCommande == Detail.TypeCommande.service && Quantite != 0)
+                            else if (TypeCommande == Detail.TypeCommande.service && MontantPaye != null && Quantite != 0)
                             {
-                                // A null MontantPaye makes this cast throw.
+                                // A null MontantPaye falls back to Cout.
                                 return ((decimal)MontantPaye / Quantite);
                             }
                             return Cout;//par défaut on l'utilise.
@@ -66,7 +66,7 @@ namespace RENSATIX.Comptabilite
                     }
                     /// <summary>
                     /// For a purchase, the modified total wins over quantity × cost. For a service,
-                    /// the amount paid is the total, and a null MontantPaye throws when cast.
+                    /// the amount paid is the total; a null MontantPaye falls back to quantity × cost.
                     /// </summary>
                     public decimal GetTotal
                     {
@@ -80,7 +80,7 @@ namespace RENSATIX.Comptabilite
                             {
                                 return Quantite * Cout;
                             }
-                            else if (TypeCommande == Detail.TypeCommande.service)
+                            else if (TypeCommande == Detail.TypeCommande.service && MontantPaye != null)
                             {
                                 return (decimal)MontantPaye;
                             }
