@@ -255,7 +255,7 @@ namespace RENSATIX.Comptabilite
                 }
                 /// <summary>
                 /// Same rule as GetCoutTotal but using CoutBV and QuantiteBV. The pmp branch is
-                /// still entered only when Cout is not null, even though it converts CoutBV. When
+                /// entered whether or not Cout is set, since it converts CoutBV. When
                 /// no foreign cost applies, CoutBV is always the fallback.
                 /// </summary>
                 public decimal GetCoutTotalBV(int idDeviseDeLaSociete, int idDeviseSelectionner)
@@ -265,7 +265,7 @@ namespace RENSATIX.Comptabilite
                     {
                         prix = CoutDeviseEtrangere.Value;
                     }
-                    else if (ConversionMetreCarre == Entites.Produit.TypeConversion.pmp && Cout is not null)
+                    else if (ConversionMetreCarre == Entites.Produit.TypeConversion.pmp)
                     {
                         (bool, decimal) convertion = Methodes.ConvertirPrix(null, CoutBV, Singleton.GetInstance.LstMesures.Find(m => m.Id == IdUniteMesure).TypeMesure, Mesure.TypeUniteMesure.pmp, 2, Epaisseur, Largeur, Couvrance);
                         if (convertion.Item1)
