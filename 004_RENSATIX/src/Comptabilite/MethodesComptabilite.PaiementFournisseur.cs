@@ -110,12 +110,12 @@ namespace RENSATIX.Comptabilite
                         Fournisseur.Paiement.GL GLComptePaiement = new Fournisseur.Paiement.GL(0, pmt.IdPaiement, dtlPmt.IdDetail, compteBancaire.IdCompteGL, 2, 0, dtlPmt.Montant > 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit);
                         decimal mtnPaiement = dtlPmt.Montant;
                         // The bank account here is in the foreign currency, so the payment amount
-                        // is posted unconverted. The gain/loss then compares an unconverted figure
-                        // with a converted one.
+                        // is posted unconverted. The gain/loss converts it at exchRate before
+                        // comparing it with the payable side.
                         GLComptePaiement.SetMontant(mtnPaiement, GLComptePaiement.EcritureDebitCredit, compteBancaire.CategorieDuCompte);
                         GLComptePaiement.Insert2(commande);
 
-                        decimal montantGainPerte = mtnPaiement - mtn;
+                        decimal montantGainPerte = Math.Round(mtnPaiement / exchRate, 2, MidpointRounding.AwayFromZero) - mtn;
                         Fournisseur.Paiement.GL GLGainPerte = new Fournisseur.Paiement.GL(0, pmt.IdPaiement, dtlPmt.IdDetail, devise.IdCompteGainsPertes.Value, 3, 0, montantGainPerte >= 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit);
                         GLGainPerte.SetMontant(montantGainPerte, GLGainPerte.EcritureDebitCredit, compteGainsPertes.CategorieDuCompte);
                         GLGainPerte.Insert2(commande);
@@ -142,7 +142,7 @@ namespace RENSATIX.Comptabilite
                         GLComptePaiement.SetMontant(mtnPaiement, GLComptePaiement.EcritureDebitCredit, compteBancaire.CategorieDuCompte);
                         GLComptePaiement.Insert2(commande);
 
-                        decimal montantGainPerte = mtnPaiement - mtn;
+                        decimal montantGainPerte = mtnPaiement - Math.Round(mtn / dtlPmt.ExchangeRateFacture, 2, MidpointRounding.AwayFromZero);
                         Fournisseur.Paiement.GL GLGainPerte = new Fournisseur.Paiement.GL(0, pmt.IdPaiement, dtlPmt.IdDetail, devise.IdCompteGainsPertes.Value, 3, 0, montantGainPerte >= 0 ? EcritureComptable.Detail.DebitCredit.debit : EcritureComptable.Detail.DebitCredit.credit);
                         GLGainPerte.SetMontant(montantGainPerte, GLGainPerte.EcritureDebitCredit, compteGainsPertes.CategorieDuCompte);
                         GLGainPerte.Insert2(commande);
@@ -223,9 +223,10 @@ namespace RENSATIX.Comptabilite
                     GLCompteEscompte.Insert2(commande);
 
                     // The sign is reversed compared with the payment gain/loss: a positive
-                    // difference is posted as a credit. Example: 20 - 25.00 = -5 gives a 5.00
-                    // debit. This branch inserts the line even when the difference is zero.
-                    decimal montantGainPerte = mtn - mtnEscompte;
+                    // difference is posted as a credit. Example: 20 at invoice rate 0.75 gives
+                    // 26.67, and 26.67 - 25.00 = 1.67 gives a 1.67 credit. This branch inserts
+                    // the line even when the difference is zero.
+                    decimal montantGainPerte = Math.Round(mtn / dtlPmt.ExchangeRateFacture, 2, MidpointRounding.AwayFromZero) - mtnEscompte;
                     Fournisseur.Paiement.GL GLGainPerte = new Fournisseur.Paiement.GL(0, dtlPmt.IdPaiement, dtlPmt.IdDetail, devise.IdCompteGainsPertes.Value, 3, 0, montantGainPerte >= 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit);
                     GLGainPerte.SetMontant(montantGainPerte, GLGainPerte.EcritureDebitCredit, gainPerte.CategorieDuCompte);
                     GLGainPerte.Insert2(commande);
