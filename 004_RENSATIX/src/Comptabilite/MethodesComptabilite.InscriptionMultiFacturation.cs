@@ -397,9 +397,10 @@ namespace RENSATIX.Comptabilite {
                         continue;
 
                     // Compte GL par type forfaitaire
-                    int idCompteVente = 0;
+                    int idCompteVente = forfaitaire.IdGlVente > 0 ? forfaitaire.IdGlVente.Value : comp.IdCompteGLDescriptionFacture;
                     // The account depends on the flat-rate type. A type that matches none of
-                    // these, or a holdback with no holdback account, leaves the id at 0.
+                    // these, or a holdback with no holdback account, keeps the line's own sales
+                    // account, or else the default description account.
                     if (forfaitaire.TypeForfaitaire == RENSATIX.Entites.Transaction.Forfaitaire.Type.materiaux)
                         idCompteVente = comp.IdCompteGLMatForfaitaire;
                     else if (forfaitaire.TypeForfaitaire == RENSATIX.Entites.Transaction.Forfaitaire.Type.installation)
