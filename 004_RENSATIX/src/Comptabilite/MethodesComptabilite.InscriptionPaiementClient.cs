@@ -158,9 +158,10 @@ namespace RENSATIX.Comptabilite
 
             var taxeGroupe = db.GetTaxe.GetGroupeParId(commande, transaction.IdTaxeGroupe);
             if (taxeGroupe != null) taxeGroupe.GetLstTaxeMobile2(commande);
-            var taxes = taxeGroupe.LstTaxes;
+            var taxes = taxeGroupe?.LstTaxes;
             // Only the taxes with order 1 and 2 produce lines, each taken from the invoice totals.
             // A tax whose total is zero adds nothing.
+            if (taxes != null)
             foreach (var taxe in taxes)
             {
                 if (taxe.Ordre == 1 && totauxFacture.taxe1 != 0)
