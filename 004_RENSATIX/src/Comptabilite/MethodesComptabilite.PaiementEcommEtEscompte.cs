@@ -177,7 +177,7 @@ namespace RENSATIX.Comptabilite
                         glCeapd.Insert(commande);
 
                         //génération GL de gain
-                        decimal montantgl = montant - Math.Round(dtl.Montant / exchRate.Value, 2, MidpointRounding.AwayFromZero);
+                        decimal montantgl = montant - Math.Round(dtl.Montant / (dtl.ExchangeRateFacture ?? exchRate.Value), 2, MidpointRounding.AwayFromZero);
 
                         Entites.Transaction.Paiement.GL gldif = new Entites.Transaction.Paiement.GL(0, pmt.IdPaiement, dtl.IdDetail, dev.IdCompteGainsPertes.Value, 3, 0,
                             montantgl >= 0 ? EcritureComptable.Detail.DebitCredit.credit : EcritureComptable.Detail.DebitCredit.debit, false);
@@ -345,10 +345,12 @@ namespace RENSATIX.Comptabilite
 
 						Entites.Transaction transctfournDep = Singleton.GetInstance.GetDatabase2.GetFacturation.GetTransactionParId(commande, fact.IdTransaction);
 
-						// The return message from the settlement is ignored here, unlike in the
-						// single-payment method.
-						GenererReglementDepotMobile(commande, transctfournDep.IdRecevable, transctfournDep.IdClient, transctfournDep.IdTransaction,
+						// A message returned by the settlement is turned into an exception, as in
+						// the single-payment method.
+						string retmsgerr = GenererReglementDepotMobile(commande, transctfournDep.IdRecevable, transctfournDep.IdClient, transctfournDep.IdTransaction,
 							   fact, inscp2.ExchangeRate, dtl, Langue.IsAnglais(), false);
+						if (!string.IsNullOrEmpty(retmsgerr))
+							throw new InvalidOperationException(retmsgerr);
 
 					}
 					else
@@ -418,8 +420,10 @@ namespace RENSATIX.Comptabilite
 
 						Entites.Transaction transctfournDep = gdb2.GetFacturation.GetTransactionParId(commande, fact.IdTransaction);
 
-						GenererReglementDepotMobile(commande, transctfournDep.IdRecevable, transctfournDep.IdClient, transctfournDep.IdTransaction,
+						string retmsgerr = GenererReglementDepotMobile(commande, transctfournDep.IdRecevable, transctfournDep.IdClient, transctfournDep.IdTransaction,
 							   fact, inscp2.ExchangeRate, dtl, Langue.IsAnglais(), false);
+						if (!string.IsNullOrEmpty(retmsgerr))
+							throw new InvalidOperationException(retmsgerr);
 
 					}
 					else
