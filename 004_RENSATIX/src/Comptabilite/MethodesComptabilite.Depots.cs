@@ -48,8 +48,8 @@ namespace RENSATIX.Comptabilite
                     {
                         dtlPmt.UpdateFacture(facture.IdFacture, ins != null ? ins.IdInscriptionClient : 0);
                         int? idCompteControle = Singleton.GetInstance.GetDatabase.GetFacturation.GetIdCompteControle(dtlPmt.IdDetail);
-                        if ((idCompteControle.HasValue && idCompteControle.Value == rec.IdCompteARecevoir) || (!idCompteControle.HasValue && rec.IdCompteARecevoir == rec.IdCompteDepot)) { continue; }
-                        GenererReglementDepot(transac, facture, exchRate, dtlPmt, prendreDateDuJour);
+                        if (!((idCompteControle.HasValue && idCompteControle.Value == rec.IdCompteARecevoir) || (!idCompteControle.HasValue && rec.IdCompteARecevoir == rec.IdCompteDepot)))
+                            GenererReglementDepot(transac, facture, exchRate, dtlPmt, prendreDateDuJour);
                         totalFacture -= dtlPmt.Montant;
                     }
                     else
@@ -109,8 +109,8 @@ namespace RENSATIX.Comptabilite
                         // account. When no control account is stored, the detail is settled only
                         // when the deposit account differs from the receivable account.
                         int? idCompteControle = Singleton.GetInstance.GetDatabase.GetFacturation.GetIdCompteControle(dtlPmt.IdDetail);
-                        if ((idCompteControle.HasValue && idCompteControle.Value == rec.IdCompteARecevoir) || (!idCompteControle.HasValue && rec.IdCompteARecevoir == rec.IdCompteDepot)) { continue; }
-                        GenererReglementDepot(transac, facture, exchRate, dtlPmt, prendreDateDuJour);
+                        if (!((idCompteControle.HasValue && idCompteControle.Value == rec.IdCompteARecevoir) || (!idCompteControle.HasValue && rec.IdCompteARecevoir == rec.IdCompteDepot)))
+                            GenererReglementDepot(transac, facture, exchRate, dtlPmt, prendreDateDuJour);
                         totalFacture -= dtlPmt.Montant;
                     }
                     // Once the invoice is fully covered, later deposits are left untouched. In the
@@ -187,8 +187,8 @@ namespace RENSATIX.Comptabilite
                             gLS.Insert(commande);
                         }
                         int? idCompteControle = getDb.GetFacturation.GetIdCompteControle(commande,dtlPmt.IdDetail);
-                        if ((idCompteControle.HasValue && idCompteControle.Value == rec.IdCompteARecevoir) || (!idCompteControle.HasValue && rec.IdCompteARecevoir == rec.IdCompteDepot)) { continue; }
-                        GenererReglementDepotMobile(commande, transac.IdRecevable, transac.IdClient, transac.IdTransaction, facture, exchRate, dtlPmt, isAnglais, prendreDateDuJour);
+                        if (!((idCompteControle.HasValue && idCompteControle.Value == rec.IdCompteARecevoir) || (!idCompteControle.HasValue && rec.IdCompteARecevoir == rec.IdCompteDepot)))
+                            msgErreur = GenererReglementDepotMobile(commande, transac.IdRecevable, transac.IdClient, transac.IdTransaction, facture, exchRate, dtlPmt, isAnglais, prendreDateDuJour);
                         totalFacture -= dtlPmt.Montant;
                     }
                     if (totalFacture <= 0)
