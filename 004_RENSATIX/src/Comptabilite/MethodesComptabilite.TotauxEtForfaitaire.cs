@@ -456,15 +456,14 @@ namespace RENSATIX.Comptabilite
                     decimal coutApplique = Math.Round(qteVendue * cout, 2, MidpointRounding.AwayFromZero);
                     decimal[] totauxApplique = db.GetForfaitaire.GetTotauxParIdLigneTransac(commande, detail.IdLigneTransaction);
                     // Unlike the material branch, this indexes without checking for null or
-                    // length, and it subtracts this invoice's previous share instead of adding it
-                    // back.
+                    // length. This invoice's previous share is added back.
                     vendantApplique -= totauxApplique[1];
                     coutApplique -= totauxApplique[0];
 
                     if (exist != null)
                     {
-                        vendantApplique -= exist.VendantFacture;
-                        coutApplique -= exist.CoutantFacture;
+                        vendantApplique += exist.VendantFacture;
+                        coutApplique += exist.CoutantFacture;
                     }
 
                     if (vendantApplique == 0 && coutApplique == 0)
