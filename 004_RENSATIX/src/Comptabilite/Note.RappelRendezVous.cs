@@ -66,7 +66,7 @@ namespace RENSATIX.Comptabilite
                 /// </summary>
                 public void DeleteAvecUsager(string database = null, string address = null)
                 {
-                    using (Connexion connexion = new Connexion(true))
+                    using (Connexion connexion = new Connexion(database, address, true))
                     {
                         
                         MySqlCommand commande = connexion.MySqlCommande;
@@ -285,7 +285,8 @@ namespace RENSATIX.Comptabilite
                         commande.Parameters.Add("@rappel", MySqlDbType.Int32).Value = (int)RappelTemps;
                         commande.Parameters.Add("@entryid", MySqlDbType.VarChar).Value = EntryID;
                         // The set list does not include the occurrence id, so IdOccurence keeps
-                        // its inserted value.
+                        // its inserted value. Nor does it include date_rv: every day of one
+                        // appointment has its own row under the same id, with its own start.
                         commande.CommandText = "update client_s_note_rendezvous set statut = @statut," +
                                                                                     "lieu_rencontre = @lieu," +
                                                                                     "date_rv_fin = @heurefin," +
