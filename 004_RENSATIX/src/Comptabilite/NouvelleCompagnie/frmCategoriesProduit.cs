@@ -986,19 +986,13 @@ namespace RENSATIX.Comptabilite.NouvelleCompagnie
                 // Checking a box here also fires its CheckedChanged handler, which disables the
                 // boxes it excludes and enables Save; line 900 then disables Save again because
                 // nothing has changed yet.
-                if (cat.mode_reservation == 0)
-                    chkNumStockAutomatique.Checked = true;
-                else if (cat.mode_reservation == 2)
-                    chkReserveDispo.Checked = true;
+                chkNumStockAutomatique.Checked = cat.mode_reservation == 0;
+                chkReserveDispo.Checked = cat.mode_reservation == 2;
 
-                if (cat.aucune_incidence == 0)
-                    chkEscompte.Checked = true;
-                else if (cat.aucune_incidence == 1)
-                    chkInstallation.Checked = true;
-                else if (cat.aucune_incidence == 3)
-                    chkEstService.Checked = true;
-                else if (cat.aucune_incidence == 2)
-                    chkTransport.Checked = true;
+                chkEscompte.Checked = cat.aucune_incidence == 0;
+                chkInstallation.Checked = cat.aucune_incidence == 1;
+                chkEstService.Checked = cat.aucune_incidence == 3;
+                chkTransport.Checked = cat.aucune_incidence == 2;
 
                 chkCalculDeQuantiteParBoite.Checked = cat.aff_nbre_boite_livraison;
                 chkInclureDansRapportSansPose.Checked = cat.inclure_rapport_vente;
@@ -1033,12 +1027,24 @@ namespace RENSATIX.Comptabilite.NouvelleCompagnie
                 CategoriesJson cat = lstCatMob.Find(c => c.peinture);
                 cat.solvaria = true;
 
-                // The paint row is replaced by position rather than added, so lstCategories keeps
-                // its count and order and the virtual grid only needs a Refresh.
-                int idx = lstCategories.IndexOf(lstCategories.Find(c => c.peinture));
-                lstCategories[idx] = cat;
+                // An existing paint row is replaced by position rather than added, so lstCategories
+                // keeps its count and order and the virtual grid only needs a Refresh. Without one,
+                // the template row is added in code order and the grid is rebuilt.
+                if (lstCategories == null)
+                    lstCategories = new List<CategoriesJson>();
 
-                dgvCategories.Refresh();
+                int idx = lstCategories.IndexOf(lstCategories.Find(c => c.peinture));
+                if (idx > -1)
+                {
+                    lstCategories[idx] = cat;
+                    dgvCategories.Refresh();
+                }
+                else
+                {
+                    lstCategories.Add(cat);
+                    lstCategories = lstCategories.OrderBy(t => t.code).ToList();
+                    RemplirTbl();
+                }
             }
         }
 
