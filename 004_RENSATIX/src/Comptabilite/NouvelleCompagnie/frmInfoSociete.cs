@@ -435,9 +435,10 @@ namespace RENSATIX.Comptabilite.NouvelleCompagnie
                 else
                     txt = "Désirez-vous supprimer ce numéro de téléphone?";
                 if (MessageBox.Show(txt, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.No)) return;
-                // Removing from the list is the delete, because AllowUserToDeleteRows is off;
+                // Removing from the list and the grid is the delete, because AllowUserToDeleteRows is off;
                 // Refresh makes the virtual grid ask again for the shifted rows.
                 lstTelephonesCompagnie.RemoveAt(e.RowIndex);
+                if (!dgvTelephonesCompagnies.Rows[e.RowIndex].IsNewRow) dgvTelephonesCompagnies.Rows.RemoveAt(e.RowIndex);
                 dgvTelephonesCompagnies.Refresh();
             }
         }
