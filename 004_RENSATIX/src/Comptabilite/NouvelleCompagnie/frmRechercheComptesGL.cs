@@ -150,6 +150,8 @@ namespace RENSATIX.Comptabilite.NouvelleCompagnie
         {
             // On défini un Callback au cas où le résultat provient d'une thread différente que celle du contrôle
             // Ce callback est synchronisé avec la thread UI et donc il peut manipuler sans problèmes des contrôles ou autre.
+            // ShowDialog leaves the closed form undisposed but without a handle, so both are checked.
+            if (this.IsDisposed || !this.IsHandleCreated) return;
             this.Invoke(new Action(() =>
             {
                 RemplirTbl(true);
@@ -315,12 +317,14 @@ namespace RENSATIX.Comptabilite.NouvelleCompagnie
             txtDescription.ResetText();
             // Index 0 is the blank "all categories" row.
             cmbCategorie.SelectedIndex = 0;
+            RemplirTbl(true);
         }
 
         #region Designer
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing) DisposeTimer();
             if (disposing && components != null)
             {
                 components.Dispose();
