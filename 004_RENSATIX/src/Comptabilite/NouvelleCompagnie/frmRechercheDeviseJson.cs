@@ -93,9 +93,16 @@ namespace RENSATIX.Comptabilite.NouvelleCompagnie
         {
             // The timer callback runs on a pool thread, so the refill is marshalled onto the UI
             // thread before the grid is touched.
-            Invoke((Action)(() =>
+            if (IsDisposed || !IsHandleCreated) return;
+            try
             {
-                RemplirTbl(true);            }));
+                Invoke((Action)(() =>
+                {
+                    if (IsDisposed) return;
+                    RemplirTbl(true);            }));
+            }
+            catch (ObjectDisposedException) { }
+            catch (InvalidOperationException) when (IsDisposed || !IsHandleCreated) { }
         }
 
 
