@@ -322,6 +322,7 @@ namespace RENSATIX.Comptabilite.NouvelleCompagnie
                     // Removing the entry shifts every later row up by one. Refresh makes the grid
                     // ask for the values again.
                     lstTelephones.RemoveAt(e.RowIndex);
+                    if (!dgvTelephonesSuccursale.Rows[e.RowIndex].IsNewRow) dgvTelephonesSuccursale.Rows.RemoveAt(e.RowIndex);
                     dgvTelephonesSuccursale.Refresh();
                 }
             }
