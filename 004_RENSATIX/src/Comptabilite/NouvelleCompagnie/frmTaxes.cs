@@ -581,7 +581,7 @@ namespace RENSATIX.Comptabilite.NouvelleCompagnie
                             // Tax numbers are matched case-insensitively. An existing tax is
                             // updated in place, so only a repaint is needed. A new one gets the
                             // next id and is inserted in abbreviation order.
-                            var taxeJSON = lstTaxesJson.Find(t => t.numero.ToUpper() == txtNumeroTaxe.Text.ToUpper());
+                            var taxeJSON = lstTaxesJson.Find(t => t.numero.ToUpper() == txtNumeroTaxe.Text.Trim().ToUpper());
 
                             if (taxeJSON == null)
                             {
@@ -672,7 +672,7 @@ namespace RENSATIX.Comptabilite.NouvelleCompagnie
                     groupeJSON.idtaxe1 = Convert.ToInt32(cmbTaxe1.SelectedValue);
                     groupeJSON.idtaxe2 = idTaxe2;
 
-                    if (lstGroupesTaxes.Find(t => t.numero.ToUpper() == txtNumeroGroupe.Text.ToUpper()) == null)
+                    if (lstGroupesTaxes.Find(t => t.numero.ToUpper() == txtNumeroGroupe.Text.Trim().ToUpper()) == null)
                     {
                         lstGroupesTaxes.Add(groupeJSON);
                         lstGroupesTaxes = lstGroupesTaxes.OrderBy(t => t.abreviation).ToList();
