@@ -65,8 +65,7 @@ namespace RENSATIX.Comptabilite
                 command.CommandText = "select numero from payable order by numero desc limit 1;";
                 command.Connection.Open();
 
-                // Retries the read until it succeeds; any exception is swallowed and the query
-                // rerun, so a lasting failure loops forever.
+                // Reads the highest numero once; any exception is passed on to the caller.
                 while (true)
                 {
                     try
@@ -81,7 +80,7 @@ namespace RENSATIX.Comptabilite
                         break;
                     }
                     catch (Exception)
-                    { }
+                    { throw; }
                 }
 
                 // Another insert between the read and the write can get the same number, since
