@@ -275,7 +275,7 @@ namespace RENSATIX.Comptabilite
                 return false;
             }
 
-            // A closed period only shows a warning; unlike a missing period, the save goes on.
+            // A closed period stops the save, like a missing period.
             if (periode.Fermer == true)
             {
                 if (Langue.IsAnglais() == true)
@@ -284,6 +284,7 @@ namespace RENSATIX.Comptabilite
                     message = String.Format("Cette période {0} - {1} est fermé", periode.Debut.ToShortDateString(), periode.Fin.ToShortDateString());
 
                 MessageBox.Show(message, "Attention");
+                return false;
             }
 
             if (lstFactures.Count(d => d.Selectionner == true) == 0)
