@@ -71,22 +71,24 @@ namespace RENSATIX.Comptabilite
                 // increment.
                 cmd.CommandText = "select numero from recevable order by numero desc limit 1;";
                 cmd.Connection.Open();
-                // Retries the read until it succeeds, swallowing every exception; a failure that
-                // never clears keeps this loop spinning forever.
+                // Reads once; the reader is always disposed and any exception is passed on to the
+                // caller.
                 while (true)
                 {
                     try
                     {
-                        MySqlDataReader myReader = cmd.ExecuteReader();
-                        // When the table is empty, Numero keeps whatever the caller set, so the
-                        // first record gets that value plus one, not necessarily 1.
-                        if (myReader.Read())
-                            Numero = myReader.GetInt32(0);
-                        myReader.Dispose();
+                        using (MySqlDataReader myReader = cmd.ExecuteReader())
+                        {
+                            // When the table is empty, Numero keeps whatever the caller set, so the
+                            // first record gets that value plus one, not necessarily 1.
+                            if (myReader.Read())
+                                Numero = myReader.GetInt32(0);
+                        }
                         break;
                     }
                     catch (Exception)
                     {
+                        throw;
                     }
                 }
 
