@@ -218,6 +218,7 @@ namespace RENSATIX.Comptabilite.XtraCourrielPersonnalise
             // XtraEntenteDePrixClientAn
             // 
             Bands.AddRange(new Band[] { TopMargin, BottomMargin, Detail });
+            Parameters.AddRange(new DevExpress.XtraReports.Parameters.Parameter[] { pTodaysDate, pAccountStatementDate, pCompany, pCustomerNumber, pCustomerName, pCustomerAddress, pCustomerPhone });
             Font = new DevExpress.Drawing.DXFont("Arial", 9.75F);
             Margins = new DevExpress.Drawing.DXMargins(11F, 12F, 11F, 12F);
             Version = "20.2";
