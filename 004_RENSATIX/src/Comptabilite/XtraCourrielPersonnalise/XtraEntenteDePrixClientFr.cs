@@ -130,7 +130,7 @@ namespace RENSATIX.Comptabilite.XtraCourrielPersonnalise
             // 
             // xrLabel2
             // 
-            xrLabel2.ExpressionBindings.AddRange(new ExpressionBinding[] { new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "Voici vos ententes de prix avec nous (voir pièce jointe).") });
+            xrLabel2.ExpressionBindings.AddRange(new ExpressionBinding[] { new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "'Voici vos ententes de prix avec nous (voir pièce jointe).'") });
             xrLabel2.Font = new DevExpress.Drawing.DXFont("Segoe UI", 9.75F);
             xrLabel2.LocationFloat = new DevExpress.Utils.PointFloat(0F, 29F);
             xrLabel2.Name = "xrLabel2";
