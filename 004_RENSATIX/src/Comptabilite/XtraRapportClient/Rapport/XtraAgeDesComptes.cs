@@ -240,6 +240,7 @@ namespace RENSATIX.Comptabilite.XtraRapportClient.Rapport
                 xrTable1.DeleteColumn(xrTableCell13);
                 xrTable2.DeleteColumn(xrTableCell17);
                 xrTable5.DeleteColumn(xrTableCell27);
+                xrTable4.DeleteColumn(xrTableCell24);
                 xrTableCell8.Text = Langue.IsAnglais() ? "Sort Key" : "Clé de tri";
                 xrTableCell11.ExpressionBindings[0].Expression = "[CleTri]";
             }
@@ -311,9 +312,9 @@ namespace RENSATIX.Comptabilite.XtraRapportClient.Rapport
         /// </summary>
         public void PageBreakSalespersonGroup()
         {
-            // The page break is placed after the salesperson header band, so each salesperson
-            // after the first starts on a new page following its header.
-            this.groupHeaderVendeur.PageBreak = DevExpress.XtraReports.UI.PageBreak.AfterBand;
+            // The page break is placed before the salesperson header band, so each salesperson
+            // after the first starts on a new page with its header.
+            this.groupHeaderVendeur.PageBreak = DevExpress.XtraReports.UI.PageBreak.BeforeBandExceptFirstEntry;
         }
 
         /// <summary>
