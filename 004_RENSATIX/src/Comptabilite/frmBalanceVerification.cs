@@ -35,6 +35,10 @@ namespace RENSATIX.Comptabilite
         private Font bFont;
         private Task task;
         /// <summary>
+        /// The copy handed to the latest totals task. Updates from older tasks are dropped.
+        /// </summary>
+        private List<CompteGL.AffBalance> copieTache;
+        /// <summary>
         /// Set on close so the AcombaX loop stops.
         /// </summary>
         private bool canceled;
@@ -320,7 +324,9 @@ namespace RENSATIX.Comptabilite
                 // The task gets a copy of the list, so its own adds and sorts never touch the list
                 // the grid reads. Changes that must reach the grid go through BeginInvoke and are
                 // applied to lstBalance on the UI thread.
-                Task.Run(() => Tsk_GrandLivre(lstBalance.GetRange(0, lstBalance.Count), lstComparatif, exerPrecedent, indexPeriodeComparatif, indexExerciceComparatif, pIdExercice != null ? pIdExercice.Value : 0));
+                List<CompteGL.AffBalance> copie = lstBalance.GetRange(0, lstBalance.Count);
+                copieTache = copie;
+                Task.Run(() => Tsk_GrandLivre(copie, lstComparatif, exerPrecedent, indexPeriodeComparatif, indexExerciceComparatif, pIdExercice != null ? pIdExercice.Value : 0));
             }
 
             // A non-empty list gets all its rows at once. The total row is added later by the
@@ -483,6 +489,9 @@ namespace RENSATIX.Comptabilite
                     totalPeriodePrecedente = lstDetailPeriodePrecedente.Sum(d => d.GetCourant());
                 }
 
+                if (exerPrecedent == null)
+                    exerPrecedent = Singleton.GetInstance.GetDatabase.GetExercice.GetExercicePrecedent(Singleton.GetInstance.GetDatabase.GetExercice.GetExercice(periodeEnCours.IdExercice).Numero);
+
                 if (exerPrecedent != null && !exerPrecedent.Fermer && compte.CategorieDuCompte != CompteGL.Categorie.revenus && compte.CategorieDuCompte != CompteGL.Categorie.depenses)
                 {
                     // For balance-sheet accounts, the previous year's balance is added while that
@@ -607,6 +616,8 @@ namespace RENSATIX.Comptabilite
         #region Tâche
         private void Tsk_GrandLivre(List<CompteGL.AffBalance> lstBalance_p, List<CompteGL.AffBalance> lstComparatif, Exercice exerPrecedent, int indexPeriodeComparatif, int indexExerciceComparatif, int idExerciceEnCours)
         {
+            List<CompteGL.AffBalance> copie = lstBalance_p;
+
             proBar.BeginInvoke(new Action(() =>
             {
                 proBar.Visible = true;
@@ -627,9 +638,8 @@ namespace RENSATIX.Comptabilite
                         balanceExist.DebitComparatif = comparatif.Debit;
                         balanceExist.CreditComparatif = comparatif.Credit;
 
-                        // This index is taken from the task's copy and then used on lstBalance. It
-                        // points at the same account only while both lists still hold the same
-                        // rows in the same order.
+                        // This index is taken from the task's copy. The UI update below uses the
+                        // row object itself, which both lists share.
                         int index = lstBalance_p.IndexOf(balanceExist);
 
                         if (IsHandleCreated)
@@ -638,8 +648,11 @@ namespace RENSATIX.Comptabilite
                             // virtual-mode grid reads it in CellValueNeeded.
                             BeginInvoke(new Action(() =>
                             {
-                                lstBalance[index].DebitComparatif = comparatif.Debit;
-                                lstBalance[index].CreditComparatif = comparatif.Credit;
+                                if (copie != copieTache)
+                                    return;
+
+                                balanceExist.DebitComparatif = comparatif.Debit;
+                                balanceExist.CreditComparatif = comparatif.Credit;
                             }));
                         }
                     }
@@ -657,6 +670,9 @@ namespace RENSATIX.Comptabilite
                         {
                             BeginInvoke(new Action(() =>
                             {
+                                if (copie != copieTache)
+                                    return;
+
                                 lstBalance.Add(comparatif);
                                 // A row count is added with each new list item, so the virtual
                                 // grid's RowCount stays equal to lstBalance.Count.
@@ -674,6 +690,9 @@ namespace RENSATIX.Comptabilite
                 {
                     BeginInvoke(new Action(() =>
                     {
+                        if (copie != copieTache)
+                            return;
+
                         // The same sort is applied to the UI list, so both lists end in the same
                         // order.
                         lstBalance = lstBalance.OrderBy(b => b.GetCompte(lstComptes).Numero).ToList();
@@ -758,6 +777,9 @@ namespace RENSATIX.Comptabilite
             {
                 BeginInvoke(new Action(() =>
                 {
+                    if (copie != copieTache)
+                        return;
+
                     // The total is appended on the UI thread after the comparative rows and the
                     // re-sort. This keeps it as the last row.
                     lstBalance.Add(total);
@@ -877,8 +899,8 @@ namespace RENSATIX.Comptabilite
         }
 
         /// <summary>
-        /// Starts the totals pass for the initial fiscal year, which was not started while the
-        /// handle did not exist. The -1 indexes mean no comparative totals.
+        /// Starts the totals pass for the initial fiscal year or period, which was not started
+        /// while the handle did not exist. The -1 indexes mean no comparative totals.
         /// </summary>
         private void frmBalanceVerification_Shown(object sender, EventArgs e)
         {
@@ -890,7 +912,15 @@ namespace RENSATIX.Comptabilite
                 Exercice exerEnCours = (Exercice)cmbExercice.SelectedItem;
                 Exercice exerPrecedent = Singleton.GetInstance.GetDatabase.GetExercice.GetExercicePrecedent(exerEnCours.Numero);
 
-                Task.Run(() => Tsk_GrandLivre(lstBalance.GetRange(0, lstBalance.Count), new List<CompteGL.AffBalance>(), exerPrecedent, -1, -1, exerEnCours.IdExercice));
+                List<CompteGL.AffBalance> copie = lstBalance.GetRange(0, lstBalance.Count);
+                copieTache = copie;
+                Task.Run(() => Tsk_GrandLivre(copie, new List<CompteGL.AffBalance>(), exerPrecedent, -1, -1, exerEnCours.IdExercice));
+            }
+            else if (cmbPeriode.SelectedValue != null && lstBalance != null)
+            {
+                List<CompteGL.AffBalance> copie = lstBalance.GetRange(0, lstBalance.Count);
+                copieTache = copie;
+                Task.Run(() => Tsk_GrandLivre(copie, new List<CompteGL.AffBalance>(), null, -1, -1, 0));
             }
         }
 
@@ -1019,6 +1049,7 @@ namespace RENSATIX.Comptabilite
                     col.HeaderCell.SortGlyphDirection = SortOrder.None;
                 }
 
+                CompteGL.AffBalance total = lstBalance.Find(b => b.TypeDeLigne == CompteGL.AffBalance.TypeLigne.autre);
                 lstBalance.RemoveAll(b => b.TypeDeLigne == CompteGL.AffBalance.TypeLigne.autre);
 
                 switch (dgvGrandLivre.Columns[e.ColumnIndex].Name)
@@ -1054,6 +1085,9 @@ namespace RENSATIX.Comptabilite
                             lstBalance = lstBalance.OrderByDescending(r => r.GetDevise.IsoCode).ToList();
                         break;
                 }
+
+                if (total != null)
+                    lstBalance.Add(total);
 
                 RemplirTbl(false);
             }
@@ -1706,7 +1740,16 @@ namespace RENSATIX.Comptabilite
                         proBar.Update();
                     }));
                 }
-            }).ContinueWith(r => ResultFromThread(compteur, doc), syncContext);
+            }).ContinueWith(r =>
+            {
+                if (r.IsFaulted)
+                {
+                    Cursor = Cursors.Default;
+                    MessageBox.Show(r.Exception.GetBaseException().Message);
+                }
+                else
+                    ResultFromThread(compteur, doc);
+            }, syncContext);
         }
 
         /// <summary>
