@@ -376,6 +376,7 @@ namespace RENSATIX.Comptabilite
                     // only re-reads the list on repaint.
                     this.lstTelephonesEnCours[e.RowIndex].Delete();
                     this.lstTelephonesEnCours.RemoveAt(e.RowIndex);
+                    if (!this.dgvTelephones.Rows[e.RowIndex].IsNewRow) this.dgvTelephones.Rows.RemoveAt(e.RowIndex);
 
                     // When accounting integration is active, the phone removal is sent to the
                     // external accounting side in the background so the form does not wait; the
