@@ -675,6 +675,7 @@ namespace RENSATIX.Comptabilite
                         strMessage = "Ce client n'existe pas";
                     }
                     MessageBox.Show(strMessage, "Attention");
+                    return;
                 }
 
                 // Demander la nouvelle valeur
