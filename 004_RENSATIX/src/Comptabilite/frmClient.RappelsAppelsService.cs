@@ -547,7 +547,12 @@ namespace RENSATIX.Comptabilite
                         if (!string.IsNullOrWhiteSpace(GSA2.Reference))
                         {
                             //Transaction
-                            var TRA = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParRef(Convert.ToInt32(GSA2.Reference));
+                            int refTransaction;
+                            if (!int.TryParse(GSA2.Reference, out refTransaction))
+                                break;
+                            var TRA = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParRef(refTransaction);
+                            if (TRA == null)
+                                break;
                             frmTransaction2 frmTransaction2 = new frmTransaction2(TRA.IdTransaction);
                             frmTransaction2.ShowDialog();
                         }
