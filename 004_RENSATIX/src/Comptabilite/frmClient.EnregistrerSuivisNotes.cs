@@ -703,10 +703,11 @@ namespace RENSATIX.Comptabilite
 
                                     // ActiviteEnCours is only replaced when a new activity is
                                     // created here. When an activity already exists, it keeps
-                                    // whatever was loaded. It may still be null when nothing was
-                                    // loaded, and the lines below would then throw.
+                                    // whatever was loaded. When nothing was loaded, the save stops
+                                    // here without writing the note.
                                     ActiviteEnCours = newActiviteCurrent;
                                 }
+                                else if (ActiviteEnCours == null) return;
 
                                 //créee une nouvelle note tous le temps
                                 Note noteAinserer = null;
