@@ -77,7 +77,10 @@ namespace RENSATIX.Comptabilite
                 rappelClicked = true;
                 // Picked usernames are appended to whatever the field already holds, each ending
                 // in a semicolon, e.g. "abc;" plus two picks gives "abc;u1;u2;".
-                barRappelUsagers.EditValue = ((barRappelUsagers.EditValue != null) ? barRappelUsagers.EditValue.ToString() : "") + user;
+                string existant = (barRappelUsagers.EditValue != null) ? barRappelUsagers.EditValue.ToString() : "";
+                if (!string.IsNullOrWhiteSpace(existant) && !existant.TrimEnd().EndsWith(";"))
+                    existant = existant.TrimEnd() + ";";
+                barRappelUsagers.EditValue = existant + user;
 
                 if (barRappelUsagers.Links.Count > 0)
                     barRappelUsagers.Links[0].Focus();
