@@ -691,6 +691,8 @@ namespace RENSATIX.Comptabilite
                         }
                         break;
                 }
+                // The grid is in virtual mode, so a repaint shows each row from the sorted list.
+                dgvNotesShow.Refresh();
             }
         }
 
