@@ -1095,7 +1095,7 @@ namespace RENSATIX.Comptabilite
             this.dgvContacts.RowHeadersVisible = false;
             this.dgvContacts.RowHeadersWidth = 51;
             this.dgvContacts.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
-            this.dgvContacts.Size = new System.Drawing.Size(749, 0);
+            this.dgvContacts.Size = new System.Drawing.Size(749, 330);
             this.dgvContacts.TabIndex = 0;
             this.dgvContacts.TabStop = false;
             this.dgvContacts.VirtualMode = true;
