@@ -93,8 +93,8 @@ namespace RENSATIX.Comptabilite
 
             // Matching is case-insensitive substring: the first attachment whose name or ContentId
             // appears anywhere in the URL wins, so list order decides between overlapping names.
-            // An empty name or ContentId matches every URL.
-            var pj = this.ListePjs.Find(p => strURL.ToUpper().Contains(p.Nom.ToUpper()) || strURL.ToUpper().Contains(p.ContentId.ToUpper()));
+            // An empty name or ContentId never matches.
+            var pj = this.ListePjs.Find(p => (!string.IsNullOrEmpty(p.Nom) && strURL.ToUpper().Contains(p.Nom.ToUpper())) || (!string.IsNullOrEmpty(p.ContentId) && strURL.ToUpper().Contains(p.ContentId.ToUpper())));
 
             // Returning null leaves the reference unresolved; the document simply shows no
             // picture.
