@@ -596,9 +596,9 @@ namespace RENSATIX.Comptabilite
 				// On supprime les rappels pour la note en cours
 				Client.Note note = noteEnCours;
 				Client.Note.Rappel rappels = new Client.Note.Rappel(note.IdNote, 0, null);
-				// Old reminders are deleted only when there are users to write, so an empty list
-				// keeps the stored reminders.
-				if (lstUsagers.Count > 0) rappels.Delete();
+				// Old reminders are deleted when there are users to write or when the note no longer
+				// has a date; otherwise an empty list keeps the stored reminders.
+				if (lstUsagers.Count > 0 || !date.HasValue) rappels.Delete();
 
 				// On enregistre les rappels
 				foreach (Usager U in lstUsagers)
