@@ -198,12 +198,12 @@ namespace RENSATIX.Comptabilite
             }
 
             // Index 1 keeps messages whose sender is one of the contacts; index 2 keeps those
-            // where a contact appears in To, Bcc or Cc. Contact addresses are used as regex
-            // patterns here, not escaped, so a dot matches any character.
+            // where a contact appears in To, Bcc or Cc. Contact addresses are escaped and matched
+            // as literal text, and contacts without an address are skipped.
             if (cmbEnvoyerRecu.SelectedIndex == 1)
                 this.lstHistoriqueCourriels = this.lstHistoriqueCourriels.Where(h => lstContacts.Find(c => c.Courriel.ToUpper() == h.EmailEnvoyeur.ToUpper()) != null).ToList();
             else if (cmbEnvoyerRecu.SelectedIndex == 2)
-                this.lstHistoriqueCourriels = this.lstHistoriqueCourriels.Where(h => lstContacts.Find(c => Regex.IsMatch(h.Recipients, c.Courriel, RegexOptions.IgnoreCase) || Regex.IsMatch(h.Bccs, c.Courriel, RegexOptions.IgnoreCase) || Regex.IsMatch(h.CCs, c.Courriel, RegexOptions.IgnoreCase)) != null).ToList();
+                this.lstHistoriqueCourriels = this.lstHistoriqueCourriels.Where(h => lstContacts.Find(c => !string.IsNullOrWhiteSpace(c.Courriel) && (Regex.IsMatch(h.Recipients, Regex.Escape(c.Courriel), RegexOptions.IgnoreCase) || Regex.IsMatch(h.Bccs, Regex.Escape(c.Courriel), RegexOptions.IgnoreCase) || Regex.IsMatch(h.CCs, Regex.Escape(c.Courriel), RegexOptions.IgnoreCase))) != null).ToList();
             else
                 this.lstHistoriqueCourriels = this.lstHistoriqueCourriels.GroupBy(h => h.MessageID).Select(u => u.First()).ToList();
 
