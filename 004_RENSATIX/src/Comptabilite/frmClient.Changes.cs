@@ -627,7 +627,7 @@ namespace RENSATIX.Comptabilite
             this.dgvAdresseExpedition.RowHeadersVisible = false;
             this.dgvAdresseExpedition.RowHeadersWidth = 51;
             this.dgvAdresseExpedition.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
-            this.dgvAdresseExpedition.Size = new System.Drawing.Size(749, 0);
+            this.dgvAdresseExpedition.Size = new System.Drawing.Size(749, 296);
             this.dgvAdresseExpedition.TabIndex = 287;
             this.dgvAdresseExpedition.TabStop = false;
             this.dgvAdresseExpedition.VirtualMode = true;
