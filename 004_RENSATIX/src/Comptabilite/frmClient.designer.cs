@@ -130,7 +130,7 @@ namespace RENSATIX.Comptabilite
 
         private void dgvNotesShow_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            if (e != null && e.RowIndex <= -1) return;
+            if (e != null && (e.RowIndex <= -1 || e.RowIndex >= lstNoteCategories.Count)) return;
             Client.Note noteCourante = lstNoteCategories[e.RowIndex];
 
             if (dgvNotesShow.Columns[e.ColumnIndex].Name == ColMessage.Name)
