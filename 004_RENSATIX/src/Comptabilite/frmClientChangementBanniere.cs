@@ -190,9 +190,9 @@ namespace RENSATIX.Comptabilite
                 this.Cursor = Cursors.AppStarting;
 
                 // On recherche la bannière
-                TypeEntite banniere = (TypeEntite)cmbBanniere.SelectedItem;
+                TypeEntite banniere = ((List<TypeEntite>)cmbBanniere.DataSource).Find(b => string.Equals(Langue.IsAnglais() ? b.DescriptionAn : b.DescriptionFr, banniere_actuelle, StringComparison.CurrentCultureIgnoreCase));
 
-                // SelectedItem is null when the typed text matches no list entry. In that case a
+                // banniere is null when the typed text matches no list entry. In that case a
                 // new group type is created from the typed text before it is assigned.
                 if (banniere != null) client.UpdateBanniere(banniere.Id, dtpDate.Date);
                 else if (!string.IsNullOrWhiteSpace(cmbBanniere.Text))
