@@ -305,12 +305,14 @@ namespace RENSATIX.Comptabilite
                 CompteGL compte;
                 Exercice exercice;
                 CompteGL.AffBalance balance;
+                List<CompteGL.AffBalance> lstBalance;
 
                 lock (token)
                 {
                     compte = compteEnCours;
                     exercice = exerciceEnCours;
                     lstCompteBalanceEnCours = Singleton.GetInstance.GetDatabase.GetCompteGL.GetLstBalanceSansCalculerSoldeOuverture(compte.IdCompteGL, exercice.IdExercice);
+                    lstBalance = lstCompteBalanceEnCours;
                     // The entry with Ordre 0 holds the stored opening amount for the fiscal year.
                     // The entries with other Ordre values are the periods shown in the grid.
                     balance = lstCompteBalanceEnCours.Find(b => b.Ordre == 0);
@@ -353,8 +355,9 @@ namespace RENSATIX.Comptabilite
                     if (!lblOuverture.IsHandleCreated ||
                         !lblSolde.IsHandleCreated ||
                         !dgvPeriode.IsHandleCreated ||
-                        lstCompteBalanceEnCours == null ||
-                        compteEnCours == null)
+                        lstCompteBalanceEnCours != lstBalance ||
+                        compteEnCours != compte ||
+                        exerciceEnCours != exercice)
                         return; 
 
                                        
@@ -362,25 +365,30 @@ namespace RENSATIX.Comptabilite
                     // worker thread.
                     lblSolde.BeginInvoke(new Action(() =>
                     {
-                        lblSolde.Text = solde.ToString("N2");
+                        if (EstBalanceCourante(compte, exercice, lstBalance))
+                            lblSolde.Text = solde.ToString("N2");
                     }));
                             
                     lblOuverture.BeginInvoke(new Action(() =>
                     {
-                        lblOuverture.Text = solde_ouverture.ToString("N2");
+                        if (EstBalanceCourante(compte, exercice, lstBalance))
+                            lblOuverture.Text = solde_ouverture.ToString("N2");
                     }));
 
                     // The Ordre 0 entry is removed before rows are created. This keeps the grid
                     // row count equal to the number of real periods. For example, 13 entries
                     // including Ordre 0 give 12 rows.
                     lstCompteBalanceEnCours.RemoveAll(b => b.Ordre == 0);
-                    if (lstCompteBalanceEnCours.Count > 0)
+                    int nbPeriodes = lstCompteBalanceEnCours.Count;
+                    if (nbPeriodes > 0)
                     {
                         dgvPeriode.BeginInvoke(new Action(() =>
                         {
+                            if (!EstBalanceCourante(compte, exercice, lstBalance))
+                                return;
                             // The grid is in virtual mode, so only the row count is set here. Cell
                             // text comes from dgvPeriode_CellValueNeeded.
-                            dgvPeriode.Rows.Add(lstCompteBalanceEnCours.Count);
+                            dgvPeriode.Rows.Add(nbPeriodes);
                             dgvPeriode.ClearSelection();
                         }));
                     }
@@ -388,6 +396,16 @@ namespace RENSATIX.Comptabilite
             });
         }
         
+        private bool EstBalanceCourante(CompteGL compte, Exercice exercice, List<CompteGL.AffBalance> lstBalance)
+        {
+            lock (token)
+            {
+                return lstCompteBalanceEnCours == lstBalance &&
+                       compteEnCours == compte &&
+                       exerciceEnCours == exercice;
+            }
+        }
+
         /// <summary>
         /// Refills the virtual grid of existing accounts. When loadFromDB is false, the list
         /// already in memory is reused; the column-header sort relies on this to keep its order.
@@ -445,7 +463,7 @@ namespace RENSATIX.Comptabilite
             txtNumero.Modified = false;
             compteEnCours = null;
             // Clearing the list under the lock makes a balance task still running skip its UI
-            // update, because it checks for null before posting.
+            // update, because it checks that its list is still the current one before posting.
             lock (token)
             {
                 lstCompteBalanceEnCours = null;
@@ -660,8 +678,10 @@ namespace RENSATIX.Comptabilite
 
                 if (MessageBox.Show(message, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.Yes))
                 {
+                    string numeroSaisi = txtNumero.Text;
                     if (!EnregistrerCompte())
                         return;
+                    txtNumero.Text = numeroSaisi;
                 }
             }
             if (string.IsNullOrWhiteSpace(txtNumero.Text))
@@ -845,6 +865,7 @@ namespace RENSATIX.Comptabilite
                         message = "Ce compte n'existe pas";
 
                     MessageBox.Show(message, "Attention");
+                    return;
                 }
 
 
@@ -930,8 +951,10 @@ namespace RENSATIX.Comptabilite
 
                 if (MessageBox.Show(message, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.Yes))
                 {
+                    string numeroSaisi = txtNumero.Text;
                     if (!EnregistrerCompte())
                         return;
+                    txtNumero.Text = numeroSaisi;
                 }
             }
 
@@ -970,8 +993,10 @@ namespace RENSATIX.Comptabilite
 
                 if (MessageBox.Show(message, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.Yes))
                 {
+                    string numeroSaisi = txtNumero.Text;
                     if (!EnregistrerCompte())
                         return;
+                    txtNumero.Text = numeroSaisi;
                 }
             }
 
