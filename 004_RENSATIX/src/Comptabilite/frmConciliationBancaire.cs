@@ -19,6 +19,8 @@ namespace RENSATIX.Comptabilite
         private List<ConciliationBancaire.AffConciliation> lstDetails;
         private bool isModify;
         private object token;
+        private int idCompteAffiche;
+        private DateTime dateAffichee;
         #endregion
 
         public frmConciliationBancaire()
@@ -167,6 +169,8 @@ namespace RENSATIX.Comptabilite
                 // reconciliation exists, its own ID is passed, and the lines already attached to
                 // it are added just below.
                 lstDetails = Singleton.GetInstance.GetDatabase.GetConciliationBancaire.GetLstDetailParDateEtCompte(dtpDate.Date, compte.IdCompteGL, conciliationEnCours != null ? conciliationEnCours.IdConciliationBancaire : 0);
+                idCompteAffiche = compte.IdCompteGL;
+                dateAffichee = dtpDate.Date;
 
                 if (conciliationEnCours != null)
                 {
@@ -206,8 +210,7 @@ namespace RENSATIX.Comptabilite
                     // or replace lstDetails while the task walks its own copy.
                     List<ConciliationBancaire.AffConciliation> tmp = lstDetails.GetRange(0, lstDetails.Count);
                     // This runs off the UI thread, so it must not touch controls directly. The
-                    // method below marshals grid changes through BeginInvoke and locks on token
-                    // before changing lstDetails.
+                    // method below marshals list and grid changes through BeginInvoke.
                     System.Threading.Tasks.Task.Run(() => TransactionQuiNeSontPlusEnCirculation(tmp, conciliationEnCours.Date));
                 }
 
@@ -261,7 +264,7 @@ namespace RENSATIX.Comptabilite
                     {
                         // IdConciliationBancaire is 0 until Insert runs. The detail rows below
                         // need the ID that Insert assigns, so Insert must come first.
-                        conciliationEnCours = new ConciliationBancaire(0, compte.IdCompteGL, 0, dtpDate.Date, Methodes.champDecimal(txtSoldeReleve.Text.Trim()), Methodes.champDecimal(txtDepot.Text.Trim()));
+                        conciliationEnCours = new ConciliationBancaire(0, lstDetails != null ? idCompteAffiche : compte.IdCompteGL, 0, lstDetails != null ? dateAffichee : dtpDate.Date, Methodes.champDecimal(txtSoldeReleve.Text.Trim()), Methodes.champDecimal(txtDepot.Text.Trim()));
                         conciliationEnCours.Insert();
                     }
                     else
@@ -365,7 +368,7 @@ namespace RENSATIX.Comptabilite
         /// <summary>
         /// For each line already linked to a saved detail (IdDetailConciliationBancaire &gt; 0),
         /// the database is asked whether that detail is already reconciled as of this date. If it
-        /// is, the detail is deleted, dropped from lstDetails and one grid row is removed. The row
+        /// is, the detail is deleted, dropped from lstDetails and the grid rows are rebuilt. The row
         /// count then stays equal to the list length that the virtual-mode grid indexes into.
         /// </summary>
         private void TransactionQuiNeSontPlusEnCirculation(List<ConciliationBancaire.AffConciliation> lst, DateTime date)
@@ -376,17 +379,13 @@ namespace RENSATIX.Comptabilite
                 {
                     dtl.Delete();
 
-                    // lstDetails is also read and replaced on the UI thread, so removal happens
-                    // under the token lock.
-                    lock (token)
-                        lstDetails.RemoveAll(d => d.IdDetailConciliationBancaire == dtl.IdDetailConciliationBancaire);
-
-                    // Grid rows can only be changed on the UI thread. BeginInvoke queues the
-                    // change without blocking this worker.
+                    // lstDetails and the grid are read and replaced on the UI thread, so the
+                    // removal is queued there with BeginInvoke without blocking this worker. A
+                    // list that no longer holds the line is left as it is.
                     dgvEcriture.BeginInvoke(new Action(() =>
                     {
-                        dgvEcriture.Rows.RemoveAt(dgvEcriture.RowCount - 1);
-                        dgvEcriture.Refresh();
+                        if (lstDetails != null && lstDetails.RemoveAll(d => d.IdDetailConciliationBancaire == dtl.IdDetailConciliationBancaire) > 0)
+                            RemplirTbl();
                     }));
                 }
             }
