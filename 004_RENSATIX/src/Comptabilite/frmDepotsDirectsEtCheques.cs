@@ -340,12 +340,13 @@ public class frmDepotsDirectsEtCheques : QRibbonForm
                     !string.IsNullOrWhiteSpace(fournisseur.SuccursaleDD))
                     continue;
 
-                // The index is taken in the copied list, which matches lstPaiements only if the
-                // list has not been re-sorted or reloaded since the task started.
-                int rowIndex = lst.IndexOf(pmt);
+                // The flag is set on the payment itself. The index is taken in the current
+                // lstPaiements, so a re-sort is followed and a reloaded list gives -1.
+                int rowIndex;
                 lock (token)
                 {
-                    lstPaiements[rowIndex].ChampManquantDepotDirect = true;
+                    pmt.ChampManquantDepotDirect = true;
+                    rowIndex = lstPaiements.IndexOf(pmt);
                 }
 
                 // The grid may have been cleared meanwhile, so rows outside the current grid are
@@ -356,6 +357,7 @@ public class frmDepotsDirectsEtCheques : QRibbonForm
                 // BeginInvoke.
                 dgvPaiements.BeginInvoke(new Action(() =>
                 {
+                    if (rowIndex >= dgvPaiements.Rows.Count) return;
                     foreach (DataGridViewCell item in dgvPaiements.Rows[rowIndex].Cells)
                     {
                         item.Style.BackColor = Util.GetCouleurTextbox;
@@ -1468,12 +1470,12 @@ public class frmDepotsDirectsEtCheques : QRibbonForm
 
             // A partly filled last C record is padded with blanks to 1464 characters. If the list
             // is empty, countFnr is 0, so an entire 1464-space line is written with no C prefix.
-            if (1464 - countFnr > 0) fichierGenerer += string.Format("{0}\r\n", "".PadRight(1464 - countFnr, ' '));
+            if (countFnr > 0 || lstFacture.Count == 0) fichierGenerer += string.Format("{0}\r\n", "".PadRight(1464 - countFnr, ' '));
 
             #endregion
 
             // The trailer takes the next sequence number after the last record.
-            nbrOperation++;
+            if (countFnr > 0 || lstFacture.Count == 0) nbrOperation++;
             var totalMontant2 = totalMontant.ToString("N2", CultureInfo.InvariantCulture.NumberFormat);
             if (totalMontant2.Contains(',')) totalMontant2 = totalMontant2.Replace(",", "");
             if (totalMontant2.Contains('.')) totalMontant2 = totalMontant2.Replace(".", "");
