@@ -1287,17 +1287,17 @@ namespace RENSATIX.Comptabilite
             if (chkCheque.Checked)
             {
                 EcritureComptable.Detail detail = lstDetails.Find(d => d.Ordre == 1);
-                // When a cheque is being entered, the line with Ordre 1 is the bank account. Its
+                // When a cheque is being entered and the line with Ordre 1 is a bank account, its
                 // credit is forced to (all debits − all other credits), so the entry always
                 // balances. Example: debits 115.00, other credits 0 → bank credit 115.00.
-                CompteGL compteCheque = Entites.Singleton.GetInstance.GetDatabase.GetCompteGL.GetCompteParId(detail.IdCompte);
+                CompteGL compteCheque = detail != null ? Entites.Singleton.GetInstance.GetDatabase.GetCompteGL.GetCompteParId(detail.IdCompte) : null;
 
                 decimal debit = lstDetails.FindAll(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.debit).Sum(d => d.GetMontant(true));
                 decimal credit = lstDetails.FindAll(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail && d.Ordre != 1 && d.EcritureDebitCredit == EcritureComptable.Detail.DebitCredit.credit).Sum(d => d.GetMontant(true));
 
                 // If the other credits exceed the debits, the difference is negative. This line
                 // does not guard against that case.
-                detail.SetMontant(debit - credit, EcritureComptable.Detail.DebitCredit.credit, compteCheque.CategorieDuCompte);
+                if (compteCheque != null && compteCheque.CompteBancaire) detail.SetMontant(debit - credit, EcritureComptable.Detail.DebitCredit.credit, compteCheque.CategorieDuCompte);
             }
 
             RemplirTbl(false);
@@ -2028,10 +2028,10 @@ namespace RENSATIX.Comptabilite
             List<EcritureComptable.Imp> lstDetails = new List<EcritureComptable.Imp>();
 
             // This uses the form's lines, not the reloaded ones. Lines marked supprimer are
-            // therefore still printed after a save with viderEcran false.
+            // skipped along with the total line.
             foreach (EcritureComptable.Detail det in this.lstDetails)
             {
-                if (det.TypeDeLigne == EcritureComptable.Detail.TypeLigne.total) continue;
+                if (det.TypeDeLigne != EcritureComptable.Detail.TypeLigne.detail) continue;
 
                 EcritureComptable.Imp imp = new EcritureComptable.Imp();
                 imp.NumeroCompte = det.Compte;
