@@ -368,8 +368,8 @@ namespace RENSATIX.Comptabilite
                                         if (!ddtl.Selectionner)
                                             ddtl.PaiementEnCours = decimal.Zero;
 
-                                        if (ddtl.Selectionner && ddtl.PaiementEnCours <= decimal.Zero)
-                                            ddtl.PaiementEnCours = omontantLivraison - ddtl.MontantPaye;
+                                        if (ddtl.Selectionner && (!ddtl.PaiementEnCours.HasValue || ddtl.PaiementEnCours.Value <= decimal.Zero))
+                                            ddtl.PaiementEnCours = omontantLivraison - (ddtl.MontantPaye.HasValue ? ddtl.MontantPaye.Value : decimal.Zero);
                                     }
 
                                     // When the header is unselected, the matching rows in
