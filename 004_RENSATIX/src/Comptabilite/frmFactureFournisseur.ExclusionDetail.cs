@@ -570,8 +570,9 @@ namespace RENSATIX.Comptabilite
 
                                 if (factureEnCours != null)
                                 {
-                                    // With an invoice loaded, the reloaded lines are appended to
-                                    // the existing list instead of replacing it.
+                                    // With an invoice loaded, its installation lines are
+                                    // replaced by the reloaded ones; reception lines stay.
+                                    lstDetails.RemoveAll(d => d.TypeDeCommande == Detail.TypeCommande.service);
                                     lstDetails.AddRange(Singleton.GetInstance.GetDatabase.GetFactureFournisseur.GetLstInstallationsPourFacture(factureEnCours.IdFacture));
                                 }
                                 else
