@@ -56,11 +56,10 @@ namespace RENSATIX.Comptabilite
             int numero = 0;
             try
             {
-                // A non-numeric value, or one too large for int, is marked in colour. Only
-                // FormatException is caught, so an overflow goes through.
+                // A non-numeric value, or one too large for int, is marked in colour.
                 numero = Convert.ToInt32(txtAppelService.Text.Trim());
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
             {
                 txtAppelService.BackColor = Util.GetCouleurTextbox;
                 txtAppelService.Focus();
@@ -143,7 +142,7 @@ namespace RENSATIX.Comptabilite
             if (fournisseur != null && !String.IsNullOrWhiteSpace(txtFacture.Text.Trim()))
                 facture = Singleton.GetInstance.GetDatabase.GetFactureFournisseur.GetFacture(txtFacture.Text.Trim(), fournisseur.IdFournisseur);
 
-            // The change-code window still opens after this message, with a null invoice.
+            // The change-code window does not open after this message.
             if (facture == null)
             {
                 String message = String.Empty;
@@ -152,6 +151,7 @@ namespace RENSATIX.Comptabilite
                 else
                     message = "Cette facture n'existe pas";
                 MessageBox.Show(message, "Attention");
+                return;
             }
 
             frmChangerCodeProduit frmChangement = new frmChangerCodeProduit(facture);
@@ -803,7 +803,12 @@ namespace RENSATIX.Comptabilite
 
                                     CompteGL compteARemplir = Singleton.GetInstance.GetDatabase.GetCompteGL.GetCompteParId(taxe.IdComptePaye);
                                     // GetCompteParId returns null if the tax has no payable
-                                    // account, and Numero would then fail.
+                                    // account; that tax is then left out.
+                                    if (compteARemplir == null)
+                                    {
+                                        totalExtraire -= montantTaxe;
+                                        continue;
+                                    }
                                     txtCompteGL.Text = compteARemplir.Numero;
                                     if (ecritureDbtCdt == EcritureComptable.Detail.DebitCredit.debit)
                                         txtDebit.Text = montantTaxe.ToString();
@@ -819,9 +824,10 @@ namespace RENSATIX.Comptabilite
                                 //  where the amount is greater than or equal to the total tax extract.
                                 foreach (Fournisseur.FactureFournisseur.GL ligne in lstDetailsGL.FindAll(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail && d.EcritureDebitCredit == ecritureDbtCdt).OrderBy(d => d.Ordre))
                                 {
-                                    // GetMontant(true) is compared in the same units the row was
+                                    // The row amount is compared in the same units the row is
                                     // displayed with when edited by double-click.
-                                    if (ligne.GetMontant(true) >= totalExtraire)
+                                    decimal montantLigne = ligne.MontantDeviseEtrangere.HasValue ? Math.Abs(ligne.MontantDeviseEtrangere.Value) : ligne.GetMontant(true);
+                                    if (montantLigne >= totalExtraire)
                                     {
                                         // Setting detailEnCours makes the following add call edit
                                         // this row instead of adding one.
@@ -829,9 +835,9 @@ namespace RENSATIX.Comptabilite
                                         CompteGL compte = Singleton.GetInstance.GetDatabase.GetCompteGL.GetCompteParId(ligne.IdCompte);
                                         txtCompteGL.Text = compte.Numero;
                                         if (ecritureDbtCdt == EcritureComptable.Detail.DebitCredit.debit)
-                                            txtDebit.Text = (ligne.GetMontant(true) - totalExtraire).ToString();
+                                            txtDebit.Text = (montantLigne - totalExtraire).ToString();
                                         else
-                                            txtCredit.Text = (ligne.GetMontant(true) - totalExtraire).ToString();
+                                            txtCredit.Text = (montantLigne - totalExtraire).ToString();
                                         btnAjouterLigne_Click(null, null);
 
                                         break;
