@@ -648,8 +648,8 @@ namespace RENSATIX.Comptabilite
                         //par client
                         foreach (IGrouping<int, VirtualMode> grpClient in retenues.GroupBy(r => r.IdClient))
                         {
-                            // The client and its receivable are read once per client group and
-                            // reused by every invoice below it.
+                            // The client is read once per client group and reused by every
+                            // invoice below it. The receivable is read again per receivable group.
                             Client client = Singleton.GetInstance.GetDatabase2.GetClient.GetClientParId(commande, grpClient.Key);
                             Recevable recevable = Singleton.GetInstance.GetDatabase2.GetRecevable.GetRecevableParId(commande, client.IdRecevable);
 
@@ -662,6 +662,7 @@ namespace RENSATIX.Comptabilite
                                     //par recevable
                                     foreach (IGrouping<int, VirtualMode> grpRecevable in grpProjet.ToList().GroupBy(r => r.IdRecevable))
                                     {
+                                        recevable = Singleton.GetInstance.GetDatabase2.GetRecevable.GetRecevableParId(commande, grpRecevable.Key);
                                         //par taxe
                                         foreach (IGrouping<int, VirtualMode> grpTaxe in grpRecevable.ToList().GroupBy(r => r.IdTaxeGroupe))
                                         {
