@@ -142,7 +142,17 @@ namespace RENSATIX.Comptabilite
         {
             // Marshals the reload onto the UI thread, because the grid and text boxes may only be
             // touched from the thread that created them.
-            Invoke(new Action(() => RemplirTbl(true)));
+            // The form may have been closed while the timer was pending (a closed dialog keeps no
+            // handle, a disposed form neither); the reload is then dropped.
+            try
+            {
+                Invoke(new Action(() => RemplirTbl(true)));
+            }
+            catch (InvalidOperationException)
+            {
+                if (IsHandleCreated)
+                    throw;
+            }
         }
         #endregion
 
