@@ -704,7 +704,7 @@ namespace RENSATIX.Comptabilite
                         txtCleActivation.ReadOnly = true;
                     }
                 }
-                else if ((Singleton.GetInstance.GetModuleCatalogueFournisseurActif || Singleton.GetInstance.GetModuleCatalogueInterneActif) && configuration != null && configuration.IdFournisseur == fournisseur.IdFournisseur && String.IsNullOrWhiteSpace(txtCleActivation.Text) && String.IsNullOrWhiteSpace(Convert.ToString(cmbFournisseurCatalogue.SelectedText)) && !Fournisseur.CatalogueFournisseur.FournisseurLumen(configuration.TypeFournisseur) && configuration.TypeFournisseur != Fournisseur.CatalogueFournisseur.FournisseurType.fenvevio)
+                else if ((Singleton.GetInstance.GetModuleCatalogueFournisseurActif || Singleton.GetInstance.GetModuleCatalogueInterneActif) && configuration != null && configuration.IdFournisseur == fournisseur.IdFournisseur && String.IsNullOrWhiteSpace(txtCleActivation.Text) && Fournisseur.CatalogueFournisseur.GetTypeFournisseurParCompagnie(Convert.ToString(cmbFournisseurCatalogue.SelectedValue)) == Fournisseur.CatalogueFournisseur.FournisseurType.aucun && !Fournisseur.CatalogueFournisseur.FournisseurLumen(configuration.TypeFournisseur) && configuration.TypeFournisseur != Fournisseur.CatalogueFournisseur.FournisseurType.fenvevio)
                 {
                     // Suppression
                     configuration.Delete();
@@ -716,7 +716,7 @@ namespace RENSATIX.Comptabilite
                     txtNumero.Focus();
                 }
                 else if (!String.IsNullOrWhiteSpace(txtNumero.Text))
-                    fournisseurEnCours = Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParNumero(txtNumero.Text.Trim());
+                    fournisseurEnCours = Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParNumero(fournisseur.Numero);
 
                 // Marks the form as saved and disables the save button until the next edit.
                 isModify = false;
