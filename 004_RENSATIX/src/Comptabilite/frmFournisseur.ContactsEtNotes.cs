@@ -324,6 +324,10 @@ namespace RENSATIX.Comptabilite {
                 this.txtCorpsNote.Text = this.noteEnCours.Corps;
                 this.chkAffNoteFacturation.Checked = this.noteEnCours.AfficherFacturation;
 
+                this.dtpDateRappelNote.Date = DateTime.Now;
+                this.dtpDateRappelNote.txtDate.ResetText();
+                this.txtUsagerRappelNote.ResetText();
+
                 // The reminder date and the reminder user are loaded only when a real date is
                 // stored.
                 if (this.noteEnCours.DateRappel.HasValue && this.noteEnCours.DateRappel.Value.Date != new DateTime(1, 1, 1).Date) {
