@@ -131,7 +131,7 @@ namespace RENSATIX.Comptabilite
                 else
                 {
                     // Id 0 marks a new attestation tied to the current supplier. Unlike the update
-                    // branch, a read failure here is not caught.
+                    // branch, a read failure here is reported and nothing is inserted.
                     Fournisseur.Attestation attestation = new Fournisseur.Attestation(0, fournisseurEnCours.IdFournisseur);
                     attestation.DateRecu = dtpDateRecuAttestation.Date;
                     attestation.DateEcheance = dtpDateEcheanceAttestation.Date;
@@ -144,8 +144,16 @@ namespace RENSATIX.Comptabilite
                         attestation.FichierPieceJointe = null;
                     else
                     {
-                        byte[] file = File.ReadAllBytes(lblPieceJointeAttestation.Text);
-                        attestation.FichierPieceJointe = Methodes.CompressByteArray(file);
+                        try
+                        {
+                            byte[] file = File.ReadAllBytes(lblPieceJointeAttestation.Text);
+                            attestation.FichierPieceJointe = Methodes.CompressByteArray(file);
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(ex.Message, Langue.IsAnglais() ? "Error" : "Erreur");
+                            return;
+                        }
                     }
                     attestation.Insert();
                 }
