@@ -800,6 +800,8 @@ namespace RENSATIX.Comptabilite
                         terme = Singleton.GetInstance.GetDatabase.GetTermePaiement.GetTermePaiementParId(inscriptionEnCours.IdTermePaiement.Value);
                     if (terme != null)
                         cmbTermePaiement.SelectedValue = terme.IdTermePaiement;
+                    else
+                        cmbTermePaiement.SelectedIndex = 0;
 
                     Entites.Transaction.Facture facture = null;
                     if (inscriptionEnCours.IdFacture.HasValue)
@@ -1923,9 +1925,10 @@ namespace RENSATIX.Comptabilite
                     // nothing is reduced.
                     foreach (Client.InscriptionClient.Detail d in lstDetails.FindAll(d => d.TypeDeLigne == EcritureComptable.Detail.TypeLigne.detail && d.EcritureDebitCredit == EurD).OrderBy(d => d.Ordre))
                     {
-                        // Compares base amounts, while the reduced value below is also written as
-                        // the typed amount for btnAjouterLigne_Click.
-                        if (d.GetMontant(true) < diff)
+                        // Compares the amount in the entry's currency (foreign when present), the
+                        // same figure written below as the typed amount for btnAjouterLigne_Click.
+                        decimal montantLigne = d.MtnDeviseEtrangere > decimal.Zero ? d.MtnDeviseEtrangere : d.GetMontant(true);
+                        if (montantLigne < diff)
                             continue;
 
                         // Setting detailEnCours makes the add call below edit this line instead of
@@ -1937,9 +1940,9 @@ namespace RENSATIX.Comptabilite
                         lblDescriptionCompte.Text = c.Description;
 
                         if (EurD == EcritureComptable.Detail.DebitCredit.debit)
-                            txtDebit.Text = (d.GetMontant(true) - diff).ToString();
+                            txtDebit.Text = (montantLigne - diff).ToString();
                         else
-                            txtCredit.Text = (d.GetMontant(true) - diff).ToString();
+                            txtCredit.Text = (montantLigne - diff).ToString();
 
                         btnAjouterLigne_Click(null, null);
                         break;
