@@ -1656,6 +1656,7 @@ namespace RENSATIX.Comptabilite
             }
 
             txtNumeroModele.Modified = false;
+            string numeroDemande = txtNumeroModele.Text.Trim();
 
             if (isModify)
             {
@@ -1678,12 +1679,13 @@ namespace RENSATIX.Comptabilite
                 }
             }
 
-            if (string.IsNullOrWhiteSpace(txtNumeroModele.Text))
+            if (string.IsNullOrWhiteSpace(numeroDemande))
             {
                 return;
             }
 
-            int idModele = Convert.ToInt32(txtNumeroModele.Text.Trim());
+            int idModele;
+            int.TryParse(numeroDemande, out idModele);
             ViderEcran();
             modeleEnCours = Entites.Singleton.GetInstance.GetDatabase.GetModeleRapport.GetModele(idModele);
 
