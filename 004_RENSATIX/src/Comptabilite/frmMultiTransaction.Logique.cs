@@ -133,6 +133,10 @@ namespace RENSATIX.Comptabilite
             {
                 montantPaye = Singleton.GetInstance.GetDatabase2.GetPaiementClient.GetTotalPayeParFacture(commande, facture.IdFacture);
 
+                Client.InscriptionClient inscription = Singleton.GetInstance.GetDatabase2.GetInscriptionClient.GetInscriptionParIdFacture(commande, facture.IdFacture);
+                if (inscription != null)
+                    idRecevable = inscription.IdRecevable;
+
                 // The holdback amount is only looked up when the invoice has a non-zero holdback.
                 // It is quantity billed times holdback amount, and it only affects the "before
                 // holdback" field and its visibility.
