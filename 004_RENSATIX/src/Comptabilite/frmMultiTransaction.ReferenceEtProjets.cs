@@ -321,6 +321,20 @@ namespace RENSATIX.Comptabilite
                 break;
 
                 case "ColSupprimer":
+                    if (string.IsNullOrWhiteSpace(this.txtReference.Text))
+                    {
+                        // Not saved yet: the item only leaves the list, and the totals are
+                        // recalculated as after a saved removal.
+                        this.details.Remove(detail);
+                        if (detail.EstTransactionComplete)
+                            using (Connexion cnx = new Connexion(true))
+                            {
+                                cnx.MySqlCommande.Connection.Open();
+                                this.CalculerTotaux(cnx.MySqlCommande, null, null);
+                            }
+                        this.RemplirTbl();
+                        return;
+                    }
                     using(Connexion cnx = new Connexion(true))
                     {
                         cnx.MySqlCommande.Connection.Open();
