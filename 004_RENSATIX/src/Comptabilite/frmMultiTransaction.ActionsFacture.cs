@@ -39,7 +39,7 @@ namespace RENSATIX.Comptabilite
 
                 // Choosing the date the invoice already has is a no-op, so restoring a date or
                 // picking the same day never starts a transaction or writes a log entry.
-                if (dtpDateFacture.Date.Date == F.Date.Date) return;
+                if (F != null && dtpDateFacture.Date.Date == F.Date.Date) return;
 
                 Periode P = Singleton.GetInstance.GetDatabase2.GetExercice.GetPeriodeParDate(DB.MySqlCommande, dtpDateFacture.Date.Date);
 
@@ -70,6 +70,10 @@ namespace RENSATIX.Comptabilite
                     dtpDateFacture.DateValide += dtpDateFacture_DateValide;
                     return;
                 }
+
+                // Without an invoice the date is only checked against the periods; there is
+                // nothing to re-date yet.
+                if (F == null) return;
 
                 if (Langue.IsAnglais()) msg = "Would you like to change the date of this invoice ?";
                 else msg = "Désirez-vous modifier la date de cette facture ?";
