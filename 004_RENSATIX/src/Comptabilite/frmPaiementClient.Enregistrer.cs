@@ -319,9 +319,9 @@ namespace RENSATIX.Comptabilite
                     // that they can be written again from the current grid below.
                     if (pmt != null)
                     {
-                        // An existing payment cannot be charged again: mode 0 with a terminal
-                        // would send it back to the card terminal.
-                        if (Convert.ToInt32(cmbModePaiement.SelectedValue) == 0 && terminalPaiement > 0)
+                        // An existing payment cannot be charged again: mode 0 or a card-type mode
+                        // with a terminal would send it back to the card terminal.
+                        if ((Convert.ToInt32(cmbModePaiement.SelectedValue) == 0 || (MPaiement != null && montant != 0 && (MPaiement.TypeDePaiement == ModePaiement.Type.carteCredit || MPaiement.TypeDePaiement == ModePaiement.Type.debitPreAutorise || MPaiement.TypeDePaiement == ModePaiement.Type.paiementDirect))) && terminalPaiement > 0)
                         {
                             string erreur = "Vous ne pouvez pas enregistrer de nouveau ce paiement en sélectionnant un terminal de paiement. Veuillez sélectionner « Aucun » comme terminal de paiement pour mettre le paiement en cours à jour.";
                             if (Langue.IsAnglais()) erreur = "You cannot re-register this payment by selecting a payment terminal. Please select “None” as the payment terminal to update the current payment.";
