@@ -551,8 +551,14 @@ namespace RENSATIX.Comptabilite
             // nothing changes.
             if(string.IsNullOrWhiteSpace(txtNumero.Text))
                 return;
-            else
+            try
+            {
                 paiement = Entites.Singleton.GetInstance.GetDatabase.GetPaiementClient.GetPaiementParNumero(Convert.ToInt32(txtNumero.Text.Trim()));
+            }
+            catch(OverflowException)
+            {
+                return;
+            }
 
             if( paiement == null)
                 return;
@@ -593,8 +599,14 @@ namespace RENSATIX.Comptabilite
             Entites.Transaction.Paiement paiement = null;
             if(string.IsNullOrWhiteSpace(txtNumero.Text))
                 return;
-            else
+            try
+            {
                 paiement = Entites.Singleton.GetInstance.GetDatabase.GetPaiementClient.GetPaiementParNumero(Convert.ToInt32(txtNumero.Text.Trim()));
+            }
+            catch(OverflowException)
+            {
+                return;
+            }
 
             if(paiement == null)
                 return;
