@@ -706,9 +706,8 @@ namespace RENSATIX.Comptabilite
                         {
                             if (fac != null)
                                 newSuiviEtendu.Facture = fac.Numero;
-                            // The tracking entry records the reversal's total amount, not this
-                            // detail's amount.
-                            newSuiviEtendu.Paiement = paiement.Montant;
+                            // The tracking entry records this detail's reversed amount.
+                            newSuiviEtendu.Paiement = det.Montant;
                             newSuiviEtendu.Insert2(c.MySqlCommande);
                         }
                     }
