@@ -89,7 +89,7 @@ namespace RENSATIX.Comptabilite
           txtCheque.SelectAll();
         }
       }
-      catch (OverflowException)
+      catch (Exception ex) when (ex is OverflowException || ex is FormatException)
       {
         string strMessage;
         if (Langue.IsAnglais()) strMessage = "Invalid check number";
