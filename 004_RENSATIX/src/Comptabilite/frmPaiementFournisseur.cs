@@ -777,6 +777,7 @@ namespace RENSATIX.Comptabilite
                 // Payment type starts as a normal payment and becomes a refund only when the net
                 // total is negative.
                 Paiement.Type typePaiement = Paiement.Type.paiement;
+                if (montantPmt < 0) typePaiement = Paiement.Type.remboursement;
                 //Décaissement
                 if (montantPmt < 0 && !nePasAfficherFenetreCheque)
                 {
