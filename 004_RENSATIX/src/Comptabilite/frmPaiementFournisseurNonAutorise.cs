@@ -22,6 +22,7 @@ namespace RENSATIX.Comptabilite
             InitializeComponent();
             ChargerTraduction();
             Chargement();
+            FormClosed += delegate { DisposeTimer(); };
         }
 
         private void ChargerTraduction()
@@ -147,10 +148,23 @@ namespace RENSATIX.Comptabilite
         {
             // Invoke marshals the reload onto the UI thread, because TimerElapsed runs on a
             // thread-pool thread and RemplirTbl reads and changes controls.
-            Invoke(new Action(delegate
+            if (IsDisposed || Disposing)
+                return;
+            try
             {
-                RemplirTbl(true);
-            }));
+                Invoke(new Action(delegate
+                {
+                    RemplirTbl(true);
+                }));
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (InvalidOperationException)
+            {
+                if (!IsDisposed && !Disposing && IsHandleCreated)
+                    throw;
+            }
         }
 
         #endregion
