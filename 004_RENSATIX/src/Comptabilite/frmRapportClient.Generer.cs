@@ -366,12 +366,14 @@ namespace RENSATIX.Comptabilite
                     if (!string.IsNullOrWhiteSpace(txtVendeurListe.Text))
                     {
                         Entites.Usager vendeur = Entites.Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerIndetermine(txtVendeurListe.Text.Trim());
-                        if (vendeur != null) vendeur_id = vendeur.Id;
+                        if (vendeur != null)
+                        {
+                            vendeur_id = vendeur.Id;
 
-                        if (!string.IsNullOrWhiteSpace(head.Reference)) head.Reference += Environment.NewLine;
-                        // When the salesperson text matches no user, vendeur is null here and
-                        // NomComplet() throws.
-                        head.Reference += Langue.IsAnglais() ? string.Format("{0} (salesperson)", vendeur.NomComplet()) : string.Format("{0} (vendeur)", vendeur.NomComplet());
+                            if (!string.IsNullOrWhiteSpace(head.Reference)) head.Reference += Environment.NewLine;
+                            // The salesperson line is added only when the text matches a user.
+                            head.Reference += Langue.IsAnglais() ? string.Format("{0} (salesperson)", vendeur.NomComplet()) : string.Format("{0} (vendeur)", vendeur.NomComplet());
+                        }
                     }
 
                     if (Convert.ToInt32(cmbTypeVente.SelectedValue) > 0)
@@ -427,10 +429,13 @@ namespace RENSATIX.Comptabilite
                     if (!string.IsNullOrWhiteSpace(txtVendeurReleve.Text))
                     {
                         Entites.Usager vendeur = Entites.Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerIndetermine(txtVendeurReleve.Text.Trim());
-                        if (vendeur != null) vendeur_id = vendeur.Id;
+                        if (vendeur != null)
+                        {
+                            vendeur_id = vendeur.Id;
 
-                        if (!string.IsNullOrWhiteSpace(head.Reference)) head.Reference += Environment.NewLine;
-                        head.Reference += Langue.IsAnglais() ? string.Format("{0} (salesperson)", vendeur.NomComplet()) : string.Format("{0} (vendeur)", vendeur.NomComplet());
+                            if (!string.IsNullOrWhiteSpace(head.Reference)) head.Reference += Environment.NewLine;
+                            head.Reference += Langue.IsAnglais() ? string.Format("{0} (salesperson)", vendeur.NomComplet()) : string.Format("{0} (vendeur)", vendeur.NomComplet());
+                        }
                     }
 
                     // The branch name is always added to Reference, even when it is only the
