@@ -99,7 +99,17 @@ namespace RENSATIX.Comptabilite
             // Invoke marshals the reload onto the UI thread, because this runs on the thread-pool
             // thread of the Timer. Invoke blocks until RemplirTbl has finished, so the query and
             // the grid refresh complete before the timer callback returns.
-            this.Invoke(new Action(() => this.RemplirTbl(true)));
+            try
+            {
+                if (!this.IsDisposed && this.IsHandleCreated)
+                    this.Invoke(new Action(() => this.RemplirTbl(true)));
+            }
+            catch (InvalidOperationException)
+            {
+                // The form was closed before the pending reload could run.
+                if (!this.IsDisposed && this.IsHandleCreated)
+                    throw;
+            }
         }
 
         private void TextChangedEvent(object sender, EventArgs e)
