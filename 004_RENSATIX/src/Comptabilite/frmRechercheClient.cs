@@ -22,7 +22,7 @@ namespace RENSATIX.Comptabilite
         /// </summary>
         private static int VALIDATION_DELAY = 500;
 
-        private List<Client> lstClients;
+        private List<Client> lstClients = new List<Client>();
         private CommandeEnLigne commandeEnLigne;
 
         public Client ClientSelectionne;
