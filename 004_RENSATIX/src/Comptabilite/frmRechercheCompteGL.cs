@@ -102,6 +102,7 @@ namespace RENSATIX.Comptabilite
             this.txtNumero.TextChanged += TextChangedEvent;
             this.txtDescription.TextChanged += TextChangedEvent;
             this.cmbCategorie.SelectedIndexChanged += TextChangedEvent;
+            this.FormClosed += (s, args) => DisposeTimer();
         }
 
         /// <summary>
@@ -162,6 +163,8 @@ namespace RENSATIX.Comptabilite
         {
             // The callback runs off the UI thread, so the grid reload is marshalled onto the
             // form's thread with Invoke.
+            if (this.IsDisposed || this.Disposing || !this.IsHandleCreated)
+                return;
             this.Invoke(new Action(() =>
             {
                 RemplirTbl(true);
