@@ -114,6 +114,8 @@ namespace RENSATIX.Comptabilite
         /// </summary>
         void CheckSyntaxAndReport()
         {
+            if (IsDisposed || !IsHandleCreated)
+                return;
             //Pour faire appel à un control créé dans le thread principal de l'IHM à partir d'un thread différent, on utilise la méthode Invoke (cross-thread access)
             Invoke(new Action(() =>
             {
@@ -150,6 +152,12 @@ namespace RENSATIX.Comptabilite
         private void qitmQuitter_MenuItemActivated(object sender, Qios.DevSuite.Components.QMenuEventArgs e)
         {
             this.Close();
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            DisposeTimer();
+            base.OnFormClosed(e);
         }
 
         private void frmRechercheConciliationBancaire_Shown(object sender, EventArgs e)
