@@ -111,10 +111,24 @@ namespace RENSATIX.Comptabilite
         {
             // The timer callback runs on a thread-pool thread; Invoke moves the grid update onto
             // the UI thread and blocks until it finishes.
-            Invoke(new Action(() =>
+            if (IsDisposed || !IsHandleCreated)
+                return;
+
+            try
             {
-                RemplirTbl(true);
-            }));
+                Invoke(new Action(() =>
+                {
+                    RemplirTbl(true);
+                }));
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (InvalidOperationException)
+            {
+                if (!IsDisposed && IsHandleCreated)
+                    throw;
+            }
         }
 
         #endregion
