@@ -32,6 +32,7 @@ namespace RENSATIX.Comptabilite
             this.appelePar = appelePar;
             ChargerTraduction();
             Chargement();
+            this.FormClosed += (s, ev) => DisposeTimer();
         }
         private void ChargerTraduction()
         {
@@ -167,10 +168,19 @@ namespace RENSATIX.Comptabilite
         {
             // The timer callback runs on a thread-pool thread, so the reload is marshalled to the
             // UI thread with Invoke before any control is read or the grid is touched.
-            Invoke(new Action(() =>
+            if (IsDisposed || !IsHandleCreated) return;
+            try
             {
-                RemplirTbl(true);
-            }));
+                Invoke(new Action(() =>
+                {
+                    RemplirTbl(true);
+                }));
+            }
+            catch (ObjectDisposedException) { }
+            catch (InvalidOperationException)
+            {
+                if (!IsDisposed && IsHandleCreated) throw;
+            }
         }
         private void TextChangedEvent(object sender, EventArgs e)
         {
