@@ -101,6 +101,7 @@ namespace RENSATIX.Comptabilite
             txtFacture.TextChanged += new EventHandler(this.TextChangedEvent);
             cmbRecevable.SelectedIndexChanged += new EventHandler(this.TextChangedEvent);
             cmbType.SelectedIndexChanged += new EventHandler(this.TextChangedEvent);
+            this.FormClosed += (s, ev) => DisposeTimer();
         }
 
         /// <summary>
@@ -149,10 +150,24 @@ namespace RENSATIX.Comptabilite
             // The timer callback runs on a thread-pool thread, so the grid refresh is marshalled
             // to the UI thread; Invoke blocks that pool thread until the search and grid fill
             // finish.
-            this.Invoke(new System.Action(() =>
+            if (this.IsDisposed || !this.IsHandleCreated)
+                return;
+            try
             {
-                RemplirTbl(true);
-            }));
+                this.Invoke(new System.Action(() =>
+                {
+                    if (!this.IsDisposed)
+                        RemplirTbl(true);
+                }));
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (InvalidOperationException)
+            {
+                if (!this.IsDisposed && this.IsHandleCreated)
+                    throw;
+            }
         }
 
         private void TextChangedEvent(object sender, EventArgs e)
