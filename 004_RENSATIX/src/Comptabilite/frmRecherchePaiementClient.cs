@@ -68,6 +68,7 @@ namespace RENSATIX.Comptabilite
 
     protected override void Dispose(bool disposing)
     {
+      if (disposing) DisposeTimer();
       if (disposing && components != null)
       {
         components.Dispose();
@@ -179,6 +180,7 @@ namespace RENSATIX.Comptabilite
     {
       // The timer callback is not on the UI thread, so the grid and the text boxes it reads must
       // be touched through Invoke.
+      if (IsDisposed || !IsHandleCreated) return;
       Invoke(new Action(() =>
       { // Afficher les données
         RemplirTbl(true);
