@@ -68,6 +68,7 @@ namespace RENSATIX.Comptabilite
       txtRefRensatix.TextChanged +=new EventHandler(TextChangedEvent);
       txtMontant.TextChanged +=new EventHandler(TextChangedEvent);
       cmbType.SelectedIndexChanged +=new EventHandler(TextChangedEvent);
+      FormClosed += (s, e) => DisposeTimer();
     }
 
     /// <summary>
@@ -160,6 +161,7 @@ namespace RENSATIX.Comptabilite
     /// </summary>
     private void CheckSyntaxAndReport()
     {
+      if (IsDisposed || Disposing || !IsHandleCreated) return;
       Invoke((Action)(() =>
       {
         RemplirTbl(true);
