@@ -82,6 +82,7 @@ namespace RENSATIX.Comptabilite
             txtDebut.TextChanged += new EventHandler(TextChangedEvent);
             txtFin.TextChanged += new EventHandler(TextChangedEvent);
             cmbExercice.SelectedIndexChanged += new EventHandler(TextChangedEvent);
+            FormClosed += (s, e) => DisposeTimer();
         }
 
         /// <summary>
@@ -103,11 +104,10 @@ namespace RENSATIX.Comptabilite
                     try
                     {
                         // A non-numeric entry such as "abc" leaves period at -1, the same as an
-                        // empty field. A number too large for int raises OverflowException, which
-                        // this catch does not handle.
+                        // empty field. A number too large for int also leaves period at -1.
                         period = Convert.ToInt32(txtPeriode.Text.Trim());
                     }
-                    catch (FormatException)
+                    catch (Exception ex) when (ex is FormatException || ex is OverflowException)
                     {
 
                     }
@@ -156,9 +156,16 @@ namespace RENSATIX.Comptabilite
             // The timer callback runs off the UI thread, so the reload must be marshalled back
             // before touching the grid and text boxes. Invoke blocks the timer thread until
             // RemplirTbl returns.
-            Invoke(new Action(() => {
-                RemplirTbl(true);
-            }));
+            if (IsDisposed) return;
+            try
+            {
+                Invoke(new Action(() => {
+                    RemplirTbl(true);
+                }));
+            }
+            catch (Exception ex) when ((ex is ObjectDisposedException || ex is InvalidOperationException) && IsDisposed)
+            {
+            }
         }
         #endregion DELAY
 
