@@ -38,6 +38,7 @@ namespace RENSATIX.Comptabilite
         List<TermePaiement> lstTermes = null;
         bool isModify = false;
         bool affTerme = false;
+        string numeroNouveauTerme = null;
 
         #endregion
 
@@ -244,10 +245,13 @@ namespace RENSATIX.Comptabilite
             }
 
             // Once a term is loaded, the save targets the number it was loaded with, not whatever
-            // the number box now holds.
+            // the number box now holds. A new term keeps the number it was started under when the
+            // box now holds another existing term's number.
             string numBase = txtNumero.Text.Trim();
             if (termeEnCours != null)
                 numBase = termeEnCours.Numero;
+            else if (!string.IsNullOrWhiteSpace(numeroNouveauTerme) && Entites.Singleton.GetInstance.GetDatabase.GetTermePaiement.GetTermePaiementParNumero(numBase) != null)
+                numBase = numeroNouveauTerme;
 
             TermePaiement.TypeDeTerme type;
             if (rdnSurLivraison.Checked)
@@ -276,7 +280,7 @@ namespace RENSATIX.Comptabilite
 
             }
             else
-                terme = new TermePaiement(0, txtNumero.Text.Trim(), txtAbbreviation.Text.Trim(), txtDescription.Text.Trim(), type,
+                terme = new TermePaiement(0, numBase, txtAbbreviation.Text.Trim(), txtDescription.Text.Trim(), type,
                                                                 null, null, null, null, null, null, null, null);
 
             // The late-payment delay is stored for every type, including those whose panel is
@@ -358,6 +362,7 @@ namespace RENSATIX.Comptabilite
         void ViderEcran(string numero)
         {
             txtNumero.Text = numero;
+            numeroNouveauTerme = numero;
             txtAbbreviation.ResetText();
             txtDescription.ResetText();
 
