@@ -234,8 +234,8 @@ namespace RENSATIX.Comptabilite
 
         /// <summary>
         /// This works like AjouterTotauxPaiement, but groups by receivable and then by DatePaye.
-        /// The group key is the full DateTime, while the sums match on .Date, so two times on the
-        /// same day make two groups, and each of their totals adds up the whole day.
+        /// The group key and the sums both use the day part (.Date), so all times on the same day
+        /// form one group.
         /// </summary>
         private void AjouterTotauxPaiementParJour()
         {
@@ -245,7 +245,7 @@ namespace RENSATIX.Comptabilite
                 while (enumerator1.MoveNext())
                 {
                     IGrouping<int, Paiement> rec = enumerator1.Current;
-                    IEnumerable<IGrouping<DateTime, Paiement>> source1 = rec.GroupBy(p => p.DatePaye);
+                    IEnumerable<IGrouping<DateTime, Paiement>> source1 = rec.GroupBy(p => p.DatePaye.Date);
                     using (IEnumerator<IGrouping<DateTime, Paiement>> enumerator2 = source1.GetEnumerator())
                     {
                         while (enumerator2.MoveNext())
