@@ -266,6 +266,7 @@ namespace RENSATIX.Comptabilite
 
                 lstGrandLivre = Singleton.GetInstance.GetDatabase.GetTransfertClient.GetGrandLivre(dtpInscription.Date, transfereSeulement, Convert.ToInt32(cmbSuccursale.SelectedValue));
             }
+            else if (lstGrandLivre != null) lstGrandLivre.RemoveAll(gl => gl.TypeDeLigne == TTransfertClient.GrandLivre.TypeLigne.entete);
 
             if (lstGrandLivre.Count > 0)
             {
