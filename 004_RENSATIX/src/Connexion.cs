@@ -127,7 +127,11 @@ namespace RENSATIX
             // MySqlCommandeLocalInfile returns null unless the lock times out.
             Host h = Util.GetHost();
             mySqlCommande = new MySqlCommand();
-            mySqlCommande.Connection = new MySqlConnection(Util.GetConnectionString(database, pooling, address));
+            MySqlConnectionStringBuilder csb = new MySqlConnectionStringBuilder(Util.GetConnectionString(database, pooling, address));
+            if (port != 0) csb.Port = (uint)port;
+            if (user != null) csb.UserID = user;
+            if (password != null) csb.Password = password;
+            mySqlCommande.Connection = new MySqlConnection(csb.ConnectionString);
         }
 
         // ouvrir / fermer la connexion de la commande principale
