@@ -79,11 +79,11 @@ public partial class frmRechercheEnsembleProduits : QRibbonForm
         }
         if (lstEnsembles.Count > 0)
         {
-            // The sort by CodeReelEnsemble then Typeligne keeps each bundle's detail rows right
+            // Grouping by CodeReelEnsemble then ordering by Typeligne keeps each bundle's detail rows right
             // after its header row, since AddRange in the cell click appends details at the end of
-            // the list.
-            lstEnsembles = lstEnsembles.OrderBy(en => en.CodeReelEnsemble).
-                ThenBy(en=> (int)en.Typeligne).ToList();
+            // the list. A fresh load is sorted by code; otherwise the current order is kept.
+            lstEnsembles = (loadFromDb ? lstEnsembles.OrderBy(en => en.CodeReelEnsemble).ToList() : lstEnsembles).
+                GroupBy(en => en.CodeReelEnsemble).SelectMany(g => g.OrderBy(en => (int)en.Typeligne)).ToList();
             // Only the row count is added here; the actual values are pulled later through
             // CellValueNeeded.
             dgvEnsemble.Rows.Add(lstEnsembles.Count);
@@ -298,8 +298,8 @@ public partial class frmRechercheEnsembleProduits : QRibbonForm
                 else lstEnsembles = lstEnsembles.OrderByDescending(r => r.Commentaire).ToList();
                 break;
         }
-        // This redraws from the re-sorted list without a database query; RemplirTbl still re-sorts
-        // by code and line type whenever the list is not empty.
+        // This redraws from the re-sorted list without a database query; RemplirTbl keeps this
+        // order and only moves detail rows right after their header.
         RemplirTbl(false);
     }//dgvEnsemble_ColumnHeaderMouseClick
     private void dgvEnsemble_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
