@@ -140,11 +140,10 @@ namespace RENSATIX.Ensemble_produits
                     lstDetails.RemoveAll(d => !d.ActionEnCours.HasValue);
                 else //On ajoute les lignes A.R
                 {
-                    // Re-adds only the hidden lines whose IdProduit is not already in lstDetails,
-                    // so toggling the checkbox repeatedly never duplicates a line; two bundle
-                    // lines with the same IdProduit are treated as one here, and only the first is
-                    // restored.
-                    foreach (var d in lstAucuneActionRequise.FindAll(d => lstDetails.Find(dt => dt.IdProduit == d.IdProduit) == null) )
+                    // Re-adds only the hidden lines that are not already in lstDetails (same
+                    // instance), so toggling the checkbox repeatedly never duplicates a line; two
+                    // bundle lines with the same IdProduit are each restored.
+                    foreach (var d in lstAucuneActionRequise.FindAll(d => lstDetails.Find(dt => ReferenceEquals(dt, d)) == null) )
                     {
                         lstDetails.Add(d);
                     }
