@@ -172,7 +172,7 @@ namespace RENSATIX.Entites
             // can fill both kinds of rows. A mode row carries a placeholder date in the du slot,
             // and a period row carries 0 and empty strings in the mode slots. Column 11 is 0 for a
             // period and 1 for a mode, which matches TypeLigne.
-            connexion.Commande.CommandText = "select a.idagenda_bloquer IdAgenda, 0, a.du, a.au Au, '', '', a.commentaire, a.installation, a.livraison, a.cueillette, a.rendezvous, 0 Type from agenda_bloquer as a " +
+            connexion.Commande.CommandText = "select a.idagenda_bloquer IdAgenda, 0, a.du, a.au Au, '', '', a.commentaire, a.commentaire_installation, a.commentaire_livraison, a.commentaire_cueillette, a.commentaire_rendez_vous, 0 Type from agenda_bloquer as a " +
                                                                 "union all " +
                                                                 "select dtl.idagenda_bloquer IdAgenda, dtl.idmode_livraison, \'0001-01-01\', a.au Au, ml.francais, ml.anglais, '', 0, 0, 0, 0, 1 Type from agenda_bloquer_ml as dtl " +
                                                                 "join mode_livraison as ml on ml.idmode_livraison = dtl.idmode_livraison join agenda_bloquer as a on a.idagenda_bloquer = dtl.idagenda_bloquer " +
@@ -182,7 +182,7 @@ namespace RENSATIX.Entites
 
             while(row.Read())
             {
-                AgendaBloquer a = new AgendaBloquer(row.GetInt32(0), row.GetDateTime(2), row.GetDateTime(3), row.GetString(6));
+                AgendaBloquer a = new AgendaBloquer(row.GetInt32(0), row.GetDateTime(2), row.GetDateTime(3), row.IsDBNull(6) ? "" : row.GetString(6));
                 a.IdModeLivraison = row.GetInt32(1);
                 a.ModeLivraisonFr = row.GetString(4);
                 a.ModeLivraisonAn = row.GetString(5);
