@@ -779,6 +779,7 @@ namespace RENSATIX.Entites
                 t.Facture = lecteur.GetString(3);
                 t.DateFacture = lecteur.GetDateTime(4);
                 t.Total = lecteur.GetDecimal(5);
+                t.TypeTransaction = (Transaction.TypeDeTransaction)lecteur.GetInt32(6);
                 t.IdGroupeTaxes = lecteur.GetInt32(7);
                 // For type 1 clients this is the name alone, otherwise the first name followed by
                 // the name.
