@@ -495,8 +495,8 @@ namespace RENSATIX.CRM
 
         /// <summary>
         /// A single click records the selection, and a click on the Reference column opens the
-        /// linked document. In counter mode the PIN user is put into Auth.Usager only long enough
-        /// to queue the open.
+        /// linked document. In counter mode the queued open runs under the PIN user, and
+        /// Auth.Usager goes back to the counter user once the opened form is closed.
         /// </summary>
         private void dgvRappels_CellClick(object sender, DataGridViewCellEventArgs e)
         {
@@ -581,8 +581,10 @@ namespace RENSATIX.CRM
                                     Auth.Usager = us;
                                     menucomptoir.BeginInvoke(new Action(() =>
                                     {
+                                        Auth.Usager = us;
                                         var frm = new frmRequisition2(Singleton.GetInstance.GetDatabase.GetRequisition.GetRequisitionParId(act.IdTypeActivite, null, null, false).Numero, false);
                                         frm.ShowDialog();
+                                        Auth.Usager = Auth.UsagerComptoir;
                                     }));
                                     Auth.Usager = Auth.UsagerComptoir;
                                 }
@@ -614,8 +616,10 @@ namespace RENSATIX.CRM
                                     Auth.Usager = us;
                                     menucomptoir.BeginInvoke(new Action(() =>
                                     {
+                                        Auth.Usager = us;
                                         var frm = new frmRequisitionFournisseur(Singleton.GetInstance.GetDatabase.GetRequisitionFournisseur.GetRequisitionFournisseurParId(act.IdTypeActivite, null, null, false));
                                         frm.ShowDialog();
+                                        Auth.Usager = Auth.UsagerComptoir;
                                     }));
                                     Auth.Usager = Auth.UsagerComptoir;
                                 }
@@ -663,16 +667,20 @@ namespace RENSATIX.CRM
                                     {
                                         menucomptoir.BeginInvoke(new Action(() =>
                                         {
+                                            Auth.Usager = us;
                                             var frm = new frmAppelService(act.IdTypeActivite, true, false);
                                             frm.ShowDialog();
+                                            Auth.Usager = Auth.UsagerComptoir;
                                         }));
                                     }
                                     else
                                     {
                                         menucomptoir.BeginInvoke(new Action(() =>
                                         {
+                                            Auth.Usager = us;
                                             var frm = new frmAppelService(act.IdTypeActivite, false);
                                             frm.ShowDialog();
+                                            Auth.Usager = Auth.UsagerComptoir;
                                         }));
                                     }
                                     Auth.Usager = Auth.UsagerComptoir;
@@ -705,8 +713,10 @@ namespace RENSATIX.CRM
                                     Auth.Usager = us;
                                     menucomptoir.BeginInvoke(new Action(() =>
                                     {
+                                        Auth.Usager = us;
                                         var frm = new frmEchantillons(act.IdTypeActivite.ToString());
                                         frm.ShowDialog();
+                                        Auth.Usager = Auth.UsagerComptoir;
                                     }));
                                     Auth.Usager = Auth.UsagerComptoir;
                                 }
@@ -740,9 +750,11 @@ namespace RENSATIX.CRM
                                     Auth.Usager = us;
                                     menucomptoir.BeginInvoke(new Action(() =>
                                     {
+                                        Auth.Usager = us;
                                         var boncmd = Singleton.GetInstance.GetDatabase.GetCommande.GetCommandeParId(act.IdTypeActivite, null, null, false);
                                         var frm = new frmBonDeCommande(boncmd, frmBonDeCommande.Provenance.historique, !Auth.Usager.Permissions.CommandeDirecte);
                                         frm.ShowDialog();
+                                        Auth.Usager = Auth.UsagerComptoir;
                                     }));
                                     Auth.Usager = Auth.UsagerComptoir;
                                 }
@@ -785,8 +797,10 @@ namespace RENSATIX.CRM
                                     Auth.Usager = us;
                                     menucomptoir.BeginInvoke(new Action(() =>
                                     {
+                                        Auth.Usager = us;
                                         var frm = new frmTransaction2(act.IdTypeActivite);
                                         frm.ShowDialog();
+                                        Auth.Usager = Auth.UsagerComptoir;
                                     }));
                                     Auth.Usager = Auth.UsagerComptoir;
                                 }
@@ -818,8 +832,10 @@ namespace RENSATIX.CRM
                                     Auth.Usager = us;
                                     menucomptoir.BeginInvoke(new Action(() =>
                                     {
+                                        Auth.Usager = us;
                                         var frm = new frmRequisition2(Singleton.GetInstance.GetDatabase.GetRequisition.GetRequisitionParId(act.IdTypeActivite, null, null, false).Numero, false);
                                         frm.ShowDialog();
+                                        Auth.Usager = Auth.UsagerComptoir;
                                     }));
                                     Auth.Usager = Auth.UsagerComptoir;
                                 }
@@ -851,8 +867,10 @@ namespace RENSATIX.CRM
                                     Auth.Usager = us;
                                     menucomptoir.BeginInvoke(new Action(() =>
                                     {
+                                        Auth.Usager = us;
                                         var frm = new frmRequisitionFournisseur(Singleton.GetInstance.GetDatabase.GetRequisitionFournisseur.GetRequisitionFournisseurParId(act.IdTypeActivite, null, null, false));
                                         frm.ShowDialog();
+                                        Auth.Usager = Auth.UsagerComptoir;
                                     }));
                                     Auth.Usager = Auth.UsagerComptoir;
                                 }
@@ -898,16 +916,20 @@ namespace RENSATIX.CRM
                                     {
                                         menucomptoir.BeginInvoke(new Action(() =>
                                         {
+                                            Auth.Usager = us;
                                             var frm = new frmAppelService(act.IdTypeActivite, true, false);
                                             frm.ShowDialog();
+                                            Auth.Usager = Auth.UsagerComptoir;
                                         }));
                                     }
                                     else
                                     {
                                         menucomptoir.BeginInvoke(new Action(() =>
                                         {
+                                            Auth.Usager = us;
                                             var frm = new frmAppelService(act.IdTypeActivite, false);
                                             frm.ShowDialog();
+                                            Auth.Usager = Auth.UsagerComptoir;
                                         }));
                                     }
                                     Auth.Usager = Auth.UsagerComptoir;
@@ -940,8 +962,10 @@ namespace RENSATIX.CRM
                                     Auth.Usager = us;
                                     menucomptoir.BeginInvoke(new Action(() =>
                                     {
+                                        Auth.Usager = us;
                                         var frm = new frmEchantillons(act.IdTypeActivite.ToString());
                                         frm.ShowDialog();
+                                        Auth.Usager = Auth.UsagerComptoir;
                                     }));
                                     Auth.Usager = Auth.UsagerComptoir;
                                 }
@@ -973,9 +997,11 @@ namespace RENSATIX.CRM
                                     Auth.Usager = us;
                                     menucomptoir.BeginInvoke(new Action(() =>
                                     {
+                                        Auth.Usager = us;
                                         var boncmd = Singleton.GetInstance.GetDatabase.GetCommande.GetCommandeParId(act.IdTypeActivite, null, null, false);
                                         var frm = new frmBonDeCommande(boncmd, frmBonDeCommande.Provenance.historique, !Auth.Usager.Permissions.CommandeDirecte);
                                         frm.ShowDialog();
+                                        Auth.Usager = Auth.UsagerComptoir;
                                     }));
                                     Auth.Usager = Auth.UsagerComptoir;
                                 }
@@ -1013,8 +1039,10 @@ namespace RENSATIX.CRM
                                 Auth.Usager = us;
                                 menucomptoir.BeginInvoke(new Action(() =>
                                 {
+                                    Auth.Usager = us;
                                     frmTransaction2 frm = new frmTransaction2(((Rappel)item).IdTransaction);
                                     frm.ShowDialog();
+                                    Auth.Usager = Auth.UsagerComptoir;
                                 }));
                                 Auth.Usager = Auth.UsagerComptoir;
                             }
@@ -1055,11 +1083,13 @@ namespace RENSATIX.CRM
                                 Auth.Usager = us;
                                 menucomptoir.BeginInvoke(new Action(() =>
                                 {
+                                    Auth.Usager = us;
                                     if (((HoraireRappel)item).IdTransaction.HasValue)
                                     {
                                         frmTransaction2 frm = new frmTransaction2(rappelHoraire.IdTransaction.Value);
                                         frm.ShowDialog();
                                     }
+                                    Auth.Usager = Auth.UsagerComptoir;
                                 }));
                                 Auth.Usager = Auth.UsagerComptoir;
                             }
@@ -1330,10 +1360,12 @@ namespace RENSATIX.CRM
                                 Auth.Usager = us;
                                 menucomptoir.BeginInvoke(new Action(() =>
                                 {
+                                    Auth.Usager = us;
                                     frmTransaction2 frm = new frmTransaction2(((Rappel)item).IdTransaction);
                                     if (((Rappel)item).IdLigneTransaction.HasValue && ((Rappel)item).IdLigneTransaction.Value > 0)
                                         frm.IdLigneTransactionSelectionne = ((Rappel)item).IdLigneTransaction.Value;
                                     frm.ShowDialog();
+                                    Auth.Usager = Auth.UsagerComptoir;
                                 }));
                                 Auth.Usager = Auth.UsagerComptoir;
                             }
@@ -1369,8 +1401,10 @@ namespace RENSATIX.CRM
                                     Auth.Usager = us;
                                     menucomptoir.BeginInvoke(new Action(() =>
                                     {
+                                        Auth.Usager = us;
                                         var frm = new frmAppelService(act.IdTypeActivite, true, false);
                                         frm.ShowDialog();
+                                        Auth.Usager = Auth.UsagerComptoir;
                                     }));
                                     Auth.Usager = Auth.UsagerComptoir;
                                 }
@@ -1400,8 +1434,10 @@ namespace RENSATIX.CRM
                                     Auth.Usager = us;
                                     menucomptoir.BeginInvoke(new Action(() =>
                                     {
+                                        Auth.Usager = us;
                                         var frm = new frmAppelService(act.IdTypeActivite, false);
                                         frm.ShowDialog();
+                                        Auth.Usager = Auth.UsagerComptoir;
                                     }));
                                     Auth.Usager = Auth.UsagerComptoir;
                                 }
@@ -1434,10 +1470,12 @@ namespace RENSATIX.CRM
                                 Auth.Usager = us;
                                 menucomptoir.BeginInvoke(new Action(() =>
                                 {
+                                    Auth.Usager = us;
                                     var frm = new RENSATIX.Comptabilite.frmClient(RENSATIX.Comptabilite.frmClient.Module.notesEtSuivis, Singleton.GetInstance.GetDatabase.GetClient.
                                         GetNumeroClient(Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParId(((Comptabilite.Client.Activite)item).IdActivite, null, null, false).IdClient, null, null, false),
                                         (Comptabilite.Client.Activite)item, Comptabilite.frmClient.ActionApresEnregistrement.aucun);
                                     frm.ShowDialog();
+                                    Auth.Usager = Auth.UsagerComptoir;
                                 }));
                                 Auth.Usager = Auth.UsagerComptoir;
                             }
@@ -1476,8 +1514,10 @@ namespace RENSATIX.CRM
                                 Auth.Usager = us;
                                 menucomptoir.BeginInvoke(new Action(() =>
                                 {
+                                    Auth.Usager = us;
                                     var frm = act.Categorie == Comptabilite.Client.Activite.Category.rencontre ? new frmAppelService(act.IdTypeActivite, true, false) : new frmAppelService(act.IdTypeActivite, false);
                                     frm.ShowDialog();
+                                    Auth.Usager = Auth.UsagerComptoir;
                                 }));
                                 Auth.Usager = Auth.UsagerComptoir;
                             }
@@ -1509,11 +1549,13 @@ namespace RENSATIX.CRM
                                 Auth.Usager = us;
                                 menucomptoir.BeginInvoke(new Action(() =>
                                 {
+                                    Auth.Usager = us;
                                     var frm = new RENSATIX.Comptabilite.frmClient(RENSATIX.Comptabilite.frmClient.Module.notesEtSuivis,
                                         Singleton.GetInstance.GetDatabase.GetClient.
                                         GetNumeroClient(act.IdClient, null, null, false),
                                         act, Comptabilite.frmClient.ActionApresEnregistrement.aucun);
                                     frm.ShowDialog();
+                                    Auth.Usager = Auth.UsagerComptoir;
                                 }));
                                 Auth.Usager = Auth.UsagerComptoir;
                             }
@@ -1548,11 +1590,13 @@ namespace RENSATIX.CRM
                                 Auth.Usager = us;
                                 menucomptoir.BeginInvoke(new Action(() =>
                                 {
+                                    Auth.Usager = us;
                                     if (((HoraireRappel)item).IdTransaction.HasValue)
                                     {
                                         frmTransaction2 frm = new frmTransaction2(((HoraireRappel)item).IdTransaction.Value);
                                         frm.ShowDialog();
                                     }
+                                    Auth.Usager = Auth.UsagerComptoir;
                                 }));
                                 Auth.Usager = Auth.UsagerComptoir;
                             }
