@@ -201,7 +201,8 @@ namespace Tests
                 "values (10401, 'H21-10401', 'Rappels Anjou', '5 rue du Test', 'Anjou', 'H1K 1A1', 1, 1, 1, 1, 1, 0, 1);" +
                 "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (10401, 1, @u, 10401, 1, now(), 1, 1);" +
                 "insert into transactions_rappel (idtransaction, idusager, date, commentaire, idlignetransaction, idenvoye_par, datecreation) values " +
-                "(last_insert_id(), @u, now() - interval 2 hour, 'H21 rappeler le client', null, @u, now()), (last_insert_id(), @u, now() - interval 1 hour, 'H21 confirmer la pose', null, @u, now());",
+                "(last_insert_id(), @u, now() - interval 2 hour, 'H21 rappeler le client', null, @u, now()), (last_insert_id(), @u, now() - interval 1 hour, 'H21 confirmer la pose', null, @u, now()), " +
+                "(last_insert_id(), @u, now() - interval 30 minute, 'H21 garder le suivi', null, @u, now());",
                 ("@u", Auth.Usager.Id));
             var demain = DateTime.Today.AddDays(1).AddHours(9);
             var affiches = new List<string>();
@@ -225,15 +226,18 @@ namespace Tests
                     Choisir("H21 confirmer la pose");
                     using (Repondre(d => { questions.Add(Convert.ToString(Champ(d, "msgbox_text"))); d.DialogResult = DialogResult.Yes; d.Close(); return true; }, f))
                         Appeler(f, "btnSupprimer_Click", null, null);
+                    // "Supprimer" again, with nothing selected since: the reminder is asked for, none other goes.
+                    using (Repondre(d => { questions.Add(Convert.ToString(Champ(d, "msgbox_text"))); d.DialogResult = DialogResult.Yes; d.Close(); return true; }, f))
+                        Appeler(f, "btnSupprimer_Click", null, null);
                     restants.AddRange(Liste().OfType<Transaction.Rappel>().Where(r => r.Commentaire.StartsWith("H21")).Select(r => r.Commentaire));
                 });
-                // Both due reminders were listed with their transaction's reference.
-                Assert.Equal(new[] { "H21 rappeler le client|10401", "H21 confirmer la pose|10401" }, affiches);
-                Assert.Equal(new[] { "Désirez-vous supprimer ce rappel?" }, questions);
-                Assert.Empty(restants);
-                // In the database: the postponed one at its new date, the deleted one gone.
-                Assert.Equal("H21 rappeler le client|" + demain.ToString("yyyy-MM-dd HH:mm"), Valeur(
-                    "select group_concat(concat(commentaire, '|', date_format(date, '%Y-%m-%d %H:%i'))) from transactions_rappel where commentaire like 'H21 %'"));
+                // The due reminders were listed with their transaction's reference.
+                Assert.Equal(new[] { "H21 rappeler le client|10401", "H21 confirmer la pose|10401", "H21 garder le suivi|10401" }, affiches);
+                Assert.Equal(new[] { "Désirez-vous supprimer ce rappel?", "Veuillez sélectionner le rappel à supprimer dans la liste des rappels." }, questions);
+                Assert.Equal(new[] { "H21 garder le suivi" }, restants);
+                // In the database: the postponed one at its new date, the deleted one gone, the third kept.
+                Assert.Equal("H21 garder le suivi,H21 rappeler le client|" + demain.ToString("yyyy-MM-dd HH:mm"), Valeur(
+                    "select group_concat(concat(commentaire, if(commentaire like '%garder%', '', concat('|', date_format(date, '%Y-%m-%d %H:%i')))) order by commentaire) from transactions_rappel where commentaire like 'H21 %'"));
             }
             finally { Sql("delete from transactions_rappel where commentaire like 'H21 %'"); }
         }

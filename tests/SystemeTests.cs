@@ -403,12 +403,13 @@ namespace Tests
         [Fact]
         public void R4_les_parametres_crm_et_l_exclusion_d_un_courriel_vont_a_leurs_rangees()
         {
-            string vider = "delete from parametre_permission_courriels where courriel = 'client@h23-10500.test'; delete from courriels where idmessage between 10500 and 10502;";
+            string vider = "delete from parametre_permission_courriels where courriel = 'client@h23-10500.test'; delete from courriels where idmessage between 10500 and 10503;";
             Garder(new[] { "parametres_crm" });
-            // The company's single CRM settings row (id 1), and three e-mails of its history: two to or from the excluded address.
+            // The company's single CRM settings row (id 1), and four e-mails of its history: two to or from the excluded address, one to an address that only contains it.
             Sql(vider + "insert ignore into parametres_crm (idparametres_crm) values (1);" +
                 "insert into courriels (idmessage, email_envoyeur, destinataires, sujet) values (10500, 'client@h23-10500.test', 'ventes@h23.test', 'Soumission'), " +
-                "(10501, 'ventes@h23.test', 'autre@h23.test; client@h23-10500.test', 'Suivi'), (10502, 'ventes@h23.test', 'autre@h23.test', 'Garder');");
+                "(10501, 'ventes@h23.test', 'autre@h23.test; client@h23-10500.test', 'Suivi'), (10502, 'ventes@h23.test', 'autre@h23.test', 'Garder'), " +
+                "(10503, 'ventes@h23.test', 'autreclient@h23-10500.test', 'Garder aussi');");
             Connecter();
             try
             {
@@ -441,8 +442,8 @@ namespace Tests
 
                 Assert.Equal("3|1|0|0|7", Scalaire("select concat(nbrjours_reporter, '|', statut, '|', nbrjours_reporterbv, '|', statutbv, '|', nbrjours_envoyer_notif) from parametres_crm where idparametres_crm = 1"));
                 Assert.Equal(1L, Convert.ToInt64(Scalaire("select count(*) from parametre_permission_courriels where courriel = 'client@h23-10500.test'")));
-                // The excluded address's e-mails leave the history; the other stays.
-                Assert.Equal("10502", Convert.ToString(Scalaire("select group_concat(idmessage) from courriels where idmessage between 10500 and 10502")));
+                // The excluded address's e-mails leave the history; the others, even to an address that contains it, stay.
+                Assert.Equal("10502,10503", Convert.ToString(Scalaire("select group_concat(idmessage order by idmessage) from courriels where idmessage between 10500 and 10503")));
             }
             finally
             {
