@@ -255,7 +255,7 @@ namespace RENSATIX.CRM.Dashboard
                     + "where f.type <> 2 and date(f.date) between @du and @au "
                     + "union all "
 
-                    + "select f.date DateFacture, ifnull(dtl.prix, 0) PrixUnit, 0 Esc, "
+                    + "select f.date DateFacture, ifnull(dtl.prix, 0) PrixUnit, ifnull(dtl.escompte, 0) Esc, "
                     + "ifnull((dtl.qte_vendue * dtlF.vendant_facture) / (cast(ifnull(dtl.qte_vendue, 0) * cast(ifnull(dtl.prix, 0) - (ifnull(dtl.prix, 0) * ifnull(dtl.escompte, 0)) as decimal(10, 2)) as decimal(10, 2))),0) QteVendue, "
                     + "ifnull(c.descriptionfr, 'N/A') CatFr, ifnull(c.descriptionan, 'N/A') CatAn, "
                     + "if (cli.type_client = 1, ifnull(cli.nom, ''), concat(ifnull(cli.prenom, ''), ' ', ifnull(cli.nom, '')) ) Client, ifnull(p.descriptionfr, 'N/A') Produit, ifnull(dtl.cout, 0) CoutUnit, "
