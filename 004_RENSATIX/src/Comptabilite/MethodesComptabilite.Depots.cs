@@ -151,8 +151,8 @@ namespace RENSATIX.Comptabilite
                     {
                         dtlPmt.UpdateFacture(commande, facture.IdFacture, ins != null ? ins.IdInscriptionClient : 0);
                         int? idCompteControle = getDb.GetFacturation.GetIdCompteControle(commande,dtlPmt.IdDetail);
-                        if ((idCompteControle.HasValue && idCompteControle.Value == rec.IdCompteARecevoir) || (!idCompteControle.HasValue && rec.IdCompteARecevoir == rec.IdCompteDepot)) { continue; }
-                        msgErreur = GenererReglementDepotMobile(commande, transac.IdRecevable, transac.IdClient, transac.IdTransaction, facture, exchRate, dtlPmt, isAnglais, prendreDateDuJour);
+                        if (!((idCompteControle.HasValue && idCompteControle.Value == rec.IdCompteARecevoir) || (!idCompteControle.HasValue && rec.IdCompteARecevoir == rec.IdCompteDepot)))
+                            msgErreur = GenererReglementDepotMobile(commande, transac.IdRecevable, transac.IdClient, transac.IdTransaction, facture, exchRate, dtlPmt, isAnglais, prendreDateDuJour);
                         totalFacture -= dtlPmt.Montant;
                     }
                     else
