@@ -433,8 +433,9 @@ namespace RENSATIX.Comptabilite
                         glBancaire.SetMontant(montant, glBancaire.EcritureDebitCredit, compteBancaire.CategorieDuCompte);
                         glBancaire.Insert();
 
-                        var montantBanque = montant;
-                        // This difference subtracts a converted amount from an unconverted one.
+                        // The bank amount is converted at the payment rate before the difference
+                        // is taken, so both sides are in the default currency.
+                        var montantBanque = Math.Round(montant / exchRate.Value, 2, MidpointRounding.AwayFromZero);
                         var montantggl = montantBanque - montantPaiement;
                         var glGgl = new Entites.Transaction.Paiement.GL(0,
                                                                         pmt.IdPaiement,
@@ -482,8 +483,9 @@ namespace RENSATIX.Comptabilite
                         glBancaire.SetMontant(montant, glBancaire.EcritureDebitCredit, compteBancaire.CategorieDuCompte);
                         glBancaire.Insert();
 
-                        var montantpaiem = dtlpmt.Montant;
-                        // The difference here is taken against the unconverted payment amount.
+                        // The receivable side is converted at the invoice's rate when one is stored,
+                        // so the difference is taken between two default-currency amounts.
+                        var montantpaiem = Math.Round(dtlpmt.Montant / (dtlpmt.ExchangeRateFacture ?? exchRate.Value), 2, MidpointRounding.AwayFromZero);
                         var montantggl = montant - montantpaiem;
                         var glGgl = new Entites.Transaction.Paiement.GL(0,
                                                                         pmt.IdPaiement,
