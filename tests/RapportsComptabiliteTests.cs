@@ -290,6 +290,41 @@ namespace Tests
             finally { EffacerFournisseurDeTest(); }
         }
 
+        // F3: invoice F9600 entered in US dollars at 0.75 (100 $ US = 133.33 $), paid from a US-dollar bank account at 0.80
+        // (100 $ US = 125.00 $): the payable is relieved at 133.33 and the exchange gain is 133.33 - 125.00 = 8.33, credited.
+        [Fact]
+        public void F3_le_paiement_fournisseur_en_dollars_US_d_une_banque_en_dollars_US_passe_le_gain_de_change_converti()
+        {
+            Connecter();
+            FournisseurDeTest();
+            try
+            {
+                Sql("delete from devise where iddevise = 9600; insert into devise (iddevise, iso_code, symbol, description_fr, description_an, idcompte_gains_perte, activer) values (9600, 'USD', '$', 'Dollar US', 'US dollar', 9607, 1);" +
+                    "insert into comptes_gl (idcomptes_gl, numero, description, categorie, actif, iddevise, compte_bancaire) values (9606, '1966', 'Banque US essai', 0, 1, 9600, 1), (9607, '5967', 'Gains et pertes de change essai', 4, 1, 1, 0);" +
+                    "update fournisseur_s_facture set iddevise = 9600, exchange_rate = 0.75 where idfacture = 9600;" +
+                    "insert into fournisseur_s_paiement (idfournisseur_paiement, numero, idfournisseur, idpayable, idperiode, idmode_paiement, date, montant, escompte, description, idusager, type, numero_cheque, idsuccursale, iddevise, exchange_rate) " +
+                    "values (9601, 9601, 9600, 9600, 9602, 2, '2097-03-01', 100, 0, 'Paiement US essai', 1, 0, 9651, 1, 9600, 0.80);" +
+                    "insert into fournisseur_s_paiement_detail (idfournisseur_paiement, idfournisseur_facture, montant, escompte) values (9601, 9600, 100, 0);");
+                using (var c = new Connexion(true))
+                {
+                    var cmd = c.MySqlCommande;
+                    cmd.Connection.Open();
+                    var bd = new RENSATIX.Entites.GetDatabase2();
+                    var pmt = bd.GetPaiementFournisseur.GetPaiementParId(cmd, 9601);
+                    MethodesComptabilite.GenererInscriptionPaiementFournisseur(cmd, pmt, bd.GetFournisseur.GetFournisseurParId(cmd, 9600, false),
+                        new RENSATIX.Entites.Parametre.Comptabilite(cmd, null, null), bd.GetPayable.GetPayableParId(cmd, 9600), bd.GetCompteGL.GetCompteParId(cmd, 9606), true, 0.80m);
+                }
+                // (debit_credit 0 debit, 1 credit) payable debited 133.33, bank credited 100 $ US, the gain credited.
+                Assert.Equal("1|9608|0|133.33,2|9606|1|100.00,3|9607|1|8.33", Convert.ToString(Scalaire(
+                    "select group_concat(concat_ws('|', ordre, idcompte, debit_credit, format(abs(montant), 2)) order by ordre) from fournisseur_s_paiement_gl where idpaiement = 9601")));
+            }
+            finally
+            {
+                Sql("delete from fournisseur_s_paiement_gl where idpaiement = 9601; delete from comptes_gl where idcomptes_gl in (9606, 9607); delete from devise where iddevise = 9600;");
+                EffacerFournisseurDeTest();
+            }
+        }
+
         [Fact]
         public void A6_etat_des_resultats_et_bilan_comparatifs_de_l_ecran_des_rapports_financiers()
         {
