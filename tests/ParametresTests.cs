@@ -72,6 +72,11 @@ namespace Tests
                     // The fiscal year's start date makes its end date and its twelve periods.
                     Champ<ControlesRensatix.ChoixDate>(m.frmExerciceFinancier, "dtpExerciceDebut").Date = new DateTime(2027, 1, 1);
                     Appeler(m.frmGrandLivre, "qitmImporterModele_MenuItemActivated", null, null);
+                    // An existing tax typed with a space after its number, then saved from the toolbar, is updated in place.
+                    foreach (var (nom, texte) in new[] { ("txtNumeroTaxe", "1 "), ("txtDescriptionTaxe", "TPS fédérale"), ("txtAbbreviation", "TPS"), ("txtTaux", "5"), ("txtCompteTaxePercue", "2300"), ("txtCompteTaxePaye", "2310") })
+                        Texte(m.frmTaxes, nom, texte);
+                    Appeler(m.frmTaxes, "qitmEnregistrer_MenuItemActivated", null, null);
+                    Assert.Equal("TPS fédérale", m.frmTaxes.GetLstTaxes().Single(t => t.numero == "1").description);
                     // Taxes and categories: the accounts the user picks in their search dialogs (2300/2310 collected and paid, 4000/5000).
                     foreach (var t in m.frmTaxes.GetLstTaxes()) { t.idcompte_percue = 5; t.idcompte_paye = 6; }
                     Appeler(m.frmCategoriesProduit, "qitmImporterModele_MenuItemActivated", null, null);
