@@ -854,6 +854,9 @@ namespace RENSATIX.Comptabilite
                                     montantTaxe = Math.Round(Math.Abs(ecritureDbtCdt == EcritureComptable.Detail.DebitCredit.debit ? factureTotal.TotalDebit * taxe.Taux : factureTotal.TotalCredit * taxe.Taux), 2, MidpointRounding.AwayFromZero);
 
                                     CompteGL compteARemplir = Singleton.GetInstance.GetDatabase.GetCompteGL.GetCompteParId(taxe.IdComptePaye);
+                                    // A tax with no payable account is left out, as in the extraction above.
+                                    if (compteARemplir == null)
+                                        continue;
                                     txtCompteGL.Text = compteARemplir.Numero;
                                     if (ecritureDbtCdt == EcritureComptable.Detail.DebitCredit.debit)
                                         txtDebit.Text = montantTaxe.ToString();
