@@ -293,6 +293,30 @@ namespace Tests
         }
 
         [Fact]
+        public void A2_cheque_coche_sur_une_ecriture_enregistree_garde_sa_premiere_ligne()
+        {
+            Connecter();
+            ExerciceDeTest();
+            var messages = new List<string>();
+            try
+            {
+                // The purchase of 42 reopened, Cheque checked (no bank line is added to a saved entry), then a line of 3 added:
+                // its first line, an expense debited 40, stays as it is.
+                using (Repondeur(messages))
+                using (var f = new frmEcritureComptable("10351"))
+                {
+                    f.Show();
+                    Champ<CheckBox>(f, "chkCheque").Checked = true;
+                    Ligne(f, "10355", "3", null);
+                    var premiere = Champ<List<EcritureComptable.Detail>>(f, "lstDetails").Find(d => d.Ordre == 1);
+                    Assert.Equal("10355:40.00:debit", premiere.IdCompte + ":" + premiere.GetMontant(true).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + ":" + premiere.EcritureDebitCredit);
+                    f.Close();
+                }
+            }
+            finally { Effacer(); }
+        }
+
+        [Fact]
         public void A4_conciliation_bancaire_des_ecritures_cochees_enregistree_et_imprimee()
         {
             Connecter();

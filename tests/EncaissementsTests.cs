@@ -398,8 +398,10 @@ namespace Tests
             Livres();
             try
             {
-                // An invoice of 2093 holding back 10 % (150.00), not billed yet.
-                Sql("insert into transactions (idtransactions, reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idrecevable, idtaxe_groupe) values (10201, 'H17-10201', 1, @u, 10200, 2, '2093-06-01', 10200, 1);" +
+                // An invoice of 2093 holding back 10 % (150.00), not billed yet, on the receivable 10200; the client's default
+                // receivable has since become the seed's.
+                Sql("update client_s set idrecevable = 1 where idclient = 10200;" +
+                    "insert into transactions (idtransactions, reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idrecevable, idtaxe_groupe) values (10201, 'H17-10201', 1, @u, 10200, 2, '2093-06-01', 10200, 1);" +
                     "insert into transactions_facture (idtransactions_facture, idtransaction, numero, date, sous_total, taxe1, taxe2, type, retenue_contractuelle) values (10201, 10201, 'H17-F10201', '2093-06-01', 1500, 0, 0, 0, 0.10);" +
                     "insert into transactions_retenue_contractuelle (idtransactions_retenue_contractuelle, idfacture_original, idlignetransaction, retenue_pourcentage, retenue_montant, retenue_facturer, idfacture_retenue_facturer) values (10200, 10201, 0, 0.10, 150.00, 0, 0);",
                     ("@u", Auth.Usager.Id));
@@ -425,15 +427,15 @@ namespace Tests
                 Assert.Empty(apres);
                 Assert.Equal(new[] { "Le système produira une facture par client, par division et par projet (si cela s'applique) pour toutes les retenues sélectionnées. Désirez-vous continuer ?", "Facturation terminée" }, messages.Take(2));
                 Assert.Equal(new[] { "H17-C-10200" }, ouvertes);
-                // One invoice of 150.00 (plus the taxes of the client's group), on a direct invoice of the client in its receivable, with
-                // one line for the holdback.
+                // One invoice of 150.00 (plus the taxes of the client's group), on a direct invoice of the client in the held-back
+                // invoice's receivable, with one line for the holdback.
                 int idFacture = Convert.ToInt32(Scalaire("select f.idtransactions_facture from transactions_facture f join transactions t on t.idtransactions = f.idtransaction where t.idclient = 10200 and f.idtransactions_facture <> 10201"));
                 Assert.Equal((int)RENSATIX.Entites.Transaction.TypeDeTransaction.factureDirecte + "|10200|1|150.00",
                     Lignes("select concat(t.type_transaction, '|', t.idrecevable, '|', t.idtaxe_groupe, '|', round(f.sous_total, 2)) from transactions_facture f join transactions t on t.idtransactions = f.idtransaction where f.idtransactions_facture = @f", ("@f", idFacture)));
                 string ligne = Lignes("select concat(round(qte_vendue), '|', round(prix, 2), '|', retenue_contractuelle, '|', description) from transactions_detail where idfacture = @f", ("@f", idFacture));
                 Assert.StartsWith("1|150.00|1|RETENUE CONTRACTUELLE SUR FACTURE #H17-F10201 (", ligne);
                 // The holdback points at it, and the invoice is owed by the client: its total, 150.00 + TPS 7.50 + TVQ 14.96 (the seed's
-                // group 1), debited to the control account.
+                // group 1), debited to that receivable's control account.
                 Assert.Equal("1|" + idFacture, Lignes("select concat(retenue_facturer, '|', idfacture_retenue_facturer) from transactions_retenue_contractuelle where idtransactions_retenue_contractuelle = 10200"));
                 Assert.Equal("10200|0|172.46",
                     Lignes("select concat(i.idfacture_a, '|', d.debit_credit, '|', round(d.montant, 2)) from inscription_client i join inscription_client_detail d on d.idinscription_client = i.idinscription_client and d.idcompte = 10201 where i.idfacture = @f", ("@f", idFacture)));
