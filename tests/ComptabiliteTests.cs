@@ -149,7 +149,7 @@ namespace Tests
                 "delete from parametre_declaration_taxe_historique where autps = '2001-06-30'; delete from parametre_declaration_taxe_compte where idcompte_gl between 10350 and 10359;" +
                 "delete from taxe_s_groupe_detail where idtaxe in (select idtaxe from taxe_s where numero in ('10350', '10351'));" +
                 "delete from taxe_s_groupe where numero = '10350'; delete from taxe_s where numero in ('10350', '10351');" +
-                "delete from terme_paiement where numero = '10350';" +
+                "delete from terme_paiement where numero in ('10350', '10351');" +
                 "delete from comptes_gl where idcomptes_gl between 10350 and 10359 or numero = '10357';", ("@bnr", compteBnr ?? 0));
 
         [Fact]
@@ -231,6 +231,21 @@ namespace Tests
                     }
                     Assert.Equal("N15H20|" + (int)TermePaiement.TypeDeTerme.payableSelonDateFacture + "|15|0.0200|10|5",
                         Convert.ToString(Scalaire("select concat(abreviation, '|', type_terme, '|', paiement_du, '|', escompte, '|', escompte_permis, '|', verification_pmt_en_retard) from terme_paiement where numero = '10350'")));
+
+                    // A new term started under 10351, then the number box set to 10350 and the save accepted: it is saved under
+                    // 10351, and term 10350 keeps its own values.
+                    using (var f = new frmTermesPaiement())
+                    {
+                        f.Show();
+                        Saisir(Champ<TextBox>(f, "txtNumero"), "10351", f, "txtNumero_Validating");
+                        Champ<TextBox>(f, "txtAbbreviation").Text = "N30H20";
+                        Champ<TextBox>(f, "txtDescription").Text = "Net 30 jours H20";
+                        Saisir(Champ<TextBox>(f, "txtNumero"), "10350", f, "txtNumero_Validating");
+                        f.Close();
+                    }
+                    Assert.Equal("10350|N15H20,10351|N30H20", Convert.ToString(Scalaire("select group_concat(concat(numero, '|', abreviation) order by numero) from terme_paiement where numero in ('10350', '10351')")));
+                    Assert.Collection(messages, m => Assert.StartsWith("Certaines modifications", m));
+                    messages.Clear();
                 }
                 Assert.Empty(messages);
             }

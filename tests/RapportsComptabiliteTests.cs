@@ -596,6 +596,14 @@ namespace Tests
                     var ligne = ((IEnumerable<Client.RapportClient>)Champ<object>(age, "objectDataSource1").GetType().GetProperty("DataSource").GetValue(Champ<object>(age, "objectDataSource1"))).First();
                     Appeler(age, "txtSolde_PreviewClick", null, new DevExpress.XtraReports.UI.PreviewMouseEventArgs(new DevExpress.XtraPrinting.Brick { Value = ligne }));
                     string texteRetenues = TexteDuPdf(Apercu());
+                    // The client list, its salesperson box holding a name that matches no user: the list still opens.
+                    liste.SelectedIndex = ((System.Data.DataTable)liste.DataSource).Rows.Cast<System.Data.DataRow>().ToList()
+                        .FindIndex(r => r["ID"].ToString() == ((int)Client.RapportClient.Rapports.listeDesClients).ToString());
+                    Champ<TextBox>(f, "txtClientDeListe").Text = "T5-RC-9610";
+                    Champ<TextBox>(f, "txtClientAListe").Text = "T5-RC-9610";
+                    Champ<TextBox>(f, "txtVendeurListe").Text = "T5-V-9610";
+                    Appeler(f, "qitmGenerer_MenuItemActivated", null, null);
+                    string texteListe = TexteDuPdf(Apercu());
                     f.Close();
 
                     // The holdback report: the client's balance of holdbacks not yet billed, all past 90 days on 2096-12-31.
@@ -607,6 +615,9 @@ namespace Tests
                     Assert.Contains("LISTE DES RETENUES CONTRACTUELLES", texteRetenues);
                     Assert.Matches(Ligne("T5-RC-9610 - Toitures Retenue", "2096-04-01", "961001", "Aucun projet", n2(150m), Pct(0.10m), n2(150m)), texteRetenues);
                     Assert.Matches(Ligne("2096-05-01", "961101", "Aucun projet", n2(42.50m), Pct(0.10m), n2(42.50m), n2(192.50m), n2(192.50m)), texteRetenues);
+                    // The list of clients, for all salespeople.
+                    Assert.Contains("LISTE DES CLIENTS", texteListe);
+                    Assert.Contains("T5-RC-9610|Toitures retenue", texteListe);
                 }
                 Assert.Empty(messages);
             }
