@@ -110,6 +110,8 @@ namespace Tests
                     if (d is RENSATIX.Comptabilite.frmMultiTransactionHistorique h) { historique = Lignes((DataGridView)Champ(h, "dgvHistorique")); return false; }
                     return false;
                 }, m, f);
+                // A date chosen on the draft, not invoiced yet: it is only checked against the periods.
+                ((ControlesRensatix.ChoixDate)Champ(f, "dtpDateFacture")).Date = DateTime.Today;
                 Appeler(f, "btnRechercherTransaction_Click", null, null);
                 referenceRetrouvee = ((TextBox)Champ(f, "txtReference")).Text;
                 clientRetrouve = client.Text;
