@@ -165,6 +165,22 @@ namespace Tests
             });
             Assert.Equal(new[] { "H39-TAPIS|Tapis tressé|6,00 UN|Quantité insuffisante", "H39-SOUS|Sous-tapis feutre|3,00 UN|Quantité insuffisante" }, lignes);
         }
+        // The same window confirmed with a set holding one product twice: the line still to handle (a stock to pick) and the
+        // hidden line with no action both go back to the transaction.
+        [Fact]
+        public void V2_la_fenetre_action_requise_confirmee_rend_la_ligne_masquee_d_un_produit_deja_present()
+        {
+            Connecter();
+            var lignes = new System.Collections.Generic.List<RENSATIX.Ensemble_produits.EnsembleProduit.Detail> {
+                new RENSATIX.Ensemble_produits.EnsembleProduit.Detail(0, 10703, 2, 40, 1) { ActionEnCours = RENSATIX.Ensemble_produits.EnsembleProduit.Detail.TypeAction.SelectionStock },
+                new RENSATIX.Ensemble_produits.EnsembleProduit.Detail(0, 10703, 1, 40, 2) };
+            using (var v = new RENSATIX.Ensemble_produits.frmValidationTransaction(lignes, RENSATIX.Entites.Transaction.TypeDeTransaction.bonDeVente,
+                RENSATIX.Ensemble_produits.frmValidationTransaction.Mode.creation, null))
+            {
+                Appeler(v, "qitmConfirmer_MenuItemActivated", null, null);
+                Assert.Equal(new[] { 1, 2 }, v.lstDetails.Select(d => d.Ligne));
+            }
+        }
         [Fact]
         public void V2_un_ensemble_dont_une_ligne_est_livree_ne_se_supprime_pas()
         {
