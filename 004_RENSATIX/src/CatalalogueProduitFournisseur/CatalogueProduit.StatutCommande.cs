@@ -118,6 +118,8 @@ namespace RENSATIX.CatalalogueProduitFournisseur
                             // Any failure from here on, network or parsing, is swallowed by the
                             // outer catch and leaves statut empty.
                             var response2 = httpClient.SendAsync(request).Result;
+                            if (!response2.IsSuccessStatusCode)
+                                return string.Empty;
                             string jsonString2 = response2.Content.ReadAsStringAsync().Result;
                             dynamic json2 = JsonConvert.DeserializeObject(jsonString2);
 
