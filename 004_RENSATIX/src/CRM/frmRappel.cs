@@ -180,6 +180,7 @@ namespace RENSATIX.CRM
             if (lstRappels.Count > 0) dgvRappels.Rows.Add(this.lstRappels.Count);
 
             dgvRappels.ClearSelection();
+            indexEnCours = -1;
         }
 
         /// <summary>
@@ -494,8 +495,8 @@ namespace RENSATIX.CRM
 
         /// <summary>
         /// A single click records the selection, and a click on the Reference column opens the
-        /// linked document. In counter mode the PIN user is put into Auth.Usager only long enough
-        /// to queue the open.
+        /// linked document. In counter mode the queued open runs under the PIN user, and
+        /// Auth.Usager goes back to the counter user once the opened form is closed.
         /// </summary>
         private void dgvRappels_CellClick(object sender, DataGridViewCellEventArgs e)
         {
@@ -539,15 +540,16 @@ namespace RENSATIX.CRM
                                 else
                                 {
                                     // Auth.Usager is restored just after BeginInvoke returns,
-                                    // which is before the queued action runs. The form
-                                    // constructors therefore run under Auth.UsagerComptoir, not
-                                    // under the PIN user. Code that reads Auth.Usager inside the
-                                    // queued action sees the counter user.
+                                    // which is before the queued action runs. The queued action
+                                    // therefore sets the PIN user itself and restores
+                                    // Auth.UsagerComptoir once the form is closed.
                                     Auth.Usager = us;
                                     menucomptoir.BeginInvoke(new Action(() =>
                                     {
+                                        Auth.Usager = us;
                                         var frm = new frmTransaction2(act.IdTypeActivite);
                                         frm.ShowDialog();
+                                        Auth.Usager = Auth.UsagerComptoir;
                                     }));
                                     Auth.Usager = Auth.UsagerComptoir;
                                 }
@@ -579,8 +581,10 @@ namespace RENSATIX.CRM
                                     Auth.Usager = us;
                                     menucomptoir.BeginInvoke(new Action(() =>
                                     {
+                                        Auth.Usager = us;
                                         var frm = new frmRequisition2(Singleton.GetInstance.GetDatabase.GetRequisition.GetRequisitionParId(act.IdTypeActivite, null, null, false).Numero, false);
                                         frm.ShowDialog();
+                                        Auth.Usager = Auth.UsagerComptoir;
                                     }));
                                     Auth.Usager = Auth.UsagerComptoir;
                                 }
@@ -612,8 +616,10 @@ namespace RENSATIX.CRM
                                     Auth.Usager = us;
                                     menucomptoir.BeginInvoke(new Action(() =>
                                     {
+                                        Auth.Usager = us;
                                         var frm = new frmRequisitionFournisseur(Singleton.GetInstance.GetDatabase.GetRequisitionFournisseur.GetRequisitionFournisseurParId(act.IdTypeActivite, null, null, false));
                                         frm.ShowDialog();
+                                        Auth.Usager = Auth.UsagerComptoir;
                                     }));
                                     Auth.Usager = Auth.UsagerComptoir;
                                 }
@@ -661,16 +667,20 @@ namespace RENSATIX.CRM
                                     {
                                         menucomptoir.BeginInvoke(new Action(() =>
                                         {
+                                            Auth.Usager = us;
                                             var frm = new frmAppelService(act.IdTypeActivite, true, false);
                                             frm.ShowDialog();
+                                            Auth.Usager = Auth.UsagerComptoir;
                                         }));
                                     }
                                     else
                                     {
                                         menucomptoir.BeginInvoke(new Action(() =>
                                         {
+                                            Auth.Usager = us;
                                             var frm = new frmAppelService(act.IdTypeActivite, false);
                                             frm.ShowDialog();
+                                            Auth.Usager = Auth.UsagerComptoir;
                                         }));
                                     }
                                     Auth.Usager = Auth.UsagerComptoir;
@@ -703,8 +713,10 @@ namespace RENSATIX.CRM
                                     Auth.Usager = us;
                                     menucomptoir.BeginInvoke(new Action(() =>
                                     {
+                                        Auth.Usager = us;
                                         var frm = new frmEchantillons(act.IdTypeActivite.ToString());
                                         frm.ShowDialog();
+                                        Auth.Usager = Auth.UsagerComptoir;
                                     }));
                                     Auth.Usager = Auth.UsagerComptoir;
                                 }
@@ -738,9 +750,11 @@ namespace RENSATIX.CRM
                                     Auth.Usager = us;
                                     menucomptoir.BeginInvoke(new Action(() =>
                                     {
+                                        Auth.Usager = us;
                                         var boncmd = Singleton.GetInstance.GetDatabase.GetCommande.GetCommandeParId(act.IdTypeActivite, null, null, false);
                                         var frm = new frmBonDeCommande(boncmd, frmBonDeCommande.Provenance.historique, !Auth.Usager.Permissions.CommandeDirecte);
                                         frm.ShowDialog();
+                                        Auth.Usager = Auth.UsagerComptoir;
                                     }));
                                     Auth.Usager = Auth.UsagerComptoir;
                                 }
@@ -783,8 +797,10 @@ namespace RENSATIX.CRM
                                     Auth.Usager = us;
                                     menucomptoir.BeginInvoke(new Action(() =>
                                     {
+                                        Auth.Usager = us;
                                         var frm = new frmTransaction2(act.IdTypeActivite);
                                         frm.ShowDialog();
+                                        Auth.Usager = Auth.UsagerComptoir;
                                     }));
                                     Auth.Usager = Auth.UsagerComptoir;
                                 }
@@ -816,8 +832,10 @@ namespace RENSATIX.CRM
                                     Auth.Usager = us;
                                     menucomptoir.BeginInvoke(new Action(() =>
                                     {
+                                        Auth.Usager = us;
                                         var frm = new frmRequisition2(Singleton.GetInstance.GetDatabase.GetRequisition.GetRequisitionParId(act.IdTypeActivite, null, null, false).Numero, false);
                                         frm.ShowDialog();
+                                        Auth.Usager = Auth.UsagerComptoir;
                                     }));
                                     Auth.Usager = Auth.UsagerComptoir;
                                 }
@@ -849,8 +867,10 @@ namespace RENSATIX.CRM
                                     Auth.Usager = us;
                                     menucomptoir.BeginInvoke(new Action(() =>
                                     {
+                                        Auth.Usager = us;
                                         var frm = new frmRequisitionFournisseur(Singleton.GetInstance.GetDatabase.GetRequisitionFournisseur.GetRequisitionFournisseurParId(act.IdTypeActivite, null, null, false));
                                         frm.ShowDialog();
+                                        Auth.Usager = Auth.UsagerComptoir;
                                     }));
                                     Auth.Usager = Auth.UsagerComptoir;
                                 }
@@ -896,16 +916,20 @@ namespace RENSATIX.CRM
                                     {
                                         menucomptoir.BeginInvoke(new Action(() =>
                                         {
+                                            Auth.Usager = us;
                                             var frm = new frmAppelService(act.IdTypeActivite, true, false);
                                             frm.ShowDialog();
+                                            Auth.Usager = Auth.UsagerComptoir;
                                         }));
                                     }
                                     else
                                     {
                                         menucomptoir.BeginInvoke(new Action(() =>
                                         {
+                                            Auth.Usager = us;
                                             var frm = new frmAppelService(act.IdTypeActivite, false);
                                             frm.ShowDialog();
+                                            Auth.Usager = Auth.UsagerComptoir;
                                         }));
                                     }
                                     Auth.Usager = Auth.UsagerComptoir;
@@ -938,8 +962,10 @@ namespace RENSATIX.CRM
                                     Auth.Usager = us;
                                     menucomptoir.BeginInvoke(new Action(() =>
                                     {
+                                        Auth.Usager = us;
                                         var frm = new frmEchantillons(act.IdTypeActivite.ToString());
                                         frm.ShowDialog();
+                                        Auth.Usager = Auth.UsagerComptoir;
                                     }));
                                     Auth.Usager = Auth.UsagerComptoir;
                                 }
@@ -971,9 +997,11 @@ namespace RENSATIX.CRM
                                     Auth.Usager = us;
                                     menucomptoir.BeginInvoke(new Action(() =>
                                     {
+                                        Auth.Usager = us;
                                         var boncmd = Singleton.GetInstance.GetDatabase.GetCommande.GetCommandeParId(act.IdTypeActivite, null, null, false);
                                         var frm = new frmBonDeCommande(boncmd, frmBonDeCommande.Provenance.historique, !Auth.Usager.Permissions.CommandeDirecte);
                                         frm.ShowDialog();
+                                        Auth.Usager = Auth.UsagerComptoir;
                                     }));
                                     Auth.Usager = Auth.UsagerComptoir;
                                 }
@@ -1011,8 +1039,10 @@ namespace RENSATIX.CRM
                                 Auth.Usager = us;
                                 menucomptoir.BeginInvoke(new Action(() =>
                                 {
+                                    Auth.Usager = us;
                                     frmTransaction2 frm = new frmTransaction2(((Rappel)item).IdTransaction);
                                     frm.ShowDialog();
+                                    Auth.Usager = Auth.UsagerComptoir;
                                 }));
                                 Auth.Usager = Auth.UsagerComptoir;
                             }
@@ -1053,11 +1083,13 @@ namespace RENSATIX.CRM
                                 Auth.Usager = us;
                                 menucomptoir.BeginInvoke(new Action(() =>
                                 {
+                                    Auth.Usager = us;
                                     if (((HoraireRappel)item).IdTransaction.HasValue)
                                     {
                                         frmTransaction2 frm = new frmTransaction2(rappelHoraire.IdTransaction.Value);
                                         frm.ShowDialog();
                                     }
+                                    Auth.Usager = Auth.UsagerComptoir;
                                 }));
                                 Auth.Usager = Auth.UsagerComptoir;
                             }
@@ -1328,10 +1360,12 @@ namespace RENSATIX.CRM
                                 Auth.Usager = us;
                                 menucomptoir.BeginInvoke(new Action(() =>
                                 {
+                                    Auth.Usager = us;
                                     frmTransaction2 frm = new frmTransaction2(((Rappel)item).IdTransaction);
                                     if (((Rappel)item).IdLigneTransaction.HasValue && ((Rappel)item).IdLigneTransaction.Value > 0)
                                         frm.IdLigneTransactionSelectionne = ((Rappel)item).IdLigneTransaction.Value;
                                     frm.ShowDialog();
+                                    Auth.Usager = Auth.UsagerComptoir;
                                 }));
                                 Auth.Usager = Auth.UsagerComptoir;
                             }
@@ -1367,8 +1401,10 @@ namespace RENSATIX.CRM
                                     Auth.Usager = us;
                                     menucomptoir.BeginInvoke(new Action(() =>
                                     {
+                                        Auth.Usager = us;
                                         var frm = new frmAppelService(act.IdTypeActivite, true, false);
                                         frm.ShowDialog();
+                                        Auth.Usager = Auth.UsagerComptoir;
                                     }));
                                     Auth.Usager = Auth.UsagerComptoir;
                                 }
@@ -1398,8 +1434,10 @@ namespace RENSATIX.CRM
                                     Auth.Usager = us;
                                     menucomptoir.BeginInvoke(new Action(() =>
                                     {
+                                        Auth.Usager = us;
                                         var frm = new frmAppelService(act.IdTypeActivite, false);
                                         frm.ShowDialog();
+                                        Auth.Usager = Auth.UsagerComptoir;
                                     }));
                                     Auth.Usager = Auth.UsagerComptoir;
                                 }
@@ -1432,10 +1470,12 @@ namespace RENSATIX.CRM
                                 Auth.Usager = us;
                                 menucomptoir.BeginInvoke(new Action(() =>
                                 {
+                                    Auth.Usager = us;
                                     var frm = new RENSATIX.Comptabilite.frmClient(RENSATIX.Comptabilite.frmClient.Module.notesEtSuivis, Singleton.GetInstance.GetDatabase.GetClient.
                                         GetNumeroClient(Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParId(((Comptabilite.Client.Activite)item).IdActivite, null, null, false).IdClient, null, null, false),
                                         (Comptabilite.Client.Activite)item, Comptabilite.frmClient.ActionApresEnregistrement.aucun);
                                     frm.ShowDialog();
+                                    Auth.Usager = Auth.UsagerComptoir;
                                 }));
                                 Auth.Usager = Auth.UsagerComptoir;
                             }
@@ -1454,7 +1494,7 @@ namespace RENSATIX.CRM
                                 {
                                     menu.BeginInvoke(new Action(() =>
                                     {
-                                        var frm = new frmAppelService(act.IdTypeActivite, true,false);
+                                        var frm = act.Categorie == Comptabilite.Client.Activite.Category.rencontre ? new frmAppelService(act.IdTypeActivite, true, false) : new frmAppelService(act.IdTypeActivite, false);
                                         frm.MdiParent = menu;
                                         frm.Show();
                                     }));
@@ -1474,8 +1514,10 @@ namespace RENSATIX.CRM
                                 Auth.Usager = us;
                                 menucomptoir.BeginInvoke(new Action(() =>
                                 {
-                                    var frm = new frmAppelService(act.IdTypeActivite, true, false);
+                                    Auth.Usager = us;
+                                    var frm = act.Categorie == Comptabilite.Client.Activite.Category.rencontre ? new frmAppelService(act.IdTypeActivite, true, false) : new frmAppelService(act.IdTypeActivite, false);
                                     frm.ShowDialog();
+                                    Auth.Usager = Auth.UsagerComptoir;
                                 }));
                                 Auth.Usager = Auth.UsagerComptoir;
                             }
@@ -1507,11 +1549,13 @@ namespace RENSATIX.CRM
                                 Auth.Usager = us;
                                 menucomptoir.BeginInvoke(new Action(() =>
                                 {
+                                    Auth.Usager = us;
                                     var frm = new RENSATIX.Comptabilite.frmClient(RENSATIX.Comptabilite.frmClient.Module.notesEtSuivis,
                                         Singleton.GetInstance.GetDatabase.GetClient.
                                         GetNumeroClient(act.IdClient, null, null, false),
                                         act, Comptabilite.frmClient.ActionApresEnregistrement.aucun);
                                     frm.ShowDialog();
+                                    Auth.Usager = Auth.UsagerComptoir;
                                 }));
                                 Auth.Usager = Auth.UsagerComptoir;
                             }
@@ -1546,11 +1590,13 @@ namespace RENSATIX.CRM
                                 Auth.Usager = us;
                                 menucomptoir.BeginInvoke(new Action(() =>
                                 {
+                                    Auth.Usager = us;
                                     if (((HoraireRappel)item).IdTransaction.HasValue)
                                     {
                                         frmTransaction2 frm = new frmTransaction2(((HoraireRappel)item).IdTransaction.Value);
                                         frm.ShowDialog();
                                     }
+                                    Auth.Usager = Auth.UsagerComptoir;
                                 }));
                                 Auth.Usager = Auth.UsagerComptoir;
                             }
@@ -1572,10 +1618,9 @@ namespace RENSATIX.CRM
                 if (Langue.IsAnglais()) mes = "You can not select a reminder date that is less than the current date"; else mes = "Vous ne pouvez pas sélectionner une date de rappel inférieure à la date du jour";
                 MessageBox.Show(mes, "Attention");
                 DateTime dt = DateTime.Now.AddMinutes(15);
-                // Built from today's date plus dt's time. Near midnight the time wraps while the
-                // day stays the same: at 23:50 it gives today 00:05, which is in the past, so this
-                // handler fires again.
-                dtpDate.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, dt.Hour, dt.Minute, 0);
+                // Built from dt's date and time, so near midnight it moves to the next day: at
+                // 23:50 it gives tomorrow 00:05.
+                dtpDate.Value = new DateTime(dt.Year, dt.Month, dt.Day, dt.Hour, dt.Minute, 0);
             }
         }
 
@@ -1683,8 +1728,7 @@ namespace RENSATIX.CRM
                     var hr = item as HoraireRappel;
                     HoraireRappel.DeleteReminderHoraire(hr.IdHoraire, hr.IdUsager, null, null);
                 }
-                // indexEnCours still points at the old index after the removal, so it now refers
-                // to the next item.
+                // RemplirTbl resets indexEnCours, so nothing stays selected after the removal.
                 lstRappels.RemoveAt(indexEnCours);
                 RemplirTbl(false);
             }
@@ -2015,6 +2059,7 @@ namespace RENSATIX.CRM
             this.dgvRappels.Rows.Clear();
             if (lstRappels.Count > 0) dgvRappels.Rows.Add(this.lstRappels.Count);
             dgvRappels.ClearSelection();
+            indexEnCours = -1;
         }
 
         private void qitmAjouterRappel_MenuItemActivated(object sender, QMenuEventArgs e)

@@ -158,9 +158,10 @@ namespace RENSATIX.Comptabilite
 
             var taxeGroupe = db.GetTaxe.GetGroupeParId(commande, transaction.IdTaxeGroupe);
             if (taxeGroupe != null) taxeGroupe.GetLstTaxeMobile2(commande);
-            var taxes = taxeGroupe.LstTaxes;
+            var taxes = taxeGroupe?.LstTaxes;
             // Only the taxes with order 1 and 2 produce lines, each taken from the invoice totals.
             // A tax whose total is zero adds nothing.
+            if (taxes != null)
             foreach (var taxe in taxes)
             {
                 if (taxe.Ordre == 1 && totauxFacture.taxe1 != 0)
@@ -432,8 +433,9 @@ namespace RENSATIX.Comptabilite
                         glBancaire.SetMontant(montant, glBancaire.EcritureDebitCredit, compteBancaire.CategorieDuCompte);
                         glBancaire.Insert();
 
-                        var montantBanque = montant;
-                        // This difference subtracts a converted amount from an unconverted one.
+                        // The bank amount is converted at the payment rate before the difference
+                        // is taken, so both sides are in the default currency.
+                        var montantBanque = Math.Round(montant / exchRate.Value, 2, MidpointRounding.AwayFromZero);
                         var montantggl = montantBanque - montantPaiement;
                         var glGgl = new Entites.Transaction.Paiement.GL(0,
                                                                         pmt.IdPaiement,
@@ -481,8 +483,9 @@ namespace RENSATIX.Comptabilite
                         glBancaire.SetMontant(montant, glBancaire.EcritureDebitCredit, compteBancaire.CategorieDuCompte);
                         glBancaire.Insert();
 
-                        var montantpaiem = dtlpmt.Montant;
-                        // The difference here is taken against the unconverted payment amount.
+                        // The receivable side is converted at the invoice's rate when one is stored,
+                        // so the difference is taken between two default-currency amounts.
+                        var montantpaiem = Math.Round(dtlpmt.Montant / (dtlpmt.ExchangeRateFacture ?? exchRate.Value), 2, MidpointRounding.AwayFromZero);
                         var montantggl = montant - montantpaiem;
                         var glGgl = new Entites.Transaction.Paiement.GL(0,
                                                                         pmt.IdPaiement,
