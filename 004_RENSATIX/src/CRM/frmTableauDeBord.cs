@@ -403,10 +403,12 @@ namespace RENSATIX.CRM
                     if (req.DateFermeture == DateTime.MinValue || req.StatutDeLaRequisition != RENSATIX.Entites.Requisitions.Statut.ferme || req.DateFermeture < req.DateOuverture)
                         continue;
                     else
+                    {
                         totalJourTraitement += (req.DateFermeture - req.DateOuverture).Days;
+                        nbReqParFournisseur++;
+                    }
                 }
                 // Only counted requisitions form the divisor, and the average keeps its fraction.
-                nbReqParFournisseur = lst.FindAll(r => r.DateFermeture != DateTime.MinValue && r.StatutDeLaRequisition == RENSATIX.Entites.Requisitions.Statut.ferme && r.DateFermeture >= r.DateOuverture).Count;
                 return nbReqParFournisseur == 0 ? 0 : (double)totalJourTraitement / nbReqParFournisseur;
             }
         }

@@ -52,22 +52,10 @@ namespace RENSATIX.Comptabilite
                     cmd.CommandText = "select numero from exercice order by numero desc limit 1;";
                     cmd.Connection.Open();
                     // The read runs once; an exception from it is passed on to the caller.
-                    while (true)
-                    {
-                        try
-                        {
-                            MySqlConnector.MySqlDataReader mr = cmd.ExecuteReader();
-                            if (mr.Read())
-                                this.Numero = mr.GetInt32(0);
-                            mr.Dispose();
-                            break;
-                        }
-                        catch (System.Exception)
-                        {
-                            throw;
-
-                        }
-                    }
+                    MySqlConnector.MySqlDataReader mr = cmd.ExecuteReader();
+                    if (mr.Read())
+                        this.Numero = mr.GetInt32(0);
+                    mr.Dispose();
                     // Next number is the highest stored numero plus one; with an empty table
                     // Numero keeps its constructor value, so it must be 0 for the first year to
                     // become 1. Example: highest 7 gives 8.

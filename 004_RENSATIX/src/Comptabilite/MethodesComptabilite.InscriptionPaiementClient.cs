@@ -158,10 +158,9 @@ namespace RENSATIX.Comptabilite
 
             var taxeGroupe = db.GetTaxe.GetGroupeParId(commande, transaction.IdTaxeGroupe);
             if (taxeGroupe != null) taxeGroupe.GetLstTaxeMobile2(commande);
-            var taxes = taxeGroupe?.LstTaxes;
+            var taxes = taxeGroupe?.LstTaxes ?? new List<Taxe>();
             // Only the taxes with order 1 and 2 produce lines, each taken from the invoice totals.
             // A tax whose total is zero adds nothing.
-            if (taxes != null)
             foreach (var taxe in taxes)
             {
                 if (taxe.Ordre == 1 && totauxFacture.taxe1 != 0)

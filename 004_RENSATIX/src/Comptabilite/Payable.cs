@@ -66,22 +66,12 @@ namespace RENSATIX.Comptabilite
                 command.Connection.Open();
 
                 // Reads the highest numero once; any exception is passed on to the caller.
-                while (true)
-                {
-                    try
-                    {
-                        MySqlDataReader reader = command.ExecuteReader();
+                MySqlDataReader reader = command.ExecuteReader();
 
-                        if (reader.Read()) this.Numero = reader.GetInt32(0);
-                        // The reader must be released before the same command runs the insert
-                        // below.
-                        reader.Dispose(); // obligatoire pour connexion distance
-
-                        break;
-                    }
-                    catch (Exception)
-                    { throw; }
-                }
+                if (reader.Read()) this.Numero = reader.GetInt32(0);
+                // The reader must be released before the same command runs the insert
+                // below.
+                reader.Dispose(); // obligatoire pour connexion distance
 
                 // Another insert between the read and the write can get the same number, since
                 // nothing here locks the table.

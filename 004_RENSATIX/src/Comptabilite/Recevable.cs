@@ -73,23 +73,12 @@ namespace RENSATIX.Comptabilite
                 cmd.Connection.Open();
                 // Reads once; the reader is always disposed and any exception is passed on to the
                 // caller.
-                while (true)
+                using (MySqlDataReader myReader = cmd.ExecuteReader())
                 {
-                    try
-                    {
-                        using (MySqlDataReader myReader = cmd.ExecuteReader())
-                        {
-                            // When the table is empty, Numero keeps whatever the caller set, so the
-                            // first record gets that value plus one, not necessarily 1.
-                            if (myReader.Read())
-                                Numero = myReader.GetInt32(0);
-                        }
-                        break;
-                    }
-                    catch (Exception)
-                    {
-                        throw;
-                    }
+                    // When the table is empty, Numero keeps whatever the caller set, so the
+                    // first record gets that value plus one, not necessarily 1.
+                    if (myReader.Read())
+                        Numero = myReader.GetInt32(0);
                 }
 
                 Numero++;

@@ -355,9 +355,7 @@ namespace RENSATIX.Comptabilite
                     if (!lblOuverture.IsHandleCreated ||
                         !lblSolde.IsHandleCreated ||
                         !dgvPeriode.IsHandleCreated ||
-                        lstCompteBalanceEnCours != lstBalance ||
-                        compteEnCours != compte ||
-                        exerciceEnCours != exercice)
+                        !EstBalanceCourante(compte, exercice, lstBalance))
                         return; 
 
                                        
@@ -396,6 +394,10 @@ namespace RENSATIX.Comptabilite
             });
         }
         
+        /// <summary>
+        /// True while the account, fiscal year and balance list that a balance task started with
+        /// are still the ones on screen, so its results may be shown.
+        /// </summary>
         private bool EstBalanceCourante(CompteGL compte, Exercice exercice, List<CompteGL.AffBalance> lstBalance)
         {
             lock (token)

@@ -1027,24 +1027,12 @@ namespace RENSATIX.Comptabilite.NouvelleCompagnie
                 CategoriesJson cat = lstCatMob.Find(c => c.peinture);
                 cat.solvaria = true;
 
-                // An existing paint row is replaced by position rather than added, so lstCategories
-                // keeps its count and order and the virtual grid only needs a Refresh. Without one,
-                // the template row is added in code order and the grid is rebuilt.
-                if (lstCategories == null)
-                    lstCategories = new List<CategoriesJson>();
-
+                // The paint row is replaced by position rather than added, so lstCategories keeps
+                // its count and order and the virtual grid only needs a Refresh.
                 int idx = lstCategories.IndexOf(lstCategories.Find(c => c.peinture));
-                if (idx > -1)
-                {
-                    lstCategories[idx] = cat;
-                    dgvCategories.Refresh();
-                }
-                else
-                {
-                    lstCategories.Add(cat);
-                    lstCategories = lstCategories.OrderBy(t => t.code).ToList();
-                    RemplirTbl();
-                }
+                lstCategories[idx] = cat;
+
+                dgvCategories.Refresh();
             }
         }
 
