@@ -28,7 +28,7 @@ namespace RENSATIX
             SetButtons(this);
             // The path is built from the application's base directory, so the export files must
             // sit under params\IMPORTATION beside the executable.
-            newThread = new Thread(() => Importation.ImporterSociete(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_societe.txt", this));
+            newThread = new Thread(() => Importation.ImporterSociete(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_societe.txt", this));
 
             newThread.Start();
             // Here SetButtons runs both before and after the thread starts. The other handlers
@@ -42,7 +42,7 @@ namespace RENSATIX
         private void btnUsagers_Click(object sender, EventArgs e)
         {
             Entites.Importation.isClosing = false;
-            newThread = new Thread(() => Importation.ImporterUsager(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_usager.txt", this));
+            newThread = new Thread(() => Importation.ImporterUsager(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_usager.txt", this));
             newThread.Start();
             SetButtons(this);
             btnUsagers.BackColor = System.Drawing.Color.Green;
@@ -51,7 +51,7 @@ namespace RENSATIX
         private void btnHistorique_Click(object sender, EventArgs e)
         {
             Entites.Importation.isClosing = false;
-            newThread = new Thread(() => Importation.ImporterMouvementInventaire(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_mouvement.txt", this));
+            newThread = new Thread(() => Importation.ImporterMouvementInventaire(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_mouvement.txt", this));
             newThread.Start();
             SetButtons(this);
             btnMouvement.BackColor = System.Drawing.Color.Green;
@@ -60,7 +60,7 @@ namespace RENSATIX
         private void btnRabais_Click(object sender, EventArgs e)
         {
             Entites.Importation.isClosing = false;
-            newThread = new Thread(() => Importation.ImporterRabais(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_rabais.txt", this));
+            newThread = new Thread(() => Importation.ImporterRabais(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_rabais.txt", this));
             newThread.Start();
             SetButtons(this);
             btnRabais.BackColor = System.Drawing.Color.Green;
@@ -69,7 +69,7 @@ namespace RENSATIX
         private void btnAppel_Click(object sender, EventArgs e)
         {
             Entites.Importation.isClosing = false;
-            newThread = new Thread(() => Importation.ImporterTypesAS(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_tas.txt", this));
+            newThread = new Thread(() => Importation.ImporterTypesAS(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_tas.txt", this));
             newThread.Start();
             SetButtons(this);
             btnTypeAppel.BackColor = System.Drawing.Color.Green;
@@ -79,7 +79,7 @@ namespace RENSATIX
         {
             Entites.Importation.isClosing = false;
             // The extra true argument is passed only to the invoice import.
-            newThread = new Thread(() => Importation.ImporterFactures(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_facture.txt", this, true));
+            newThread = new Thread(() => Importation.ImporterFactures(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_facture.txt", this, true));
             newThread.Start();
             SetButtons(this);
             btnFacturation.BackColor = System.Drawing.Color.Green;
@@ -88,7 +88,7 @@ namespace RENSATIX
         private void btnBatiment_Click(object sender, EventArgs e)
         {
             Entites.Importation.isClosing = false;
-            newThread = new Thread(() => Importation.ImporterTypesBatiment(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_batiment.txt", this));
+            newThread = new Thread(() => Importation.ImporterTypesBatiment(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_batiment.txt", this));
             newThread.Start();
             SetButtons(this);
             btnBatiment.BackColor = System.Drawing.Color.Green;
@@ -99,7 +99,7 @@ namespace RENSATIX
             Entites.Importation.isClosing = false;
             // A purchase import reads two export files, i_achat1.txt and i_achat2.txt, passed in
             // that order.
-            newThread = new Thread(() => Importation.ImporterCommande(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_achat1.txt", AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_achat2.txt", this));
+            newThread = new Thread(() => Importation.ImporterCommande(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_achat1.txt", AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_achat2.txt", this));
             newThread.Start();
             SetButtons(this);
             btnCommande.BackColor = System.Drawing.Color.Green;
@@ -108,7 +108,7 @@ namespace RENSATIX
         private void button5_Click(object sender, EventArgs e)
         {
             Entites.Importation.isClosing = false;
-            newThread = new Thread(() => Importation.ImporterPiece(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_piece.txt", this));
+            newThread = new Thread(() => Importation.ImporterPiece(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_piece.txt", this));
             newThread.Start();
             SetButtons(this);
             btnPiece.BackColor = System.Drawing.Color.Green;
@@ -117,7 +117,7 @@ namespace RENSATIX
         private void btnTypeFS_Click(object sender, EventArgs e)
         {
             Entites.Importation.isClosing = false;
-            newThread = new Thread(() => Importation.ImporterTypesFourn(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_type_f.txt", this));
+            newThread = new Thread(() => Importation.ImporterTypesFourn(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_type_f.txt", this));
             newThread.Start();
             SetButtons(this);
             btnTypeFS.BackColor = System.Drawing.Color.Green;
@@ -128,7 +128,7 @@ namespace RENSATIX
         private void button2_Click_2(object sender, EventArgs e)
         {
             Entites.Importation.isClosing = false;
-            newThread = new Thread(() => Importation.AppelDeService(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_appel.txt", this));
+            newThread = new Thread(() => Importation.AppelDeService(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_appel.txt", this));
             newThread.Start();
             SetButtons(this);
             btnAppelService.BackColor = System.Drawing.Color.Green;
@@ -137,7 +137,7 @@ namespace RENSATIX
         private void btnHoraire_Click(object sender, EventArgs e)
         {
             Entites.Importation.isClosing = false;
-            newThread = new Thread(() => Importation.Horaire(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_horaire.txt", this));
+            newThread = new Thread(() => Importation.Horaire(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_horaire.txt", this));
             newThread.Start();
             SetButtons(this);
             btnHoraire.BackColor = System.Drawing.Color.Green;
@@ -146,7 +146,7 @@ namespace RENSATIX
         private void btnReparation_Click(object sender, EventArgs e)
         {
             Entites.Importation.isClosing = false;
-            newThread = new Thread(() => Importation.importerReparation(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_reparation.txt", this));
+            newThread = new Thread(() => Importation.importerReparation(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_reparation.txt", this));
             newThread.Start();
             SetButtons(this);
             btnReparation.BackColor = System.Drawing.Color.Green;
@@ -157,7 +157,7 @@ namespace RENSATIX
             Entites.Importation.isClosing = false;
             // Deliveries read i_livraison1.txt. The cutting-order import further down reads
             // i_livraison2.txt.
-            newThread = new Thread(() => Importation.importerLivraison(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_livraison1.txt", this));
+            newThread = new Thread(() => Importation.importerLivraison(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_livraison1.txt", this));
             newThread.Start();
             SetButtons(this);
             btnLivraison.BackColor = System.Drawing.Color.Green;
@@ -166,7 +166,7 @@ namespace RENSATIX
         private void btnRequisition_Click(object sender, EventArgs e)
         {
             Entites.Importation.isClosing = false;
-            newThread = new Thread(() => Importation.importerRequisition(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_requis.txt", this));
+            newThread = new Thread(() => Importation.importerRequisition(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_requis.txt", this));
             newThread.Start();
             SetButtons(this);
             btnRequisition.BackColor = System.Drawing.Color.Green;
@@ -175,7 +175,7 @@ namespace RENSATIX
         private void btnEntente_Click(object sender, EventArgs e)
         {
             Entites.Importation.isClosing = false;
-            newThread = new Thread(() => Importation.importerEntente(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_entente.txt", this));
+            newThread = new Thread(() => Importation.importerEntente(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_entente.txt", this));
             newThread.Start();
             SetButtons(this);
             btnEntenteFourn.BackColor = System.Drawing.Color.Green;
@@ -184,7 +184,7 @@ namespace RENSATIX
         private void btnReception_Click(object sender, EventArgs e)
         {
             Entites.Importation.isClosing = false;
-            newThread = new Thread(() => Importation.ImporterReception(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_reception.txt", this));
+            newThread = new Thread(() => Importation.ImporterReception(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_reception.txt", this));
             newThread.Start();
             SetButtons(this);
             btnReception.BackColor = System.Drawing.Color.Green;
@@ -193,7 +193,7 @@ namespace RENSATIX
         private void button1_Click_1(object sender, EventArgs e)
         {
             Entites.Importation.isClosing = false;
-            newThread = new Thread(() => Importation.ImporterMSurface(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_mesure.txt", this));
+            newThread = new Thread(() => Importation.ImporterMSurface(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_mesure.txt", this));
             newThread.Start();
             SetButtons(this);
             btnMesSurface.BackColor = System.Drawing.Color.Green;
@@ -202,7 +202,7 @@ namespace RENSATIX
         private void btnCoupe_Click(object sender, EventArgs e)
         {
             Entites.Importation.isClosing = false;
-            newThread = new Thread(() => Importation.ImporterBonsDeCoupe(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_livraison2.txt", this));
+            newThread = new Thread(() => Importation.ImporterBonsDeCoupe(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_livraison2.txt", this));
             newThread.Start();
             SetButtons(this);
             btnCoupe.BackColor = System.Drawing.Color.Green;
@@ -211,7 +211,7 @@ namespace RENSATIX
         private void button2_Click_3(object sender, EventArgs e)
         {
             Entites.Importation.isClosing = false;
-            newThread = new Thread(() => Importation.ImporterNotes(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_noteF.txt", this));
+            newThread = new Thread(() => Importation.ImporterNotes(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_noteF.txt", this));
             newThread.Start();
             SetButtons(this);
             btnNote.BackColor = System.Drawing.Color.Green;
@@ -220,7 +220,7 @@ namespace RENSATIX
         private void button8_Click(object sender, EventArgs e)
         {
             Entites.Importation.isClosing = false;
-            newThread = new Thread(() => Importation.ImporterHistorique(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_hist.txt", this));
+            newThread = new Thread(() => Importation.ImporterHistorique(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_hist.txt", this));
             newThread.Start();
             SetButtons(this);
             btnHistoFacture.BackColor = System.Drawing.Color.Green;
@@ -229,7 +229,7 @@ namespace RENSATIX
         private void button6_Click(object sender, EventArgs e)
         {
             Entites.Importation.isClosing = false;
-            newThread = new Thread(() => Importation.ImporterEncaissement(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_paiement.txt", this));
+            newThread = new Thread(() => Importation.ImporterEncaissement(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_paiement.txt", this));
             newThread.Start();
             SetButtons(this);
             btnPaiements.BackColor = System.Drawing.Color.Green;
@@ -238,7 +238,7 @@ namespace RENSATIX
         private void button3_Click(object sender, EventArgs e)
         {
             Entites.Importation.isClosing = false;
-            newThread = new Thread(() => Importation.ImporterPJ(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_pj.txt", this));
+            newThread = new Thread(() => Importation.ImporterPJ(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_pj.txt", this));
             newThread.Start();
             SetButtons(this);
             btnPiecesJointes.BackColor = System.Drawing.Color.Green;
@@ -480,7 +480,7 @@ namespace RENSATIX
         private void btnPayable1_Click(object sender, EventArgs e)
         {
             Entites.Importation.isClosing = false;
-            newThread = new Thread(() => Importation.importerPayable1(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_payable1.txt", this));
+            newThread = new Thread(() => Importation.importerPayable1(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_payable1.txt", this));
             newThread.Start();
             SetButtons(this);
             btnPayableFournisseur.BackColor = System.Drawing.Color.Green;
@@ -489,7 +489,7 @@ namespace RENSATIX
         private void btnPayable2_Click(object sender, EventArgs e)
         {
             Entites.Importation.isClosing = false;
-            newThread = new Thread(() => Importation.importerPayable2(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_payable2.txt", this));
+            newThread = new Thread(() => Importation.importerPayable2(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_payable2.txt", this));
             newThread.Start();
             SetButtons(this);
             btnPayableFournService.BackColor = System.Drawing.Color.Green;

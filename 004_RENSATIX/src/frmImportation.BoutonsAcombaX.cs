@@ -461,7 +461,7 @@ btnVendeurManquant.BackColor = Color.Green;
 void button18_Click(object sender, System.EventArgs e)
 {
 SortedList<int,string> lstVendeur = new SortedList<int, string>();
-var fileName = AppDomain.CurrentDomain.BaseDirectory + @"params\IMPORTATION\i_facture.txt";
+var fileName = AppDomain.CurrentDomain.BaseDirectory + @"params/IMPORTATION/i_facture.txt";
 using (System.IO.MemoryMappedFiles.MemoryMappedFile mmf = System.IO.MemoryMappedFiles.MemoryMappedFile.CreateFromFile(fileName)) 
 {
 using (Stream mmfStream = mmf.CreateViewStream())

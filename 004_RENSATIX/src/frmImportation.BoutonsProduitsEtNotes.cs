@@ -26,7 +26,7 @@ namespace RENSATIX
 
             tc.Connection.Open();
             // Ouvrir
-            using (var mmf = System.IO.MemoryMappedFiles.MemoryMappedFile.CreateFromFile($"{AppDomain.CurrentDomain.BaseDirectory}params\\IMPORTATION\\i_facture.txt"))
+            using (var mmf = System.IO.MemoryMappedFiles.MemoryMappedFile.CreateFromFile($"{AppDomain.CurrentDomain.BaseDirectory}params/IMPORTATION/i_facture.txt"))
             {
                 Stream viewStream = mmf.CreateViewStream();
                 using (var sr = new StreamReader(viewStream, System.Text.Encoding.UTF7))
@@ -184,7 +184,7 @@ namespace RENSATIX
             
             tc.Connection.Open();
             // Ouvrir
-            using (var mmf = System.IO.MemoryMappedFiles.MemoryMappedFile.CreateFromFile($"{AppDomain.CurrentDomain.BaseDirectory}params\\IMPORTATION\\i_facture.txt"))
+            using (var mmf = System.IO.MemoryMappedFiles.MemoryMappedFile.CreateFromFile($"{AppDomain.CurrentDomain.BaseDirectory}params/IMPORTATION/i_facture.txt"))
             {
                 Stream viewStream = mmf.CreateViewStream();
                 using (var sr = new StreamReader(viewStream))

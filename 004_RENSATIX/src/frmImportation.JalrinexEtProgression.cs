@@ -516,7 +516,7 @@ namespace RENSATIX
 
             Entites.Importation.isClosing = false;
             Entites.Importation.nombreSuccursale = Convert.ToInt32(txtSuccursale.Text);
-            newThread = new Thread(() => importation.ImpProduitsetStocks(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_produit.txt", this));
+            newThread = new Thread(() => importation.ImpProduitsetStocks(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_produit.txt", this));
             newThread.Start();
             SetButtons(this); btnInventaire.BackColor = Color.Green;
         }
@@ -524,7 +524,7 @@ namespace RENSATIX
         private void button2_Click(object sender, EventArgs e)
         {
             Entites.Importation.isClosing = false;
-            newThread = new Thread(() => Entites.Importation.ImporterCategories(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_categorie.txt", this));
+            newThread = new Thread(() => Entites.Importation.ImporterCategories(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_categorie.txt", this));
             newThread.Start();
             SetButtons(this); btnCategories.BackColor = Color.Green; ;
         }
@@ -532,7 +532,7 @@ namespace RENSATIX
         private void btnMesures_Click(object sender, EventArgs e)
         {
             Entites.Importation.isClosing = false;
-            newThread = new Thread(() => Entites.Importation.ImporterMesures(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_um.txt", this));
+            newThread = new Thread(() => Entites.Importation.ImporterMesures(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_um.txt", this));
             newThread.Start();
             SetButtons(this); btnMesures.BackColor = Color.Green; ;
         }
@@ -624,7 +624,7 @@ namespace RENSATIX
         private void btnDisponibilite_Click(object sender, EventArgs e)
         {
             Entites.Importation.isClosing = false;
-            newThread = new Thread(() => Entites.Importation.ImporterDisponibilites(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_dispo.txt", this));
+            newThread = new Thread(() => Entites.Importation.ImporterDisponibilites(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_dispo.txt", this));
             newThread.Start();
             SetButtons(this); btnDisponibilite.BackColor = Color.Green; ;
         }

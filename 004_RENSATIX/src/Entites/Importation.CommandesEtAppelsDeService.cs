@@ -641,7 +641,7 @@ namespace RENSATIX.Entites
                             string suivis = "";
                             try
                             {
-                                string files = AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\Services\\" + numero + ".txt";
+                                string files = AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/Services/" + numero + ".txt";
                                 int countws = File.ReadLines(files).Count();
                                 using (var MMFs = MemoryMappedFile.CreateFromFile(files))
                                 {

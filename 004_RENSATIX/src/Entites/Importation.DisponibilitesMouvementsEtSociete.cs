@@ -657,7 +657,7 @@ namespace RENSATIX.Entites
 
 
             // The branch import always reads this fixed path, whatever file was chosen.
-            FilePath = AppDomain.CurrentDomain.BaseDirectory + @"params\IMPORTATION\i_succursale.txt";
+            FilePath = AppDomain.CurrentDomain.BaseDirectory + @"params/IMPORTATION/i_succursale.txt";
 
 
 

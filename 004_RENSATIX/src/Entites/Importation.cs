@@ -1063,7 +1063,7 @@ namespace RENSATIX.Entites
                 frm.SetQuantite("");
                 // Suppliers are imported right after their types so that GetIdParCode can resolve
                 // the type codes. The path is fixed under params\IMPORTATION.
-                ImporterPoseurs(AppDomain.CurrentDomain.BaseDirectory + "params\\IMPORTATION\\i_poseur.txt", frm);
+                ImporterPoseurs(AppDomain.CurrentDomain.BaseDirectory + "params/IMPORTATION/i_poseur.txt", frm);
             }
         }
 
