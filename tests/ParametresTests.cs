@@ -173,7 +173,7 @@ namespace Tests
         public void S6_l_importation_des_paiements_note_la_ligne_sans_escompte_et_va_jusqu_au_bout()
         {
             Connecter();
-            // The file of frmImportation's Paiements button (Ctrl+F12), named with '/': MONO_IOMAP maps the program's '\\' for its own files, not for a memory-mapped one.
+            // The file of frmImportation's Paiements button (Ctrl+F12), where the button names it: params/IMPORTATION.
             var chemin = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "params", "IMPORTATION", "i_paiement.txt");
             System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(chemin));
             // The second payment has no discount amounts.
@@ -197,6 +197,36 @@ namespace Tests
             var journal = System.IO.File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "errorlogEncaissement.txt");
             Assert.Contains("F-9702", journal);
             Assert.DoesNotContain("F-9701", journal);
+        }
+
+        [Fact]
+        public void S7_le_bouton_pieces_jointes_de_l_outil_d_importation_lit_son_fichier_et_enregistre_ses_lignes()
+        {
+            Connecter();
+            Sql("delete from note_pj where idnotepj in (9801, 9802); delete from transaction where id in (9801, 9802);" +
+                "insert into transaction (id, idsuccursale, reference, typetransaction, noclient, datetransaction) values (9801, 1, 98001, 1, '1', now()), (9802, 1, 98002, 1, '1', now());");
+            // Only under the folder's own name, as a user puts it beside the program.
+            var dossier = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "params", "IMPORTATION");
+            System.IO.Directory.CreateDirectory(dossier);
+            System.IO.File.WriteAllLines(System.IO.Path.Combine(dossier, "i_pj.txt"), new[] { "98001~~Plan~Plan du sous-sol~C:\\pj\\plan.pdf", "98002~~Devis~Devis signe~C:\\pj\\devis.pdf" });
+            var messages = new List<string>();
+            using (var f = new frmImportation())
+            {
+                var minuterie = Repondeur(messages);
+                try
+                {
+                    f.Show();
+                    f.btnPiecesJointes.PerformClick();
+                    var fil = Champ<System.Threading.Thread>(f, "newThread");
+                    var fin = DateTime.Now.AddSeconds(60);
+                    while (fil.IsAlive && DateTime.Now < fin) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                    Assert.False(fil.IsAlive);
+                }
+                finally { f.Close(); minuterie.Dispose(); }
+            }
+            Assert.Empty(messages);
+            Assert.Equal("9801|Plan|Plan du sous-sol|C:\\pj\\plan.pdf|3;9802|Devis|Devis signe|C:\\pj\\devis.pdf|3",
+                Scalaire("select group_concat(concat_ws('|', idnotepj, titre, note, cheminpiecejointe, typenote) order by idnotepj separator ';') from note_pj where idnotepj in (9801, 9802)"));
         }
 
         [Fact]
