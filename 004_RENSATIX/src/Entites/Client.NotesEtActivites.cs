@@ -195,6 +195,8 @@ namespace RENSATIX.Entites
                                     dr.GetString(3), dr.GetDateTime(4), (Note.Type)dr.GetInt16(5),
                                     Convert.ToBoolean(dr.GetInt16(6)), dr.GetInt32(7), null,(Activite.Status)dr.GetInt16(10),(Activite.Category)dr.GetInt16(13));
 
+                    note.Statut = Convert.ToBoolean(dr.GetInt16(8));
+
                     if (!dr.IsDBNull(9))
                     {
                         note.DateNote = dr.GetDateTime(9);
