@@ -105,7 +105,7 @@ namespace RENSATIX.Entites
             var response = HttpClientPostAsJsonAsync(httpclient, "usager/getnomusager/", datausager);
 
 
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var usager = response.Content.ReadAsAsync<RootUsager>().Result;
 
@@ -130,7 +130,7 @@ namespace RENSATIX.Entites
             var response = HttpClientPostAsJsonAsync(httpclient, "usager/getaddresscompagnie/", dataadress);
 
 
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var usager = response.Content.ReadAsAsync<RootUsager>().Result;
 
@@ -680,7 +680,7 @@ namespace RENSATIX.Entites
 
             var response = HttpClientPostAsJsonAsync(httpclient, "client/getIdClientpardb/", data);
 
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var info = response.Content.ReadAsAsync<Client>().Result;
 
