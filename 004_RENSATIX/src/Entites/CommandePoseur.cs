@@ -153,12 +153,15 @@ namespace RENSATIX.Entites
             commande.Parameters.Add("@idTaux", MySqlDbType.Int32).Value = IdTauxHoraire;
             commande.Parameters.Add("@descripTauxHoraire", MySqlDbType.String).Value = DescriptionTauxHoraire;
             commande.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)TypeCommande;
+            commande.Parameters.Add("@idLivraison", MySqlDbType.Int32).Value = idLivraison;
+            commande.Parameters.Add("@dateLivraison", MySqlDbType.Date).Value = dateLivraison;
+            commande.Parameters.Add("@idOcc", MySqlDbType.Int32).Value = idOccurence;
             // This is a positional insert with no column list, so the order of the values must
-            // match the column order of commande_poseur exactly. The literals 0, '0001-01-01' and
-            // 0 fill columns the object does not carry.
+            // match the column order of commande_poseur exactly. The delivery id, delivery date
+            // and occurrence fill the fourth, fifth and eighth columns.
             commande.CommandText = "" +
             "insert into commande_poseur values(" +
-            "null, @num, @idTransac, 0, '0001-01-01', @idFs, @comment, 0, @debut, @fin, @taux, @idTaux, @descripTauxHoraire, @type);";
+            "null, @num, @idTransac, @idLivraison, @dateLivraison, @idFs, @comment, @idOcc, @debut, @fin, @taux, @idTaux, @descripTauxHoraire, @type);";
             commande.ExecuteNonQuery();
             commande.Parameters.Clear();
             // The id is read back from the same command right after the insert, so it belongs to
@@ -1004,8 +1007,9 @@ namespace RENSATIX.Entites
                 connexion.Commande.Parameters.Add("@idLigneTransac", MySqlDbType.Int32).Value = idLigneTransaction;
                 // sum returns NULL when nothing matches. The IsDBNull check turns that into 0.
                 connexion.Commande.CommandText = "" +
-                "select sum(montant) from commande_poseur_paye " +
-                "where idlignetransaction = @idLigneTransac and idcommande_poseur = @idCommPoseur;";
+                "select sum(p.montant) from commande_poseur_paye as p " +
+                "join commande_poseur_detail as dtl on dtl.idcommande_poseur_detail = p.idcommande_poseur_detail " +
+                "where dtl.idlignetransaction = @idLigneTransac and dtl.idcommande_poseur = @idCommPoseur;";
                 MySqlDataReader reader = connexion.ExecuteReader();
                 decimal montant = 0;
                 if (reader.Read() && !reader.IsDBNull(0))
