@@ -96,19 +96,27 @@ namespace RENSATIX.Entites
             connexion.Commande.Parameters.Add("@num", MySqlDbType.String).Value = num;
             connexion.Commande.CommandText = "select * from comptes where numero like @num;";
             connexion.Ouvrir();
-            MySqlDataReader Reader = connexion.ExecuteReader();
             Compte compte = null;
-            if (Reader.Read())
+            try
             {
-                // Columns are read by position, so this depends on the table order: id, numero,
-                // type, categorie, description.
-                compte = new Compte(Reader.GetInt32(0), Reader.GetString(1));
-                compte.type = Reader.GetString(2);
-                compte.categorie = Reader.GetString(3);
-                compte.description = Reader.GetString(4);
+                using (MySqlDataReader Reader = connexion.ExecuteReader())
+                {
+                    if (Reader.Read())
+                    {
+                        // Columns are read by position, so this depends on the table order: id, numero,
+                        // type, categorie, description.
+                        compte = new Compte(Reader.GetInt32(0), Reader.GetString(1));
+                        compte.type = Reader.GetString(2);
+                        compte.categorie = Reader.GetString(3);
+                        compte.description = Reader.GetString(4);
+                    }
+                }
             }
-            connexion.Fermer();
-            connexion.ViderParametres();
+            finally
+            {
+                connexion.Fermer();
+                connexion.ViderParametres();
+            }
             // Null when no account matches.
             return compte;
         }
