@@ -423,10 +423,10 @@ namespace RENSATIX.Entites
                     cs.MySqlCommande.CommandText = @"select p.ordre Ordre, p.description Descrip, ifnull(sum(if (dtl.debit_credit = 0, dtl.montant, 0)),0) Debit, ifnull(sum(if (dtl.debit_credit = 1, dtl.montant, 0)),0) Credit, p.fermer Fermer, e.idperiode Periode, dtl.idcompte IdCompte, c.iddevise from ecriture_comptable_detail as dtl join ecriture_comptable as e on e.idecriture_comptable = dtl.idecriture ";
                     if (idSuccursale > 0)
                         cs.MySqlCommande.CommandText += "and e.idsuccursale = @idSucc ";
-                    // An end period takes precedence over a date. With both given, only entries
-                    // posted in that exact period count for revenue and expense.
+                    // An end period takes precedence over a date. With both given, entries posted
+                    // in the periods up to the end period count for revenue and expense.
                     if (periodeDeFin != null)
-                        cs.MySqlCommande.CommandText += "and e.idperiode = @idPer ";
+                        cs.MySqlCommande.CommandText += AppliquerConditionsParPeriode(lstPeriode);
                     else if (date != null)
                     {
                         cs.MySqlCommande.CommandText += "and (date(e.date) <= date(@date) or (select p2.ordre from exercice_periode as p2 where p2.idexercice_periode = e.idperiode) = 0) ";
