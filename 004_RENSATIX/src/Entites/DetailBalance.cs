@@ -188,7 +188,7 @@ namespace RENSATIX.Entites
                     connexion.Commande.Parameters.Add("@id", MySqlDbType.Int32).Value = id;
                     connexion.Commande.Parameters.Add("@idBalance", MySqlDbType.Int32).Value = idBalance;
                     connexion.Commande.Parameters.Add("@Type", MySqlDbType.Int32).Value = idTypePaiement;
-                    connexion.Commande.Parameters.Add("@Montant", MySqlDbType.Float).Value = Montant;
+                    connexion.Commande.Parameters.Add("@Montant", MySqlDbType.Decimal).Value = Montant;
                     connexion.Commande.Parameters.Add("@Commentaire", MySqlDbType.String).Value = Commentaire;
                     connexion.Commande.Parameters.Add("@idClient", MySqlDbType.Int32).Value = idClient;
                     connexion.ExecuteNonQuery();
