@@ -501,7 +501,7 @@ namespace RENSATIX.Entites
                 throw new ArgumentException("L'identifiant de la ligne de commande doit être supérieur à zéro.", nameof(idLigneCommande));
             }
 
-            using (Connexion cnn = new Connexion(true))
+            using (Connexion cnn = new Connexion(database, address, true))
             {
                 MySqlCommand commande = cnn.MySqlCommande;
                 commande.Parameters.Add("@idLigneCommande", MySqlDbType.Int32).Value = idLigneCommande;
@@ -534,7 +534,7 @@ namespace RENSATIX.Entites
 
             Dictionary<int, int?> ids = new Dictionary<int, int?>();
 
-            using (Connexion cnn = new Connexion(true))
+            using (Connexion cnn = new Connexion(database, address, true))
             {
                 MySqlCommand commande = cnn.MySqlCommande;
                 List<string> placeholders = new List<string>();
