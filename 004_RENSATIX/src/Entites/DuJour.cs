@@ -136,7 +136,7 @@ namespace RENSATIX.Entites
             }
             /// <summary>
             /// Profit divided by price. Example: Prix 150, Cout 100 gives about 0.333. With zero
-            /// price, a positive cost gives 1, and anything else gives 0.
+            /// price, a positive cost gives -1, and anything else gives 0.
             /// </summary>
             public decimal GrossProfit
             {
@@ -145,7 +145,7 @@ namespace RENSATIX.Entites
                     if (Prix != 0)
                         return Profit / Prix;
                     else if (Cout > 0)
-                        return 1;
+                        return -1;
                     else
                         return 0;
                 }
