@@ -1239,7 +1239,7 @@ namespace RENSATIX.Entites
             connexion.Commande.CommandText = "select e.* from echantillons as e join echantillons_detail as dtl on dtl.idechantillons = e.idechantillons and dtl.retour = '0001-01-01' where e.idclient = " + id + ";";
             MySqlDataReader reader = connexion.ExecuteReader();
             List<Echantillons> ec = new List<Echantillons>();
-            if (reader.Read())
+            while (reader.Read())
             {
                 ec.Add(new Echantillons(reader.GetInt32(0), reader.GetInt32(3), reader.GetDateTime(2), reader.GetInt32(9)));
                 ec[ec.Count - 1].idClient = reader.GetInt32(1);
