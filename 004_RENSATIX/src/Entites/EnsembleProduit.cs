@@ -56,13 +56,13 @@ order by epd.ligne";
                         produit.UM = data.GetString(8);
                     else
                         produit.UM = data.GetString(7);
-                    produit.Cout = data.GetDecimal(9);
+                    produit.Cout = data.IsDBNull(9) ? 0m : data.GetDecimal(9);
                     produit.CodeProduit = data.GetString(10);
                     produit.PrixDetailAffichage = produit.PrixDetail;
                     // Columns 11 and 12 come from subqueries over stock; a product with no stock
-                    // row yields NULL there and GetDouble throws.
-                    produit.Provision = Convert.ToDecimal(data.GetDouble(11));
-                    produit.PrixReel = Convert.ToDecimal(data.GetDouble(12));
+                    // row yields NULL there, which is read as zero.
+                    produit.Provision = data.IsDBNull(11) ? 0m : Convert.ToDecimal(data.GetDouble(11));
+                    produit.PrixReel = data.IsDBNull(12) ? 0m : Convert.ToDecimal(data.GetDouble(12));
                     lst.Add(produit);
 
 
