@@ -538,10 +538,8 @@ namespace RENSATIX.Entites
 
                 commande.CommandText = "update entente_fournisseur_detail_historique set surcharge_achat = @surchargeAchat, date_debut = @dateDebut, date_fin = @dateFin where identente_fournisseur_detail_historique = @id;";
 
-                commande.Connection.Open();
                 commande.ExecuteNonQuery();
 
-                commande.Connection.Close();
                 commande.Parameters.Clear();
             }
 
