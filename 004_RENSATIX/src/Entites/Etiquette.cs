@@ -44,6 +44,10 @@ namespace RENSATIX.Entites
         private bool isPetitEtiquette = false;
         private List<RectangleF> listeContourCodeBarre = new List<RectangleF>();
         /// <summary>
+        /// Holds the collection that owns the barcode font family while fonts made from it are in use.
+        /// </summary>
+        private PrivateFontCollection fontsCodeBarre;
+        /// <summary>
         /// Slot i is 1-based and the lists are 0-based, so index i - 2 is the entry added for slot
         /// i - 1, and i - 2 + 1 is the index the current entry will get. This only holds while the
         /// model's slots are contiguous from 1.
@@ -407,10 +411,12 @@ namespace RENSATIX.Entites
                 AlignerRectanglesPetit(ref listeRectangles);
             }
 
-            // This grow loop runs until the last bottom passes printHeight. Unlike the large
-            // layout, it has no stop on a pass that changes nothing.
-            while (listeRectangles[listeRectangles.Count - 1].Bottom <= printHeight)
+            double dernierBottom = 0;
+            // This grow loop runs until the last bottom passes printHeight. Like the large
+            // layout, it stops on a pass that changes nothing.
+            while (listeRectangles[listeRectangles.Count - 1].Bottom <= printHeight && listeRectangles[listeRectangles.Count - 1].Bottom != dernierBottom)
             {
+                dernierBottom = listeRectangles[listeRectangles.Count - 1].Bottom;
                 foreach (RectangleF rect in listeRectangles.ToList())
                 {
                     int positionDansLaDataBase = listeDeProprietesChoisies.FindIndex(foo => foo.Y == rect.Y && foo.X == rect.X);
@@ -725,6 +731,7 @@ namespace RENSATIX.Entites
             // Barcodes use the Code 39 font in the params folder beside the executable. That font
             // sits at index 3 in listFonts after the three Verdana fonts.
             FontFamily family = LoadFontFamily(AppDomain.CurrentDomain.BaseDirectory + "params\\FREE3OF9.TTF", out fonts);
+            fontsCodeBarre = fonts;
             Font CodeBarresFont = new Font(family, 100);
             listFonts.Add(CodeBarresFont);
 
@@ -1498,7 +1505,7 @@ namespace RENSATIX.Entites
                         if (localisation != null && localisation.Nom != "N/A")
                         {
                             localisation = new Localisation();
-                            if(loc.idLocalisation == 0)
+                            if(loc == null || loc.idLocalisation == 0)
                                 texteAVerifier = Stock.GetEnMainParSucc(s.id, Auth.IdSuccursale, Singleton.GetInstance.Parametre.LocRetourBloque).ToString();
                         }
                         try
