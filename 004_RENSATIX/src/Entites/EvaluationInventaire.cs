@@ -57,10 +57,10 @@ namespace RENSATIX.Entites
                 connexion.Commande.Parameters.Add("@valeurTotale", MySqlDbType.Int32).Value = valeurTotale;
                 connexion.Commande.Parameters.Add("@idSuccursale", MySqlDbType.Int32).Value = idSuccursale;
                 connexion.ExecuteNonQuery();
-                // This lookup filters on date only, so when several branches share the date the id
-                // read back comes from whichever row the database returns first.
-                connexion.Commande.CommandText = "SELECT id FROM evaluationinventaire WHERE date = @date";
+                // This lookup filters on date and branch, so the id read back is this branch's row.
+                connexion.Commande.CommandText = "SELECT id FROM evaluationinventaire WHERE date = @date and idSuccursale=@idSuccursale";
                 connexion.Commande.Parameters.Add("@date", MySqlDbType.Date).Value = date;
+                connexion.Commande.Parameters.Add("@idSuccursale", MySqlDbType.Int32).Value = idSuccursale;
                 MySqlDataReader reader = connexion.ExecuteReader();
                 if (reader.Read())
                 {
