@@ -60,8 +60,8 @@ namespace RENSATIX.Entites
                     comm.Parameters.Add("@idLigneTransac", MySqlDbType.Int32).Value = idLigneTransac;
                     // True when either table has a row for the line. Limit 1 is enough because
                     // only the existence of a row is read.
-                    comm.CommandText = "select * from transactions_installation_detaille as dtlIns, transactions_controle_detail as dtlCtrl" +
-                        " where dtlIns.idlignetransaction = @idLigneTransac or dtlCtrl.idlignetransaction = @idLigneTransac limit 1";
+                    comm.CommandText = "select 1 from transactions_installation_detaille as dtlIns where dtlIns.idlignetransaction = @idLigneTransac" +
+                        " union all select 1 from transactions_controle_detail as dtlCtrl where dtlCtrl.idlignetransaction = @idLigneTransac limit 1";
 
                     comm.Connection.Open();
                     var reader = comm.ExecuteReader();
