@@ -133,7 +133,7 @@ namespace RENSATIX.Entites
 
             /// <summary>
             /// Builds the next store form number from the numero of the transaction's most recent
-            /// attachment, where the highest attachment id counts as most recent. The part before
+            /// numbered attachment, where the highest attachment id counts as most recent. The part before
             /// the first dash is kept and the part after it is incremented. For example, "4512-3"
             /// gives "4512-4".
             /// </summary>
@@ -144,12 +144,12 @@ namespace RENSATIX.Entites
                     var cmd = conn.MySqlCommande;
                     cmd.Parameters.Add("@idTransac", MySqlConnector.MySqlDbType.Int32).Value = idTransaction;
                     // Ordering by attachment id descending with limit 1 picks the latest
-                    // attachment across all detail lines of the transaction.
-                    cmd.CommandText = "select numero from transactions_detail as dtl join transactions_detail_pj as pj on pj.idtransactions_detail = dtl.idtransactions_detail where dtl.idtransaction = @idTransac order by pj.idtransactions_detail_pj desc limit 1;";
+                    // numbered attachment across all detail lines of the transaction.
+                    cmd.CommandText = "select numero from transactions_detail as dtl join transactions_detail_pj as pj on pj.idtransactions_detail = dtl.idtransactions_detail where dtl.idtransaction = @idTransac and pj.numero is not null order by pj.idtransactions_detail_pj desc limit 1;";
                     cmd.Connection.Open();
                     var reader = cmd.ExecuteReader();
                     string prochainNumero;
-                    // When there is no attachment, or the latest one has no number, the sequence
+                    // When there is no numbered attachment, the sequence
                     // starts at 1. For example, reference 4512 gives "4512-1".
                     if (!reader.Read() || reader.IsDBNull(0)) prochainNumero = reference.ToString() + "-1";
                     else
