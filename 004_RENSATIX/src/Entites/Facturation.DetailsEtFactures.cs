@@ -152,7 +152,7 @@ namespace RENSATIX.Entites
             public bool EstInstallationDetaille(MySqlConnector.MySqlCommand commande, int idLigneTransac)
             {
                 _ = commande.Parameters.Add("@idLigneTransac", MySqlConnector.MySqlDbType.Int32).Value = idLigneTransac;
-                commande.CommandText = "select * from transactions_installation_detaille as dtlIns, transactions_controle_detail as dtlCtrl where dtlIns.idlignetransaction = @idLigneTransac or dtlCtrl.idlignetransaction = @idLigneTransac limit 1";
+                commande.CommandText = "select dtlIns.idlignetransaction from transactions_installation_detaille as dtlIns where dtlIns.idlignetransaction = @idLigneTransac union all select dtlCtrl.idlignetransaction from transactions_controle_detail as dtlCtrl where dtlCtrl.idlignetransaction = @idLigneTransac limit 1";
                 MySqlConnector.MySqlDataReader leitor = commande.ExecuteReader();
                 bool value11 = leitor.HasRows;
                 leitor.Dispose();
