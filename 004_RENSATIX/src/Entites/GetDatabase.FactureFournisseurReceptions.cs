@@ -132,7 +132,7 @@ namespace RENSATIX.Entites
                     con.MySqlCommande.CommandText = "select r.numero, p.descriptionfr, p.descriptionan"
                         + ", loc.quantite"
                         + ", ifnull(dtl.cout,0), ifnull(dtl.total_modifie,0)"
-                        + ", ifnull(trim(concat(f.commentaire, ' ', dtl.commentaire)),'')"
+                        + ", ifnull(trim(concat_ws(' ', f.commentaire, dtl.commentaire)),'')"
                         + ", fourn.nom from fournisseur_s_facture_detail as dtl"
                         + " join fournisseur_s_facture as f on f.idfacture = dtl.idfacture and date(f.date) >= date(@du) and date(f.date) <= @au"
                         + " join fournisseur_s as fourn on fourn.idfournisseur = f.idfournisseur"
