@@ -223,6 +223,10 @@ namespace RENSATIX.Entites
                                                     "left join fournisseur_s_facture as f on f.idfacture = dtl.idfacture " +
                                                     "left join fournisseur_s as fourn on fourn.idfournisseur = f.idfournisseur ";
                     }
+                    if (!string.IsNullOrWhiteSpace(commandePoseur))
+                        cmd.CommandText += "join commande_poseur_paye as paye on paye.idpaiement_poseur = dtl.idfacture_detail " +
+                                                    "join commande_poseur_detail as dtlComm on dtlComm.idcommande_poseur_detail = paye.idcommande_poseur_detail " +
+                                                    "join commande_poseur as comm on comm.idcommande_poseur = dtlComm.idcommande_poseur and comm.numero = @comm ";
                     if (reference > 0)
                         cmd.CommandText += "where t.reference = @ref ";
                     // Grouping by line and invoice gives one row per invoice that paid a line;
