@@ -38,6 +38,8 @@ namespace RENSATIX.Entites
                         MyCommande.Parameters.Add("@type", MySqlDbType.Int32).Value = (object)type;
                     if (!string.IsNullOrWhiteSpace(numero))
                         MyCommande.Parameters.Add("@num", MySqlDbType.String).Value = (object)string.Format("{0}%", (object)numero);
+                    if (!string.IsNullOrWhiteSpace(fourn))
+                        MyCommande.Parameters.Add("@fourn", MySqlDbType.String).Value = (object)string.Format("{0}%", (object)fourn);
                     if (!string.IsNullOrWhiteSpace(numeroCompte))
                         MyCommande.Parameters.Add("@noCmp", MySqlDbType.String).Value = (object)string.Format("{0}%", (object)numeroCompte);
                     if (mtn != 0M)
