@@ -290,7 +290,8 @@ namespace RENSATIX.Entites
                     // discount to the amount paid, and a payment total of null becomes 0.
                     if (exclureFacturesPayees)
                         cmd.CommandText += ", ctrl.montant Montant, ifnull((select sum(dtl.montant + ifnull(dtl.escompte, 0)) from fournisseur_s_paiement_detail as dtl join " +
-                            "fournisseur_s_paiement as pmt on pmt.idfournisseur_paiement = dtl.idfournisseur_paiement and date(pmt.date) <= date(@au) where " +
+                            "fournisseur_s_paiement as pmt on pmt.idfournisseur_paiement = dtl.idfournisseur_paiement and date(pmt.date) <= date(@au) and " +
+                            "(pmt.cheque_annule is null or pmt.cheque_annule = 0) where " +
                             "dtl.idfournisseur_facture = f.idfacture) , 0) Paye ";
 
                     cmd.CommandText += "from fournisseur_s_facture as f join payable as p on p.idpayable = f.idpayable ";
