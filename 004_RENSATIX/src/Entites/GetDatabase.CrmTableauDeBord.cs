@@ -317,10 +317,10 @@ namespace RENSATIX.Entites
                         cmd.CommandText += "join fournisseur_s as f on f.numero = ase.Fournisseur ";
                     // Joining transactions repeats each call once per transaction of the client.
                     // The GROUP BY below folds these back into one row per call, and a client with
-                    // no transactions drops out entirely.
+                    // no transactions still keeps its calls.
                     if (idClient > 0 & clientImportant)
                         cmd.CommandText += "join client_s as c on c.numero = ase.Client and c.idclient = @idClient " +
-                            "join transactions as t on t.idclient = c.idclient ";
+                            "left join transactions as t on t.idclient = c.idclient ";
                     else if (idClient > 0)
                         cmd.CommandText += "join client_s as c on c.numero = ase.Client and c.idclient = @idClient ";
                     else if (clientImportant)
