@@ -241,12 +241,12 @@ namespace RENSATIX.Entites
                     cmd.Parameters.Add("@idPmt", MySqlDbType.Int32).Value = idPmt;
                     cmd.Parameters.Add("@idTransac", MySqlDbType.Int32).Value = idTransac;
                     // sum() returns a single row even when no row matches, with a NULL value in
-                    // that case. GetDecimal then throws on that NULL instead of returning 0.
+                    // that case. That NULL is left as 0.
                     cmd.CommandText = "select sum(dtl.montant) from transactions_paiement_detail as dtl where dtl.idpaiement = @idPmt and dtl.idtransaction = @idTransac and dtl.idfacture is null;";
                     cmd.Connection.Open();
                     MySqlDataReader reader = cmd.ExecuteReader();
                     decimal somCompte = 0;
-                    if (reader.Read())
+                    if (reader.Read() && !reader.IsDBNull(0))
                         somCompte = reader.GetDecimal(0);
                     cmd.Connection.Close();
 
