@@ -61,11 +61,11 @@ namespace RENSATIX.Entites
 
 
                     // Header total: a frozen-price bundle (geler_prix) sums the stored prix_detail
-                    // x quantite. Otherwise it uses prixdetail from one stock row per product,
-                    // picked with limit 1 but no order by, so the row chosen is not fixed. A
+                    // x quantite. Otherwise it uses prixdetail from the newest stock row per
+                    // product (highest s.id), the same row the detail lines use. A
                     // bundle with no detail lines gives NULL, and Prix is then left unset.
                     req.CommandText = "select e.*,(select " +
-                                        "if(e.geler_prix,sum(cast(epd.prix_detail * epd.quantite as decimal(10,2))),sum(cast((select prixdetail from stock as s where s.idproduit = epd.idproduit limit 1) * epd.quantite as decimal(10,2)))) " +
+                                        "if(e.geler_prix,sum(cast(epd.prix_detail * epd.quantite as decimal(10,2))),sum(cast((select prixdetail from stock as s where s.idproduit = epd.idproduit order by s.id desc limit 1) * epd.quantite as decimal(10,2)))) " +
                                         "from ensemble_produit_detail as epd " +
                                         " where epd.idensemble = e.idensemble) from ensemble_produit as e where 1 = 1 ";
                     if (!string.IsNullOrWhiteSpace(code))
