@@ -199,7 +199,7 @@ namespace RENSATIX.Entites
                         "t.date_requise,t.avisera,t.commande_confirme from transactions as t left join transactions_detail as dtl on dtl.idtransaction = t.idtransactions " +
                         "join client_s as c on c.idclient = t.idclient left join usager as u on u.id = t.idusager_vendeur " +
                         "join transactions_commande_client as tcc on tcc.idtransaction = t.idtransactions " +
-                        "where tcc.idtransaction = @idcommande;";
+                        "where tcc.idcommandeclient = @idcommande;";
                     command.Connection.Open();
                     var reader = command.ExecuteReader();
                     Transaction trans = null;
