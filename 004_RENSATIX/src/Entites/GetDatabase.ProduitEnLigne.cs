@@ -59,10 +59,10 @@ namespace RENSATIX.Entites
                     var cmd = conn.MySqlCommande;
                     cmd.Parameters.Add("@idProd", MySqlConnector.MySqlDbType.Int32).Value = idProduit;
                     cmd.Parameters.Add("@succ", MySqlConnector.MySqlDbType.Int32).Value = idSucc;
-                    // In this branch, without provision, the unit cost choice tests only
-                    // mode_reservation.
+                    // In this branch, without provision, the unit cost choice tests
+                    // mode_reservation and aucune_incidence.
                     if (!inclureProvision)
-                        cmd.CommandText = "select cast(sum(if (ls.quantite is null, 0, ls.Quantite * (if (c.mode_reservation = 0, stck.coutachat, p.coutmoyen)))) as decimal(9,2)), cast(sum(if (ls.quantite is null, 0, ls.quantite * stck.prixdetail)) as decimal(9,2)) from stock as stck " +
+                        cmd.CommandText = "select cast(sum(if (ls.quantite is null, 0, ls.Quantite * (if (c.mode_reservation = 0 or c.aucune_incidence = 5, stck.coutachat, p.coutmoyen)))) as decimal(9,2)), cast(sum(if (ls.quantite is null, 0, ls.quantite * stck.prixdetail)) as decimal(9,2)) from stock as stck " +
                             "join produit as p on p.id = @idProd " +
                             "join categories as c on c.idcategories = p.categorieproduit " +
                             "join localisationstock as ls on ls.idstock = stck.id " +
