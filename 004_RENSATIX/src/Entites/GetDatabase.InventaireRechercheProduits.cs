@@ -126,8 +126,8 @@ namespace RENSATIX.Entites
                     // row. The branch filter therefore applies to the priority row.
                     if (idSucc.HasValue)
                         cmd.CommandText += "and p.idsuccursale = @idSucc ";
-                    // This "where dtl.idproduit = p.id" also sees "p" as transactions_priorite,
-                    // the subquery's own alias, rather than the outer produit.
+                    // transactions_priorite has no id column, so the "p.id" of this where clause
+                    // is resolved in the outer query, on the produit row.
                     cmd.CommandText +=          "where dtl.idproduit = p.id) Reserve, " +
                                                 "(select sum(cast(dtl.qtecommande as decimal(12,4)) - cast(dtl.qterecu as decimal(12,4))) from detail_commande as dtl " + //13
                                                     "where dtl.idproduit = p.id and receptionfinale = 0 ";
@@ -204,7 +204,7 @@ namespace RENSATIX.Entites
                     // dates, or when only one bound is set and '0001-01-01' marks the empty bound,
                     // or when any of its stock lots has a clearance price.
                     if (promoSeulement)
-                        cmd.CommandText += "and ((curdate() between date(p.du_promotion) and date(p.au_promotion)) || (date(p.du_promotion) <> '0001-01-01' and date(p.du_promotion) >= curdate() and date(p.au_promotion) = '0001-01-01') || (date(p.au_promotion) <> '0001-01-01' and date(p.au_promotion) <= curdate() and date(p.du_promotion) = '0001-01-01') || (select count(stck2.id) from stock as stck2 where stck2.idproduit = p.id and stck2.prix_liquidation > 0) > 0) ";
+                        cmd.CommandText += "and ((curdate() between date(p.du_promotion) and date(p.au_promotion)) || (date(p.du_promotion) <> '0001-01-01' and date(p.du_promotion) <= curdate() and date(p.au_promotion) = '0001-01-01') || (date(p.au_promotion) <> '0001-01-01' and date(p.au_promotion) >= curdate() and date(p.du_promotion) = '0001-01-01') || (select count(stck2.id) from stock as stck2 where stck2.idproduit = p.id and stck2.prix_liquidation > 0) > 0) ";
                     // Both flags together give an OR of the two statuses. exclureretirediscontinue
                     // is ignored whenever either flag is set. A missing produit_solvaria row counts
                     // as status 0.
