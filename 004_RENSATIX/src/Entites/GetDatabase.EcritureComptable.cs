@@ -360,10 +360,9 @@ namespace RENSATIX.Entites
                     // Always true, so each later filter can begin with "and".
                     mySqlCommande.CommandText += "where 1 = 1 ";
 
-                    // Tests the same option as the @per_debut parameter above, so if
-                    // GetPremierePeriodeOuverte returns null the query uses @per_debut without it
-                    // being added.
-                    if (usager.RechercheEcritureComptablePeriodeOuverte)
+                    // Tests the same condition as the @per_debut parameter above, so the filter is
+                    // only used when an open period was found and the parameter was added.
+                    if (prdEnCours != null)
                         mySqlCommande.CommandText += "and date(e.date) >= @per_debut ";
 
                     if (!string.IsNullOrWhiteSpace(numero))
