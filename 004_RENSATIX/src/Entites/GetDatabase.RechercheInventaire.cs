@@ -175,7 +175,7 @@ namespace RENSATIX.Entites
                     if (vendusEnLotSeulement)
                         cmd.CommandText += " and s.vend_en_lot = 1 ";
                     if (promoSeulement)
-                        cmd.CommandText += " and ((curdate() between date(p.du_promotion) and date(p.au_promotion)) or (date(p.du_promotion) <> '0001-01-01' and date(p.du_promotion) >= curdate() and date(p.au_promotion) = '0001-01-01') or (date(p.au_promotion) <> '0001-01-01' and date(p.au_promotion) <= curdate() and date(p.du_promotion) = '0001-01-01') or s.prix_liquidation > 0) ";
+                        cmd.CommandText += " and ((curdate() between date(p.du_promotion) and date(p.au_promotion)) or (date(p.du_promotion) <> '0001-01-01' and date(p.du_promotion) <= curdate() and date(p.au_promotion) = '0001-01-01') or (date(p.au_promotion) <> '0001-01-01' and date(p.au_promotion) >= curdate() and date(p.du_promotion) = '0001-01-01') or s.prix_liquidation > 0) ";
                     // Status 1 means retired and 2 means discontinued, as set in @retire and
                     // @discontinue. A product with no produit_solvaria row counts as status 0, so
                     // it is never kept by the "only" filters and never removed by the exclusion
