@@ -121,7 +121,7 @@ namespace RENSATIX.Entites
                     // cases that decide the displayed promotion text: a full date range, a start
                     // date only, or an end date only. A clearance price above zero also qualifies.
                     // 0001-01-01 stands for an unset date.
-                    if (promoSeulement) MyCommand.CommandText += " and ((curdate() between date(p.du_promotion) and date(p.au_promotion)) or (date(p.du_promotion) <> '0001-01-01' and date(p.du_promotion) >= curdate() and date(p.au_promotion) = '0001-01-01') or (date(p.au_promotion) <> '0001-01-01' and date(p.au_promotion) <= curdate() and date(p.du_promotion) = '0001-01-01') or s.prix_liquidation > 0) ";
+                    if (promoSeulement) MyCommand.CommandText += " and ((curdate() between date(p.du_promotion) and date(p.au_promotion)) or (date(p.du_promotion) <> '0001-01-01' and date(p.du_promotion) <= curdate() and date(p.au_promotion) = '0001-01-01') or (date(p.au_promotion) <> '0001-01-01' and date(p.au_promotion) >= curdate() and date(p.du_promotion) = '0001-01-01') or s.prix_liquidation > 0) ";
                     // Selecting both retire and discontinue returns either status. The exclusion
                     // flag is applied only when neither of them is requested. A missing
                     // produit_solvaria row counts as status 0.
