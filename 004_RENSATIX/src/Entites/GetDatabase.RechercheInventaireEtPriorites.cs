@@ -81,7 +81,7 @@ namespace RENSATIX.Entites
                                         " s.idsuccursale,ifnull(s.prix_liquidation,0),p.au_promotion,p.du_promotion,p.prix_promotion,ifnull(p.escompte_promotion,0) " +
                                       "FROM produit as p " +
                                       "join " +
-                                      "(SELECT max(Id) MaxId, IdProduit, id,numero, idsuccursale, fournisseur, PrixDetail, prix_liquidation FROM stock group by IdProduit) as s " +
+                                      "(SELECT st.Id MaxId, st.IdProduit, st.id, st.numero, st.idsuccursale, st.fournisseur, st.PrixDetail, st.prix_liquidation FROM stock as st join (SELECT max(Id) MaxId FROM stock group by IdProduit) as mx ON mx.MaxId = st.Id) as s " +
                                       "ON s.IdProduit = p.Id " +
                                       "JOIN categories AS c ON c.idcategories = p.CategorieProduit " +
                                       "JOIN unite_vente AS um ON um.id = p.UniteMesureProduit " +
