@@ -188,7 +188,7 @@ namespace RENSATIX.Entites
                             MyCommand.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc); " +
                             "update installationoccurence set statut = @statut " +
                             "where id<> @idOcc and idassignation = @idAss and " +
-                            "(select count(idlivraisons) from livraisons where idlivraisons<> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 " +
+                            "(select count(idlivraisons) from livraisons where idlivraisons<> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 " +
                             "and statut<> @ann and statut<> @rep and date >= @date and date < ifnull(" +
                             "(select sub.DateLiv from " +
                             "(select min(occ.date) DateLiv from livraisons as l join installationoccurence as occ on (l.idoccurence = occ.id OR l.idoccurence_livraison = occ.id) and occ.idassignation = @idAss where occ.date > @date and occ.statut<> @ann and occ.statut<> @rep)" +
@@ -321,7 +321,7 @@ namespace RENSATIX.Entites
                     MyCommand.Parameters.Add("@dateLiv", MySqlDbType.Date).Value = dateLiv;
                         MyCommand.CommandText = "update installationoccurence set statut = @statut " +
                        "where id <> @idOcc and idassignation = @idAss " +
-                       " and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 " +
+                       " and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 " +
                        "and statut <> @ann and statut <> @rep and date >= @dateLiv and date < ifnull(" +
                        "(select sub.DateLiv from " +
                        "(select min(occ.date) DateLiv from livraisons as l join installationoccurence as occ on (l.idoccurence = occ.id OR l.idoccurence_livraison = occ.id) and occ.idassignation = @idAss where occ.date > @dateLiv and occ.statut<> @ann and occ.statut<> @rep)" +
