@@ -299,7 +299,7 @@ namespace RENSATIX.Entites
                                     "join transactions_installation_detaille as ins on ins.idlignetransaction = dtl.idtransactions_detail "+
                                     "left join produit as p2 on p2.id = ins.idproduit "+
                                     "left join categories as c2 on c2.idcategories = p2.categorieproduit " +
-                                    "where dtl.idtransaction = @idTransac and (c2.idcategories is null or c2.aucune_incidence = 1 or c.aucune_incidence = 3) group by dtl.idtransactions_detail " +
+                                    "where dtl.idtransaction = @idTransac and (c2.idcategories is null or c2.aucune_incidence = 1 or c2.aucune_incidence = 3) group by dtl.idtransactions_detail " +
                                     "union all " +
                                     "select dtl.idtransactions_detail, ins.idtransactions_installation_detaille, 0, ifnull(ins.idproduit, 0), " +
                                     "ifnull(p2.numero, ''), ins.description, ins.quantite, ifnull(um.codefr, ''), ifnull((select sum(bdt.quantite) from livraisons_bon_de_travail as bdt where bdt.idtransactions_installation_detaille = ins.idtransactions_installation_detaille), 0), 1 Type, dtl.ligne Ligne from transactions_detail as dtl join produit as p " +
@@ -309,7 +309,7 @@ namespace RENSATIX.Entites
                                     "left join produit as p2 on p2.id = ins.idproduit " +
                                     "left join categories as c2 on c2.idcategories = p2.categorieproduit " +
                                     "left join unite_vente as um on um.id = ins.idunite_mesure " +
-                                    "where dtl.idtransaction = @idTransac and (c2.idcategories is null or c2.aucune_incidence = 1 or c.aucune_incidence = 3) " +
+                                    "where dtl.idtransaction = @idTransac and (c2.idcategories is null or c2.aucune_incidence = 1 or c2.aucune_incidence = 3) " +
                                     "union all select dtl.idtransactions_detail, 0, 0, ifnull(dtl.idproduit, 0), " +
                                     "ifnull(p.numero, ''), dtl.description, 0, '', 0, 0 Type, dtl.ligne Ligne from transactions_detail as dtl join produit as p " +
                                     "on p.id = dtl.idproduit "+
@@ -317,7 +317,7 @@ namespace RENSATIX.Entites
                                     "join transactions_controle_detail as ins on ins.idlignetransaction = dtl.idtransactions_detail " +
                                     "left join produit as p2 on p2.id = ins.idproduit " +
                                     "left join categories as c2 on c2.idcategories = p2.categorieproduit " +
-                                    "where dtl.idtransaction = @idTransac and(c2.idcategories is null or c2.aucune_incidence = 1 or c.aucune_incidence = 3) group by dtl.idtransactions_detail " +
+                                    "where dtl.idtransaction = @idTransac and(c2.idcategories is null or c2.aucune_incidence = 1 or c2.aucune_incidence = 3) group by dtl.idtransactions_detail " +
                                     "union all " +
                                     "select dtl.idtransactions_detail, 0, ins.idtransactions_controle_detail, ifnull(ins.idproduit, 0), " +
                                     "ifnull(p2.numero, ''), ins.description, ins.quantite, ifnull(um.codefr, ''), ifnull((select sum(bdt.quantite) from livraisons_bon_de_travail as bdt where bdt.idtransactions_controle_detail = ins.idtransactions_controle_detail), 0), 1 Type, dtl.ligne Ligne from transactions_detail as dtl join produit as p " +
@@ -327,7 +327,7 @@ namespace RENSATIX.Entites
                                     "left join produit as p2 on p2.id = ins.idproduit " +
                                     "left join categories as c2 on c2.idcategories = p2.categorieproduit " +
                                     "left join unite_vente as um on um.id = ins.idunite_mesure " +
-                                    "where dtl.idtransaction = @idTransac and (c2.idcategories is null or c2.aucune_incidence = 1 or c.aucune_incidence = 3) order by Ligne, Type;";
+                                    "where dtl.idtransaction = @idTransac and (c2.idcategories is null or c2.aucune_incidence = 1 or c2.aucune_incidence = 3) order by Ligne, Type;";
 
                     cmd.Connection.Open();
                     MySqlDataReader reader = cmd.ExecuteReader();
