@@ -111,9 +111,9 @@ namespace RENSATIX.Entites
                         + "concat(ifnull(t.expedie_a1, ''), ' ', ifnull(t.expedie_a2, ''), ' ', ifnull(t.expedie_a3, ''), ' ', ifnull(t.expedie_a4, '')) LivreA, "
                         + "'', '', 0, '', '', 0, "
                         + "l.idtransaction, l.idfourn_service, 0, 0 Type, 0,0,0 from livraisons as l "
-                        + "left join fournisseur_s as fs on fs.idfournisseur = l.idfourn_service ";
-                    // These filters sit in the ON clause of a LEFT JOIN, so a non-matching service
-                    // provider only nulls the fs columns and the slip is kept. The client and
+                        + (string.IsNullOrWhiteSpace(fs) ? "left " : "") + "join fournisseur_s as fs on fs.idfournisseur = l.idfourn_service ";
+                    // When a service provider filter is given this join is inner, so slips of a
+                    // non-matching provider are removed. The client and
                     // salesperson filters below are on inner joins and do remove rows.
                     if (!string.IsNullOrWhiteSpace(fs)) cmd.CommandText += "and (fs.numero like @codeFs or fs.nom like @fs or fs.nom_affichage like @codeFs or fs.cle_tri like @codeFs) ";
                     cmd.CommandText += "join transactions as t on t.idtransactions = l.idtransaction "
@@ -195,7 +195,7 @@ namespace RENSATIX.Entites
                     // requested.
                     if (idSucc > 0) cmd.CommandText += "and loc.idsuccursale = @idSucc ";
                     cmd.CommandText += "/*left*/ join succursale as s on s.numero = loc.idsuccursale "
-                        + "left join fournisseur_s as fs on fs.idfournisseur = l.idfourn_service ";
+                        + (string.IsNullOrWhiteSpace(fs) ? "left " : "") + "join fournisseur_s as fs on fs.idfournisseur = l.idfourn_service ";
                     if (!string.IsNullOrWhiteSpace(fs)) cmd.CommandText += "and (fs.numero like @codeFs or fs.nom like @fs or fs.cle_tri like @codeFs or fs.nom_affichage like @codeFs) ";
                     cmd.CommandText += "join transactions as t on t.idtransactions = l.idtransaction "
                         + "join client_s as c on c.idclient = t.idclient ";
