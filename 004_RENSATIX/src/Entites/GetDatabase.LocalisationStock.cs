@@ -152,9 +152,8 @@ namespace RENSATIX.Entites
             }
             public int GetIdLocalisationEnTransfert(int idSucc, string database = null, string address = null)
             {
-                // This uses the default Connexion(true), so the database and address arguments are
-                // accepted but never used, unlike the sibling getters.
-                using (Connexion newconnect = new Connexion(true))
+                // This connects with the database and address arguments, like the sibling getters.
+                using (Connexion newconnect = new Connexion(database, address))
                 {
                     MySqlCommand cmd = newconnect.MySqlCommande;
                     cmd.Parameters.Add("@idSucc", MySqlDbType.Int32).Value = idSucc;
