@@ -261,7 +261,7 @@ namespace RENSATIX.Entites
                     // Without a branch, on hand counts every location of every branch.
                     if (idSucc > 0)
                         cmd.CommandText += " and l.idsuccursale = @idSucc ";
-                    cmd.CommandText += ")), ";
+                    cmd.CommandText += ")) / greatest(count(distinct min.idsuccursale),1), ";
                     
                     cmd.CommandText += " if (p.ignorer_reserve = 1, sum((select sum(ifnull(dtl.qte_vendue, 0) - ifnull(dtl.qte_expedie, 0)) from transactions_detail as dtl join transactions as t on t.idtransactions = dtl.idtransaction and t.type_transaction = 2 join transactions_detail_ignorer_reserve as i on i.idlignetransaction = dtl.idtransactions_detail where dtl.idstock = stck.id ";
                     // Without a branch, every line listed in transactions_detail_ignorer_reserve
@@ -273,12 +273,12 @@ namespace RENSATIX.Entites
                     cmd.CommandText += " sum((select sum(p.quantite) from transactions_priorite as p join transactions_detail as dtl on dtl.idtransactions_detail = p.idtransactions_detail where dtl.idstock = stck.id  ";
                     if (idSucc > 0)
                         cmd.CommandText += " and p.idsuccursale = @idSucc ";
-                    cmd.CommandText += " ))) ";
+                    cmd.CommandText += " ))) / greatest(count(distinct min.idsuccursale),1) ";
                     
                     cmd.CommandText += " , sum((select sum(dtl.qtecommande - dtl.qterecu) from detail_commande as dtl where dtl.idstock = stck.id and dtl.service = 0 and dtl.receptionfinale = 0 and dtl.est_backorder <> 3  ";
                     if (idSucc > 0)
                         cmd.CommandText += " and dtl.idsuccursale = @idSucc ";
-                    cmd.CommandText += ")), ";
+                    cmd.CommandText += ")) / greatest(count(distinct min.idsuccursale),1), ";
 
                     cmd.CommandText += "ifnull((select f.nom from stock as stck2 join fournisseur_s as f on f.numero = stck2.fournisseur where stck2.idproduit = p.id order by stck2.id desc limit 1), '') Fourn, ";
                     // s is left joined, so a product with no branch row gets '' as its name and 0
@@ -314,7 +314,7 @@ namespace RENSATIX.Entites
                     cmd.CommandText += "where ls.idstock = stck.id ";
                     if (idSucc > 0)
                         cmd.CommandText += " and l.idsuccursale = @idSucc ";
-                    cmd.CommandText += " )), ";
+                    cmd.CommandText += " )) / greatest(count(distinct min.idsuccursale),1), ";
 
                     // The reserved quantity here is matched by the transaction's branch, as in the
                     // second half of GetLstMinimum.
@@ -326,12 +326,12 @@ namespace RENSATIX.Entites
                     cmd.CommandText += "sum((select sum(p.quantite) from transactions_priorite as p join transactions_detail as dtl on dtl.idtransactions_detail = p.idtransactions_detail where dtl.idstock = stck.id ";
                     if (idSucc > 0)
                         cmd.CommandText += " and p.idsuccursale = @idSucc ";
-                    cmd.CommandText += " ))) ";
+                    cmd.CommandText += " ))) / greatest(count(distinct min.idsuccursale),1) ";
                     
                     cmd.CommandText += " , sum((select sum(dtl.qtecommande - dtl.qterecu) from detail_commande as dtl where dtl.idstock = stck.id and dtl.service = 0 and dtl.receptionfinale = 0 and dtl.est_backorder <> 3 ";
                     if (idSucc > 0)
                         cmd.CommandText += " and dtl.idsuccursale = @idSucc ";
-                    cmd.CommandText += " )), ";
+                    cmd.CommandText += " )) / greatest(count(distinct min.idsuccursale),1), ";
 
                     cmd.CommandText += "ifnull((select f.nom from stock as stck2 join fournisseur_s as f on f.numero = stck2.fournisseur where stck2.idproduit = p.id order by stck2.id desc limit 1), '') Fourn, ";
                     cmd.CommandText += "ifnull(s.nom,''), p.id, ifnull(s.numero,0), stck.fournisseur, stck.id, p.ignorer_reserve,p.cup, ";
