@@ -354,10 +354,9 @@ namespace RENSATIX.Entites
                 {
                     MySqlCommand cmd = cnn.MySqlCommande;
                     cmd.Parameters.Add("@idFact", MySqlDbType.Int32).Value = idFact;
-                    // The first subquery yields null when the invoice has no payment detail, which
-                    // makes the whole sum null and the method return 0 even when discrepancy
-                    // amounts exist; only the second part is wrapped in ifnull.
-                    cmd.CommandText = "select (select sum(dtl.montant + ifnull(dtl.escompte, 0)) from transactions_paiement_detail as dtl join transactions_paiement as p on p.idpaiement = dtl.idpaiement and p.annule is null where dtl.idfacture = @idFact) + (select ifnull((select sum(ec.montant) from ecart_caisse_detail as ec where ec.idfacture = @idFact),0))";
+                    // Both parts are wrapped in ifnull, so an invoice with no payment detail still
+                    // returns its discrepancy amounts, and the reverse.
+                    cmd.CommandText = "select ifnull((select sum(dtl.montant + ifnull(dtl.escompte, 0)) from transactions_paiement_detail as dtl join transactions_paiement as p on p.idpaiement = dtl.idpaiement and p.annule is null where dtl.idfacture = @idFact),0) + (select ifnull((select sum(ec.montant) from ecart_caisse_detail as ec where ec.idfacture = @idFact),0))";
                     cmd.Connection.Open();
                     MySqlDataReader rd = cmd.ExecuteReader();
                     decimal retour = 0;
