@@ -290,14 +290,14 @@ namespace RENSATIX.Entites
                     if(idControleDtl > 0) cmd.CommandText += "dtl.idtransactions_controle_detail = @idCtrlDtl";
                     else cmd.CommandText += "dtl.idlignetransaction = dtlTransac.idtransactions_detail";
                     // When there is no installer or date filter, this sum takes every check detail
-                    // of the line, whether or not an installer order covers it. With a filter, the
-                    // join repeats a detail once per matching order row, so the sold amount is
-                    // counted that many times.
+                    // of the line, whether or not an installer order covers it. With a filter, a
+                    // detail is counted once when at least one matching order row covers it.
                     cmd.CommandText += "), 0), ifnull((select sum(cast(dtl.quantite * dtl.prix as decimal(10, 2))) from transactions_controle_detail as dtl ";
-                    if((idFS > 0) || debut.HasValue || fin.HasValue) cmd.CommandText += "join commande_poseur_detail as app on app.idtransactions_controle_detail = dtl.idtransactions_controle_detail join commande_poseur as c on c.idcommande_poseur = app.idcommande_poseur ";
+                    if((idFS > 0) || debut.HasValue || fin.HasValue) cmd.CommandText += "join (select distinct app.idtransactions_controle_detail from commande_poseur_detail as app join commande_poseur as c on c.idcommande_poseur = app.idcommande_poseur ";
                     if(idFS > 0) cmd.CommandText += "and c.idfournisseurservice = @idFs ";
                     if(debut.HasValue) cmd.CommandText += "and date(c.debut_travaux) >= date(@debut) ";
                     if(fin.HasValue) cmd.CommandText += "and date(c.fin_travaux) <= date(@fin) ";
+                    if((idFS > 0) || debut.HasValue || fin.HasValue) cmd.CommandText += ") as app on app.idtransactions_controle_detail = dtl.idtransactions_controle_detail ";
                     cmd.CommandText += "where ";
                     if(idControleDtl > 0) cmd.CommandText += "dtl.idtransactions_controle_detail = @idCtrlDtl";
                     else cmd.CommandText += "dtl.idlignetransaction = dtlTransac.idtransactions_detail";
