@@ -304,9 +304,9 @@ namespace RENSATIX.Entites
                     // ignores them.
                     commande.Parameters.Add("@idInsDtl", MySqlDbType.Int32);
                     commande.Parameters.Add("@ordre", MySqlDbType.Int32);
-                    // This select has no order by, so the renumbering follows whatever row order
-                    // the server returns, not the previous ordre values.
-                    commande.CommandText = "select idtransactions_installation_detaille from transactions_installation_detaille where idlignetransaction = @idLigneTransac;";
+                    // Rows are read by their previous ordre values, so the renumbering keeps the
+                    // existing line order.
+                    commande.CommandText = "select idtransactions_installation_detaille from transactions_installation_detaille where idlignetransaction = @idLigneTransac order by ordre, idtransactions_installation_detaille;";
                     commande.Connection.Open();
                     MySqlDataReader reader = commande.ExecuteReader();
                     List<int> lstIds = new List<int>();
