@@ -506,10 +506,10 @@ namespace RENSATIX.Entites
                     var cmd = cnx.MySqlCommande;
                     cmd.Parameters.Add("@idProj", MySqlConnector.MySqlDbType.Int32).Value = idProj;
 
-                    // Unlike the per-client list, the amount subquery has no ifnull. A quote with
-                    // no lines returns null there, and GetDecimal(7) would throw on it.
+                    // As in the per-client list, the amount subquery is wrapped in ifnull. A quote
+                    // with no lines gives 0 there.
                     cmd.CommandText = "SELECT p.idprojetmultiple, t.idtransactions, '', '', if (c.type_client = 1, ifnull(c.nom, ''), concat(ifnull(c.prenom, ''), ' ', ifnull(c.nom, ''))), t.Reference Ref, t.Date_Transaction," +
-                        " (select sum(cast(ifnull(dtl.qte_vendue, 0) * cast(ifnull(dtl.prix, 0) - (ifnull(dtl.prix, 0) * ifnull(dtl.escompte, 0)) as decimal(10, 2)) as decimal(10, 2)) ) from transactions_detail as dtl where dtl.idtransaction = t.idtransactions), t.Type_Transaction," +
+                        " ifnull((select sum(cast(ifnull(dtl.qte_vendue, 0) * cast(ifnull(dtl.prix, 0) - (ifnull(dtl.prix, 0) * ifnull(dtl.escompte, 0)) as decimal(10, 2)) as decimal(10, 2)) ) from transactions_detail as dtl where dtl.idtransaction = t.idtransactions), 0), t.Type_Transaction," +
                         " CONCAT(u.Prenom, ' ', u.Nom), ifnull(t.idtaxe_groupe, rec.idgroupe_taxe_defaut)" +
                         " FROM projet_multiple_client as p JOIN transactions AS t ON t.idtransactions = p.Idtransaction" +
                         " join recevable as rec on rec.idrecevable = t.idrecevable JOIN usager AS u ON u.id = t.IdUsager_Vendeur" +
