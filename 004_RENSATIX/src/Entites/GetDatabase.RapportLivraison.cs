@@ -88,6 +88,8 @@ namespace RENSATIX.Entites
                         // their column counts stay equal.
                         cmd.CommandText += ", IFNULL(GROUP_CONCAT(v.nom SEPARATOR '; '), '') ";
                     }
+                    else
+                        cmd.CommandText += ", '' ";
 
                     // représentant du projet
                     cmd.CommandText += ", pc.Nom AS NomProjetContracteur, CONCAT(pc.adresse, ', ', pc.ville, ' ', pc.code_postal, ', ', prs.nom_fr), rr.idroutage, r.ordre ";
@@ -104,10 +106,16 @@ namespace RENSATIX.Entites
                         // SELECT, so both must change together.
                         cmd.CommandText += " LEFT JOIN mode_livraison AS ml ON ml.idmode_livraison = occ.modelivraison LEFT JOIN livraisons AS l ON l.idoccurence = occ.id LEFT JOIN livraisons AS l2 ON l2.idoccurence_livraison = occ.id JOIN typeentite AS tyLiv ON tyLiv.id = IFNULL(l2.statut, l.statut) LEFT JOIN routage_detail AS r ON r.idlivraison = IFNULL(IFNULL(l2.idlivraisons, l.idlivraisons), 0) AND r.idoccurence = occ.id LEFT JOIN routage AS rr ON rr.idroutage = r.idroutage left JOIN vehicule AS v ON v.idvehicule = rr.idvehicule LEFT JOIN succursale AS succFinal ON succFinal.Numero = coalesce(IFNULL(l2.idsuccursale,l.idsuccursale),t.idsuccursale)  ";
                     }
+                    else
+                    {
+                        cmd.CommandText += " LEFT JOIN livraisons AS l ON l.idoccurence = occ.id LEFT JOIN livraisons AS l2 ON l2.idoccurence_livraison = occ.id LEFT JOIN routage_detail AS r ON r.idlivraison = IFNULL(IFNULL(l2.idlivraisons, l.idlivraisons), 0) AND r.idoccurence = occ.id LEFT JOIN routage AS rr ON rr.idroutage = r.idroutage LEFT JOIN succursale AS succFinal ON succFinal.Numero = coalesce(IFNULL(l2.idsuccursale,l.idsuccursale),t.idsuccursale)  ";
+                    }
 
                     // This filter runs on the occurrence date, not on hd.date_fin, which is the
                     // date the report shows.
-                    cmd.CommandText += " where date(occ.date) >= date(@du) and date(occ.date) <= date(@au) ";
+                    cmd.CommandText += " where 1=1 ";
+                    if (du.Date != new DateTime()) cmd.CommandText += " and date(occ.date) >= date(@du) ";
+                    if (au.Date != new DateTime()) cmd.CommandText += " and date(occ.date) < date(@au) ";
 
                     // With "tous" every schedule type is included, and @typehoraire stays bound
                     // but unused.
@@ -191,6 +199,8 @@ namespace RENSATIX.Entites
                     {
                         cmd.CommandText += " , IFNULL(GROUP_CONCAT(v.nom SEPARATOR '; '), '') ";
                     }
+                    else
+                        cmd.CommandText += " , '' ";
 
                     // représentant du projet
                     cmd.CommandText += ",pc.Nom AS NomProjetContracteur,  CONCAT(pc.adresse,  ', ',  pc.ville, ' ', pc.code_postal, ', ', prs.nom_fr), rr.idroutage, r.ordre ";
@@ -203,8 +213,14 @@ namespace RENSATIX.Entites
                         // id match used in the first branch.
                         cmd.CommandText += " left join routage_detail as r on r.idoccurence = occ.id left join routage as rr on rr.idroutage = r.idroutage left join vehicule as v on v.idvehicule = rr.idvehicule  LEFT JOIN succursale AS succFinal ON succFinal.Numero = h.idsuccursale ";
                     }
+                    else
+                    {
+                        cmd.CommandText += " left join routage_detail as r on r.idoccurence = occ.id left join routage as rr on rr.idroutage = r.idroutage LEFT JOIN succursale AS succFinal ON succFinal.Numero = h.idsuccursale ";
+                    }
 
-                    cmd.CommandText += " where date(occ.date) >= date(@du) and date(occ.date) <= date(@au) ";
+                    cmd.CommandText += " where 1=1 ";
+                    if (du.Date != new DateTime()) cmd.CommandText += " and date(occ.date) >= date(@du) ";
+                    if (au.Date != new DateTime()) cmd.CommandText += " and date(occ.date) < date(@au) ";
 
                     if (!(type == Entites.Horaire.TypeHoraire.tous))
                         cmd.CommandText += " and h.type_horaire = @typehoraire ";
