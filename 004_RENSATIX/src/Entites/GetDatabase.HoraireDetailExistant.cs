@@ -293,7 +293,7 @@ namespace RENSATIX.Entites
                             traite.Commentaire = commentaireEtCommentaireD;
 
                         string expedie = dr.GetString(37);
-                        string destinataire = dr.GetString(38);
+                        string destinataire = dr.IsDBNull(38) ? string.Empty : dr.GetString(38);
 
                         // The location falls back first to the ship-to lines, then to the client
                         // address. The ship-to text is never empty when a transaction exists (it
