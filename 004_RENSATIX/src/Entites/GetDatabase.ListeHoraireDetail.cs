@@ -67,15 +67,19 @@ namespace RENSATIX.Entites
                         cmd.Parameters.Add("@numeroclient", MySqlDbType.String).Value = numero;
                     if (!String.IsNullOrWhiteSpace(idusager))
                         cmd.Parameters.Add("@idusager", MySqlDbType.Int32).Value = Convert.ToInt32(idusager);
-                    // A DateTime.MinValue date means "no bound" and adds no parameter. The WHERE
-                    // clause still uses @du and @au in both halves of the query.
+                    // A DateTime.MinValue date means "no bound" and adds a NULL parameter. The WHERE
+                    // clause then skips that bound in both halves of the query.
                     if (du.Date != DateTime.MinValue)
                         cmd.Parameters.Add("@du", MySqlDbType.DateTime).Value = du.Date;
+                    else
+                        cmd.Parameters.Add("@du", MySqlDbType.DateTime).Value = DBNull.Value;
                     // One day is added so the end date is included in full with the "occ.date <
                     // @au" test. For example, au on the 10th at 15:00 becomes midnight on the
                     // 11th, so every occurrence on the 10th is kept.
                     if (au.Date != DateTime.MinValue)
                         cmd.Parameters.Add("@au", MySqlDbType.DateTime).Value = au.Date.AddDays(1);
+                    else
+                        cmd.Parameters.Add("@au", MySqlDbType.DateTime).Value = DBNull.Value;
                     // An explicit idfs takes precedence over the logged-in user's service
                     // supplier. Only this value is compared with f.idfournisseur when the user is
                     // limited to their own supplier.
@@ -190,7 +194,7 @@ namespace RENSATIX.Entites
                         " LEFT JOIN (SELECT DISTINCT idoccurence, idlivraison FROM routage_detail) AS rdExiste ON rdExiste.idoccurence = hdo.idoccurence AND rdExiste.idlivraison = ifnull(ifnull(l2.idlivraisons,l.idlivraisons), 0) ";
 
 
-                    cmd.CommandText += "where occ.date >= @du and occ.date < @au ";
+                    cmd.CommandText += "where (@du IS NULL OR occ.date >= @du) and (@au IS NULL OR occ.date < @au) ";
 
                     if (type != TypeHoraire.tous)
                         cmd.CommandText += " and h.type_horaire = @typehoraire ";
@@ -339,7 +343,7 @@ namespace RENSATIX.Entites
                     {
                         cmd.CommandText += " LEFT JOIN client_s_note_rendezvous as crv on crv.idoccurence = occ.Id left join client_s_note as cn on cn.idclient_note = crv.idnote_rendezvous ";
                     }
-                    cmd.CommandText += " where occ.date >= @du and occ.date < @au ";
+                    cmd.CommandText += " where (@du IS NULL OR occ.date >= @du) and (@au IS NULL OR occ.date < @au) ";
                     if (type != TypeHoraire.tous)
                         cmd.CommandText += " and h.type_horaire = @typehoraire ";
                     #region Filtres
