@@ -20,12 +20,12 @@ namespace RENSATIX.Entites
                 {
                     MySqlCommand cmd = cnn.MySqlCommande;
 
-                    // Both bounds are truncated to midnight. With au = 10 March 14:00 the filter
-                    // is datefin <= 10 March 00:00, so entries ending later that day are excluded.
+                    // Both bounds are truncated to midnight. The end bound is the following
+                    // midnight, compared strictly, so entries ending any time that day are included.
                     if (du != null)
                         cmd.Parameters.Add("@du", MySqlDbType.DateTime).Value = du.Value.Date;
                     if (au != null)
-                        cmd.Parameters.Add("@au", MySqlDbType.DateTime).Value = au.Value.Date;
+                        cmd.Parameters.Add("@au", MySqlDbType.DateTime).Value = au.Value.Date.AddDays(1);
 
                     // Convert.ToInt32 throws FormatException when a non-blank id is not numeric.
                     // Blank or null ids skip the filter entirely.
@@ -70,7 +70,7 @@ namespace RENSATIX.Entites
                     if (du != null)
                         cmd.CommandText += " and di.datedebut >= @du";
                     if (au != null)
-                        cmd.CommandText += " and di.datefin <= @au";
+                        cmd.CommandText += " and di.datefin < @au";
                     if (!String.IsNullOrWhiteSpace(idsuccursale))
                         cmd.CommandText += " AND t.idsuccursale = @idsucc";
                     if (!String.IsNullOrWhiteSpace(numero))
