@@ -30,14 +30,14 @@ namespace RENSATIX.Entites
                     LaCommande.Parameters.Add("@livavantinstallation", MySqlDbType.Int16).Value = Livraisons.TypeLivraison.livraisonAvantInstallation;
 
                     // datelivraison is read only in this branch, so it must have a value whenever
-                    // idlivraison > 0. It is bound even when ignorerdateliv is true and the date
-                    // filter is not added.
+                    // idlivraison > 0 and ignorerdateliv is false. When ignorerdateliv is true the
+                    // date filter is not added and a null is bound instead.
                     if (idlivraison > 0)
                     {
                         LaCommande.Parameters.Add("@idliv", MySqlDbType.Int32).Value = idlivraison;
                         // Only the day is kept, and the query compares with date() on both sides,
                         // so any time of day on either side matches.
-                        LaCommande.Parameters.Add("@dateliv", MySqlDbType.DateTime).Value = datelivraison.Value.Date;
+                        LaCommande.Parameters.Add("@dateliv", MySqlDbType.DateTime).Value = ignorerdateliv ? (object)DBNull.Value : datelivraison.Value.Date;
                     }
 
                     // The extra columns are read by position after r.*, so the reads below depend
