@@ -119,9 +119,9 @@ namespace RENSATIX.Entites
                     sql += "join transactions_facture as f on f.idtransactions_facture = ins.idfacture join transactions as t on t.idtransactions = f.idtransaction and t.idprojet_contracteur = @idProj ";
                 else
                     sql += "left join transactions_facture as f on f.idtransactions_facture = ins.idfacture ";
-                // A DATETIME column checked against a DATE parameter: the upper bound is taken as
-                // midnight, so a row stamped later on the @au day would fall outside the range.
-                sql += "where ins.date between @du and @au ";
+                // A DATETIME column checked against a DATE parameter: the column goes through
+                // date(), so a row stamped at any time on the @au day still falls in the range.
+                sql += "where date(ins.date) between @du and @au ";
                 if (idSucc > 0)
                     sql += "and ins.idsuccursale = @idSucc ";
                 sql += "union all select dtl.idpaiement IdInscriptionClient, pmt.idclient IdClient, null TypeInscription, pmt.type TypePaiement, pmt.date Date" +
