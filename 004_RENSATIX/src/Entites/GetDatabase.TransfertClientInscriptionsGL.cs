@@ -472,9 +472,8 @@ namespace RENSATIX.Entites
                 str += "Facture from echantillons_reglement as reg " +
                     "join echantillons_paiement as p on p.idechantillons_paiement = reg.idechantillons_paiement ";
 
-                // These conditions sit in the ON clause of the sample-payment join. Unlike the
-                // rest of this branch, the year, month and day test the sample payment date while
-                // the upper bound tests the settlement date.
+                // These conditions sit in the ON clause of the sample-payment join. Like the
+                // upper bound, the year, month and day test the settlement date.
                 if (idRec > 0)
                     str += "and p.idrecevable = @idRec ";
 
@@ -482,13 +481,13 @@ namespace RENSATIX.Entites
                     str += "and p.idechantillons like @num ";
 
                 if (year > 0)
-                    str += "and year(p.date) = @year ";
+                    str += "and year(reg.date) = @year ";
 
                 if (month > 0)
-                    str += "and month(p.date) = @month ";
+                    str += "and month(reg.date) = @month ";
 
                 if (day > 0)
-                    str += "and day(p.date) = @day ";
+                    str += "and day(reg.date) = @day ";
 
                 str += "join recevable as r on r.idrecevable = p.idrecevable " +
                     "join echantillons as e on e.idechantillons = p.idechantillons " +
