@@ -316,7 +316,7 @@ namespace RENSATIX.Entites
             /// </summary>
             public List<Comptabilite.Client.TransfertClient.GrandLivre> GetGrandLivrePourArchive(int idArch)
             {
-                var sql = "select dtl.idrecevable IdRecevable, dtl.recevable Recevable, dtl.idcompte_gl IdCompte, dtl.no_compte NoCompte, dtl.compte Compte, sum(dtl.montant) Montant, dtl.iddevise IdDevise, dtl.devise Devise, ifnull(dtl.montant_devise_etrangere, 0) DeviseEtrangere, 0 DeviseDefault from ecriture_comptable_archive_detail as dtl where dtl.idecriture_comptable_archive = @idArch group by IdRecevable, IdCompte having Montant <> 0 order by IdRecevable, NoCompte;";
+                var sql = "select dtl.idrecevable IdRecevable, dtl.recevable Recevable, dtl.idcompte_gl IdCompte, dtl.no_compte NoCompte, dtl.compte Compte, sum(dtl.montant) Montant, dtl.iddevise IdDevise, dtl.devise Devise, sum(ifnull(dtl.montant_devise_etrangere, 0)) DeviseEtrangere, 0 DeviseDefault from ecriture_comptable_archive_detail as dtl where dtl.idecriture_comptable_archive = @idArch group by IdRecevable, IdCompte having Montant <> 0 order by IdRecevable, NoCompte;";
 
                 using (var conn = new MySqlConnection(Util.GetConnectionString()))
                 {
