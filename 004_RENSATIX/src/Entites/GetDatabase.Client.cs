@@ -42,8 +42,8 @@ namespace RENSATIX.Entites
                 using (Connexion maConnexion = new Connexion(true))
                 {
                     MySqlCommand cmd = maConnexion.MySqlCommande;
-                    // @type is used only by the transaction-type filter, which is added for tous
-                    // and bonDeVente.
+                    // @type is used only by the transaction-type filter, which is added for
+                    // soumission and bonDeVente.
                     if (selection == VmListeTransactions.Selection.soumission)
                         cmd.Parameters.Add("@type", MySqlDbType.Int16).Value = 1;
                     else if (selection == VmListeTransactions.Selection.bonDeVente)
@@ -159,7 +159,7 @@ namespace RENSATIX.Entites
                         " where ac.idtransaction != 0 ";
 
                     /// Juste pour soumission et bons de vente
-                    if (selection == VmListeTransactions.Selection.tous || selection == VmListeTransactions.Selection.bonDeVente)
+                    if (selection == VmListeTransactions.Selection.soumission || selection == VmListeTransactions.Selection.bonDeVente)
                     {
                         // For transaction activities (type 1), only keep those whose transaction
                         // has the type in @type. Every other activity type is tested as 0 against
