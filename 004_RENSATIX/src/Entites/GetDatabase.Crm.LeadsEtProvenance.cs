@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using RENSATIX.Comptabilite;
 using System.Data;
+using System.Globalization;
 using Lead = RENSATIX.Comptabilite.Client.Activite.Lead;
 
 namespace RENSATIX.Entites
@@ -15,6 +16,8 @@ namespace RENSATIX.Entites
     {
         public partial class Crm
         {
+            private static readonly NumberFormatInfo FormatDecimalVirgule = new NumberFormatInfo { NumberDecimalSeparator = ",", NumberGroupSeparator = " " };
+
             /// <summary>
             /// Returns one tracking row per transaction with action 20, narrowed by an optional
             /// date range, salesperson or team, transaction and client number. A date equal to
@@ -365,11 +368,11 @@ namespace RENSATIX.Entites
                     while (reader.Read())
                     {
                         // The comma swap is always applied here, whatever the language, so parsing
-                        // depends on a culture that uses a comma as the decimal separator.
+                        // uses a format that has a comma as the decimal separator.
                         ProvenanceLead obj = new ProvenanceLead(Lead.ProvenanceToString((Lead.Provenance)reader.GetInt16(0)), reader.GetInt16(1), reader.GetDateTime(2), reader.GetInt32(3),
                            Lead.TypeLeadTostring((Lead.TypeLead)reader.GetInt16(4)), reader.GetString(5), reader.GetInt16(6), reader.GetString(7),
-                           string.IsNullOrWhiteSpace(reader.GetString(8)) ? 0 : Convert.ToDecimal(reader.GetString(8).Replace(".", ",")),
-                           string.IsNullOrWhiteSpace(reader.GetString(9)) ? 0 : Convert.ToDecimal(reader.GetString(9).Replace(".", ",")), reader.GetString(10), reader.GetInt16(11));
+                           string.IsNullOrWhiteSpace(reader.GetString(8)) ? 0 : Convert.ToDecimal(reader.GetString(8).Replace(".", ","), FormatDecimalVirgule),
+                           string.IsNullOrWhiteSpace(reader.GetString(9)) ? 0 : Convert.ToDecimal(reader.GetString(9).Replace(".", ","), FormatDecimalVirgule), reader.GetString(10), reader.GetInt16(11));
                         rows.Add(obj);
                     }
                     return rows;
@@ -396,10 +399,10 @@ namespace RENSATIX.Entites
                     object[] ret = new object[3];
                     if (reader.Read())
                     {
-                        // The dot is swapped for a comma before parsing, so the result depends on
-                        // the current culture using a comma as the decimal separator.
-                        ret[0] = Convert.ToDecimal(reader.GetString(0).Replace(".",","));
-                        ret[1] = Convert.ToDecimal(reader.GetString(1).Replace(".", ","));
+                        // The dot is swapped for a comma before parsing, and parsing uses a
+                        // format that has a comma as the decimal separator.
+                        ret[0] = Convert.ToDecimal(reader.GetString(0).Replace(".",","), FormatDecimalVirgule);
+                        ret[1] = Convert.ToDecimal(reader.GetString(1).Replace(".", ","), FormatDecimalVirgule);
                         ret[2] = reader.GetString(2);
                         return ret;
                     }
