@@ -256,6 +256,8 @@ namespace RENSATIX.Entites
                     // it narrows the single returned location to the branch.
                     if (idSucc > 0)
                         cmd.CommandText += " and cp.idsuccursale = @idSucc ";
+                    else
+                        cmd.CommandText += " and lt.idsuccursale = loc.idsuccursale ";
                     cmd.CommandText += "), 0) " +
                     "from transactions_detail as dtl " +
                     "join livraisons_localisation as ll on ll.iddetail_transac = dtl.idtransactions_detail " +
