@@ -29,19 +29,19 @@ namespace RENSATIX.Entites
                     Cmd.Parameters.Add("@au", MySqlDbType.Date).Value = au;
                     Cmd.Parameters.Add("@idFourn", MySqlDbType.Int32).Value = idFourn;
 
-                    // Both bounds are bound as soon as either one is given. A blank bound is still
-                    // used as a limit in the BETWEEN below.
+                    // Both bounds are bound as soon as either one is given. A blank bound is bound
+                    // as NULL and leaves that end of the range open.
                     if (!string.IsNullOrWhiteSpace(deCat) || !string.IsNullOrWhiteSpace(aCat))
                     {
-                        Cmd.Parameters.Add("@deCat", MySqlDbType.String).Value = deCat;
-                        Cmd.Parameters.Add("@aCat", MySqlDbType.String).Value = aCat;
+                        Cmd.Parameters.Add("@deCat", MySqlDbType.String).Value = string.IsNullOrWhiteSpace(deCat) ? (object)DBNull.Value : deCat;
+                        Cmd.Parameters.Add("@aCat", MySqlDbType.String).Value = string.IsNullOrWhiteSpace(aCat) ? (object)DBNull.Value : aCat;
                     }
 
 
                     if (!string.IsNullOrWhiteSpace(deProd) || !string.IsNullOrWhiteSpace(aProd))
                     {
-                        Cmd.Parameters.Add("@deProd", MySqlDbType.String).Value = deProd;
-                        Cmd.Parameters.Add("@aProd", MySqlDbType.String).Value = aProd;
+                        Cmd.Parameters.Add("@deProd", MySqlDbType.String).Value = string.IsNullOrWhiteSpace(deProd) ? (object)DBNull.Value : deProd;
+                        Cmd.Parameters.Add("@aProd", MySqlDbType.String).Value = string.IsNullOrWhiteSpace(aProd) ? (object)DBNull.Value : aProd;
                     }
 
                     if (idSucc > 0) Cmd.Parameters.Add("@idSucc", MySqlDbType.Int32).Value = idSucc;
@@ -66,10 +66,10 @@ namespace RENSATIX.Entites
                         // This condition goes on the produit join's ON clause, so only products in
                         // the given number range are kept.
                         if (!string.IsNullOrWhiteSpace(deProd) || !string.IsNullOrWhiteSpace(aProd))
-                            Cmd.CommandText += "and p.numero between @deProd and @aProd ";
+                            Cmd.CommandText += "and (@deProd is null or p.numero >= @deProd) and (@aProd is null or p.numero <= @aProd) ";
 
                         if (!string.IsNullOrWhiteSpace(deCat) || !string.IsNullOrWhiteSpace(aCat))
-                            Cmd.CommandText += "join categories as cat on cat.idcategories = p.categorieproduit and cat.code between @deCat and @aCat ";
+                            Cmd.CommandText += "join categories as cat on cat.idcategories = p.categorieproduit and (@deCat is null or cat.code >= @deCat) and (@aCat is null or cat.code <= @aCat) ";
 
                         if (idSucc > 0) Cmd.CommandText += "join commande as c on c.id = dtlComm.idcommande and c.idsuccursale = @idSucc ";
                     }
