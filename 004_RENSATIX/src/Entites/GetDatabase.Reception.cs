@@ -262,16 +262,17 @@ namespace RENSATIX.Entites
 								myQuery.Parameters.Add("@idLocStock", MySqlDbType.Int32).Value = idLocStock;
 
 								// The other lines are reached through
-								// transfert_detail.idlignetransaction. There is no group by here,
-								// so a delivery repeated across joined priority rows can appear
-								// more than once.
+								// transfert_detail.idlignetransaction. The group by keeps a
+								// delivery reached through several joined priority rows only
+								// once.
 								myQuery.CommandText = "SELECT * FROM livraisons_localisation WHERE iddetail_transac = @idDtlTransac AND idlocalisation_stock = @idLocStock " +
 									"UNION ALL " +
 									"SELECT ll.* " +
 									"FROM transfert_detail AS dtlTr " +
 									"JOIN transactions_priorite_originale AS p ON p.idtransfert_detail = dtlTr.idtransfert_detail AND p.idtransactions_detail <> @idDtlTransac " +
 									"JOIN livraisons_localisation AS ll ON ll.iddetail_transac = p.idtransactions_detail AND ll.idlocalisation_stock = @idLocStock " +
-									"WHERE dtlTr.idlignetransaction = @idDtlTransac;";
+									"WHERE dtlTr.idlignetransaction = @idDtlTransac " +
+									"group by ll.idlivraison, ll.iddetail_transac, ll.idlocalisation_stock;";
 
 								myQuery.Connection.Open();
 
