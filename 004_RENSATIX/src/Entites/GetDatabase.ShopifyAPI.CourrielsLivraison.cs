@@ -97,7 +97,7 @@ namespace RENSATIX.Entites
                 /// <summary>
                 /// Sends the French "delivery scheduled" e-mail. It downloads the template, builds
                 /// the item list with inline pictures and fills the placeholders, then mails it to
-                /// the order's address. Each call writes one temp file per item picture.
+                /// the order's address. Each item picture is attached from memory.
                 /// </summary>
                 public void EnvoyerCourrielLivraisonPlanifierFr(Livraisons liv, Transaction transac, ShopifySync.Poco.Order order, bool entirelyDelivered)
                 {
@@ -143,14 +143,8 @@ namespace RENSATIX.Entites
                             // e.g. "image/png" gives "png". A MIME type without a slash throws
                             // here and stops the whole e-mail.
                             var extension = ec.MimeType.Split('/')[1];
-                            // A fresh GUID name keeps images from different items or concurrent
-                            // sends from overwriting each other in the shared temp folder.
-                            var filepath = System.IO.Path.GetTempPath() + Guid.NewGuid().ToString() + "." + extension;
-
-                            System.IO.File.WriteAllBytes(filepath, ec.Image);
-                            // LinkedResource is built from a file path, so the bytes must be
-                            // written to disk first.
-                            var resource = new LinkedResource(filepath);
+                            // LinkedResource is built from the picture bytes held in memory.
+                            var resource = new LinkedResource(new MemoryStream(ec.Image));
                             resource.ContentType = new ContentType(ec.MimeType);
                             // The ContentId ties the attachment to the cid: reference in the img
                             // tag below. It must be unique per image, or the mail client would
@@ -239,10 +233,7 @@ namespace RENSATIX.Entites
                             // The extension is taken after the slash of the MIME type; a value
                             // without a slash throws.
                             var extension = ec.MimeType.Split('/')[1];
-                            var filepath = System.IO.Path.GetTempPath() + Guid.NewGuid().ToString() + "." + extension;
-
-                            System.IO.File.WriteAllBytes(filepath, ec.Image);
-                            var resource = new LinkedResource(filepath);
+                            var resource = new LinkedResource(new MemoryStream(ec.Image));
                             resource.ContentType = new ContentType(ec.MimeType);
                             // Each picture needs its own ContentId to match its cid: reference in
                             // the item list.
