@@ -356,7 +356,7 @@ namespace RENSATIX.Entites
                 // TypeSyncBoutique2, instead of param_surf.EnLigne.
                 if(!string.IsNullOrWhiteSpace(param_shop.UrlBoutique2))
                 {
-                    if(param_surf.EnLigne == Parametre.VentesEnLigne.parLaSuccursalePrincipale || Singleton.GetInstance.GetSynchroShopifyCentraliserBureauChef)
+                    if(param_surf.EnLigne == Parametre.VentesEnLigne.parLaSuccursalePrincipale || Singleton.GetInstance.GetSynchroShopifyCentraliserBureauChef || param_shop.TypeSyncBoutique2 == ShopifySync.Poco.Parametre.VentesEnLigne.parLaSuccursalePrincipale)
                     {
                         // lstGraphOrder is reloaded for the second store, because legacy ids from
                         // the first store would not match its orders.
