@@ -286,8 +286,8 @@ namespace RENSATIX.Entites {
                     Transaction.Paiement paiement = null;
 
                     // Only the first row is read, and the method returns null when nothing is
-                    // read.
-                    if (reader.Read()) {
+                    // read or when no detail line matched.
+                    if (reader.Read() && !reader.IsDBNull(0)) {
 
                         Int32 idTransaction = 0;
                         if (!reader.IsDBNull(4)) { idTransaction = reader.GetInt32(4); }
