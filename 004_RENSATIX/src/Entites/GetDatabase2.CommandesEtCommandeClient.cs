@@ -167,8 +167,8 @@ namespace RENSATIX.Entites
 				// Three sources are combined: receipts on order lines tied to the sale line
 				// directly, receipts on lines tied through transactions_priorite, and transfer
 				// receipts. The outer group by IdLocRec keeps one row per receipt location, so a
-				// location reached by both order paths appears once. Every transfer row has
-				// IdLocRec 0, so all transfers for the line collapse into a single row.
+				// location reached by both order paths appears once. Transfer rows carry their
+				// own reception_loc id, so each transfer receipt keeps its own row.
 				commande.CommandText = "select Date, NoCommande, Fourn, Qte, UM, Loc, Suc, TypeComm, IdLocRec from (" +
 					"select r.date Date, c.nocommande NoCommande, f.nom Fourn, dtl.quantite Qte, um.codefr UM, l.nometagere Loc, s.nom Suc, r.type TypeComm, dtl.idreception_loc IdLocRec " +
 					"from detail_commande as dtlComm " +
@@ -193,7 +193,7 @@ namespace RENSATIX.Entites
 					"join succursale as s on s.numero = l.idsuccursale " +
 					"where p.idtransactions_detail = @idLigneTransac " +
 					"union all " +
-					"select r.date Date, t.numero NoCommande, '' Fourn, dtlLoc.quantite Qte, ifnull(um.codefr, '') UM, l.nometagere Loc, s.nom Suc, r.type TypeComm, 0 IdLocRec " +
+					"select r.date Date, t.numero NoCommande, '' Fourn, dtlLoc.quantite Qte, ifnull(um.codefr, '') UM, l.nometagere Loc, s.nom Suc, r.type TypeComm, dtlLoc.idreception_loc IdLocRec " +
 					"from transfert_detail as dtl " +
 					"join reception as r on r.idligne = dtl.idtransfert_detail and r.type = @trans " +
 					"join reception_loc as dtlLoc on dtlLoc.idreception = r.idreception " +
