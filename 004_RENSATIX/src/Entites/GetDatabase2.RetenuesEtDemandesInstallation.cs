@@ -133,9 +133,8 @@ namespace RENSATIX.Entites
                 MySqlDataReader reader = commande.ExecuteReader();
                 // HasRows answers the question without reading, so zero rows gives false.
                 bool b = reader.HasRows;
-                // DisposeAsync is not awaited, so the reader may still be closing when the command
-                // is reused.
-                reader.DisposeAsync();
+                // The reader is disposed before the command is reused.
+                reader.Dispose();
 
                 commande.Parameters.Clear();
                 return b;
@@ -154,7 +153,7 @@ namespace RENSATIX.Entites
 
                 MySqlDataReader reader = commande.ExecuteReader();
                 bool b = reader.HasRows;
-                reader.DisposeAsync();
+                reader.Dispose();
 
                 commande.Parameters.Clear();
                 return b;
