@@ -446,9 +446,8 @@ namespace RENSATIX.Entites
                 MySqlDataReader reader = commande.ExecuteReader();
                 decimal surcharge = 0;
 
-                // A null surcharge_achat would make GetDecimal throw, since the column is read
-                // without a null check here.
-                if (reader.Read())
+                // A null surcharge_achat is allowed and leaves the surcharge at 0.
+                if (reader.Read() && !reader.IsDBNull(0))
                     surcharge = reader.GetDecimal(0);
 
                 reader.Dispose();
