@@ -93,6 +93,8 @@ namespace RENSATIX.Entites
                     if (!lecteur.IsDBNull(27))
                         transaction.NumeroAutorisationTelnoTor = lecteur.GetString(27);
 
+                    transaction.BoutiqueDeLaCommandeEnLigne = (Boutique)lecteur.GetInt16(28);
+
                     // GetBoolean on column 29 also has no null check, so that column must always
                     // hold a value.
                     transaction.CommandeConfirme = lecteur.GetBoolean(29);
