@@ -329,7 +329,9 @@ namespace RENSATIX.Entites
                     commande.CommandText += " param.shopify_idboutique2 ";
 
                 commande.CommandText += " from stock as stck " +
-                                        "join stock_en_ligne as param on param.idstock = stck.id and param.shopify_id > 0 where stck.idproduit = @id limit 1;";
+                                        "join stock_en_ligne as param on param.idstock = stck.id and " +
+                                        (boutiqueASynchroniser == ShopifySync.Synchronisation.Boutique.QUABELIX_GENEVE ? "param.shopify_idboutique2" : "param.shopify_id") +
+                                        " > 0 where stck.idproduit = @id limit 1;";
 
                 MySqlDataReader reader = commande.ExecuteReader();
 
@@ -356,7 +358,9 @@ namespace RENSATIX.Entites
                 else if (boutiqueASynchroniser == ShopifySync.Synchronisation.Boutique.QUABELIX_GENEVE)
                     commande.CommandText += " cmb.idshopify_boutique2 ";
 
-                commande.CommandText += " from produit_sous_option_combinaison as cmb where cmb.idproduit = @id and cmb.desactiver = 0 and cmb.idshopify_variant > 0 limit 1;";
+                commande.CommandText += " from produit_sous_option_combinaison as cmb where cmb.idproduit = @id and cmb.desactiver = 0 and " +
+                                        (boutiqueASynchroniser == ShopifySync.Synchronisation.Boutique.QUABELIX_GENEVE ? "cmb.idshopify_boutique2" : "cmb.idshopify_variant") +
+                                        " > 0 limit 1;";
 
                 MySqlDataReader reader = commande.ExecuteReader();
 
