@@ -45,10 +45,10 @@ namespace RENSATIX.Entites
                                                      "group by lst.id order by stck.numero;";
                 else
                 {
-                    // When sale-blocked locations are ignored, bloque_vente = 0 filters only this
-                    // total subquery. The outer per-location rows further down are filtered by
-                    // type only, so a location blocked for sale can still come back as a row even
-                    // though its quantity is left out of column 3.
+                    // When sale-blocked locations are ignored, bloque_vente = 0 filters this
+                    // total subquery. The outer per-location rows further down are filtered the
+                    // same way, so a location blocked for sale does not come back as a row while
+                    // its quantity is left out of column 3.
                     commande.CommandText = "select stck.id, stck.numero, stck.lotteinture, " +
                                                         "ifnull((select sum(ls.quantite) from localisationstock as ls " +
                                                            "join localisation as l on l.id = ls.idlocalisation and l.idsuccursale = @succ and l.bloque_vente = 0 " +
@@ -67,7 +67,7 @@ namespace RENSATIX.Entites
                                                      "from localisationstock as lst " +
                                                      "join localisation as l on l.id = lst.idlocalisation and l.idsuccursale = @succ " +
                                                      "join stock as stck on stck.id = lst.idstock where stck.idproduit = @idProd " +
-                                                     "and stck.numero <> 1  ";
+                                                     "and stck.numero <> 1 and l.bloque_vente = 0 ";
                     // This type 4 filter must match the one added to the total subquery above.
                     // Both are driven by the same flag, so the returned location rows and the
                     // branch total leave out the same return locations.
