@@ -115,7 +115,8 @@ namespace RENSATIX.Entites
 
                 // The columns follow the order the constructor expects: on hand, reserved not
                 // against an order, on order (ordered minus received, for open non-service lines
-                // not of backorder type 3), then reservations against an order.
+                // not of backorder type 3), then reservations against an order (read separately),
+                // then reserved not against an order, which is passed to the constructor.
                 commande.CommandText +=      $" where ls.idstock = stck.id), 0), " +
                     $"ifnull((select " +
                                $"sum(p.quantite) " +
@@ -151,7 +152,7 @@ namespace RENSATIX.Entites
 
                 if (reader.Read())
                 {
-                    item = new GetDatabase.StructInventaire(reader.GetInt32(0), reader.GetInt32(1), reader.GetString(2), reader.GetDecimal(3), reader.GetDecimal(4), reader.GetDecimal(5), reader.GetDecimal(6), fonctionRecalcul, "");
+                    item = new GetDatabase.StructInventaire(reader.GetInt32(0), reader.GetInt32(1), reader.GetString(2), reader.GetDecimal(3), reader.GetDecimal(4), reader.GetDecimal(5), reader.GetDecimal(7), fonctionRecalcul, "");
                     // reserveCommande is assigned from column 6 after construction so that the
                     // field holds the order-based reservation regardless of how the constructor
                     // uses that argument.
