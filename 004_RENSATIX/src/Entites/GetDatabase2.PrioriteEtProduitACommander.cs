@@ -65,7 +65,7 @@ namespace RENSATIX.Entites
                 commande.CommandText = "select p.idtransactions_priorite " +
                                             "from transactions_detail as dtl " +
                                             "join transactions_priorite as p on p.idtransactions_detail = dtl.idtransactions_detail and p.idsuccursale = @idSucc and p.reserve_sur = @res " +
-                                            "where dtl.idstock = @idStck;";
+                                            "where dtl.idstock = @idStck order by p.ordre;";
 
                 MySqlDataReader lecteur = commande.ExecuteReader();
                 List<int> lstPrioriteSuccursaleStck = new List<int>();
