@@ -169,8 +169,8 @@ namespace RENSATIX.Entites {
 
             /// <summary>
             /// Same as the merchant combination read, but ordinal 5 of img.* is overwritten by
-            /// cmb.ordre only through the extra column; here Ordre is read from ordinal 5, which is
-            /// the image row's own order, not the combination order at ordinal 6.
+            /// cmb.ordre only through the extra column; here Ordre is read from ordinal 6, the
+            /// combination order, not from ordinal 5, which is the image row's own order.
             /// </summary>
             public List<Solvaria_Regroupement.ProduitMarchand.Image> GetLstImageProduitApprouveParCombinaison(MySqlCommand commande, int idSousOption01, int idSousOption02, int idSousOption03) {
                 commande.Parameters.Add("@idOpt01", MySqlDbType.Int32).Value = idSousOption01;
@@ -193,7 +193,7 @@ namespace RENSATIX.Entites {
                     } catch { }
                     produitImage.MimeType = Lecteur.GetString(3);
                     produitImage.AltText = altText;
-                    produitImage.Ordre = Lecteur.GetInt32(5);
+                    produitImage.Ordre = Lecteur.GetInt32(6);
                     lstImages.Add(produitImage);
                 }
                 Lecteur.Dispose();
