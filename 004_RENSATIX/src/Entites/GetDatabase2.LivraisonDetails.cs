@@ -117,13 +117,14 @@ namespace RENSATIX.Entites
                     envoieCourriel.DescriptionAN = resultat.GetString(1);
                     envoieCourriel.QuantiteLivree = resultat.GetDecimal(2);
                     // Image and MIME type come from a left join and are null when the product has
-                    // no matching image row. The unit at ordinal 5 is also left-joined, but it is
-                    // read without a null check.
+                    // no matching image row. The unit at ordinal 5 is also left-joined and is
+                    // checked the same way.
                     if (!resultat.IsDBNull(3))
                         envoieCourriel.Image = (byte[])resultat.GetValue(3);
                     if (!resultat.IsDBNull(4))
                         envoieCourriel.MimeType = resultat.GetString(4);
-                    envoieCourriel.UM = resultat.GetString(5);
+                    if (!resultat.IsDBNull(5))
+                        envoieCourriel.UM = resultat.GetString(5);
 
                     lstEnvoieCourriel.Add(envoieCourriel);
                 }
@@ -380,7 +381,7 @@ namespace RENSATIX.Entites
                     commande.CommandText = "update installationoccurence as occ join livraisons as l on l.idoccurence = occ.id and l.idtransaction = @idTransac and l.statut in (select id from typeentite where type = 7 and (numero = 3 or numero = 2 or numero = 8)) set occ.statut = (select ty.id from typeentite as ty where ty.type = 7 and ty.numero = 9); " +
                     "update installationoccurence as occ join livraisons as l on l.idoccurence_livraison = occ.id and l.idtransaction = @idTransac and l.statut in (select id from typeentite where type = 7 and (numero = 3 or numero = 2 or numero = 8)) set occ.statut = (select ty.id from typeentite as ty where ty.type = 7 and ty.numero = 9); " +
                     "update livraisons set statut = (select id from typeentite where type = 7 and numero = 9) where idtransaction = @idTransac and statut in (select id from typeentite where type = 7 and (numero = 3 or numero = 2 or numero = 8));" +
-                    "INSERT INTO livraison_traite (idlivraison, idlignetransaction, idlocalisation, qte_reelle_livre, qte_reelle_prepare, idsuccursale, qte_retourne, date_expedie, qte_reelle_complete) select l.idlivraisons,ll.iddetail_transac,0,sum(ll.qte_livree),sum(ll.qte_livree),l.idsuccursale,0,@date,sum(ll.qte_livree) from livraisons as l join livraisons_localisation as ll on ll.idlivraison = l.idlivraisons join localisationstock as ls on ls.id = ll.idlocalisation_stock join localisation as loc on loc.id = ls.idlocalisation left join livraison_traite as lt on lt.idlignetransaction = ll.iddetail_transac and lt.idsuccursale = loc.idsuccursale and lt.idlivraison = l.idlivraisons where l.idtransaction = @idTransac and lt.idlignetransaction is null group by ll.iddetail_transac,l.idlivraisons,loc.idsuccursale;" +
+                    "INSERT INTO livraison_traite (idlivraison, idlignetransaction, idlocalisation, qte_reelle_livre, qte_reelle_prepare, idsuccursale, qte_retourne, date_expedie, qte_reelle_complete) select l.idlivraisons,ll.iddetail_transac,0,sum(ll.qte_livree),sum(ll.qte_livree),loc.idsuccursale,0,@date,sum(ll.qte_livree) from livraisons as l join livraisons_localisation as ll on ll.idlivraison = l.idlivraisons join localisationstock as ls on ls.id = ll.idlocalisation_stock join localisation as loc on loc.id = ls.idlocalisation left join livraison_traite as lt on lt.idlignetransaction = ll.iddetail_transac and lt.idsuccursale = loc.idsuccursale and lt.idlivraison = l.idlivraisons where l.idtransaction = @idTransac and lt.idlignetransaction is null group by ll.iddetail_transac,l.idlivraisons,loc.idsuccursale;" +
                     "update livraison_traite as lt join livraisons as l on l.idlivraisons = lt.idlivraison and l.idtransaction = @idTransac set lt.qte_reelle_livre = lt.qte_reelle_prepare, date_expedie = @date where lt.qte_reelle_livre < lt.qte_reelle_prepare; ";
                 }
                 else
