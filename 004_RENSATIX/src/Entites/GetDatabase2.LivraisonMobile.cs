@@ -137,7 +137,7 @@ namespace RENSATIX.Entites
                 commande.Parameters.Add("@dateLiv", MySqlDbType.DateTime).Value = dateLiv;
 
                 commande.CommandText = "update installationoccurence set statut = @statut where id <> @idOcc and idassignation = @idAss " +
-                    " and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 and statut <> @ann and statut <> @rep " +
+                    " and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 and statut <> @ann and statut <> @rep " +
                     " and date >= @dateLiv and date < ifnull((select sub.DateLiv from (select min(occ.date) DateLiv from livraisons as l join installationoccurence as occ on (l.idoccurence = occ.id OR l.idoccurence_livraison = occ.id) and occ.idassignation = @idAss where occ.date > @dateLiv and occ.statut<> @ann and occ.statut<> @rep)as sub)" +
                     ",DATE_ADD(date, INTERVAL 1 DAY));"; 
 
