@@ -19,9 +19,9 @@ namespace RENSATIX.Entites
                 commande.CommandText = "select r.*, concat(ifnull(u.prenom,''), ' ', ifnull(u.nom,'')) from requisition_fournisseur_detail as dtl join requisition_fournisseur as r on r.idrequisition_fournisseur = dtl.idrequisition_fournisseur join usager as u on u.id = r.idusager where dtl.idligne_transaction = @id;";
                 MySqlDataReader lecteur = commande.ExecuteReader();
                 List<RequisitionFournisseur.VirtualMode> lst = new List<RequisitionFournisseur.VirtualMode>();
-                // Only the first row is read, so the list holds at most one requisition even when
-                // several requisitions share this transaction line.
-                if (lecteur.Read())
+                // Every row is read, so the list holds each requisition that shares this
+                // transaction line.
+                while (lecteur.Read())
                 {
                     // Columns 0 to 15 follow the column order of requisition_fournisseur through
                     // "r.*". Column 16 is the concatenated user name, so adding a column to that
