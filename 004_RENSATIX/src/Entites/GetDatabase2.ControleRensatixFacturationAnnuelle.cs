@@ -193,9 +193,9 @@ namespace RENSATIX.Entites
                     charte.Produit = reader.GetString(3);
                     charte.Categorie = reader.GetString(4);
                     charte.GLRevenu = reader.GetString(5);
-                    // Ordinal 6 is the subquery result, which assumes the product has at least one
+                    // Ordinal 6 is the subquery result, which is NULL when the product has no
                     // stock row.
-                    charte.Prix = reader.GetDecimal(6);
+                    if (!reader.IsDBNull(6)) charte.Prix = reader.GetDecimal(6);
                     listCharte.Add(charte);
                 }
                 reader.Dispose();
@@ -222,7 +222,7 @@ namespace RENSATIX.Entites
                     Comptabilite.Client.ControleRensatix.CharteDesPrix charte = new Comptabilite.Client.ControleRensatix.CharteDesPrix((Comptabilite.Client.ControleRensatix.CharteDesPrix.TypePrix)reader.GetInt16(0), (Comptabilite.Client.ControleRensatix.ModuleEtLicence)reader.GetInt16(1), reader.GetInt32(2));
                     charte.Produit = reader.GetString(3);
                     // Categorie and GLRevenu stay unset in this overload.
-                    charte.Prix = reader.GetDecimal(4);
+                    if (!reader.IsDBNull(4)) charte.Prix = reader.GetDecimal(4);
                     listCharte.Add(charte);
                 }
                 reader.Dispose();
