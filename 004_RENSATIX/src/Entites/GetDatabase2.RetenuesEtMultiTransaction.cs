@@ -99,7 +99,7 @@ namespace RENSATIX.Entites
                     lstRetenue.Add(rtn);
                 }
 
-                lecteur.DisposeAsync();
+                lecteur.Dispose();
                 // Parameters are cleared because the same command object is reused by the caller.
                 // Leftover names such as @id would clash with the next query's Add.
                 commande.Parameters.Clear();
