@@ -410,9 +410,10 @@ namespace RENSATIX.Entites
                     if (!readers.IsDBNull(12))
                         s.Longitude = readers.GetDecimal(12);
                     s.Version = readers.GetInt32(13);
-                    // This is read without a NULL check, so a merchant with no Shopify name in
-                    // client_s_regroupement makes the whole list throw.
-                    s.NomSurShopify = readers.GetString(16);
+                    // NomSurShopify is left unset when the merchant has no Shopify name in
+                    // client_s_regroupement.
+                    if (!readers.IsDBNull(16))
+                        s.NomSurShopify = readers.GetString(16);
                     liste.Add(s);
                 }
                 readers.Dispose();
