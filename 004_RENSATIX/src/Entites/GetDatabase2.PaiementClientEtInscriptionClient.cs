@@ -132,14 +132,13 @@ namespace RENSATIX.Entites
                 commande.Parameters.Add("@idFact", MySqlDbType.Int32).Value = idFact;
                 // Cancelled payments (annule not null) are left out. Each detail counts its amount
                 // plus its discount. If the invoice has no payment detail, the first sub-select
-                // returns null and the whole sum becomes null, even when cash-gap corrections
-                // exist. The method then returns 0.
+                // counts as 0, so cash-gap corrections are still added.
                 commande.CommandText = "select " +
                                         //Obtient les payments faites sur la facture
-                                        "(select sum(dtl.montant + ifnull(dtl.escompte, 0)) " +
+                                        "ifnull((select sum(dtl.montant + ifnull(dtl.escompte, 0)) " +
                                         "from transactions_paiement_detail as dtl " +
                                         "join transactions_paiement as p on p.idpaiement = dtl.idpaiement and p.annule is null " +
-                                        "where dtl.idfacture = @idFact) + " +
+                                        "where dtl.idfacture = @idFact), 0) + " +
                                         //Obtient les correctifs d'écarts
                                         "(select ifnull((select sum(ec.montant) from ecart_caisse_detail as ec where ec.idfacture = @idFact),0))";
 
