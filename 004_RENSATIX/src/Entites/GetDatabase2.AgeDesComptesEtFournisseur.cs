@@ -65,7 +65,7 @@ namespace RENSATIX.Entites
                     // The constructor arguments are positional and follow the table's column
                     // order. Columns 3, 5, 9 and 12 may be null, and the rest are read as
                     // non-null.
-                    RENSATIX.Comptabilite.Client.InscriptionClient insc = new RENSATIX.Comptabilite.Client.InscriptionClient(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), souche, reader.GetInt32(4), sourceSouche, reader.GetInt32(6), reader.GetInt32(7), reader.GetDateTime(8), note, Convert.ToBoolean(reader.GetInt16(10)), Convert.ToBoolean(reader.GetInt16(11)), montant, (RENSATIX.Comptabilite.Client.InscriptionClient.Type)reader.GetInt16(13), Convert.ToBoolean(reader.GetInt16(14)), Convert.ToInt32(15));
+                    RENSATIX.Comptabilite.Client.InscriptionClient insc = new RENSATIX.Comptabilite.Client.InscriptionClient(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), souche, reader.GetInt32(4), sourceSouche, reader.GetInt32(6), reader.GetInt32(7), reader.GetDateTime(8), note, Convert.ToBoolean(reader.GetInt16(10)), Convert.ToBoolean(reader.GetInt16(11)), montant, (RENSATIX.Comptabilite.Client.InscriptionClient.Type)reader.GetInt16(13), Convert.ToBoolean(reader.GetInt16(14)), Convert.ToInt32(reader.GetValue(15)));
 
                     lst.Add(insc);
                 }
