@@ -228,9 +228,8 @@ namespace RENSATIX.Entites
                 if (Reader.Read())
                 {
                     var DernierNumeroFacture = Reader.GetString(0);
-                    // The counter is the text after the first dash, so a number containing several
-                    // dashes fails Convert.ToInt32 here.
-                    compteur = Convert.ToInt32(DernierNumeroFacture.Substring(DernierNumeroFacture.IndexOf('-') + 1));
+                    // The counter is the text after the last dash, matching the query's ordering.
+                    compteur = Convert.ToInt32(DernierNumeroFacture.Substring(DernierNumeroFacture.LastIndexOf('-') + 1));
                 }
                 compteur++;
                 ProchainNumeroFacture += string.Format("-{0}", compteur);
