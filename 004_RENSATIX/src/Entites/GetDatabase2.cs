@@ -284,10 +284,8 @@ namespace RENSATIX.Entites
                     if (!data.IsDBNull(25)) trans.IdDivision = data.GetInt32(25);
                     if (!data.IsDBNull(26)) trans.Avisera = Convert.ToBoolean(data.GetInt16(26));
                     if (!data.IsDBNull(27)) trans.NumeroAutorisationTelnoTor = data.GetString(27);
-                    // Column 28 is not read in this method, so BoutiqueDeLaCommandeEnLigne keeps
-                    // whatever default the Transaction constructor gives it. A transaction loaded
-                    // by reference can therefore differ from the same one loaded by id on this
-                    // property.
+                    // Column 28 is read the same way as in GetTransactionParId.
+                    trans.BoutiqueDeLaCommandeEnLigne = (Boutique)data.GetInt16(28);
                     trans.CommandeConfirme = data.GetBoolean(29);
                     if (!data.IsDBNull(30)) trans.IdUsagerNotifRedirection = data.GetInt32(30);
                     if (!data.IsDBNull(31)) trans.IdReferenceClient = data.GetInt32(31);
