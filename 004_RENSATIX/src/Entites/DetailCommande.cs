@@ -357,8 +357,8 @@ namespace RENSATIX.Entites
 
         public void AttribuerIdApresCreation2(MySqlCommand commande)
         {
-            commande.CommandText = "select max(idlignecommande) from detail_commande;";
-            this.idLigneCommande = (int)commande.ExecuteScalar();
+            commande.CommandText = "select last_insert_id();";
+            this.idLigneCommande = Convert.ToInt32(commande.ExecuteScalar());
             commande.Parameters.Clear();
         }
 
