@@ -120,6 +120,27 @@ namespace Tests
             finally { EffacerExercicesDeTest(); }
         }
 
+        // A3: a fiscal year and an end period alone, as the financial reports screen passes them: the revenue and expense of
+        // the year up to that period, not of the end period only (2096 split in two here: the sale in March, the purchase after).
+        [Fact]
+        public void A3_la_balance_a_une_periode_de_fin_compte_les_revenus_de_l_exercice_jusqu_a_elle()
+        {
+            Connecter();
+            ExercicesDeTest();
+            Sql("delete from exercice_periode where idexercice_periode = 9602; update exercice_periode set fin = '2096-03-31 23:59:59' where idexercice_periode = 9601;" +
+                "insert into exercice_periode (idexercice_periode, idexercice, ordre, debut, fin, description, fermer) values (9602, 9601, 2, '2096-04-01', '2096-12-31 23:59:59', 'Fin 2096', 0);" +
+                "update ecriture_comptable set idperiode = 9602 where idecriture_comptable = 9602;");
+            try
+            {
+                var db = new RENSATIX.Entites.GetDatabase();
+                var balance = MethodesComptabilite.GenererBalanceVerification(db.GetExercice.GetExercice(9601), null, null, db.GetExercice.GetLstPeriode().Find(p => p.IdPeriode == 9602),
+                    db.GetExercice.GetExercice(9600), 0, null, null, null, null, false, new RENSATIX.Entites.Parametre.Comptabilite());
+                Assert.Contains(balance, b => b.IdCompte == 9602 && b.Credit == 1500.25m);
+                Assert.Contains(balance, b => b.IdCompte == 9603 && b.Debit == 400.10m);
+            }
+            finally { Sql("delete from exercice_periode where idexercice_periode = 9602;"); EffacerExercicesDeTest(); }
+        }
+
         // A3: opened from the menu on the current fiscal year (three years here), the period then chosen shows its balance; a year
         // chosen next clears the period.
         [Fact]
