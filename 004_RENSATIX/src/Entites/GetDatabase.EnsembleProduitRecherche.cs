@@ -427,13 +427,13 @@ namespace RENSATIX.Entites
                             detail.UM = reader.GetString(8);
                         else
                             detail.UM = reader.GetString(7);
-                        detail.Cout = reader.GetDecimal(9);
+                        detail.Cout = reader.IsDBNull(9) ? 0m : reader.GetDecimal(9);
                         detail.CodeProduit = reader.GetString(10);
                         // The displayed price starts out equal to the stored line price.
                         detail.PrixDetailAffichage = detail.PrixDetail;
                         // PrixTransport is read as a double and converted. A product with no stock
-                        // row gives NULL here, and GetDouble throws.
-                        detail.Provision = Convert.ToDecimal(reader.GetDouble(11));
+                        // row gives NULL here, which is read as zero.
+                        detail.Provision = reader.IsDBNull(11) ? 0m : Convert.ToDecimal(reader.GetDouble(11));
                         lstDetail.Add(detail);
                     }
                     req.Connection.Close();
