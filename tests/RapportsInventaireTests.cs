@@ -93,6 +93,25 @@ namespace Tests
             }
         }
 
+        // Month-end "Évaluation" (frmEvaluationInventaire) produced for all branches on a date branch 1 already has: Produire
+        // saves each branch's evaluation with Enregistrer, and a second branch (9765) gets its own row's id, under which its
+        // stock lines are filed, not branch 1's.
+        [Fact]
+        public void I12_l_evaluation_d_une_seconde_succursale_prend_l_id_de_sa_propre_ligne()
+        {
+            const string nettoyer = "delete from evaluationinventaire where date = '2003-03-03';";
+            Sql(nettoyer + "insert into evaluationinventaire values (null, '2003-03-03', 1, 0, 1);");
+            try
+            {
+                Connecter();
+                var type = typeof(Langue).Assembly.GetType("RENSATIX.Entites.EvaluationInventaire");
+                var evaluation = Activator.CreateInstance(type, 0, new DateTime(2003, 3, 3), 1, 0f, 9765);
+                Appeler(evaluation, "Enregistrer");
+                Assert.Equal(Convert.ToInt32(Scalaire("select id from evaluationinventaire where date = '2003-03-03' and idsuccursale = 9765")), type.GetProperty("id").GetValue(evaluation));
+            }
+            finally { Sql(nettoyer); }
+        }
+
         [Fact]
         public void I12_les_livraisons_non_expediees_listent_les_produits_sortis_de_l_inventaire_et_leur_cout()
         {
