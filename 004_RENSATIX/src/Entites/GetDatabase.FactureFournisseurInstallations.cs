@@ -203,7 +203,7 @@ namespace RENSATIX.Entites
                                      "f.date, " + //10
                                      "sum(dtl.montant_paye), " + //11
                                      "cast(ifnull(dtlTransac.qte_vendue, 0) * ifnull(dtlTransac.cout, 0) as decimal(10, 2)), " + //12
-                                     "trim(concat(f.commentaire, ' ', dtl.commentaire)), f.idfournisseur " + //13
+                                     "trim(concat_ws(' ', f.commentaire, dtl.commentaire)), f.idfournisseur " + //13
                                      "from transactions as t " +
                                      "join transactions_detail as dtlTransac on dtlTransac.idtransaction = t.idtransactions " +
                                      "join produit as p on p.id = dtlTransac.idproduit " +
