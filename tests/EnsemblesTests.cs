@@ -252,5 +252,24 @@ namespace Tests
             // The first click sorts descending, the second ascending, the header's arrow showing the order of the rows.
             Assert.Equal(new[] { "H41-C,H41-B,H41-A|Descending", "H41-A,H41-B,H41-C|Ascending" }, ordres);
         }
+
+        [Fact]
+        public void I4_la_recherche_d_ensembles_donne_a_l_entete_le_prix_de_ses_lignes()
+        {
+            Connecter();
+            Produit(10708, "H24-PRIX");
+            // The product received again at a new retail price: its newest stock row (10709) sells at 45, the older one at 40.
+            Sql("delete from stock where id = 10709; insert into stock (id, idproduit, numero, datedebut, datereception, prixdetail, idsuccursale) values (10709, 10708, 1, now(), now(), 45, 1);" +
+                "delete from ensemble_produit_detail where idensemble in (select idensemble from ensemble_produit where code_ensemble = 'H24-PRIX'); delete from ensemble_produit where code_ensemble = 'H24-PRIX';" +
+                "insert into ensemble_produit values (null, 'H24-PRIX', 'Ensemble prix H24', 'H24 price kit', 1, 0, '', 0);" +
+                "insert into ensemble_produit_detail values (last_insert_id(), 10708, 2, 40, 1);");
+            // As frmRechercheEnsembleProduits lists the sets, then opens one to show its lines.
+            var db = new RENSATIX.Entites.GetDatabase().GetEnsembleProduit;
+            var entete = db.GetLstEnsembleProduitPourRecherche("H24-PRIX", "", "", true).Single();
+            var ligne = db.GetLstEnsembleProduitDetaillePourRecherche(entete.IdEnsemble, entete.CodeReelEnsemble, entete.GelerPrix).Single();
+            // Both at the newest retail price: the line at 45.00, the set at 2 x 45.00.
+            Assert.Equal(45m.ToString("C2"), ligne.Prix);
+            Assert.Equal(90m.ToString("C2"), entete.Prix);
+        }
     }
 }
