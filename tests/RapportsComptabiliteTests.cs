@@ -581,6 +581,22 @@ namespace Tests
         }
 
         [Fact]
+        public void F8_les_inscriptions_filtrees_par_le_numero_du_fournisseur_gardent_son_paiement_autorise()
+        {
+            Connecter();
+            FournisseurDeTest();
+            try
+            {
+                // The test's payment, authorized: it waits for the transfer.
+                Sql("update fournisseur_s_paiement set paiement_autorise = 1 where idfournisseur_paiement = 9600;");
+                // As frmTransfertFournisseur loads the payments with the supplier number typed in its filter.
+                var lst = new RENSATIX.Entites.GetDatabase().GetTransfertFournisseur.GetLstInscriptionsPaiement(new DateTime(2097, 12, 31), 0, -1, "", "", "T5-F-9600");
+                Assert.Contains(lst, i => i.Numero == "9600" && i.Fournisseur == "Bois Essai");
+            }
+            finally { EffacerFournisseurDeTest(); }
+        }
+
+        [Fact]
         public void C9_retenues_contractuelles_d_un_client_puis_la_liste_de_ses_retenues_au_clic_sur_son_solde()
         {
             Connecter();
