@@ -201,6 +201,25 @@ namespace Tests
         }
 
         [Fact]
+        public void V8_une_soumission_modele_sans_ligne_montre_le_projet_a_zero()
+        {
+            Connecter();
+            Client(9453, "H2-9453", "Projet Laval");
+            int idSoumission = Soumission(9453, 9453);
+            Sql("delete from transactions_detail where idtransaction = @t; delete from projet_multiple_client where idclient = 9453; delete from projet_multiple where num = 'H2-P9453';", ("@t", idSoumission));
+            string[] soumissions = null;
+            SurFil(() => new frmProjetGestion(frmProjetGestion.AppelePar.soumissionMultiple, idSoumission, frmProjetGestion.ActionApresEnregistrement.aucun), f =>
+            {
+                ((TextBox)Champ(f, "txtNumero")).Text = "H2-P9453";
+                ((TextBox)Champ(f, "txtNom")).Text = "Condos Laval";
+                ((Button)Champ(f, "btnEnregistrer")).PerformClick();
+                soumissions = Lignes((DataGridView)Champ(f, "dgvSoumissions"));
+            });
+            Assert.Single(soumissions);
+            Assert.Contains(0m.ToString("C"), soumissions[0]);
+        }
+
+        [Fact]
         public void V13_la_liste_de_prix_montre_les_listes_par_dossier_et_filtre_par_nom()
         {
             Connecter();
