@@ -472,7 +472,7 @@ namespace RENSATIX.Entites
                 else
                     cmd += "left join transactions_facture as f on f.idtransactions_facture = ins.idfacture ";
 
-                cmd += "where ins.date between @du and @au ";
+                cmd += "where date(ins.date) between @du and @au ";
 
                 if (idSucc > 0)
                     cmd += "and ins.idsuccursale = @idSucc ";
