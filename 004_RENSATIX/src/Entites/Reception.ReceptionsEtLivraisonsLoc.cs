@@ -453,15 +453,15 @@ namespace RENSATIX.Entites
             {
                 commande.Parameters.Add("@idDtlTransac", MySqlDbType.Int32).Value = idDtlTransac;
                 commande.Parameters.Add("@idLocStock", MySqlDbType.Int32).Value = idLocStock;
-                // Transfer version of the previous query with the same column order. There is no
-                // GROUP BY here, so duplicate priority rows for a sibling repeat its delivery
-                // rows.
+                // Transfer version of the previous query with the same column order. The GROUP BY
+                // keeps a sibling's delivery reached through several priority rows only once.
                 commande.CommandText = "SELECT * FROM livraisons_localisation WHERE iddetail_transac = @idDtlTransac AND idlocalisation_stock = @idLocStock" +
                                        " UNION ALL " +
                                        "SELECT ll.* FROM transfert_detail AS dtlTr " +
                                             "JOIN transactions_priorite_originale AS p ON p.idtransfert_detail = dtlTr.idtransfert_detail AND p.idtransactions_detail <> @idDtlTransac " + // <> au cas inexistant où le détail que l'on cherche est présent ici
                                             "JOIN livraisons_localisation AS ll ON ll.iddetail_transac = p.idtransactions_detail AND ll.idlocalisation_stock = @idLocStock " +
-                                       "WHERE dtlTr.idlignetransaction = @idDtlTransac;";
+                                       "WHERE dtlTr.idlignetransaction = @idDtlTransac " +
+                                       "GROUP BY ll.idlivraison, ll.iddetail_transac, ll.idlocalisation_stock;";
 
                 MySqlDataReader reader = commande.ExecuteReader();
                 List<LivraisonsLocalisation> lvLocs = new List<LivraisonsLocalisation>();
