@@ -80,5 +80,27 @@ namespace Tests
             Assert.DoesNotContain("931703", texte);
             Assert.Contains(string.Join("|", 350.50m.ToString("n2"), 0m.ToString("n2"), 350.50m.ToString("n2")), texte);
         }
+
+        [Fact]
+        public void Le_releve_d_une_periode_garde_la_facture_faite_l_apres_midi_du_dernier_jour()
+        {
+            Connecter();
+            Sql("delete from inscription_client_detail where idinscription_client = 9320; delete from inscription_client where idinscription_client = 9320;" +
+                "delete from client_s where idclient = 9320;" +
+                "insert ignore into recevable (idrecevable, numero, description, idcompte_a_recevoir, iddevise, actif) values (9318, 9318, 'Recevable test', 2, 1, 1);" +
+                "insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idrecevable, type_client, langue, actif) " +
+                "values (9320, 'T3-RELEVE-9320', 'Planchers Releve', '14 rue du Releve', 'Laval', 'H7A 1A1', 1, 1, 9318, 1, 0, 1);" +
+                // An invoice made at 14:30: its entry keeps the time of facture.Date (DateTime.Now).
+                "insert into inscription_client (idinscription_client, numero, idclient, idfacture_a, idrecevable, idterme_paiement, date, type, idsuccursale) values " +
+                "(9320, 932001, 9320, 9320, 9318, 2, '2024-03-31 14:30:00', 2, 1);" +
+                "insert into inscription_client_detail (idinscription_client, idcompte, ordre, montant, debit_credit) values (9320, 2, 1, 75.00, 0);");
+
+            // As frmRapportClient does for a statement of March, grouped by transaction or not.
+            var du = new System.DateTime(2024, 3, 1);
+            var au = new System.DateTime(2024, 3, 31);
+            var releves = new GetDatabase().GetRapportClient;
+            Assert.Contains(releves.GetReleveClientParTransaction(du, au, "T3-RELEVE-9320", "T3-RELEVE-9320", 0, 0), r => r.Reference == "932001" && r.Montant == 75m);
+            Assert.Contains(releves.GetReleveClient(du, au, "T3-RELEVE-9320", "T3-RELEVE-9320", 0, 0), r => r.Reference == "932001" && r.Montant == 75m);
+        }
     }
 }
