@@ -500,6 +500,25 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void C10_le_grand_livre_d_une_archive_du_transfert_additionne_aussi_les_montants_en_devise_etrangere()
+        {
+            Connecter();
+            // An archived transfer with two invoices of the same receivable on the same account, each with its amount in the foreign currency.
+            Sql("delete from ecriture_comptable_archive_detail where idecriture_comptable_archive = 10290; delete from ecriture_comptable_archive where idecriture_comptable_archive = 10290;" +
+                "insert into ecriture_comptable_archive (idecriture_comptable_archive, idrecevable, date, idsuccursale) values (10290, 10290, '2093-07-31', 1);" +
+                "insert into ecriture_comptable_archive_detail (idecriture_comptable_archive, idinscription, idrecevable, recevable, iddevise, devise, idcompte_gl, no_compte, compte, montant, montant_devise_etrangere, ordre) values " +
+                "(10290, 10291, 10290, 'Recevable US', 2, 'USD', 10290, '1190', 'Clients US', 50, 40, 1), (10290, 10292, 10290, 'Recevable US', 2, 'USD', 10290, '1190', 'Clients US', 30, 24, 1);");
+            try
+            {
+                // As frmTransfertClient does to print an archive's general ledger.
+                var gl = new RENSATIX.Entites.GetDatabase().GetTransfertClient.GetGrandLivrePourArchive(10290).Single();
+                Assert.Equal(80m, gl.Montant);
+                Assert.Equal(64m, gl.DeviseEtrangere);
+            }
+            finally { Sql("delete from ecriture_comptable_archive_detail where idecriture_comptable_archive = 10290; delete from ecriture_comptable_archive where idecriture_comptable_archive = 10290;"); }
+        }
+
         // The text of the report the screen opened in its preview (frmPrint), read back from its PDF; the preview is closed.
         static string TexteDeLApercu()
         {
