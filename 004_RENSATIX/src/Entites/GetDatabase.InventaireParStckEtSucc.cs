@@ -55,7 +55,7 @@ namespace RENSATIX.Entites
                         // rows, not just their share of the on-hand sum.
                         if (locretourBloque)
                             cmd.CommandText += " and l.type <> 4 ";
-                        cmd.CommandText += " and lst.quantite > 0 group by lst.id order by stck.numero;";
+                        cmd.CommandText += " and l.bloque_vente = 0 and lst.quantite > 0 group by lst.id order by stck.numero;";
                     }
                     cmd.Connection.Open();
 
@@ -109,7 +109,7 @@ namespace RENSATIX.Entites
                         cmd.CommandText = "select stck.id, stck.numero, stck.lotteinture, ifnull((select sum(ls.quantite) from localisationstock as ls join localisation as l on l.id = ls.idlocalisation and l.idsuccursale = @succ where ls.idstock = stck.id),0), ifnull((select sum(p.quantite) from transactions_detail as dtl join transactions_priorite as p on p.idtransactions_detail = dtl.idtransactions_detail and p.idsuccursale = @succ where dtl.idstock = stck.id and p.reserve_sur != @reserveCommande),0), ifnull((select sum(dtl.qtecommande - dtl.qterecu) from detail_commande as dtl where dtl.receptionfinale = 0 and dtl.idstock = stck.id and dtl.idsuccursale = @succ and dtl.service = 0 and dtl.est_backorder <> 3),0),stck.coutachat,l.id,lst.quantite,lst.id,l.nometagere from localisationstock as lst join localisation as l on l.id = lst.idlocalisation and l.idsuccursale = @succ join stock as stck on stck.id = lst.idstock where stck.idproduit = @idProd and stck.numero <> 1 and lst.quantite > 0 group by lst.id order by stck.numero;";
                     else
                     {
-                        // Locations blocked for sale are left out only of the on-hand column here,
+                        // Locations blocked for sale are left out of the on-hand column and of the rows,
                         // and the type 4 filter is appended only when locretourBloque is set.
                         cmd.CommandText = "select stck.id, stck.numero, stck.lotteinture, ifnull((select sum(ls.quantite) from localisationstock as ls join localisation as l on l.id = ls.idlocalisation and l.idsuccursale = @succ and l.bloque_vente = 0 ";
                         if (locretourBloque)
@@ -119,7 +119,7 @@ namespace RENSATIX.Entites
                         // locations are dropped as well.
                         if (locretourBloque)
                             cmd.CommandText += " and l.type <> 4 ";
-                        cmd.CommandText += " and lst.quantite > 0 group by lst.id order by stck.numero;";
+                        cmd.CommandText += " and l.bloque_vente = 0 and lst.quantite > 0 group by lst.id order by stck.numero;";
                     }
                     cmd.Connection.Open();
 
