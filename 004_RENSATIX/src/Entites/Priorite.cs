@@ -85,11 +85,10 @@ namespace RENSATIX.Entites
                     cmd.Parameters.Add("@idStck", MySqlDbType.Int32).Value = idStck;
                     cmd.Parameters.Add("@idSucc", MySqlDbType.Int32).Value = idSucc;
                     cmd.Parameters.Add("@res", MySqlDbType.Int16).Value = (int)reserveSur;
-                    // The select has no order by, so the new numbering follows whatever row order
-                    // the server returns, not the previous ordre values.
+                    // Rows come back in their previous ordre, so the renumbering keeps the priority.
                     cmd.CommandText = "select p.idtransactions_priorite from transactions_detail as dtl " +
                                       "join transactions_priorite as p on p.idtransactions_detail = dtl.idtransactions_detail and p.idsuccursale = @idSucc and p.reserve_sur = @res " +
-                                      "where dtl.idstock = @idStck;";
+                                      "where dtl.idstock = @idStck order by p.ordre;";
 
                     cmd.Connection.Open();
                     MySqlDataReader r = cmd.ExecuteReader();
