@@ -248,6 +248,16 @@ namespace Tests
             }
             finally { Fermer(); }
         }
+        // X4: a refund sent at month end looks up the local payment of each unused AcombaX receipt of the client
+        // (MisesAJour.Remboursement); a receipt entered in AcombaX alone has none, and is skipped.
+        [Fact]
+        public void X4_un_encaissement_Acomba_sans_paiement_local_ne_trouve_aucun_paiement()
+        {
+            Connecter();
+            try { Assert.Null(new RENSATIX.Entites.GetDatabase().GetPaiementClient.GetPaiementParNumeroAcomba("H22-SANS-PAIEMENT")); }
+            finally { Auth.Usager = null; }
+        }
+
         // X2: the supplier payables not yet transferred are listed; ticked and transferred, each becomes a balanced AP entry
         // in AcombaX (payable, purchase, transport, discount, taxes) and is marked transferred locally.
         [Fact]
