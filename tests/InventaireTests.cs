@@ -390,5 +390,19 @@ namespace Tests
                 }, d => { if (d is frmImpressionDialog i) { Champ<RadioButton>(i, "radEcran").Checked = true; Champ<Button>(i, "btnImprimer").PerformClick(); } }));
             Assert.Equal(1, pages);
         }
+
+        // The stock a shipment is picked from (frmSelectionnerStockExpedition, as frmBonPreparation opens it): with the
+        // locations blocked for sale ignored, a location blocked for sale is not offered, in either list.
+        [Fact]
+        public void I11_la_localisation_bloquee_a_la_vente_n_est_pas_offerte_pour_l_expedition()
+        {
+            Connecter();
+            Produit();
+            Sql("update localisation set bloque_vente = 1 where id = 9401; insert into localisationstock (idlocalisation, idstock, quantite, priseinventaire) values (9401, 9400, 4, curdate());");
+            var inventaire = new RENSATIX.Entites.GetDatabase().GetInventaire;
+            Assert.Equal(new[] { "H1-A9400" }, inventaire.GetLstStockDisponibleParSuccPourExpeditionExclureResCommande(9400, 1, false, true).Select(l => l.nomlocalisation));
+            Assert.Equal(new[] { "H1-A9400" }, inventaire.GetLstStockEnMainParSuccPourExpeditionExclureResCommande(9400, 1, false, true).Select(l => l.nomlocalisation));
+            Auth.Usager = null;
+        }
     }
 }
