@@ -369,5 +369,33 @@ namespace Tests
             Assert.Equal(2, Convert.ToInt32(Scalaire("select ordre from transactions_priorite where idtransactions_detail = @d", ("@d", lignes[0]))));
             Assert.Equal(1, Convert.ToInt32(Scalaire("select ordre from transactions_priorite where idtransactions_detail = @d", ("@d", lignes[1]))));
         }
+
+        [Fact]
+        public void V2_apres_le_retrait_d_une_reservation_les_autres_gardent_leur_priorite()
+        {
+            Connecter();
+            Client(9458, "H2-9458", "Réservations Inc");
+            Sql("delete from transactions_priorite where idtransactions_detail in (select d.idtransactions_detail from transactions_detail d join transactions t on t.idtransactions = d.idtransaction where t.idclient = 9458);" +
+                "delete from transactions_detail where idtransaction in (select idtransactions from transactions where idclient = 9458); delete from transactions where idclient = 9458;");
+            // Two sales slips reserve stock 9458 in branch 1: the second was moved up to priority 1, the first stands at 3
+            // (the reservation at 2 was just removed).
+            var lignes = new int[2];
+            for (int n = 0; n < 2; n++)
+            {
+                Sql("insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (@r, 1, @u, 9458, 2, now(), 1, 1);" +
+                    "insert into transactions_detail (idtransaction, idstock, ligne, qte_vendue, qte_expedie, prix, prix_regulier, description) values (last_insert_id(), 9458, 1, 3, 0, 10, 10, 'Tapis réservé');" +
+                    "insert into transactions_priorite (idtransactions_detail, idsuccursale, date, ordre, quantite, reserve_sur) values (last_insert_id(), 1, now(), @o, 3, 0);",
+                    ("@r", 9458 + n), ("@u", Auth.Usager.Id), ("@o", n == 0 ? 3 : 1));
+                lignes[n] = Convert.ToInt32(Scalaire("select d.idtransactions_detail from transactions_detail d join transactions t on t.idtransactions = d.idtransaction where t.reference = @r and t.idclient = 9458", ("@r", 9458 + n)));
+            }
+            // As the preparation and delivery screens renumber the stock's reservations after removing one.
+            using (var c = new Connexion(true))
+            {
+                c.MySqlCommande.Connection.Open();
+                new GetDatabase2().GetPriorite.ResequencerOrdre(c.MySqlCommande, 9458, 1, Transaction.Priorite.ReserveSur.inventaire);
+            }
+            Assert.Equal(2, Convert.ToInt32(Scalaire("select ordre from transactions_priorite where idtransactions_detail = @d", ("@d", lignes[0]))));
+            Assert.Equal(1, Convert.ToInt32(Scalaire("select ordre from transactions_priorite where idtransactions_detail = @d", ("@d", lignes[1]))));
+        }
     }
 }
