@@ -177,9 +177,8 @@ namespace RENSATIX.Entites
                         // Index 16 counts past the 14 succursale columns (0 to 13) selected by
                         // s.*, so it depends on the exact column count of
                         // client_s_regroupement_succursale; adding a column to that table shifts
-                        // nom_sur_shopify and breaks this read. It is read without a null check,
-                        // so a null nom_sur_shopify throws.
-                        regroup.NomSurShopify = rowReader.GetString(16);
+                        // nom_sur_shopify and breaks this read. A null nom_sur_shopify leaves it unset.
+                        if (!rowReader.IsDBNull(16)) regroup.NomSurShopify = rowReader.GetString(16);
 
 
                         lstRegroupement.Add(regroup);
