@@ -574,5 +574,24 @@ namespace Tests
             }
             finally { Sql(Nettoyer); }
         }
+
+        // The entries not billed yet, as the company export (frmSysteme2) reads them, keep their own branch.
+        [Fact]
+        public void C5_les_inscriptions_exportees_gardent_leur_succursale()
+        {
+            Connecter();
+            Livres();
+            try
+            {
+                Facture(10211, "2093-05-01", 50m, 1);
+                using (var c = new Connexion(true))
+                {
+                    c.MySqlCommande.Connection.Open();
+                    var liste = new RENSATIX.Entites.GetDatabase2().GetInscriptionClient.GetLstInscriptionDesDixDernieresAnnees(c.MySqlCommande);
+                    Assert.Equal(1, liste.Single(i => i.IdInscriptionClient == 10211).IdSuccursale);
+                }
+            }
+            finally { Sql(Nettoyer); }
+        }
     }
 }
