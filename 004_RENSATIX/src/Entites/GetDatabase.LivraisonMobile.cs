@@ -207,7 +207,7 @@ namespace RENSATIX.Entites
                                 "set @idAss := (select idassignation from installationoccurence where id = @idOcc);" +
                                 "update installationoccurence set statut = @statut " +
                                 "where id <> @idOcc and idassignation = @idAss and " +
-                                "(select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 " +
+                                "(select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 " +
                                 "and statut <> @ann and statut <> @rep and date >= @date and date < ifnull(" +
                                 "(select sub.DateLiv from " +
                                 "(select min(occ.date) DateLiv from livraisons as l join installationoccurence as occ on (l.idoccurence = occ.id OR l.idoccurence_livraison = occ.id) and occ.idassignation = @idAss where occ.date > @date and occ.statut<> @ann and occ.statut<> @rep)" +
@@ -225,7 +225,7 @@ namespace RENSATIX.Entites
                                     "set @idAss := (select idassignation from installationoccurence where id = @idOcc);" +
                                     "update installationoccurence set statut = @statut " +
                                     "where id <> @idOcc and idassignation = @idAss and " +
-                                    "(select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 " +
+                                    "(select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 " +
                                     "and statut <> @ann and statut <> @rep and date >= @date and date < ifnull(" +
                                     "(select sub.DateLiv from " +
                                     "(select min(occ.date) DateLiv from livraisons as l join installationoccurence as occ on (l.idoccurence = occ.id OR l.idoccurence_livraison = occ.id) and occ.idassignation = @idAss where occ.date > @date and occ.statut<> @ann and occ.statut<> @rep)" +
@@ -247,7 +247,7 @@ namespace RENSATIX.Entites
                             MyCommand.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc); " +
                             "update installationoccurence set statut = @statut " +
                             "where id<> @idOcc and idassignation = @idAss and " +
-                            "(select count(idlivraisons) from livraisons where idlivraisons<> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 " +
+                            "(select count(idlivraisons) from livraisons where idlivraisons<> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 " +
                             "and statut<> @ann and statut<> @rep and date >= @date and date < ifnull(" +
                             "(select sub.DateLiv from " +
                             "(select min(occ.date) DateLiv from livraisons as l join installationoccurence as occ on (l.idoccurence = occ.id OR l.idoccurence_livraison = occ.id) and occ.idassignation = @idAss where occ.date > @date and occ.statut<> @ann and occ.statut<> @rep)" +
@@ -266,7 +266,7 @@ namespace RENSATIX.Entites
                                 "set @idAss := (select idassignation from installationoccurence where id = @idOcc);" +
                                 "update installationoccurence set statut = @statut " +
                                 "where id <> @idOcc and idassignation = @idAss and " +
-                                "(select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 " +
+                                "(select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 " +
                                 "and statut <> @ann and statut <> @rep and date >= @date and date < ifnull(" +
                                 "(select sub.DateLiv from " +
                                 "(select min(occ.date) DateLiv from livraisons as l join installationoccurence as occ on (l.idoccurence = occ.id OR l.idoccurence_livraison = occ.id) and occ.idassignation = @idAss where occ.date > @date and occ.statut<> @ann and occ.statut<> @rep)" +
@@ -282,7 +282,7 @@ namespace RENSATIX.Entites
                                     "set @idAss := (select idassignation from installationoccurence where id = @idOcc);" +
                                     "update installationoccurence set statut = @statut " +
                                     "where id <> @idOcc and idassignation = @idAss and " +
-                                    "(select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 " +
+                                    "(select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 " +
                                     "and statut <> @ann and statut <> @rep and date >= @date " +
                                     " and date < ifnull(" +
                                     "(select sub.DateLiv from " +
