@@ -194,6 +194,36 @@ namespace Tests
         }
 
         [Fact]
+        public void I12_le_rapport_min_max_de_toutes_les_succursales_compte_une_fois_l_en_main_d_un_produit_ayant_un_minimum_par_succursale()
+        {
+            InsererInventaire();
+            // Jute rug of supplier T7F9700: a minimum at branches 1 and 2; 2 on hand and 3 on order at branch 1.
+            Sql("delete from succursale_produit where idproduit = 9701; delete from detail_commande where idlignecommande = 9701; delete from fournisseur_s where idfournisseur = 9700;" +
+                "insert into fournisseur_s (idfournisseur, numero, nom, actif) values (9700, 'T7F9700', 'Fournisseur Essai', 1); update stock set fournisseur = 'T7F9700' where id = 9701;" +
+                "insert into succursale_produit (idsuccursale, idproduit, minimum, maximum) values (1, 9701, 5, 10), (2, 9701, 5, 10);" +
+                "insert into detail_commande (idlignecommande, idcommande, idsuccursale, idstock, idproduit, qtecommande, qterecu, service, receptionfinale, est_backorder) values (9701, 0, 1, 9701, 9701, 3, 0, 0, 0, 0);");
+            Connecter();
+            try
+            {
+                using (var f = new frmRapportInventaire())
+                {
+                    f.Show();
+                    Produire(f, frmRapportInventaire.Rapport.Type.minimumMaximum, c =>
+                    {
+                        ((ComboBox)c("cmbSuccursale")).SelectedIndex = 0;
+                        ((TextBox)c("txtFournisseurMin")).Text = "T7F9700";
+                        ((CheckBox)c("chkAffTousLesProduits")).Checked = true;
+                        ((Button)c("btnGenererMin")).PerformClick();
+                    });
+                    var jute = Champ<List<RENSATIX.Entites.QteMinimale>>(f, "lstMin").Single(q => q.IdProduit == 9701);
+                    Assert.Equal(new[] { 2m, 3m }, new[] { jute.EnMain, jute.Commande });
+                    f.Close();
+                }
+            }
+            finally { Sql("delete from succursale_produit where idproduit = 9701 and idsuccursale = 2;"); }
+        }
+
+        [Fact]
         public void I12_la_feuille_de_prise_d_inventaire_liste_les_stocks_a_compter_de_la_categorie()
         {
             InsererInventaire();
