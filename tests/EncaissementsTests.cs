@@ -392,6 +392,30 @@ namespace Tests
         }
 
         [Fact]
+        public void C8_l_ecart_de_caisse_d_une_facture_sans_paiement_compte_dans_son_total_paye()
+        {
+            Connecter();
+            Livres();
+            try
+            {
+                // An invoice of 0.03 never paid, its 0.03 written off in a cash discrepancy.
+                Sql("insert into transactions (idtransactions, reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idrecevable) values (10200, 'H17-10200', 1, 1, 10200, 2, '2093-05-01', 1);" +
+                    "insert into transactions_facture (idtransactions_facture, idtransaction, numero, date, sous_total, taxe1, taxe2, type) values (10200, 10200, 'H17-F10200', '2093-05-01', 0.03, 0, 0, 0);" +
+                    "insert into ecart_caisse (idecart_caisse, numero, idrecevable, idperiode, date, idsuccursale) values (10200, 10200, 1, 10200, '2093-05-10', 1);" +
+                    "insert into ecart_caisse_detail (idecart_caisse, idfacture, montant) values (10200, 10200, 0.03);");
+                // The total paid that the sale screen shows for the invoice (frmTransaction2.CalculerTotal).
+                Assert.Equal(0.03m, new RENSATIX.Entites.GetDatabase().GetPaiementClient.GetTotalPayeParFacture(10200));
+                // The same total read on a caller's command (GetDatabase2).
+                using (var c = new Connexion(true))
+                {
+                    c.MySqlCommande.Connection.Open();
+                    Assert.Equal(0.03m, new RENSATIX.Entites.GetDatabase2().GetPaiementClient.GetTotalPayeParFacture(c.MySqlCommande, 10200));
+                }
+            }
+            finally { Sql(Nettoyer); }
+        }
+
+        [Fact]
         public void C7_la_retenue_choisie_est_facturee_au_client_et_sort_de_la_liste_des_retenues()
         {
             Connecter();
