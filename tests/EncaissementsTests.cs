@@ -392,6 +392,30 @@ namespace Tests
         }
 
         [Fact]
+        public void C8_l_ecart_de_caisse_d_une_facture_sans_paiement_compte_dans_son_total_paye()
+        {
+            Connecter();
+            Livres();
+            try
+            {
+                // An invoice of 0.03 never paid, its 0.03 written off in a cash discrepancy.
+                Sql("insert into transactions (idtransactions, reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idrecevable) values (10200, 'H17-10200', 1, 1, 10200, 2, '2093-05-01', 1);" +
+                    "insert into transactions_facture (idtransactions_facture, idtransaction, numero, date, sous_total, taxe1, taxe2, type) values (10200, 10200, 'H17-F10200', '2093-05-01', 0.03, 0, 0, 0);" +
+                    "insert into ecart_caisse (idecart_caisse, numero, idrecevable, idperiode, date, idsuccursale) values (10200, 10200, 1, 10200, '2093-05-10', 1);" +
+                    "insert into ecart_caisse_detail (idecart_caisse, idfacture, montant) values (10200, 10200, 0.03);");
+                // The total paid that the sale screen shows for the invoice (frmTransaction2.CalculerTotal).
+                Assert.Equal(0.03m, new RENSATIX.Entites.GetDatabase().GetPaiementClient.GetTotalPayeParFacture(10200));
+                // The same total read on a caller's command (GetDatabase2).
+                using (var c = new Connexion(true))
+                {
+                    c.MySqlCommande.Connection.Open();
+                    Assert.Equal(0.03m, new RENSATIX.Entites.GetDatabase2().GetPaiementClient.GetTotalPayeParFacture(c.MySqlCommande, 10200));
+                }
+            }
+            finally { Sql(Nettoyer); }
+        }
+
+        [Fact]
         public void C7_la_retenue_choisie_est_facturee_au_client_et_sort_de_la_liste_des_retenues()
         {
             Connecter();
@@ -500,6 +524,25 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void C10_le_grand_livre_d_une_archive_du_transfert_additionne_aussi_les_montants_en_devise_etrangere()
+        {
+            Connecter();
+            // An archived transfer with two invoices of the same receivable on the same account, each with its amount in the foreign currency.
+            Sql("delete from ecriture_comptable_archive_detail where idecriture_comptable_archive = 10290; delete from ecriture_comptable_archive where idecriture_comptable_archive = 10290;" +
+                "insert into ecriture_comptable_archive (idecriture_comptable_archive, idrecevable, date, idsuccursale) values (10290, 10290, '2093-07-31', 1);" +
+                "insert into ecriture_comptable_archive_detail (idecriture_comptable_archive, idinscription, idrecevable, recevable, iddevise, devise, idcompte_gl, no_compte, compte, montant, montant_devise_etrangere, ordre) values " +
+                "(10290, 10291, 10290, 'Recevable US', 2, 'USD', 10290, '1190', 'Clients US', 50, 40, 1), (10290, 10292, 10290, 'Recevable US', 2, 'USD', 10290, '1190', 'Clients US', 30, 24, 1);");
+            try
+            {
+                // As frmTransfertClient does to print an archive's general ledger.
+                var gl = new RENSATIX.Entites.GetDatabase().GetTransfertClient.GetGrandLivrePourArchive(10290).Single();
+                Assert.Equal(80m, gl.Montant);
+                Assert.Equal(64m, gl.DeviseEtrangere);
+            }
+            finally { Sql("delete from ecriture_comptable_archive_detail where idecriture_comptable_archive = 10290; delete from ecriture_comptable_archive where idecriture_comptable_archive = 10290;"); }
+        }
+
         // The text of the report the screen opened in its preview (frmPrint), read back from its PDF; the preview is closed.
         static string TexteDeLApercu()
         {
@@ -552,6 +595,25 @@ namespace Tests
                 Assert.Contains(string.Join("|", "10231", "Facture", "Comptant", 250.50m.ToString("n2"), 50m.ToString("n2"), 200.50m.ToString("n2")), texte);
                 // The totals: billed 100.00 + 250.50 - 30.00, paid 50.00, balance 270.50.
                 Assert.EndsWith(string.Join("|", 320.50m.ToString("n2"), 50m.ToString("n2"), 270.50m.ToString("n2")), texte);
+            }
+            finally { Sql(Nettoyer); }
+        }
+
+        // The entries not billed yet, as the company export (frmSysteme2) reads them, keep their own branch.
+        [Fact]
+        public void C5_les_inscriptions_exportees_gardent_leur_succursale()
+        {
+            Connecter();
+            Livres();
+            try
+            {
+                Facture(10211, "2093-05-01", 50m, 1);
+                using (var c = new Connexion(true))
+                {
+                    c.MySqlCommande.Connection.Open();
+                    var liste = new RENSATIX.Entites.GetDatabase2().GetInscriptionClient.GetLstInscriptionDesDixDernieresAnnees(c.MySqlCommande);
+                    Assert.Equal(1, liste.Single(i => i.IdInscriptionClient == 10211).IdSuccursale);
+                }
             }
             finally { Sql(Nettoyer); }
         }

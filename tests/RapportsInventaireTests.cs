@@ -93,6 +93,25 @@ namespace Tests
             }
         }
 
+        // Month-end "Évaluation" (frmEvaluationInventaire) produced for all branches on a date branch 1 already has: Produire
+        // saves each branch's evaluation with Enregistrer, and a second branch (9765) gets its own row's id, under which its
+        // stock lines are filed, not branch 1's.
+        [Fact]
+        public void I12_l_evaluation_d_une_seconde_succursale_prend_l_id_de_sa_propre_ligne()
+        {
+            const string nettoyer = "delete from evaluationinventaire where date = '2003-03-03';";
+            Sql(nettoyer + "insert into evaluationinventaire values (null, '2003-03-03', 1, 0, 1);");
+            try
+            {
+                Connecter();
+                var type = typeof(Langue).Assembly.GetType("RENSATIX.Entites.EvaluationInventaire");
+                var evaluation = Activator.CreateInstance(type, 0, new DateTime(2003, 3, 3), 1, 0f, 9765);
+                Appeler(evaluation, "Enregistrer");
+                Assert.Equal(Convert.ToInt32(Scalaire("select id from evaluationinventaire where date = '2003-03-03' and idsuccursale = 9765")), type.GetProperty("id").GetValue(evaluation));
+            }
+            finally { Sql(nettoyer); }
+        }
+
         [Fact]
         public void I12_les_livraisons_non_expediees_listent_les_produits_sortis_de_l_inventaire_et_leur_cout()
         {
@@ -172,6 +191,36 @@ namespace Tests
                     3m.ToString("n2"), 5m.ToString("n2"), 5m.ToString("n2")), rapport);
                 f.Close();
             }
+        }
+
+        [Fact]
+        public void I12_le_rapport_min_max_de_toutes_les_succursales_compte_une_fois_l_en_main_d_un_produit_ayant_un_minimum_par_succursale()
+        {
+            InsererInventaire();
+            // Jute rug of supplier T7F9700: a minimum at branches 1 and 2; 2 on hand and 3 on order at branch 1.
+            Sql("delete from succursale_produit where idproduit = 9701; delete from detail_commande where idlignecommande = 9701; delete from fournisseur_s where idfournisseur = 9700;" +
+                "insert into fournisseur_s (idfournisseur, numero, nom, actif) values (9700, 'T7F9700', 'Fournisseur Essai', 1); update stock set fournisseur = 'T7F9700' where id = 9701;" +
+                "insert into succursale_produit (idsuccursale, idproduit, minimum, maximum) values (1, 9701, 5, 10), (2, 9701, 5, 10);" +
+                "insert into detail_commande (idlignecommande, idcommande, idsuccursale, idstock, idproduit, qtecommande, qterecu, service, receptionfinale, est_backorder) values (9701, 0, 1, 9701, 9701, 3, 0, 0, 0, 0);");
+            Connecter();
+            try
+            {
+                using (var f = new frmRapportInventaire())
+                {
+                    f.Show();
+                    Produire(f, frmRapportInventaire.Rapport.Type.minimumMaximum, c =>
+                    {
+                        ((ComboBox)c("cmbSuccursale")).SelectedIndex = 0;
+                        ((TextBox)c("txtFournisseurMin")).Text = "T7F9700";
+                        ((CheckBox)c("chkAffTousLesProduits")).Checked = true;
+                        ((Button)c("btnGenererMin")).PerformClick();
+                    });
+                    var jute = Champ<List<RENSATIX.Entites.QteMinimale>>(f, "lstMin").Single(q => q.IdProduit == 9701);
+                    Assert.Equal(new[] { 2m, 3m }, new[] { jute.EnMain, jute.Commande });
+                    f.Close();
+                }
+            }
+            finally { Sql("delete from succursale_produit where idproduit = 9701 and idsuccursale = 2;"); }
         }
 
         [Fact]

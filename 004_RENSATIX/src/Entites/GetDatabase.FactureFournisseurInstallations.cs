@@ -203,7 +203,7 @@ namespace RENSATIX.Entites
                                      "f.date, " + //10
                                      "sum(dtl.montant_paye), " + //11
                                      "cast(ifnull(dtlTransac.qte_vendue, 0) * ifnull(dtlTransac.cout, 0) as decimal(10, 2)), " + //12
-                                     "trim(concat(f.commentaire, ' ', dtl.commentaire)), f.idfournisseur " + //13
+                                     "trim(concat_ws(' ', f.commentaire, dtl.commentaire)), f.idfournisseur " + //13
                                      "from transactions as t " +
                                      "join transactions_detail as dtlTransac on dtlTransac.idtransaction = t.idtransactions " +
                                      "join produit as p on p.id = dtlTransac.idproduit " +
@@ -223,6 +223,10 @@ namespace RENSATIX.Entites
                                                     "left join fournisseur_s_facture as f on f.idfacture = dtl.idfacture " +
                                                     "left join fournisseur_s as fourn on fourn.idfournisseur = f.idfournisseur ";
                     }
+                    if (!string.IsNullOrWhiteSpace(commandePoseur))
+                        cmd.CommandText += "join commande_poseur_paye as paye on paye.idpaiement_poseur = dtl.idfacture_detail " +
+                                                    "join commande_poseur_detail as dtlComm on dtlComm.idcommande_poseur_detail = paye.idcommande_poseur_detail " +
+                                                    "join commande_poseur as comm on comm.idcommande_poseur = dtlComm.idcommande_poseur and comm.numero = @comm ";
                     if (reference > 0)
                         cmd.CommandText += "where t.reference = @ref ";
                     // Grouping by line and invoice gives one row per invoice that paid a line;

@@ -85,7 +85,7 @@ namespace RENSATIX.Entites
                     MyCommand.CommandText = "SELECT s.Id, s.Numero NumStock, s.PrixDetail, s.idsuccursale, p.Id IdProduit, p.Numero CodeProduit, p.DescriptionAn," +
                         " p.DescriptionFr, p.UniteMesureProduit, um.CodeAn, um.CodeFr, p.CategorieProduit, c.mode_reservation, IFNULL(enmain.EnMain, 0) EnMain," +
                         " IFNULL(reserve.QteReserve, 0) QteReserve, IFNULL(commandeProduit.QteComm, 0) QteComm," +
-                        "  p.cup, s.idsuccursale,ifnull(s.prix_liquidation,0),p.au_promotion,p.du_promotion,p.prix_promotion,ifnull(p.escompte_promotion,0) FROM produit as p join (SELECT max(Id) MaxId, IdProduit, id,numero, idsuccursale, fournisseur, PrixDetail, prix_liquidation, lotteinture, en_ligne, vend_en_lot FROM stock group by IdProduit) as s ON s.IdProduit = p.Id " +
+                        "  p.cup, s.idsuccursale,ifnull(s.prix_liquidation,0),p.au_promotion,p.du_promotion,p.prix_promotion,ifnull(p.escompte_promotion,0) FROM produit as p join (SELECT st.Id MaxId, st.IdProduit, st.id, st.numero, st.idsuccursale, st.fournisseur, st.PrixDetail, st.prix_liquidation, st.lotteinture, st.en_ligne, st.vend_en_lot FROM stock as st join (SELECT max(Id) MaxId FROM stock group by IdProduit) as mx ON mx.MaxId = st.Id) as s ON s.IdProduit = p.Id " +
                         "JOIN categories AS c ON c.idcategories = p.CategorieProduit JOIN unite_vente AS um ON um.id = p.UniteMesureProduit left join produit_solvaria as pf on pf.idproduit = p.id " +
                         "LEFT JOIN (SELECT stck.idproduit, SUM(ROUND(lst.quantite, 2)) EnMain FROM localisationstock AS lst " +
                         "JOIN localisation AS loc ON loc.id = lst.idlocalisation JOIN stock AS stck ON stck.id = lst.idstock " +
@@ -121,7 +121,7 @@ namespace RENSATIX.Entites
                     // cases that decide the displayed promotion text: a full date range, a start
                     // date only, or an end date only. A clearance price above zero also qualifies.
                     // 0001-01-01 stands for an unset date.
-                    if (promoSeulement) MyCommand.CommandText += " and ((curdate() between date(p.du_promotion) and date(p.au_promotion)) or (date(p.du_promotion) <> '0001-01-01' and date(p.du_promotion) >= curdate() and date(p.au_promotion) = '0001-01-01') or (date(p.au_promotion) <> '0001-01-01' and date(p.au_promotion) <= curdate() and date(p.du_promotion) = '0001-01-01') or s.prix_liquidation > 0) ";
+                    if (promoSeulement) MyCommand.CommandText += " and ((curdate() between date(p.du_promotion) and date(p.au_promotion)) or (date(p.du_promotion) <> '0001-01-01' and date(p.du_promotion) <= curdate() and date(p.au_promotion) = '0001-01-01') or (date(p.au_promotion) <> '0001-01-01' and date(p.au_promotion) >= curdate() and date(p.du_promotion) = '0001-01-01') or s.prix_liquidation > 0) ";
                     // Selecting both retire and discontinue returns either status. The exclusion
                     // flag is applied only when neither of them is requested. A missing
                     // produit_solvaria row counts as status 0.
