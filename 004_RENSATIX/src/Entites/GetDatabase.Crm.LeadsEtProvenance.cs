@@ -16,8 +16,6 @@ namespace RENSATIX.Entites
     {
         public partial class Crm
         {
-            private static readonly NumberFormatInfo FormatDecimalVirgule = new NumberFormatInfo { NumberDecimalSeparator = ",", NumberGroupSeparator = " " };
-
             /// <summary>
             /// Returns one tracking row per transaction with action 20, narrowed by an optional
             /// date range, salesperson or team, transaction and client number. A date equal to
@@ -368,11 +366,11 @@ namespace RENSATIX.Entites
                     while (reader.Read())
                     {
                         // The comma swap is always applied here, whatever the language, so parsing
-                        // uses a format that has a comma as the decimal separator.
+                        // uses the fr-CA format, whose decimal separator is the comma.
                         ProvenanceLead obj = new ProvenanceLead(Lead.ProvenanceToString((Lead.Provenance)reader.GetInt16(0)), reader.GetInt16(1), reader.GetDateTime(2), reader.GetInt32(3),
                            Lead.TypeLeadTostring((Lead.TypeLead)reader.GetInt16(4)), reader.GetString(5), reader.GetInt16(6), reader.GetString(7),
-                           string.IsNullOrWhiteSpace(reader.GetString(8)) ? 0 : Convert.ToDecimal(reader.GetString(8).Replace(".", ","), FormatDecimalVirgule),
-                           string.IsNullOrWhiteSpace(reader.GetString(9)) ? 0 : Convert.ToDecimal(reader.GetString(9).Replace(".", ","), FormatDecimalVirgule), reader.GetString(10), reader.GetInt16(11));
+                           string.IsNullOrWhiteSpace(reader.GetString(8)) ? 0 : Convert.ToDecimal(reader.GetString(8).Replace(".", ","), CultureInfo.GetCultureInfo("fr-CA").NumberFormat),
+                           string.IsNullOrWhiteSpace(reader.GetString(9)) ? 0 : Convert.ToDecimal(reader.GetString(9).Replace(".", ","), CultureInfo.GetCultureInfo("fr-CA").NumberFormat), reader.GetString(10), reader.GetInt16(11));
                         rows.Add(obj);
                     }
                     return rows;
@@ -399,10 +397,10 @@ namespace RENSATIX.Entites
                     object[] ret = new object[3];
                     if (reader.Read())
                     {
-                        // The dot is swapped for a comma before parsing, and parsing uses a
-                        // format that has a comma as the decimal separator.
-                        ret[0] = Convert.ToDecimal(reader.GetString(0).Replace(".",","), FormatDecimalVirgule);
-                        ret[1] = Convert.ToDecimal(reader.GetString(1).Replace(".", ","), FormatDecimalVirgule);
+                        // The dot is swapped for a comma before parsing, and parsing uses
+                        // the fr-CA format, whose decimal separator is the comma.
+                        ret[0] = Convert.ToDecimal(reader.GetString(0).Replace(".",","), CultureInfo.GetCultureInfo("fr-CA").NumberFormat);
+                        ret[1] = Convert.ToDecimal(reader.GetString(1).Replace(".", ","), CultureInfo.GetCultureInfo("fr-CA").NumberFormat);
                         ret[2] = reader.GetString(2);
                         return ret;
                     }
