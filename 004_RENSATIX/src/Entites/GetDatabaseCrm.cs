@@ -92,10 +92,9 @@ namespace RENSATIX.Entites
                     if (au.Date != DateTime.MinValue)
                         cmd.CommandText += "and r.date_ouverture <= date(@au) ";
 
-                    // Both fields are always in the group by, but f exists only when
-                    // FournisseurImportant is set; in the other two modes the alias f is never
-                    // joined.
-                    cmd.CommandText += "group by r.idrequisitions , f.idfournisseur ";
+                    // f.idfournisseur is added to the group by only in supplier mode; in the
+                    // other two modes the alias f is never joined.
+                    cmd.CommandText += "group by r.idrequisitions " + (!VendeurImportant && FournisseurImportant ? ", f.idfournisseur " : "");
 
                     uneConnexion.MySqlCommande.Connection.Open();
 
@@ -286,7 +285,7 @@ namespace RENSATIX.Entites
                     if (vendeurImportant)
                     {
                         // Grouping by u.Id means the fa.* columns come from one arbitrary invoice
-                        // of each seller, while columns 15 and 16 hold that seller's total and
+                        // of each seller, while columns 17 and 18 hold that seller's total and
                         // count of credit notes.
                         cmd.CommandText = "select fa.*,u.NomUsager, sum(fa.sous_total),count(*) from transactions_facture as fa join transactions as t on t.idtransactions = fa.idtransaction join usager as u on u.Id = t.idusager_vendeur where fa.sous_total < 0 ";
                     }else if (CategorieImportant)
@@ -342,19 +341,19 @@ namespace RENSATIX.Entites
                         if (!reader.IsDBNull(13))
                             escompte = reader.GetDecimal(13);
 
-                        // fa.* takes ordinals 0 to 14, and ordinal 14 is read here as an int and
-                        // again below as the name; the added columns are read from 14 onward.
-                        Transaction.Facture f = new Transaction.Facture(reader.GetInt32(0), reader.GetInt32(1), reader.GetString(2), ban, reader.GetDateTime(4), reader.GetDecimal(5), reader.GetDecimal(6), reader.GetDecimal(7), reader.GetString(8), reader.GetString(9), cre, (Transaction.Facture.TypeDeFacture)reader.GetInt16(11), cin, escompte, reader.GetInt32(14));
+                        // fa.* takes ordinals 0 to 15 (idmultitransaction last); the added columns
+                        // are read from 16 onward.
+                        Transaction.Facture f = new Transaction.Facture(reader.GetInt32(0), reader.GetInt32(1), reader.GetString(2), ban, reader.GetDateTime(4), reader.GetDecimal(5), reader.GetDecimal(6), reader.GetDecimal(7), reader.GetString(8), reader.GetString(9), cre, (Transaction.Facture.TypeDeFacture)reader.GetInt16(11), cin, escompte, reader.GetInt32(15));
 
                         if (vendeurImportant)
                         {
-                            f.NomUsager = reader.GetString(14);
-                            f.SousTotalVM = reader.GetDouble(15);
-                            f.NbrNotesCredit = reader.GetInt32(16);
+                            f.NomUsager = reader.GetString(16);
+                            f.SousTotalVM = reader.GetDouble(17);
+                            f.NbrNotesCredit = reader.GetInt32(18);
                         }else if (CategorieImportant)
                         {
-                            f.CategorieProduit = reader.GetString(14);
-                            f.SousTotalVM = reader.GetDouble(15);
+                            f.CategorieProduit = reader.GetString(16);
+                            f.SousTotalVM = reader.GetDouble(17);
                         }
 
                         lst.Add(f);
