@@ -531,31 +531,36 @@ namespace RENSATIX.Entites
                     Comptabilite.Client.Note _note = null;
                     if (rdr.Read())
                     {
-                        // This row is read with a different column layout than GetNoteParIdNote:
-                        // the constructor takes three ints first and the text starts at column 3.
-                        // The two layouts cannot both match the same client_s_note table, so
-                        // compare against the schema before changing either one.
-                        _note = new Comptabilite.Client.Note(rdr.GetInt32(0), rdr.GetInt32(1), rdr.GetInt32(2),
-                            rdr.GetString(3), rdr.GetString(4), rdr.GetDateTime(5),
-                            (Comptabilite.Client.Note.Type)rdr.GetInt16(6), Convert.ToBoolean(rdr.GetInt16(7)));
+                        // This row is read with the same column layout as GetNoteParIdNote.
+                        _note = new Comptabilite.Client.Note(rdr.GetInt32(0), rdr.GetInt32(1), rdr.GetString(2),
+                            rdr.GetString(3), rdr.GetDateTime(4),
+                            (Comptabilite.Client.Note.Type)rdr.GetInt16(5), Convert.ToBoolean(rdr.GetInt16(6)),
+                            rdr.GetInt32(7), null, (Comptabilite.Client.Activite.Status)rdr.GetInt16(10),
+                            (Comptabilite.Client.Activite.Category)rdr.GetInt16(13));
 
-                        // Test avant d'assigner l'idtransaction
-                        if (!rdr.IsDBNull(8))
+                        if (!rdr.IsDBNull(9))
                         {
-                            // The same column 8 value is written to both IdTransaction and
-                            // IdTransactionNote. When column 8 is NULL both keep whatever the
-                            // constructor set.
-                            _note.IdTransaction = rdr.GetInt32(8);
-                            _note.IdTransactionNote = rdr.GetInt32(8);
+                            _note.DateNote = rdr.GetDateTime(9);
                         }
 
-                        // Column 9 is read without a null test here, unlike the date columns in
-                        // the other note readers. A NULL in this column throws.
-                        _note.DateDeModification = rdr.GetDateTime(9);
+                        _note.Statut = Convert.ToBoolean(rdr.GetInt16(8));
 
-                        if (!rdr.IsDBNull(12)) _note.DatecompleteAnnule = rdr.GetDateTime(12);
+                        _note.IdUsagerModif = rdr.GetInt32(11);
 
-                        if (!rdr.IsDBNull(13)) _note.DateDu = rdr.GetDateTime(13);
+                        // Test avant d'assigner la date de modif
+                        if (!rdr.IsDBNull(12))
+                        {
+                            _note.DateDeModification = rdr.GetDateTime(12);
+                        }
+                        else
+                        {
+                            _note.DateDeModification = null;
+                        }
+
+                        _note.NoteDuSysteme = (Comptabilite.Client.Note.NoteSysteme)rdr.GetInt16(14);
+
+                        _note.IdLigneCommande = rdr.GetInt32(15);
+                        _note.IdUsagerDestination = rdr.GetInt32(16);
                     }
 
                     cmd.Connection.Close();
