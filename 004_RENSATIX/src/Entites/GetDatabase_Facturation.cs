@@ -71,20 +71,6 @@ namespace RENSATIX.Entites
                                             FROM transactions_conception_soumission_livraison
                                             WHERE idProjet = @idProjet
                                         ) 
-                                        UNION ALL
-                                        SELECT bdt.idlivraisons_bon_de_travail IdLigneTransac,
-                                               l.numero Livraison,
-                                               bdt.quantite QteExp
-                                          FROM livraisons AS l
-                                               JOIN
-                                               livraisons_bon_de_travail AS bdt ON bdt.idlivraison = l.idlivraisons
-                                        WHERE bdt.idlivraisons_bon_de_travail = @idLigneTransac AND 
-                                        l.idlivraisons IN
-                                             (
-                                            SELECT idLivraison
-                                            FROM transactions_conception_soumission_livraison
-                                            WHERE idProjet = @idProjet
-                                        )
                                 ) as x
                         ) AS dtl_liv
                             WHERE dtl_liv.Livraison != ''
