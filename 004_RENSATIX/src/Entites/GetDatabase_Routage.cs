@@ -45,7 +45,7 @@ namespace RENSATIX.Entites
                                                 "JOIN client_s AS c ON ins.NoClient = c.numero " +
                                                 "JOIN typeentite AS ty ON ty.id = occ.statut " +
                                                 "JOIN livraisons AS l ON l.idoccurence = occ.id OR l.idoccurence_livraison = occ.id " +
-                                                "JOIN typeentite AS tyLiv ON tyLiv.id = l.statut " +
+                                                "LEFT JOIN typeentite AS tyLiv ON tyLiv.id = l.statut " +
                                                 "LEFT JOIN signature_livraison AS sl ON sl.idLivraison = l.idlivraisons " +
                                                 "LEFT JOIN livraisons_information AS li ON li.idlivraisons = l.idlivraisons " +
                                                 "LEFT JOIN transactions AS t ON t.reference = ins.noreference "
@@ -72,7 +72,7 @@ namespace RENSATIX.Entites
                         detail.Adresse = reader.GetString(4);
                         detail.TempsReserve = (InstallationTemps)reader.GetInt16(5);
                         detail.Heure = reader.GetString(6);
-                        detail.Commentaire = reader.GetString(7);
+                        detail.Commentaire = reader.IsDBNull(7) ? string.Empty : reader.GetString(7);
                         detail.NumeroLivraison = reader.GetString(10);
                         detail.NomClient = reader.GetString(11);
                         detail.Complete = Convert.ToBoolean(reader.GetInt16(12));
