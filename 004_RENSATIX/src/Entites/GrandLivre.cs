@@ -66,7 +66,7 @@ namespace RENSATIX.Entites
         public void Modifier()
         {
             connexion.Commande.CommandText =
-            "UPDATE grandlivre SET Achat=@achat, Vente=@vente, Description=@description WHERE GroupeAcomba like @groupeAcomba";
+            "UPDATE grandlivre SET Achat=@achat, Vente=@vente, Description=@description WHERE GroupeAcomba=@groupeAcomba";
 
             connexion.Commande.Parameters.Add("@groupeAcomba", MySqlDbType.String).Value = GroupeAcomba;
             connexion.Commande.Parameters.Add("@achat", MySqlDbType.String).Value = Achat;
@@ -77,12 +77,12 @@ namespace RENSATIX.Entites
         }
 
         /// <summary>
-        /// Matches with like, so a group containing wildcards counts as existing whenever any group
-        /// fits the pattern.
+        /// Matches with exact equality, so a group counts as existing only when that exact group
+        /// is stored.
         /// </summary>
         public static bool glExiste(string groupe)
         {
-            connexion.Commande.CommandText = "SELECT * FROM grandlivre WHERE GroupeAcomba like @groupe";
+            connexion.Commande.CommandText = "SELECT * FROM grandlivre WHERE GroupeAcomba=@groupe";
             connexion.Commande.Parameters.Add("@groupe", MySqlDbType.String).Value = groupe;
             MySqlDataReader result = connexion.ExecuteReader();
 
