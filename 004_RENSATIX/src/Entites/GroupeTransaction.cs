@@ -120,11 +120,11 @@ namespace RENSATIX.Entites
         {
 
             // The choice between update and insert rests on (IdTransaction, Ordre), not on Id. The
-            // update then targets WHERE id=@id, so an object whose Id is not loaded changes no row
-            // even when Existe returned true.
+            // update then targets the same pair, so it reaches the row found by Existe even when
+            // Id is not loaded.
             if (Existe(IdTransaction, Ordre))
             {
-                RENSATIX.Entites.GroupeTransaction.connexion.Commande.CommandText = "UPDATE groupetransaction SET IdTransaction=@idTransaction,Ordre=@ordre,Nom=@nom WHERE id=@id;";
+                RENSATIX.Entites.GroupeTransaction.connexion.Commande.CommandText = "UPDATE groupetransaction SET IdTransaction=@idTransaction,Ordre=@ordre,Nom=@nom WHERE IdTransaction=@idTransaction and Ordre=@ordre;";
                 #region remplisage des parametres
                 RENSATIX.Entites.GroupeTransaction.connexion.Commande.Parameters.Add("@id", MySqlDbType.Int32).Value = Id;
                 RENSATIX.Entites.GroupeTransaction.connexion.Commande.Parameters.Add("@idTransaction", MySqlDbType.Int32).Value = IdTransaction;
