@@ -37,10 +37,6 @@ namespace RENSATIX.Entites
 			//create product and add
 			//create stock and add
 			ConnexionMySQL connexion = new ConnexionMySQL();
-            // All three tables are emptied before the file is read, so the import replaces the
-            // catalogue instead of merging with it.
-            connexion.Commande.CommandText = "TRUNCATE TABLE stock; TRUNCATE TABLE produit;TRUNCATE TABLE succursalestock;";
-			connexion.ExecuteNonQuery();
 			// The file is read once here only to count lines for the progress bar; the header and
 			// blank lines are counted too.
 			int numLignes = File.ReadLines(FilePath).Count();
@@ -53,7 +49,7 @@ namespace RENSATIX.Entites
 			int sequenceStock = 0;
 			using (var mmf = MemoryMappedFile.CreateFromFile(FilePath))
 			{
-				using (var s = mmf.CreateViewStream())
+				using (var s = mmf.CreateViewStream(0, new FileInfo(FilePath).Length))
 				{
 					// The file is decoded as UTF-7, so bytes outside that encoding do not come
 					// through as written in the file.
@@ -119,7 +115,7 @@ namespace RENSATIX.Entites
 									IdMesure.ToString() + "|" + //unite de mesure
 									IdCategorie.ToString() + "|" +
 									"0" + "|" +
-									CoutMoyen.ToString() + "|" +
+									CoutMoyen.ToString(provider) + "|" +
 									" " + "|" +
 									Image + "|" +
 									"0" + "|" +
@@ -128,7 +124,7 @@ namespace RENSATIX.Entites
 									"0" + "|" +
 									"0" + "|" +
 									" " + "|" +
-									DateTime.Now.ToString() + "|" +
+									DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", provider) + "|" +
 									"0"
 										);
 								int StockRequis = 0;
@@ -140,23 +136,23 @@ namespace RENSATIX.Entites
 									0.ToString() + "|" + //Id
 									sequenceProduit.ToString() + "|" + //Idproduit
 									StockRequis.ToString()+ "|" +
-									DateTime.Now.ToString() + "|" + //date debut
+									DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", provider) + "|" + //date debut
 									"0001-01-01" + "|" + //Date reception
 									" " + "|" +
 									" " + "|" + //Etiquette
-									Longueur.ToString() + "|" + //Prix détail
+									Longueur.ToString(provider) + "|" + //Prix détail
 									0.ToString() + "|" + //Qté début
 									" " + "|" + //BonCommande
 									" " + "|" + //Fournisseur
 									0.ToString() + "|" +
 									Description + "|" +
 									Couleur + "|" +
-									CoutMoyen.ToString() + "|" + //Cout achat
-									CoutTransport.ToString() + "|" +
-									PrixDetail.ToString() + "|" +
-									Cout.ToString() + "|" +
+									CoutMoyen.ToString(provider) + "|" + //Cout achat
+									CoutTransport.ToString(provider) + "|" +
+									PrixDetail.ToString(provider) + "|" +
+									Cout.ToString(provider) + "|" +
 									0.ToString() + "|" +
-									CoutCatalogue.ToString());
+									CoutCatalogue.ToString(provider));
 								// Incremented after the stock row is built, so the branch rows
 								// below use the stock row's own position (1 for the first stock
 								// row); this relies on stock ids starting at 1 after the truncate.
@@ -193,6 +189,10 @@ namespace RENSATIX.Entites
 						frm.SetProgress(0);
 						frm.SetQuantite("0/3");
 						frm.SetMax(6);
+						// All three tables are emptied once the file has been read, so the import replaces the
+						// catalogue instead of merging with it.
+						connexion.Commande.CommandText = "TRUNCATE TABLE stock; TRUNCATE TABLE produit;TRUNCATE TABLE succursalestock;";
+						connexion.ExecuteNonQuery();
 						//Load into produit from temp file
 						var connexion2 = new ConnexionMySQL();
 						var csvpath = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPRODUIT.txt";
@@ -262,7 +262,7 @@ namespace RENSATIX.Entites
 			List<string> lstLineStock = new List<string>();
 			using (var mmf = MemoryMappedFile.CreateFromFile(FilePath))
 			{
-				using (var s = mmf.CreateViewStream())
+				using (var s = mmf.CreateViewStream(0, new FileInfo(FilePath).Length))
 				{
 					using (StreamReader file = new StreamReader(s, Encoding.UTF7))
 					{
@@ -312,7 +312,7 @@ namespace RENSATIX.Entites
 									mesure.Id.ToString() + "|" + //unite de mesure
 									cat.id.ToString() + "|" +
 									0.ToString() + "|" +
-									Epaisseur.ToString() + "|" +
+									Epaisseur.ToString(provider) + "|" +
 									" " + "|" +
 									Image + "|" +
 									"0" + "|" +
@@ -321,15 +321,15 @@ namespace RENSATIX.Entites
 									"0" + "|" +
 									"0" + "|" +
 									" " + "|" +
-									DateTime.Now.ToString() + "|" +
+									DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", provider) + "|" +
 									"0" + "|" +
 									Descr1 + "|" +
 									Descr2 + "|" +
-									Longueur.ToString() + "|" +
+									Longueur.ToString(provider) + "|" +
 									"0" + "|" +
-									CoutMoyen.ToString() + "|" +
-									numCatalogue.ToString() + "|" +
-									Largeur.ToString()
+									CoutMoyen.ToString(provider) + "|" +
+									numCatalogue.ToString(provider) + "|" +
+									Largeur.ToString(provider)
 									);
 								int StockRequis = 0;
 								// cat is already dereferenced above, so this null check never
@@ -341,16 +341,16 @@ namespace RENSATIX.Entites
 									0.ToString() + "|" + //Id
 									sequenceProduit.ToString() + "|" + //Idproduit
 									StockRequis.ToString() + "|" +
-									DateTime.Now.ToString() + "|" + //date debut
+									DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", provider) + "|" + //date debut
 									"0001-01-01" + "|" + //Date reception
 									" " + "|" +
 									" " + "|" + //Etiquette
-									CoutCatalogue.ToString() + "|" + //Prix détail
+									CoutCatalogue.ToString(provider) + "|" + //Prix détail
 									0.ToString() + "|" + //Qté début
 									" " + "|" + //BonCommande
 									fourn + "|" + //Fournisseur
 									0.ToString() + "|" +
-									Epaisseur.ToString() + "|" +
+									Epaisseur.ToString(provider) + "|" +
 									1.ToString());
 							}
 							if (numLigne % 1000 == 0)
