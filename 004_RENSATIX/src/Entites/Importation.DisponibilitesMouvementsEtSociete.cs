@@ -24,23 +24,24 @@ namespace RENSATIX.Entites
             frm.SetMax(max);
             string errorLog = "";
 
-            ConnexionMySQL cbd = new ConnexionMySQL();
-            cbd.Commande.CommandText = "TRUNCATE TABLE disponibilite";
-            cbd.ExecuteNonQuery();
-
             try
             {
                 // Opens and immediately releases a mapping of the file so that a lock or access
                 // error shows up as a message before any line is read. On failure the method
-                // returns here: no error log is written and isFinished stays false. The
-                // disponibilite table has already been truncated at this point.
+                // returns here: no error log is written and isFinished is set back to true. The
+                // disponibilite table is left untouched in that case.
                 MemoryMappedFile.CreateFromFile(FilePath).Dispose();
             }
             catch (Exception exep)
             {
                 MessageBox.Show(exep.Message);
+                isFinished = true;
                 return;
             }
+
+            ConnexionMySQL cbd = new ConnexionMySQL();
+            cbd.Commande.CommandText = "TRUNCATE TABLE disponibilite";
+            cbd.ExecuteNonQuery();
 
             using (MemoryMappedFile mmf = MemoryMappedFile.CreateFromFile(FilePath))
             {
@@ -141,6 +142,12 @@ namespace RENSATIX.Entites
                         {
                             ligneRead = strLine;
                             string[] ligne = ligneRead.Split('~');
+
+                            if (ligne.Length < 15)
+                            {
+                                errorLog += "\r\n" + ligneRead + "\r\n" + "Nombre de colonnes insuffisant";
+                                continue;
+                            }
 
                             string produitNo = ligne[0].Trim();
                             string stockInterne = ligne[1].Trim();
