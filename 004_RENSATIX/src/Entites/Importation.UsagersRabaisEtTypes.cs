@@ -28,6 +28,12 @@ namespace RENSATIX.Entites
             // lines.
             frm.SetMax(Convert.ToInt32(totalLine));
             string errorlog = "";
+            if (totalLine == 0)
+            {
+                frm.SetButtons(1);
+                isFinished = true;
+                return;
+            }
 
             ConnexionMySQL CnMySQL = new ConnexionMySQL();
             {
@@ -341,6 +347,7 @@ namespace RENSATIX.Entites
                             }
                             catch (Exception ex)
                             {
+                                errorlog = errorlog + "\r\n" + r + "\r\n" + ex.Message;
                             }
 
 
