@@ -154,9 +154,9 @@ namespace RENSATIX.Entites
                                 decimal ExoMarque_v5 = Convert.ToDecimal(ExoMarque, CultureInfo.InvariantCulture.NumberFormat);
                                 decimal prixPanier_v5 = Convert.ToDecimal(prixPanier, CultureInfo.InvariantCulture.NumberFormat);
 
-                                // The source rate is a percentage and is rounded to two places, so
-                                // "14.975" becomes 0.15, not 0.14975.
-                                decimal Tx1_v5 = Math.Round(Convert.ToDecimal(Tx1, CultureInfo.InvariantCulture.NumberFormat) / 100, 2, MidpointRounding.AwayFromZero);
+                                // The source rate is a percentage and is rounded to five places, so
+                                // "14.975" becomes 0.14975.
+                                decimal Tx1_v5 = Math.Round(Convert.ToDecimal(Tx1, CultureInfo.InvariantCulture.NumberFormat) / 100, 5, MidpointRounding.AwayFromZero);
 
                                 int idProd = 0;
                                 int idStock = 0;
@@ -281,8 +281,8 @@ namespace RENSATIX.Entites
                                 if (LotStratus == "1") //if expédiée
                                 {
                                     LAT4 = "8";
-                                    if (dateDocCourant == "00010101 00:00:00") dateDocCourant = dateExpJulCourante;
-                                    if (DateExp == "00010101 00:00:00") DateExp = dateDocCourant;
+                                    if (dateDocCourant == "0001-01-01 00:00:00") dateDocCourant = dateExpJulCourante;
+                                    if (DateExp == "0001-01-01 00:00:00") DateExp = dateDocCourant;
                                     if (DernierDocument == "") DernierDocument = idClientCourant.ToString();
 
                                 }
@@ -292,8 +292,8 @@ namespace RENSATIX.Entites
                                 ExoMarque = ExoMarque.Replace(",", ".");
                                 // The field order must match the staging loader's column order.
                                 // Item lines start at 0 and carry the current header id as their
-                                // parent id. Prix_v5 is written with the current culture, unlike
-                                // the other decimals, so a comma may appear there.
+                                // parent id. Prix_v5 is written with the invariant culture, like
+                                // the other decimals.
                                 string t1 = 0.ToString()
                                        + '|' + DernierIDT.ToString()
                                        + '|' + DernierDocument
@@ -318,7 +318,7 @@ namespace RENSATIX.Entites
                                        + '|'
                                        + '|' + doctypev5.ToString()
                                        + '|' + Lotv5.ToString()
-                                       + '|' + Prix_v5.ToString()
+                                       + '|' + Prix_v5.ToString(CultureInfo.InvariantCulture.NumberFormat)
                                        + "|0"
                                        + '|'
                                        + '|'
