@@ -328,8 +328,8 @@ namespace RENSATIX.Entites
                                 if (IntNoLigne > 0)
                                 {
                                     // ReferenceFacture is the invoice reference of the last header
-                                    // read. If that reference is empty, for example an all-zero
-                                    // field trimmed to "", Convert.ToInt32 throws.
+                                    // read. It is empty only before the first header, and then
+                                    // Convert.ToInt32 throws.
                                     object[] foundTransac = lstTransac.Find(tr => (int)tr[1] == Convert.ToInt32(ReferenceFacture));
                                     if(foundTransac != null)
                                         id = (int)foundTransac[0];
@@ -358,6 +358,7 @@ namespace RENSATIX.Entites
                                 // while a field made only of zeros becomes an empty string.
                                 refFourn = fields[0].TrimStart('0');
                                 string refFacture = fields[1].TrimStart('0').Trim();
+                                if (refFacture == "") refFacture = "0";
                                 string vendeur = fields[2].Trim();
                                 string entrepot = fields[3].Trim();
                                 string succursale = fields[4].Trim();
@@ -397,7 +398,7 @@ namespace RENSATIX.Entites
                                 int EtapeDevis = 0;
                                 // Transaction rows hold the id at [0], the invoice number at [1]
                                 // and the step at [2]. An unknown invoice leaves EtapeDevis at 0,
-                                // and an empty reference throws here.
+                                // and an empty or all-zero reference is looked up as 0.
                                 object[] foundTransac = lstTransac.Find(tr => (int)tr[1] == Convert.ToInt32(ReferenceFacture));
                                 if (foundTransac != null)
                                     EtapeDevis = (int)foundTransac[2];
@@ -674,7 +675,7 @@ namespace RENSATIX.Entites
                             // below. The dates are formatted with DateTime.ToString(), so their
                             // text follows the workstation's current culture. An impossible date
                             // such as month 13 makes ParseExact throw and ends the import.
-                            headers.Add("0" + "|" + Numero.ToString() + "|" + reference + "|" + ass.ToString() + "|" + client + "|" + TypeAppel.ToString() + "|" + Statut.ToString() + "|" + DateTime.ParseExact(dateouverture, "yyyyMMddHHmm", CultureInfo.InvariantCulture).ToString() + "|" + DateTime.ParseExact(datefermeture, "yyyyMMddHHmm", CultureInfo.InvariantCulture).ToString() + "|" + Representant.ToString() + "|" + DateTime.ParseExact(dateinitialisation, "yyyyMMddHHmm", CultureInfo.InvariantCulture).ToString() + "|" + DateTime.ParseExact(dateremisefs, "yyyyMMddHHmm", CultureInfo.InvariantCulture).ToString() + "|" + FournisseurService.ToString() + "|" + fournisseur + "|" + " " + "|" + CoutMateriel.ToString(CultureInfo.InvariantCulture.NumberFormat) + "|" + "0" + "|" + livraisonnom + "|" + livraisonadresse1 + "|" + livraisonadresse2 + "|" + livraisonadresse3 + "|" + reclamation + "|" + suivis + "|" + noteprivee + "|0|0");
+                            headers.Add("0" + "|" + Numero.ToString() + "|" + client + "|" + reference + "|" + reclamation + "|" + Statut.ToString() + "|" + TypeAppel.ToString() + "|" + DateTime.ParseExact(dateouverture, "yyyyMMddHHmm", CultureInfo.InvariantCulture).ToString() + "|" + DateTime.ParseExact(datefermeture, "yyyyMMddHHmm", CultureInfo.InvariantCulture).ToString() + "|" + Representant.ToString() + "|" + DateTime.ParseExact(dateinitialisation, "yyyyMMddHHmm", CultureInfo.InvariantCulture).ToString() + "|" + DateTime.ParseExact(dateremisefs, "yyyyMMddHHmm", CultureInfo.InvariantCulture).ToString() + "|" + FournisseurService.ToString() + "|" + fournisseur + "|" + " " + "|" + CoutMateriel.ToString(CultureInfo.InvariantCulture.NumberFormat) + "|" + "0" + "|" + livraisonnom + "|" + livraisonadresse1 + "|" + livraisonadresse2 + "|" + livraisonadresse3 + "|" + reclamation + "|" + suivis + "|" + noteprivee + "|" + ass.ToString() + "|0");
                             frm.SetProgress(Progress);
                             frm.SetQuantite(Progress.ToString() + "/" + count.ToString());
                         }
