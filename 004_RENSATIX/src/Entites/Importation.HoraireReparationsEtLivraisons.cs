@@ -288,7 +288,7 @@ namespace RENSATIX.Entites
                         // The occurrence row uses id, which only advances for non-empty lines that
                         // parse. This links it to the matching assignation row by position. Both
                         // rows start with 0 so the table assigns the key.
-                        lstOccurenceTemp.Add("0" + "|" + id.ToString() + "|" + SqlFormattedDate + "|" + InstallationTemps.Aucun.ToString() + "|" + statutId.ToString() + "|" + periode + "|" + lesNotes + "|" + dateCreation + "|" + SqlFormattedproChain + "|" + dateCreation + "|" + sqldefaultFormattedDate + "|"
+                        lstOccurenceTemp.Add("0" + "|" + id.ToString() + "|" + SqlFormattedDate + "|" + InstallationTemps.Aucun.ToString() + "|" + statutId.ToString() + "|" + periode + "|" + lesNotes + "|" + dateCreation + "|" + SqlFormattedproChain + "|" + SqlFormattedDateRappel + "|" + sqldefaultFormattedDate + "|"
                          + sqldefaultFormattedDate + "|" + sqldefaultFormattedDate + "|" + intFourn.ToString() + "|" + 0.ToString());                        
                         id++;
                         frm.SetProgress(ctr);
@@ -350,11 +350,6 @@ namespace RENSATIX.Entites
             frm.SetMax(valCount);
             
 
-            ConnexionMySQL cnnMDF = new ConnexionMySQL();
-            // The table is truncated before the file check below, so an unreadable file still
-            // leaves reparation empty.
-            cnnMDF.Commande.CommandText = "TRUNCATE TABLE reparation";
-            cnnMDF.ExecuteNonQuery();
             try
             {
                 MemoryMappedFile.CreateFromFile(FilePath).Dispose();
@@ -364,6 +359,11 @@ namespace RENSATIX.Entites
                 MessageBox.Show(ex.Message);
                 return;
             }
+            ConnexionMySQL cnnMDF = new ConnexionMySQL();
+            // The table is truncated after the file check above, so an unreadable file
+            // leaves reparation untouched.
+            cnnMDF.Commande.CommandText = "TRUNCATE TABLE reparation";
+            cnnMDF.ExecuteNonQuery();
             using (var mmf = MemoryMappedFile.CreateFromFile(FilePath))
             {
                 Stream s = mmf.CreateViewStream();
@@ -572,9 +572,14 @@ namespace RENSATIX.Entites
 
                                 
                                 // Parsed with the invariant culture, so the file must use '.' as
-                                // decimal separator. Any failure here is not caught and aborts the
-                                // whole loop, unlike the other conversions.
-                                double prixDoub = Convert.ToDouble(prix, CultureInfo.InvariantCulture.NumberFormat);
+                                // decimal separator. A value that does not parse leaves the price
+                                // at 0, like the other conversions.
+                                double prixDoub = 0;
+                                try
+                                {
+                                    prixDoub = Convert.ToDouble(prix, CultureInfo.InvariantCulture.NumberFormat);
+                                }
+                                catch { }
                                 int intLigneReference = 0;
                                 try
                                 {
@@ -658,9 +663,9 @@ namespace RENSATIX.Entites
                                     int numtransac = 0;
                                 int idDtl = 0;
                                 int idLivraison = 0;
-                                // Convert.ToInt32 on reference is not guarded and throws on an
-                                // empty or non-numeric value, ending the import.
-                                object[] oTransac = lstTransac.Find(tr => (int)tr[1] == Convert.ToInt32(reference));
+                                // An empty or non-numeric reference matches no transaction.
+                                int intReference;
+                                object[] oTransac = int.TryParse(reference, out intReference) ? lstTransac.Find(tr => (int)tr[1] == intReference) : null;
                                 if(oTransac != null)
                                 {
                                     numtransac = (int)(oTransac[0]);
