@@ -119,8 +119,10 @@ namespace RENSATIX.Entites
 
                             info1 = line;
 
-                            // A line needs at least 43 fields. A shorter line throws out of the
-                            // method, because this loop has no catch.
+                            // A line needs at least 43 fields. A shorter line throws, and the
+                            // line is logged and skipped.
+                            try
+                            {
                             string[] info = info1.Split('~');
 
                             /// requisition
@@ -273,7 +275,7 @@ namespace RENSATIX.Entites
                             double dFraisRetour = 0;
                             // The invariant culture makes "12.50" read as 12.5 whatever the
                             // machine's locale is. An empty or non-numeric field throws here, and
-                            // this loop does not catch it.
+                            // the line is logged and skipped.
                             dFraisRetour = Convert.ToDouble(fraisRetour, CultureInfo.InvariantCulture.NumberFormat);
 
                             double dFraisTransport = 0;
@@ -608,9 +610,9 @@ namespace RENSATIX.Entites
                             // written are always 0.05 and 0.09975, not the rates read from the
                             // file.
                             requisitionLines.Add(0.ToString() + "|" + id_r + "|" + iIdFournisseur.ToString() + "|" + iIdTransaction.ToString() + "|" + 0 + "|" + iIdCommande.ToString() + "|" + iIdVendeur.ToString()
-                                + "|" + DateTime.ParseExact(dateOuverture, "yyyyMMdd", CultureInfo.InvariantCulture).ToString()
-                                + "|" + DateTime.ParseExact(dateFermeture, "yyyyMMdd", CultureInfo.InvariantCulture).ToString()
-                                + "|" + iTypeOper.ToString() + "|" + noCredit + "|" + statutInt.ToString() + "|" + noRetour + "|" + dFraisRetour.ToString(CultureInfo.InvariantCulture.NumberFormat)+ "|" + dFraisTransport.ToString(CultureInfo.InvariantCulture.NumberFormat)
+                                + "|" + DateTime.ParseExact(dateOuverture, "yyyyMMdd", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)
+                                + "|" + DateTime.ParseExact(dateFermeture, "yyyyMMdd", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)
+                                + "|" + statutInt.ToString() + "|" + noCredit + "|" + chfacture.ToString() + "|" + noRetour + "|" + dFraisRetour.ToString(CultureInfo.InvariantCulture.NumberFormat)+ "|" + dFraisTransport.ToString(CultureInfo.InvariantCulture.NumberFormat)
                                 + "|" + 0.05.ToString(CultureInfo.InvariantCulture.NumberFormat) + "|" + 0.09975.ToString(CultureInfo.InvariantCulture.NumberFormat) + "|" + exempTaxe1.ToString() + "|" + exempTaxe2.ToString() + "|" + " " + "|" + " " + "|" + " " + "|" + " " + "|" + description);
 
                             // A detail row is written only for a slot whose stock item was
@@ -629,6 +631,12 @@ namespace RENSATIX.Entites
 
                             if (iIdStock5 > 0)
                                 requisitionDtlLines.Add(0.ToString() + "|" + stock.ToString() + "|" + iIdStock5.ToString() + "|" + dCout5.ToString(CultureInfo.InvariantCulture.NumberFormat) + "|" + 0.ToString() + "|" + dQte5.ToString(CultureInfo.InvariantCulture.NumberFormat) + "|" + 1);
+                            }
+                            catch (Exception ex)
+                            {
+                                stock--;
+                                erreur += "\r\n" + info1 + "\r\n" + ex.Message;
+                            }
 
                             frm.SetProgress(stock);
                             frm.SetQuantite(stock.ToString() + "/" + lineCount.ToString());
