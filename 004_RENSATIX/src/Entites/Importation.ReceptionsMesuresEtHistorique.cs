@@ -206,6 +206,7 @@ namespace RENSATIX.Entites
                                 // the price and dye lot again.
                                 _prix = "";
                                 _lotTeinture = "";
+                                prixRec = 0f;
 
                                 if (numStock == "") numStock = "0";
                                 if (succursale == "") succursale = "1";
@@ -213,15 +214,14 @@ namespace RENSATIX.Entites
                                 cmd.Parameters["@prod"].Value = noProduit;
                                 cmd.CommandText = "select id from produit where numero like @prod;";
                                 object idprod = cmd.ExecuteScalar();
-                                // On a failed lookup idProduit keeps its value from the previous
-                                // header, because it is not reset per header. The same holds for
+                                // On a failed lookup idProduit is 0. The same holds for
                                 // idStock below.
-                                if (idprod != null) idProduit = (Int32)idprod;
+                                idProduit = idprod != null ? (Int32)idprod : 0;
                                 cmd.Parameters["@numero"].Value = Convert.ToInt32(numStock);
                                 cmd.Parameters["@idproduit"].Value = idProduit;
                                 cmd.CommandText = "select id from stock where numero = @numero and idproduit = @idproduit;";
                                 object idst = cmd.ExecuteScalar();
-                                if (idst != null) idStock = (Int32)idst;
+                                idStock = idst != null ? (Int32)idst : 0;
 
                                 // An order number with a dash carries the transaction reference
                                 // before the dash, for example "123-2" gives reference 123. The
