@@ -245,18 +245,18 @@ namespace RENSATIX.Entites
                                 // formats with the current culture, so a French system writes
                                 // "12,5". The replacements below turn the comma back into a point
                                 // for the MySQL load.
-                                string curPrixActif = Convert.ToDouble(curP[19].Trim(), CultureInfo.InvariantCulture.NumberFormat).ToString();
+                                string curPrixActif = ChampVideAZero(curP[19].Trim(), CultureInfo.InvariantCulture.NumberFormat).ToString();
 
-                                string curCoutAchat = Convert.ToDouble(curP[20].Trim().ToUpper(), ci).ToString();
-                                string curCoutCatalogue = Convert.ToDouble(curP[21].Trim().ToUpper(), ci).ToString();
-                                string curCoutMoyen = Convert.ToDouble(curP[22].Trim().ToUpper(), ci).ToString();
-                                string curPrixTransport = Convert.ToDouble(curP[23].Trim().ToUpper(), ci).ToString();
-                                string curCoutRemise = Convert.ToDouble(curP[24].Trim().ToUpper(), ci).ToString();
-                                string curQuantiteDebut = Convert.ToDouble(curP[25].Trim().ToUpper(), ci).ToString();
-                                string curContenantTotal = Convert.ToDouble(curP[26].Trim().ToUpper(), ci).ToString();
-                                string curNombreUnite = Convert.ToDouble(curP[27].Trim().ToUpper(), ci).ToString();
-                                string curLongueur = Convert.ToDouble(curP[28].Trim().ToUpper(), ci).ToString();
-                                string curLargeur = Convert.ToDouble(curP[29].Trim().ToUpper(), ci).ToString();
+                                string curCoutAchat = ChampVideAZero(curP[20].Trim().ToUpper(), ci).ToString();
+                                string curCoutCatalogue = ChampVideAZero(curP[21].Trim().ToUpper(), ci).ToString();
+                                string curCoutMoyen = ChampVideAZero(curP[22].Trim().ToUpper(), ci).ToString();
+                                string curPrixTransport = ChampVideAZero(curP[23].Trim().ToUpper(), ci).ToString();
+                                string curCoutRemise = ChampVideAZero(curP[24].Trim().ToUpper(), ci).ToString();
+                                string curQuantiteDebut = ChampVideAZero(curP[25].Trim().ToUpper(), ci).ToString();
+                                string curContenantTotal = ChampVideAZero(curP[26].Trim().ToUpper(), ci).ToString();
+                                string curNombreUnite = ChampVideAZero(curP[27].Trim().ToUpper(), ci).ToString();
+                                string curLongueur = ChampVideAZero(curP[28].Trim().ToUpper(), ci).ToString();
+                                string curLargeur = ChampVideAZero(curP[29].Trim().ToUpper(), ci).ToString();
 
                                 string Localisation1 = curP[31].Trim().ToUpper();
                                 string Localisation2 = curP[32].Trim().ToUpper();
@@ -575,6 +575,11 @@ namespace RENSATIX.Entites
             File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + "\\errorlogInventaire.txt", ErrorLog);
             ErrorLog = "";
 
+        }
+
+        private static double ChampVideAZero(string valeur, IFormatProvider fp)
+        {
+            return string.IsNullOrEmpty(valeur) ? 0 : Convert.ToDouble(valeur, fp);
         }
 
         /// <summary>
