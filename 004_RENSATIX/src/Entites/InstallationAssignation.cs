@@ -100,12 +100,13 @@ namespace RENSATIX.Entites
             connexion.Commande.CommandText = "INSERT INTO installationassignation VALUES (null, @idSuccursale, @ordre, @noReference, @idUsagerVendeur, @noClient, @type, @mat);";
             // The branch comes from the signed-in session, not from IdSuccursale. The order is
             // always saved as 1 here, whatever Ordre holds.
-            connexion.Commande.Parameters.Add("@idSuccursale", MySqlDbType.Int32).Value = Auth.IdSuccursale;
-            connexion.Commande.Parameters.Add("@ordre", MySqlDbType.Int32).Value = 1;
             if (string.IsNullOrWhiteSpace(noReference)) noReference = "0";
             // The reference is stored as an integer, so a non-numeric NoReference makes
             // Convert.ToInt32 throw a FormatException before anything is written.
-            connexion.Commande.Parameters.Add("@noReference", MySqlDbType.Int32).Value = Convert.ToInt32(NoReference);
+            int noReferenceEntier = Convert.ToInt32(NoReference);
+            connexion.Commande.Parameters.Add("@idSuccursale", MySqlDbType.Int32).Value = Auth.IdSuccursale;
+            connexion.Commande.Parameters.Add("@ordre", MySqlDbType.Int32).Value = 1;
+            connexion.Commande.Parameters.Add("@noReference", MySqlDbType.Int32).Value = noReferenceEntier;
             connexion.Commande.Parameters.Add("@idUsagerVendeur", MySqlDbType.Int32).Value = IdUsagerVendeur;
             connexion.Commande.Parameters.Add("@noClient", MySqlDbType.Text).Value = NoClient;
             connexion.Commande.Parameters.Add("@type", MySqlDbType.Int16).Value = (short)type;
@@ -113,14 +114,16 @@ namespace RENSATIX.Entites
             
             connexion.Ouvrir();
             connexion.ExecuteNonQuery();
+            // LastInsertedId belongs to this command's own insert.
+            int idInsere = Convert.ToInt32(connexion.Commande.LastInsertedId);
             connexion.Fermer();
             // The command is a single shared static object, so its parameters must be cleared
             // after each use. Otherwise the next query would fail because the same names would be
             // added twice.
             connexion.ViderParametres();
 
-            // Returns the highest id in the table, not an id tied to this particular insert.
-            return GetDernierId();
+            // Returns the id of the row created by this insert.
+            return idInsere;
         }
         public  void ModifierAssignation()
         {
