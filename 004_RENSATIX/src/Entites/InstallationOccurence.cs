@@ -278,6 +278,7 @@ namespace RENSATIX.Entites
         {
             this.Id = id;
             IdAssignation = idAssignation;
+            this.idFournService = idFournisseurService;
             this.date = date;
             this.tempsReserve = temps;
             this.idStatut = statut;
@@ -354,13 +355,13 @@ namespace RENSATIX.Entites
         {
             List<InstallationOccurence> toReturn = new List<InstallationOccurence>();
 
-            connexion.Commande.CommandText = "SELECT o.Id, o.IdAssignation, o.Date, o.TempsReserve, o.ordre, o.Statut, o.ModeLivraison, o.IdFournisseurService, o.Commentaire, o.DateLivre, o.DatePrepare, o.DateSorti, o.DateAnnule, o.DateReporte, o.DateChangement, o.DateReporteVers, a.NoReference, a.IdUsagerVendeur, a.NoClient, a.Commentaire, a.IdSuccursale, o.strtemps_reserve FROM installationoccurence As o JOIN installationassignation As a ON o.IdAssignation = a.Id ";
+            connexion.Commande.CommandText = "SELECT o.Id, o.IdAssignation, o.Date, o.TempsReserve, o.ordre, o.Statut, o.ModeLivraison, o.idfournservice, o.Commentaire, o.DateLivre, o.DatePrepare, o.DateSorti, o.DateAnnule, o.DateReporte, o.DateChangement, o.DateReporte, a.NoReference, a.IdUsagerVendeur, a.NoClient, '', a.IdSuccursale, o.strtemps_reserve FROM installationoccurence As o JOIN installationassignation As a ON o.IdAssignation = a.Id ";
             // o.Date is compared to a DateTime parameter. Only rows whose stored value equals that
             // exact moment match, so callers should pass a date at midnight.
             connexion.Commande.CommandText += " WHERE  o.Date=@date";
             if (idFourniS != 0)
             {
-                connexion.Commande.CommandText += " AND o.IdFournisseurService = @IdFournisseurService";
+                connexion.Commande.CommandText += " AND o.idfournservice = @IdFournisseurService";
                 connexion.Commande.Parameters.Add("@IdFournisseurService", MySqlDbType.Int32);
                 connexion.Commande.Parameters["@IdFournisseurService"].Value = idFourniS;
             }
@@ -378,7 +379,7 @@ namespace RENSATIX.Entites
             }
             if (tri == 1)
             {
-                connexion.Commande.CommandText += " ORDER BY  o.Date ASC, o.IdFournisseurService ASC, o.Ordre ASC, o.Id ASC";
+                connexion.Commande.CommandText += " ORDER BY  o.Date ASC, o.idfournservice ASC, o.Ordre ASC, o.Id ASC";
             }
             else if (tri == 2)
             {
@@ -399,21 +400,20 @@ namespace RENSATIX.Entites
                     // Aucun instead of an undefined enum value.
                     InstallationOccurence occ = new InstallationOccurence(reader.GetInt32(0), reader.GetInt32(1), reader.GetDateTime(2), ToInstallationTemps(reader.GetInt32(3)), reader.GetInt32(4), reader.GetInt32(5), reader.GetInt32(6), reader.GetInt32(7), reader.GetString(8), reader.GetDateTime(9), reader.GetDateTime(10), reader.GetDateTime(11), reader.GetDateTime(12), reader.GetDateTime(13), reader.GetDateTime(14), reader.GetDateTime(15), reader.GetString(21));
                     //le numero de reference
-                    occ.formatReference = reader.GetString(16);
+                    occ.formatReference = reader.GetInt32(16).ToString();
                     //le vendeur
                     Usager vendeur = Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerParId(reader.GetInt32(17));
                     if (vendeur != null)
                     {
                         occ.formatVendeur = (vendeur.Prenom + " " +vendeur.Nom).Trim();
-                        // Column 17 is an integer id read with GetString. This relies on the
-                        // connector converting it.
-                        occ.NoVendeur = reader.GetString(17);
+                        // Column 17 is an integer id, read as an integer and formatted as text.
+                        occ.NoVendeur = reader.GetInt32(17).ToString();
                     }
                     else
                     {
                         // When the seller is not found, the raw seller id is shown in place of a
                         // name.
-                        occ.formatVendeur = reader.GetString(17);
+                        occ.formatVendeur = reader.GetInt32(17).ToString();
                     }
                     //le client
                     occ.formatClient = "";
@@ -513,13 +513,13 @@ namespace RENSATIX.Entites
 
             if (Auth.Usager.Permissions.HoraireTousUsagers)
             {
-                connexion.Commande.CommandText = "SELECT o.Id, o.IdAssignation, o.Date, o.TempsReserve, o.Statut, o.ModeLivraison, o.idfournservice, o.Commentaire, o.DateLivre, o.DatePrepare, o.DateSorti, o.DateAnnule, o.DateReporte, o.DateChangement, a.NoReference, a.IdUsagerVendeur, a.NoClient,o.ordre FROM installationoccurence As o JOIN installationassignation As a ON o.IdAssignation = a.Id WHERE (o.Date BETWEEN @dateDebut AND @dateFin) AND (select Count(id) from installationoccurence as o2 where o.IdAssignation = o2.IdAssignation) = 1 ORDER BY o.Date ASC, o.Id ASC";
+                connexion.Commande.CommandText = "SELECT o.Id, o.IdAssignation, o.Date, o.TempsReserve, o.Statut, o.ModeLivraison, o.idfournservice, o.Commentaire, o.DateLivre, o.DatePrepare, o.DateSorti, o.DateAnnule, o.DateReporte, o.DateChangement, a.NoReference, a.IdUsagerVendeur, a.NoClient,o.ordre FROM installationoccurence As o JOIN installationassignation As a ON o.IdAssignation = a.Id WHERE (o.Date >= @dateDebut AND o.Date < @dateFin) AND (select Count(id) from installationoccurence as o2 where o.IdAssignation = o2.IdAssignation) = 1 ORDER BY o.Date ASC, o.Id ASC";
             }
             else
             {
-                // Restricted users see only occurrences whose provider belongs to them. The range
-                // is inclusive on both ends because it compares date() values.
-                connexion.Commande.CommandText = "SELECT occ.Id, occ.IdAssignation, occ.Date, occ.TempsReserve, occ.Statut, occ.ModeLivraison, occ.idfournservice, occ.Commentaire, occ.DateLivre, occ.DatePrepare, occ.DateSorti, occ.DateAnnule, occ.DateReporte, occ.DateChangement, ins.NoReference, ins.IdUsagerVendeur, ins.NoClient,occ.ordre FROM fournisseurservice As fs JOIN installationoccurence As occ ON occ.idfournservice = fs.Id and date(occ.date) >= date(@dateDebut) and date(occ.date) <= date(@dateFin) join installationassignation as ins on ins.id = occ.idassignation WHERE fs.idusager = @idUsager and (select Count(id) from installationoccurence as o2 where occ.IdAssignation = o2.IdAssignation) = 1 ORDER BY occ.idfournservice ASC, occ.Date ASC, occ.Id ASC";
+                // Restricted users see only occurrences whose provider belongs to them. The end
+                // bound is exclusive because @dateFin is one day after the last day wanted.
+                connexion.Commande.CommandText = "SELECT occ.Id, occ.IdAssignation, occ.Date, occ.TempsReserve, occ.Statut, occ.ModeLivraison, occ.idfournservice, occ.Commentaire, occ.DateLivre, occ.DatePrepare, occ.DateSorti, occ.DateAnnule, occ.DateReporte, occ.DateChangement, ins.NoReference, ins.IdUsagerVendeur, ins.NoClient,occ.ordre FROM fournisseurservice As fs JOIN installationoccurence As occ ON occ.idfournservice = fs.Id and date(occ.date) >= date(@dateDebut) and date(occ.date) < date(@dateFin) join installationassignation as ins on ins.id = occ.idassignation WHERE fs.idusager = @idUsager and (select Count(id) from installationoccurence as o2 where occ.IdAssignation = o2.IdAssignation) = 1 ORDER BY occ.idfournservice ASC, occ.Date ASC, occ.Id ASC";
                 
                 connexion.Commande.Parameters.Add("@idUsager", MySqlDbType.Int32);
                 connexion.Commande.Parameters["@idUsager"].Value = Auth.Usager.Id;
@@ -529,9 +529,8 @@ namespace RENSATIX.Entites
             connexion.Commande.Parameters.Add("@dateDebut", MySqlDbType.Date);
             connexion.Commande.Parameters.Add("@dateFin", MySqlDbType.Date);
             connexion.Commande.Parameters["@dateDebut"].Value = dateDebut;
-            // The end is pushed one day later. With the restricted query's inclusive date() test
-            // this also takes in rows on dateFin + 1. Example: 1 to 5 March returns 1 to 6 March.
-            // The other query uses BETWEEN with the same bound.
+            // The end is pushed one day later and both queries treat it as exclusive, so every
+            // row on dateFin is kept. Example: 1 to 5 March returns 1 to 5 March.
             connexion.Commande.Parameters["@dateFin"].Value = dateFin.AddDays(1);
             MySqlDataReader reader = (MySqlDataReader)connexion.ExecuteReader();
             while (reader.Read())
@@ -948,9 +947,8 @@ namespace RENSATIX.Entites
 
             else
             {
-                // Appends with += where the other branches assign. The caller's command must
-                // arrive with empty CommandText.
-                commande.CommandText += "select occ.id IdOcc, occ.idassignation, occ.date DateOcc, occ.tempsreserve, occ.statut, occ.modelivraison, occ.commentaire, occ.datelivre, occ.dateprepare, occ.datesorti, occ.dateannule, occ.datereporte, occ.datechangement, occ.idfournservice, occ.idusagerannulation, occ.strtemps_reserve, occ.ordre, ins.type, 0, h.lieu, (select group_concat(ifnull(f.nom_affichage, f.nom) separator ';') from installationoccurence_fs as occ_fs join fournisseur_s as f on f.idfournisseur = occ_fs.idfournisseur where occ_fs.idoccurence = occ.Id), '', 0, '', 0 TypeLigne from (select id, type from installationassignation where noreference = @ref) as ins join installationoccurence as occ on occ.idassignation = ins.id ";
+                // Assigns the first part like the other branches, then appends the rest.
+                commande.CommandText = "select occ.id IdOcc, occ.idassignation, occ.date DateOcc, occ.tempsreserve, occ.statut, occ.modelivraison, occ.commentaire, occ.datelivre, occ.dateprepare, occ.datesorti, occ.dateannule, occ.datereporte, occ.datechangement, occ.idfournservice, occ.idusagerannulation, occ.strtemps_reserve, occ.ordre, ins.type, 0, h.lieu, (select group_concat(ifnull(f.nom_affichage, f.nom) separator ';') from installationoccurence_fs as occ_fs join fournisseur_s as f on f.idfournisseur = occ_fs.idfournisseur where occ_fs.idoccurence = occ.Id), '', 0, '', 0 TypeLigne from (select id, type from installationassignation where noreference = @ref) as ins join installationoccurence as occ on occ.idassignation = ins.id ";
                 if (!afficherAnnuleReporte) commande.CommandText += "and occ.statut not in (@annule, @reporte) ";
                 commande.CommandText += " left join horaire_detail_occurence as hdo on hdo.idoccurence = occ.id left join horaire_detail as hd on hdo.idhoraire_detail = hd.idhoraire_detail left join horaire as h on h.idhoraire = hd.idhoraire ";
 
@@ -1298,8 +1296,9 @@ namespace RENSATIX.Entites
             // Set after the parameters are built, so the object matches what was inserted.
             IdAssignation = idAssignation;
             connexion.ExecuteNonQuery();
-            // id is not updated on the object. Only the return value carries the new id.
-            return GetDernierId();
+            // id is taken from this command's own insert and stored on the object.
+            id = Convert.ToInt32(connexion.Commande.LastInsertedId);
+            return id;
         }
 
         public int Modifier()
@@ -1540,6 +1539,10 @@ namespace RENSATIX.Entites
                 commande.Parameters.Add("@idOcc", MySqlDbType.Int32).Value = id;
                 switch (Singleton.GetInstance.GetDatabase.GetTypeEntite.GetNumeroParId(idStatut))
                 {
+                    case (int)InstallationAssignation.Statut.sortiUsine:
+                        commande.CommandText = "update installationoccurence set statut = @statut, datechangement = @date, datesorti = @date where id = @idOcc;";
+                        break;
+
                     case (int)InstallationAssignation.Statut.attente:
                     case (int)InstallationAssignation.Statut.blemis:
                     case (int)InstallationAssignation.Statut.reporte:
@@ -1782,7 +1785,7 @@ namespace RENSATIX.Entites
                 case (int)InstallationAssignation.Statut.blemis:
                     // @idAss is a MySQL session variable set in the same batch, so it must run
                     // before the update and on the same connection.
-                    connexion.Commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc); update installationoccurence set statut = @statut, datechangement = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
+                    connexion.Commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc); update installationoccurence set statut = @statut, datechangement = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
                     break;
 
                 case (int)InstallationAssignation.Statut.annule:
