@@ -1543,8 +1543,8 @@ namespace RENSATIX.Entites
 
                 " union all " +
 
-                "select l.idlivraisons IdLivraison, ll.iddetail_transac IdDetail, 0 TraiteLoc, 0 QteExp, dtl.ligne Ligne, 0 NumeroStock, '' " +
-                "DescriptionFr, ll.detail_coupe DescriptionAn, ll.detail_coupe NomEtage, " +
+                "select l.idlivraisons IdLivraison, ll.iddetail_transac IdDetail, 0 TraiteLoc, 0 QteExp, dtl.ligne Ligne, 0 NumeroStock, " +
+                "ll.detail_coupe DescriptionFr, ll.detail_coupe DescriptionAn, '' NomEtage, " +
                 "ll.qte_livree QteLivree, 0 QtePreparee, um.codefr CodeFr, loc.idsuccursale IdSucc, 0 QteRetourne, '0001-01-01' " +
                 "DateExpedie, 0 QteComplete, IFNULL(loc.nometagere, '') Localisation, 1 Type," +
                 "ifnull(dtl.idtransactions_ensemble,0), p.categorieproduit, p.largeur, loc.id LocId,0 IdSuccPrep, loc.Type TypeLoc " +
