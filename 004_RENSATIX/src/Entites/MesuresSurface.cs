@@ -124,8 +124,8 @@ namespace RENSATIX.Entites
         }
         /// <summary>
         /// The number and the transaction are never rewritten, so a sheet keeps the number it
-        /// received at insert. Unlike Insert, this method does not turn a null comment into an
-        /// empty string.
+        /// received at insert. Like Insert, this method stores a null comment as an empty
+        /// string.
         /// </summary>
         public void Update()
         {
@@ -133,7 +133,7 @@ namespace RENSATIX.Entites
             connexion.Commande.Parameters.Add("@idMes", MySqlDbType.Int32).Value = idMesure;
             connexion.Commande.Parameters.Add("@idOcc", MySqlDbType.Int32).Value = idOccurence;
             connexion.Commande.Parameters.Add("@mes", MySqlDbType.Int16).Value = Convert.ToInt16(mesuresRecues);
-            connexion.Commande.Parameters.Add("@comment", MySqlDbType.String).Value = commentaire;
+            connexion.Commande.Parameters.Add("@comment", MySqlDbType.String).Value = commentaire ?? "";
 
             connexion.Commande.CommandText = "update mesure set idfournisseurservice = @idfs, idoccurence = @idOcc, mesures_recues = @mes, commentaire = @comment where idmesure = @idMes;";
             connexion.ExecuteNonQuery();
@@ -374,8 +374,8 @@ namespace RENSATIX.Entites
             {
                 connexion.Commande.Parameters.Add("@idMes", MySqlDbType.Int32).Value = idMesure;
                 connexion.Commande.Parameters.Add("@idLigneTransac", MySqlDbType.Int32).Value = idLigneTransaction;
-                connexion.Commande.Parameters.Add("@mes", MySqlDbType.String).Value = mesure;
-                connexion.Commande.Parameters.Add("@dtl", MySqlDbType.String).Value = details;
+                connexion.Commande.Parameters.Add("@mes", MySqlDbType.String).Value = mesure ?? "";
+                connexion.Commande.Parameters.Add("@dtl", MySqlDbType.String).Value = details ?? "";
                 connexion.Commande.Parameters.Add("@mtn", MySqlDbType.Float).Value = mtnInstallationPrevue;
 
                 // The match is on the line id alone, so every detail row of that line receives
