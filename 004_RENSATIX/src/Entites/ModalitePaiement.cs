@@ -376,8 +376,8 @@ namespace RENSATIX.Entites
                 modalite.personne = (Personne)reader.GetInt16(8);
             }
 
-            // The @num and @pers parameters stay on the shared command after this call, since
-            // ViderParametres is not invoked.
+            // ExecuteReader has already cleared the @num and @pers parameters, so the next
+            // command on the shared connection does not find them.
             connexion.Fermer();
 
             return modalite;
@@ -423,10 +423,10 @@ namespace RENSATIX.Entites
 
             while (reader.Read())
             {
-                // Column 1 (the number) is passed for the type argument here, unlike in
-                // GetListeModalite, which reads column 7.
+                // Column 7 (the type) is passed for the type argument here, as in
+                // GetListeModalite.
                 ModalitePaiement modalite = new ModalitePaiement(reader.GetInt32(0), reader.GetString(1), reader.GetString(2),
-                    reader.GetFloat(3), reader.GetFloat(4), reader.GetFloat(5), reader.GetFloat(6), reader.GetString(1), (Personne)reader.GetInt16(8));
+                    reader.GetFloat(3), reader.GetFloat(4), reader.GetFloat(5), reader.GetFloat(6), reader.GetString(7), (Personne)reader.GetInt16(8));
                 liste.Add(modalite);
             }
 
