@@ -184,7 +184,7 @@ namespace RENSATIX.Entites
                 using (Connexion connexion = new Connexion(database, address))
                 {
                     MySqlCommand commande = connexion.MySqlCommande;
-                    commande.Parameters.Add("@nom", MySqlDbType.Int32).Value = nom;
+                    commande.Parameters.Add("@nom", MySqlDbType.String).Value = nom;
                     commande.CommandText = "SELECT * FROM terminal_paiement where nom = @nom";
 
                     commande.Connection.Open();
