@@ -194,18 +194,21 @@ namespace RENSATIX.Entites
         }
 
         /// <summary>
-        /// Takes the largest key in the whole table, not the key of this instance's insert, so it
-        /// is only correct if no other insert happened in between. On an empty table max returns
-        /// NULL and the int cast fails.
+        /// Takes the largest key among rows with this instance's installer and invoice number. If
+        /// no such row exists the query returns nothing and the int cast fails.
         /// </summary>
         public void AttribuerIdApresCreation()
         {
-            connexion.Commande.CommandText = "select max(idpaiement_poseur) from paiement_poseur;";
+            connexion.Commande.Parameters.Add("@idPoseur", MySqlDbType.Int32).Value = idPoseur;
+            connexion.Commande.Parameters.Add("@facturePoseur", MySqlDbType.String).Value = facturePoseur;
+            connexion.Commande.CommandText = "select idpaiement_poseur from paiement_poseur where idposeur = @idPoseur and facture_poseur = @facturePoseur " +
+                                "order by idpaiement_poseur desc limit 1;";
             connexion.Ouvrir();
             // Runs directly on the command, not through the connexion's ExecuteNonQuery or
             // ExecuteReader wrappers.
             idPaiementPoseur = (int)connexion.Commande.ExecuteScalar();
             connexion.Fermer();
+            connexion.ViderParametres();
         }
 
         /// <summary>
