@@ -238,6 +238,7 @@ namespace RENSATIX.Entites
             this.AfficherStockInactifs = AfficherStockInactifs;
             this.NEQ = NEQ;
             FactureBloquee = factureBloquee;
+            idSuccursaleCommande = idSuccCommande;
             this.compteBancaire = compteBancaire;
             this.comptePayable = comptePayable;
             this.compteTransport = compteTransport;
