@@ -889,9 +889,10 @@ namespace RENSATIX.Entites
         {
             connexion.Commande.CommandText = "select CompteEchantillon from parametre where numero = 1";
             connexion.Ouvrir();
-            // The cast is a direct (string) cast, so a NULL column or a missing row gives null,
-            // and a non-text column type throws InvalidCastException.
-            string slicename = (string)connexion.Commande.ExecuteScalar();
+            // A NULL column or a missing row gives null; otherwise the cast is a direct (string)
+            // cast, so a non-text column type throws InvalidCastException.
+            object valeur = connexion.Commande.ExecuteScalar();
+            string slicename = valeur == DBNull.Value ? null : (string)valeur;
             connexion.Fermer();
             return slicename;
         }
@@ -901,7 +902,8 @@ namespace RENSATIX.Entites
             connexion.Commande.CommandText = "select compte_achat from parametre where numero = 1";
             connexion.Ouvrir();
             // A missing row or a NULL compte_achat gives null to the caller.
-            string slicename = (string)connexion.Commande.ExecuteScalar();
+            object valeur = connexion.Commande.ExecuteScalar();
+            string slicename = valeur == DBNull.Value ? null : (string)valeur;
             connexion.Fermer();
             return slicename;
         }
