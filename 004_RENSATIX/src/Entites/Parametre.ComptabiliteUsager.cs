@@ -137,8 +137,7 @@ namespace RENSATIX.Entites
                             // These assignments must match the values just inserted, so the object
                             // agrees with the new row; properties left unassigned keep their C#
                             // defaults (0, false, null), which are the same as the inserted zeros
-                            // and null, except IdSuccursaleTransfertFournisseur, which stays 0
-                            // here while -1 is written to the table.
+                            // and null.
                             this.TransfereSelon_c = TransfereSelon.periode;
                             this.EcritureGenere_c = EcritureGenere.sommaire;
                             this.TransfereSelon_f = TransfereSelon.periode;
@@ -146,6 +145,7 @@ namespace RENSATIX.Entites
                             this.TransfererSeulement_c = Entites.Parametre.Comptabilite.Usager.TransfererSeulement.na;
                             this.TransfererSeulement_f = Entites.Parametre.Comptabilite.Usager.TransfererSeulement.na;
                             this.IdSuccursaleTransfertClient = -1;
+                            this.IdSuccursaleTransfertFournisseur = -1;
                             this.RechercheEcritureComptablePeriodeOuverte = true;
                         }
                         commande.Connection.Close();
@@ -216,6 +216,7 @@ namespace RENSATIX.Entites
                         this.TransfererSeulement_c = Entites.Parametre.Comptabilite.Usager.TransfererSeulement.na;
                         this.TransfererSeulement_f = Entites.Parametre.Comptabilite.Usager.TransfererSeulement.na;
                         this.IdSuccursaleTransfertClient = -1;
+                        this.IdSuccursaleTransfertFournisseur = -1;
                         this.RechercheEcritureComptablePeriodeOuverte = true;
                     }
                     commande.Parameters.Clear();
