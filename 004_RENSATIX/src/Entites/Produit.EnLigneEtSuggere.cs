@@ -582,9 +582,10 @@ namespace RENSATIX.Entites
                     commande.Parameters.Add("@nomProduitAbreger", MySqlDbType.String).Value = this.NomProduitAbreger;
                     commande.Parameters.Add("@conceptF", MySqlDbType.Int16).Value = Convert.ToInt16(this.ConceptF);
                     commande.Parameters.Add("@horsProgramme", MySqlDbType.Int16).Value = Convert.ToInt16(this.HorsProgramme);
-                    // In this overload the last two columns are both always inserted as 0, and
-                    // Exclusivite is not sent.
-                    commande.CommandText = "insert into produit_solvaria values(@id, @statut_retrait, @date_retrait,@gelercout,@gelerprix,@estbanniere,@vendu_en_ligne,@nomProduitAbreger,@conceptF,@horsProgramme,0,0);";
+                    commande.Parameters.Add("@exclusivite", MySqlDbType.Int16).Value = Convert.ToInt16(this.Exclusivite);
+                    // As in the connection-owning overload, the final column is always inserted
+                    // as 0.
+                    commande.CommandText = "insert into produit_solvaria values(@id, @statut_retrait, @date_retrait,@gelercout,@gelerprix,@estbanniere,@vendu_en_ligne,@nomProduitAbreger,@conceptF,@horsProgramme,@exclusivite,0);";
                     commande.ExecuteNonQuery();
                     commande.Parameters.Clear();
                 }
