@@ -143,7 +143,7 @@ namespace RENSATIX.Entites
 
             if (produitDB != null)  // exite dans produit
             {
-                commande.Parameters.Add("@id", MySqlDbType.Int32).Value = Prod.id;
+                commande.Parameters.Add("@id", MySqlDbType.Int32).Value = produitDB.id;
                 // Numbers, descriptions and private brand names are stored in upper case. numero
                 // and both descriptions are not normalised above, so a null there throws here
                 // before anything runs.
@@ -216,10 +216,8 @@ namespace RENSATIX.Entites
                 commande.Parameters.Add("@attache", MySqlDbType.String).Value = Prod.Attache;
                 commande.Parameters.Add("@etat", MySqlDbType.String).Value = Prod.Etat;
 
-                // The WHERE clause matches on Prod.id, not on the product number used for the
-                // lookup, so the row updated is the one whose Id equals Prod.id. If Prod.id does
-                // not hold the id of the existing row, the statement changes no row or a different
-                // row, and no error is raised.
+                // The WHERE clause matches on the Id of the row found by the product number
+                // lookup, so that existing row is the one updated.
                 commande.CommandText = @"UPDATE `produit` SET `Numero` =@numero , `DescriptionFr` = @descriptionFr, `DescriptionAn` = @descriptionAn, "+
                     "`MarquePriveeFr` =@marquePriveeFr , `MarquePriveeAn` =@marquePriveeAn , `UniteMesureProduit` = @uniteMesure, `CategorieProduit` = @categorie, "+
                     "`CoutCatalogue` = @coutCatalogue , `CoutMoyen` =@coutMoyen , URL = @URL, actif = @actif, prix1 = @px1, prix2 = @px2, prix3 = @px3, cup = @cup, "+
