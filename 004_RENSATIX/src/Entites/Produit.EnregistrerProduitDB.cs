@@ -125,8 +125,8 @@ namespace RENSATIX.Entites
                 Prod.Etat = null;
 
 
-            // The UPDATE targets the row by Prod.id, not by the id of the row just found. Prod.id
-            // must therefore already hold that row's key, or a different row (or none) is changed.
+            // The UPDATE targets the row by the id of the row just found, so Prod.id does not
+            // need to already hold that row's key.
             if (pro != null)
             {
                 // The command belongs to this Connexion instance, so its parameters are added
@@ -134,7 +134,7 @@ namespace RENSATIX.Entites
                 using (Connexion connexion = new Connexion(database, address, pooling))
                 {
                     MySqlCommand commande = connexion.MySqlCommande;
-                    commande.Parameters.Add("@id", MySqlDbType.Int32).Value = Prod.id;
+                    commande.Parameters.Add("@id", MySqlDbType.Int32).Value = pro.id;
                     // Number, descriptions and private-brand names are always stored in upper
                     // case. A null descriptionFr or descriptionAn throws here, before anything is
                     // written.
