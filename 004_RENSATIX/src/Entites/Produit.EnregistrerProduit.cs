@@ -122,7 +122,7 @@ namespace RENSATIX.Entites
                 // saved only on edit or only on creation.
                 if (puma != null)//on est en edition
                 {
-                    LaCommande.Parameters.Add("@id", MySqlDbType.Int32).Value = Prod.id;
+                    LaCommande.Parameters.Add("@id", MySqlDbType.Int32).Value = puma.id;
                     // ToUpper is called on numero and both descriptions with no null check before
                     // it, so the caller must supply all three. The number and descriptions are
                     // saved in upper case.
