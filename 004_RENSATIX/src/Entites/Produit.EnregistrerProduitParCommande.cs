@@ -166,11 +166,11 @@ namespace RENSATIX.Entites
             // parameter is added here.
             var produit = RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetProduit.GetProduitParNumero(commande, Prod.numero);
 
-            // Update branch: the WHERE clause matches on Prod.id, so Prod.id must be the id of the
-            // existing row for the update to touch it.
+            // Update branch: the WHERE clause matches on the id of the existing row found by
+            // numero.
             if (produit != null)
             {
-                commande.Parameters.Add("@id", MySqlDbType.Int32).Value = Prod.id;
+                commande.Parameters.Add("@id", MySqlDbType.Int32).Value = produit.id;
                 // numero and both descriptions are stored upper-cased, so they must not be null;
                 // only the brand names were defaulted above.
                 commande.Parameters.Add("@numero", MySqlDbType.VarChar, 254).Value = Prod.numero.ToUpper();
