@@ -238,20 +238,20 @@ namespace RENSATIX.Entites
                         commande.Parameters.Add("@idProd", MySqlDbType.Int32).Value = idProduitMaitre;
                         commande.Parameters.Add("@idSousOption", MySqlDbType.Int32).Value = IdSousOption;
                         // Images and characteristics are reset only where they reference this
-                        // value. The combination table itself is reset for every row of the master
-                        // product, whatever value it held in that column.
+                        // value. The combination table is reset only for the master product's rows
+                        // that reference this value.
                         if (ordre == 1)
                             commande.CommandText = "update produit_sous_option_combinaison_caracteristique set idsous_option_01 = 0 where idsous_option_01 = @idSousOption; " +
                                 "update produit_sous_option_combinaison_image set idsous_option_01 = 0 where idsous_option_01 = @idSousOption; " +
-                                "update produit_sous_option_combinaison set idsous_option_01 = 0 where idproduit_maitre = @idProd;";
+                                "update produit_sous_option_combinaison set idsous_option_01 = 0 where idproduit_maitre = @idProd && idsous_option_01 = @idSousOption;";
                         else if (ordre == 2)
                             commande.CommandText = "update produit_sous_option_combinaison_caracteristique set idsous_option_02 = 0 where idsous_option_02 = @idSousOption; " +
                                 "update produit_sous_option_combinaison_image set idsous_option_02 = 0 where idsous_option_02 = @idSousOption;" +
-                                "update produit_sous_option_combinaison set idsous_option_02 = 0 where idproduit_maitre = @idProd;";
+                                "update produit_sous_option_combinaison set idsous_option_02 = 0 where idproduit_maitre = @idProd && idsous_option_02 = @idSousOption;";
                         else if (ordre == 3)
                             commande.CommandText = "update produit_sous_option_combinaison_caracteristique set idsous_option_03 = 0 where idsous_option_03 = @idSousOption; " +
                                 "update produit_sous_option_combinaison_image set idsous_option_03 = 0 where idsous_option_03 = @idSousOption;" +
-                                "update produit_sous_option_combinaison set idsous_option_03 = 0 where idproduit_maitre = @idProd;";
+                                "update produit_sous_option_combinaison set idsous_option_03 = 0 where idproduit_maitre = @idProd && idsous_option_03 = @idSousOption;";
                         commande.Connection.Open();
                         commande.ExecuteNonQuery();
                         commande.Connection.Close();
