@@ -350,10 +350,10 @@ namespace RENSATIX.Entites
                 if (!string.IsNullOrWhiteSpace(clientDe) && !string.IsNullOrWhiteSpace(clientA))
                     cmd += "and c.numero between @clientDe and @clientA ";
 
-                // The seller join is inner in this part, so only transactions with a matching user
-                // appear here.
+                // The seller join is optional in this part, so transactions without a matching user
+                // show 'N/A'.
                 cmd += "join province_s as p on p.idprovince = c.idprovince " +
-                        "join usager as u on u.id = t.idusager_vendeur " +
+                        "left join usager as u on u.id = t.idusager_vendeur " +
                         "left join projet_contracteur as proj on proj.id = t.idprojet_contracteur " +
                         "group by r.idtransactions_retenue_contractuelle " +
                         "having Montant - Paye <> 0 ";
