@@ -209,7 +209,7 @@ namespace RENSATIX.Entites
                         cmd.Parameters.Add("@idSucc", MySqlDbType.Int32).Value = idSucc;
                     cmd.Parameters.Add("@idProd", MySqlDbType.Int32).Value = idProd;
                     cmd.CommandText = "select t.reference, dtl.idtransactions_detail, dtl.ligne, ifnull(dtl.qte_vendue, 0), ifnull(dtl.qte_expedie, 0), " +
-                        "if (c.type_client = 1, ifnull(c.nom,''), concat(c.prenom, ' ', c.nom)), concat(u.prenom, ' ', u.nom), ifnull(t.date_requise, '0001-01-01'), " +
+                        "if (c.type_client = 1, ifnull(c.nom,''), concat(ifnull(c.prenom, ''), ' ', ifnull(c.nom, ''))), concat(u.prenom, ' ', u.nom), ifnull(t.date_requise, '0001-01-01'), " +
                         "s.nom, um.codefr, ifnull((select sum(p.quantite) from transactions_priorite as p where p.idtransactions_detail = dtl.idtransactions_detail), 0), t.idtransactions from transactions as t join transactions_detail as dtl on dtl.idtransaction = t.idtransactions " +
                         "and dtl.idproduit = @idProd and ifnull(dtl.qte_vendue, 0) - ifnull(dtl.qte_expedie, 0) > 0 " +
                         "join client_s as c on c.idclient = t.idclient join usager as u on u.id = t.idusager_vendeur ";
