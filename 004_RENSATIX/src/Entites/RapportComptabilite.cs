@@ -203,7 +203,7 @@ namespace RENSATIX.Entites
                     // asset total is matched on category value 0.
                     var totalActif = bilans.Find(c => ((int)c.CategorieCompte) == 0 && c.TypeGroupe == Modele.Regroupement.Type.total);
                     var indexDernierElementActif = bilans.FindLastIndex(c => c.CategorieCompte == RENSATIX.Comptabilite.CompteGL.Categorie.actif);
-                    if (indexDernierElementActif >= 0)
+                    if (totalActif != null && indexDernierElementActif >= 0)
                     {
                         bilans.Remove(totalActif);
                         bilans.Insert(indexDernierElementActif, totalActif);
@@ -211,7 +211,7 @@ namespace RENSATIX.Entites
                     // The same move is made for the liability total.
                     var totalPassif = bilans.Find(c => c.CategorieCompte == RENSATIX.Comptabilite.CompteGL.Categorie.passif && c.TypeGroupe == Modele.Regroupement.Type.total);
                     var indexDernierElementPassif = bilans.FindLastIndex(c => c.CategorieCompte == RENSATIX.Comptabilite.CompteGL.Categorie.passif);
-                    if (indexDernierElementPassif >= 0)
+                    if (totalPassif != null && indexDernierElementPassif >= 0)
                     {
                         bilans.Remove(totalPassif);
                         bilans.Insert(indexDernierElementPassif, totalPassif);
@@ -219,7 +219,7 @@ namespace RENSATIX.Entites
                     // The same move is made for the equity total.
                     var totalCapital = bilans.Find(c => c.CategorieCompte == RENSATIX.Comptabilite.CompteGL.Categorie.capitaux && c.TypeGroupe == Modele.Regroupement.Type.total);
                     var indexDernierElementCapital = bilans.FindLastIndex(c => c.CategorieCompte == RENSATIX.Comptabilite.CompteGL.Categorie.capitaux);
-                    if (indexDernierElementCapital >= 0)
+                    if (totalCapital != null && indexDernierElementCapital >= 0)
                     {
                         bilans.Remove(totalCapital);
                         bilans.Insert(indexDernierElementCapital, totalCapital);
