@@ -273,7 +273,7 @@ namespace RENSATIX.Entites
                 // 0 matches no row there. Sub-lines of the order line are then reached only
                 // through transactions_priorite_originale. The second part adds up individual
                 // delivery rows rather than one sum per sub-line. Its GROUP BY on (delivery,
-                // detail) collapses duplicate rows that several priority rows for the same
+                // detail, location) collapses duplicate rows that several priority rows for the same
                 // sub-line would otherwise produce.
                 commande.CommandText = "SELECT SUM(Qte) FROM " +
                                        "(" +
@@ -289,7 +289,7 @@ namespace RENSATIX.Entites
                                                "join localisationstock as ls on ls.id = ll.idlocalisation_stock " +
                                                "join localisation as l on l.id = ls.idlocalisation and l.type = @typeComm " +
                                                "WHERE og.idlignecommande = @idLigneComm and og.idtransactions_detail <> @idDtlTransac " +
-                                               "group by ll.idlivraison, ll.iddetail_transac" +
+                                               "group by ll.idlivraison, ll.iddetail_transac, ll.idlocalisation_stock" +
                                         ") x";
 
                 MySqlDataReader reader = commande.ExecuteReader();
@@ -325,7 +325,7 @@ namespace RENSATIX.Entites
                                                "join localisationstock as ls on ls.id = ll.idlocalisation_stock " +
                                                "join localisation as l on l.id = ls.idlocalisation and l.type = @typeTransfert " +
                                                "WHERE og.idtransfert_detail = @idLigneTr and og.idtransactions_detail <> @idDtlTransac " +
-                                               "group by ll.idlivraison, ll.iddetail_transac" +
+                                               "group by ll.idlivraison, ll.iddetail_transac, ll.idlocalisation_stock" +
                                         ") x";
 
                 MySqlDataReader reader = commande.ExecuteReader();
@@ -523,7 +523,7 @@ namespace RENSATIX.Entites
                                             " where og.idtransfert_detail = @idLigneTr" +
                                        " union all" +
                                        " select ll.* from livraisons_localisation as ll left join transactions_priorite_originale as og on ll.iddetail_transac = og.idtransactions_detail" +
-                                       " where og.idtransfert_detail is null and ll.idlocalisation_stock = @idLocStck" +
+                                       " where og.idtransactions_detail is null and ll.idlocalisation_stock = @idLocStck" +
                                        " group by ll.idlivraison, ll.iddetail_transac;";
 
                 MySqlDataReader reader = commande.ExecuteReader();
