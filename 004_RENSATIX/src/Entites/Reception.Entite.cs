@@ -192,10 +192,13 @@ namespace RENSATIX.Entites
 
         /// <summary>
         /// Same insert as Insert(), but against the database and address given, or the defaults
-        /// when they are null. The dye lot is not replaced when null here.
+        /// when they are null. A null dye lot is saved as an empty string, as in Insert().
         /// </summary>
         public void InsertMobile(string database = null, string address = null)
         {
+            if (this.LotTeinture == null)
+                LotTeinture = String.Empty;
+
             using (Connexion cnx = new Connexion(database, address, true))
             {
                 MySqlCommand commande = cnx.MySqlCommande;
