@@ -418,8 +418,8 @@ namespace RENSATIX.Entites
                     // which uses the enum.
                     comm.Parameters.Add("@typeComm", MySqlDbType.Int32).Value = 2;
                     // This query sums raw rows, not subtotals. The second branch is grouped by
-                    // delivery and line, so a delivery reached through several priority rows is
-                    // counted only once.
+                    // delivery, line and stock location, so a delivery reached through several
+                    // priority rows is counted only once per location.
                     comm.CommandText = @"SELECT SUM(Qte) FROM (SELECT IFNULL(ll.qte_livree, 0) Qte
 								FROM livraisons_localisation AS ll
 								join localisationstock as ls on ls.id = ll.idlocalisation_stock
@@ -432,7 +432,7 @@ namespace RENSATIX.Entites
 								join localisationstock as ls on ls.id = ll.idlocalisation_stock
 								join localisation as l on l.id = ls.idlocalisation and l.type = @typeComm
 								WHERE og.idlignecommande = @idLigneComm and og.idtransactions_detail <> @idDtlTransac
-								group by ll.idlivraison, ll.iddetail_transac
+								group by ll.idlivraison, ll.iddetail_transac, ll.idlocalisation_stock
 								) x";
                     comm.Connection.Open();
 
