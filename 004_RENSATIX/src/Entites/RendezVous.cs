@@ -195,11 +195,12 @@ namespace RENSATIX.Entites
                 MySqlCommand commande = connexion.MySqlCommande;
                 commande.Parameters.Add("@NoAppelService", MySqlDbType.Int32).Value = this.idAppelService;
                 commande.Parameters.Add("@idOcc", MySqlDbType.Int32).Value = idOccurence;
-                // The id is passed as null so the database assigns it. The new id is not read back
+                // The id is passed as null so the database assigns it. The new id is read back
                 // into this object.
                 commande.CommandText = "INSERT INTO rendezvous VALUES (null, @NoAppelService, @idOcc);";
                 commande.Connection.Open();
                 commande.ExecuteNonQuery();
+                this.idRendezVous = (int)commande.LastInsertedId;
                 commande.Connection.Close();
                 commande.Parameters.Clear();
 
