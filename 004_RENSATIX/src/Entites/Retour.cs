@@ -14,8 +14,7 @@ namespace RENSATIX.Entites
 
             /// <summary>
             /// Totals the returns of a delivered line: the quantity when the return type is 0,
-            /// otherwise the amount. The if() reads the type of one row of the group, so mixed
-            /// types on the same line give an unreliable total.
+            /// otherwise the amount. A line with any quantity return is totalled in quantities.
             /// </summary>
             public decimal GetTotalRetourne(int idLigneTransactionLivre, string database = null, string address = null)
             {
@@ -23,7 +22,7 @@ namespace RENSATIX.Entites
                 {
                     MySqlCommand laCommande = daconnexion.MySqlCommande;
                     laCommande.Parameters.Add("@idLigne", MySqlDbType.Int32).Value = idLigneTransactionLivre;
-                    laCommande.CommandText = "select if (type = 0, sum(quantite), sum(prix)) from transactions_retour where idlignetransaction_livre = @idLigne;";
+                    laCommande.CommandText = "select if (min(type) = 0, sum(quantite), sum(prix)) from transactions_retour where idlignetransaction_livre = @idLigne;";
 
                     laCommande.Connection.Open();
                     MySqlDataReader dataReader = laCommande.ExecuteReader();
