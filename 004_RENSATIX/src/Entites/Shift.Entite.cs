@@ -437,9 +437,9 @@ namespace RENSATIX.Entites
             commande.Parameters.Add("@heure_double", MySqlDbType.Time).Value = HeureDouble.HasValue ? (object)HeureDouble.Value : DBNull.Value;
             commande.Parameters.Add("@idprojet_batiment", MySqlDbType.Int32).Value = IdProjetBatiment ?? (object)DBNull.Value;
 
-            // The original columns take the old value only when the time actually changes, so
-            // saving with unchanged times keeps the first recorded value.
-            commande.CommandText = @" UPDATE shift SET id_projet = @id_projet, heure_arrivee_original = IF(heure_arrivee != @heure_arrivee, heure_arrivee, heure_arrivee_original), heure_depart_original = IF(heure_depart != @heure_depart, heure_depart, heure_depart_original), heure_arrivee = @heure_arrivee,
+            // The original columns take the old value only the first time the time actually
+            // changes, so later saves keep the first recorded value.
+            commande.CommandText = @" UPDATE shift SET id_projet = @id_projet, heure_arrivee_original = IF(heure_arrivee != @heure_arrivee AND heure_arrivee_original IS NULL, heure_arrivee, heure_arrivee_original), heure_depart_original = IF(heure_depart != @heure_depart AND heure_depart_original IS NULL, heure_depart, heure_depart_original), heure_arrivee = @heure_arrivee,
                   heure_depart = @heure_depart, heure_regulier = @heure_regulier, heure_demi = @heure_demi, heure_double = @heure_double, idprojet_batiment = @idprojet_batiment
                   WHERE id_shift = @id_shift; ";
 
