@@ -173,7 +173,7 @@ namespace RENSATIX.Entites
                 LinkedResource image = null;
                 // The logo comes from the active branch, not from the succ parameter. The
                 // compressed logo bytes are preferred, and the logo file path is used when those
-                // are absent. One of the two must be set, because image is used right after.
+                // are absent. When neither is set, the email is sent without a logo.
                 if(Singleton.GetInstance.SuccursaleActive.LogoCompagnie!=null)
                 {
                     MemoryStream ms = new MemoryStream(Methodes.DeCompressByteArray(Singleton.GetInstance.SuccursaleActive.LogoCompagnie));
@@ -185,12 +185,15 @@ namespace RENSATIX.Entites
                     image = new LinkedResource(Singleton.GetInstance.SuccursaleActive.LogoPrincipal);
                 }
                 // The logo is always labelled image/jpeg, whichever source it came from.
-                image.ContentType = new ContentType("image/jpeg");
-                image.ContentId = Guid.NewGuid().ToString();
+                if (image != null)
+                {
+                    image.ContentType = new ContentType("image/jpeg");
+                    image.ContentId = Guid.NewGuid().ToString();
 
-                // The logo travels in the same list as the item photos, so all of them end up
-                // attached to the HTML view.
-                linkedImages.Add(image);
+                    // The logo travels in the same list as the item photos, so all of them end up
+                    // attached to the HTML view.
+                    linkedImages.Add(image);
+                }
 
                 //bottom
                 message+= "<div style=\"display:flex;width:100%;border-top:1px solid gray;margin-top:50px;padding:5px;\"><table style=\"width:50%;\"><tr><th colspan=\"2\" style=\"text-align:left;\">References "+ infoCompagnie.Nom.ToLower()+ "</th></tr><tr><td>Reference</td><td>"+transac.Reference.ToString()+"</td></tr><tr>" +
@@ -202,7 +205,7 @@ namespace RENSATIX.Entites
                 "<a class=\"simplelink\" style=\"margin-left:5px;font-size:small;\" href=\"mailto:"+ courrielSupportSite + "\" target=\"_blank\">"+ courrielSupportSite + "</a>" +
                 "</div> " +
                 "<div style=\"display: flex;\">" +
-                "<img src=\"cid:" + image.ContentId + "\"/><p style=\"margin-left:20px;font-size:x-small;\">"+
+                (image != null ? "<img src=\"cid:" + image.ContentId + "\"/>" : string.Empty) + "<p style=\"margin-left:20px;font-size:x-small;\">"+
                 infoCompagnie.Nom+"<br />"+infoCompagnie.Adresse+ "<br />" + infoCompagnie.Ville+" ("+prov.NomAn+") "+infoCompagnie.CodePostal+"<br />"+infoCompagnie.GetTelephonePrincipal()+"<br />"+infoCompagnie.SiteWeb+
                 "</p></div></div>";
                 
@@ -328,7 +331,7 @@ namespace RENSATIX.Entites
                 //logo
                 LinkedResource image = null;
                 // Logo from the active branch: compressed bytes first, file path as a fallback.
-                // One of them must exist.
+                // Without either, the email is sent without a logo.
                 if (Singleton.GetInstance.SuccursaleActive.LogoCompagnie != null)
                 {
                     MemoryStream ms = new MemoryStream(Methodes.DeCompressByteArray(Singleton.GetInstance.SuccursaleActive.LogoCompagnie));
@@ -340,10 +343,13 @@ namespace RENSATIX.Entites
                     image = new LinkedResource(Singleton.GetInstance.SuccursaleActive.LogoPrincipal);
                 }
                 // The logo is always labelled image/jpeg.
-                image.ContentType = new ContentType("image/jpeg");
-                image.ContentId = Guid.NewGuid().ToString();
+                if (image != null)
+                {
+                    image.ContentType = new ContentType("image/jpeg");
+                    image.ContentId = Guid.NewGuid().ToString();
 
-                linkedImages.Add(image);
+                    linkedImages.Add(image);
+                }
 
                 //bottom
                 message += "<div style=\"display:flex;width:100%;border-top:1px solid gray;margin-top:25px;padding:5px;\"><table style=\"width:50%;\"><tr><th colspan=\"2\" style=\"text-align:left;\">Références " + infoCompagnie.Nom.ToLower() + "</th></tr><tr><td>Référence</td><td>" + transac.Reference.ToString() + "</td></tr><tr>" +
@@ -356,7 +362,7 @@ namespace RENSATIX.Entites
                 "<a class=\"simplelink\" style=\"margin-left:5px;font-size:small;\" href=\"mailto:" + courrielSupportSite + "\" target=\"_blank\">"+ courrielSupportSite + "</a>" +
                 "</div> " +
                 "<div style=\"display: flex;margin-top:10px;\">" +
-                "<img src=\"cid:" + image.ContentId + "\"/><p style=\"margin-left:20px;font-size:x-small;\">" +
+                (image != null ? "<img src=\"cid:" + image.ContentId + "\"/>" : string.Empty) + "<p style=\"margin-left:20px;font-size:x-small;\">" +
                 infoCompagnie.Nom + "<br />" + infoCompagnie.Adresse + "<br />" + infoCompagnie.Ville + " (" + prov.NomAn + ") " + infoCompagnie.CodePostal + "<br />" + infoCompagnie.GetTelephonePrincipal() + "<br />" + infoCompagnie.SiteWeb +
                 "</p></div></div></div> </body> </html>";
 
