@@ -132,9 +132,12 @@ namespace RENSATIX.Entites
 
 
                 // Both logo sources are sent as image/jpeg, whatever the format of the data.
-                image.ContentType = new System.Net.Mime.ContentType("image/jpeg");
-                image.ContentId = Guid.NewGuid().ToString();
-                lstLinkedResources.Add(image);
+                if (image != null)
+                {
+                    image.ContentType = new System.Net.Mime.ContentType("image/jpeg");
+                    image.ContentId = Guid.NewGuid().ToString();
+                    lstLinkedResources.Add(image);
+                }
 
                 html += "<div style=\"display:flex;width:100%;border-top:1px solid gray;margin-top:25px;padding:5px;\">" +
                     "<table style=\"width:50%;\">" +
@@ -143,7 +146,7 @@ namespace RENSATIX.Entites
                     "<tr><td>Delivery / Pickup</td><td>" + liv.Numero + "</td></tr>" +
                     "<tr><td>Shopify Order</td><td>" + order.order_number.ToString() + "</td></tr></table></div>" +
                     "<div style=\"display:block;width:100%;border-top:1px solid gray;\"><p style=\"display:inline;font-size:small;\">If you have any questions, please reply to this email or contact us at </p><a class=\"simplelink\" style=\"margin-left:5px;font-size:small;\" href=\"mailto:" + courriel + "\" target=\"_blank\">" + courriel + "</a></div> " +
-                "<div style=\"display: flex;margin-top:10px;\"><img src=\"cid:" + image.ContentId + "\"/><p style=\"margin-left:20px;font-size:x-small;\">" + parametre_InfoCompagnie.Nom + "<br />" +
+                "<div style=\"display: flex;margin-top:10px;\">" + (image != null ? "<img src=\"cid:" + image.ContentId + "\"/>" : "") + "<p style=\"margin-left:20px;font-size:x-small;\">" + parametre_InfoCompagnie.Nom + "<br />" +
                 parametre_InfoCompagnie.Adresse + "<br />" + parametre_InfoCompagnie.Ville + " (" + province.NomAn + ") " + parametre_InfoCompagnie.CodePostal + "<br />" + parametre_InfoCompagnie.GetTelephonePrincipal() + "<br />" + parametre_InfoCompagnie.SiteWeb + "</p></div></div></div> </body> </html>";
 
                 // The html is wrapped in an alternate view so the inline pictures travel as linked
@@ -267,9 +270,12 @@ namespace RENSATIX.Entites
                 }
 
                 // The logo is always labelled image/jpeg, whichever source it came from.
-                image.ContentType = new System.Net.Mime.ContentType("image/jpeg");
-                image.ContentId = Guid.NewGuid().ToString();
-                lstLinkedResources.Add(image);
+                if (image != null)
+                {
+                    image.ContentType = new System.Net.Mime.ContentType("image/jpeg");
+                    image.ContentId = Guid.NewGuid().ToString();
+                    lstLinkedResources.Add(image);
+                }
 
                 html += "<div style=\"display:flex;width:100%;border-top:1px solid gray;margin-top:25px;padding:5px;\">" +
                     "<table style=\"width:50%;\">" +
@@ -278,7 +284,7 @@ namespace RENSATIX.Entites
                     "<tr><td>Livraison / Cueillette</td><td>" + liv.Numero + "</td></tr>" +
                     "<tr><td>Commande Shopify</td><td>" + order.order_number.ToString() + "</td></tr></table></div>" +
                     "<div style=\"display:block;width:100%;border-top:1px solid gray;\"><p style=\"display:inline;font-size:small;\">Si vous avez des questions, veuillez répondre à cet e-mail ou nous contacter à</p><a class=\"simplelink\" style=\"margin-left:5px;font-size:small;\" href=\"mailto:" + courriel + "\" target=\"_blank\">" + courriel + "</a></div> " +
-                "<div style=\"display: flex;margin-top:10px;\"><img src=\"cid:" + image.ContentId + "\"/><p style=\"margin-left:20px;font-size:x-small;\">" + parametre_InfoCompagnie.Nom + "<br />" +
+                "<div style=\"display: flex;margin-top:10px;\">" + (image != null ? "<img src=\"cid:" + image.ContentId + "\"/>" : "") + "<p style=\"margin-left:20px;font-size:x-small;\">" + parametre_InfoCompagnie.Nom + "<br />" +
                 parametre_InfoCompagnie.Adresse + "<br />" + parametre_InfoCompagnie.Ville + " (" + province.NomAn + ") " + parametre_InfoCompagnie.CodePostal + "<br />" + parametre_InfoCompagnie.GetTelephonePrincipal() + "<br />" + parametre_InfoCompagnie.SiteWeb + "</p></div></div></div> </body> </html>";
 
                 System.Net.Mail.AlternateView alt_view = System.Net.Mail.AlternateView.CreateAlternateViewFromString(html, null, "text/html");
@@ -395,9 +401,12 @@ namespace RENSATIX.Entites
                 }
 
                 // The logo is always declared image/jpeg.
-                image.ContentType = new System.Net.Mime.ContentType("image/jpeg");
-                image.ContentId = Guid.NewGuid().ToString();
-                lstLinkedResources.Add(image);
+                if (image != null)
+                {
+                    image.ContentType = new System.Net.Mime.ContentType("image/jpeg");
+                    image.ContentId = Guid.NewGuid().ToString();
+                    lstLinkedResources.Add(image);
+                }
 
                 html += "<div style=\"display:flex;width:100%;border-top:1px solid gray;margin-top:25px;padding:5px;\">" +
                     "<table style=\"width:50%;\">" +
@@ -406,7 +415,7 @@ namespace RENSATIX.Entites
                     "<tr><td>Delivery / Pickup</td><td>" + liv.Numero + "</td></tr>" +
                     "<tr><td>Shopify Order</td><td>" + order.order_number.ToString() + "</td></tr></table></div>" +
                     "<div style=\"display:block;width:100%;border-top:1px solid gray;\"><p style=\"display:inline;font-size:small;\">If you have any questions, please reply to this email or contact us at </p><a class=\"simplelink\" style=\"margin-left:5px;font-size:small;\" href=\"mailto:" + courriel + "\" target=\"_blank\">" + courriel + "</a></div> " +
-                "<div style=\"display: flex;margin-top:10px;\"><img src=\"cid:" + image.ContentId + "\"/><p style=\"margin-left:20px;font-size:x-small;\">" + parametre_InfoCompagnie.Nom + "<br />" +
+                "<div style=\"display: flex;margin-top:10px;\">" + (image != null ? "<img src=\"cid:" + image.ContentId + "\"/>" : "") + "<p style=\"margin-left:20px;font-size:x-small;\">" + parametre_InfoCompagnie.Nom + "<br />" +
                 parametre_InfoCompagnie.Adresse + "<br />" + parametre_InfoCompagnie.Ville + " (" + province.NomAn + ") " + parametre_InfoCompagnie.CodePostal + "<br />" + parametre_InfoCompagnie.GetTelephonePrincipal() + "<br />" + parametre_InfoCompagnie.SiteWeb + "</p></div></div></div> </body> </html>";
 
                 System.Net.Mail.AlternateView alt_view = System.Net.Mail.AlternateView.CreateAlternateViewFromString(html, null, "text/html");
