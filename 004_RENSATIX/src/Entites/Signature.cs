@@ -60,27 +60,32 @@ namespace RENSATIX.Entites
                 connexion.Commande.Parameters.Add("@idTransac", MySqlDbType.Int32).Value = idTransac;
                 connexion.Commande.CommandText = "select s.*, l.numero from transaction as t join livraisons as l on l.idtransaction = t.id join signature_livraison as s on s.idlivraison = l.idlivraisons where t.id = @idTransac;";
 
-                MySqlDataReader dr = connexion.ExecuteReader();
-
-                List<Livraison> lstSignatures = new List<Livraison>();
-
-                while(dr.Read())
+                try
                 {
-                    // Relies on the signature table's first two columns being the delivery id and
-                    // the signature text, and on the delivery number coming right after them from
-                    // the select list.
-                    Livraison signature = new Livraison(dr.GetInt32(0), dr.GetString(1));
-                    signature.NumeroLivraison = dr.GetString(2);
+                    MySqlDataReader dr = connexion.ExecuteReader();
 
-                    lstSignatures.Add(signature);
+                    List<Livraison> lstSignatures = new List<Livraison>();
+
+                    while(dr.Read())
+                    {
+                        // Relies on the signature table's first two columns being the delivery id and
+                        // the signature text, and on the delivery number coming right after them from
+                        // the select list.
+                        Livraison signature = new Livraison(dr.GetInt32(0), dr.GetString(1));
+                        signature.NumeroLivraison = dr.GetString(2);
+
+                        lstSignatures.Add(signature);
+                    }
+
+                    return lstSignatures;
                 }
-
-                // Closing before clearing parameters keeps the shared command reusable for the
-                // next caller.
-                connexion.Fermer();
-                connexion.ViderParametres();
-
-                return lstSignatures;
+                finally
+                {
+                    // Closing before clearing parameters keeps the shared command reusable for the
+                    // next caller.
+                    connexion.Fermer();
+                    connexion.ViderParametres();
+                }
             }
         }
 
@@ -122,18 +127,23 @@ namespace RENSATIX.Entites
                 connexion.Commande.Parameters.Add("@idTransac", MySqlDbType.Int32).Value = idTransac;
                 connexion.Commande.CommandText = "select * from signature_cueillette where idtransaction = @idTransac;";
 
-                MySqlDataReader dr = connexion.ExecuteReader();
+                try
+                {
+                    MySqlDataReader dr = connexion.ExecuteReader();
 
-                Cueillette signature = null;
+                    Cueillette signature = null;
 
-                // Columns are read by position, so the table must keep the transaction id first
-                // and the signature text second.
-                if (dr.Read()) signature = new Cueillette(dr.GetInt32(0), dr.GetString(1));
+                    // Columns are read by position, so the table must keep the transaction id first
+                    // and the signature text second.
+                    if (dr.Read()) signature = new Cueillette(dr.GetInt32(0), dr.GetString(1));
 
-                connexion.Fermer();
-                connexion.ViderParametres();
-
-                return signature;
+                    return signature;
+                }
+                finally
+                {
+                    connexion.Fermer();
+                    connexion.ViderParametres();
+                }
             }
         }
     }
