@@ -345,7 +345,7 @@ public partial class GetDatabase
 				}
 				item.BoiteParPalette = reader.GetDecimal(98);
 				item.BoiteParPaletteModifie = item.BoiteParPalette;
-				item.VenduEnLigne = reader.GetBoolean(102);
+				item.VenduEnLigne = reader.GetBoolean(100);
 				item.VenduEnLigneModifie = item.VenduEnLigne;
 				item.ProduitOuMasterEnLigne = reader.GetBoolean(103);
 				item.RetarderLaSynchro = reader.GetBoolean(104);
