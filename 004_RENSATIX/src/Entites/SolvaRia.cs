@@ -2684,7 +2684,7 @@ namespace RENSATIX.Entites
                     string[] ligneSplit = ligne.Split(new char[] { ' ' }, 9, StringSplitOptions.RemoveEmptyEntries);
                     string name = ligneSplit[8];
 
-                    if (ligneSplit[0][0] != 'd' && lstFilesRepertoires.Contains(name))
+                    if (ligneSplit[0][0] == 'd' || lstFilesRepertoires.Contains(name))
                     {
 
                     }
