@@ -308,7 +308,7 @@ namespace RENSATIX.Entites
                     // inventaire_update_marchand having exactly four columns. The aliased columns
                     // Numero, Tri, Nom and Adresse must then fall at 4 to 7. A column added to
                     // that table would shift every index.
-                    cnn.MySqlCommande.CommandText = "select ium.*,  c.numero Numero, ifnull(c.cle_tri, '') Tri, concat(ifnull(c.prenom, ''), ' ', ifnull(c.nom, '')) Nom, concat(c.adresse, ' ', c.ville, ' (', p.nom_an, ' ', py.nom_an, ') ', c.code_postal) Adresse from inventaire_update_marchand as ium join client_s as c on c.idclient = ium.idclient " +
+                    cnn.MySqlCommande.CommandText = "select ium.*,  c.numero Numero, ifnull(c.cle_tri, '') Tri, concat(ifnull(c.prenom, ''), ' ', ifnull(c.nom, '')) Nom, concat(ifnull(c.adresse, ''), ' ', ifnull(c.ville, ''), ' (', p.nom_an, ' ', py.nom_an, ') ', ifnull(c.code_postal, '')) Adresse from inventaire_update_marchand as ium join client_s as c on c.idclient = ium.idclient " +
                         " join pays_s as py on py.idpays = c.idpays join province_s as p on p.idprovince = c.idprovince " +
                         " where ium.idinventaire_update = @idupdate ";
                     if (!string.IsNullOrWhiteSpace(numero)) cnn.MySqlCommande.CommandText += "and c.numero like @num ";
