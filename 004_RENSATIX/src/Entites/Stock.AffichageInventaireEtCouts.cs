@@ -248,7 +248,7 @@ namespace RENSATIX.Entites
             connexion.Ouvrir();
             MySqlDataReader reader = connexion.ExecuteReader();
             int res = 0;
-            if (reader.Read())
+            if (reader.Read() && !reader.IsDBNull(0))
                 res = reader.GetInt32(0);
             connexion.Fermer();
             return res;
@@ -263,7 +263,7 @@ namespace RENSATIX.Entites
             commande.CommandText = "select max(id) from stock where idproduit = " + idProduit + ";";
             MySqlDataReader reader = commande.ExecuteReader();
             int res = 0;
-            if (reader.Read())
+            if (reader.Read() && !reader.IsDBNull(0))
                 res = reader.GetInt32(0);
             reader.Dispose();
             commande.Parameters.Clear();
@@ -447,7 +447,7 @@ namespace RENSATIX.Entites
             if (reader.Read())
             {
                 args[0] = reader.GetString(0);
-                args[1] = reader.GetString(1);
+                args[1] = reader.GetValue(1);
             }
             connexion.Fermer();
             connexion.ViderParametres();
