@@ -184,6 +184,8 @@ namespace RENSATIX.Entites
                             parametreEnLigne.IdDelaiLivraisonSansQteEnMain = reader.GetInt32(5);
                         if (!reader.IsDBNull(6))
                             parametreEnLigne.ShopifyID = reader.GetInt64(6);
+                        if (!reader.IsDBNull(7))
+                            parametreEnLigne.ShopifyId2 = reader.GetInt64(7);
                         if (!reader.IsDBNull(8))
                             parametreEnLigne.ShopifyArchivedID = reader.GetInt64(8);
                         parametreEnLigne.RetarderSynchro = Convert.ToBoolean(reader.GetInt16(10));
