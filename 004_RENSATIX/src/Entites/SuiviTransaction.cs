@@ -819,6 +819,7 @@ namespace RENSATIX.Entites
             Transaction.Facture facture = null;
             if (!string.IsNullOrWhiteSpace(strFacture))
                 facture = DBLocal.GetFacturation.GetFactureParNumero(strFacture, database, address);
+            this.facture = strFacture;
 
             if (facture != null)
             {
@@ -852,6 +853,7 @@ namespace RENSATIX.Entites
             Transaction.Facture facture = null;
             if (!string.IsNullOrWhiteSpace(strFacture))
                 facture = DBLocal.GetFacturation.GetFactureParNumero(commande, strFacture);
+            this.facture = strFacture;
 
             if (facture != null)
             {
@@ -881,6 +883,7 @@ namespace RENSATIX.Entites
             else
                 typeTransac = typetransac;
 
+            this.facture = strFacture;
             if (!string.IsNullOrWhiteSpace(strFacture))
             {
                 sousTotal = soustotal;
