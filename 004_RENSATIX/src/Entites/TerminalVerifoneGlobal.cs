@@ -208,8 +208,16 @@ namespace RENSATIX.Entites
             accessTokenData.interval_to_expire = "DAY";
             accessTokenData.restricted_token = "NO";
 
-            // Blocks on .Result; a network exception is not caught here and reaches the caller.
-            var httpResponseMessage = httpclientTemporaire.PostAsJsonAsync(url, accessTokenData).Result;
+            // Blocks on .Result; a network exception leaves the token empty.
+            HttpResponseMessage httpResponseMessage = null;
+            try
+            {
+                httpResponseMessage = httpclientTemporaire.PostAsJsonAsync(url, accessTokenData).Result;
+            }
+            catch (Exception)
+            {
+                return accesstoken;
+            }
 
             if(httpResponseMessage != null && httpResponseMessage.IsSuccessStatusCode)
 			{
