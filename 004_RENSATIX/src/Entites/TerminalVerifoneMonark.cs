@@ -352,7 +352,7 @@ namespace RENSATIX.Entites
                             transactionAmount = string.Format(CultureInfo.InvariantCulture, "{0:0.00}", amount),
                             detailedAmount = new
                             {
-                                cashBackAmount = string.Format(CultureInfo.InvariantCulture, "{0:0.00}", 0)
+                                cashBackAmount = string.Format(CultureInfo.InvariantCulture, "{0:0.00}", cashback)
                             }
                         }
                     }
@@ -540,7 +540,7 @@ namespace RENSATIX.Entites
                             transactionAmount = string.Format(CultureInfo.InvariantCulture, "{0:0.00}", amount),
                             detailedAmount = new
                             {
-                                cashBackAmount = string.Format(CultureInfo.InvariantCulture, "{0:0.00}", 0)
+                                cashBackAmount = string.Format(CultureInfo.InvariantCulture, "{0:0.00}", cashback)
                             }
                         }
                     }
@@ -895,8 +895,7 @@ namespace RENSATIX.Entites
             DateTime start = DateTime.Now;
             var messageErreur = string.Empty;
             // This loop only ends through a return, a break on an approved Void, or the user
-            // cancelling; without askQuestionToBreakLook and with no INIT/ACPT state at the
-            // timeout, it can poll with no end.
+            // cancelling; without askQuestionToBreakLook it returns once the timeout passes.
             while (true)
             {
                 // The sleep comes before the first poll, so the terminal gets 2 s after the
@@ -927,16 +926,15 @@ namespace RENSATIX.Entites
                                     // none is approved.
                                     foreach (var paymentResponse in result.serviceResponse.paymentResponse)
                                     {
-                                        // This chain is dereferenced before the null checks just
-                                        // below, so a paymentResponse missing any of these levels
-                                        // throws, and the outer catch turns that into the generic
-                                        // connection message.
-                                        var res = paymentResponse.retailerPaymentResult.transactionResponse.authorisationResult.responseToAuthorisation.response;
+                                        // This chain is read with null-conditional access, so a
+                                        // paymentResponse missing any of these levels gives a null
+                                        // res and is skipped by the checks just below.
+                                        var res = paymentResponse.retailerPaymentResult?.transactionResponse?.authorisationResult?.responseToAuthorisation?.response;
                                         // Some responses carry the result in responseCode rather
                                         // than response; the first non-blank value of the two is
                                         // used.
                                         if (string.IsNullOrWhiteSpace(res))
-                                            res = paymentResponse.retailerPaymentResult.transactionResponse.authorisationResult.responseToAuthorisation.responseCode;
+                                            res = paymentResponse.retailerPaymentResult?.transactionResponse?.authorisationResult?.responseToAuthorisation?.responseCode;
 
                                         if (paymentResponse.retailerPaymentResult != null && paymentResponse.retailerPaymentResult.transactionResponse != null &&
                                             paymentResponse.retailerPaymentResult.transactionResponse.authorisationResult != null && paymentResponse.retailerPaymentResult.transactionResponse.authorisationResult.responseToAuthorisation != null && !string.IsNullOrWhiteSpace(res))
@@ -1076,6 +1074,17 @@ namespace RENSATIX.Entites
                                     }
                                     return messageErreur;
                                 }
+                                else if (!askQuestionToBreakLook)
+                                {
+                                    messageErreur = FixSomethingBroke(terminal, originalExcID, TransactionType.ForceCancel,
+                                        askQuestionToBreakLook, isAnglais, database, adresseip);
+                                    if (string.IsNullOrWhiteSpace(messageErreur))
+                                    {
+                                        messageErreur = (bool)isAnglais ? "Impossible to handle this request, an error occured. If the error persist, please contact Rensatix support." :
+                                            "Impossible d'effectuer cette action, une erreur est survenue. Si l'erreur persiste, veuillez communiquer avec le support de Rensatix.";
+                                    }
+                                    return messageErreur;
+                                }
                             }
                         }
                         catch (Exception ex)
@@ -1196,12 +1205,11 @@ namespace RENSATIX.Entites
                                     // the last one seen is kept.
                                     foreach (var paymentResponse in result.serviceResponse.paymentResponse)
                                     {
-                                        // Dereferenced before the null checks below; a missing
-                                        // level throws and ends in the generic connection error
-                                        // through the catch.
-                                        var res = paymentResponse.retailerPaymentResult.transactionResponse.authorisationResult.responseToAuthorisation.response;
+                                        // Read with null-conditional access; a missing level gives
+                                        // a null res and the entry is skipped by the checks below.
+                                        var res = paymentResponse.retailerPaymentResult?.transactionResponse?.authorisationResult?.responseToAuthorisation?.response;
                                         if (string.IsNullOrWhiteSpace(res))
-                                            res = paymentResponse.retailerPaymentResult.transactionResponse.authorisationResult.responseToAuthorisation.responseCode;
+                                            res = paymentResponse.retailerPaymentResult?.transactionResponse?.authorisationResult?.responseToAuthorisation?.responseCode;
 
                                         if (paymentResponse.retailerPaymentResult != null && paymentResponse.retailerPaymentResult.transactionResponse != null &&
                                             paymentResponse.retailerPaymentResult.transactionResponse.authorisationResult != null && paymentResponse.retailerPaymentResult.transactionResponse.authorisationResult.responseToAuthorisation != null && !string.IsNullOrWhiteSpace(res))
@@ -1329,6 +1337,17 @@ namespace RENSATIX.Entites
                                     {
                                         messageErreur = (bool)isAnglais ? "The payment could not be sent to the terminal. If the situation persists, please contact Rensatix support." :
                                         "Le paiement n'a pas pu être envoyé au terminal. Si la situation persiste, veuillez communiquer avec le support de Rensatix.";
+                                    }
+                                    return messageErreur;
+                                }
+                                else if (!askQuestionToBreakLook)
+                                {
+                                    messageErreur = FixSomethingBroke(terminal, originalExcID, TransactionType.ForceCancel,
+                                        askQuestionToBreakLook, isAnglais, database, adresseip);
+                                    if (string.IsNullOrWhiteSpace(messageErreur))
+                                    {
+                                        messageErreur = (bool)isAnglais ? "Impossible to handle this request, an error occured. If the error persist, please contact Rensatix support." :
+                                            "Impossible d'effectuer cette action, une erreur est survenue. Si l'erreur persiste, veuillez communiquer avec le support de Rensatix.";
                                     }
                                     return messageErreur;
                                 }
