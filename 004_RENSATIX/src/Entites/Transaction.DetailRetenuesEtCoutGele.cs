@@ -533,14 +533,14 @@ namespace RENSATIX.Entites
                     }
 
                     // Parameters are declared once and only their values change inside the loops.
-                    // Only @ordre and @idPriorite are used by sqlPriorite.
+                    // Only @ordre, @reserveSur and @idPriorite are used by sqlPriorite.
                     commande.Parameters.Add("@ordre", MySqlDbType.Int32);
                     commande.Parameters.Add("@reserveSur", MySqlDbType.Int32);
                     commande.Parameters.Add("@idPriorite", MySqlDbType.Int32);
                     commande.Parameters.Add("@qte", MySqlDbType.Decimal);
                     commande.Parameters.Add("@idStck", MySqlDbType.Int32).Value = idStck;
 
-                    string sqlPriorite = "update transactions_priorite set ordre = @ordre where idtransactions_priorite = @idPriorite;";
+                    string sqlPriorite = "update transactions_priorite set ordre = @ordre, reserve_sur = @reserveSur where idtransactions_priorite = @idPriorite;";
 
                     commande.Connection.Open();
 
