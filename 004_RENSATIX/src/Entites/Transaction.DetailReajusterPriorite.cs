@@ -32,7 +32,7 @@ namespace RENSATIX.Entites
                 Dictionary<int, decimal> lstQteEnTransfert = new Dictionary<int, decimal>();
                 Dictionary<int, GetDatabase.StructInventaire> lstInv = new Dictionary<int, GetDatabase.StructInventaire>();
                 Dictionary<int, GetDatabase.StructPriorite> lstPrio = new Dictionary<int, GetDatabase.StructPriorite>();
-                string CommandText = "update transactions_priorite set ordre = @ordre where idtransactions_priorite = @idPriorite;";
+                string CommandText = "update transactions_priorite set ordre = @ordre, reserve_sur = @reserveSur where idtransactions_priorite = @idPriorite;";
                 foreach (Succursale s in Singleton.GetInstance.LstSuccursales.FindAll(s => s.statut == true))
                 {
                     // Only active branches get entries. A selected row whose branch is not among
@@ -261,7 +261,7 @@ namespace RENSATIX.Entites
                 Dictionary<int, decimal> lstQteEnTransfert = new Dictionary<int, decimal>();
                 Dictionary<int, GetDatabase.StructInventaire> lstInv = new Dictionary<int, GetDatabase.StructInventaire>();
                 Dictionary<int, GetDatabase.StructPriorite> lstPrio = new Dictionary<int, GetDatabase.StructPriorite>();
-                string CommandText = "update transactions_priorite set ordre = @ordre where idtransactions_priorite = @idPriorite;";
+                string CommandText = "update transactions_priorite set ordre = @ordre, reserve_sur = @reserveSur where idtransactions_priorite = @idPriorite;";
                 // A row whose branch is missing from lstSucc, or is inactive there, makes the
                 // lookups below throw KeyNotFoundException.
                 foreach (Succursale s in lstSucc.FindAll(s => s.statut == true))
