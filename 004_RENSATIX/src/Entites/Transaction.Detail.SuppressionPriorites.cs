@@ -143,20 +143,25 @@ namespace RENSATIX.Entites
 
             public void DeletePrioriteParPriorite(int idPriorite, int idStck, int idSucc)
             {
+                decimal qtePriorite = 0;
                 using (Connexion conn = new Connexion(true))
                 {
                     MySqlCommand commande = conn.MySqlCommande;
                     commande.Parameters.Add("@idPri", MySqlDbType.Int32).Value = idPriorite;
-                    commande.CommandText = "delete from transactions_priorite where idtransactions_priorite = @idPri;";
+                    commande.CommandText = "select * from transactions_priorite where idtransactions_priorite = @idPri;";
                     commande.Connection.Open();
+                    MySqlDataReader reader = commande.ExecuteReader();
+                    if (reader.Read()) qtePriorite = reader.GetDecimal(7);
+                    reader.Dispose();
+                    commande.CommandText = "delete from transactions_priorite where idtransactions_priorite = @idPri;";
                     commande.ExecuteNonQuery();
                     commande.Connection.Close();
                     commande.Parameters.Clear();
                 }
 
-                // The movement covers the line's whole unshipped quantity, even though only the
-                // single reservation idPriorite was deleted.
-                MouvementInv mvt = new MouvementInv(IdProduit.HasValue ? IdProduit.Value : 0, IdStock.HasValue ? IdStock.Value : 0, Singleton.GetInstance.GetDatabase.GetFacturation.GetReferenceParTransac(IdTransaction).ToString(), string.Empty, Convert.ToDouble((QteVendue.HasValue ? QteVendue.Value : 0) - (QteExpedie.HasValue ? QteExpedie.Value : 0)), MouvementInv.Provenance.bv,
+                // The movement covers only the quantity of the single reservation idPriorite
+                // that was deleted.
+                MouvementInv mvt = new MouvementInv(IdProduit.HasValue ? IdProduit.Value : 0, IdStock.HasValue ? IdStock.Value : 0, Singleton.GetInstance.GetDatabase.GetFacturation.GetReferenceParTransac(IdTransaction).ToString(), string.Empty, Convert.ToDouble(qtePriorite), MouvementInv.Provenance.bv,
                     MouvementInv.ActionPosee.detruire, idSucc, 0);
                 ReajusterPriorite(idStck);
             }
