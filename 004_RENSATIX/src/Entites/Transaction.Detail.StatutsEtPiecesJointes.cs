@@ -289,8 +289,8 @@ namespace RENSATIX.Entites
 
 
             /// <summary>
-            /// Updates supplier, unit and cost on every line of the transaction that carries this
-            /// product, not only one line. The shipping provision is written only when
+            /// Updates supplier and cost on every line of the transaction that carries this
+            /// product, not only one line, and the unit on its lines not yet invoiced. The shipping provision is written only when
             /// updateProvisionTransport is true. Otherwise the stored value stays and the
             /// provisionTransport argument is ignored.
             /// </summary>
@@ -306,7 +306,7 @@ namespace RENSATIX.Entites
                 commande.Parameters.Add("@provisionTransport", MySqlDbType.Decimal).Value = provisionTransport;
                 commande.Parameters.Add("@descrip", MySqlDbType.String).Value = description;
                 commande.CommandText =
-                    "update transactions_detail set idfournisseur = @idFourn, idunite_mesure = @idUm, cout = @cout";
+                    "update transactions_detail set idfournisseur = @idFourn, cout = @cout";
                 if (updateProvisionTransport)
                     commande.CommandText += ", provision_transport = @provisionTransport";
                 // The description is overwritten only when the category is not
