@@ -261,11 +261,9 @@ namespace RENSATIX.Entites
                 using (var con = new Connexion())
                 {
                     var cmd = con.MySqlCommande;
-                    // LAST_INSERT_ID() is scoped to the session. This command runs on a new
-                    // Connexion, so it does not see inserts made on other connections. The FROM
-                    // clause repeats the value once per table row, and only the first row is read;
-                    // an empty table gives no row, and GetInt32 then throws.
-                    cmd.CommandText = "SELECT LAST_INSERT_ID() FROM typeentite;";
+                    // This command runs on a new Connexion, so the highest id in the table is read
+                    // instead of a session-scoped value. An empty table gives 0.
+                    cmd.CommandText = "SELECT IFNULL(MAX(id), 0) FROM typeentite;";
                     con.MySqlCommande.Connection.Open();
                     var lecteur = cmd.ExecuteReader();
                     lecteur.Read();
