@@ -13,7 +13,7 @@ namespace RENSATIX.Entites
     public class Vehicule
     {
         /// <summary>
-        /// Read-only outside the class. It is set only by the constructor or by
+        /// Read-only outside the class. It is set only by the constructor, by Insert or by
         /// AttribuerIdApresCreation.
         /// </summary>
         public int IdVehicule { get { return idVehicule; } }
@@ -71,6 +71,8 @@ namespace RENSATIX.Entites
                 commande.CommandText = "INSERT INTO vehicule (nom, idsuccursale, adresse_depart, adresse_arrivee, heure_depart, cout_par_heure, cout_par_km, poids_max, palettes_max) VALUES (@nom, @succ, @adresse_depart, @adresse_arrivee, @heure_depart, @cout_par_heure, @cout_par_km, @poids_max, @palettes_max);";
                 commande.Connection.Open();
                 commande.ExecuteNonQuery();
+                idVehicule = (int)commande.LastInsertedId;
+                idAttribueParInsert = true;
                 commande.Connection.Close();
                 // Clearing the parameters leaves the command empty for the next use of the same
                 // Connexion.
@@ -101,7 +103,7 @@ namespace RENSATIX.Entites
                 commande.Parameters.Add("@cout_par_km", MySqlDbType.Decimal).Value = coutParKm;
                 commande.Parameters.Add("@poids_max", MySqlDbType.Decimal).Value = poidsMax;
                 commande.Parameters.Add("@palettes_max", MySqlDbType.Int32).Value = palettesMax;
-                // The key comes from the constructor or from AttribuerIdApresCreation. With an id
+                // The key comes from the constructor, Insert or AttribuerIdApresCreation. With an id
                 // that matches no row, the statement changes nothing and raises no error.
                 commande.Parameters.Add("@idvehicule", MySqlDbType.Int32).Value = idVehicule;
                 commande.CommandText = "UPDATE vehicule SET nom = @nom, idsuccursale = @succ, adresse_depart = @adresse_depart, adresse_arrivee = @adresse_arrivee, heure_depart = @heure_depart, " +
@@ -139,11 +141,13 @@ namespace RENSATIX.Entites
         }
 
         /// <summary>
-        /// Takes the highest idvehicule present in the table. If the table is empty, MAX returns
-        /// NULL and the cast to int throws.
+        /// Keeps the id given by Insert when this object was inserted. Otherwise takes the highest
+        /// idvehicule present in the table. If the table is empty, MAX returns NULL and the cast to
+        /// int throws.
         /// </summary>
         public void AttribuerIdApresCreation()
         {
+            if (idAttribueParInsert) return;
             connexion.Commande.CommandText = "select max(idvehicule) from vehicule;";
             connexion.Ouvrir();
             idVehicule = (int)connexion.Commande.ExecuteScalar();
@@ -336,6 +340,7 @@ namespace RENSATIX.Entites
         private static readonly ConnexionMySQL connexion = new ConnexionMySQL();
 
         private int idVehicule;
+        private bool idAttribueParInsert;
         private int idSuccursale;
         private string nom;
         private string adresseDepart;
