@@ -372,10 +372,9 @@ namespace RENSATIX.Etiquettes
             /// <returns>The value "true", si un gestionnaire sait comment gérer la commande; The value "false", si non. Dans ce cas, la commande est envoyée au gestionnaire suivant. S'il n'y a pas de gestionnaire suivant, la logique par défaut est utilisée.</returns>
             public bool CanHandleCommand(ReportCommand command, ref bool useNextHandler)
             {
-                // This handler takes only New and SaveAs and leaves other commands to later
-                // handlers. However, HandleCommand sends everything except SaveAs to Save(), so a
-                // New command reaching it runs a save.
-                useNextHandler = !(command == ReportCommand.New || command == ReportCommand.SaveAs);
+                // This handler takes only SaveFile and SaveAs and leaves other commands to later
+                // handlers. HandleCommand sends SaveAs to SaveAs() and SaveFile to Save().
+                useNextHandler = !(command == ReportCommand.SaveFile || command == ReportCommand.SaveAs);
 
                 return !useNextHandler;
             }
