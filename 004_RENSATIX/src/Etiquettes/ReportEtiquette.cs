@@ -309,6 +309,7 @@ namespace RENSATIX.Etiquettes
             this.pClientTransaction.Value = param.pClientTransaction;
             this.pReferenceTransaction.Value = param.pReferenceTransaction;
             this.pProcedesFabrication.Value = param.pProcedeFabrication;
+            this.pBonDeCommande.Value = param.pBonDeCommande;
         }
 
         /// <summary>
@@ -1680,10 +1681,10 @@ namespace RENSATIX.Etiquettes
                 param.pPDSF = (p.PDSF ?? 0).ToString("C2");
                 param.pEpaisseur = Methodes.DecimalToString(p.Epaisseur ?? 0);
 
-                // The tally and process reads use their own connection built from the database and
-                // address, separate from the lookups above.
+                // The tally and process reads use their own connection built from the database,
+                // address, port and credentials, separate from the lookups above.
                 GetDatabase2 db2 = new GetDatabase2();
-                Connexion MyConnexion = new Connexion(database, address, true, 0, null, null);
+                Connexion MyConnexion = new Connexion(database, address, true, port, user, pwd);
                 MyConnexion.MySqlCommande.Connection.Open();
                 var tally = db2.GetStock.GetLstTallyParIdStock(MyConnexion.MySqlCommande, s.id);
                 var lstProcedesFabrication = db2.GetFabrication.GetLstProcedesFabricationParIdStockComplete(MyConnexion.MySqlCommande, s.id);
