@@ -236,6 +236,10 @@ namespace RENSATIX.Etiquettes
                                 {
                                     if (pUPC.Value != null) crbTmp.Text = Convert.ToString(pUPC.Value);
                                 }
+                                else if (binding.Expression.Contains("pProductCodeStockNumber") || binding.Expression.Contains("pCodeProduitEtNumeroStock"))
+                                {
+                                    if (pProductCodeStockNumber.Value != null) crbTmp.Text = Convert.ToString(pProductCodeStockNumber.Value);
+                                }
                                 else if (binding.Expression.Contains("pProductCode") || binding.Expression.Contains("pCodeProduit"))
                                 {
                                     if (pProductCode.Value != null) crbTmp.Text = Convert.ToString(pProductCode.Value);
@@ -271,6 +275,10 @@ namespace RENSATIX.Etiquettes
                             else if (binding.Expression.Contains("pUPC") || binding.Expression.Contains("pCUP"))
                             {
                                 if (pUPC.Value != null) crbTmp.Text = Convert.ToString(pUPC.Value);
+                            }
+                            else if (binding.Expression.Contains("pProductCodeStockNumber") || binding.Expression.Contains("pCodeProduitEtNumeroStock"))
+                            {
+                                if (pProductCodeStockNumber.Value != null) crbTmp.Text = Convert.ToString(pProductCodeStockNumber.Value);
                             }
                             else if (binding.Expression.Contains("pProductCode") || binding.Expression.Contains("pCodeProduit"))
                             {
