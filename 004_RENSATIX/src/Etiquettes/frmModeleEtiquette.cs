@@ -309,12 +309,13 @@ namespace RENSATIX.Etiquettes
                         try
                         {
                             // Layouts are read as XML first; if that throws, the same stream is
-                            // retried with the other layout loader. The stream position is not
+                            // retried with the other layout loader. The stream position is
                             // reset between the two attempts.
                             report.LoadLayoutFromXml(ms, false);
                         }
                         catch
                         {
+                            ms.Position = 0;
                             report.LoadLayout(ms);
                         }
                     }
