@@ -104,8 +104,8 @@ namespace RENSATIX.Etiquettes {
 
         private void UnitMeasure_CheckedChanged(object sender, EventArgs e) {
             // The question only comes up when at least one dimension box has text. If both are
-            // empty, dimEnCours stays on the previous unit, so a later conversion will start from
-            // that unit.
+            // empty, dimEnCours simply takes the newly checked unit, so a later conversion will
+            // start from that unit.
             if (!string.IsNullOrWhiteSpace(txtLargeur.Text) || !string.IsNullOrWhiteSpace(txtLongueur.Text)) {
                 ModeleEtiquette.Dimension nouvDim = ModeleEtiquette.Dimension.pouce;
                 if (rdxCm.Checked)
@@ -128,6 +128,8 @@ namespace RENSATIX.Etiquettes {
                 // one. dimEnCours must be updated only after this call.
                 Conversion(dimEnCours, nouvDim, largeur, longueur);
                 dimEnCours = nouvDim;
+            } else {
+                dimEnCours = rdxCm.Checked ? ModeleEtiquette.Dimension.cm : rdxMm.Checked ? ModeleEtiquette.Dimension.mm : ModeleEtiquette.Dimension.pouce;
             }
             return;
         }
@@ -266,6 +268,7 @@ namespace RENSATIX.Etiquettes {
                     try {
                         maqEtiquette.LoadLayoutFromXml(ms, false);
                     } catch {
+                        ms.Position = 0;
                         maqEtiquette.LoadLayout(ms);
                     }
                 }
