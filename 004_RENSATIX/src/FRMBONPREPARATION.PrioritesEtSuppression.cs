@@ -108,7 +108,7 @@ namespace RENSATIX
                 if (qte >= PrioriteOriginal.Quantite)
                     PrioriteOriginal.Delete(commande);
                 else
-                    PrioriteOriginal.UpdateQte(PrioriteOriginal.Quantite - qte);
+                    PrioriteOriginal.UpdateQte(commande, PrioriteOriginal.Quantite - qte);
             }
         }
 
@@ -252,7 +252,7 @@ namespace RENSATIX
                                 priorOriginal.Insert2(commande);
                             }
                             else
-                                priorOriginal.UpdateQte(priorOriginal.Quantite + qte);
+                                priorOriginal.UpdateQte(commande, priorOriginal.Quantite + qte);
                             p.UpdateQte2(commande, p.Quantite - qte, true, reference);
                             qte = 0;
                         }
@@ -361,7 +361,7 @@ namespace RENSATIX
                                 priorOriginal.Insert2(commande);
                             }
                             else
-                                priorOriginal.UpdateQte(priorOriginal.Quantite + p.Quantite);
+                                priorOriginal.UpdateQte(commande, priorOriginal.Quantite + p.Quantite);
                             p.Delete2(commande, true, reference);
                             qte -= p.Quantite;
                         }
