@@ -319,7 +319,7 @@ namespace RENSATIX
                 }
             }
 
-            if (caracteristiques.Count > 0)
+            if (caracteristiques != null && caracteristiques.Count > 0)
             {
                 // The grid is virtual: it only gets a row count, and CellValueNeeded reads the
                 // values from caracteristiques.
