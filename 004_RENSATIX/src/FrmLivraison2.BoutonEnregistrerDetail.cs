@@ -1235,7 +1235,7 @@ namespace RENSATIX
 										//Ajout priorité sur ce stock de la succursale de départ
 										Entites.Transaction.Priorite nouvPriorite = new Entites.Transaction.Priorite(0, dtlTemp.IdLigneTransaction, idSuccDe, DateTime.Now,
 											0, dPrioQteAdd, Entites.Transaction.Priorite.ReserveSur.inventaire);
-										nouvPriorite.InsertSansOrdre(stockEnCours.id, true);
+										nouvPriorite.InsertSansOrdre2(cnx.MySqlCommande, stockEnCours.id, true, transTemp.Reference);
 
 										//Ajout Suivi Transac
 										Entites.SuiviTransaction.Detail suivTrans = new Entites.SuiviTransaction.Detail(DateTime.Now, dtlTemp.IdLigneTransaction, Auth.Usager.Id,
@@ -1349,7 +1349,7 @@ namespace RENSATIX
 									// so that later edits of the same detail can find and
 									// rebalance it.
 									nouvPriorite.IdLigneTransfert = dtlTransfert.IdDetail;
-									nouvPriorite.InsertSansOrdre(stockEnCours.id, true);
+									nouvPriorite.InsertSansOrdre2(cnx.MySqlCommande, stockEnCours.id, true, transTemp.Reference);
 
 									//Ajout Notification
 									Entites.Notification notif = new Entites.Notification();
