@@ -231,9 +231,9 @@ namespace RENSATIX
 
         private void dgvVendeur_KeyUp(object sender, KeyEventArgs e)
         {
-            // Releasing any key in the grid, not only Enter, returns the current row and closes
-            // the form.
-            SelectionEtFermer();
+            // Releasing Enter in the grid returns the current row and closes the form.
+            if (e.KeyCode == Keys.Enter)
+                SelectionEtFermer();
         }
     }
 }
