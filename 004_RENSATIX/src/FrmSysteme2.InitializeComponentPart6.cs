@@ -573,7 +573,7 @@ namespace RENSATIX
             dgvModePaiementRecevable.ReadOnly = true;
             dgvModePaiementRecevable.RowHeadersVisible = false;
             dgvModePaiementRecevable.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            dgvModePaiementRecevable.Size = new Size(925, 0);
+            dgvModePaiementRecevable.Size = new Size(925, 168);
             dgvModePaiementRecevable.TabIndex = 103;
             dgvModePaiementRecevable.TabStop = false;
             dgvModePaiementRecevable.VirtualMode = true;
