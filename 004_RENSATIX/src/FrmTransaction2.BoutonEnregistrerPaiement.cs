@@ -265,8 +265,7 @@ namespace RENSATIX
                         int terminalId = Convert.ToInt32(cmbTerminalPaiement.SelectedValue);
 
                         // The search order is credit card, then pre-authorized debit, then direct
-                        // payment. If none of these exists, modePaiementEnCours is null and the
-                        // next line throws.
+                        // payment. If none of these exists, the payment is refused.
                         if (ModePaiementId == 0) //Aucun mode de paiement de sélectionne et on prend le premier disponible (carte de crédit en priorité)
                         {
                             var idRecevable = Convert.ToInt32(cmbRecevable.SelectedValue);
@@ -276,7 +275,15 @@ namespace RENSATIX
                                 modePaiementEnCours = modePaiements.Find(m => m.TypeModePaiement == ModePaiement.Type.debitPreAutorise);
                             if (modePaiementEnCours == null)
                                 modePaiementEnCours = modePaiements.Find(m => m.TypeModePaiement == ModePaiement.Type.paiementDirect);
-                            modePaiement = Entites.Singleton.GetInstance.GetDatabase2.GetModePaiement.GetModePaiementParId(conn.MySqlCommande, modePaiementEnCours.IdModePaiement);
+                            if (modePaiementEnCours == null)
+                            {
+                                mySqlTransaction.Rollback();
+                                conn.MySqlCommande.Connection.Close();
+                                Util.ShowMessageErreur(Langue.GetChaine("PaiementSansModePMT"));
+                                return;
+                            }
+                            ModePaiementId = modePaiementEnCours.IdModePaiement;
+                            modePaiement = Entites.Singleton.GetInstance.GetDatabase2.GetModePaiement.GetModePaiementParId(conn.MySqlCommande, ModePaiementId);
                         }
                         else
                         {
@@ -293,7 +300,7 @@ namespace RENSATIX
                             transactionEnCours.IdRecevable,
                             transactionEnCours.IdTransaction,
                             idFacture,
-                            Convert.ToInt32(cmbModePaiement.SelectedValue),
+                            ModePaiementId,
                             Auth.IdSuccursale,
                             false,
                             dtpDatePaiement.Date,
@@ -461,7 +468,7 @@ namespace RENSATIX
 
                 // Cheque printing is offered only for refunds paid by cheque. It runs after the
                 // commit, so declining or failing to print leaves the refund recorded.
-                if (montant < 0 && ((Comptabilite.Recevable.ModePaiement)cmbModePaiement.SelectedItem).TypeModePaiement == ModePaiement.Type.cheque)
+                if (montant < 0 && paiement.IdPaiement > 0 && ((Comptabilite.Recevable.ModePaiement)cmbModePaiement.SelectedItem).TypeModePaiement == ModePaiement.Type.cheque)
                 {
                     string _MessageBoxMessage;
                     if (Langue.IsAnglais())
