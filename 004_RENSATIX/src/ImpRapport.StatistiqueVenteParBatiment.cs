@@ -145,10 +145,11 @@ namespace RENSATIX
                     Batiment l = lstBatiments[compteur];
                     if ( !isSommaire )
                     {
-                        // A change of salesperson in detailed mode closes the previous one. The
+                        // A change of salesperson or of category in detailed mode closes the
+                        // previous salesperson. The
                         // subtotal line is printed only when that salesperson has more than one
                         // row in the current category, and otherwise only one blank line is added.
-                        if ( idVendeur != l.IdVendeur )
+                        if ( idVendeur != l.IdVendeur || !codeCategorie.Equals( l.BatimentFr ) )
                         {
                             // Total du vendeur
                             if ( lstBatiments.FindAll( ( Batiment b ) => b.IdVendeur == idVendeur && b.BatimentFr.Equals( codeCategorie ) ).Count > 1 )
