@@ -125,7 +125,7 @@ namespace RENSATIX
                     g.DrawString(db_tempo.ToString("F") + "%", fontTotalDetail, blackBrush, new Rectangle(915, y, 100, fontTotalDetail.Height), strFormat);
                     // A grand total's share is its count divided by itself, so it shows 100%
                     // whenever the count is non-zero.
-                    g.DrawString(Math.Round(100 * nbrTransacPrecedente / nbrTransacPrecedente, 2, MidpointRounding.AwayFromZero).ToString() + "%", fontTotalDetail, blackBrush, new Rectangle(980, y, 80, fontTotalDetail.Height), strFormat);
+                    g.DrawString((nbrTransacPrecedente == 0 ? 0 : Math.Round(100 * nbrTransacPrecedente / nbrTransacPrecedente, 2, MidpointRounding.AwayFromZero)).ToString() + "%", fontTotalDetail, blackBrush, new Rectangle(980, y, 80, fontTotalDetail.Height), strFormat);
 
                     g.DrawLine(pen, 700, y, 700, y + fontDetail.Height);
 
@@ -202,6 +202,13 @@ namespace RENSATIX
 
                             y += fontDetail.Height;
                             indice++;
+                            lstBatimentsPrecedents.Remove(temp);
+
+                            if (y >= basDePage)
+                            {
+                                ev.HasMorePages = true;
+                                return;
+                            }
                         }
 
                         // Removing the printed rows keeps them out of later categories and out of
