@@ -83,6 +83,11 @@ namespace RENSATIX
 
                     compteur++;
                     ligne += fonteGras.Height;
+
+                    // When a row reaches basDePage and rows remain, the page ends. Setting
+                    // HasMorePages also ends the loop.
+                    if (ligne >= basDePage && compteur < lstCommissions.Count)
+                        ev.HasMorePages = true;
                 }
                 else
                 {
