@@ -1521,7 +1521,10 @@ update livraisons set idoccurence_livraison = @new where idoccurence_livraison =
 
 
                         commande.Parameters["@idOcc"].Value = idOccLiv;
-                        commande.Parameters.Add("@idAss", MySqlDbType.Int32).Value = assig.Id;
+                        if (commande.Parameters.Contains("@idAss"))
+                            commande.Parameters["@idAss"].Value = assig.Id;
+                        else
+                            commande.Parameters.Add("@idAss", MySqlDbType.Int32).Value = assig.Id;
                         commande.Parameters["@date"].Value = dateLiv.Date;
                         commande.CommandText =
                         "update installationoccurence set statut = @statut where id<> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons<> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 and statut<> @ann and statut<> @rep and date >= @date and date < ifnull((select sub.DateLiv from (select min(occ.date) DateLiv from livraisons as l join installationoccurence as occ on (l.idoccurence = occ.id or l.idoccurence_livraison = occ.id) and occ.idassignation = @idAss where occ.date > @date and occ.statut<> @ann and occ.statut<> @rep) as sub),DATE_ADD(date, INTERVAL 1 DAY)); ";
