@@ -93,7 +93,7 @@ namespace RENSATIX.Entites
 
         public static GrandLivre GetGLParGroupe(string groupe)
         {
-            connexion.Commande.CommandText = "SELECT * FROM grandlivre WHERE GroupeAcomba like @groupe";
+            connexion.Commande.CommandText = "SELECT * FROM grandlivre WHERE GroupeAcomba=@groupe";
             connexion.Commande.Parameters.Add("@groupe", MySqlDbType.String).Value = groupe;
             MySqlDataReader result = connexion.ExecuteReader();
 
@@ -127,8 +127,7 @@ namespace RENSATIX.Entites
 
         /// <summary>
         /// Maps a category code to its accounting group through the cached category list. An
-        /// unknown code searches with an empty group. Unlike the other lookups, this one uses exact
-        /// equality.
+        /// unknown code searches with an empty group.
         /// </summary>
         public static GrandLivre GetGLParCategorie(string categorie)
         {
@@ -156,7 +155,7 @@ namespace RENSATIX.Entites
         public static string GetCompteVenteParGroupeAcomba(string grAcomba)
         {
             connexion.Commande.Parameters.Add("@grAcom",MySqlDbType.String).Value = grAcomba;
-            connexion.Commande.CommandText = "select vente from grandlivre where groupeacomba like @grAcom;";
+            connexion.Commande.CommandText = "select vente from grandlivre where groupeacomba = @grAcom;";
             connexion.Ouvrir();
             MySqlDataReader sqlReader = connexion.ExecuteReader();
             string cpt = string.Empty;
