@@ -373,6 +373,12 @@ namespace RENSATIX.Entites
             string r = "";
             frm.SetMax(Convert.ToInt32(totalLine));
             string errorlog = "";
+            if (totalLine == 0)
+            {
+                frm.SetButtons(1);
+                isFinished = true;
+                return;
+            }
 
             ConnexionMySQL CnMySQL = new ConnexionMySQL();
             {
@@ -450,6 +456,12 @@ namespace RENSATIX.Entites
             string r = "";
             frm.SetMax(Convert.ToInt32(totalLine));
             string errorlog = "";
+            if (totalLine == 0)
+            {
+                frm.SetButtons(1);
+                isFinished = true;
+                return;
+            }
 
             ConnexionMySQL CnMySQL = new ConnexionMySQL();
             {
@@ -525,6 +537,12 @@ namespace RENSATIX.Entites
             string r = "";
             frm.SetMax(Convert.ToInt32(totalLine));
             string errorlog = "";
+            if (totalLine == 0)
+            {
+                frm.SetButtons(1);
+                isFinished = true;
+                return;
+            }
 
             ConnexionMySQL CnMySQL = new ConnexionMySQL();
             {
