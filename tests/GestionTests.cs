@@ -356,6 +356,45 @@ namespace Tests
             }
         }
 
+        // R2: the credit notes tab of the CRM dashboard charts the period's credit notes by seller and by product category.
+        [Fact]
+        public void R2_l_onglet_des_notes_de_credit_montre_les_credits_par_vendeur_et_par_categorie()
+        {
+            Connecter();
+            string vider = "delete from transactions_detail where idtransactions_detail = 9571; delete from transactions_facture where idtransactions_facture = 9571;" +
+                "delete from transactions where idtransactions = 9571; delete from produit where id = 9571; delete from categories where idcategories = 9571;";
+            Sql(vider +
+                "insert into categories (idcategories, code, descriptionfr, descriptionan) values (9571, 'T4-9571', 'Credits tableau', 'Dashboard credits');" +
+                "insert into produit (id, numero, descriptionfr, categorieproduit) values (9571, 'T4-PR-9571', 'Produit credite', 9571);" +
+                "insert into transactions (idtransactions, reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction) values (9571, 9571, 1, @vendeur, 1, 2, '2019-03-07');" +
+                // One credit note of the day: one line of 2 returned at 12.50.
+                "insert into transactions_facture values (9571, 9571, 'T4-NC-9571', null, '2019-03-07', -25, 0, 0, '', '', '', 1, null, 0, 0, 0);" +
+                "insert into transactions_detail (idtransactions_detail, idtransaction, idfacture, idproduit, ligne, qte_vendue, prix, description) values (9571, 9571, 9571, 9571, 1, -2, 12.5, 'Produit credite');",
+                ("@vendeur", Scalaire("select id from usager where courriel = 'testeur@exemple.test'")));
+            try
+            {
+                using (var f = new RENSATIX.CRM.frmTableauDeBord())
+                {
+                    f.Show();
+                    Application.DoEvents();
+                    Champ<ControlesRensatix.ChoixDate>(f, "chxDateDu").Date = new DateTime(2019, 3, 7);
+                    Champ<ControlesRensatix.ChoixDate>(f, "chxDateAu").Date = new DateTime(2019, 3, 7);
+                    Champ<TabControl>(f, "customTabDashBoard").SelectedTab = Champ<TabPage>(f, "tabNoteCredit");
+
+                    var vendeur = Champ<DevExpress.XtraCharts.ChartControl>(f, "chartVendeurCredit").Series;
+                    string nom = Convert.ToString(Scalaire("select nomusager from usager where courriel = 'testeur@exemple.test'"));
+                    Assert.Equal(new[] { nom + ":1" }, vendeur["Nombre de crédits émis"].Points.Select(p => p.Argument + ":" + Convert.ToDouble(p.Values[0])));
+                    Assert.Equal(new[] { nom + ":25" }, vendeur["Sous-total ($) taxes non  incluses"].Points.Select(p => p.Argument + ":" + Convert.ToDouble(p.Values[0])));
+                    Assert.Equal(new[] { "Credits tableau:25" }, Champ<DevExpress.XtraCharts.ChartControl>(f, "chartCategorieCredit").Series["Sous-total ($) taxes non  incluses"].Points
+                        .Select(p => p.Argument + ":" + Convert.ToDouble(p.Values[0])));
+                }
+            }
+            finally
+            {
+                Sql(vider);
+            }
+        }
+
         // The installer / service supplier search the schedule, service calls and reports open: the code typed filters the list,
         // and the highlighted line comes back to the caller.
         [Fact]
