@@ -1799,23 +1799,23 @@ namespace RENSATIX.Entites
                     connexion.Commande.Parameters.Add("@comment", MySqlDbType.String).Value = commentaire;
                     // Cancellation does not exclude rows that are already cancelled or postponed,
                     // while the other statuses do.
-                    connexion.Commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, dateannule = @date, idusagerannulation = " + Auth.Usager.Id.ToString()+ ", commentaire = @comment, tempsreserve = @temps, idfournservice = @idfourn, ordre = 0 where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 and date >= @dateLiv " + addstring;
+                    connexion.Commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, dateannule = @date, idusagerannulation = " + Auth.Usager.Id.ToString()+ ", commentaire = @comment, tempsreserve = @temps, idfournservice = @idfourn, ordre = 0 where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 and date >= @dateLiv " + addstring;
                     break;
 
                 case (int)InstallationAssignation.Statut.livree:
-                    connexion.Commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, datelivre = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
+                    connexion.Commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, datelivre = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
                     break;
 
                 case (int)InstallationAssignation.Statut.preparee:
-                    connexion.Commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, dateprepare = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring; 
+                    connexion.Commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, dateprepare = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring; 
                     break;
 
                 case (int)InstallationAssignation.Statut.sortiVehicule:
-                    connexion.Commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, datesorti = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
+                    connexion.Commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, datesorti = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
                     break;
 
                 case (int)InstallationAssignation.Statut.sortiUsine:
-                    connexion.Commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, datesorti = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
+                    connexion.Commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, datesorti = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
                     break;
             }
             connexion.Ouvrir();
@@ -1859,7 +1859,7 @@ namespace RENSATIX.Entites
             {
                 case (int)InstallationAssignation.Statut.attente:
                 case (int)InstallationAssignation.Statut.blemis:
-                    commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc); update installationoccurence set statut = @statut, datechangement = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
+                    commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc); update installationoccurence set statut = @statut, datechangement = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
                     break;
 
                 case (int)InstallationAssignation.Statut.annule:
@@ -1871,23 +1871,23 @@ namespace RENSATIX.Entites
                     commande.Parameters.Add("@temps", MySqlDbType.Int16).Value = 0;
                     commande.Parameters.Add("@idFourn", MySqlDbType.Int32).Value = 0;
                     commande.Parameters.Add("@comment", MySqlDbType.String).Value = commentaire;
-                    commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, dateannule = @date, idusagerannulation = " + Auth.Usager.Id.ToString() + ", commentaire = @comment, tempsreserve = @temps, idfournservice = @idfourn, ordre = 0 where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 and date >= @dateLiv " + addstring;
+                    commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, dateannule = @date, idusagerannulation = " + Auth.Usager.Id.ToString() + ", commentaire = @comment, tempsreserve = @temps, idfournservice = @idfourn, ordre = 0 where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 and date >= @dateLiv " + addstring;
                     break;
 
                 case (int)InstallationAssignation.Statut.livree:
-                    commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, datelivre = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
+                    commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, datelivre = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
                     break;
 
                 case (int)InstallationAssignation.Statut.preparee:
-                    commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, dateprepare = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
+                    commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, dateprepare = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
                     break;
 
                 case (int)InstallationAssignation.Statut.sortiVehicule:
-                    commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, datesorti = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
+                    commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, datesorti = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
                     break;
 
                 case (int)InstallationAssignation.Statut.sortiUsine:
-                    commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, datesorti = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
+                    commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, datesorti = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
                     break;
             }
             commande.ExecuteNonQuery();
@@ -1928,7 +1928,7 @@ namespace RENSATIX.Entites
             {
                 case (int)InstallationAssignation.Statut.attente:
                 case (int)InstallationAssignation.Statut.blemis:
-                    commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc); update installationoccurence set statut = @statut, datechangement = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
+                    commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc); update installationoccurence set statut = @statut, datechangement = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
                     break;
 
                 case (int)InstallationAssignation.Statut.annule:
@@ -1940,23 +1940,23 @@ namespace RENSATIX.Entites
                     commande.Parameters.Add("@temps", MySqlDbType.Int16).Value = 0;
                     commande.Parameters.Add("@idFourn", MySqlDbType.Int32).Value = 0;
                     commande.Parameters.Add("@comment", MySqlDbType.String).Value = commentaire;
-                    commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, dateannule = @date, idusagerannulation = " + idusager.ToString() + ", commentaire = @comment, tempsreserve = @temps, idfournservice = @idfourn, ordre = 0 where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 and date >= @dateLiv " + addstring;
+                    commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, dateannule = @date, idusagerannulation = " + idusager.ToString() + ", commentaire = @comment, tempsreserve = @temps, idfournservice = @idfourn, ordre = 0 where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 and date >= @dateLiv " + addstring;
                     break;
 
                 case (int)InstallationAssignation.Statut.livree:
-                    commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, datelivre = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
+                    commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, datelivre = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
                     break;
 
                 case (int)InstallationAssignation.Statut.preparee:
-                    commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, dateprepare = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
+                    commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, dateprepare = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
                     break;
 
                 case (int)InstallationAssignation.Statut.sortiVehicule:
-                    commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, datesorti = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
+                    commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, datesorti = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
                     break;
 
                 case (int)InstallationAssignation.Statut.sortiUsine:
-                    commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, datesorti = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and idoccurence = id or idoccurence_livraison = id) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
+                    commande.CommandText = "set @idAss := (select idassignation from installationoccurence where id = @idOcc);update installationoccurence set statut = @statut, datechangement = @date, datesorti = @date where id <> @idOcc and idassignation = @idAss and (select count(idlivraisons) from livraisons where idlivraisons <> @idLiv and (idoccurence = id or idoccurence_livraison = id)) = 0 and statut <> @ann and statut <> @rep and date >= @dateLiv " + addstring;
                     break;
             }
             commande.ExecuteNonQuery();
