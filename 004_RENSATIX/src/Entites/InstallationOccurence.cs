@@ -1639,6 +1639,7 @@ namespace RENSATIX.Entites
                     commande.CommandText = "update installationoccurence set statut = @statut, datechangement = @date, dateprepare = @date where id = @idOcc;";
                     break;
 
+                case (int)InstallationAssignation.Statut.sortiUsine:
                 case (int)InstallationAssignation.Statut.sortiVehicule:
                     commande.CommandText = "update installationoccurence set statut = @statut, datechangement = @date, datesorti = @date where id = @idOcc;";
                     break;
@@ -1695,6 +1696,7 @@ namespace RENSATIX.Entites
                         commande.CommandText = "update installationoccurence set statut = @statut, datechangement = @date, dateprepare = @date where id = @idOcc;";
                         break;
 
+                    case (int)InstallationAssignation.Statut.sortiUsine:
                     case (int)InstallationAssignation.Statut.sortiVehicule:
                         commande.CommandText = "update installationoccurence set statut = @statut, datechangement = @date, datesorti = @date where id = @idOcc;";
                         break;
@@ -1753,6 +1755,7 @@ namespace RENSATIX.Entites
                     commande.CommandText = "update installationoccurence set statut = @statut, datechangement = @date, dateprepare = @date where id = @idOcc;";
                     break;
 
+                case (int)InstallationAssignation.Statut.sortiUsine:
                 case (int)InstallationAssignation.Statut.sortiVehicule:
                     commande.CommandText = "update installationoccurence set statut = @statut, datechangement = @date, datesorti = @date where id = @idOcc;";
                     break;
