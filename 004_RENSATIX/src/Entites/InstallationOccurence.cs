@@ -466,7 +466,7 @@ namespace RENSATIX.Entites
                 // The third constructor is used here, so Ordre is set from column 18 further down.
                 InstallationOccurence occ = new InstallationOccurence(reader.GetInt32(0), reader.GetInt32(1), reader.GetDateTime(2), (InstallationTemps)reader.GetInt32(3), reader.GetInt32(4), reader.GetInt32(5), reader.GetInt32(6), reader.GetString(7), reader.GetDateTime(8), reader.GetDateTime(9), reader.GetDateTime(10), reader.GetDateTime(11), reader.GetDateTime(12), reader.GetDateTime(13), string.Empty);
                 //le numero de reference
-                occ.formatReference = reader.GetString(14);
+                occ.formatReference = reader.GetInt32(14).ToString();
                 //le vendeur
                 Usager vendeur = Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerParId(reader.GetInt32(15));
                 if (vendeur != null)
@@ -552,7 +552,7 @@ namespace RENSATIX.Entites
                     reader.GetDateTime(13), //DateChangement
                     string.Empty); //StrTempsReserve
                 //le numero de reference
-                occ.formatReference = reader.GetString(14);
+                occ.formatReference = reader.GetInt32(14).ToString();
                 //le vendeur
                 Usager vendeur = Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerParId(reader.GetInt32(15));
                 if (vendeur != null)
