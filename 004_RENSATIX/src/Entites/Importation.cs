@@ -272,9 +272,9 @@ namespace RENSATIX.Entites
                                     Localisation2 = "LOC1";
                                 }
 
-                                string curStock1 = Convert.ToDouble(curP[33].Trim().ToUpper(), ci).ToString();
-                                string curQuantite = Convert.ToDouble(curP[34].Trim().ToUpper(), ci).ToString();
-                                string curReserve = Convert.ToDouble(curP[35].Trim().ToUpper(), ci).ToString();
+                                string curStock1 = ChampVideAZero(curP[33].Trim().ToUpper(), ci).ToString();
+                                string curQuantite = ChampVideAZero(curP[34].Trim().ToUpper(), ci).ToString();
+                                string curReserve = ChampVideAZero(curP[35].Trim().ToUpper(), ci).ToString();
 
 
                                 double waarehouseVal = 0;
@@ -301,10 +301,10 @@ namespace RENSATIX.Entites
                                         Localisation2_2 = "LOC1";
                                     }
 
-                                    curStock1_2 = Convert.ToDouble(curP[40].Trim().ToUpper(), ci).ToString();
-                                    curQuantite_2 = Convert.ToDouble(curP[41].Trim().ToUpper(), ci).ToString();
-                                    cout_2 = Convert.ToDouble(curP[42].Trim().ToUpper(), ci).ToString();
-                                    Waarehouse2 = Convert.ToDouble(curP[43].Trim().ToUpper(), ci);
+                                    curStock1_2 = ChampVideAZero(curP[40].Trim().ToUpper(), ci).ToString();
+                                    curQuantite_2 = ChampVideAZero(curP[41].Trim().ToUpper(), ci).ToString();
+                                    cout_2 = ChampVideAZero(curP[42].Trim().ToUpper(), ci).ToString();
+                                    Waarehouse2 = ChampVideAZero(curP[43].Trim().ToUpper(), ci);
                                     // With two branches the shelf field moves from index 37 to 44.
                                     nextEtagere = curP[44].Trim().ToUpper();
                                 }
