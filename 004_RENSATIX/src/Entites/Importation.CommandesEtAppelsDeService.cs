@@ -478,11 +478,6 @@ namespace RENSATIX.Entites
             frm.SetMax(count);
 
 
-            ConnexionMySQL connectionRensatix = new ConnexionMySQL();
-            // The table is emptied first, so it stays empty if the probe below fails.
-            connectionRensatix.Commande.CommandText = "TRUNCATE TABLE appelservice;";
-            connectionRensatix.ExecuteNonQuery();
-
             // Opening and disposing a mapping checks the file before any reading starts.
             // CreateFromFile throws on a zero-length or locked file, and the message is shown
             // before returning.
@@ -496,6 +491,10 @@ namespace RENSATIX.Entites
                 System.Windows.Forms.MessageBox.Show(dex.Message);
                 return;
             }
+            ConnexionMySQL connectionRensatix = new ConnexionMySQL();
+            // The table is emptied after the probe above, so it is left untouched if the probe fails.
+            connectionRensatix.Commande.CommandText = "TRUNCATE TABLE appelservice;";
+            connectionRensatix.ExecuteNonQuery();
             MySqlConnection cnn = new MySqlConnection(Util.GetConnectionString());
             MySqlCommand cmd = new MySqlCommand();
             cmd.Connection = cnn;
