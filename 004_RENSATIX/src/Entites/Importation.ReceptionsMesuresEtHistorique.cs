@@ -370,12 +370,6 @@ namespace RENSATIX.Entites
             frm.SetMax(total);
 
             string messageError = "";
-            ConnexionMySQL connect = new ConnexionMySQL();
-            // The table is cleared before the file is probed. If the file cannot be opened, the
-            // method returns with bondemesure already empty.
-            connect.Commande.CommandText = "TRUNCATE TABLE bondemesure;";
-            connect.ExecuteNonQuery();
-            connect.Fermer();
 
             try
             {
@@ -388,6 +382,12 @@ namespace RENSATIX.Entites
                 MessageBox.Show(ex.Message);
                 return;
             }
+            ConnexionMySQL connect = new ConnexionMySQL();
+            // The table is cleared after the file is probed, so a file that cannot be opened
+            // leaves bondemesure untouched.
+            connect.Commande.CommandText = "TRUNCATE TABLE bondemesure;";
+            connect.ExecuteNonQuery();
+            connect.Fermer();
 
             using (var mappedFile1 = MemoryMappedFile.CreateFromFile(FilePath))
             {
@@ -681,14 +681,8 @@ namespace RENSATIX.Entites
         /// </summary>
         public static void ImporterBonsDeCoupe(string FilePath, frmImportation frm)
         {
-            ConnexionMySQL connect = new ConnexionMySQL();
-
-            connect.Commande.CommandText = "TRUNCATE TABLE bondecoupe; TRUNCATE TABLE bondecoupe_detail";
-            connect.ExecuteNonQuery();
-            connect.Fermer();
-
-            // The tables are already truncated when this probe runs, so a file that cannot be
-            // opened leaves them empty.
+            // The tables are truncated only after this probe, so a file that cannot be opened
+            // leaves them untouched.
             try
             {
                 MemoryMappedFile.CreateFromFile(FilePath).Dispose();
@@ -698,6 +692,11 @@ namespace RENSATIX.Entites
                 MessageBox.Show(ex.Message);
                 return;
             }
+            ConnexionMySQL connect = new ConnexionMySQL();
+
+            connect.Commande.CommandText = "TRUNCATE TABLE bondecoupe; TRUNCATE TABLE bondecoupe_detail";
+            connect.ExecuteNonQuery();
+            connect.Fermer();
 
             int total = File.ReadLines(FilePath).Count();
             frm.SetMax(total);
