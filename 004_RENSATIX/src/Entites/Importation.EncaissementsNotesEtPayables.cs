@@ -309,7 +309,7 @@ namespace RENSATIX.Entites
                                     idsss.ToString() + "|0|" +
                                     TransInfo + "|" +
                                     commentaire + "| |" +
-                                    DateTime.ParseExact(d, "yyyyMMdd", CultureInfo.InvariantCulture).ToString() + "|3|0");
+                                    DateTime.ParseExact(d, "yyyyMMdd", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "|3|0");
 
 
                                 frm.SetProgress(ligne);
