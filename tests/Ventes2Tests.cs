@@ -272,6 +272,27 @@ namespace Tests
             Assert.Contains("Commentaire / Comment|Sonner deux fois", texte);
         }
 
+        // V9: saving a delivery moves its installation from "À planifier" to "BL émis" (frmLivraison2.EnregistrerDtlServiceCommande);
+        // the same day's delivery visit of the installation, tied to that delivery by its second link, moves with it.
+        [Fact]
+        public void V9_le_bl_emis_d_une_livraison_passe_a_la_visite_de_livraison_liee_par_son_second_lien()
+        {
+            Connecter();
+            Sql("delete from livraisons where idlivraisons = 9840; delete from installationoccurence where id in (9840, 9841) or idassignation = 9840; delete from installationassignation where id = 9840;" +
+                "insert into installationassignation (id, idsuccursale, noreference, idusagervendeur, noclient, type) values (9840, 1, 9840, @u, 'H9-9840', @type);" +
+                "insert into installationoccurence (id, idassignation, date, statut, commentaire, ordre, datelivre, dateprepare, datesorti, dateannule, datereporte, datechangement) values " +
+                "(9840, 9840, '2031-06-02', (select id from typeentite where type = 7 and numero = 1), 'Pose', 1, '0001-01-01', '0001-01-01', '0001-01-01', '0001-01-01', '0001-01-01', now())," +
+                "(9841, 9840, '2031-06-02', (select id from typeentite where type = 7 and numero = 1), 'Livraison', 1, '0001-01-01', '0001-01-01', '0001-01-01', '0001-01-01', '0001-01-01', now());" +
+                "insert into livraisons (idlivraisons, numero, date, statut, type, idoccurence, idoccurence_livraison, idsuccursale) values (9840, 'H9-LIV-9840', '2031-06-02', 1, @typeLiv, 9840, 9841, 1);",
+                ("@u", Auth.Usager.Id), ("@type", (int)InstallationAssignation.Type.installation), ("@typeLiv", (int)Livraisons.TypeLivraison.livraison));
+            var liv = new GetDatabase().GetLivraison.GetLivraisonParId(9840);
+            var occ = InstallationOccurence.GetOccurenceParId(liv.IdOccurence);
+            occ.Statut = new GetDatabase().GetTypeEntite.GetIdParNumeroInstallation(2);
+            occ.UpdateStatut();
+            occ.UpdateStatutConnexe(liv);
+            Assert.Equal("9840|2;9841|2", Convert.ToString(Scalaire("select group_concat(o.id, '|', t.numero order by o.id separator ';') from installationoccurence as o join typeentite as t on t.id = o.statut where o.idassignation = 9840")));
+        }
+
         // V9: the sales slip's "Horaire" lists the transaction's schedule entries, each with the calendar image a click edits.
         [Fact]
         public void V9_l_horaire_de_la_transaction_montre_ses_occurences_avec_leur_image()
