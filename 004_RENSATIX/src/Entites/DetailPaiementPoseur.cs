@@ -107,13 +107,16 @@ namespace RENSATIX.Entites
 
         public void AttribuerIdApresCreation()
         {
-            // Takes the largest id in the table rather than the row just inserted, so it is only
-            // correct if no other insert happened between Insert and this call.
-            connexion.Commande.CommandText = "select max(iddetail_paiement_poseur) from detail_paiement_poseur;";
+            // Takes the largest id among rows of this installer payment and sale line, so an
+            // insert by another user in between does not change it.
+            connexion.Commande.Parameters.Add("@idPaiementPoseur", MySqlDbType.Int32).Value = this.idPaiementPoseur;
+            connexion.Commande.Parameters.Add("@ligneBv", MySqlDbType.Int32).Value = this.idLigneTransaction;
+            connexion.Commande.CommandText = "select max(iddetail_paiement_poseur) from detail_paiement_poseur where idpaiement_poseur = @idPaiementPoseur and idlignetransaction = @ligneBv;";
             connexion.Ouvrir();
-            // The cast to int throws on an empty table, because max returns null there.
+            // The cast to int throws when no such row exists, because max returns null there.
             this.idDetailPaiementPoseur = (int)connexion.Commande.ExecuteScalar();
             connexion.Fermer();
+            connexion.ViderParametres();
         }
 
         public void Delete()
