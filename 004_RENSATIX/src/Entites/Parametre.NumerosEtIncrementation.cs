@@ -913,8 +913,9 @@ namespace RENSATIX.Entites
             connexion.Commande.CommandText = "select escompte_achat from parametre where numero = 1";
             connexion.Ouvrir();
             // escompte_achat is returned as text; callers that need a number have to parse it
-            // themselves.
-            string slicename = (string)connexion.Commande.ExecuteScalar();
+            // themselves. A NULL column or a missing row gives null.
+            object valeur = connexion.Commande.ExecuteScalar();
+            string slicename = valeur == DBNull.Value ? null : (string)valeur;
             connexion.Fermer();
             return slicename;
         }
