@@ -346,6 +346,32 @@ namespace Tests
             }
         }
 
+        // F3: invoice F9600 (114.98 $) entered in US dollars at 0.80 is paid 50.00 $ from the Canadian payment 9600 and 40.00 $ US
+        // (= 50.00 $) from the US-dollar payment 9601: the payment notice of 9600 shows 14.98 $ left on it.
+        [Fact]
+        public void F3_l_avis_de_paiement_montre_le_solde_de_la_facture_chaque_paiement_converti_selon_sa_devise()
+        {
+            Connecter();
+            FournisseurDeTest();
+            try
+            {
+                Sql("delete from devise where iddevise = 9600; insert into devise (iddevise, iso_code, symbol, description_fr, description_an, activer) values (9600, 'USD', '$', 'Dollar US', 'US dollar', 1);" +
+                    "update fournisseur_s_facture set iddevise = 9600, exchange_rate = 0.80 where idfacture = 9600;" +
+                    "update fournisseur_s_paiement set paiement_autorise = 1 where idfournisseur_paiement = 9600;" +
+                    "update fournisseur_s_paiement_detail set montant = 50 where idfournisseur_paiement = 9600 and idfournisseur_facture = 9600;" +
+                    "insert into fournisseur_s_paiement (idfournisseur_paiement, numero, idfournisseur, idpayable, idperiode, idmode_paiement, date, montant, escompte, description, idusager, type, numero_cheque, idsuccursale, iddevise, exchange_rate, paiement_autorise) " +
+                    "values (9601, 9601, 9600, 9600, 9602, 2, '2097-03-05', 40, 0, 'Paiement US essai', 1, 0, 9651, 1, 9600, 0.80, 1);" +
+                    "insert into fournisseur_s_paiement_detail (idfournisseur_paiement, idfournisseur_facture, montant, escompte) values (9601, 9600, 40, 0);");
+                var details = new RENSATIX.Entites.GetDatabase().GetPaiementFournisseur.GetLstDetailPaiementPourAvisPaiement(9600);
+                Assert.Equal(14.98m, details.Single(d => d.Facture == "F9600").Solde);
+            }
+            finally
+            {
+                Sql("delete from devise where iddevise = 9600;");
+                EffacerFournisseurDeTest();
+            }
+        }
+
         [Fact]
         public void A6_etat_des_resultats_et_bilan_comparatifs_de_l_ecran_des_rapports_financiers()
         {
