@@ -1973,19 +1973,19 @@ namespace RENSATIX.Solvaria_Regroupement
                 }
 
                 /// <summary>
-                /// Features and images are matched by this sub-option. Combinations, however, have
-                /// the slot blanked for the whole master product.
+                /// Features, images and the master product's combinations are matched by this
+                /// sub-option.
                 /// </summary>
                 public void UpdateCombinaisonAZeroApprouve(MySqlCommand commande, int ordre, int idProduitMaitre)
                 {
                     commande.Parameters.Add("@idProd", MySqlDbType.Int32).Value = idProduitMaitre;
                     commande.Parameters.Add("@idSousOption", MySqlDbType.Int32).Value = IdMarchandSousOption;
                     if (ordre == 1)
-                        commande.CommandText = "update produit_approuve_sous_option_combinaison_caracteristique set idapprouve_sous_option_01 = 0 where idapprouve_sous_option_01 = @idSousOption; update produit_approuve_sous_option_combinaison_image set idapprouve_sous_option_01 = 0 where idapprouve_sous_option_01 = @idSousOption; update produit_approuve_sous_option_combinaison set idapprouve_sous_option_01 = 0 where idproduit_maitre = @idProd;";
+                        commande.CommandText = "update produit_approuve_sous_option_combinaison_caracteristique set idapprouve_sous_option_01 = 0 where idapprouve_sous_option_01 = @idSousOption; update produit_approuve_sous_option_combinaison_image set idapprouve_sous_option_01 = 0 where idapprouve_sous_option_01 = @idSousOption; update produit_approuve_sous_option_combinaison set idapprouve_sous_option_01 = 0 where idproduit_maitre = @idProd and idapprouve_sous_option_01 = @idSousOption;";
                     else if (ordre == 2)
-                        commande.CommandText = "update produit_approuve_sous_option_combinaison_caracteristique set idapprouve_sous_option_02 = 0 where idapprouve_sous_option_02 = @idSousOption; update produit_approuve_sous_option_combinaison_image set idapprouve_sous_option_02 = 0 where idapprouve_sous_option_02 = @idSousOption;update produit_approuve_sous_option_combinaison set idapprouve_sous_option_02 = 0 where idproduit_maitre = @idProd;";
+                        commande.CommandText = "update produit_approuve_sous_option_combinaison_caracteristique set idapprouve_sous_option_02 = 0 where idapprouve_sous_option_02 = @idSousOption; update produit_approuve_sous_option_combinaison_image set idapprouve_sous_option_02 = 0 where idapprouve_sous_option_02 = @idSousOption;update produit_approuve_sous_option_combinaison set idapprouve_sous_option_02 = 0 where idproduit_maitre = @idProd and idapprouve_sous_option_02 = @idSousOption;";
                     else if (ordre == 3)
-                        commande.CommandText = "update produit_approuve_sous_option_combinaison_caracteristique set idapprouve_sous_option_03 = 0 where idapprouve_sous_option_03 = @idSousOption; update produit_approuve_sous_option_combinaison_image set idapprouve_sous_option_03 = 0 where idapprouve_sous_option_03 = @idSousOption;update produit_approuve_sous_option_combinaison set idapprouve_sous_option_03 = 0 where idproduit_maitre = @idProd;";
+                        commande.CommandText = "update produit_approuve_sous_option_combinaison_caracteristique set idapprouve_sous_option_03 = 0 where idapprouve_sous_option_03 = @idSousOption; update produit_approuve_sous_option_combinaison_image set idapprouve_sous_option_03 = 0 where idapprouve_sous_option_03 = @idSousOption;update produit_approuve_sous_option_combinaison set idapprouve_sous_option_03 = 0 where idproduit_maitre = @idProd and idapprouve_sous_option_03 = @idSousOption;";
                     commande.ExecuteNonQuery();
                     commande.Parameters.Clear();
                 }
