@@ -237,9 +237,9 @@ namespace RENSATIX.Comptabilite
                     /*Metre le total actif au-dessous de la dernière ligne d'actif*/
                     Bilan toalActif = lstTmpBilan.Find(c => c.CategorieCompte == CompteGL.Categorie.actif && c.TypeGroupe == Modele.Regroupement.Type.total);
                     // Each category total is moved onto the last index of its category after being
-                    // removed. This relies on the totals found above existing.
+                    // removed. A category without a total row is left as it is.
                     int indexDernierActif = lstTmpBilan.FindLastIndex(c => c.CategorieCompte == CompteGL.Categorie.actif);
-                    if (indexDernierActif >= 0)
+                    if (toalActif != null && indexDernierActif >= 0)
                     {
                         lstTmpBilan.Remove(toalActif);
                         lstTmpBilan.Insert(indexDernierActif, toalActif);
@@ -249,7 +249,7 @@ namespace RENSATIX.Comptabilite
                     /*Metre le total passif au-dessous de la dernière ligne de passif*/
                     Bilan toalPassif = lstTmpBilan.Find(c => c.CategorieCompte == CompteGL.Categorie.passif && c.TypeGroupe == Modele.Regroupement.Type.total);
                     int indexDernierPassif = lstTmpBilan.FindLastIndex(c => c.CategorieCompte == CompteGL.Categorie.passif);
-                    if (indexDernierPassif >= 0)
+                    if (toalPassif != null && indexDernierPassif >= 0)
                     {
                         lstTmpBilan.Remove(toalPassif);
                         lstTmpBilan.Insert(indexDernierPassif, toalPassif);
@@ -259,7 +259,7 @@ namespace RENSATIX.Comptabilite
                     /*Metre le total capitaux au-dessous de la dernière ligne de capitaux*/
                     Bilan toalCapitaux = lstTmpBilan.Find(c => c.CategorieCompte == CompteGL.Categorie.capitaux && c.TypeGroupe == Modele.Regroupement.Type.total);
                     int indexDernierCapitaux = lstTmpBilan.FindLastIndex(c => c.CategorieCompte == CompteGL.Categorie.capitaux);
-                    if (indexDernierCapitaux >= 0)
+                    if (toalCapitaux != null && indexDernierCapitaux >= 0)
                     {
                         lstTmpBilan.Remove(toalCapitaux);
                         lstTmpBilan.Insert(indexDernierCapitaux, toalCapitaux);
