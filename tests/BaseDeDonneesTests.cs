@@ -93,5 +93,20 @@ namespace Tests
             Assert.Equal(produit.id, relu.id);
             Assert.Equal("VIS À MÉTAL", relu.descriptionFr);
         }
+
+        [Fact]
+        public void Un_produit_nouveau_enregistre_sous_un_numero_existant_modifie_la_ligne_de_ce_numero()
+        {
+            Connecter();
+            Sql("delete from produit where numero = @n", ("@n", "ESSAI-BDD-2"));
+            var produit = new Produit { numero = "ESSAI-BDD-2", descriptionFr = "Clou", descriptionAn = "Nail", uniteMesure = 1, categorie = 1, actif = true, IdUniteAchat = 1 };
+            Produit.EnregistrerProduit(produit);
+
+            // A new object (no id) carrying the same number, as the imports build it: the row of that number is edited.
+            Produit.EnregistrerProduit(new Produit { numero = "ESSAI-BDD-2", descriptionFr = "Clou à toiture", descriptionAn = "Roofing nail", uniteMesure = 1, categorie = 1, actif = true, IdUniteAchat = 1 });
+            var relu = new GetDatabase().GetProduit.GetProduitParNumero("ESSAI-BDD-2");
+            Assert.Equal(produit.id, relu.id);
+            Assert.Equal("CLOU À TOITURE", relu.descriptionFr);
+        }
     }
 }
