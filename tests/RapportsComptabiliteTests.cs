@@ -686,5 +686,29 @@ namespace Tests
             }
             finally { Sql(nettoyer); }
         }
+
+        [Fact]
+        public void C9_la_retenue_d_une_facture_sans_vendeur_reste_dans_le_rapport_des_retenues()
+        {
+            Connecter();
+            const string nettoyer = "delete from transactions_retenue_contractuelle where idtransactions_retenue_contractuelle = 9612;" +
+                "delete from transactions_facture where idtransactions_facture = 9612; delete from transactions where idtransactions = 9612;" +
+                "delete from client_s where idclient = 9612;";
+            // An invoice of 2096 with no salesperson (0), holding back 150.00 not billed yet.
+            Sql(nettoyer +
+                "insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idrecevable, type_client, langue, actif) " +
+                "values (9612, 'T5-RC-9612', 'Toitures Sans Vendeur', '12 rue du Chantier', 'Laval', 'H7A 9B0', 1, 1, 1, 1, 0, 1);" +
+                "insert into transactions (idtransactions, reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idrecevable) values " +
+                "(9612, 'T5-9612', 1, 0, 9612, 2, '2096-04-01', 1);" +
+                "insert into transactions_facture (idtransactions_facture, idtransaction, numero, date, sous_total, type, retenue_contractuelle) values (9612, 9612, 961201, '2096-04-01', 1500, 0, 0.10);" +
+                "insert into transactions_retenue_contractuelle (idtransactions_retenue_contractuelle, idfacture_original, idlignetransaction, retenue_pourcentage, retenue_montant, retenue_facturer, idfacture_retenue_facturer) values " +
+                "(9612, 9612, 0, 0.10, 150.00, 0, 0);");
+            try
+            {
+                var lst = new RENSATIX.Entites.GetDatabase().GetRapportClient.GetRetenueContractuelle(new DateTime(2096, 12, 31), "T5-RC-9612", "T5-RC-9612", Client.RapportClient.TriePar.numero, 0, false, 0);
+                Assert.Equal(new[] { "T5-RC-9612|150.00|N/A" }, lst.Select(r => r.NumeroClient + "|" + r.Montant.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "|" + r.Vendeur));
+            }
+            finally { Sql(nettoyer); }
+        }
     }
 }
