@@ -710,5 +710,26 @@ namespace Tests
             }
             finally { Sql(nettoyer); }
         }
+
+        [Fact]
+        public void A6_le_bilan_d_un_modele_sans_groupe_de_total_ne_rend_que_des_lignes()
+        {
+            Connecter();
+            ExercicesDeTest();
+            const string nettoyer = "delete from modele_rapport_compte where idgroupe = 9610; delete from modele_rapport_groupe where idgroupe = 9610; delete from modele_rapport where idmodele_rapport = 9610;";
+            // A balance sheet template with one title group (the bank account) and no total group.
+            Sql(nettoyer +
+                "insert into modele_rapport (idmodele_rapport, nom, type_rapport, module) values (9610, 'Bilan sans totaux', 0, 0);" +
+                "insert into modele_rapport_groupe (idgroupe, idmodele, ordre, nom, categorie_compte, type_groupe) values (9610, 9610, 1, 'Encaisse', 0, @titre);" +
+                "insert into modele_rapport_compte (idcompte, idgroupe, ordre) values (9600, 9610, 1);", ("@titre", (int)Comptabilite.Modele.Regroupement.Type.titre));
+            try
+            {
+                var exercice = new RENSATIX.Entites.GetDatabase().GetExercice.GetExercice(9601);
+                var bilans = new RENSATIX.Entites.GetDatabase().GetRapportComptabilite.GetLstBilanAvecModele(exercice, null, null, 9610);
+                Assert.DoesNotContain(null, bilans);
+                Assert.Contains(bilans, b => b.NumeroCompte == "1960" && b.NomGroupe == "Encaisse");
+            }
+            finally { Sql(nettoyer); EffacerExercicesDeTest(); }
+        }
     }
 }
