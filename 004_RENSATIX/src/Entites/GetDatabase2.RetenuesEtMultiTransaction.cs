@@ -29,7 +29,7 @@ namespace RENSATIX.Entites
                 if (idProjet > 0) commande.Parameters.Add("@idProj", DbType.Int32).Value = idProjet;
 
                 //Requete SQL
-                commande.CommandText = "select r.idtransactions_retenue_contractuelle, r.idfacture_original, f.numero, f.date Date, if (c.type_client = 1, c.nom, concat(ifnull(c.prenom,''), ' ', c.nom)), concat(u.prenom, ' ', u.nom), ifnull(p.nom, ''), " +
+                commande.CommandText = "select r.idtransactions_retenue_contractuelle, r.idfacture_original, f.numero, f.date Date, if (c.type_client = 1, c.nom, concat(ifnull(c.prenom,''), ' ', c.nom)), ifnull(concat(u.prenom, ' ', u.nom), ''), ifnull(p.nom, ''), " +
                     "r.retenue_montant, t.idclient, t.idtype_vente, t.idusager_vendeur, t.iddivision, t.idprojet_contracteur, t.idtaxe_groupe, t.idrecevable, r.retenue_pourcentage, r.idlignetransaction from transactions_retenue_contractuelle as r join transactions_facture as f on f.idtransactions_facture = r.idfacture_original ";
                 // The date filter sits in the join's ON clause, not in WHERE. Because this is an
                 // inner join, it still drops holdbacks whose original invoice is dated after
@@ -42,10 +42,10 @@ namespace RENSATIX.Entites
                 if (idClient > 0) commande.CommandText += "and t.idclient = @idClient ";
                 if (idVendeur > 0) commande.CommandText += "and t.idusager_vendeur = @idVendeur ";
                 if (idProjet > 0) commande.CommandText += "and t.idprojet_contracteur = @idProj ";
-                // Only holdbacks not yet billed are listed (retenue_facturer = 0). The project
-                // join is a left join, so a transaction with no project still appears with an
-                // empty project name.
-                commande.CommandText += "join client_s as c on c.idclient = t.idclient join usager as u on u.id = t.idusager_vendeur left join projet_contracteur as p on p.id = t.idprojet_contracteur where r.retenue_facturer = 0 ";
+                // Only holdbacks not yet billed are listed (retenue_facturer = 0). The seller and
+                // project joins are left joins, so a transaction with no seller or no project
+                // still appears, with an empty name.
+                commande.CommandText += "join client_s as c on c.idclient = t.idclient left join usager as u on u.id = t.idusager_vendeur left join projet_contracteur as p on p.id = t.idprojet_contracteur where r.retenue_facturer = 0 ";
                 //Multitransaction
                 commande.CommandText += "union all select r.idtransactions_retenue_contractuelle, r.idfacture_original, f.numero, f.date Date, if (c.type_client = 1, c.nom, concat(ifnull(c.prenom,''), ' ', c.nom)), '', ifnull((select group_concat(pj.nom separator ', ') from facturation_multitransaction_projet as mtp join projet_contracteur as pj on pj.id = mtp.idprojet where mtp.idtransaction = f.idmultitransaction), ''), " +
                     "r.retenue_montant, multi.idclient, 0, 0, 0, 0, multi.idgroupe_taxe, c.idrecevable, r.retenue_pourcentage, r.idlignetransaction from transactions_retenue_contractuelle as r join transactions_facture as f on f.idtransactions_facture = r.idfacture_original ";
