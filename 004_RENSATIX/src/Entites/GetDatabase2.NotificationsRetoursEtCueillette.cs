@@ -168,11 +168,11 @@ namespace RENSATIX.Entites
             public decimal GetTotalRetourne(MySqlCommand commande, int idLigneTransactionLivre)
             {
                 commande.Parameters.Add("@idLigne", MySqlDbType.Int32).Value = idLigneTransactionLivre;
-                // Returns the quantity total when the row's type is 0 and the price total
-                // otherwise, so the result is in units or in money depending on the returns stored
-                // for the line. With no matching row SUM yields NULL and the method returns 0. For
-                // example, type 0 returns of 2 and 3 units give 5.
-                commande.CommandText = "select if (type = 0, sum(quantite), sum(prix)) from transactions_retour where idlignetransaction_livre = @idLigne;";
+                // Returns the quantity total when any of the line's returns has type 0 and the price
+                // total otherwise, so the result is in units or in money depending on the returns
+                // stored for the line. With no matching row SUM yields NULL and the method returns
+                // 0. For example, type 0 returns of 2 and 3 units give 5.
+                commande.CommandText = "select if (min(type) = 0, sum(quantite), sum(prix)) from transactions_retour where idlignetransaction_livre = @idLigne;";
 
                 MySqlDataReader odr = commande.ExecuteReader();
                 decimal result = 0;
