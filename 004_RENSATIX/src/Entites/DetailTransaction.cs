@@ -2370,10 +2370,10 @@ namespace RENSATIX.Entites
             public static float GetTotalRetourne(int idLigneTransactionLivre)
             {
                 connexion.Commande.Parameters.Add("@idLigne", MySqlDbType.Int32).Value = idLigneTransactionLivre;
-                // Reads from transactions_retour, not retour. For type 0 the quantities are
-                // summed, and otherwise the prices are summed, so the result is either a quantity
-                // or an amount. Null becomes 0.
-                connexion.Commande.CommandText = "select if (type = 0, sum(quantite), sum(prix)) from transactions_retour where idlignetransaction_livre = @idLigne;";
+                // Reads from transactions_retour, not retour. When any return has type 0 the
+                // quantities are summed, and otherwise the prices are summed, so the result is
+                // either a quantity or an amount. Null becomes 0.
+                connexion.Commande.CommandText = "select if (min(type) = 0, sum(quantite), sum(prix)) from transactions_retour where idlignetransaction_livre = @idLigne;";
                 MySqlConnector.MySqlDataReader reader = connexion.ExecuteReader();
                 float total = 0;
                 if (reader.Read() && !reader.IsDBNull(0))
