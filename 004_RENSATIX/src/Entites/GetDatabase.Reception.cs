@@ -46,7 +46,7 @@ namespace RENSATIX.Entites
                         "join localisationstock as ls on ls.id = ll.idlocalisation_stock " +
 												"join localisation as l on l.id = ls.idlocalisation and l.type = @typeTransfert " +
                         "WHERE og.idtransfert_detail = @idLigneTr and og.idtransactions_detail <> @idDtlTransac " +
-												"group by ll.idlivraison, ll.iddetail_transac) x";
+												"group by ll.idlivraison, ll.iddetail_transac, ll.idlocalisation_stock) x";
 
                     myQuery.Connection.Open();
 
@@ -130,7 +130,7 @@ namespace RENSATIX.Entites
 											"join localisation as loc on loc.id = ls.idlocalisation and loc.type = @typeTransfert " +
 											"join livraisons as l on l.idlivraisons = ll.idlivraison " +
                         "WHERE og.idtransfert_detail = @idLigneTr and og.idtransactions_detail <> @idDtlTransac " +
-												"group by ll.idlivraison, ll.iddetail_transac;";
+												"group by ll.idlivraison, ll.iddetail_transac, ll.idlocalisation_stock;";
 
                     myQuery.Connection.Open();
 
@@ -184,7 +184,7 @@ namespace RENSATIX.Entites
 								"join localisation as loc on loc.id = ls.idlocalisation and loc.type = @typeComm " +
 								"join livraisons as l on l.idlivraisons = ll.idlivraison " +
 									"WHERE og.idlignecommande = @idLigneComm and og.idtransactions_detail <> @idDtlTransac " +
-								"group by ll.idlivraison, ll.iddetail_transac;";
+								"group by ll.idlivraison, ll.iddetail_transac, ll.idlocalisation_stock;";
 
 								myQuery.Connection.Open();
 
