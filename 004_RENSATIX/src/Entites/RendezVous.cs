@@ -217,6 +217,7 @@ namespace RENSATIX.Entites
             commande.Parameters.Add("@idOcc", MySqlDbType.Int32).Value = idOccurence;
             commande.CommandText = "INSERT INTO rendezvous VALUES (null, @NoAppelService, @idOcc);";
             commande.ExecuteNonQuery();
+            this.idRendezVous = (int)commande.LastInsertedId;
             commande.Parameters.Clear();
         }
         public void Modifier()
