@@ -475,8 +475,8 @@ namespace RENSATIX.Entites
 
                 //logo
                 LinkedResource image = null;
-                // Logo from the active branch: compressed bytes first, file path second. One of
-                // them must exist.
+                // Logo from the active branch: compressed bytes first, file path second. Without
+                // either, the email is sent without a logo.
                 if (Singleton.GetInstance.SuccursaleActive.LogoCompagnie != null)
                 {
                     MemoryStream ms = new MemoryStream(Methodes.DeCompressByteArray(Singleton.GetInstance.SuccursaleActive.LogoCompagnie));
@@ -488,10 +488,13 @@ namespace RENSATIX.Entites
                     image = new LinkedResource(Singleton.GetInstance.SuccursaleActive.LogoPrincipal);
                 }
                 // The logo is always labelled image/jpeg.
-                image.ContentType = new ContentType("image/jpeg");
-                image.ContentId = Guid.NewGuid().ToString();
+                if (image != null)
+                {
+                    image.ContentType = new ContentType("image/jpeg");
+                    image.ContentId = Guid.NewGuid().ToString();
 
-                linkedImages.Add(image);
+                    linkedImages.Add(image);
+                }
 
                 //bottom
                 message += "<div style=\"display:flex;width:100%;border-top:1px solid gray;margin-top:25px;padding:5px;\"><table style=\"width:50%;\"><tr><th colspan=\"2\" style=\"text-align:left;\">References " + infoCompagnie.Nom.ToLower() + "</th></tr><tr><td>Reference</td><td>" + transac.Reference.ToString() + "</td></tr><tr>" +
@@ -504,7 +507,7 @@ namespace RENSATIX.Entites
                 "<a class=\"simplelink\" style=\"margin-left:5px;font-size:small;\" href=\"mailto:" + courrielSupportSite + "\" target=\"_blank\">" + courrielSupportSite + "</a>" +
                 "</div> " +
                 "<div style=\"display: flex;margin-top:10px;\">" +
-                "<img src=\"cid:" + image.ContentId + "\"/><p style=\"margin-left:20px;font-size:x-small;\">" +
+                (image != null ? "<img src=\"cid:" + image.ContentId + "\"/>" : string.Empty) + "<p style=\"margin-left:20px;font-size:x-small;\">" +
                 infoCompagnie.Nom + "<br />" + infoCompagnie.Adresse + "<br />" + infoCompagnie.Ville + " (" + prov.NomAn + ") " + infoCompagnie.CodePostal + "<br />" + infoCompagnie.GetTelephonePrincipal() + "<br />" + infoCompagnie.SiteWeb +
                 "</p></div></div></div> </body> </html>";
 
@@ -616,8 +619,8 @@ namespace RENSATIX.Entites
 
                 //logo
                 LinkedResource image = null;
-                // Logo from the active branch: compressed bytes first, file path second. One of
-                // them must be set.
+                // Logo from the active branch: compressed bytes first, file path second. Without
+                // either, the email is sent without a logo.
                 if (Singleton.GetInstance.SuccursaleActive.LogoCompagnie != null)
                 {
                     MemoryStream ms = new MemoryStream(Methodes.DeCompressByteArray(Singleton.GetInstance.SuccursaleActive.LogoCompagnie));
@@ -629,10 +632,13 @@ namespace RENSATIX.Entites
                     image = new LinkedResource(Singleton.GetInstance.SuccursaleActive.LogoPrincipal);
                 }
                 // The logo is always labelled image/jpeg.
-                image.ContentType = new ContentType("image/jpeg");
-                image.ContentId = Guid.NewGuid().ToString();
+                if (image != null)
+                {
+                    image.ContentType = new ContentType("image/jpeg");
+                    image.ContentId = Guid.NewGuid().ToString();
 
-                linkedImages.Add(image);
+                    linkedImages.Add(image);
+                }
 
                 //bottom
                 message += "<div style=\"display:flex;width:100%;border-top:1px solid gray;margin-top:25px;padding:5px;\"><table style=\"width:50%;\"><tr><th colspan=\"2\" style=\"text-align:left;\">Références " + infoCompagnie.Nom.ToLower() + "</th></tr><tr><td>Référence</td><td>" + transac.Reference.ToString() + "</td></tr><tr>" +
@@ -645,7 +651,7 @@ namespace RENSATIX.Entites
                 "<a class=\"simplelink\" style=\"margin-left:5px;font-size:small;\" href=\"mailto:" + courrielSupportSite + "\" target=\"_blank\">" + courrielSupportSite + "</a>" +
                 "</div> " +
                 "<div style=\"display: flex;margin-top:10px;\">" +
-                "<img src=\"cid:" + image.ContentId + "\"/><p style=\"margin-left:20px;font-size:x-small;\">" +
+                (image != null ? "<img src=\"cid:" + image.ContentId + "\"/>" : string.Empty) + "<p style=\"margin-left:20px;font-size:x-small;\">" +
                 infoCompagnie.Nom + "<br />" + infoCompagnie.Adresse + "<br />" + infoCompagnie.Ville + " (" + prov.NomAn + ") " + infoCompagnie.CodePostal + "<br />" + infoCompagnie.GetTelephonePrincipal() + "<br />" + infoCompagnie.SiteWeb +
                 "</p></div></div></div> </body> </html>";
 
