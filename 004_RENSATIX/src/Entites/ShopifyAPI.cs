@@ -615,8 +615,9 @@ namespace RENSATIX.Entites
                 }
 
                 // The logo is added to the same resource list so it travels with the item images
-                // in one alternate view.
-                lstImages.Add(logo);
+                // in one alternate view. A branch without a logo sends the e-mail without one.
+                if (logo != null)
+                    lstImages.Add(logo);
 
                 html += "<div style=\"display:flex;width:100%;border-top:1px solid gray;margin-top:25px;padding:5px;\">" +
                     "<table style=\"width:50%;\">" +
@@ -642,7 +643,7 @@ namespace RENSATIX.Entites
                     "</table>" +
                     "</div>" +
                     "<div style=\"display:block;width:100%;border-top:1px solid gray;\"><p style=\"display:inline;font-size:small;\">Si vous avez des questions, veuillez répondre à cet e-mail ou nous contacter à</p><a class=\"simplelink\" style=\"margin-left:5px;font-size:small;\" href=\"mailto:" + courrielCompagnie + "\" target=\"_blank\">" + courrielCompagnie + "</a></div>" +
-                    " <div style=\"display:flex;margin-top:10px;\"><img src=\"cid:" + logo.ContentId + "\"/><p style=\"margin-left:20px;font-size:x-small;\">" + compagnie.Nom + "<br />" + compagnie.Adresse + "<br />" + compagnie.Ville + " (" + province.NomAn + ") " + compagnie.CodePostal + "<br />" + compagnie.GetTelephonePrincipal() + "<br />" + compagnie.SiteWeb + "</p></div>" +
+                    " <div style=\"display:flex;margin-top:10px;\">" + (logo != null ? "<img src=\"cid:" + logo.ContentId + "\"/>" : "") + "<p style=\"margin-left:20px;font-size:x-small;\">" + compagnie.Nom + "<br />" + compagnie.Adresse + "<br />" + compagnie.Ville + " (" + province.NomAn + ") " + compagnie.CodePostal + "<br />" + compagnie.GetTelephonePrincipal() + "<br />" + compagnie.SiteWeb + "</p></div>" +
                     "</div>" +
                     "</div>" +
                     " </body> " +
