@@ -134,17 +134,20 @@ namespace RENSATIX.Entites
                     MemoryStream ms = new MemoryStream(Methodes.DeCompressByteArray(Singleton.GetInstance.SuccursaleActive.LogoCompagnie));
                     LogoCompagnie = new LinkedResource(ms);
                 }
-                else
+                else if (!string.IsNullOrWhiteSpace(Singleton.GetInstance.SuccursaleActive.LogoPrincipal))
                 {
                     LogoCompagnie = new LinkedResource(Singleton.GetInstance.SuccursaleActive.LogoPrincipal);
                 }
 
                 // The content type is always declared as JPEG, whichever logo source was used.
-                LogoCompagnie.ContentType = new ContentType("image/jpeg");
-                LogoCompagnie.ContentId = Guid.NewGuid().ToString();
-                // The logo joins the same list as the item pictures, so a single loop attaches
-                // every resource to the view.
-                listeImages.Add(LogoCompagnie);
+                if (LogoCompagnie != null)
+                {
+                    LogoCompagnie.ContentType = new ContentType("image/jpeg");
+                    LogoCompagnie.ContentId = Guid.NewGuid().ToString();
+                    // The logo joins the same list as the item pictures, so a single loop attaches
+                    // every resource to the view.
+                    listeImages.Add(LogoCompagnie);
+                }
 
 
                 message +=
@@ -161,7 +164,7 @@ namespace RENSATIX.Entites
                     "<p style=\"display:inline;font-size:small;\">Si vous avez des questions, veuillez répondre à cet e-mail ou nous contacter à</p>" +
                     "<a class=\"simplelink\" style=\"margin-left:5px;font-size:small;\" href=\"mailto:" + reply_to_courriel + "\" target=\"_blank\">" + reply_to_courriel + "</a></div> " +
                   "<div style=\"display: flex;margin-top:10px;\">" +
-                    "<img src=\"cid:" + LogoCompagnie.ContentId + "\"/><p style=\"margin-left:20px;font-size:x-small;\">" + InfoCompagnie.Nom + "<br />"
+                    (LogoCompagnie != null ? "<img src=\"cid:" + LogoCompagnie.ContentId + "\"/>" : "") + "<p style=\"margin-left:20px;font-size:x-small;\">" + InfoCompagnie.Nom + "<br />"
                     + InfoCompagnie.Adresse + "<br />" + InfoCompagnie.Ville + " (" + provinceSucc.NomAn + ") " + InfoCompagnie.CodePostal + "<br />" + InfoCompagnie.GetTelephonePrincipal() + "<br />" + InfoCompagnie.SiteWeb + "</p></div></div></div> </body> </html>";
 
                 // Passing a null encoding leaves the view's encoding to System.Net.Mail defaults.
@@ -276,14 +279,17 @@ namespace RENSATIX.Entites
                     MemoryStream ms = new MemoryStream(Methodes.DeCompressByteArray(Singleton.GetInstance.SuccursaleActive.LogoCompagnie));
                     LogoCompagnie = new LinkedResource(ms);
                 }
-                else
+                else if (!string.IsNullOrWhiteSpace(Singleton.GetInstance.SuccursaleActive.LogoPrincipal))
                 {
                     LogoCompagnie = new LinkedResource(Singleton.GetInstance.SuccursaleActive.LogoPrincipal);
                 }
 
-                LogoCompagnie.ContentType = new ContentType("image/jpeg");
-                LogoCompagnie.ContentId = Guid.NewGuid().ToString();
-                listeImages.Add(LogoCompagnie);
+                if (LogoCompagnie != null)
+                {
+                    LogoCompagnie.ContentType = new ContentType("image/jpeg");
+                    LogoCompagnie.ContentId = Guid.NewGuid().ToString();
+                    listeImages.Add(LogoCompagnie);
+                }
 
 
                 message +=
@@ -296,7 +302,7 @@ namespace RENSATIX.Entites
                 + "</table>" + "</div>" +
 
                   "<div style=\"display:block;width:100%;border-top:1px solid gray;\"><p style=\"display:inline;font-size:small;\">If you have any questions, please reply to this email or contact us at </p>" +
-                "<a class=\"simplelink\" style=\"margin-left:5px;font-size:small;\" href=\"mailto:" + reply_to_courriel + "\" target=\"_blank\">" + reply_to_courriel + "</a></div> <div style=\"display: flex;margin-top:10px\"><img src=\"cid:" + LogoCompagnie.ContentId + "\"/><p style=\"margin-left:20px;font-size:x-small;\">" + InfoCompagnie.Nom + "<br />" + InfoCompagnie.Adresse + "<br />" + InfoCompagnie.Ville + " (" + provinceSucc.NomAn + ") " + InfoCompagnie.CodePostal + "<br />" + InfoCompagnie.GetTelephonePrincipal() + "<br />" + InfoCompagnie.SiteWeb + "</p></div></div></div> </body> </html>";
+                "<a class=\"simplelink\" style=\"margin-left:5px;font-size:small;\" href=\"mailto:" + reply_to_courriel + "\" target=\"_blank\">" + reply_to_courriel + "</a></div> <div style=\"display: flex;margin-top:10px\">" + (LogoCompagnie != null ? "<img src=\"cid:" + LogoCompagnie.ContentId + "\"/>" : "") + "<p style=\"margin-left:20px;font-size:x-small;\">" + InfoCompagnie.Nom + "<br />" + InfoCompagnie.Adresse + "<br />" + InfoCompagnie.Ville + " (" + provinceSucc.NomAn + ") " + InfoCompagnie.CodePostal + "<br />" + InfoCompagnie.GetTelephonePrincipal() + "<br />" + InfoCompagnie.SiteWeb + "</p></div></div></div> </body> </html>";
 
                 AlternateView alt_view = AlternateView.CreateAlternateViewFromString(message, null, "text/html");
 
@@ -407,15 +413,18 @@ namespace RENSATIX.Entites
                     MemoryStream ms = new MemoryStream(Methodes.DeCompressByteArray(Singleton.GetInstance.SuccursaleActive.LogoCompagnie));
                     LogoCompagnie = new LinkedResource(ms);
                 }
-                else
+                else if (!string.IsNullOrWhiteSpace(Singleton.GetInstance.SuccursaleActive.LogoPrincipal))
                 {
                     LogoCompagnie = new LinkedResource(Singleton.GetInstance.SuccursaleActive.LogoPrincipal);
                 }
 
                 // Both logo sources are declared as JPEG.
-                LogoCompagnie.ContentType = new ContentType("image/jpeg");
-                LogoCompagnie.ContentId = Guid.NewGuid().ToString();
-                listeImages.Add(LogoCompagnie);
+                if (LogoCompagnie != null)
+                {
+                    LogoCompagnie.ContentType = new ContentType("image/jpeg");
+                    LogoCompagnie.ContentId = Guid.NewGuid().ToString();
+                    listeImages.Add(LogoCompagnie);
+                }
 
 
                 // This reference table has no Shopify order row, since the order number is already
@@ -429,7 +438,7 @@ namespace RENSATIX.Entites
                             "<tr><td>Livraison / Cueillette</td><td>" + liv.Numero + "</td></tr>" +
                             "</table>" + "</div>" +
                   "<div style=\"display:flex;width:100%;border-top:1px solid gray;\">" +
-                "<p style=\"display:flex;font-size:small;\">Si vous avez des questions, veuillez répondre à cet e-mail ou nous contacter à</p><a class=\"simplelink\" style=\"margin-left:5px;font-size:small;\" href=\"mailto:" + reply_to_courriel + "\" target=\"_blank\">" + reply_to_courriel + "</a></div> <div style=\"display: flex;\"><img src=\"cid:" + LogoCompagnie.ContentId + "\"/><p style=\"margin-left:20px;font-size:x-small;\">" + InfoCompagnie.Nom + "<br />" + InfoCompagnie.Adresse + "<br />" + InfoCompagnie.Ville + " (" + provinceSucc.NomAn + ") " + InfoCompagnie.CodePostal + "<br />" + InfoCompagnie.GetTelephonePrincipal() + "<br />" + InfoCompagnie.SiteWeb + "</p></div></div></div> </body> </html>";
+                "<p style=\"display:flex;font-size:small;\">Si vous avez des questions, veuillez répondre à cet e-mail ou nous contacter à</p><a class=\"simplelink\" style=\"margin-left:5px;font-size:small;\" href=\"mailto:" + reply_to_courriel + "\" target=\"_blank\">" + reply_to_courriel + "</a></div> <div style=\"display: flex;\">" + (LogoCompagnie != null ? "<img src=\"cid:" + LogoCompagnie.ContentId + "\"/>" : "") + "<p style=\"margin-left:20px;font-size:x-small;\">" + InfoCompagnie.Nom + "<br />" + InfoCompagnie.Adresse + "<br />" + InfoCompagnie.Ville + " (" + provinceSucc.NomAn + ") " + InfoCompagnie.CodePostal + "<br />" + InfoCompagnie.GetTelephonePrincipal() + "<br />" + InfoCompagnie.SiteWeb + "</p></div></div></div> </body> </html>";
 
                 AlternateView alt_view = AlternateView.CreateAlternateViewFromString(message, null, "text/html");
 
@@ -532,14 +541,17 @@ namespace RENSATIX.Entites
                     MemoryStream ms = new MemoryStream(Methodes.DeCompressByteArray(Singleton.GetInstance.SuccursaleActive.LogoCompagnie));
                     LogoCompagnie = new LinkedResource(ms);
                 }
-                else
+                else if (!string.IsNullOrWhiteSpace(Singleton.GetInstance.SuccursaleActive.LogoPrincipal))
                 {
                     LogoCompagnie = new LinkedResource(Singleton.GetInstance.SuccursaleActive.LogoPrincipal);
                 }
 
-                LogoCompagnie.ContentType = new ContentType("image/jpeg");
-                LogoCompagnie.ContentId = Guid.NewGuid().ToString();
-                listeImages.Add(LogoCompagnie);
+                if (LogoCompagnie != null)
+                {
+                    LogoCompagnie.ContentType = new ContentType("image/jpeg");
+                    LogoCompagnie.ContentId = Guid.NewGuid().ToString();
+                    listeImages.Add(LogoCompagnie);
+                }
 
 
                 message +=
@@ -551,7 +563,7 @@ namespace RENSATIX.Entites
                             "<tr><td>Delivery / Pickup</td><td>" + liv.Numero + "</td></tr>" +
                             "</table>" + "</div>" +
                   "<div style=\"display:flex;width:100%;border-top:1px solid gray;\">" +
-                "<p style=\"display:flex;font-size:small;\">If you have any questions, please reply to this email or contact us at </p><a class=\"simplelink\" style=\"margin-left:5px;font-size:small;\" href=\"mailto:" + reply_to_courriel + "\" target=\"_blank\">" + reply_to_courriel + "</a></div> <div style=\"display: flex;\"><img src=\"cid:" + LogoCompagnie.ContentId + "\"/><p style=\"margin-left:20px;font-size:x-small;\">" + InfoCompagnie.Nom + "<br />" + InfoCompagnie.Adresse + "<br />" + InfoCompagnie.Ville + " (" + provinceSucc.NomAn + ") " + InfoCompagnie.CodePostal + "<br />" + InfoCompagnie.GetTelephonePrincipal() + "<br />" + InfoCompagnie.SiteWeb + "</p></div></div></div> </body> </html>";
+                "<p style=\"display:flex;font-size:small;\">If you have any questions, please reply to this email or contact us at </p><a class=\"simplelink\" style=\"margin-left:5px;font-size:small;\" href=\"mailto:" + reply_to_courriel + "\" target=\"_blank\">" + reply_to_courriel + "</a></div> <div style=\"display: flex;\">" + (LogoCompagnie != null ? "<img src=\"cid:" + LogoCompagnie.ContentId + "\"/>" : "") + "<p style=\"margin-left:20px;font-size:x-small;\">" + InfoCompagnie.Nom + "<br />" + InfoCompagnie.Adresse + "<br />" + InfoCompagnie.Ville + " (" + provinceSucc.NomAn + ") " + InfoCompagnie.CodePostal + "<br />" + InfoCompagnie.GetTelephonePrincipal() + "<br />" + InfoCompagnie.SiteWeb + "</p></div></div></div> </body> </html>";
 
                 AlternateView alt_view = AlternateView.CreateAlternateViewFromString(message, null, "text/html");
 
