@@ -377,6 +377,31 @@ namespace Tests
         }
 
         [Fact]
+        public void I10_la_quantite_deja_livree_d_une_ligne_commandee_compte_chaque_localisation_en_commande_de_la_livraison()
+        {
+            Connecter();
+            // Order line 10270: its sub-line 10271 was delivered once (10272) from two "on order" locations, 3 and 2.
+            const string nettoyer = "delete from livraisons_localisation where idlivraison = 10272; delete from transactions_priorite_originale where idlignecommande = 10270;" +
+                "delete from localisationstock where id in (10270, 10271); delete from localisation where id in (10270, 10271);";
+            Sql(nettoyer +
+                "insert into localisation (id, idsuccursale, nometagere, type) values (10270, 1, 'EN COMMANDE H18 A', 2), (10271, 1, 'EN COMMANDE H18 B', 2);" +
+                "insert into localisationstock (id, idlocalisation, idstock, quantite, priseinventaire) values (10270, 10270, 10270, 0, now()), (10271, 10271, 10270, 0, now());" +
+                "insert into transactions_priorite_originale (idlivraison, idtransactions_detail, idlocalisation_stock, idlignecommande, idsuccursale, date, ordre, quantite) " +
+                "values (10272, 10271, 10270, 10270, 1, now(), 1, 3), (10272, 10271, 10271, 10270, 1, now(), 2, 2);" +
+                "insert into livraisons_localisation (idlivraison, iddetail_transac, idlocalisation_stock, qte_livree) values (10272, 10271, 10270, 3), (10272, 10271, 10271, 2);");
+            try
+            {
+                // What the reception counts as already delivered on the order line (frmReception.ValiderItem).
+                using (var c = new Connexion(true))
+                {
+                    c.MySqlCommande.Connection.Open();
+                    Assert.Equal(5m, new GetDatabase2().GetReception.GetQuantiteLivreParCommande(c.MySqlCommande, 10270));
+                }
+            }
+            finally { Sql(nettoyer); }
+        }
+
+        [Fact]
         public void I12_les_produits_a_commander_d_un_bon_de_vente_ouvrent_son_bon_de_commande()
         {
             Connecter();
