@@ -354,10 +354,9 @@ namespace RENSATIX.Etiquettes
 
                             // The bound parameter is found by a substring match on the first
                             // expression, using either the French or the English parameter name.
-                            // The branches are tested in order, so a binding on
-                            // pCodeProduitEtNumeroStock contains "pCodeProduit" and receives the
-                            // product code. When the matched value is null, the text is left as
-                            // the binding produced it.
+                            // The branches are tested in order, so the combined product code and
+                            // stock number is tested before the product code it contains. When
+                            // the matched value is null, the text is left as the binding produced it.
                             if (expression.Expression.Contains("pCodeBarre") || expression.Expression.Contains("pBarCode"))
                             {
                                 if (pCodeBarre.Value != null)
@@ -367,6 +366,11 @@ namespace RENSATIX.Etiquettes
                             {
                                 if (pCUP.Value != null)
                                     barCode.Text = Convert.ToString(pCUP.Value);
+                            }
+                            else if (expression.Expression.Contains("pCodeProduitEtNumeroStock") || expression.Expression.Contains("pProductCodeStockNumber"))
+                            {
+                                if (pCodeProduitEtNumeroStock.Value != null)
+                                    barCode.Text = Convert.ToString(pCodeProduitEtNumeroStock.Value);
                             }
                             else if (expression.Expression.Contains("pCodeProduit") || expression.Expression.Contains("pProductCode"))
                             {
@@ -410,6 +414,11 @@ namespace RENSATIX.Etiquettes
                     {
                         if (pCUP.Value != null)
                             barCode.Text = Convert.ToString(pCUP.Value);
+                    }
+                    else if (expression.Expression.Contains("pCodeProduitEtNumeroStock") || expression.Expression.Contains("pProductCodeStockNumber"))
+                    {
+                        if (pCodeProduitEtNumeroStock.Value != null)
+                            barCode.Text = Convert.ToString(pCodeProduitEtNumeroStock.Value);
                     }
                     else if (expression.Expression.Contains("pCodeProduit") || expression.Expression.Contains("pProductCode"))
                     {
