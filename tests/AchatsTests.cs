@@ -330,6 +330,27 @@ namespace Tests
             }
         }
 
+        // I8: an order line for a sales slip's product (no line of its own) carries its supplier, cost and unit to the slip's
+        // lines of that product; a line already invoiced takes the supplier and cost but keeps the unit it was invoiced in.
+        [Fact]
+        public void I8_la_ligne_commandee_pour_un_bon_de_vente_garde_l_unite_de_sa_ligne_deja_facturee()
+        {
+            Connecter();
+            Fournisseur();
+            Produit();
+            Sql("insert into transactions (idtransactions, reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) " +
+                "values (10250, 1002500, 1, @u, 10250, 2, now(), 1, 1);" +
+                "insert into transactions_detail (idtransactions_detail, idtransaction, ligne, idproduit, idstock, idfournisseur, qte_vendue, cout, idunite_mesure, idfacture) " +
+                "values (10250, 10250, 1, 10250, 10250, 0, 3, 12.5, 1, 10250), (10251, 10250, 2, 10250, 10250, 0, 2, 12.5, 1, null);", ("@u", Auth.Usager.Id));
+            using (var c = new Connexion(true))
+            {
+                c.MySqlCommande.Connection.Open();
+                Transaction.Detail.UpdateDetailEnBatchParProduitEtIdTransaction(c.MySqlCommande, 10250, 10250, 13m, null, 2, 10250, null, new Categories(10250, "H18-CAT"), false);
+            }
+            Assert.Equal("10250|10250|1|13.00,10251|10250|2|13.00", Texte("select group_concat(concat_ws('|', idtransactions_detail, idfournisseur, idunite_mesure, cout) " +
+                "order by idtransactions_detail) from transactions_detail where idtransaction = 10250"));
+        }
+
         [Fact]
         public void I10_la_reception_entre_la_marchandise_a_sa_localisation_et_l_annulation_ferme_le_reste_de_la_ligne()
         {
