@@ -397,5 +397,38 @@ namespace Tests
             Assert.Equal(2, Convert.ToInt32(Scalaire("select ordre from transactions_priorite where idtransactions_detail = @d", ("@d", lignes[0]))));
             Assert.Equal(1, Convert.ToInt32(Scalaire("select ordre from transactions_priorite where idtransactions_detail = @d", ("@d", lignes[1]))));
         }
-    }
+    
+        [Fact]
+        public void V9_la_preparation_qui_prend_aussi_la_reservation_d_une_autre_succursale_se_fait_dans_sa_transaction()
+        {
+            Connecter();
+            Client(9459, "H2-9459", "Préparation Inc");
+            Sql("delete from transactions_priorite_originale where idlivraison = 9459;" +
+                "delete from transactions_priorite where idtransactions_detail in (select d.idtransactions_detail from transactions_detail d join transactions t on t.idtransactions = d.idtransaction where t.idclient = 9459);" +
+                "delete from transactions_detail where idtransaction in (select idtransactions from transactions where idclient = 9459); delete from transactions where idclient = 9459;" +
+                "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (9459, 1, @u, 9459, 2, now(), 1, 1);" +
+                "insert into transactions_detail (idtransaction, idstock, ligne, qte_vendue, qte_expedie, prix, prix_regulier, description) values (last_insert_id(), 9459, 1, 5, 0, 10, 10, 'Tapis réservé'); set @d = last_insert_id();" +
+                // The line holds 3 in stock of its branch (1) and 4 in branch 2.
+                "insert into transactions_priorite (idtransactions_detail, idsuccursale, date, ordre, quantite, reserve_sur) values (@d, 1, now(), 1, 3, 0), (@d, 2, now(), 1, 4, 0);",
+                ("@u", Auth.Usager.Id));
+            int idDetail = Convert.ToInt32(Scalaire("select d.idtransactions_detail from transactions_detail d join transactions t on t.idtransactions = d.idtransaction where t.idclient = 9459"));
+            var bon = (frmBonPreparation)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(frmBonPreparation));
+            typeof(frmBonPreparation).GetField("idLivraison", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(bon, 9459);
+            // As the preparation slip saves 5 prepared from a location of branch 1, in its transaction.
+            using (var c = new Connexion(true))
+            {
+                c.MySqlCommande.Connection.Open();
+                using (var t = c.MySqlCommande.Connection.BeginTransaction())
+                {
+                    c.MySqlCommande.Transaction = t;
+                    var detail = new GetDatabase2().GetFacturation.GetDetailParId(c.MySqlCommande, idDetail);
+                    bon.SupprimerPriorite(c.MySqlCommande, detail, new Localisation { IdSuccursale = 1, TypeDeLocalisation = Localisation.Type.localisation }, 9459, 5);
+                    t.Commit();
+                }
+            }
+            // The slip keeps the 5 it took (3 + 2) to give back later; branch 2 keeps 2.
+            Assert.Equal(5m, Convert.ToDecimal(Scalaire("select quantite from transactions_priorite_originale where idlivraison = 9459")));
+            Assert.Equal(2m, Convert.ToDecimal(Scalaire("select sum(quantite) from transactions_priorite where idtransactions_detail = @d", ("@d", idDetail))));
+        }
+}
 }
