@@ -95,7 +95,7 @@ namespace RENSATIX
                     db_tempo = Math.Round(db_marge * 100 / lstBatimentPrecedentsMirroir.FindAll(b => (b.BatimentFr.Equals(codeCategorie))).Sum(b => b.SousTotal), 2, MidpointRounding.AwayFromZero);
                     g.DrawString(db_marge.ToString("C"), fontTotalDetail, blackBrush, new Rectangle(805, y, 120, fontTotalDetail.Height), strFormat);
                     g.DrawString(db_tempo.ToString("F") + "%", fontTotalDetail, blackBrush, new Rectangle(915, y, 100, fontTotalDetail.Height), strFormat);
-                    g.DrawString(Math.Round(100 * lstBatimentPrecedentsMirroir.FindAll(b => (b.BatimentFr.Equals(codeCategorie))).Sum(b => b.NbrTransac) / nbrTransacPrecedente, 2, MidpointRounding.AwayFromZero).ToString() + "%", fontTotalDetail, blackBrush, new Rectangle(980, y, 80, fontTotalDetail.Height), strFormat);
+                    g.DrawString((nbrTransacPrecedente == 0 ? 0 : Math.Round(100 * lstBatimentPrecedentsMirroir.FindAll(b => (b.BatimentFr.Equals(codeCategorie))).Sum(b => b.NbrTransac) / nbrTransacPrecedente, 2, MidpointRounding.AwayFromZero)).ToString() + "%", fontTotalDetail, blackBrush, new Rectangle(980, y, 80, fontTotalDetail.Height), strFormat);
                     // Two subtitle heights of space are left after a subtotal before the next
                     // block.
                     y += fontSousTitre.Height * 2;
@@ -240,7 +240,7 @@ namespace RENSATIX
                         db_tempo = Math.Round(db_marge * 100 / lstBatimentPrecedentsMirroir.FindAll(b => (b.BatimentFr.Equals(codeCategorie))).Sum(b => b.SousTotal), 2, MidpointRounding.AwayFromZero);
                         g.DrawString(db_marge.ToString("C"), fontTotalDetail, blackBrush, new Rectangle(805, y, 120, fontTotalDetail.Height), strFormat);
                         g.DrawString(db_tempo.ToString("F") + "%", fontTotalDetail, blackBrush, new Rectangle(915, y, 100, fontTotalDetail.Height), strFormat);
-                        g.DrawString(Math.Round(100 * lstBatimentPrecedentsMirroir.FindAll(b => (b.BatimentFr.Equals(codeCategorie))).Sum(b => b.NbrTransac) / nbrTransacPrecedente, 2, MidpointRounding.AwayFromZero).ToString() + "%", fontTotalDetail, blackBrush, new Rectangle(980, y, 80, fontTotalDetail.Height), strFormat);
+                        g.DrawString((nbrTransacPrecedente == 0 ? 0 : Math.Round(100 * lstBatimentPrecedentsMirroir.FindAll(b => (b.BatimentFr.Equals(codeCategorie))).Sum(b => b.NbrTransac) / nbrTransacPrecedente, 2, MidpointRounding.AwayFromZero)).ToString() + "%", fontTotalDetail, blackBrush, new Rectangle(980, y, 80, fontTotalDetail.Height), strFormat);
                         y += fontSousTitre.Height * 2;
                     }
 
