@@ -365,6 +365,34 @@ namespace Tests
         }
 
         [Fact]
+        public void P5_les_dimensions_d_un_nouveau_modele_d_etiquette_tapees_en_cm_se_convertissent_en_mm()
+        {
+            Connecter();
+            var messages = new List<string>();
+            string[] dimensions = null;
+            SurFil(() => new RENSATIX.Etiquettes.frmParametreEtiquette(new RENSATIX.Etiquettes.ModeleEtiquette(), new List<RENSATIX.Etiquettes.ModeleEtiquette>()), p =>
+            {
+                // cm chosen while the sizes are still empty, 2 x 4 typed, then mm chosen and the conversion accepted.
+                Champ<RadioButton>(p, "rdxCm").Checked = true;
+                Champ<TextBox>(p, "txtLargeur").Text = "2";
+                Champ<TextBox>(p, "txtLongueur").Text = "4";
+                var minuterie = Repondre(messages, d =>
+                {
+                    var oui = d.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.Yes);
+                    if (oui == null) return false;
+                    messages.Add((string)Champ(d, "msgbox_text"));
+                    oui.PerformClick();
+                    return true;
+                }, p);
+                Champ<RadioButton>(p, "rdxMm").Checked = true;
+                minuterie.Dispose();
+                dimensions = new[] { Champ<TextBox>(p, "txtLargeur").Text, Champ<TextBox>(p, "txtLongueur").Text };
+            });
+            Assert.Equal(new[] { "Désirez-vous convertir la largeur et la longueur actuelle avec l'unité de mesure sélectionnée?" }, messages);
+            Assert.Equal(new[] { 20m.ToString("N2", System.Globalization.CultureInfo.GetCultureInfo("fr-CA")), 40m.ToString("N2", System.Globalization.CultureInfo.GetCultureInfo("fr-CA")) }, dimensions);
+        }
+
+        [Fact]
         public void V4_le_coupon_de_caisse_s_imprime_sur_l_imprimante_pdf()
         {
             Connecter();
