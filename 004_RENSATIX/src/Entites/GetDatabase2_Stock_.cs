@@ -338,8 +338,8 @@ namespace RENSATIX.Entites
                 return retour;
             }
             /// <summary>
-            /// Returns null when the lot has no row in stock_en_ligne. Columns 7 and 9 are not read
-            /// here. Nullable columns 4, 5, 6, 8 and 11 are only assigned when present, so EnLigne
+            /// Returns null when the lot has no row in stock_en_ligne. Column 9 is not read
+            /// here. Nullable columns 4, 5, 6, 7, 8 and 11 are only assigned when present, so EnLigne
             /// keeps its own defaults for those properties.
             /// </summary>
             public EnLigne GetParametreEnLigne(MySqlCommand commande, int idStock)
@@ -366,6 +366,9 @@ namespace RENSATIX.Entites
                     
                     if (rd.IsDBNull(6) == false)
                         stk.ShopifyID = rd.GetInt64(6);
+                    
+                    if (rd.IsDBNull(7) == false)
+                        stk.ShopifyId2 = rd.GetInt64(7);
                     
                     if (rd.IsDBNull(8) == false)
                         stk.ShopifyArchivedID = rd.GetInt64(8);
