@@ -397,7 +397,7 @@ namespace Tests
             Assert.Equal(2, Convert.ToInt32(Scalaire("select ordre from transactions_priorite where idtransactions_detail = @d", ("@d", lignes[0]))));
             Assert.Equal(1, Convert.ToInt32(Scalaire("select ordre from transactions_priorite where idtransactions_detail = @d", ("@d", lignes[1]))));
         }
-    
+
         [Fact]
         public void V9_la_preparation_qui_prend_aussi_la_reservation_d_une_autre_succursale_se_fait_dans_sa_transaction()
         {
@@ -430,5 +430,50 @@ namespace Tests
             Assert.Equal(5m, Convert.ToDecimal(Scalaire("select quantite from transactions_priorite_originale where idlivraison = 9459")));
             Assert.Equal(2m, Convert.ToDecimal(Scalaire("select sum(quantite) from transactions_priorite where idtransactions_detail = @d", ("@d", idDetail))));
         }
-}
+
+        [Fact]
+        public void V2_au_retrait_d_une_reservation_la_ligne_en_attente_passe_sur_l_inventaire_disponible()
+        {
+            Connecter();
+            Client(9460, "H2-9460", "Attente Inc");
+            // Stock 9460 has 5 on hand in branch 1; two sales slips wait for it (reserve_sur aucun): 3 for the first, 2 for the second.
+            Sql("delete from transactions_priorite where idtransactions_detail in (select d.idtransactions_detail from transactions_detail d join transactions t on t.idtransactions = d.idtransaction where t.idclient = 9460);" +
+                "delete from transactions_detail where idtransaction in (select idtransactions from transactions where idclient = 9460); delete from transactions where idclient = 9460;" +
+                "delete from mouvementinv where idstock = 9460; delete from localisationstock where idstock = 9460 or idlocalisation = 9460; delete from localisation where id = 9460;" +
+                "delete from stock where id = 9460; delete from produit where id = 9460;" +
+                "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, categorieproduit, actif, coutmoyen, du_promotion, au_promotion) " +
+                "values (9460, 'H2-RES-9460', 'Tapis en attente', 'Pending rug', 1, 1, 1, 10, '0001-01-01', '0001-01-01');" +
+                "insert into stock (id, idproduit, numero, prixdetail, coutachat, datedebut, datereception) values (9460, 9460, 1, 25, 10, now(), now());" +
+                "insert into localisation (id, idsuccursale, nometagere, type) values (9460, 1, 'H2-A9460', 0);" +
+                "insert into localisationstock (idlocalisation, idstock, quantite, priseinventaire) values (9460, 9460, 5, curdate());");
+            var lignes = new int[2];
+            for (int n = 0; n < 2; n++)
+            {
+                Sql("insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (@r, 1, @u, 9460, 2, now(), 1, 1);" +
+                    "insert into transactions_detail (idtransaction, idstock, idproduit, ligne, qte_vendue, qte_expedie, prix, prix_regulier, description) values (last_insert_id(), 9460, 9460, 1, @q, 0, 25, 25, 'Tapis en attente');",
+                    ("@r", 9460 + n), ("@u", Auth.Usager.Id), ("@q", 3 - n));
+                lignes[n] = Convert.ToInt32(Scalaire("select d.idtransactions_detail from transactions_detail d join transactions t on t.idtransactions = d.idtransaction where t.reference = @r and t.idclient = 9460", ("@r", 9460 + n)));
+            }
+            string attente = "delete from transactions_priorite where idtransactions_detail in (@a, @b);" +
+                "insert into transactions_priorite (idtransactions_detail, idsuccursale, date, ordre, quantite, reserve_sur) values (@a, 1, now(), 1, 3, @aucun), (@b, 1, now(), 2, 2, @aucun);";
+            var valeurs = new (string, object)[] { ("@a", lignes[0]), ("@b", lignes[1]), ("@aucun", (int)Transaction.Priorite.ReserveSur.aucun) };
+            Func<int> reserveSurDuPremier = () => Convert.ToInt32(Scalaire("select reserve_sur from transactions_priorite where idtransactions_detail = @d", ("@d", lignes[0])));
+            int idDeuxieme = Convert.ToInt32(Scalaire("select idtransactions from transactions where reference = 9461 and idclient = 9460"));
+
+            // The second slip's line is removed, as frmTransaction2 does: the first one's 3 now fit in the 5 on hand.
+            Sql(attente, valeurs);
+            new GetDatabase().GetFacturation.GetLstDetailParTransac(idDeuxieme).Single().DeletePriorite(9460, 1);
+            Assert.Equal((int)Transaction.Priorite.ReserveSur.inventaire, reserveSurDuPremier());
+
+            // The same through the caller's command (frmTransaction2 saving a line, Methodes.PriorisationEtQuantites).
+            Sql(attente, valeurs);
+            using (var c = new Connexion(true))
+            {
+                c.MySqlCommande.Connection.Open();
+                new GetDatabase().GetFacturation.GetLstDetailParTransac(idDeuxieme).Single().DeletePriorite2(c.MySqlCommande, 9460, 1, 9461);
+            }
+            Assert.Equal((int)Transaction.Priorite.ReserveSur.inventaire, reserveSurDuPremier());
+            Assert.Equal(1, Convert.ToInt32(Scalaire("select ordre from transactions_priorite where idtransactions_detail = @d", ("@d", lignes[0]))));
+        }
+    }
 }
