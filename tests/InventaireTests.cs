@@ -105,6 +105,17 @@ namespace Tests
         }
 
         [Fact]
+        public void I1_un_produit_encore_sans_stock_n_a_pas_de_dernier_stock_a_preselectionner()
+        {
+            Connecter();
+            Sql("delete from stock where idproduit = 9405; delete from produit where id = 9405;" +
+                "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, categorieproduit, actif, coutmoyen, du_promotion, au_promotion) " +
+                "values (9405, 'H1-NEUF-9405', 'Tapis neuf', 'New rug', 1, 1, 1, 10, '0001-01-01', '0001-01-01');");
+            // As frmRechercheInv2 preselects the last stock of the product chosen with Enter.
+            Assert.Equal(0, RENSATIX.Entites.Stock.GetIdDernierStckPourProduit(9405));
+        }
+
+        [Fact]
         public void I11_une_localisation_creee_puis_renommee_recoit_du_stock_a_l_entrepot_puis_est_supprimee()
         {
             Connecter();
