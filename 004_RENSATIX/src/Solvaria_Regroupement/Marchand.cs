@@ -40,7 +40,7 @@ namespace RENSATIX.Solvaria_Regroupement
 			{
 				string sSQL = "select c.idclient, c.numero Numero, ifnull(c.cle_tri, '') Tri, " +
 							  "concat(ifnull(c.prenom, ''), ' ', ifnull(c.nom, '')) Nom, " +
-							  "concat(c.adresse, ' ', c.ville, ' (', p.nom_an, ' ', py.nom_an, ') ', c.code_postal) Adresse,ifnull(cr.type_client,0),ifnull(cr.numero_acomba,'') " +
+							  "concat(ifnull(c.adresse, ''), ' ', ifnull(c.ville, ''), ' (', p.nom_an, ' ', py.nom_an, ') ', ifnull(c.code_postal, '')) Adresse,ifnull(cr.type_client,0),ifnull(cr.numero_acomba,'') " +
 
 							  "from client_s as c " +
 							  "join pays_s as py on py.idpays = c.idpays " +
