@@ -30,12 +30,11 @@ namespace RENSATIX.Entites
                 // The column order here is read by index below. Column 0 is the id, columns 1 to 6
                 // are number, sort key, name, address, phones and e-mail, and column 7 is the
                 // French banner description. Column 8, the English description, is selected but
-                // never read. The address concat has no ifnull, so a null address part makes
-                // Adresse null, and GetString(4) would then throw.
+                // never read.
                 commande.CommandText =
                     "select c.idclient, c.numero Numero, ifnull(c.cle_tri, '') Tri, " +
                     "concat(ifnull(c.prenom, ''), ' ', ifnull(c.nom, '')) Nom, " +
-                    "concat(c.adresse, ' ', c.ville, ' (', p.nom_an, ' ', py.nom_an, ') ', c.code_postal) Adresse, " +
+                    "concat(ifnull(c.adresse, ''), ' ', ifnull(c.ville, ''), ' (', p.nom_an, ' ', py.nom_an, ') ', ifnull(c.code_postal, '')) Adresse, " +
                     "ifnull((select group_concat(t.numero separator ', ') from client_s_telephone as t where t.idclient = c.idclient), '') Tel, " +
                     "ifnull(c.courriel, '') Courriel, ifnull(ty.descriptionfr,''), ifnull(ty.descriptionan,'') " +
                     "from client_s as c " +
