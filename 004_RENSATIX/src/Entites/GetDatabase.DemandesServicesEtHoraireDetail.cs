@@ -473,7 +473,7 @@ namespace RENSATIX.Entites
                     cmd.CommandText = "update  horaire_detail as hd join horaire_detail_occurence as hdc on hdc.idhoraire_detail = hd.idhoraire_detail join installationoccurence as occ on occ.id = hdc.idoccurence " +
                          "set hd.idstatut = @statut " +
                          "where occ.id <> @idOcc and occ.idassignation = @idAss and " +
-                         "(select count(idlivraisons) from livraisons as liv where liv.idlivraisons <> @idLiv and liv.idoccurence = occ.id or liv.idoccurence_livraison = id) = 0 " +
+                         "(select count(idlivraisons) from livraisons as liv where liv.idlivraisons <> @idLiv and (liv.idoccurence = occ.id or liv.idoccurence_livraison = id)) = 0 " +
                          "and occ.statut <> @ann and occ.statut <> @rep " +
                          "and occ.date >= @date and occ.date < ifnull((select sub.DateLiv from " +
                          "(select min(occur.date) DateLiv " +
