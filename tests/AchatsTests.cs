@@ -330,6 +330,27 @@ namespace Tests
             }
         }
 
+        // I8: an order line for a sales slip's product (no line of its own) carries its supplier, cost and unit to the slip's
+        // lines of that product; a line already invoiced takes the supplier and cost but keeps the unit it was invoiced in.
+        [Fact]
+        public void I8_la_ligne_commandee_pour_un_bon_de_vente_garde_l_unite_de_sa_ligne_deja_facturee()
+        {
+            Connecter();
+            Fournisseur();
+            Produit();
+            Sql("insert into transactions (idtransactions, reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) " +
+                "values (10250, 1002500, 1, @u, 10250, 2, now(), 1, 1);" +
+                "insert into transactions_detail (idtransactions_detail, idtransaction, ligne, idproduit, idstock, idfournisseur, qte_vendue, cout, idunite_mesure, idfacture) " +
+                "values (10250, 10250, 1, 10250, 10250, 0, 3, 12.5, 1, 10250), (10251, 10250, 2, 10250, 10250, 0, 2, 12.5, 1, null);", ("@u", Auth.Usager.Id));
+            using (var c = new Connexion(true))
+            {
+                c.MySqlCommande.Connection.Open();
+                Transaction.Detail.UpdateDetailEnBatchParProduitEtIdTransaction(c.MySqlCommande, 10250, 10250, 13m, null, 2, 10250, null, new Categories(10250, "H18-CAT"), false);
+            }
+            Assert.Equal("10250|10250|1|13.00,10251|10250|2|13.00", Texte("select group_concat(concat_ws('|', idtransactions_detail, idfournisseur, idunite_mesure, cout) " +
+                "order by idtransactions_detail) from transactions_detail where idtransaction = 10250"));
+        }
+
         [Fact]
         public void I10_la_reception_entre_la_marchandise_a_sa_localisation_et_l_annulation_ferme_le_reste_de_la_ligne()
         {
@@ -374,6 +395,31 @@ namespace Tests
                 Assert.Equal("-4", Texte("select group_concat(valeurmodifie) from mouvementinv where idstock = 10250 and notransaction = 'H18C10250' and valeurmodifie < 0"));
                 Boites(f, () => f.Close());
             }
+        }
+
+        [Fact]
+        public void I10_la_quantite_deja_livree_d_une_ligne_commandee_compte_chaque_localisation_en_commande_de_la_livraison()
+        {
+            Connecter();
+            // Order line 10270: its sub-line 10271 was delivered once (10272) from two "on order" locations, 3 and 2.
+            const string nettoyer = "delete from livraisons_localisation where idlivraison = 10272; delete from transactions_priorite_originale where idlignecommande = 10270;" +
+                "delete from localisationstock where id in (10270, 10271); delete from localisation where id in (10270, 10271);";
+            Sql(nettoyer +
+                "insert into localisation (id, idsuccursale, nometagere, type) values (10270, 1, 'EN COMMANDE H18 A', 2), (10271, 1, 'EN COMMANDE H18 B', 2);" +
+                "insert into localisationstock (id, idlocalisation, idstock, quantite, priseinventaire) values (10270, 10270, 10270, 0, now()), (10271, 10271, 10270, 0, now());" +
+                "insert into transactions_priorite_originale (idlivraison, idtransactions_detail, idlocalisation_stock, idlignecommande, idsuccursale, date, ordre, quantite) " +
+                "values (10272, 10271, 10270, 10270, 1, now(), 1, 3), (10272, 10271, 10271, 10270, 1, now(), 2, 2);" +
+                "insert into livraisons_localisation (idlivraison, iddetail_transac, idlocalisation_stock, qte_livree) values (10272, 10271, 10270, 3), (10272, 10271, 10271, 2);");
+            try
+            {
+                // What the reception counts as already delivered on the order line (frmReception.ValiderItem).
+                using (var c = new Connexion(true))
+                {
+                    c.MySqlCommande.Connection.Open();
+                    Assert.Equal(5m, new GetDatabase2().GetReception.GetQuantiteLivreParCommande(c.MySqlCommande, 10270));
+                }
+            }
+            finally { Sql(nettoyer); }
         }
 
         [Fact]

@@ -346,6 +346,32 @@ namespace Tests
             }
         }
 
+        // F3: invoice F9600 (114.98 $) entered in US dollars at 0.80 is paid 50.00 $ from the Canadian payment 9600 and 40.00 $ US
+        // (= 50.00 $) from the US-dollar payment 9601: the payment notice of 9600 shows 14.98 $ left on it.
+        [Fact]
+        public void F3_l_avis_de_paiement_montre_le_solde_de_la_facture_chaque_paiement_converti_selon_sa_devise()
+        {
+            Connecter();
+            FournisseurDeTest();
+            try
+            {
+                Sql("delete from devise where iddevise = 9600; insert into devise (iddevise, iso_code, symbol, description_fr, description_an, activer) values (9600, 'USD', '$', 'Dollar US', 'US dollar', 1);" +
+                    "update fournisseur_s_facture set iddevise = 9600, exchange_rate = 0.80 where idfacture = 9600;" +
+                    "update fournisseur_s_paiement set paiement_autorise = 1 where idfournisseur_paiement = 9600;" +
+                    "update fournisseur_s_paiement_detail set montant = 50 where idfournisseur_paiement = 9600 and idfournisseur_facture = 9600;" +
+                    "insert into fournisseur_s_paiement (idfournisseur_paiement, numero, idfournisseur, idpayable, idperiode, idmode_paiement, date, montant, escompte, description, idusager, type, numero_cheque, idsuccursale, iddevise, exchange_rate, paiement_autorise) " +
+                    "values (9601, 9601, 9600, 9600, 9602, 2, '2097-03-05', 40, 0, 'Paiement US essai', 1, 0, 9651, 1, 9600, 0.80, 1);" +
+                    "insert into fournisseur_s_paiement_detail (idfournisseur_paiement, idfournisseur_facture, montant, escompte) values (9601, 9600, 40, 0);");
+                var details = new RENSATIX.Entites.GetDatabase().GetPaiementFournisseur.GetLstDetailPaiementPourAvisPaiement(9600);
+                Assert.Equal(14.98m, details.Single(d => d.Facture == "F9600").Solde);
+            }
+            finally
+            {
+                Sql("delete from devise where iddevise = 9600;");
+                EffacerFournisseurDeTest();
+            }
+        }
+
         [Fact]
         public void A6_etat_des_resultats_et_bilan_comparatifs_de_l_ecran_des_rapports_financiers()
         {
@@ -659,6 +685,51 @@ namespace Tests
                 Assert.Empty(messages);
             }
             finally { Sql(nettoyer); }
+        }
+
+        [Fact]
+        public void C9_la_retenue_d_une_facture_sans_vendeur_reste_dans_le_rapport_des_retenues()
+        {
+            Connecter();
+            const string nettoyer = "delete from transactions_retenue_contractuelle where idtransactions_retenue_contractuelle = 9612;" +
+                "delete from transactions_facture where idtransactions_facture = 9612; delete from transactions where idtransactions = 9612;" +
+                "delete from client_s where idclient = 9612;";
+            // An invoice of 2096 with no salesperson (0), holding back 150.00 not billed yet.
+            Sql(nettoyer +
+                "insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idrecevable, type_client, langue, actif) " +
+                "values (9612, 'T5-RC-9612', 'Toitures Sans Vendeur', '12 rue du Chantier', 'Laval', 'H7A 9B0', 1, 1, 1, 1, 0, 1);" +
+                "insert into transactions (idtransactions, reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idrecevable) values " +
+                "(9612, 'T5-9612', 1, 0, 9612, 2, '2096-04-01', 1);" +
+                "insert into transactions_facture (idtransactions_facture, idtransaction, numero, date, sous_total, type, retenue_contractuelle) values (9612, 9612, 961201, '2096-04-01', 1500, 0, 0.10);" +
+                "insert into transactions_retenue_contractuelle (idtransactions_retenue_contractuelle, idfacture_original, idlignetransaction, retenue_pourcentage, retenue_montant, retenue_facturer, idfacture_retenue_facturer) values " +
+                "(9612, 9612, 0, 0.10, 150.00, 0, 0);");
+            try
+            {
+                var lst = new RENSATIX.Entites.GetDatabase().GetRapportClient.GetRetenueContractuelle(new DateTime(2096, 12, 31), "T5-RC-9612", "T5-RC-9612", Client.RapportClient.TriePar.numero, 0, false, 0);
+                Assert.Equal(new[] { "T5-RC-9612|150.00|N/A" }, lst.Select(r => r.NumeroClient + "|" + r.Montant.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "|" + r.Vendeur));
+            }
+            finally { Sql(nettoyer); }
+        }
+
+        [Fact]
+        public void A6_le_bilan_d_un_modele_sans_groupe_de_total_ne_rend_que_des_lignes()
+        {
+            Connecter();
+            ExercicesDeTest();
+            const string nettoyer = "delete from modele_rapport_compte where idgroupe = 9610; delete from modele_rapport_groupe where idgroupe = 9610; delete from modele_rapport where idmodele_rapport = 9610;";
+            // A balance sheet template with one title group (the bank account) and no total group.
+            Sql(nettoyer +
+                "insert into modele_rapport (idmodele_rapport, nom, type_rapport, module) values (9610, 'Bilan sans totaux', 0, 0);" +
+                "insert into modele_rapport_groupe (idgroupe, idmodele, ordre, nom, categorie_compte, type_groupe) values (9610, 9610, 1, 'Encaisse', 0, @titre);" +
+                "insert into modele_rapport_compte (idcompte, idgroupe, ordre) values (9600, 9610, 1);", ("@titre", (int)Comptabilite.Modele.Regroupement.Type.titre));
+            try
+            {
+                var exercice = new RENSATIX.Entites.GetDatabase().GetExercice.GetExercice(9601);
+                var bilans = new RENSATIX.Entites.GetDatabase().GetRapportComptabilite.GetLstBilanAvecModele(exercice, null, null, 9610);
+                Assert.DoesNotContain(null, bilans);
+                Assert.Contains(bilans, b => b.NumeroCompte == "1960" && b.NomGroupe == "Encaisse");
+            }
+            finally { Sql(nettoyer); EffacerExercicesDeTest(); }
         }
     }
 }

@@ -206,6 +206,7 @@ namespace RENSATIX.Entites
                                 // the price and dye lot again.
                                 _prix = "";
                                 _lotTeinture = "";
+                                prixRec = 0f;
 
                                 if (numStock == "") numStock = "0";
                                 if (succursale == "") succursale = "1";
@@ -213,15 +214,14 @@ namespace RENSATIX.Entites
                                 cmd.Parameters["@prod"].Value = noProduit;
                                 cmd.CommandText = "select id from produit where numero like @prod;";
                                 object idprod = cmd.ExecuteScalar();
-                                // On a failed lookup idProduit keeps its value from the previous
-                                // header, because it is not reset per header. The same holds for
+                                // On a failed lookup idProduit is 0. The same holds for
                                 // idStock below.
-                                if (idprod != null) idProduit = (Int32)idprod;
+                                idProduit = idprod != null ? (Int32)idprod : 0;
                                 cmd.Parameters["@numero"].Value = Convert.ToInt32(numStock);
                                 cmd.Parameters["@idproduit"].Value = idProduit;
                                 cmd.CommandText = "select id from stock where numero = @numero and idproduit = @idproduit;";
                                 object idst = cmd.ExecuteScalar();
-                                if (idst != null) idStock = (Int32)idst;
+                                idStock = idst != null ? (Int32)idst : 0;
 
                                 // An order number with a dash carries the transaction reference
                                 // before the dash, for example "123-2" gives reference 123. The
@@ -370,12 +370,6 @@ namespace RENSATIX.Entites
             frm.SetMax(total);
 
             string messageError = "";
-            ConnexionMySQL connect = new ConnexionMySQL();
-            // The table is cleared before the file is probed. If the file cannot be opened, the
-            // method returns with bondemesure already empty.
-            connect.Commande.CommandText = "TRUNCATE TABLE bondemesure;";
-            connect.ExecuteNonQuery();
-            connect.Fermer();
 
             try
             {
@@ -388,6 +382,12 @@ namespace RENSATIX.Entites
                 MessageBox.Show(ex.Message);
                 return;
             }
+            ConnexionMySQL connect = new ConnexionMySQL();
+            // The table is cleared after the file is probed, so a file that cannot be opened
+            // leaves bondemesure untouched.
+            connect.Commande.CommandText = "TRUNCATE TABLE bondemesure;";
+            connect.ExecuteNonQuery();
+            connect.Fermer();
 
             using (var mappedFile1 = MemoryMappedFile.CreateFromFile(FilePath))
             {
@@ -681,14 +681,8 @@ namespace RENSATIX.Entites
         /// </summary>
         public static void ImporterBonsDeCoupe(string FilePath, frmImportation frm)
         {
-            ConnexionMySQL connect = new ConnexionMySQL();
-
-            connect.Commande.CommandText = "TRUNCATE TABLE bondecoupe; TRUNCATE TABLE bondecoupe_detail";
-            connect.ExecuteNonQuery();
-            connect.Fermer();
-
-            // The tables are already truncated when this probe runs, so a file that cannot be
-            // opened leaves them empty.
+            // The tables are truncated only after this probe, so a file that cannot be opened
+            // leaves them untouched.
             try
             {
                 MemoryMappedFile.CreateFromFile(FilePath).Dispose();
@@ -698,6 +692,11 @@ namespace RENSATIX.Entites
                 MessageBox.Show(ex.Message);
                 return;
             }
+            ConnexionMySQL connect = new ConnexionMySQL();
+
+            connect.Commande.CommandText = "TRUNCATE TABLE bondecoupe; TRUNCATE TABLE bondecoupe_detail";
+            connect.ExecuteNonQuery();
+            connect.Fermer();
 
             int total = File.ReadLines(FilePath).Count();
             frm.SetMax(total);

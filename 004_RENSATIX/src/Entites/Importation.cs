@@ -245,18 +245,18 @@ namespace RENSATIX.Entites
                                 // formats with the current culture, so a French system writes
                                 // "12,5". The replacements below turn the comma back into a point
                                 // for the MySQL load.
-                                string curPrixActif = Convert.ToDouble(curP[19].Trim(), CultureInfo.InvariantCulture.NumberFormat).ToString();
+                                string curPrixActif = ChampVideAZero(curP[19].Trim(), CultureInfo.InvariantCulture.NumberFormat).ToString();
 
-                                string curCoutAchat = Convert.ToDouble(curP[20].Trim().ToUpper(), ci).ToString();
-                                string curCoutCatalogue = Convert.ToDouble(curP[21].Trim().ToUpper(), ci).ToString();
-                                string curCoutMoyen = Convert.ToDouble(curP[22].Trim().ToUpper(), ci).ToString();
-                                string curPrixTransport = Convert.ToDouble(curP[23].Trim().ToUpper(), ci).ToString();
-                                string curCoutRemise = Convert.ToDouble(curP[24].Trim().ToUpper(), ci).ToString();
-                                string curQuantiteDebut = Convert.ToDouble(curP[25].Trim().ToUpper(), ci).ToString();
-                                string curContenantTotal = Convert.ToDouble(curP[26].Trim().ToUpper(), ci).ToString();
-                                string curNombreUnite = Convert.ToDouble(curP[27].Trim().ToUpper(), ci).ToString();
-                                string curLongueur = Convert.ToDouble(curP[28].Trim().ToUpper(), ci).ToString();
-                                string curLargeur = Convert.ToDouble(curP[29].Trim().ToUpper(), ci).ToString();
+                                string curCoutAchat = ChampVideAZero(curP[20].Trim().ToUpper(), ci).ToString();
+                                string curCoutCatalogue = ChampVideAZero(curP[21].Trim().ToUpper(), ci).ToString();
+                                string curCoutMoyen = ChampVideAZero(curP[22].Trim().ToUpper(), ci).ToString();
+                                string curPrixTransport = ChampVideAZero(curP[23].Trim().ToUpper(), ci).ToString();
+                                string curCoutRemise = ChampVideAZero(curP[24].Trim().ToUpper(), ci).ToString();
+                                string curQuantiteDebut = ChampVideAZero(curP[25].Trim().ToUpper(), ci).ToString();
+                                string curContenantTotal = ChampVideAZero(curP[26].Trim().ToUpper(), ci).ToString();
+                                string curNombreUnite = ChampVideAZero(curP[27].Trim().ToUpper(), ci).ToString();
+                                string curLongueur = ChampVideAZero(curP[28].Trim().ToUpper(), ci).ToString();
+                                string curLargeur = ChampVideAZero(curP[29].Trim().ToUpper(), ci).ToString();
 
                                 string Localisation1 = curP[31].Trim().ToUpper();
                                 string Localisation2 = curP[32].Trim().ToUpper();
@@ -272,9 +272,9 @@ namespace RENSATIX.Entites
                                     Localisation2 = "LOC1";
                                 }
 
-                                string curStock1 = Convert.ToDouble(curP[33].Trim().ToUpper(), ci).ToString();
-                                string curQuantite = Convert.ToDouble(curP[34].Trim().ToUpper(), ci).ToString();
-                                string curReserve = Convert.ToDouble(curP[35].Trim().ToUpper(), ci).ToString();
+                                string curStock1 = ChampVideAZero(curP[33].Trim().ToUpper(), ci).ToString();
+                                string curQuantite = ChampVideAZero(curP[34].Trim().ToUpper(), ci).ToString();
+                                string curReserve = ChampVideAZero(curP[35].Trim().ToUpper(), ci).ToString();
 
 
                                 double waarehouseVal = 0;
@@ -301,10 +301,10 @@ namespace RENSATIX.Entites
                                         Localisation2_2 = "LOC1";
                                     }
 
-                                    curStock1_2 = Convert.ToDouble(curP[40].Trim().ToUpper(), ci).ToString();
-                                    curQuantite_2 = Convert.ToDouble(curP[41].Trim().ToUpper(), ci).ToString();
-                                    cout_2 = Convert.ToDouble(curP[42].Trim().ToUpper(), ci).ToString();
-                                    Waarehouse2 = Convert.ToDouble(curP[43].Trim().ToUpper(), ci);
+                                    curStock1_2 = ChampVideAZero(curP[40].Trim().ToUpper(), ci).ToString();
+                                    curQuantite_2 = ChampVideAZero(curP[41].Trim().ToUpper(), ci).ToString();
+                                    cout_2 = ChampVideAZero(curP[42].Trim().ToUpper(), ci).ToString();
+                                    Waarehouse2 = ChampVideAZero(curP[43].Trim().ToUpper(), ci);
                                     // With two branches the shelf field moves from index 37 to 44.
                                     nextEtagere = curP[44].Trim().ToUpper();
                                 }
@@ -575,6 +575,11 @@ namespace RENSATIX.Entites
             File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + "\\errorlogInventaire.txt", ErrorLog);
             ErrorLog = "";
 
+        }
+
+        private static double ChampVideAZero(string valeur, IFormatProvider fp)
+        {
+            return string.IsNullOrEmpty(valeur) ? 0 : Convert.ToDouble(valeur, fp);
         }
 
         /// <summary>

@@ -309,6 +309,7 @@ namespace RENSATIX.Etiquettes
             this.pClientTransaction.Value = param.pClientTransaction;
             this.pReferenceTransaction.Value = param.pReferenceTransaction;
             this.pProcedesFabrication.Value = param.pProcedeFabrication;
+            this.pBonDeCommande.Value = param.pBonDeCommande;
         }
 
         /// <summary>
@@ -353,10 +354,9 @@ namespace RENSATIX.Etiquettes
 
                             // The bound parameter is found by a substring match on the first
                             // expression, using either the French or the English parameter name.
-                            // The branches are tested in order, so a binding on
-                            // pCodeProduitEtNumeroStock contains "pCodeProduit" and receives the
-                            // product code. When the matched value is null, the text is left as
-                            // the binding produced it.
+                            // The branches are tested in order, so the combined product code and
+                            // stock number is tested before the product code it contains. When
+                            // the matched value is null, the text is left as the binding produced it.
                             if (expression.Expression.Contains("pCodeBarre") || expression.Expression.Contains("pBarCode"))
                             {
                                 if (pCodeBarre.Value != null)
@@ -366,6 +366,11 @@ namespace RENSATIX.Etiquettes
                             {
                                 if (pCUP.Value != null)
                                     barCode.Text = Convert.ToString(pCUP.Value);
+                            }
+                            else if (expression.Expression.Contains("pCodeProduitEtNumeroStock") || expression.Expression.Contains("pProductCodeStockNumber"))
+                            {
+                                if (pCodeProduitEtNumeroStock.Value != null)
+                                    barCode.Text = Convert.ToString(pCodeProduitEtNumeroStock.Value);
                             }
                             else if (expression.Expression.Contains("pCodeProduit") || expression.Expression.Contains("pProductCode"))
                             {
@@ -409,6 +414,11 @@ namespace RENSATIX.Etiquettes
                     {
                         if (pCUP.Value != null)
                             barCode.Text = Convert.ToString(pCUP.Value);
+                    }
+                    else if (expression.Expression.Contains("pCodeProduitEtNumeroStock") || expression.Expression.Contains("pProductCodeStockNumber"))
+                    {
+                        if (pCodeProduitEtNumeroStock.Value != null)
+                            barCode.Text = Convert.ToString(pCodeProduitEtNumeroStock.Value);
                     }
                     else if (expression.Expression.Contains("pCodeProduit") || expression.Expression.Contains("pProductCode"))
                     {
@@ -1680,10 +1690,10 @@ namespace RENSATIX.Etiquettes
                 param.pPDSF = (p.PDSF ?? 0).ToString("C2");
                 param.pEpaisseur = Methodes.DecimalToString(p.Epaisseur ?? 0);
 
-                // The tally and process reads use their own connection built from the database and
-                // address, separate from the lookups above.
+                // The tally and process reads use their own connection built from the database,
+                // address, port and credentials, separate from the lookups above.
                 GetDatabase2 db2 = new GetDatabase2();
-                Connexion MyConnexion = new Connexion(database, address, true, 0, null, null);
+                Connexion MyConnexion = new Connexion(database, address, true, port, user, pwd);
                 MyConnexion.MySqlCommande.Connection.Open();
                 var tally = db2.GetStock.GetLstTallyParIdStock(MyConnexion.MySqlCommande, s.id);
                 var lstProcedesFabrication = db2.GetFabrication.GetLstProcedesFabricationParIdStockComplete(MyConnexion.MySqlCommande, s.id);
