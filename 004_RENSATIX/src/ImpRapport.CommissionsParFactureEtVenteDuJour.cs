@@ -88,9 +88,9 @@ namespace RENSATIX
                 var code = Categorie.GetCodeParIdCategorie(idCat);
                 // The basis is taken from the first matching line only. When CommissionAppliqueSur
                 // is 0 the commission is on sales, otherwise on margin (sales minus cost). Find
-                // returns null when nothing matches, and reading the property then throws.
+                // returns null when nothing matches, and the margin branch then sums nothing.
                 if (lstForGrandTotal.Find(c => (!c.EstEquipe && c.IdVendeur == idVendeur || c.IdEquipeVendeur == idVendeur ||
-                    (c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0))).CommissionAppliqueSur == 0)
+                    (c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)))?.CommissionAppliqueSur == 0)
                     deductible += lstForGrandTotal.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur ||
                     c.IdEquipeVendeur == idVendeur || (c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(code))
                     .Sum(c => c.Vente);
@@ -107,11 +107,11 @@ namespace RENSATIX
             // the base rate.
             float commission = 0.0f;
             // The Count check only skips an empty list. Find can still return null when the list
-            // holds no line for this rep.
+            // holds no line for this rep, and the margin branch then sums nothing.
             if (lstCommissions.Count > 0)
             {
                 if (lstCommissions.Find(c => (!c.EstEquipe && c.IdVendeur == idVendeur || c.IdEquipeVendeur == idVendeur ||
-                   (c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0))).CommissionAppliqueSur == 0)
+                   (c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)))?.CommissionAppliqueSur == 0)
                     commission = lstCommissions.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur || c.IdEquipeVendeur == idVendeur ||
                             (c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0))).Sum(c => c.Vente) - deductible;
                 else
@@ -154,7 +154,7 @@ namespace RENSATIX
                 graph.DrawString((lstExceptionCom[idCat] * 100f).ToString("F") + "%", miniBoldFont, brush, new Rectangle(340, ligne, 100, miniBoldFont.Height), rightToLeft);
 
                 if (lstForGrandTotal.Find(c => (!c.EstEquipe && c.IdVendeur == idVendeur || c.IdEquipeVendeur == idVendeur ||
-                   (c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0))).CommissionAppliqueSur == 0)
+                   (c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)))?.CommissionAppliqueSur == 0)
                     deductible += lstForGrandTotal.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur ||
                     c.IdEquipeVendeur == idVendeur || (c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(code))
                     .Sum(c => c.Vente);
