@@ -239,6 +239,21 @@ namespace RENSATIX
 
                 MouvementInv mou = lstMouvement[compteur];
 
+                // A movement whose comment would pass the page bottom is left whole for the next
+                // page before anything of it is drawn, without advancing compteur. Its comment rows
+                // are counted as below, one printable width per added row.
+                if (!string.IsNullOrWhiteSpace(mou.Commentaire))
+                {
+                    int yFin = y + police.Height;
+                    for (float reste = g.MeasureString(mou.Commentaire, police).Width; reste > ev.PageBounds.Width - 55; reste -= ev.PageBounds.Width - 55)
+                        yFin += police.Height;
+                    if (yFin >= basDePage)
+                    {
+                        ev.HasMorePages = true;
+                        continue;
+                    }
+                }
+
                 // Shade odd rows only, so shaded and plain rows alternate.
                 if (compteur % 2 > 0) g.FillRectangle(plumeGray, new Rectangle(10, y, ev.PageBounds.Width - 55, police.Height));
 
@@ -256,7 +271,7 @@ namespace RENSATIX
                 g.DrawString(Usager.GetNomUsagerParId(mou.IdUsager), police, plume, new Rectangle(570, y, 70, police.Height));
                 g.DrawString(mou.NumSuccursale.ToString(), police, plume, new Rectangle(640, y, 20, police.Height), sfCenter);
                 g.DrawString(mou.ActionPoseToString(), police, plume, new Rectangle(690, y, 200, police.Height));
-                g.DrawString(" | " + mou.ProvenanceToString(), police, plume, new Rectangle(700, y, 200, police.Height));
+                g.DrawString(" | " + mou.ProvenanceToString(), police, plume, new Rectangle(690 + (int)g.MeasureString(mou.ActionPoseToString(), police).Width, y, 200, police.Height));
 
                 if (!string.IsNullOrWhiteSpace(mou.Commentaire))
                 {
@@ -277,15 +292,6 @@ namespace RENSATIX
                         y += police.Height;
                         rectComm.Height += police.Height;
                         size.Width= size.Width - (ev.PageBounds.Width - 55);
-                    }
-
-                    // When the comment would pass the page bottom, the loop ends without advancing
-                    // compteur, so the next page prints this whole movement again, row and comment
-                    // together.
-                    if (y >= basDePage)
-                    {
-                        ev.HasMorePages = true;
-                        continue;
                     }
 
                     // Shade the comment box on the same odd rows as its movement line so both read
