@@ -271,9 +271,11 @@ namespace RENSATIX
             sfProduit.Alignment = StringAlignment.Far;
 
             Entites.Categories c = null;
-            // p is used below for the number and description even when this lookup returns null.
+            // When this lookup returns null, the product number and description are not drawn.
             // The category check only guards c.
             Entites.Produit p = Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParId(idProduit);
+            if (p == null)
+                return;
             if (p != null)
                 c = Entites.Singleton.GetInstance.LstCategories2.Find(cat => cat.IdCategorie == p.categorie);
             // For categories reserved in "inter" mode only the product number is shown. Otherwise
