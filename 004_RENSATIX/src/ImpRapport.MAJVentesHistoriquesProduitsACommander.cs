@@ -72,11 +72,11 @@ namespace RENSATIX
                         if (lstRapport[index].Periode != periodeEnCours)
                         {
 
+                            var periodePrecedente = periodeEnCours;
                             periodeEnCours = lstRapport[index].Periode;
 
-                            // periodeEnCours was just set from a row whose period is greater than
-                            // zero, so this test always passes here.
-                            if (periodeEnCours != 0)
+                            // The previous period is closed only if one was already open.
+                            if (periodePrecedente != 0)
                             {
 
                                 // Each lstCompteEtTotal value holds two amounts. Slot 0 is the
@@ -367,9 +367,9 @@ namespace RENSATIX
                         if (Langue.IsAnglais())
                         {
                             // Find returns null when a category is not in the active list, and
-                            // that case is not handled here as it is for frequencies, which use ?.
-                            // with an empty-string fallback.
-                            g.DrawString(lstCategories.Find(delegate (Categories f) { return f.IdCategorie == dtl.IdCategorie; }).DescriptionAn, fontGras, solid, new Rectangle(25, position, 160, fontGras.Height));
+                            // that case is handled here as it is for frequencies, with ?.
+                            // and an empty-string fallback.
+                            g.DrawString(lstCategories.Find(delegate (Categories f) { return f.IdCategorie == dtl.IdCategorie; })?.DescriptionAn ?? string.Empty, fontGras, solid, new Rectangle(25, position, 160, fontGras.Height));
                             // Frequency ids of zero or less mean no frequency is set, so the
                             // column is left empty.
                             if (dtl.IdFrequence > 0)
@@ -377,7 +377,7 @@ namespace RENSATIX
                         }
                         else
                         {
-                            g.DrawString(lstCategories.Find(delegate (Categories f) { return f.IdCategorie == dtl.IdCategorie; }).DescriptionFr, fontGras, solid, new Rectangle(25, position, 160, fontGras.Height));
+                            g.DrawString(lstCategories.Find(delegate (Categories f) { return f.IdCategorie == dtl.IdCategorie; })?.DescriptionFr ?? string.Empty, fontGras, solid, new Rectangle(25, position, 160, fontGras.Height));
                             if (dtl.IdFrequence > 0)
                                 g.DrawString(lstFrequences.Find(delegate (TypeEntite f) { return f.Id == dtl.IdFrequence; })?.DescriptionFr ?? string.Empty, font, solid, new Rectangle(545, position, 200, font.Height));
                         }
