@@ -544,6 +544,7 @@ namespace RENSATIX
 
                     string statut = "";
 
+                    float positionDebut = position;
                     switch (lstAppelService[i].statut)
                     {
                         case 0:
@@ -604,8 +605,8 @@ namespace RENSATIX
                         }
                     }
 
-                    // Two spacing lines separate calls, whatever the length of their description.
-                    position += (printFont.Height * 2);
+                    // Two spacing lines separate calls, and each call takes at least the four lines of its header block.
+                    position = Math.Max(position + (printFont.Height * 2), positionDebut + (printFont.Height * 4));
 
                     compteur++;
                     if (compteur <= (lstAppelService.Count - 1))
