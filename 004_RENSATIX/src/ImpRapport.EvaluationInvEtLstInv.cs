@@ -127,16 +127,19 @@ namespace RENSATIX
                 // then the grand total.
                 if (compteur >= lstEvaluation.Count)
                 {
-                    yPosRow += fonteRow.Height;
-                    // Find returns null when the id is not in LstCategories2, and reading the
-                    // description would then throw. Every IdCat in the list must exist there.
-                    if (Langue.IsAnglais()) g.DrawString("TOTAL " + Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == idCatEnCours).DescriptionAn, fonteBold, brush, new Rectangle(170, yPosRow, 400, fonteBold.Height));
-                    else g.DrawString("TOTAL " + Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == idCatEnCours).DescriptionFr, fonteBold, brush, new Rectangle(170, yPosRow, 400, fonteBold.Height));
-                    // The subtotal sums every row of the category in the whole list, not just the
-                    // rows on this page. It matches the printed rows only when the category's rows
-                    // are contiguous.
-                    g.DrawString(lstEvaluation.FindAll(e => e.IdCat == idCatEnCours).Sum(e => Math.Round(e.Quantite * e.Cout, 2)).ToString("C"), fonteBold, brush, new Rectangle(870, yPosRow, 70, fonteRow.Height), verticalAlign);
-                    yPosRow += fonteBold.Height * 2;
+                    if (idCatEnCours > 0)
+                    {
+                        yPosRow += fonteRow.Height;
+                        // Find returns null when the id is not in LstCategories2, and reading the
+                        // description would then throw. Every IdCat in the list must exist there.
+                        if (Langue.IsAnglais()) g.DrawString("TOTAL " + Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == idCatEnCours).DescriptionAn, fonteBold, brush, new Rectangle(170, yPosRow, 400, fonteBold.Height));
+                        else g.DrawString("TOTAL " + Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == idCatEnCours).DescriptionFr, fonteBold, brush, new Rectangle(170, yPosRow, 400, fonteBold.Height));
+                        // The subtotal sums every row of the category in the whole list, not just the
+                        // rows on this page. It matches the printed rows only when the category's rows
+                        // are contiguous.
+                        g.DrawString(lstEvaluation.FindAll(e => e.IdCat == idCatEnCours).Sum(e => Math.Round(e.Quantite * e.Cout, 2)).ToString("C"), fonteBold, brush, new Rectangle(870, yPosRow, 70, fonteRow.Height), verticalAlign);
+                        yPosRow += fonteBold.Height * 2;
+                    }
                     g.DrawString("TOTAL", fonteBold, brush, new Rectangle(170, yPosRow, 100, fonteBold.Height));
                     g.DrawString(lstEvaluation.Sum(e => Math.Round(e.Quantite * e.Cout, 2)).ToString("C"), fonteBold, brush, new Rectangle(870, yPosRow, 70, fonteRow.Height), verticalAlign);
                     return;
