@@ -126,7 +126,7 @@ namespace RENSATIX
                 // location just ended is printed there too, before that title.
                 if (y >= basDePage - 25)
                 {
-                    ev.HasMorePages = true;
+                    if (compteur < lstInventaire.Count) ev.HasMorePages = true;
                 }
             }
 
