@@ -176,9 +176,9 @@ namespace RENSATIX
             Graphics myGraphics = ev.Graphics;
 
             // Small and large pages follow different paths below. A page that is wide but short
-            // (or narrow but tall) fails both size tests, so it gets the small fonts while taking
-            // the "else" layout branch at line 159.
-            if (ev.PageBounds.Width <= 300 && ev.PageBounds.Height <= 100)
+            // (or narrow but tall) counts as small, so it gets the small fonts and the "else"
+            // layout branch at line 159.
+            if (ev.PageBounds.Width <= 300 || ev.PageBounds.Height <= 100)
                 fontPetite = new Font("Arial Black", 32);
             else
                 fontPetite = new Font("Arial Black", 100);
@@ -187,7 +187,7 @@ namespace RENSATIX
             FontFamily ff = LoadFontFamily(AppDomain.CurrentDomain.BaseDirectory + @"params\" + "FREE3OF9.TTF", out fonts);
 
             Font myFontC39N = null;
-            if (ev.PageBounds.Width <= 300 && ev.PageBounds.Height <= 100)
+            if (ev.PageBounds.Width <= 300 || ev.PageBounds.Height <= 100)
                 myFontC39N = new Font(ff, 40);
             else
                 myFontC39N = new Font(ff, 80);
