@@ -197,17 +197,18 @@ namespace RENSATIX
                     totalEscompte += escompte;
 
                     //il peut ne pas y avoir de mode de paiement dans la facture
+                    string libelleMode = string.IsNullOrEmpty(modePaiement) ? listePaiements[i].IdModePaiement.ToString() : modePaiement;
                     for (int m = 0; m < 20; m++)
                     {
                         if (lesPaiements[m, 1] == null || lesPaiements[m, 1] == "")
                         {
                             decimal montantPaiement = listePaiements[i].Montant;
                             lesPaiements[m, 0] = listePaiements[i].IdModePaiement.ToString();
-                            lesPaiements[m, 1] = modePaiement;
+                            lesPaiements[m, 1] = libelleMode;
                             lesPaiements[m, 2] = montantPaiement.ToString("C");
                             break;
                         }
-                        else if (lesPaiements[m, 1] == modePaiement)
+                        else if (lesPaiements[m, 1] == libelleMode)
                         {
                             // The subtotal is stored as formatted text, so it is parsed back to
                             // decimal before adding. For example, "$40.00" plus 10.00 is stored
