@@ -65,7 +65,7 @@ namespace RENSATIX
                         // several pages.
                         g.DrawString(lstPaiements.FindAll(x => x.Date.Date == dateEnCours.Date).Sum(m => m.Montant).ToString("C"), printFontBold, sb, new Rectangle(500, Top, 80, printFontBold.Height), formatDroiteValeur);
                         g.DrawString(lstPaiements.FindAll(x => x.Date.Date == dateEnCours.Date).Sum(m => m.Escompte.HasValue ? m.Escompte.Value : 0).ToString("C"), printFontBold, sb, new Rectangle(590, Top, 80, printFontBold.Height), formatDroiteValeur);
-                        g.DrawString(lstPaiements.FindAll(x => x.Date.Date == dateEnCours.Date).Sum(m => m.Montant + totalEscompte).ToString("C"), printFontBold, sb, new Rectangle(670, Top, 80, printFontBold.Height), formatDroiteValeur);
+                        g.DrawString(lstPaiements.FindAll(x => x.Date.Date == dateEnCours.Date).Sum(m => m.Montant + (m.Escompte.HasValue ? m.Escompte.Value : 0)).ToString("C"), printFontBold, sb, new Rectangle(670, Top, 80, printFontBold.Height), formatDroiteValeur);
 
                         Top += printFontValue.Height * 2;
 
@@ -154,7 +154,7 @@ namespace RENSATIX
 
                     g.DrawString(lstPaiements.FindAll(x => x.Date.Date == dateEnCours.Date).Sum(m => m.Montant).ToString("C"), printFontBold, sb, new Rectangle(500, Top, 80, printFontBold.Height), formatDroiteValeur);
                     g.DrawString(lstPaiements.FindAll(x => x.Date.Date == dateEnCours.Date).Sum(m => m.Escompte.HasValue ? m.Escompte.Value : 0).ToString("C"), printFontBold, sb, new Rectangle(590, Top, 80, printFontBold.Height), formatDroiteValeur);
-                    g.DrawString(lstPaiements.FindAll(x => x.Date.Date == dateEnCours.Date).Sum(m => m.Montant + totalEscompte).ToString("C"), printFontBold, sb, new Rectangle(670, Top, 80, printFontBold.Height), formatDroiteValeur);
+                    g.DrawString(lstPaiements.FindAll(x => x.Date.Date == dateEnCours.Date).Sum(m => m.Montant + (m.Escompte.HasValue ? m.Escompte.Value : 0)).ToString("C"), printFontBold, sb, new Rectangle(670, Top, 80, printFontBold.Height), formatDroiteValeur);
 
                     Top += printFontValue.Height * 2;
 
