@@ -76,36 +76,42 @@ namespace RENSATIX
                     }
                     else
                     {
-                        RENSATIX.Entites.Transaction.Detail detail = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetDetailParId(idLigneTransac);
-                        // Line cost is quantity sold times unit cost, with a missing value taken
-                        // as zero, rounded to cents away from zero. For example, 3 × 12.345 =
-                        // 37.035 gives 37.04.
-                        decimal coutTotalLigne = Math.Round((detail.QteVendue.HasValue ? detail.QteVendue.Value : decimal.Zero) * (detail.Cout.HasValue ? detail.Cout.Value : decimal.Zero), 2, MidpointRounding.AwayFromZero);
+                        // The totals are drawn once; compteur then counts past the list end to
+                        // record the closing rows already printed.
+                        if (compteur == lstDtlPaiement.Count)
+                        {
+                            RENSATIX.Entites.Transaction.Detail detail = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetDetailParId(idLigneTransac);
+                            // Line cost is quantity sold times unit cost, with a missing value taken
+                            // as zero, rounded to cents away from zero. For example, 3 × 12.345 =
+                            // 37.035 gives 37.04.
+                            decimal coutTotalLigne = Math.Round((detail.QteVendue.HasValue ? detail.QteVendue.Value : decimal.Zero) * (detail.Cout.HasValue ? detail.Cout.Value : decimal.Zero), 2, MidpointRounding.AwayFromZero);
 
-                        // coût total pour la ligne                        
-                        graph.DrawString(stCoutTotalLigne, titre, blackBrush, new Rectangle(600, y + titre.Height * 2, 140, titre.Height));
-                        graph.DrawString(coutTotalLigne.ToString("C"), titre, blackBrush, new RectangleF(700, y + titre.Height * 2, 100, titre.Height), strDroite);
+                            // coût total pour la ligne
+                            graph.DrawString(stCoutTotalLigne, titre, blackBrush, new Rectangle(600, y + titre.Height * 2, 140, titre.Height));
+                            graph.DrawString(coutTotalLigne.ToString("C"), titre, blackBrush, new RectangleF(700, y + titre.Height * 2, 100, titre.Height), strDroite);
 
-                        // paiement total pour la ligne
-                        graph.DrawString(stPaiementTotalLigne, titre, blackBrush, new Rectangle(564, y + titre.Height * 3, 160, titre.Height));
-                        // Sums every payment recorded for the current invoice line across all
-                        // installers. A positive difference means less was paid than the line
-                        // cost.
-                        decimal paiementTotalLigne = Convert.ToDecimal(lstDtlPaiement.FindAll(d => d.IdTransaction == idTransac && d.IdLigneTransaction == idLigneTransac).Sum(d => d.MontantPaye));
-                        decimal differenceLigne = coutTotalLigne - paiementTotalLigne;
-                        graph.DrawString(paiementTotalLigne.ToString("C"), titre, blackBrush, new RectangleF(700, y + titre.Height * 3, 100, titre.Height), strDroite);
+                            // paiement total pour la ligne
+                            graph.DrawString(stPaiementTotalLigne, titre, blackBrush, new Rectangle(564, y + titre.Height * 3, 160, titre.Height));
+                            // Sums every payment recorded for the current invoice line across all
+                            // installers. A positive difference means less was paid than the line
+                            // cost.
+                            decimal paiementTotalLigne = Convert.ToDecimal(lstDtlPaiement.FindAll(d => d.IdTransaction == idTransac && d.IdLigneTransaction == idLigneTransac).Sum(d => d.MontantPaye));
+                            decimal differenceLigne = coutTotalLigne - paiementTotalLigne;
+                            graph.DrawString(paiementTotalLigne.ToString("C"), titre, blackBrush, new RectangleF(700, y + titre.Height * 3, 100, titre.Height), strDroite);
 
-                        // Différence                        
-                        graph.DrawLine(blackPen, 725, y + titre.Height * 5, 800, y + titre.Height * 5);
-                        graph.DrawString(stDifferenceLigne, titre, blackBrush, new Rectangle(603, y + titre.Height * 5, 140, titre.Height));
-                        graph.DrawString(differenceLigne.ToString("C"), titre, blackBrush, new RectangleF(700, y + titre.Height * 5, 100, titre.Height), strDroite);
+                            // Différence
+                            graph.DrawLine(blackPen, 725, y + titre.Height * 5, 800, y + titre.Height * 5);
+                            graph.DrawString(stDifferenceLigne, titre, blackBrush, new Rectangle(603, y + titre.Height * 5, 140, titre.Height));
+                            graph.DrawString(differenceLigne.ToString("C"), titre, blackBrush, new RectangleF(700, y + titre.Height * 5, 100, titre.Height), strDroite);
 
-                        graph.DrawString(stValeurContrat, titre, blackBrush, new Rectangle(190, y + titre.Height * 5, 270, titre.Height));
-                        GetDatabase.StructTotaux totaux = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetTotaux(idTransac);
-                        graph.DrawString(totaux.soustotal.ToString("C"), titre, blackBrush, new Rectangle(440, y + titre.Height * 5, 100, titre.Height), strDroite);
+                            graph.DrawString(stValeurContrat, titre, blackBrush, new Rectangle(190, y + titre.Height * 5, 270, titre.Height));
+                            GetDatabase.StructTotaux totaux = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetTotaux(idTransac);
+                            graph.DrawString(totaux.soustotal.ToString("C"), titre, blackBrush, new Rectangle(440, y + titre.Height * 5, 100, titre.Height), strDroite);
+                            compteur++;
 
-                        // On ajuste la position pour écrire les poseurs
-                        y += (titre.Height * 2);
+                            // On ajuste la position pour écrire les poseurs
+                            y += (titre.Height * 2);
+                        }
 
                         // The totals block has already advanced y, so the page is checked again
                         // before the installer totals are listed.
@@ -120,7 +126,7 @@ namespace RENSATIX
                             // imprimer le total par poseur
                             int[] lstIdPoseur = (from p in lstDtlPaiement.DistinctBy(d => d.IdPoseur)
                                                  select p.IdPoseur).ToArray();
-                            foreach (int idPoseur in lstIdPoseur)
+                            foreach (int idPoseur in lstIdPoseur.Skip(compteur - lstDtlPaiement.Count - 1))
                             {
                                 // An unknown installer id prints an empty name but still prints
                                 // the amount.
@@ -132,6 +138,7 @@ namespace RENSATIX
 
                                 // On descend d'une ligne
                                 y += titre.Height;
+                                compteur++;
                                 if (y >= basDePage)
                                 {
                                     //Page suivante
@@ -209,6 +216,7 @@ namespace RENSATIX
                                     if (y >= (basDePage - titre.Height * 2))
                                     {
                                         //Page suivante
+                                        idTransac = dtl.IdTransaction;
                                         ev.HasMorePages = true;
                                         return;
                                     }
@@ -366,35 +374,41 @@ namespace RENSATIX
                     {
                         if (lstDtlPaiement.Count > 0)
                         {
-                            // The list ends with the last line printed, so its last entry supplies
-                            // that line's cost and reference.
-                            DetailPaiementPoseur detail = lstDtlPaiement.Last();
+                            // The totals are drawn once; compteur then counts past the list end to
+                            // record the closing rows already printed.
+                            if (compteur == lstDtlPaiement.Count)
+                            {
+                                // The list ends with the last line printed, so its last entry supplies
+                                // that line's cost and reference.
+                                DetailPaiementPoseur detail = lstDtlPaiement.Last();
 
-                            // coût total pour la ligne                        
-                            graph.DrawString(stCoutTotalLigne, titre, blackBrush, new Rectangle(600, y + titre.Height * 2, 140, titre.Height));
-                            // In this variant, Cout is used as the line cost as stored, with no
-                            // quantity applied.
-                            graph.DrawString(detail.Cout.ToString("C"), titre, blackBrush, new RectangleF(700, y + titre.Height * 2, 100, titre.Height), strDroite);
+                                // coût total pour la ligne
+                                graph.DrawString(stCoutTotalLigne, titre, blackBrush, new Rectangle(600, y + titre.Height * 2, 140, titre.Height));
+                                // In this variant, Cout is used as the line cost as stored, with no
+                                // quantity applied.
+                                graph.DrawString(detail.Cout.ToString("C"), titre, blackBrush, new RectangleF(700, y + titre.Height * 2, 100, titre.Height), strDroite);
 
-                            // paiement total pour la ligne
-                            graph.DrawString(stPaiementTotalLigne, titre, blackBrush, new Rectangle(564, y + titre.Height * 3, 160, titre.Height));
-                            // Payments are matched on the line id only, not on the transaction.
-                            decimal paiementTotalLigne = Convert.ToDecimal(lstDtlPaiement.FindAll(d => d.IdLigneTransaction == idLigneTransac).Sum(d => d.MontantPaye));
-                            decimal differenceLigne = detail.Cout - paiementTotalLigne;
-                            graph.DrawString(paiementTotalLigne.ToString("C"), titre, blackBrush, new RectangleF(700, y + titre.Height * 3, 100, titre.Height), strDroite);
+                                // paiement total pour la ligne
+                                graph.DrawString(stPaiementTotalLigne, titre, blackBrush, new Rectangle(564, y + titre.Height * 3, 160, titre.Height));
+                                // Payments are matched on the line id only, not on the transaction.
+                                decimal paiementTotalLigne = Convert.ToDecimal(lstDtlPaiement.FindAll(d => d.IdLigneTransaction == idLigneTransac).Sum(d => d.MontantPaye));
+                                decimal differenceLigne = detail.Cout - paiementTotalLigne;
+                                graph.DrawString(paiementTotalLigne.ToString("C"), titre, blackBrush, new RectangleF(700, y + titre.Height * 3, 100, titre.Height), strDroite);
 
-                            // Différence                      
-                            graph.DrawLine(blackPen, 725, y + titre.Height * 5, 800, y + titre.Height * 5);
-                            graph.DrawString(stDifferenceLigne, titre, blackBrush, new Rectangle(603, y + titre.Height * 5, 140, titre.Height));
-                            graph.DrawString(differenceLigne.ToString("C"), titre, blackBrush, new RectangleF(700, y + titre.Height * 5, 100, titre.Height), strDroite);
+                                // Différence
+                                graph.DrawLine(blackPen, 725, y + titre.Height * 5, 800, y + titre.Height * 5);
+                                graph.DrawString(stDifferenceLigne, titre, blackBrush, new Rectangle(603, y + titre.Height * 5, 140, titre.Height));
+                                graph.DrawString(differenceLigne.ToString("C"), titre, blackBrush, new RectangleF(700, y + titre.Height * 5, 100, titre.Height), strDroite);
 
-                            // Valeur du contrat
-                            Entites.Transaction trans = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParRef(detail.Reference);
-                            GetDatabase.StructTotaux totaux = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetTotaux(trans.IdTransaction);
-                            graph.DrawString(stValeurContrat, titre, blackBrush, new Rectangle(190, y + titre.Height * 5, 270, titre.Height));
-                            graph.DrawString(totaux.soustotal.ToString("C"), titre, blackBrush, new Rectangle(440, y + titre.Height * 5, 100, titre.Height), strDroite);
+                                // Valeur du contrat
+                                Entites.Transaction trans = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParRef(detail.Reference);
+                                GetDatabase.StructTotaux totaux = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetTotaux(trans.IdTransaction);
+                                graph.DrawString(stValeurContrat, titre, blackBrush, new Rectangle(190, y + titre.Height * 5, 270, titre.Height));
+                                graph.DrawString(totaux.soustotal.ToString("C"), titre, blackBrush, new Rectangle(440, y + titre.Height * 5, 100, titre.Height), strDroite);
+                                compteur++;
 
-                            y += (titre.Height * 2);
+                                y += (titre.Height * 2);
+                            }
                             if (y >= basDePage)
                             {
                                 //Page suivante
@@ -406,7 +420,7 @@ namespace RENSATIX
                                 // imprimer le total par poseur
                                 int[] lstIdPoseur = (from p in lstDtlPaiement.DistinctBy(d => d.IdPoseur)
                                                      select p.IdPoseur).ToArray();
-                                foreach (int idPoseur in lstIdPoseur)
+                                foreach (int idPoseur in lstIdPoseur.Skip(compteur - lstDtlPaiement.Count - 1))
                                 {
                                     Fournisseur poseur = Entites.Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParId(idPoseur);
                                     // Nom du poseur
@@ -416,6 +430,7 @@ namespace RENSATIX
 
                                     // On descend d'une ligne
                                     y += titre.Height;
+                                    compteur++;
                                     if (y >= basDePage)
                                     {
                                         ev.HasMorePages = true;
@@ -432,6 +447,8 @@ namespace RENSATIX
                         }
 
                         // Afficher les BE sans poseurs
+                        // Lines printed on earlier pages are counted in compteur after the totals and installer rows.
+                        int dejaImprime = compteur - lstDtlPaiement.Count - (lstDtlPaiement.Count > 0 ? 1 + lstDtlPaiement.DistinctBy(d => d.IdPoseur).Count() : 0);
                         foreach (int id in lstIdLigneTransac)
                         {
                             // Optimiser le traitement
@@ -439,6 +456,8 @@ namespace RENSATIX
                                 continue;
                             else
                             {
+                                if (dejaImprime-- > 0)
+                                    continue;
                                 if (y >= basDePage)
                                 {
                                     //Page suivante
@@ -475,6 +494,7 @@ namespace RENSATIX
                                 graph.DrawString(stValeurContrat, titre, blackBrush, new Rectangle(190, y + titre.Height * 5, 270, titre.Height));
                                 graph.DrawString(totaux.soustotal.ToString("C"), titre, blackBrush, new Rectangle(440, y + titre.Height * 5, 100, titre.Height), strDroite);
                                 y += (titre.Height * 7);
+                                compteur++;
                             }
                         }
                         return;
@@ -489,7 +509,7 @@ namespace RENSATIX
                     if (compteur > 0 && idLigneTransac != dtl.IdLigneTransaction)
                     {
                         #region Imprime Les totaux de la facture
-                        if (y >= (basDePage))
+                        if (y + titre.Height * 7 >= basDePage)
                         {
                             //Page suivante
                             ev.HasMorePages = true;
