@@ -121,11 +121,10 @@ namespace RENSATIX
                 Entites.HoraireJour hj = lstHoraire[j];
                 Entites.InstallationAssignation ia = GetInstance.GetDatabase.GetOccurence.GetAssignationParId(hj.idAssignation);
 
-                SizeF taille = graph.MeasureString(hj.commentaire, fFranklin11, 740);
                 int commentaireWidth = 560, commentaireX = 45 + 1, commentaireY = y + fFranklin11.Height * 2;
-                // Number of lines the comment wraps to at a width of 740, rounded up; the comment
-                // itself is drawn in a 560-wide box, so a long comment can need more rows than
-                // this reserves and be clipped.
+                SizeF taille = graph.MeasureString(hj.commentaire, fFranklin11, commentaireWidth);
+                // Number of lines the comment wraps to at the width of the 560-wide box it is
+                // drawn in, rounded up, so the rows reserved match the rows drawn.
                 int tailleTexteHorizontal = (int)(Math.Ceiling(taille.Height / fFranklin11.Height));
 
                 // The fit check runs before anything is drawn, so a block that would pass y = 1000
