@@ -50,8 +50,8 @@ namespace RENSATIX {
                     // The margin is taken on sales and the markup on cost (line 48). For example,
                     // cost 60 and sales 100 give 40.00% here and 66.67% at line 48. Rounding is to
                     // 2 decimals, with midpoints rounded away from zero.
-                    double pourcentagePrecedent = Math.Round((totalVenteCatPrecedent - totalAchatCatPrecedent) * 100 / totalVenteCatPrecedent, 2, MidpointRounding.AwayFromZero);
-                    double pourcentage = Math.Round((totalVenteCat - totalAchatCat) * 100 / totalVenteCat, 2, MidpointRounding.AwayFromZero);
+                    double pourcentagePrecedent = totalVenteCatPrecedent == 0 ? 0 : Math.Round((totalVenteCatPrecedent - totalAchatCatPrecedent) * 100 / totalVenteCatPrecedent, 2, MidpointRounding.AwayFromZero);
+                    double pourcentage = totalVenteCat == 0 ? 0 : Math.Round((totalVenteCat - totalAchatCat) * 100 / totalVenteCat, 2, MidpointRounding.AwayFromZero);
                     // A zero cost is replaced by 0.01 only after the margin and difference are
                     // computed, so those values use the real cost. The cost-based percentage then
                     // gets a finite divisor. For example, cost 0 and sales 50 give (50 - 0.01) *
@@ -78,8 +78,8 @@ namespace RENSATIX {
                     g.DrawString(totalVente.ToString("C"), serif8Bold, noir, new Rectangle(250, y+5, 75, serif8.Height), format);
                     pertePrecedente = totalVentePrecedent - totalAchatPrecedent;
                     perte = totalVente - totalAchat;
-                    pourcentagePrecedent = Math.Round((totalVentePrecedent - totalAchatPrecedent) * 100 / totalVentePrecedent, 2, MidpointRounding.AwayFromZero);
-                    pourcentage = Math.Round((totalVente - totalAchat) * 100 / totalVente, 2, MidpointRounding.AwayFromZero);
+                    pourcentagePrecedent = totalVentePrecedent == 0 ? 0 : Math.Round((totalVentePrecedent - totalAchatPrecedent) * 100 / totalVentePrecedent, 2, MidpointRounding.AwayFromZero);
+                    pourcentage = totalVente == 0 ? 0 : Math.Round((totalVente - totalAchat) * 100 / totalVente, 2, MidpointRounding.AwayFromZero);
                     // The grand totals are overwritten with 0.01 only after their amounts were
                     // drawn, so the printed cost stays 0.
                     if (totalAchat == 0) totalAchat = 0.01;
@@ -101,8 +101,8 @@ namespace RENSATIX {
                     g.DrawString(totalVenteSeulementPose.ToString("C"), serif8Bold, noir, new Rectangle(250, y+5, 75, serif8.Height), format);
                     pertePrecedente = totalVenteSeulementPosePrecedent - totalAchatSeulementPosePrecedent;
                     perte = totalVenteSeulementPose - totalAchatSeulementPose;
-                    pourcentagePrecedent = Math.Round((totalVenteSeulementPosePrecedent - totalAchatSeulementPosePrecedent) * 100 / totalVenteSeulementPosePrecedent, 2, MidpointRounding.AwayFromZero);
-                    pourcentage = Math.Round((totalVenteSeulementPose - totalAchatSeulementPose) * 100 / totalVenteSeulementPose, 2, MidpointRounding.AwayFromZero);
+                    pourcentagePrecedent = totalVenteSeulementPosePrecedent == 0 ? 0 : Math.Round((totalVenteSeulementPosePrecedent - totalAchatSeulementPosePrecedent) * 100 / totalVenteSeulementPosePrecedent, 2, MidpointRounding.AwayFromZero);
+                    pourcentage = totalVenteSeulementPose == 0 ? 0 : Math.Round((totalVenteSeulementPose - totalAchatSeulementPose) * 100 / totalVenteSeulementPose, 2, MidpointRounding.AwayFromZero);
                     if (totalAchatSeulementPosePrecedent == 0) totalAchatSeulementPosePrecedent = 0.01;
                     if (totalAchatSeulementPose == 0) totalAchatSeulementPose = 0.01;
                     pourcentageCoutPrecedent = Math.Round((totalVenteSeulementPosePrecedent - totalAchatSeulementPosePrecedent) * 100 / totalAchatSeulementPosePrecedent, 2, MidpointRounding.AwayFromZero);
@@ -122,8 +122,8 @@ namespace RENSATIX {
                     g.DrawString(totalVenteSansPose.ToString("C"), serif8Bold, noir, new Rectangle(250, y+5, 75, serif8.Height), format);
                     pertePrecedente = totalVenteSansPosePrecedent - totalAchatSansPosePrecedent;
                     perte = totalVenteSansPose - totalAchatSansPose;
-                    pourcentagePrecedent = Math.Round((totalVenteSansPosePrecedent - totalAchatSansPosePrecedent) * 100 / totalVenteSansPosePrecedent, 2, MidpointRounding.AwayFromZero);
-                    pourcentage = Math.Round((totalVenteSansPose - totalAchatSansPose) * 100 / totalVenteSansPose, 2, MidpointRounding.AwayFromZero);
+                    pourcentagePrecedent = totalVenteSansPosePrecedent == 0 ? 0 : Math.Round((totalVenteSansPosePrecedent - totalAchatSansPosePrecedent) * 100 / totalVenteSansPosePrecedent, 2, MidpointRounding.AwayFromZero);
+                    pourcentage = totalVenteSansPose == 0 ? 0 : Math.Round((totalVenteSansPose - totalAchatSansPose) * 100 / totalVenteSansPose, 2, MidpointRounding.AwayFromZero);
                     if (totalAchatSansPosePrecedent == 0) totalAchatSansPosePrecedent = 0.01;
                     if (totalAchatSansPose == 0) totalAchatSansPose = 0.01;
                     pourcentageCoutPrecedent = Math.Round((totalVenteSansPosePrecedent - totalAchatSansPosePrecedent) * 100 / totalAchatSansPosePrecedent, 2, MidpointRounding.AwayFromZero);
@@ -144,9 +144,9 @@ namespace RENSATIX {
                 Vente vente = null;
                 if (compteur < lstVentes.Count) vente = lstVentes[compteur];
                 Vente ventePrecedente = null;
-                // The previous-period row is matched by seller id only. Once printed it is removed
+                // The previous-period row is matched by seller id and category. Once printed it is removed
                 // at line 313, so a seller's previous figures appear on one row at most.
-                if (vente != null) ventePrecedente = lstVentesPrecedentes.Find(v => v.IdVendeur == vente.IdVendeur);
+                if (vente != null) ventePrecedente = lstVentesPrecedentes.Find(v => v.IdVendeur == vente.IdVendeur && v.catCode.Equals(vente.catCode));
                 else ventePrecedente = lstVentesPrecedentes[0];
                 if (vente != null && !codeCategorie.Equals(vente.catCode))
                 {
@@ -169,11 +169,22 @@ namespace RENSATIX {
                             g.DrawString(venteSupp.Cout.ToString("C"), serif8, noir, new Rectangle(610, y, 75, serif8.Height), format);
                             g.DrawString(venteSupp.Prix.ToString("C"), serif8, noir, new Rectangle(690, y, 75, serif8.Height), format);
 
-                            // Leftover rows add only to the category's previous-period totals
-                            // here. The grand and installation totals are not changed by this
-                            // loop.
+                            // Leftover rows add to the category's previous-period totals
+                            // here, and also to the grand and installation totals.
                             totalAchatCatPrecedent += venteSupp.Cout;
                             totalVenteCatPrecedent += venteSupp.Prix;
+                            totalAchatPrecedent += venteSupp.Cout;
+                            totalVentePrecedent += venteSupp.Prix;
+                            if (venteSupp.EstUnePose)
+                            {
+                                totalAchatSeulementPosePrecedent += venteSupp.Cout;
+                                totalVenteSeulementPosePrecedent += venteSupp.Prix;
+                            }
+                            else
+                            {
+                                totalAchatSansPosePrecedent += venteSupp.Cout;
+                                totalVenteSansPosePrecedent += venteSupp.Prix;
+                            }
                             var perteSupp = venteSupp.Prix - venteSupp.Cout;
                             var pourcentagePerteSupp = Math.Round((venteSupp.Prix - venteSupp.Cout) * 100 / venteSupp.Prix, 2, MidpointRounding.AwayFromZero);
                             if (venteSupp.Cout == 0) venteSupp.Cout = 0.01;
@@ -200,8 +211,8 @@ namespace RENSATIX {
                         g.DrawString(totalVenteCat.ToString("C"), serif8Bold, noir, new Rectangle(250, y, 75, serif8.Height), format);
                         var pertePrecedente = totalVenteCatPrecedent - totalAchatCatPrecedent;
                         var perte = totalVenteCat - totalAchatCat;
-                        double pourcentagePrecedent = Math.Round((totalVenteCatPrecedent - totalAchatCatPrecedent) * 100 / totalVenteCatPrecedent, 2, MidpointRounding.AwayFromZero);
-                        double pourcentage = Math.Round((totalVenteCat - totalAchatCat) * 100 / totalVenteCat, 2, MidpointRounding.AwayFromZero);
+                        double pourcentagePrecedent = totalVenteCatPrecedent == 0 ? 0 : Math.Round((totalVenteCatPrecedent - totalAchatCatPrecedent) * 100 / totalVenteCatPrecedent, 2, MidpointRounding.AwayFromZero);
+                        double pourcentage = totalVenteCat == 0 ? 0 : Math.Round((totalVenteCat - totalAchatCat) * 100 / totalVenteCat, 2, MidpointRounding.AwayFromZero);
                         if (totalAchatCatPrecedent == 0) totalAchatCatPrecedent = 0.01;
                         if (totalAchatCat == 0) totalAchatCat = 0.01;
                         double pourcentageCoutPrecedent = Math.Round((totalVenteCatPrecedent - totalAchatCatPrecedent) * 100 / totalAchatCatPrecedent, 2, MidpointRounding.AwayFromZero);
