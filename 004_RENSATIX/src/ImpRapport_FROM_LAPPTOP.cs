@@ -31,7 +31,7 @@ namespace RENSATIX
             int curY = normalFont.Height * 11 + 10;
 
             // Cas spécial ou tout les commissions ont étés spécifié par équipe
-            if (lstCommissions.FindAll(c => c.IdEquipeVendeur > 0).Count == lstCommissions.Count)
+            if (compteur == 0 && lstCommissions.FindAll(c => c.IdEquipeVendeur > 0).Count == lstCommissions.Count)
             {
                 // Places the main-pass index at the end of the list so the main pass prints
                 // nothing.
@@ -309,10 +309,11 @@ namespace RENSATIX
                                 g.DrawString(com3.NoEquipeVendeur, normalFont, blackBrush, new System.Drawing.Rectangle(100, curY, 70, normalFont.Height));
                                 g.DrawString((com3.Participation * 100f).ToString("F") + "%", normalFont, blackBrush, new System.Drawing.Rectangle(950, curY, 100, normalFont.Height), format);
                                 curY += normalFont.Height;
-                                // noFac is only updated when at least one split line was found for
-                                // the previous invoice.
-                                noFac = com.NoFacture;
                             }
+
+                            // noFac is updated for every new team invoice, whether or not split
+                            // lines were found for the previous invoice.
+                            noFac = com.NoFacture;
                         }
 
                         // Team share rows (IdEquipeVendeur not 0) are only counted here. They are
