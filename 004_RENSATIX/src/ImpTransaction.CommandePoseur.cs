@@ -231,10 +231,10 @@ namespace RENSATIX {
                 decimal Taux1 = new decimal(0), Taux2 = new decimal(0);
                 // Only one or two taxes are supported; with more, both stay blank and zero and
                 // only the subtotal is meaningful.
-                if (Taxe.LstTaxes.Count == 1) {
+                if (Taxe?.LstTaxes.Count == 1) {
                     NoTaxe1 = Taxe.LstTaxes[0].Numero;
                     Taux1 = Convert.ToDecimal(Taxe.LstTaxes[0].Taux);
-                } else if (Taxe.LstTaxes.Count == 2) {
+                } else if (Taxe?.LstTaxes.Count == 2) {
                     NoTaxe1 = Taxe.LstTaxes[0].Numero;
                     Taux1 = Convert.ToDecimal(Taxe.LstTaxes[0].Taux);
                     NoTaxe2 = Taxe.LstTaxes[1].Numero;
@@ -243,7 +243,7 @@ namespace RENSATIX {
 
                 // Swaps the pair when the first tax is flagged as order 2, so the tax with order 1
                 // always prints on the first tax row.
-                if (Taxe.LstTaxes[0].Ordre == 2) {
+                if (Taxe?.LstTaxes.Count > 0 && Taxe.LstTaxes[0].Ordre == 2) {
                     string NoTaxeTemporaire = NoTaxe1;
                     decimal TauxTemporaire = Taux1;
                     NoTaxe1 = NoTaxe2;
