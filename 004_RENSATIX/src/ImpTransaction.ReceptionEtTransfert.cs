@@ -308,7 +308,7 @@ namespace RENSATIX
             if (vGrp == null || vGrp.LstTaxes.Count <= 0)
             {
                 var vParam = new Parametre();
-                if (vParam.GestionDeLaComptabilite != Parametre.GestionComptabilite.acomba)
+                if (vParam.GestionDeLaComptabilite != Parametre.GestionComptabilite.acomba && vFrn != null)
                 {
                     var vTyp = Singleton.GetInstance.GetDatabase.GetPayable.GetPayableParId(vFrn.IdPayable);
                     vGrp = Singleton.GetInstance.GetDatabase.GetTaxe.GetGroupeParId(vTyp.IdGroupeTaxeDefaut);
@@ -334,7 +334,7 @@ namespace RENSATIX
 
             // When the first tax has Ordre 2, the two taxes trade slots so the GST and PST labels
             // match their rates.
-            if (vGrp.LstTaxes[0].Ordre == 2)
+            if (vGrp.LstTaxes.Count > 0 && vGrp.LstTaxes[0].Ordre == 2)
             {
                 var noTpsTemp = noTps;
                 var txTpsTemp = txTps;
