@@ -93,7 +93,7 @@ namespace RENSATIX
                     // When the first tax of the group has Ordre 2, the two rates trade places so
                     // that taux1 always feeds the TPS/GST line and taux2 the TVP/PST line. Only
                     // the rates trade places; noTaxe1 and noTaxe2 keep the list order.
-                    if (groupe.LstTaxes[0].Ordre == 2)
+                    if (groupe.LstTaxes.Count > 0 && groupe.LstTaxes[0].Ordre == 2)
                     {
                         decimal temp = taux1;
                         taux1 = taux2;
@@ -191,7 +191,10 @@ namespace RENSATIX
                     if (prod != null)
                         cat = Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == prod.categorie);
 
-                    if (Langue.IsAnglais())
+                    if (prod == null)
+                    {
+                    }
+                    else if (Langue.IsAnglais())
                     {
                         if (cat  != null && cat .ModeDeReservation == Entites.Categories.ModeReservation.genereStock)
                             g.DrawString(string.Format("{0} ({1}) {2}", prod.numero, Entites.Stock.GetNumeroParId(dtlCommande.idStock), prod.descriptionAn), FntRegular, SldBlack, new Rectangle(20, hauteur, 550, FntRegular.Height));
