@@ -17,8 +17,8 @@ namespace RENSATIX
         /// Draws one page of delivery-slip items, resuming at the item index held in compteur, so
         /// every page call continues where the previous page stopped. The page ends either after
         /// the last item, with the full footer and a return that leaves HasMorePages false, or when
-        /// an item would push y to 900 or more, with the partial footer and HasMorePages set to
-        /// true.
+        /// an item other than the first on the page would push y to 900 or more, with the partial
+        /// footer and HasMorePages set to true.
         /// </summary>
         private void LstDetailLivraison(PrintPageEventArgs ev)
         {
@@ -102,7 +102,7 @@ namespace RENSATIX
                 // The fit check uses only the description, rooms and details heights. Lot, total,
                 // supplier and box lines added further down can still run past 900 and into the
                 // footer, which starts at 915.
-                if (y >= 900)
+                if (y >= 900 && newy > 310)
                 {
                     PiedDePageLivPartiel(ev);
                     if ((livraison != null && livraison.Imprime) || (appelePar == AppelePar.Ceuillette && Singleton.GetInstance.GetDatabase.GetFacturation.EstImprime(transaction.IdTransaction)))
@@ -355,7 +355,7 @@ namespace RENSATIX
                 g.DrawString(livraison.Commentaire, font, brush, new Rectangle(30, 915 + font.Height * 3, 450, font.Height * 4));
 
             g.DrawString(txtModeLivraison, font, brush, new Rectangle(500, 915, 340, font.Height));
-            if (livraison != null)
+            if (livraison != null && livraison.IdOccurenceLivraison <= 0)
             {
                 ModeLivraison mode = Singleton.GetInstance.LstModeLivraison.Find(m => m.IdModeLivraison == livraison.ModeDeLivraison);
                 if (mode != null)
@@ -371,8 +371,8 @@ namespace RENSATIX
             g.DrawString(vente.Reference.ToString(), font, brush, new Rectangle(650, 915 + font.Height, 540, font.Height));
 
             // When the delivery has an installation occurrence, the occurrence's date and mode are
-            // drawn. The mode is drawn in the same spot as the delivery mode above, so it prints
-            // over it, and the delivery's own date goes in the installation-date field. A missing
+            // drawn. The mode is drawn in place of the delivery mode, which is then not drawn
+            // above, and the delivery's own date goes in the installation-date field. A missing
             // occurrence throws on occ.Date.
             if (livraison != null && livraison.IdOccurenceLivraison > 0)
             {
