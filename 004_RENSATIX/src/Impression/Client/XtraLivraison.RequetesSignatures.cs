@@ -339,6 +339,7 @@ namespace RENSATIX.Impression.Client
                 using (MemoryStream memoryStream = new MemoryStream())
                 {
                     svgDoc.Draw().Save(memoryStream, System.Drawing.Imaging.ImageFormat.Png);
+                    memoryStream.Position = 0;
 
                     using (Image img = Image.FromStream(memoryStream))
                         return new Bitmap(img, new Size(235, 23));
