@@ -175,6 +175,15 @@ namespace RENSATIX.Impression.Client
 			// by one line.
 			int y = 50;
 
+			// Filter lines from a previous page or build are removed first; only the designer
+			// controls stay.
+			for (int i = ReportHeader.Controls.Count - 1; i >= 0; i--)
+			{
+				XRControl control = ReportHeader.Controls[i];
+				if (control != tblHeader && control != xrLabel1 && control != xrLabel2)
+					ReportHeader.Controls.RemoveAt(i);
+			}
+
 			if (!string.IsNullOrWhiteSpace(pBranch.Value as string) ||
 				!string.IsNullOrWhiteSpace(pCustomer.Value as string) ||
 				!string.IsNullOrWhiteSpace(pDate.Value as string) ||
