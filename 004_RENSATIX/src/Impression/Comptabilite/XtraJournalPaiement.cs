@@ -20,6 +20,12 @@ namespace RENSATIX.Impression.Comptabilite
         int idSuccursale;
         XRTableRow rowTemplate;
         float tblHeight;
+        XRTableRow rowTotauxTemplate;
+        float tblTotauxHeight;
+        XRTableRow rowAnnulesTemplate;
+        float tblAnnulesHeight;
+        PointF lblAnnulesLocation;
+        PointF tblAnnulesLocation;
 
         public XtraJournalPaiement(ReportHeader header, List<Paiement> lstPaiements)
         {
@@ -43,10 +49,16 @@ namespace RENSATIX.Impression.Comptabilite
             date = header.FromDate.Value;
             idSuccursale = header.IdSuccursale;
 
-            // Captured before any BeforePrint handler inserts rows, so the group footer can
-            // rebuild its table from this single designer row and height.
+            // Captured before any BeforePrint handler inserts rows, so the footers can
+            // rebuild their tables from these single designer rows, heights and positions.
             rowTemplate = tblTotauxGroupe.Rows[0];
             tblHeight = tblTotauxGroupe.HeightF;
+            rowTotauxTemplate = tblTotaux.Rows[0];
+            tblTotauxHeight = tblTotaux.HeightF;
+            rowAnnulesTemplate = tblPaiementsAnnules.Rows[0];
+            tblAnnulesHeight = tblPaiementsAnnules.HeightF;
+            lblAnnulesLocation = xrLabel9.LocationF;
+            tblAnnulesLocation = tblPaiementsAnnules.LocationF;
         }
 
         private void ChargerTraduction()
@@ -89,6 +101,14 @@ namespace RENSATIX.Impression.Comptabilite
 
         private void ReportFooter_BeforePrint(object sender, CancelEventArgs e)
         {
+            tblTotaux.Rows.Clear();
+            tblTotaux.HeightF = tblTotauxHeight;
+            tblTotaux.Rows.Add(rowTotauxTemplate);
+            tblPaiementsAnnules.Rows.Clear();
+            tblPaiementsAnnules.HeightF = tblAnnulesHeight;
+            tblPaiementsAnnules.Rows.Add(rowAnnulesTemplate);
+            xrLabel9.LocationF = lblAnnulesLocation;
+            tblPaiementsAnnules.LocationF = tblAnnulesLocation;
 
             List<Paiement> lstPaiement = (List<Paiement>)Paiement.DataSource;
             if (lstPaiement == null) return;
