@@ -341,7 +341,7 @@ namespace RENSATIX.Impression
             // The company e-mail always comes from the company settings, not from the branch.
             Parametre.InfoCompagnie infosCompagnie = new Parametre.InfoCompagnie(commande);
 
-            string strNom = succursale.nom;
+            string strNom = succursale != null ? succursale.nom : Singleton.GetInstance.SuccursaleActive.nom;
             string strAdresse1 = Singleton.GetInstance.SuccursaleActive.adresse;
             string strAdresse2 = string.Format("{0}, {1} {2}", Singleton.GetInstance.SuccursaleActive.Ville, province.NomAn, Singleton.GetInstance.SuccursaleActive.CodePostal);
             string telephonePrincipal = Singleton.GetInstance.SuccursaleActive.GetTelephonePrincipal2(commande);
