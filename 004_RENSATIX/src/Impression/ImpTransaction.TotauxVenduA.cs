@@ -138,9 +138,15 @@ namespace RENSATIX.Impression
                         // 0.05 = 5.00.
                         decimal montantConstructeur = Math.Round(totaux.soustotal * facture.RetenueContractuelle.Value, 2, MidpointRounding.AwayFromZero);
                         decimal montantConstructeurTaxe = 0;
-                        // The tax group is read from the current transaction, so this path expects
-                        // transactionEnCours to be set when an invoice has a holdback.
-                        Taxe.Groupe taxeGroupeConstructeur = Singleton.GetInstance.GetDatabase2.GetTaxe.GetGroupeParId(commande, transactionEnCours.IdTaxeGroupe);
+                        // The tax group is read from the current transaction, registration or
+                        // multi-transaction, whichever is set.
+                        Taxe.Groupe taxeGroupeConstructeur = null;
+                        if (transactionEnCours != null)
+                            taxeGroupeConstructeur = Singleton.GetInstance.GetDatabase2.GetTaxe.GetGroupeParId(commande, transactionEnCours.IdTaxeGroupe);
+                        else if (inscriptionEnCours != null)
+                            taxeGroupeConstructeur = Singleton.GetInstance.GetDatabase2.GetTaxe.GetGroupeParId(commande, inscriptionEnCours.IdTaxeGroupe);
+                        else if (multiTransaction != null)
+                            taxeGroupeConstructeur = Singleton.GetInstance.GetDatabase2.GetTaxe.GetGroupeParId(commande, multiTransaction.IdGroupeTaxe);
 
                         if (taxeGroupeConstructeur != null)
                         {
@@ -499,7 +505,7 @@ namespace RENSATIX.Impression
                 }
 
                 // Maintenant on calcule les écarts de caisse à ajouter à la liste
-                if (idFacture > 0)
+                if (idFacture > 0 && !hasMorePayments)
                 {
                     foreach (Entites.Transaction.Paiement paie in Singleton.GetInstance.GetDatabase2.GetFacturation.GetLstEcartDeCaissePourAffichageParFacture(commande, idFacture))
                     {
@@ -530,18 +536,19 @@ namespace RENSATIX.Impression
                     }
                 }
 
-                // The amount due is placed at a fixed height (line 9) so it stays in place however
-                // many payment rows were drawn.
+                // The amount due is placed at a fixed height (line 9), or just below the last
+                // payment row when the rows reach that height.
                 decimal montantAPayer = total - totalPaye;
+                int yAPayer = Math.Max(900 + (miniFont.Height * 9), y_pos);
 
                 #region "TOTAL DÛ/DUE"
 
                 graph.DrawString(afficherDevise == true ? "À PAYER/DUE (" + devis.IsoCode + ")" : "À PAYER/DUE", miniFontBold, brush,
-                    new System.Drawing.Rectangle(550, 900 + (miniFont.Height * 9), 220, miniFontBold.Height));
+                    new System.Drawing.Rectangle(550, yAPayer, 220, miniFontBold.Height));
                 sizeF = graph.MeasureString(montantAPayer.ToString("C"), miniFontBold);
                 x_pos = 110 - Convert.ToInt32(sizeF.Width);
                 graph.DrawString(montantAPayer.ToString("C"), miniFontBold, brush,
-                    new System.Drawing.Rectangle(690 + x_pos, 900 + (miniFont.Height * 9), 200, miniFontBold.Height));
+                    new System.Drawing.Rectangle(690 + x_pos, yAPayer, 200, miniFontBold.Height));
 
                 #endregion
 
