@@ -152,12 +152,14 @@ namespace RENSATIX.Impression
                 {
                     svgdoc = Svg.SvgDocument.Open<Svg.SvgDocument>(stream, (Dictionary<string, string>)null);
                     // Image.FromStream needs its stream kept open for the life of the image, so
-                    // the returned image relies on this stream after it is disposed.
+                    // the returned image is a copy made while this stream is still open.
                     using (MemoryStream memoryStream = new MemoryStream()) {
                         bitmap = svgdoc.Draw();
                         bitmap.Save(memoryStream, System.Drawing.Imaging.ImageFormat.Png);
 
-                        return Image.FromStream(memoryStream);
+                        memoryStream.Position = 0;
+                        using (Image img = Image.FromStream(memoryStream))
+                            return new Bitmap(img);
                     }
                 }
             }
