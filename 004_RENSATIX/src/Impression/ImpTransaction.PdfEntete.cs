@@ -288,9 +288,10 @@ namespace RENSATIX.Impression
                 Succursale succ = null;
                 // Only the name comes from the transaction's branch. The address, city, phone and
                 // web site below always come from SuccursaleActive. If no branch in LstSuccursales
-                // has a matching numero, succ is null and reading succ.nom throws.
+                // has a matching numero, the active branch's name is used.
                 if (transactionEnCours != null) succ = Entites.Singleton.GetInstance.LstSuccursales.Find(s => s.numero == transactionEnCours.IdSuccursale);
                 else succ = Entites.Singleton.GetInstance.SuccursaleActive;
+                if (succ == null) succ = Entites.Singleton.GetInstance.SuccursaleActive;
                 InfoCompagnie ic = new InfoCompagnie(commande);
                 // The province is always looked up from the active branch. The division block
                 // below reuses it as the fallback when the division has no province of its own.
