@@ -132,6 +132,7 @@ namespace RENSATIX.Impression
                         // From here on, nextYPosition points just below the description. The note
                         // and piece boxes are placed from it.
                         nextYPosition = nextYPosition + ligneLocation.Height;
+                        string noteImprimee = detail.Note;
                         //******** NOTE *********
                         if (!string.IsNullOrWhiteSpace(detail.Note) || (transactionEnCours != null && transactionEnCours.TypeTransaction != Transaction.TypeDeTransaction.facture && transactionEnCours.TypeTransaction != Transaction.TypeDeTransaction.factureDirecte && (detail.StatutDeLaCommande.HasValue || detail.DateExpedition.HasValue)))
                         {
@@ -170,9 +171,9 @@ namespace RENSATIX.Impression
                                 }
                             }
 
-                            // The note with the status or date text added is written back to the
-                            // detail, so any later use of this detail sees the appended text.
-                            detail.Note = note;
+                            // The note with the status or date text added is used for this
+                            // printout only, and the detail keeps the note as typed.
+                            noteImprimee = note;
 
                             noteLocation.Y = nextYPosition;
 
@@ -182,7 +183,7 @@ namespace RENSATIX.Impression
                                 nextYPosition = nextYPosition + fontPetitNormalCourrier.Height;
                             else
                                 nextYPosition = nextYPosition + fontCaption.Height;
-                            SizeF noteMesures = fontPetitNormalCourrier.MeasureString("Note : " + detail.Note);
+                            SizeF noteMesures = fontPetitNormalCourrier.MeasureString("Note : " + noteImprimee);
                             // Rough wrap estimate: each full 'page width - 200' of measured width
                             // adds one line. For example, a width of 900 on a page 612 wide
                             // (usable 412) adds 2 lines.
@@ -199,10 +200,10 @@ namespace RENSATIX.Impression
                             // Explicit line breaks add one line each, on top of the width-based
                             // estimate.
                             if (!string.IsNullOrWhiteSpace(detail.Piece))
-                                nextYPosition = nextYPosition + (fontPetitNormalCourrier.Height * (detail.Note ?? "").Count(c => c == '\n'));
+                                nextYPosition = nextYPosition + (fontPetitNormalCourrier.Height * (noteImprimee ?? "").Count(c => c == '\n'));
                             else
-                                nextYPosition = nextYPosition + (fontCaption.Height * (detail.Note ?? "").Count(c => c == '\n'));
-                            noteLocation.Height = noteLocation.Height + (fontPetitNormalCourrier.Height * (detail.Note ?? "").Count(c => c == '\n'));
+                                nextYPosition = nextYPosition + (fontCaption.Height * (noteImprimee ?? "").Count(c => c == '\n'));
+                            noteLocation.Height = noteLocation.Height + (fontPetitNormalCourrier.Height * (noteImprimee ?? "").Count(c => c == '\n'));
                         }
                         //************* PIECE *************
                         if (!string.IsNullOrWhiteSpace(detail.Piece))
@@ -484,8 +485,8 @@ namespace RENSATIX.Impression
                                 }
                             }
                             //***********************************
-                            if (!string.IsNullOrWhiteSpace(detail.Note))
-                                g.DrawString("Note : " + detail.Note, fontPetitNormalCourrier, colorMode, noteLocation); //****** NOTE ****
+                            if (!string.IsNullOrWhiteSpace(noteImprimee))
+                                g.DrawString("Note : " + noteImprimee, fontPetitNormalCourrier, colorMode, noteLocation); //****** NOTE ****
                             if (!string.IsNullOrWhiteSpace(detail.Piece))
                                 g.DrawString("Pièces : " + detail.Piece, fontPetitNormalCourrier, colorMode, pieceLocation); //****** PIECE ****
                             // An item followed by a manufacturing-process line gets no blank line,
