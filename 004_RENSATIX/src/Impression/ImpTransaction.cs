@@ -138,6 +138,7 @@ namespace RENSATIX.Impression
                         {
                             e.Graphics.DrawImage(bmCondVenteVerso, 10, 10, e.PageBounds.Width - 50, e.PageBounds.Height - 30);
                         }
+                        bmCondVenteVerso?.Dispose();
                     }
                 }
 
