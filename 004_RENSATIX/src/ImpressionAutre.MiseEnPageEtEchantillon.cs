@@ -80,12 +80,14 @@ namespace RENSATIX
                         break;
                 }
 
-                // The client lookup result is used without a null check, so a transaction whose
-                // client cannot be found fails here.
+                // The client lines are skipped when the transaction's client cannot be found.
                 Client client = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(transaction.IdClient, null, null, true);
-                g.DrawString("CLIENT : " + client.Numero, fontCou, remplissage, new Rectangle(blocTransaction, 52 + (fontCou.Height * 2), 250, fontCou.Height + (fontCou.Height * 2)));
-                // Companies print only their name; people print first name then last name.
-                g.DrawString((client.TypeDeClient == Client.TypeClient.compagnie ? client.Nom : client.Prenom + " " + client.Nom).ToUpper(), fontCou, remplissage, new Rectangle(blocTransaction, 52 + (fontCou.Height * 3), 250, fontCou.Height + (fontCou.Height * 3)));
+                if (client != null)
+                {
+                    g.DrawString("CLIENT : " + client.Numero, fontCou, remplissage, new Rectangle(blocTransaction, 52 + (fontCou.Height * 2), 250, fontCou.Height + (fontCou.Height * 2)));
+                    // Companies print only their name; people print first name then last name.
+                    g.DrawString((client.TypeDeClient == Client.TypeClient.compagnie ? client.Nom : client.Prenom + " " + client.Nom).ToUpper(), fontCou, remplissage, new Rectangle(blocTransaction, 52 + (fontCou.Height * 3), 250, fontCou.Height + (fontCou.Height * 3)));
+                }
             }
 
             // rectangle pour le titre du document
