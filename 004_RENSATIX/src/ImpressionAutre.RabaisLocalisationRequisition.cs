@@ -619,9 +619,9 @@ namespace RENSATIX
                 // Moves past the deducted-location sub-lines. The description loop already
                 // advanced ypos by 15 per printed chunk, so only the extra sub-rows beyond the
                 // first are added, plus a 15-point gap. With 3 deductions and a 16-point font: 16
-                // * 2 + 15 = 47. With no deductions, rowDeduit - 1 is -1, so one font height is
-                // taken back.
-                ypos = ypos + f.Height * (rowDeduit - 1) + 15;
+                // * 2 + 15 = 47. With no deductions, no extra sub-row is added and a font height is
+                // not taken back.
+                ypos = ypos + f.Height * Math.Max(rowDeduit - 1, 0) + 15;
 
                 // A new page is requested only when lines remain. Setting HasMorePages ends the
                 // while loop, and the page is then printed with this line included.
