@@ -433,7 +433,7 @@ namespace RENSATIX
             if (!string.IsNullOrWhiteSpace(NumClient))
             {
                 Client objClient = Singleton.GetInstance.GetDatabase.GetClient.GetClientParNumero(NumClient.ToString());
-                g.DrawString("Client : " + objClient.Prenom + " " + objClient.Nom, petit, stringBrush, new Rectangle(10, (int)Y, test + 50, (int)petit.GetHeight(ev.Graphics)));
+                g.DrawString("Client : " + (objClient != null ? objClient.Prenom + " " + objClient.Nom : NumClient), petit, stringBrush, new Rectangle(10, (int)Y, test + 50, (int)petit.GetHeight(ev.Graphics)));
                 Y = Y + petit.GetHeight(ev.Graphics);
             }
             else
