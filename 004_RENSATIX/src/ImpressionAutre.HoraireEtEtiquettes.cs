@@ -119,6 +119,8 @@ namespace RENSATIX
                     // A salesperson value of "0" is left blank on the second row.
                     if (liste[i].FormatVendeur != "0")
                         g.DrawString(liste[i].FormatVendeur, font, sbBrush, new Rectangle(260, Convert.ToInt32(ligneY + (font.GetHeight() + 7)), 150, Convert.ToInt32(font.GetHeight() + 7)));
+
+                    ligneY += (font.GetHeight() + 7) * occcNbrLigne;
                 }
             }
             else
@@ -172,6 +174,8 @@ namespace RENSATIX
 
                     if (liste[i].FormatVendeur != "0")
                         g.DrawString(liste[i].FormatVendeur, font, sbBrush, new Rectangle(260, Convert.ToInt32(ligneY + (font.GetHeight() + 7)), 150, Convert.ToInt32(font.GetHeight() + 7)));
+
+                    ligneY += (font.GetHeight() + 7) * occcNbrLigne;
                 }
             }
             return next;
