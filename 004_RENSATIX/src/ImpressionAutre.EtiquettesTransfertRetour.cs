@@ -80,7 +80,7 @@ namespace RENSATIX
             FormatAlignDroite.Alignment = StringAlignment.Far;
 
             // Écrit le « From :  » en étant aligné à droite
-            g.DrawString(strFrom, FontBase, brushBlack, new Rectangle((ev.PageBounds.Width / 2) - (intFrom / 2) - 25, 30 + FontBase.Height * 5 + FontBase.Height, intText, FontBase.Height), FormatAlignDroite);
+            g.DrawString(strFrom, FontBase, brushBlack, new Rectangle((ev.PageBounds.Width / 2) - (intFrom / 2) + 25 - intText, 30 + FontBase.Height * 5 + FontBase.Height, intText, FontBase.Height), FormatAlignDroite);
 
             // Écrit la succursale de départ de façon alignée à gauche, ce qui permet d'avoir un texte visuellement centré mais 
             // le « From :  » aligné à droite
