@@ -280,16 +280,16 @@ namespace RENSATIX
                     {
                         // An installation line sold as a single unit is credited as -1 at the
                         // discounted unit price, so the discount is folded into Prix. For example,
-                        // Prix 100 and Escompte 15 give 100 - 100 * 0.15 = 85.00. The credit line
-                        // still copies Escompte from the source line.
+                        // Prix 100 and Escompte 0.15 give 100 - 100 * 0.15 = 85.00. The credit line's
+                        // Escompte is then cleared so the discount is not applied again.
                         if ((dtl.QteVendue ?? 0) == 1)
                         {
                             decimal Prix = dtl.Prix ?? 0;
-                            // Here Escompte is divided by 100 before use. For example, 15 becomes
-                            // 0.15.
-                            decimal Escompte = (dtl.Escompte ?? 0) / 100;
+                            // Escompte is already a fraction here. For example, 0.15.
+                            decimal Escompte = dtl.Escompte ?? 0;
                             dtlRetour.QteVendue = qtevendueDrop;
                             dtlRetour.Prix = Math.Round(Prix - Prix * Escompte, 2, MidpointRounding.AwayFromZero);
+                            dtlRetour.Escompte = 0;
                         }
                         else
                         {
