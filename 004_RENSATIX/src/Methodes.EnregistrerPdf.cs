@@ -260,6 +260,7 @@ namespace RENSATIX
                         using (MemoryStream m = new MemoryStream())
                         {
                             doc.Save(m);
+                            m.Position = 0;
                             process.AppendDocument(m);
                         }
                         foreach (var item in lstPJ)
@@ -271,6 +272,7 @@ namespace RENSATIX
                                 // transaction pages.
                                 m.Write(item.File, 0, item.File.Length);
                                 m.Flush();
+                                m.Position = 0;
                                 process.AppendDocument(m);
                             }
                         }
