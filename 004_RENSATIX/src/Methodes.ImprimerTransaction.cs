@@ -552,6 +552,7 @@ namespace RENSATIX
                             {
                                 str.Write(pj.File, 0, pj.File.Length);
                                 str.Flush();
+                                str.Position = 0;
                                 DevExpress.XtraPdfViewer.PdfViewer pdfViewer = new DevExpress.XtraPdfViewer.PdfViewer();
                                 pdfViewer.LoadDocument(str);
                                 pdfViewer.Print(pdfPrinterSettings);
