@@ -457,6 +457,7 @@ namespace RENSATIX
                     }
                     catch
                     {
+                        apercu.Position = 0;
                         report.LoadLayout(apercu);
                     }
                 }
@@ -556,8 +557,8 @@ namespace RENSATIX
                 // example 10 over 3 units gives 3.333333.
                 vieuxQteUnitaireProduit = Math.Round(vieuxContenantTotal / vieuxNbreUnites, 6, MidpointRounding.AwayFromZero);
                 nouveauQteUnitaireProduit = Math.Round(nouveauContenantTotal / Convert.ToDecimal(stck.NbreUnite), 6, MidpointRounding.AwayFromZero);
-                Singleton.GetInstance.GetDatabase.GetEnsembleProduit.UpdateQteEnsembleProduitDetailParIdProduitAjusterMorceau(produit.id, nouveauContenantTotal,
-                        vieuxContenantTotal, null, null);
+                Singleton.GetInstance.GetDatabase.GetEnsembleProduit.UpdateQteEnsembleProduitDetailParIdProduitAjusterMorceau(produit.id, nouveauQteUnitaireProduit,
+                        vieuxQteUnitaireProduit, null, null);
             }
 
         }
