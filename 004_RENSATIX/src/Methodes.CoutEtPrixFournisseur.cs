@@ -96,7 +96,7 @@ namespace RENSATIX
                 Stock currentstock = maBd.GetStock.GetDernierStockPourUnProduit(prod.id, database, address, true);
                 // Contents of the latest stock record take priority over the supplier's QteTotal.
                 // For example, a box at 50.00 holding 20 gives 2.50 per unit.
-                if (currentstock.ContenantTotal > 0)
+                if (currentstock != null && currentstock.ContenantTotal > 0)
                 {
                     // Each result is rounded to cents with midpoint away from zero, so 0.125
                     // becomes 0.13. Chained conversions therefore accumulate rounding.
@@ -115,7 +115,7 @@ namespace RENSATIX
             {
                 //multiplie par le stock
                 Stock currentstock = maBd.GetStock.GetDernierStockPourUnProduit(prod.id, database, address, true);
-                if (currentstock.ContenantTotal > 0)
+                if (currentstock != null && currentstock.ContenantTotal > 0)
                 {
                     // This is the reverse of the division above: a price per unit times the
                     // contents gives the price per container. For example, 2.50 times 20 gives
