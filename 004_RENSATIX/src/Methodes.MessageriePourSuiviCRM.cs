@@ -171,8 +171,7 @@ namespace RENSATIX
                     string argument;
 
                     // Thunderbird takes attachments as one comma-separated list of paths appended
-                    // to cheminPieceJointe. The break after each case means at most one link from
-                    // the collection is added.
+                    // to cheminPieceJointe, one path for each link in the collection.
                     if (attachments != null)
                     {
                         foreach (BarSubItemLink link in attachments)
@@ -188,7 +187,6 @@ namespace RENSATIX
                                         cheminPieceJointe = cheminPieceJointe + "," + path;
                                     else
                                         cheminPieceJointe += path;
-                                    break;
                                 }
                                 else
                                 {
@@ -196,7 +194,6 @@ namespace RENSATIX
                                         cheminPieceJointe = cheminPieceJointe + "," + path;
                                     else
                                         cheminPieceJointe += path;
-                                    break;
                                 }
                             }
                             else
@@ -205,7 +202,6 @@ namespace RENSATIX
                                     cheminPieceJointe = cheminPieceJointe + "," + (string)link.Item.Tag;
                                 else
                                     cheminPieceJointe += (string)link.Item.Tag;
-                                break;
                             }
                         }
                     }
@@ -339,7 +335,7 @@ namespace RENSATIX
             }
             else
             {
-                var param_envi = Singleton.GetInstance.GetDatabase.GetUsager.GetEnvironnementParUsager(Auth.Usager.Id, true);
+                var param_envi = Auth.Usager != null ? Singleton.GetInstance.GetDatabase.GetUsager.GetEnvironnementParUsager(Auth.Usager.Id, true) : null;
                 if (param_envi != null && !string.IsNullOrWhiteSpace(param_envi.RepertoireCourriel) && Auth.Usager.PlatformeCourrielUsager != Entites.Usager.PlatformeCourriel.na)
                 {
                     switch (Auth.Usager.PlatformeCourrielUsager)
@@ -530,7 +526,8 @@ namespace RENSATIX
                         fs.Flush();
                     }
 
-                    Process.Start(courriel[0], appPath_eml);
+                    mail.Attachments.Dispose();
+                    Process.Start(courriel[0], "\"" + appPath_eml + "\"");
                 }
                 else if (platformeCourriel == PlatformeCourriel.eMClient)
                 {
@@ -578,6 +575,7 @@ namespace RENSATIX
                         fs.Flush();
                     }
 
+                    mail.Attachments.Dispose();
                     // Same .eml draft as the Thunderbird branch, opened through eM Client's /open
                     // switch with the path quoted.
                     Process.Start(courriel[0], " /open \"" + appPath_eml + "\"");
