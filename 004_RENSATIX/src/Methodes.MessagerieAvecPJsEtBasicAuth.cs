@@ -307,7 +307,7 @@ namespace RENSATIX
                     // The logged-in user's address is used as sender only when it is set and
                     // prendreCourrielUsager is true. Otherwise the configured default address and
                     // display name are used.
-                    if (!string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
+                    if (Auth.Usager != null && !string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
                         adrFrom = new MailAddress(Auth.Usager.Courriel);
                     else
                     {
