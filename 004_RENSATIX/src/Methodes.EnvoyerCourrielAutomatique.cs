@@ -18,6 +18,16 @@ namespace RENSATIX
     {
         #region Courriel
 
+        private sealed class SmtpClientAvecAccuse : MailKit.Net.Smtp.SmtpClient
+        {
+            public MailKit.DeliveryStatusNotification? Notify { get; set; }
+
+            protected override MailKit.DeliveryStatusNotification? GetDeliveryStatusNotifications(MimeMessage message, MailboxAddress mailbox)
+            {
+                return Notify;
+            }
+        }
+
         /// <summary>
         /// Sends one message, showing any error in a message box and returning false instead of
         /// throwing. It always disposes the attachments and the alternate view it is given, whether
@@ -130,8 +140,12 @@ namespace RENSATIX
 
 
 
-            using (var smtpClient = new MailKit.Net.Smtp.SmtpClient())
+            using (var smtpClient = new SmtpClientAvecAccuse())
             {
+                if (accuseReception)
+                    smtpClient.Notify = MailKit.DeliveryStatusNotification.Success |
+                                        MailKit.DeliveryStatusNotification.Failure |
+                                        MailKit.DeliveryStatusNotification.Delay;
                 try
                 {
                     string username = string.Empty;
@@ -427,8 +441,12 @@ namespace RENSATIX
 
 
 
-            using (var smtpClient = new MailKit.Net.Smtp.SmtpClient())
+            using (var smtpClient = new SmtpClientAvecAccuse())
             {
+                if (accuseReception)
+                    smtpClient.Notify = MailKit.DeliveryStatusNotification.Success |
+                                        MailKit.DeliveryStatusNotification.Failure |
+                                        MailKit.DeliveryStatusNotification.Delay;
                 try
                 {
                     string username = string.Empty;
