@@ -105,9 +105,9 @@ namespace RENSATIX
                     }
                     decimal qte = dtl.QteVendue == null ? 0 : dtl.QteVendue.Value;
                     decimal prix = dtl.Prix == null ? 0 : dtl.Prix.Value;
-                    decimal esc = dtl.Escompte == null ? 0 : dtl.Escompte.Value;
+                    decimal esc = dtl.Escompte == null ? 0 : dtl.Escompte.Value / 100;
 
-                    // In this check the discount is used as stored, with no division by 100.
+                    // In this check the stored percentage is turned into a fraction.
                     if (dtl.GetMontantInstallationPaye() > 0 && (qte * (prix - (prix * esc)) - qteCourrante) - dtl.GetMontantInstallationPaye() <= 0)
                     {
                         string msg;
