@@ -498,7 +498,7 @@ namespace RENSATIX
                     }
                     else
                     {
-                        ligneRangement = lstDetailTransac.IndexOf(lstDetailTransac.Find(x => x.TypeLigne == Detail.TypeDeLigne.detail && x.IdTransactionEnsemble == dtl.IdTransactionEnsemble)) + 1;
+                        ligneRangement = lstDetailTransac.IndexOf(lstDetailTransac.Find(x => x.TypeLigne == Detail.TypeDeLigne.detail && x.IdLigneTransaction == dtl.IdLigneTransaction)) + 1;
                         while (ligneRangement < lstDetailTransac.Count)
                         {
                             if (lstDetailTransac[ligneRangement].TypeLigne != Detail.TypeDeLigne.detail && lstDetailTransac[ligneRangement].TypeLigne != Detail.TypeDeLigne.ensemble || lstDetailTransac[ligneRangement].TypeLigne == Detail.TypeDeLigne.detail && lstDetailTransac[ligneRangement].IdTransactionEnsemble != null)
