@@ -265,9 +265,8 @@ namespace RENSATIX
             }
             prix = Math.Round(prix - (prix * escompte), 2, MidpointRounding.AwayFromZero);
             // Example: cost 10, ProfitMinimum 0.25 and price 14 with 10% off gives 12.60, which is
-            // at least 12.50, so it passes. Categorie is used here without a null test even though
-            // the earlier test allowed null.
-            if (cout + categorie.ProfitMinimum * cout <= prix)
+            // at least 12.50, so it passes. A null category counts as no minimum profit.
+            if (cout + (categorie != null ? categorie.ProfitMinimum : 0) * cout <= prix)
             {
                 _retour = true;
             }
