@@ -301,6 +301,10 @@ namespace RENSATIX
                     {
                         ceNombre = false;
                     }
+                    catch (FormatException)
+                    {
+                        ceNombre = false;
+                    }
                 }
                 return ceNombre;
             }
