@@ -217,6 +217,7 @@ namespace RENSATIX
             }
 
             bool refund = false;
+            bool reglementFait = false;
 
             var newEncaissement = Data.acombax.GetNew<WELMEVEX.Acomba.PocoContext.ARReceipt>();
 
@@ -401,11 +402,13 @@ namespace RENSATIX
 
                     if (invoice != null && !refund)
                     {
-                        reglement(null, newEncaissement, client.Number, invoice, paiement.Escompte.HasValue ? paiement.Escompte.Value : 0, sb);
+                        reglementFait = reglement(null, newEncaissement, client.Number, invoice, paiement.Escompte.HasValue ? paiement.Escompte.Value : 0, sb);
 
                         // UsedAmount takes the smaller of the payment and the invoice total.
                         // Example: invoice 80 and payment 100 give a UsedAmount of 80.
-                        if (invoice.Total > newEncaissement.Amount)
+                        if (!reglementFait)
+                            paiement.UsedAmount = 0;
+                        else if (invoice.Total > newEncaissement.Amount)
                             paiement.UsedAmount = Math.Abs(paiement.Montant);
                         else
                             paiement.UsedAmount = Math.Abs(invoice.Total);
@@ -470,7 +473,7 @@ namespace RENSATIX
                     if (invoice != null)
                     {
                         // Passe le reglement
-                        bool bReglement = reglement(null, newEncaissement, client.Number, invoice, paiement.Escompte.HasValue ? paiement.Escompte.Value : 0, sb);
+                        bool bReglement = reglementFait || (!refund && reglement(null, newEncaissement, client.Number, invoice, paiement.Escompte.HasValue ? paiement.Escompte.Value : 0, sb));
                         if (bReglement)
                         {
                             if (invoice.Total > newEncaissement.Amount)
@@ -653,6 +656,7 @@ namespace RENSATIX
 
             decimal usedAmount = 0;
             decimal amountAPayer = cetEncaissement.Amount;
+            List<Action> majLocales = new List<Action>();
 
             // Only receipts whose payment record points back to this same transaction are
             // consumed, in the order the query returns them. Each one is drawn down until the
@@ -690,10 +694,12 @@ namespace RENSATIX
 
                 arSettlement.ARSettlementLines.Add(arSettlementLine);
 
-                // The local payment's used amount is raised before the settlement is saved. If the
-                // save below fails, this update stays in place anyway.
-                transactionSql.UsedAmount += Math.Abs(montantAReglerParEncaissement);
-                transactionSql.UpdateUsedAmount();
+                // The local payment's used amount is raised only once the settlement below is saved.
+                majLocales.Add(() =>
+                {
+                    transactionSql.UsedAmount += Math.Abs(montantAReglerParEncaissement);
+                    transactionSql.UpdateUsedAmount();
+                });
 
                 if (amountAPayer <= 0)
                     break;
@@ -723,10 +729,14 @@ namespace RENSATIX
                     sb.AppendLine("\n\nRensatix invoice : " + factureRensatix + " - Customer # : " + ceClient + " - " + ex.Message);
                 else
                     sb.AppendLine("\n\nFacture rensatix : " + factureRensatix + " - No client : " + ceClient + " - " + ex.Message);
+
+                return 0;
             }
 
-            // The amount is returned even when the save failed. The error is only appended to sb,
-            // so the caller records usedAmount regardless.
+            foreach (Action majLocale in majLocales)
+                majLocale();
+
+            // The amount is returned only when the save succeeded; a failed save returns 0.
             return usedAmount;
         }
 
