@@ -216,7 +216,7 @@ namespace RENSATIX.PDF
                 }
 
                 //Si on arrive au bout de la page
-                if (y + (fontSousDetail.Height * 2) + rect_description.Height + (max_n_line_description_produit - fontDetail.Height) >= page.Size.Height - 20)
+                if (y > 100 && y + (fontSousDetail.Height * 2) + rect_description.Height + (max_n_line_description_produit - fontDetail.Height) >= page.Size.Height - 20)
                 {
                     this.hasMorePage = true;
                     break; //On quitte
