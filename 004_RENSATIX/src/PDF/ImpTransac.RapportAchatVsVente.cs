@@ -124,9 +124,9 @@ namespace RENSATIX.PDF {
             g.DrawString("Page : " + this.page.ToString(), fntItalique, brush, new RectangleF(10, 40 + fntGras.Height, 60, fntItalique.Height));
             if (Langue.IsAnglais()) {
                 g.DrawString("Printed : " + DateTime.Now.ToLongDateString(), fntItalique, brush, new RectangleF(80, 40 + fntGras.Height, 200, fntItalique.Height));
-                // This notice is drawn at the very top of the page (y 0), above the title. Here it
-                // is given one line of height, while the French text gets two.
-                g.DrawString("*** Contains no manual adjustments and merchandise returns returned to the supplier. The field \"on hand\" represents the quantity of inventory on the last day of the current month/week. ***", fntItalique, brushMsg, new RectangleF(0, 0, page.Size.Width, fntItalique.Height));
+                // This notice is drawn at the very top of the page (y 0), above the title. Like the
+                // French text, it is given two lines of height.
+                g.DrawString("*** Contains no manual adjustments and merchandise returns returned to the supplier. The field \"on hand\" represents the quantity of inventory on the last day of the current month/week. ***", fntItalique, brushMsg, new RectangleF(0, 0, page.Size.Width, fntItalique.Height * 2));
             }
             else {
                 g.DrawString("Imprimé le : " + DateTime.Now.ToLongDateString(), fntItalique, brush, new RectangleF(80, 40 + fntGras.Height, 200, fntItalique.Height));
