@@ -88,9 +88,8 @@ namespace RENSATIX.PDF
                 if (referenceBonDeVente > 0)
                     transaction = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParRef(referenceBonDeVente);
                 else transaction = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(commandePoseur.IdTransaction, null, null, true);
-                // IdDivision.Value throws if the transaction has no division, so this block
-                // assumes every transaction reached here carries one.
-                Division division = Entites.Singleton.GetInstance.GetDatabase.GetDivision.GetDivisionParID(transaction.IdDivision.Value);
+                // A transaction without a division keeps the branch data.
+                Division division = transaction.IdDivision.HasValue ? Entites.Singleton.GetInstance.GetDatabase.GetDivision.GetDivisionParID(transaction.IdDivision.Value) : null;
 
                 if (division != null)
                 {
