@@ -221,7 +221,7 @@ namespace RENSATIX.PDF
 
                         y += fontUni.Height;
                     }
-                    else if (cat.AffNbreBoiteLivraison && stk.ContenantTotal > 0 && stk.NbreUnite > 0)
+                    else if (cat != null && cat.AffNbreBoiteLivraison && stk.ContenantTotal > 0 && stk.NbreUnite > 0)
                     {
                         Methodes.stCalcul calcul = Methodes.CalculDeLaQuantite(Convert.ToDecimal(stk.ContenantTotal), Convert.ToDecimal(stk.NbreUnite), Convert.ToDecimal(det.QteTransfere));
                         if (!Langue.IsAnglais())
