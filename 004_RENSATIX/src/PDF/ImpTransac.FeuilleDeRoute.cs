@@ -135,7 +135,7 @@ namespace RENSATIX.PDF
                 if (virtualModeRouteDtl.Commentaire != null)
                     virtualModeRouteDtl.Commentaire = virtualModeRouteDtl.Commentaire.Replace("\n", " ");
 
-                SizeF sizeF = fontnor.MeasureString(virtualModeRouteDtl.Client);
+                SizeF sizeF = fontnor.MeasureString(virtualModeRouteDtl.Client ?? string.Empty);
                 // Approximates how many lines the customer name wraps to in its 160-point column;
                 // for example, a 400-point-wide name loops twice, adding two line heights to y and
                 // to f1.
@@ -199,7 +199,7 @@ namespace RENSATIX.PDF
                 else if (virtualModeRouteDtl.Reference > 0)
                     graphics.DrawString(string.Format("{0} - {1}", virtualModeRouteDtl.Ordre, virtualModeRouteDtl.Reference), fontnor, brush, new RectangleF(2, f1.Y, 70, fontnor.Height));
 
-                graphics.DrawString(virtualModeRouteDtl.Client, fontnor, brush, f1);
+                graphics.DrawString(virtualModeRouteDtl.Client ?? string.Empty, fontnor, brush, f1);
                 graphics.DrawString(transporteurExpediteA, fontnor, brush, f2);
                 if (virtualModeRouteDtl.Heure != null)
                     graphics.DrawString(virtualModeRouteDtl.Heure, fontnor, brush, new RectangleF(480, f1.Y, 40, fontnor.Height));
