@@ -227,6 +227,7 @@ namespace RENSATIX.PDF
             /// </summary>
             public static List<LivraisonNonExpedie> GetLstLivraisonNonExpedie(int idSucc)
             {
+                connexion.ViderParametres();
                 // The five status ids are looked up by their Numero each call; Find returns null
                 // when a status is absent from the list, and reading Id on it throws before the
                 // query runs.
@@ -256,7 +257,7 @@ namespace RENSATIX.PDF
                                                          "join stock as stck on stck.id = dtl.idstock " +
                                                          "join unite_vente as um on um.id = dtl.idunite_mesure " +
                         "left join succursale as s on s.numero = loc.idsuccursale " +
-                        "where l.statut<> @exp " +
+                        "where " + (idSucc > 0 ? "loc.idsuccursale = @idSucc and " : "") + "l.statut<> @exp " +
                             "and l.statut<> @ann " +
                             "and l.statut <> 0 " +
                             "and l.statut<> @pexp " +
@@ -278,8 +279,8 @@ namespace RENSATIX.PDF
                                                          "join stock as stck on stck.id = dtl.idstock " +
                                                          "join unite_vente as um on um.id = dtl.idunite_mesure " +
                         "left join succursale as s on s.numero = loc.idsuccursale " +
-                        "where l.statut = @pexp " +
-                           "or l.statut = @ppp " +
+                        "where " + (idSucc > 0 ? "loc.idsuccursale = @idSucc and " : "") + "(l.statut = @pexp " +
+                           "or l.statut = @ppp) " +
                         "group by l.idlivraisons, dtl.idtransactions_detail " +
                         "order by Produit;";
 
