@@ -76,16 +76,19 @@ namespace RENSATIX.PDF
             CommandeFournisseur.AdresseLivraison adresseLivraison = Singleton.GetInstance.GetDatabase.GetCommande.GetAdresseLivraison(commande.Id);
             // When the order has no stored shipping address, the company name and the ordering
             // branch's address are used instead. Find returns null when no branch matches
-            // commande.IdSuccursale, and the next lines dereference it.
+            // commande.IdSuccursale, and then only the company name is printed.
             if (adresseLivraison == null)
             {
                 InfoCompagnie infoComp = new InfoCompagnie();
                 var succursale = Singleton.GetInstance.LstSuccursales.Find(s => s.numero == commande.IdSuccursale);
                 stAdrLivr = infoComp.Nom.ToUpper();
-                stAdrLivr2 = succursale.adresse.ToUpper() + " " + succursale.Ville;
-                stAdrLivr3 = succursale.GetTelephonePrincipal().ToUpper();
-                stAdrLivr2 += ", " + Singleton.GetInstance.GetDatabase.GetProvince.GetNomProvinceParId(succursale.IdProvince).ToUpper();
-                stAdrLivr2 += " " + succursale.CodePostal.ToUpper();
+                if (succursale != null)
+                {
+                    stAdrLivr2 = succursale.adresse.ToUpper() + " " + succursale.Ville;
+                    stAdrLivr3 = succursale.GetTelephonePrincipal().ToUpper();
+                    stAdrLivr2 += ", " + Singleton.GetInstance.GetDatabase.GetProvince.GetNomProvinceParId(succursale.IdProvince).ToUpper();
+                    stAdrLivr2 += " " + succursale.CodePostal.ToUpper();
+                }
             }
             else
             {
