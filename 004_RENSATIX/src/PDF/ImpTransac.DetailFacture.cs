@@ -82,7 +82,7 @@ namespace RENSATIX.PDF
                         // Each line is rounded twice, away from zero: first the discounted unit
                         // price, then quantity times that price. Example: price 10.005 with no
                         // discount gives 10.01, and 3 units give 30.03.
-                        graphics.DrawString(lstDtlTransac.FindAll(d => d.Groupe == 0).Sum(dd => Math.Round(Convert.ToDecimal(dd.QteCommande) * Math.Round(dd.Prix - (dd.Prix * dd.EscomptePourcentage), 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero)).ToString("C"), fontDetailsFacture, blackBrush, new RectangleF(540, yPosition, 60, fontDetailsFacture.Height), stringFormat);
+                        graphics.DrawString(lstDtlTransac.FindAll(d => d.Groupe == 0 && !((appelePar == AppelePar.Facture && numero.Contains("-") && numero != d.NoFacture) || (numero != d.NoFacture && d.Statut == 20) || (Transactionsss.EstForfaitaire(d.IdTransaction) && d.Statut != 20))).Sum(dd => Math.Round(Convert.ToDecimal(dd.QteCommande) * Math.Round(dd.Prix - (dd.Prix * dd.EscomptePourcentage), 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero)).ToString("C"), fontDetailsFacture, blackBrush, new RectangleF(540, yPosition, 60, fontDetailsFacture.Height), stringFormat);
                     }
 
                     PiedFacture(page);
