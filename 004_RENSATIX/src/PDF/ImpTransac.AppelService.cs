@@ -298,9 +298,9 @@ namespace RENSATIX.PDF
                 if ((description_caracters_fitted + charactersFitted) < aService.description.Length)
                 {
                     s1 = aService.description.Substring(description_caracters_fitted, charactersFitted);
-                    // The cut depends on a space in the fitted part; if it has none, LastIndexOf
-                    // returns -1 and Substring throws.
-                    s1 = s1.Substring(0, s1.LastIndexOf(" "));
+                    // The cut depends on a space in the fitted part; if it has none, the whole
+                    // fitted part is kept.
+                    if (s1.LastIndexOf(" ") > 0) s1 = s1.Substring(0, s1.LastIndexOf(" "));
                     graph.DrawString(s1, petit_texte, noir, textArea);
                     // The counter advances by the cut length, not by charactersFitted. The skipped
                     // tail and the space start the next page's text.
@@ -329,7 +329,7 @@ namespace RENSATIX.PDF
                 if ((suivi_caracters_fitted + charactersFitted) < aService.suivi.Length)
                 {
                     s2 = aService.suivi.Substring(suivi_caracters_fitted, charactersFitted);
-                    s2 = s2.Substring(0, s2.LastIndexOf(" "));
+                    if (s2.LastIndexOf(" ") > 0) s2 = s2.Substring(0, s2.LastIndexOf(" "));
                     graph.DrawString(s2, petit_texte, noir, textArea2);
                     suivi_caracters_fitted = suivi_caracters_fitted + s2.Length;
                     hasMorePage = true;
