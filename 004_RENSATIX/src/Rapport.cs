@@ -483,14 +483,14 @@ namespace RENSATIX
                             "c.NoCommande, " +
                             "ROUND(SUM(dc.QteRecu * dc.Cout), 2) AS Total, " +
                             "ROUND(SUM(dc.Cout), 2) AS CoutTotal, " +
-                            "ROUND(SUM((dc.QteRecu * dc.FraisTransport) + c.FraisTransport),2) AS FraisTransportTotal, " +
+                            "ROUND(SUM(dc.QteRecu * dc.FraisTransport) + MAX(c.FraisTransport),2) AS FraisTransportTotal, " +
                             "c.Date," +
                             "c.IdSuccursale " +
                         "FROM commande AS c " +
                         "JOIN fournisseur AS f ON f.numero = c.Fournisseur " +
                         "JOIN detail_commande AS dc on dc.IdCommande = c.Id " +
                         "JOIN produit AS p ON p.Id = dc.idProduit " +
-                        "WHERE r.type = 0";
+                        "WHERE 1 = 1";
 
                     // A value of 0 means no branch filter. The parameter is added only when its
                     // condition is appended, so the command never carries an unused parameter.
