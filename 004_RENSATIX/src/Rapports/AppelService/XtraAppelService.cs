@@ -16,6 +16,7 @@ namespace RENSATIX.Rapports.AppelService
     private Font fontLevel5;
     private ReportHeader header;
     private int compteur;
+    private int nbControlesEntete;
     private DetailBand Detail;
     private TopMarginBand TopMargin;
     private BottomMarginBand BottomMargin;
@@ -67,6 +68,7 @@ namespace RENSATIX.Rapports.AppelService
     public XtraAppelService(ReportHeader header, List<AppelService> lstAppels)
     {
       InitializeComponent();
+      this.nbControlesEntete = this.PageHeader.Controls.Count;
       // Changing paper size or orientation in the preview copies the new settings onto the report
       // and rebuilds the document so bands are laid out for the new page.
       this.PrintingSystem.PageSettingsChanged += (EventHandler) ((sender, e) =>
@@ -144,6 +146,8 @@ namespace RENSATIX.Rapports.AppelService
       // Starting vertical position for filter lines, just below the date range labels; PrintFiltre
       // advances this by ref as each line is added.
       int num = 90;
+      for (int i = this.PageHeader.Controls.Count - 1; i >= this.nbControlesEntete; --i)
+        this.PageHeader.Controls.RemoveAt(i);
       // When no filter parameter is set and no branch is chosen, the "Filter by" heading is still
       // printed if a project name is present, so the project line never appears without its
       // heading.
