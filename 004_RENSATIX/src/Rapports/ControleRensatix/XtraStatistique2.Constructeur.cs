@@ -616,12 +616,12 @@ namespace RENSATIX.Rapports.ControleRensatix
                 invoicedLannefenCouture += Math.Round(qlients.Count(c => c.SynchroShopifyStandard) * charte.frais_shopify_standard.Prix, 2, MidpointRounding.AwayFromZero);
                 invoicedLannefenCouture += Math.Round(qlients.Count(c => c.SynchroShopifyMultiChannel) * charte.frais_shopify_multi_channel.Prix, 2, MidpointRounding.AwayFromZero);
                 invoicedLannefenCouture += Math.Round(qlients.Sum(c => c.ShopifySuccursaleAdditionelle) * charte.frais_shopify_succ_additionel.Prix, 2, MidpointRounding.AwayFromZero);
-                // Each client adds (CloudStorageMaxSize - 30) / 20 tranches with truncation. For
+                // Each client above 30 adds (CloudStorageMaxSize - 30) / 20 tranches with truncation. For
                 // example, 70 gives 40 / 20 = 2 tranches.
                 foreach (var qlient in qlients)
                 {
                     int storageD = qlient.CloudStorageMaxSize - 30;
-                    int nbTranch = (storageD / 20);
+                    int nbTranch = storageD > 0 ? (storageD / 20) : 0;
                     invoicedLannefenCouture += nbTranch * charte.frais_tranche_storage_cloud_supplementaire.Prix;
                 }
 
