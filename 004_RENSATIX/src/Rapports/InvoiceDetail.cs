@@ -141,7 +141,7 @@ namespace RENSATIX.Rapports
             {
                 /* GrossProfit = Profit / prix de vente (*100) */
 
-                if (this.Salevs != 0)
+                if (this.SalevsToDeviseSociete != 0)
                     return this.Profitvs / this.SalevsToDeviseSociete;
 
                 else if (this.Profitvs > 0)
