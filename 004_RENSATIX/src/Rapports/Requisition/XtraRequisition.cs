@@ -15,6 +15,10 @@ namespace RENSATIX.Rapports.Requisition
 		/// Number of requisition groups printed so far.
 		/// </summary>
 		private int compteur;
+		/// <summary>
+		/// Filter lines currently placed in the page header.
+		/// </summary>
+		private readonly List<XRControl> filtreControls = new List<XRControl>();
 		/// <summary> 
 		/// Required designer variable.
 		/// </summary>
@@ -134,17 +138,26 @@ namespace RENSATIX.Rapports.Requisition
 			}
 		}
 
+		private void AjouterFiltre(XRControl control)
+		{
+			filtreControls.Add(control);
+			this.PageHeader.Controls.Add(control);
+		}
+
 		private void PageHeader_BeforePrint(object sender, CancelEventArgs e)
 		{
+			foreach (var c in filtreControls)
+				this.PageHeader.Controls.Remove(c);
+			filtreControls.Clear();
 			var countY = 90;
 			// The heading prints once when either filter is set, above the filter lines. The
 			// parameter values must be strings or null; blank or null skips a line.
 			if (!string.IsNullOrWhiteSpace((string)pSupplier.Value) || !string.IsNullOrWhiteSpace((string)pStatut.Value))
-				this.PageHeader.Controls.Add(MethodesRapport.PrintFiltre(fontLevel2, ref countY, Langue.IsAnglais() ? "Filter by" : "Filtrer par", this));
+				AjouterFiltre(MethodesRapport.PrintFiltre(fontLevel2, ref countY, Langue.IsAnglais() ? "Filter by" : "Filtrer par", this));
 			if (!string.IsNullOrWhiteSpace((string)pStatut.Value))
-				this.PageHeader.Controls.Add(MethodesRapport.PrintFiltre(fontRegular, ref countY, $"{(Langue.IsAnglais() ? "Status" : "Statut")} : {pStatut.Value}", this));
+				AjouterFiltre(MethodesRapport.PrintFiltre(fontRegular, ref countY, $"{(Langue.IsAnglais() ? "Status" : "Statut")} : {pStatut.Value}", this));
 			if (!string.IsNullOrWhiteSpace((string)pSupplier.Value))
-				this.PageHeader.Controls.Add(MethodesRapport.PrintFiltre(fontRegular, ref countY, $"{(Langue.IsAnglais() ? "Supplier" : "Fournisseur")} : {pSupplier.Value}", this));
+				AjouterFiltre(MethodesRapport.PrintFiltre(fontRegular, ref countY, $"{(Langue.IsAnglais() ? "Supplier" : "Fournisseur")} : {pSupplier.Value}", this));
 			// countY only passes 90 when a filter line was printed. Then one regular line height
 			// is added as a gap before the column headers.
 			if (countY > 90) countY += fontRegular.Height;
