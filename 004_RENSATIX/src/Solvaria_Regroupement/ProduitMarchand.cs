@@ -801,7 +801,7 @@ namespace RENSATIX.Solvaria_Regroupement
                             newCombi.CodeProduit = prodcombinaison.numero;
                             Entites.Stock stockcombinaison = getDatabase.GetStock.GetDernierStockPourUnProduit(commande, prodcombinaison.id);
                             Categories catcombi = lstCats.Find(c => c.IdCategorie == prodcombinaison.categorie);
-                            newCombi.Cout = Convert.ToDecimal(cat.ModeDeReservation == Categories.ModeReservation.reserveQteDisponible ? produit.coutMoyen : stockcombinaison.coutAchat);
+                            newCombi.Cout = Convert.ToDecimal(catcombi != null && catcombi.ModeDeReservation == Categories.ModeReservation.reserveQteDisponible ? prodcombinaison.coutMoyen : stockcombinaison.coutAchat);
                             newCombi.Prix = Convert.ToDecimal(stockcombinaison.PrixDetail);
                         }
                     }
@@ -1024,7 +1024,7 @@ namespace RENSATIX.Solvaria_Regroupement
                                     RegroupementApi.DeleteProduitMarchandCombinaisonAZero(pm.IdProduitMarchand);
                                 }
                                 else
-                                    RegroupementApi.DeleteProduitMarchandCombinaisonParSousOption(opt.Ordre, sopt.IdSousOptionRensatix);
+                                    RegroupementApi.DeleteProduitMarchandCombinaisonParSousOption(opt.Ordre, sopt.IdMarchandSousOption);
                                 RegroupementApi.DeleteProduitMarchandSousOption(sopt);
                                 modificationEffectuer = true;
                             }
@@ -1175,7 +1175,7 @@ namespace RENSATIX.Solvaria_Regroupement
                                 combi.CodeProduit = prodcombinaison.numero;
                                 Entites.Stock stockcombinaison = getDatabase.GetStock.GetDernierStockPourUnProduit(commande, prodcombinaison.id);
                                 Categories catcombi = lstCats.Find(c => c.IdCategorie == prodcombinaison.categorie);
-                                combi.Cout = Convert.ToDecimal(cat.ModeDeReservation == Categories.ModeReservation.reserveQteDisponible ? produit.coutMoyen : stockcombinaison.coutAchat);
+                                combi.Cout = Convert.ToDecimal(catcombi != null && catcombi.ModeDeReservation == Categories.ModeReservation.reserveQteDisponible ? prodcombinaison.coutMoyen : stockcombinaison.coutAchat);
                                 combi.Prix = Convert.ToDecimal(stockcombinaison.PrixDetail);
                             }
                         }
@@ -1333,7 +1333,7 @@ namespace RENSATIX.Solvaria_Regroupement
                             newCombi.CodeProduit = prodcombinaison.numero;
                             Entites.Stock stockcombinaison = getDatabase.GetStock.GetDernierStockPourUnProduit(commande, prodcombinaison.id);
                             Categories catcombi = lstCats.Find(c => c.IdCategorie == prodcombinaison.categorie);
-                            newCombi.Cout = Convert.ToDecimal(cat.ModeDeReservation == Categories.ModeReservation.reserveQteDisponible ? produit.coutMoyen : stockcombinaison.coutAchat);
+                            newCombi.Cout = Convert.ToDecimal(catcombi != null && catcombi.ModeDeReservation == Categories.ModeReservation.reserveQteDisponible ? prodcombinaison.coutMoyen : stockcombinaison.coutAchat);
                             newCombi.Prix = Convert.ToDecimal(stockcombinaison.PrixDetail);
                         }
                     }
