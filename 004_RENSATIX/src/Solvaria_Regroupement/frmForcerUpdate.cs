@@ -334,7 +334,7 @@ namespace RENSATIX.Solvaria_Regroupement
 
                             Categories cat = lstCategories.Find(c => c.DescriptionFr.ToUpper() == categorieFr.ToUpper() || c.DescriptionAn.ToUpper() == categorieAn.ToUpper());
                             Mesure unitemesure = lstUnitesVente.Find(u => u.Code.ToUpper() == unitemesurecode.ToUpper() || u.CodeAn.ToUpper() == unitemesurecode.ToUpper());
-                            Fournisseur fournisseur = lstFournisseursActif.Find(f => f.Numero.ToUpper() == numerofournisseur.ToUpper());
+                            Fournisseur fournisseur = lstFournisseursActif.Find(f => !string.IsNullOrWhiteSpace(numerofournisseur) && f.Numero.ToUpper() == numerofournisseur.ToUpper());
                             UAchat uachat = lstUachats.Find(u => u.descriptionAn.ToUpper() == p.UniteAchatModifie.ToUpper() || u.descriptionFr == p.UniteAchatModifie.ToUpper()); // Est un string a partir d'update V6
 
                             if (entete.TypeDeMiseAJour == InventaireUpdate.TypeUpdate.modification)
@@ -342,7 +342,7 @@ namespace RENSATIX.Solvaria_Regroupement
                                 numerofournisseur = p.NumeroFournisseurModifie;
                                 unitemesurecode = p.UniteMesureModifie;
                                 unitemesure = lstUnitesVente.Find(u => u.Code.ToUpper() == p.UniteMesureModifie.ToUpper() || u.CodeAn.ToUpper() == p.UniteMesureModifie.ToUpper());
-                                fournisseur = lstFournisseursActif.Find(f => f.Numero.ToUpper() == p.NumeroFournisseurModifie.ToUpper());
+                                fournisseur = lstFournisseursActif.Find(f => !string.IsNullOrWhiteSpace(p.NumeroFournisseurModifie) && f.Numero.ToUpper() == p.NumeroFournisseurModifie.ToUpper());
                             }
                             if (cat == null)
                             {
@@ -695,7 +695,7 @@ namespace RENSATIX.Solvaria_Regroupement
 
                             Categories cat = lstCategories.Find(c => c.DescriptionFr.ToUpper() == categorieFr.ToUpper() || c.DescriptionAn.ToUpper() == categorieAn.ToUpper());
                             Mesure unitemesure = lstUnitesVente.Find(u => u.Code.ToUpper() == unitemesurecode.ToUpper() || u.CodeAn.ToUpper() == unitemesurecode.ToUpper());
-                            Fournisseur fournisseur = lstFournisseursActif.Find(f => f.Numero.ToUpper() == numerofournisseur.ToUpper());
+                            Fournisseur fournisseur = lstFournisseursActif.Find(f => !string.IsNullOrWhiteSpace(numerofournisseur) && f.Numero.ToUpper() == numerofournisseur.ToUpper());
                             UAchat uachat = lstUachats.Find(u => u.descriptionAn.ToUpper() == p.UniteAchatModifie.ToUpper() || u.descriptionFr == p.UniteAchatModifie.ToUpper()); // Est un string a partir d'update V6
 
                             if (cat == null)
@@ -1075,14 +1075,14 @@ namespace RENSATIX.Solvaria_Regroupement
 
                         Categories cat = lstCategories.Find(c => c.DescriptionFr.ToUpper() == categorieFr.ToUpper() || c.DescriptionAn.ToUpper() == categorieAn.ToUpper());
                         Mesure unitemesure = lstUnitesVente.Find(u => u.Code.ToUpper() == unitemesurecode.ToUpper() || u.CodeAn.ToUpper() == unitemesurecode.ToUpper());
-                        Fournisseur fournisseur = lstFournisseursActif.Find(f => f.Numero.ToUpper() == numerofournisseur.ToUpper());
+                        Fournisseur fournisseur = lstFournisseursActif.Find(f => !string.IsNullOrWhiteSpace(numerofournisseur) && f.Numero.ToUpper() == numerofournisseur.ToUpper());
                         UAchat uachat = lstUachats.Find(u => u.descriptionAn.ToUpper() == p.UniteAchatModifie.ToUpper() || u.descriptionFr == p.UniteAchatModifie.ToUpper()); // Est un string a partir d'update V6
                         if (entete.TypeDeMiseAJour == InventaireUpdate.TypeUpdate.modification)
                         {
                             numerofournisseur = p.NumeroFournisseurModifie;
                             unitemesurecode = p.UniteMesureModifie;
                             unitemesure = lstUnitesVente.Find(u => u.Code.ToUpper() == p.UniteMesureModifie.ToUpper() || u.CodeAn.ToUpper() == p.UniteMesureModifie.ToUpper());
-                            fournisseur = lstFournisseursActif.Find(f => f.Numero.ToUpper() == p.NumeroFournisseurModifie.ToUpper());
+                            fournisseur = lstFournisseursActif.Find(f => !string.IsNullOrWhiteSpace(p.NumeroFournisseurModifie) && f.Numero.ToUpper() == p.NumeroFournisseurModifie.ToUpper());
                             categorieFr = p.CategorieModifie;
                             categorieAn = p.CategorieModifieAn;
                             cat = lstCategories.Find(c => c.DescriptionFr.ToUpper() == p.CategorieModifie.ToUpper() || c.DescriptionAn.ToUpper() == p.CategorieModifieAn.ToUpper());
