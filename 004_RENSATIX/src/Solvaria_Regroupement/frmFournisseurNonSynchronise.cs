@@ -139,7 +139,15 @@ namespace RENSATIX.Solvaria_Regroupement
             var data = new { compagnie = ControleRensatix.GetCompagnieSiegeSocialRegroupement(Singleton.GetInstance.RegroupementDuClient), idfournisseur, nepassynchroniser, exclupar_siegesocial };
             // Blocks the UI thread until the service answers. Any status other than success counts
             // as a failure.
-            var response = httpClient.PostAsJsonAsync(nextPageUrl, data).Result;
+            HttpResponseMessage response;
+            try
+            {
+                response = httpClient.PostAsJsonAsync(nextPageUrl, data).Result;
+            }
+            catch (AggregateException)
+            {
+                return false;
+            }
             if (response != null && response.IsSuccessStatusCode)
             {
                 return true;
@@ -197,15 +205,18 @@ namespace RENSATIX.Solvaria_Regroupement
         {
             bool erreur = false;
             // Only rows whose tick differs from the value last saved are sent. The saved value is
-            // reset even when the call fails, so a failed row no longer counts as unsaved and the
-            // close prompt will not offer it again.
+            // reset only when the call succeeds, so a failed row still counts as unsaved and the
+            // close prompt will offer it again.
             foreach (FournisseurNonSynchronise f in lstFournsQuery.FindAll(f => f.NePasSynchroniser != f.NePasSynchroniserDefault))
             {
                 if (!UpdateFournisseurNonSynchronise(f.IdFournisseur, f.NePasSynchroniser, provientFicheClient))
                 {
                     erreur = true;
                 }
-                f.NePasSynchroniserDefault = f.NePasSynchroniser;
+                else
+                {
+                    f.NePasSynchroniserDefault = f.NePasSynchroniser;
+                }
             }
 
             if (!erreur)
