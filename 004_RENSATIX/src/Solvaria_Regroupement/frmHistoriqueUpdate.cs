@@ -37,6 +37,7 @@ namespace RENSATIX.Solvaria_Regroupement
             // and labels it sets, such as label3 and the price and cost headers for a promotion.
             ChargerTraduction();
             Chargement();
+            lstProduits = lstProduitsEntier.GetRange(0, Math.Min(lstProduitsEntier.Count, 250));
             // page and nbrpagemax are set after Chargement. Chargement does not read either of
             // them.
             page = 0;
@@ -138,14 +139,15 @@ namespace RENSATIX.Solvaria_Regroupement
                 // In a promotion the effective date is the start of the promotion, so this label
                 // replaces the text set by ChargerTraduction.
                 label3.Text = Langue.IsAnglais() ? "Start of the promotion" : "Début de la promotion";
-                // A promotion reads its end dates from the first product on the page, so this
-                // branch needs at least one product. All products of one promotion are taken to
-                // share the same end dates.
-                Produit prod = lstProduits[0];
-                lblFinPrixVendant.Text = prod.AuPromotion.ToLongDateString();
+                // A promotion reads its end dates from the first product on the page. With no
+                // product, the end date labels keep their designer text. All products of one
+                // promotion are taken to share the same end dates.
+                Produit prod = lstProduits.FirstOrDefault();
+                if (prod != null)
+                    lblFinPrixVendant.Text = prod.AuPromotion.ToLongDateString();
                 // The end of the promo cost is optional. Without it, lblFinPrixCoutant keeps its
                 // designer text.
-                if (prod.FinPromoCoutant.HasValue)
+                if (prod != null && prod.FinPromoCoutant.HasValue)
                     lblFinPrixCoutant.Text = prod.FinPromoCoutant.Value.ToLongDateString();
                 ColPrix.HeaderText = Langue.IsAnglais() ? "Promo price" : "Prix promo";
                 ColCout.HeaderText = Langue.IsAnglais() ? "Promo cost" : "Coût promo";
