@@ -401,9 +401,11 @@ namespace RENSATIX.Solvaria_Regroupement
                             produit.Retire = Convert.ToBoolean(value);
                             // Status changes are not judged by ProduitEstModifie. The pending row
                             // is deleted once active, removed and discontinued all match the
-                            // product's current values again. Example: RetireActuel false, check
+                            // product's current values again and no other change is pending.
+                            // Example: RetireActuel false, check
                             // Removed gives Update with Retire true, then uncheck gives Delete.
-                            if (produit.ActifActuel == produitUpdate.EstActif && produit.RetireActuel == produitUpdate.Retire && produit.DiscontinueActuel == produitUpdate.Discontinue)
+                            if (produit.ActifActuel == produitUpdate.EstActif && produit.RetireActuel == produitUpdate.Retire && produit.DiscontinueActuel == produitUpdate.Discontinue
+                                && string.Equals(produitUpdate.CodeProduit, produit.numero, StringComparison.OrdinalIgnoreCase) && !this.ProduitEstModifie(produit))
                             {
                                 sql += produitUpdate.Delete();
                             }
@@ -431,9 +433,10 @@ namespace RENSATIX.Solvaria_Regroupement
                         {
                             produitUpdate.Discontinue = Convert.ToBoolean(value);
                             produit.Discontinue = Convert.ToBoolean(value);
-                            // Same rule as for Removed: back to the current status means the
-                            // pending row is deleted.
-                            if (produit.ActifActuel == produitUpdate.EstActif && produit.RetireActuel == produitUpdate.Retire && produit.DiscontinueActuel == produitUpdate.Discontinue)
+                            // Same rule as for Removed: back to the current status, with no other
+                            // pending change, means the pending row is deleted.
+                            if (produit.ActifActuel == produitUpdate.EstActif && produit.RetireActuel == produitUpdate.Retire && produit.DiscontinueActuel == produitUpdate.Discontinue
+                                && string.Equals(produitUpdate.CodeProduit, produit.numero, StringComparison.OrdinalIgnoreCase) && !this.ProduitEstModifie(produit))
                             {
                                 sql += produitUpdate.Delete();
                             }
@@ -1004,9 +1007,11 @@ namespace RENSATIX.Solvaria_Regroupement
                                     produitUpdate.CodeProduit = produit.numero;
                                 }
 
-                                // Back to the current code means the pending row is deleted rather
-                                // than updated.
-                                if (produitUpdate.CodeProduit.ToUpper() == produit.numero.ToUpper())
+                                // Back to the current code, with no other pending change, means the
+                                // pending row is deleted rather than updated.
+                                if (produitUpdate.CodeProduit.ToUpper() == produit.numero.ToUpper()
+                                    && produit.ActifActuel == produitUpdate.EstActif && produit.RetireActuel == produitUpdate.Retire && produit.DiscontinueActuel == produitUpdate.Discontinue
+                                    && !this.ProduitEstModifie(produit))
                                 {
                                     sql += produitUpdate.Delete();
                                 }
