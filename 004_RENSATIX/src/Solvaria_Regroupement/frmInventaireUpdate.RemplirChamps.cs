@@ -127,6 +127,7 @@ namespace RENSATIX.Solvaria_Regroupement
                 ColModifieFiche.Visible = false;
                 ColDetails.Visible = false;
 
+                MasquerColonneCoutPrixPourSolvariaMembreAcheteur();
                 CacherColomneModif();
                 SetConfigurationEnCoursGrille();
             }
