@@ -173,7 +173,7 @@ namespace RENSATIX.Solvaria_Regroupement
                 #region paiement en magasin
 
                 // Liste des paiements et remboursements en magasin
-                foreach (CommandeECommerce.PaiementEnMagasin pmt_magasin in paiements_enmagasin.FindAll(p => p.PmtEnMagasin && p.Date.HasValue && p.Date.Value.Date >= dtpDu.Date.Date && p.Date.Value.Date <= dtpAu.Date.Date))
+                foreach (CommandeECommerce.PaiementEnMagasin pmt_magasin in paiements_enmagasin.FindAll(p => p.PmtEnMagasin && p.Date.HasValue && (string.IsNullOrWhiteSpace(dtpDu.txtDate.Text) || dtpDu.Date.Date == new DateTime(1, 1, 1).Date || p.Date.Value.Date >= dtpDu.Date.Date) && (string.IsNullOrWhiteSpace(dtpAu.txtDate.Text) || dtpAu.Date.Date == new DateTime(1, 1, 1).Date || p.Date.Value.Date <= dtpAu.Date.Date)))
                 {
                     // The in-store payment borrows order details from the online list when its
                     // order is found there. Otherwise the order fields and ShopifyGraphQLOrder
@@ -506,6 +506,7 @@ namespace RENSATIX.Solvaria_Regroupement
                     case "ColCommandeShopify":
 
                         PaiementShopify pmt = paiementsShopify[e.RowIndex];
+                        if (pmt.ShopifyGraphQLOrder == null) break;
 
                         // Get shopify online commande
                         CommandeEnLigne c = Entites.Singleton.GetInstance.GetDatabase.GetShopifyAPI.GetCommandeEnLigne(Convert.ToInt64(pmt.LegacyIDOrderShopify), new Parametre(), Boutique.SOLVARIA);
