@@ -161,7 +161,19 @@ namespace RENSATIX.Solvaria_Regroupement
         {
             // The grid and filter controls belong to the UI thread, so the reload is marshalled
             // there with Invoke rather than run on the timer thread.
-            Invoke(new Action(() => { RemplirTblInventaire(true); }));
+            // A timer that fires after the form has closed has nothing left to reload.
+            if (IsDisposed || Disposing || !IsHandleCreated) return;
+            try
+            {
+                Invoke(new Action(() => { RemplirTblInventaire(true); }));
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (InvalidOperationException)
+            {
+                if (!IsDisposed && IsHandleCreated) throw;
+            }
         }
 
         /// <summary>
@@ -556,6 +568,10 @@ namespace RENSATIX.Solvaria_Regroupement
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                DisposeTimer();
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
