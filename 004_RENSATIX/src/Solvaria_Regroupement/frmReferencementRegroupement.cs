@@ -211,6 +211,7 @@ namespace RENSATIX.Solvaria_Regroupement
             // inserted.
             sqlHelper.MySqlCommande.Connection.Close();
             sqlHelper.Dispose();
+            this.lstReferencements = Singleton.GetInstance.GetDatabase.GetSolvaRia.GetLstReferencement(null, null, true);
             dgvFournisseurs.Rows.Clear();
             if (lstFournisseurs.Count > 0)
                 dgvFournisseurs.Rows.Add(lstFournisseurs.Count);
@@ -478,6 +479,7 @@ namespace RENSATIX.Solvaria_Regroupement
                         {
                             refer = new Referencement(0, fourn.NumeroFournisseur.ToUpper(), frmFourn.FournisseurSelectionne.IdFournisseur, Erreur.Type.fournisseur);
                             refer.Insert();
+                            lstReferencements = Singleton.GetInstance.GetDatabase.GetSolvaRia.GetLstReferencement(null, null, true);
                         }
                         else
                         {
@@ -577,6 +579,7 @@ namespace RENSATIX.Solvaria_Regroupement
                         {
                             refer = new Referencement(0, cat.DescriptionFr, catselect.IdCategorie,Erreur.Type.categorie);
                             refer.Insert();
+                            lstReferencements = Singleton.GetInstance.GetDatabase.GetSolvaRia.GetLstReferencement(null, null, true);
                         }
                         else
                         {
@@ -627,6 +630,7 @@ namespace RENSATIX.Solvaria_Regroupement
                         {
                             refer = new Referencement(0, um.CodeFr, mesureSelect.Id,Erreur.Type.um);
                             refer.Insert();
+                            lstReferencements = Singleton.GetInstance.GetDatabase.GetSolvaRia.GetLstReferencement(null, null, true);
                         }
                         else
                         {
