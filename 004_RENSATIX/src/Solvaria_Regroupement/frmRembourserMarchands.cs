@@ -730,8 +730,8 @@ namespace RENSATIX.Solvaria_Regroupement
                 }
 
                 bool commission_valide = true;
-                // A missing commission account only triggers a warning. commission_valide stays
-                // true, so the commission is still deducted below.
+                // A missing commission account triggers a warning and clears commission_valide,
+                // so no commission is deducted below.
                 if ((this.param_solvaria.IdCompteCommission.HasValue == false || this.param_solvaria.IdCompteCommission.Value <= 0) && (this.param_solvaria.PourcentageCommission.HasValue && this.param_solvaria.PourcentageCommission.Value > 0))
                 {
                     if (Langue.IsAnglais())
@@ -739,6 +739,7 @@ namespace RENSATIX.Solvaria_Regroupement
                     else
                         msg = "Si vous désirez prendre en compte les commissions vous devez obligatoirement configurer un compte de revenu pour les commissions. À partir de cette fenêtre, accéder aux paramètres en cliquant sur le bouton \"Paramètres\" situé dans le coin supérieur droit. Autrement les commissions seront ignorées.";
                     MessageBox.Show(msg, "Attention");
+                    commission_valide = false;
                 }
 
                 if (Langue.IsAnglais())
