@@ -133,10 +133,22 @@ namespace RENSATIX.Solvaria_Regroupement
         
         private void CheckSyntaxAndReport()
         {
-            Invoke(new Action(() =>
+            if (IsDisposed || !IsHandleCreated)
+                return;
+
+            try
             {
-                RemplirTblMiseAJour(true);
-            }));
+                Invoke(new Action(() =>
+                {
+                    if (!IsDisposed)
+                        RemplirTblMiseAJour(true);
+                }));
+            }
+            catch (InvalidOperationException)
+            {
+                if (!IsDisposed && IsHandleCreated)
+                    throw;
+            }
         }
         #endregion
 
@@ -409,6 +421,9 @@ namespace RENSATIX.Solvaria_Regroupement
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                DisposeTimer();
+
             if (disposing && components != null)
             {
                 components.Dispose();
