@@ -316,7 +316,7 @@ namespace RENSATIX
                     IPAddress = IPMobile,
                     Port = null
                 };
-                System.Configuration.Configuration config = GetConfiguration();
+                System.Configuration.Configuration config = GetConfiguration(executable);
                 // A true VersionProg selects localhost, but a present IpAddress setting still
                 // overrides it, because that check runs afterwards.
                 if (config != null && config.AppSettings.Settings["VersionProg"] != null && Convert.ToBoolean(config.AppSettings.Settings["VersionProg"].Value))
