@@ -318,11 +318,14 @@ namespace RENSATIX.VirtualMode
             // On ajoute le nom de la procédure
             connexion.Commande.CommandText = ("SELECT * FROM detail_transaction WHERE IdTransaction=@idTransaction ORDER BY groupe, Sequence;");
 
+            MySqlConnector.MySqlDataReader dr = null;
+            try
+            {
             // On se connecte à la base de données
             connexion.Ouvrir();
 
             // On fait une requête SQL
-            MySqlConnector.MySqlDataReader dr = connexion.ExecuteReader();
+            dr = connexion.ExecuteReader();
 
             // On remplie la liste
             List<VmDtlTransac> lst = new List<VmDtlTransac>();
@@ -365,12 +368,16 @@ namespace RENSATIX.VirtualMode
                 }
             }
 
-            // On ferme la connexion
-            connexion.Fermer();
-            // Removes @idTransaction from the shared command so the next call can add it again.
-            connexion.ViderParametres();
-
             return lst;
+            }
+            finally
+            {
+                if (dr != null) dr.Close();
+                // On ferme la connexion
+                connexion.Fermer();
+                // Removes @idTransaction from the shared command so the next call can add it again.
+                connexion.ViderParametres();
+            }
         }
     }
 }
