@@ -502,7 +502,7 @@ namespace RENSATIX.VirtualMode
                         continue;
                     else if(idInsDtl != null && idInsDtl > 0 && lstDtlIns.Find(d => d.IdInstallationDetaille == idInsDtl) != null)
                         continue;
-                    else if (lstDtlIns.Find(d => d.IdLigneTransaction == reader.GetInt32(0)) != null)
+                    else if (idCtrlDtl == null && idInsDtl == null && lstDtlIns.Find(d => d.IdLigneTransaction == reader.GetInt32(0)) != null)
                         continue;
 
                     // Statuses are passed as the empty literals selected, so status text comes
