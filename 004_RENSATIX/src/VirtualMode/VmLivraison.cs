@@ -440,8 +440,8 @@ namespace RENSATIX.VirtualMode
 
                 // In the first header block, QteExp is the sum delivered in this delivery only,
                 // grouped per transaction line. The work-order header blocks (Ventile 1 and 2)
-                // carry zero quantities. Those three header blocks use inner joins to produit and
-                // stock, so a line missing either one gets no header row. The Type column of the
+                // carry zero quantities. Those three header blocks use left joins to produit and
+                // stock, so a line missing either one still gets a header row. The Type column of the
                 // last three blocks is an unnamed literal 1, and the union takes its name from the
                 // first block.
                 commande.CommandText = "select IdLigneTransac, IdLocStck, Ligne, Produit, Descrip, Livraison, QteComm, QteExp," +
@@ -453,7 +453,7 @@ namespace RENSATIX.VirtualMode
                     " '0001-01-01' DateLiv, 0 Succ, 0 Type, ifnull(dtl.piece, '') Piece, ifnull(dtl.idfournisseur, 0) NoFourn, ifnull(u.codefr, '') UM, 0 Ventile,ifnull(dtl.idtransactions_ensemble,0) IdTransactionEnsemble" +
                     " from livraisons as l join livraisons_localisation as ll on ll.idlivraison = l.idlivraisons" +
                     " join transactions_detail as dtl on dtl.idtransactions_detail = ll.iddetail_transac" +
-                    " join produit as p on p.id = dtl.idproduit join stock as stck on stck.id = dtl.idstock" +
+                    " left join produit as p on p.id = dtl.idproduit left join stock as stck on stck.id = dtl.idstock" +
                     " left join unite_vente as u on u.id = dtl.idunite_mesure where l.idlivraisons = @idLiv group by ll.iddetail_transac" +
 
                     " union all select dtl.idtransactions_detail IdLigneTransac, 0 IdLocStck, dtl.ligne Ligne," +
@@ -463,7 +463,7 @@ namespace RENSATIX.VirtualMode
                     " from livraisons as l join livraisons_bon_de_travail as bdt on bdt.idlivraison = l.idlivraisons" +
                     " join transactions_installation_detaille as insDtl on insDtl.idtransactions_installation_detaille = bdt.idtransactions_installation_detaille" +
                     " join transactions_detail as dtl on dtl.idtransactions_detail = insDtl.idlignetransaction" +
-                    " join produit as p on p.id = dtl.idproduit join stock as stck on stck.id = dtl.idstock" +
+                    " left join produit as p on p.id = dtl.idproduit left join stock as stck on stck.id = dtl.idstock" +
                     " left join unite_vente as u on u.id = dtl.idunite_mesure where l.idlivraisons = @idLiv group by insDtl.idlignetransaction" +
 
                     " union all select dtl.idtransactions_detail IdLigneTransac, 0 IdLocStck, dtl.ligne Ligne," +
@@ -472,7 +472,7 @@ namespace RENSATIX.VirtualMode
                     " from livraisons as l join livraisons_bon_de_travail as bdt on bdt.idlivraison = l.idlivraisons" +
                     " join transactions_controle_detail as ctrlDtl on ctrlDtl.idtransactions_controle_detail = bdt.idtransactions_controle_detail" +
                     " join transactions_detail as dtl on dtl.idtransactions_detail = ctrlDtl.idlignetransaction" +
-                    " join produit as p on p.id = dtl.idproduit join stock as stck on stck.id = dtl.idstock" +
+                    " left join produit as p on p.id = dtl.idproduit left join stock as stck on stck.id = dtl.idstock" +
                     " left join unite_vente as u on u.id = dtl.idunite_mesure where l.idlivraisons = @idLiv group by ctrlDtl.idlignetransaction" +
 
                     " union all select ll.iddetail_transac IdLigneTransac, ll.idlocalisation_stock IdLocStck, dtl.ligne Ligne, '' Produit," +
@@ -570,7 +570,7 @@ namespace RENSATIX.VirtualMode
                 " '0001-01-01' DateLiv, 0 Succ, 0 Type, ifnull(dtl.piece, '') Piece, ifnull(dtl.idfournisseur, 0) NoFourn, ifnull(u.codefr, '') UM, 0 Ventile,ifnull(dtl.idtransactions_ensemble,0) IdTransactionEnsemble" +
                 " from livraisons as l join livraisons_localisation as ll on ll.idlivraison = l.idlivraisons" +
                 " join transactions_detail as dtl on dtl.idtransactions_detail = ll.iddetail_transac" +
-                " join produit as p on p.id = dtl.idproduit join stock as stck on stck.id = dtl.idstock" +
+                " left join produit as p on p.id = dtl.idproduit left join stock as stck on stck.id = dtl.idstock" +
                 " left join unite_vente as u on u.id = dtl.idunite_mesure where l.idlivraisons = @idLiv group by ll.iddetail_transac" +
 
                 " union all select dtl.idtransactions_detail IdLigneTransac, 0 IdLocStck, dtl.ligne Ligne," +
@@ -580,7 +580,7 @@ namespace RENSATIX.VirtualMode
                 " from livraisons as l join livraisons_bon_de_travail as bdt on bdt.idlivraison = l.idlivraisons" +
                 " join transactions_installation_detaille as insDtl on insDtl.idtransactions_installation_detaille = bdt.idtransactions_installation_detaille" +
                 " join transactions_detail as dtl on dtl.idtransactions_detail = insDtl.idlignetransaction" +
-                " join produit as p on p.id = dtl.idproduit join stock as stck on stck.id = dtl.idstock" +
+                " left join produit as p on p.id = dtl.idproduit left join stock as stck on stck.id = dtl.idstock" +
                 " left join unite_vente as u on u.id = dtl.idunite_mesure where l.idlivraisons = @idLiv group by insDtl.idlignetransaction" +
 
                 " union all select dtl.idtransactions_detail IdLigneTransac, 0 IdLocStck, dtl.ligne Ligne," +
@@ -589,7 +589,7 @@ namespace RENSATIX.VirtualMode
                 " from livraisons as l join livraisons_bon_de_travail as bdt on bdt.idlivraison = l.idlivraisons" +
                 " join transactions_controle_detail as ctrlDtl on ctrlDtl.idtransactions_controle_detail = bdt.idtransactions_controle_detail" +
                 " join transactions_detail as dtl on dtl.idtransactions_detail = ctrlDtl.idlignetransaction" +
-                " join produit as p on p.id = dtl.idproduit join stock as stck on stck.id = dtl.idstock" +
+                " left join produit as p on p.id = dtl.idproduit left join stock as stck on stck.id = dtl.idstock" +
                 " left join unite_vente as u on u.id = dtl.idunite_mesure where l.idlivraisons = @idLiv group by ctrlDtl.idlignetransaction" +
 
 
