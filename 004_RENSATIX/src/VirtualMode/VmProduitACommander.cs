@@ -73,16 +73,24 @@ namespace RENSATIX.VirtualMode
 
             // The reader fails on a NULL in a column read with GetString or GetDateTime, so every
             // nullable text column is wrapped in coalesce or ifnull in the query.
-            MySqlConnector.MySqlDataReader lire = connexion.ExecuteReader();
+            MySqlConnector.MySqlDataReader lire = null;
             List<VmProduitACommander> lstProd = new List<VmProduitACommander>();
-            while (lire.Read())
+            try
             {
-                lstProd.Add(new VmProduitACommander(lire.GetInt32(0), lire.GetString(1), lire.GetString(2), lire.GetString(3), lire.GetDouble(4), lire.GetString(5), lire.GetDateTime(6), lire.GetDateTime(7), lire.GetString(8), lire.GetString(9), lire.GetInt32(10), lire.GetString(11), lire.GetString(12), lire.GetInt32(13)));
+                lire = connexion.ExecuteReader();
+                while (lire.Read())
+                {
+                    lstProd.Add(new VmProduitACommander(lire.GetInt32(0), lire.GetString(1), lire.GetString(2), lire.GetString(3), lire.GetDouble(4), lire.GetString(5), lire.GetDateTime(6), lire.GetDateTime(7), lire.GetString(8), lire.GetString(9), lire.GetInt32(10), lire.GetString(11), lire.GetString(12), lire.GetInt32(13)));
+                }
             }
-            // The connection is shared by the whole class and is closed only after the reader has
-            // been fully read. An exception before this point leaves it open.
-            connexion.Fermer();
-            connexion.ViderParametres();
+            finally
+            {
+                // The connection is shared by the whole class and is closed once reading ends,
+                // whether or not an exception occurred.
+                lire?.Dispose();
+                connexion.Fermer();
+                connexion.ViderParametres();
+            }
             return lstProd;
         }
 
