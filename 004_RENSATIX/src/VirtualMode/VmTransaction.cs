@@ -100,15 +100,22 @@ namespace RENSATIX.VirtualMode
             connexion.Commande.CommandText = "select t.reference, t.datetransaction, dtl.nofacture, dtl.datefacturerensatix, t.nomclient, ifnull((select concat(u.prenom, ' ', u.nom) from usager as u where u.id = t.idusagervendeur), '???'), ifnull(sum(cast(dtl.qtecommande * cast(dtl.prix - (dtl.prix * dtl.escomptepourcentage) as decimal(10, 2)) as decimal(10, 2))), 0), t.typetransaction, concat(t.expediea1, ' ', t.expediea2, ' ', t.expediea3) from detail_transaction as dtl join transaction as t on t.id = dtl.idtransaction where date(dtl.datefacturerensatix) >= date(@date) group by dtl.nofacture, t.id;";
             MySqlConnector.MySqlDataReader reader = connexion.ExecuteReader();
             List<VmTransaction> transa = new List<VmTransaction>();
-            while (reader.Read())
+            try
             {
-                // The ordinals follow the select list. Column 7 is cast straight to
-                // Notification.TypeTransaction.
-                transa.Add(new VmTransaction(reader.GetInt32(0), reader.GetDateTime(1), reader.GetString(2), reader.GetDateTime(3), reader.GetString(4), reader.GetString(5), reader.GetDecimal(6), (Notification.TypeTransaction)reader.GetInt32(7), reader.GetString(8)));
+                while (reader.Read())
+                {
+                    // The ordinals follow the select list. Column 7 is cast straight to
+                    // Notification.TypeTransaction.
+                    transa.Add(new VmTransaction(reader.GetInt32(0), reader.GetDateTime(1), reader.GetString(2), reader.GetDateTime(3), reader.GetString(4), reader.GetString(5), reader.GetDecimal(6), (Notification.TypeTransaction)reader.GetInt32(7), reader.GetString(8)));
+                }
             }
-            connexion.Fermer();
-            // Removes @date so the next call can add it again to the shared command.
-            connexion.ViderParametres();
+            finally
+            {
+                reader.Close();
+                connexion.Fermer();
+                // Removes @date so the next call can add it again to the shared command.
+                connexion.ViderParametres();
+            }
             return transa;
         }
     }
