@@ -626,9 +626,12 @@ namespace RENSATIX
 
                         Comptabilite.Client.Contact contactSGest = new Comptabilite.Client.Contact(0, client.IdClient, contact.Name,
                             contact.DefaultPhoneNumber, contact.DefaultPhoneExtension, courriel, type);
-                        // Contacts are inserted without an existence check, so each run adds them
-                        // again.
-                        contactSGest.Insert();
+                        // Contacts are inserted only when not already present, so reruns do not
+                        // duplicate them.
+                        if (!contactSGest.Exist())
+                        {
+                            contactSGest.Insert();
+                        }
                     }
                 }
 

@@ -68,6 +68,26 @@ namespace RENSATIX.Comptabilite
                 }
             }
 
+            /// <summary>
+            /// True when the client already has a contact with the same name and type.
+            /// </summary>
+            public bool Exist()
+            {
+                using (Connexion connexion = new Connexion(true))
+                {
+                    MySqlCommand commande = connexion.MySqlCommande;
+                    commande.Parameters.Add("@idClient", MySqlDbType.Int32).Value = IdClient;
+                    commande.Parameters.Add("@nom", MySqlDbType.VarChar).Value = Nom;
+                    commande.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)TypeDeContact;
+                    commande.CommandText = "select idclient_contact from client_s_contact where idclient = @idClient and nom = @nom and type = @type;";
+                    commande.Connection.Open();
+                    bool exist = commande.ExecuteReader().HasRows;
+                    commande.Connection.Close();
+                    commande.Parameters.Clear();
+                    return exist;
+                }
+            }
+
         }
     }
 
