@@ -584,6 +584,7 @@ namespace RENSATIX
                 CompanySequence companySequence = Data.acombax.Read(sqp).First();
                 apEntry.APAccountingSetup = supplier.APAccountingSetup;
                 apEntry.APAccountingSetupId = supplier.APAccountingSetupId;
+                APcontrOLAccountQ = new QueryParameters<Currency>();
                 APcontrOLAccountQ.AddWhere(x => x.Id == supplier.APAccountingSetup.CurrencyId);
                 Currency APcontrolCurrency = Data.acombax.Read(APcontrOLAccountQ).FirstOrDefault();
                 apEntry.CurrencyId = APcontrolCurrency.Id;
@@ -642,7 +643,7 @@ namespace RENSATIX
                 // Any missing required account stops the whole batch here. Rows already sent in
                 // earlier passes of this loop stay created and marked, and later rows are not
                 // tried.
-                if (accountCapFs == default || (taxAccount == default && taxAccount2 == default) || accountDiscountFs == default ||
+                if (accountCapFs == default || taxAccount == default || accountDiscountFs == default ||
                     accountTelFs == default)
                 {
                     string strError;
@@ -975,7 +976,7 @@ namespace RENSATIX
                 }
 
                 if (accountCapFourn == default || (taxAccount == default && taxAccount2 == default) || accountTransportFourn == default ||
-                    accountTelFourn == default)
+                    accountTelFourn == default || accountDiscountFourn == default)
                 {
                     string strError;
                     if (Langue.IsAnglais())
@@ -1976,7 +1977,8 @@ namespace RENSATIX
                         continue;
                     accQuery1.AddWhere(x => x.Number == tax.Achat);
                     Account acct = Data.acombax.Read(accQuery1).FirstOrDefault();
-                    lstTaxAccount.Add(acct);
+                    if (acct != null)
+                        lstTaxAccount.Add(acct);
                     accQuery1 = new QueryParameters<Account>();
                 }
 
