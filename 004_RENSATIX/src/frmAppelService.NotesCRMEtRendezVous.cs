@@ -191,6 +191,7 @@ namespace RENSATIX
 
                         break;
                 }
+                dgvNotesShow.Invalidate();
             }
         }
         #endregion
