@@ -230,7 +230,7 @@ namespace RENSATIX
         /// The check runs on Shown, after the window is visible, so the fallback browser opens and
         /// the window closes without first waiting on WebView2.
         /// </summary>
-        private void frmFormation2_Shown(object sender, EventArgs e)
+        private async void frmFormation2_Shown(object sender, EventArgs e)
         {
             if (!CheckIfWebView2Installed())
             {
@@ -239,7 +239,20 @@ namespace RENSATIX
             }
             else
             {
-                InitializeBrowser();
+                try
+                {
+                    await InitializeBrowser();
+                }
+                catch (Exception)
+                {
+                    // The initialization event may already have opened the page and closed
+                    // this window.
+                    if (!IsDisposed && Visible)
+                    {
+                        Process.Start(lienwebapp);
+                        Close();
+                    }
+                }
             }
         }
 
