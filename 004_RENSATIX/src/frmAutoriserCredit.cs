@@ -575,9 +575,9 @@ namespace RENSATIX
                 soldeReel = soldeBonDeVente + soldeConsiderer + this.totalEnCours;
                 label4.Text = Langue.IsAnglais() ? "Balance including purchase agreements" : "Solde incluant les bons de vente";
             }
-            else if (idTransactionEnCours > 0)
+            else
             {
-                List<Entites.Transaction.Paiement.Detail> depots = Singleton.GetInstance.GetDatabase2.GetFacturation.GetLstDepotParTransac(commande, idTransactionEnCours);
+                List<Entites.Transaction.Paiement.Detail> depots = idTransactionEnCours > 0 ? Singleton.GetInstance.GetDatabase2.GetFacturation.GetLstDepotParTransac(commande, idTransactionEnCours) : new List<Entites.Transaction.Paiement.Detail>();
                 soldeReel = soldeConsiderer + this.totalEnCours - (depots.Sum(d => d.Montant + (d.Escompte.HasValue ? d.Escompte.Value : 0)));
             }
             lblSoldeReel.Text = soldeReel.ToString("C");
