@@ -239,6 +239,7 @@ namespace RENSATIX
                     }
 
 
+                    Action annulerSubstitution = null;
                     // A selected row with the grid disabled means an existing line is being
                     // edited. Only then can the product be substituted.
                     if (dgvItem.SelectedRows.Count > 0 && !dgvItem.Enabled)
@@ -435,6 +436,14 @@ namespace RENSATIX
                             }
                             #endregion
 
+                            string produitAnterieur = detailActuel.Produit;
+                            int idStockAnterieur = detailActuel.idStock;
+                            annulerSubstitution = () =>
+                            {
+                                detailActuel.Produit = produitAnterieur;
+                                detailActuel.idProduit = idProduitAntérieurSubstituer;
+                                detailActuel.idStock = idStockAnterieur;
+                            };
                             //modifier la valeur du detail actuel pour mettre le nouveau produit.
                             detailActuel.Produit = txtProduit.Text.Trim();
                             // idStock is reset to 0 so the new product gets its stock reassigned
@@ -546,6 +555,7 @@ namespace RENSATIX
                                             txtPiedCarreTotal.Focus();
                                             txtPiedCarreTotal.BackColor = Util.GetCouleurTextbox;
                                             chkBoiteComplete.CheckedChanged += chkBoiteComplete_CheckedChanged;
+                                            annulerSubstitution?.Invoke();
                                             helper.MySqlCommande.Connection.Close();
                                             helper.Dispose();
                                             return false;
@@ -563,6 +573,7 @@ namespace RENSATIX
                                             txtMultipleDe.Focus();
                                             txtMultipleDe.BackColor = Util.GetCouleurTextbox;
                                             chkMultipleDe.CheckedChanged += chkMultipleDe_CheckedChanged;
+                                            annulerSubstitution?.Invoke();
                                             helper.MySqlCommande.Connection.Close();
                                             helper.Dispose();
                                             return false;
@@ -633,6 +644,7 @@ namespace RENSATIX
                         else
                             message = "Une erreur est survenue. Veuillez recommencer.";
                         MessageBox.Show(message, "Attention");
+                        annulerSubstitution?.Invoke();
                         btnViderChampsDetails_Click(null, null);
                         helper.MySqlCommande.Connection.Close();
                         helper.Dispose();
