@@ -228,7 +228,7 @@ namespace RENSATIX
                     // A category that reserves no stock and that manages inventory normally is
                     // refused as not orderable. Ordered-service and non-inventory categories are
                     // let through.
-                    if (categories != null && (categories.ModeDeReservation == Entites.Categories.ModeReservation.nonApplicable && categories.AucuneIncidenceEnInv != Categories.AucuneIncidenceInv.serviceCommandee && !(categories.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.nonGestionInventaire)))
+                    if (categories == null || (categories.ModeDeReservation == Entites.Categories.ModeReservation.nonApplicable && categories.AucuneIncidenceEnInv != Categories.AucuneIncidenceInv.serviceCommandee && !(categories.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.nonGestionInventaire)))
                     {
                         MessageBox.Show(Langue.GetChaine("ProduitNonCommandable"), "Attention");
                         txtProduit.ResetText();
@@ -751,15 +751,19 @@ namespace RENSATIX
                             // is converted exactly once. For example, 20.00 at a rate of 1.35
                             // gives 27.00.
                             if (isNotDefaultCurrency) prixEntente = Math.Round(prixEntente * fixedConversionRate, 2, MidpointRounding.AwayFromZero);
+                            if (isNotDefaultCurrency) prixFournisseur = Math.Round(prixFournisseur * fixedConversionRate, 2, MidpointRounding.AwayFromZero);
                             // A square-foot cost times 10.764 gives the cost per square metre. For
                             // example, 2.00 gives 21.53.
                             if (produitEnCours.ConversionMetreCarre == TypeConversion.metrecarre) prixEntente = Math.Round(prixEntente * 10.764M, 2, MidpointRounding.AwayFromZero);
+                            if (produitEnCours.ConversionMetreCarre == TypeConversion.metrecarre) prixFournisseur = Math.Round(prixFournisseur * 10.764M, 2, MidpointRounding.AwayFromZero);
                             else if (produitEnCours.ConversionMetreCarre == TypeConversion.pmp)
                             {
                                 // Find assumes the product's sale unit exists in the cached list
                                 // of units.
                                 var (result, value) = Methodes.ConvertirPrix(produitEnCours, prixEntente, Singleton.GetInstance.LstMesures.Find(m => m.Id == produitEnCours.uniteMesure).TypeMesure, Mesure.TypeUniteMesure.pmp, 2);
                                 if (result) prixEntente = value;
+                                var (resultFournisseur, valueFournisseur) = Methodes.ConvertirPrix(produitEnCours, prixFournisseur, Singleton.GetInstance.LstMesures.Find(m => m.Id == produitEnCours.uniteMesure).TypeMesure, Mesure.TypeUniteMesure.pmp, 2);
+                                if (resultFournisseur) prixFournisseur = valueFournisseur;
                             }
 
                             // Compares against the supplier's converted cost, after currency and
