@@ -20,8 +20,8 @@ namespace RENSATIX
                 return;
 
             // Compares case-insensitively against the current supplier number and highlights the
-            // box when they differ. fournisseurEnCours must not be null here.
-            if (lblFournisseurProduit.Text.ToUpper().Trim() != fournisseurEnCours.Numero.ToUpper())
+            // box when they differ. With no current supplier the box is highlighted too.
+            if (fournisseurEnCours == null || lblFournisseurProduit.Text.ToUpper().Trim() != fournisseurEnCours.Numero.ToUpper())
             {
                 lblFournisseurProduit.BackColor = Util.GetCouleurTextbox;
             }
@@ -288,8 +288,14 @@ namespace RENSATIX
 
                 // The product is reloaded, then its dimensions are replaced with the unsaved
                 // values from the form, so the margin is computed from what is on screen.
-                // ProduitModifie is not null-checked.
+                // An unknown product number skips the margin calculation.
                 Produit ProduitModifie = Singleton.GetInstance.GetDatabase2.GetProduit.GetProduitParNumero(Cnn.MySqlCommande, txtProduit.Text.Trim());
+                if (ProduitModifie == null)
+                {
+                    Cnn.MySqlCommande.Connection.Close();
+                    Cnn.Dispose();
+                    return;
+                }
                 ProduitModifie.Epaisseur = Methodes.champDecimal(txtEpaisseur.Text.Trim());
                 ProduitModifie.Couvrance = Methodes.champDecimal(txtCouvrance.Text.Trim());
                 ProduitModifie.Largeur = (float)Methodes.champDecimal(txtLargeur.Text.Trim());
@@ -352,6 +358,8 @@ namespace RENSATIX
                 }
                 decimal TauxChange = DeviseDifferente ? Methodes.champDecimal(txtTauxChange.Text.Trim()) : 0;
                 Produit ProduitModifie = Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParNumero(txtProduit.Text.Trim(), null, null, true);
+                if (ProduitModifie == null)
+                    return;
                 (decimal Cout, decimal Prix) resultat = Methodes.DeterminerMargeProfit(Methodes.champDecimal(txtCout.Text.Trim()), Methodes.champDecimal(txtPrixVente.Text.Trim()), Quantite, Convert.ToInt32(cmboxCategorie.SelectedValue), commandeEnCours.Fournisseur, Methodes.MontantValide.cout, true, ProduitModifie.ConversionMetreCarre, ProduitModifie.Fabricant, DeviseDifferente, TauxChange,ProduitModifie.id);
                 var CoutUni = resultat.Cout;
                 var Profit = resultat.Prix;
