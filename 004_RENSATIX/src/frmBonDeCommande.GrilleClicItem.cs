@@ -67,6 +67,7 @@ namespace RENSATIX
                             // This return leaves the using block before the UpdateCommande2 and
                             // refresh at the end, so opening an edit never writes anything.
                             dgvItem.BeginEdit(false);
+                            return;
                         }
                         else if (e.ColumnIndex == produit.Index)
                         {
