@@ -58,10 +58,10 @@ namespace RENSATIX
         private void txtFraisFixe_Validating(object sender, CancelEventArgs e)
         {
             txtFraisFixe.Text = txtFraisFixe.Text.champDouble().ToString("C");
-            this.commandeEnCours.FraisFixe = txtFraisFixe.Text.champDouble();
             // Taxes and total are recalculated with the new fixed fee before the order is saved.
             if (this.commandeEnCours != null)
             {
+                  this.commandeEnCours.FraisFixe = txtFraisFixe.Text.champDouble();
                   CommandeFournisseur.stTotaux stTotaux = Methodes.CalculerTotauxCommande(this.commandeEnCours, false, DeviseSelectionner.deviseEtrangere);
                   txtTotalTaxe1.Text = stTotaux.Taxe1.ToString("C");
                   txtTotalTaxe2.Text = stTotaux.Taxe2.ToString("C");
@@ -281,9 +281,10 @@ namespace RENSATIX
                 {
                     // Previous and next are looked up relative to the current order number, so
                     // they do nothing when no order is loaded.
-                    this.commandeEnCours = CommandeFournisseur.GetPrecedenteCommande(this.commandeEnCours.NoCommande);
-                    if (this.commandeEnCours != null)
+                    var precedente = CommandeFournisseur.GetPrecedenteCommande(this.commandeEnCours.NoCommande);
+                    if (precedente != null)
                     {
+                        this.commandeEnCours = precedente;
                         if (this.commandeEnCours != null && this.MdiParent != null)
                         {
                             foreach (Form frm in this.MdiParent.MdiChildren)
@@ -383,9 +384,10 @@ namespace RENSATIX
                 {
                     // Same sequence as the previous-order handler, moving forward from the current
                     // order number.
-                    this.commandeEnCours = CommandeFournisseur.GetProchaineCommande(this.commandeEnCours.NoCommande);
-                    if (this.commandeEnCours != null)
+                    var prochaine = CommandeFournisseur.GetProchaineCommande(this.commandeEnCours.NoCommande);
+                    if (prochaine != null)
                     {
+                        this.commandeEnCours = prochaine;
                         if (this.commandeEnCours != null && this.MdiParent != null)
                         {
                             foreach (Form frm in this.MdiParent.MdiChildren)
@@ -689,7 +691,7 @@ namespace RENSATIX
         private void qImprimer_MenuItemActivated(object sender, QMenuEventArgs e)
         {
             // Printing requires a known supplier.
-            if((commandeEnCours == null || !String.IsNullOrWhiteSpace(commandeEnCours.NoCommande)) && fournisseurEnCours != null)
+            if((commandeEnCours != null && !String.IsNullOrWhiteSpace(commandeEnCours.NoCommande)) && fournisseurEnCours != null)
             {
                 // Only lines with a quantity above zero count as validated. If every line is at
                 // zero, printing is refused. A null detail list skips this check.
