@@ -17,7 +17,7 @@ namespace RENSATIX
     {
         private void dgvInventaire_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (dgvInventaire.SelectedRows.Count <= 0 || string.IsNullOrWhiteSpace(txtProduit.Text))
+            if (e.ColumnIndex < 0 || dgvInventaire.SelectedRows.Count <= 0 || string.IsNullOrWhiteSpace(txtProduit.Text))
                 return;
             // column commandé
             if (dgvInventaire.Columns[e.ColumnIndex].Name == "QteCommandee" && Methodes.champDecimal(dgvInventaire.SelectedRows[0].Cells["QteCommandee"].Value) > 0m)
