@@ -265,13 +265,9 @@ namespace RENSATIX
 
                     if (commandeEnCours.ReferenceRensatix > 0)
                         mnuRepeterCommande.Enabled = false;
-                    else
-                        mnuRepeterCommande.Enabled = true;
 
                     if (detailCommandeActuel.SequenceBv > 0 || detailCommandeActuel.qteCommande <= 0 || detailCommandeActuel.qteRecu > 0)
                         mnuRepeterCommande.Enabled = false;
-                    else
-                        mnuRepeterCommande.Enabled = true;
 
                     if (detailCommandeActuel.ReceptionFinale || detailCommandeActuel.qteRecu >= detailCommandeActuel.qteCommande)
                         mnuDiviserLaCommande.Enabled = false;
@@ -282,7 +278,7 @@ namespace RENSATIX
                         mnuModifierSurcharge.Enabled = false;
 
                     dgvItem.ClearSelection();
-                    dgvItem.Rows[e.RowIndex].Cells[e.ColumnIndex].Selected = true;
+                    dgvItem.Rows[e.RowIndex].Cells[Math.Max(e.ColumnIndex, 0)].Selected = true;
                     contextMenuStrip1.Show(System.Windows.Forms.Cursor.Position);
                 }
             }
