@@ -87,7 +87,7 @@ namespace RENSATIX
                     decimal cout = 0;
                     Entites.Stock stockDernierCout = null;
                     
-                    Entites.Categories.MargeProfit ententeExt = Singleton.GetInstance.GetDatabase.GetCategorie.GetMargeProfit(categorie.IdCategorie, fournisseurEnCours.IdFournisseur,
+                    Entites.Categories.MargeProfit ententeExt = categorie == null ? null : Singleton.GetInstance.GetDatabase.GetCategorie.GetMargeProfit(categorie.IdCategorie, fournisseurEnCours.IdFournisseur,
                         produit.Fabricant);
 
                     var provisionTransport = Singleton.GetInstance.GetDatabase.GetProvisionTransport.GetDetail(fournisseurEnCours.IdFournisseur, produit.categorie);
@@ -416,7 +416,7 @@ namespace RENSATIX
                     decimal cout = 0;
                     Entites.Stock stockDernierCout = null;
 
-                    Entites.Categories.MargeProfit ententeExt = Singleton.GetInstance.GetDatabase2.GetCategorie.GetMargeProfit(commande, categorie.IdCategorie, fournisseurEnCours.IdFournisseur,
+                    Entites.Categories.MargeProfit ententeExt = categorie == null ? null : Singleton.GetInstance.GetDatabase2.GetCategorie.GetMargeProfit(commande, categorie.IdCategorie, fournisseurEnCours.IdFournisseur,
                         produit.Fabricant);
 
 
