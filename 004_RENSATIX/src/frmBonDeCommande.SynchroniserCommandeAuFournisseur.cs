@@ -460,6 +460,7 @@ namespace RENSATIX
                 string msg = "Les produits suivants n'existent pas chez le fournisseur, veuillez double-cliquer chacun des produits pour mettre à jour le code de produit et synchroniser de nouveau: " + Environment.NewLine + produitNonTrouves;
                 if (Langue.IsAnglais()) msg = "The following items do not exist at the supplier, please double-click each item to update the product code and sync again: " + Environment.NewLine + produitNonTrouves;
                 MessageBox.Show(msg, "Attention");
+                AfficherDetail(Singleton.GetInstance.GetDatabase.GetCommande.GetLstDetailPourAffichage(commandeEnCours.Id, Langue.IsAnglais(), GetIdFournisseur()));
                 this.Cursor = Cursors.Default;
                 return false;
             }
