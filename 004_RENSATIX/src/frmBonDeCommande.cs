@@ -450,8 +450,8 @@ namespace RENSATIX
             // Groups by supplier number so the check below can tell whether all minimum-stock
             // rows, and separately all back-order rows, come from a single supplier; each group
             // count is the number of distinct suppliers.
-            var lesMin = lstMin.GroupBy(m => m.NoFournisseur); // s'il y a une ou plsrs qt minimales avec le meme numero de fournisseur , alors q deux fournisseurs differents
-            var lesBo = lstBackorder.GroupBy(p => p.NoFournisseur); // Meme chose pour les backorders
+            var lesMin = (lstMin ?? new List<QteMinimale>()).GroupBy(m => m.NoFournisseur); // s'il y a une ou plsrs qt minimales avec le meme numero de fournisseur , alors q deux fournisseurs differents
+            var lesBo = (lstBackorder ?? new List<VmBackorder>()).GroupBy(p => p.NoFournisseur); // Meme chose pour les backorders
 
             // s'il ne sagis que d'un seul fournisseur pour les backorder et aucun (0) pour las qtminimale  OU
             // s'il ne sagis que d'un seul fournisseur pour les qtminimale et aucun (0) pour les backorders  OU
@@ -493,8 +493,7 @@ namespace RENSATIX
             if (provenance == Provenance.rapport) //importation de backorder ou de qte minimale selon le rapport
             {
                 // Each list is checked for null separately, so a report can pass only back orders
-                // or only minimum quantities. The GroupBy calls above, however, already enumerate
-                // both lists, so a null list fails before reaching this point.
+                // or only minimum quantities. The GroupBy calls above treat a null list as empty.
                 if (lstBackorder != null)
                     ImporterBo(lstBackorder);
                 if (lstMin != null)
