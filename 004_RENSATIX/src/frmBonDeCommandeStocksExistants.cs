@@ -70,7 +70,8 @@ namespace RENSATIX
             // The grid is in virtual mode: adding rows only sets the row count, and cell text
             // comes from CellValueNeeded reading stocks by row index, so stocks must already be in
             // display order before this call.
-            dgvStocks.Rows.Add(stocks.Count);
+            if (stocks.Count > 0)
+                dgvStocks.Rows.Add(stocks.Count);
             dgvStocks.ClearSelection();
             for (int i = 0; i < dgvStocks.RowCount; i++)
             {
