@@ -30,7 +30,7 @@ namespace RENSATIX
                 // Products that ignore reserves, and categories with no inventory management, are
                 // capped by what is still unshipped on the sale line rather than by reserved
                 // stock.
-                if (!prod.IgnorerReserve && cat.AucuneIncidenceEnInv != Categories.AucuneIncidenceInv.nonGestionInventaire)
+                if (!prod.IgnorerReserve && cat != null && cat.AucuneIncidenceEnInv != Categories.AucuneIncidenceInv.nonGestionInventaire)
                 {
                     Entites.GetDatabase.StructPriorite priorite = Entites.Singleton.GetInstance.GetDatabase2.GetFacturation.GetPrioriteParIdLigneTransac(commande, dtlTransac.IdLigneTransaction);
                     // Available quantity counts stock on hand, on order and in transfer together,
@@ -77,9 +77,10 @@ namespace RENSATIX
 
                 bool ligneEntierementLivre = true;
 
-                // Only non-broken-down detail lines take part in the check; the flag becomes false
-                // once and stays false, so at most one warning is shown.
-                lstDetails.FindAll(l => l.TypeDeLigne == VmLivraison.TypeLigne.detail && l.LivraisonVentile == VmLivraison.Detaille.aucuneVentilation).ForEach(et =>
+                // Only non-broken-down header lines take part in the check: a line left with no
+                // detail row was not prepared. The flag becomes false once and stays false, so at
+                // most one warning is shown.
+                lstDetails.FindAll(l => l.TypeDeLigne == VmLivraison.TypeLigne.entete && l.LivraisonVentile == VmLivraison.Detaille.aucuneVentilation).ForEach(et =>
                 {
                     if (ligneEntierementLivre && lstDetails.Count(dt => dt.TypeDeLigne == VmLivraison.TypeLigne.detail && dt.IdLigneTransaction == et.IdLigneTransaction) == 0)
                     {
