@@ -266,7 +266,7 @@ namespace RENSATIX
                 // the margin (sale minus cost) is used.
                 if (lstCommissionParVendeur.Find(c => ((!c.EstEquipe && c.IdVendeur == idVendeur) ||
                     (c.IdEquipeVendeur == idVendeur || (c.EstEquipe &&
-                        c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)))).CommissionAppliqueSur == 0)
+                        c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0))))?.CommissionAppliqueSur == 0)
                     totalSousCatPaye += lstCommissionParVendeur.FindAll(c => ((!c.EstEquipe && c.IdVendeur == idVendeur) ||
                     (c.IdEquipeVendeur == idVendeur || (c.EstEquipe &&
                         c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0))) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente);
@@ -329,7 +329,7 @@ namespace RENSATIX
                                 new Rectangle(355, ligne, 100, miniBoldFont.Height), rightToLeft);
                 if (lstCommissionParVendeur.Find(c => ((!c.EstEquipe && c.IdVendeur == idVendeur) ||
                     (c.IdEquipeVendeur == idVendeur || (c.EstEquipe &&
-                        c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)))).CommissionAppliqueSur == 0)
+                        c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0))))?.CommissionAppliqueSur == 0)
                     totalSousCatPaye += lstCommissionParVendeur.FindAll(c => ((!c.EstEquipe && c.IdVendeur == idVendeur) ||
                         (c.IdEquipeVendeur == idVendeur || (c.EstEquipe &&
                             c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0))) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente);
