@@ -115,16 +115,15 @@ namespace RENSATIX.PDF
                 decimal pourc2 = default;
 
                 // Only groups of one or two taxes fill the labels and rates. A group with more
-                // taxes prints an empty label and zero amounts, and an empty group fails at the
-                // order check below.
-                if (taxeGroupe.LstTaxes.Count == 1)
+                // taxes, or an empty or missing group, prints an empty label and zero amounts.
+                if (taxeGroupe?.LstTaxes.Count == 1)
                 {
                     //Taxe principale
 
                     taxe1 = taxeGroupe.LstTaxes[0].Numero;
                     pourc1 = taxeGroupe.LstTaxes[0].Taux;
                 }
-                else if (taxeGroupe.LstTaxes.Count == 2)
+                else if (taxeGroupe?.LstTaxes.Count == 2)
                 {
                     taxe1 = taxeGroupe.LstTaxes[0].Numero;
                     pourc1 = taxeGroupe.LstTaxes[0].Taux;
@@ -137,7 +136,7 @@ namespace RENSATIX.PDF
                 // the tax with order 1 always prints on the first line. With a single tax this
                 // moves it to the second line and leaves the first line with an empty label and a
                 // zero amount.
-                if (taxeGroupe.LstTaxes[0].Ordre == 2)
+                if (taxeGroupe?.LstTaxes.Count > 0 && taxeGroupe.LstTaxes[0].Ordre == 2)
                 {
                     var temp = taxe1;
                     var tempPourc = pourc1;
