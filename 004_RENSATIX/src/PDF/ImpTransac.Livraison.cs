@@ -167,8 +167,8 @@ namespace RENSATIX.PDF
 				num += pdfStandardFont.Height;
 				// The page is full. The check runs before anything of this line is drawn and
 				// before compteur moves on, so the whole line is printed again on the next page
-				// instead of being split.
-				if (num >= 670f)
+				// instead of being split. The first line of a page is always drawn.
+				if (num >= 670f && num2 > 210f)
 				{
 					PiedDePageLivPartiel(page);
 					if (livraison != null && livraison.Imprime || appelePar == AppelePar.ceuillette)
