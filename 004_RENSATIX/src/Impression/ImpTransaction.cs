@@ -209,6 +209,7 @@ namespace RENSATIX.Impression
                 using (var pngStream = new System.IO.MemoryStream()) {
                     var sigBitmap = svgDocument.Draw();
                     sigBitmap.Save(pngStream, System.Drawing.Imaging.ImageFormat.Png);
+                    pngStream.Position = 0;
                     using (var sigImage = System.Drawing.Image.FromStream(pngStream)) {
                         // A new Bitmap is copied out because an image from FromStream depends on
                         // its stream, which is disposed when this method returns.
