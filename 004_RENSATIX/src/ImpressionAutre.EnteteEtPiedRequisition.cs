@@ -354,6 +354,7 @@ namespace RENSATIX
 
             MemoryStream stream = new MemoryStream();
             _svg.Draw().Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+            stream.Position = 0;
             // GDI+ keeps reading from the stream for the life of the Image, so the stream is left
             // open here.
             Image img = Image.FromStream(stream);
