@@ -266,6 +266,7 @@ namespace RENSATIX
             // as long as the image is in use.
             System.IO.MemoryStream streamImage = new System.IO.MemoryStream();
             svgDocument.Draw().Save(streamImage, System.Drawing.Imaging.ImageFormat.Png);
+            streamImage.Position = 0;
             System.Drawing.Image pic = System.Drawing.Image.FromStream(streamImage);
             return pic;
         }
