@@ -127,6 +127,7 @@ namespace RENSATIX.Impression
                     descriptionbox.Height = tailleDesc.Height;
                 lignY += descriptionbox.Height;
 
+                string noteImprimee = dtl.Note;
                 //NOTE                
                 if (!string.IsNullOrWhiteSpace(dtl.Note) ||
                     (transactionEnCours != null && transactionEnCours.TypeTransaction != Transaction.TypeDeTransaction.facture &&
@@ -170,9 +171,9 @@ namespace RENSATIX.Impression
                         }
                     }
 
-                    // The built note is written back on the line, so printing the same detail
-                    // object again adds the status a second time.
-                    dtl.Note = note;
+                    // The built note is used for this printout only, and the line keeps the note
+                    // as typed.
+                    noteImprimee = note;
 
                     noteBox.Y = lignY;
                     // With parts present, lines are advanced by the small-note font height so the
@@ -182,7 +183,7 @@ namespace RENSATIX.Impression
                     else
                         lignY += FontSmall.Height;
 
-                    tailleDesc = g.MeasureString("Note : " + dtl.Note, FontPetit);
+                    tailleDesc = g.MeasureString("Note : " + noteImprimee, FontPetit);
                     // The wrap estimate counts one extra row for each full usable width in the
                     // measured text. For example, 1300 units of text on an 850-wide page (650
                     // usable) adds two rows.
@@ -198,12 +199,12 @@ namespace RENSATIX.Impression
                     }
                     //Ajoute de la hauteur s'il y a des saut de ligne dans le descriptionString
                     if (!string.IsNullOrWhiteSpace(dtl.Piece))
-                        lignY += FontPetit.Height * (dtl.Note.Count(c => c == '\n'));
+                        lignY += FontPetit.Height * (noteImprimee.Count(c => c == '\n'));
                     else
-                        lignY += Convert.ToInt32(FontSmall.Height * (dtl.Note.Count(c => c == '\n')));
+                        lignY += Convert.ToInt32(FontSmall.Height * (noteImprimee.Count(c => c == '\n')));
                     // Each newline in the note adds one more row, on top of the width-based
                     // estimate.
-                    noteBox.Height += FontPetit.Height * (dtl.Note.Count(c => c == '\n'));
+                    noteBox.Height += FontPetit.Height * (noteImprimee.Count(c => c == '\n'));
                 }
 
                 //PIECE            
@@ -480,8 +481,8 @@ namespace RENSATIX.Impression
 
 
                 // Note
-                if (!string.IsNullOrWhiteSpace(dtl.Note))
-                    g.DrawString("Note : " + dtl.Note, FontPetit, blackBrush, noteBox);
+                if (!string.IsNullOrWhiteSpace(noteImprimee))
+                    g.DrawString("Note : " + noteImprimee, FontPetit, blackBrush, noteBox);
 
                 // Piece
                 if (!string.IsNullOrWhiteSpace(dtl.Piece))
