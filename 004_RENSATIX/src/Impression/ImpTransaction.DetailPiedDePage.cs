@@ -564,6 +564,7 @@ namespace RENSATIX.Impression
                         {
                             g.DrawImage(bmp, 10, 905, 530, 110);
                         }
+                        bmp?.Dispose();
                     }
                 }
             }
