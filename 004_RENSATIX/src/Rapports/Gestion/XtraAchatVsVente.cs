@@ -48,11 +48,13 @@ namespace RENSATIX.Rapports.Gestion
         private DevExpress.XtraReports.UI.XRTableCell xrTableCell3;
         private DevExpress.XtraReports.UI.XRTableCell xrTableCell1;
         private DevExpress.DataAccess.ObjectBinding.ObjectDataSource AchatVsVente;
+        private int nbControlesEntete;
 
 
         public XtraAchatVsVente(ReportHeader header, List<AchatVsVente> lst)
         {
             InitializeComponent();
+            nbControlesEntete = PageHeader.Controls.Count;
 
             // Changing paper size or orientation in the preview copies the new settings onto the
             // report and rebuilds the document so the layout follows the page.
@@ -357,11 +359,13 @@ namespace RENSATIX.Rapports.Gestion
         private XRTableCell xrTableCell74;
         private XRTableCell xrTableCell75;
         /// <summary>
-        /// This runs on every page header, so the filter labels are added to PageHeader.Controls
-        /// again each time it prints.
+        /// This runs on every page header and every build, so the filter labels of the previous
+        /// run are removed before they are added again.
         /// </summary>
         private void PageHeader_BeforePrint(object sender, CancelEventArgs e)
         {
+            for (int i = PageHeader.Controls.Count - 1; i >= nbControlesEntete; i--)
+                PageHeader.Controls.RemoveAt(i);
             // The filter lines start 100 units down and each PrintFiltre call moves
             // verticalPosition by ref so the next line is placed below it.
             int verticalPosition = 100;
