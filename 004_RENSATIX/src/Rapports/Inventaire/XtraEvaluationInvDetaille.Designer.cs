@@ -8,6 +8,7 @@ namespace RENSATIX.Rapports.Inventaire
         /// Required designer variable.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
+        private int nbControlesEntete;
 
         private System.Drawing.Font fontRegular, fontLevel1, fontLevel2, fontLevel3, fontLevel4, fontLevel5;
 
@@ -100,6 +101,7 @@ namespace RENSATIX.Rapports.Inventaire
         public XtraEvaluationInvDetaille(ReportHeader header, System.Collections.Generic.List<frmRapportInventaire.Evaluation> lstEval)
         {
             InitializeComponent();
+            nbControlesEntete = PageHeader.Controls.Count;
 
             PrintingSystem.PageSettingsChanged += (sender, e) =>
             {
@@ -156,6 +158,8 @@ namespace RENSATIX.Rapports.Inventaire
         private void PageHeader_BeforePrint(object sender, System.ComponentModel.CancelEventArgs e)
         {
             int iHeight = 100;
+            for (int i = PageHeader.Controls.Count - 1; i >= nbControlesEntete; i--)
+                PageHeader.Controls.RemoveAt(i);
 
             if(!string.IsNullOrWhiteSpace(pCategory.Value as string))
                 PageHeader.Controls.Add(MethodesRapport.PrintFiltre(fontLevel2, ref iHeight, Langue.IsAnglais() ? "Filter by" : "Filtrer par", this));
