@@ -58,5 +58,41 @@ namespace Tests
                 Auth.Usager = null;
             }
         }
+
+        [Fact]
+        public void La_facture_d_une_succursale_retiree_se_fait_en_pdf_au_nom_de_la_succursale_active()
+        {
+            Connecter();
+            int reference = 700000000 + (int)(DateTime.Now.Ticks % 100000000);
+            string numeroClient = "PDF" + reference;
+            var dossier = Path.Combine(Path.GetTempPath(), "pdf-" + reference) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(dossier);
+            try
+            {
+                Sql("insert into client_s (numero, nom, adresse, ville, code_postal, idpays, idprovince, langue, actif) values (@n, 'Tapis Laval', '5 boul. des Laurentides', 'Laval', 'H7G 2T1', 1, 1, 0, 1)", ("@n", numeroClient));
+                int idClient = Convert.ToInt32(Scalaire("select idclient from client_s where numero = @n", ("@n", numeroClient)));
+                // The transaction was made at a branch that is no longer in the branch list.
+                int succursaleRetiree = Convert.ToInt32(Scalaire("select coalesce(max(numero), 0) + 1000 from succursale"));
+                Sql("insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement) values (@r, @s, @u, @c, @t, now(), 2)",
+                    ("@r", reference), ("@s", succursaleRetiree), ("@u", Auth.Usager.Id), ("@c", idClient), ("@t", (int)Transaction.TypeDeTransaction.facture));
+                int idTransaction = Convert.ToInt32(Scalaire("select idtransactions from transactions where reference = @r", ("@r", reference)));
+                Sql("insert into transactions_detail (idtransaction, idfacture, idproduit, idstock, idfournisseur, idunite_mesure, idgroupe, ligne, qte_vendue, qte_expedie, prix, prix_regulier, description, idtransactions_ensemble, statut_commande, date_expedition) " +
+                    "values (@t, null, null, null, null, null, null, 1, 2, 2, 49.95, 49.95, 'Tapis berbère', null, null, null)", ("@t", idTransaction));
+
+                Methodes.ImprimerCourrielEnLot(new GetDatabase().GetFacturation.GetTransactionParId(idTransaction), 0, frmImpTransaction.Choix.courriel,
+                    false, null, null, new PrinterSettings(), true, true, false, false, dossier);
+
+                var doc = PdfReader.Open(dossier + reference + ".pdf", PdfDocumentOpenMode.Import);
+                string texte = string.Join("|", doc.Pages.Cast<PdfPage>().SelectMany(p => Textes(ContentReader.ReadContent(p))));
+                // The header prints the name in capitals.
+                Assert.Contains(Convert.ToString(Scalaire("select nom from succursale where numero = 1")).ToUpper(), texte);
+                Assert.Contains("Tapis Laval", texte);
+            }
+            finally
+            {
+                Directory.Delete(dossier, true);
+                Auth.Usager = null;
+            }
+        }
     }
 }
