@@ -110,9 +110,8 @@ namespace RENSATIX
             if (transfert.IdTransaction > 0 && Entites.Singleton.GetInstance.Parametre.FacturationParDivision)
             {
                 Entites.Transaction t = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(transfert.IdTransaction, null, null, true);
-                // IdDivision.Value assumes every transaction reached here carries a division; a
-                // transaction without one makes Value throw and the page fails to print.
-                div = Entites.Singleton.GetInstance.GetDatabase.GetDivision.GetDivisionParID(t.IdDivision.Value, null, null);
+                // A transaction without a division keeps the company name.
+                div = t.IdDivision.HasValue ? Entites.Singleton.GetInstance.GetDatabase.GetDivision.GetDivisionParID(t.IdDivision.Value, null, null) : null;
 
                 // The division name replaces the company name only when the division is flagged to
                 // print its name on documents; otherwise the company name from InfoCompagnie
@@ -232,7 +231,7 @@ namespace RENSATIX
 
             // The division lookup runs only when a source transaction was found and billing by
             // division is enabled, so a return with no transaction always prints the company name.
-            if (transaction != null && Entites.Singleton.GetInstance.Parametre.FacturationParDivision) div = Entites.Singleton.GetInstance.GetDatabase.GetDivision.GetDivisionParID(transaction.IdDivision.Value, null, null);
+            if (transaction != null && transaction.IdDivision.HasValue && Entites.Singleton.GetInstance.Parametre.FacturationParDivision) div = Entites.Singleton.GetInstance.GetDatabase.GetDivision.GetDivisionParID(transaction.IdDivision.Value, null, null);
 
             if (div != null && div.ImprimerNomSurDocument) nomCompagnie = div.Nom;
 
