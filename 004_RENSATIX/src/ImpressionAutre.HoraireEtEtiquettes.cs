@@ -280,12 +280,11 @@ namespace RENSATIX
 
             Entites.Division division = null;
             // A division name replaces the company name only when billing is by division and a
-            // transaction is attached. trans.IdDivision.Value throws if that transaction has no
-            // division.
+            // transaction is attached. A transaction without a division keeps the company name.
             if (requiEtiquette.IdTransaction > 0 && Entites.Singleton.GetInstance.Parametre.FacturationParDivision)
             {
                 Entites.Transaction trans = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(requiEtiquette.IdTransaction);
-                division = Entites.Singleton.GetInstance.GetDatabase.GetDivision.GetDivisionParID(trans.IdDivision.Value);
+                division = trans.IdDivision.HasValue ? Entites.Singleton.GetInstance.GetDatabase.GetDivision.GetDivisionParID(trans.IdDivision.Value) : null;
                 if (division != null && division.ImprimerNomSurDocument) compagnieNom = division.Nom;
             }
 
@@ -463,8 +462,8 @@ namespace RENSATIX
 
             Entites.Division division = null;
             // Here the division is looked up whenever billing is by division, with no check for a
-            // transaction id. IdDivision.Value throws if the transaction has no division.
-            if (Entites.Singleton.GetInstance.Parametre.FacturationParDivision)
+            // transaction id. A transaction without a division keeps the company name.
+            if (Entites.Singleton.GetInstance.Parametre.FacturationParDivision && transaction.IdDivision.HasValue)
                 division = Entites.Singleton.GetInstance.GetDatabase.GetDivision.GetDivisionParID(transaction.IdDivision.Value);
             if (division != null && division.ImprimerNomSurDocument) compagnieNom = division.Nom;
 
