@@ -302,10 +302,14 @@ namespace RENSATIX
                 var infoCompagnie = new Parametre.InfoCompagnie();
                 Succursale succursale = Singleton.GetInstance.LstSuccursales.Find((Succursale s) => s.numero == commande.IdSuccursale);
                 text2 = infoCompagnie.Nom.ToUpper();
-                text3 = succursale.adresse.ToUpper() + " " + succursale.Ville;
-                text4 = succursale.GetTelephonePrincipal().ToUpper();
-                text3 = text3 + ", " + Singleton.GetInstance.GetDatabase.GetProvince.GetNomProvinceParId(succursale.IdProvince).ToUpper();
-                text3 = text3 + " " + succursale.CodePostal.ToUpper();
+                // A branch missing from the list leaves only the company name.
+                if (succursale != null)
+                {
+                    text3 = succursale.adresse.ToUpper() + " " + succursale.Ville;
+                    text4 = succursale.GetTelephonePrincipal().ToUpper();
+                    text3 = text3 + ", " + Singleton.GetInstance.GetDatabase.GetProvince.GetNomProvinceParId(succursale.IdProvince).ToUpper();
+                    text3 = text3 + " " + succursale.CodePostal.ToUpper();
+                }
             }
             else
             {
