@@ -376,7 +376,7 @@ namespace RENSATIX
                             g.DrawString("Total miscellaneous".ToUpper(), font, brush, new Rectangle(20, Ycourant, 700, font.Height));
                         else
                             g.DrawString("Total Divers".ToUpper(), font, brush, new Rectangle(20, Ycourant, 700, font.Height));
-                        g.DrawString(donnees.FindAll(d => d.Groupe == 0).Sum(dd => Math.Round(Convert.ToDecimal(dd.QteCommande) * Math.Round(dd.Prix - dd.Prix * dd.EscomptePourcentage, 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero)).ToString("C"), font, brush, new Rectangle(730, Ycourant, 110, font.Height));
+                        g.DrawString(donnees.FindAll(d => d.Groupe == 0 && !((appelePar == AppelePar.facture && NoFacture.Contains("-") && NoFacture != d.NoFacture) || (NoFacture == Langue.GetChaine("LignesNF") && d.NoFacture != "" && d.NoFacture != "0") || (d.NoFacture != NoFacture && d.Statut == 20) || (Transactionsss.EstForfaitaire(TransactionClient.IdTransaction) && !afficherDtlForfaitaire && !(d.Statut == 20)))).Sum(dd => Math.Round(Convert.ToDecimal(dd.QteCommande) * Math.Round(dd.Prix - dd.Prix * dd.EscomptePourcentage, 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero)).ToString("C"), font, brush, new Rectangle(730, Ycourant, 110, font.Height));
                     }
 
                     // Only the final page gets the tax totals and payments. Intermediate pages
