@@ -59,6 +59,32 @@ namespace Tests
             }
         }
 
+        // The routing sheet (ImpTransac.ImprimerFeuilleDeRoute, as frmFeuilleDeRoute prints it) for a stop whose customer name is empty (null).
+        [Fact]
+        public void La_feuille_de_route_en_pdf_se_genere_pour_un_arret_sans_nom_de_client()
+        {
+            Connecter();
+            int id = 10970;
+            Sql("delete from vehicule where idvehicule = @id; delete from fournisseur_s where idfournisseur = @id;" +
+                "insert into vehicule (idvehicule, nom, idsuccursale) values (@id, 'Camion H70', 1);" +
+                "insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, code_postal, idpays, idprovince, langue, actif, idpayable, iddevise, idtaxe_groupe, idterme_paiement) " +
+                "values (@id, 'H70-F10970', 'Livreur H70', '12 rue des Métiers', 'Sherbrooke', 'J1H 1A1', 1, 1, 0, 1, 1, 1, 1, 1);", ("@id", id));
+            try
+            {
+                var routage = new Routage(id, DateTime.Today) { IdVehicule = id, IdFournisseurService = id };
+                var arret = new RENSATIX.VirtualMode.VmHoraireDuJour { Ordre = 1, Reference = id, AdresseClient = "5 boul. des Laurentides, Laval", Commentaire = "Sonner à la porte" };
+                var type = typeof(Methodes).Assembly.GetType("RENSATIX.PDF.ImpTransac");
+                var imp = Activator.CreateInstance(type, Enum.Parse(type.GetNestedType("AppelePar"), "feuilleDeRoute"));
+                var doc = type.GetMethod("ImprimerFeuilleDeRoute").Invoke(imp, new object[] { routage, new List<RENSATIX.VirtualMode.VmHoraireDuJour> { arret } });
+                Assert.NotNull(doc);
+            }
+            finally
+            {
+                Sql("delete from vehicule where idvehicule = @id; delete from fournisseur_s where idfournisseur = @id;", ("@id", id));
+                Auth.Usager = null;
+            }
+        }
+
         [Fact]
         public void La_facture_d_une_succursale_retiree_se_fait_en_pdf_au_nom_de_la_succursale_active()
         {
