@@ -717,14 +717,14 @@ namespace RENSATIX.Etiquettes
                 using (MemoryStream stream = new MemoryStream(modele.Fichier))
                 {
                      // The stored file is first read as XML layout. If that throws, it is read
-                     // again with the generic loader. The stream is not rewound before the second
-                     // read.
+                     // again from the start with the generic loader.
                      try
                     {
                         report.LoadLayoutFromXml(stream, false);
                     }
                     catch
                     {
+                        stream.Position = 0;
                         report.LoadLayout(stream);
                     }
                 }
