@@ -341,6 +341,7 @@ namespace RENSATIX
                                     }
                                     catch
                                     {
+                                        stream.Position = 0;
                                         report.LoadLayout(stream);
                                     }
                                 }
@@ -397,6 +398,7 @@ namespace RENSATIX
                                 }
                                 catch
                                 {
+                                    stream.Position = 0;
                                     report.LoadLayout(stream);
                                 }
                             }
@@ -472,6 +474,7 @@ namespace RENSATIX
                                     }
                                     catch
                                     {
+                                        stream.Position = 0;
                                         report.LoadLayout(stream);
                                     }
                                 }
@@ -541,6 +544,7 @@ namespace RENSATIX
                                 }
                                 catch
                                 {
+                                    stream.Position = 0;
                                     report.LoadLayout(stream);
                                 }
                             }
@@ -613,6 +617,7 @@ namespace RENSATIX
                                 }
                                 catch
                                 {
+                                    stream.Position = 0;
                                     report.LoadLayout(stream);
                                 }
                             }
@@ -708,6 +713,7 @@ namespace RENSATIX
                         }
                         catch
                         {
+                            stream.Position = 0;
                             report.LoadLayout(stream);
                         }
                     }
