@@ -206,6 +206,7 @@ namespace RENSATIX
                 {
                     ms.Write(pj.File, 0, pj.File.Length);
                     ms.Flush();
+                    ms.Position = 0;
                     proc.AppendDocument(ms);
                 }
             }
