@@ -425,6 +425,7 @@ namespace RENSATIX
                         // The Syncfusion document is written to memory so the DevExpress processor
                         // can append it as the first pages.
                         pdf.Save(ms);
+                        ms.Position = 0;
                         doc.AppendDocument(ms);
                     }
 
@@ -436,6 +437,7 @@ namespace RENSATIX
                             // in the order the list returns them.
                             ms.Write(pj.File, 0, pj.File.Length);
                             ms.Flush();
+                            ms.Position = 0;
                             doc.AppendDocument(ms);
                         }
                     }
