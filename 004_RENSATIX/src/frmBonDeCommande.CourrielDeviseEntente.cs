@@ -167,6 +167,7 @@ namespace RENSATIX
                                 // like the stored attachments. It becomes the first pages of the
                                 // merged file.
                                 pdfEmail.Save(memoryStream);
+                                memoryStream.Position = 0;
                                 processor.AppendDocument(memoryStream);
                             }
 
@@ -179,6 +180,7 @@ namespace RENSATIX
                                     // would make the merge fail before the mail client opens.
                                     memoryStream.Write(pj.File, 0, pj.File.Length);
                                     memoryStream.Flush();
+                                    memoryStream.Position = 0;
                                     processor.AppendDocument(memoryStream);
                                 }
                             }
