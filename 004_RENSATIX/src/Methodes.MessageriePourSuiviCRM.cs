@@ -45,7 +45,7 @@ namespace RENSATIX
             {
                 // This fallback runs only when the local file has no path. The result is saved
                 // back to the file, so later calls skip the database.
-                var param_envi = Singleton.GetInstance.GetDatabase.GetUsager.GetEnvironnementParUsager(Auth.Usager.Id, true);
+                var param_envi = Auth.Usager != null ? Singleton.GetInstance.GetDatabase.GetUsager.GetEnvironnementParUsager(Auth.Usager.Id, true) : null;
                 if (param_envi != null && !string.IsNullOrWhiteSpace(param_envi.RepertoireCourriel) && Auth.Usager.PlatformeCourrielUsager != Entites.Usager.PlatformeCourriel.na)
                 {
                     // Values not listed here, including usager, leave platformeCourriel as usager.
@@ -290,6 +290,7 @@ namespace RENSATIX
                         fs.Flush();
                     }
 
+                    mail.Attachments.Dispose();
                     // eM Client receives the draft path through its /open switch. The path is
                     // quoted because the temp folder may contain spaces.
                     Process.Start(courriel[0], " /open \"" + appPath + "\"");
