@@ -47,7 +47,7 @@ namespace RENSATIX
                 if (adrFrom == null)
                 {
                     //Si le courriel est dans l'entité alors on prend
-                    if (!string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
+                    if (Auth.Usager != null && !string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
                         adrFrom = new MailAddress(Auth.Usager.Courriel);
                     else
                     {
@@ -158,7 +158,7 @@ namespace RENSATIX
                         username = config.Username;
 
                         //Si un courriel est dans les info du user alors il est prioritaire sur les information par défaut  
-                        if (!string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
+                        if (Auth.Usager != null && !string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
                             username = Auth.Usager.Courriel;
                     }
                     //Si l'authentification modernne est false
@@ -355,7 +355,7 @@ namespace RENSATIX
                 if (adrFrom == null)
                 {
                     //Si le courriel est dans l'entité alors on prend
-                    if (!string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
+                    if (Auth.Usager != null && !string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
                         adrFrom = new MailAddress(Auth.Usager.Courriel);
                     else
                     {
@@ -456,7 +456,7 @@ namespace RENSATIX
                         username = config.Username;
 
                         //Si un courriel est dans les info du user alors il est prioritaire sur les information par défaut  
-                        if (!string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
+                        if (Auth.Usager != null && !string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
                             username = Auth.Usager.Courriel;
                     }
                     //Si l'authentification modernne est false
