@@ -37,7 +37,7 @@ namespace RENSATIX
             }
             else
             {
-                var environnement = Entites.Singleton.GetInstance.GetDatabase.GetUsager.GetEnvironnementParUsager(Auth.Usager.Id, true);
+                var environnement = Auth.Usager != null ? Entites.Singleton.GetInstance.GetDatabase.GetUsager.GetEnvironnementParUsager(Auth.Usager.Id, true) : null;
                 // A platform equal to the enum default counts as "none chosen", so no executable
                 // path is written for it.
                 if (environnement != null && !string.IsNullOrWhiteSpace(environnement.RepertoireCourriel) && Auth.Usager.PlatformeCourrielUsager != default(Entites.Usager.PlatformeCourriel))
@@ -445,7 +445,7 @@ namespace RENSATIX
                 adrTo = new MailAddress(to);
                 if (adrFrom == null)
                 {
-                    if (!string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
+                    if (Auth.Usager != null && !string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
                         adrFrom = new MailAddress(Auth.Usager.Courriel);
                     else
                         adrFrom = new MailAddress(config.Courriel, config.NomAffichage);
