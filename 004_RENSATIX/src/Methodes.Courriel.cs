@@ -417,7 +417,7 @@ namespace RENSATIX
                     // address when allowed, and otherwise the system default.
                     if (!string.IsNullOrWhiteSpace(paramEnLigne.CourrielRegroupement))
                         adrFrom = new MailAddress(paramEnLigne.CourrielRegroupement);
-                    else if (!string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
+                    else if (Auth.Usager != null && !string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
                         adrFrom = new MailAddress(Auth.Usager.Courriel);
                     else
                         adrFrom = new MailAddress(CourrielDefaut.Courriel, CourrielDefaut.NomAffichage);
@@ -517,7 +517,7 @@ namespace RENSATIX
                         // name.
                         if (!string.IsNullOrWhiteSpace(paramEnLigne.CourrielRegroupement))
                             courrielEnvoi = paramEnLigne.CourrielRegroupement;
-                        else if (!string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
+                        else if (Auth.Usager != null && !string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
                             courrielEnvoi = Auth.Usager.Courriel;
                     }
                     else if (!string.IsNullOrWhiteSpace(paramEnLigne.CourrielRegroupement) && !string.IsNullOrWhiteSpace(paramEnLigne.PasswordCourrielRegroupement))
