@@ -62,7 +62,7 @@ namespace RENSATIX
                 {
                     if (!string.IsNullOrWhiteSpace(paraEnLigne.CourrielRegroupement))
                         adrFrom = new MailAddress(paraEnLigne.CourrielRegroupement);
-                    else if (!string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
+                    else if (Auth.Usager != null && !string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
                         adrFrom = new MailAddress(Auth.Usager.Courriel);
                     else
                         adrFrom = new MailAddress(cd.Courriel, cd.NomAffichage);
@@ -135,7 +135,7 @@ namespace RENSATIX
 
                         if (!string.IsNullOrWhiteSpace(paraEnLigne.CourrielRegroupement))
                             username = paraEnLigne.CourrielRegroupement;
-                        else if (!string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
+                        else if (Auth.Usager != null && !string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
                             username = Auth.Usager.Courriel;
                     }
                     else if (!string.IsNullOrWhiteSpace(paraEnLigne.CourrielRegroupement) && !string.IsNullOrWhiteSpace(paraEnLigne.PasswordCourrielRegroupement))
