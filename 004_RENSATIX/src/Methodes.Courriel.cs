@@ -162,8 +162,10 @@ namespace RENSATIX
             if (al_view != null)
                 mail.AlternateViews.Add(al_view);
 
-            using (MailKit.Net.Smtp.SmtpClient smtp = new MailKit.Net.Smtp.SmtpClient())
+            using (SmtpClientAvecAccuse smtp = new SmtpClientAvecAccuse())
             {
+                if (accuseReception)
+                    smtp.Notify = MailKit.DeliveryStatusNotification.Success | MailKit.DeliveryStatusNotification.Failure | MailKit.DeliveryStatusNotification.Delay;
                 try
                 {
                     // Empty values mean no user name/password login. Only default credentials or
