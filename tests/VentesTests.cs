@@ -302,6 +302,59 @@ namespace Tests
         }
 
         [Fact]
+        public void V7_renverser_une_installation_escomptee_credite_son_prix_escompte_une_seule_fois()
+        {
+            Connecter();
+            Client(9456, "H2-9456", "Renversement Pose");
+            // An installation category (no reservation) and its product, with a stock row.
+            Sql("delete from stock where id = 9456; delete from produit where id = 9456; delete from categories where idcategories = 9456;" +
+                "insert into categories (idcategories, code, descriptionfr, descriptionan, mode_reservation, aucune_incidence, retour, idcompte_gl_vente) " +
+                "values (9456, 'H2-POSE', 'Pose H2', 'Installation H2', 3, 1, 0, (select idcomptes_gl from comptes_gl where numero = '4000'));" +
+                "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, categorieproduit, actif, du_promotion, au_promotion) values (9456, 'H2-POSE', 'Pose de tapis', 'Rug installation', 1, 9456, 1, '0001-01-01', '0001-01-01');" +
+                "insert into stock (id, idproduit, numero, datedebut, datereception, prixdetail, idsuccursale) values (9456, 9456, 0, now(), now(), 100, 1);");
+            try
+            {
+                Sql("delete from inscription_client_detail where idinscription_client in (select idinscription_client from inscription_client where idclient = 9456);" +
+                    "delete from inscription_client where idclient = 9456;" +
+                    "delete from transactions_retour where idlignetransaction_livre in (select d.idtransactions_detail from transactions_detail d join transactions t on t.idtransactions = d.idtransaction where t.idclient = 9456);" +
+                    "delete from transactions_facture where idtransaction in (select idtransactions from transactions where idclient = 9456);" +
+                    "delete from transactions_detail where idtransaction in (select idtransactions from transactions where idclient = 9456);" +
+                    "delete from transactions where idclient = 9456;" +
+                    "delete from exercice_periode where idexercice_periode = 9450; delete from exercice where idexercice = 9450;" +
+                    // An invoice of the client: one installation, 1 x 100 $ less 15 %.
+                    "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) " +
+                    "values (9456, 1, @u, 9456, @t, now(), 1, 1); set @tr = last_insert_id();" +
+                    "insert into transactions_facture (idtransaction, numero, date, sous_total, type, renverse) values (@tr, 'H2-F9456', now(), 85, 0, 0);" +
+                    "insert into transactions_detail (idtransaction, idfacture, idproduit, idstock, ligne, qte_vendue, qte_expedie, prix, escompte, prix_regulier, description) " +
+                    "values (@tr, @f := last_insert_id(), 9456, 9456, 1, 1, 1, 100, 0.15, 100, 'Pose de tapis');" +
+                    "insert into inscription_client (numero, idclient, idfacture, idperiode, idterme_paiement, idfacture_a, idrecevable, date, type, idsuccursale, exchange_rate) " +
+                    "values (9456, 9456, @f, 9450, 1, 9456, 1, now(), 2, 1, null);",
+                    ("@u", Auth.Usager.Id), ("@t", (int)Transaction.TypeDeTransaction.facture));
+                Connecter(); // the session's categories are read after the rows exist
+                int idFacture = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = 9456"));
+                SurFil(() => new frmTransaction2(idFacture), f =>
+                {
+                    var minuterie = Repondre(d =>
+                    {
+                        if (d is frmMsgRenverserFacture r) { Cliquer(r, "btnRenverser"); return true; }
+                        return false;
+                    }, f);
+                    Appeler(f, "qitmRenverserFacture_MenuItemActivated", null, null);
+                    minuterie.Dispose();
+                });
+                // The credit line takes the installation back at its discounted price, 85 $, and the discount is not applied again.
+                Assert.Equal("-1.0000|85.00|0.0000", Convert.ToString(Scalaire(
+                    "select group_concat(concat(d.qte_vendue, '|', d.prix, '|', ifnull(d.escompte, 0))) from transactions t join transactions_detail d on d.idtransaction = t.idtransactions " +
+                    "where t.idclient = 9456 and t.idtransactions <> @id", ("@id", idFacture))));
+                Assert.Equal(-85m, Convert.ToDecimal(Scalaire("select f.sous_total from transactions_facture f join transactions t on t.idtransactions = f.idtransaction where t.idclient = 9456 and t.idtransactions <> @id", ("@id", idFacture))));
+            }
+            finally
+            {
+                Sql("delete from exercice_periode where idexercice_periode = 9450; delete from exercice where idexercice = 9450;");
+            }
+        }
+
+        [Fact]
         public void V14_les_installations_d_un_poseur_sur_la_periode_sans_les_refusees()
         {
             Connecter();
