@@ -102,5 +102,21 @@ namespace Tests
             Assert.Contains(releves.GetReleveClientParTransaction(du, au, "T3-RELEVE-9320", "T3-RELEVE-9320", 0, 0), r => r.Reference == "932001" && r.Montant == 75m);
             Assert.Contains(releves.GetReleveClient(du, au, "T3-RELEVE-9320", "T3-RELEVE-9320", 0, 0), r => r.Reference == "932001" && r.Montant == 75m);
         }
+
+        [Fact]
+        public void Le_rapport_des_appels_de_service_imprime_ses_filtres_une_fois_par_page()
+        {
+            // As frmRapportAppelService does, with a customer filter and enough calls for several pages.
+            var appels = Enumerable.Range(1, 90).Select(i => new RENSATIX.Rapports.AppelService.AppelService
+            {
+                Numero = i, DateOuverture = new System.DateTime(2024, 3, 1), Client = "Planchers Appel", FournisseurService = "", Fournisseur = "", Commentaire = "", Statut = 0
+            }).ToList();
+            var xtra = new RENSATIX.Rapports.AppelService.XtraAppelService(new ReportHeader { Title = "RAPPORT DES APPELS DE SERVICE", Company = "Compagnie test", Customer = "Planchers Appel" }, appels);
+            xtra.CreateDocument();
+            string[] textes = TexteDuPdf(xtra).Split('|');
+
+            Assert.True(xtra.Pages.Count > 1);
+            Assert.Equal(xtra.Pages.Count, textes.Count(x => x == "Filtrer par"));
+        }
     }
 }
