@@ -278,5 +278,25 @@ namespace Tests
                 Sql("delete from typeentite where id between 9940 and 9947");
             }
         }
+
+        [Fact]
+        public void Le_bon_d_une_livraison_garde_l_entete_d_une_ligne_sans_stock()
+        {
+            Connecter();
+            // A delivery (9948) of a line whose product has no stock record (idstock 0), as frmLivraison2 reloads it by its id.
+            Sql("delete from livraisons_localisation where idlivraison = 9948; delete from livraisons where idlivraisons = 9948;" +
+                "delete from transactions_detail where idtransactions_detail = 9948; delete from produit where id = 9948;" +
+                "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, actif, du_promotion, au_promotion) " +
+                "values (9948, 'E70-9948', 'Tapis sans stock', 'Carpet without stock', 1, 1, '0001-01-01', '0001-01-01');" +
+                "insert into transactions_detail (idtransactions_detail, idtransaction, idproduit, idstock, ligne, qte_vendue, qte_expedie, description) " +
+                "values (9948, 9948, 9948, 0, 1, 5, 2, 'Tapis sans stock');" +
+                "insert into livraisons (idlivraisons, numero, idtransaction, date) values (9948, '9948-1', 9948, '2026-03-10');" +
+                "insert into livraisons_localisation (idlivraison, iddetail_transac, idlocalisation_stock, qte_livree) values (9948, 9948, 0, 2);");
+
+            var lignes = RENSATIX.VirtualMode.VmLivraison.GetLstLivraison(9948).Select(l => l.TypeDeLigne + "|" + l.Produit + "|" + l.Description).ToArray();
+
+            // The line's header, then the delivery's own row.
+            Assert.Equal(new[] { "entete|E70-9948|Tapis sans stock", "detail||" }, lignes);
+        }
     }
 }
