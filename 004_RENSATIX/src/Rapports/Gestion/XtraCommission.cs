@@ -18,6 +18,7 @@ namespace RENSATIX.Rapports.Gestion
         Font fontLevel3;
         Font fontLevel4;
         Font fontLevel5;
+        int nbControlesEntete;
         public enum Affichage { sommaire, detaille, facture }
 
         public bool CancelDetailBand;
@@ -114,6 +115,7 @@ namespace RENSATIX.Rapports.Gestion
         public XtraCommission(ReportHeader header, List<InvoiceDetail> lst, Affichage aff)
         {
             this.InitializeComponent();
+            this.nbControlesEntete = this.PageHeader.Controls.Count;
             // When the user changes page settings in the preview, the paper size and orientation
             // are copied back to the report and the document is rebuilt so the layout follows
             // them.
@@ -248,6 +250,8 @@ namespace RENSATIX.Rapports.Gestion
         private void PageHeader_BeforePrint(object sender, System.ComponentModel.CancelEventArgs e)
         {
             int y = 90;
+            for (int i = PageHeader.Controls.Count - 1; i >= nbControlesEntete; --i)
+                PageHeader.Controls.RemoveAt(i);
             if (!string.IsNullOrWhiteSpace(pSalesperson.Value as string) || !string.IsNullOrWhiteSpace(pInstallation.Value as string))
             {
                 PageHeader.Controls.Add(MethodesRapport.PrintFiltre(fontLevel2, ref y, Langue.IsAnglais() ? "Filter by" : "Filtrer par", this));
