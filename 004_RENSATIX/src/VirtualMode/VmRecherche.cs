@@ -82,6 +82,8 @@ namespace RENSATIX.VirtualMode
             connexion.Commande.CommandText = "select p.id, p.numero, p.descriptionfr, p.descriptionan, c.descriptionfr, c.descriptionan, um.codefr, p.style, p.couleur, (select sum(ls.quantite) from stock as stck join localisationstock as ls on ls.idstock = stck.id where stck.idproduit = p.id), (select sum(p.quantite) from transactions_detail as dtl join transactions_priorite as p on p.idtransactions_detail = dtl.idtransactions_detail where dtl.idproduit = p.id), (select sum(dtl.qtecommande - dtl.qterecu) from detail_commande as dtl where dtl.idproduit = p.id and receptionfinale = 0 and dtl.est_backorder <> 3), p.longueur, p.largeur, P.CUP, P.MARQUEPRIVEEFR, P.MARQUEPRIVEEAN, if (c.aucune_incidence = 3, 1, 0), ifnull((select sum(stck.en_ligne) from stock as stck where stck.idproduit = p.id), 0),p.au_promotion,p.du_promotion from produit as p join categories as c on c.idcategories = p.categorieproduit join unite_vente as um on um.id = p.unitemesureproduit where p.actif = 1;";
             MySqlConnector.MySqlDataReader reader = connexion.ExecuteReader();
             List<VmRecherche> items = new List<VmRecherche>();
+            try
+            {
             while (reader.Read())
             {
                 VmRecherche item = new VmRecherche(reader.GetInt32(0), reader.GetString(1), reader.GetString(2), reader.GetString(3), reader.GetString(4), reader.GetString(5), reader.GetString(6), reader.GetString(7), reader.GetString(8), reader.GetFloat(12), reader.GetFloat(13), true, reader.GetString(14), reader.GetString(15), reader.GetString(16), reader.GetDateTime(19), reader.GetDateTime(20));
@@ -102,7 +104,12 @@ namespace RENSATIX.VirtualMode
                 item.EnLigne = Convert.ToBoolean(reader.GetInt16(18));
                 items.Add(item);
             }
-            connexion.Fermer();
+            }
+            finally
+            {
+                reader.Close();
+                connexion.Fermer();
+            }
             return items;
         }
 
@@ -115,6 +122,8 @@ namespace RENSATIX.VirtualMode
                 "select p.id, p.numero, p.descriptionfr, p.descriptionan, c.descriptionfr, c.descriptionan, um.codefr, p.style, p.couleur, (select sum(ls.quantite) from stock as stck join localisationstock as ls on ls.idstock = stck.id join localisation as l on l.id = ls.idlocalisation and l.idsuccursale = @succ where stck.idproduit = p.id), (select sum(p.quantite) from transactions_detail as dtl join transactions_priorite as p on p.idtransactions_detail = dtl.idtransactions_detail and p.idsuccursale = @succ where dtl.idproduit = p.id), (select sum(dtl.qtecommande - dtl.qterecu) from detail_commande as dtl where dtl.idproduit = p.id and receptionfinale = 0 and dtl.idsuccursale = @succ and dtl.est_backorder <> 3), p.longueur, p.largeur, P.CUP, P.MARQUEPRIVEEFR, P.MARQUEPRIVEEAN, if (c.aucune_incidence = 3, 1, 0), ifnull((select sum(stck.en_ligne) from stock as stck where stck.idproduit = p.id), 0),p.au_promotion,p.du_promotion from produit as p join categories as c on c.idcategories = p.categorieproduit join unite_vente as um on um.id = p.unitemesureproduit where p.actif = 1;";
             MySqlConnector.MySqlDataReader reader = connexion.ExecuteReader();
             List<VmRecherche> items = new List<VmRecherche>();
+            try
+            {
             while (reader.Read())
             {
                 VmRecherche item = new VmRecherche(reader.GetInt32(0), reader.GetString(1), reader.GetString(2), reader.GetString(3), reader.GetString(4), reader.GetString(5), reader.GetString(6), reader.GetString(7), reader.GetString(8), reader.GetFloat(12), reader.GetFloat(13), true, reader.GetString(14), reader.GetString(15), reader.GetString(16), reader.GetDateTime(19), reader.GetDateTime(20));
@@ -129,7 +138,12 @@ namespace RENSATIX.VirtualMode
                 item.EnLigne = Convert.ToBoolean(reader.GetInt16(18));
                 items.Add(item);
             }
-            connexion.Fermer();
+            }
+            finally
+            {
+                reader.Close();
+                connexion.Fermer();
+            }
             return items;
         }
 
@@ -143,11 +157,18 @@ namespace RENSATIX.VirtualMode
             connexion.Commande.CommandText = "select p.id, p.numero, p.descriptionfr, p.descriptionan, c.descriptionfr, c.descriptionan, um.codefr, p.style, p.couleur, p.longueur, p.largeur, P.CUP, P.MARQUEPRIVEEFR, P.MARQUEPRIVEEAN from produit as p join categories as c on c.idcategories = p.categorieproduit join unite_vente as um on um.id = p.unitemesureproduit where p.actif = 0;";
             MySqlConnector.MySqlDataReader reader = connexion.ExecuteReader();
             List<VmRecherche> items = new List<VmRecherche>();
+            try
+            {
             while (reader.Read())
             {
                 items.Add(new VmRecherche(reader.GetInt32(0), reader.GetString(1), reader.GetString(2), reader.GetString(3), reader.GetString(4), reader.GetString(5), reader.GetString(6), reader.GetString(7), reader.GetString(8), reader.GetFloat(9), reader.GetFloat(10), false, reader.GetString(11), reader.GetString(12), reader.GetString(13), DateTime.MinValue, DateTime.MinValue));
             }
-            connexion.Fermer();
+            }
+            finally
+            {
+                reader.Close();
+                connexion.Fermer();
+            }
             return items;
         }
 
@@ -159,6 +180,8 @@ namespace RENSATIX.VirtualMode
             connexion.Commande.CommandText = "select p.id, p.numero, p.descriptionfr, p.descriptionan, c.descriptionfr, c.descriptionan, um.codefr, p.style, p.couleur, (select sum(ls.quantite) from stock as stck join localisationstock as ls on ls.idstock = stck.id where stck.idproduit = p.id), (select sum(p.quantite) from transactions_detail as dtl join transactions_priorite as p on p.idtransactions_detail = dtl.idtransactions_detail where dtl.idproduit = p.id), (select sum(dtl.qtecommande - dtl.qterecu) from detail_commande as dtl where dtl.idproduit = p.id and receptionfinale = 0), p.longueur, p.largeur, P.CUP, P.MARQUEPRIVEEFR, P.MARQUEPRIVEEAN, if (c.aucune_incidence = 3, 1, 0), ifnull((select sum(stck.en_ligne) from stock as stck where stck.idproduit = p.id), 0),p.au_promotion,p.du_promotion from produit as p join categories as c on c.idcategories = p.categorieproduit join unite_vente as um on um.id = p.unitemesureproduit where p.actif = 1 and (select sum(ls.quantite) from stock as stck join localisationstock as ls on ls.idstock = stck.id join localisation as l on l.id = ls.idlocalisation and l.nometagere = @loc where stck.idproduit = p.id) <> 0;"; 
             MySqlConnector.MySqlDataReader reader = connexion.ExecuteReader();
             List<VmRecherche> items = new List<VmRecherche>();
+            try
+            {
             while (reader.Read())
             {
                 VmRecherche item = new VmRecherche(reader.GetInt32(0), reader.GetString(1), reader.GetString(2), reader.GetString(3), reader.GetString(4), reader.GetString(5), reader.GetString(6), reader.GetString(7), reader.GetString(8), reader.GetFloat(12), reader.GetFloat(13), true, reader.GetString(14), reader.GetString(15), reader.GetString(16), reader.GetDateTime(19), reader.GetDateTime(20));
@@ -173,7 +196,12 @@ namespace RENSATIX.VirtualMode
                 item.EnLigne = Convert.ToBoolean(reader.GetInt16(18));
                 items.Add(item);
             }
-            connexion.Fermer();
+            }
+            finally
+            {
+                reader.Close();
+                connexion.Fermer();
+            }
             return items;
         }
 
@@ -185,6 +213,8 @@ namespace RENSATIX.VirtualMode
             connexion.Commande.CommandText = "select p.id, p.numero, p.descriptionfr, p.descriptionan, c.descriptionfr, c.descriptionan, um.codefr, p.style, p.couleur, (select sum(ls.quantite) from stock as stck join localisationstock as ls on ls.idstock = stck.id join localisation as l on l.id = ls.idlocalisation and l.idsuccursale = @succ where stck.idproduit = p.id), (select sum(p.quantite) from transactions_detail as dtl join transactions_priorite as p on p.idtransactions_detail = dtl.idtransactions_detail and p.idsuccursale = @succ where dtl.idproduit = p.id), (select sum(dtl.qtecommande - dtl.qterecu) from detail_commande as dtl where dtl.idproduit = p.id and receptionfinale = 0 and dtl.idsuccursale = @succ), p.longueur, p.largeur, P.CUP, P.MARQUEPRIVEEFR, P.MARQUEPRIVEEAN, if (c.aucune_incidence = 3, 1, 0), ifnull((select sum(stck.en_ligne) from stock as stck where stck.idproduit = p.id), 0),p.au_promotion,p.du_promotion from produit as p join categories as c on c.idcategories = p.categorieproduit join unite_vente as um on um.id = p.unitemesureproduit where p.actif = 1 and (select sum(ls.quantite) from stock as stck join localisationstock as ls on ls.idstock = stck.id join localisation as l on l.id = ls.idlocalisation and l.nometagere = @loc and l.idsuccursale = @succ where stck.idproduit = p.id) <> 0;";
             MySqlConnector.MySqlDataReader reader = connexion.ExecuteReader();
             List<VmRecherche> items = new List<VmRecherche>();
+            try
+            {
             while (reader.Read())
             {
                 VmRecherche item = new VmRecherche(reader.GetInt32(0), reader.GetString(1), reader.GetString(2), reader.GetString(3), reader.GetString(4), reader.GetString(5), reader.GetString(6), reader.GetString(7), reader.GetString(8), reader.GetFloat(12), reader.GetFloat(13), true, reader.GetString(14), reader.GetString(15), reader.GetString(16), reader.GetDateTime(19), reader.GetDateTime(20));
@@ -199,7 +229,12 @@ namespace RENSATIX.VirtualMode
                 item.EnLigne = Convert.ToBoolean(reader.GetInt16(18));
                 items.Add(item);
             }
-            connexion.Fermer();
+            }
+            finally
+            {
+                reader.Close();
+                connexion.Fermer();
+            }
             return items;
         }
     }
