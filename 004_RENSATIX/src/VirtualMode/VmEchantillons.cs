@@ -126,13 +126,20 @@ namespace RENSATIX.VirtualMode
 
             // On remplie la liste
             List<VmEchantillons> lst = new List<VmEchantillons>();
+            try
+            {
             while (dr.Read())
             {
                 lst.Add(new VmEchantillons(dr.GetInt32(0), dr.GetString(1), dr.GetDateTime(2), dr.GetString(3), dr.GetDecimal(4), dr.GetString(5), dr.GetString(6), dr.GetString(7), dr.GetString(8), Convert.ToBoolean(dr.GetInt16(9)), dr.GetInt32(10), Convert.ToBoolean(dr.GetInt32(11)), dr.GetString(12)));
             }
 
-            // On ferme la connexion
-            connexion.Fermer();
+            }
+            finally
+            {
+                dr.Close();
+                // On ferme la connexion
+                connexion.Fermer();
+            }
 
             return lst;
         }
@@ -156,13 +163,20 @@ namespace RENSATIX.VirtualMode
 
             // On remplie la liste
             List<VmEchantillons> lst = new List<VmEchantillons>();
+            try
+            {
             while (dr.Read())
             {
                 lst.Add(new VmEchantillons(dr.GetInt32(0), dr.GetString(1), dr.GetDateTime(2), dr.GetString(3), dr.GetDecimal(4), dr.GetString(5), dr.GetString(6), dr.GetString(7), dr.GetString(8), Convert.ToBoolean(dr.GetInt16(9)), dr.GetInt32(10), Convert.ToBoolean(dr.GetInt32(11)), dr.GetString(12)));
             }
 
-            // On ferme la connexion
-            connexion.Fermer();
+            }
+            finally
+            {
+                dr.Close();
+                // On ferme la connexion
+                connexion.Fermer();
+            }
             // Removes @idClient from the shared command so that later queries do not carry it.
             connexion.ViderParametres();
 
