@@ -515,7 +515,7 @@ namespace RENSATIX.Solvaria_Regroupement
                                     Fournisseur fournTempStock = null;
                                     if (!string.IsNullOrWhiteSpace(numerofournisseur))
                                         fournTempStock = lstFournisseursActif.Find(f => f.Numero == numerofournisseur);
-                                    if (fournTempStock == null)
+                                    if (fournTempStock == null && !string.IsNullOrWhiteSpace(numerofournisseur))
                                     {
                                         SolvaRia.Referencement referenceFourn = lstReferencements.Find(r => r.TypeErreur == SolvaRia.Erreur.Type.fournisseur && r.ValeurXml.ToUpper() == numerofournisseur.ToUpper());
                                         if (referenceFourn != null)
@@ -827,7 +827,7 @@ namespace RENSATIX.Solvaria_Regroupement
                                     Fournisseur fournTempStock = null;
                                     if (!string.IsNullOrWhiteSpace(numerofournisseur))
                                         fournTempStock = lstFournisseursActif.Find(f => f.Numero == numerofournisseur);
-                                    if (fournTempStock == null)
+                                    if (fournTempStock == null && !string.IsNullOrWhiteSpace(numerofournisseur))
                                     {
                                         SolvaRia.Referencement referenceFourn = lstReferencements.Find(r => r.TypeErreur == SolvaRia.Erreur.Type.fournisseur && r.ValeurXml.ToUpper() == numerofournisseur.ToUpper());
                                         if (referenceFourn != null)
