@@ -487,7 +487,7 @@ namespace RENSATIX.Entites
                     var unitemesure = lstUnitesVente.Find(u => u.Code.ToUpper() == unitemesurecode.ToUpper()
                     || u.CodeAn.ToUpper() == unitemesurecode.ToUpper() || u.Code.ToUpper() == unitemesurecodeAn.ToUpper()
                     || u.CodeAn.ToUpper() == unitemesurecodeAn.ToUpper());
-                    var fourn = lstFournisseursActif.Find(f => f.Numero.ToUpper() == numerofournisseur.ToUpper());
+                    var fourn = lstFournisseursActif.Find(f => !string.IsNullOrWhiteSpace(numerofournisseur) && f.Numero.ToUpper() == numerofournisseur.ToUpper());
 
                     //UAchat
                     var uAchat = lstUachats.Find(u => u.descriptionAn.ToUpper() == p.UniteAchatModifie.ToUpper()
@@ -501,7 +501,7 @@ namespace RENSATIX.Entites
                         unitemesure = lstUnitesVente.Find(u => u.Code.ToUpper() == p.UniteMesureModifie.ToUpper()
                         || u.CodeAn.ToUpper() == p.UniteMesureModifie.ToUpper());
 
-                        fourn = lstFournisseursActif.Find(f => f.Numero.ToUpper() == p.NumeroFournisseurModifie.ToUpper());
+                        fourn = lstFournisseursActif.Find(f => !string.IsNullOrWhiteSpace(p.NumeroFournisseurModifie) && f.Numero.ToUpper() == p.NumeroFournisseurModifie.ToUpper());
                     }
 
                     //Si on trouve pas les correspondances, on enregistre l'erreur en DB pour
@@ -739,7 +739,7 @@ namespace RENSATIX.Entites
                             if (!string.IsNullOrWhiteSpace(numerofournisseur))
                                 fourn_ = lstFournisseursActif.Find(f => f.Numero == numerofournisseur);
 
-                            if (fourn_ == null)
+                            if (fourn_ == null && !string.IsNullOrWhiteSpace(numerofournisseur))
                             {
                                 var referencement = lstReferencements.Find(r => r.TypeErreur == Erreur.Type.fournisseur && r.ValeurXml.ToUpper() == numerofournisseur.ToUpper());
 
@@ -1156,7 +1156,7 @@ namespace RENSATIX.Entites
                     var unitemesure = lstUnitesVente.Find(u => u.Code.ToUpper() == unitemesurecode.ToUpper()
                     || u.CodeAn.ToUpper() == unitemesurecode.ToUpper() || u.Code.ToUpper() == unitemesurecodeAn.ToUpper()
                     || u.CodeAn.ToUpper() == unitemesurecodeAn.ToUpper());
-                    var fourn = lstFournisseursActif.Find(f => f.Numero.ToUpper() == numerofournisseur.ToUpper());
+                    var fourn = lstFournisseursActif.Find(f => !string.IsNullOrWhiteSpace(numerofournisseur) && f.Numero.ToUpper() == numerofournisseur.ToUpper());
 
                     //UAchat
                     var uAchat = lstUachats.Find(u => u.descriptionAn.ToUpper() == p.UniteAchatModifie.ToUpper()
@@ -1328,7 +1328,7 @@ namespace RENSATIX.Entites
                             if (!string.IsNullOrWhiteSpace(numerofournisseur))
                                 fourn_ = lstFournisseursActif.Find(f => f.Numero == numerofournisseur);
 
-                            if (fourn_ == null)
+                            if (fourn_ == null && !string.IsNullOrWhiteSpace(numerofournisseur))
                             {
                                 var referencement = lstReferencements.Find(r => r.TypeErreur == Erreur.Type.fournisseur && r.ValeurXml.ToUpper() == numerofournisseur.ToUpper());
 
@@ -1758,7 +1758,7 @@ namespace RENSATIX.Entites
                 var unitemesure = lstUnitesVente.Find(u => u.Code.ToUpper() == unitemesurecode.ToUpper()
                 || u.CodeAn.ToUpper() == unitemesurecode.ToUpper() || u.Code.ToUpper() == unitemesurecodeAn.ToUpper()
                 || u.CodeAn.ToUpper() == unitemesurecodeAn.ToUpper());
-                var fourn = lstFournisseursActif.Find(f => f.Numero.ToUpper() == numerofournisseur.ToUpper());
+                var fourn = lstFournisseursActif.Find(f => !string.IsNullOrWhiteSpace(numerofournisseur) && f.Numero.ToUpper() == numerofournisseur.ToUpper());
 
                 //UAchat
                 var uAchat = lstUachats.Find(u => u.descriptionAn.ToUpper() == p.UniteAchatModifie.ToUpper()
@@ -1773,7 +1773,7 @@ namespace RENSATIX.Entites
                     || u.CodeAn.ToUpper() == p.UniteMesureModifie.ToUpper() || u.Code.ToUpper() == unitemesurecodeAn.ToUpper()
                     || u.CodeAn.ToUpper() == unitemesurecodeAn.ToUpper());
 
-                    fourn = lstFournisseursActif.Find(f => f.Numero.ToUpper() == p.NumeroFournisseurModifie.ToUpper());
+                    fourn = lstFournisseursActif.Find(f => !string.IsNullOrWhiteSpace(p.NumeroFournisseurModifie) && f.Numero.ToUpper() == p.NumeroFournisseurModifie.ToUpper());
 
                     categorieFr = p.CategorieModifie;
                     categorieAn = p.CategorieModifieAn;
