@@ -89,6 +89,7 @@ namespace RENSATIX.Solvaria_Regroupement
                 ColModifieFiche.GroupIndex = -1;
                 ColModifieFiche.Visible = false;
                 ColDetails.Visible = false;
+                MasquerColonneCoutPrixPourSolvariaMembreAcheteur();
                 CacherColomneModif();
 
                 // config par défaut de la grille
