@@ -170,5 +170,15 @@ namespace Tests
             }
             finally { Sql("update parametre_compagnie set idmarchand_regroupement = 0"); }
         }
+
+        // The history of a received promotion whose package holds no product (issue 70): the window opens.
+        [Fact]
+        public void L_historique_d_une_promotion_sans_produit_s_ouvre()
+        {
+            Connecter();
+            var entete = new RENSATIX.Entites.Produit { TypeDeMiseAJour = InventaireUpdate.TypeUpdate.promotion, DateEntreeVigueurSolvaria = DateTime.Today };
+            using (var f = new frmHistoriqueUpdate(entete, new List<RENSATIX.Entites.Produit>()))
+                Assert.Empty(Champ<List<RENSATIX.Entites.Produit>>(f, "lstProduits"));
+        }
     }
 }
