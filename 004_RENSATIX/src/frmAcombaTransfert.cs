@@ -911,6 +911,7 @@ namespace RENSATIX
                 CompanySequence companySequence = Data.acombax.Read(sqp).First();
                 apEntry.APAccountingSetup = supplier.APAccountingSetup;
                 apEntry.APAccountingSetupId = supplier.APAccountingSetupId;
+                APcontrOLAccountQ = new QueryParameters<Currency>();
                 APcontrOLAccountQ.AddWhere(x => x.Id == supplier.APAccountingSetup.CurrencyId);
                 Currency APcontrolCurrency = Data.acombax.Read(APcontrOLAccountQ).FirstOrDefault();
                 apEntry.CurrencyId = APcontrolCurrency.Id;
@@ -975,7 +976,7 @@ namespace RENSATIX
                     }
                 }
 
-                if (accountCapFourn == default || (taxAccount == default && taxAccount2 == default) || accountTransportFourn == default ||
+                if (accountCapFourn == default || taxAccount == default || accountTransportFourn == default ||
                     accountTelFourn == default || accountDiscountFourn == default)
                 {
                     string strError;
@@ -1246,6 +1247,7 @@ namespace RENSATIX
                 CompanySequence companySequence = Data.acombax.Read(sqp).First();
                 apEntry.APAccountingSetup = supplier.APAccountingSetup;
                 apEntry.APAccountingSetupId = supplier.APAccountingSetupId;
+                APcontrOLAccountQ = new QueryParameters<Currency>();
                 APcontrOLAccountQ.AddWhere(x => x.Id == supplier.APAccountingSetup.CurrencyId);
                 Currency APcontrolCurrency = Data.acombax.Read(APcontrOLAccountQ).FirstOrDefault();
                 apEntry.CurrencyId = APcontrolCurrency.Id;
@@ -1303,8 +1305,8 @@ namespace RENSATIX
                     }
                 }
 
-                if (accountCapFourn == default || (taxAccount == default && taxAccount2 == default) || accountTransportFourn == default ||
-                    accountTelFourn == default)
+                if (accountCapFourn == default || taxAccount == default || accountTransportFourn == default ||
+                    accountTelFourn == default || accountDiscountFourn == default)
                 {
                     string strError;
                     if (Langue.IsAnglais())
@@ -1528,6 +1530,7 @@ namespace RENSATIX
                 CompanySequence companySequence = Data.acombax.Read(sqp).First();
                 apEntry.APAccountingSetup = supplier.APAccountingSetup;
                 apEntry.APAccountingSetupId = supplier.APAccountingSetupId;
+                APcontrOLAccountQ = new QueryParameters<Currency>();
                 APcontrOLAccountQ.AddWhere(x => x.Id == supplier.APAccountingSetup.CurrencyId);
                 Currency APcontrolCurrency = Data.acombax.Read(APcontrOLAccountQ).FirstOrDefault();
                 apEntry.CurrencyId = APcontrolCurrency.Id;
@@ -1580,7 +1583,7 @@ namespace RENSATIX
                     }
                 }
 
-                if (accountCapFs == default || (taxAccount == default && taxAccount2 == default) || accountDiscountFs == default ||
+                if (accountCapFs == default || taxAccount == default || accountDiscountFs == default ||
                     accountTelFs == default)
                 {
                     string strError;
