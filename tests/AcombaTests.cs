@@ -78,5 +78,59 @@ namespace Tests
                 Auth.Usager = null;
             }
         }
+
+        // Running the customer import a second time keeps one row per related contact (name and type).
+        [Fact]
+        public void La_reimportation_des_clients_ne_double_pas_leurs_contacts()
+        {
+            const string cle = "VOTRE-CLE-DEVELOPPEUR", usager = "supervisor", motDePasse = "VOTRE-MOT-DE-PASSE", societe = "SocieteTestsAcombaContacts";
+            string suffixe = DateTime.Now.Ticks.ToString().Substring(8);
+            string numeroClient = "ACC" + suffixe;
+            var dossier = Path.Combine(Path.GetTempPath(), "acombax-contacts-" + suffixe);
+            Directory.CreateDirectory(dossier);
+            File.WriteAllText(Path.Combine(dossier, societe + ".json"),
+                "{\"Usagers\":{\"" + usager + "\":\"" + motDePasse + "\"},\"ClesDev\":[\"" + cle + "\"],\"Tables\":{}}");
+            Environment.SetEnvironmentVariable("ACOMBAX_DONNEES", dossier);
+            var ancienneSociete = (string)Scalaire("select societeacomba from parametre where numero = 1");
+            Sql("update parametre set societeacomba = @s where numero = 1", ("@s", societe));
+            Connecter();
+            try
+            {
+                // One customer whose purchaser is another contact of the books.
+                var acomba = new AcombaX("localhost", 8002) { DevKey = cle };
+                acomba.Login(usager, motDePasse, societe);
+                var acheteur = acomba.GetNew<Contact>();
+                acheteur.Name = "Julie Achats"; acheteur.DefaultPhoneNumber = "418-555-0111";
+                acomba.Save(acheteur);
+                var c = acomba.GetNew<Customer>();
+                c.Number = numeroClient; c.SortKey = "PLANCHERS"; c.IsActive = true;
+                c.Contact = acomba.GetNew<Contact>();
+                c.Contact.Name = "Planchers Lévis";
+                var relation = acomba.GetNew<Relationship>();
+                relation.SourceContactId = acheteur.Id; relation.TypeId = "RelationshipType.Purchaser";
+                c.Contact.TargetRelationships.Add(relation);
+                acomba.ARService.SaveCustomer(c);
+                acomba.Logout();
+
+                for (int fois = 0; fois < 2; fois++)
+                    using (var f = new frmAcomba())
+                    {
+                        f.Show();
+                        Champ<CheckBox>(f, "chkClients").Checked = true;
+                        Champ<Qios.DevSuite.Components.QButton>(f, "btnImporter").PerformClick();
+                        Assert.Equal("Terminé", Champ<Label>(f, "lblImportation").Text);
+                    }
+
+                Assert.Equal("Julie Achats|" + (int)RENSATIX.Entites.Parametre.TypeContact.achats,
+                    Convert.ToString(Scalaire("select group_concat(concat_ws('|', t.nom, t.type)) from client_s_contact t join client_s c on c.idclient = t.idclient where c.numero = @n", ("@n", numeroClient))));
+            }
+            finally
+            {
+                Sql("update parametre set societeacomba = @s where numero = 1", ("@s", ancienneSociete ?? ""));
+                Environment.SetEnvironmentVariable("ACOMBAX_DONNEES", null);
+                Directory.Delete(dossier, true);
+                Auth.Usager = null;
+            }
+        }
     }
 }
