@@ -306,6 +306,54 @@ namespace Tests
             }
             finally { Fermer(); RemettreComptes(); }
         }
+        // X2: two ticked payables of suppliers whose AcombaX payables setups use different currencies, in one transfer:
+        // each AP entry takes its own supplier's currency.
+        [Fact]
+        public void X2_deux_payables_de_fournisseurs_en_devises_differentes_se_transferent_ensemble()
+        {
+            FournisseurEtReception();
+            // Supplier H22-F10451 (same tax group) and its invoice FF-10451, beside FF-10450 of H22-F10450.
+            Sql("delete from detail_paiement_fournisseurs where idpaiementfournisseur = 10451; delete from paiement_fournisseur where no_fournisseur = 'H22-F10451'; delete from fournisseur_s where idfournisseur = 10451;" +
+                "insert into fournisseur_s (idfournisseur, numero, nom, actif, idtaxe_groupe, idpayer_a, iddevise) values (10451, 'H22-F10451', 'Grossiste US H22', 1, 10450, null, 1);" +
+                "insert into paiement_fournisseur (id, no_facture, no_fournisseur, date_facture, tps, tvp, tps_mod, tvp_mod, montant, transport, escompte, transfere, paye_selon) " +
+                "values (10450, 'FF-10450', 'H22-F10450', '2026-11-20', 10.50, 20.95, 10.50, 20.95, 200, 15, 5, 0, 0), (10451, 'FF-10451', 'H22-F10451', '2026-11-21', 5, 10, 5, 10, 100, 0, 0, 0, 0);" +
+                "insert into detail_paiement_fournisseurs (idpaiementfournisseur, qterecue, coutunit, coutunitmod, idcommande, idlignecommande, transfertacomba, confirme, idreception_loc) " +
+                "values (10450, 4, 50, 0, 10450, 10450, 0, 1, 10450), (10451, 2, 50, 0, 10450, 10450, 0, 1, 10450);");
+            var fichier = Livres();
+            try
+            {
+                Payables();
+                var dollarUS = Nouveau<Currency>(d => { d.Code = "USD"; d.IsActive = true; });
+                var setupUS = Nouveau<APAccountingSetup>(s => { s.Number = 2; s.IsActive = true; s.CurrencyId = dollarUS.Id; });
+                var contactUS = Nouveau<Contact>(c => c.Name = "Grossiste US H22");
+                Nouveau<Supplier>(f => { f.Number = "H22-F10451"; f.SortKey = "GROSSISTEUS"; f.IsActive = true; f.ContactId = contactUS.Id; f.APAccountingSetupId = setupUS.Id; });
+                var messages = new System.Collections.Generic.List<string>();
+                using (var f = new frmAcombaTransfert())
+                {
+                    var minuterie = Repondeur(messages, f);
+                    try
+                    {
+                        f.Show();
+                        Application.DoEvents();
+                        var grille = Champ<DataGridView>(f, "dgvPaiementF");
+                        foreach (var id in new[] { 10450, 10451 })
+                            grille.Rows.Cast<DataGridViewRow>().Single(r => Equals(r.Cells[9].Value, id)).Cells[10].Value = true;
+                        Champ<Button>(f, "btnTransfererAcomba").PerformClick();
+                    }
+                    finally { minuterie.Dispose(); }
+                }
+                Assert.Empty(messages);
+
+                var devises = Table(fichier, "Currency").ToDictionary(d => (string)d["Id"], d => (string)d["Code"]);
+                Assert.Equal(new[] { "FF-10450:CAD", "FF-10451:USD" },
+                    Table(fichier, "APEntry").Select(e => e["Number"] + ":" + devises[(string)e["CurrencyId"]]).OrderBy(x => x).ToArray());
+            }
+            finally
+            {
+                Fermer(); RemettreComptes();
+                Sql("delete from detail_paiement_fournisseurs where idpaiementfournisseur = 10451; delete from paiement_fournisseur where no_fournisseur = 'H22-F10451'; delete from fournisseur_s where idfournisseur = 10451;");
+            }
+        }
         // X1: a supplier's received purchase-order lines are entered against its invoice and saved as a payable
         // (header with the taxes of the supplier's group, one detail per reception), the reception leaving the list to invoice.
         [Fact]
