@@ -527,5 +527,89 @@ namespace Tests
             Assert.Contains("CORRECTION DES PRIX - PAYABLE", texte);
             Assert.Contains(string.Join("|", "R10250", "Tuile de céramique", 4m.ToString("n2"), 50m.ToString("n2"), 55m.ToString("n2"), 5m.ToString("n2")), texte);
         }
+
+        // I8: an order of the supplier (the last one by number), its line of 4 tiles not received, opened as the user does.
+        static frmBonDeCommande Commande()
+        {
+            Sql("insert into commande (id, idsuccursale, nocommande, date, fournisseur, nogroupetaxes, usager, iddevise, mode_expedition) values (10250, 1, 'ZZH18C10250', now(), 'H18-F10250', 1, @u, 1, 1);" +
+                "insert into detail_commande (idlignecommande, idcommande, idsuccursale, idstock, idproduit, qtecommande, qterecu, cout, fraistransport, datereception, datelivraisonprevue, idumesure, acommander) " +
+                "values (10250, 10250, 1, 10250, 10250, 4, 0, 12.5, 0, curdate(), curdate(), 1, 0);", ("@u", Auth.Usager.Id));
+            Connecter();
+            var f = new frmBonDeCommande(CommandeFournisseur.GetCommandeParNumero("ZZH18C10250"), frmBonDeCommande.Provenance.historique, false);
+            f.Show();
+            return f;
+        }
+
+        // I8: « Suivant » on the last order finds none: the order shown stays the current one.
+        [Fact]
+        public void I8_suivant_sur_la_derniere_commande_garde_la_commande_affichee()
+        {
+            Connecter();
+            Fournisseur();
+            Produit();
+            using (var f = Commande())
+            {
+                Assert.Empty(Boites(f, () => Activer(f, "qitmSuivant")));
+                Assert.Equal("ZZH18C10250", Champ<CommandeFournisseur>(f, "commandeEnCours")?.NoCommande);
+                Boites(f, () => f.Close());
+            }
+        }
+
+        // I8: a right click on a line whose category does not generate stock leaves « Répéter la commande » disabled.
+        [Fact]
+        public void I8_le_clic_droit_sur_une_ligne_qui_ne_genere_pas_de_stock_ne_permet_pas_de_repeter_la_commande()
+        {
+            Connecter();
+            Fournisseur();
+            Produit();
+            using (var f = Commande())
+            {
+                var grille = Champ<DataGridView>(f, "dgvItem");
+                int rangee = grille.Rows.Cast<DataGridViewRow>().Single(r => r.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.FormattedValue) == "H18-P10250")).Index;
+                Assert.Empty(Boites(f, () =>
+                {
+                    Appeler(f, "dgvItem_CellMouseClick", grille, new DataGridViewCellMouseEventArgs(grille.Columns["produit"].Index, rangee, 0, 0, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)));
+                    Champ<ContextMenuStrip>(f, "contextMenuStrip1").Close();
+                }));
+                Assert.False(Champ<ToolStripMenuItem>(f, "mnuRepeterCommande").Enabled);
+                Boites(f, () => f.Close());
+            }
+        }
+
+        // I8: the user changes the product of a line to another of the category, whose supplier sells it by the box: asked to
+        // apply it, he says yes with no total per box, so nothing is saved; the line keeps its product and its stock.
+        [Fact]
+        public void I8_la_substitution_refusee_par_le_controle_de_quantite_du_fournisseur_laisse_la_ligne_a_son_produit()
+        {
+            Connecter();
+            Fournisseur();
+            Produit();
+            const string nettoyer = "delete from categories_controle_quantite_vendue where idcategories = 10250; delete from stock where id = 10251; delete from produit where id = 10251;";
+            Sql(nettoyer +
+                "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, categorieproduit, actif, du_promotion, au_promotion) " +
+                "values (10251, 'H18-P10251', 'Tuile de grès', 'Stoneware tile', 1, 10250, 1, '0001-01-01', '0001-01-01');" +
+                "insert into stock (id, idproduit, numero, prixdetail, coutachat, idsuccursale, datedebut, datereception) values (10251, 10251, 0, 30, 15, 1, now(), now());" +
+                "insert into categories_controle_quantite_vendue (idcategories, idfournisseur, controle_qte_vendue) values (10250, 10250, 1);");
+            try
+            {
+                using (var f = Commande())
+                {
+                    var grille = Champ<DataGridView>(f, "dgvItem");
+                    var ligne = Champ<List<DetailCommande>>(f, "detailsCommande").Single(d => d.idLigneCommande == 10250);
+                    int idStock = ligne.idStock;
+                    grille.Rows[Champ<List<DetailCommande>>(f, "detailsCommande").IndexOf(ligne)].Selected = true;
+                    var textes = Boites(f, () => Appeler(f, "dgvItem_DoubleClick", grille, EventArgs.Empty));
+                    textes.AddRange(Boites(f, () => Valider(f, "txtProduit", "H18-P10251")));
+                    Champ<TextBox>(f, "txtCommande").Text = "4";
+                    Champ<ControlesRensatix.ChoixDate>(f, "chdDateReception").Date = DateTime.Today.AddDays(7);
+                    textes.AddRange(Boites(f, () => Champ<Button>(f, "btnAjouterItem").PerformClick(), oui: true));
+                    Assert.True(textes.Count == 1 && textes[0].Contains("contrôle de la quantité vendue"), string.Join(" || ", textes));
+                    Assert.Equal("10250|" + idStock, ligne.idProduit + "|" + ligne.idStock);
+                    Assert.Equal("10250", Texte("select idproduit from detail_commande where idlignecommande = 10250"));
+                    Boites(f, () => f.Close());
+                }
+            }
+            finally { Sql(nettoyer); }
+        }
     }
 }
