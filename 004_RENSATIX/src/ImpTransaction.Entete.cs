@@ -88,9 +88,8 @@ namespace RENSATIX
                 Transaction tran = commande == null || commande.ReferenceRensatix <= 0
                     ? Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(this.CommandePoseur.IdTransaction, null, null, true)
                     : Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParRef(commande.ReferenceRensatix, null, null);
-                // IdDivision.Value throws if the transaction has no division. A null division
-                // keeps the branch identity.
-                Division division = Singleton.GetInstance.GetDatabase.GetDivision.GetDivisionParID(tran.IdDivision.Value, null, null);
+                // A transaction without a division, or a null division, keeps the branch identity.
+                Division division = tran.IdDivision.HasValue ? Singleton.GetInstance.GetDatabase.GetDivision.GetDivisionParID(tran.IdDivision.Value, null, null) : null;
                 if (division != null)
                 {
                     List<Division.Telephone> lstTelephonesParDivision = Singleton.GetInstance.GetDatabase.GetDivision.GetLstTelephonesParDivision(division.IdDivision);
