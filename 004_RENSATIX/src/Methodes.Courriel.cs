@@ -162,8 +162,10 @@ namespace RENSATIX
             if (al_view != null)
                 mail.AlternateViews.Add(al_view);
 
-            using (MailKit.Net.Smtp.SmtpClient smtp = new MailKit.Net.Smtp.SmtpClient())
+            using (SmtpClientAvecAccuse smtp = new SmtpClientAvecAccuse())
             {
+                if (accuseReception)
+                    smtp.Notify = MailKit.DeliveryStatusNotification.Success | MailKit.DeliveryStatusNotification.Failure | MailKit.DeliveryStatusNotification.Delay;
                 try
                 {
                     // Empty values mean no user name/password login. Only default credentials or
@@ -417,7 +419,7 @@ namespace RENSATIX
                     // address when allowed, and otherwise the system default.
                     if (!string.IsNullOrWhiteSpace(paramEnLigne.CourrielRegroupement))
                         adrFrom = new MailAddress(paramEnLigne.CourrielRegroupement);
-                    else if (!string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
+                    else if (Auth.Usager != null && !string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
                         adrFrom = new MailAddress(Auth.Usager.Courriel);
                     else
                         adrFrom = new MailAddress(CourrielDefaut.Courriel, CourrielDefaut.NomAffichage);
@@ -517,7 +519,7 @@ namespace RENSATIX
                         // name.
                         if (!string.IsNullOrWhiteSpace(paramEnLigne.CourrielRegroupement))
                             courrielEnvoi = paramEnLigne.CourrielRegroupement;
-                        else if (!string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
+                        else if (Auth.Usager != null && !string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
                             courrielEnvoi = Auth.Usager.Courriel;
                     }
                     else if (!string.IsNullOrWhiteSpace(paramEnLigne.CourrielRegroupement) && !string.IsNullOrWhiteSpace(paramEnLigne.PasswordCourrielRegroupement))

@@ -18,6 +18,16 @@ namespace RENSATIX
     {
         #region Courriel
 
+        private sealed class SmtpClientAvecAccuse : MailKit.Net.Smtp.SmtpClient
+        {
+            public MailKit.DeliveryStatusNotification? Notify { get; set; }
+
+            protected override MailKit.DeliveryStatusNotification? GetDeliveryStatusNotifications(MimeMessage message, MailboxAddress mailbox)
+            {
+                return Notify;
+            }
+        }
+
         /// <summary>
         /// Sends one message, showing any error in a message box and returning false instead of
         /// throwing. It always disposes the attachments and the alternate view it is given, whether
@@ -37,7 +47,7 @@ namespace RENSATIX
                 if (adrFrom == null)
                 {
                     //Si le courriel est dans l'entité alors on prend
-                    if (!string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
+                    if (Auth.Usager != null && !string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
                         adrFrom = new MailAddress(Auth.Usager.Courriel);
                     else
                     {
@@ -130,8 +140,12 @@ namespace RENSATIX
 
 
 
-            using (var smtpClient = new MailKit.Net.Smtp.SmtpClient())
+            using (var smtpClient = new SmtpClientAvecAccuse())
             {
+                if (accuseReception)
+                    smtpClient.Notify = MailKit.DeliveryStatusNotification.Success |
+                                        MailKit.DeliveryStatusNotification.Failure |
+                                        MailKit.DeliveryStatusNotification.Delay;
                 try
                 {
                     string username = string.Empty;
@@ -144,7 +158,7 @@ namespace RENSATIX
                         username = config.Username;
 
                         //Si un courriel est dans les info du user alors il est prioritaire sur les information par défaut  
-                        if (!string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
+                        if (Auth.Usager != null && !string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
                             username = Auth.Usager.Courriel;
                     }
                     //Si l'authentification modernne est false
@@ -341,7 +355,7 @@ namespace RENSATIX
                 if (adrFrom == null)
                 {
                     //Si le courriel est dans l'entité alors on prend
-                    if (!string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
+                    if (Auth.Usager != null && !string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
                         adrFrom = new MailAddress(Auth.Usager.Courriel);
                     else
                     {
@@ -427,8 +441,12 @@ namespace RENSATIX
 
 
 
-            using (var smtpClient = new MailKit.Net.Smtp.SmtpClient())
+            using (var smtpClient = new SmtpClientAvecAccuse())
             {
+                if (accuseReception)
+                    smtpClient.Notify = MailKit.DeliveryStatusNotification.Success |
+                                        MailKit.DeliveryStatusNotification.Failure |
+                                        MailKit.DeliveryStatusNotification.Delay;
                 try
                 {
                     string username = string.Empty;
@@ -438,7 +456,7 @@ namespace RENSATIX
                         username = config.Username;
 
                         //Si un courriel est dans les info du user alors il est prioritaire sur les information par défaut  
-                        if (!string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
+                        if (Auth.Usager != null && !string.IsNullOrWhiteSpace(Auth.Usager.Courriel) & prendreCourrielUsager)
                             username = Auth.Usager.Courriel;
                     }
                     //Si l'authentification modernne est false

@@ -334,7 +334,7 @@ namespace RENSATIX.Solvaria_Regroupement
 
                             Categories cat = lstCategories.Find(c => c.DescriptionFr.ToUpper() == categorieFr.ToUpper() || c.DescriptionAn.ToUpper() == categorieAn.ToUpper());
                             Mesure unitemesure = lstUnitesVente.Find(u => u.Code.ToUpper() == unitemesurecode.ToUpper() || u.CodeAn.ToUpper() == unitemesurecode.ToUpper());
-                            Fournisseur fournisseur = lstFournisseursActif.Find(f => f.Numero.ToUpper() == numerofournisseur.ToUpper());
+                            Fournisseur fournisseur = lstFournisseursActif.Find(f => !string.IsNullOrWhiteSpace(numerofournisseur) && f.Numero.ToUpper() == numerofournisseur.ToUpper());
                             UAchat uachat = lstUachats.Find(u => u.descriptionAn.ToUpper() == p.UniteAchatModifie.ToUpper() || u.descriptionFr == p.UniteAchatModifie.ToUpper()); // Est un string a partir d'update V6
 
                             if (entete.TypeDeMiseAJour == InventaireUpdate.TypeUpdate.modification)
@@ -342,7 +342,7 @@ namespace RENSATIX.Solvaria_Regroupement
                                 numerofournisseur = p.NumeroFournisseurModifie;
                                 unitemesurecode = p.UniteMesureModifie;
                                 unitemesure = lstUnitesVente.Find(u => u.Code.ToUpper() == p.UniteMesureModifie.ToUpper() || u.CodeAn.ToUpper() == p.UniteMesureModifie.ToUpper());
-                                fournisseur = lstFournisseursActif.Find(f => f.Numero.ToUpper() == p.NumeroFournisseurModifie.ToUpper());
+                                fournisseur = lstFournisseursActif.Find(f => !string.IsNullOrWhiteSpace(p.NumeroFournisseurModifie) && f.Numero.ToUpper() == p.NumeroFournisseurModifie.ToUpper());
                             }
                             if (cat == null)
                             {
@@ -515,7 +515,7 @@ namespace RENSATIX.Solvaria_Regroupement
                                     Fournisseur fournTempStock = null;
                                     if (!string.IsNullOrWhiteSpace(numerofournisseur))
                                         fournTempStock = lstFournisseursActif.Find(f => f.Numero == numerofournisseur);
-                                    if (fournTempStock == null)
+                                    if (fournTempStock == null && !string.IsNullOrWhiteSpace(numerofournisseur))
                                     {
                                         SolvaRia.Referencement referenceFourn = lstReferencements.Find(r => r.TypeErreur == SolvaRia.Erreur.Type.fournisseur && r.ValeurXml.ToUpper() == numerofournisseur.ToUpper());
                                         if (referenceFourn != null)
@@ -695,7 +695,7 @@ namespace RENSATIX.Solvaria_Regroupement
 
                             Categories cat = lstCategories.Find(c => c.DescriptionFr.ToUpper() == categorieFr.ToUpper() || c.DescriptionAn.ToUpper() == categorieAn.ToUpper());
                             Mesure unitemesure = lstUnitesVente.Find(u => u.Code.ToUpper() == unitemesurecode.ToUpper() || u.CodeAn.ToUpper() == unitemesurecode.ToUpper());
-                            Fournisseur fournisseur = lstFournisseursActif.Find(f => f.Numero.ToUpper() == numerofournisseur.ToUpper());
+                            Fournisseur fournisseur = lstFournisseursActif.Find(f => !string.IsNullOrWhiteSpace(numerofournisseur) && f.Numero.ToUpper() == numerofournisseur.ToUpper());
                             UAchat uachat = lstUachats.Find(u => u.descriptionAn.ToUpper() == p.UniteAchatModifie.ToUpper() || u.descriptionFr == p.UniteAchatModifie.ToUpper()); // Est un string a partir d'update V6
 
                             if (cat == null)
@@ -827,7 +827,7 @@ namespace RENSATIX.Solvaria_Regroupement
                                     Fournisseur fournTempStock = null;
                                     if (!string.IsNullOrWhiteSpace(numerofournisseur))
                                         fournTempStock = lstFournisseursActif.Find(f => f.Numero == numerofournisseur);
-                                    if (fournTempStock == null)
+                                    if (fournTempStock == null && !string.IsNullOrWhiteSpace(numerofournisseur))
                                     {
                                         SolvaRia.Referencement referenceFourn = lstReferencements.Find(r => r.TypeErreur == SolvaRia.Erreur.Type.fournisseur && r.ValeurXml.ToUpper() == numerofournisseur.ToUpper());
                                         if (referenceFourn != null)
@@ -1075,14 +1075,14 @@ namespace RENSATIX.Solvaria_Regroupement
 
                         Categories cat = lstCategories.Find(c => c.DescriptionFr.ToUpper() == categorieFr.ToUpper() || c.DescriptionAn.ToUpper() == categorieAn.ToUpper());
                         Mesure unitemesure = lstUnitesVente.Find(u => u.Code.ToUpper() == unitemesurecode.ToUpper() || u.CodeAn.ToUpper() == unitemesurecode.ToUpper());
-                        Fournisseur fournisseur = lstFournisseursActif.Find(f => f.Numero.ToUpper() == numerofournisseur.ToUpper());
+                        Fournisseur fournisseur = lstFournisseursActif.Find(f => !string.IsNullOrWhiteSpace(numerofournisseur) && f.Numero.ToUpper() == numerofournisseur.ToUpper());
                         UAchat uachat = lstUachats.Find(u => u.descriptionAn.ToUpper() == p.UniteAchatModifie.ToUpper() || u.descriptionFr == p.UniteAchatModifie.ToUpper()); // Est un string a partir d'update V6
                         if (entete.TypeDeMiseAJour == InventaireUpdate.TypeUpdate.modification)
                         {
                             numerofournisseur = p.NumeroFournisseurModifie;
                             unitemesurecode = p.UniteMesureModifie;
                             unitemesure = lstUnitesVente.Find(u => u.Code.ToUpper() == p.UniteMesureModifie.ToUpper() || u.CodeAn.ToUpper() == p.UniteMesureModifie.ToUpper());
-                            fournisseur = lstFournisseursActif.Find(f => f.Numero.ToUpper() == p.NumeroFournisseurModifie.ToUpper());
+                            fournisseur = lstFournisseursActif.Find(f => !string.IsNullOrWhiteSpace(p.NumeroFournisseurModifie) && f.Numero.ToUpper() == p.NumeroFournisseurModifie.ToUpper());
                             categorieFr = p.CategorieModifie;
                             categorieAn = p.CategorieModifieAn;
                             cat = lstCategories.Find(c => c.DescriptionFr.ToUpper() == p.CategorieModifie.ToUpper() || c.DescriptionAn.ToUpper() == p.CategorieModifieAn.ToUpper());
