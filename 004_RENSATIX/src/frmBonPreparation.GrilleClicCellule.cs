@@ -112,6 +112,7 @@ namespace RENSATIX
                         decimal montantDet = 0;
                         decimal[] montantforfaitaireTotal = { 0, 0 };
                         decimal qteTotalRetournee = 0;
+                        var typeLivraisonInitiale = typeLivraisonEnCours;
 
                         // Lines split by installation or control detail do not point straight at
                         // the transaction line. The work order is read first, and then its
@@ -316,7 +317,7 @@ namespace RENSATIX
                                     // For the handed-over type, the preparation and shipping users
                                     // and dates are cleared so that a reactivated slip starts
                                     // blank.
-                                    if (typeLivraisonEnCours == Entites.Livraisons.TypeLivraison.remisParVous)
+                                    if (typeLivraisonInitiale == Entites.Livraisons.TypeLivraison.remisParVous)
                                     {
                                         Entites.Livraisons.Information inf = Entites.Singleton.GetInstance.GetDatabase2.GetLivraison.GetInformationLivraison(cmd, liv.IdLivraison);
                                         if (inf != null) { inf.IdUsagerPreparation = 0; inf.IdUsagerExpedie = 0; inf.DatePreparation = null; inf.DateExpedie = null; inf.Update2(cmd); }
@@ -335,9 +336,9 @@ namespace RENSATIX
 
                                 VmLivraison lddt = lstDetails.Find(d => d.IdLigneTransaction == dtlTransac.IdLigneTransaction && d.TypeDeLigne == VmLivraison.TypeLigne.detail);
                                 // The quantity on this slip is taken off the line's shipped total.
-                                // A null on either side gives null, which the next line turns into
+                                // A null shipped total gives null, which the next line turns into
                                 // 0.
-                                if (lddt != null) dtlTransac.QteExpedie = dtlTransac.QteExpedie - lddt.QteExp;
+                                if (lddt != null) dtlTransac.QteExpedie = dtlTransac.QteExpedie - lddt.QteExp.GetValueOrDefault();
 
                                 dtlTransac.QteExpedie = dtlTransac.QteExpedie == null ? 0 : dtlTransac.QteExpedie;
                                 dtlTransac.UpdateExpedie2(cmd, null, null);
@@ -408,7 +409,7 @@ namespace RENSATIX
                                         }
                                     }
 
-                                    if (typeLivraisonEnCours == Entites.Livraisons.TypeLivraison.remisParVous)
+                                    if (typeLivraisonInitiale == Entites.Livraisons.TypeLivraison.remisParVous)
                                     {
                                         Entites.Livraisons.Information inf = Entites.Singleton.GetInstance.GetDatabase2.GetLivraison.GetInformationLivraison(cmd, liv.IdLivraison);
                                         if (inf != null) { inf.IdUsagerPreparation = 0; inf.IdUsagerExpedie = 0; inf.DatePreparation = null; inf.DateExpedie = null; inf.Update2(cmd); }
@@ -555,7 +556,7 @@ namespace RENSATIX
                                         }
                                     }
 
-                                    if (typeLivraisonEnCours == Entites.Livraisons.TypeLivraison.remisParVous)
+                                    if (typeLivraisonInitiale == Entites.Livraisons.TypeLivraison.remisParVous)
                                     {
                                         Entites.Livraisons.Information inf = Entites.Singleton.GetInstance.GetDatabase2.GetLivraison.GetInformationLivraison(cmd, liv.IdLivraison);
                                         if (inf != null) { inf.IdUsagerPreparation = 0; inf.IdUsagerExpedie = 0; inf.DatePreparation = null; inf.DateExpedie = null; inf.Update2(cmd); }
