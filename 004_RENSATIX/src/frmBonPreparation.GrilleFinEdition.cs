@@ -643,6 +643,8 @@ namespace RENSATIX
 												VirtualMode.VmLivraison trouveDetail = lstDetails.Find(vm => vm.IdLigneTransaction == dtlTransac.IdLigneTransaction && vm.TypeDeLigne == VirtualMode.VmLivraison.TypeLigne.detail);
 												trouveDetail.QteExp = Convert.ToDecimal(nouvelleQte);
 
+												tr.Commit();
+
 												conn.MySqlCommande.Connection.Close();
 												conn.Dispose();
 
@@ -701,7 +703,7 @@ namespace RENSATIX
 													Entites.LivraisonsLocalisation.Traite traite = Entites.LivraisonsLocalisation.Traite.GetNonExp(cmd, livraison.IdLivraison, dtlTransac.IdLigneTransaction, ll.IdSuccursale);
 													decimal qteMax = qteLivree - (traite != null ? traite.QteReelleExpedie : 0);
 
-													if (balValeurAbsolue > qteMax)
+													if (qteSaisie > qteMax)
 														qteSaisie = qteMax;
 
 													if (qteSaisie > 0)
