@@ -42,7 +42,7 @@ namespace RENSATIX
                             return;
                         }
 
-                        if (dgvDetail.Columns[e.ColumnIndex].Name == this.ColNote.Name)
+                        if (e.ColumnIndex > -1 && dgvDetail.Columns[e.ColumnIndex].Name == this.ColNote.Name)
                         {
                             // Removing parts only makes sense when the line lists some, so an
                             // empty or blank Pieces value opens no menu.
