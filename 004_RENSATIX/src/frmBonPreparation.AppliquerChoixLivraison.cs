@@ -496,11 +496,12 @@ namespace RENSATIX
                                 }
                                 lblLivreur.ResetText();
                                 lblLivreur.Tag = null;
+                                lblDateLivraison2.Text = occurence.Date.ToLongDateString();
                             }
                             else
                             {
-                                // The delivery date is written only when suppliers were found.
-                                // With none, the previous lblDateLivraison2 text stays.
+                                // The delivery date is written whether or not suppliers were
+                                // found.
                                 lblDateLivraison2.Text = occurence.Date.ToLongDateString();
                                 lblLivreur.Text = texteSol;
                                 toolTip1.SetToolTip(lblLivreur, texteSol);
