@@ -28,6 +28,7 @@ namespace RENSATIX
         private void GetDetailAutomatique(MySqlCommand commande, Detail dtl, VmLivraison vmDtl, ref List<VmLivraison> lstAAjouter)
 		{
 			GetDatabase2 getDB = new GetDatabase2();
+			int nbLignesAvant = lstAAjouter.Count;
 			Produit prd = getDB.GetProduit.GetProduitParId(commande, dtl.IdProduit.Value);
 			Stock stck = default(Stock);
 			if (dtl.IdStock.HasValue)
@@ -67,7 +68,10 @@ namespace RENSATIX
 						qteReserveCmde = qteReserveTrf = 0;
 					}
 					else
+					{
+						qteReserveTrf = Math.Min(qteReserveTrf, vmDtl.QteALiv.Value - qteReserveInv);
 						qteReserveCmde = vmDtl.QteALiv.Value - qteReserveInv - qteReserveTrf;
+					}
 				}
 				// diffQte is the quantity still to ship and is never negative. When it is zero,
 				// the caps below are skipped and the reserved totals pass through unchanged.
@@ -148,10 +152,10 @@ namespace RENSATIX
 											}
 											if (qteALiv <= 0)
 												continue;
-											// This match ignores the row type and the transaction
-											// line, so the quantity is merged into any existing
-											// row for this location.
-											VmLivraison vm = lstAAjouter.Find(dd => dd.IdLocStock == locStck2.Id);
+											// This match only looks at rows added by this call, so
+											// the quantity is merged into this line's existing row
+											// for this location.
+											VmLivraison vm = lstAAjouter.Skip(nbLignesAvant).FirstOrDefault(dd => dd.IdLocStock == locStck2.Id);
 											if (vm != null)
 											{
 												vm.QteALiv += Convert.ToDecimal(qteALiv);
@@ -211,7 +215,7 @@ namespace RENSATIX
 											}
 											if (qteALiv <= 0)
 												continue;
-											VmLivraison vm = lstAAjouter.Find(dd => dd.IdLocStock == locStck.Id);
+											VmLivraison vm = lstAAjouter.Skip(nbLignesAvant).FirstOrDefault(dd => dd.IdLocStock == locStck.Id);
 											if (vm != null)
 											{
 												vm.QteALiv += Convert.ToDecimal(qteALiv);
@@ -421,11 +425,10 @@ namespace RENSATIX
 									}
 									else
 									{
-										// qteALivRestante is not reduced here. The break below
-										// relies on the earlier reduction, so after this branch
-										// the loop continues to later branches with the same
-										// remainder.
+										// The whole remainder is taken here, so the break below
+										// ends the loop.
 										qteALiv = qteALivRestante;
+										qteALivRestante = 0;
 									}
 									lstAAjouter.Add(new VmLivraison(dtl.IdLigneTransaction, localStkCmde2.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, 0, 0, Convert.ToDecimal(qteALiv), locCmd.Nom, string.Empty, dtl.Note, new DateTime(), succ.numero, VmLivraison.TypeLigne.detail, dtl.Piece, (dtl.IdFournisseur.HasValue) ? dtl.IdFournisseur.Value : 0, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
 									if (qteALivRestante <= 0)
@@ -505,6 +508,7 @@ namespace RENSATIX
 									else
 									{
 										qteALiv = qteALivRestante;
+										qteALivRestante = 0;
 									}
 									lstAAjouter.Add(new VmLivraison(dtl.IdLigneTransaction, localStkCmde2.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, 0, 0, Convert.ToDecimal(qteALiv), locCmd.Nom, string.Empty, dtl.Note, new DateTime(), succ.numero, VmLivraison.TypeLigne.detail, dtl.Piece, (dtl.IdFournisseur.HasValue) ? dtl.IdFournisseur.Value : 0, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
 									if (qteALivRestante <= 0)
@@ -569,6 +573,7 @@ namespace RENSATIX
 						else
 						{
 							qteALiv = qteALivRestante;
+							qteALivRestante = 0;
 						}
 						lstAAjouter.Add(new VmLivraison(dtl.IdLigneTransaction, localStkCmde2.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, 0, 0, Convert.ToDecimal(qteALiv), locCmd.Nom, string.Empty, dtl.Note, new DateTime(), succ.numero, VmLivraison.TypeLigne.detail, dtl.Piece, (dtl.IdFournisseur.HasValue) ? dtl.IdFournisseur.Value : 0, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
 						if (qteALivRestante <= 0)
@@ -682,6 +687,7 @@ namespace RENSATIX
 								else
 								{
 									qteALiv = qteALivRestante;
+									qteALivRestante = 0;
 								}
 								lstAAjouter.Add(new VmLivraison(dtl.IdLigneTransaction, localStkCmde2.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, 0, 0, Convert.ToDecimal(qteALiv), locCmd.Nom, string.Empty, dtl.Note, new DateTime(), succ.numero, VmLivraison.TypeLigne.detail, dtl.Piece, (dtl.IdFournisseur.HasValue) ? dtl.IdFournisseur.Value : 0, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
 								if (qteALivRestante <= 0)
@@ -763,6 +769,7 @@ namespace RENSATIX
 								else
 								{
 									qteALiv = qteALivRestante;
+									qteALivRestante = 0;
 								}
 								lstAAjouter.Add(new VmLivraison(dtl.IdLigneTransaction, localStkCmde2.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, 0, 0, Convert.ToDecimal(qteALiv), locCmd.Nom, string.Empty, dtl.Note, new DateTime(), succ.numero, VmLivraison.TypeLigne.detail, dtl.Piece, (dtl.IdFournisseur.HasValue) ? dtl.IdFournisseur.Value : 0, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
 								if (qteALivRestante <= 0)
@@ -788,9 +795,9 @@ namespace RENSATIX
 					{
 						LocalisationStock ls; Localisation loc;
 						(ls, loc) = Methodes.GetLocalisationStockPourLocDefaut(commande, tr.IdSuccursale, dtl.IdStock.Value);
-						// Merges into any existing row for the default location regardless of its
-						// transaction line.
-						VmLivraison vm = lstAAjouter.Find(s => s.IdLocStock == ls.Id);
+						// Merges into this line's existing row for the default location, among the
+						// rows added by this call.
+						VmLivraison vm = lstAAjouter.Skip(nbLignesAvant).FirstOrDefault(s => s.IdLocStock == ls.Id);
 						if (vm != null)
 						{
 							vm.QteALiv += Convert.ToDecimal(qteARetirer);
