@@ -50,9 +50,10 @@ namespace RENSATIX
                     if (dtlLivLoc != null)
                     {
                         //pour la log
-                        dtlLivLoc.Avant = dtlLivLoc.QteLivree;
+                        dtlLivLoc.Avant = dtlLivLoc.QteLivree + avant;
                         // Here qte is added, not assigned. Example: 3 already at the target plus
-                        // qte 2 gives 5, and Avant keeps 3 for the movement delta below.
+                        // qte 2 gives 5, and Avant holds 3 plus the old location's quantity, so the
+                        // movement delta below returns that quantity and takes qte.
                         dtlLivLoc.QteLivree += qte;
                         dtlLivLoc.Update2(commande);
 
@@ -74,6 +75,8 @@ namespace RENSATIX
                         // The new record carries the old location's quantity as Avant, so the
                         // stock movement below returns that quantity and takes qte.
                         dtlLivLoc.Avant = avant;
+                        dtlLivLoc.Pieces = selected.Pieces;
+                        dtlLivLoc.DetailCoupe = selected.Notes;
                         dtlLivLoc.Insert2(commande);
                     }
                 }
