@@ -212,10 +212,10 @@ namespace RENSATIX
 
                 if (diff < 0)
                     RemettrePriorite(commande, dtlTransac, localisation, locStck.Id, Math.Abs(diff));
-                else
+                else if (diff > 0 || avant == 0)
                 {
-                    // diff of 0 on an edit still releases qtePriorite = qte. When avant equals
-                    // qte, qte is released again.
+                    // diff of 0 reaches here only with no previous quantity, which releases
+                    // qtePriorite = qte.
                     if (diff > 0)
                         qtePriorite = diff;
                     SupprimerPriorite(commande, dtlTransac, localisation, locStck.Id, qtePriorite);
@@ -252,15 +252,15 @@ namespace RENSATIX
                 }
                 else
                 {
-                    decimal qteExped = qte;
-                    decimal qtePrep = qte;
-                    decimal qteComp = qte;
-                    // Adds qte to quantities already processed instead of replacing them. These
-                    // copies are never zero-adjusted before the checks, so the three checks below
-                    // pass for any non-zero qte.
-                    traite.QteReelleExpedie += qte;
-                    traite.QteReellePrepare += qte;
-                    traite.QteReelleComplete += qte;
+                    decimal qteExped = qte - avant;
+                    decimal qtePrep = qte - avant;
+                    decimal qteComp = qte - avant;
+                    // Adds the change since the previous quantity to quantities already processed
+                    // instead of replacing them. A zero change skips the three history entries
+                    // below.
+                    traite.QteReelleExpedie += qteExped;
+                    traite.QteReellePrepare += qtePrep;
+                    traite.QteReelleComplete += qteComp;
                     traite.DateExpedie = DateTime.Now;
                     traite.Update2(commande);
 
