@@ -515,6 +515,7 @@ namespace RENSATIX
 
         private void qitmSuivant_MenuItemActivated(object sender, QMenuEventArgs e)
         {
+            var codeCourant = txtCode.Text;
             if (isModify)
             {
                 if (MessageBox.Show(Langue.IsAnglais() ? $"Some changes have been made to the current category (# {(categorieEnCours != null ? categorieEnCours.Code : txtCode.Text.Trim())}). Do you want to save?" :
@@ -528,8 +529,8 @@ namespace RENSATIX
             // Navigation goes from the code in the text box, which must match an existing
             // category; otherwise nothing moves. The screen is cleared only after the lookup
             // succeeds.
-            if (string.IsNullOrWhiteSpace(txtCode.Text)) return;
-            c = Singleton.GetInstance.GetDatabase.GetCategorie.GetCategorieParCode(txtCode.Text.Trim());
+            if (string.IsNullOrWhiteSpace(codeCourant)) return;
+            c = Singleton.GetInstance.GetDatabase.GetCategorie.GetCategorieParCode(codeCourant.Trim());
             if (c == null) return;
             ViderEcran(string.Empty);
             c = Singleton.GetInstance.GetDatabase.GetCategorie.GetSuivanteCategorie(c.Code);
@@ -545,6 +546,7 @@ namespace RENSATIX
 
         private void qitmPrecedent_MenuItemActivated(object sender, QMenuEventArgs e)
         {
+            var codeCourant = txtCode.Text;
             if (isModify)
             {
                 if (MessageBox.Show(Langue.IsAnglais() ? $"Some changes have been made to the current category (# {(categorieEnCours != null ? categorieEnCours.Code : txtCode.Text.Trim())}). Do you want to save?" :
@@ -556,8 +558,8 @@ namespace RENSATIX
 
             // Same rules as Next: a blank or unknown current code stops navigation.
             Categories? c = null;
-            if (string.IsNullOrWhiteSpace(txtCode.Text)) return;
-            c = Singleton.GetInstance.GetDatabase.GetCategorie.GetCategorieParCode(txtCode.Text.Trim());
+            if (string.IsNullOrWhiteSpace(codeCourant)) return;
+            c = Singleton.GetInstance.GetDatabase.GetCategorie.GetCategorieParCode(codeCourant.Trim());
             if (c == null) return;
             ViderEcran(string.Empty);
             c = Singleton.GetInstance.GetDatabase.GetCategorie.GetPrecedenteCategorie(c.Code);
