@@ -755,9 +755,10 @@ namespace RENSATIX
 
 		private void qitmEnregistrerSousCat_MenuItemActivated(object sender, QMenuEventArgs e)
 		{
-			// The sub-category screen is cleared even when saving fails, unlike the clear command
+			// The sub-category screen is only cleared when saving succeeds, like the clear command
 			// below.
-			EnregistrerSousCategorie();
+			if (EnregistrerSousCategorie() == false)
+				return;
 			ViderEcranSousCategorie();
 		}
 
