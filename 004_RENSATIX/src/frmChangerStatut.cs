@@ -106,11 +106,11 @@ namespace RENSATIX
             if (appelePar == AppelePar.agenda)
             {
                 var lst = Singleton.GetInstance.GetDatabase.GetTypeEntite.GetlstEntiteInstallation();
-                // In agenda mode the statuses numbered 5 to 8 are taken out of this list. Number 5
+                // In agenda mode the statuses numbered 7 and 8 are taken out of this list. Number 5
                 // (cancel) and number 6 (postpone) are still handled in the confirm handler
                 // through their Numero, so that handler's branches must stay aligned with this
                 // filter.
-                lst.RemoveAll(s => s.Numero >= 5 && s.Numero <= 8);
+                lst.RemoveAll(s => s.Numero >= 7 && s.Numero <= 8);
                 if (Langue.IsAnglais())
                     cmbStatut.DisplayMember = "DescriptionAn";
                 else
@@ -769,10 +769,13 @@ namespace RENSATIX
                 int numStatut = ((TypeEntite)cmbStatut.SelectedItem).Numero;
                 var transac = Transactionsss.GetTransactionParIdLivraison(idLivraison);
                 var livraison = Singleton.GetInstance.GetDatabase.GetLivraison.GetLivraisonParId(idLivraison);
+                if ((numStatut == 7 || numStatut == 8) && dgvLigneLivraison.IsCurrentCellDirty)
+                    dgvLigneLivraison.EndEdit();
+                bool saisieIncomplete = (numStatut == 7 || numStatut == 8) && (string.IsNullOrWhiteSpace(dtpDateDeReport.txtDate.Text) || (livraison.TypeDeLivraison == Livraisons.TypeLivraison.livraisonAvantInstallation && string.IsNullOrWhiteSpace(dtpDateIns.txtDate.Text)) || lstLivNonExp.FindAll(d => d.Selectionner == true).Count <= 0);
                 // Notifications for a warehouse delivery compare calendar days only, so changing
                 // just the time of day sends nothing. A delivery before installation can trigger
                 // two notices: one for the installation date and one for the delivery date.
-                if (livraison.TypeDeLivraison != Livraisons.TypeLivraison.livraisonAvantInstallation && livraison.Date.Date != dtpDateDeReport.Date.Date)
+                if (!saisieIncomplete && livraison.TypeDeLivraison != Livraisons.TypeLivraison.livraisonAvantInstallation && livraison.Date.Date != dtpDateDeReport.Date.Date)
                 {
                     Entites.Notification notification = new Entites.Notification();
                     notification.AUsager = transac.IdUsagerVendeur;
@@ -792,7 +795,7 @@ namespace RENSATIX
                     notification.datePrevue = dtpDateDeReport.Date;
                     notification.Insert(true);
                 }
-                else if (livraison.TypeDeLivraison == Livraisons.TypeLivraison.livraisonAvantInstallation)
+                else if (!saisieIncomplete && livraison.TypeDeLivraison == Livraisons.TypeLivraison.livraisonAvantInstallation)
                 {
                     if (livraison.Date.Date != dtpDateIns.Date.Date)
                     {
