@@ -371,6 +371,18 @@ namespace RENSATIX
                 else
                     lblEquivalence.ResetText();
 
+                if (prod.ConversionMetreCarre == RENSATIX.Entites.Produit.TypeConversion.metrecarre)
+                {
+                    decimal enm2Boite = QteSaisie * (decimal)0.0929023;
+                    lblEquivalenceM2.Text = Methodes.DecimalToString(enm2Boite) + " M²";
+                    if (sender == null || (TextBox)sender != txtQteM2)
+                    {
+                        txtQteM2.TextChanged -= new EventHandler(TextChangedEvent);
+                        txtQteM2.Text = Methodes.DecimalToString(enm2Boite);
+                        txtQteM2.TextChanged += new EventHandler(TextChangedEvent);
+                    }
+                }
+                else
                 if (prod.ConversionMetreCarre == RENSATIX.Entites.Produit.TypeConversion.pmp
                         || Methodes.UniteDeMesureAvecConversionPMP(RENSATIX.Entites.Singleton.GetInstance.LstMesures.Find(m => m.Id == prod.uniteMesure)))
                 {
@@ -935,6 +947,7 @@ namespace RENSATIX
         {
             if (stck == null || (stck.ContenantTotal <= 0 && rdxQuantite.Visible))
             {
+                afficherselectionboite = rdxQuantite.Visible = rdxBoite.Visible = true;
                 rdxQuantite.Checked = true;
                 customPanel2.Enabled = false;
                 lblEquivalence.Text = Methodes.DecimalToString(qteactuelle) + " " + UM;
