@@ -218,6 +218,7 @@ namespace RENSATIX
 
         private void btnCueillette_Click(object sender, EventArgs e)
         {
+            if (!ValiderMemeSuccursalePourCueillette()) return;
             Choix = 6;
             Close();
         }
