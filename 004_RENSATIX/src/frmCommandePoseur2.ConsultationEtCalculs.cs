@@ -498,9 +498,11 @@ namespace RENSATIX
                 {
                     try
                     {
-                        // A reload that shortened the list makes the index go out of range. That
-                        // result is dropped, because the new load starts its own tasks.
+                        // A reload that shortened the list makes the index go out of range, and any
+                        // other reload puts a different row at that index. Either result is dropped,
+                        // because the new load starts its own tasks.
                         Consultation lstRow = lstConsultations[index];
+                        if (!ReferenceEquals(lstRow, cons)) return;
                         lstRow.Budget = budget;
                         lstRow.Octroye = octroye;
                         lstRow.Paye = paye;
@@ -537,6 +539,7 @@ namespace RENSATIX
                         try
                         {
                             Consultation lstRow = lstConsultations[index];
+                            if (!ReferenceEquals(lstRow, cons)) return;
                             lstRow.Paye = paye;
                         }
                         catch (ArgumentOutOfRangeException)
@@ -569,6 +572,7 @@ namespace RENSATIX
                     try
                     {
                         Consultation lstRow = lstConsultations[index];
+                        if (!ReferenceEquals(lstRow, cons)) return;
                         lstRow.Paye = paye;
                     }
                     catch (ArgumentOutOfRangeException)
@@ -603,6 +607,7 @@ namespace RENSATIX
                         try
                         {
                             Consultation lstRow = lstConsultations[index];
+                            if (!ReferenceEquals(lstRow, cons)) return;
                             lstRow.Paye = paye;
                         }
                         catch (ArgumentOutOfRangeException)
