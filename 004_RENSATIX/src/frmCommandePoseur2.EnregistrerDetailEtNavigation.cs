@@ -215,15 +215,15 @@ namespace RENSATIX
 
                     // When the total granted is above the installation cost, the user is offered a
                     // cost correction based on the granted unit cost.
-                    if (formTotalOctroyeInstallation > formTotalInstallationCost)
+                    if (formTotalOctroyeInstallation > formTotalInstallationCost && formQteInstallation != Decimal.Zero)
                     {
                         Fournisseur.FactureFournisseur.Detail factureFournisseurDetail = new Fournisseur.FactureFournisseur.Detail();
                         factureFournisseurDetail.IdInstallationDetaille = commandePoseurDetail.IdInstallationDetaille;
                         factureFournisseurDetail.IdLigneTransaction = commandePoseurDetail.IdLigneTransaction;
 
                         // The unit cost is the total granted divided by the installation quantity,
-                        // rounded to cents. For example, 1,050.00 / 3 = 350.00. If the quantity is
-                        // 0, the division throws.
+                        // rounded to cents. For example, 1,050.00 / 3 = 350.00. A quantity of 0
+                        // skips the correction.
                         Decimal coutUnitaire = Math.Round(formTotalOctroyeInstallation / formQteInstallation, 2, MidpointRounding.AwayFromZero);
 
                         frmCorrigerCout frm = new frmCorrigerCout(null, coutUnitaire, factureFournisseurDetail, true);
