@@ -45,11 +45,12 @@ namespace RENSATIX
             }
             else
             {
-                // trans and client are dereferenced without a null check. This relies on
-                // idTransaction having been set by txtTransaction_Validating, which only assigns
-                // it after finding an open, non-quotation transaction.
+                // Nothing prints when no transaction is found. A valid idTransaction is set by
+                // txtTransaction_Validating, which only assigns it after finding an open,
+                // non-quotation transaction.
                 var trans = Singleton.GetInstance.GetDatabase.GetFacturation
                     .GetTransactionParId(idTransaction);
+                if (trans == null) return;
                 var client = Singleton.GetInstance.GetDatabase.GetClient
                     .GetClientParId(trans.IdClient);
                 // The range is copied first so that RemoveAll filters the copy and leaves
