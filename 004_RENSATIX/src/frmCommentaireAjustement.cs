@@ -71,7 +71,7 @@ namespace RENSATIX
 
                 // Prefills the line's existing note so that saving edits it rather than replacing
                 // it with blank text.
-                if (!string.IsNullOrWhiteSpace(this.dtlTransac.CommentaireProfitabilite))
+                if (this.dtlTransac != null && !string.IsNullOrWhiteSpace(this.dtlTransac.CommentaireProfitabilite))
                     this.txtCommentaire.Text = dtlTransac.CommentaireProfitabilite;
             }
             else if (appelePar == AppelePar.approbationProduitMarchand)
@@ -105,7 +105,7 @@ namespace RENSATIX
         private void qitmEnregistrer_MenuItemActivated(object sender, Qios.DevSuite.Components.QMenuEventArgs e)
         {
             // The note is written to the line before any check, so an empty note is saved too.
-            if(appelePar == AppelePar.profitabilite)
+            if(appelePar == AppelePar.profitabilite && this.dtlTransac != null)
                 this.dtlTransac.UpdateCommentaireProfitabilite(this.txtCommentaire.Text.Trim());
 
             this.commentaireEcrit = this.txtCommentaire.Text.Trim();
