@@ -173,13 +173,12 @@ namespace RENSATIX
                     }
                 }
 
-                    // On edit, IdSuccursale is not written back, so a branch picked here is kept
-                    // only for new terminals; the name duplicate check below also runs only for
-                    // new terminals.
+                    // The name duplicate check below runs only for new terminals.
                     if (terminalEnCours != null)
                 {
                     terminalEnCours.TerminalID = txtTerminalID.Text.Trim();
                     terminalEnCours.NomTerminal = txtNomTerminal.Text.Trim();
+                    terminalEnCours.IdSuccursale = Convert.ToInt32(cmbSuccTerminal.SelectedValue);
                     terminalEnCours.TypeTerminal = (TerminalPaiement.Type)Convert.ToInt16(cmbTypeTerminal.SelectedValue);
                     terminalEnCours.AuthKey = txtAuthKey.Text.Trim();
                     terminalEnCours.MerchandID = txtMerchandID.Text.Trim();
