@@ -251,14 +251,13 @@ namespace RENSATIX
                         // The backorder and will-advise branches overwrite the comment and type
                         // set above, so the generic partial-reception text is only kept when
                         // neither box is checked.
-                        if(chkBackOrder.Checked)
+                        if(chkBackOrder.Checked && !chkAvisera.Checked)
                         {
                             if(Langue.IsAnglais())
                             {
-                                // This uses dtpPrevue.Date even though the date field may be empty
-                                // when backorder is combined with will advise; will advise wins
-                                // earlier, so in that case this branch is skipped by the else-if
-                                // order only if backorder is unchecked.
+                                // This uses dtpPrevue.Date; will advise wins over backorder as in
+                                // the saved type, so this branch only runs when a date was
+                                // required on confirm.
                                 notif.Commentaire = "The product " + Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetNumProduitParId(dtlComm.idProduit, null, null)
                                 + " is backordered. \nNo. order : " + Entites.CommandeFournisseur.GetNoCommandeParIdCommande(dtlComm.idCommande)
                                 + " \nExpected date to receive : " + dtpPrevue.Date.ToLongDateString();
