@@ -478,7 +478,7 @@ namespace RENSATIX
 				DetailCommande dtl = dtls.Find(d => d.idLigneCommande == confirmation.IdLigneCommande);
 				Produit produit = Singleton.GetInstance.GetDatabase2.GetProduit.GetProduitParId(commandeGlb, dtl.idProduit);
 				Categories categorie = Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == produit.categorie);
-				Stock stock = Singleton.GetInstance.GetDatabase2.GetStock.GetDernierStockPourUnProduit(commandeGlb, dtl.idProduit);
+				Stock stock = dtl.idStock > 0 ? Singleton.GetInstance.GetDatabase2.GetStock.GetStockParId(commandeGlb, dtl.idStock) : Singleton.GetInstance.GetDatabase2.GetStock.GetDernierStockPourUnProduit(commandeGlb, dtl.idProduit);
 				var fournisseur = Singleton.GetInstance.GetDatabase2.GetFournisseur.GetFournisseurParNumero(commandeGlb, commandeEnCours.Fournisseur);
 				bool reservEnStock = false;
 				// Reserving against existing stock applies only when the category reserves on the
@@ -515,7 +515,7 @@ namespace RENSATIX
 					deviseEtrangere, commandeEnCours.ExchangeRate.HasValue ? commandeEnCours.ExchangeRate.Value : 0M,
 					dtl.idLigneCommande, dtl.SequenceBv, Convert.ToDouble(confirmation.CoutUnitare),
 					Convert.ToDouble(confirmation.PrixDetail), dtl.fraisTransport, dtl.etiquette,
-					stock.NbreUnite, stock.ContenantTotal, stock.BoiteParPalette.HasValue ? stock.BoiteParPalette.Value : 0M,
+					stock?.NbreUnite ?? 0, stock?.ContenantTotal ?? 0, stock?.BoiteParPalette ?? 0M,
 					fournisseur, confirmation.QteCommandee, reservEnStock, confirmation.Avisera,
 					confirmation.Backorder, false, isFenetreDroite,
 					confirmation.ReceptionPrevue, mode, txtCommentaireRappel.Text.Trim(), null, ref qteCommande,
