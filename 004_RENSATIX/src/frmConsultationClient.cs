@@ -259,9 +259,9 @@ namespace RENSATIX
                     if (produitEnCours.DuPromotion.Date != new DateTime(1, 1, 1) && produitEnCours.AuPromotion.Date != new DateTime(1, 1, 1)
                         && DateTime.Now.Date >= produitEnCours.DuPromotion.Date && DateTime.Now.Date <= produitEnCours.AuPromotion.Date)
                         prixPromoLiquid = produitEnCours.PrixPromotion.ToString("C");
-                    else if (produitEnCours.DuPromotion.Date != new DateTime(1, 1, 1) && DateTime.Now.Date >= produitEnCours.DuPromotion.Date)
+                    else if (produitEnCours.DuPromotion.Date != new DateTime(1, 1, 1) && produitEnCours.AuPromotion.Date == new DateTime(1, 1, 1) && DateTime.Now.Date >= produitEnCours.DuPromotion.Date)
                         prixPromoLiquid = produitEnCours.PrixPromotion.ToString("C");
-                    else if (produitEnCours.AuPromotion.Date != new DateTime(1, 1, 1) && DateTime.Now.Date <= produitEnCours.AuPromotion.Date)
+                    else if (produitEnCours.AuPromotion.Date != new DateTime(1, 1, 1) && produitEnCours.DuPromotion.Date == new DateTime(1, 1, 1) && DateTime.Now.Date <= produitEnCours.AuPromotion.Date)
                         prixPromoLiquid = produitEnCours.PrixPromotion.ToString("C");
                     else
                         prixPromoLiquid = String.Empty;
