@@ -64,12 +64,11 @@ namespace RENSATIX
             cmbRegroupement.ValueMember = "ID";
             cmbRegroupement.DisplayMember = "Description";
             cmbRegroupement.DataSource = source;
-            // Both regroupement combos share the same DataTable. Binding through the form's
-            // BindingContext can keep their selections in step, so changing one may move the
-            // other.
+            // The second regroupement combo binds to a copy of the DataTable, so each combo
+            // keeps its own selection through the form's BindingContext.
             cmbRegroupement2.ValueMember = "ID";
             cmbRegroupement2.DisplayMember = "Description";
-            cmbRegroupement2.DataSource = source;
+            cmbRegroupement2.DataSource = source.Copy();
 
             // Binding a DataSource selects the first row; -1 leaves the combos empty until a
             // customer is loaded.
@@ -459,8 +458,9 @@ namespace RENSATIX
             chkSynchroShopifyStandard.Checked = false;
             chkSynchroShopifyMultiCanaux.Checked = false;
             // chkShopifyCentraliser is reset here but is not among the controls wired to
-            // TextChangedEvent; the subscribed one is chkShopifyCentraliserBureauChef.
+            // TextChangedEvent; the subscribed one is chkShopifyCentraliserBureauChef, reset too.
             chkShopifyCentraliser.Checked = false;
+            chkShopifyCentraliserBureauChef.Checked = false;
             chkShopifyCentraliserSuccAdd.Checked = false;
             chkShopifyCentraliserFacturerAuBF.Checked = false;
             numShopifyStandardSuccAddi.Value = 0;
