@@ -453,9 +453,10 @@ namespace RENSATIX
                         FileInfo fileInfo = new FileInfo((string)barSubItemLink.Item.Tag);
                         byte[] fileData = File.ReadAllBytes((string)barSubItemLink.Item.Tag);
                         Client.ControleRensatixArchive.PieceJointe pieceJointe = new Client.ControleRensatixArchive.PieceJointe(0, client.IdClient, barSubItemLink.Item.Caption, fileData, fileInfo.Extension);
-                        // Inserted attachments keep their path Tag, so saving again before the
-                        // list is reloaded inserts the same files once more.
+                        // Inserted attachments take the stored PieceJointe as their Tag, so saving
+                        // again before the list is reloaded skips them.
                         pieceJointe.Insert();
+                        barSubItemLink.Item.Tag = pieceJointe;
                     }
                     catch (Exception ex)
                     {
