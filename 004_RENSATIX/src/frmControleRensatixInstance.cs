@@ -17,7 +17,7 @@ namespace RENSATIX
 {
     public partial class frmControleRensatixInstance : QRibbonForm
     {
-        List<Company> lstCompagnies;
+        List<Company> lstCompagnies = new List<Company>();
         List<RENSATIX.Comptabilite.Client.ControleRensatix.Instance> lstInstances;
         RENSATIX.Comptabilite.Client.ControleRensatix ctrlEnCours;
         public string NouvelleInstance;
@@ -246,6 +246,11 @@ namespace RENSATIX
                         error = true;
                         WriteToLog($"Impossible d'obtenir la liste des usagers à migrer");
                     }
+                }
+                else
+                {
+                    error = true;
+                    WriteToLog($"Impossible d'obtenir la liste des usagers à migrer");
                 }
 
                 // traiter les usagers 
