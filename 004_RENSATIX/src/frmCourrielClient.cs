@@ -322,10 +322,10 @@ namespace RENSATIX
 
 		private void btnAnnuler_Click(object sender, EventArgs e)
 		{
-			// This button also sets Continuer. In appointment mode its text becomes "None", so
+			// This button sets Continuer only in appointment mode. There its text becomes "None", so
 			// closing with it lets the caller go on without attendees, and CourrielSelectionne
 			// stays null.
-			this.Continuer = true;
+			this.Continuer = this.aucun;
 			this.Close();
 		}
 
