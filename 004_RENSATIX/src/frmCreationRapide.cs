@@ -1145,7 +1145,7 @@ namespace RENSATIX
                 if (txtCodeProduit.Text.Contains("-%-"))
                 {
                     s = Singleton.GetInstance.GetDatabase.GetStock.GetStockParId(Convert.ToInt32(txtCodeProduit.Text.Remove(txtCodeProduit.Text.IndexOf("-%-"))));
-                    p = Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParId(s.idProduit);
+                    p = s == null ? null : Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParId(s.idProduit);
                 }
                 else
                 {
@@ -1187,9 +1187,9 @@ namespace RENSATIX
                     }
                     else
                     {
-                        // ViderDetail resets the fields but keeps produitEnCours, so the fields
-                        // below are filled from it and not from p.
-                        ViderDetail(produitEnCours);
+                        // ViderDetail resets the fields and makes p the current product, so the
+                        // fields below are filled from it.
+                        ViderDetail(p);
                         stockEnCours = Singleton.GetInstance.GetDatabase.GetStock.GetDernierStockPourUnProduit(produitEnCours.id);
                         Entites.Categories c = Entites.Singleton.GetInstance.LstCategories2.Find(c1 => c1.IdCategorie == produitEnCours.categorie);
                         Entites.Mesure m1 = Singleton.GetInstance.GetDatabase.GetUniteVente.GetMesureParId(produitEnCours.uniteMesure);
@@ -1213,7 +1213,8 @@ namespace RENSATIX
                         }
                         txtCup.Text = p.CUP;
                         txtCollection.Text = p.Collection;
-                        fournisseurEnCours = Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParNumero(stockEnCours.fournisseur);
+                        if (stockEnCours != null)
+                            fournisseurEnCours = Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParNumero(stockEnCours.fournisseur);
                         if (fournisseurEnCours != null)
                         {
                             lblNomFournisseur.Text = fournisseurEnCours.Nom;
@@ -1222,7 +1223,7 @@ namespace RENSATIX
                         // Cost and price are copied from the last stock only when the loaded
                         // product number equals the typed code, ignoring case; a match by barcode
                         // or stock id leaves them blank.
-                        if (produitEnCours.numero.ToUpper() == txtCodeProduit.Text.ToUpper())
+                        if (stockEnCours != null && produitEnCours.numero.ToUpper() == txtCodeProduit.Text.ToUpper())
                         {
                             txtCout.Text = stockEnCours.coutAchat.ToString("C");
                             txtPrixDetail.Text = stockEnCours.PrixDetail.ToString("C");
