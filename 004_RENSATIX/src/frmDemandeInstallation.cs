@@ -485,8 +485,10 @@ namespace RENSATIX
 			{
 				return;
 			}
+			this.txtNumero.Modified = false;
 			if (this.isModify)
 			{
+				string numeroSaisi = this.txtNumero.Text;
 				string question;
 				if (Langue.IsAnglais())
 				{
@@ -502,6 +504,7 @@ namespace RENSATIX
 				{
 					return;
 				}
+				this.txtNumero.Text = numeroSaisi;
 			}
 			if (string.IsNullOrWhiteSpace(this.txtNumero.Text))
 			{
