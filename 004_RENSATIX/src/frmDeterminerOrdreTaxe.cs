@@ -139,6 +139,11 @@ namespace RENSATIX
                 dgvTaxe.Rows[e.RowIndex].Cells[4].Value = 1; // Valeur par défaut
                 return;
             }
+            catch (OverflowException)
+            {
+                dgvTaxe.Rows[e.RowIndex].Cells[4].Value = 1; // Valeur par défaut
+                return;
+            }
 
             // Si le nombre est impossible à l'ordre des taxes, l'ordre est le défaut
             if (saisi <= 0) // 0 et -1 sont des nombres invalides
