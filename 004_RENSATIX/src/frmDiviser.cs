@@ -112,6 +112,7 @@ namespace RENSATIX
                     message = "Vous devez inscrire une quantité à enregistrer sur la nouvelle ligne";
 
                 MessageBox.Show(message, "Attention");
+                qteLigne2 = 0;
                 txtLigne2.Focus();
             }
             else
@@ -123,6 +124,7 @@ namespace RENSATIX
                 // Answering No keeps the dialog open with the entry selected for retyping.
                 if (MessageBox.Show(message, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.No))
                 {
+                    qteLigne2 = 0;
                     txtLigne2.Focus();
                     txtLigne2.SelectAll();
                 }
