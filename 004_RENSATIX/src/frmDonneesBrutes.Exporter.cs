@@ -1428,9 +1428,9 @@ namespace RENSATIX
 
                                 sq = BuildQuery(query, du, au);
                                 if (Langue.IsAnglais())
-                                    PopulateSheet(sq, wb, "Payable detail");
+                                    PopulateSheet(sq, wb, "S.P. payable detail");
                                 else
-                                    PopulateSheet(sq, wb, "Détail de payable");
+                                    PopulateSheet(sq, wb, "Détail de payable F.S.");
                             }
                             break;
                         #endregion
@@ -1502,7 +1502,7 @@ namespace RENSATIX
                                 if (Langue.IsAnglais())
                                     PopulateSheet(sq, wb, "Workorder detail");
                                 else
-                                    PopulateSheet(sq, wb, "Détail de commande");
+                                    PopulateSheet(sq, wb, "Détail de commande F.S.");
                             }
                             break;
                         #endregion
@@ -1636,11 +1636,11 @@ namespace RENSATIX
                                 query += "and p.categorieproduit = @idCat ";
                             query += "join reception_loc as dtl on dtl.idreception = r.idreception " +
                                 "left join localisation as l on l.id = dtl.idlocalisation ";
-                            // Because this is a left join, the branch condition only blanks the
-                            // location of non-matching rows; it does not remove them.
+                            // The branch condition sits in WHERE, so rows whose location is in
+                            // another branch are removed.
+                            query += "where r.type = 1 ";
                             if (idSucc > 0)
                                 query += "and l.idsuccursale = @idSucc ";
-                            query += "where r.type = 1 ";
                             if (du.Date != new DateTime(1, 1, 1).Date)
                                 query += "and date(r.date) >= date(@du) ";
                             if (au.Date != new DateTime(1, 1, 1).Date)
@@ -1944,9 +1944,9 @@ namespace RENSATIX
 
                                 sq = BuildQuery(query, du, au);
                                 if (Langue.IsAnglais())
-                                    PopulateSheet(sq, wb, "Sample detail");
+                                    PopulateSheet(sq, wb, "Requisition detail");
                                 else
-                                    PopulateSheet(sq, wb, "Détail échantillon");
+                                    PopulateSheet(sq, wb, "Détail de réquisition");
                             }
                             break;
                         #endregion
