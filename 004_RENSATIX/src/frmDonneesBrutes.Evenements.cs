@@ -399,8 +399,11 @@ namespace RENSATIX
             lblFournisseur.ResetText();
             txtProduit.ResetText();
             lblProduit.ResetText();
+            this.idProduit = 0;
             txtUsager.ResetText();
             lblUsager.ResetText();
+            this.idUsager = 0;
+            this.noVendeur = string.Empty;
             // -1 clears the category and sale type. The branch goes back to its first entry
             // instead of being cleared.
             cmbCategorie.SelectedIndex = -1;
