@@ -249,6 +249,9 @@ namespace RENSATIX
         {
             for (int i = 0; i < dgvFactures.RowCount; ++i)
             {
+                if (dgvFactures.Rows[i].Cells[12].Value.Equals(3)) // statutPiecePaiement == piecePaiement = 3 (Dépot)
+                    continue;
+
                 decimal cMontant = Methodes.champDecimal(dgvFactures.Rows[i].Cells[5].Value);
                 decimal cPaye    = Methodes.champDecimal(dgvFactures.Rows[i].Cells[6].Value);
                 decimal cEscpte  = Methodes.champDecimal(dgvFactures.Rows[i].Cells[9].Value);
@@ -309,7 +312,7 @@ namespace RENSATIX
                 // Montant supérieur
                 if (cSolde >= 0 && cPaiem > cSolde)
                 {
-                    cPaiem = solde;
+                    cPaiem = cSolde;
                     dgvFactures.Rows[i].Cells[8].Value = cPaiem.ToString("C");
                 }
 
@@ -520,7 +523,7 @@ namespace RENSATIX
                 System.Drawing.Color cBackColor = System.Drawing.Color.LightCoral;
                 this.dgvFactures.Rows[r].DefaultCellStyle.BackColor = cBackColor;
 
-                cSolde += Math.Round(cTotal + cEscompte, 2, MidpointRounding.AwayFromZero);
+                cSolde += Math.Round(cPaiement + cEscompte, 2, MidpointRounding.AwayFromZero);
             }
 
             return cSolde;
@@ -690,6 +693,7 @@ namespace RENSATIX
                     if (coche)
                     {
                         dgvFactures.EndEdit();
+                        dgvFactures.Rows[e.RowIndex].Cells[11].Value = false;
                         // changer la valeur de la ligne dans le Check Retenue
                         // le mettre a false
                         dgvFactures.Rows[e.RowIndex].Cells[10].Value = 0;
@@ -807,17 +811,6 @@ namespace RENSATIX
                 int cTypePaiement = Convert.ToInt32(cboEncaissementModePaiement.SelectedValue);
                 int idCheque = 0;
 
-                // si le Mode de paiement est Chèque
-                if (Entites.ModePaiement.GetModeDePaiement(Convert.ToInt32(cboEncaissementModePaiement.SelectedValue)).Type == "PaymentModeType.Check")
-                {
-                    Entites.Cheque cheque = new Entites.Cheque();
-                    if (Entites.Singleton.GetInstance.GetDatabase.GetClient.ExisteParNum(txtClient.Text))
-                        cheque.idClientCheque = Entites.Singleton.GetInstance.GetDatabase.GetClient.GetIdClientParNumero(txtClient.Text);
-                    cheque.montantCheque = Methodes.champDecimal(txtEncaissementMontant.Text);
-                    cheque.dateEncaissementCheque = dteEncaissement.Date;
-                    idCheque = cheque.NouveauCheque();
-                }
-
                 // Vérifie que chaque facture cochée existe
                 bool erreur = false;
 
@@ -860,6 +853,17 @@ namespace RENSATIX
                 }
                 else
                 {
+                    // si le Mode de paiement est Chèque
+                    if (Entites.ModePaiement.GetModeDePaiement(Convert.ToInt32(cboEncaissementModePaiement.SelectedValue)).Type == "PaymentModeType.Check")
+                    {
+                        Entites.Cheque cheque = new Entites.Cheque();
+                        if (Entites.Singleton.GetInstance.GetDatabase.GetClient.ExisteParNum(txtClient.Text))
+                            cheque.idClientCheque = Entites.Singleton.GetInstance.GetDatabase.GetClient.GetIdClientParNumero(txtClient.Text);
+                        cheque.montantCheque = Methodes.champDecimal(txtEncaissementMontant.Text);
+                        cheque.dateEncaissementCheque = dteEncaissement.Date;
+                        idCheque = cheque.NouveauCheque();
+                    }
+
                     for (int i = 0; i < dgvFactures.Rows.Count; ++i)
                     {
                         // Ne prends pas en compte les lignes non cochées
