@@ -83,8 +83,8 @@ namespace RENSATIX
                     if (stock != null && stock.numero > 0)
                         dgvLocStck.Rows[i].Cells[2].Value = stock.numero;
                     dgvLocStck.Rows[i].Cells[3].Value = loc.nom;
-                    dgvLocStck.Rows[i].Cells[4].Value = stock.lotTeinture;
-                    if (stock.DateExpiration.HasValue)
+                    dgvLocStck.Rows[i].Cells[4].Value = stock?.lotTeinture;
+                    if (stock != null && stock.DateExpiration.HasValue)
                         dgvLocStck.Rows[i].Cells[5].Value = stock.DateExpiration.Value.ToShortDateString();
                     dgvLocStck.Rows[i].Cells[6].Value = Methodes.DecimalToString(loc.quantite);
                 }
@@ -398,8 +398,8 @@ namespace RENSATIX
                     Entites.Categories cat = Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == produitEnCours.categorie);
                     // Only categories marked not applicable or not managed in inventory may
                     // continue; any other value means the product does not affect inventory.
-                    if (cat.AucuneIncidenceEnInv != Entites.Categories.AucuneIncidenceInv.nonApplicable &&
-                        cat.AucuneIncidenceEnInv != Entites.Categories.AucuneIncidenceInv.nonGestionInventaire)
+                    if (cat == null || (cat.AucuneIncidenceEnInv != Entites.Categories.AucuneIncidenceInv.nonApplicable &&
+                        cat.AucuneIncidenceEnInv != Entites.Categories.AucuneIncidenceInv.nonGestionInventaire))
                     {
 
                         string msg;
