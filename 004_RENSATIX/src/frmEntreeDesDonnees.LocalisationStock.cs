@@ -81,7 +81,7 @@ namespace RENSATIX
                 dgvLocStck.Rows[e.RowIndex].Cells[6].Value = Methodes.DecimalToString(qteDApres);
                 // The movement logs the difference, not the new total. For example, 10 changed to
                 // 7 logs -3.
-                MouvementInv mv = new MouvementInv(produitEnCours.id, stockEnCours.id, string.Empty, string.Empty, Convert.ToDouble(qteDApres - qteDAvant), MouvementInv.Provenance.entreeDonnees, MouvementInv.ActionPosee.modifier, Singleton.GetInstance.GetDatabase.GetSuccursale.GetIdSuccursaleParNom((string)cmboxSuccursale.SelectedItem), l.idLocalisation);
+                MouvementInv mv = new MouvementInv(produitEnCours.id, l.idStock, string.Empty, string.Empty, Convert.ToDouble(qteDApres - qteDAvant), MouvementInv.Provenance.entreeDonnees, MouvementInv.ActionPosee.modifier, Singleton.GetInstance.GetDatabase.GetSuccursale.GetIdSuccursaleParNom((string)cmboxSuccursale.SelectedItem), l.idLocalisation);
                
                 // Runs after the save so the priority is recomputed from the stored quantity.
                 Methodes.QteEnMainModifieReajusterPriorite(l.idStock,l.idSuccursale);
@@ -97,7 +97,7 @@ namespace RENSATIX
                     {
                         string nomImprimante = (string)cmbImprimante.SelectedItem;
                         string nomModele = (string)cmbModele.SelectedItem;
-                        Processe process = new Processe(nomImprimante, Singleton.GetInstance.GetDatabase.GetEtiquette.GetModeleEtiquetteParNom(nomModele), stockEnCours, l);
+                        Processe process = new Processe(nomImprimante, Singleton.GetInstance.GetDatabase.GetEtiquette.GetModeleEtiquetteParNom(nomModele), s, l);
                         // Copies print on a background task so the form stays responsive. The copy
                         // count is read when the task runs, and zero or less prints nothing.
                         Task.Run(() =>
@@ -114,7 +114,7 @@ namespace RENSATIX
                     {
                         // With no printer or no model chosen, the label dialog opens instead of
                         // printing directly.
-                        frmEtiquette frmEtig = new frmEtiquette(stockEnCours, l);
+                        frmEtiquette frmEtig = new frmEtiquette(s, l);
                         frmEtig.ShowDialog();
                     }
                 }
@@ -461,6 +461,7 @@ namespace RENSATIX
                 this.Cursor = Cursors.AppStarting;
                 LocalisationStock l = LocalisationStock.GetLocalisationStockParId((int)dgvLocStck.Rows[e.RowIndex].Cells[0].Value);
                 Localisation local = Singleton.GetInstance.GetDatabase.GetLocalisation.GetLocalisation(l.idLocalisation);
+                Stock s = Singleton.GetInstance.GetDatabase.GetStock.GetStockParId(l.idStock);
                 decimal qteDAvant = l.quantite;
                 decimal qteDApres = Methodes.champDecimal((string)dgvLocStck.Rows[e.RowIndex].Cells[6].Value);
                 Methodes.AjusterQuantite(chkBoiteComplete.Checked, chkMultipleDe.Checked, chkMultipleDe.Checked? Methodes.champDecimal(txtMultipleDe.Text.Trim()): Methodes.champDecimal(txtPiedCarreTotal.Text.Trim()), Methodes.champDecimal(txtQteParContenant.Text.Trim()), cat, ref qteDApres);
@@ -469,7 +470,7 @@ namespace RENSATIX
                 dgvLocStck.Rows[e.RowIndex].Cells[6].Value = Methodes.DecimalToString(qteDApres);
                 // Logs the difference between the old and new quantity. For example, 4 changed to
                 // 6 logs +2.
-                MouvementInv mv = new MouvementInv(produitEnCours.id, stockEnCours.id, string.Empty, string.Empty, Convert.ToDouble(qteDApres - qteDAvant), MouvementInv.Provenance.entreeDonnees, MouvementInv.ActionPosee.modifier, Singleton.GetInstance.GetDatabase.GetSuccursale.GetIdSuccursaleParNom((string)cmboxSuccursale.SelectedItem), l.idLocalisation);
+                MouvementInv mv = new MouvementInv(produitEnCours.id, l.idStock, string.Empty, string.Empty, Convert.ToDouble(qteDApres - qteDAvant), MouvementInv.Provenance.entreeDonnees, MouvementInv.ActionPosee.modifier, Singleton.GetInstance.GetDatabase.GetSuccursale.GetIdSuccursaleParNom((string)cmboxSuccursale.SelectedItem), l.idLocalisation);
 
                 Methodes.QteEnMainModifieReajusterPriorite(l.idStock,l.idSuccursale);
 
@@ -482,7 +483,7 @@ namespace RENSATIX
                     {
                         string nomImprimante = (string)cmbImprimante.SelectedItem;
                         string nomModele = (string)cmbModele.SelectedItem;
-                        Processe process = new Processe( nomImprimante, Singleton.GetInstance.GetDatabase.GetEtiquette.GetModeleEtiquetteParNom(nomModele), stockEnCours, l);
+                        Processe process = new Processe( nomImprimante, Singleton.GetInstance.GetDatabase.GetEtiquette.GetModeleEtiquetteParNom(nomModele), s, l);
                         Task.Run(() =>
                         {
                             int copie = Convert.ToInt32(copies.Value);
@@ -495,7 +496,7 @@ namespace RENSATIX
                     }
                     else
                     {
-                        frmEtiquette frmEtig = new frmEtiquette(stockEnCours, l);
+                        frmEtiquette frmEtig = new frmEtiquette(s, l);
                         frmEtig.ShowDialog();
                     }
                 }
@@ -523,7 +524,7 @@ namespace RENSATIX
                 LocalisationStock.Enregistrer(l, local.IdSuccursale);
                 // The movement is the negative of what was there. For example, 12 cleared logs
                 // -12.
-                MouvementInv mv = new MouvementInv(produitEnCours.id, stockEnCours.id, string.Empty, string.Empty, Convert.ToDouble(0 - qteDAvant), MouvementInv.Provenance.entreeDonnees, MouvementInv.ActionPosee.detruire, Singleton.GetInstance.GetDatabase.GetSuccursale.GetIdSuccursaleParNom((string)cmboxSuccursale.SelectedItem), l.idLocalisation);
+                MouvementInv mv = new MouvementInv(produitEnCours.id, l.idStock, string.Empty, string.Empty, Convert.ToDouble(0 - qteDAvant), MouvementInv.Provenance.entreeDonnees, MouvementInv.ActionPosee.detruire, Singleton.GetInstance.GetDatabase.GetSuccursale.GetIdSuccursaleParNom((string)cmboxSuccursale.SelectedItem), l.idLocalisation);
 
                 Methodes.QteEnMainModifieReajusterPriorite(l.idStock,l.idSuccursale);
 
