@@ -609,6 +609,11 @@ namespace RENSATIX
 
                     if (stockEnCours.DateExpiration.HasValue)
                         dtpDateExpiration.Date = stockEnCours.DateExpiration.Value;
+                    else
+                    {
+                        dtpDateExpiration.Date = DateTime.Now;
+                        dtpDateExpiration.txtDate.ResetText();
+                    }
                 }
             }
         }
