@@ -178,6 +178,13 @@ namespace RENSATIX
                         // must not rely on either.
                         txtCodeProduit_Validating(null, null);
                     }
+                    else if (fournisseur == null)
+                    {
+                        string messageErreur = "Ce fournisseur n'a pas été configuré pour le catalogue de produits.";
+                        if (Langue.IsAnglais())
+                            messageErreur = "This supplier has not been configured for the product catalog.";
+                        System.Windows.Forms.MessageBox.Show(messageErreur, "Attention");
+                    }
                     else
                     {
                         ChargerDetails(frmCatalogueFournisseur.ProduitSelectionne, fournisseur.IdFournisseur);
