@@ -1700,9 +1700,11 @@ namespace RENSATIX
                             List<EntentePrixClient> lst = new List<EntentePrixClient>();
                             foreach (var pair in groupes)
                             {
-                                lst.Add(lstEntentes.Find(ent => ent.IdEntente == pair.Key));
+                                EntentePrixClient ententeTrouvee = lstEntentes.Find(ent => ent.IdEntente == pair.Key);
+                                if (ententeTrouvee != null)
+                                    lst.Add(ententeTrouvee);
                             }
-                            DateTime date = lst.Max(ent => ent.Date);
+                            DateTime date = lst.Count > 0 ? lst.Max(ent => ent.Date) : DateTime.MinValue;
 
                             lstId = lst.FindAll(ent => ent.Date.Date == date.Date).Select(ent => ent.IdEntente).ToList();
                             groupes = lstId.GroupBy(id => id);
