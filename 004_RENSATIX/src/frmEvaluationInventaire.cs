@@ -156,6 +156,10 @@ namespace RENSATIX
                     listeExistante = Produire(cetteSuccursale);
                 }
             }
+            else
+            {
+                listeExistante = Produire(cetteSuccursale);
+            }
 
             // listeExistante stays false unless production ran, in which case the list is reloaded
             // from the stored evaluations for the date and branch.
