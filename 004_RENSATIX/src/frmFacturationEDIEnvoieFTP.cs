@@ -148,6 +148,8 @@ namespace RENSATIX
                     // send with no id list leaves no trace in the database.
                     if (envoie.IDsFactures != null)
                     {
+                        try
+                        {
                         using (Connexion cnn = new Connexion(true))
                         {
                             cnn.MySqlCommande.Connection.Open();
@@ -162,6 +164,14 @@ namespace RENSATIX
                             });
 
                             cnn.MySqlCommande.Connection.Close();
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            this.dgvBannieres.BeginInvoke((MethodInvoker)delegate
+                            {
+                                MessageBox.Show(ex.Message, Langue.IsAnglais() == true ? "Error" : "Erreur");
+                            });
                         }
                     }
                 });
