@@ -183,6 +183,7 @@ namespace RENSATIX
                     // enum value.
                     if (parametreEDI != null)
                         cboFormatPersonnaliseUtiliser.SelectedValue = (int)parametreEDI.FormatPersonnaliserUtiliser;
+                    cboFormatPersonnaliseUtiliser.SelectionChangeCommitted += TextChangedEvent;
                     pnlInformation.Controls.Add(cboFormatPersonnaliseUtiliser);
                     #endregion Format personnalisé
 
@@ -271,8 +272,9 @@ namespace RENSATIX
                     var numPort = new NumericUpDown();
                     numPort.Tag = Propriete.port;
                     // Port is assigned before ValueChanged is hooked, so loading does not mark the
-                    // form as modified. NumericUpDown keeps its default Maximum of 100, so a saved
-                    // port above 100 would throw ArgumentOutOfRangeException here.
+                    // form as modified. Maximum is raised to the highest TCP port before Value is
+                    // assigned, so any valid saved port can be loaded.
+                    numPort.Maximum = 65535;
                     if (parametreEDI != null)
                         numPort.Value = parametreEDI.Port;
                     else
