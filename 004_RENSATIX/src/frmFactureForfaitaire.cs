@@ -1091,7 +1091,7 @@ namespace RENSATIX
                         }
 
                         //Pas de changement de l'état de retenue contractuelle détecté...
-                        if (changementRetenueDetecte == false && client.RetenueContractuelle != null && client.RetenueContractuelle > 0 && recevable.IdCompteRetenueContractuelle > 0)
+                        if (changementRetenueDetecte == false && retenue != 0 && recevable.IdCompteRetenueContractuelle > 0)
                         {
                             string strLigne = (client.LangueDuClient == Parametre.Langue.anglais ? "CONTRACTUAL HOLDBACK " : "RETENUE CONTRACTUELLE ") + Methodes.PourcentageToString(pourcentageRetenue);
                             Forfaitaire fRetenueContractuelle = new Forfaitaire(0, f.IdFacture, strLigne, string.Empty, retenue * -1, retenue * -1, Forfaitaire.Type.retenueContractuelle);
