@@ -57,8 +57,11 @@ namespace RENSATIX
 
             // Set after the handlers are back on, so if the value changes,
             // chkExclureCueillette_CheckedChanged stores it and triggers the single reload; if it
-            // is unchanged, no reload happens.
-            chkExclureCueillette.Checked = valeur;
+            // was already on, the other filters were cleared above, so the reload is requested here.
+            if (valeur && chkExclureCueillette.Checked)
+                dashboard.ChargerTbl(false);
+            else
+                chkExclureCueillette.Checked = valeur;
         }
 
         /// <summary>
@@ -311,8 +314,9 @@ namespace RENSATIX
 
         private void frmFiltrerShippingDashboard_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closing only hides the window, so the same instance and its filter choices survive
+            // A user close only hides the window, so the same instance and its filter choices survive
             // to be shown again; the dashboard's keyword box gets focus back.
+            if (e.CloseReason != CloseReason.UserClosing) return;
             e.Cancel = true;
             dashboard.FocusMotsCles();
             Hide();
