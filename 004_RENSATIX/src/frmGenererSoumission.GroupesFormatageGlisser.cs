@@ -151,7 +151,7 @@ namespace RENSATIX
                 {
                     // A product can only be dropped on another product row; group, total, note and
                     // empty rows reject it here.
-                    if (projetToReplace.TypeDeLigne != projetToSwitch.TypeDeLigne)
+                    if (projetToReplace.TypeDeLigne != projetToSwitch.TypeDeLigne || projetToReplace.EstNote)
                     {
                         string message = string.Empty;
                         message = Langue.IsAnglais() ? "You must select another valid product to insert the selected one" : "Vous devez sélectionner un produit valide pour déplacer celui sélectionné";
