@@ -280,9 +280,9 @@ namespace RENSATIX
                         break;
                     case "ColTotalIns":
 
-                        // This lookup runs for every row kind, even those that display no total,
-                        // so any row whose unit id is missing from lstMesureTotal throws here.
-                        string codeUnite = this.lstMesureTotal.Find(m => m.Id == projet.IdUnite).Code;
+                        // This lookup runs for every row kind, even those that display no total;
+                        // a unit id missing from lstMesureTotal leaves the code empty.
+                        string codeUnite = this.lstMesureTotal.Find(m => m.Id == projet.IdUnite)?.Code;
 
                         if (projet.TypeDeLigne == Entites.Projet.TypeLigne.produits)
                         {
