@@ -990,6 +990,11 @@ namespace RENSATIX
                                 }
                                 else if (projet.TypeDeLigne == Projet.TypeLigne.produits && projet.IdSousGroupe > 0)
                                 {
+                                    projet.Modifie = false;
+
+                                    projet.NbrLogement = System.Convert.ToInt32(e.Value);
+
+                                    request += projet.UpdateString();
                                 }
                                 else if (projet.TypeDeLigne == Projet.TypeLigne.sousgroupe)
                                 {
@@ -1600,6 +1605,18 @@ namespace RENSATIX
                                 //prix installation
                                 else if ((projet.TypeDeLigne == Projet.TypeLigne.produits) && (projet.IdSousGroupe > 0))
                                 {
+                                    if (NePeutPasModifier(projet, null, false))
+                                    {
+                                        string msg = string.Empty;
+                                        if (Langue.IsAnglais())
+                                            msg = "You cannot bring changes to this product because it is part of an installation work order";
+                                        else
+                                            msg = "Vous ne pouvez plus apporter des modifications à ce produit car il fait parti d'un bon de commande poseur";
+
+                                        MessageBox.Show(msg, "Attention");
+                                        return;
+                                    }
+
                                     decimal prix = Methodes.champDecimal(System.Convert.ToString(e.Value));
 
                                     Projet pr_temp = lstProjetsInstallation.Find(x => x.Description.ToUpper() == projet.Description.ToUpper() && x.IdProduit == projet.IdProduit);
@@ -1640,6 +1657,17 @@ namespace RENSATIX
 
                                     if (temp2 != null && temp2.IdLigneTransaction > 0)
                                     {
+                                        if (NePeutPasModifier(temp2, null, false))
+                                        {
+                                            string msg = string.Empty;
+                                            if (Langue.IsAnglais())
+                                                msg = "You cannot bring changes to this product because it is part of an installation work order";
+                                            else
+                                                msg = "Vous ne pouvez plus apporter des modifications à ce produit car il fait parti d'un bon de commande poseur";
+
+                                            MessageBox.Show(msg, "Attention");
+                                            return;
+                                        }
                                     }
 
                                     string req = string.Empty;
@@ -1874,6 +1902,18 @@ namespace RENSATIX
                                 }
                                 else if ((projet.TypeDeLigne == Projet.TypeLigne.produits) && (projet.IdSousGroupe > 0))
                                 {
+                                    if (NePeutPasModifier(projet, null, false))
+                                    {
+                                        string msg = string.Empty;
+                                        if (Langue.IsAnglais())
+                                            msg = "You cannot bring changes to this product because it is part of an installation work order";
+                                        else
+                                            msg = "Vous ne pouvez plus apporter des modifications à ce produit car il fait parti d'un bon de commande poseur";
+
+                                        MessageBox.Show(msg, "Attention");
+                                        return;
+                                    }
+
                                     decimal prix = Math.Round((Methodes.champDecimal(System.Convert.ToString(e.Value)) / 100), 2, MidpointRounding.AwayFromZero);
 
                                     if (prix < decimal.Zero)
@@ -1922,6 +1962,17 @@ namespace RENSATIX
 
                                     if (temp2 != null && temp2.IdLigneTransaction > 0)
                                     {
+                                        if (NePeutPasModifier(temp2, null, false))
+                                        {
+                                            string msg = string.Empty;
+                                            if (Langue.IsAnglais())
+                                                msg = "You cannot bring changes to this product because it is part of an installation work order";
+                                            else
+                                                msg = "Vous ne pouvez plus apporter des modifications à ce produit car il fait parti d'un bon de commande poseur";
+
+                                            MessageBox.Show(msg, "Attention");
+                                            return;
+                                        }
                                     }
 
                                     string req = string.Empty;
