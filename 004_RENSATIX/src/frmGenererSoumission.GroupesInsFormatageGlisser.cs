@@ -138,7 +138,7 @@ namespace RENSATIX
         private void dgvGroupesIns_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             rowIndexFromMouseDownIns = dgvGroupesIns.HitTest(e.X, e.Y).RowIndex;
-            if (rowIndexFromMouseDownIns > -1 && rowIndexFromMouseDownIns <= lstProjetsInstallation.Count)
+            if (rowIndexFromMouseDownIns > -1 && rowIndexFromMouseDownIns < lstProjetsInstallation.Count)
             {
                 Projet projet = lstProjetsInstallation[rowIndexFromMouseDownIns];
                 // Only product and sub-group rows that are not notes can start a drag. Groups,
@@ -166,7 +166,7 @@ namespace RENSATIX
         {
             if ((e.Button & MouseButtons.Left) == MouseButtons.Left)
             {
-                if (rowIndexFromMouseDownIns > -1 && rowIndexFromMouseDownIns <= lstProjetsInstallation.Count)
+                if (rowIndexFromMouseDownIns > -1 && rowIndexFromMouseDownIns < lstProjetsInstallation.Count)
                 {
                     Projet projet = lstProjetsInstallation[rowIndexFromMouseDownIns];
                     // The same row-type rule as MouseDown is checked again here, because this
@@ -186,7 +186,7 @@ namespace RENSATIX
 
         private void dgvGroupesIns_DragOver(object sender, System.Windows.Forms.DragEventArgs e)
         {
-            if (rowIndexFromMouseDownIns > -1 && rowIndexFromMouseDownIns <= lstProjetsInstallation.Count)
+            if (rowIndexFromMouseDownIns > -1 && rowIndexFromMouseDownIns < lstProjetsInstallation.Count)
             {
                 Projet projet = lstProjetsInstallation[rowIndexFromMouseDownIns];
                 if ((projet.TypeDeLigne != Projet.TypeLigne.produits && projet.TypeDeLigne != Projet.TypeLigne.sousgroupe) || projet.EstNote)
@@ -203,7 +203,7 @@ namespace RENSATIX
             // coordinates before hit testing.
             Point clientPoint = dgvGroupesIns.PointToClient(new Point(e.X, e.Y));
             rowIndexOfItemUnderMouseToDropIns = dgvGroupesIns.HitTest(clientPoint.X, clientPoint.Y).RowIndex;
-            if (rowIndexOfItemUnderMouseToDropIns > -1 && rowIndexOfItemUnderMouseToDropIns <= lstProjetsInstallation.Count)
+            if (rowIndexOfItemUnderMouseToDropIns > -1 && rowIndexOfItemUnderMouseToDropIns < lstProjetsInstallation.Count)
                 if (e.Effect == DragDropEffects.Move)
                 {
                     // The source index comes from MouseDown. The target index comes from the row
