@@ -59,12 +59,12 @@ namespace RENSATIX
                 chkAffNotesMateriaux.CheckedChanged += chkAffNotesMateriaux_CheckedChanged;
                 RemplirTblTotalMateriaux(false, true);
                 // Product lines with no group name take the NomGroupe of the group line sharing
-                // their IdGroupe. Find returns null when no such group line exists, and reading
-                // NomGroupe then throws.
+                // their IdGroupe. Find returns null when no such group line exists, and the line
+                // is then left as it is.
                 foreach (Projet projet in lstProjetsMateriaux.FindAll(p => p.TypeDeLigne == Projet.TypeLigne.produits && string.IsNullOrWhiteSpace(p.NomDuGroupeVM)))
                 {
                     Projet pro = lstProjetsMateriaux.Find(p => p.TypeDeLigne == Projet.TypeLigne.groupe && p.IdGroupe == projet.IdGroupe);
-                    projet.NomDuGroupeVM = pro.NomGroupe;
+                    if (pro != null) projet.NomDuGroupeVM = pro.NomGroupe;
                 }
             }
             else
@@ -72,7 +72,7 @@ namespace RENSATIX
                 foreach (Projet projet in lstProjetsMateriaux.FindAll(p => p.TypeDeLigne == Projet.TypeLigne.produits && string.IsNullOrWhiteSpace(p.NomDuGroupeVM)))
                 {
                     Projet pro = lstProjetsMateriaux.Find(p => p.TypeDeLigne == Projet.TypeLigne.groupe && p.IdGroupe == projet.IdGroupe);
-                    projet.NomDuGroupeVM = pro.NomGroupe;
+                    if (pro != null) projet.NomDuGroupeVM = pro.NomGroupe;
                 }
             }
             // Group and empty lines are left out of the printed materials list; their names
@@ -108,7 +108,7 @@ namespace RENSATIX
                 foreach (Projet projet in lstProjetsInstallation.FindAll(p => (p.TypeDeLigne == Projet.TypeLigne.produits || p.TypeDeLigne == Projet.TypeLigne.sousgroupe) && string.IsNullOrWhiteSpace(p.NomDuGroupeVM)))
                 {
                     Projet pro = lstProjetsInstallation.Find(p => p.TypeDeLigne == Projet.TypeLigne.groupe && p.IdGroupe == projet.IdGroupe);
-                    projet.NomDuGroupeVM = pro.NomGroupe;
+                    if (pro != null) projet.NomDuGroupeVM = pro.NomGroupe;
                 }
                 // The copy holds the same Projet objects, not clones, so the indent added below
                 // shows up in lstProjetsInstallation too until the trim after the preview opens.
