@@ -151,12 +151,12 @@ namespace RENSATIX
                 // product exists yet. Otherwise the line goes under the existing subgroup, or
                 // straight into the groups when no subgroup text is given.
                 if (!string.IsNullOrWhiteSpace(cmbSousGroupe.Text.Trim()) &&
-                    lstProjetsInstallation.Find(p => p.TypeDeLigne == Projet.TypeLigne.sousgroupe && p.Description.Trim().ToUpper() == cmbSousGroupe.Text.Trim() && (prodForfetaire == null ? p.IdProduit == 0 : p.IdProduit == prodForfetaire.id) && !p.EstUnique) == null)
+                    lstProjetsInstallation.Find(p => p.TypeDeLigne == Projet.TypeLigne.sousgroupe && p.Description.Trim().ToUpper() == cmbSousGroupe.Text.Trim().ToUpper() && (prodForfetaire == null ? p.IdProduit == 0 : p.IdProduit == prodForfetaire.id) && !p.EstUnique) == null)
                 {
                     // This lookup groups the product and uniqueness tests differently from the one
                     // above. A row it finds here blocks the creation, so the same flat-rate line
                     // is never duplicated across groups.
-                    if (lstProjetsInstallation.Find(p => p.TypeDeLigne == Projet.TypeLigne.sousgroupe && p.Description.Trim().ToUpper() == cmbSousGroupe.Text.Trim() && (prodForfetaire == null ? p.IdProduit == 0 : p.IdProduit == prodForfetaire.id && !p.EstUnique)) != null)
+                    if (lstProjetsInstallation.Find(p => p.TypeDeLigne == Projet.TypeLigne.sousgroupe && p.Description.Trim().ToUpper() == cmbSousGroupe.Text.Trim().ToUpper() && (prodForfetaire == null ? p.IdProduit == 0 : p.IdProduit == prodForfetaire.id && !p.EstUnique)) != null)
                     {
                         string msg = string.Empty;
                         if (Langue.IsAnglais())
