@@ -362,8 +362,13 @@ namespace RENSATIX
                 stock = Singleton.GetInstance.GetDatabase.GetStock.GetStockParIdProduit(prod.id);
             }
 
-            // No price check is made here, even though the product, stock and category are looked
-            // up.
+            // The price goes through the same authorization check as in the price field.
+            if (stock != null)
+            {
+                decimal coutMinimum = 0m;
+                Methodes.ValiderPrixAvecAuthorization(stock, Methodes.champDecimal(txtCout.Text), ref nouPrix, ref coutMinimum, cat, Convert.ToDecimal(stock.PrixDetail), 0, Convert.ToDecimal(stock.prixTransport));
+            }
+
             txtPrix.Text = nouPrix.ToString("C");
             decimal nouProfit = nouPrix - Methodes.champDecimal(txtCout.Text.Trim());
 
