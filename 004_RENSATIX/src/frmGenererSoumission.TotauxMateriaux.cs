@@ -57,7 +57,7 @@ namespace RENSATIX
                 // pass are still in the list. They are removed here so they are not duplicated
                 // when rebuilt below. The billed detail lines are re-added later from
                 // lstLignesDetaillesMateriaux.
-                lstProjetsMateriaux.RemoveAll(o => o.TypeDeLigne == Projet.TypeLigne.note || o.TypeDeLigne == Projet.TypeLigne.total || o.TypeDeLigne == Projet.TypeLigne.vide);
+                lstProjetsMateriaux.RemoveAll(o => o.TypeDeLigne == Projet.TypeLigne.note || o.TypeDeLigne == Projet.TypeLigne.total || o.TypeDeLigne == Projet.TypeLigne.vide || lstLignesDetaillesMateriaux.Contains(o));
             }
             if (loadFromDb)
             {
