@@ -220,7 +220,7 @@ namespace RENSATIX
 							int num5 = 1;
 							// Subgroups and plain lines of the source group are copied in list
 							// order, so a subgroup row comes before the products attached to it.
-							List<Projet> list2 = lstProjetsInstallation.FindAll((Projet inst) => inst.IdLigneTransaction > 0 && inst.IdGroupe == groupeSelectionne.IdGroupe).ToList();
+							List<Projet> list2 = lstProjetsInstallation.FindAll((Projet inst) => inst.TypeDeLigne != Projet.TypeLigne.groupe && inst.IdLigneTransaction > 0 && inst.IdGroupe == groupeSelectionne.IdGroupe).ToList();
 							foreach (Projet ligne in list2)
 							{
 								if (ligne.TypeDeLigne == Projet.TypeLigne.sousgroupe)
@@ -249,8 +249,8 @@ namespace RENSATIX
 							if (groupeSelectionneMat != null)
 							{
 								// Every materials line of the twin group that has a transaction
-								// id, headers included, is written back as a product line.
-								List<Projet> list3 = lstProjetsMateriaux.FindAll((Projet mat) => mat.IdLigneTransaction > 0 && mat.IdGroupe == groupeSelectionneMat.IdGroupe).ToList();
+								// id, except the group header, is written back as a product line.
+								List<Projet> list3 = lstProjetsMateriaux.FindAll((Projet mat) => mat.TypeDeLigne != Projet.TypeLigne.groupe && mat.IdLigneTransaction > 0 && mat.IdGroupe == groupeSelectionneMat.IdGroupe).ToList();
 								foreach (Projet item4 in list3)
 								{
 									Projet projet10 = new Projet(0, idTransaction, projet6.IdGroupe, item4.Description, item4.Quantite, item4.IdUnite, item4.NbrLogement, Projet.TypeLigne.produits, item4.IdProduit, groupeSelectionneMat.IdGroupe, "", item4.IdLigneTransaction, Projet.TypeCategorie.materiaux, 0, 0, modifie: true, item4.Cout, item4.Prix, item4.Note, item4.OrdreLigne, false);
