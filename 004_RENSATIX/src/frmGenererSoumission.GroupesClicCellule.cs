@@ -109,9 +109,9 @@ namespace RENSATIX
                                 {
                                     question = "Désirez-vous supprimer ce produit dans les autres groupes auxquels il s'y trouve ?";
                                 }
-                                // Once this branch is reached, the transaction line is queued
-                                // whatever the user answers.
-                                if (projet.IdLigneTransaction > 0 && !this.lstSupprimerLigneTransaction.Contains(projet.IdLigneTransaction))
+                                // The transaction line is queued here only when no other product
+                                // line still uses it (total and note rows carry its id too).
+                                if (projet.IdLigneTransaction > 0 && !this.lstSupprimerLigneTransaction.Contains(projet.IdLigneTransaction) && !this.lstProjetsMateriaux.Exists((Projet p) => p != projet && p.TypeDeLigne == Projet.TypeLigne.produits && p.IdLigneTransaction == projet.IdLigneTransaction))
                                 {
                                     this.lstSupprimerLigneTransaction.Add(projet.IdLigneTransaction);
                                 }
@@ -127,10 +127,10 @@ namespace RENSATIX
                                     this.RemplirTblTotalMateriaux(false, true);
                                     return;
                                 }
-                                // On "Yes", every line for the same product is removed, including
-                                // the row already deleted above. Each of its transaction lines is
-                                // queued, and the later lines are renumbered for each removal.
-                                using (List<Projet>.Enumerator enumerator2 = this.lstProjetsMateriaux.FindAll((Projet p) => p.IdProduit == projet.IdProduit).GetEnumerator())
+                                // On "Yes", every other line for the same product is removed; the
+                                // row already deleted above is skipped. Each of their transaction
+                                // lines is queued, and the later lines are renumbered for each removal.
+                                using (List<Projet>.Enumerator enumerator2 = this.lstProjetsMateriaux.FindAll((Projet p) => p.IdProduit == projet.IdProduit && p != projet).GetEnumerator())
                                 {
                                     while (enumerator2.MoveNext())
                                     {
@@ -245,10 +245,9 @@ namespace RENSATIX
                                 return;
                             }
                             Produit produitEnCours = Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParId(frmRechercheInv.ProduitSelectionne.IdProduit, null, null, true, 0, null, null);
-                            // The search covers lstProjetsMateriaux as a whole, not only the
-                            // clicked row's group. A product that appears anywhere in the list is
-                            // rejected.
-                            if (this.lstProjetsMateriaux.Find((Projet p) => p.IdProduit == produitEnCours.id) != null)
+                            // The search covers only the clicked row's group. A product that
+                            // already appears in that group is rejected.
+                            if (this.lstProjetsMateriaux.Find((Projet p) => p.IdProduit == produitEnCours.id && p.IdGroupe == projet.IdGroupe) != null)
                             {
                                 text = string.Empty;
                                 if (Langue.IsAnglais())
@@ -618,11 +617,10 @@ namespace RENSATIX
                                     while (enumerator10.MoveNext())
                                     {
                                         Projet projet15 = enumerator10.Current;
-                                        // The group's lines are still in lstProjetsMateriaux at
-                                        // this point, so each one matches itself. The count is
-                                        // never 0, and this condition never queues a transaction
-                                        // line.
-                                        if (projet15.IdLigneTransaction > 0 && !this.lstSupprimerLigneTransaction.Contains(projet15.IdLigneTransaction) && this.lstProjetsMateriaux.FindAll((Projet p) => p.IdLigneTransaction == projet15.IdLigneTransaction).Count == 0)
+                                        // Only product lines outside this group are counted, so the
+                                        // transaction line is queued when no other group still
+                                        // uses it (the total rows carry its id too).
+                                        if (projet15.TypeDeLigne == Projet.TypeLigne.produits && projet15.IdLigneTransaction > 0 && !this.lstSupprimerLigneTransaction.Contains(projet15.IdLigneTransaction) && this.lstProjetsMateriaux.FindAll((Projet p) => p.TypeDeLigne == Projet.TypeLigne.produits && p.IdLigneTransaction == projet15.IdLigneTransaction && p.IdGroupe != projet.IdGroupe).Count == 0)
                                         {
                                             this.lstSupprimerLigneTransaction.Add(projet15.IdLigneTransaction);
                                         }
