@@ -204,10 +204,9 @@ namespace RENSATIX
                         }
                         break;
                     case nameof(ColTotal2):
-                        // Find returns null when IdUnite has no match in lstMesureTotal, and the
-                        // .Code access then throws. Every row reaching this column, including
-                        // groups and notes, needs a known unit.
-                        var unite = lstMesureTotal.Find(m => m.Id == projet.IdUnite).Code;
+                        // Find returns null when IdUnite has no match in lstMesureTotal; the unit
+                        // code is then null and no unit text follows the value.
+                        var unite = lstMesureTotal.Find(m => m.Id == projet.IdUnite)?.Code;
                         if (projet.TypeDeLigne == Entites.Projet.TypeLigne.produits)
                         {
                             // The line total is quantity times units count. For example, 2.5 per
