@@ -197,6 +197,7 @@ namespace RENSATIX
                 numero = Convert.ToInt32(txtProduit.Text);
             }
             catch (FormatException) { }
+            catch (OverflowException) { }
             int idStck = 0;
             if (numero > 1) idStck = Stock.GetStockIdParNumero(numero);
 
@@ -263,6 +264,7 @@ namespace RENSATIX
                     numero = Convert.ToInt32(txtProduit.Text);
                 }
                 catch (FormatException) { }
+                catch (OverflowException) { }
                 int idStck = 0;
                 // Product and stock are resolved the same way as in txtProduit_Validating; when
                 // both match, both conditions are added and must both hold.
