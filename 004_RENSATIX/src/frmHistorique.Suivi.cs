@@ -129,18 +129,28 @@ namespace RENSATIX
 
                 // Récupère la transaction en fonction du numéro de référence.
                 Entites.Transaction transacValide = null;
-                // A negative reference skips the period check above, but no transaction is looked
-                // up, so transacId stays 0 as if no reference were given.
+                // A negative reference skips the period check above, and no transaction is looked
+                // up for it.
                 if (reference > 0)
                     transacValide = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParRef(reference);
 
                 // Récupère les id de la transaction.
                 // Si aucune transaction est spécifié, on va les chercher plus tard en fonction de la période et d'autre paramètre
                 int transacId = 0;
-                // A reference that matches no transaction leaves transacId at 0. The lists are
-                // then built from the other filters only, not from an empty result.
+                // A reference that matches no transaction empties the report and marks the box,
+                // instead of building the lists from the other filters only.
                 if (transacValide != null)
                     transacId = transacValide.IdTransaction;
+                else if (reference != 0)
+                {
+                    this.txtRefSuivi.BackColor = Util.GetCouleurTextbox;
+                    lstAffSuivis = null;
+                    lstAffDtl = null;
+                    this.ChargerEntete();
+                    this.ChargerDetail();
+                    this.Cursor = Cursors.Default;
+                    return;
+                }
 
                 // Génère la liste des suivis pour les entêtes.
                 lstAffSuivis = Entete.GetSuiviParTransac(transacId, du, au, idSucc, action, usager, IdProduit, stockId);
