@@ -25,7 +25,7 @@ namespace RENSATIX
                 if (!string.IsNullOrWhiteSpace(txtRefSuiviHoraire.Text))
                 {
                     // Non-numeric or out-of-range text throws a FormatException or
-                    // OverflowException here. Only FormatException is caught below.
+                    // OverflowException here. Both are caught below.
                     reference = Convert.ToInt32(txtRefSuiviHoraire.Text);
                     Transaction transaction = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParRef(reference, null, null);
                     // An unknown invoice reference clears the results and marks the box, rather
@@ -76,6 +76,13 @@ namespace RENSATIX
                 InteractionHoraire();
             }
             catch (FormatException)
+            {
+                dgvHoraire.Rows.Clear();
+                txtRefSuiviHoraire.BackColor = Util.GetCouleurTextbox;
+                txtRefSuiviHoraire.Focus();
+                txtRefSuiviHoraire.SelectAll();
+            }
+            catch (OverflowException)
             {
                 dgvHoraire.Rows.Clear();
                 txtRefSuiviHoraire.BackColor = Util.GetCouleurTextbox;
