@@ -202,6 +202,10 @@ namespace RENSATIX
             {
                 //Ne fait rien si il arrive ici, numStock n'est pas un INT parseable.
             }
+            catch (OverflowException)
+            {
+                //Ne fait rien si il arrive ici, numStock depasse la taille d'un INT.
+            }
             int idStock = 0;
             // Only numbers above 1 are looked up as stock numbers.
             if(numStock > 1)
@@ -336,9 +340,12 @@ namespace RENSATIX
 
             //Opération d'execution de requete SQL
             this.connexion.Ouvrir();
+            MySqlConnector.MySqlDataReader dr = null;
+            try
+            {
             // Column order in the select is relied on by position in the reads below; moving a
             // column in the query means changing these indexes too.
-            MySqlConnector.MySqlDataReader dr = this.connexion.ExecuteReader();
+            dr = this.connexion.ExecuteReader();
             // A new list replaces the old one on every search, so sorting and printing always act
             // on the latest results.
             this.lstAffFacture = new List<HistoriqueFacture>();
@@ -360,10 +367,15 @@ namespace RENSATIX
                 hf.idSuccursale = dr.GetInt32(12);
                 this.lstAffFacture.Add(hf);
             }
-            // Parameters are cleared after each run because the same command object is reused;
-            // leaving them would make the next search add duplicate names.
-            this.connexion.Fermer();
-            this.connexion.ViderParametres();
+            }
+            finally
+            {
+                if (dr != null) dr.Close();
+                // Parameters are cleared after each run because the same command object is reused;
+                // leaving them would make the next search add duplicate names.
+                this.connexion.Fermer();
+                this.connexion.ViderParametres();
+            }
             //Populer le dgv.
             this.dgvHistoFacture.Rows.Clear();
             // The grid runs in virtual mode, so only the row count is set here and cell text comes
