@@ -231,6 +231,13 @@ namespace RENSATIX
                 txtRef.SelectAll();
                 return;
             }
+            catch(OverflowException)
+            {
+                txtRef.BackColor = Util.GetCouleurTextbox;
+                txtRef.Focus();
+                txtRef.SelectAll();
+                return;
+            }
 
             if (transac != null)
             {
