@@ -228,7 +228,7 @@ namespace RENSATIX
                     var lstRVAC = VmHoraireDuJour.GetLstHoraireAutreCompagnieRequete(h.Database,
                         DateEnCours, AfficherAnnule, IdFournEnCours, NumeroClientEnCours, IdVendeurEnCours,
                         Auth.Usager, Langue.IsAnglais(), Singleton.GetInstance.GetCrmActif,
-                        InstallationAssignation.Type.cueillette);
+                        InstallationAssignation.Type.rendezvous);
                     if (Singleton.GetInstance.GetCrmActif)
                     {
                         lstRVAC = lstRVAC.OrderBy(d => d.DateDebutRV).ToList();
