@@ -231,6 +231,8 @@ namespace RENSATIX
                     if (modeOuverture == ModeOuverture.avecReferencePourLivraison)
                     {
                         IdOccurenceAjoute = idOccurenceAjoute;
+                        if (Auth.UsagerComptoir != null)
+                            Auth.Usager = Auth.UsagerComptoir;
                         Close();
                         return;
                     }
@@ -367,7 +369,7 @@ namespace RENSATIX
                                         idLivraisonAjoute = EnregistrerOccurence(dateActuelle, assignation);
                                     break;
                             }
-                            if (modeOuverture == ModeOuverture.avecAppelService || modeOuverture == ModeOuverture.avecMesure || modeOuverture == ModeOuverture.avecCommandePoseur || modeOuverture == ModeOuverture.avecReferencePourLivraison)
+                            if (idLivraisonAjoute != 0 && (modeOuverture == ModeOuverture.avecAppelService || modeOuverture == ModeOuverture.avecMesure || modeOuverture == ModeOuverture.avecCommandePoseur || modeOuverture == ModeOuverture.avecReferencePourLivraison))
                             {
                                 LstIdOccurenceAjoute.Add(idLivraisonAjoute);
                                 IdOccurenceAjoute = idLivraisonAjoute;
@@ -382,6 +384,8 @@ namespace RENSATIX
                 // refreshed.
                 if (modeOuverture == ModeOuverture.avecAppelService || modeOuverture == ModeOuverture.avecMesure || modeOuverture == ModeOuverture.avecCommandePoseur || modeOuverture == ModeOuverture.avecReferencePourLivraison)
                 {
+                    if (Auth.UsagerComptoir != null)
+                        Auth.Usager = Auth.UsagerComptoir;
                     Close();
                     return;
                 }
