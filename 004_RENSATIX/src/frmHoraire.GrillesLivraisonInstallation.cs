@@ -339,7 +339,12 @@ namespace RENSATIX
                                 // who is not on this user's teams needs an extra authorization.
                                 if (ass.TypeDAssignation != InstallationAssignation.Type.rendezvous && ass.IdUsagerVendeur != Auth.Usager.Id && Equipes.Where(eq => eq.Id == ass.IdUsagerVendeur).Count() <= 0)
                                 {
-                                    if (!frmAutorisation.Autoriser("modif_assignations","")) return;                                    
+                                    if (!frmAutorisation.Autoriser("modif_assignations",""))
+                                    {
+                                        if (Auth.UsagerComptoir != null)
+                                            Auth.Usager = Auth.UsagerComptoir;
+                                        return;
+                                    }
                                 }
 
                                 if (!string.IsNullOrWhiteSpace(lstInstallations[e.RowIndex].Livraison))
