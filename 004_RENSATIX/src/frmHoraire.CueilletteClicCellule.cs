@@ -124,7 +124,11 @@ namespace RENSATIX
                                 if (ass.TypeDAssignation != InstallationAssignation.Type.rendezvous && ass.IdUsagerVendeur != Auth.Usager.Id && lstEq.Count(eq => eq.Id == ass.IdUsagerVendeur) <= 0)
                                 {
                                     if (!frmAutorisation.Autoriser("modif_assignations"))
+                                    {
+                                        if (Auth.UsagerComptoir != null)
+                                            Auth.Usager = Auth.UsagerComptoir;
                                         return;
+                                    }
                                 }
                                 // A pickup linked to a delivery slip passes that delivery, so the
                                 // edit form shows only the delivery information.
