@@ -1492,6 +1492,7 @@ namespace RENSATIX
         {
             Refresh();
             Cursor = Cursors.AppStarting;
+            ViderTableau();
             ChargerSemaine(semaineEnCours);
             Cursor = Cursors.Default;
         }
