@@ -347,6 +347,8 @@ namespace RENSATIX
                         if (ordreDesire == OccurenceOrigine.OrdreLivraison) return;
 
                         VmHoraireDuJour OccurenceDestination = lstApplicable.Find(dtl => dtl.OrdreLivraison == ordreDesire);
+                        if (OccurenceDestination == null)
+                            return;
 
 
                         Cursor = Cursors.AppStarting;
