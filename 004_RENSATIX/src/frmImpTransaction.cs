@@ -430,7 +430,7 @@ namespace RENSATIX
                 // The zip is built from the whole temp folder after every transaction has been
                 // written. It is then attached to a new message in the mail client with no
                 // recipients.
-                if (choix == Choix.courriel && lstTransactions.Count > 0)
+                if (choix == Choix.courriel && lstTransactions.Count > 1)
                 {
                     try
                     {
