@@ -100,7 +100,7 @@ namespace RENSATIX
                 // Unlike the payable and account, a missing tax group clears the RENSATIX value
                 // instead of leaving it unchanged.
                 if (fourn_acomba.TaxGroup != null)
-                    fourn_surf.IdTaxeGroupe = gtaxes.Find(gr => gr.Numero == fourn_acomba.TaxGroup.Number).IdGroupe;
+                    fourn_surf.IdTaxeGroupe = gtaxes.Find(gr => gr.Numero == fourn_acomba.TaxGroup.Number)?.IdGroupe;
                 else
                     fourn_surf.IdTaxeGroupe = null;
                 // A payment term ending in "F" is preferred. For example, term "30" first looks
@@ -112,7 +112,7 @@ namespace RENSATIX
                     if (paie != null)
                         fourn_surf.IdTermePaiement = paie.IdTermePaiement;
                     else
-                        fourn_surf.IdTermePaiement = tpaies.Find(t => t.Numero == fourn_acomba.APPaymentTerm.Number).IdTermePaiement;
+                        fourn_surf.IdTermePaiement = tpaies.Find(t => t.Numero == fourn_acomba.APPaymentTerm.Number)?.IdTermePaiement;
                 }
                 else
                     fourn_surf.IdTermePaiement = null;
