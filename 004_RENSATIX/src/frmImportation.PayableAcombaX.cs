@@ -133,6 +133,7 @@ namespace RENSATIX
                 if (sDescription == null) sDescription = string.Empty;
 
                 if (!string.IsNullOrWhiteSpace(entry.Reference)) sDescription += " " + entry.Reference;
+                sDescription = sDescription.Replace(@"\", @"\\").Replace("|", @"\|").Replace("\r", @"\r").Replace("\n", @"\n");
 
                 // The first field is iCount, which is written into idfacture. Each detail line
                 // repeats the same iCount, so invoice ids run from 1 upward in entry order.
@@ -154,6 +155,7 @@ namespace RENSATIX
                         Account account = Data.acombax.Read<Account>(Query).First();
 
                         CompteGL compteGL = lstCompteGL.Find(c => c.Numero == account.Number);
+                        if (compteGL is null) continue;
                         Comptabilite.EcritureComptable.Detail.DebitCredit debitCredit = Comptabilite.EcritureComptable.Detail.DebitCredit.debit;
 
                         // The debit or credit flag is taken from the original sign of the amount,
@@ -217,7 +219,7 @@ namespace RENSATIX
                 // empty remainder still runs a LOAD on an empty file.
                 if (iCount == 2000)
                 {
-                    File.WriteAllLines(System.AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPFACTUREFOURN2.txt", lines, Encoding.UTF8);
+                    File.WriteAllLines(System.AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPFACTUREFOURN2.txt", lines, new UTF8Encoding(false));
 
                     sFile = System.AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPFACTUREFOURN2.txt";
 
@@ -242,7 +244,7 @@ namespace RENSATIX
             }
             sReader.Close();
 
-            File.WriteAllLines(System.AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPFACTUREFOURN2.txt", lines, Encoding.UTF8);
+            File.WriteAllLines(System.AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPFACTUREFOURN2.txt", lines, new UTF8Encoding(false));
 
             sFile = System.AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPFACTUREFOURN2.txt";
 
