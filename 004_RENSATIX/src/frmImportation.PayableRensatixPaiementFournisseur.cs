@@ -52,7 +52,7 @@ namespace RENSATIX
 				}
 
 				Fournisseur poseur = Entites.Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParId(pmt.IdPoseur, false);
-				FactureFournisseur ff = Entites.Singleton.GetInstance.GetDatabase.GetFactureFournisseur.GetFacture(pmt.FacturePoseur, poseur.IdFournisseur);
+				FactureFournisseur ff = (poseur != null) ? Entites.Singleton.GetInstance.GetDatabase.GetFactureFournisseur.GetFacture(pmt.FacturePoseur, poseur.IdFournisseur) : null;
 
 				if (ff == null)
 				{
