@@ -347,7 +347,7 @@ namespace RENSATIX
                                $"|{transaction.ExpedieA4}" +
                                $"|{transaction.ExpediePar}" +
                                $"|{transaction.CommandeClient}" +
-                               $"|{Convert.ToBoolean(transaction.bCueilletteImprime)}");
+                               $"|{Convert.ToInt32(transaction.bCueilletteImprime)}");
 
                     SetProgress(compteur);
                     SetQuantite($"{compteur}/{lstTransactionsXml.Count}");
@@ -668,7 +668,7 @@ namespace RENSATIX
                     int idFacture = 0;
                     if (!string.IsNullOrWhiteSpace(dtlTransac.NoFacture))
                     {
-                        var fact = lstFactures.Find(f => f.Numero == dtlTransac.NoFacture);
+                        var fact = lstFactures.Find(f => f.Numero == dtlTransac.NoFacture.TrimStart('0'));
                         if (fact != null)
                             idFacture = fact.IdFacture;
                     }
@@ -685,8 +685,8 @@ namespace RENSATIX
                     // The first field is NULL so the database assigns the flat-rate line id.
                     lignesDetail.Add($"null" +
                                      $"|{idFacture}" +
-                                     $"|{dtlTransac.Description}" +
-                                     $"|{dtlTransac.Note}" +
+                                     $"|{dtlTransac.Description.Replace("\r\n", " ")}" +
+                                     $"|{dtlTransac.Note.Replace("\r\n", " ")}" +
                                      $"|{cout.ToString(CultureInfo.InvariantCulture.NumberFormat)}" +
                                      $"|{prix.ToString(CultureInfo.InvariantCulture.NumberFormat)}" +
                                      $"|{(int)typeForfait}");
