@@ -356,10 +356,11 @@ namespace RENSATIX
                             }
 
                             // Les codes des produit a remplacer c'est inpliquer par l'utilisation des cod de stock 
-                            if(prod_acomba.Code == "1800") prod_acomba.Code = "A72";
-                            if(prod_acomba.Code == "1810") prod_acomba.Code = "A32";
+                            string codeProduit = prod_acomba.Code;
+                            if(codeProduit == "1800") codeProduit = "A72";
+                            if(codeProduit == "1810") codeProduit = "A32";
 
-                            Produit sur_prod = Singleton.GetInstance.GetDatabase2.GetProduit.GetProduitParNumero(c.MySqlCommande, prod_acomba.Code);
+                            Produit sur_prod = Singleton.GetInstance.GetDatabase2.GetProduit.GetProduitParNumero(c.MySqlCommande, codeProduit);
                             // GetProduitParNumero is not checked for null here. A replacement code
                             // missing from the database fails on sur_prod.id.
                             Stock stock = Singleton.GetInstance.GetDatabase2.GetStock.GetStockParIdProduit(c.MySqlCommande, sur_prod.id);
