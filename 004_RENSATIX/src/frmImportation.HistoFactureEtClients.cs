@@ -40,7 +40,7 @@ namespace RENSATIX
                         {
                             // TEMPHIST2.txt is overwritten for every batch, so it only ever holds
                             // the current batch.
-                            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPHIST2.txt", goodLine, Encoding.UTF8);
+                            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPHIST2.txt", goodLine, new UTF8Encoding(false));
                             var h = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPHIST2.txt";
                             // The column list must follow the order of the '|'-separated fields in
                             // each line. File.WriteAllLines ends each line with
@@ -63,7 +63,7 @@ namespace RENSATIX
                     // This loads the remainder left after the last full batch. It runs even when
                     // the remainder is empty, for example when the line count is an exact multiple
                     // of 2000.
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPHIST2.txt", goodLine, Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPHIST2.txt", goodLine, new UTF8Encoding(false));
                     var h2 = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPHIST2.txt";
                     cmd.CommandText = "LOAD DATA LOCAL INFILE " + "\"" + h2 + "\"" + "INTO TABLE historique_facture FIELDS TERMINATED BY '|' LINES TERMINATED BY " + "'\r\n'" + "(Id,Reference,Date,idusager,Module,TypeChangement,DonneeAvant,DonneeApres,Commentaire,CodeProd,SequenceLigne, idsuccursale);";
                     cmd.CommandText = cmd.CommandText.Replace("\\", "\\\\");
