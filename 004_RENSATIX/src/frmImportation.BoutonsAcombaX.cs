@@ -281,15 +281,17 @@ void button12_Click(object sender, System.EventArgs e)
 Cursor = Cursors.AppStarting;
 int nombre = Data.acombax.Read<WELMEVEX.Acomba.PocoContext.Customer>(new WELMEVEX.QueryParameters<WELMEVEX.Acomba.PocoContext.Customer>()).ToList<WELMEVEX.Acomba.PocoContext.Customer>().Count;
 int f = 0;
+int echecs = 0;
 while(f < nombre)
 {
 try{
-// Always reads the first remaining customer rather than indexing by f, because each successful
-// delete shifts the list; the count taken before the loop caps the number of attempts, so a
-// customer that fails to delete is retried until the attempts run out and deletion stops early.
-WELMEVEX.Acomba.PocoContext.Customer client = Data.acombax.Read<WELMEVEX.Acomba.PocoContext.Customer>(new WELMEVEX.QueryParameters<WELMEVEX.Acomba.PocoContext.Customer>()).First(); 
+// Always reads the first remaining customer after those that already failed rather than indexing
+// by f, because each successful delete shifts the list; the count taken before the loop caps the
+// number of attempts, and a customer that fails to delete is skipped on later passes.
+WELMEVEX.Acomba.PocoContext.Customer client = Data.acombax.Read<WELMEVEX.Acomba.PocoContext.Customer>(new WELMEVEX.QueryParameters<WELMEVEX.Acomba.PocoContext.Customer>()).Skip(echecs).First(); 
 Data.acombax.Delete(client);
 }catch(Exception err){
+echecs++;
 Cursor = Cursors.Default;
 MessageBox.Show(err.Message);
 			Cursor = Cursors.AppStarting;
@@ -307,15 +309,17 @@ void button13_Click(object sender, System.EventArgs e)
 Cursor = Cursors.AppStarting;
 int nombre = Data.acombax.Read<WELMEVEX.Acomba.PocoContext.Supplier>(new WELMEVEX.QueryParameters<WELMEVEX.Acomba.PocoContext.Supplier>()).ToList<WELMEVEX.Acomba.PocoContext.Supplier>().Count;
 int f = 0;
+int echecs = 0;
 while(f < nombre)
 {
 try{
-// Same pattern as the customer purge: re-read the first remaining supplier each pass, bounded by
-// the count taken before the loop, so failed deletes use up attempts and leave later suppliers in
-// place.
-WELMEVEX.Acomba.PocoContext.Supplier client = Data.acombax.Read<WELMEVEX.Acomba.PocoContext.Supplier>(new WELMEVEX.QueryParameters<WELMEVEX.Acomba.PocoContext.Supplier>()).First(); 
+// Same pattern as the customer purge: re-read the first remaining supplier after those that
+// already failed each pass, bounded by the count taken before the loop, so failed deletes are
+// skipped and later suppliers are still attempted.
+WELMEVEX.Acomba.PocoContext.Supplier client = Data.acombax.Read<WELMEVEX.Acomba.PocoContext.Supplier>(new WELMEVEX.QueryParameters<WELMEVEX.Acomba.PocoContext.Supplier>()).Skip(echecs).First(); 
 Data.acombax.Delete(client);
 }catch(Exception err){
+echecs++;
 Cursor = Cursors.Default;
 MessageBox.Show(err.Message);
 			Cursor = Cursors.AppStarting;
