@@ -331,7 +331,7 @@ namespace RENSATIX
             {
                 // Records are taken from the non-blank line just before each blank line, so each
                 // product line must be followed by a blank line.
-                if (!string.IsNullOrWhiteSpace(lignes[i]))
+                if (!string.IsNullOrWhiteSpace(lignes[i]) || i == 0 || string.IsNullOrWhiteSpace(lignes[i - 1]))
                     continue;
                 string[] t = lignes[i - 1].Split('~');
                 string numero = t[0].Trim().ToUpper();
@@ -423,6 +423,7 @@ namespace RENSATIX
                 prix_p = prix_p.Replace(",", ".");
                 coutBase = coutBase.Replace(",", ".");
                 coutMobile = coutMobile.Replace(",", ".");
+                coutTransport = coutTransport.Replace(",", ".");
                          
                 int id = 0;
                 tc.Parameters["@produit"].Value = numero;
