@@ -172,6 +172,13 @@ namespace RENSATIX
             // When no period covers the receipt date, the payment is recorded with period 0.
             if (periode != null) idperiode = periode.IdPeriode;
 
+            if (modepmt == null)
+            {
+                this.Cursor = Cursors.Default;
+                MessageBox.Show("Mode de paiement introuvable");
+                return;
+            }
+
 
             // The transaction number is taken and incremented here, so every import uses up a
             // number, even if a later step fails.
@@ -523,6 +530,7 @@ namespace RENSATIX
 
                     var client = lst_client.Find(c => c.Numero == client_acomba.Number);
                     var client_facturer_a = lst_client.Find(c => c.Numero == client_acomba.BillToCustomer.Number);
+                    if (client == null || client_facturer_a == null) continue;
 
                     // A line is written only when the local bill-to link is missing or points to a
                     // different customer than the source. Matching links are left out.
