@@ -64,16 +64,16 @@ namespace RENSATIX
                         // writes NULL into the matching client column.
                         int? idGroupeTaxe = null;
                         int? idTerme = null;
-                        // A receivable is required here, since rec.IdRecevable is read without a
-                        // null check.
+                        // The client keeps its receivable when no local receivable has this
+                        // number.
                         Recevable rec = lstRec.Find(r => r.Numero == cus.ARAccountingSetup.Number);
-                        // Find returns null when no local group has this number, and reading
-                        // IdGroupe then throws; the same holds for payment terms below.
-                        if (cus.TaxGroup != null) idGroupeTaxe = lstGroupeTaxe.Find(gr => gr.Numero == cus.TaxGroup.Number).IdGroupe;
-                        if (cus.ARPaymentTerm != null) idTerme = lstTermePaiement.Find(t => t.Numero == cus.ARPaymentTerm.Number).IdTermePaiement;
+                        // Find returns null when no local group has this number, and the id then
+                        // stays null; the same holds for payment terms below.
+                        if (cus.TaxGroup != null) idGroupeTaxe = lstGroupeTaxe.Find(gr => gr.Numero == cus.TaxGroup.Number)?.IdGroupe;
+                        if (cus.ARPaymentTerm != null) idTerme = lstTermePaiement.Find(t => t.Numero == cus.ARPaymentTerm.Number)?.IdTermePaiement;
 
                         cmd.Parameters["@idClient"].Value = client.IdClient;
-                        cmd.Parameters["@idRec"].Value = rec.IdRecevable;
+                        cmd.Parameters["@idRec"].Value = rec != null ? rec.IdRecevable : client.IdRecevable;
                         cmd.Parameters["@idTxGr"].Value = idGroupeTaxe;
                         cmd.Parameters["@idTerme"].Value = idTerme;
                         cmd.ExecuteNonQuery();
@@ -135,6 +135,11 @@ namespace RENSATIX
                     WELMEVEX.Acomba.PocoContext.Exercise exe = lstExercice.Find(ex => ex.Id == entry.Period.ExerciseId);
                     var periode = Singleton.GetInstance.GetDatabase.GetExercice.GetPeriodeParNumExerciseEtNumPeriode(exe.Number, entry.Period.PeriodNumber);
                     var devise = Singleton.GetInstance.GetDatabase.GetDevise.GetDeviseParIsoCode(entry.Currency.Code);
+                    if (devise == null)
+                    {
+                        lstEcritReject.Add(entry.Description);
+                        continue;
+                    }
 
                     EcritureComptable.Module module;
                     // Unknown modules fall back to general accounting.
