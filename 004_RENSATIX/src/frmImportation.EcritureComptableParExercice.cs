@@ -16,6 +16,14 @@ namespace RENSATIX
 {
     public partial class frmImportation : Form
     {
+        // Prepares a text value for a '|' separated LOAD DATA line: backslashes and pipes are
+        // escaped, and line breaks become spaces.
+        private static string EchapperChamp(string valeur)
+        {
+            if (valeur == null) return null;
+            return valeur.Replace("\\", "\\\\").Replace("|", "\\|").Replace("\r\n", " ").Replace("\r", " ").Replace("\n", " ");
+        }
+
         private void MigrerEcritureComptableParExercice()
         {
             List<string> lst = new List<string>();
@@ -125,7 +133,7 @@ namespace RENSATIX
                             string description = string.Empty;
                             // Rows are split on CRLF during the load, so a line break inside a
                             // description would cut the row in two.
-                            if (entry.Description != null) description = entry.Description.Replace("\r\n", " ");
+                            if (entry.Description != null) description = EchapperChamp(entry.Description);
 
                             // cntr is written as the explicit idecriture_comptable. Detail and
                             // cheque rows reuse the same value as their link to the entry, so it
@@ -166,15 +174,15 @@ namespace RENSATIX
                                     null,
                                     cntr,
                                     num,
-                                    contact.Name,
-                                    contact.FirstNameCareOf,
-                                    add != null ? add.StreetAddress : string.Empty,
-                                    add != null ? add.City : string.Empty,
+                                    EchapperChamp(contact.Name),
+                                    EchapperChamp(contact.FirstNameCareOf),
+                                    add != null ? EchapperChamp(add.StreetAddress) : string.Empty,
+                                    add != null ? EchapperChamp(add.City) : string.Empty,
                                     0,
                                     0,
-                                    add != null ? add.ZipCode : string.Empty,
-                                    contact.Phones.Count > 0 ? contact.Phones[0].Number : string.Empty,
-                                    entry.CheckRemarks));
+                                    add != null ? EchapperChamp(add.ZipCode) : string.Empty,
+                                    contact.Phones.Count > 0 ? EchapperChamp(contact.Phones[0].Number) : string.Empty,
+                                    EchapperChamp(entry.CheckRemarks)));
                             }
                             //Migration des écritures-détail (ligne-transaction)
                             foreach (TransactionLine line in entry.TransactionLines)
