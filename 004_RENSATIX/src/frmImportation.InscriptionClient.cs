@@ -76,13 +76,13 @@ namespace RENSATIX
             {
                 cpt++;
                 Comptabilite.Client client = lstClient.Find(c => c.Numero == entry.Customer.Number);
-                Comptabilite.Client clientFacture = lstClient.Find(c => c.Numero == entry.BillToCustomer.Number);
+                Comptabilite.Client clientFacture = lstClient.Find(c => entry.BillToCustomer != null && c.Numero == entry.BillToCustomer.Number);
                 Periode periode = lstPeriode.Find(p => entry.Date.Date >= p.Debut.Date && entry.Date.Date <= p.Fin.Date);
-                Comptabilite.Recevable recevable = lstRecevable.Find(r => r.Numero == entry.ARAccountingSetup.Number);
+                Comptabilite.Recevable recevable = lstRecevable.Find(r => entry.ARAccountingSetup != null && r.Numero == entry.ARAccountingSetup.Number);
 
-                // An entry whose customer is unknown locally is dropped together with its ledger
-                // lines.
-                if (client == null)
+                // An entry whose customer, bill-to customer or receivable setup is unknown locally
+                // is dropped together with its ledger lines.
+                if (client == null || clientFacture == null || recevable == null)
                     continue;
 
                 // A date outside every period is written with period 0.
@@ -163,6 +163,8 @@ namespace RENSATIX
                     WELMEVEX.Acomba.PocoContext.Account account = Data.acombax.Read<WELMEVEX.Acomba.PocoContext.Account>(acct).First();
 
                     CompteGL acc = lstCompteGl.Find(c => c.Numero == account.Number);
+                    if (acc == null)
+                        continue;
 
                     // Debit or credit is decided from the raw sign before any flip below. For
                     // example, -100 on a revenue account is stored as credit with montant 100.
@@ -212,7 +214,7 @@ namespace RENSATIX
                 SetQuantite(cpt.ToString());
                 if (cpt == 2000)
                 {
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPINSCLIENT2.txt", lstFichier2, Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPINSCLIENT2.txt", lstFichier2, new UTF8Encoding(false));
                     cheminFichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPINSCLIENT2.txt";
 
                     // Rows go into inscription_client in batches of 2000 per LOAD DATA.
@@ -231,7 +233,7 @@ namespace RENSATIX
 
             // This loads the rows left after the last full batch. When the count is an exact
             // multiple of 2000, the file is empty and the load inserts nothing.
-            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPINSCLIENT2.txt", lstFichier2, Encoding.UTF8);
+            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPINSCLIENT2.txt", lstFichier2, new UTF8Encoding(false));
             cheminFichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPINSCLIENT2.txt";
 
             cmd.CommandText = @"LOAD DATA LOCAL INFILE """ + cheminFichier + "\"INTO TABLE inscription_client FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idinscription_client,numero,idclient,idfacture,idperiode,idterme_paiement,idfacture_a,idrecevable,date,description,impact_au_gl,inscrit_au_gl,exchange_rate,type,renverser,idsuccursale,commande_client);";
@@ -256,7 +258,7 @@ namespace RENSATIX
                 SetQuantite(cpt.ToString());
                 if (cpt == 2000)
                 {
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPINSCLIENTDTL2.txt", lstFichier2, Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPINSCLIENTDTL2.txt", lstFichier2, new UTF8Encoding(false));
                     cheminFichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPINSCLIENTDTL2.txt";
 
                     cmd.CommandText = @"LOAD DATA LOCAL INFILE """ + cheminFichier + "\"INTO TABLE inscription_client_detail FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idinscription_client_detail, idinscription_client,idcompte,ordre,montant,debit_credit);";
@@ -271,7 +273,7 @@ namespace RENSATIX
             file.Close();
 
             // This loads the remaining detail rows after the last full batch.
-            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPINSCLIENTDTL2.txt", lstFichier2, Encoding.UTF8);
+            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPINSCLIENTDTL2.txt", lstFichier2, new UTF8Encoding(false));
             cheminFichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPINSCLIENTDTL2.txt";
 
             cmd.CommandText = @"LOAD DATA LOCAL INFILE """ + cheminFichier + "\"INTO TABLE inscription_client_detail FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idinscription_client_detail, idinscription_client,idcompte,ordre,montant,debit_credit);";
@@ -333,10 +335,10 @@ namespace RENSATIX
                     if (client == null)
                         continue;
 
-                    // Matching uses the source number without its leading zeros, which is the same
-                    // form the import stored as a number. Matching also requires the same
+                    // Matching uses only the digits of the source number without leading zeros,
+                    // which is the same form the import stored as a number. Matching also requires the same
                     // customer, because entry numbers can repeat across customers.
-                    WELMEVEX.Acomba.PocoContext.AREntry entry = entries.Find(d => d.Number.TrimStart(new char[] { '0' }) == ins.Numero.ToString() && d.Customer != null && d.Customer.Number == client.Numero);
+                    WELMEVEX.Acomba.PocoContext.AREntry entry = entries.Find(d => new string(d.Number.Where(c => Char.IsDigit(c)).ToArray()).TrimStart(new char[] { '0' }) == ins.Numero.ToString() && d.Customer != null && d.Customer.Number == client.Numero);
                     if (entry == null)
                         continue;
 
