@@ -62,6 +62,8 @@ namespace RENSATIX
                 // Accounts are matched by number only. Find returns null when no local account has
                 // that number.
                 CompteGL compte = accounts.Find(c => c.Numero == conciliation.Account.Number);
+                if (compte == null)
+                    continue;
 
                 ConciliationBancaire conciliationBancaire = new ConciliationBancaire(
                     0,
@@ -96,6 +98,8 @@ namespace RENSATIX
 
                     WELMEVEX.Acomba.PocoContext.Account compte1 = Data.acombax.Read(param).First();
                     CompteGL compte2 = accounts.Find(c => c.Numero == compte1.Number);
+                    if (compte2 == null)
+                        continue;
 
                     // Several local entries can share one number, and each of them is considered.
                     List<EcritureComptable> ecritures = transactions.FindAll(e => e.Numero == entry.Number);
@@ -160,6 +164,8 @@ namespace RENSATIX
                 // Accounts are matched by number only. Find returns null when no local account has
                 // that number.
                 CompteGL compte = accounts.Find(c => c.Numero == param.Account.Number);
+                if (compte == null)
+                    continue;
 
                 CompteGLDeclaration compteDeclaration = new CompteGLDeclaration(compte.IdCompteGL);
 
