@@ -464,8 +464,8 @@ namespace RENSATIX
                                     produit.descriptionFr.Replace(",", "") + "," +
                                     categorie.DescriptionFr + "," +
                                     structInventaire.enmain.ToString("N2").Replace(",", ".") + "," +
-                                    structInventaire.reserve.ToString("N2").Replace(",", "") + "," +
-                                    structInventaire.encommande.ToString("N2").Replace(",", "")
+                                    structInventaire.reserve.ToString("N2", System.Globalization.CultureInfo.InvariantCulture).Replace(",", "") + "," +
+                                    structInventaire.encommande.ToString("N2", System.Globalization.CultureInfo.InvariantCulture).Replace(",", "")
                                     );
 
                                 writer_product.Flush();
@@ -725,7 +725,7 @@ namespace RENSATIX
                         {
                             writer.WriteLine(produit.CodeProduit + "," + produit.NumeroStock.ToString() + "," + produit.Produit.Replace(",", "")
                                 .Replace("\"", "") + "," + produit.Categorie + "," + produit.EnMain.ToString("N2").Replace(",", ".") + ","
-                                + produit.Reserve.ToString("N2").Replace(",", "") + "," + produit.EnCommande.ToString("N2").Replace(",", ""));
+                                + produit.Reserve.ToString("N2", System.Globalization.CultureInfo.InvariantCulture).Replace(",", "") + "," + produit.EnCommande.ToString("N2", System.Globalization.CultureInfo.InvariantCulture).Replace(",", ""));
                             writer.Flush();
                         }
                         continue;
@@ -745,7 +745,7 @@ namespace RENSATIX
                         {
                             writer.WriteLine(produit.CodeProduit + "," + produit.NumeroStock.ToString() + "," + produit.Produit.Replace(",", "")
                                 .Replace("\"", "") + "," + produit.Categorie + "," + produit.EnMain.ToString("N2").Replace(",", ".") + "," +
-                                produit.Reserve.ToString("N2").Replace(",", "") + "," + produit.EnCommande.ToString("N2").Replace(",", ""));
+                                produit.Reserve.ToString("N2", System.Globalization.CultureInfo.InvariantCulture).Replace(",", "") + "," + produit.EnCommande.ToString("N2", System.Globalization.CultureInfo.InvariantCulture).Replace(",", ""));
                             writer.Flush();
                         }
                     }
