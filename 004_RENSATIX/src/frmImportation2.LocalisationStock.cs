@@ -35,12 +35,12 @@ namespace RENSATIX
 
                 MySqlDataReader res = cnn.MySqlCommande.ExecuteReader();
 
-                // Keyed by idstock, so a stock duplicated in two different locations yields two
-                // rows with the same key and Add throws on the second one.
-                Dictionary<int, int> doubles = new Dictionary<int, int>();
+                // One (idstock, idlocalisation) pair per row, so a stock duplicated in two
+                // different locations yields two entries with the same key.
+                List<KeyValuePair<int, int>> doubles = new List<KeyValuePair<int, int>>();
 
                 while (res.Read())
-                    doubles.Add(res.GetInt32(0), res.GetInt32(1));
+                    doubles.Add(new KeyValuePair<int, int>(res.GetInt32(0), res.GetInt32(1)));
 
                 res.Dispose();
 
