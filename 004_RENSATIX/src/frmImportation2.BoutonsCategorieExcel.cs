@@ -163,7 +163,8 @@ namespace RENSATIX
                 Entites.Singleton.GetInstance.GetDatabase.GetProduit.UpdateCategorieproduitPourTouteUneCategorie(categorieDepart.IdCategorie, categorieArriver.IdCategorie);
             }
             else if (categorieDepart.ModeDeReservation == RENSATIX.Entites.Categories.ModeReservation.genereStock &&
-                    categorieArriver.ModeDeReservation == RENSATIX.Entites.Categories.ModeReservation.reserveQteDisponible)
+                    (categorieArriver.ModeDeReservation == RENSATIX.Entites.Categories.ModeReservation.reserveQteDisponible ||
+                    categorieArriver.ModeDeReservation == RENSATIX.Entites.Categories.ModeReservation.nonApplicable))
             {
                 List<Produit> lstProduit = Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetLstProduitParCategorie(categorieDepart.IdCategorie);
                 int count = 0;
