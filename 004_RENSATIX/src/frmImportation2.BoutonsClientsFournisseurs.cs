@@ -215,12 +215,12 @@ namespace RENSATIX
                 return;
             }
 
-            // The header is skipped here. These rows are split on every comma without quote
-            // handling, so the indices refer to header positions only when no field contains a
-            // comma.
+            // The header is skipped here. These rows are split with quote handling, so a quoted
+            // field that holds a comma stays one cell and the indices line up with the header.
+            bool entete_anglais = lines[0].Split(',').SequenceEqual(default_lang);
             foreach (var line in lines.GetRange(1, (lines.Count - 1)))
             {
-                var split = line.Split(',');
+                var split = SplitCsvLine(line);
                 string msg;
                 if (string.IsNullOrWhiteSpace(split[0]))
                 {
@@ -249,8 +249,8 @@ namespace RENSATIX
                 }
 
                 // Index 8 must be filled in. In the English header that column is PROVINCE, and
-                // STATE is a separate column at index 9.
-                if (string.IsNullOrWhiteSpace(split[8]))
+                // STATE is a separate column at index 9 that may be filled in instead.
+                if (string.IsNullOrWhiteSpace(split[8]) && (!entete_anglais || string.IsNullOrWhiteSpace(split[9])))
                 {
                     if (Langue.IsAnglais()) msg = "Some lines do not have a province or state";
                     else msg = "Certaines lignes n'ont pas de province ou état";
@@ -265,6 +265,16 @@ namespace RENSATIX
                 _ = Task.Run(() => LogCustomerExcel(lines));
             else if (option == "1")
                 _ = Task.Run(() => MigrerCustomerDistributeurExcel(lines));
+        }
+
+        private static string[] SplitCsvLine(string line)
+        {
+            using (var parser = new Microsoft.VisualBasic.FileIO.TextFieldParser(new StringReader(line)))
+            {
+                parser.HasFieldsEnclosedInQuotes = true;
+                parser.SetDelimiters(",");
+                return parser.ReadFields() ?? new[] { line };
+            }
         }
 
         private void btnUpdateClientDepuis_Click(object sender, EventArgs e)
