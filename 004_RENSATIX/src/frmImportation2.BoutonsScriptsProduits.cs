@@ -103,8 +103,8 @@ namespace RENSATIX
                     }
 
                     // Reached when branch 3 has nothing on hand. In that case no reservation
-                    // moves, and the uncovered amount is not written to the file either.
-                    if (qteOriginalInvLanaudiere <= 0) continue;
+                    // moves, but the uncovered amount is still written to the file below.
+                    if (qteOriginalInvLanaudiere > 0)
 
                     // Priorities are consumed in the order the reader returned them, until the
                     // amount to move is used up.
@@ -372,9 +372,23 @@ namespace RENSATIX
                     string newHandle = originalArchived.handle;
                     query = "mutation { productUpdate(input:{ id:\"" + originalArchived.id + "\", handle:\"" + originalArchived.handle + "-archived\" }){ \tuserErrors { field message } } }";
                     response = frmSynchro.GraphClientSendAsync(httpClient, query);
-                    // Responses are read but not inspected, so userErrors do not stop the stock
-                    // update below.
+                    // The archived rename must report no userErrors before the online product
+                    // takes the handle and the stock update below runs.
                     string resp = response.Content.ReadAsStringAsync().Result;
+                    if (!resp.Replace(" ", "").Contains("\"userErrors\":[]"))
+                    {
+                        using (StreamWriter w = new StreamWriter(AppDomain.CurrentDomain.BaseDirectory + "params/syrivik.txt", true))
+                        {
+                            w.WriteLine("Skip " + group.Key + " archived rename failed " + resp);
+                            w.Flush();
+                        }
+
+                        currentProgress++;
+                        SetProgress(currentProgress);
+                        SetQuantite(currentProgress + "/" + stockEnCommandeGroup.Count());
+
+                        continue;
+                    }
 
                     query = "mutation { productUpdate(input:{ id:\"" + originalOnline.id + "\", handle:\"" + newHandle + "\" }){ userErrors { field message } } }";
                     response = frmSynchro.GraphClientSendAsync(httpClient, query);
