@@ -70,8 +70,9 @@ namespace RENSATIX
                         using (var ms = new MemoryStream(bytearray))
                         {
                             // Loading XML layouts needs trusted deserialization, and the template
-                            // bytes come from the database. If the XML is malformed, only a
-                            // message box appears and the unchanged report is still saved back.
+                            // bytes come from the database. If the XML is malformed, a message
+                            // box appears and the stored template is left as it is.
+                            bool layoutCharge = true;
                             DevExpress.Utils.DeserializationSettings.InvokeTrusted(() =>
                             {
                                 try
@@ -81,8 +82,11 @@ namespace RENSATIX
                                 catch (XmlException)
                                 {
                                     MessageBox.Show("XmlException");
+                                    layoutCharge = false;
                                 }
                             });
+                            if (!layoutCharge)
+                                continue;
 
                             // Clearing the data components and the data source before saving keeps
                             // them out of the rewritten layout, so only the visual layout is
