@@ -57,7 +57,7 @@ namespace RENSATIX
 
                     // Skipped databases still advance the progress so the bar stays in step with
                     // the list position.
-                    if (db.Contains("demo_"))
+                    if (db.Contains("demo_") || db == "rensatix_beta" || db == "rensatix_dev" || db == "rensatix_demo")
                     {
                         nbr_progress++;
                         SetProgress(nbr_progress);
@@ -77,66 +77,6 @@ namespace RENSATIX
                         {
                             // The file is reopened for every match rather than held open, so lines
                             // already written stay on disk if a later database fails to connect.
-                            using (StreamWriter fs = new StreamWriter(AppDomain.CurrentDomain.BaseDirectory + @"params\clients_sanstec.csv", true))
-                            {
-                                fs.WriteLine(db);
-                                fs.Flush();
-                            }
-                        }
-
-                        cmd.Connection.Close();
-                    }
-
-                    nbr_progress++;
-                    SetProgress(nbr_progress);
-                }
-
-                // The whole pass runs a second time, reusing the same file, so a database that
-                // passes both filters is written to it twice.
-                strcon = "Server=;Port=3306;Uid=;Pwd=;AllowUserVariables=true;ConvertZeroDatetime=True;";
-                listebd = new List<string>();
-                using (var _connexion = new MySqlConnection(strcon))
-                {
-                    MySqlCommand cmd_noms_tables = new MySqlCommand
-                    {
-                        Connection = _connexion,
-                        CommandText = @"select table_schema from information_schema.tables where table_name = 'version_rensatix';"
-                    };
-
-                    cmd_noms_tables.Connection.Open();
-                    MySqlDataReader reader = cmd_noms_tables.ExecuteReader();
-                    while (reader.Read())
-                    {
-                        listebd.Add(reader.GetString(0));
-                    }
-                    cmd_noms_tables.Connection.Close();
-                }
-
-                // The counter restarts at zero because the maximum is reset for the new list.
-                nbr_progress = 0;
-                SetMax(listebd.Count - 1);
-                foreach (string db in listebd)
-                {
-                    SetQuantite(db);
-
-                    // This pass also excludes the named beta, dev and demo databases, which the
-                    // first pass only skips when they contain "demo_".
-                    if (db.Contains("demo_") || db == "rensatix_beta" || db == "rensatix_dev" || db == "rensatix_demo")
-                    {
-                        nbr_progress++;
-                        SetProgress(nbr_progress);
-                        continue;
-                    }
-
-                    using (var _connexion = new MySqlConnection(strcon + $"Database={db};"))
-                    {
-                        MySqlCommand cmd = _connexion.CreateCommand();
-                        cmd.CommandText = "select * from travaux_en_cours where date = '2026-11-17'";
-                        cmd.Connection.Open();
-                        MySqlDataReader reader = cmd.ExecuteReader();
-
-                        if (!reader.HasRows)
-                        {
                             using (StreamWriter fs = new StreamWriter(AppDomain.CurrentDomain.BaseDirectory + @"params\clients_sanstec.csv", true))
                             {
                                 fs.WriteLine(db);
