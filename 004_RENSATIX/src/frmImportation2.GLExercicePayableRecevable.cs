@@ -106,6 +106,8 @@ namespace RENSATIX
                     continue;
 
                 Devise d = GetInstance.GetDatabase.GetDevise.GetDeviseParIsoCode(devise.Code);
+                if (d == null)
+                    continue;
 
                 int idCompteGLGain = 0;
                 int idCompteGLVariation = 0;
