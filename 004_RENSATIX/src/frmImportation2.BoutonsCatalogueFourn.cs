@@ -135,6 +135,12 @@ namespace RENSATIX
                 foreach (string schema in lstSchema)
                 {
                     SetQuantite(schema);
+                    if (schema == "demo_rensatix")
+                    {
+                        pos++;
+                        SetProgress(pos);
+                        continue;
+                    }
                     conn.ChangeDatabase(schema);
                     MySqlDataReader dr_Data = cmd.ExecuteReader();
                     while (dr_Data.Read())
