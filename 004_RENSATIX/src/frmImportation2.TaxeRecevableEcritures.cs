@@ -165,16 +165,17 @@ namespace RENSATIX
                         int? idTermePaiement = null;
 
                         // The receivable is matched by the number of the customer's receivable
-                        // setup.
+                        // setup. With no local match the client keeps its receivable, since the
+                        // column is read as not null.
                         var recevable = lstRecevableSauv.Find(r => r.Numero == customer.ARAccountingSetup.Number);
          
                         if (customer.TaxGroup != null)
-                            idTaxeGroupe = lstTaxeGroupeSauv.Find(gr => gr.Numero == customer.TaxGroup.Number).IdGroupe;
+                            idTaxeGroupe = lstTaxeGroupeSauv.Find(gr => gr.Numero == customer.TaxGroup.Number)?.IdGroupe;
                         if (customer.ARPaymentTerm != null)
-                            idTermePaiement = lstTermePaiementSauv.Find(t => t.Numero == customer.ARPaymentTerm.Number).IdTermePaiement;
+                            idTermePaiement = lstTermePaiementSauv.Find(t => t.Numero == customer.ARPaymentTerm.Number)?.IdTermePaiement;
 
                         commande.Parameters["@idClient"].Value = client.IdClient;
-                        commande.Parameters["@idRec"].Value = recevable.IdRecevable;
+                        commande.Parameters["@idRec"].Value = recevable != null ? recevable.IdRecevable : client.IdRecevable;
                         commande.Parameters["@idTxGr"].Value = idTaxeGroupe;
                         commande.Parameters["@idTerme"].Value = idTermePaiement;
                         commande.ExecuteNonQuery();
@@ -235,10 +236,20 @@ namespace RENSATIX
 
                 // on recupere le num d'exercice
                 Exercise exercise = lstExerciseAcomba.Find(ex => ex.Id == entry.Period.ExerciseId);
+                if (exercise == null)
+                {
+                    lstEntryNonInsert.Add(entry.Description);
+                    continue;
+                }
                 // on recupere la periode rensatix
                 var periode = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetPeriodeParNumExerciseEtNumPeriode(exercise.Number, entry.Period.PeriodNumber);
                 // on recupere la devise rensatix
                 var devise = Entites.Singleton.GetInstance.GetDatabase.GetDevise.GetDeviseParIsoCode(entry.Currency.Code);
+                if (periode == null || devise == null)
+                {
+                    lstEntryNonInsert.Add(entry.Description);
+                    continue;
+                }
                 // on recupere le module
                 var module = EcritureComptable.Module.comptabilite;
                 switch (entry.Module)
