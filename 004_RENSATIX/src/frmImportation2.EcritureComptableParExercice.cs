@@ -135,7 +135,7 @@ namespace RENSATIX
 							decimal exchangeRate = Convert.ToDecimal(entry.ExchangeRate, CultureInfo.InvariantCulture.NumberFormat);
 							string entryDescription = string.Empty;
 							if (entry.Description != null)
-								entryDescription = entry.Description.Replace("\r\n", " ");
+								entryDescription = EchapperChamp(entry.Description.Replace("\r\n", " "));
 							count++;
 							// count is incremented before formatting, so ids start at 1. The same
 							// value is written as the entry id here and as the parent id on its
@@ -165,7 +165,7 @@ namespace RENSATIX
 								// A null argument formats as an empty field. This leaves the first
 								// column empty. The second field is count, the id of the entry
 								// this cheque belongs to.
-								lsCheck.Add(string.Format("{0}|{1}|{2}|{3}|{4}|{5}|{6}|{7}|{8}|{9}|{10}|{11}", null, count, numeroEcritureComptable, acomContact.Name, acomContact.FirstNameCareOf, adresse != null ? adresse.StreetAddress : string.Empty, adresse != null ? adresse.City : string.Empty, (int)TypeCheque.normal, (int)TraitementCheque.normal, adresse != null ? adresse.ZipCode : string.Empty, acomContact.Phones.Count > 0 ? acomContact.Phones[0].Number : string.Empty, entry.CheckRemarks));
+								lsCheck.Add(string.Format("{0}|{1}|{2}|{3}|{4}|{5}|{6}|{7}|{8}|{9}|{10}|{11}", null, count, numeroEcritureComptable, EchapperChamp(acomContact.Name), EchapperChamp(acomContact.FirstNameCareOf), adresse != null ? EchapperChamp(adresse.StreetAddress) : string.Empty, adresse != null ? EchapperChamp(adresse.City) : string.Empty, (int)TypeCheque.normal, (int)TraitementCheque.normal, adresse != null ? EchapperChamp(adresse.ZipCode) : string.Empty, acomContact.Phones.Count > 0 ? EchapperChamp(acomContact.Phones[0].Number) : string.Empty, EchapperChamp(entry.CheckRemarks)));
 							}
 							#endregion
 
@@ -466,6 +466,14 @@ namespace RENSATIX
 			cm.ExecuteNonQuery();
 			SetProgress(10);
 			SetQuantite(10 + "/" + progress);
+		}
+
+		// Escapes a text field for LOAD DATA with the default backslash escape character.
+		private static string EchapperChamp(string valeur)
+		{
+			if (valeur == null)
+				return null;
+			return valeur.Replace(@"\", @"\\").Replace("|", @"\|").Replace("\r", @"\r").Replace("\n", @"\n");
 		}
 }
 }
