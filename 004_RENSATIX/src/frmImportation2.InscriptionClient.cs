@@ -163,7 +163,7 @@ namespace RENSATIX
                     billToClient.IdClient,
                     recev.IdRecevable,
                     entry.Date.ToString("yyyy-MM-dd"),
-                    entry.Description,
+                    EchapperChamp(entry.Description),
                     Convert.ToInt16(entry.HasGLImpact),
                     Convert.ToInt16(entry.IsCommitedToGL),
                     exchangeRate.ToString(CultureInfo.InvariantCulture.NumberFormat),
@@ -252,7 +252,7 @@ namespace RENSATIX
                 // of 2000, that final load reads an empty file.
                 if (compteur == 2000)
                 {
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPINSCLIENT2.txt", lines, Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPINSCLIENT2.txt", lines, new UTF8Encoding(false));
                     reference = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPINSCLIENT2.txt";
                     commande.CommandText = "LOAD DATA LOCAL INFILE \"" + reference + "\"INTO TABLE inscription_client FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idinscription_client,numero,idclient,idfacture,idperiode,idterme_paiement,idfacture_a,idrecevable,date,description,impact_au_gl,inscrit_au_gl,exchange_rate,type,renverser,idsuccursale,commande_client);";
                     // The path sits inside a MySQL string literal where backslash is an escape, so
@@ -269,7 +269,7 @@ namespace RENSATIX
             }
             sr.Close();
             // Loads the rows left after the last full batch, or an empty file when none remain.
-            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPINSCLIENT2.txt", lines, Encoding.UTF8);
+            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPINSCLIENT2.txt", lines, new UTF8Encoding(false));
             reference = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPINSCLIENT2.txt";
             commande.CommandText = "LOAD DATA LOCAL INFILE \"" + reference + "\"INTO TABLE inscription_client FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idinscription_client,numero,idclient,idfacture,idperiode,idterme_paiement,idfacture_a,idrecevable,date,description,impact_au_gl,inscrit_au_gl,exchange_rate,type,renverser,idsuccursale,commande_client);";
             commande.CommandText = commande.CommandText.Replace("\\", "\\\\");
@@ -298,7 +298,7 @@ namespace RENSATIX
                 SetQuantite(compteur.ToString());
                 if (compteur == 2000)
                 {
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPINSCLIENTDTL2.txt", lines, Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPINSCLIENTDTL2.txt", lines, new UTF8Encoding(false));
                     reference = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPINSCLIENTDTL2.txt";
                     commande.CommandText = "LOAD DATA LOCAL INFILE \"" + reference + "\"INTO TABLE inscription_client_detail FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idinscription_client_detail, idinscription_client,idcompte,ordre,montant,debit_credit);";
                     commande.CommandText = commande.CommandText.Replace("\\", "\\\\");
@@ -312,7 +312,7 @@ namespace RENSATIX
             }
             sr.Close();
             // Loads the remaining detail rows, with the same empty-file case as the headers.
-            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPINSCLIENTDTL2.txt", lines, Encoding.UTF8);
+            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPINSCLIENTDTL2.txt", lines, new UTF8Encoding(false));
             reference = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPINSCLIENTDTL2.txt";
             commande.CommandText = "LOAD DATA LOCAL INFILE \"" + reference + "\"INTO TABLE inscription_client_detail FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idinscription_client_detail, idinscription_client,idcompte,ordre,montant,debit_credit);";
             commande.CommandText = commande.CommandText.Replace("\\", "\\\\");
