@@ -232,7 +232,7 @@ having (Montant > 0 and Paye > Montant) or (Montant < 0 and Paye < Montant);";
 
                 //Groupe de taxes
                 if (fourn_acomba.TaxGroup != null)
-                    fourn_surf.IdTaxeGroupe = lstTaxeGroupe.Find(gr => gr.Numero == fourn_acomba.TaxGroup.Number).IdGroupe;
+                    fourn_surf.IdTaxeGroupe = lstTaxeGroupe.Find(gr => gr.Numero == fourn_acomba.TaxGroup.Number)?.IdGroupe;
                 else
                     fourn_surf.IdTaxeGroupe = null;
 
@@ -246,7 +246,7 @@ having (Montant > 0 and Paye > Montant) or (Montant < 0 and Paye < Montant);";
                     if (terme != null)
                         fourn_surf.IdTermePaiement = terme.IdTermePaiement;
                     else
-                        fourn_surf.IdTermePaiement = lstTermePaiement.Find(t => t.Numero == fourn_acomba.APPaymentTerm.Number).IdTermePaiement;
+                        fourn_surf.IdTermePaiement = lstTermePaiement.Find(t => t.Numero == fourn_acomba.APPaymentTerm.Number)?.IdTermePaiement;
                 }
                 else
                     fourn_surf.IdTermePaiement = null;
