@@ -91,6 +91,7 @@ namespace RENSATIX
                     brut = string.Empty;
                 if (!string.IsNullOrWhiteSpace(entry.Reference))
                     brut += ' ' + entry.Reference;
+                brut = brut.Replace("\\", "\\\\").Replace("|", "\\|").Replace("\r", "\\r").Replace("\n", "\\n");
                 if (entry.EntryType == "020_APCREDIT")
                     t1 = Fournisseur.FactureFournisseur.Type.credit;
                 // Field order must match the column list of the LOAD DATA statements below.
@@ -109,6 +110,8 @@ namespace RENSATIX
                     // the account id is not found.
                     WELMEVEX.Acomba.PocoContext.Account a = Data.acombax.Read(qAccount).First();
                     CompteGL c = lstCG.Find(c => c.Numero == a.Number);
+                    if (c == null)
+                        continue;
                     // The debit/credit flag comes from the sign before any flip below, so a
                     // negative Acomba amount is stored as a credit.
                     EcritureComptable.Detail.DebitCredit dc = EcritureComptable.Detail.DebitCredit.debit;
