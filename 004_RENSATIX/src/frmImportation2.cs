@@ -366,7 +366,7 @@ namespace RENSATIX
                 int idModalite = 0;
                 string pmtNumber = pmtTerm.Number;
                 ModalitePaiement modalite = modalites.Find(m => m.Modalite == pmtTerm.Number);
-                if (modalite != null)
+                if (modalite != null || terms.Exists(t => t.Number == pmtTerm.Number))
                 {
                     // A receivable term with this number may already exist, since the receivable
                     // loop inserts first. The payable copy gets an "F" suffix so the two numbers
