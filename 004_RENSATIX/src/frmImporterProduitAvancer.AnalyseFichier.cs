@@ -232,7 +232,8 @@ namespace RENSATIX
                     //Liste listant les produits à importer pour en vérifier la présence dans la feuille produit
                     lstMasterImporte.Add(codeProduit);
                     //Dictionnaire listant les options pour chaque produit master, utilisé ensuite pour vérifier la colonne sous-option sur la feuille produit
-                    dictOptionsMaster.Add(codeProduit, new string[] { codeOption1, nomOption1, nomOption2 });
+                    if (!dictOptionsMaster.ContainsKey(codeProduit))
+                        dictOptionsMaster.Add(codeProduit, new string[] { codeOption1, nomOption1, nomOption2 });
                 }
 
                 if (codeProduit.Length > 40)
