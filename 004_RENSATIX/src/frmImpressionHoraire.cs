@@ -408,6 +408,7 @@ namespace RENSATIX
                 lstHoraireX.AddRange(VmHoraireDuJour.GetLstHoraireCueilletteOuRV(this.dtpDu.Date, false, id, noClient, idVendeur, InstallationAssignation.Type.cueillette, new List<TypeEntite>(), this.dtpAu.Date));
                 type = InstallationAssignation.Type.cueillette;
             }
+            int debutRv = int.MaxValue;
             if (this.chkRendezVous.Checked)
             {
                 List<VmHoraireDuJour> lstRv = VmHoraireDuJour.GetLstHoraireCueilletteOuRV(this.dtpDu.Date, false, id, noClient, idVendeur, InstallationAssignation.Type.rendezvous, new List<TypeEntite>(), this.dtpAu.Date);
@@ -415,10 +416,12 @@ namespace RENSATIX
                 // below reorders the whole list again unless no sort button is checked.
                 if (Singleton.GetInstance.GetCrmActif)
                     lstRv = lstRv.OrderBy(d => d.DateDebutRV).ToList();
+                debutRv = lstHoraireX.Count;
                 lstHoraireX.AddRange(lstRv);
                 type = InstallationAssignation.Type.rendezvous;
             }
 
+            int index = 0;
             foreach (VmHoraireDuJour horaireX in lstHoraireX)
             {
                 ImpHoraire horaire = new ImpHoraire();
@@ -434,19 +437,17 @@ namespace RENSATIX
                 horaire.TempsReserve = !string.IsNullOrWhiteSpace(horaireX.StrTempsReserve) ? horaireX.StrTempsReserve : horaireX.TempsReserveToString();
                 horaire.Vehicule = horaireX.Vehicule;
                 horaire.Vendeur = horaireX.Vendeur;
-                // This tests the single overall type, not each row's own kind. When appointments
-                // are checked with other types, every row shows the place field instead of the
-                // customer address.
-                if (type == InstallationAssignation.Type.rendezvous)
+                // Appointment rows are added last, so the row's position tells its own kind. Only
+                // appointment rows show the place field instead of the customer address.
+                if (index++ >= debutRv)
                     horaire.Adresse = horaireX.Lieu;
                 lstHoraire2.Add(horaire);
             }
 
 
-            // Date is a string from ToShortDateString, so this sort is textual and follows the
-            // culture's short date format, not calendar order. Example: with day-first dates,
-            // "02/06/2016" sorts before "15/05/2016".
-            if (rdnTrierDate.Checked) lstHoraire2 = lstHoraire2.OrderBy(h => h.Date).ToList();
+            // Date is a string from ToShortDateString, so it is parsed back with the same culture
+            // to sort in calendar order.
+            if (rdnTrierDate.Checked) lstHoraire2 = lstHoraire2.OrderBy(h => DateTime.Parse(h.Date)).ToList();
             else if (RdnTrierClient.Checked) lstHoraire2 = lstHoraire2.OrderBy(h => h.Client).ToList();
             else if (rdnTrierFs.Checked) lstHoraire2 = lstHoraire2.OrderBy(h => h.FournisseurService).ToList();
             else if (rdnTrierReference.Checked) lstHoraire2 = lstHoraire2.OrderBy(h => h.ReferenceLivraison).ToList();
