@@ -289,10 +289,18 @@ namespace RENSATIX
                         // Pickup codes are expected to hold the branch number after the first
                         // hyphen; the part after it is parsed as an integer and matched against
                         // the branch numbers.
-                        Succursale succFound = Entites.Singleton.GetInstance.LstSuccursales.Find(s => s.numero == Convert.ToInt32(commande.ShopifyOrder.shipping_lines[0].code.Split('-')[1]));
+                        Succursale succFound = null;
+                        int noSucc;
+                        if (commande.ShopifyOrder.shipping_lines != null && commande.ShopifyOrder.shipping_lines.Length > 0 && commande.ShopifyOrder.shipping_lines[0].code != null)
+                        {
+                            string[] partiesCode = commande.ShopifyOrder.shipping_lines[0].code.Split('-');
+                            if (partiesCode.Length > 1 && int.TryParse(partiesCode[1], out noSucc))
+                                succFound = Entites.Singleton.GetInstance.LstSuccursales.Find(s => s.numero == noSucc);
+                        }
 
                         lblMethodeExpedition.Text = Langue.IsAnglais() ? "Pickup in Store" : "Cueillette en magasin";
-                        lblMethodeExpedition02.Text = (Langue.IsAnglais() ? "Branch : " : "Succursale : ") + Methodes.ToLowerFirstLetterCapitalize(succFound.nom);
+                        if (succFound != null)
+                            lblMethodeExpedition02.Text = (Langue.IsAnglais() ? "Branch : " : "Succursale : ") + Methodes.ToLowerFirstLetterCapitalize(succFound.nom);
                     }
 
                     else if (Entites.Singleton.GetInstance.GetSiegeSolvariaActif)
@@ -400,7 +408,8 @@ namespace RENSATIX
 
                         // The supplier-entry status is only shown when a CommandeECommerce record
                         // exists for this order.
-                        ChargerInscriptionFournisseur(cnn.MySqlCommande);
+                        if (commande.ShopifyGraphQLOrder != null)
+                            ChargerInscriptionFournisseur(cnn.MySqlCommande);
                     }
                 }
 
