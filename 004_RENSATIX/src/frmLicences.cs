@@ -232,10 +232,17 @@ namespace RENSATIX
         {
             // The timer callback runs on a thread-pool thread, so the reload is marshalled to the
             // UI thread before touching any control.
-            Invoke(new Action(() =>
+            try
             {
-                RemplirTbl();
-            }));
+                Invoke(new Action(() =>
+                {
+                    RemplirTbl();
+                }));
+            }
+            catch (InvalidOperationException) when (IsDisposed || !IsHandleCreated)
+            {
+                // The form was closed before the delay elapsed; there is nothing left to refresh.
+            }
 
         }
 
