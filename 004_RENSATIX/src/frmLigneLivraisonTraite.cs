@@ -184,7 +184,7 @@ namespace RENSATIX
                 // In box mode the typed count is truncated to a whole number of boxes, then
                 // multiplied by the box size: 3 boxes of 12.5 gives 37.5 units, rounded to 4
                 // decimals.
-                nQte = Convert.ToDecimal(Math.Round(Convert.ToInt32(nQte) * stck.ContenantTotal, 4, MidpointRounding.AwayFromZero));
+                nQte = Convert.ToDecimal(Math.Round(Convert.ToInt32(Math.Truncate(nQte)) * stck.ContenantTotal, 4, MidpointRounding.AwayFromZero));
             }
 
             Methodes.AjusterQuantite(prod, stck, cat, ref nQte);
