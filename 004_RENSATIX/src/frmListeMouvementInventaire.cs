@@ -84,8 +84,8 @@ namespace RENSATIX
                 lblLibelle.Text = strLabelProduit + ": " + Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetNumProduitParIdStock(idStock) + " | " + strLabelStock + ": " + Entites.Stock.GetStockNumeroParId(idStock);
             else
                 lblLibelle.Text = strLabelProduit + ": " + Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetNumProduitParIdStock(idStock);
-            // Hides the cost column for users without the cost permission. The column stays in the
-            // grid, so the filter box layout still counts its width.
+            // Hides the cost column for users without the cost permission. The filter box layout
+            // leaves out its width while it is hidden.
             if (!Auth.Usager.Permissions.VoirCoutProduits)
                 Cout.Visible = false;
             dgvMouvement.AutoGenerateColumns = false;
@@ -260,7 +260,8 @@ namespace RENSATIX
         /// </summary>
         private void txtDate_TextChanged(object sender, EventArgs e)
         {
-            nudMois.Value = 0;
+            if (!String.IsNullOrEmpty(txtDate.Text))
+                nudMois.Value = 0;
             Rechercher();
         }
    
@@ -432,7 +433,7 @@ namespace RENSATIX
             txtUsager.Width = dgvMouvement.Columns["Usager"].Width - 2;
             // The user box sits after every column from type transaction through comment, since
             // none of those columns has a filter.
-            txtUsager.Location = new System.Drawing.Point(txtTransaction.Location.X + txtTransaction.Width + ColTypeTransaction.Width + ColLoc.Width + ValeurModifiee.Width + EnMain.Width + Reserve.Width + Commande.Width + Cout.Width + ColCommentaire.Width + 2, 167);
+            txtUsager.Location = new System.Drawing.Point(txtTransaction.Location.X + txtTransaction.Width + ColTypeTransaction.Width + ColLoc.Width + ValeurModifiee.Width + EnMain.Width + Reserve.Width + Commande.Width + (Cout.Visible ? Cout.Width : 0) + ColCommentaire.Width + 2, 167);
 
             cmbActionPosee.Width = dgvMouvement.Columns["Type"].Width - 2;
             // Skips the branch column, which is filtered by the combo at the top instead.
