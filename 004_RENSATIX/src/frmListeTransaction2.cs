@@ -1048,7 +1048,10 @@ namespace RENSATIX
             lblClient.ResetText();
             lblTotal.ResetText();
             chkInclureProgressiveForfaitaire.Checked = false;
-            rdnBonVente.Checked = true;
+            if (Entites.Singleton.GetInstance.GetClientLitePOS)
+                rdnFacture.Checked = true;
+            else
+                rdnBonVente.Checked = true;
             dtpAu.txtDate.ResetText();
             dtpDu.txtDate.ResetText();
             chkInclureVenteEquipe.Checked = false;
