@@ -783,7 +783,7 @@ namespace RENSATIX
                         string commentaireReport = anciennecOcc.Commentaire;
                         List<Comptabilite.Fournisseur> lstFourn = Entites.Singleton.GetInstance.GetDatabase.GetOccurence.GetLstFournisseursParIdOccurence(anciennecOcc.Id);
                         anciennecOcc.Statut = Entites.Singleton.GetInstance.GetDatabase.GetTypeEntite.GetIdParNumeroInstallation(6);
-                        anciennecOcc.UpdateStatutReporte(liv.Date);
+                        anciennecOcc.UpdateStatutReporte(occ.Date);
                         if (assignationReporte.TypeDAssignation == Entites.InstallationAssignation.Type.livraison) Methodes.OrdonnerOccurenceLivraison(anciennecOcc.Date);
                         if (detail)
                         {
