@@ -396,13 +396,13 @@ namespace RENSATIX
                 Entites.Stock stock = null;
 
                 // A line tied to an order takes its product and stock from the order line. A free
-                // line uses its own IdProduit and IdStock. In the order case, detail and its
-                // nullable IDs are cast without the null checks used in the delivery branch.
+                // line uses its own IdProduit and IdStock. In the order case, a missing detail or
+                // ID leaves the matching product or stock empty.
                 if (lstTransferts[dgvDetail.SelectedRows[0].Index].IdLigneTransaction > 0)
                 {
                     Entites.Transaction.Detail detail = Singleton.GetInstance.GetDatabase.GetFacturation.GetDetailParId(lstTransferts[dgvDetail.SelectedRows[0].Index].IdLigneTransaction);
-                    produit = Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParId((int)detail.IdProduit);
-                    stock = Singleton.GetInstance.GetDatabase.GetStock.GetStockParId((int)detail.IdStock);
+                    if (detail != null && detail.IdProduit != null) produit = Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParId((int)detail.IdProduit);
+                    if (detail != null && detail.IdStock != null) stock = Singleton.GetInstance.GetDatabase.GetStock.GetStockParId((int)detail.IdStock);
                 }
                 else
                 {
