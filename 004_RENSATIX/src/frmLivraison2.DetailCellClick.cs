@@ -91,7 +91,7 @@ namespace RENSATIX
 
                             // A line that has been billed can never leave the delivery. Billing is
                             // checked before any branch that changes data.
-                            if (dtlTransac.IdFacture.HasValue && dtlTransac.IdFacture.Value > 0)
+                            if (dtlTransac != null && dtlTransac.IdFacture.HasValue && dtlTransac.IdFacture.Value > 0)
                             {
                                 string message;
                                 if (Langue.IsAnglais())
@@ -142,10 +142,9 @@ namespace RENSATIX
                                     }
                                     // Under status numbers 4 and 9 the removal is refused when
                                     // editing an existing slip, unless the category is flagged as
-                                    // installation-only with no inventory incidence. The category
-                                    // is dereferenced here without a null check, unlike the test
-                                    // just above.
-                                    if (statut != null && (statut.Numero == 4 || statut.Numero == 9) && categorie.AucuneIncidenceEnInv != Categories.AucuneIncidenceInv.installation && action == Action.modification)
+                                    // installation-only with no inventory incidence. A category
+                                    // that cannot be found gets no such exemption.
+                                    if (statut != null && (statut.Numero == 4 || statut.Numero == 9) && (categorie == null || categorie.AucuneIncidenceEnInv != Categories.AucuneIncidenceInv.installation) && action == Action.modification)
                                     {
                                         string message;
                                         if (Langue.IsAnglais())
