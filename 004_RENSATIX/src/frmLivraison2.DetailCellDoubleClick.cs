@@ -431,7 +431,7 @@ namespace RENSATIX
 
                             // QteExp is stored signed, so its absolute value is displayed. When
                             // QteExp is null or zero, the quantity to deliver is shown instead.
-                            if (i.QteExp != 0)
+                            if ((i.QteExp ?? 0) != 0)
                                 txtQuantite.Text = Methodes.DecimalToString(Math.Abs(i.QteExp.Value));
                             else
                                 txtQuantite.Text = Methodes.DecimalToString(i.QteALiv.Value);
