@@ -125,7 +125,7 @@ namespace RENSATIX
                                 typeInstallation = InstallationAssignation.Type.cueillette;
                                 break;
                             case Livraisons.TypeLivraison.installation:
-                                typeInstallation = InstallationAssignation.Type.cueillette;
+                                typeInstallation = InstallationAssignation.Type.installation;
                                 break;
                             case Livraisons.TypeLivraison.livraison:
                                 typeInstallation = InstallationAssignation.Type.livraison;
