@@ -176,7 +176,11 @@ namespace RENSATIX
                             {
                                 // For a physical location, both the quantity at that location and
                                 // the reserved on-hand quantity cap the value.
-                                if (varQte > Convert.ToDecimal(varLocStock.quantite))
+                                if (varLocStock == null)
+                                {
+                                    varQte = 0M;
+                                }
+                                else if (varQte > Convert.ToDecimal(varLocStock.quantite))
                                 {
                                     varQte = Convert.ToDecimal(varLocStock.quantite);
                                 }
