@@ -93,6 +93,7 @@ namespace RENSATIX
                 // original stock it came from.
                 if (lsttransfStock != null) idStock = lsttransfStock.IdVieuxStock;
                 Entites.LocalisationStock locStock = Entites.LocalisationStock.GetLocalisationStockParLocalisationetStock((int)cmbLocalisation.SelectedValue, idStock);
+                if (locStock == null) { txtQuantite.ResetText(); return; }
                 if (vm.TypeDeLigne == VirtualMode.VmTransfert.TypeLigne.entete)
                 {
                     // A header line takes the smaller of the quantity to transfer and the stock at
@@ -107,7 +108,7 @@ namespace RENSATIX
                     // already-transferred quantity counts as available again on top of the stock
                     // there.
                     if (locStock.idLocalisation == dtlTransf.IdLocalisationDepart && Methodes.champDecimal(txtQuantite.Text) > locStock.quantite + Convert.ToDecimal(dtlTransf.QteTransfere))
-                        txtQuantite.Text = Methodes.DecimalToString(Convert.ToDecimal(dtlTransf.QteTransfere));
+                        txtQuantite.Text = Methodes.DecimalToString(locStock.quantite + Convert.ToDecimal(dtlTransf.QteTransfere));
                     else if (locStock.idLocalisation != dtlTransf.IdLocalisationDepart && Methodes.champDecimal(txtQuantite.Text) > locStock.quantite)
                         txtQuantite.Text = Methodes.DecimalToString(locStock.quantite);
                 }
