@@ -416,6 +416,8 @@ namespace RENSATIX
                             if (client.Adresse.Contains("\r\n"))
                                 client.Adresse = client.Adresse.Replace("\r\n", "");
                             lblClient2.Text = client.Adresse + ", " + client.Ville + " " + client.CodePostal;
+                            lblClient3.ResetText();
+                            lblClient4.ResetText();
                             foreach (Comptabilite.Client.Telephone tel in Entites.Singleton.GetInstance.GetDatabase.GetClient.GetLstTelephonesParClient(client.IdClient))
                             {
                                 // Phone numbers are joined with commas. The first one goes into an
