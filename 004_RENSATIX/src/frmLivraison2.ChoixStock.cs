@@ -403,12 +403,11 @@ namespace RENSATIX
                         ModifierLibelleLivrerA();
                         RemplirTbl(false);
 
-                        // The && binds tighter than ||, so the grid becomes read-only for any sale
-                        // not invoiced nor cancelled, and for any cancelled slip.
-                        if (typeTransac != Entites.Transaction.TypeDeTransaction.facture
-                      && typeTransac != Entites.Transaction.TypeDeTransaction.annule
-                      || typeLivraisonEnCours == Entites.Livraisons.TypeLivraison.annule)
-                            this.dgvDetail.ReadOnly = true;
+                        // The grid is read-only for an invoiced or cancelled sale and for any
+                        // cancelled slip, and editable otherwise.
+                        this.dgvDetail.ReadOnly = typeTransac == Entites.Transaction.TypeDeTransaction.facture
+                      || typeTransac == Entites.Transaction.TypeDeTransaction.annule
+                      || typeLivraisonEnCours == Entites.Livraisons.TypeLivraison.annule;
                     }
                     // Any slip change discards the pending save state, since the fields were just
                     // reloaded from the database.
