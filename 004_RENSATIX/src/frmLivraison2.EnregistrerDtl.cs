@@ -198,7 +198,7 @@ namespace RENSATIX
                 decimal reserve = qte - (qteDejaLiv == 0 ? qte : qteDejaLiv);
                 if (reserve < 0)
                     RemettrePriorite(dtlTransac, loc, Math.Abs(reserve));
-                else
+                else if (reserve > 0 || qteDejaLiv == 0)
                 {
                     if (reserve > 0)
                         qtePourPriorite = reserve;
@@ -321,8 +321,7 @@ namespace RENSATIX
                     notif.Insert(true);
                 }
             }
-            // New record: the movement is -qte. Otherwise it is Avant minus the new quantity.
-            // Avant is set only in the printed branches above.
+            // New record: the movement is -qte. Otherwise it is the quantity delivered before minus the new quantity.
             if (bInstall)
             {
                 Entites.MouvementInv mvt = new Entites.MouvementInv(dtlTransac.IdProduit.Value,
@@ -337,7 +336,7 @@ namespace RENSATIX
                 Entites.MouvementInv mvt = new Entites.MouvementInv(dtlTransac.IdProduit.Value,
                                             dtlTransac.IdStock.Value,
                                             livraison.Numero, string.Empty,
-                                            Convert.ToDouble(livraisonLoc.Avant - livraisonLoc.QteLivree),
+                                            Convert.ToDouble(qteDejaLiv - qte),
                                             Entites.MouvementInv.Provenance.livraison,
                                             Entites.MouvementInv.ActionPosee.modifier, idSuc, locStck.idLocalisation);
             }
