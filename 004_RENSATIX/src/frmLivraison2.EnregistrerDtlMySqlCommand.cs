@@ -248,7 +248,7 @@ namespace RENSATIX
                 {
                     RemettrePriorite(commande, dtlTransac, obj, Math.Abs(tmpQte));
                 }
-                else
+                else if (tmpQte > 0 || qteAvant == 0)
                 {
                     if (tmpQte > 0)
                         qtePriorite = tmpQte;
