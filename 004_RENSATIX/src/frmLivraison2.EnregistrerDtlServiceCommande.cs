@@ -61,6 +61,7 @@ namespace RENSATIX
                 if (idLocStck != locStck.Id)
                 {
                     livLoc.Delete();
+                    LivraisonsLocalisation livLocSupprime = livLoc;
                     //On enregistre sur une nouvelle localisation
                     livLoc = Singleton.GetInstance.GetDatabase.GetLivraison.GetLivraisonLoc(idLivraison, dtlTransac.IdLigneTransaction, locStck.Id);
 
@@ -68,7 +69,7 @@ namespace RENSATIX
                     {
                         // The target location already has a row, so qte is added to it rather than
                         // replacing it. Example: 3 already there, moving 2 in gives 5.
-                        livLoc.Avant = livLoc.QteLivree;
+                        livLoc.Avant = livLoc.QteLivree + qteAvant;
                         livLoc.QteLivree += qte;
                         livLoc.Update();
 
@@ -95,6 +96,8 @@ namespace RENSATIX
                         // Avant keeps the quantity of the deleted row so the movement below
                         // records the change from it.
                         livLoc.Avant = qteAvant;
+                        livLoc.Pieces = livLocSupprime.Pieces;
+                        livLoc.DetailCoupe = livLocSupprime.DetailCoupe;
                         livLoc.Insert();
                     }
                 }
