@@ -63,7 +63,7 @@ namespace RENSATIX
                     livLoc = Singleton.GetInstance.GetDatabase2.GetLivraison.GetLivraisonLoc(commande, idLivraison, dtlTransac.IdLigneTransaction, locStck.Id);
                     if (livLoc != null)
                     {
-                        livLoc.Avant = livLoc.QteLivree;
+                        livLoc.Avant = livLoc.QteLivree + vieuxQte;
                         livLoc.QteLivree += qte;
                         livLoc.Update2(commande);
 
@@ -133,7 +133,8 @@ namespace RENSATIX
             {
                 // On a change, the movement is Avant minus QteLivree. Example: Avant 4, new 6
                 // gives -2, so two more units leave stock. In the merge case Avant is the
-                // destination's earlier quantity, so the result equals -qte.
+                // destination's earlier quantity plus the old location's quantity, so the result
+                // equals the old quantity minus qte.
                 var mvtInv = new MouvementInv(commande, dtlTransac.IdProduit.Value, dtlTransac.IdStock.Value, Livraisons.GetNumeroParLivraison2(commande, idLivraison),string.Empty ,Convert.ToDouble(livLoc.Avant - livLoc.QteLivree), MouvementInv.Provenance.livraison,
                     MouvementInv.ActionPosee.modifier, Singleton.GetInstance.GetDatabase2.GetFacturation.GetIdSuccursaleParTransac(commande, dtlTransac.IdTransaction), locStck.idLocalisation);
             }
