@@ -669,6 +669,7 @@ namespace RENSATIX
         /// </summary>
         private void CheckSyntaxAndReport()
         {
+            if (IsDisposed || Disposing || !IsHandleCreated) return;
             Invoke(new Action(() =>
             {
                 // The buttons are re-enabled before reloading, which leaves the exact-number mode
@@ -1541,6 +1542,7 @@ namespace RENSATIX
         {
             // The filter window is a separate form, so it is closed here along with this form.
             frmFiltre.Close();
+            DisposeTimer();
         }
 
         private void qitmParametres_MenuItemActivated(object sender, QMenuEventArgs e)
