@@ -258,7 +258,7 @@ namespace RENSATIX
 
                             // This runs after nonExp already holds the new shipped quantity, so
                             // the difference is taken from the grid's former completed value.
-                            diffCompl = ligne.QteReelleComplete - nonExp.QteReelleComplete;
+                            diffCompl = nonExp.QteReelleComplete - ligne.QteReelleComplete;
                             ligne.QteReelleComplete = nonExp.QteReelleComplete;
                         }
 
