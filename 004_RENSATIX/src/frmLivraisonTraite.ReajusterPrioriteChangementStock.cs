@@ -381,10 +381,11 @@ namespace RENSATIX
 			{
 				decimal? qteoriginal = dtl.QteVendue;
 
-				// Shipped quantity is lowered by the same amount as sold quantity so the remaining
+				// Shipped quantity is capped at the remaining sold quantity so the remaining
 				// line stays consistent. Example: sold 10, shipped 10, moving 4 leaves 6 and 6.
 				dtl.QteVendue -= qteDistribue;
-				dtl.QteExpedie -= qteDistribue;
+				if (dtl.QteExpedie > dtl.QteVendue)
+					dtl.QteExpedie = dtl.QteVendue;
 				dtl.UpdateExpedie2(commande);
 				dtl.Update2(commande);
 
