@@ -524,7 +524,7 @@ namespace RENSATIX
                         }
 
                         // If the whole delivered quantity at this location is moved, the delivery
-                        // row and its reservation are deleted and the cap becomes 0.
+                        // row and its reservation are deleted and the cap drops by qteTotal.
                         if (qteTotal == liv.QteLivree)
                         {
                             LivraisonsLocalisation.DeleteLivLoc(cmd, idlivraison, idlignedetail, locactuel.Id);
@@ -534,7 +534,7 @@ namespace RENSATIX
 
                             liv2.ValeurModifie = liv.QteLivree;
                             liv2.Insert2(cmd);
-                            idlocaav = 0;
+                            idlocaav -= qteTotal;
                         }
                         else
                         {
