@@ -445,7 +445,7 @@ namespace RENSATIX
                 Entites.Transaction.Detail det = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetDetailParId(liv.IdLigneTransaction, null, null, 0, null, null);
 
                 Entites.Produit prod = Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParId(det.IdProduit.Value, null, null, true, 0, null, null);
-                Entites.Stock stk = Entites.Singleton.GetInstance.GetDatabase.GetStock.GetStockParId(det.IdStock.Value, null, null, true, 0, null, null);
+                Entites.Stock stk = det.IdStock.HasValue ? Entites.Singleton.GetInstance.GetDatabase.GetStock.GetStockParId(det.IdStock.Value, null, null, true, 0, null, null) : null;
                 Entites.Categories ca = Entites.Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == prod.categorie);
 
                 // Falls back to the last stock for the product when the line's stock cannot be
