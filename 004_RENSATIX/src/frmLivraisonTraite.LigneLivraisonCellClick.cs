@@ -200,7 +200,7 @@ namespace RENSATIX
                             return;
                         dtlTransac = Singleton.GetInstance.GetDatabase.GetFacturation.GetDetailParId(liv.IdLigneTransaction);
                         prod = Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParId(dtlTransac.IdProduit.Value);
-                        stk = Singleton.GetInstance.GetDatabase.GetStock.GetStockParId(dtlTransac.IdStock.Value);
+                        stk = dtlTransac.IdStock.HasValue ? Singleton.GetInstance.GetDatabase.GetStock.GetStockParId(dtlTransac.IdStock.Value) : null;
 
                         cat = Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == prod.categorie);
 
@@ -240,9 +240,9 @@ namespace RENSATIX
 
                         dtlTransac = Singleton.GetInstance.GetDatabase.GetFacturation.GetDetailParId(liv.IdLigneTransaction);
                         prod = Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParId(dtlTransac.IdProduit.Value);
-                        stk = Singleton.GetInstance.GetDatabase.GetStock.GetStockParId(dtlTransac.IdStock.Value);
+                        stk = dtlTransac.IdStock.HasValue ? Singleton.GetInstance.GetDatabase.GetStock.GetStockParId(dtlTransac.IdStock.Value) : null;
 
-                        cat = Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == prod.categorie);
+                        cat = Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == prod?.categorie);
 
                         if (stk == null && prod != null)
                             stk = Singleton.GetInstance.GetDatabase.GetFacturation.GetDernierStockPourProduit(prod.id, null, null, true);
@@ -400,7 +400,8 @@ namespace RENSATIX
                     return;
                 }
                 // Choosing the same day as the current date does nothing.
-                if (inst.Date.Date == dtpDateDeReport.Date.Date)
+                DateTime dateActuelle = livraison.TypeDeLivraison != Livraisons.TypeLivraison.livraisonAvantInstallation ? inst.Date : Singleton.GetInstance.GetDatabase.GetOccurence.GetDateInstallationOccParId(livraison.IdOccurenceLivraison);
+                if (dateActuelle.Date == dtpDateDeReport.Date.Date)
                     return;
 
                 // A blocked schedule day for this assignment type refuses the change unless the
