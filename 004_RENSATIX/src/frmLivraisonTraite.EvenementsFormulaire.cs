@@ -59,7 +59,7 @@ namespace RENSATIX
                 }
             }
             // Si les dates sont identiques rien ne change
-            if (occurenceInstallation.Date.Date == dtpDateIns.Date.Date)
+            if (occurenceInstallation != null && occurenceInstallation.Date.Date == dtpDateIns.Date.Date)
                 return;
 
             if (Langue.IsAnglais())
@@ -123,9 +123,9 @@ namespace RENSATIX
                 Notification not = new Notification();
                 not.AUsager = transaction.IdUsagerVendeur;
                 if (Langue.IsAnglais())
-                    not.Commentaire = $"This {livraison.TypeLivraisonToString(false)} dated {livraison.Date.ToLongDateString()} has been postponed to {dtpDateDeReport.Date.ToLongDateString()}";
+                    not.Commentaire = $"This {livraison.TypeLivraisonToString(false)} dated {livraison.Date.ToLongDateString()} has been postponed to {dtpDateIns.Date.ToLongDateString()}";
                 else
-                    not.Commentaire = $"Cette {livraison.TypeLivraisonToString(false)} datant du {livraison.Date.ToLongDateString()} a été reportée au {dtpDateDeReport.Date.ToLongDateString()}";
+                    not.Commentaire = $"Cette {livraison.TypeLivraisonToString(false)} datant du {livraison.Date.ToLongDateString()} a été reportée au {dtpDateIns.Date.ToLongDateString()}";
 
                 not.commentaireGlobal = string.Empty;
                 not.Date = DateTime.Now;
@@ -133,7 +133,7 @@ namespace RENSATIX
                 not.numReference = livraison.Numero;
                 not.typeNotification = Notification.TypeNotification.livraisonReporte;
                 not.IdSuccursale = Auth.IdSuccursale;
-                not.datePrevue = dtpDateDeReport.Date;
+                not.datePrevue = dtpDateIns.Date;
                 not.Insert(true);
 
                 // The same Notification object is inserted a second time, now addressed to the
