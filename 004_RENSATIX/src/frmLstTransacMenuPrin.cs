@@ -103,7 +103,7 @@ namespace RENSATIX
         /// <summary>
         /// Runs on a worker thread on a copy of the list. It sets PayeEnEntier on the shared list
         /// under the lock, so an item is only marked if it is still present after a sort or reload.
-        /// Customer exemptions are not applied here.
+        /// Customer exemptions are applied here as in the displayed total.
         /// </summary>
         private void ThreadPayeEnEntier(List<Transaction> lst)
         {
@@ -114,23 +114,27 @@ namespace RENSATIX
                 // the transaction as fully paid.
                 if (transac.SousTotal != null)
                 {
-                    GroupTaxes grpTaxes = Singleton.GetInstance.LstGroupesTaxes.Find(g => g.IdGroupTaxes == transac.IdTaxeGroupe);
+                    Comptabilite.Taxe.Groupe grpTaxes = Singleton.GetInstance.LstGroupesTaxes2.Find(g => g.IdGroupe == transac.IdTaxeGroupe);
                     // Without a matching tax group the total is the bare subtotal.
                     if (grpTaxes == null)
                         totalTransac = (decimal)transac.SousTotal;
                     else
                     {
                         totalTransac = (decimal)transac.SousTotal;
+                        List<Exemption> lstExemptionsTransac = lstExemptions.FindAll(ex => ex.IdClient == transac.IdClient);
 
                         if (transac.SousTotalTaxable != null)
                         {
                             foreach (var taxe in grpTaxes.LstTaxes)
                             {
+                                if (lstExemptionsTransac.Find(ex => ex.IdTaxe == taxe.IdTaxe) != null)
+                                    continue;
+
                                 // Each rate is rounded to 5 decimals and each tax amount to 2
                                 // decimals, with midpoints away from zero, before summing. For
                                 // example, a taxable 100.00 at 0.05 and 0.09975 gives 5.00 + 9.98
                                 // (from 9.975), so a 100.00 subtotal totals 114.98.
-                                decimal taxeRate = Math.Round(Convert.ToDecimal(taxe.TaxeRate), 5, MidpointRounding.AwayFromZero);
+                                decimal taxeRate = Math.Round(taxe.Taux, 5, MidpointRounding.AwayFromZero);
                                 totalTransac += Math.Round((decimal)transac.SousTotalTaxable * taxeRate, 2, MidpointRounding.AwayFromZero);
                             }
                         }
@@ -357,8 +361,8 @@ namespace RENSATIX
                         if (transac.SousTotal != null)
                         {
                             // The displayed total uses the tax groups from LstGroupesTaxes2 and
-                            // skips every tax the customer is exempt from. It can therefore differ
-                            // from the amount used to decide "paid in full".
+                            // skips every tax the customer is exempt from, as does the amount used
+                            // to decide "paid in full".
                             Comptabilite.Taxe.Groupe grpTaxes = Singleton.GetInstance.LstGroupesTaxes2.Find(g => g.IdGroupe == transac.IdTaxeGroupe);
 
                             if (grpTaxes == null)
