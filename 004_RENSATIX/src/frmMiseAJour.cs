@@ -118,7 +118,6 @@ namespace RENSATIX
 
             if (listeVersions == null)
             {
-                Close();
                 return;
             }
 
