@@ -624,6 +624,7 @@ namespace RENSATIX
                         hdetailOcc.Insert();
                     }
                 }
+                hDetail = newHDetail;
                 #endregion
 
                 #region Suivi horaire
@@ -1299,8 +1300,10 @@ namespace RENSATIX
         {
             cmbModeLivraison.BackColor = System.Drawing.SystemColors.Window;
             if (cmbModeLivraison.SelectedIndex == -1) return;
-            if ((int)cmbModeLivraison.SelectedValue == occurence.ModeLivraison)
+            if ((int)cmbModeLivraison.SelectedValue != occurence.ModeLivraison)
             {
+                qitmEnregistrer.Enabled = true;
+                isModify = true;
             }
         }
 
@@ -1461,7 +1464,18 @@ namespace RENSATIX
                 // Vérification si les fournisseurs de services sont disponibles à la date à reporter
                 Fournisseur f1 = null;
                 if (!String.IsNullOrWhiteSpace(txtFs.Text))
-                    f1 = Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParNumero(txtFs.Text.Trim());
+                {
+                    foreach (string numero in txtFs.Text.Trim().Split(new Char[] { ';' }))
+                    {
+                        if (String.IsNullOrWhiteSpace(numero)) continue;
+                        Fournisseur fx = Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParNumero(numero.Trim());
+                        if (fx != null && Disponibilite.EstNonDisponibleEtHoraireBloque(fx.IdFournisseur, dtpDateDeReport.Date))
+                        {
+                            f1 = fx;
+                            break;
+                        }
+                    }
+                }
                 if (f1 != null && Disponibilite.EstNonDisponibleEtHoraireBloque(f1.IdFournisseur, dtpDateDeReport.Date))
                 {
                     string mess2 = "Vous ne pouvez pas ajouter ce fournisseur de service à l'horaire puisqu'il est indisponible dans la plage de date sélectionnée";
