@@ -299,9 +299,11 @@ namespace RENSATIX
 
         private void btnRequisition_Click(object sender, EventArgs e)
         {
-            // The transaction line is fetched again here and used without a null check; the button
-            // is hidden in the one case where the constructor found no line.
+            // The transaction line is fetched again here; nothing is done when the line no longer
+            // exists.
             Transaction.Detail dtlTransac = Singleton.GetInstance.GetDatabase.GetFacturation.GetDetailParId(notif.idLigneTransaction);
+            if (dtlTransac == null)
+                return;
 
             Comptabilite.Fournisseur fournisseur = null;
             if (dtlTransac.IdFournisseur.HasValue)
@@ -335,10 +337,10 @@ namespace RENSATIX
         {
             Transaction.Detail dtlTransac = Singleton.GetInstance.GetDatabase.GetFacturation.GetDetailParId(notif.idLigneTransaction);
             Stock stock = null;
-            if (dtlTransac.IdStock.HasValue && dtlTransac.IdStock.Value > 0)
+            if (dtlTransac != null && dtlTransac.IdStock.HasValue && dtlTransac.IdStock.Value > 0)
                 stock = Singleton.GetInstance.GetDatabase.GetStock.GetStockParId(dtlTransac.IdStock.Value);
             // Starts a direct transfer from the notification's branch; stock stays null when the
-            // line has no positive IdStock.
+            // line no longer exists or has no positive IdStock.
             frmLivraison2 frm = new frmLivraison2(frmLivraison2.AppelePar.transfertDirect, stock, notif, notif.IdSuccursale);
 
             if (mdiParent2 != null)
