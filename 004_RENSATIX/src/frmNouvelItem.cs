@@ -673,7 +673,7 @@ namespace RENSATIX
                     produit.IdPays = Convert.ToInt32(cmbPays.SelectedValue);
                 else
                     produit.IdPays = null;
-                if (cmbPoid.SelectedIndex >= 0)
+                if (cmbPoid.SelectedIndex > 0)
                     produit.UniteMesurePoid = (Produit.MesurePoid)Convert.ToInt32(cmbPoid.SelectedValue);
                 // The two checkboxes are mutually exclusive, so at most one control mode applies.
                 if (!chkBoiteComplete.Checked && !chkMultipleDe.Checked)
