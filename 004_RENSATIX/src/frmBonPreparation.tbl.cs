@@ -75,6 +75,7 @@ namespace RENSATIX
                 Entites.Transaction trans = Entites.Singleton.GetInstance.GetDatabase2.GetFacturation.GetTransactionParId(cmd, idTransac);
 
                 bool regenerer5704 = true;
+                var typeLivraisonInitiale = typeLivraisonEnCours;
 
                 // When at least one header is selected, only the selected headers are processed.
                 // Otherwise every row is added, and the loop below keeps only the headers.
@@ -322,7 +323,7 @@ namespace RENSATIX
                                         }
                                     }
 
-                                    if (typeLivraisonEnCours == Entites.Livraisons.TypeLivraison.remisParVous)
+                                    if (typeLivraisonInitiale == Entites.Livraisons.TypeLivraison.remisParVous)
                                     {
                                         Entites.Livraisons.Information info = Entites.Singleton.GetInstance.GetDatabase2.GetLivraison.GetInformationLivraison(cmd, liv.IdLivraison);
 
@@ -350,11 +351,11 @@ namespace RENSATIX
 
                                     VmLivraison detail = lstDetails.Find(d => d.IdLigneTransaction == dtlTransac.IdLigneTransaction && d.TypeDeLigne == VmLivraison.TypeLigne.detail);
 
-                                    // Nullable arithmetic is used here. If either quantity is null
+                                    // Nullable arithmetic is used here. If the shipped total is null
                                     // the result is null; otherwise, for example, 10 - 4 leaves 6
                                     // shipped.
                                     if (detail != null)
-                                        dtlTransac.QteExpedie = dtlTransac.QteExpedie - detail.QteExp;
+                                        dtlTransac.QteExpedie = dtlTransac.QteExpedie - detail.QteExp.GetValueOrDefault();
 
                                     // Turns a null result from the subtraction into 0 before it is
                                     // saved.
@@ -457,7 +458,7 @@ namespace RENSATIX
                                             }
                                         }
 
-                                        if (typeLivraisonEnCours == Entites.Livraisons.TypeLivraison.remisParVous)
+                                        if (typeLivraisonInitiale == Entites.Livraisons.TypeLivraison.remisParVous)
                                         {
                                             Entites.Livraisons.Information info = Entites.Singleton.GetInstance.GetDatabase2.GetLivraison.GetInformationLivraison(cmd, liv.IdLivraison);
 
@@ -641,7 +642,7 @@ namespace RENSATIX
                                                             }
                                                         }
                                                     }
-                                                    if (typeLivraisonEnCours == Entites.Livraisons.TypeLivraison.remisParVous)
+                                                    if (typeLivraisonInitiale == Entites.Livraisons.TypeLivraison.remisParVous)
                                                     {
                                                         Entites.Livraisons.Information info = Entites.Singleton.GetInstance.GetDatabase2.GetLivraison.GetInformationLivraison(cmd, liv.IdLivraison);
 
