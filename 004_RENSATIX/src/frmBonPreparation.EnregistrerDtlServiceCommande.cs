@@ -152,14 +152,14 @@ namespace RENSATIX
                 }
                 else
                 {
-                    // The three deltas always equal qte, so the tracking rows are skipped only
-                    // when qte is 0.
-                    decimal deltaCompl = (decimal)qte;
-                    decimal deltaExp = (decimal)qte;
-                    decimal deltaPre= (decimal)qte;
-                    traite.QteReelleExpedie += qte;
-                    traite.QteReellePrepare += qte;
-                    traite.QteReelleComplete += qte;
+                    // The three deltas are the change since the previous quantity, so the
+                    // tracking rows are skipped when it is 0.
+                    decimal deltaCompl = (decimal)qte - avant;
+                    decimal deltaExp = (decimal)qte - avant;
+                    decimal deltaPre= (decimal)qte - avant;
+                    traite.QteReelleExpedie += deltaExp;
+                    traite.QteReellePrepare += deltaPre;
+                    traite.QteReelleComplete += deltaCompl;
                     traite.DateExpedie = DateTime.Now;
                     traite.Update2(commande);
                     if (deltaPre != 0)
