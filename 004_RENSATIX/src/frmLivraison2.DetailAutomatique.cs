@@ -158,10 +158,10 @@ namespace RENSATIX
                                             QtR = (decimal)vmDtl.QteALiv;
                                         }
 
-                                        // The same location may already hold a line from the
-                                        // receipt loop. The quantity is added to that line so the
-                                        // location appears once.
-                                        var exite = lstAAjouter.Find(q => q.IdLocStock == lstLocStck[0].Id);
+                                        // The same location may already hold a row of this line
+                                        // from the receipt loop. The quantity is added to that row
+                                        // so the location appears once.
+                                        var exite = lstAAjouter.Find(q => q.IdLocStock == lstLocStck[0].Id && q.IdLigneTransaction == dtl.IdLigneTransaction);
 
                                         if (exite != null)
                                             exite.QteALiv += Convert.ToDecimal(QtR);
@@ -184,7 +184,7 @@ namespace RENSATIX
                                             QteReserveInventaire = 0;
                                         }
 
-                                        var exite = lstAAjouter.Find(q => q.IdLocStock == lstLocStck[0].Id);
+                                        var exite = lstAAjouter.Find(q => q.IdLocStock == lstLocStck[0].Id && q.IdLigneTransaction == dtl.IdLigneTransaction);
 
                                         if (exite != null)
                                             exite.QteALiv += Convert.ToDecimal(QtR);
