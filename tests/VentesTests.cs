@@ -485,6 +485,46 @@ namespace Tests
         }
 
         [Fact]
+        public void V9_deux_lignes_du_meme_stock_preparees_a_la_meme_localisation_gardent_chacune_leur_ligne()
+        {
+            Connecter();
+            Client(9462, "H2-9462", "Deux lignes Inc");
+            // Stock 9462 has 10 on hand in one location of branch 1; one sales slip has two lines of it, 3 and 2, each reserved on inventory.
+            Sql("delete from transactions_priorite where idtransactions_detail in (select d.idtransactions_detail from transactions_detail d join transactions t on t.idtransactions = d.idtransaction where t.idclient = 9462);" +
+                "delete from transactions_detail where idtransaction in (select idtransactions from transactions where idclient = 9462); delete from transactions where idclient = 9462;" +
+                "delete from localisationstock where idstock = 9462 or idlocalisation = 9462; delete from localisation where id = 9462;" +
+                "delete from stock where id = 9462; delete from produit where id = 9462;" +
+                "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, categorieproduit, actif, coutmoyen, du_promotion, au_promotion) " +
+                "values (9462, 'H2-RES-9462', 'Tapis en deux lignes', 'Two-line rug', 1, 1, 1, 10, '0001-01-01', '0001-01-01');" +
+                "insert into stock (id, idproduit, numero, prixdetail, coutachat, datedebut, datereception) values (9462, 9462, 1, 25, 10, now(), now());" +
+                "insert into localisation (id, idsuccursale, nometagere, type) values (9462, 1, 'H2-A9462', 0);" +
+                "insert into localisationstock (idlocalisation, idstock, quantite, priseinventaire) values (9462, 9462, 10, curdate());" +
+                "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (9462, 1, @u, 9462, 2, now(), 1, 1); set @t = last_insert_id();" +
+                "insert into transactions_detail (idtransaction, idstock, idproduit, ligne, qte_vendue, qte_expedie, prix, prix_regulier, description) values (@t, 9462, 9462, 1, 3, 0, 25, 25, 'Tapis en deux lignes');" +
+                "insert into transactions_priorite (idtransactions_detail, idsuccursale, date, ordre, quantite, reserve_sur) values (last_insert_id(), 1, now(), 1, 3, 0);" +
+                "insert into transactions_detail (idtransaction, idstock, idproduit, ligne, qte_vendue, qte_expedie, prix, prix_regulier, description) values (@t, 9462, 9462, 2, 2, 0, 25, 25, 'Tapis en deux lignes');" +
+                "insert into transactions_priorite (idtransactions_detail, idsuccursale, date, ordre, quantite, reserve_sur) values (last_insert_id(), 1, now(), 2, 2, 0);",
+                ("@u", Auth.Usager.Id));
+            var bon = (frmBonPreparation)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(frmBonPreparation));
+            typeof(frmBonPreparation).GetField("idSuccursale", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(bon, 1);
+            // As the slip's import and "deliver all" do: the lines' rows are planned one after the other into one list.
+            var lignes = new System.Collections.Generic.List<RENSATIX.VirtualMode.VmLivraison>();
+            using (var c = new Connexion(true))
+            {
+                c.MySqlCommande.Connection.Open();
+                var idTransaction = Convert.ToInt32(Scalaire("select idtransactions from transactions where reference = 9462 and idclient = 9462"));
+                foreach (var detail in new GetDatabase2().GetFacturation.GetLstDetailParTransac(c.MySqlCommande, idTransaction).OrderBy(d => d.Ligne))
+                {
+                    var args = new object[] { c.MySqlCommande, detail, detail.ToVmLivraison(), lignes };
+                    typeof(frmBonPreparation).GetMethod("GetDetailAutomatique", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(bon, args);
+                    lignes = (System.Collections.Generic.List<RENSATIX.VirtualMode.VmLivraison>)args[3];
+                }
+            }
+            // Each line has its own row at the location, with its own quantity.
+            Assert.Equal("1:3|2:2", string.Join("|", lignes.Select(l => l.Ligne + ":" + l.QteALiv.GetValueOrDefault().ToString("0"))));
+        }
+
+        [Fact]
         public void V2_au_retrait_d_une_reservation_la_ligne_en_attente_passe_sur_l_inventaire_disponible()
         {
             Connecter();
