@@ -115,7 +115,7 @@ namespace RENSATIX
 								// Subgroup numbers restart at 1 for each copy and go up in list
 								// order.
 								int num3 = 1;
-								List<Projet> list = lstProjetsInstallation.FindAll((Projet inst) => inst.IdLigneTransaction > 0 && inst.IdGroupe == groupeSelectionneIns.IdGroupe).ToList();
+								List<Projet> list = lstProjetsInstallation.FindAll((Projet inst) => inst.TypeDeLigne != Projet.TypeLigne.groupe && inst.IdLigneTransaction > 0 && inst.IdGroupe == groupeSelectionneIns.IdGroupe).ToList();
 								foreach (Projet ligne in list)
 								{
 									if (ligne.TypeDeLigne == Projet.TypeLigne.sousgroupe)
