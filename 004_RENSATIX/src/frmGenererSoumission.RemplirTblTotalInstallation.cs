@@ -43,9 +43,9 @@ namespace RENSATIX
             }
             else
             {
-                // When rebuilding from memory, generated note, total and spacer rows are removed
-                // first. Otherwise each call would add another copy of them.
-                lstProjetsInstallationGlobal.RemoveAll(o => o.TypeDeLigne == Entites.Projet.TypeLigne.note || o.TypeDeLigne == Entites.Projet.TypeLigne.total || o.TypeDeLigne == Entites.Projet.TypeLigne.vide);
+                // When rebuilding from memory, generated note, total and spacer rows and the cached
+                // detail lines are removed first. Otherwise each call would add another copy of them.
+                lstProjetsInstallationGlobal.RemoveAll(o => o.TypeDeLigne == Entites.Projet.TypeLigne.note || o.TypeDeLigne == Entites.Projet.TypeLigne.total || o.TypeDeLigne == Entites.Projet.TypeLigne.vide || lstLignesDetaillesInstallation.Contains(o));
             }
             if (loadFromDB)
             {
