@@ -112,6 +112,32 @@ namespace Tests
             finally { Sql(nettoyer); }
         }
 
+        // "Produire le rapport du jour" of frmEvaluationInventaire on a date that has no evaluation yet (all branches, the default):
+        // the evaluation is produced and its stock lines fill the grid.
+        [Fact]
+        public void I12_produire_l_evaluation_d_une_date_sans_evaluation_la_cree()
+        {
+            const string nettoyer = "delete d from detail_evaluationinventaire d join evaluationinventaire e on e.id = d.idevaluationinventaire where e.date = '2003-04-04';" +
+                "delete from evaluationinventaire where date = '2003-04-04';";
+            InsererInventaire();
+            // Produire reads each located stock item of the branch whole: its start and receipt dates, as the program's stock has them.
+            Sql(nettoyer + "update stock set datedebut = ifnull(datedebut, '2024-01-10'), datereception = ifnull(datereception, '2024-01-10');");
+            Connecter();
+            try
+            {
+                using (var f = new frmEvaluationInventaire())
+                {
+                    f.Show();
+                    Champ<ControlesRensatix.ChoixDate>(f, "chdDate").Date = new DateTime(2003, 4, 4);
+                    Appeler(f, "qitmProduire_MenuItemActivated", null, null);
+                    Assert.Equal(1, Convert.ToInt32(Scalaire("select count(*) from evaluationinventaire where date = '2003-04-04' and idsuccursale = 1")));
+                    Assert.Contains("T7-INV-9700", Champ<DataGridView>(f, "dgvRapport").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value)));
+                    f.Close();
+                }
+            }
+            finally { Sql(nettoyer); }
+        }
+
         [Fact]
         public void I12_les_livraisons_non_expediees_listent_les_produits_sortis_de_l_inventaire_et_leur_cout()
         {
