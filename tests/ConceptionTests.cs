@@ -105,6 +105,40 @@ namespace Tests
         }
 
         [Fact]
+        public void V8_supprimer_un_groupe_met_en_file_la_ligne_de_transaction_de_son_produit()
+        {
+            Connecter();
+            Sql(ViderProjet);
+            // The hardwood in both groups shares transaction line 10100; the subfloor, on line 10101, is only in the kitchen.
+            Projet(1, "(10100, 10100, 1, '', 0, 1, 0, 0, 'Salon', 0, 0, 0, 0), (10101, 10100, 1, 'Bois franc chene', 20, 1, 2, 10100, '', 10100, 3, 5, 1)," +
+                "(10103, 10100, 2, '', 0, 1, 0, 0, 'Cuisine', 0, 0, 0, 0), (10104, 10100, 2, 'Bois franc chene', 10, 1, 2, 10100, '', 10100, 3, 5, 1), (10105, 10100, 2, 'Sous-plancher', 10, 1, 2, 10101, '', 10101, 1, 1.5, 2);");
+            Connecter();
+            try
+            {
+                using (var f = new frmGenererSoumission(10100, new List<Transaction.Detail>()))
+                {
+                    f.Show();
+                    Application.DoEvents();
+                    // A click on the delete cell of the kitchen's group row, answered Yes.
+                    var projets = Champ<List<Projet>>(f, "lstProjetsMateriaux");
+                    var clic = new DataGridViewCellEventArgs(Champ<DataGridViewColumn>(f, "ColSupprimer").Index, projets.FindIndex(p => p.TypeDeLigne == RENSATIX.Entites.Projet.TypeLigne.groupe && p.IdGroupe == 2));
+                    Assert.Single(Boites(f, () => Appeler(f, "dgvGroupes_CellClick", Champ<DataGridView>(f, "dgvGroupes"), clic)));
+                    // The subfloor's line is left to delete; the hardwood's stays, the living room still uses it.
+                    var aSupprimer = Champ<List<int>>(f, "lstSupprimerLigneTransaction");
+                    Assert.Equal(new[] { 10101 }, aSupprimer);
+                    // Not regenerated here: the quote has no such lines.
+                    aSupprimer.Clear();
+                    typeof(frmGenererSoumission).GetField("isModify", Tous).SetValue(f, false);
+                    Assert.Empty(Boites(f, f.Close));
+                }
+            }
+            finally
+            {
+                Sql(ViderProjet);
+            }
+        }
+
+        [Fact]
         public void V8_les_bons_de_preparation_d_un_groupe_du_projet_livrent_les_produits_choisis()
         {
             Connecter();
