@@ -120,5 +120,30 @@ namespace Tests
                 Assert.Equal("Bannière S26|" + Path.GetFileName(fichier) + "|OK|" + Auth.Usager.NomUsager + "|S26-F1, S26-F2", ligne);
             }
         }
+
+        // C11: the banner's EDI settings (frmFacturationEDIParametre) open with the FTP port saved for it, 5021.
+        [Fact]
+        public void C11_les_parametres_edi_d_une_banniere_montrent_son_port_ftp()
+        {
+            Connecter();
+            const int n = 92610;
+            Sql("delete from parametre_banniere where idbanniere = @n; delete from typeentite where id = @n;" +
+                "insert into typeentite (id, type, descriptionfr, descriptionan, numero, code) values (@n, @banniere, 'Bannière S26P', 'Banner S26P', 0, '');" +
+                "insert into parametre_banniere values (@n, 1, 0, 'S26ENV', 'S26REC', 'ftp://127.0.0.1:5021', '', 5021, 'edi', 'edi', 0, 1);",
+                ("@n", n), ("@banniere", (int)RENSATIX.Entites.TypesEntite.banniere));
+            try
+            {
+                using (var f = new frmFacturationEDIParametre())
+                {
+                    f.Show();
+                    Application.DoEvents();
+                    IEnumerable<Control> tous(Control c) => c.Controls.Cast<Control>().SelectMany(e => new[] { e }.Concat(tous(e)));
+                    var page = tous(f).Single(c => c is Syncfusion.Windows.Forms.Tools.TabPageAdv && Equals(c.Tag, n));
+                    Assert.Equal(5021m, tous(page).OfType<NumericUpDown>().Single(c => Equals(c.Tag, frmFacturationEDIParametre.Propriete.port)).Value);
+                    f.Close();
+                }
+            }
+            finally { Sql("delete from parametre_banniere where idbanniere = @n; delete from typeentite where id = @n;", ("@n", n)); }
+        }
     }
 }
