@@ -292,7 +292,7 @@ namespace RENSATIX
 				if (numeroLigne == 2000)
 				{
 					// Each batch overwrites the same TEMPENTRY2 file before it is loaded.
-					File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPENTRY2.txt", lsTemp, System.Text.Encoding.UTF8);
+					File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPENTRY2.txt", lsTemp, new System.Text.UTF8Encoding(false));
 					fichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPENTRY2.txt";
 					cm.CommandText = "LOAD DATA LOCAL INFILE " + '"' + fichier + '"' + "INTO TABLE ecriture_comptable FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idecriture_comptable,numero,idperiode,iddevise,date,description,exchange_rate,module,type,annule,renverser);";
 					// MySQL treats a backslash in a quoted string as an escape. The Windows path
@@ -311,7 +311,7 @@ namespace RENSATIX
 
 			// This loads the remainder left after the last full batch. When the count is an exact
 			// multiple of 2000, the file written here is empty.
-			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPENTRY2.txt", lsTemp, System.Text.Encoding.UTF8);
+			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPENTRY2.txt", lsTemp, new System.Text.UTF8Encoding(false));
 			fichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPENTRY2.txt";
 			cm.CommandText = "LOAD DATA LOCAL INFILE " + '"' + fichier + '"' + "INTO TABLE ecriture_comptable FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idecriture_comptable,numero,idperiode,iddevise,date,description,exchange_rate,module,type,annule,renverser);";
 			cm.CommandText = cm.CommandText.Replace(@"\", @"\\");
@@ -342,7 +342,7 @@ namespace RENSATIX
 
 				if (numeroLigne == 2000)
 				{
-					File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPENTRYDTL2.txt", lsTemp, System.Text.Encoding.UTF8);
+					File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPENTRYDTL2.txt", lsTemp, new System.Text.UTF8Encoding(false));
 					fichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPENTRYDTL2.txt";
 					cm.CommandText = "LOAD DATA LOCAL INFILE " + '"' + fichier + '"' + "INTO TABLE ecriture_comptable_detail FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idecriture_comptable_detail,idecriture,idcompte,montant,debit_credit,ordre,montant_etranger);";
 					cm.CommandText = cm.CommandText.Replace(@"\", @"\\");
@@ -357,7 +357,7 @@ namespace RENSATIX
 			lire.Close();
 
 			// This loads the remaining detail rows.
-			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPENTRYDTL2.txt", lsTemp, System.Text.Encoding.UTF8);
+			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPENTRYDTL2.txt", lsTemp, new System.Text.UTF8Encoding(false));
 			fichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPENTRYDTL2.txt";
 			cm.CommandText = "LOAD DATA LOCAL INFILE " + '"' + fichier + '"' + "INTO TABLE ecriture_comptable_detail FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idecriture_comptable_detail,idecriture,idcompte,montant,debit_credit,ordre,montant_etranger);";
 			cm.CommandText = cm.CommandText.Replace(@"\", @"\\");
@@ -386,7 +386,7 @@ namespace RENSATIX
 
 				if (numeroLigne == 2000)
 				{
-					File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPCHECK2.txt", lsTemp, System.Text.Encoding.UTF8);
+					File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPCHECK2.txt", lsTemp, new System.Text.UTF8Encoding(false));
 					fichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPCHECK2.txt";
 					cm.CommandText = "LOAD DATA LOCAL INFILE " + '"' + fichier + '"' + "INTO TABLE ecriture_comptable_cheque FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idecriture_comptable_cheque,idecriture_comptable,numero_cheque,nom,pers_ress,adresse,ville,idpays,idprovince,code_postal,telephone,commentaire);";
 					cm.CommandText = cm.CommandText.Replace(@"\", @"\\");
@@ -401,7 +401,7 @@ namespace RENSATIX
 			lire.Close();
 
 			// This loads the remaining cheque rows.
-			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPCHECK2.txt", lsTemp, System.Text.Encoding.UTF8);
+			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPCHECK2.txt", lsTemp, new System.Text.UTF8Encoding(false));
 			fichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPCHECK2.txt";
 			cm.CommandText = "LOAD DATA LOCAL INFILE " + '"' + fichier + '"' + "INTO TABLE ecriture_comptable_cheque FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idecriture_comptable_cheque,idecriture_comptable,numero_cheque,nom,pers_ress,adresse,ville,idpays,idprovince,code_postal,telephone,commentaire);";
 			cm.CommandText = cm.CommandText.Replace(@"\", @"\\");
