@@ -239,7 +239,7 @@ namespace RENSATIX
                 // is reused, so each load must finish before it is overwritten.
                 if (count == 2000)
                 {
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPPAIEMENTSFOURNISSEUR2.txt", returnlist, Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPPAIEMENTSFOURNISSEUR2.txt", returnlist, new UTF8Encoding(false));
                     path = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPPAIEMENTSFOURNISSEUR2.txt";
                     // LINES TERMINATED BY '\r\n' matches File.WriteAllLines, which uses the
                     // Windows newline.
@@ -257,7 +257,7 @@ namespace RENSATIX
             sr.Close();
             // Loads the remainder. When the line count is an exact multiple of 2000, this loads an
             // empty file.
-            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPPAIEMENTSFOURNISSEUR2.txt", returnlist, Encoding.UTF8);
+            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPPAIEMENTSFOURNISSEUR2.txt", returnlist, new UTF8Encoding(false));
 
             path = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPPAIEMENTSFOURNISSEUR2.txt";
             maCommande.CommandText = $"LOAD DATA LOCAL INFILE \"{path}\"" + $"INTO TABLE transactions_paiement FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idpaiement,numero,idclient,idrecevable,idmode_paiement,idsuccursale,annule,date,montant,escompte,idcheque,idusager,type,idperiode,description,exchange_rate,impact_au_gl,inscrit_au_gl);";
@@ -287,7 +287,7 @@ namespace RENSATIX
                 SetQuantite($"{count.ToString()}");
                 if (count == 2000)
                 {
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPPAIEMENTSFOURNISSEURGL2.txt", returnlist, Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPPAIEMENTSFOURNISSEURGL2.txt", returnlist, new UTF8Encoding(false));
                     path = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPPAIEMENTSFOURNISSEURGL2.txt";
                     maCommande.CommandText = $"LOAD DATA LOCAL INFILE \"{path}\"" + $"INTO TABLE transactions_paiement_gl FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idtransactions_paiement_gl,idpaiement,idpaiement_detail,idcompte,ordre,montant,debit_credit);";
                     maCommande.CommandText = maCommande.CommandText.Replace("\\", "\\\\");
@@ -299,7 +299,7 @@ namespace RENSATIX
                 }
             }
             sr.Close();
-            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPPAIEMENTSFOURNISSEURGL2.txt", returnlist, Encoding.UTF8);
+            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPPAIEMENTSFOURNISSEURGL2.txt", returnlist, new UTF8Encoding(false));
 
             path = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPPAIEMENTSFOURNISSEURGL2.txt";
 
@@ -336,7 +336,7 @@ namespace RENSATIX
                 SetQuantite($"{count.ToString()}");
                 if (count == 2000)
                 {
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt", returnlist, Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt", returnlist, new UTF8Encoding(false));
                     path = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt";
                     maCommande.CommandText = $"LOAD DATA LOCAL INFILE \"{path}\"" + $"INTO TABLE transactions_paiement_detail FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idtransactions_paiement_detail,idpaiement,idtransaction,idfacture,idinscription_client,montant,escompte,numero_acomba,used_amount);";
                     maCommande.CommandText = maCommande.CommandText.Replace("\\", "\\\\");
@@ -348,7 +348,7 @@ namespace RENSATIX
                 }
             }
             sr.Close();
-            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt", returnlist, Encoding.UTF8);
+            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt", returnlist, new UTF8Encoding(false));
 
             path = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt";
 
