@@ -160,7 +160,7 @@ namespace RENSATIX
                 // bulk-loaded, and the counters restart.
                 if (compteur == 2000)
                 {
-                    System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPFACTUREFOURN2.txt", strsql, Encoding.UTF8);
+                    System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPFACTUREFOURN2.txt", strsql, new UTF8Encoding(false));
                     sFile = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPFACTUREFOURN2.txt";
                     cmd.CommandText = "LOAD DATA LOCAL INFILE \"" + sFile + "\"INTO TABLE fournisseur_s_facture FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idfacture,numero,idfournisseur,idpaye_a,idpayable,idperiode,idterme_paiement,idtaxe_groupe,idcompte_achat,date,sous_total,transport,escompte,taxe1,taxe2,libelle_taxe1,libelle_taxe2,commentaire,impact_gl,inscrit_gl,exchange_rate,type,numero_acomba,mode_inscription);";
                     // The staging path is placed inside a quoted SQL literal, where a backslash
@@ -178,7 +178,7 @@ namespace RENSATIX
             st.Close();
             // The final partial batch is loaded after the loop. This also runs when the batch is
             // empty.
-            System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPFACTUREFOURN2.txt", strsql, Encoding.UTF8);
+            System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPFACTUREFOURN2.txt", strsql, new UTF8Encoding(false));
             sFile = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPFACTUREFOURN2.txt";
             cmd.CommandText = "LOAD DATA LOCAL INFILE \"" + sFile + "\"INTO TABLE fournisseur_s_facture FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idfacture,numero,idfournisseur,idpaye_a,idpayable,idperiode,idterme_paiement,idtaxe_groupe,idcompte_achat,date,sous_total,transport,escompte,taxe1,taxe2,libelle_taxe1,libelle_taxe2,commentaire,impact_gl,inscrit_gl,exchange_rate,type,numero_acomba,mode_inscription);";
             cmd.CommandText = cmd.CommandText.Replace(@"\", @"\\");
@@ -202,7 +202,7 @@ namespace RENSATIX
                 SetQuantite(compteur.ToString());
                 if (compteur == 2000)
                 {
-                    System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPFACTUREFOURNDTL2.txt", strsql, Encoding.UTF8);
+                    System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPFACTUREFOURNDTL2.txt", strsql, new UTF8Encoding(false));
                     sFile = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPFACTUREFOURNDTL2.txt";
                     cmd.CommandText = "LOAD DATA LOCAL INFILE \"" + sFile + "\"INTO TABLE fournisseur_s_facture_gl FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idfacture_gl, idfacture,idcompte,ordre,montant,debit_credit);";
                     cmd.CommandText = cmd.CommandText.Replace(@"\", @"\\");
@@ -214,7 +214,7 @@ namespace RENSATIX
                 }
             }
             st.Close();
-            System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPFACTUREFOURNDTL2.txt", strsql, Encoding.UTF8);
+            System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPFACTUREFOURNDTL2.txt", strsql, new UTF8Encoding(false));
             sFile = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPFACTUREFOURNDTL2.txt";
             cmd.CommandText = "LOAD DATA LOCAL INFILE \"" + sFile + "\"INTO TABLE fournisseur_s_facture_gl FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idfacture_gl, idfacture,idcompte,ordre,montant,debit_credit);";
             cmd.CommandText = cmd.CommandText.Replace(@"\", @"\\");
