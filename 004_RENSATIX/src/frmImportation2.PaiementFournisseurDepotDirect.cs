@@ -233,7 +233,7 @@ namespace RENSATIX
                     // that last load reads an empty file.
                     if (i == 2000)
                     {
-                        File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt", Inserts, Encoding.UTF8);
+                        File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt", Inserts, new UTF8Encoding(false));
                         temp = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt";
                         // The '\r\n' here is a real CR LF pair written into the SQL text. It
                         // matches the line ending that File.WriteAllLines produces on Windows. The
@@ -256,7 +256,7 @@ namespace RENSATIX
 
             // This loads the final partial batch, or the whole file when it has fewer than 2000
             // rows.
-            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt", Inserts, Encoding.UTF8);
+            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt", Inserts, new UTF8Encoding(false));
             temp = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt";
             con.CommandText = "LOAD DATA LOCAL INFILE \"" + temp + "\"" + "INTO TABLE fournisseur_s_paiement FIELDS TERMINATED BY '|' " + "LINES TERMINATED BY '\r\n'" +
                 "(idfournisseur_paiement,numero,idfournisseur,idpayable,idperiode,idmode_paiement,date,montant,escompte,description,paiement_autorise,depot_direct_envoye,impact_gl,inscrit_gl,exchange_rate,idusager,type,numero_cheque,cheque_annule);";
@@ -286,7 +286,7 @@ namespace RENSATIX
                     SetQuantite(i.ToString());
                     if (i == 2000)
                     {
-                        File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt", Inserts, Encoding.UTF8);
+                        File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt", Inserts, new UTF8Encoding(false));
                         temp = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt";
                         con.CommandText = "LOAD DATA LOCAL INFILE \"" + temp + "\"" + "INTO TABLE fournisseur_s_paiement_gl FIELDS TERMINATED BY '|' " + "LINES TERMINATED BY '\r\n'" +
                             "(idpaiement_gl,idpaiement,idpaiement_detail,idcompte,ordre,montant,debit_credit);";
@@ -301,7 +301,7 @@ namespace RENSATIX
                 }
             }
 
-            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt", Inserts, Encoding.UTF8);
+            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt", Inserts, new UTF8Encoding(false));
             temp = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt";
             con.CommandText = "LOAD DATA LOCAL INFILE \"" + temp + "\"" + "INTO TABLE fournisseur_s_paiement_gl FIELDS TERMINATED BY '|' " + "LINES TERMINATED BY '\r\n'" +
                 "(idpaiement_gl,idpaiement,idpaiement_detail,idcompte,ordre,montant,debit_credit);";
@@ -333,7 +333,7 @@ namespace RENSATIX
                     SetQuantite(i.ToString());
                     if (i == 2000)
                     {
-                        File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt", Inserts, Encoding.UTF8);
+                        File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt", Inserts, new UTF8Encoding(false));
                         temp = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt";
                         con.CommandText = "LOAD DATA LOCAL INFILE \"" + temp + "\"" + "INTO TABLE fournisseur_s_paiement_detail FIELDS TERMINATED BY '|' " + "LINES TERMINATED BY '\r\n'" +
                             "(idpaiement_detail,idfournisseur_paiement,idfournisseur_facture,montant,escompte);";
@@ -348,7 +348,7 @@ namespace RENSATIX
                 }
             }
 
-            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt", Inserts, Encoding.UTF8);
+            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt", Inserts, new UTF8Encoding(false));
             temp = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt";
             con.CommandText = "LOAD DATA LOCAL INFILE \"" + temp + "\"" + "INTO TABLE fournisseur_s_paiement_detail FIELDS TERMINATED BY '|' " + "LINES TERMINATED BY '\r\n'" +
                 "(idpaiement_detail,idfournisseur_paiement,idfournisseur_facture,montant,escompte);";
