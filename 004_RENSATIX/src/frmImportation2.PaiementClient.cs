@@ -121,7 +121,7 @@ namespace RENSATIX
                 // cancelled, discount and cheque, and the null updates below clear them. Amounts
                 // and rates are written with the invariant culture so the decimal separator is
                 // always a dot. For example, 1234.5 stays "1234.5" rather than "1234,5".
-                lstString.Add($"{count}" + "|" + $"{pmt.ARReceiptSequence}" + "|" + $"{client.IdClient}" + "|" + $"{rec.IdRecevable}" + "|" + $"{mode.IdModePaiement}" + "|" + $"{1}" + "|" + $"{0}" + "|" +   $"{pmt.Date.ToString("yyyy-MM-dd")}" + "|" + $"{pmt.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture.NumberFormat)}" + "|" + $"{0}" + "|" + $"{0}" + "|" + $"{1}" + "|" + $"{(Int32)newtype}" + "|" + $"{idPer}" + "|" + $"{pmt.Description}" + "|" + $"{Convert.ToDecimal(pmt.ExchangeRate).ToString(System.Globalization.CultureInfo.InvariantCulture.NumberFormat)}" + "|" + $"{Convert.ToInt16(pmt.HasGLImpact)}" + "|" + $"{Convert.ToInt16(pmt.IsCommitedToGL)}");
+                lstString.Add($"{count}" + "|" + $"{pmt.ARReceiptSequence}" + "|" + $"{client.IdClient}" + "|" + $"{rec.IdRecevable}" + "|" + $"{mode.IdModePaiement}" + "|" + $"{1}" + "|" + $"{0}" + "|" +   $"{pmt.Date.ToString("yyyy-MM-dd")}" + "|" + $"{pmt.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture.NumberFormat)}" + "|" + $"{0}" + "|" + $"{0}" + "|" + $"{1}" + "|" + $"{(Int32)newtype}" + "|" + $"{idPer}" + "|" + $"{EchapperChamp(pmt.Description)}" + "|" + $"{Convert.ToDecimal(pmt.ExchangeRate).ToString(System.Globalization.CultureInfo.InvariantCulture.NumberFormat)}" + "|" + $"{Convert.ToInt16(pmt.HasGLImpact)}" + "|" + $"{Convert.ToInt16(pmt.IsCommitedToGL)}");
 
                 foreach (var line in pmt.TransactionLines)
                 {
