@@ -136,7 +136,7 @@ namespace RENSATIX
                         pmt.Date.ToString("yyyy-MM-dd"),
                         pmt.TotalAmount.ToString(CultureInfo.InvariantCulture.NumberFormat),
                         pmt.TotalDiscount.ToString(CultureInfo.InvariantCulture.NumberFormat),
-                        pmt.Description,
+                        EchapperChamp(pmt.Description),
                         Convert.ToInt16(!pmt.IsOnHold),
                         Convert.ToInt16(!pmt.IsOnHold),
                         Convert.ToInt16(pmt.HasGLImpact),
