@@ -199,6 +199,54 @@ namespace Tests
             Assert.DoesNotContain("F-9701", journal);
         }
 
+        // frmImportation2's receivable migration (Ctrl+F12): a customer whose receivable, tax group and term have no local match.
+        [Fact]
+        public void S6_la_migration_des_recevables_garde_le_recevable_du_client_sans_correspondance()
+        {
+            const string cle = "ACOMBA_DEV_KEY", usager = "supervisor", motDePasse = "ACOMBA_PASSWORD", societe = "SocieteTestsRecevables";
+            string suffixe = DateTime.Now.Ticks.ToString().Substring(8), numero = "RV" + suffixe;
+            var dossier = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "acombax-recevables-" + suffixe);
+            System.IO.Directory.CreateDirectory(dossier);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(dossier, societe + ".json"),
+                "{\"Usagers\":{\"" + usager + "\":\"" + motDePasse + "\"},\"ClesDev\":[\"" + cle + "\"],\"Tables\":{}}");
+            Environment.SetEnvironmentVariable("ACOMBAX_DONNEES", dossier);
+            var ancienneSociete = (string)Scalaire("select societeacomba from parametre where numero = 1");
+            Sql("update parametre set societeacomba = @s where numero = 1", ("@s", societe));
+            Connecter();
+            Sql("insert into client_s (numero, nom, idrecevable) values (@n, 'RECEVABLE', 1)", ("@n", numero));
+            try
+            {
+                var acomba = new WELMEVEX.SDK.API.AcombaX("localhost", 8002) { DevKey = cle };
+                acomba.Login(usager, motDePasse, societe);
+                var c = acomba.GetNew<WELMEVEX.Acomba.PocoContext.Customer>();
+                c.Number = numero; c.IsActive = true;
+                c.ARAccountingSetup = acomba.GetNew<WELMEVEX.Acomba.PocoContext.ARAccountingSetup>();
+                c.ARAccountingSetup.Number = 987654;
+                c.TaxGroup = acomba.GetNew<WELMEVEX.Acomba.PocoContext.TaxGroup>();
+                c.TaxGroup.Number = "G" + suffixe;
+                acomba.ARService.SaveCustomer(c);
+                acomba.Logout();
+
+                using (var f = new frmImportation2())
+                {
+                    f.Show();
+                    // As the button's task runs it, on a client it logs in itself (the migration's own key).
+                    RENSATIX.Data.acombax = new WELMEVEX.SDK.API.AcombaX("localhost", 8002);
+                    typeof(frmImportation2).GetMethod("MigrerClientRecevable", Tous).Invoke(f, null);
+                }
+
+                Assert.Equal(1, Convert.ToInt32(Scalaire("select idrecevable from client_s where numero = @n", ("@n", numero))));
+            }
+            finally
+            {
+                RENSATIX.Data.acombax = null;
+                Sql("delete from client_s where numero = @n", ("@n", numero));
+                Sql("update parametre set societeacomba = @s where numero = 1", ("@s", ancienneSociete ?? ""));
+                Environment.SetEnvironmentVariable("ACOMBAX_DONNEES", null);
+                System.IO.Directory.Delete(dossier, true);
+            }
+        }
+
         [Fact]
         public void S7_le_bouton_pieces_jointes_de_l_outil_d_importation_lit_son_fichier_et_enregistre_ses_lignes()
         {
