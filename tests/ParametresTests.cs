@@ -247,6 +247,31 @@ namespace Tests
             }
         }
 
+        // frmImportation2's distributor customer file (Ctrl+F12): an address in quotes that holds a comma.
+        [Fact]
+        public void S6_l_importation_des_clients_distributeur_lit_une_adresse_entre_guillemets()
+        {
+            Connecter();
+            string numero = "CD" + DateTime.Now.Ticks.ToString().Substring(8);
+            var lignes = new List<string>
+            {
+                "CUSTOMER NUMBER,TYPE,LANGUAGE,FIRST NAME,LAST NAME,ADDRESS,CITY,COUNTRY,PROVINCE,STATE,ZIP CODE,SORT KEY,EMAIL,WEBSITE,PHONE NUMBER,PHONE EXTENSION,CONTACT NAME,CONTACT EMAIL,CONTACT PHONE NUMBER,CONTACT PHONE NUMBER EXT.,CONTACT NAME,CONTACT EMAIL,CONTACT PHONE NUMBER,CONTACT PHONE NUMBER EXT.,CONTACT NAME,CONTACT EMAIL,CONTACT PHONE NUMBER,CONTACT PHONE NUMBER EXT.,NOTES",
+                numero + ",COMPANY,ENGLISH,Jean,Tremblay,\"12 rue du Lac, app 3\",Rimouski,,,,G5L 1A1,TRI,,,,,,,,,,,,,,,,,"
+            };
+            try
+            {
+                using (var f = new frmImportation2())
+                {
+                    f.Show();
+                    // As the button's task runs it, once the file has passed the checks.
+                    typeof(frmImportation2).GetMethod("TraiterClientsDistributeur", Tous).Invoke(f, new object[] { lignes, true });
+                }
+                Assert.Equal("12 RUE DU LAC, APP 3|RIMOUSKI|G5L 1A1",
+                    Scalaire("select concat_ws('|', adresse, ville, code_postal) from client_s where numero = @n", ("@n", numero)));
+            }
+            finally { Sql("delete from client_s where numero = @n", ("@n", numero)); }
+        }
+
         [Fact]
         public void S7_le_bouton_pieces_jointes_de_l_outil_d_importation_lit_son_fichier_et_enregistre_ses_lignes()
         {
