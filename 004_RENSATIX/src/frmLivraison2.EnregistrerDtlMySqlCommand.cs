@@ -98,7 +98,7 @@ namespace RENSATIX
                         if (livAct.Imprime && qteAvant != qte)
                         {
                             // Avant keeps the quantity from before the change, for the reprint
-                            // notice and for the inventory movement.
+                            // notice.
                             livLoc.Avant = livLoc.QteLivree;
 
                             NotifLivraisonModifie(commande, livAct, livLoc, dtlTransac, qte, entete);
@@ -422,9 +422,9 @@ namespace RENSATIX
             }
             else
             {
-                // A change logs the difference. For example, Avant 5 and QteLivree 8 give -3,
+                // A change logs the difference. For example, 5 delivered before and 8 now give -3,
                 // meaning 3 more went out.
-                new Entites.MouvementInv(commande, dtlTransac.IdProduit.Value, dtlTransac.IdStock.Value, livAct.Numero, string.Empty, System.Convert.ToDouble(livLoc.Avant - livLoc.QteLivree), Entites.MouvementInv.Provenance.livraison, Entites.MouvementInv.ActionPosee.modifier, idSuccursale, locStck.idLocalisation);
+                new Entites.MouvementInv(commande, dtlTransac.IdProduit.Value, dtlTransac.IdStock.Value, livAct.Numero, string.Empty, System.Convert.ToDouble(qteAvant - qte), Entites.MouvementInv.Provenance.livraison, Entites.MouvementInv.ActionPosee.modifier, idSuccursale, locStck.idLocalisation);
             }
 
             Entites.SuiviTransaction.Detail suivT = new Entites.SuiviTransaction.Detail(DateTime.Now, dtlTransac.IdLigneTransaction, Auth.Usager.Id, Entites.SuiviTransaction.ActionPosee.livraison, idSuccursale, dtlTransac.IdTransaction, commande);
