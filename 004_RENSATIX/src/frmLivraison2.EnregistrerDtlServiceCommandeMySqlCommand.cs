@@ -60,6 +60,7 @@ namespace RENSATIX
                     // location already holds a delivery for this line, the quantity is added to it
                     // rather than creating a second record.
                     livLoc.Delete2(commande);
+                    var livLocSupprime = livLoc;
                     livLoc = Singleton.GetInstance.GetDatabase2.GetLivraison.GetLivraisonLoc(commande, idLivraison, dtlTransac.IdLigneTransaction, locStck.Id);
                     if (livLoc != null)
                     {
@@ -81,6 +82,8 @@ namespace RENSATIX
                             locStck.Id);
                         livLoc.QteLivree = qte;
                         livLoc.Avant = vieuxQte;
+                        livLoc.Pieces = livLocSupprime.Pieces;
+                        livLoc.DetailCoupe = livLocSupprime.DetailCoupe;
                         livLoc.Insert2(commande);
                     }
                 }
