@@ -185,6 +185,38 @@ namespace Tests
             Assert.Equal(Enumerable.Range(1, 10).Reverse().Select(i => (10157000 + i).ToString()), deuxieme);
         }
 
+        // V1: a client exempt from the TVQ who paid the total the list shows (the TPS only) has the transaction marked paid in full.
+        [Fact]
+        public void V1_le_panneau_marque_paye_en_entier_le_bon_du_client_exempte_qui_a_paye_le_total_affiche()
+        {
+            Connecter();
+            Client(10158, "H16-10158", "Exempté Fabreville");
+            SupprimerTransactions(10158);
+            // A sales slip of 2 x 50 $, group TPS and TVQ, the client exempt from the TVQ, and a payment of 105 $ on it.
+            Sql("delete from transactions_paiement_detail where idpaiement in (select idpaiement from transactions_paiement where idclient = 10158); delete from transactions_paiement where idclient = 10158;" +
+                "delete from client_s_exemption where idclient = 10158; insert into client_s_exemption (idtaxe, idclient, numero_exemption) values (2, 10158, 'EX-10158');" +
+                "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable, idtaxe_groupe) values (10158, 1, @u, 10158, 2, now(), 1, 1, 1);" +
+                "set @t = last_insert_id();" +
+                "insert into transactions_detail (idtransaction, ligne, qte_vendue, qte_expedie, prix, prix_regulier, description) values (@t, 1, 2, 0, 50, 50, 'Tapis exempté');" +
+                "insert into transactions_paiement (idclient, idrecevable, idsuccursale, annule, date, montant) values (10158, 1, 1, null, now(), 105);" +
+                "insert into transactions_paiement_detail (idpaiement, idtransaction, montant) values (last_insert_id(), @t, 105);", ("@u", Auth.Usager.Id));
+            string total = null;
+            bool paye = false;
+            SurFil(() => new menu(), m =>
+            {
+                Appeler(m, "qbtnFacturation_ItemActivated", null, null);
+                ((RadioButton)Champ(m, "rbTous")).Checked = true;
+                ((TextBox)Champ(m, "txtNumeroClient")).Text = "H16-10158";
+                Appeler(m, "txtNumeroClient_Validating", null, null);
+                var liste = (frmLstTransacMenuPrin)Champ(m, "frmLstTransac");
+                total = Convert.ToString(((DataGridView)Champ(liste, "dgvTransactions")).Rows[0].Cells["ColTotal"].Value);
+                AttendrePayeEnEntier(liste);
+                paye = ((System.Collections.Generic.List<Transaction>)Champ(liste, "lstTransactions")).Single().PayeEnEntier;
+            });
+            Assert.Equal(105m.ToString("C"), total);
+            Assert.True(paye);
+        }
+
         [Fact]
         public void V2_un_nouveau_bon_de_vente_du_client_enregistre_son_entete_et_ses_deux_lignes_et_calcule_le_total()
         {
