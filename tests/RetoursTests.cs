@@ -213,5 +213,24 @@ namespace Tests
             }
             finally { Nettoyer(); }
         }
+
+        // A return notice whose sales line has since been deleted: "Transfer" still opens the direct transfer from the
+        // notice's branch, with no stock filled in.
+        [Fact]
+        public void Le_transfert_d_un_avis_de_retour_dont_la_ligne_est_supprimee_s_ouvre_sans_stock()
+        {
+            Connecter();
+            Sql("delete from transactions_detail where idtransactions_detail = 9899");
+            var avis = new Notification { idLigneTransaction = 9899, IdSuccursale = 1, Commentaire = "Ligne supprimée" };
+            string[] transferts = null;
+            SurFil(() => new frmNotifRetourMarchandise(avis, null, frmNotifRetourMarchandise.AppelePar.retour), f =>
+            {
+                Appeler(f, "btnTransferer_Click", null, null);
+                var ouverts = Application.OpenForms.OfType<frmLivraison2>().ToList();
+                transferts = ouverts.Select(t => Champ<ComboBox>(t, "cmbSuccDepart").SelectedValue + "|" + Champ<TextBox>(t, "txtProduit").Text).ToArray();
+                foreach (var t in ouverts) { t.Close(); t.Dispose(); }
+            });
+            Assert.Equal(new[] { "1|" }, transferts);
+        }
     }
 }
