@@ -513,9 +513,8 @@ namespace RENSATIX
             RemplirTbl(false);
 
             // The grid is read-only for an invoiced or cancelled sale, or a cancelled slip,
-            // whatever the header lock state.
-            if (typeTransac == Transaction.TypeDeTransaction.facture || typeTransac == Transaction.TypeDeTransaction.annule || typeLivraisonEnCours == Livraisons.TypeLivraison.annule)
-                dgvDetail.ReadOnly = true;
+            // whatever the header lock state, and editable otherwise.
+            dgvDetail.ReadOnly = typeTransac == Transaction.TypeDeTransaction.facture || typeTransac == Transaction.TypeDeTransaction.annule || typeLivraisonEnCours == Livraisons.TypeLivraison.annule;
 
             // Loading is not a change, so save stays disabled until the user edits something.
             // Modified is cleared so the next focus change does not reload.
