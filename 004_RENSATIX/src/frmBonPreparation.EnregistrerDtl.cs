@@ -325,15 +325,15 @@ namespace RENSATIX
             // Écrit la transaction dans le livre des inventaires
             if (insere)
             {
-                // A new shipment records -qte. An edit records Avant minus QteLivree, the signed
-                // change since the previous quantity. Example: Avant 5, QteLivree 3 gives +2 back
+                // A new shipment records -qte. An edit records the quantity shipped before minus qte, the
+                // signed change since the previous quantity. Example: 5 before, qte 3 gives +2 back
                 // into inventory.
                 mvt = new MouvementInv(commande, dtlTransac.IdProduit.Value, dtlTransac.IdStock.Value, livraison.Numero, string.Empty, Convert.ToDouble(qte) * -1,
                                                       MouvementInv.Provenance.livraison, MouvementInv.ActionPosee.creer, succId, locStck.idLocalisation);
             }
             else
             {
-                mvt = new MouvementInv(commande, dtlTransac.IdProduit.Value, dtlTransac.IdStock.Value, livraison.Numero, string.Empty, Convert.ToDouble(livraisonLoc.Avant - livraisonLoc.QteLivree),
+                mvt = new MouvementInv(commande, dtlTransac.IdProduit.Value, dtlTransac.IdStock.Value, livraison.Numero, string.Empty, Convert.ToDouble(avant - qte),
                                                       MouvementInv.Provenance.livraison, MouvementInv.ActionPosee.modifier, succId, locStck.idLocalisation);
             }
 
