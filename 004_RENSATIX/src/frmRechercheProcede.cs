@@ -377,13 +377,13 @@ namespace RENSATIX
         private void frmRechercheProcede_SizeChanged(object sender, EventArgs e)
         {
             // The filter boxes sit above their matching columns, with a 2 px gap. For example, a
-            // 120 px code column gives a 118 px box. The combo box also skips past the cost, price
-            // and unit columns to line up over ColType.
+            // 120 px code column gives a 118 px box. The combo box also skips past the cost (while
+            // it is shown), price and unit columns to line up over ColType.
             txtCode.Width = dgvProcede.Columns["ColCode"].Width - 2;
             txtDescription.Width = ColDescription.Width - 2;
             txtDescription.Location = new Point(txtCode.Location.X + txtCode.Width + 2, 87);
             cmbType.Width = ColType.Width - 2;
-            cmbType.Location = new Point(txtDescription.Location.X + txtDescription.Width + ColCout.Width + ColPrix.Width + ColUniteMesure.Width + 2, 87);
+            cmbType.Location = new Point(txtDescription.Location.X + txtDescription.Width + (ColCout.Visible ? ColCout.Width : 0) + ColPrix.Width + ColUniteMesure.Width + 2, 87);
         }
         
         private void frmRechercheProcede_Shown(object sender, EventArgs e)
