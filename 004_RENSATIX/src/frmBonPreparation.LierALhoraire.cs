@@ -1074,8 +1074,8 @@ namespace RENSATIX
                         //J'UPDATE L'OCCURENCE POUR LUI METTRE REPORTÉ.
                         //DE CETTE FAÇON L'HISTORIQUE DE CHANGEMENT EXISTE ET ON SAIT QUAND LE CHANGEMENT S'EST FAIT
                         occurenceAvantModif.Statut = Singleton.GetInstance.GetDatabase2.GetTypeEntite.GetIdParNumeroInstallation(commande, (int)InstallationType.reporte);
-                        // The new date recorded in the history is liv.Date.
-                        occurenceAvantModif.UpdateStatutReporte(commande, liv.Date);
+                        // The new date recorded in the history is the new delivery occurrence's date.
+                        occurenceAvantModif.UpdateStatutReporte(commande, occurence.Date);
 
                         if (anciAssign.TypeDAssignation == InstallationAssignation.Type.livraison)
                             Methodes.OrdonnerOccurenceLivraison(commande, occurenceAvantModif.Date, Singleton.GetInstance.LstStatutInstallation);
