@@ -410,6 +410,7 @@ public class frmDepotsDirectsEtCheques : QRibbonForm
 
     private void CheckSyntaxAndReport()
     {
+        if (IsDisposed || !IsHandleCreated) return;
         //L'invoke permet d'executer le code dans le thread principal du programme (UI thread) 
         //Une exception survient si le code n'est pas executer dans le thread principal
         Invoke(new Action(() => { RemplirTbl(true); }));
