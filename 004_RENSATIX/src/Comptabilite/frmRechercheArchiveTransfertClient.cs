@@ -141,6 +141,7 @@ namespace RENSATIX.Comptabilite
         }
         private void CheckSyntaxAndReport()
         {
+            if (IsDisposed || !IsHandleCreated) return;
             // The System.Threading.Timer callback runs on a thread-pool thread, so the grid refill
             // must be marshalled to the UI thread with Invoke.
             Invoke(new Action(() =>
