@@ -443,6 +443,7 @@ namespace RENSATIX.Comptabilite
 
         private void CheckSyntaxAndReport()
         {
+            if (this.IsDisposed || !this.IsHandleCreated) return;
             // The timer callback runs on a thread-pool thread, so the table refresh goes through
             // Invoke to reach the UI thread. Only the table of the selected tab is refilled.
             this.Invoke(new Action(() =>
