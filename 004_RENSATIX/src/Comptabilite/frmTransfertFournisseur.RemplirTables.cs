@@ -565,6 +565,7 @@ namespace RENSATIX.Comptabilite
 
         private void CheckSyntaxAndReport()
         {
+            if (this.IsDisposed || !this.IsHandleCreated) return;
             // The grids can only be touched on the UI thread, so the reload is marshalled there
             // with Invoke, which waits until it is done.
             this.Invoke(new Action(() =>
