@@ -145,6 +145,7 @@ namespace RENSATIX.Solvaria_Regroupement
          }
          void CheckSyntaxAndReport()
          {
+             if (IsDisposed || !IsHandleCreated) return;
              Invoke(new Action(() =>
              {
                  remplirTblProduit(false);
