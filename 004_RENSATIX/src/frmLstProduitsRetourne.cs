@@ -145,6 +145,7 @@ namespace RENSATIX
 
         private void CheckSyntaxAndReport()
         {
+            if (IsDisposed || !IsHandleCreated) return;
             // The timer callback runs on a thread-pool thread, so the grid is refilled through
             // Invoke on the UI thread.
             Invoke(new Action(() =>
