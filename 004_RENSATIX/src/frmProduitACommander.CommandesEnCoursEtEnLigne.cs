@@ -218,6 +218,7 @@ namespace RENSATIX
 
         private void CheckSyntaxAndReport()
         {
+            if (IsDisposed || !IsHandleCreated) return;
             // Invoke is used because the timer callback runs on a thread-pool thread. It blocks
             // that thread until the reload on the UI thread is finished.
             Invoke(new Action(() =>
@@ -240,6 +241,7 @@ namespace RENSATIX
 
         private void CheckSyntaxAndReportEnLigne()
         {
+            if (IsDisposed || !IsHandleCreated) return;
             Invoke(new Action(() =>
             {
                 // Filters only the cached online orders by keyword. It never goes back to the
