@@ -271,6 +271,7 @@ namespace RENSATIX
 
         private void CheckSyntaxAndReport()
         {
+            if (IsDisposed || !IsHandleCreated) return;
             // The timer callback runs on a thread-pool thread, so the list rebuild is marshalled
             // to the UI thread through Invoke.
             Invoke(new Action(() =>
