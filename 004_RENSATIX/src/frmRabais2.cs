@@ -529,6 +529,7 @@ namespace RENSATIX
 
         private void CheckSyntaxAndReportClient()
         {
+            if (this.IsDisposed || !this.IsHandleCreated) return;
             // The filter touches controls, so it is marshalled to the UI thread; Invoke blocks
             // this thread-pool thread until the filter finishes.
             this.Invoke((Action)(() =>
@@ -545,6 +546,7 @@ namespace RENSATIX
 
         private void CheckSyntaxAndReportProduit()
         {
+            if (this.IsDisposed || !this.IsHandleCreated) return;
             this.Invoke((Action)(() =>
             {
                 FiltrerProduit();
