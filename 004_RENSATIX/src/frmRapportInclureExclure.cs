@@ -124,6 +124,7 @@ namespace RENSATIX
 
         private void CheckSyntaxAndReport()
         {
+            if (this.IsDisposed || !this.IsHandleCreated) return;
             // The timer callback runs on a thread-pool thread, so the grid is refilled on the UI
             // thread through Invoke.
             this.Invoke(new Action(() =>
