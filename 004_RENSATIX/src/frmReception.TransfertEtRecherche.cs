@@ -279,6 +279,7 @@ namespace RENSATIX
         /// </summary>
         private void CheckSyntaxAndReport()
         {
+            if (IsDisposed || !IsHandleCreated) return;
             Invoke(new Action(() =>
             {
                 dgvItem.Rows.Clear();
