@@ -150,6 +150,7 @@ namespace RENSATIX
 
     private void CheckSyntaxAndReport()
     {
+      if (IsDisposed || !IsHandleCreated) return;
       // The timer callback runs on a thread-pool thread. Invoke moves the reload onto the UI
       // thread, because the grid and the filter controls may only be touched there.
       Invoke(new Action(() =>
