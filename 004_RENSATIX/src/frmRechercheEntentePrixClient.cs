@@ -113,6 +113,7 @@ namespace RENSATIX
 
         private void CheckSyntaxAndReport()
         {
+            if (this.IsDisposed || !this.IsHandleCreated) return;
             // We need to call actions that change the UI via the UI thread 
             this.Invoke(new System.Action(() => {
                 RemplirTbl(true);
