@@ -156,6 +156,7 @@ namespace RENSATIX
 
         private void CheckSyntaxAndReport()
         {
+            if (IsDisposed || !IsHandleCreated) return;
             // The timer callback runs on a thread-pool thread. Invoke moves RemplirTbl onto the UI
             // thread, which is required because it touches controls, and waits until it finishes.
             Invoke(new MethodInvoker(() =>
