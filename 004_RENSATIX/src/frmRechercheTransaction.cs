@@ -432,6 +432,7 @@ namespace RENSATIX
 
         void CheckSyntaxAndReport()
         {
+            if (IsDisposed || !IsHandleCreated) return;
             // The grid and the filter boxes belong to the UI thread. The search is marshalled
             // there from the timer thread with Invoke.
             Invoke(new Action(
