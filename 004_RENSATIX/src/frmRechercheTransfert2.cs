@@ -101,6 +101,7 @@ namespace RENSATIX
         }
         private void CheckSyntaxAndReport()
         {
+            if (IsDisposed || !IsHandleCreated) return;
             // The timer fires on a thread-pool thread, so the grid refresh must be marshalled to
             // the UI thread.
             Invoke(new Action(() =>
