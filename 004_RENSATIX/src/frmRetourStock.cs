@@ -235,6 +235,7 @@ namespace RENSATIX
         /// </summary>
         private void CheckSyntaxAndReport()
         {
+            if (IsDisposed || !IsHandleCreated) return;
             Invoke(new Action(() =>
             {
                 // A blank delivery number re-enables the return authorization panel. Any text
