@@ -171,6 +171,7 @@ namespace RENSATIX
 
         private void CheckSyntaxAndReport()
         {
+            if (this.IsDisposed || !this.IsHandleCreated) return;
             // The timer callback runs on a thread-pool thread, so the grid rebuild and the dialogs
             // are marshalled onto the UI thread with Invoke.
             this.Invoke(new Action(() => {
