@@ -409,6 +409,27 @@ namespace Tests
     
 
         [Fact]
+        public void W2_les_boites_saisies_avec_decimales_sont_tronquees_a_la_preparation()
+        {
+            Connecter();
+            Sql("delete from transactions_detail where idtransactions_detail = 10407;" +
+                "insert into transactions_detail (idtransactions_detail, idtransaction, ligne, qte_vendue, prix, cout, description) values (10407, 10407, 1, 100, 9, 4, 'Carreau en boites');");
+            // A line of 100 units to prepare, in boxes of 12.5: "3.7" typed by quantity, then "By box" and "Confirm".
+            var ligne = new LivraisonsLocalisation.Traite(10404, 10407, 1, 0) { UM = "pi2", QteLivreParVendeur = 100 };
+            using (var f = new frmLigneLivraisonTraite(frmLigneLivraisonTraite.ModeTraite.preparation, null, new Stock { ContenantTotal = 12.5m }, null, ligne))
+            {
+                f.Show();
+                Champ<TextBox>(f, "txtQteSaisie").Text = "3.7";
+                Champ<RadioButton>(f, "rdxBoite").Checked = true;
+                Appeler(f, "qitmConfirmer_MenuItemActivated", null, null);
+                // 3 whole boxes, not 4.
+                Assert.False(f.Cancel);
+                Assert.Equal(37.5m, f.QteSaisie);
+            }
+            Sql("delete from transactions_detail where idtransactions_detail = 10407");
+        }
+
+        [Fact]
         public void I9_le_transfert_direct_enregistre_sort_la_quantite_de_l_etagere_vers_la_localisation_en_transfert_de_l_autre_succursale()
         {
             Connecter();
