@@ -281,10 +281,8 @@ namespace RENSATIX
             {
                 // In grouped online-sales mode, the first character of the first shipping line's
                 // code picks the flow: "D" fills the delivery address and "P" fills store pickup.
-                // Any other letter leaves the shipping fields empty. This branch assumes at least
-                // one shipping line with a non-empty code, because it indexes [0] and takes
-                // Substring(0, 1) with no check.
-                string test = CommandeEnLigne.ShopifyOrder.shipping_lines[0].code.Substring(0, 1);
+                // Any other letter, or no shipping line or code, leaves the shipping fields empty.
+                string test = CommandeEnLigne.ShopifyOrder.shipping_lines != null && CommandeEnLigne.ShopifyOrder.shipping_lines.Length > 0 && !string.IsNullOrEmpty(CommandeEnLigne.ShopifyOrder.shipping_lines[0].code) ? CommandeEnLigne.ShopifyOrder.shipping_lines[0].code.Substring(0, 1) : string.Empty;
                 //le code de shopify peut indiquer si c'est un pickup ou une livraison
                 if (test.Equals("D"))
                 {
@@ -300,13 +298,16 @@ namespace RENSATIX
                     Succursale s;
                     // For pickup, a code such as "P-3" names branch number 3, the part after the
                     // first dash. Without a dash, the first active branch is used. If no branch
-                    // has that number, Find returns null. If no branch is active, First throws.
+                    // has that number, or it is not a number, no branch is shown. If no branch is
+                    // active, First throws.
+                    int noSucc;
                     if (CommandeEnLigne.ShopifyOrder.shipping_lines[0].code.Contains("-"))
-                        s = Entites.Singleton.GetInstance.LstSuccursales.Find(s => s.numero == Convert.ToInt32(CommandeEnLigne.ShopifyOrder.shipping_lines[0].code.Split('-')[1]));
+                        s = int.TryParse(CommandeEnLigne.ShopifyOrder.shipping_lines[0].code.Split('-')[1], out noSucc) ? Entites.Singleton.GetInstance.LstSuccursales.Find(s => s.numero == noSucc) : null;
                     else
                         s = Entites.Singleton.GetInstance.LstSuccursales.FindAll(s => s.statut).First();
                     txtExpedieA1.Text = Langue.IsAnglais() ? "Pickup in Store" : "Cueillette en magasin";
-                    txtExpedieA2.Text = Langue.IsAnglais() ? s.nom + " store" : "Magasin de " + s.nom;
+                    if (s != null)
+                        txtExpedieA2.Text = Langue.IsAnglais() ? s.nom + " store" : "Magasin de " + s.nom;
                 }
             }
             else
