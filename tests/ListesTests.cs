@@ -141,6 +141,20 @@ namespace Tests
         }
 
         [Fact]
+        public void S3_les_licences_actives_fermees_avant_le_delai_du_filtre_ne_plantent_pas()
+        {
+            Connecter();
+            var f = new frmLicences();
+            f.Dispose();
+            // A filter typed just before the window closed: its 500 ms timer then fires on a pool thread, after the window is gone.
+            Exception erreur = null;
+            var fil = new Thread(() => { try { Appeler(f, "TimerElapsed", new object[] { null }); } catch (Exception e) { erreur = e; } });
+            fil.Start();
+            fil.Join();
+            Assert.Null(erreur);
+        }
+
+        [Fact]
         public void V13_la_liste_des_retours_montre_le_retour_non_traite_et_ses_produits_et_se_filtre_par_client()
         {
             Sql("delete from notification_retour_usager where idnotification_retour in (10600, 10601); delete from notification_retour_produit where idnotification_retour in (10600, 10601);" +
