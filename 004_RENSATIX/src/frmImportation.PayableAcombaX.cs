@@ -283,7 +283,7 @@ namespace RENSATIX
 
                 if (iCount == 2000)
                 {
-                    File.WriteAllLines(System.AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPFACTUREFOURNDTL2.txt", lines, Encoding.UTF8);
+                    File.WriteAllLines(System.AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPFACTUREFOURNDTL2.txt", lines, new UTF8Encoding(false));
 
                     sFile = System.AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPFACTUREFOURNDTL2.txt";
 
@@ -303,7 +303,7 @@ namespace RENSATIX
             }
             sReader.Close();
 
-            File.WriteAllLines(System.AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPFACTUREFOURNDTL2.txt", lines, Encoding.UTF8);
+            File.WriteAllLines(System.AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPFACTUREFOURNDTL2.txt", lines, new UTF8Encoding(false));
 
             sFile = System.AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPFACTUREFOURNDTL2.txt";
 
