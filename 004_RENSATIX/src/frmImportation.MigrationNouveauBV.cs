@@ -178,7 +178,7 @@ namespace RENSATIX
                     // 500 after the loop.
                     if (compteur == 2000)
                     {
-                        File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPFACTURE2.txt", lines, Encoding.UTF8);
+                        File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPFACTURE2.txt", lines, new UTF8Encoding(false));
                         fileName = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPFACTURE2.txt";
                         dbCommand.CommandText = $"LOAD DATA LOCAL INFILE \"{fileName}\"INTO TABLE transactions_facture FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n' (idtransaction, numero, numero_acomba, date, sous_total, taxe1, taxe2, libelle_taxe1, libelle_taxe2, note, type, renverse);";
                         // MySQL treats a backslash inside a quoted literal as an escape, so each
@@ -194,7 +194,7 @@ namespace RENSATIX
                 SR.Close();
                 // This loads whatever is left after the last full batch. If the count is an exact
                 // multiple of 2000, the file is empty and nothing is added.
-                File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPFACTURE2.txt", lines, Encoding.UTF8);
+                File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPFACTURE2.txt", lines, new UTF8Encoding(false));
 
                 fileName = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPFACTURE2.txt";
                 dbCommand.CommandText = $"LOAD DATA LOCAL INFILE \"{fileName}\"INTO TABLE transactions_facture FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idtransaction, numero, numero_acomba, date, sous_total, taxe1, taxe2, libelle_taxe1, libelle_taxe2, note, type, renverse);";
@@ -368,7 +368,7 @@ namespace RENSATIX
                     SetQuantite($"{compteur}");
                     if (compteur == 2000)
                     {
-                        File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPENTETE2.txt", lines, Encoding.UTF8);
+                        File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPENTETE2.txt", lines, new UTF8Encoding(false));
                         fileName = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPENTETE2.txt";
                         dbCommand.CommandText = $"LOAD DATA LOCAL INFILE \"{fileName}\"INTO TABLE transactions FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n' (idtransactions,reference,idsuccursale,idusager_vendeur,idtype_vente,idclient,type_transaction,date_transaction,date_requise,facture,expedie_a1,expedie_a2,expedie_a3,expedie_a4,expedie_par,commande_client,cueillette_imprime);";
                         dbCommand.CommandText = dbCommand.CommandText.Replace(@"\", @"\\");
@@ -378,7 +378,7 @@ namespace RENSATIX
                     }
                 }
                 SR.Close();
-                File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPENTETE2.txt", lines, Encoding.UTF8);
+                File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPENTETE2.txt", lines, new UTF8Encoding(false));
 
                 fileName = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPENTETE2.txt";
                 dbCommand.CommandText = $"LOAD DATA LOCAL INFILE \"{fileName}\"INTO TABLE transactions FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idtransactions,reference,idsuccursale,idusager_vendeur,idtype_vente,idclient,type_transaction,date_transaction,date_requise,facture,expedie_a1,expedie_a2,expedie_a3,expedie_a4,expedie_par,commande_client,cueillette_imprime);";
@@ -548,7 +548,7 @@ namespace RENSATIX
                     SetQuantite($"{compteur}");
                     if (compteur == 2000)
                     {
-                        File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPDETAIL2.txt", lines, Encoding.UTF8);
+                        File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPDETAIL2.txt", lines, new UTF8Encoding(false));
                         fileName = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPDETAIL2.txt";
                         dbCommand.CommandText = $"LOAD DATA LOCAL INFILE \"{fileName}\"INTO TABLE transactions_detail FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idtransactions_detail,idtransaction,idfacture,idproduit,idstock,idfournisseur,idunite_mesure,idgroupe,ligne,qte_vendue,qte_expedie,cout,prix,escompte,description,piece,note,provision_transport);";
                         dbCommand.CommandText = dbCommand.CommandText.Replace(@"\", @"\\");
@@ -558,7 +558,7 @@ namespace RENSATIX
                     }
                 }
                 SR.Close();
-                File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPDETAIL2.txt", lines, Encoding.UTF8);
+                File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPDETAIL2.txt", lines, new UTF8Encoding(false));
 
                 fileName = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPDETAIL2.txt";
                 dbCommand.CommandText = $"LOAD DATA LOCAL INFILE \"{fileName}\"INTO TABLE transactions_detail FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idtransactions_detail,idtransaction,idfacture,idproduit,idstock,idfournisseur,idunite_mesure,idgroupe,ligne,qte_vendue,qte_expedie,cout,prix,escompte,description,piece,note,provision_transport);";
@@ -710,7 +710,7 @@ namespace RENSATIX
                     SetQuantite($"{compteur}");
                     if (compteur == 2000)
                     {
-                        File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPDETAIL2.txt", lines, Encoding.UTF8);
+                        File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPDETAIL2.txt", lines, new UTF8Encoding(false));
                         fileName = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPDETAIL2.txt";
                         dbCommand.CommandText = $"LOAD DATA LOCAL INFILE \"{fileName}\"INTO TABLE transactions_forfaitaire FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idtransactions_forfaitaire, idtransactions_facture, description, note, cout, prix, type);";
                         dbCommand.CommandText = dbCommand.CommandText.Replace(@"\", @"\\");
@@ -720,7 +720,7 @@ namespace RENSATIX
                     }
                 }
                 SR.Close();
-                File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPDETAIL2.txt", lines, Encoding.UTF8);
+                File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPDETAIL2.txt", lines, new UTF8Encoding(false));
 
                 fileName = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPDETAIL2.txt";
                 dbCommand.CommandText = $"LOAD DATA LOCAL INFILE \"{fileName}\"INTO TABLE transactions_forfaitaire FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idtransactions_forfaitaire, idtransactions_facture, description, note, cout, prix, type);";
@@ -1091,7 +1091,7 @@ namespace RENSATIX
                     SetQuantite($"{compteur}");
                     if (compteur == 2000)
                     {
-                        File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPPMT2.txt", lines, Encoding.UTF8);
+                        File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPPMT2.txt", lines, new UTF8Encoding(false));
                         fileName = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPPMT2.txt";
                         dbCommand.CommandText = $"LOAD DATA LOCAL INFILE \"{fileName}\"INTO TABLE transactions_paiement FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idpaiement,idtransaction,idfacture,idmode_paiement,idsuccursale,annule,date,montant,used_amount,escompte,numero_acomba,idcheque,idusager);";
                         dbCommand.CommandText = dbCommand.CommandText.Replace(@"\", @"\\");
@@ -1101,7 +1101,7 @@ namespace RENSATIX
                     }
                 }
                 SR.Close();
-                File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPPMT2.txt", lines, Encoding.UTF8);
+                File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPPMT2.txt", lines, new UTF8Encoding(false));
 
                 fileName = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPPMT2.txt";
                 dbCommand.CommandText = $"LOAD DATA LOCAL INFILE \"{fileName}\"INTO TABLE transactions_paiement FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idpaiement,idtransaction,idfacture,idmode_paiement,idsuccursale,annule,date,montant,used_amount,escompte,numero_acomba,idcheque,idusager);";
