@@ -374,7 +374,7 @@ namespace RENSATIX
 				// is an exact multiple of 2000, that last load uses an empty file.
 				if (iCompteur == 2000)
 				{
-					File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt", lesPaiementsSurFinal, Encoding.UTF8);
+					File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt", lesPaiementsSurFinal, new UTF8Encoding(false));
 					fichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt";
 					// File.WriteAllLines ends lines with Environment.NewLine, which is "\r\n" on
 					// Windows. This must match the LINES TERMINATED BY clause, or every row would
@@ -392,7 +392,7 @@ namespace RENSATIX
 				}
 			}
 			r.Close();
-			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt", lesPaiementsSurFinal, Encoding.UTF8);
+			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt", lesPaiementsSurFinal, new UTF8Encoding(false));
 			fichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt";
 			myCom.CommandText = "LOAD DATA LOCAL INFILE \"" + fichier + "\"INTO TABLE fournisseur_s_paiement FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idfournisseur_paiement,numero,idfournisseur,idpayable,idperiode,idmode_paiement,date,montant,escompte,description,paiement_autorise,depot_direct_envoye,impact_gl,inscrit_gl,exchange_rate,idusager,type,numero_cheque,cheque_annule);";
 			myCom.CommandText = myCom.CommandText.Replace("\\", "\\\\");
@@ -415,7 +415,7 @@ namespace RENSATIX
 				SetQuantite(iCompteur.ToString());
 				if (iCompteur == 2000)
 				{
-					File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt", lesPaiementsSurFinal, Encoding.UTF8);
+					File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt", lesPaiementsSurFinal, new UTF8Encoding(false));
 					fichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt";
 					myCom.CommandText = "LOAD DATA LOCAL INFILE \"" + fichier + "\"INTO TABLE fournisseur_s_paiement_gl FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idpaiement_gl,idpaiement,idpaiement_detail,idcompte,ordre,montant,debit_credit);";
 					myCom.CommandText = myCom.CommandText.Replace("\\", "\\\\");
@@ -427,7 +427,7 @@ namespace RENSATIX
 				}
 			}
 			r.Close();
-			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt", lesPaiementsSurFinal, Encoding.UTF8);
+			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt", lesPaiementsSurFinal, new UTF8Encoding(false));
 			fichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt";
 			myCom.CommandText = "LOAD DATA LOCAL INFILE \"" + fichier + "\"INTO TABLE fournisseur_s_paiement_gl FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idpaiement_gl,idpaiement,idpaiement_detail,idcompte,ordre,montant,debit_credit);";
 			myCom.CommandText = myCom.CommandText.Replace("\\", "\\\\");
@@ -452,7 +452,7 @@ namespace RENSATIX
 				SetQuantite(iCompteur.ToString());
 				if (iCompteur == 2000)
 				{
-					File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt", lesPaiementsSurFinal, Encoding.UTF8);
+					File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt", lesPaiementsSurFinal, new UTF8Encoding(false));
 					fichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt";
 					myCom.CommandText = "LOAD DATA LOCAL INFILE \"" + fichier + "\"INTO TABLE fournisseur_s_paiement_detail FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idpaiement_detail,idfournisseur_paiement,idfournisseur_facture,montant,escompte);";
 					myCom.CommandText = myCom.CommandText.Replace("\\", "\\\\");
@@ -464,7 +464,7 @@ namespace RENSATIX
 				}
 			}
 			r.Close();
-			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt", lesPaiementsSurFinal, Encoding.UTF8);
+			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt", lesPaiementsSurFinal, new UTF8Encoding(false));
 			fichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt";
 			myCom.CommandText = "LOAD DATA LOCAL INFILE \"" + fichier + "\"INTO TABLE fournisseur_s_paiement_detail FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idpaiement_detail,idfournisseur_paiement,idfournisseur_facture,montant,escompte);";
 			myCom.CommandText = myCom.CommandText.Replace("\\", "\\\\");
