@@ -79,6 +79,13 @@ namespace RENSATIX
                             Exercise exer = lstExer.Find(ex => ex.Id == entry.Period.ExerciseId);
                             Comptabilite.Exercice.Periode per = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetPeriodeParNumExerciseEtNumPeriode(exer.Number, entry.Period.PeriodNumber);
                             Devise devise = Entites.Singleton.GetInstance.GetDatabase.GetDevise.GetDeviseParIsoCode(entry.Currency.Code);
+                            // An entry whose currency is unknown locally is set aside like one
+                            // without a period.
+                            if (devise == null)
+                            {
+                                l.Add(entry.Description);
+                                continue;
+                            }
 
                             Comptabilite.EcritureComptable.Module module;
                             switch (entry.Module)
@@ -306,7 +313,7 @@ namespace RENSATIX
                 // the buffer and counter reset. The reused file is overwritten each time.
                 if (count == 2000)
                 {
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPENTRY2.txt", lst2, Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPENTRY2.txt", lst2, new UTF8Encoding(false));
                     filename = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPENTRY2.txt";
                     // The path is spliced into a double-quoted MySQL string literal, and the
                     // column list must match the order of the fields in each TEMPENTRY line
@@ -328,7 +335,7 @@ namespace RENSATIX
             sr.Close();
             // The remaining partial batch is loaded after the loop. When the line count is an
             // exact multiple of 2000, this file is empty and the load inserts nothing.
-            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPENTRY2.txt", lst2, Encoding.UTF8);
+            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPENTRY2.txt", lst2, new UTF8Encoding(false));
             filename = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPENTRY2.txt";
             cmd.CommandText = @"LOAD DATA LOCAL INFILE """ + filename + @"""" + "INTO TABLE ecriture_comptable FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idecriture_comptable,numero,idperiode,iddevise,date,description,exchange_rate,module,type,annule,renverser);";
             cmd.CommandText = cmd.CommandText.Replace(@"\", @"\\");
@@ -357,7 +364,7 @@ namespace RENSATIX
 
                 if (count == 2000)
                 {
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPENTRYDTL2.txt", lst2, Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPENTRYDTL2.txt", lst2, new UTF8Encoding(false));
                     filename = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPENTRYDTL2.txt";
                     // The column order must match the detail lines built above: id, entry id,
                     // account, amount, flag, sequence, foreign amount.
@@ -374,7 +381,7 @@ namespace RENSATIX
             }
 
             sr.Close();
-            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPENTRYDTL2.txt", lst2, Encoding.UTF8);
+            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPENTRYDTL2.txt", lst2, new UTF8Encoding(false));
             filename = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPENTRYDTL2.txt";
             cmd.CommandText = @"LOAD DATA LOCAL INFILE """ + filename + @"""" + "INTO TABLE ecriture_comptable_detail FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idecriture_comptable_detail,idecriture,idcompte,montant,debit_credit,ordre,montant_etranger);";
             cmd.CommandText = cmd.CommandText.Replace(@"\", @"\\");
@@ -403,7 +410,7 @@ namespace RENSATIX
 
                 if (count == 2000)
                 {
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPCHECK2.txt", lst2, Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPCHECK2.txt", lst2, new UTF8Encoding(false));
                     filename = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPCHECK2.txt";
                     // The column order must match the twelve cheque fields built above.
                     cmd.CommandText = @"LOAD DATA LOCAL INFILE """ + filename + @"""" + "INTO TABLE ecriture_comptable_cheque FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idecriture_comptable_cheque,idecriture_comptable,numero_cheque,nom,pers_ress,adresse,ville,idpays,idprovince,code_postal,telephone,commentaire);";
@@ -418,7 +425,7 @@ namespace RENSATIX
             }
 
             sr.Close();
-            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPCHECK2.txt", lst2, Encoding.UTF8);
+            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPCHECK2.txt", lst2, new UTF8Encoding(false));
             filename = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPCHECK2.txt";
             cmd.CommandText = @"LOAD DATA LOCAL INFILE """ + filename + @"""" + "INTO TABLE ecriture_comptable_cheque FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idecriture_comptable_cheque,idecriture_comptable,numero_cheque,nom,pers_ress,adresse,ville,idpays,idprovince,code_postal,telephone,commentaire);";
             cmd.CommandText = cmd.CommandText.Replace(@"\", @"\\");
