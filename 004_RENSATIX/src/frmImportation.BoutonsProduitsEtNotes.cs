@@ -447,7 +447,7 @@ namespace RENSATIX
 
             // Both files are written with the CRLF line endings that LOAD DATA is told to expect.
             System.IO.File.WriteAllLines($"{AppDomain.CurrentDomain.BaseDirectory}params\\TEMPPRODUIT.txt", produits);
-            System.IO.File.WriteAllLines($"{AppDomain.CurrentDomain.BaseDirectory}params\\TEMPSTOCK.txt", stocks, System.Text.Encoding.UTF8);
+            System.IO.File.WriteAllLines($"{AppDomain.CurrentDomain.BaseDirectory}params\\TEMPSTOCK.txt", stocks, new System.Text.UTF8Encoding(false));
 
             string toImport = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPRODUIT.txt";
             tc.CommandText = $"LOAD DATA LOCAL INFILE \"{toImport}\"" +
