@@ -150,7 +150,7 @@ namespace RENSATIX
                 // 0 and 1 fill renverser and idsuccursale.
                 lstFichier.Add(string.Format("{0}|{1}|{2}|{3}|{4}|{5}|{6}|{7}|{8}|{9}|{10}|{11}|{12}|{13}|0|1|{14}",
                     cpt, noAssignement, client.IdClient, factureAssociee, noPeriode, termePaiement,
-                    clientFacture.IdClient, recevable.IdRecevable, entry.Date.ToString("yyyy-MM-dd"), entry.Description, Convert.ToInt16(entry.HasGLImpact),
+                    clientFacture.IdClient, recevable.IdRecevable, entry.Date.ToString("yyyy-MM-dd"), entry.Description?.Replace(@"\", @"\\").Replace("|", @"\|").Replace("\r", @"\r").Replace("\n", @"\n"), Convert.ToInt16(entry.HasGLImpact),
                     Convert.ToInt16(entry.IsCommitedToGL), exRate.ToString(CultureInfo.InvariantCulture.NumberFormat), (int)type, entry.Number));
 
                 QueryParameters<WELMEVEX.Acomba.PocoContext.TransactionLine> q = new QueryParameters<WELMEVEX.Acomba.PocoContext.TransactionLine>();
