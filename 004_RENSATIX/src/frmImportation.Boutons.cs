@@ -282,7 +282,7 @@ namespace RENSATIX
                     // are sent per LOAD DATA. File.WriteAllLines ends each line with
                     // Environment.NewLine, which is "\r\n" on Windows and matches LINES TERMINATED
                     // BY '\r\n'.
-                    System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPENTETE2.txt", lstTemp, Encoding.UTF8);
+                    System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPENTETE2.txt", lstTemp, new UTF8Encoding(false));
                     fichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPENTETE2.txt";
                     // The staging file's path sits inside a quoted SQL literal, and MySQL reads a
                     // backslash in a literal as an escape. The Replace that follows doubles every
@@ -310,7 +310,7 @@ namespace RENSATIX
             // loaded here. When the line count is an exact multiple of 2000, the staging file is
             // written empty and the load adds no rows.
             SR.Close();
-            System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPENTETE2.txt", lstTemp, Encoding.UTF8);
+            System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPENTETE2.txt", lstTemp, new UTF8Encoding(false));
             fichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPENTETE2.txt";
             cmd.CommandText = "LOAD DATA LOCAL INFILE " + '\u0022' + fichier + '\u0022' + "INTO TABLE transaction FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(Id,IdSuccursale,IdUsagerVendeur,IdUsagerVenderModifier,idTypeBatiment,Reference,TypeTransaction,NoClient,NomClient,CommandeClient,DateTransaction,ExemptionTPS,ExemptionTVP,ExpedieA1,ExpedieA2,ExpedieA3,ExpedieA4,DateTransfert,DateRequise,TotalTransaction,TVP,TPS,TauxTVP,TauxTPS,ExpediePar,LibelleTaxe1,LibelleTaxe2);";
             cmd.CommandText = cmd.CommandText.Replace(@"\", @"\\");
@@ -341,7 +341,7 @@ namespace RENSATIX
                 SetQuantite(cnt.ToString());
                 if (cnt == 2000)
                 {
-                    System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPDETAIL2.txt", lstTemp, Encoding.UTF8);
+                    System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPDETAIL2.txt", lstTemp, new UTF8Encoding(false));
                     fichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPDETAIL2.txt";
                     // Detail rows also supply IdLigneTransaction explicitly, so the
                     // detail_transaction sequence is realigned after each batch the same way as
@@ -358,7 +358,7 @@ namespace RENSATIX
                 }
             }
             SR.Close();
-            System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPDETAIL2.txt", lstTemp, Encoding.UTF8);
+            System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPDETAIL2.txt", lstTemp, new UTF8Encoding(false));
             fichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPDETAIL2.txt";
             cmd.CommandText = "LOAD DATA LOCAL INFILE " + '\u0022' + fichier + '\u0022' + "INTO TABLE detail_transaction FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(IdLigneTransaction,IdTransaction,NoFacture,Sequence,IdProduit,IdStock,Description,NoFournisseur,QteCommande,QteExpedie,QteASuivre,IdUniteMesure,Cout,Prix,EscomptePourcentage,Piece,Note,MontantPayeInstallation,IdBonDeCommande,DateFactureRensatix,DateFactureAcomba,FactureAcomba,Statut,IdSuccursale,FraisTransport,CommentaireProf,FraisTransportProfitabilite);";
             cmd.CommandText = cmd.CommandText.Replace(@"\", @"\\");
@@ -386,7 +386,7 @@ namespace RENSATIX
                 SetQuantite(cnt.ToString());
                 if (cnt == 2000)
                 {
-                    System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TRANSITIONFACTURATION2.txt", lstTemp, Encoding.UTF8);
+                    System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TRANSITIONFACTURATION2.txt", lstTemp, new UTF8Encoding(false));
                     fichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TRANSITIONFACTURATION2.txt";
                     // transition_facturation links a transaction Id to an invoice number. It gets
                     // no AUTO_INCREMENT adjustment, unlike transaction and detail_transaction.
@@ -398,7 +398,7 @@ namespace RENSATIX
                 }
             }
             SR.Close();
-            System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TRANSITIONFACTURATION2.txt", lstTemp, Encoding.UTF8);
+            System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TRANSITIONFACTURATION2.txt", lstTemp, new UTF8Encoding(false));
             fichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TRANSITIONFACTURATION2.txt";
             cmd.CommandText = "LOAD DATA LOCAL INFILE " + '\u0022' + fichier + '\u0022' + "INTO TABLE transition_facturation FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idtransaction,nofacture);";
             cmd.CommandText = cmd.CommandText.Replace(@"\", @"\\");
@@ -419,7 +419,7 @@ namespace RENSATIX
                 SetQuantite(cnt.ToString());
                 if (cnt == 2000)
                 {
-                    System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPFACTURE2.txt", lstTemp, Encoding.UTF8);
+                    System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPFACTURE2.txt", lstTemp, new UTF8Encoding(false));
                     fichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPFACTURE2.txt";
                     // The facture columns keep the field order of TEMPFACTURE.txt. No sequence is
                     // realigned after this table is loaded.
@@ -431,7 +431,7 @@ namespace RENSATIX
                 }
             }
             SR.Close();
-            System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPFACTURE2.txt", lstTemp, Encoding.UTF8);
+            System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPFACTURE2.txt", lstTemp, new UTF8Encoding(false));
             fichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPFACTURE2.txt";
             cmd.CommandText = "LOAD DATA LOCAL INFILE " + '\u0022' + fichier + '\u0022' + "INTO TABLE facture FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(facture,date_facture,sous_total,taxe1,taxe2,taux_taxe1,taux_taxe2,libelle_taxe1,libelle_taxe2,facture_acomba,date_maj);";
             cmd.CommandText = cmd.CommandText.Replace(@"\", @"\\");
@@ -452,7 +452,7 @@ namespace RENSATIX
                 SetQuantite(cnt.ToString());
                 if (cnt == 2000)
                 {
-                    System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TAXEFACTURE2.txt", lstTemp, Encoding.UTF8);
+                    System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TAXEFACTURE2.txt", lstTemp, new UTF8Encoding(false));
                     fichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TAXEFACTURE2.txt";
                     // Taxe rows carry an explicit id. Unlike transaction, no AUTO_INCREMENT
                     // adjustment follows this load.
@@ -464,7 +464,7 @@ namespace RENSATIX
                 }
             }
             SR.Close();
-            System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TAXEFACTURE2.txt", lstTemp, Encoding.UTF8);
+            System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TAXEFACTURE2.txt", lstTemp, new UTF8Encoding(false));
             fichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TAXEFACTURE2.txt";
             cmd.CommandText = "LOAD DATA LOCAL INFILE " + '\u0022' + fichier + '\u0022' + "INTO TABLE taxefacture FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(id,nofacture,tauxtps,tauxtvp,note,type);";
             cmd.CommandText = cmd.CommandText.Replace(@"\", @"\\");
@@ -515,7 +515,7 @@ namespace RENSATIX
                 cnt++;
                 if (cnt == 2000)
                 {
-                    System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPMOUVEMENT2.txt", lstTemp, Encoding.UTF8);
+                    System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPMOUVEMENT2.txt", lstTemp, new UTF8Encoding(false));
                     fichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPMOUVEMENT2.txt";
                     // The column list must follow the field order of the movement staging file.
                     // Rows keep their own idmouvementinv, and no AUTO_INCREMENT adjustment
@@ -534,7 +534,7 @@ namespace RENSATIX
             SR.Close();
             // The remainder of 0 to 1999 lines is loaded here. An exact multiple of 2000 leaves an
             // empty staging file and inserts nothing.
-            System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPMOUVEMENT2.txt", lstTemp, Encoding.UTF8);
+            System.IO.File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPMOUVEMENT2.txt", lstTemp, new UTF8Encoding(false));
             fichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPMOUVEMENT2.txt";
             cn.Commande.CommandText = "LOAD DATA LOCAL INFILE " + '\u0022' + fichier + '\u0022' + "INTO TABLE mouvementinv FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(" +
                                    "idmouvementinv,idproduit,idStock,idUsager,numsucc,datemouvement,notransaction,commentaire,valeurmodifie,provenance,actionposee,enmain,reserve,commande,cout);";
