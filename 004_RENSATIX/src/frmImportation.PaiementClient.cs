@@ -248,7 +248,7 @@ namespace RENSATIX
 				{
 					continue;
 				}
-				File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt", list4, Encoding.UTF8);
+				File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt", list4, new UTF8Encoding(false));
 				text3 = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt";
 				// The line terminator must be CRLF because File.WriteAllLines writes
 				// Environment.NewLine, which is CRLF on Windows.
@@ -263,7 +263,7 @@ namespace RENSATIX
 				SetQuantite($"{num7}/{num8}");
 			}
 			streamReader.Close();
-			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt", list4, Encoding.UTF8);
+			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt", list4, new UTF8Encoding(false));
 			text3 = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt";
 			mySqlCommand.CommandText = "LOAD DATA LOCAL INFILE \"" + text3 + "\"INTO TABLE transactions_paiement FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idpaiement,numero,idclient,idrecevable,idmode_paiement,idsuccursale,annule,date,montant,escompte,idcheque,idusager,type,idperiode,description,exchange_rate,impact_au_gl,inscrit_au_gl);";
 			mySqlCommand.CommandText = mySqlCommand.CommandText.Replace("\\", "\\\\");
@@ -287,7 +287,7 @@ namespace RENSATIX
 				{
 					continue;
 				}
-				File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt", list4, Encoding.UTF8);
+				File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt", list4, new UTF8Encoding(false));
 				text3 = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt";
 				mySqlCommand.CommandText = "LOAD DATA LOCAL INFILE \"" + text3 + "\"INTO TABLE transactions_paiement_gl FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idtransactions_paiement_gl,idpaiement,idpaiement_detail,idcompte,ordre,montant,debit_credit);";
 				mySqlCommand.CommandText = mySqlCommand.CommandText.Replace("\\", "\\\\");
@@ -298,7 +298,7 @@ namespace RENSATIX
 				SetQuantite($"{num7}/{num8}");
 			}
 			streamReader.Close();
-			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt", list4, Encoding.UTF8);
+			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt", list4, new UTF8Encoding(false));
 			text3 = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt";
 			mySqlCommand.CommandText = "LOAD DATA LOCAL INFILE \"" + text3 + "\"INTO TABLE transactions_paiement_gl FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idtransactions_paiement_gl,idpaiement,idpaiement_detail,idcompte,ordre,montant,debit_credit);";
 			mySqlCommand.CommandText = mySqlCommand.CommandText.Replace("\\", "\\\\");
@@ -324,7 +324,7 @@ namespace RENSATIX
 				{
 					continue;
 				}
-				File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt", list4, Encoding.UTF8);
+				File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt", list4, new UTF8Encoding(false));
 				text3 = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt";
 				mySqlCommand.CommandText = "LOAD DATA LOCAL INFILE \"" + text3 + "\"INTO TABLE transactions_paiement_detail FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idtransactions_paiement_detail,idpaiement,idtransaction,idfacture,idinscription_client,montant,escompte,numero_acomba,used_amount);";
 				mySqlCommand.CommandText = mySqlCommand.CommandText.Replace("\\", "\\\\");
@@ -335,7 +335,7 @@ namespace RENSATIX
 				SetQuantite($"{num7}/{num8}");
 			}
 			streamReader.Close();
-			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt", list4, Encoding.UTF8);
+			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt", list4, new UTF8Encoding(false));
 			text3 = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt";
 			mySqlCommand.CommandText = "LOAD DATA LOCAL INFILE \"" + text3 + "\"INTO TABLE transactions_paiement_detail FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idtransactions_paiement_detail,idpaiement,idtransaction,idfacture,idinscription_client,montant,escompte,numero_acomba,used_amount);";
 			mySqlCommand.CommandText = mySqlCommand.CommandText.Replace("\\", "\\\\");
