@@ -285,6 +285,98 @@ namespace Tests
             }
         }
 
+        // S6: a customer whose tax group has no local counterpart still gets its receivable, and the migration goes on.
+        [Fact]
+        public void X6_la_migration_des_recevables_clients_passe_un_groupe_de_taxes_inconnu()
+        {
+            const string cle = "<ACOMBA_DEV_KEY>", usager = "supervisor", motDePasse = "<ACOMBA_PASSWORD>", societe = "SocieteTestsX6";
+            string numero = "X6C" + DateTime.Now.Ticks.ToString().Substring(10);
+            var dossier = Path.Combine(Path.GetTempPath(), "acombax-x6-" + DateTime.Now.Ticks);
+            Directory.CreateDirectory(dossier);
+            File.WriteAllText(Path.Combine(dossier, societe + ".json"), "{\"Usagers\":{\"" + usager + "\":\"" + motDePasse + "\"},\"ClesDev\":[\"" + cle + "\"],\"Tables\":{}}");
+            Environment.SetEnvironmentVariable("ACOMBAX_DONNEES", dossier);
+            var ancienneSociete = (string)Scalaire("select societeacomba from parametre where numero = 1");
+            Sql("update parametre set societeacomba = @s where numero = 1", ("@s", societe));
+            Connecter();
+            Sql("delete from client_s where idclient = 10972; insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idtaxe_groupe, idterme_paiement, idrecevable, langue, actif) " +
+                "values (10972, @n, 'Client X6', '1 rue du Test', 'Laval', 'H7G 2T1', 1, 1, 1, 1, 0, 0, 1);", ("@n", numero));
+            try
+            {
+                var acomba = new AcombaX("localhost", 8002) { DevKey = cle };
+                acomba.Login(usager, motDePasse, societe);
+                var c = acomba.GetNew<Customer>();
+                c.Number = numero; c.SortKey = "X6"; c.IsActive = true;
+                c.ARAccountingSetup = acomba.GetNew<ARAccountingSetup>();
+                c.ARAccountingSetup.Number = Convert.ToInt32(Scalaire("select numero from recevable where idrecevable = 1"));
+                c.TaxGroup = acomba.GetNew<TaxGroup>();
+                c.TaxGroup.Number = "X6-INCONNU";
+                acomba.ARService.SaveCustomer(c);
+                acomba.Logout();
+
+                // The migration logs in with its own key and password, on the client it is given.
+                RENSATIX.Data.acombax = new AcombaX("localhost", 8002);
+                using (var f = new frmImportation())
+                {
+                    f.Show();
+                    // As the button's thread runs it.
+                    typeof(frmImportation).GetMethod("MigrerClientRecevable", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, null);
+                    f.Close();
+                }
+                Assert.Equal("1|null", Convert.ToString(Scalaire("select concat(idrecevable, '|', ifnull(idtaxe_groupe, 'null')) from client_s where idclient = 10972")));
+            }
+            finally
+            {
+                RENSATIX.Data.acombax = null;
+                Sql("delete from client_s where idclient = 10972; update parametre set societeacomba = @s where numero = 1", ("@s", ancienneSociete ?? ""));
+                Environment.SetEnvironmentVariable("ACOMBAX_DONNEES", null);
+                Directory.Delete(dossier, true);
+            }
+        }
+
+        // S6: a supplier whose tax group has no local counterpart is completed without one, and the migration goes on.
+        [Fact]
+        public void X7_les_champs_manquants_des_fournisseurs_passent_un_groupe_de_taxes_inconnu()
+        {
+            const string cle = "YOUR_ACOMBA_DEV_KEY", usager = "supervisor", motDePasse = "YOUR_PASSWORD", societe = "SocieteTestsX7";
+            string numero = "X7F" + DateTime.Now.Ticks.ToString().Substring(10);
+            var dossier = Path.Combine(Path.GetTempPath(), "acombax-x7-" + DateTime.Now.Ticks);
+            Directory.CreateDirectory(dossier);
+            File.WriteAllText(Path.Combine(dossier, societe + ".json"), "{\"Usagers\":{\"" + usager + "\":\"" + motDePasse + "\"},\"ClesDev\":[\"" + cle + "\"],\"Tables\":{}}");
+            Environment.SetEnvironmentVariable("ACOMBAX_DONNEES", dossier);
+            var ancienneSociete = (string)Scalaire("select societeacomba from parametre where numero = 1");
+            Sql("update parametre set societeacomba = @s where numero = 1", ("@s", societe));
+            Connecter();
+            Sql("delete from fournisseur_s where idfournisseur = 10973; insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, idpays, idprovince, code_postal, langue, actif, idpayable, idmode_paiement, iddevise, idtaxe_groupe) " +
+                "values (10973, @n, 'Fournisseur X7', '5 rue du Port', 'Laval', 1, 1, 'H7A 5A0', 0, 1, 1, 2, 1, 1);", ("@n", numero));
+            try
+            {
+                var acomba = new AcombaX("localhost", 8002) { DevKey = cle };
+                acomba.Login(usager, motDePasse, societe);
+                var s = acomba.GetNew<Supplier>();
+                s.Number = numero; s.SortKey = "X7"; s.IsActive = true;
+                s.TaxGroup = acomba.GetNew<TaxGroup>();
+                s.TaxGroup.Number = "X7-INCONNU";
+                acomba.Save(s);
+                acomba.Logout();
+
+                RENSATIX.Data.acombax = new AcombaX("localhost", 8002);
+                using (var f = new frmImportation())
+                {
+                    f.Show();
+                    typeof(frmImportation).GetMethod("MigrerChampManquantFourn", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, null);
+                    f.Close();
+                }
+                Assert.Equal("null", Convert.ToString(Scalaire("select ifnull(idtaxe_groupe, 'null') from fournisseur_s where idfournisseur = 10973")));
+            }
+            finally
+            {
+                RENSATIX.Data.acombax = null;
+                Sql("delete from fournisseur_s where idfournisseur = 10973; update parametre set societeacomba = @s where numero = 1", ("@s", ancienneSociete ?? ""));
+                Environment.SetEnvironmentVariable("ACOMBAX_DONNEES", null);
+                Directory.Delete(dossier, true);
+            }
+        }
+
         [Fact]
         public void G1_les_parametres_du_regroupement_s_ouvrent_et_s_enregistrent_sans_ligne()
         {
