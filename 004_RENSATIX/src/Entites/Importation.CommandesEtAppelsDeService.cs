@@ -424,8 +424,8 @@ namespace RENSATIX.Entites
                     // WriteAllLines ends each row with Environment.NewLine, which is CRLF on
                     // Windows and matches LINES TERMINATED BY '\r\n'. Both files are overwritten
                     // on every run.
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\"+ "TEMPDETAIL_C.txt", details, Encoding.UTF8);
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\" + "TEMPENTETE_C.txt", headers, Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\"+ "TEMPDETAIL_C.txt", details, new UTF8Encoding(false));
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\" + "TEMPENTETE_C.txt", headers, new UTF8Encoding(false));
                     ConnexionMySQL connectionRensatix2 = new ConnexionMySQL();
                     string FilePath = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\" + "TEMPENTETE_C.txt";
                     // Headers are loaded before details, and both statements go to the server in a
@@ -688,7 +688,7 @@ namespace RENSATIX.Entites
                 }
                 // Rows are written with CRLF endings to match the load statement, and this file is
                 // overwritten on every run.
-                File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\" + "TEMPAS.txt", headers, Encoding.UTF8);
+                File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\" + "TEMPAS.txt", headers, new UTF8Encoding(false));
                 ConnexionMySQL connectionRensatix2 = new ConnexionMySQL();
                 string FilePath2 = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\" + "TEMPAS.txt";
                 connectionRensatix2.Commande.CommandText = "LOAD DATA LOCAL INFILE \"" + FilePath2 + "\" " +
