@@ -423,7 +423,7 @@ namespace RENSATIX.Entites
 
                     // Overwrites params\TEMPMOUVEMENT.txt in UTF-8 with every row gathered,
                     // including rows whose product or stock was not found.
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPMOUVEMENT.txt", lstbulk, Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPMOUVEMENT.txt", lstbulk, new UTF8Encoding(false));
 
                 }
 
