@@ -193,7 +193,7 @@ namespace RENSATIX.Entites
                             stream.Flush();
                         }
                     }
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPMT.txt", infileenc, Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPMT.txt", infileenc, new UTF8Encoding(false));
                     ConnexionMySQL cnn = new ConnexionMySQL();
                     String DataFields = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPMT.txt";
                     // The column list has to match, in order, the 18 fields joined for each line
@@ -329,7 +329,7 @@ namespace RENSATIX.Entites
 
                     _cmd.Connection.Close();
 
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPNOTES.txt", infilenotes, Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPNOTES.txt", infilenotes, new UTF8Encoding(false));
                     ConnexionMySQL cnn = new ConnexionMySQL();
                     String DataFields = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPNOTES.txt";
                     cnn.Commande.CommandText = "LOAD DATA LOCAL INFILE \"" + DataFields + "\"" + "INTO TABLE note_pj FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(" +
@@ -680,8 +680,8 @@ namespace RENSATIX.Entites
                             stream.Flush();
                         }
                     }
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPDETAILP1.txt", Detail, Encoding.UTF8);
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPENTETEP2.txt", entete, Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPDETAILP1.txt", Detail, new UTF8Encoding(false));
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPENTETEP2.txt", entete, new UTF8Encoding(false));
                     ConnexionMySQL cnn = new ConnexionMySQL();
                     String DataFields = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPENTETEP2.txt";
                     // The column list in this statement is in the same order as the fields
@@ -899,10 +899,10 @@ namespace RENSATIX.Entites
                             errors = errors + "\r\n" + data + "\r\n" + ex.Message;
                         }
                     }
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPDETAILP2.txt", detail, Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPDETAILP2.txt", detail, new UTF8Encoding(false));
                     // This header file has the same name as the one the supplier import writes, so
                     // it replaces that file when both imports run from the same folder.
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPENTETEP2.txt", entete, Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPENTETEP2.txt", entete, new UTF8Encoding(false));
                     ConnexionMySQL cnn = new ConnexionMySQL();
                     String DataFields = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPENTETEP2.txt";
                     // Columns are filled by position from the header lines built above, which hold
