@@ -319,8 +319,8 @@ namespace RENSATIX.Entites
                     {
                         // The temp files go under params in the application folder. If writing
                         // fails, only a message is shown and the run is still marked finished.
-                        File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPASSIGN.txt", lstAssignationTemp, Encoding.UTF8);
-                        File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPOCCUR.txt", lstOccurenceTemp, Encoding.UTF8);
+                        File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPASSIGN.txt", lstAssignationTemp, new UTF8Encoding(false));
+                        File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPOCCUR.txt", lstOccurenceTemp, new UTF8Encoding(false));
                     }
                     catch (Exception e)
                     {
@@ -731,9 +731,9 @@ namespace RENSATIX.Entites
                             s.Flush();
                         }
                     }
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPDETAILLIV.txt", lstDetail, Encoding.UTF8);
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPENTETELIV.txt", lstEntete, Encoding.UTF8);
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPLSLIV.txt", lstLs, Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPDETAILLIV.txt", lstDetail, new UTF8Encoding(false));
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPENTETELIV.txt", lstEntete, new UTF8Encoding(false));
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPLSLIV.txt", lstLs, new UTF8Encoding(false));
 
                     cnnMySql = new ConnexionMySQL();
                     
