@@ -184,8 +184,8 @@ namespace RENSATIX.Entites
 						// Written without an encoding argument, and File.WriteAllLines then uses
 						// UTF-8 without a byte order mark.
 						File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPRODUIT.txt", lstLineProduit);
-						File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPSUCCURSALESTOCK.txt", lstLineSuccursale, Encoding.UTF8);
-						File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPSTOCK.txt", lstLineStock, Encoding.UTF8);
+						File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPSUCCURSALESTOCK.txt", lstLineSuccursale, new UTF8Encoding(false));
+						File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPSTOCK.txt", lstLineStock, new UTF8Encoding(false));
 						frm.SetProgress(0);
 						frm.SetQuantite("0/3");
 						frm.SetMax(6);
@@ -363,7 +363,7 @@ namespace RENSATIX.Entites
 
 						}
 						File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPRODUIT.txt", lstLineProduit);
-						File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPSTOCK.txt", lstLineStock, Encoding.UTF8);
+						File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPSTOCK.txt", lstLineStock, new UTF8Encoding(false));
 						frm.SetProgress(0);
 						frm.SetQuantite("0/2");
 						frm.SetMax(2);
