@@ -333,8 +333,8 @@ namespace RENSATIX.Entites
                     // The temporary files are written with WriteAllLines, which ends each line
                     // with \r\n on Windows. This matches LINES TERMINATED BY '\r\n' in the load
                     // statements.
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPRECLOC.txt", lstReceptionloc.ToArray(), Encoding.UTF8);
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPRECEPTION.txt", lstReception.ToArray(), Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPRECLOC.txt", lstReceptionloc.ToArray(), new UTF8Encoding(false));
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPRECEPTION.txt", lstReception.ToArray(), new UTF8Encoding(false));
 
                     ConnexionMySQL cs2 = new ConnexionMySQL();
                     string chemin = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPRECEPTION.txt";
@@ -661,7 +661,7 @@ namespace RENSATIX.Entites
                             ms.Flush();
                         }
                     }
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPHIST.txt", lstHistorique.ToArray(), Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPHIST.txt", lstHistorique.ToArray(), new UTF8Encoding(false));
 
                     frm.SetProgress(total);
                     frm.SetQuantite(total + "/" + total);
@@ -837,8 +837,8 @@ namespace RENSATIX.Entites
                             ms.Flush();
                     }
                     cmd.Connection.Close();
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPCOUPEDETAIL.txt", lstCoupeDetail.ToArray(), Encoding.UTF8);
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPCOUPE.txt", lstCoupe.ToArray(), Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPCOUPEDETAIL.txt", lstCoupeDetail.ToArray(), new UTF8Encoding(false));
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPCOUPE.txt", lstCoupe.ToArray(), new UTF8Encoding(false));
 
                     ConnexionMySQL cs2 = new ConnexionMySQL();
                     string chemin = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"params\TEMPCOUPE.txt";
