@@ -655,8 +655,8 @@ namespace RENSATIX.Entites
                     // The temp files live in the params folder and are overwritten on every run.
                     // WriteAllLines ends each line with CRLF, which matches the LINES TERMINATED
                     // BY clause.
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPREQ.txt", requisitionLines, Encoding.UTF8);
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPDTLREQ.txt", requisitionDtlLines, Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPREQ.txt", requisitionLines, new UTF8Encoding(false));
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPDTLREQ.txt", requisitionDtlLines, new UTF8Encoding(false));
 
                     ConnexionMySQL cnnMain = new ConnexionMySQL();
 
