@@ -480,11 +480,11 @@ namespace RENSATIX.Entites
                     // WriteAllLines ends each line with the system newline, which on Windows is
                     // "\r\n" and matches the LINES TERMINATED BY clause below. A '|' inside a text
                     // field shifts the columns.
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPPRODUIT.txt", TempProduits, Encoding.UTF8);
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPSUCCURSALESTOCK.txt", TempSuccursaleStock, Encoding.UTF8);
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPSTOCK.txt", TempStocks, Encoding.UTF8);
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPLOCALISATION.txt", TempLocalisation, Encoding.UTF8);
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPLOCALISATIONSTOCK.txt", TempLocalisationStock, Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPPRODUIT.txt", TempProduits, new UTF8Encoding(false));
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPSUCCURSALESTOCK.txt", TempSuccursaleStock, new UTF8Encoding(false));
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPSTOCK.txt", TempStocks, new UTF8Encoding(false));
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPLOCALISATION.txt", TempLocalisation, new UTF8Encoding(false));
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + @"params\TEMPLOCALISATIONSTOCK.txt", TempLocalisationStock, new UTF8Encoding(false));
                     #endregion
 
                     #region Chargement des tables avec les fichiers temporaires
