@@ -694,7 +694,7 @@ namespace RENSATIX.CRM
                 // loaded before the next batch is written.
                 if (i == 2000)
                 {
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPZIPCODE2.txt", lst2, Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPZIPCODE2.txt", lst2, new UTF8Encoding(false));
                     pathFile = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPZIPCODE2.txt";
                     // The column list must match the order written by the string.Format in the
                     // first loop: empty id, country id, code, then the three source columns. The
@@ -719,7 +719,7 @@ namespace RENSATIX.CRM
             file.Close();
             // Loads the last partial batch. When the line count is an exact multiple of 2000, lst2
             // is empty and an empty file is loaded.
-            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPZIPCODE2.txt", lst2, Encoding.UTF8);
+            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPZIPCODE2.txt", lst2, new UTF8Encoding(false));
             pathFile = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPZIPCODE2.txt";
             mySqlCommande.CommandText = "LOAD DATA LOCAL INFILE \"" + pathFile + "\"INTO TABLE geolocalisation_s FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idgeolocalisation,idpays,code_postal,latitude,longitude,ville);";
             mySqlCommande.CommandText = mySqlCommande.CommandText.Replace("\\", "\\\\");
@@ -792,7 +792,7 @@ namespace RENSATIX.CRM
 
                 if (i == 2000)
                 {
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPZIPCODE2.txt", lst2, Encoding.UTF8);
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPZIPCODE2.txt", lst2, new UTF8Encoding(false));
                     pathFile = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPZIPCODE2.txt";
                     mySqlCommande.CommandText = "LOAD DATA LOCAL INFILE \"" + pathFile + "\"INTO TABLE geolocalisation_s FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idgeolocalisation,idpays,code_postal,latitude,longitude,ville);";
                     mySqlCommande.CommandText = mySqlCommande.CommandText.Replace("\\", "\\\\");
@@ -805,7 +805,7 @@ namespace RENSATIX.CRM
                 }
             }
             file.Close();
-            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPZIPCODE2.txt", lst2, Encoding.UTF8);
+            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPZIPCODE2.txt", lst2, new UTF8Encoding(false));
             pathFile = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPZIPCODE2.txt";
             mySqlCommande.CommandText = "LOAD DATA LOCAL INFILE \"" + pathFile + "\"INTO TABLE geolocalisation_s FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idgeolocalisation,idpays,code_postal,latitude,longitude,ville);";
             mySqlCommande.CommandText = mySqlCommande.CommandText.Replace("\\", "\\\\");
