@@ -253,7 +253,11 @@ namespace RENSATIX
                                     List<Equipe> lstEquipe = Equipe.getListeEquipesParVendeur(Auth.Usager.Id);
                                     if (lstEquipe.Count(eq => eq.Id == ass.IdUsagerVendeur) <= 0)
                                         if (!frmAutorisation.Autoriser("modif_assignations", ""))
+                                        {
+                                            if (Auth.UsagerComptoir != null)
+                                                Auth.Usager = Auth.UsagerComptoir;
                                             return;
+                                        }
                                 }
                             }
                             Livraisons livraison;
