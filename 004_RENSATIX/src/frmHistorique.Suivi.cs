@@ -117,14 +117,14 @@ namespace RENSATIX
                     try
                     {
                         // A stock id is only derived when the text parses as an integer greater
-                        // than 1. Only FormatException is caught, so a number too large for Int32
-                        // throws out of the handler.
+                        // than 1; text that is not numeric or too large for Int32 derives none.
                         int num = Convert.ToInt32(this.txtProduitStckSuivi.Text.Trim());
 
                         if (num > 1)
                             stockId = Stock.GetStockIdParNumero(num);
                     }
                     catch (FormatException fex) { }
+                    catch (OverflowException) { }
                 }
 
                 // Récupère la transaction en fonction du numéro de référence.
