@@ -291,6 +291,75 @@ namespace Tests
             Assert.Contains("22051|Client H22|Fournisseur H22 22050", lignes);
         }
 
+        // V11: at a counter station, an employee whose PIN is taken but who is refused the extra authorization to change
+        // another seller's installation leaves the station on the counter account, not on his own.
+        [Fact]
+        public void V11_au_comptoir_un_refus_d_autorisation_rend_l_usager_comptoir()
+        {
+            Connecter();
+            Client(22053);
+            Fournisseur(22054);
+            Sql("delete from permission where idusager = 22052; delete from usager where id = 22052;" +
+                "insert into usager (id, nomusager, idsuccursale, nom, prenom, actif, courriel, motdepasse, estequipe, langue, nbre_instance, licence, visibilite, nip) " +
+                "values (22052, 'employe22052', 1, 'Employé', 'H22', 1, 'employe22052@exemple.test', '', 0, 0, 1, 0, 0, '22052');" +
+                "insert into permission (idusager, horairemodifier) values (22052, 1);" +
+                "delete from installationoccurence_fs where idoccurence = 22053; delete from installationoccurence where id = 22053; delete from installationassignation where id = 22053;" +
+                "insert into installationassignation (id, idsuccursale, noreference, idusagervendeur, noclient, type) values (22053, 1, 22053, @u, 'H22-22053', @type);" +
+                "insert into installationoccurence (id, idassignation, date, statut, commentaire) values (22053, 22053, now(), (select id from typeentite where type = 7 and numero = 1), 'Pose H22')",
+                ("@u", Auth.Usager.Id), ("@type", (int)InstallationAssignation.Type.installation));
+            new InstallationOccurence.FournisseurService(22053, 22054).Insert();
+            var comptoir = Auth.Usager;
+            Auth.UsagerComptoir = comptoir;
+            var textes = new System.Collections.Generic.List<string>();
+            int idApres = -1;
+            try
+            {
+                SurFil(() => new frmHoraire(), f =>
+                {
+                    ((frmHoraire)f).Rafraichir();
+                    var grille = Champ<DataGridView>(f, "dgvInstallation");
+                    int ligne = Champ<System.Collections.Generic.List<RENSATIX.VirtualMode.VmHoraireDuJour>>(f, "lstInstallations").FindIndex(l => l.IdAssignation == 22053);
+                    var minuterie = Repondre(b =>
+                    {
+                        textes.Add(b.GetType().Name);
+                        if (!(b is frmSaisirNip)) return false;
+                        Champ<TextBox>(b, "txtNip").Text = "22052";
+                        Appeler(b, "qitmConfirmer_MenuItemActivated", null, null);
+                        return true;
+                    }, f);
+                    Appeler(f, "dgvInstallation_CellClick", grille, new DataGridViewCellEventArgs(grille.Columns["ColModifierIns"].Index, ligne));
+                    minuterie.Dispose();
+                    idApres = Auth.Usager.Id;
+                });
+            }
+            finally { Auth.UsagerComptoir = null; }
+            Assert.Equal(new[] { "frmSaisirNip", "frmAutorisation" }, textes);
+            Assert.Equal(comptoir.Id, idApres);
+        }
+
+        // V11: in the day's deliveries (orders 1, 3 and 4), an order typed that no delivery holds changes no order, instead
+        // of shifting some and then failing.
+        [Fact]
+        public void V11_un_ordre_de_livraison_que_nulle_livraison_ne_tient_ne_change_aucun_ordre()
+        {
+            Connecter();
+            Client(22055);
+            var jour = new DateTime(2031, 3, 19);
+            Sql("delete from installationoccurence where id between 22055 and 22057; delete from installationassignation where id between 22055 and 22057;" +
+                "insert into installationassignation (id, idsuccursale, noreference, idusagervendeur, noclient, type) values (22055, 1, 22055, @u, 'H22-22055', @type), (22056, 1, 22056, @u, 'H22-22055', @type), (22057, 1, 22057, @u, 'H22-22055', @type);" +
+                // The dates not reached yet are 0001-01-01, as InstallationOccurence writes them.
+                "insert into installationoccurence (id, idassignation, date, statut, commentaire, ordre, datelivre, dateprepare, datesorti, dateannule, datereporte, datechangement) values " +
+                "(22055, 22055, @jour, 3, 'H22', 1, @z, @z, @z, @z, @z, @jour), (22056, 22056, @jour, 3, 'H22', 3, @z, @z, @z, @z, @z, @jour), (22057, 22057, @jour, 3, 'H22', 4, @z, @z, @z, @z, @z, @jour);",
+                ("@u", Auth.Usager.Id), ("@type", (int)InstallationAssignation.Type.livraison), ("@jour", jour.AddHours(9)), ("@z", new DateTime(1, 1, 1)));
+            SurFil(() => new frmHoraire(jour, InstallationAssignation.Type.livraison), f =>
+            {
+                var grille = Champ<DataGridView>(f, "dgvLivraison");
+                int ligne = Champ<System.Collections.Generic.List<RENSATIX.VirtualMode.VmHoraireDuJour>>(f, "lstLivraisons").FindIndex(l => l.IdOccurence == 22057);
+                Appeler(f, "dgvLivraison_CellValuePushed", grille, new DataGridViewCellValueEventArgs(grille.Columns["ColOrdre"].Index, ligne) { Value = "2" });
+            });
+            Assert.Equal("1,3,4", Convert.ToString(Scalaire("select group_concat(ordre order by id) from installationoccurence where id between 22055 and 22057")));
+        }
+
         // V12: the history window, from its menu item, lists the tracking of a sales line and the schedule history of its
         // reference, both written by the program's own inserts.
         [Fact]
@@ -321,6 +390,37 @@ namespace Tests
             });
             Assert.Equal("3|Tapis suivi|" + Methodes.DecimalToString(1.5m) + "|Changement de quantité", suivi);
             Assert.Equal("22060|Nouvelle date à l'horaire|Horaire", horaire);
+        }
+
+        // V12: a reference that matches no transaction, with no period, empties the tracking report instead of listing
+        // the whole history (and of keeping the previous report's rows).
+        [Fact]
+        public void V12_une_reference_inconnue_ne_liste_aucun_suivi()
+        {
+            Connecter();
+            Client(22061);
+            Sql("delete from suivi_transaction_detail where idtransaction in (select idtransactions from transactions where idclient = 22061 or reference = 22062);" +
+                "delete from transactions_detail where idtransaction in (select idtransactions from transactions where idclient = 22061 or reference = 22062); delete from transactions where idclient = 22061 or reference = 22062;" +
+                "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (22061, 1, @u, 22061, 2, now(), 1, 1);" +
+                "insert into transactions_detail (idtransaction, ligne, qte_vendue, qte_expedie, prix, prix_regulier, description) values (last_insert_id(), 1, 2, 0, 50, 50, 'Tapis H22')", ("@u", Auth.Usager.Id));
+            int idTransac = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = 22061"));
+            int idLigne = Convert.ToInt32(Scalaire("select idtransactions_detail from transactions_detail where idtransaction = @t", ("@t", idTransac)));
+            new SuiviTransaction.Detail(DateTime.Now, idLigne, Auth.Usager.Id, SuiviTransaction.ActionPosee.changementQte, 1, idTransac) { ValeurModifie = 1m }.Insert();
+            int avant = -1, apres = -1;
+            SurFil(() => new menu(), m =>
+            {
+                Appeler(m, "qRibbonItem1_ItemActivated", null, null);
+                Application.DoEvents();
+                var f = m.MdiChildren.OfType<frmHistorique>().Single();
+                Champ<TextBox>(f, "txtRefSuivi").Text = "22061";
+                Appeler(f, "btnGenererSuivi_Click", null, EventArgs.Empty);
+                avant = Champ<DataGridView>(f, "dgvDetail").Rows.Count;
+                Champ<TextBox>(f, "txtRefSuivi").Text = "22062";
+                Appeler(f, "btnGenererSuivi_Click", null, EventArgs.Empty);
+                apres = Champ<DataGridView>(f, "dgvDetail").Rows.Count + Champ<DataGridView>(f, "dgvEntete").Rows.Count;
+            });
+            Assert.Equal(1, avant);
+            Assert.Equal(0, apres);
         }
 
         // C11: an EDI transfer archived with its invoice is listed by the archive search, and its resend query runs.
