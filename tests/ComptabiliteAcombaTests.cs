@@ -202,6 +202,36 @@ namespace Tests
             }
             finally { Fermer(); }
         }
+        // X3: a payment still in progress (not yet sent to AcombaX) is taken off the total balance, and clearing the
+        // amounts leaves its row with no balance to receive a share of a new payment.
+        [Fact]
+        public void X3_un_paiement_en_cours_est_deduit_du_solde_et_ne_recoit_rien_a_repartir()
+        {
+            ClientEtFactureLocale();
+            Sql("insert into transactions_paiement (idpaiement, numero, idclient, idrecevable, idmode_paiement, idsuccursale, annule, date, montant, idusager, type) " +
+                "values (10450, 10450, 10450, 1, 10450, 10450, null, curdate(), 100, 1, @type);" +
+                "insert into transactions_paiement_detail (idpaiement, idtransaction, idfacture, montant, numero_acomba) values (10450, 10450, 10450, 100, null);",
+                ("@type", (int)RENSATIX.Entites.Transaction.Paiement.Type.paiement));
+            Livres();
+            try
+            {
+                var client = Client("H22-10450");
+                Nouveau<AREntry>(e => { e.CustomerId = client.Id; e.Number = "A-10450"; e.Reference = "F-10450"; e.Description = "10450"; e.EntryType = "010_INVOICE"; e.Date = DateTime.Today; e.Amount = 114.98m; e.Total = 114.98m; e.PaidAmount = 0; });
+
+                using (var f = new frmEncaissement())
+                {
+                    f.Show();
+                    Champ<TextBox>(f, "txtClient").Text = "H22-10450";
+                    Appeler(f, "txtClient_Validating", null, null);
+                    Assert.Equal(14.98m.ToString("C"), Champ<Label>(f, "lblSoldeTotal").Text);
+                    var grille = Champ<DataGridView>(f, "dgvFactures");
+                    Assert.Equal(3, grille.Rows[1].Cells[12].Value);
+                    Appeler(f, "btnSupprimer_Click", null, null);
+                    Assert.Equal(0m, Methodes.champDecimal(grille.Rows[1].Cells[7].Value));
+                }
+            }
+            finally { Fermer(); }
+        }
         // X4: the month-end payment update sends the month's client payments to AcombaX: a receipt numbered from the
         // company's receipt sequence, settled against the AcombaX invoice; the local payment keeps the receipt number.
         [Fact]
