@@ -85,6 +85,34 @@ namespace Tests
             finally { minuterie.Dispose(); Sql(nettoyer); }
         }
 
+        // A7: the two payables (merchandise and service provider), exported together unpaired, each get their own detail sheet.
+        [Fact]
+        public void A7_les_deux_payables_s_exportent_chacun_sur_leur_feuille_de_detail()
+        {
+            Connecter();
+            var depuis = DateTime.Now.AddSeconds(-1);
+            var minuterie = new Timer { Interval = 100 };
+            minuterie.Tick += (s, e) => { foreach (var d in Application.OpenForms.Cast<Form>().Where(o => o.GetType().Name == "MessageBoxForm").ToList()) d.Close(); };
+            try
+            {
+                using (var f = new frmDonneesBrutes())
+                {
+                    f.Show();
+                    Application.DoEvents();
+                    var tables = Champ<CheckedListBox>(f, "chkDonneesBrutes");
+                    foreach (var nom in new[] { "Facture achat de marchandise", "Facture fournisseur de service" })
+                        tables.SetItemChecked(tables.Items.Cast<object>().ToList().FindIndex(d => tables.GetItemText(d) == nom), true);
+                    minuterie.Start();
+                    Appeler(f, "Exporter");
+                }
+                var classeur = new System.IO.DirectoryInfo(System.IO.Path.GetTempPath()).GetFiles("*.xlsx").Where(x => x.LastWriteTime >= depuis).OrderBy(x => x.LastWriteTime).Last();
+                using (var wb = new ClosedXML.Excel.XLWorkbook(classeur.FullName))
+                    Assert.Equal(new[] { "Facture achat de marchandise", "Détail de payable", "Facture fournisseur de service", "Détail de payable F.S." }, wb.Worksheets.Select(w => w.Name));
+                classeur.Delete();
+            }
+            finally { minuterie.Dispose(); }
+        }
+
         // R4: with the CRM module on, the main window (menu_Shown) starts the e-mail history import of the user's mail
         // program, which stores the messages it finds in the company's history (table courriels).
         static void ImporterHistorique(RENSATIX.Entites.Usager.PlatformeCourriel platforme, string expediteur)
