@@ -47,8 +47,8 @@ namespace RENSATIX
                     if (s != null && s.numero > 0)
                         dgvLocStck.Rows[row].Cells[2].Value = s.numero;
                     dgvLocStck.Rows[row].Cells[3].Value = l.nom;
-                    dgvLocStck.Rows[row].Cells[4].Value = s.lotTeinture;
-                    if (s.DateExpiration != null)
+                    dgvLocStck.Rows[row].Cells[4].Value = s?.lotTeinture;
+                    if (s != null && s.DateExpiration != null)
                         dgvLocStck.Rows[row].Cells[5].Value = s.DateExpiration.Value.ToShortDateString();
                     dgvLocStck.Rows[row].Cells[6].Value = Methodes.DecimalToString(l.quantite);
                 }
@@ -359,8 +359,8 @@ namespace RENSATIX
                         if (s != null && s.numero > 0)
                             dgvLocStck.Rows[row].Cells[2].Value = s.numero;
                         dgvLocStck.Rows[row].Cells[3].Value = l.nom;
-                        dgvLocStck.Rows[row].Cells[4].Value = s.lotTeinture;
-                        if (s.DateExpiration != null)
+                        dgvLocStck.Rows[row].Cells[4].Value = s?.lotTeinture;
+                        if (s != null && s.DateExpiration != null)
                             dgvLocStck.Rows[row].Cells[5].Value = s.DateExpiration.Value.ToShortDateString();
                         dgvLocStck.Rows[row].Cells[6].Value = Methodes.DecimalToString(l.quantite);
                     }
