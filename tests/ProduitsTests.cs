@@ -178,6 +178,38 @@ namespace Tests
             Assert.Equal(new[] { "H19-A10301|" + Methodes.DecimalToString(4) }, grille);
         }
 
+        // I3: the location grid lists every lot of the product; a quantity changed on another lot's row is logged
+        // against that lot, not the one loaded in the form.
+        [Fact]
+        public void I3_la_quantite_changee_sur_la_ligne_d_un_autre_lot_est_journalisee_sur_ce_lot()
+        {
+            Connecter();
+            Categorie(10345, "H19 Lots");
+            Sql("delete from mouvementinv where idstock in (10345, 10346); delete from localisationstock where idstock in (10345, 10346);" +
+                "delete from stock where idproduit = 10345; delete from produit where id = 10345 or numero = 'H19-LOTS'; delete from localisation where id = 10345;" +
+                "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, categorieproduit, actif, coutmoyen, datecreation, du_promotion, au_promotion) " +
+                "values (10345, 'H19-LOTS', 'Lots H19', 'H19 lots', 1, 10345, 1, 10, now(), '0001-01-01', '0001-01-01');" +
+                "insert into stock (id, idproduit, numero, prixdetail, coutachat, datedebut, datereception, idsuccursale) values " +
+                "(10345, 10345, 10345, 25, 10, now(), now(), 1), (10346, 10345, 10346, 25, 10, now(), now(), 1);" +
+                "insert into localisation (id, idsuccursale, nometagere) values (10345, 1, 'H19-A10345');" +
+                "insert into localisationstock (idlocalisation, idstock, quantite, priseinventaire) values (10345, 10345, 5, now()), (10345, 10346, 7, now());");
+            int autreLot = 0;
+            var messages = DuMenu<frmEntreeDesDonnees>("qbtnCreationInventaire_ItemActivated", f =>
+            {
+                Champ<TextBox>(f, "txtCodeProduit").Text = "H19-LOTS";
+                Appeler(f, "txtCodeProduit_Validating", null, new System.ComponentModel.CancelEventArgs());
+                autreLot = Champ<RENSATIX.Entites.Stock>(f, "stockEnCours").id == 10345 ? 10346 : 10345;
+                Champ<RadioButton>(f, "rdnImpressionManuelle").Checked = true;
+                var grille = Champ<DataGridView>(f, "dgvLocStck");
+                var ligne = grille.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(Scalaire("select idstock from localisationstock where id = @id", ("@id", r.Cells[0].Value))) == autreLot);
+                ligne.Cells[6].Value = "9";
+                Appeler(f, "dgvLocStck_CellEndEdit", grille, new DataGridViewCellEventArgs(6, ligne.Index));
+            });
+            Assert.Empty(messages);
+            Assert.Equal(9m, Convert.ToDecimal(Scalaire("select quantite from localisationstock where idstock = @s", ("@s", autreLot))));
+            Assert.Equal(autreLot, Convert.ToInt32(Scalaire("select idstock from mouvementinv where idproduit = 10345")));
+        }
+
         [Fact]
         public void I2_la_creation_rapide_combine_style_et_couleur_en_code_et_cree_le_produit_et_son_stock()
         {
