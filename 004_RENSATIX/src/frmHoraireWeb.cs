@@ -253,7 +253,11 @@ namespace RENSATIX
                                     List<Equipe> lstEquipe = Equipe.getListeEquipesParVendeur(Auth.Usager.Id);
                                     if (lstEquipe.Count(eq => eq.Id == ass.IdUsagerVendeur) <= 0)
                                         if (!frmAutorisation.Autoriser("modif_assignations", ""))
+                                        {
+                                            if (Auth.UsagerComptoir != null)
+                                                Auth.Usager = Auth.UsagerComptoir;
                                             return;
+                                        }
                                 }
                             }
                             Livraisons livraison;
@@ -347,6 +351,8 @@ namespace RENSATIX
                         if (ordreDesire == OccurenceOrigine.OrdreLivraison) return;
 
                         VmHoraireDuJour OccurenceDestination = lstApplicable.Find(dtl => dtl.OrdreLivraison == ordreDesire);
+                        if (OccurenceDestination == null)
+                            return;
 
 
                         Cursor = Cursors.AppStarting;
