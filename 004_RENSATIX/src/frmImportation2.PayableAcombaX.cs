@@ -91,7 +91,7 @@ namespace RENSATIX
                     brut = string.Empty;
                 if (!string.IsNullOrWhiteSpace(entry.Reference))
                     brut += ' ' + entry.Reference;
-                brut = brut.Replace("\\", "\\\\").Replace("|", "\\|").Replace("\r", "\\r").Replace("\n", "\\n");
+                brut = EchapperChamp(brut);
                 if (entry.EntryType == "020_APCREDIT")
                     t1 = Fournisseur.FactureFournisseur.Type.credit;
                 // Field order must match the column list of the LOAD DATA statements below.
