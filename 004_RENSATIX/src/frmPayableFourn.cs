@@ -420,9 +420,9 @@ namespace RENSATIX
             // (currency-formatted) tax amounts, not the unrounded products.
             this.txtTotal.Text = (Methodes.champDouble(txtMontant.Text) + Methodes.champDouble(txtTPS.Text) + Methodes.champDouble(txtTVQ.Text) + Methodes.champDouble(txtTransport.Text) - Methodes.champDouble(txtEscompte.Text)).ToString("C2");
 
-            // This is the discount divided by the subtotal, with no *100. For example, a discount
-            // of 5 on 100 gives "0.05%".
-            this.txtPrcEscompte.Text = (Methodes.champDouble(txtEscompte.Text) / this.Total).ToString("N2") + "%";
+            // This is the discount as a percentage of the subtotal. For example, a discount
+            // of 5 on 100 gives "5.00%".
+            this.txtPrcEscompte.Text = (this.Total != 0 ? Methodes.champDouble(txtEscompte.Text) / this.Total * 100 : 0).ToString("N2") + "%";
         }
 
         /// <summary>
@@ -557,6 +557,7 @@ namespace RENSATIX
             }
             else
             {
+                this.btnResetFacture_Click(null, null);
                 this.fournisseurEnCours = null;
                 this.txtNoFourni.Text = "";
                 this.lblRep.Text = "";
@@ -1047,7 +1048,7 @@ namespace RENSATIX
                 // Clearing the corrected unit cost (0) takes back the corrected amount and adds
                 // the original cost again. For example, qty 4, CoutUnitMod 2.50 and cost 3.00 give
                 // Total -10.00 then +12.00.
-                if (montant == 0)
+                if (montant == 0 && this.Details[e.RowIndex].CoutUnitMod != 0)
                 {
                     this.Total -= this.Details[e.RowIndex].CoutUnitMod * this.Details[e.RowIndex].QteRecut;
                     this.Details[e.RowIndex].CoutUnitMod = 0;
@@ -1056,7 +1057,7 @@ namespace RENSATIX
 
                     this.Total += montant * this.Details[e.RowIndex].QteRecut;
                 }
-                else if (this.Details[e.RowIndex].CoutUnitMod == 0)
+                else if (montant != 0 && this.Details[e.RowIndex].CoutUnitMod == 0)
                 {
                     this.Total -= this.Details[e.RowIndex].CoutUnit * this.Details[e.RowIndex].QteRecut;
                     this.Total += montant * this.Details[e.RowIndex].QteRecut;
@@ -1358,10 +1359,11 @@ namespace RENSATIX
 
                     this.dateFacture.Date = pf.Date_Facture;
 
-                    // Exclusion is restored only as checked. It is never unchecked here, because
-                    // ResetFacture already clears it.
+                    // Exclusion is restored as checked or unchecked from the saved header.
                     if (pf.Transfere == 2)
                         this.chkExclure.Checked = true;
+                    else
+                        this.chkExclure.Checked = false;
 
                     // We update the total amount of order received in the invoice
                     this.Total = this.Entete.Montant;
@@ -1488,6 +1490,8 @@ namespace RENSATIX
                                     this.Entete.TVP = 0;
                                     this.Entete.Tps_Mod = 0;
                                     this.Entete.Tvp_Mod = 0;
+
+                                    this.isModify = true;
                                 }
                             }
                             connexion.Fermer();
