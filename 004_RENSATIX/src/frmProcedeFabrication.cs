@@ -440,6 +440,7 @@ namespace RENSATIX
                     txtDescriptionAnglaise.Text = procedeEnCours.DescriptionAn;
                     chkActif.Checked = procedeEnCours.Actif;
                     chkOptionSupplementaire.Checked = procedeEnCours.OptionSupplementaire;
+                    cmbType.Text = procedeEnCours.Type;
                     // Cost and price are shown in the current culture's currency format, and
                     // champDecimal reads them back from that text when saving.
                     txtCout.Text = procedeEnCours.Cout.ToString("C");
