@@ -295,7 +295,7 @@ namespace RENSATIX
                                             if (fccc != null)
                                             {
                                                 Comptabilite.Fournisseur f = Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParNumero(cf.Fournisseur);
-                                                Comptabilite.Fournisseur.CatalogueFournisseur ctlf = Singleton.GetInstance.GetDatabase.GetFournisseur.GetConfigurationCatalogueFournisseur(f.IdFournisseur);
+                                                Comptabilite.Fournisseur.CatalogueFournisseur ctlf = f == null ? null : Singleton.GetInstance.GetDatabase.GetFournisseur.GetConfigurationCatalogueFournisseur(f.IdFournisseur);
 
                                                 if (ctlf != null)
                                                 {
@@ -345,7 +345,7 @@ namespace RENSATIX
                                 // is the header's position in the headers-only list.
                                 int index = lstCommandeEnCours.IndexOf(commandeAAfficher);
                                 List<CommandeFournisseur> detail = Singleton.GetInstance.GetDatabase.GetCommande.GetLstDetailPourCatalogueFournisseur(commandeAAfficher.Id, Langue.IsAnglais());
-                                if ((Singleton.GetInstance.GetModuleCatalogueFournisseurActif || Singleton.GetInstance.GetModuleCatalogueInterneActif) && string.IsNullOrWhiteSpace(commandeAAfficher.OrderId_Distributeur))
+                                if ((Singleton.GetInstance.GetModuleCatalogueFournisseurActif || Singleton.GetInstance.GetModuleCatalogueInterneActif) && !string.IsNullOrWhiteSpace(commandeAAfficher.OrderId_Distributeur))
                                 {
                                     Comptabilite.Fournisseur.CatalogueFournisseur cf = Singleton.GetInstance.GetDatabase.GetFournisseur.GetConfigurationCatalogueFournisseur(commandeAAfficher.IdFournisseur);
                                     if (cf != null)
@@ -465,7 +465,7 @@ namespace RENSATIX
                     lstCommandeEnCours.ForEach(es => { if (es.Expanded) es.Expanded = false; });
                     int index = lstCommandeEnCours.IndexOf(commandeAAfficher);
                     List<CommandeFournisseur> detail = Singleton.GetInstance.GetDatabase.GetCommande.GetLstDetailPourCatalogueFournisseur(commandeAAfficher.Id, Langue.IsAnglais());
-                    if ((Singleton.GetInstance.GetModuleCatalogueFournisseurActif || Singleton.GetInstance.GetModuleCatalogueInterneActif) && string.IsNullOrWhiteSpace(commandeAAfficher.OrderId_Distributeur))
+                    if ((Singleton.GetInstance.GetModuleCatalogueFournisseurActif || Singleton.GetInstance.GetModuleCatalogueInterneActif) && !string.IsNullOrWhiteSpace(commandeAAfficher.OrderId_Distributeur))
                     {
                         Comptabilite.Fournisseur.CatalogueFournisseur cf = Singleton.GetInstance.GetDatabase.GetFournisseur.GetConfigurationCatalogueFournisseur(commandeAAfficher.IdFournisseur);
                         if (cf != null)
