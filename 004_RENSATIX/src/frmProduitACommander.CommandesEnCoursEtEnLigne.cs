@@ -83,7 +83,7 @@ namespace RENSATIX
             {
                 dgvCommande.Rows.Add(lstCommandeEnCours.Count);
                 // The background task gets a copy of the list. The original can be replaced by a
-                // reload while the task runs, and a count mismatch between the two tells the task
+                // reload while the task runs, and a mismatch between the two tells the task
                 // to stop.
                 List<CommandeFournisseur> commandes = lstCommandeEnCours.GetRange(0, lstCommandeEnCours.Count);
 
@@ -166,12 +166,14 @@ namespace RENSATIX
 
                 if (lstCommandeEnCours != null)
                 {
+                    bool listeCourante = false;
                     lock (token)
                     {
-                        // A different count means the grid was reloaded since the copy was taken.
-                        // Indexes from the copy would then point to the wrong orders, so nothing
-                        // is written and the loop stops.
-                        if (lstCommandeEnCours.Count == commandes.Count)
+                        // A different count or a different order at the copy's index means the
+                        // grid was reloaded since the copy was taken. Indexes from the copy would
+                        // then point to the wrong orders, so nothing is written and the loop stops.
+                        listeCourante = lstCommandeEnCours.Count == commandes.Count && ReferenceEquals(lstCommandeEnCours[commandes.IndexOf(comm)], comm);
+                        if (listeCourante)
                         {
                             // IndexOf uses the copy's position, which matches the live list only
                             // while both hold the same objects in the same order.
@@ -179,7 +181,7 @@ namespace RENSATIX
                             if (statut.HasValue) lstCommandeEnCours[commandes.IndexOf(comm)].StatutDeLaCommande = statut.Value;
                         }
                     }
-                    if (lstCommandeEnCours.Count != commandes.Count) break;
+                    if (!listeCourante) break;
                 }
             }
             // BeginInvoke needs a window handle. If the form was closed before the task ended, the
