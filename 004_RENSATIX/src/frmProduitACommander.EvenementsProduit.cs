@@ -301,7 +301,7 @@ namespace RENSATIX
                                 p.Selectionne = prod.Selectionne;
                                 if (prod.Selectionne == false)
                                     lstProduitACommanderSelectionner.RemoveAll(pp => pp.IdLigneTransaction == p.IdLigneTransaction);
-                                else
+                                else if (!lstProduitACommanderSelectionner.Exists(pp => pp.IdLigneTransaction == p.IdLigneTransaction))
                                     lstProduitACommanderSelectionner.Add(p);
                             });
                         }
