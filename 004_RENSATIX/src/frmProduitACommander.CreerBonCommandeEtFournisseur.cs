@@ -192,11 +192,11 @@ namespace RENSATIX
                         lstTransfert.Add(t);
                     }
 
-                    // Transaction and branches are taken from the first selected line; the branch
-                    // checks above make them shared by all lines except the ignored ones. Lines
-                    // are sorted by transaction line number.
+                    // Transaction is taken from the first selected line and branches from the
+                    // checks above, which make them shared by all lines except the ignored ones.
+                    // Lines are sorted by transaction line number.
                     frmLivraison2 frmLiv = new frmLivraison2(lstProdATransf[0].IdTransaction, lstTransfert.OrderBy(t => t.Ligne).ToList(), frmLivraison2.AppelePar.transfertBv,
-                        null, lstProdATransf[0].IdSuccursaleDepart, lstProdATransf[0].IdSuccursaleCible);
+                        null, succDepart != 0 ? succDepart : lstProdATransf[0].IdSuccursaleDepart, succDest != 0 ? succDest : lstProdATransf[0].IdSuccursaleCible);
                     frmLiv.ShowDialog();
                 }
                 
