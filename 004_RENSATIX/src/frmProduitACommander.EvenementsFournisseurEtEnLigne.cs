@@ -206,9 +206,11 @@ namespace RENSATIX
 
                             // The new state is the inverse of the first detail row that has no
                             // purchase order number, so a mixed selection is forced to a single
-                            // state. First throws if no detail row without a number exists, for
+                            // state. Nothing changes if no detail row without a number exists, for
                             // example when every detail line is already on an order.
-                            Entites.Transaction.ProduitACommander prod = lstProduitACommander.First(p => p.TypeDeLigne == Entites.Transaction.ProduitACommander.TypeLigne.detail && string.IsNullOrWhiteSpace(p.NumeroCommande));
+                            Entites.Transaction.ProduitACommander prod = lstProduitACommander.FirstOrDefault(p => p.TypeDeLigne == Entites.Transaction.ProduitACommander.TypeLigne.detail && string.IsNullOrWhiteSpace(p.NumeroCommande));
+                            if (prod == null)
+                                break;
                             bool etat = !prod.Selectionne;
 
                             // All detail rows are toggled, including those already on an order,
@@ -230,9 +232,11 @@ namespace RENSATIX
                     case Mode.importerDansTransfert:
                         if (lstProduitATransferer != null && lstProduitATransferer.Count > 0)
                         {
-                            // Only "priorite" rows can be selected in transfer mode. First throws
-                            // if the list has none.
-                            Entites.Transaction.ProduitATransferer.Detail prod = lstProduitATransferer.First(p => p.TypeDeLigne == Entites.Transaction.ProduitATransferer.Detail.TypeLigne.priorite);
+                            // Only "priorite" rows can be selected in transfer mode. Nothing
+                            // changes if the list has none.
+                            Entites.Transaction.ProduitATransferer.Detail prod = lstProduitATransferer.FirstOrDefault(p => p.TypeDeLigne == Entites.Transaction.ProduitATransferer.Detail.TypeLigne.priorite);
+                            if (prod == null)
+                                break;
                             bool etat = !prod.Selectionner;
                             lstProduitATransferer.FindAll(p => p.TypeDeLigne == Entites.Transaction.ProduitATransferer.Detail.TypeLigne.priorite).ForEach(p => p.Selectionner = etat);
                             dgvProduit.Refresh();
