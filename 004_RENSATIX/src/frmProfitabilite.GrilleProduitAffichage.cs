@@ -96,9 +96,9 @@ namespace RENSATIX
                                 {
                                     //sur le coût et sur la provisions SURFACE-184
                                     TotalAntoGroupe = lstDetail.FindAll(d => d.IdGroupe == detail.IdGroupe && d.TypeLigne == Detail.TypeDeLigne.detail).Sum(d => Math.Round(d.QteVendue * d.Cout, 2, MidpointRounding.AwayFromZero));
-                                    // Same recomputation as the original-price markup, applied to
-                                    // the editable price.
-                                    totModifiableGroupe = lstDetail.FindAll(d => d.IdGroupe == detail.IdGroupe && d.TypeLigne == Detail.TypeDeLigne.detail).Sum(d => Math.Round(d.QteVendue * Math.Round(d.PrixModifiable - d.Provision - (d.PrixModifiable - d.Provision) * d.Escompte, 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero));
+                                    // Provision is taken out of the editable price, which is
+                                    // already final, so no discount is applied.
+                                    totModifiableGroupe = lstDetail.FindAll(d => d.IdGroupe == detail.IdGroupe && d.TypeLigne == Detail.TypeDeLigne.detail).Sum(d => Math.Round(d.QteVendue * (d.PrixModifiable - d.Provision), 2, MidpointRounding.AwayFromZero));
                                     MajoTotalGroupeModifiable = totModifiableGroupe - TotalAntoGroupe; 
                                     if (TotalAntoGroupe > 0)
                                         e.Value = string.Format("{0} %", Math.Round((MajoTotalGroupeModifiable / TotalAntoGroupe) * 100, 2, MidpointRounding.AwayFromZero).ToString("N2"));                                
