@@ -203,9 +203,9 @@ namespace RENSATIX
                                         }
                                     }
                                 }
-                                // This check receives the quantity, cost and provision currently
-                                // stored on the line, before the new cost is written.
-                                if (!Methodes.ValiderCoutInferieurForfaitaire(detail.IdLigneTransaction, detail.QteVendue, detail.Cout, detail.Provision))
+                                // This check receives the quantity and provision stored on the
+                                // line with the new cost, before the new cost is written.
+                                if (!Methodes.ValiderCoutInferieurForfaitaire(detail.IdLigneTransaction, detail.QteVendue, cout, detail.Provision))
                                 {
                                     return;
                                 }
@@ -305,6 +305,10 @@ namespace RENSATIX
                                 // total of 100.00 over 3 units gives 33.33. Because of rounding,
                                 // quantity times price can differ from the total entered by a few
                                 // cents.
+                                if (detail.QteVendue == 0M)
+                                {
+                                    return;
+                                }
                                 prix = Math.Round((decimal)(prixTotal / detail.QteVendue), 2, MidpointRounding.AwayFromZero);
                                 if ((categories != null) && ((categories.AucuneIncidenceEnInv == RENSATIX.Entites.Categories.AucuneIncidenceInv.installation) || (categories.AucuneIncidenceEnInv == RENSATIX.Entites.Categories.AucuneIncidenceInv.serviceCommandee)))
                                 {
