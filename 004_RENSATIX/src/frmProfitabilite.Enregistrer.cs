@@ -231,10 +231,12 @@ namespace RENSATIX
                                     isPositif = false;
                                     pourcentage = Math.Abs(pourcentage);
                                 }
-                                // A ratio above 1 can only come from an increase of more than 100%
-                                // or a zero price based on cost. Subtracting 1 turns, for example,
-                                // an increase of 250% into a factor of 1.5 added on top.
-                                if (pourcentage > 1) pourcentage -= 1;
+                                // On a decrease, or when the ratio is taken against the cost
+                                // (old price 0), a ratio above 1 has 1 subtracted from it: a price
+                                // of 150 on a cost of 50 gives 3, so items priced from their cost
+                                // get 2 times it on top. An increase over the old price keeps its
+                                // full ratio, so an increase of 250% adds a factor of 2.5 on top.
+                                if ((isPositif || pd.Prix == 0) && pourcentage > 1) pourcentage -= 1;
 
 
                                 List<Entites.Transaction.InstallationDetaille> lstInstallIDet = Entites.Singleton.GetInstance.GetDatabase2.GetInstallationDetaille.GetLstDetailleParIdLigneTransac(maCommande, pd.IdLigneTransaction, false);
@@ -285,7 +287,7 @@ namespace RENSATIX
                                     isPositif = false;
                                     pourcentage = Math.Abs(pourcentage);
                                 }
-                                if (pourcentage > 1) pourcentage -= 1;
+                                if ((isPositif || pd.Prix == 0) && pourcentage > 1) pourcentage -= 1;
 
 
                                 List<Entites.Transaction.ControleIns.Detail> lstControleDetail = Entites.Singleton.GetInstance.GetDatabase2.GetControleInstallation.GetLstDetailParIdLigneTransac(maCommande, pd.IdLigneTransaction);
