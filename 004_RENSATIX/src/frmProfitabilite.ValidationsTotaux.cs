@@ -668,7 +668,7 @@ namespace RENSATIX
                     ref provisionTotalMateriaux);
 
                 // This ratio uses the combined cost, price and provision of materials and labour.
-                if (prixTotalMO > 0)
+                if (prixTotalMO + prixTotalMateriaux > 0)
                 {
                     decimal prixMOAvecMajor = Math.Round((coutTotal + coutTotalMateriaux) * pourcentage, 2,
                         MidpointRounding.AwayFromZero);
