@@ -274,10 +274,18 @@ namespace RENSATIX
             if (IsDisposed || !IsHandleCreated) return;
             // The timer callback runs on a thread-pool thread, so the list rebuild is marshalled
             // to the UI thread through Invoke.
-            Invoke(new Action(() =>
+            try
             {
-                RemplirTblFournisseur();
-            }));
+                Invoke(new Action(() =>
+                {
+                    if (!IsDisposed) RemplirTblFournisseur();
+                }));
+            }
+            catch (ObjectDisposedException) { }
+            catch (InvalidOperationException)
+            {
+                if (!IsDisposed && IsHandleCreated) throw;
+            }
         }
 
         private void TimerElapsed(object obj)
