@@ -96,10 +96,11 @@ namespace RENSATIX
                     string message = (Langue.IsAnglais() ? "An agreement with the same name already exists. Please modify the name of the current agreement." :
                         "Une entente avec le même nom existe déjà. Veuillez modifier le nom de l'entente en cours.");
                     MessageBox.Show(message, "Attention");
-                    // The current agreement is set to null on a duplicate name. Callers that test
+                    // A new, unsaved agreement is set to null on a duplicate name. Callers that test
                     // for null, such as the add-product and add-client actions, will see no
                     // agreement.
-                    ententePrixClientEnCours = null;
+                    if (ententePrixClientEnCours.IdEntente == 0)
+                        ententePrixClientEnCours = null;
                     return false;
                 }
 
