@@ -260,6 +260,9 @@ namespace RENSATIX
                     catch (System.FormatException)
                     {
                     }
+                    catch (System.OverflowException)
+                    {
+                    }
 
                     // Stock numbers of 0 and 1 are not looked up, matching the display rule in
                     // CellValueNeeded, where only numbers above 1 are shown as a stock.
