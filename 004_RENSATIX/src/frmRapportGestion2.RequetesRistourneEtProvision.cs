@@ -375,15 +375,16 @@ namespace RENSATIX
                 innerJoin = false;
 
             // Provision is received quantity times the freight per ordered unit: 12 × 1.25 =
-            // 15.00. Comptabilise sums the GL amounts of the invoice on the payable's freight
-            // account, with 0 when none exist.
+            // 15.00. Comptabilise spreads the GL amounts of the invoice on the payable's freight
+            // account evenly across its detail lines, with 0 when none exist.
             string sql = "select " +
                 "pf.date DateFacture, year(pf.date) Annee, month(pf.date) as Mois, week(pf.date) as Semaine, " +
                 "f.idfournisseur FournisseurID, f.nom Fournisseur, " +
                 "cat.idcategories CategorieID, cat.descriptionfr CategorieFr, cat.descriptionan CategorieAn, " +
                 "p.id ProduitID, p.descriptionfr ProduitFr, p.descriptionan ProduitAn, " +
                 "cast(rec.quantite * dtlComm.fraistransport as decimal(10, 2)) Provision, " +
-                "ifnull((select sum(gl.montant) from fournisseur_s_facture_gl as gl " +
+                "ifnull((select sum(gl.montant) / greatest((select count(dtl2.idfacture_detail) from fournisseur_s_facture_detail as dtl2 " +
+                        "where dtl2.idfacture = pf.idfacture), 1) from fournisseur_s_facture_gl as gl " +
                         "where gl.idfacture = pf.idfacture and gl.idcompte = pay.idcompte_transport), 0) Comptabilise " +
                 "from fournisseur_s_facture as pf " +
                     "join payable as pay on pay.idpayable = pf.idpayable " +
