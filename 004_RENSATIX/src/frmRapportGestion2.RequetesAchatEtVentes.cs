@@ -236,7 +236,7 @@ namespace RENSATIX
         #region ACHAT VS VENTE
         string GetQueryAchatVsVente()
         {
-            bool majQuery = false;
+            bool majQuery = true;
             //PRIX D'ACHAT
             if (cmbSuccursale.SelectedIndex > 0 || !string.IsNullOrWhiteSpace(txtProduitDe.Text) || !string.IsNullOrWhiteSpace(txtProduitA.Text) || cmbCategorieA.SelectedIndex > 0 || cmbCategorieDe.SelectedIndex > 0)
                 majQuery = false;
