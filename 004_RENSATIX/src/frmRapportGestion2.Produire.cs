@@ -1239,9 +1239,9 @@ namespace RENSATIX
                                             continue;
                                         cmd.Parameters.Add("@idLigne", DbType.Int32).Value = grIdLigne.Key;
                                         cmd.CommandText = "select " +
-                                            "sum(ifnull(dtl.total_modifie, cast(rloc.quantite * dtl.cout as decimal(10,2)))), " +
-                                            "sum(f.sous_total), " +
-                                            "sum(ifnull(f.transport,0)) " +
+                                            "ifnull(sum(ifnull(dtl.total_modifie, cast(rloc.quantite * dtl.cout as decimal(10,2)))),0), " +
+                                            "ifnull(sum(f.sous_total),0), " +
+                                            "ifnull(sum(ifnull(f.transport,0)),0) " +
                                             "from reception as r " +
                                             "join reception_loc as rloc on rloc.idreception = r.idreception " +
                                             "join fournisseur_s_facture_detail as dtl on dtl.idreception_loc = rloc.idreception_loc " +
