@@ -126,11 +126,21 @@ namespace RENSATIX
         {
             if (this.IsDisposed || !this.IsHandleCreated) return;
             // The timer callback runs on a thread-pool thread, so the grid is refilled on the UI
-            // thread through Invoke.
-            this.Invoke(new Action(() =>
+            // thread through Invoke. Nothing is done once the form has been closed.
+            try
             {
-                RemplirTbl();
-            }));
+                this.Invoke(new Action(() =>
+                {
+                    if (!this.IsDisposed)
+                        RemplirTbl();
+                }));
+            }
+            catch (ObjectDisposedException) { }
+            catch (InvalidOperationException)
+            {
+                if (this.IsHandleCreated)
+                    throw;
+            }
         }
         #endregion
 
