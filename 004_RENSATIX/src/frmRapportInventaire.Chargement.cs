@@ -487,9 +487,9 @@ namespace RENSATIX
                     // Each word is escaped so that characters typed by the user match literally
                     // and never as regex syntax.
                     string MotRecherche = Regex.Escape(mot);
-                    // Both alternatives test ProdDescriptionAn, so the description filter only
-                    // ever searches the English description.
-                    lstMin = lstMin.Where(h => Regex.IsMatch(h.ProdDescriptionAn, MotRecherche, RegexOptions.IgnoreCase) || Regex.IsMatch(h.ProdDescriptionAn, MotRecherche, RegexOptions.IgnoreCase)).ToList();
+                    // A description word matches if it appears in either the English or the
+                    // French description.
+                    lstMin = lstMin.Where(h => Regex.IsMatch(h.ProdDescriptionAn, MotRecherche, RegexOptions.IgnoreCase) || Regex.IsMatch(h.ProdDescriptionFr, MotRecherche, RegexOptions.IgnoreCase)).ToList();
                 }
             }
 
