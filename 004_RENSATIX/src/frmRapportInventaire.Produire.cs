@@ -123,7 +123,7 @@ namespace RENSATIX
                                 else
                                 {
                                     req.Parameters.Add("@date", MySqlDbType.Date).Value = date.Date;
-                                    req.CommandText = "select code, ifnull(sum(valeur), 0), ifnull(descriptionfr, ''), ifnull(descriptionan, '') from eval_cat_sommaire where date = @date and idcategorie = @idCat " +
+                                    req.CommandText = "select code, ifnull(sum(" + (chkInclureProvisionEvalInv.Checked ? "valeur_avec_provision" : "valeur") + "), 0), ifnull(descriptionfr, ''), ifnull(descriptionan, '') from eval_cat_sommaire where date = @date and idcategorie = @idCat " +
                                                         (idSucc > 0 ? "and idsuccursale = @succ;" : "");
                                 }
                                 req.Connection.Open();
@@ -197,9 +197,8 @@ namespace RENSATIX
                                 }
                                 req.Connection.Open();
                                 object valeur;
-                                // A sum over no rows comes back as DBNull, not null, so it passes
-                                // the null check below and ends up as a zero total through the
-                                // catch.
+                                // A sum over no rows comes back as DBNull, not null, so the check
+                                // below tests for both.
                                 valeur = req.ExecuteScalar();
                                 req.Parameters.Clear();
 
@@ -210,8 +209,8 @@ namespace RENSATIX
                                 req.Connection.Close();
                                 req.Parameters.Clear();
 
-                                // This check only returns when ExecuteScalar gives a true null.
-                                if (valeur == null)
+                                // This check returns when ExecuteScalar gives null or DBNull.
+                                if (valeur == null || valeur == DBNull.Value)
                                 {
                                     string msg;
                                     if (Langue.IsAnglais()) msg = "There is no inventory evaluation saved for this date"; else msg = "Il n'y a aucune évaluation d'inventaire enregistrée pour cette date";
@@ -358,8 +357,8 @@ namespace RENSATIX
                                 else
                                 {
                                     req.Parameters.Add("@date", MySqlDbType.Date).Value = date.Date;
-                                    if (!chkInclureProvisionEvalInv.Checked) req.CommandText = "select idfournisseur, ifnull(nom_fournisseur, '-') Nom, valeur from eval_fournisseur_sommaire where date = @date ";
-                                    else req.CommandText = "select idfournisseur, ifnull(nom_fournisseur, '-') Nom, valeur_avec_provision from eval_fournisseur_sommaire where date = @date ";
+                                    if (!chkInclureProvisionEvalInv.Checked) req.CommandText = "select idfournisseur, ifnull(nom_fournisseur, '-') Nom, sum(valeur) from eval_fournisseur_sommaire where date = @date ";
+                                    else req.CommandText = "select idfournisseur, ifnull(nom_fournisseur, '-') Nom, sum(valeur_avec_provision) from eval_fournisseur_sommaire where date = @date ";
                                     req.CommandText += (idSucc > 0 ? "and idsuccursale = @succ " : "") + "group by idfournisseur order by Nom;";
                                 }
                                 req.Connection.Open();
@@ -1324,8 +1323,8 @@ namespace RENSATIX
                         if (!string.IsNullOrWhiteSpace(dteDateAu.txtDate.Text) && dteDateAu.Date.Date != new DateTime(1, 1, 1).Date) header.ToDate = dteDateAu.Date;
                         Comptabilite.Fournisseur fourn;
                         fourn = null;
-                        // If the supplier number is not found, fourn stays null and no @idFourn
-                        // parameter is added, while the SQL still uses @idFourn.
+                        // If the supplier number is not found, fourn stays null and neither the
+                        // @idFourn parameter nor the supplier filter is added.
                         if (!string.IsNullOrWhiteSpace(txtFournisseur.Text))
                         {
                             fourn = Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParNumero(txtFournisseur.Text.Trim(), null, null, 0, null, null);
@@ -1348,7 +1347,7 @@ namespace RENSATIX
                         string suite;
                         suite = "";
 
-                        if (!string.IsNullOrWhiteSpace(txtFournisseur.Text)) avecFourn = " and r.idfournisseur = @idFourn";
+                        if (fourn != null) avecFourn = " and r.idfournisseur = @idFourn";
                         if (!string.IsNullOrWhiteSpace(dteDateDu.txtDate.Text) && dteDateDu.Date.Date != new DateTime(1, 1, 1).Date) du = " and date(r.date_ouverture) >= date(@du)";
                         if (!string.IsNullOrWhiteSpace(dteDateAu.txtDate.Text) && dteDateAu.Date.Date != new DateTime(1, 1, 1).Date) du += " and date(r.date_ouverture) <= date(@au)";
 
@@ -1389,8 +1388,8 @@ namespace RENSATIX
                         if (!string.IsNullOrWhiteSpace(dteDateAu.txtDate.Text) && dteDateAu.Date.Date != new DateTime(1, 1, 1).Date) header.ToDate = dteDateAu.Date;
                         Comptabilite.Client client;
                         client = null;
-                        // If the client number is not found, client stays null and no @idClient
-                        // parameter is added, while the SQL still uses @idClient.
+                        // If the client number is not found, client stays null and neither the
+                        // @idClient parameter nor the client filter is added.
                         if (!string.IsNullOrWhiteSpace(txtClient.Text))
                         {
                             client = Singleton.GetInstance.GetDatabase.GetClient.GetClientParNumero(txtClient.Text.Trim());
@@ -1415,7 +1414,7 @@ namespace RENSATIX
                         string suite;
                         suite = "";
 
-                        if (!string.IsNullOrWhiteSpace(txtClient.Text)) avecclient = " and t.idclient = @idClient";
+                        if (client != null) avecclient = " and t.idclient = @idClient";
                         if (!string.IsNullOrWhiteSpace(dteDateDu.txtDate.Text) && dteDateDu.Date.Date != new DateTime(1, 1, 1).Date) du = " and date(r.date_ouverture) >= date(@du)";
                         if (!string.IsNullOrWhiteSpace(dteDateAu.txtDate.Text) && dteDateAu.Date.Date != new DateTime(1, 1, 1).Date) du += " and date(r.date_ouverture) <= date(@au)";
 
