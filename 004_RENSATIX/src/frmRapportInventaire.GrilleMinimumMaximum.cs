@@ -100,6 +100,14 @@ namespace RENSATIX
                         SuccursaleProduit succPdt = new SuccursaleProduit(idSuccursale, min.IdProduit);
                         succPdt.Minimum = Convert.ToDouble(temp);
                         succPdt.Maximum = Convert.ToDouble(temp);
+                        try { succPdt.Insert(); }
+                        catch (Exception)
+                        {
+                            string msgErr = "Erreur lors de l'enregistrement des quantités minimum/maximum";
+                            if (Langue.IsAnglais()) msgErr = "Error while saving the minimum/maximum quantities";
+                            MessageBox.Show(msgErr, "Attention");
+                            return;
+                        }
                         lstMin[e.RowIndex].Minimum = temp;
                         lstMin[e.RowIndex].Maximum = temp;
                         // The quantity to order is the maximum less on-hand or less available
@@ -123,13 +131,6 @@ namespace RENSATIX
                             qtemintotal.Minimum = temp;
                             qtemintotal.Maximum = temp;
                             qtemintotal.ACommander = lstMin[e.RowIndex].ACommander;
-                        }
-
-                        // Insertion errors are swallowed, so the grid can show the new levels even
-                        // when nothing was saved.
-                        try { succPdt.Insert(); }
-                        catch (Exception)
-                        {
                         }
 
                     }
@@ -235,6 +236,14 @@ namespace RENSATIX
                         SuccursaleProduit succPdt = new SuccursaleProduit(idSuccursale, max.IdProduit);
                         succPdt.Minimum = Convert.ToDouble(temp);
                         succPdt.Maximum = Convert.ToDouble(temp);
+                        try { succPdt.Insert(); }
+                        catch (Exception)
+                        {
+                            string msgErr = "Erreur lors de l'enregistrement des quantités minimum/maximum";
+                            if (Langue.IsAnglais()) msgErr = "Error while saving the minimum/maximum quantities";
+                            MessageBox.Show(msgErr, "Attention");
+                            return;
+                        }
                         lstMin[e.RowIndex].Minimum = temp;
                         lstMin[e.RowIndex].Maximum = temp;
                         if (rdQteEnMain.Checked)
@@ -251,10 +260,6 @@ namespace RENSATIX
                             qtemintotal.Minimum = temp;
                             qtemintotal.Maximum = temp;
                             qtemintotal.ACommander = lstMin[e.RowIndex].ACommander;
-                        }
-                        try { succPdt.Insert(); }
-                        catch (Exception)
-                        {
                         }
                     }
                     else
@@ -341,14 +346,16 @@ namespace RENSATIX
                             }
 
                             // Entering 0 while a maximum exists resets the quantity to the
-                            // computed value instead of zero. Unlike the level edits, the result
-                            // is not floored at 0, so it can be negative.
+                            // computed value instead of zero. As for the level edits, the result
+                            // is floored at 0.
                             if (temp == 0 && lstMin[e.RowIndex].Maximum > 0)
                             {
                                 if (rdQteEnMain.Checked)
                                     lstMin[e.RowIndex].ACommander = lstMin[e.RowIndex].Maximum - lstMin[e.RowIndex].EnMain;
                                 else if (rdQteDispo.Checked)
                                     lstMin[e.RowIndex].ACommander = lstMin[e.RowIndex].Maximum - lstMin[e.RowIndex].Disponible;
+                                if (lstMin[e.RowIndex].ACommander < 0)
+                                    lstMin[e.RowIndex].ACommander = 0;
                             }
                             else
                                 lstMin[e.RowIndex].ACommander = temp;
