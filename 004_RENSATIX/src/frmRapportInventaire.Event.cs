@@ -318,11 +318,11 @@ namespace RENSATIX
             try
             {
                 // A non-numeric entry leaves numStock at 0, so only the product code lookup
-                // counts. An overflowing number throws OverflowException, which is not caught
-                // here.
+                // counts. An overflowing number also leaves numStock at 0.
                 numStock = Convert.ToInt32(txtProduit.Text);
             }
             catch (FormatException) { }
+            catch (OverflowException) { }
 
             var s = 0;
             // Stock numbers of 1 or less are not looked up; only values above 1 are treated as
