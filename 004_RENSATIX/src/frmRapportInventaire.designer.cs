@@ -102,6 +102,7 @@ namespace RENSATIX
                         var numStck = 0;
                         try { numStck = Convert.ToInt32(txtProduit.Text); }
                         catch (FormatException) { }
+                        catch (OverflowException) { }
                         
                         var idStck = 0; if (numStck > 1) idStck = RENSATIX.Entites.Stock.GetStockIdParNumero(numStck);
 
