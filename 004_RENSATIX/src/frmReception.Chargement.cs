@@ -424,7 +424,7 @@ namespace RENSATIX
 
         /// <summary>
         /// Only orders whose number contains "-" are checked. The selected row is read as an order
-        /// line when its colour is the textbox colour, otherwise as a reception location. This
+        /// line when it has a header colour (textbox, yellow or green), otherwise as a reception location. This
         /// relies on the colouring scheme set by the loaders.
         /// </summary>
         private void VerifierPrixDansBv()
@@ -434,7 +434,8 @@ namespace RENSATIX
                 decimal prixSuggere;
                 DetailCommande dtlComm;
                 // Assumes a row is selected; SelectedRows[0] throws otherwise.
-                if (dgvItem.SelectedRows[0].Cells[0].Style.BackColor == Util.GetCouleurTextbox)
+                Color couleurLigne = dgvItem.SelectedRows[0].Cells[0].Style.BackColor;
+                if (couleurLigne == Util.GetCouleurTextbox || couleurLigne == Color.Yellow || couleurLigne == Color.LightGreen)
                     dtlComm = Singleton.GetInstance.GetDatabase.GetCommande.GetDetailCommandeParId((int)dgvItem.SelectedRows[0].Cells[0].Value);
                 else
                 {
