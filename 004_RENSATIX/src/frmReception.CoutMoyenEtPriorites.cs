@@ -35,8 +35,8 @@ namespace RENSATIX
             decimal originalQuantite = 0m;
             if (locStock !=null)
                 originalQuantite = locStock.quantite;
-            // A missing stock row is created only for a transfer or an order not linked to a
-            // transfer. Otherwise locStock stays null here.
+            // A missing stock row is always created. A non-transfer reception linked to a
+            // transfer starts it at 0.
             if (locStock == null)
             {
                 //cree un emplacement stock
@@ -49,12 +49,12 @@ namespace RENSATIX
                         locStock.quantite = qteEnCours;
                     locStock.idSuccursale = Singleton.GetInstance.GetDatabase2.GetLocalisation.GetLocalisation(commande,idLocReception).IdSuccursale;
                 }
-                else if (!lieAUnTransfert)
+                else
                 {
                     locStock = new LocalisationStock();
                     locStock.idLocalisation = idLocReception;
                     locStock.idStock = idStock;
-                    if (!aucuneIncInv)
+                    if (!aucuneIncInv && !lieAUnTransfert)
                         locStock.quantite = qteEnCours;
                     locStock.idSuccursale = Singleton.GetInstance.GetDatabase2.GetLocalisation.GetLocalisation(commande, idLocReception).IdSuccursale;
                 }
@@ -139,9 +139,9 @@ namespace RENSATIX
             cI = qteRecu * coutReception;
 
             double ancienCoutMoyen = p.coutMoyen;
-            p.coutMoyen = Convert.ToDouble((cF + cI) / (qteInv + qteRecu));
+            p.coutMoyen = (qteInv + qteRecu) != 0 ? Convert.ToDouble((cF + cI) / (qteInv + qteRecu)) : ancienCoutMoyen;
 
-            // When total quantity is 0 the division fails. A non-finite result keeps the old
+            // When total quantity is 0 the old average is kept. A non-finite result keeps the old
             // average.
             if (double.IsInfinity(p.coutMoyen))
             {
