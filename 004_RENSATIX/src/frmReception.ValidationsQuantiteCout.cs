@@ -26,7 +26,7 @@ namespace RENSATIX
             RENSATIX.Entites.Categories categorie = null;
 
             // on ajuste la quantité
-            if (transfertEnCours != null)
+            if (transfertEnCours != null && dgvItem.SelectedRows.Count > 0)
             {
                 RENSATIX.Entites.Transfert.Detail detail = Entites.Singleton.GetInstance.GetDatabase.GetTransfert.GetDetailParId((int)dgvItem.SelectedRows[0].Cells[0].Value);
                 stock = Entites.Singleton.GetInstance.GetDatabase.GetStock.GetStockParId(detail.Idstock);
@@ -123,7 +123,7 @@ namespace RENSATIX
             RENSATIX.Entites.Categories categorie = null;
             RENSATIX.Entites.Transfert.Detail detailTransfert = null;
 
-            if (transfertEnCours != null)
+            if (transfertEnCours != null && dgvItem.SelectedRows.Count > 0)
             {
                 detailTransfert = Entites.Singleton.GetInstance.GetDatabase.GetTransfert.GetDetailParId((int)dgvItem.SelectedRows[0].Cells[0].Value);
                 stock = Entites.Singleton.GetInstance.GetDatabase.GetStock.GetStockParId(detailTransfert.Idstock);
