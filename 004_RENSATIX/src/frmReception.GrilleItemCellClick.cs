@@ -344,7 +344,7 @@ namespace RENSATIX
 							                                                            MouvementInv.Provenance.reception,
 							                                                            MouvementInv.ActionPosee.detruire,
 							                                                            lclStkDestination.idSuccursale,
-							                                                            lclstk.idLocalisation);
+							                                                            receptionLoc.IdLocalisation);
 							if ((quantitePourPriorite > 0)) {
 								LocalisationStock lclstkDepart =
 									RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetLocalisationStock.
