@@ -152,6 +152,26 @@ namespace RENSATIX
             return Moyenne;
         }
 
+        /// <summary>
+        /// Retourne l'index de la colonne de la grille associee a l'entree du combo
+        /// </summary>
+        private int GetIndexColonne(int indexCombo)
+        {
+            int compte = 0;
+            for (int i = 0; i < this.rechercher.Count && i < this.dgvRecherche.Columns.Count; i++)
+            {
+                if (this.rechercher[i])
+                {
+                    compte++;
+                    if (compte == indexCombo)
+                    {
+                        return i;
+                    }
+                }
+            }
+            return indexCombo - 1;
+        }
+
         private void dgvRecherche_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             // Selects the combo entry whose text matches the clicked header. This raises
@@ -171,9 +191,10 @@ namespace RENSATIX
                 // The grid cannot hide the row that holds the current cell. Clearing it first lets
                 // every row be hidden.
                 this.dgvRecherche.CurrentCell = null;
-                if (this.cboTypeRecherche.SelectedIndex - 1 < this.dgvRecherche.Columns.Count)
+                int indexColonne = this.GetIndexColonne(this.cboTypeRecherche.SelectedIndex);
+                if (indexColonne < this.dgvRecherche.Columns.Count)
                 {
-                    this.dgvRecherche.Columns[this.cboTypeRecherche.SelectedIndex - 1].Visible = true;
+                    this.dgvRecherche.Columns[indexColonne].Visible = true;
                 }
                 foreach (DataGridViewRow row in this.dgvRecherche.Rows)
                 {
@@ -183,7 +204,7 @@ namespace RENSATIX
                 // Keeps rows whose value in the chosen column starts with the typed text, ignoring
                 // case. A null cell converts to an empty string, so it only matches when the text
                 // is empty, and that case never reaches this branch.
-                List<DataGridViewRow> lignes = this.dgvRecherche.Rows.OfType<DataGridViewRow>().Where(x => Convert.ToString(x.Cells[this.cboTypeRecherche.SelectedIndex - 1].Value).ToUpper().StartsWith(this.txtRecherche.Text.ToUpper())).ToList();
+                List<DataGridViewRow> lignes = this.dgvRecherche.Rows.OfType<DataGridViewRow>().Where(x => Convert.ToString(x.Cells[indexColonne].Value).ToUpper().StartsWith(this.txtRecherche.Text.ToUpper())).ToList();
 
                 foreach (DataGridViewRow ligne in lignes)
                 {
