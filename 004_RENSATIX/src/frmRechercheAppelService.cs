@@ -189,7 +189,7 @@ namespace RENSATIX
                 foreach (string sou_chaine in nomAdresse.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     string nomParametre = "@adresse" + indexAdresse.ToString();
-                    whereClause += " and concat(aps.livraisonnom, ' ', aps.livraisonadresse1, ' ', aps.livraisonadresse2, ' ', aps.livraisonadresse3) like " + nomParametre;
+                    whereClause += " and concat(ifnull(aps.livraisonnom, ''), ' ', ifnull(aps.livraisonadresse1, ''), ' ', ifnull(aps.livraisonadresse2, ''), ' ', ifnull(aps.livraisonadresse3, '')) like " + nomParametre;
                     parametres.Add(nomParametre, "%" + sou_chaine + "%");
                     indexAdresse++;
                 }
@@ -220,11 +220,11 @@ namespace RENSATIX
                         resultatSQL.GetString(4),
                         resultatSQL.GetString(5),
                         resultatSQL.GetString(6),
-                        resultatSQL.GetString(7),
-                        resultatSQL.GetString(8),
+                        resultatSQL.IsDBNull(7) ? null : resultatSQL.GetString(7),
+                        resultatSQL.IsDBNull(8) ? null : resultatSQL.GetString(8),
                         resultatSQL.GetInt32(9),
                         resultatSQL.GetInt32(10),
-                        resultatSQL.GetString(11));
+                        resultatSQL.IsDBNull(11) ? null : resultatSQL.GetString(11));
 
                     lesAppelsService.Add(appel);
                 }
