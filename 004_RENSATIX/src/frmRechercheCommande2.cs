@@ -96,6 +96,7 @@ namespace RENSATIX
       txtUsager.TextChanged += TextChangedEvent;
       cmbSuccursale.SelectedIndexChanged += TextChangedEvent;
       chkAffCommandeNonFinale.CheckedChanged += chkAffCommandeNonFinale_CheckedChanged;
+      this.FormClosed += (s, ev) => DisposeTimer();
     }
 
     private void RemplirTbl(bool loadFromDB)
