@@ -115,9 +115,20 @@ namespace RENSATIX
         {
             if (this.IsDisposed || !this.IsHandleCreated) return;
             // We need to call actions that change the UI via the UI thread 
-            this.Invoke(new System.Action(() => {
-                RemplirTbl(true);
-            }));
+            try
+            {
+                this.Invoke(new System.Action(() => {
+                    RemplirTbl(true);
+                }));
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (InvalidOperationException)
+            {
+                if (this.IsHandleCreated && !this.IsDisposed)
+                    throw;
+            }
         }
 
         private void TextChangedEvent(object sender, EventArgs e)
