@@ -268,7 +268,10 @@ namespace RENSATIX
                 case 5:
                 case 6:
                     if (txtDate.Text[4] != caractere)
+                    {
                         txtDate.Text = txtDate.Text.Insert(4, caractere.ToString());
+                        txtDate.SelectionStart = txtDate.TextLength;
+                    }
                     longueur = longueur + 1;
                     break;
 
@@ -277,11 +280,13 @@ namespace RENSATIX
                     if (txtDate.Text[4] != caractere)
                     {
                         txtDate.Text = txtDate.Text.Insert(4, caractere.ToString());
+                        txtDate.SelectionStart = txtDate.TextLength;
                         longueur = longueur + 1;
                     }
                     if (txtDate.Text[7] != caractere)
                     {
                         txtDate.Text = txtDate.Text.Insert(7, caractere.ToString());
+                        txtDate.SelectionStart = txtDate.TextLength;
                         longueur = longueur + 1;
                     }
                     break;
@@ -320,9 +325,9 @@ namespace RENSATIX
             // CurrentRow is null when the grid has no rows.
             if (dgvPaiements.CurrentRow == null) return;
             noFactureSelectionne = (string)dgvPaiements.CurrentRow.Cells[1].Value;
-            // Looks up the payment by invoice number, and the first payment with that number is
-            // taken. The supplier is then found among the service suppliers loaded at Load.
-            Entites.PaiementPoseur paiement = lstPaiements.Find(p => p.FacturePoseur == noFactureSelectionne);
+            // Takes the payment shown on the current row. The supplier is then found among the
+            // service suppliers loaded at Load.
+            Entites.PaiementPoseur paiement = lstAffPaiements[dgvPaiements.CurrentRow.Index];
             Comptabilite.Fournisseur fourn = lstFournService.Find(f => f.IdFournisseur == paiement.IdPoseur);
             codeFournSelectionne = fourn.Numero;
             this.Close();
