@@ -91,6 +91,7 @@ namespace RENSATIX
                 btnDateSuivante.Visible = false;
 
                 lstFournService = Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstFournisseurServciceEtEmploye(true);
+                dgvFournisseur.Rows.Clear();
                 RemplirTableau(lstFournService);
             }
             else if (afficherDisponibilite && dateDemandee.Date == new DateTime(1, 1, 1).Date)
@@ -416,6 +417,7 @@ namespace RENSATIX
             for (int i = 0; i < dgvFournisseur.RowCount; i++)
             {
                 Fournisseur f = lstFourns[i];
+                int ligne = i;
 
                 object[] dispo = f.GetDisponibilite(monthCalendar1.SelectionStart);
                 if ((int)dispo[0] >= 2)
@@ -424,17 +426,17 @@ namespace RENSATIX
 
                     dgvFournisseur.BeginInvoke(new Action(() =>
                     {
-                        dgvFournisseur.Rows[i].DefaultCellStyle.BackColor = Color.IndianRed;
+                        dgvFournisseur.Rows[ligne].DefaultCellStyle.BackColor = Color.IndianRed;
 
                         if (d != null)
                         {
                             if (Langue.IsAnglais())
                             {
-                                dgvFournisseur.Rows[i].Cells[5].Value = $"FROM {d.Du.ToShortDateString()} TO {d.Au.ToShortDateString()} | {d.Raison}";
+                                dgvFournisseur.Rows[ligne].Cells[5].Value = $"FROM {d.Du.ToShortDateString()} TO {d.Au.ToShortDateString()} | {d.Raison}";
                             }
                             else
                             {
-                                dgvFournisseur.Rows[i].Cells[5].Value = $"DU {d.Du.ToShortDateString()} AU {d.Au.ToShortDateString()} | {d.Raison}";
+                                dgvFournisseur.Rows[ligne].Cells[5].Value = $"DU {d.Du.ToShortDateString()} AU {d.Au.ToShortDateString()} | {d.Raison}";
                             }
                         }
                     }));
@@ -489,8 +491,8 @@ namespace RENSATIX
 
                     dgvFournisseur.BeginInvoke(new Action(() =>
                     {
-                        dgvFournisseur.Rows[i].DefaultCellStyle.BackColor = Color.Orange;
-                        dgvFournisseur.Rows[i].Cells[6].Value = occupation;
+                        dgvFournisseur.Rows[ligne].DefaultCellStyle.BackColor = Color.Orange;
+                        dgvFournisseur.Rows[ligne].Cells[6].Value = occupation;
                     }));
                 }
             }
@@ -665,7 +667,8 @@ namespace RENSATIX
             isViderChamp = false;
 
             dgvFournisseur.Rows.Clear();
-            RemplirTableau(lstFournService);
+            if (lstFournService != null)
+                RemplirTableau(lstFournService);
         }
 
         /// <summary>
@@ -733,8 +736,8 @@ namespace RENSATIX
 
         /// <summary>
         /// The list is reloaded from the database on every date change so that availability
-        /// reflects the new day. Rechercher keeps the active filter lists, and those hold instances
-        /// from the previous load.
+        /// reflects the new day. The filter lists are mapped by id onto the new instances before
+        /// Rechercher runs.
         /// </summary>
         private void monthCalendar1_DateSelected(object sender, DateRangeEventArgs e)
         {
@@ -746,6 +749,11 @@ namespace RENSATIX
             monthCalendar1.Visible = false;
 
             lstFournService = Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstFournisseurServciceEtEmploye(true);
+            foreach (string key in filtre.Keys)
+            {
+                List<Fournisseur> anciens = (List<Fournisseur>)filtre[key].GetValue(1);
+                filtre[key].SetValue(lstFournService.FindAll(f => anciens.Exists(a => a.IdFournisseur == f.IdFournisseur)), 1);
+            }
             Rechercher();
         }
 
