@@ -50,13 +50,13 @@ namespace RENSATIX
                 chkAfficherSeulementTransporteurs.Checked = true;
             }
 
-            ChargerTraduction();
-            Chargement();
-
             // The default DateTime means that no date was requested, so the navigator keeps its
             // own date.
             if (dateDemandee.Date != new DateTime(1, 1, 1).Date)
                 dateNavigator1.DateTime = dateDemandee;
+
+            ChargerTraduction();
+            Chargement();
 
             if (!afficherDisponibilite)
             {
@@ -312,10 +312,15 @@ namespace RENSATIX
             // exists, or after it is destroyed, is dropped.
             if (IsHandleCreated)
             {
-                Invoke((Action)(() =>
+                try
                 {
-                    RemplirTbl(true);
-                }));
+                    Invoke((Action)(() =>
+                    {
+                        RemplirTbl(true);
+                    }));
+                }
+                catch (ObjectDisposedException) { }
+                catch (InvalidOperationException) { }
             }
         }
 
