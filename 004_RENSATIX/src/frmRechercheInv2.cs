@@ -1910,8 +1910,8 @@ namespace RENSATIX
                 List<VmRecherche> lst;
 
                 // The location filter calls the database directly instead of filtering the loaded
-                // list. The objects it returns are never the same instances as those in
-                // lstVmRechercheActif, and Rechercher matches by reference.
+                // list. The objects it returns are replaced by the matching instances of
+                // lstVmRechercheActif, since Rechercher matches by reference.
                 if (this.cmbSuccursale.SelectedIndex <= 0)
                 {
                     lst = VmRecherche.GetLstRechercheActifParLoc((string)this.cmbLocalisation.SelectedItem);
@@ -1924,6 +1924,8 @@ namespace RENSATIX
                 }
                 if (this.chkQuantites.Checked)
                     lst = new List<VmRecherche>(lst.Where(vm => vm.Disponible > 0));
+                HashSet<int> idsLoc = new HashSet<int>(lst.Select(vm => vm.IdProduit));
+                lst = this.lstVmRechercheActif.Where(vm => idsLoc.Contains(vm.IdProduit)).ToList();
                 this.filtre["loc"].SetValue(true, 0);
                 this.filtre["loc"].SetValue(lst, 1);
                 this.lstAffVmRecherche = this.Rechercher();
