@@ -159,10 +159,18 @@ namespace RENSATIX
             if (IsDisposed || !IsHandleCreated) return;
             // The timer callback runs on a thread-pool thread. Invoke moves RemplirTbl onto the UI
             // thread, which is required because it touches controls, and waits until it finishes.
-            Invoke(new MethodInvoker(() =>
+            try
             {
-                RemplirTbl();
-            }));
+                Invoke(new MethodInvoker(() =>
+                {
+                    RemplirTbl();
+                }));
+            }
+            catch (InvalidOperationException)
+            {
+                if (!IsDisposed && IsHandleCreated)
+                    throw;
+            }
         }
 
         private void TextChangedEvent(object sender, EventArgs e)
