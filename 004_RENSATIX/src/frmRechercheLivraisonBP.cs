@@ -234,9 +234,9 @@ namespace RENSATIX
 
         private void dgvLivraison_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            // With the OR, a double-click with the left button, or any double-click, selects the
+            // A double-click with the left button on a data row, not a header, selects the
             // slip.
-            if (e.Button == MouseButtons.Left || e.Clicks == 2)
+            if (e.Button == MouseButtons.Left && e.RowIndex > -1)
                 qitmSelectionner_MenuItemActivated(null, null);
         }
 
