@@ -162,10 +162,18 @@ namespace RENSATIX
             // is gone, it does nothing.
             if (IsHandleCreated)
             {
-                Invoke(new Action(() =>
+                try
                 {
-                    RemplirTbl(true);
-                }));
+                    Invoke(new Action(() =>
+                    {
+                        RemplirTbl(true);
+                    }));
+                }
+                catch (InvalidOperationException)
+                {
+                    if (IsHandleCreated && !IsDisposed)
+                        throw;
+                }
             }
         }
         #endregion
