@@ -18,6 +18,7 @@ namespace RENSATIX
         List<Produit> produits = new List<Produit>();
         public List<Produit> ProduitsSelectionner;
         private Timer timer = null;
+        private readonly object timerLock = new object();
 
         //-----------------------------------------------------------------------------------------
         public frmRechercheProduit()
@@ -124,7 +125,11 @@ namespace RENSATIX
         //-----------------------------------------------------------------------------------------
         private void TimerElapsed(object obj)
         {
-            DisposeTimer();
+            lock (timerLock)
+            {
+                if (timer != ((Timer[])obj)[0]) return;
+                DisposeTimer();
+            }
             CheckSyntaxAndReport();
         }
 
@@ -160,11 +165,15 @@ namespace RENSATIX
             // database query.
             if (!ctrl.ContainsFocus) return;
 
+            lock (timerLock)
+            {
             DisposeTimer();
             // Each keystroke in a focused field disposes the pending timer and starts a new one,
             // so the search runs only after VALIDATION_DELAY (500 ms) without typing. The timer
             // fires on a thread-pool thread, and TimerElapsed disposes it before the first repeat.
-            timer = new Timer(TimerElapsed, null, VALIDATION_DELAY, VALIDATION_DELAY);
+            Timer[] holder = new Timer[1];
+            timer = holder[0] = new Timer(TimerElapsed, holder, VALIDATION_DELAY, VALIDATION_DELAY);
+            }
         }
 
         //-----------------------------------------------------------------------------------------
