@@ -435,11 +435,19 @@ namespace RENSATIX
             if (IsDisposed || !IsHandleCreated) return;
             // The grid and the filter boxes belong to the UI thread. The search is marshalled
             // there from the timer thread with Invoke.
-            Invoke(new Action(
-           () =>
-           {
-               RemplirTbl();
-           }));
+            try
+            {
+                Invoke(new Action(
+               () =>
+               {
+                   RemplirTbl();
+               }));
+            }
+            catch (InvalidOperationException)
+            {
+                if (!IsDisposed && IsHandleCreated)
+                    throw;
+            }
         }
 
         private void TextChangedEvent(object sender, EventArgs e)
