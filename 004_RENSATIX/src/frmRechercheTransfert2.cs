@@ -104,10 +104,18 @@ namespace RENSATIX
             if (IsDisposed || !IsHandleCreated) return;
             // The timer fires on a thread-pool thread, so the grid refresh must be marshalled to
             // the UI thread.
-            Invoke(new Action(() =>
+            try
             {
-                RemplierTbl();
-            }));
+                Invoke(new Action(() =>
+                {
+                    if (!IsDisposed)
+                        RemplierTbl();
+                }));
+            }
+            catch (InvalidOperationException)
+            {
+                if (!IsDisposed && IsHandleCreated) throw;
+            }
         }
 
         /// <summary>
