@@ -482,7 +482,7 @@ namespace RENSATIX
 
                 // In this mode the checkbox column stays visible for ticking several users.
                 dgvUsager.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-                for (int i = 0; i < listeDesUsagers.Count; i++)
+                for (int i = 0; i < dgvUsager.Rows.Count; i++)
                 {
                     // Each box starts explicitly unticked.
                     dgvUsager.Rows[i].Cells["ColSelectionUsagers"].Value = false;
