@@ -408,15 +408,13 @@ namespace RENSATIX
                                                     montant = Math.Round(montant / rate, 2, MidpointRounding.AwayFromZero);
                                                 }
                                             }
-                                            else
+                                            else if (exchangeRate != 0)
                                             {
                                                 // When no shop-currency refund transaction was
                                                 // summed, the rate found at load time is used
                                                 // instead. That rate stays 0 when it could not be
-                                                // computed, and dividing a decimal by 0 throws
-                                                // DivideByZeroException, which leaves the database
-                                                // transaction uncommitted after the platform refund
-                                                // has already gone through.
+                                                // computed, and the amounts are then left as
+                                                // entered.
                                                 fraisExpedition = Math.Round(fraisExpedition / (exchangeRate), 2, MidpointRounding.AwayFromZero);
                                                 montant = Math.Round(montant / (exchangeRate), 2, MidpointRounding.AwayFromZero);
                                             }
