@@ -435,11 +435,11 @@ namespace RENSATIX
             int noAS;
             if (objFournisseur != null && int.TryParse(txtAppelService.Text, out noAS) && Singleton.GetInstance.GetDatabase.GetAppelService.GetAppelServiceParNumero(noAS) != null)
             {
-                // An id typed in the box that exists in the database is updated. Anything else
-                // inserts a new slip.
-                if (txtReparation.Text != "" && Singleton.GetInstance.GetDatabase.GetAppelService.ReparationExiste(Convert.ToInt32(txtReparation.Text)))
+                // The loaded or last saved slip is updated if it exists in the database. Anything
+                // else inserts a new slip.
+                if (idReparation > 0 && Singleton.GetInstance.GetDatabase.GetAppelService.ReparationExiste(idReparation))
                 {
-                    Reparations reparation = new Reparations(Convert.ToInt32(txtReparation.Text), Singleton.GetInstance.GetDatabase.GetAppelService.GetAppelServiceParNumero(Convert.ToInt32(txtAppelService.Text)).id, objFournisseur.IdFournisseur, idAssignation, txtDetails.Text.ToString());
+                    Reparations reparation = new Reparations(idReparation, Singleton.GetInstance.GetDatabase.GetAppelService.GetAppelServiceParNumero(Convert.ToInt32(txtAppelService.Text)).id, objFournisseur.IdFournisseur, idAssignation, txtDetails.Text.ToString());
                     reparation.Update();
                 }
                 else
@@ -531,7 +531,11 @@ namespace RENSATIX
                 else
                     strMessage = "Certaines modifications ont été apporté au bon de réparation en cours. Désirez-vous enregistrer?";
                 if (MessageBox.Show(strMessage, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.Yes))
+                {
+                    string noSaisi = txtReparation.Text;
                     qitmEnregistrer_MenuItemActivated(null, null);
+                    txtReparation.Text = noSaisi;
+                }
             }
             int noReparation;
             if (int.TryParse(txtReparation.Text, out noReparation) && Singleton.GetInstance.GetDatabase.GetAppelService.ReparationExiste(noReparation))
@@ -734,7 +738,7 @@ namespace RENSATIX
             // Saving first gives each row a detail id, and the details are read back from the
             // database.
             qitmEnregistrer_MenuItemActivated(null, null);
-            if (idReparation == 0) return;
+            if (idReparation <= 0) return;
             for (int i = 0; i < dgvProduit.RowCount; i++)
             {
                 if (dgvProduit.Rows[i].Cells[2].Value == null || !(bool)dgvProduit.Rows[i].Cells[10].Value) continue;
@@ -879,8 +883,7 @@ namespace RENSATIX
                     frm.ShowDialog();
                     // A negative id means nothing was chosen.
                     if (frm.idRepSelectionnee < 0) return;
-                    idReparation = frm.idRepSelectionnee;
-                    txtReparation.Text = idReparation.ToString();
+                    txtReparation.Text = frm.idRepSelectionnee.ToString();
                     txtReparation_Validating(null, null);
                 }
             }
