@@ -124,13 +124,13 @@ namespace RENSATIX
                         dgvOccurences.Rows[i].DividerHeight = 5;
 
                     InstallationOccurence occ = lstOccurences[i];
-                    // An occurrence is locked when a delivery row with the same Id exists and the
-                    // occurrence's own status is comp or exp. The lock unchecks it, marks it
+                    // An occurrence is locked when a delivery row with the same Id exists and that
+                    // delivery row's status is comp or exp. The lock unchecks it, marks it
                     // CanSelect false and removes its checkbox.
                     if (occ.TypeDeLigne == InstallationOccurence.TypeLigne.occurence && lstOccurences.Find(
                         o => o.TypeDeLigne == InstallationOccurence.TypeLigne.livraison 
                         && o.Id == occ.Id 
-                        && (occ.Statut == comp || occ.Statut == exp)) != null)
+                        && (o.Statut == comp || o.Statut == exp)) != null)
                     {
                         lstOccurences[i].Selectionne = false;
                         lstOccurences[i].CanSelect = false;
