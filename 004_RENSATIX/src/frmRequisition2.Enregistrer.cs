@@ -159,9 +159,9 @@ namespace RENSATIX
                     oldStatus = (int)requisition.StatutDeLaRequisition;
                 }
 
-                // The opening date is set to the current time on every save, whether the return is
-                // new or existing.
-                requisition.DateOuverture = DateTime.Now;
+                // The opening date is set to the current time only when the return is new.
+                if (isNew)
+                    requisition.DateOuverture = DateTime.Now;
                 requisition.Description = txtDescription.Text.Trim().ToUpper();
                 requisition.Expedie1 = txtLivraisonNom.Text.Trim();
                 requisition.Expedie2 = txtLivraisonAdresse1.Text.Trim();
