@@ -253,8 +253,7 @@ namespace RENSATIX
                 note.typeNote = Convert.ToInt32(Entites.Note_PJ.TypeNote.Requisition);
 
                 // The file is read and compressed into the note. If it cannot be read, the
-                // exception is swallowed, PieceJointe is left unset, and the note is still saved
-                // with its path.
+                // error is shown and the note is not saved.
                 if (!string.IsNullOrWhiteSpace(note.path))
                 {
                     try
@@ -266,8 +265,10 @@ namespace RENSATIX
                             note.PieceJointe = Methodes.CompressByteArray(buffer);
                         }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message, "Attention");
+                        return;
                     }
                 }
 
