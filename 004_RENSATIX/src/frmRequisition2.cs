@@ -652,21 +652,21 @@ namespace RENSATIX
             }
 
             // prodDB and stockDB stay null when the detail has neither a stock nor a product id,
-            // and these lines then throw.
-            dgvProduit.Rows[idx].Cells[0].Value = prodDB.id;
-            dgvProduit.Rows[idx].Cells[1].Value = stockDB.id;
+            // and the product cells are then left empty.
+            dgvProduit.Rows[idx].Cells[0].Value = prodDB?.id;
+            dgvProduit.Rows[idx].Cells[1].Value = stockDB?.id;
             // Zero marks a detail not yet in the database.
             dgvProduit.Rows[idx].Cells[2].Value = 0; //req detail ID.  0 est lq valeur quand sera ajoute a la BD
-            dgvProduit.Rows[idx].Cells[3].Value = prodDB.numero;
+            dgvProduit.Rows[idx].Cells[3].Value = prodDB?.numero;
 
             // Stock number is shown only when above 1.
-            if (stockDB.numero > 1) dgvProduit.Rows[idx].Cells[4].Value = stockDB.numero;//Range la synchronisation reparation SURFA-102
+            if (stockDB?.numero > 1) dgvProduit.Rows[idx].Cells[4].Value = stockDB.numero;//Range la synchronisation reparation SURFA-102
 
-            if (Langue.IsAnglais()) dgvProduit.Rows[idx].Cells[5].Value = prodDB.descriptionAn;
-            else dgvProduit.Rows[idx].Cells[5].Value = prodDB.descriptionFr;
+            if (Langue.IsAnglais()) dgvProduit.Rows[idx].Cells[5].Value = prodDB?.descriptionAn;
+            else dgvProduit.Rows[idx].Cells[5].Value = prodDB?.descriptionFr;
 
-            Mesure msrDB = Singleton.GetInstance.GetDatabase.GetUniteVente.GetMesureParId(prodDB.uniteMesure);
-            dgvProduit.Rows[idx].Cells[6].Value = msrDB.Code;
+            Mesure? msrDB = prodDB != null ? Singleton.GetInstance.GetDatabase.GetUniteVente.GetMesureParId(prodDB.uniteMesure) : null;
+            dgvProduit.Rows[idx].Cells[6].Value = msrDB?.Code;
             // notif must not be null here; every constructor that calls this overload passes one
             // and dereferences it.
             if (notif.typeNotification == Notification.TypeNotification.groupeRetourMarchandise)
