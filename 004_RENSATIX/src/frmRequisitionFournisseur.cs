@@ -400,9 +400,9 @@ namespace RENSATIX
                         statutprecedent = (int)requisitionEnCours.Statut;
                     }
 
-                    // The opening date is set to the current time on every save, for both insert
-                    // and update.
-                    requisition.DateOuverture = DateTime.Now;
+                    // The opening date is set to the current time when the slip is first saved.
+                    if (isInsert)
+                        requisition.DateOuverture = DateTime.Now;
                     requisition.Description = this.txtDescription.Text.Trim().ToUpper();
                     requisition.ExpedieA1 = this.txtLivraisonNom.Text.Trim();
                     requisition.ExpedieA2 = this.txtLivraisonAdresse1.Text.Trim();
@@ -538,8 +538,8 @@ namespace RENSATIX
                                     {
                                         if (statutprecedent != 1)
                                         {
-                                            if (!requisitionEnCours.DateEnTransit.HasValue)
-                                                requisitionEnCours.DateEnTransit = DateTime.Now.Date;
+                                            if (!requisition.DateEnTransit.HasValue)
+                                                requisition.DateEnTransit = DateTime.Now.Date;
                                             // The due date is the transit date plus
                                             // NbrJoursAffEnTransitReq days. With 7 days and a
                                             // transit date of day 3, the activity is due on day
