@@ -356,7 +356,8 @@ namespace RENSATIX
                             if (recevableMode == null)
                                 recevableMode = lstRecevableMode.Find(m => m.TypeModePaiement == Comptabilite.ModePaiement.Type.paiementDirect);
 
-                            modePaiement = Entites.Singleton.GetInstance.GetDatabase2.GetModePaiement.GetModePaiementParId(con.MySqlCommande, recevableMode.IdModePaiement);
+                            if (recevableMode != null)
+                                modePaiement = Entites.Singleton.GetInstance.GetDatabase2.GetModePaiement.GetModePaiementParId(con.MySqlCommande, recevableMode.IdModePaiement);
                         }
                         else
                         {
@@ -741,8 +742,11 @@ namespace RENSATIX
 
                 // The remitted total is lowered by the amount without its sign before the records
                 // go, so the deposit ceiling frees that amount again.
-                echantillon.MtnRemis -= Math.Abs(montant);
-                echantillon.Update();
+                if (reglement != null || param.GestionDeLaComptabilite == Entites.Parametre.GestionComptabilite.acomba)
+                {
+                    echantillon.MtnRemis -= Math.Abs(montant);
+                    echantillon.Update();
+                }
 
                 if (remboursement != null)
                     remboursement.Delete();
