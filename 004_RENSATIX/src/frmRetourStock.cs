@@ -782,7 +782,7 @@ namespace RENSATIX
                 // Shipped quantity only counts for categories that reserve stock or are flagged as
                 // not inventory-managed. Other categories leave QteExp at 0, so every return of
                 // them is capped to 0.
-                if (cat.ModeDeReservation != Categories.ModeReservation.nonApplicable || cat.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.nonGestionInventaire)
+                if (cat != null && (cat.ModeDeReservation != Categories.ModeReservation.nonApplicable || cat.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.nonGestionInventaire))
                 {
                     // Uninvoiced lines use the delivery total while delivery tracking is on.
                     // Otherwise the line's stored shipped quantity is used.
@@ -1022,19 +1022,19 @@ namespace RENSATIX
             {
                 try
                 {
-                    // Free rows have no locations to drop. Tagged rows drop their own locations,
-                    // and later rows have Index lowered by one to follow the grid's renumbering.
+                    // Free rows have no locations to drop. Tagged rows drop their own locations.
+                    // In both cases later rows have Index lowered by one to follow the grid's renumbering.
                     if (dgvProduit.Rows[e.RowIndex].Cells["ColDescription"].Tag != null)
                     {
                         KeyValuePair<int, int> pair = (KeyValuePair<int, int>)dgvProduit.Rows[e.RowIndex].Cells["ColDescription"].Tag;
                         // Rows after the removed one have Index lowered by one so their entries
                         // still match their grid rows.
                         lstLocalisationRetour.RemoveAll(d => d.IdLigneTransaction == pair.Value && d.Index == e.RowIndex);
-                        lstLocalisationRetour.FindAll(dt => dt.Index > e.RowIndex).ForEach(d =>
-                        {
-                            d.Index--;
-                        }); //ajuster les index
                     }
+                    lstLocalisationRetour.FindAll(dt => dt.Index > e.RowIndex).ForEach(d =>
+                    {
+                        d.Index--;
+                    }); //ajuster les index
                     // RemoveAt throws on the uncommitted new row. The empty catch ignores that
                     // click.
                     dgvProduit.Rows.RemoveAt(e.RowIndex);
