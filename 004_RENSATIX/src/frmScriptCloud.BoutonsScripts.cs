@@ -112,8 +112,8 @@ namespace RENSATIX
 				SetQuantite($"{i} / {lstRequisition.Count}");
 				string file = note.path;
 				// This appends a backslash so the title is joined as a file name. An empty path
-				// throws here, outside the try block, and stops the loop.
-				if (file.Substring(file.Length - 1) != @"\")
+				// gets only the backslash.
+				if (string.IsNullOrEmpty(file) || file.Substring(file.Length - 1) != @"\")
 					file += @"\";
 
 				file += note.titre;
@@ -147,9 +147,8 @@ namespace RENSATIX
 				SetProgress(i);
 				SetQuantite($"{i} / {lstInventaire.Count}");
 				string file = note.path;
-				// Same path joining as for requisitions. An empty path throws before the try
-				// block.
-				if (file.Substring(file.Length - 1) != @"\")
+				// Same path joining as for requisitions.
+				if (string.IsNullOrEmpty(file) || file.Substring(file.Length - 1) != @"\")
 					file += @"\";
 
 				file += note.titre;
