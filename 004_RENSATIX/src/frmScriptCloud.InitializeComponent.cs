@@ -64,7 +64,7 @@ namespace RENSATIX
                     "if(pel.idproduit is null,0,1) EnLigne, if(psoc.idproduit is null,0,1) Variant " +
                     "from produit as p " +
                     "join (SELECT Count(p.id) Counter,p.cup CUP " +
-                    " FROM velvavan.produit as p " +
+                    " FROM produit as p " +
                     "where cup != '' " +
                     "group by cup " +
                     "having Counter > 1) as x on x.CUP = p.cup " +
