@@ -51,14 +51,14 @@ namespace RENSATIX
                 if (rootobject.products.Length < 250)
                     break;
                 var liens = response.Headers.GetValues("link");
-                var lien = (liens.First());
-                // The link header's first value has the base address and angle brackets stripped,
+                var lien = string.Join(",", liens).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\"")) ?? "";
+                // The link header's "next" entry has the base address and angle brackets stripped,
                 // leaving a relative path the same client can request.
-                requestUri = lien.Replace(client.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
+                requestUri = lien.Split(';')[0].Trim().Replace(client.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
 
                 // The header names a "next" page only while more remain. Without this test, a
                 // final full page would loop forever on the same request.
-                if (requestUri.IndexOf("next") < 0)
+                if (lien.IndexOf("next") < 0)
                     break;
             }
             while (true);
@@ -80,10 +80,10 @@ namespace RENSATIX
                 if (rootCollects.collects.Length < 250)
                     break;
                 var liens = response.Headers.GetValues("link");
-                var lien = (liens.First());
-                requestUri = lien.Replace(client.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
+                var lien = string.Join(",", liens).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\"")) ?? "";
+                requestUri = lien.Split(';')[0].Trim().Replace(client.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
 
-                if (requestUri.IndexOf("next") < 0)
+                if (lien.IndexOf("next") < 0)
                     break;
             }
             while (true);
