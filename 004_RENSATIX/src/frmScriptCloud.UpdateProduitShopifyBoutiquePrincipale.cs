@@ -47,11 +47,11 @@ namespace RENSATIX
                 // fin de la collecte
                 if (dataProduit.products.Length < 250) break;
 
-                // The first link header value holds the URL for the next page. Removing the base
+                // The link header's "next" entry holds the URL for the next page. Removing the base
                 // address and the angle brackets leaves a relative path that HttpClientGetAsync
                 // can request against the same client.
                 IEnumerable<string> values = response.Headers.GetValues("link");
-                string result = values.First();
+                string result = (string.Join(",", values).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\"")) ?? string.Empty).Trim();
                 urlString = result.Replace(client.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
 
             }
@@ -71,7 +71,7 @@ namespace RENSATIX
                 if (dataCollect.collects.Length < 250) break;
 
                 IEnumerable<string> values = response.Headers.GetValues("link");
-                string result = values.First();
+                string result = (string.Join(",", values).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\"")) ?? string.Empty).Trim();
                 urlString = result.Replace(client.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
 
             }
@@ -202,6 +202,7 @@ namespace RENSATIX
                     if (produit != null && lstCategSurUpdate.Contains(produit.id))
                     {
                         var msg = codeProd.sku + " - " + prod.title + " - " + codeProd.barcode;
+                        System.IO.Directory.CreateDirectory(@"C:\Users\Administrator\Desktop");
                         System.IO.File.AppendAllText(@"C:\Users\Administrator\Desktop\skus en doubles.txt", msg + Environment.NewLine);
                         continue;
                     }
@@ -222,6 +223,7 @@ namespace RENSATIX
                             if (prod.status == "active")
                             {
                                 var msg = codeProd.sku + " - " + prod.title + " - " + codeProd.barcode;
+                                System.IO.Directory.CreateDirectory(@"C:\Users\Administrator\Desktop");
                                 System.IO.File.AppendAllText(@"C:\Users\Administrator\Desktop\skus sans categories.txt", msg + Environment.NewLine);
                             }
                             continue;
