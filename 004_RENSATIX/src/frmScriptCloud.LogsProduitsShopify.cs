@@ -34,8 +34,8 @@ namespace RENSATIX
             SetQuantite("Collecte de produits en cours...");
             string lien = "products.json?limit=250";
 
-            // Pages of 250 are read until a page comes back short or the next URL no longer
-            // contains "next". The first Link header value is stripped of the base address and
+            // Pages of 250 are read until a page comes back short or the Link header has no
+            // "next" entry. The "next" entry of the Link header is stripped of the base address and
             // angle brackets to give the relative URL for the next request.
             do
             {
@@ -49,11 +49,19 @@ namespace RENSATIX
                     break;
                 }
 
-                IEnumerable<string> linklist = response.Headers.GetValues("link");
-                string link = linklist.First();
-                lien = link.Replace(client.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
+                IEnumerable<string> linklist;
+                if (!response.Headers.TryGetValues("link", out linklist))
+                {
+                    break;
+                }
+                string link = string.Join(",", linklist).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\""));
+                if (link == null)
+                {
+                    break;
+                }
+                lien = link.Split(';')[0].Trim().Replace(client.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
             }
-            while (!(lien.IndexOf("next") < 0));
+            while (true);
 
             SetQuantite("Collecte de Collections...");
             lien = "collects.json?limit=250";
@@ -184,7 +192,7 @@ namespace RENSATIX
                         // Only local products that are a master without combinations, or that
                         // already carry online parameters, go to the duplicate sheet; other
                         // matches are written to the "non linked" text file.
-                        bool produitEstUnMasterSansVariant = !(string.IsNullOrWhiteSpace(Singleton.GetInstance.GetDatabase.GetProduit.GetCodeMasterParVariant(produitExiste.id)) && Singleton.GetInstance.GetDatabase.GetProduit.GetNbreCombinaisonsParProduit(produitExiste.id) <= 0);
+                        bool produitEstUnMasterSansVariant = string.IsNullOrWhiteSpace(Singleton.GetInstance.GetDatabase.GetProduit.GetCodeMasterParVariant(produitExiste.id)) && Singleton.GetInstance.GetDatabase.GetProduit.GetNbreCombinaisonsParProduit(produitExiste.id) <= 0;
                         bool produitParenteMaster = Singleton.GetInstance.GetDatabase.GetProduit.GetParametreEnLigne(produitExiste.id) != null;
 
                         if (produitEstUnMasterSansVariant || produitParenteMaster)
