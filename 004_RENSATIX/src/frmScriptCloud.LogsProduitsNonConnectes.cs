@@ -44,13 +44,15 @@ namespace RENSATIX
                 // absent, which can only happen here after a full page of 250.
                 string headerValue = headerValues.First();
 
-                // The Link header value is reduced to a path relative to the client base address
-                // by removing that address and the angle brackets. The loop then goes on only
-                // while the text still contains "next". A last page of exactly 250 items therefore
-                // ends on the "previous" link instead.
-                reqProduct = headerValue.Replace(clientRensatix.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
+                // The Link header value may hold several comma-separated links. Only the one marked
+                // rel="next" is kept, reduced to a path relative to the client base address by
+                // removing that address and the angle brackets. The loop ends when there is none.
+                string lienSuivant = headerValue.Split(',').FirstOrDefault(l => l.Contains("rel=\"next\""));
+                if (lienSuivant == null)
+                    break;
+                reqProduct = lienSuivant.Split(';')[0].Trim().Replace(clientRensatix.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
 
-            } while (!(reqProduct.IndexOf("next") < 0));
+            } while (true);
             reqString = "collects.json?limit=250";
             SetQuantite("Collecte de Collections...");
             do
