@@ -224,7 +224,7 @@ namespace RENSATIX
                 // GetValues throws if the response has no link header, so a full last page with no
                 // link ends the collection through the outer exception handling.
                 values = response.Headers.GetValues("link");
-                var link = values.First();
+                var link = values.First().Split(',').Select(x => x.Trim()).FirstOrDefault(x => x.IndexOf("rel=\"next\"") >= 0) ?? string.Empty;
                 // Removes the base address and the angle brackets so that only the relative path
                 // with the page_info cursor is left. The loop goes on while the text still
                 // contains "next".
