@@ -353,7 +353,7 @@ namespace RENSATIX
 
         private void Sleep(long elapsed)
         {
-            Thread.Sleep(500);
+            Thread.Sleep((int)elapsed);
         }
         /// <summary>
         /// Sends a GET and retries while the store answers 429 (too many requests) or 502 (bad
@@ -746,7 +746,12 @@ namespace RENSATIX
                 if (task.Status == TaskStatus.Faulted)
                 {
                     string entite = string.Empty;
-                    this.lblQuantite.BeginInvoke(new Action(() => { entite = this.lblQuantite.Text; }));
+                    this.lblQuantite.BeginInvoke(new Action(() =>
+                    {
+                        entite = this.lblQuantite.Text;
+                        WriteToLog(entite + Environment.NewLine + task.Exception);
+                        MessageBox.Show(entite + Environment.NewLine + task.Exception.GetBaseException().Message);
+                    }));
                 }
                 else
                 {
