@@ -437,7 +437,7 @@ namespace RENSATIX
 
             //CORE! Boucle des lignes manquantes
             Cursor = Cursors.Default;
-            for (int i = 2; i < sheet.GetUsedRange().RowCount; i++)
+            for (int i = 2; i <= sheet.GetUsedRange().RowCount; i++)
             {
                 var ligne = i.ToString();
                 var numero = sheet["L" + i.ToString()].Value.ToString();
@@ -445,7 +445,7 @@ namespace RENSATIX
 
                 var produit = Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParNumero(numero);
                 if (produit == null)
-                    dicoProduitsManquants.Add(numero, description);
+                    dicoProduitsManquants[numero] = description;
 
                 //Modification barre chargement
                 Compteur++;
@@ -529,7 +529,7 @@ namespace RENSATIX
             Dictionary<int, Entites.GetDatabase.StructInventaire> dicoProduitsAvecInventaire = new Dictionary<int, Entites.GetDatabase.StructInventaire>();
 
             //CORE! Boucle des lignes avec inventaire
-            for (int i = 2; i < sheet.GetUsedRange().RowCount; i++)
+            for (int i = 2; i <= sheet.GetUsedRange().RowCount; i++)
             {
                 Compteur++;
 
@@ -549,8 +549,8 @@ namespace RENSATIX
                 if (inventaire.enmain == 0 && inventaire.reserve == 0 && inventaire.encommande == 0)
                     continue;
 
-                // Keyed by product id, so a product listed twice in the file makes Add throw.
-                dicoProduitsAvecInventaire.Add(produit.id, inventaire);
+                // Keyed by product id, so a product listed twice in the file is reported once.
+                dicoProduitsAvecInventaire[produit.id] = inventaire;
             }
 
             if (dicoProduitsAvecInventaire.Count > 0)
@@ -642,7 +642,7 @@ namespace RENSATIX
             Cursor = Cursors.Default;
 
             //CORE! Boucle des lignes avec retrait des inventaires
-            for (int i = 2; i < sheet.GetUsedRange().RowCount; i++)
+            for (int i = 2; i <= sheet.GetUsedRange().RowCount; i++)
             {
                 Compteur++;
 
