@@ -435,7 +435,30 @@ namespace RENSATIX
             //------------
 
             ListViewItem item = this.lstViewImgEnLigne.SelectedItems[0];
-            RENSATIX.Entites.Image img = Singleton.GetInstance.GetDatabase.GetImage.GetImageParIdImage(Convert.ToInt32(item.Tag), null, null);
+            RENSATIX.Entites.Image img = null;
+
+            if (this.combinaisonMarchand != null)
+            {
+                using (Connexion con = new Connexion(true))
+                {
+                    con.MySqlCommande.Connection.Open();
+
+                    foreach (Solvaria_Regroupement.ProduitMarchand.Image imgMarchand in Singleton.GetInstance.GetDatabase2.GetSolvaRia.GetLstImageProduitApprouve(con.MySqlCommande, this.combinaisonMarchand.IdProduitMaitre))
+                    {
+                        if (Convert.ToInt32(imgMarchand.IdMarchandImage) == Convert.ToInt32(item.Tag))
+                        {
+                            img = new RENSATIX.Entites.Image(Convert.ToInt32(item.Tag), 0, RENSATIX.Entites.Image.Entite.produit, imgMarchand.AltText, 0, RENSATIX.Entites.Image.TypeImage.blob);
+                            img.ByteImage = imgMarchand.ByteImage;
+                            img.MimeType = imgMarchand.MimeType;
+                            break;
+                        }
+                    }
+
+                    con.MySqlCommande.Connection.Close();
+                }
+            }
+            else
+                img = Singleton.GetInstance.GetDatabase.GetImage.GetImageParIdImage(Convert.ToInt32(item.Tag), null, null);
 
             // An id with no matching record leaves the cursor unchanged and does nothing.
             if (img == null) return;
