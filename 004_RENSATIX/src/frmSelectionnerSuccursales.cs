@@ -60,7 +60,8 @@ namespace RENSATIX
 
             // The grid is in virtual mode: only the row count is set here, and names are supplied
             // on demand by CellValueNeeded, so row i must stay aligned with succursales[i].
-            dgvSuccursale.Rows.Add(succursales.Count);
+            if (succursales.Count > 0)
+                dgvSuccursale.Rows.Add(succursales.Count);
         }
 
         /// <summary>
