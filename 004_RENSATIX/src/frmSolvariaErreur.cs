@@ -655,6 +655,7 @@ namespace RENSATIX
                         var cloudStorage = new StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
                         System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binFormatter =
                             new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                        binFormatter.Binder = new ProduitBinder();
                         using (MemoryStream mem = new MemoryStream())
                         {
                             //Cloud aller cherche le stream qui se trouve a cette adresse 
@@ -811,6 +812,36 @@ namespace RENSATIX
                 }
             }
             this.Cursor = Cursors.Default;
+        }
+
+        /// <summary>
+        /// Limite les types acceptés lors de la lecture du fichier de synchronisation
+        /// </summary>
+        internal sealed class ProduitBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(string.Format("{0}, {1}", typeName, assemblyName), false);
+                if (type == null || !EstTypePermis(type))
+                    throw new System.Runtime.Serialization.SerializationException(typeName);
+                return type;
+            }
+
+            private static bool EstTypePermis(Type type)
+            {
+                if (type.IsArray)
+                    return EstTypePermis(type.GetElementType());
+                if (type.IsGenericType)
+                {
+                    Type def = type.GetGenericTypeDefinition();
+                    if (def != typeof(List<>) && def != typeof(Nullable<>))
+                        return false;
+                    return type.GetGenericArguments().All(EstTypePermis);
+                }
+                return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) ||
+                    type == typeof(DateTime) || type == typeof(TimeSpan) || type == typeof(Guid) ||
+                    type.Assembly == typeof(Produit).Assembly;
+            }
         }
     }
 }
