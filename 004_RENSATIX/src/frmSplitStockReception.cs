@@ -25,6 +25,7 @@ namespace RENSATIX
         private Categories categorieEnCours;
         private Stock stockOriginal;
         private CommandeFournisseur commandeFournisseur;
+        private bool aCommanderOriginalPositif;
 
         public List<LigneSplitStock> LignesSplit { get; private set; }
 
@@ -507,7 +508,7 @@ namespace RENSATIX
             detail.ReceptionFinale = false;
             // The new line gets the full split quantity here only when the original had a positive
             // ACommander.
-            detail.ACommander = detailOriginal.ACommander > 0 ? ligne.Quantite : 0;
+            detail.ACommander = aCommanderOriginalPositif ? ligne.Quantite : 0;
             detail.TypeDeCommande = detailOriginal.TypeDeCommande;
             detail.Service = detailOriginal.Service;
             detail.PrixDetail = detailOriginal.PrixDetail;
@@ -653,6 +654,7 @@ namespace RENSATIX
                         // The original line keeps the remainder. With 10 ordered and 3 + 2 split
                         // off, it is saved with 5, and each new line is created with its own 3 or
                         // 2.
+                        aCommanderOriginalPositif = detailOriginal.ACommander > 0;
                         detailOriginal.qteCommande -= totalSplit;
                         // ACommander is reduced only when it was positive, and floors at zero.
                         // CreerDetailSplit follows the same rule, giving new lines the full
