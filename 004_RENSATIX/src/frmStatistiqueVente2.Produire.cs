@@ -280,7 +280,19 @@ namespace RENSATIX
                   lstInvoiceDetails.AddRange(Try);
                }
                else
-                  lstInvoiceDetails.AddRange((List<InvoiceDetail>)conn.Query<InvoiceDetail>(GetQueryGraph(lstGps), paramameters, commandType: CommandType.Text));
+               {
+                  var TryGraph = (List<InvoiceDetail>)conn.Query<InvoiceDetail>(GetQueryGraph(lstGps), paramameters, commandType: CommandType.Text);
+                  foreach (InvoiceDetail i in TryGraph)
+                  {
+                     i.QteVenduevs = i.QteVendue;
+                     i.QteVendue = 0;
+                     i.Costvs = i.Cost;
+                     i.Cost = 0;
+                     i.Salevs = i.Sale;
+                     i.Sale = 0;
+                  }
+                  lstInvoiceDetails.AddRange(TryGraph);
+               }
             }
          }
          #endregion
