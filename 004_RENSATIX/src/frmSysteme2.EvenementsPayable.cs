@@ -157,10 +157,16 @@ namespace RENSATIX
                 txtFraisRetourPayable.Modified = true;
                 txtFraisRetourPayable_Validating(null, null);
                 // The conversion account is optional. It is loaded only when an id above zero is
-                // stored; otherwise the box keeps its previous text.
+                // stored; otherwise the box is cleared.
                 if (payable.IdCompteConversion != null && payable.IdCompteConversion.Value > 0)
                 {
                     txtCompteConversion.Text = Entites.Singleton.GetInstance.GetDatabase.GetCompteGL.GetNumeroParId(payable.IdCompteConversion.Value);
+                    txtCompteConversion.Modified = true;
+                    txtCompteConversion_Validating(null, null);
+                }
+                else
+                {
+                    txtCompteConversion.ResetText();
                     txtCompteConversion.Modified = true;
                     txtCompteConversion_Validating(null, null);
                 }
