@@ -124,7 +124,7 @@ namespace RENSATIX
                             e.Value = evenement.Actif ? (Langue.IsAnglais() ? "Enabled" : "Actif") : (Langue.IsAnglais() ? "Disabled" : "Inactif");
                         break;
                     case "ColInstalle":
-                        e.Value = evenement.Installe ? "" : Langue.IsAnglais() ? "Install" : "Installé";
+                        e.Value = evenement.Installe ? "" : Langue.IsAnglais() ? "Install" : "Installer";
                         break;
                 }
             }
