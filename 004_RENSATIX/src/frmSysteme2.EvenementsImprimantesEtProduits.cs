@@ -667,7 +667,7 @@ namespace RENSATIX
 
                 // Only a product whose category is of the freight type can be used as the freight
                 // charge code.
-                if (categorie.AucuneIncidenceEnInv != Entites.Categories.AucuneIncidenceInv.transport)
+                if (categorie == null || categorie.AucuneIncidenceEnInv != Entites.Categories.AucuneIncidenceInv.transport)
                 {
                     String message;
                   
@@ -812,7 +812,7 @@ namespace RENSATIX
                 // The category comes from the in-memory category list.
                 Entites.Categories categorie = RENSATIX.Entites.Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == transport.categorie);
 
-                if (categorie.AucuneIncidenceEnInv != Entites.Categories.AucuneIncidenceInv.transport)
+                if (categorie == null || categorie.AucuneIncidenceEnInv != Entites.Categories.AucuneIncidenceInv.transport)
                 {
                     String message;
 
