@@ -704,10 +704,11 @@ namespace RENSATIX
                     if (MessageBox.Show(_message, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.No))
                         return;
 
-                    // The phone is deleted first, then removed from the list, so grid rows stay
-                    // matched to list entries.
+                    // The phone is deleted first, then removed from the list and from the grid, so
+                    // grid rows stay matched to list entries.
                     lstTelephonesDivision[e.RowIndex].Delete();
                     lstTelephonesDivision.RemoveAt(e.RowIndex);
+                    dgvTelephoneDivision.Rows.RemoveAt(e.RowIndex);
                     dgvTelephoneDivision.Refresh();
                 }
             }
