@@ -559,33 +559,18 @@ namespace RENSATIX
                 return;
             }
 
-            object aRetourForProduit = Methodes.GetProduitStock(textboxSender.Text.Trim(), Methodes.TypeDeRecherche.AucuneCondition, true);
-            Entites.Produit unProduit = null;
+            var unEnsemble = Entites.Singleton.GetInstance.GetDatabase.GetEnsembleProduit.GetEnsembleProduitParCodeEnsemble(textboxSender.Text.Trim());
 
-            if (aRetourForProduit != null && aRetourForProduit.GetType() == typeof(Entites.Produit))
+            if (unEnsemble == null)
             {
-                unProduit = (Entites.Produit)aRetourForProduit;
-            }
-
-            if (unProduit == null)
-            {
-                string strMessage = Langue.IsAnglais() ? "The product number is invalid" : "Le numero du produit entré n'est pas valide";
+                string strMessage = Langue.IsAnglais() ? "The product set code is invalid" : "Le code de l'ensemble de produits entré n'est pas valide";
                 MessageBox.Show(strMessage, "Attention");
                 textboxSender.BackColor = Util.GetCouleurTextbox;
                 textboxSender.Focus();
             }
             else
             {
-                if (!unProduit.actif)
-                {
-
-                    string strMessage = Langue.IsAnglais() ? "The product is inactive, please select an active product" : "Le produit entré n'est pas actif, veuillez sélectionnez un produit actif";
-                    MessageBox.Show(strMessage, "Attention");
-                    textboxSender.Focus();
-                }
-                else
-                    textboxSender.Text = unProduit.numero;
-
+                textboxSender.Text = unEnsemble.CodeEnsemble;
             }
         }
 
