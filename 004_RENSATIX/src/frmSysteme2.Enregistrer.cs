@@ -97,6 +97,13 @@ namespace RENSATIX
                     }
                 }
 
+                if (!int.TryParse(txtPort.Text.Trim(), out int port))
+                {
+                    txtPort.BackColor = Util.GetCouleurTextbox;
+                    txtPort.Focus();
+                    return false;
+                }
+
                 Parametre.InfoCompagnie infoCompagnie = new Parametre.InfoCompagnie();
 
                 infoCompagnie.Nom = txtNomCompagnie.Text.Trim();
@@ -219,7 +226,7 @@ namespace RENSATIX
                 parametre.NoCompteARC = txtNoCompteARC.Text.Trim();
 
                 parametre.IP = txtAdresseIP.Text.Trim();
-                parametre.Port = Convert.ToInt32(txtPort.Text.Trim());
+                parametre.Port = port;
 
                 parametre.MarchandDrataRa = Convert.ToBoolean(chkDrataRa.Checked);
                 // When the merchant box is unchecked, the three merchant fields are cleared before
