@@ -850,6 +850,7 @@ namespace RENSATIX
                     // grid.
                     this.lstTelephonesEnCours[e.RowIndex].Delete();
                     this.lstTelephonesEnCours.RemoveAt(e.RowIndex);
+                    this.dgvTelephonesCompagnies.Rows.RemoveAt(e.RowIndex);
 
                     this.dgvTelephonesCompagnies.Refresh();
                 }
