@@ -22,9 +22,9 @@ namespace RENSATIX
                 // be created.
                 for (int i = 0; i < date.Count - 1; i++)
                 {
-                    // Both ends are inclusive, so a record dated exactly on an inner boundary is
-                    // counted in the bucket before it and in the bucket after it.
-                    tableau[i] = lst.FindAll(n => n.Date >= date[i] && n.Date <= date[i + 1]).Count;
+                    // Each bucket includes its lower boundary and excludes its upper one, except
+                    // the last bucket, which also includes its upper boundary.
+                    tableau[i] = lst.FindAll(n => n.Date >= date[i] && (n.Date < date[i + 1] || (i == date.Count - 2 && n.Date == date[i + 1]))).Count;
                 }
                 return tableau;
             }
@@ -45,10 +45,10 @@ namespace RENSATIX
                     {
                         if (i.DayOfWeek == DayOfWeek.Sunday) lstDates.Add(i.Date);
                     }
-                    // Append the first Sunday on or after end_date, which closes the last week. If
-                    // end_date is itself a Sunday, it can already be in the list from the loop
-                    // above.
-                    for (DateTime i = end_date; i <= end_date.AddDays(7); i = i.AddDays(1))
+                    // Append the first Sunday after end_date, which closes the last week. If
+                    // end_date is itself a Sunday, it is already in the list from the loop
+                    // above and opens that last week.
+                    for (DateTime i = end_date.AddDays(1); i <= end_date.AddDays(7); i = i.AddDays(1))
                     {
                         if (i.DayOfWeek == DayOfWeek.Sunday)
                         {
@@ -63,7 +63,7 @@ namespace RENSATIX
                     {
                         if (i.DayOfWeek == DayOfWeek.Sunday)
                         {
-                            lstDates.Insert(0, i.Date);
+                            if (!lstDates.Contains(i.Date)) lstDates.Insert(0, i.Date);
                             break;
                         }
                     }
@@ -194,7 +194,8 @@ namespace RENSATIX
                         // Convert.ToInt32 throws on non-numeric or out-of-range text. The catch
                         // below turns that into the same invalid-reference message as an unknown
                         // reference.
-                        if(Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParRef(Convert.ToInt32(txtReference.Text.ToString()), null, null) == null)
+                        var transaction = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParRef(Convert.ToInt32(txtReference.Text.ToString()), null, null);
+                        if(transaction == null)
                         {
                             String messageErreur;
                             if(Langue.IsAnglais())
@@ -208,6 +209,7 @@ namespace RENSATIX
                             MessageBox.Show(messageErreur, "Attention");
                             return;
                         }
+                        transacEnCours = transaction;
                         customTabDashBoard_SelectedIndexChanged(null, null);
                     }
                     catch (Exception)
@@ -403,6 +405,7 @@ namespace RENSATIX
                 fournisseur = null;
                 fournisseurService = null;
                 clientEnCours = null;
+                transacEnCours = null;
                 customTabDashBoard_SelectedIndexChanged(null, null);
             }
 
@@ -450,7 +453,7 @@ namespace RENSATIX
                 else
                 {
                     // Vendor grouping shows all users, so the user filter text is cleared.
-                    if (!string.IsNullOrWhiteSpace(txtUsager.Text)) txtUsager.Text = "";
+                    if (rdxVendeur.Checked && !string.IsNullOrWhiteSpace(txtUsager.Text)) txtUsager.Text = "";
                     loadChartPie();
                     loadBar();
                     loadBarCalled = true;
