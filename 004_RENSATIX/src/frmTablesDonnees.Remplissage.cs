@@ -724,7 +724,7 @@ namespace RENSATIX
         {
             // Column 3 is the delete column. Header clicks, which have RowIndex -1, and clicks in
             // other columns are ignored.
-            if (e.RowIndex <= -1 || e.ColumnIndex != 3)
+            if (e.RowIndex <= -1 || e.ColumnIndex != 3 || dgvConditionsInstallation.Rows[e.RowIndex].Cells[0].Value == null)
                 return;
 
             string msg;
