@@ -1234,9 +1234,10 @@ namespace RENSATIX
 
                     // Shipping is used when grouped logistics or the head office is active and the
                     // first shipping code starts with "D", or when the merchant ships and has a
-                    // shipping address. Otherwise the order is marked as store pickup. This reads
-                    // the first shipping line before the null check below.
-                    if((logistiqueMaison || Entites.Singleton.GetInstance.GetSiegeSolvariaActif) && CommandeEnLigne.ShopifyOrder.shipping_lines[0].code.Substring(0, 1) == "D")
+                    // shipping address. Otherwise the order is marked as store pickup. The first
+                    // shipping line is read only when it exists and has a code.
+                    if((logistiqueMaison || Entites.Singleton.GetInstance.GetSiegeSolvariaActif) && CommandeEnLigne.ShopifyOrder.shipping_lines != null && CommandeEnLigne.ShopifyOrder.shipping_lines.Length > 0 &&
+                        !string.IsNullOrEmpty(CommandeEnLigne.ShopifyOrder.shipping_lines[0].code) && CommandeEnLigne.ShopifyOrder.shipping_lines[0].code.Substring(0, 1) == "D")
                     {
                         expedieA3 = true;
                     }
