@@ -175,7 +175,7 @@ namespace RENSATIX
                         // priority over price-level types. Only the first kind found on the
                         // agreements is used.
                         if (produit.EntentesParProduit.Count(c => c.PrixSpecial.HasValue && c.PrixSpecial.Value > 0) > 0)
-                            prix1 = produit.EntentesParProduit.FindAll(c => c.PrixSpecial.HasValue).Min(c => c.PrixSpecial.Value);
+                            prix1 = produit.EntentesParProduit.FindAll(c => c.PrixSpecial.HasValue && c.PrixSpecial.Value > 0).Min(c => c.PrixSpecial.Value);
                         else if (produit.EntentesParProduit.Count(c => c.Escompte.HasValue && c.Escompte.Value > 0) > 0)
                         {
                             var escompte1tmp = produit.EntentesParProduit.FindAll(c => c.Escompte.HasValue).Max(c => c.Escompte.Value);
