@@ -78,7 +78,7 @@ namespace RENSATIX
                         //verifie si la qte en inventaire est > 0 pour ce produit
                         if (quantite > 0)
                         {
-                            if (categorie != null && categorie.ModeDeReservation != Categories.ModeReservation.nonApplicable)
+                            if (categorie != null && categorie.ModeDeReservation != Categories.ModeReservation.nonApplicable && stock != null)
                             {
                                 var details = Singleton.GetInstance.GetDatabase2.GetInventaire.GetInventaireParStckEtSucc(commande, stock.id, Auth.IdSuccursale, true);
 
