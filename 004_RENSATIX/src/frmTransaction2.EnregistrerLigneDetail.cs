@@ -819,8 +819,9 @@ namespace RENSATIX
                         decimal? prixOriginal = dtl.Prix;
                         decimal? coutOriginal = dtl.Cout;
                         decimal? escompteOriginal = dtl.Escompte;
-                        // The stored discount is a fraction, while dtl.Escompte receives
-                        // percent/100 below, so both are scaled the same way for comparison.
+                        // The line's discount is loaded as a percent (escompte * 100), while
+                        // dtl.Escompte receives percent/100 below, so both are scaled the same way
+                        // for comparison.
                         if (escompteOriginal != null) escompteOriginal = escompteOriginal / 100;
                         decimal? fTransportOriginal = dtl.ProvisionTransport;
 
@@ -1636,7 +1637,7 @@ namespace RENSATIX
                             {
                                 RENSATIX.Entites.Stock dernierStk = RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetFacturation
                                     .GetDernierStockPourProduit(helper.MySqlCommande, produit.id);
-                                contenantTotal = dernierStk.ContenantTotal;
+                                if (dernierStk != null) contenantTotal = dernierStk.ContenantTotal;
                             }
                             // For products sold by content, the quantity is converted to
                             // containers and the price scaled the other way. For example, 24 units
@@ -1655,6 +1656,7 @@ namespace RENSATIX
                                 {
                                     decimal anciensubtotal = qte;
                                     qte = Math.Round(qte, 0, MidpointRounding.AwayFromZero);
+                                    if (qte == 0) qte = Math.Ceiling(anciensubtotal);
                                     prix = Math.Round(anciensubtotal * prix / qte, 2, MidpointRounding.AwayFromZero);
                                     string strmsg;
                                     if (Langue.IsAnglais()) strmsg = "Since Shopify only accepts an integer as a quantity, Rensatix synced the product with a quantity of " + qte.ToString() + " and a price of " + prix.ToString("C") + " to Shopify to reflect the subtotal in Rensatix as accurately as possible.";
