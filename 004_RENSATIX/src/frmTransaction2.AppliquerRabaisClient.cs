@@ -47,7 +47,7 @@ namespace RENSATIX
                 rabaisClientAppliquer = true;
 
                 //PARTIE 1
-                if (prodEnts.Count(c => c.PrixSpecial.HasValue && c.PrixSpecial.Value > 0) > 0) prixProduit = prodEnts.FindAll(c => c.PrixSpecial.HasValue).Min(c => c.PrixSpecial.Value);
+                if (prodEnts.Count(c => c.PrixSpecial.HasValue && c.PrixSpecial.Value > 0) > 0) prixProduit = prodEnts.FindAll(c => c.PrixSpecial.HasValue && c.PrixSpecial.Value > 0).Min(c => c.PrixSpecial.Value);
                 else if (prodEnts.Count(c => c.Escompte.HasValue && c.Escompte.Value > 0) > 0)
                 {
                     escProduit = prodEnts.FindAll(c => c.Escompte.HasValue).Max(c => c.Escompte.Value);
