@@ -51,10 +51,10 @@ namespace RENSATIX
             if (lstEnteProd.Count > 0)
             {
                 // A positive special price wins over every discount and price-level agreement for
-                // the product; the min is taken over all agreements that have a special price, so
-                // one with a special price of 0 would make rabaisMaxProduit 0.
+                // the product; the min is taken over the agreements whose special price is
+                // positive.
                 if (lstEnteProd.Count(c => c.PrixSpecial.HasValue && c.PrixSpecial.Value > 0) > 0)
-                    rabaisMaxProduit = lstEnteProd.FindAll(c => c.PrixSpecial.HasValue).Min(c => c.PrixSpecial.Value);
+                    rabaisMaxProduit = lstEnteProd.FindAll(c => c.PrixSpecial.HasValue && c.PrixSpecial.Value > 0).Min(c => c.PrixSpecial.Value);
                 else if (lstEnteProd.Count(c => c.Escompte.HasValue && c.Escompte.Value > 0) > 0)
                 {
                     decimal escompteMax1 = lstEnteProd.FindAll(c => c.Escompte.HasValue).Max(c => c.Escompte.Value);
