@@ -21,6 +21,7 @@ namespace RENSATIX
                 mnuCrediterInstallation.Enabled = false;
                 mnuDemarreBonRetour.Visible = false;
                 mnuModifierApresAvoirCommander.Enabled = false;
+                mnuAjouterAuGroupe.Enabled = mnuRetirerDuGroupe.Enabled = true;
 
                 Entites.Transaction.Detail dtl = null;
 
@@ -182,6 +183,7 @@ namespace RENSATIX
                     mnuRetourMarchandise.Enabled = false;
                     mnuDiminuerDansEnsemble.Visible = false;
                     mnuAjouterDansEnsemble.Visible = true;
+                    mnuAjouterDansEnsemble.Enabled = true;
                     toolStripSeparator5.Visible = false;
                     mnuAjouterDansEnsemble.Text = "Ajouter un produit";
                     if (Langue.IsAnglais())
