@@ -192,10 +192,8 @@ namespace RENSATIX
         private void AjusterPrixCreationEnsembleGelee(decimal prixDesiree, EnsembleProduit ensemble)
         {
             // The quantity field is cut to a whole number before use; if it is zero or negative,
-            // the total below counts each component once, but the requested price is still
-            // multiplied by this value, so the adjustment becomes the negative of the current
-            // total.
-            decimal qteEnsemble = Convert.ToInt32(Methodes.champDecimal(txtQte.Text));
+            // it counts as 1, both for the total below and for the requested price.
+            decimal qteEnsemble = Math.Max(1, Convert.ToInt32(Methodes.champDecimal(txtQte.Text)));
 
             //Faire le total de tous les produit « qté × ((prix - (prix × %escompte)) rounde 2 » pour obtenir le total actuel 
             decimal totalValeur = lstEnsembleDetails.Sum(d => Math.Round((Math.Round(d.PrixDetail - ((d.PrixDetail * (d.Escompte / 100))), 2, MidpointRounding.AwayFromZero) * (d.Quantite * (qteEnsemble > decimal.Zero ? qteEnsemble : 1))), 2, MidpointRounding.AwayFromZero));
@@ -253,7 +251,7 @@ namespace RENSATIX
 
         private void AjusterPrixCreationEnsembleGelee(MySqlCommand commande, decimal prixDesiree, EnsembleProduit ensemble)
         {
-            decimal qteEnsemble = Convert.ToInt32(Methodes.champDecimal(txtQte.Text));
+            decimal qteEnsemble = Math.Max(1, Convert.ToInt32(Methodes.champDecimal(txtQte.Text)));
 
             //Faire le total de tous les produit « qté × ((prix - (prix × %escompte)) rounde 2 » pour obtenir le total actuel 
             decimal totalValeur = lstEnsembleDetails.Sum(d => Math.Round((Math.Round(d.PrixDetail - ((d.PrixDetail * (d.Escompte / 100))), 2, MidpointRounding.AwayFromZero) * (d.Quantite * (qteEnsemble > decimal.Zero ? qteEnsemble : 1))), 2, MidpointRounding.AwayFromZero));
