@@ -46,9 +46,8 @@ namespace RENSATIX
             Transaction.Facture fact = null;
 
             // Reservation work applies only to sales orders on a product that does not ignore the
-            // reserve and whose category manages inventory; categorie is dereferenced here without
-            // a null check.
-            if (typeEnCours == Transaction.TypeDeTransaction.bonDeVente && produit != null && !produit.IgnorerReserve && !(categorie.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.nonGestionInventaire))
+            // reserve and whose category exists and manages inventory.
+            if (typeEnCours == Transaction.TypeDeTransaction.bonDeVente && produit != null && !produit.IgnorerReserve && categorie != null && !(categorie.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.nonGestionInventaire))
             {
                 // Clears an earlier priority when the line now points to a different product or
                 // stock, so the old reservation does not stay attached.
