@@ -555,11 +555,11 @@ namespace RENSATIX
                     inscription = Singleton.GetInstance.GetDatabase2.GetInscriptionClient.GetInscriptionParIdFacture(commande, facture.IdFacture);
 
                 // The invoice date stays editable while the entry is not posted to the GL (when
-                // not using acomba), or while no acomba number exists (when accounting is on).
+                // not using acomba), or while no acomba number exists (when using acomba).
                 // Otherwise it is locked.
                 if (param.GestionDeLaComptabilite != Entites.Parametre.GestionComptabilite.acomba && inscription != null && inscription.InscritAuGL == false)
                     dtpDateTransac.Enabled = true;
-                else if (param.GestionDeLaComptabilite != Entites.Parametre.GestionComptabilite.aucune && string.IsNullOrWhiteSpace(facture.NumeroAcomba))
+                else if (param.GestionDeLaComptabilite == Entites.Parametre.GestionComptabilite.acomba && string.IsNullOrWhiteSpace(facture.NumeroAcomba))
                     dtpDateTransac.Enabled = true;
                 else
                     dtpDateTransac.Enabled = false;
