@@ -175,9 +175,8 @@ namespace RENSATIX
                 {
                     if (dtl.TypeLigne == Transaction.Detail.TypeDeLigne.ensemble)
                     {
-                        // IdTransactionEnsemble.Value is read here without the HasValue check used
-                        // in the loop above.
-                        if (lstIdTransactionEnsembleOuvert.Contains(dtl.IdTransactionEnsemble.Value))
+                        // As in the loop above, kits without an IdTransactionEnsemble are skipped.
+                        if (!dtl.IdTransactionEnsemble.HasValue || lstIdTransactionEnsembleOuvert.Contains(dtl.IdTransactionEnsemble.Value))
                         {
                             continue;
                         }
