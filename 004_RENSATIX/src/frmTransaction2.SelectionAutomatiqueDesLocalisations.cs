@@ -305,6 +305,7 @@ namespace RENSATIX
                                 decimal qteInventaire;
                                 if (loca.Quantite < resteAEnlever) qteInventaire = loca.Quantite;
                                 else qteInventaire = resteAEnlever;
+                                if (qteInventaire <= 0) continue;
                                 lstSelections.Add(new frmSelectionnerLocalisation.Selection(loca.Id, qteInventaire, loca.IdSuccursale, det.IdStock.Value));
                                 resteAEnlever -= qteInventaire;
                             }
@@ -316,6 +317,7 @@ namespace RENSATIX
                                 decimal qteInventaire;
                                 if (loca.Quantite < resteAEnlever) qteInventaire = loca.Quantite;
                                 else qteInventaire = resteAEnlever;
+                                if (qteInventaire <= 0) continue;
                                 lstSelections.Add(new frmSelectionnerLocalisation.Selection(loca.Id, qteInventaire, loca.IdSuccursale, det.IdStock.Value));
                                 resteAEnlever -= qteInventaire;
                             }
