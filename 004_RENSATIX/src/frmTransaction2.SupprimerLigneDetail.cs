@@ -223,10 +223,9 @@ namespace RENSATIX
 					return;
 				}
 				Transaction.EnsembleProduit transactionEnsembleProduitParIdTransactionEnsemble = getDatabase.GetFacturation.GetTransactionEnsembleProduitParIdTransactionEnsemble(commande, dtl.IdTransactionEnsemble.Value);
-				// Unlike the general path, the count here is re-read after the delete. A count of
-				// 1 means only one line is still left in the set, and then the set record is
-				// dropped.
-				if (getDatabase.GetFacturation.GetNbrLigneDetailDansEnsemble(commande, dtl.IdTransactionEnsemble.Value) == 1 && transactionEnsembleProduitParIdTransactionEnsemble != null)
+				// Like the general path, this uses the pre-delete count. A count of 1 means the
+				// deleted line was the set's last line, and then the set record is dropped.
+				if (num == 1 && transactionEnsembleProduitParIdTransactionEnsemble != null)
 				{
 					transactionEnsembleProduitParIdTransactionEnsemble.Delete(commande);
 				}
