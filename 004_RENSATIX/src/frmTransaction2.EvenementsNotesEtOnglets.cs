@@ -311,7 +311,7 @@ namespace RENSATIX
                     if (currentRDV != null)
                     {
                         // DateDebut and DateFin are filled here as cells are requested. The header
-                        // sort below orders rows by these values.
+                        // sort below fills them for every row and orders rows by these values.
                         currentRowInfo.DateDebut = currentRDV.DateHeure.Date;
 
                         e.Value = currentRDV.DateHeure.Date.ToShortDateString() + " " + Environment.NewLine + currentRDV.DateHeure.ToShortTimeString();
@@ -511,6 +511,8 @@ namespace RENSATIX
                 switch (dgvNotesShow.Columns[e.ColumnIndex].Name)
                 {
                     case "ColDateHeure":
+                        foreach (var ligne in lstNoteCategories.Where(n => n.rv != null))
+                            ligne.DateDebut = ligne.rv.DateHeure.Date;
                         lstNoteCategories = lstNoteCategories.OrderBy(r => r.DateDebut).ToList();
                         if (!flag)
                         {
@@ -518,6 +520,8 @@ namespace RENSATIX
                         }
                         break;
                     case "ColDateFin":
+                        foreach (var ligne in lstNoteCategories.Where(n => n.rv != null))
+                            ligne.DateFin = ligne.rv.DateHeureFin;
                         lstNoteCategories = lstNoteCategories.OrderBy(r => r.DateFin).ToList();
                         if (!flag)
                         {
