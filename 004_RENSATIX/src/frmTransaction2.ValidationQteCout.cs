@@ -271,7 +271,7 @@ namespace RENSATIX
                         {
                         }
 
-                        GetDatabase.StructInventaire inventaireSucc = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSuccExclureReserveSurCommande(stockEnCours.id, idSuccursale, true, null, null);
+                        GetDatabase.StructInventaire inventaireSucc = stockEnCours != null ? Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSuccExclureReserveSurCommande(stockEnCours.id, idSuccursale, true, null, null) : new GetDatabase.StructInventaire();
                         // Stock on order is taken off what is available, so only stock physically
                         // present counts for a direct invoice.
                         inventaireSucc.disponible -= inventaireSucc.encommande;
