@@ -68,7 +68,7 @@ namespace RENSATIX
 
                         }
                     }
-                    else if (detailEnCours != null && detailEnCours.TypeLigne == Entites.Transaction.Detail.TypeDeLigne.ensemble && detailEnCours.IdTransactionEnsemble != null && detailEnCours.QteVendue != null && !ensemble.GelerPrix)
+                    else if (detailEnCours != null && detailEnCours.TypeLigne == Entites.Transaction.Detail.TypeDeLigne.ensemble && detailEnCours.IdTransactionEnsemble != null && detailEnCours.QteVendue != null && detailEnCours.QteVendue != 0 && !ensemble.GelerPrix)
                     {
                         List<Entites.Transaction.Detail> lstDetails = lstLignesEnsembleDetail.FindAll(d => d.TypeLigne == Entites.Transaction.Detail.TypeDeLigne.detail && d.IdTransactionEnsemble == detailEnCours.IdTransactionEnsemble);
                         decimal totalEnsemble = lstDetails.Sum(t => Math.Round((t.QteVendue != null ? (decimal)t.QteVendue : 0) * t.PrixVente, 2, MidpointRounding.AwayFromZero));
