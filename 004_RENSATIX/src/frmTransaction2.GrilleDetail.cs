@@ -196,10 +196,9 @@ namespace RENSATIX
                     {
                         e.Value = detail.PrixVente.ToString("C");
                     }
-                    else if (detail.TypeLigne == Transaction.Detail.TypeDeLigne.ensemble && detail.PrixVente == 0m && detail.Total != 0m && detail.QteVendue.HasValue)
+                    else if (detail.TypeLigne == Transaction.Detail.TypeDeLigne.ensemble && detail.PrixVente == 0m && detail.Total != 0m && detail.QteVendue.HasValue && detail.QteVendue.Value != 0m)
                     {
-                        // QteVendue has a value here but can still be 0, and dividing by a zero
-                        // decimal throws DivideByZeroException.
+                        // QteVendue has a non-zero value here, so the division is safe.
                         e.Value = Math.Round(detail.Total / detail.QteVendue.Value, 2, MidpointRounding.AwayFromZero).ToString("C");
                     }
                     break;
