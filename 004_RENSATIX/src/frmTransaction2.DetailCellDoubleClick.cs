@@ -241,6 +241,7 @@ namespace RENSATIX
                             if (Langue.IsAnglais())
                                 message = "You cannot bring changes to this retail line because the product is being used as an adjusment code on the selling price in the set of products";
                             MessageBox.Show(message, "Attention");
+                            detailEnCours = null;
                             mysqlconn.MySqlCommande.Connection.Close();
                             mysqlconn.Dispose();
                             return;
