@@ -166,6 +166,7 @@ namespace RENSATIX
                     { return; }
                     //le detail est bien un detail et non un ensemble, tel que demandé à la ligne du dessus
                     //ajustement si ligne retour
+                    bool ajustementInsere = false;
                     if (dtlCodeAjustementRetour != null)
                     {
                         // When the return-adjustment line is kept apart from lstDetail, it is put
@@ -174,6 +175,7 @@ namespace RENSATIX
                         if (lstDetail.Find(d => d.TypeLigne == Entites.Transaction.Detail.TypeDeLigne.detail && d.IdLigneTransaction == dtlCodeAjustementRetour.IdLigneTransaction) == null)
                         {
                             int ligneajustement = dtlCodeAjustementRetour.Ligne;
+                            ajustementInsere = true;
                             Entites.Transaction.Detail dtlApres = lstDetail.Find(d => ((d.TypeLigne == Entites.Transaction.Detail.TypeDeLigne.detail && d.IdTransactionEnsemble == null) || d.TypeLigne == Entites.Transaction.Detail.TypeDeLigne.ensemble) && d.Ligne == ligneajustement + 1);
                             if (dtlApres == null) { lstDetail.Add(dtlCodeAjustementRetour); }
                             else
@@ -197,7 +199,7 @@ namespace RENSATIX
                     // inserted above is taken out again, so lstDetail is left as it was.
                     if (ligneDesire == detailEnCours.Ligne)
                     {
-                        if (dtlCodeAjustementRetour != null)
+                        if (ajustementInsere)
                         {
                             if (lstDetail.Find(d => d.TypeLigne == Entites.Transaction.Detail.TypeDeLigne.detail && d.IdLigneTransaction == dtlCodeAjustementRetour.IdLigneTransaction) != null)
                             {
@@ -216,7 +218,7 @@ namespace RENSATIX
                         {
                             string messageAffiche;
                             if (Langue.IsAnglais()) { messageAffiche = "The selected line must be within the group to which this retail line belongs"; } else { messageAffiche = "La ligne sélectionnée doit être à l'intérieur du groupe auquel appartient cette ligne de détail"; }
-                            if (dtlCodeAjustementRetour != null)
+                            if (ajustementInsere)
                             {
                                 if (lstDetail.Find(d => d.TypeLigne == Entites.Transaction.Detail.TypeDeLigne.detail && d.IdLigneTransaction == dtlCodeAjustementRetour.IdLigneTransaction) != null)
                                 {
@@ -237,7 +239,7 @@ namespace RENSATIX
                     {
                         string messageAffiche;
                         if (Langue.IsAnglais()) { messageAffiche = "This retail line does not belong to this group"; } else { messageAffiche = "Cette ligne de détail n'appartient pas à ce groupe"; }
-                        if (dtlCodeAjustementRetour != null)
+                        if (ajustementInsere)
                         {
                             if (lstDetail.Find(d => d.TypeLigne == Entites.Transaction.Detail.TypeDeLigne.detail && d.IdLigneTransaction == dtlCodeAjustementRetour.IdLigneTransaction) != null)
                             {
