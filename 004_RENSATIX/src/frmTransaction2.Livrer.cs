@@ -452,6 +452,7 @@ namespace RENSATIX
             }
 
             CreerBonDePreparationAutomatiquement(maCo.MySqlCommande, lstTransDetaille, Entites.Livraisons.TypeLivraison.remisParEntrepot);
+            lstBonDeTravail = null;
             CompleterFermetureBonPreparation(maCo.MySqlCommande);
 
             maCo.MySqlCommande.Connection.Close();
