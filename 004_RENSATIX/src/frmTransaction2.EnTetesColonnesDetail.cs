@@ -34,13 +34,12 @@ namespace RENSATIX {
                         }
                     }
                     foreach (var item in lstDetail) {
+                        bool vblnEtaitCoche = item.CommandeFs;
                         if (dgvDetail.Rows[lstDetail.IndexOf(item)].Cells[ColCommandeFS.Name].GetType() == typeof(DataGridViewCheckBoxCell))
                             item.CommandeFs = !vblnIsChecked;
-                        // Runs for every line that ends up checked, including lines that were
-                        // already checked and lines without a checkbox cell, so the selection
-                        // dialog can reopen for those lines and add their installations to
-                        // lstCommandePoseur again.
-                        if (item.CommandeFs && Singleton.GetInstance.GetDatabase.GetFacturation.EstInstallationDetaille(item.IdLigneTransaction)) {
+                        // Runs only for lines this toggle changes from unchecked to checked, so
+                        // the selection dialog opens once for each newly checked line.
+                        if (item.CommandeFs && !vblnEtaitCoche && Singleton.GetInstance.GetDatabase.GetFacturation.EstInstallationDetaille(item.IdLigneTransaction)) {
                             frmImporterInstallationDetaille mfrmImporterInstallationDetaille = new frmImporterInstallationDetaille(this.transactionEnCours.IdTransaction, item.IdLigneTransaction, null, frmImporterInstallationDetaille.AppelePar.commandeFS);
                             mfrmImporterInstallationDetaille.Selectionner();
                             // A cancelled or empty work-order selection unchecks the line, so an
@@ -67,10 +66,10 @@ namespace RENSATIX {
                             }
                         }
                     }
-                    // When the column was checked and is now being cleared, lstBonDeTravail is
-                    // reset; lstCommandePoseur is left as it is.
+                    // When the column was checked and is now being cleared, lstCommandePoseur is
+                    // reset; lstBonDeTravail is left as it is.
                     if (vblnIsChecked)
-                        this.lstBonDeTravail = null;
+                        this.lstCommandePoseur = null;
 
                     this.dgvDetail.Refresh();
                     break;
@@ -142,12 +141,13 @@ namespace RENSATIX {
                         cnn.MySqlCommande.Connection.Open();
 
                         foreach (var item in lstDetail) {
+                            bool vblnEtaitCoche = item.Livrer;
                             if (dgvDetail.Rows[lstDetail.IndexOf(item)].Cells[ColLivrer.Name].GetType() == typeof(DataGridViewCheckBoxCell))
                                 item.Livrer = !vblnIsChecked;
-                            // As with the order column, a detailed-installation line that ends up
-                            // checked opens the work-order dialog, and an empty selection unchecks
-                            // it again.
-                            if (item.Livrer && Singleton.GetInstance.GetDatabase.GetFacturation.EstInstallationDetaille(item.IdLigneTransaction)) {
+                            // As with the order column, a detailed-installation line that this
+                            // toggle newly checks opens the work-order dialog, and an empty
+                            // selection unchecks it again.
+                            if (item.Livrer && !vblnEtaitCoche && Singleton.GetInstance.GetDatabase.GetFacturation.EstInstallationDetaille(item.IdLigneTransaction)) {
                                 frmImporterInstallationDetaille mfrmImporterInstallationDetaille = new frmImporterInstallationDetaille(this.transactionEnCours.IdTransaction, item.IdLigneTransaction, null, frmImporterInstallationDetaille.AppelePar.livraison);
                                 mfrmImporterInstallationDetaille.Selectionner();
                                 if (mfrmImporterInstallationDetaille.LstSelectionner == null || mfrmImporterInstallationDetaille.LstSelectionner.Count == 0)
