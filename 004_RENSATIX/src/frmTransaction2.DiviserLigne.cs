@@ -89,7 +89,7 @@ namespace RENSATIX
                     // Following lines are pushed down by one to free the number dtl.Ligne + 1 for
                     // the new line. Unsaved lines (id <= 0, not an ensemble) and child lines of an
                     // ensemble are skipped, so a child keeps its parent's numbering.
-                    for (int i = row + 1; i < lstDetail.Count - 1; i++)
+                    for (int i = row + 1; i < lstDetail.Count; i++)
                     {
                         if ((lstDetail[i].IdLigneTransaction <= 0 && lstDetail[i].TypeLigne != Transaction.Detail.TypeDeLigne.ensemble) || (lstDetail[i].TypeLigne == Transaction.Detail.TypeDeLigne.detail && lstDetail[i].IdTransactionEnsemble != null)) continue;
                         int line = lstDetail[i].Ligne;
