@@ -475,8 +475,13 @@ namespace RENSATIX
             }
             else if (lstProjet.Count == 1)
             {
-                // A single match is taken without checking that the project belongs to the
-                // customer.
+                // A single match is taken directly when the project belongs to the customer.
+                if (lstProjet[0].IdClient != client.IdClient)
+                {
+                    string msg = Langue.IsAnglais() ? "The customer of the project and the transaction must be the same" : "Le client du projet et de la transaction doit être le même";
+                    MessageBox.Show(msg, "Attention");
+                    return;
+                }
                 txtProjet.Text = lstProjet[0].Nom;
                 txtProjet.Tag = lstProjet[0].Id;
             }
