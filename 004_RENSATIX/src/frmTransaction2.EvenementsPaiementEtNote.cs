@@ -167,32 +167,31 @@ namespace RENSATIX
                     return;
                 }
 
+                var lstF = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetLstFacturesParTransaction(transactionEnCours.IdTransaction);
+                decimal? tauxChange = null;
+                // An exchange rate is asked for only when there are invoices and the receivable's
+                // currency differs from the default accounting currency. Otherwise tauxChange stays null.
+                if (lstF.Count > 0 && !rec.IdDevise.Equals(comptabilite.IdDeviseDefaut))
+                {
+                    if (Langue.IsAnglais())
+                        question = "Please enter the exchange rate for this invoice";
+                    else
+                        question = "Veuillez saisir le taux de change pour cette facture";
+                    Comptabilite.frmTauxDeChange frmt = new Comptabilite.frmTauxDeChange(rec.IdDevise, question);
+                    frmt.ShowDialog();
+                    // A rate of zero or less means the dialog was cancelled. Nothing is saved.
+                    if (frmt.Taux <= 0)
+                        return;
+                    tauxChange = frmt.Taux;
+                }
+
                 // The new receivable is stored in the database and then mirrored on the in-memory
                 // transaction, so the posting below uses the new account.
                 transactionEnCours.UpdateRecevable(Convert.ToInt32(cmbRecevable.SelectedValue));
                 transactionEnCours.IdRecevable = Convert.ToInt32(cmbRecevable.SelectedValue);
 
-                var lstF = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetLstFacturesParTransaction(transactionEnCours.IdTransaction);
                 if (lstF.Count > 0)
                 {
-                    decimal? tauxChange = null;
-                    // An exchange rate is asked for only when the receivable's currency differs
-                    // from the default accounting currency. Otherwise tauxChange stays null.
-                    if (!rec.IdDevise.Equals(comptabilite.IdDeviseDefaut))
-                    {
-                        if (Langue.IsAnglais())
-                            question = "Please enter the exchange rate for this invoice";
-                        else
-                            question = "Veuillez saisir le taux de change pour cette facture";
-                        Comptabilite.frmTauxDeChange frmt = new Comptabilite.frmTauxDeChange(rec.IdDevise, question);
-                        frmt.ShowDialog();
-                        // A rate of zero or less means the dialog was cancelled. The receivable is
-                        // already changed at this point, but the invoices are not re-posted.
-                        if (frmt.Taux <= 0)
-                            return;
-                        tauxChange = frmt.Taux;
-                    }
-
                     foreach (var facture in lstF)
                         Comptabilite.MethodesComptabilite.ModifierInscriptionClient(transactionEnCours, facture, tauxChange);
                 }
@@ -275,13 +274,10 @@ namespace RENSATIX
                     return;
                 }
 
-                transactionEnCours.UpdateTaxeGroupe(Convert.ToInt32(lblGroupeTaxe.SelectedValue));
-                transactionEnCours.IdTaxeGroupe = Convert.ToInt32(lblGroupeTaxe.SelectedValue);
-
                 var lstF = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetLstFacturesParTransaction(transactionEnCours.IdTransaction);
+                decimal? tauxChange = null;
                 if (lstF.Count > 0)
                 {
-                    decimal? tauxChange = null;
                     var comptabilite = new Entites.Parametre.Comptabilite();
                     // The currency comes from the receivable the transaction has now, not from the
                     // one shown in cmbRecevable.
@@ -294,13 +290,19 @@ namespace RENSATIX
                             question = "Veuillez saisir le taux de change pour cette facture";
                         Comptabilite.frmTauxDeChange frmt = new Comptabilite.frmTauxDeChange(rec.IdDevise, question);
                         frmt.ShowDialog();
-                        // Cancelling the rate dialog returns after the tax group is already saved
-                        // on the transaction, but before any invoice totals are recalculated.
+                        // Cancelling the rate dialog returns before the tax group is saved and
+                        // before any invoice totals are recalculated.
                         if (frmt.Taux <= 0)
                             return;
                         tauxChange = frmt.Taux;
                     }
+                }
 
+                transactionEnCours.UpdateTaxeGroupe(Convert.ToInt32(lblGroupeTaxe.SelectedValue));
+                transactionEnCours.IdTaxeGroupe = Convert.ToInt32(lblGroupeTaxe.SelectedValue);
+
+                if (lstF.Count > 0)
+                {
                     foreach (var facture in lstF)
                     {
                         // Each invoice's taxes are recomputed from its taxable totals under the
