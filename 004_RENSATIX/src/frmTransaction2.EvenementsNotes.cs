@@ -215,6 +215,7 @@ namespace RENSATIX
                                     rtf.Text = lstNotePj[e.RowIndex].note;
                                 }
                                 e.Value = rtf.Text;
+                                rtf.Dispose();
                             }
 
                         }
