@@ -184,9 +184,8 @@ namespace RENSATIX
             }
 
             int IdTransaction;
-            // transactionEnCours is dereferenced here without a null test, so the screen is
-            // expected to hold a transaction at this point.
-            IdTransaction = transactionEnCours.IdTransaction;
+            // A new, unsaved transaction is passed as 0.
+            IdTransaction = transactionEnCours?.IdTransaction ?? 0;
 
             frmTransaction2AdresseExpedition frm = new frmTransaction2AdresseExpedition(clt.IdClient, IdTransaction);
             frm.ShowDialog();
@@ -197,6 +196,9 @@ namespace RENSATIX
 
             txtExpedieA1.Text = frm.adresseSelectionner.Adresse;
             txtExpedieA2.Text = $"{frm.adresseSelectionner.Ville} ({frm.adresseSelectionner.Province}) {frm.adresseSelectionner.CodePostal}";
+
+            if (transactionEnCours == null)
+                return;
 
             // module de géolocalisation
             List<Transaction.GeolocalisationTransaction> transactionGoogleMaps = Singleton.GetInstance.GetDatabase.GetFacturation.GetLstGeolocalisationParIdTransaction(transactionEnCours.IdTransaction, null, null, true);
@@ -234,9 +236,9 @@ namespace RENSATIX
         {
             List<Detail> lstDetailARetourner = new List<Detail>();
             string detailIgnorer = string.Empty;
-            // SelectedCells yields one entry per cell, so a row with several selected cells is
-            // visited once per cell and can be added more than once.
-            foreach (DataGridViewCell cell in dgvDetail.SelectedCells)
+            // SelectedCells yields one entry per cell, so only the first cell of each row is kept
+            // and a row with several selected cells is visited once.
+            foreach (DataGridViewCell cell in dgvDetail.SelectedCells.Cast<DataGridViewCell>().GroupBy(c => c.RowIndex).Select(g => g.First()))
             {
                 // Rows without a book number and group-total rows are not products and cannot be
                 // returned.
