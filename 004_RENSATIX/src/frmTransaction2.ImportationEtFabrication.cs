@@ -108,11 +108,11 @@ namespace RENSATIX
 
                     List<Entites.Transaction.Detail.DetailProcedeFabrication> lstProcs = null;
 
-                    // A line qualifies when processes are stored for this transaction line, or
-                    // when its product has default processes. Lines that meet neither condition go
-                    // to the "no processes" message.
-                    if (RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetFacturation.ProcedesExistePourLigneTransaction(helper.MySqlCommande, d.IdLigneTransaction)
-                        || (d.IdProduit.HasValue && RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetFabrication.ExisteProcedeFabricationDefautParProduit(helper.MySqlCommande, d.IdProduit.Value)))
+                    // A line with a product qualifies when processes are stored for this transaction
+                    // line, or when its product has default processes. Lines that meet neither
+                    // condition go to the "no processes" message.
+                    if (d.IdProduit.HasValue && (RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetFacturation.ProcedesExistePourLigneTransaction(helper.MySqlCommande, d.IdLigneTransaction)
+                        || RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetFabrication.ExisteProcedeFabricationDefautParProduit(helper.MySqlCommande, d.IdProduit.Value)))
                     {
                         lstProcs = Entites.Singleton.GetInstance.GetDatabase2.GetFacturation.GetLstProcedeParIdTransactionDetail(helper.MySqlCommande, d.IdLigneTransaction, Langue.IsAnglais(), false);
 
@@ -212,9 +212,8 @@ namespace RENSATIX
                 {
                     List<Entites.Transaction.Detail.DetailProcedeFabrication> lstProcs = Entites.Singleton.GetInstance.GetDatabase2.GetFacturation.GetLstProcedeParIdTransactionDetail(helper.MySqlCommande, d.IdLigneTransaction, Langue.IsAnglais(), false);
 
-                    // IdProduit.Value is read without a check here. The default-process branch
-                    // needs it, but a line admitted only through the stored-process branch could
-                    // still have no product.
+                    // IdProduit.Value is read without a check here. Only lines with a product
+                    // were admitted into lst.
                     var produit = RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetProduit.GetProduitParId(helper.MySqlCommande, d.IdProduit.Value);
 
 
