@@ -51,9 +51,9 @@ namespace RENSATIX
                 return;
 
             decimal cout = Methodes.champDecimal(txtCout.Text);
-            // The percentage is divided by 100 and rounded to two decimals before use, so 12.5 %
-            // becomes 0.13 (12.5/100 = 0.125, rounded away from zero), not 0.125.
-            decimal markup = Math.Round(Convert.ToDecimal(input.Answer.Value) / 100, 2, MidpointRounding.AwayFromZero);
+            // The percentage is divided by 100 without rounding, so 12.5 %
+            // becomes 0.125.
+            decimal markup = Convert.ToDecimal(input.Answer.Value) / 100;
             //Si le markUp est en bas de 0, si on a pas de markup
             if (markup < 0) return;
 
