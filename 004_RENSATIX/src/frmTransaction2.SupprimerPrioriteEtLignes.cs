@@ -149,9 +149,25 @@ namespace RENSATIX
 
             // List pour garder en mémoire les ensembles qu'on supprime
             List<int> lstIdTransactionEnsemble = new List<int>();
+            List<int> lstRowIndexTraite = new List<int>();
+
+            if (!(transactionEnCours.IdEntiteImporte > 0))
+            {
+                foreach (DataGridViewCell dgvCellEns in dgvDetail.SelectedCells)
+                {
+                    Entites.Transaction.Detail dtlEns = lstDetail[dgvCellEns.RowIndex];
+                    if (dtlEns.TypeLigne == Entites.Transaction.Detail.TypeDeLigne.ensemble) lstIdTransactionEnsemble.Add(dtlEns.IdTransactionEnsemble.Value);
+                }
+            }
 
             foreach (DataGridViewCell dgvCell in dgvDetail.SelectedCells)
             {
+                if (lstRowIndexTraite.Contains(dgvCell.RowIndex))
+                {
+                    continue;
+                }
+                lstRowIndexTraite.Add(dgvCell.RowIndex);
+
                 if (lstDetail[dgvCell.RowIndex].TypeLigne != Entites.Transaction.Detail.TypeDeLigne.detail &&
                     lstDetail[dgvCell.RowIndex].TypeLigne != Entites.Transaction.Detail.TypeDeLigne.ensemble)
                 {
@@ -169,9 +185,8 @@ namespace RENSATIX
 
                 if (dtl.TypeLigne == Entites.Transaction.Detail.TypeDeLigne.detail)
                 {
-                    // A member row whose set was already handled through its set row is skipped
-                    // here. If the member row comes first in the selection, it is deleted on its
-                    // own and the set's members are visited again afterwards.
+                    // A member row whose set row is also selected is skipped here, since the set
+                    // row handles all of its members.
                     if (dtl.IdTransactionEnsemble > 0 && lstIdTransactionEnsemble.Contains(dtl.IdTransactionEnsemble.Value))
                     {
                         continue;
@@ -181,9 +196,9 @@ namespace RENSATIX
                 }
                 else if (dtl.TypeLigne == Entites.Transaction.Detail.TypeDeLigne.ensemble)
                 {
-                    // The set's id is recorded before its members are handled, so member rows
-                    // selected later in the same pass are skipped by the check on line 159 instead
-                    // of being deleted twice.
+                    // The set's id was already recorded before the loop, so its member rows,
+                    // selected before or after it, are skipped by the check above instead of
+                    // being deleted twice.
                     lstIdTransactionEnsemble.Add(dtl.IdTransactionEnsemble.Value);
 
                     foreach (Entites.Transaction.Detail dt in lstLignesEnsembleDetail.FindAll(dt => dt.IdTransactionEnsemble == dtl.IdTransactionEnsemble && dt.TypeLigne == Entites.Transaction.Detail.TypeDeLigne.detail))
@@ -237,7 +252,7 @@ namespace RENSATIX
                     Entites.Transaction.Detail dtlRetournePRom = getDB2.GetFacturation.GetDetailParIdProduitEtTransac(sqlCMD, Entites.Singleton.GetInstance.Parametre.IdProduitAjustementRetourMarchandise, transactionEnCours.IdTransaction);
                     // The goods-return line is attached to the new invoice only if it is not yet
                     // linked to one. A null or zero IdFacture both count as not linked.
-                    if (dtlRetournePRom != null && (dtlRetournePRom.IdFacture == null || dtlRetournePRom.IdFacture == 0))
+                    if (infoNoFacture != null && dtlRetournePRom != null && (dtlRetournePRom.IdFacture == null || dtlRetournePRom.IdFacture == 0))
                     {
                         dtlRetournePRom.UpdateFacture2(sqlCMD, infoNoFacture.IdFacture);
 
