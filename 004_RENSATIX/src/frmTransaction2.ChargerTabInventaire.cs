@@ -43,7 +43,7 @@ namespace RENSATIX
                     dgvInventaire.Rows[rowNumber].Cells[3].Value = Methodes.DecimalToString(newInv.encommande);
                     dgvInventaire.Rows[rowNumber].Cells[4].Value = Methodes.DecimalToString(newInv.disponible);
 
-                    Categories cat = Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == prod.categorie);
+                    Categories cat = prod == null ? null : Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == prod.categorie);
                     // The on-order cell is styled as a link when the product ignores reservations
                     // or its category does not manage inventory.
                     if (prod != null && (prod.IgnorerReserve || (cat != null && cat.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.nonGestionInventaire)))
@@ -208,7 +208,7 @@ namespace RENSATIX
                         // rabaisEntente stores that price itself. Special price takes precedence
                         // over discounts and price levels, which are only looked at when no
                         // positive special price exists.
-                        decimal newPrix = lstEntPrix.FindAll(c => c.PrixSpecial.HasValue).Min(c => c.PrixSpecial.Value);
+                        decimal newPrix = lstEntPrix.FindAll(c => c.PrixSpecial.HasValue && c.PrixSpecial.Value > 0).Min(c => c.PrixSpecial.Value);
                         rabaisEntente = newPrix;
                         lblRabaisClientEntente.Text = (Langue.IsAnglais() ? "Special Price : " : "Prix spécial : ") + newPrix.ToString("C");
                         lblRabaisClientEntente.Visible = true;
