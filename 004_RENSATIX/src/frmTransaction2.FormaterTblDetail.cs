@@ -397,11 +397,10 @@ namespace RENSATIX
                                         case Entites.Transaction.Detail.Statut.pPretAPartir:
                                         case Entites.Transaction.Detail.Statut.pretAPartir:
                                             dgvDetail.Rows[i].Cells["ColMesurer"] = new DataGridViewTextBoxCell();
-                                            // These use .Value directly, so a line with a null
-                                            // shipped or sold quantity would throw here. When
-                                            // everything sold has shipped, both order and deliver
-                                            // are removed.
-                                            if (lstDetail[i].QteExpedie.Value >= lstDetail[i].QteVendue.Value)
+                                            // A null shipped or sold quantity counts as zero here.
+                                            // When everything sold has shipped, both order and
+                                            // deliver are removed.
+                                            if (lstDetail[i].QteExpedie.GetValueOrDefault() >= lstDetail[i].QteVendue.GetValueOrDefault())
                                             {
                                                 dgvDetail.Rows[i].Cells["ColCommander"] = new DataGridViewTextBoxCell();
                                                 dgvDetail.Rows[i].Cells["ColLivrer"] = new DataGridViewTextBoxCell();
