@@ -391,7 +391,7 @@ namespace RENSATIX
 
             // Without a transaction from the constructor, the number is taken from the text box of
             // the active mode: txtTransaction2 for accounting, txtTransaction for adding.
-            if (transaction == null)
+            if (transaction == null || txtTransaction.Enabled)
             {
                 if (string.IsNullOrWhiteSpace(txt.Text))
                 {
@@ -542,6 +542,7 @@ namespace RENSATIX
                             foreach (Entites.Transaction.Detail.PJ p in pjs)
                             {
                                 p.IdLigneTransaction = depense.IdLigneTransaction;
+                                p.Numero = transaction.Reference.ToString();
                                 p.Insert2(maConnOK.MySqlCommande);
                             }
                         }
@@ -659,9 +660,9 @@ namespace RENSATIX
                     pj.FileName = fi.Name;
                     pj.File = byteArray;
                     pj.MimeType = System.Web.MimeMapping.GetMimeMapping(fileName);
-                    // Attachments carry the transaction reference. This requires transaction to be
-                    // set, as it is only in add or edit mode.
-                    pj.Numero = transaction.Reference.ToString();
+                    // Attachments carry the transaction reference. Without a transaction yet, it is
+                    // set when the expense is saved.
+                    pj.Numero = transaction != null ? transaction.Reference.ToString() : null;
                     this.pjs.Add(pj);
                 }
             }
