@@ -21,7 +21,7 @@ namespace RENSATIX
         private List<ModeDePaiement> modes;
         /// <summary>
         /// Not nullable, so it stays at the enum's default value when the dialog closes without a
-        /// choice; callers cannot tell that from a real selection.
+        /// choice; callers check DialogResult (OK only on a real selection) to tell the two apart.
         /// </summary>
         public RENSATIX.Comptabilite.Client.EntenteTransport.ModeDePaiement ModeSelectionner;
 
@@ -81,6 +81,7 @@ namespace RENSATIX
             {
                 // Row index equals list index because the list never changes after construction.
                 ModeSelectionner = modes[dgvModePaiement.SelectedRows[0].Index];
+                DialogResult = DialogResult.OK;
                 Close();
             }
         }
