@@ -22,9 +22,22 @@ namespace RENSATIX
         /// </summary>
         private void ValiderProduit(MySqlConnector.MySqlCommand commande, Entites.Produit produit, Entites.Stock stck, int idSucc, CatalalogueProduitFournisseur.CatalogueProduit.Product produitFournisseurSelectionne = null)
         {
-            // Find returns null when no category matches. Some branches below test cat for null
-            // and others use it directly.
+            // Find returns null when no category matches, and the product is then refused.
             Categories cat = Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == produit.categorie);
+
+            if (cat == null)
+            {
+                string msg;
+                if (Langue.IsAnglais())
+                    msg = "The category of this product cannot be found.";
+                else
+                    msg = "La catégorie de ce produit est introuvable.";
+
+                MessageBox.Show(msg, "Attention");
+                ReinitialiserNouvelleLigne(string.Empty);
+                txtProduit.Focus();
+                return;
+            }
 
             // Categories that reserve stock need a lot, so the latest lot of the product is taken
             // when the caller passed none. Every later "stck == null" test sees this result.
@@ -249,13 +262,26 @@ namespace RENSATIX
                         }
                     }
                 }
-                else
+                else if (stck != null)
                     cout = Convert.ToDecimal(stck.coutAchat);
 
-                // With a lot, the price and supplier always come from that lot. Only the MSRP of a
-                // selected catalogue product can replace the price.
-                prix = Convert.ToDecimal(stck.PrixDetail);
-                fournisseur = stck.fournisseur;
+                // With a lot, the price and supplier always come from that lot. Without a lot they
+                // come from the supplier. Only the MSRP of a selected catalogue product can
+                // replace the price.
+                if (stck != null)
+                {
+                    prix = Convert.ToDecimal(stck.PrixDetail);
+                    fournisseur = stck.fournisseur;
+                }
+                else
+                {
+                    (decimal prixFourUn, decimal prixFourZero, decimal msrp, Fournisseur dern) = GetPrixFournisseur(commande, produit, cat);
+                    if (cat.ModeDeReservation != Categories.ModeReservation.reserveQteDisponible)
+                        cout = prixFourUn > decimal.Zero ? prixFourUn : prixFourZero;
+                    prix = msrp;
+                    if (dern != null)
+                        fournisseur = dern.Numero;
+                }
 
                 if (produitFournisseurSelectionne != null && produitFournisseurSelectionne.MSRP > 0)
                     prix = produitFournisseurSelectionne.MSRP;
@@ -392,7 +418,7 @@ namespace RENSATIX
                 // A special price takes precedence over discounts and price levels. The lowest
                 // special price is kept.
                 if (ententeProduit.Count(c => c.PrixSpecial.HasValue && c.PrixSpecial.Value > decimal.Zero) > 0)
-                    oProduit = ententeProduit.FindAll(c => c.PrixSpecial.HasValue).Min(c => c.PrixSpecial.Value);
+                    oProduit = ententeProduit.FindAll(c => c.PrixSpecial.HasValue && c.PrixSpecial.Value > decimal.Zero).Min(c => c.PrixSpecial.Value);
                 else if (ententeProduit.Count(c => c.Escompte.HasValue && c.Escompte.Value > decimal.Zero) > 0)
                 {
                     // The highest discount is used. It is shown as a percentage only when the
@@ -949,7 +975,7 @@ namespace RENSATIX
                 {
                     txtPrix.Text = ((decimal)detailEnCours.Prix).ToString("C2");
                     if (detailEnCours.Escompte != null)
-                        txtEscompte.Text = (detailEnCours.Escompte.Value / 100).ToString("C2");
+                        txtEscompte.Text = Methodes.PourcentageToString(detailEnCours.Escompte.Value / 100);
                 }
             }
         }
