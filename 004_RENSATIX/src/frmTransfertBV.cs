@@ -184,11 +184,11 @@ namespace RENSATIX
                 else
                 {
                     // When the reserve is ignored, the on-hand plus on-order stock of every active
-                    // branch except the target counts. IdStock.Value is read without a check here,
-                    // so a null stock on such a line throws.
+                    // branch except the target counts. A line without a stock id counts no stock.
                     foreach (Succursale succ in Singleton.GetInstance.LstSuccursales.FindAll(s => s.statut == true))
                     {
                         if (succ.numero == Convert.ToInt32(cmbSuccursaleCible.SelectedValue)) continue;
+                        if (!dtl.IdStock.HasValue) continue;
 
                         GetDatabase.StructInventaire strInfos = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(dtl.IdStock.Value, succ.numero, false);
                         quantite += strInfos.enmain + strInfos.encommande;
