@@ -546,9 +546,9 @@ namespace RENSATIX
                 {
                     laSommeDesUtres += Methodes.champDouble(dgvEquipe.Rows[i].Cells[e.ColumnIndex].Value);
                 }
-                // The loop sums every row, the edited one included. Subtracting the new value
-                // leaves the total of the other rows.
-                laSommeDesUtres -= valeurInitiale;
+                // The loop sums every row, the edited one included. Subtracting the edited cell's
+                // value leaves the total of the other rows.
+                laSommeDesUtres -= Methodes.champDouble(dgvEquipe.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
 
                 if ((laSommeDesUtres + valeurInitiale) > 100)
                 {
