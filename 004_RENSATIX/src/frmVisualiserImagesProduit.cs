@@ -1326,6 +1326,11 @@ namespace RENSATIX
             // therefore counts the dragged item still in place, and the final positions come from
             // the list after removal.
             ListViewItem draggedItem = (ListViewItem)e.Data.GetData(typeof(ListViewItem));
+            if (draggedItem == null || draggedItem.ListView != (ListView)sender)
+            {
+                this.Cursor = Cursors.Default;
+                return;
+            }
             ((ListView)sender).Items.Insert(index, (ListViewItem)draggedItem.Clone());
             ((ListView)sender).Items.Remove(draggedItem);
 
@@ -1394,6 +1399,11 @@ namespace RENSATIX
             }
 
             ListViewItem draggedItem = (ListViewItem)e.Data.GetData(typeof(ListViewItem));
+            if (draggedItem == null || draggedItem.ListView != (ListView)sender)
+            {
+                this.Cursor = Cursors.Default;
+                return;
+            }
             ((ListView)sender).Items.Insert(index, (ListViewItem)draggedItem.Clone());
             ((ListView)sender).Items.Remove(draggedItem);
 
@@ -1467,7 +1477,7 @@ namespace RENSATIX
             // The autosave name uses the category description in the current language, lowercased,
             // so each category keeps its own last page. FileMode.Create overwrites any earlier
             // file.
-            using (FileStream fs = new FileStream((!string.IsNullOrWhiteSpace(file_path) ? file_path : folderPath + @"\autosave-imgviewer-" + (Langue.IsAnglais() ? categorie.DescriptionAn : categorie.DescriptionFr).ToLower() + ".surf"), FileMode.Create))
+            using (FileStream fs = new FileStream((!string.IsNullOrWhiteSpace(file_path) ? file_path : folderPath + @"\autosave-imgviewer-" + string.Join("_", (Langue.IsAnglais() ? categorie.DescriptionAn : categorie.DescriptionFr).ToLower().Split(Path.GetInvalidFileNameChars())) + ".surf"), FileMode.Create))
             using (BinaryWriter writer = new BinaryWriter(fs))
             {
                 // The write order (category id, then cursor, both Int32) must match the read order
