@@ -430,6 +430,7 @@ namespace RENSATIX
         {
             if (e.RowIndex > -1 && lstZones != null && DgvLivraisons.SelectedRows.Count == 1)
             {
+                ViderEcran();
                 zoneEnCours = Singleton.GetInstance.GetDatabase.GetClient.GetZoneLivraison(lstZones[e.RowIndex].IdZoneLivraison);
                 txtNom.Text = zoneEnCours.Nom;
                 numRayon.Value = zoneEnCours.Rayon;
