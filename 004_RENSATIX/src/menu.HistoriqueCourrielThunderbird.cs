@@ -81,7 +81,7 @@ namespace RENSATIX
                         bool estHTML = false;
                         String emailHtml = value.HTMLBody;
                         if (string.IsNullOrWhiteSpace(emailHtml)) estHTML = true;
-                        emailHtml = Regex.Replace(emailHtml, @"[\p{Cs}]|[\p{So}]|[\u20E3]", string.Empty);
+                        emailHtml = string.IsNullOrWhiteSpace(emailHtml) ? emailHtml : Regex.Replace(emailHtml, @"[\p{Cs}]|[\p{So}]|[\u20E3]", string.Empty);
 
                         string destianatairesTo = string.Empty;
                         string destianatairesCC = string.Empty;
