@@ -331,6 +331,8 @@ namespace RENSATIX
                             lstDivClient.ForEach(d =>
                             {
                                 RENSATIX.Entites.Division div = lstDivisions.Find(dd => dd.IdDivision == d.IdDivision);
+                                if (div == null)
+                                    return;
                                 // The names are joined with commas, for example "North, South" for
                                 // a client in two divisions.
                                 if (String.IsNullOrWhiteSpace(str_div))
