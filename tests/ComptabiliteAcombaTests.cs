@@ -423,6 +423,34 @@ namespace Tests
             }
             finally { Fermer(); RemettreComptes(); }
         }
+        // X1: leaving the corrected unit cost of a line at 0 when it has no correction keeps the subtotal at the line's cost.
+        [Fact]
+        public void X1_un_cout_corrige_laisse_a_zero_ne_double_pas_le_sous_total()
+        {
+            FournisseurEtReception();
+            Livres();
+            try
+            {
+                var messages = new System.Collections.Generic.List<string>();
+                using (var f = new frmPayableFourn())
+                using (Repondeur(messages, f))
+                {
+                    f.Show();
+                    Champ<TextBox>(f, "txtNoFourni").Text = "H22-F10450";
+                    Appeler(f, "txtNoFourni_Validating", null, null);
+                    Champ<TextBox>(f, "txtFacture").Text = "FF-10452";
+                    Appeler(f, "txtFacture_Validating", null, null);
+                    Appeler(f, "dgvCommandes_CellClick", Champ<DataGridView>(f, "dgvCommandes"), new DataGridViewCellEventArgs(8, 0));
+                    var paiement = Champ<DataGridView>(f, "dgvPaiement");
+                    paiement.Rows[0].Cells[6].Value = "0";
+                    Appeler(f, "dgvPaiement_CellEndEdit", paiement, new DataGridViewCellEventArgs(6, 0));
+                    Assert.Equal(new[] { 200m, 229.95m }.Select(m => m.ToString("C2")), new[] { "txtMontant", "txtTotal" }.Select(n => Champ<TextBox>(f, n).Text));
+                    Champ<Button>(f, "btnEnregistrer").PerformClick();
+                }
+                Assert.Empty(messages);
+            }
+            finally { Fermer(); RemettreComptes(); }
+        }
         // C2 in AcombaX mode: the client balance window lists the client's open AcombaX invoices and unapplied receipts
         // and totals them, beside the local transactions not yet sent.
         [Fact]
