@@ -451,6 +451,39 @@ namespace Tests
             }
             finally { Fermer(); RemettreComptes(); }
         }
+        // X1: an excluded invoice loaded, then another saved invoice of the supplier: saving the second keeps it in the transfer.
+        [Fact]
+        public void X1_la_facture_chargee_apres_une_facture_exclue_reste_a_transferer()
+        {
+            FournisseurEtReception();
+            Sql("update reception_loc set transfere = 1 where idreception_loc = 10450;" +
+                "insert into paiement_fournisseur (id, no_facture, no_fournisseur, date_facture, tps, tvp, tps_mod, tvp_mod, montant, transport, escompte, transfere, paye_selon) " +
+                "values (10452, 'FF-10452', 'H22-F10450', '2026-11-20', 0, 0, 0, 0, 0, 0, 0, 2, 0), (10453, 'FF-10453', 'H22-F10450', '2026-11-21', 10, 19.95, 10, 19.95, 200, 0, 0, 0, 0);" +
+                "insert into detail_paiement_fournisseurs (idpaiementfournisseur, qterecue, coutunit, coutunitmod, idcommande, idlignecommande, transfertacomba, confirme, idreception_loc) " +
+                "values (10453, 4, 50, 0, 10450, 10450, 0, 1, 10450);");
+            Livres();
+            try
+            {
+                var messages = new System.Collections.Generic.List<string>();
+                using (var f = new frmPayableFourn())
+                using (Repondeur(messages, f))
+                {
+                    f.Show();
+                    Champ<TextBox>(f, "txtNoFourni").Text = "H22-F10450";
+                    Appeler(f, "txtNoFourni_Validating", null, null);
+                    foreach (var facture in new[] { "FF-10452", "FF-10453" })
+                    {
+                        Champ<TextBox>(f, "txtFacture").Text = facture;
+                        Appeler(f, "txtFacture_Validating", null, null);
+                    }
+                    Champ<Button>(f, "btnEnregistrer").PerformClick();
+                    Assert.Equal("", Champ<TextBox>(f, "txtFacture").Text);
+                }
+                Assert.Empty(messages);
+                Assert.Equal("0|0", Scalaire("select concat_ws('|', p.transfere, d.transfertacomba) from paiement_fournisseur p join detail_paiement_fournisseurs d on d.idpaiementfournisseur = p.id where p.id = 10453"));
+            }
+            finally { Fermer(); RemettreComptes(); }
+        }
         // C2 in AcombaX mode: the client balance window lists the client's open AcombaX invoices and unapplied receipts
         // and totals them, beside the local transactions not yet sent.
         [Fact]
