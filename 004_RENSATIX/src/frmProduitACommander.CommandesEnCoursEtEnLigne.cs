@@ -491,12 +491,14 @@ namespace RENSATIX
                     }
                     if (lstCommandesEnLigne != null)
                     {
+                        bool listeCourante = false;
                         lock (token)
                         {
                             // Same staleness guard as for supplier orders: a reload in the
-                            // meantime changes the count, so nothing is written and the task
-                            // stops.
-                            if (lstCommandesEnLigne.Count == commandes.Count)
+                            // meantime changes the count or the order at the copy's index, so
+                            // nothing is written and the task stops.
+                            listeCourante = lstCommandesEnLigne.Count == commandes.Count && ReferenceEquals(lstCommandesEnLigne[commandes.IndexOf(c)], c);
+                            if (listeCourante)
                             {
                                 lstCommandesEnLigne[commandes.IndexOf(c)].IdTransaction = idTransaction;
                                 lstCommandesEnLigne[commandes.IndexOf(c)].DateLivraison = c.DateLivraison;
@@ -507,7 +509,7 @@ namespace RENSATIX
                                 lstCommandesEnLigne[commandes.IndexOf(c)].ThreadCompleted = true;
                             }
                         }
-                        if (lstCommandesEnLigne.Count != commandes.Count) break;
+                        if (!listeCourante) break;
                     }
                 }
                 helper.MySqlCommande.Connection.Close();
