@@ -147,6 +147,25 @@ namespace Tests
         }
 
         [Fact]
+        public void I5_un_procede_existant_modifie_garde_son_type()
+        {
+            Connecter();
+            Sql("delete from procede_fabrication where code = 'H19-TEINT';" +
+                "insert into procede_fabrication (code, description, cout, prix, idunite_mesure, type, actif, fabrique_soustraitance) values ('H19-TEINT', 'Teinture', 5, 9, 1, 'H19 FINITION', 1, 1);");
+            var messages = DuMenu<frmProcedeFabrication>("qbtnCreationProcedeFabrication_ItemActivated", f =>
+            {
+                var code = Champ<TextBox>(f, "txtCodeProcede");
+                code.Text = "H19-TEINT";
+                code.Modified = true;
+                Appeler(f, "txtCodeProcede_Validating", null, null);
+                Champ<TextBox>(f, "txtDescription").Text = "Teinture au comptoir";
+                Activer(f, "qitmEnregistrer");
+            });
+            Assert.Empty(messages);
+            Assert.Equal("Teinture au comptoir|H19 FINITION", Convert.ToString(Scalaire("select concat_ws('|', description, type) from procede_fabrication where code = 'H19-TEINT'")));
+        }
+
+        [Fact]
         public void I3_l_entree_des_donnees_modifie_le_produit_puis_ajoute_sa_quantite_a_une_localisation_au_nouveau_cout()
         {
             Connecter();
