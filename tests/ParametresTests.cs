@@ -376,6 +376,36 @@ namespace Tests
         }
 
         [Fact]
+        public void frmRabais2_renommer_une_entente_apres_un_nom_deja_pris_met_a_jour_la_meme_entente()
+        {
+            Connecter();
+            Sql("delete from entente_prix_client where nom in ('Entente T3 9503', 'Entente T3 9504', 'Entente T3 9505');" +
+                "insert into entente_prix_client (nom, date) values ('Entente T3 9504', '2026-06-01');");
+
+            var messages = new List<string>();
+            // An agreement saved, renamed to another agreement's name (refused), then to a free name and saved again.
+            using (var f = new frmRabais2())
+            {
+                var minuterie = Repondeur(messages);
+                try
+                {
+                    f.Show();
+                    Champ<Control>(f, "txtNomEntente").Text = "Entente T3 9503";
+                    Champ<ControlesRensatix.ChoixDate>(f, "dtpDateEntente").Date = new DateTime(2026, 6, 1);
+                    Appeler(f, "qitmEnregistrer_MenuItemActivated", null, null);
+                    foreach (var nom in new[] { "Entente T3 9504", "Entente T3 9505" })
+                    {
+                        Champ<Control>(f, "txtNomEntente").Text = nom;
+                        Appeler(f, "qitmEnregistrer_MenuItemActivated", null, null);
+                    }
+                }
+                finally { f.Close(); minuterie.Dispose(); }
+            }
+            Assert.Single(messages);
+            Assert.Equal("0|1", Scalaire("select concat_ws('|', sum(nom = 'Entente T3 9503'), sum(nom = 'Entente T3 9505')) from entente_prix_client"));
+        }
+
+        [Fact]
         public void P4_l_entente_garde_ses_deux_clients_et_les_envoie()
         {
             Connecter();
