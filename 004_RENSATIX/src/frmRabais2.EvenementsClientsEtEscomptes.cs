@@ -62,6 +62,7 @@ namespace RENSATIX
                         // is not reloaded from the database, which would undo the sort.
                         using (Connexion connexion = new Connexion(true))
                         {
+                            connexion.MySqlCommande.Connection.Open();
                             this.RemplirTblClient(connexion.MySqlCommande, false);
                         }
                     }
