@@ -360,6 +360,35 @@ namespace Tests
             Assert.Contains("TRANSFERT|T7-TR-9700|2024-08-03|Deux rouleaux", texte);
         }
 
+        // I12: the summary of one category for a past date, read from the saved evaluation, with the transport provision
+        // checked gives the saved value with provision.
+        [Fact]
+        public void I12_l_evaluation_sommaire_d_une_categorie_a_une_date_passee_prend_la_valeur_avec_provision()
+        {
+            const string nettoyer = "delete from eval_cat_sommaire where date = '2003-05-05';";
+            InsererInventaire();
+            Sql(nettoyer + "insert into eval_cat_sommaire (date, idcategorie, idsuccursale, code, valeur, valeur_avec_provision, descriptionfr, descriptionan) values " +
+                "('2003-05-05', 9700, 1, 'INV9700', 38.50, 43.00, 'Carpettes essai', 'Test rugs');");
+            Connecter();
+            try
+            {
+                using (var f = new frmRapportInventaire())
+                {
+                    f.Show();
+                    string sommaire = Produire(f, frmRapportInventaire.Rapport.Type.evaluationInventaire, c =>
+                    {
+                        ((RadioButton)c("radSommaire")).Checked = true;
+                        ((ComboBox)c("cmbCategorie")).SelectedValue = 9700;
+                        ((ControlesRensatix.ChoixDate)c("dtpEval")).Date = new DateTime(2003, 5, 5);
+                        ((CheckBox)c("chkInclureProvisionEvalInv")).Checked = true;
+                    });
+                    Assert.Contains("Valeur de l'inventaire : " + 43m.ToString("c2"), sommaire);
+                    f.Close();
+                }
+            }
+            finally { Sql(nettoyer); }
+        }
+
         [Fact]
         public void A7_le_graphique_de_provision_totalise_la_provision_par_fournisseur()
         {
