@@ -389,6 +389,34 @@ namespace Tests
             finally { Sql(nettoyer); }
         }
 
+        // I12: the summary by supplier of all branches for a past date adds up each supplier's saved values of every branch.
+        [Fact]
+        public void I12_l_evaluation_par_fournisseur_de_toutes_les_succursales_a_une_date_passee_additionne_les_succursales()
+        {
+            const string nettoyer = "delete from eval_fournisseur_sommaire where date = '2003-05-06';";
+            Sql(nettoyer + "insert into eval_fournisseur_sommaire (date, idfournisseur, idsuccursale, numero_fournisseur, nom_fournisseur, valeur, valeur_avec_provision) values " +
+                "('2003-05-06', 9700, 1, 'T7F9700', 'Fournisseur Essai', 100.00, 110.00), ('2003-05-06', 9700, 2, 'T7F9700', 'Fournisseur Essai', 50.00, 55.00);");
+            Connecter();
+            try
+            {
+                using (var f = new frmRapportInventaire())
+                {
+                    f.Show();
+                    string parFournisseur = Produire(f, frmRapportInventaire.Rapport.Type.evaluationInventaire, c =>
+                    {
+                        ((ComboBox)c("cmbSuccursale")).SelectedIndex = 0;
+                        ((ComboBox)c("cmbCategorie")).SelectedIndex = 0;
+                        ((RadioButton)c("radSommaire")).Checked = true;
+                        ((RadioButton)c("rdnEvaluationParFournisseur")).Checked = true;
+                        ((ControlesRensatix.ChoixDate)c("dtpEval")).Date = new DateTime(2003, 5, 6);
+                    });
+                    Assert.Contains(string.Join("|", "Fournisseur Essai", 150m.ToString("n2")), parFournisseur);
+                    f.Close();
+                }
+            }
+            finally { Sql(nettoyer); }
+        }
+
         [Fact]
         public void A7_le_graphique_de_provision_totalise_la_provision_par_fournisseur()
         {
