@@ -379,5 +379,36 @@ namespace Tests
                 Assert.Contains(string.Join("|", n2(350.50m), n2(0)), texte);
             }
         }
+        [Fact]
+        public void A7_achats_vs_ventes_sans_filtre_compte_la_facture_fournisseur_sans_ligne_recue()
+        {
+            Connecter();
+            // A supplier invoice posted to the GL in February 2002, with no received detail line: its control amount is the purchase.
+            const string vider = "delete from fournisseur_s_facture_gl where idfacture = 9690; delete from fournisseur_s_facture where idfacture = 9690;" +
+                "delete from payable where idpayable = 9690; delete from fournisseur_s where idfournisseur = 9690;";
+            Sql(vider + "insert into fournisseur_s (idfournisseur, numero, nom, actif) values (9690, 'H6-FS-9690', 'Achats Sans Ligne', 1);" +
+                "insert into payable (idpayable, numero, description, idcompte_a_payer, actif) values (9690, 9690, 'Payable 9690', 9690, 1);" +
+                "insert into fournisseur_s_facture (idfacture, numero, idfournisseur, idpayable, date, sous_total, inscrit_gl, type) values (9690, 'FS-9690', 9690, 9690, '2002-02-12', 250, 1, 0);" +
+                "insert into fournisseur_s_facture_gl (idfacture, idcompte, montant, debit_credit) values (9690, 9690, 250, 1);");
+            try
+            {
+                using (var f = new frmRapportGestion2())
+                {
+                    f.Show();
+                    Champ<RadioButton>(f, "rdnAchatsVsVentes").Checked = true;
+                    Champ<DevExpress.XtraEditors.DateEdit>(f, "dtpDu").DateTime = new DateTime(2002, 2, 1);
+                    Champ<DevExpress.XtraEditors.DateEdit>(f, "dtpAu").DateTime = new DateTime(2002, 2, 28);
+                    Champ<ComboBox>(f, "cmbSuccursale").SelectedIndex = 0;
+                    Assert.Empty(Produire(f));
+                    string texte = ApercuOuvert();
+                    f.Close();
+
+                    Assert.Contains("RAPPORT DES ACHATS VS VENTES", texte);
+                    // Total: on hand, quantity bought, purchases (the invoice's control amount), then the sales side.
+                    Assert.Contains(string.Join("|", "Total", n2(0), n2(0), 250m.ToString("c2")), texte);
+                }
+            }
+            finally { Sql(vider); }
+        }
     }
 }
