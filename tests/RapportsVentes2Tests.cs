@@ -160,6 +160,44 @@ namespace Tests
             }
         }
 
+        // A7: a project whose goods cost comes from an order line not yet billed by the supplier: the transport share of that
+        // line has no supplier invoice to read, and the report is still produced.
+        [Fact]
+        public void A7_travaux_en_cours_avec_une_ligne_de_commande_non_facturee_par_le_fournisseur()
+        {
+            Connecter();
+            Client();
+            string vider = "delete from tec_cout_reel_engager_achat_marchandise where idtransactions = 10040; delete from travaux_en_cours where idtransaction = 10040;" +
+                "delete from transactions where idtransactions = 10040;";
+            Sql(vider +
+                "insert into transactions (idtransactions, reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idprojet_contracteur) values " +
+                "(10040, 1000040, 1, 1, 10000, 2, '2024-03-04', 0);" +
+                "insert into travaux_en_cours (idtransaction, date, cout_total, cout_total_sans_prov, sous_total, cout_total_mat, cout_total_mat_sans_prov, sous_total_mat, cout_total_ins, sous_total_ins) values " +
+                "(10040, '2024-03-31', 500, 500, 800, 500, 500, 800, 0, 0);" +
+                "insert into tec_cout_reel_engager_achat_marchandise (idtransactions, date, coutreelengager, idlignecommande) values (10040, '2024-03-15', 200, 10040);");
+            Connecter();
+            try
+            {
+                using (var f = new frmRapportGestion2())
+                {
+                    f.Show();
+                    Champ<RadioButton>(f, "rdnTravauxEnCours").Checked = true;
+                    Champ<DevExpress.XtraEditors.DateEdit>(f, "dtpAu").DateTime = new DateTime(2024, 3, 31);
+                    Champ<TextBox>(f, "txtClient").Text = "H13-10000";
+                    Assert.Empty(Boites(f, () => Activer(f, "qProduire")));
+                    string texte = ApercuOuvert();
+                    f.Close();
+
+                    // Price, cost, committed goods cost, billed, progress 200 / 500.
+                    Assert.Contains(string.Join("|", "1000040", "2024-03-04", "Planchers travaux", n2(800), n2(500), n2(200), n2(0), 0.4m.ToString("p1")), texte);
+                }
+            }
+            finally
+            {
+                Sql(vider);
+            }
+        }
+
         [Fact]
         public void A7_le_rapport_choisi_apres_un_autre_au_menu_est_celui_produit()
         {
