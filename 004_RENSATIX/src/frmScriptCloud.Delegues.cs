@@ -73,7 +73,7 @@ namespace RENSATIX
                         // back returns every stock row sharing such an id, so each duplicate group
                         // appears in full, never a single row. Rows with a null online id are
                         // never returned.
-                        command.CommandText = "select se.idstock, se.shopify_id,s.idproduit from stock_en_ligne as se join (SELECT count(sel.idstock) Counter, sel.idstock IdStock ,sel.shopify_id ShopifyId FROM velvavan.stock_en_ligne as sel join stock as s on s.id = sel.idstock where shopify_id is not null group by shopify_id having Counter > 1) as x on x.ShopifyId = se.shopify_id join stock as s on s.id = se.idstock;";
+                        command.CommandText = "select se.idstock, se.shopify_id,s.idproduit from stock_en_ligne as se join (SELECT count(sel.idstock) Counter, sel.idstock IdStock ,sel.shopify_id ShopifyId FROM stock_en_ligne as sel join stock as s on s.id = sel.idstock where shopify_id is not null group by shopify_id having Counter > 1) as x on x.ShopifyId = se.shopify_id join stock as s on s.id = se.idstock;";
 
                         command.Connection.Open();
 
