@@ -77,7 +77,7 @@ namespace RENSATIX
                 }
 
                 IEnumerable<string> linklist = response.Headers.GetValues("link");
-                string link = linklist.First();
+                string link = string.Join(",", linklist).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\"")) ?? string.Empty;
                 lien = link.Replace(client.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
             }
             while (!(lien.IndexOf("next") < 0));
@@ -363,7 +363,7 @@ namespace RENSATIX
                 }
 
                 IEnumerable<string> linklist = response.Headers.GetValues("link");
-                string link = linklist.First();
+                string link = string.Join(",", linklist).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\"")) ?? string.Empty;
                 lien = link.Replace(client.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
             }
             while (!(lien.IndexOf("next") < 0));
@@ -462,7 +462,7 @@ namespace RENSATIX
                 }
 
                 IEnumerable<string> linklist = response.Headers.GetValues("link");
-                string link = linklist.First();
+                string link = string.Join(",", linklist).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\"")) ?? string.Empty;
                 lien = link.Replace(client.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
             }
             while (!(lien.IndexOf("next") < 0));
