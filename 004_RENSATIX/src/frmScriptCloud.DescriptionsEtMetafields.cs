@@ -249,7 +249,7 @@ namespace RENSATIX
 
                 IEnumerable<string> values;
                 values = response.Headers.GetValues("link");
-                var link = values.First();
+                var link = values.First().Split(',').Select(x => x.Trim()).FirstOrDefault(x => x.IndexOf("rel=\"next\"") >= 0) ?? string.Empty;
                 nextLink = link.Replace(httpClientSGAgent.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
             } while (nextLink.IndexOf("next") >= 0);
 
@@ -387,7 +387,7 @@ namespace RENSATIX
 
                 IEnumerable<string> values;
                 values = response.Headers.GetValues("link");
-                var link = values.First();
+                var link = values.First().Split(',').Select(x => x.Trim()).FirstOrDefault(x => x.IndexOf("rel=\"next\"") >= 0) ?? string.Empty;
                 nextLink = link.Replace(httpClientSGAgent.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
 
             } while (nextLink.IndexOf("next") >= 0);
@@ -408,7 +408,7 @@ namespace RENSATIX
 
                 IEnumerable<string> values;
                 values = response.Headers.GetValues("link");
-                var link = values.First();
+                var link = values.First().Split(',').Select(x => x.Trim()).FirstOrDefault(x => x.IndexOf("rel=\"next\"") >= 0) ?? string.Empty;
                 nextLink = link.Replace(httpClientSGAgent.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
             } while (nextLink.IndexOf("next") >= 0);
 
