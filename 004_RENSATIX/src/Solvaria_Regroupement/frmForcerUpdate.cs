@@ -78,6 +78,7 @@ namespace RENSATIX.Solvaria_Regroupement
                 }
 
                 BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new frmSolvariaErreur.ProduitBinder();
                 foreach (string nom in lstFichier.FindAll(n => n.Contains(".bin")))
                 {
                     if (lstFich.Find(f => f.Fichier.ToUpper() == nom.ToUpper()) != null)
@@ -193,6 +194,7 @@ namespace RENSATIX.Solvaria_Regroupement
         {
             GetDatabase gd = new GetDatabase();
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new frmSolvariaErreur.ProduitBinder();
             StorageClient storageService = new StorageClientBuilder { EmulatorDetection = Google.Api.Gax.EmulatorDetection.EmulatorOrProduction }.Build();
             using (MemoryStream stream = new MemoryStream())
             {
