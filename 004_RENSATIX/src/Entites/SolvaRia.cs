@@ -177,6 +177,7 @@ namespace RENSATIX.Entites
                     memStream.Seek(0, System.IO.SeekOrigin.Begin);
 
                     var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    formatter.Binder = new frmSolvariaErreur.ProduitBinder();
 
                     // Call Deserialize method and cast to the object type.
                     var lstproduits = (List<Produit>)formatter.Deserialize(memStream);
@@ -2277,6 +2278,7 @@ namespace RENSATIX.Entites
             }
 
             var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            formatter.Binder = new frmSolvariaErreur.ProduitBinder();
 
             foreach (var nom in lstFichiers)
             {
@@ -2349,6 +2351,7 @@ namespace RENSATIX.Entites
 
             
             var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            formatter.Binder = new frmSolvariaErreur.ProduitBinder();
 
             foreach (var nom in lstFichiers)
             {
