@@ -384,6 +384,7 @@ namespace RENSATIX
                 {
                     this.Cursor = Cursors.AppStarting;
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    bf.Binder = new frmSolvariaErreur.ProduitBinder();
                     using (System.IO.MemoryStream memoire = new System.IO.MemoryStream())
                     {
                         memoire.Write(fichierBin.Fichier, 0, fichierBin.Fichier.Length);
@@ -414,6 +415,7 @@ namespace RENSATIX
                     {
                         this.Cursor = Cursors.AppStarting;
                         System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                        bf.Binder = new frmSolvariaErreur.ProduitBinder();
                         using (System.IO.MemoryStream memoire = new System.IO.MemoryStream())
                         {
                             memoire.Write(fichierBin.Fichier, 0, fichierBin.Fichier.Length);
