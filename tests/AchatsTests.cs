@@ -422,6 +422,33 @@ namespace Tests
             finally { Sql(nettoyer); }
         }
 
+        // I10: a line of 10 with 4 still to order is split by 4 at receiving: the new line keeps its 4 to order.
+        [Fact]
+        public void I10_la_ligne_divisee_a_la_reception_garde_sa_quantite_a_commander()
+        {
+            Connecter();
+            Fournisseur();
+            Produit();
+            const string nettoyer = "delete from mouvementinv where idstock in (select id from stock where idproduit = 10250 and id <> 10250); delete from stock where idproduit = 10250 and id <> 10250;";
+            Sql("update categories set mode_reservation = 0 where idcategories = 10250; update stock set numero = 910250 where id = 10250;" +
+                "insert into commande (id, idsuccursale, nocommande, date, fournisseur, nogroupetaxes, usager, iddevise, mode_expedition) values (10250, 1, 'H18C10250', now(), 'H18-F10250', 10250, @u, 1, 1);" +
+                "insert into detail_commande (idlignecommande, idcommande, idsuccursale, idstock, idproduit, qtecommande, qterecu, cout, fraistransport, datereception, datelivraisonprevue, idumesure, acommander) " +
+                "values (10250, 10250, 1, 10250, 10250, 10, 0, 12.5, 0, curdate(), curdate(), 1, 4);", ("@u", Auth.Usager.Id));
+            try
+            {
+                using (var f = new frmSplitStockReception(10250, 10250, "H18-P10250", "Tuile de céramique", 10, "pc"))
+                {
+                    f.Show();
+                    var grille = Champ<DataGridView>(f, "dgvSplit");
+                    Appeler(f, "dgvSplit_CellValuePushed", grille, new DataGridViewCellValueEventArgs(grille.Columns["ColQuantite"].Index, 0) { Value = "4" });
+                    Assert.Empty(Boites(f, () => Appeler(f, "qitmEnregistrer_MenuItemActivated", null, null)));
+                }
+                Assert.Equal("6.0000|0.0000", Texte("select concat_ws('|', qtecommande, acommander) from detail_commande where idlignecommande = 10250"));
+                Assert.Equal("4.0000|4.0000", Texte("select concat_ws('|', qtecommande, acommander) from detail_commande where idcommande = 10250 and idlignecommande <> 10250"));
+            }
+            finally { Sql(nettoyer); }
+        }
+
         [Fact]
         public void I12_les_produits_a_commander_d_un_bon_de_vente_ouvrent_son_bon_de_commande()
         {
