@@ -170,6 +170,7 @@ namespace RENSATIX
                 btnDateSuivante.Visible = false;
 
                 lstFournService = Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstFournisseurServciceEtEmploye(true);
+                dgvFournisseur.Rows.Clear();
                 RemplirTableau(lstFournService);
             }
             else if (afficherDisponibilite && dateDemandee.Date == new DateTime(1, 1, 1).Date)
