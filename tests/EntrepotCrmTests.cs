@@ -526,5 +526,25 @@ namespace Tests
             Sql("delete from typeentite where id = 10402");
             Assert.Equal(1, pages);
         }
+
+        // C3: a service call saved without a second or third address line nor a claim number is listed by the service
+        // call search, also when searched by the words of its delivery name and address.
+        [Fact]
+        public void C3_la_recherche_d_appels_de_service_liste_l_appel_sans_deuxieme_ligne_d_adresse_ni_reclamation()
+        {
+            Connecter();
+            Sql("delete from appelservice where client = 'H21-10440';" +
+                "insert into appelservice (numero, client, reference, reclamation, statut, typeappel, dateouverture, livraisonnom, livraisonadresse1, livraisonadresse2, livraisonadresse3) " +
+                "values (10440, 'H21-10440', 10440, null, 0, 0, now(), 'Tapis Verdun', '10 rue Wellington', null, null);");
+            var numeros = new List<string>();
+            SurFil(() => new frmRechercheAppelService(), f =>
+            {
+                Champ<TextBox>(f, "txtNomAdresse").Text = "VERDUN WELLINGTON";
+                Appeler(f, "FiltrerLaListe");
+                numeros.AddRange(Champ<DataGridView>(f, "dgvAS").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value)));
+            });
+            Assert.Equal(new[] { "10440" }, numeros);
+        }
+
     }
 }
