@@ -546,5 +546,34 @@ namespace Tests
             Assert.Equal(new[] { "10440" }, numeros);
         }
 
+        // C3: the repair slip being edited, when the user types another slip's number and answers "Yes" to save, is saved onto
+        // itself; the other slip keeps its own details and is the one then shown.
+        [Fact]
+        public void C3_le_bon_de_reparation_modifie_s_enregistre_sur_lui_meme_avant_d_ouvrir_le_bon_saisi()
+        {
+            Connecter();
+            Sql("delete from reparations where idappelservice in (select id from appelservice where client = 'H21-10441'); delete from appelservice where client = 'H21-10441';" +
+                "delete from fournisseur_s where idfournisseur = 10441;" +
+                "insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, idpays, idprovince, code_postal, type_fournisseur, langue, actif, idpayable, iddevise) " +
+                "values (10441, 'H21-FS-10441', 'Poseur Réparations', '9 rue', 'Laval', 1, 1, 'H7A 1A1', 1, 0, 1, 1, 1);" +
+                "insert into appelservice (numero, client, reference, statut, typeappel, dateouverture, datefermeture, dateremisefournisseur, dateremisefs, date_suivi, livraisonnom) " +
+                "values (10441, 'H21-10441', 10441, 0, 0, now(), now(), now(), now(), now(), 'Réparations Laval');" +
+                "insert into reparations (idappelservice, idfournisseurservice, idassignation, details) select id, 10441, 0, 'Bon A' from appelservice where client = 'H21-10441';" +
+                "insert into reparations (idappelservice, idfournisseurservice, idassignation, details) select id, 10441, 0, 'Bon B' from appelservice where client = 'H21-10441';");
+            int idA = Convert.ToInt32(Scalaire("select min(r.idreparations) from reparations r join appelservice a on a.id = r.idappelservice where a.client = 'H21-10441'"));
+            int idB = Convert.ToInt32(Scalaire("select max(r.idreparations) from reparations r join appelservice a on a.id = r.idappelservice where a.client = 'H21-10441'"));
+            string affiche = null;
+            SurFil(() => new frmReparation2(idA), f =>
+            {
+                Champ<RichTextBox>(f, "txtDetails").Text = "Bon A modifié";
+                Champ<TextBox>(f, "txtReparation").Text = idB.ToString();
+                using (Repondre(d => { if (d.GetType().Name == "MessageBoxForm" && ((string)Champ(d, "msgbox_text")).StartsWith("Certaines modifications")) { FacturationTests.Oui(d); return true; } return false; }, f))
+                    Appeler(f, "txtReparation_Validating", null, new System.ComponentModel.CancelEventArgs());
+                affiche = Champ<RichTextBox>(f, "txtDetails").Text;
+            });
+            Assert.Equal("Bon A modifié", Valeur("select details from reparations where idreparations = @id", ("@id", idA)));
+            Assert.Equal("Bon B", Valeur("select details from reparations where idreparations = @id", ("@id", idB)));
+            Assert.Equal("Bon B", affiche);
+        }
     }
 }
