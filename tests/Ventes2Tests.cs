@@ -575,5 +575,25 @@ namespace Tests
                 Sql("delete from exercice_periode where idexercice_periode = 9807; delete from exercice where idexercice = 9807;");
             }
         }
+
+        // V9: "Reporter les dates connexes" of a booking whose delivery slip is shipped leaves that date locked (no box to tick),
+        // the booking itself being still "À planifier".
+        [Fact]
+        public void V9_la_date_dont_la_livraison_liee_est_expediee_ne_peut_pas_etre_reportee()
+        {
+            Connecter();
+            Sql("delete from livraisons where idlivraisons = 9845; delete from installationoccurence where idassignation = 9845; delete from installationassignation where id = 9845;" +
+                "insert into installationassignation (id, idsuccursale, noreference, idusagervendeur, noclient, type) values (9845, 1, 9845, @u, 'H9-9845', @type);" +
+                "insert into installationoccurence (id, idassignation, date, statut, commentaire, ordre, datelivre, dateprepare, datesorti, dateannule, datereporte, datechangement) values " +
+                "(9845, 9845, '2031-06-09', (select id from typeentite where type = 7 and numero = 1), 'Pose', 1, '0001-01-01', '0001-01-01', '0001-01-01', '0001-01-01', '0001-01-01', now());" +
+                "insert into livraisons (idlivraisons, numero, date, statut, type, idoccurence, idsuccursale) values " +
+                "(9845, 'H9-LIV-9845', '2031-06-09', (select id from typeentite where type = 7 and numero = 4), @typeLiv, 9845, 1);",
+                ("@u", Auth.Usager.Id), ("@type", (int)InstallationAssignation.Type.installation), ("@typeLiv", (int)Livraisons.TypeLivraison.livraison));
+            bool? selectionnable = null;
+            SurFil(() => new frmReporterDateConnexe(9845), f =>
+                selectionnable = Champ<System.Collections.Generic.List<InstallationOccurence>>(f, "lstOccurences")
+                    .Single(o => o.TypeDeLigne == InstallationOccurence.TypeLigne.occurence).CanSelect);
+            Assert.False(selectionnable);
+        }
     }
 }
