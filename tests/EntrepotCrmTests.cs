@@ -575,5 +575,34 @@ namespace Tests
             Assert.Equal("Bon B", Valeur("select details from reparations where idreparations = @id", ("@id", idB)));
             Assert.Equal("Bon B", affiche);
         }
+
+        // C3: "Déduire l'inventaire" on a new repair slip without service provider: the save it does first is refused with its
+        // message, and nothing is deducted (a line just added, not saved, with its box ticked).
+        [Fact]
+        public void C3_deduire_sur_un_nouveau_bon_de_reparation_refuse_a_l_enregistrement_ne_deduit_rien()
+        {
+            Connecter();
+            var textes = new List<string>();
+            SurFil(() => new frmReparation2(""), f =>
+            {
+                // As picking a product on the entry line adds it: detail id 0, its box then ticked.
+                var grille = Champ<DataGridView>(f, "dgvProduit");
+                int i = grille.Rows.Add();
+                grille.Rows[i].Cells[0].Value = 1;
+                grille.Rows[i].Cells[1].Value = 1;
+                grille.Rows[i].Cells[2].Value = 0;
+                grille.Rows[i].Cells[9].Value = 1;
+                grille.Rows[i].Cells[10].Value = true;
+                using (Repondre(d =>
+                {
+                    string texte = d.GetType().Name == "MessageBoxForm" ? (string)Champ(d, "msgbox_text") : d.GetType().Name;
+                    if (texte.StartsWith("Voulez-vous déduire")) { FacturationTests.Oui(d); return true; }
+                    textes.Add(texte);
+                    return false;
+                }, f))
+                    Appeler(f, "btnDeduire_Click", null, EventArgs.Empty);
+            });
+            Assert.Equal(new[] { "Veuillez entrer un appel de service et un fournisseur de service valide." }, textes);
+        }
     }
 }
