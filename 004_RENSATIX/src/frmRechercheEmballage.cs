@@ -92,9 +92,8 @@ namespace RENSATIX
 
         private void dgvEmballage_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            // Any left-button double-click selects, as does any double-click reported with two
-            // clicks.
-            if (e.Button == MouseButtons.Left || e.Clicks == 2)
+            // A left-button double-click on a data row, not a header, selects.
+            if (e.Button == MouseButtons.Left && e.RowIndex > -1)
                 qitmSelectionner_MenuItemActivated(null, null);
         }
 
