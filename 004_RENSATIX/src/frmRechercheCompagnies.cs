@@ -173,8 +173,8 @@ namespace RENSATIX
 
         private void dgvCompagnies_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            // The condition accepts a left button or a double click, so either alone passes.
-            if (!(e.Button == MouseButtons.Left || e.Clicks == 2) || e.RowIndex <= -1 || e.RowIndex >= lstCompagniesTrier.Count) return;
+            // Only a left-button double-click on a listed row selects.
+            if (e.Button != MouseButtons.Left || e.RowIndex <= -1 || e.RowIndex >= lstCompagniesTrier.Count) return;
 
             qitmSelectionner_MenuItemActivated(null, null);
         }
