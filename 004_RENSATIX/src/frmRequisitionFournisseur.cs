@@ -1782,11 +1782,15 @@ namespace RENSATIX
                         {
                             byte[] fileBytes = File.ReadAllBytes(note.path);
                             // The file is stored compressed in the note. If reading fails, the
-                            // note is saved without attachment bytes.
+                            // error is shown and the note is not saved.
                             note.PieceJointe = Methodes.CompressByteArray(fileBytes);
                         }
                     }
-                    catch (Exception) { }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, "Attention");
+                        return;
+                    }
                 }
 
                 Note_PJ.EnregistrerNote(note);
