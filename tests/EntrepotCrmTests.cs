@@ -322,6 +322,73 @@ namespace Tests
     
 
         [Fact]
+        public void W2_la_ligne_libre_supprimee_au_dessus_d_une_ligne_relocalisee_laisse_la_relocalisation_a_sa_ligne()
+        {
+            Connecter();
+            Sql("delete from notification_retour_produit_localisation where idlocalisation_stock in (select id from localisationstock where idstock = 10410);" +
+                "delete from notification_retour_produit where idlivraison = 10410; delete from notification_retour_usager where idnotification_retour in (select idnotification_retour from notification_retour where client = 'Retours Verdun');" +
+                "delete from notification_retour where client = 'Retours Verdun';" +
+                "delete from livraisons_localisation where idlivraison = 10410; delete from livraison_traite where idlivraison = 10410; delete from livraisons where idlivraisons = 10410;" +
+                "delete from transactions_detail where idtransaction in (select idtransactions from transactions where idclient = 10410); delete from transactions where idclient = 10410;" +
+                "delete from localisationstock where idstock = 10410; delete from localisation where id in (10410, 10411); delete from mouvementinv where idstock = 10410;" +
+                "delete from stock where id = 10410; delete from produit where id = 10410; delete from categories where idcategories = 10410; delete from client_s where idclient = 10410;" +
+                "insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idtaxe_groupe, idterme_paiement, idrecevable, langue, actif, type_client) " +
+                "values (10410, 'H21-10410', 'Retours Verdun', '8 rue du Test', 'Verdun', 'H4G 1A1', 1, 1, 1, 1, 1, 0, 1, 1);" +
+                "insert into categories (idcategories, code, mode_reservation, aucune_incidence, retour, descriptionfr, descriptionan) values (10410, 'H21V', 0, 0, 0, 'Tapis H21V', 'Rugs H21V');" +
+                "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, categorieproduit, actif, du_promotion, au_promotion) values (10410, 'H21-TAPISV', 'Tapis livré', 'Delivered rug', 1, 10410, 1, now(), now());" +
+                "insert into stock (id, idproduit, numero, datedebut, datereception, coutachat, prixdetail, idsuccursale) values (10410, 10410, 1, now(), now(), 20, 50, 1);" +
+                "insert into localisation (id, idsuccursale, nometagere, type) values (10410, 1, 'H21V-A', 0), (10411, 1, 'H21V-RETOUR', 0);" +
+                "insert into localisationstock (id, idlocalisation, idstock, quantite) values (10410, 10410, 10410, 0);" +
+                "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (10410, 1, @u, 10410, 2, now(), 1, 1);" +
+                "set @t = last_insert_id();" +
+                "insert into transactions_detail (idtransaction, idproduit, idstock, ligne, qte_vendue, qte_expedie, cout, prix, prix_regulier, description) values (@t, 10410, 10410, 1, 5, 5, 20, 50, 50, 'Tapis livré');" +
+                "insert into livraisons (idlivraisons, numero, idtransaction, date, statut, type, idsuccursale) values (10410, '10410-1', @t, now(), 0, 1, 1);" +
+                "insert into livraisons_localisation (idlivraison, iddetail_transac, idlocalisation_stock, qte_livree) values (10410, last_insert_id(), 10410, 5);",
+                ("@u", Auth.Usager.Id));
+            int idTransaction = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = 10410"));
+            int idLigne = Convert.ToInt32(Scalaire("select idtransactions_detail from transactions_detail where idtransaction = @t", ("@t", idTransaction)));
+            try
+            {
+                SurFil(() => new frmRetourStock(), f =>
+                {
+                    var grille = (DataGridView)Champ(f, "dgvProduit");
+                    // A free-text row typed first, then the delivered line found below it.
+                    int libre = grille.Rows.Add();
+                    grille.Rows[libre].Cells["ColDescription"].Value = "SAC DE RETOUR";
+                    grille.Rows[libre].Cells["ColQte"].Value = "1";
+                    var reference = (TextBox)Champ(f, "txtReference");
+                    reference.Text = "10410";
+                    Appeler(f, "txtReference_Validating", null, null);
+                    using (Repondre(d =>
+                    {
+                        if (!(d is frmRechercheLivraison r)) return false;
+                        if (Champ(r, "lstLivraisons") == null) Appeler(r, "RemplirTbl");
+                        ((List<frmRechercheLivraison.VMLivraison>)Champ(r, "lstLivraisons")).Single(l => l.IdLigneTransaction == idLigne && l.TypeDeLigne == frmRechercheLivraison.VMLivraison.TypeLigne.detail).Selectionne = true;
+                        Appeler(r, "qitmSelectionner_MenuItemActivated", null, null);
+                        return true;
+                    }, f))
+                        Appeler(f, "lblRechercherLivraison_Click", null, null);
+                    grille.Rows[1].Cells["ColQte"].Value = "2";
+                    using (Repondre(d =>
+                    {
+                        if (!(d is frmChangerLocalisation c)) return false;
+                        ((ComboBox)Champ(c, "cmbLocalisation")).SelectedItem = "H21V-RETOUR";
+                        Appeler(c, "qitmConfirmer_MenuItemActivated", null, null);
+                        return true;
+                    }, f))
+                        Appeler(f, "btnRelocaliserTout_Click", null, null);
+                    // The free row is deleted: the delivered line moves up to row 0.
+                    Appeler(f, "dgvProduit_CellClick", grille, new DataGridViewCellEventArgs(grille.Columns["ColSupprimer"].Index, libre));
+                    Appeler(f, "qitmConfirmer_MenuItemActivated", null, null);
+                });
+                // The 2 units still go to the return shelf chosen for the delivered line.
+                Assert.Equal(2m, Convert.ToDecimal(Scalaire("select quantite from localisationstock where idlocalisation = 10411 and idstock = 10410")));
+            }
+            finally { Sql("delete from localisationstock where idstock = 10410; delete from localisation where id in (10410, 10411)"); }
+        }
+    
+
+        [Fact]
         public void R1_le_suivi_saisi_aux_notes_et_suivis_du_client_cree_l_activite_la_note_et_le_rappel_de_l_usager()
         {
             Connecter();
