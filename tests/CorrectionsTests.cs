@@ -520,6 +520,73 @@ namespace Tests
         }
 
         [Fact]
+        public void V10_le_remboursement_annule_en_double_tenue_ne_baisse_le_montant_remis_qu_une_fois()
+        {
+            Connecter();
+            const string nettoyer = "delete d from echantillons_reglement_detail d join echantillons_reglement r on r.idechantillons_reglement = d.idechantillons_reglement join echantillons_paiement p on p.idechantillons_paiement = r.idechantillons_paiement join echantillons e on e.idechantillons = p.idechantillons where e.idclient = 10974;" +
+                "delete r from echantillons_reglement r join echantillons_paiement p on p.idechantillons_paiement = r.idechantillons_paiement join echantillons e on e.idechantillons = p.idechantillons where e.idclient = 10974;" +
+                "delete g from echantillons_paiement_gl g join echantillons_paiement p on p.idechantillons_paiement = g.idechantillons_paiement join echantillons e on e.idechantillons = p.idechantillons where e.idclient = 10974;" +
+                "delete p from echantillons_paiement p join echantillons e on e.idechantillons = p.idechantillons where e.idclient = 10974;" +
+                "delete d from echantillons_detail d join echantillons e on e.idechantillons = d.idechantillons where e.idclient = 10974; delete from echantillons where idclient = 10974;" +
+                "delete from client_s where idclient = 10974;";
+            Sql(nettoyer +
+                "insert into client_s (idclient, numero, nom, idpays, idprovince, idrecevable, idtaxe_groupe, type_client, langue, actif) values (10974, 'C29-R', 'Échantillons R', 1, 1, 1, 1, 1, 0, 1);");
+            object gestion = Scalaire("select gestion_comptabilite from parametre where numero = 1");
+            try
+            {
+                int id;
+                using (var f = new frmEchantillons(""))
+                {
+                    f.Show();
+                    Boites(() =>
+                    {
+                        Champ<TextBox>(f, "txtClient").Text = "C29-R";
+                        Appeler(f, "txtClient_Validating", null, new System.ComponentModel.CancelEventArgs());
+                        Champ<TextBox>(f, "txtPieces").Text = "Tapis persan";
+                        Champ<TextBox>(f, "txtDepot").Text = "40,00";
+                        Champ<ComboBox>(f, "cmbModePaiement").SelectedValue = 1;
+                        Activer(f, "qitmEnregistrer");
+                    });
+                    id = Convert.ToInt32(Scalaire("select idechantillons from echantillons where idclient = 10974"));
+                }
+                // Books kept in RENSATIX and Acomba: the refund of 25 writes a refund row and a settlement, two grid rows.
+                Sql("update parametre set gestion_comptabilite = @g where numero = 1", ("@g", (int)RENSATIX.Entites.Parametre.GestionComptabilite.rensatixEtacomba));
+                using (var r = new frmRetourEchantillons(id))
+                {
+                    r.Show();
+                    Boites(() =>
+                    {
+                        Champ<TextBox>(r, "txtMtnRemis").Text = "25";
+                        Champ<ComboBox>(r, "cmbModePaiement").SelectedValue = 1;
+                        Activer(r, "qitmConfirmer");
+                    });
+                }
+                Assert.Equal(25, Convert.ToInt32(Scalaire("select mtn_remis from echantillons where idechantillons = @id", ("@id", id))));
+                // Both rows of that one refund are deleted, each question answered yes.
+                using (var r = new frmRetourEchantillons(id))
+                {
+                    r.Show();
+                    var grille = Champ<DataGridView>(r, "dgvRemboursement");
+                    Assert.Equal(2, grille.Rows.Count);
+                    var oui = new Timer { Interval = 100 };
+                    oui.Tick += (s, e) =>
+                    {
+                        foreach (var boite in Application.OpenForms.Cast<Form>().Where(o => o.Visible && o.Modal).ToList()) { boite.DialogResult = DialogResult.Yes; boite.Close(); }
+                    };
+                    oui.Start();
+                    try
+                    {
+                        for (int fois = 0; fois < 2; fois++)
+                            Appeler(r, "dgvRemboursement_CellClick", grille, new DataGridViewCellEventArgs(Champ<DataGridViewColumn>(r, "ColSupprimer").Index, 0));
+                    }
+                    finally { oui.Dispose(); }
+                }
+                Assert.Equal(0, Convert.ToInt32(Scalaire("select mtn_remis from echantillons where idechantillons = @id", ("@id", id))));
+            }
+            finally { Sql("update parametre set gestion_comptabilite = @g where numero = 1;" + nettoyer, ("@g", gestion)); }
+        }
+
+        [Fact]
         public void V8_un_projet_de_soumissions_multiples_se_bati_sur_la_soumission_choisie()
         {
             Connecter();
