@@ -214,6 +214,25 @@ namespace Tests
             finally { Nettoyer(); }
         }
 
+        // A return notice on a free-text line of the slip (no product, no stock): the supplier return its "Requisition"
+        // button opens (no supplier on the line) shows the line's quantity.
+        [Fact]
+        public void La_requisition_d_un_avis_de_retour_sur_une_ligne_sans_produit_s_ouvre_avec_sa_quantite()
+        {
+            Connecter();
+            try
+            {
+                int idTransaction = Preparer(9852);
+                Connecter();
+                Sql("insert into transactions_detail (idtransaction, idproduit, idstock, ligne, qte_vendue, qte_expedie, cout, prix, prix_regulier, description) values (@t, null, null, 3, 2, 2, 10, 30, 30, 'Pose du tapis')", ("@t", idTransaction));
+                int idLigne = Convert.ToInt32(Scalaire("select idtransactions_detail from transactions_detail where idtransaction = @t and ligne = 3", ("@t", idTransaction)));
+                var avis = new Notification { idLigneTransaction = idLigne, IdSuccursale = 1, IdTransacPrincipale = idTransaction, typeNotification = Notification.TypeNotification.groupeRetourMarchandise, Commentaire = "Ligne libre" };
+                using (var r = new frmRequisition2(avis.IdTransacPrincipale, new GetDatabase().GetFacturation.GetDetailParId(idLigne), avis))
+                    Assert.Equal(2m, Methodes.champDecimal(Champ<DataGridView>(r, "dgvProduit").Rows[0].Cells[7].Value));
+            }
+            finally { Nettoyer(); }
+        }
+
         // A return notice whose sales line has since been deleted: "Transfer" still opens the direct transfer from the
         // notice's branch, with no stock filled in.
         [Fact]
