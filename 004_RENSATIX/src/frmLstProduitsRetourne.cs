@@ -148,10 +148,18 @@ namespace RENSATIX
             if (IsDisposed || !IsHandleCreated) return;
             // The timer callback runs on a thread-pool thread, so the grid is refilled through
             // Invoke on the UI thread.
-            Invoke(new Action(() =>
+            try
             {
-                RemplirTbl();
-            }));
+                Invoke(new Action(() =>
+                {
+                    RemplirTbl();
+                }));
+            }
+            catch (InvalidOperationException)
+            {
+                if (!IsDisposed && IsHandleCreated)
+                    throw;
+            }
         }
 
         void TextChangedEvent(object sender, EventArgs e)
