@@ -104,10 +104,18 @@ namespace RENSATIX
             {
                 // Invoke blocks the timer thread until the grid is refilled on the UI thread;
                 // without IsHandleCreated the call would fail once the form is gone.
-                Invoke(new System.Action(() =>
+                try
                 {
-                    RemplirTbl(true);
-                }));
+                    Invoke(new System.Action(() =>
+                    {
+                        RemplirTbl(true);
+                    }));
+                }
+                catch (InvalidOperationException)
+                {
+                    if (IsHandleCreated && !IsDisposed)
+                        throw;
+                }
             }
         }
 
