@@ -124,10 +124,18 @@ namespace RENSATIX
                 // The timer callback runs on a thread-pool thread, so the reload is marshalled to
                 // the UI thread. IsHandleCreated keeps Invoke from being called when there is no
                 // window handle.
-                Invoke((Action)(() =>
+                try
                 {
-                    RemplirTbl(true);
-                }));
+                    Invoke((Action)(() =>
+                    {
+                        RemplirTbl(true);
+                    }));
+                }
+                catch (InvalidOperationException)
+                {
+                    if (IsHandleCreated && !IsDisposed)
+                        throw;
+                }
             }
         }
 
