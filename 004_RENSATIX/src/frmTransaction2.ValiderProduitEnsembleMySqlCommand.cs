@@ -307,7 +307,7 @@ namespace RENSATIX
                         // then a price tier. The lowest special price wins, and the highest of
                         // each discount level is used.
                         if (lst.Count(c => c.PrixSpecial.HasValue && c.PrixSpecial.Value > 0) > 0)
-                            prixSpecialClient = lst.FindAll(c => c.PrixSpecial.HasValue).Min(c => c.PrixSpecial.Value);
+                            prixSpecialClient = lst.FindAll(c => c.PrixSpecial.HasValue && c.PrixSpecial.Value > 0).Min(c => c.PrixSpecial.Value);
                         else if (lst.Count(c => c.Escompte.HasValue && c.Escompte.Value > 0) > 0)
                         {
                             decimal prixEscompte = lst.FindAll(c => c.Escompte.HasValue).Max(c => c.Escompte.Value);
