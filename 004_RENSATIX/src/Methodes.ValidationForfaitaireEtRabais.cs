@@ -202,7 +202,7 @@ namespace RENSATIX
                     // Precedence is special price first, then chained discounts, then a price
                     // level (Prix1-3).
                     if (listeRabaisClient.Count(c => c.PrixSpecial != null && c.PrixSpecial > 0) > 0)
-                        prix = listeRabaisClient.FindAll(c => c.PrixSpecial != null).Min(c => c.PrixSpecial).Value;
+                        prix = listeRabaisClient.FindAll(c => c.PrixSpecial != null && c.PrixSpecial > 0).Min(c => c.PrixSpecial).Value;
                     else if (listeRabaisClient.Count(c => c.Escompte > 0) > 0)
                     {
                         // When several agreements apply, the largest discount at each level is
