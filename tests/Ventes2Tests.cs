@@ -595,5 +595,40 @@ namespace Tests
                     .Single(o => o.TypeDeLigne == InstallationOccurence.TypeLigne.occurence).CanSelect);
             Assert.False(selectionnable);
         }
+
+        [Fact]
+        public void V2_la_majoration_de_douze_et_demi_pour_cent_donne_le_prix_de_vente_du_cout_sans_arrondir_la_majoration()
+        {
+            Connecter();
+            Client(9846, "H9-9846", "Majorations Vimont");
+            Sql("delete from stock where id = 9846; delete from produit where id = 9846; delete from categories where idcategories = 9846;" +
+                "insert into categories (idcategories, code, descriptionfr, descriptionan, mode_reservation) values (9846, 'H9-C9846', 'Tapis H9', 'Rugs H9', 0);" +
+                "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, categorieproduit, actif, du_promotion, au_promotion) values (9846, 'H9-P9846', 'Tapis laine', 'Wool rug', 1, 9846, 1, '0001-01-01', '0001-01-01');" +
+                "insert into stock (id, idproduit, numero, datedebut, datereception, prixdetail) values (9846, 9846, 0, now(), now(), 60);");
+            int idBon = BonDeVente(9846, 9846);
+            Sql("update transactions_detail set idproduit = 9846, idstock = 9846, idunite_mesure = 1 where idtransaction = @t", ("@t", idBon));
+            string prix = null;
+            SurFil(() => new frmTransaction2(idBon), f =>
+            {
+                var grille = (DataGridView)Champ(f, "dgvDetail");
+                var minuterie = Repondre(d =>
+                {
+                    // The user asks for a markup of 12.5 % on the cost.
+                    if (d is frmInputBox i) { ((TextBox)Champ(i, "txtValeur")).Text = "12,5"; i.BeginInvoke((Action)(() => Appeler(i, "qitmConfirmer_MenuItemActivated", null, null))); return true; }
+                    return false;
+                }, f);
+                var cellule = grille.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                grille.CurrentCell = cellule;
+                cellule.Selected = true;
+                Appeler(f, "dgvDetail_CellDoubleClick", grille, new DataGridViewCellEventArgs(cellule.ColumnIndex, 0));
+                ((Control)Champ(f, "txtCout")).Text = 80m.ToString("C", FrCa);
+                Appeler(f, "lblPrix_Click", null, null);
+                minuterie.Dispose();
+                prix = ((Control)Champ(f, "txtPrix")).Text;
+            });
+            // 80 $ marked up by 12.5 % sells at 90 $ (not at 80 x 1.13).
+            Assert.Equal(90m, Methodes.champDecimal(prix));
+        }
+
     }
 }
