@@ -630,5 +630,34 @@ namespace Tests
             Assert.Equal(90m, Methodes.champDecimal(prix));
         }
 
+        [Fact]
+        public void V2_le_prix_special_d_entente_du_produit_saisi_ignore_l_autre_entente_a_prix_special_zero()
+        {
+            Connecter();
+            Client(9847, "H9-9847", "Ententes Chomedey");
+            Sql("delete from stock where id = 9847; delete from produit where id = 9847; delete from categories where idcategories = 9847;" +
+                "delete from entente_prix_client_produit where identente in (9847, 9848); delete from entente_prix_client_client where identente in (9847, 9848); delete from entente_prix_client where identente_prix_client in (9847, 9848);" +
+                "insert into categories (idcategories, code, descriptionfr, descriptionan, mode_reservation) values (9847, 'H9-C9847', 'Tapis H9', 'Rugs H9', 0);" +
+                "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, categorieproduit, actif, du_promotion, au_promotion) values (9847, 'H9-P9847', 'Tapis laine', 'Wool rug', 1, 9847, 1, '0001-01-01', '0001-01-01');" +
+                "insert into stock (id, idproduit, numero, datedebut, datereception, prixdetail) values (9847, 9847, 0, now(), now(), 60);" +
+                // The client's two agreements on the rug: a special price of 40 $, and one whose special price is left at zero.
+                "insert into entente_prix_client (identente_prix_client, nom, date) values (9847, 'H9 prix special', now() - interval 1 day), (9848, 'H9 sans prix', now() - interval 1 day);" +
+                "insert into entente_prix_client_client (identente, idclient) values (9847, 9847), (9848, 9847);" +
+                "insert into entente_prix_client_produit (identente, idproduit, prix_special) values (9847, 9847, 40), (9848, 9847, 0);");
+            int idBon = BonDeVente(9847, 9847);
+            string prix = null;
+            SurFil(() => new frmTransaction2(idBon), f =>
+            {
+                var minuterie = Repondre(d => false, f);
+                // The user types the rug's number on a new line and leaves the box.
+                var produit = (TextBox)Champ(f, "txtProduit");
+                produit.Text = "H9-P9847";
+                produit.Modified = true;
+                Appeler(f, "txtProduit_Validating", produit, new CancelEventArgs());
+                minuterie.Dispose();
+                prix = ((Control)Champ(f, "txtPrix")).Text;
+            });
+            Assert.Equal(40m, Methodes.champDecimal(prix));
+        }
     }
 }
