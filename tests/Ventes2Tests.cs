@@ -659,5 +659,42 @@ namespace Tests
             });
             Assert.Equal(40m, Methodes.champDecimal(prix));
         }
+
+        [Fact]
+        public void V2_la_ligne_divisee_suit_sa_ligne_d_origine_et_la_derniere_ligne_passe_apres()
+        {
+            Connecter();
+            Client(9848, "H9-9848", "Divisions Fabreville");
+            Sql("delete from stock where id = 9848; delete from produit where id = 9848; delete from categories where idcategories = 9848;" +
+                "insert into categories (idcategories, code, descriptionfr, descriptionan, mode_reservation) values (9848, 'H9-C9848', 'Tapis H9', 'Rugs H9', 3);" +
+                "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, categorieproduit, actif, du_promotion, au_promotion) values (9848, 'H9-P9848', 'Tapis laine', 'Wool rug', 1, 9848, 1, '0001-01-01', '0001-01-01');" +
+                "insert into stock (id, idproduit, numero, datedebut, datereception, prixdetail) values (9848, 9848, 0, now(), now(), 50);");
+            int idBon = BonDeVente(9848, 9848);
+            // Three lines of 2 rugs: A, B and C, with no order status (as the program writes a new line), so no status row follows them.
+            Sql("update transactions_detail set description = 'Tapis A' where idtransaction = @t;" +
+                "insert into transactions_detail (idtransaction, ligne, qte_vendue, qte_expedie, prix, prix_regulier, description, idtransactions_ensemble, shopify_id) values (@t, 2, 2, 0, 50, 50, 'Tapis B', null, null), (@t, 3, 2, 0, 50, 50, 'Tapis C', null, null);" +
+                "update transactions_detail set idproduit = 9848, idunite_mesure = 1, statut_commande = null where idtransaction = @t", ("@t", idBon));
+            SurFil(() => new frmTransaction2(idBon), f =>
+            {
+                var grille = (DataGridView)Champ(f, "dgvDetail");
+                var minuterie = Repondre(d =>
+                {
+                    // One rug of line B goes to a new line, confirmed.
+                    if (d is frmDiviser v) { ((TextBox)Champ(v, "txtLigne2")).Text = "1"; v.BeginInvoke((Action)(() => Appeler(v, "btnOK_Click", null, null))); return true; }
+                    if (d.GetType().Name == "MessageBoxForm") { d.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.Yes || b.Text.Replace("&", "") == "Yes" || b.Text.Replace("&", "") == "Oui").PerformClick(); return true; }
+                    return false;
+                }, f);
+                grille.ClearSelection();
+                int rangee = ((System.Collections.IList)Champ(f, "lstDetail")).Cast<RENSATIX.Entites.Transaction.Detail>().ToList().FindIndex(x => x.Description == "Tapis B");
+                var cellule = grille.Rows[rangee].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                grille.CurrentCell = cellule;
+                grille.ClearSelection();
+                cellule.Selected = true;
+                Appeler(f, "mnuDiviserLigne_Click", null, null);
+                minuterie.Dispose();
+            });
+            Assert.Equal("1 Tapis A 2|2 Tapis B 1|3 Tapis B 1|4 Tapis C 2", Convert.ToString(Scalaire(
+                "select group_concat(concat_ws(' ', ligne, description, round(qte_vendue)) order by ligne, idtransactions_detail separator '|') from transactions_detail where idtransaction = @t", ("@t", idBon))));
+        }
     }
 }
