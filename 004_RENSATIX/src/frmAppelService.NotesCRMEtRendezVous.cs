@@ -108,8 +108,7 @@ namespace RENSATIX
                     case nameof(ColDateHeure):
                         if (currentRv != null) {
                             // Also stores the start on the note, because the header sort orders by
-                            // DateDebut. Notes whose cell has not been drawn yet keep their
-                            // previous DateDebut.
+                            // DateDebut; the sort fills it for every note.
                             currentNote.DateDebut = currentRv.DateHeure;
                             e.Value = currentRv.DateHeure.Date.ToShortDateString() + " " + Environment.NewLine + currentRv.DateHeure.ToShortTimeString();
                         }
@@ -175,6 +174,8 @@ namespace RENSATIX
                     case nameof(ColDateHeure):
                         // OrderBy builds a new list with a stable ascending order. Descending
                         // order is obtained by reversing that list in place.
+                        foreach (var note in lstNoteCategories.Where(n => n.rv != null))
+                            note.DateDebut = note.rv.DateHeure;
                         lstNoteCategories = lstNoteCategories.OrderBy(r => r.DateDebut).ToList();
                         if (!croissant)
                         {
@@ -183,6 +184,8 @@ namespace RENSATIX
 
                         break;
                     case nameof(ColDateFin):
+                        foreach (var note in lstNoteCategories.Where(n => n.rv != null))
+                            note.DateFin = note.rv.DateHeureFin;
                         lstNoteCategories = lstNoteCategories.OrderBy(r => r.DateFin).ToList();
                         if (!croissant)
                         {

@@ -675,6 +675,8 @@ namespace RENSATIX.Comptabilite
                     case "ColDateHeure":
                         // OrderBy is a stable sort, and Reverse afterwards gives the descending
                         // order, so notes with equal dates also swap places.
+                        foreach (var note in lstNoteCategories.Where(n => n.rv != null))
+                            note.DateDebut = note.rv.DateHeure.Date;
                         lstNoteCategories =
                             lstNoteCategories.OrderBy(r => r.DateDebut).ToList();
                         if (!ascending)
@@ -683,6 +685,8 @@ namespace RENSATIX.Comptabilite
                         }
                         break;
                     case "ColDateFin":
+                        foreach (var note in lstNoteCategories.Where(n => n.rv != null))
+                            note.DateFin = note.rv.DateHeureFin;
                         lstNoteCategories =
                             lstNoteCategories.OrderBy(r => r.DateFin).ToList();
                         if (!ascending)

@@ -481,8 +481,8 @@ namespace RENSATIX.Comptabilite
                 case "ColDateHeure":
                     if (rv != null)
                     {
-                        // Reading the cell also copies the appointment dates onto the note, so
-                        // DateDebut and DateFin are only set once these columns have been drawn.
+                        // Reading the cell also copies the appointment dates onto the note; the
+                        // header sort fills DateDebut and DateFin for every note.
                         note.DateDebut = rv.DateHeure.Date;
                         e.Value = rv.DateHeure.Date.ToShortDateString() + " " + Environment.NewLine + rv.DateHeure.ToShortTimeString();
                     }
