@@ -420,6 +420,49 @@ namespace Tests
             }
         }
 
+        // V3: the slip of a client whose price agreements apply at billing, with two agreements on its product: one at a special
+        // price of 30 $ and one whose special price is left at 0. The agreement is offered and applied at 30 $, not dropped.
+        [Fact]
+        public void V3_facturer_le_bon_applique_le_prix_special_positif_malgre_une_autre_entente_a_zero()
+        {
+            Connecter();
+            Client(10190, "H16-10190", "Ententes Auteuil");
+            Produit(10190, "H16-P10190");
+            SupprimerTransactions(10190);
+            Sql("delete from recevable where idrecevable = 10190;" +
+                "insert into recevable (idrecevable, numero, description, idcompte_a_recevoir, iddevise, actif, idgroupe_taxe_defaut, idterme_paiement_defaut) " +
+                "values (10190, 10190, 'Recevable H16', (select idcomptes_gl from comptes_gl where numero = '1200'), 1, 1, 1, 1);" +
+                "update client_s set idrecevable = 10190, appliquer_rabais_facturation = 1 where idclient = 10190;" +
+                "delete from entente_prix_client_produit where idproduit = 10190; delete from entente_prix_client_client where idclient = 10190; delete from entente_prix_client where nom like 'Entente H16 10190%';" +
+                "insert into entente_prix_client (nom, date) values ('Entente H16 10190 A', '2020-01-01'); insert into entente_prix_client_client (identente, idclient) values (last_insert_id(), 10190);" +
+                "insert into entente_prix_client_produit (identente, idproduit, prix_special) values (last_insert_id(), 10190, 30);" +
+                "insert into entente_prix_client (nom, date) values ('Entente H16 10190 B', '2020-01-01'); insert into entente_prix_client_client (identente, idclient) values (last_insert_id(), 10190);" +
+                "insert into entente_prix_client_produit (identente, idproduit, prix_special) values (last_insert_id(), 10190, 0);" +
+                // The sales slip: 2 rugs at 50 $.
+                "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable, idtaxe_groupe) values (10190, 1, @u, 10190, 2, now(), 1, 10190, 1);" +
+                "insert into transactions_detail (idtransaction, idfacture, ligne, idproduit, idstock, idunite_mesure, qte_vendue, qte_expedie, prix, prix_regulier, description) values (last_insert_id(), null, 1, 10190, 10190, 1, 2, 2, 50, 50, 'Tapis tressé');",
+                ("@u", Auth.Usager.Id));
+            int idBon = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = 10190"));
+            Connecter();
+            var messages = new System.Collections.Generic.List<string>();
+            SurFil(() => new frmTransaction2(idBon), f =>
+            {
+                var minuterie = Repondre(d =>
+                {
+                    if (d is frmChoixFacturation c) { Cliquer(c, "btnFactureGlobale"); return true; }
+                    messages.Add(Texte(d));
+                    if (d.GetType().Name == "MessageBoxForm" && (Texte(d).Contains("facture globale") || Texte(d).Contains("ententes de prix"))) { Oui(d); return true; }
+                    return false;
+                }, f);
+                Activer(f, "qitmFacturer");
+                minuterie.Dispose();
+            });
+            // The agreement is offered at 30 $ for the line, then the invoice carries 2 x 30 $.
+            Assert.Contains(messages, m => m.Contains("ententes de prix") && m.Contains(30m.ToString("C", FrCa)));
+            Assert.Equal("60.0000|30.00", Convert.ToString(Scalaire(
+                "select concat_ws('|', f.sous_total, d.prix) from transactions_facture f join transactions_detail d on d.idfacture = f.idtransactions_facture where f.idtransaction = @t", ("@t", idBon))));
+        }
+
         // V3: the slip invoiced « Facture à forfait », its whole balance (« Facturer la balance »): 2 rugs at 60 $ billed as materials and
         // an 80 $ installation, on the company's receivable and its flat-rate accounts.
         [Fact]
