@@ -192,7 +192,7 @@ namespace RENSATIX
                                     // The HTML body only loses surrogate halves, other symbols
                                     // (So) and the keycap mark U+20E3. Line breaks and tabs stay,
                                     // unlike in the plain body and the subject below.
-                                    texteCourriel = System.Text.RegularExpressions.Regex.Replace(texteCourriel, @"[\p{Cs}]|[\p{So}]|[\u20E3]", string.Empty);
+                                    texteCourriel = string.IsNullOrWhiteSpace(texteCourriel) ? texteCourriel : System.Text.RegularExpressions.Regex.Replace(texteCourriel, @"[\p{Cs}]|[\p{So}]|[\u20E3]", string.Empty);
 
                                     string destinataires = string.Empty;
                                     string destinataireSecondaire = string.Empty;
@@ -463,7 +463,7 @@ namespace RENSATIX
                                     if (string.IsNullOrWhiteSpace(texteCourriel))
                                         hasNoneTxt = true;
 
-                                    texteCourriel = System.Text.RegularExpressions.Regex.Replace(texteCourriel, @"[\p{Cs}]|[\p{So}]|[\u20E3]", string.Empty);
+                                    texteCourriel = string.IsNullOrWhiteSpace(texteCourriel) ? texteCourriel : System.Text.RegularExpressions.Regex.Replace(texteCourriel, @"[\p{Cs}]|[\p{So}]|[\u20E3]", string.Empty);
 
                                     string destinataires = string.Empty;
                                     string destinataireSecondaire = string.Empty;
