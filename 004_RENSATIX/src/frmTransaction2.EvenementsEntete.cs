@@ -66,6 +66,8 @@ namespace RENSATIX
                                 // Each customer division is looked up by id in the displayed list
                                 // and its name is joined with ", " to build the message.
                                 var div = lstDivisions.Find(dd => dd.IdDivision == d.IdDivision);
+                                if (div == null)
+                                    return;
                                 if (String.IsNullOrWhiteSpace(str_div)) { str_div = div.Nom; }
                                 else { str_div += ", " + div.Nom; }
                             });

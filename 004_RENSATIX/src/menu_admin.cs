@@ -83,13 +83,15 @@ namespace RENSATIX
                         {
                             // Builds a readable list of the customer's division names for the
                             // refusal message. With customer divisions 5 and 7 named "Nord" and
-                            // "Sud", the text is "Nord, Sud". Find returns null for an id missing
-                            // from the display list, and reading Nom on it would throw.
+                            // "Sud", the text is "Nord, Sud". An id missing from the display list
+                            // is skipped.
                             List<Division> lst_divisions = Singleton.GetInstance.GetDatabase.GetDivision.GetLstDivisionsPourAffichage(false);
                             string str_div = string.Empty;
                             lst.ForEach(d =>
                             {
                                 Division div = lst_divisions.Find(dd => dd.IdDivision == d.IdDivision);
+                                if (div == null)
+                                    return;
                                 if (string.IsNullOrWhiteSpace(str_div))
                                     str_div = div.Nom;
                                 else
@@ -191,6 +193,8 @@ namespace RENSATIX
                             lst.ForEach(d =>
                             {
                                 Division div = lst_divisions.Find(dd => dd.IdDivision == d.IdDivision);
+                                if (div == null)
+                                    return;
                                 if (string.IsNullOrWhiteSpace(str_div))
                                     str_div = div.Nom;
                                 else
@@ -328,6 +332,8 @@ namespace RENSATIX
                         lst.ForEach(d =>
                         {
                             Division div = lst_divisions.Find(dd => dd.IdDivision == d.IdDivision);
+                            if (div == null)
+                                return;
                             if (string.IsNullOrWhiteSpace(str_div))
                                 str_div = div.Nom;
                             else

@@ -109,10 +109,12 @@ namespace RENSATIX
                     List<Entites.Division> lstDivisions = Singleton.GetInstance.GetDatabase.GetDivision.GetLstDivisionsPourAffichage(false);
                     string str_div = string.Empty;
                     // Each division name is appended with ", " between names. If an id is missing
-                    // from the display list, Find returns null and reading div.Nom throws.
+                    // from the display list, Find returns null and that id is skipped.
                     cltDivs.ForEach(d =>
                     {
                         Entites.Division div = lstDivisions.Find(dd => dd.IdDivision == d.IdDivision);
+                        if (div == null)
+                            return;
                         if (string.IsNullOrWhiteSpace(str_div))
                             str_div = div.Nom;
                         else
@@ -613,6 +615,8 @@ namespace RENSATIX
                     cltDivs.ForEach(d =>
                     {
                         Entites.Division div = lstDivisions.Find(dd => dd.IdDivision == d.IdDivision);
+                        if (div == null)
+                            return;
                         if (string.IsNullOrWhiteSpace(str_div))
                             str_div = div.Nom;
                         else
@@ -722,6 +726,8 @@ namespace RENSATIX
                     cltDivs.ForEach(d =>
                     {
                         Entites.Division div = lstDivisions.Find(dd => dd.IdDivision == d.IdDivision);
+                        if (div == null)
+                            return;
                         if (string.IsNullOrWhiteSpace(str_div))
                             str_div = div.Nom;
                         else
@@ -846,6 +852,8 @@ namespace RENSATIX
                     cltDivs.ForEach(d =>
                     {
                         Entites.Division div = lstDivisions.Find(dd => dd.IdDivision == d.IdDivision);
+                        if (div == null)
+                            return;
                         if (string.IsNullOrWhiteSpace(str_div))
                             str_div = div.Nom;
                         else

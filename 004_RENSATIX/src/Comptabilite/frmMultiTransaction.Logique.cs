@@ -662,6 +662,8 @@ namespace RENSATIX.Comptabilite
                         lstClientDivision.ForEach(d =>
                         {
                             Entites.Division dv = lstDivisions.Find(dd => dd.IdDivision == d.IdDivision);
+                            if (dv == null)
+                                return;
                             if (string.IsNullOrWhiteSpace(str_div))
                                 str_div = dv.Nom;
                             else
