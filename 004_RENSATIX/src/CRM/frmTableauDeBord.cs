@@ -524,9 +524,9 @@ namespace RENSATIX.CRM
 
             for (int i = 0; i < date.Count - 1; i++)
             {
-                // Both bounds are inclusive, so a transaction dated exactly on an inner boundary
-                // matches both neighbouring buckets.
-                nbOccurence[i] = lst.FindAll(n => (n.DateTransaction >= date[i]) && (n.DateTransaction <= date[i + 1])).Count;
+                // Each bucket includes its lower boundary and excludes its upper one, except
+                // the last bucket, which also includes its upper boundary.
+                nbOccurence[i] = lst.FindAll(n => (n.DateTransaction >= date[i]) && (n.DateTransaction < date[i + 1] || (i == date.Count - 2 && n.DateTransaction == date[i + 1]))).Count;
             }
 
             return nbOccurence;
