@@ -501,7 +501,7 @@ namespace RENSATIX
 
         private void dgvModeLivraison_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex > -1)
+            if (e.RowIndex > -1 && dgvModeLivraison.Rows[e.RowIndex].Cells[0].Value != null)
             {
                 // The mode is read again from the database by the id in column 0. If it no longer
                 // exists, the click is ignored instead of acting on a stale row.

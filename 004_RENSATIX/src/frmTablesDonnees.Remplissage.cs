@@ -762,7 +762,7 @@ namespace RENSATIX
         private void dgvCommandeFService_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             // In this grid the delete column is at index 2.
-            if (e.RowIndex <= -1 || e.ColumnIndex != 2)
+            if (e.RowIndex <= -1 || e.ColumnIndex != 2 || dgvCommandeFService.Rows[e.RowIndex].Cells[0].Value == null)
                 return;
 
             string msg;
