@@ -356,6 +356,44 @@ namespace Tests
             }
         }
 
+        // The CRM dashboard's monthly bars: a quote and a sales order dated on the first of a month (a bucket boundary) count
+        // once, in that month, not also in the month before.
+        [Fact]
+        public void Le_tableau_de_bord_CRM_compte_une_seule_fois_ce_qui_tombe_le_premier_du_mois()
+        {
+            Connecter();
+            string vider = "delete from suivi_transaction where idtransaction = 9581; delete from transactions where idtransactions = 9581; delete from client_s where idclient = 9580;";
+            Sql(vider +
+                "insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idrecevable, type_client, langue, actif) " +
+                "values (9580, 'T4-CLI-9580', 'Client Mois', '8 rue', 'Laval', 'H7A 1A1', 1, 1, 1, 1, 0, 1);" +
+                "insert into transactions (idtransactions, reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction) values (9581, 9581, 1, @vendeur, 9580, 1, '2019-04-01');" +
+                "insert into suivi_transaction (date, idtransaction, idusager, idclient, idvendeur, type_transaction, action, idsuccursale) values ('2019-04-01', 9581, @vendeur, 9580, @vendeur, 2, 1, 1);",
+                ("@vendeur", Scalaire("select id from usager where courriel = 'testeur@exemple.test'")));
+            try
+            {
+                using (var f = new RENSATIX.CRM.frmTableauDeBord())
+                {
+                    f.Show();
+                    Application.DoEvents();
+                    // Monthly grouping (the default) from mid-March to mid-April: two buckets, March and April.
+                    Champ<ControlesRensatix.ChoixDate>(f, "chxDateDu").Date = new DateTime(2019, 3, 15);
+                    Champ<ControlesRensatix.ChoixDate>(f, "chxDateAu").Date = new DateTime(2019, 4, 20);
+                    var client = Champ<TextBox>(f, "txtClient");
+                    client.Text = "T4-CLI-9580";
+                    client.Modified = true;
+                    typeof(RENSATIX.CRM.frmTableauDeBord).GetMethod("txtClient_Validating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { client, new System.ComponentModel.CancelEventArgs() });
+
+                    var series = Champ<DevExpress.XtraCharts.ChartControl>(f, "chartTransactions2").Series;
+                    Assert.Equal(new[] { 0d, 1d }, series["Soumissions"].Points.Select(p => Convert.ToDouble(p.Values[0])));
+                    Assert.Equal(new[] { 0d, 1d }, series["Bons de vente"].Points.Select(p => Convert.ToDouble(p.Values[0])));
+                }
+            }
+            finally
+            {
+                Sql(vider);
+            }
+        }
+
         // R2: the credit notes tab of the CRM dashboard charts the period's credit notes by seller and by product category.
         [Fact]
         public void R2_l_onglet_des_notes_de_credit_montre_les_credits_par_vendeur_et_par_categorie()
