@@ -346,6 +346,39 @@ namespace Tests
             Assert.True(p.Inventaire);
         }
 
+        // A team member's participation typed above 100 % becomes 0, and the team total is then the other members' total.
+        [Fact]
+        public void frmUsager_une_participation_hors_bornes_devient_zero_sans_fausser_le_total_de_l_equipe()
+        {
+            Connecter();
+            Sql("delete from equipes where id = 9530; delete from permission where idusager in (9530, 9531); delete from permission_comptabilite where idusager in (9530, 9531);" +
+                "delete from usager where id in (9530, 9531);" +
+                "insert into usager (id, nomusager, idsuccursale, nom, prenom, actif, courriel, motdepasse, estequipe, novendeur, langue, nbre_instance, licence, visibilite, type_employe) values " +
+                "(9530, 'equipe9530', 1, 'Equipe', 'Ventes', 1, 'equipe9530@exemple.test', '', 1, '9530', 0, 1, 0, 0, 1)," +
+                "(9531, 'usager9531', 1, 'Vendeur', 'Membre', 1, 'usager9531@exemple.test', '', 0, '9531', 0, 1, 0, 0, 1);" +
+                "insert into permission (idusager) values (9530), (9531); insert into permission_comptabilite (idusager) values (9530), (9531);" +
+                "insert into equipes (id, idvendeur, participation) values (9530, 9531, 0.7);");
+
+            var messages = new List<string>();
+            using (var f = new frmUsager())
+            {
+                var minuterie = Repondeur(messages);
+                try
+                {
+                    f.Show();
+                    Appeler(f, "afficher", new RENSATIX.Entites.GetDatabase().GetUsager.GetUsagerParId(9530));
+                    var equipe = Champ<DataGridView>(f, "dgvEquipe");
+                    Assert.Equal(1, equipe.Rows.Count);
+                    // The member's 70 % is retyped as 150.
+                    equipe.Rows[0].Cells[3].Value = "150";
+                    Appeler(f, "dgvEquipe_CellEndEdit", equipe, new DataGridViewCellEventArgs(3, 0));
+                    Assert.Equal(0d, Methodes.champDouble(equipe.Rows[0].Cells[3].Value));
+                    Assert.Equal(0d, Methodes.champDouble(Champ<TextBox>(f, "txtParticipation").Text));
+                }
+                finally { f.Close(); minuterie.Dispose(); }
+            }
+        }
+
         [Fact]
         public void frmRabais2_enregistre_une_nouvelle_entente_de_prix_client()
         {
