@@ -400,6 +400,57 @@ namespace Tests
             }
         }
 
+        // Delivery zones (the branch's "Configurer" button): opening a zone with a second fee, then one without, and saving it
+        // stores the second zone without the first one's second fee.
+        [Fact]
+        public void La_zone_de_livraison_ouverte_apres_une_autre_ne_garde_pas_son_deuxieme_frais()
+        {
+            Connecter();
+            // The amounts are shown and read back as currency in the user's culture.
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.GetCultureInfo("fr-CA");
+            using (var f = new frmZoneLivraison(new RENSATIX.Entites.GetDatabase().GetSuccursale.GetLstSuccursales(false, null, null).Find(s => s.numero == 1)))
+            {
+                Sql("delete from client_s_regroupement_zone_livraison where idzone_livraison in (9590, 9591);" +
+                    "insert into client_s_regroupement_zone_livraison (idzone_livraison, idsuccursale, idclient, nom, rayon, prix_minimum, frais_livraison, prix_minimum_02, frais_livraison_02) values " +
+                    "(9590, 1, @client, 'Zone proche', 10, 50, 5, 100, 3), (9591, 1, @client, 'Zone loin', 20, 80, 9, 0, 0);",
+                    ("@client", Champ<int>(f, "IdClient")));
+                try
+                {
+                    f.Show();
+                    Application.DoEvents();
+                    var zones = Champ<DataGridView>(f, "DgvLivraisons");
+                    var lignes = Enumerable.Range(0, zones.Rows.Count).Where(i => Convert.ToString(zones.Rows[i].Cells["ColNom"].Value).StartsWith("Zone ")).ToList();
+                    Assert.Equal(2, lignes.Count);
+                    Assert.Empty(Boites(f, () =>
+                    {
+                        foreach (var i in lignes)
+                        {
+                            zones.ClearSelection();
+                            zones.Rows[i].Selected = true;
+                            Appeler(f, "DgvLivraisons_CellDoubleClick", zones, new DataGridViewCellEventArgs(0, i));
+                        }
+                    }));
+                    Assert.Equal("Zone loin", Champ<TextBox>(f, "txtNom").Text);
+                    Assert.Empty(Boites(f, () => Cliquer(f, "qitmEnregistrer")));
+                }
+                finally
+                {
+                    Boites(f, f.Close);
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                }
+            }
+            try
+            {
+                // No second fee: the zone stores none (null).
+                Assert.Equal("80.0000|9.0000|aucun|aucun", Scalaire("select concat_ws('|', prix_minimum, frais_livraison, ifnull(prix_minimum_02, 'aucun'), ifnull(frais_livraison_02, 'aucun')) from client_s_regroupement_zone_livraison where idzone_livraison = 9591"));
+            }
+            finally
+            {
+                Sql("delete from client_s_regroupement_zone_livraison where idzone_livraison in (9590, 9591);");
+            }
+        }
+
         [Fact]
         public void R4_les_parametres_crm_et_l_exclusion_d_un_courriel_vont_a_leurs_rangees()
         {
