@@ -322,6 +322,73 @@ namespace Tests
     
 
         [Fact]
+        public void W2_la_ligne_libre_supprimee_au_dessus_d_une_ligne_relocalisee_laisse_la_relocalisation_a_sa_ligne()
+        {
+            Connecter();
+            Sql("delete from notification_retour_produit_localisation where idlocalisation_stock in (select id from localisationstock where idstock = 10410);" +
+                "delete from notification_retour_produit where idlivraison = 10410; delete from notification_retour_usager where idnotification_retour in (select idnotification_retour from notification_retour where client = 'Retours Verdun');" +
+                "delete from notification_retour where client = 'Retours Verdun';" +
+                "delete from livraisons_localisation where idlivraison = 10410; delete from livraison_traite where idlivraison = 10410; delete from livraisons where idlivraisons = 10410;" +
+                "delete from transactions_detail where idtransaction in (select idtransactions from transactions where idclient = 10410); delete from transactions where idclient = 10410;" +
+                "delete from localisationstock where idstock = 10410; delete from localisation where id in (10410, 10411); delete from mouvementinv where idstock = 10410;" +
+                "delete from stock where id = 10410; delete from produit where id = 10410; delete from categories where idcategories = 10410; delete from client_s where idclient = 10410;" +
+                "insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idtaxe_groupe, idterme_paiement, idrecevable, langue, actif, type_client) " +
+                "values (10410, 'H21-10410', 'Retours Verdun', '8 rue du Test', 'Verdun', 'H4G 1A1', 1, 1, 1, 1, 1, 0, 1, 1);" +
+                "insert into categories (idcategories, code, mode_reservation, aucune_incidence, retour, descriptionfr, descriptionan) values (10410, 'H21V', 0, 0, 0, 'Tapis H21V', 'Rugs H21V');" +
+                "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, categorieproduit, actif, du_promotion, au_promotion) values (10410, 'H21-TAPISV', 'Tapis livré', 'Delivered rug', 1, 10410, 1, now(), now());" +
+                "insert into stock (id, idproduit, numero, datedebut, datereception, coutachat, prixdetail, idsuccursale) values (10410, 10410, 1, now(), now(), 20, 50, 1);" +
+                "insert into localisation (id, idsuccursale, nometagere, type) values (10410, 1, 'H21V-A', 0), (10411, 1, 'H21V-RETOUR', 0);" +
+                "insert into localisationstock (id, idlocalisation, idstock, quantite) values (10410, 10410, 10410, 0);" +
+                "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable) values (10410, 1, @u, 10410, 2, now(), 1, 1);" +
+                "set @t = last_insert_id();" +
+                "insert into transactions_detail (idtransaction, idproduit, idstock, ligne, qte_vendue, qte_expedie, cout, prix, prix_regulier, description) values (@t, 10410, 10410, 1, 5, 5, 20, 50, 50, 'Tapis livré');" +
+                "insert into livraisons (idlivraisons, numero, idtransaction, date, statut, type, idsuccursale) values (10410, '10410-1', @t, now(), 0, 1, 1);" +
+                "insert into livraisons_localisation (idlivraison, iddetail_transac, idlocalisation_stock, qte_livree) values (10410, last_insert_id(), 10410, 5);",
+                ("@u", Auth.Usager.Id));
+            int idTransaction = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = 10410"));
+            int idLigne = Convert.ToInt32(Scalaire("select idtransactions_detail from transactions_detail where idtransaction = @t", ("@t", idTransaction)));
+            try
+            {
+                SurFil(() => new frmRetourStock(), f =>
+                {
+                    var grille = (DataGridView)Champ(f, "dgvProduit");
+                    // A free-text row typed first, then the delivered line found below it.
+                    int libre = grille.Rows.Add();
+                    grille.Rows[libre].Cells["ColDescription"].Value = "SAC DE RETOUR";
+                    grille.Rows[libre].Cells["ColQte"].Value = "1";
+                    var reference = (TextBox)Champ(f, "txtReference");
+                    reference.Text = "10410";
+                    Appeler(f, "txtReference_Validating", null, null);
+                    using (Repondre(d =>
+                    {
+                        if (!(d is frmRechercheLivraison r)) return false;
+                        if (Champ(r, "lstLivraisons") == null) Appeler(r, "RemplirTbl");
+                        ((List<frmRechercheLivraison.VMLivraison>)Champ(r, "lstLivraisons")).Single(l => l.IdLigneTransaction == idLigne && l.TypeDeLigne == frmRechercheLivraison.VMLivraison.TypeLigne.detail).Selectionne = true;
+                        Appeler(r, "qitmSelectionner_MenuItemActivated", null, null);
+                        return true;
+                    }, f))
+                        Appeler(f, "lblRechercherLivraison_Click", null, null);
+                    grille.Rows[1].Cells["ColQte"].Value = "2";
+                    using (Repondre(d =>
+                    {
+                        if (!(d is frmChangerLocalisation c)) return false;
+                        ((ComboBox)Champ(c, "cmbLocalisation")).SelectedItem = "H21V-RETOUR";
+                        Appeler(c, "qitmConfirmer_MenuItemActivated", null, null);
+                        return true;
+                    }, f))
+                        Appeler(f, "btnRelocaliserTout_Click", null, null);
+                    // The free row is deleted: the delivered line moves up to row 0.
+                    Appeler(f, "dgvProduit_CellClick", grille, new DataGridViewCellEventArgs(grille.Columns["ColSupprimer"].Index, libre));
+                    Appeler(f, "qitmConfirmer_MenuItemActivated", null, null);
+                });
+                // The 2 units still go to the return shelf chosen for the delivered line.
+                Assert.Equal(2m, Convert.ToDecimal(Scalaire("select quantite from localisationstock where idlocalisation = 10411 and idstock = 10410")));
+            }
+            finally { Sql("delete from localisationstock where idstock = 10410; delete from localisation where id in (10410, 10411)"); }
+        }
+    
+
+        [Fact]
         public void R1_le_suivi_saisi_aux_notes_et_suivis_du_client_cree_l_activite_la_note_et_le_rappel_de_l_usager()
         {
             Connecter();
@@ -525,6 +592,84 @@ namespace Tests
             });
             Sql("delete from typeentite where id = 10402");
             Assert.Equal(1, pages);
+        }
+
+        // C3: a service call saved without a second or third address line nor a claim number is listed by the service
+        // call search, also when searched by the words of its delivery name and address.
+        [Fact]
+        public void C3_la_recherche_d_appels_de_service_liste_l_appel_sans_deuxieme_ligne_d_adresse_ni_reclamation()
+        {
+            Connecter();
+            Sql("delete from appelservice where client = 'H21-10440';" +
+                "insert into appelservice (numero, client, reference, reclamation, statut, typeappel, dateouverture, livraisonnom, livraisonadresse1, livraisonadresse2, livraisonadresse3) " +
+                "values (10440, 'H21-10440', 10440, null, 0, 0, now(), 'Tapis Verdun', '10 rue Wellington', null, null);");
+            var numeros = new List<string>();
+            SurFil(() => new frmRechercheAppelService(), f =>
+            {
+                Champ<TextBox>(f, "txtNomAdresse").Text = "VERDUN WELLINGTON";
+                Appeler(f, "FiltrerLaListe");
+                numeros.AddRange(Champ<DataGridView>(f, "dgvAS").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value)));
+            });
+            Assert.Equal(new[] { "10440" }, numeros);
+        }
+
+        // C3: the repair slip being edited, when the user types another slip's number and answers "Yes" to save, is saved onto
+        // itself; the other slip keeps its own details and is the one then shown.
+        [Fact]
+        public void C3_le_bon_de_reparation_modifie_s_enregistre_sur_lui_meme_avant_d_ouvrir_le_bon_saisi()
+        {
+            Connecter();
+            Sql("delete from reparations where idappelservice in (select id from appelservice where client = 'H21-10441'); delete from appelservice where client = 'H21-10441';" +
+                "delete from fournisseur_s where idfournisseur = 10441;" +
+                "insert into fournisseur_s (idfournisseur, numero, nom, adresse, ville, idpays, idprovince, code_postal, type_fournisseur, langue, actif, idpayable, iddevise) " +
+                "values (10441, 'H21-FS-10441', 'Poseur Réparations', '9 rue', 'Laval', 1, 1, 'H7A 1A1', 1, 0, 1, 1, 1);" +
+                "insert into appelservice (numero, client, reference, statut, typeappel, dateouverture, datefermeture, dateremisefournisseur, dateremisefs, date_suivi, livraisonnom) " +
+                "values (10441, 'H21-10441', 10441, 0, 0, now(), now(), now(), now(), now(), 'Réparations Laval');" +
+                "insert into reparations (idappelservice, idfournisseurservice, idassignation, details) select id, 10441, 0, 'Bon A' from appelservice where client = 'H21-10441';" +
+                "insert into reparations (idappelservice, idfournisseurservice, idassignation, details) select id, 10441, 0, 'Bon B' from appelservice where client = 'H21-10441';");
+            int idA = Convert.ToInt32(Scalaire("select min(r.idreparations) from reparations r join appelservice a on a.id = r.idappelservice where a.client = 'H21-10441'"));
+            int idB = Convert.ToInt32(Scalaire("select max(r.idreparations) from reparations r join appelservice a on a.id = r.idappelservice where a.client = 'H21-10441'"));
+            string affiche = null;
+            SurFil(() => new frmReparation2(idA), f =>
+            {
+                Champ<RichTextBox>(f, "txtDetails").Text = "Bon A modifié";
+                Champ<TextBox>(f, "txtReparation").Text = idB.ToString();
+                using (Repondre(d => { if (d.GetType().Name == "MessageBoxForm" && ((string)Champ(d, "msgbox_text")).StartsWith("Certaines modifications")) { FacturationTests.Oui(d); return true; } return false; }, f))
+                    Appeler(f, "txtReparation_Validating", null, new System.ComponentModel.CancelEventArgs());
+                affiche = Champ<RichTextBox>(f, "txtDetails").Text;
+            });
+            Assert.Equal("Bon A modifié", Valeur("select details from reparations where idreparations = @id", ("@id", idA)));
+            Assert.Equal("Bon B", Valeur("select details from reparations where idreparations = @id", ("@id", idB)));
+            Assert.Equal("Bon B", affiche);
+        }
+
+        // C3: "Déduire l'inventaire" on a new repair slip without service provider: the save it does first is refused with its
+        // message, and nothing is deducted (a line just added, not saved, with its box ticked).
+        [Fact]
+        public void C3_deduire_sur_un_nouveau_bon_de_reparation_refuse_a_l_enregistrement_ne_deduit_rien()
+        {
+            Connecter();
+            var textes = new List<string>();
+            SurFil(() => new frmReparation2(""), f =>
+            {
+                // As picking a product on the entry line adds it: detail id 0, its box then ticked.
+                var grille = Champ<DataGridView>(f, "dgvProduit");
+                int i = grille.Rows.Add();
+                grille.Rows[i].Cells[0].Value = 1;
+                grille.Rows[i].Cells[1].Value = 1;
+                grille.Rows[i].Cells[2].Value = 0;
+                grille.Rows[i].Cells[9].Value = 1;
+                grille.Rows[i].Cells[10].Value = true;
+                using (Repondre(d =>
+                {
+                    string texte = d.GetType().Name == "MessageBoxForm" ? (string)Champ(d, "msgbox_text") : d.GetType().Name;
+                    if (texte.StartsWith("Voulez-vous déduire")) { FacturationTests.Oui(d); return true; }
+                    textes.Add(texte);
+                    return false;
+                }, f))
+                    Appeler(f, "btnDeduire_Click", null, EventArgs.Empty);
+            });
+            Assert.Equal(new[] { "Veuillez entrer un appel de service et un fournisseur de service valide." }, textes);
         }
     }
 }

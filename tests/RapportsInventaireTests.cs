@@ -360,6 +360,63 @@ namespace Tests
             Assert.Contains("TRANSFERT|T7-TR-9700|2024-08-03|Deux rouleaux", texte);
         }
 
+        // I12: the summary of one category for a past date, read from the saved evaluation, with the transport provision
+        // checked gives the saved value with provision.
+        [Fact]
+        public void I12_l_evaluation_sommaire_d_une_categorie_a_une_date_passee_prend_la_valeur_avec_provision()
+        {
+            const string nettoyer = "delete from eval_cat_sommaire where date = '2003-05-05';";
+            InsererInventaire();
+            Sql(nettoyer + "insert into eval_cat_sommaire (date, idcategorie, idsuccursale, code, valeur, valeur_avec_provision, descriptionfr, descriptionan) values " +
+                "('2003-05-05', 9700, 1, 'INV9700', 38.50, 43.00, 'Carpettes essai', 'Test rugs');");
+            Connecter();
+            try
+            {
+                using (var f = new frmRapportInventaire())
+                {
+                    f.Show();
+                    string sommaire = Produire(f, frmRapportInventaire.Rapport.Type.evaluationInventaire, c =>
+                    {
+                        ((RadioButton)c("radSommaire")).Checked = true;
+                        ((ComboBox)c("cmbCategorie")).SelectedValue = 9700;
+                        ((ControlesRensatix.ChoixDate)c("dtpEval")).Date = new DateTime(2003, 5, 5);
+                        ((CheckBox)c("chkInclureProvisionEvalInv")).Checked = true;
+                    });
+                    Assert.Contains("Valeur de l'inventaire : " + 43m.ToString("c2"), sommaire);
+                    f.Close();
+                }
+            }
+            finally { Sql(nettoyer); }
+        }
+
+        // I12: the summary by supplier of all branches for a past date adds up each supplier's saved values of every branch.
+        [Fact]
+        public void I12_l_evaluation_par_fournisseur_de_toutes_les_succursales_a_une_date_passee_additionne_les_succursales()
+        {
+            const string nettoyer = "delete from eval_fournisseur_sommaire where date = '2003-05-06';";
+            Sql(nettoyer + "insert into eval_fournisseur_sommaire (date, idfournisseur, idsuccursale, numero_fournisseur, nom_fournisseur, valeur, valeur_avec_provision) values " +
+                "('2003-05-06', 9700, 1, 'T7F9700', 'Fournisseur Essai', 100.00, 110.00), ('2003-05-06', 9700, 2, 'T7F9700', 'Fournisseur Essai', 50.00, 55.00);");
+            Connecter();
+            try
+            {
+                using (var f = new frmRapportInventaire())
+                {
+                    f.Show();
+                    string parFournisseur = Produire(f, frmRapportInventaire.Rapport.Type.evaluationInventaire, c =>
+                    {
+                        ((ComboBox)c("cmbSuccursale")).SelectedIndex = 0;
+                        ((ComboBox)c("cmbCategorie")).SelectedIndex = 0;
+                        ((RadioButton)c("radSommaire")).Checked = true;
+                        ((RadioButton)c("rdnEvaluationParFournisseur")).Checked = true;
+                        ((ControlesRensatix.ChoixDate)c("dtpEval")).Date = new DateTime(2003, 5, 6);
+                    });
+                    Assert.Contains(string.Join("|", "Fournisseur Essai", 150m.ToString("n2")), parFournisseur);
+                    f.Close();
+                }
+            }
+            finally { Sql(nettoyer); }
+        }
+
         [Fact]
         public void A7_le_graphique_de_provision_totalise_la_provision_par_fournisseur()
         {

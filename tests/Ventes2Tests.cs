@@ -575,5 +575,126 @@ namespace Tests
                 Sql("delete from exercice_periode where idexercice_periode = 9807; delete from exercice where idexercice = 9807;");
             }
         }
+
+        // V9: "Reporter les dates connexes" of a booking whose delivery slip is shipped leaves that date locked (no box to tick),
+        // the booking itself being still "À planifier".
+        [Fact]
+        public void V9_la_date_dont_la_livraison_liee_est_expediee_ne_peut_pas_etre_reportee()
+        {
+            Connecter();
+            Sql("delete from livraisons where idlivraisons = 9845; delete from installationoccurence where idassignation = 9845; delete from installationassignation where id = 9845;" +
+                "insert into installationassignation (id, idsuccursale, noreference, idusagervendeur, noclient, type) values (9845, 1, 9845, @u, 'H9-9845', @type);" +
+                "insert into installationoccurence (id, idassignation, date, statut, commentaire, ordre, datelivre, dateprepare, datesorti, dateannule, datereporte, datechangement) values " +
+                "(9845, 9845, '2031-06-09', (select id from typeentite where type = 7 and numero = 1), 'Pose', 1, '0001-01-01', '0001-01-01', '0001-01-01', '0001-01-01', '0001-01-01', now());" +
+                "insert into livraisons (idlivraisons, numero, date, statut, type, idoccurence, idsuccursale) values " +
+                "(9845, 'H9-LIV-9845', '2031-06-09', (select id from typeentite where type = 7 and numero = 4), @typeLiv, 9845, 1);",
+                ("@u", Auth.Usager.Id), ("@type", (int)InstallationAssignation.Type.installation), ("@typeLiv", (int)Livraisons.TypeLivraison.livraison));
+            bool? selectionnable = null;
+            SurFil(() => new frmReporterDateConnexe(9845), f =>
+                selectionnable = Champ<System.Collections.Generic.List<InstallationOccurence>>(f, "lstOccurences")
+                    .Single(o => o.TypeDeLigne == InstallationOccurence.TypeLigne.occurence).CanSelect);
+            Assert.False(selectionnable);
+        }
+
+        [Fact]
+        public void V2_la_majoration_de_douze_et_demi_pour_cent_donne_le_prix_de_vente_du_cout_sans_arrondir_la_majoration()
+        {
+            Connecter();
+            Client(9846, "H9-9846", "Majorations Vimont");
+            Sql("delete from stock where id = 9846; delete from produit where id = 9846; delete from categories where idcategories = 9846;" +
+                "insert into categories (idcategories, code, descriptionfr, descriptionan, mode_reservation) values (9846, 'H9-C9846', 'Tapis H9', 'Rugs H9', 0);" +
+                "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, categorieproduit, actif, du_promotion, au_promotion) values (9846, 'H9-P9846', 'Tapis laine', 'Wool rug', 1, 9846, 1, '0001-01-01', '0001-01-01');" +
+                "insert into stock (id, idproduit, numero, datedebut, datereception, prixdetail) values (9846, 9846, 0, now(), now(), 60);");
+            int idBon = BonDeVente(9846, 9846);
+            Sql("update transactions_detail set idproduit = 9846, idstock = 9846, idunite_mesure = 1 where idtransaction = @t", ("@t", idBon));
+            string prix = null;
+            SurFil(() => new frmTransaction2(idBon), f =>
+            {
+                var grille = (DataGridView)Champ(f, "dgvDetail");
+                var minuterie = Repondre(d =>
+                {
+                    // The user asks for a markup of 12.5 % on the cost.
+                    if (d is frmInputBox i) { ((TextBox)Champ(i, "txtValeur")).Text = "12,5"; i.BeginInvoke((Action)(() => Appeler(i, "qitmConfirmer_MenuItemActivated", null, null))); return true; }
+                    return false;
+                }, f);
+                var cellule = grille.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                grille.CurrentCell = cellule;
+                cellule.Selected = true;
+                Appeler(f, "dgvDetail_CellDoubleClick", grille, new DataGridViewCellEventArgs(cellule.ColumnIndex, 0));
+                ((Control)Champ(f, "txtCout")).Text = 80m.ToString("C", FrCa);
+                Appeler(f, "lblPrix_Click", null, null);
+                minuterie.Dispose();
+                prix = ((Control)Champ(f, "txtPrix")).Text;
+            });
+            // 80 $ marked up by 12.5 % sells at 90 $ (not at 80 x 1.13).
+            Assert.Equal(90m, Methodes.champDecimal(prix));
+        }
+
+        [Fact]
+        public void V2_le_prix_special_d_entente_du_produit_saisi_ignore_l_autre_entente_a_prix_special_zero()
+        {
+            Connecter();
+            Client(9847, "H9-9847", "Ententes Chomedey");
+            Sql("delete from stock where id = 9847; delete from produit where id = 9847; delete from categories where idcategories = 9847;" +
+                "delete from entente_prix_client_produit where identente in (9847, 9848); delete from entente_prix_client_client where identente in (9847, 9848); delete from entente_prix_client where identente_prix_client in (9847, 9848);" +
+                "insert into categories (idcategories, code, descriptionfr, descriptionan, mode_reservation) values (9847, 'H9-C9847', 'Tapis H9', 'Rugs H9', 0);" +
+                "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, categorieproduit, actif, du_promotion, au_promotion) values (9847, 'H9-P9847', 'Tapis laine', 'Wool rug', 1, 9847, 1, '0001-01-01', '0001-01-01');" +
+                "insert into stock (id, idproduit, numero, datedebut, datereception, prixdetail) values (9847, 9847, 0, now(), now(), 60);" +
+                // The client's two agreements on the rug: a special price of 40 $, and one whose special price is left at zero.
+                "insert into entente_prix_client (identente_prix_client, nom, date) values (9847, 'H9 prix special', now() - interval 1 day), (9848, 'H9 sans prix', now() - interval 1 day);" +
+                "insert into entente_prix_client_client (identente, idclient) values (9847, 9847), (9848, 9847);" +
+                "insert into entente_prix_client_produit (identente, idproduit, prix_special) values (9847, 9847, 40), (9848, 9847, 0);");
+            int idBon = BonDeVente(9847, 9847);
+            string prix = null;
+            SurFil(() => new frmTransaction2(idBon), f =>
+            {
+                var minuterie = Repondre(d => false, f);
+                // The user types the rug's number on a new line and leaves the box.
+                var produit = (TextBox)Champ(f, "txtProduit");
+                produit.Text = "H9-P9847";
+                produit.Modified = true;
+                Appeler(f, "txtProduit_Validating", produit, new CancelEventArgs());
+                minuterie.Dispose();
+                prix = ((Control)Champ(f, "txtPrix")).Text;
+            });
+            Assert.Equal(40m, Methodes.champDecimal(prix));
+        }
+
+        [Fact]
+        public void V2_la_ligne_divisee_suit_sa_ligne_d_origine_et_la_derniere_ligne_passe_apres()
+        {
+            Connecter();
+            Client(9848, "H9-9848", "Divisions Fabreville");
+            Sql("delete from stock where id = 9848; delete from produit where id = 9848; delete from categories where idcategories = 9848;" +
+                "insert into categories (idcategories, code, descriptionfr, descriptionan, mode_reservation) values (9848, 'H9-C9848', 'Tapis H9', 'Rugs H9', 3);" +
+                "insert into produit (id, numero, descriptionfr, descriptionan, unitemesureproduit, categorieproduit, actif, du_promotion, au_promotion) values (9848, 'H9-P9848', 'Tapis laine', 'Wool rug', 1, 9848, 1, '0001-01-01', '0001-01-01');" +
+                "insert into stock (id, idproduit, numero, datedebut, datereception, prixdetail) values (9848, 9848, 0, now(), now(), 50);");
+            int idBon = BonDeVente(9848, 9848);
+            // Three lines of 2 rugs: A, B and C, with no order status (as the program writes a new line), so no status row follows them.
+            Sql("update transactions_detail set description = 'Tapis A' where idtransaction = @t;" +
+                "insert into transactions_detail (idtransaction, ligne, qte_vendue, qte_expedie, prix, prix_regulier, description, idtransactions_ensemble, shopify_id) values (@t, 2, 2, 0, 50, 50, 'Tapis B', null, null), (@t, 3, 2, 0, 50, 50, 'Tapis C', null, null);" +
+                "update transactions_detail set idproduit = 9848, idunite_mesure = 1, statut_commande = null where idtransaction = @t", ("@t", idBon));
+            SurFil(() => new frmTransaction2(idBon), f =>
+            {
+                var grille = (DataGridView)Champ(f, "dgvDetail");
+                var minuterie = Repondre(d =>
+                {
+                    // One rug of line B goes to a new line, confirmed.
+                    if (d is frmDiviser v) { ((TextBox)Champ(v, "txtLigne2")).Text = "1"; v.BeginInvoke((Action)(() => Appeler(v, "btnOK_Click", null, null))); return true; }
+                    if (d.GetType().Name == "MessageBoxForm") { d.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.Yes || b.Text.Replace("&", "") == "Yes" || b.Text.Replace("&", "") == "Oui").PerformClick(); return true; }
+                    return false;
+                }, f);
+                grille.ClearSelection();
+                int rangee = ((System.Collections.IList)Champ(f, "lstDetail")).Cast<RENSATIX.Entites.Transaction.Detail>().ToList().FindIndex(x => x.Description == "Tapis B");
+                var cellule = grille.Rows[rangee].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                grille.CurrentCell = cellule;
+                grille.ClearSelection();
+                cellule.Selected = true;
+                Appeler(f, "mnuDiviserLigne_Click", null, null);
+                minuterie.Dispose();
+            });
+            Assert.Equal("1 Tapis A 2|2 Tapis B 1|3 Tapis B 1|4 Tapis C 2", Convert.ToString(Scalaire(
+                "select group_concat(concat_ws(' ', ligne, description, round(qte_vendue)) order by ligne, idtransactions_detail separator '|') from transactions_detail where idtransaction = @t", ("@t", idBon))));
+        }
     }
 }

@@ -104,10 +104,18 @@ namespace RENSATIX
             {
                 // Invoke blocks the timer thread until the grid is refilled on the UI thread;
                 // without IsHandleCreated the call would fail once the form is gone.
-                Invoke(new System.Action(() =>
+                try
                 {
-                    RemplirTbl(true);
-                }));
+                    Invoke(new System.Action(() =>
+                    {
+                        RemplirTbl(true);
+                    }));
+                }
+                catch (InvalidOperationException)
+                {
+                    if (IsHandleCreated && !IsDisposed)
+                        throw;
+                }
             }
         }
 
@@ -173,8 +181,8 @@ namespace RENSATIX
 
         private void dgvCompagnies_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            // The condition accepts a left button or a double click, so either alone passes.
-            if (!(e.Button == MouseButtons.Left || e.Clicks == 2) || e.RowIndex <= -1 || e.RowIndex >= lstCompagniesTrier.Count) return;
+            // Only a left-button double-click on a listed row selects.
+            if (e.Button != MouseButtons.Left || e.RowIndex <= -1 || e.RowIndex >= lstCompagniesTrier.Count) return;
 
             qitmSelectionner_MenuItemActivated(null, null);
         }

@@ -124,7 +124,7 @@ namespace RENSATIX
                             e.Value = evenement.Actif ? (Langue.IsAnglais() ? "Enabled" : "Actif") : (Langue.IsAnglais() ? "Disabled" : "Inactif");
                         break;
                     case "ColInstalle":
-                        e.Value = evenement.Installe ? "" : Langue.IsAnglais() ? "Install" : "Installé";
+                        e.Value = evenement.Installe ? "" : Langue.IsAnglais() ? "Install" : "Installer";
                         break;
                 }
             }
@@ -384,6 +384,7 @@ namespace RENSATIX
                 {
                     this.Cursor = Cursors.AppStarting;
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    bf.Binder = new frmSolvariaErreur.ProduitBinder();
                     using (System.IO.MemoryStream memoire = new System.IO.MemoryStream())
                     {
                         memoire.Write(fichierBin.Fichier, 0, fichierBin.Fichier.Length);
@@ -414,6 +415,7 @@ namespace RENSATIX
                     {
                         this.Cursor = Cursors.AppStarting;
                         System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                        bf.Binder = new frmSolvariaErreur.ProduitBinder();
                         using (System.IO.MemoryStream memoire = new System.IO.MemoryStream())
                         {
                             memoire.Write(fichierBin.Fichier, 0, fichierBin.Fichier.Length);
