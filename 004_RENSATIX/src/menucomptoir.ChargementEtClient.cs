@@ -375,7 +375,19 @@ namespace RENSATIX
             // process.
             Task.Run(() =>
             {
-                notif(categorieResponsableCommandesEnLigne, categorieResponsableCommande, categorieResponsableCommandesClients);
+                while (true)
+                {
+                    try
+                    {
+                        notif(categorieResponsableCommandesEnLigne, categorieResponsableCommande, categorieResponsableCommandesClients);
+                    }
+                    // Once the window is disposed, an error (or a thread abort) ends the watch.
+                    catch (Exception ex) when (!IsDisposed)
+                    {
+                        System.Diagnostics.Trace.TraceError(ex.ToString());
+                        Thread.Sleep(600000);
+                    }
+                }
             });
 
             // Only users in charge of orders see the button and get the out-of-stock watcher.
@@ -385,7 +397,19 @@ namespace RENSATIX
 
                 Task.Run(() =>
                 {
-                    ThProduitEnNegatif();
+                    while (true)
+                    {
+                        try
+                        {
+                            ThProduitEnNegatif();
+                        }
+                        // Once the window is disposed, an error (or a thread abort) ends the watch.
+                        catch (Exception ex) when (!IsDisposed)
+                        {
+                            System.Diagnostics.Trace.TraceError(ex.ToString());
+                            Thread.Sleep(1800000);
+                        }
+                    }
                 });
             }
 
@@ -596,7 +620,10 @@ namespace RENSATIX
                                 // the client form, and is cleared afterwards.
                                 Auth.Usager = frmSaisirNip.UsagerSelectionne;
                                 if (!frmAutorisation.Autoriser("FicheClient", ""))
+                                {
+                                    Auth.Usager = null;
                                     return;
+                                }
 
                                 RENSATIX.Comptabilite.frmClient frmClient = new RENSATIX.Comptabilite.frmClient(RENSATIX.Comptabilite.frmClient.Module.client,
                                     qitmClient.InputBox.Text.Trim(), RENSATIX.Comptabilite.frmClient.ActionApresEnregistrement.fermer);
@@ -710,7 +737,10 @@ namespace RENSATIX
                                 {
                                     Auth.Usager = frmSaisirNip.UsagerSelectionne;
                                     if (!frmAutorisation.Autoriser("FicheClient", ""))
+                                    {
+                                        Auth.Usager = null;
                                         return;
+                                    }
 
                                     RENSATIX.Comptabilite.frmClient frmClient = new RENSATIX.Comptabilite.frmClient(RENSATIX.Comptabilite.frmClient.Module.client,
                                         txtNumeroClient.Text.Trim(), RENSATIX.Comptabilite.frmClient.ActionApresEnregistrement.fermer);
