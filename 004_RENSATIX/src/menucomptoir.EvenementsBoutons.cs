@@ -128,7 +128,8 @@ namespace RENSATIX
                         msg = "Vous n'êtes pas autorisé à générer de nouvelles transactions pour ce client car il ne fait pas partie de votre division. Division du client : " + str_div;
 
                     MessageBox.Show(msg, "Attention");
-                    // This refusal returns with Auth.Usager still set to the PIN user.
+                    // This refusal clears Auth.Usager before it returns.
+                    Auth.Usager = null;
                     return;
                 }
             }
@@ -495,10 +496,12 @@ namespace RENSATIX
                 return;
             }
             Auth.Usager = _frm.UsagerSelectionne;
-            // If authorization fails, the method returns with Auth.Usager still set to the PIN
-            // user.
+            // If authorization fails, Auth.Usager is cleared before the method returns.
             if (!frmAutorisation.Autoriser(@"FicheClient", @""))
+            {
+                Auth.Usager = null;
                 return;
+            }
 
             string client = txtNumeroClient.Text.Trim();
 
@@ -630,7 +633,8 @@ namespace RENSATIX
                         msg = "Vous n'êtes pas autorisé à générer de nouvelles transactions pour ce client car il ne fait pas partie de votre division. Division du client : " + str_div;
 
                     MessageBox.Show(msg, "Attention");
-                    // The refusal returns with Auth.Usager still set to the PIN user.
+                    // The refusal clears Auth.Usager before it returns.
+                    Auth.Usager = null;
                     return;
                 }
             }
@@ -741,6 +745,7 @@ namespace RENSATIX
                         msg = "Vous n'êtes pas autorisé à générer de nouvelles transactions pour ce client car il ne fait pas partie de votre division. Division du client : " + str_div;
 
                     MessageBox.Show(msg, "Attention");
+                    Auth.Usager = null;
                     return;
                 }
             }
@@ -867,7 +872,8 @@ namespace RENSATIX
                         msg = "Vous n'êtes pas autorisé à générer de nouvelles transactions pour ce client car il ne fait pas partie de votre division. Division du client : " + str_div;
 
                     MessageBox.Show(msg, "Attention");
-                    // The refusal returns with Auth.Usager still set to the PIN user.
+                    // The refusal clears Auth.Usager before it returns.
+                    Auth.Usager = null;
                     return;
                 }
             }
