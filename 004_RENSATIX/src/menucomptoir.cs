@@ -506,12 +506,12 @@ namespace RENSATIX
 			            flag = Convert.ToBoolean(mySqlDataReader.GetInt16(13));
 			          }
 			          // Column 8 falls back to 6 for service calls with no transaction. Columns 0,
-			          // 1, 2, 5, 6, 10, 12, 16 and 19 are read without null checks, so the query
+			          // 1, 2, 5, 6, 10, 12 and 19 are read without null checks, so the query
 			          // must never return null there.
 			          RENSATIX.Entites.Transaction transaction = new RENSATIX.Entites.Transaction(mySqlDataReader.GetInt32(0), mySqlDataReader.GetInt32(1), mySqlDataReader.GetDateTime(2), str2, nullable4, mySqlDataReader.GetString(5), mySqlDataReader.GetString(6), nullable9, (RENSATIX.Entites.Transaction.TypeDeTransaction)mySqlDataReader.GetInt16(8), str3, mySqlDataReader.GetInt32(10), str4, (RENSATIX.Entites.Transaction.TypeRecherche)mySqlDataReader.GetInt16(12), flag, nullable)
 			          {
 			            DateRequise = (!mySqlDataReader.IsDBNull(15) ? new DateTime?(mySqlDataReader.GetDateTime(15)) : null),
-			            Avisera = Convert.ToBoolean(mySqlDataReader.GetInt16(16))
+			            Avisera = !mySqlDataReader.IsDBNull(16) && Convert.ToBoolean(mySqlDataReader.GetInt16(16))
 			          };
 			          if (!mySqlDataReader.IsDBNull(17))
 			          {
