@@ -161,6 +161,10 @@ namespace ControlesRensatix
         /// </summary>
         public void txtDate_Validating(object sender, CancelEventArgs e)
         {
+            // After Enter the box already shows the formatted text of the date; keep it as is.
+            if (date.HasValue && txtDate.Text == dateTexte)
+                return;
+
             string stDate = txtDate.Text;
 
             stDate = stDate.Replace("-", string.Empty);
@@ -197,10 +201,10 @@ namespace ControlesRensatix
                         // texts through the Date setter.
                         txtDate.Clear();
                         Date = null;
+                        return;
                     }
 
-                    // These lines still run after a failed parse, leaving empty texts while
-                    // DateValide is raised below.
+                    // These lines run only after a successful parse.
                     dateTexte = FormatDateTexte();
                     dateSaisie = stDate;
 
