@@ -575,11 +575,23 @@ namespace RENSATIX
 
 
             // Notifications run off the UI thread with values computed beforehand, so the task
-            // reads no controls. The task is not awaited, and any exception in it is not observed
-            // here.
+            // reads no controls. The task is not awaited; an error is traced and the watch starts
+            // again after its usual wait.
             System.Threading.Tasks.Task t = System.Threading.Tasks.Task.Run(() =>
             {
-                notif(responsableDesCommandesEnLigne, responsableDesCommandes, responsableDesCommandesClients);
+                while (true)
+                {
+                    try
+                    {
+                        notif(responsableDesCommandesEnLigne, responsableDesCommandes, responsableDesCommandesClients);
+                    }
+                    // Once the window is disposed, an error (or a thread abort) ends the watch.
+                    catch (Exception ex) when (!IsDisposed)
+                    {
+                        System.Diagnostics.Trace.TraceError(ex.ToString());
+                        System.Threading.Thread.Sleep(600000);
+                    }
+                }
             });
 
 
@@ -588,7 +600,19 @@ namespace RENSATIX
                 btnProduitACommander.Visible = true;
                 System.Threading.Tasks.Task t1 = System.Threading.Tasks.Task.Run(() =>
                 {
-                    ThProduitEnNegatif();
+                    while (true)
+                    {
+                        try
+                        {
+                            ThProduitEnNegatif();
+                        }
+                        // Once the window is disposed, an error (or a thread abort) ends the watch.
+                        catch (Exception ex) when (!IsDisposed)
+                        {
+                            System.Diagnostics.Trace.TraceError(ex.ToString());
+                            System.Threading.Thread.Sleep(1800000);
+                        }
+                    }
                 });
                 
             }
