@@ -52,5 +52,24 @@ namespace Tests
             Assert.Null(ctl.Date);
             Assert.Equal("", ctl.txtDate.Text);
         }
+
+        [Fact]
+        public void ChoixDateNullable_refuse_un_jour_impossible_et_garde_la_date_validee_par_Entree()
+        {
+            var ctl = new ChoixDateNullable();
+            int valide = 0;
+            ctl.DateValide += (s, e) => valide++;
+            // 31 April: no date, and no DateValide.
+            ctl.txtDate.Text = "31042024";
+            ctl.txtDate_Validating(ctl.txtDate, new CancelEventArgs());
+            Assert.Null(ctl.Date);
+            Assert.Equal(0, valide);
+
+            // Enter validates and shows the formatted date; leaving the box then validates that text again.
+            ctl.txtDate.Text = "010224";
+            Commun.Appeler(ctl, "txtDate_KeyDown", ctl.txtDate, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Return));
+            ctl.txtDate_Validating(ctl.txtDate, new CancelEventArgs());
+            Assert.Equal(new DateTime(2024, 2, 1), ctl.Date);
+        }
     }
 }
