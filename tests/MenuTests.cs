@@ -123,5 +123,54 @@ namespace Tests
             Assert.Equal(8642, usagerDeLaFiche);
             Assert.Null(Auth.Usager);
         }
+
+        [Fact]
+        public void Le_comptoir_liste_un_appel_de_service_sans_transaction_et_oublie_l_usager_NIP_refuse_par_division()
+        {
+            Connecter();
+            new RENSATIX.Entites.GetDatabase().GetUsager.UpdateMsgNouveautesNePlusAfficher();
+            // A client of a division the PIN user (the test user, PIN 97531) is not part of, with an open service call
+            // that names no transaction (reference left empty).
+            Sql(@"delete from appelservice where client = 'H76-8650'; delete from client_s_division where idclient = 8650; delete from client_s where idclient = 8650;
+                  delete from typeentite where id = 8650; delete from usager_division where idusager = @t; update usager set nip = '97531' where id = @t;
+                  insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idtaxe_groupe, idterme_paiement, idrecevable, langue, actif)
+                    values (8650, 'H76-8650', 'Appels Comptoir', '1 rue du Test', 'Laval', 'H7G 2T1', 1, 1, 1, 1, 1, 0, 1);
+                  insert into typeentite (id, type, descriptionfr, descriptionan, numero, code) values (8650, 0, 'Division H76', 'Division H76', 0, '');
+                  insert into client_s_division (idclient, iddivision) values (8650, 8650);
+                  insert into appelservice (numero, client, reference, reclamation, statut, dateouverture) values (8650, 'H76-8650', 0, 'Porte', 0, now());", ("@t", Auth.Usager.Id));
+            Auth.UsagerComptoir = Auth.Usager;
+            Auth.Usager = null;
+            var listees = new System.Collections.Generic.List<int>();
+            var messages = new System.Collections.Generic.List<string>();
+            bool nip = false;
+            try
+            {
+                SurFil(() => new menucomptoir(), m =>
+                {
+                    ((TextBox)Champ(m, "txtNumeroClient")).Text = "H76-8650";
+                    Appeler(m, "txtNumeroClient_Validating", null, null);
+                    var liste = (System.Collections.Generic.List<RENSATIX.Entites.Transaction>)Champ(Champ(m, "frmLstTransac"), "lstTransactions");
+                    listees.AddRange(liste.Select(t => t.Reference));
+                    SpinWait.SpinUntil(() => liste.All(t => t.PayeEnEntier), 30000);
+                    Sql("update parametre set facturation_par_division = 1");
+                    var minuterie = FacturationTests.Repondre(f =>
+                    {
+                        if (f is frmSaisirNip n) { nip = true; ((TextBox)Champ(n, "txtNip")).Text = "97531"; Activer(Champ(n, "qitmConfirmer")); return true; }
+                        if (f is frmConfirmerClient c) { ((TextBox)Champ(c, "txtNumero")).Text = "H76-8650"; FacturationTests.Cliquer(c, "btnConfirmer"); return true; }
+                        if (f.GetType() != typeof(Form)) messages.Add(FacturationTests.Texte(f));
+                        return false;
+                    }, m);
+                    Appeler(m, "qitmFactureDirect_ItemActivated", null, null);
+                    minuterie.Dispose();
+                });
+            }
+            finally { Sql("update parametre set facturation_par_division = 0; update usager set nip = '' where nip = '97531'"); }
+            Assert.Equal(new[] { 8650 }, listees);
+            Assert.True(nip);
+            Assert.Single(messages);
+            Assert.Contains("ne fait pas partie de votre division", messages[0]);
+            // The refusal signs the PIN user out again.
+            Assert.Null(Auth.Usager);
+        }
     }
 }
