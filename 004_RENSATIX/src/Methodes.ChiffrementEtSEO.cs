@@ -281,6 +281,27 @@ namespace RENSATIX
         }
 
         /// <summary>
+        /// Runs a window's watcher for the life of that window: an error is traced and the watcher
+        /// starts again after its usual wait. Once the window is disposed, an error (or a thread
+        /// abort) ends it.
+        /// </summary>
+        public static void RelancerApresErreur(Form fenetre, Action surveillance, int attente)
+        {
+            while (true)
+            {
+                try
+                {
+                    surveillance();
+                }
+                catch (Exception ex) when (!fenetre.IsDisposed)
+                {
+                    System.Diagnostics.Trace.TraceError(ex.ToString());
+                    Thread.Sleep(attente);
+                }
+            }
+        }
+
+        /// <summary>
         /// Runs on a background thread and loops until the current user's connection is no longer
         /// listed for this client and company, then shows the disconnection message once and stops.
         /// The wait happens before each check, so the first check comes four hours after start.

@@ -579,19 +579,7 @@ namespace RENSATIX
             // again after its usual wait.
             System.Threading.Tasks.Task t = System.Threading.Tasks.Task.Run(() =>
             {
-                while (true)
-                {
-                    try
-                    {
-                        notif(responsableDesCommandesEnLigne, responsableDesCommandes, responsableDesCommandesClients);
-                    }
-                    // Once the window is disposed, an error (or a thread abort) ends the watch.
-                    catch (Exception ex) when (!IsDisposed)
-                    {
-                        System.Diagnostics.Trace.TraceError(ex.ToString());
-                        System.Threading.Thread.Sleep(600000);
-                    }
-                }
+                Methodes.RelancerApresErreur(this, () => notif(responsableDesCommandesEnLigne, responsableDesCommandes, responsableDesCommandesClients), 600000);
             });
 
 
@@ -600,19 +588,7 @@ namespace RENSATIX
                 btnProduitACommander.Visible = true;
                 System.Threading.Tasks.Task t1 = System.Threading.Tasks.Task.Run(() =>
                 {
-                    while (true)
-                    {
-                        try
-                        {
-                            ThProduitEnNegatif();
-                        }
-                        // Once the window is disposed, an error (or a thread abort) ends the watch.
-                        catch (Exception ex) when (!IsDisposed)
-                        {
-                            System.Diagnostics.Trace.TraceError(ex.ToString());
-                            System.Threading.Thread.Sleep(1800000);
-                        }
-                    }
+                    Methodes.RelancerApresErreur(this, ThProduitEnNegatif, 1800000);
                 });
                 
             }

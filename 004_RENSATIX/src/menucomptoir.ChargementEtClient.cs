@@ -375,19 +375,7 @@ namespace RENSATIX
             // process.
             Task.Run(() =>
             {
-                while (true)
-                {
-                    try
-                    {
-                        notif(categorieResponsableCommandesEnLigne, categorieResponsableCommande, categorieResponsableCommandesClients);
-                    }
-                    // Once the window is disposed, an error (or a thread abort) ends the watch.
-                    catch (Exception ex) when (!IsDisposed)
-                    {
-                        System.Diagnostics.Trace.TraceError(ex.ToString());
-                        Thread.Sleep(600000);
-                    }
-                }
+                Methodes.RelancerApresErreur(this, () => notif(categorieResponsableCommandesEnLigne, categorieResponsableCommande, categorieResponsableCommandesClients), 600000);
             });
 
             // Only users in charge of orders see the button and get the out-of-stock watcher.
@@ -397,19 +385,7 @@ namespace RENSATIX
 
                 Task.Run(() =>
                 {
-                    while (true)
-                    {
-                        try
-                        {
-                            ThProduitEnNegatif();
-                        }
-                        // Once the window is disposed, an error (or a thread abort) ends the watch.
-                        catch (Exception ex) when (!IsDisposed)
-                        {
-                            System.Diagnostics.Trace.TraceError(ex.ToString());
-                            Thread.Sleep(1800000);
-                        }
-                    }
+                    Methodes.RelancerApresErreur(this, ThProduitEnNegatif, 1800000);
                 });
             }
 
