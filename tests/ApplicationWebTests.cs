@@ -137,9 +137,8 @@ namespace Tests
                 {
                     f.Show();
                     Application.DoEvents();
-                    IEnumerable<Control> tous(Control c) => c.Controls.Cast<Control>().SelectMany(e => new[] { e }.Concat(tous(e)));
-                    var page = tous(f).Single(c => c is Syncfusion.Windows.Forms.Tools.TabPageAdv && Equals(c.Tag, n));
-                    Assert.Equal(5021m, tous(page).OfType<NumericUpDown>().Single(c => Equals(c.Tag, frmFacturationEDIParametre.Propriete.port)).Value);
+                    var page = ImpressionTests.Tous(f).Single(c => c is Syncfusion.Windows.Forms.Tools.TabPageAdv && Equals(c.Tag, n));
+                    Assert.Equal(5021m, ImpressionTests.Tous(page).OfType<NumericUpDown>().Single(c => Equals(c.Tag, frmFacturationEDIParametre.Propriete.port)).Value);
                     f.Close();
                 }
             }

@@ -319,7 +319,7 @@ namespace Tests
                 {
                     f.Show();
                     // As the button's thread runs it.
-                    typeof(frmImportation).GetMethod("MigrerClientRecevable", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, null);
+                    Appeler(f, "MigrerClientRecevable");
                     f.Close();
                 }
                 Assert.Equal("1|null", Convert.ToString(Scalaire("select concat(idrecevable, '|', ifnull(idtaxe_groupe, 'null')) from client_s where idclient = 10972")));
@@ -363,7 +363,7 @@ namespace Tests
                 using (var f = new frmImportation())
                 {
                     f.Show();
-                    typeof(frmImportation).GetMethod("MigrerChampManquantFourn", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, null);
+                    Appeler(f, "MigrerChampManquantFourn");
                     f.Close();
                 }
                 Assert.Equal("null", Convert.ToString(Scalaire("select ifnull(idtaxe_groupe, 'null') from fournisseur_s where idfournisseur = 10973")));

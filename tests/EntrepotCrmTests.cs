@@ -634,7 +634,7 @@ namespace Tests
             {
                 Champ<RichTextBox>(f, "txtDetails").Text = "Bon A modifié";
                 Champ<TextBox>(f, "txtReparation").Text = idB.ToString();
-                using (Repondre(d => { if (d.GetType().Name == "MessageBoxForm" && ((string)Champ(d, "msgbox_text")).StartsWith("Certaines modifications")) { FacturationTests.Oui(d); return true; } return false; }, f))
+                using (Repondre(d => { if (FacturationTests.Texte(d).StartsWith("Certaines modifications")) { FacturationTests.Oui(d); return true; } return false; }, f))
                     Appeler(f, "txtReparation_Validating", null, new System.ComponentModel.CancelEventArgs());
                 affiche = Champ<RichTextBox>(f, "txtDetails").Text;
             });
@@ -662,7 +662,7 @@ namespace Tests
                 grille.Rows[i].Cells[10].Value = true;
                 using (Repondre(d =>
                 {
-                    string texte = d.GetType().Name == "MessageBoxForm" ? (string)Champ(d, "msgbox_text") : d.GetType().Name;
+                    string texte = FacturationTests.Texte(d);
                     if (texte.StartsWith("Voulez-vous déduire")) { FacturationTests.Oui(d); return true; }
                     textes.Add(texte);
                     return false;

@@ -70,7 +70,7 @@ namespace Tests
 
         // The list marks in a worker thread the transactions paid in full (all of them here): it is let finish, so that it
         // does not rebuild the session cache (Singleton) alongside the next test.
-        static void AttendrePayeEnEntier(frmLstTransacMenuPrin liste)
+        internal static void AttendrePayeEnEntier(frmLstTransacMenuPrin liste)
         {
             var fin = DateTime.Now.AddSeconds(30);
             while (((System.Collections.Generic.List<Transaction>)Champ(liste, "lstTransactions")).Any(t => !t.PayeEnEntier) && DateTime.Now < fin)

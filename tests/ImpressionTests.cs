@@ -95,7 +95,7 @@ namespace Tests
             return minuterie;
         }
 
-        static IEnumerable<Control> Tous(Control c) => c.Controls.Cast<Control>().SelectMany(e => new[] { e }.Concat(Tous(e)));
+        internal static IEnumerable<Control> Tous(Control c) => c.Controls.Cast<Control>().SelectMany(e => new[] { e }.Concat(Tous(e)));
 
         // Mono's save dialog: the user types the file's name (in the one combo box that takes typing) and clicks Save.
         static bool Enregistrer(Form d, string fichier)

@@ -151,7 +151,7 @@ namespace Tests
                     Appeler(m, "txtNumeroClient_Validating", null, null);
                     var liste = (System.Collections.Generic.List<RENSATIX.Entites.Transaction>)Champ(Champ(m, "frmLstTransac"), "lstTransactions");
                     listees.AddRange(liste.Select(t => t.Reference));
-                    SpinWait.SpinUntil(() => liste.All(t => t.PayeEnEntier), 30000);
+                    FacturationTests.AttendrePayeEnEntier((frmLstTransacMenuPrin)Champ(m, "frmLstTransac"));
                     Sql("update parametre set facturation_par_division = 1");
                     var minuterie = FacturationTests.Repondre(f =>
                     {

@@ -232,7 +232,7 @@ namespace Tests
                     f.Show();
                     // As the button's task runs it, on a client it logs in itself (the migration's own key).
                     RENSATIX.Data.acombax = new WELMEVEX.SDK.API.AcombaX("localhost", 8002);
-                    typeof(frmImportation2).GetMethod("MigrerClientRecevable", Tous).Invoke(f, null);
+                    Appeler(f, "MigrerClientRecevable");
                 }
 
                 Assert.Equal(1, Convert.ToInt32(Scalaire("select idrecevable from client_s where numero = @n", ("@n", numero))));
@@ -264,7 +264,7 @@ namespace Tests
                 {
                     f.Show();
                     // As the button's task runs it, once the file has passed the checks.
-                    typeof(frmImportation2).GetMethod("TraiterClientsDistributeur", Tous).Invoke(f, new object[] { lignes, true });
+                    Appeler(f, "TraiterClientsDistributeur", lignes, true);
                 }
                 Assert.Equal("12 RUE DU LAC, APP 3|RIMOUSKI|G5L 1A1",
                     Scalaire("select concat_ws('|', adresse, ville, code_postal) from client_s where numero = @n", ("@n", numero)));

@@ -379,6 +379,7 @@ namespace Tests
                 Assert.Contains(string.Join("|", n2(350.50m), n2(0)), texte);
             }
         }
+
         [Fact]
         public void A7_achats_vs_ventes_sans_filtre_compte_la_facture_fournisseur_sans_ligne_recue()
         {

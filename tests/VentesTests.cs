@@ -516,7 +516,7 @@ namespace Tests
                 foreach (var detail in new GetDatabase2().GetFacturation.GetLstDetailParTransac(c.MySqlCommande, idTransaction).OrderBy(d => d.Ligne))
                 {
                     var args = new object[] { c.MySqlCommande, detail, detail.ToVmLivraison(), lignes };
-                    typeof(frmBonPreparation).GetMethod("GetDetailAutomatique", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(bon, args);
+                    Appeler(bon, "GetDetailAutomatique", args);
                     lignes = (System.Collections.Generic.List<RENSATIX.VirtualMode.VmLivraison>)args[3];
                 }
             }
