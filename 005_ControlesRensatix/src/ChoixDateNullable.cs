@@ -157,7 +157,8 @@ namespace ControlesRensatix
         /// <summary>
         /// Accepts ddMM (current year added), ddMMyy (first two digits of the current year
         /// inserted) or ddMMyyyy, with optional '-' or '/' separators. Example: "05/03" becomes
-        /// "05032024" when the year is 2024. Anything else clears the box and sets Date to null.
+        /// "05032024" when the year is 2024. The formatted text of the current date is kept as is;
+        /// anything else clears the box and sets Date to null.
         /// </summary>
         public void txtDate_Validating(object sender, CancelEventArgs e)
         {
