@@ -113,33 +113,7 @@ namespace RENSATIX
                 // With no subtotal the total stays 0, so any payment amount of zero or more marks
                 // the transaction as fully paid.
                 if (transac.SousTotal != null)
-                {
-                    Comptabilite.Taxe.Groupe grpTaxes = Singleton.GetInstance.LstGroupesTaxes2.Find(g => g.IdGroupe == transac.IdTaxeGroupe);
-                    // Without a matching tax group the total is the bare subtotal.
-                    if (grpTaxes == null)
-                        totalTransac = (decimal)transac.SousTotal;
-                    else
-                    {
-                        totalTransac = (decimal)transac.SousTotal;
-                        List<Exemption> lstExemptionsTransac = lstExemptions.FindAll(ex => ex.IdClient == transac.IdClient);
-
-                        if (transac.SousTotalTaxable != null)
-                        {
-                            foreach (var taxe in grpTaxes.LstTaxes)
-                            {
-                                if (lstExemptionsTransac.Find(ex => ex.IdTaxe == taxe.IdTaxe) != null)
-                                    continue;
-
-                                // Each rate is rounded to 5 decimals and each tax amount to 2
-                                // decimals, with midpoints away from zero, before summing. For
-                                // example, a taxable 100.00 at 0.05 and 0.09975 gives 5.00 + 9.98
-                                // (from 9.975), so a 100.00 subtotal totals 114.98.
-                                decimal taxeRate = Math.Round(taxe.Taux, 5, MidpointRounding.AwayFromZero);
-                                totalTransac += Math.Round((decimal)transac.SousTotalTaxable * taxeRate, 2, MidpointRounding.AwayFromZero);
-                            }
-                        }
-                    }
-                }
+                    totalTransac = TotalTaxesIncluses(transac);
 
                 // This database query runs once per transaction, which is why the whole loop stays
                 // off the UI thread.
@@ -158,6 +132,39 @@ namespace RENSATIX
                     }
                 }
             }                
+        }
+
+        /// <summary>
+        /// Total of a transaction that has a subtotal, taxes included. The displayed total and the
+        /// amount used to decide "paid in full" both use it: the tax group comes from
+        /// LstGroupesTaxes2 and every tax the customer is exempt from is skipped.
+        /// </summary>
+        private decimal TotalTaxesIncluses(Transaction transac)
+        {
+            decimal totalTransac = (decimal)transac.SousTotal;
+            Comptabilite.Taxe.Groupe grpTaxes = Singleton.GetInstance.LstGroupesTaxes2.Find(g => g.IdGroupe == transac.IdTaxeGroupe);
+            // Without a matching tax group the total is the bare subtotal.
+            if (grpTaxes == null)
+                return totalTransac;
+
+            List<Exemption> lstExemptionsTransac = lstExemptions.FindAll(ex => ex.IdClient == transac.IdClient);
+            if (transac.SousTotalTaxable != null)
+            {
+                foreach (var taxe in grpTaxes.LstTaxes)
+                {
+                    // An exemption removes only the matching tax. The others are still added.
+                    if (lstExemptionsTransac.Find(ex => ex.IdTaxe == taxe.IdTaxe) != null)
+                        continue;
+
+                    // Each rate is rounded to 5 decimals and each tax amount to 2 decimals, with
+                    // midpoints away from zero, before summing. For example, a taxable 100.00 at
+                    // 0.05 and 0.09975 gives 5.00 + 9.98 (from 9.975), so a 100.00 subtotal totals
+                    // 114.98.
+                    decimal taxeRate = Math.Round(taxe.Taux, 5, MidpointRounding.AwayFromZero);
+                    totalTransac += Math.Round((decimal)transac.SousTotalTaxable * taxeRate, 2, MidpointRounding.AwayFromZero);
+                }
+            }
+            return totalTransac;
         }
 
         // Construire le tableau avec une liste de transactions
@@ -359,36 +366,7 @@ namespace RENSATIX
                     case "ColVendeur": e.Value = transac.Vendeur; break;
                     case "ColTotal":
                         if (transac.SousTotal != null)
-                        {
-                            // The displayed total uses the tax groups from LstGroupesTaxes2 and
-                            // skips every tax the customer is exempt from, as does the amount used
-                            // to decide "paid in full".
-                            Comptabilite.Taxe.Groupe grpTaxes = Singleton.GetInstance.LstGroupesTaxes2.Find(g => g.IdGroupe == transac.IdTaxeGroupe);
-
-                            if (grpTaxes == null)
-                                e.Value = ((decimal)transac.SousTotal).ToString("C");
-                            else
-                            {
-                                List<Exemption> lstExemptionsTransac = lstExemptions.FindAll(ex => ex.IdClient == transac.IdClient);
-                                decimal totalTransac = (decimal)transac.SousTotal;
-
-                                if (transac.SousTotalTaxable != null)
-                                {
-                                    foreach (var taxe in grpTaxes.LstTaxes)
-                                    {
-                                        // An exemption removes only the matching tax. The others
-                                        // are still added.
-                                        if (lstExemptionsTransac.Find(ex => ex.IdTaxe == taxe.IdTaxe) != null)
-                                            continue;
-
-                                        decimal taxeRate = Math.Round(taxe.Taux, 5, MidpointRounding.AwayFromZero);
-                                        totalTransac += Math.Round((decimal)transac.SousTotalTaxable * taxeRate, 2, MidpointRounding.AwayFromZero);
-                                    }
-                                }
-
-                                e.Value = totalTransac.ToString("C");
-                            }
-                        }
+                            e.Value = TotalTaxesIncluses(transac).ToString("C");
                         break;
                     case "ColType": e.Value = transac.TypeTransactionToString(); break;
                     case "ColLivreA": e.Value = transac.ExpedieA1; break;
