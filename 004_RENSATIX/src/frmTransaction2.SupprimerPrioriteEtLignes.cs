@@ -199,8 +199,6 @@ namespace RENSATIX
                     // The set's id was already recorded before the loop, so its member rows,
                     // selected before or after it, are skipped by the check above instead of
                     // being deleted twice.
-                    lstIdTransactionEnsemble.Add(dtl.IdTransactionEnsemble.Value);
-
                     foreach (Entites.Transaction.Detail dt in lstLignesEnsembleDetail.FindAll(dt => dt.IdTransactionEnsemble == dtl.IdTransactionEnsemble && dt.TypeLigne == Entites.Transaction.Detail.TypeDeLigne.detail))
                     {
                         SupprimerLigneDetail(sqlCMD, dt, ref msgErreur, ref bolRecalcul, ref bolChangerJob, ref bolRecalculerFact, ref strMessageMisJour);
