@@ -40,24 +40,12 @@ namespace RENSATIX
             if (locStock == null)
             {
                 //cree un emplacement stock
-                if (type == Reception.TypeReception.transfert)
-                {
-                    locStock = new LocalisationStock();
-                    locStock.idLocalisation = idLocReception;
-                    locStock.idStock = idStock;
-                    if (!aucuneIncInv)
-                        locStock.quantite = qteEnCours;
-                    locStock.idSuccursale = Singleton.GetInstance.GetDatabase2.GetLocalisation.GetLocalisation(commande,idLocReception).IdSuccursale;
-                }
-                else
-                {
-                    locStock = new LocalisationStock();
-                    locStock.idLocalisation = idLocReception;
-                    locStock.idStock = idStock;
-                    if (!aucuneIncInv && !lieAUnTransfert)
-                        locStock.quantite = qteEnCours;
-                    locStock.idSuccursale = Singleton.GetInstance.GetDatabase2.GetLocalisation.GetLocalisation(commande, idLocReception).IdSuccursale;
-                }
+                locStock = new LocalisationStock();
+                locStock.idLocalisation = idLocReception;
+                locStock.idStock = idStock;
+                if (!aucuneIncInv && (type == Reception.TypeReception.transfert || !lieAUnTransfert))
+                    locStock.quantite = qteEnCours;
+                locStock.idSuccursale = Singleton.GetInstance.GetDatabase2.GetLocalisation.GetLocalisation(commande, idLocReception).IdSuccursale;
             }
             else if (!lieAUnTransfert)
             {
