@@ -91,7 +91,6 @@ namespace RENSATIX
                 btnDateSuivante.Visible = false;
 
                 lstFournService = Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstFournisseurServciceEtEmploye(true);
-                dgvFournisseur.Rows.Clear();
                 RemplirTableau(lstFournService);
             }
             else if (afficherDisponibilite && dateDemandee.Date == new DateTime(1, 1, 1).Date)
@@ -170,7 +169,6 @@ namespace RENSATIX
                 btnDateSuivante.Visible = false;
 
                 lstFournService = Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstFournisseurServciceEtEmploye(true);
-                dgvFournisseur.Rows.Clear();
                 RemplirTableau(lstFournService);
             }
             else if (afficherDisponibilite && dateDemandee.Date == new DateTime(1, 1, 1).Date)
@@ -265,9 +263,6 @@ namespace RENSATIX
                 }
             }
 
-            // The rows are cleared here because RemplirTableau only appends rows.
-            dgvFournisseur.Rows.Clear();
-
             if (!aucuneRecherche)
                 RemplirTableau(listeFinale);
             else
@@ -275,12 +270,13 @@ namespace RENSATIX
         }
 
         /// <summary>
-        /// Appends one row per supplier, sorted by CleTri. Cells map to columns 0 code, 1 name, 2
-        /// type, 3 number, 4 hidden id, 5 comment, 6 busy. The id in column 4 is what the selection
-        /// handler looks up. The method does not clear existing rows.
+        /// Replaces the rows with one per supplier, sorted by CleTri. Cells map to columns 0 code, 1
+        /// name, 2 type, 3 number, 4 hidden id, 5 comment, 6 busy. The id in column 4 is what the
+        /// selection handler looks up.
         /// </summary>
         private void RemplirTableau(List<Fournisseur> lst)
         {
+            dgvFournisseur.Rows.Clear();
             Cursor = Cursors.AppStarting;
             // s'assurer d'afficher le moins de données possible
             foreach (Fournisseur fs in lst.OrderBy(fs => fs.CleTri).ToList())
