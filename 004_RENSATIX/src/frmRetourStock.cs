@@ -1027,8 +1027,6 @@ namespace RENSATIX
                     if (dgvProduit.Rows[e.RowIndex].Cells["ColDescription"].Tag != null)
                     {
                         KeyValuePair<int, int> pair = (KeyValuePair<int, int>)dgvProduit.Rows[e.RowIndex].Cells["ColDescription"].Tag;
-                        // Rows after the removed one have Index lowered by one so their entries
-                        // still match their grid rows.
                         lstLocalisationRetour.RemoveAll(d => d.IdLigneTransaction == pair.Value && d.Index == e.RowIndex);
                     }
                     lstLocalisationRetour.FindAll(dt => dt.Index > e.RowIndex).ForEach(d =>
