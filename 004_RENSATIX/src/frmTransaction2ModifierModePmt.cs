@@ -21,7 +21,8 @@ namespace RENSATIX
         private List<ModeDePaiement> modes;
         /// <summary>
         /// Not nullable, so it stays at the enum's default value when the dialog closes without a
-        /// choice; callers check DialogResult (OK only on a real selection) to tell the two apart.
+        /// choice; a caller can check DialogResult (OK only on a real selection) to tell the two
+        /// apart.
         /// </summary>
         public RENSATIX.Comptabilite.Client.EntenteTransport.ModeDePaiement ModeSelectionner;
 
