@@ -437,9 +437,8 @@ namespace RENSATIX
             {
                 cnn.MySqlCommande.Connection.Open();
                 List<Entites.EntentePrixClient.Client> lstClients = Singleton.GetInstance.GetDatabase2.GetEntentePrixClient.GetLstClientsParEntentePourFiltre(cnn.MySqlCommande, ententePrixClientEnCours.IdEntente);
-                // The connection is closed right after the read and reopened before the fill,
-                // since a split accepted there still needs the database.
-                cnn.MySqlCommande.Connection.Close();
+                // The connection stays open for the fill below, since a split accepted there still
+                // needs the database.
 
                 // The filter is split on single spaces, and each word narrows the previous result,
                 // so every word must match some field (AND across words, OR across fields). An
@@ -462,7 +461,6 @@ namespace RENSATIX
                 // The filtered list is passed with loadFromDB false, so the grid shows it without
                 // reloading. If the filtered clients have differing configurations, the split
                 // prompt can still appear.
-                cnn.MySqlCommande.Connection.Open();
                 RemplirTblClient(cnn.MySqlCommande, false);
             }
             this.Cursor = Cursors.Default;
