@@ -282,10 +282,7 @@ namespace RENSATIX
                 }));
             }
             catch (ObjectDisposedException) { }
-            catch (InvalidOperationException)
-            {
-                if (!IsDisposed && IsHandleCreated) throw;
-            }
+            catch (InvalidOperationException) when (IsDisposed || !IsHandleCreated) { }
         }
 
         private void TimerElapsed(object obj)

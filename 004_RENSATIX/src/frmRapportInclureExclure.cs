@@ -136,11 +136,7 @@ namespace RENSATIX
                 }));
             }
             catch (ObjectDisposedException) { }
-            catch (InvalidOperationException)
-            {
-                if (this.IsHandleCreated)
-                    throw;
-            }
+            catch (InvalidOperationException) when (!this.IsHandleCreated) { }
         }
         #endregion
 

@@ -111,11 +111,7 @@ namespace RENSATIX
                         RemplirTbl(true);
                     }));
                 }
-                catch (InvalidOperationException)
-                {
-                    if (IsHandleCreated && !IsDisposed)
-                        throw;
-                }
+                catch (InvalidOperationException) when (IsDisposed || !IsHandleCreated) { }
             }
         }
 

@@ -169,11 +169,7 @@ namespace RENSATIX
                         RemplirTbl(true);
                     }));
                 }
-                catch (InvalidOperationException)
-                {
-                    if (IsHandleCreated && !IsDisposed)
-                        throw;
-                }
+                catch (InvalidOperationException) when (IsDisposed || !IsHandleCreated) { }
             }
         }
         #endregion
