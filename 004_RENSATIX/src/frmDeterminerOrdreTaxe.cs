@@ -134,12 +134,7 @@ namespace RENSATIX
                 // raises FormatException.
                 saisi = Convert.ToInt32(dgvTaxe.Rows[e.RowIndex].Cells[4].Value);
             }
-            catch (FormatException)
-            {
-                dgvTaxe.Rows[e.RowIndex].Cells[4].Value = 1; // Valeur par défaut
-                return;
-            }
-            catch (OverflowException)
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
             {
                 dgvTaxe.Rows[e.RowIndex].Cells[4].Value = 1; // Valeur par défaut
                 return;

@@ -75,14 +75,7 @@ namespace RENSATIX
                 dgvHoraire.ClearSelection();
                 InteractionHoraire();
             }
-            catch (FormatException)
-            {
-                dgvHoraire.Rows.Clear();
-                txtRefSuiviHoraire.BackColor = Util.GetCouleurTextbox;
-                txtRefSuiviHoraire.Focus();
-                txtRefSuiviHoraire.SelectAll();
-            }
-            catch (OverflowException)
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
             {
                 dgvHoraire.Rows.Clear();
                 txtRefSuiviHoraire.BackColor = Util.GetCouleurTextbox;

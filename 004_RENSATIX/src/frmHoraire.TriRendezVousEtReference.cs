@@ -223,16 +223,9 @@ namespace RENSATIX
                 // same way as an unknown reference.
                 transac = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParRef(Convert.ToInt32(txtRef.Text.Trim()));
             }
-            catch(FormatException)
+            catch(Exception ex) when (ex is FormatException || ex is OverflowException)
             {
                 // Marks the field and keeps the focus there so the user corrects it.
-                txtRef.BackColor = Util.GetCouleurTextbox;
-                txtRef.Focus();
-                txtRef.SelectAll();
-                return;
-            }
-            catch(OverflowException)
-            {
                 txtRef.BackColor = Util.GetCouleurTextbox;
                 txtRef.Focus();
                 txtRef.SelectAll();
