@@ -343,30 +343,30 @@ namespace RENSATIX
             MySqlConnector.MySqlDataReader dr = null;
             try
             {
-            // Column order in the select is relied on by position in the reads below; moving a
-            // column in the query means changing these indexes too.
-            dr = this.connexion.ExecuteReader();
-            // A new list replaces the old one on every search, so sorting and printing always act
-            // on the latest results.
-            this.lstAffFacture = new List<HistoriqueFacture>();
-            while (dr.Read()) 
-            {
-                HistoriqueFacture hf = new HistoriqueFacture();
-                hf.id = dr.GetInt32(0);
-                hf.SequenceLigne = dr.GetInt32(1);
-                hf.Reference = dr.GetInt32(2);
-                hf.CodeProd = dr.GetString(3);
-                hf.Description = dr.GetString(4);
-                hf.Date = dr.GetDateTime(5);
-                hf.NomUsager = dr.GetString(6);
-                hf.ActionPosee = (HistoriqueFacture.TypeChangement)dr.GetInt16(7);
-                hf.Provenance = (HistoriqueFacture.Module)dr.GetInt16(8);
-                hf.Avant = dr.GetString(9);
-                hf.Apres = dr.GetString(10);
-                hf.Commentaire = dr.GetString(11);
-                hf.idSuccursale = dr.GetInt32(12);
-                this.lstAffFacture.Add(hf);
-            }
+                // Column order in the select is relied on by position in the reads below; moving a
+                // column in the query means changing these indexes too.
+                dr = this.connexion.ExecuteReader();
+                // A new list replaces the old one on every search, so sorting and printing always
+                // act on the latest results.
+                this.lstAffFacture = new List<HistoriqueFacture>();
+                while (dr.Read()) 
+                {
+                    HistoriqueFacture hf = new HistoriqueFacture();
+                    hf.id = dr.GetInt32(0);
+                    hf.SequenceLigne = dr.GetInt32(1);
+                    hf.Reference = dr.GetInt32(2);
+                    hf.CodeProd = dr.GetString(3);
+                    hf.Description = dr.GetString(4);
+                    hf.Date = dr.GetDateTime(5);
+                    hf.NomUsager = dr.GetString(6);
+                    hf.ActionPosee = (HistoriqueFacture.TypeChangement)dr.GetInt16(7);
+                    hf.Provenance = (HistoriqueFacture.Module)dr.GetInt16(8);
+                    hf.Avant = dr.GetString(9);
+                    hf.Apres = dr.GetString(10);
+                    hf.Commentaire = dr.GetString(11);
+                    hf.idSuccursale = dr.GetInt32(12);
+                    this.lstAffFacture.Add(hf);
+                }
             }
             finally
             {

@@ -167,12 +167,13 @@ namespace RENSATIX
 
             lock (timerLock)
             {
-            DisposeTimer();
-            // Each keystroke in a focused field disposes the pending timer and starts a new one,
-            // so the search runs only after VALIDATION_DELAY (500 ms) without typing. The timer
-            // fires on a thread-pool thread, and TimerElapsed disposes it before the first repeat.
-            Timer[] holder = new Timer[1];
-            timer = holder[0] = new Timer(TimerElapsed, holder, VALIDATION_DELAY, VALIDATION_DELAY);
+                DisposeTimer();
+                // Each keystroke in a focused field disposes the pending timer and starts a new
+                // one, so the search runs only after VALIDATION_DELAY (500 ms) without typing. The
+                // timer fires on a thread-pool thread, and TimerElapsed disposes it before the
+                // first repeat.
+                Timer[] holder = new Timer[1];
+                timer = holder[0] = new Timer(TimerElapsed, holder, VALIDATION_DELAY, VALIDATION_DELAY);
             }
         }
 
