@@ -424,12 +424,12 @@ namespace RENSATIX
 
             // Second pass: deposits go through the entity layer and get real generated ids, unlike
             // the bulk-loaded rows.
-            int deposit_count = lstreceipt.Count(x => x.ReceiptType == "020_DEPOSIT" && x.UsedAmount < x.Amount);
+            var depots = lstreceipt.FindAll(x => x.ReceiptType == "020_DEPOSIT" && x.UsedAmount < x.Amount);
 
             count = 0;
-            SetMax(deposit_count);
+            SetMax(depots.Count);
 
-            foreach (var depot in lstreceipt.FindAll(x => x.ReceiptType == "020_DEPOSIT" && x.UsedAmount < x.Amount))
+            foreach (var depot in depots)
             {
                 count++;
 
