@@ -297,7 +297,7 @@ namespace RENSATIX
                         case "ColPrixTotal":
                             {
                                 decimal prixTotal = Methodes.champDecimal(e.Value);
-                                if (prixTotal < 0M)
+                                if (prixTotal < 0M || detail.QteVendue == 0M)
                                 {
                                     return;
                                 }
@@ -305,10 +305,6 @@ namespace RENSATIX
                                 // total of 100.00 over 3 units gives 33.33. Because of rounding,
                                 // quantity times price can differ from the total entered by a few
                                 // cents.
-                                if (detail.QteVendue == 0M)
-                                {
-                                    return;
-                                }
                                 prix = Math.Round((decimal)(prixTotal / detail.QteVendue), 2, MidpointRounding.AwayFromZero);
                                 if ((categories != null) && ((categories.AucuneIncidenceEnInv == RENSATIX.Entites.Categories.AucuneIncidenceInv.installation) || (categories.AucuneIncidenceEnInv == RENSATIX.Entites.Categories.AucuneIncidenceInv.serviceCommandee)))
                                 {
