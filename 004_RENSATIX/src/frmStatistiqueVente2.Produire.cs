@@ -262,37 +262,19 @@ namespace RENSATIX
                paramameters.Add("@du", dtpDu.DateTime.AddYears(-1), DbType.Date, ParameterDirection.Input);
                paramameters.Add("@au", dtpAu.DateTime.AddYears(-1), DbType.Date, ParameterDirection.Input);
 
-               if (!rdnGraph.Checked)
+               var Try = (List<InvoiceDetail>)conn.Query<InvoiceDetail>(rdnGraph.Checked ? GetQueryGraph(lstGps) : GetQuery(), paramameters, commandType: CommandType.Text);
+               // Last year's figures are moved into the "vs" fields and the current fields are set
+               // to zero, so summing both lists gives current and prior totals in separate columns.
+               foreach (InvoiceDetail i in Try)
                {
-                  var Try = (List<InvoiceDetail>)conn.Query<InvoiceDetail>(GetQuery(), paramameters, commandType: CommandType.Text);
-                  // Last year's figures are moved into the "vs" fields and the current fields are
-                  // set to zero, so summing both lists gives current and prior totals in separate
-                  // columns.
-                  foreach (InvoiceDetail i in Try)
-                  {
-                     i.QteVenduevs = i.QteVendue;
-                     i.QteVendue = 0;
-                     i.Costvs = i.Cost;
-                     i.Cost = 0;
-                     i.Salevs = i.Sale;
-                     i.Sale = 0;
-                  }
-                  lstInvoiceDetails.AddRange(Try);
+                  i.QteVenduevs = i.QteVendue;
+                  i.QteVendue = 0;
+                  i.Costvs = i.Cost;
+                  i.Cost = 0;
+                  i.Salevs = i.Sale;
+                  i.Sale = 0;
                }
-               else
-               {
-                  var TryGraph = (List<InvoiceDetail>)conn.Query<InvoiceDetail>(GetQueryGraph(lstGps), paramameters, commandType: CommandType.Text);
-                  foreach (InvoiceDetail i in TryGraph)
-                  {
-                     i.QteVenduevs = i.QteVendue;
-                     i.QteVendue = 0;
-                     i.Costvs = i.Cost;
-                     i.Cost = 0;
-                     i.Salevs = i.Sale;
-                     i.Sale = 0;
-                  }
-                  lstInvoiceDetails.AddRange(TryGraph);
-               }
+               lstInvoiceDetails.AddRange(Try);
             }
          }
          #endregion
