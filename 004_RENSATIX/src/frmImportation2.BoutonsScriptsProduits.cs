@@ -102,42 +102,43 @@ namespace RENSATIX
                         qteOriginalInvLanaudiere = infosInvIndustriel.enmain;
                     }
 
-                    // Reached when branch 3 has nothing on hand. In that case no reservation
-                    // moves, but the uncovered amount is still written to the file below.
+                    // When branch 3 has nothing on hand, no reservation moves, but the uncovered
+                    // amount is still written to the file below.
                     if (qteOriginalInvLanaudiere > 0)
-
-                    // Priorities are consumed in the order the reader returned them, until the
-                    // amount to move is used up.
-                    foreach (var priorite in priorites.FindAll(p => (int)p.QteReserveSur == 0 && p.IdSuccursale == idSuccursaleActuel && p.IdStock == group.Key.IdStock))
                     {
-                        var transactionDetail = Singleton.GetInstance.GetDatabase2.GetFacturation.GetDetailParId(connexion.MySqlCommande, priorite.IdLigneTransaction);
-                        var transaction = Singleton.GetInstance.GetDatabase2.GetFacturation.GetTransactionParId(connexion.MySqlCommande, transactionDetail.IdTransaction);
-
-                        // This priority is larger than what is left to move, so it is split. The
-                        // remainder stays at branch 1, and a new inventory priority at branch 3
-                        // takes the moved quantity.
-                        if (priorite.Quantite > qteOriginalInvLanaudiere)
+                        // Priorities are consumed in the order the reader returned them, until the
+                        // amount to move is used up.
+                        foreach (var priorite in priorites.FindAll(p => (int)p.QteReserveSur == 0 && p.IdSuccursale == idSuccursaleActuel && p.IdStock == group.Key.IdStock))
                         {
-                            priorite.Quantite -= qteOriginalInvLanaudiere;
-                            priorite.UpdateQte2(connexion.MySqlCommande, priorite.Quantite, false, transaction.Reference);
-                            Entites.Transaction.Priorite prioriteIndustriel = new Entites.Transaction.Priorite(0, transactionDetail.IdLigneTransaction, idSuccIndustriel, DateTime.Now, 0, qteOriginalInvLanaudiere, Entites.Transaction.Priorite.ReserveSur.inventaire);
-                            prioriteIndustriel.InsertSansOrdre2(connexion.MySqlCommande, transactionDetail.IdStock.Value, true, transaction.Reference);
+                            var transactionDetail = Singleton.GetInstance.GetDatabase2.GetFacturation.GetDetailParId(connexion.MySqlCommande, priorite.IdLigneTransaction);
+                            var transaction = Singleton.GetInstance.GetDatabase2.GetFacturation.GetTransactionParId(connexion.MySqlCommande, transactionDetail.IdTransaction);
 
-                            qteOriginalInvLanaudiere = 0;
-                        }
-                        else
-                        {
-                            // The whole priority fits, so it moves as is by changing its branch in
-                            // place.
-                            qteOriginalInvLanaudiere -= priorite.Quantite;
-                            // This reuses cmdReader, whose reader was already disposed, so the
-                            // command is free for a non-query.
-                            cmdReader.Parameters["@idTransacPriorite"].Value = priorite.IdPriorite;
-                            cmdReader.CommandText = "update transactions_priorite set idsuccursale = @idSuccIndustriel where idtransactions_priorite = @idTransacPriorite;";
-                            cmdReader.ExecuteNonQuery();
-                        }
+                            // This priority is larger than what is left to move, so it is split.
+                            // The remainder stays at branch 1, and a new inventory priority at
+                            // branch 3 takes the moved quantity.
+                            if (priorite.Quantite > qteOriginalInvLanaudiere)
+                            {
+                                priorite.Quantite -= qteOriginalInvLanaudiere;
+                                priorite.UpdateQte2(connexion.MySqlCommande, priorite.Quantite, false, transaction.Reference);
+                                Entites.Transaction.Priorite prioriteIndustriel = new Entites.Transaction.Priorite(0, transactionDetail.IdLigneTransaction, idSuccIndustriel, DateTime.Now, 0, qteOriginalInvLanaudiere, Entites.Transaction.Priorite.ReserveSur.inventaire);
+                                prioriteIndustriel.InsertSansOrdre2(connexion.MySqlCommande, transactionDetail.IdStock.Value, true, transaction.Reference);
 
-                        if (qteOriginalInvLanaudiere <= 0) break;
+                                qteOriginalInvLanaudiere = 0;
+                            }
+                            else
+                            {
+                                // The whole priority fits, so it moves as is by changing its branch
+                                // in place.
+                                qteOriginalInvLanaudiere -= priorite.Quantite;
+                                // This reuses cmdReader, whose reader was already disposed, so the
+                                // command is free for a non-query.
+                                cmdReader.Parameters["@idTransacPriorite"].Value = priorite.IdPriorite;
+                                cmdReader.CommandText = "update transactions_priorite set idsuccursale = @idSuccIndustriel where idtransactions_priorite = @idTransacPriorite;";
+                                cmdReader.ExecuteNonQuery();
+                            }
+
+                            if (qteOriginalInvLanaudiere <= 0) break;
+                        }
                     }
 
                     // Only the part branch 3 could not cover is logged.
