@@ -150,21 +150,21 @@ namespace RENSATIX
                     {
                         try
                         {
-                        using (Connexion cnn = new Connexion(true))
-                        {
-                            cnn.MySqlCommande.Connection.Open();
-                            // The archive must be inserted before its details, because each Detail
-                            // is built from archive.IdArchive.
-                            archive.Insert(cnn.MySqlCommande);
-
-                            envoie.IDsFactures.ForEach((id) =>
+                            using (Connexion cnn = new Connexion(true))
                             {
-                                var detail = new Entites.FacturationEDI.Archive.Detail(0, archive.IdArchive, id);
-                                detail.Insert(cnn.MySqlCommande);
-                            });
+                                cnn.MySqlCommande.Connection.Open();
+                                // The archive must be inserted before its details, because each
+                                // Detail is built from archive.IdArchive.
+                                archive.Insert(cnn.MySqlCommande);
 
-                            cnn.MySqlCommande.Connection.Close();
-                        }
+                                envoie.IDsFactures.ForEach((id) =>
+                                {
+                                    var detail = new Entites.FacturationEDI.Archive.Detail(0, archive.IdArchive, id);
+                                    detail.Insert(cnn.MySqlCommande);
+                                });
+
+                                cnn.MySqlCommande.Connection.Close();
+                            }
                         }
                         catch (Exception ex)
                         {
