@@ -152,34 +152,24 @@ namespace RENSATIX
                 }
                 else
                 {
-                    // The three deltas are the change since the previous quantity, so the
+                    // The three quantities move by the change since the previous quantity, so the
                     // tracking rows are skipped when it is 0.
-                    decimal deltaCompl = (decimal)qte - avant;
-                    decimal deltaExp = (decimal)qte - avant;
-                    decimal deltaPre= (decimal)qte - avant;
-                    traite.QteReelleExpedie += deltaExp;
-                    traite.QteReellePrepare += deltaPre;
-                    traite.QteReelleComplete += deltaCompl;
+                    decimal ecart = qte - avant;
+                    traite.QteReelleExpedie += ecart;
+                    traite.QteReellePrepare += ecart;
+                    traite.QteReelleComplete += ecart;
                     traite.DateExpedie = DateTime.Now;
                     traite.Update2(commande);
-                    if (deltaPre != 0)
+                    if (ecart != 0)
                     {
                         Entites.LivraisonsLocalisation.Traite.SuiviTraite suiviTraite =
-                            new Entites.LivraisonsLocalisation.Traite.SuiviTraite(0, dtlLiv.IdLivraison, dtlTransac.IdLigneTransaction, idSuccursale, Auth.Usager.Id, DateTime.Now, Entites.LivraisonsLocalisation.Traite.SuiviTraite.ActionPosee.QtePrepareeModifie, Methodes.DecimalToString(deltaPre));
+                            new Entites.LivraisonsLocalisation.Traite.SuiviTraite(0, dtlLiv.IdLivraison, dtlTransac.IdLigneTransaction, idSuccursale, Auth.Usager.Id, DateTime.Now, Entites.LivraisonsLocalisation.Traite.SuiviTraite.ActionPosee.QtePrepareeModifie, Methodes.DecimalToString(ecart));
                         suiviTraite.Insert2(commande);
-                    }
-                    
-                    if (deltaExp != 0)
-                    {
                         Entites.LivraisonsLocalisation.Traite.SuiviTraite suiviTraite2 =
-                            new Entites.LivraisonsLocalisation.Traite.SuiviTraite(0, dtlLiv.IdLivraison, dtlTransac.IdLigneTransaction, idSuccursale, Auth.Usager.Id, DateTime.Now, Entites.LivraisonsLocalisation.Traite.SuiviTraite.ActionPosee.QteExpedieModifie, Methodes.DecimalToString(deltaExp));
+                            new Entites.LivraisonsLocalisation.Traite.SuiviTraite(0, dtlLiv.IdLivraison, dtlTransac.IdLigneTransaction, idSuccursale, Auth.Usager.Id, DateTime.Now, Entites.LivraisonsLocalisation.Traite.SuiviTraite.ActionPosee.QteExpedieModifie, Methodes.DecimalToString(ecart));
                         suiviTraite2.Insert2(commande);
-                    }
-
-                    if (deltaCompl != 0)
-                    {
                         Entites.LivraisonsLocalisation.Traite.SuiviTraite suiviTraite3 =
-                            new Entites.LivraisonsLocalisation.Traite.SuiviTraite(0, dtlLiv.IdLivraison, dtlTransac.IdLigneTransaction, idSuccursale, Auth.Usager.Id, DateTime.Now, Entites.LivraisonsLocalisation.Traite.SuiviTraite.ActionPosee.QteCompleteModifie, Methodes.DecimalToString(deltaCompl));
+                            new Entites.LivraisonsLocalisation.Traite.SuiviTraite(0, dtlLiv.IdLivraison, dtlTransac.IdLigneTransaction, idSuccursale, Auth.Usager.Id, DateTime.Now, Entites.LivraisonsLocalisation.Traite.SuiviTraite.ActionPosee.QteCompleteModifie, Methodes.DecimalToString(ecart));
                         suiviTraite3.Insert2(commande);
                     }
                 }
