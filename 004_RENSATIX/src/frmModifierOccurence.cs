@@ -1301,10 +1301,7 @@ namespace RENSATIX
             cmbModeLivraison.BackColor = System.Drawing.SystemColors.Window;
             if (cmbModeLivraison.SelectedIndex == -1) return;
             if ((int)cmbModeLivraison.SelectedValue != occurence.ModeLivraison)
-            {
-                qitmEnregistrer.Enabled = true;
-                isModify = true;
-            }
+                EventChanged(cmbModeLivraison, e);
         }
 
         /// <summary>
@@ -1476,7 +1473,7 @@ namespace RENSATIX
                         }
                     }
                 }
-                if (f1 != null && Disponibilite.EstNonDisponibleEtHoraireBloque(f1.IdFournisseur, dtpDateDeReport.Date))
+                if (f1 != null)
                 {
                     string mess2 = "Vous ne pouvez pas ajouter ce fournisseur de service à l'horaire puisqu'il est indisponible dans la plage de date sélectionnée";
                     if (Langue.IsAnglais())
