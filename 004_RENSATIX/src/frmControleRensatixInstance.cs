@@ -235,18 +235,10 @@ namespace RENSATIX
                     response = UserSql.GetUsagerParClientPourMigrationAvecClePartage(ctrlEnCours.IdClient, oldInstance, ctrlEnCours.CleDePartage);
 
                 // obtenir liste des usagers à traiter 
-                if (response != null)
-                {
-                    // If the user list cannot be obtained, the loop below runs over an empty list
-                    // and only the error is reported.
-                    if (response.IsSuccessStatusCode)
-                        lstUsagers = response.Content.ReadAsAsync<List<UserSql.UsagerMigration>>().Result;
-                    else
-                    {
-                        error = true;
-                        WriteToLog($"Impossible d'obtenir la liste des usagers à migrer");
-                    }
-                }
+                // If the user list cannot be obtained, the loop below runs over an empty list and
+                // only the error is reported.
+                if (response != null && response.IsSuccessStatusCode)
+                    lstUsagers = response.Content.ReadAsAsync<List<UserSql.UsagerMigration>>().Result;
                 else
                 {
                     error = true;
