@@ -299,7 +299,6 @@ namespace RENSATIX
 
 
                 decimal cPaiem = Methodes.champDecimal(dgvFactures.Rows[i].Cells[8].Value.ToString());
-                decimal solde = Methodes.champDecimal(dgvFactures.Rows[i].Cells[7].Value.ToString());
                 decimal cSolde = Methodes.champDecimal(dgvFactures.Rows[i].Cells[5].Value.ToString())
                                  - Methodes.champDecimal(dgvFactures.Rows[i].Cells[6].Value.ToString());
                 decimal cEscpte = Methodes.champDecimal(dgvFactures.Rows[i].Cells[9].Value); 
