@@ -170,7 +170,7 @@ namespace RENSATIX
                 var lstF = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetLstFacturesParTransaction(transactionEnCours.IdTransaction);
                 decimal? tauxChange = null;
                 // An exchange rate is asked for only when there are invoices and the receivable's
-                // currency differs from the default accounting currency. Otherwise tauxChange stays null.
+                // currency is not the default accounting currency. Otherwise tauxChange stays null.
                 if (lstF.Count > 0 && !rec.IdDevise.Equals(comptabilite.IdDeviseDefaut))
                 {
                     if (Langue.IsAnglais())
@@ -190,11 +190,8 @@ namespace RENSATIX
                 transactionEnCours.UpdateRecevable(Convert.ToInt32(cmbRecevable.SelectedValue));
                 transactionEnCours.IdRecevable = Convert.ToInt32(cmbRecevable.SelectedValue);
 
-                if (lstF.Count > 0)
-                {
-                    foreach (var facture in lstF)
-                        Comptabilite.MethodesComptabilite.ModifierInscriptionClient(transactionEnCours, facture, tauxChange);
-                }
+                foreach (var facture in lstF)
+                    Comptabilite.MethodesComptabilite.ModifierInscriptionClient(transactionEnCours, facture, tauxChange);
             }
             else
             {
@@ -301,18 +298,15 @@ namespace RENSATIX
                 transactionEnCours.UpdateTaxeGroupe(Convert.ToInt32(lblGroupeTaxe.SelectedValue));
                 transactionEnCours.IdTaxeGroupe = Convert.ToInt32(lblGroupeTaxe.SelectedValue);
 
-                if (lstF.Count > 0)
+                foreach (var facture in lstF)
                 {
-                    foreach (var facture in lstF)
-                    {
-                        // Each invoice's taxes are recomputed from its taxable totals under the
-                        // new tax group. Its subtotal is kept and only the tax amounts and labels
-                        // change before it is re-posted.
-                        var sousTotal = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetTotauxTaxableParIdFacture(facture.IdFacture);
-                        var totaux = Comptabilite.MethodesComptabilite.GetTotauxParSousTotal(facture.SousTotal, sousTotal, transactionEnCours.IdTransaction);
-                        facture.UpdateTotaux(facture.SousTotal, totaux.taxe1, totaux.taxe2, totaux.libelleTaxe1, totaux.libelleTaxe2);
-                        Comptabilite.MethodesComptabilite.ModifierInscriptionClient(transactionEnCours, facture, tauxChange);
-                    }
+                    // Each invoice's taxes are recomputed from its taxable totals under the
+                    // new tax group. Its subtotal is kept and only the tax amounts and labels
+                    // change before it is re-posted.
+                    var sousTotal = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetTotauxTaxableParIdFacture(facture.IdFacture);
+                    var totaux = Comptabilite.MethodesComptabilite.GetTotauxParSousTotal(facture.SousTotal, sousTotal, transactionEnCours.IdTransaction);
+                    facture.UpdateTotaux(facture.SousTotal, totaux.taxe1, totaux.taxe2, totaux.libelleTaxe1, totaux.libelleTaxe2);
+                    Comptabilite.MethodesComptabilite.ModifierInscriptionClient(transactionEnCours, facture, tauxChange);
                 }
             }
             else
