@@ -135,20 +135,17 @@ namespace RENSATIX
                 foreach (string schema in lstSchema)
                 {
                     SetQuantite(schema);
-                    if (schema == "demo_rensatix")
+                    if (schema != "demo_rensatix")
                     {
-                        pos++;
-                        SetProgress(pos);
-                        continue;
+                        conn.ChangeDatabase(schema);
+                        MySqlDataReader dr_Data = cmd.ExecuteReader();
+                        while (dr_Data.Read())
+                        {
+                            lstCatalogueFournisseur.Add(new CatalogueFournisseur(dr_Data.GetString(0), dr_Data.GetInt32(1),
+                                (Comptabilite.Fournisseur.CatalogueFournisseur.FournisseurType)dr_Data.GetInt16(2)));
+                        }
+                        dr_Data.Close();
                     }
-                    conn.ChangeDatabase(schema);
-                    MySqlDataReader dr_Data = cmd.ExecuteReader();
-                    while (dr_Data.Read())
-                    {
-                        lstCatalogueFournisseur.Add(new CatalogueFournisseur(dr_Data.GetString(0), dr_Data.GetInt32(1),
-                            (Comptabilite.Fournisseur.CatalogueFournisseur.FournisseurType)dr_Data.GetInt16(2)));
-                    }
-                    dr_Data.Close();
                     pos++;
                     SetProgress(pos);
                 }
