@@ -534,7 +534,6 @@ namespace RENSATIX
 
                             liv2.ValeurModifie = liv.QteLivree;
                             liv2.Insert2(cmd);
-                            idlocaav -= qteTotal;
                         }
                         else
                         {
@@ -548,9 +547,8 @@ namespace RENSATIX
 
                             liv2.ValeurModifie = -1 * qteTotal;
                             liv2.Insert2(cmd);
-
-                            idlocaav -= qteTotal;
                         }
+                        idlocaav -= qteTotal;
 
                         var lstTr = Traite.GetLstTraiteParIdLigneTransac(cmd, o.IdLigneTransaction);
 
