@@ -155,11 +155,7 @@ namespace RENSATIX
                     RemplirTbl();
                 }));
             }
-            catch (InvalidOperationException)
-            {
-                if (!IsDisposed && IsHandleCreated)
-                    throw;
-            }
+            catch (InvalidOperationException) when (IsDisposed || !IsHandleCreated) { }
         }
 
         void TextChangedEvent(object sender, EventArgs e)

@@ -124,11 +124,7 @@ namespace RENSATIX
             catch (ObjectDisposedException)
             {
             }
-            catch (InvalidOperationException)
-            {
-                if (this.IsHandleCreated && !this.IsDisposed)
-                    throw;
-            }
+            catch (InvalidOperationException) when (this.IsDisposed || !this.IsHandleCreated) { }
         }
 
         private void TextChangedEvent(object sender, EventArgs e)

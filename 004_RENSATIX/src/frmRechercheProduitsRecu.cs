@@ -131,11 +131,7 @@ namespace RENSATIX
                         RemplirTbl(true);
                     }));
                 }
-                catch (InvalidOperationException)
-                {
-                    if (IsHandleCreated && !IsDisposed)
-                        throw;
-                }
+                catch (InvalidOperationException) when (IsDisposed || !IsHandleCreated) { }
             }
         }
 

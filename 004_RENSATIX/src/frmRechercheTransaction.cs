@@ -437,17 +437,12 @@ namespace RENSATIX
             // there from the timer thread with Invoke.
             try
             {
-                Invoke(new Action(
-               () =>
-               {
-                   RemplirTbl();
-               }));
+                Invoke(new Action(() =>
+                {
+                    RemplirTbl();
+                }));
             }
-            catch (InvalidOperationException)
-            {
-                if (!IsDisposed && IsHandleCreated)
-                    throw;
-            }
+            catch (InvalidOperationException) when (IsDisposed || !IsHandleCreated) { }
         }
 
         private void TextChangedEvent(object sender, EventArgs e)

@@ -112,10 +112,7 @@ namespace RENSATIX
                         RemplierTbl();
                 }));
             }
-            catch (InvalidOperationException)
-            {
-                if (!IsDisposed && IsHandleCreated) throw;
-            }
+            catch (InvalidOperationException) when (IsDisposed || !IsHandleCreated) { }
         }
 
         /// <summary>
