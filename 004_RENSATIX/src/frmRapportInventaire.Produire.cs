@@ -219,15 +219,7 @@ namespace RENSATIX
                                 }
 
                                 decimal totalValeur;
-                                totalValeur = default(decimal);
-
-                                try
-                                {
-                                    totalValeur = Convert.ToDecimal(valeur);
-                                }
-                                catch (InvalidCastException)
-                                {
-                                }
+                                totalValeur = Convert.ToDecimal(valeur);
                                 report = new RENSATIX.Rapports.Inventaire.XtraEvaluationInvSommaire(header, totalValeur, prodNonExp, 0, idSucc, chkInclureProvisionEvalInv.Checked);
                             }
                             else if (radEvaluationParCategorie.Checked && radSommaire.Checked)
