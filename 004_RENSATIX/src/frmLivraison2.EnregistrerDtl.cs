@@ -321,7 +321,8 @@ namespace RENSATIX
                     notif.Insert(true);
                 }
             }
-            // New record: the movement is -qte. Otherwise it is the quantity delivered before minus the new quantity.
+            // New record: the movement is -qte. Otherwise it is the quantity delivered before minus
+            // the new quantity.
             if (bInstall)
             {
                 Entites.MouvementInv mvt = new Entites.MouvementInv(dtlTransac.IdProduit.Value,

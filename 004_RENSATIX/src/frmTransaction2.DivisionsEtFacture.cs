@@ -51,8 +51,7 @@ namespace RENSATIX
                 return;
 
             decimal cout = Methodes.champDecimal(txtCout.Text);
-            // The percentage is divided by 100 without rounding, so 12.5 %
-            // becomes 0.125.
+            // The percentage is divided by 100 without rounding, so 12.5 % becomes 0.125.
             decimal markup = Convert.ToDecimal(input.Answer.Value) / 100;
             //Si le markUp est en bas de 0, si on a pas de markup
             if (markup < 0) return;
