@@ -481,8 +481,9 @@ namespace RENSATIX.Comptabilite
                 case "ColDateHeure":
                     if (rv != null)
                     {
-                        // Reading the cell also copies the appointment dates onto the note; the
-                        // header sort fills DateDebut and DateFin for every note.
+                        // Reading the cell also copies the appointment date onto the note; sorting
+                        // on this column fills DateDebut for every note with an appointment
+                        // (ColDateFin does the same for DateFin).
                         note.DateDebut = rv.DateHeure.Date;
                         e.Value = rv.DateHeure.Date.ToShortDateString() + " " + Environment.NewLine + rv.DateHeure.ToShortTimeString();
                     }
