@@ -37,7 +37,7 @@ namespace RENSATIX
                 lstProduit.AddRange(result.products);
                 if (result.products.Length < 250) break;
                 var linkValues = response.Headers.GetValues("link");
-                var linkvalue = string.Join(",", linkValues).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\"")) ?? string.Empty;
+                var linkvalue = LienSuivant(linkValues) ?? string.Empty;
                 _UrlRooted = linkvalue.Replace(httpClient.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
             } while (_UrlRooted.IndexOf("next") >= 0);
 
@@ -50,7 +50,7 @@ namespace RENSATIX
                 lstCollect.AddRange(resultCollect.collects);
                 if (resultCollect.collects.Length < 250) break;
                 var linkValues = response.Headers.GetValues("link");
-                var linkvalue = string.Join(",", linkValues).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\"")) ?? string.Empty;
+                var linkvalue = LienSuivant(linkValues) ?? string.Empty;
                 _UrlCollect = linkvalue.Replace(httpClient.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
             } while (_UrlCollect.IndexOf("next") >= 0);
 
@@ -247,7 +247,7 @@ namespace RENSATIX
                 lstProduit.AddRange(result.products);
                 if (result.products.Length < 250) break;
                 var linkValues = response.Headers.GetValues("link");
-                var linkvalue = string.Join(",", linkValues).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\"")) ?? string.Empty;
+                var linkvalue = LienSuivant(linkValues) ?? string.Empty;
                 _UrlRooted = linkvalue.Replace(httpClient.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
             } while (_UrlRooted.IndexOf("next") >= 0);
 

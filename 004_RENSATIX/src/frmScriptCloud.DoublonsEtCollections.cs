@@ -52,7 +52,7 @@ namespace RENSATIX
                     break;
 
                 IEnumerable<string> values = response.Headers.GetValues("link");
-                string firstValue = string.Join(",", values).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\"")) ?? string.Empty;
+                string firstValue = LienSuivant(values) ?? string.Empty;
                 // The link header's "next" entry is made relative to the client base address and
                 // stripped of its angle brackets. The loop stops when the header has no "next"
                 // entry.
@@ -75,7 +75,7 @@ namespace RENSATIX
                     break;
 
                 IEnumerable<string> values = response.Headers.GetValues("link");
-                string firstValue = string.Join(",", values).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\"")) ?? string.Empty;
+                string firstValue = LienSuivant(values) ?? string.Empty;
                 // Same paging as for products. The collects gathered here are not used further in
                 // this method.
                 requestUrl = firstValue.Replace(client.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
@@ -358,7 +358,7 @@ namespace RENSATIX
                     break;
 
                 IEnumerable<string> values = response.Headers.GetValues("link");
-                string firstValue = string.Join(",", values).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\"")) ?? string.Empty;
+                string firstValue = LienSuivant(values) ?? string.Empty;
                 requestUrl = firstValue.Replace(client.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
 
             } while (requestUrl.IndexOf("next") >= 0);

@@ -51,7 +51,7 @@ namespace RENSATIX
                 if (rootobject.products.Length < 250)
                     break;
                 var liens = response.Headers.GetValues("link");
-                var lien = string.Join(",", liens).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\"")) ?? "";
+                var lien = LienSuivant(liens) ?? "";
                 // The link header's "next" entry has the base address and angle brackets stripped,
                 // leaving a relative path the same client can request.
                 requestUri = lien.Split(';')[0].Trim().Replace(client.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
@@ -80,7 +80,7 @@ namespace RENSATIX
                 if (rootCollects.collects.Length < 250)
                     break;
                 var liens = response.Headers.GetValues("link");
-                var lien = string.Join(",", liens).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\"")) ?? "";
+                var lien = LienSuivant(liens) ?? "";
                 requestUri = lien.Split(';')[0].Trim().Replace(client.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
 
                 if (lien.IndexOf("next") < 0)

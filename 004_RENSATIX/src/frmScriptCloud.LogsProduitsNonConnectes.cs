@@ -67,7 +67,7 @@ namespace RENSATIX
 
                 //Essentiel pour le pagnation Shopify
                 IEnumerable<string> headerValues = httpResponse.Headers.GetValues("link");
-                string headerValue = string.Join(",", headerValues).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\"")) ?? string.Empty;
+                string headerValue = LienSuivant(headerValues) ?? string.Empty;
 
                 reqString = headerValue.Replace(clientRensatix.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
 
@@ -397,7 +397,7 @@ namespace RENSATIX
 
                 //Essentiel pour le pagnation Shopify
                 IEnumerable<string> headerValues = httpResponse.Headers.GetValues("link");
-                string headerValue = string.Join(",", headerValues).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\"")) ?? string.Empty;
+                string headerValue = LienSuivant(headerValues) ?? string.Empty;
 
                 reqProduct = headerValue.Replace(clientRensatix.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
 
@@ -414,7 +414,7 @@ namespace RENSATIX
 
                 //Essentiel pour le pagnation Shopify
                 IEnumerable<string> headerValues = httpResponse.Headers.GetValues("link");
-                string headerValue = string.Join(",", headerValues).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\"")) ?? string.Empty;
+                string headerValue = LienSuivant(headerValues) ?? string.Empty;
 
                 reqString = headerValue.Replace(clientRensatix.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
 

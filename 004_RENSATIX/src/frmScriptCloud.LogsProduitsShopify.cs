@@ -54,7 +54,7 @@ namespace RENSATIX
                 {
                     break;
                 }
-                string link = string.Join(",", linklist).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\""));
+                string link = LienSuivant(linklist);
                 if (link == null)
                 {
                     break;
@@ -77,7 +77,7 @@ namespace RENSATIX
                 }
 
                 IEnumerable<string> linklist = response.Headers.GetValues("link");
-                string link = string.Join(",", linklist).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\"")) ?? string.Empty;
+                string link = LienSuivant(linklist) ?? string.Empty;
                 lien = link.Replace(client.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
             }
             while (!(lien.IndexOf("next") < 0));
@@ -363,7 +363,7 @@ namespace RENSATIX
                 }
 
                 IEnumerable<string> linklist = response.Headers.GetValues("link");
-                string link = string.Join(",", linklist).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\"")) ?? string.Empty;
+                string link = LienSuivant(linklist) ?? string.Empty;
                 lien = link.Replace(client.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
             }
             while (!(lien.IndexOf("next") < 0));
@@ -462,7 +462,7 @@ namespace RENSATIX
                 }
 
                 IEnumerable<string> linklist = response.Headers.GetValues("link");
-                string link = string.Join(",", linklist).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\"")) ?? string.Empty;
+                string link = LienSuivant(linklist) ?? string.Empty;
                 lien = link.Replace(client.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
             }
             while (!(lien.IndexOf("next") < 0));

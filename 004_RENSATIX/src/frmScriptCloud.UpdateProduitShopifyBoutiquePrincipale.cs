@@ -51,7 +51,7 @@ namespace RENSATIX
                 // address and the angle brackets leaves a relative path that HttpClientGetAsync
                 // can request against the same client.
                 IEnumerable<string> values = response.Headers.GetValues("link");
-                string result = (string.Join(",", values).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\"")) ?? string.Empty).Trim();
+                string result = (LienSuivant(values) ?? string.Empty).Trim();
                 urlString = result.Replace(client.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
 
             }
@@ -71,7 +71,7 @@ namespace RENSATIX
                 if (dataCollect.collects.Length < 250) break;
 
                 IEnumerable<string> values = response.Headers.GetValues("link");
-                string result = (string.Join(",", values).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\"")) ?? string.Empty).Trim();
+                string result = (LienSuivant(values) ?? string.Empty).Trim();
                 urlString = result.Replace(client.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
 
             }

@@ -81,7 +81,7 @@ namespace RENSATIX
                 // GetValues throws if the response has no Link header. This can only happen here
                 // after a full page.
                 IEnumerable<string> headerValues = responseMessage.Headers.GetValues("link");
-                var linkValue = string.Join(",", headerValues).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\"")) ?? string.Empty;
+                var linkValue = LienSuivant(headerValues) ?? string.Empty;
                 // Stripping the base address and the angle brackets turns the absolute Link value
                 // into a relative path that the client can request. The loop condition then
                 // continues only while that value contains "next".
@@ -103,7 +103,7 @@ namespace RENSATIX
                 if (dataJsonCollects.collects.Length < 250)
                     break;
                 IEnumerable<string> headerValues = responseMessage.Headers.GetValues("link");
-                var linkValue = string.Join(",", headerValues).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\"")) ?? string.Empty;
+                var linkValue = LienSuivant(headerValues) ?? string.Empty;
                 urlCollect = linkValue.Replace(sharedClient.BaseAddress.ToString(), "").Replace("<", "").Replace(">", "");
             }
             while (urlCollect.IndexOf("next") >= 0);

@@ -382,6 +382,12 @@ namespace RENSATIX
             return response;
         }
         /// <summary>
+        /// The entry marked rel="next" among the values of a Shopify link header, or null when there is
+        /// none. One value may hold several comma-separated entries (rel="previous" and rel="next").
+        /// </summary>
+        private static string LienSuivant(IEnumerable<string> valeurs) =>
+            string.Join(",", valeurs).Split(',').FirstOrDefault(l => l.Contains("rel=\"next\""));
+        /// <summary>
         /// Same retry rule as HttpClientGetAsync, applied to a JSON PUT. The entity is added to the
         /// exception text so the failing payload can be found in the log.
         /// </summary>
