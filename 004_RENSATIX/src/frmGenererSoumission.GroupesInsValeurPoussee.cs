@@ -980,15 +980,7 @@ namespace RENSATIX
 
                                 string request = string.Empty;
 
-                                if (projet.TypeDeLigne == Projet.TypeLigne.produits && projet.IdSousGroupe == 0)
-                                {
-                                    projet.Modifie = false;
-
-                                    projet.NbrLogement = System.Convert.ToInt32(e.Value);
-
-                                    request += projet.UpdateString();
-                                }
-                                else if (projet.TypeDeLigne == Projet.TypeLigne.produits && projet.IdSousGroupe > 0)
+                                if (projet.TypeDeLigne == Projet.TypeLigne.produits && projet.IdSousGroupe >= 0)
                                 {
                                     projet.Modifie = false;
 
