@@ -196,7 +196,7 @@ namespace RENSATIX
             decimal qteEnsemble = Math.Max(1, Convert.ToInt32(Methodes.champDecimal(txtQte.Text)));
 
             //Faire le total de tous les produit « qté × ((prix - (prix × %escompte)) rounde 2 » pour obtenir le total actuel 
-            decimal totalValeur = lstEnsembleDetails.Sum(d => Math.Round((Math.Round(d.PrixDetail - ((d.PrixDetail * (d.Escompte / 100))), 2, MidpointRounding.AwayFromZero) * (d.Quantite * (qteEnsemble > decimal.Zero ? qteEnsemble : 1))), 2, MidpointRounding.AwayFromZero));
+            decimal totalValeur = lstEnsembleDetails.Sum(d => Math.Round((Math.Round(d.PrixDetail - ((d.PrixDetail * (d.Escompte / 100))), 2, MidpointRounding.AwayFromZero) * (d.Quantite * qteEnsemble)), 2, MidpointRounding.AwayFromZero));
 
             // Valeur ajustement = ( prixDesiree * Qté ) - Total des produits ( qté×((prix - (prix × %escompte)) rounde 2 )
             decimal valeurAjustement = Math.Round(prixDesiree * qteEnsemble - totalValeur, 2, MidpointRounding.AwayFromZero);
@@ -254,7 +254,7 @@ namespace RENSATIX
             decimal qteEnsemble = Math.Max(1, Convert.ToInt32(Methodes.champDecimal(txtQte.Text)));
 
             //Faire le total de tous les produit « qté × ((prix - (prix × %escompte)) rounde 2 » pour obtenir le total actuel 
-            decimal totalValeur = lstEnsembleDetails.Sum(d => Math.Round((Math.Round(d.PrixDetail - ((d.PrixDetail * (d.Escompte / 100))), 2, MidpointRounding.AwayFromZero) * (d.Quantite * (qteEnsemble > decimal.Zero ? qteEnsemble : 1))), 2, MidpointRounding.AwayFromZero));
+            decimal totalValeur = lstEnsembleDetails.Sum(d => Math.Round((Math.Round(d.PrixDetail - ((d.PrixDetail * (d.Escompte / 100))), 2, MidpointRounding.AwayFromZero) * (d.Quantite * qteEnsemble)), 2, MidpointRounding.AwayFromZero));
 
             // Valeur ajustement = ( prixDesiree * Qté ) - Total des produits ( qté×((prix - (prix × %escompte)) rounde 2 )
             decimal valeurAjustement = Math.Round(prixDesiree * qteEnsemble - totalValeur, 2, MidpointRounding.AwayFromZero);
