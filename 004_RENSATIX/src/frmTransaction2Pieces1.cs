@@ -131,7 +131,7 @@ namespace RENSATIX
 
             // Awning products get no cost or price here. On the "gardeto" database only the
             // supplier is taken, from the given lot or else from the latest lot.
-            if (cat != null && cat.CategoriePourStoreToile)
+            if (cat.CategoriePourStoreToile)
             {
                 cout = 0;
                 prix = 0;
@@ -182,7 +182,7 @@ namespace RENSATIX
             {
                 // For categories that reserve the available quantity, the cost depends on the
                 // transaction type. Quotes always use the supplier price.
-                if (cat != null && cat.ModeDeReservation == Categories.ModeReservation.reserveQteDisponible)
+                if (cat.ModeDeReservation == Categories.ModeReservation.reserveQteDisponible)
                 {
                     decimal prixFourUn = 0;
                     decimal prixFourZero = 0;
@@ -472,67 +472,64 @@ namespace RENSATIX
                 }
             }
 
-            if (cat != null)
+            List<EntentePrixClient.Categorie> ententeCategorie = Singleton.GetInstance.GetDatabase2.GetFacturation.GetEntenteParCategorie(commande, transactionEnCours.IdClient, cat.IdCategorie);
+
+            ententeCategorie.RemoveAll(ent => ent.EntrerEnVigueur.Date > DateTime.Now.Date);
+            ententeCategorie.RemoveAll(ent => ent.EntenteExpire && ent.ValideJusquau.HasValue && ent.ValideJusquau.Value.Date < DateTime.Now.Date);
+            // Category agreements tied to another manufacturer are dropped. Agreements without
+            // a manufacturer stay.
+            ententeCategorie.RemoveAll(c => !string.IsNullOrWhiteSpace(c.Fabricant) && c.Fabricant != (produit.Fabricant == null ? string.Empty : produit.Fabricant));
+            // When an agreement matches the product's manufacturer exactly, only those
+            // agreements are kept, so they win over general category agreements.
+            if (!string.IsNullOrWhiteSpace(produit.Fabricant) && ententeCategorie.Exists(c => c.Fabricant == produit.Fabricant))
             {
-                List<EntentePrixClient.Categorie> ententeCategorie = Singleton.GetInstance.GetDatabase2.GetFacturation.GetEntenteParCategorie(commande, transactionEnCours.IdClient, cat.IdCategorie);
+                ententeCategorie.RemoveAll(ent => ent.Fabricant != (produit.Fabricant == null ? string.Empty : produit.Fabricant));
+            }
 
-                ententeCategorie.RemoveAll(ent => ent.EntrerEnVigueur.Date > DateTime.Now.Date);
-                ententeCategorie.RemoveAll(ent => ent.EntenteExpire && ent.ValideJusquau.HasValue && ent.ValideJusquau.Value.Date < DateTime.Now.Date);
-                // Category agreements tied to another manufacturer are dropped. Agreements without
-                // a manufacturer stay.
-                ententeCategorie.RemoveAll(c => !string.IsNullOrWhiteSpace(c.Fabricant) && c.Fabricant != (produit.Fabricant == null ? string.Empty : produit.Fabricant));
-                // When an agreement matches the product's manufacturer exactly, only those
-                // agreements are kept, so they win over general category agreements.
-                if (!string.IsNullOrWhiteSpace(produit.Fabricant) && ententeCategorie.Exists(c => c.Fabricant == produit.Fabricant))
+            if (ententeCategorie.Count > 0)
+            {
+                if (ententeCategorie.Count(c => c.Escompte.HasValue && c.Escompte.Value > decimal.Zero) > 0)
                 {
-                    ententeCategorie.RemoveAll(ent => ent.Fabricant != (produit.Fabricant == null ? string.Empty : produit.Fabricant));
-                }
-
-                if (ententeCategorie.Count > 0)
-                {
-                    if (ententeCategorie.Count(c => c.Escompte.HasValue && c.Escompte.Value > decimal.Zero) > 0)
+                    // The same rules as the product agreement apply: the highest discount,
+                    // then chained discounts rounded to cents.
+                    pourcentCategorie = ententeCategorie.FindAll(c => c.Escompte.HasValue).Max(c => c.Escompte.Value);
+                    if (!clt.AppliquerRabaisFacturation || typeEnCours == Transaction.TypeDeTransaction.factureDirecte)
                     {
-                        // The same rules as the product agreement apply: the highest discount,
-                        // then chained discounts rounded to cents.
-                        pourcentCategorie = ententeCategorie.FindAll(c => c.Escompte.HasValue).Max(c => c.Escompte.Value);
-                        if (!clt.AppliquerRabaisFacturation || typeEnCours == Transaction.TypeDeTransaction.factureDirecte)
-                        {
-                            pourcentEscompte = pourcentCategorie;
-                        }
-
-                        oCategorie = Math.Round(prix - (prix * pourcentCategorie), 2, MidpointRounding.AwayFromZero);
-
-                        if (ententeCategorie.Count(c => c.Escompte2.HasValue && c.Escompte2.Value > decimal.Zero) > 0)
-                        {
-                            decimal esc2 = ententeCategorie.FindAll(c => c.Escompte2.HasValue).Max(c => c.Escompte2.Value);
-                            oCategorie = Math.Round(oCategorie - (oCategorie * esc2), 2, MidpointRounding.AwayFromZero);
-
-                            if (ententeCategorie.Count(c => c.Escompte3.HasValue && c.Escompte3.Value > decimal.Zero) > 0)
-                            {
-                                decimal esc3 = ententeCategorie.FindAll(c => c.Escompte3.HasValue).Max(c => c.Escompte3.Value);
-                                oCategorie = Math.Round(oCategorie - (oCategorie * esc3), 2, MidpointRounding.AwayFromZero);
-                            }
-
-                            pourcentEscompte = 0;
-                        }
+                        pourcentEscompte = pourcentCategorie;
                     }
-                    else if (ententeCategorie.Count(c => c.TypePrix != EntentePrixClient.TypeDePrix.na) > 0)
+
+                    oCategorie = Math.Round(prix - (prix * pourcentCategorie), 2, MidpointRounding.AwayFromZero);
+
+                    if (ententeCategorie.Count(c => c.Escompte2.HasValue && c.Escompte2.Value > decimal.Zero) > 0)
                     {
-                        decimal[] prixP = new decimal[3];
+                        decimal esc2 = ententeCategorie.FindAll(c => c.Escompte2.HasValue).Max(c => c.Escompte2.Value);
+                        oCategorie = Math.Round(oCategorie - (oCategorie * esc2), 2, MidpointRounding.AwayFromZero);
 
-                        if (ententeCategorie.Count(c => c.TypePrix == EntentePrixClient.TypeDePrix.prix1) > 0)
-                            prixP[0] = Convert.ToDecimal(produit.Prix1);
-                        if (ententeCategorie.Count(c => c.TypePrix == EntentePrixClient.TypeDePrix.prix2) > 0)
-                            prixP[1] = Convert.ToDecimal(produit.Prix2);
-                        if (ententeCategorie.Count(c => c.TypePrix == EntentePrixClient.TypeDePrix.prix3) > 0)
-                            prixP[2] = Convert.ToDecimal(produit.Prix3);
-
-                        if (prixP.Count(p => p > 0) > 0)
+                        if (ententeCategorie.Count(c => c.Escompte3.HasValue && c.Escompte3.Value > decimal.Zero) > 0)
                         {
-                            decimal prixT = prixP.ToList().FindAll(p => p > decimal.Zero).Min(p => p);
-                            if (prixT > decimal.Zero)
-                                oCategorie = prixT;
+                            decimal esc3 = ententeCategorie.FindAll(c => c.Escompte3.HasValue).Max(c => c.Escompte3.Value);
+                            oCategorie = Math.Round(oCategorie - (oCategorie * esc3), 2, MidpointRounding.AwayFromZero);
                         }
+
+                        pourcentEscompte = 0;
+                    }
+                }
+                else if (ententeCategorie.Count(c => c.TypePrix != EntentePrixClient.TypeDePrix.na) > 0)
+                {
+                    decimal[] prixP = new decimal[3];
+
+                    if (ententeCategorie.Count(c => c.TypePrix == EntentePrixClient.TypeDePrix.prix1) > 0)
+                        prixP[0] = Convert.ToDecimal(produit.Prix1);
+                    if (ententeCategorie.Count(c => c.TypePrix == EntentePrixClient.TypeDePrix.prix2) > 0)
+                        prixP[1] = Convert.ToDecimal(produit.Prix2);
+                    if (ententeCategorie.Count(c => c.TypePrix == EntentePrixClient.TypeDePrix.prix3) > 0)
+                        prixP[2] = Convert.ToDecimal(produit.Prix3);
+
+                    if (prixP.Count(p => p > 0) > 0)
+                    {
+                        decimal prixT = prixP.ToList().FindAll(p => p > decimal.Zero).Min(p => p);
+                        if (prixT > decimal.Zero)
+                            oCategorie = prixT;
                     }
                 }
             }
@@ -838,7 +835,7 @@ namespace RENSATIX
 
             // The quantity of an existing line is adjusted to the new product and lot, except on
             // set lines that keep the same product.
-            if (detailEnCours != null && Methodes.champDecimal(txtQte.Text) != decimal.Zero && produit != null && cat != null &&  !(detailEnCours.IdProduit == produit.id && _multCategoriePrixVente == true))
+            if (detailEnCours != null && Methodes.champDecimal(txtQte.Text) != decimal.Zero && produit != null &&  !(detailEnCours.IdProduit == produit.id && _multCategoriePrixVente == true))
             {
                 if (stck == null && cat.ModeDeReservation != Categories.ModeReservation.nonApplicable)
                     stck = Singleton.GetInstance.GetDatabase2.GetFacturation.GetDernierStockPourProduit(commande, produit.id);
@@ -861,7 +858,7 @@ namespace RENSATIX
                 // When the parameters require it, the price is cleared for the user to validate
                 // whenever nothing is available and no clearance, promotion or agreement price
                 // applies. This is skipped for categories configured in a manufacturing process.
-                if (parametre.UsagerDoitValiderPrixDetail && cat != null && cat.ModeDeReservation != Categories.ModeReservation.nonApplicable && inv.disponible <= decimal.Zero && prixProdLiq <= decimal.Zero && prixPromotion <= decimal.Zero && prixEntente <= decimal.Zero)
+                if (parametre.UsagerDoitValiderPrixDetail && cat.ModeDeReservation != Categories.ModeReservation.nonApplicable && inv.disponible <= decimal.Zero && prixProdLiq <= decimal.Zero && prixPromotion <= decimal.Zero && prixEntente <= decimal.Zero)
                 {
                     if (Singleton.GetInstance.GetModuleFabricationActif == false || Singleton.GetInstance.GetDatabase2.GetFabrication.CategorieConfigureeDansProcede(commande, cat.IdCategorie) == false)
                     {
@@ -870,7 +867,7 @@ namespace RENSATIX
                     }
                 }
             }
-            else if (detailEnCours == null && parametre.UsagerDoitValiderPrixDetail && cat != null && (cat.ModeDeReservation != Categories.ModeReservation.nonApplicable || cat.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.nonGestionInventaire) && (prixProdLiq <= decimal.Zero && prixPromotion <= decimal.Zero) && prixEntente <= decimal.Zero)
+            else if (detailEnCours == null && parametre.UsagerDoitValiderPrixDetail && (cat.ModeDeReservation != Categories.ModeReservation.nonApplicable || cat.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.nonGestionInventaire) && (prixProdLiq <= decimal.Zero && prixPromotion <= decimal.Zero) && prixEntente <= decimal.Zero)
             {
                 if (Singleton.GetInstance.GetModuleFabricationActif == false || Singleton.GetInstance.GetDatabase2.GetFabrication.CategorieConfigureeDansProcede(commande, cat.IdCategorie) == false)
                 {
