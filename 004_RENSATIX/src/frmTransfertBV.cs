@@ -181,14 +181,13 @@ namespace RENSATIX
                     var lstPriorite = Singleton.GetInstance.GetDatabase.GetPriorite.GetPrioriteParIdLigneTransac(dtl.IdLigneTransaction, null);
                     quantite = lstPriorite.FindAll(p => p.IdSuccursale != Convert.ToInt32(cmbSuccursaleCible.SelectedValue)).Sum(p => p.Quantite);
                 }
-                else
+                else if (dtl.IdStock.HasValue)
                 {
                     // When the reserve is ignored, the on-hand plus on-order stock of every active
                     // branch except the target counts. A line without a stock id counts no stock.
                     foreach (Succursale succ in Singleton.GetInstance.LstSuccursales.FindAll(s => s.statut == true))
                     {
                         if (succ.numero == Convert.ToInt32(cmbSuccursaleCible.SelectedValue)) continue;
-                        if (!dtl.IdStock.HasValue) continue;
 
                         GetDatabase.StructInventaire strInfos = Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(dtl.IdStock.Value, succ.numero, false);
                         quantite += strInfos.enmain + strInfos.encommande;
