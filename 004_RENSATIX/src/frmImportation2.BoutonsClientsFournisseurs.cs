@@ -206,7 +206,8 @@ namespace RENSATIX
             }
             string[] default_lang = { "CUSTOMER NUMBER", "TYPE", "LANGUAGE", "FIRST NAME", "LAST NAME", "ADDRESS", "CITY", "COUNTRY", "PROVINCE", "STATE", "ZIP CODE", "SORT KEY", "EMAIL", "WEBSITE", "PHONE NUMBER", "PHONE EXTENSION", "CONTACT NAME", "CONTACT EMAIL", "CONTACT PHONE NUMBER", "CONTACT PHONE NUMBER EXT.", "CONTACT NAME", "CONTACT EMAIL", "CONTACT PHONE NUMBER", "CONTACT PHONE NUMBER EXT.", "CONTACT NAME", "CONTACT EMAIL", "CONTACT PHONE NUMBER", "CONTACT PHONE NUMBER EXT.", "NOTES" };
             string[] fr_lang = { "NUMÉRO DE CLIENT", "TYPE", "LANGUE", "PRÉNOM", "NOM", "ADRESSE", "VILLE", "PAYS", "PROVINCE / ÉTAT", "CODE POSTAL", "CLÉ DE TRI", "COURRIEL", "SITE WEB", "TÉLÉPHONE", "POSTE", "TYPE TÉLÉPHONE", "TÉLÉPHONE", "POSTE", "TYPE TÉLÉPHONE", "FACTURÉ À", "VENDEUR", "GROUPE DE TAXES", "TERME DE PAIEMENT", "CRÉDIT", "LIMITE DE CRÉDIT", "NOM CONTACT", "COURRIEL CONTACT", "TÉLÉPHONE CONTACT", "NUMÉROS DE POSTE CONTACT", "DÉPARTEMENT CONTACT", "NOM CONTACT", "COURRIEL CONTACT", "TÉLÉPHONE CONTACT", "NUMÉROS DE POSTE CONTACT", "DÉPARTEMENT CONTACT", "NOM CONTACT", "COURRIEL CONTACT", "TÉLÉPHONE CONTACT", "NUMÉROS DE POSTE CONTACT", "DÉPARTEMENT CONTACT", "ÉTAT DE COMPTE", "NOTES", "BANNIÈRE / RÉGION", "NUMÉRO MARCHAND", "TRANSPORTEUR (FOURNISSEUR)", "TRANSPORT - ENTENTE DE TRANSPORT", "TRANSPORT - ENTENTE DE PAIEMENT", "PICKUP (le client ramasse son stock chez le fournisseur)", "NUMÉRO DE COMPTE CHEZ LE TRANSPORTEUR", "CLIENT DEPUIS (yyyy-mm-jj)" };
-            if (!lines[0].Split(',').SequenceEqual(default_lang) && !lines[0].Split(',').SequenceEqual(fr_lang))
+            bool entete_anglais = lines[0].Split(',').SequenceEqual(default_lang);
+            if (!entete_anglais && !lines[0].Split(',').SequenceEqual(fr_lang))
             {
                 string msg;
                 if (Langue.IsAnglais()) msg = "Invalid format";
@@ -217,7 +218,6 @@ namespace RENSATIX
 
             // The header is skipped here. These rows are split with quote handling, so a quoted
             // field that holds a comma stays one cell and the indices line up with the header.
-            bool entete_anglais = lines[0].Split(',').SequenceEqual(default_lang);
             foreach (var line in lines.GetRange(1, (lines.Count - 1)))
             {
                 var split = SplitCsvLine(line);
