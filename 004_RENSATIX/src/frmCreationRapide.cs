@@ -1220,9 +1220,9 @@ namespace RENSATIX
                             lblNomFournisseur.Text = fournisseurEnCours.Nom;
                             txtFournisseur.Text = fournisseurEnCours.Numero;
                         }
-                        // Cost and price are copied from the last stock only when the loaded
-                        // product number equals the typed code, ignoring case; a match by barcode
-                        // or stock id leaves them blank.
+                        // Cost and price are copied from the last stock when there is one.
+                        // ViderDetail(p) put p's number in the code box, so the number test always
+                        // passes, for a match by barcode or stock id too.
                         if (stockEnCours != null && produitEnCours.numero.ToUpper() == txtCodeProduit.Text.ToUpper())
                         {
                             txtCout.Text = stockEnCours.coutAchat.ToString("C");
