@@ -132,7 +132,6 @@ namespace RENSATIX
                             qtemintotal.Maximum = temp;
                             qtemintotal.ACommander = lstMin[e.RowIndex].ACommander;
                         }
-
                     }
                     else if(temp == 0)
                     {
