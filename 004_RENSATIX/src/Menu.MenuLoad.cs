@@ -52,7 +52,7 @@ namespace RENSATIX
                 }
             }
 
-            //ETAPE 8 : cacher le panel des transactions abandonnées
+            //cacher le panel des transactions abandonnées
             pnlTransaction.Visible = false;
 
             // The start tab comes from the user's default menu. Any value not listed opens the

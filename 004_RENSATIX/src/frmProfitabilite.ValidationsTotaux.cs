@@ -458,7 +458,6 @@ namespace RENSATIX
             // Adding 1 turns the markup into a multiplier on cost. Example: 25 % gives 1.25.
             pourcentage += 1;
 
-            // #2670
             Transaction.ProfitabiliteDetail detailGele = lstDetail.Find(d => d.EnsembleGele);
             // When at least one frozen line exists, the multiplier is replaced by a ratio built
             // from the grand totals. The target price total is cost times the multiplier, minus
@@ -500,7 +499,7 @@ namespace RENSATIX
 
             foreach (Transaction.ProfitabiliteDetail dtl in lstDetail)
             {
-                // #2670 dtl.QteVendue < 0 
+                // dtl.QteVendue < 0 
                 if (dtl.IdFacture > 0
                     || dtl.TypeLigne == Transaction.Detail.TypeDeLigne.extra
                     || dtl.QteVendue < 0
@@ -557,7 +556,6 @@ namespace RENSATIX
 
             pourcentage += 1;
 
-            // #2670
             Transaction.ProfitabiliteDetail detailGele = lstDetail.Find(d => d.EnsembleGele);
             if (detailGele != null)
             {
@@ -595,7 +593,7 @@ namespace RENSATIX
 
             foreach (Transaction.ProfitabiliteDetail dtl in lstDetail)
             {
-                // #2670 dtl.QteVendue < 0 
+                // dtl.QteVendue < 0 
                 if (dtl.IdFacture > 0
                     || dtl.TypeLigne == Transaction.Detail.TypeDeLigne.extra
                     || dtl.QteVendue < 0
@@ -651,7 +649,6 @@ namespace RENSATIX
 
             pourcentage += 1;
 
-            // #2670
             Transaction.ProfitabiliteDetail detailGele = lstDetail.Find(d => d.EnsembleGele);
             if (detailGele != null)
             {
@@ -689,7 +686,7 @@ namespace RENSATIX
             // Apart from the skips, every line takes the total markup, with no category filter.
             foreach (Transaction.ProfitabiliteDetail dtl in lstDetail)
             {
-                // #2670 dtl.QteVendue < 0 
+                // dtl.QteVendue < 0 
                 if (dtl.IdFacture > 0
                     || dtl.TypeLigne == Transaction.Detail.TypeDeLigne.extra
                     || dtl.QteVendue < 0

@@ -552,7 +552,7 @@ namespace RENSATIX
                     return;
                 }
             }
-            // issue 169 – Avertissement lorsque l’on met en cueillette à une succursale en plus de la quantité dans le stock de cette succursale
+            // Avertissement lorsque l’on met en cueillette à une succursale en plus de la quantité dans le stock de cette succursale
             // fait uniquement pour mettre en cueillette non fait pour les autres appels
             if (appelePar == AppelerPar.tableauBordExpedition)
             {

@@ -145,7 +145,7 @@ namespace RENSATIX
 
 
                     if (typeEnCours == Entites.Transaction.TypeDeTransaction.bonDeVente && cat != null
-                        && (((dtl.QteExpedie ?? 0) > 0) ||//les lignes qui ont une qté expédié doivent pouvoir etre Divisée. #2569
+                        && (((dtl.QteExpedie ?? 0) > 0) ||//les lignes qui ont une qté expédié doivent pouvoir etre Divisée.
                         (cat.ModeDeReservation == Entites.Categories.ModeReservation.nonApplicable
                         && cat.AucuneIncidenceEnInv != Entites.Categories.AucuneIncidenceInv.nonGestionInventaire //produit de service ou consigne ou nomenclature n'a pas besoin de diviser sa ligne)
                         || (dtl.StatutEnCours.Count(s => s == Entites.Transaction.Detail.Statut.enAttente) > 0
@@ -159,7 +159,7 @@ namespace RENSATIX
                         mnuDiviserLigne.Enabled = false;
 
                     if (dtl.IdProduit != null && dtl.IdProduit > 0 && dtl.IdProduit == Entites.Singleton.GetInstance.Parametre.IdProduitSurchargeAchat)
-                        mnuDiviserLigne.Enabled = false; //#2505 on peut plus diviser une ligne d'ajustement sucharge.
+                        mnuDiviserLigne.Enabled = false; // on peut plus diviser une ligne d'ajustement sucharge.
 
                     //activer le menu de reservation ulterieure si il reste des réservations
                     if (typeEnCours == Entites.Transaction.TypeDeTransaction.bonDeVente

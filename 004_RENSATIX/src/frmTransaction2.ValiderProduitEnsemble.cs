@@ -31,7 +31,7 @@ namespace RENSATIX
 
                 // The sales ledger account is required only when invoicing. Quotes and sales
                 // orders skip this check.
-                if (typeEnCours == Transaction.TypeDeTransaction.facture || typeEnCours == Transaction.TypeDeTransaction.factureDirecte)//#1862
+                if (typeEnCours == Transaction.TypeDeTransaction.facture || typeEnCours == Transaction.TypeDeTransaction.factureDirecte)
                 {
                     if (produit.Categorie != null && produit.Categorie.IdCompteGLVente <= 0)
                     {
@@ -153,7 +153,7 @@ namespace RENSATIX
                 // On a direct invoice, an item in a category without reservation and with no
                 // pending action is marked for an insufficient-quantity check. It carries the
                 // branch's available quantity.
-                if (typeEnCours == Transaction.TypeDeTransaction.factureDirecte && //#4093
+                if (typeEnCours == Transaction.TypeDeTransaction.factureDirecte &&
                     produit.Categorie != null && produit.Categorie.ModeDeReservation == Interfaces.Entites.Categorie.ModeReservation.nonApplicable &&
                     !dtl.ActionEnCours.HasValue)
                 {
@@ -182,7 +182,7 @@ namespace RENSATIX
                             // When the customer has the discount applied at billing, the rate is
                             // not put on the line, except on a direct invoice. prix1 is still
                             // computed either way.
-                            if (!validerProduitEnsemble.Client.AppliquerRabaisFacturation || typeEnCours == Transaction.TypeDeTransaction.factureDirecte)//#3475 Le rabais doit s'appliquer quoi quil arrive pour un client AAC
+                            if (!validerProduitEnsemble.Client.AppliquerRabaisFacturation || typeEnCours == Transaction.TypeDeTransaction.factureDirecte)// Le rabais doit s'appliquer quoi quil arrive pour un client AAC
                                 escomptePlusHaut = escompte1tmp;
                             // Discount levels compound on the price already reduced and are
                             // rounded to cents at each step. For example, with prix 100.00, 0.10
@@ -207,7 +207,7 @@ namespace RENSATIX
                                 escomptePlusHaut = 0;
                             }
                         }
-                        else if (produit.EntentesParProduit.Count(c => c.TypePrix != Interfaces.Entites.EntentePrixClient.TypeDePrix.na) > 0)//#3215 et #3582
+                        else if (produit.EntentesParProduit.Count(c => c.TypePrix != Interfaces.Entites.EntentePrixClient.TypeDePrix.na) > 0)
                         {
                             // Slot 0, 1 and 2 are filled with Prix1, Prix2 and Prix3 only when
                             // some agreement names that level. The lowest positive filled level is
@@ -235,7 +235,7 @@ namespace RENSATIX
                         if (produit.EntentesParCategorie.Count(c => c.Escompte.HasValue && c.Escompte.Value > 0) > 0)
                         {
                             prix2 = produit.EntentesParCategorie.FindAll(c => c.Escompte.HasValue).Max(c => c.Escompte.Value);
-                            if (!validerProduitEnsemble.Client.AppliquerRabaisFacturation || typeEnCours == Transaction.TypeDeTransaction.factureDirecte)//#3475 Le rabais doit s'appliquer quoi quil arrive pour un client AAC
+                            if (!validerProduitEnsemble.Client.AppliquerRabaisFacturation || typeEnCours == Transaction.TypeDeTransaction.factureDirecte)// Le rabais doit s'appliquer quoi quil arrive pour un client AAC
                                 escompte1 = prix2;
 
                             prix3 = Math.Round(prix - (prix * prix2), 2, MidpointRounding.AwayFromZero);
@@ -256,7 +256,7 @@ namespace RENSATIX
                                 escompte1 = 0;
                             }
                         }
-                        else if (produit.EntentesParCategorie.Count(c => c.TypePrix != Interfaces.Entites.EntentePrixClient.TypeDePrix.na) > 0)//#3215 et #3582
+                        else if (produit.EntentesParCategorie.Count(c => c.TypePrix != Interfaces.Entites.EntentePrixClient.TypeDePrix.na) > 0)
                         {
                             decimal[] lstP = new decimal[3];
 
@@ -348,7 +348,7 @@ namespace RENSATIX
                                 }
                                 else if ((decimal)produit.Produit.EscomptePromotion > 0 && escompteActuel > 0 && (decimal)produit.Produit.EscomptePromotion < escompteActuel)
                                     prix4 = 0;
-                                else if ((decimal)produit.Produit.EscomptePromotion > 0 && prix4 > escompteCalcul && escompteCalcul > 0 && validerProduitEnsemble.Client.AppliquerRabaisFacturation && transactionEnCours.TypeTransaction != Transaction.TypeDeTransaction.soumission)//#1501
+                                else if ((decimal)produit.Produit.EscomptePromotion > 0 && prix4 > escompteCalcul && escompteCalcul > 0 && validerProduitEnsemble.Client.AppliquerRabaisFacturation && transactionEnCours.TypeTransaction != Transaction.TypeDeTransaction.soumission)
                                     prix4 = 0;
 
                                 // Keeps the promotional price from going negative when a rate is
@@ -408,7 +408,7 @@ namespace RENSATIX
                         {
                             if (escompteCalcul < prix4)
                             {
-                                if (!validerProduitEnsemble.Client.AppliquerRabaisFacturation || (validerProduitEnsemble.Client.AppliquerRabaisFacturation && typeEnCours != Transaction.TypeDeTransaction.bonDeVente)) //#1597        //#1712
+                                if (!validerProduitEnsemble.Client.AppliquerRabaisFacturation || (validerProduitEnsemble.Client.AppliquerRabaisFacturation && typeEnCours != Transaction.TypeDeTransaction.bonDeVente))
                                     prix = escompteCalcul;
                             }
                             else if (prix4 <= escompteCalcul)
@@ -420,7 +420,7 @@ namespace RENSATIX
                         }
                         else if (escompteCalcul > 0)
                         {
-                            if (!validerProduitEnsemble.Client.AppliquerRabaisFacturation || (validerProduitEnsemble.Client.AppliquerRabaisFacturation && typeEnCours != Transaction.TypeDeTransaction.bonDeVente))  //#1597    //#1712
+                            if (!validerProduitEnsemble.Client.AppliquerRabaisFacturation || (validerProduitEnsemble.Client.AppliquerRabaisFacturation && typeEnCours != Transaction.TypeDeTransaction.bonDeVente))
                                 prix = escompteCalcul;
                         }
                         else if (prix4 > 0)

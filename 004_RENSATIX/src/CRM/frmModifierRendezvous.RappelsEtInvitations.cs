@@ -318,7 +318,7 @@ namespace RENSATIX.CRM
             }
             if (selectedAccount == null)
             {
-                //#1318 Correction pour les utilisateurs qui sont peut-être mal configurés pour utiliser outlook. Dans le cas ou on trouve un compte qui correspond, au message d'erreur.
+                //Correction pour les utilisateurs qui sont peut-être mal configurés pour utiliser outlook. Dans le cas ou on trouve un compte qui correspond, au message d'erreur.
                 string msg;
                 string accountNames = string.Empty;
                 foreach (Microsoft.Office.Interop.Outlook.Account acct in accounts)

@@ -363,7 +363,7 @@ namespace RENSATIX.Entites
         {
             get
             {
-                //ligne 3, modif pour que total soit égal au calcul de acomba pour comparer avec l'acomba. si total acomba ne balancait pas... (cas #498)
+                //ligne 3, modif pour que total soit égal au calcul de acomba pour comparer avec l'acomba. si total acomba ne balancait pas...
                 decimal total = Math.Round(prix - (prix * escomptePourcentage), 2, MidpointRounding.AwayFromZero);
                 // The quantity is a double and is converted to decimal only at this step. A
                 // quantity of 2.5 with a unit price of 9.99 gives 24.975, which rounds to 24.98.
