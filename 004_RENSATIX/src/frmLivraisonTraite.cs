@@ -9,7 +9,7 @@ namespace RENSATIX
 {
     public partial class frmLivraisonTraite : Qios.DevSuite.Components.Ribbon.QRibbonForm
     {
-#if false // déjà déclaré dans FrmLivraisonTraite.au3b.cs
+#if false // déjà déclaré dans frmLivraisonTraite.ChangerLocalisationLivraisons.cs
         Entites.Livraisons livraison = null;
 #endif
         Entites.TypeEntite statut = null;
