@@ -867,8 +867,8 @@ namespace RENSATIX.Comptabilite
                 {
                     if (ExchangeRate.HasValue && ExchangeRate.Value != decimal.One)
                     {
-                        decimal rate2 = decimal.One / ExchangeRate.Value;
-                        return Devise + "@" + rate2.ToString("N10");
+                        decimal tauxInverse = decimal.One / ExchangeRate.Value;
+                        return Devise + "@" + tauxInverse.ToString("N10");
                     }
                     else return string.Empty;
                 }

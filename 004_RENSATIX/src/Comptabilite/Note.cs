@@ -168,10 +168,10 @@ namespace RENSATIX.Comptabilite
                     MySqlDataReader dataReader = mySqlCommand.ExecuteReader();
                     // Only the presence of rows is used. The reader is not read and is left for
                     // the closing of the connection.
-                    bool flag = dataReader.HasRows;
+                    bool existe = dataReader.HasRows;
                     mySqlCommand.Connection.Close();
                     mySqlCommand.Parameters.Clear();
-                    return flag;
+                    return existe;
                 }
             }
             /// <summary>

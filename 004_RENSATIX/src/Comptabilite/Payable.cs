@@ -220,13 +220,13 @@ namespace RENSATIX.Comptabilite
                 command.CommandText = "select numero from payable order by numero desc limit 1;";
                 command.Connection.Open();
                 MySqlDataReader reader = command.ExecuteReader();
-                int num = 0;
-                if (reader.Read()) num = reader.GetInt32(0);
+                int numero = 0;
+                if (reader.Read()) numero = reader.GetInt32(0);
                 command.Connection.Close();
 
-                num++;
+                numero++;
 
-                return num;
+                return numero;
             }
         }
 

@@ -259,17 +259,17 @@ namespace RENSATIX.Comptabilite
         {
             using (Connexion con = new Connexion(true))
             {
-                int num = 0;
+                int numero = 0;
                 MySqlCommand cmd = con.MySqlCommande;
                 cmd.CommandText =
                     "select numero from recevable order by numero desc limit 1;";
                 cmd.Connection.Open();
                 MySqlDataReader myReader = cmd.ExecuteReader();
                 if (myReader.Read())
-                    num = myReader.GetInt32(0);
+                    numero = myReader.GetInt32(0);
                 cmd.Connection.Close();
-                num++;
-                return num;
+                numero++;
+                return numero;
             }
         }
 
