@@ -201,10 +201,10 @@ namespace RENSATIX.Entites
                     // The same rule applies as in Insert: the text before the first hyphen is kept
                     // and the suffix is incremented. A number with no hyphen throws at Remove(-1).
                     int index = numero.IndexOf("-");
-                    int num = Convert.ToInt32(numero.Substring(index + 1));
-                    num++;
+                    int suffixe = Convert.ToInt32(numero.Substring(index + 1));
+                    suffixe++;
                     numero = numero.Remove(index);
-                    numero = numero + "-" + num;
+                    numero = numero + "-" + suffixe;
                 }
 
                 // The connection is closed before numero is assigned, so the field changes only

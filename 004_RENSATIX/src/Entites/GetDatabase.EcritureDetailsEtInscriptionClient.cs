@@ -265,15 +265,15 @@ namespace RENSATIX.Entites
                     List<RENSATIX.Comptabilite.EcritureComptable> lst = new List<RENSATIX.Comptabilite.EcritureComptable>();
                     while (reader.Read())
                     {
-                        string description2 = null;
-                        if (reader.IsDBNull(3) == false) description2 = reader.GetString(3);
+                        string descriptionModele = null;
+                        if (reader.IsDBNull(3) == false) descriptionModele = reader.GetString(3);
                         string numeroCQue = null;
                         if (reader.IsDBNull(4) == false) numeroCQue = reader.GetString(4);
                         lst.Add(new RENSATIX.Comptabilite.EcritureComptable(
                             reader.GetInt32(0),
                             reader.GetInt32(1),
                             reader.GetDateTime(2),
-                            description2,
+                            descriptionModele,
                             numeroCQue,
                             0,
                             reader.GetString(5),

@@ -507,14 +507,14 @@ namespace RENSATIX.Entites
 
                 // Zero is returned when the id does not exist, so zero must not be a valid status
                 // number for callers to tell the two apart.
-                int num = 0;
+                int numero = 0;
 
-                if (dr.Read()) num = dr.GetInt32(0);
+                if (dr.Read()) numero = dr.GetInt32(0);
 
                 dr.Dispose();
                 commande.Parameters.Clear();
 
-                return num;
+                return numero;
             }
 
             public int GetIdInstallationBLPrepare(MySqlCommand commande)

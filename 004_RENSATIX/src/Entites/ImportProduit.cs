@@ -68,10 +68,10 @@ namespace RENSATIX.Entites
 			connexion.Commande.Parameters.Add("@idCat", MySqlDbType.Int32).Value = idCategorie;
 			connexion.Commande.CommandText = "select idfournisseur from import_produit where idfournisseur = @idFourn and idcategorie = @idCat;";
 			var reader = connexion.ExecuteReader();
-			bool flag = reader.HasRows;
+			bool existe = reader.HasRows;
 			connexion.ViderParametres();
 			connexion.Fermer();
-			return flag;
+			return existe;
         }
     }
 
