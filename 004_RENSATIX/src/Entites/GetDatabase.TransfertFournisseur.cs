@@ -33,21 +33,21 @@ namespace RENSATIX.Entites
                 {
                     MySqlCommand MyCommande = cnx.MySqlCommande;
                     if (idPayable > 0)
-                        MyCommande.Parameters.Add("@idPay", MySqlDbType.Int32).Value = (object)idPayable;
+                        MyCommande.Parameters.Add("@idPay", MySqlDbType.Int32).Value = idPayable;
                     if (type > -1)
-                        MyCommande.Parameters.Add("@type", MySqlDbType.Int32).Value = (object)type;
+                        MyCommande.Parameters.Add("@type", MySqlDbType.Int32).Value = type;
                     if (!string.IsNullOrWhiteSpace(numero))
-                        MyCommande.Parameters.Add("@num", MySqlDbType.String).Value = (object)string.Format("{0}%", (object)numero);
+                        MyCommande.Parameters.Add("@num", MySqlDbType.String).Value = string.Format("{0}%", numero);
                     if (!string.IsNullOrWhiteSpace(fourn))
-                        MyCommande.Parameters.Add("@fourn", MySqlDbType.String).Value = (object)string.Format("{0}%", (object)fourn);
+                        MyCommande.Parameters.Add("@fourn", MySqlDbType.String).Value = string.Format("{0}%", fourn);
                     if (!string.IsNullOrWhiteSpace(numeroCompte))
-                        MyCommande.Parameters.Add("@noCmp", MySqlDbType.String).Value = (object)string.Format("{0}%", (object)numeroCompte);
+                        MyCommande.Parameters.Add("@noCmp", MySqlDbType.String).Value = string.Format("{0}%", numeroCompte);
                     if (mtn != 0M)
-                        MyCommande.Parameters.Add("@mtn", MySqlDbType.Decimal).Value = (object)mtn;
+                        MyCommande.Parameters.Add("@mtn", MySqlDbType.Decimal).Value = mtn;
                     if (idDev > 0)
-                        MyCommande.Parameters.Add("@idDev", MySqlDbType.Int32).Value = (object)idDev;
+                        MyCommande.Parameters.Add("@idDev", MySqlDbType.Int32).Value = idDev;
                     if (idSuccursale > 0)
-                        MyCommande.Parameters.Add("@idSucc", MySqlDbType.Int32).Value = (object)idSuccursale;
+                        MyCommande.Parameters.Add("@idSucc", MySqlDbType.Int32).Value = idSuccursale;
                     // The date text is read as yyyy, yyyyMM or yyyyMMdd, giving a year, month or
                     // day filter. For example, 8 characters split 4+2+2 into year, month and day.
                     // Other lengths of 4 characters or more add no date filter.
@@ -73,13 +73,13 @@ namespace RENSATIX.Entites
                         {
                         }
                         if (year > 0)
-                            MyCommande.Parameters.Add("@year", MySqlDbType.Int32).Value = (object)year;
+                            MyCommande.Parameters.Add("@year", MySqlDbType.Int32).Value = year;
                         if (monthNum > 0)
-                            MyCommande.Parameters.Add("@month", MySqlDbType.Int32).Value = (object)monthNum;
+                            MyCommande.Parameters.Add("@month", MySqlDbType.Int32).Value = monthNum;
                         if (dayNum > 0)
-                            MyCommande.Parameters.Add("@day", MySqlDbType.Int32).Value = (object)dayNum;
+                            MyCommande.Parameters.Add("@day", MySqlDbType.Int32).Value = dayNum;
                     }
-                    MyCommande.Parameters.Add("@date", MySqlDbType.Date).Value = (object)date;
+                    MyCommande.Parameters.Add("@date", MySqlDbType.Date).Value = date;
                     // Each payment yields one header row (TypeLigne 0, amount 0, blank account)
                     // from this first half, and one row per GL account from the union half below.
                     // The header row carries the payable's currency; detail rows carry the
@@ -101,7 +101,7 @@ namespace RENSATIX.Entites
                             // The second half of the union reuses these same parameter names, so
                             // the Contains check stops the same value from being added twice.
                             if (!MyCommande.Parameters.Contains(nomParam))
-                                MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = (object)("%" + str + "%");
+                                MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = "%" + str + "%";
                             MyCommande.CommandText = MyCommande.CommandText + "and (f.nom like " + nomParam + " or f.nom_affichage like " + nomParam + " or f.cle_tri like " + nomParam + ") ";
                             i++;
                         }
@@ -144,7 +144,7 @@ namespace RENSATIX.Entites
                             {
                                 string nomParam = "@motCompte" + i;
                                 if (!MyCommande.Parameters.Contains(nomParam))
-                                    MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = (object)("%" + str + "%");
+                                    MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = "%" + str + "%";
                                 MyCommande.CommandText = MyCommande.CommandText + "and c.description like " + nomParam + " ";
                                 i++;
                             }
@@ -174,7 +174,7 @@ namespace RENSATIX.Entites
                         {
                             string nomParam = "@motFourn" + i;
                             if (!MyCommande.Parameters.Contains(nomParam))
-                                MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = (object)("%" + str + "%");
+                                MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = "%" + str + "%";
                             MyCommande.CommandText = MyCommande.CommandText + "and (f.nom like " + nomParam + " or f.nom_affichage like " + nomParam + " or f.cle_tri like " + nomParam + ") ";
                             i++;
                         }
@@ -212,7 +212,7 @@ namespace RENSATIX.Entites
                             {
                                 string nomParam = "@motCompte" + i;
                                 if (!MyCommande.Parameters.Contains(nomParam))
-                                    MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = (object)("%" + str + "%");
+                                    MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = "%" + str + "%";
                                 MyCommande.CommandText = MyCommande.CommandText + "and c2.description like " + nomParam + " ";
                                 i++;
                             }
@@ -276,9 +276,9 @@ namespace RENSATIX.Entites
             {
                 using (Connexion cnx = new Connexion(true))
                 {
-                    MySqlCommand MyCommande = cnx.MySqlCommande; MyCommande.Parameters.Add("@date", MySqlDbType.Date).Value = (object)date; MyCommande.Parameters.Add("@idDeviseDefault", MySqlDbType.Int32).Value = (object)new Parametre.Comptabilite(null, null).IdDeviseDefaut;
+                    MySqlCommand MyCommande = cnx.MySqlCommande; MyCommande.Parameters.Add("@date", MySqlDbType.Date).Value = date; MyCommande.Parameters.Add("@idDeviseDefault", MySqlDbType.Int32).Value = new Parametre.Comptabilite(null, null).IdDeviseDefaut;
                     if (idSuccursale > 0)
-                        MyCommande.Parameters.Add("@idSucc", MySqlDbType.Int32).Value = (object)idSuccursale;
+                        MyCommande.Parameters.Add("@idSucc", MySqlDbType.Int32).Value = idSuccursale;
                     // The outer query adds the invoice and payment sums into one total per
                     // payable, branch and account, then sorts by account number.
                     MyCommande.CommandText = "select IdPayable, Payable, IdCompte, NoCompte, Compte, sum(Montant) Montant, IdDevise, Devise, sum(DeviseEtrangere) DeviseEtrangere, IdSucc from (";
@@ -346,7 +346,7 @@ namespace RENSATIX.Entites
                 {
                     MySqlCommand MyCommande = cnx.MySqlCommande;
                     if (!string.IsNullOrWhiteSpace(numero))
-                        MyCommande.Parameters.Add("@num", MySqlDbType.String).Value = (object)string.Format("{0}%", (object)numero);
+                        MyCommande.Parameters.Add("@num", MySqlDbType.String).Value = string.Format("{0}%", numero);
                     // Same yyyy, yyyyMM or yyyyMMdd date filter as for payments.
                     if (!string.IsNullOrWhiteSpace(date) && date.Length >= 4)
                     {
@@ -370,11 +370,11 @@ namespace RENSATIX.Entites
                         {
                         }
                         if (year > 0)
-                            MyCommande.Parameters.Add("@year", MySqlDbType.Int32).Value = (object)year;
+                            MyCommande.Parameters.Add("@year", MySqlDbType.Int32).Value = year;
                         if (monthNum > 0)
-                            MyCommande.Parameters.Add("@month", MySqlDbType.Int32).Value = (object)monthNum;
+                            MyCommande.Parameters.Add("@month", MySqlDbType.Int32).Value = monthNum;
                         if (dayNum > 0)
-                            MyCommande.Parameters.Add("@day", MySqlDbType.Int32).Value = (object)dayNum;
+                            MyCommande.Parameters.Add("@day", MySqlDbType.Int32).Value = dayNum;
                     }
                     // The period label is built as "exercise - period". It becomes an empty string
                     // when the archive has no period. The linked entry number (column 6) is null
@@ -399,7 +399,7 @@ namespace RENSATIX.Entites
                         }, StringSplitOptions.RemoveEmptyEntries))
                         {
                             string nomParam = "@motDesc" + i;
-                            MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = (object)("%" + str + "%");
+                            MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = "%" + str + "%";
                             MyCommande.CommandText = MyCommande.CommandText + "and ar.description like " + nomParam + " ";
                             i++;
                         }
@@ -415,7 +415,7 @@ namespace RENSATIX.Entites
                         }, StringSplitOptions.RemoveEmptyEntries))
                         {
                             string nomParam = "@motPayable" + i;
-                            MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = (object)("%" + str + "%");
+                            MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = "%" + str + "%";
                             MyCommande.CommandText = MyCommande.CommandText + "and Payable like " + nomParam + " ";
                             i++;
                         }
@@ -429,7 +429,7 @@ namespace RENSATIX.Entites
                         }, StringSplitOptions.RemoveEmptyEntries))
                         {
                             string nomParam = "@motPeriode" + i;
-                            MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = (object)("%" + str + "%");
+                            MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = "%" + str + "%";
                             MyCommande.CommandText = MyCommande.CommandText + "and Periode like " + nomParam + " ";
                             i++;
                         }
@@ -462,10 +462,10 @@ namespace RENSATIX.Entites
                     DynamicParameters dynamicParameters = new DynamicParameters();
                     // The archive id is passed as a typed Int32 input, and the other settings are
                     // left at their defaults.
-                    dynamicParameters.Add("@idArch", (object)idArch, new DbType?(DbType.Int32), new ParameterDirection?(ParameterDirection.Input), new int?(), new byte?(), new byte?());
+                    dynamicParameters.Add("@idArch", idArch, new DbType?(DbType.Int32), new ParameterDirection?(ParameterDirection.Input), new int?(), new byte?(), new byte?());
                     int? nullable1 = new int?();
                     CommandType? cmdType = new CommandType?(CommandType.Text);
-                    return (List<Comptabilite.Fournisseur.Transfert.GrandLivre>)SqlMapper.Query<Comptabilite.Fournisseur.Transfert.GrandLivre>(cnx, sql, (object)dynamicParameters, commandTimeout: nullable1, commandType: cmdType);
+                    return (List<Comptabilite.Fournisseur.Transfert.GrandLivre>)SqlMapper.Query<Comptabilite.Fournisseur.Transfert.GrandLivre>(cnx, sql, dynamicParameters, commandTimeout: nullable1, commandType: cmdType);
                 }
             }
             public List<Inscription> GetLstInscriptionGLPourArchive(int idArch)
@@ -476,12 +476,12 @@ namespace RENSATIX.Entites
                 using (IDbConnection cnx = new MySqlConnection(Util.GetConnectionString(null, true)))
                 {
                     DynamicParameters dynamicParameters = new DynamicParameters();
-                    dynamicParameters.Add("@idArch", (object)idArch, new DbType?(DbType.Int32), new ParameterDirection?(ParameterDirection.Input), new int?(), new byte?(), new byte?());
+                    dynamicParameters.Add("@idArch", idArch, new DbType?(DbType.Int32), new ParameterDirection?(ParameterDirection.Input), new int?(), new byte?(), new byte?());
                     // @idDevDefault is bound here, but the query text does not reference it.
-                    dynamicParameters.Add("@idDevDefault", (object)new Parametre.Comptabilite(null, null).IdDeviseDefaut, new DbType?(DbType.Int32), new ParameterDirection?(ParameterDirection.Input), new int?(), new byte?(), new byte?());
+                    dynamicParameters.Add("@idDevDefault", new Parametre.Comptabilite(null, null).IdDeviseDefaut, new DbType?(DbType.Int32), new ParameterDirection?(ParameterDirection.Input), new int?(), new byte?(), new byte?());
                     int? nullable1 = new int?();
                     CommandType? cmdType = new CommandType?(CommandType.Text);
-                    return (List<Inscription>)SqlMapper.Query<Inscription>(cnx, sql, (object)dynamicParameters, commandTimeout: nullable1, commandType: cmdType);
+                    return (List<Inscription>)SqlMapper.Query<Inscription>(cnx, sql, dynamicParameters, commandTimeout: nullable1, commandType: cmdType);
                 }
             }
         }

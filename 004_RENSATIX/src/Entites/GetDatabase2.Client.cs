@@ -19,13 +19,13 @@ namespace RENSATIX.Entites
                 // other text fields match anywhere in the value.
                 if (!string.IsNullOrWhiteSpace(numero))
                     commande.Parameters.Add("@num", MySqlDbType.String).Value =
-                        (object)string.Format("{0}%", (object)numero);
+                        string.Format("{0}%", numero);
                 if (!string.IsNullOrWhiteSpace(courriel))
                     commande.Parameters.Add("@courriel", MySqlDbType.String).Value =
-                        (object) string.Format("%{0}%", (object) courriel);
+                        string.Format("%{0}%", courriel);
                 if (idBanniere > 0)
                     commande.Parameters.Add("@idBanniere", MySqlDbType.Int32).Value =
-                        (object) idBanniere;
+                        idBanniere;
                 
                 // The column order here is read by index below. Column 0 is the id, columns 1 to 6
                 // are number, sort key, name, address, phones and e-mail, and column 7 is the
@@ -280,7 +280,7 @@ namespace RENSATIX.Entites
             public int GetIdClientParNumero(MySqlCommand commande, string numero)
             {
                 // Matches the number exactly, unlike the prefix LIKE used in the search.
-                commande.Parameters.Add("@num", MySqlDbType.String).Value = (object)numero;
+                commande.Parameters.Add("@num", MySqlDbType.String).Value = numero;
                 commande.CommandText = "select idclient from client_s where numero = @num;";
                 var reader = commande.ExecuteReader();
                 int id = 0;
