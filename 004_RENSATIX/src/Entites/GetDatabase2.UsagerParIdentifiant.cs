@@ -36,8 +36,8 @@ namespace RENSATIX.Entites
                     // value becomes true and 0 becomes false. Columns 13 and 15 are read with
                     // GetBoolean instead, so their stored type has to be one the driver maps to a
                     // boolean.
-                    bool debug = Convert.ToBoolean((object)mySqlDataReader.GetInt16(5));
-                    bool utilisePrixSPecial = Convert.ToBoolean((object)mySqlDataReader.GetInt16(6));
+                    bool debug = Convert.ToBoolean(mySqlDataReader.GetInt16(5));
+                    bool utilisePrixSPecial = Convert.ToBoolean(mySqlDataReader.GetInt16(6));
                     string nomAssistant = mySqlDataReader.GetString(7);
                     double miseAJourAssistant = mySqlDataReader.GetDouble(8);
                     // The stored integer is cast to the enum without a range check. A value with
@@ -49,10 +49,10 @@ namespace RENSATIX.Entites
                     bool quaiteCoteInverse = mySqlDataReader.GetBoolean(13);
                     int tarification = mySqlDataReader.GetInt32(14);
                     bool actif = mySqlDataReader.GetBoolean(15);
-                    bool partageIdPos = Convert.ToBoolean((object)mySqlDataReader.GetInt16(16));
-                    bool afficherNoVendeur = Convert.ToBoolean((object)mySqlDataReader.GetInt16(17));
+                    bool partageIdPos = Convert.ToBoolean(mySqlDataReader.GetInt16(16));
+                    bool afficherNoVendeur = Convert.ToBoolean(mySqlDataReader.GetInt16(17));
                     int idFournisseurService = mySqlDataReader.GetInt32(18);
-                    bool rapportUsagerFacturatiton = Convert.ToBoolean((object)mySqlDataReader.GetInt16(19));
+                    bool rapportUsagerFacturatiton = Convert.ToBoolean(mySqlDataReader.GetInt16(19));
                     string nomContact = mySqlDataReader.GetString(20);
                     int noDevisDefaut = mySqlDataReader.GetInt32(21);
                     string idPeripheriqueCpc = mySqlDataReader.GetString(22);
@@ -82,7 +82,7 @@ namespace RENSATIX.Entites
                     // These constructor arguments are not read from the row. loginNuage, aucunId
                     // and ticketSeparator are always passed as null by this loader.
                     string loginNuage = (string)null;
-                    bool archiveActif = Convert.ToBoolean((object)mySqlDataReader.GetInt16(36));
+                    bool archiveActif = Convert.ToBoolean(mySqlDataReader.GetInt16(36));
                     int? aucunId = new int?();
                     string ticketSeparator = (string)null;
                     usager = new RENSATIX.Entites.Usager(id, nomUsager, noVendeur, mdp, permission, debug, utilisePrixSPecial, nomAssistant, miseAJourAssistant, theDefaultMenu, url, xAPIKey, Peripherique_CPC, quaiteCoteInverse, tarification, actif, partageIdPos, afficherNoVendeur, idFournisseurService, rapportUsagerFacturatiton, nomContact, noDevisDefaut, idPeripheriqueCpc, (int)(short)idCompagnieImprimanteCPC, urlLienSAGE, courrielPersonalise, (RENSATIX.Entites.Usager.PlatformeCourriel)idPlateformeCourriel, idReceveurTaches, (RENSATIX.Entites.Usager.Visibilite)isVisible, (RENSATIX.Entites.Usager.License)License, (RENSATIX.Entites.Usager.TypeEmploye)TypeEmploye, LettreTaxeDébut, LettreTaxeFin, LettreTaxeMove, loginNuage, archiveActif, aucunId, ticketSeparator);
@@ -107,7 +107,7 @@ namespace RENSATIX.Entites
                 // spaces in the input. For example, " jdoe " is sent as "JDOE" and matches a
                 // stored "JDoe". Spaces stored in the column itself are not trimmed. A null
                 // nomUsager throws before the query runs.
-                commande.Parameters.Add("@nomUsager", MySqlDbType.String).Value = (object)nomUsager.Trim().ToUpper();
+                commande.Parameters.Add("@nomUsager", MySqlDbType.String).Value = nomUsager.Trim().ToUpper();
                 // Only the first matching row is read. If two names differ only by case, which
                 // user comes back depends on the row order the server returns.
                 commande.CommandText = "SELECT * FROM usager WHERE UPPER(NomUsager)=@nomUsager";
@@ -120,8 +120,8 @@ namespace RENSATIX.Entites
                     int noVendeur = mySqlDataReader.GetInt32(2);
                     string mdp = mySqlDataReader.GetString(3);
                     string permission = mySqlDataReader.GetString(4);
-                    bool debug = Convert.ToBoolean((object)mySqlDataReader.GetInt16(5));
-                    bool utilisePrixSPecial = Convert.ToBoolean((object)mySqlDataReader.GetInt16(6));
+                    bool debug = Convert.ToBoolean(mySqlDataReader.GetInt16(5));
+                    bool utilisePrixSPecial = Convert.ToBoolean(mySqlDataReader.GetInt16(6));
                     string nomAssistant = mySqlDataReader.GetString(7);
                     double miseAJourAssistant = mySqlDataReader.GetDouble(8);
                     RENSATIX.Entites.Usager.DefaultMenu theDefaultMenu = (RENSATIX.Entites.Usager.DefaultMenu)mySqlDataReader.GetInt32(9);
@@ -131,10 +131,10 @@ namespace RENSATIX.Entites
                     bool quaiteCoteInverse = mySqlDataReader.GetBoolean(13);
                     int tarification = mySqlDataReader.GetInt32(14);
                     bool actif = mySqlDataReader.GetBoolean(15);
-                    bool partageIdPos = Convert.ToBoolean((object)mySqlDataReader.GetInt16(16));
-                    bool afficherNoVendeur = Convert.ToBoolean((object)mySqlDataReader.GetInt16(17));
+                    bool partageIdPos = Convert.ToBoolean(mySqlDataReader.GetInt16(16));
+                    bool afficherNoVendeur = Convert.ToBoolean(mySqlDataReader.GetInt16(17));
                     int idFournisseurService = mySqlDataReader.GetInt32(18);
-                    bool rapportUsagerFacturatiton = Convert.ToBoolean((object)mySqlDataReader.GetInt16(19));
+                    bool rapportUsagerFacturatiton = Convert.ToBoolean(mySqlDataReader.GetInt16(19));
                     string nomContact = mySqlDataReader.GetString(20);
                     int noDevisDefaut = mySqlDataReader.GetInt32(21);
                     string idPeripheriqueCpc = mySqlDataReader.GetString(22);
@@ -156,7 +156,7 @@ namespace RENSATIX.Entites
                     heure = !mySqlDataReader.IsDBNull(34) ? new TimeSpan?(mySqlDataReader.GetTimeSpan(34)) : new TimeSpan?();
                     LettreTaxeMove = heure;
                     string loginNuage = (string)null;
-                    bool archiveActif = Convert.ToBoolean((object)mySqlDataReader.GetInt16(36));
+                    bool archiveActif = Convert.ToBoolean(mySqlDataReader.GetInt16(36));
                     int? aucunId = new int?();
                     string ticketSeparator = (string)null;
                     usager = new RENSATIX.Entites.Usager(id, nomUsager1, noVendeur, mdp, permission, debug, utilisePrixSPecial, nomAssistant, miseAJourAssistant, theDefaultMenu, url, xAPIKey, Peripherique_CPC, quaiteCoteInverse, tarification, actif, partageIdPos, afficherNoVendeur, idFournisseurService, rapportUsagerFacturatiton, nomContact, noDevisDefaut, idPeripheriqueCpc, (int)(short)idCompagnieImprimanteCPC, urlLienSAGE, courrierPersonalise, (RENSATIX.Entites.Usager.PlatformeCourriel)idPlateformeCourriel, idReceveurTaches, (RENSATIX.Entites.Usager.Visibilite)isVisible, (RENSATIX.Entites.Usager.License)License, (RENSATIX.Entites.Usager.TypeEmploye)TypeEmploye, LettreTaxeDébut, LettreTaxeFin, LettreTaxeMove, loginNuage, archiveActif, aucunId, ticketSeparator);
@@ -173,7 +173,7 @@ namespace RENSATIX.Entites
             /// </summary>
             public RENSATIX.Entites.Usager GetUsagerParNumeroVendeur(MySqlCommand commande, string numeroVendeur)
             {
-                commande.Parameters.Add("@numero", MySqlDbType.String).Value = (object)numeroVendeur;
+                commande.Parameters.Add("@numero", MySqlDbType.String).Value = numeroVendeur;
                 // The seller number is sent as a string and compared to the NoVendeur column by
                 // the server. The column itself is read back below as an Int32.
                 commande.CommandText = "SELECT * FROM usager WHERE NoVendeur=@numero";
@@ -190,8 +190,8 @@ namespace RENSATIX.Entites
                     int noVendeur = mySqlDataReader.GetInt32(2);
                     string mdp = mySqlDataReader.GetString(3);
                     string permission = mySqlDataReader.GetString(4);
-                    bool debug = Convert.ToBoolean((object)mySqlDataReader.GetInt16(5));
-                    bool utilisePrixSPecial = Convert.ToBoolean((object)mySqlDataReader.GetInt16(6));
+                    bool debug = Convert.ToBoolean(mySqlDataReader.GetInt16(5));
+                    bool utilisePrixSPecial = Convert.ToBoolean(mySqlDataReader.GetInt16(6));
                     string nomAssistant = mySqlDataReader.GetString(7);
                     double miseAJourAssistant = mySqlDataReader.GetDouble(8);
                     RENSATIX.Entites.Usager.DefaultMenu theDefaultMenu = (RENSATIX.Entites.Usager.DefaultMenu)mySqlDataReader.GetInt32(9);
@@ -201,10 +201,10 @@ namespace RENSATIX.Entites
                     bool quaiteCoteInverse = mySqlDataReader.GetBoolean(13);
                     int tarification = mySqlDataReader.GetInt32(14);
                     bool actif = mySqlDataReader.GetBoolean(15);
-                    bool partageIdPos = Convert.ToBoolean((object)mySqlDataReader.GetInt16(16));
-                    bool afficherNoVendeur = Convert.ToBoolean((object)mySqlDataReader.GetInt16(17));
+                    bool partageIdPos = Convert.ToBoolean(mySqlDataReader.GetInt16(16));
+                    bool afficherNoVendeur = Convert.ToBoolean(mySqlDataReader.GetInt16(17));
                     int idFournisseurService = mySqlDataReader.GetInt32(18);
-                    bool rapportUsagerFacturatiton = Convert.ToBoolean((object)mySqlDataReader.GetInt16(19));
+                    bool rapportUsagerFacturatiton = Convert.ToBoolean(mySqlDataReader.GetInt16(19));
                     string nomContact = mySqlDataReader.GetString(20);
                     int noDevisDefaut = mySqlDataReader.GetInt32(21);
                     string idPeripheriqueCpc = mySqlDataReader.GetString(22);
@@ -226,7 +226,7 @@ namespace RENSATIX.Entites
                     heure = !mySqlDataReader.IsDBNull(34) ? new TimeSpan?(mySqlDataReader.GetTimeSpan(34)) : new TimeSpan?();
                     LettreTaxeMove = heure;
                     string loginNuage = (string)null;
-                    bool archiveActif = Convert.ToBoolean((object)mySqlDataReader.GetInt16(36));
+                    bool archiveActif = Convert.ToBoolean(mySqlDataReader.GetInt16(36));
                     int? aucunId = new int?();
                     string ticketSeparator = (string)null;
 
@@ -283,8 +283,8 @@ namespace RENSATIX.Entites
                     int noVendeur = mySqlDataReader.GetInt32(2);
                     string mdp = mySqlDataReader.GetString(3);
                     string permission = mySqlDataReader.GetString(4);
-                    bool debug = Convert.ToBoolean((object)mySqlDataReader.GetInt16(5));
-                    bool utilisePrixSPecial = Convert.ToBoolean((object)mySqlDataReader.GetInt16(6));
+                    bool debug = Convert.ToBoolean(mySqlDataReader.GetInt16(5));
+                    bool utilisePrixSPecial = Convert.ToBoolean(mySqlDataReader.GetInt16(6));
                     string nomAssistant = mySqlDataReader.GetString(7);
                     double miseAJourAssistant = mySqlDataReader.GetDouble(8);
                     RENSATIX.Entites.Usager.DefaultMenu theDefaultMenu = (RENSATIX.Entites.Usager.DefaultMenu)mySqlDataReader.GetInt32(9);
@@ -294,10 +294,10 @@ namespace RENSATIX.Entites
                     bool quaiteCoteInverse = mySqlDataReader.GetBoolean(13);
                     int tarification = mySqlDataReader.GetInt32(14);
                     bool actif = mySqlDataReader.GetBoolean(15);
-                    bool partageIdPos = Convert.ToBoolean((object)mySqlDataReader.GetInt16(16));
-                    bool afficherNoVendeur = Convert.ToBoolean((object)mySqlDataReader.GetInt16(17));
+                    bool partageIdPos = Convert.ToBoolean(mySqlDataReader.GetInt16(16));
+                    bool afficherNoVendeur = Convert.ToBoolean(mySqlDataReader.GetInt16(17));
                     int idFournisseurService = mySqlDataReader.GetInt32(18);
-                    bool rapportUsagerFacturatiton = Convert.ToBoolean((object)mySqlDataReader.GetInt16(19));
+                    bool rapportUsagerFacturatiton = Convert.ToBoolean(mySqlDataReader.GetInt16(19));
                     string nomContact = mySqlDataReader.GetString(20);
                     int noDevisDefaut = mySqlDataReader.GetInt32(21);
                     string idPeripheriqueCpc = mySqlDataReader.GetString(22);
@@ -319,7 +319,7 @@ namespace RENSATIX.Entites
                     heure = !mySqlDataReader.IsDBNull(34) ? new TimeSpan?(mySqlDataReader.GetTimeSpan(34)) : new TimeSpan?();
                     LettreTaxeMove = heure;
                     string loginNuage = (string)null;
-                    bool archiveActif = Convert.ToBoolean((object)mySqlDataReader.GetInt16(36));
+                    bool archiveActif = Convert.ToBoolean(mySqlDataReader.GetInt16(36));
                     int? aucunId = new int?();
                     string ticketSeparator = (string)null;
                     RENSATIX.Entites.Usager usager = new RENSATIX.Entites.Usager(id, nomUsager, noVendeur, mdp, permission, debug, utilisePrixSPecial, nomAssistant, miseAJourAssistant, theDefaultMenu, url, xAPIKey, Peripherique_CPC, quaiteCoteInverse, tarification, actif, partageIdPos, afficherNoVendeur, idFournisseurService, rapportUsagerFacturatiton, nomContact, noDevisDefaut, idPeripheriqueCpc, (int)(short)idCompagnieImprimanteCPC, urlLienSAGE, courrierPersonalise, (RENSATIX.Entites.Usager.PlatformeCourriel)idPlateformeCourriel, idReceveurTaches, (RENSATIX.Entites.Usager.Visibilite)isVisible, (RENSATIX.Entites.Usager.License)License, (RENSATIX.Entites.Usager.TypeEmploye)TypeEmploye, LettreTaxeDébut, LettreTaxeFin, LettreTaxeMove, loginNuage, archiveActif, aucunId, ticketSeparator);
@@ -354,8 +354,8 @@ namespace RENSATIX.Entites
                     int noVendeur = mySqlDataReader.GetInt32(2);
                     string mdp = mySqlDataReader.GetString(3);
                     string permission = mySqlDataReader.GetString(4);
-                    bool debug = Convert.ToBoolean((object)mySqlDataReader.GetInt16(5));
-                    bool utilisePrixSPecial = Convert.ToBoolean((object)mySqlDataReader.GetInt16(6));
+                    bool debug = Convert.ToBoolean(mySqlDataReader.GetInt16(5));
+                    bool utilisePrixSPecial = Convert.ToBoolean(mySqlDataReader.GetInt16(6));
                     string nomAssistant = mySqlDataReader.GetString(7);
                     double miseAJourAssistant = mySqlDataReader.GetDouble(8);
                     RENSATIX.Entites.Usager.DefaultMenu theDefaultMenu = (RENSATIX.Entites.Usager.DefaultMenu)mySqlDataReader.GetInt32(9);
@@ -365,10 +365,10 @@ namespace RENSATIX.Entites
                     bool quaiteCoteInverse = mySqlDataReader.GetBoolean(13);
                     int tarification = mySqlDataReader.GetInt32(14);
                     bool actif = mySqlDataReader.GetBoolean(15);
-                    bool partageIdPos = Convert.ToBoolean((object)mySqlDataReader.GetInt16(16));
-                    bool afficherNoVendeur = Convert.ToBoolean((object)mySqlDataReader.GetInt16(17));
+                    bool partageIdPos = Convert.ToBoolean(mySqlDataReader.GetInt16(16));
+                    bool afficherNoVendeur = Convert.ToBoolean(mySqlDataReader.GetInt16(17));
                     int idFournisseurService = mySqlDataReader.GetInt32(18);
-                    bool rapportUsagerFacturatiton = Convert.ToBoolean((object)mySqlDataReader.GetInt16(19));
+                    bool rapportUsagerFacturatiton = Convert.ToBoolean(mySqlDataReader.GetInt16(19));
                     string nomContact = mySqlDataReader.GetString(20);
                     int noDevisDefaut = mySqlDataReader.GetInt32(21);
                     string idPeripheriqueCpc = mySqlDataReader.GetString(22);
@@ -390,7 +390,7 @@ namespace RENSATIX.Entites
                     heure = !mySqlDataReader.IsDBNull(34) ? new TimeSpan?(mySqlDataReader.GetTimeSpan(34)) : new TimeSpan?();
                     LettreTaxeMove = heure;
                     string loginNuage = (string)null;
-                    bool archiveActif = Convert.ToBoolean((object)mySqlDataReader.GetInt16(36));
+                    bool archiveActif = Convert.ToBoolean(mySqlDataReader.GetInt16(36));
                     int? aucunId = new int?();
                     string ticketSeparator = (string)null;
                     RENSATIX.Entites.Usager usager = new RENSATIX.Entites.Usager(id, nomUsager, noVendeur, mdp, permission, debug, utilisePrixSPecial, nomAssistant, miseAJourAssistant, theDefaultMenu, url, xAPIKey, Peripherique_CPC, quaiteCoteInverse, tarification, actif, partageIdPos, afficherNoVendeur, idFournisseurService, rapportUsagerFacturatiton, nomContact, noDevisDefaut, idPeripheriqueCpc, (int)(short)idCompagnieImprimanteCPC, urlLienSAGE, courrierPersonalise, (RENSATIX.Entites.Usager.PlatformeCourriel)idPlateformeCourriel, idReceveurTaches, (RENSATIX.Entites.Usager.Visibilite)isVisible, (RENSATIX.Entites.Usager.License)License, (RENSATIX.Entites.Usager.TypeEmploye)TypeEmploye, LettreTaxeDébut, LettreTaxeFin, LettreTaxeMove, loginNuage, archiveActif, aucunId, ticketSeparator);
@@ -422,8 +422,8 @@ namespace RENSATIX.Entites
                     int noVendeur = mySqlDataReader.GetInt32(2);
                     string mdp = mySqlDataReader.GetString(3);
                     string permission = mySqlDataReader.GetString(4);
-                    bool debug = Convert.ToBoolean((object)mySqlDataReader.GetInt16(5));
-                    bool utilisePrixSPecial = Convert.ToBoolean((object)mySqlDataReader.GetInt16(6));
+                    bool debug = Convert.ToBoolean(mySqlDataReader.GetInt16(5));
+                    bool utilisePrixSPecial = Convert.ToBoolean(mySqlDataReader.GetInt16(6));
                     string nomAssistant = mySqlDataReader.GetString(7);
                     double miseAJourAssistant = mySqlDataReader.GetDouble(8);
                     RENSATIX.Entites.Usager.DefaultMenu theDefaultMenu = (RENSATIX.Entites.Usager.DefaultMenu)mySqlDataReader.GetInt32(9);
@@ -433,10 +433,10 @@ namespace RENSATIX.Entites
                     bool quaiteCoteInverse = mySqlDataReader.GetBoolean(13);
                     int tarification = mySqlDataReader.GetInt32(14);
                     bool actif = mySqlDataReader.GetBoolean(15);
-                    bool partageIdPos = Convert.ToBoolean((object)mySqlDataReader.GetInt16(16));
-                    bool afficherNoVendeur = Convert.ToBoolean((object)mySqlDataReader.GetInt16(17));
+                    bool partageIdPos = Convert.ToBoolean(mySqlDataReader.GetInt16(16));
+                    bool afficherNoVendeur = Convert.ToBoolean(mySqlDataReader.GetInt16(17));
                     int idFournisseurService = mySqlDataReader.GetInt32(18);
-                    bool rapportUsagerFacturatiton = Convert.ToBoolean((object)mySqlDataReader.GetInt16(19));
+                    bool rapportUsagerFacturatiton = Convert.ToBoolean(mySqlDataReader.GetInt16(19));
                     string nomContact = mySqlDataReader.GetString(20);
                     int noDevisDefaut = mySqlDataReader.GetInt32(21);
                     string idPeripheriqueCpc = mySqlDataReader.GetString(22);
@@ -458,7 +458,7 @@ namespace RENSATIX.Entites
                     heure = !mySqlDataReader.IsDBNull(34) ? new TimeSpan?(mySqlDataReader.GetTimeSpan(34)) : new TimeSpan?();
                     LettreTaxeMove = heure;
                     string loginNuage = (string)null;
-                    bool archiveActif = Convert.ToBoolean((object)mySqlDataReader.GetInt16(36));
+                    bool archiveActif = Convert.ToBoolean(mySqlDataReader.GetInt16(36));
                     int? aucunId = new int?();
                     string ticketSeparator = (string)null;
                     RENSATIX.Entites.Usager usager = new RENSATIX.Entites.Usager(id, nomUsager, noVendeur, mdp, permission, debug, utilisePrixSPecial, nomAssistant, miseAJourAssistant, theDefaultMenu, url, xAPIKey, Peripherique_CPC, quaiteCoteInverse, tarification, actif, partageIdPos, afficherNoVendeur, idFournisseurService, rapportUsagerFacturatiton, nomContact, noDevisDefaut, idPeripheriqueCpc, (int)(short)idCompagnieImprimanteCPC, urlLienSAGE, courrierPersonalise, (RENSATIX.Entites.Usager.PlatformeCourriel)idPlateformeCourriel, idReceveurTaches, (RENSATIX.Entites.Usager.Visibilite)isVisible, (RENSATIX.Entites.Usager.License)License, (RENSATIX.Entites.Usager.TypeEmploye)TypeEmploye, LettreTaxeDébut, LettreTaxeFin, LettreTaxeMove, loginNuage, archiveActif, aucunId, ticketSeparator);

@@ -387,7 +387,7 @@ namespace RENSATIX.Entites
                 commande.Parameters.Add("@pin", MySqlDbType.String).Value = NIP;
                 commande.Parameters.Add("@visibilite", MySqlDbType.Int16).Value = Convert.ToInt16(VisibiliteUsager);
                 commande.Parameters.Add("@license", MySqlDbType.Int16).Value = Convert.ToInt16((object)Licence);
-                commande.Parameters.Add("@typeemploye", MySqlDbType.Int16).Value = Convert.ToInt16((object)TypeDEmploye);
+                commande.Parameters.Add("@typeemploye", MySqlDbType.Int16).Value = Convert.ToInt16(TypeDEmploye);
                 commande.Parameters.Add("@rappelPoinconApresDebutTravail", MySqlDbType.Time).Value = RappelPoinconApresDebutTravail.HasValue ? (object)RappelPoinconApresDebutTravail.Value : DBNull.Value;
                 commande.Parameters.Add("@depoinconApresDebutTravail", MySqlDbType.Time).Value = DepoinconApresDebutTravail.HasValue ? (object)DepoinconApresDebutTravail.Value : DBNull.Value;
                 commande.Parameters.Add("@depoinconHeureJournee", MySqlDbType.Time).Value = DepoinconHeureJournee.HasValue ? (object)DepoinconHeureJournee.Value : DBNull.Value;
@@ -454,7 +454,7 @@ namespace RENSATIX.Entites
                 commande.Parameters.Add("@pin", MySqlDbType.String).Value = NIP;
                 commande.Parameters.Add("@visibilite", MySqlDbType.Int16).Value = Convert.ToInt16(VisibiliteUsager);
                 commande.Parameters.Add("@license", MySqlDbType.Int16).Value = Convert.ToInt16((object)Licence);
-                commande.Parameters.Add("@typeemploye", MySqlDbType.Int16).Value = Convert.ToInt16((object)TypeDEmploye);
+                commande.Parameters.Add("@typeemploye", MySqlDbType.Int16).Value = Convert.ToInt16(TypeDEmploye);
                 commande.Parameters.Add("@rappelPoinconApresDebutTravail", MySqlDbType.Time).Value = RappelPoinconApresDebutTravail.HasValue ? (object)RappelPoinconApresDebutTravail.Value : DBNull.Value;
                 commande.Parameters.Add("@depoinconApresDebutTravail", MySqlDbType.Time).Value = DepoinconApresDebutTravail.HasValue ? (object)DepoinconApresDebutTravail.Value : DBNull.Value;
                 commande.Parameters.Add("@depoinconHeureJournee", MySqlDbType.Time).Value = DepoinconHeureJournee.HasValue ? (object)DepoinconHeureJournee.Value : DBNull.Value;
