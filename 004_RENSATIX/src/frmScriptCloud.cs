@@ -399,7 +399,7 @@ namespace RENSATIX
             {
                 response = http_client.PutAsJsonAsync<T>(requestUri, entity).Result;
                 if (!response.IsSuccessStatusCode && (int)response.StatusCode != 429 && response.StatusCode != HttpStatusCode.BadGateway)
-                    throw new Exception(response.ReasonPhrase + " " + requestUri + " " + (object)entity);
+                    throw new Exception(response.ReasonPhrase + " " + requestUri + " " + entity);
                 if ((int)response.StatusCode == 429 || response.StatusCode == HttpStatusCode.BadGateway)
                     this.Sleep(10000);
                 else

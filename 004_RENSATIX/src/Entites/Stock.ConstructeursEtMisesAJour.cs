@@ -91,7 +91,7 @@ namespace RENSATIX.Entites
                 // Properties are matched by name only; a property with the same name but a
                 // different type makes SetValue throw. Properties missing in the source keep their
                 // current value.
-                var src = ((object)stock).GetType().GetProperty(prop.Name);
+                var src = stock.GetType().GetProperty(prop.Name);
                 if (src != null) prop.SetValue(this, src.GetValue(stock));
             }
 
@@ -100,7 +100,7 @@ namespace RENSATIX.Entites
             {
                 // Public fields such as NbreUnite, ContenantTotal and DateCommande are not
                 // properties, so they need this second pass to be copied.
-                var src = ((object)stock).GetType().GetField(field.Name);
+                var src = stock.GetType().GetField(field.Name);
                 if (src != null) field.SetValue(this, src.GetValue(stock));
             }
         }
