@@ -691,7 +691,7 @@ namespace RENSATIX
             balance.NomMembre = txtNomMembre.Text;
             balance.NomCaisseMembre = txtNomCaisseMembre.Text;
             balance.NumeroSuccursale = idSuccursaleModified;
-            balance.AchatPetiteCaisse = (float)(float)Methodes.champDecimal(txtAchatPetiteCaisse.Text);
+            balance.AchatPetiteCaisse = (float)Methodes.champDecimal(txtAchatPetiteCaisse.Text);
             balance.Enregistrer();
 
             // The id is read again after saving because a new closing only receives its id when it

@@ -515,9 +515,9 @@ namespace RENSATIX.Entites
                         objDetailCommande.idProduit = reader.GetInt32(4);
                         objDetailCommande.qteCommande = (decimal)reader.GetDecimal(5);
                         objDetailCommande.qteRecu = (decimal)reader.GetDecimal(6);
-                        objDetailCommande.cout = (double)reader.GetDouble(7);
+                        objDetailCommande.cout = reader.GetDouble(7);
                         objDetailCommande.etiquette = reader.GetString(8);
-                        objDetailCommande.fraisTransport = (double)reader.GetDouble(9);
+                        objDetailCommande.fraisTransport = reader.GetDouble(9);
                         objDetailCommande.dateReception = reader.GetDateTime(10);
                         objDetailCommande.dateLivraisonPrevue = reader.GetDateTime(11);
                         objDetailCommande.idUMesure = reader.GetInt32(12);
@@ -583,9 +583,9 @@ namespace RENSATIX.Entites
                         objDetailCommande.idProduit = reader.GetInt32(4);
                         objDetailCommande.qteCommande = (decimal)reader.GetDecimal(5);
                         objDetailCommande.qteRecu = (decimal)reader.GetDecimal(6);
-                        objDetailCommande.cout = (double)reader.GetDouble(7);
+                        objDetailCommande.cout = reader.GetDouble(7);
                         objDetailCommande.etiquette = reader.GetString(8);
-                        objDetailCommande.fraisTransport = (double)reader.GetDouble(9);
+                        objDetailCommande.fraisTransport = reader.GetDouble(9);
                         objDetailCommande.dateReception = reader.GetDateTime(10);
                         objDetailCommande.dateLivraisonPrevue = reader.GetDateTime(11);
                         objDetailCommande.idUMesure = reader.GetInt32(12);

@@ -877,7 +877,7 @@ namespace RENSATIX.Entites
             {
                 // GetDouble requires a numeric column, and a NULL value makes it throw rather than
                 // return 0.
-                double validate = (double)reader.GetDouble(0);
+                double validate = reader.GetDouble(0);
                 connexion.Fermer();
                 return validate;
             }
