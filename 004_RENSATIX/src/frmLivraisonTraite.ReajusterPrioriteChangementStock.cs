@@ -140,7 +140,7 @@ namespace RENSATIX
 							nt.AUsager = transac.IdUsagerVendeur;
 							// Group 0 sends the notification to the seller alone; it is replaced
 							// below when billing notifications are on.
-							nt.AGroupeUsager = (Notification.GroupNotification)0;
+							nt.AGroupeUsager = Notification.GroupNotification.aucun;
 
 							Produit produit1 = null;
 
@@ -184,7 +184,7 @@ namespace RENSATIX
 								if (parametre.NotifierVendeurFacturation)
 								{
 									nt.AUsager = transac.IdUsagerVendeur;
-									nt.AGroupeUsager = (Notification.GroupNotification)0;
+									nt.AGroupeUsager = Notification.GroupNotification.aucun;
 									nt.Insert2(commande);
 								}
 
@@ -267,7 +267,7 @@ namespace RENSATIX
 							Notification nt = new Notification();
 
 							nt.AUsager = transac.IdUsagerVendeur;
-							nt.AGroupeUsager = (Notification.GroupNotification)0;
+							nt.AGroupeUsager = Notification.GroupNotification.aucun;
 							Produit produit1 = null;
 
 							if (dtl.IdProduit != null)
@@ -305,7 +305,7 @@ namespace RENSATIX
 								if (parametre.NotifierVendeurFacturation)
 								{
 									nt.AUsager = transac.IdUsagerVendeur;
-									nt.AGroupeUsager = (Notification.GroupNotification)0;
+									nt.AGroupeUsager = Notification.GroupNotification.aucun;
 									nt.Insert2(commande);
 								}
 

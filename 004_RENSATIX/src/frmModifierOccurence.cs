@@ -1028,7 +1028,7 @@ namespace RENSATIX
             if (transDeBase != null)
             {
                 Notification notification = new Notification();
-                notification.AGroupeUsager = (Notification.GroupNotification)0;
+                notification.AGroupeUsager = Notification.GroupNotification.aucun;
                 notification.AUsager = transDeBase.IdUsagerVendeur;
                 notification.commentaireGlobal = String.Empty;
                 notification.Date = DateTime.Now;
@@ -1058,7 +1058,7 @@ namespace RENSATIX
             if (transDeBase != null)
             {
                 Notification notification = new Notification();
-                notification.AGroupeUsager = (Notification.GroupNotification)0;
+                notification.AGroupeUsager = Notification.GroupNotification.aucun;
                 notification.AUsager = transDeBase.IdUsagerVendeur;
                 notification.Date = DateTime.Now;
                 notification.DeUsager = Auth.Usager.Id;
