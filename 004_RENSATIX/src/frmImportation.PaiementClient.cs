@@ -31,23 +31,23 @@ namespace RENSATIX
 		/// </summary>
 		private void MigrerPaiementClient()
 		{
-			string text = Interaction.InputBox("Toutes les factures avant cette date ne seront pas importées. Aucune date == toutes les factures.", "", "", -1, -1);
+			string dateSaisie = Interaction.InputBox("Toutes les factures avant cette date ne seront pas importées. Aucune date == toutes les factures.", "", "", -1, -1);
 			DateTime? date = null;
-			if (!string.IsNullOrWhiteSpace(text))
+			if (!string.IsNullOrWhiteSpace(dateSaisie))
 				try
 				{
 					// If parsing fails the message is shown and date stays null, so every receipt
 					// is imported as though no date had been entered.
-					date = Convert.ToDateTime(text);
+					date = Convert.ToDateTime(dateSaisie);
 				}
 				catch (FormatException ex)
 				{
 					MessageBox.Show(ex.Message);
 				}
 
-			List<string> list = new List<string>();
-			List<string> list2 = new List<string>();
-			List<string> list3 = new List<string>();
+			List<string> lignesPaiement = new List<string>();
+			List<string> lignesGL = new List<string>();
+			List<string> lignesDetail = new List<string>();
 			List<Guid> entrees_ar_gl_fait = new List<Guid>();
 			List<Client> lstClient = Entites.Singleton.GetInstance.GetDatabase.GetClient.GetLstClient();
 			List<Periode> lstPeriode = Entites.Singleton.GetInstance.GetDatabase.GetExercice.GetLstPeriode();
@@ -79,25 +79,25 @@ namespace RENSATIX
 				MessageBox.Show(ex2.Message);
 				return;
 			}
-			int num = 0;
+			int compteur = 0;
 			SetMax(arreceipt_list.Count);
-			using (List<WELMEVEX.Acomba.PocoContext.ARReceipt>.Enumerator enumerator = arreceipt_list.GetEnumerator())
+			using (List<WELMEVEX.Acomba.PocoContext.ARReceipt>.Enumerator enumerateurRecus = arreceipt_list.GetEnumerator())
 			{
-				while (enumerator.MoveNext())
+				while (enumerateurRecus.MoveNext())
 				{
-					WELMEVEX.Acomba.PocoContext.ARReceipt pmt = enumerator.Current;
-					// num is the running receipt index and doubles as idpaiement, so GL and detail
+					WELMEVEX.Acomba.PocoContext.ARReceipt pmt = enumerateurRecus.Current;
+					// compteur is the running receipt index and doubles as idpaiement, so GL and detail
 					// rows reference their payment by this number rather than by a
 					// database-generated key. It starts at 1 and counts skipped deposits too,
 					// leaving gaps in the ids.
-					num++;
+					compteur++;
 					// A deposit with unused balance is skipped here and recreated later as a
 					// pending sales order, so it is not written twice. Fully used deposits fall
 					// through and are imported as ordinary payments.
 					if (pmt.ReceiptType == "020_DEPOSIT" && pmt.UsedAmount < pmt.Amount)
 					{
-						SetProgress(num);
-						SetQuantite($"{num}/{arreceipt_list.Count}");
+						SetProgress(compteur);
+						SetQuantite($"{compteur}/{arreceipt_list.Count}");
 						continue;
 					}
 					// Find returns null when no match exists; client, recevable and modePaiement
@@ -107,14 +107,14 @@ namespace RENSATIX
 					Periode periode = lstPeriode.Find((Periode x) => pmt.Date >= x.Debut && pmt.Date <= x.Fin);
 					Recevable recevable = lstRecevables.Find((Recevable x) => x.Numero == pmt.ARAccountingSetup.Number);
 					ModePaiement modePaiement = lstModePaiement.Find((ModePaiement x) => x.Nom.ToUpper() == pmt.PaymentMode.Name_0.ToUpper() || x.Nom.ToUpper() == pmt.PaymentMode.Name_1.ToUpper());
-					int num2 = 0;
+					int idPeriode = 0;
 					// A receipt dated outside every known period keeps period id 0, which the
 					// later update does not convert to null.
 					if (periode != null)
 					{
-						num2 = periode.IdPeriode;
+						idPeriode = periode.IdPeriode;
 					}
-					decimal num3 = pmt.Amount;
+					decimal montant = pmt.Amount;
 					Paiement.Type type = Paiement.Type.paiement;
 					string receiptType = pmt.ReceiptType;
 					if (!(receiptType == "020_DEPOSIT"))
@@ -126,9 +126,9 @@ namespace RENSATIX
 								type = Paiement.Type.remboursement;
 								// Refunds are stored as negative amounts whatever sign the source
 								// gives; for example 150 becomes -150 and -150 stays -150.
-								if (num3 > 0m)
+								if (montant > 0m)
 								{
-									num3 *= -1m;
+									montant *= -1m;
 								}
 							}
 						}
@@ -167,9 +167,9 @@ namespace RENSATIX
 						decimal value = Convert.ToDecimal(line.Amount, CultureInfo.InvariantCulture.NumberFormat);
 						// The leading null renders as an empty field so the table assigns the GL
 						// row id; the 0 for idpaiement_detail matches no later update and stays 0.
-						list2.Add($"{null}|{num}|{0}|{compteGL.IdCompteGL}|{line.Sequence}|{value.ToString(CultureInfo.InvariantCulture.NumberFormat)}|{(int)debitCredit}");
+						lignesGL.Add($"{null}|{compteur}|{0}|{compteGL.IdCompteGL}|{line.Sequence}|{value.ToString(CultureInfo.InvariantCulture.NumberFormat)}|{(int)debitCredit}");
 					}
-					decimal num4 = 0m;
+					decimal totalEscompte = 0m;
 					foreach (WELMEVEX.Acomba.PocoContext.ARSettlementLine settle_pmt in settle_list.FindAll((WELMEVEX.Acomba.PocoContext.ARSettlementLine x) => x.ARReceiptId == pmt.Id))
 					{
 						// Every settlement line for the same invoice entry is gathered, not only
@@ -190,19 +190,19 @@ namespace RENSATIX
 								Client.InscriptionClient inscriptionClient = lstInscription.Find((Client.InscriptionClient x) => x.Numero.ToString() == ar_entry_number);
 								if (inscriptionClient != null)
 								{
-									decimal num5 = Convert.ToDecimal(settle_entry.Amount, CultureInfo.InvariantCulture.NumberFormat);
-									decimal num6 = Convert.ToDecimal(settle_entry.Discount, CultureInfo.InvariantCulture.NumberFormat);
+									decimal montantDetail = Convert.ToDecimal(settle_entry.Amount, CultureInfo.InvariantCulture.NumberFormat);
+									decimal escompteDetail = Convert.ToDecimal(settle_entry.Discount, CultureInfo.InvariantCulture.NumberFormat);
 									// Settlements against credit entries reduce the payment, so
 									// both amount and discount are negated.
 									if (settle_entry.AREntry.EntryType == "020_CREDIT")
 									{
-										num5 *= -1m;
-										num6 *= -1m;
+										montantDetail *= -1m;
+										escompteDetail *= -1m;
 									}
 									// The payment's discount total is the sum of the discounts of
 									// the detail lines attached to it.
-									num4 += num6;
-									list3.Add($"{null}|{num}|{null}|{null}|{inscriptionClient.IdInscriptionClient}|{num5.ToString(CultureInfo.InvariantCulture.NumberFormat)}|{num6.ToString(CultureInfo.InvariantCulture.NumberFormat)}|{null}|{null}");
+									totalEscompte += escompteDetail;
+									lignesDetail.Add($"{null}|{compteur}|{null}|{null}|{inscriptionClient.IdInscriptionClient}|{montantDetail.ToString(CultureInfo.InvariantCulture.NumberFormat)}|{escompteDetail.ToString(CultureInfo.InvariantCulture.NumberFormat)}|{null}|{null}");
 									entrees_ar_gl_fait.Add(settle_entry.Id);
 								}
 							}
@@ -211,137 +211,137 @@ namespace RENSATIX
 					// Field order must match the column list in the LOAD DATA statement for
 					// transactions_paiement. Zeros here (idcheque, annule, escompte) are
 					// placeholders that the updates after the load turn into NULL.
-					list.Add($"{num}|{pmt.ARReceiptSequence}|{client.IdClient}|{recevable.IdRecevable}|{modePaiement.IdModePaiement}|{1}|{0}|{pmt.Date.ToString("yyyy-MM-dd")}|{num3.ToString(CultureInfo.InvariantCulture.NumberFormat)}|{num4.ToString(CultureInfo.InvariantCulture.NumberFormat)}|{0}|{1}|{(int)type}|{num2}|{pmt.Description}|{Convert.ToDecimal(pmt.ExchangeRate).ToString(CultureInfo.InvariantCulture.NumberFormat)}|{Convert.ToInt16(pmt.HasGLImpact)}|{Convert.ToInt16(pmt.IsCommitedToGL)}");
-					SetProgress(num);
-					SetQuantite($"{num}/{arreceipt_list.Count}");
+					lignesPaiement.Add($"{compteur}|{pmt.ARReceiptSequence}|{client.IdClient}|{recevable.IdRecevable}|{modePaiement.IdModePaiement}|{1}|{0}|{pmt.Date.ToString("yyyy-MM-dd")}|{montant.ToString(CultureInfo.InvariantCulture.NumberFormat)}|{totalEscompte.ToString(CultureInfo.InvariantCulture.NumberFormat)}|{0}|{1}|{(int)type}|{idPeriode}|{pmt.Description}|{Convert.ToDecimal(pmt.ExchangeRate).ToString(CultureInfo.InvariantCulture.NumberFormat)}|{Convert.ToInt16(pmt.HasGLImpact)}|{Convert.ToInt16(pmt.IsCommitedToGL)}");
+					SetProgress(compteur);
+					SetQuantite($"{compteur}/{arreceipt_list.Count}");
 				}
 			}
 			// The files are named for supplier payments but hold the customer receipt rows; the
 			// loaders below read these exact paths.
-			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEUR.txt", list, Encoding.UTF8);
-			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURGL.txt", list2, Encoding.UTF8);
-			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL.txt", list3, Encoding.UTF8);
+			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEUR.txt", lignesPaiement, Encoding.UTF8);
+			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURGL.txt", lignesGL, Encoding.UTF8);
+			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL.txt", lignesDetail, Encoding.UTF8);
 			SetMax(2000);
-			string text2 = string.Empty;
-			string text3 = string.Empty;
-			num = 0;
-			List<string> list4 = new List<string>();
+			string ligne = string.Empty;
+			string cheminFichier = string.Empty;
+			compteur = 0;
+			List<string> lignesLot = new List<string>();
 			MySqlConnection mySqlConnection = GetMySqlConnection();
 			MySqlCommand mySqlCommand = GetMySqlCommand();
 			mySqlCommand.Connection = mySqlConnection;
 			mySqlCommand.Connection.Open();
-			int num7 = 0;
+			int numeroLot = 0;
 			// Integer division, so the batch count shown is rounded down and the final partial
-			// batch can make the displayed total one higher than num8.
-			int num8 = list.Count / 2000;
+			// batch can make the displayed total one higher than nombreLots.
+			int nombreLots = lignesPaiement.Count / 2000;
 			StreamReader streamReader = new StreamReader(AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEUR.txt");
-			while ((text2 = streamReader.ReadLine()) != null)
+			while ((ligne = streamReader.ReadLine()) != null)
 			{
-				list4.Add(text2);
-				num++;
-				SetProgress(num);
-				SetQuantite(num.ToString());
+				lignesLot.Add(ligne);
+				compteur++;
+				SetProgress(compteur);
+				SetQuantite(compteur.ToString());
 				// Rows accumulate until 2000 are read, then that batch is written to a second file
 				// and loaded. Whatever remains after the loop is loaded once more below, even if
 				// that is an empty file.
-				if (num != 2000)
+				if (compteur != 2000)
 				{
 					continue;
 				}
-				File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt", list4, new UTF8Encoding(false));
-				text3 = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt";
+				File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt", lignesLot, new UTF8Encoding(false));
+				cheminFichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt";
 				// The line terminator must be CRLF because File.WriteAllLines writes
 				// Environment.NewLine, which is CRLF on Windows.
-				mySqlCommand.CommandText = "LOAD DATA LOCAL INFILE \"" + text3 + "\"INTO TABLE transactions_paiement FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idpaiement,numero,idclient,idrecevable,idmode_paiement,idsuccursale,annule,date,montant,escompte,idcheque,idusager,type,idperiode,description,exchange_rate,impact_au_gl,inscrit_au_gl);";
+				mySqlCommand.CommandText = "LOAD DATA LOCAL INFILE \"" + cheminFichier + "\"INTO TABLE transactions_paiement FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idpaiement,numero,idclient,idrecevable,idmode_paiement,idsuccursale,annule,date,montant,escompte,idcheque,idusager,type,idperiode,description,exchange_rate,impact_au_gl,inscrit_au_gl);";
 				// Backslashes in the Windows path are doubled because MySQL treats a backslash
 				// inside the quoted file name as an escape character.
 				mySqlCommand.CommandText = mySqlCommand.CommandText.Replace("\\", "\\\\");
 				mySqlCommand.ExecuteNonQuery();
-				list4 = new List<string>();
-				num = 0;
-				num7++;
-				SetQuantite($"{num7}/{num8}");
+				lignesLot = new List<string>();
+				compteur = 0;
+				numeroLot++;
+				SetQuantite($"{numeroLot}/{nombreLots}");
 			}
 			streamReader.Close();
-			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt", list4, new UTF8Encoding(false));
-			text3 = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt";
-			mySqlCommand.CommandText = "LOAD DATA LOCAL INFILE \"" + text3 + "\"INTO TABLE transactions_paiement FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idpaiement,numero,idclient,idrecevable,idmode_paiement,idsuccursale,annule,date,montant,escompte,idcheque,idusager,type,idperiode,description,exchange_rate,impact_au_gl,inscrit_au_gl);";
+			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt", lignesLot, new UTF8Encoding(false));
+			cheminFichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEUR2.txt";
+			mySqlCommand.CommandText = "LOAD DATA LOCAL INFILE \"" + cheminFichier + "\"INTO TABLE transactions_paiement FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idpaiement,numero,idclient,idrecevable,idmode_paiement,idsuccursale,annule,date,montant,escompte,idcheque,idusager,type,idperiode,description,exchange_rate,impact_au_gl,inscrit_au_gl);";
 			mySqlCommand.CommandText = mySqlCommand.CommandText.Replace("\\", "\\\\");
 			mySqlCommand.ExecuteNonQuery();
-			num7++;
-			SetQuantite($"{num7}/{num8}");
-			text2 = string.Empty;
-			text3 = string.Empty;
-			num = 0;
-			list4 = new List<string>();
-			num7 = 0;
-			num8 = list2.Count / 2000;
+			numeroLot++;
+			SetQuantite($"{numeroLot}/{nombreLots}");
+			ligne = string.Empty;
+			cheminFichier = string.Empty;
+			compteur = 0;
+			lignesLot = new List<string>();
+			numeroLot = 0;
+			nombreLots = lignesGL.Count / 2000;
 			streamReader = new StreamReader(AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEURGL.txt");
-			while ((text2 = streamReader.ReadLine()) != null)
+			while ((ligne = streamReader.ReadLine()) != null)
 			{
-				list4.Add(text2);
-				num++;
-				SetProgress(num);
-				SetQuantite(num.ToString());
-				if (num != 2000)
+				lignesLot.Add(ligne);
+				compteur++;
+				SetProgress(compteur);
+				SetQuantite(compteur.ToString());
+				if (compteur != 2000)
 				{
 					continue;
 				}
-				File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt", list4, new UTF8Encoding(false));
-				text3 = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt";
-				mySqlCommand.CommandText = "LOAD DATA LOCAL INFILE \"" + text3 + "\"INTO TABLE transactions_paiement_gl FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idtransactions_paiement_gl,idpaiement,idpaiement_detail,idcompte,ordre,montant,debit_credit);";
+				File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt", lignesLot, new UTF8Encoding(false));
+				cheminFichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt";
+				mySqlCommand.CommandText = "LOAD DATA LOCAL INFILE \"" + cheminFichier + "\"INTO TABLE transactions_paiement_gl FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idtransactions_paiement_gl,idpaiement,idpaiement_detail,idcompte,ordre,montant,debit_credit);";
 				mySqlCommand.CommandText = mySqlCommand.CommandText.Replace("\\", "\\\\");
 				mySqlCommand.ExecuteNonQuery();
-				list4 = new List<string>();
-				num = 0;
-				num7++;
-				SetQuantite($"{num7}/{num8}");
+				lignesLot = new List<string>();
+				compteur = 0;
+				numeroLot++;
+				SetQuantite($"{numeroLot}/{nombreLots}");
 			}
 			streamReader.Close();
-			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt", list4, new UTF8Encoding(false));
-			text3 = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt";
-			mySqlCommand.CommandText = "LOAD DATA LOCAL INFILE \"" + text3 + "\"INTO TABLE transactions_paiement_gl FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idtransactions_paiement_gl,idpaiement,idpaiement_detail,idcompte,ordre,montant,debit_credit);";
+			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt", lignesLot, new UTF8Encoding(false));
+			cheminFichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEURGL2.txt";
+			mySqlCommand.CommandText = "LOAD DATA LOCAL INFILE \"" + cheminFichier + "\"INTO TABLE transactions_paiement_gl FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idtransactions_paiement_gl,idpaiement,idpaiement_detail,idcompte,ordre,montant,debit_credit);";
 			mySqlCommand.CommandText = mySqlCommand.CommandText.Replace("\\", "\\\\");
 			mySqlCommand.ExecuteNonQuery();
-			num7++;
-			SetQuantite($"{num7}/{num8}");
-			num7++;
-			SetQuantite($"{num7}/{num8}");
-			text2 = string.Empty;
-			text3 = string.Empty;
-			num = 0;
-			list4 = new List<string>();
-			num7 = 0;
-			num8 = list3.Count / 2000;
+			numeroLot++;
+			SetQuantite($"{numeroLot}/{nombreLots}");
+			numeroLot++;
+			SetQuantite($"{numeroLot}/{nombreLots}");
+			ligne = string.Empty;
+			cheminFichier = string.Empty;
+			compteur = 0;
+			lignesLot = new List<string>();
+			numeroLot = 0;
+			nombreLots = lignesDetail.Count / 2000;
 			streamReader = new StreamReader(AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL.txt");
-			while ((text2 = streamReader.ReadLine()) != null)
+			while ((ligne = streamReader.ReadLine()) != null)
 			{
-				list4.Add(text2);
-				num++;
-				SetProgress(num);
-				SetQuantite(num.ToString());
-				if (num != 2000)
+				lignesLot.Add(ligne);
+				compteur++;
+				SetProgress(compteur);
+				SetQuantite(compteur.ToString());
+				if (compteur != 2000)
 				{
 					continue;
 				}
-				File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt", list4, new UTF8Encoding(false));
-				text3 = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt";
-				mySqlCommand.CommandText = "LOAD DATA LOCAL INFILE \"" + text3 + "\"INTO TABLE transactions_paiement_detail FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idtransactions_paiement_detail,idpaiement,idtransaction,idfacture,idinscription_client,montant,escompte,numero_acomba,used_amount);";
+				File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt", lignesLot, new UTF8Encoding(false));
+				cheminFichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt";
+				mySqlCommand.CommandText = "LOAD DATA LOCAL INFILE \"" + cheminFichier + "\"INTO TABLE transactions_paiement_detail FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idtransactions_paiement_detail,idpaiement,idtransaction,idfacture,idinscription_client,montant,escompte,numero_acomba,used_amount);";
 				mySqlCommand.CommandText = mySqlCommand.CommandText.Replace("\\", "\\\\");
 				mySqlCommand.ExecuteNonQuery();
-				list4 = new List<string>();
-				num = 0;
-				num7++;
-				SetQuantite($"{num7}/{num8}");
+				lignesLot = new List<string>();
+				compteur = 0;
+				numeroLot++;
+				SetQuantite($"{numeroLot}/{nombreLots}");
 			}
 			streamReader.Close();
-			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt", list4, new UTF8Encoding(false));
-			text3 = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt";
-			mySqlCommand.CommandText = "LOAD DATA LOCAL INFILE \"" + text3 + "\"INTO TABLE transactions_paiement_detail FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idtransactions_paiement_detail,idpaiement,idtransaction,idfacture,idinscription_client,montant,escompte,numero_acomba,used_amount);";
+			File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt", lignesLot, new UTF8Encoding(false));
+			cheminFichier = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPPAIEMENTSFOURNISSEURDETAIL2.txt";
+			mySqlCommand.CommandText = "LOAD DATA LOCAL INFILE \"" + cheminFichier + "\"INTO TABLE transactions_paiement_detail FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idtransactions_paiement_detail,idpaiement,idtransaction,idfacture,idinscription_client,montant,escompte,numero_acomba,used_amount);";
 			mySqlCommand.CommandText = mySqlCommand.CommandText.Replace("\\", "\\\\");
 			mySqlCommand.ExecuteNonQuery();
-			num7++;
-			SetQuantite($"{num7}/{num8}");
+			numeroLot++;
+			SetQuantite($"{numeroLot}/{nombreLots}");
 			// LOAD DATA cannot write NULL for these empty or zero fields, so they are cleared
 			// afterwards. Any genuine zero discount or exchange rate also becomes NULL.
 			SetMax(11);
@@ -392,23 +392,23 @@ namespace RENSATIX
 			mySqlCommand.Connection.Close();
 			// The progress maximum counts every deposit, but only those still holding unused money
 			// are processed below, so the bar may not reach its end.
-			int num9 = arreceipt_list.Count((WELMEVEX.Acomba.PocoContext.ARReceipt pm) => pm.ReceiptType == "020_DEPOSIT");
-			num = 0;
-			SetMax(num9);
+			int nombreDepots = arreceipt_list.Count((WELMEVEX.Acomba.PocoContext.ARReceipt pm) => pm.ReceiptType == "020_DEPOSIT");
+			compteur = 0;
+			SetMax(nombreDepots);
 			Parametre.Comptabilite comptabiliteParametre = new Parametre.Comptabilite(null, null);
 			// All deposits are listed here, including fully used ones that were already imported
 			// above; each one gets a pending sales order.
 			foreach (WELMEVEX.Acomba.PocoContext.ARReceipt depot in arreceipt_list.FindAll((WELMEVEX.Acomba.PocoContext.ARReceipt pm) => pm.ReceiptType == "020_DEPOSIT"))
 			{
-				num++;
+				compteur++;
 				Client client2 = lstClient.Find((Client x) => x.Numero == depot.Customer.Number);
 				Periode periode2 = lstPeriode.Find((Periode x) => depot.Date >= x.Debut && depot.Date <= x.Fin);
 				Recevable recevable2 = lstRecevables.Find((Recevable x) => x.Numero == depot.ARAccountingSetup.Number);
 				ModePaiement modePaiement2 = lstModePaiement.Find((ModePaiement x) => x.Nom.ToUpper() == depot.PaymentMode.Name_0.ToUpper() || x.Nom.ToUpper() == depot.PaymentMode.Name_1.ToUpper());
-				int num10 = 0;
+				int idPeriodeDepot = 0;
 				if (periode2 != null)
 				{
-					num10 = periode2.IdPeriode;
+					idPeriodeDepot = periode2.IdPeriode;
 				}
 				// Each deposit becomes a sales order so the unused balance stays attached to the
 				// customer until it is applied.
@@ -422,7 +422,7 @@ namespace RENSATIX
 				transaction.Insert();
 				// Only the unused remainder is carried over; for example a 500 deposit with 320
 				// used gives 180.
-				Paiement paiement = new Paiement(0, 0, client2.IdClient, recevable2.IdRecevable, transaction.IdTransaction, null, modePaiement2.IdModePaiement, Auth.IdSuccursale, false, depot.Date, depot.Amount - depot.UsedAmount, null, 0m, null, 0, Auth.Usager.Id, Paiement.Type.depot, num10, string.Empty, null, depot.HasGLImpact, depot.IsCommitedToGL, 0);
+				Paiement paiement = new Paiement(0, 0, client2.IdClient, recevable2.IdRecevable, transaction.IdTransaction, null, modePaiement2.IdModePaiement, Auth.IdSuccursale, false, depot.Date, depot.Amount - depot.UsedAmount, null, 0m, null, 0, Auth.Usager.Id, Paiement.Type.depot, idPeriodeDepot, string.Empty, null, depot.HasGLImpact, depot.IsCommitedToGL, 0);
 				paiement.Insert();
 				Paiement.Detail detail = new Paiement.Detail(0, paiement.IdPaiement, transaction.IdTransaction, null, null, depot.Amount - depot.UsedAmount, null, depot.Number, null);
 				detail.Insert();
@@ -431,8 +431,8 @@ namespace RENSATIX
 				Recevable.ModePaiement modePaiementParIdMPEtIdRec = Entites.Singleton.GetInstance.GetDatabase.GetRecevable.GetModePaiementParIdMPEtIdRec(paiement.IdModePaiement, paiement.IdRecevable);
 				CompteGL compteParId = Entites.Singleton.GetInstance.GetDatabase.GetCompteGL.GetCompteParId(modePaiementParIdMPEtIdRec.IdCompteGL);
 				MethodesComptabilite.GenererInscriptionPaiementClient(paiement, comptabiliteParametre, compteParId, null);
-				SetProgress(num);
-				SetQuantite($"{num}/{arreceipt_list.Count}");
+				SetProgress(compteur);
+				SetQuantite($"{compteur}/{arreceipt_list.Count}");
 			}
 		}
 	}
