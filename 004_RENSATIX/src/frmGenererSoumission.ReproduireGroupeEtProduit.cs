@@ -44,37 +44,31 @@ namespace RENSATIX
 				Projet groupeSelectionneIns = lstProjetsInstallation.Find((Projet proj) => proj.TypeDeLigne == Projet.TypeLigne.groupe && proj.IdLigneTransaction > 0 && groupeSelectionne != null && proj.IdGroupe == groupeSelectionne.IdLigneTransaction);
 				if (groupeSelectionne == null)
 				{
-					string text = string.Empty;
-					text = (Langue.IsAnglais() ? "The selected group does not exist, please choose a valid one" : "Le groupe sélectionné n'existe pas, veuillez en choisir un valide");
-					MessageBox.Show(text, "Attention");
+					MessageBox.Show(Langue.IsAnglais() ? "The selected group does not exist, please choose a valid one" : "Le groupe sélectionné n'existe pas, veuillez en choisir un valide", "Attention");
 				}
 				else if (NePeutPasModifier(null, lstProjetsMateriaux.FindAll((Projet proj) => proj.Facture || proj.PourBdg || proj.BonDeCommande || proj.SaisiDeFacture || proj.BonDeCDepuisCouches || proj.PourBC || proj.TypeDeLigne == Projet.TypeLigne.sousgroupe && (proj.Facture || proj.PourBdg || proj.BonDeCommande || proj.PourBC || proj.SaisiDeFacture)), estmateriaux: true))
 				{
-					string text2 = string.Empty;
-					text2 = ((!Langue.IsAnglais()) ? "Vous ne pouvez pas reproduire ce groupe car un ou plusieurs produits font parti d'un bon de livraison / installation ou une commande" : "You can not clone this group because one or more products are part of a delivery / installation slip or a purchase order");
-					MessageBox.Show(text2, "Attention");
+					MessageBox.Show((!Langue.IsAnglais()) ? "Vous ne pouvez pas reproduire ce groupe car un ou plusieurs produits font parti d'un bon de livraison / installation ou une commande" : "You can not clone this group because one or more products are part of a delivery / installation slip or a purchase order", "Attention");
 				}
 				else if (groupeSelectionneIns != null && NePeutPasModifier(null, lstProjetsInstallation.FindAll((Projet proj) => proj.Facture || proj.PourBdg || proj.BonDeCommande || proj.SaisiDeFacture || proj.BonDeCDepuisCouches || proj.PourBC || proj.TypeDeLigne == Projet.TypeLigne.sousgroupe && (proj.Facture || proj.PourBdg || proj.BonDeCommande || proj.PourBC || proj.SaisiDeFacture))))
 				{
-					string text3 = string.Empty;
-					text3 = ((!Langue.IsAnglais()) ? "Vous ne pouvez pas reproduire ce groupe car il contient un ou plusieurs produits faisant parti des bons de commande poseur" : "You can not clone this group because one or more products are part of an installation work order");
-					MessageBox.Show(text3, "Attention");
+					MessageBox.Show((!Langue.IsAnglais()) ? "Vous ne pouvez pas reproduire ce groupe car il contient un ou plusieurs produits faisant parti des bons de commande poseur" : "You can not clone this group because one or more products are part of an installation work order", "Attention");
 				}
 				else
 				{
-					string text4 = string.Empty;
-					string text5 = string.Empty;
+					string titre = string.Empty;
+					string message = string.Empty;
 					if (Langue.IsAnglais())
 					{
-						text4 = "Clone the group " + groupeSelectionne.NomGroupe;
-						text5 = "Please enter the number of times you would like to repeat the group";
+						titre = "Clone the group " + groupeSelectionne.NomGroupe;
+						message = "Please enter the number of times you would like to repeat the group";
 					}
 					else
 					{
-						text4 = "Reproduire le groupe " + groupeSelectionne.NomGroupe;
-						text5 = "Veuillez saisir le nombre de fois que vous voulez repéter le groupe";
+						titre = "Reproduire le groupe " + groupeSelectionne.NomGroupe;
+						message = "Veuillez saisir le nombre de fois que vous voulez repéter le groupe";
 					}
-					frmInputBox frmInputBox = new frmInputBox(text4, text5, "", 1m, showMsgInt: true);
+					frmInputBox frmInputBox = new frmInputBox(titre, message, "", 1m, showMsgInt: true);
 					frmInputBox.ShowDialog();
 					decimal? answer = frmInputBox.Answer;
 					// A cancelled dialog (no value) or zero copies does nothing. A fractional
@@ -82,10 +76,10 @@ namespace RENSATIX
 					// 2.5 gives three copies (0, 1 and 2 are below 2.5).
 					if (answer.HasValue && answer.Value != 0m)
 					{
-						string text6 = string.Empty;
+						string requetesInsert = string.Empty;
 						base.Cursor = Cursors.AppStarting;
-						int num2 = 0;
-						while (num2 < frmInputBox.Answer)
+						int numeroCopie = 0;
+						while (numeroCopie < frmInputBox.Answer)
 						{
 							// currentCount is the next materials group number; it is incremented
 							// before use, so each copy gets a fresh number, for example 7 and then
@@ -94,14 +88,14 @@ namespace RENSATIX
 							Projet projet = new Projet(0, idTransaction, currentCount, "", 0m, 0, 0, Projet.TypeLigne.groupe, 0, groupeSelectionne.IdGroupe, Langue.IsAnglais() ? "Please enter the group name" : "Veuillez entrer le nom du groupe", 0, Projet.TypeCategorie.materiaux, 0, 0, false, 0m, 0m, "", false);
 							// All inserts are gathered into one SQL text and run in a single call
 							// after the loop, so nothing is written when the loop ends early.
-							text6 += projet.InsertString();
+							requetesInsert += projet.InsertString();
 							foreach (Projet item in lstProjetsMateriaux.FindAll((Projet proj) => proj.TypeDeLigne != Projet.TypeLigne.groupe && proj.IdLigneTransaction > 0 && proj.IdGroupe == groupeSelectionne.IdGroupe).ToList())
 							{
 								// Copied lines point at the new group through projet.IdGroupe and
 								// keep the source IdLigneTransaction, which links each copy back
 								// to its source line.
 								Projet projet2 = new Projet(0, idTransaction, projet.IdGroupe, item.Description, item.Quantite, item.IdUnite, item.NbrLogement, Projet.TypeLigne.produits, item.IdProduit, groupeSelectionne.IdGroupe, "", item.IdLigneTransaction, Projet.TypeCategorie.materiaux, 0, 0, modifie: true, item.Cout, item.Prix, item.Note, item.OrdreLigne, false);
-								text6 += projet2.InsertString();
+								requetesInsert += projet2.InsertString();
 							}
 							// The same Projet object is reused as the installation header: after
 							// its materials INSERT text is taken, its category and group number
@@ -109,20 +103,20 @@ namespace RENSATIX
 							projet.TypeDeCategorie = Projet.TypeCategorie.installation;
 							currentCountIns++;
 							projet.IdGroupe = currentCountIns;
-							text6 += projet.InsertString();
+							requetesInsert += projet.InsertString();
 							if (groupeSelectionneIns != null)
 							{
 								// Subgroup numbers restart at 1 for each copy and go up in list
 								// order.
-								int num3 = 1;
-								List<Projet> list = lstProjetsInstallation.FindAll((Projet inst) => inst.TypeDeLigne != Projet.TypeLigne.groupe && inst.IdLigneTransaction > 0 && inst.IdGroupe == groupeSelectionneIns.IdGroupe).ToList();
-								foreach (Projet ligne in list)
+								int numeroSousGroupe = 1;
+								List<Projet> lignesInstallation = lstProjetsInstallation.FindAll((Projet inst) => inst.TypeDeLigne != Projet.TypeLigne.groupe && inst.IdLigneTransaction > 0 && inst.IdGroupe == groupeSelectionneIns.IdGroupe).ToList();
+								foreach (Projet ligne in lignesInstallation)
 								{
 									if (ligne.TypeDeLigne == Projet.TypeLigne.sousgroupe)
 									{
-										Projet projet3 = new Projet(0, idTransaction, projet.IdGroupe, ligne.Description, ligne.Quantite, ligne.IdUnite, ligne.NbrLogement, Projet.TypeLigne.sousgroupe, ligne.IdProduit, groupeSelectionneIns.IdGroupe, "", ligne.IdLigneTransaction, Projet.TypeCategorie.installation, num3, 0, modifie: false, ligne.Cout, ligne.Prix, ligne.Note, ligne.OrdreLigne, false);
-										num3++;
-										text6 += projet3.InsertString();
+										Projet projet3 = new Projet(0, idTransaction, projet.IdGroupe, ligne.Description, ligne.Quantite, ligne.IdUnite, ligne.NbrLogement, Projet.TypeLigne.sousgroupe, ligne.IdProduit, groupeSelectionneIns.IdGroupe, "", ligne.IdLigneTransaction, Projet.TypeCategorie.installation, numeroSousGroupe, 0, modifie: false, ligne.Cout, ligne.Prix, ligne.Note, ligne.OrdreLigne, false);
+										numeroSousGroupe++;
+										requetesInsert += projet3.InsertString();
 										// Products under a subgroup are read from the global
 										// installation list, matched by the subgroup's source
 										// IdLigneTransaction, with IdLigneInstallation -1 and no
@@ -133,23 +127,23 @@ namespace RENSATIX
 											// here. It is not assigned in the code shown, so only
 											// the constructor decides what it holds.
 											Projet projet4 = new Projet(0, idTransaction, projet.IdGroupe, item2.Description, item2.Quantite, item2.IdUnite, item2.NbrLogement, Projet.TypeLigne.produits, item2.IdProduit, groupeSelectionneIns.IdGroupe, "", projet3.IdLigneTransaction, Projet.TypeCategorie.installation, projet3.IdSousGroupe, item2.IdLigneInstallation, modifie: true, item2.Cout, item2.Prix, item2.Note, item2.OrdreLigne, false);
-											text6 += projet4.InsertString();
+											requetesInsert += projet4.InsertString();
 										}
 									}
 									else
 									{
 										Projet projet5 = new Projet(0, idTransaction, projet.IdGroupe, ligne.Description, ligne.Quantite, ligne.IdUnite, ligne.NbrLogement, Projet.TypeLigne.produits, ligne.IdProduit, groupeSelectionneIns.IdGroupe, "", ligne.IdLigneTransaction, Projet.TypeCategorie.installation, 0, 0, modifie: true, ligne.Cout, ligne.Prix, ligne.Note, ligne.OrdreLigne, false);
-										text6 += projet5.InsertString();
+										requetesInsert += projet5.InsertString();
 									}
 								}
 							}
-							num2++;
+							numeroCopie++;
 						}
-						if (!string.IsNullOrWhiteSpace(text6))
+						if (!string.IsNullOrWhiteSpace(requetesInsert))
 						{
 							// isModify takes the query result but is set to true below anyway; the
 							// screen is reloaded even when no query ran.
-							isModify = Projet.ExecuteQueryText(text6);
+							isModify = Projet.ExecuteQueryText(requetesInsert);
 						}
 						insertedNouveauGroupe = true;
 						RemplirTblTotalMateriaux(true);
@@ -174,70 +168,64 @@ namespace RENSATIX
 				Projet groupeSelectionneMat = lstProjetsMateriaux.Find((Projet proj) => proj.TypeDeLigne == Projet.TypeLigne.groupe && proj.IdLigneTransaction > 0 && groupeSelectionne != null && proj.IdGroupe == groupeSelectionne.IdLigneTransaction);
 				if (groupeSelectionne == null)
 				{
-					string text7 = string.Empty;
-					text7 = (Langue.IsAnglais() ? "The selected group does not exist, please choose a valid one" : "Le groupe sélectionné n'existe pas, veuillez en choisir un valide");
-					MessageBox.Show(text7, "Attention");
+					MessageBox.Show(Langue.IsAnglais() ? "The selected group does not exist, please choose a valid one" : "Le groupe sélectionné n'existe pas, veuillez en choisir un valide", "Attention");
 				}
 				else if (groupeSelectionneMat != null && NePeutPasModifier(null, lstProjetsMateriaux.FindAll((Projet proj) => proj.Facture || proj.PourBdg || proj.BonDeCommande || proj.SaisiDeFacture || proj.BonDeCDepuisCouches || proj.PourBC || proj.TypeDeLigne == Projet.TypeLigne.sousgroupe && (proj.Facture || proj.PourBdg || proj.BonDeCommande || proj.PourBC || proj.SaisiDeFacture)), estmateriaux: true))
 				{
-					string text8 = string.Empty;
-					text8 = (Langue.IsAnglais() ? "You can not clone this group because one or more products are part of a delivery / installation slip or a purchase order" : "Vous ne pouvez pas reproduire ce groupe car il contient un ou plusieurs produits faisant parti d'un bon de livraison / installation ou une commande");
-					MessageBox.Show(text8, "Attention");
+					MessageBox.Show(Langue.IsAnglais() ? "You can not clone this group because one or more products are part of a delivery / installation slip or a purchase order" : "Vous ne pouvez pas reproduire ce groupe car il contient un ou plusieurs produits faisant parti d'un bon de livraison / installation ou une commande", "Attention");
 				}
 				else if (NePeutPasModifier(null, lstProjetsInstallation.FindAll((Projet proj) => proj.Facture || proj.PourBdg || proj.BonDeCommande || proj.SaisiDeFacture || proj.BonDeCDepuisCouches || proj.PourBC || proj.TypeDeLigne == Projet.TypeLigne.sousgroupe && (proj.Facture || proj.PourBdg || proj.BonDeCommande || proj.PourBC || proj.SaisiDeFacture))))
 				{
-					string text9 = string.Empty;
-					text9 = (Langue.IsAnglais() ? "You can not clone this group because one or more products are part of an installation work order" : "Vous ne pouvez pas reproduire ce groupe car il contient un ou plusieurs produits faisant parti des bons de commande poseur");
-					MessageBox.Show(text9, "Attention");
+					MessageBox.Show(Langue.IsAnglais() ? "You can not clone this group because one or more products are part of an installation work order" : "Vous ne pouvez pas reproduire ce groupe car il contient un ou plusieurs produits faisant parti des bons de commande poseur", "Attention");
 				}
 				else
 				{
-					string text10 = string.Empty;
-					string text11 = string.Empty;
+					string titre = string.Empty;
+					string message = string.Empty;
 					if (Langue.IsAnglais())
 					{
-						text10 = "Clone the group " + groupeSelectionne.NomGroupe;
-						text11 = "Please enter the number of times you would like to repeat the group";
+						titre = "Clone the group " + groupeSelectionne.NomGroupe;
+						message = "Please enter the number of times you would like to repeat the group";
 					}
 					else
 					{
-						text10 = "Reproduire le groupe " + groupeSelectionne.NomGroupe;
-						text11 = "Veuillez saisir le nombre de fois que vous voulez repéter le groupe";
+						titre = "Reproduire le groupe " + groupeSelectionne.NomGroupe;
+						message = "Veuillez saisir le nombre de fois que vous voulez repéter le groupe";
 					}
-					frmInputBox frmInputBox2 = new frmInputBox(text10, text11, "", 1m, showMsgInt: true);
+					frmInputBox frmInputBox2 = new frmInputBox(titre, message, "", 1m, showMsgInt: true);
 					frmInputBox2.ShowDialog();
 					decimal? answer2 = frmInputBox2.Answer;
 					if (answer2.HasValue && answer2.Value != 0m)
 					{
-						string text12 = string.Empty;
+						string requetesInsert = string.Empty;
 						base.Cursor = Cursors.AppStarting;
-						int num4 = 0;
-						while (num4 < frmInputBox2.Answer)
+						int numeroCopie = 0;
+						while (numeroCopie < frmInputBox2.Answer)
 						{
 							currentCountIns++;
 							Projet projet6 = new Projet(0, idTransaction, currentCountIns, "", 0m, 0, 0, Projet.TypeLigne.groupe, 0, groupeSelectionne.IdGroupe, Langue.IsAnglais() ? "Please enter the group name" : "Veuillez entrer le nom du groupe", 0, Projet.TypeCategorie.installation, 0, 0, false, 0m, 0m, "", false);
-							text12 += projet6.InsertString();
-							int num5 = 1;
+							requetesInsert += projet6.InsertString();
+							int numeroSousGroupe = 1;
 							// Subgroups and plain lines of the source group are copied in list
 							// order, so a subgroup row comes before the products attached to it.
-							List<Projet> list2 = lstProjetsInstallation.FindAll((Projet inst) => inst.TypeDeLigne != Projet.TypeLigne.groupe && inst.IdLigneTransaction > 0 && inst.IdGroupe == groupeSelectionne.IdGroupe).ToList();
-							foreach (Projet ligne in list2)
+							List<Projet> lignesInstallation = lstProjetsInstallation.FindAll((Projet inst) => inst.TypeDeLigne != Projet.TypeLigne.groupe && inst.IdLigneTransaction > 0 && inst.IdGroupe == groupeSelectionne.IdGroupe).ToList();
+							foreach (Projet ligne in lignesInstallation)
 							{
 								if (ligne.TypeDeLigne == Projet.TypeLigne.sousgroupe)
 								{
-									Projet projet7 = new Projet(0, idTransaction, projet6.IdGroupe, ligne.Description, ligne.Quantite, ligne.IdUnite, ligne.NbrLogement, Projet.TypeLigne.sousgroupe, ligne.IdProduit, groupeSelectionne.IdGroupe, "", ligne.IdLigneTransaction, Projet.TypeCategorie.installation, num5, 0, modifie: false, ligne.Cout, ligne.Prix, ligne.Note, ligne.OrdreLigne, false);
-									num5++;
-									text12 += projet7.InsertString();
+									Projet projet7 = new Projet(0, idTransaction, projet6.IdGroupe, ligne.Description, ligne.Quantite, ligne.IdUnite, ligne.NbrLogement, Projet.TypeLigne.sousgroupe, ligne.IdProduit, groupeSelectionne.IdGroupe, "", ligne.IdLigneTransaction, Projet.TypeCategorie.installation, numeroSousGroupe, 0, modifie: false, ligne.Cout, ligne.Prix, ligne.Note, ligne.OrdreLigne, false);
+									numeroSousGroupe++;
+									requetesInsert += projet7.InsertString();
 									foreach (Projet item3 in lstProjetsInstallationGlobal.FindAll((Projet pro) => pro.IdGroupe == ligne.IdLigneTransaction && pro.IdLigneInstallation == -1 && pro.IdSousGroupe == 0))
 									{
 										Projet projet8 = new Projet(0, idTransaction, projet6.IdGroupe, item3.Description, item3.Quantite, item3.IdUnite, item3.NbrLogement, Projet.TypeLigne.produits, item3.IdProduit, groupeSelectionne.IdGroupe, "", projet7.IdLigneTransaction, Projet.TypeCategorie.installation, projet7.IdSousGroupe, item3.IdLigneInstallation, modifie: true, item3.Cout, item3.Prix, item3.Note, item3.OrdreLigne, false);
-										text12 += projet8.InsertString();
+										requetesInsert += projet8.InsertString();
 									}
 								}
 								else
 								{
 									Projet projet9 = new Projet(0, idTransaction, projet6.IdGroupe, ligne.Description, ligne.Quantite, ligne.IdUnite, ligne.NbrLogement, Projet.TypeLigne.produits, ligne.IdProduit, groupeSelectionne.IdGroupe, "", ligne.IdLigneTransaction, Projet.TypeCategorie.installation, 0, 0, modifie: true, ligne.Cout, ligne.Prix, ligne.Note, ligne.OrdreLigne, false);
-									text12 += projet9.InsertString();
+									requetesInsert += projet9.InsertString();
 								}
 							}
 							// As in the materials branch, the installation header object is reused
@@ -245,23 +233,23 @@ namespace RENSATIX
 							projet6.TypeDeCategorie = Projet.TypeCategorie.materiaux;
 							currentCount++;
 							projet6.IdGroupe = currentCount;
-							text12 += projet6.InsertString();
+							requetesInsert += projet6.InsertString();
 							if (groupeSelectionneMat != null)
 							{
 								// Every materials line of the twin group that has a transaction
 								// id, except the group header, is written back as a product line.
-								List<Projet> list3 = lstProjetsMateriaux.FindAll((Projet mat) => mat.TypeDeLigne != Projet.TypeLigne.groupe && mat.IdLigneTransaction > 0 && mat.IdGroupe == groupeSelectionneMat.IdGroupe).ToList();
-								foreach (Projet item4 in list3)
+								List<Projet> lignesMateriaux = lstProjetsMateriaux.FindAll((Projet mat) => mat.TypeDeLigne != Projet.TypeLigne.groupe && mat.IdLigneTransaction > 0 && mat.IdGroupe == groupeSelectionneMat.IdGroupe).ToList();
+								foreach (Projet item4 in lignesMateriaux)
 								{
 									Projet projet10 = new Projet(0, idTransaction, projet6.IdGroupe, item4.Description, item4.Quantite, item4.IdUnite, item4.NbrLogement, Projet.TypeLigne.produits, item4.IdProduit, groupeSelectionneMat.IdGroupe, "", item4.IdLigneTransaction, Projet.TypeCategorie.materiaux, 0, 0, modifie: true, item4.Cout, item4.Prix, item4.Note, item4.OrdreLigne, false);
-									text12 += projet10.InsertString();
+									requetesInsert += projet10.InsertString();
 								}
 							}
-							num4++;
+							numeroCopie++;
 						}
-						if (!string.IsNullOrWhiteSpace(text12))
+						if (!string.IsNullOrWhiteSpace(requetesInsert))
 						{
-							isModify = Projet.ExecuteQueryText(text12);
+							isModify = Projet.ExecuteQueryText(requetesInsert);
 						}
 						insertedNouveauGroupeIns = true;
 						// The VM list is emptied so the installation table is rebuilt from fresh
@@ -306,9 +294,7 @@ namespace RENSATIX
 			}
 			if (produit == null)
 			{
-				string text = string.Empty;
-				text = ((!Langue.IsAnglais()) ? "Le numero du produit entré n'est pas valide" : "The product number is invalid");
-				MessageBox.Show(text, "Attention");
+				MessageBox.Show((!Langue.IsAnglais()) ? "Le numero du produit entré n'est pas valide" : "The product number is invalid", "Attention");
 				txtProduit.BackColor = Util.GetCouleurTextbox;
 				txtProduit.Focus();
 				return;
@@ -319,17 +305,13 @@ namespace RENSATIX
 			// applicable or not managed.
 			if (categories.ModeDeReservation == Categories.ModeReservation.nonApplicable && categories.AucuneIncidenceEnInv != Categories.AucuneIncidenceInv.nonGestionInventaire && customTabOutil.SelectedTab == tabMateriau)
 			{
-				string text2 = string.Empty;
-				text2 = ((!Langue.IsAnglais()) ? "Le numero du produit entré n'est pas valide, vous ne pouvez pas ajouter ce produit dans les matériaux" : "The product number is invalid, you cannot add this product in materials");
-				MessageBox.Show(text2, "Attention");
+				MessageBox.Show((!Langue.IsAnglais()) ? "Le numero du produit entré n'est pas valide, vous ne pouvez pas ajouter ce produit dans les matériaux" : "The product number is invalid, you cannot add this product in materials", "Attention");
 				txtProduit.ResetText();
 				txtProduit.Focus();
 			}
 			else if ((categories.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.nonApplicable || categories.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.nonGestionInventaire) && customTabOutil.SelectedTab == tabInstallation)
 			{
-				string text3 = string.Empty;
-				text3 = ((!Langue.IsAnglais()) ? "Le numero du produit entré n'est pas valide, vous ne pouvez pas ajouter ce produit dans les installations" : "The product number is invalid, you cannot add this product in installations");
-				MessageBox.Show(text3, "Attention");
+				MessageBox.Show((!Langue.IsAnglais()) ? "Le numero du produit entré n'est pas valide, vous ne pouvez pas ajouter ce produit dans les installations" : "The product number is invalid, you cannot add this product in installations", "Attention");
 				txtProduit.ResetText();
 				txtProduit.Focus();
 			}
