@@ -68,11 +68,11 @@ namespace RENSATIX
                             {
                                 // FindAll returns a new list, so changing OrdreLigne inside the
                                 // loop does not affect the enumeration.
-                                using (List<Projet>.Enumerator enumerator = this.lstProjetsMateriaux.FindAll((Projet p) => p.OrdreLigne > projet.OrdreLigne).GetEnumerator())
+                                using (List<Projet>.Enumerator enumLignesSuivantes = this.lstProjetsMateriaux.FindAll((Projet p) => p.OrdreLigne > projet.OrdreLigne).GetEnumerator())
                                 {
-                                    while (enumerator.MoveNext())
+                                    while (enumLignesSuivantes.MoveNext())
                                     {
-                                        Projet projet2 = enumerator.Current;
+                                        Projet projet2 = enumLignesSuivantes.Current;
                                         projet2.OrdreLigne--;
                                         text += projet2.UpdateOrdreLigneString();
                                     }
@@ -130,11 +130,11 @@ namespace RENSATIX
                                 // On "Yes", every other line for the same product is removed; the
                                 // row already deleted above is skipped. Each of their transaction
                                 // lines is queued, and the later lines are renumbered for each removal.
-                                using (List<Projet>.Enumerator enumerator2 = this.lstProjetsMateriaux.FindAll((Projet p) => p.IdProduit == projet.IdProduit && p != projet).GetEnumerator())
+                                using (List<Projet>.Enumerator enumAutresLignesProduit = this.lstProjetsMateriaux.FindAll((Projet p) => p.IdProduit == projet.IdProduit && p != projet).GetEnumerator())
                                 {
-                                    while (enumerator2.MoveNext())
+                                    while (enumAutresLignesProduit.MoveNext())
                                     {
-                                        Projet projet3 = enumerator2.Current;
+                                        Projet projet3 = enumAutresLignesProduit.Current;
                                         if (projet3.IdLigneTransaction > 0 && !this.lstSupprimerLigneTransaction.Contains(projet3.IdLigneTransaction))
                                         {
                                             this.lstSupprimerLigneTransaction.Add(projet3.IdLigneTransaction);
@@ -144,11 +144,11 @@ namespace RENSATIX
                                             // Each later line moves up once for every removed line
                                             // that comes before it. For example, removing orders 2
                                             // and 4 from 1..6 moves 5 and 6 up twice, to 3 and 4.
-                                            using (List<Projet>.Enumerator enumerator3 = this.lstProjetsMateriaux.FindAll((Projet p) => p.OrdreLigne > projet3.OrdreLigne).GetEnumerator())
+                                            using (List<Projet>.Enumerator enumLignesSuivantes = this.lstProjetsMateriaux.FindAll((Projet p) => p.OrdreLigne > projet3.OrdreLigne).GetEnumerator())
                                             {
-                                                while (enumerator3.MoveNext())
+                                                while (enumLignesSuivantes.MoveNext())
                                                 {
-                                                    Projet projet4 = enumerator3.Current;
+                                                    Projet projet4 = enumLignesSuivantes.Current;
                                                     projet4.OrdreLigne--;
                                                     text += projet4.UpdateOrdreLigneString();
                                                 }
@@ -192,11 +192,11 @@ namespace RENSATIX
                                 text = string.Empty;
                                 // The note is copied to every line of the same product, in every
                                 // group, so they stay consistent.
-                                using (List<Projet>.Enumerator enumerator4 = this.lstProjetsMateriaux.FindAll((Projet p) => p.IdProduit == projet.IdProduit).GetEnumerator())
+                                using (List<Projet>.Enumerator enumLignesProduit = this.lstProjetsMateriaux.FindAll((Projet p) => p.IdProduit == projet.IdProduit).GetEnumerator())
                                 {
-                                    while (enumerator4.MoveNext())
+                                    while (enumLignesProduit.MoveNext())
                                     {
-                                        Projet projet5 = enumerator4.Current;
+                                        Projet projet5 = enumLignesProduit.Current;
                                         projet5.Note = frmAjouterNote.NoteProduit;
                                         text += projet5.UpdateString();
                                     }
@@ -393,11 +393,11 @@ namespace RENSATIX
                                                 {
                                                     this.lstSupprimerLigneTransaction.Add(projet.IdLigneTransaction);
                                                 }
-                                                using (List<Projet>.Enumerator enumerator5 = this.lstProjetsMateriaux.FindAll((Projet p) => p.IdProduit == oldId).GetEnumerator())
+                                                using (List<Projet>.Enumerator enumLignesAncienProduit = this.lstProjetsMateriaux.FindAll((Projet p) => p.IdProduit == oldId).GetEnumerator())
                                                 {
-                                                    while (enumerator5.MoveNext())
+                                                    while (enumLignesAncienProduit.MoveNext())
                                                     {
-                                                        Projet projet8 = enumerator5.Current;
+                                                        Projet projet8 = enumLignesAncienProduit.Current;
                                                         if (projet7 != null && projet7.IdLigneTransaction > 0)
                                                         {
                                                             projet8.IdLigneTransaction = projet7.IdLigneTransaction;
@@ -476,11 +476,11 @@ namespace RENSATIX
                                             // When the matching line has no transaction line yet,
                                             // all lines for the product take the clicked row's
                                             // transaction line.
-                                            using (List<Projet>.Enumerator enumerator6 = this.lstProjetsMateriaux.FindAll((Projet f) => f.IdProduit == projet.IdProduit).GetEnumerator())
+                                            using (List<Projet>.Enumerator enumLignesProduit = this.lstProjetsMateriaux.FindAll((Projet f) => f.IdProduit == projet.IdProduit).GetEnumerator())
                                             {
-                                                while (enumerator6.MoveNext())
+                                                while (enumLignesProduit.MoveNext())
                                                 {
-                                                    Projet projet11 = enumerator6.Current;
+                                                    Projet projet11 = enumLignesProduit.Current;
                                                     projet11.IdLigneTransaction = projet.IdLigneTransaction;
                                                     projet11.Description = projet.Description;
                                                     s += projet11.UpdateString();
@@ -567,20 +567,20 @@ namespace RENSATIX
                                 {
                                     // Lines that were derived from the installation group are
                                     // unlinked (IdGroupeDerive set to 0) rather than deleted.
-                                    using (List<Projet>.Enumerator enumerator7 = this.lstProjetsInstallationGlobal.FindAll((Projet f) => f.IdGroupeDerive == projet_ins.IdGroupe).GetEnumerator())
+                                    using (List<Projet>.Enumerator enumLignesDeriveesIns = this.lstProjetsInstallationGlobal.FindAll((Projet f) => f.IdGroupeDerive == projet_ins.IdGroupe).GetEnumerator())
                                     {
-                                        while (enumerator7.MoveNext())
+                                        while (enumLignesDeriveesIns.MoveNext())
                                         {
-                                            Projet projet12 = enumerator7.Current;
+                                            Projet projet12 = enumLignesDeriveesIns.Current;
                                             projet12.IdGroupeDerive = 0;
                                             text += projet12.UpdateString();
                                         }
                                     }
-                                    using (List<Projet>.Enumerator enumerator8 = this.lstProjetsInstallationGlobal.FindAll((Projet f) => f.IdGroupe == projet_ins.IdGroupe).GetEnumerator())
+                                    using (List<Projet>.Enumerator enumLignesGroupeIns = this.lstProjetsInstallationGlobal.FindAll((Projet f) => f.IdGroupe == projet_ins.IdGroupe).GetEnumerator())
                                     {
-                                        while (enumerator8.MoveNext())
+                                        while (enumLignesGroupeIns.MoveNext())
                                         {
-                                            Projet projet13 = enumerator8.Current;
+                                            Projet projet13 = enumLignesGroupeIns.Current;
                                             if (projet13.IdLigneTransaction > 0 && !this.lstSupprimerLigneTransaction.Contains(projet13.IdLigneTransaction))
                                             {
                                                 this.lstSupprimerLigneTransaction.Add(projet13.IdLigneTransaction);
@@ -603,20 +603,20 @@ namespace RENSATIX
                                     this.refreshInstallation = true;
                                 }
                                 // Lines derived from this group are unlinked, not deleted.
-                                using (List<Projet>.Enumerator enumerator9 = this.lstProjetsMateriaux.FindAll((Projet f) => f.IdGroupeDerive == projet.IdGroupe).GetEnumerator())
+                                using (List<Projet>.Enumerator enumLignesDerivees = this.lstProjetsMateriaux.FindAll((Projet f) => f.IdGroupeDerive == projet.IdGroupe).GetEnumerator())
                                 {
-                                    while (enumerator9.MoveNext())
+                                    while (enumLignesDerivees.MoveNext())
                                     {
-                                        Projet projet14 = enumerator9.Current;
+                                        Projet projet14 = enumLignesDerivees.Current;
                                         projet14.IdGroupeDerive = 0;
                                         text += projet14.UpdateString();
                                     }
                                 }
-                                using (List<Projet>.Enumerator enumerator10 = this.lstProjetsMateriaux.FindAll((Projet p) => p.IdGroupe == projet.IdGroupe).GetEnumerator())
+                                using (List<Projet>.Enumerator enumLignesGroupe = this.lstProjetsMateriaux.FindAll((Projet p) => p.IdGroupe == projet.IdGroupe).GetEnumerator())
                                 {
-                                    while (enumerator10.MoveNext())
+                                    while (enumLignesGroupe.MoveNext())
                                     {
-                                        Projet projet15 = enumerator10.Current;
+                                        Projet projet15 = enumLignesGroupe.Current;
                                         // Only product lines outside this group are counted, so the
                                         // transaction line is queued when no other group still
                                         // uses it (the total rows carry its id too).

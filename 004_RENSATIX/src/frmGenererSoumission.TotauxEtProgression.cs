@@ -14,50 +14,50 @@ namespace RENSATIX
 	{
 		private decimal getTotalCoutSousGroupe(int idproduit, string description, bool unique)
 		{
-			decimal num = default(decimal);
-			using (List<Projet>.Enumerator enumerator = this.lstProjetsInstallation.FindAll((Projet p) => p.TypeDeLigne == Projet.TypeLigne.sousgroupe && p.Description == description && p.IdProduit == idproduit && p.EstUnique == unique).GetEnumerator())
+			decimal totalCout = default(decimal);
+			using (List<Projet>.Enumerator enumSousGroupes = this.lstProjetsInstallation.FindAll((Projet p) => p.TypeDeLigne == Projet.TypeLigne.sousgroupe && p.Description == description && p.IdProduit == idproduit && p.EstUnique == unique).GetEnumerator())
 			{
-				while (enumerator.MoveNext())
+				while (enumSousGroupes.MoveNext())
 				{
-					Projet projet = enumerator.Current;
-					num += projet.Cout;
+					Projet projet = enumSousGroupes.Current;
+					totalCout += projet.Cout;
 				}
 			}
-			return num;
+			return totalCout;
 		}
 
 		private decimal getTotalPrixSousGroupe(int idproduit, string description, bool unique)
 		{
-			decimal num = default(decimal);
-			using (List<Projet>.Enumerator enumerator = this.lstProjetsInstallation.FindAll((Projet p) => p.TypeDeLigne == Projet.TypeLigne.sousgroupe && p.Description == description && p.IdProduit == idproduit && p.EstUnique == unique).GetEnumerator())
+			decimal totalPrix = default(decimal);
+			using (List<Projet>.Enumerator enumSousGroupes = this.lstProjetsInstallation.FindAll((Projet p) => p.TypeDeLigne == Projet.TypeLigne.sousgroupe && p.Description == description && p.IdProduit == idproduit && p.EstUnique == unique).GetEnumerator())
 			{
-				while (enumerator.MoveNext())
+				while (enumSousGroupes.MoveNext())
 				{
-					Projet projet = enumerator.Current;
-					num += projet.Prix;
+					Projet projet = enumSousGroupes.Current;
+					totalPrix += projet.Prix;
 				}
 			}
-			return num;
+			return totalPrix;
 		}
 
 		private decimal getTotalProduitDetaille(int idproduit, string description, decimal cout, decimal prix, bool unique, string pose, int produitpose)
 		{
-			decimal num = default(decimal);
+			decimal totalQuantite = default(decimal);
 			// A detailed line matches only when product, description and pose text agree ignoring
 			// case, and cost, price, uniqueness and the flat-rate pose product agree exactly. Only
 			// lines inside a sub-group (IdSousGroupe > 0) count. It searches the global
 			// installation list, not the per-screen one.
-			using (List<Projet>.Enumerator enumerator = this.lstProjetsInstallationGlobal.FindAll((Projet p) => p.TypeDeLigne == Projet.TypeLigne.produits && p.IdSousGroupe > 0 && p.IdProduit == idproduit && p.Description.ToUpper() == description.ToUpper() && p.Cout == cout && p.Prix == prix && p.EstUnique == unique && p.DescriptionPose.ToUpper() == pose.ToUpper() && p.IdProduitPoseForf == produitpose).GetEnumerator())
+			using (List<Projet>.Enumerator enumLignes = this.lstProjetsInstallationGlobal.FindAll((Projet p) => p.TypeDeLigne == Projet.TypeLigne.produits && p.IdSousGroupe > 0 && p.IdProduit == idproduit && p.Description.ToUpper() == description.ToUpper() && p.Cout == cout && p.Prix == prix && p.EstUnique == unique && p.DescriptionPose.ToUpper() == pose.ToUpper() && p.IdProduitPoseForf == produitpose).GetEnumerator())
 			{
-				while (enumerator.MoveNext())
+				while (enumLignes.MoveNext())
 				{
-					Projet projet = enumerator.Current;
+					Projet projet = enumLignes.Current;
 					// Quantity is multiplied by the number of units (logements) on the line. For
 					// example, 12.5 per unit over 8 units adds 100.
-					num += projet.Quantite * projet.NbrLogement;
+					totalQuantite += projet.Quantite * projet.NbrLogement;
 				}
 			}
-			return num;
+			return totalQuantite;
 		}
 
 		private void IdentifierProduitEnCours(ref Produit produit, ref Stock stck, ref Categories categorie, bool prendreDernierStckSiNull)
@@ -163,13 +163,13 @@ namespace RENSATIX
 			{
 				this.RemplirTblTotalMateriaux(true, true);
 			}
-			bool flag = false;
+			bool prixModifie = false;
 			// A price change counts only on material lines already tied to a transaction line
 			// (IdLigneTransaction > 0) whose current cost or price differs from the value stored
 			// in the quote.
 			if (this.lstProjetsMateriaux.Find((Projet pr) => pr.TypeDeLigne == Projet.TypeLigne.produits && pr.IdLigneTransaction > 0 && (pr.Cout != pr.CoutSoumission || pr.Prix != pr.PrixSoumission)) != null)
 			{
-				flag = true;
+				prixModifie = true;
 			}
 			Connexion connexion = new Connexion(true);
 			connexion.MySqlCommande.Connection.Open();
@@ -184,24 +184,24 @@ namespace RENSATIX
 			// counts.
 			if (lstProjetInstallationParIdTransaction.Find((Projet pr) => pr.TypeDeLigne == Projet.TypeLigne.produits && pr.IdSousGroupe == 0 && pr.IdLigneTransaction > 0 && (pr.Cout != pr.CoutSoumission || pr.Prix != pr.PrixSoumission)) != null)
 			{
-				flag = true;
+				prixModifie = true;
 			}
 			else if (lstProjetInstallationParIdTransaction.Find((Projet pr) => pr.TypeDeLigne == Projet.TypeLigne.produits && pr.IdSousGroupe > 0 && pr.IdLigneTransaction > 0 && pr.IdLigneInstallation > 0 && (pr.Cout != pr.CoutSoumission || pr.Prix != pr.PrixSoumission)) != null)
 			{
-				flag = true;
+				prixModifie = true;
 			}
-			if (flag)
+			if (prixModifie)
 			{
-				string text = string.Empty;
+				string message = string.Empty;
 				if (Langue.IsAnglais())
 				{
-					text = "Some changes have been made in the current window. Would you like to update the quotation grid to reflect current changes?";
+					message = "Some changes have been made in the current window. Would you like to update the quotation grid to reflect current changes?";
 				}
 				else
 				{
-					text = "Certains changements importants ont été effectués dans la fenêtre en cours. Désirez-vous mettre à jour la grille de soumission pour réfléter les changements actuels?";
+					message = "Certains changements importants ont été effectués dans la fenêtre en cours. Désirez-vous mettre à jour la grille de soumission pour réfléter les changements actuels?";
 				}
-				if (MessageBox.Show(text, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.Yes))
+				if (MessageBox.Show(message, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.Yes))
 				{
 					// This is set before regenerating so that the generate handler does not ask
 					// its own confirmation on top of this one.
@@ -213,35 +213,35 @@ namespace RENSATIX
 
 		private string traiterGroupeSimilaireMateriaux(List<Projet> lstOriginal, int ignorerCeIdGroupe, List<Projet> lstModifie)
 		{
-			List<Projet> list = this.lstProjetsMateriaux.FindAll((Projet p) => p.TypeDeLigne == Projet.TypeLigne.groupe && p.IdGroupe >= 0 && ignorerCeIdGroupe != p.IdGroupe);
-			string text = string.Empty;
-			using (List<Projet>.Enumerator enumerator = list.GetEnumerator())
+			List<Projet> groupes = this.lstProjetsMateriaux.FindAll((Projet p) => p.TypeDeLigne == Projet.TypeLigne.groupe && p.IdGroupe >= 0 && ignorerCeIdGroupe != p.IdGroupe);
+			string requetes = string.Empty;
+			using (List<Projet>.Enumerator enumGroupes = groupes.GetEnumerator())
 			{
-				while (enumerator.MoveNext())
+				while (enumGroupes.MoveNext())
 				{
-					Projet p = enumerator.Current;
-					List<Projet> list2 = (from o in this.lstProjetsMateriaux.FindAll((Projet pr) => pr.TypeDeLigne == Projet.TypeLigne.produits && pr.IdGroupe == p.IdGroupe && !p.EstNote)
+					Projet p = enumGroupes.Current;
+					List<Projet> lignesGroupe = (from o in this.lstProjetsMateriaux.FindAll((Projet pr) => pr.TypeDeLigne == Projet.TypeLigne.produits && pr.IdGroupe == p.IdGroupe && !p.EstNote)
 					orderby o.OrdreLigne
 					select o).ToList<Projet>();
 					// Another group is treated as similar only when it has the same number of
 					// lines and they match position by position after sorting by OrdreLigne. This
 					// is why lstOriginal must be sorted the same way.
-					if (list2.Count == lstOriginal.Count)
+					if (lignesGroupe.Count == lstOriginal.Count)
 					{
-						bool flag = true;
+						bool groupeIdentique = true;
 						for (int i = 0; i < lstOriginal.Count; i++)
 						{
 							Projet projet = lstOriginal[i];
-							Projet projet2 = list2[i];
+							Projet projet2 = lignesGroupe[i];
 							// Description is compared ignoring case, while price and cost must be
 							// equal exactly.
 							if (projet.IdProduit != projet2.IdProduit || projet.Description.ToUpper() != projet2.Description.ToUpper() || projet.Prix != projet2.Prix || projet.Cout != projet2.Cout || projet.EstUnique != projet2.EstUnique)
 							{
-								flag = false;
+								groupeIdentique = false;
 								break;
 							}
 						}
-						if (flag)
+						if (groupeIdentique)
 						{
 							// Each modified line takes its new order in the similar group. The
 							// generated update statements are concatenated and returned for the
@@ -249,67 +249,67 @@ namespace RENSATIX
 							for (int j = 0; j < lstModifie.Count; j++)
 							{
 								Projet modifie = lstModifie[j];
-								Projet projet3 = list2.Find((Projet d) => d.IdProduit == modifie.IdProduit && d.Description.ToUpper() == modifie.Description.ToUpper() && d.Cout == modifie.Cout && d.Prix == modifie.Prix && d.EstUnique == modifie.EstUnique);
+								Projet projet3 = lignesGroupe.Find((Projet d) => d.IdProduit == modifie.IdProduit && d.Description.ToUpper() == modifie.Description.ToUpper() && d.Cout == modifie.Cout && d.Prix == modifie.Prix && d.EstUnique == modifie.EstUnique);
 								if (projet3 != null)
 								{
 									projet3.OrdreLigne = modifie.OrdreLigne;
-									text += projet3.UpdateOrdreLigneString();
+									requetes += projet3.UpdateOrdreLigneString();
 								}
 							}
 						}
 					}
 				}
 			}
-			return text;
+			return requetes;
 		}
 
 		private string traiterGroupeSimilaireInstallation(List<Projet> lstOriginal, int ignorerCeIdGroupe, List<Projet> lstModifie)
 		{
-			List<Projet> list = this.lstProjetsInstallation.FindAll((Projet p) => p.TypeDeLigne == Projet.TypeLigne.groupe && p.IdGroupe >= 0 && ignorerCeIdGroupe != p.IdGroupe);
-			string text = string.Empty;
-			using (List<Projet>.Enumerator enumerator = list.GetEnumerator())
+			List<Projet> groupes = this.lstProjetsInstallation.FindAll((Projet p) => p.TypeDeLigne == Projet.TypeLigne.groupe && p.IdGroupe >= 0 && ignorerCeIdGroupe != p.IdGroupe);
+			string requetes = string.Empty;
+			using (List<Projet>.Enumerator enumGroupes = groupes.GetEnumerator())
 			{
-				while (enumerator.MoveNext())
+				while (enumGroupes.MoveNext())
 				{
-					Projet p = enumerator.Current;
+					Projet p = enumGroupes.Current;
 					// Installation groups compare their top-level products and their sub-group
 					// headers together. Products inside a sub-group are left out.
-					List<Projet> list2 = (from o in this.lstProjetsInstallation.FindAll((Projet pr) => (pr.TypeDeLigne == Projet.TypeLigne.produits && pr.IdSousGroupe == 0 || pr.TypeDeLigne == Projet.TypeLigne.sousgroupe) && pr.IdGroupe == p.IdGroupe && !p.EstNote)
+					List<Projet> lignesGroupe = (from o in this.lstProjetsInstallation.FindAll((Projet pr) => (pr.TypeDeLigne == Projet.TypeLigne.produits && pr.IdSousGroupe == 0 || pr.TypeDeLigne == Projet.TypeLigne.sousgroupe) && pr.IdGroupe == p.IdGroupe && !p.EstNote)
 					orderby o.OrdreLigne
 					select o).ToList<Projet>();
-					if (list2.Count == lstOriginal.Count)
+					if (lignesGroupe.Count == lstOriginal.Count)
 					{
-						bool flag = true;
+						bool groupeIdentique = true;
 						for (int i = 0; i < lstOriginal.Count; i++)
 						{
 							Projet projet = lstOriginal[i];
-							Projet projet2 = list2[i];
+							Projet projet2 = lignesGroupe[i];
 							// Price and cost matter only for product lines, because sub-group
 							// header lines are matched on type, product, description and
 							// uniqueness alone.
 							if (projet.TypeDeLigne != projet2.TypeDeLigne || projet.IdProduit != projet2.IdProduit || projet.Description.ToUpper() != projet2.Description.ToUpper() || (projet.TypeDeLigne == Projet.TypeLigne.produits && projet.Prix != projet2.Prix) || (projet.TypeDeLigne == Projet.TypeLigne.produits && projet.Cout != projet2.Cout) || projet.EstUnique != projet2.EstUnique)
 							{
-								flag = false;
+								groupeIdentique = false;
 								break;
 							}
 						}
-						if (flag)
+						if (groupeIdentique)
 						{
 							for (int j = 0; j < lstModifie.Count; j++)
 							{
 								Projet modifie = lstModifie[j];
-								Projet projet3 = list2.Find((Projet d) => d.TypeDeLigne == modifie.TypeDeLigne && d.IdProduit == modifie.IdProduit && d.Description.ToUpper() == modifie.Description.ToUpper() && (modifie.TypeDeLigne != Projet.TypeLigne.produits || d.Cout == modifie.Cout) && (modifie.TypeDeLigne != Projet.TypeLigne.produits || d.Prix == modifie.Prix) && d.EstUnique == modifie.EstUnique);
+								Projet projet3 = lignesGroupe.Find((Projet d) => d.TypeDeLigne == modifie.TypeDeLigne && d.IdProduit == modifie.IdProduit && d.Description.ToUpper() == modifie.Description.ToUpper() && (modifie.TypeDeLigne != Projet.TypeLigne.produits || d.Cout == modifie.Cout) && (modifie.TypeDeLigne != Projet.TypeLigne.produits || d.Prix == modifie.Prix) && d.EstUnique == modifie.EstUnique);
 								if (projet3 != null)
 								{
 									projet3.OrdreLigne = modifie.OrdreLigne;
-									text += projet3.UpdateOrdreLigneString();
+									requetes += projet3.UpdateOrdreLigneString();
 								}
 							}
 						}
 					}
 				}
 			}
-			return text;
+			return requetes;
 		}
 
 		private bool NePeutPasModifier(Projet projet, List<Projet> lstProjets = null, bool estmateriaux = false)

@@ -365,7 +365,7 @@ namespace RENSATIX
             // Code straight away.
             this.cmbUM.ValueMember = "Id";
             this.cmbUM.DisplayMember = "Code";
-            this.cmbUM.DataSource = (object)lstMesure;
+            this.cmbUM.DataSource = lstMesure;
             List<Mesure> lstUnite = new List<Mesure>();
             lstUnite.Add(new Mesure { Code = "" });
             lstUnite.AddRange((IEnumerable<Mesure>)Singleton.GetInstance.LstMesures.GetRange(0, Singleton.GetInstance.LstMesures.Count));
@@ -374,26 +374,26 @@ namespace RENSATIX
             this.lstMesureTotal = lstUnite;
             this.ColUnite.ValueMember = "Id";
             this.ColUnite.DisplayMember = "Code";
-            this.ColUnite.DataSource = (object)lstUnite;
+            this.ColUnite.DataSource = lstUnite;
             // The installation column gets its own List instance holding the same Mesure objects,
             // so the two columns do not share one data source object.
             List<Mesure> lstUnitedMesurePourIns = new List<Mesure>();
             lstUnitedMesurePourIns.AddRange((IEnumerable<Mesure>)lstUnite);
             this.ColUniteIns.ValueMember = "Id";
             this.ColUniteIns.DisplayMember = "Code";
-            this.ColUniteIns.DataSource = (object)lstUnitedMesurePourIns;
+            this.ColUniteIns.DataSource = lstUnitedMesurePourIns;
             this.dt = new DataTable();
             this.dt.Columns.Add("ID", typeof(int));
             this.dt.Columns.Add("Description");
             this.cmbGroupe.DisplayMember = "Description";
             this.cmbGroupe.ValueMember = "ID";
-            this.cmbGroupe.DataSource = (object)this.dt;
+            this.cmbGroupe.DataSource = this.dt;
             this.dtSousGroupe = new DataTable();
             this.dtSousGroupe.Columns.Add("ID");
             this.dtSousGroupe.Columns.Add("Description");
             this.cmbSousGroupe.DisplayMember = "Description";
             this.cmbSousGroupe.ValueMember = "ID";
-            this.cmbSousGroupe.DataSource = (object)this.dtSousGroupe;
+            this.cmbSousGroupe.DataSource = this.dtSousGroupe;
             // Only quotations and sales orders can be generated. For every other type the grids
             // are read-only but stay enabled, so users can still scroll and select rows.
             if (this.transactionEnCours.TypeTransaction != RENSATIX.Entites.Transaction.TypeDeTransaction.soumission && !(this.transactionEnCours.TypeTransaction == RENSATIX.Entites.Transaction.TypeDeTransaction.bonDeVente))
@@ -432,13 +432,13 @@ namespace RENSATIX
                     this.dt.Clear();
                     // The id -2 row is a blank placeholder that keeps index 0 meaning "no group
                     // selected".
-                    this.dt.Rows.Add((object)-2, (object)"");
-                    using (List<Projet>.Enumerator enumerator = this.lstProjetsInstallation.FindAll((Predicate<Projet>)(p => p.TypeDeLigne == Projet.TypeLigne.groupe)).GetEnumerator())
+                    this.dt.Rows.Add(-2, "");
+                    using (List<Projet>.Enumerator enumGroupes = this.lstProjetsInstallation.FindAll(p => p.TypeDeLigne == Projet.TypeLigne.groupe).GetEnumerator())
                     {
-                        while (enumerator.MoveNext())
+                        while (enumGroupes.MoveNext())
                         {
-                            Projet current = enumerator.Current;
-                            this.dt.Rows.Add((object)current.IdGroupe, (object)current.NomGroupe);
+                            Projet current = enumGroupes.Current;
+                            this.dt.Rows.Add(current.IdGroupe, current.NomGroupe);
                         }
                     }
                     this.cmbGroupe.SelectedIndex = 0;
@@ -450,19 +450,19 @@ namespace RENSATIX
                     if (!this.insertedNouveauGroupeIns)
                         return;
                     this.dt.Clear();
-                    this.dt.Rows.Add((object)-2, (object)"");
-                    using (List<Projet>.Enumerator enumerator = this.lstProjetsInstallation.FindAll((Predicate<Projet>)(p => p.TypeDeLigne == Projet.TypeLigne.groupe)).GetEnumerator())
+                    this.dt.Rows.Add(-2, "");
+                    using (List<Projet>.Enumerator enumGroupes = this.lstProjetsInstallation.FindAll(p => p.TypeDeLigne == Projet.TypeLigne.groupe).GetEnumerator())
                     {
-                        while (enumerator.MoveNext())
+                        while (enumGroupes.MoveNext())
                         {
-                            Projet current = enumerator.Current;
-                            this.dt.Rows.Add((object)current.IdGroupe, (object)current.NomGroupe);
+                            Projet current = enumGroupes.Current;
+                            this.dt.Rows.Add(current.IdGroupe, current.NomGroupe);
                         }
                     }
                     // Selects the new group through currentCountIns, which must equal the inserted
                     // group's IdGroupe. The flag is then cleared, so the next non-forced refresh
                     // returns early.
-                    this.cmbGroupe.SelectedValue = (object)this.currentCountIns;
+                    this.cmbGroupe.SelectedValue = this.currentCountIns;
                     this.insertedNouveauGroupeIns = false;
                 }
             }
@@ -475,13 +475,13 @@ namespace RENSATIX
                 if (forceReset)
                 {
                     this.dt.Clear();
-                    this.dt.Rows.Add((object)-2, (object)"");
-                    using (List<Projet>.Enumerator enumerator = this.lstProjetsMateriaux.FindAll((Predicate<Projet>)(p => p.TypeDeLigne == Projet.TypeLigne.groupe)).GetEnumerator())
+                    this.dt.Rows.Add(-2, "");
+                    using (List<Projet>.Enumerator enumGroupes = this.lstProjetsMateriaux.FindAll(p => p.TypeDeLigne == Projet.TypeLigne.groupe).GetEnumerator())
                     {
-                        while (enumerator.MoveNext())
+                        while (enumGroupes.MoveNext())
                         {
-                            Projet current = enumerator.Current;
-                            this.dt.Rows.Add((object)current.IdGroupe, (object)current.NomGroupe);
+                            Projet current = enumGroupes.Current;
+                            this.dt.Rows.Add(current.IdGroupe, current.NomGroupe);
                         }
                     }
                     this.cmbGroupe.SelectedIndex = 0;
@@ -491,18 +491,18 @@ namespace RENSATIX
                     if (!this.insertedNouveauGroupe)
                         return;
                     this.dt.Clear();
-                    this.dt.Rows.Add((object)-2, (object)"");
-                    using (List<Projet>.Enumerator enumerator = this.lstProjetsMateriaux.FindAll((Predicate<Projet>)(p => p.TypeDeLigne == Projet.TypeLigne.groupe)).GetEnumerator())
+                    this.dt.Rows.Add(-2, "");
+                    using (List<Projet>.Enumerator enumGroupes = this.lstProjetsMateriaux.FindAll(p => p.TypeDeLigne == Projet.TypeLigne.groupe).GetEnumerator())
                     {
-                        while (enumerator.MoveNext())
+                        while (enumGroupes.MoveNext())
                         {
-                            Projet current = enumerator.Current;
-                            this.dt.Rows.Add((object)current.IdGroupe, (object)current.NomGroupe);
+                            Projet current = enumGroupes.Current;
+                            this.dt.Rows.Add(current.IdGroupe, current.NomGroupe);
                         }
                     }
                     // Same rule as for installation: currentCount must equal the new material
                     // group's IdGroupe, and the flag is reset after use.
-                    this.cmbGroupe.SelectedValue = (object)this.currentCount;
+                    this.cmbGroupe.SelectedValue = this.currentCount;
                     this.insertedNouveauGroupe = false;
                 }
             }
@@ -518,19 +518,19 @@ namespace RENSATIX
             // existing sub-group of the current group. The match trims the text and ignores case.
             // Otherwise 0 is used, which means "pick automatically" below. A null selection also
             // gives 0.
-            int num1 = this.cmbSousGroupe.SelectedValue == null ? 0 : Convert.ToInt32(this.cmbSousGroupe.SelectedValue);
-            if (this.lstProjetsInstallation.Find((Predicate<Projet>)(p => p.TypeDeLigne == Projet.TypeLigne.sousgroupe && Convert.ToInt32(this.cmbGroupe.SelectedValue) == p.IdGroupe && p.Description.ToUpper() == this.cmbSousGroupe.Text.Trim().ToUpper())) == null)
-                num1 = 0;
+            int idSousGroupe = this.cmbSousGroupe.SelectedValue == null ? 0 : Convert.ToInt32(this.cmbSousGroupe.SelectedValue);
+            if (this.lstProjetsInstallation.Find(p => p.TypeDeLigne == Projet.TypeLigne.sousgroupe && Convert.ToInt32(this.cmbGroupe.SelectedValue) == p.IdGroupe && p.Description.ToUpper() == this.cmbSousGroupe.Text.Trim().ToUpper()) == null)
+                idSousGroupe = 0;
             this.dtSousGroupe.Clear();
-            this.dtSousGroupe.Rows.Add((object)0, (object)"");
+            this.dtSousGroupe.Rows.Add(0, "");
             // The list is rebuilt from scratch. Row 0 is a blank entry with id 0, followed by the
             // current group's sub-groups in list order.
-            using (List<Projet>.Enumerator enumerator = this.lstProjetsInstallation.FindAll((Predicate<Projet>)(p => p.TypeDeLigne == Projet.TypeLigne.sousgroupe && Convert.ToInt32(this.cmbGroupe.SelectedValue) == p.IdGroupe)).GetEnumerator())
+            using (List<Projet>.Enumerator enumSousGroupes = this.lstProjetsInstallation.FindAll(p => p.TypeDeLigne == Projet.TypeLigne.sousgroupe && Convert.ToInt32(this.cmbGroupe.SelectedValue) == p.IdGroupe).GetEnumerator())
             {
-                while (enumerator.MoveNext())
+                while (enumSousGroupes.MoveNext())
                 {
-                    Projet current = enumerator.Current;
-                    this.dtSousGroupe.Rows.Add((object)current.IdSousGroupe, (object)current.Description);
+                    Projet current = enumSousGroupes.Current;
+                    this.dtSousGroupe.Rows.Add(current.IdSousGroupe, current.Description);
                 }
             }
             if (resetIndex)
@@ -542,9 +542,9 @@ namespace RENSATIX
             }
             else
             {
-                if (num1 > 0)
+                if (idSousGroupe > 0)
                 {
-                    this.cmbSousGroupe.SelectedValue = (object)num1;
+                    this.cmbSousGroupe.SelectedValue = idSousGroupe;
                 }
                 else
                 {
