@@ -41,13 +41,13 @@ namespace RENSATIX {
         }
 
         private void btnAjusterQteCommander_Click(object sender, EventArgs e) {
-            string text2;
+            string message;
             if (Langue.IsAnglais()) {
-                text2 = "Please enter the quantity to add or remove from the order and click on the appropriate button";
+                message = "Please enter the quantity to add or remove from the order and click on the appropriate button";
             } else {
-                text2 = "Veuillez saisir la quantité à ajouter ou à enlever de la commande et cliquez sur le bouton approprié";
+                message = "Veuillez saisir la quantité à ajouter ou à enlever de la commande et cliquez sur le bouton approprié";
             }
-            frmChoixBoiteQuantite quantite = new frmChoixBoiteQuantite(text2, this.produit, this.stock, RENSATIX.Entites.Singleton.GetInstance.LstCategories2.Find(delegate(RENSATIX.Entites.Categories c) {
+            frmChoixBoiteQuantite quantite = new frmChoixBoiteQuantite(message, this.produit, this.stock, RENSATIX.Entites.Singleton.GetInstance.LstCategories2.Find(delegate(RENSATIX.Entites.Categories c) {
                 return (c.IdCategorie == this.produit.categorie);
             }), 0M, true, frmChoixBoiteQuantite.Provenance.transactionModifieCommande, null, this.dtlTransac, false);
             quantite.ShowDialog();
@@ -55,32 +55,32 @@ namespace RENSATIX {
             // outcome this dialog stays open and Notifier keeps its value.
             if (quantite.Notifier) {
                 if (Langue.IsAnglais()) {
-                    text2 = "Notification sent to order desk";
+                    message = "Notification sent to order desk";
                 } else {
-                    text2 = "Notification envoyée au bureau des commandes";
+                    message = "Notification envoyée au bureau des commandes";
                 }
-                MessageBox.Show(text2, Langue.IsAnglais() ? "Notification sent" : "Notification envoyée");
+                MessageBox.Show(message, Langue.IsAnglais() ? "Notification sent" : "Notification envoyée");
                 this.Notifier = true;
                 base.Close();
             }
         }
 
         private void btnAnnulerCommande_Click(object sender, EventArgs e) {
-            string text2;
+            string message;
             if (Langue.IsAnglais()) {
-                text2 = "Please confirm order cancellation";
+                message = "Please confirm order cancellation";
             } else {
-                text2 = "Veuillez confirmer l'annulation de la commande";
+                message = "Veuillez confirmer l'annulation de la commande";
             }
-            frmModifierApresAvoirCommanderNotifier notifier = new frmModifierApresAvoirCommanderNotifier(text2, this.dtlTransac, 0M, RENSATIX.Entites.Transaction.DemandeCommande.DemandeModification.annulerCommande);
+            frmModifierApresAvoirCommanderNotifier notifier = new frmModifierApresAvoirCommanderNotifier(message, this.dtlTransac, 0M, RENSATIX.Entites.Transaction.DemandeCommande.DemandeModification.annulerCommande);
             notifier.ShowDialog();
             if (notifier.Notifier) {
                 if (Langue.IsAnglais()) {
-                    text2 = "Notification sent to order desk";
+                    message = "Notification sent to order desk";
                 } else {
-                    text2 = "Notification envoyée au bureau des commandes";
+                    message = "Notification envoyée au bureau des commandes";
                 }
-                MessageBox.Show(text2, Langue.IsAnglais() ? "Notification sent" : "Notification envoyée");
+                MessageBox.Show(message, Langue.IsAnglais() ? "Notification sent" : "Notification envoyée");
                 this.Notifier = true;
                 base.Close();
             }
@@ -127,17 +127,17 @@ namespace RENSATIX {
                             // Reservations are left alone when the product ignores reserves or its
                             // category does not manage inventory.
                             if (!this.produit.IgnorerReserve && (categorie.AucuneIncidenceEnInv != RENSATIX.Entites.Categories.AucuneIncidenceInv.nonGestionInventaire)) {
-                                bool flag;
+                                bool reprioriser;
                                 // Re-prioritising needs a stock record, a category with a
                                 // reservation mode, and a new quantity above zero. A null quantity
                                 // counts as not above zero.
                                 if ((this.stock != null) && (categorie.ModeDeReservation != RENSATIX.Entites.Categories.ModeReservation.nonApplicable)) {
                                     nullable5 = this.dtlTransac.QteVendue;
-                                    flag = (nullable5.GetValueOrDefault() > 0M) && nullable5.HasValue;
+                                    reprioriser = (nullable5.GetValueOrDefault() > 0M) && nullable5.HasValue;
                                 } else {
-                                    flag = false;
+                                    reprioriser = false;
                                 }
-                                if (flag) {
+                                if (reprioriser) {
                                     int idSuccursale = transactionParId.IdSuccursale;
                                     // The reservation branch is the transaction's branch unless
                                     // the line has its own reserve branch, which then takes over.
@@ -176,37 +176,37 @@ namespace RENSATIX {
                                 new RENSATIX.Entites.SuiviTransaction.Entete(DateTime.Now, transactionParId.IdTransaction, Auth.Usager.Id, RENSATIX.Entites.SuiviTransaction.ActionPosee.sousTotalModifie, transactionParId.IdSuccursale, false, null, null).Insert2(connexion.MySqlCommande);
                                 // Quotes (soumission) never reach the daily totals. Every other
                                 // transaction type gets a cost and sales delta.
-                                if ((transactionParId.TypeTransaction != RENSATIX.Entites.Transaction.TypeDeTransaction.soumission) && !(((decimal) nullable6.GetValueOrDefault()) == ((decimal) nullable5.GetValueOrDefault()) && nullable6.HasValue == nullable5.HasValue)) {
+                                if ((transactionParId.TypeTransaction != RENSATIX.Entites.Transaction.TypeDeTransaction.soumission) && !(nullable6.GetValueOrDefault() == nullable5.GetValueOrDefault() && nullable6.HasValue == nullable5.HasValue)) {
                                     nullable5 = this.dtlTransac.QteVendue;
-                                    decimal num3 = nullable5.HasValue ? nullable5.GetValueOrDefault() : 0M;
+                                    decimal qteNouvelle = nullable5.HasValue ? nullable5.GetValueOrDefault() : 0M;
                                     decimal costSpecifique = nullable6.HasValue ? nullable6.Value : 0M;
                                     nullable5 = this.dtlTransac.Cout;
-                                    decimal num5 = nullable5.HasValue ? nullable5.Value : 0M;
-                                    decimal num6 = num5;
+                                    decimal cout = nullable5.HasValue ? nullable5.Value : 0M;
+                                    decimal coutPourAncienneQte = cout;
                                     nullable5 = this.dtlTransac.ProvisionTransport;
-                                    decimal num7 = nullable5.HasValue ? nullable5.Value : 0M;
-                                    decimal num8 = num7;
+                                    decimal provisionTransport = nullable5.HasValue ? nullable5.Value : 0M;
+                                    decimal provisionTransportPourAncienneQte = provisionTransport;
                                     nullable5 = this.dtlTransac.Prix;
-                                    decimal num9 = nullable5.HasValue ? nullable5.Value : 0M;
-                                    decimal num10 = num9;
+                                    decimal prix = nullable5.HasValue ? nullable5.Value : 0M;
+                                    decimal prixPourAncienneQte = prix;
                                     nullable5 = this.dtlTransac.Escompte;
-                                    decimal num11 = nullable5.HasValue ? nullable5.Value : 0M;
-                                    decimal num12 = num11;
+                                    decimal escompte = nullable5.HasValue ? nullable5.Value : 0M;
+                                    decimal escomptePourAncienneQte = escompte;
                                     // Net sales for the new quantity. The discounted unit price is
                                     // rounded to cents first, then the line total is rounded.
                                     // Example: price 10.00 with discount 0.15 gives 8.50; for 3
                                     // units that is 25.50. At the old quantity of 5 it is 42.50,
                                     // so the sales delta is -17.00.
-                                    decimal num13 = Math.Round((decimal) (num3 * Math.Round((decimal) (num9 - (num9 * num11)), 2, MidpointRounding.AwayFromZero)), 2, MidpointRounding.AwayFromZero);
+                                    decimal totalVenteNouveau = Math.Round(qteNouvelle * Math.Round(prix - (prix * escompte), 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero);
                                     // Cost for the new quantity is cost plus transport provision
                                     // per unit. Example: (4.00 + 0.50) × 3 = 13.50, against 22.50
                                     // for 5, so the cost delta is -9.00.
-                                    decimal num14 = Math.Round((decimal) (num3 * (num5 + num7)), 2, MidpointRounding.AwayFromZero);
-                                    decimal num15 = Math.Round((decimal) (costSpecifique * Math.Round((decimal) (num10 - (num10 * num12)), 2, MidpointRounding.AwayFromZero)), 2, MidpointRounding.AwayFromZero);
-                                    decimal num16 = Math.Round((decimal) (costSpecifique * (num6 + num8)), 2, MidpointRounding.AwayFromZero);
+                                    decimal totalCoutNouveau = Math.Round(qteNouvelle * (cout + provisionTransport), 2, MidpointRounding.AwayFromZero);
+                                    decimal totalVenteAncien = Math.Round(costSpecifique * Math.Round(prixPourAncienneQte - (prixPourAncienneQte * escomptePourAncienneQte), 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero);
+                                    decimal totalCoutAncien = Math.Round(costSpecifique * (coutPourAncienneQte + provisionTransportPourAncienneQte), 2, MidpointRounding.AwayFromZero);
                                     // Only the differences new minus old are stored, so lowering
                                     // the quantity posts negative amounts.
-                                    new RENSATIX.Entites.Transaction.DuJour(0, transactionParId.IdTransaction, DateTime.Now, num14 - num16, num13 - num15, transactionParId.TypeTransaction, RENSATIX.Entites.Transaction.DuJour.ActionPosee.modificationQte, transactionParId.IdSuccursale).Insert2(connexion.MySqlCommande, null, null);
+                                    new RENSATIX.Entites.Transaction.DuJour(0, transactionParId.IdTransaction, DateTime.Now, totalCoutNouveau - totalCoutAncien, totalVenteNouveau - totalVenteAncien, transactionParId.TypeTransaction, RENSATIX.Entites.Transaction.DuJour.ActionPosee.modificationQte, transactionParId.IdSuccursale).Insert2(connexion.MySqlCommande, null, null);
                                 }
                                 // ValeurModifie here is new minus old, so it is negative when the
                                 // quantity goes down.
@@ -216,7 +216,7 @@ namespace RENSATIX {
                                     // The order desk is told only when the sold quantity falls
                                     // below the quantity ordered from the supplier. qteCommande is
                                     // converted to decimal before comparing.
-                                    if ((dtlCommParIdDtlTransac != null) && (((decimal) (this.dtlTransac.QteVendue.HasValue ? this.dtlTransac.QteVendue.Value : 0M)) < Convert.ToDecimal(dtlCommParIdDtlTransac.qteCommande))) {
+                                    if ((dtlCommParIdDtlTransac != null) && ((this.dtlTransac.QteVendue.HasValue ? this.dtlTransac.QteVendue.Value : 0M) < Convert.ToDecimal(dtlCommParIdDtlTransac.qteCommande))) {
                                         RENSATIX.Entites.Mesure mesure2 = RENSATIX.Entites.Singleton.GetInstance.LstMesures.Find(delegate(RENSATIX.Entites.Mesure m) {
                                             // Looks up the line's own unit. A line with no unit id
                                             // searches for id 0.
@@ -247,8 +247,8 @@ namespace RENSATIX {
                             connexion.MySqlCommande.Connection.Close();
                         }
                         this.Cursor = Cursors.Default;
-                        string str2 = Langue.IsAnglais() ? "Decreased quantity" : "Quantité diminuée";
-                        MessageBox.Show(str2, "Attention");
+                        string message = Langue.IsAnglais() ? "Decreased quantity" : "Quantité diminuée";
+                        MessageBox.Show(message, "Attention");
                         this.Notifier = true;
                         base.Close();
                     }
@@ -257,21 +257,21 @@ namespace RENSATIX {
         }
 
         private void btnModifierProduitCommander_Click(object sender, EventArgs e) {
-            string text2;
+            string message;
             if (Langue.IsAnglais()) {
-                text2 = "Please confirm the new product to order";
+                message = "Please confirm the new product to order";
             } else {
-                text2 = "Veuillez confirmer le nouveau produit à commander";
+                message = "Veuillez confirmer le nouveau produit à commander";
             }
-            frmModifierApresAvoirCommanderNotifier notifier = new frmModifierApresAvoirCommanderNotifier(text2, this.dtlTransac, 0M, RENSATIX.Entites.Transaction.DemandeCommande.DemandeModification.changementProduit);
+            frmModifierApresAvoirCommanderNotifier notifier = new frmModifierApresAvoirCommanderNotifier(message, this.dtlTransac, 0M, RENSATIX.Entites.Transaction.DemandeCommande.DemandeModification.changementProduit);
             notifier.ShowDialog();
             if (notifier.Notifier) {
                 if (Langue.IsAnglais()) {
-                    text2 = "Notification sent to order desk";
+                    message = "Notification sent to order desk";
                 } else {
-                    text2 = "Notification envoyée au bureau des commandes";
+                    message = "Notification envoyée au bureau des commandes";
                 }
-                MessageBox.Show(text2, Langue.IsAnglais() ? "Notification sent" : "Notification envoyée");
+                MessageBox.Show(message, Langue.IsAnglais() ? "Notification sent" : "Notification envoyée");
                 this.Notifier = true;
                 base.Close();
             }
@@ -279,7 +279,7 @@ namespace RENSATIX {
 
         private void btnReserverLaDifference_Click(object sender, EventArgs e) {
             RENSATIX.Entites.Mesure mesure;
-            string str2;
+            string message;
             RENSATIX.Entites.GetDatabase.Inventaire getInventaire = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetInventaire;
             int? idProduit = this.dtlTransac.IdProduit;
             // Availability is read for the whole product, with the LocRetourBloque parameter
@@ -289,21 +289,21 @@ namespace RENSATIX {
             // With nothing available, the entry box is never shown.
             if (inventaireParProduit.disponible <= 0M) {
                 if (Langue.IsAnglais()) {
-                    str2 = "There are no available quantities that can be reserved";
+                    message = "There are no available quantities that can be reserved";
                 } else {
-                    str2 = "Il n'y a aucune quantité disponible pouvant être réservée";
+                    message = "Il n'y a aucune quantité disponible pouvant être réservée";
                 }
-                MessageBox.Show(str2, "Attention");
+                MessageBox.Show(message, "Attention");
             } else {
                 mesure = RENSATIX.Entites.Singleton.GetInstance.LstMesures.Find(delegate(RENSATIX.Entites.Mesure m) {
                     return (m.Id == this.produit.uniteMesure);
                 });
                 if (Langue.IsAnglais()) {
-                    str2 = "Please enter the quantity to reserve in inventory. Maximum quantity that can be reserved : " + Methodes.DecimalToString(inventaireParProduit.disponible) + " " + mesure.Code;
+                    message = "Please enter the quantity to reserve in inventory. Maximum quantity that can be reserved : " + Methodes.DecimalToString(inventaireParProduit.disponible) + " " + mesure.Code;
                 } else {
-                    str2 = "Veuillez saisir la quantité à réserver en inventaire. Quantité maximum pouvant être réservé : " + Methodes.DecimalToString(inventaireParProduit.disponible) + " " + mesure.Code;
+                    message = "Veuillez saisir la quantité à réserver en inventaire. Quantité maximum pouvant être réservé : " + Methodes.DecimalToString(inventaireParProduit.disponible) + " " + mesure.Code;
                 }
-                frmChoixBoiteQuantite quantite = new frmChoixBoiteQuantite(str2, this.produit, this.stock, RENSATIX.Entites.Singleton.GetInstance.LstCategories2.Find(delegate(RENSATIX.Entites.Categories c) {
+                frmChoixBoiteQuantite quantite = new frmChoixBoiteQuantite(message, this.produit, this.stock, RENSATIX.Entites.Singleton.GetInstance.LstCategories2.Find(delegate(RENSATIX.Entites.Categories c) {
                     return (c.IdCategorie == this.produit.categorie);
                 }), 0M, true, frmChoixBoiteQuantite.Provenance.transactionReserverLaDifference, null, this.dtlTransac, false);
                 quantite.ShowDialog();
@@ -313,11 +313,11 @@ namespace RENSATIX {
                     // it is accepted.
                     if (quantite.QteSaisie > inventaireParProduit.disponible) {
                         if (Langue.IsAnglais()) {
-                            str2 = "The quantity entered exceeds the quantity available in inventory. Unable to reserve this quantity.";
+                            message = "The quantity entered exceeds the quantity available in inventory. Unable to reserve this quantity.";
                         } else {
-                            str2 = "La quantité saisie dépasse la quantité disponible en inventaire. Impossible de réserver cette quantité.";
+                            message = "La quantité saisie dépasse la quantité disponible en inventaire. Impossible de réserver cette quantité.";
                         }
-                        MessageBox.Show(str2, "Attention");
+                        MessageBox.Show(message, "Attention");
                     } else {
                         this.Cursor = Cursors.AppStarting;
                         using (Connexion connexion = new Connexion(true)) {
@@ -351,27 +351,27 @@ namespace RENSATIX {
                                 // Example: old 2, new 5, discounted price 8.50, cost plus
                                 // transport 4.50. The sales delta is 42.50 − 17.00 = 25.50 and the
                                 // cost delta is 22.50 − 9.00 = 13.50.
-                                if ((transactionParId.TypeTransaction != RENSATIX.Entites.Transaction.TypeDeTransaction.soumission) && !(((decimal) nullable6.GetValueOrDefault()) == ((decimal) qteVendue.GetValueOrDefault()) && nullable6.HasValue == qteVendue.HasValue)) {
+                                if ((transactionParId.TypeTransaction != RENSATIX.Entites.Transaction.TypeDeTransaction.soumission) && !(nullable6.GetValueOrDefault() == qteVendue.GetValueOrDefault() && nullable6.HasValue == qteVendue.HasValue)) {
                                     qteVendue = this.dtlTransac.QteVendue;
-                                    decimal num2 = qteVendue.HasValue ? qteVendue.GetValueOrDefault() : 0M;
+                                    decimal qteNouvelle = qteVendue.HasValue ? qteVendue.GetValueOrDefault() : 0M;
                                     decimal costSpecifique = nullable6.HasValue ? nullable6.Value : 0M;
                                     qteVendue = this.dtlTransac.Cout;
-                                    decimal num5 = qteVendue.HasValue ? qteVendue.Value : 0M;
-                                    decimal num6 = num5;
+                                    decimal cout = qteVendue.HasValue ? qteVendue.Value : 0M;
+                                    decimal coutPourAncienneQte = cout;
                                     qteVendue = this.dtlTransac.ProvisionTransport;
-                                    decimal num7 = qteVendue.HasValue ? qteVendue.Value : 0M;
-                                    decimal num8 = num7;
+                                    decimal provisionTransport = qteVendue.HasValue ? qteVendue.Value : 0M;
+                                    decimal provisionTransportPourAncienneQte = provisionTransport;
                                     qteVendue = this.dtlTransac.Prix;
-                                    decimal num9 = qteVendue.HasValue ? qteVendue.Value : 0M;
-                                    decimal num10 = num9;
+                                    decimal prix = qteVendue.HasValue ? qteVendue.Value : 0M;
+                                    decimal prixPourAncienneQte = prix;
                                     qteVendue = this.dtlTransac.Escompte;
-                                    decimal num11 = qteVendue.HasValue ? qteVendue.Value : 0M;
-                                    decimal num12 = num11;
-                                    decimal num13 = Math.Round((decimal) (num2 * Math.Round((decimal) (num9 - (num9 * num11)), 2, MidpointRounding.AwayFromZero)), 2, MidpointRounding.AwayFromZero);
-                                    decimal num14 = Math.Round((decimal) (num2 * (num5 + num7)), 2, MidpointRounding.AwayFromZero);
-                                    decimal num15 = Math.Round((decimal) (costSpecifique * Math.Round((decimal) (num10 - (num10 * num12)), 2, MidpointRounding.AwayFromZero)), 2, MidpointRounding.AwayFromZero);
-                                    decimal num16 = Math.Round((decimal) (costSpecifique * (num6 + num8)), 2, MidpointRounding.AwayFromZero);
-                                    new RENSATIX.Entites.Transaction.DuJour(0, transactionParId.IdTransaction, DateTime.Now, num14 - num16, num13 - num15, transactionParId.TypeTransaction, RENSATIX.Entites.Transaction.DuJour.ActionPosee.modificationQte, transactionParId.IdSuccursale).Insert2(connexion.MySqlCommande, null, null);
+                                    decimal escompte = qteVendue.HasValue ? qteVendue.Value : 0M;
+                                    decimal escomptePourAncienneQte = escompte;
+                                    decimal totalVenteNouveau = Math.Round(qteNouvelle * Math.Round(prix - (prix * escompte), 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero);
+                                    decimal totalCoutNouveau = Math.Round(qteNouvelle * (cout + provisionTransport), 2, MidpointRounding.AwayFromZero);
+                                    decimal totalVenteAncien = Math.Round(costSpecifique * Math.Round(prixPourAncienneQte - (prixPourAncienneQte * escomptePourAncienneQte), 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero);
+                                    decimal totalCoutAncien = Math.Round(costSpecifique * (coutPourAncienneQte + provisionTransportPourAncienneQte), 2, MidpointRounding.AwayFromZero);
+                                    new RENSATIX.Entites.Transaction.DuJour(0, transactionParId.IdTransaction, DateTime.Now, totalCoutNouveau - totalCoutAncien, totalVenteNouveau - totalVenteAncien, transactionParId.TypeTransaction, RENSATIX.Entites.Transaction.DuJour.ActionPosee.modificationQte, transactionParId.IdSuccursale).Insert2(connexion.MySqlCommande, null, null);
                                 }
                                 new RENSATIX.Entites.SuiviTransaction.Detail(DateTime.Now, this.dtlTransac.IdLigneTransaction, Auth.Usager.Id, RENSATIX.Entites.SuiviTransaction.ActionPosee.changementQte, transactionParId.IdSuccursale, transactionParId.IdTransaction) { ValeurModifie = (this.dtlTransac.QteVendue.HasValue ? this.dtlTransac.QteVendue.Value : 0M) - (nullable6.HasValue ? nullable6.Value : 0M) }.Insert2(connexion.MySqlCommande);
                             }
@@ -379,11 +379,11 @@ namespace RENSATIX {
                         }
                         this.Cursor = Cursors.Default;
                         if (Langue.IsAnglais()) {
-                            str2 = "Reserved quantity";
+                            message = "Reserved quantity";
                         } else {
-                            str2 = "Quantité réservée";
+                            message = "Quantité réservée";
                         }
-                        MessageBox.Show(str2, "Attention");
+                        MessageBox.Show(message, "Attention");
                         this.Notifier = true;
                         base.Close();
                     }
