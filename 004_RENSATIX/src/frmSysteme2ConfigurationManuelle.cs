@@ -101,23 +101,23 @@ namespace RENSATIX
         private void btnEmClient_Click(object sender, EventArgs e)
         {
             string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86);
-            string str2 = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
-            string str3 = folderPath + @"\eM Client\MailClient.exe";
-            string str4 = str2 + @"\eM Client\MailClient.exe";
-            bool flag = false;
+            string dossierProgramFiles = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+            string cheminX86 = folderPath + @"\eM Client\MailClient.exe";
+            string cheminNatif = dossierProgramFiles + @"\eM Client\MailClient.exe";
+            bool cheminAccepte = false;
             // Only the first existing path is offered. If the user declines it, the second
             // location is not tried and the handler goes straight to manual browsing.
-            if (File.Exists(str3))
+            if (File.Exists(cheminX86))
             {
-                flag = this.AfficherCheminTrouver(str3, PlatformeCourriel.eMClient);
+                cheminAccepte = this.AfficherCheminTrouver(cheminX86, PlatformeCourriel.eMClient);
             }
-            else if (File.Exists(str4))
+            else if (File.Exists(cheminNatif))
             {
-                flag = this.AfficherCheminTrouver(str4, PlatformeCourriel.eMClient);
+                cheminAccepte = this.AfficherCheminTrouver(cheminNatif, PlatformeCourriel.eMClient);
             }
             // False here covers two cases: no executable was found, or the user declined the one
             // found. Both lead to the browse prompt.
-            if (flag)
+            if (cheminAccepte)
             {
                 this.PlateformeCourrielSelectionner = new PlatformeCourriel?(PlatformeCourriel.eMClient);
                 base.Close();
@@ -172,73 +172,73 @@ namespace RENSATIX
         private void btnOutlook_Click(object sender, EventArgs e)
         {
             string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86);
-            string str2 = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
-            string str3 = folderPath + @"\Microsoft Office\root\Office15\OUTLOOK.EXE";
-            string str4 = str2 + @"\Microsoft Office\root\Office15\OUTLOOK.EXE";
-            string str5 = folderPath + @"\Microsoft Office\root\Office16\OUTLOOK.EXE";
-            string str6 = str2 + @"\Microsoft Office\root\Office16\OUTLOOK.EXE";
-            string str7 = folderPath + @"\Microsoft Office\root\Office19\OUTLOOK.EXE";
-            string str8 = str2 + @"\Microsoft Office\root\Office19\OUTLOOK.EXE";
-            string str9 = folderPath + @"\Microsoft Office\Office15\OUTLOOK.EXE";
-            string str10 = str2 + @"\Microsoft Office\Office15\OUTLOOK.EXE";
-            string str11 = folderPath + @"\Microsoft Office\Office16\OUTLOOK.EXE";
-            string str12 = str2 + @"\Microsoft Office\Office16\OUTLOOK.EXE";
-            string str13 = folderPath + @"\Microsoft Office\Office19\OUTLOOK.EXE";
-            string str14 = str2 + @"\Microsoft Office\Office19\OUTLOOK.EXE";
-            bool flag = false;
+            string dossierProgramFiles = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+            string cheminRootOffice15X86 = folderPath + @"\Microsoft Office\root\Office15\OUTLOOK.EXE";
+            string cheminRootOffice15 = dossierProgramFiles + @"\Microsoft Office\root\Office15\OUTLOOK.EXE";
+            string cheminRootOffice16X86 = folderPath + @"\Microsoft Office\root\Office16\OUTLOOK.EXE";
+            string cheminRootOffice16 = dossierProgramFiles + @"\Microsoft Office\root\Office16\OUTLOOK.EXE";
+            string cheminRootOffice19X86 = folderPath + @"\Microsoft Office\root\Office19\OUTLOOK.EXE";
+            string cheminRootOffice19 = dossierProgramFiles + @"\Microsoft Office\root\Office19\OUTLOOK.EXE";
+            string cheminOffice15X86 = folderPath + @"\Microsoft Office\Office15\OUTLOOK.EXE";
+            string cheminOffice15 = dossierProgramFiles + @"\Microsoft Office\Office15\OUTLOOK.EXE";
+            string cheminOffice16X86 = folderPath + @"\Microsoft Office\Office16\OUTLOOK.EXE";
+            string cheminOffice16 = dossierProgramFiles + @"\Microsoft Office\Office16\OUTLOOK.EXE";
+            string cheminOffice19X86 = folderPath + @"\Microsoft Office\Office19\OUTLOOK.EXE";
+            string cheminOffice19 = dossierProgramFiles + @"\Microsoft Office\Office19\OUTLOOK.EXE";
+            bool cheminAccepte = false;
             // Each branch reports the result as outlook365, whichever Office version folder
             // matched.
-            if (File.Exists(str3))
+            if (File.Exists(cheminRootOffice15X86))
             {
-                flag = this.AfficherCheminTrouver(str3, PlatformeCourriel.outlook365);
+                cheminAccepte = this.AfficherCheminTrouver(cheminRootOffice15X86, PlatformeCourriel.outlook365);
             }
-            else if (File.Exists(str4))
+            else if (File.Exists(cheminRootOffice15))
             {
-                flag = this.AfficherCheminTrouver(str4, PlatformeCourriel.outlook365);
+                cheminAccepte = this.AfficherCheminTrouver(cheminRootOffice15, PlatformeCourriel.outlook365);
             }
-            else if (File.Exists(str5))
+            else if (File.Exists(cheminRootOffice16X86))
             {
-                flag = this.AfficherCheminTrouver(str5, PlatformeCourriel.outlook365);
+                cheminAccepte = this.AfficherCheminTrouver(cheminRootOffice16X86, PlatformeCourriel.outlook365);
             }
-            else if (File.Exists(str6))
+            else if (File.Exists(cheminRootOffice16))
             {
-                flag = this.AfficherCheminTrouver(str6, PlatformeCourriel.outlook365);
+                cheminAccepte = this.AfficherCheminTrouver(cheminRootOffice16, PlatformeCourriel.outlook365);
             }
-            else if (File.Exists(str7))
+            else if (File.Exists(cheminRootOffice19X86))
             {
-                flag = this.AfficherCheminTrouver(str7, PlatformeCourriel.outlook365);
+                cheminAccepte = this.AfficherCheminTrouver(cheminRootOffice19X86, PlatformeCourriel.outlook365);
             }
-            else if (File.Exists(str8))
+            else if (File.Exists(cheminRootOffice19))
             {
-                flag = this.AfficherCheminTrouver(str8, PlatformeCourriel.outlook365);
+                cheminAccepte = this.AfficherCheminTrouver(cheminRootOffice19, PlatformeCourriel.outlook365);
             }
-            else if (File.Exists(str9))
+            else if (File.Exists(cheminOffice15X86))
             {
-                flag = this.AfficherCheminTrouver(str9, PlatformeCourriel.outlook365);
+                cheminAccepte = this.AfficherCheminTrouver(cheminOffice15X86, PlatformeCourriel.outlook365);
             }
-            else if (File.Exists(str10))
+            else if (File.Exists(cheminOffice15))
             {
-                flag = this.AfficherCheminTrouver(str10, PlatformeCourriel.outlook365);
+                cheminAccepte = this.AfficherCheminTrouver(cheminOffice15, PlatformeCourriel.outlook365);
             }
-            else if (File.Exists(str11))
+            else if (File.Exists(cheminOffice16X86))
             {
-                flag = this.AfficherCheminTrouver(str11, PlatformeCourriel.outlook365);
+                cheminAccepte = this.AfficherCheminTrouver(cheminOffice16X86, PlatformeCourriel.outlook365);
             }
-            else if (File.Exists(str12))
+            else if (File.Exists(cheminOffice16))
             {
-                flag = this.AfficherCheminTrouver(str12, PlatformeCourriel.outlook365);
+                cheminAccepte = this.AfficherCheminTrouver(cheminOffice16, PlatformeCourriel.outlook365);
             }
-            else if (File.Exists(str13))
+            else if (File.Exists(cheminOffice19X86))
             {
-                flag = this.AfficherCheminTrouver(str13, PlatformeCourriel.outlook365);
+                cheminAccepte = this.AfficherCheminTrouver(cheminOffice19X86, PlatformeCourriel.outlook365);
             }
-            else if (File.Exists(str14))
+            else if (File.Exists(cheminOffice19))
             {
-                flag = this.AfficherCheminTrouver(str14, PlatformeCourriel.outlook365);
+                cheminAccepte = this.AfficherCheminTrouver(cheminOffice19, PlatformeCourriel.outlook365);
             }
             // Declining the detected Outlook path does not try the remaining candidates. It goes
             // straight to manual browsing.
-            if (flag)
+            if (cheminAccepte)
             {
                 this.PlateformeCourrielSelectionner = new PlatformeCourriel?(PlatformeCourriel.outlook365);
                 base.Close();
@@ -283,19 +283,19 @@ namespace RENSATIX
         private void btnThunderbird_Click(object sender, EventArgs e)
         {
             string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86);
-            string str2 = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
-            string str3 = folderPath + @"\Mozilla Thunderbird\thunderbird.exe";
-            string str4 = str2 + @"\Mozilla Thunderbird\thunderbird.exe";
-            bool flag = false;
-            if (File.Exists(str3))
+            string dossierProgramFiles = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+            string cheminX86 = folderPath + @"\Mozilla Thunderbird\thunderbird.exe";
+            string cheminNatif = dossierProgramFiles + @"\Mozilla Thunderbird\thunderbird.exe";
+            bool cheminAccepte = false;
+            if (File.Exists(cheminX86))
             {
-                flag = this.AfficherCheminTrouver(str3, PlatformeCourriel.thunderbird);
+                cheminAccepte = this.AfficherCheminTrouver(cheminX86, PlatformeCourriel.thunderbird);
             }
-            else if (File.Exists(str4))
+            else if (File.Exists(cheminNatif))
             {
-                flag = this.AfficherCheminTrouver(str4, PlatformeCourriel.thunderbird);
+                cheminAccepte = this.AfficherCheminTrouver(cheminNatif, PlatformeCourriel.thunderbird);
             }
-            if (flag)
+            if (cheminAccepte)
             {
                 this.PlateformeCourrielSelectionner = new PlatformeCourriel?(PlatformeCourriel.thunderbird);
                 base.Close();
