@@ -123,9 +123,9 @@ namespace RENSATIX
                     continue;
                 }
                 var tel1 = worksheet1["L" + (row + 1).ToString()].Value.ToString();
-                var num1 = worksheet1["M" + (row + 1).ToString()].Value.ToString();
+                var poste1 = worksheet1["M" + (row + 1).ToString()].Value.ToString();
                 var tel2 = worksheet1["N" + (row + 1).ToString()].Value.ToString();
-                var num2 = worksheet1["O" + (row + 1).ToString()].Value.ToString();
+                var poste2 = worksheet1["O" + (row + 1).ToString()].Value.ToString();
                 var cour1 = worksheet1["P" + (row + 1).ToString()].Value.ToString();
                 var cour2 = worksheet1["Q" + (row + 1).ToString()].Value.ToString();
                 var cour3 = worksheet1["R" + (row + 1).ToString()].Value.ToString();
@@ -135,12 +135,12 @@ namespace RENSATIX
                 // stored with the phone in column L, and column O with the phone in column N.
                 if (!string.IsNullOrWhiteSpace(tel1) && Singleton.GetInstance.GetDatabase.GetClient.GetContactParTelephone(client.IdClient, tel1) == null)
                 {
-                    var ctc = new Comptabilite.Client.Contact(0, client.IdClient, string.Empty, tel1, num1, string.Empty, TypeContact.aucun);
+                    var ctc = new Comptabilite.Client.Contact(0, client.IdClient, string.Empty, tel1, poste1, string.Empty, TypeContact.aucun);
                     ctc.Insert();
                 }
                  if(!string.IsNullOrWhiteSpace(tel2) && Singleton.GetInstance.GetDatabase.GetClient.GetContactParTelephone(client.IdClient, tel2) == null)
                 {
-                    var ctc = new Comptabilite.Client.Contact(0, client.IdClient, string.Empty, tel2, num2, string.Empty, TypeContact.aucun);
+                    var ctc = new Comptabilite.Client.Contact(0, client.IdClient, string.Empty, tel2, poste2, string.Empty, TypeContact.aucun);
                     ctc.Insert();
                 }
                  if (!string.IsNullOrWhiteSpace(cour1) && Singleton.GetInstance.GetDatabase.GetClient.GetContactParCourriel(client.IdClient, cour1) == null)

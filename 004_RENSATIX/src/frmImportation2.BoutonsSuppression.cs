@@ -293,8 +293,8 @@ namespace RENSATIX
         }
         private void btnSupprimerInventaire_Click(object sender, EventArgs e)
         {
-            string text1 = $"Désirez-vous supprimer l'inventaire en main des produits non réservés ?";
-            if (MessageBox.Show(text1, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.No))
+            string question = $"Désirez-vous supprimer l'inventaire en main des produits non réservés ?";
+            if (MessageBox.Show(question, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.No))
             {
                 return;
             }

@@ -205,12 +205,12 @@ namespace RENSATIX.Entites
                             // number itself holds % or _. If no supplier matches, the id stays 0.
                             cmd.CommandText = $"select idfournisseur from fournisseur where numero like @fourn;";
 
-                            var obj = cmd.ExecuteScalar();
+                            var objFournisseur = cmd.ExecuteScalar();
 
                             // The cast requires the column to come back as a 32-bit integer. Any
                             // other numeric type throws.
-                            if (obj != null)
-                                iIdFournisseur = (Int32) obj;
+                            if (objFournisseur != null)
+                                iIdFournisseur = (Int32) objFournisseur;
 
                             if (vendeur == "")
                             {
@@ -430,10 +430,10 @@ namespace RENSATIX.Entites
                                 {
                                     cmd.Parameters["@produit"].Value = noStock1.Trim();
                                     cmd.CommandText = $"select stck.id from produit as p join stock as stck on stck.idproduit = p.id where p.numero like @produit;";
-                                    var obj1 = cmd.ExecuteScalar();
+                                    var objStock1 = cmd.ExecuteScalar();
 
-                                    if (obj1 != null)
-                                        iIdStock1 = (Int32)obj1;
+                                    if (objStock1 != null)
+                                        iIdStock1 = (Int32)objStock1;
                                 }
                             }
 
@@ -479,10 +479,10 @@ namespace RENSATIX.Entites
                                 {
                                     cmd.Parameters["@produit"].Value = noStock2.Trim();
                                     cmd.CommandText = $"select stck.id from produit as p join stock as stck on stck.idproduit = p.id where p.numero like @produit;";
-                                    var obj2 = cmd.ExecuteScalar();
+                                    var objStock2 = cmd.ExecuteScalar();
 
-                                    if (obj2 != null)
-                                        iIdStock2 = (Int32)obj2;
+                                    if (objStock2 != null)
+                                        iIdStock2 = (Int32)objStock2;
                                 }
                             }
 
@@ -521,10 +521,10 @@ namespace RENSATIX.Entites
                                 {
                                     cmd.Parameters["@produit"].Value = noStock3.Trim();
                                     cmd.CommandText = $"select stck.id from produit as p join stock as stck on stck.idproduit = p.id where p.numero like @produit;";
-                                    var obj3 = cmd.ExecuteScalar();
+                                    var objStock3 = cmd.ExecuteScalar();
 
-                                    if (obj3 != null)
-                                        iIdStock3 = (Int32)obj3;
+                                    if (objStock3 != null)
+                                        iIdStock3 = (Int32)objStock3;
                                 }
                             }
 
@@ -559,10 +559,10 @@ namespace RENSATIX.Entites
                                 {
                                     cmd.Parameters["@produit"].Value = noStock4.Trim();
                                     cmd.CommandText = $"select stck.id from produit as p join stock as stck on stck.idproduit = p.id where p.numero like @produit;";
-                                    var obj4 = cmd.ExecuteScalar();
+                                    var objStock4 = cmd.ExecuteScalar();
 
-                                    if (obj4 != null)
-                                        iIdStock4 = (Int32)obj4;
+                                    if (objStock4 != null)
+                                        iIdStock4 = (Int32)objStock4;
                                 }
                             }
 
@@ -597,10 +597,10 @@ namespace RENSATIX.Entites
                                 {
                                     cmd.Parameters["@produit"].Value = noStock5.Trim();
                                     cmd.CommandText = $"select stck.id from produit as p join stock as stck on stck.idproduit = p.id where p.numero like @produit;";
-                                    var obj5 = cmd.ExecuteScalar();
+                                    var objStock5 = cmd.ExecuteScalar();
 
-                                    if (obj5 != null)
-                                        iIdStock5 = (Int32)obj5;
+                                    if (objStock5 != null)
+                                        iIdStock5 = (Int32)objStock5;
                                 }
                             }
 
