@@ -27,7 +27,7 @@ namespace RENSATIX.Entites {
 				}
 				commande.CommandText += "join parametre_banniere as param on param.idbanniere = c.idbanniere and param.activer = 1 join typeentite as b on b.id = c.idbanniere join taxe_s_groupe as tx on tx.idtaxe_groupe = t.idtaxe_groupe where dtl.idarchive = @idArch order by f.date;";
 				MySqlDataReader reader = commande.ExecuteReader();
-				List<Entites.FacturationEDI> list = new List<Entites.FacturationEDI>();
+				List<Entites.FacturationEDI> lstFactures = new List<Entites.FacturationEDI>();
 				while (reader.Read()) {
 					Entites.FacturationEDI facturationEdi = new Entites.FacturationEDI();
 					facturationEdi.IdFacture = reader.GetInt32(0);
@@ -50,10 +50,10 @@ namespace RENSATIX.Entites {
 					facturationEdi.ExpedieA1 = reader.GetString(17);
 					facturationEdi.ExpedieA2 = reader.GetString(18);
 					facturationEdi.Autorisation = reader.GetString(19);
-					list.Add(facturationEdi);
+					lstFactures.Add(facturationEdi);
 				}
 				reader.Dispose();
-				return list;
+				return lstFactures;
 			}
 
 			/// <summary>
@@ -68,7 +68,7 @@ namespace RENSATIX.Entites {
 				// 18.
 				commande.CommandText = "select f.idtransactions_facture, f.idtransaction, c.idbanniere, f.numero, f.date, c.numero, if (c.type_client = 1, c.nom, concat(ifnull(c.prenom, ''), ' ', c.nom)), b.descriptionfr, ifnull(c.numero_marchand, ''), c.type_facturation, f.taxe1, f.taxe2, tx.idprovince, ifnull(t.commande_client, ' '), c.adresse, c.ville, c.code_postal, ifnull(t.expedie_a1, ' '), ifnull(t.expedie_a2, ' ') from transactions_facture as f join transactions as t on t.idtransactions = f.idtransaction join client_s as c on c.idclient = t.idclient and c.idbanniere = @idBanniere join parametre_banniere as param on param.idbanniere = c.idbanniere join typeentite as b on b.id = c.idbanniere join taxe_s_groupe as tx on tx.idtaxe_groupe = t.idtaxe_groupe order by f.date limit 10;";
 				MySqlDataReader reader = commande.ExecuteReader();
-				List<Entites.FacturationEDI> list = new List<Entites.FacturationEDI>();
+				List<Entites.FacturationEDI> lstFactures = new List<Entites.FacturationEDI>();
 				while (reader.Read()) {
 					Entites.FacturationEDI facturationEdi = new Entites.FacturationEDI();
 					facturationEdi.IdFacture = reader.GetInt32(0);
@@ -90,13 +90,13 @@ namespace RENSATIX.Entites {
 					facturationEdi.CodePostalClient = reader.GetString(16);
 					facturationEdi.ExpedieA1 = reader.GetString(17);
 					facturationEdi.ExpedieA2 = reader.GetString(18);
-					list.Add(facturationEdi);
+					lstFactures.Add(facturationEdi);
 				}
 				reader.Dispose();
 				// The caller's command is reused across calls, so parameters are cleared here.
 				// Otherwise the next method that adds a parameter with the same name would fail.
 				commande.Parameters.Clear();
-				return list;
+				return lstFactures;
 			}
 
 			/// <summary>
@@ -135,7 +135,7 @@ namespace RENSATIX.Entites {
 			public List<Parametre.Banniere> GetLstParametreBanniere(MySqlCommand commande) {
 				commande.CommandText = "select * from parametre_banniere;";
 				MySqlDataReader reader = commande.ExecuteReader();
-				List<Parametre.Banniere> list = new List<Parametre.Banniere>();
+				List<Parametre.Banniere> lstBannieres = new List<Parametre.Banniere>();
 				while (reader.Read()) {
 					Parametre.Banniere item = new Parametre.Banniere(reader.GetInt32(0));
 					item.FormatUtiliser = (Parametre.Banniere.Format)reader.GetInt16(1);
@@ -149,11 +149,11 @@ namespace RENSATIX.Entites {
 					item.Password = reader.GetString(9);
 					item.InclureFactureDirecte = Convert.ToBoolean(reader.GetInt16(10));
 					item.Activer = Convert.ToBoolean(reader.GetInt16(11));
-					list.Add(item);
+					lstBannieres.Add(item);
 				}
 				reader.Dispose();
 				commande.Parameters.Clear();
-				return list;
+				return lstBannieres;
 			}
 
 			/// <summary>
@@ -162,7 +162,7 @@ namespace RENSATIX.Entites {
 			public List<Parametre.Banniere> GetLstParametreBanniereActiver(MySqlCommand commande) {
 				commande.CommandText = "select * from parametre_banniere where activer = 1;";
 				MySqlDataReader reader = commande.ExecuteReader();
-				List<Parametre.Banniere> list = new List<Parametre.Banniere>();
+				List<Parametre.Banniere> lstBannieres = new List<Parametre.Banniere>();
 				while (reader.Read()) {
 					Parametre.Banniere item = new Parametre.Banniere(reader.GetInt32(0));
 					item.FormatUtiliser = (Parametre.Banniere.Format)reader.GetInt16(1);
@@ -176,11 +176,11 @@ namespace RENSATIX.Entites {
 					item.Password = reader.GetString(9);
 					item.InclureFactureDirecte = Convert.ToBoolean(reader.GetInt16(10));
 					item.Activer = Convert.ToBoolean(reader.GetInt16(11));
-					list.Add(item);
+					lstBannieres.Add(item);
 				}
 				reader.Dispose();
 				commande.Parameters.Clear();
-				return list;
+				return lstBannieres;
 			}
 
 			/// <summary>
@@ -190,9 +190,9 @@ namespace RENSATIX.Entites {
 			/// because of "ar.*", with the banner description and user name right after it.
 			/// </summary>
 			public List<Entites.FacturationEDI.Archive> GetLstArchivesPourRecherche(MySqlCommand commande, int num_archive, string date, int idBanniere, string fichier, int etat, string factures, string usager) {
-				int num = 0;
-				int num2 = 0;
-				int num3 = 0;
+				int annee = 0;
+				int mois = 0;
+				int jour = 0;
 				// The date filter is digits only, in year-month-day order. Eight characters are
 				// split 4/2/2 into year, month and day, six characters 4/2 into year and month,
 				// and four characters give the year alone. Any other length of four or more adds
@@ -200,28 +200,28 @@ namespace RENSATIX.Entites {
 				if (!string.IsNullOrWhiteSpace(date) && date.Length >= 4) {
 					try {
 						if (date.Length == 8) {
-							num = Convert.ToInt32(date.Substring(0, 4));
-							num2 = Convert.ToInt32(date.Substring(4, 2));
-							num3 = Convert.ToInt32(date.Substring(6, 2));
+							annee = Convert.ToInt32(date.Substring(0, 4));
+							mois = Convert.ToInt32(date.Substring(4, 2));
+							jour = Convert.ToInt32(date.Substring(6, 2));
 						} else if (date.Length == 6) {
-							num = Convert.ToInt32(date.Substring(0, 4));
-							num2 = Convert.ToInt32(date.Substring(4, 2));
+							annee = Convert.ToInt32(date.Substring(0, 4));
+							mois = Convert.ToInt32(date.Substring(4, 2));
 						} else if (date.Length == 4) {
-							num = Convert.ToInt32(date);
+							annee = Convert.ToInt32(date);
 						}
 					} catch (FormatException) {
 					}
 					// A part that parsed to zero is treated as absent, so it adds neither a
 					// parameter nor a clause. The tests below must use the same conditions so each
 					// parameter and its clause appear together.
-					if (num > 0) {
-						commande.Parameters.Add("@year", MySqlDbType.Int32).Value = num;
+					if (annee > 0) {
+						commande.Parameters.Add("@year", MySqlDbType.Int32).Value = annee;
 					}
-					if (num2 > 0) {
-						commande.Parameters.Add("@month", MySqlDbType.Int32).Value = num2;
+					if (mois > 0) {
+						commande.Parameters.Add("@month", MySqlDbType.Int32).Value = mois;
 					}
-					if (num3 > 0) {
-						commande.Parameters.Add("@day", MySqlDbType.Int32).Value = num3;
+					if (jour > 0) {
+						commande.Parameters.Add("@day", MySqlDbType.Int32).Value = jour;
 					}
 				}
 				if (num_archive > 0) {
@@ -245,13 +245,13 @@ namespace RENSATIX.Entites {
 				if (num_archive > 0) {
 					commande.CommandText += "and ar.idfacturation_edi_archive = @numArch ";
 				}
-				if (num > 0) {
+				if (annee > 0) {
 					commande.CommandText += "and year(ar.date) = @year ";
 				}
-				if (num2 > 0) {
+				if (mois > 0) {
 					commande.CommandText += "and month(ar.date) = @month ";
 				}
-				if (num3 > 0) {
+				if (jour > 0) {
 					commande.CommandText += "and day(ar.date) = @day ";
 				}
 				if (idBanniere > 0) {
@@ -275,13 +275,13 @@ namespace RENSATIX.Entites {
 				// value and never match once any word is given.
 				if (!string.IsNullOrWhiteSpace(factures)) {
 					string[] separator = new string[1] { " " };
-					string[] array = factures.Split(separator, StringSplitOptions.RemoveEmptyEntries);
-					string[] array2 = array;
+					string[] motsFactures = factures.Split(separator, StringSplitOptions.RemoveEmptyEntries);
+					string[] mots = motsFactures;
 					int index = 0;
-					foreach (string text in array2) {
+					foreach (string mot in mots) {
 						// The numbered names @fact0, @fact1, ... keep each word's parameter
 						// distinct inside a single command.
-						commande.Parameters.Add("@fact" + index, MySqlDbType.String).Value = "%" + text + "%";
+						commande.Parameters.Add("@fact" + index, MySqlDbType.String).Value = "%" + mot + "%";
 						commande.CommandText = commande.CommandText + "and Factures like @fact" + index + " ";
 						index++;
 					}
@@ -291,7 +291,7 @@ namespace RENSATIX.Entites {
 				}
 				commande.CommandText += "order by ar.date desc;";
 				MySqlDataReader reader = commande.ExecuteReader();
-				List<Entites.FacturationEDI.Archive> list = new List<Entites.FacturationEDI.Archive>();
+				List<Entites.FacturationEDI.Archive> lstArchives = new List<Entites.FacturationEDI.Archive>();
 				while (reader.Read()) {
 					Entites.FacturationEDI.Archive item = new Entites.FacturationEDI.Archive();
 					item.IdArchive = reader.GetInt32(0);
@@ -308,11 +308,11 @@ namespace RENSATIX.Entites {
 					if (!reader.IsDBNull(9)) {
 						item.Factures = reader.GetString(9);
 					}
-					list.Add(item);
+					lstArchives.Add(item);
 				}
 				reader.Dispose();
 				commande.Parameters.Clear();
-				return list;
+				return lstArchives;
 			}
 
 			/// <summary>
@@ -323,7 +323,7 @@ namespace RENSATIX.Entites {
 				commande.Parameters.Add("@mode", MySqlDbType.Int16).Value = 3;
 				commande.CommandText = "select p.numero, p.descriptionfr, p.descriptionan, c.descriptionfr, c.descriptionan from produit as p join categories as c on c.idcategories = p.categorieproduit and (c.mode_reservation <> @mode or c.aucune_incidence = 5) order by p.numero;";
 				MySqlDataReader reader = commande.ExecuteReader();
-				List<Entites.FacturationEDI.Produit> list = new List<Entites.FacturationEDI.Produit>();
+				List<Entites.FacturationEDI.Produit> lstProduits = new List<Entites.FacturationEDI.Produit>();
 				while (reader.Read()) {
 					Entites.FacturationEDI.Produit item = new Entites.FacturationEDI.Produit();
 					item.CodeProduit = reader.GetString(0);
@@ -331,11 +331,11 @@ namespace RENSATIX.Entites {
 					item.DescriptionProduitAn = reader.GetString(2);
 					item.CategorieFr = reader.GetString(3);
 					item.CategorieAn = reader.GetString(4);
-					list.Add(item);
+					lstProduits.Add(item);
 				}
 				reader.Dispose();
 				commande.Parameters.Clear();
-				return list;
+				return lstProduits;
 			}
 		}
 
@@ -409,17 +409,17 @@ namespace RENSATIX.Entites {
 					commande.CommandText += " and idusager = @idusager";
 				}
 				MySqlDataReader reader = commande.ExecuteReader();
-				List<Comptabilite.Template> list = new List<Comptabilite.Template>();
+				List<Comptabilite.Template> lstTemplates = new List<Comptabilite.Template>();
 				while (reader.Read()) {
 					Comptabilite.Template template = new Comptabilite.Template(reader.GetInt32(0), reader.GetString(1), reader.GetString(2), (Comptabilite.Template.Type)reader.GetInt16(3), (Comptabilite.Template.AffichageParDefault)reader.GetInt16(4), (Parametre.Langue)reader.GetInt16(5), null);
 					if (!reader.IsDBNull(6)) {
 						template.IdUsager = new int?(reader.GetInt32(6));
 					}
-					list.Add(template);
+					lstTemplates.Add(template);
 				}
 				reader.Dispose();
 				commande.Parameters.Clear();
-				return list;
+				return lstTemplates;
 			}
 		}
 
