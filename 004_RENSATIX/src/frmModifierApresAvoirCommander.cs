@@ -119,8 +119,8 @@ namespace RENSATIX {
                             connexion.MySqlCommande.Connection.Open();
                             // Keeps the old sold quantity before it is overwritten. Every later
                             // delta, log entry and notification is computed from it.
-                            decimal? nullable6 = this.dtlTransac.QteVendue;
-                            decimal? nullable5;
+                            decimal? qteVendueAvant = this.dtlTransac.QteVendue;
+                            decimal? valeurDetail;
                             this.dtlTransac.QteVendue = new decimal?(quantite.QteSaisie);
                             this.dtlTransac.UpdateQteVendue();
                             RENSATIX.Entites.Transaction transactionParId = RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetFacturation.GetTransactionParId(connexion.MySqlCommande, this.dtlTransac.IdTransaction);
@@ -132,8 +132,8 @@ namespace RENSATIX {
                                 // reservation mode, and a new quantity above zero. A null quantity
                                 // counts as not above zero.
                                 if ((this.stock != null) && (categorie.ModeDeReservation != RENSATIX.Entites.Categories.ModeReservation.nonApplicable)) {
-                                    nullable5 = this.dtlTransac.QteVendue;
-                                    reprioriser = (nullable5.GetValueOrDefault() > 0M) && nullable5.HasValue;
+                                    valeurDetail = this.dtlTransac.QteVendue;
+                                    reprioriser = (valeurDetail.GetValueOrDefault() > 0M) && valeurDetail.HasValue;
                                 } else {
                                     reprioriser = false;
                                 }
@@ -149,15 +149,15 @@ namespace RENSATIX {
                                     // The old quantity is passed so the priority can be recomputed
                                     // for an existing line. Both the reserve branch and the
                                     // transaction branch are given.
-                                    Methodes.QteAprioriserPourDetailExistant2(connexion.MySqlCommande, inventaireParStckEtSucc, this.dtlTransac, this.stock, categorie, new int?(this.stock.id), nullable6, idSuccursale, transactionParId.IdSuccursale, transactionParId.Reference);
+                                    Methodes.QteAprioriserPourDetailExistant2(connexion.MySqlCommande, inventaireParStckEtSucc, this.dtlTransac, this.stock, categorie, new int?(this.stock.id), qteVendueAvant, idSuccursale, transactionParId.IdSuccursale, transactionParId.Reference);
                                 } else {
                                     bool retirerStock;
                                     if (this.stock != null) {
-                                        nullable5 = this.dtlTransac.QteVendue;
+                                        valeurDetail = this.dtlTransac.QteVendue;
                                         // When the quantity drops to zero or null in a genereStock
                                         // category, the generated stock is removed together with
                                         // its priority.
-                                        retirerStock = !(nullable5.HasValue && (nullable5.Value > 0M)) && (categorie.ModeDeReservation == RENSATIX.Entites.Categories.ModeReservation.genereStock);
+                                        retirerStock = !(valeurDetail.HasValue && (valeurDetail.Value > 0M)) && (categorie.ModeDeReservation == RENSATIX.Entites.Categories.ModeReservation.genereStock);
                                     } else {
                                         retirerStock = false;
                                     }
@@ -169,28 +169,28 @@ namespace RENSATIX {
                                     }
                                 }
                             }
-                            nullable5 = this.dtlTransac.QteVendue;
+                            valeurDetail = this.dtlTransac.QteVendue;
                             // Logs only on a real change. Null versus a value also counts as a
                             // change.
-                            if (!((nullable6.GetValueOrDefault() == nullable5.GetValueOrDefault()) && (nullable6.HasValue == nullable5.HasValue))) {
+                            if (!((qteVendueAvant.GetValueOrDefault() == valeurDetail.GetValueOrDefault()) && (qteVendueAvant.HasValue == valeurDetail.HasValue))) {
                                 new RENSATIX.Entites.SuiviTransaction.Entete(DateTime.Now, transactionParId.IdTransaction, Auth.Usager.Id, RENSATIX.Entites.SuiviTransaction.ActionPosee.sousTotalModifie, transactionParId.IdSuccursale, false, null, null).Insert2(connexion.MySqlCommande);
                                 // Quotes (soumission) never reach the daily totals. Every other
                                 // transaction type gets a cost and sales delta.
-                                if ((transactionParId.TypeTransaction != RENSATIX.Entites.Transaction.TypeDeTransaction.soumission) && !(nullable6.GetValueOrDefault() == nullable5.GetValueOrDefault() && nullable6.HasValue == nullable5.HasValue)) {
-                                    nullable5 = this.dtlTransac.QteVendue;
-                                    decimal qteNouvelle = nullable5.HasValue ? nullable5.GetValueOrDefault() : 0M;
-                                    decimal costSpecifique = nullable6.HasValue ? nullable6.Value : 0M;
-                                    nullable5 = this.dtlTransac.Cout;
-                                    decimal cout = nullable5.HasValue ? nullable5.Value : 0M;
+                                if ((transactionParId.TypeTransaction != RENSATIX.Entites.Transaction.TypeDeTransaction.soumission) && !(qteVendueAvant.GetValueOrDefault() == valeurDetail.GetValueOrDefault() && qteVendueAvant.HasValue == valeurDetail.HasValue)) {
+                                    valeurDetail = this.dtlTransac.QteVendue;
+                                    decimal qteNouvelle = valeurDetail.HasValue ? valeurDetail.GetValueOrDefault() : 0M;
+                                    decimal qteAncienne = qteVendueAvant.HasValue ? qteVendueAvant.Value : 0M;
+                                    valeurDetail = this.dtlTransac.Cout;
+                                    decimal cout = valeurDetail.HasValue ? valeurDetail.Value : 0M;
                                     decimal coutPourAncienneQte = cout;
-                                    nullable5 = this.dtlTransac.ProvisionTransport;
-                                    decimal provisionTransport = nullable5.HasValue ? nullable5.Value : 0M;
+                                    valeurDetail = this.dtlTransac.ProvisionTransport;
+                                    decimal provisionTransport = valeurDetail.HasValue ? valeurDetail.Value : 0M;
                                     decimal provisionTransportPourAncienneQte = provisionTransport;
-                                    nullable5 = this.dtlTransac.Prix;
-                                    decimal prix = nullable5.HasValue ? nullable5.Value : 0M;
+                                    valeurDetail = this.dtlTransac.Prix;
+                                    decimal prix = valeurDetail.HasValue ? valeurDetail.Value : 0M;
                                     decimal prixPourAncienneQte = prix;
-                                    nullable5 = this.dtlTransac.Escompte;
-                                    decimal escompte = nullable5.HasValue ? nullable5.Value : 0M;
+                                    valeurDetail = this.dtlTransac.Escompte;
+                                    decimal escompte = valeurDetail.HasValue ? valeurDetail.Value : 0M;
                                     decimal escomptePourAncienneQte = escompte;
                                     // Net sales for the new quantity. The discounted unit price is
                                     // rounded to cents first, then the line total is rounded.
@@ -202,15 +202,15 @@ namespace RENSATIX {
                                     // per unit. Example: (4.00 + 0.50) × 3 = 13.50, against 22.50
                                     // for 5, so the cost delta is -9.00.
                                     decimal totalCoutNouveau = Math.Round(qteNouvelle * (cout + provisionTransport), 2, MidpointRounding.AwayFromZero);
-                                    decimal totalVenteAncien = Math.Round(costSpecifique * Math.Round(prixPourAncienneQte - (prixPourAncienneQte * escomptePourAncienneQte), 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero);
-                                    decimal totalCoutAncien = Math.Round(costSpecifique * (coutPourAncienneQte + provisionTransportPourAncienneQte), 2, MidpointRounding.AwayFromZero);
+                                    decimal totalVenteAncien = Math.Round(qteAncienne * Math.Round(prixPourAncienneQte - (prixPourAncienneQte * escomptePourAncienneQte), 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero);
+                                    decimal totalCoutAncien = Math.Round(qteAncienne * (coutPourAncienneQte + provisionTransportPourAncienneQte), 2, MidpointRounding.AwayFromZero);
                                     // Only the differences new minus old are stored, so lowering
                                     // the quantity posts negative amounts.
                                     new RENSATIX.Entites.Transaction.DuJour(0, transactionParId.IdTransaction, DateTime.Now, totalCoutNouveau - totalCoutAncien, totalVenteNouveau - totalVenteAncien, transactionParId.TypeTransaction, RENSATIX.Entites.Transaction.DuJour.ActionPosee.modificationQte, transactionParId.IdSuccursale).Insert2(connexion.MySqlCommande, null, null);
                                 }
                                 // ValeurModifie here is new minus old, so it is negative when the
                                 // quantity goes down.
-                                new RENSATIX.Entites.SuiviTransaction.Detail(DateTime.Now, this.dtlTransac.IdLigneTransaction, Auth.Usager.Id, RENSATIX.Entites.SuiviTransaction.ActionPosee.changementQte, transactionParId.IdSuccursale, transactionParId.IdTransaction) { ValeurModifie = (this.dtlTransac.QteVendue.HasValue ? this.dtlTransac.QteVendue.Value : 0M) - (nullable6.HasValue ? nullable6.Value : 0M) }.Insert2(connexion.MySqlCommande);
+                                new RENSATIX.Entites.SuiviTransaction.Detail(DateTime.Now, this.dtlTransac.IdLigneTransaction, Auth.Usager.Id, RENSATIX.Entites.SuiviTransaction.ActionPosee.changementQte, transactionParId.IdSuccursale, transactionParId.IdTransaction) { ValeurModifie = (this.dtlTransac.QteVendue.HasValue ? this.dtlTransac.QteVendue.Value : 0M) - (qteVendueAvant.HasValue ? qteVendueAvant.Value : 0M) }.Insert2(connexion.MySqlCommande);
                                 if (this.dtlTransac.FaitPartieDuneCommande2(connexion.MySqlCommande)) {
                                     RENSATIX.Entites.DetailCommande dtlCommParIdDtlTransac = RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetCommandeFournisseur.GetDtlCommParIdDtlTransac(connexion.MySqlCommande, this.dtlTransac.IdLigneTransaction);
                                     // The order desk is told only when the sold quantity falls
@@ -224,9 +224,9 @@ namespace RENSATIX {
                                         });
                                         RENSATIX.Entites.Notification notification = new RENSATIX.Entites.Notification();
                                         if (Langue.IsAnglais()) {
-                                            notification.Commentaire = string.Format("The quantity of this product {6} (Line {0}) : {1} has changed after the purchase order. The quantity was changed from {2} {3} to {4} {5}.", new object[] { this.dtlTransac.Ligne, this.produit.descriptionAn, Methodes.DecimalToString(nullable6.HasValue ? nullable6.Value : 0M), mesure2.Code, Methodes.DecimalToString(this.dtlTransac.QteVendue.HasValue ? this.dtlTransac.QteVendue.Value : 0M), mesure2.Code, this.produit.numero });
+                                            notification.Commentaire = string.Format("The quantity of this product {6} (Line {0}) : {1} has changed after the purchase order. The quantity was changed from {2} {3} to {4} {5}.", new object[] { this.dtlTransac.Ligne, this.produit.descriptionAn, Methodes.DecimalToString(qteVendueAvant.HasValue ? qteVendueAvant.Value : 0M), mesure2.Code, Methodes.DecimalToString(this.dtlTransac.QteVendue.HasValue ? this.dtlTransac.QteVendue.Value : 0M), mesure2.Code, this.produit.numero });
                                         } else {
-                                            notification.Commentaire = string.Format("La quantité de ce produit {6} (Ligne {0}) : {1} a été modifié après la commande. La quantité a été modifié de {2} {3} à {4} {5}.", new object[] { this.dtlTransac.Ligne, this.produit.descriptionFr, Methodes.DecimalToString(nullable6.HasValue ? nullable6.Value : 0M), mesure2.Code, Methodes.DecimalToString(this.dtlTransac.QteVendue.HasValue ? this.dtlTransac.QteVendue.Value : 0M), mesure2.Code, this.produit.numero });
+                                            notification.Commentaire = string.Format("La quantité de ce produit {6} (Ligne {0}) : {1} a été modifié après la commande. La quantité a été modifié de {2} {3} à {4} {5}.", new object[] { this.dtlTransac.Ligne, this.produit.descriptionFr, Methodes.DecimalToString(qteVendueAvant.HasValue ? qteVendueAvant.Value : 0M), mesure2.Code, Methodes.DecimalToString(this.dtlTransac.QteVendue.HasValue ? this.dtlTransac.QteVendue.Value : 0M), mesure2.Code, this.produit.numero });
                                         }
                                         notification.AGroupeUsager = RENSATIX.Entites.Notification.GroupNotification.commande;
                                         notification.commentaireGlobal = string.Empty;
@@ -239,7 +239,7 @@ namespace RENSATIX {
                                         notification.IdTransacPrincipale = transactionParId.IdTransaction;
                                         // Unlike the log entry, this value is old minus new, so it
                                         // is positive on a decrease. It is stored as float.
-                                        notification.ValeurModifie = (float) ((nullable6.HasValue ? nullable6.Value : 0M) - (this.dtlTransac.QteVendue.HasValue ? this.dtlTransac.QteVendue.Value : 0M));
+                                        notification.ValeurModifie = (float) ((qteVendueAvant.HasValue ? qteVendueAvant.Value : 0M) - (this.dtlTransac.QteVendue.HasValue ? this.dtlTransac.QteVendue.Value : 0M));
                                         notification.Insert2(connexion.MySqlCommande);
                                     }
                                 }
@@ -322,7 +322,7 @@ namespace RENSATIX {
                         this.Cursor = Cursors.AppStarting;
                         using (Connexion connexion = new Connexion(true)) {
                             connexion.MySqlCommande.Connection.Open();
-                            decimal? nullable6 = this.dtlTransac.QteVendue;
+                            decimal? qteVendueAvant = this.dtlTransac.QteVendue;
                             // Adds to the sold quantity. If the line had no quantity, the lifted
                             // addition leaves it null, and the change check below then sees no
                             // change.
@@ -341,39 +341,39 @@ namespace RENSATIX {
                             // The old quantity lets the priority be raised only for the added
                             // amount. The transaction branch is passed as both the reserve branch
                             // and the billing branch.
-                            Methodes.QteAprioriserPourDetailExistant2(connexion.MySqlCommande, inventaireParProduit, this.dtlTransac, this.stock, categorie, this.dtlTransac.IdStock, nullable6, transactionParId.IdSuccursale, transactionParId.IdSuccursale, transactionParId.Reference);
-                            decimal? qteVendue = this.dtlTransac.QteVendue;
+                            Methodes.QteAprioriserPourDetailExistant2(connexion.MySqlCommande, inventaireParProduit, this.dtlTransac, this.stock, categorie, this.dtlTransac.IdStock, qteVendueAvant, transactionParId.IdSuccursale, transactionParId.IdSuccursale, transactionParId.Reference);
+                            decimal? valeurDetail = this.dtlTransac.QteVendue;
                             // Same logging as when lowering the quantity. Here the deltas are
                             // positive because the quantity only grows.
-                            if (!((nullable6.GetValueOrDefault() == qteVendue.GetValueOrDefault()) && (nullable6.HasValue == qteVendue.HasValue))) {
+                            if (!((qteVendueAvant.GetValueOrDefault() == valeurDetail.GetValueOrDefault()) && (qteVendueAvant.HasValue == valeurDetail.HasValue))) {
                                 RENSATIX.Entites.SuiviTransaction.Entete entete = new RENSATIX.Entites.SuiviTransaction.Entete(DateTime.Now, transactionParId.IdTransaction, Auth.Usager.Id, RENSATIX.Entites.SuiviTransaction.ActionPosee.sousTotalModifie, transactionParId.IdSuccursale, false, null, null);
                                 entete.Insert2(connexion.MySqlCommande);
                                 // Example: old 2, new 5, discounted price 8.50, cost plus
                                 // transport 4.50. The sales delta is 42.50 − 17.00 = 25.50 and the
                                 // cost delta is 22.50 − 9.00 = 13.50.
-                                if ((transactionParId.TypeTransaction != RENSATIX.Entites.Transaction.TypeDeTransaction.soumission) && !(nullable6.GetValueOrDefault() == qteVendue.GetValueOrDefault() && nullable6.HasValue == qteVendue.HasValue)) {
-                                    qteVendue = this.dtlTransac.QteVendue;
-                                    decimal qteNouvelle = qteVendue.HasValue ? qteVendue.GetValueOrDefault() : 0M;
-                                    decimal costSpecifique = nullable6.HasValue ? nullable6.Value : 0M;
-                                    qteVendue = this.dtlTransac.Cout;
-                                    decimal cout = qteVendue.HasValue ? qteVendue.Value : 0M;
+                                if ((transactionParId.TypeTransaction != RENSATIX.Entites.Transaction.TypeDeTransaction.soumission) && !(qteVendueAvant.GetValueOrDefault() == valeurDetail.GetValueOrDefault() && qteVendueAvant.HasValue == valeurDetail.HasValue)) {
+                                    valeurDetail = this.dtlTransac.QteVendue;
+                                    decimal qteNouvelle = valeurDetail.HasValue ? valeurDetail.GetValueOrDefault() : 0M;
+                                    decimal qteAncienne = qteVendueAvant.HasValue ? qteVendueAvant.Value : 0M;
+                                    valeurDetail = this.dtlTransac.Cout;
+                                    decimal cout = valeurDetail.HasValue ? valeurDetail.Value : 0M;
                                     decimal coutPourAncienneQte = cout;
-                                    qteVendue = this.dtlTransac.ProvisionTransport;
-                                    decimal provisionTransport = qteVendue.HasValue ? qteVendue.Value : 0M;
+                                    valeurDetail = this.dtlTransac.ProvisionTransport;
+                                    decimal provisionTransport = valeurDetail.HasValue ? valeurDetail.Value : 0M;
                                     decimal provisionTransportPourAncienneQte = provisionTransport;
-                                    qteVendue = this.dtlTransac.Prix;
-                                    decimal prix = qteVendue.HasValue ? qteVendue.Value : 0M;
+                                    valeurDetail = this.dtlTransac.Prix;
+                                    decimal prix = valeurDetail.HasValue ? valeurDetail.Value : 0M;
                                     decimal prixPourAncienneQte = prix;
-                                    qteVendue = this.dtlTransac.Escompte;
-                                    decimal escompte = qteVendue.HasValue ? qteVendue.Value : 0M;
+                                    valeurDetail = this.dtlTransac.Escompte;
+                                    decimal escompte = valeurDetail.HasValue ? valeurDetail.Value : 0M;
                                     decimal escomptePourAncienneQte = escompte;
                                     decimal totalVenteNouveau = Math.Round(qteNouvelle * Math.Round(prix - (prix * escompte), 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero);
                                     decimal totalCoutNouveau = Math.Round(qteNouvelle * (cout + provisionTransport), 2, MidpointRounding.AwayFromZero);
-                                    decimal totalVenteAncien = Math.Round(costSpecifique * Math.Round(prixPourAncienneQte - (prixPourAncienneQte * escomptePourAncienneQte), 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero);
-                                    decimal totalCoutAncien = Math.Round(costSpecifique * (coutPourAncienneQte + provisionTransportPourAncienneQte), 2, MidpointRounding.AwayFromZero);
+                                    decimal totalVenteAncien = Math.Round(qteAncienne * Math.Round(prixPourAncienneQte - (prixPourAncienneQte * escomptePourAncienneQte), 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero);
+                                    decimal totalCoutAncien = Math.Round(qteAncienne * (coutPourAncienneQte + provisionTransportPourAncienneQte), 2, MidpointRounding.AwayFromZero);
                                     new RENSATIX.Entites.Transaction.DuJour(0, transactionParId.IdTransaction, DateTime.Now, totalCoutNouveau - totalCoutAncien, totalVenteNouveau - totalVenteAncien, transactionParId.TypeTransaction, RENSATIX.Entites.Transaction.DuJour.ActionPosee.modificationQte, transactionParId.IdSuccursale).Insert2(connexion.MySqlCommande, null, null);
                                 }
-                                new RENSATIX.Entites.SuiviTransaction.Detail(DateTime.Now, this.dtlTransac.IdLigneTransaction, Auth.Usager.Id, RENSATIX.Entites.SuiviTransaction.ActionPosee.changementQte, transactionParId.IdSuccursale, transactionParId.IdTransaction) { ValeurModifie = (this.dtlTransac.QteVendue.HasValue ? this.dtlTransac.QteVendue.Value : 0M) - (nullable6.HasValue ? nullable6.Value : 0M) }.Insert2(connexion.MySqlCommande);
+                                new RENSATIX.Entites.SuiviTransaction.Detail(DateTime.Now, this.dtlTransac.IdLigneTransaction, Auth.Usager.Id, RENSATIX.Entites.SuiviTransaction.ActionPosee.changementQte, transactionParId.IdSuccursale, transactionParId.IdTransaction) { ValeurModifie = (this.dtlTransac.QteVendue.HasValue ? this.dtlTransac.QteVendue.Value : 0M) - (qteVendueAvant.HasValue ? qteVendueAvant.Value : 0M) }.Insert2(connexion.MySqlCommande);
                             }
                             connexion.MySqlCommande.Connection.Close();
                         }
