@@ -124,12 +124,12 @@ namespace RENSATIX
             }
             else
             {
-                string format = Langue.IsAnglais() ? "Select the path where the eM Client executable is located on your computer" : "Sélectionner le chemin où se situe l'exécutable eM Client sur votre ordinateur";
-                format = format + Environment.NewLine + Environment.NewLine;
-                format = format + (Langue.IsAnglais() ? "Example" : "Exemple") + Environment.NewLine;
-                format = format + "C:\\Program Files (x86)\\eM Client\\MailClient.exe" + Environment.NewLine;
-                format = format + "C:\\Program Files\\eM Client\\MailClient.exe";
-                MessageBox.Show(format, "Attention");
+                string message = Langue.IsAnglais() ? "Select the path where the eM Client executable is located on your computer" : "Sélectionner le chemin où se situe l'exécutable eM Client sur votre ordinateur";
+                message = message + Environment.NewLine + Environment.NewLine;
+                message = message + (Langue.IsAnglais() ? "Example" : "Exemple") + Environment.NewLine;
+                message = message + "C:\\Program Files (x86)\\eM Client\\MailClient.exe" + Environment.NewLine;
+                message = message + "C:\\Program Files\\eM Client\\MailClient.exe";
+                MessageBox.Show(message, "Attention");
                 // The filter limits the picker to .exe files but does not check that the chosen
                 // file is actually eM Client.
                 OpenFileDialog dialog = new OpenFileDialog
@@ -142,8 +142,8 @@ namespace RENSATIX
                 // dialog.FileName is used as is.
                 if (dialog.ShowDialog().Equals(DialogResult.Cancel))
                 {
-                    format = Langue.IsAnglais() ? "Manual configuration failed. Please try again." : "La configuration manuelle a échouée. Veuillez recommencer.";
-                    MessageBox.Show(format, "Attention");
+                    message = Langue.IsAnglais() ? "Manual configuration failed. Please try again." : "La configuration manuelle a échouée. Veuillez recommencer.";
+                    MessageBox.Show(message, "Attention");
                     // Cleared on purpose so the caller sees the failure, even though the form
                     // still closes below.
                     this.PlateformeCourrielSelectionner = null;
@@ -153,8 +153,8 @@ namespace RENSATIX
                     // A path chosen by browsing is saved without a test launch. The message asks
                     // the user to run the test from the calling screen instead.
                     Methodes.EnregistrerFichierCourriel(dialog.FileName, PlatformeCourriel.eMClient);
-                    format = Langue.IsAnglais() ? (("Rensatix has saved the following path : " + dialog.FileName + Environment.NewLine + Environment.NewLine + "Please perform a test by clicking the \"Function test\" button")) : (("Rensatix a enregistré le chemin suivant : " + dialog.FileName + Environment.NewLine + Environment.NewLine + "Veuillez effectuer un test en cliquant sur le bouton \"Test de fonctionnement\""));
-                    MessageBox.Show(format, "Attention");
+                    message = Langue.IsAnglais() ? (("Rensatix has saved the following path : " + dialog.FileName + Environment.NewLine + Environment.NewLine + "Please perform a test by clicking the \"Function test\" button")) : (("Rensatix a enregistré le chemin suivant : " + dialog.FileName + Environment.NewLine + Environment.NewLine + "Veuillez effectuer un test en cliquant sur le bouton \"Test de fonctionnement\""));
+                    MessageBox.Show(message, "Attention");
                     this.PlateformeCourrielSelectionner = new PlatformeCourriel?(PlatformeCourriel.eMClient);
                 }
                 // The form closes on both the cancel and the save branch, so one click always ends
