@@ -208,14 +208,14 @@ namespace RENSATIX
                                         }
 
                                         // Remembers this line so TOTAL VERSÉ can be drawn beside
-                                        // it once num3, the sum of all amounts paid, is known
+                                        // it once totalVerse, the sum of all amounts paid, is known
                                         // after the exception loop.
-                                        int num = curY;
+                                        int yTotalVerse = curY;
                                         g.DrawString("Total des commissions versées", totalFont, blackBrush, new System.Drawing.Rectangle(205, curY, 200, totalFont.Height));
                                         SortedList<int, float> exceptionCommissionParUsager = Entites.Usager.GetLstExceptionCommissionParUsager(idVendeur);
-                                        float num2 = 0f;
-                                        float num3 = 0f;
-                                        // num2 collects the commission base of every category that
+                                        float baseException = 0f;
+                                        float totalVerse = 0f;
+                                        // baseException collects the commission base of every category that
                                         // has its own exception rate. Those amounts are left out
                                         // of the general rate so they are not paid twice.
                                         foreach (int key in exceptionCommissionParUsager.Keys)
@@ -226,9 +226,9 @@ namespace RENSATIX
                                             // value of 0 pays on sales, any other value pays on
                                             // margin (sale minus cost).
                                             if (lstCommissions.Find(c => c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0 || !c.EstEquipe && c.IdVendeur == idVendeur || c.IdEquipeVendeur == idVendeur).CommissionAppliqueSur == 0)
-                                                num2 += lstCommissions.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur || (c.IdEquipeVendeur == idVendeur || c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente);
+                                                baseException += lstCommissions.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur || (c.IdEquipeVendeur == idVendeur || c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente);
                                             else
-                                                num2 += lstCommissions.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur || (c.IdEquipeVendeur == idVendeur || c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente) - lstCommissions.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur || (c.IdEquipeVendeur == idVendeur || c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Cout);
+                                                baseException += lstCommissions.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur || (c.IdEquipeVendeur == idVendeur || c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente) - lstCommissions.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur || (c.IdEquipeVendeur == idVendeur || c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Cout);
                                         }
 
                                         float calcul = 0f;
@@ -239,19 +239,19 @@ namespace RENSATIX
                                         // plus 200 * 0.10 = 20 for the exception category, giving
                                         // a total of 60.
                                         if (lstCommissions.Find(c => c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0 || !c.EstEquipe && c.IdVendeur == idVendeur || c.IdEquipeVendeur == idVendeur).CommissionAppliqueSur == 0)
-                                            calcul = lstCommissions.FindAll(c => c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0 || !c.EstEquipe && c.IdVendeur == idVendeur || c.IdEquipeVendeur == idVendeur).Sum(c => c.Vente) - num2;
+                                            calcul = lstCommissions.FindAll(c => c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0 || !c.EstEquipe && c.IdVendeur == idVendeur || c.IdEquipeVendeur == idVendeur).Sum(c => c.Vente) - baseException;
                                         else
-                                            calcul = lstCommissions.FindAll(c => c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0 || !c.EstEquipe && c.IdVendeur == idVendeur || c.IdEquipeVendeur == idVendeur).Sum(c => c.Vente) - lstCommissions.FindAll(c => c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0 || !c.EstEquipe && c.IdVendeur == idVendeur || c.IdEquipeVendeur == idVendeur).Sum(c => c.Cout) - num2;
+                                            calcul = lstCommissions.FindAll(c => c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0 || !c.EstEquipe && c.IdVendeur == idVendeur || c.IdEquipeVendeur == idVendeur).Sum(c => c.Vente) - lstCommissions.FindAll(c => c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0 || !c.EstEquipe && c.IdVendeur == idVendeur || c.IdEquipeVendeur == idVendeur).Sum(c => c.Cout) - baseException;
 
                                         // The amount paid at the general rate is the first part of
                                         // TOTAL VERSÉ.
-                                        num3 += calcul * taux;
+                                        totalVerse += calcul * taux;
                                         g.DrawString((calcul * taux).ToString("C"), totalFont, blackBrush, new System.Drawing.Rectangle(355, curY, 100, totalFont.Height), format);
                                         foreach (int key in exceptionCommissionParUsager.Keys)
                                         {
-                                            // num2 is reused here as the base of a single
+                                            // baseException is reused here as the base of a single
                                             // category, so it is reset for each category.
-                                            num2 = 0f;
+                                            baseException = 0f;
                                             curY += totalFont.Height;
                                             string codeCategorie = Entites.Categorie.GetCodeParIdCategorie(key);
                                             // Only the first element returned by GetDescParIdCat
@@ -259,23 +259,23 @@ namespace RENSATIX
                                             g.DrawString("Taux " + Entites.Categorie.GetDescParIdCat(key)[0], totalFont, blackBrush, new System.Drawing.Rectangle(205, curY, 200, totalFont.Height));
                                             g.DrawString((exceptionCommissionParUsager[key] * 100f).ToString("F") + "%", totalFont, blackBrush, new System.Drawing.Rectangle(355, curY, 100, totalFont.Height), format);
                                             if (lstCommissions.Find(c => c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0 || !c.EstEquipe && c.IdVendeur == idVendeur || c.IdEquipeVendeur == idVendeur).CommissionAppliqueSur == 0)
-                                                num2 += lstCommissions.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur || (c.IdEquipeVendeur == idVendeur || c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente);
+                                                baseException += lstCommissions.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur || (c.IdEquipeVendeur == idVendeur || c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente);
                                             else
-                                                num2 += lstCommissions.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur || (c.IdEquipeVendeur == idVendeur || c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente) - lstCommissions.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur || (c.IdEquipeVendeur == idVendeur || c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Cout);
+                                                baseException += lstCommissions.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur || (c.IdEquipeVendeur == idVendeur || c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente) - lstCommissions.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur || (c.IdEquipeVendeur == idVendeur || c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Cout);
 
                                             curY += totalFont.Height;
                                             g.DrawString("Total des commissions versées", totalFont, blackBrush, new System.Drawing.Rectangle(205, curY, 200, totalFont.Height));
-                                            g.DrawString((num2 * exceptionCommissionParUsager[key]).ToString("C"), totalFont, blackBrush, new System.Drawing.Rectangle(355, curY, 100, totalFont.Height), format);
+                                            g.DrawString((baseException * exceptionCommissionParUsager[key]).ToString("C"), totalFont, blackBrush, new System.Drawing.Rectangle(355, curY, 100, totalFont.Height), format);
                                             // Adds this category's exception payment to TOTAL
                                             // VERSÉ.
-                                            num3 += num2 * exceptionCommissionParUsager[key];
+                                            totalVerse += baseException * exceptionCommissionParUsager[key];
                                         }
 
-                                        // Drawn last because num3 is complete only after every
+                                        // Drawn last because totalVerse is complete only after every
                                         // exception category has been added.
-                                        g.FillRectangle(grayBrush, new System.Drawing.Rectangle(650, num, 400, totalFont.Height));
-                                        g.DrawString("TOTAL VERSÉ", totalFont, blackBrush, new System.Drawing.Rectangle(720, num, 90, totalFont.Height));
-                                        g.DrawString(num3.ToString("C"), totalFont, blackBrush, new System.Drawing.Rectangle(855, num, 70, totalFont.Height), format);
+                                        g.FillRectangle(grayBrush, new System.Drawing.Rectangle(650, yTotalVerse, 400, totalFont.Height));
+                                        g.DrawString("TOTAL VERSÉ", totalFont, blackBrush, new System.Drawing.Rectangle(720, yTotalVerse, 90, totalFont.Height));
+                                        g.DrawString(totalVerse.ToString("C"), totalFont, blackBrush, new System.Drawing.Rectangle(855, yTotalVerse, 70, totalFont.Height), format);
                                     }
 
                                     // Sets up the next salesperson: their team member rows will
@@ -409,11 +409,11 @@ namespace RENSATIX
                                             ev.HasMorePages = true;
                                         else
                                         {
-                                            int num = curY;
+                                            int yTotalVerse = curY;
                                             g.DrawString("Total des commissions versées", totalFont, blackBrush, new System.Drawing.Rectangle(205, curY, 200, totalFont.Height));
                                             SortedList<int, float> exceptionCommissionParUsager = Entites.Usager.GetLstExceptionCommissionParUsager(idVendeur);
-                                            float num2 = 0f;
-                                            float num3 = 0f;
+                                            float baseException = 0f;
+                                            float totalVerse = 0f;
                                             foreach (int key in exceptionCommissionParUsager.Keys)
                                             {
                                                 string codeCategorie = Entites.Categorie.GetCodeParIdCategorie(key);
@@ -422,46 +422,46 @@ namespace RENSATIX
                                                 // least 1, so at least one row of the list must have
                                                 // been printed before.
                                                 if (lstCommissionsManquantes[compteur2 - 1].CommissionAppliqueSur == 0)
-                                                    num2 += lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente);
+                                                    baseException += lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente);
                                                 else
-                                                    num2 += lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente) - lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur && c.Categorie.Equals(codeCategorie)).Sum(c => c.Cout);
+                                                    baseException += lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente) - lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur && c.Categorie.Equals(codeCategorie)).Sum(c => c.Cout);
                                             }
 
                                             float calcul = 0f;
                                             // The general rate applies to the base left after the
                                             // exception categories, as in the main pass.
                                             if (lstCommissionsManquantes[compteur2 - 1].CommissionAppliqueSur == 0)
-                                                calcul = lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur).Sum(c => c.Vente) - num2;
+                                                calcul = lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur).Sum(c => c.Vente) - baseException;
                                             else
-                                                calcul = lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur).Sum(c => c.Vente) - lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur).Sum(c => c.Cout) - num2;
+                                                calcul = lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur).Sum(c => c.Vente) - lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur).Sum(c => c.Cout) - baseException;
 
                                             // The amount paid at the general rate goes into TOTAL
                                             // VERSÉ.
-                                            num3 += calcul * taux;
+                                            totalVerse += calcul * taux;
                                             g.DrawString((calcul * taux).ToString("C"), totalFont, blackBrush, new System.Drawing.Rectangle(355, curY, 100, totalFont.Height), format);
                                             foreach (int key in exceptionCommissionParUsager.Keys)
                                             {
-                                                num2 = 0f;
+                                                baseException = 0f;
                                                 curY += totalFont.Height;
                                                 string codeCategorie = Entites.Categorie.GetCodeParIdCategorie(key);
                                                 g.DrawString("Taux " + Entites.Categorie.GetDescParIdCat(key)[0], totalFont, blackBrush, new System.Drawing.Rectangle(205, curY, 200, totalFont.Height));
                                                 g.DrawString((exceptionCommissionParUsager[key] * 100f).ToString("F") + "%", totalFont, blackBrush, new System.Drawing.Rectangle(355, curY, 100, totalFont.Height), format);
                                                 if (lstCommissionsManquantes[compteur2 - 1].CommissionAppliqueSur == 0)
-                                                    num2 += lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente);
+                                                    baseException += lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente);
                                                 else
-                                                    num2 += lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente) - lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur && c.Categorie.Equals(codeCategorie)).Sum(c => c.Cout);
+                                                    baseException += lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente) - lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur && c.Categorie.Equals(codeCategorie)).Sum(c => c.Cout);
 
                                                 curY += totalFont.Height;
                                                 g.DrawString("Total des commissions versées", totalFont, blackBrush, new System.Drawing.Rectangle(205, curY, 200, totalFont.Height));
-                                                g.DrawString((num2 * exceptionCommissionParUsager[key]).ToString("C"), totalFont, blackBrush, new System.Drawing.Rectangle(355, curY, 100, totalFont.Height), format);
-                                                num3 += num2 * exceptionCommissionParUsager[key];
+                                                g.DrawString((baseException * exceptionCommissionParUsager[key]).ToString("C"), totalFont, blackBrush, new System.Drawing.Rectangle(355, curY, 100, totalFont.Height), format);
+                                                totalVerse += baseException * exceptionCommissionParUsager[key];
                                             }
 
-                                            // Filled in last, on the remembered line, once num3 is
+                                            // Filled in last, on the remembered line, once totalVerse is
                                             // complete.
-                                            g.FillRectangle(grayBrush, new System.Drawing.Rectangle(650, num, 400, totalFont.Height));
-                                            g.DrawString("TOTAL VERSÉ", totalFont, blackBrush, new System.Drawing.Rectangle(720, num, 90, totalFont.Height));
-                                            g.DrawString(num3.ToString("C"), totalFont, blackBrush, new System.Drawing.Rectangle(855, num, 70, totalFont.Height), format);
+                                            g.FillRectangle(grayBrush, new System.Drawing.Rectangle(650, yTotalVerse, 400, totalFont.Height));
+                                            g.DrawString("TOTAL VERSÉ", totalFont, blackBrush, new System.Drawing.Rectangle(720, yTotalVerse, 90, totalFont.Height));
+                                            g.DrawString(totalVerse.ToString("C"), totalFont, blackBrush, new System.Drawing.Rectangle(855, yTotalVerse, 70, totalFont.Height), format);
                                             // Only here does the second pass end cleanly after the
                                             // last member.
                                             changement = false;
@@ -525,11 +525,11 @@ namespace RENSATIX
                                         }
                                         else
                                         {
-                                            int num = curY;
+                                            int yTotalVerse = curY;
                                             g.DrawString("Total des commissions versées", totalFont, blackBrush, new System.Drawing.Rectangle(205, curY, 200, totalFont.Height));
                                             SortedList<int, float> exceptionCommissionParUsager = Entites.Usager.GetLstExceptionCommissionParUsager(idVendeur);
-                                            float num2 = 0f;
-                                            float num3 = 0f;
+                                            float baseException = 0f;
+                                            float totalVerse = 0f;
                                             foreach (int key in exceptionCommissionParUsager.Keys)
                                             {
                                                 string codeCategorie = Entites.Categorie.GetCodeParIdCategorie(key);
@@ -537,42 +537,42 @@ namespace RENSATIX
                                                 // member's last row, which is the row just before
                                                 // com2.
                                                 if (lstCommissionsManquantes[compteur2 - 1].CommissionAppliqueSur == 0)
-                                                    num2 += lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente);
+                                                    baseException += lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente);
                                                 else
-                                                    num2 += lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente) - lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur && c.Categorie.Equals(codeCategorie)).Sum(c => c.Cout);
+                                                    baseException += lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente) - lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur && c.Categorie.Equals(codeCategorie)).Sum(c => c.Cout);
                                             }
 
                                             float calcul = 0f;
                                             if (lstCommissionsManquantes[compteur2 - 1].CommissionAppliqueSur == 0)
-                                                calcul = lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur).Sum(c => c.Vente) - num2;
+                                                calcul = lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur).Sum(c => c.Vente) - baseException;
                                             else
-                                                calcul = lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur).Sum(c => c.Vente) - lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur).Sum(c => c.Cout) - num2;
+                                                calcul = lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur).Sum(c => c.Vente) - lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur).Sum(c => c.Cout) - baseException;
 
                                             // The amount paid at the general rate goes into TOTAL
                                             // VERSÉ.
-                                            num3 += calcul * taux;
+                                            totalVerse += calcul * taux;
                                             g.DrawString((calcul * taux).ToString("C"), totalFont, blackBrush, new System.Drawing.Rectangle(355, curY, 100, totalFont.Height), format);
                                             foreach (int key in exceptionCommissionParUsager.Keys)
                                             {
-                                                num2 = 0f;
+                                                baseException = 0f;
                                                 curY += totalFont.Height;
                                                 string codeCategorie = Entites.Categorie.GetCodeParIdCategorie(key);
                                                 g.DrawString("Taux " + Entites.Categorie.GetDescParIdCat(key)[0], totalFont, blackBrush, new System.Drawing.Rectangle(205, curY, 200, totalFont.Height));
                                                 g.DrawString((exceptionCommissionParUsager[key] * 100f).ToString("F") + "%", totalFont, blackBrush, new System.Drawing.Rectangle(355, curY, 100, totalFont.Height), format);
                                                 if (lstCommissionsManquantes[compteur2 - 1].CommissionAppliqueSur == 0)
-                                                    num2 += lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente);
+                                                    baseException += lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente);
                                                 else
-                                                    num2 += lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente) - lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur && c.Categorie.Equals(codeCategorie)).Sum(c => c.Cout);
+                                                    baseException += lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente) - lstCommissionsManquantes.FindAll(c => c.IdEquipeVendeur == idVendeur && c.Categorie.Equals(codeCategorie)).Sum(c => c.Cout);
 
                                                 curY += totalFont.Height;
                                                 g.DrawString("Total des commissions versées", totalFont, blackBrush, new System.Drawing.Rectangle(205, curY, 200, totalFont.Height));
-                                                g.DrawString((num2 * exceptionCommissionParUsager[key]).ToString("C"), totalFont, blackBrush, new System.Drawing.Rectangle(355, curY, 100, totalFont.Height), format);
-                                                num3 += num2 * exceptionCommissionParUsager[key];
+                                                g.DrawString((baseException * exceptionCommissionParUsager[key]).ToString("C"), totalFont, blackBrush, new System.Drawing.Rectangle(355, curY, 100, totalFont.Height), format);
+                                                totalVerse += baseException * exceptionCommissionParUsager[key];
                                             }
 
-                                            g.FillRectangle(grayBrush, new System.Drawing.Rectangle(650, num, 400, totalFont.Height));
-                                            g.DrawString("TOTAL VERSÉ", totalFont, blackBrush, new System.Drawing.Rectangle(720, num, 90, totalFont.Height));
-                                            g.DrawString(num3.ToString("C"), totalFont, blackBrush, new System.Drawing.Rectangle(855, num, 70, totalFont.Height), format);
+                                            g.FillRectangle(grayBrush, new System.Drawing.Rectangle(650, yTotalVerse, 400, totalFont.Height));
+                                            g.DrawString("TOTAL VERSÉ", totalFont, blackBrush, new System.Drawing.Rectangle(720, yTotalVerse, 90, totalFont.Height));
+                                            g.DrawString(totalVerse.ToString("C"), totalFont, blackBrush, new System.Drawing.Rectangle(855, yTotalVerse, 70, totalFont.Height), format);
                                             // Switches to the new member and forces a page break,
                                             // so each member starts on a new page.
                                             idVendeur = com2.IdEquipeVendeur;
@@ -738,56 +738,56 @@ namespace RENSATIX
                                             continue;
                                         }
 
-                                        int num = curY;
+                                        int yTotalVerse = curY;
                                         g.DrawString("Total des commissions versées", totalFont, blackBrush, new System.Drawing.Rectangle(205, curY, 200, totalFont.Height));
                                         SortedList<int, float> exceptionCommissionParUsager = Entites.Usager.GetLstExceptionCommissionParUsager(idVendeur);
-                                        float num2 = 0f;
-                                        float num3 = 0f;
+                                        float baseException = 0f;
+                                        float totalVerse = 0f;
                                         foreach (int key in exceptionCommissionParUsager.Keys)
                                         {
                                             string codeCategorie = Entites.Categorie.GetCodeParIdCategorie(key);
                                             // The sales or margin mode comes from the first
                                             // matching row and applies to every category.
                                             if (lstCommissions.Find(c => c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0 || !c.EstEquipe && c.IdVendeur == idVendeur || c.IdEquipeVendeur == idVendeur).CommissionAppliqueSur == 0)
-                                                num2 += lstCommissions.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur || (c.IdEquipeVendeur == idVendeur || c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente);
+                                                baseException += lstCommissions.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur || (c.IdEquipeVendeur == idVendeur || c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente);
                                             else
-                                                num2 += lstCommissions.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur || (c.IdEquipeVendeur == idVendeur || c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente) - lstCommissions.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur || (c.IdEquipeVendeur == idVendeur || c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Cout);
+                                                baseException += lstCommissions.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur || (c.IdEquipeVendeur == idVendeur || c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente) - lstCommissions.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur || (c.IdEquipeVendeur == idVendeur || c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Cout);
                                         }
 
                                         float calcul = 0f;
                                         // The general rate applies only to what is left after the
                                         // exception categories.
                                         if (lstCommissions.Find(c => c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0 || !c.EstEquipe && c.IdVendeur == idVendeur || c.IdEquipeVendeur == idVendeur).CommissionAppliqueSur == 0)
-                                            calcul = lstCommissions.FindAll(c => c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0 || !c.EstEquipe && c.IdVendeur == idVendeur || c.IdEquipeVendeur == idVendeur).Sum(c => c.Vente) - num2;
+                                            calcul = lstCommissions.FindAll(c => c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0 || !c.EstEquipe && c.IdVendeur == idVendeur || c.IdEquipeVendeur == idVendeur).Sum(c => c.Vente) - baseException;
                                         else
-                                            calcul = lstCommissions.FindAll(c => c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0 || !c.EstEquipe && c.IdVendeur == idVendeur || c.IdEquipeVendeur == idVendeur).Sum(c => c.Vente) - lstCommissions.FindAll(c => c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0 || !c.EstEquipe && c.IdVendeur == idVendeur || c.IdEquipeVendeur == idVendeur).Sum(c => c.Cout) - num2;
+                                            calcul = lstCommissions.FindAll(c => c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0 || !c.EstEquipe && c.IdVendeur == idVendeur || c.IdEquipeVendeur == idVendeur).Sum(c => c.Vente) - lstCommissions.FindAll(c => c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0 || !c.EstEquipe && c.IdVendeur == idVendeur || c.IdEquipeVendeur == idVendeur).Sum(c => c.Cout) - baseException;
 
-                                        num3 += calcul * taux;
+                                        totalVerse += calcul * taux;
                                         g.DrawString((calcul * taux).ToString("C"), totalFont, blackBrush, new System.Drawing.Rectangle(355, curY, 100, totalFont.Height), format);
                                         foreach (int key in exceptionCommissionParUsager.Keys)
                                         {
                                             // Base of this category alone.
-                                            num2 = 0f;
+                                            baseException = 0f;
                                             curY += totalFont.Height;
                                             string codeCategorie = Entites.Categorie.GetCodeParIdCategorie(key);
                                             g.DrawString("Taux " + Entites.Categorie.GetDescParIdCat(key)[0], totalFont, blackBrush, new System.Drawing.Rectangle(205, curY, 200, totalFont.Height));
                                             g.DrawString((exceptionCommissionParUsager[key] * 100f).ToString("F") + "%", totalFont, blackBrush, new System.Drawing.Rectangle(355, curY, 100, totalFont.Height), format);
                                             if (lstCommissions.Find(c => c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0 || !c.EstEquipe && c.IdVendeur == idVendeur || c.IdEquipeVendeur == idVendeur).CommissionAppliqueSur == 0)
-                                                num2 += lstCommissions.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur || (c.IdEquipeVendeur == idVendeur || c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente);
+                                                baseException += lstCommissions.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur || (c.IdEquipeVendeur == idVendeur || c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente);
                                             else
-                                                num2 += lstCommissions.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur || (c.IdEquipeVendeur == idVendeur || c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente) - lstCommissions.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur || (c.IdEquipeVendeur == idVendeur || c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Cout);
+                                                baseException += lstCommissions.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur || (c.IdEquipeVendeur == idVendeur || c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Vente) - lstCommissions.FindAll(c => (!c.EstEquipe && c.IdVendeur == idVendeur || (c.IdEquipeVendeur == idVendeur || c.EstEquipe && c.IdVendeur == idVendeur && c.IdEquipeVendeur == 0)) && c.Categorie.Equals(codeCategorie)).Sum(c => c.Cout);
 
                                             curY += totalFont.Height;
                                             g.DrawString("Total des commissions versées", totalFont, blackBrush, new System.Drawing.Rectangle(205, curY, 200, totalFont.Height));
-                                            g.DrawString((num2 * exceptionCommissionParUsager[key]).ToString("C"), totalFont, blackBrush, new System.Drawing.Rectangle(355, curY, 100, totalFont.Height), format);
-                                            num3 += num2 * exceptionCommissionParUsager[key];
+                                            g.DrawString((baseException * exceptionCommissionParUsager[key]).ToString("C"), totalFont, blackBrush, new System.Drawing.Rectangle(355, curY, 100, totalFont.Height), format);
+                                            totalVerse += baseException * exceptionCommissionParUsager[key];
                                         }
 
                                         // Drawn on the remembered line once every amount paid is
                                         // summed.
-                                        g.FillRectangle(grayBrush, new System.Drawing.Rectangle(650, num, 400, totalFont.Height));
-                                        g.DrawString("TOTAL VERSÉ", totalFont, blackBrush, new System.Drawing.Rectangle(720, num, 90, totalFont.Height));
-                                        g.DrawString(num3.ToString("C"), totalFont, blackBrush, new System.Drawing.Rectangle(855, num, 70, totalFont.Height), format);
+                                        g.FillRectangle(grayBrush, new System.Drawing.Rectangle(650, yTotalVerse, 400, totalFont.Height));
+                                        g.DrawString("TOTAL VERSÉ", totalFont, blackBrush, new System.Drawing.Rectangle(720, yTotalVerse, 90, totalFont.Height));
+                                        g.DrawString(totalVerse.ToString("C"), totalFont, blackBrush, new System.Drawing.Rectangle(855, yTotalVerse, 70, totalFont.Height), format);
                                     }
 
                                     // Builds the list for the second pass. It keeps the team share
