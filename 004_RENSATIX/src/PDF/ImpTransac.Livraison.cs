@@ -26,25 +26,25 @@ namespace RENSATIX.PDF
 			// Each phone gets a label by its type. A type not handled by the switch leaves its
 			// slot in the array unset.
 			List<Client.Telephone> lstTelephonesParClient = Singleton.GetInstance.GetDatabase.GetClient.GetLstTelephonesParClient(client.IdClient);
-			string[] array = new string[lstTelephonesParClient.Count];
-			bool flag = false;
+			string[] telephones = new string[lstTelephonesParClient.Count];
+			bool reussi = false;
 			// The same flag is passed by ref to every formatTelephone call, so whatever it records
 			// carries over from one number to the next.
-			for (int num = 0; num != lstTelephonesParClient.Count; num++)
+			for (int i = 0; i != lstTelephonesParClient.Count; i++)
 			{
-				switch (lstTelephonesParClient[num].TypeTelephone)
+				switch (lstTelephonesParClient[i].TypeTelephone)
 				{
 					case Parametre.TypeTelephone.fax:
-						array[num] = "Télécopieur/Fax : " + Methodes.formatTelephone(lstTelephonesParClient[num].Numero, ref flag);
+						telephones[i] = "Télécopieur/Fax : " + Methodes.formatTelephone(lstTelephonesParClient[i].Numero, ref reussi);
 						break;
 					case Parametre.TypeTelephone.cellulaire:
-						array[num] = "Cellulaire/Mobile : " + Methodes.formatTelephone(lstTelephonesParClient[num].Numero, ref flag);
+						telephones[i] = "Cellulaire/Mobile : " + Methodes.formatTelephone(lstTelephonesParClient[i].Numero, ref reussi);
 						break;
 					case Parametre.TypeTelephone.telephone:
-						array[num] = "Téléphone/Phone : " + Methodes.formatTelephone(lstTelephonesParClient[num].Numero, ref flag);
+						telephones[i] = "Téléphone/Phone : " + Methodes.formatTelephone(lstTelephonesParClient[i].Numero, ref reussi);
 						break;
 					case Parametre.TypeTelephone.pagette:
-						array[num] = "Pagette/Pager : " + Methodes.formatTelephone(lstTelephonesParClient[num].Numero, ref flag);
+						telephones[i] = "Pagette/Pager : " + Methodes.formatTelephone(lstTelephonesParClient[i].Numero, ref reussi);
 						break;
 				}
 			}
@@ -53,13 +53,13 @@ namespace RENSATIX.PDF
 			graphics.DrawString(client.Adresse + " " + client.Ville + " (" + Singleton.GetInstance.GetDatabase.GetProvince.GetNomProvinceParId(client.IdProvince) + "), " + client.CodePostal, pdfStandardFont3, pdfSolidBrush, new RectangleF(50f, 105f + pdfStandardFont3.Height * 2f, 400f, pdfStandardFont3.Height * 2f));
 			// At most three phone lines are printed, at rows 4, 5 and 6 under the customer. Any
 			// further numbers are dropped so they don't run into the column headings.
-			for (int num2 = 0; num2 != array.Length; num2++)
+			for (int i = 0; i != telephones.Length; i++)
 			{
-				if (num2 > 2)
+				if (i > 2)
 				{
 					break;
 				}
-				graphics.DrawString(array[num2], pdfStandardFont3, pdfSolidBrush, new RectangleF(50f, Convert.ToInt32(105f + pdfStandardFont3.Height * ((float)num2 + 4f)), 340f, pdfStandardFont3.Height));
+				graphics.DrawString(telephones[i], pdfStandardFont3, pdfSolidBrush, new RectangleF(50f, Convert.ToInt32(105f + pdfStandardFont3.Height * ((float)i + 4f)), 340f, pdfStandardFont3.Height));
 			}
 			graphics.DrawString("EXPÉDIÉ À/DELIVERED TO :", pdfStandardFont3, pdfSolidBrush, new RectangleF(325f, 102f, 240f, pdfStandardFont3.Height));
 			// A blank or whitespace-only first ship-to line means the goods go to the customer's
@@ -98,7 +98,7 @@ namespace RENSATIX.PDF
 			PdfSolidBrush pdfSolidBrush = new PdfSolidBrush(Color.Black);
 			PdfSolidBrush pdfSolidBrush2 = new PdfSolidBrush(Color.LightGray);
 			// Running y position. Line blocks start just under the column headings.
-			float num = 210f;
+			float y = 210f;
 			string a;
 			if (Langue.IsAnglais())
 			{
@@ -131,11 +131,11 @@ namespace RENSATIX.PDF
 					return;
 				}
 				ImpTransaction.LivLoc livLoc = lstLivLoc[compteur];
-				// num2 keeps the top of this line's block. The product, stock, quantity and box
+				// yLigne keeps the top of this line's block. The product, stock, quantity and box
 				// columns are all drawn level with it.
-				float num2 = num;
-				num += pdfStandardFont.Height;
-				RectangleF layoutRectangle = new RectangleF(30f, num, 310f, pdfStandardFont.Height);
+				float yLigne = y;
+				y += pdfStandardFont.Height;
+				RectangleF layoutRectangle = new RectangleF(30f, y, 310f, pdfStandardFont.Height);
 				SizeF sizeF = pdfStandardFont.MeasureString(livLoc.Description);
 				// Wrapped height is estimated as one extra text row for each further 310 points of
 				// width. For example, a 700-point description gives 700 → 390 → 80, which is two
@@ -144,31 +144,31 @@ namespace RENSATIX.PDF
 				{
 					layoutRectangle.Height += pdfStandardFont.Height;
 					sizeF.Width -= 310f;
-					num += pdfStandardFont.Height;
+					y += pdfStandardFont.Height;
 				}
-				num += pdfStandardFont.Height;
-				RectangleF layoutRectangle2 = new RectangleF(40f, num, 310f, pdfStandardFont2.Height);
+				y += pdfStandardFont.Height;
+				RectangleF layoutRectangle2 = new RectangleF(40f, y, 310f, pdfStandardFont2.Height);
 				sizeF = pdfStandardFont2.MeasureString(a + " " + livLoc.Pieces);
 				while (sizeF.Width > 310f)
 				{
 					layoutRectangle2.Height += pdfStandardFont2.Height;
 					sizeF.Width -= 310f;
-					num += pdfStandardFont2.Height;
+					y += pdfStandardFont2.Height;
 				}
-				num += pdfStandardFont.Height;
-				RectangleF layoutRectangle3 = new RectangleF(40f, num, 310f, pdfStandardFont.Height);
+				y += pdfStandardFont.Height;
+				RectangleF layoutRectangle3 = new RectangleF(40f, y, 310f, pdfStandardFont.Height);
 				sizeF = pdfStandardFont.MeasureString(a2 + " " + livLoc.Note);
 				while (sizeF.Width > 310f)
 				{
 					layoutRectangle3.Height += pdfStandardFont.Height;
 					sizeF.Width -= 310f;
-					num += pdfStandardFont.Height;
+					y += pdfStandardFont.Height;
 				}
-				num += pdfStandardFont.Height;
+				y += pdfStandardFont.Height;
 				// The page is full. The check runs before anything of this line is drawn and
 				// before compteur moves on, so the whole line is printed again on the next page
 				// instead of being split. The first line of a page is always drawn.
-				if (num >= 670f && num2 > 210f)
+				if (y >= 670f && yLigne > 210f)
 				{
 					PiedDePageLivPartiel(page);
 					if (livraison != null && livraison.Imprime || appelePar == AppelePar.ceuillette)
@@ -182,12 +182,12 @@ namespace RENSATIX.PDF
 				// is greater than 1.
 				if (livLoc.Ligne > 0)
 				{
-					graphics.DrawString(livLoc.Ligne.ToString(), pdfStandardFont, pdfSolidBrush, new RectangleF(30f, num2, 60f, pdfStandardFont.Height));
+					graphics.DrawString(livLoc.Ligne.ToString(), pdfStandardFont, pdfSolidBrush, new RectangleF(30f, yLigne, 60f, pdfStandardFont.Height));
 				}
-				graphics.DrawString(livLoc.NumeroProduit, pdfStandardFont, pdfSolidBrush, new RectangleF(150f, num2, 110f, pdfStandardFont.Height));
+				graphics.DrawString(livLoc.NumeroProduit, pdfStandardFont, pdfSolidBrush, new RectangleF(150f, yLigne, 110f, pdfStandardFont.Height));
 				if (livLoc.NumeroStock > 1)
 				{
-					graphics.DrawString(livLoc.NumeroStock.ToString(), pdfStandardFont, pdfSolidBrush, new RectangleF(260f, num2, 80f, pdfStandardFont.Height));
+					graphics.DrawString(livLoc.NumeroStock.ToString(), pdfStandardFont, pdfSolidBrush, new RectangleF(260f, yLigne, 80f, pdfStandardFont.Height));
 				}
 				graphics.DrawString(livLoc.Description, pdfStandardFont, pdfSolidBrush, layoutRectangle);
 				graphics.DrawString(a + " " + livLoc.Pieces, pdfStandardFont2, pdfSolidBrush, layoutRectangle2);
@@ -200,47 +200,47 @@ namespace RENSATIX.PDF
 				// Localisation, Qte, IdLoc and Avant are parallel '|'-separated lists, one entry
 				// per location. The loop is driven by IdLoc, so each of the other lists must have
 				// at least as many entries, or indexing throws.
-				string[] array = livLoc.Localisation.Split('|');
-				string[] array2 = livLoc.Qte.Split('|');
-				string[] array3 = livLoc.IdLoc.Split('|');
-				string[] array4 = livLoc.Avant.Split('|');
-				// num3 adds up every quantity that was printed. It feeds the TOTAL and the box
+				string[] localisations = livLoc.Localisation.Split('|');
+				string[] quantites = livLoc.Qte.Split('|');
+				string[] idsLocalisation = livLoc.IdLoc.Split('|');
+				string[] avants = livLoc.Avant.Split('|');
+				// qteTotale adds up every quantity that was printed. It feeds the TOTAL and the box
 				// counts.
-				double num3 = 0.0;
-				for (int i = 0; i < array3.Length; i++)
+				double qteTotale = 0.0;
+				for (int i = 0; i < idsLocalisation.Length; i++)
 				{
 					if (Langue.IsAnglais())
 					{
 						// A quantity whose Avant value is positive is shown as modified, and only
 						// when a delivery exists. It is drawn one text row lower than an
 						// unmodified quantity.
-						if (livraison != null && Methodes.champDouble(array4[i]) > 0.0)
+						if (livraison != null && Methodes.champDouble(avants[i]) > 0.0)
 						{
-							graphics.DrawString("*** Modified : " + Methodes.DecimalToString(Methodes.champDecimal(array2[i])) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, num2 + pdfStandardFont.Height + pdfStandardFont.Height * i, 170f, pdfStandardFont2.Height), format);
-							num3 += Methodes.champDouble(array2[i]);
+							graphics.DrawString("*** Modified : " + Methodes.DecimalToString(Methodes.champDecimal(quantites[i])) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, yLigne + pdfStandardFont.Height + pdfStandardFont.Height * i, 170f, pdfStandardFont2.Height), format);
+							qteTotale += Methodes.champDouble(quantites[i]);
 						}
-						else if (Methodes.champDouble(array2[i]) > 0.0)
+						else if (Methodes.champDouble(quantites[i]) > 0.0)
 						{
-							graphics.DrawString(Methodes.DecimalToString(Methodes.champDecimal(array2[i])) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, num2 + pdfStandardFont.Height * i, 170f, pdfStandardFont2.Height), format);
-							num3 += Methodes.champDouble(array2[i]);
+							graphics.DrawString(Methodes.DecimalToString(Methodes.champDecimal(quantites[i])) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, yLigne + pdfStandardFont.Height * i, 170f, pdfStandardFont2.Height), format);
+							qteTotale += Methodes.champDouble(quantites[i]);
 						}
 					}
-					else if (livraison != null && Methodes.champDouble(array4[i]) > 0.0)
+					else if (livraison != null && Methodes.champDouble(avants[i]) > 0.0)
 					{
-						graphics.DrawString("*** Modifié : " + Methodes.DecimalToString(Methodes.champDecimal(array2[i])) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, num2 + pdfStandardFont.Height + pdfStandardFont.Height * i, 170f, pdfStandardFont2.Height), format);
-						num3 += Methodes.champDouble(array2[i]);
+						graphics.DrawString("*** Modifié : " + Methodes.DecimalToString(Methodes.champDecimal(quantites[i])) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, yLigne + pdfStandardFont.Height + pdfStandardFont.Height * i, 170f, pdfStandardFont2.Height), format);
+						qteTotale += Methodes.champDouble(quantites[i]);
 					}
-					else if (Methodes.champDouble(array2[i]) > 0.0)
+					else if (Methodes.champDouble(quantites[i]) > 0.0)
 					{
-						graphics.DrawString(Methodes.DecimalToString(Methodes.champDecimal(array2[i])) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, num2 + pdfStandardFont.Height * i, 170f, pdfStandardFont2.Height), format);
-						num3 += Methodes.champDouble(array2[i]);
+						graphics.DrawString(Methodes.DecimalToString(Methodes.champDecimal(quantites[i])) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, yLigne + pdfStandardFont.Height * i, 170f, pdfStandardFont2.Height), format);
+						qteTotale += Methodes.champDouble(quantites[i]);
 					}
 					Localisation localisation = null;
 					// An IdLoc entry that isn't numeric leaves localisation null, and only the
 					// plain location text is printed.
 					try
 					{
-						localisation = Singleton.GetInstance.GetDatabase.GetLocalisation.GetLocalisation(Convert.ToInt32(array3[i]));
+						localisation = Singleton.GetInstance.GetDatabase.GetLocalisation.GetLocalisation(Convert.ToInt32(idsLocalisation[i]));
 					}
 					catch (FormatException)
 					{
@@ -255,18 +255,18 @@ namespace RENSATIX.PDF
 						{
 							if (Langue.IsAnglais())
 							{
-								graphics.DrawString("EXPECTED ON : ", pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, num2 + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
-								graphics.DrawString(detailCommande.dateLivraisonPrevue.ToLongDateString().ToUpper(), pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, num2 + pdfStandardFont.Height + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+								graphics.DrawString("EXPECTED ON : ", pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, yLigne + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+								graphics.DrawString(detailCommande.dateLivraisonPrevue.ToLongDateString().ToUpper(), pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, yLigne + pdfStandardFont.Height + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
 							}
 							else
 							{
-								graphics.DrawString("PRÉVUE LE : ", pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, num2 + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
-								graphics.DrawString(detailCommande.dateLivraisonPrevue.ToLongDateString().ToUpper(), pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, num2 + pdfStandardFont.Height + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+								graphics.DrawString("PRÉVUE LE : ", pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, yLigne + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+								graphics.DrawString(detailCommande.dateLivraisonPrevue.ToLongDateString().ToUpper(), pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, yLigne + pdfStandardFont.Height + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
 							}
 						}
 						else
 						{
-							graphics.DrawString(array[i], pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, num2 + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+							graphics.DrawString(localisations[i], pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, yLigne + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
 						}
 					}
 					else if (localisation != null && localisation.TypeDeLocalisation == Localisation.Type.enTransfert)
@@ -276,38 +276,38 @@ namespace RENSATIX.PDF
 						{
 							if (Langue.IsAnglais())
 							{
-								graphics.DrawString("EXPECTED ON : ", pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, num2 + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
-								graphics.DrawString(transfert.Date.ToLongDateString().ToUpper(), pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, num2 + pdfStandardFont.Height + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+								graphics.DrawString("EXPECTED ON : ", pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, yLigne + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+								graphics.DrawString(transfert.Date.ToLongDateString().ToUpper(), pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, yLigne + pdfStandardFont.Height + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
 							}
 							else
 							{
-								graphics.DrawString("PRÉVUE LE : ", pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, num2 + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
-								graphics.DrawString(transfert.Date.ToLongDateString().ToUpper(), pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, num2 + pdfStandardFont.Height + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+								graphics.DrawString("PRÉVUE LE : ", pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, yLigne + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+								graphics.DrawString(transfert.Date.ToLongDateString().ToUpper(), pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, yLigne + pdfStandardFont.Height + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
 							}
 						}
 						else
 						{
-							graphics.DrawString(array[i], pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, num2 + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+							graphics.DrawString(localisations[i], pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, yLigne + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
 						}
 					}
 					else
 					{
-						graphics.DrawString(array[i], pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, num2 + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+						graphics.DrawString(localisations[i], pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, yLigne + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
 					}
 				}
 				// The total is only printed when a line is split across several locations. The
 				// line then takes one extra row.
-				if (array3.Length > 1)
+				if (idsLocalisation.Length > 1)
 				{
 					if (Langue.IsAnglais())
 					{
-						graphics.DrawString("TOTAL : " + Methodes.DecimalToString(Convert.ToDecimal(num3)) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, num2 + (pdfStandardFont.Height * (float)array3.Length - 1f), 170f, pdfStandardFont2.Height), format);
+						graphics.DrawString("TOTAL : " + Methodes.DecimalToString(Convert.ToDecimal(qteTotale)) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, yLigne + (pdfStandardFont.Height * (float)idsLocalisation.Length - 1f), 170f, pdfStandardFont2.Height), format);
 					}
 					else
 					{
-						graphics.DrawString("TOTAL : " + Methodes.DecimalToString(Convert.ToDecimal(num3)) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, num2 + (pdfStandardFont.Height * (float)array3.Length - 1f), 170f, pdfStandardFont2.Height), format);
+						graphics.DrawString("TOTAL : " + Methodes.DecimalToString(Convert.ToDecimal(qteTotale)) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, yLigne + (pdfStandardFont.Height * (float)idsLocalisation.Length - 1f), 170f, pdfStandardFont2.Height), format);
 					}
-					num += pdfStandardFont.Height;
+					y += pdfStandardFont.Height;
 				}
 				Produit produit = Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParNumero(livLoc.NumeroProduit);
 				Categories categories = null;
@@ -319,46 +319,46 @@ namespace RENSATIX.PDF
 				// shipped at 20 per box prints 2.25.
 				if (produit != null && produit.ControleQuantite == Produit.ControleDeLaQuantite.seVendALaBoite && livLoc.PiedCarreTotal > 0m)
 				{
-					decimal d = Math.Round(Convert.ToDecimal(num3) / livLoc.PiedCarreTotal, 4, MidpointRounding.AwayFromZero);
+					decimal d = Math.Round(Convert.ToDecimal(qteTotale) / livLoc.PiedCarreTotal, 4, MidpointRounding.AwayFromZero);
 					if (!Langue.IsAnglais())
 					{
-						graphics.DrawString(Methodes.DecimalToString(d) + " Boîte(s)", pdfStandardFont, pdfSolidBrush, new RectangleF(510f, num2, 200f, pdfStandardFont.Height));
+						graphics.DrawString(Methodes.DecimalToString(d) + " Boîte(s)", pdfStandardFont, pdfSolidBrush, new RectangleF(510f, yLigne, 200f, pdfStandardFont.Height));
 					}
 					else
 					{
-						graphics.DrawString(Methodes.DecimalToString(d) + " Box(es)", pdfStandardFont, pdfSolidBrush, new RectangleF(510f, num2, 200f, pdfStandardFont.Height));
+						graphics.DrawString(Methodes.DecimalToString(d) + " Box(es)", pdfStandardFont, pdfSolidBrush, new RectangleF(510f, yLigne, 200f, pdfStandardFont.Height));
 					}
 				}
 				else if (categories != null && categories.AffNbreBoiteLivraison && livLoc.PiedCarreTotal > 0m && livLoc.NbreUnite > 0.0)
 				{
-					decimal num4 = Math.Floor(Convert.ToDecimal(num3) / livLoc.PiedCarreTotal);
-					decimal num5 = Math.Ceiling(Convert.ToDecimal(num3) - num4 * livLoc.PiedCarreTotal);
-					decimal num6 = livLoc.PiedCarreTotal / Convert.ToDecimal(livLoc.NbreUnite);
-					num5 = Math.Floor(num5 / num6);
+					decimal nbBoites = Math.Floor(Convert.ToDecimal(qteTotale) / livLoc.PiedCarreTotal);
+					decimal nbUnites = Math.Ceiling(Convert.ToDecimal(qteTotale) - nbBoites * livLoc.PiedCarreTotal);
+					decimal qteParUnite = livLoc.PiedCarreTotal / Convert.ToDecimal(livLoc.NbreUnite);
+					nbUnites = Math.Floor(nbUnites / qteParUnite);
 					if (!Langue.IsAnglais())
 					{
-						graphics.DrawString(num4 + " Boîte(s) et " + num5 + " unité(s)", pdfStandardFont, pdfSolidBrush, new RectangleF(510f, num2, 200f, pdfStandardFont.Height));
+						graphics.DrawString(nbBoites + " Boîte(s) et " + nbUnites + " unité(s)", pdfStandardFont, pdfSolidBrush, new RectangleF(510f, yLigne, 200f, pdfStandardFont.Height));
 					}
 					else
 					{
-						graphics.DrawString(num4 + " Box(es) and " + num5 + " unit(s)", pdfStandardFont, pdfSolidBrush, new RectangleF(510f, num2, 200f, pdfStandardFont.Height));
+						graphics.DrawString(nbBoites + " Box(es) and " + nbUnites + " unit(s)", pdfStandardFont, pdfSolidBrush, new RectangleF(510f, yLigne, 200f, pdfStandardFont.Height));
 					}
 					if (livLoc.NbreUnite > 0.0)
 					{
 						if (!Langue.IsAnglais())
 						{
-							graphics.DrawString("(" + Methodes.DecimalToString(Math.Round(Convert.ToDecimal(livLoc.NbreUnite), 4, MidpointRounding.AwayFromZero)) + " par boîte)", pdfStandardFont2, pdfSolidBrush, new RectangleF(510f, num2 + pdfStandardFont.Height, 200f, pdfStandardFont2.Height));
+							graphics.DrawString("(" + Methodes.DecimalToString(Math.Round(Convert.ToDecimal(livLoc.NbreUnite), 4, MidpointRounding.AwayFromZero)) + " par boîte)", pdfStandardFont2, pdfSolidBrush, new RectangleF(510f, yLigne + pdfStandardFont.Height, 200f, pdfStandardFont2.Height));
 						}
 						else
 						{
-							graphics.DrawString("(" + Methodes.DecimalToString(Math.Round(Convert.ToDecimal(livLoc.NbreUnite), 4, MidpointRounding.AwayFromZero)) + " per box)", pdfStandardFont2, pdfSolidBrush, new RectangleF(510f, num2 + pdfStandardFont.Height, 200f, pdfStandardFont2.Height));
+							graphics.DrawString("(" + Methodes.DecimalToString(Math.Round(Convert.ToDecimal(livLoc.NbreUnite), 4, MidpointRounding.AwayFromZero)) + " per box)", pdfStandardFont2, pdfSolidBrush, new RectangleF(510f, yLigne + pdfStandardFont.Height, 200f, pdfStandardFont2.Height));
 						}
 					}
 					// The "per box" note takes one extra row under the box count.
-					num += pdfStandardFont.Height;
+					y += pdfStandardFont.Height;
 				}
 				// Gap left before the next line.
-				num += pdfStandardFont.Height;
+				y += pdfStandardFont.Height;
 				compteur++;
 			}
 		}
