@@ -71,33 +71,33 @@ namespace RENSATIX.Comptabilite
 				{
 					// Cost and transport are each rounded to cents before being summed, so the
 					// total cost is the sum of the two displayed amounts.
-					decimal num = Math.Round((detail.Cout.HasValue ? detail.Cout.Value : 0m) * Convert.ToDecimal(loc.Quantite), 2, MidpointRounding.AwayFromZero);
-					decimal num2 = Math.Round((detail.ProvisionTransport.HasValue ? detail.ProvisionTransport.Value : 0m) * Convert.ToDecimal(loc.Quantite), 2, MidpointRounding.AwayFromZero);
-					decimal num3 = num + num2;
+					decimal cout = Math.Round((detail.Cout.HasValue ? detail.Cout.Value : 0m) * Convert.ToDecimal(loc.Quantite), 2, MidpointRounding.AwayFromZero);
+					decimal transport = Math.Round((detail.ProvisionTransport.HasValue ? detail.ProvisionTransport.Value : 0m) * Convert.ToDecimal(loc.Quantite), 2, MidpointRounding.AwayFromZero);
+					decimal coutTotal = cout + transport;
 					decimal quantite = Convert.ToDecimal(loc.Quantite);
 					decimal prix = detail.Prix.HasValue ? detail.Prix.Value : 0m;
 					decimal escompte = detail.Escompte.HasValue ? detail.Escompte.Value : 0m;
 					// The discount is a fraction of the unit price, rounded to cents per unit
 					// before multiplying by quantity. Example: price 19.99, discount 0.15 gives
 					// 3.00 off, 16.99 per unit, 50.97 for 3 units.
-					decimal num5 = Math.Round(quantite * (prix - Math.Round(prix * escompte, 2, MidpointRounding.AwayFromZero)), 2, MidpointRounding.AwayFromZero);
-					decimal num6 = num5 - num3;
-					lblCout.Text = num.ToString("C");
-					lblTransportProvisionne.Text = num2.ToString("C");
-					lblPrix.Text = num5.ToString("C");
-					lblProfit.Text = num6.ToString("C");
+					decimal prixNet = Math.Round(quantite * (prix - Math.Round(prix * escompte, 2, MidpointRounding.AwayFromZero)), 2, MidpointRounding.AwayFromZero);
+					decimal profit = prixNet - coutTotal;
+					lblCout.Text = cout.ToString("C");
+					lblTransportProvisionne.Text = transport.ToString("C");
+					lblPrix.Text = prixNet.ToString("C");
+					lblProfit.Text = profit.ToString("C");
 					// Markup is profit over total cost including transport; when total cost is
 					// zero the label keeps its designer text.
-					if (num3 != 0m)
+					if (coutTotal != 0m)
 					{
-						lblMajoration.Text = (num6 / num3).ToString("P2");
+						lblMajoration.Text = (profit / coutTotal).ToString("P2");
 					}
 					// Gross margin is profit over discounted price, skipped when the price is
 					// zero. Example: price 100, cost 80 gives profit 20, markup 25.00 %, margin
 					// 20.00 %.
-					if (num5 != 0m)
+					if (prixNet != 0m)
 					{
-						lblMargeBrute.Text = (num6 / num5).ToString("P2");
+						lblMargeBrute.Text = (profit / prixNet).ToString("P2");
 					}
 					Transaction transactionParId = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(detail.IdTransaction, null, null, true);
 					Text += string.Format(" - {0} {1} #{2}", transactionParId.Reference.ToString(), Langue.IsAnglais() ? "Line" : "Ligne", detail.Ligne);
@@ -106,22 +106,22 @@ namespace RENSATIX.Comptabilite
 				{
 					// Order-line amounts are converted to decimal and rounded to cents; no
 					// discount applies in this branch.
-					decimal num7 = Convert.ToDecimal(Math.Round(Convert.ToDecimal(detailCommandeParId.cout) * loc.Quantite, 2, MidpointRounding.AwayFromZero));
-					decimal num8 = Convert.ToDecimal(Math.Round(Convert.ToDecimal(detailCommandeParId.fraisTransport) * loc.Quantite, 2, MidpointRounding.AwayFromZero));
-					decimal num9 = num7 + num8;
-					decimal num10 = Convert.ToDecimal(Math.Round(Convert.ToDecimal(detailCommandeParId.PrixDetail) * loc.Quantite, 2, MidpointRounding.AwayFromZero));
-					decimal num11 = num10 - num9;
-					lblCout.Text = num7.ToString("C");
-					lblTransportProvisionne.Text = num8.ToString("C");
-					lblPrix.Text = num10.ToString("C");
-					lblProfit.Text = num11.ToString("C");
-					if (num9 != 0m)
+					decimal cout = Convert.ToDecimal(Math.Round(Convert.ToDecimal(detailCommandeParId.cout) * loc.Quantite, 2, MidpointRounding.AwayFromZero));
+					decimal transport = Convert.ToDecimal(Math.Round(Convert.ToDecimal(detailCommandeParId.fraisTransport) * loc.Quantite, 2, MidpointRounding.AwayFromZero));
+					decimal coutTotal = cout + transport;
+					decimal prixTotal = Convert.ToDecimal(Math.Round(Convert.ToDecimal(detailCommandeParId.PrixDetail) * loc.Quantite, 2, MidpointRounding.AwayFromZero));
+					decimal profit = prixTotal - coutTotal;
+					lblCout.Text = cout.ToString("C");
+					lblTransportProvisionne.Text = transport.ToString("C");
+					lblPrix.Text = prixTotal.ToString("C");
+					lblProfit.Text = profit.ToString("C");
+					if (coutTotal != 0m)
 					{
-						lblMajoration.Text = (num11 / num9).ToString("P2");
+						lblMajoration.Text = (profit / coutTotal).ToString("P2");
 					}
-					if (num10 != 0m)
+					if (prixTotal != 0m)
 					{
-						lblMargeBrute.Text = (num11 / num10).ToString("P2");
+						lblMargeBrute.Text = (profit / prixTotal).ToString("P2");
 					}
 					CommandeFournisseur commandeParId = Singleton.GetInstance.GetDatabase.GetCommande.GetCommandeParId(detailCommandeParId.idCommande, null, null, true);
 					Text += $" - {commandeParId.NoCommande}";
@@ -129,22 +129,22 @@ namespace RENSATIX.Comptabilite
 			}
 			else if (ins != null)
 			{
-				decimal num12 = Math.Round(ins.Cout * ins.Quantite, 2, MidpointRounding.AwayFromZero);
+				decimal cout = Math.Round(ins.Cout * ins.Quantite, 2, MidpointRounding.AwayFromZero);
 				// Installation lines have no discount and no provisioned transport, so transport
 				// is shown as zero and markup uses cost alone.
-				decimal num13 = Math.Round(((ins.Prix.HasValue ? ins.Prix.Value : 0m) - 0m) * ins.Quantite, 2, MidpointRounding.AwayFromZero);
-				decimal num14 = num13 - num12;
-				lblCout.Text = num12.ToString("C");
+				decimal prixTotal = Math.Round(((ins.Prix.HasValue ? ins.Prix.Value : 0m) - 0m) * ins.Quantite, 2, MidpointRounding.AwayFromZero);
+				decimal profit = prixTotal - cout;
+				lblCout.Text = cout.ToString("C");
 				lblTransportProvisionne.Text = 0.ToString("C");
-				lblPrix.Text = num13.ToString("C");
-				lblProfit.Text = num14.ToString("C");
-				if (num12 != 0m)
+				lblPrix.Text = prixTotal.ToString("C");
+				lblProfit.Text = profit.ToString("C");
+				if (cout != 0m)
 				{
-					lblMajoration.Text = (num14 / num12).ToString("P2");
+					lblMajoration.Text = (profit / cout).ToString("P2");
 				}
-				if (num13 != 0m)
+				if (prixTotal != 0m)
 				{
-					lblMargeBrute.Text = (num14 / num13).ToString("P2");
+					lblMargeBrute.Text = (profit / prixTotal).ToString("P2");
 				}
 				Detail detailParId = Singleton.GetInstance.GetDatabase.GetFacturation.GetDetailParId(ins.IdLigneTransaction);
 				Transaction transactionParId2 = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(detailParId.IdTransaction, null, null, true);
@@ -154,25 +154,25 @@ namespace RENSATIX.Comptabilite
 			{
 				// A missing sold quantity counts as zero, which makes cost, price and profit zero
 				// and leaves both percentage labels unchanged.
-				decimal num15 = Math.Round((dtl.Cout.HasValue ? dtl.Cout.Value : 0m) * (dtl.QteVendue.HasValue ? dtl.QteVendue.Value : 0m), 2, MidpointRounding.AwayFromZero);
-				decimal num16 = Math.Round((dtl.ProvisionTransport.HasValue ? dtl.ProvisionTransport.Value : 0m) * (dtl.QteVendue.HasValue ? dtl.QteVendue.Value : 0m), 2, MidpointRounding.AwayFromZero);
-				decimal num17 = num15 + num16;
-				decimal num18 = dtl.QteVendue.HasValue ? dtl.QteVendue.Value : 0m;
+				decimal cout = Math.Round((dtl.Cout.HasValue ? dtl.Cout.Value : 0m) * (dtl.QteVendue.HasValue ? dtl.QteVendue.Value : 0m), 2, MidpointRounding.AwayFromZero);
+				decimal transport = Math.Round((dtl.ProvisionTransport.HasValue ? dtl.ProvisionTransport.Value : 0m) * (dtl.QteVendue.HasValue ? dtl.QteVendue.Value : 0m), 2, MidpointRounding.AwayFromZero);
+				decimal coutTotal = cout + transport;
+				decimal quantiteVendue = dtl.QteVendue.HasValue ? dtl.QteVendue.Value : 0m;
 				decimal prixDetail = dtl.Prix.HasValue ? dtl.Prix.Value : 0m;
 				decimal escompteDetail = dtl.Escompte.HasValue ? dtl.Escompte.Value : 0m;
-				decimal num19 = Math.Round(num18 * (prixDetail - Math.Round(prixDetail * escompteDetail, 2, MidpointRounding.AwayFromZero)), 2, MidpointRounding.AwayFromZero);
-				decimal num20 = num19 - num17;
-				lblCout.Text = num15.ToString("C");
-				lblTransportProvisionne.Text = num16.ToString("C");
-				lblPrix.Text = num19.ToString("C");
-				lblProfit.Text = num20.ToString("C");
-				if (num17 != 0m)
+				decimal prixNet = Math.Round(quantiteVendue * (prixDetail - Math.Round(prixDetail * escompteDetail, 2, MidpointRounding.AwayFromZero)), 2, MidpointRounding.AwayFromZero);
+				decimal profit = prixNet - coutTotal;
+				lblCout.Text = cout.ToString("C");
+				lblTransportProvisionne.Text = transport.ToString("C");
+				lblPrix.Text = prixNet.ToString("C");
+				lblProfit.Text = profit.ToString("C");
+				if (coutTotal != 0m)
 				{
-					lblMajoration.Text = (num20 / num17).ToString("P2");
+					lblMajoration.Text = (profit / coutTotal).ToString("P2");
 				}
-				if (num19 != 0m)
+				if (prixNet != 0m)
 				{
-					lblMargeBrute.Text = (num20 / num19).ToString("P2");
+					lblMargeBrute.Text = (profit / prixNet).ToString("P2");
 				}
 				Transaction transactionParId3 = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParId(dtl.IdTransaction, null, null, true);
 				Text += string.Format(" - {0} {1} #{2}", transactionParId3.Reference.ToString(), Langue.IsAnglais() ? "Line" : "Ligne", dtl.Ligne);
