@@ -61,35 +61,33 @@ namespace RENSATIX
 				ligneNonSupprimes = true;
 				return;
 			}
-			bool flag = getDatabase.GetControleInstallation.UtiliseLeControleParIdLigneTransac(commande, dtl.IdLigneTransaction);
-			if (flag)
+			if (getDatabase.GetControleInstallation.UtiliseLeControleParIdLigneTransac(commande, dtl.IdLigneTransaction))
 			{
 				ligneNonSupprimes = true;
 				return;
 			}
 			// A non-empty message means the new price, zero here, would fall below the mobile
 			// flat-rate floor, so the line stays.
-			string text = Methodes.ValiderPrixInferieurForfaitaireMobile(commande, dtl.IdLigneTransaction, 0m, (dtl.Prix.HasValue ? dtl.Prix.Value : 0m), (dtl.Escompte.HasValue ? dtl.Escompte.Value : 0m) / 100m, Langue.IsAnglais());
-			if (!string.IsNullOrWhiteSpace(text))
+			if (!string.IsNullOrWhiteSpace(Methodes.ValiderPrixInferieurForfaitaireMobile(commande, dtl.IdLigneTransaction, 0m, (dtl.Prix.HasValue ? dtl.Prix.Value : 0m), (dtl.Escompte.HasValue ? dtl.Escompte.Value : 0m) / 100m, Langue.IsAnglais())))
 			{
 				ligneNonSupprimes = true;
 				return;
 			}
 			// The computed statuses are stored on the line. The return branch below reads
 			// StatutEnCours, and the audit detail receives dtl.
-			List<Transaction.Detail.Statut> list = dtl.DeterminerStatut(commande);
-			dtl.StatutEnCours = list;
-			bool flag2 = false;
+			List<Transaction.Detail.Statut> statuts = dtl.DeterminerStatut(commande);
+			dtl.StatutEnCours = statuts;
+			bool statutBloquant = false;
 			// Any invoiced, credited, ordered, shipping, receiving, reservation or manufacturing
 			// status blocks deletion. Statuses not listed, such as retourne, fall through.
-			foreach (Transaction.Detail.Statut item in list)
+			foreach (Transaction.Detail.Statut item in statuts)
 			{
 				switch (item)
 				{
 				case Transaction.Detail.Statut.facture:
 				case Transaction.Detail.Statut.crediter:
 				case Transaction.Detail.Statut.commande:
-					flag2 = true;
+					statutBloquant = true;
 					break;
 				case Transaction.Detail.Statut.aTransferer:
 				case Transaction.Detail.Statut.aCommander:
@@ -111,11 +109,11 @@ namespace RENSATIX
 				case Transaction.Detail.Statut.pPretAPartir:
 				case Transaction.Detail.Statut.pretAPartir:
 				case Transaction.Detail.Statut.enfabrication:
-					flag2 = true;
+					statutBloquant = true;
 					break;
 				}
 			}
-			if (flag2)
+			if (statutBloquant)
 			{
 				ligneNonSupprimes = true;
 				return;
@@ -128,15 +126,15 @@ namespace RENSATIX
 				return;
 			}
 			// The line count of the product set is read before the delete. The general path later
-			// relies on this pre-delete count: num == 1 means this line was the only one left.
-			int num = 0;
+			// relies on this pre-delete count: nbLignesEnsemble == 1 means this line was the only one left.
+			int nbLignesEnsemble = 0;
 			if (dtl.IdTransactionEnsemble.GetValueOrDefault() > 0)
 			{
-				num = getDatabase.GetFacturation.GetNbrLigneDetailDansEnsemble(commande, dtl.IdTransactionEnsemble.Value);
+				nbLignesEnsemble = getDatabase.GetFacturation.GetNbrLigneDetailDansEnsemble(commande, dtl.IdTransactionEnsemble.Value);
 			}
 			// The set's adjustment line cannot be removed while other lines remain in a
 			// price-frozen set. The adjustment carries the frozen total.
-			if (dtl.IdTransactionEnsemble.HasValue && dtl.IdProduit.HasValue && dtl.IdProduit.Value == Singleton.GetInstance.Parametre.IdProduitAjustementEnsembleProduit && num > 1 && getDatabase.GetFacturation.EnsembleProduitGeleParIdTransactionEnsemble(commande, dtl.IdTransactionEnsemble.Value))
+			if (dtl.IdTransactionEnsemble.HasValue && dtl.IdProduit.HasValue && dtl.IdProduit.Value == Singleton.GetInstance.Parametre.IdProduitAjustementEnsembleProduit && nbLignesEnsemble > 1 && getDatabase.GetFacturation.EnsembleProduitGeleParIdTransactionEnsemble(commande, dtl.IdTransactionEnsemble.Value))
 			{
 				ligneNonSupprimes = true;
 			}
@@ -177,8 +175,7 @@ namespace RENSATIX
 						return;
 					}
 				}
-				bool flag3 = getDatabase.GetFacturation.IdLigneDetailExisteDansProjet(commande, dtl.IdLigneTransaction);
-				if (flag3)
+				if (getDatabase.GetFacturation.IdLigneDetailExisteDansProjet(commande, dtl.IdLigneTransaction))
 				{
 					getDatabase.GetFacturation.DeleteLstProjetParIdLigneDetail(commande, dtl.IdLigneTransaction);
 				}
@@ -200,22 +197,22 @@ namespace RENSATIX
 				entete.Insert2(commande);
 				retourParIdLigneRetourne.Delete(commande);
 				getDatabase.GetFacturation.ResequencerNumeroDeLigne(commande, transactionEnCours.IdTransaction);
-				decimal num2 = dtl.QteVendue.HasValue ? dtl.QteVendue.Value : 0m;
-				decimal num3 = dtl.Cout.HasValue ? dtl.Cout.Value : 0m;
-				decimal num4 = dtl.ProvisionTransport.HasValue ? dtl.ProvisionTransport.Value : 0m;
-				decimal num5 = dtl.Prix.HasValue ? dtl.Prix.Value : 0m;
-				decimal num6 = ((!dtl.Escompte.HasValue) ? 0m : (dtl.Escompte.Value / 100m));
+				decimal qteRetour = dtl.QteVendue.HasValue ? dtl.QteVendue.Value : 0m;
+				decimal coutRetour = dtl.Cout.HasValue ? dtl.Cout.Value : 0m;
+				decimal transportRetour = dtl.ProvisionTransport.HasValue ? dtl.ProvisionTransport.Value : 0m;
+				decimal prixRetour = dtl.Prix.HasValue ? dtl.Prix.Value : 0m;
+				decimal escompteRetour = ((!dtl.Escompte.HasValue) ? 0m : (dtl.Escompte.Value / 100m));
 				// Cost is quantity × (cost + transport provision), rounded to cents. For example,
 				// -2 × (10.00 + 1.25) = -22.50.
-				decimal num7 = Math.Round(num2 * (num3 + num4), 2, MidpointRounding.AwayFromZero);
+				decimal coutTotalRetour = Math.Round(qteRetour * (coutRetour + transportRetour), 2, MidpointRounding.AwayFromZero);
 				// Net price is rounded per unit first, then multiplied by the quantity. For
 				// example, 19.99 at a 15% discount gives 16.99, and × -2 gives -33.98.
-				decimal num8 = Math.Round(num2 * Math.Round(num5 - num5 * num6, 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero);
+				decimal prixNetRetour = Math.Round(qteRetour * Math.Round(prixRetour - prixRetour * escompteRetour, 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero);
 				// Quotes (soumission) never touch the daily totals. Amounts are negated, so
 				// cancelling a return of -2 records +22.50 and +33.98.
-				if (transactionEnCours.TypeTransaction != Transaction.TypeDeTransaction.soumission && (num8 != 0m || num7 != 0m))
+				if (transactionEnCours.TypeTransaction != Transaction.TypeDeTransaction.soumission && (prixNetRetour != 0m || coutTotalRetour != 0m))
 				{
-					Transaction.DuJour duJour = new Transaction.DuJour(0, transactionEnCours.IdTransaction, DateTime.Now, num7 * -1m, num8 * -1m, transactionEnCours.TypeTransaction, Transaction.DuJour.ActionPosee.annulerRetourMarchandise, transactionEnCours.IdSuccursale);
+					Transaction.DuJour duJour = new Transaction.DuJour(0, transactionEnCours.IdTransaction, DateTime.Now, coutTotalRetour * -1m, prixNetRetour * -1m, transactionEnCours.TypeTransaction, Transaction.DuJour.ActionPosee.annulerRetourMarchandise, transactionEnCours.IdSuccursale);
 					duJour.Insert2(commande);
 				}
 				if (!dtl.IdTransactionEnsemble.HasValue)
@@ -225,7 +222,7 @@ namespace RENSATIX
 				Transaction.EnsembleProduit transactionEnsembleProduitParIdTransactionEnsemble = getDatabase.GetFacturation.GetTransactionEnsembleProduitParIdTransactionEnsemble(commande, dtl.IdTransactionEnsemble.Value);
 				// Like the general path, this uses the pre-delete count. A count of 1 means the
 				// deleted line was the set's last line, and then the set record is dropped.
-				if (num == 1 && transactionEnsembleProduitParIdTransactionEnsemble != null)
+				if (nbLignesEnsemble == 1 && transactionEnsembleProduitParIdTransactionEnsemble != null)
 				{
 					transactionEnsembleProduitParIdTransactionEnsemble.Delete(commande);
 				}
@@ -243,16 +240,16 @@ namespace RENSATIX
 						List<Transaction.Detail> lstDetailParTransacEnsemblePourAffichage = getDatabase.GetFacturation.GetLstDetailParTransacEnsemblePourAffichage(commande, transactionEnCours.IdTransaction, transactionEnsembleProduitParIdTransactionEnsemble.IdTransactionEnsemble);
 						// This sum excludes the adjustment line, so the redistribution compares
 						// the set's fixed price with the real sum of the lines.
-						decimal num9 = Enumerable.Sum(from t in lstDetailParTransacEnsemblePourAffichage.FindAll((Transaction.Detail d) => d.TypeLigne != Transaction.Detail.TypeDeLigne.detail || !d.IdProduit.HasValue || d.IdProduit.Value != Singleton.GetInstance.Parametre.IdProduitAjustementEnsembleProduit)
+						decimal prixEnsembleRetour = Enumerable.Sum(from t in lstDetailParTransacEnsemblePourAffichage.FindAll((Transaction.Detail d) => d.TypeLigne != Transaction.Detail.TypeDeLigne.detail || !d.IdProduit.HasValue || d.IdProduit.Value != Singleton.GetInstance.Parametre.IdProduitAjustementEnsembleProduit)
 							select Math.Round((t.QteVendue.HasValue ? t.QteVendue.Value : 0m) * t.PrixVente, 2, MidpointRounding.AwayFromZero));
 						if (transactionEnsembleProduitParIdTransactionEnsemble.Prix.HasValue)
 						{
 							// The target is the unit set price × the set quantity. Lines are
 							// altered so that their total matches it.
-							RedistribuerPrixUpdate2(commande, ref lstDetailParTransacEnsemblePourAffichage, transactionEnsembleProduitParIdTransactionEnsemble.Prix.Value * transactionEnsembleProduitParIdTransactionEnsemble.Quantite, num9, ensembleProduitParId.GelerPrix, enregistrerPrix: true);
+							RedistribuerPrixUpdate2(commande, ref lstDetailParTransacEnsemblePourAffichage, transactionEnsembleProduitParIdTransactionEnsemble.Prix.Value * transactionEnsembleProduitParIdTransactionEnsemble.Quantite, prixEnsembleRetour, ensembleProduitParId.GelerPrix, enregistrerPrix: true);
 							// The total is recomputed from the updated lines using the same
 							// per-unit rounding as the daily totals.
-							num9 = Enumerable.Sum(from t in lstDetailParTransacEnsemblePourAffichage.FindAll((Transaction.Detail d) => d.TypeLigne == Transaction.Detail.TypeDeLigne.detail)
+							prixEnsembleRetour = Enumerable.Sum(from t in lstDetailParTransacEnsemblePourAffichage.FindAll((Transaction.Detail d) => d.TypeLigne == Transaction.Detail.TypeDeLigne.detail)
 							select Math.Round((t.QteVendue.HasValue ? t.QteVendue.Value : 0m) * Math.Round((!t.Prix.HasValue) ? 0m : t.Prix.Value - (((!t.Prix.HasValue) ? 0m : t.Prix.Value) * ((t.Escompte.HasValue ? (t.Escompte.Value / 100m) : 0m))), 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero));
 						}
 						if (transactionEnsembleProduitParIdTransactionEnsemble.Quantite != 0m)
@@ -260,16 +257,15 @@ namespace RENSATIX
 							// The set price is stored per unit. For example, 300.00 over 3 sets
 							// gives 100.00. A quantity of 0 skips the division and stores the
 							// total as is.
-							num9 = Math.Round(num9 / transactionEnsembleProduitParIdTransactionEnsemble.Quantite, 2, MidpointRounding.AwayFromZero);
+							prixEnsembleRetour = Math.Round(prixEnsembleRetour / transactionEnsembleProduitParIdTransactionEnsemble.Quantite, 2, MidpointRounding.AwayFromZero);
 						}
-						transactionEnsembleProduitParIdTransactionEnsemble.Prix = num9;
+						transactionEnsembleProduitParIdTransactionEnsemble.Prix = prixEnsembleRetour;
 						transactionEnsembleProduitParIdTransactionEnsemble.UpdatePrix2(commande);
 					}
 				}
 				return;
 			}
-			bool flag4 = getDatabase.GetFacturation.IdLigneDetailExisteDansProjet(commande, dtl.IdLigneTransaction);
-			if (flag4)
+			if (getDatabase.GetFacturation.IdLigneDetailExisteDansProjet(commande, dtl.IdLigneTransaction))
 			{
 				getDatabase.GetFacturation.DeleteLstProjetParIdLigneDetail(commande, dtl.IdLigneTransaction);
 			}
@@ -300,18 +296,18 @@ namespace RENSATIX
 			Entites.SuiviTransaction.Entete entete2 = new Entites.SuiviTransaction.Entete(commande, DateTime.Now, transactionEnCours.IdTransaction, Auth.Usager.Id, Entites.SuiviTransaction.ActionPosee.ligneDetruite, transactionEnCours.IdSuccursale);
 			entete2.Insert2(commande);
 			detail2.Insert2(commande);
-			long num10 = 0L;
+			long idLigneShopify = 0L;
 			// The Shopify line item id is read after dtl.Delete. This relies on GetShopifyID still
 			// finding the value by the line itself.
 			if (transactionEnCours.IdCommandeEnLigne.HasValue && transactionEnCours.IdCommandeEnLigne > 0)
 			{
-				num10 = dtl.GetShopifyID(commande);
+				idLigneShopify = dtl.GetShopifyID(commande);
 			}
 			if (transactionEnCours.IdCommandeEnLigne.HasValue && transactionEnCours.IdCommandeEnLigne > 0)
 			{
 				// An id of 0 means no matching Shopify line. The local delete is kept, and only an
 				// error message is returned.
-				if (num10 == 0L)
+				if (idLigneShopify == 0L)
 				{
 					if (Langue.IsAnglais())
 					{
@@ -344,7 +340,7 @@ namespace RENSATIX
 						// A null calculatedOrder ends the sync without setting any error message.
 						if (calculatedOrder != null)
 						{
-							requestUri = "mutation { orderEditSetQuantity(id:\"" + calculatedOrder.id + "\", lineItemId:\"gid://shopify/CalculatedLineItem/" + num10 + "\", quantity:0) { userErrors { field message } } }";
+							requestUri = "mutation { orderEditSetQuantity(id:\"" + calculatedOrder.id + "\", lineItemId:\"gid://shopify/CalculatedLineItem/" + idLigneShopify + "\", quantity:0) { userErrors { field message } } }";
 							httpResponseMessage = synchronisation.GraphClientSendAsync(client, requestUri);
 							if (!httpResponseMessage.IsSuccessStatusCode)
 							{
@@ -365,16 +361,16 @@ namespace RENSATIX
 			}
 			// The daily totals are reversed the same way as in the return branch. This runs even
 			// if the Shopify sync failed.
-			decimal num11 = dtl.QteVendue.HasValue ? dtl.QteVendue.Value : 0m;
-			decimal num12 = dtl.Cout.HasValue ? dtl.Cout.Value : 0m;
-			decimal num13 = dtl.ProvisionTransport.HasValue ? dtl.ProvisionTransport.Value : 0m;
-			decimal num14 = dtl.Prix.HasValue ? dtl.Prix.Value : 0m;
-			decimal num15 = ((!dtl.Escompte.HasValue) ? 0m : (dtl.Escompte.Value / 100m));
-			decimal num16 = Math.Round(num11 * (num12 + num13), 2, MidpointRounding.AwayFromZero);
-			decimal num17 = Math.Round(num11 * Math.Round(num14 - num14 * num15, 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero);
-			if (transactionEnCours.TypeTransaction != Transaction.TypeDeTransaction.soumission && (num17 != 0m || num16 != 0m))
+			decimal qteVendue = dtl.QteVendue.HasValue ? dtl.QteVendue.Value : 0m;
+			decimal cout = dtl.Cout.HasValue ? dtl.Cout.Value : 0m;
+			decimal provisionTransport = dtl.ProvisionTransport.HasValue ? dtl.ProvisionTransport.Value : 0m;
+			decimal prix = dtl.Prix.HasValue ? dtl.Prix.Value : 0m;
+			decimal escompte = ((!dtl.Escompte.HasValue) ? 0m : (dtl.Escompte.Value / 100m));
+			decimal coutTotal = Math.Round(qteVendue * (cout + provisionTransport), 2, MidpointRounding.AwayFromZero);
+			decimal prixNet = Math.Round(qteVendue * Math.Round(prix - prix * escompte, 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero);
+			if (transactionEnCours.TypeTransaction != Transaction.TypeDeTransaction.soumission && (prixNet != 0m || coutTotal != 0m))
 			{
-				Transaction.DuJour duJour2 = new Transaction.DuJour(0, transactionEnCours.IdTransaction, DateTime.Now, num16 * -1m, num17 * -1m, transactionEnCours.TypeTransaction, Transaction.DuJour.ActionPosee.detailSupprime, transactionEnCours.IdSuccursale);
+				Transaction.DuJour duJour2 = new Transaction.DuJour(0, transactionEnCours.IdTransaction, DateTime.Now, coutTotal * -1m, prixNet * -1m, transactionEnCours.TypeTransaction, Transaction.DuJour.ActionPosee.detailSupprime, transactionEnCours.IdSuccursale);
 				duJour2.Insert2(commande);
 			}
 			if (!dtl.IdTransactionEnsemble.HasValue)
@@ -382,9 +378,9 @@ namespace RENSATIX
 				return;
 			}
 			Transaction.EnsembleProduit transactionEnsembleProduitParIdTransactionEnsemble2 = getDatabase.GetFacturation.GetTransactionEnsembleProduitParIdTransactionEnsemble(commande, dtl.IdTransactionEnsemble.Value);
-			// This uses the pre-delete count, so num == 1 means the deleted line was the set's
+			// This uses the pre-delete count, so nbLignesEnsemble == 1 means the deleted line was the set's
 			// last line.
-			if (num == 1 && transactionEnsembleProduitParIdTransactionEnsemble2 != null)
+			if (nbLignesEnsemble == 1 && transactionEnsembleProduitParIdTransactionEnsemble2 != null)
 			{
 				transactionEnsembleProduitParIdTransactionEnsemble2.Delete(commande);
 			}
@@ -398,19 +394,19 @@ namespace RENSATIX
 				if (ensembleProduitParId2.GelerPrix)
 				{
 					List<Transaction.Detail> lstDetailParTransacEnsemblePourAffichage2 = getDatabase.GetFacturation.GetLstDetailParTransacEnsemblePourAffichage(commande, transactionEnCours.IdTransaction, transactionEnsembleProduitParIdTransactionEnsemble2.IdTransactionEnsemble);
-					decimal num18 = Enumerable.Sum(from t in lstDetailParTransacEnsemblePourAffichage2.FindAll((Transaction.Detail d) => d.TypeLigne != Transaction.Detail.TypeDeLigne.detail || !d.IdProduit.HasValue || d.IdProduit.Value != Singleton.GetInstance.Parametre.IdProduitAjustementEnsembleProduit)
+					decimal prixEnsemble = Enumerable.Sum(from t in lstDetailParTransacEnsemblePourAffichage2.FindAll((Transaction.Detail d) => d.TypeLigne != Transaction.Detail.TypeDeLigne.detail || !d.IdProduit.HasValue || d.IdProduit.Value != Singleton.GetInstance.Parametre.IdProduitAjustementEnsembleProduit)
 						select Math.Round((t.QteVendue.HasValue ? t.QteVendue.Value : 0m) * t.PrixVente, 2, MidpointRounding.AwayFromZero));
 					if (transactionEnsembleProduitParIdTransactionEnsemble2.Prix.HasValue)
 					{
-						RedistribuerPrixUpdate2(commande, ref lstDetailParTransacEnsemblePourAffichage2, transactionEnsembleProduitParIdTransactionEnsemble2.Prix.Value * transactionEnsembleProduitParIdTransactionEnsemble2.Quantite, num18, ensembleProduitParId2.GelerPrix, enregistrerPrix: true);
-						num18 = Enumerable.Sum(from t in lstDetailParTransacEnsemblePourAffichage2.FindAll((Transaction.Detail d) => d.TypeLigne == Transaction.Detail.TypeDeLigne.detail)
+						RedistribuerPrixUpdate2(commande, ref lstDetailParTransacEnsemblePourAffichage2, transactionEnsembleProduitParIdTransactionEnsemble2.Prix.Value * transactionEnsembleProduitParIdTransactionEnsemble2.Quantite, prixEnsemble, ensembleProduitParId2.GelerPrix, enregistrerPrix: true);
+						prixEnsemble = Enumerable.Sum(from t in lstDetailParTransacEnsemblePourAffichage2.FindAll((Transaction.Detail d) => d.TypeLigne == Transaction.Detail.TypeDeLigne.detail)
 						select Math.Round((t.QteVendue.HasValue ? t.QteVendue.Value : 0m) * Math.Round((!t.Prix.HasValue) ? 0m : t.Prix.Value - (((!t.Prix.HasValue) ? 0m : t.Prix.Value) * ((t.Escompte.HasValue ? (t.Escompte.Value / 100m) : 0m))), 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero));
 					}
 					if (transactionEnsembleProduitParIdTransactionEnsemble2.Quantite != 0m)
 					{
-						num18 = Math.Round(num18 / transactionEnsembleProduitParIdTransactionEnsemble2.Quantite, 2, MidpointRounding.AwayFromZero);
+						prixEnsemble = Math.Round(prixEnsemble / transactionEnsembleProduitParIdTransactionEnsemble2.Quantite, 2, MidpointRounding.AwayFromZero);
 					}
-					transactionEnsembleProduitParIdTransactionEnsemble2.Prix = num18;
+					transactionEnsembleProduitParIdTransactionEnsemble2.Prix = prixEnsemble;
 					transactionEnsembleProduitParIdTransactionEnsemble2.UpdatePrix2(commande);
 				}
 			}
@@ -492,23 +488,23 @@ namespace RENSATIX
 			{
 				return true;
 			}
-			decimal num = Methodes.champDecimal(txtTotal.Text.Trim());
-			decimal num2 = Methodes.champDecimal(txtPaye.Text.Trim());
+			decimal total = Methodes.champDecimal(txtTotal.Text.Trim());
+			decimal paye = Methodes.champDecimal(txtPaye.Text.Trim());
 			// The percentage is used as a fraction. For example, a total of 1000 × 0.30 requires
 			// 300 paid. A value stored as 30 would instead require 30000.
-			decimal num3 = num * pourcentageDepotMinimalFabricationExpedition.Value;
+			decimal depotMinimal = total * pourcentageDepotMinimalFabricationExpedition.Value;
 			// The amounts come from the form's text boxes, not from the database. They reflect
 			// what is currently displayed.
-			if (num2 >= num3)
+			if (paye >= depotMinimal)
 			{
 				return true;
 			}
-			string text = (fabrication ? "Le montant payé est inférieur au dépôt minimal requis pour autoriser la fabrication" : "Le montant payé est inférieur au dépôt minimal requis pour autoriser l’expédition");
+			string message = (fabrication ? "Le montant payé est inférieur au dépôt minimal requis pour autoriser la fabrication" : "Le montant payé est inférieur au dépôt minimal requis pour autoriser l’expédition");
 			if (Langue.IsAnglais())
 			{
-				text = (fabrication ? "The amount paid is lower than the minimum deposit required to allow manufacturing" : "The amount paid is lower than the minimum deposit required to allow shipping");
+				message = (fabrication ? "The amount paid is lower than the minimum deposit required to allow manufacturing" : "The amount paid is lower than the minimum deposit required to allow shipping");
 			}
-			MessageBox.Show(text, "Attention");
+			MessageBox.Show(message, "Attention");
 			return false;
 		}
 	}
