@@ -103,25 +103,24 @@ namespace RENSATIX
 
             RENSATIX.Entites.Transaction.Facture facture = null;
 
-            decimal? num2;
+            decimal? qte;
             // Reservations are only handled on a sales order, for a product that does not ignore
             // its reserve, in a category that manages inventory. categorie is dereferenced here
             // whenever produit is not null, so a product line must come with its category.
             if (typeEnCours == RENSATIX.Entites.Transaction.TypeDeTransaction.bonDeVente && produit != null && !produit.IgnorerReserve && categorie.AucuneIncidenceEnInv != RENSATIX.Entites.Categories.AucuneIncidenceInv.nonGestionInventaire)
             {
-                bool flag5;
+                bool doitReserver;
                 // Reserving requires a stock record, a category with a reservation mode, and a
                 // strictly positive new quantity; null or zero falls to the removal branch.
                 if (stck != null && categorie.ModeDeReservation != Entites.Categories.ModeReservation.nonApplicable)
                 {
 
-                    num2 = dtl.QteVendue;
-                    decimal num3 = 0M;
-                    flag5 = (num2.GetValueOrDefault() > num3 && num2 != null); ;
+                    qte = dtl.QteVendue;
+                    doitReserver = (qte.GetValueOrDefault() > 0M && qte != null); ;
                 }
                 else
-                    flag5 = false;
-                if (flag5)
+                    doitReserver = false;
+                if (doitReserver)
                 {
 
                     // Priorities are recomputed against the branch chosen in the combo, while the
@@ -142,11 +141,11 @@ namespace RENSATIX
                 else if (stck != null)
                 {
 
-                    num2 = dtl.QteVendue;
+                    qte = dtl.QteVendue;
                     // A null, zero or negative quantity in a category without a reservation mode
                     // detaches the stock from the line as well as dropping its priority; with a
                     // reservation mode only the priority goes.
-                    if ((num2.HasValue ? (num2.GetValueOrDefault() <= 0M ? 1 : 0) : 1) != 0 && categorie.ModeDeReservation == Entites.Categories.ModeReservation.nonApplicable && !ignorerReserve)
+                    if ((qte.HasValue ? (qte.GetValueOrDefault() <= 0M ? 1 : 0) : 1) != 0 && categorie.ModeDeReservation == Entites.Categories.ModeReservation.nonApplicable && !ignorerReserve)
                     {
                         dtl.RemoveStock();
                         dtl.DeletePriorite(stck.id, transactionEnCours.IdSuccursale);
@@ -194,24 +193,24 @@ namespace RENSATIX
                 if (categorie != null && (categorie.ModeDeReservation != RENSATIX.Entites.Categories.ModeReservation.nonApplicable || categorie.AucuneIncidenceEnInv == RENSATIX.Entites.Categories.AucuneIncidenceInv.nonGestionInventaire))
                 {
 
-                    // num4 is old minus new, num6 is new minus old. Example: old 5, new 8 gives
-                    // num4 = -3 and num6 = 3. dtl.QteVendue.Value throws if the new quantity is
+                    // diminution is old minus new, augmentation is new minus old. Example: old 5, new 8 gives
+                    // diminution = -3 and augmentation = 3. dtl.QteVendue.Value throws if the new quantity is
                     // null.
-                    decimal num5 = value.HasValue ? value.Value : 0M;
-                    num2 = dtl.QteVendue;
-                    decimal num4 = num5 - num2.Value;
+                    decimal ancienneQte = value.HasValue ? value.Value : 0M;
+                    qte = dtl.QteVendue;
+                    decimal diminution = ancienneQte - qte.Value;
 
-                    decimal num6 = num4 * -1M;
+                    decimal augmentation = diminution * -1M;
 
                     // A decrease (or no change) on a line that had no positive quantity before
-                    // moves num4 straight into stock at location 0, with a movement recorded on
+                    // moves diminution straight into stock at location 0, with a movement recorded on
                     // the branch's return location.
-                    if (num6 <= 0 && (value.HasValue ? value.Value : 0) <= 0)
+                    if (augmentation <= 0 && (value.HasValue ? value.Value : 0) <= 0)
                     {
                         if (dtl.IdStock.HasValue)
                         {
-                            RENSATIX.Entites.Stock.ModifierQuantite(dtl.IdStock.Value, 0, Auth.IdSuccursale, num4);
-                            new RENSATIX.Entites.MouvementInv(dtl.IdProduit.Value, dtl.IdStock.Value, transactionEnCours.Reference.ToString(), string.Empty, Convert.ToDouble(num4), RENSATIX.Entites.MouvementInv.Provenance.facture, RENSATIX.Entites.MouvementInv.ActionPosee.modifier, Auth.IdSuccursale, RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetLocalisation.GetIdLocalisationRetour(Auth.IdSuccursale));
+                            RENSATIX.Entites.Stock.ModifierQuantite(dtl.IdStock.Value, 0, Auth.IdSuccursale, diminution);
+                            new RENSATIX.Entites.MouvementInv(dtl.IdProduit.Value, dtl.IdStock.Value, transactionEnCours.Reference.ToString(), string.Empty, Convert.ToDouble(diminution), RENSATIX.Entites.MouvementInv.Provenance.facture, RENSATIX.Entites.MouvementInv.ActionPosee.modifier, Auth.IdSuccursale, RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetLocalisation.GetIdLocalisationRetour(Auth.IdSuccursale));
                         }
                     }
                     else
@@ -219,7 +218,7 @@ namespace RENSATIX
                         // For any real change, existing picks are first undone: each picked
                         // quantity goes back to its location and the pick is removed, then the
                         // picks are rebuilt from the new selection.
-                        if (num6 != 0M)
+                        if (augmentation != 0M)
                         {
                             foreach (RENSATIX.Entites.Transaction.Cueillette cueillette in RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetCueillette.GetLstCueillette(dtl.IdLigneTransaction))
                             {
@@ -277,13 +276,12 @@ namespace RENSATIX
                             }
                             else
                             {
-                                num2 = value;
-                                decimal num3 = 0M;
+                                qte = value;
                                 // Without a chosen location, stock is only taken automatically
                                 // when the old quantity was positive and exactly one location of
                                 // the branch holds a positive quantity; with zero or several
                                 // candidates nothing is picked.
-                                if (num2.GetValueOrDefault() > num3 && num2 != null)
+                                if (qte.GetValueOrDefault() > 0M && qte != null)
                                 {
                                     List<RENSATIX.Entites.LocalisationStock> lstLoc = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetLocalisationStock.GetLstLocalisationStockParIdStckEtSuccursaleSansType(dtl.IdStock.Value, Auth.IdSuccursale, false).FindAll((RENSATIX.Entites.LocalisationStock q) => q.quantite > 0);
                                     if (lstLoc.Count == 1)
@@ -306,16 +304,15 @@ namespace RENSATIX
                                 }
                                 else
                                 {
-                                    num2 = value;
-                                    num3 = 0M;
-                                    // A negative old quantity (a return line) moves num4 through
+                                    qte = value;
+                                    // A negative old quantity (a return line) moves diminution through
                                     // location 0, logged on the return location.
-                                    if (num2.GetValueOrDefault() < num3 && num2 != null)
+                                    if (qte.GetValueOrDefault() < 0M && qte != null)
                                     {
                                         /*On enlève la qte du stock*/
-                                        RENSATIX.Entites.Stock.ModifierQuantite(dtl.IdStock.Value, 0, Auth.IdSuccursale, num4);
+                                        RENSATIX.Entites.Stock.ModifierQuantite(dtl.IdStock.Value, 0, Auth.IdSuccursale, diminution);
 
-                                        new RENSATIX.Entites.MouvementInv(dtl.IdProduit.Value, dtl.IdStock.Value, transactionEnCours.Reference.ToString(), string.Empty, Convert.ToDouble(num4), RENSATIX.Entites.MouvementInv.Provenance.facture, RENSATIX.Entites.MouvementInv.ActionPosee.modifier, Auth.IdSuccursale, RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetLocalisation.GetIdLocalisationRetour(Auth.IdSuccursale));
+                                        new RENSATIX.Entites.MouvementInv(dtl.IdProduit.Value, dtl.IdStock.Value, transactionEnCours.Reference.ToString(), string.Empty, Convert.ToDouble(diminution), RENSATIX.Entites.MouvementInv.Provenance.facture, RENSATIX.Entites.MouvementInv.ActionPosee.modifier, Auth.IdSuccursale, RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetLocalisation.GetIdLocalisationRetour(Auth.IdSuccursale));
                                     }
                                 }
                             }
@@ -329,23 +326,23 @@ namespace RENSATIX
                         // priority is deleted, then the next one is reduced by 1.
                         if (structInventaire.enmain - structInventaire.reserve + structInventaire.encommande < 0M)
                         {
-                            decimal num8 = Math.Abs(structInventaire.enmain - structInventaire.reserve + structInventaire.encommande);
+                            decimal qteManquante = Math.Abs(structInventaire.enmain - structInventaire.reserve + structInventaire.encommande);
                             List<RENSATIX.Entites.Transaction.Priorite> lstPrio = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetPriorite.GetPrioriteParStckEtSucc(dtl.IdStock.Value, Auth.IdSuccursale).FindAll((RENSATIX.Entites.Transaction.Priorite p) => p.QteReserveSur == RENSATIX.Entites.Transaction.Priorite.ReserveSur.inventaire).OrderByDescending((RENSATIX.Entites.Transaction.Priorite p) => p.Ordre).ToList();
                             foreach (RENSATIX.Entites.Transaction.Priorite priorite in lstPrio)
                             {
                                 // A priority larger than what is left to free is reduced;
                                 // otherwise it is deleted whole and the remainder carried on.
-                                if (priorite.Quantite > num8)
+                                if (priorite.Quantite > qteManquante)
                                 {
-                                    priorite.UpdateQte(priorite.Quantite - num8, true);
-                                    num8 = 0M;
+                                    priorite.UpdateQte(priorite.Quantite - qteManquante, true);
+                                    qteManquante = 0M;
                                 }
                                 else
                                 {
-                                    num8 -= priorite.Quantite;
+                                    qteManquante -= priorite.Quantite;
                                     priorite.Delete(true);
                                 }
-                                if (num8 <= 0M)
+                                if (qteManquante <= 0M)
                                 {
                                     break;
                                 }
@@ -363,10 +360,10 @@ namespace RENSATIX
                 // as zero.
                 decimal soustotal = lstDetailParFacture.Sum((RENSATIX.Entites.Transaction.Detail dd) =>
                 {
-                    decimal num = dd.QteVendue.HasValue ? dd.QteVendue.Value : 0.0M;
-                    decimal num2 = dd.Prix.HasValue ? dd.Prix.Value : 0.0M;
-                    Decimal num3 = dd.Escompte.HasValue ? dd.Escompte.Value : 0.0M;
-                    return Math.Round(num * Math.Round(num2 - (num2 * num3), 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero);
+                    decimal qteVendue = dd.QteVendue.HasValue ? dd.QteVendue.Value : 0.0M;
+                    decimal prix = dd.Prix.HasValue ? dd.Prix.Value : 0.0M;
+                    Decimal escompte = dd.Escompte.HasValue ? dd.Escompte.Value : 0.0M;
+                    return Math.Round(qteVendue * Math.Round(prix - (prix * escompte), 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero);
                 });
 
                 // The taxable total is read from the database, so it reflects the line updates
