@@ -54,28 +54,28 @@ namespace RENSATIX
                 ? Singleton.GetInstance.LstSuccursales.Find((Predicate<Succursale>)(succ => succ.numero == idSuccursale))
                 : Singleton.GetInstance.SuccursaleActive;
             Province provinceParId = Singleton.GetInstance.GetDatabase.GetProvince.GetProvinceParId(succursale.IdProvince, null, null);
-            string text1 = succursale.nom;
+            string nom = succursale.nom;
             if (Singleton.GetInstance.Parametre.ImpNomSociete)
             {
                 // When ImpNomSociete is set, the company name replaces the branch name as the
                 // heading. A division can still override it further down.
-                Parametre.InfoCompagnie infoCompagnie = new Parametre.InfoCompagnie((string)null, (string)null, true);
-                text1 = infoCompagnie.Nom;
+                Parametre.InfoCompagnie infoCompagnie = new Parametre.InfoCompagnie(null, null, true);
+                nom = infoCompagnie.Nom;
             }
-            string text2 = succursale.adresse;
+            string adresse = succursale.adresse;
             // Example: Ville "Laval", NomAn "Quebec", CodePostal "H7N 1A1" gives "Laval, Quebec
             // H7N 1A1". The English province name is used even on French documents.
-            string text3 = string.Format("{0}, {1} {2}", (object)succursale.Ville, (object)provinceParId.NomAn, (object)succursale.CodePostal);
-            string text4 = succursale.GetTelephonePrincipal(null, null);
-            string text5 = succursale.SiteWeb;
-            Image image = (Image)null;
+            string ligneVille = string.Format("{0}, {1} {2}", succursale.Ville, provinceParId.NomAn, succursale.CodePostal);
+            string telephone = succursale.GetTelephonePrincipal(null, null);
+            string siteWeb = succursale.SiteWeb;
+            Image image = null;
             // The logo always comes from the active branch, not from the looked-up succursale. A
             // logo that fails to decompress or convert is silently ignored and the header prints
             // without it.
             try
             {
                 if (Singleton.GetInstance.SuccursaleActive.LogoCompagnie != null)
-                    image = (Bitmap)new ImageConverter().ConvertFrom((object)Methodes.DeCompressByteArray(Singleton.GetInstance.SuccursaleActive.LogoCompagnie));
+                    image = (Bitmap)new ImageConverter().ConvertFrom(Methodes.DeCompressByteArray(Singleton.GetInstance.SuccursaleActive.LogoCompagnie));
             }
             catch
             {
@@ -93,28 +93,28 @@ namespace RENSATIX
                 if (division != null)
                 {
                     List<Division.Telephone> lstTelephonesParDivision = Singleton.GetInstance.GetDatabase.GetDivision.GetLstTelephonesParDivision(division.IdDivision);
-                    Province province = (Province)null;
+                    Province province = null;
                     if (division.IdProvince.HasValue && division.IdProvince.Value > 0)
                         province = Singleton.GetInstance.GetDatabase.GetProvince.GetProvinceParId(division.IdProvince.Value, null, null);
                     // Each division field only overrides the branch value when it is filled in.
                     // The name is replaced only when ImprimerNomSurDocument is set.
                     if (division.ImprimerNomSurDocument)
-                        text1 = division.Nom;
+                        nom = division.Nom;
                     if (!string.IsNullOrWhiteSpace(division.Adresse))
-                        text2 = division.Adresse;
+                        adresse = division.Adresse;
                     // The city and postal code fall back to the active branch and the province
                     // falls back to the branch's province, so a partly filled division mixes both
                     // sources on one line.
-                    text3 = string.Format("{0}, {1} {2}", !string.IsNullOrWhiteSpace(division.Ville) ? (object)division.Ville : (object)Singleton.GetInstance.SuccursaleActive.Ville, province != null ? (object)province.NomAn : (object)provinceParId.NomAn, !string.IsNullOrWhiteSpace(division.CodePostal) ? (object)division.CodePostal : (object)Singleton.GetInstance.SuccursaleActive.CodePostal);
+                    ligneVille = string.Format("{0}, {1} {2}", !string.IsNullOrWhiteSpace(division.Ville) ? division.Ville : Singleton.GetInstance.SuccursaleActive.Ville, province != null ? province.NomAn : provinceParId.NomAn, !string.IsNullOrWhiteSpace(division.CodePostal) ? division.CodePostal : Singleton.GetInstance.SuccursaleActive.CodePostal);
                     if (!string.IsNullOrWhiteSpace(division.SiteWeb))
-                        text5 = division.SiteWeb;
+                        siteWeb = division.SiteWeb;
                     // Only the first division phone number is printed.
                     if (lstTelephonesParDivision.Count > 0)
-                        text4 = lstTelephonesParDivision[0].Numero;
+                        telephone = lstTelephonesParDivision[0].Numero;
                     // Unlike the branch logo, the division logo conversion is not wrapped in a
                     // try, so a corrupt division logo aborts the header.
                     if (division.Logo != null && division.Logo.Length != 0)
-                        image = (Bitmap)new ImageConverter().ConvertFrom((object)Methodes.DeCompressByteArray(division.Logo));
+                        image = (Bitmap)new ImageConverter().ConvertFrom(Methodes.DeCompressByteArray(division.Logo));
                 }
             }
             // The logo is stretched into a fixed 200 by 100 box at the top left, whatever its
@@ -123,26 +123,26 @@ namespace RENSATIX
                 g.DrawImage(image, 10, 10, 200, 100);
             // The text column starts at x 220, to the right of the logo box. Each line advances
             // yPos by the font height, with 2 extra points under the name only.
-            g.DrawString(text1.ToUpper(), font2, (Brush)solidBrush1, (RectangleF)new Rectangle(220, (int)yPos, 440, font2.Height));
+            g.DrawString(nom.ToUpper(), font2, (Brush)solidBrush1, (RectangleF)new Rectangle(220, (int)yPos, 440, font2.Height));
             yPos += font2.GetHeight() + 2f;
-            g.DrawString(text2, font2, (Brush)solidBrush1, (RectangleF)new Rectangle(220, (int)yPos, 440, font2.Height));
+            g.DrawString(adresse, font2, (Brush)solidBrush1, (RectangleF)new Rectangle(220, (int)yPos, 440, font2.Height));
             yPos += font2.GetHeight();
-            g.DrawString(text3, font2, (Brush)solidBrush1, (RectangleF)new Rectangle(220, (int)yPos, 440, font2.Height));
+            g.DrawString(ligneVille, font2, (Brush)solidBrush1, (RectangleF)new Rectangle(220, (int)yPos, 440, font2.Height));
             yPos += font2.GetHeight();
             // The phone line is narrower (300) than the other lines (440) because of the label
             // before it.
-            g.DrawString("Téléphone/Phone : " + text4, font2, (Brush)solidBrush1, (RectangleF)new Rectangle(220, (int)yPos, 300, font2.Height));
+            g.DrawString("Téléphone/Phone : " + telephone, font2, (Brush)solidBrush1, (RectangleF)new Rectangle(220, (int)yPos, 300, font2.Height));
             yPos += font2.GetHeight();
-            g.DrawString(text5, font2, (Brush)solidBrush1, (RectangleF)new Rectangle(220, (int)yPos, 440, font2.Height));
+            g.DrawString(siteWeb, font2, (Brush)solidBrush1, (RectangleF)new Rectangle(220, (int)yPos, 440, font2.Height));
             yPos += font2.GetHeight();
             // The Ceuillette flag switches the document kind before any title is measured, so
             // everything below prints as a picking list.
             if (Ceuillette)
                 this.appelePar = ImpTransaction.AppelePar.Ceuillette;
-            // num1 and num2 are half-widths of the French and English titles, used by some cases
+            // demiLargeurTitre and demiLargeurTitreAn are half-widths of the French and English titles, used by some cases
             // to centre a title around a fixed x.
-            int num1 = largeurTexte(this.appeleParToString().ToUpper(), font2, ev.Graphics) / 2;
-            int num2 = largeurTexte(this.appeleParToStringAn().ToUpper(), font2, ev.Graphics) / 2;
+            int demiLargeurTitre = largeurTexte(this.appeleParToString().ToUpper(), font2, ev.Graphics) / 2;
+            int demiLargeurTitreAn = largeurTexte(this.appeleParToStringAn().ToUpper(), font2, ev.Graphics) / 2;
             string s = "";
             // Deposit slips have no number and no barcode.
             if (this.appelePar != ImpTransaction.AppelePar.balanceCaisseBordereau)
@@ -153,7 +153,7 @@ namespace RENSATIX
                 if (s == "")
                     s = numero;
                 s = s.TrimStart('0');
-                int num3 = largeurTexte(s.ToUpper(), font2, ev.Graphics) / 2;
+                int demiLargeurNumero = largeurTexte(s.ToUpper(), font2, ev.Graphics) / 2;
                 // Adjustment documents get no barcode. Deliveries get a wider barcode box, further
                 // left, than all other kinds.
                 if ((this.appelePar == ImpTransaction.AppelePar.ajustementFacture || this.appelePar == ImpTransaction.AppelePar.periodeAjustFacture) || this.appelePar == ImpTransaction.AppelePar.livraison)
@@ -210,17 +210,17 @@ namespace RENSATIX
                     // On adjustments our own branch or division is the buyer, so the sender
                     // identity computed above is reused as the sold-to block.
                     g.DrawString("VENDU À/SOLD TO :", font2, (Brush)solidBrush1, (RectangleF)new Rectangle(420, 155, 240, font2.Height));
-                    g.DrawString(text1.ToUpper(), font2, (Brush)solidBrush1, (RectangleF)new Rectangle(440, 160 + font2.Height, 400, font2.Height));
-                    g.DrawString(text2, font2, (Brush)solidBrush1, (RectangleF)new Rectangle(440, 160 + font2.Height * 2, 200, font2.Height * 2));
+                    g.DrawString(nom.ToUpper(), font2, (Brush)solidBrush1, (RectangleF)new Rectangle(440, 160 + font2.Height, 400, font2.Height));
+                    g.DrawString(adresse, font2, (Brush)solidBrush1, (RectangleF)new Rectangle(440, 160 + font2.Height * 2, 200, font2.Height * 2));
                     // formatTelephone takes invalidNumber by ref. The flag is reset right before
                     // this call, but its result is not used afterwards.
-                    g.DrawString("Téléphone/Phone : " + Methodes.formatTelephone(text4, ref invalidNumber), font2, (Brush)solidBrush1, (RectangleF)new Rectangle(440, 160 + font2.Height * 4, 240, font2.Height));
+                    g.DrawString("Téléphone/Phone : " + Methodes.formatTelephone(telephone, ref invalidNumber), font2, (Brush)solidBrush1, (RectangleF)new Rectangle(440, 160 + font2.Height * 4, 240, font2.Height));
                     break;
                 case ImpTransaction.AppelePar.reception:
                     // Here the titles are positioned around x 720 by subtracting the half-width
                     // from the left edge instead of using centred formatting.
-                    g.DrawString(this.appeleParToString().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(720 - num1, 40, 205, font2.Height));
-                    g.DrawString(this.appeleParToStringAn().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(720 - num2, 40 + font2.Height, 205, font2.Height));
+                    g.DrawString(this.appeleParToString().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(720 - demiLargeurTitre, 40, 205, font2.Height));
+                    g.DrawString(this.appeleParToStringAn().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(720 - demiLargeurTitreAn, 40 + font2.Height, 205, font2.Height));
                     g.DrawString(numero, font3, (Brush)solidBrush1, (RectangleF)new Rectangle(620, 40 + font2.Height * 2, 200, font3.Height));
                     if (!Langue.IsAnglais())
                     {
@@ -237,10 +237,10 @@ namespace RENSATIX
                     g.DrawLine(pen, 21, 265, 799, 265);
                     break;
                 case ImpTransaction.AppelePar.receptionTransfert:
-                    // The French title's half-width num1 is reused to place the fixed
+                    // The French title's half-width demiLargeurTitre is reused to place the fixed
                     // "RÉCEPTION/RECEPTION" line and the combined title.
-                    g.DrawString("RÉCEPTION/RECEPTION", fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(680 - num1, 40, 205, font2.Height));
-                    g.DrawString(this.appeleParToString().ToUpper() + "/" + this.appeleParToStringAn().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(680 - num1, 40 + font2.Height, 205, font2.Height));
+                    g.DrawString("RÉCEPTION/RECEPTION", fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(680 - demiLargeurTitre, 40, 205, font2.Height));
+                    g.DrawString(this.appeleParToString().ToUpper() + "/" + this.appeleParToStringAn().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(680 - demiLargeurTitre, 40 + font2.Height, 205, font2.Height));
                     g.DrawString(numero, font3, (Brush)solidBrush1, (RectangleF)new Rectangle(620, 40 + font2.Height * 2, 200, font3.Height));
                     if (!Langue.IsAnglais())
                     {
@@ -257,7 +257,7 @@ namespace RENSATIX
                     g.DrawLine(pen, 21, 265, 799, 265);
                     break;
                 case ImpTransaction.AppelePar.bonDeTransfert:
-                    g.DrawString(this.appeleParToString().ToUpper() + "/" + this.appeleParToStringAn().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(690 - num1, 40, 205, font2.Height));
+                    g.DrawString(this.appeleParToString().ToUpper() + "/" + this.appeleParToStringAn().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(690 - demiLargeurTitre, 40, 205, font2.Height));
                     g.DrawString(numero, font3, (Brush)solidBrush1, (RectangleF)new Rectangle(670, 60, 200, font3.Height));
                     if (!Langue.IsAnglais())
                     {
@@ -293,7 +293,7 @@ namespace RENSATIX
                     g.DrawString(this.appeleParToString().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40, 200, font2.Height), StringFormat1);
                     g.DrawString(this.appeleParToStringAn().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40 + font2.Height, 200, font2.Height), StringFormat1);
                     g.DrawString(numero, font3, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40 + font2.Height * 2, 200, font3.Height), StringFormat1);
-                    int num4 = 0;
+                    int decalageDate = 0;
                     // A notice of change is shown when any detail line has a previous quantity or
                     // cost that differs from the current one. Lines with no previous value never
                     // count.
@@ -309,7 +309,7 @@ namespace RENSATIX
                     })) > 0)
                     {
                         // The black box is sized to the measured text so the white text appears
-                        // inverted. num4 pushes the date line down by one line when the box is
+                        // inverted. decalageDate pushes the date line down by one line when the box is
                         // drawn.
                         SizeF sizeF = !Langue.IsAnglais() ? g.MeasureString("*** AVIS DE CHANGEMENT ***", fontBase) : g.MeasureString("*** NOTICE OF CHANGE ***", fontBase);
                         g.FillRectangle((Brush)solidBrush1, new RectangleF(620f, 110f, sizeF.Width, (float)fontBase.Height));
@@ -317,12 +317,12 @@ namespace RENSATIX
                             g.DrawString("*** NOTICE OF CHANGE ***", fontBase, (Brush)solidBrush3, (RectangleF)new Rectangle(620, 110, 200, fontBase.Height));
                         else
                             g.DrawString("*** AVIS DE CHANGEMENT ***", fontBase, (Brush)solidBrush3, (RectangleF)new Rectangle(620, 110, 200, fontBase.Height));
-                        num4 = fontBase.Height;
+                        decalageDate = fontBase.Height;
                     }
                     if (!Langue.IsAnglais())
-                        g.DrawString("Remis le : " + DateTime.Now.ToLongDateString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(620, 110 + num4, 200, font5.Height));
+                        g.DrawString("Remis le : " + DateTime.Now.ToLongDateString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(620, 110 + decalageDate, 200, font5.Height));
                     else
-                        g.DrawString("Delivered on : " + DateTime.Now.ToLongDateString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(620, 110 + num4, 200, font5.Height));
+                        g.DrawString("Delivered on : " + DateTime.Now.ToLongDateString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(620, 110 + decalageDate, 200, font5.Height));
                     g.DrawLine(pen, 21, 265, 799, 265);
                     break;
                 case ImpTransaction.AppelePar.mesure:
