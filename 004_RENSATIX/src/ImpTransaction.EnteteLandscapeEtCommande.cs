@@ -19,7 +19,7 @@ namespace RENSATIX
     {
         private void EnteteLandscape(PrintPageEventArgs ev)
         {
-            float num = 10f;
+            float yPos = 10f;
             Graphics graphics = ev.Graphics;
             Font font = new Font("Segoe UI", 10f);
             Font font2 = new Font("Segoe UI", 11f);
@@ -38,7 +38,7 @@ namespace RENSATIX
             // starts as the branch name, is replaced by the company name when ImpNomSociete is
             // set, and is then replaced by the division name when the division has
             // ImprimerNomSurDocument set.
-            string text = ((idSuccursale != 0) ? Singleton.GetInstance.LstSuccursales.Find((Succursale s) => s.numero == idSuccursale) : Singleton.GetInstance.SuccursaleActive).nom;
+            string nom = ((idSuccursale != 0) ? Singleton.GetInstance.LstSuccursales.Find((Succursale s) => s.numero == idSuccursale) : Singleton.GetInstance.SuccursaleActive).nom;
             Succursale succursale;
             if (idSuccursale == 0)
             {
@@ -47,18 +47,17 @@ namespace RENSATIX
             else
             {
                 Singleton instance = Singleton.GetInstance;
-                var list = instance.LstSuccursales;
-                List<Succursale> source = list;
+                List<Succursale> source = instance.LstSuccursales;
                 succursale = source.Find((Succursale s) => s.numero == idSuccursale);
             }
             if (Singleton.GetInstance.Parametre.ImpNomSociete)
             {
                 var infoCompagnie = new Parametre.InfoCompagnie();
-                text = infoCompagnie.Nom;
+                nom = infoCompagnie.Nom;
             }
-            string text2 = succursale.adresse;
-            string text3 = succursale.GetTelephonePrincipal();
-            string text4 = succursale.SiteWeb;
+            string adresse = succursale.adresse;
+            string telephone = succursale.GetTelephonePrincipal();
+            string siteWeb = succursale.SiteWeb;
             Image image = null;
             try
             {
@@ -91,23 +90,23 @@ namespace RENSATIX
                 }
                 if (division.ImprimerNomSurDocument)
                 {
-                    text = division.Nom;
+                    nom = division.Nom;
                 }
                 // Division address, web site and phone override the branch values only when they
                 // are non-blank or present. An empty division field keeps the branch value.
                 if (!string.IsNullOrWhiteSpace(division.Adresse))
                 {
-                    text2 = division.Adresse;
+                    adresse = division.Adresse;
                 }
                 if (!string.IsNullOrWhiteSpace(division.SiteWeb))
                 {
-                    text4 = division.SiteWeb;
+                    siteWeb = division.SiteWeb;
                 }
                 if (lstTelephonesParDivision.Count > 0)
                 {
                     // Only the first phone in the division list is used, so the order of that list
                     // decides which number prints.
-                    text3 = lstTelephonesParDivision[0].Numero;
+                    telephone = lstTelephonesParDivision[0].Numero;
                 }
                 // A division logo replaces the branch logo. This decode is outside the try block,
                 // so a bad division logo throws instead of being skipped.
@@ -123,14 +122,14 @@ namespace RENSATIX
             // The identity block runs down the column at x=220 from y=10. The name gets an extra
             // 2-unit gap, so with a line height h the address sits at 12+h, the phone at 12+2h and
             // the web site at 12+3h.
-            graphics.DrawString(text.ToUpper(), font2, brush, new Rectangle(220, (int)num, 440, font2.Height));
-            num += (float)font2.GetHeight() + 2f;
-            graphics.DrawString(text2, font2, brush, new Rectangle(220, (int)num, 440, font2.Height));
-            num += (float)font2.GetHeight();
-            graphics.DrawString("Téléphone/Phone : " + text3, font2, brush, new Rectangle(220, (int)num, 300, font2.Height));
-            num += (float)font2.GetHeight();
-            graphics.DrawString(text4, font2, brush, new Rectangle(220, (int)num, 440, font2.Height));
-            num += (float)font2.GetHeight();
+            graphics.DrawString(nom.ToUpper(), font2, brush, new Rectangle(220, (int)yPos, 440, font2.Height));
+            yPos += font2.GetHeight() + 2f;
+            graphics.DrawString(adresse, font2, brush, new Rectangle(220, (int)yPos, 440, font2.Height));
+            yPos += font2.GetHeight();
+            graphics.DrawString("Téléphone/Phone : " + telephone, font2, brush, new Rectangle(220, (int)yPos, 300, font2.Height));
+            yPos += font2.GetHeight();
+            graphics.DrawString(siteWeb, font2, brush, new Rectangle(220, (int)yPos, 440, font2.Height));
+            yPos += font2.GetHeight();
             // Only the mesure caller draws the right-hand column, the rule band and the page
             // number. Every other value of appelePar gets the identity block alone.
             switch (appelePar)
@@ -167,8 +166,7 @@ namespace RENSATIX
                             graphics.DrawString("Appointment : ", font5, brush, new Rectangle(820, 125 + font5.Height, 300, font5.Height));
                             // With no transaction, the salesperson prints as an empty name after
                             // the label.
-                            string text5 = ((transaction != null) ? Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerNomParId(transaction.IdUsagerVendeur) : string.Empty);
-                            graphics.DrawString("Salesperson : " + text5, font5, brush, new Rectangle(820, 125 + font5.Height * 2, 300, font5.Height));
+                            graphics.DrawString("Salesperson : " + ((transaction != null) ? Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerNomParId(transaction.IdUsagerVendeur) : string.Empty), font5, brush, new Rectangle(820, 125 + font5.Height * 2, 300, font5.Height));
                             graphics.DrawString("Printed on : " + DateTime.Now.ToLongDateString(), font5, brush, new Rectangle(820, 125 + font5.Height * 3, 300, font5.Height));
                         }
                         else
@@ -179,8 +177,7 @@ namespace RENSATIX
                             }
                             graphics.DrawString("Fourn. de service : " + ((!string.IsNullOrWhiteSpace(fournisseurParId.NomAffichage)) ? fournisseurParId.NomAffichage : fournisseurParId.Nom), font5, brush, new Rectangle(820, 125, 300, font5.Height));
                             graphics.DrawString("Rendez-vous : ", font5, brush, new Rectangle(820, 125 + font5.Height, 300, font5.Height));
-                            string text6 = ((transaction != null) ? Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerNomParId(transaction.IdUsagerVendeur) : string.Empty);
-                            graphics.DrawString("Vendeur : " + text6, font5, brush, new Rectangle(820, 125 + font5.Height * 2, 300, font5.Height));
+                            graphics.DrawString("Vendeur : " + ((transaction != null) ? Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerNomParId(transaction.IdUsagerVendeur) : string.Empty), font5, brush, new Rectangle(820, 125 + font5.Height * 2, 300, font5.Height));
                             graphics.DrawString("Imprimé le : " + DateTime.Now.ToLongDateString(), font5, brush, new Rectangle(820, 125 + font5.Height * 3, 300, font5.Height));
                         }
                         if (MesureSurface.IdOccurence > 0)
@@ -251,7 +248,7 @@ namespace RENSATIX
             stringFormat.LineAlignment = StringAlignment.Far;
             fournisseur = Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParNumero(numeroFournisseur);
             List<Fournisseur.Telephone> lstTelephonesParFournisseur = Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstTelephonesParFournisseur(fournisseur.IdFournisseur);
-            string[] array = new string[lstTelephonesParFournisseur.Count];
+            string[] telephones = new string[lstTelephonesParFournisseur.Count];
             bool dejaInit = false;
             // Each phone gets a bilingual label by its type. A type outside these four leaves its
             // slot null.
@@ -260,39 +257,39 @@ namespace RENSATIX
                 switch (lstTelephonesParFournisseur[j].TypeTelephone)
                 {
                     case Parametre.TypeTelephone.fax:
-                        array[j] = "Télécopieur/Fax : " + Methodes.formatTelephone(lstTelephonesParFournisseur[j].Numero, ref dejaInit);
+                        telephones[j] = "Télécopieur/Fax : " + Methodes.formatTelephone(lstTelephonesParFournisseur[j].Numero, ref dejaInit);
                         break;
                     case Parametre.TypeTelephone.cellulaire:
-                        array[j] = "Cellulaire/Mobile : " + Methodes.formatTelephone(lstTelephonesParFournisseur[j].Numero, ref dejaInit);
+                        telephones[j] = "Cellulaire/Mobile : " + Methodes.formatTelephone(lstTelephonesParFournisseur[j].Numero, ref dejaInit);
                         break;
                     case Parametre.TypeTelephone.telephone:
-                        array[j] = "Téléphone/Phone : " + Methodes.formatTelephone(lstTelephonesParFournisseur[j].Numero, ref dejaInit);
+                        telephones[j] = "Téléphone/Phone : " + Methodes.formatTelephone(lstTelephonesParFournisseur[j].Numero, ref dejaInit);
                         break;
                     case Parametre.TypeTelephone.pagette:
-                        array[j] = "Pagette/Pager : " + Methodes.formatTelephone(lstTelephonesParFournisseur[j].Numero, ref dejaInit);
+                        telephones[j] = "Pagette/Pager : " + Methodes.formatTelephone(lstTelephonesParFournisseur[j].Numero, ref dejaInit);
                         break;
                 }
             }
             graphics.DrawString("COMMANDÉ À/ORDER TO :", font, brush, new Rectangle(30, 155, 240, font.Height));
             graphics.DrawString(fournisseur.Nom.ToUpper(), font, brush, new Rectangle(50, 160 + font.Height, 365, font.Height));
-            string text = fournisseur.Adresse + Environment.NewLine + fournisseur.Ville + " (" + Singleton.GetInstance.GetDatabase.GetProvince.GetNomProvinceParId(fournisseur.IdProvince) + "), " + fournisseur.CodePostal;
+            string adresseFournisseur = fournisseur.Adresse + Environment.NewLine + fournisseur.Ville + " (" + Singleton.GetInstance.GetDatabase.GetProvince.GetNomProvinceParId(fournisseur.IdProvince) + "), " + fournisseur.CodePostal;
             // The loop stops after index 0, so at most one phone is appended under the supplier
             // address: the first one in list order. With no phones, only the address prints.
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < telephones.Length; i++)
             {
                 if (i > 0)
                 {
                     break;
                 }
-                text = text + Environment.NewLine + array[i];
+                adresseFournisseur = adresseFournisseur + Environment.NewLine + telephones[i];
             }
-            graphics.DrawString(text, font, brush, new Rectangle(50, 160 + font.Height * 2, 365, font.Height * 5));
+            graphics.DrawString(adresseFournisseur, font, brush, new Rectangle(50, 160 + font.Height * 2, 365, font.Height * 5));
             // dejaInit is passed by ref to formatTelephone and is put back to false once the
             // supplier phones are formatted.
             dejaInit = false;
-            string text2 = string.Empty;
-            string text3 = string.Empty;
-            string text4 = string.Empty;
+            string ligneLivraison1 = string.Empty;
+            string ligneLivraison2 = string.Empty;
+            string ligneLivraison3 = string.Empty;
             CommandeFournisseur.AdresseLivraison adresseLivraison = Singleton.GetInstance.GetDatabase.GetCommande.GetAdresseLivraison(commande.Id);
             // With no stored delivery address, the company name and the order's branch are used,
             // in upper case. The second line then reads as "ADDRESS City, PROVINCE POSTALCODE",
@@ -301,23 +298,23 @@ namespace RENSATIX
             {
                 var infoCompagnie = new Parametre.InfoCompagnie();
                 Succursale succursale = Singleton.GetInstance.LstSuccursales.Find((Succursale s) => s.numero == commande.IdSuccursale);
-                text2 = infoCompagnie.Nom.ToUpper();
+                ligneLivraison1 = infoCompagnie.Nom.ToUpper();
                 // A branch missing from the list leaves only the company name.
                 if (succursale != null)
                 {
-                    text3 = succursale.adresse.ToUpper() + " " + succursale.Ville;
-                    text4 = succursale.GetTelephonePrincipal().ToUpper();
-                    text3 = text3 + ", " + Singleton.GetInstance.GetDatabase.GetProvince.GetNomProvinceParId(succursale.IdProvince).ToUpper();
-                    text3 = text3 + " " + succursale.CodePostal.ToUpper();
+                    ligneLivraison2 = succursale.adresse.ToUpper() + " " + succursale.Ville;
+                    ligneLivraison3 = succursale.GetTelephonePrincipal().ToUpper();
+                    ligneLivraison2 = ligneLivraison2 + ", " + Singleton.GetInstance.GetDatabase.GetProvince.GetNomProvinceParId(succursale.IdProvince).ToUpper();
+                    ligneLivraison2 = ligneLivraison2 + " " + succursale.CodePostal.ToUpper();
                 }
             }
             else
             {
                 // A stored delivery address is printed as its three lines as saved, with no case
                 // change.
-                text2 = adresseLivraison.AdresseLivraison1;
-                text3 = adresseLivraison.AdresseLivraison2;
-                text4 = adresseLivraison.AdresseLivraison3;
+                ligneLivraison1 = adresseLivraison.AdresseLivraison1;
+                ligneLivraison2 = adresseLivraison.AdresseLivraison2;
+                ligneLivraison3 = adresseLivraison.AdresseLivraison3;
             }
             graphics.DrawString("EXPÉDIÉ À/SHIPPED TO :", font, brush, new Rectangle(420, 155, 240, font.Height));
             // For warehouse pickup and carrier delivery, the shipping mode text replaces the
@@ -328,9 +325,9 @@ namespace RENSATIX
             }
             else
             {
-                graphics.DrawString(text2, font, brush, new Rectangle(440, 160 + font.Height, 400, font.Height));
-                graphics.DrawString(text3, font, brush, new Rectangle(440, 160 + font.Height * 2, 400, font.Height * 2));
-                graphics.DrawString(text4, font, brush, new Rectangle(440, 160 + font.Height * 4, 240, font.Height));
+                graphics.DrawString(ligneLivraison1, font, brush, new Rectangle(440, 160 + font.Height, 400, font.Height));
+                graphics.DrawString(ligneLivraison2, font, brush, new Rectangle(440, 160 + font.Height * 2, 400, font.Height * 2));
+                graphics.DrawString(ligneLivraison3, font, brush, new Rectangle(440, 160 + font.Height * 4, 240, font.Height));
             }
             if (!string.IsNullOrWhiteSpace(this.commande.CommentaireExpedition))
             {
