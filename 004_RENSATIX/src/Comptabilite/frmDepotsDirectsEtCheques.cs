@@ -1113,18 +1113,18 @@ public class frmDepotsDirectsEtCheques : QRibbonForm
 
                 Clipboard.SetText(fileName);
 
-                string str1;
+                string message;
                 if (Langue.IsAnglais())
-                    str1 =
+                    message =
                         $"Your file has been successfully generated and is accessible from clipboard or this location : {fileName}. All you have to do is send it using your financial institution's web portal.";
                 else
-                    str1 =
+                    message =
                         $"Votre fichier a été généré avec succès et est accessible à partir du presse-papiers ou de cette emplacement : {fileName} . Il ne vous reste plus qu'à l'envoyer à l'aide du portail web de votre institution financière.";
 
-                string str2;
-                if (Langue.IsAnglais()) str2 = "Successful operation";
-                else str2 = "Opération réussie";
-                MessageBox.Show(str1, str2);
+                string titre;
+                if (Langue.IsAnglais()) titre = "Successful operation";
+                else titre = "Opération réussie";
+                MessageBox.Show(message, titre);
 
                 // Payments are grouped per supplier so each supplier gets one notice listing all
                 // of its payments in this batch.
@@ -1537,18 +1537,18 @@ public class frmDepotsDirectsEtCheques : QRibbonForm
             // which copies the file name.
             Clipboard.SetText(folder);
 
-            string str1;
+            string message;
             if (Langue.IsAnglais())
-                str1 =
+                message =
                     $"Your file has been successfully generated and is accessible from clipboard or this location : {folder}. All you have to do is send it using your financial institution's web portal.";
             else
-                str1 =
+                message =
                     $"Votre fichier a été généré avec succès et est accessible à partir du presse-papiers ou de cette emplacement : {folder} . Il ne vous reste plus qu'à l'envoyer à l'aide du portail web de votre institution financière.";
 
-            string str2;
-            if (Langue.IsAnglais()) str2 = "Successful operation";
-            else str2 = "Opération réussie";
-            MessageBox.Show(str1, str2);
+            string titre;
+            if (Langue.IsAnglais()) titre = "Successful operation";
+            else titre = "Opération réussie";
+            MessageBox.Show(message, titre);
 
             if (!string.IsNullOrWhiteSpace(compte.UrlTraitementEnLigne))
             {
@@ -1622,12 +1622,12 @@ public class frmDepotsDirectsEtCheques : QRibbonForm
             return;
         }
 
-        string str2;
+        string question;
         if (Langue.IsAnglais())
-            str2 = "Do you want to remove the selected payments from the list? This action does not delete payments.";
-        else str2 = "Désirez-vous retirer de la liste les paiements sélectionnés ? Cette action ne supprime pas les paiements.";
+            question = "Do you want to remove the selected payments from the list? This action does not delete payments.";
+        else question = "Désirez-vous retirer de la liste les paiements sélectionnés ? Cette action ne supprime pas les paiements.";
 
-        if (MessageBox.Show(str2, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.No))
+        if (MessageBox.Show(question, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.No))
             return;
 
         Cursor = Cursors.AppStarting;
