@@ -276,14 +276,14 @@ namespace RENSATIX
 			    using (Connexion connexion = new Connexion(true))
 			    {
 			      MySqlCommand mySqlCommande = connexion.MySqlCommande;
-			      // num stays 0 when the reference text is not a valid Int32 (format or overflow).
+			      // noReference stays 0 when the reference text is not a valid Int32 (format or overflow).
 			      // The search then runs as a non-reference search instead of failing.
-			      int num = 0;
+			      int noReference = 0;
 			      if (!string.IsNullOrWhiteSpace(this.txtNoRef.Text))
 			      {
 			        try
 			        {
-			          num = Convert.ToInt32(this.txtNoRef.Text.Trim());
+			          noReference = Convert.ToInt32(this.txtNoRef.Text.Trim());
 			        }
 			        catch (FormatException)
 			        {
@@ -302,10 +302,10 @@ namespace RENSATIX
 			      }
 			      // Both parameters carry the same number. @ref compares with the integer
 			      // reference, and @noFact compares with invoice number columns as text.
-			      if (num > 0)
+			      if (noReference > 0)
 			      {
-			        mySqlCommande.Parameters.Add("@ref", MySqlDbType.Int32).Value = num;
-			        mySqlCommande.Parameters.Add("@noFact", MySqlDbType.String).Value = num.ToString();
+			        mySqlCommande.Parameters.Add("@ref", MySqlDbType.Int32).Value = noReference;
+			        mySqlCommande.Parameters.Add("@noFact", MySqlDbType.String).Value = noReference.ToString();
 			      }
 			      // The values 1 to 4 are the type_transaction codes compared in the WHERE clause.
 			      // "Invoice" matches both code 3 and code 4.
@@ -360,12 +360,12 @@ namespace RENSATIX
 				// narrow the join condition, which acts as a filter because the join is inner.
 				// When a reference number is given, customer and salesperson are ignored so the
 				// lookup matches on the reference alone.
-				if (num <= 0 && !this.radNonTransfere.Checked && !string.IsNullOrWhiteSpace(this.txtNumeroClient.Text))
+				if (noReference <= 0 && !this.radNonTransfere.Checked && !string.IsNullOrWhiteSpace(this.txtNumeroClient.Text))
 				{
 					connexion.MySqlCommande.CommandText += "and c.numero = @client ";
 				}
 				connexion.MySqlCommande.CommandText += "join usager as u on u.id = t.idusager_vendeur ";
-				if (num <= 0 && !this.radNonTransfere.Checked && !string.IsNullOrWhiteSpace(this.txtVendeur.Text))
+				if (noReference <= 0 && !this.radNonTransfere.Checked && !string.IsNullOrWhiteSpace(this.txtVendeur.Text))
 				{
 					connexion.MySqlCommande.CommandText += "and (u.nomusager = @vendeur or u.novendeur = @vendeur) ";
 				}
@@ -389,10 +389,10 @@ namespace RENSATIX
 					connexion.MySqlCommande.CommandText += "left join transactions_facture as f on f.idtransactions_facture = (select max(ff.idtransactions_facture) from transactions_facture as ff where ff.idtransaction = t.idtransactions) ";
 					connexion.MySqlCommande.CommandText += "where 1 = 1 ";
 				}
-				// @ref and @noFact are added above only when num > 0. A reference search therefore
+				// @ref and @noFact are added above only when noReference > 0. A reference search therefore
 				// ignores dates, type and delivery filters. It matches the transaction reference,
 				// the latest invoice number or the transaction's invoice field.
-				if (num > 0)
+				if (noReference > 0)
 				{
 					connexion.MySqlCommande.CommandText += "and (t.reference = @ref or f.numero = @noFact or t.facture = @noFact) ";
 				}
@@ -430,14 +430,13 @@ namespace RENSATIX
 						if (str.Contains(@"'"))
 							str = str.Replace('\'', ' ');
 						string[] strArrays = str.Trim().Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
-						for (int i = 0; i < (int)strArrays.Length; i++)
+						for (int i = 0; i < strArrays.Length; i++)
 						{
-							string str1 = strArrays[i];
-							mySqlCommande.Parameters.Add(string.Concat("@livreA", i.ToString()), MySqlDbType.String).Value = string.Concat("%", str1, "%");
+							mySqlCommande.Parameters.Add(string.Concat("@livreA", i.ToString()), MySqlDbType.String).Value = string.Concat("%", strArrays[i], "%");
 							connexion.MySqlCommande.CommandText = string.Concat(connexion.MySqlCommande.CommandText, "and concat(ifnull(expedie_a1, ''), ' ', ifnull(expedie_a2, ''), ' ', ifnull(expedie_a3, ''), ' ', ifnull(expedie_a4, '')) like @livreA", i.ToString(), " ");
 						}
 						connexion.MySqlCommande.CommandText += ") or (1=1 ";
-						for (int i = 0; i < (int)strArrays.Length; i++)
+						for (int i = 0; i < strArrays.Length; i++)
 						{
 							connexion.MySqlCommande.CommandText = string.Concat(connexion.MySqlCommande.CommandText, "and t.commande_client like @livreA", i.ToString(), " ");
 						}
@@ -452,7 +451,7 @@ namespace RENSATIX
 				mySqlCommande.Connection.Open();
 				MySqlDataReader mySqlDataReader = mySqlCommande.ExecuteReader();
 
-				List<RENSATIX.Entites.Transaction> list = new List<RENSATIX.Entites.Transaction>();
+				List<RENSATIX.Entites.Transaction> transactions = new List<RENSATIX.Entites.Transaction>();
 			    while (mySqlDataReader.Read())
 			    {
 			      int? nullable = null;
@@ -475,10 +474,10 @@ namespace RENSATIX
 			        }
 			        else
 			        {
-			          string str2 = null;
+			          string noFacture = null;
 			          if (!mySqlDataReader.IsDBNull(3))
 			          {
-			            str2 = mySqlDataReader.GetString(3);
+			            noFacture = mySqlDataReader.GetString(3);
 			          }
 			          DateTime? nullable4 = null;
 			          if (!mySqlDataReader.IsDBNull(4))
@@ -490,25 +489,25 @@ namespace RENSATIX
 			          {
 			            nullable9 = new decimal?(mySqlDataReader.GetDecimal(7));
 			          }
-			          string str3 = null;
+			          string livreA = null;
 			          if (!mySqlDataReader.IsDBNull(9))
 			          {
-			            str3 = mySqlDataReader.GetString(9);
+			            livreA = mySqlDataReader.GetString(9);
 			          }
-			          string str4 = null;
+			          string noAcomba = null;
 			          if (!mySqlDataReader.IsDBNull(11))
 			          {
-			            str4 = mySqlDataReader.GetString(11);
+			            noAcomba = mySqlDataReader.GetString(11);
 			          }
-			          bool flag = false;
+			          bool inscritGL = false;
 			          if (!mySqlDataReader.IsDBNull(13))
 			          {
-			            flag = Convert.ToBoolean(mySqlDataReader.GetInt16(13));
+			            inscritGL = Convert.ToBoolean(mySqlDataReader.GetInt16(13));
 			          }
 			          // Column 8 falls back to 6 for service calls with no transaction. Columns 0,
 			          // 1, 2, 5, 6, 10, 12 and 19 are read without null checks, so the query
 			          // must never return null there.
-			          RENSATIX.Entites.Transaction transaction = new RENSATIX.Entites.Transaction(mySqlDataReader.GetInt32(0), mySqlDataReader.GetInt32(1), mySqlDataReader.GetDateTime(2), str2, nullable4, mySqlDataReader.GetString(5), mySqlDataReader.GetString(6), nullable9, (RENSATIX.Entites.Transaction.TypeDeTransaction)mySqlDataReader.GetInt16(8), str3, mySqlDataReader.GetInt32(10), str4, (RENSATIX.Entites.Transaction.TypeRecherche)mySqlDataReader.GetInt16(12), flag, nullable)
+			          RENSATIX.Entites.Transaction transaction = new RENSATIX.Entites.Transaction(mySqlDataReader.GetInt32(0), mySqlDataReader.GetInt32(1), mySqlDataReader.GetDateTime(2), noFacture, nullable4, mySqlDataReader.GetString(5), mySqlDataReader.GetString(6), nullable9, (RENSATIX.Entites.Transaction.TypeDeTransaction)mySqlDataReader.GetInt16(8), livreA, mySqlDataReader.GetInt32(10), noAcomba, (RENSATIX.Entites.Transaction.TypeRecherche)mySqlDataReader.GetInt16(12), inscritGL, nullable)
 			          {
 			            DateRequise = (!mySqlDataReader.IsDBNull(15) ? new DateTime?(mySqlDataReader.GetDateTime(15)) : null),
 			            Avisera = !mySqlDataReader.IsDBNull(16) && Convert.ToBoolean(mySqlDataReader.GetInt16(16))
@@ -523,7 +522,7 @@ namespace RENSATIX
 			          }
 
 			          transaction.IdClient = mySqlDataReader.GetInt32(19);
-			          list.Add(transaction);
+			          transactions.Add(transaction);
 			        }
 			      }
 			    }
@@ -532,7 +531,7 @@ namespace RENSATIX
 			    // requires a PIN from a user with the billing or direct-invoice permission, and
 			    // that user becomes Auth.Usager. Any other outcome shows the list. The reader is
 			    // disposed first because the command is reused.
-			    if (num > 0 && list.Count == 1)
+			    if (noReference > 0 && transactions.Count == 1)
 			    {
 			      mySqlCommande.Connection.Close();
 			      mySqlCommande.Parameters.Clear();
@@ -544,22 +543,22 @@ namespace RENSATIX
 			      }
 			      if (!frmSaisirNip.UsagerSelectionne.Permissions.Facturation && !frmSaisirNip.UsagerSelectionne.Permissions.FactureDirecte)
 			      {
-			        string str5;
+			        string message;
 			        if (!Langue.IsAnglais())
 			        {
-			          str5 = "Accès refusé";
+			          message = "Accès refusé";
 			        }
 			        else
 			        {
-			          str5 = "Access denied";
+			          message = "Access denied";
 			        }
-			        MessageBox.Show(str5, "Attention");
+			        MessageBox.Show(message, "Attention");
 			        return;
 			      }
 			      Auth.Usager = frmSaisirNip.UsagerSelectionne;
 			      this.pnlTransaction.Visible = false;
 			      this.frmLstTransac.Hide();
-			      frmTransaction2 frmTransaction2 = new frmTransaction2(list[0].IdTransaction)
+			      frmTransaction2 frmTransaction2 = new frmTransaction2(transactions[0].IdTransaction)
 			      {
 			        MdiParent = this
 			      };
@@ -572,7 +571,7 @@ namespace RENSATIX
 			      List<RENSATIX.Comptabilite.Client.Exemption> lstExemption = RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetClient.GetLstExemption(mySqlCommande);
 			      mySqlCommande.Connection.Close();
 			      mySqlCommande.Parameters.Clear();
-			      this.frmLstTransac.ConstruireTableau(list, lstExemption);
+			      this.frmLstTransac.ConstruireTableau(transactions, lstExemption);
 			      this.frmLstTransac.Show();
 			      this.frmLstTransac.BringToFront();
 			    }
