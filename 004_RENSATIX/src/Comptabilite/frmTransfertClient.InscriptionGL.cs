@@ -104,11 +104,11 @@ namespace RENSATIX.Comptabilite
             // first MoveNext, so later inserts do not change the groups. The inserted lines carry
             // the same IdRecevable as the group (or the default one), so headers and totals from
             // earlier groups are not picked up by the TypeLigne.detail filters.
-            using (IEnumerator<IGrouping<int, Paiement>> enumerator = lstPaiements.GroupBy(p => p.IdRecevable).GetEnumerator())
+            using (IEnumerator<IGrouping<int, Paiement>> groupesRecevable = lstPaiements.GroupBy(p => p.IdRecevable).GetEnumerator())
             {
-                while (enumerator.MoveNext())
+                while (groupesRecevable.MoveNext())
                 {
-                    IGrouping<int, Paiement> pair = enumerator.Current;
+                    IGrouping<int, Paiement> pair = groupesRecevable.Current;
                     // Captured before any insert, so the header lands at the position of the
                     // group's first line. Groups follow first-appearance order, and each later
                     // group's lines are found again with IndexOf after the earlier inserts have
@@ -240,17 +240,17 @@ namespace RENSATIX.Comptabilite
         private void AjouterTotauxPaiementParJour()
         {
             IEnumerable<IGrouping<int, Paiement>> groupings = lstPaiements.GroupBy(p => p.IdRecevable);
-            using (IEnumerator<IGrouping<int, Paiement>> enumerator1 = groupings.GetEnumerator())
+            using (IEnumerator<IGrouping<int, Paiement>> groupesRecevable = groupings.GetEnumerator())
             {
-                while (enumerator1.MoveNext())
+                while (groupesRecevable.MoveNext())
                 {
-                    IGrouping<int, Paiement> rec = enumerator1.Current;
+                    IGrouping<int, Paiement> rec = groupesRecevable.Current;
                     IEnumerable<IGrouping<DateTime, Paiement>> source1 = rec.GroupBy(p => p.DatePaye.Date);
-                    using (IEnumerator<IGrouping<DateTime, Paiement>> enumerator2 = source1.GetEnumerator())
+                    using (IEnumerator<IGrouping<DateTime, Paiement>> groupesJour = source1.GetEnumerator())
                     {
-                        while (enumerator2.MoveNext())
+                        while (groupesJour.MoveNext())
                         {
-                            IGrouping<DateTime, Paiement> pair = enumerator2.Current;
+                            IGrouping<DateTime, Paiement> pair = groupesJour.Current;
                             // Taken from the day group's first line after earlier inserts, so it
                             // always points to the current position.
                             int index1 = lstPaiements.IndexOf(pair.ToList()[0]);
@@ -334,11 +334,11 @@ namespace RENSATIX.Comptabilite
                             // Built from the snapshot, so the header and totals inserted above
                             // never show up as a payment method.
                             IEnumerable<IGrouping<int, Paiement>> source2 = pair.ToList().GroupBy(p => p.IdModePaiement);
-                            using (IEnumerator<IGrouping<int, Paiement>> enumerator3 = source2.GetEnumerator())
+                            using (IEnumerator<IGrouping<int, Paiement>> groupesModePaiement = source2.GetEnumerator())
                             {
-                                while (enumerator3.MoveNext())
+                                while (groupesModePaiement.MoveNext())
                                 {
-                                    IGrouping<int, Paiement> mp = enumerator3.Current;
+                                    IGrouping<int, Paiement> mp = groupesModePaiement.Current;
                                     ++index2;
                                     Paiement paiement2 = new Paiement();
                                     paiement2.Montant = 0.0m;
