@@ -32,30 +32,30 @@ namespace RENSATIX
                     {
                         // Group titles get letters from their Ordre, counted from 64 so that Ordre
                         // 1 gives 'A' (65) and Ordre 26 gives 'Z' (90).
-                        int num = 64;
-                        num += detail.Ordre;
+                        int codeLettre = 64;
+                        codeLettre += detail.Ordre;
                         // Above 115 (Ordre 52 and up) the letter is tripled after taking 52 off:
                         // Ordre 53 gives 117 - 52 = 65, so "AAA".
-                        if (num > 115)
+                        if (codeLettre > 115)
                         {
-                            num -= 52;
-                            string value = Convert.ToChar(num).ToString();
-                            value += Convert.ToChar(num);
-                            value += Convert.ToChar(num);
+                            codeLettre -= 52;
+                            string value = Convert.ToChar(codeLettre).ToString();
+                            value += Convert.ToChar(codeLettre);
+                            value += Convert.ToChar(codeLettre);
                             e.Value = value;
                         }
-                        else if (num > 90)
+                        else if (codeLettre > 90)
                         {
-                            num -= 26;
-                            string value = Convert.ToChar(num).ToString();
-                            value += Convert.ToChar(num);
+                            codeLettre -= 26;
+                            string value = Convert.ToChar(codeLettre).ToString();
+                            value += Convert.ToChar(codeLettre);
                             e.Value = value;
                         }
                         else
                         {
                             // With Ordre 0 or below, the value is '@' or a character below it,
                             // because nothing here checks the lower bound.
-                            e.Value = Convert.ToChar(num);
+                            e.Value = Convert.ToChar(codeLettre);
                         }
                     }
                     break;
@@ -91,50 +91,50 @@ namespace RENSATIX
                     }
                     else if (detail.TypeLigne == Transaction.Detail.TypeDeLigne.note)
                     {
-                        string text = detail.Description;
+                        string description = detail.Description;
                         // Order status and shipping date are added to notes only when a
                         // distributor or distributed-catalogue module is on and the document is
                         // not an invoice, a direct invoice or a cancelled one. The same condition
                         // in CellFormatting shades these notes, so the two must stay in step.
                         if ((Singleton.GetInstance.GetModuleDistributeurActif || Singleton.GetInstance.GetModuleCatalogueDistribueActif) && transactionEnCours != null && typeEnCours != Transaction.TypeDeTransaction.facture && typeEnCours != Transaction.TypeDeTransaction.factureDirecte && typeEnCours != Transaction.TypeDeTransaction.annule)
                         {
-                            if (string.IsNullOrWhiteSpace(text))
+                            if (string.IsNullOrWhiteSpace(description))
                             {
-                                text = string.Empty;
+                                description = string.Empty;
                             }
                             if (detail.StatutDeLaCommande.HasValue)
                             {
-                                if (!string.IsNullOrWhiteSpace(text))
+                                if (!string.IsNullOrWhiteSpace(description))
                                 {
-                                    text += Environment.NewLine;
+                                    description += Environment.NewLine;
                                 }
-                                text += Transaction.Detail.StatutCommandeToString(detail.StatutDeLaCommande.Value, Langue.IsAnglais());
+                                description += Transaction.Detail.StatutCommandeToString(detail.StatutDeLaCommande.Value, Langue.IsAnglais());
                                 // The shipping date is not shown when the status is avisera, even
                                 // if a date is stored.
                                 if (detail.DateExpedition.HasValue && detail.StatutDeLaCommande.Value != Transaction.Detail.StatutCommande.avisera)
                                 {
                                     // Note the trailing space after the closing bracket. It is
                                     // part of the shown text.
-                                    text = text + " (" + detail.DateExpedition.Value.ToShortDateString() + ") ";
+                                    description = description + " (" + detail.DateExpedition.Value.ToShortDateString() + ") ";
                                 }
                             }
                             else if (detail.DateExpedition.HasValue)
                             {
-                                if (!string.IsNullOrWhiteSpace(text))
+                                if (!string.IsNullOrWhiteSpace(description))
                                 {
-                                    text += Environment.NewLine;
+                                    description += Environment.NewLine;
                                 }
                                 if (Langue.IsAnglais())
                                 {
-                                    text = text + "SHIPPING DATE: " + detail.DateExpedition.Value.ToShortDateString();
+                                    description = description + "SHIPPING DATE: " + detail.DateExpedition.Value.ToShortDateString();
                                 }
                                 else
                                 {
-                                    text = text + "DATE D'EXPÉDITION: " + detail.DateExpedition.Value.ToShortDateString();
+                                    description = description + "DATE D'EXPÉDITION: " + detail.DateExpedition.Value.ToShortDateString();
                                 }
                             }
                         }
-                        e.Value = text;
+                        e.Value = description;
                     }
                     else
                     {
@@ -479,18 +479,18 @@ namespace RENSATIX
             {
                 // Otherwise the blank line takes the current row's number (at least 1), and every
                 // following top-level line is moved down by one.
-                int num = lstDetail[dgvDetail.CurrentCell.RowIndex].Ligne;
-                if (num <= 0)
+                int noLigne = lstDetail[dgvDetail.CurrentCell.RowIndex].Ligne;
+                if (noLigne <= 0)
                 {
-                    num = 1;
+                    noLigne = 1;
                 }
-                detail = new Transaction.Detail(0, transactionEnCours.IdTransaction, null, num);
-                int num2 = dgvDetail.CurrentCell.RowIndex;
+                detail = new Transaction.Detail(0, transactionEnCours.IdTransaction, null, noLigne);
+                int indexDebut = dgvDetail.CurrentCell.RowIndex;
                 // If the current row is not a detail or set line (a note or title, for example),
                 // renumbering starts from the row above, unless the current row is the first one.
-                if (lstDetail[num2].TypeLigne != Transaction.Detail.TypeDeLigne.detail && lstDetail[num2].TypeLigne != Transaction.Detail.TypeDeLigne.ensemble && num2 > 0)
+                if (lstDetail[indexDebut].TypeLigne != Transaction.Detail.TypeDeLigne.detail && lstDetail[indexDebut].TypeLigne != Transaction.Detail.TypeDeLigne.ensemble && indexDebut > 0)
                 {
-                    num2--;
+                    indexDebut--;
                 }
                 base.Cursor = Cursors.AppStarting;
                 // The return-adjustment line can be held outside lstDetail. It is put back in its
@@ -504,13 +504,13 @@ namespace RENSATIX
                     {
                         lstDetail.Add(dtlCodeAjustementRetour);
                     }
-                    else if (lstDetail.IndexOf(detail2) > num2)
+                    else if (lstDetail.IndexOf(detail2) > indexDebut)
                     {
                         lstDetail.Insert(lstDetail.IndexOf(detail2), dtlCodeAjustementRetour);
                         int lg = lstDetail.IndexOf(dtlCodeAjustementRetour);
-                        if (lg >= 0 && lg <= num2)
+                        if (lg >= 0 && lg <= indexDebut)
                         {
-                            num2++;
+                            indexDebut++;
                         }
                     }
                 }
@@ -521,25 +521,25 @@ namespace RENSATIX
                     Transaction.Detail detail3 = lstDetail.Find((Transaction.Detail d) => d.TypeLigne == Transaction.Detail.TypeDeLigne.ensemble && d.IdTransactionEnsemble == lstDetail[dgvDetail.CurrentCell.RowIndex].IdTransactionEnsemble);
                     if (detail3 != null)
                     {
-                        num2 = lstDetail.IndexOf(detail3);
+                        indexDebut = lstDetail.IndexOf(detail3);
                     }
                 }
                 // Only top-level lines are renumbered: set headers through their set, plain
                 // details directly. Each one gets the next number after the blank line.
-                foreach (Transaction.Detail item in lstDetail.GetRange(num2, lstDetail.Count - num2))
+                foreach (Transaction.Detail item in lstDetail.GetRange(indexDebut, lstDetail.Count - indexDebut))
                 {
                     if (((item.TypeLigne != Transaction.Detail.TypeDeLigne.detail && item.TypeLigne != Transaction.Detail.TypeDeLigne.ensemble) || (item.TypeLigne == Transaction.Detail.TypeDeLigne.detail && item.IdTransactionEnsemble.HasValue)))
                     {
                         continue;
                     }
-                    num++;
+                    noLigne++;
                     if (item.TypeLigne == Transaction.Detail.TypeDeLigne.ensemble && item.IdTransactionEnsemble.HasValue)
                     {
-                        item.UpdateLigneTransactionEnsemble2(connexion.MySqlCommande, num);
+                        item.UpdateLigneTransactionEnsemble2(connexion.MySqlCommande, noLigne);
                     }
                     else
                     {
-                        item.UpdateLigne2(connexion.MySqlCommande, num);
+                        item.UpdateLigne2(connexion.MySqlCommande, noLigne);
                     }
                 }
             }
