@@ -288,7 +288,7 @@ namespace RENSATIX
 
                                     // Drops the milliseconds: a time of 10:15:30.742 is stored as
                                     // 10:15:30, the same precision the duplicate check uses.
-                                    DateTime str1 = new DateTime(date.Year, date.Month, date.Day, date.Hour, date.Minute, date.Second);
+                                    DateTime dateSoumission = new DateTime(date.Year, date.Month, date.Day, date.Hour, date.Minute, date.Second);
 
                                     var sujets = mail.Subject;
 
@@ -300,7 +300,7 @@ namespace RENSATIX
                                     body = string.IsNullOrWhiteSpace(body) ? body : System.Text.RegularExpressions.Regex.Replace(body, @"[\p{C}]|[\p{So}]|[\u20E3]", string.Empty);
                                     sujets = string.IsNullOrWhiteSpace(sujets) ? sujets : System.Text.RegularExpressions.Regex.Replace(sujets, @"[\p{C}]|[\p{So}]|[\u20E3]", string.Empty);
 
-                                    var courriel = new VmHistoriqueCourriel(0, redeMail.SenderName, !string.IsNullOrWhiteSpace(sujets) ? sujets : "", string.IsNullOrWhiteSpace(texteCourriel) ? "" : texteCourriel, redeMail.Attachments.Count == 0 ? false : true, date, senderAddress, false, hasNoneTxt, !string.IsNullOrWhiteSpace(body) ? body : "", destinataires, Parametre.PlatformeCourriel.outlook365, str1, destinataireSecondaire, contactsCC);
+                                    var courriel = new VmHistoriqueCourriel(0, redeMail.SenderName, !string.IsNullOrWhiteSpace(sujets) ? sujets : "", string.IsNullOrWhiteSpace(texteCourriel) ? "" : texteCourriel, redeMail.Attachments.Count == 0 ? false : true, date, senderAddress, false, hasNoneTxt, !string.IsNullOrWhiteSpace(body) ? body : "", destinataires, Parametre.PlatformeCourriel.outlook365, dateSoumission, destinataireSecondaire, contactsCC);
 
                                     // The attachments are inserted one by one after the mail row.
                                     // This flag is left false here and is not changed in this
@@ -548,7 +548,7 @@ namespace RENSATIX
                                         continue;
                                     }
 
-                                    DateTime str1 = new DateTime(date.Year, date.Month, date.Day, date.Hour, date.Minute, date.Second);
+                                    DateTime dateSoumission = new DateTime(date.Year, date.Month, date.Day, date.Hour, date.Minute, date.Second);
 
                                     var sujets = mail.Subject;
 
@@ -557,7 +557,7 @@ namespace RENSATIX
                                     body = string.IsNullOrWhiteSpace(body) ? body : System.Text.RegularExpressions.Regex.Replace(body, @"[\p{C}]|[\p{So}]|[\u20E3]", string.Empty);
                                     sujets = string.IsNullOrWhiteSpace(sujets) ? sujets : System.Text.RegularExpressions.Regex.Replace(sujets, @"[\p{C}]|[\p{So}]|[\u20E3]", string.Empty);
 
-                                    var courriel = new VmHistoriqueCourriel(0, redeMail.SenderName, !string.IsNullOrWhiteSpace(sujets) ? sujets : "", string.IsNullOrWhiteSpace(texteCourriel) ? "" : texteCourriel, redeMail.Attachments.Count == 0 ? false : true, date, senderAddress, false, hasNoneTxt, !string.IsNullOrWhiteSpace(body) ? body : "", destinataires, Parametre.PlatformeCourriel.outlook365, str1, destinataireSecondaire, contactsCC);
+                                    var courriel = new VmHistoriqueCourriel(0, redeMail.SenderName, !string.IsNullOrWhiteSpace(sujets) ? sujets : "", string.IsNullOrWhiteSpace(texteCourriel) ? "" : texteCourriel, redeMail.Attachments.Count == 0 ? false : true, date, senderAddress, false, hasNoneTxt, !string.IsNullOrWhiteSpace(body) ? body : "", destinataires, Parametre.PlatformeCourriel.outlook365, dateSoumission, destinataireSecondaire, contactsCC);
 
                                     courriel.PJ_enregistre = false;
 

@@ -28,7 +28,7 @@ namespace RENSATIX.CRM
             this.contacts.Columns.Add("Type");
             this.contacts.Columns.Add("Courriel");
             List<Contact> lstContactsAll = Singleton.GetInstance.GetDatabase.GetClient.GetLstContactsAll();
-            List<RENSATIX.Comptabilite.Fournisseur.Contact> list2 = Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstContactsAll();
+            List<RENSATIX.Comptabilite.Fournisseur.Contact> lstContactsFournisseur = Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstContactsAll();
             List<Client> lstClientPourRdv = Singleton.GetInstance.GetDatabase.GetClient.GetLstClientPourRdv();
             List<Usager> listeUsagersActifsSansEquipeEtModele = Singleton.GetInstance.GetDatabase.GetUsager.GetListeUsagersActifsSansEquipeEtModele();
             foreach (Contact contact in lstContactsAll)
@@ -36,7 +36,7 @@ namespace RENSATIX.CRM
                 column.Add(contact.Nom);
                 this.contacts.Rows.Add(new object[] { contact.IdContact, contact.Nom, "Client", contact.Courriel });
             }
-            foreach (RENSATIX.Comptabilite.Fournisseur.Contact contact2 in list2)
+            foreach (RENSATIX.Comptabilite.Fournisseur.Contact contact2 in lstContactsFournisseur)
             {
                 // A supplier contact shows its display name when one is set, otherwise its plain
                 // name. The table uses the same rule so name lookups find the supplier row.
@@ -72,7 +72,7 @@ namespace RENSATIX.CRM
             this.contacts.Columns.Add("Type");
             this.contacts.Columns.Add("Courriel");
             List<Contact> lstContactsAll = Singleton.GetInstance.GetDatabase.GetClient.GetLstContactsAll();
-            List<RENSATIX.Comptabilite.Fournisseur.Contact> list2 = Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstContactsAll();
+            List<RENSATIX.Comptabilite.Fournisseur.Contact> lstContactsFournisseur = Singleton.GetInstance.GetDatabase.GetFournisseur.GetLstContactsAll();
             List<Client> lstClientPourRdv = Singleton.GetInstance.GetDatabase.GetClient.GetLstClientPourRdv();
             List<Usager> listeUsagersActifsSansEquipeEtModele = Singleton.GetInstance.GetDatabase.GetUsager.GetListeUsagersActifsSansEquipeEtModele();
             foreach (Contact contact in lstContactsAll)
@@ -80,7 +80,7 @@ namespace RENSATIX.CRM
                 column.Add(contact.Courriel);
                 this.contacts.Rows.Add(new object[] { contact.IdContact, contact.Nom, "Client", contact.Courriel });
             }
-            foreach (RENSATIX.Comptabilite.Fournisseur.Contact contact2 in list2)
+            foreach (RENSATIX.Comptabilite.Fournisseur.Contact contact2 in lstContactsFournisseur)
             {
                 column.Add(contact2.Courriel);
                 this.contacts.Rows.Add(new object[] { contact2.IdContact, string.IsNullOrWhiteSpace(contact2.NomAffichage) ? contact2.Nom : contact2.NomAffichage, "Fournisseur", contact2.Courriel });
