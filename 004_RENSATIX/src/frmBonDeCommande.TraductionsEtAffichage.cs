@@ -169,16 +169,16 @@ namespace RENSATIX
 		{
 			if (!fournisseur.Actif)
 			{
-				string text;
+				string message;
 				if (Langue.IsAnglais())
 				{
-					text = "This vendor is inactive";
+					message = "This vendor is inactive";
 				}
 				else
 				{
-					text = "Ce fournisseur est inactif";
+					message = "Ce fournisseur est inactif";
 				}
-				MessageBox.Show(text, "Attention");
+				MessageBox.Show(message, "Attention");
 				txtFournisseur.ResetText();
 				ViderFournisseur();
 			}
@@ -225,16 +225,16 @@ namespace RENSATIX
 		{
 			if (!fournisseur.Actif)
 			{
-				string text;
+				string message;
 				if (Langue.IsAnglais())
 				{
-					text = "This vendor is inactive";
+					message = "This vendor is inactive";
 				}
 				else
 				{
-					text = "Ce fournisseur est inactif";
+					message = "Ce fournisseur est inactif";
 				}
-				MessageBox.Show(text, "Attention");
+				MessageBox.Show(message, "Attention");
 				txtFournisseur.ResetText();
 				ViderFournisseur();
 			}
@@ -397,20 +397,20 @@ namespace RENSATIX
 		/// </summary>
 		private decimal CalculerTotal()
 		{
-			decimal num = Methodes.champDecimal(txtSousTotal.Text.Trim());
-			decimal num2 = Methodes.champDecimal(txtFraisFixe.Text.Trim());
-			decimal num3 = Methodes.champDecimal(txtTotalTaxe1.Text.Trim());
-			decimal num4 = Methodes.champDecimal(txtTotalTaxe2.Text.Trim());
-			return num + num2 + num3 + num4;
+			decimal sousTotal = Methodes.champDecimal(txtSousTotal.Text.Trim());
+			decimal fraisFixe = Methodes.champDecimal(txtFraisFixe.Text.Trim());
+			decimal taxe1 = Methodes.champDecimal(txtTotalTaxe1.Text.Trim());
+			decimal taxe2 = Methodes.champDecimal(txtTotalTaxe2.Text.Trim());
+			return sousTotal + fraisFixe + taxe1 + taxe2;
 		}
 
 		private void AfficherCommande(Entites.CommandeFournisseur comm, List<Entites.Transaction.Detail> lstDetailTr = null)
 		{
 			Entites.Parametre.Comptabilite comptabilite = new Entites.Parametre.Comptabilite();
-			bool flag = false;
+			bool estDeviseEtrangere = false;
 			if (comm.IdDevise != comptabilite.IdDeviseDefaut)
 			{
-				flag = true;
+				estDeviseEtrangere = true;
 			}
 			Entites.Transaction transac = null;
 			// A positive reference means the order is tied to a transaction; the transaction's
@@ -422,16 +422,16 @@ namespace RENSATIX
 				// The amount is formatted with the current culture's currency format, so the
 				// symbol shown follows the machine culture rather than the order's currency.
 				decimal totalPayeParTransac = Singleton.GetInstance.GetDatabase.GetPaiementClient.GetTotalPayeParTransac(transac.IdTransaction);
-				string text;
+				string texteDepot;
 				if (Langue.IsAnglais())
 				{
-					text = "This transaction includes " + totalPayeParTransac.ToString("C") + " deposit";
+					texteDepot = "This transaction includes " + totalPayeParTransac.ToString("C") + " deposit";
 				}
 				else
 				{
-					text = "Un dépôt de " + totalPayeParTransac.ToString("C") + " est inclus dans ce dossier";
+					texteDepot = "Un dépôt de " + totalPayeParTransac.ToString("C") + " est inclus dans ce dossier";
 				}
-				lblTransportNegocier.Text = text;
+				lblTransportNegocier.Text = texteDepot;
 			}
 			// Inactive users are included so that orders made by people no longer active still
 			// show their names.
@@ -530,7 +530,7 @@ namespace RENSATIX
 			}
 			// Orders in a currency other than the default switch the screen to foreign-currency
 			// mode before the totals are computed below.
-			if (flag)
+			if (estDeviseEtrangere)
 			{
 				deviseSelectionner = DeviseSelectionner.deviseEtrangere;
 				SwitchDevise(null, null);

@@ -24,14 +24,14 @@ namespace RENSATIX
                 // True means the new order is ascending. A column with no glyph or a descending
                 // glyph switches to ascending, and only an ascending column switches to
                 // descending. The first click on any column therefore always sorts ascending.
-                bool flag = false;
+                bool croissant = false;
                 if (dgvProdEnComm.Columns[e.ColumnIndex].HeaderCell.SortGlyphDirection == SortOrder.Ascending)
                 {
                     dgvProdEnComm.Columns[e.ColumnIndex].HeaderCell.SortGlyphDirection = SortOrder.Descending;
                 }
                 else
                 {
-                    flag = true;
+                    croissant = true;
                     dgvProdEnComm.Columns[e.ColumnIndex].HeaderCell.SortGlyphDirection = SortOrder.Ascending;
                 }
                 // Only the clicked column may show a sort arrow, so the arrows on every other
@@ -50,7 +50,7 @@ namespace RENSATIX
                 {
                     // Column 0 sorts on Numero alone with no tie-breakers.
                     case 0:
-                        if (flag)
+                        if (croissant)
                         {
                             lstProduitEnCommande = lstProduitEnCommande.OrderBy((EnCommande r) => r.Numero).ToList();
                         }
@@ -63,7 +63,7 @@ namespace RENSATIX
                     // the main key. This keeps rows of one order grouped and the result stable
                     // across repeated clicks.
                     case 1:
-                        if (flag)
+                        if (croissant)
                             lstProduitEnCommande = lstProduitEnCommande.OrderBy((EnCommande r) => r.CodeProd).ThenBy((EnCommande r) => r.GetIntNumero).ThenBy((EnCommande r) => r.IdCommande).ToList();
                         else
                             lstProduitEnCommande = lstProduitEnCommande.OrderByDescending((EnCommande r) => r.CodeProd).ThenByDescending((EnCommande r) => r.GetIntNumero).ThenByDescending((EnCommande r) => r.IdCommande).ToList();
@@ -73,31 +73,31 @@ namespace RENSATIX
                         // so the sort matches the text the user sees.
                         if (Langue.IsAnglais())
                         {
-                            if (flag)
+                            if (croissant)
                                 lstProduitEnCommande = lstProduitEnCommande.OrderBy((EnCommande r) => r.DescriptionAn).ThenBy((EnCommande r) => r.GetIntNumero).ThenBy((EnCommande r) => r.IdCommande).ToList(); else
                                 lstProduitEnCommande = lstProduitEnCommande.OrderByDescending((EnCommande r) => r.DescriptionAn).ThenByDescending((EnCommande r) => r.GetIntNumero).ThenByDescending((EnCommande r) => r.IdCommande).ToList();
                         }
                         else
                         {
-                            if (flag)
+                            if (croissant)
                                 lstProduitEnCommande = lstProduitEnCommande.OrderBy((EnCommande r) => r.Description).ThenBy((EnCommande r) => r.GetIntNumero).ThenBy((EnCommande r) => r.IdCommande).ToList(); else
                                 lstProduitEnCommande = lstProduitEnCommande.OrderByDescending((EnCommande r) => r.Description).ThenByDescending((EnCommande r) => r.GetIntNumero).ThenByDescending((EnCommande r) => r.IdCommande).ToList();
                         }
                         break;
                     case 3:
-                        if (flag)
+                        if (croissant)
                             lstProduitEnCommande = lstProduitEnCommande.OrderBy((EnCommande r) => r.Fournisseur).ThenBy((EnCommande r) => r.GetIntNumero).ThenBy((EnCommande r) => r.IdCommande).ToList();
                         else
                             lstProduitEnCommande = lstProduitEnCommande.OrderByDescending((EnCommande r) => r.Fournisseur).ThenByDescending((EnCommande r) => r.GetIntNumero).ThenByDescending((EnCommande r) => r.IdCommande).ToList();
                         break;
                     case 4:
-                        if (flag)
+                        if (croissant)
                             lstProduitEnCommande = lstProduitEnCommande.OrderBy((EnCommande r) => r.Statut).ThenBy((EnCommande r) => r.GetIntNumero).ThenBy((EnCommande r) => r.IdCommande).ToList();
                         else
                             lstProduitEnCommande = lstProduitEnCommande.OrderByDescending((EnCommande r) => r.Statut).ThenByDescending((EnCommande r) => r.GetIntNumero).ThenByDescending((EnCommande r) => r.IdCommande).ToList();
                         break;
                     case 5:
-                        if (flag)
+                        if (croissant)
                         {
                             lstProduitEnCommande = lstProduitEnCommande.OrderBy((EnCommande r) => r.ReferenceFourn).ThenBy((EnCommande r) => r.GetIntNumero).ThenBy((EnCommande r) => r.IdCommande).ToList();
                         }
@@ -107,7 +107,7 @@ namespace RENSATIX
                         }
                         break;
                     case 6:
-                        if (flag)
+                        if (croissant)
                         {
                             lstProduitEnCommande = lstProduitEnCommande.OrderBy((EnCommande r) => r.PrevuLe).ThenBy((EnCommande r) => r.GetIntNumero).ThenBy((EnCommande r) => r.IdCommande).ToList();
                         }
@@ -117,7 +117,7 @@ namespace RENSATIX
                         }
                         break;
                     case 7:
-                        if (flag)
+                        if (croissant)
                         {
                             lstProduitEnCommande = lstProduitEnCommande.OrderBy((EnCommande r) => r.Commande).ThenBy((EnCommande r) => r.GetIntNumero).ThenBy((EnCommande r) => r.IdCommande).ToList();
                         }
@@ -127,7 +127,7 @@ namespace RENSATIX
                         }
                         break;
                     case 8:
-                        if (flag)
+                        if (croissant)
                         {
                             lstProduitEnCommande = lstProduitEnCommande.OrderBy((EnCommande r) => r.Recu).ThenBy((EnCommande r) => r.GetIntNumero).ThenBy((EnCommande r) => r.IdCommande).ToList();
                         }
@@ -137,7 +137,7 @@ namespace RENSATIX
                         }
                         break;
                     case 9:
-                        if (flag)
+                        if (croissant)
                         {
                             lstProduitEnCommande = lstProduitEnCommande.OrderBy((EnCommande r) => r.ARecevoir).ThenBy((EnCommande r) => r.GetIntNumero).ThenBy((EnCommande r) => r.IdCommande).ToList();
                         }
@@ -147,7 +147,7 @@ namespace RENSATIX
                         }
                         break;
                     case 10:
-                        if (flag)
+                        if (croissant)
                         {
                             lstProduitEnCommande = lstProduitEnCommande.OrderBy((EnCommande r) => r.DateDeCommande).ThenBy((EnCommande r) => r.GetIntNumero).ThenBy((EnCommande r) => r.IdCommande).ToList();
                         }
@@ -157,7 +157,7 @@ namespace RENSATIX
                         }
                         break;
                     case 11:
-                        if (flag)
+                        if (croissant)
                         {
                             lstProduitEnCommande = lstProduitEnCommande.OrderBy((EnCommande r) => r.ModeLivraison).ThenBy((EnCommande r) => r.GetIntNumero).ThenBy((EnCommande r) => r.IdCommande).ToList();
                         }
@@ -252,12 +252,10 @@ namespace RENSATIX
                     if (commandeFournisseur.Confirme)
                     {
                         if (Langue.IsAnglais()) {
-                            string text1 ="This order is confirmed";
-                            System.Windows.Forms.MessageBox.Show(text1);
+                            System.Windows.Forms.MessageBox.Show("This order is confirmed");
                         }
                         else{
-                            string text2 ="Cette commande est confirmée";
-                            System.Windows.Forms.MessageBox.Show(text2);
+                            System.Windows.Forms.MessageBox.Show("Cette commande est confirmée");
                         }
 
                         
