@@ -25,20 +25,20 @@ namespace RENSATIX
             stringFormat.Alignment = StringAlignment.Center;
             StringFormat stringFormat2 = new StringFormat();
             stringFormat2.Alignment = StringAlignment.Far;
-            int num = font.Height * 11;
-            List<Categorie> list = new List<Categorie>();
+            int y = font.Height * 11;
+            List<Categorie> lstCategorie = new List<Categorie>();
             // An idCategorie of zero means every category. Any other value limits the report to
             // that one category.
             if (idCategorie == 0)
-                list = Categorie.GetListeCategorie();
+                lstCategorie = Categorie.GetListeCategorie();
             else
-                list.Add(Categorie.GetCategorieParId(idCategorie));
+                lstCategorie.Add(Categorie.GetCategorieParId(idCategorie));
             // The grand total is summed only once per print job, because this method runs again
             // for every page. Without the flag, each new page would add every category's total
             // again. The flag and totalTotal are fields, so they must be reset before a new print.
             if (!totalDejaCalcule)
             {
-                foreach (Categorie cat in list)
+                foreach (Categorie cat in lstCategorie)
                 {
                     if (!isProvisionTransport)
                         totalTotal += ImpRapport.AchatParCategorie.getAchatParCategorie(idSucc, idFournisseur, cat.id, dateDebut, dateFin, idProduit).Sum(x => x.total);
@@ -55,11 +55,11 @@ namespace RENSATIX
             // row shading in step.
             while (!ev.HasMorePages)
             {
-                if (compteur >= list.Count)
+                if (compteur >= lstCategorie.Count)
                 {
                     break;
                 }
-                Categorie categorie = list[compteur];
+                Categorie categorie = lstCategorie[compteur];
                 List<ImpRapport.AchatParCategorie> achatParCategorie = new List<ImpRapport.AchatParCategorie>();
                 achatParCategorie = ImpRapport.AchatParCategorie.getAchatParCategorie(idSucc, idFournisseur, categorie.id, dateDebut, dateFin, idProduit);
                 // Categories with no purchases are skipped, but compteur still moves forward, so
@@ -70,11 +70,11 @@ namespace RENSATIX
                     // gets a grey band.
                     if (compteur2 % 2 != 0)
                     {
-                        graphics.FillRectangle(backBrush, new Rectangle(75, num, 690, font.Height));
+                        graphics.FillRectangle(backBrush, new Rectangle(75, y, 690, font.Height));
                     }
                     if (achatParCategorie.Count != 0)
                     { 
-                        graphics.DrawString(categorie.Description.ToString(), font, solidBrush, new Rectangle(80, num, ev.PageBounds.Width, font.Height));
+                        graphics.DrawString(categorie.Description.ToString(), font, solidBrush, new Rectangle(80, y, ev.PageBounds.Width, font.Height));
                     }
                     decimal value = 0;
                     // The share of the grand total is guarded against a zero total. If every
@@ -88,28 +88,28 @@ namespace RENSATIX
                             value = achatParCategorie[0].provisionTransport / totalTotal * 100;
                     }
                     if (!isProvisionTransport)
-                        graphics.DrawString(achatParCategorie[0].total.ToString("C2"), font, solidBrush, new Rectangle(430, num, 200, font.Height), stringFormat2);
+                        graphics.DrawString(achatParCategorie[0].total.ToString("C2"), font, solidBrush, new Rectangle(430, y, 200, font.Height), stringFormat2);
                     else
-                        graphics.DrawString(achatParCategorie[0].provisionTransport.ToString("C2"), font, solidBrush, new Rectangle(430, num, 200, font.Height), stringFormat2);
-                    graphics.DrawString(value.ToString("F") + "%", font, solidBrush, new Rectangle(660, num, 100, font.Height), stringFormat2);
-                    num += font.Height;
+                        graphics.DrawString(achatParCategorie[0].provisionTransport.ToString("C2"), font, solidBrush, new Rectangle(430, y, 200, font.Height), stringFormat2);
+                    graphics.DrawString(value.ToString("F") + "%", font, solidBrush, new Rectangle(660, y, 100, font.Height), stringFormat2);
+                    y += font.Height;
                     compteur2++;
                 }
                 compteur++;
                 // The grand total is printed right after the last category, whether that category
                 // printed a row or not.
-                if (compteur == list.Count)
+                if (compteur == lstCategorie.Count)
                 {
-                    num += font.Height;
-                    graphics.DrawString("GRAND TOTAL: ", fontTotalGeneral, solidBrush, new Rectangle(80, num, 150, fontTotalGeneral.Height));
-                    graphics.DrawString(totalTotal.ToString("C2"), fontTotalGeneral, solidBrush, new Rectangle(330, num, 300, fontTotalGeneral.Height), stringFormat2);
+                    y += font.Height;
+                    graphics.DrawString("GRAND TOTAL: ", fontTotalGeneral, solidBrush, new Rectangle(80, y, 150, fontTotalGeneral.Height));
+                    graphics.DrawString(totalTotal.ToString("C2"), fontTotalGeneral, solidBrush, new Rectangle(330, y, 300, fontTotalGeneral.Height), stringFormat2);
                     // In this report the total row always shows 100%, without adding up the rows.
-                    graphics.DrawString(100.ToString("F") + "%", fontTotalGeneral, solidBrush, new Rectangle(660, num, 100, fontTotalGeneral.Height), stringFormat2);
+                    graphics.DrawString(100.ToString("F") + "%", fontTotalGeneral, solidBrush, new Rectangle(660, y, 100, fontTotalGeneral.Height), stringFormat2);
                 }
                 // A new page is asked for only when more categories remain. When the last category
                 // has just been printed, the grand total has already gone on this page and no
                 // blank page follows.
-                if (num >= basDePage && compteur < list.Count)
+                if (y >= basDePage && compteur < lstCategorie.Count)
                 {
                     ev.HasMorePages = true;
                 }
@@ -124,14 +124,14 @@ namespace RENSATIX
             SolidBrush solidBrush = new SolidBrush(Color.Black);
             int y = font.Height * 9;
             graphics.FillRectangle(new SolidBrush(Color.SteelBlue), new Rectangle(15, y - 10, 1050, font.Height + 20));
-            string[] array = new string[2]
+            string[] libellesPeriode = new string[2]
             {
             "PERIOD FROM ",
             " TO "
             };
             if (!Langue.IsAnglais())
             {
-                array = new string[2]
+                libellesPeriode = new string[2]
                 {
                   "PÉRIODE DU ",
                   " AU "
@@ -141,10 +141,10 @@ namespace RENSATIX
             string dateFormat = "MM/dd/yyyy";
             if (!Langue.IsAnglais())
                 dateFormat = "dd-MM-yyyy";
-            graphics.DrawString(array[0] + dateDebut.ToString(dateFormat) + array[1] + dateFin.ToString(dateFormat), font, solidBrush, new Rectangle(125, y + font.Height * 3, 250, font.Height + 10));
+            graphics.DrawString(libellesPeriode[0] + dateDebut.ToString(dateFormat) + libellesPeriode[1] + dateFin.ToString(dateFormat), font, solidBrush, new Rectangle(125, y + font.Height * 3, 250, font.Height + 10));
             // The right-hand heading shows the period one year earlier, using the same shift as
             // the detail rows.
-            graphics.DrawString(array[0] + dateDebut.AddYears(-1).ToString(dateFormat) + array[1] + dateFin.AddYears(-1).ToString(dateFormat), font, solidBrush, new Rectangle(715, y + font.Height * 3, 250, font.Height + 10));
+            graphics.DrawString(libellesPeriode[0] + dateDebut.AddYears(-1).ToString(dateFormat) + libellesPeriode[1] + dateFin.AddYears(-1).ToString(dateFormat), font, solidBrush, new Rectangle(715, y + font.Height * 3, 250, font.Height + 10));
             if (!Langue.IsAnglais())
                 graphics.DrawString("CATÉGORIE", font, new SolidBrush(Color.White), new Rectangle(50, y, 120, font.Height));
             else
@@ -188,19 +188,19 @@ namespace RENSATIX
             stringFormat.Alignment = StringAlignment.Center;
             StringFormat stringFormat2 = new StringFormat();
             stringFormat2.Alignment = StringAlignment.Far;
-            int num = font.Height * 11;
-            List<Categorie> list = new List<Categorie>();
+            int y = font.Height * 11;
+            List<Categorie> lstCategorie = new List<Categorie>();
             // Zero selects all categories; any other id prints a single one.
             if (idCategorie == 0)
-                list = Categorie.GetListeCategorie();
+                lstCategorie = Categorie.GetListeCategorie();
             else
-                list.Add(Categorie.GetCategorieParId(idCategorie));
+                lstCategorie.Add(Categorie.GetCategorieParId(idCategorie));
             // The current and previous-year totals are summed only once, for the same reason as
             // the single report: this method runs for every page. Both totals share the one flag,
             // so they are always filled together.
             if (!totalDejaCalcule)
             {
-                foreach (Categorie cat in list)
+                foreach (Categorie cat in lstCategorie)
                 {
                     if (!isProvisionTransport)
                     {
@@ -220,18 +220,18 @@ namespace RENSATIX
 
             // Moves the first row down three lines, below the period dates that the comparative
             // header prints.
-            num += font.Height * 3;
+            y += font.Height * 3;
 
             // Same page loop as the single report. compteur holds the position across pages, so it
             // must not be reset here.
             while (!ev.HasMorePages)
             {
-                if (compteur >= list.Count)
+                if (compteur >= lstCategorie.Count)
                 {
                     break;
                 }
 
-                Categorie categorie = list[compteur];
+                Categorie categorie = lstCategorie[compteur];
                 List<ImpRapport.AchatParCategorie> achatParCategorie = new List<ImpRapport.AchatParCategorie>();
                 List<ImpRapport.AchatParCategorie> compaAchatParCategorie = new List<ImpRapport.AchatParCategorie>();
                 achatParCategorie = ImpRapport.AchatParCategorie.getAchatParCategorie(idSucc, idFournisseur, categorie.id, dateDebut, dateFin, idProduit);
@@ -256,11 +256,11 @@ namespace RENSATIX
                     // same row.
                     if (compteur2 % 2 != 0)
                     {
-                        graphics.FillRectangle(backBrush, new Rectangle(45, num, 380, font.Height));
-                        graphics.FillRectangle(backBrush, new Rectangle(635, num, 380, font.Height));
+                        graphics.FillRectangle(backBrush, new Rectangle(45, y, 380, font.Height));
+                        graphics.FillRectangle(backBrush, new Rectangle(635, y, 380, font.Height));
                     }
 
-                    graphics.DrawString(categorie.Description.ToString(), font, solidBrush, new Rectangle(50, num, ev.PageBounds.Width, font.Height));
+                    graphics.DrawString(categorie.Description.ToString(), font, solidBrush, new Rectangle(50, y, ev.PageBounds.Width, font.Height));
                     decimal value3 = 0;
                     // Only the row whose id matches is read. When the current period has no row,
                     // the amount shows as zero and the share stays 0.00%.
@@ -278,16 +278,16 @@ namespace RENSATIX
                             pctGlobalTotalActuelle += value3;
                         }
 
-                        graphics.DrawString(value.ToString("C2"), font, solidBrush, new Rectangle(210, num, 100, font.Height), stringFormat2);
+                        graphics.DrawString(value.ToString("C2"), font, solidBrush, new Rectangle(210, y, 100, font.Height), stringFormat2);
                     }
                     else
                     {
-                        graphics.DrawString(0.ToString("C2"), font, solidBrush, new Rectangle(210, num, 100, font.Height), stringFormat2);
+                        graphics.DrawString(0.ToString("C2"), font, solidBrush, new Rectangle(210, y, 100, font.Height), stringFormat2);
                     }
 
-                    graphics.DrawString(value3.ToString("F") + "%", font, solidBrush, new Rectangle(320, num, 100, font.Height), stringFormat2);
+                    graphics.DrawString(value3.ToString("F") + "%", font, solidBrush, new Rectangle(320, y, 100, font.Height), stringFormat2);
 
-                    graphics.DrawString(categorie.Description.ToString(), font, solidBrush, new Rectangle(640, num, ev.PageBounds.Width, font.Height));
+                    graphics.DrawString(categorie.Description.ToString(), font, solidBrush, new Rectangle(640, y, ev.PageBounds.Width, font.Height));
                     decimal value4 = 0;
                     // The previous-year side follows the same rule: no matching row gives a zero
                     // amount and a 0.00% share.
@@ -303,14 +303,14 @@ namespace RENSATIX
                             pctGlobalTotalAnterieure += value4;
                         }
 
-                        graphics.DrawString(value2.ToString("C2"), font, solidBrush, new Rectangle(800, num, 100, font.Height), stringFormat2);
+                        graphics.DrawString(value2.ToString("C2"), font, solidBrush, new Rectangle(800, y, 100, font.Height), stringFormat2);
                     }
                     else
                     {
-                        graphics.DrawString(0.ToString("C2"), font, solidBrush, new Rectangle(800, num, 100, font.Height), stringFormat2);
+                        graphics.DrawString(0.ToString("C2"), font, solidBrush, new Rectangle(800, y, 100, font.Height), stringFormat2);
                     }
 
-                    graphics.DrawString(value4.ToString("F") + "%", font, solidBrush, new Rectangle(910, num, 100, font.Height), stringFormat2);
+                    graphics.DrawString(value4.ToString("F") + "%", font, solidBrush, new Rectangle(910, y, 100, font.Height), stringFormat2);
 
                     // The change compares this year's value with the previous year's, for example
                     // (1200 - 1000) / 1000 * 100 = 20.00%. When the previous-year value is zero
@@ -321,27 +321,27 @@ namespace RENSATIX
                         value5 = ((value - value2) / value2) * 100;
                         // A drop is printed in red and growth in black.
                         if (value5 < 0)
-                            graphics.DrawString(value5.ToString("F") + "%", font, new SolidBrush(Color.Red), new Rectangle(450, num, 100, font.Height), stringFormat2);
+                            graphics.DrawString(value5.ToString("F") + "%", font, new SolidBrush(Color.Red), new Rectangle(450, y, 100, font.Height), stringFormat2);
                         else
-                            graphics.DrawString(value5.ToString("F") + "%", font, solidBrush, new Rectangle(450, num, 100, font.Height), stringFormat2);
+                            graphics.DrawString(value5.ToString("F") + "%", font, solidBrush, new Rectangle(450, y, 100, font.Height), stringFormat2);
                     }
                     else
                     {
-                        graphics.DrawString("N/A", font, solidBrush, new Rectangle(450, num, 100, font.Height), stringFormat2);
+                        graphics.DrawString("N/A", font, solidBrush, new Rectangle(450, y, 100, font.Height), stringFormat2);
                     }
 
-                    num += font.Height;
+                    y += font.Height;
                     compteur2++;
                 }
                 compteur++;
-                if (compteur == list.Count)
+                if (compteur == lstCategorie.Count)
                 {
-                    num += font.Height;
-                    graphics.DrawString("GRAND TOTAL: ", fontTotalGeneral, solidBrush, new Rectangle(50, num, 150, fontTotalGeneral.Height));
-                    graphics.DrawString(totalTotal.ToString("C2"), fontTotalGeneral, solidBrush, new Rectangle(110, num, 200, fontTotalGeneral.Height), stringFormat2);
-                    graphics.DrawString(pctGlobalTotalActuelle.ToString("F") + "%", fontTotalGeneral, solidBrush, new Rectangle(320, num, 100, fontTotalGeneral.Height), stringFormat2);
-                    graphics.DrawString(totalTotalAnterieure.ToString("C2"), fontTotalGeneral, solidBrush, new Rectangle(700, num, 200, fontTotalGeneral.Height), stringFormat2);
-                    graphics.DrawString(pctGlobalTotalAnterieure.ToString("F") + "%", fontTotalGeneral, solidBrush, new Rectangle(910, num, 100, fontTotalGeneral.Height), stringFormat2);
+                    y += font.Height;
+                    graphics.DrawString("GRAND TOTAL: ", fontTotalGeneral, solidBrush, new Rectangle(50, y, 150, fontTotalGeneral.Height));
+                    graphics.DrawString(totalTotal.ToString("C2"), fontTotalGeneral, solidBrush, new Rectangle(110, y, 200, fontTotalGeneral.Height), stringFormat2);
+                    graphics.DrawString(pctGlobalTotalActuelle.ToString("F") + "%", fontTotalGeneral, solidBrush, new Rectangle(320, y, 100, fontTotalGeneral.Height), stringFormat2);
+                    graphics.DrawString(totalTotalAnterieure.ToString("C2"), fontTotalGeneral, solidBrush, new Rectangle(700, y, 200, fontTotalGeneral.Height), stringFormat2);
+                    graphics.DrawString(pctGlobalTotalAnterieure.ToString("F") + "%", fontTotalGeneral, solidBrush, new Rectangle(910, y, 100, fontTotalGeneral.Height), stringFormat2);
 
                     // The overall change uses the grand totals, for example (900 - 1200) / 1200 *
                     // 100 = -25.00%, which prints in red. When the previous total is zero, N/A is
@@ -351,18 +351,18 @@ namespace RENSATIX
                         decimal value6 = 0;
                         value6 = ((totalTotal - totalTotalAnterieure) / totalTotalAnterieure) * 100;
                         if (value6 < 0)
-                            graphics.DrawString(value6.ToString("F") + "%", fontTotalGeneral, new SolidBrush(Color.Red), new Rectangle(450, num, 100, fontTotalGeneral.Height), stringFormat2);
+                            graphics.DrawString(value6.ToString("F") + "%", fontTotalGeneral, new SolidBrush(Color.Red), new Rectangle(450, y, 100, fontTotalGeneral.Height), stringFormat2);
                         else
-                            graphics.DrawString(value6.ToString("F") + "%", fontTotalGeneral, solidBrush, new Rectangle(450, num, 100, fontTotalGeneral.Height), stringFormat2);
+                            graphics.DrawString(value6.ToString("F") + "%", fontTotalGeneral, solidBrush, new Rectangle(450, y, 100, fontTotalGeneral.Height), stringFormat2);
                     }
                     else
                     {
-                        graphics.DrawString("N/A", fontTotalGeneral, solidBrush, new Rectangle(450, num, 100, fontTotalGeneral.Height), stringFormat2);
+                        graphics.DrawString("N/A", fontTotalGeneral, solidBrush, new Rectangle(450, y, 100, fontTotalGeneral.Height), stringFormat2);
                     }
                 }
                 // A page break is asked for only while categories remain, so the grand total block
                 // always stays on the page of the last row.
-                if (num >= basDePage && compteur < list.Count)
+                if (y >= basDePage && compteur < lstCategorie.Count)
                 {
                     ev.HasMorePages = true;
                 }
@@ -377,14 +377,14 @@ namespace RENSATIX
             SolidBrush solidBrush = new SolidBrush(Color.Black);
             int y = font.Height * 9;
             graphics.FillRectangle(new SolidBrush(Color.SteelBlue), new Rectangle(15, y - 10, 1050, font.Height + 20));
-            string[] array = new string[2]
+            string[] libellesPeriode = new string[2]
             {
             "PERIOD FROM ",
             " TO "
             };
             if (!Langue.IsAnglais())
             {
-                array = new string[2]
+                libellesPeriode = new string[2]
                 {
                   "PÉRIODE DU ",
                   " AU "
@@ -393,10 +393,10 @@ namespace RENSATIX
             string dateFormat = "MM/dd/yyyy";
             if (!Langue.IsAnglais())
                 dateFormat = "dd-MM-yyyy";
-            graphics.DrawString(array[0] + dateDebut.ToString(dateFormat) + array[1] + dateFin.ToString(dateFormat), font, solidBrush, new Rectangle(125, y + font.Height * 3, 250, font.Height + 10));
+            graphics.DrawString(libellesPeriode[0] + dateDebut.ToString(dateFormat) + libellesPeriode[1] + dateFin.ToString(dateFormat), font, solidBrush, new Rectangle(125, y + font.Height * 3, 250, font.Height + 10));
             // The second date range is the same period moved back one year, printed above the
             // right-hand column group.
-            graphics.DrawString(array[0] + dateDebut.AddYears(-1).ToString(dateFormat) + array[1] + dateFin.AddYears(-1).ToString(dateFormat), font, solidBrush, new Rectangle(715, y + font.Height * 3, 250, font.Height + 10));
+            graphics.DrawString(libellesPeriode[0] + dateDebut.AddYears(-1).ToString(dateFormat) + libellesPeriode[1] + dateFin.AddYears(-1).ToString(dateFormat), font, solidBrush, new Rectangle(715, y + font.Height * 3, 250, font.Height + 10));
             if (!Langue.IsAnglais())
                 graphics.DrawString("CATÉGORIE", font, new SolidBrush(Color.White), new Rectangle(50, y, 120, font.Height));
             else
