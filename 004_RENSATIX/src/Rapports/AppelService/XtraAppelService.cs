@@ -84,20 +84,20 @@ namespace RENSATIX.Rapports.AppelService
       // defaults.
       ChargerTraduction();
       this.header = header;
-      this.pBranch.Value = (object) header.Branch;
-      this.pCompany.Value = (object) header.Company;
-      this.pFromDate.Value = (object) header.FromDate;
-      this.pSupplier.Value = (object) header.Supplier;
-      this.pTitle.Value = (object) header.Title;
-      this.pToDate.Value = (object) header.ToDate;
-      this.pStatut.Value = (object) header.Statut;
+      this.pBranch.Value = header.Branch;
+      this.pCompany.Value = header.Company;
+      this.pFromDate.Value = header.FromDate;
+      this.pSupplier.Value = header.Supplier;
+      this.pTitle.Value = header.Title;
+      this.pToDate.Value = header.ToDate;
+      this.pStatut.Value = header.Statut;
       // The call type filter is fed from the header's Installation value.
-      this.pTypeAppel.Value = (object) header.Installation;
-      this.pServiceProvider.Value = (object) header.ServiceProvider;
-      this.pClient.Value = (object) header.Customer;
+      this.pTypeAppel.Value = header.Installation;
+      this.pServiceProvider.Value = header.ServiceProvider;
+      this.pClient.Value = header.Customer;
       // The list passed in replaces the type-only schema set in the designer, so the detail band
       // repeats once per call in that list.
-      this.AppelService.DataSource = (object) lstAppels;
+      this.AppelService.DataSource = lstAppels;
       // These fonts are created here but used only when PageHeader_BeforePrint builds the filter
       // lines.
       this.fontRegular = new Font("Segoe UI", 10f);
@@ -145,45 +145,45 @@ namespace RENSATIX.Rapports.AppelService
     {
       // Starting vertical position for filter lines, just below the date range labels; PrintFiltre
       // advances this by ref as each line is added.
-      int num = 90;
+      int y = 90;
       for (int i = this.PageHeader.Controls.Count - 1; i >= this.nbControlesEntete; --i)
         this.PageHeader.Controls.RemoveAt(i);
       // When no filter parameter is set and no branch is chosen, the "Filter by" heading is still
       // printed if a project name is present, so the project line never appears without its
       // heading.
       if (!(string.IsNullOrWhiteSpace((string) this.pClient.Value) && string.IsNullOrWhiteSpace((string) this.pServiceProvider.Value) && (string.IsNullOrWhiteSpace((string) this.pTypeAppel.Value) && string.IsNullOrWhiteSpace((string) this.pSupplier.Value)) && (string.IsNullOrWhiteSpace((string) this.pStatut.Value) && this.header.IdSuccursale <= 0)) || !string.IsNullOrWhiteSpace(this.header.ProjectName))
-        this.PageHeader.Controls.Add((XRControl) MethodesRapport.PrintFiltre(this.fontLevel2, ref num, Langue.IsAnglais() ? "Filter by" : "Filtrer par", this, new Color?()));
+        this.PageHeader.Controls.Add((XRControl) MethodesRapport.PrintFiltre(this.fontLevel2, ref y, Langue.IsAnglais() ? "Filter by" : "Filtrer par", this, new Color?()));
 
       if (!string.IsNullOrWhiteSpace((string) this.pTypeAppel.Value))
-        this.PageHeader.Controls.Add((XRControl) MethodesRapport.PrintFiltre(this.fontRegular, ref num, string.Format("{0} : {1}", Langue.IsAnglais() ? "Service call type" : "Type d'appel de service", this.pTypeAppel.Value), this, new Color?()));
+        this.PageHeader.Controls.Add((XRControl) MethodesRapport.PrintFiltre(this.fontRegular, ref y, string.Format("{0} : {1}", Langue.IsAnglais() ? "Service call type" : "Type d'appel de service", this.pTypeAppel.Value), this, new Color?()));
 
       if (!string.IsNullOrWhiteSpace((string) this.pClient.Value))
-        this.PageHeader.Controls.Add((XRControl) MethodesRapport.PrintFiltre(this.fontRegular, ref num, string.Format("{0} : {1}", Langue.IsAnglais() ? "Customer" : "Client", this.pClient.Value), this, new Color?()));
+        this.PageHeader.Controls.Add((XRControl) MethodesRapport.PrintFiltre(this.fontRegular, ref y, string.Format("{0} : {1}", Langue.IsAnglais() ? "Customer" : "Client", this.pClient.Value), this, new Color?()));
 
       if (!string.IsNullOrWhiteSpace((string) this.pSupplier.Value))
-        this.PageHeader.Controls.Add((XRControl) MethodesRapport.PrintFiltre(this.fontRegular, ref num, string.Format("{0} : {1}", Langue.IsAnglais() ? "Supplier" : "Fournisseur", this.pSupplier.Value), this, new Color?()));
+        this.PageHeader.Controls.Add((XRControl) MethodesRapport.PrintFiltre(this.fontRegular, ref y, string.Format("{0} : {1}", Langue.IsAnglais() ? "Supplier" : "Fournisseur", this.pSupplier.Value), this, new Color?()));
 
       if (!string.IsNullOrWhiteSpace((string) this.pServiceProvider.Value))
-        this.PageHeader.Controls.Add((XRControl) MethodesRapport.PrintFiltre(this.fontRegular, ref num, string.Format("{0} : {1}", Langue.IsAnglais() ? "Service provider" : "Fournisseur de service", this.pServiceProvider.Value), this, new Color?()));
+        this.PageHeader.Controls.Add((XRControl) MethodesRapport.PrintFiltre(this.fontRegular, ref y, string.Format("{0} : {1}", Langue.IsAnglais() ? "Service provider" : "Fournisseur de service", this.pServiceProvider.Value), this, new Color?()));
 
       if (!string.IsNullOrWhiteSpace((string) this.pStatut.Value))
-        this.PageHeader.Controls.Add((XRControl) MethodesRapport.PrintFiltre(this.fontRegular, ref num, string.Format("{0} : {1}", Langue.IsAnglais() ? "Status" : "Statut", this.pStatut.Value), this, new Color?()));
+        this.PageHeader.Controls.Add((XRControl) MethodesRapport.PrintFiltre(this.fontRegular, ref y, string.Format("{0} : {1}", Langue.IsAnglais() ? "Status" : "Statut", this.pStatut.Value), this, new Color?()));
 
       // The branch filter is shown by IdSuccursale, not by whether the branch name is blank.
       if (this.header.IdSuccursale > 0)
-        this.PageHeader.Controls.Add((XRControl) MethodesRapport.PrintFiltre(this.fontRegular, ref num, string.Format("{0} : {1}", Langue.IsAnglais() ? "Branch" : "Succursale", this.header.Branch), this, new Color?()));
+        this.PageHeader.Controls.Add((XRControl) MethodesRapport.PrintFiltre(this.fontRegular, ref y, string.Format("{0} : {1}", Langue.IsAnglais() ? "Branch" : "Succursale", this.header.Branch), this, new Color?()));
 
       if (!string.IsNullOrWhiteSpace(this.header.ProjectName))
-        this.PageHeader.Controls.Add((XRControl) MethodesRapport.PrintFiltre(this.fontRegular, ref num, Langue.IsAnglais() ? this.header.ProjectName + " project" : "Projet " + this.header.ProjectName, this, new Color?()));
+        this.PageHeader.Controls.Add((XRControl) MethodesRapport.PrintFiltre(this.fontRegular, ref y, Langue.IsAnglais() ? this.header.ProjectName + " project" : "Projet " + this.header.ProjectName, this, new Color?()));
 
       // One extra line of spacing is added only when at least one filter line was printed; with no
       // filters the column header stays at 90.
-      if (num > 90)
-        num += this.fontRegular.Height;
+      if (y > 90)
+        y += this.fontRegular.Height;
       // The column header table is moved below the last filter line on every page header print, so
-      // filter lines never overlap the column titles. Example: three filter lines push num past 90
+      // filter lines never overlap the column titles. Example: three filter lines push y past 90
       // by three PrintFiltre steps, plus one regular line height.
-      this.tblHeader.LocationF = new PointF(0.0f, (float) num);
+      this.tblHeader.LocationF = new PointF(0.0f, (float) y);
     }
 
     protected override void Dispose(bool disposing)
@@ -711,7 +711,7 @@ namespace RENSATIX.Rapports.AppelService
       this.pStatut.Description = "Statut";
       this.pStatut.Name = "pStatut";
       this.pStatut.Visible = false;
-      this.AppelService.DataSource = (object) typeof (AppelService);
+      this.AppelService.DataSource = typeof (AppelService);
       this.AppelService.Name = "AppelService";
       this.pClient.Description = "Customer";
       this.pClient.Name = "pClient";
@@ -734,7 +734,7 @@ namespace RENSATIX.Rapports.AppelService
       {
         (IComponent) this.AppelService
       });
-      this.DataSource = (object) this.AppelService;
+      this.DataSource = this.AppelService;
       this.Landscape = true;
       this.Margins = new DevExpress.Drawing.DXMargins(48f, 50f, 24f, 25f);
       this.PageHeight = 850;
