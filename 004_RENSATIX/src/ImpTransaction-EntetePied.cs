@@ -139,9 +139,9 @@ namespace RENSATIX
 
                 if (!Entites.Singleton.GetInstance.Parametre.GrouperProduitIdentiqueBC)
                 {
-                    int num = Entites.Stock.GetStockNumeroParId(dc.idStock);
-                    if (num != 0)
-                        g.DrawString(num.ToString(), fonte, bb, new RectangleF(170, y, 200, fonte.Height));
+                    int numeroStock = Entites.Stock.GetStockNumeroParId(dc.idStock);
+                    if (numeroStock != 0)
+                        g.DrawString(numeroStock.ToString(), fonte, bb, new RectangleF(170, y, 200, fonte.Height));
                 }
 
                 string codeFourn =string.Empty;

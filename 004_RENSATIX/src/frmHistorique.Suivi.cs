@@ -118,10 +118,10 @@ namespace RENSATIX
                     {
                         // A stock id is only derived when the text parses as an integer greater
                         // than 1; text that is not numeric or too large for Int32 derives none.
-                        int num = Convert.ToInt32(this.txtProduitStckSuivi.Text.Trim());
+                        int numeroStock = Convert.ToInt32(this.txtProduitStckSuivi.Text.Trim());
 
-                        if (num > 1)
-                            stockId = Stock.GetStockIdParNumero(num);
+                        if (numeroStock > 1)
+                            stockId = Stock.GetStockIdParNumero(numeroStock);
                     }
                     catch (FormatException fex) { }
                     catch (OverflowException) { }
