@@ -352,7 +352,7 @@ order by f.numero;";
             {
                 MySqlCommand cmd = cnn.MySqlCommande;
 
-                int num = 0;
+                int prochainNumero = 0;
                 cmd.CommandText = "select numero from ecriture_comptable order by numero desc limit 1;";
                 cmd.Connection.Open();
 
@@ -363,7 +363,7 @@ order by f.numero;";
                     try
                     {
                         MySqlDataReader reader = cmd.ExecuteReader();
-                        if (reader.Read()) num = reader.GetInt32(0);
+                        if (reader.Read()) prochainNumero = reader.GetInt32(0);
                         reader.Dispose();
                         break;
                     }
@@ -371,9 +371,9 @@ order by f.numero;";
                     {
                     }
                 }
-                // The first free number is one past the highest. With an empty table num stays 0,
-                // so the first number handed out is 1.
-                num++;
+                // The first free number is one past the highest. With an empty table prochainNumero
+                // stays 0, so the first number handed out is 1.
+                prochainNumero++;
 
                 cmd.CommandText = "select numero, count(numero) as c from ecriture_comptable group by numero having c > 1;";
                 MySqlDataReader res = cmd.ExecuteReader();
@@ -415,15 +415,15 @@ order by f.numero;";
                     foreach (EcritureComptable ecr in lstEcr)
                     {
                         // Index 0 is the row that keeps the duplicated number. Every other row
-                        // gets num and then num is advanced, so two duplicates of 12 with max 40
-                        // become 41 and 42.
+                        // gets prochainNumero and then prochainNumero is advanced, so two duplicates of 12
+                        // with max 40 become 41 and 42.
                         if (lstEcr.IndexOf(ecr) == 0) continue;
 
                         cmd.Parameters["@id"].Value = ecr.IdEcritureComptable;
-                        cmd.Parameters["@num"].Value = num;
+                        cmd.Parameters["@num"].Value = prochainNumero;
                         cmd.CommandText = "update ecriture_comptable set numero = @num where idecriture_comptable = @id;";
                         cmd.ExecuteNonQuery();
-                        num++;
+                        prochainNumero++;
                     }
 
                     i++;
@@ -534,12 +534,12 @@ order by f.numero;";
             List<Note_PJ> lstNotes = Singleton.GetInstance.GetDatabase.GetNotePj.GetListeNotes(Note_PJ.TypeNote.Client);
             int i = 0;
             SetMax(lstNotes.Count);
-            foreach (Note_PJ obj in lstNotes)
+            foreach (Note_PJ notePJ in lstNotes)
             {
                 //On pouvait mettre un \ dans une note de crédit, alors on le remplace pour reconstruire un texte normal
-                richTextBox1.Rtf = obj.note.Replace("\\\\", "\\");
+                richTextBox1.Rtf = notePJ.note.Replace("\\\\", "\\");
 
-                Comptabilite.Client.Note note = new Comptabilite.Client.Note(obj.idNote, obj.idNotePJ, obj.IdUsager, obj.titre, richTextBox1.Text, obj.dateNote, Comptabilite.Client.Note.Type.note, Convert.ToBoolean(obj.afficher));
+                Comptabilite.Client.Note note = new Comptabilite.Client.Note(notePJ.idNote, notePJ.idNotePJ, notePJ.IdUsager, notePJ.titre, richTextBox1.Text, notePJ.dateNote, Comptabilite.Client.Note.Type.note, Convert.ToBoolean(notePJ.afficher));
                 note.Insert();
 
                 i++;

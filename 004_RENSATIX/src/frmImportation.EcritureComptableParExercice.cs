@@ -125,12 +125,12 @@ namespace RENSATIX
                                     type = Comptabilite.EcritureComptable.TypeEcritureComptable.ecriture;
                                     break;
                             }
-                            int num = 0;
+                            int numero = 0;
                             if (entry.Number != null)
                             {
                                 // A number too large for int is stored as 0 instead of stopping
                                 // the migration.
-                                try { num = Convert.ToInt32(entry.Number); }
+                                try { numero = Convert.ToInt32(entry.Number); }
                                 catch (OverflowException) { }
                             }
                             decimal exchangeRate = Convert.ToDecimal(entry.ExchangeRate, CultureInfo.InvariantCulture.NumberFormat);
@@ -152,7 +152,7 @@ namespace RENSATIX
                             // parses them the same on any regional setting.
                             lst.Add(String.Format("{0}|{1}|{2}|{3}|{4}|{5}|{6}|{7}|{8}|0|0",
                                 cntr,
-                                num,
+                                numero,
                                 per.IdPeriode,
                                 devise.IdDevise,
                                 entry.Date.ToString("yyyy-MM-dd"),
@@ -180,7 +180,7 @@ namespace RENSATIX
                                 lstcheque.Add(string.Format("{0}|{1}|{2}|{3}|{4}|{5}|{6}|{7}|{8}|{9}|{10}|{11}",
                                     null,
                                     cntr,
-                                    num,
+                                    numero,
                                     EchapperChamp(contact.Name),
                                     EchapperChamp(contact.FirstNameCareOf),
                                     add != null ? EchapperChamp(add.StreetAddress) : string.Empty,
