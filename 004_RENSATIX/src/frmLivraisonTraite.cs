@@ -170,7 +170,7 @@ namespace RENSATIX
                 dgvLigneLivraison.Rows.Add(lstLigneTransaction.Count);
 
                 int IdTransactionEnsemble = 0;
-                int num = 0;
+                int numeroDansEnsemble = 0;
 
                 for (int i = 0; i < dgvLigneLivraison.RowCount; i++)
                 {
@@ -189,12 +189,12 @@ namespace RENSATIX
                         if (lstLigneTransaction[i].IdTransactionEnsemble != 0 && lstLigneTransaction[i].IdTransactionEnsemble != IdTransactionEnsemble)
                         {
                             IdTransactionEnsemble = lstLigneTransaction[i].IdTransactionEnsemble;
-                            num = 0;
+                            numeroDansEnsemble = 0;
                         }
                         if (lstLigneTransaction[i].IdTransactionEnsemble > 0)
                         {
-                            num++;
-                            lstLigneTransaction[i].LigneAffichage = lstLigneTransaction[i].Ligne.ToString() + "." + num.ToString();
+                            numeroDansEnsemble++;
+                            lstLigneTransaction[i].LigneAffichage = lstLigneTransaction[i].Ligne.ToString() + "." + numeroDansEnsemble.ToString();
                         }
                     }
                     if (lstLigneTransaction[i].TypeLine == Entites.LivraisonsLocalisation.Traite.TypeLigne.detail)
@@ -254,12 +254,12 @@ namespace RENSATIX
                 this.ColSelectionner.ToolTipText = "Sélectionnez lorsque la quantité est expédiée et confirmez";
             }
 
-            object[] obj = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetSoldeTransac(livraison.IdTransaction);
+            object[] soldeTransac = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetSoldeTransac(livraison.IdTransaction);
 
             // GetSoldeTransac returns an array that is read by position. Slot 3 flags an open
             // account, 0 is the base amount, 2 the tax group id, 5 the taxable base and 1 the
             // amount already paid.
-            if ((bool)obj[3])
+            if ((bool)soldeTransac[3])
             {
                 if (Langue.IsAnglais())
                     this.lblSolde.Text = "Open account";
@@ -269,8 +269,8 @@ namespace RENSATIX
             else
             {
                 decimal montantapayer = 0;
-                Comptabilite.Taxe.Groupe groupetaxe = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetTaxe.GetGroupeParId((int)obj[2]);
-                montantapayer = (decimal)obj[0];
+                Comptabilite.Taxe.Groupe groupetaxe = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetTaxe.GetGroupeParId((int)soldeTransac[2]);
+                montantapayer = (decimal)soldeTransac[0];
                 if (groupetaxe != null)
                 {
                     foreach (Comptabilite.Taxe taxe in groupetaxe.LstTaxes)
@@ -278,10 +278,10 @@ namespace RENSATIX
                         // Each tax is rounded to cents on its own before it is added. For example,
                         // a base of 100.00 at rates 0.05 and 0.09975 gives 5.00 + 9.98, so the
                         // balance is 114.98 before payments.
-                        montantapayer += Math.Round(Convert.ToDecimal(obj[5]) * taxe.Taux, 2, MidpointRounding.AwayFromZero);
+                        montantapayer += Math.Round(Convert.ToDecimal(soldeTransac[5]) * taxe.Taux, 2, MidpointRounding.AwayFromZero);
                     }
                 }
-                montantapayer -= (decimal)obj[1];
+                montantapayer -= (decimal)soldeTransac[1];
                 this.lblSolde.Text = montantapayer.ToString("C");
                 if (montantapayer > 0)
                 {
