@@ -348,7 +348,7 @@ namespace RENSATIX
                 reportHeader.Title = "Delivery slips issued, prepared and partially shipped".ToUpper();
             else
                 reportHeader.Title = "Rapport des bons de livraison émis, préparés et partiellement expédiés".ToUpper();
-            List<LivraisonNonExpedie> list;
+            List<LivraisonNonExpedie> lstLivraisonNonExpedie;
             using (IDbConnection connection = new MySqlConnection(Util.GetConnectionString((string)null, true, (string)null)))
             {
                 DynamicParameters parameters = new DynamicParameters();
@@ -367,14 +367,13 @@ namespace RENSATIX
                 IDbConnection connection1 = connection;
                 string queryBonLivraison = MethodesRapport.GetQueryBonLivraison(Convert.ToInt32(this.cmbSuccursale.SelectedValue));
                 DynamicParameters param = parameters;
-                int num = 1;
                 int? nullable = new int?();
                 CommandType? commandType = new CommandType?(CommandType.Text);
                 // Buffered query (buffered = true), so the result is a List and the cast holds
                 // after the connection is disposed.
-                list = (List<LivraisonNonExpedie>)connection1.Query<LivraisonNonExpedie>(queryBonLivraison, param, (IDbTransaction)null, num != 0, nullable, commandType);
+                lstLivraisonNonExpedie = (List<LivraisonNonExpedie>)connection1.Query<LivraisonNonExpedie>(queryBonLivraison, param, (IDbTransaction)null, true, nullable, commandType);
             }
-            XtraLivraisonsNonExpediees rep = new XtraLivraisonsNonExpediees(reportHeader, list, 0);
+            XtraLivraisonsNonExpediees rep = new XtraLivraisonsNonExpediees(reportHeader, lstLivraisonNonExpedie, 0);
             rep.CreateDocument();
             this.Cursor = Cursors.Default;
             new frmPrint(rep).Show();
@@ -410,8 +409,7 @@ namespace RENSATIX
                 return;
             e.PaintBackground(e.ClipBounds, false);
             Point location = e.CellBounds.Location;
-            int num = (e.CellBounds.Width - this.imgColumnHeader.ImageSize.Width) / 2;
-            location.X += num;
+            location.X += (e.CellBounds.Width - this.imgColumnHeader.ImageSize.Width) / 2;
             location.Y += this.dgvProduitBO.Columns["ColSelectionner"].HeaderCell.Size.Height / 2 - 7;
             this.imgColumnHeader.Draw(e.Graphics, location, 0);
             e.Handled = true;
@@ -423,8 +421,7 @@ namespace RENSATIX
                 return;
             e.PaintBackground(e.ClipBounds, false);
             Point location = e.CellBounds.Location;
-            int num = (e.CellBounds.Width - this.imgColumnHeader.ImageSize.Width) / 2;
-            location.X += num;
+            location.X += (e.CellBounds.Width - this.imgColumnHeader.ImageSize.Width) / 2;
             location.Y += this.dgvProduitMin.Columns["ColSelectionnerMin"].HeaderCell.Size.Height / 2 - 7;
             this.imgColumnHeader.Draw(e.Graphics, location, 0);
             e.Handled = true;
