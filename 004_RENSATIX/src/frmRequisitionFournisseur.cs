@@ -267,9 +267,9 @@ namespace RENSATIX
         {
             // Notes with a file path get the attachment icon, and plain notes get the pencil.
             // Column 1 holds the note id that later handlers read.
-            List<Note_PJ> obj = Singleton.GetInstance.GetDatabase.GetNotePj.GetListeNotes(idrequisitionfournisseur, Note_PJ.TypeNote.BonRetourClient);
+            List<Note_PJ> lstNotes = Singleton.GetInstance.GetDatabase.GetNotePj.GetListeNotes(idrequisitionfournisseur, Note_PJ.TypeNote.BonRetourClient);
             dgNotes.Rows.Clear();
-            foreach (Note_PJ item in obj)
+            foreach (Note_PJ item in lstNotes)
             {
                 int NoLigne = dgNotes.Rows.Add(1);
                 dgNotes.Rows[NoLigne].Cells[0].Value = item.titre;
@@ -1089,10 +1089,10 @@ namespace RENSATIX
                 // stays visible for correction.
                 this.ViderChamps(this.txtNumero.Text);
 
-                int num = 0;
+                int numero = 0;
                 try
                 {
-                    num = Convert.ToInt32(this.txtNumero.Text);
+                    numero = Convert.ToInt32(this.txtNumero.Text);
                 }
                 catch (FormatException)
                 {
@@ -1102,7 +1102,7 @@ namespace RENSATIX
                     return;
                 }
 
-                RequisitionFournisseur req = Singleton.GetInstance.GetDatabase.GetRequisitionFournisseur.GetRequisitionFournisseurParNum(num);
+                RequisitionFournisseur req = Singleton.GetInstance.GetDatabase.GetRequisitionFournisseur.GetRequisitionFournisseurParNum(numero);
                 if (req == null)
                 {
                     this.txtNumero.BackColor = Util.GetCouleurTextbox;
@@ -1539,28 +1539,28 @@ namespace RENSATIX
                     if (dgNotes.CurrentRow != null)
                     {
                         int idnote = Convert.ToInt32(dgNotes.CurrentRow.Cells[1].Value);
-                        Note_PJ obj = Singleton.GetInstance.GetDatabase.GetNotePj.GetNotePJ(requisitionEnCours.IdRequisitionFournisseur, idnote);
-                        if (obj != null && obj.PieceJointe != null)
+                        Note_PJ notePJ = Singleton.GetInstance.GetDatabase.GetNotePj.GetNotePJ(requisitionEnCours.IdRequisitionFournisseur, idnote);
+                        if (notePJ != null && notePJ.PieceJointe != null)
                         {
                             string path = System.IO.Path.GetTempPath();
                             string fileName = String.Empty;
                             // The temp file name is taken from the stored path if it already
                             // contains the title. Otherwise the title is appended to the path as
                             // the file name.
-                            if (obj.path.Contains(obj.titre))
-                                fileName = System.IO.Path.GetFileName(obj.path);
+                            if (notePJ.path.Contains(notePJ.titre))
+                                fileName = System.IO.Path.GetFileName(notePJ.path);
                             else
                             {
-                                string final = obj.path;
+                                string final = notePJ.path;
                                 if (final.Substring(final.Length - 1) != "\\")
                                     final += "\\";
-                                final += obj.titre;
+                                final += notePJ.titre;
                                 fileName = System.IO.Path.GetFileName(final);
                             }
 
                             // The attachment bytes are written to the user's temp folder and
                             // opened with the associated program.
-                            File.WriteAllBytes(String.Format("{0}\\{1}", path, fileName), obj.PieceJointe);
+                            File.WriteAllBytes(String.Format("{0}\\{1}", path, fileName), notePJ.PieceJointe);
                             Process.Start($"{path}\\{fileName}");
                         }
                     }
@@ -1685,23 +1685,23 @@ namespace RENSATIX
             if (dgNotes.SelectedRows.Count > 0)
             {
                 int idnote = Convert.ToInt32(dgNotes.SelectedRows[0].Cells[1].Value);
-                Note_PJ obj = Singleton.GetInstance.GetDatabase.GetNotePj.GetNotePJ(requisitionEnCours.IdRequisitionFournisseur, idnote);
-                if (obj != null)
+                Note_PJ notePJ = Singleton.GetInstance.GetDatabase.GetNotePj.GetNotePJ(requisitionEnCours.IdRequisitionFournisseur, idnote);
+                if (notePJ != null)
                 {
-                    txtTitre.Text = obj.titre;
+                    txtTitre.Text = notePJ.titre;
                     try
                     {
                         // If the stored text is not valid RTF after unescaping, it is shown as
                         // plain text.
-                        rtbNotes.Rtf = obj.note.Replace("\\\\", "\\");
+                        rtbNotes.Rtf = notePJ.note.Replace("\\\\", "\\");
                     }
                     catch
                     {
-                        rtbNotes.Text = obj.note;
+                        rtbNotes.Text = notePJ.note;
                     }
-                    lblNomFichier.Text = obj.path;
-                    lblChemin.Text = obj.path;
-                    if (obj.path == "")
+                    lblNomFichier.Text = notePJ.path;
+                    lblChemin.Text = notePJ.path;
+                    if (notePJ.path == "")
                     {
                         txtTitre.Visible = true;
                         lblNomFichier.Visible = false;

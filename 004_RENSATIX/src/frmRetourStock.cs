@@ -497,12 +497,12 @@ namespace RENSATIX
             int? idRequisition = null; //en Distri: l'id de la r.m.a. 
             if (!string.IsNullOrWhiteSpace(txtNumero.Text))
             {
-                int num = 0;
+                int numero = 0;
                 try
                 {
                     // Only FormatException is caught, so an overflowing number throws here.
-                    num = Convert.ToInt32(txtNumero.Text);
-                    Entites.RequisitionFournisseur rf = Entites.Singleton.GetInstance.GetDatabase.GetRequisitionFournisseur.GetRequisitionFournisseurParNum(num);
+                    numero = Convert.ToInt32(txtNumero.Text);
+                    Entites.RequisitionFournisseur rf = Entites.Singleton.GetInstance.GetDatabase.GetRequisitionFournisseur.GetRequisitionFournisseurParNum(numero);
                     if (rf != null) idRequisition = rf.IdRequisitionFournisseur;
                 }
                 catch (FormatException) { }
@@ -1100,11 +1100,11 @@ namespace RENSATIX
             }
             else
             {
-                int num = 0;
+                int numero = 0;
                 try
                 {
                     // Only FormatException is caught, so an overflowing number throws here.
-                    num = Convert.ToInt32(txtNumero.Text);
+                    numero = Convert.ToInt32(txtNumero.Text);
                 }
                 catch (FormatException)
                 {
@@ -1114,7 +1114,7 @@ namespace RENSATIX
                     return;
                 }
 
-                Entites.RequisitionFournisseur re = Entites.Singleton.GetInstance.GetDatabase.GetRequisitionFournisseur.GetRequisitionFournisseurParNum(num);
+                Entites.RequisitionFournisseur re = Entites.Singleton.GetInstance.GetDatabase.GetRequisitionFournisseur.GetRequisitionFournisseurParNum(numero);
                 // An unknown number keeps the current rows and only marks the field.
                 if (re == null)
                 {
