@@ -10,7 +10,7 @@ using static Tests.Commun;
 
 namespace Tests
 {
-    // 004, purchasing (jobs I8, I10, I12, F2): purchase orders, receiving, products to order and supplier invoices, each through the screen's own items as the user clicks them, on rows the test inserts (ids 10250-10299).
+    // 004, purchasing: purchase orders, receiving, products to order and supplier invoices, each through the screen's own items as the user clicks them, on rows the test inserts (ids 10250-10299).
     public class AchatsTests : IDisposable
     {
         // The program runs in the culture the start-up sets (Canadian French): amounts are read back from "$" texts.
@@ -156,7 +156,7 @@ namespace Tests
             });
         }
 
-        // F2 from the menu's « Factures », on the payable a new company has: the two received lines of a purchase order are
+        // From the menu's « Factures », on the payable a new company has: the two received lines of a purchase order are
         // invoiced with freight and a discount; the entry credits the payable's control account 2100 with the total, the
         // freight goes to the payable's 5200 and the discount to its 5100 (a service supplier's to its 5300).
         [Fact]
@@ -213,7 +213,7 @@ namespace Tests
         static decimal Ecart(string table, string cle, int id) =>
             Convert.ToDecimal(Scalaire($"select sum(if(debit_credit = 0, abs(montant), -abs(montant))) from {table} where {cle} = @id", ("@id", id)));
 
-        // F3 from the menu's « Paiements », on the payable a new company has: the supplier's invoice is paid by cheque, a
+        // From the menu's « Paiements », on the payable a new company has: the supplier's invoice is paid by cheque, a
         // payment mode of the payable, drawn on its account 1000, less a discount that goes to the payable's 5100.
         [Fact]
         public void F3_le_cheque_au_fournisseur_avec_escompte_prend_le_mode_de_paiement_et_le_compte_d_escompte_du_payable_de_la_compagnie()
@@ -288,7 +288,7 @@ namespace Tests
             }
         }
 
-        // I8: an order already sent to a Prosol catalogue supplier, synchronised again while the supplier's service cannot be
+        // An order already sent to a Prosol catalogue supplier, synchronised again while the supplier's service cannot be
         // reached (its host is not resolved here): the cancel of the old order tells the user so, and the order keeps its link.
         [Fact]
         public void I8_la_resynchronisation_d_un_bon_de_commande_chez_prosol_injoignable_avise_l_usager_et_garde_le_lien()
@@ -330,7 +330,7 @@ namespace Tests
             }
         }
 
-        // I8: an order line for a sales slip's product (no line of its own) carries its supplier, cost and unit to the slip's
+        // An order line for a sales slip's product (no line of its own) carries its supplier, cost and unit to the slip's
         // lines of that product; a line already invoiced takes the supplier and cost but keeps the unit it was invoiced in.
         [Fact]
         public void I8_la_ligne_commandee_pour_un_bon_de_vente_garde_l_unite_de_sa_ligne_deja_facturee()
@@ -357,7 +357,7 @@ namespace Tests
             Connecter();
             Fournisseur();
             Produit();
-            // A purchase order of 10 tiles at 12.50 $ (as I8 writes it), nothing received yet.
+            // A purchase order of 10 tiles at 12.50 $ (as the purchase order screen writes it), nothing received yet.
             Sql("insert into commande (id, idsuccursale, nocommande, date, fournisseur, nogroupetaxes, usager, iddevise, mode_expedition) values (10250, 1, 'H18C10250', now(), 'H18-F10250', 10250, @u, 1, 1);" +
                 "insert into detail_commande (idlignecommande, idcommande, idsuccursale, idstock, idproduit, qtecommande, qterecu, cout, fraistransport, datereception, datelivraisonprevue, idumesure, acommander) " +
                 "values (10250, 10250, 1, 10250, 10250, 10, 0, 12.5, 0, curdate(), curdate(), 1, 10);", ("@u", Auth.Usager.Id));
@@ -422,7 +422,7 @@ namespace Tests
             finally { Sql(nettoyer); }
         }
 
-        // I10: a line of 10 with 4 still to order is split by 4 at receiving: the new line keeps its 4 to order.
+        // A line of 10 with 4 still to order is split by 4 at receiving: the new line keeps its 4 to order.
         [Fact]
         public void I10_la_ligne_divisee_a_la_reception_garde_sa_quantite_a_commander()
         {
@@ -523,7 +523,7 @@ namespace Tests
             finally { Boites(commande, () => commande.Close()); commande.Dispose(); }
         }
 
-        // F2: the price correction report of a supplier invoice (its print item, frmCorrectionFacture), shown in the preview:
+        // The price correction report of a supplier invoice (its print item, frmCorrectionFacture), shown in the preview:
         // per received line, the reception, the product, the quantity, its cost, the cost invoiced and the difference.
         [Fact]
         public void F2_la_correction_des_prix_d_une_facture_montre_le_cout_recu_le_cout_facture_et_l_ecart()
@@ -555,7 +555,7 @@ namespace Tests
             Assert.Contains(string.Join("|", "R10250", "Tuile de céramique", 4m.ToString("n2"), 50m.ToString("n2"), 55m.ToString("n2"), 5m.ToString("n2")), texte);
         }
 
-        // I8: an order of the supplier (the last one by number), its line of 4 tiles not received, opened as the user does.
+        // An order of the supplier (the last one by number), its line of 4 tiles not received, opened as the user does.
         static frmBonDeCommande Commande()
         {
             Sql("insert into commande (id, idsuccursale, nocommande, date, fournisseur, nogroupetaxes, usager, iddevise, mode_expedition) values (10250, 1, 'ZZH18C10250', now(), 'H18-F10250', 1, @u, 1, 1);" +
@@ -567,7 +567,7 @@ namespace Tests
             return f;
         }
 
-        // I8: « Suivant » on the last order finds none: the order shown stays the current one.
+        // « Suivant » on the last order finds none: the order shown stays the current one.
         [Fact]
         public void I8_suivant_sur_la_derniere_commande_garde_la_commande_affichee()
         {
@@ -582,7 +582,7 @@ namespace Tests
             }
         }
 
-        // I8: a right click on a line whose category does not generate stock leaves « Répéter la commande » disabled.
+        // A right click on a line whose category does not generate stock leaves « Répéter la commande » disabled.
         [Fact]
         public void I8_le_clic_droit_sur_une_ligne_qui_ne_genere_pas_de_stock_ne_permet_pas_de_repeter_la_commande()
         {
@@ -603,7 +603,7 @@ namespace Tests
             }
         }
 
-        // I8: the user changes the product of a line to another of the category, whose supplier sells it by the box: asked to
+        // The user changes the product of a line to another of the category, whose supplier sells it by the box: asked to
         // apply it, he says yes with no total per box, so nothing is saved; the line keeps its product and its stock.
         [Fact]
         public void I8_la_substitution_refusee_par_le_controle_de_quantite_du_fournisseur_laisse_la_ligne_a_son_produit()

@@ -18,7 +18,7 @@ namespace Tests
     {
         public void Dispose() => Auth.Usager = null;
 
-        // I6: "Prise d'inventaire" opens the web app's inventory count page with a token naming the company's
+        // "Prise d'inventaire" opens the web app's inventory count page with a token naming the company's
         // database, the user, the branch and the server's time.
         [Fact]
         public void I6_la_prise_d_inventaire_ouvre_la_page_web_avec_le_jeton_de_l_usager()
@@ -44,7 +44,7 @@ namespace Tests
             Assert.True((DateTime.Now - DateTime.Parse(jeton[3].Substring(5))).Duration() < TimeSpan.FromMinutes(5));
         }
 
-        // C11: two invoices of a banner's merchant, sent from "Facturation EDI" (qitmFacturationEDI → frmFacturationEDI,
+        // Two invoices of a banner's merchant, sent from "Facturation EDI" (qitmFacturationEDI → frmFacturationEDI,
         // "Envoyer"), make one file on the banner's FTP server with a line per invoice line, and the archive lists it.
         // The archive is stored as rensatix.sql's facturation_edi_archive holds it once it has the date column that
         // FacturationEDI.Archive.Insert writes (id, date, banner, user, file, state, message).
@@ -121,7 +121,7 @@ namespace Tests
             }
         }
 
-        // C11: the banner's EDI settings (frmFacturationEDIParametre) open with the FTP port saved for it, 5021.
+        // The banner's EDI settings (frmFacturationEDIParametre) open with the FTP port saved for it, 5021.
         [Fact]
         public void C11_les_parametres_edi_d_une_banniere_montrent_son_port_ftp()
         {

@@ -20,8 +20,8 @@ using static Tests.Commun;
 
 namespace Tests
 {
-    // 004, the online store (Shopify Admin API stand-in): the "New arrivals" updates (G3), the Shopify payments report (G4)
-    // and an online order turned into a sales slip (I12), on rows and orders the tests make (ids 10550-10599).
+    // 004, the online store (Shopify Admin API stand-in): the "New arrivals" updates, the Shopify payments report
+    // and an online order turned into a sales slip, on rows and orders the tests make (ids 10550-10599).
     public class BoutiqueEnLigneTests : IDisposable
     {
         const string Jeton = "jeton-des-tests";

@@ -213,7 +213,7 @@ namespace Tests
             finally { Sql("delete from installationoccurence where id = 10700; delete from installationassignation where id = 10700;"); }
         }
 
-        // V11 (issue 36): a delivery booked from Ventes › Horaire du jour (Livraison, Nouvelle, then Enregistrer) is saved with
+        // A delivery booked from Ventes › Horaire du jour (Livraison, Nouvelle, then Enregistrer) is saved with
         // the day chosen on the schedule: ticking « Non applicable » for the material leaves « Date simple » ticked.
         [Fact]
         public void V11_une_livraison_inscrite_a_l_horaire_est_enregistree_a_sa_date()

@@ -163,7 +163,7 @@ namespace Tests
                 ("@vendeur", Scalaire("select id from usager where courriel = 'testeur@exemple.test'")));
         }
 
-        // X3: a client payment entered against the open AcombaX invoice; the balance comes from AcombaX, the payment is
+        // A client payment entered against the open AcombaX invoice; the balance comes from AcombaX, the payment is
         // recorded locally against the local invoice, to be sent to AcombaX at month end.
         [Fact]
         public void X3_un_encaissement_sur_une_facture_Acomba_est_enregistre_et_le_solde_vient_d_Acomba()
@@ -202,7 +202,7 @@ namespace Tests
             }
             finally { Fermer(); }
         }
-        // X3: a payment still in progress (not yet sent to AcombaX) is taken off the total balance, and clearing the
+        // A payment still in progress (not yet sent to AcombaX) is taken off the total balance, and clearing the
         // amounts leaves its row with no balance to receive a share of a new payment.
         [Fact]
         public void X3_un_paiement_en_cours_est_deduit_du_solde_et_ne_recoit_rien_a_repartir()
@@ -232,7 +232,7 @@ namespace Tests
             }
             finally { Fermer(); }
         }
-        // X4: the month-end payment update sends the month's client payments to AcombaX: a receipt numbered from the
+        // The month-end payment update sends the month's client payments to AcombaX: a receipt numbered from the
         // company's receipt sequence, settled against the AcombaX invoice; the local payment keeps the receipt number.
         [Fact]
         public void X4_la_mise_a_jour_des_paiements_cree_l_encaissement_Acomba_regle_sur_la_facture()
@@ -278,7 +278,7 @@ namespace Tests
             }
             finally { Fermer(); }
         }
-        // X4: a refund sent at month end looks up the local payment of each unused AcombaX receipt of the client
+        // A refund sent at month end looks up the local payment of each unused AcombaX receipt of the client
         // (MisesAJour.Remboursement); a receipt entered in AcombaX alone has none, and is skipped.
         [Fact]
         public void X4_un_encaissement_Acomba_sans_paiement_local_ne_trouve_aucun_paiement()
@@ -288,7 +288,7 @@ namespace Tests
             finally { Auth.Usager = null; }
         }
 
-        // X2: the supplier payables not yet transferred are listed; ticked and transferred, each becomes a balanced AP entry
+        // The supplier payables not yet transferred are listed; ticked and transferred, each becomes a balanced AP entry
         // in AcombaX (payable, purchase, transport, discount, taxes) and is marked transferred locally.
         [Fact]
         public void X2_le_transfert_des_payables_cree_l_ecriture_fournisseur_Acomba()
@@ -336,7 +336,7 @@ namespace Tests
             }
             finally { Fermer(); RemettreComptes(); }
         }
-        // X2: two ticked payables of suppliers whose AcombaX payables setups use different currencies, in one transfer:
+        // Two ticked payables of suppliers whose AcombaX payables setups use different currencies, in one transfer:
         // each AP entry takes its own supplier's currency.
         [Fact]
         public void X2_deux_payables_de_fournisseurs_en_devises_differentes_se_transferent_ensemble()
@@ -384,7 +384,7 @@ namespace Tests
                 Sql("delete from detail_paiement_fournisseurs where idpaiementfournisseur = 10451; delete from paiement_fournisseur where no_fournisseur = 'H22-F10451'; delete from fournisseur_s where idfournisseur = 10451;");
             }
         }
-        // X1: a supplier's received purchase-order lines are entered against its invoice and saved as a payable
+        // A supplier's received purchase-order lines are entered against its invoice and saved as a payable
         // (header with the taxes of the supplier's group, one detail per reception), the reception leaving the list to invoice.
         [Fact]
         public void X1_le_payable_fournisseur_enregistre_la_facture_selon_le_bon_de_commande()
@@ -423,7 +423,7 @@ namespace Tests
             }
             finally { Fermer(); RemettreComptes(); }
         }
-        // X1: leaving the corrected unit cost of a line at 0 when it has no correction keeps the subtotal at the line's cost.
+        // Leaving the corrected unit cost of a line at 0 when it has no correction keeps the subtotal at the line's cost.
         [Fact]
         public void X1_un_cout_corrige_laisse_a_zero_ne_double_pas_le_sous_total()
         {
@@ -451,7 +451,7 @@ namespace Tests
             }
             finally { Fermer(); RemettreComptes(); }
         }
-        // X1: an excluded invoice loaded, then another saved invoice of the supplier: saving the second keeps it in the transfer.
+        // An excluded invoice loaded, then another saved invoice of the supplier: saving the second keeps it in the transfer.
         [Fact]
         public void X1_la_facture_chargee_apres_une_facture_exclue_reste_a_transferer()
         {
@@ -484,7 +484,7 @@ namespace Tests
             }
             finally { Fermer(); RemettreComptes(); }
         }
-        // C2 in AcombaX mode: the client balance window lists the client's open AcombaX invoices and unapplied receipts
+        // In AcombaX mode: the client balance window lists the client's open AcombaX invoices and unapplied receipts
         // and totals them, beside the local transactions not yet sent.
         [Fact]
         public void C2_le_solde_du_client_en_mode_Acomba_totalise_factures_ouvertes_et_paiements_flottants()
@@ -511,7 +511,7 @@ namespace Tests
             }
             finally { Fermer(); }
         }
-        // X4: the month-end invoice update sends the branch's invoices up to the date to AcombaX as sales numbered from the
+        // The month-end invoice update sends the branch's invoices up to the date to AcombaX as sales numbered from the
         // company's sales sequence (lines at their discounted price, the invoice's taxes); the local invoice keeps the number.
         [Fact]
         public void X4_la_mise_a_jour_des_factures_cree_la_vente_Acomba_et_numerote_la_facture()
@@ -565,7 +565,7 @@ namespace Tests
                 Sql("update parametre set cat_produit_acomba_default = @a, mat_forfaitaire_compte = @m, ins_forfaitaire_compte = @i where numero = 1", ("@a", c[0]), ("@m", c[1]), ("@i", c[2]));
             }
         }
-        // X1 (service suppliers): the installation lines of a sales order are paid on the installer's invoice; saved as an
+        // Service suppliers: the installation lines of a sales order are paid on the installer's invoice; saved as an
         // installer payable (subtotal, the supplier's discount and its group's taxes) with one detail per line, not transferred.
         [Fact]
         public void X1_le_payable_fournisseur_de_service_enregistre_la_facture_du_poseur()

@@ -18,7 +18,7 @@ using static Tests.Commun;
 
 namespace Tests
 {
-    // 004, accounting jobs A1, A2, A4, A5, A6 (first commit's screens): what their toolbar items and buttons write.
+    // 004, accounting jobs (first commit's screens): what their toolbar items and buttons write.
     public class ComptabiliteTests : IDisposable
     {
         // The screens format amounts in the culture the program starts with (a Canadian user's) and read them back.

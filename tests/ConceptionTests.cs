@@ -17,7 +17,7 @@ using static Tests.Commun;
 
 namespace Tests
 {
-    // 004: the design tool's notes, preparation slips, unit list and product prices (V8), and the supplier entries of the company history export (P1).
+    // 004: the design tool's notes, preparation slips, unit list and product prices, and the supplier entries of the company history export.
     public class ConceptionTests
     {
         const BindingFlags Tous = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;

@@ -13,7 +13,7 @@ using static Tests.Commun;
 
 namespace Tests
 {
-    // Issue 29: faults of the code written for the project, each through its screen as the menu opens it, on the
+    // Faults of the code written for the project, each through its screen as the menu opens it, on the
     // test company (internal accounting, the new company's mode).
     public class CorrectionsTests : IDisposable
     {
@@ -119,7 +119,7 @@ namespace Tests
                 }
                 Assert.Empty(textes);
                 Assert.Equal("Grossiste C29", Scalaire("select nom from fournisseur_s where numero = 'C29-F1'"));
-                // Reopened, the supplier shows the language it was saved with (issue 28).
+                // Reopened, the supplier shows the language it was saved with.
                 using (var f = new RENSATIX.Comptabilite.frmFournisseur(Convert.ToInt32(Scalaire("select idfournisseur from fournisseur_s where numero = 'C29-F1'"))))
                     Assert.Equal((int)RENSATIX.Entites.Parametre.Langue.anglais, Champ<ComboBox>(f, "cmbLangue").SelectedValue);
                 Assert.Empty(Data.acombax.Read(new QueryParameters<Supplier>()));
@@ -132,7 +132,7 @@ namespace Tests
             }
         }
 
-        // Issue 36: the reminder of a supplier's note (date, user) is typed on the « Note » tab it belongs to (it stood
+        // The reminder of a supplier's note (date, user) is typed on the « Note » tab it belongs to (it stood
         // on « Attestation », a tab a purchase supplier never shows, so each note took today as its reminder; the schema also named the creation date's column date_rappel).
         [Fact]
         public void F2_le_rappel_d_une_note_se_saisit_sur_l_onglet_Note()
@@ -285,7 +285,7 @@ namespace Tests
             }
         }
 
-        // S6: a customer whose tax group has no local counterpart still gets its receivable, and the migration goes on.
+        // A customer whose tax group has no local counterpart still gets its receivable, and the migration goes on.
         [Fact]
         public void X6_la_migration_des_recevables_clients_passe_un_groupe_de_taxes_inconnu()
         {
@@ -333,7 +333,7 @@ namespace Tests
             }
         }
 
-        // S6: a supplier whose tax group has no local counterpart is completed without one, and the migration goes on.
+        // A supplier whose tax group has no local counterpart is completed without one, and the migration goes on.
         [Fact]
         public void X7_les_champs_manquants_des_fournisseurs_passent_un_groupe_de_taxes_inconnu()
         {

@@ -17,7 +17,7 @@ using static Tests.Commun;
 
 namespace Tests
 {
-    // 004, issue 17: the e-mails of the accounting screens (F3 remittance advice, C9 statements of account), sent through the
+    // 004: the e-mails of the accounting screens (remittance advice, statements of account), sent through the
     // company's SMTP settings to the SMTP stand-in that scripts/services.sh starts, read back from the .eml files it writes.
     public class CourrielsTests
     {
@@ -134,7 +134,7 @@ namespace Tests
             return TexteDuPdf(flux);
         }
 
-        // F3: on a saved supplier payment, "Payment notice" opens the batch e-mail screen for its supplier; sent with the user's
+        // On a saved supplier payment, "Payment notice" opens the batch e-mail screen for its supplier; sent with the user's
         // notice template, it reaches the supplier's direct-deposit contact with the notice PDF attached.
         [Fact]
         public void F3_l_avis_de_paiement_d_un_paiement_fournisseur_part_par_courriel_au_contact_depot_direct()
@@ -203,7 +203,7 @@ namespace Tests
             }
         }
 
-        // C9: the client reports' "Email in batch" on the statement of account sends, with the user's statement template, each
+        // The client reports' "Email in batch" on the statement of account sends, with the user's statement template, each
         // client's statement to the client's accounting contact, the statement PDF attached (invoices not attached).
         [Fact]
         public void C9_l_etat_de_compte_part_par_courriel_au_contact_comptabilite_du_client()

@@ -15,9 +15,9 @@ using static Tests.Commun;
 
 namespace Tests
 {
-    // 004, the client receivables of the first commit: payments applied to invoices (C6), manual entries and their
-    // reversal (C5), cash count and cash discrepancies (C8), billing of holdbacks (C7), transfer to the ledger (C10) and the
-    // client balance (C2), each through its screen's own items on rows the test inserts (ids 10200-10249); the payments and
+    // 004, the client receivables of the first commit: payments applied to invoices, manual entries and their
+    // reversal, cash count and cash discrepancies, billing of holdbacks, transfer to the ledger and the
+    // client balance, each through its screen's own items on rows the test inserts (ids 10200-10249); the payments and
     // the cash discrepancies opened from the menu's Clients tab, on the company's own receivable 1 and its accounts.
     public class EncaissementsTests : IDisposable
     {
@@ -150,7 +150,7 @@ namespace Tests
         {
             Connecter();
             Livres();
-            // The payments are taken in a branch of their own (10200), whose transfer to the ledger (C10) then carries them alone.
+            // The payments are taken in a branch of their own (10200), whose transfer to the ledger then carries them alone.
             const string nettoyerGl =
                 "delete from ecriture_comptable_archive_detail where idclient = 10200; delete from ecriture_comptable_archive where idsuccursale = 10200;" +
                 "delete from ecriture_comptable_detail where idecriture in (select idecriture_comptable from ecriture_comptable where idsuccursale = 10200);" +
@@ -211,7 +211,7 @@ namespace Tests
                     Pousser(f, "dgvFacture", credits.FindIndex(i => i.StrNumero == "10202"), "ColSelectionner", true);
                     Activer(f, "qitmEnregistrer");
                 });
-                // The transfer to the ledger of the branch's payments (C10), by date, detailed.
+                // The transfer to the ledger of the branch's payments, by date, detailed.
                 var transfert = new List<string>();
                 using (Repondre(transfert))
                 using (var t = new frmTransfertClient())

@@ -28,7 +28,7 @@ namespace Tests
             Sql("update stock set prixdetail = 25 where id = 10701; update produit set descriptionfr = 'Sous-tapis' where id = 10701;" +
                 "delete from transactions_ensemble_produit where idtransaction in (select idtransactions from transactions where idclient = 10700);");
             SupprimerTransactions(10700);
-            // The set of two products, as I4 (frmCreationEnsemble) writes it: 2 rugs and 1 underlay, prices not frozen.
+            // The set of two products, as frmCreationEnsemble writes it: 2 rugs and 1 underlay, prices not frozen.
             Sql("delete from ensemble_produit_detail where idensemble in (select idensemble from ensemble_produit where code_ensemble = 'H24-KIT'); delete from ensemble_produit where code_ensemble = 'H24-KIT';" +
                 "insert into ensemble_produit values (null, 'H24-KIT', 'Ensemble salon H24', 'H24 living room kit', 1, 0, '', 0);" +
                 "insert into ensemble_produit_detail values (last_insert_id(), 10700, 2, 40, 1), (last_insert_id(), 10701, 1, 25, 2);");

@@ -11,8 +11,8 @@ using static Tests.Commun;
 
 namespace Tests
 {
-    // 004, warehouse, CRM and settings jobs of the first commit: W1 delivery processing, W2 return to the warehouse, W4 agenda,
-    // I9 direct transfer, C3 service call, R1 client follow-ups, R3 reminders, P5 data tables; each form opened as its
+    // 004, warehouse, CRM and settings jobs of the first commit: delivery processing, return to the warehouse, agenda,
+    // direct transfer, service call, client follow-ups, reminders, data tables; each form opened as its
     // menu item opens it and driven through its toolbar, on rows the test inserts (ids 10400-10449).
     public class EntrepotCrmTests : IDisposable
     {
@@ -594,7 +594,7 @@ namespace Tests
             Assert.Equal(1, pages);
         }
 
-        // C3: a service call saved without a second or third address line nor a claim number is listed by the service
+        // A service call saved without a second or third address line nor a claim number is listed by the service
         // call search, also when searched by the words of its delivery name and address.
         [Fact]
         public void C3_la_recherche_d_appels_de_service_liste_l_appel_sans_deuxieme_ligne_d_adresse_ni_reclamation()
@@ -613,7 +613,7 @@ namespace Tests
             Assert.Equal(new[] { "10440" }, numeros);
         }
 
-        // C3: the repair slip being edited, when the user types another slip's number and answers "Yes" to save, is saved onto
+        // The repair slip being edited, when the user types another slip's number and answers "Yes" to save, is saved onto
         // itself; the other slip keeps its own details and is the one then shown.
         [Fact]
         public void C3_le_bon_de_reparation_modifie_s_enregistre_sur_lui_meme_avant_d_ouvrir_le_bon_saisi()
@@ -643,7 +643,7 @@ namespace Tests
             Assert.Equal("Bon B", affiche);
         }
 
-        // C3: "Déduire l'inventaire" on a new repair slip without service provider: the save it does first is refused with its
+        // "Déduire l'inventaire" on a new repair slip without service provider: the save it does first is refused with its
         // message, and nothing is deducted (a line just added, not saved, with its box ticked).
         [Fact]
         public void C3_deduire_sur_un_nouveau_bon_de_reparation_refuse_a_l_enregistrement_ne_deduit_rien()

@@ -11,8 +11,8 @@ using static Tests.Commun;
 
 namespace Tests
 {
-    // 004, sales tab, the first commit's own jobs: the transactions panel (V1), a new sales slip with its saved lines and its profitability (V2),
-    // invoicing a sales slip (V3), a payment on its invoice (V5), the downgrade of a paid invoice (V7) and the inventory history (V12), each from the menu or toolbar item the user clicks,
+    // 004, sales tab, the first commit's own jobs: the transactions panel, a new sales slip with its saved lines and its profitability,
+    // invoicing a sales slip, a payment on its invoice, the downgrade of a paid invoice and the inventory history, each from the menu or toolbar item the user clicks,
     // on rows the test inserts (ids 10150-10199).
     public class FacturationTests : IDisposable
     {
@@ -185,7 +185,7 @@ namespace Tests
             Assert.Equal(Enumerable.Range(1, 10).Reverse().Select(i => (10157000 + i).ToString()), deuxieme);
         }
 
-        // V1: a client exempt from the TVQ who paid the total the list shows (the TPS only) has the transaction marked paid in full.
+        // A client exempt from the TVQ who paid the total the list shows (the TPS only) has the transaction marked paid in full.
         [Fact]
         public void V1_le_panneau_marque_paye_en_entier_le_bon_du_client_exempte_qui_a_paye_le_total_affiche()
         {
@@ -420,7 +420,7 @@ namespace Tests
             }
         }
 
-        // V3: the slip of a client whose price agreements apply at billing, with two agreements on its product: one at a special
+        // The slip of a client whose price agreements apply at billing, with two agreements on its product: one at a special
         // price of 30 $ and one whose special price is left at 0. The agreement is offered and applied at 30 $, not dropped.
         [Fact]
         public void V3_facturer_le_bon_applique_le_prix_special_positif_malgre_une_autre_entente_a_zero()
@@ -463,7 +463,7 @@ namespace Tests
                 "select concat_ws('|', f.sous_total, d.prix) from transactions_facture f join transactions_detail d on d.idfacture = f.idtransactions_facture where f.idtransaction = @t", ("@t", idBon))));
         }
 
-        // V3: the slip invoiced « Facture à forfait », its whole balance (« Facturer la balance »): 2 rugs at 60 $ billed as materials and
+        // The slip invoiced « Facture à forfait », its whole balance (« Facturer la balance »): 2 rugs at 60 $ billed as materials and
         // an 80 $ installation, on the company's receivable and its flat-rate accounts.
         [Fact]
         public void V3_la_facture_a_forfait_du_bon_inscrit_les_materiaux_et_l_installation_a_leurs_comptes_en_equilibre()
@@ -508,7 +508,7 @@ namespace Tests
             Assert.Equal(0m, Convert.ToDecimal(Scalaire("select sum(if(d.debit_credit = 0, abs(d.montant), -abs(d.montant))) " + lignes)));
         }
 
-        // V5: a sales slip of its own client (2 rugs at 50 $, on the company's receivable: 1200 Comptes clients, cash 1000 Encaisse)
+        // A sales slip of its own client (2 rugs at 50 $, on the company's receivable: 1200 Comptes clients, cash 1000 Encaisse)
         // with no payment yet, then 100 $ received in cash on it (Enregistrer paiement), invoiced first or not; the payment's ledger lines.
         static string PaiementSurBon(int id, bool facturer, System.Collections.Generic.List<string> messages)
         {
@@ -576,7 +576,7 @@ namespace Tests
             if (partie is ToolStripSplitButton b) b.PerformButtonClick(); else partie.PerformClick();
         }
 
-        // V7: the invoice of a sales slip paid twice in cash (60 $ and 40 $) is downgraded (« Rétrograder », Yes): the payments become
+        // The invoice of a sales slip paid twice in cash (60 $ and 40 $) is downgraded (« Rétrograder », Yes): the payments become
         // deposits, their lines moved from the receivable to 2410 Dépôts des clients (a liability) on its credit side; the client
         // transfer of the branch (a branch of its own, so that only these entries are pending there) then posts them.
         [Fact]

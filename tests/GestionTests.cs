@@ -49,7 +49,7 @@ namespace Tests
             }
         }
 
-        // G1: the group's API access and Acomba path, as the menu opens the screen; "Enregistrer" writes them back.
+        // The group's API access and Acomba path, as the menu opens the screen; "Enregistrer" writes them back.
         [Fact]
         public void G1_les_parametres_du_regroupement_sont_relus_et_enregistres()
         {
@@ -72,7 +72,7 @@ namespace Tests
             Assert.Equal(new object[] { "groupe9551", "secret9551", "D:\\Acomba9551" }, ligne);
         }
 
-        // G4: the accounts of the Shopify payments to merchants and the commission, as frmPaiementsShopify opens the settings.
+        // The accounts of the Shopify payments to merchants and the commission, as frmPaiementsShopify opens the settings.
         [Fact]
         public void G4_les_comptes_et_la_commission_des_paiements_Shopify_sont_enregistres()
         {
@@ -104,7 +104,7 @@ namespace Tests
             Assert.Equal(0.125m, Convert.ToDecimal(ligne[4]));
         }
 
-        // G5: head office approves a product a merchant sent; the stock line and the approval row take the new status.
+        // Head office approves a product a merchant sent; the stock line and the approval row take the new status.
         [Fact]
         public void G5_approuver_un_produit_de_marchand_met_a_jour_son_stock_et_son_statut()
         {
@@ -140,7 +140,7 @@ namespace Tests
             Assert.Equal((int)ProduitMarchand.Stock.Statut.approuver, Convert.ToInt32(ligne[2]));
         }
 
-        // G5: the approved copy of a merchant product takes the company's category named as the merchant's; changed by its
+        // The approved copy of a merchant product takes the company's category named as the merchant's; changed by its
         // merchant (its stock sent again for approval) and approved again, the copy takes the new description and price.
         [Fact]
         public void G5_le_produit_approuve_prend_sa_categorie_puis_les_changements_du_marchand_approuves_de_nouveau()
@@ -169,7 +169,7 @@ namespace Tests
             }
         }
 
-        // F6: the supplier invoice list of a period for a range of suppliers, as the screen of the menu builds it and frmPrint shows it.
+        // The supplier invoice list of a period for a range of suppliers, as the screen of the menu builds it and frmPrint shows it.
         [Fact]
         public void F6_le_rapport_fournisseur_liste_les_factures_de_la_periode()
         {
@@ -202,7 +202,7 @@ namespace Tests
             Assert.Contains(string.Join("|", 350m.ToString("n2"), 18m.ToString("n2"), 35.91m.ToString("n2"), 413.91m.ToString("n2")), texte);
         }
 
-        // A7: the T5018 government file of the management report: the transmitter (frmEnvoieT5018Xml), then one slip per
+        // The T5018 government file of the management report: the transmitter (frmEnvoieT5018Xml), then one slip per
         // service supplier identified and paid 500 $ or more in the period, and the summary.
         [Fact]
         public void A7_le_fichier_T5018_a_un_feuillet_par_sous_traitant_identifie_paye_500_ou_plus()
@@ -285,7 +285,7 @@ namespace Tests
             Assert.Equal(xml.Descendants("T5018Slip").Count().ToString(), v(sommaire, "slp_cnt"));
         }
 
-        // C9: sales statistics of a period for one client (summary report), as the menu opens the screen and "Produire" builds it.
+        // Sales statistics of a period for one client (summary report), as the menu opens the screen and "Produire" builds it.
         [Fact]
         public void C9_les_statistiques_de_vente_totalisent_les_ventes_et_couts_factures_du_client()
         {
@@ -320,7 +320,7 @@ namespace Tests
             Assert.Contains(string.Join("|", "Total", 80m.ToString("n2"), 134m.ToString("n2"), 54m.ToString("n2")), texte);
         }
 
-        // R2: the CRM dashboard as the menu opens it; the client filter reloads the quotes / sales orders chart of the last 30 days.
+        // The CRM dashboard as the menu opens it; the client filter reloads the quotes / sales orders chart of the last 30 days.
         [Fact]
         public void R2_le_tableau_de_bord_CRM_compte_les_soumissions_et_bons_de_vente_du_client()
         {
@@ -394,7 +394,7 @@ namespace Tests
             }
         }
 
-        // R2: the credit notes tab of the CRM dashboard charts the period's credit notes by seller and by product category.
+        // The credit notes tab of the CRM dashboard charts the period's credit notes by seller and by product category.
         [Fact]
         public void R2_l_onglet_des_notes_de_credit_montre_les_credits_par_vendeur_et_par_categorie()
         {
@@ -516,7 +516,7 @@ namespace Tests
             return System.Text.Encoding.ASCII.GetBytes(pdf.ToString());
         }
 
-        // F3: a supplier payment whose total is negative (a credit note refunded) is a refund: frmPaiementFournisseurMsg asks
+        // A supplier payment whose total is negative (a credit note refunded) is a refund: frmPaiementFournisseurMsg asks
         // for the supplier's cheque number, which the payment keeps.
         [Fact]
         public void F3_un_remboursement_de_fournisseur_garde_le_numero_de_cheque_du_fournisseur()

@@ -144,7 +144,7 @@ namespace Tests
             return (id, Convert.ToInt32(Scalaire("select idtransactions_facture from transactions_facture where idtransaction = @id", ("@id", id))));
         }
 
-        // V4: the transaction's "Imprimer" opens the print window; the user picks the invoice and the output.
+        // The transaction's "Imprimer" opens the print window; the user picks the invoice and the output.
         static List<string> ImprimerTransaction(int idTransaction, int idFacture, Action<frmImpTransaction> choisir, Func<Form, bool> autre = null, int fois = 1)
         {
             var messages = new List<string>();
@@ -471,7 +471,7 @@ namespace Tests
             Assert.True(texte.Contains("*" + numero + "*") && texte.Contains("RÉQUISITION/REQUISITION") && texte.Contains("Retours Impression"), texte);
         }
 
-        // I8: a purchase order (10275) of 4 rugs at 62,50 $ from a supplier with an e-mail address, on its GST+QST group, delivered to the branch.
+        // A purchase order (10275) of 4 rugs at 62,50 $ from a supplier with an e-mail address, on its GST+QST group, delivered to the branch.
         static string BonDeCommande()
         {
             int id = 10275;
@@ -615,7 +615,7 @@ namespace Tests
             Assert.Equal("Ventes | 4960;Ventes essai;1500.25 | 1500.25 | Frais d'exploitation | 5960;Achats essai;400.1 | 400.1 | Bénéfice / Perte net;1100.15", feuilles["État des résultats"]);
         }
 
-        // A7: the T5018 slips of 2018 on the government's forms (slips two a page and the summary) and as the company's copies
+        // The T5018 slips of 2018 on the government's forms (slips two a page and the summary) and as the company's copies
         // (one form a supplier): a subcontractor with a company number paid 750 $, one with a SIN paid 600 $.
         [Fact]
         public void A7_les_feuillets_T5018_remplissent_le_formulaire_du_gouvernement_et_la_copie_de_l_entreprise()
@@ -675,7 +675,7 @@ namespace Tests
             Assert.Equal(2, PdfReader.Open(Path.Combine(dossier, "COPIE-T5018-" + jour + ".pdf"), PdfDocumentOpenMode.Import).PageCount);
         }
 
-        // X4: the menu's list or journal opens the output dialog; the user picks the output (the PDF printer, or the screen:
+        // The menu's list or journal opens the output dialog; the user picks the output (the PDF printer, or the screen:
         // the preview is kept) and prints.
         static List<string> ListeAcomba(string item, string sortie, Action<PrintPreviewDialog> apercu = null)
         {
@@ -700,7 +700,7 @@ namespace Tests
             return messages;
         }
 
-        // X4: two invoices of today (10277, 10279), not yet sent to Acomba (no Acomba number, as the invoicing writes them).
+        // Two invoices of today (10277, 10279), not yet sent to Acomba (no Acomba number, as the invoicing writes them).
         static void FacturesDuJour()
         {
             Facture(10277);

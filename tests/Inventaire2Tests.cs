@@ -10,7 +10,7 @@ using static Tests.Commun;
 
 namespace Tests
 {
-    // 004, forms written from their callers (issue 15): the authorisation to ignore the reserve (frmIgnorerReserve),
+    // 004, forms written from their callers: the authorisation to ignore the reserve (frmIgnorerReserve),
     // the choice of a line's cost (frmSelectionnerLeCout) and the import of detailed installation work orders
     // (frmImporterInstallationDetaille), each reached as its caller reaches it, on rows the test inserts (ids 9900-9949).
     public class Inventaire2Tests : IDisposable

@@ -13,8 +13,8 @@ using static Tests.Commun;
 
 namespace Tests
 {
-    // 004, behind the login: the product card (I1), the locations and warehouse stock (I11), the samples lent
-    // to clients (V10), the installer order's installation picker (F5), the sort dialog of the inventory list and
+    // 004, behind the login: the product card, the locations and warehouse stock, the samples lent
+    // to clients, the installer order's installation picker, the sort dialog of the inventory list and
     // the report preview (frmPrint), each opened as its caller opens it, on rows the test inserts.
     public class InventaireTests
     {
@@ -353,7 +353,7 @@ namespace Tests
             Assert.Equal("Salon RDC", note);
         }
 
-        // F5 (issue 36): opened from its menu item with no transaction, the screen asks for the transaction's reference
+        // Opened from its menu item with no transaction, the screen asks for the transaction's reference
         // first; the field stands outside the tabs that stay disabled until a transaction is chosen, so it can be typed in.
         [Fact]
         public void F5_par_le_menu_la_reference_de_la_transaction_se_saisit_avant_les_onglets_desactives()
@@ -372,7 +372,7 @@ namespace Tests
 
         static IEnumerable<Control> Tous(Control c) => c.Controls.Cast<Control>().SelectMany(e => new[] { e }.Concat(Tous(e)));
 
-        // F5: the installer's order printed on screen (« Imprimer », then « Écran », which saves it first): the preview shows
+        // The installer's order printed on screen (« Imprimer », then « Écran », which saves it first): the preview shows
         // its page (the screen output has no printer chosen).
         [Fact]
         public void F5_la_commande_au_poseur_s_affiche_a_l_ecran()

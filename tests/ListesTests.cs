@@ -10,8 +10,8 @@ using static Tests.Commun;
 
 namespace Tests
 {
-    // 004, lists and the shell of the first commit: V13 transport-cost agreements, purchase-order report (the menu opens it
-    // for consultation, without its order item), returns list; V14 client consultation; I12 products to transfer; S3 news
+    // 004, lists and the shell of the first commit: transport-cost agreements, purchase-order report (the menu opens it
+    // for consultation, without its order item), returns list; client consultation; products to transfer; news
     // and "close all".
     // Each opened by its item of the main window (menu), on rows the test inserts (ids 10600-10649).
     public class ListesTests : IDisposable
@@ -306,7 +306,7 @@ namespace Tests
                         var t = ((List<RENSATIX.VirtualMode.VmTransfert>)Champ(d, "lstTransferts")).Single();
                         transfert = $"{t.Reference}|{t.Ligne}|{t.Produit}|{t.QteATransferer:0.##}|{t.SActuel}|{t.SCible}|" +
                                     $"{((ComboBox)Champ(d, "cmbSuccDepart")).SelectedValue}|{((ComboBox)Champ(d, "cmbSuccDestination")).SelectedValue}";
-                        // Dismissed without saving (the transfer itself is job I9). Mono's close validates every box, and the
+                        // Dismissed without saving (the transfer itself is a job of its own). Mono's close validates every box, and the
                         // quantity box's check needs a selected row: the dialog ends through its result instead.
                         d.DialogResult = DialogResult.Cancel;
                         return true;

@@ -13,7 +13,7 @@ using static Tests.Commun;
 
 namespace Tests
 {
-    // 004, behind the login: the new-company wizard (S2), the hidden balance check (S6), users (P2).
+    // 004, behind the login: the new-company wizard, the hidden balance check, users.
     public class ParametresTests
     {
         const BindingFlags Tous = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;

@@ -11,8 +11,8 @@ using static Tests.Commun;
 
 namespace Tests
 {
-    // 004, product jobs (first commit's own forms): quick code creation (I2), product data entry (I3), product sets (I4),
-    // manufacturing processes and workstations (I5), product categories (P3) and the product import (P6), each opened from
+    // 004, product jobs (first commit's own forms): quick code creation, product data entry, product sets,
+    // manufacturing processes and workstations, product categories and the product import, each opened from
     // the menu as the user does, on rows the test inserts (ids 10300-10349).
     public class ProduitsTests : IDisposable
     {
@@ -197,7 +197,7 @@ namespace Tests
             Assert.Equal(new[] { "H19-A10301|" + Methodes.DecimalToString(4) }, grille);
         }
 
-        // I3: the location grid lists every lot of the product; a quantity changed on another lot's row is logged
+        // The location grid lists every lot of the product; a quantity changed on another lot's row is logged
         // against that lot, not the one loaded in the form.
         [Fact]
         public void I3_la_quantite_changee_sur_la_ligne_d_un_autre_lot_est_journalisee_sur_ce_lot()
@@ -289,7 +289,7 @@ namespace Tests
                 "select concat_ws('|', descriptionfr, descriptionan, categorie_acomba, mode_reservation, aucune_incidence, calcul_profit, idcompte_gl_vente, idcompte_gl_achat) from categories where code = 'H19-CERAM'")));
         }
 
-        // P3, as the user does it: the inventory impact chosen by its text, then the reservation mode, which a click reaches only when enabled.
+        // Product categories, as the user does it: the inventory impact chosen by its text, then the reservation mode, which a click reaches only when enabled.
         [Fact]
         public void P3_l_incidence_en_inventaire_choisie_a_l_ecran_rend_le_mode_de_reservation_cochable()
         {

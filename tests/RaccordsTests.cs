@@ -9,10 +9,10 @@ using static Tests.Commun;
 
 namespace Tests
 {
-    // 004, issue 30: parts that nothing started, and slips of the first commit seen to give a wrong result.
+    // 004: parts that nothing started, and slips of the first commit seen to give a wrong result.
     public class RaccordsTests
     {
-        // I9/V12: the history window, as the menu opens it (menu.BoutonsMenu.cs), offers its inventory tab, which lists a product's
+        // The history window, as the menu opens it (menu.BoutonsMenu.cs), offers its inventory tab, which lists a product's
         // movements, newest first.
         [Fact]
         public void I9_l_historique_montre_l_onglet_inventaire_et_les_mouvements_du_produit()
@@ -45,7 +45,7 @@ namespace Tests
             finally { Sql(nettoyer); }
         }
     
-        // A7: the raw data "Balance de caisse", as the menu opens the window (menu.Designer.cs), is offered for pairing and
+        // The raw data "Balance de caisse", as the menu opens the window (menu.Designer.cs), is offered for pairing and
         // exported to its workbook sheet (the workbook then opens with the program .xlsx files have: none here, its message closed).
         [Fact]
         public void A7_la_balance_de_caisse_s_exporte_en_donnees_brutes()
@@ -85,7 +85,7 @@ namespace Tests
             finally { minuterie.Dispose(); Sql(nettoyer); }
         }
 
-        // A7: the two payables (merchandise and service provider), exported together unpaired, each get their own detail sheet.
+        // The two payables (merchandise and service provider), exported together unpaired, each get their own detail sheet.
         [Fact]
         public void A7_les_deux_payables_s_exportent_chacun_sur_leur_feuille_de_detail()
         {
@@ -113,7 +113,7 @@ namespace Tests
             finally { minuterie.Dispose(); }
         }
 
-        // R4: with the CRM module on, the main window (menu_Shown) starts the e-mail history import of the user's mail
+        // With the CRM module on, the main window (menu_Shown) starts the e-mail history import of the user's mail
         // program, which stores the messages it finds in the company's history (table courriels).
         static void ImporterHistorique(RENSATIX.Entites.Usager.PlatformeCourriel platforme, string expediteur)
         {
@@ -184,7 +184,7 @@ namespace Tests
             }
         }
 
-        // X2 opened first in a session, from its AcombaX accounting item: the session opens on the company's books and the
+        // The payables transfer opened first in a session, from its AcombaX accounting item: the session opens on the company's books and the
         // payables to transfer are listed.
         [Fact]
         public void X2_le_transfert_a_Acomba_ouvert_en_premier_liste_les_payables()
@@ -216,7 +216,7 @@ namespace Tests
             finally { ComptabiliteAcombaTests.Fermer(); ComptabiliteAcombaTests.RemettreComptes(); }
         }
 
-        // V8: the design tool of a quote, as the transaction opens it (frmTransaction2.EvenementsEnsembleEtCourriel.cs), generates the quote from its two
+        // The design tool of a quote, as the transaction opens it (frmTransaction2.EvenementsEnsembleEtCourriel.cs), generates the quote from its two
         // groups ("Générer", answered Yes): one line per product and price, with the quantity of both groups, then closes.
         [Fact]
         public void V8_l_outil_de_conception_genere_la_soumission_de_deux_groupes_et_se_ferme()
@@ -255,7 +255,7 @@ namespace Tests
             finally { minuterie.Dispose(); Sql(vider); }
         }
 
-        // V9: a pickup of a sales slip's line, from its "Cueillette" item and the preparation type chosen, opens the preparation
+        // A pickup of a sales slip's line, from its "Cueillette" item and the preparation type chosen, opens the preparation
         // slip with the line to prepare, listed in its grid; with its pickup date it is saved.
         [Fact]
         public void V9_la_cueillette_d_une_ligne_enregistre_son_bon_de_preparation()
@@ -309,7 +309,7 @@ namespace Tests
             finally { Sql(vider); }
         }
 
-        // I12: the products to order and to transfer, from their buttons of the main window (run as the user runs it, in its own
+        // The products to order and to transfer, from their buttons of the main window (run as the user runs it, in its own
         // message loop), each clicked twice and after another window of the menu is open, show their window without an error.
         [Fact]
         public void I12_les_produits_a_commander_et_a_transferer_s_ouvrent_depuis_le_menu()

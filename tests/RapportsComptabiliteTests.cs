@@ -16,7 +16,7 @@ using static Tests.Commun;
 
 namespace Tests
 {
-    // 004, issue 17: the accounting reports, produced by the screens that produce them and read back from their PDF.
+    // 004: the accounting reports, produced by the screens that produce them and read back from their PDF.
     public class RapportsComptabiliteTests
     {
         // The report that the screen's "print" item opened in the preview (frmPrint), which is then closed.
@@ -44,7 +44,7 @@ namespace Tests
             return minuterie;
         }
 
-        // The cells of a row, in order, as a pattern; a percentage cell (Pct) may also be unreadable (see C9).
+        // The cells of a row, in order, as a pattern; a percentage cell (Pct) may also be unreadable (see the holdback report test).
         static string Ligne(params string[] cellules) =>
             string.Join("\\|", cellules.Select(c => c[0] == '\u0001' ? "(" + System.Text.RegularExpressions.Regex.Escape(c.Substring(1)) + "|[^|]*)" : System.Text.RegularExpressions.Regex.Escape(c)));
 
@@ -120,7 +120,7 @@ namespace Tests
             finally { EffacerExercicesDeTest(); }
         }
 
-        // A3: a fiscal year and an end period alone, as the financial reports screen passes them: the revenue and expense of
+        // A fiscal year and an end period alone, as the financial reports screen passes them: the revenue and expense of
         // the year up to that period, not of the end period only (2096 split in two here: the sale in March, the purchase after).
         [Fact]
         public void A3_la_balance_a_une_periode_de_fin_compte_les_revenus_de_l_exercice_jusqu_a_elle()
@@ -141,7 +141,7 @@ namespace Tests
             finally { Sql("delete from exercice_periode where idexercice_periode = 9602;"); EffacerExercicesDeTest(); }
         }
 
-        // A3: opened from the menu on the current fiscal year (three years here), the period then chosen shows its balance; a year
+        // Opened from the menu on the current fiscal year (three years here), the period then chosen shows its balance; a year
         // chosen next clears the period.
         [Fact]
         public void A3_la_balance_de_la_periode_choisie_apres_l_exercice_en_cours()
@@ -311,7 +311,7 @@ namespace Tests
             finally { EffacerFournisseurDeTest(); }
         }
 
-        // F3: invoice F9600 entered in US dollars at 0.75 (100 $ US = 133.33 $), paid from a US-dollar bank account at 0.80
+        // Invoice F9600 entered in US dollars at 0.75 (100 $ US = 133.33 $), paid from a US-dollar bank account at 0.80
         // (100 $ US = 125.00 $): the payable is relieved at 133.33 and the exchange gain is 133.33 - 125.00 = 8.33, credited.
         [Fact]
         public void F3_le_paiement_fournisseur_en_dollars_US_d_une_banque_en_dollars_US_passe_le_gain_de_change_converti()
@@ -346,7 +346,7 @@ namespace Tests
             }
         }
 
-        // F3: invoice F9600 (114.98 $) entered in US dollars at 0.80 is paid 50.00 $ from the Canadian payment 9600 and 40.00 $ US
+        // Invoice F9600 (114.98 $) entered in US dollars at 0.80 is paid 50.00 $ from the Canadian payment 9600 and 40.00 $ US
         // (= 50.00 $) from the US-dollar payment 9601: the payment notice of 9600 shows 14.98 $ left on it.
         [Fact]
         public void F3_l_avis_de_paiement_montre_le_solde_de_la_facture_chaque_paiement_converti_selon_sa_devise()
@@ -417,7 +417,7 @@ namespace Tests
             finally { EffacerExercicesDeTest(); }
         }
 
-        // A6: a period picked alone, as the screen's period search button leaves it: the period in the label's Tag, no fiscal
+        // A period picked alone, as the screen's period search button leaves it: the period in the label's Tag, no fiscal
         // year. (Under Mono a bound list cleared once selects its first item again, whose handler clears the periods: the year
         // is cleared twice first, see frmBalanceVerification.)
         static void ChoisirPeriode(frmRapportComptabilite f, string etiquette, int idPeriode)
@@ -428,7 +428,7 @@ namespace Tests
             Champ<Label>(f, etiquette).Tag = new RENSATIX.Entites.GetDatabase().GetExercice.GetLstPeriode().Find(p => p.IdPeriode == idPeriode);
         }
 
-        // A6: a start period picked on the balance sheet (which has no end period), then the trial balance or the general
+        // A start period picked on the balance sheet (which has no end period), then the trial balance or the general
         // ledger asks for the end period; an end period picked alone, then the balance sheet asks for a year or a period.
         [Fact]
         public void A6_une_periode_seule_de_l_ecran_des_rapports_financiers_demande_l_autre_borne()

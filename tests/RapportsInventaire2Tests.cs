@@ -183,7 +183,7 @@ namespace Tests
             return Apercu();
         }
 
-        // I6 (issue 36): Rapports d'inventaire › « Début prise d'inventaire » shows the button that starts a count; confirmed, it dates the count of each category anew.
+        // Rapports d'inventaire › « Début prise d'inventaire » shows the button that starts a count; confirmed, it dates the count of each category anew.
         [Fact]
         public void I6_le_bouton_nouvelle_prise_d_inventaire_est_visible_et_demarre_une_prise()
         {

@@ -360,7 +360,7 @@ namespace Tests
             Assert.Contains("TRANSFERT|T7-TR-9700|2024-08-03|Deux rouleaux", texte);
         }
 
-        // I12: the summary of one category for a past date, read from the saved evaluation, with the transport provision
+        // The summary of one category for a past date, read from the saved evaluation, with the transport provision
         // checked gives the saved value with provision.
         [Fact]
         public void I12_l_evaluation_sommaire_d_une_categorie_a_une_date_passee_prend_la_valeur_avec_provision()
@@ -389,7 +389,7 @@ namespace Tests
             finally { Sql(nettoyer); }
         }
 
-        // I12: the summary by supplier of all branches for a past date adds up each supplier's saved values of every branch.
+        // The summary by supplier of all branches for a past date adds up each supplier's saved values of every branch.
         [Fact]
         public void I12_l_evaluation_par_fournisseur_de_toutes_les_succursales_a_une_date_passee_additionne_les_succursales()
         {

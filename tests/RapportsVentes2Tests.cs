@@ -160,7 +160,7 @@ namespace Tests
             }
         }
 
-        // A7: a project whose goods cost comes from an order line not yet billed by the supplier: the transport share of that
+        // A project whose goods cost comes from an order line not yet billed by the supplier: the transport share of that
         // line has no supplier invoice to read, and the report is still produced.
         [Fact]
         public void A7_travaux_en_cours_avec_une_ligne_de_commande_non_facturee_par_le_fournisseur()
@@ -223,9 +223,9 @@ namespace Tests
             Assert.Contains("TRAVAUX EN COURS", texte);
         }
 
-        // A7 (issues 47, 51): the dates cleared by the delivery-slip report, « Commissions » asks for its period instead of running on today,
+        // The dates cleared by the delivery-slip report, « Commissions » asks for its period instead of running on today,
         // and both boxes show no date, on opening as after the clearing; a date typed after one click in each blank box is the one the report
-        // is for (issue 56).
+        // is for.
         [Fact]
         public void A7_les_commissions_sans_dates_demandent_une_date_de_debut_et_de_fin()
         {

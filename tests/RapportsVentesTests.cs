@@ -98,7 +98,7 @@ namespace Tests
             finally
             {
                 Sql("update parametre set cat_produit_acomba_default = '', mat_forfaitaire_compte = '', ins_forfaitaire_compte = '' where numero = 1");
-                // Its invoices go with its branch (Dispose): the main window's list and journal take every branch's (ImpressionTests X4).
+                // Its invoices go with its branch (Dispose): the main window's list and journal take every branch's (ImpressionTests).
                 Sql("delete from transactions_facture where idtransaction between 9650 and 9652");
             }
         }

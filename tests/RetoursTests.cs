@@ -11,7 +11,7 @@ using static Tests.Commun;
 
 namespace Tests
 {
-    // 004, merchandise returns (issue 16): a return on a shipped sales-slip line from frmTransaction2 (frmMsgNonExp,
+    // 004, merchandise returns: a return on a shipped sales-slip line from frmTransaction2 (frmMsgNonExp,
     // frmBoiteMessage2: credit, no credit, cancel) and a warehouse return notice handled from frmNotificationRetour,
     // on rows the test inserts (ids 9850-9899).
     public class RetoursTests : IDisposable

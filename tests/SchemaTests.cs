@@ -11,9 +11,9 @@ using static Tests.FacturationTests;
 
 namespace Tests
 {
-    // Issue 22: the jobs whose tables of rensatix.sql did not match what the first commit's code writes with
-    // `insert ... values(...)` and reads by position after `select *`. C4, F4, F8, I7, G4, G5 and V7 go through the menu
-    // item and the screen's own items (V11 and V12 too); C11 still writes and reads through the entities the screens call.
+    // The jobs whose tables of rensatix.sql did not match what the first commit's code writes with
+    // `insert ... values(...)` and reads by position after `select *`. They go through the menu
+    // item and the screen's own items; the EDI invoicing still writes and reads through the entities the screens call.
     // Rows the test inserts have ids 22000-22099.
     public class SchemaTests : IDisposable
     {
@@ -56,7 +56,7 @@ namespace Tests
                 "values (@id, @n, @nom, '1 rue du Test', 'Laval', 'H7G 2T1', 1, 1, 1, 1, 0, 1, @nom, @c)", ("@id", id), ("@n", "H22-F" + id), ("@nom", "Fournisseur H22 " + id), ("@c", courriel));
         }
 
-        // V7: the invoice written by Facture.Insert and marked reversed as the reversal marks it: "Renverser" again is refused.
+        // The invoice written by Facture.Insert and marked reversed as the reversal marks it: "Renverser" again is refused.
         [Fact]
         public void V7_une_facture_deja_renversee_n_est_pas_renversee_une_deuxieme_fois()
         {
@@ -82,7 +82,7 @@ namespace Tests
             Assert.Equal(1L, Convert.ToInt64(Scalaire("select count(*) from transactions where idclient = 22000")));
         }
 
-        // C4: "Facturation multi-transaction", a line of a sales slip chosen with "Sélectionner des produits", saved, its quantity
+        // "Facturation multi-transaction", a line of a sales slip chosen with "Sélectionner des produits", saved, its quantity
         // changed and saved again: the line is billed once, with its last quantity.
         [Fact]
         public void C4_une_multi_transaction_enregistree_deux_fois_facture_sa_ligne_une_fois()
@@ -125,7 +125,7 @@ namespace Tests
                 "join facturation_multitransaction m on m.idmultitransaction = d.idmultitransaction where m.idclient = 22010")));
         }
 
-        // F4: "Dépôts directs et chèques", a supplier payment sent by direct deposit, then the archive chosen under "Archive":
+        // "Dépôts directs et chèques", a supplier payment sent by direct deposit, then the archive chosen under "Archive":
         // its printout lists the payment under its header.
         [Fact]
         public void F4_l_archive_d_un_depot_direct_imprime_ses_paiements()
@@ -181,7 +181,7 @@ namespace Tests
             Assert.Contains("125,50", imprime);
         }
 
-        // F8: "Configuration des catalogues de produits" lists each configured catalogue with its supplier and the supplier's e-mail.
+        // "Configuration des catalogues de produits" lists each configured catalogue with its supplier and the supplier's e-mail.
         // (Linking a supplier on the screen needs the catalogue subscription, which the licensing stand-in refuses: the link is
         // saved by the screen's own insert.)
         [Fact]
@@ -207,7 +207,7 @@ namespace Tests
             Assert.Equal("Fournisseur H22 22030|catalogue@h22.test", ligne);
         }
 
-        // I7: a supplier return slip saved from "Bon de retour" is found again by its number; a client return slip
+        // A supplier return slip saved from "Bon de retour" is found again by its number; a client return slip
         // ("Bon de retour client") takes the line of its sale with "Importer de la transaction" and lists it.
         [Fact]
         public void I7_les_bons_de_retour_fournisseur_et_client_sont_enregistres_avec_leurs_lignes()
@@ -265,7 +265,7 @@ namespace Tests
             Assert.Equal("H22-RET|Tapis retourné", ligneClient);
         }
 
-        // V11: the day's schedule, from its menu item, lists today's installation with the installer the occurrence window
+        // The day's schedule, from its menu item, lists today's installation with the installer the occurrence window
         // links to it (frmModifierOccurence saves it with InstallationOccurence.FournisseurService.Insert).
         [Fact]
         public void V11_l_horaire_du_jour_liste_l_installation_avec_son_poseur()
@@ -291,7 +291,7 @@ namespace Tests
             Assert.Contains("22051|Client H22|Fournisseur H22 22050", lignes);
         }
 
-        // V11: at a counter station, an employee whose PIN is taken but who is refused the extra authorization to change
+        // At a counter station, an employee whose PIN is taken but who is refused the extra authorization to change
         // another seller's installation leaves the station on the counter account, not on his own.
         [Fact]
         public void V11_au_comptoir_un_refus_d_autorisation_rend_l_usager_comptoir()
@@ -337,7 +337,7 @@ namespace Tests
             Assert.Equal(comptoir.Id, idApres);
         }
 
-        // V11: in the day's deliveries (orders 1, 3 and 4), an order typed that no delivery holds changes no order, instead
+        // In the day's deliveries (orders 1, 3 and 4), an order typed that no delivery holds changes no order, instead
         // of shifting some and then failing.
         [Fact]
         public void V11_un_ordre_de_livraison_que_nulle_livraison_ne_tient_ne_change_aucun_ordre()
@@ -360,7 +360,7 @@ namespace Tests
             Assert.Equal("1,3,4", Convert.ToString(Scalaire("select group_concat(ordre order by id) from installationoccurence where id between 22055 and 22057")));
         }
 
-        // V12: the history window, from its menu item, lists the tracking of a sales line and the schedule history of its
+        // The history window, from its menu item, lists the tracking of a sales line and the schedule history of its
         // reference, both written by the program's own inserts.
         [Fact]
         public void V12_l_historique_liste_le_suivi_des_lignes_et_celui_de_l_horaire()
@@ -392,7 +392,7 @@ namespace Tests
             Assert.Equal("22060|Nouvelle date à l'horaire|Horaire", horaire);
         }
 
-        // V12: a reference that matches no transaction, with no period, empties the tracking report instead of listing
+        // A reference that matches no transaction, with no period, empties the tracking report instead of listing
         // the whole history (and of keeping the previous report's rows).
         [Fact]
         public void V12_une_reference_inconnue_ne_liste_aucun_suivi()
@@ -423,7 +423,7 @@ namespace Tests
             Assert.Equal(0, apres);
         }
 
-        // C11: an EDI transfer archived with its invoice is listed by the archive search, and its resend query runs.
+        // An EDI transfer archived with its invoice is listed by the archive search, and its resend query runs.
         [Fact]
         public void C11_l_archive_edi_est_listee_avec_ses_factures()
         {
@@ -442,7 +442,7 @@ namespace Tests
             Assert.Equal(DateTime.Today + "|" + idBanniere + "|H22-22070.edi|error|Refusé", a.Date + "|" + a.IdBanniere + "|" + a.NomFichier + "|" + a.EtatDuTransfert + "|" + a.MsgErreur);
         }
 
-        // G4: "Paiements Shopify" opens with a group merchant (its branch and Shopify name) and lists it among the merchants.
+        // "Paiements Shopify" opens with a group merchant (its branch and Shopify name) and lists it among the merchants.
         [Fact]
         public void G4_les_paiements_Shopify_s_ouvrent_avec_un_marchand()
         {
@@ -463,7 +463,7 @@ namespace Tests
             Assert.Equal("Succursale H22|marchand-h22", marchands);
         }
 
-        // G5: a product image, saved as the screen's add button saves it, is shown by "Visualiser les images des produits".
+        // A product image, saved as the screen's add button saves it, is shown by "Visualiser les images des produits".
         [Fact]
         public void G5_une_image_de_produit_est_affichee_telle_qu_enregistree()
         {

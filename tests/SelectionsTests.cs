@@ -9,7 +9,7 @@ using static Tests.Commun;
 
 namespace Tests
 {
-    // 004, issue 28: lists bound to a DataTable select their value (an int) under Mono, whose DataView compares the key
+    // 004: lists bound to a DataTable select their value (an int) under Mono, whose DataView compares the key
     // without converting it; and the payables screens close once emptied.
     public class SelectionsTests
     {
@@ -19,8 +19,8 @@ namespace Tests
             Application.DoEvents();
         }
 
-        // C1: a company client, English, saved from the card as the menu opens it (menu.BoutonsMenu.cs), then reopened and saved again,
-        // keeps its type and language (C9 e-mails the statements of company clients, CourrielsTests).
+        // A company client, English, saved from the card as the menu opens it (menu.BoutonsMenu.cs), then reopened and saved again,
+        // keeps its type and language (the statements of company clients are e-mailed, CourrielsTests).
         [Fact]
         public void C1_un_client_compagnie_reouvert_et_enregistre_garde_son_type_et_sa_langue()
         {
@@ -60,7 +60,7 @@ namespace Tests
             }
             finally { Sql(nettoyer); }
         }
-            // R2: the activities dashboard, as the menu opens it (menu.ItemsComptabiliteEtCRM.cs), starts with no category, status or type filter
+            // The activities dashboard, as the menu opens it (menu.ItemsComptabiliteEtCRM.cs), starts with no category, status or type filter
         // and lists the user's open activities.
         [Fact]
         public void R2_le_tableau_des_activites_s_ouvre_sur_les_activites_ouvertes_de_l_usager()
@@ -84,7 +84,7 @@ namespace Tests
             finally { Sql(nettoyer); }
         }
     
-        // X1: the supplier and service-supplier payables, as the menu opens them (menu.BoutonsMenu.cs), close with no supplier chosen
+        // The supplier and service-supplier payables, as the menu opens them (menu.BoutonsMenu.cs), close with no supplier chosen
         // (Mono validates every field of a closing form: freight, discount...).
         [Fact]
         public void X1_les_payables_sans_fournisseur_se_ferment()

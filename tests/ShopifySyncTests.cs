@@ -56,7 +56,7 @@ namespace Tests
             Assert.Equal(0, Executer(exe, "0 \"" + Connexion + "\" null null"));
             Assert.Equal(5, (int)ProduitBoutique(sku)["variants"][0]["inventory_quantity"]);
         }
-        // M2: mode 1 (ShopifySync.exe 1 <connexion> <anglais> <client>) offers its synchronisations as buttons 22 pixels
+        // Mode 1 (ShopifySync.exe 1 <connexion> <anglais> <client>) offers its synchronisations as buttons 22 pixels
         // high, told apart by their captions only: each shows its text (dark pixels inside its frame).
         [Fact]
         public void M2_les_boutons_de_synchronisation_montrent_leur_texte()
@@ -80,7 +80,7 @@ namespace Tests
                 }
             }
         }
-        // M3: mode 2 (ShopifySync.exe 2 <connexion> <anglais> <client>) opens the merchants' form; its button sends
+        // Mode 2 (ShopifySync.exe 2 <connexion> <anglais> <client>) opens the merchants' form; its button sends
         // the merchants' approved products (produit_approuve_stock, back orders allowed) to the store.
         [Fact]
         public void M3_le_mode_2_cree_dans_la_boutique_le_produit_approuve_d_un_marchand()
@@ -112,7 +112,7 @@ namespace Tests
                 Convert.ToString(Scalaire("select concat(shopify_id, '|', statut) from produit_approuve_stock where idproduit_marchand_stock = 902")));
         }
 
-        // G5 → M3: a merchant's product (with its image and its option), approved in "Produits des marchands en ligne", gets its
+        // A merchant's product (with its image and its option), approved in "Produits des marchands en ligne", gets its
         // approved copies; mode 2 then sends it to the store with its details as description, its colour and style as tags and
         // the merchant's handle as vendor.
         [Fact]

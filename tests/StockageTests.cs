@@ -14,8 +14,8 @@ using static Tests.Commun;
 namespace Tests
 {
     // 004, behind the login, against the Cloud Storage stand-in (stubs/CloudStorage, STORAGE_EMULATOR_HOST set by
-    // scripts/test.sh): the update check (S4), the group's update packages sent to merchants (G1) and listed by a
-    // merchant (G2), and the head office's data-sharing agreement. Each bucket is a folder of stubs/CloudStorage/seaux.
+    // scripts/test.sh): the update check, the group's update packages sent to merchants and listed by a
+    // merchant, and the head office's data-sharing agreement. Each bucket is a folder of stubs/CloudStorage/seaux.
     public class StockageTests : IDisposable
     {
         static string Seau(string seau) => Path.Combine(Racine, "stubs", "CloudStorage", "seaux", seau);
@@ -51,7 +51,7 @@ namespace Tests
             return textes;
         }
 
-        // S4: the hourly thread's check reads the published version in the rensatix-update bucket: the version the
+        // The hourly thread's check reads the published version in the rensatix-update bucket: the version the
         // stand-in ships is this build's own (no update, no fault); a newer one put in its folder is found.
         [Fact]
         public void S4_la_verification_horaire_trouve_la_version_plus_recente_du_seau()
@@ -86,7 +86,7 @@ namespace Tests
             }
         }
 
-        // G1 then G2: head office sends a promotion to its merchant (qUpdateInventaire → frmInventaireUpdate,
+        // Head office sends a promotion to its merchant (qUpdateInventaire → frmInventaireUpdate,
         // "Générer aux détaillants"); the package lands in the rensatix-storage bucket, and the merchant's
         // synchronisation screen (qSynchronisationUpdates → frmForcerUpdate) lists it for the merchant to tick.
         [Fact]
@@ -171,7 +171,7 @@ namespace Tests
             finally { Sql("update parametre_compagnie set idmarchand_regroupement = 0"); }
         }
 
-        // The history of a received promotion whose package holds no product (issue 70): the window opens.
+        // The history of a received promotion whose package holds no product: the window opens.
         [Fact]
         public void L_historique_d_une_promotion_sans_produit_s_ouvre()
         {

@@ -11,7 +11,7 @@ using static Tests.Commun;
 
 namespace Tests
 {
-    // 004: system settings (P1), transport provisions and purchase surcharge (P4), CRM settings (R4).
+    // 004: system settings, transport provisions and purchase surcharge, CRM settings.
     public class SystemeTests
     {
         const BindingFlags Tous = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
@@ -129,7 +129,7 @@ namespace Tests
             }
         }
 
-        // P1 (issue 36): Paramètres › Système opens on « Info de la société », where the company's fields stand to be typed and saved.
+        // Paramètres › Système opens on « Info de la société », where the company's fields stand to be typed and saved.
         [Fact]
         public void P1_les_champs_de_la_societe_sont_saisis_sur_l_onglet_info_de_la_societe_et_enregistres()
         {
@@ -165,7 +165,7 @@ namespace Tests
             finally { Remettre(TablesParametre); }
         }
 
-        // Issue 36: on « Inventaire », the branch invoiced for purchase orders stands on the tab (not inside the inventory-search box), is chosen and saved.
+        // On « Inventaire », the branch invoiced for purchase orders stands on the tab (not inside the inventory-search box), is chosen and saved.
         [Fact]
         public void La_succursale_a_facturer_des_commandes_d_achat_est_choisie_sur_l_onglet_inventaire_et_enregistree()
         {
@@ -196,7 +196,7 @@ namespace Tests
             finally { Remettre(TablesParametre); }
         }
 
-        // P1 (issue 47): « Facturation » edited, then « Inventaire » clicked and Oui answered: the copies are saved, nothing else of the settings changes.
+        // « Facturation » edited, then « Inventaire » clicked and Oui answered: the copies are saved, nothing else of the settings changes.
         [Fact]
         public void P1_en_changeant_d_onglet_la_modification_de_l_onglet_quitte_est_enregistree()
         {
@@ -230,7 +230,7 @@ namespace Tests
             finally { Remettre(TablesParametre); }
         }
 
-        // P1 (issues 44, 51, 56): on « Succursale », a branch typed in the tab's fields (each with its caption before it) and saved is found in the list;
+        // On « Succursale », a branch typed in the tab's fields (each with its caption before it) and saved is found in the list;
         // the tab scrolled down, a click on its « Supprimer » cell deletes it (after Yes), the same click on the main branch, which a sales slip uses, is refused.
         // Its logo, chosen from « Sélectionner un logo » (not from the list's heading), is saved with it and shown whole when the branch is reopened;
         // the list has no new row, and its columns, as the phones', fill their grid.

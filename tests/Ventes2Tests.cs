@@ -11,7 +11,7 @@ using static Tests.Commun;
 
 namespace Tests
 {
-    // 004, forms written from their callers (issue 16): multi-transaction search and history, adding deliveries to a route sheet,
+    // 004, forms written from their callers: multi-transaction search and history, adding deliveries to a route sheet,
     // counter payment, the sales-slip dialogs (sale type, transport agreement, price change, credit of a return) and the
     // delivery slip, each driven through its caller, on rows the test inserts (ids 9800-9849).
     public class Ventes2Tests : IDisposable
@@ -272,7 +272,7 @@ namespace Tests
             Assert.Contains("Commentaire / Comment|Sonner deux fois", texte);
         }
 
-        // V9: saving a delivery moves its installation from "À planifier" to "BL émis" (frmLivraison2.EnregistrerDtlServiceCommande);
+        // Saving a delivery moves its installation from "À planifier" to "BL émis" (frmLivraison2.EnregistrerDtlServiceCommande);
         // the same day's delivery visit of the installation, tied to that delivery by its second link, moves with it.
         [Fact]
         public void V9_le_bl_emis_d_une_livraison_passe_a_la_visite_de_livraison_liee_par_son_second_lien()
@@ -293,7 +293,7 @@ namespace Tests
             Assert.Equal("9840|2;9841|2", Convert.ToString(Scalaire("select group_concat(o.id, '|', t.numero order by o.id separator ';') from installationoccurence as o join typeentite as t on t.id = o.statut where o.idassignation = 9840")));
         }
 
-        // V9: the sales slip's "Horaire" lists the transaction's schedule entries, each with the calendar image a click edits.
+        // The sales slip's "Horaire" lists the transaction's schedule entries, each with the calendar image a click edits.
         [Fact]
         public void V9_l_horaire_de_la_transaction_montre_ses_occurences_avec_leur_image()
         {
@@ -322,8 +322,8 @@ namespace Tests
             Assert.IsAssignableFrom<System.Drawing.Image>(images[0]);
         }
 
-        // V11: the day's schedule, from its menu item, shows today's delivery with the edit image its first column is clicked by,
-        // its address in a text cell (issue 47: Mono inserted the instructions' text cell, pushing the check box under the address)
+        // The day's schedule, from its menu item, shows today's delivery with the edit image its first column is clicked by,
+        // its address in a text cell (Mono inserted the instructions' text cell, pushing the check box under the address)
         // and an image in each image cell, empty where there is nothing to show (Mono drew its missing-image cross for no value).
         [Fact]
         public void V11_l_horaire_du_jour_montre_la_livraison_avec_son_image_de_modification_et_son_adresse()
@@ -360,7 +360,7 @@ namespace Tests
             Assert.All(images, i => Assert.IsAssignableFrom<System.Drawing.Image>(i));
         }
 
-        // V9: the measure of a sales slip (« Mesurer »), printed on screen: the preview shows its pages (the screen output has
+        // The measure of a sales slip (« Mesurer »), printed on screen: the preview shows its pages (the screen output has
         // no printer chosen).
         [Fact]
         public void V9_la_mesure_du_bon_de_vente_s_affiche_a_l_ecran()
@@ -576,7 +576,7 @@ namespace Tests
             }
         }
 
-        // V9: "Reporter les dates connexes" of a booking whose delivery slip is shipped leaves that date locked (no box to tick),
+        // "Reporter les dates connexes" of a booking whose delivery slip is shipped leaves that date locked (no box to tick),
         // the booking itself being still "À planifier".
         [Fact]
         public void V9_la_date_dont_la_livraison_liee_est_expediee_ne_peut_pas_etre_reportee()

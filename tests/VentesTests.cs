@@ -10,7 +10,7 @@ using static Tests.Commun;
 
 namespace Tests
 {
-    // 004, sales tab (issue 16): direct invoice, reversal of an invoice, multiple quotes, price lists, installations and
+    // 004, sales tab: direct invoice, reversal of an invoice, multiple quotes, price lists, installations and
     // reservation priorities, each opened as its caller opens it, on rows the test inserts (ids 9450-9499).
     public class VentesTests : IDisposable
     {
