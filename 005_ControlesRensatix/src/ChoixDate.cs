@@ -137,7 +137,7 @@ namespace ControlesRensatix
             return date.ToString(format);
         }
         
-        private bool ContientLettre(string stDate)
+        private bool QueDesChiffres(string stDate)
         {
             string testDate = stDate;
             for (int i = 0; i < testDate.Length; i++)

@@ -171,8 +171,7 @@ namespace ControlesRensatix
             stDate = stDate.Replace("-", string.Empty);
             stDate = stDate.Replace("/", string.Empty);
 
-            // Despite its name, ContientLettre returns true only when every character is a digit.
-            if (ContientLettre(stDate) && stDate.Length >= 4)
+            if (QueDesChiffres(stDate) && stDate.Length >= 4)
             {
                 if (stDate.Length == 4)
                     stDate = stDate + Convert.ToString(DateTime.Now.Year);
@@ -255,7 +254,7 @@ namespace ControlesRensatix
             }
         }
 
-        private bool ContientLettre(string stDate)
+        private bool QueDesChiffres(string stDate)
         {
             string testDate = stDate;
             for (int i = 0; i < testDate.Length; i++)
