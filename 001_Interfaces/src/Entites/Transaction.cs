@@ -173,12 +173,12 @@ namespace Interfaces.Entites
                         // lacks that number. The list must hold entries 2, 3, 4, 7, 8, 9 and 10
                         // for every installation status to resolve.
                         var elemInsBL = statusInstallation.Find(s => s.Numero == 2);
-                        var chaIfrBL = isAnglais ? elemInsBL.DescriptionAn : elemInsBL.DescriptionFr;
+                        var libelleBL = isAnglais ? elemInsBL.DescriptionAn : elemInsBL.DescriptionFr;
                         // The text is lowered and then its first character is raised, so "BON
                         // ÉMIS" becomes "Bon émis". An empty description throws at the index
                         // below, because there is no character at position 0.
-                        chaIfrBL = chaIfrBL.ToLower();
-                        return char.ToUpper(chaIfrBL[0]) + chaIfrBL.Substring(1);
+                        libelleBL = libelleBL.ToLower();
+                        return char.ToUpper(libelleBL[0]) + libelleBL.Substring(1);
                     // The partial delivery slip status and its installation variant blPEmisIns
                     // share one fixed label; unlike blEmis, neither reads statusInstallation.
                     case Statut.blPEmis:
@@ -194,18 +194,18 @@ namespace Interfaces.Entites
                         // Same lookup and capitalisation as blEmis, using the installation entry
                         // with Numero 4.
                         var elemInsExpedie = statusInstallation.Find(s => s.Numero == 4);
-                        var chaIfrExpedie = isAnglais ? elemInsExpedie.DescriptionAn : elemInsExpedie.DescriptionFr;
-                        chaIfrExpedie = chaIfrExpedie.ToLower();
-                        return char.ToUpper(chaIfrExpedie[0]) + chaIfrExpedie.Substring(1);
+                        var libelleExpedie = isAnglais ? elemInsExpedie.DescriptionAn : elemInsExpedie.DescriptionFr;
+                        libelleExpedie = libelleExpedie.ToLower();
+                        return char.ToUpper(libelleExpedie[0]) + libelleExpedie.Substring(1);
                     case Statut.facture:
                         return isAnglais ? "Billed" : "Facturé";
                     case Statut.Pexpedie:
                         // Same lookup and capitalisation as blEmis, using the installation entry
                         // with Numero 7.
                         var elemInsPExpedie = statusInstallation.Find(s => s.Numero == 7);
-                        var chaIfrPExpedie = isAnglais ? elemInsPExpedie.DescriptionAn : elemInsPExpedie.DescriptionFr;
-                        chaIfrPExpedie = chaIfrPExpedie.ToLower();
-                        return char.ToUpper(chaIfrPExpedie[0]) + chaIfrPExpedie.Substring(1);
+                        var libellePExpedie = isAnglais ? elemInsPExpedie.DescriptionAn : elemInsPExpedie.DescriptionFr;
+                        libellePExpedie = libellePExpedie.ToLower();
+                        return char.ToUpper(libellePExpedie[0]) + libellePExpedie.Substring(1);
                     case Statut.pRecu:
                         return isAnglais ? "Order p. received" : "Commande p. reçue";
                     case Statut.Preserve:
@@ -254,28 +254,28 @@ namespace Interfaces.Entites
                         // Same lookup as blEmis, using entry 10; note that pComplete maps to 10
                         // and complete maps to 9, so the numbers do not follow the enum order.
                         var elemInsPComplete = statusInstallation.Find(s => s.Numero == 10);
-                        var chaIfrPComplete = isAnglais ? elemInsPComplete.DescriptionAn : elemInsPComplete.DescriptionFr;
-                        chaIfrPComplete = chaIfrPComplete.ToLower();
-                        return char.ToUpper(chaIfrPComplete[0]) + chaIfrPComplete.Substring(1);
+                        var libellePComplete = isAnglais ? elemInsPComplete.DescriptionAn : elemInsPComplete.DescriptionFr;
+                        libellePComplete = libellePComplete.ToLower();
+                        return char.ToUpper(libellePComplete[0]) + libellePComplete.Substring(1);
                     case Statut.complete:
                         // Same lookup as blEmis, using the installation entry with Numero 9.
                         var elemInsComplete = statusInstallation.Find(s => s.Numero == 9);
-                        var chaIfrComplete = isAnglais ? elemInsComplete.DescriptionAn : elemInsComplete.DescriptionFr;
-                        chaIfrComplete = chaIfrComplete.ToLower();
-                        return char.ToUpper(chaIfrComplete[0]) + chaIfrComplete.Substring(1);
+                        var libelleComplete = isAnglais ? elemInsComplete.DescriptionAn : elemInsComplete.DescriptionFr;
+                        libelleComplete = libelleComplete.ToLower();
+                        return char.ToUpper(libelleComplete[0]) + libelleComplete.Substring(1);
                     case Statut.pPretAPartir:
                         // Same lookup as blEmis, using the installation entry with Numero 8; the
                         // non-partial pretAPartir uses entry 3.
                         var elemInsPPretAPartir = statusInstallation.Find(s => s.Numero == 8);
-                        var chaIfrPPretAPartir = isAnglais ? elemInsPPretAPartir.DescriptionAn : elemInsPPretAPartir.DescriptionFr;
-                        chaIfrPPretAPartir = chaIfrPPretAPartir.ToLower();
-                        return char.ToUpper(chaIfrPPretAPartir[0]) + chaIfrPPretAPartir.Substring(1);
+                        var libellePPretAPartir = isAnglais ? elemInsPPretAPartir.DescriptionAn : elemInsPPretAPartir.DescriptionFr;
+                        libellePPretAPartir = libellePPretAPartir.ToLower();
+                        return char.ToUpper(libellePPretAPartir[0]) + libellePPretAPartir.Substring(1);
                     case Statut.pretAPartir:
                         // Same lookup as blEmis, using the installation entry with Numero 3.
-                        var elemInsPPAPartir = statusInstallation.Find(s => s.Numero == 3);
-                        var chaIfrPPAPartir = isAnglais ? elemInsPPAPartir.DescriptionAn : elemInsPPAPartir.DescriptionFr;
-                        chaIfrPPAPartir = chaIfrPPAPartir.ToLower();
-                        return char.ToUpper(chaIfrPPAPartir[0]) + chaIfrPPAPartir.Substring(1);
+                        var elemInsPretAPartir = statusInstallation.Find(s => s.Numero == 3);
+                        var libellePretAPartir = isAnglais ? elemInsPretAPartir.DescriptionAn : elemInsPretAPartir.DescriptionFr;
+                        libellePretAPartir = libellePretAPartir.ToLower();
+                        return char.ToUpper(libellePretAPartir[0]) + libellePretAPartir.Substring(1);
                     case Statut.commandeAnnule:
                         return isAnglais ? "Cancelled purchase order" : "Commande annulée";
                     case Statut.demandeModifCommande:
