@@ -26,27 +26,27 @@ namespace Interfaces.Entites
                 TypeEntite statutAssemblageReserver = statusInstallation.Find(s => s.Numero == 2);
                 TypeEntite statutAssemble = statusInstallation.Find(s => s.Numero == 3);
                 TypeEntite statutEnRouteChezClient = statusInstallation.Find(s => s.Numero == 4);
-                TypeEntite statutPartieLivrainclient = statusInstallation.Find(s => s.Numero == 7);
-                TypeEntite statutAssemblreRouteclient = statusInstallation.Find(s => s.Numero == 8);
-                TypeEntite statutLivreRoute = statusInstallation.Find(s => s.Numero == 9);
-                TypeEntite statutpartielrerouteClient = statusInstallation.Find(s => s.Numero == 10);
+                TypeEntite statutPartiellementExpedie = statusInstallation.Find(s => s.Numero == 7);
+                TypeEntite statutPartiellementPrepare = statusInstallation.Find(s => s.Numero == 8);
+                TypeEntite statutComplete = statusInstallation.Find(s => s.Numero == 9);
+                TypeEntite statutPartiellementComplete = statusInstallation.Find(s => s.Numero == 10);
 
                 // Checking complete before shipped matters: 10 shipped but only 3 complete still
                 // gives a partial-complete status, not en route.
                 if(qteReelleComplete > 0 && qteReelleComplete >= qteLivreParVendeur)
-                    return statutLivreRoute;
+                    return statutComplete;
                 if(qteReelleComplete > 0)
-                    return statutpartielrerouteClient;
+                    return statutPartiellementComplete;
 
                 if(qteReelleExpedie > 0 && qteReelleExpedie >= qteLivreParVendeur)
                     return statutEnRouteChezClient;
                 if(qteReelleExpedie > 0)
-                    return statutPartieLivrainclient;
+                    return statutPartiellementExpedie;
 
                 if(qteReellePrepare > 0 && qteReellePrepare >= qteLivreParVendeur)
                     return statutAssemble;
                 if(qteReellePrepare > 0)
-                    return statutAssemblreRouteclient;
+                    return statutPartiellementPrepare;
 
                 // None of the three quantities is above zero, so the line stays at status 2.
                 return statutAssemblageReserver;
