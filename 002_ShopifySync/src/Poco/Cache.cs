@@ -50,34 +50,34 @@ namespace ShopifySync.Poco
         /// </summary>
         public static string OptionsToString(Cache.Options option, bool isAnglais)
         {
-            string str;
+            string libelle;
             switch (option)
             {
                 case Cache.Options.categories:
-                    str = !isAnglais ? "Synchronisation des catégories seulement" : "Category synchronization only";
+                    libelle = !isAnglais ? "Synchronisation des catégories seulement" : "Category synchronization only";
                     break;
                 case Cache.Options.categoriesProduits:
-                    str = !isAnglais ? "Synchronisation des catégories et des produits" : "Synchronization of categories and products";
+                    libelle = !isAnglais ? "Synchronisation des catégories et des produits" : "Synchronization of categories and products";
                     break;
                 case Cache.Options.nouveauxProduits:
-                    str = !isAnglais ? "Synchronisation des nouveaux produits seulement" : "Synchronization of new products only";
+                    libelle = !isAnglais ? "Synchronisation des nouveaux produits seulement" : "Synchronization of new products only";
                     break;
                 case Cache.Options.prixPromotions:
-                    str = !isAnglais ? "Synchronisation des prix et promotions" : "Synchronization of prices and promotions";
+                    libelle = !isAnglais ? "Synchronisation des prix et promotions" : "Synchronization of prices and promotions";
                     break;
                 case Cache.Options.tags:
-                    str = !isAnglais ? "Synchronisation des tags" : "Synchronization of tags";
+                    libelle = !isAnglais ? "Synchronisation des tags" : "Synchronization of tags";
                     break;
                 case Cache.Options.inventaire:
-                    str = !isAnglais ? "Synchronisation de l'inventaire" : "Synchronization of inventory";
+                    libelle = !isAnglais ? "Synchronisation de l'inventaire" : "Synchronization of inventory";
                     break;
                 default:
                     // Any option without a label, including values added to the enum later, yields
                     // an empty string rather than an exception.
-                    str = string.Empty;
+                    libelle = string.Empty;
                     break;
             }
-            return str;
+            return libelle;
         }
     }
 }
