@@ -102,7 +102,7 @@ namespace ShopifySync.Regroupement
         }
         private void Spinner_EnCours()
         {
-            var mot = ".";
+            var spinner = ".";
             var encours = (isAnglais) ? "In progress" : "En cours";
 
             // The dots cycle as ".", "..", "..." and then back to "." once "...." is reached. The
@@ -110,16 +110,16 @@ namespace ShopifySync.Regroupement
             // one second.
             while (true)
             {
-                if (mot == "....")
+                if (spinner == "....")
                 {
-                    mot = ".";
+                    spinner = ".";
                 }
 
                 // BeginInvoke posts the update to the UI thread without waiting, so this
                 // background loop never blocks on the form.
                 this.lblEnCours.BeginInvoke(new Action(() =>
                 {
-                    lblEnCours.Text = string.Format("{0} {1}", encours, mot);
+                    lblEnCours.Text = string.Format("{0} {1}", encours, spinner);
                     this.lblEnCours.Refresh();
                 }));
                 System.Threading.Thread.Sleep(1000);
@@ -133,7 +133,7 @@ namespace ShopifySync.Regroupement
                         break;
                     }
                 }
-                mot += ".";
+                spinner += ".";
             }
         }
         private void HandleTask(Task task)
@@ -169,10 +169,9 @@ namespace ShopifySync.Regroupement
                     //enregistrer l'erreur dans le fichier log
                     string path = AppDomain.CurrentDomain.BaseDirectory + "params\\";
                     string nomfile = "onlinestore.log";
-                    var msg = string.Format("{0} {1}{2}{3}{4}{5}{6}{7}{8}",
+                    File.AppendAllText($"{path}\\{nomfile}", string.Format("{0} {1}{2}{3}{4}{5}{6}{7}{8}",
                         DateTime.Now.ToString(), entite, Environment.NewLine, task.Exception.InnerException.Message, Environment.NewLine,
-                        Environment.NewLine, task.Exception.InnerException.StackTrace, Environment.NewLine, Environment.NewLine);
-                    File.AppendAllText($"{path}\\{nomfile}", msg);
+                        Environment.NewLine, task.Exception.InnerException.StackTrace, Environment.NewLine, Environment.NewLine));
 
                     //on ajoute cette exeption à notre variable
                     this.exception = task.Exception.InnerException;
@@ -618,16 +617,16 @@ namespace ShopifySync.Regroupement
             {
                 // Saved ids no longer in the loaded list are skipped and do not appear in the
                 // message.
-                var tmp = this.categories.Find(cc => cc.CategorieID == c);
-                if (tmp != null)
+                var categorie = this.categories.Find(cc => cc.CategorieID == c);
+                if (categorie != null)
                 {
                     if (string.IsNullOrWhiteSpace(strCategories))
                     {
-                        strCategories = (this.isAnglais) ? tmp.DescriptionAn : tmp.DescriptionFr;
+                        strCategories = (this.isAnglais) ? categorie.DescriptionAn : categorie.DescriptionFr;
                     }
                     else
                     {
-                        strCategories = $"{strCategories}, {((this.isAnglais) ? tmp.DescriptionAn : tmp.DescriptionFr)}";
+                        strCategories = $"{strCategories}, {((this.isAnglais) ? categorie.DescriptionAn : categorie.DescriptionFr)}";
                     }
                 }
             });
