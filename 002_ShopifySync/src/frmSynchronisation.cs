@@ -196,8 +196,7 @@ namespace ShopifySync
 
                     string path = Path.GetTempPath();
                     string filename = "shopify-sync.surf";
-                    string toInsert = string.Format("{0} {1}{2}{3}{4}{5}{6}{7}{8}", DateTime.Now.ToString(), entite, Environment.NewLine, task.Exception.InnerException.Message, Environment.NewLine, Environment.NewLine, task.Exception.InnerException.StackTrace, Environment.NewLine, Environment.NewLine);
-                    File.AppendAllText(string.Format("{0}\\{1}",path,filename), toInsert);                    
+                    File.AppendAllText(string.Format("{0}\\{1}",path,filename), string.Format("{0} {1}{2}{3}{4}{5}{6}{7}{8}", DateTime.Now.ToString(), entite, Environment.NewLine, task.Exception.InnerException.Message, Environment.NewLine, Environment.NewLine, task.Exception.InnerException.StackTrace, Environment.NewLine, Environment.NewLine));                    
                     exception = task.Exception.InnerException;
                     if(GetCache() != null)
                     {
