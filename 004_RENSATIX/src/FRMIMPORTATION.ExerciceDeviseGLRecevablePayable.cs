@@ -75,7 +75,7 @@ namespace RENSATIX
                     // Création
                     // =====================================================
 
-                    Comptabilite.Exercice.Periode periode = new Comptabilite.Exercice.Periode(0, exerciseRensatix.IdExercice, (int)period.PeriodNumber, (period.StartDate == null) ? new DateTime(1, 1, 1) : (DateTime)period.StartDate, (period.EndDate == null) ? new DateTime(1, 1, 1) : (DateTime)period.EndDate, description, period.IsClosed);
+                    Comptabilite.Exercice.Periode periode = new Comptabilite.Exercice.Periode(0, exerciseRensatix.IdExercice, period.PeriodNumber, (period.StartDate == null) ? new DateTime(1, 1, 1) : (DateTime)period.StartDate, (period.EndDate == null) ? new DateTime(1, 1, 1) : (DateTime)period.EndDate, description, period.IsClosed);
                     periode.Insert();
 
                     // Affichage progress

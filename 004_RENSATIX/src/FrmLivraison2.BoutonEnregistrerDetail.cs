@@ -1167,7 +1167,7 @@ namespace RENSATIX
 							{
 								locStckEnTransfert = new LocalisationStock();
 								locStckEnTransfert.idLocalisation = idLocDest;
-								locStckEnTransfert.idStock = (int)stockEnCours.id;
+								locStckEnTransfert.idStock = stockEnCours.id;
 								// A new in-transfer row starts at the entered quantity less what
 								// has already been prepared. For example, entering 10 with 4
 								// prepared gives 6.

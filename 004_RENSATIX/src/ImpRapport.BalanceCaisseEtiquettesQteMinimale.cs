@@ -35,7 +35,7 @@ namespace RENSATIX
             decimal total5cents = Convert.ToDecimal(balance.Sous5 * .05);
             decimal total10cents = Convert.ToDecimal(balance.Sous10 * .10);
             decimal total25cents = Convert.ToDecimal(balance.Sous25 * .25);
-            decimal total1d = (decimal)balance.Dollard1;
+            decimal total1d = balance.Dollard1;
             decimal total2d = (decimal)(balance.Dollard2 * 2);
             decimal total5d = (decimal)(balance.Dollard5 * 5);
             decimal total10d = (decimal)(balance.Dollard10 * 10);

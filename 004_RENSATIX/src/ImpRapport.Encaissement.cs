@@ -24,7 +24,7 @@ namespace RENSATIX
 
             // The header row sits seven 8-point line heights plus 20 below the top, under the
             // title block. Rows start at the fixed y 145.
-            int y = (int)font.Height * 7 + 20;
+            int y = font.Height * 7 + 20;
             //****** Entête
             
             string texte = "";
@@ -167,31 +167,31 @@ namespace RENSATIX
                     // pattern carries on across page breaks.
                     if (i % 2 > 0)
                     {
-                        g.FillRectangle(_brushGray, new Rectangle(10, y, largeur - 8, (int)fontP.Height * nbLignes));
+                        g.FillRectangle(_brushGray, new Rectangle(10, y, largeur - 8, fontP.Height * nbLignes));
                     }
-                    g.DrawString(reference, fontP, _brush, new Rectangle(10, y, 80, (int)fontP.Height));
-                    g.DrawString(refTransaction, fontP, _brush, new Rectangle(80, y, 100, (int)fontP.Height));
-                    g.DrawString(date, fontP, _brush, new Rectangle(130, y, 100, (int)fontP.Height));
-                    g.DrawString(noCLient, fontP, _brush, new Rectangle(210, y, 200, (int)fontP.Height));
-                    g.DrawString(nom, fontPP, _brush, new Rectangle(290, y, 160, (int)fontPP.Height));
-                    g.DrawString(listePaiements[i].IdSuccursale.ToString(), fontPP, _brush, new Rectangle(450, y, 100, (int)fontPP.Height));
+                    g.DrawString(reference, fontP, _brush, new Rectangle(10, y, 80, fontP.Height));
+                    g.DrawString(refTransaction, fontP, _brush, new Rectangle(80, y, 100, fontP.Height));
+                    g.DrawString(date, fontP, _brush, new Rectangle(130, y, 100, fontP.Height));
+                    g.DrawString(noCLient, fontP, _brush, new Rectangle(210, y, 200, fontP.Height));
+                    g.DrawString(nom, fontPP, _brush, new Rectangle(290, y, 160, fontPP.Height));
+                    g.DrawString(listePaiements[i].IdSuccursale.ToString(), fontPP, _brush, new Rectangle(450, y, 100, fontPP.Height));
                     texte = listePaiements[i].Montant.ToString("C");
                     int largeurTxt = largeurTexte(texte, fontP, ev.Graphics);
-                    g.DrawString(texte, fontP, _brush, new Rectangle(590 - largeurTxt, y, 100, (int)fontP.Height));
+                    g.DrawString(texte, fontP, _brush, new Rectangle(590 - largeurTxt, y, 100, fontP.Height));
                     // A missing discount counts as zero, both on the row and in totalEscompte.
                     decimal escompte = listePaiements[i].Escompte.HasValue ? listePaiements[i].Escompte.Value : 0;
                     texte = escompte.ToString("C");
                     largeurTxt = largeurTexte(texte, fontP, ev.Graphics);
-                    g.DrawString(texte, fontP, _brush, new Rectangle(680 - largeurTxt, y, 100, (int)fontP.Height));
+                    g.DrawString(texte, fontP, _brush, new Rectangle(680 - largeurTxt, y, 100, fontP.Height));
                     // The collected amount is the payment plus the discount. For example, a
                     // Montant of 100.00 with an Escompte of 5.00 prints 105.00.
                     texte = (listePaiements[i].Montant + escompte).ToString("C");
                     largeurTxt = largeurTexte(texte, fontP, ev.Graphics);
-                    g.DrawString(texte, fontP, _brush, new Rectangle(760 - largeurTxt, y, 100, (int)fontP.Height));
-                    g.DrawString(listePaiements[i].Date.ToShortDateString(), fontP, _brush, new Rectangle(770, y, 100, (int)fontP.Height));
-                    g.DrawString(modePaiement, fontP, _brush, new Rectangle(860, y, 80, (int)fontP.Height));
-                    g.DrawString(param5, fontP, _brush, new Rectangle(960, y, 80, (int)fontP.Height));
-                    y += (int)fontP.Height;
+                    g.DrawString(texte, fontP, _brush, new Rectangle(760 - largeurTxt, y, 100, fontP.Height));
+                    g.DrawString(listePaiements[i].Date.ToShortDateString(), fontP, _brush, new Rectangle(770, y, 100, fontP.Height));
+                    g.DrawString(modePaiement, fontP, _brush, new Rectangle(860, y, 80, fontP.Height));
+                    g.DrawString(param5, fontP, _brush, new Rectangle(960, y, 80, fontP.Height));
+                    y += fontP.Height;
 
                     totalMontant += listePaiements[i].Montant;
                     totalEscompte += escompte;
@@ -223,7 +223,7 @@ namespace RENSATIX
                     compteur++;
                     // Stops the page when another row would reach y 800. The row has already been
                     // counted in compteur, so the next page starts at the following payment.
-                    if (y + (int)fontP.Height * nbLignes >= 800)
+                    if (y + fontP.Height * nbLignes >= 800)
                     {
                         break;
                     }
@@ -233,7 +233,7 @@ namespace RENSATIX
                 if (compteur < listePaiements.Count) ev.HasMorePages = true;
                 else
                 {
-                    if (compteur >= listePaiements.Count && y + (int)fontP.Height * nbLignes >= 800)
+                    if (compteur >= listePaiements.Count && y + fontP.Height * nbLignes >= 800)
                     {
                         ev.HasMorePages = true;
                     }
@@ -269,24 +269,24 @@ namespace RENSATIX
                 string texte = "";
                 // The rule under the rows is one bold line height below the last row.
                 g.DrawLine(noir, 10, ligne + fontGGB.Height, largeur, ligne + fontGGB.Height);
-                ligne += (int)fontGGB.Height;
+                ligne += fontGGB.Height;
                 texte = totalMontant.ToString("C");
                 int largeurTxt = largeurTexte(texte, fontGGB, ev.Graphics);
                 // Totals use right edges 5 units beyond the row columns (595, 685, 765) to allow
                 // for the wider bold font.
-                g.DrawString(texte, fontGGB, _brush, new Rectangle(595 - largeurTxt, ligne, 100, (int)fontGGB.Height));
+                g.DrawString(texte, fontGGB, _brush, new Rectangle(595 - largeurTxt, ligne, 100, fontGGB.Height));
                 texte = totalEscompte.ToString("C");
                 largeurTxt = largeurTexte(texte, fontGGB, ev.Graphics);
-                g.DrawString(texte, fontGGB, _brush, new Rectangle(685 - largeurTxt, ligne, 100, (int)fontGGB.Height));
+                g.DrawString(texte, fontGGB, _brush, new Rectangle(685 - largeurTxt, ligne, 100, fontGGB.Height));
                 texte = (totalMontant + totalEscompte).ToString("C");
                 largeurTxt = largeurTexte(texte, fontGGB, ev.Graphics);
-                g.DrawString(texte, fontGGB, _brush, new Rectangle(765 - largeurTxt, ligne, 100, (int)fontGGB.Height));
+                g.DrawString(texte, fontGGB, _brush, new Rectangle(765 - largeurTxt, ligne, 100, fontGGB.Height));
 
-                ligne += (int)fontGGB.Height * 2;
+                ligne += fontGGB.Height * 2;
 
                 // The per-mode subtotals follow on this same line, starting at the left margin.
-                if (Langue.IsAnglais()) g.DrawString("Excludes Discount", fontGGB, _brush, new Rectangle(290, ligne, 300, (int)fontGGB.Height));
-                else g.DrawString("Exclue l'escompte", fontGGB, _brush, new Rectangle(290, ligne, 300, (int)fontGGB.Height));
+                if (Langue.IsAnglais()) g.DrawString("Excludes Discount", fontGGB, _brush, new Rectangle(290, ligne, 300, fontGGB.Height));
+                else g.DrawString("Exclue l'escompte", fontGGB, _brush, new Rectangle(290, ligne, 300, fontGGB.Height));
 
                 //Paiement par mode de paiement
                 for (int i = 0; i < 20; i++)
@@ -295,13 +295,13 @@ namespace RENSATIX
                     {
                         break;
                     }
-                    g.DrawString(lesPaiements[i, 1], fontGGB, _brush, new Rectangle(10, ligne, 120, (int)fontGGB.Height));
+                    g.DrawString(lesPaiements[i, 1], fontGGB, _brush, new Rectangle(10, ligne, 120, fontGGB.Height));
                     texte = lesPaiements[i, 2];
                     largeurTxt = largeurTexte(texte, fontGGB, ev.Graphics);
-                    g.DrawString(texte, fontGGB, _brush, new Rectangle(250 - largeurTxt, ligne, 100, (int)fontGGB.Height));
-                    ligne += (int)fontGGB.Height;
+                    g.DrawString(texte, fontGGB, _brush, new Rectangle(250 - largeurTxt, ligne, 100, fontGGB.Height));
+                    ligne += fontGGB.Height;
                 }
-                ligne += (int)fontGGB.Height*2;
+                ligne += fontGGB.Height*2;
 
                 // From here on, the payment and deposit sums and the cancelled list are drawn only
                 // if the per-mode list left room above y 700.
@@ -317,22 +317,22 @@ namespace RENSATIX
 
                     if (Langue.IsAnglais())
                     {
-                        g.DrawString("Payment", fontGGB, _brush, new Rectangle(10, ligne, 120, (int)fontGGB.Height));
-                        g.DrawString("Includes discount", fontGGB, _brush, new Rectangle(290, ligne, 300, (int)fontGGB.Height));
+                        g.DrawString("Payment", fontGGB, _brush, new Rectangle(10, ligne, 120, fontGGB.Height));
+                        g.DrawString("Includes discount", fontGGB, _brush, new Rectangle(290, ligne, 300, fontGGB.Height));
                     }
                     else
                     {
-                        g.DrawString("Paiement", fontGGB, _brush, new Rectangle(10, ligne, 120, (int)fontGGB.Height));
-                        g.DrawString("Inclut l'escompte", fontGGB, _brush, new Rectangle(290, ligne, 300, (int)fontGGB.Height));
+                        g.DrawString("Paiement", fontGGB, _brush, new Rectangle(10, ligne, 120, fontGGB.Height));
+                        g.DrawString("Inclut l'escompte", fontGGB, _brush, new Rectangle(290, ligne, 300, fontGGB.Height));
                     }
                     // These sums include the discount, unlike the per-mode subtotals above them.
                     largeurTxt = largeurTexte((totalSample[0] + TotalEchantillons[0]).ToString("C"), fontGGB, ev.Graphics);
-                    g.DrawString((totalSample[0] + TotalEchantillons[0]).ToString("C"), fontGGB, _brush, new Rectangle(250 - largeurTxt, ligne, 100, (int)fontGGB.Height));
-                    ligne += (int)fontGGB.Height;
-                    if (Langue.IsAnglais()) g.DrawString("Deposit", fontGGB, _brush, new Rectangle(10, ligne, 120, (int)fontGGB.Height));
-                    else g.DrawString("Dépôt", fontGGB, _brush, new Rectangle(10, ligne, 120, (int)fontGGB.Height));
+                    g.DrawString((totalSample[0] + TotalEchantillons[0]).ToString("C"), fontGGB, _brush, new Rectangle(250 - largeurTxt, ligne, 100, fontGGB.Height));
+                    ligne += fontGGB.Height;
+                    if (Langue.IsAnglais()) g.DrawString("Deposit", fontGGB, _brush, new Rectangle(10, ligne, 120, fontGGB.Height));
+                    else g.DrawString("Dépôt", fontGGB, _brush, new Rectangle(10, ligne, 120, fontGGB.Height));
                     largeurTxt = largeurTexte((totalSample[1] + TotalEchantillons[1]).ToString("C"), fontGGB, ev.Graphics);
-                    g.DrawString((totalSample[1] + TotalEchantillons[1]).ToString("C"), fontGGB, _brush, new Rectangle(250 - largeurTxt, ligne, 100, (int)fontGGB.Height));
+                    g.DrawString((totalSample[1] + TotalEchantillons[1]).ToString("C"), fontGGB, _brush, new Rectangle(250 - largeurTxt, ligne, 100, fontGGB.Height));
 
                     //Paiements annulés
                     List<Entites.Transaction.Paiement.Detruit> listeDetruit = Singleton.GetInstance.GetDatabase.GetPaiementClient.GetLstDetruitNonTraite();
@@ -340,36 +340,36 @@ namespace RENSATIX
                     // Nothing is printed, heading included, when there are no cancelled payments.
                     if (listeDetruit.Count > 0)
                     {
-                        ligne += (int)fontGGB.Height*2;
+                        ligne += fontGGB.Height*2;
                         if (ligne >= 700)
                         {
                             ev.HasMorePages = true;
                         }
                         else
                         {
-                            if (Langue.IsAnglais()) g.DrawString("CANCELLED TRANSFERRED PAYMENTS", fontP, _brush, new Rectangle(10, ligne, 400, (int)fontP.Height));
-                            else g.DrawString("PAIEMENTS TRANSFÉRÉS ANNULÉS", fontP, _brush, new Rectangle(10, ligne, 400, (int)fontP.Height));
-                            ligne += (int)fontP.Height * 2;
+                            if (Langue.IsAnglais()) g.DrawString("CANCELLED TRANSFERRED PAYMENTS", fontP, _brush, new Rectangle(10, ligne, 400, fontP.Height));
+                            else g.DrawString("PAIEMENTS TRANSFÉRÉS ANNULÉS", fontP, _brush, new Rectangle(10, ligne, 400, fontP.Height));
+                            ligne += fontP.Height * 2;
 
                             foreach (Entites.Transaction.Paiement.Detruit detruit in listeDetruit)
                             {
-                                g.DrawString(detruit.Facture, fontP, _brush, new Rectangle(10, ligne, 80, (int)fontP.Height));
-                                g.DrawString(detruit.NoClient, fontP, _brush, new Rectangle(210, ligne, 200, (int)fontP.Height));
-                                g.DrawString(detruit.NomClient.Trim(), fontPP, _brush, new Rectangle(290, ligne, 160, (int)fontPP.Height));
+                                g.DrawString(detruit.Facture, fontP, _brush, new Rectangle(10, ligne, 80, fontP.Height));
+                                g.DrawString(detruit.NoClient, fontP, _brush, new Rectangle(210, ligne, 200, fontP.Height));
+                                g.DrawString(detruit.NomClient.Trim(), fontPP, _brush, new Rectangle(290, ligne, 160, fontPP.Height));
                                 texte = detruit.Montant.ToString("C");
                                 largeurTxt = largeurTexte(texte, fontP, ev.Graphics);
-                                g.DrawString(texte, fontP, _brush, new Rectangle(595 - largeurTxt, ligne, 100, (int)fontP.Height));
+                                g.DrawString(texte, fontP, _brush, new Rectangle(595 - largeurTxt, ligne, 100, fontP.Height));
                                 texte = Langue.GetChaine("Escompte").ToUpper();
                                 largeurTxt = largeurTexte(texte, fontGGB, ev.Graphics);
                                 // The reason starts at the left edge of the discount header,
                                 // measured in the bold font. It uses the full page width so a long
                                 // reason is not cut by a column box.
-                                g.DrawString(detruit.RaisonAnnulation, fontP, _brush, new Rectangle(680 - largeurTxt, ligne, ev.PageBounds.Width, (int)fontP.Height));
-                                g.DrawString(detruit.Reference.ToString(), fontP, _brush, new Rectangle(80, ligne, 100, (int)fontP.Height));
+                                g.DrawString(detruit.RaisonAnnulation, fontP, _brush, new Rectangle(680 - largeurTxt, ligne, ev.PageBounds.Width, fontP.Height));
+                                g.DrawString(detruit.Reference.ToString(), fontP, _brush, new Rectangle(80, ligne, 100, fontP.Height));
                                 // Rows advance by the bold font height, a little more than the
                                 // 8-point text they hold. No page-end check is done inside this
                                 // loop.
-                                ligne += (int)fontGGB.Height;
+                                ligne += fontGGB.Height;
                             }
                         }
                     }
@@ -392,7 +392,7 @@ namespace RENSATIX
             strlG.Alignment = System.Drawing.StringAlignment.Center;
             System.Drawing.StringFormat strlD = new System.Drawing.StringFormat();
             strlD.Alignment = System.Drawing.StringAlignment.Far;
-            int y = (int)font.Height * 7 + 20;
+            int y = font.Height * 7 + 20;
             //****** Entête
             if (Langue.IsAnglais()==true)
             {

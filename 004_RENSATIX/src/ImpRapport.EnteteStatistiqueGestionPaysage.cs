@@ -67,34 +67,34 @@ namespace RENSATIX
                     // The X positions must match the ones the detail row drawing uses, or titles
                     // drift away from their values. Titles without a second line read the same in
                     // both languages.
-                    g.DrawString("CLIENT", fntEntete, sbr, new Rectangle(20, yPosition, 60, (int)fntEntete.Height));
-                    g.DrawString("ÉQUIPE", fntEntete, sbr, new Rectangle(95, yPosition, 110, (int)fntEntete.Height));
-                    g.DrawString("TEAM", fntEntete, sbr, new Rectangle(95, yPosition + fntEntete.Height, 110, (int)fntEntete.Height));
-                    g.DrawString("ITEM", fntEntete, sbr, new Rectangle(205, yPosition, 50, (int)fntEntete.Height));
-                    g.DrawString("CAT", fntEntete, sbr, new Rectangle(430, yPosition, 40, (int)fntEntete.Height));
-                    g.DrawString("FACTURE", fntEntete, sbr, new Rectangle(480, yPosition, 90, (int)fntEntete.Height));
-                    g.DrawString("INVOICE", fntEntete, sbr, new Rectangle(480, yPosition + fntEntete.Height, 90, (int)fntEntete.Height));
-                    g.DrawString("DATE", fntEntete, sbr, new Rectangle(570, yPosition, 60, (int)fntEntete.Height));
-                    g.DrawString("COÛT", fntEntete, sbr, new Rectangle(650, yPosition, 60, (int)fntEntete.Height));
-                    g.DrawString("COST", fntEntete, sbr, new Rectangle(650, yPosition + fntEntete.Height, 60, (int)fntEntete.Height));
-                    g.DrawString("VENTE", fntEntete, sbr, new Rectangle(720, yPosition, 60, (int)fntEntete.Height));
-                    g.DrawString("SALES", fntEntete, sbr, new Rectangle(720, yPosition + fntEntete.Height, 60, (int)fntEntete.Height));
-                    g.DrawString("PROFIT $", fntEntete, sbr, new Rectangle(795, yPosition, 100, (int)fntEntete.Height));
-                    g.DrawString("PROFIT %", fntEntete, sbr, new Rectangle(880, yPosition, 100, (int)fntEntete.Height));
-                    g.DrawString("PARTICIPATION (%)", fntEntete, sbr, new Rectangle(950, yPosition, 110, (int)fntEntete.Height));
+                    g.DrawString("CLIENT", fntEntete, sbr, new Rectangle(20, yPosition, 60, fntEntete.Height));
+                    g.DrawString("ÉQUIPE", fntEntete, sbr, new Rectangle(95, yPosition, 110, fntEntete.Height));
+                    g.DrawString("TEAM", fntEntete, sbr, new Rectangle(95, yPosition + fntEntete.Height, 110, fntEntete.Height));
+                    g.DrawString("ITEM", fntEntete, sbr, new Rectangle(205, yPosition, 50, fntEntete.Height));
+                    g.DrawString("CAT", fntEntete, sbr, new Rectangle(430, yPosition, 40, fntEntete.Height));
+                    g.DrawString("FACTURE", fntEntete, sbr, new Rectangle(480, yPosition, 90, fntEntete.Height));
+                    g.DrawString("INVOICE", fntEntete, sbr, new Rectangle(480, yPosition + fntEntete.Height, 90, fntEntete.Height));
+                    g.DrawString("DATE", fntEntete, sbr, new Rectangle(570, yPosition, 60, fntEntete.Height));
+                    g.DrawString("COÛT", fntEntete, sbr, new Rectangle(650, yPosition, 60, fntEntete.Height));
+                    g.DrawString("COST", fntEntete, sbr, new Rectangle(650, yPosition + fntEntete.Height, 60, fntEntete.Height));
+                    g.DrawString("VENTE", fntEntete, sbr, new Rectangle(720, yPosition, 60, fntEntete.Height));
+                    g.DrawString("SALES", fntEntete, sbr, new Rectangle(720, yPosition + fntEntete.Height, 60, fntEntete.Height));
+                    g.DrawString("PROFIT $", fntEntete, sbr, new Rectangle(795, yPosition, 100, fntEntete.Height));
+                    g.DrawString("PROFIT %", fntEntete, sbr, new Rectangle(880, yPosition, 100, fntEntete.Height));
+                    g.DrawString("PARTICIPATION (%)", fntEntete, sbr, new Rectangle(950, yPosition, 110, fntEntete.Height));
                 }
                 else if (formatRapport == FormatDeRapport.Sommaire)
                 {
                     // The summary layout has no client or item columns, so the money columns start
                     // further left than in the detailed layout.
-                    g.DrawString("ÉQUIPE", fntEntete, sbr, new Rectangle(20, yPosition, 110, (int)fntEntete.Height));
-                    g.DrawString("TEAM", fntEntete, sbr, new Rectangle(20, yPosition + fntEntete.Height, 110, (int)fntEntete.Height));
-                    g.DrawString("COÛT", fntEntete, sbr, new Rectangle(500, yPosition, 60, (int)fntEntete.Height));
-                    g.DrawString("COST", fntEntete, sbr, new Rectangle(500, yPosition + fntEntete.Height, 60, (int)fntEntete.Height));
-                    g.DrawString("VENTE", fntEntete, sbr, new Rectangle(600, yPosition, 60, (int)fntEntete.Height));
-                    g.DrawString("SALES", fntEntete, sbr, new Rectangle(600, yPosition + fntEntete.Height, 60, (int)fntEntete.Height));
-                    g.DrawString("PROFIT $", fntEntete, sbr, new Rectangle(680, yPosition, 100, (int)fntEntete.Height));
-                    g.DrawString("PROFIT %", fntEntete, sbr, new Rectangle(740, yPosition, 100, (int)fntEntete.Height));
+                    g.DrawString("ÉQUIPE", fntEntete, sbr, new Rectangle(20, yPosition, 110, fntEntete.Height));
+                    g.DrawString("TEAM", fntEntete, sbr, new Rectangle(20, yPosition + fntEntete.Height, 110, fntEntete.Height));
+                    g.DrawString("COÛT", fntEntete, sbr, new Rectangle(500, yPosition, 60, fntEntete.Height));
+                    g.DrawString("COST", fntEntete, sbr, new Rectangle(500, yPosition + fntEntete.Height, 60, fntEntete.Height));
+                    g.DrawString("VENTE", fntEntete, sbr, new Rectangle(600, yPosition, 60, fntEntete.Height));
+                    g.DrawString("SALES", fntEntete, sbr, new Rectangle(600, yPosition + fntEntete.Height, 60, fntEntete.Height));
+                    g.DrawString("PROFIT $", fntEntete, sbr, new Rectangle(680, yPosition, 100, fntEntete.Height));
+                    g.DrawString("PROFIT %", fntEntete, sbr, new Rectangle(740, yPosition, 100, fntEntete.Height));
 
                     // In the summary format the salesperson's name is printed one line above the
                     // date range. It is read from the current commission entry, so compteur must
@@ -112,48 +112,48 @@ namespace RENSATIX
                 {
                     // Grouping by invoice puts the transaction and invoice columns first, so cost,
                     // sales and profit sit further left than in the detailed layout.
-                    g.DrawString("TRANSACTION", fntEntete, sbr, new Rectangle(10, yPosition, 100, (int)fntEntete.Height));
-                    g.DrawString("FACTURE", fntEntete, sbr, new Rectangle(115, yPosition, 110, (int)fntEntete.Height));
-                    g.DrawString("INVOICE", fntEntete, sbr, new Rectangle(115, yPosition + fntEntete.Height, 110, (int)fntEntete.Height));
-                    g.DrawString("DATE FACTURE", fntEntete, sbr, new Rectangle(200, yPosition, 140, (int)fntEntete.Height));
-                    g.DrawString("INVOICE DATE", fntEntete, sbr, new Rectangle(200, yPosition + fntEntete.Height, 140, (int)fntEntete.Height));
+                    g.DrawString("TRANSACTION", fntEntete, sbr, new Rectangle(10, yPosition, 100, fntEntete.Height));
+                    g.DrawString("FACTURE", fntEntete, sbr, new Rectangle(115, yPosition, 110, fntEntete.Height));
+                    g.DrawString("INVOICE", fntEntete, sbr, new Rectangle(115, yPosition + fntEntete.Height, 110, fntEntete.Height));
+                    g.DrawString("DATE FACTURE", fntEntete, sbr, new Rectangle(200, yPosition, 140, fntEntete.Height));
+                    g.DrawString("INVOICE DATE", fntEntete, sbr, new Rectangle(200, yPosition + fntEntete.Height, 140, fntEntete.Height));
                     // The French title gets a 50-wide box and the English one a 100-wide box,
                     // since "CUSTOMER" is longer.
-                    g.DrawString("CLIENT", fntEntete, sbr, new Rectangle(300, yPosition, 50, (int)fntEntete.Height));
-                    g.DrawString("CUSTOMER", fntEntete, sbr, new Rectangle(300, yPosition + fntEntete.Height, 100, (int)fntEntete.Height));
-                    g.DrawString("COÛT", fntEntete, sbr, new Rectangle(410, yPosition, 60, (int)fntEntete.Height));
-                    g.DrawString("COST", fntEntete, sbr, new Rectangle(410, yPosition + fntEntete.Height, 60, (int)fntEntete.Height));
-                    g.DrawString("VENTE", fntEntete, sbr, new Rectangle(480, yPosition, 60, (int)fntEntete.Height));
-                    g.DrawString("SALES", fntEntete, sbr, new Rectangle(480, yPosition + fntEntete.Height, 60, (int)fntEntete.Height));
-                    g.DrawString("PROFIT $", fntEntete, sbr, new Rectangle(550, yPosition, 100, (int)fntEntete.Height));
-                    g.DrawString("PROFIT %", fntEntete, sbr, new Rectangle(630, yPosition, 100, (int)fntEntete.Height));
-                    g.DrawString("PARTICIPATION (%)", fntEntete, sbr, new Rectangle(705, yPosition, 110, (int)fntEntete.Height));
+                    g.DrawString("CLIENT", fntEntete, sbr, new Rectangle(300, yPosition, 50, fntEntete.Height));
+                    g.DrawString("CUSTOMER", fntEntete, sbr, new Rectangle(300, yPosition + fntEntete.Height, 100, fntEntete.Height));
+                    g.DrawString("COÛT", fntEntete, sbr, new Rectangle(410, yPosition, 60, fntEntete.Height));
+                    g.DrawString("COST", fntEntete, sbr, new Rectangle(410, yPosition + fntEntete.Height, 60, fntEntete.Height));
+                    g.DrawString("VENTE", fntEntete, sbr, new Rectangle(480, yPosition, 60, fntEntete.Height));
+                    g.DrawString("SALES", fntEntete, sbr, new Rectangle(480, yPosition + fntEntete.Height, 60, fntEntete.Height));
+                    g.DrawString("PROFIT $", fntEntete, sbr, new Rectangle(550, yPosition, 100, fntEntete.Height));
+                    g.DrawString("PROFIT %", fntEntete, sbr, new Rectangle(630, yPosition, 100, fntEntete.Height));
+                    g.DrawString("PARTICIPATION (%)", fntEntete, sbr, new Rectangle(705, yPosition, 110, fntEntete.Height));
                 }
             }
             else if (type == Rapport.statut)
             {
                 // Status report titles are bilingual stacked pairs, with French on the first line
                 // and English on the second, like the commission titles.
-                g.DrawString("RÉF.", fntEntete, sbr, new Rectangle(10, yPosition, 40, (int)fntEntete.Height));
-                g.DrawString("REF.", fntEntete, sbr, new Rectangle(10, yPosition + fntEntete.Height, 40, (int)fntEntete.Height));
-                g.DrawString("DATE", fntEntete, sbr, new Rectangle(60, yPosition, 60, (int)fntEntete.Height));
-                g.DrawString("NO CLIENT", fntEntete, sbr, new Rectangle(140, yPosition, 80, (int)fntEntete.Height));
-                g.DrawString("CLIENT", fntEntete, sbr, new Rectangle(230, yPosition, 60, (int)fntEntete.Height));
-                g.DrawString("COÛT LIVRÉ", fntEntete, sbr, new Rectangle(390, yPosition, 100, (int)fntEntete.Height));
-                g.DrawString("DELIVERED COST", fntEntete, sbr, new Rectangle(390, yPosition + fntEntete.Height, 120, (int)fntEntete.Height));
-                g.DrawString("PRIX LIVRÉ", fntEntete, sbr, new Rectangle(510, yPosition, 100, (int)fntEntete.Height));
-                g.DrawString("DELIVERED PRICE", fntEntete, sbr, new Rectangle(510, yPosition + fntEntete.Height, 120, (int)fntEntete.Height));
-                g.DrawString("COÛT NON LIVRÉ", fntEntete, sbr, new Rectangle(625, yPosition, 100, (int)fntEntete.Height));
-                g.DrawString("UNDELIVERED COST", fntEntete, sbr, new Rectangle(625, yPosition + fntEntete.Height, 120, (int)fntEntete.Height));
-                g.DrawString("PRIX NON LIVRÉ", fntEntete, sbr, new Rectangle(750, yPosition, 100, (int)fntEntete.Height));
-                g.DrawString("UNDELIVERED PRICE", fntEntete, sbr, new Rectangle(750, yPosition + fntEntete.Height, 120, (int)fntEntete.Height));
+                g.DrawString("RÉF.", fntEntete, sbr, new Rectangle(10, yPosition, 40, fntEntete.Height));
+                g.DrawString("REF.", fntEntete, sbr, new Rectangle(10, yPosition + fntEntete.Height, 40, fntEntete.Height));
+                g.DrawString("DATE", fntEntete, sbr, new Rectangle(60, yPosition, 60, fntEntete.Height));
+                g.DrawString("NO CLIENT", fntEntete, sbr, new Rectangle(140, yPosition, 80, fntEntete.Height));
+                g.DrawString("CLIENT", fntEntete, sbr, new Rectangle(230, yPosition, 60, fntEntete.Height));
+                g.DrawString("COÛT LIVRÉ", fntEntete, sbr, new Rectangle(390, yPosition, 100, fntEntete.Height));
+                g.DrawString("DELIVERED COST", fntEntete, sbr, new Rectangle(390, yPosition + fntEntete.Height, 120, fntEntete.Height));
+                g.DrawString("PRIX LIVRÉ", fntEntete, sbr, new Rectangle(510, yPosition, 100, fntEntete.Height));
+                g.DrawString("DELIVERED PRICE", fntEntete, sbr, new Rectangle(510, yPosition + fntEntete.Height, 120, fntEntete.Height));
+                g.DrawString("COÛT NON LIVRÉ", fntEntete, sbr, new Rectangle(625, yPosition, 100, fntEntete.Height));
+                g.DrawString("UNDELIVERED COST", fntEntete, sbr, new Rectangle(625, yPosition + fntEntete.Height, 120, fntEntete.Height));
+                g.DrawString("PRIX NON LIVRÉ", fntEntete, sbr, new Rectangle(750, yPosition, 100, fntEntete.Height));
+                g.DrawString("UNDELIVERED PRICE", fntEntete, sbr, new Rectangle(750, yPosition + fntEntete.Height, 120, fntEntete.Height));
                 // The "%" column is only 11 wide, enough for the single character, and it leaves
                 // room for the seller column at 910.
-                g.DrawString("%", fntEntete, sbr, new Rectangle(880, yPosition, 11, (int)fntEntete.Height));
-                g.DrawString("VEND.", fntEntete, sbr, new Rectangle(910, yPosition, 40, (int)fntEntete.Height));
-                g.DrawString("S. REP.", fntEntete, sbr, new Rectangle(910, yPosition + fntEntete.Height, 50, (int)fntEntete.Height));
-                g.DrawString("STATUT", fntEntete, sbr, new Rectangle(970, yPosition, 50, (int)fntEntete.Height));
-                g.DrawString("STATUS", fntEntete, sbr, new Rectangle(970, yPosition + fntEntete.Height, 50, (int)fntEntete.Height));
+                g.DrawString("%", fntEntete, sbr, new Rectangle(880, yPosition, 11, fntEntete.Height));
+                g.DrawString("VEND.", fntEntete, sbr, new Rectangle(910, yPosition, 40, fntEntete.Height));
+                g.DrawString("S. REP.", fntEntete, sbr, new Rectangle(910, yPosition + fntEntete.Height, 50, fntEntete.Height));
+                g.DrawString("STATUT", fntEntete, sbr, new Rectangle(970, yPosition, 50, fntEntete.Height));
+                g.DrawString("STATUS", fntEntete, sbr, new Rectangle(970, yPosition + fntEntete.Height, 50, fntEntete.Height));
             }
         }
     }

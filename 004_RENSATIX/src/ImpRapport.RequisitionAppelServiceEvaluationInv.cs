@@ -350,7 +350,7 @@ namespace RENSATIX
             SolidBrush noir = new SolidBrush(Color.Black);
             // Header row sits seven bold lines plus 10 below the top, just above the detail start
             // of 165 used by DetailAppelService.
-            int position = (int)printFontBold.Height * 7 + 10;
+            int position = printFontBold.Height * 7 + 10;
             g.DrawString("TRANS.", printFontBold, noir, new Rectangle(1, position, 55, printFontBold.Height));
             g.DrawString("CLIENT", printFontBold, noir, new Rectangle(60, position, 150, printFontBold.Height));
             g.DrawString("DESCRIPTION", printFontBold, noir, new Rectangle(220, position, 300, printFontBold.Height));
@@ -676,7 +676,7 @@ namespace RENSATIX
             SolidBrush noir = new SolidBrush(Color.Black);
             // Header placed eight text lines down less 2, leaving two lines for the bilingual
             // "relative frequency" title above the details starting at 150.
-            int position = (int)printFont.Height * 8 - 2;
+            int position = printFont.Height * 8 - 2;
             g.DrawString("CODE", printFont, noir, new Rectangle(15, position, 65, printFont.Height));
             g.DrawString("DESCRIPTION", printFont, noir, new Rectangle(80, position, 160, printFont.Height));
             g.DrawString("TOTAL", printFont, noir, new Rectangle(530, position, 80, printFont.Height));

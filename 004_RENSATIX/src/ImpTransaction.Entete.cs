@@ -312,7 +312,7 @@ namespace RENSATIX
                         // inverted. decalageDate pushes the date line down by one line when the box is
                         // drawn.
                         SizeF sizeF = !Langue.IsAnglais() ? g.MeasureString("*** AVIS DE CHANGEMENT ***", fontBase) : g.MeasureString("*** NOTICE OF CHANGE ***", fontBase);
-                        g.FillRectangle((Brush)solidBrush1, new RectangleF(620f, 110f, sizeF.Width, (float)fontBase.Height));
+                        g.FillRectangle((Brush)solidBrush1, new RectangleF(620f, 110f, sizeF.Width, fontBase.Height));
                         if (Langue.IsAnglais())
                             g.DrawString("*** NOTICE OF CHANGE ***", fontBase, (Brush)solidBrush3, (RectangleF)new Rectangle(620, 110, 200, fontBase.Height));
                         else

@@ -21,10 +21,10 @@ namespace RENSATIX
         private void EnteteRequisition2(PrintPageEventArgs ev)
         {
             Graphics g = ev.Graphics;
-            Font dataFnt = new Font("Segoe UI", (float)10);
-            Font dataFntUnderline = new Font("Segoe UI", (float)10, FontStyle.Underline);
-            Font dataFnt2 = new Font("Segoe UI", (float)9);
-            Font dataFntBold = new Font("Segoe UI", (float)12, FontStyle.Bold);
+            Font dataFnt = new Font("Segoe UI", 10);
+            Font dataFntUnderline = new Font("Segoe UI", 10, FontStyle.Underline);
+            Font dataFnt2 = new Font("Segoe UI", 9);
+            Font dataFntBold = new Font("Segoe UI", 12, FontStyle.Bold);
             SolidBrush objBlack = new SolidBrush(Color.Black);
             Pen p = new Pen(Color.Black);
 
@@ -239,8 +239,8 @@ namespace RENSATIX
         private void PiedRequisition(PrintPageEventArgs ev)
         {
             Graphics g = ev.Graphics;
-            Font dataFnt = new Font("Segoe UI", (float)10);
-            Font dataFntItalic = new Font("Segoe UI", (float)9, FontStyle.Italic);
+            Font dataFnt = new Font("Segoe UI", 10);
+            Font dataFntItalic = new Font("Segoe UI", 9, FontStyle.Italic);
             SolidBrush objBlack = new SolidBrush(Color.Black);
             Pen p = new Pen(Color.Black);
 

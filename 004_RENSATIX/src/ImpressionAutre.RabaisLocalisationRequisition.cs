@@ -555,7 +555,7 @@ namespace RENSATIX
 
                     foreach (DetailDeduit deduit in deduits)
                     {
-                        g.DrawString(Localisation.GetLocalisationNomParId(deduit.IdLocalisation) + " : " + deduit.Quantite.DecimalToString(), f2, b, new Rectangle(700, Convert.ToInt32(ypos) + (int)f.Height * rowDeduit, 300, f2.Height));
+                        g.DrawString(Localisation.GetLocalisationNomParId(deduit.IdLocalisation) + " : " + deduit.Quantite.DecimalToString(), f2, b, new Rectangle(700, Convert.ToInt32(ypos) + f.Height * rowDeduit, 300, f2.Height));
                         rowDeduit += 1;
                     }
 

@@ -229,7 +229,7 @@ namespace RENSATIX
                     else
                         g.DrawString(produit.numero.ToString().ToUpper(), Grand, stringBrush, new Rectangle(20, Convert.ToInt32(y), 130, (int)Grand.GetHeight(ev.Graphics)));
                     //// QUANTITÉ
-                    g.DrawString(Methodes.DecimalToString(Convert.ToDecimal(lstDetail[j].Quantite)), Grand, stringBrush, new Rectangle(440, Convert.ToInt32(y), 60, (int)Grand.Height), stringFormat);
+                    g.DrawString(Methodes.DecimalToString(Convert.ToDecimal(lstDetail[j].Quantite)), Grand, stringBrush, new Rectangle(440, Convert.ToInt32(y), 60, Grand.Height), stringFormat);
 
                     // The unit column stays blank when no measure is found. The French code goes
                     // through ToString and the English code does not.

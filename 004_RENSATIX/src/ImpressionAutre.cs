@@ -402,8 +402,8 @@ namespace RENSATIX
                     g.DrawString(dgvr.Cells[1].Value.ToString(), fontCourrier1, steelBrush, new Rectangle(70, (int)curY, 210, fontCourrier.Height));//description
                     if (dt != null)
                     {
-                        g.DrawLine(pen, 545, (float)(int)curY, 545, (float)((int)curY) + (fontCourrier.GetHeight() * nb)); //ligne verticale
-                        g.DrawLine(pen, 800, (float)(int)curY, 800, (float)((int)curY) + (fontCourrier.GetHeight() * nb)); //ligne verticale de droite
+                        g.DrawLine(pen, 545, (float)(int)curY, 545, (int)curY + (fontCourrier.GetHeight() * nb)); //ligne verticale
+                        g.DrawLine(pen, 800, (float)(int)curY, 800, (int)curY + (fontCourrier.GetHeight() * nb)); //ligne verticale de droite
 
 
                         g.DrawString(Methodes.DecimalToString(Methodes.champDecimal(dgvr.Cells[2].Value.ToString())), fontCourrier1, steelBrush, new Rectangle(290, (int)curY, 88, fontCourrier.Height), format); //quantité

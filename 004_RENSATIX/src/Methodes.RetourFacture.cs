@@ -109,8 +109,8 @@ namespace RENSATIX
                 detail.Cout = new decimal?(cout);
                 // The flat-rate line is always quantity -1, with the credited amount as its unit
                 // price and no discount.
-                detail.QteVendue = new decimal?((decimal)qteRetourForfait);
-                detail.QteExpedie = new decimal?((decimal)qteRetourForfait);
+                detail.QteVendue = new decimal?(qteRetourForfait);
+                detail.QteExpedie = new decimal?(qteRetourForfait);
                 detail.Prix = new decimal?(quantite);
                 detail.PrixRegulier = new decimal?(quantite);
                 detail.Escompte = null;

@@ -116,8 +116,8 @@ namespace RENSATIX
 
             // Credit and cost are negative because the return line cancels part of the sale. For 3
             // units at 68.00 the credit is -204.00.
-            montantCredit = System.Math.Round((decimal)quantite * montantPrix, 2, System.MidpointRounding.AwayFromZero) * -1;
-            montantVendre = System.Math.Round((decimal)quantite * (coutreel + fret), 2, System.MidpointRounding.AwayFromZero) * -1;
+            montantCredit = System.Math.Round(quantite * montantPrix, 2, System.MidpointRounding.AwayFromZero) * -1;
+            montantVendre = System.Math.Round(quantite * (coutreel + fret), 2, System.MidpointRounding.AwayFromZero) * -1;
 
             // The return line is numbered after the lines already on the credit transaction, so
             // several returns can share one credit invoice.
@@ -146,7 +146,7 @@ namespace RENSATIX
                 // For a single-unit installation line, quantite holds a dollar amount rather than
                 // a count. nouvqte is the fraction of the price being credited, so crediting 250
                 // on a 1000 line gives 0.25, and a cost of 400 becomes 100.
-                decimal nouvqte = System.Math.Round((decimal)quantite / montantPrix, 2, System.MidpointRounding.AwayFromZero);
+                decimal nouvqte = System.Math.Round(quantite / montantPrix, 2, System.MidpointRounding.AwayFromZero);
                 coutreel = System.Math.Round(coutreel * nouvqte, 2, System.MidpointRounding.AwayFromZero);
                 detRetour.Cout = coutreel;
                 // noRetour is still -1 here, so the return line holds one negative unit whose
@@ -159,12 +159,12 @@ namespace RENSATIX
                 // Unlike the general case, cost and credit here are not multiplied by a quantity.
                 // The credit is the amount itself, made negative.
                 montantVendre = (coutreel + fret) * -1;
-                montantCredit = ((decimal)quantite) * -1;
+                montantCredit = quantite * -1;
             }
             else
             {
-                detRetour.QteVendue = (decimal)quantite * -1;
-                detRetour.QteExpedie = (decimal)quantite * -1;
+                detRetour.QteVendue = quantite * -1;
+                detRetour.QteExpedie = quantite * -1;
                 detRetour.Prix = detTransacFacture.Prix;
             }
             if (isAnglais) detRetour.Note = "Credited from reference " + transac.Reference;

@@ -96,10 +96,10 @@ namespace RENSATIX
                 , txtMultipleDe, cmbAdresseExpedition, txtAdresseLivraison, txtAdresseLivraison2, txtAdresseLivraison3, txtCouvrance, txtEpaisseur
             });
 
-            this.fclickable = new Font("Microsoft Sans Serif", (float)9, (FontStyle.Underline | FontStyle.Bold));
-            this.fdefault = new Font("Microsoft Sans Serif", (float)9, FontStyle.Regular);
-            this.funderline = new Font("Microsoft Sans Serif", (float)9, FontStyle.Underline);
-            this.fstrike = new Font("Microsoft Sans Serif", (float)9, FontStyle.Strikeout);
+            this.fclickable = new Font("Microsoft Sans Serif", 9, (FontStyle.Underline | FontStyle.Bold));
+            this.fdefault = new Font("Microsoft Sans Serif", 9, FontStyle.Regular);
+            this.funderline = new Font("Microsoft Sans Serif", 9, FontStyle.Underline);
+            this.fstrike = new Font("Microsoft Sans Serif", 9, FontStyle.Strikeout);
 
 
             // Only branches whose statut is true are listed. The branch selections below match by

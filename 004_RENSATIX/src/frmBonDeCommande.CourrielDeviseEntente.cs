@@ -365,10 +365,10 @@ namespace RENSATIX
 
                 btnDeviseEtrangere.BackColor = SystemColors.Highlight;
                 btnDeviseEtrangere.FlatAppearance.BorderColor = SystemColors.HotTrack;
-                btnDeviseEtrangere.Font = new Font("Microsoft Sans Serif", (float)9, FontStyle.Bold);
+                btnDeviseEtrangere.Font = new Font("Microsoft Sans Serif", 9, FontStyle.Bold);
                 btnDeviseDefault.BackColor = SystemColors.ButtonShadow;
                 btnDeviseDefault.FlatAppearance.BorderColor = SystemColors.ControlDarkDark;
-                btnDeviseDefault.Font = new Font("Microsoft Sans Serif", (float)9, FontStyle.Regular);
+                btnDeviseDefault.Font = new Font("Microsoft Sans Serif", 9, FontStyle.Regular);
 
                 cout.HeaderText = (Langue.IsAnglais() ? "Cost " : "Coût ") + deviseEtrangere.IsoCode;
                 fraisTransport.HeaderText = "Prov. " + deviseEtrangere.IsoCode;
@@ -388,10 +388,10 @@ namespace RENSATIX
 
                 btnDeviseEtrangere.BackColor = SystemColors.ButtonShadow;
                 btnDeviseEtrangere.FlatAppearance.BorderColor = SystemColors.ControlDarkDark;
-                btnDeviseEtrangere.Font = new Font("Microsoft Sans Serif", (float)9, FontStyle.Regular);
+                btnDeviseEtrangere.Font = new Font("Microsoft Sans Serif", 9, FontStyle.Regular);
                 btnDeviseDefault.BackColor = SystemColors.Highlight;
                 btnDeviseDefault.FlatAppearance.BorderColor = SystemColors.HotTrack;
-                btnDeviseDefault.Font = new Font("Microsoft Sans Serif", (float)9, FontStyle.Bold);
+                btnDeviseDefault.Font = new Font("Microsoft Sans Serif", 9, FontStyle.Bold);
 
                 cout.HeaderText = (Langue.IsAnglais() ? "Cost " : "Coût ") + deviseDefault.IsoCode;
                 fraisTransport.HeaderText = "Prov. " + deviseDefault.IsoCode;

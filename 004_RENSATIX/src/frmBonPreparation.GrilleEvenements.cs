@@ -105,7 +105,7 @@ namespace RENSATIX
                     // not stay centred.
                     pt.Y += (dgvDetail.Columns[e.ColumnIndex].HeaderCell.Size.Height / 2 - 7);
 
-                    imgColumnHeader.Draw(e.Graphics, pt, (int)0);
+                    imgColumnHeader.Draw(e.Graphics, pt, 0);
 
                     e.Handled = true;
                 }

@@ -1046,7 +1046,7 @@ namespace RENSATIX
 													{
 														if (livInfo == null)
 														{
-															livInfo = new Entites.Livraisons.Information(livraison.IdLivraison, Auth.Usager.Id, DateTime.Now, (int) 0, null, Auth.Usager.Id, DateTime.Now);
+															livInfo = new Entites.Livraisons.Information(livraison.IdLivraison, Auth.Usager.Id, DateTime.Now, 0, null, Auth.Usager.Id, DateTime.Now);
 															livInfo.Insert2(cmd);
 														}
 														else

@@ -94,7 +94,7 @@ namespace RENSATIX
                     // Loads the stored online pictures. Each list item points to the image just
                     // added, at index Count - 1. Its Tag holds the stored IdImage, which sets it
                     // apart from pictures picked from disk, since those carry no Tag.
-                    foreach (Image image in Singleton.GetInstance.GetDatabase.GetImage.GetLstImageEnLigne((int)sousCategorie.IdSousCategories, Image.Entite.sousCategorie))
+                    foreach (Image image in Singleton.GetInstance.GetDatabase.GetImage.GetLstImageEnLigne(sousCategorie.IdSousCategories, Image.Entite.sousCategorie))
                     {
                         using (MemoryStream ms = new MemoryStream(image.ByteImage))
                         {
@@ -553,7 +553,7 @@ namespace RENSATIX
             if (saveFileDialog.ShowDialog().Equals(DialogResult.Cancel))
                 return;
 
-            foreach(Image image in Singleton.GetInstance.GetDatabase.GetImage.GetLstImageEnLigne((int)categorieEnCours.IdCategorie, Image.Entite.categorie))
+            foreach(Image image in Singleton.GetInstance.GetDatabase.GetImage.GetLstImageEnLigne(categorieEnCours.IdCategorie, Image.Entite.categorie))
             {
                 // Write the byte array to the file
                 System.IO.File.WriteAllBytes(saveFileDialog.FileName, image.ByteImage);

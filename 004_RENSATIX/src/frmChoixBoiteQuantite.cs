@@ -553,11 +553,11 @@ namespace RENSATIX
                 // decimals. Example: 2 × 20 + 2 × 2.5 = 45.
                 if (pctotal > 0 && nbboites != 0)
                 {
-                    qteTotale += Math.Round((decimal)nbboites * pctotal, 4, MidpointRounding.AwayFromZero);
+                    qteTotale += Math.Round(nbboites * pctotal, 4, MidpointRounding.AwayFromZero);
                 }
                 if (nbPieceParBoite > 0 && nbmorceaux != 0)
                 {
-                    qteTotale += Math.Round((decimal)nbmorceaux * nbPieceParBoite, 4, MidpointRounding.AwayFromZero);
+                    qteTotale += Math.Round(nbmorceaux * nbPieceParBoite, 4, MidpointRounding.AwayFromZero);
                 }
                 // A zero total leaves the equivalence label empty rather than showing 0.
                 if (qteTotale != 0)
@@ -573,7 +573,7 @@ namespace RENSATIX
                 if (bteParPalette > 0 && nbboites > 0)
                 {
                     txtPalette.TextChanged -= new EventHandler(TextChangedEvent);
-                    decimal nbPalette = (decimal)nbboites / bteParPalette;
+                    decimal nbPalette = nbboites / bteParPalette;
                     decimal decimales = nbPalette - Math.Truncate(nbPalette);
                     if (decimales != 0) txtPalette.Text = nbPalette.ToString("N2");
                     else txtPalette.Text = nbPalette.ToString("N0");

@@ -172,9 +172,9 @@ namespace RENSATIX
 						chkCatalogueProduitDetaillant.Checked = pCSA.CatalogueFournisseurDetaillant;
 						chkCatalogueProduitDistributeur.Checked = pCSA.CatalogueFournisseurDistributeur;
 						numDBCloud.Value = pCSA.LicenceDatabaseCloud.HasValue ? pCSA.LicenceDatabaseCloud.Value : (decimal)0;
-						numHebergementComplet.Value = pCSA.HebergementComplet.HasValue ? pCSA.HebergementComplet.Value : (decimal)0;
-						numHebergementWeb.Value = pCSA.HebergementWeb.HasValue ? pCSA.HebergementWeb.Value : (decimal)0;
-						numStorage.Value = pCSA.Storage.HasValue ? pCSA.Storage.Value : (decimal)0;
+						numHebergementComplet.Value = pCSA.HebergementComplet.HasValue ? pCSA.HebergementComplet.Value : 0;
+						numHebergementWeb.Value = pCSA.HebergementWeb.HasValue ? pCSA.HebergementWeb.Value : 0;
+						numStorage.Value = pCSA.Storage.HasValue ? pCSA.Storage.Value : 0;
 						chkCRMAbonnement.Checked = pCSA.CRMAbonnement;
 						cmbTypeClient.SelectedValue = (int)pCSA.TypeClient;
 

@@ -1550,7 +1550,7 @@ namespace RENSATIX
                             suiviEnteteDetail.Insert2(c.MySqlCommande);
                             suiviDetail.Insert2(c.MySqlCommande);
 
-                            Transaction.DuJour DuJour = new Transaction.DuJour(0, t.IdTransaction, DateTime.Now, decimal.Zero, Math.Round((decimal)factureDetail.Quantite * factureDetail.Prix, 2, MidpointRounding.AwayFromZero),
+                            Transaction.DuJour DuJour = new Transaction.DuJour(0, t.IdTransaction, DateTime.Now, decimal.Zero, Math.Round(factureDetail.Quantite * factureDetail.Prix, 2, MidpointRounding.AwayFromZero),
                                t.TypeTransaction, Transaction.DuJour.ActionPosee.nouveauDetail, t.IdSuccursale);
                             DuJour.Insert2(c.MySqlCommande);
                         }

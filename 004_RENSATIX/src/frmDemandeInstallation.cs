@@ -1029,7 +1029,7 @@ namespace RENSATIX
 						{
 							continue;
 						}
-						vue.ContentStream.Position = (long)0;
+						vue.ContentStream.Position = 0;
 						using (StreamReader streamReader = new StreamReader(vue.ContentStream))
 						{
 							msgDeNote = streamReader.ReadToEnd();

@@ -441,7 +441,7 @@ namespace RENSATIX
                 // The dialog opens only when the quantity label is active and a product and lot
                 // are loaded. It also needs a total square foot above zero, or a product or unit
                 // of measure that uses PMP conversion.
-                if (lblQuantite.Cursor != Cursors.Hand || stockEnCours == null || produitEnCours == null || (((float)Methodes.champDecimal(txtPiedCarreTotal.Text) <= (float)0 && produitEnCours.ConversionMetreCarre != Entites.Produit.TypeConversion.pmp && !Methodes.UniteDeMesureAvecConversionPMP(Singleton.GetInstance.LstMesures.Find(m => m.Id == produitEnCours.uniteMesure)))))
+                if (lblQuantite.Cursor != Cursors.Hand || stockEnCours == null || produitEnCours == null || (((float)Methodes.champDecimal(txtPiedCarreTotal.Text) <= 0 && produitEnCours.ConversionMetreCarre != Entites.Produit.TypeConversion.pmp && !Methodes.UniteDeMesureAvecConversionPMP(Singleton.GetInstance.LstMesures.Find(m => m.Id == produitEnCours.uniteMesure)))))
                     return;
                 Categories cat = Singleton.GetInstance.GetDatabase.GetCategorie.GetCategorieParId(produitEnCours.categorie);
                 string message = "Veuillez saisir la quantité";

@@ -232,10 +232,10 @@ namespace RENSATIX
             ctr.ActiverEntree(numDernierMois, numJourSuivant, cmbSuccursale, txtClient);
 
             // on met les valeurs par défaut
-            numDernierMois.Value = (decimal)Singleton.GetInstance.SuccursaleActive.NbreDernierMoisDefault;
+            numDernierMois.Value = Singleton.GetInstance.SuccursaleActive.NbreDernierMoisDefault;
             
             chkJourSuivantActif.Checked = Singleton.GetInstance.SuccursaleActive.JourSuivantActiverDefault;
-            numJourSuivant.Value = (decimal)Singleton.GetInstance.SuccursaleActive.NbreJourSuivantDefault;
+            numJourSuivant.Value = Singleton.GetInstance.SuccursaleActive.NbreJourSuivantDefault;
 
             numDernierMois.ValueChanged += new System.EventHandler(numDernierMois_ValueChanged);
 

@@ -216,7 +216,7 @@ namespace RENSATIX
 
                     // A period with no start or end date gets DateTime(1, 1, 1), the smallest
                     // DateTime value, as its date.
-                    Exercice.Periode periode = new Exercice.Periode(0, ex.IdExercice, (int)p.PeriodNumber, p.StartDate.HasValue ? p.StartDate.Value : new DateTime(1, 1, 1), p.EndDate.HasValue ? p.EndDate.Value : new DateTime(1, 1, 1), namePeriode, p.IsClosed);
+                    Exercice.Periode periode = new Exercice.Periode(0, ex.IdExercice, p.PeriodNumber, p.StartDate.HasValue ? p.StartDate.Value : new DateTime(1, 1, 1), p.EndDate.HasValue ? p.EndDate.Value : new DateTime(1, 1, 1), namePeriode, p.IsClosed);
 
                     periode.Insert();
 

@@ -82,13 +82,13 @@ namespace RENSATIX
                                         // is then used up.
                                         if (QteReserverParLigne > QteReserveInventaire)
                                         {
-                                            lstAAjouter.Add(new VmLivraison((int)dtl.IdLigneTransaction, locStck.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteReserveInventaire), Localisation.GetLocalisationNomParId(locStck.idLocalisation), string.Empty, dtl.Note, new DateTime(1, 1, 1), prio.IdSuccursale, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
+                                            lstAAjouter.Add(new VmLivraison(dtl.IdLigneTransaction, locStck.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteReserveInventaire), Localisation.GetLocalisationNomParId(locStck.idLocalisation), string.Empty, dtl.Note, new DateTime(1, 1, 1), prio.IdSuccursale, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
 
                                             QteReserveInventaire = 0;
                                         }
                                         else
                                         {
-                                            lstAAjouter.Add(new VmLivraison((int)dtl.IdLigneTransaction, locStck.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteReserverParLigne), Localisation.GetLocalisationNomParId(locStck.idLocalisation), string.Empty, dtl.Note, new DateTime(1, 1, 1), prio.IdSuccursale, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
+                                            lstAAjouter.Add(new VmLivraison(dtl.IdLigneTransaction, locStck.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteReserverParLigne), Localisation.GetLocalisationNomParId(locStck.idLocalisation), string.Empty, dtl.Note, new DateTime(1, 1, 1), prio.IdSuccursale, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
 
                                             QteReserveInventaire -= QteReserverParLigne;
                                         }
@@ -103,13 +103,13 @@ namespace RENSATIX
 
                                         if (QteReserverParLigne > QteReserveInventaire)
                                         {
-                                            lstAAjouter.Add(new VmLivraison((int)dtl.IdLigneTransaction, locStck.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteReserveInventaire), Localisation.GetLocalisationNomParId(locStck.idLocalisation), string.Empty, dtl.Note, new DateTime(1, 1, 1), prio.IdSuccursale, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
+                                            lstAAjouter.Add(new VmLivraison(dtl.IdLigneTransaction, locStck.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteReserveInventaire), Localisation.GetLocalisationNomParId(locStck.idLocalisation), string.Empty, dtl.Note, new DateTime(1, 1, 1), prio.IdSuccursale, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
 
                                             QteReserveInventaire = 0;
                                         }
                                         else
                                         {
-                                            lstAAjouter.Add(new VmLivraison((int)dtl.IdLigneTransaction, locStck.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteReserverParLigne), Localisation.GetLocalisationNomParId(locStck.idLocalisation), string.Empty, dtl.Note, new DateTime(1, 1, 1), prio.IdSuccursale, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
+                                            lstAAjouter.Add(new VmLivraison(dtl.IdLigneTransaction, locStck.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteReserverParLigne), Localisation.GetLocalisationNomParId(locStck.idLocalisation), string.Empty, dtl.Note, new DateTime(1, 1, 1), prio.IdSuccursale, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
 
                                             QteReserveInventaire -= QteReserverParLigne;
                                         }
@@ -166,7 +166,7 @@ namespace RENSATIX
                                         if (exite != null)
                                             exite.QteALiv += Convert.ToDecimal(QtR);
                                         else
-                                            lstAAjouter.Add(new VmLivraison((int)dtl.IdLigneTransaction, lstLocStck[0].Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QtR), lstLocStck[0].nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), prio.IdSuccursale, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
+                                            lstAAjouter.Add(new VmLivraison(dtl.IdLigneTransaction, lstLocStck[0].Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QtR), lstLocStck[0].nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), prio.IdSuccursale, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
 
                                     }
                                     else
@@ -189,7 +189,7 @@ namespace RENSATIX
                                         if (exite != null)
                                             exite.QteALiv += Convert.ToDecimal(QtR);
                                         else
-                                            lstAAjouter.Add(new VmLivraison((int)dtl.IdLigneTransaction, lstLocStck[0].Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QtR), lstLocStck[0].nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), prio.IdSuccursale, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
+                                            lstAAjouter.Add(new VmLivraison(dtl.IdLigneTransaction, lstLocStck[0].Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QtR), lstLocStck[0].nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), prio.IdSuccursale, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
 
                                     }
                                 }
@@ -208,7 +208,7 @@ namespace RENSATIX
                             // storage even when no delivery is confirmed.
                             if (loc == null)
                             {
-                                loc = new LocalisationStock((int)dtl.IdStock.Value, locCommande.Id, 0);
+                                loc = new LocalisationStock(dtl.IdStock.Value, locCommande.Id, 0);
 
                                 LocalisationStock.Enregistrer(loc, locCommande.IdSuccursale);
                             }
@@ -227,11 +227,11 @@ namespace RENSATIX
                                     QteReserverParLigne = prio.Quantite;
                                 }
 
-                                lstAAjouter.Add(new VmLivraison((int)dtl.IdLigneTransaction, loc.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), QteReserverParLigne, locCommande.Nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), prio.IdSuccursale, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
+                                lstAAjouter.Add(new VmLivraison(dtl.IdLigneTransaction, loc.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), QteReserverParLigne, locCommande.Nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), prio.IdSuccursale, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
                             }
                             else
                             {
-                                lstAAjouter.Add(new VmLivraison((int)dtl.IdLigneTransaction, loc.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), prio.Quantite, locCommande.Nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), prio.IdSuccursale, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
+                                lstAAjouter.Add(new VmLivraison(dtl.IdLigneTransaction, loc.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), prio.Quantite, locCommande.Nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), prio.IdSuccursale, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
                             }
 
                             break;
@@ -301,7 +301,7 @@ namespace RENSATIX
                             resteAlivr -= Convert.ToDecimal(locStck[0].quantite);
                         }
 
-                        lstAAjouter.Add(new VmLivraison((int)dtl.IdLigneTransaction, locStck[0].Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteR), locStck[0].nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), loc.IdSuccursale, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
+                        lstAAjouter.Add(new VmLivraison(dtl.IdLigneTransaction, locStck[0].Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteR), locStck[0].nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), loc.IdSuccursale, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
 
                         if (resteAlivr > 0)
                         {
@@ -343,12 +343,12 @@ namespace RENSATIX
                                 var locStckCmde = Entites.Singleton.GetInstance.GetDatabase.GetLocalisationStock.GetLocalisationStockParLocalisationetStock(locCommande.Id, dtl.IdStock.Value);
                                 if (locStckCmde == null)
                                 {
-                                    locStckCmde = new LocalisationStock((int)dtl.IdStock.Value, locCommande.Id, 0);
+                                    locStckCmde = new LocalisationStock(dtl.IdStock.Value, locCommande.Id, 0);
 
                                     LocalisationStock.Enregistrer(locStckCmde, locCommande.IdSuccursale);
                                 }
 
-                                lstAAjouter.Add(new VmLivraison((int)dtl.IdLigneTransaction, locStckCmde.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteR), locCommande.Nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), succursale.numero, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
+                                lstAAjouter.Add(new VmLivraison(dtl.IdLigneTransaction, locStckCmde.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteR), locCommande.Nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), succursale.numero, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
 
                                 if (resteAlivr <= 0) break;
                             }
@@ -376,7 +376,7 @@ namespace RENSATIX
                             resteAlivr2 = 0;
                         }
 
-                        lstAAjouter.Add(new VmLivraison((int)dtl.IdLigneTransaction, locStck[0].Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteR), locStck[0].nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), loc.IdSuccursale, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
+                        lstAAjouter.Add(new VmLivraison(dtl.IdLigneTransaction, locStck[0].Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteR), locStck[0].nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), loc.IdSuccursale, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
 
                         if (resteAlivr2 > 0)
                         {
@@ -408,12 +408,12 @@ namespace RENSATIX
                                 var locStckCmde = Entites.Singleton.GetInstance.GetDatabase.GetLocalisationStock.GetLocalisationStockParLocalisationetStock(locCommande.Id, dtl.IdStock.Value);
                                 if (locStckCmde == null)
                                 {
-                                    locStckCmde = new LocalisationStock((int)dtl.IdStock.Value, locCommande.Id, 0);
+                                    locStckCmde = new LocalisationStock(dtl.IdStock.Value, locCommande.Id, 0);
 
                                     LocalisationStock.Enregistrer(locStckCmde, locCommande.IdSuccursale);
                                 }
 
-                                lstAAjouter.Add(new VmLivraison((int)dtl.IdLigneTransaction, locStckCmde.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteR), locCommande.Nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), succursale.numero, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
+                                lstAAjouter.Add(new VmLivraison(dtl.IdLigneTransaction, locStckCmde.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteR), locCommande.Nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), succursale.numero, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
 
                                 if (resteAlivr2 <= 0) break;
                             }
@@ -460,12 +460,12 @@ namespace RENSATIX
                         var locStckCmde = Entites.Singleton.GetInstance.GetDatabase.GetLocalisationStock.GetLocalisationStockParLocalisationetStock(locCommande.Id, dtl.IdStock.Value);
                         if (locStckCmde == null)
                         {
-                            locStckCmde = new LocalisationStock((int)dtl.IdStock.Value, locCommande.Id, 0);
+                            locStckCmde = new LocalisationStock(dtl.IdStock.Value, locCommande.Id, 0);
 
                             LocalisationStock.Enregistrer(locStckCmde, locCommande.IdSuccursale);
                         }
 
-                        lstAAjouter.Add(new VmLivraison((int)dtl.IdLigneTransaction, locStckCmde.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteR), locCommande.Nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), succursale.numero, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
+                        lstAAjouter.Add(new VmLivraison(dtl.IdLigneTransaction, locStckCmde.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteR), locCommande.Nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), succursale.numero, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
 
                         if (resteAlivr <= 0) break;
                     }
@@ -510,7 +510,7 @@ namespace RENSATIX
                                     resteAlivr -= Convert.ToDecimal(locStck1.quantite);
                                 }
 
-                                lstAAjouter.Add(new VmLivraison((int)dtl.IdLigneTransaction, locStck1.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteR), locStck1.nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), loc.IdSuccursale, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
+                                lstAAjouter.Add(new VmLivraison(dtl.IdLigneTransaction, locStck1.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteR), locStck1.nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), loc.IdSuccursale, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
                                 if (resteAlivr > 0)
                                 {
                                     List<Entites.Succursale> succRest = null;
@@ -539,12 +539,12 @@ namespace RENSATIX
                                         var locStckCmde = Entites.Singleton.GetInstance.GetDatabase.GetLocalisationStock.GetLocalisationStockParLocalisationetStock(locCommande.Id, dtl.IdStock.Value);
                                         if (locStckCmde == null)
                                         {
-                                            locStckCmde = new LocalisationStock((int)dtl.IdStock.Value, locCommande.Id, 0);
+                                            locStckCmde = new LocalisationStock(dtl.IdStock.Value, locCommande.Id, 0);
 
                                             LocalisationStock.Enregistrer(locStckCmde, locCommande.IdSuccursale);
                                         }
 
-                                        lstAAjouter.Add(new VmLivraison((int)dtl.IdLigneTransaction, locStckCmde.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteR), locCommande.Nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), succursale.numero, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
+                                        lstAAjouter.Add(new VmLivraison(dtl.IdLigneTransaction, locStckCmde.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteR), locCommande.Nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), succursale.numero, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
 
 
                                         if (resteAlivr <= 0) break;
@@ -570,7 +570,7 @@ namespace RENSATIX
                                     resteAlivr2 = 0;
                                 }
 
-                                lstAAjouter.Add(new VmLivraison((int)dtl.IdLigneTransaction, locStck1.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteR), locStck1.nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), loc.IdSuccursale, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
+                                lstAAjouter.Add(new VmLivraison(dtl.IdLigneTransaction, locStck1.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteR), locStck1.nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), loc.IdSuccursale, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
                                 if (resteAlivr2 > 0)
                                 {
                                     List<Entites.Succursale> succRest = null;
@@ -601,12 +601,12 @@ namespace RENSATIX
                                         var locStckCmde = Entites.Singleton.GetInstance.GetDatabase.GetLocalisationStock.GetLocalisationStockParLocalisationetStock(locCommande.Id, dtl.IdStock.Value);
                                         if (locStckCmde == null)
                                         {
-                                            locStckCmde = new LocalisationStock((int)dtl.IdStock.Value, locCommande.Id, 0);
+                                            locStckCmde = new LocalisationStock(dtl.IdStock.Value, locCommande.Id, 0);
 
                                             LocalisationStock.Enregistrer(locStckCmde, locCommande.IdSuccursale);
                                         }
 
-                                        lstAAjouter.Add(new VmLivraison((int)dtl.IdLigneTransaction, locStckCmde.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteR), locCommande.Nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), succursale.numero, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
+                                        lstAAjouter.Add(new VmLivraison(dtl.IdLigneTransaction, locStckCmde.Id, dtl.Ligne.ToString(), string.Empty, string.Empty, string.Empty, default(decimal?), default(decimal?), Convert.ToDecimal(QteR), locCommande.Nom, string.Empty, dtl.Note, new DateTime(1, 1, 1), succursale.numero, VmLivraison.TypeLigne.detail, dtl.Piece, dtl.IdFournisseur.HasValue == false ? 0 : dtl.IdFournisseur.Value, dtl.UM, VmLivraison.Detaille.aucuneVentilation));
 
                                         if (resteAlivr2 <= 0) break;
                                     }

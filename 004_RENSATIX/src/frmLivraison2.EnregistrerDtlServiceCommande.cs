@@ -160,7 +160,7 @@ namespace RENSATIX
                     (int)dtlTransac.IdStock,
                     Livraisons.GetNumeroParLivraison(idLivraison),
                     string.Empty, 
-                    Convert.ToDouble(((decimal)livLoc.Avant - livLoc.QteLivree)),
+                    Convert.ToDouble((livLoc.Avant - livLoc.QteLivree)),
                     MouvementInv.Provenance.livraison, 
                     MouvementInv.ActionPosee.modifier,
                     Singleton.GetInstance.GetDatabase.GetFacturation.GetIdSuccursaleParTransac(dtlTransac.IdTransaction),

@@ -388,7 +388,7 @@ namespace RENSATIX
 
                         if (varLocalisation.TypeDeLocalisation == RENSATIX.Entites.Localisation.Type.enCommande)
                         {
-                            RENSATIX.Entites.GetDatabase.StructInventaire structInv = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(varIdStock, (int)varTransfert.IdSActuel, true, null, null);
+                            RENSATIX.Entites.GetDatabase.StructInventaire structInv = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(varIdStock, varTransfert.IdSActuel, true, null, null);
                             if (varQte > structInv.encommande)
                             {
                                 varQte = structInv.encommande;
@@ -437,7 +437,7 @@ namespace RENSATIX
                         {
 
                             // ajustement pour l'onglet Transfert
-                            RENSATIX.Entites.GetDatabase.StructInventaire structInv = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc((int)varDtlTransac.IdStock, (int)varTransfert.IdSActuel, true, null, null);
+                            RENSATIX.Entites.GetDatabase.StructInventaire structInv = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc((int)varDtlTransac.IdStock, varTransfert.IdSActuel, true, null, null);
                             if (varQte + varTransfert.QteTransfere > structInv.encommande)
                             {
                                 // Going over on-order stock sends the line back to its quantity
@@ -447,7 +447,7 @@ namespace RENSATIX
                         }
                         else if (varDetail.IdLocalisationDepart == varLocStockApres.idLocalisation && varQte > Convert.ToDecimal(varLocStockApres.quantite) + varTransfert.QteTransfere)
                         {
-                            varQte = (decimal)varTransfert.QteTransfere;
+                            varQte = varTransfert.QteTransfere;
                         }
                         else if (varDetail.IdLocalisationDepart != varLocStockApres.idLocalisation && varQte > Convert.ToDecimal(varLocStockApres.quantite))
                         {
@@ -472,7 +472,7 @@ namespace RENSATIX
                 // inventory.
                 if (dgvDetail.SelectedRows.Count <= 0)
                 {
-                    RENSATIX.Entites.GetDatabase.StructInventaire structInv = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc((int)this.stockEnCours.id, (Int32)cmbDe.SelectedValue, false, null, null);
+                    RENSATIX.Entites.GetDatabase.StructInventaire structInv = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(this.stockEnCours.id, (Int32)cmbDe.SelectedValue, false, null, null);
 
                     // pas de transfert de Stock
                     if (structInv.enmain <= 0)
@@ -502,7 +502,7 @@ namespace RENSATIX
 
                     if (cmbLocalisation.SelectedItem != null)
                     {
-                        RENSATIX.Entites.LocalisationStock varLocStock = RENSATIX.Entites.LocalisationStock.GetLocalisationStockParLocalisationetStock((Int32)cmbLocalisation.SelectedValue, (int)this.stockEnCours.id);
+                        RENSATIX.Entites.LocalisationStock varLocStock = RENSATIX.Entites.LocalisationStock.GetLocalisationStockParLocalisationetStock((Int32)cmbLocalisation.SelectedValue, this.stockEnCours.id);
                         // If the location has no row for this stock, the quantity becomes zero.
                         if (varLocStock == null)
                             varQte = 0;
@@ -540,7 +540,7 @@ namespace RENSATIX
 
                             if (varLocalisation.TypeDeLocalisation == Entites.Localisation.Type.enCommande)
                             {
-                                RENSATIX.Entites.GetDatabase.StructInventaire structInv = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(varIdStock, (Int32)varTransfert.IdSActuel, true, null, null);
+                                RENSATIX.Entites.GetDatabase.StructInventaire structInv = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(varIdStock, varTransfert.IdSActuel, true, null, null);
                                 if (varQte > structInv.encommande)
                                 {
                                     varQte = structInv.encommande;
@@ -556,7 +556,7 @@ namespace RENSATIX
                     {
                         // ajustement par la quantité recue et par la disponibilité
                         RENSATIX.Entites.Transfert.Detail varDetail = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetTransfert.GetDetailParId(varTransfert.IdDtlTransfert);
-                        RENSATIX.Entites.GetDatabase.StructInventaire structInv = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc((int)this.stockEnCours.id, (Int32)cmbDe.SelectedValue, false, null, null);
+                        RENSATIX.Entites.GetDatabase.StructInventaire structInv = RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSucc(this.stockEnCours.id, (Int32)cmbDe.SelectedValue, false, null, null);
 
                         // The line's own transferred quantity is added to availability, so that
                         // keeping the current quantity does not raise the warning.
@@ -598,7 +598,7 @@ namespace RENSATIX
                             else if (varDetail.IdLocalisationDepart == varLocStockApres.idLocalisation &&
                                 varQte > Convert.ToDecimal(varLocStockApres.quantite) + varTransfert.QteTransfere)
                             {
-                                varQte = (decimal)varTransfert.QteTransfere;
+                                varQte = varTransfert.QteTransfere;
                             }
                             else if (varDetail.IdLocalisationDepart != varLocStockApres.idLocalisation && varQte > Convert.ToDecimal(varLocStockApres.quantite))
                             {

@@ -47,7 +47,7 @@ namespace RENSATIX
                             {
                                 // Full release. The whole reservation quantity is recorded, then
                                 // the reservation is removed.
-                                priorO = new Entites.Transaction.PrioriteOriginal(0, this.idLivraison, priorite.IdLigneTransaction, idLocStck, priorite.IdSuccursale, priorite.Date, priorite.Ordre, (decimal)priorite.Quantite, priorite.QteReserveSur);
+                                priorO = new Entites.Transaction.PrioriteOriginal(0, this.idLivraison, priorite.IdLigneTransaction, idLocStck, priorite.IdSuccursale, priorite.Date, priorite.Ordre, priorite.Quantite, priorite.QteReserveSur);
                                 priorO.IdLigneCommande = priorite.IdLigneCommande;
                                 priorO.IdLigneTransfert = priorite.IdLigneTransfert;
                                 priorO.Insert();
@@ -88,7 +88,7 @@ namespace RENSATIX
                             }
                             else
                             {
-                                priorO = new Entites.Transaction.PrioriteOriginal(0, this.idLivraison, priorite.IdLigneTransaction, idLocStck, priorite.IdSuccursale, priorite.Date, priorite.Ordre, (decimal)priorite.Quantite, priorite.QteReserveSur);
+                                priorO = new Entites.Transaction.PrioriteOriginal(0, this.idLivraison, priorite.IdLigneTransaction, idLocStck, priorite.IdSuccursale, priorite.Date, priorite.Ordre, priorite.Quantite, priorite.QteReserveSur);
                                 priorO.IdLigneCommande = priorite.IdLigneCommande;
                                 priorO.IdLigneTransfert = priorite.IdLigneTransfert;
                                 priorO.Insert();
@@ -117,7 +117,7 @@ namespace RENSATIX
                             }
                             else
                             {
-                                priorO = new Entites.Transaction.PrioriteOriginal(0, this.idLivraison, priorite.IdLigneTransaction, idLocStck, priorite.IdSuccursale, priorite.Date, priorite.Ordre, (decimal)priorite.Quantite, priorite.QteReserveSur);
+                                priorO = new Entites.Transaction.PrioriteOriginal(0, this.idLivraison, priorite.IdLigneTransaction, idLocStck, priorite.IdSuccursale, priorite.Date, priorite.Ordre, priorite.Quantite, priorite.QteReserveSur);
                                 priorO.IdLigneCommande = priorite.IdLigneCommande;
                                 priorO.IdLigneTransfert = priorite.IdLigneTransfert;
                                 priorO.Insert();
@@ -172,7 +172,7 @@ namespace RENSATIX
                             }
                             else
                             {
-                                var priorO = new Entites.Transaction.PrioriteOriginal(0, this.idLivraison, priorite.IdLigneTransaction, idLocStck, priorite.IdSuccursale, priorite.Date, priorite.Ordre, (decimal)priorite.Quantite, priorite.QteReserveSur);
+                                var priorO = new Entites.Transaction.PrioriteOriginal(0, this.idLivraison, priorite.IdLigneTransaction, idLocStck, priorite.IdSuccursale, priorite.Date, priorite.Ordre, priorite.Quantite, priorite.QteReserveSur);
                                 priorO.IdLigneCommande = priorite.IdLigneCommande;
                                 priorO.IdLigneTransfert = priorite.IdLigneTransfert;
                                 priorO.Insert2(commande);
@@ -204,7 +204,7 @@ namespace RENSATIX
                             }
                             else
                             {
-                                var priorO = new Entites.Transaction.PrioriteOriginal(0, this.idLivraison, priorite.IdLigneTransaction, idLocStck, priorite.IdSuccursale, priorite.Date, priorite.Ordre, (decimal)priorite.Quantite, priorite.QteReserveSur);
+                                var priorO = new Entites.Transaction.PrioriteOriginal(0, this.idLivraison, priorite.IdLigneTransaction, idLocStck, priorite.IdSuccursale, priorite.Date, priorite.Ordre, priorite.Quantite, priorite.QteReserveSur);
                                 priorO.IdLigneCommande = priorite.IdLigneCommande;
                                 priorO.IdLigneTransfert = priorite.IdLigneTransfert;
                                 priorO.Insert2(commande);
@@ -233,7 +233,7 @@ namespace RENSATIX
                             }
                             else
                             {
-                                var priorO = new Entites.Transaction.PrioriteOriginal(0, this.idLivraison, priorite.IdLigneTransaction, idLocStck, priorite.IdSuccursale, priorite.Date, priorite.Ordre, (decimal)priorite.Quantite, priorite.QteReserveSur);
+                                var priorO = new Entites.Transaction.PrioriteOriginal(0, this.idLivraison, priorite.IdLigneTransaction, idLocStck, priorite.IdSuccursale, priorite.Date, priorite.Ordre, priorite.Quantite, priorite.QteReserveSur);
                                 priorO.IdLigneCommande = priorite.IdLigneCommande;
                                 priorO.IdLigneTransfert = priorite.IdLigneTransfert;
                                 priorO.Insert2(commande);

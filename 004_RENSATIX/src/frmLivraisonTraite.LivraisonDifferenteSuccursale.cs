@@ -190,7 +190,7 @@ namespace RENSATIX
                             // shown as 7' 6" X 4.
                             if (cat != null && liv.ControleQuantite == Entites.Produit.ControleDeLaQuantite.aucun && cat.CalculQuantite == Entites.Categories.CalculDeLaQuantite.piedCarreAPiedLineaire && liv.Largeur > 0)
                             {
-                                decimal quan = Math.Round(liv.QteLivreParVendeur / (decimal)liv.Largeur, 4, MidpointRounding.AwayFromZero);
+                                decimal quan = Math.Round(liv.QteLivreParVendeur / liv.Largeur, 4, MidpointRounding.AwayFromZero);
 
                                 decimal fraction_part = quan - Math.Truncate(quan);
                                 // Inches are floored, not rounded. For example, 0.4 ft gives 4.8,
@@ -208,7 +208,7 @@ namespace RENSATIX
                             {
                                 // Square yards are first turned into square feet (×9). For
                                 // example, 10 sq yd with a width of 6 gives 15, shown as 15' X 6.
-                                decimal quan = Math.Round(liv.QteLivreParVendeur * 9 / (decimal)liv.Largeur, 4, MidpointRounding.AwayFromZero);
+                                decimal quan = Math.Round(liv.QteLivreParVendeur * 9 / liv.Largeur, 4, MidpointRounding.AwayFromZero);
 
                                 decimal fraction_part = quan - Math.Truncate(quan);
                                 decimal inches = Math.Floor(12 * fraction_part);

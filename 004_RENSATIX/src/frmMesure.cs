@@ -686,7 +686,7 @@ namespace RENSATIX
 
             PrinterSettings settings = new PrinterSettings();
             settings.PrinterName = frm.ImprimanteChoisie;
-            settings.Copies = (short)frm.NbrCopies;
+            settings.Copies = frm.NbrCopies;
             // The measure report prints in landscape.
             settings.DefaultPageSettings.Landscape = true;
             qitmEnregistrer_MenuItemActivated(null, null);

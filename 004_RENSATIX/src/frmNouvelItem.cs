@@ -858,7 +858,7 @@ namespace RENSATIX
 
                 decimal sansEscompte;
                 decimal prix;
-                (sansEscompte, prix) = Methodes.DeterminerMargeProfit(cout, Methodes.champDecimal(txtPrix.Text.Trim()), (decimal)0, Convert.ToInt32(cboCategorie.SelectedValue), noFournisseur, Methodes.MontantValide.cout, false, RENSATIX.Entites.Produit.TypeConversion.na, cmbFabricant.Text, isDevise, negociants);
+                (sansEscompte, prix) = Methodes.DeterminerMargeProfit(cout, Methodes.champDecimal(txtPrix.Text.Trim()), 0, Convert.ToInt32(cboCategorie.SelectedValue), noFournisseur, Methodes.MontantValide.cout, false, RENSATIX.Entites.Produit.TypeConversion.na, cmbFabricant.Text, isDevise, negociants);
                 if (prix > 0)
                     txtPrix.Text = prix.ToString("C");
             }

@@ -153,7 +153,7 @@ namespace RENSATIX
                 pt.X += myWidth;
                 pt.Y += dgvProduit.Columns["ColSelectionner"].HeaderCell.Size.Height / 2 - (8);
                 //Pour les dessins dans un datagridview il faut utiliser e.graphics
-                imgColumnHeader.Draw(e.Graphics, pt, (int)0); //Dessine 
+                imgColumnHeader.Draw(e.Graphics, pt, 0); //Dessine 
                 // Handled stops the default header painting, so the column caption is replaced by
                 // the image.
                 e.Handled = true;
@@ -172,7 +172,7 @@ namespace RENSATIX
                 pt.X += myWidth;
                 pt.Y += dgvFournisseur.Columns["ColSelectionnerFourn"].HeaderCell.Size.Height / 2 - (8);
                 //Pour les dessins dans un datagridview il faut utiliser e.graphics
-                imgColumnHeader.Draw(e.Graphics, pt, (int)0); //Dessine 
+                imgColumnHeader.Draw(e.Graphics, pt, 0); //Dessine 
                 e.Handled = true;
             }
         }

@@ -380,7 +380,7 @@ namespace RENSATIX
             if (totalPrix > 0) pourcentage = Math.Round(((new decimal(100) * difference) / totalPrix), 2, MidpointRounding.AwayFromZero);
             // The value is turned from percent into a fraction here, so 9.09 becomes 0.0909 before
             // it multiplies any price.
-            pourcentage = pourcentage / (decimal)100;
+            pourcentage = pourcentage / 100;
             // The sign is inverted against its meaning. A positive difference means the current
             // total is above the target, so prices are lowered, and a negative one means they are
             // raised.

@@ -66,7 +66,7 @@ namespace RENSATIX {
                 // provision is added unchanged. With cost 80, provision 10 and 1.25, that gives
                 // 110.00; otherwise the provision is marked up too, giving 112.50.
                 if (!qitmProfitSurProv.Checked)
-                    prixModif = Math.Round((dtl.Cout + dtl.Provision) * (decimal)valeur, 2, MidpointRounding.AwayFromZero);
+                    prixModif = Math.Round((dtl.Cout + dtl.Provision) * valeur, 2, MidpointRounding.AwayFromZero);
                 else
                     prixModif = Math.Round(dtl.Cout * valeur, 2,MidpointRounding.AwayFromZero) + dtl.Provision;
                 //Valider le prix selon la catégorie entré 

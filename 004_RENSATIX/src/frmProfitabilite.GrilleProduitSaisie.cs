@@ -65,19 +65,19 @@ namespace RENSATIX
                                 // category, negatives are cleared.
                                 if ((categories != null) && (categories.AucuneIncidenceEnInv != RENSATIX.Entites.Categories.AucuneIncidenceInv.nonApplicable))
                                 {
-                                    if (quantite < (decimal)0M)
+                                    if (quantite < 0M)
                                     {
                                         quantite = 0M;
                                     }
                                 }
                                 else if ((categories != null) && (categories.AucuneIncidenceEnInv == RENSATIX.Entites.Categories.AucuneIncidenceInv.nonApplicable))
                                 {
-                                    if (quantite > (decimal)0M)
+                                    if (quantite > 0M)
                                     {
                                         quantite = 0M;
                                     }
                                 }
-                                else if ((categories == null) && (quantite < (decimal)0M))
+                                else if ((categories == null) && (quantite < 0M))
                                 {
                                     quantite = 0M;
                                 }

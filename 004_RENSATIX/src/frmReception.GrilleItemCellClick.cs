@@ -450,13 +450,13 @@ namespace RENSATIX
 												// replaced by one transfer reservation for the
 												// reception quantity, plus an inventory reservation
 												// for whatever is left.
-												lstInv.ForEach(p => p.Delete2(connexion.MySqlCommande, false, (int)transac.Reference));
+												lstInv.ForEach(p => p.Delete2(connexion.MySqlCommande, false, transac.Reference));
 												Entites.Transaction.Priorite priorite =
 													new RENSATIX.Entites.Transaction.Priorite(0, dtlTransac.IdLigneTransaction, detail.IdSuccursaleDestination,
 													                                           DateTime.Now, 0, System.Convert.ToDecimal(receptionLoc.Quantite),
 													                                           Entites.Transaction.Priorite.ReserveSur.transfert) {IdLigneTransfert = detail.IdDetail};
 												priorite.InsertSansOrdre2(connexion.MySqlCommande, (int)dtlTransac.IdStock, false,
-												                          (int)transac.Reference);
+												                          transac.Reference);
 												SuiviTransaction.Detail suiviAssignation = new SuiviTransaction.Detail(DateTime.Now,
 												                                                                       dtlTransac.IdLigneTransaction, Auth.Usager.Id,
 												                                                                       SuiviTransaction.ActionPosee.receptionDetruite,
@@ -479,12 +479,12 @@ namespace RENSATIX
 													// used instead.
 													if (ordreMini <= 0)
 														lstInvPost.InsertSansOrdre2(connexion.MySqlCommande, (int)dtlTransac.IdStock, false,
-														                            (int)transac.Reference);
+														                            transac.Reference);
 													else
 														lstInvPost.InsertAvecOrdre2(connexion.MySqlCommande, false);
 												}
 												if ((quantitePourInvDepart > 0)) {
-													PrioriserQuantiteEnInventaireReception(connexion.MySqlCommande, (decimal)quantitePourInvDepart,
+													PrioriserQuantiteEnInventaireReception(connexion.MySqlCommande, quantitePourInvDepart,
 													                                       detail, idSuccursaleReception,
 													                                       receptionLoc.IdLocalisation,
 													                                       RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetPriorite.
@@ -773,13 +773,13 @@ namespace RENSATIX
 											} catch (InvalidOperationException) {
 											}
 											decimal qteTotalInv = lstInv.Sum(p => p.Quantite);
-											lstInv.ForEach(p => p.Delete2(connexion.MySqlCommande, false, (int)transac.Reference));
+											lstInv.ForEach(p => p.Delete2(connexion.MySqlCommande, false, transac.Reference));
 											Entites.Transaction.Priorite priorite =
 												new RENSATIX.Entites.Transaction.Priorite(0, dtlTrans.IdLigneTransaction, dtl.idSuccursale, DateTime.Now, 0,
 												                                           System.Convert.ToDecimal(receptionLoc.Quantite),
 												                                           Entites.Transaction.Priorite.ReserveSur.commande) {IdLigneCommande = dtl.idLigneCommande};
 											priorite.InsertSansOrdre2(connexion.MySqlCommande, (int)dtlTrans.IdStock, false,
-											                          (int)transac.Reference);
+											                          transac.Reference);
 											SuiviTransaction.Detail suiviAssignation = new SuiviTransaction.Detail(DateTime.Now,
 											                                                                       dtlTrans.IdLigneTransaction, Auth.Usager.Id,
 											                                                                       SuiviTransaction.ActionPosee.receptionDetruite,
@@ -796,12 +796,12 @@ namespace RENSATIX
 													                                           Entites.Transaction.Priorite.ReserveSur.inventaire);
 												if (ordreMini <= 0)
 													lstInvPost.InsertSansOrdre2(connexion.MySqlCommande, (int)dtlTrans.IdStock, false,
-													                            (int)transac.Reference);
+													                            transac.Reference);
 												else
 													lstInvPost.InsertAvecOrdre2(connexion.MySqlCommande, false);
 											}
 											if ((quantitePourInvDepart > 0)) {
-												PrioriserQuantiteEnInventaire(connexion.MySqlCommande, (decimal)quantitePourInvDepart, dtl,
+												PrioriserQuantiteEnInventaire(connexion.MySqlCommande, quantitePourInvDepart, dtl,
 												                              idSuccursale, receptionLoc.IdLocalisation,
 												                              RENSATIX.Entites.Singleton.GetInstance.GetDatabase2.GetPriorite.
 													                              GetPrioriteParIdLigneCommande(connexion.MySqlCommande, dtl.idLigneCommande,

@@ -271,7 +271,7 @@ namespace RENSATIX
                             {
                                 // The default follow-up date is now plus NbrJoursAffEnCoursReq
                                 // days. For example, 5 days from the 10th gives the 15th.
-                                DateTime dateSuivi = DateTime.Now.AddDays((double)Singleton.GetInstance.GetDatabase.GetCrm.GetParametre().NbrJoursAffEnCoursReq);
+                                DateTime dateSuivi = DateTime.Now.AddDays(Singleton.GetInstance.GetDatabase.GetCrm.GetParametre().NbrJoursAffEnCoursReq);
                                 string msgRepondre;
                                 if (Langue.IsAnglais() == true)
                                 {
@@ -338,7 +338,7 @@ namespace RENSATIX
                                     // 10th. When the previous status value was 1, the due date is
                                     // cleared instead.
                                     if (oldStatus != 1)
-                                        act.DateDu = requisition.DateEnTransit.AddDays((double)Singleton.GetInstance.GetDatabase.GetCrm.GetParametre().NbrJoursAffEnTransitReq);
+                                        act.DateDu = requisition.DateEnTransit.AddDays(Singleton.GetInstance.GetDatabase.GetCrm.GetParametre().NbrJoursAffEnTransitReq);
                                     else
                                         act.DateDu = null;
 
@@ -390,7 +390,7 @@ namespace RENSATIX
                             }
                             else
                             {
-                                DateTime dateSuivi = DateTime.Now.AddDays((double)Singleton.GetInstance.GetDatabase.GetCrm.GetParametre().NbrJoursAffEnCoursReq);
+                                DateTime dateSuivi = DateTime.Now.AddDays(Singleton.GetInstance.GetDatabase.GetCrm.GetParametre().NbrJoursAffEnCoursReq);
                                 string msgRepondre;
                                 if (Langue.IsAnglais() == true)
                                 {
@@ -447,7 +447,7 @@ namespace RENSATIX
                                 if (act != null)
                                 {
                                     if(oldStatus != 1)
-                                        act.DateDu = requisition.DateEnTransit.AddDays((double)Singleton.GetInstance.GetDatabase.GetCrm.GetParametre().NbrJoursAffEnTransitReq);
+                                        act.DateDu = requisition.DateEnTransit.AddDays(Singleton.GetInstance.GetDatabase.GetCrm.GetParametre().NbrJoursAffEnTransitReq);
                                     else
                                         act.DateDu = null;
 
@@ -625,7 +625,7 @@ namespace RENSATIX
                         // in-transit date, and the picker shows that date.
                         if(requisition.StatutDeLaRequisition == Requisitions.Statut.enTransit)
                         {
-                            newActivite.DateDu = requisition.DateEnTransit.AddDays((double)Singleton.GetInstance.GetDatabase.GetCrm.GetParametre().NbrJoursAffEnTransitReq);
+                            newActivite.DateDu = requisition.DateEnTransit.AddDays(Singleton.GetInstance.GetDatabase.GetCrm.GetParametre().NbrJoursAffEnTransitReq);
                             chxProchainSuivi.Date = newActivite.DateDu.Value;
                         }
 
@@ -664,7 +664,7 @@ namespace RENSATIX
                             newActivite.Statut = Comptabilite.Client.Activite.Status.ouvert;
                         if (requisition.StatutDeLaRequisition == Requisitions.Statut.enTransit)
                         {
-                            newActivite.DateDu = requisition.DateEnTransit.AddDays((double)Singleton.GetInstance.GetDatabase.GetCrm.GetParametre().NbrJoursAffEnTransitReq);
+                            newActivite.DateDu = requisition.DateEnTransit.AddDays(Singleton.GetInstance.GetDatabase.GetCrm.GetParametre().NbrJoursAffEnTransitReq);
                             chxProchainSuivi.Date = newActivite.DateDu.Value;
                         }
 

@@ -82,7 +82,7 @@ namespace RENSATIX
                 myDelegate d =
                     new myDelegate(SetProgress);
 
-                BeginInvoke(d, new object[] { (int)value });
+                BeginInvoke(d, new object[] { value });
             }
             else
             {
@@ -104,7 +104,7 @@ namespace RENSATIX
                 myLabelDelegate d =
                     new myLabelDelegate(SetQuantite);
 
-                Invoke(d, new object[] { (string)message });
+                Invoke(d, new object[] { message });
             }
             else
             {
@@ -124,7 +124,7 @@ namespace RENSATIX
                 myMaxDelegate d =
                     new myMaxDelegate(SetMax);
 
-                Invoke(d, new object[] { (int)value });
+                Invoke(d, new object[] { value });
             }
             else
             {

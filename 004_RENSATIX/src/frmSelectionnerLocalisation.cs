@@ -569,7 +569,7 @@ namespace RENSATIX
                     foreach (var group in lstGroupParSuccurale)
                     {
                         var total = LstSelectionne.FindAll(q => q.IdSuccursale == group.Key.IdSuccursale).Sum(q => q.Quantite);
-                        Entites.GetDatabase.StructInventaire structInventaire = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSuccExclureReserveSurCommandeAvecQteEnMainPositive(stck.id, (int)group.Key.IdSuccursale, Entites.Singleton.GetInstance.Parametre.LocRetourBloque, false);
+                        Entites.GetDatabase.StructInventaire structInventaire = Entites.Singleton.GetInstance.GetDatabase.GetInventaire.GetInventaireParStckEtSuccExclureReserveSurCommandeAvecQteEnMainPositive(stck.id, group.Key.IdSuccursale, Entites.Singleton.GetInstance.Parametre.LocRetourBloque, false);
                         // Example: 12 on hand with 5 reserved gives 7. Distributing 8 from that
                         // branch triggers the warning.
                         System.Decimal totalHorsReserveSurCommande = structInventaire.enmain - structInventaire.reserve;

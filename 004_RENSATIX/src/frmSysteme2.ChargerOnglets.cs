@@ -126,13 +126,13 @@ namespace RENSATIX
 
             // These casts throw if a stored counter falls outside the control's Minimum or
             // Maximum, so the designer ranges must cover every saved value.
-            nupTransaction.Value = (decimal)Iparam.NoTransaction;
-            nupSocieteAppelDeService.Value = (decimal)Iparam.NoAppelService;
-            nupSocieteBonDeCommande.Value = (decimal)Iparam.NoBonCommande;
-            nupSocieteBonDeRequisition.Value = (decimal)Iparam.NoBonRequisition;
-            nupSocieteStock.Value = (decimal)Iparam.NoStock;
-            nupSocieteFacture.Value = (decimal)Iparam.NoFacture;
-            nupSocieteBonRetourClient.Value = (decimal)Iparam.NoBonRetourClient;
+            nupTransaction.Value = Iparam.NoTransaction;
+            nupSocieteAppelDeService.Value = Iparam.NoAppelService;
+            nupSocieteBonDeCommande.Value = Iparam.NoBonCommande;
+            nupSocieteBonDeRequisition.Value = Iparam.NoBonRequisition;
+            nupSocieteStock.Value = Iparam.NoStock;
+            nupSocieteFacture.Value = Iparam.NoFacture;
+            nupSocieteBonRetourClient.Value = Iparam.NoBonRetourClient;
 
             // Each counter can be edited only while no document of its kind exists yet, so
             // numbering cannot be changed under records already issued; a count of zero or below

@@ -580,7 +580,7 @@ namespace RENSATIX
                         }
                         break;
                     case "colNumeroTelephoneDivision":
-                        e.Value = (string)_telephone.Numero;
+                        e.Value = _telephone.Numero;
                         break;
                     case "colPosteTelephoneDivision":
                         e.Value = _telephone.Poste;

@@ -87,11 +87,11 @@ namespace RENSATIX
                 else if (stck != null && (!dtl.QteVendue.HasValue || dtl.QteVendue.Value <= 0) && categorie.ModeDeReservation == Categories.ModeReservation.nonApplicable && !updPriorite)
                 {
                     dtl.RemoveStock();
-                    dtl.DeletePriorite((int)stck.id, transactionEnCours.IdSuccursale);
+                    dtl.DeletePriorite(stck.id, transactionEnCours.IdSuccursale);
                 }
                 else if (stck != null && categorie.ModeDeReservation != Categories.ModeReservation.nonApplicable && !updPriorite)
                 {
-                    dtl.DeletePriorite((int)stck.id, transactionEnCours.IdSuccursale);
+                    dtl.DeletePriorite(stck.id, transactionEnCours.IdSuccursale);
                 }
 
             }//end bon de vente

@@ -89,7 +89,7 @@ namespace RENSATIX
                     if (prix_produit.Count(p => p > 0) > 0)
                     {
                         decimal currPrix = prix_produit.ToList().FindAll(p => p > 0).Min(p => p);
-                        if (currPrix > decimal.Zero) prixProduit = (decimal)currPrix;
+                        if (currPrix > decimal.Zero) prixProduit = currPrix;
                     }
                 }
             }
@@ -150,7 +150,7 @@ namespace RENSATIX
                         if (prix_produit.Count(p => p > 0) > 0)
                         {
                             decimal currPrix = prix_produit.ToList().FindAll(p => p > 0).Min(p => p);
-                            if (currPrix > decimal.Zero) prixCategorie = (decimal)currPrix;
+                            if (currPrix > decimal.Zero) prixCategorie = currPrix;
                         }
                     }
                 }

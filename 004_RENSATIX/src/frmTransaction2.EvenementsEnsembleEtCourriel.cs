@@ -255,7 +255,7 @@ namespace RENSATIX
                                 stkNlePrdt = Singleton.GetInstance.GetDatabase.GetStock.GetStockParId((int)newDetail.IdStock);
                             else
                             {
-                                if (ctg != null && ctg.ModeDeReservation != Categories.ModeReservation.genereStock) stkNlePrdt = Singleton.GetInstance.GetDatabase.GetStock.GetStockParIdProduit((int)pdt.id);
+                                if (ctg != null && ctg.ModeDeReservation != Categories.ModeReservation.genereStock) stkNlePrdt = Singleton.GetInstance.GetDatabase.GetStock.GetStockParIdProduit(pdt.id);
                             }
 
                             AjouterLigneDetailDansEnsemble(newDetail, pdt, stkNlePrdt, ctg, achat, noGrpSousTotalProduit, Auth.IdSuccursale);
@@ -433,7 +433,7 @@ namespace RENSATIX
                             stkNlePrdt = Singleton.GetInstance.GetDatabase.GetStock.GetStockParId((int)dtl.IdStock);
                         else
                         {
-                            if (ctg != null && ctg.ModeDeReservation != Categories.ModeReservation.genereStock) stkNlePrdt = Singleton.GetInstance.GetDatabase.GetStock.GetStockParIdProduit((int)pdt.id);
+                            if (ctg != null && ctg.ModeDeReservation != Categories.ModeReservation.genereStock) stkNlePrdt = Singleton.GetInstance.GetDatabase.GetStock.GetStockParIdProduit(pdt.id);
                         }
 
                         // The quantity is saved first, because the purchase surcharge and

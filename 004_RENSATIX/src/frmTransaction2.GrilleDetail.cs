@@ -185,7 +185,7 @@ namespace RENSATIX
                 case "ColEscompte":
                     if (detail.TypeLigne == Transaction.Detail.TypeDeLigne.detail && detail.Escompte.HasValue)
                     {
-                        e.Value = Methodes.PourcentageToString(detail.Escompte.Value / (Decimal)100);
+                        e.Value = Methodes.PourcentageToString(detail.Escompte.Value / 100);
                     }
                     break;
                 case "ColPrix":

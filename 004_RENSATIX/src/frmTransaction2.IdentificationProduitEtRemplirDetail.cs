@@ -181,7 +181,7 @@ namespace RENSATIX
                                 }
                                 else
                                 {
-                                    detail2.QteVendue = new decimal?((decimal) ligne);
+                                    detail2.QteVendue = new decimal?(ligne);
                                     detail2.Total = forfaitaire.Prix;
                                 }
                                 noLigne++;

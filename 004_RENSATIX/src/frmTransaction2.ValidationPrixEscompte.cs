@@ -78,7 +78,7 @@ namespace RENSATIX
                         // The target is the unit price times the bundle quantity, for example
                         // 50.00 × 3 = 150.00. It is passed along with the current parts total so
                         // the parts can be rescaled.
-                        RedistribuerPrixUpdate(ref lstDetails, ((decimal)prixEntrerEnsemble * (decimal)detailEnCours.QteVendue), totalEnsemble, ensemble.GelerPrix);
+                        RedistribuerPrixUpdate(ref lstDetails, (prixEntrerEnsemble * (decimal)detailEnCours.QteVendue), totalEnsemble, ensemble.GelerPrix);
 
                         // The parts are re-summed from PrixModifiable net of each part's discount,
                         // with a null quantity or discount counted as 0.

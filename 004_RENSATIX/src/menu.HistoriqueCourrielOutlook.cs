@@ -173,7 +173,7 @@ namespace RENSATIX
                                     // time compared to the second. Two different mails from one
                                     // sender in the same second count as one, and only the first
                                     // is kept.
-                                    if (lstCourrielsBase.Find(x => x.emailenvoyeur.ToUpper() == senderAddress.ToUpper() && ((DateTime)x.DateSoumis).ToString("yyyy-MM-dd HH:mm:ss") == date.ToString("yyyy-MM-dd HH:mm:ss")) != null)
+                                    if (lstCourrielsBase.Find(x => x.emailenvoyeur.ToUpper() == senderAddress.ToUpper() && x.DateSoumis.ToString("yyyy-MM-dd HH:mm:ss") == date.ToString("yyyy-MM-dd HH:mm:ss")) != null)
                                     {
                                         Marshal.ReleaseComObject(mail);
 
@@ -449,7 +449,7 @@ namespace RENSATIX
                                         continue;
                                     }
 
-                                    if (lstCourrielsBase.Find(x => x.emailenvoyeur.ToUpper() == senderAddress.ToUpper() && ((DateTime)x.DateSoumis).ToString("yyyy-MM-dd HH:mm:ss") == date.ToString("yyyy-MM-dd HH:mm:ss")) != null)
+                                    if (lstCourrielsBase.Find(x => x.emailenvoyeur.ToUpper() == senderAddress.ToUpper() && x.DateSoumis.ToString("yyyy-MM-dd HH:mm:ss") == date.ToString("yyyy-MM-dd HH:mm:ss")) != null)
                                     {
                                         Marshal.ReleaseComObject(mail);
 

@@ -253,7 +253,7 @@ namespace RENSATIX
 			// chargementInitial is raised while the value is set in code, so change handlers can
 			// tell a programmatic update from user input.
 			this.chargementInitial = true;
-			this.nudDernierMois.Value = (decimal)this.dernierMois;
+			this.nudDernierMois.Value = this.dernierMois;
 			this.chargementInitial = false;
 			// The last reference is appended to the designer text. Calling this twice would append
 			// it twice.
@@ -593,7 +593,7 @@ namespace RENSATIX
 			// The default month count is restored in both the control and dernierMois, under
 			// chargementInitial, so handlers do not react to the reset.
 			this.chargementInitial = true;
-			this.nudDernierMois.Value = (decimal)RENSATIX.Entites.Singleton.GetInstance.Parametre.DernierMoisParDefault;
+			this.nudDernierMois.Value = RENSATIX.Entites.Singleton.GetInstance.Parametre.DernierMoisParDefault;
 			this.dernierMois = RENSATIX.Entites.Singleton.GetInstance.Parametre.DernierMoisParDefault;
 			this.chargementInitial = false;
 			this.clientEnCours = null;

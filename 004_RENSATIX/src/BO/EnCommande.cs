@@ -411,7 +411,7 @@ namespace RENSATIX.BO
                 if (BoiteParPalette > decimal.Zero && ContenantTotal > decimal.Zero)
                 {
                     int nbreBte = (int)(Convert.ToDecimal(Commande) / ContenantTotal);
-                    int nbrePalet = (int)((decimal)nbreBte / BoiteParPalette);
+                    int nbrePalet = (int)(nbreBte / BoiteParPalette);
 
                     return nbrePalet;
                 }

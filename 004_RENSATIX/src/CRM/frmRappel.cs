@@ -52,7 +52,7 @@ namespace RENSATIX.CRM
             // The grid is in virtual mode, so rows have no content until CellValueNeeded fires.
             // The minimum height is set on the template before any rows are added so that every
             // new row gets it.
-            dgvRappels.RowTemplate.MinimumHeight = (int)30;
+            dgvRappels.RowTemplate.MinimumHeight = 30;
             this.menu = men;
             lstRappels = lst;
             ChargerTraduction();
@@ -67,7 +67,7 @@ namespace RENSATIX.CRM
         {
             InitializeComponent();
 
-            dgvRappels.RowTemplate.MinimumHeight = (int)30;
+            dgvRappels.RowTemplate.MinimumHeight = 30;
             this.menucomptoir = men;
             lstRappels = lst;
             ChargerTraduction();
@@ -83,7 +83,7 @@ namespace RENSATIX.CRM
         {
             InitializeComponent();
 
-            dgvRappels.RowTemplate.MinimumHeight = (int)30;
+            dgvRappels.RowTemplate.MinimumHeight = 30;
             this.lstRappels = new List<object>();
             this.menu = menu;
             ChargerTraduction();

@@ -161,7 +161,7 @@ namespace RENSATIX.Comptabilite
                             act.ReferenceTransaction = getDatabase.GetCommande.GetCommandeParId(act.IdTypeActivite, database, address, pooling).NoCommande;
                         }
 
-                        Usager resp = getDatabase.GetUsager.GetUsagerParId((int)notif.AUsager, database, address, pooling);
+                        Usager resp = getDatabase.GetUsager.GetUsagerParId(notif.AUsager, database, address, pooling);
                         // The user's Langue value picks English when it converts to true and
                         // French otherwise; every label below follows the same test.
                         if (Convert.ToBoolean(resp.Langue)) str_com = "Activity on ";

@@ -117,7 +117,7 @@ namespace RENSATIX.Comptabilite
                         glCeapd.Insert(commande);
 
                         //génération GL de gain
-                        decimal montantgl = montant - (decimal)Math.Round(dtl.Montant / (dtl.ExchangeRateFacture ?? exchRate.Value), 2, MidpointRounding.AwayFromZero);
+                        decimal montantgl = montant - Math.Round(dtl.Montant / (dtl.ExchangeRateFacture ?? exchRate.Value), 2, MidpointRounding.AwayFromZero);
 
                         // This is sequence 3 and is only written when exactly one side is in the
                         // default currency. It needs dev and compGpGlDev, which are loaded only

@@ -502,7 +502,7 @@ namespace RENSATIX.Comptabilite
 
                         // Each selected line becomes one detail row holding its share of the
                         // amount and the discount.
-                        Paiement.Detail det = new Paiement.Detail(0, pmt.IdPaiement, ins.IdTransaction, ins.IdFacture, (int)ins.IdInscriptionClient, ins.PaiementEnCours, ins.EscompteEnCours, null, null);
+                        Paiement.Detail det = new Paiement.Detail(0, pmt.IdPaiement, ins.IdTransaction, ins.IdFacture, ins.IdInscriptionClient, ins.PaiementEnCours, ins.EscompteEnCours, null, null);
                         det.Insert(conn.MySqlCommande);
 
                         // Follow-up notes: a transaction line gets a transaction follow-up, with

@@ -41,7 +41,7 @@ namespace RENSATIX.CustomCtrl
             dataGridViewCellStyle4.Alignment = DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle4.BackColor = Color.FromArgb(RED, GREEN, BLUE);
             dataGridViewCellStyle4.Font = new Font("Microsoft Sans Serif", 9F,
-                FontStyle.Regular, GraphicsUnit.Point, ((byte) (0)));
+                FontStyle.Regular, GraphicsUnit.Point, (0));
             dataGridViewCellStyle4.ForeColor = SystemColors.Window;
             dataGridViewCellStyle4.SelectionBackColor = SystemColors.Highlight;
             dataGridViewCellStyle4.SelectionForeColor = SystemColors.HighlightText;

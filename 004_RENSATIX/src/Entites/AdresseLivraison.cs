@@ -513,8 +513,8 @@ namespace RENSATIX.Entites
                         objDetailCommande.idSuccursale = reader.GetInt32(2);
                         objDetailCommande.idStock = reader.GetInt32(3);
                         objDetailCommande.idProduit = reader.GetInt32(4);
-                        objDetailCommande.qteCommande = (decimal)reader.GetDecimal(5);
-                        objDetailCommande.qteRecu = (decimal)reader.GetDecimal(6);
+                        objDetailCommande.qteCommande = reader.GetDecimal(5);
+                        objDetailCommande.qteRecu = reader.GetDecimal(6);
                         objDetailCommande.cout = reader.GetDouble(7);
                         objDetailCommande.etiquette = reader.GetString(8);
                         objDetailCommande.fraisTransport = reader.GetDouble(9);
@@ -581,8 +581,8 @@ namespace RENSATIX.Entites
                         objDetailCommande.idSuccursale = reader.GetInt32(2);
                         objDetailCommande.idStock = reader.GetInt32(3);
                         objDetailCommande.idProduit = reader.GetInt32(4);
-                        objDetailCommande.qteCommande = (decimal)reader.GetDecimal(5);
-                        objDetailCommande.qteRecu = (decimal)reader.GetDecimal(6);
+                        objDetailCommande.qteCommande = reader.GetDecimal(5);
+                        objDetailCommande.qteRecu = reader.GetDecimal(6);
                         objDetailCommande.cout = reader.GetDouble(7);
                         objDetailCommande.etiquette = reader.GetString(8);
                         objDetailCommande.fraisTransport = reader.GetDouble(9);

@@ -264,7 +264,7 @@ namespace RENSATIX.Entites
                     {
                         // The fourth column is read as an integer and widened to decimal for the
                         // constructor.
-                        var ensembleProduit = new Transaction.EnsembleProduit(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), (decimal)reader.GetInt32(3), null, null, null, null);
+                        var ensembleProduit = new Transaction.EnsembleProduit(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetInt32(3), null, null, null, null);
                         if (!reader.IsDBNull(4)) ensembleProduit.Description = reader.GetString(4);
                         if (!reader.IsDBNull(5)) ensembleProduit.Note = reader.GetString(5);
                         if (!reader.IsDBNull(6)) ensembleProduit.Piece = reader.GetString(6);

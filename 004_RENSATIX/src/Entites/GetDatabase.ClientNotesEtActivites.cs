@@ -238,7 +238,7 @@ namespace RENSATIX.Entites
                         {
                             n.hasPieceJointe = false;
                         }
-                        n.IdNote = (int)mydata.GetInt32(8);
+                        n.IdNote = mydata.GetInt32(8);
 
                         // Header rows return empty strings for columns 9 to 15, so the blank check
                         // skips them before typed reads.

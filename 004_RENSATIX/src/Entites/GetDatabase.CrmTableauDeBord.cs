@@ -393,7 +393,7 @@ namespace RENSATIX.Entites
                     var dr = cmd.ExecuteReader();
                     var lst = new List<CRM.Dashboard.BonDeRetour>();
                     while (dr.Read())
-                        lst.Add(new CRM.Dashboard.BonDeRetour(dr.GetInt32(0), dr.GetString(1), (decimal)0, dr.GetDateTime(3)));
+                        lst.Add(new CRM.Dashboard.BonDeRetour(dr.GetInt32(0), dr.GetString(1), 0, dr.GetDateTime(3)));
                     cmd.Connection.Close();
                     cmd.Parameters.Clear();
                     return lst;

@@ -132,11 +132,11 @@ namespace RENSATIX.Entites
 
 								InstallationAssignation ass = null;
 								if (myReader.Read())
-									ass = new InstallationAssignation((int)myReader.GetInt32(0),
-										(int)myReader.GetInt32(1),
-										(int)myReader.GetInt32(2),
+									ass = new InstallationAssignation(myReader.GetInt32(0),
+										myReader.GetInt32(1),
+										myReader.GetInt32(2),
 										Convert.ToString(myReader.GetInt32(3)),
-										(int)myReader.GetInt32(4),
+										myReader.GetInt32(4),
 										myReader.GetString(5),
 										(InstallationAssignation.Type)myReader.GetInt16(6),
 										(InstallationAssignation.DispositionMateriel)myReader.GetInt16(7));
@@ -168,11 +168,11 @@ namespace RENSATIX.Entites
 
 								InstallationAssignation ass = null;
 								if (myReader.Read())
-									ass = new InstallationAssignation((int)myReader.GetInt32(0),
-										(int)myReader.GetInt32(1),
-										(int)myReader.GetInt32(2),
+									ass = new InstallationAssignation(myReader.GetInt32(0),
+										myReader.GetInt32(1),
+										myReader.GetInt32(2),
 										Convert.ToString(myReader.GetInt32(3)),
-										(int)myReader.GetInt32(4),
+										myReader.GetInt32(4),
 										myReader.GetString(5),
 										(InstallationAssignation.Type)myReader.GetInt16(6),
 										(InstallationAssignation.DispositionMateriel)myReader.GetInt16(7));

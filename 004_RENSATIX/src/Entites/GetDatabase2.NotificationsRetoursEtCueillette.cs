@@ -303,7 +303,7 @@ namespace RENSATIX.Entites
                 {
                     // The constructor takes columns 0, 1 and 4 to 8. The order line (2) and the
                     // transfer line (3) are nullable and are set only when present.
-                    Transaction.Priorite priorite = new Transaction.Priorite(odr.GetInt32(0), odr.GetInt32(1), odr.GetInt32(4), odr.GetDateTime(5), (int)odr.GetInt16(6), odr.GetDecimal(7), (Transaction.Priorite.ReserveSur)odr.GetInt16(8));
+                    Transaction.Priorite priorite = new Transaction.Priorite(odr.GetInt32(0), odr.GetInt32(1), odr.GetInt32(4), odr.GetDateTime(5), odr.GetInt16(6), odr.GetDecimal(7), (Transaction.Priorite.ReserveSur)odr.GetInt16(8));
                     if (!odr.IsDBNull(2)) priorite.IdLigneCommande = odr.GetInt32(2);
                     if (!odr.IsDBNull(3)) priorite.IdLigneTransfert = odr.GetInt32(3);
                     lstPriorite.Add(priorite);
@@ -332,7 +332,7 @@ namespace RENSATIX.Entites
                 List<Transaction.Priorite> lstPriorite = new List<Transaction.Priorite>();
                 while (odr.Read())
                 {
-                    Transaction.Priorite priorite = new Transaction.Priorite(odr.GetInt32(0), odr.GetInt32(1), odr.GetInt32(4), odr.GetDateTime(5), (int)odr.GetInt16(6), odr.GetDecimal(7), (Transaction.Priorite.ReserveSur)odr.GetInt16(8));
+                    Transaction.Priorite priorite = new Transaction.Priorite(odr.GetInt32(0), odr.GetInt32(1), odr.GetInt32(4), odr.GetDateTime(5), odr.GetInt16(6), odr.GetDecimal(7), (Transaction.Priorite.ReserveSur)odr.GetInt16(8));
                     if (!odr.IsDBNull(2)) priorite.IdLigneCommande = odr.GetInt32(2);
                     if (!odr.IsDBNull(3)) priorite.IdLigneTransfert = odr.GetInt32(3);
                     priorite.IdSuccursaleTransaction = odr.GetInt32(9);
@@ -363,7 +363,7 @@ namespace RENSATIX.Entites
                 List<Transaction.Priorite> lstPriorite = new List<Transaction.Priorite>();
                 while (odr.Read())
                 {
-                    Transaction.Priorite priorite = new Transaction.Priorite(odr.GetInt32(0), odr.GetInt32(1), odr.GetInt32(4), odr.GetDateTime(5), (int)odr.GetInt16(6), odr.GetDecimal(7), (Transaction.Priorite.ReserveSur)odr.GetInt16(8));
+                    Transaction.Priorite priorite = new Transaction.Priorite(odr.GetInt32(0), odr.GetInt32(1), odr.GetInt32(4), odr.GetDateTime(5), odr.GetInt16(6), odr.GetDecimal(7), (Transaction.Priorite.ReserveSur)odr.GetInt16(8));
                     if (!odr.IsDBNull(2)) priorite.IdLigneCommande = odr.GetInt32(2);
                     if (!odr.IsDBNull(3)) priorite.IdLigneTransfert = odr.GetInt32(3);
                     lstPriorite.Add(priorite);
@@ -386,7 +386,7 @@ namespace RENSATIX.Entites
                 List<Transaction.Priorite> lstPriorite = new List<Transaction.Priorite>();
                 while (odr.Read())
                 {
-                    Transaction.Priorite priorite = new Transaction.Priorite(odr.GetInt32(0), odr.GetInt32(1), odr.GetInt32(4), odr.GetDateTime(5), (int)odr.GetInt16(6), odr.GetDecimal(7), (Transaction.Priorite.ReserveSur)odr.GetInt16(8));
+                    Transaction.Priorite priorite = new Transaction.Priorite(odr.GetInt32(0), odr.GetInt32(1), odr.GetInt32(4), odr.GetDateTime(5), odr.GetInt16(6), odr.GetDecimal(7), (Transaction.Priorite.ReserveSur)odr.GetInt16(8));
                     if (!odr.IsDBNull(2)) priorite.IdLigneCommande = odr.GetInt32(2);
                     if (!odr.IsDBNull(3)) priorite.IdLigneTransfert = odr.GetInt32(3);
                     lstPriorite.Add(priorite);

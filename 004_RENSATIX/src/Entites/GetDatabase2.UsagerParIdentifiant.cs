@@ -58,16 +58,16 @@ namespace RENSATIX.Entites
                     string idPeripheriqueCpc = mySqlDataReader.GetString(22);
                     // The value is read as Int16, so the stored value must fit in -32768..32767 or
                     // the read fails.
-                    int idCompagnieImprimanteCPC = (int)mySqlDataReader.GetInt16(23);
+                    int idCompagnieImprimanteCPC = mySqlDataReader.GetInt16(23);
                     string urlLienSAGE = mySqlDataReader.GetString(24);
                     string courrielPersonalise = mySqlDataReader.GetString(26);
                     // The Int16 values for email platform, visibility, license and employee type
                     // are cast to their enums without validation, in the same way.
-                    int idPlateformeCourriel = (int)mySqlDataReader.GetInt16(27);
+                    int idPlateformeCourriel = mySqlDataReader.GetInt16(27);
                     string idReceveurTaches = mySqlDataReader.GetString(28);
-                    int isVisible = (int)mySqlDataReader.GetInt16(29);
+                    int isVisible = mySqlDataReader.GetInt16(29);
                     int License = (int)mySqlDataReader.GetInt16(30);
-                    int TypeEmploye = (int)mySqlDataReader.GetInt16(31);
+                    int TypeEmploye = mySqlDataReader.GetInt16(31);
                     TimeSpan? LettreTaxeDébut;
                     // Columns 32 to 34 may be NULL. IsDBNull is checked first because GetTimeSpan
                     // throws on NULL, and a NULL becomes an empty TimeSpan? instead.
@@ -138,14 +138,14 @@ namespace RENSATIX.Entites
                     string nomContact = mySqlDataReader.GetString(20);
                     int noDevisDefaut = mySqlDataReader.GetInt32(21);
                     string idPeripheriqueCpc = mySqlDataReader.GetString(22);
-                    int idCompagnieImprimanteCPC = (int)mySqlDataReader.GetInt16(23);
+                    int idCompagnieImprimanteCPC = mySqlDataReader.GetInt16(23);
                     string urlLienSAGE = mySqlDataReader.GetString(24);
                     string courrierPersonalise = mySqlDataReader.GetString(26);
-                    int idPlateformeCourriel = (int)mySqlDataReader.GetInt16(27);
+                    int idPlateformeCourriel = mySqlDataReader.GetInt16(27);
                     string idReceveurTaches = mySqlDataReader.GetString(28);
-                    int isVisible = (int)mySqlDataReader.GetInt16(29);
+                    int isVisible = mySqlDataReader.GetInt16(29);
                     int License = (int)mySqlDataReader.GetInt16(30);
-                    int TypeEmploye = (int)mySqlDataReader.GetInt16(31);
+                    int TypeEmploye = mySqlDataReader.GetInt16(31);
                     TimeSpan? LettreTaxeDébut;
                     TimeSpan? heure = !mySqlDataReader.IsDBNull(32) ? new TimeSpan?(mySqlDataReader.GetTimeSpan(32)) : new TimeSpan?();
                     LettreTaxeDébut = heure;
@@ -208,14 +208,14 @@ namespace RENSATIX.Entites
                     string nomContact = mySqlDataReader.GetString(20);
                     int noDevisDefaut = mySqlDataReader.GetInt32(21);
                     string idPeripheriqueCpc = mySqlDataReader.GetString(22);
-                    int idCompagnieImprimanteCPC = (int)mySqlDataReader.GetInt16(23);
+                    int idCompagnieImprimanteCPC = mySqlDataReader.GetInt16(23);
                     string urlLienSAGE = mySqlDataReader.GetString(24);
                     string courrierPersonalise = mySqlDataReader.GetString(26);
-                    int idPlateformeCourriel = (int)mySqlDataReader.GetInt16(27);
+                    int idPlateformeCourriel = mySqlDataReader.GetInt16(27);
                     string idReceveurTaches = mySqlDataReader.GetString(28);
-                    int isVisible = (int)mySqlDataReader.GetInt16(29);
+                    int isVisible = mySqlDataReader.GetInt16(29);
                     int License = (int)mySqlDataReader.GetInt16(30);
-                    int TypeEmploye = (int)mySqlDataReader.GetInt16(31);
+                    int TypeEmploye = mySqlDataReader.GetInt16(31);
                     TimeSpan? LettreTaxeDébut;
                     TimeSpan? heure = !mySqlDataReader.IsDBNull(32) ? new TimeSpan?(mySqlDataReader.GetTimeSpan(32)) : new TimeSpan?();
                     LettreTaxeDébut = heure;
@@ -301,14 +301,14 @@ namespace RENSATIX.Entites
                     string nomContact = mySqlDataReader.GetString(20);
                     int noDevisDefaut = mySqlDataReader.GetInt32(21);
                     string idPeripheriqueCpc = mySqlDataReader.GetString(22);
-                    int idCompagnieImprimanteCPC = (int)mySqlDataReader.GetInt16(23);
+                    int idCompagnieImprimanteCPC = mySqlDataReader.GetInt16(23);
                     string urlLienSAGE = mySqlDataReader.GetString(24);
                     string courrierPersonalise = mySqlDataReader.GetString(26);
-                    int idPlateformeCourriel = (int)mySqlDataReader.GetInt16(27);
+                    int idPlateformeCourriel = mySqlDataReader.GetInt16(27);
                     string idReceveurTaches = mySqlDataReader.GetString(28);
-                    int isVisible = (int)mySqlDataReader.GetInt16(29);
+                    int isVisible = mySqlDataReader.GetInt16(29);
                     int License = (int)mySqlDataReader.GetInt16(30);
-                    int TypeEmploye = (int)mySqlDataReader.GetInt16(31);
+                    int TypeEmploye = mySqlDataReader.GetInt16(31);
                     TimeSpan? LettreTaxeDébut;
                     TimeSpan? heure = !mySqlDataReader.IsDBNull(32) ? new TimeSpan?(mySqlDataReader.GetTimeSpan(32)) : new TimeSpan?();
                     LettreTaxeDébut = heure;
@@ -372,14 +372,14 @@ namespace RENSATIX.Entites
                     string nomContact = mySqlDataReader.GetString(20);
                     int noDevisDefaut = mySqlDataReader.GetInt32(21);
                     string idPeripheriqueCpc = mySqlDataReader.GetString(22);
-                    int idCompagnieImprimanteCPC = (int)mySqlDataReader.GetInt16(23);
+                    int idCompagnieImprimanteCPC = mySqlDataReader.GetInt16(23);
                     string urlLienSAGE = mySqlDataReader.GetString(24);
                     string courrierPersonalise = mySqlDataReader.GetString(26);
-                    int idPlateformeCourriel = (int)mySqlDataReader.GetInt16(27);
+                    int idPlateformeCourriel = mySqlDataReader.GetInt16(27);
                     string idReceveurTaches = mySqlDataReader.GetString(28);
-                    int isVisible = (int)mySqlDataReader.GetInt16(29);
+                    int isVisible = mySqlDataReader.GetInt16(29);
                     int License = (int)mySqlDataReader.GetInt16(30);
-                    int TypeEmploye = (int)mySqlDataReader.GetInt16(31);
+                    int TypeEmploye = mySqlDataReader.GetInt16(31);
                     TimeSpan? LettreTaxeDébut;
                     TimeSpan? heure = !mySqlDataReader.IsDBNull(32) ? new TimeSpan?(mySqlDataReader.GetTimeSpan(32)) : new TimeSpan?();
                     LettreTaxeDébut = heure;
@@ -440,14 +440,14 @@ namespace RENSATIX.Entites
                     string nomContact = mySqlDataReader.GetString(20);
                     int noDevisDefaut = mySqlDataReader.GetInt32(21);
                     string idPeripheriqueCpc = mySqlDataReader.GetString(22);
-                    int idCompagnieImprimanteCPC = (int)mySqlDataReader.GetInt16(23);
+                    int idCompagnieImprimanteCPC = mySqlDataReader.GetInt16(23);
                     string urlLienSAGE = mySqlDataReader.GetString(24);
                     string courrierPersonalise = mySqlDataReader.GetString(26);
-                    int idPlateformeCourriel = (int)mySqlDataReader.GetInt16(27);
+                    int idPlateformeCourriel = mySqlDataReader.GetInt16(27);
                     string idReceveurTaches = mySqlDataReader.GetString(28);
-                    int isVisible = (int)mySqlDataReader.GetInt16(29);
+                    int isVisible = mySqlDataReader.GetInt16(29);
                     int License = (int)mySqlDataReader.GetInt16(30);
-                    int TypeEmploye = (int)mySqlDataReader.GetInt16(31);
+                    int TypeEmploye = mySqlDataReader.GetInt16(31);
                     TimeSpan? LettreTaxeDébut;
                     TimeSpan? heure = !mySqlDataReader.IsDBNull(32) ? new TimeSpan?(mySqlDataReader.GetTimeSpan(32)) : new TimeSpan?();
                     LettreTaxeDébut = heure;

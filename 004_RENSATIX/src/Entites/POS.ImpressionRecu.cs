@@ -125,7 +125,7 @@ namespace RENSATIX.Entites
             String messageAn = "Please give this copy to the cashier in order to make a deposit on your purchase agreement or to pay your bill. Thank you!";
 
             SizeF msrSize = g.MeasureString(message, fnt);
-            Rectangle rectMessage = new Rectangle(0, 0, e.PageBounds.Width - 20, (int)fnt.Height);
+            Rectangle rectMessage = new Rectangle(0, 0, e.PageBounds.Width - 20, fnt.Height);
 
             // Estimates how many wrapped lines the French message needs by removing one printable
             // width per pass. For example, a 500 px message on a 180 px width goes 500 → 320 →
@@ -134,54 +134,54 @@ namespace RENSATIX.Entites
             while (msrSize.Width > e.PageBounds.Width - 20)
             {
                 msrSize.Width = msrSize.Width - (e.PageBounds.Width - 20);
-                rectMessage.Height += (int)fnt.Height;
-                y += (int)fnt.Height;
+                rectMessage.Height += fnt.Height;
+                y += fnt.Height;
             }
             msrSize = g.MeasureString(messageAn, fnti);
-            Rectangle rectMessageAn = new Rectangle(0, 0, e.PageBounds.Width - 20, (int)fnti.Height);
+            Rectangle rectMessageAn = new Rectangle(0, 0, e.PageBounds.Width - 20, fnti.Height);
 
             // Same estimate for the English message. It only grows its box and leaves y alone.
             while (msrSize.Width > e.PageBounds.Width - 20)
             {
                 msrSize.Width = msrSize.Width - (e.PageBounds.Width - 20);
-                rectMessageAn.Height += (int)fnti.Height;
+                rectMessageAn.Height += fnti.Height;
             }
 
             g.DrawString(message, fnt, blk, rectMessage, format3);
-            y += (int)fnt.Height;
+            y += fnt.Height;
             // Puts the English message just under the French block, so its Y value carries the
             // height of the French block.
             rectMessageAn.Y = y;
             g.DrawString(messageAn, fnti, blk, rectMessageAn, format3);
             // Adds whole font heights from the English box's Y, plus one more line. For example,
             // with Y = 54 and a height of 18, y grows by 18*3 + 18 = 72.
-            y += (int)fnt.Height * (rectMessageAn.Y / (int)fnt.Height) + + (int)fnt.Height ;
+            y += fnt.Height * (rectMessageAn.Y / fnt.Height) + + fnt.Height ;
 
             //Date et heure
-            g.FillRectangle(blk, new Rectangle(0, y, 195, (int)fntb.Height));
-            g.DrawString("DATE", fntb, wht, new Rectangle(0, y, 60, (int)fntb.Height));
-            g.DrawString(DateTime.Now.ToString(), fntb, wht, new Rectangle(52, y, 138, (int)fntb.Height));
-            y += (int)fnt.Height*2;
-            g.DrawString("REF      # " + transac.Reference.ToString(), fntb, blk, new Rectangle(0, y, e.PageBounds.Width, (int)fntb.Height));
-            y += (int)fnt.Height * 2;
+            g.FillRectangle(blk, new Rectangle(0, y, 195, fntb.Height));
+            g.DrawString("DATE", fntb, wht, new Rectangle(0, y, 60, fntb.Height));
+            g.DrawString(DateTime.Now.ToString(), fntb, wht, new Rectangle(52, y, 138, fntb.Height));
+            y += fnt.Height*2;
+            g.DrawString("REF      # " + transac.Reference.ToString(), fntb, blk, new Rectangle(0, y, e.PageBounds.Width, fntb.Height));
+            y += fnt.Height * 2;
             //Client #
             Client client = gd.GetClient.GetClientParId(cmd, transac.IdClient);
             
             //Numéro
-            g.DrawString("CLIENT # " + client.Numero, fnt, blk, new Rectangle(0, y, e.PageBounds.Width, (int)fnt.Height));
-            y += (int)fnt.Height;
+            g.DrawString("CLIENT # " + client.Numero, fnt, blk, new Rectangle(0, y, e.PageBounds.Width, fnt.Height));
+            y += fnt.Height;
             //Nom/Prénom
             if(client.TypeDeClient == Client.TypeClient.compagnie)
-                g.DrawString(client.Nom, fnti, blk, new Rectangle(0, y, e.PageBounds.Width, (int)fnti.Height));
+                g.DrawString(client.Nom, fnti, blk, new Rectangle(0, y, e.PageBounds.Width, fnti.Height));
             else
-                g.DrawString(client.Prenom + " " + client.Nom, fnti, blk, new Rectangle(0, y, e.PageBounds.Width, (int)fnti.Height));
-            y += (int)fnt.Height;
+                g.DrawString(client.Prenom + " " + client.Nom, fnti, blk, new Rectangle(0, y, e.PageBounds.Width, fnti.Height));
+            y += fnt.Height;
             //Adresse
-            g.DrawString(client.Adresse, fnti, blk, new Rectangle(0, y, e.PageBounds.Width, (int)fnti.Height));
-            y += (int)fnt.Height;
+            g.DrawString(client.Adresse, fnti, blk, new Rectangle(0, y, e.PageBounds.Width, fnti.Height));
+            y += fnt.Height;
             //Ville, Province, CP
-            g.DrawString(client.Ville + " " + gd.GetProvince.GetNomProvinceParId(cmd, client.IdProvince) + " " + client.CodePostal, fnti, blk, new Rectangle(0, y, e.PageBounds.Width, (int)fnti.Height));
-            y += (int)fnti.Height*2;
+            g.DrawString(client.Ville + " " + gd.GetProvince.GetNomProvinceParId(cmd, client.IdProvince) + " " + client.CodePostal, fnti, blk, new Rectangle(0, y, e.PageBounds.Width, fnti.Height));
+            y += fnti.Height*2;
             //Téléphone
             List<Client.Telephone> telephones = gd.GetClient.GetLstTelephonesParClient(cmd, client.IdClient);
             String[] tels = new String[telephones.Count];
@@ -213,40 +213,40 @@ namespace RENSATIX.Entites
                 if(u > 1)
                     break;
 
-                g.DrawString(tels[u], fnti, blk, new Rectangle(0, y, e.PageBounds.Width, (int)fnti.Height));
-                y += (int)fnt.Height;
+                g.DrawString(tels[u], fnti, blk, new Rectangle(0, y, e.PageBounds.Width, fnti.Height));
+                y += fnt.Height;
             }
-                y += (int)fnt.Height;
+                y += fnt.Height;
             //Vendeur/Sales rep
-            g.DrawString("Vendeur/Sales rep. : " + gd.GetUsager.GetUsagerNomParId(cmd, transac.IdUsagerVendeur), fnti, blk, new Rectangle(0, y, e.PageBounds.Width, (int)fnti.Height));
-            y += (int)fnt.Height*2;
+            g.DrawString("Vendeur/Sales rep. : " + gd.GetUsager.GetUsagerNomParId(cmd, transac.IdUsagerVendeur), fnti, blk, new Rectangle(0, y, e.PageBounds.Width, fnti.Height));
+            y += fnt.Height*2;
 
             //Séparateur
-            g.DrawString("".PadLeft(40, '*'), fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, (int)fnt.Height), format3);
-            y += (int)fnt.Height;
+            g.DrawString("".PadLeft(40, '*'), fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), format3);
+            y += fnt.Height;
             //Type de transaction
             if (transac.TypeTransaction == Transaction.TypeDeTransaction.bonDeVente)
             {
-                g.DrawString("BON DE VENTE", fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, (int)fnt.Height), format3);
-                y += (int)fnt.Height;
-                g.DrawString("PURCHASE AGREEMENT", fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, (int)fnt.Height), format3);
+                g.DrawString("BON DE VENTE", fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), format3);
+                y += fnt.Height;
+                g.DrawString("PURCHASE AGREEMENT", fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), format3);
             }
             else if (transac.TypeTransaction == Transaction.TypeDeTransaction.facture || transac.TypeTransaction == Transaction.TypeDeTransaction.factureDirecte)
             {
-                g.DrawString("FACTURE", fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, (int)fnt.Height), format3);
-                y += (int)fnt.Height;
-                g.DrawString("INVOICE", fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, (int)fnt.Height), format3);
+                g.DrawString("FACTURE", fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), format3);
+                y += fnt.Height;
+                g.DrawString("INVOICE", fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), format3);
             }
-            y += (int)fnt.Height;
+            y += fnt.Height;
             //Séparateur
-            g.DrawString("".PadLeft(40, '*'), fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, (int)fnt.Height), format3);
-            y += (int)fnt.Height*2;
+            g.DrawString("".PadLeft(40, '*'), fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), format3);
+            y += fnt.Height*2;
             //Solde dû
 
             if (isAnglais)
-                g.DrawString("BALANCE OF", fnt, blk, new Rectangle(0, y, e.PageBounds.Width, (int)fnt.Height));
+                g.DrawString("BALANCE OF", fnt, blk, new Rectangle(0, y, e.PageBounds.Width, fnt.Height));
             else
-                g.DrawString("SOLDE DÛ", fnt, blk, new Rectangle(0, y, e.PageBounds.Width, (int)fnt.Height));
+                g.DrawString("SOLDE DÛ", fnt, blk, new Rectangle(0, y, e.PageBounds.Width, fnt.Height));
 
             string somme = string.Empty;
             // Index 3 is read as a bool, 2 and 4 as ints, 0 and 1 as decimals, and 5 is converted
@@ -308,8 +308,8 @@ namespace RENSATIX.Entites
 
             // Right-aligned in a 75 px column starting at x 160, the same column the payment
             // amounts below use.
-            g.DrawString(somme, fntb, blk, new Rectangle(160, y,75, (int)fntb.Height), format2);
-            y += (int)fnt.Height*2;
+            g.DrawString(somme, fntb, blk, new Rectangle(160, y,75, fntb.Height), format2);
+            y += fnt.Height*2;
 
             // One line per payment on the transaction. The mode name is left blank when its id
             // resolves to nothing, but the amount is always printed.
@@ -317,10 +317,10 @@ namespace RENSATIX.Entites
             {
                 Comptabilite.ModePaiement mode = gd.GetModePaiement.GetModePaiementParId(cmd, pmtcli.IdModePaiement);
                 if (mode != null)
-                    g.DrawString(string.Format("PMT\t{0}", mode.Nom), fnt, blk, new Rectangle(0, y, 220, (int)fnt.Height));
+                    g.DrawString(string.Format("PMT\t{0}", mode.Nom), fnt, blk, new Rectangle(0, y, 220, fnt.Height));
 
-                g.DrawString(pmtcli.Montant.ToString("C2"), fnt, blk, new Rectangle(160, y, 75, (int)fnt.Height), format2);
-                y += (int)fnt.Height;
+                g.DrawString(pmtcli.Montant.ToString("C2"), fnt, blk, new Rectangle(160, y, 75, fnt.Height), format2);
+                y += fnt.Height;
             }
 
 
@@ -331,7 +331,7 @@ namespace RENSATIX.Entites
             FontFamily ff = LoadFontFamily(AppDomain.CurrentDomain.BaseDirectory + "params\\FREE3OF9.TTF", out pfc);
             Font church40B = new Font(ff, 48);
 
-            y += (int)fnt.Height*3;
+            y += fnt.Height*3;
             g.DrawString("*" + transac.Reference.ToString() + "*", church40B, blk, new Rectangle(0, y, e.PageBounds.Width - 20, church40B.Height), format3);
 
             // The connection stays open for the whole layout because every lookup above reuses
@@ -405,26 +405,26 @@ namespace RENSATIX.Entites
 
 
 
-            g.DrawString(nomSociete.ToUpper(), fnt, blk, new Rectangle(xleftmargin, y, printWidth - 25, (int)fnt.Height), format3);
-            y += (int)fnt.Height;
-            g.DrawString(adrSociete, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 25, (int)fnt.Height), format3);
-            y += (int)fnt.Height;
-            g.DrawString("Téléphone/Phone : " + telSociete, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 25, (int)fnt.Height), format3);
-            y += (int)fnt.Height;
-            g.DrawString(emailSociete, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 25, (int)fnt.Height), format3);
-            y += (int)fnt.Height;
-            g.DrawString(siteWeb, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 25, (int)fnt.Height), format3);
-            y += (int)fnt.Height* 2;
+            g.DrawString(nomSociete.ToUpper(), fnt, blk, new Rectangle(xleftmargin, y, printWidth - 25, fnt.Height), format3);
+            y += fnt.Height;
+            g.DrawString(adrSociete, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 25, fnt.Height), format3);
+            y += fnt.Height;
+            g.DrawString("Téléphone/Phone : " + telSociete, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 25, fnt.Height), format3);
+            y += fnt.Height;
+            g.DrawString(emailSociete, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 25, fnt.Height), format3);
+            y += fnt.Height;
+            g.DrawString(siteWeb, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 25, fnt.Height), format3);
+            y += fnt.Height* 2;
 
-            g.FillRectangle(blk, new Rectangle(xleftmargin, y, 195, (int)fntb.Height));
-            g.DrawString("DATE", fntb, wht, new Rectangle(xleftmargin, y, 60, (int)fntb.Height));
-            g.DrawString(DateTime.Now.ToString(), fntb, wht, new Rectangle(52 + xleftmargin, y, 138, (int)fntb.Height));
+            g.FillRectangle(blk, new Rectangle(xleftmargin, y, 195, fntb.Height));
+            g.DrawString("DATE", fntb, wht, new Rectangle(xleftmargin, y, 60, fntb.Height));
+            g.DrawString(DateTime.Now.ToString(), fntb, wht, new Rectangle(52 + xleftmargin, y, 138, fntb.Height));
 
-            y += (int)fnt.Height* 2;
+            y += fnt.Height* 2;
             Transaction.Facture fact = gd.GetFacturation.GetFactureParId(idFacture, db, null);
             // Item lines and payments are read by this invoice's id.
-            g.DrawString("FACTURE/INVOICE      # " + fact.Numero, fntb, blk, new Rectangle(xleftmargin, y, e.PageBounds.Width, (int)fntb.Height));
-            y += (int)fnt.Height * 2;
+            g.DrawString("FACTURE/INVOICE      # " + fact.Numero, fntb, blk, new Rectangle(xleftmargin, y, e.PageBounds.Width, fntb.Height));
+            y += fnt.Height * 2;
 
             //Products
 
@@ -457,7 +457,7 @@ namespace RENSATIX.Entites
                     if (!String.IsNullOrWhiteSpace(pw.Note))
                         msrSize = g.MeasureString(descSuite + "NOTE: " + pw.Note, fnt);
 
-                    RectangleF rectDesc = new RectangleF(e.PageBounds.Left + xleftmargin, y, 115, (int)fnt.Height);
+                    RectangleF rectDesc = new RectangleF(e.PageBounds.Left + xleftmargin, y, 115, fnt.Height);
                     string uom = string.Empty;
 
                     Mesure m = null;
@@ -478,21 +478,21 @@ namespace RENSATIX.Entites
 
                     // Quantity, price and total are drawn on the line's first row, before the wrap
                     // loop below pushes y down.
-                    g.DrawString(string.Format("{0} {1}", Methodes.DecimalToString(qte), uom), fntConv, blk, new Rectangle(100 + xleftmargin, y, 59, (int)fnt.Height), format2);
-                    g.DrawString(string.Format("{0}", prix.ToString("C")), fntConv, blk, new Rectangle(156 + xleftmargin, y, 60, (int)fnt.Height), format2);
-                    g.DrawString(string.Format("{0}", totalLigne.ToString("C")), fntConv, blk, new Rectangle(200 + xleftmargin, y, 73, (int)fnt.Height), format2);
+                    g.DrawString(string.Format("{0} {1}", Methodes.DecimalToString(qte), uom), fntConv, blk, new Rectangle(100 + xleftmargin, y, 59, fnt.Height), format2);
+                    g.DrawString(string.Format("{0}", prix.ToString("C")), fntConv, blk, new Rectangle(156 + xleftmargin, y, 60, fnt.Height), format2);
+                    g.DrawString(string.Format("{0}", totalLigne.ToString("C")), fntConv, blk, new Rectangle(200 + xleftmargin, y, 73, fnt.Height), format2);
 
                     // Same width-subtraction guess as the coupon, on a 115 px description column.
                     // Each extra line both grows the box and moves y.
                     while (msrSize.Width > rectDesc.Width)
                     {
                         msrSize.Width -= rectDesc.Width;
-                        rectDesc.Height += (int)fnt.Height; //Agrandi la box
+                        rectDesc.Height += fnt.Height; //Agrandi la box
 
-                        y += (int)fnt.Height;
+                        y += fnt.Height;
                     }
                     g.DrawString(descSuite, fntConv, blk, rectDesc);
-                    y += (int)fnt.Height;
+                    y += fnt.Height;
                     y += 5; //laisser 5 espaces entre chaque produits
                 }
             }
@@ -515,88 +515,88 @@ namespace RENSATIX.Entites
             else
                 tots = gd.GetFacturation.GetTotaux(this.transac.IdTransaction, this.db, null);
 
-            y += (int)fnt.Height;
+            y += fnt.Height;
 
-            g.DrawString("SOUS-TOTAL/SUBTOTAL", fnt, blk, new Rectangle(xleftmargin, y, e.PageBounds.Width, (int)fnt.Height));
-            g.DrawString(tots.soustotal.ToString("C2"), fnt, blk, new Rectangle(200 + xleftmargin, y, 73, (int)fnt.Height), format2);
+            g.DrawString("SOUS-TOTAL/SUBTOTAL", fnt, blk, new Rectangle(xleftmargin, y, e.PageBounds.Width, fnt.Height));
+            g.DrawString(tots.soustotal.ToString("C2"), fnt, blk, new Rectangle(200 + xleftmargin, y, 73, fnt.Height), format2);
 
-            y += (int)fnt.Height;
-            g.DrawString(tots.libelleTaxe1.ToUpper(), fnt, blk, new Rectangle(xleftmargin, y, e.PageBounds.Width, (int)fnt.Height));
-            g.DrawString(tots.taxe1.ToString("C2"), fnt, blk, new Rectangle(200 + xleftmargin, y, 73, (int)fnt.Height), format2);
+            y += fnt.Height;
+            g.DrawString(tots.libelleTaxe1.ToUpper(), fnt, blk, new Rectangle(xleftmargin, y, e.PageBounds.Width, fnt.Height));
+            g.DrawString(tots.taxe1.ToString("C2"), fnt, blk, new Rectangle(200 + xleftmargin, y, 73, fnt.Height), format2);
 
-            y += (int)fnt.Height;
-            g.DrawString(tots.libelleTaxe2.ToUpper(), fnt, blk, new Rectangle(xleftmargin, y, e.PageBounds.Width, (int)fnt.Height));
-            g.DrawString(tots.taxe2.ToString("C2"), fnt, blk, new Rectangle(200 + xleftmargin, y, 73, (int)fnt.Height), format2);
+            y += fnt.Height;
+            g.DrawString(tots.libelleTaxe2.ToUpper(), fnt, blk, new Rectangle(xleftmargin, y, e.PageBounds.Width, fnt.Height));
+            g.DrawString(tots.taxe2.ToString("C2"), fnt, blk, new Rectangle(200 + xleftmargin, y, 73, fnt.Height), format2);
 
-            y += (int)fnt.Height;
+            y += fnt.Height;
             // The total is the plain sum of the subtotal and the two taxes, with no further
             // rounding.
             decimal total = tots.soustotal + tots.taxe1 + tots.taxe2;
-            g.DrawString("TOTAL", fnt, blk, new Rectangle(xleftmargin, y, e.PageBounds.Width, (int)fnt.Height));
-            g.DrawString(total.ToString("C"), fntb, blk, new Rectangle(200 + xleftmargin, y, 73, (int)fntb.Height), format2);
+            g.DrawString("TOTAL", fnt, blk, new Rectangle(xleftmargin, y, e.PageBounds.Width, fnt.Height));
+            g.DrawString(total.ToString("C"), fntb, blk, new Rectangle(200 + xleftmargin, y, 73, fntb.Height), format2);
 
-            y += (int)fnt.Height * 2;
+            y += fnt.Height * 2;
 
             foreach (Transaction.Paiement pmtcli in gd.GetPaiementClient.GetLstPaiementsParFacture(fact.IdFacture, db, null))
             {
                 Comptabilite.ModePaiement mode = gd.GetModePaiement.GetModePaiementParId(pmtcli.IdModePaiement, this.db, null);
                 if(mode != null)
-                    g.DrawString(string.Format("PMT\t{0}", mode.Nom), fnt, blk, new Rectangle(xleftmargin, y, 220, (int)fnt.Height));
+                    g.DrawString(string.Format("PMT\t{0}", mode.Nom), fnt, blk, new Rectangle(xleftmargin, y, 220, fnt.Height));
 
-                g.DrawString(pmtcli.Montant.ToString("C2"), fnt, blk, new Rectangle(200 + xleftmargin, y, 73, (int)fnt.Height), format2);
-                y += (int)fnt.Height;
+                g.DrawString(pmtcli.Montant.ToString("C2"), fnt, blk, new Rectangle(200 + xleftmargin, y, 73, fnt.Height), format2);
+                y += fnt.Height;
             }
 
             // Cash received and change appear only when some change was given.
             if (this.mtnremis > 0)
             {
-                y += (int)fnt.Height;
-                g.DrawString("ARGENT / MONEY", fnt, blk, new Rectangle(xleftmargin, y, 220, (int)fnt.Height));
-                g.DrawString(mtnrecu.ToString("C2"), fnt, blk, new Rectangle(200 + xleftmargin, y, 73, (int)fnt.Height), format2);
-                y += (int)fnt.Height;
+                y += fnt.Height;
+                g.DrawString("ARGENT / MONEY", fnt, blk, new Rectangle(xleftmargin, y, 220, fnt.Height));
+                g.DrawString(mtnrecu.ToString("C2"), fnt, blk, new Rectangle(200 + xleftmargin, y, 73, fnt.Height), format2);
+                y += fnt.Height;
 
-                g.DrawString("REMISE / REFUND", fnt, blk, new Rectangle(xleftmargin, y, 220, (int)fnt.Height));
-                g.DrawString(mtnremis.ToString("C2"), fnt, blk, new Rectangle(200 + xleftmargin, y, 73, (int)fnt.Height), format2);
-                y += (int)fnt.Height;
+                g.DrawString("REMISE / REFUND", fnt, blk, new Rectangle(xleftmargin, y, 220, fnt.Height));
+                g.DrawString(mtnremis.ToString("C2"), fnt, blk, new Rectangle(200 + xleftmargin, y, 73, fnt.Height), format2);
+                y += fnt.Height;
             }
-            y += (int)fnt.Height * 2;
+            y += fnt.Height * 2;
             // Each tax label is paired with a registration number from the settings, in the same
             // order as the totals above.
-            g.DrawString(tots.libelleTaxe1 + " #" + param.NumeroTPS, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, (int)fnt.Height), format3);
+            g.DrawString(tots.libelleTaxe1 + " #" + param.NumeroTPS, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), format3);
 
-            y += (int)fnt.Height;
+            y += fnt.Height;
 
-            g.DrawString(tots.libelleTaxe2 + " #" + param.NumeroTVQ, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, (int)fnt.Height), format3);
+            g.DrawString(tots.libelleTaxe2 + " #" + param.NumeroTVQ, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), format3);
 
-            y += (int)fnt.Height * 2;
-            g.DrawString("VENDEUR/SALESPERSON: " + vendeur, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, (int)fnt.Height), format3);
+            y += fnt.Height * 2;
+            g.DrawString("VENDEUR/SALESPERSON: " + vendeur, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), format3);
 
-            y += (int)fnt.Height * 2;
+            y += fnt.Height * 2;
             // The asterisk rules frame the document type, and both are centred on printWidth.
-            g.DrawString("".PadLeft(40, '*'), fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, (int)fnt.Height), format3);
-            y += (int)fnt.Height;
+            g.DrawString("".PadLeft(40, '*'), fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), format3);
+            y += fnt.Height;
 
             if (this.transac.TypeTransaction == Transaction.TypeDeTransaction.bonDeVente)
             {
-                g.DrawString("BON DE VENTE", fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, (int)fnt.Height), format3);
-                y += (int)fnt.Height;
-                g.DrawString("PURCHASE AGREEMENT", fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, (int)fnt.Height), format3);
+                g.DrawString("BON DE VENTE", fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), format3);
+                y += fnt.Height;
+                g.DrawString("PURCHASE AGREEMENT", fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), format3);
             }
             else if (this.transac.TypeTransaction == Transaction.TypeDeTransaction.facture || this.transac.TypeTransaction == Transaction.TypeDeTransaction.factureDirecte)
             {
-                g.DrawString("FACTURE", fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, (int)fnt.Height), format3);
-                y += (int)fnt.Height;
-                g.DrawString("INVOICE", fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, (int)fnt.Height), format3);
+                g.DrawString("FACTURE", fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), format3);
+                y += fnt.Height;
+                g.DrawString("INVOICE", fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), format3);
             }
-            y += (int)fnt.Height;
-            g.DrawString("".PadLeft(40, '*'), fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, (int)fnt.Height), format3);
+            y += fnt.Height;
+            g.DrawString("".PadLeft(40, '*'), fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), format3);
             #endregion
 
             PrivateFontCollection pfc = new PrivateFontCollection();
             FontFamily ff = LoadFontFamily(AppDomain.CurrentDomain.BaseDirectory + "params\\FREE3OF9.TTF", out pfc);
             Font church40B = new Font(ff, 48);
 
-            y += (int)fnt.Height * 2;
+            y += fnt.Height * 2;
             // The barcode carries the invoice number, wrapped in 3-of-9 start and stop asterisks.
             g.DrawString("*" + fact.Numero + "*", church40B, blk, new Rectangle(xleftmargin, y, printWidth - 20, church40B.Height), format3);
             
@@ -647,25 +647,25 @@ namespace RENSATIX.Entites
             cnx.MySqlCommande.Connection.Close();
             cnx.Dispose();
 
-            g.DrawString(nomSociete.ToUpper(), fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 25, (int)fnt.Height), format3);
-            y += (int)fnt.Height;
-            g.DrawString(adrSociete, fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 25, (int)fnt.Height), format3);
-            y += (int)fnt.Height;
-            g.DrawString("Téléphone/Phone : " + telSociete, fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 25, (int)fnt.Height), format3);
-            y += (int)fnt.Height;
+            g.DrawString(nomSociete.ToUpper(), fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 25, fnt.Height), format3);
+            y += fnt.Height;
+            g.DrawString(adrSociete, fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 25, fnt.Height), format3);
+            y += fnt.Height;
+            g.DrawString("Téléphone/Phone : " + telSociete, fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 25, fnt.Height), format3);
+            y += fnt.Height;
             // Leaves a blank line in the header before the web site.
-            y += (int)fnt.Height;
-            g.DrawString(siteWeb, fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 25, (int)fnt.Height), format3);
+            y += fnt.Height;
+            g.DrawString(siteWeb, fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 25, fnt.Height), format3);
 
-            y += (int)fnt.Height * 2;
+            y += fnt.Height * 2;
 
-            g.FillRectangle(blk, new Rectangle(0, y, 195, (int)fntb.Height));
-            g.DrawString("DATE", fntb, wht, new Rectangle(0, y, 60, (int)fntb.Height));
-            g.DrawString(DateTime.Now.ToString(), fntb, wht, new Rectangle(52, y, 138, (int)fntb.Height));
+            g.FillRectangle(blk, new Rectangle(0, y, 195, fntb.Height));
+            g.DrawString("DATE", fntb, wht, new Rectangle(0, y, 60, fntb.Height));
+            g.DrawString(DateTime.Now.ToString(), fntb, wht, new Rectangle(52, y, 138, fntb.Height));
 
-            y += (int)fnt.Height * 2;
-            g.DrawString("ÉCHANTILLON/SAMPLE      # " + echantillon.IdEchantillon.ToString(), fntb, blk, new Rectangle(0, y, e.PageBounds.Width, (int)fntb.Height));
-            y += (int)fnt.Height * 2;
+            y += fnt.Height * 2;
+            g.DrawString("ÉCHANTILLON/SAMPLE      # " + echantillon.IdEchantillon.ToString(), fntb, blk, new Rectangle(0, y, e.PageBounds.Width, fntb.Height));
+            y += fnt.Height * 2;
 
             GetDatabase2 gd2 = new GetDatabase2();
             Connexion cnx2 = new Connexion(db);
@@ -677,48 +677,48 @@ namespace RENSATIX.Entites
             foreach (Echantillons.Detail pw in gd2.GetEchantillon.GetLstProduitsParEchantillon(cmd2, echantillon.IdEchantillon))
             {
                 String desc = pw.Produit;
-                RectangleF rectDesc = new RectangleF(e.PageBounds.Left, y, 115, (int)fnt.Height);
+                RectangleF rectDesc = new RectangleF(e.PageBounds.Left, y, 115, fnt.Height);
                 SizeF msrSize = g.MeasureString(desc, fnt);
 
                 while (msrSize.Width > rectDesc.Width)
                 {
                     msrSize.Width -= rectDesc.Width;
-                    rectDesc.Height += (int)fnt.Height; //Agrandi la box
-                    y += (int)fnt.Height;
+                    rectDesc.Height += fnt.Height; //Agrandi la box
+                    y += fnt.Height;
                 }
 
                 g.DrawString(desc, fntConv, blk, rectDesc);
-                y += (int)fnt.Height;
+                y += fnt.Height;
             }
             //DÉPÓT
 
-            y += (int)fnt.Height;
+            y += fnt.Height;
             
             // The deposit block appears only when the deposit is not zero. The amount prints
             // first, and the label shows the payment date only when a deposit payment record is
             // found.
             if (this.echantillon.Depot != 0)
             {
-                g.DrawString(echantillon.Depot.ToString("C2"), fnt, blk, new Rectangle(200, y, 73, (int)fnt.Height), format2);
+                g.DrawString(echantillon.Depot.ToString("C2"), fnt, blk, new Rectangle(200, y, 73, fnt.Height), format2);
                 
                 Echantillons.Paiement depot = gd2.GetEchantillon.GetDepot(cmd2, this.echantillon.IdEchantillon);
                 if (depot != null)
                 {
-                    g.DrawString(string.Format("DÉPÔT/DEPOSIT ({0})", depot.Date.ToShortDateString()), fnt, blk, new Rectangle(0, y, e.PageBounds.Width, (int)fnt.Height));
+                    g.DrawString(string.Format("DÉPÔT/DEPOSIT ({0})", depot.Date.ToShortDateString()), fnt, blk, new Rectangle(0, y, e.PageBounds.Width, fnt.Height));
 
                     Comptabilite.ModePaiement mode = gd2.GetModePaiement.GetModePaiementParId(cmd2, depot.IdModePaiement);
                     if (mode != null)
                     {
-                        y += (int)fnt.Height;
-                        g.DrawString(mode.Nom, fnti, blk, new Rectangle(0, y, e.PageBounds.Width, (int)fnti.Height));
-                        y += (int)fnt.Height;
+                        y += fnt.Height;
+                        g.DrawString(mode.Nom, fnti, blk, new Rectangle(0, y, e.PageBounds.Width, fnti.Height));
+                        y += fnt.Height;
                     }
                 }
                 else
-                    g.DrawString("DÉPÔT/DEPOSIT", fnt, blk, new Rectangle(0, y, e.PageBounds.Width, (int)fnt.Height));
+                    g.DrawString("DÉPÔT/DEPOSIT", fnt, blk, new Rectangle(0, y, e.PageBounds.Width, fnt.Height));
                 
             }
-            y += (int)fnt.Height;
+            y += fnt.Height;
 
             //ret/REFUND
             List<Echantillons.Paiement> remboursements = new List<Echantillons.Paiement>();
@@ -756,41 +756,41 @@ namespace RENSATIX.Entites
             {
                 foreach (Echantillons.Paiement rem in remboursements)
                 {
-                    g.DrawString(string.Format("REMBOURSEMENT/REFUND ({0})", rem.Date.ToShortDateString()), fnt, blk, new Rectangle(0, y, e.PageBounds.Width, (int)fnt.Height));
+                    g.DrawString(string.Format("REMBOURSEMENT/REFUND ({0})", rem.Date.ToShortDateString()), fnt, blk, new Rectangle(0, y, e.PageBounds.Width, fnt.Height));
                     // Refunds are stored as negative amounts, so the absolute value is printed.
-                    g.DrawString(Math.Abs(rem.Montant).ToString("C"), fnt, blk, new Rectangle(200, y, 73, (int)fnt.Height), format2);
+                    g.DrawString(Math.Abs(rem.Montant).ToString("C"), fnt, blk, new Rectangle(200, y, 73, fnt.Height), format2);
                     Comptabilite.ModePaiement mode = gd2.GetModePaiement.GetModePaiementParId(cmd2, rem.IdModePaiement);
                     if (mode != null)
                     {
-                        y += (int)fnt.Height;
-                        g.DrawString(mode.Nom, fnti, blk, new Rectangle(0, y, e.PageBounds.Width, (int)fnti.Height));
-                        y += (int)fnt.Height;
+                        y += fnt.Height;
+                        g.DrawString(mode.Nom, fnti, blk, new Rectangle(0, y, e.PageBounds.Width, fnti.Height));
+                        y += fnt.Height;
                     }
 
                 }
             }
             else if (echantillon.MtnRemis != 0)
             {
-                g.DrawString("REMBOURSEMENT/REFUND", fnt, blk, new Rectangle(0, y, e.PageBounds.Width, (int)fnt.Height));
-                g.DrawString(echantillon.MtnRemis.ToString("C"), fnt, blk, new Rectangle(200, y, 73, (int)fnt.Height), format2);
-                y += (int)fnt.Height;
+                g.DrawString("REMBOURSEMENT/REFUND", fnt, blk, new Rectangle(0, y, e.PageBounds.Width, fnt.Height));
+                g.DrawString(echantillon.MtnRemis.ToString("C"), fnt, blk, new Rectangle(200, y, 73, fnt.Height), format2);
+                y += fnt.Height;
             }
 
-            y += (int)fnt.Height;
-            g.DrawString("".PadLeft(40, '*'), fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, (int)fnt.Height), format3);
+            y += fnt.Height;
+            g.DrawString("".PadLeft(40, '*'), fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), format3);
 
-            y += (int)fnt.Height;
-            g.DrawString("ÉCHANTILLON", fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, (int)fnt.Height), format3);
-            y += (int)fnt.Height;
-            g.DrawString("SAMPLE", fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, (int)fnt.Height), format3);
-            y += (int)fnt.Height;
-            g.DrawString("".PadLeft(40, '*'), fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, (int)fnt.Height), format3);
+            y += fnt.Height;
+            g.DrawString("ÉCHANTILLON", fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), format3);
+            y += fnt.Height;
+            g.DrawString("SAMPLE", fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), format3);
+            y += fnt.Height;
+            g.DrawString("".PadLeft(40, '*'), fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), format3);
 
             PrivateFontCollection pfc = new PrivateFontCollection();
             FontFamily ff = LoadFontFamily(AppDomain.CurrentDomain.BaseDirectory + "params\\FREE3OF9.TTF", out pfc);
             Font church40B = new Font(ff, 48);
 
-            y += (int)fnt.Height * 2;
+            y += fnt.Height * 2;
             // The barcode carries the sample id, wrapped in 3-of-9 start and stop asterisks.
             g.DrawString("*" + echantillon.IdEchantillon.ToString() + "*", church40B, blk, new Rectangle(0, y, e.PageBounds.Width - 20, church40B.Height), format3);
 

@@ -342,7 +342,7 @@ namespace RENSATIX.Entites
                         if (!reader.IsDBNull(33))
                             prod.Collection = reader.GetString(33);
                         if (!reader.IsDBNull(34))
-                            prod.Poid = (decimal)reader.GetDecimal(34);
+                            prod.Poid = reader.GetDecimal(34);
                         if (!reader.IsDBNull(35))
                             prod.UniteMesurePoid = (ProduitEntite.MesurePoid)reader.GetInt16(35);
                         // Column 36 is read without a NULL check, so a NULL here throws.
@@ -378,13 +378,13 @@ namespace RENSATIX.Entites
                         if (!reader.IsDBNull(51))
                             prod.Importateur = reader.GetString(51);
                         if (!reader.IsDBNull(52))
-                            prod.PDSF = (decimal)reader.GetDecimal(52);
+                            prod.PDSF = reader.GetDecimal(52);
                         if (!reader.IsDBNull(53))
                             prod.CodeHS = reader.GetString(53);
                         if (!reader.IsDBNull(54))
-                            prod.Couvrance = (decimal)reader.GetDecimal(54);
+                            prod.Couvrance = reader.GetDecimal(54);
                         if (!reader.IsDBNull(55))
-                            prod.FacteurMultipleProcede = (decimal)reader.GetDecimal(55);
+                            prod.FacteurMultipleProcede = reader.GetDecimal(55);
                         if (!reader.IsDBNull(56))
                             prod.Essence = reader.GetString(56);
                         if (!reader.IsDBNull(57))

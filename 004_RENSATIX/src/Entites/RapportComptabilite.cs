@@ -201,7 +201,7 @@ namespace RENSATIX.Entites
                     // the category. Example: for [A1, Total, A2] the last asset index is 2. After
                     // Remove the list is [A1, A2], and Insert at 2 gives [A1, A2, Total]. The
                     // asset total is matched on category value 0.
-                    var totalActif = bilans.Find(c => ((int)c.CategorieCompte) == 0 && c.TypeGroupe == Modele.Regroupement.Type.total);
+                    var totalActif = bilans.Find(c => c.CategorieCompte == 0 && c.TypeGroupe == Modele.Regroupement.Type.total);
                     var indexDernierElementActif = bilans.FindLastIndex(c => c.CategorieCompte == RENSATIX.Comptabilite.CompteGL.Categorie.actif);
                     if (totalActif != null && indexDernierElementActif >= 0)
                     {

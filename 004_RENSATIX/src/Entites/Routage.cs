@@ -178,9 +178,9 @@ namespace RENSATIX.Entites
             {
                 // Ordinals follow "select *" on routage: 0 id, 1 provider, 2 vehicle, 3 date.
                 // Reordering the table's columns would break this mapping.
-                Routage routage = new Routage((int)reader.GetInt32(0), (DateTime)reader.GetDateTime(3));
-                routage.IdFournisseurService = (int)reader.GetInt32(1);
-                routage.IdVehicule = (int)reader.GetInt32(2);
+                Routage routage = new Routage(reader.GetInt32(0), reader.GetDateTime(3));
+                routage.IdFournisseurService = reader.GetInt32(1);
+                routage.IdVehicule = reader.GetInt32(2);
                 r.Add(routage);
             }
 
@@ -203,9 +203,9 @@ namespace RENSATIX.Entites
 
             if (reader.Read())
             {
-                routage = new Routage((int)reader.GetInt32(0), (DateTime)reader.GetDateTime(3));
-                routage.IdFournisseurService = (int)reader.GetInt32(1);
-                routage.IdVehicule = (int)reader.GetInt32(2);
+                routage = new Routage(reader.GetInt32(0), reader.GetDateTime(3));
+                routage.IdFournisseurService = reader.GetInt32(1);
+                routage.IdVehicule = reader.GetInt32(2);
             }
 
             connexion.Fermer();
@@ -253,9 +253,9 @@ namespace RENSATIX.Entites
 
             if (reader.Read())
             {
-                routage = new Routage((int)reader.GetInt32(0), (DateTime)reader.GetDateTime(3));
-                routage.IdFournisseurService = (int)reader.GetInt32(1);
-                routage.IdVehicule = (int)reader.GetInt32(2);
+                routage = new Routage(reader.GetInt32(0), reader.GetDateTime(3));
+                routage.IdFournisseurService = reader.GetInt32(1);
+                routage.IdVehicule = reader.GetInt32(2);
             }
 
             connexion.Fermer();
@@ -691,14 +691,14 @@ namespace RENSATIX.Entites
                 {
                     // Ordinals 8 and 9 are client and occurrence, passed to the constructor.
                     // Ordinals 3 to 7 are filled in below.
-                    Routage.Detail detail = new Routage.Detail((int)reader.GetInt32(0), (int)reader.GetInt32(1), (int)reader.GetInt32(2), (int)reader.GetInt32(8), (int)reader.GetInt32(9));
+                    Routage.Detail detail = new Routage.Detail(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetInt32(8), reader.GetInt32(9));
                     // Columns 4, 6 and 7 must not be NULL. Insert and Update always write empty
                     // strings in their place.
-                    detail.Ordre = (int)reader.GetInt16(3);
-                    detail.Adresse = (string)reader.GetString(4);
+                    detail.Ordre = reader.GetInt16(3);
+                    detail.Adresse = reader.GetString(4);
                     detail.TempsReserve = (InstallationTemps)reader.GetInt16(5);
-                    detail.Heure = (string)reader.GetString(6);
-                    detail.Commentaire = (string)reader.GetString(7);
+                    detail.Heure = reader.GetString(6);
+                    detail.Commentaire = reader.GetString(7);
 
                     r.Add(detail);
                 }
@@ -748,12 +748,12 @@ namespace RENSATIX.Entites
 
                 while (reader.Read())
                 {
-                    Routage.Detail detail = new Routage.Detail((int)reader.GetInt32(0), (int)reader.GetInt32(1), (int)reader.GetInt32(2), (int)reader.GetInt32(8), (int)reader.GetInt32(9));
-                    detail.Ordre = (int)reader.GetInt16(3);
-                    detail.Adresse = (string)reader.GetString(4);
+                    Routage.Detail detail = new Routage.Detail(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetInt32(8), reader.GetInt32(9));
+                    detail.Ordre = reader.GetInt16(3);
+                    detail.Adresse = reader.GetString(4);
                     detail.TempsReserve = (InstallationTemps)reader.GetInt16(5);
-                    detail.Heure = (string)reader.GetString(6);
-                    detail.Commentaire = (string)reader.GetString(7);
+                    detail.Heure = reader.GetString(6);
+                    detail.Commentaire = reader.GetString(7);
 
                     r.Add(detail);
                 }
@@ -777,12 +777,12 @@ namespace RENSATIX.Entites
 
                 if (reader.Read())
                 {
-                    detail = new Routage.Detail((int)reader.GetInt32(0), (int)reader.GetInt32(1), (int)reader.GetInt32(2), (int)reader.GetInt32(8), (int)reader.GetInt32(9));
-                    detail.Ordre = (int)reader.GetInt16(3);
-                    detail.Adresse = (string)reader.GetString(4);
+                    detail = new Routage.Detail(reader.GetInt32(0), reader.GetInt32(1), reader.GetInt32(2), reader.GetInt32(8), reader.GetInt32(9));
+                    detail.Ordre = reader.GetInt16(3);
+                    detail.Adresse = reader.GetString(4);
                     detail.TempsReserve = (InstallationTemps)reader.GetInt16(5);
-                    detail.Heure = (string)reader.GetString(6);
-                    detail.Commentaire = (string)reader.GetString(7);
+                    detail.Heure = reader.GetString(6);
+                    detail.Commentaire = reader.GetString(7);
                 }
 
                 connexion.Fermer();

@@ -115,7 +115,7 @@ namespace RENSATIX.Entites
             connexion.Ouvrir();
             var reader = connexion.ExecuteReader();
             if (reader.Read())
-                this.id = (int)reader.GetInt32(0);
+                this.id = reader.GetInt32(0);
             connexion.Fermer();
         }
         public void AttribuerIdApresCreation2(MySqlCommand commande)
@@ -126,7 +126,7 @@ namespace RENSATIX.Entites
             commande.CommandText = "select Max(id) from stock where idProduit = " + this.idProduit.ToString() + ";";
             var reader = commande.ExecuteReader();
             if (reader.Read())
-                this.id = (int)reader.GetInt32(0);
+                this.id = reader.GetInt32(0);
             reader.Dispose();
             // Parameters are cleared so the caller can reuse the same command for the next
             // statement without stale or duplicate parameter names.

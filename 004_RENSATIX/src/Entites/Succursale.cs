@@ -63,9 +63,9 @@ namespace RENSATIX.Entites
                                 reader.GetInt32(14),//CourrielPort
                                 reader.GetString(15),//InitialesPRK
                                 reader.GetString(16),//TPSNo
-                                (int)reader.GetInt16(17),//CourrielAuthenticationTypeSMTP
+                                reader.GetInt16(17),//CourrielAuthenticationTypeSMTP
                                 Convert.ToBoolean(reader.GetInt16(18)),//CourrielAuthenticationSMTP
-                                (int)reader.GetInt16(19),//CourrielAuthenticationTypePOP
+                                reader.GetInt16(19),//CourrielAuthenticationTypePOP
                                 Convert.ToBoolean(reader.GetInt16(20)),//CourrielAuthenticationPOP 
                                 reader.GetString(21),//TVQNo
                                 reader.GetInt32(22),

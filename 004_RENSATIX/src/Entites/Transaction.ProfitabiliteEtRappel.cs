@@ -224,15 +224,15 @@ namespace RENSATIX.Entites
                 // rounded to cents. Example: 3 units at 10.00 cost with 1.50 provision gives
                 // 34.50. The casts throw if QteVendue or Cout is null, so a line with no quantity
                 // or cost cannot be evaluated here.
-                decimal cout = Math.Round((decimal)this.QteVendue * ((decimal)this.Cout + this.Provision), 2, MidpointRounding.AwayFromZero);
+                decimal cout = Math.Round(this.QteVendue * (this.Cout + this.Provision), 2, MidpointRounding.AwayFromZero);
                 // The unit price is discounted and rounded to cents before it is multiplied by
                 // quantity, and the product is rounded again. Example: price 19.99 with Escompte
                 // 0.15 gives 16.99 per unit, and 3 units give 50.97. Rounding the total only once
                 // could differ by a cent.
-                decimal totalSansEscompte = (decimal)Math.Round((decimal)this.QteVendue * Math.Round((decimal)this.Prix - (decimal)this.Prix * this.Escompte, 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero);
+                decimal totalSansEscompte = Math.Round(this.QteVendue * Math.Round(this.Prix - this.Prix * this.Escompte, 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero);
                 // PrixModifiable is used as already discounted here, so no Escompte is applied to
                 // it.
-                decimal prix = (decimal)Math.Round((decimal)this.QteVendue * this.PrixModifiable, 2, MidpointRounding.AwayFromZero);
+                decimal prix = Math.Round(this.QteVendue * this.PrixModifiable, 2, MidpointRounding.AwayFromZero);
                 var tempProfit = totalSansEscompte - cout;
                 var tempMod = prix - cout;
                 decimal temp;
@@ -292,7 +292,7 @@ namespace RENSATIX.Entites
                             return null;
 
                     case RapportColonne.Profitabilite.prixDeVente:
-                        return Math.Round((decimal)this.Prix - (decimal)this.Prix * this.Escompte, 2, MidpointRounding.AwayFromZero);
+                        return Math.Round(this.Prix - this.Prix * this.Escompte, 2, MidpointRounding.AwayFromZero);
                     case RapportColonne.Profitabilite.prixDeVenteModifie:
                         return this.PrixModifiable;
                     case RapportColonne.Profitabilite.prixTotalActuel:
@@ -306,7 +306,7 @@ namespace RENSATIX.Entites
                     case RapportColonne.Profitabilite.variationCoutBudget:
                         // This is the same total cost as the cout variable above. Budget is
                         // compared against it.
-                        decimal achat = Math.Round(this.QteVendue * ((decimal)this.Cout + this.Provision), 2, MidpointRounding.AwayFromZero);
+                        decimal achat = Math.Round(this.QteVendue * (this.Cout + this.Provision), 2, MidpointRounding.AwayFromZero);
                         decimal budget = this.Budget == null ? 0 : this.Budget.Value;
                         decimal ecart = achat - budget;
                         decimal pourcentage = 0;

@@ -72,7 +72,7 @@ namespace RENSATIX.Entites
 
                 // The cast assumes a found order always carries an IdCommandeClient; a null value
                 // throws here after both database writes have run.
-                CatalalogueProduitFournisseur.CatalogueProduit.UpdateStatutCommandeClient((int)commande.IdCommandeClient, commande.Compagnie, commandeconfirme);
+                CatalalogueProduitFournisseur.CatalogueProduit.UpdateStatutCommandeClient(commande.IdCommandeClient, commande.Compagnie, commandeconfirme);
             }
         }
         /// <summary>
@@ -101,7 +101,7 @@ namespace RENSATIX.Entites
                     c.DateApprobation = null;
                 }
                 c.Update(commande);
-                CatalalogueProduitFournisseur.CatalogueProduit.UpdateStatutCommandeClient((int)c.IdCommandeClient, c.Compagnie, commandeconfirme);
+                CatalalogueProduitFournisseur.CatalogueProduit.UpdateStatutCommandeClient(c.IdCommandeClient, c.Compagnie, commandeconfirme);
             }
         }
 

@@ -74,7 +74,7 @@ namespace RENSATIX.Entites
                 bool totpValidated = Convert.ToBoolean(liste.GetInt16(36));
 
                 var usager = new Usager(id, nomUsager, idSuccursale, nom, prenom, actif, modele, noVendeur, taux, (DefaultMenu)menuParDefaut, courriel, commentaires, motDePasse, estEquipe, langue,
-                                     commissionAppliqueA, usagerAcomba, usagerComptoir, idModele, couponCaisse, impCouponCaisse, idFs, impEtiExpedition, (int)nbreInstance,
+                                     commissionAppliqueA, usagerAcomba, usagerComptoir, idModele, couponCaisse, impCouponCaisse, idFs, impEtiExpedition, nbreInstance,
                                      impRecuDefault, motDePasseCourriel, platformeCourriel, pin,
                                      visibilite, lic, typeEmploye,
                                      rappelPoinconApresDebutTravail, depoinconApresDebutTravail, depoinconHeureJournee,
@@ -150,7 +150,7 @@ namespace RENSATIX.Entites
                 bool totpValidated = Convert.ToBoolean(liste.GetInt16(36));
 
                 var usager = new Usager(id, nomUsager, idSuccursale, nom, prenom, actif, modele, noVendeur, taux, (DefaultMenu)menuParDefaut, courriel, commentaires, motDePasse, estEquipe, langue,
-                                     commissionAppliqueA, usagerAcomba, usagerComptoir, idModele, couponCaisse, impCouponCaisse, idFs, impEtiExpedition, (int)nbreInstance,
+                                     commissionAppliqueA, usagerAcomba, usagerComptoir, idModele, couponCaisse, impCouponCaisse, idFs, impEtiExpedition, nbreInstance,
                                      impRecuDefault, motDePasseCourriel, platformeCourriel, pin,
                                      visibilite, lic, typeEmploye,
                                      rappelPoinconApresDebutTravail, depoinconApresDebutTravail, depoinconHeureJournee,
@@ -405,7 +405,7 @@ namespace RENSATIX.Entites
                 bool totpValidated = Convert.ToBoolean(liste.GetInt16(36));
 
                 var usager = new Usager(id, nomUsager, idSuccursale, nom, prenom, actif, modele, noVendeur, taux, (DefaultMenu)menuParDefaut, courriel, commentaires, motDePasse, estEquipe, langue,
-                                     commissionAppliqueA, usagerAcomba, usagerComptoir, idModele, couponCaisse, impCouponCaisse, idFs, impEtiExpedition, (int)nbreInstance,
+                                     commissionAppliqueA, usagerAcomba, usagerComptoir, idModele, couponCaisse, impCouponCaisse, idFs, impEtiExpedition, nbreInstance,
                                      impRecuDefault, motDePasseCourriel, platformeCourriel, pin,
                                      visibilite, lic, typeEmploye,
                                      rappelPoinconApresDebutTravail, depoinconApresDebutTravail, depoinconHeureJournee,
@@ -476,7 +476,7 @@ namespace RENSATIX.Entites
                 bool totpValidated = Convert.ToBoolean(liste.GetInt16(36));
 
                 var usager = new Usager(id, nomUsager, idSuccursale, nom, prenom, actif, modele, noVendeur, taux, (DefaultMenu)menuParDefaut, courriel, commentaires, motDePasse, estEquipe, langue,
-                                     commissionAppliqueA, usagerAcomba, usagerComptoir, idModele, couponCaisse, impCouponCaisse, idFs, impEtiExpedition, (int)nbreInstance,
+                                     commissionAppliqueA, usagerAcomba, usagerComptoir, idModele, couponCaisse, impCouponCaisse, idFs, impEtiExpedition, nbreInstance,
                                      impRecuDefault, motDePasseCourriel, platformeCourriel, pin,
                                      visibilite, lic, typeEmploye,
                                      rappelPoinconApresDebutTravail, depoinconApresDebutTravail, depoinconHeureJournee,

@@ -62,7 +62,7 @@ namespace RENSATIX.Impression
                     // This starts three rows of the 10 pt font below the title, leaving one empty
                     // row under the two title lines before the italic notice.
                     graphics.DrawString("Ceci n'est pas une facture", arg_31_0, solidBrush, new Rectangle(615, 40 + Convert.ToInt32(arg_1B_0.Height) * 3, 200, Convert.ToInt32(arg_31_0.Height)), stringFormat2);
-                    graphics.DrawString("This is not an invoice", arg_31_0, solidBrush, new Rectangle(615, 40 + Convert.ToInt32(arg_1B_0.Height) * 3 + (int)(arg_31_0.Height), 200, Convert.ToInt32(arg_31_0.Height)), stringFormat2);
+                    graphics.DrawString("This is not an invoice", arg_31_0, solidBrush, new Rectangle(615, 40 + Convert.ToInt32(arg_1B_0.Height) * 3 + arg_31_0.Height, 200, Convert.ToInt32(arg_31_0.Height)), stringFormat2);
 
                 }
                 else
@@ -81,7 +81,7 @@ namespace RENSATIX.Impression
                             // The reference is wrapped in asterisks because the barcode font
                             // expects them as start and stop marks. The readable number is drawn
                             // separately underneath in the large bold font.
-                            graphics.DrawString("*" + transactionEnCours.Reference.ToString() + "*", font, solidBrush, new Rectangle(565, 0, 235, (int)font.Height), stringFormat2);
+                            graphics.DrawString("*" + transactionEnCours.Reference.ToString() + "*", font, solidBrush, new Rectangle(565, 0, 235, font.Height), stringFormat2);
                             // The number row is placed from the 11 pt font height (two rows below
                             // 35), not the 10 pt height used by the title lines. Changing either
                             // font moves the title and the number relative to each other.
@@ -134,7 +134,7 @@ namespace RENSATIX.Impression
 
                             graphics.DrawString(titre, arg_1B_0, solidBrush, new Rectangle(615, 40, 200, Convert.ToInt32(arg_1B_0.Height)), stringFormat2);
                             graphics.DrawString(libelle, arg_1B_0, solidBrush, new Rectangle(615, 40 + Convert.ToInt32(arg_1B_0.Height), 200, Convert.ToInt32(arg_1B_0.Height)), stringFormat2);
-                            graphics.DrawString("*" + strRef+ "*", font, solidBrush, new Rectangle(565, 0, 235, (int)font.Height), stringFormat2);
+                            graphics.DrawString("*" + strRef+ "*", font, solidBrush, new Rectangle(565, 0, 235, font.Height), stringFormat2);
                             graphics.DrawString(strRef, arg_26_0, solidBrush, new Rectangle(615, 35 + Convert.ToInt32(arg_10_0.Height) * 2, 200, Convert.ToInt32(arg_26_0.Height)), stringFormat2);
                             graphics.DrawString(string.Format("{0} {1}", textedate, strDate), arg_47_0, solidBrush, new Rectangle(620, 110, 200, Convert.ToInt32(arg_47_0.Height)));
                             break;
@@ -199,7 +199,7 @@ namespace RENSATIX.Impression
 
                             graphics.DrawString(titre, arg_1B_0, solidBrush, new Rectangle(615, 40, 200, Convert.ToInt32(arg_1B_0.Height)), stringFormat2);
                             graphics.DrawString(libelle, arg_1B_0, solidBrush, new Rectangle(615, 40 + Convert.ToInt32(arg_1B_0.Height), 200, Convert.ToInt32(arg_1B_0.Height)), stringFormat2);
-                            graphics.DrawString("*" + strRef + "*", font, solidBrush, new Rectangle(565, 0, 235, (int)font.Height), stringFormat2);
+                            graphics.DrawString("*" + strRef + "*", font, solidBrush, new Rectangle(565, 0, 235, font.Height), stringFormat2);
                             graphics.DrawString(strRef, arg_26_0, solidBrush, new Rectangle(615, 35 + Convert.ToInt32(arg_10_0.Height) * 2, 200, Convert.ToInt32(arg_26_0.Height)), stringFormat2);
                             graphics.DrawString(string.Format("{0} {1}", textedate, strDate), arg_47_0, solidBrush, new Rectangle(620, 110, 200, Convert.ToInt32(arg_47_0.Height)));
                             break;
@@ -218,7 +218,7 @@ namespace RENSATIX.Impression
 
                             graphics.DrawString(titre, arg_1B_0, solidBrush, new Rectangle(615, 40, 200, Convert.ToInt32(arg_1B_0.Height)), stringFormat2);
                             graphics.DrawString(libelle, arg_1B_0, solidBrush, new Rectangle(615, 40 + Convert.ToInt32(arg_1B_0.Height), 200, Convert.ToInt32(arg_1B_0.Height)), stringFormat2);
-                            graphics.DrawString("*" + strRef + "*", font, solidBrush, new Rectangle(565, 0, 235, (int)font.Height), stringFormat2);
+                            graphics.DrawString("*" + strRef + "*", font, solidBrush, new Rectangle(565, 0, 235, font.Height), stringFormat2);
                             graphics.DrawString(strRef, arg_26_0, solidBrush, new Rectangle(615, 35 + Convert.ToInt32(arg_10_0.Height) * 2, 200, Convert.ToInt32(arg_26_0.Height)), stringFormat2);
                             graphics.DrawString(string.Format("{0} {1}", textedate, strDate), arg_47_0, solidBrush, new Rectangle(620, 110, 200, Convert.ToInt32(arg_47_0.Height)));
                             break;
@@ -258,7 +258,7 @@ namespace RENSATIX.Impression
 
                 graphics.DrawString(titre, arg_1B_0, solidBrush, new Rectangle(615, 40, 200, Convert.ToInt32(arg_1B_0.Height)), stringFormat2);
                 graphics.DrawString(libelle, arg_1B_0, solidBrush, new Rectangle(615, 40 + Convert.ToInt32(arg_1B_0.Height), 200, Convert.ToInt32(arg_1B_0.Height)), stringFormat2);
-                graphics.DrawString("*" + strRef + "*", font, solidBrush, new Rectangle(565, 0, 235, (int)font.Height), stringFormat2);
+                graphics.DrawString("*" + strRef + "*", font, solidBrush, new Rectangle(565, 0, 235, font.Height), stringFormat2);
                 graphics.DrawString(strRef, arg_26_0, solidBrush, new Rectangle(615, 35 + Convert.ToInt32(arg_10_0.Height) * 2, 200, Convert.ToInt32(arg_26_0.Height)), stringFormat2);
                 graphics.DrawString(string.Format("{0} {1}", textedate, strDate), arg_47_0, solidBrush, new Rectangle(620, 110, 200, Convert.ToInt32(arg_47_0.Height)));
             }
@@ -323,7 +323,7 @@ namespace RENSATIX.Impression
 
                 graphics.DrawString(titre, arg_1B_0, solidBrush, new Rectangle(615, 40, 200, Convert.ToInt32(arg_1B_0.Height)), stringFormat2);
                 graphics.DrawString(libelle, arg_1B_0, solidBrush, new Rectangle(615, 40 + Convert.ToInt32(arg_1B_0.Height), 200, Convert.ToInt32(arg_1B_0.Height)), stringFormat2);
-                graphics.DrawString("*" + strRef + "*", font, solidBrush, new Rectangle(565, 0, 235, (int)font.Height), stringFormat2);
+                graphics.DrawString("*" + strRef + "*", font, solidBrush, new Rectangle(565, 0, 235, font.Height), stringFormat2);
                 graphics.DrawString(strRef, arg_26_0, solidBrush, new Rectangle(615, 35 + Convert.ToInt32(arg_10_0.Height) * 2, 200, Convert.ToInt32(arg_26_0.Height)), stringFormat2);
                 graphics.DrawString(string.Format("{0} {1}", textedate, strDate), arg_47_0, solidBrush, new Rectangle(620, 110, 200, Convert.ToInt32(arg_47_0.Height)));
             }
@@ -512,7 +512,7 @@ namespace RENSATIX.Impression
                     else if(!string.IsNullOrWhiteSpace(transactionEnCours.ExpedieA4))
                         strAdresseAssemble = transactionEnCours.ExpedieA4;
 
-                    graphics.DrawString(strAdresseAssemble, arg_31_0, solidBrush, new Rectangle(440, Convert.ToInt32(155f + arg_47_0.GetHeight() * 5f), 340, (int)(arg_31_0.Height) * 3));
+                    graphics.DrawString(strAdresseAssemble, arg_31_0, solidBrush, new Rectangle(440, Convert.ToInt32(155f + arg_47_0.GetHeight() * 5f), 340, arg_31_0.Height * 3));
                 }
                     
             }

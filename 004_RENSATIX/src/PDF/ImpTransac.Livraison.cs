@@ -59,7 +59,7 @@ namespace RENSATIX.PDF
 				{
 					break;
 				}
-				graphics.DrawString(telephones[i], pdfStandardFont3, pdfSolidBrush, new RectangleF(50f, Convert.ToInt32(105f + pdfStandardFont3.Height * ((float)i + 4f)), 340f, pdfStandardFont3.Height));
+				graphics.DrawString(telephones[i], pdfStandardFont3, pdfSolidBrush, new RectangleF(50f, Convert.ToInt32(105f + pdfStandardFont3.Height * (i + 4f)), 340f, pdfStandardFont3.Height));
 			}
 			graphics.DrawString("EXPÉDIÉ À/DELIVERED TO :", pdfStandardFont3, pdfSolidBrush, new RectangleF(325f, 102f, 240f, pdfStandardFont3.Height));
 			// A blank or whitespace-only first ship-to line means the goods go to the customer's
@@ -301,11 +301,11 @@ namespace RENSATIX.PDF
 				{
 					if (Langue.IsAnglais())
 					{
-						graphics.DrawString("TOTAL : " + Methodes.DecimalToString(Convert.ToDecimal(qteTotale)) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, yLigne + (pdfStandardFont.Height * (float)idsLocalisation.Length - 1f), 170f, pdfStandardFont2.Height), format);
+						graphics.DrawString("TOTAL : " + Methodes.DecimalToString(Convert.ToDecimal(qteTotale)) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, yLigne + (pdfStandardFont.Height * idsLocalisation.Length - 1f), 170f, pdfStandardFont2.Height), format);
 					}
 					else
 					{
-						graphics.DrawString("TOTAL : " + Methodes.DecimalToString(Convert.ToDecimal(qteTotale)) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, yLigne + (pdfStandardFont.Height * (float)idsLocalisation.Length - 1f), 170f, pdfStandardFont2.Height), format);
+						graphics.DrawString("TOTAL : " + Methodes.DecimalToString(Convert.ToDecimal(qteTotale)) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, yLigne + (pdfStandardFont.Height * idsLocalisation.Length - 1f), 170f, pdfStandardFont2.Height), format);
 					}
 					y += pdfStandardFont.Height;
 				}

@@ -140,7 +140,7 @@ namespace RENSATIX.PDF
                 case AppelePar.mesure:
                     Client cli = null;
                     if (this.transaction != null)
-                        cli = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId((int)transaction.IdClient);
+                        cli = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(transaction.IdClient);
                     graph.DrawString("MESURE/MEASURE", standardfont, solidBrush, new RectangleF(580,10, 200, standardfont.Height));
 
                     // mesureSurface is read without a null check, so this case requires it to be

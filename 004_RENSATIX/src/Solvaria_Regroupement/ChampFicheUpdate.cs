@@ -5,10 +5,10 @@ namespace Interfaces.Euler_EdiPalo
 {
     public enum ChampFicheUpdate
     {
-        DescriptionFr = (int)T.DescriptionFr, DescriptionAn = (int)T.DescriptionAn, Categorie = (int)T.Categorie, UniteMesure = (int)T.UniteMesure,
-        Longueur = (int)T.Longueur, Largeur = (int)T.Largeur, CodeSolvaria = (int)T.CodeSolvaria, Couleur = (int)T.Couleur, Style = (int)T.Style, NbrUnite = (int)T.NbrUnite,
-        ContenatTotal = (int)T.ContenantTotal, NumeroFournisseur = (int)T.Fournisseur, Cout = (int)T.CoutUnitaire, Prix = (int)T.PrixDetail, IdUniteAchat = (int)T.UniteAchat,
-        Collection = (int)T.Collection, ControleQuantite = (int)T.ControleQteVendue, Cup = (int)T.Cup, BoiteParPalette = (int)T.BoiteParPalette, HorsProgramme = (int)T.HorsProgramme,
+        DescriptionFr = T.DescriptionFr, DescriptionAn = T.DescriptionAn, Categorie = T.Categorie, UniteMesure = T.UniteMesure,
+        Longueur = T.Longueur, Largeur = T.Largeur, CodeSolvaria = T.CodeSolvaria, Couleur = T.Couleur, Style = T.Style, NbrUnite = T.NbrUnite,
+        ContenatTotal = T.ContenantTotal, NumeroFournisseur = T.Fournisseur, Cout = T.CoutUnitaire, Prix = T.PrixDetail, IdUniteAchat = T.UniteAchat,
+        Collection = T.Collection, ControleQuantite = T.ControleQteVendue, Cup = T.Cup, BoiteParPalette = T.BoiteParPalette, HorsProgramme = T.HorsProgramme,
         ConceptF = T.ConceptF, Poids = T.Poids, UMPoids = T.UmPoids, Epaisseur = T.Epaisseur, NonTaxable = T.NonTaxable, EnMultipleDe = T.Multiplede, PDSF = T.PDSF
     }
 }

@@ -84,8 +84,8 @@ namespace RENSATIX.Solvaria_Regroupement
 
                 // A promotion requires both end dates to be set. Reading .Value on an empty
                 // nullable throws InvalidOperationException and stops the whole load.
-                chxDateFinCoutantPromotion.Date = (DateTime)inventaireEnCours.DateFinCoutantPromotion.Value.Date;
-                chxDateFinPromotion.Date = (DateTime)inventaireEnCours.DateFinPromotion.Value.Date;
+                chxDateFinCoutantPromotion.Date = inventaireEnCours.DateFinCoutantPromotion.Value.Date;
+                chxDateFinPromotion.Date = inventaireEnCours.DateFinPromotion.Value.Date;
                 ColPrixPromo.Caption = Langue.IsAnglais() ? "Promo price" : "Prix promo";
                 ColCout.Caption = Langue.IsAnglais() ? "Promo cost" : "Coût promo";
                 ColCoutOriginal.Caption = Langue.IsAnglais() ? "Original cost" : "Coût original";

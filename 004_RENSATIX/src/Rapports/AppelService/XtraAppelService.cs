@@ -183,7 +183,7 @@ namespace RENSATIX.Rapports.AppelService
       // The column header table is moved below the last filter line on every page header print, so
       // filter lines never overlap the column titles. Example: three filter lines push y past 90
       // by three PrintFiltre steps, plus one regular line height.
-      this.tblHeader.LocationF = new PointF(0.0f, (float) y);
+      this.tblHeader.LocationF = new PointF(0.0f, y);
     }
 
     protected override void Dispose(bool disposing)

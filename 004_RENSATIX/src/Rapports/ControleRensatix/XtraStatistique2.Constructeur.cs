@@ -322,7 +322,7 @@ namespace RENSATIX.Rapports.ControleRensatix
                 cellCRM.Value = numNomadeMarchand;
                 cellCRM.Text = numNomadeMarchand.ToString();
                 cellCRMProportion.Value = numNomadeMarchand / numNomadeMarchandTotal;
-                cellCRMProportion.Text = ((decimal)numNomadeMarchand / (decimal)numNomadeMarchandTotal).ToString("P2");
+                cellCRMProportion.Text = (numNomadeMarchand / numNomadeMarchandTotal).ToString("P2");
                 cellCRMFrais.Value = invoiceCRM;
                 cellCRMFrais.Text = invoiceCRM.ToString("C");
                 cellCRMFraisAnn.Value = invoiceCRM * 12;
@@ -337,7 +337,7 @@ namespace RENSATIX.Rapports.ControleRensatix
                 cellInventaireCamion.Value = numInvCamion;
                 cellInventaireCamion.Text = numInvCamion.ToString();
                 cellInventaireCamionProportion.Value = numInvCamion / numNomadeMarchand2;
-                cellInventaireCamionProportion.Text = ((decimal)numInvCamion / (decimal)numNomadeMarchand2).ToString("P2");
+                cellInventaireCamionProportion.Text = (numInvCamion / numNomadeMarchand2).ToString("P2");
                 cellInventaireCamionFrais.Value = invoiceInvCamion;
                 cellInventaireCamionFrais.Text = invoiceInvCamion.ToString("C");
                 cellInventaireCamionFraisAnn.Value = invoiceInvCamion * 12;
@@ -352,7 +352,7 @@ namespace RENSATIX.Rapports.ControleRensatix
                 cellPOS.Value = numPOS;
                 cellPOS.Text = numPOS.ToString();
                 cellPOSProportion.Value = nbClientPOS / totalClients;
-                cellPOSProportion.Text = ((decimal)nbClientPOS / (decimal)totalClients).ToString("P2");
+                cellPOSProportion.Text = (nbClientPOS / totalClients).ToString("P2");
                 cellPOSFrais.Value = invoicePOS;
                 cellPOSFrais.Text = invoicePOS.ToString("C");
                 cellPOSFraisAnn.Value = invoicePOS * 12;
@@ -365,7 +365,7 @@ namespace RENSATIX.Rapports.ControleRensatix
                 cellEasypost.Value = numEasypost;
                 cellEasypost.Text = numEasypost.ToString();
                 cellEasypostProportion.Value = nbEasypost / totalClients;
-                cellEasypostProportion.Text = ((decimal)nbEasypost / (decimal)totalClients).ToString("P2");
+                cellEasypostProportion.Text = (nbEasypost / totalClients).ToString("P2");
                 cellEasypostFrais.Value = invoiceEasypost;
                 cellEasypostFrais.Text = invoiceEasypost.ToString("C");
                 cellEasypostFraisAnn.Value = invoiceEasypost * 12;
@@ -401,7 +401,7 @@ namespace RENSATIX.Rapports.ControleRensatix
                 cellDistribueCatalogue.Value = numCatFourni;
                 cellDistribueCatalogue.Text = numCatFourni.ToString();
                 cellDistribueCatalogueProportion.Value = numCatFourni / numDistribue;
-                cellDistribueCatalogueProportion.Text = ((decimal)numCatFourni / (decimal)numDistribue).ToString("P2");
+                cellDistribueCatalogueProportion.Text = (numCatFourni / numDistribue).ToString("P2");
                 cellDistribueCatalogueFrais.Value = invoiceDistribueCat;
                 cellDistribueCatalogueFrais.Text = invoiceDistribueCat.ToString("C");
                 cellDistribueCatalogueFraisAnn.Value = invoiceDistribueCat * 12;
@@ -420,7 +420,7 @@ namespace RENSATIX.Rapports.ControleRensatix
                 cellPartageCatalogueInterCie.Value = numPartageCat + numPartageCatConsult;
                 cellPartageCatalogueInterCie.Text = (numPartageCat + numPartageCatConsult).ToString();
                 cellPartageCatalogueInterCieProportion.Value = (numPartageCat + numPartageCatConsult) / numPartageCatTotal;
-                cellPartageCatalogueInterCieProportion.Text = ((decimal)(numPartageCat + numPartageCatConsult) / (decimal)numPartageCatTotal).ToString("P2");
+                cellPartageCatalogueInterCieProportion.Text = ((decimal)(numPartageCat + numPartageCatConsult) / numPartageCatTotal).ToString("P2");
                 cellPartageCatalogueInterCieFrais.Value = fraisTotAccesCat;
                 cellPartageCatalogueInterCieFrais.Text = fraisTotAccesCat.ToString("C");
                 cellPartageCatalogueInterCieFraisAnn.Value = fraisTotAccesCat * 12;
@@ -469,7 +469,7 @@ namespace RENSATIX.Rapports.ControleRensatix
                 cellShopify.Value = nbShopifyStandard;
                 cellShopify.Text = nbShopifyStandard.ToString();
                 cellShopifyProportion.Value = nbShopifyStandard / nbTotalShopifyClient;
-                cellShopifyProportion.Text = ((decimal)nbShopifyStandard / (decimal)nbTotalShopifyClient).ToString("P2");
+                cellShopifyProportion.Text = (nbShopifyStandard / nbTotalShopifyClient).ToString("P2");
                 cellShopifyFrais.Value = invoiceShopifyStandard;
                 cellShopifyFrais.Text = invoiceShopifyStandard.ToString("C");
                 cellShopifyFraisAnn.Value = invoiceShopifyStandard * 12;
@@ -484,7 +484,7 @@ namespace RENSATIX.Rapports.ControleRensatix
                 cellShopifyMultiChannel.Value = nbShopifyMC;
                 cellShopifyMultiChannel.Text = nbShopifyMC.ToString();
                 cellShopifyMultiChannelProportion.Value = nbShopifyMC / nbTotalMC;
-                cellShopifyMultiChannelProportion.Text = ((decimal)nbShopifyMC / (decimal)nbTotalMC).ToString("P2");
+                cellShopifyMultiChannelProportion.Text = (nbShopifyMC / nbTotalMC).ToString("P2");
                 cellShopifyMultiChannelFrais.Value = invoiceShopifyMC;
                 cellShopifyMultiChannelFrais.Text = invoiceShopifyMC.ToString("C");
                 cellShopifyMultiChannelFraisAnn.Value = invoiceShopifyMC * 12;
@@ -497,7 +497,7 @@ namespace RENSATIX.Rapports.ControleRensatix
                 cellShopifyCentraliser.Value = nbShopifyCentraliserBF;
                 cellShopifyCentraliser.Text = nbShopifyCentraliserBF.ToString();
                 cellShopifyCentraliserProportion.Value = nbShopifyCentraliserBF / nbTotalCentraliserBF;
-                cellShopifyCentraliserProportion.Text = ((decimal)nbShopifyCentraliserBF / (decimal)nbTotalCentraliserBF).ToString("P2");
+                cellShopifyCentraliserProportion.Text = (nbShopifyCentraliserBF / nbTotalCentraliserBF).ToString("P2");
                 cellShopifyCentraliserFrais.Value = invoiceShopifyCentraliserBF;
                 cellShopifyCentraliserFrais.Text = invoiceShopifyCentraliserBF.ToString("C");
                 cellShopifyCentraliserFraisAnn.Value = invoiceShopifyCentraliserBF * 12;
@@ -561,7 +561,7 @@ namespace RENSATIX.Rapports.ControleRensatix
                 cellShopifyMarchand.Value = nbClientReg;
                 cellShopifyMarchand.Text = nbClientReg.ToString();
                 cellShopifyMarchandProportion.Value = nbClientReg / nbClientRegTot;
-                cellShopifyMarchandProportion.Text = ((decimal)nbClientReg / (decimal)nbClientRegTot).ToString("P2");
+                cellShopifyMarchandProportion.Text = (nbClientReg / nbClientRegTot).ToString("P2");
                 cellShopifyMarchandFrais.Value = invoiceShopifyMarchand;
                 cellShopifyMarchandFrais.Text = invoiceShopifyMarchand.ToString("C");
                 cellShopifyMarchandFraisAnn.Value = invoiceShopifyMarchand * 12;
@@ -580,7 +580,7 @@ namespace RENSATIX.Rapports.ControleRensatix
                 cellSynchroBanniere.Value = nbClientSynchroBanniereBC;
                 cellSynchroBanniere.Text = nbClientSynchroBanniereBC.ToString();
                 cellSynchroBanniereProportion.Value = nbClientSynchroBanniereBC / nbClientSynchroBanniere;
-                cellSynchroBanniereProportion.Text = ((decimal)nbClientSynchroBanniereBC / (decimal)nbClientSynchroBanniere).ToString("P2");
+                cellSynchroBanniereProportion.Text = (nbClientSynchroBanniereBC / nbClientSynchroBanniere).ToString("P2");
                 cellSynchroBanniereFrais.Value = invoiceSynchroBanniere;
                 cellSynchroBanniereFrais.Text = invoiceSynchroBanniere.ToString("C");
                 cellSynchroBanniereFraisAnn.Value = invoiceSynchroBanniere * 12;
