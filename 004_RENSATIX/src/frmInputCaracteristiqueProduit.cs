@@ -499,7 +499,7 @@ namespace RENSATIX
             txtOptionAn.ResetText();
 
             // Propose automatiquement la valeur de la caractéristique en lien avec Rensatix
-            if (actionPosee == Action.creer && (int)caracteristiqueFiltre.CaracteristiqueDeRensatix != 0)
+            if (actionPosee == Action.creer && caracteristiqueFiltre.CaracteristiqueDeRensatix != Entites.Parametre.CaracteristiqueFiltre.CaracteristiqueRensatix.na)
             {
                 switch (caracteristiqueFiltre.CaracteristiqueDeRensatix)
                 {

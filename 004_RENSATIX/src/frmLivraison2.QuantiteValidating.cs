@@ -36,7 +36,7 @@ namespace RENSATIX
                 // The grid row index is used directly as an index into lstDetails, so the grid
                 // rows and the list must stay in the same order. A row must be selected here.
                 VmLivraison varLivraison = this.lstDetails[this.dgvDetail.SelectedRows[0].Index];
-                if ((int)varLivraison.LivraisonVentile != 0) // ventile
+                if (varLivraison.LivraisonVentile != RENSATIX.VirtualMode.VmLivraison.Detaille.aucuneVentilation) // ventile
                 {
                     // Ventilated delivery: the cap is the ordered quantity less what other
                     // deliveries of the same work order have already taken.

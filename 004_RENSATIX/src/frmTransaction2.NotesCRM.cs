@@ -245,7 +245,7 @@ namespace RENSATIX
             Activite activiteSuivi = Singleton.GetInstance.GetDatabase.GetClient.GetActiviteParCtc(transactionEnCours.IdClient, transactionEnCours.IdTransaction, (int)Activite.Category.suivi, (int)RENSATIX.Comptabilite.Client.Activite.TypeActivite.transaction);
             List<Note> lstNote = new List<Note>();
             if (activiteSuivi != null)
-                lstNote = Singleton.GetInstance.GetDatabase.GetClient.GetLstNoteParIdActivite(activiteSuivi.IdActivite).FindAll(n => (int)n.NoteDuSysteme == 0 || (n.Statut == false));
+                lstNote = Singleton.GetInstance.GetDatabase.GetClient.GetLstNoteParIdActivite(activiteSuivi.IdActivite).FindAll(n => n.NoteDuSysteme == Comptabilite.Client.Note.NoteSysteme.usager || (n.Statut == false));
 
             // Slots 0, 1 or 3 alone turn the tab red. Slots 2 and 4 do so only through the pending
             // suivi notes checked below.
@@ -464,7 +464,7 @@ namespace RENSATIX
             List<Note> lstNote = new List<Note>();
             // Keeps the notes whose NoteDuSysteme is 0 or whose Statut is false.
             if (activiteSuivi != null)
-                lstNote = Singleton.GetInstance.GetDatabase2.GetClient.GetLstNoteParIdActivite(commande, activiteSuivi.IdActivite).FindAll(n => (int)n.NoteDuSysteme == 0 || (n.Statut == false));
+                lstNote = Singleton.GetInstance.GetDatabase2.GetClient.GetLstNoteParIdActivite(commande, activiteSuivi.IdActivite).FindAll(n => n.NoteDuSysteme == Comptabilite.Client.Note.NoteSysteme.usager || (n.Statut == false));
 
 
             // Slots 0, 1 or 3 alone turn the tab red. Slots 2 and 4 do so only through the pending

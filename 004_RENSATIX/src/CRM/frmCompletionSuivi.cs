@@ -125,7 +125,7 @@ namespace RENSATIX.CRM
 
             // Exception to the rule above: a status of 0 with an intended user still shows the
             // complete button, so the intended user can close it.
-            if ((int) noteEnCours.StatutNote == 0 && noteEnCours.IdUsagerDestination > 0)
+            if (noteEnCours.StatutNote == Comptabilite.Client.Activite.Status.nonSpecifie && noteEnCours.IdUsagerDestination > 0)
             {
                 qitmComplete.Visible = true;
             }
@@ -2300,7 +2300,7 @@ namespace RENSATIX.CRM
             // The intended user of an open follow-up (status 0) is offered to complete it on
             // closing. This runs even when the save above created a new note, in which case
             // noteEnCours is that new note.
-            if ((int) noteEnCours.StatutNote == 0 && noteEnCours.IdUsagerDestination > 0 && Auth.Usager.Id == noteEnCours.IdUsagerDestination)
+            if (noteEnCours.StatutNote == Comptabilite.Client.Activite.Status.nonSpecifie && noteEnCours.IdUsagerDestination > 0 && Auth.Usager.Id == noteEnCours.IdUsagerDestination)
             {
                 string Text = string.Empty;
                     if (Langue.IsAnglais())

@@ -761,7 +761,7 @@ namespace RENSATIX.Comptabilite
 
                                 // Vais chercher s'il y a des notes (suivis ou autres) à compléter
                                 // Par contre si on est un usager de l'équipe on touche pas au autre usager (on a pas l'accès aux autres usagers)
-                                if ((int)ActiviteEnCours.Categorie != 0 && ActiviteEnCours.Categorie != Activite.Category.note)
+                                if (ActiviteEnCours.Categorie != Activite.Category.nouveauLead && ActiviteEnCours.Categorie != Activite.Category.note)
                                 {
                                     if (ActiviteEnCours.TypeAct == Activite.TypeActivite.activiteGenerales)
                                     {

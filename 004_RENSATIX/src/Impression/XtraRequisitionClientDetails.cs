@@ -160,7 +160,7 @@ namespace RENSATIX.Impression
             // The carrier caption is cleared when there is no carrier name or when the return
             // method's underlying value is anything other than 0, so only that method shows a
             // "Transporteur"/"Carrier" caption.
-            if (String.IsNullOrWhiteSpace((String)pTransporteur.Value) || (Int32)requisition.ModeRetour != 0)
+            if (String.IsNullOrWhiteSpace((String)pTransporteur.Value) || requisition.ModeRetour != RequisitionFournisseur.ModeDeRetour.transport)
                 xrLabel7.Text = String.Empty;
 
             // For a return through the representative, the caption is set again and the client's
