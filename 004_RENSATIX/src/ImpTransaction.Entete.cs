@@ -30,20 +30,20 @@ namespace RENSATIX
             float yPos = 10f;
             Graphics g = ev.Graphics;
             Font fontBase = new Font("Segoe UI", 10f);
-            Font font2 = new Font("Segoe UI", 11f);
-            Font font3 = new Font("Segoe UI", 18f, FontStyle.Bold);
-            Font font4 = new Font("Segoe UI", 9f);
-            Font font5 = new Font("Segoe UI", 8f);
-            Font font6 = new Font("Segoe UI", 7f);
+            Font fontNormal11 = new Font("Segoe UI", 11f);
+            Font fontNumeroGras18 = new Font("Segoe UI", 18f, FontStyle.Bold);
+            Font fontNormal9 = new Font("Segoe UI", 9f);
+            Font fontNormal8 = new Font("Segoe UI", 8f);
+            Font fontNormal7 = new Font("Segoe UI", 7f);
             PrivateFontCollection pircsBarCode = new PrivateFontCollection();
             // The private collection is returned through the out parameter and kept in a local so
             // the family stays usable while fontBarCode draws; the barcode text further down is
             // only readable in this font.
             FontFamily ffBarCode = LoadFontFamily(AppDomain.CurrentDomain.BaseDirectory + "params\\FREE3OF9.TTF", out pircsBarCode);
             Font fontBarCode = new Font(ffBarCode, 36f);
-            SolidBrush solidBrush1 = new SolidBrush(Color.Black);
-            SolidBrush solidBrush2 = new SolidBrush(Color.LightGray);
-            SolidBrush solidBrush3 = new SolidBrush(Color.White);
+            SolidBrush brushNoir = new SolidBrush(Color.Black);
+            SolidBrush brushGrisClair = new SolidBrush(Color.LightGray);
+            SolidBrush brushBlanc = new SolidBrush(Color.White);
             Pen pen = new Pen(Color.Black);
             StringFormat StringFormat1 = new StringFormat();
             StringFormat1.Alignment = StringAlignment.Center;
@@ -123,37 +123,37 @@ namespace RENSATIX
                 g.DrawImage(image, 10, 10, 200, 100);
             // The text column starts at x 220, to the right of the logo box. Each line advances
             // yPos by the font height, with 2 extra points under the name only.
-            g.DrawString(nom.ToUpper(), font2, (Brush)solidBrush1, (RectangleF)new Rectangle(220, (int)yPos, 440, font2.Height));
-            yPos += font2.GetHeight() + 2f;
-            g.DrawString(adresse, font2, (Brush)solidBrush1, (RectangleF)new Rectangle(220, (int)yPos, 440, font2.Height));
-            yPos += font2.GetHeight();
-            g.DrawString(ligneVille, font2, (Brush)solidBrush1, (RectangleF)new Rectangle(220, (int)yPos, 440, font2.Height));
-            yPos += font2.GetHeight();
+            g.DrawString(nom.ToUpper(), fontNormal11, (Brush)brushNoir, (RectangleF)new Rectangle(220, (int)yPos, 440, fontNormal11.Height));
+            yPos += fontNormal11.GetHeight() + 2f;
+            g.DrawString(adresse, fontNormal11, (Brush)brushNoir, (RectangleF)new Rectangle(220, (int)yPos, 440, fontNormal11.Height));
+            yPos += fontNormal11.GetHeight();
+            g.DrawString(ligneVille, fontNormal11, (Brush)brushNoir, (RectangleF)new Rectangle(220, (int)yPos, 440, fontNormal11.Height));
+            yPos += fontNormal11.GetHeight();
             // The phone line is narrower (300) than the other lines (440) because of the label
             // before it.
-            g.DrawString("Téléphone/Phone : " + telephone, font2, (Brush)solidBrush1, (RectangleF)new Rectangle(220, (int)yPos, 300, font2.Height));
-            yPos += font2.GetHeight();
-            g.DrawString(siteWeb, font2, (Brush)solidBrush1, (RectangleF)new Rectangle(220, (int)yPos, 440, font2.Height));
-            yPos += font2.GetHeight();
+            g.DrawString("Téléphone/Phone : " + telephone, fontNormal11, (Brush)brushNoir, (RectangleF)new Rectangle(220, (int)yPos, 300, fontNormal11.Height));
+            yPos += fontNormal11.GetHeight();
+            g.DrawString(siteWeb, fontNormal11, (Brush)brushNoir, (RectangleF)new Rectangle(220, (int)yPos, 440, fontNormal11.Height));
+            yPos += fontNormal11.GetHeight();
             // The Ceuillette flag switches the document kind before any title is measured, so
             // everything below prints as a picking list.
             if (Ceuillette)
                 this.appelePar = ImpTransaction.AppelePar.Ceuillette;
             // demiLargeurTitre and demiLargeurTitreAn are half-widths of the French and English titles, used by some cases
             // to centre a title around a fixed x.
-            int demiLargeurTitre = largeurTexte(this.appeleParToString().ToUpper(), font2, ev.Graphics) / 2;
-            int demiLargeurTitreAn = largeurTexte(this.appeleParToStringAn().ToUpper(), font2, ev.Graphics) / 2;
-            string s = "";
+            int demiLargeurTitre = largeurTexte(this.appeleParToString().ToUpper(), fontNormal11, ev.Graphics) / 2;
+            int demiLargeurTitreAn = largeurTexte(this.appeleParToStringAn().ToUpper(), fontNormal11, ev.Graphics) / 2;
+            string numeroSansZeros = "";
             // Deposit slips have no number and no barcode.
             if (this.appelePar != ImpTransaction.AppelePar.balanceCaisseBordereau)
             {
                 // NoFacture wins, with numero used only when NoFacture is empty. Leading zeros are
                 // stripped, so "000123" encodes as "123", and an all-zero number becomes empty.
-                s = NoFacture;
-                if (s == "")
-                    s = numero;
-                s = s.TrimStart('0');
-                int demiLargeurNumero = largeurTexte(s.ToUpper(), font2, ev.Graphics) / 2;
+                numeroSansZeros = NoFacture;
+                if (numeroSansZeros == "")
+                    numeroSansZeros = numero;
+                numeroSansZeros = numeroSansZeros.TrimStart('0');
+                int demiLargeurNumero = largeurTexte(numeroSansZeros.ToUpper(), fontNormal11, ev.Graphics) / 2;
                 // Adjustment documents get no barcode. Deliveries get a wider barcode box, further
                 // left, than all other kinds.
                 if ((this.appelePar == ImpTransaction.AppelePar.ajustementFacture || this.appelePar == ImpTransaction.AppelePar.periodeAjustFacture) || this.appelePar == ImpTransaction.AppelePar.livraison)
@@ -161,138 +161,138 @@ namespace RENSATIX
                     // The asterisks are the start and stop characters the 3 of 9 barcode font
                     // needs for the code to scan.
                     if (this.appelePar == ImpTransaction.AppelePar.livraison)
-                        g.DrawString("*" + s + "*", fontBarCode, (Brush)solidBrush1, (RectangleF)new Rectangle(425, 0, 500, fontBarCode.Height), StringFormat1);
+                        g.DrawString("*" + numeroSansZeros + "*", fontBarCode, (Brush)brushNoir, (RectangleF)new Rectangle(425, 0, 500, fontBarCode.Height), StringFormat1);
                 }
                 else
-                    g.DrawString("*" + s + "*", fontBarCode, (Brush)solidBrush1, (RectangleF)new Rectangle(565, 0, 235, fontBarCode.Height), StringFormat1);
+                    g.DrawString("*" + numeroSansZeros + "*", fontBarCode, (Brush)brushNoir, (RectangleF)new Rectangle(565, 0, 235, fontBarCode.Height), StringFormat1);
             }
             switch (this.appelePar)
             {
                 case ImpTransaction.AppelePar.bonDeCommande:
-                    // Titles are centred in a 200 wide box at x 615, stacked one font2 line apart,
+                    // Titles are centred in a 200 wide box at x 615, stacked one fontNormal11 line apart,
                     // followed by the large number.
-                    g.DrawString(this.appeleParToString().ToUpper(), fontBase, solidBrush1, new Rectangle(615, 40, 200, font2.Height), StringFormat1);
-                    g.DrawString(this.appeleParToStringAn().ToUpper(), fontBase, solidBrush1, new Rectangle(615, 40 + font2.Height, 200, font2.Height), StringFormat1);
-                    g.DrawString(numero, font3, solidBrush1, new Rectangle(615, 40 + font2.Height * 2, 200, font3.Height), StringFormat1);
+                    g.DrawString(this.appeleParToString().ToUpper(), fontBase, brushNoir, new Rectangle(615, 40, 200, fontNormal11.Height), StringFormat1);
+                    g.DrawString(this.appeleParToStringAn().ToUpper(), fontBase, brushNoir, new Rectangle(615, 40 + fontNormal11.Height, 200, fontNormal11.Height), StringFormat1);
+                    g.DrawString(numero, fontNumeroGras18, brushNoir, new Rectangle(615, 40 + fontNormal11.Height * 2, 200, fontNumeroGras18.Height), StringFormat1);
                     if (!Langue.IsAnglais())
                     {
                         // commande is dereferenced without a check, so a purchase order print
                         // requires it to be set.
-                        g.DrawString("COMMANDE : " + commande.Date.ToLongDateString(), font5, solidBrush1, new Rectangle(620, 110, 200, font5.Height));
-                        g.DrawString("PAGE : " + page.ToString(), font5, solidBrush1, new Rectangle(620, 110 + font5.Height, 200, font5.Height));
+                        g.DrawString("COMMANDE : " + commande.Date.ToLongDateString(), fontNormal8, brushNoir, new Rectangle(620, 110, 200, fontNormal8.Height));
+                        g.DrawString("PAGE : " + page.ToString(), fontNormal8, brushNoir, new Rectangle(620, 110 + fontNormal8.Height, 200, fontNormal8.Height));
                         // A reference of "0" means none and is not printed.
                         if (reference != "0")
-                            g.DrawString("RÉF. : " + reference, font5, solidBrush1, new Rectangle(620, 110 + font5.Height * 2, 200, font5.Height));
+                            g.DrawString("RÉF. : " + reference, fontNormal8, brushNoir, new Rectangle(620, 110 + fontNormal8.Height * 2, 200, fontNormal8.Height));
                     }
                     else
                     {
-                        g.DrawString("ORDER : " + commande.Date.ToLongDateString(), font5, solidBrush1, new Rectangle(620, 110, 200, font5.Height));
-                        g.DrawString("PAGE : " + page.ToString(), font5, solidBrush1, new Rectangle(620, 110 + font5.Height, 200, font5.Height));
+                        g.DrawString("ORDER : " + commande.Date.ToLongDateString(), fontNormal8, brushNoir, new Rectangle(620, 110, 200, fontNormal8.Height));
+                        g.DrawString("PAGE : " + page.ToString(), fontNormal8, brushNoir, new Rectangle(620, 110 + fontNormal8.Height, 200, fontNormal8.Height));
                         if (reference != "0")
-                            g.DrawString("REF. : " + reference, font5, solidBrush1, new Rectangle(620, 110 + font5.Height * 2, 200, font5.Height));
+                            g.DrawString("REF. : " + reference, fontNormal8, brushNoir, new Rectangle(620, 110 + fontNormal8.Height * 2, 200, fontNormal8.Height));
                     }
                     g.DrawLine(pen, 21, 265, 799, 265);
                     break;
                 case ImpTransaction.AppelePar.ajustementFacture:
                 case ImpTransaction.AppelePar.periodeAjustFacture:
-                    g.DrawString(this.appeleParToString().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(650, 40, 205, font2.Height));
-                    g.DrawString(this.appeleParToStringAn().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(650, 40 + font2.Height, 200, font2.Height));
-                    g.DrawString("PAGE : " + page.ToString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(650, 100 + font2.Height, 200, font5.Height));
+                    g.DrawString(this.appeleParToString().ToUpper(), fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(650, 40, 205, fontNormal11.Height));
+                    g.DrawString(this.appeleParToStringAn().ToUpper(), fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(650, 40 + fontNormal11.Height, 200, fontNormal11.Height));
+                    g.DrawString("PAGE : " + page.ToString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(650, 100 + fontNormal11.Height, 200, fontNormal8.Height));
                     g.DrawLine(pen, 21, 265, 799, 265);
                     // The supplier is looked up by noFournisseur and its Nom and Adresse are read
                     // directly, so an unknown supplier throws.
                     Fournisseur fournisseurParNumero = Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParNumero(noFournisseur, null, null, 0, null, null);
                     invalidNumber = false;
-                    g.DrawString("FOURNISSEUR/SUPPLIER :", font2, (Brush)solidBrush1, (RectangleF)new Rectangle(30, 155, 240, font2.Height));
-                    g.DrawString(fournisseurParNumero.Nom.ToUpper(), font2, (Brush)solidBrush1, (RectangleF)new Rectangle(50, 160 + font2.Height, 400, font2.Height));
-                    g.DrawString(fournisseurParNumero.Adresse, font2, (Brush)solidBrush1, (RectangleF)new Rectangle(50, 160 + font2.Height * 2, 180, font2.Height * 2));
+                    g.DrawString("FOURNISSEUR/SUPPLIER :", fontNormal11, (Brush)brushNoir, (RectangleF)new Rectangle(30, 155, 240, fontNormal11.Height));
+                    g.DrawString(fournisseurParNumero.Nom.ToUpper(), fontNormal11, (Brush)brushNoir, (RectangleF)new Rectangle(50, 160 + fontNormal11.Height, 400, fontNormal11.Height));
+                    g.DrawString(fournisseurParNumero.Adresse, fontNormal11, (Brush)brushNoir, (RectangleF)new Rectangle(50, 160 + fontNormal11.Height * 2, 180, fontNormal11.Height * 2));
                     invalidNumber = false;
                     // On adjustments our own branch or division is the buyer, so the sender
                     // identity computed above is reused as the sold-to block.
-                    g.DrawString("VENDU À/SOLD TO :", font2, (Brush)solidBrush1, (RectangleF)new Rectangle(420, 155, 240, font2.Height));
-                    g.DrawString(nom.ToUpper(), font2, (Brush)solidBrush1, (RectangleF)new Rectangle(440, 160 + font2.Height, 400, font2.Height));
-                    g.DrawString(adresse, font2, (Brush)solidBrush1, (RectangleF)new Rectangle(440, 160 + font2.Height * 2, 200, font2.Height * 2));
+                    g.DrawString("VENDU À/SOLD TO :", fontNormal11, (Brush)brushNoir, (RectangleF)new Rectangle(420, 155, 240, fontNormal11.Height));
+                    g.DrawString(nom.ToUpper(), fontNormal11, (Brush)brushNoir, (RectangleF)new Rectangle(440, 160 + fontNormal11.Height, 400, fontNormal11.Height));
+                    g.DrawString(adresse, fontNormal11, (Brush)brushNoir, (RectangleF)new Rectangle(440, 160 + fontNormal11.Height * 2, 200, fontNormal11.Height * 2));
                     // formatTelephone takes invalidNumber by ref. The flag is reset right before
                     // this call, but its result is not used afterwards.
-                    g.DrawString("Téléphone/Phone : " + Methodes.formatTelephone(telephone, ref invalidNumber), font2, (Brush)solidBrush1, (RectangleF)new Rectangle(440, 160 + font2.Height * 4, 240, font2.Height));
+                    g.DrawString("Téléphone/Phone : " + Methodes.formatTelephone(telephone, ref invalidNumber), fontNormal11, (Brush)brushNoir, (RectangleF)new Rectangle(440, 160 + fontNormal11.Height * 4, 240, fontNormal11.Height));
                     break;
                 case ImpTransaction.AppelePar.reception:
                     // Here the titles are positioned around x 720 by subtracting the half-width
                     // from the left edge instead of using centred formatting.
-                    g.DrawString(this.appeleParToString().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(720 - demiLargeurTitre, 40, 205, font2.Height));
-                    g.DrawString(this.appeleParToStringAn().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(720 - demiLargeurTitreAn, 40 + font2.Height, 205, font2.Height));
-                    g.DrawString(numero, font3, (Brush)solidBrush1, (RectangleF)new Rectangle(620, 40 + font2.Height * 2, 200, font3.Height));
+                    g.DrawString(this.appeleParToString().ToUpper(), fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(720 - demiLargeurTitre, 40, 205, fontNormal11.Height));
+                    g.DrawString(this.appeleParToStringAn().ToUpper(), fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(720 - demiLargeurTitreAn, 40 + fontNormal11.Height, 205, fontNormal11.Height));
+                    g.DrawString(numero, fontNumeroGras18, (Brush)brushNoir, (RectangleF)new Rectangle(620, 40 + fontNormal11.Height * 2, 200, fontNumeroGras18.Height));
                     if (!Langue.IsAnglais())
                     {
-                        g.DrawString("IMPRIMÉ LE : " + DateTime.Now.ToLongDateString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(650, 100, 200, font5.Height));
-                        g.DrawString("PAGE : " + page.ToString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(650, 100 + font2.Height, 200, font5.Height));
-                        g.DrawString("RÉF. : " + reference, font5, (Brush)solidBrush1, (RectangleF)new Rectangle(650, 100 + font2.Height * 2, 200, font5.Height));
+                        g.DrawString("IMPRIMÉ LE : " + DateTime.Now.ToLongDateString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(650, 100, 200, fontNormal8.Height));
+                        g.DrawString("PAGE : " + page.ToString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(650, 100 + fontNormal11.Height, 200, fontNormal8.Height));
+                        g.DrawString("RÉF. : " + reference, fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(650, 100 + fontNormal11.Height * 2, 200, fontNormal8.Height));
                     }
                     else
                     {
-                        g.DrawString("PRINTED ON : " + DateTime.Now.ToLongDateString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(650, 100, 200, font5.Height));
-                        g.DrawString("PAGE : " + page.ToString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(650, 100 + font2.Height, 200, font5.Height));
-                        g.DrawString("REF. : " + reference, font5, (Brush)solidBrush1, (RectangleF)new Rectangle(650, 100 + font2.Height * 2, 200, font5.Height));
+                        g.DrawString("PRINTED ON : " + DateTime.Now.ToLongDateString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(650, 100, 200, fontNormal8.Height));
+                        g.DrawString("PAGE : " + page.ToString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(650, 100 + fontNormal11.Height, 200, fontNormal8.Height));
+                        g.DrawString("REF. : " + reference, fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(650, 100 + fontNormal11.Height * 2, 200, fontNormal8.Height));
                     }
                     g.DrawLine(pen, 21, 265, 799, 265);
                     break;
                 case ImpTransaction.AppelePar.receptionTransfert:
                     // The French title's half-width demiLargeurTitre is reused to place the fixed
                     // "RÉCEPTION/RECEPTION" line and the combined title.
-                    g.DrawString("RÉCEPTION/RECEPTION", fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(680 - demiLargeurTitre, 40, 205, font2.Height));
-                    g.DrawString(this.appeleParToString().ToUpper() + "/" + this.appeleParToStringAn().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(680 - demiLargeurTitre, 40 + font2.Height, 205, font2.Height));
-                    g.DrawString(numero, font3, (Brush)solidBrush1, (RectangleF)new Rectangle(620, 40 + font2.Height * 2, 200, font3.Height));
+                    g.DrawString("RÉCEPTION/RECEPTION", fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(680 - demiLargeurTitre, 40, 205, fontNormal11.Height));
+                    g.DrawString(this.appeleParToString().ToUpper() + "/" + this.appeleParToStringAn().ToUpper(), fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(680 - demiLargeurTitre, 40 + fontNormal11.Height, 205, fontNormal11.Height));
+                    g.DrawString(numero, fontNumeroGras18, (Brush)brushNoir, (RectangleF)new Rectangle(620, 40 + fontNormal11.Height * 2, 200, fontNumeroGras18.Height));
                     if (!Langue.IsAnglais())
                     {
-                        g.DrawString("IMPRIMÉ LE : " + DateTime.Now.ToLongDateString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(650, 100, 200, font5.Height));
-                        g.DrawString("PAGE : " + page.ToString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(650, 100 + font2.Height, 200, font5.Height));
-                        g.DrawString("RÉF. : " + reference, font5, (Brush)solidBrush1, (RectangleF)new Rectangle(650, 100 + font2.Height * 2, 200, font5.Height));
+                        g.DrawString("IMPRIMÉ LE : " + DateTime.Now.ToLongDateString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(650, 100, 200, fontNormal8.Height));
+                        g.DrawString("PAGE : " + page.ToString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(650, 100 + fontNormal11.Height, 200, fontNormal8.Height));
+                        g.DrawString("RÉF. : " + reference, fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(650, 100 + fontNormal11.Height * 2, 200, fontNormal8.Height));
                     }
                     else
                     {
-                        g.DrawString("PRINTED ON : " + DateTime.Now.ToLongDateString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(650, 100, 200, font5.Height));
-                        g.DrawString("PAGE : " + page.ToString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(650, 100 + font2.Height, 200, font5.Height));
-                        g.DrawString("REF. : " + reference, font5, (Brush)solidBrush1, (RectangleF)new Rectangle(650, 100 + font2.Height * 2, 200, font5.Height));
+                        g.DrawString("PRINTED ON : " + DateTime.Now.ToLongDateString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(650, 100, 200, fontNormal8.Height));
+                        g.DrawString("PAGE : " + page.ToString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(650, 100 + fontNormal11.Height, 200, fontNormal8.Height));
+                        g.DrawString("REF. : " + reference, fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(650, 100 + fontNormal11.Height * 2, 200, fontNormal8.Height));
                     }
                     g.DrawLine(pen, 21, 265, 799, 265);
                     break;
                 case ImpTransaction.AppelePar.bonDeTransfert:
-                    g.DrawString(this.appeleParToString().ToUpper() + "/" + this.appeleParToStringAn().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(690 - demiLargeurTitre, 40, 205, font2.Height));
-                    g.DrawString(numero, font3, (Brush)solidBrush1, (RectangleF)new Rectangle(670, 60, 200, font3.Height));
+                    g.DrawString(this.appeleParToString().ToUpper() + "/" + this.appeleParToStringAn().ToUpper(), fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(690 - demiLargeurTitre, 40, 205, fontNormal11.Height));
+                    g.DrawString(numero, fontNumeroGras18, (Brush)brushNoir, (RectangleF)new Rectangle(670, 60, 200, fontNumeroGras18.Height));
                     if (!Langue.IsAnglais())
                     {
-                        g.DrawString("IMPRIMÉ LE : " + DateTime.Now.ToLongDateString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(650, 100, 200, font5.Height));
-                        g.DrawString("PAGE : " + page.ToString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(650, 100 + font2.Height, 200, font5.Height));
+                        g.DrawString("IMPRIMÉ LE : " + DateTime.Now.ToLongDateString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(650, 100, 200, fontNormal8.Height));
+                        g.DrawString("PAGE : " + page.ToString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(650, 100 + fontNormal11.Height, 200, fontNormal8.Height));
                     }
                     else
                     {
-                        g.DrawString("PRINTED ON : " + DateTime.Now.ToLongDateString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(650, 100, 200, font5.Height));
-                        g.DrawString("PAGE : " + page.ToString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(650, 100 + font2.Height, 200, font5.Height));
+                        g.DrawString("PRINTED ON : " + DateTime.Now.ToLongDateString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(650, 100, 200, fontNormal8.Height));
+                        g.DrawString("PAGE : " + page.ToString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(650, 100 + fontNormal11.Height, 200, fontNormal8.Height));
                     }
                     g.DrawLine(pen, 21, 265, 799, 265);
                     break;
                 case ImpTransaction.AppelePar.livraison:
-                    g.DrawString(this.appeleParToString().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40, 200, font2.Height), StringFormat1);
-                    g.DrawString(this.appeleParToStringAn().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40 + font2.Height, 200, font2.Height), StringFormat1);
-                    g.DrawString(numero, font3, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40 + font2.Height * 2, 200, font3.Height), StringFormat1);
+                    g.DrawString(this.appeleParToString().ToUpper(), fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40, 200, fontNormal11.Height), StringFormat1);
+                    g.DrawString(this.appeleParToStringAn().ToUpper(), fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40 + fontNormal11.Height, 200, fontNormal11.Height), StringFormat1);
+                    g.DrawString(numero, fontNumeroGras18, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40 + fontNormal11.Height * 2, 200, fontNumeroGras18.Height), StringFormat1);
                     if (!Langue.IsAnglais())
                     {
                         // Delivery prints the date and page in the smallest font under the sender
                         // block on the left, not in the right column.
-                        g.DrawString("Imprimé le : " + DateTime.Now.ToLongDateString(), font6, (Brush)solidBrush1, (RectangleF)new Rectangle(20, 120, 200, font6.Height));
-                        g.DrawString("Page : " + page.ToString(), font6, (Brush)solidBrush1, (RectangleF)new Rectangle(200, 120, 200, font6.Height));
+                        g.DrawString("Imprimé le : " + DateTime.Now.ToLongDateString(), fontNormal7, (Brush)brushNoir, (RectangleF)new Rectangle(20, 120, 200, fontNormal7.Height));
+                        g.DrawString("Page : " + page.ToString(), fontNormal7, (Brush)brushNoir, (RectangleF)new Rectangle(200, 120, 200, fontNormal7.Height));
                     }
                     else
                     {
-                        g.DrawString("Printed on : " + DateTime.Now.ToLongDateString(), font6, (Brush)solidBrush1, (RectangleF)new Rectangle(20, 120, 200, font6.Height));
-                        g.DrawString("Page : " + page.ToString(), font6, (Brush)solidBrush1, (RectangleF)new Rectangle(200, 120, 200, font6.Height));
+                        g.DrawString("Printed on : " + DateTime.Now.ToLongDateString(), fontNormal7, (Brush)brushNoir, (RectangleF)new Rectangle(20, 120, 200, fontNormal7.Height));
+                        g.DrawString("Page : " + page.ToString(), fontNormal7, (Brush)brushNoir, (RectangleF)new Rectangle(200, 120, 200, fontNormal7.Height));
                     }
                     g.DrawLine(pen, 21, 265, 799, 265);
                     break;
                 case ImpTransaction.AppelePar.commandePoseur:
-                    g.DrawString(this.appeleParToString().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40, 200, font2.Height), StringFormat1);
-                    g.DrawString(this.appeleParToStringAn().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40 + font2.Height, 200, font2.Height), StringFormat1);
-                    g.DrawString(numero, font3, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40 + font2.Height * 2, 200, font3.Height), StringFormat1);
+                    g.DrawString(this.appeleParToString().ToUpper(), fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40, 200, fontNormal11.Height), StringFormat1);
+                    g.DrawString(this.appeleParToStringAn().ToUpper(), fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40 + fontNormal11.Height, 200, fontNormal11.Height), StringFormat1);
+                    g.DrawString(numero, fontNumeroGras18, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40 + fontNormal11.Height * 2, 200, fontNumeroGras18.Height), StringFormat1);
                     int decalageDate = 0;
                     // A notice of change is shown when any detail line has a previous quantity or
                     // cost that differs from the current one. Lines with no previous value never
@@ -312,32 +312,32 @@ namespace RENSATIX
                         // inverted. decalageDate pushes the date line down by one line when the box is
                         // drawn.
                         SizeF sizeF = !Langue.IsAnglais() ? g.MeasureString("*** AVIS DE CHANGEMENT ***", fontBase) : g.MeasureString("*** NOTICE OF CHANGE ***", fontBase);
-                        g.FillRectangle((Brush)solidBrush1, new RectangleF(620f, 110f, sizeF.Width, fontBase.Height));
+                        g.FillRectangle((Brush)brushNoir, new RectangleF(620f, 110f, sizeF.Width, fontBase.Height));
                         if (Langue.IsAnglais())
-                            g.DrawString("*** NOTICE OF CHANGE ***", fontBase, (Brush)solidBrush3, (RectangleF)new Rectangle(620, 110, 200, fontBase.Height));
+                            g.DrawString("*** NOTICE OF CHANGE ***", fontBase, (Brush)brushBlanc, (RectangleF)new Rectangle(620, 110, 200, fontBase.Height));
                         else
-                            g.DrawString("*** AVIS DE CHANGEMENT ***", fontBase, (Brush)solidBrush3, (RectangleF)new Rectangle(620, 110, 200, fontBase.Height));
+                            g.DrawString("*** AVIS DE CHANGEMENT ***", fontBase, (Brush)brushBlanc, (RectangleF)new Rectangle(620, 110, 200, fontBase.Height));
                         decalageDate = fontBase.Height;
                     }
                     if (!Langue.IsAnglais())
-                        g.DrawString("Remis le : " + DateTime.Now.ToLongDateString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(620, 110 + decalageDate, 200, font5.Height));
+                        g.DrawString("Remis le : " + DateTime.Now.ToLongDateString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(620, 110 + decalageDate, 200, fontNormal8.Height));
                     else
-                        g.DrawString("Delivered on : " + DateTime.Now.ToLongDateString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(620, 110 + decalageDate, 200, font5.Height));
+                        g.DrawString("Delivered on : " + DateTime.Now.ToLongDateString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(620, 110 + decalageDate, 200, fontNormal8.Height));
                     g.DrawLine(pen, 21, 265, 799, 265);
                     break;
                 case ImpTransaction.AppelePar.mesure:
-                    g.DrawString(this.appeleParToString().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40, 200, font2.Height), StringFormat1);
-                    g.DrawString(this.appeleParToStringAn().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40 + font2.Height, 200, font2.Height), StringFormat1);
-                    g.DrawString(numero, font3, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40 + font2.Height * 2, 200, font3.Height), StringFormat1);
+                    g.DrawString(this.appeleParToString().ToUpper(), fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40, 200, fontNormal11.Height), StringFormat1);
+                    g.DrawString(this.appeleParToStringAn().ToUpper(), fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40 + fontNormal11.Height, 200, fontNormal11.Height), StringFormat1);
+                    g.DrawString(numero, fontNumeroGras18, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40 + fontNormal11.Height * 2, 200, fontNumeroGras18.Height), StringFormat1);
                     if (!Langue.IsAnglais())
                     {
-                        g.DrawString("IMPRIMÉ LE : " + DateTime.Now.ToLongDateString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(620, 110, 200, font5.Height));
-                        g.DrawString("PAGE : " + page.ToString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(620, 110 + font5.Height, 200, font5.Height));
+                        g.DrawString("IMPRIMÉ LE : " + DateTime.Now.ToLongDateString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(620, 110, 200, fontNormal8.Height));
+                        g.DrawString("PAGE : " + page.ToString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(620, 110 + fontNormal8.Height, 200, fontNormal8.Height));
                     }
                     else
                     {
-                        g.DrawString("PRINTED ON : " + DateTime.Now.ToLongDateString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(620, 110, 200, font5.Height));
-                        g.DrawString("PAGE : " + page.ToString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(620, 110 + font5.Height, 200, font5.Height));
+                        g.DrawString("PRINTED ON : " + DateTime.Now.ToLongDateString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(620, 110, 200, fontNormal8.Height));
+                        g.DrawString("PAGE : " + page.ToString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(620, 110 + fontNormal8.Height, 200, fontNormal8.Height));
                     }
                     g.DrawLine(pen, 21, 265, 799, 265);
                     break;
@@ -347,8 +347,8 @@ namespace RENSATIX
                     // title. For example, -100 + -5 + -9.98 = -114.98 prints "CRÉDIT/CREDIT".
                     if (this.TransactionClient.TypeTransaction == Transaction.TypeDeTransaction.annule)
                     {
-                        g.DrawString("B.V. ANNULÉE", fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40, 200, font2.Height), StringFormat1);
-                        g.DrawString("P.A. CANCELLED", fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40 + font2.Height, 200, font2.Height), StringFormat1);
+                        g.DrawString("B.V. ANNULÉE", fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40, 200, fontNormal11.Height), StringFormat1);
+                        g.DrawString("P.A. CANCELLED", fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40 + fontNormal11.Height, 200, fontNormal11.Height), StringFormat1);
                     }
                     else
                     {
@@ -356,21 +356,21 @@ namespace RENSATIX
                         GetDatabase.StructTotaux totaux = Singleton.GetInstance.GetDatabase.GetFacturation.GetTotaux(this.TransactionClient.IdTransaction, null, null);
                         if (totaux.soustotal + totaux.taxe1 + totaux.taxe2 < Decimal.Zero)
                         {
-                            g.DrawString("CRÉDIT/CREDIT", fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40, 200, font2.Height), StringFormat1);
+                            g.DrawString("CRÉDIT/CREDIT", fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40, 200, fontNormal11.Height), StringFormat1);
                             if (Langue.IsAnglais())
-                                g.DrawString("Credit date " + this.dateFacture.ToLongDateString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(620, 110 - font2.Height, 200, font5.Height));
+                                g.DrawString("Credit date " + this.dateFacture.ToLongDateString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(620, 110 - fontNormal11.Height, 200, fontNormal8.Height));
                             else
-                                g.DrawString("Date de crédit " + this.dateFacture.ToLongDateString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(620, 110 - font2.Height, 200, font5.Height));
+                                g.DrawString("Date de crédit " + this.dateFacture.ToLongDateString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(620, 110 - fontNormal11.Height, 200, fontNormal8.Height));
                         }
                         else
                         {
-                            g.DrawString(this.appeleParToString().ToUpper() + "/" + this.appeleParToStringAn().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40, 200, font2.Height), StringFormat1);
-                            g.DrawString(Langue.GetChaine("DateFacture") + " " + this.dateFacture.ToLongDateString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(620, 110 - font2.Height, 200, font5.Height));
+                            g.DrawString(this.appeleParToString().ToUpper() + "/" + this.appeleParToStringAn().ToUpper(), fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40, 200, fontNormal11.Height), StringFormat1);
+                            g.DrawString(Langue.GetChaine("DateFacture") + " " + this.dateFacture.ToLongDateString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(620, 110 - fontNormal11.Height, 200, fontNormal8.Height));
                         }
                     }
                     // The invoice number sits one line higher than on other kinds because the
                     // invoice title uses a single line.
-                    g.DrawString(NoFacture.ToUpper(), font3, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40 + font2.Height, 200, font3.Height), StringFormat1);
+                    g.DrawString(NoFacture.ToUpper(), fontNumeroGras18, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40 + fontNormal11.Height, 200, fontNumeroGras18.Height), StringFormat1);
                     // Invoices, sales slips, quotations and picking lists put the separator at 256
                     // instead of 265.
                     g.DrawLine(pen, 21, 256, 799, 256);
@@ -378,50 +378,50 @@ namespace RENSATIX
                 case ImpTransaction.AppelePar.bonDeVente:
                     if (this.TransactionClient.TypeTransaction == Transaction.TypeDeTransaction.annule)
                     {
-                        g.DrawString("B.V. ANNULÉE", fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40, 200, font2.Height), StringFormat1);
-                        g.DrawString("P.A. CANCELLED", fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40 + font2.Height, 200, font2.Height), StringFormat1);
+                        g.DrawString("B.V. ANNULÉE", fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40, 200, fontNormal11.Height), StringFormat1);
+                        g.DrawString("P.A. CANCELLED", fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40 + fontNormal11.Height, 200, fontNormal11.Height), StringFormat1);
                     }
                     else if (this.TransactionClient.TypeTransaction == Transaction.TypeDeTransaction.facture)
                     {
-                        g.DrawString("Dossier global".ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40, 200, font2.Height), StringFormat1);
-                        g.DrawString("Overall transaction".ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40 + font2.Height, 200, font2.Height), StringFormat1);
+                        g.DrawString("Dossier global".ToUpper(), fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40, 200, fontNormal11.Height), StringFormat1);
+                        g.DrawString("Overall transaction".ToUpper(), fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40 + fontNormal11.Height, 200, fontNormal11.Height), StringFormat1);
                     }
                     else
                     {
-                        g.DrawString(this.appeleParToString().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40, 200, font2.Height), StringFormat1);
-                        g.DrawString(this.appeleParToStringAn().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40 + font2.Height, 200, font2.Height), StringFormat1);
+                        g.DrawString(this.appeleParToString().ToUpper(), fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40, 200, fontNormal11.Height), StringFormat1);
+                        g.DrawString(this.appeleParToStringAn().ToUpper(), fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40 + fontNormal11.Height, 200, fontNormal11.Height), StringFormat1);
                     }
-                    Font font7 = font2;
+                    Font fontNumeroAffiche = fontNormal11;
                     // When NoFacture holds the localized "LignesNF" text, the number is drawn in
-                    // the regular font instead of the large bold one. s holds the trimmed
+                    // the regular font instead of the large bold one. numeroSansZeros holds the trimmed
                     // NoFacture or numero from above.
                     if (NoFacture != Langue.GetChaine("LignesNF"))
-                        font7 = font3;
-                    g.DrawString(s.ToUpper(), font7, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40 + font2.Height * 2, 200, font7.Height), StringFormat1);
-                    g.DrawString(Langue.GetChaine("DateTransaction") + " " + this.dateFacture.ToLongDateString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(620, 110, 200, font5.Height));
+                        fontNumeroAffiche = fontNumeroGras18;
+                    g.DrawString(numeroSansZeros.ToUpper(), fontNumeroAffiche, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40 + fontNormal11.Height * 2, 200, fontNumeroAffiche.Height), StringFormat1);
+                    g.DrawString(Langue.GetChaine("DateTransaction") + " " + this.dateFacture.ToLongDateString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(620, 110, 200, fontNormal8.Height));
                     g.DrawLine(pen, 21, 256, 799, 256);
                     break;
                 case ImpTransaction.AppelePar.soumission:
-                    g.DrawString(this.appeleParToString().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40, 200, font2.Height), StringFormat1);
-                    g.DrawString(this.appeleParToStringAn().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40 + font2.Height, 200, font2.Height), StringFormat1);
-                    g.DrawString(numero, font3, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40 + font2.Height * 2, 200, font3.Height), StringFormat1);
+                    g.DrawString(this.appeleParToString().ToUpper(), fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40, 200, fontNormal11.Height), StringFormat1);
+                    g.DrawString(this.appeleParToStringAn().ToUpper(), fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40 + fontNormal11.Height, 200, fontNormal11.Height), StringFormat1);
+                    g.DrawString(numero, fontNumeroGras18, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40 + fontNormal11.Height * 2, 200, fontNumeroGras18.Height), StringFormat1);
                     if (!Langue.IsAnglais())
-                        g.DrawString("Date de soum. " + this.dateFacture.ToLongDateString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(620, 110, 200, font5.Height));
+                        g.DrawString("Date de soum. " + this.dateFacture.ToLongDateString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(620, 110, 200, fontNormal8.Height));
                     else
-                        g.DrawString("Quotation date " + this.dateFacture.ToLongDateString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(620, 110, 200, font5.Height));
+                        g.DrawString("Quotation date " + this.dateFacture.ToLongDateString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(620, 110, 200, fontNormal8.Height));
                     g.DrawLine(pen, 21, 256, 799, 256);
                     break;
                 case ImpTransaction.AppelePar.Ceuillette:
-                    g.DrawString(this.appeleParToString().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40, 200, font2.Height), StringFormat1);
-                    g.DrawString(this.appeleParToStringAn().ToUpper(), fontBase, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40 + font2.Height, 200, font2.Height), StringFormat1);
-                    g.DrawString(DateTime.Now.ToLongDateString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(620, 105, 200, font5.Height));
-                    g.DrawString("Page : " + page.ToString(), font5, (Brush)solidBrush1, (RectangleF)new Rectangle(620, 100 + font2.Height, 200, font5.Height));
-                    g.DrawString(numero, font3, (Brush)solidBrush1, (RectangleF)new Rectangle(615, 40 + font2.Height * 2, 200, font3.Height), StringFormat1);
+                    g.DrawString(this.appeleParToString().ToUpper(), fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40, 200, fontNormal11.Height), StringFormat1);
+                    g.DrawString(this.appeleParToStringAn().ToUpper(), fontBase, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40 + fontNormal11.Height, 200, fontNormal11.Height), StringFormat1);
+                    g.DrawString(DateTime.Now.ToLongDateString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(620, 105, 200, fontNormal8.Height));
+                    g.DrawString("Page : " + page.ToString(), fontNormal8, (Brush)brushNoir, (RectangleF)new Rectangle(620, 100 + fontNormal11.Height, 200, fontNormal8.Height));
+                    g.DrawString(numero, fontNumeroGras18, (Brush)brushNoir, (RectangleF)new Rectangle(615, 40 + fontNormal11.Height * 2, 200, fontNumeroGras18.Height), StringFormat1);
                     g.DrawLine(pen, 21, 256, 799, 256);
                     break;
                 case ImpTransaction.AppelePar.balanceCaisseBordereau:
-                    g.DrawString("BORDEREAU DE DÉPÔT", font2, (Brush)solidBrush1, (RectangleF)new Rectangle(600, 40, 200, font2.Height), StringFormat1);
-                    g.DrawString("DEPOSIT SLIP", font2, (Brush)solidBrush1, (RectangleF)new Rectangle(600, 40 + font2.Height, 200, font2.Height), StringFormat1);
+                    g.DrawString("BORDEREAU DE DÉPÔT", fontNormal11, (Brush)brushNoir, (RectangleF)new Rectangle(600, 40, 200, fontNormal11.Height), StringFormat1);
+                    g.DrawString("DEPOSIT SLIP", fontNormal11, (Brush)brushNoir, (RectangleF)new Rectangle(600, 40 + fontNormal11.Height, 200, fontNormal11.Height), StringFormat1);
                     break;
             }
             // These are the corner brackets framing the address area, drawn for every kind
@@ -434,10 +434,10 @@ namespace RENSATIX
             {
                 if (this.appelePar == ImpTransaction.AppelePar.bonDeVente || this.appelePar == ImpTransaction.AppelePar.facture || this.appelePar == ImpTransaction.AppelePar.soumission)
                 {
-                    // The band position is derived from font heights. With font2 at about 19.5 and
-                    // font4 at about 16, it is 280 - 39 + 96, or about 337. This matches the lower
+                    // The band position is derived from font heights. With fontNormal11 at about 19.5 and
+                    // fontNormal9 at about 16, it is 280 - 39 + 96, or about 337. This matches the lower
                     // header of these kinds, whose separator is at 256.
-                    Rectangle rect = new Rectangle(21, (int)(280f - font2.GetHeight() * 2f + font4.GetHeight() * 6f), 778, 40);
+                    Rectangle rect = new Rectangle(21, (int)(280f - fontNormal11.GetHeight() * 2f + fontNormal9.GetHeight() * 6f), 778, 40);
                     g.FillRectangle((Brush)new LinearGradientBrush(rect, Color.White, Color.LightGray, 90f), rect);
                 }
                 else
@@ -452,14 +452,14 @@ namespace RENSATIX
                 return;
             // Each heading is split into French on top and English below, inside the 40 high band
             // that starts at 265.
-            Font font8 = new Font("Times New Roman", 8f);
-            g.DrawString("ITEM", font8, (Brush)solidBrush1, (RectangleF)new Rectangle(25, 275, 60, font8.Height));
-            g.DrawString("COÛT", font8, (Brush)solidBrush1, (RectangleF)new Rectangle(575, 275, 60, font8.Height));
-            g.DrawString("COST", font8, (Brush)solidBrush1, (RectangleF)new Rectangle(575, 275 + font8.Height, 60, font8.Height));
-            g.DrawString("COÛT FACTURÉ", font8, (Brush)solidBrush1, (RectangleF)new Rectangle(620, 275, 140, font8.Height));
-            g.DrawString("INVOICED COST", font8, (Brush)solidBrush1, (RectangleF)new Rectangle(620, 275 + font8.Height, 140, font8.Height));
-            g.DrawString("DIFFÉRENCE", font8, (Brush)solidBrush1, (RectangleF)new Rectangle(720, 275, 110, font8.Height));
-            g.DrawString("DIFFERENCE", font8, (Brush)solidBrush1, (RectangleF)new Rectangle(720, 275 + font8.Height, 110, font8.Height));
+            Font fontTimes8 = new Font("Times New Roman", 8f);
+            g.DrawString("ITEM", fontTimes8, (Brush)brushNoir, (RectangleF)new Rectangle(25, 275, 60, fontTimes8.Height));
+            g.DrawString("COÛT", fontTimes8, (Brush)brushNoir, (RectangleF)new Rectangle(575, 275, 60, fontTimes8.Height));
+            g.DrawString("COST", fontTimes8, (Brush)brushNoir, (RectangleF)new Rectangle(575, 275 + fontTimes8.Height, 60, fontTimes8.Height));
+            g.DrawString("COÛT FACTURÉ", fontTimes8, (Brush)brushNoir, (RectangleF)new Rectangle(620, 275, 140, fontTimes8.Height));
+            g.DrawString("INVOICED COST", fontTimes8, (Brush)brushNoir, (RectangleF)new Rectangle(620, 275 + fontTimes8.Height, 140, fontTimes8.Height));
+            g.DrawString("DIFFÉRENCE", fontTimes8, (Brush)brushNoir, (RectangleF)new Rectangle(720, 275, 110, fontTimes8.Height));
+            g.DrawString("DIFFERENCE", fontTimes8, (Brush)brushNoir, (RectangleF)new Rectangle(720, 275 + fontTimes8.Height, 110, fontTimes8.Height));
         }
     }
 }
