@@ -74,19 +74,19 @@ namespace RENSATIX
                 try
                 {
                     response = HttpClientGetAsync(httpClientSGAgent, "products/" + v.ShopifyID.ToString() + ".json");
-                    var item1 = response.Content.ReadAsAsync<ShopifySync.Synchronisation.Rootobject>().Result.product;
+                    var produitBoutique1 = response.Content.ReadAsAsync<ShopifySync.Synchronisation.Rootobject>().Result.product;
 
                     response = HttpClientGetAsync(httpClientMWAgent, "products/" + v.ShopifyId2.ToString() + ".json");
-                    var item2 = response.Content.ReadAsAsync<ShopifySync.Synchronisation.Rootobject>().Result.product;
+                    var produitBoutique2 = response.Content.ReadAsAsync<ShopifySync.Synchronisation.Rootobject>().Result.product;
 
                     // Metafields are written only when the product exists in both stores, so a URL
                     // is never set that points to a missing product.
-                    if (item1 != null && item2 != null)
+                    if (produitBoutique1 != null && produitBoutique2 != null)
                     {
-                        string urlwinin = "https://www.velvavan.com/products/" + item1.handle;
-                        string urlge = "https://www.fenlanex.com/products/" + item2.handle;
+                        string urlwinin = "https://www.velvavan.com/products/" + produitBoutique1.handle;
+                        string urlge = "https://www.fenlanex.com/products/" + produitBoutique2.handle;
 
-                        response = HttpClientGetAsync(httpClientSGAgent, "products/" + item1.id.ToString() + "/metafields.json");
+                        response = HttpClientGetAsync(httpClientSGAgent, "products/" + produitBoutique1.id.ToString() + "/metafields.json");
                         rootEachItem = response.Content.ReadAsAsync<ShopifySync.Synchronisation.Rootobject>().Result;
                         if (rootEachItem != null)
                         {
@@ -125,16 +125,16 @@ namespace RENSATIX
 
                                 try
                                 {
-                                    response = HttpClientPutAsJsonAsync(httpClientSGAgent, "products/" + item1.id.ToString() + ".json", json);
+                                    response = HttpClientPutAsJsonAsync(httpClientSGAgent, "products/" + produitBoutique1.id.ToString() + ".json", json);
                                 }
                                 catch (Exception r)
                                 {
-                                    WriteToLog(item1.id.ToString() + Environment.NewLine + r.Message + Environment.NewLine + r.StackTrace);
+                                    WriteToLog(produitBoutique1.id.ToString() + Environment.NewLine + r.Message + Environment.NewLine + r.StackTrace);
                                 }
                             }
                         }
 
-                        response = HttpClientGetAsync(httpClientMWAgent, "products/" + item2.id.ToString() + "/metafields.json");
+                        response = HttpClientGetAsync(httpClientMWAgent, "products/" + produitBoutique2.id.ToString() + "/metafields.json");
                         rootEachItem = response.Content.ReadAsAsync<ShopifySync.Synchronisation.Rootobject>().Result;
                         if (rootEachItem != null)
                         {
@@ -165,11 +165,11 @@ namespace RENSATIX
 
                                 try
                                 {
-                                    response = HttpClientPutAsJsonAsync(httpClientMWAgent, "products/" + item2.id.ToString() + ".json", json);
+                                    response = HttpClientPutAsJsonAsync(httpClientMWAgent, "products/" + produitBoutique2.id.ToString() + ".json", json);
                                 }
                                 catch (Exception r)
                                 {
-                                    WriteToLog(item2.id.ToString() + Environment.NewLine + r.Message + Environment.NewLine + r.StackTrace);
+                                    WriteToLog(produitBoutique2.id.ToString() + Environment.NewLine + r.Message + Environment.NewLine + r.StackTrace);
                                 }
                             }
                         }
@@ -305,8 +305,8 @@ namespace RENSATIX
                     if (pv == null)
                         continue;
 
-                    Stock s1 = null;
-                    Produit s2 = null;
+                    Stock stock = null;
+                    Produit produit = null;
                     var codeproduit = pv.sku;
                     // A product with real variants matches the local master product. Its code is
                     // the SKU plus " MASTER", shortened to fit 40 characters. For example, a
@@ -326,12 +326,12 @@ namespace RENSATIX
                     bool trouveProduitParCodeBarreParId = true;
                     // The match ignores case. The first local product whose number matches wins,
                     // and a null numero would throw inside the predicate.
-                    s2 = lstProduits.Find(p => p.numero.ToUpper() == codeproduit.ToUpper());
+                    produit = lstProduits.Find(p => p.numero.ToUpper() == codeproduit.ToUpper());
 
-                    if (s2 == null)
+                    if (produit == null)
                         continue;
 
-                    var metaProduit = Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetParametreEnLigne(s2.id, null, null);
+                    var metaProduit = Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetParametreEnLigne(produit.id, null, null);
 
                     if (metaProduit == null)
                         continue;
@@ -460,8 +460,8 @@ namespace RENSATIX
                     if (pv == null)
                         continue;
 
-                    Stock s1 = null;
-                    Produit s2 = null;
+                    Stock stock = null;
+                    Produit produit = null;
                     var codeproduit = pv.sku;
                     if (pv.title != "Default Title")
                     {
@@ -472,12 +472,12 @@ namespace RENSATIX
                             codeproduit = pv.sku.Substring(0, 37) + " MS";
                     }
 
-                    s2 = lstProduits.Find(p => p.numero.ToUpper() == codeproduit.ToUpper());
+                    produit = lstProduits.Find(p => p.numero.ToUpper() == codeproduit.ToUpper());
 
-                    if (s2 == null)
+                    if (produit == null)
                         continue;
 
-                    var metaProduit = Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetParametreEnLigne(s2.id, null, null);
+                    var metaProduit = Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetParametreEnLigne(produit.id, null, null);
 
                     if (metaProduit == null)
                         continue;
