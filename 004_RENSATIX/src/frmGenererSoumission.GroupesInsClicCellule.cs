@@ -709,10 +709,10 @@ namespace RENSATIX
                                 // line of its own record from the list, or 0 when there is none.
                                 projet.IdLigneTransaction = 0;
 
-                                var prj2 = lstProjetsInstallation.Find(x => x.IdProjet == projet.IdProjet);
-                                if (prj2 != null && prj2.IdLigneTransaction > 0)
+                                var projetDansListe = lstProjetsInstallation.Find(x => x.IdProjet == projet.IdProjet);
+                                if (projetDansListe != null && projetDansListe.IdLigneTransaction > 0)
                                 {
-                                    projet.IdLigneTransaction = prj2.IdLigneTransaction;
+                                    projet.IdLigneTransaction = projetDansListe.IdLigneTransaction;
                                 }
 
                                 rep += projet.UpdateString();
@@ -805,7 +805,7 @@ namespace RENSATIX
                         var sous_groupe_1 = lstProjetsInstallation.Find(x => x.IdLigneInstallation == projet.IdLigneInstallation);
                         Projet sous_groupe_2 = null;
                         Projet sous_groupe_2_glob = null;
-                        Projet temp = null, temp2 = null;
+                        Projet ligneGlobaleDerivee = null, ligneGlobaleSousGroupe = null;
 
                         //on ne change que le reste de la ligne qu'il n'y a pas déjà le même produit dans les autres installations détaillés dans le même groupe. on peut avoir deux
                         // installations détaillés avant
@@ -815,9 +815,9 @@ namespace RENSATIX
                                 continue;
 
                             //trouver la ligne correspondant en base
-                            temp = lstProjetsInstallationGlobal.Find(x => x.IdLigneInstallation == p.IdLigneInstallation);
+                            ligneGlobaleDerivee = lstProjetsInstallationGlobal.Find(x => x.IdLigneInstallation == p.IdLigneInstallation);
 
-                            if(temp != null) 
+                            if(ligneGlobaleDerivee != null) 
                                 break;                            
                         }
 
@@ -828,20 +828,20 @@ namespace RENSATIX
                                 continue;
 
                             //trouver la ligne correspondant en base
-                            temp2 = lstProjetsInstallationGlobal.Find(x => x.IdLigneInstallation == p.IdLigneInstallation);
+                            ligneGlobaleSousGroupe = lstProjetsInstallationGlobal.Find(x => x.IdLigneInstallation == p.IdLigneInstallation);
 
-                            if(temp2 != null) 
+                            if(ligneGlobaleSousGroupe != null) 
                                 break;
                         }
 
-                        // sous_groupe_2 and sous_groupe_2_glob are the listed rows for temp and
-                        // temp2. Each is null only when its temp is null.
-                        sous_groupe_2 = temp == null ? null : lstProjetsInstallation.Find(x => x.IdLigneInstallation == temp.IdLigneInstallation);
-                        sous_groupe_2_glob = temp2 == null ? null : lstProjetsInstallation.Find(x => x.IdLigneInstallation == temp2.IdLigneInstallation);
+                        // sous_groupe_2 and sous_groupe_2_glob are the listed rows for ligneGlobaleDerivee and
+                        // ligneGlobaleSousGroupe. Each is null only when that row is null.
+                        sous_groupe_2 = ligneGlobaleDerivee == null ? null : lstProjetsInstallation.Find(x => x.IdLigneInstallation == ligneGlobaleDerivee.IdLigneInstallation);
+                        sous_groupe_2_glob = ligneGlobaleSousGroupe == null ? null : lstProjetsInstallation.Find(x => x.IdLigneInstallation == ligneGlobaleSousGroupe.IdLigneInstallation);
 
-                        if (temp2 != null && temp2.IdLigneTransaction > 0)
+                        if (ligneGlobaleSousGroupe != null && ligneGlobaleSousGroupe.IdLigneTransaction > 0)
                         {
-                            if(NePeutPasModifier(temp2))
+                            if(NePeutPasModifier(ligneGlobaleSousGroupe))
                             {
                                 projet.IdProduit = oldId;
                                 projet.Description = oldDescription;
@@ -865,7 +865,7 @@ namespace RENSATIX
 
                         // The change can spread to other flat-rate items only for a non-unique
                         // product that has a matching row in a derived sub-group.
-                        if (!projet.EstUnique && temp != null && sous_groupe_2.Description.ToUpper() == sous_groupe_1.Description.ToUpper() && sous_groupe_2.IdProduit == sous_groupe_1.IdProduit)
+                        if (!projet.EstUnique && ligneGlobaleDerivee != null && sous_groupe_2.Description.ToUpper() == sous_groupe_1.Description.ToUpper() && sous_groupe_2.IdProduit == sous_groupe_1.IdProduit)
                         {
                             string result = string.Empty;
 
@@ -876,12 +876,12 @@ namespace RENSATIX
 
                             if (System.Windows.Forms.MessageBox.Show(result, "Attention", MessageBoxButtons.YesNo).Equals(System.Windows.Forms.DialogResult.Yes))
                             {
-                                if(temp2 != null && projet.IdLigneTransaction > 0)
+                                if(ligneGlobaleSousGroupe != null && projet.IdLigneTransaction > 0)
                                 {
                                     if(sous_groupe_2_glob.Description.ToUpper() != sous_groupe_1.Description.ToUpper() && sous_groupe_2_glob.IdProduit != sous_groupe_1.IdProduit)
                                     {
-                                        if (projet.IdLigneInstallation > 0 && !lstSupprimerInstallationTransaction.Contains(projet.IdLigneInstallation) && temp == null) lstSupprimerInstallationTransaction.Add(projet.IdLigneInstallation);
-                                        projet.IdLigneInstallation = temp2.IdLigneInstallation;
+                                        if (projet.IdLigneInstallation > 0 && !lstSupprimerInstallationTransaction.Contains(projet.IdLigneInstallation) && ligneGlobaleDerivee == null) lstSupprimerInstallationTransaction.Add(projet.IdLigneInstallation);
+                                        projet.IdLigneInstallation = ligneGlobaleSousGroupe.IdLigneInstallation;
                                     }
                                 }                           
 
@@ -927,15 +927,15 @@ namespace RENSATIX
                         // When the new product matches a row already in this sub-group, projet
                         // joins that row's installation line. Its old installation transaction is
                         // queued only when no derived match exists.
-                        if (temp2 != null && projet.IdLigneTransaction > 0)
+                        if (ligneGlobaleSousGroupe != null && projet.IdLigneTransaction > 0)
                         {
                             if (sous_groupe_2_glob.Description.ToUpper() == sous_groupe_1.Description.ToUpper() && sous_groupe_2_glob.IdProduit == sous_groupe_1.IdProduit)
                             {
-                                if (projet.IdLigneInstallation > 0 && !lstSupprimerInstallationTransaction.Contains(projet.IdLigneInstallation) && temp == null) lstSupprimerInstallationTransaction.Add(projet.IdLigneInstallation);
-                                projet.IdLigneInstallation = temp2.IdLigneInstallation;
+                                if (projet.IdLigneInstallation > 0 && !lstSupprimerInstallationTransaction.Contains(projet.IdLigneInstallation) && ligneGlobaleDerivee == null) lstSupprimerInstallationTransaction.Add(projet.IdLigneInstallation);
+                                projet.IdLigneInstallation = ligneGlobaleSousGroupe.IdLigneInstallation;
                             }
                         }
-                        else if( temp != null && temp2 == null)
+                        else if( ligneGlobaleDerivee != null && ligneGlobaleSousGroupe == null)
                         {
                             if (sous_groupe_2.Description.ToUpper() == sous_groupe_1.Description.ToUpper() && sous_groupe_2.IdProduit == sous_groupe_1.IdProduit)
                             {
@@ -1010,10 +1010,10 @@ namespace RENSATIX
                             {
                                 projet.IdLigneTransaction = 0;
 
-                                var prj2 = lstProjetsInstallation.Find(x => x.IdProjet == projet.IdProjet);
-                                if (prj2 != null && prj2.IdLigneTransaction > 0)
+                                var projetDansListe = lstProjetsInstallation.Find(x => x.IdProjet == projet.IdProjet);
+                                if (projetDansListe != null && projetDansListe.IdLigneTransaction > 0)
                                 {
-                                    projet.IdLigneTransaction = prj2.IdLigneTransaction;
+                                    projet.IdLigneTransaction = projetDansListe.IdLigneTransaction;
                                 }
 
                                 rep += projet.UpdateString();
