@@ -358,25 +358,25 @@ namespace RENSATIX
                                     // The property is read back from its JSON text; if it does not
                                     // fit NoteProduitVenduEnLigne, the catch below shows the raw
                                     // JSON as a single note instead.
-                                    NoteProduitVenduEnLigne o2 = JsonConvert.DeserializeObject<NoteProduitVenduEnLigne>(champDimensions.ToString());
+                                    NoteProduitVenduEnLigne noteDimensions = JsonConvert.DeserializeObject<NoteProduitVenduEnLigne>(champDimensions.ToString());
 
-                                    if (o2 != null && o2.value != null)
+                                    if (noteDimensions != null && noteDimensions.value != null)
                                     {
-                                        foreach (string dimension in o2.value)
+                                        foreach (string dimension in noteDimensions.value)
                                         {
-                                            Detail d1 = new Detail();
-                                            d1.Description = (Langue.IsAnglais() ? "Dimension entered by customer : " : "Dimension saisie par le client : ") + dimension;
-                                            d1.TypeDeLigne = Detail.TypeLigne.note;
-                                            details.Add(d1);
+                                            Detail detailNote = new Detail();
+                                            detailNote.Description = (Langue.IsAnglais() ? "Dimension entered by customer : " : "Dimension saisie par le client : ") + dimension;
+                                            detailNote.TypeDeLigne = Detail.TypeLigne.note;
+                                            details.Add(detailNote);
                                         }
                                     }
                                 }
                                 catch (Newtonsoft.Json.JsonSerializationException)
                                 {
-                                    Detail d1 = new Detail();
-                                    d1.Description = (Langue.IsAnglais() ? "Dimension entered by customer : " : "Dimension saisie par le client : ") + champDimensions.ToString();
-                                    d1.TypeDeLigne = Detail.TypeLigne.note;
-                                    details.Add(d1);
+                                    Detail detailNote = new Detail();
+                                    detailNote.Description = (Langue.IsAnglais() ? "Dimension entered by customer : " : "Dimension saisie par le client : ") + champDimensions.ToString();
+                                    detailNote.TypeDeLigne = Detail.TypeLigne.note;
+                                    details.Add(detailNote);
                                 }
                             }
                         }
