@@ -1196,8 +1196,8 @@ namespace RENSATIX.Entites
                     Pen pen = new Pen(Color.Black, 0.5f);
                     g.DrawRectangle(pen, rect.X, rect.Y, rect.Width, rect.Height);
                 }
-                Pen pen2 = new Pen(Color.Black, 2);
-                g.DrawRectangle(pen2, 0, 0, printWidth, printHeight);
+                Pen penBordure = new Pen(Color.Black, 2);
+                g.DrawRectangle(penBordure, 0, 0, printWidth, printHeight);
 
                 // Returned size pads the label by 16 px horizontally and 38 px vertically.
                 Size pageSize = new Size(Convert.ToInt32(printWidth) + 16, Convert.ToInt32(printHeight) + 38);
@@ -1628,8 +1628,8 @@ namespace RENSATIX.Entites
                     g.DrawRectangle(pen, rect.X, rect.Y, rect.Width, rect.Height);
                 }
 
-                Pen pen2 = new Pen(Color.Black, 2);
-                g.DrawRectangle(pen2, 0f, 0f, printWidth, printHeight);
+                Pen penBordure = new Pen(Color.Black, 2);
+                g.DrawRectangle(penBordure, 0f, 0f, printWidth, printHeight);
 
                 Size pageSize = new Size(Convert.ToInt32(printWidth) + 16, Convert.ToInt32(printHeight) + 38);
                 return pageSize;
@@ -1854,8 +1854,8 @@ namespace RENSATIX.Entites
                     Pen pen = new Pen(Color.Black, 0.5f);
                     g.DrawRectangle(pen, rect.X, rect.Y, rect.Width, rect.Height);
                 }
-                Pen pen2 = new Pen(Color.Black, 2);
-                g.DrawRectangle(pen2, 0, 0, printWidth, printHeight);
+                Pen penBordure = new Pen(Color.Black, 2);
+                g.DrawRectangle(penBordure, 0, 0, printWidth, printHeight);
 
                 Size pageSize = new Size(Convert.ToInt32(printWidth) + 16, Convert.ToInt32(printHeight) + 38);
 
@@ -1910,8 +1910,8 @@ namespace RENSATIX.Entites
                     g.DrawRectangle(pen, rect.X, rect.Y, rect.Width, rect.Height);
                 }
 
-                Pen pen2 = new Pen(Color.Black, 2);
-                g.DrawRectangle(pen2, 0, 0, printWidth, printHeight);
+                Pen penBordure = new Pen(Color.Black, 2);
+                g.DrawRectangle(penBordure, 0, 0, printWidth, printHeight);
 
                 Size pageSize = new Size(Convert.ToInt32(printWidth) + 16, Convert.ToInt32(printHeight) + 38);
 
