@@ -375,8 +375,8 @@ namespace RENSATIX
                 }
                 else
                 {
-                    frmEtiquette f1 = new frmEtiquette(stockEnCours, etSt);
-                    f1.ShowDialog();
+                    frmEtiquette formEtiquette = new frmEtiquette(stockEnCours, etSt);
+                    formEtiquette.ShowDialog();
                 }
             }
 
@@ -442,10 +442,10 @@ namespace RENSATIX
             else if (chkMultipleDe.Checked)
                 p.ControleQuantite = ControleDeLaQuantite.seVendEnMultipleDe;
 
-            Entites.Mesure m1 = Singleton.GetInstance.GetDatabase.GetUniteVente.GetMesureParDesc((string)cmboxUVente.SelectedItem);
-            if (m1 != null)
+            Entites.Mesure uniteVente = Singleton.GetInstance.GetDatabase.GetUniteVente.GetMesureParDesc((string)cmboxUVente.SelectedItem);
+            if (uniteVente != null)
             {
-                p.uniteMesure = m1.Id;
+                p.uniteMesure = uniteVente.Id;
             }
             else
             {
@@ -626,9 +626,9 @@ namespace RENSATIX
                     cmboxUAchat.Items.Add(ac.descriptionFr.ToUpper());
                 }
             }
-            foreach (string str in PrinterSettings.InstalledPrinters)
+            foreach (string imprimante in PrinterSettings.InstalledPrinters)
             {
-                cmbImprimante.Items.Add(str);
+                cmbImprimante.Items.Add(imprimante);
             }
             string imprimanteDefaut = Entites.Singleton.GetInstance.GetDatabase.GetSuccursale.GetImprimanteEtiquetteDefaut(Entites.Singleton.GetInstance.SuccursaleActive.numero, Auth.UsagerComptoir == null ? Auth.Usager.Id : Auth.UsagerComptoir.Id);
             // The user's saved label printer is preferred, and the first installed printer is the
@@ -861,15 +861,15 @@ namespace RENSATIX
                 cmbPoid.SelectedValue = (int)produitFournisseur.UniteMesurePoids.Value;
             // The sale unit is matched on code or description in either language, or lastly on
             // measure type, so the first unit of the same type can match when no code agrees.
-            Entites.Mesure m1 = Singleton.GetInstance.LstMesures.Find(c => c.Code == produitFournisseur.CodeUmFr || c.CodeAn == produitFournisseur.CodeUmAn || c.Code == produitFournisseur.CodeUmAn || c.CodeAn == produitFournisseur.CodeUmFr ||
+            Entites.Mesure uniteVente = Singleton.GetInstance.LstMesures.Find(c => c.Code == produitFournisseur.CodeUmFr || c.CodeAn == produitFournisseur.CodeUmAn || c.Code == produitFournisseur.CodeUmAn || c.CodeAn == produitFournisseur.CodeUmFr ||
                 (c.Description == produitFournisseur.UmDescriptionFr || c.Description == produitFournisseur.UmDescriptionAn || c.DescriptionAn == produitFournisseur.UmDescriptionFr || c.DescriptionAn == produitFournisseur.UmDescriptionAn)
                 || c.TypeMesure == produitFournisseur.TypeMesure);
-            if (m1 != null)
+            if (uniteVente != null)
             {
                 if (Langue.IsAnglais())
-                    cmboxUVente.SelectedItem = m1.DescriptionAn.ToUpper();
+                    cmboxUVente.SelectedItem = uniteVente.DescriptionAn.ToUpper();
                 else
-                    cmboxUVente.SelectedItem = m1.Description.ToUpper();
+                    cmboxUVente.SelectedItem = uniteVente.Description.ToUpper();
             }
         }
 
@@ -1192,15 +1192,15 @@ namespace RENSATIX
                         ViderDetail(p);
                         stockEnCours = Singleton.GetInstance.GetDatabase.GetStock.GetDernierStockPourUnProduit(produitEnCours.id);
                         Entites.Categories c = Entites.Singleton.GetInstance.LstCategories2.Find(c1 => c1.IdCategorie == produitEnCours.categorie);
-                        Entites.Mesure m1 = Singleton.GetInstance.GetDatabase.GetUniteVente.GetMesureParId(produitEnCours.uniteMesure);
+                        Entites.Mesure uniteVente = Singleton.GetInstance.GetDatabase.GetUniteVente.GetMesureParId(produitEnCours.uniteMesure);
                         if (Langue.IsAnglais())
                         {
                             txtDescription.Text = produitEnCours.descriptionAn;
                             txtMarquePrive.Text = produitEnCours.marquePriveeAn;
                             if (c != null)
                                 cmboxCategorie.SelectedItem = c.DescriptionAn;
-                            if (m1 != null)
-                                cmboxUVente.SelectedItem = m1.DescriptionAn.ToUpper();
+                            if (uniteVente != null)
+                                cmboxUVente.SelectedItem = uniteVente.DescriptionAn.ToUpper();
                         }
                         else
                         {
@@ -1208,8 +1208,8 @@ namespace RENSATIX
                             txtMarquePrive.Text = produitEnCours.marquePriveeFr;
                             if (c != null)
                                 cmboxCategorie.SelectedItem = c.DescriptionFr;
-                            if (m1 != null)
-                                cmboxUVente.SelectedItem = m1.Description.ToUpper();
+                            if (uniteVente != null)
+                                cmboxUVente.SelectedItem = uniteVente.Description.ToUpper();
                         }
                         txtCup.Text = p.CUP;
                         txtCollection.Text = p.Collection;
@@ -1296,15 +1296,15 @@ namespace RENSATIX
                 if (produit.EnMultipleDe.HasValue)
                     txtMultipleDe.Text = Methodes.DecimalToString(produit.EnMultipleDe.Value);
                 Entites.Categories c = Entites.Singleton.GetInstance.LstCategories2.Find(c1 => c1.IdCategorie == produit.categorie);
-                Entites.Mesure m1 = Singleton.GetInstance.GetDatabase.GetUniteVente.GetMesureParId(produit.uniteMesure);
+                Entites.Mesure uniteVente = Singleton.GetInstance.GetDatabase.GetUniteVente.GetMesureParId(produit.uniteMesure);
                 Entites.UAchat u = Entites.UAchat.GetUMesureParId(produit.IdUniteAchat);
                 if (Langue.IsAnglais())
                 {
                     txtMarquePrive.Text = produit.marquePriveeAn;
                     if (c != null)
                         cmboxCategorie.SelectedItem = c.DescriptionAn;
-                    if (m1 != null)
-                        cmboxUVente.SelectedItem = m1.DescriptionAn.ToUpper();
+                    if (uniteVente != null)
+                        cmboxUVente.SelectedItem = uniteVente.DescriptionAn.ToUpper();
                     if (u != null)
                         cmboxUAchat.SelectedItem = u.descriptionAn.ToUpper();
                 }
@@ -1313,8 +1313,8 @@ namespace RENSATIX
                     txtMarquePrive.Text = produit.marquePriveeFr;
                     if (c != null)
                         cmboxCategorie.SelectedItem = c.DescriptionFr;
-                    if (m1 != null)
-                        cmboxUVente.SelectedItem = m1.Description.ToUpper();
+                    if (uniteVente != null)
+                        cmboxUVente.SelectedItem = uniteVente.Description.ToUpper();
                     if (u != null)
                         cmboxUAchat.SelectedItem = u.descriptionFr.ToUpper();
                 }
