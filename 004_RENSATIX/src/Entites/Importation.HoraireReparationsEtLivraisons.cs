@@ -53,11 +53,11 @@ namespace RENSATIX.Entites
 
             using (var mmf = MemoryMappedFile.CreateFromFile(FilePath))
             {
-                Stream s = mmf.CreateViewStream();
+                Stream fluxFichier = mmf.CreateViewStream();
                 
                 // The same decoding is used by all three imports. Pointing this at another
                 // encoding changes how accented characters in the export are read.
-                using (StreamReader lectureProduit = new StreamReader(s, Encoding.UTF7))
+                using (StreamReader lectureProduit = new StreamReader(fluxFichier, Encoding.UTF7))
             {
                 string _importline;
                 // isClosing lets the form stop the loop between lines. Lines read so far are still
@@ -299,7 +299,7 @@ namespace RENSATIX.Entites
                             // or failed.
                             if(ctr % 1000 == 0)
                             {
-                                s.Flush();
+                                fluxFichier.Flush();
                                 frm.SetProgress(ctr);
                                 frm.SetQuantite(ctr.ToString() + "/" + valCount.ToString());
                             }
@@ -366,8 +366,8 @@ namespace RENSATIX.Entites
             cnnMDF.ExecuteNonQuery();
             using (var mmf = MemoryMappedFile.CreateFromFile(FilePath))
             {
-                Stream s = mmf.CreateViewStream();
-                using (StreamReader lectureProduit = new StreamReader(s, Encoding.UTF7))
+                Stream fluxFichier = mmf.CreateViewStream();
+                using (StreamReader lectureProduit = new StreamReader(fluxFichier, Encoding.UTF7))
                 {
                     string _importline;
                     while ((_importline = lectureProduit.ReadLine()) != null && !isClosing)
@@ -472,7 +472,7 @@ namespace RENSATIX.Entites
                             }
                             if (ctr % 1000 == 0)
                             {
-                                s.Flush();                             
+                                fluxFichier.Flush();                             
                             }
 
                         }
@@ -528,9 +528,9 @@ namespace RENSATIX.Entites
 
             using (var mmf = MemoryMappedFile.CreateFromFile(FilePath))
             {
-                Stream s = mmf.CreateViewStream();
+                Stream fluxFichier = mmf.CreateViewStream();
 
-                using (StreamReader lectureItem = new StreamReader(s, Encoding.UTF7))
+                using (StreamReader lectureItem = new StreamReader(fluxFichier, Encoding.UTF7))
                 {
                     string _importLine;
                     while ((_importLine = lectureItem.ReadLine()) != null && !isClosing)
@@ -728,7 +728,7 @@ namespace RENSATIX.Entites
                         }
                         if(ctr % 1000 == 0)
                         {
-                            s.Flush();
+                            fluxFichier.Flush();
                         }
                     }
                     File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPDETAILLIV.txt", lstDetail, new UTF8Encoding(false));
