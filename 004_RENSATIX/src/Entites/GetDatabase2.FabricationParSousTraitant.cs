@@ -52,7 +52,7 @@ namespace RENSATIX.Entites
 					"GROUP BY pfp1.idfabrication_produit";
 
 				MySqlDataReader mySqlDataReader = commande.ExecuteReader();
-				List<RENSATIX.Entites.Produit.Fabrication> list = new List<RENSATIX.Entites.Produit.Fabrication>();
+				List<RENSATIX.Entites.Produit.Fabrication> lstFabrications = new List<RENSATIX.Entites.Produit.Fabrication>();
 				while (mySqlDataReader.Read())
 				{
 					int idfabricationproduit = mySqlDataReader.GetInt32(0);
@@ -177,7 +177,7 @@ namespace RENSATIX.Entites
 						fabrication.DescSousTraitant += Environment.NewLine + (isAnglais ? "Stock #: " : "Stock #: ") + numerosStock;
 					}
 
-					list.Add(fabrication);
+					lstFabrications.Add(fabrication);
 				}
 				// The reader is disposed before returning because the caller's command and
 				// connection cannot run another query while it is open.
@@ -185,7 +185,7 @@ namespace RENSATIX.Entites
 				// The parameters are cleared so the caller can reuse the same command without
 				// duplicate parameter names.
 				commande.Parameters.Clear();
-				return list;
+				return lstFabrications;
 			}
 		}
 	}
