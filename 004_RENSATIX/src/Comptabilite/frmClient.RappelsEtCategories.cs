@@ -38,8 +38,8 @@ namespace RENSATIX.Comptabilite
 
         private void btnAjouterRappelLieTransaction_Click(object sender, EventArgs e)
         {
-            frmRappelTransaction frm2 = new frmRappelTransaction(0, null);
-            frm2.ShowDialog();
+            frmRappelTransaction formRappel = new frmRappelTransaction(0, null);
+            formRappel.ShowDialog();
         }
 
         private void barEditItem3_EditValueChanged(object sender, EventArgs e)
@@ -347,17 +347,17 @@ namespace RENSATIX.Comptabilite
 
             for (int i = 0; i < Client.Activite.GetCategoriesString().Length; i++)
             {
-                int temp = currentCategory;
+                int colonneSelectionnee = currentCategory;
                 // Every category at or above Courriel except Rdv is highlighted on the Courriel
                 // column, so those categories share one cell in the strip.
                 if (currentCategory >= (int)Client.Activite.Category.email && currentCategory != (int)Client.Activite.Category.rencontre)
                 {
-                    temp = (int)Client.Activite.Category.email;
+                    colonneSelectionnee = (int)Client.Activite.Category.email;
                 }
 
                 // Non-selected columns keep a white background and show their state through the
                 // text colour; the selected column gets the state as background with white text.
-                if (i != temp)
+                if (i != colonneSelectionnee)
                 {
                     dgvCategories.Columns[i].DefaultCellStyle.BackColor = System.Drawing.Color.White;
 
@@ -388,28 +388,28 @@ namespace RENSATIX.Comptabilite
                 {
                     if (activiteAvenir[i])
                     {
-                        dgvCategories.Columns[temp].DefaultCellStyle.BackColor = System.Drawing.Color.Green;
+                        dgvCategories.Columns[colonneSelectionnee].DefaultCellStyle.BackColor = System.Drawing.Color.Green;
                     }
                     else if (activitePresent[i])
                     {
-                        dgvCategories.Columns[temp].DefaultCellStyle.BackColor = System.Drawing.Color.Red;
+                        dgvCategories.Columns[colonneSelectionnee].DefaultCellStyle.BackColor = System.Drawing.Color.Red;
                     }
                     else if (activitePasser[i])
                     {
-                        dgvCategories.Columns[temp].DefaultCellStyle.BackColor = System.Drawing.Color.Gold;
+                        dgvCategories.Columns[colonneSelectionnee].DefaultCellStyle.BackColor = System.Drawing.Color.Gold;
                     }
                     else if (isFilled[i])
                     {
-                        dgvCategories.Columns[temp].DefaultCellStyle.BackColor = Methodes.GetCouleurRensatix();
+                        dgvCategories.Columns[colonneSelectionnee].DefaultCellStyle.BackColor = Methodes.GetCouleurRensatix();
                     }
                     else
                     {
                         // A selected category with no activity is drawn black on black text turned
                         // white, so the label stays readable.
-                        dgvCategories.Columns[temp].DefaultCellStyle.BackColor = System.Drawing.Color.Black;
+                        dgvCategories.Columns[colonneSelectionnee].DefaultCellStyle.BackColor = System.Drawing.Color.Black;
                     }
 
-                    dgvCategories.Columns[temp].DefaultCellStyle.ForeColor = System.Drawing.Color.White;
+                    dgvCategories.Columns[colonneSelectionnee].DefaultCellStyle.ForeColor = System.Drawing.Color.White;
                 }
             }
         }
@@ -517,8 +517,8 @@ namespace RENSATIX.Comptabilite
                     break;
                 case "ColStatutNote":
 
-                    DataGridViewCell c2 = dgvNotesShow.Rows[e.RowIndex].Cells[e.ColumnIndex];
-                    c2.ToolTipText = Langue.IsAnglais() ? "Edit" : "Modifier";
+                    DataGridViewCell cellule = dgvNotesShow.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    cellule.ToolTipText = Langue.IsAnglais() ? "Edit" : "Modifier";
 
                     if (note.Statut)
                     {
