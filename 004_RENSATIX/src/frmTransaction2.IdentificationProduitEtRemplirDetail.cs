@@ -165,35 +165,35 @@ namespace RENSATIX
                             this.lstDetail = new List<Transaction.Detail>();
                             foreach (Transaction.Forfaitaire forfaitaire in Singleton.GetInstance.GetDatabase2.GetForfaitaire.GetLstDtlForfaitaireParFacture(commande, Convert.ToInt32(this.cmbFacture.SelectedValue)))
                             {
-                                Transaction.Detail detail2 = new Transaction.Detail(0, this.transactionEnCours.IdTransaction, new int?(forfaitaire.IdFacture), noLigne);
-                                detail2.Cout = new decimal?(forfaitaire.Cout);
-                                detail2.Description = forfaitaire.Description;
-                                detail2.Prix = new decimal?(forfaitaire.Prix);
-                                detail2.PrixVente = forfaitaire.Prix;
-                                detail2.TypeLigne = Transaction.Detail.TypeDeLigne.forfaitaire;
+                                Transaction.Detail detailForfaitaire = new Transaction.Detail(0, this.transactionEnCours.IdTransaction, new int?(forfaitaire.IdFacture), noLigne);
+                                detailForfaitaire.Cout = new decimal?(forfaitaire.Cout);
+                                detailForfaitaire.Description = forfaitaire.Description;
+                                detailForfaitaire.Prix = new decimal?(forfaitaire.Prix);
+                                detailForfaitaire.PrixVente = forfaitaire.Prix;
+                                detailForfaitaire.TypeLigne = Transaction.Detail.TypeDeLigne.forfaitaire;
                                 // Bundle and group flat-rate lines carry a quantity, and their
                                 // total is quantity × price rounded to two decimals. Other
                                 // flat-rate lines take their price as the total.
                                 if ((forfaitaire.TypeForfaitaire == Transaction.Forfaitaire.Type.ensemble) || (forfaitaire.TypeForfaitaire == Transaction.Forfaitaire.Type.groupe))
                                 {
-                                    detail2.QteVendue = forfaitaire.Quantite;
-                                    detail2.Total = Math.Round(forfaitaire.Quantite.GetValueOrDefault() * forfaitaire.Prix, 2, MidpointRounding.AwayFromZero);
+                                    detailForfaitaire.QteVendue = forfaitaire.Quantite;
+                                    detailForfaitaire.Total = Math.Round(forfaitaire.Quantite.GetValueOrDefault() * forfaitaire.Prix, 2, MidpointRounding.AwayFromZero);
                                 }
                                 else
                                 {
-                                    detail2.QteVendue = new decimal?(ligne);
-                                    detail2.Total = forfaitaire.Prix;
+                                    detailForfaitaire.QteVendue = new decimal?(ligne);
+                                    detailForfaitaire.Total = forfaitaire.Prix;
                                 }
                                 noLigne++;
-                                this.lstDetail.Add(detail2);
+                                this.lstDetail.Add(detailForfaitaire);
                                 // A flat-rate note becomes a separate note line, numbered 0, right
                                 // after its line.
                                 if (!string.IsNullOrWhiteSpace(forfaitaire.Note))
                                 {
-                                    Transaction.Detail detail3 = new Transaction.Detail(0, this.transactionEnCours.IdTransaction, new int?(forfaitaire.IdFacture), 0);
-                                    detail3.Description = forfaitaire.Note;
-                                    detail3.TypeLigne = Transaction.Detail.TypeDeLigne.note;
-                                    this.lstDetail.Add(detail3);
+                                    Transaction.Detail detailNote = new Transaction.Detail(0, this.transactionEnCours.IdTransaction, new int?(forfaitaire.IdFacture), 0);
+                                    detailNote.Description = forfaitaire.Note;
+                                    detailNote.TypeLigne = Transaction.Detail.TypeDeLigne.note;
+                                    this.lstDetail.Add(detailNote);
                                 }
                             }
                         }
@@ -344,15 +344,15 @@ namespace RENSATIX
                     // detail line for the configured adjustment product, with quantity -1 and no
                     // price. It is taken out of the grid and the list and kept in
                     // dtlCodeAjustementRetour. Only the first match is handled.
-                    Transaction.Detail detail5 = this.lstDetail.Find(d => (((((d.TypeLigne == Transaction.Detail.TypeDeLigne.detail) && (d.StatutEnCours != null)) && (d.StatutEnCours.Contains(Transaction.Detail.Statut.retourne) || d.StatutEnCours.Contains(Transaction.Detail.Statut.crediter))) && (
+                    Transaction.Detail detailAjustementRetour = this.lstDetail.Find(d => (((((d.TypeLigne == Transaction.Detail.TypeDeLigne.detail) && (d.StatutEnCours != null)) && (d.StatutEnCours.Contains(Transaction.Detail.Statut.retourne) || d.StatutEnCours.Contains(Transaction.Detail.Statut.crediter))) && (
                         d.IdProduit == param.IdProduitAjustementRetourMarchandise)) && ((d.QteVendue == -1M) && !d.Prix.HasValue)));
-                    if (detail5 != null)
+                    if (detailAjustementRetour != null)
                     {
-                        this.dtlCodeAjustementRetour = detail5;
+                        this.dtlCodeAjustementRetour = detailAjustementRetour;
                         // The grid row is removed before the list entry, because the row index
                         // comes from the line's position in lstDetail.
-                        this.dgvDetail.Rows.Remove(this.dgvDetail.Rows[this.lstDetail.IndexOf(detail5)]);
-                        this.lstDetail.Remove(detail5);
+                        this.dgvDetail.Rows.Remove(this.dgvDetail.Rows[this.lstDetail.IndexOf(detailAjustementRetour)]);
+                        this.lstDetail.Remove(detailAjustementRetour);
                     }
                 }
                 if ((curRow >= 0) && (curRow < this.dgvDetail.RowCount))
