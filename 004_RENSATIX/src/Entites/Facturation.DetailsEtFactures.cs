@@ -23,62 +23,62 @@ namespace RENSATIX.Entites
                 // then fail or land in the wrong properties.
                 commande.CommandText = "select * from transactions_detail where idproduit = @idproduit and idtransaction = @idtransac;";
                 MySqlConnector.MySqlDataReader leitor = commande.ExecuteReader();
-                Transaction.Detail value8 = null;
+                Transaction.Detail detail = null;
                 if (leitor.Read())
                 {
                     // Columns 0, 1, 2 and 8 go to the constructor. Column 2 may be null. Columns
                     // 0, 1 and 8 are read without a null check, so they must hold values.
                     int? propIdGroupe = leitor.IsDBNull(2) ? (int?)null : leitor.GetInt32(2);
-                    value8 = new Transaction.Detail(leitor.GetInt32(0), leitor.GetInt32(1), propIdGroupe, leitor.GetInt32(8));
+                    detail = new Transaction.Detail(leitor.GetInt32(0), leitor.GetInt32(1), propIdGroupe, leitor.GetInt32(8));
                     if (!leitor.IsDBNull(3))
-                        value8.IdProduit = leitor.GetInt32(3);
+                        detail.IdProduit = leitor.GetInt32(3);
                     if (!leitor.IsDBNull(4))
-                        value8.IdStock = leitor.GetInt32(4);
+                        detail.IdStock = leitor.GetInt32(4);
                     if (!leitor.IsDBNull(5))
-                        value8.IdFournisseur = leitor.GetInt32(5);
+                        detail.IdFournisseur = leitor.GetInt32(5);
                     if (!leitor.IsDBNull(6))
-                        value8.IdUniteMesure = leitor.GetInt32(6);
+                        detail.IdUniteMesure = leitor.GetInt32(6);
                     if (!leitor.IsDBNull(7))
-                        value8.IdGroupe = leitor.GetInt32(7);
+                        detail.IdGroupe = leitor.GetInt32(7);
                     if (!leitor.IsDBNull(9))
-                        value8.QteVendue = leitor.GetDecimal(9);
+                        detail.QteVendue = leitor.GetDecimal(9);
                     if (!leitor.IsDBNull(10))
-                        value8.QteExpedie = leitor.GetDecimal(10);
+                        detail.QteExpedie = leitor.GetDecimal(10);
                     if (!leitor.IsDBNull(11))
-                        value8.Cout = leitor.GetDecimal(11);
+                        detail.Cout = leitor.GetDecimal(11);
                     if (!leitor.IsDBNull(12))
-                        value8.Prix = leitor.GetDecimal(12);
+                        detail.Prix = leitor.GetDecimal(12);
                     if (!leitor.IsDBNull(13))
-                        value8.Escompte = leitor.GetDecimal(13);
+                        detail.Escompte = leitor.GetDecimal(13);
                     if (!leitor.IsDBNull(14))
-                        value8.Description = leitor.GetString(14);
+                        detail.Description = leitor.GetString(14);
                     if (!leitor.IsDBNull(15))
-                        value8.Piece = leitor.GetString(15);
+                        detail.Piece = leitor.GetString(15);
                     if (!leitor.IsDBNull(16))
-                        value8.Note = leitor.GetString(16);
+                        detail.Note = leitor.GetString(16);
                     if (!leitor.IsDBNull(17))
-                        value8.ProvisionTransport = leitor.GetDecimal(17);
+                        detail.ProvisionTransport = leitor.GetDecimal(17);
                     if (!leitor.IsDBNull(18))
-                        value8.CommentaireProfitabilite = leitor.GetString(18);
+                        detail.CommentaireProfitabilite = leitor.GetString(18);
                     // Columns 19, 26 and 27 are read without a null check and stored as 0/1 flags.
                     // Any nonzero value becomes true.
-                    value8.CoutGeler = Convert.ToBoolean(leitor.GetInt16(19));
+                    detail.CoutGeler = Convert.ToBoolean(leitor.GetInt16(19));
                     if (!leitor.IsDBNull(20))
-                        value8.Budget = leitor.GetDecimal(20);
+                        detail.Budget = leitor.GetDecimal(20);
                     if (!leitor.IsDBNull(21))
-                        value8.IdTransactionEnsemble = leitor.GetInt32(21);
+                        detail.IdTransactionEnsemble = leitor.GetInt32(21);
                     if (!leitor.IsDBNull(22))
-                        value8.PrixRegulier = leitor.GetDecimal(22);
+                        detail.PrixRegulier = leitor.GetDecimal(22);
                     // The stored number is cast straight to the enum. A value with no matching
                     // member still casts, with no error.
                     if (!leitor.IsDBNull(23))
-                        value8.StatutDeLaCommande = (Transaction.Detail.StatutCommande)leitor.GetInt16(23);
+                        detail.StatutDeLaCommande = (Transaction.Detail.StatutCommande)leitor.GetInt16(23);
                     if (!leitor.IsDBNull(24))
-                        value8.DateExpedition = leitor.GetDateTime(24);
-                    value8.RetenueContractuelle = Convert.ToBoolean(leitor.GetInt16(26));
-                    value8.EstUneDepense = Convert.ToBoolean(leitor.GetInt16(27));
+                        detail.DateExpedition = leitor.GetDateTime(24);
+                    detail.RetenueContractuelle = Convert.ToBoolean(leitor.GetInt16(26));
+                    detail.EstUneDepense = Convert.ToBoolean(leitor.GetInt16(27));
                     if (!leitor.IsDBNull(28))
-                        value8.SurchargeAchat = leitor.GetDecimal(28);
+                        detail.SurchargeAchat = leitor.GetDecimal(28);
                 }
 
                 // The reader is disposed before the parameters are cleared and the method returns.
@@ -88,7 +88,7 @@ namespace RENSATIX.Entites
                 // The command object is shared between calls. Clearing it lets the next method add
                 // parameters with the same names without a duplicate-name error.
                 commande.Parameters.Clear();
-                return value8;
+                return detail;
             }
 
             /// <summary>
@@ -116,15 +116,15 @@ namespace RENSATIX.Entites
                 }
 
                 MySqlConnector.MySqlDataReader leitor = commande.ExecuteReader();
-                int value9 = 0;
+                int nbEmplacements = 0;
                 // COUNT always returns one row, so a line with no locations yields 0 rather than
                 // no result.
                 if (leitor.Read())
-                    value9 = leitor.GetInt32(0);
+                    nbEmplacements = leitor.GetInt32(0);
 
                 leitor.Dispose();
                 commande.Parameters.Clear();
-                return value9;
+                return nbEmplacements;
             }
 
             /// <summary>
@@ -136,13 +136,13 @@ namespace RENSATIX.Entites
                 _ = commande.Parameters.Add("@idLigneTransac", MySqlConnector.MySqlDbType.Int32).Value = idlignetransaction;
                 commande.CommandText = "select * from transactions_detail_fournisseur where idlignetransaction = @idLigneTransac;";
                 MySqlConnector.MySqlDataReader leitor = commande.ExecuteReader();
-                Transaction.Detail.DetailFournisseur value10 = null;
+                Transaction.Detail.DetailFournisseur detailFournisseur = null;
                 if (leitor.Read())
-                    value10 = new Transaction.Detail.DetailFournisseur(leitor.GetInt32(0), leitor.GetInt32(1), leitor.GetString(2));
+                    detailFournisseur = new Transaction.Detail.DetailFournisseur(leitor.GetInt32(0), leitor.GetInt32(1), leitor.GetString(2));
 
                 leitor.Dispose();
                 commande.Parameters.Clear();
-                return value10;
+                return detailFournisseur;
             }
 
             /// <summary>
@@ -154,10 +154,10 @@ namespace RENSATIX.Entites
                 _ = commande.Parameters.Add("@idLigneTransac", MySqlConnector.MySqlDbType.Int32).Value = idLigneTransac;
                 commande.CommandText = "select dtlIns.idlignetransaction from transactions_installation_detaille as dtlIns where dtlIns.idlignetransaction = @idLigneTransac union all select dtlCtrl.idlignetransaction from transactions_controle_detail as dtlCtrl where dtlCtrl.idlignetransaction = @idLigneTransac limit 1";
                 MySqlConnector.MySqlDataReader leitor = commande.ExecuteReader();
-                bool value11 = leitor.HasRows;
+                bool estDetaille = leitor.HasRows;
                 leitor.Dispose();
                 commande.Parameters.Clear();
-                return value11;
+                return estDetaille;
             }
 
             /// <summary>
@@ -183,13 +183,13 @@ namespace RENSATIX.Entites
                 _ = commande.Parameters.Add("@idproduit", MySqlConnector.MySqlDbType.Int32).Value = idproduit;
                 commande.CommandText = "select idtransactions_detail from transactions_detail where idproduit = @idproduit limit 1;";
                 MySqlConnector.MySqlDataReader leitor = commande.ExecuteReader();
-                bool value12 = false;
+                bool existe = false;
                 if (leitor.Read())
-                    value12 = true;
+                    existe = true;
 
                 leitor.Dispose();
                 commande.Parameters.Clear();
-                return value12;
+                return existe;
             }
 
             /// <summary>
@@ -203,13 +203,13 @@ namespace RENSATIX.Entites
                 _ = commande.Parameters.Add("@idtransaction", MySqlConnector.MySqlDbType.Int32).Value = idtransaction;
                 commande.CommandText = "select idtransactions_detail from transactions_detail where idproduit = @idproduit and idtransaction = @idtransaction limit 1;";
                 MySqlConnector.MySqlDataReader leitor = commande.ExecuteReader();
-                int value13 = 0;
+                int idLigneTransaction = 0;
                 if (leitor.Read())
-                    value13 = leitor.GetInt32(0);
+                    idLigneTransaction = leitor.GetInt32(0);
 
                 leitor.Dispose();
                 commande.Parameters.Clear();
-                return value13;
+                return idLigneTransaction;
             }
 
             /// <summary>
@@ -223,15 +223,15 @@ namespace RENSATIX.Entites
                 _ = commande.Parameters.Add("@idtransaction", MySqlConnector.MySqlDbType.Int32).Value = idtransaction;
                 commande.CommandText = "select sum((ifnull(cout,0) + ifnull(provision_transport,0)) * ifnull(qte_vendue,0)) from transactions_detail where idproduit = @idproduit and idtransaction = @idtransaction;";
                 MySqlConnector.MySqlDataReader leitor = commande.ExecuteReader();
-                decimal value14 = default;
+                decimal coutTotal = default;
                 // SUM over no rows returns NULL. The IsDBNull check turns that into 0 instead of
                 // letting GetDecimal throw.
                 if (leitor.Read() && !leitor.IsDBNull(0))
-                    value14 = leitor.GetDecimal(0);
+                    coutTotal = leitor.GetDecimal(0);
 
                 leitor.Dispose();
                 commande.Parameters.Clear();
-                return value14;
+                return coutTotal;
             }
 
             /// <summary>
@@ -242,10 +242,10 @@ namespace RENSATIX.Entites
                 _ = commande.Parameters.Add("@idLigneTransaction", MySqlConnector.MySqlDbType.Int32).Value = idLigneTransaction;
                 commande.CommandText = "SELECT idtransactions_detail from transactions_detail where idtransactions_detail = @idLigneTransaction;";
                 MySqlConnector.MySqlDataReader leitor = commande.ExecuteReader();
-                bool value15 = leitor.HasRows;
+                bool existe = leitor.HasRows;
                 leitor.Dispose();
                 commande.Parameters.Clear();
-                return value15;
+                return existe;
             }
 
             /// <summary>
@@ -259,7 +259,7 @@ namespace RENSATIX.Entites
                 _ = commande.Parameters.Add("@idfact", MySqlConnector.MySqlDbType.Int32).Value = idFacture;
                 commande.CommandText = "select * from transactions_facture where idtransactions_facture = @idFact;";
                 MySqlConnector.MySqlDataReader leitor = commande.ExecuteReader();
-                Transaction.Facture value16 = null;
+                Transaction.Facture fact = null;
                 if (leitor.Read())
                 {
                     string propCommentaireProfitabilite = leitor.IsDBNull(3) ? null : leitor.GetString(3);
@@ -268,12 +268,12 @@ namespace RENSATIX.Entites
                     // apart from one that is switched off.
                     bool? propCoutGelerParLigne = leitor.IsDBNull(12) ? (bool?)null : Convert.ToBoolean(leitor.GetInt16(12));
                     decimal? propSurchargeAchatParDefaut = leitor.IsDBNull(13) ? (decimal?)null : leitor.GetDecimal(13);
-                    value16 = new Transaction.Facture(leitor.GetInt32(0), leitor.GetInt32(1), leitor.GetString(2), propCommentaireProfitabilite, leitor.GetDateTime(4), leitor.GetDecimal(5), leitor.GetDecimal(6), leitor.GetDecimal(7), leitor.GetString(8), leitor.GetString(9), propCoutGelerSource3, (Transaction.Facture.TypeDeFacture)leitor.GetInt16(11), propCoutGelerParLigne, propSurchargeAchatParDefaut, leitor.GetInt32(15));
+                    fact = new Transaction.Facture(leitor.GetInt32(0), leitor.GetInt32(1), leitor.GetString(2), propCommentaireProfitabilite, leitor.GetDateTime(4), leitor.GetDecimal(5), leitor.GetDecimal(6), leitor.GetDecimal(7), leitor.GetString(8), leitor.GetString(9), propCoutGelerSource3, (Transaction.Facture.TypeDeFacture)leitor.GetInt16(11), propCoutGelerParLigne, propSurchargeAchatParDefaut, leitor.GetInt32(15));
                 }
 
                 leitor.Dispose();
                 commande.Parameters.Clear();
-                return value16;
+                return fact;
             }
 
             /// <summary>
@@ -285,19 +285,19 @@ namespace RENSATIX.Entites
                 _ = commande.Parameters.Add("@fact", MySqlConnector.MySqlDbType.String).Value = facture;
                 commande.CommandText = "select * from transactions_facture where numero = @fact;";
                 MySqlConnector.MySqlDataReader leitor = commande.ExecuteReader();
-                Transaction.Facture value17 = null;
+                Transaction.Facture fact = null;
                 if (leitor.Read())
                 {
                     string propCommentaireProfitabilite = leitor.IsDBNull(3) ? null : leitor.GetString(3);
                     string propCoutGelerSource3 = leitor.IsDBNull(10) ? null : leitor.GetString(10);
                     bool? propCoutGelerParLigne = leitor.IsDBNull(12) ? (bool?)null : Convert.ToBoolean(leitor.GetInt16(12));
                     decimal? propSurchargeAchatParDefaut = leitor.IsDBNull(13) ? (decimal?)null : leitor.GetDecimal(13);
-                    value17 = new Transaction.Facture(leitor.GetInt32(0), leitor.GetInt32(1), leitor.GetString(2), propCommentaireProfitabilite, leitor.GetDateTime(4), leitor.GetDecimal(5), leitor.GetDecimal(6), leitor.GetDecimal(7), leitor.GetString(8), leitor.GetString(9), propCoutGelerSource3, (Transaction.Facture.TypeDeFacture)leitor.GetInt16(11), propCoutGelerParLigne, propSurchargeAchatParDefaut, leitor.GetInt32(15));
+                    fact = new Transaction.Facture(leitor.GetInt32(0), leitor.GetInt32(1), leitor.GetString(2), propCommentaireProfitabilite, leitor.GetDateTime(4), leitor.GetDecimal(5), leitor.GetDecimal(6), leitor.GetDecimal(7), leitor.GetString(8), leitor.GetString(9), propCoutGelerSource3, (Transaction.Facture.TypeDeFacture)leitor.GetInt16(11), propCoutGelerParLigne, propSurchargeAchatParDefaut, leitor.GetInt32(15));
                 }
 
                 leitor.Dispose();
                 commande.Parameters.Clear();
-                return value17;
+                return fact;
             }
 
             /// <summary>
@@ -310,19 +310,19 @@ namespace RENSATIX.Entites
                 _ = commande.Parameters.Add("@idTransac", MySqlConnector.MySqlDbType.Int32).Value = idTransac;
                 commande.CommandText = "select * from transactions_facture where idtransaction = @idTransac;";
                 MySqlConnector.MySqlDataReader leitor = commande.ExecuteReader();
-                Transaction.Facture value18 = null;
+                Transaction.Facture fact = null;
                 if (leitor.Read())
                 {
                     string propCommentaireProfitabilite = leitor.IsDBNull(3) ? null : leitor.GetString(3);
                     string propCoutGelerSource3 = leitor.IsDBNull(10) ? null : leitor.GetString(10);
                     bool? propCoutGelerParLigne = leitor.IsDBNull(12) ? (bool?)null : Convert.ToBoolean(leitor.GetInt16(12));
                     decimal? propSurchargeAchatParDefaut = leitor.IsDBNull(13) ? (decimal?)null : leitor.GetDecimal(13);
-                    value18 = new Transaction.Facture(leitor.GetInt32(0), leitor.GetInt32(1), leitor.GetString(2), propCommentaireProfitabilite, leitor.GetDateTime(4), leitor.GetDecimal(5), leitor.GetDecimal(6), leitor.GetDecimal(7), leitor.GetString(8), leitor.GetString(9), propCoutGelerSource3, (Transaction.Facture.TypeDeFacture)leitor.GetInt16(11), propCoutGelerParLigne, propSurchargeAchatParDefaut, leitor.GetInt32(15));
+                    fact = new Transaction.Facture(leitor.GetInt32(0), leitor.GetInt32(1), leitor.GetString(2), propCommentaireProfitabilite, leitor.GetDateTime(4), leitor.GetDecimal(5), leitor.GetDecimal(6), leitor.GetDecimal(7), leitor.GetString(8), leitor.GetString(9), propCoutGelerSource3, (Transaction.Facture.TypeDeFacture)leitor.GetInt16(11), propCoutGelerParLigne, propSurchargeAchatParDefaut, leitor.GetInt32(15));
                 }
 
                 leitor.Dispose();
                 commande.Parameters.Clear();
-                return value18;
+                return fact;
             }
 
             /// <summary>
@@ -333,19 +333,19 @@ namespace RENSATIX.Entites
                 _ = commande.Parameters.Add("@id", MySqlConnector.MySqlDbType.Int32).Value = idMultiTransac;
                 commande.CommandText = "select * from transactions_facture where idmultitransaction = @id;";
                 MySqlConnector.MySqlDataReader leitor = commande.ExecuteReader();
-                Transaction.Facture value19 = null;
+                Transaction.Facture fact = null;
                 if (leitor.Read())
                 {
                     string propCommentaireProfitabilite = leitor.IsDBNull(3) ? null : leitor.GetString(3);
                     string propCoutGelerSource3 = leitor.IsDBNull(10) ? null : leitor.GetString(10);
                     bool? propCoutGelerParLigne = leitor.IsDBNull(12) ? (bool?)null : Convert.ToBoolean(leitor.GetInt16(12));
                     decimal? propSurchargeAchatParDefaut = leitor.IsDBNull(13) ? (decimal?)null : leitor.GetDecimal(13);
-                    value19 = new Transaction.Facture(leitor.GetInt32(0), leitor.GetInt32(1), leitor.GetString(2), propCommentaireProfitabilite, leitor.GetDateTime(4), leitor.GetDecimal(5), leitor.GetDecimal(6), leitor.GetDecimal(7), leitor.GetString(8), leitor.GetString(9), propCoutGelerSource3, (Transaction.Facture.TypeDeFacture)leitor.GetInt16(11), propCoutGelerParLigne, propSurchargeAchatParDefaut, leitor.GetInt32(15));
+                    fact = new Transaction.Facture(leitor.GetInt32(0), leitor.GetInt32(1), leitor.GetString(2), propCommentaireProfitabilite, leitor.GetDateTime(4), leitor.GetDecimal(5), leitor.GetDecimal(6), leitor.GetDecimal(7), leitor.GetString(8), leitor.GetString(9), propCoutGelerSource3, (Transaction.Facture.TypeDeFacture)leitor.GetInt16(11), propCoutGelerParLigne, propSurchargeAchatParDefaut, leitor.GetInt32(15));
                 }
 
                 leitor.Dispose();
                 commande.Parameters.Clear();
-                return value19;
+                return fact;
             }
 
             public Transaction.Facture GetDerniereFactureParIdTransaction(MySqlConnector.MySqlCommand commande, int idTransac)
@@ -355,19 +355,19 @@ namespace RENSATIX.Entites
                 // relies on ids increasing as invoices are inserted.
                 commande.CommandText = "select * from transactions_facture where idtransaction = @idTransac order by idtransactions_facture desc limit 1;";
                 MySqlConnector.MySqlDataReader leitor = commande.ExecuteReader();
-                Transaction.Facture value20 = null;
+                Transaction.Facture fact = null;
                 if (leitor.Read())
                 {
                     string propCommentaireProfitabilite = leitor.IsDBNull(3) ? null : leitor.GetString(3);
                     string propCoutGelerSource3 = leitor.IsDBNull(10) ? null : leitor.GetString(10);
                     bool? propCoutGelerParLigne = leitor.IsDBNull(12) ? (bool?)null : Convert.ToBoolean(leitor.GetInt16(12));
                     decimal? propSurchargeAchatParDefaut = leitor.IsDBNull(13) ? (decimal?)null : leitor.GetDecimal(13);
-                    value20 = new Transaction.Facture(leitor.GetInt32(0), leitor.GetInt32(1), leitor.GetString(2), propCommentaireProfitabilite, leitor.GetDateTime(4), leitor.GetDecimal(5), leitor.GetDecimal(6), leitor.GetDecimal(7), leitor.GetString(8), leitor.GetString(9), propCoutGelerSource3, (Transaction.Facture.TypeDeFacture)leitor.GetInt16(11), propCoutGelerParLigne, propSurchargeAchatParDefaut, leitor.GetInt32(15));
+                    fact = new Transaction.Facture(leitor.GetInt32(0), leitor.GetInt32(1), leitor.GetString(2), propCommentaireProfitabilite, leitor.GetDateTime(4), leitor.GetDecimal(5), leitor.GetDecimal(6), leitor.GetDecimal(7), leitor.GetString(8), leitor.GetString(9), propCoutGelerSource3, (Transaction.Facture.TypeDeFacture)leitor.GetInt16(11), propCoutGelerParLigne, propSurchargeAchatParDefaut, leitor.GetInt32(15));
                 }
 
                 leitor.Dispose();
                 commande.Parameters.Clear();
-                return value20;
+                return fact;
             }
 
             /// <summary>
