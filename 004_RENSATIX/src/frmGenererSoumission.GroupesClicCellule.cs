@@ -72,9 +72,9 @@ namespace RENSATIX
                                 {
                                     while (enumLignesSuivantes.MoveNext())
                                     {
-                                        Projet projet2 = enumLignesSuivantes.Current;
-                                        projet2.OrdreLigne--;
-                                        text += projet2.UpdateOrdreLigneString();
+                                        Projet ligneSuivante = enumLignesSuivantes.Current;
+                                        ligneSuivante.OrdreLigne--;
+                                        text += ligneSuivante.UpdateOrdreLigneString();
                                     }
                                 }
                             }
@@ -134,27 +134,27 @@ namespace RENSATIX
                                 {
                                     while (enumAutresLignesProduit.MoveNext())
                                     {
-                                        Projet projet3 = enumAutresLignesProduit.Current;
-                                        if (projet3.IdLigneTransaction > 0 && !this.lstSupprimerLigneTransaction.Contains(projet3.IdLigneTransaction))
+                                        Projet autreLigne = enumAutresLignesProduit.Current;
+                                        if (autreLigne.IdLigneTransaction > 0 && !this.lstSupprimerLigneTransaction.Contains(autreLigne.IdLigneTransaction))
                                         {
-                                            this.lstSupprimerLigneTransaction.Add(projet3.IdLigneTransaction);
+                                            this.lstSupprimerLigneTransaction.Add(autreLigne.IdLigneTransaction);
                                         }
-                                        if (projet3.OrdreLigne > 0)
+                                        if (autreLigne.OrdreLigne > 0)
                                         {
                                             // Each later line moves up once for every removed line
                                             // that comes before it. For example, removing orders 2
                                             // and 4 from 1..6 moves 5 and 6 up twice, to 3 and 4.
-                                            using (List<Projet>.Enumerator enumLignesSuivantes = this.lstProjetsMateriaux.FindAll((Projet p) => p.OrdreLigne > projet3.OrdreLigne).GetEnumerator())
+                                            using (List<Projet>.Enumerator enumLignesSuivantes = this.lstProjetsMateriaux.FindAll((Projet p) => p.OrdreLigne > autreLigne.OrdreLigne).GetEnumerator())
                                             {
                                                 while (enumLignesSuivantes.MoveNext())
                                                 {
-                                                    Projet projet4 = enumLignesSuivantes.Current;
-                                                    projet4.OrdreLigne--;
-                                                    text += projet4.UpdateOrdreLigneString();
+                                                    Projet ligneSuivante = enumLignesSuivantes.Current;
+                                                    ligneSuivante.OrdreLigne--;
+                                                    text += ligneSuivante.UpdateOrdreLigneString();
                                                 }
                                             }
                                         }
-                                        text += projet3.DeleteString();
+                                        text += autreLigne.DeleteString();
                                     }
                                 }
                                 if (!string.IsNullOrWhiteSpace(text))
@@ -196,9 +196,9 @@ namespace RENSATIX
                                 {
                                     while (enumLignesProduit.MoveNext())
                                     {
-                                        Projet projet5 = enumLignesProduit.Current;
-                                        projet5.Note = frmAjouterNote.NoteProduit;
-                                        text += projet5.UpdateString();
+                                        Projet ligneProduit = enumLignesProduit.Current;
+                                        ligneProduit.Note = frmAjouterNote.NoteProduit;
+                                        text += ligneProduit.UpdateString();
                                     }
                                 }
                                 // The clicked row is already covered by the loop above, so its
@@ -337,8 +337,8 @@ namespace RENSATIX
                                     }
                                     // This looks again for a line that holds the newly picked
                                     // product; if that line is locked, the swap is rolled back.
-                                    Projet projet6 = this.lstProjetsMateriaux.Find((Projet p) => p.IdProduit == frmRechercheInv.ProduitSelectionne.IdProduit);
-                                    if (projet6 != null && projet6.IdLigneTransaction > 0 && NePeutPasModifier(projet6, null, true))
+                                    Projet ligneNouveauProduit = this.lstProjetsMateriaux.Find((Projet p) => p.IdProduit == frmRechercheInv.ProduitSelectionne.IdProduit);
+                                    if (ligneNouveauProduit != null && ligneNouveauProduit.IdLigneTransaction > 0 && NePeutPasModifier(ligneNouveauProduit, null, true))
                                     {
                                         // The quantity changed above is not restored by this
                                         // rollback.
@@ -384,12 +384,12 @@ namespace RENSATIX
                                             }
                                             if (MessageBox.Show(text, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.Yes))
                                             {
-                                                Projet projet7 = this.lstProjetsMateriaux.Find((Projet p) => p.IdProduit == oldId);
+                                                Projet premiereLigneAncienProduit = this.lstProjetsMateriaux.Find((Projet p) => p.IdProduit == oldId);
                                                 // When the old product is replaced everywhere, the
                                                 // clicked row's own transaction line is queued for
                                                 // deletion. All the other lines are then moved onto
                                                 // the first old line's transaction line.
-                                                if (projet7 != null && projet7.IdLigneTransaction > 0 && projet.IdLigneTransaction > 0 && !this.lstSupprimerLigneTransaction.Contains(projet.IdLigneTransaction))
+                                                if (premiereLigneAncienProduit != null && premiereLigneAncienProduit.IdLigneTransaction > 0 && projet.IdLigneTransaction > 0 && !this.lstSupprimerLigneTransaction.Contains(projet.IdLigneTransaction))
                                                 {
                                                     this.lstSupprimerLigneTransaction.Add(projet.IdLigneTransaction);
                                                 }
@@ -397,18 +397,18 @@ namespace RENSATIX
                                                 {
                                                     while (enumLignesAncienProduit.MoveNext())
                                                     {
-                                                        Projet projet8 = enumLignesAncienProduit.Current;
-                                                        if (projet7 != null && projet7.IdLigneTransaction > 0)
+                                                        Projet ligneAncienProduit = enumLignesAncienProduit.Current;
+                                                        if (premiereLigneAncienProduit != null && premiereLigneAncienProduit.IdLigneTransaction > 0)
                                                         {
-                                                            projet8.IdLigneTransaction = projet7.IdLigneTransaction;
+                                                            ligneAncienProduit.IdLigneTransaction = premiereLigneAncienProduit.IdLigneTransaction;
                                                         }
-                                                        projet8.IdProduit = projet.IdProduit;
-                                                        projet8.Description = projet.Description;
-                                                        projet8.IdUnite = projet.IdUnite;
-                                                        projet8.Prix = projet.Prix;
-                                                        projet8.Cout = projet.Cout;
-                                                        projet8.NumeroProduit = projet.NumeroProduit;
-                                                        decimal qte2 = projet8.Quantite;
+                                                        ligneAncienProduit.IdProduit = projet.IdProduit;
+                                                        ligneAncienProduit.Description = projet.Description;
+                                                        ligneAncienProduit.IdUnite = projet.IdUnite;
+                                                        ligneAncienProduit.Prix = projet.Prix;
+                                                        ligneAncienProduit.Cout = projet.Cout;
+                                                        ligneAncienProduit.NumeroProduit = projet.NumeroProduit;
+                                                        decimal qte2 = ligneAncienProduit.Quantite;
                                                         Produit prod2 = produitEnCours;
                                                         Stock stock2 = null;
                                                         Categories cat2 = null;
@@ -425,9 +425,9 @@ namespace RENSATIX
                                                             qte2 = 0m;
                                                         }
                                                         Methodes.AjusterQuantite(prod2, stock2, cat2, ref qte2, false, false);
-                                                        projet8.Quantite = qte2;
-                                                        s += projet8.UpdateString();
-                                                        s += projet8.UpdateIdProduitEtDescriptionString();
+                                                        ligneAncienProduit.Quantite = qte2;
+                                                        s += ligneAncienProduit.UpdateString();
+                                                        s += ligneAncienProduit.UpdateIdProduitEtDescriptionString();
                                                     }
                                                 }
                                             }
@@ -439,10 +439,10 @@ namespace RENSATIX
                                                 // which may be the row itself, so it can end up at
                                                 // 0.
                                                 projet.IdLigneTransaction = 0;
-                                                Projet projet9 = this.lstProjetsMateriaux.Find((Projet p) => p.IdProduit == projet.IdProduit);
-                                                if (projet9 != null && projet9.IdLigneTransaction > 0)
+                                                Projet ligneMemeProduit = this.lstProjetsMateriaux.Find((Projet p) => p.IdProduit == projet.IdProduit);
+                                                if (ligneMemeProduit != null && ligneMemeProduit.IdLigneTransaction > 0)
                                                 {
-                                                    projet.IdLigneTransaction = projet9.IdLigneTransaction;
+                                                    projet.IdLigneTransaction = ligneMemeProduit.IdLigneTransaction;
                                                 }
                                                 s += projet.UpdateString();
                                                 s += projet.UpdateIdProduitEtDescriptionString();
@@ -459,8 +459,8 @@ namespace RENSATIX
                                         }
                                         // Find returns the first line with the new product, and
                                         // that can be the clicked row itself.
-                                        Projet projet10 = this.lstProjetsMateriaux.Find((Projet p) => p.IdProduit == produitEnCours.id);
-                                        if (projet10 != null && projet10.IdLigneTransaction > 0)
+                                        Projet premiereLigneNouveauProduit = this.lstProjetsMateriaux.Find((Projet p) => p.IdProduit == produitEnCours.id);
+                                        if (premiereLigneNouveauProduit != null && premiereLigneNouveauProduit.IdLigneTransaction > 0)
                                         {
                                             // Before the row joins an existing transaction line,
                                             // its previous transaction line is queued for deletion
@@ -469,9 +469,9 @@ namespace RENSATIX
                                             {
                                                 this.lstSupprimerLigneTransaction.Add(projet.IdLigneTransaction);
                                             }
-                                            projet.IdLigneTransaction = projet10.IdLigneTransaction;
+                                            projet.IdLigneTransaction = premiereLigneNouveauProduit.IdLigneTransaction;
                                         }
-                                        else if (projet10 != null && projet10.IdLigneTransaction == 0)
+                                        else if (premiereLigneNouveauProduit != null && premiereLigneNouveauProduit.IdLigneTransaction == 0)
                                         {
                                             // When the matching line has no transaction line yet,
                                             // all lines for the product take the clicked row's
@@ -480,10 +480,10 @@ namespace RENSATIX
                                             {
                                                 while (enumLignesProduit.MoveNext())
                                                 {
-                                                    Projet projet11 = enumLignesProduit.Current;
-                                                    projet11.IdLigneTransaction = projet.IdLigneTransaction;
-                                                    projet11.Description = projet.Description;
-                                                    s += projet11.UpdateString();
+                                                    Projet ligneProduit = enumLignesProduit.Current;
+                                                    ligneProduit.IdLigneTransaction = projet.IdLigneTransaction;
+                                                    ligneProduit.Description = projet.Description;
+                                                    s += ligneProduit.UpdateString();
                                                 }
                                             }
                                         }
@@ -571,28 +571,28 @@ namespace RENSATIX
                                     {
                                         while (enumLignesDeriveesIns.MoveNext())
                                         {
-                                            Projet projet12 = enumLignesDeriveesIns.Current;
-                                            projet12.IdGroupeDerive = 0;
-                                            text += projet12.UpdateString();
+                                            Projet ligneDeriveeIns = enumLignesDeriveesIns.Current;
+                                            ligneDeriveeIns.IdGroupeDerive = 0;
+                                            text += ligneDeriveeIns.UpdateString();
                                         }
                                     }
                                     using (List<Projet>.Enumerator enumLignesGroupeIns = this.lstProjetsInstallationGlobal.FindAll((Projet f) => f.IdGroupe == projet_ins.IdGroupe).GetEnumerator())
                                     {
                                         while (enumLignesGroupeIns.MoveNext())
                                         {
-                                            Projet projet13 = enumLignesGroupeIns.Current;
-                                            if (projet13.IdLigneTransaction > 0 && !this.lstSupprimerLigneTransaction.Contains(projet13.IdLigneTransaction))
+                                            Projet ligneGroupeIns = enumLignesGroupeIns.Current;
+                                            if (ligneGroupeIns.IdLigneTransaction > 0 && !this.lstSupprimerLigneTransaction.Contains(ligneGroupeIns.IdLigneTransaction))
                                             {
-                                                this.lstSupprimerLigneTransaction.Add(projet13.IdLigneTransaction);
+                                                this.lstSupprimerLigneTransaction.Add(ligneGroupeIns.IdLigneTransaction);
                                             }
                                             // Installation transaction lines are queued only for
                                             // product lines that have a sub-group and an
                                             // installation line.
-                                            if (projet13.TypeDeLigne == Projet.TypeLigne.produits && projet13.IdSousGroupe > 0 && projet13.IdLigneInstallation > 0 && !this.lstSupprimerInstallationTransaction.Contains(projet13.IdLigneInstallation))
+                                            if (ligneGroupeIns.TypeDeLigne == Projet.TypeLigne.produits && ligneGroupeIns.IdSousGroupe > 0 && ligneGroupeIns.IdLigneInstallation > 0 && !this.lstSupprimerInstallationTransaction.Contains(ligneGroupeIns.IdLigneInstallation))
                                             {
-                                                this.lstSupprimerInstallationTransaction.Add(projet13.IdLigneInstallation);
+                                                this.lstSupprimerInstallationTransaction.Add(ligneGroupeIns.IdLigneInstallation);
                                             }
-                                            text += projet13.DeleteString();
+                                            text += ligneGroupeIns.DeleteString();
                                         }
                                     }
                                     text += projet_ins.DeleteString();
@@ -607,24 +607,24 @@ namespace RENSATIX
                                 {
                                     while (enumLignesDerivees.MoveNext())
                                     {
-                                        Projet projet14 = enumLignesDerivees.Current;
-                                        projet14.IdGroupeDerive = 0;
-                                        text += projet14.UpdateString();
+                                        Projet ligneDerivee = enumLignesDerivees.Current;
+                                        ligneDerivee.IdGroupeDerive = 0;
+                                        text += ligneDerivee.UpdateString();
                                     }
                                 }
                                 using (List<Projet>.Enumerator enumLignesGroupe = this.lstProjetsMateriaux.FindAll((Projet p) => p.IdGroupe == projet.IdGroupe).GetEnumerator())
                                 {
                                     while (enumLignesGroupe.MoveNext())
                                     {
-                                        Projet projet15 = enumLignesGroupe.Current;
+                                        Projet ligneGroupe = enumLignesGroupe.Current;
                                         // Only product lines outside this group are counted, so the
                                         // transaction line is queued when no other group still
                                         // uses it (the total rows carry its id too).
-                                        if (projet15.TypeDeLigne == Projet.TypeLigne.produits && projet15.IdLigneTransaction > 0 && !this.lstSupprimerLigneTransaction.Contains(projet15.IdLigneTransaction) && this.lstProjetsMateriaux.FindAll((Projet p) => p.TypeDeLigne == Projet.TypeLigne.produits && p.IdLigneTransaction == projet15.IdLigneTransaction && p.IdGroupe != projet.IdGroupe).Count == 0)
+                                        if (ligneGroupe.TypeDeLigne == Projet.TypeLigne.produits && ligneGroupe.IdLigneTransaction > 0 && !this.lstSupprimerLigneTransaction.Contains(ligneGroupe.IdLigneTransaction) && this.lstProjetsMateriaux.FindAll((Projet p) => p.TypeDeLigne == Projet.TypeLigne.produits && p.IdLigneTransaction == ligneGroupe.IdLigneTransaction && p.IdGroupe != projet.IdGroupe).Count == 0)
                                         {
-                                            this.lstSupprimerLigneTransaction.Add(projet15.IdLigneTransaction);
+                                            this.lstSupprimerLigneTransaction.Add(ligneGroupe.IdLigneTransaction);
                                         }
-                                        text += projet15.DeleteString();
+                                        text += ligneGroupe.DeleteString();
                                     }
                                 }
                                 // The group row is deleted last, in the same batch as its lines
