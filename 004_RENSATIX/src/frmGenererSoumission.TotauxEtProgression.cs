@@ -232,10 +232,10 @@ namespace RENSATIX
 						for (int i = 0; i < lstOriginal.Count; i++)
 						{
 							Projet projet = lstOriginal[i];
-							Projet projet2 = lignesGroupe[i];
+							Projet ligneComparee = lignesGroupe[i];
 							// Description is compared ignoring case, while price and cost must be
 							// equal exactly.
-							if (projet.IdProduit != projet2.IdProduit || projet.Description.ToUpper() != projet2.Description.ToUpper() || projet.Prix != projet2.Prix || projet.Cout != projet2.Cout || projet.EstUnique != projet2.EstUnique)
+							if (projet.IdProduit != ligneComparee.IdProduit || projet.Description.ToUpper() != ligneComparee.Description.ToUpper() || projet.Prix != ligneComparee.Prix || projet.Cout != ligneComparee.Cout || projet.EstUnique != ligneComparee.EstUnique)
 							{
 								groupeIdentique = false;
 								break;
@@ -249,11 +249,11 @@ namespace RENSATIX
 							for (int j = 0; j < lstModifie.Count; j++)
 							{
 								Projet modifie = lstModifie[j];
-								Projet projet3 = lignesGroupe.Find((Projet d) => d.IdProduit == modifie.IdProduit && d.Description.ToUpper() == modifie.Description.ToUpper() && d.Cout == modifie.Cout && d.Prix == modifie.Prix && d.EstUnique == modifie.EstUnique);
-								if (projet3 != null)
+								Projet ligneCorrespondante = lignesGroupe.Find((Projet d) => d.IdProduit == modifie.IdProduit && d.Description.ToUpper() == modifie.Description.ToUpper() && d.Cout == modifie.Cout && d.Prix == modifie.Prix && d.EstUnique == modifie.EstUnique);
+								if (ligneCorrespondante != null)
 								{
-									projet3.OrdreLigne = modifie.OrdreLigne;
-									requetes += projet3.UpdateOrdreLigneString();
+									ligneCorrespondante.OrdreLigne = modifie.OrdreLigne;
+									requetes += ligneCorrespondante.UpdateOrdreLigneString();
 								}
 							}
 						}
@@ -283,11 +283,11 @@ namespace RENSATIX
 						for (int i = 0; i < lstOriginal.Count; i++)
 						{
 							Projet projet = lstOriginal[i];
-							Projet projet2 = lignesGroupe[i];
+							Projet ligneComparee = lignesGroupe[i];
 							// Price and cost matter only for product lines, because sub-group
 							// header lines are matched on type, product, description and
 							// uniqueness alone.
-							if (projet.TypeDeLigne != projet2.TypeDeLigne || projet.IdProduit != projet2.IdProduit || projet.Description.ToUpper() != projet2.Description.ToUpper() || (projet.TypeDeLigne == Projet.TypeLigne.produits && projet.Prix != projet2.Prix) || (projet.TypeDeLigne == Projet.TypeLigne.produits && projet.Cout != projet2.Cout) || projet.EstUnique != projet2.EstUnique)
+							if (projet.TypeDeLigne != ligneComparee.TypeDeLigne || projet.IdProduit != ligneComparee.IdProduit || projet.Description.ToUpper() != ligneComparee.Description.ToUpper() || (projet.TypeDeLigne == Projet.TypeLigne.produits && projet.Prix != ligneComparee.Prix) || (projet.TypeDeLigne == Projet.TypeLigne.produits && projet.Cout != ligneComparee.Cout) || projet.EstUnique != ligneComparee.EstUnique)
 							{
 								groupeIdentique = false;
 								break;
@@ -298,11 +298,11 @@ namespace RENSATIX
 							for (int j = 0; j < lstModifie.Count; j++)
 							{
 								Projet modifie = lstModifie[j];
-								Projet projet3 = lignesGroupe.Find((Projet d) => d.TypeDeLigne == modifie.TypeDeLigne && d.IdProduit == modifie.IdProduit && d.Description.ToUpper() == modifie.Description.ToUpper() && (modifie.TypeDeLigne != Projet.TypeLigne.produits || d.Cout == modifie.Cout) && (modifie.TypeDeLigne != Projet.TypeLigne.produits || d.Prix == modifie.Prix) && d.EstUnique == modifie.EstUnique);
-								if (projet3 != null)
+								Projet ligneCorrespondante = lignesGroupe.Find((Projet d) => d.TypeDeLigne == modifie.TypeDeLigne && d.IdProduit == modifie.IdProduit && d.Description.ToUpper() == modifie.Description.ToUpper() && (modifie.TypeDeLigne != Projet.TypeLigne.produits || d.Cout == modifie.Cout) && (modifie.TypeDeLigne != Projet.TypeLigne.produits || d.Prix == modifie.Prix) && d.EstUnique == modifie.EstUnique);
+								if (ligneCorrespondante != null)
 								{
-									projet3.OrdreLigne = modifie.OrdreLigne;
-									requetes += projet3.UpdateOrdreLigneString();
+									ligneCorrespondante.OrdreLigne = modifie.OrdreLigne;
+									requetes += ligneCorrespondante.UpdateOrdreLigneString();
 								}
 							}
 						}
@@ -336,9 +336,9 @@ namespace RENSATIX
 					}
 					else if (lstProjets != null)
 					{
-						foreach (Projet projet2 in lstProjets.FindAll((Projet pr) => pr.IdLigneTransaction > 0))
+						foreach (Projet ligneMateriau in lstProjets.FindAll((Projet pr) => pr.IdLigneTransaction > 0))
 						{
-							if (Singleton.GetInstance.GetDatabase.GetFacturation.FaitPartieDuneCommande(projet2.IdLigneTransaction, null, null) || Singleton.GetInstance.GetDatabase.GetFacturation.FaitPartieDuneLivraison(projet2.IdLigneTransaction, null, null))
+							if (Singleton.GetInstance.GetDatabase.GetFacturation.FaitPartieDuneCommande(ligneMateriau.IdLigneTransaction, null, null) || Singleton.GetInstance.GetDatabase.GetFacturation.FaitPartieDuneLivraison(ligneMateriau.IdLigneTransaction, null, null))
 							{
 								return true;
 							}
@@ -358,9 +358,9 @@ namespace RENSATIX
 					}
 					else if (lstProjets != null)
 					{
-						foreach (Projet projet3 in lstProjets.FindAll((Projet pr) => pr.IdLigneTransaction > 0))
+						foreach (Projet ligneInstallation in lstProjets.FindAll((Projet pr) => pr.IdLigneTransaction > 0))
 						{
-							if (Singleton.GetInstance.GetDatabase.GetFacturation.FaitPartieDuneCommandePoseur(projet3.IdLigneTransaction, projet3.IdLigneInstallation, true, null, null))
+							if (Singleton.GetInstance.GetDatabase.GetFacturation.FaitPartieDuneCommandePoseur(ligneInstallation.IdLigneTransaction, ligneInstallation.IdLigneInstallation, true, null, null))
 							{
 								return true;
 							}
@@ -405,10 +405,10 @@ namespace RENSATIX
 				{
 					// A group that already has material lines fixes the number of units. The field
 					// is locked to that value and the group can be reproduced.
-					Projet projet2 = this.lstProjetsMateriaux.Find((Projet p) => p.TypeDeLigne == Projet.TypeLigne.produits && p.IdGroupe == projet.IdGroupe);
-					if (projet2 != null)
+					Projet ligneMateriau = this.lstProjetsMateriaux.Find((Projet p) => p.TypeDeLigne == Projet.TypeLigne.produits && p.IdGroupe == projet.IdGroupe);
+					if (ligneMateriau != null)
 					{
-						this.txtLogement.Text = projet2.NbrLogement.ToString();
+						this.txtLogement.Text = ligneMateriau.NbrLogement.ToString();
 						this.txtLogement.Enabled = false;
 						this.btnReproduireGroupe.Enabled = true;
 						return;
@@ -419,13 +419,13 @@ namespace RENSATIX
 					{
 						this.RemplirTblTotalInstallation(true, false);
 					}
-					Projet projet3 = this.lstProjetsInstallation.Find((Projet p) => p.TypeDeLigne == Projet.TypeLigne.groupe && p.NomGroupe.Trim().ToUpper() == this.cmbGroupe.Text.Trim().ToUpper() && p.IdGroupe == projet.IdGroupe);
-					if (projet3 != null)
+					Projet groupeInstallation = this.lstProjetsInstallation.Find((Projet p) => p.TypeDeLigne == Projet.TypeLigne.groupe && p.NomGroupe.Trim().ToUpper() == this.cmbGroupe.Text.Trim().ToUpper() && p.IdGroupe == projet.IdGroupe);
+					if (groupeInstallation != null)
 					{
-						Projet projet4 = this.lstProjetsInstallation.Find((Projet p) => (p.TypeDeLigne == Projet.TypeLigne.produits || p.TypeDeLigne == Projet.TypeLigne.sousgroupe) && p.IdGroupe == projet3.IdGroupe);
-						if (projet4 != null)
+						Projet ligneInstallation = this.lstProjetsInstallation.Find((Projet p) => (p.TypeDeLigne == Projet.TypeLigne.produits || p.TypeDeLigne == Projet.TypeLigne.sousgroupe) && p.IdGroupe == groupeInstallation.IdGroupe);
+						if (ligneInstallation != null)
 						{
-							this.txtLogement.Text = projet4.NbrLogement.ToString();
+							this.txtLogement.Text = ligneInstallation.NbrLogement.ToString();
 							this.txtLogement.Enabled = false;
 							this.btnReproduireGroupe.Enabled = true;
 							return;
@@ -436,8 +436,8 @@ namespace RENSATIX
 				{
 					this.txtLogement.ResetText();
 					// A group with a negative id defaults to one unit and cannot be reproduced.
-					Projet projet5 = this.lstProjetsMateriaux.Find((Projet p) => p.TypeDeLigne == Projet.TypeLigne.groupe && p.NomGroupe.Trim() == this.cmbGroupe.Text.Trim() && p.IdGroupe < 0);
-					if (projet5 != null)
+					Projet groupeIdNegatif = this.lstProjetsMateriaux.Find((Projet p) => p.TypeDeLigne == Projet.TypeLigne.groupe && p.NomGroupe.Trim() == this.cmbGroupe.Text.Trim() && p.IdGroupe < 0);
+					if (groupeIdNegatif != null)
 					{
 						this.txtLogement.Text = "1";
 					}
@@ -451,25 +451,25 @@ namespace RENSATIX
 				if (this.lstProjetsInstallation.Find((Projet p) => p.TypeDeLigne == Projet.TypeLigne.groupe && p.NomGroupe.Trim() == this.cmbGroupe.Text.Trim() && p.IdGroupe >= 0) != null)
 				{
 					this.btnReproduireGroupe.Enabled = true;
-					Projet projet6 = this.lstProjetsInstallation.Find((Projet p) => p.TypeDeLigne == Projet.TypeLigne.groupe && p.NomGroupe.Trim() == this.cmbGroupe.Text.Trim() && p.IdGroupe >= 0);
+					Projet groupeInstallation = this.lstProjetsInstallation.Find((Projet p) => p.TypeDeLigne == Projet.TypeLigne.groupe && p.NomGroupe.Trim() == this.cmbGroupe.Text.Trim() && p.IdGroupe >= 0);
 					// Selecting the value keeps the combo tied to the group id rather than only
 					// its text.
-					this.cmbGroupe.SelectedValue = projet6.IdGroupe;
-					Projet projet7 = this.lstProjetsInstallation.Find((Projet p) => (p.TypeDeLigne == Projet.TypeLigne.produits || p.TypeDeLigne == Projet.TypeLigne.sousgroupe) && p.IdGroupe == projet6.IdGroupe);
-					if (projet7 != null)
+					this.cmbGroupe.SelectedValue = groupeInstallation.IdGroupe;
+					Projet ligneInstallation = this.lstProjetsInstallation.Find((Projet p) => (p.TypeDeLigne == Projet.TypeLigne.produits || p.TypeDeLigne == Projet.TypeLigne.sousgroupe) && p.IdGroupe == groupeInstallation.IdGroupe);
+					if (ligneInstallation != null)
 					{
-						this.txtLogement.Text = projet7.NbrLogement.ToString();
+						this.txtLogement.Text = ligneInstallation.NbrLogement.ToString();
 						this.txtLogement.Enabled = false;
 					}
 					else
 					{
-						Projet projet8 = this.lstProjetsMateriaux.Find((Projet p) => p.TypeDeLigne == Projet.TypeLigne.groupe && p.IdGroupe == projet6.IdGroupe);
-						if (projet8 != null)
+						Projet groupeMateriaux = this.lstProjetsMateriaux.Find((Projet p) => p.TypeDeLigne == Projet.TypeLigne.groupe && p.IdGroupe == groupeInstallation.IdGroupe);
+						if (groupeMateriaux != null)
 						{
-							Projet projet9 = this.lstProjetsMateriaux.Find((Projet p) => p.TypeDeLigne == Projet.TypeLigne.produits && p.IdGroupe == projet8.IdGroupe);
-							if (projet9 != null)
+							Projet ligneMateriau = this.lstProjetsMateriaux.Find((Projet p) => p.TypeDeLigne == Projet.TypeLigne.produits && p.IdGroupe == groupeMateriaux.IdGroupe);
+							if (ligneMateriau != null)
 							{
-								this.txtLogement.Text = projet9.NbrLogement.ToString();
+								this.txtLogement.Text = ligneMateriau.NbrLogement.ToString();
 								this.txtLogement.Enabled = false;
 							}
 						}
