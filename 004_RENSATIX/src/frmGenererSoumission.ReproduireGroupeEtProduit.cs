@@ -94,8 +94,8 @@ namespace RENSATIX
 								// Copied lines point at the new group through projet.IdGroupe and
 								// keep the source IdLigneTransaction, which links each copy back
 								// to its source line.
-								Projet projet2 = new Projet(0, idTransaction, projet.IdGroupe, item.Description, item.Quantite, item.IdUnite, item.NbrLogement, Projet.TypeLigne.produits, item.IdProduit, groupeSelectionne.IdGroupe, "", item.IdLigneTransaction, Projet.TypeCategorie.materiaux, 0, 0, modifie: true, item.Cout, item.Prix, item.Note, item.OrdreLigne, false);
-								requetesInsert += projet2.InsertString();
+								Projet copieLigne = new Projet(0, idTransaction, projet.IdGroupe, item.Description, item.Quantite, item.IdUnite, item.NbrLogement, Projet.TypeLigne.produits, item.IdProduit, groupeSelectionne.IdGroupe, "", item.IdLigneTransaction, Projet.TypeCategorie.materiaux, 0, 0, modifie: true, item.Cout, item.Prix, item.Note, item.OrdreLigne, false);
+								requetesInsert += copieLigne.InsertString();
 							}
 							// The same Projet object is reused as the installation header: after
 							// its materials INSERT text is taken, its category and group number
@@ -114,26 +114,26 @@ namespace RENSATIX
 								{
 									if (ligne.TypeDeLigne == Projet.TypeLigne.sousgroupe)
 									{
-										Projet projet3 = new Projet(0, idTransaction, projet.IdGroupe, ligne.Description, ligne.Quantite, ligne.IdUnite, ligne.NbrLogement, Projet.TypeLigne.sousgroupe, ligne.IdProduit, groupeSelectionneIns.IdGroupe, "", ligne.IdLigneTransaction, Projet.TypeCategorie.installation, numeroSousGroupe, 0, modifie: false, ligne.Cout, ligne.Prix, ligne.Note, ligne.OrdreLigne, false);
+										Projet copieSousGroupe = new Projet(0, idTransaction, projet.IdGroupe, ligne.Description, ligne.Quantite, ligne.IdUnite, ligne.NbrLogement, Projet.TypeLigne.sousgroupe, ligne.IdProduit, groupeSelectionneIns.IdGroupe, "", ligne.IdLigneTransaction, Projet.TypeCategorie.installation, numeroSousGroupe, 0, modifie: false, ligne.Cout, ligne.Prix, ligne.Note, ligne.OrdreLigne, false);
 										numeroSousGroupe++;
-										requetesInsert += projet3.InsertString();
+										requetesInsert += copieSousGroupe.InsertString();
 										// Products under a subgroup are read from the global
 										// installation list, matched by the subgroup's source
 										// IdLigneTransaction, with IdLigneInstallation -1 and no
 										// subgroup number.
-										foreach (Projet item2 in lstProjetsInstallationGlobal.FindAll((Projet pro) => pro.IdGroupe == ligne.IdLigneTransaction && pro.IdLigneInstallation == -1 && pro.IdSousGroupe == 0))
+										foreach (Projet produitSousGroupe in lstProjetsInstallationGlobal.FindAll((Projet pro) => pro.IdGroupe == ligne.IdLigneTransaction && pro.IdLigneInstallation == -1 && pro.IdSousGroupe == 0))
 										{
 											// The new subgroup's IdLigneTransaction is passed
 											// here. It is not assigned in the code shown, so only
 											// the constructor decides what it holds.
-											Projet projet4 = new Projet(0, idTransaction, projet.IdGroupe, item2.Description, item2.Quantite, item2.IdUnite, item2.NbrLogement, Projet.TypeLigne.produits, item2.IdProduit, groupeSelectionneIns.IdGroupe, "", projet3.IdLigneTransaction, Projet.TypeCategorie.installation, projet3.IdSousGroupe, item2.IdLigneInstallation, modifie: true, item2.Cout, item2.Prix, item2.Note, item2.OrdreLigne, false);
-											requetesInsert += projet4.InsertString();
+											Projet copieProduitSousGroupe = new Projet(0, idTransaction, projet.IdGroupe, produitSousGroupe.Description, produitSousGroupe.Quantite, produitSousGroupe.IdUnite, produitSousGroupe.NbrLogement, Projet.TypeLigne.produits, produitSousGroupe.IdProduit, groupeSelectionneIns.IdGroupe, "", copieSousGroupe.IdLigneTransaction, Projet.TypeCategorie.installation, copieSousGroupe.IdSousGroupe, produitSousGroupe.IdLigneInstallation, modifie: true, produitSousGroupe.Cout, produitSousGroupe.Prix, produitSousGroupe.Note, produitSousGroupe.OrdreLigne, false);
+											requetesInsert += copieProduitSousGroupe.InsertString();
 										}
 									}
 									else
 									{
-										Projet projet5 = new Projet(0, idTransaction, projet.IdGroupe, ligne.Description, ligne.Quantite, ligne.IdUnite, ligne.NbrLogement, Projet.TypeLigne.produits, ligne.IdProduit, groupeSelectionneIns.IdGroupe, "", ligne.IdLigneTransaction, Projet.TypeCategorie.installation, 0, 0, modifie: true, ligne.Cout, ligne.Prix, ligne.Note, ligne.OrdreLigne, false);
-										requetesInsert += projet5.InsertString();
+										Projet copieLigne = new Projet(0, idTransaction, projet.IdGroupe, ligne.Description, ligne.Quantite, ligne.IdUnite, ligne.NbrLogement, Projet.TypeLigne.produits, ligne.IdProduit, groupeSelectionneIns.IdGroupe, "", ligne.IdLigneTransaction, Projet.TypeCategorie.installation, 0, 0, modifie: true, ligne.Cout, ligne.Prix, ligne.Note, ligne.OrdreLigne, false);
+										requetesInsert += copieLigne.InsertString();
 									}
 								}
 							}
@@ -203,8 +203,8 @@ namespace RENSATIX
 						while (numeroCopie < frmInputBox2.Answer)
 						{
 							currentCountIns++;
-							Projet projet6 = new Projet(0, idTransaction, currentCountIns, "", 0m, 0, 0, Projet.TypeLigne.groupe, 0, groupeSelectionne.IdGroupe, Langue.IsAnglais() ? "Please enter the group name" : "Veuillez entrer le nom du groupe", 0, Projet.TypeCategorie.installation, 0, 0, false, 0m, 0m, "", false);
-							requetesInsert += projet6.InsertString();
+							Projet nouveauGroupe = new Projet(0, idTransaction, currentCountIns, "", 0m, 0, 0, Projet.TypeLigne.groupe, 0, groupeSelectionne.IdGroupe, Langue.IsAnglais() ? "Please enter the group name" : "Veuillez entrer le nom du groupe", 0, Projet.TypeCategorie.installation, 0, 0, false, 0m, 0m, "", false);
+							requetesInsert += nouveauGroupe.InsertString();
 							int numeroSousGroupe = 1;
 							// Subgroups and plain lines of the source group are copied in list
 							// order, so a subgroup row comes before the products attached to it.
@@ -213,36 +213,36 @@ namespace RENSATIX
 							{
 								if (ligne.TypeDeLigne == Projet.TypeLigne.sousgroupe)
 								{
-									Projet projet7 = new Projet(0, idTransaction, projet6.IdGroupe, ligne.Description, ligne.Quantite, ligne.IdUnite, ligne.NbrLogement, Projet.TypeLigne.sousgroupe, ligne.IdProduit, groupeSelectionne.IdGroupe, "", ligne.IdLigneTransaction, Projet.TypeCategorie.installation, numeroSousGroupe, 0, modifie: false, ligne.Cout, ligne.Prix, ligne.Note, ligne.OrdreLigne, false);
+									Projet copieSousGroupe = new Projet(0, idTransaction, nouveauGroupe.IdGroupe, ligne.Description, ligne.Quantite, ligne.IdUnite, ligne.NbrLogement, Projet.TypeLigne.sousgroupe, ligne.IdProduit, groupeSelectionne.IdGroupe, "", ligne.IdLigneTransaction, Projet.TypeCategorie.installation, numeroSousGroupe, 0, modifie: false, ligne.Cout, ligne.Prix, ligne.Note, ligne.OrdreLigne, false);
 									numeroSousGroupe++;
-									requetesInsert += projet7.InsertString();
-									foreach (Projet item3 in lstProjetsInstallationGlobal.FindAll((Projet pro) => pro.IdGroupe == ligne.IdLigneTransaction && pro.IdLigneInstallation == -1 && pro.IdSousGroupe == 0))
+									requetesInsert += copieSousGroupe.InsertString();
+									foreach (Projet produitSousGroupe in lstProjetsInstallationGlobal.FindAll((Projet pro) => pro.IdGroupe == ligne.IdLigneTransaction && pro.IdLigneInstallation == -1 && pro.IdSousGroupe == 0))
 									{
-										Projet projet8 = new Projet(0, idTransaction, projet6.IdGroupe, item3.Description, item3.Quantite, item3.IdUnite, item3.NbrLogement, Projet.TypeLigne.produits, item3.IdProduit, groupeSelectionne.IdGroupe, "", projet7.IdLigneTransaction, Projet.TypeCategorie.installation, projet7.IdSousGroupe, item3.IdLigneInstallation, modifie: true, item3.Cout, item3.Prix, item3.Note, item3.OrdreLigne, false);
-										requetesInsert += projet8.InsertString();
+										Projet copieProduitSousGroupe = new Projet(0, idTransaction, nouveauGroupe.IdGroupe, produitSousGroupe.Description, produitSousGroupe.Quantite, produitSousGroupe.IdUnite, produitSousGroupe.NbrLogement, Projet.TypeLigne.produits, produitSousGroupe.IdProduit, groupeSelectionne.IdGroupe, "", copieSousGroupe.IdLigneTransaction, Projet.TypeCategorie.installation, copieSousGroupe.IdSousGroupe, produitSousGroupe.IdLigneInstallation, modifie: true, produitSousGroupe.Cout, produitSousGroupe.Prix, produitSousGroupe.Note, produitSousGroupe.OrdreLigne, false);
+										requetesInsert += copieProduitSousGroupe.InsertString();
 									}
 								}
 								else
 								{
-									Projet projet9 = new Projet(0, idTransaction, projet6.IdGroupe, ligne.Description, ligne.Quantite, ligne.IdUnite, ligne.NbrLogement, Projet.TypeLigne.produits, ligne.IdProduit, groupeSelectionne.IdGroupe, "", ligne.IdLigneTransaction, Projet.TypeCategorie.installation, 0, 0, modifie: true, ligne.Cout, ligne.Prix, ligne.Note, ligne.OrdreLigne, false);
-									requetesInsert += projet9.InsertString();
+									Projet copieLigne = new Projet(0, idTransaction, nouveauGroupe.IdGroupe, ligne.Description, ligne.Quantite, ligne.IdUnite, ligne.NbrLogement, Projet.TypeLigne.produits, ligne.IdProduit, groupeSelectionne.IdGroupe, "", ligne.IdLigneTransaction, Projet.TypeCategorie.installation, 0, 0, modifie: true, ligne.Cout, ligne.Prix, ligne.Note, ligne.OrdreLigne, false);
+									requetesInsert += copieLigne.InsertString();
 								}
 							}
 							// As in the materials branch, the installation header object is reused
 							// as the materials header once its own INSERT text has been taken.
-							projet6.TypeDeCategorie = Projet.TypeCategorie.materiaux;
+							nouveauGroupe.TypeDeCategorie = Projet.TypeCategorie.materiaux;
 							currentCount++;
-							projet6.IdGroupe = currentCount;
-							requetesInsert += projet6.InsertString();
+							nouveauGroupe.IdGroupe = currentCount;
+							requetesInsert += nouveauGroupe.InsertString();
 							if (groupeSelectionneMat != null)
 							{
 								// Every materials line of the twin group that has a transaction
 								// id, except the group header, is written back as a product line.
 								List<Projet> lignesMateriaux = lstProjetsMateriaux.FindAll((Projet mat) => mat.TypeDeLigne != Projet.TypeLigne.groupe && mat.IdLigneTransaction > 0 && mat.IdGroupe == groupeSelectionneMat.IdGroupe).ToList();
-								foreach (Projet item4 in lignesMateriaux)
+								foreach (Projet ligneMateriau in lignesMateriaux)
 								{
-									Projet projet10 = new Projet(0, idTransaction, projet6.IdGroupe, item4.Description, item4.Quantite, item4.IdUnite, item4.NbrLogement, Projet.TypeLigne.produits, item4.IdProduit, groupeSelectionneMat.IdGroupe, "", item4.IdLigneTransaction, Projet.TypeCategorie.materiaux, 0, 0, modifie: true, item4.Cout, item4.Prix, item4.Note, item4.OrdreLigne, false);
-									requetesInsert += projet10.InsertString();
+									Projet copieLigne = new Projet(0, idTransaction, nouveauGroupe.IdGroupe, ligneMateriau.Description, ligneMateriau.Quantite, ligneMateriau.IdUnite, ligneMateriau.NbrLogement, Projet.TypeLigne.produits, ligneMateriau.IdProduit, groupeSelectionneMat.IdGroupe, "", ligneMateriau.IdLigneTransaction, Projet.TypeCategorie.materiaux, 0, 0, modifie: true, ligneMateriau.Cout, ligneMateriau.Prix, ligneMateriau.Note, ligneMateriau.OrdreLigne, false);
+									requetesInsert += copieLigne.InsertString();
 								}
 							}
 							numeroCopie++;
