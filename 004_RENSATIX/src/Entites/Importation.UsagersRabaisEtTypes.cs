@@ -49,10 +49,10 @@ namespace RENSATIX.Entites
             // mapped here, the old users are gone and nothing replaces them.
             using (MemoryMappedFile memoryMappedFile = MemoryMappedFile.CreateFromFile(FilePath))
             {
-                Stream stream1 = memoryMappedFile.CreateViewStream();
+                Stream fluxVue = memoryMappedFile.CreateViewStream();
                 // Bytes are decoded as UTF-7, so files written in another encoding may come
                 // through with altered accented characters.
-                using (StreamReader reader = new StreamReader(stream1, Encoding.UTF7))
+                using (StreamReader reader = new StreamReader(fluxVue, Encoding.UTF7))
                 {
                     string line;
 
@@ -200,7 +200,7 @@ namespace RENSATIX.Entites
                             {
                                 // The view stream is only read from. Flushing it every 1000 lines
                                 // has no effect on what is read.
-                                stream1.Flush();
+                                fluxVue.Flush();
                             }
                         }
                         catch (CustomExceptions.CorruptedPermissionException ex)
@@ -268,8 +268,8 @@ namespace RENSATIX.Entites
 
                 using (MemoryMappedFile memoryMappedFile = MemoryMappedFile.CreateFromFile(FilePath))
                 {
-                    Stream stream1 = memoryMappedFile.CreateViewStream();
-                    using (StreamReader reader = new StreamReader(stream1, Encoding.UTF7))
+                    Stream fluxVue = memoryMappedFile.CreateViewStream();
+                    using (StreamReader reader = new StreamReader(fluxVue, Encoding.UTF7))
                     {
                         string line;
 
@@ -342,7 +342,7 @@ namespace RENSATIX.Entites
                                 // Flush the stream periodically to free up buffered data
                                 if (currentLine % 1000 == 0)
                                 {
-                                    stream1.Flush();
+                                    fluxVue.Flush();
                                 }
                             }
                             catch (Exception ex)
@@ -390,8 +390,8 @@ namespace RENSATIX.Entites
 
             using (MemoryMappedFile memoryMappedFile = MemoryMappedFile.CreateFromFile(FilePath))
             {
-                Stream stream1 = memoryMappedFile.CreateViewStream();
-                using (StreamReader reader = new StreamReader(stream1, Encoding.UTF7))
+                Stream fluxVue = memoryMappedFile.CreateViewStream();
+                using (StreamReader reader = new StreamReader(fluxVue, Encoding.UTF7))
                 {
                     string line;
 
@@ -424,7 +424,7 @@ namespace RENSATIX.Entites
                             // Flush the stream periodically to free up buffered data
                             if (currentLine % 1000 == 0)
                             {
-                                stream1.Flush();
+                                fluxVue.Flush();
                             }
                         }
                         catch (Exception ex)
@@ -472,8 +472,8 @@ namespace RENSATIX.Entites
 
             using (MemoryMappedFile memoryMappedFile = MemoryMappedFile.CreateFromFile(FilePath))
             {
-                Stream stream1 = memoryMappedFile.CreateViewStream();
-                using (StreamReader reader = new StreamReader(stream1, Encoding.UTF7))
+                Stream fluxVue = memoryMappedFile.CreateViewStream();
+                using (StreamReader reader = new StreamReader(fluxVue, Encoding.UTF7))
                 {
                     string line;
 
@@ -508,7 +508,7 @@ namespace RENSATIX.Entites
                             // Flush the stream periodically to free up buffered data
                             if (currentLine % 1000 == 0)
                             {
-                                stream1.Flush();
+                                fluxVue.Flush();
                             }
                         }
                         catch (Exception ex)
@@ -565,8 +565,8 @@ namespace RENSATIX.Entites
             }
             using (MemoryMappedFile memoryMappedFile = MemoryMappedFile.CreateFromFile(FilePath))
             {
-                Stream stream1 = memoryMappedFile.CreateViewStream();
-                using (StreamReader reader = new StreamReader(stream1, Encoding.UTF7))
+                Stream fluxVue = memoryMappedFile.CreateViewStream();
+                using (StreamReader reader = new StreamReader(fluxVue, Encoding.UTF7))
                 {
                     string line;
 
@@ -597,7 +597,7 @@ namespace RENSATIX.Entites
                             // Flush the stream periodically to free up buffered data
                             if (currentLine % 1000 == 0)
                             {
-                                stream1.Flush();
+                                fluxVue.Flush();
                             }
                         }
                         catch (Exception ex)
