@@ -217,12 +217,12 @@ namespace RENSATIX
                 }
 
                 //variables
-                string s = string.Empty;
-                string s1 = string.Empty;
-                string s2 = string.Empty;
+                string sNumeroClient = string.Empty;
+                string sNomClient = string.Empty;
+                string sDate = string.Empty;
                 string sTypeP = string.Empty;
                 string sModeP = string.Empty;
-                string s5 = string.Empty;
+                string sReference = string.Empty;
 
                 // If the method id is unknown, the method column stays blank instead of failing.
                 ModePaiement mp = Singleton.GetInstance.LstModesPaiement.Find(m => m.IdModePaiement == p.IdModePaiement);
@@ -241,20 +241,20 @@ namespace RENSATIX
 
                     if (vente != null)
                     {
-                        s2 = vente.DateTransaction.ToShortDateString();
-                        s5 = vente.Reference.ToString();
+                        sDate = vente.DateTransaction.ToShortDateString();
+                        sReference = vente.Reference.ToString();
                         Comptabilite.Client cl = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(vente.IdClient, null, null, true);
 
                         if (cl != null)
                         {
-                            s = cl.Numero;
+                            sNumeroClient = cl.Numero;
 
                             // Company customers show only the name; other customers show first
                             // name followed by last name.
                             if (cl.TypeDeClient == Comptabilite.Client.TypeClient.compagnie)
-                                s1 = cl.Nom;
+                                sNomClient = cl.Nom;
                             else
-                                s1 = cl.Prenom + " " + cl.Nom;
+                                sNomClient = cl.Prenom + " " + cl.Nom;
                         }
                     }
 
@@ -274,18 +274,18 @@ namespace RENSATIX
 
                     if (ech != null)
                     {
-                        s2 = ech.Sortie.ToShortDateString();
-                        s5 = ech.IdEchantillon.ToString();
+                        sDate = ech.Sortie.ToShortDateString();
+                        sReference = ech.IdEchantillon.ToString();
                         Comptabilite.Client cl = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(ech.IdClient, null, null, true);
 
                         if (cl != null)
                         {
-                            s = cl.Numero;
+                            sNumeroClient = cl.Numero;
 
                             if (cl.TypeDeClient == Comptabilite.Client.TypeClient.compagnie)
-                                s1 = cl.Nom;
+                                sNomClient = cl.Nom;
                             else
-                                s1 = cl.Prenom + " " + cl.Nom;
+                                sNomClient = cl.Prenom + " " + cl.Nom;
                         }
                     }
 
@@ -300,10 +300,10 @@ namespace RENSATIX
                 decimal escompte = p.Escompte.HasValue ? p.Escompte.Value : 0;
 
                 g.DrawString(sTypeP, printFontValue, sb, new Rectangle(10, Top, 70, printFontValue.Height));
-                g.DrawString(s5, printFontValue, sb, new Rectangle(80, Top, 50, printFontValue.Height));
-                g.DrawString(s2, printFontValue, sb, new Rectangle(130, Top, 80, printFontValue.Height));
-                g.DrawString(s, printFontValue, sb, new Rectangle(210, Top, 80, printFontValue.Height));
-                g.DrawString(s1, printFontValue, sb, new Rectangle(290, Top, 160, printFontValue.Height));
+                g.DrawString(sReference, printFontValue, sb, new Rectangle(80, Top, 50, printFontValue.Height));
+                g.DrawString(sDate, printFontValue, sb, new Rectangle(130, Top, 80, printFontValue.Height));
+                g.DrawString(sNumeroClient, printFontValue, sb, new Rectangle(210, Top, 80, printFontValue.Height));
+                g.DrawString(sNomClient, printFontValue, sb, new Rectangle(290, Top, 160, printFontValue.Height));
                 // Find returning null here would throw, so every IdSuccursale in the list is
                 // expected to match an entry in LstSuccursales.
                 g.DrawString(Singleton.GetInstance.LstSuccursales.Find(m => m.numero == p.IdSuccursale).nom, printFontSmall, sb, new Rectangle(450, Top, 50, printFontSmall.Height));
