@@ -122,24 +122,24 @@ namespace RENSATIX
                     // With actifSeulement, the join leaves out stocks whose product is inactive.
                     if (actifSeulement) commande.CommandText += "join produit as p on p.id = stck.idproduit and p.actif = 1 ";
                     commande.CommandText += "where stck.numero = @numStck;";
-                    MySqlDataReader reader2 = commande.ExecuteReader();
-                    if (reader2.Read())
+                    MySqlDataReader readerStock = commande.ExecuteReader();
+                    if (readerStock.Read())
                     {
                         decimal? prixAchatVendeur = null;
                         decimal? escompteAchatVendeur = null;
                         DateTime? finPromoCoutant = null;
                         string codeSolvaria = string.Empty;
-                        if (!reader2.IsDBNull(20)) prixAchatVendeur = reader2.GetDecimal(20);
-                        if (!reader2.IsDBNull(21)) escompteAchatVendeur = reader2.GetDecimal(21);
-                        if (!reader2.IsDBNull(22)) finPromoCoutant = reader2.GetDateTime(22);
-                        if (!reader2.IsDBNull(24)) codeSolvaria = reader2.GetString(24);
-                        stck = new Stock(reader2.GetInt32(0), reader2.GetInt32(1), reader2.GetInt32(2), reader2.GetDateTime(3), reader2.GetDateTime(4), reader2.GetString(5), reader2.GetString(6), reader2.GetDouble(7),
-                            reader2.GetDecimal(8), reader2.GetString(9), reader2.GetString(10), reader2.GetDouble(11),
-                            reader2.GetDouble(12), reader2.GetInt32(13), reader2.GetDouble(14), reader2.GetDecimal(15),
-                            reader2.GetDecimal(16), Convert.ToBoolean(reader2.GetInt16(17)), Convert.ToBoolean(reader2.GetInt16(18)),
-                            Convert.ToBoolean(reader2.GetInt16(19)), prixAchatVendeur, escompteAchatVendeur, finPromoCoutant, reader2.GetBoolean(23), codeSolvaria);
+                        if (!readerStock.IsDBNull(20)) prixAchatVendeur = readerStock.GetDecimal(20);
+                        if (!readerStock.IsDBNull(21)) escompteAchatVendeur = readerStock.GetDecimal(21);
+                        if (!readerStock.IsDBNull(22)) finPromoCoutant = readerStock.GetDateTime(22);
+                        if (!readerStock.IsDBNull(24)) codeSolvaria = readerStock.GetString(24);
+                        stck = new Stock(readerStock.GetInt32(0), readerStock.GetInt32(1), readerStock.GetInt32(2), readerStock.GetDateTime(3), readerStock.GetDateTime(4), readerStock.GetString(5), readerStock.GetString(6), readerStock.GetDouble(7),
+                            readerStock.GetDecimal(8), readerStock.GetString(9), readerStock.GetString(10), readerStock.GetDouble(11),
+                            readerStock.GetDouble(12), readerStock.GetInt32(13), readerStock.GetDouble(14), readerStock.GetDecimal(15),
+                            readerStock.GetDecimal(16), Convert.ToBoolean(readerStock.GetInt16(17)), Convert.ToBoolean(readerStock.GetInt16(18)),
+                            Convert.ToBoolean(readerStock.GetInt16(19)), prixAchatVendeur, escompteAchatVendeur, finPromoCoutant, readerStock.GetBoolean(23), codeSolvaria);
                     }
-                    reader2.Dispose();
+                    readerStock.Dispose();
                     commande.Parameters.Clear();
                 }
                 catch (FormatException)
