@@ -114,10 +114,10 @@ namespace RENSATIX.Entites
             SolidBrush blk = new SolidBrush(Color.Black);
             SolidBrush wht = new SolidBrush(Color.White);
 
-            StringFormat format2 = new StringFormat();
-            format2.Alignment = StringAlignment.Far;
-            StringFormat format3 = new StringFormat();
-            format3.Alignment = StringAlignment.Center;
+            StringFormat formatDroite = new StringFormat();
+            formatDroite.Alignment = StringAlignment.Far;
+            StringFormat formatCentre = new StringFormat();
+            formatCentre.Alignment = StringAlignment.Center;
 
             int y = 0;
             // dépôt/deposit
@@ -147,12 +147,12 @@ namespace RENSATIX.Entites
                 rectMessageAn.Height += fnti.Height;
             }
 
-            g.DrawString(message, fnt, blk, rectMessage, format3);
+            g.DrawString(message, fnt, blk, rectMessage, formatCentre);
             y += fnt.Height;
             // Puts the English message just under the French block, so its Y value carries the
             // height of the French block.
             rectMessageAn.Y = y;
-            g.DrawString(messageAn, fnti, blk, rectMessageAn, format3);
+            g.DrawString(messageAn, fnti, blk, rectMessageAn, formatCentre);
             // Adds whole font heights from the English box's Y, plus one more line. For example,
             // with Y = 54 and a height of 18, y grows by 18*3 + 18 = 72.
             y += fnt.Height * (rectMessageAn.Y / fnt.Height) + + fnt.Height ;
@@ -222,24 +222,24 @@ namespace RENSATIX.Entites
             y += fnt.Height*2;
 
             //Séparateur
-            g.DrawString("".PadLeft(40, '*'), fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), format3);
+            g.DrawString("".PadLeft(40, '*'), fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), formatCentre);
             y += fnt.Height;
             //Type de transaction
             if (transac.TypeTransaction == Transaction.TypeDeTransaction.bonDeVente)
             {
-                g.DrawString("BON DE VENTE", fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), format3);
+                g.DrawString("BON DE VENTE", fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), formatCentre);
                 y += fnt.Height;
-                g.DrawString("PURCHASE AGREEMENT", fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), format3);
+                g.DrawString("PURCHASE AGREEMENT", fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), formatCentre);
             }
             else if (transac.TypeTransaction == Transaction.TypeDeTransaction.facture || transac.TypeTransaction == Transaction.TypeDeTransaction.factureDirecte)
             {
-                g.DrawString("FACTURE", fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), format3);
+                g.DrawString("FACTURE", fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), formatCentre);
                 y += fnt.Height;
-                g.DrawString("INVOICE", fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), format3);
+                g.DrawString("INVOICE", fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), formatCentre);
             }
             y += fnt.Height;
             //Séparateur
-            g.DrawString("".PadLeft(40, '*'), fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), format3);
+            g.DrawString("".PadLeft(40, '*'), fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), formatCentre);
             y += fnt.Height*2;
             //Solde dû
 
@@ -308,7 +308,7 @@ namespace RENSATIX.Entites
 
             // Right-aligned in a 75 px column starting at x 160, the same column the payment
             // amounts below use.
-            g.DrawString(somme, fntb, blk, new Rectangle(160, y,75, fntb.Height), format2);
+            g.DrawString(somme, fntb, blk, new Rectangle(160, y,75, fntb.Height), formatDroite);
             y += fnt.Height*2;
 
             // One line per payment on the transaction. The mode name is left blank when its id
@@ -319,7 +319,7 @@ namespace RENSATIX.Entites
                 if (mode != null)
                     g.DrawString(string.Format("PMT\t{0}", mode.Nom), fnt, blk, new Rectangle(0, y, 220, fnt.Height));
 
-                g.DrawString(pmtcli.Montant.ToString("C2"), fnt, blk, new Rectangle(160, y, 75, fnt.Height), format2);
+                g.DrawString(pmtcli.Montant.ToString("C2"), fnt, blk, new Rectangle(160, y, 75, fnt.Height), formatDroite);
                 y += fnt.Height;
             }
 
@@ -332,7 +332,7 @@ namespace RENSATIX.Entites
             Font church40B = new Font(ff, 48);
 
             y += fnt.Height*3;
-            g.DrawString("*" + transac.Reference.ToString() + "*", church40B, blk, new Rectangle(0, y, e.PageBounds.Width - 20, church40B.Height), format3);
+            g.DrawString("*" + transac.Reference.ToString() + "*", church40B, blk, new Rectangle(0, y, e.PageBounds.Width - 20, church40B.Height), formatCentre);
 
             // The connection stays open for the whole layout because every lookup above reuses
             // cmd.
@@ -352,10 +352,10 @@ namespace RENSATIX.Entites
             SolidBrush blk = new SolidBrush(Color.Black);
             SolidBrush wht = new SolidBrush(Color.White);
 
-            StringFormat format2 = new StringFormat();
-            format2.Alignment = StringAlignment.Far;
-            StringFormat format3 = new StringFormat();
-            format3.Alignment = StringAlignment.Center;
+            StringFormat formatDroite = new StringFormat();
+            formatDroite.Alignment = StringAlignment.Far;
+            StringFormat formatCentre = new StringFormat();
+            formatCentre.Alignment = StringAlignment.Center;
             bool mformat = false;
             int xleftmargin = 0;
             int y = 0;
@@ -363,7 +363,7 @@ namespace RENSATIX.Entites
             // Company details read straight from the database name, without a shared connection.
             Parametre.InfoCompagnie compagnieInfo = new Parametre.InfoCompagnie(db, null, true);
 
-            format3.Alignment = StringAlignment.Center;
+            formatCentre.Alignment = StringAlignment.Center;
             int printWidth = 0;
             string nomSociete = "";
             string adrSociete = "";
@@ -405,15 +405,15 @@ namespace RENSATIX.Entites
 
 
 
-            g.DrawString(nomSociete.ToUpper(), fnt, blk, new Rectangle(xleftmargin, y, printWidth - 25, fnt.Height), format3);
+            g.DrawString(nomSociete.ToUpper(), fnt, blk, new Rectangle(xleftmargin, y, printWidth - 25, fnt.Height), formatCentre);
             y += fnt.Height;
-            g.DrawString(adrSociete, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 25, fnt.Height), format3);
+            g.DrawString(adrSociete, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 25, fnt.Height), formatCentre);
             y += fnt.Height;
-            g.DrawString("Téléphone/Phone : " + telSociete, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 25, fnt.Height), format3);
+            g.DrawString("Téléphone/Phone : " + telSociete, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 25, fnt.Height), formatCentre);
             y += fnt.Height;
-            g.DrawString(emailSociete, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 25, fnt.Height), format3);
+            g.DrawString(emailSociete, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 25, fnt.Height), formatCentre);
             y += fnt.Height;
-            g.DrawString(siteWeb, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 25, fnt.Height), format3);
+            g.DrawString(siteWeb, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 25, fnt.Height), formatCentre);
             y += fnt.Height* 2;
 
             g.FillRectangle(blk, new Rectangle(xleftmargin, y, 195, fntb.Height));
@@ -478,9 +478,9 @@ namespace RENSATIX.Entites
 
                     // Quantity, price and total are drawn on the line's first row, before the wrap
                     // loop below pushes y down.
-                    g.DrawString(string.Format("{0} {1}", Methodes.DecimalToString(qte), uom), fntConv, blk, new Rectangle(100 + xleftmargin, y, 59, fnt.Height), format2);
-                    g.DrawString(string.Format("{0}", prix.ToString("C")), fntConv, blk, new Rectangle(156 + xleftmargin, y, 60, fnt.Height), format2);
-                    g.DrawString(string.Format("{0}", totalLigne.ToString("C")), fntConv, blk, new Rectangle(200 + xleftmargin, y, 73, fnt.Height), format2);
+                    g.DrawString(string.Format("{0} {1}", Methodes.DecimalToString(qte), uom), fntConv, blk, new Rectangle(100 + xleftmargin, y, 59, fnt.Height), formatDroite);
+                    g.DrawString(string.Format("{0}", prix.ToString("C")), fntConv, blk, new Rectangle(156 + xleftmargin, y, 60, fnt.Height), formatDroite);
+                    g.DrawString(string.Format("{0}", totalLigne.ToString("C")), fntConv, blk, new Rectangle(200 + xleftmargin, y, 73, fnt.Height), formatDroite);
 
                     // Same width-subtraction guess as the coupon, on a 115 px description column.
                     // Each extra line both grows the box and moves y.
@@ -518,22 +518,22 @@ namespace RENSATIX.Entites
             y += fnt.Height;
 
             g.DrawString("SOUS-TOTAL/SUBTOTAL", fnt, blk, new Rectangle(xleftmargin, y, e.PageBounds.Width, fnt.Height));
-            g.DrawString(tots.soustotal.ToString("C2"), fnt, blk, new Rectangle(200 + xleftmargin, y, 73, fnt.Height), format2);
+            g.DrawString(tots.soustotal.ToString("C2"), fnt, blk, new Rectangle(200 + xleftmargin, y, 73, fnt.Height), formatDroite);
 
             y += fnt.Height;
             g.DrawString(tots.libelleTaxe1.ToUpper(), fnt, blk, new Rectangle(xleftmargin, y, e.PageBounds.Width, fnt.Height));
-            g.DrawString(tots.taxe1.ToString("C2"), fnt, blk, new Rectangle(200 + xleftmargin, y, 73, fnt.Height), format2);
+            g.DrawString(tots.taxe1.ToString("C2"), fnt, blk, new Rectangle(200 + xleftmargin, y, 73, fnt.Height), formatDroite);
 
             y += fnt.Height;
             g.DrawString(tots.libelleTaxe2.ToUpper(), fnt, blk, new Rectangle(xleftmargin, y, e.PageBounds.Width, fnt.Height));
-            g.DrawString(tots.taxe2.ToString("C2"), fnt, blk, new Rectangle(200 + xleftmargin, y, 73, fnt.Height), format2);
+            g.DrawString(tots.taxe2.ToString("C2"), fnt, blk, new Rectangle(200 + xleftmargin, y, 73, fnt.Height), formatDroite);
 
             y += fnt.Height;
             // The total is the plain sum of the subtotal and the two taxes, with no further
             // rounding.
             decimal total = tots.soustotal + tots.taxe1 + tots.taxe2;
             g.DrawString("TOTAL", fnt, blk, new Rectangle(xleftmargin, y, e.PageBounds.Width, fnt.Height));
-            g.DrawString(total.ToString("C"), fntb, blk, new Rectangle(200 + xleftmargin, y, 73, fntb.Height), format2);
+            g.DrawString(total.ToString("C"), fntb, blk, new Rectangle(200 + xleftmargin, y, 73, fntb.Height), formatDroite);
 
             y += fnt.Height * 2;
 
@@ -543,7 +543,7 @@ namespace RENSATIX.Entites
                 if(mode != null)
                     g.DrawString(string.Format("PMT\t{0}", mode.Nom), fnt, blk, new Rectangle(xleftmargin, y, 220, fnt.Height));
 
-                g.DrawString(pmtcli.Montant.ToString("C2"), fnt, blk, new Rectangle(200 + xleftmargin, y, 73, fnt.Height), format2);
+                g.DrawString(pmtcli.Montant.ToString("C2"), fnt, blk, new Rectangle(200 + xleftmargin, y, 73, fnt.Height), formatDroite);
                 y += fnt.Height;
             }
 
@@ -552,44 +552,44 @@ namespace RENSATIX.Entites
             {
                 y += fnt.Height;
                 g.DrawString("ARGENT / MONEY", fnt, blk, new Rectangle(xleftmargin, y, 220, fnt.Height));
-                g.DrawString(mtnrecu.ToString("C2"), fnt, blk, new Rectangle(200 + xleftmargin, y, 73, fnt.Height), format2);
+                g.DrawString(mtnrecu.ToString("C2"), fnt, blk, new Rectangle(200 + xleftmargin, y, 73, fnt.Height), formatDroite);
                 y += fnt.Height;
 
                 g.DrawString("REMISE / REFUND", fnt, blk, new Rectangle(xleftmargin, y, 220, fnt.Height));
-                g.DrawString(mtnremis.ToString("C2"), fnt, blk, new Rectangle(200 + xleftmargin, y, 73, fnt.Height), format2);
+                g.DrawString(mtnremis.ToString("C2"), fnt, blk, new Rectangle(200 + xleftmargin, y, 73, fnt.Height), formatDroite);
                 y += fnt.Height;
             }
             y += fnt.Height * 2;
             // Each tax label is paired with a registration number from the settings, in the same
             // order as the totals above.
-            g.DrawString(tots.libelleTaxe1 + " #" + param.NumeroTPS, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), format3);
+            g.DrawString(tots.libelleTaxe1 + " #" + param.NumeroTPS, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), formatCentre);
 
             y += fnt.Height;
 
-            g.DrawString(tots.libelleTaxe2 + " #" + param.NumeroTVQ, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), format3);
+            g.DrawString(tots.libelleTaxe2 + " #" + param.NumeroTVQ, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), formatCentre);
 
             y += fnt.Height * 2;
-            g.DrawString("VENDEUR/SALESPERSON: " + vendeur, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), format3);
+            g.DrawString("VENDEUR/SALESPERSON: " + vendeur, fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), formatCentre);
 
             y += fnt.Height * 2;
             // The asterisk rules frame the document type, and both are centred on printWidth.
-            g.DrawString("".PadLeft(40, '*'), fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), format3);
+            g.DrawString("".PadLeft(40, '*'), fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), formatCentre);
             y += fnt.Height;
 
             if (this.transac.TypeTransaction == Transaction.TypeDeTransaction.bonDeVente)
             {
-                g.DrawString("BON DE VENTE", fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), format3);
+                g.DrawString("BON DE VENTE", fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), formatCentre);
                 y += fnt.Height;
-                g.DrawString("PURCHASE AGREEMENT", fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), format3);
+                g.DrawString("PURCHASE AGREEMENT", fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), formatCentre);
             }
             else if (this.transac.TypeTransaction == Transaction.TypeDeTransaction.facture || this.transac.TypeTransaction == Transaction.TypeDeTransaction.factureDirecte)
             {
-                g.DrawString("FACTURE", fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), format3);
+                g.DrawString("FACTURE", fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), formatCentre);
                 y += fnt.Height;
-                g.DrawString("INVOICE", fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), format3);
+                g.DrawString("INVOICE", fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), formatCentre);
             }
             y += fnt.Height;
-            g.DrawString("".PadLeft(40, '*'), fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), format3);
+            g.DrawString("".PadLeft(40, '*'), fnt, blk, new Rectangle(xleftmargin, y, printWidth - 20, fnt.Height), formatCentre);
             #endregion
 
             PrivateFontCollection pfc = new PrivateFontCollection();
@@ -598,7 +598,7 @@ namespace RENSATIX.Entites
 
             y += fnt.Height * 2;
             // The barcode carries the invoice number, wrapped in 3-of-9 start and stop asterisks.
-            g.DrawString("*" + fact.Numero + "*", church40B, blk, new Rectangle(xleftmargin, y, printWidth - 20, church40B.Height), format3);
+            g.DrawString("*" + fact.Numero + "*", church40B, blk, new Rectangle(xleftmargin, y, printWidth - 20, church40B.Height), formatCentre);
             
         }
 
@@ -614,10 +614,10 @@ namespace RENSATIX.Entites
             SolidBrush blk = new SolidBrush(Color.Black);
             SolidBrush wht = new SolidBrush(Color.White);
 
-            StringFormat format2 = new StringFormat();
-            format2.Alignment = StringAlignment.Far;
-            StringFormat format3 = new StringFormat();
-            format3.Alignment = StringAlignment.Center;
+            StringFormat formatDroite = new StringFormat();
+            formatDroite.Alignment = StringAlignment.Far;
+            StringFormat formatCentre = new StringFormat();
+            formatCentre.Alignment = StringAlignment.Center;
             bool mformat = false;
             int y = 0;
 
@@ -632,7 +632,7 @@ namespace RENSATIX.Entites
             Succursale succ = succursales.Find(s => s.numero > 0) ?? (succursales.Count > 0 ? succursales[0] : null);
             Parametre.InfoCompagnie Compagnie = new Parametre.InfoCompagnie(cmd);
 
-            format3.Alignment = StringAlignment.Center;
+            formatCentre.Alignment = StringAlignment.Center;
             
             String nomSociete = succ != null ? succ.nom : string.Empty;
             String adrSociete = succ != null ? succ.adresse : string.Empty;
@@ -647,15 +647,15 @@ namespace RENSATIX.Entites
             cnx.MySqlCommande.Connection.Close();
             cnx.Dispose();
 
-            g.DrawString(nomSociete.ToUpper(), fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 25, fnt.Height), format3);
+            g.DrawString(nomSociete.ToUpper(), fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 25, fnt.Height), formatCentre);
             y += fnt.Height;
-            g.DrawString(adrSociete, fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 25, fnt.Height), format3);
+            g.DrawString(adrSociete, fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 25, fnt.Height), formatCentre);
             y += fnt.Height;
-            g.DrawString("Téléphone/Phone : " + telSociete, fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 25, fnt.Height), format3);
+            g.DrawString("Téléphone/Phone : " + telSociete, fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 25, fnt.Height), formatCentre);
             y += fnt.Height;
             // Leaves a blank line in the header before the web site.
             y += fnt.Height;
-            g.DrawString(siteWeb, fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 25, fnt.Height), format3);
+            g.DrawString(siteWeb, fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 25, fnt.Height), formatCentre);
 
             y += fnt.Height * 2;
 
@@ -667,14 +667,14 @@ namespace RENSATIX.Entites
             g.DrawString("ÉCHANTILLON/SAMPLE      # " + echantillon.IdEchantillon.ToString(), fntb, blk, new Rectangle(0, y, e.PageBounds.Width, fntb.Height));
             y += fnt.Height * 2;
 
-            GetDatabase2 gd2 = new GetDatabase2();
-            Connexion cnx2 = new Connexion(db);
-            cnx2.MySqlCommande.Connection.Open();
-            MySqlCommand cmd2 = cnx2.MySqlCommande;
+            GetDatabase2 gdDetail = new GetDatabase2();
+            Connexion cnxDetail = new Connexion(db);
+            cnxDetail.MySqlCommande.Connection.Open();
+            MySqlCommand cmdDetail = cnxDetail.MySqlCommande;
 
             // Each sample product gets a description box that grows with the width guess. No
             // quantity or price is printed.
-            foreach (Echantillons.Detail pw in gd2.GetEchantillon.GetLstProduitsParEchantillon(cmd2, echantillon.IdEchantillon))
+            foreach (Echantillons.Detail pw in gdDetail.GetEchantillon.GetLstProduitsParEchantillon(cmdDetail, echantillon.IdEchantillon))
             {
                 String desc = pw.Produit;
                 RectangleF rectDesc = new RectangleF(e.PageBounds.Left, y, 115, fnt.Height);
@@ -699,14 +699,14 @@ namespace RENSATIX.Entites
             // found.
             if (this.echantillon.Depot != 0)
             {
-                g.DrawString(echantillon.Depot.ToString("C2"), fnt, blk, new Rectangle(200, y, 73, fnt.Height), format2);
+                g.DrawString(echantillon.Depot.ToString("C2"), fnt, blk, new Rectangle(200, y, 73, fnt.Height), formatDroite);
                 
-                Echantillons.Paiement depot = gd2.GetEchantillon.GetDepot(cmd2, this.echantillon.IdEchantillon);
+                Echantillons.Paiement depot = gdDetail.GetEchantillon.GetDepot(cmdDetail, this.echantillon.IdEchantillon);
                 if (depot != null)
                 {
                     g.DrawString(string.Format("DÉPÔT/DEPOSIT ({0})", depot.Date.ToShortDateString()), fnt, blk, new Rectangle(0, y, e.PageBounds.Width, fnt.Height));
 
-                    Comptabilite.ModePaiement mode = gd2.GetModePaiement.GetModePaiementParId(cmd2, depot.IdModePaiement);
+                    Comptabilite.ModePaiement mode = gdDetail.GetModePaiement.GetModePaiementParId(cmdDetail, depot.IdModePaiement);
                     if (mode != null)
                     {
                         y += fnt.Height;
@@ -724,12 +724,12 @@ namespace RENSATIX.Entites
             List<Echantillons.Paiement> remboursements = new List<Echantillons.Paiement>();
 
             // The parameter is added to the shared command and has to be cleared after the read,
-            // or later calls on cmd2 would carry it along.
-            cmd2.Parameters.Add("@idechanR", MySqlDbType.Int32).Value = echantillon.IdEchantillon;
+            // or later calls on cmdDetail would carry it along.
+            cmdDetail.Parameters.Add("@idechanR", MySqlDbType.Int32).Value = echantillon.IdEchantillon;
             // Refunds are the payment rows for this sample whose amount is below zero.
-            cmd2.CommandText = "SELECT * FROM echantillons_paiement WHERE montant < 0 AND idechantillons = @idechanR;";
+            cmdDetail.CommandText = "SELECT * FROM echantillons_paiement WHERE montant < 0 AND idechantillons = @idechanR;";
 
-            MySqlDataReader remRead = cmd2.ExecuteReader();
+            MySqlDataReader remRead = cmdDetail.ExecuteReader();
             while (remRead.Read())
             {
                 // Columns are read by position, so the constructor arguments depend on the table's
@@ -748,18 +748,18 @@ namespace RENSATIX.Entites
 
                 remboursements.Add(remboursement);
             }
-            // The reader has to be disposed before cmd2 runs the payment-mode lookups below,
+            // The reader has to be disposed before cmdDetail runs the payment-mode lookups below,
             // because a connection allows only one open reader.
             remRead.Dispose();
-            cmd2.Parameters.Clear();
+            cmdDetail.Parameters.Clear();
             if (remboursements.Count > 0)
             {
                 foreach (Echantillons.Paiement rem in remboursements)
                 {
                     g.DrawString(string.Format("REMBOURSEMENT/REFUND ({0})", rem.Date.ToShortDateString()), fnt, blk, new Rectangle(0, y, e.PageBounds.Width, fnt.Height));
                     // Refunds are stored as negative amounts, so the absolute value is printed.
-                    g.DrawString(Math.Abs(rem.Montant).ToString("C"), fnt, blk, new Rectangle(200, y, 73, fnt.Height), format2);
-                    Comptabilite.ModePaiement mode = gd2.GetModePaiement.GetModePaiementParId(cmd2, rem.IdModePaiement);
+                    g.DrawString(Math.Abs(rem.Montant).ToString("C"), fnt, blk, new Rectangle(200, y, 73, fnt.Height), formatDroite);
+                    Comptabilite.ModePaiement mode = gdDetail.GetModePaiement.GetModePaiementParId(cmdDetail, rem.IdModePaiement);
                     if (mode != null)
                     {
                         y += fnt.Height;
@@ -772,19 +772,19 @@ namespace RENSATIX.Entites
             else if (echantillon.MtnRemis != 0)
             {
                 g.DrawString("REMBOURSEMENT/REFUND", fnt, blk, new Rectangle(0, y, e.PageBounds.Width, fnt.Height));
-                g.DrawString(echantillon.MtnRemis.ToString("C"), fnt, blk, new Rectangle(200, y, 73, fnt.Height), format2);
+                g.DrawString(echantillon.MtnRemis.ToString("C"), fnt, blk, new Rectangle(200, y, 73, fnt.Height), formatDroite);
                 y += fnt.Height;
             }
 
             y += fnt.Height;
-            g.DrawString("".PadLeft(40, '*'), fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), format3);
+            g.DrawString("".PadLeft(40, '*'), fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), formatCentre);
 
             y += fnt.Height;
-            g.DrawString("ÉCHANTILLON", fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), format3);
+            g.DrawString("ÉCHANTILLON", fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), formatCentre);
             y += fnt.Height;
-            g.DrawString("SAMPLE", fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), format3);
+            g.DrawString("SAMPLE", fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), formatCentre);
             y += fnt.Height;
-            g.DrawString("".PadLeft(40, '*'), fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), format3);
+            g.DrawString("".PadLeft(40, '*'), fnt, blk, new Rectangle(0, y, e.PageBounds.Width - 20, fnt.Height), formatCentre);
 
             PrivateFontCollection pfc = new PrivateFontCollection();
             FontFamily ff = LoadFontFamily(AppDomain.CurrentDomain.BaseDirectory + "params\\FREE3OF9.TTF", out pfc);
@@ -792,10 +792,10 @@ namespace RENSATIX.Entites
 
             y += fnt.Height * 2;
             // The barcode carries the sample id, wrapped in 3-of-9 start and stop asterisks.
-            g.DrawString("*" + echantillon.IdEchantillon.ToString() + "*", church40B, blk, new Rectangle(0, y, e.PageBounds.Width - 20, church40B.Height), format3);
+            g.DrawString("*" + echantillon.IdEchantillon.ToString() + "*", church40B, blk, new Rectangle(0, y, e.PageBounds.Width - 20, church40B.Height), formatCentre);
 
-            cnx2.MySqlCommande.Connection.Close();
-            cnx2.Dispose();
+            cnxDetail.MySqlCommande.Connection.Close();
+            cnxDetail.Dispose();
         }
 
 
