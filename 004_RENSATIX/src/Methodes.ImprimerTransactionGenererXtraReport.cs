@@ -173,14 +173,14 @@ namespace RENSATIX
                     if (band is DevExpress.XtraReports.UI.PageHeaderBand)
                     {
                         var pageHeader = (DevExpress.XtraReports.UI.PageHeaderBand)band;
-                        foreach (XRControl c1 in pageHeader.Controls)
+                        foreach (XRControl controle in pageHeader.Controls)
                         {
-                            if (c1 is XRPictureBox)
+                            if (controle is XRPictureBox)
                             {
-                                var xrPictureBox1 = (XRPictureBox)c1;
-                                if (xrPictureBox1.ImageSource == null && string.IsNullOrWhiteSpace(xrPictureBox1.ImageUrl))
+                                var pictureBoxLogo = (XRPictureBox)controle;
+                                if (pictureBoxLogo.ImageSource == null && string.IsNullOrWhiteSpace(pictureBoxLogo.ImageUrl))
                                 {
-                                    xrPictureBox1.ImageSource = new DevExpress.XtraPrinting.Drawing.ImageSource(logo);
+                                    pictureBoxLogo.ImageSource = new DevExpress.XtraPrinting.Drawing.ImageSource(logo);
                                 }
                             }
                         }
@@ -843,13 +843,13 @@ namespace RENSATIX
                     var pgheader = (DevExpress.XtraReports.UI.PageHeaderBand)band;
                     foreach (var panel in pgheader.AllControls<DevExpress.XtraReports.UI.XRPanel>())
                     {
-                        foreach (var c1 in panel.Controls)
+                        foreach (var controle in panel.Controls)
                         {
                             // The transport label is shown only when the distributor module is
                             // active. Its text comes from the EntenteTransport parameter.
-                            if (moduleDistributeurActif && c1 is DevExpress.XtraReports.UI.XRLabel && ((DevExpress.XtraReports.UI.XRLabel)c1).Name == "lblEntTransport")
+                            if (moduleDistributeurActif && controle is DevExpress.XtraReports.UI.XRLabel && ((DevExpress.XtraReports.UI.XRLabel)controle).Name == "lblEntTransport")
                             {
-                                ((DevExpress.XtraReports.UI.XRLabel)c1).Visible = true;
+                                ((DevExpress.XtraReports.UI.XRLabel)controle).Visible = true;
                             }
                         }
                     }

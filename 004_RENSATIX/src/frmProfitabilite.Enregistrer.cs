@@ -291,19 +291,19 @@ namespace RENSATIX
 
 
                                 List<Entites.Transaction.ControleIns.Detail> lstControleDetail = Entites.Singleton.GetInstance.GetDatabase2.GetControleInstallation.GetLstDetailParIdLigneTransac(maCommande, pd.IdLigneTransaction);
-                                foreach (Entites.Transaction.ControleIns.Detail d2 in lstControleDetail)
+                                foreach (Entites.Transaction.ControleIns.Detail detailControle in lstControleDetail)
                                 {
                                     decimal newPrix;
-                                    if (d2.Prix.HasValue) newPrix = d2.Prix.HasValue ? d2.Prix.Value : decimal.Zero;
-                                    else newPrix = d2.Cout;
+                                    if (detailControle.Prix.HasValue) newPrix = detailControle.Prix.HasValue ? detailControle.Prix.Value : decimal.Zero;
+                                    else newPrix = detailControle.Cout;
 
                                     if (isPositif) newPrix = Math.Round(newPrix - newPrix * pourcentage, 2, MidpointRounding.AwayFromZero);
                                     else newPrix = Math.Round(newPrix + newPrix * pourcentage, 2, MidpointRounding.AwayFromZero);
 
-                                    Methodes.ValiderPrixSansAuthorization2(maCommande, s, d2.Cout, ref newPrix, 0, c, d2.Prix.HasValue ? d2.Prix.Value : decimal.Zero, 0, pd);
+                                    Methodes.ValiderPrixSansAuthorization2(maCommande, s, detailControle.Cout, ref newPrix, 0, c, detailControle.Prix.HasValue ? detailControle.Prix.Value : decimal.Zero, 0, pd);
 
-                                    d2.Prix = newPrix;
-                                    d2.UpdatePrix(maCommande);
+                                    detailControle.Prix = newPrix;
+                                    detailControle.UpdatePrix(maCommande);
                                 }
                                 pd.PrixModifiable = lstControleDetail.Sum(cd => Math.Round(cd.Quantite * (cd.Prix.HasValue ? cd.Prix.Value : decimal.Zero), 2, MidpointRounding.AwayFromZero));
                             }

@@ -691,8 +691,8 @@ namespace RENSATIX.Comptabilite
 									// counts only lines actually written.
 									EcritureComptable.Detail.DebitCredit dc = MethodesComptabilite.GetDebitCredit(montant, c);
 
-									EcritureComptable.Detail d1 = new EcritureComptable.Detail(0, ecriture.IdEcritureComptable, c.IdCompteGL, montant, dc, d);
-									d1.Insert();
+									EcritureComptable.Detail detailEcriture = new EcritureComptable.Detail(0, ecriture.IdEcritureComptable, c.IdCompteGL, montant, dc, d);
+									detailEcriture.Insert();
 
 									d++;
 
