@@ -18,10 +18,10 @@ namespace RENSATIX.PDF
 		private void EnteteLivraison(PdfPage page)
 		{
 			PdfGraphics graphics = page.Graphics;
-			PdfStandardFont pdfStandardFont = new PdfStandardFont(PdfFontFamily.Helvetica, 10);
-			PdfStandardFont pdfStandardFont2 = new PdfStandardFont(PdfFontFamily.Helvetica, 9);
-			PdfStandardFont pdfStandardFont3 = new PdfStandardFont(PdfFontFamily.Helvetica, 8);
-			PdfSolidBrush pdfSolidBrush = new PdfSolidBrush(Color.Black);
+			PdfStandardFont police10 = new PdfStandardFont(PdfFontFamily.Helvetica, 10);
+			PdfStandardFont police9 = new PdfStandardFont(PdfFontFamily.Helvetica, 9);
+			PdfStandardFont police8 = new PdfStandardFont(PdfFontFamily.Helvetica, 8);
+			PdfSolidBrush pinceauNoir = new PdfSolidBrush(Color.Black);
 			Client client = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(this.transaction.IdClient);
 			// Each phone gets a label by its type. A type not handled by the switch leaves its
 			// slot in the array unset.
@@ -48,9 +48,9 @@ namespace RENSATIX.PDF
 						break;
 				}
 			}
-			graphics.DrawString("CLIENT :", pdfStandardFont3, pdfSolidBrush, new RectangleF(30f, 102f, 240f, pdfStandardFont3.Height));
-			graphics.DrawString(client.Prenom + " " + client.Nom, pdfStandardFont3, pdfSolidBrush, new RectangleF(50f, 105f + pdfStandardFont3.Height, 500f, pdfStandardFont3.Height));
-			graphics.DrawString(client.Adresse + " " + client.Ville + " (" + Singleton.GetInstance.GetDatabase.GetProvince.GetNomProvinceParId(client.IdProvince) + "), " + client.CodePostal, pdfStandardFont3, pdfSolidBrush, new RectangleF(50f, 105f + pdfStandardFont3.Height * 2f, 400f, pdfStandardFont3.Height * 2f));
+			graphics.DrawString("CLIENT :", police8, pinceauNoir, new RectangleF(30f, 102f, 240f, police8.Height));
+			graphics.DrawString(client.Prenom + " " + client.Nom, police8, pinceauNoir, new RectangleF(50f, 105f + police8.Height, 500f, police8.Height));
+			graphics.DrawString(client.Adresse + " " + client.Ville + " (" + Singleton.GetInstance.GetDatabase.GetProvince.GetNomProvinceParId(client.IdProvince) + "), " + client.CodePostal, police8, pinceauNoir, new RectangleF(50f, 105f + police8.Height * 2f, 400f, police8.Height * 2f));
 			// At most three phone lines are printed, at rows 4, 5 and 6 under the customer. Any
 			// further numbers are dropped so they don't run into the column headings.
 			for (int i = 0; i != telephones.Length; i++)
@@ -59,31 +59,31 @@ namespace RENSATIX.PDF
 				{
 					break;
 				}
-				graphics.DrawString(telephones[i], pdfStandardFont3, pdfSolidBrush, new RectangleF(50f, Convert.ToInt32(105f + pdfStandardFont3.Height * (i + 4f)), 340f, pdfStandardFont3.Height));
+				graphics.DrawString(telephones[i], police8, pinceauNoir, new RectangleF(50f, Convert.ToInt32(105f + police8.Height * (i + 4f)), 340f, police8.Height));
 			}
-			graphics.DrawString("EXPÉDIÉ À/DELIVERED TO :", pdfStandardFont3, pdfSolidBrush, new RectangleF(325f, 102f, 240f, pdfStandardFont3.Height));
+			graphics.DrawString("EXPÉDIÉ À/DELIVERED TO :", police8, pinceauNoir, new RectangleF(325f, 102f, 240f, police8.Height));
 			// A blank or whitespace-only first ship-to line means the goods go to the customer's
 			// own address, so only "MÊME / SAME" is printed.
 			if (!string.IsNullOrWhiteSpace(this.transaction.ExpedieA1))
 			{
-				graphics.DrawString((this.transaction.ExpedieA1 == null) ? string.Empty : this.transaction.ExpedieA1, pdfStandardFont3, pdfSolidBrush, new RectangleF(340f, 105f + pdfStandardFont3.Height, 400f, pdfStandardFont3.Height));
-				graphics.DrawString((this.transaction.ExpedieA2 == null) ? string.Empty : this.transaction.ExpedieA2, pdfStandardFont3, pdfSolidBrush, new RectangleF(340f, 105f + pdfStandardFont3.Height * 2f, 400f, pdfStandardFont3.Height));
-				graphics.DrawString((this.transaction.ExpedieA3 == null) ? string.Empty : this.transaction.ExpedieA3, pdfStandardFont3, pdfSolidBrush, new RectangleF(340f, 105f + pdfStandardFont3.Height * 3f, 400f, pdfStandardFont3.Height));
-				graphics.DrawString((this.transaction.ExpedieA4 == null) ? string.Empty : this.transaction.ExpedieA4, pdfStandardFont3, pdfSolidBrush, new RectangleF(340f, 105f + pdfStandardFont3.Height * 4f, 400f, pdfStandardFont3.Height));
+				graphics.DrawString((this.transaction.ExpedieA1 == null) ? string.Empty : this.transaction.ExpedieA1, police8, pinceauNoir, new RectangleF(340f, 105f + police8.Height, 400f, police8.Height));
+				graphics.DrawString((this.transaction.ExpedieA2 == null) ? string.Empty : this.transaction.ExpedieA2, police8, pinceauNoir, new RectangleF(340f, 105f + police8.Height * 2f, 400f, police8.Height));
+				graphics.DrawString((this.transaction.ExpedieA3 == null) ? string.Empty : this.transaction.ExpedieA3, police8, pinceauNoir, new RectangleF(340f, 105f + police8.Height * 3f, 400f, police8.Height));
+				graphics.DrawString((this.transaction.ExpedieA4 == null) ? string.Empty : this.transaction.ExpedieA4, police8, pinceauNoir, new RectangleF(340f, 105f + police8.Height * 4f, 400f, police8.Height));
 			}
 			else
 			{
-				graphics.DrawString("MÊME / SAME", pdfStandardFont3, pdfSolidBrush, new RectangleF(340f, 105f + pdfStandardFont3.Height, 400f, pdfStandardFont3.Height));
+				graphics.DrawString("MÊME / SAME", police8, pinceauNoir, new RectangleF(340f, 105f + police8.Height, 400f, police8.Height));
 			}
-			graphics.DrawString("LIGNE/LINE", pdfStandardFont3, pdfSolidBrush, new RectangleF(30f, 178f, 170f, pdfStandardFont3.Height));
-			graphics.DrawString("DESCRIPTION", pdfStandardFont3, pdfSolidBrush, new RectangleF(30f, 178f + pdfStandardFont.Height, 100f, pdfStandardFont3.Height));
-			graphics.DrawString("PRODUIT", pdfStandardFont3, pdfSolidBrush, new RectangleF(150f, 178f, 170f, pdfStandardFont3.Height));
-			graphics.DrawString("PRODUCT", pdfStandardFont3, pdfSolidBrush, new RectangleF(150f, 178f + pdfStandardFont3.Height, 120f, pdfStandardFont3.Height));
-			graphics.DrawString("STOCK", pdfStandardFont3, pdfSolidBrush, new RectangleF(260f, 178f, 120f, pdfStandardFont3.Height));
-			graphics.DrawString("LOCALISATION", pdfStandardFont3, pdfSolidBrush, new RectangleF(340f, 178f, 150f, pdfStandardFont3.Height));
-			graphics.DrawString("LOCATION", pdfStandardFont3, pdfSolidBrush, new RectangleF(340f, 178f + pdfStandardFont3.Height, 150f, pdfStandardFont3.Height));
-			graphics.DrawString("QUANTITÉ À LIVRER", pdfStandardFont3, pdfSolidBrush, new RectangleF(440f, 178f, 300f, pdfStandardFont3.Height));
-			graphics.DrawString("QUANTITY TO SHIP", pdfStandardFont3, pdfSolidBrush, new RectangleF(440f, 178f + pdfStandardFont3.Height, 300f, pdfStandardFont3.Height));
+			graphics.DrawString("LIGNE/LINE", police8, pinceauNoir, new RectangleF(30f, 178f, 170f, police8.Height));
+			graphics.DrawString("DESCRIPTION", police8, pinceauNoir, new RectangleF(30f, 178f + police10.Height, 100f, police8.Height));
+			graphics.DrawString("PRODUIT", police8, pinceauNoir, new RectangleF(150f, 178f, 170f, police8.Height));
+			graphics.DrawString("PRODUCT", police8, pinceauNoir, new RectangleF(150f, 178f + police8.Height, 120f, police8.Height));
+			graphics.DrawString("STOCK", police8, pinceauNoir, new RectangleF(260f, 178f, 120f, police8.Height));
+			graphics.DrawString("LOCALISATION", police8, pinceauNoir, new RectangleF(340f, 178f, 150f, police8.Height));
+			graphics.DrawString("LOCATION", police8, pinceauNoir, new RectangleF(340f, 178f + police8.Height, 150f, police8.Height));
+			graphics.DrawString("QUANTITÉ À LIVRER", police8, pinceauNoir, new RectangleF(440f, 178f, 300f, police8.Height));
+			graphics.DrawString("QUANTITY TO SHIP", police8, pinceauNoir, new RectangleF(440f, 178f + police8.Height, 300f, police8.Height));
 		}
 		/// <summary>
 		/// Draws delivery lines from lstLivLoc, starting at compteur, until the list ends or the
@@ -93,29 +93,29 @@ namespace RENSATIX.PDF
 		private void LstDetailLivraison(PdfPage page)
 		{
 			PdfGraphics graphics = page.Graphics;
-			PdfStandardFont pdfStandardFont = new PdfStandardFont(PdfFontFamily.Helvetica, 9f);
-			PdfStandardFont pdfStandardFont2 = new PdfStandardFont(PdfFontFamily.Helvetica, 9f, PdfFontStyle.Italic);
-			PdfSolidBrush pdfSolidBrush = new PdfSolidBrush(Color.Black);
-			PdfSolidBrush pdfSolidBrush2 = new PdfSolidBrush(Color.LightGray);
+			PdfStandardFont police9 = new PdfStandardFont(PdfFontFamily.Helvetica, 9f);
+			PdfStandardFont police9Italique = new PdfStandardFont(PdfFontFamily.Helvetica, 9f, PdfFontStyle.Italic);
+			PdfSolidBrush pinceauNoir = new PdfSolidBrush(Color.Black);
+			PdfSolidBrush pinceauGrisPale = new PdfSolidBrush(Color.LightGray);
 			// Running y position. Line blocks start just under the column headings.
 			float y = 210f;
-			string a;
+			string libellePieces;
 			if (Langue.IsAnglais())
 			{
-				a = "Rooms : ";
+				libellePieces = "Rooms : ";
 			}
 			else
 			{
-				a = "Pièces : ";
+				libellePieces = "Pièces : ";
 			}
-			string a2;
+			string libelleDetails;
 			if (Langue.IsAnglais())
 			{
-				a2 = "Details : ";
+				libelleDetails = "Details : ";
 			}
 			else
 			{
-				a2 = "Détails : ";
+				libelleDetails = "Détails : ";
 			}
 			while (!hasMorePage)
 			{
@@ -134,37 +134,37 @@ namespace RENSATIX.PDF
 				// yLigne keeps the top of this line's block. The product, stock, quantity and box
 				// columns are all drawn level with it.
 				float yLigne = y;
-				y += pdfStandardFont.Height;
-				RectangleF layoutRectangle = new RectangleF(30f, y, 310f, pdfStandardFont.Height);
-				SizeF sizeF = pdfStandardFont.MeasureString(livLoc.Description);
+				y += police9.Height;
+				RectangleF rectDescription = new RectangleF(30f, y, 310f, police9.Height);
+				SizeF sizeF = police9.MeasureString(livLoc.Description);
 				// Wrapped height is estimated as one extra text row for each further 310 points of
 				// width. For example, a 700-point description gives 700 → 390 → 80, which is two
 				// extra rows, so three rows in all.
 				while (sizeF.Width > 310f)
 				{
-					layoutRectangle.Height += pdfStandardFont.Height;
+					rectDescription.Height += police9.Height;
 					sizeF.Width -= 310f;
-					y += pdfStandardFont.Height;
+					y += police9.Height;
 				}
-				y += pdfStandardFont.Height;
-				RectangleF layoutRectangle2 = new RectangleF(40f, y, 310f, pdfStandardFont2.Height);
-				sizeF = pdfStandardFont2.MeasureString(a + " " + livLoc.Pieces);
+				y += police9.Height;
+				RectangleF rectPieces = new RectangleF(40f, y, 310f, police9Italique.Height);
+				sizeF = police9Italique.MeasureString(libellePieces + " " + livLoc.Pieces);
 				while (sizeF.Width > 310f)
 				{
-					layoutRectangle2.Height += pdfStandardFont2.Height;
+					rectPieces.Height += police9Italique.Height;
 					sizeF.Width -= 310f;
-					y += pdfStandardFont2.Height;
+					y += police9Italique.Height;
 				}
-				y += pdfStandardFont.Height;
-				RectangleF layoutRectangle3 = new RectangleF(40f, y, 310f, pdfStandardFont.Height);
-				sizeF = pdfStandardFont.MeasureString(a2 + " " + livLoc.Note);
+				y += police9.Height;
+				RectangleF rectNote = new RectangleF(40f, y, 310f, police9.Height);
+				sizeF = police9.MeasureString(libelleDetails + " " + livLoc.Note);
 				while (sizeF.Width > 310f)
 				{
-					layoutRectangle3.Height += pdfStandardFont.Height;
+					rectNote.Height += police9.Height;
 					sizeF.Width -= 310f;
-					y += pdfStandardFont.Height;
+					y += police9.Height;
 				}
-				y += pdfStandardFont.Height;
+				y += police9.Height;
 				// The page is full. The check runs before anything of this line is drawn and
 				// before compteur moves on, so the whole line is printed again on the next page
 				// instead of being split. The first line of a page is always drawn.
@@ -182,16 +182,16 @@ namespace RENSATIX.PDF
 				// is greater than 1.
 				if (livLoc.Ligne > 0)
 				{
-					graphics.DrawString(livLoc.Ligne.ToString(), pdfStandardFont, pdfSolidBrush, new RectangleF(30f, yLigne, 60f, pdfStandardFont.Height));
+					graphics.DrawString(livLoc.Ligne.ToString(), police9, pinceauNoir, new RectangleF(30f, yLigne, 60f, police9.Height));
 				}
-				graphics.DrawString(livLoc.NumeroProduit, pdfStandardFont, pdfSolidBrush, new RectangleF(150f, yLigne, 110f, pdfStandardFont.Height));
+				graphics.DrawString(livLoc.NumeroProduit, police9, pinceauNoir, new RectangleF(150f, yLigne, 110f, police9.Height));
 				if (livLoc.NumeroStock > 1)
 				{
-					graphics.DrawString(livLoc.NumeroStock.ToString(), pdfStandardFont, pdfSolidBrush, new RectangleF(260f, yLigne, 80f, pdfStandardFont.Height));
+					graphics.DrawString(livLoc.NumeroStock.ToString(), police9, pinceauNoir, new RectangleF(260f, yLigne, 80f, police9.Height));
 				}
-				graphics.DrawString(livLoc.Description, pdfStandardFont, pdfSolidBrush, layoutRectangle);
-				graphics.DrawString(a + " " + livLoc.Pieces, pdfStandardFont2, pdfSolidBrush, layoutRectangle2);
-				graphics.DrawString(a2 + " " + livLoc.Note, pdfStandardFont, pdfSolidBrush, layoutRectangle3);
+				graphics.DrawString(livLoc.Description, police9, pinceauNoir, rectDescription);
+				graphics.DrawString(libellePieces + " " + livLoc.Pieces, police9Italique, pinceauNoir, rectPieces);
+				graphics.DrawString(libelleDetails + " " + livLoc.Note, police9, pinceauNoir, rectNote);
 				PdfStringFormat format = new PdfStringFormat
 				{
 					Alignment = PdfTextAlignment.Right
@@ -216,23 +216,23 @@ namespace RENSATIX.PDF
 						// unmodified quantity.
 						if (livraison != null && Methodes.champDouble(avants[i]) > 0.0)
 						{
-							graphics.DrawString("*** Modified : " + Methodes.DecimalToString(Methodes.champDecimal(quantites[i])) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, yLigne + pdfStandardFont.Height + pdfStandardFont.Height * i, 170f, pdfStandardFont2.Height), format);
+							graphics.DrawString("*** Modified : " + Methodes.DecimalToString(Methodes.champDecimal(quantites[i])) + " (" + livLoc.UM + ")", police9Italique, pinceauNoir, new RectangleF(330f, yLigne + police9.Height + police9.Height * i, 170f, police9Italique.Height), format);
 							qteTotale += Methodes.champDouble(quantites[i]);
 						}
 						else if (Methodes.champDouble(quantites[i]) > 0.0)
 						{
-							graphics.DrawString(Methodes.DecimalToString(Methodes.champDecimal(quantites[i])) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, yLigne + pdfStandardFont.Height * i, 170f, pdfStandardFont2.Height), format);
+							graphics.DrawString(Methodes.DecimalToString(Methodes.champDecimal(quantites[i])) + " (" + livLoc.UM + ")", police9Italique, pinceauNoir, new RectangleF(330f, yLigne + police9.Height * i, 170f, police9Italique.Height), format);
 							qteTotale += Methodes.champDouble(quantites[i]);
 						}
 					}
 					else if (livraison != null && Methodes.champDouble(avants[i]) > 0.0)
 					{
-						graphics.DrawString("*** Modifié : " + Methodes.DecimalToString(Methodes.champDecimal(quantites[i])) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, yLigne + pdfStandardFont.Height + pdfStandardFont.Height * i, 170f, pdfStandardFont2.Height), format);
+						graphics.DrawString("*** Modifié : " + Methodes.DecimalToString(Methodes.champDecimal(quantites[i])) + " (" + livLoc.UM + ")", police9Italique, pinceauNoir, new RectangleF(330f, yLigne + police9.Height + police9.Height * i, 170f, police9Italique.Height), format);
 						qteTotale += Methodes.champDouble(quantites[i]);
 					}
 					else if (Methodes.champDouble(quantites[i]) > 0.0)
 					{
-						graphics.DrawString(Methodes.DecimalToString(Methodes.champDecimal(quantites[i])) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, yLigne + pdfStandardFont.Height * i, 170f, pdfStandardFont2.Height), format);
+						graphics.DrawString(Methodes.DecimalToString(Methodes.champDecimal(quantites[i])) + " (" + livLoc.UM + ")", police9Italique, pinceauNoir, new RectangleF(330f, yLigne + police9.Height * i, 170f, police9Italique.Height), format);
 						qteTotale += Methodes.champDouble(quantites[i]);
 					}
 					Localisation localisation = null;
@@ -255,18 +255,18 @@ namespace RENSATIX.PDF
 						{
 							if (Langue.IsAnglais())
 							{
-								graphics.DrawString("EXPECTED ON : ", pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, yLigne + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
-								graphics.DrawString(detailCommande.dateLivraisonPrevue.ToLongDateString().ToUpper(), pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, yLigne + pdfStandardFont.Height + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+								graphics.DrawString("EXPECTED ON : ", police9Italique, pinceauNoir, new RectangleF(340f, yLigne + police9.Height * i, 100f, police9Italique.Height));
+								graphics.DrawString(detailCommande.dateLivraisonPrevue.ToLongDateString().ToUpper(), police9Italique, pinceauNoir, new RectangleF(340f, yLigne + police9.Height + police9.Height * i, 100f, police9Italique.Height));
 							}
 							else
 							{
-								graphics.DrawString("PRÉVUE LE : ", pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, yLigne + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
-								graphics.DrawString(detailCommande.dateLivraisonPrevue.ToLongDateString().ToUpper(), pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, yLigne + pdfStandardFont.Height + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+								graphics.DrawString("PRÉVUE LE : ", police9Italique, pinceauNoir, new RectangleF(340f, yLigne + police9.Height * i, 100f, police9Italique.Height));
+								graphics.DrawString(detailCommande.dateLivraisonPrevue.ToLongDateString().ToUpper(), police9Italique, pinceauNoir, new RectangleF(340f, yLigne + police9.Height + police9.Height * i, 100f, police9Italique.Height));
 							}
 						}
 						else
 						{
-							graphics.DrawString(localisations[i], pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, yLigne + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+							graphics.DrawString(localisations[i], police9Italique, pinceauNoir, new RectangleF(340f, yLigne + police9.Height * i, 100f, police9Italique.Height));
 						}
 					}
 					else if (localisation != null && localisation.TypeDeLocalisation == Localisation.Type.enTransfert)
@@ -276,23 +276,23 @@ namespace RENSATIX.PDF
 						{
 							if (Langue.IsAnglais())
 							{
-								graphics.DrawString("EXPECTED ON : ", pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, yLigne + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
-								graphics.DrawString(transfert.Date.ToLongDateString().ToUpper(), pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, yLigne + pdfStandardFont.Height + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+								graphics.DrawString("EXPECTED ON : ", police9Italique, pinceauNoir, new RectangleF(340f, yLigne + police9.Height * i, 100f, police9Italique.Height));
+								graphics.DrawString(transfert.Date.ToLongDateString().ToUpper(), police9Italique, pinceauNoir, new RectangleF(340f, yLigne + police9.Height + police9.Height * i, 100f, police9Italique.Height));
 							}
 							else
 							{
-								graphics.DrawString("PRÉVUE LE : ", pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, yLigne + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
-								graphics.DrawString(transfert.Date.ToLongDateString().ToUpper(), pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, yLigne + pdfStandardFont.Height + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+								graphics.DrawString("PRÉVUE LE : ", police9Italique, pinceauNoir, new RectangleF(340f, yLigne + police9.Height * i, 100f, police9Italique.Height));
+								graphics.DrawString(transfert.Date.ToLongDateString().ToUpper(), police9Italique, pinceauNoir, new RectangleF(340f, yLigne + police9.Height + police9.Height * i, 100f, police9Italique.Height));
 							}
 						}
 						else
 						{
-							graphics.DrawString(localisations[i], pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, yLigne + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+							graphics.DrawString(localisations[i], police9Italique, pinceauNoir, new RectangleF(340f, yLigne + police9.Height * i, 100f, police9Italique.Height));
 						}
 					}
 					else
 					{
-						graphics.DrawString(localisations[i], pdfStandardFont2, pdfSolidBrush, new RectangleF(340f, yLigne + pdfStandardFont.Height * i, 100f, pdfStandardFont2.Height));
+						graphics.DrawString(localisations[i], police9Italique, pinceauNoir, new RectangleF(340f, yLigne + police9.Height * i, 100f, police9Italique.Height));
 					}
 				}
 				// The total is only printed when a line is split across several locations. The
@@ -301,13 +301,13 @@ namespace RENSATIX.PDF
 				{
 					if (Langue.IsAnglais())
 					{
-						graphics.DrawString("TOTAL : " + Methodes.DecimalToString(Convert.ToDecimal(qteTotale)) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, yLigne + (pdfStandardFont.Height * idsLocalisation.Length - 1f), 170f, pdfStandardFont2.Height), format);
+						graphics.DrawString("TOTAL : " + Methodes.DecimalToString(Convert.ToDecimal(qteTotale)) + " (" + livLoc.UM + ")", police9Italique, pinceauNoir, new RectangleF(330f, yLigne + (police9.Height * idsLocalisation.Length - 1f), 170f, police9Italique.Height), format);
 					}
 					else
 					{
-						graphics.DrawString("TOTAL : " + Methodes.DecimalToString(Convert.ToDecimal(qteTotale)) + " (" + livLoc.UM + ")", pdfStandardFont2, pdfSolidBrush, new RectangleF(330f, yLigne + (pdfStandardFont.Height * idsLocalisation.Length - 1f), 170f, pdfStandardFont2.Height), format);
+						graphics.DrawString("TOTAL : " + Methodes.DecimalToString(Convert.ToDecimal(qteTotale)) + " (" + livLoc.UM + ")", police9Italique, pinceauNoir, new RectangleF(330f, yLigne + (police9.Height * idsLocalisation.Length - 1f), 170f, police9Italique.Height), format);
 					}
-					y += pdfStandardFont.Height;
+					y += police9.Height;
 				}
 				Produit produit = Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParNumero(livLoc.NumeroProduit);
 				Categories categories = null;
@@ -322,11 +322,11 @@ namespace RENSATIX.PDF
 					decimal d = Math.Round(Convert.ToDecimal(qteTotale) / livLoc.PiedCarreTotal, 4, MidpointRounding.AwayFromZero);
 					if (!Langue.IsAnglais())
 					{
-						graphics.DrawString(Methodes.DecimalToString(d) + " Boîte(s)", pdfStandardFont, pdfSolidBrush, new RectangleF(510f, yLigne, 200f, pdfStandardFont.Height));
+						graphics.DrawString(Methodes.DecimalToString(d) + " Boîte(s)", police9, pinceauNoir, new RectangleF(510f, yLigne, 200f, police9.Height));
 					}
 					else
 					{
-						graphics.DrawString(Methodes.DecimalToString(d) + " Box(es)", pdfStandardFont, pdfSolidBrush, new RectangleF(510f, yLigne, 200f, pdfStandardFont.Height));
+						graphics.DrawString(Methodes.DecimalToString(d) + " Box(es)", police9, pinceauNoir, new RectangleF(510f, yLigne, 200f, police9.Height));
 					}
 				}
 				else if (categories != null && categories.AffNbreBoiteLivraison && livLoc.PiedCarreTotal > 0m && livLoc.NbreUnite > 0.0)
@@ -337,28 +337,28 @@ namespace RENSATIX.PDF
 					nbUnites = Math.Floor(nbUnites / qteParUnite);
 					if (!Langue.IsAnglais())
 					{
-						graphics.DrawString(nbBoites + " Boîte(s) et " + nbUnites + " unité(s)", pdfStandardFont, pdfSolidBrush, new RectangleF(510f, yLigne, 200f, pdfStandardFont.Height));
+						graphics.DrawString(nbBoites + " Boîte(s) et " + nbUnites + " unité(s)", police9, pinceauNoir, new RectangleF(510f, yLigne, 200f, police9.Height));
 					}
 					else
 					{
-						graphics.DrawString(nbBoites + " Box(es) and " + nbUnites + " unit(s)", pdfStandardFont, pdfSolidBrush, new RectangleF(510f, yLigne, 200f, pdfStandardFont.Height));
+						graphics.DrawString(nbBoites + " Box(es) and " + nbUnites + " unit(s)", police9, pinceauNoir, new RectangleF(510f, yLigne, 200f, police9.Height));
 					}
 					if (livLoc.NbreUnite > 0.0)
 					{
 						if (!Langue.IsAnglais())
 						{
-							graphics.DrawString("(" + Methodes.DecimalToString(Math.Round(Convert.ToDecimal(livLoc.NbreUnite), 4, MidpointRounding.AwayFromZero)) + " par boîte)", pdfStandardFont2, pdfSolidBrush, new RectangleF(510f, yLigne + pdfStandardFont.Height, 200f, pdfStandardFont2.Height));
+							graphics.DrawString("(" + Methodes.DecimalToString(Math.Round(Convert.ToDecimal(livLoc.NbreUnite), 4, MidpointRounding.AwayFromZero)) + " par boîte)", police9Italique, pinceauNoir, new RectangleF(510f, yLigne + police9.Height, 200f, police9Italique.Height));
 						}
 						else
 						{
-							graphics.DrawString("(" + Methodes.DecimalToString(Math.Round(Convert.ToDecimal(livLoc.NbreUnite), 4, MidpointRounding.AwayFromZero)) + " per box)", pdfStandardFont2, pdfSolidBrush, new RectangleF(510f, yLigne + pdfStandardFont.Height, 200f, pdfStandardFont2.Height));
+							graphics.DrawString("(" + Methodes.DecimalToString(Math.Round(Convert.ToDecimal(livLoc.NbreUnite), 4, MidpointRounding.AwayFromZero)) + " per box)", police9Italique, pinceauNoir, new RectangleF(510f, yLigne + police9.Height, 200f, police9Italique.Height));
 						}
 					}
 					// The "per box" note takes one extra row under the box count.
-					y += pdfStandardFont.Height;
+					y += police9.Height;
 				}
 				// Gap left before the next line.
-				y += pdfStandardFont.Height;
+				y += police9.Height;
 				compteur++;
 			}
 		}
