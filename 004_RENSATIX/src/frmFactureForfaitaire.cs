@@ -426,13 +426,13 @@ namespace RENSATIX
             // ids of zero or less are not counted.
             if (this.lstFactures_encours.Count(f => f.IdFacture > 0) != lstFactures.Count)
             {
-                string s1;
+                string message;
                 if (Langue.IsAnglais())
-                    s1 = "This transaction is not up to date. The application will proceed to update this transaction.";
+                    message = "This transaction is not up to date. The application will proceed to update this transaction.";
                 else
-                    s1 = "Cette transaction n'est pas à jour. L'application va procéder à la mise à jour de cette transaction.";
+                    message = "Cette transaction n'est pas à jour. L'application va procéder à la mise à jour de cette transaction.";
 
-                MessageBox.Show(s1, "Attention");
+                MessageBox.Show(message, "Attention");
                 return false;
             }
             return true;
@@ -875,13 +875,13 @@ namespace RENSATIX
                     Comptabilite.Exercice.Periode objPeriode = Singleton.GetInstance.GetDatabase2.GetExercice.GetPeriodeParDate(c.MySqlCommande, DateTime.Now);
                     if (objPeriode == null)
                     {
-                        string str;
+                        string message;
                         if (Langue.IsAnglais())
-                            str = "This period does not exist. You must create a new fiscal year. To generate a new fiscal year, go to the \"Accounting\" tab \"Fiscal year & Period\" window.";
+                            message = "This period does not exist. You must create a new fiscal year. To generate a new fiscal year, go to the \"Accounting\" tab \"Fiscal year & Period\" window.";
                         else
-                            str = "Cette période n'existe pas. Vous devez créer un nouvel exercice financier. Pour générer un nouvel exercice financier, allez dans l'onglet « Comptabilité » fenêtre « Exercice financier & Période » .";
+                            message = "Cette période n'existe pas. Vous devez créer un nouvel exercice financier. Pour générer un nouvel exercice financier, allez dans l'onglet « Comptabilité » fenêtre « Exercice financier & Période » .";
 
-                        MessageBox.Show(str, "Attention");
+                        MessageBox.Show(message, "Attention");
                         return;
                     }
 
@@ -1209,15 +1209,15 @@ namespace RENSATIX
                         if (Singleton.GetInstance.GetCrmActif)
                         {
                             List<Client.Activite> lstActivites = Singleton.GetInstance.GetDatabase2.GetClient.GetLstActivitesToUpdatePourTransac(c.MySqlCommande, transac.IdClient, transac.IdTransaction, (int)Client.Activite.TypeActivite.transaction);
-                            foreach (Client.Activite a in lstActivites)
+                            foreach (Client.Activite activite in lstActivites)
                             {
                                 //Pas touche les activités classiques
-                                if (a.Categorie == Client.Activite.Category.note || a.Categorie == Client.Activite.Category.rencontre)
+                                if (activite.Categorie == Client.Activite.Category.note || activite.Categorie == Client.Activite.Category.rencontre)
                                 {
                                     continue;
                                 }
 
-                                List<Client.Note> lstNotes = Singleton.GetInstance.GetDatabase2.GetClient.GetLstNoteParIdActivite(c.MySqlCommande, a.IdActivite);
+                                List<Client.Note> lstNotes = Singleton.GetInstance.GetDatabase2.GetClient.GetLstNoteParIdActivite(c.MySqlCommande, activite.IdActivite);
                                 foreach (Client.Note n in lstNotes)
                                 {
                                     if(n.NoteDuSysteme > 0)
@@ -1228,38 +1228,38 @@ namespace RENSATIX
                                     }
 
                                     //On récupère la prochaine note (apres la note complétée juste avant).
-                                    Client.Note prochaineNote = Singleton.GetInstance.GetDatabase2.GetClient.GetProchaineNoteParIdActivite(c.MySqlCommande, a.IdActivite);
+                                    Client.Note prochaineNote = Singleton.GetInstance.GetDatabase2.GetClient.GetProchaineNoteParIdActivite(c.MySqlCommande, activite.IdActivite);
 
-                                    a.DateModification = DateTime.Now;
+                                    activite.DateModification = DateTime.Now;
 
                                     if (prochaineNote != null)
                                     {
                                         //Une nouvelle note est en cours. On update la note
-                                        a.Statut = prochaineNote.StatutNote;
-                                        a.DateDu = prochaineNote.DateNote;
-                                        a.Details_note = prochaineNote.Corps;
-                                        a.IdNote = prochaineNote.IdNote;
-                                        a.Categorie = prochaineNote.CategoryNote;
-                                        if (a.TypeAct == Client.Activite.TypeActivite.activiteGenerales)
+                                        activite.Statut = prochaineNote.StatutNote;
+                                        activite.DateDu = prochaineNote.DateNote;
+                                        activite.Details_note = prochaineNote.Corps;
+                                        activite.IdNote = prochaineNote.IdNote;
+                                        activite.Categorie = prochaineNote.CategoryNote;
+                                        if (activite.TypeAct == Client.Activite.TypeActivite.activiteGenerales)
                                         {
-                                            a.IdUsager = prochaineNote.IdUsager;
+                                            activite.IdUsager = prochaineNote.IdUsager;
                                         }
-                                        a.Update2(c.MySqlCommande, null, null, true);
+                                        activite.Update2(c.MySqlCommande, null, null, true);
                                     }
                                     else
                                     {
                                         //On met à jour l'activité avec comme idnote la derniere note terminée
-                                        a.Statut = Client.Activite.Status.complete;
-                                        a.DateDu = null;
-                                        Client.Note noteCompletee = Singleton.GetInstance.GetDatabase.GetClient.GetLastNoteParIdActivite(a.IdActivite);
-                                        a.Details_note = noteCompletee.Corps;
-                                        a.IdNote = noteCompletee.IdNote;
-                                        a.Categorie = noteCompletee.CategoryNote;
-                                        if (a.TypeAct == Client.Activite.TypeActivite.activiteGenerales)
+                                        activite.Statut = Client.Activite.Status.complete;
+                                        activite.DateDu = null;
+                                        Client.Note noteCompletee = Singleton.GetInstance.GetDatabase.GetClient.GetLastNoteParIdActivite(activite.IdActivite);
+                                        activite.Details_note = noteCompletee.Corps;
+                                        activite.IdNote = noteCompletee.IdNote;
+                                        activite.Categorie = noteCompletee.CategoryNote;
+                                        if (activite.TypeAct == Client.Activite.TypeActivite.activiteGenerales)
                                         {
-                                            a.IdUsager = noteCompletee.IdUsager;
+                                            activite.IdUsager = noteCompletee.IdUsager;
                                         }
-                                        a.Update2(c.MySqlCommande, null, null, true);
+                                        activite.Update2(c.MySqlCommande, null, null, true);
                                     }
                                 }
                             }

@@ -190,12 +190,12 @@ namespace RENSATIX
             // list has a selected product.
             if ((this.lstMin == null || this.lstMin.Count(m => m.Selectionner) <= 0) && (this.lstProduitBO == null || this.lstProduitBO.Count(b => b.Selectionner) <= 0))
             {
-                string str;
+                string message;
                 if (Langue.IsAnglais())
-                    str = "You must select at least one product to order";
+                    message = "You must select at least one product to order";
                 else
-                    str = "Vous devez sélectionner au moins un produit à commander";
-                MessageBox.Show(str, "Attention");
+                    message = "Vous devez sélectionner au moins un produit à commander";
+                MessageBox.Show(message, "Attention");
             }
             else
             {
@@ -216,12 +216,12 @@ namespace RENSATIX
                 // because a group count of 1 implies a non-empty list.
                 if (groupMin.Count() > 1 || groupBo.Count() > 1 || (groupMin.Count() == 1 && groupBo.Count() == 1 && lstMinNew[0].NoFournisseur != lstBoNew[0].NoFournisseur))
                 {
-                    string str;
+                    string message;
                     if (Langue.IsAnglais())
-                        str = "Not all selected products have the same supplier. Would you like to continue?";
+                        message = "Not all selected products have the same supplier. Would you like to continue?";
                     else
-                        str = "Les produits sélectionnés n'ont pas tous le même fournisseur. Désirez-vous continuer?";
-                    if (MessageBox.Show(str, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.No))
+                        message = "Les produits sélectionnés n'ont pas tous le même fournisseur. Désirez-vous continuer?";
+                    if (MessageBox.Show(message, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.No))
                         return;
                 }
                 // A new order form is opened when none is attached or its handle is gone, for
@@ -367,11 +367,11 @@ namespace RENSATIX
                 IDbConnection connection1 = connection;
                 string queryBonLivraison = MethodesRapport.GetQueryBonLivraison(Convert.ToInt32(this.cmbSuccursale.SelectedValue));
                 DynamicParameters param = parameters;
-                int? nullable = new int?();
+                int? commandTimeout = new int?();
                 CommandType? commandType = new CommandType?(CommandType.Text);
                 // Buffered query (buffered = true), so the result is a List and the cast holds
                 // after the connection is disposed.
-                lstLivraisonNonExpedie = (List<LivraisonNonExpedie>)connection1.Query<LivraisonNonExpedie>(queryBonLivraison, param, (IDbTransaction)null, true, nullable, commandType);
+                lstLivraisonNonExpedie = (List<LivraisonNonExpedie>)connection1.Query<LivraisonNonExpedie>(queryBonLivraison, param, (IDbTransaction)null, true, commandTimeout, commandType);
             }
             XtraLivraisonsNonExpediees rep = new XtraLivraisonsNonExpediees(reportHeader, lstLivraisonNonExpedie, 0);
             rep.CreateDocument();
