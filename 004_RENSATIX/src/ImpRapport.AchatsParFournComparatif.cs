@@ -24,7 +24,7 @@ namespace RENSATIX
             Font fontUneColonne = new Font("Times New Roman", 12, FontStyle.Bold);
             Font fontTotal = new Font("Times New Roman", 9, FontStyle.Bold);
             SolidBrush brush = new SolidBrush(Color.Black);
-            SolidBrush brush2 = new SolidBrush(Color.LightGray);
+            SolidBrush brushGrisPale = new SolidBrush(Color.LightGray);
             // Reserves 50 units at the bottom of every page. Because it changes the field itself,
             // each printed page moves the limit up again, so later pages hold fewer rows.
             basDePage = basDePage - 50;
@@ -32,8 +32,8 @@ namespace RENSATIX
             StringFormat df = new StringFormat();
             df.Alignment = StringAlignment.Center;
 
-            StringFormat df2 = new StringFormat();
-            df2.Alignment = StringAlignment.Far;
+            StringFormat dfDroite = new StringFormat();
+            dfDroite.Alignment = StringAlignment.Far;
 
             // The first 12 lines are left for the header drawn by
             // EnteteAchatsParProduitComparatif, which starts at 9 lines plus its band and period
@@ -170,12 +170,12 @@ namespace RENSATIX
                     // page breaks, so the banding carries on without a jump.
                     if (i % 2 != 0)
                     {
-                        g.FillRectangle(brush2, new Rectangle(45, y, 375, font.Height));
+                        g.FillRectangle(brushGrisPale, new Rectangle(45, y, 375, font.Height));
                     }
 
                     g.DrawString(Entites.Categorie.GetCategorieParId(lstIdCategorie[i]).Description, font, brush, new Rectangle(50, y, 350, font.Height));
-                    g.DrawString(total1.ToString("C2"), font, brush, new Rectangle(100, y, 200, font.Height), df2);
-                    g.DrawString(pourcentage1.ToString("F") + "%", font, brush, new Rectangle(315, y, 100, font.Height), df2);
+                    g.DrawString(total1.ToString("C2"), font, brush, new Rectangle(100, y, 200, font.Height), dfDroite);
+                    g.DrawString(pourcentage1.ToString("F") + "%", font, brush, new Rectangle(315, y, 100, font.Height), dfDroite);
 
                     // Year-over-year change is (current − previous) / previous × 100. For example,
                     // 150 against 100 gives 50.00%. With no amount in the previous year there is
@@ -187,24 +187,24 @@ namespace RENSATIX
                         pourcentageComparatif = ((total1 - total2) / total2) * 100;
 
                         if (pourcentageComparatif < 0)
-                            g.DrawString(pourcentageComparatif.ToString("F") + "%", font, new SolidBrush(Color.Red), new Rectangle(450, y, 100, font.Height), df2);
+                            g.DrawString(pourcentageComparatif.ToString("F") + "%", font, new SolidBrush(Color.Red), new Rectangle(450, y, 100, font.Height), dfDroite);
                         else
-                            g.DrawString(pourcentageComparatif.ToString("F") + "%", font, brush, new Rectangle(450, y, 100, font.Height), df2);
+                            g.DrawString(pourcentageComparatif.ToString("F") + "%", font, brush, new Rectangle(450, y, 100, font.Height), dfDroite);
                     }
                     else
                     {
-                        g.DrawString("N/A", font, brush, new Rectangle(450, y, 100, font.Height), df2);
+                        g.DrawString("N/A", font, brush, new Rectangle(450, y, 100, font.Height), dfDroite);
                     }
 
                     if (i % 2 != 0)
                     {
-                        g.FillRectangle(brush2, new Rectangle(635, y, 375, font.Height));
+                        g.FillRectangle(brushGrisPale, new Rectangle(635, y, 375, font.Height));
                     }
 
 
                     g.DrawString(Entites.Categorie.GetCategorieParId(lstIdCategorie[i]).Description, font, brush, new Rectangle(640, y, 350, font.Height));
-                    g.DrawString(total2.ToString("C2"), font, brush, new Rectangle(690, y, 200, font.Height), df2);
-                    g.DrawString(pourcentage2.ToString("F") + "%", font, brush, new Rectangle(905, y, 100, font.Height), df2);
+                    g.DrawString(total2.ToString("C2"), font, brush, new Rectangle(690, y, 200, font.Height), dfDroite);
+                    g.DrawString(pourcentage2.ToString("F") + "%", font, brush, new Rectangle(905, y, 100, font.Height), dfDroite);
 
 
                     y += font.Height;
@@ -238,15 +238,15 @@ namespace RENSATIX
 
                         // The supplier total reuses the left-hand amount and global-percentage
                         // columns. Its comparative percentage goes in the middle column, x 450.
-                        g.DrawString(total.ToString("C2"), fontTotal, brush, new Rectangle(100, y, 200, font.Height), df2);
+                        g.DrawString(total.ToString("C2"), fontTotal, brush, new Rectangle(100, y, 200, font.Height), dfDroite);
 
                         if (totalTotal != 0)
                         {
-                            g.DrawString(((total / totalTotal) * 100).ToString("F") + "%", fontTotal, brush, new Rectangle(315, y, 100, fontTotal.Height), df2);
+                            g.DrawString(((total / totalTotal) * 100).ToString("F") + "%", fontTotal, brush, new Rectangle(315, y, 100, fontTotal.Height), dfDroite);
                         }
                         else
                         {
-                            g.DrawString(0.ToString("F") + "%", fontTotal, brush, new Rectangle(315, y, 100, fontTotal.Height), df2);
+                            g.DrawString(0.ToString("F") + "%", fontTotal, brush, new Rectangle(315, y, 100, fontTotal.Height), dfDroite);
                         }
 
                         
@@ -260,14 +260,14 @@ namespace RENSATIX
                         else
                             total2 = lstAchatTmpAnnee.Select(x => x.provisionTransport).Sum();
 
-                        g.DrawString(total2.ToString("C2"), fontTotal, brush, new Rectangle(690, y, 200, font.Height), df2);
+                        g.DrawString(total2.ToString("C2"), fontTotal, brush, new Rectangle(690, y, 200, font.Height), dfDroite);
                         if (totalTotalAnterieure != 0)
                         {
-                            g.DrawString(((total2 / totalTotalAnterieure) * 100).ToString("F") + "%", fontTotal, brush, new Rectangle(905, y, 100, fontTotal.Height), df2);
+                            g.DrawString(((total2 / totalTotalAnterieure) * 100).ToString("F") + "%", fontTotal, brush, new Rectangle(905, y, 100, fontTotal.Height), dfDroite);
                         }
                         else
                         {
-                            g.DrawString(0.ToString("F") + "%", fontTotal, brush, new Rectangle(905, y, 100, fontTotal.Height), df2);
+                            g.DrawString(0.ToString("F") + "%", fontTotal, brush, new Rectangle(905, y, 100, fontTotal.Height), dfDroite);
                         }
 
 
@@ -280,14 +280,14 @@ namespace RENSATIX
                             pourcentageComparatif = ((total - total2) / total2) * 100;
 
                             if (pourcentageComparatif < 0)
-                                g.DrawString(pourcentageComparatif.ToString("F") + "%", fontTotal, new SolidBrush(Color.Red), new Rectangle(450, y, 100, fontTotal.Height), df2);
+                                g.DrawString(pourcentageComparatif.ToString("F") + "%", fontTotal, new SolidBrush(Color.Red), new Rectangle(450, y, 100, fontTotal.Height), dfDroite);
                             else
-                                g.DrawString(pourcentageComparatif.ToString("F") + "%", fontTotal, brush, new Rectangle(450, y, 100, fontTotal.Height), df2);
+                                g.DrawString(pourcentageComparatif.ToString("F") + "%", fontTotal, brush, new Rectangle(450, y, 100, fontTotal.Height), dfDroite);
 
                         }
                         else
                         {
-                            g.DrawString("N/A", fontTotal, brush, new Rectangle(450, y, 100, fontTotal.Height), df2);
+                            g.DrawString("N/A", fontTotal, brush, new Rectangle(450, y, 100, fontTotal.Height), dfDroite);
                         }
 
 
@@ -306,8 +306,8 @@ namespace RENSATIX
                     y += (font.Height);
                     #region total
                     g.DrawString("GRAND TOTAL: ", fontUneColonne, brush, new Rectangle(15, y, 150, fontUneColonne.Height));
-                    g.DrawString(totalTotal.ToString("C2"), fontUneColonne, brush, new Rectangle(0, y, 300, fontUneColonne.Height), df2);
-                    g.DrawString(totalTotalAnterieure.ToString("C2"), fontUneColonne, brush, new Rectangle(590, y, 300, fontUneColonne.Height), df2);
+                    g.DrawString(totalTotal.ToString("C2"), fontUneColonne, brush, new Rectangle(0, y, 300, fontUneColonne.Height), dfDroite);
+                    g.DrawString(totalTotalAnterieure.ToString("C2"), fontUneColonne, brush, new Rectangle(590, y, 300, fontUneColonne.Height), dfDroite);
 
 
                     if (totalTotalAnterieure != 0)
@@ -318,13 +318,13 @@ namespace RENSATIX
                         pourcentageComparatif = ((totalTotal - totalTotalAnterieure) / totalTotalAnterieure) * 100;
 
                         if (pourcentageComparatif < 0)
-                            g.DrawString(pourcentageComparatif.ToString("F") + "%", fontUneColonne, new SolidBrush(Color.Red), new Rectangle(450, y, 100, fontUneColonne.Height), df2);
+                            g.DrawString(pourcentageComparatif.ToString("F") + "%", fontUneColonne, new SolidBrush(Color.Red), new Rectangle(450, y, 100, fontUneColonne.Height), dfDroite);
                         else
-                            g.DrawString(pourcentageComparatif.ToString("F") + "%", fontUneColonne, brush, new Rectangle(450, y, 100, fontUneColonne.Height), df2);
+                            g.DrawString(pourcentageComparatif.ToString("F") + "%", fontUneColonne, brush, new Rectangle(450, y, 100, fontUneColonne.Height), dfDroite);
                     }
                     else
                     {
-                        g.DrawString("N/A", fontUneColonne, brush, new Rectangle(450, y, 100, fontUneColonne.Height), df2);
+                        g.DrawString("N/A", fontUneColonne, brush, new Rectangle(450, y, 100, fontUneColonne.Height), dfDroite);
                     }
                     #endregion
                 }

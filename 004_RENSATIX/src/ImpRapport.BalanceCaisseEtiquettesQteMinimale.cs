@@ -450,8 +450,8 @@ namespace RENSATIX
             Font myFont = new Font("Times New Roman", 7);
             SolidBrush myBtush = new SolidBrush(Color.Black);
 
-            System.Drawing.Drawing2D.LinearGradientBrush pen2 = new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(10, basDePage, largeur, 80), Color.White, Color.LightGray, 90);
-            graph.FillRectangle(pen2, new Rectangle(10, basDePage, largeur, 80));
+            System.Drawing.Drawing2D.LinearGradientBrush brushDegrade = new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(10, basDePage, largeur, 80), Color.White, Color.LightGray, 90);
+            graph.FillRectangle(brushDegrade, new Rectangle(10, basDePage, largeur, 80));
             graph.DrawString(Methodes.ReportFooterFinePrints(), myFont, myBtush, new Rectangle(17, basDePage + 55, 600, myFont.Height));
             if (type == Rapport.mouvementInv)
                 graph.DrawString("C : Créé/created | M : Modifié/Modified | D : Détruit/Deleted", myFont, myBtush, new Rectangle(640, basDePage + 55, 600, myFont.Height));
