@@ -157,27 +157,27 @@ namespace RENSATIX.Entites
                     // precision argument.
                     if (mesureOppose != null)
                     {
-                        var conve = Methodes.ConvertirQte(null, fabrication.QteAProduire, mProduit.TypeMesure, mesureOppose.TypeMesure, 4, largeur, longueur, conversion_metre_carre);
-                        if (conve.Item1) fabrication.QteAProduireUM += Environment.NewLine + Methodes.DecimalToString(conve.Item2) + " " + mesureOppose.Code;
+                        var conveAProduire = Methodes.ConvertirQte(null, fabrication.QteAProduire, mProduit.TypeMesure, mesureOppose.TypeMesure, 4, largeur, longueur, conversion_metre_carre);
+                        if (conveAProduire.Item1) fabrication.QteAProduireUM += Environment.NewLine + Methodes.DecimalToString(conveAProduire.Item2) + " " + mesureOppose.Code;
 
-                        var conve2 = Methodes.ConvertirQte(null, fabrication.QteAlloue, mProduit.TypeMesure, mesureOppose.TypeMesure, 4, largeur, longueur, conversion_metre_carre);
-                        if (conve2.Item1) fabrication.QteAlloueUM += Environment.NewLine + Methodes.DecimalToString(conve2.Item2) + " " + mesureOppose.Code;
+                        var conveAlloue = Methodes.ConvertirQte(null, fabrication.QteAlloue, mProduit.TypeMesure, mesureOppose.TypeMesure, 4, largeur, longueur, conversion_metre_carre);
+                        if (conveAlloue.Item1) fabrication.QteAlloueUM += Environment.NewLine + Methodes.DecimalToString(conveAlloue.Item2) + " " + mesureOppose.Code;
 
                         // Unlike the two lines above, this conversion takes its dimensions from
                         // the Fabrication object, with 0 where they are null.
-                        var conve3 = Methodes.ConvertirQte(null, fabrication.QteProduiteEnCours, mProduit.TypeMesure, mesureOppose.TypeMesure, 4, fabrication.Epaisseur ?? 0, fabrication.Largeur ?? 0, fabrication.Couvrance ?? 0);
-                        if (conve3.Item1) fabrication.QteProduiteEnCoursUM += Environment.NewLine + Methodes.DecimalToString(conve3.Item2) + " " + mesureOppose.Code;
+                        var conveEnCours = Methodes.ConvertirQte(null, fabrication.QteProduiteEnCours, mProduit.TypeMesure, mesureOppose.TypeMesure, 4, fabrication.Epaisseur ?? 0, fabrication.Largeur ?? 0, fabrication.Couvrance ?? 0);
+                        if (conveEnCours.Item1) fabrication.QteProduiteEnCoursUM += Environment.NewLine + Methodes.DecimalToString(conveEnCours.Item2) + " " + mesureOppose.Code;
                     }
                     if (mesureConversion != null)
                     {
-                        var conve = Methodes.ConvertirQte(null, fabrication.QteAProduire, mProduit.TypeMesure, mesureConversion.TypeMesure, 4, largeur, longueur, conversion_metre_carre);
-                        if (conve.Item1) fabrication.QteAProduireUM += Environment.NewLine + Methodes.DecimalToString(conve.Item2) + " " + mesureConversion.Code;
+                        var conveAProduire = Methodes.ConvertirQte(null, fabrication.QteAProduire, mProduit.TypeMesure, mesureConversion.TypeMesure, 4, largeur, longueur, conversion_metre_carre);
+                        if (conveAProduire.Item1) fabrication.QteAProduireUM += Environment.NewLine + Methodes.DecimalToString(conveAProduire.Item2) + " " + mesureConversion.Code;
 
-                        var conve2 = Methodes.ConvertirQte(null, fabrication.QteAlloue, mProduit.TypeMesure, mesureConversion.TypeMesure, 4, largeur, longueur, conversion_metre_carre);
-                        if (conve2.Item1) fabrication.QteAlloueUM += Environment.NewLine + Methodes.DecimalToString(conve2.Item2) + " " + mesureConversion.Code;
+                        var conveAlloue = Methodes.ConvertirQte(null, fabrication.QteAlloue, mProduit.TypeMesure, mesureConversion.TypeMesure, 4, largeur, longueur, conversion_metre_carre);
+                        if (conveAlloue.Item1) fabrication.QteAlloueUM += Environment.NewLine + Methodes.DecimalToString(conveAlloue.Item2) + " " + mesureConversion.Code;
 
-                        var conve3 = Methodes.ConvertirQte(null, fabrication.QteProduiteEnCours, mProduit.TypeMesure, mesureConversion.TypeMesure, 4, fabrication.Epaisseur ?? 0, fabrication.Largeur ?? 0, fabrication.Couvrance ?? 0);
-                        if (conve3.Item1) fabrication.QteProduiteEnCoursUM += Environment.NewLine + Methodes.DecimalToString(conve3.Item2) + " " + mesureConversion.Code;
+                        var conveEnCours = Methodes.ConvertirQte(null, fabrication.QteProduiteEnCours, mProduit.TypeMesure, mesureConversion.TypeMesure, 4, fabrication.Epaisseur ?? 0, fabrication.Largeur ?? 0, fabrication.Couvrance ?? 0);
+                        if (conveEnCours.Item1) fabrication.QteProduiteEnCoursUM += Environment.NewLine + Methodes.DecimalToString(conveEnCours.Item2) + " " + mesureConversion.Code;
                     }
 
                     // fin du traitement
