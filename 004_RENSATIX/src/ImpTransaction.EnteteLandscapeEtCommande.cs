@@ -22,15 +22,15 @@ namespace RENSATIX
             float yPos = 10f;
             Graphics graphics = ev.Graphics;
             Font font = new Font("Segoe UI", 10f);
-            Font font2 = new Font("Segoe UI", 11f);
-            Font font3 = new Font("Segoe UI", 18f, FontStyle.Bold);
-            Font font4 = new Font("Segoe UI", 9f);
-            Font font5 = new Font("Segoe UI", 8f);
+            Font police11 = new Font("Segoe UI", 11f);
+            Font policeGras18 = new Font("Segoe UI", 18f, FontStyle.Bold);
+            Font police9 = new Font("Segoe UI", 9f);
+            Font police8 = new Font("Segoe UI", 8f);
             PrivateFontCollection pfc;
             FontFamily fontFamily = LoadFontFamily(AppDomain.CurrentDomain.BaseDirectory + "params\\FREE3OF9.TTF", out pfc);
-            Font font6 = new Font(fontFamily, 36f);
+            Font policeCodeBarres = new Font(fontFamily, 36f);
             SolidBrush brush = new SolidBrush(Color.Black);
-            SolidBrush brush2 = new SolidBrush(Color.LightGray);
+            SolidBrush pinceauGrisClair = new SolidBrush(Color.LightGray);
             Pen pen = new Pen(Color.Black);
             StringFormat stringFormat = new StringFormat();
             stringFormat.Alignment = StringAlignment.Center;
@@ -122,14 +122,14 @@ namespace RENSATIX
             // The identity block runs down the column at x=220 from y=10. The name gets an extra
             // 2-unit gap, so with a line height h the address sits at 12+h, the phone at 12+2h and
             // the web site at 12+3h.
-            graphics.DrawString(nom.ToUpper(), font2, brush, new Rectangle(220, (int)yPos, 440, font2.Height));
-            yPos += font2.GetHeight() + 2f;
-            graphics.DrawString(adresse, font2, brush, new Rectangle(220, (int)yPos, 440, font2.Height));
-            yPos += font2.GetHeight();
-            graphics.DrawString("Téléphone/Phone : " + telephone, font2, brush, new Rectangle(220, (int)yPos, 300, font2.Height));
-            yPos += font2.GetHeight();
-            graphics.DrawString(siteWeb, font2, brush, new Rectangle(220, (int)yPos, 440, font2.Height));
-            yPos += font2.GetHeight();
+            graphics.DrawString(nom.ToUpper(), police11, brush, new Rectangle(220, (int)yPos, 440, police11.Height));
+            yPos += police11.GetHeight() + 2f;
+            graphics.DrawString(adresse, police11, brush, new Rectangle(220, (int)yPos, 440, police11.Height));
+            yPos += police11.GetHeight();
+            graphics.DrawString("Téléphone/Phone : " + telephone, police11, brush, new Rectangle(220, (int)yPos, 300, police11.Height));
+            yPos += police11.GetHeight();
+            graphics.DrawString(siteWeb, police11, brush, new Rectangle(220, (int)yPos, 440, police11.Height));
+            yPos += police11.GetHeight();
             // Only the mesure caller draws the right-hand column, the rule band and the page
             // number. Every other value of appelePar gets the identity block alone.
             switch (appelePar)
@@ -142,59 +142,59 @@ namespace RENSATIX
                             client = Singleton.GetInstance.GetDatabase.GetClient.GetClientParId(transaction.IdClient);
                         }
                         // The document type and its number are centred in the 200-wide box from
-                        // x=815 to 1015. The number drops two font2 lines below the title.
-                        graphics.DrawString(appeleParToString().ToUpper() + "/" + appeleParToStringAn().ToUpper(), font, brush, new Rectangle(815, 20, 200, font2.Height), stringFormat);
-                        graphics.DrawString(numero, font3, brush, new Rectangle(815, 20 + font2.Height * 2, 200, font3.Height), stringFormat);
+                        // x=815 to 1015. The number drops two police11 lines below the title.
+                        graphics.DrawString(appeleParToString().ToUpper() + "/" + appeleParToStringAn().ToUpper(), font, brush, new Rectangle(815, 20, 200, police11.Height), stringFormat);
+                        graphics.DrawString(numero, policeGras18, brush, new Rectangle(815, 20 + police11.Height * 2, 200, policeGras18.Height), stringFormat);
                         Fournisseur fournisseurParId = Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParId(MesureSurface.IdFournisseurService, false);
                         if (Langue.IsAnglais())
                         {
                             if (client != null)
                             {
-                                // The info lines are laid out around y=125 in font5 rows. The
+                                // The info lines are laid out around y=125 in police8 rows. The
                                 // customer sits one row above, at 125-h, then come provider at
                                 // 125, appointment at 125+h, salesperson at 125+2h and print date
                                 // at 125+3h. Leaving out the customer line does not shift the
                                 // others.
-                                graphics.DrawString("Customer number : " + client.Numero, font5, brush, new Rectangle(820, 125 - font5.Height, 300, font5.Height));
+                                graphics.DrawString("Customer number : " + client.Numero, police8, brush, new Rectangle(820, 125 - police8.Height, 300, police8.Height));
                             }
                             // The provider's display name is preferred, and its legal name is used
                             // when the display name is blank.
-                            graphics.DrawString("Service provider : " + ((!string.IsNullOrWhiteSpace(fournisseurParId.NomAffichage)) ? fournisseurParId.NomAffichage : fournisseurParId.Nom), font5, brush, new Rectangle(820, 125, 300, font5.Height));
+                            graphics.DrawString("Service provider : " + ((!string.IsNullOrWhiteSpace(fournisseurParId.NomAffichage)) ? fournisseurParId.NomAffichage : fournisseurParId.Nom), police8, brush, new Rectangle(820, 125, 300, police8.Height));
                             // The appointment label is written without a value. The date is drawn
                             // separately on the same row at x=900, and only when the measurement
                             // has an occurrence.
-                            graphics.DrawString("Appointment : ", font5, brush, new Rectangle(820, 125 + font5.Height, 300, font5.Height));
+                            graphics.DrawString("Appointment : ", police8, brush, new Rectangle(820, 125 + police8.Height, 300, police8.Height));
                             // With no transaction, the salesperson prints as an empty name after
                             // the label.
-                            graphics.DrawString("Salesperson : " + ((transaction != null) ? Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerNomParId(transaction.IdUsagerVendeur) : string.Empty), font5, brush, new Rectangle(820, 125 + font5.Height * 2, 300, font5.Height));
-                            graphics.DrawString("Printed on : " + DateTime.Now.ToLongDateString(), font5, brush, new Rectangle(820, 125 + font5.Height * 3, 300, font5.Height));
+                            graphics.DrawString("Salesperson : " + ((transaction != null) ? Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerNomParId(transaction.IdUsagerVendeur) : string.Empty), police8, brush, new Rectangle(820, 125 + police8.Height * 2, 300, police8.Height));
+                            graphics.DrawString("Printed on : " + DateTime.Now.ToLongDateString(), police8, brush, new Rectangle(820, 125 + police8.Height * 3, 300, police8.Height));
                         }
                         else
                         {
                             if (client != null)
                             {
-                                graphics.DrawString("No de client : " + client.Numero, font5, brush, new Rectangle(820, 125 - font5.Height, 300, font5.Height));
+                                graphics.DrawString("No de client : " + client.Numero, police8, brush, new Rectangle(820, 125 - police8.Height, 300, police8.Height));
                             }
-                            graphics.DrawString("Fourn. de service : " + ((!string.IsNullOrWhiteSpace(fournisseurParId.NomAffichage)) ? fournisseurParId.NomAffichage : fournisseurParId.Nom), font5, brush, new Rectangle(820, 125, 300, font5.Height));
-                            graphics.DrawString("Rendez-vous : ", font5, brush, new Rectangle(820, 125 + font5.Height, 300, font5.Height));
-                            graphics.DrawString("Vendeur : " + ((transaction != null) ? Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerNomParId(transaction.IdUsagerVendeur) : string.Empty), font5, brush, new Rectangle(820, 125 + font5.Height * 2, 300, font5.Height));
-                            graphics.DrawString("Imprimé le : " + DateTime.Now.ToLongDateString(), font5, brush, new Rectangle(820, 125 + font5.Height * 3, 300, font5.Height));
+                            graphics.DrawString("Fourn. de service : " + ((!string.IsNullOrWhiteSpace(fournisseurParId.NomAffichage)) ? fournisseurParId.NomAffichage : fournisseurParId.Nom), police8, brush, new Rectangle(820, 125, 300, police8.Height));
+                            graphics.DrawString("Rendez-vous : ", police8, brush, new Rectangle(820, 125 + police8.Height, 300, police8.Height));
+                            graphics.DrawString("Vendeur : " + ((transaction != null) ? Singleton.GetInstance.GetDatabase.GetUsager.GetUsagerNomParId(transaction.IdUsagerVendeur) : string.Empty), police8, brush, new Rectangle(820, 125 + police8.Height * 2, 300, police8.Height));
+                            graphics.DrawString("Imprimé le : " + DateTime.Now.ToLongDateString(), police8, brush, new Rectangle(820, 125 + police8.Height * 3, 300, police8.Height));
                         }
                         if (MesureSurface.IdOccurence > 0)
                         {
                             InstallationOccurence installationOccurence = InstallationOccurence.GetOccurenceParId(MesureSurface.IdOccurence);
                             _ = Singleton.GetInstance.GetDatabase.GetTypeEntite.GetNumeroParId(installationOccurence.Statut);
-                            graphics.DrawString(installationOccurence.Date.ToLongDateString(), font5, brush, new Rectangle(900, 125 + font5.Height, 300, font5.Height));
+                            graphics.DrawString(installationOccurence.Date.ToLongDateString(), police8, brush, new Rectangle(900, 125 + police8.Height, 300, police8.Height));
                         }
                         // At a 90-degree angle the gradient runs vertically, from white at y=265
                         // to light gray at y=305. The filled band is therefore shaded top to
                         // bottom across the whole page width.
-                        LinearGradientBrush brush3 = new LinearGradientBrush(new Rectangle(20, 265, ev.PageBounds.Width - 30, 40), Color.White, Color.LightGray, 90f);
-                        graphics.FillRectangle(brush3, new Rectangle(20, 265, ev.PageBounds.Width, 40));
+                        LinearGradientBrush degradeBandeau = new LinearGradientBrush(new Rectangle(20, 265, ev.PageBounds.Width - 30, 40), Color.White, Color.LightGray, 90f);
+                        graphics.FillRectangle(degradeBandeau, new Rectangle(20, 265, ev.PageBounds.Width, 40));
                         graphics.DrawLine(pen, 21, 265, ev.PageBounds.Width - 30, 265);
-                        // The page number sits in the last font5 line of the page bounds, at
+                        // The page number sits in the last police8 line of the page bounds, at
                         // x=1000.
-                        graphics.DrawString("Page : " + page, font5, brush, new Rectangle(1000, ev.PageBounds.Height - font5.Height, 100, font5.Height));
+                        graphics.DrawString("Page : " + page, police8, brush, new Rectangle(1000, ev.PageBounds.Height - police8.Height, 100, police8.Height));
                         break;
                     }
             }
@@ -213,8 +213,8 @@ namespace RENSATIX
             SolidBrush brush = new SolidBrush(Color.Black);
             StringFormat stringFormat = new StringFormat();
             stringFormat.Alignment = StringAlignment.Far;
-            LinearGradientBrush brush2 = new LinearGradientBrush(new Rectangle(0, 1000, ev.PageBounds.Width, 80), Color.White, Color.LightGray, 90f);
-            graphics.FillRectangle(brush2, new Rectangle(0, 1000, ev.PageBounds.Width, 80));
+            LinearGradientBrush degradePied = new LinearGradientBrush(new Rectangle(0, 1000, ev.PageBounds.Width, 80), Color.White, Color.LightGray, 90f);
+            graphics.FillRectangle(degradePied, new Rectangle(0, 1000, ev.PageBounds.Width, 80));
             graphics.DrawLine(pen, 20, 900, 800, 900);
             graphics.DrawString(Methodes.ReportFooterFinePrints(), font, brush, new Rectangle(17, 1045 + font.Height, 600, font.Height));
             // Sales slips and invoices never show the "printed by" line. Every other caller does.
@@ -240,8 +240,8 @@ namespace RENSATIX
         {
             Graphics graphics = ev.Graphics;
             Font font = new Font("Segoe UI", 10f);
-            Font font2 = new Font("Segoe UI", 8f);
-            Font font3 = new Font("Segoe UI", 8f, FontStyle.Bold);
+            Font police8 = new Font("Segoe UI", 8f);
+            Font policeGras8 = new Font("Segoe UI", 8f, FontStyle.Bold);
             SolidBrush brush = new SolidBrush(Color.Black);
             StringFormat stringFormat = new StringFormat();
             stringFormat.Alignment = StringAlignment.Far;
@@ -333,41 +333,41 @@ namespace RENSATIX
             {
                 // The note is drawn in bold at x=340, five lines below the block start. There it
                 // spans both the supplier and the shipping columns.
-                graphics.DrawString("NOTE: " + this.commande.CommentaireExpedition, font3, brush, new Rectangle(340, 160 + font.Height * 5, 500, font.Height));
+                graphics.DrawString("NOTE: " + this.commande.CommentaireExpedition, policeGras8, brush, new Rectangle(340, 160 + font.Height * 5, 500, font.Height));
             }
             // Each heading is two stacked lines at y=270: French on top and English below, in
-            // font2.
-            graphics.DrawString("CODE", font2, brush, new Rectangle(30, 270, 60, font2.Height));
-            graphics.DrawString("DESCRIPTION", font2, brush, new Rectangle(30, 270 + font2.Height, 100, font2.Height));
-            graphics.DrawString("NO. DE STOCK", font2, brush, new Rectangle(170, 270, 120, font2.Height));
-            graphics.DrawString("STOCK NUMBER", font2, brush, new Rectangle(170, 270 + font2.Height, 120, font2.Height));
-            graphics.DrawString("UM", font2, brush, new Rectangle(350, 270, 35, font2.Height));
-            graphics.DrawString("MU", font2, brush, new Rectangle(350, 270 + font2.Height, 35, font.Height));
-            graphics.DrawString("COMMANDÉ", font2, brush, new Rectangle(280, 270, 100, font2.Height));
-            graphics.DrawString("ORDERED", font2, brush, new Rectangle(280, 270 + font2.Height, 90, font2.Height));
-            graphics.DrawString("PRIX", font2, brush, new Rectangle(685, 270, 60, font2.Height));
-            graphics.DrawString("PRICE", font2, brush, new Rectangle(685, 270 + font2.Height, 80, font2.Height));
-            graphics.DrawString("MONTANT", font2, brush, new Rectangle(740, 270, 120, font2.Height));
-            graphics.DrawString("AMOUNT", font2, brush, new Rectangle(740, 270 + font2.Height, 120, font2.Height));
+            // police8.
+            graphics.DrawString("CODE", police8, brush, new Rectangle(30, 270, 60, police8.Height));
+            graphics.DrawString("DESCRIPTION", police8, brush, new Rectangle(30, 270 + police8.Height, 100, police8.Height));
+            graphics.DrawString("NO. DE STOCK", police8, brush, new Rectangle(170, 270, 120, police8.Height));
+            graphics.DrawString("STOCK NUMBER", police8, brush, new Rectangle(170, 270 + police8.Height, 120, police8.Height));
+            graphics.DrawString("UM", police8, brush, new Rectangle(350, 270, 35, police8.Height));
+            graphics.DrawString("MU", police8, brush, new Rectangle(350, 270 + police8.Height, 35, font.Height));
+            graphics.DrawString("COMMANDÉ", police8, brush, new Rectangle(280, 270, 100, police8.Height));
+            graphics.DrawString("ORDERED", police8, brush, new Rectangle(280, 270 + police8.Height, 90, police8.Height));
+            graphics.DrawString("PRIX", police8, brush, new Rectangle(685, 270, 60, police8.Height));
+            graphics.DrawString("PRICE", police8, brush, new Rectangle(685, 270 + police8.Height, 80, police8.Height));
+            graphics.DrawString("MONTANT", police8, brush, new Rectangle(740, 270, 120, police8.Height));
+            graphics.DrawString("AMOUNT", police8, brush, new Rectangle(740, 270 + police8.Height, 120, police8.Height));
             // Purchase orders add tag, date and delivery-mode headings and stop here. Receipts add
             // received, total received and to-come headings. Other callers get only the common
             // columns.
             if (appelePar == AppelePar.bonDeCommande)
             {
-                graphics.DrawString("ÉTIQUETTE/TAG", font2, brush, new Rectangle(390, 270, 120, font2.Height));
-                graphics.DrawString("PRÉVU LE/RECEPTION DATE", font2, brush, new Rectangle(390, 270 + font2.Height, 200, font2.Height));
-                graphics.DrawString("MODE DE LIVRAISON", font2, brush, new Rectangle(545, 270, 200, font2.Height));
-                graphics.DrawString("DELIVERY MODE", font2, brush, new Rectangle(545, 270 + font2.Height, 200, font2.Height));
+                graphics.DrawString("ÉTIQUETTE/TAG", police8, brush, new Rectangle(390, 270, 120, police8.Height));
+                graphics.DrawString("PRÉVU LE/RECEPTION DATE", police8, brush, new Rectangle(390, 270 + police8.Height, 200, police8.Height));
+                graphics.DrawString("MODE DE LIVRAISON", police8, brush, new Rectangle(545, 270, 200, police8.Height));
+                graphics.DrawString("DELIVERY MODE", police8, brush, new Rectangle(545, 270 + police8.Height, 200, police8.Height));
                 return;
             }
             if (appelePar == AppelePar.reception)
             {
-                graphics.DrawString("TOTAL REÇU", font2, brush, new Rectangle(515, 270, 90, font2.Height));
-                graphics.DrawString("TOTAL REC.", font2, brush, new Rectangle(515, 270 + font2.Height, 100, font2.Height));
-                graphics.DrawString("À VENIR", font2, brush, new Rectangle(600, 270, 120, font2.Height));
-                graphics.DrawString("TO COME", font2, brush, new Rectangle(600, 270 + font2.Height, 120, font2.Height));
-                graphics.DrawString("REÇU", font2, brush, new Rectangle(440, 270, 100, font2.Height));
-                graphics.DrawString("RECEIVED", font2, brush, new Rectangle(440, 270 + font2.Height, 100, font2.Height));
+                graphics.DrawString("TOTAL REÇU", police8, brush, new Rectangle(515, 270, 90, police8.Height));
+                graphics.DrawString("TOTAL REC.", police8, brush, new Rectangle(515, 270 + police8.Height, 100, police8.Height));
+                graphics.DrawString("À VENIR", police8, brush, new Rectangle(600, 270, 120, police8.Height));
+                graphics.DrawString("TO COME", police8, brush, new Rectangle(600, 270 + police8.Height, 120, police8.Height));
+                graphics.DrawString("REÇU", police8, brush, new Rectangle(440, 270, 100, police8.Height));
+                graphics.DrawString("RECEIVED", police8, brush, new Rectangle(440, 270 + police8.Height, 100, police8.Height));
             }
         }
     }
