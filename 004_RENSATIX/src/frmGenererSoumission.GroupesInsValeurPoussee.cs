@@ -368,20 +368,20 @@ namespace RENSATIX
 
                                     Projet projet_forfaitaire = null;
 
-                                    Projet temp = null;
+                                    Projet projetGlobalDetail = null;
 
-                                    Projet temp2 = null;
+                                    Projet projetGlobalForfaitaire = null;
                                     foreach (Projet pr in lstProjetsInstallation.FindAll(x => x.Description.ToUpper() == projet.Description.ToUpper() && x.IdProduit == projet.IdProduit))
                                     {
                                         if (pr.Description.ToUpper() != projet_temp.Description.ToUpper() || pr.IdProduit != projet_temp.IdProduit)
                                             continue;
 
-                                        // temp is the global row on the same installation line
+                                        // projetGlobalDetail is the global row on the same installation line
                                         // that sits inside a sub-group, the "detailed"
                                         // counterpart.
-                                        temp = lstProjetsInstallationGlobal.Find(x => x.IdLigneInstallation == pr.IdLigneInstallation && x.IdSousGroupe > 0);
+                                        projetGlobalDetail = lstProjetsInstallationGlobal.Find(x => x.IdLigneInstallation == pr.IdLigneInstallation && x.IdSousGroupe > 0);
 
-                                        if (temp != null)
+                                        if (projetGlobalDetail != null)
                                             break;
 
                                     }
@@ -391,27 +391,27 @@ namespace RENSATIX
                                         if (pr.Description.ToUpper() != projet_temp.Description.ToUpper() || pr.IdProduit != projet_temp.IdProduit)
                                             continue;
 
-                                        // temp2 is the global row on the same installation line
+                                        // projetGlobalForfaitaire is the global row on the same installation line
                                         // with no sub-group, the "flat-rate" counterpart.
-                                        temp2 = lstProjetsInstallationGlobal.Find(x => x.IdLigneInstallation == pr.IdLigneInstallation && x.IdSousGroupe == 0);
+                                        projetGlobalForfaitaire = lstProjetsInstallationGlobal.Find(x => x.IdLigneInstallation == pr.IdLigneInstallation && x.IdSousGroupe == 0);
 
-                                        if (temp2 != null)
+                                        if (projetGlobalForfaitaire != null)
                                             break;
                                     }
 
                                     // The local (displayed) counterparts are resolved from the
-                                    // global ones. They are null exactly when temp or temp2 is
+                                    // global ones. They are null exactly when projetGlobalDetail or projetGlobalForfaitaire is
                                     // null.
-                                    projet_detail = temp == null ? null : lstProjetsInstallation.Find(x => x.IdLigneInstallation == temp.IdLigneInstallation && x.IdSousGroupe > 0);
+                                    projet_detail = projetGlobalDetail == null ? null : lstProjetsInstallation.Find(x => x.IdLigneInstallation == projetGlobalDetail.IdLigneInstallation && x.IdSousGroupe > 0);
 
-                                    projet_forfaitaire = temp2 == null ? null : lstProjetsInstallation.Find(x => x.IdLigneInstallation == temp2.IdLigneInstallation && x.IdSousGroupe == 0);
+                                    projet_forfaitaire = projetGlobalForfaitaire == null ? null : lstProjetsInstallation.Find(x => x.IdLigneInstallation == projetGlobalForfaitaire.IdLigneInstallation && x.IdSousGroupe == 0);
 
                                     // A flat-rate counterpart already tied to a work order blocks
                                     // this edit too, because the two rows share an installation
                                     // line.
-                                    if (temp2 != null && temp2.IdLigneTransaction > 0)
+                                    if (projetGlobalForfaitaire != null && projetGlobalForfaitaire.IdLigneTransaction > 0)
                                     {
-                                        if (NePeutPasModifier(temp2, null, false))
+                                        if (NePeutPasModifier(projetGlobalForfaitaire, null, false))
                                         {
                                             string msg = string.Empty;
                                             if (Langue.IsAnglais())
@@ -429,8 +429,8 @@ namespace RENSATIX
                                     // The propagation question appears only when the row is not
                                     // marked unique and a detailed counterpart with the same old
                                     // description exists. Because && short-circuits, projet_detail
-                                    // is only read when temp is not null.
-                                    if (projet.EstUnique == false && temp != null && projet_detail.Description.ToUpper() == projet_temp.Description.ToUpper() && projet_detail.IdProduit == projet_temp.IdProduit)
+                                    // is only read when projetGlobalDetail is not null.
+                                    if (projet.EstUnique == false && projetGlobalDetail != null && projet_detail.Description.ToUpper() == projet_temp.Description.ToUpper() && projet_detail.IdProduit == projet_temp.IdProduit)
                                     {
                                         string msg = string.Empty;
                                         if (Langue.IsAnglais())
@@ -444,25 +444,25 @@ namespace RENSATIX
                                             // Empty branches: in these cases the installation line
                                             // is left unchanged and processing continues with the
                                             // loop.
-                                            if (temp == null && temp2 == null)
+                                            if (projetGlobalDetail == null && projetGlobalForfaitaire == null)
                                             {
                                             }
-                                            else if (temp2 != null && projet.IdLigneTransaction > 0)
+                                            else if (projetGlobalForfaitaire != null && projet.IdLigneTransaction > 0)
                                             {
                                                 // Move this row onto the flat-rate row's
                                                 // installation line. Its own line is queued for
                                                 // deletion only when no detailed counterpart exists
-                                                // (temp == null).
+                                                // (projetGlobalDetail == null).
                                                 if (projet_forfaitaire.Description.ToUpper() != projet_temp.Description.ToUpper() && projet_forfaitaire.IdProduit != projet_temp.IdProduit)
                                                 {
-                                                    if (projet.IdLigneInstallation > 0 && lstSupprimerInstallationTransaction.Contains(projet.IdLigneInstallation) == false && temp == null)
+                                                    if (projet.IdLigneInstallation > 0 && lstSupprimerInstallationTransaction.Contains(projet.IdLigneInstallation) == false && projetGlobalDetail == null)
                                                         lstSupprimerInstallationTransaction.Add(projet.IdLigneInstallation);
 
-                                                    projet.IdLigneInstallation = temp2.IdLigneInstallation;
+                                                    projet.IdLigneInstallation = projetGlobalForfaitaire.IdLigneInstallation;
                                                 }
 
                                             }
-                                            else if (temp != null && temp2 == null)
+                                            else if (projetGlobalDetail != null && projetGlobalForfaitaire == null)
                                             {
                                             }
 
@@ -514,11 +514,11 @@ namespace RENSATIX
 
                                     // No counterpart in either list means the product is no longer
                                     // part of the installation, so only the description changes.
-                                    if (temp == null && temp2 == null)
+                                    if (projetGlobalDetail == null && projetGlobalForfaitaire == null)
                                     {
                                         //lorsque le produit est retiré complètement de l'installation
                                     }
-                                    else if (temp2 != null && projet.IdLigneTransaction > 0)
+                                    else if (projetGlobalForfaitaire != null && projet.IdLigneTransaction > 0)
                                     {
                                         // The row joins the flat-rate installation line, but only
                                         // when that row still has the old description. Its own
@@ -526,13 +526,13 @@ namespace RENSATIX
                                         // no detailed counterpart.
                                         if (projet_forfaitaire.Description.ToUpper() == projet_temp.Description.ToUpper() && projet_forfaitaire.IdProduit == projet_temp.IdProduit)
                                         {
-                                            if (projet.IdLigneInstallation > 0 && lstSupprimerInstallationTransaction.Contains(projet.IdLigneInstallation) == false && temp == null)
+                                            if (projet.IdLigneInstallation > 0 && lstSupprimerInstallationTransaction.Contains(projet.IdLigneInstallation) == false && projetGlobalDetail == null)
                                                 lstSupprimerInstallationTransaction.Add(projet.IdLigneInstallation);
 
-                                            projet.IdLigneInstallation = temp2.IdLigneInstallation;
+                                            projet.IdLigneInstallation = projetGlobalForfaitaire.IdLigneInstallation;
                                         }
                                     }
-                                    else if (temp != null && temp2 == null)
+                                    else if (projetGlobalDetail != null && projetGlobalForfaitaire == null)
                                     {
                                         // Only a detailed counterpart exists: both links are
                                         // cleared, so the row is saved as a standalone line and is
@@ -1259,18 +1259,18 @@ namespace RENSATIX
 
                                     Projet projet_forfaitaire = null;
 
-                                    Projet temp = null;
+                                    Projet projetGlobalDetail = null;
 
-                                    Projet temp2 = null;
+                                    Projet projetGlobalForfaitaire = null;
 
                                     foreach (Projet pr in lstProjetsInstallation.FindAll(x => x.Description.ToUpper() == projet.Description.ToUpper() && x.IdProduit == projet.IdProduit))
                                     {
                                         if (pr.Description.ToUpper() != pr_temp.Description.ToUpper() || pr.IdProduit != pr_temp.IdProduit)
                                             continue;
 
-                                        temp = lstProjetsInstallationGlobal.Find(x => x.IdLigneInstallation == pr.IdLigneInstallation && x.IdSousGroupe > 0);
+                                        projetGlobalDetail = lstProjetsInstallationGlobal.Find(x => x.IdLigneInstallation == pr.IdLigneInstallation && x.IdSousGroupe > 0);
 
-                                        if (temp != null)
+                                        if (projetGlobalDetail != null)
                                             break;
                                     }
 
@@ -1280,7 +1280,7 @@ namespace RENSATIX
                                             continue;
 
                                         // These values are computed inside the loop but not used
-                                        // afterwards. The search loop only sets temp2.
+                                        // afterwards. The search loop only sets projetGlobalForfaitaire.
                                         decimal majoration = Math.Round(projet.Majoration, 2, MidpointRounding.AwayFromZero);
 
                                         decimal prix2_x = projet.Prix;
@@ -1291,19 +1291,19 @@ namespace RENSATIX
                                             prix2_x = Math.Round((cout * majoration), 2, MidpointRounding.AwayFromZero);
                                         }
 
-                                        temp2 = lstProjetsInstallationGlobal.Find(x => x.IdLigneInstallation == pr.IdLigneInstallation && x.IdSousGroupe == 0);
+                                        projetGlobalForfaitaire = lstProjetsInstallationGlobal.Find(x => x.IdLigneInstallation == pr.IdLigneInstallation && x.IdSousGroupe == 0);
 
-                                        if (temp2 != null)
+                                        if (projetGlobalForfaitaire != null)
                                             break;
                                     }
 
-                                    projet_detail = temp == null ? null : lstProjetsInstallation.Find(x => x.IdLigneInstallation == temp.IdLigneInstallation && x.IdSousGroupe > 0);
+                                    projet_detail = projetGlobalDetail == null ? null : lstProjetsInstallation.Find(x => x.IdLigneInstallation == projetGlobalDetail.IdLigneInstallation && x.IdSousGroupe > 0);
 
-                                    projet_forfaitaire = temp2 == null ? null : lstProjetsInstallation.Find(x => x.IdLigneInstallation == temp2.IdLigneInstallation && x.IdSousGroupe == 0);
+                                    projet_forfaitaire = projetGlobalForfaitaire == null ? null : lstProjetsInstallation.Find(x => x.IdLigneInstallation == projetGlobalForfaitaire.IdLigneInstallation && x.IdSousGroupe == 0);
 
-                                    if (temp2 != null && temp2.IdLigneTransaction > 0)
+                                    if (projetGlobalForfaitaire != null && projetGlobalForfaitaire.IdLigneTransaction > 0)
                                     {
-                                        if (NePeutPasModifier(temp2, null, false))
+                                        if (NePeutPasModifier(projetGlobalForfaitaire, null, false))
                                         {
                                             string msg = string.Empty;
                                             if (Langue.IsAnglais())
@@ -1319,9 +1319,9 @@ namespace RENSATIX
                                     string request = string.Empty;
 
                                     // The question needs a detailed counterpart with the old
-                                    // description. projet_detail is read only after temp != null
+                                    // description. projet_detail is read only after projetGlobalDetail != null
                                     // has been checked.
-                                    if (temp != null && projet_detail.Description.ToUpper() == pr_temp.Description.ToUpper() && projet_detail.IdProduit == pr_temp.IdProduit)
+                                    if (projetGlobalDetail != null && projet_detail.Description.ToUpper() == pr_temp.Description.ToUpper() && projet_detail.IdProduit == pr_temp.IdProduit)
                                     {
                                         string msg = string.Empty;
                                         if (Langue.IsAnglais())
@@ -1332,20 +1332,20 @@ namespace RENSATIX
                                         // Unique rows never see the question and skip propagation.
                                         if (projet.EstUnique == false && MessageBox.Show(msg, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.Yes))
                                         {
-                                            if (temp == null && temp2 == null)
+                                            if (projetGlobalDetail == null && projetGlobalForfaitaire == null)
                                             {
                                             }
-                                            else if (temp2 != null && projet.IdLigneTransaction > 0)
+                                            else if (projetGlobalForfaitaire != null && projet.IdLigneTransaction > 0)
                                             {
                                                 if (projet_forfaitaire.Description.ToUpper() != pr_temp.Description.ToUpper() && projet_forfaitaire.IdProduit != pr_temp.IdProduit)
                                                 {
-                                                    if (projet.IdLigneInstallation > 0 && lstSupprimerInstallationTransaction.Contains(projet.IdLigneInstallation) == false && temp == null)
+                                                    if (projet.IdLigneInstallation > 0 && lstSupprimerInstallationTransaction.Contains(projet.IdLigneInstallation) == false && projetGlobalDetail == null)
                                                         lstSupprimerInstallationTransaction.Add(projet.IdLigneInstallation);
 
-                                                    projet.IdLigneInstallation = temp2.IdLigneInstallation;
+                                                    projet.IdLigneInstallation = projetGlobalForfaitaire.IdLigneInstallation;
                                                 }
                                             }
-                                            else if (temp != null && temp2 == null)
+                                            else if (projetGlobalDetail != null && projetGlobalForfaitaire == null)
                                             {
                                             }
 
@@ -1427,21 +1427,21 @@ namespace RENSATIX
                                         }
                                     }
 
-                                    if (temp == null && temp2 == null)
+                                    if (projetGlobalDetail == null && projetGlobalForfaitaire == null)
                                     {
                                         //lorsque le produit est retiré complètement de l'installation
                                     }
-                                    else if (temp2 != null && projet.IdLigneTransaction > 0)
+                                    else if (projetGlobalForfaitaire != null && projet.IdLigneTransaction > 0)
                                     {
                                         if (projet_forfaitaire.Description.ToUpper() == pr_temp.Description.ToUpper() && projet_forfaitaire.IdProduit == pr_temp.IdProduit)
                                         {
-                                            if (projet.IdLigneInstallation > 0 && lstSupprimerInstallationTransaction.Contains(projet.IdLigneInstallation) == false && temp == null)
+                                            if (projet.IdLigneInstallation > 0 && lstSupprimerInstallationTransaction.Contains(projet.IdLigneInstallation) == false && projetGlobalDetail == null)
                                                 lstSupprimerInstallationTransaction.Add(projet.IdLigneInstallation);
 
-                                            projet.IdLigneInstallation = temp2.IdLigneInstallation;
+                                            projet.IdLigneInstallation = projetGlobalForfaitaire.IdLigneInstallation;
                                         }
                                     }
-                                    else if (temp != null && temp2 == null)
+                                    else if (projetGlobalDetail != null && projetGlobalForfaitaire == null)
                                     {
                                         if (projet_detail.Description.ToUpper() == pr_temp.Description.ToUpper() && projet_detail.IdProduit == pr_temp.IdProduit)
                                         {
@@ -1617,18 +1617,18 @@ namespace RENSATIX
 
                                     Projet projet_forfaitaire = null;
 
-                                    Projet temp = null;
+                                    Projet projetGlobalDetail = null;
 
-                                    Projet temp2 = null;
+                                    Projet projetGlobalForfaitaire = null;
 
                                     foreach (Projet pr in lstProjetsInstallation.FindAll(x => x.Description.ToUpper() == projet.Description.ToUpper() && x.IdProduit == projet.IdProduit))
                                     {
                                         if (pr.Description.ToUpper() != pr_temp.Description.ToUpper() || pr.IdProduit != pr_temp.IdProduit)
                                             continue;
 
-                                        temp = lstProjetsInstallationGlobal.Find(x => x.IdLigneInstallation == pr.IdLigneInstallation && x.IdSousGroupe > 0);
+                                        projetGlobalDetail = lstProjetsInstallationGlobal.Find(x => x.IdLigneInstallation == pr.IdLigneInstallation && x.IdSousGroupe > 0);
 
-                                        if (temp != null)
+                                        if (projetGlobalDetail != null)
                                             break;
                                     }
 
@@ -1637,19 +1637,19 @@ namespace RENSATIX
                                         if (pr.Description.ToUpper() != pr_temp.Description.ToUpper() || pr.IdProduit != pr_temp.IdProduit)
                                             continue;
 
-                                        temp2 = lstProjetsInstallationGlobal.Find(x => x.IdLigneInstallation == pr.IdLigneInstallation && x.IdSousGroupe == 0);
+                                        projetGlobalForfaitaire = lstProjetsInstallationGlobal.Find(x => x.IdLigneInstallation == pr.IdLigneInstallation && x.IdSousGroupe == 0);
 
-                                        if (temp2 != null)
+                                        if (projetGlobalForfaitaire != null)
                                             break;
                                     }
 
-                                    projet_detail = temp == null ? null : lstProjetsInstallation.Find(x => x.IdLigneInstallation == temp.IdLigneInstallation && x.IdSousGroupe > 0);
+                                    projet_detail = projetGlobalDetail == null ? null : lstProjetsInstallation.Find(x => x.IdLigneInstallation == projetGlobalDetail.IdLigneInstallation && x.IdSousGroupe > 0);
 
-                                    projet_forfaitaire = temp2 == null ? null : lstProjetsInstallation.Find(x => x.IdLigneInstallation == temp2.IdLigneInstallation && x.IdSousGroupe == 0);
+                                    projet_forfaitaire = projetGlobalForfaitaire == null ? null : lstProjetsInstallation.Find(x => x.IdLigneInstallation == projetGlobalForfaitaire.IdLigneInstallation && x.IdSousGroupe == 0);
 
-                                    if (temp2 != null && temp2.IdLigneTransaction > 0)
+                                    if (projetGlobalForfaitaire != null && projetGlobalForfaitaire.IdLigneTransaction > 0)
                                     {
-                                        if (NePeutPasModifier(temp2, null, false))
+                                        if (NePeutPasModifier(projetGlobalForfaitaire, null, false))
                                         {
                                             string msg = string.Empty;
                                             if (Langue.IsAnglais())
@@ -1666,7 +1666,7 @@ namespace RENSATIX
 
                                     // The question needs a detailed counterpart with the old
                                     // description, and is shown only when the row is not unique.
-                                    if (temp != null && projet_detail.Description.ToUpper() == pr_temp.Description.ToUpper() && projet_detail.IdProduit == pr_temp.IdProduit)
+                                    if (projetGlobalDetail != null && projet_detail.Description.ToUpper() == pr_temp.Description.ToUpper() && projet_detail.IdProduit == pr_temp.IdProduit)
                                     {
                                         string msg = string.Empty;
                                         if (Langue.IsAnglais())
@@ -1676,20 +1676,20 @@ namespace RENSATIX
 
                                         if (projet.EstUnique == false && MessageBox.Show(msg, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.Yes))
                                         {
-                                            if (temp == null && temp2 == null)
+                                            if (projetGlobalDetail == null && projetGlobalForfaitaire == null)
                                             {
                                             }
-                                            else if (temp2 != null && projet.IdLigneTransaction > 0)
+                                            else if (projetGlobalForfaitaire != null && projet.IdLigneTransaction > 0)
                                             {
                                                 if (projet_forfaitaire.Description.ToUpper() != pr_temp.Description.ToUpper() && projet_forfaitaire.IdProduit != pr_temp.IdProduit)
                                                 {
-                                                    if (projet.IdLigneInstallation > 0 && lstSupprimerInstallationTransaction.Contains(projet.IdLigneInstallation) == false && temp == null)
+                                                    if (projet.IdLigneInstallation > 0 && lstSupprimerInstallationTransaction.Contains(projet.IdLigneInstallation) == false && projetGlobalDetail == null)
                                                         lstSupprimerInstallationTransaction.Add(projet.IdLigneInstallation);
 
-                                                    projet.IdLigneInstallation = temp2.IdLigneInstallation;
+                                                    projet.IdLigneInstallation = projetGlobalForfaitaire.IdLigneInstallation;
                                                 }
                                             }
-                                            else if (temp != null && temp2 == null)
+                                            else if (projetGlobalDetail != null && projetGlobalForfaitaire == null)
                                             {
                                             }
 
@@ -1731,21 +1731,21 @@ namespace RENSATIX
                                         }
                                     }
 
-                                    if (temp == null && temp2 == null)
+                                    if (projetGlobalDetail == null && projetGlobalForfaitaire == null)
                                     {
                                         //lorsque le produit est retiré complètement de l'installation
                                     }
-                                    else if (temp2 != null && projet.IdLigneTransaction > 0)
+                                    else if (projetGlobalForfaitaire != null && projet.IdLigneTransaction > 0)
                                     {
                                         if (projet_forfaitaire.Description.ToUpper() == pr_temp.Description.ToUpper() && projet_forfaitaire.IdProduit == pr_temp.IdProduit)
                                         {
-                                            if (projet.IdLigneInstallation > 0 && lstSupprimerInstallationTransaction.Contains(projet.IdLigneInstallation) == false && temp == null)
+                                            if (projet.IdLigneInstallation > 0 && lstSupprimerInstallationTransaction.Contains(projet.IdLigneInstallation) == false && projetGlobalDetail == null)
                                                 lstSupprimerInstallationTransaction.Add(projet.IdLigneInstallation);
 
-                                            projet.IdLigneInstallation = temp2.IdLigneInstallation;
+                                            projet.IdLigneInstallation = projetGlobalForfaitaire.IdLigneInstallation;
                                         }
                                     }
-                                    else if (temp != null && temp2 == null)
+                                    else if (projetGlobalDetail != null && projetGlobalForfaitaire == null)
                                     {
                                         if (projet_detail.Description.ToUpper() == pr_temp.Description.ToUpper() && projet_detail.IdProduit == pr_temp.IdProduit)
                                         {
@@ -1922,17 +1922,17 @@ namespace RENSATIX
 
                                     Projet projet_forfaitaire = null;
 
-                                    Projet temp = null;
+                                    Projet projetGlobalDetail = null;
 
-                                    Projet temp2 = null;
+                                    Projet projetGlobalForfaitaire = null;
                                     foreach (Projet pr in lstProjetsInstallation.FindAll(x => x.Description.ToUpper() == projet.Description.ToUpper() && x.IdProduit == projet.IdProduit))
                                     {
                                         if (pr.Description.ToUpper() != pr_temp.Description.ToUpper() || pr.IdProduit != pr_temp.IdProduit)
                                             continue;
 
-                                        temp = lstProjetsInstallationGlobal.Find(x => x.IdLigneInstallation == pr.IdLigneInstallation && x.IdSousGroupe > 0);
+                                        projetGlobalDetail = lstProjetsInstallationGlobal.Find(x => x.IdLigneInstallation == pr.IdLigneInstallation && x.IdSousGroupe > 0);
 
-                                        if (temp != null)
+                                        if (projetGlobalDetail != null)
                                             break;
 
                                     }
@@ -1942,19 +1942,19 @@ namespace RENSATIX
                                         if (pr.Description.ToUpper() != pr_temp.Description.ToUpper() || pr.IdProduit != pr_temp.IdProduit)
                                             continue;
 
-                                        temp2 = lstProjetsInstallationGlobal.Find(x => x.IdLigneInstallation == pr.IdLigneInstallation && x.IdSousGroupe == 0);
+                                        projetGlobalForfaitaire = lstProjetsInstallationGlobal.Find(x => x.IdLigneInstallation == pr.IdLigneInstallation && x.IdSousGroupe == 0);
 
-                                        if (temp2 != null)
+                                        if (projetGlobalForfaitaire != null)
                                             break;
                                     }
 
-                                    projet_detail = temp == null ? null : lstProjetsInstallation.Find(x => x.IdLigneInstallation == temp.IdLigneInstallation && x.IdSousGroupe > 0);
+                                    projet_detail = projetGlobalDetail == null ? null : lstProjetsInstallation.Find(x => x.IdLigneInstallation == projetGlobalDetail.IdLigneInstallation && x.IdSousGroupe > 0);
 
-                                    projet_forfaitaire = temp2 == null ? null : lstProjetsInstallation.Find(x => x.IdLigneInstallation == temp2.IdLigneInstallation && x.IdSousGroupe == 0);
+                                    projet_forfaitaire = projetGlobalForfaitaire == null ? null : lstProjetsInstallation.Find(x => x.IdLigneInstallation == projetGlobalForfaitaire.IdLigneInstallation && x.IdSousGroupe == 0);
 
-                                    if (temp2 != null && temp2.IdLigneTransaction > 0)
+                                    if (projetGlobalForfaitaire != null && projetGlobalForfaitaire.IdLigneTransaction > 0)
                                     {
-                                        if (NePeutPasModifier(temp2, null, false))
+                                        if (NePeutPasModifier(projetGlobalForfaitaire, null, false))
                                         {
                                             string msg = string.Empty;
                                             if (Langue.IsAnglais())
@@ -1970,7 +1970,7 @@ namespace RENSATIX
                                     string req = string.Empty;
 
                                     // Same counterpart rules as the price column.
-                                    if (temp != null && projet_detail.Description.ToUpper() == pr_temp.Description.ToUpper() && projet_detail.IdProduit == pr_temp.IdProduit)
+                                    if (projetGlobalDetail != null && projet_detail.Description.ToUpper() == pr_temp.Description.ToUpper() && projet_detail.IdProduit == pr_temp.IdProduit)
                                     {
                                         string msg = string.Empty;
                                         if (Langue.IsAnglais())
@@ -1980,21 +1980,21 @@ namespace RENSATIX
 
                                         if (projet.EstUnique == false && MessageBox.Show(msg, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.Yes))
                                         {
-                                            if (temp == null && temp2 == null)
+                                            if (projetGlobalDetail == null && projetGlobalForfaitaire == null)
                                             {
                                             }
-                                            else if (temp2 != null && projet.IdLigneTransaction > 0)
+                                            else if (projetGlobalForfaitaire != null && projet.IdLigneTransaction > 0)
                                             {
                                                 if (projet_forfaitaire.Description.ToUpper() != pr_temp.Description.ToUpper() && projet_forfaitaire.IdProduit != pr_temp.IdProduit)
                                                 {
-                                                    if (projet.IdLigneInstallation > 0 && lstSupprimerInstallationTransaction.Contains(projet.IdLigneInstallation) == false && temp == null)
+                                                    if (projet.IdLigneInstallation > 0 && lstSupprimerInstallationTransaction.Contains(projet.IdLigneInstallation) == false && projetGlobalDetail == null)
                                                         lstSupprimerInstallationTransaction.Add(projet.IdLigneInstallation);
 
-                                                    projet.IdLigneInstallation = temp2.IdLigneInstallation;
+                                                    projet.IdLigneInstallation = projetGlobalForfaitaire.IdLigneInstallation;
                                                 }
 
                                             }
-                                            else if (temp != null && temp2 == null)
+                                            else if (projetGlobalDetail != null && projetGlobalForfaitaire == null)
                                             {
                                             }
 
@@ -2034,21 +2034,21 @@ namespace RENSATIX
                                         }
                                     }
 
-                                    if (temp == null && temp2 == null)
+                                    if (projetGlobalDetail == null && projetGlobalForfaitaire == null)
                                     {
                                         //lorsque le produit est retiré complètement de l'installation
                                     }
-                                    else if (temp2 != null && projet.IdLigneTransaction > 0)
+                                    else if (projetGlobalForfaitaire != null && projet.IdLigneTransaction > 0)
                                     {
                                         if (projet_forfaitaire.Description.ToUpper() == pr_temp.Description.ToUpper() && projet_forfaitaire.IdProduit == pr_temp.IdProduit)
                                         {
-                                            if (projet.IdLigneInstallation > 0 && lstSupprimerInstallationTransaction.Contains(projet.IdLigneInstallation) == false && temp == null)
+                                            if (projet.IdLigneInstallation > 0 && lstSupprimerInstallationTransaction.Contains(projet.IdLigneInstallation) == false && projetGlobalDetail == null)
                                                 lstSupprimerInstallationTransaction.Add(projet.IdLigneInstallation);
 
-                                            projet.IdLigneInstallation = temp2.IdLigneInstallation;
+                                            projet.IdLigneInstallation = projetGlobalForfaitaire.IdLigneInstallation;
                                         }
                                     }
-                                    else if (temp != null && temp2 == null)
+                                    else if (projetGlobalDetail != null && projetGlobalForfaitaire == null)
                                     {
                                         if (projet_detail.Description.ToUpper() == pr_temp.Description.ToUpper() && projet_detail.IdProduit == pr_temp.IdProduit)
                                         {
