@@ -23,8 +23,8 @@ namespace RENSATIX
             basDePage -= 50;
             StringFormat stringFormat = new StringFormat();
             stringFormat.Alignment = StringAlignment.Center;
-            StringFormat stringFormat2 = new StringFormat();
-            stringFormat2.Alignment = StringAlignment.Far;
+            StringFormat formatDroite = new StringFormat();
+            formatDroite.Alignment = StringAlignment.Far;
             int y = font.Height * 11;
             List<Categorie> lstCategorie = new List<Categorie>();
             // An idCategorie of zero means every category. Any other value limits the report to
@@ -76,22 +76,22 @@ namespace RENSATIX
                     { 
                         graphics.DrawString(categorie.Description.ToString(), font, solidBrush, new Rectangle(80, y, ev.PageBounds.Width, font.Height));
                     }
-                    decimal value = 0;
+                    decimal pctCategorie = 0;
                     // The share of the grand total is guarded against a zero total. If every
                     // category is zero, each row shows 0.00%. Example: 250 out of 1000 gives
                     // 25.00%.
                     if (totalTotal != 0)
                     {
                         if (!isProvisionTransport)
-                            value = achatParCategorie[0].total / totalTotal * 100;
+                            pctCategorie = achatParCategorie[0].total / totalTotal * 100;
                         else
-                            value = achatParCategorie[0].provisionTransport / totalTotal * 100;
+                            pctCategorie = achatParCategorie[0].provisionTransport / totalTotal * 100;
                     }
                     if (!isProvisionTransport)
-                        graphics.DrawString(achatParCategorie[0].total.ToString("C2"), font, solidBrush, new Rectangle(430, y, 200, font.Height), stringFormat2);
+                        graphics.DrawString(achatParCategorie[0].total.ToString("C2"), font, solidBrush, new Rectangle(430, y, 200, font.Height), formatDroite);
                     else
-                        graphics.DrawString(achatParCategorie[0].provisionTransport.ToString("C2"), font, solidBrush, new Rectangle(430, y, 200, font.Height), stringFormat2);
-                    graphics.DrawString(value.ToString("F") + "%", font, solidBrush, new Rectangle(660, y, 100, font.Height), stringFormat2);
+                        graphics.DrawString(achatParCategorie[0].provisionTransport.ToString("C2"), font, solidBrush, new Rectangle(430, y, 200, font.Height), formatDroite);
+                    graphics.DrawString(pctCategorie.ToString("F") + "%", font, solidBrush, new Rectangle(660, y, 100, font.Height), formatDroite);
                     y += font.Height;
                     compteur2++;
                 }
@@ -102,9 +102,9 @@ namespace RENSATIX
                 {
                     y += font.Height;
                     graphics.DrawString("GRAND TOTAL: ", fontTotalGeneral, solidBrush, new Rectangle(80, y, 150, fontTotalGeneral.Height));
-                    graphics.DrawString(totalTotal.ToString("C2"), fontTotalGeneral, solidBrush, new Rectangle(330, y, 300, fontTotalGeneral.Height), stringFormat2);
+                    graphics.DrawString(totalTotal.ToString("C2"), fontTotalGeneral, solidBrush, new Rectangle(330, y, 300, fontTotalGeneral.Height), formatDroite);
                     // In this report the total row always shows 100%, without adding up the rows.
-                    graphics.DrawString(100.ToString("F") + "%", fontTotalGeneral, solidBrush, new Rectangle(660, y, 100, fontTotalGeneral.Height), stringFormat2);
+                    graphics.DrawString(100.ToString("F") + "%", fontTotalGeneral, solidBrush, new Rectangle(660, y, 100, fontTotalGeneral.Height), formatDroite);
                 }
                 // A new page is asked for only when more categories remain. When the last category
                 // has just been printed, the grand total has already gone on this page and no
@@ -120,7 +120,7 @@ namespace RENSATIX
         {
             Graphics graphics = ev.Graphics;
             Font font = new Font("Times New Roman", 9);
-            Font font2 = new Font("Times New Roman", 7, FontStyle.Italic);
+            Font policeItalique7 = new Font("Times New Roman", 7, FontStyle.Italic);
             SolidBrush solidBrush = new SolidBrush(Color.Black);
             int y = font.Height * 9;
             graphics.FillRectangle(new SolidBrush(Color.SteelBlue), new Rectangle(15, y - 10, 1050, font.Height + 20));
@@ -186,8 +186,8 @@ namespace RENSATIX
             basDePage -= 50;
             StringFormat stringFormat = new StringFormat();
             stringFormat.Alignment = StringAlignment.Center;
-            StringFormat stringFormat2 = new StringFormat();
-            stringFormat2.Alignment = StringAlignment.Far;
+            StringFormat formatDroite = new StringFormat();
+            formatDroite.Alignment = StringAlignment.Far;
             int y = font.Height * 11;
             List<Categorie> lstCategorie = new List<Categorie>();
             // Zero selects all categories; any other id prints a single one.
@@ -250,8 +250,8 @@ namespace RENSATIX
                 // in the previous year still appear.
                 if (achatParCategorie.Count != 0 || compaAchatParCategorie.Count != 0)
                 {
-                    decimal value = 0;
-                    decimal value2 = 0;
+                    decimal montantActuel = 0;
+                    decimal montantAnterieur = 0;
                     // The grey band is drawn behind both the left and right column groups on the
                     // same row.
                     if (compteur2 % 2 != 0)
@@ -261,73 +261,73 @@ namespace RENSATIX
                     }
 
                     graphics.DrawString(categorie.Description.ToString(), font, solidBrush, new Rectangle(50, y, ev.PageBounds.Width, font.Height));
-                    decimal value3 = 0;
+                    decimal pctActuel = 0;
                     // Only the row whose id matches is read. When the current period has no row,
                     // the amount shows as zero and the share stays 0.00%.
                     if (achatParCategorie.FirstOrDefault(x => x.idCategorie == lstIdCategorie[0]) != null)
                     {
                         if (!isProvisionTransport)
-                            value = achatParCategorie.Where(x => x.idCategorie == lstIdCategorie[0]).First().total;
+                            montantActuel = achatParCategorie.Where(x => x.idCategorie == lstIdCategorie[0]).First().total;
                         else
-                            value = achatParCategorie.Where(x => x.idCategorie == lstIdCategorie[0]).First().provisionTransport;
+                            montantActuel = achatParCategorie.Where(x => x.idCategorie == lstIdCategorie[0]).First().provisionTransport;
                         if (totalTotal != 0)
                         {
-                            value3 = value / totalTotal * 100;
+                            pctActuel = montantActuel / totalTotal * 100;
                             // The shares are added up row by row, so the grand-total percentage is
                             // the sum of the printed shares, not a fixed 100.
-                            pctGlobalTotalActuelle += value3;
+                            pctGlobalTotalActuelle += pctActuel;
                         }
 
-                        graphics.DrawString(value.ToString("C2"), font, solidBrush, new Rectangle(210, y, 100, font.Height), stringFormat2);
+                        graphics.DrawString(montantActuel.ToString("C2"), font, solidBrush, new Rectangle(210, y, 100, font.Height), formatDroite);
                     }
                     else
                     {
-                        graphics.DrawString(0.ToString("C2"), font, solidBrush, new Rectangle(210, y, 100, font.Height), stringFormat2);
+                        graphics.DrawString(0.ToString("C2"), font, solidBrush, new Rectangle(210, y, 100, font.Height), formatDroite);
                     }
 
-                    graphics.DrawString(value3.ToString("F") + "%", font, solidBrush, new Rectangle(320, y, 100, font.Height), stringFormat2);
+                    graphics.DrawString(pctActuel.ToString("F") + "%", font, solidBrush, new Rectangle(320, y, 100, font.Height), formatDroite);
 
                     graphics.DrawString(categorie.Description.ToString(), font, solidBrush, new Rectangle(640, y, ev.PageBounds.Width, font.Height));
-                    decimal value4 = 0;
+                    decimal pctAnterieur = 0;
                     // The previous-year side follows the same rule: no matching row gives a zero
                     // amount and a 0.00% share.
                     if (compaAchatParCategorie.FirstOrDefault(x => x.idCategorie == lstIdCategorie[0]) != null)
                     {
                         if (!isProvisionTransport)
-                            value2 = compaAchatParCategorie.Where(x => x.idCategorie == lstIdCategorie[0]).First().total;
+                            montantAnterieur = compaAchatParCategorie.Where(x => x.idCategorie == lstIdCategorie[0]).First().total;
                         else
-                            value2 = compaAchatParCategorie.Where(x => x.idCategorie == lstIdCategorie[0]).First().provisionTransport;
+                            montantAnterieur = compaAchatParCategorie.Where(x => x.idCategorie == lstIdCategorie[0]).First().provisionTransport;
                         if (totalTotalAnterieure != 0)
                         {
-                            value4 = value2 / totalTotalAnterieure * 100;
-                            pctGlobalTotalAnterieure += value4;
+                            pctAnterieur = montantAnterieur / totalTotalAnterieure * 100;
+                            pctGlobalTotalAnterieure += pctAnterieur;
                         }
 
-                        graphics.DrawString(value2.ToString("C2"), font, solidBrush, new Rectangle(800, y, 100, font.Height), stringFormat2);
+                        graphics.DrawString(montantAnterieur.ToString("C2"), font, solidBrush, new Rectangle(800, y, 100, font.Height), formatDroite);
                     }
                     else
                     {
-                        graphics.DrawString(0.ToString("C2"), font, solidBrush, new Rectangle(800, y, 100, font.Height), stringFormat2);
+                        graphics.DrawString(0.ToString("C2"), font, solidBrush, new Rectangle(800, y, 100, font.Height), formatDroite);
                     }
 
-                    graphics.DrawString(value4.ToString("F") + "%", font, solidBrush, new Rectangle(910, y, 100, font.Height), stringFormat2);
+                    graphics.DrawString(pctAnterieur.ToString("F") + "%", font, solidBrush, new Rectangle(910, y, 100, font.Height), formatDroite);
 
                     // The change compares this year's value with the previous year's, for example
                     // (1200 - 1000) / 1000 * 100 = 20.00%. When the previous-year value is zero
                     // the ratio cannot be computed, so N/A is printed.
-                    if (value2 != 0)
+                    if (montantAnterieur != 0)
                     {
-                        decimal value5 = 0;
-                        value5 = ((value - value2) / value2) * 100;
+                        decimal variation = 0;
+                        variation = ((montantActuel - montantAnterieur) / montantAnterieur) * 100;
                         // A drop is printed in red and growth in black.
-                        if (value5 < 0)
-                            graphics.DrawString(value5.ToString("F") + "%", font, new SolidBrush(Color.Red), new Rectangle(450, y, 100, font.Height), stringFormat2);
+                        if (variation < 0)
+                            graphics.DrawString(variation.ToString("F") + "%", font, new SolidBrush(Color.Red), new Rectangle(450, y, 100, font.Height), formatDroite);
                         else
-                            graphics.DrawString(value5.ToString("F") + "%", font, solidBrush, new Rectangle(450, y, 100, font.Height), stringFormat2);
+                            graphics.DrawString(variation.ToString("F") + "%", font, solidBrush, new Rectangle(450, y, 100, font.Height), formatDroite);
                     }
                     else
                     {
-                        graphics.DrawString("N/A", font, solidBrush, new Rectangle(450, y, 100, font.Height), stringFormat2);
+                        graphics.DrawString("N/A", font, solidBrush, new Rectangle(450, y, 100, font.Height), formatDroite);
                     }
 
                     y += font.Height;
@@ -338,26 +338,26 @@ namespace RENSATIX
                 {
                     y += font.Height;
                     graphics.DrawString("GRAND TOTAL: ", fontTotalGeneral, solidBrush, new Rectangle(50, y, 150, fontTotalGeneral.Height));
-                    graphics.DrawString(totalTotal.ToString("C2"), fontTotalGeneral, solidBrush, new Rectangle(110, y, 200, fontTotalGeneral.Height), stringFormat2);
-                    graphics.DrawString(pctGlobalTotalActuelle.ToString("F") + "%", fontTotalGeneral, solidBrush, new Rectangle(320, y, 100, fontTotalGeneral.Height), stringFormat2);
-                    graphics.DrawString(totalTotalAnterieure.ToString("C2"), fontTotalGeneral, solidBrush, new Rectangle(700, y, 200, fontTotalGeneral.Height), stringFormat2);
-                    graphics.DrawString(pctGlobalTotalAnterieure.ToString("F") + "%", fontTotalGeneral, solidBrush, new Rectangle(910, y, 100, fontTotalGeneral.Height), stringFormat2);
+                    graphics.DrawString(totalTotal.ToString("C2"), fontTotalGeneral, solidBrush, new Rectangle(110, y, 200, fontTotalGeneral.Height), formatDroite);
+                    graphics.DrawString(pctGlobalTotalActuelle.ToString("F") + "%", fontTotalGeneral, solidBrush, new Rectangle(320, y, 100, fontTotalGeneral.Height), formatDroite);
+                    graphics.DrawString(totalTotalAnterieure.ToString("C2"), fontTotalGeneral, solidBrush, new Rectangle(700, y, 200, fontTotalGeneral.Height), formatDroite);
+                    graphics.DrawString(pctGlobalTotalAnterieure.ToString("F") + "%", fontTotalGeneral, solidBrush, new Rectangle(910, y, 100, fontTotalGeneral.Height), formatDroite);
 
                     // The overall change uses the grand totals, for example (900 - 1200) / 1200 *
                     // 100 = -25.00%, which prints in red. When the previous total is zero, N/A is
                     // printed.
                     if (totalTotalAnterieure != 0)
                     {
-                        decimal value6 = 0;
-                        value6 = ((totalTotal - totalTotalAnterieure) / totalTotalAnterieure) * 100;
-                        if (value6 < 0)
-                            graphics.DrawString(value6.ToString("F") + "%", fontTotalGeneral, new SolidBrush(Color.Red), new Rectangle(450, y, 100, fontTotalGeneral.Height), stringFormat2);
+                        decimal variationTotale = 0;
+                        variationTotale = ((totalTotal - totalTotalAnterieure) / totalTotalAnterieure) * 100;
+                        if (variationTotale < 0)
+                            graphics.DrawString(variationTotale.ToString("F") + "%", fontTotalGeneral, new SolidBrush(Color.Red), new Rectangle(450, y, 100, fontTotalGeneral.Height), formatDroite);
                         else
-                            graphics.DrawString(value6.ToString("F") + "%", fontTotalGeneral, solidBrush, new Rectangle(450, y, 100, fontTotalGeneral.Height), stringFormat2);
+                            graphics.DrawString(variationTotale.ToString("F") + "%", fontTotalGeneral, solidBrush, new Rectangle(450, y, 100, fontTotalGeneral.Height), formatDroite);
                     }
                     else
                     {
-                        graphics.DrawString("N/A", fontTotalGeneral, solidBrush, new Rectangle(450, y, 100, fontTotalGeneral.Height), stringFormat2);
+                        graphics.DrawString("N/A", fontTotalGeneral, solidBrush, new Rectangle(450, y, 100, fontTotalGeneral.Height), formatDroite);
                     }
                 }
                 // A page break is asked for only while categories remain, so the grand total block
@@ -373,7 +373,7 @@ namespace RENSATIX
         {
             Graphics graphics = ev.Graphics;
             Font font = new Font("Times New Roman", 9);
-            Font font2 = new Font("Times New Roman", 7, FontStyle.Italic);
+            Font policeItalique7 = new Font("Times New Roman", 7, FontStyle.Italic);
             SolidBrush solidBrush = new SolidBrush(Color.Black);
             int y = font.Height * 9;
             graphics.FillRectangle(new SolidBrush(Color.SteelBlue), new Rectangle(15, y - 10, 1050, font.Height + 20));
