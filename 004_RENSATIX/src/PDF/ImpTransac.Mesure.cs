@@ -36,8 +36,8 @@ namespace RENSATIX.PDF
             // couleurMin.
             for (; couleur > couleurMin; couleur--)
             {
-                PdfSolidBrush solidBrush1 = new PdfSolidBrush(color: Color.FromArgb(couleur, couleur, couleur));
-                g.DrawRectangle(solidBrush1, 10, ligne, page.Size.Width - 20, epaisseur);
+                PdfSolidBrush grayBrush = new PdfSolidBrush(color: Color.FromArgb(couleur, couleur, couleur));
+                g.DrawRectangle(grayBrush, 10, ligne, page.Size.Width - 20, epaisseur);
                 ligne += epaisseur;
             }
         }
@@ -50,8 +50,8 @@ namespace RENSATIX.PDF
         {
             PdfGraphics g = page.Graphics;
             PdfStandardFont defaultFont = new PdfStandardFont(PdfFontFamily.Helvetica, 10);
-            PdfStandardFont font9 = new PdfStandardFont(PdfFontFamily.Helvetica, 9);
-            PdfStandardFont font8 = new PdfStandardFont(PdfFontFamily.Helvetica, 8);
+            PdfStandardFont columnTitleFont = new PdfStandardFont(PdfFontFamily.Helvetica, 9);
+            PdfStandardFont addressFont = new PdfStandardFont(PdfFontFamily.Helvetica, 8);
             PdfSolidBrush blackBrush = new PdfSolidBrush(Color.Black);
             PdfPen blackPen = new PdfPen(Color.Black);
 
@@ -84,9 +84,9 @@ namespace RENSATIX.PDF
             }
 
             //Écrire dans la facture PDF		
-            g.DrawString("CLIENT", font8, blackBrush, new RectangleF(30, 110 - defaultFont.Height, 240, font8.Height));
-            g.DrawString(_client.Prenom + " " + _client.Nom, font8, blackBrush, new RectangleF(50, 115 + font8.Height - defaultFont.Height, 220, font8.Height));
-            g.DrawString(_client.Adresse + " " + _client.Ville + " (" + Singleton.GetInstance.GetDatabase.GetProvince.GetNomProvinceParId(_client.IdProvince) + "), " + _client.CodePostal, font8, blackBrush, new RectangleF(50, 115 + font8.Height * 2 - defaultFont.Height, 220, font8.Height * 2));
+            g.DrawString("CLIENT", addressFont, blackBrush, new RectangleF(30, 110 - defaultFont.Height, 240, addressFont.Height));
+            g.DrawString(_client.Prenom + " " + _client.Nom, addressFont, blackBrush, new RectangleF(50, 115 + addressFont.Height - defaultFont.Height, 220, addressFont.Height));
+            g.DrawString(_client.Adresse + " " + _client.Ville + " (" + Singleton.GetInstance.GetDatabase.GetProvince.GetNomProvinceParId(_client.IdProvince) + "), " + _client.CodePostal, addressFont, blackBrush, new RectangleF(50, 115 + addressFont.Height * 2 - defaultFont.Height, 220, addressFont.Height * 2));
 
             for (int i = 0; i < stringTelephone.Length; i++)
             {
@@ -95,29 +95,29 @@ namespace RENSATIX.PDF
                 if (i > 1)
                     break;
 
-                g.DrawString(stringTelephone[i], font8, blackBrush, new RectangleF(50, Convert.ToInt32(115 + font8.Height * (i + 4) - defaultFont.Height), 220, font8.Height));
+                g.DrawString(stringTelephone[i], addressFont, blackBrush, new RectangleF(50, Convert.ToInt32(115 + addressFont.Height * (i + 4) - defaultFont.Height), 220, addressFont.Height));
             }
 
-            g.DrawString("EXPÉDIÉ À / DELIVERED TO :", font8, blackBrush, new RectangleF(320, 110 - defaultFont.Height, 240, font8.Height));
+            g.DrawString("EXPÉDIÉ À / DELIVERED TO :", addressFont, blackBrush, new RectangleF(320, 110 - defaultFont.Height, 240, addressFont.Height));
             // When no first delivery line is entered, the sheet prints "same" instead of four
             // blank lines.
             if (!string.IsNullOrWhiteSpace(_transac.ExpedieA1))
             {
-                g.DrawString((_transac.ExpedieA1 != null ? _transac.ExpedieA1 : string.Empty), font8, blackBrush, new RectangleF(340, 115 + font8.Height - defaultFont.Height, 220, font8.Height));
-                g.DrawString((_transac.ExpedieA2 != null ? _transac.ExpedieA2 : string.Empty), font8, blackBrush, new RectangleF(340, 115 + font8.Height * 2 - defaultFont.Height, 220, font8.Height));
-                g.DrawString((_transac.ExpedieA3 != null ? _transac.ExpedieA3 : string.Empty), font8, blackBrush, new RectangleF(340, 115 + font8.Height * 3 - defaultFont.Height, 220, font8.Height));
-                g.DrawString((_transac.ExpedieA4 != null ? _transac.ExpedieA4 : string.Empty), font8, blackBrush, new RectangleF(340, 115 + font8.Height * 4 - defaultFont.Height, 220, font8.Height * 2));
+                g.DrawString((_transac.ExpedieA1 != null ? _transac.ExpedieA1 : string.Empty), addressFont, blackBrush, new RectangleF(340, 115 + addressFont.Height - defaultFont.Height, 220, addressFont.Height));
+                g.DrawString((_transac.ExpedieA2 != null ? _transac.ExpedieA2 : string.Empty), addressFont, blackBrush, new RectangleF(340, 115 + addressFont.Height * 2 - defaultFont.Height, 220, addressFont.Height));
+                g.DrawString((_transac.ExpedieA3 != null ? _transac.ExpedieA3 : string.Empty), addressFont, blackBrush, new RectangleF(340, 115 + addressFont.Height * 3 - defaultFont.Height, 220, addressFont.Height));
+                g.DrawString((_transac.ExpedieA4 != null ? _transac.ExpedieA4 : string.Empty), addressFont, blackBrush, new RectangleF(340, 115 + addressFont.Height * 4 - defaultFont.Height, 220, addressFont.Height * 2));
             }
             else
-                g.DrawString("MÊME / SAME", font8, blackBrush, new RectangleF(340, 115 + font8.Height - defaultFont.Height, 400, font8.Height));
+                g.DrawString("MÊME / SAME", addressFont, blackBrush, new RectangleF(340, 115 + addressFont.Height - defaultFont.Height, 400, addressFont.Height));
 
             //Section note
             if (Langue.IsAnglais())
-                g.DrawString("Comment : ", defaultFont, blackBrush, new RectangleF(2, 115 + font8.Height * 5, 100, defaultFont.Height));
+                g.DrawString("Comment : ", defaultFont, blackBrush, new RectangleF(2, 115 + addressFont.Height * 5, 100, defaultFont.Height));
             else
-                g.DrawString("Commentaire : ", defaultFont, blackBrush, new RectangleF(2, 115 + font8.Height * 5, 100, defaultFont.Height));
+                g.DrawString("Commentaire : ", defaultFont, blackBrush, new RectangleF(2, 115 + addressFont.Height * 5, 100, defaultFont.Height));
 
-            g.DrawString(mesureSurface.Commentaire, defaultFont, blackBrush, new RectangleF(85, 115 + font8.Height * 5, page.Size.Width - 100, defaultFont.Height * 2));
+            g.DrawString(mesureSurface.Commentaire, defaultFont, blackBrush, new RectangleF(85, 115 + addressFont.Height * 5, page.Size.Width - 100, defaultFont.Height * 2));
 
 
             // The table header band starts at y = 195. LstDetailMesure starts its rows at 240,
@@ -129,22 +129,22 @@ namespace RENSATIX.PDF
             g.DrawRectangle(gradientBrush, new RectangleF(0, 195, page.Size.Width, 30));
 
             //Entêtes du tableau des transactions
-            g.DrawString("LIGNE", font9, blackBrush, new RectangleF(0, 200, 80, defaultFont.Height));
-            g.DrawString("LINE", font9, blackBrush, new RectangleF(0, 200 + defaultFont.Height, 80, defaultFont.Height));
+            g.DrawString("LIGNE", columnTitleFont, blackBrush, new RectangleF(0, 200, 80, defaultFont.Height));
+            g.DrawString("LINE", columnTitleFont, blackBrush, new RectangleF(0, 200 + defaultFont.Height, 80, defaultFont.Height));
 
-            g.DrawString("DESCRIPTION", font9, blackBrush, new RectangleF(40, 200, 100, defaultFont.Height));
+            g.DrawString("DESCRIPTION", columnTitleFont, blackBrush, new RectangleF(40, 200, 100, defaultFont.Height));
 
-            g.DrawString("QTÉ", font9, blackBrush, new RectangleF(340, 200, 80, defaultFont.Height));
-            g.DrawString("QTY", font9, blackBrush, new RectangleF(340, 200 + defaultFont.Height, 80, defaultFont.Height));
+            g.DrawString("QTÉ", columnTitleFont, blackBrush, new RectangleF(340, 200, 80, defaultFont.Height));
+            g.DrawString("QTY", columnTitleFont, blackBrush, new RectangleF(340, 200 + defaultFont.Height, 80, defaultFont.Height));
 
-            g.DrawString("UM", font9, blackBrush, new RectangleF(370, 200, 80, defaultFont.Height));
+            g.DrawString("UM", columnTitleFont, blackBrush, new RectangleF(370, 200, 80, defaultFont.Height));
             
 
-            g.DrawString("MESURE", font9, blackBrush, new RectangleF(410, 200, 100, defaultFont.Height));
-            g.DrawString("MEASURE", font9, blackBrush, new RectangleF(410, 200 + defaultFont.Height, 100, defaultFont.Height));
+            g.DrawString("MESURE", columnTitleFont, blackBrush, new RectangleF(410, 200, 100, defaultFont.Height));
+            g.DrawString("MEASURE", columnTitleFont, blackBrush, new RectangleF(410, 200 + defaultFont.Height, 100, defaultFont.Height));
 
-            g.DrawString("COÛT MAIN D'OEUVRE", font9, blackBrush, new RectangleF(680, 200, 200, defaultFont.Height));
-            g.DrawString("LABOUR COST", font9, blackBrush, new RectangleF(680, 200 + defaultFont.Height, 200, defaultFont.Height));
+            g.DrawString("COÛT MAIN D'OEUVRE", columnTitleFont, blackBrush, new RectangleF(680, 200, 200, defaultFont.Height));
+            g.DrawString("LABOUR COST", columnTitleFont, blackBrush, new RectangleF(680, 200 + defaultFont.Height, 200, defaultFont.Height));
 
         }
         /// <summary>
