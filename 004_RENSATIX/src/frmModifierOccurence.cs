@@ -82,9 +82,9 @@ namespace RENSATIX
             #endregion
 
             #region Tempsreserve
-            foreach (string str in InstallationOccurence.GetLstTempsReserveToString())
+            foreach (string tempsReserve in InstallationOccurence.GetLstTempsReserveToString())
             {
-                cmbTempsReserve.Items.Add(str);
+                cmbTempsReserve.Items.Add(tempsReserve);
             }
             #endregion
 
@@ -106,22 +106,22 @@ namespace RENSATIX
             #endregion
 
             #region Ctaégorie horaire
-            DataTable dtt7 = new DataTable();
-            dtt7.Columns.Add("ID", typeof(int));
-            dtt7.Columns.Add("Description");
+            DataTable dtCategoriesHoraire = new DataTable();
+            dtCategoriesHoraire.Columns.Add("ID", typeof(int));
+            dtCategoriesHoraire.Columns.Add("Description");
             // Row ID 0 with an empty description stands for no category; on save a value of 0 or
             // less is written as null.
-            dtt7.Rows.Add(0, "");
+            dtCategoriesHoraire.Rows.Add(0, "");
 
             List<Horaire.HoraireCategorie> lstCats = Singleton.GetInstance.GetDatabase.GetHoraire.GetLstCategoriesHoraire(Langue.IsAnglais());
 
             foreach (Horaire.HoraireCategorie c in lstCats)
             {
-                dtt7.Rows.Add(c.IdHoraireCategorie, (Langue.IsAnglais()) ? c.DescriptionAn : c.DescriptionFr);
+                dtCategoriesHoraire.Rows.Add(c.IdHoraireCategorie, (Langue.IsAnglais()) ? c.DescriptionAn : c.DescriptionFr);
             }
             cmbCategorieHoraire.DisplayMember = "Description";
             cmbCategorieHoraire.ValueMember = "ID";
-            cmbCategorieHoraire.DataSource = dtt7;
+            cmbCategorieHoraire.DataSource = dtCategoriesHoraire;
             cmbCategorieHoraire.SelectedValue = 0;
             #endregion
 
@@ -334,14 +334,14 @@ namespace RENSATIX
             {
                 // Numbers are separated by ';' and empty pieces are skipped. Unknown numbers are
                 // dropped without a message, so "A;ZZ;" with ZZ unknown keeps only A.
-                foreach (string str in txtFs.Text.Trim().Split(new Char[] { ';' }))
+                foreach (string numero in txtFs.Text.Trim().Split(new Char[] { ';' }))
                 {
-                    if (string.IsNullOrWhiteSpace(str))
+                    if (string.IsNullOrWhiteSpace(numero))
                     {
                         continue;
                     }
 
-                    Fournisseur f = Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParNumero(str);
+                    Fournisseur f = Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParNumero(numero);
                     if (f != null) lstFourns.Add(f);
                 }
 
@@ -605,19 +605,19 @@ namespace RENSATIX
                     var assHor = Singleton.GetInstance.GetDatabase.GetHoraire.GetHoraireAssignationParIdAssignation(assignation.Id);
                     if (assHor != null)
                     {
-                        bool allDay2 = false;
+                        bool newAllDay = false;
                         // If the new occurrence is before noon or afternoon, the fixed hours
                         // replace the picked hours (6–12 or 12–23). All-day, within-the-day and
                         // none are saved as all-day events.
-                        DateTime d1 = new DateTime(newOccurence.Date.Year, newOccurence.Date.Month, newOccurence.Date.Day, heureDebut.Time.Hour, heureDebut.Time.Minute, 0);
-                        DateTime d2 = new DateTime(newOccurence.Date.Year, newOccurence.Date.Month, newOccurence.Date.Day, heureFin.Time.Hour, heureFin.Time.Minute, 0);
+                        DateTime newDateDebut = new DateTime(newOccurence.Date.Year, newOccurence.Date.Month, newOccurence.Date.Day, heureDebut.Time.Hour, heureDebut.Time.Minute, 0);
+                        DateTime newDateFin = new DateTime(newOccurence.Date.Year, newOccurence.Date.Month, newOccurence.Date.Day, heureFin.Time.Hour, heureFin.Time.Minute, 0);
 
                         // Temps réservé
-                        if (newOccurence.TempsReserve == InstallationTemps.JourneeComplete || newOccurence.TempsReserve == InstallationTemps.DansLaJournee || newOccurence.TempsReserve == InstallationTemps.Aucun) allDay2 = true;
-                        else if (occurence.TempsReserve == InstallationTemps.AvantMidi) { d1 = new DateTime(occurence.Date.Year, occurence.Date.Month, occurence.Date.Day, 6, 0, 0); d2 = new DateTime(occurence.Date.Year, occurence.Date.Month, occurence.Date.Day, 12, 0, 0); }
-                        else if (occurence.TempsReserve == InstallationTemps.ApresMidi) { d1 = new DateTime(occurence.Date.Year, occurence.Date.Month, occurence.Date.Day, 12, 0, 0); d2 = new DateTime(occurence.Date.Year, occurence.Date.Month, occurence.Date.Day, 23, 0, 0); }
+                        if (newOccurence.TempsReserve == InstallationTemps.JourneeComplete || newOccurence.TempsReserve == InstallationTemps.DansLaJournee || newOccurence.TempsReserve == InstallationTemps.Aucun) newAllDay = true;
+                        else if (occurence.TempsReserve == InstallationTemps.AvantMidi) { newDateDebut = new DateTime(occurence.Date.Year, occurence.Date.Month, occurence.Date.Day, 6, 0, 0); newDateFin = new DateTime(occurence.Date.Year, occurence.Date.Month, occurence.Date.Day, 12, 0, 0); }
+                        else if (occurence.TempsReserve == InstallationTemps.ApresMidi) { newDateDebut = new DateTime(occurence.Date.Year, occurence.Date.Month, occurence.Date.Day, 12, 0, 0); newDateFin = new DateTime(occurence.Date.Year, occurence.Date.Month, occurence.Date.Day, 23, 0, 0); }
 
-                        newHDetail = new HoraireDetail(0, assHor.IdHoraire, d1, d2, allDay2, newOccurence.Statut, newOccurence.Commentaire);
+                        newHDetail = new HoraireDetail(0, assHor.IdHoraire, newDateDebut, newDateFin, newAllDay, newOccurence.Statut, newOccurence.Commentaire);
                         newHDetail.Insert();
 
                         HoraireDetail.HoraireDetailOccurence hdetailOcc = new HoraireDetail.HoraireDetailOccurence(newHDetail.IdHoraireDetail, newOccurence.Id);
@@ -930,16 +930,16 @@ namespace RENSATIX
                 {
                     hDetail.Commentaire = txtCommentaire.Text.Trim();
                     bool allDay = false;
-                    DateTime d1 = new DateTime(occurence.Date.Year, occurence.Date.Month, occurence.Date.Day, heureDebut.Time.Hour, heureDebut.Time.Minute, 0);
-                    DateTime d2 = new DateTime(occurence.Date.Year, occurence.Date.Month, occurence.Date.Day, heureFin.Time.Hour, heureFin.Time.Minute, 0);
+                    DateTime dateDebut = new DateTime(occurence.Date.Year, occurence.Date.Month, occurence.Date.Day, heureDebut.Time.Hour, heureDebut.Time.Minute, 0);
+                    DateTime dateFin = new DateTime(occurence.Date.Year, occurence.Date.Month, occurence.Date.Day, heureFin.Time.Hour, heureFin.Time.Minute, 0);
 
                     // Temps réservé
                     if (occurence.TempsReserve == InstallationTemps.JourneeComplete || occurence.TempsReserve == InstallationTemps.DansLaJournee || occurence.TempsReserve == InstallationTemps.Aucun) allDay = true;
-                    else if (occurence.TempsReserve == InstallationTemps.AvantMidi) { d1 = new DateTime(occurence.Date.Year, occurence.Date.Month, occurence.Date.Day, 6, 0, 0); d2 = new DateTime(occurence.Date.Year, occurence.Date.Month, occurence.Date.Day, 12, 0, 0); }
-                    else if (occurence.TempsReserve == InstallationTemps.ApresMidi) { d1 = new DateTime(occurence.Date.Year, occurence.Date.Month, occurence.Date.Day, 12, 0, 0); d2 = new DateTime(occurence.Date.Year, occurence.Date.Month, occurence.Date.Day, 23, 0, 0); }
+                    else if (occurence.TempsReserve == InstallationTemps.AvantMidi) { dateDebut = new DateTime(occurence.Date.Year, occurence.Date.Month, occurence.Date.Day, 6, 0, 0); dateFin = new DateTime(occurence.Date.Year, occurence.Date.Month, occurence.Date.Day, 12, 0, 0); }
+                    else if (occurence.TempsReserve == InstallationTemps.ApresMidi) { dateDebut = new DateTime(occurence.Date.Year, occurence.Date.Month, occurence.Date.Day, 12, 0, 0); dateFin = new DateTime(occurence.Date.Year, occurence.Date.Month, occurence.Date.Day, 23, 0, 0); }
 
-                    hDetail.DateDebut = d1;
-                    hDetail.DateFin = d2;
+                    hDetail.DateDebut = dateDebut;
+                    hDetail.DateFin = dateFin;
                     hDetail.AllDay = allDay;
                     hDetail.Update(null, null, true);
                 }
@@ -1133,14 +1133,14 @@ namespace RENSATIX
             {
                 List<Fournisseur> existSss = Singleton.GetInstance.GetDatabase.GetOccurence.GetLstFournisseursParIdOccurence(occurence.Id);
                 List<Fournisseur> lstFourns = new List<Fournisseur>();
-                foreach (string str in txtFs.Text.Trim().Split(new Char[] { ';' }))
+                foreach (string numero in txtFs.Text.Trim().Split(new Char[] { ';' }))
                 {
-                    if (string.IsNullOrWhiteSpace(str))
+                    if (string.IsNullOrWhiteSpace(numero))
                     {
                         continue;
                     }
 
-                    Fournisseur f = Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParNumero(str);
+                    Fournisseur f = Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParNumero(numero);
                     if (f != null) lstFourns.Add(f);
                 }
 
@@ -1344,8 +1344,8 @@ namespace RENSATIX
                 bool reporteImpossible = false;
                 if (changerDatePourHoraireComplet)
                 {
-                    List<Livraisons> l1 = Livraisons.GetLstLivraisonParIdOccurenceLivraison(occurence.Id);
-                    foreach (Livraisons l in l1)
+                    List<Livraisons> lstLivraisonsParOccurenceLivraison = Livraisons.GetLstLivraisonParIdOccurenceLivraison(occurence.Id);
+                    foreach (Livraisons l in lstLivraisonsParOccurenceLivraison)
                     {
                         // When the whole date moves, no slip that delivers to this occurrence may
                         // end up later than its own date.
@@ -1357,18 +1357,18 @@ namespace RENSATIX
                     }
                     if (reporteImpossible)
                     {
-                        string mess2 = "Vous ne pouvez pas reporter une livraison après l'installation";
+                        string avertissement = "Vous ne pouvez pas reporter une livraison après l'installation";
                         if (Langue.IsAnglais())
-                            mess2 = "You can not postpone a delivery after an installation";
-                        MessageBox.Show(mess2, "Attention");
+                            avertissement = "You can not postpone a delivery after an installation";
+                        MessageBox.Show(avertissement, "Attention");
                         dtpDateDeReport.Date = occurence.Date;
                         return;
                     }
 
-                    List<Livraisons> l2 = Livraisons.GetLstLivraisonParIdOccurence(occurence.Id);
+                    List<Livraisons> lstLivraisonsParOccurence = Livraisons.GetLstLivraisonParIdOccurence(occurence.Id);
                     // When the whole date moves, this installation may not move before any
                     // delivery occurrence that its slips point to.
-                    foreach (Livraisons l in l2.FindAll(o => o.IdOccurenceLivraison > 0))
+                    foreach (Livraisons l in lstLivraisonsParOccurence.FindAll(o => o.IdOccurenceLivraison > 0))
                     {
                         InstallationOccurence o = InstallationOccurence.GetOccurenceParId(l.IdOccurenceLivraison);
                         if (o != null)
@@ -1382,10 +1382,10 @@ namespace RENSATIX
                     }
                     if (reporteImpossible)
                     {
-                        string mess2 = "Vous ne pouvez pas reporter une installation avant la livraison";
+                        string avertissement = "Vous ne pouvez pas reporter une installation avant la livraison";
                         if (Langue.IsAnglais())
-                            mess2 = "You can not postpone an installation before a delivery";
-                        MessageBox.Show(mess2, "Attention");
+                            avertissement = "You can not postpone an installation before a delivery";
+                        MessageBox.Show(avertissement, "Attention");
                         dtpDateDeReport.Date = occurence.Date;
                         return;
                     }
@@ -1401,10 +1401,10 @@ namespace RENSATIX
                     }
                     if (reporteImpossible)
                     {
-                        string mess2 = "Vous ne pouvez pas reporter une livraison après l'installation";
+                        string avertissement = "Vous ne pouvez pas reporter une livraison après l'installation";
                         if (Langue.IsAnglais())
-                            mess2 = "You can not postpone a delivery after an installation";
-                        MessageBox.Show(mess2, "Attention");
+                            avertissement = "You can not postpone a delivery after an installation";
+                        MessageBox.Show(avertissement, "Attention");
                         dtpDateDeReport.Date = occurence.Date;
                         return;
                     }
@@ -1421,10 +1421,10 @@ namespace RENSATIX
                     }
                     if (reporteImpossible)
                     {
-                        string mess2 = "Vous ne pouvez pas reporter une installation avant la livraison";
+                        string avertissement = "Vous ne pouvez pas reporter une installation avant la livraison";
                         if (Langue.IsAnglais())
-                            mess2 = "You can not postpone an installation before a delivery";
-                        MessageBox.Show(mess2, "Attention");
+                            avertissement = "You can not postpone an installation before a delivery";
+                        MessageBox.Show(avertissement, "Attention");
                         dtpDateDeReport.Date = occurence.Date;
                         return;
                     }
@@ -1450,16 +1450,16 @@ namespace RENSATIX
 
                 if (Auth.Usager.Permissions.ForcerAssignationBloque == false && Singleton.GetInstance.GetDatabase.GetAgendaBloquer.Bloquer(dtpDateDeReport.Date, t))
                 {
-                    string mess2 = $"Vous ne pouvez pas ajouter à l'horaire puisque les {InstallationAssignation.GetTypeToString(t)} sont suspendu(es)";
+                    string avertissement = $"Vous ne pouvez pas ajouter à l'horaire puisque les {InstallationAssignation.GetTypeToString(t)} sont suspendu(es)";
                     if (Langue.IsAnglais())
-                        mess2 = $"You can not add to the schedule since these {InstallationAssignation.GetTypeToString(t)} are suspended";
-                    MessageBox.Show(mess2, "Attention");
+                        avertissement = $"You can not add to the schedule since these {InstallationAssignation.GetTypeToString(t)} are suspended";
+                    MessageBox.Show(avertissement, "Attention");
                     dtpDateDeReport.Date = occurence.Date;
                     return;
                 }
 
                 // Vérification si les fournisseurs de services sont disponibles à la date à reporter
-                Fournisseur f1 = null;
+                Fournisseur fournisseurIndisponible = null;
                 if (!String.IsNullOrWhiteSpace(txtFs.Text))
                 {
                     foreach (string numero in txtFs.Text.Trim().Split(new Char[] { ';' }))
@@ -1468,17 +1468,17 @@ namespace RENSATIX
                         Fournisseur fx = Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParNumero(numero.Trim());
                         if (fx != null && Disponibilite.EstNonDisponibleEtHoraireBloque(fx.IdFournisseur, dtpDateDeReport.Date))
                         {
-                            f1 = fx;
+                            fournisseurIndisponible = fx;
                             break;
                         }
                     }
                 }
-                if (f1 != null)
+                if (fournisseurIndisponible != null)
                 {
-                    string mess2 = "Vous ne pouvez pas ajouter ce fournisseur de service à l'horaire puisqu'il est indisponible dans la plage de date sélectionnée";
+                    string avertissement = "Vous ne pouvez pas ajouter ce fournisseur de service à l'horaire puisqu'il est indisponible dans la plage de date sélectionnée";
                     if (Langue.IsAnglais())
-                        mess2 = "You can not add this service provider to the schedule because he is not available in the selected date range";
-                    MessageBox.Show(mess2, "Attention");
+                        avertissement = "You can not add this service provider to the schedule because he is not available in the selected date range";
+                    MessageBox.Show(avertissement, "Attention");
                     dtpDateDeReport.Date = occurence.Date;
                     return;
                 }
@@ -1656,10 +1656,10 @@ namespace RENSATIX
             
             if (Auth.Usager.Permissions.ForcerAssignationBloque == false && Singleton.GetInstance.GetDatabase.GetAgendaBloquer.Bloquer(dtpDateDeReport.Date, t))
             {
-                string mess2 = "Vous ne pouvez pas ajouter à l'horaire puisque les " + InstallationAssignation.GetTypeToString(t) + " sont suspendu(es)";
+                string avertissement = "Vous ne pouvez pas ajouter à l'horaire puisque les " + InstallationAssignation.GetTypeToString(t) + " sont suspendu(es)";
                 if (Langue.IsAnglais())
-                    mess2 = "You can not add to the schedule since " + InstallationAssignation.GetTypeToString(t) + " are suspended";
-                MessageBox.Show(mess2, "Attention");
+                    avertissement = "You can not add to the schedule since " + InstallationAssignation.GetTypeToString(t) + " are suspended";
+                MessageBox.Show(avertissement, "Attention");
                 switch (assignation.TypeDAssignation)
                 {
                     case InstallationAssignation.Type.installation:
@@ -1766,17 +1766,17 @@ namespace RENSATIX
             int m1 = heureDebut.Time.Minute;
             int h2 = heureFin.Time.Hour;
             int m2 = heureFin.Time.Minute;
-            DateTime d1 = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, h1, m1, 0);
-            DateTime d2 = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, h2, m2, 0);
-            var cd = TimeSpan.Compare(d1.TimeOfDay, d2.TimeOfDay);
+            DateTime dateDebut = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, h1, m1, 0);
+            DateTime dateFin = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, h2, m2, 0);
+            var cd = TimeSpan.Compare(dateDebut.TimeOfDay, dateFin.TimeOfDay);
             // TimeSpan.Compare returns 1 when the start is after the end, so the end is pushed to
             // one hour after the start, e.g. start 15:00 with end 14:00 becomes 15:00 to 16:00. A
             // start of 23:xx wraps to 00:xx because only the time of day is kept.
             if (cd == 1)
             {
-                d2 = d1.AddHours(1);
+                dateFin = dateDebut.AddHours(1);
                 heureFin.EditValueChanged -= new System.EventHandler(heureFin_EditValueChanged);
-                heureFin.EditValue = d2.ToShortTimeString();
+                heureFin.EditValue = dateFin.ToShortTimeString();
                 heureFin.EditValueChanged += new System.EventHandler(heureFin_EditValueChanged);
             }
 
@@ -1850,17 +1850,17 @@ namespace RENSATIX
             int m1 = heureDebut.Time.Minute;
             int h2 = heureFin.Time.Hour;
             int m2 = heureFin.Time.Minute;
-            DateTime d1 = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, h1, m1, 0);
-            DateTime d2 = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, h2, m2, 0);
-            var cd = TimeSpan.Compare(d1.TimeOfDay, d2.TimeOfDay);
+            DateTime dateDebut = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, h1, m1, 0);
+            DateTime dateFin = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, h2, m2, 0);
+            var cd = TimeSpan.Compare(dateDebut.TimeOfDay, dateFin.TimeOfDay);
             // When the end falls before the start, the start is pulled back to one hour before the
             // end, e.g. end 9:00 with start 10:00 becomes 8:00 to 9:00. An end at 00:xx wraps the
             // start to 23:xx.
             if (cd == 1)
             {
-                d1 = d2.AddHours(-1);
+                dateDebut = dateFin.AddHours(-1);
                 heureDebut.EditValueChanged -= new System.EventHandler(heureDebut_EditValueChanged);
-                heureDebut.EditValue = d1.ToShortTimeString();
+                heureDebut.EditValue = dateDebut.ToShortTimeString();
                 heureDebut.EditValueChanged += new System.EventHandler(heureDebut_EditValueChanged);
             }
 
