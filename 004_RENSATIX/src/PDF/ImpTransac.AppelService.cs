@@ -277,7 +277,7 @@ namespace RENSATIX.PDF
             // The text areas sit inside the frames drawn above, below their titles. Their heights
             // (70 and 270) set how much text each page holds.
             RectangleF textArea = new RectangleF(15, 360, page.Size.Width - 20, 70);
-            RectangleF textArea2 = new RectangleF(15, 460, page.Size.Width - 20, 270);
+            RectangleF textAreaSuivi = new RectangleF(15, 460, page.Size.Width - 20, 270);
 
             int charactersFitted = 0;
             int linesFilled = 0;
@@ -288,8 +288,8 @@ namespace RENSATIX.PDF
             // is drawn for this box.
             if (description_caracters_fitted < aService.description.Length)
             {
-                string s1 = aService.description.Substring(description_caracters_fitted);
-                petit_texte.MeasureString(s1, textArea.Size, new PdfStringFormat(), out charactersFitted, out linesFilled);
+                string texteDescription = aService.description.Substring(description_caracters_fitted);
+                petit_texte.MeasureString(texteDescription, textArea.Size, new PdfStringFormat(), out charactersFitted, out linesFilled);
 
                 // The remainder did not fit in the 70-point box, so the cut falls back to the last
                 // space inside the fitted part. This keeps a word from being split across pages.
@@ -297,19 +297,19 @@ namespace RENSATIX.PDF
                 // drawn and the counter moves by 287.
                 if ((description_caracters_fitted + charactersFitted) < aService.description.Length)
                 {
-                    s1 = aService.description.Substring(description_caracters_fitted, charactersFitted);
+                    texteDescription = aService.description.Substring(description_caracters_fitted, charactersFitted);
                     // The cut depends on a space in the fitted part; if it has none, the whole
                     // fitted part is kept.
-                    if (s1.LastIndexOf(" ") > 0) s1 = s1.Substring(0, s1.LastIndexOf(" "));
-                    graph.DrawString(s1, petit_texte, noir, textArea);
+                    if (texteDescription.LastIndexOf(" ") > 0) texteDescription = texteDescription.Substring(0, texteDescription.LastIndexOf(" "));
+                    graph.DrawString(texteDescription, petit_texte, noir, textArea);
                     // The counter advances by the cut length, not by charactersFitted. The skipped
                     // tail and the space start the next page's text.
-                    description_caracters_fitted = description_caracters_fitted + s1.Length;
+                    description_caracters_fitted = description_caracters_fitted + texteDescription.Length;
                     hasMorePage = true;
                 }
                 else
                 {
-                    graph.DrawString(s1, petit_texte, noir, textArea);
+                    graph.DrawString(texteDescription, petit_texte, noir, textArea);
                     // Everything left fitted, so the counter reaches the full length and later
                     // pages skip this box.
                     description_caracters_fitted = description_caracters_fitted + charactersFitted;
@@ -321,22 +321,22 @@ namespace RENSATIX.PDF
 
             if (suivi_caracters_fitted < aService.suivi.Length)
             {
-                string s2 = aService.suivi.Substring(suivi_caracters_fitted);
-                petit_texte.MeasureString(s2, textArea2.Size, new PdfStringFormat(), out charactersFitted, out linesFilled);
+                string texteSuivi = aService.suivi.Substring(suivi_caracters_fitted);
+                petit_texte.MeasureString(texteSuivi, textAreaSuivi.Size, new PdfStringFormat(), out charactersFitted, out linesFilled);
 
                 // Same word-boundary cut as the description, applied to the 270-point follow-up
                 // box. Both boxes advance on their own, so one can run out pages before the other.
                 if ((suivi_caracters_fitted + charactersFitted) < aService.suivi.Length)
                 {
-                    s2 = aService.suivi.Substring(suivi_caracters_fitted, charactersFitted);
-                    if (s2.LastIndexOf(" ") > 0) s2 = s2.Substring(0, s2.LastIndexOf(" "));
-                    graph.DrawString(s2, petit_texte, noir, textArea2);
-                    suivi_caracters_fitted = suivi_caracters_fitted + s2.Length;
+                    texteSuivi = aService.suivi.Substring(suivi_caracters_fitted, charactersFitted);
+                    if (texteSuivi.LastIndexOf(" ") > 0) texteSuivi = texteSuivi.Substring(0, texteSuivi.LastIndexOf(" "));
+                    graph.DrawString(texteSuivi, petit_texte, noir, textAreaSuivi);
+                    suivi_caracters_fitted = suivi_caracters_fitted + texteSuivi.Length;
                     hasMorePage = true;
                 }
                 else
                 {
-                    graph.DrawString(s2, petit_texte, noir, textArea2);
+                    graph.DrawString(texteSuivi, petit_texte, noir, textAreaSuivi);
                     suivi_caracters_fitted = suivi_caracters_fitted + charactersFitted;
                 }
             }
@@ -376,18 +376,18 @@ namespace RENSATIX.PDF
             #region version
             /////////////////////////   Version  //////////////////////
 
-            PdfStandardFont titre3 = new PdfStandardFont(PdfFontFamily.Helvetica, 5);
+            PdfStandardFont police_version = new PdfStandardFont(PdfFontFamily.Helvetica, 5);
             // The width is measured with the 8-point font but the text is drawn at 5 points, so
             // the box is wider than the text needs.
             largTexte = largeurTexte("Produit par le progiciel Rensatix - Gestion de couvre-planchers; www.progiciel.example", titre, graph);
 
             graph.DrawString("Produit par le progiciel Rensatix - Gestion de couvre-planchers; www.progiciel.example",
-                titre3,
+                police_version,
                 noir,
                 new RectangleF(10,
                 768,
                 largTexte,
-                titre3.Height)
+                police_version.Height)
                 );
 
             #endregion
