@@ -1296,22 +1296,22 @@ namespace RENSATIX.Entites
                 // Undefined operation values are rejected because the value is stored as a byte
                 // and read back as a number.
                 if (!Enum.IsDefined(typeof(ShiftLogOperation), Operation)) throw new ArgumentOutOfRangeException(nameof(Operation));
-                using (MySqlCommand command2 = command.Connection.CreateCommand())
+                using (MySqlCommand insertCommand = command.Connection.CreateCommand())
                 {
-                    command2.Transaction = command.Transaction;
-                    command2.CommandTimeout = command.CommandTimeout;
-                    command2.CommandText = @"INSERT INTO shift_log (id_shift, idpause, operation, id_usager, date_operation, motif)
+                    insertCommand.Transaction = command.Transaction;
+                    insertCommand.CommandTimeout = command.CommandTimeout;
+                    insertCommand.CommandText = @"INSERT INTO shift_log (id_shift, idpause, operation, id_usager, date_operation, motif)
                         VALUES (@id_shift, @idpause, @operation, @id_usager, @date_operation, @motif)";
-                    command2.Parameters.Add("@id_shift", MySqlDbType.Int32).Value = IdShift;
-                    command2.Parameters.Add("@idpause", MySqlDbType.Int32).Value = (object)IdPause ?? DBNull.Value;
+                    insertCommand.Parameters.Add("@id_shift", MySqlDbType.Int32).Value = IdShift;
+                    insertCommand.Parameters.Add("@idpause", MySqlDbType.Int32).Value = (object)IdPause ?? DBNull.Value;
                     // The operation numbers are stored in the log table. Existing members must
                     // keep their values, and new ones must fit in a byte.
-                    command2.Parameters.Add("@operation", MySqlDbType.Byte).Value = (int)Operation;
-                    command2.Parameters.Add("@id_usager", MySqlDbType.Int32).Value = (object)IdUsager ?? DBNull.Value;
-                    command2.Parameters.Add("@date_operation", MySqlDbType.DateTime).Value = DateOperation;
-                    command2.Parameters.Add("@motif", MySqlDbType.Text).Value = (object)Motif ?? DBNull.Value;
-                    command2.ExecuteNonQuery();
-                    IdLog = command2.LastInsertedId;
+                    insertCommand.Parameters.Add("@operation", MySqlDbType.Byte).Value = (int)Operation;
+                    insertCommand.Parameters.Add("@id_usager", MySqlDbType.Int32).Value = (object)IdUsager ?? DBNull.Value;
+                    insertCommand.Parameters.Add("@date_operation", MySqlDbType.DateTime).Value = DateOperation;
+                    insertCommand.Parameters.Add("@motif", MySqlDbType.Text).Value = (object)Motif ?? DBNull.Value;
+                    insertCommand.ExecuteNonQuery();
+                    IdLog = insertCommand.LastInsertedId;
                     return IdLog;
                 }
             }
