@@ -479,15 +479,15 @@ namespace RENSATIX.Comptabilite
 
                 if (lstViewRensatix != null)
                 {
-                    ListViewItem item2 = new ListViewItem();
-                    item2.Text = date;
-                    item2.SubItems.Add(type);
-                    item2.SubItems.Add(solde.Facture);
-                    item2.SubItems.Add(description);
-                    item2.SubItems.Add(totalFacture.ToString("C"));
-                    item2.SubItems.Add(string.Empty);
-                    item2.SubItems.Add(totalFacture.ToString("C"));
-                    lstViewRensatix.Items.Add(item2);
+                    ListViewItem itemFacture = new ListViewItem();
+                    itemFacture.Text = date;
+                    itemFacture.SubItems.Add(type);
+                    itemFacture.SubItems.Add(solde.Facture);
+                    itemFacture.SubItems.Add(description);
+                    itemFacture.SubItems.Add(totalFacture.ToString("C"));
+                    itemFacture.SubItems.Add(string.Empty);
+                    itemFacture.SubItems.Add(totalFacture.ToString("C"));
+                    lstViewRensatix.Items.Add(itemFacture);
                 }
                 soldeSur += Math.Round(totalFacture, 2, MidpointRounding.AwayFromZero);
 
