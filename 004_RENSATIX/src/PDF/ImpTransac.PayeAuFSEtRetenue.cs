@@ -29,12 +29,12 @@ namespace RENSATIX.PDF
             PdfStandardFont smallFont = new PdfStandardFont(PdfFontFamily.Helvetica, 8);
             PdfStandardFont bigBoldFont = new PdfStandardFont(PdfFontFamily.Helvetica, 9, PdfFontStyle.Bold);
             PdfSolidBrush brush = new PdfSolidBrush(Color.Black);
-            PdfSolidBrush brush2 = new PdfSolidBrush(Color.SteelBlue);
+            PdfSolidBrush brushSteelBlue = new PdfSolidBrush(Color.SteelBlue);
             PdfSolidBrush brushWhite = new PdfSolidBrush(Color.White);
             PdfStringFormat format = new PdfStringFormat();
             format.Alignment = PdfTextAlignment.Center;
-            PdfStringFormat format2 = new PdfStringFormat();
-            format2.Alignment = PdfTextAlignment.Right;
+            PdfStringFormat formatRight = new PdfStringFormat();
+            formatRight.Alignment = PdfTextAlignment.Right;
             if (Langue.IsAnglais())
                 graphics.DrawString("REPORT FOR FORM T5018", italicFont, brush, new RectangleF(0, 10, page.Size.Width, italicFont.Height), format);
             else
@@ -100,7 +100,7 @@ namespace RENSATIX.PDF
             // The steel-blue band spans y 65 to 95. Each heading is two 8-pt lines starting at y
             // 70, French on top and English below (70 + smallFont.Height), so both lines fit
             // inside the band.
-            graphics.DrawRectangle(brush2, new RectangleF(0, 65, page.Size.Width, 30));
+            graphics.DrawRectangle(brushSteelBlue, new RectangleF(0, 65, page.Size.Width, 30));
             // The columns sit at x 2, 240, 440 and 540, although they are drawn in a different
             // order. Data rows must use the same x positions to line up under these headings.
             graphics.DrawString("FOURNISSEUR DE SERVICE (# FOURNISSEUR ACOMBA)", smallFont, brushWhite, new RectangleF(2, 70, 300, smallFont.Height));
@@ -135,12 +135,12 @@ namespace RENSATIX.PDF
             PdfStandardFont smallFont = new PdfStandardFont(PdfFontFamily.Helvetica, 8);
             PdfStandardFont bigBoldFont = new PdfStandardFont(PdfFontFamily.Helvetica, 9, PdfFontStyle.Bold);
             PdfSolidBrush brush = new PdfSolidBrush(Color.Black);
-            PdfSolidBrush brush2 = new PdfSolidBrush(Color.SteelBlue);
+            PdfSolidBrush brushSteelBlue = new PdfSolidBrush(Color.SteelBlue);
             PdfSolidBrush brushWhite = new PdfSolidBrush(Color.White);
             PdfStringFormat format = new PdfStringFormat();
             format.Alignment = PdfTextAlignment.Center;
-            PdfStringFormat format2 = new PdfStringFormat();
-            format2.Alignment = PdfTextAlignment.Right;
+            PdfStringFormat formatRight = new PdfStringFormat();
+            formatRight.Alignment = PdfTextAlignment.Right;
             // ToUpper keeps this title in capitals like the other report titles. It uses the
             // current culture, which matters for the accented é in the French text.
             if (Langue.IsAnglais())
@@ -156,7 +156,7 @@ namespace RENSATIX.PDF
                 graphics.DrawString("Imprimé le : " + DateTime.Now.ToLongDateString(), bigBoldFont, brush, new RectangleF(80, 40 + underlineFont.Height, 200, bigBoldFont.Height));
 
             
-            graphics.DrawRectangle(brush2, new RectangleF(0, 65, page.Size.Width, 30));
+            graphics.DrawRectangle(brushSteelBlue, new RectangleF(0, 65, page.Size.Width, 30));
             // The reference and row columns are 60 wide at x 2 and 65, so a heading longer than
             // about 60 points runs into the next column.
             graphics.DrawString("RÉFÉRENCE", smallFont, brushWhite, new RectangleF(2, 70, 60, smallFont.Height));
@@ -188,7 +188,7 @@ namespace RENSATIX.PDF
             PdfStandardFont smallFont = new PdfStandardFont(PdfFontFamily.Helvetica, 8);
             PdfStandardFont bigBoldFont = new PdfStandardFont(PdfFontFamily.Helvetica, 9, PdfFontStyle.Bold);
             PdfSolidBrush brush = new PdfSolidBrush(Color.Black);
-            PdfSolidBrush brush2 = new PdfSolidBrush(Color.SteelBlue);
+            PdfSolidBrush brushSteelBlue = new PdfSolidBrush(Color.SteelBlue);
             PdfSolidBrush brushWhite = new PdfSolidBrush(Color.White);
             PdfStringFormat format = new PdfStringFormat();
             format.Alignment = PdfTextAlignment.Center;
@@ -208,7 +208,7 @@ namespace RENSATIX.PDF
 
             // The band at y 65 with height 30 is the same as in the other two reports, so their
             // detail rows can all start below y 95.
-            graphics.DrawRectangle(brush2, new RectangleF(0, 65, page.Size.Width, 30));
+            graphics.DrawRectangle(brushSteelBlue, new RectangleF(0, 65, page.Size.Width, 30));
             // Invoice, invoice date, customer, customer name and holdback sit at x 2, 70, 160, 240
             // and 540. Some boxes are wider than the gap to the next column, so the x positions,
             // not the widths, keep the headings apart.
