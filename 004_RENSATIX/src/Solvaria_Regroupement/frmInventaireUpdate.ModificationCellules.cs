@@ -322,7 +322,7 @@ namespace RENSATIX.Solvaria_Regroupement
                     }
                     else if (e.Column.Name == colRetarderSynchro.Name)
                     {
-                        bool value2 = Convert.ToBoolean(value);
+                        bool retarderSynchro = Convert.ToBoolean(value);
                         // Only products sold online take part. Their ids are split by
                         // ProduitOuMasterEnLigne into two OR lists with different table aliases,
                         // and each list is applied after the loop. Products not sold online add
@@ -344,7 +344,7 @@ namespace RENSATIX.Solvaria_Regroupement
 
                         // Unchecking the delay also clears the effective date in the grid and the
                         // product. Checking it leaves any date in place.
-                        if (!value2 && produit.DateEntreeEnVigueurEnLigne != null)
+                        if (!retarderSynchro && produit.DateEntreeEnVigueurEnLigne != null)
                         {
                             this.dgvProduits.SetRowCellValue(gridCell.RowHandle, colDateEnVigueurEnLigne, null);
                             produit.DateEntreeEnVigueurEnLigne = null;
@@ -968,16 +968,16 @@ namespace RENSATIX.Solvaria_Regroupement
                                 // First code change: the same code in any case, or a blank entry,
                                 // records nothing. Blank also resets NumeroProduitModifie to the
                                 // current code.
-                                string text = Convert.ToString(value).Trim();
+                                string nouveauCode = Convert.ToString(value).Trim();
                                 #region Vérification de l'existance des codes
 
                                 // Si le nouveau code est identique à l'ancien
-                                if (text.ToUpper() == produit.numero.ToUpper())
+                                if (nouveauCode.ToUpper() == produit.numero.ToUpper())
                                 {
                                     continue;
                                 }
 
-                                if (string.IsNullOrWhiteSpace(text))
+                                if (string.IsNullOrWhiteSpace(nouveauCode))
                                 {
                                     produit.NumeroProduitModifie = produit.numero;
                                     continue;
@@ -1619,11 +1619,11 @@ namespace RENSATIX.Solvaria_Regroupement
                 // Applies the new checkbox state to every collected product in one call per list.
                 // false selects the "s" list and true the "psoc" list. This is done separately
                 // from the batch above.
-                bool value2 = Convert.ToBoolean(value);
+                bool retarderSynchro = Convert.ToBoolean(value);
                 if (!string.IsNullOrWhiteSpace(sqlVenduEnLigne))
-                    InventaireUpdate.ProduitUpdate.UpdateRetarderSynchro(value2, false, sqlVenduEnLigne);
+                    InventaireUpdate.ProduitUpdate.UpdateRetarderSynchro(retarderSynchro, false, sqlVenduEnLigne);
                 if (!string.IsNullOrWhiteSpace(sqlVenduEnLigneProduitSynchro))
-                    InventaireUpdate.ProduitUpdate.UpdateRetarderSynchro(value2, true, sqlVenduEnLigneProduitSynchro);
+                    InventaireUpdate.ProduitUpdate.UpdateRetarderSynchro(retarderSynchro, true, sqlVenduEnLigneProduitSynchro);
             }//Champ Var Stocks
             else if (e.Column.Name == colDateEnVigueurEnLigne.Name)
             {
