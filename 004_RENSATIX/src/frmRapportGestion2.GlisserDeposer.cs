@@ -39,14 +39,14 @@ namespace RENSATIX
             if (collection != null)
             {
                 // Intéractions entre les listviews
-                foreach (ListViewItem item1 in collection)
+                foreach (ListViewItem itemGlisse in collection)
                 {
-                    lstViewGroupePossible.Items.Remove(item1);
+                    lstViewGroupePossible.Items.Remove(itemGlisse);
 
                     // Image 0 marks the item as included in the report.
-                    item1.ImageIndex = 0;
+                    itemGlisse.ImageIndex = 0;
 
-                    lstViewGroupSelectionne.Items.Add(item1);
+                    lstViewGroupSelectionne.Items.Add(itemGlisse);
 
                     RafraichirCmbSautDePage();
                 }
