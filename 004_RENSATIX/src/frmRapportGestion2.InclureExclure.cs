@@ -134,7 +134,7 @@ namespace RENSATIX
 
             foreach (ListViewItem item in lstViewGroupSelectionne.Items)
             {
-                EnumGroup item2 = (EnumGroup)item.Tag;
+                EnumGroup groupe = (EnumGroup)item.Tag;
 
                 // The tag of each chosen group holds its EnumGroup value as an int, and the switch
                 // compares on that value.
@@ -158,15 +158,15 @@ namespace RENSATIX
                             // Second pass: years that no longer appear in the fetched rows are
                             // dropped, so the dialog offers only values that are present in the
                             // current date range.
-                            var list = new List<int>();
+                            var idsAbsents = new List<int>();
 
                             foreach (var selection in lstSelection.FindAll(s => s.Group == EnumGroup.annee))
                             {
                                 if (!lstAchat.Exists(inv => inv.Annee == selection.ID))
-                                    list.Add(selection.ID);
+                                    idsAbsents.Add(selection.ID);
                             }
 
-                            list.ForEach(id => lstSelection.RemoveAll(s => s.Group == EnumGroup.annee && s.ID == id));
+                            idsAbsents.ForEach(id => lstSelection.RemoveAll(s => s.Group == EnumGroup.annee && s.ID == id));
                         }
                         else if (lstAchatsVsVentes != null)
                         {
@@ -178,15 +178,15 @@ namespace RENSATIX
                                     lstSelection.Add(new frmRapportInclureExclure.Selection(pair.Key, Langue.IsAnglais() ? $"YEAR {pair.Key}" : $"ANNÉE {pair.Key}", EnumGroup.annee, true));
                             }
 
-                            var list = new List<int>();
+                            var idsAbsents = new List<int>();
 
                             foreach (var selection in lstSelection.FindAll(s => s.Group == EnumGroup.annee))
                             {
                                 if (!lstAchatsVsVentes.Exists(inv => inv.Annee == selection.ID))
-                                    list.Add(selection.ID);
+                                    idsAbsents.Add(selection.ID);
                             }
 
-                            list.ForEach(id => lstSelection.RemoveAll(s => s.Group == EnumGroup.annee && s.ID == id));
+                            idsAbsents.ForEach(id => lstSelection.RemoveAll(s => s.Group == EnumGroup.annee && s.ID == id));
                         }
 
                         break;
@@ -201,15 +201,15 @@ namespace RENSATIX
                                     lstSelection.Add(new frmRapportInclureExclure.Selection(pair.Key, new DateTime(DateTime.Now.Year, pair.Key, 1).ToString("MMMM").ToUpper(), EnumGroup.mois, true));
                             }
 
-                            var list = new List<int>();
+                            var idsAbsents = new List<int>();
 
                             foreach (var selection in lstSelection.FindAll(s => s.Group == EnumGroup.mois))
                             {
                                 if (!lstAchat.Exists(inv => inv.Mois == selection.ID))
-                                    list.Add(selection.ID);
+                                    idsAbsents.Add(selection.ID);
                             }
 
-                            list.ForEach(id => lstSelection.RemoveAll(s => s.Group == EnumGroup.mois && s.ID == id));
+                            idsAbsents.ForEach(id => lstSelection.RemoveAll(s => s.Group == EnumGroup.mois && s.ID == id));
                         }
                         else if (lstAchatsVsVentes != null)
                         {
@@ -221,15 +221,15 @@ namespace RENSATIX
                                     lstSelection.Add(new frmRapportInclureExclure.Selection(pair.Key, new DateTime(DateTime.Now.Year, pair.Key, 1).ToString("MMMM").ToUpper(), EnumGroup.mois, true));
                             }
 
-                            var list = new List<int>();
+                            var idsAbsents = new List<int>();
 
                             foreach (var selection in lstSelection.FindAll(s => s.Group == EnumGroup.mois))
                             {
                                 if (!lstAchatsVsVentes.Exists(inv => inv.Mois == selection.ID))
-                                    list.Add(selection.ID);
+                                    idsAbsents.Add(selection.ID);
                             }
 
-                            list.ForEach(id => lstSelection.RemoveAll(s => s.Group == EnumGroup.mois && s.ID == id));
+                            idsAbsents.ForEach(id => lstSelection.RemoveAll(s => s.Group == EnumGroup.mois && s.ID == id));
                         }
                         break;
                     case (int)EnumGroup.semaine:
@@ -249,15 +249,15 @@ namespace RENSATIX
                                 }
                             }
 
-                            var list = new List<int>();
+                            var idsAbsents = new List<int>();
 
                             foreach (var selection in lstSelection.FindAll(s => s.Group == EnumGroup.semaine))
                             {
                                 if (!lstAchat.Exists(inv => inv.Semaine == selection.ID))
-                                    list.Add(selection.ID);
+                                    idsAbsents.Add(selection.ID);
                             }
 
-                            list.ForEach(id => lstSelection.RemoveAll(s => s.Group == EnumGroup.semaine && s.ID == id));
+                            idsAbsents.ForEach(id => lstSelection.RemoveAll(s => s.Group == EnumGroup.semaine && s.ID == id));
                         }
                         else if (lstAchatsVsVentes != null)
                         {
@@ -274,15 +274,15 @@ namespace RENSATIX
                                 }
                             }
 
-                            var list = new List<int>();
+                            var idsAbsents = new List<int>();
 
                             foreach (var selection in lstSelection.FindAll(s => s.Group == EnumGroup.semaine))
                             {
                                 if (!lstAchatsVsVentes.Exists(inv => inv.Semaine == selection.ID))
-                                    list.Add(selection.ID);
+                                    idsAbsents.Add(selection.ID);
                             }
 
-                            list.ForEach(id => lstSelection.RemoveAll(s => s.Group == EnumGroup.semaine && s.ID == id));
+                            idsAbsents.ForEach(id => lstSelection.RemoveAll(s => s.Group == EnumGroup.semaine && s.ID == id));
                         }
                         break;
                     case (int)EnumGroup.categorie:
@@ -314,7 +314,7 @@ namespace RENSATIX
                                     lstSelection.Add(new frmRapportInclureExclure.Selection(cat.IdCategorie, Langue.IsAnglais() ? cat.DescriptionAn : cat.DescriptionFr, EnumGroup.categorie, true));
                             }
 
-                            var list = new List<int>();
+                            var idsAbsents = new List<int>();
 
                             foreach (var selection in lstSelection.FindAll(s => s.Group == EnumGroup.categorie))
                             {
@@ -322,10 +322,10 @@ namespace RENSATIX
                                 // category with no remaining rows disappears even if the user had
                                 // set it.
                                 if (!lstAchat.Exists(inv => inv.CategorieID == selection.ID))
-                                    list.Add(selection.ID);
+                                    idsAbsents.Add(selection.ID);
                             }
 
-                            list.ForEach(id => lstSelection.RemoveAll(s => s.Group == EnumGroup.categorie && s.ID == id));
+                            idsAbsents.ForEach(id => lstSelection.RemoveAll(s => s.Group == EnumGroup.categorie && s.ID == id));
                         }
                         else if (lstAchatsVsVentes != null)
                         {
@@ -342,15 +342,15 @@ namespace RENSATIX
                                     lstSelection.Add(new frmRapportInclureExclure.Selection(cat.IdCategorie, Langue.IsAnglais() ? cat.DescriptionAn : cat.DescriptionFr, EnumGroup.categorie, true));
                             }
 
-                            var list = new List<int>();
+                            var idsAbsents = new List<int>();
 
                             foreach (var selection in lstSelection.FindAll(s => s.Group == EnumGroup.categorie))
                             {
                                 if (!lstAchatsVsVentes.Exists(inv => inv.CategorieID == selection.ID))
-                                    list.Add(selection.ID);
+                                    idsAbsents.Add(selection.ID);
                             }
 
-                            list.ForEach(id => lstSelection.RemoveAll(s => s.Group == EnumGroup.categorie && s.ID == id));
+                            idsAbsents.ForEach(id => lstSelection.RemoveAll(s => s.Group == EnumGroup.categorie && s.ID == id));
                         }
 
                         break;
@@ -383,15 +383,15 @@ namespace RENSATIX
                                     lstSelection.Add(new frmRapportInclureExclure.Selection(fourn.IdFournisseur, fourn.Nom, EnumGroup.fournisseur, true));
                             }
 
-                            var list = new List<int>();
+                            var idsAbsents = new List<int>();
 
                             foreach (var selection in lstSelection.FindAll(s => s.Group == EnumGroup.fournisseur))
                             {
                                 if (!lstAchat.Exists(inv => inv.FournisseurID == selection.ID))
-                                    list.Add(selection.ID);
+                                    idsAbsents.Add(selection.ID);
                             }
 
-                            list.ForEach(id => lstSelection.RemoveAll(s => s.Group == EnumGroup.fournisseur && s.ID == id));
+                            idsAbsents.ForEach(id => lstSelection.RemoveAll(s => s.Group == EnumGroup.fournisseur && s.ID == id));
                         }
                         else if (lstAchatsVsVentes != null)
                         {
@@ -408,15 +408,15 @@ namespace RENSATIX
                                     lstSelection.Add(new frmRapportInclureExclure.Selection(fourn.IdFournisseur, fourn.Nom, EnumGroup.fournisseur, true));
                             }
 
-                            var list = new List<int>();
+                            var idsAbsents = new List<int>();
 
                             foreach (var selection in lstSelection.FindAll(s => s.Group == EnumGroup.fournisseur))
                             {
                                 if (!lstAchatsVsVentes.Exists(inv => inv.FournisseurID == selection.ID))
-                                    list.Add(selection.ID);
+                                    idsAbsents.Add(selection.ID);
                             }
 
-                            list.ForEach(id => lstSelection.RemoveAll(s => s.Group == EnumGroup.fournisseur && s.ID == id));
+                            idsAbsents.ForEach(id => lstSelection.RemoveAll(s => s.Group == EnumGroup.fournisseur && s.ID == id));
                         }
 
 
@@ -443,15 +443,15 @@ namespace RENSATIX
                                     lstSelection.Add(new frmRapportInclureExclure.Selection(prod.id, $"{prod.numero} | {(Langue.IsAnglais() ? prod.descriptionAn : prod.descriptionFr)}", EnumGroup.produit, true));
                             }
 
-                            var list = new List<int>();
+                            var idsAbsents = new List<int>();
 
                             foreach (var selection in lstSelection.FindAll(s => s.Group == EnumGroup.produit))
                             {
                                 if (!lstAchat.Exists(inv => inv.ProduitID == selection.ID))
-                                    list.Add(selection.ID);
+                                    idsAbsents.Add(selection.ID);
                             }
 
-                            list.ForEach(id => lstSelection.RemoveAll(s => s.Group == EnumGroup.produit && s.ID == id));
+                            idsAbsents.ForEach(id => lstSelection.RemoveAll(s => s.Group == EnumGroup.produit && s.ID == id));
                         }
                         else if (lstAchatsVsVentes != null)
                         {
@@ -468,15 +468,15 @@ namespace RENSATIX
                                     lstSelection.Add(new frmRapportInclureExclure.Selection(prod.id, $"{prod.numero} | {(Langue.IsAnglais() ? prod.descriptionAn : prod.descriptionFr)}", EnumGroup.produit, true));
                             }
 
-                            var list = new List<int>();
+                            var idsAbsents = new List<int>();
 
                             foreach (var selection in lstSelection.FindAll(s => s.Group == EnumGroup.produit))
                             {
                                 if (!lstAchatsVsVentes.Exists(inv => inv.ProduitID == selection.ID))
-                                    list.Add(selection.ID);
+                                    idsAbsents.Add(selection.ID);
                             }
 
-                            list.ForEach(id => lstSelection.RemoveAll(s => s.Group == EnumGroup.produit && s.ID == id));
+                            idsAbsents.ForEach(id => lstSelection.RemoveAll(s => s.Group == EnumGroup.produit && s.ID == id));
                         }
 
                         break;
