@@ -386,14 +386,14 @@ namespace RENSATIX
         private int getMaxTextWidth(System.Windows.Forms.CheckedListBox clb)
         {
             int maxWidth = 0;
-            using (var font1 = new Font("Microsoft Sans Serif", 9))
+            using (var listFont = new Font("Microsoft Sans Serif", 9))
             {
                 for (int i = 0; i < lstBoxColonnes.Items.Count; i++)
                 {
-                    int temp = TextRenderer.MeasureText(Convert.ToString((lstBoxColonnes.Items[i] as DataRowView).Row.ItemArray[1]), font1).Width;
-                    if (temp > maxWidth)
+                    int textWidth = TextRenderer.MeasureText(Convert.ToString((lstBoxColonnes.Items[i] as DataRowView).Row.ItemArray[1]), listFont).Width;
+                    if (textWidth > maxWidth)
                     {
-                        maxWidth = temp;
+                        maxWidth = textWidth;
                     }
                 }
             }
