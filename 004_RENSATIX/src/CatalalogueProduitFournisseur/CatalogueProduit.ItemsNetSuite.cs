@@ -405,11 +405,11 @@ namespace RENSATIX.CatalalogueProduitFournisseur
                     string content = ExecuteSuiteQL(client, suiteqlUrl, authHeader, body, out bool ok);
                     if (!ok) return null;
 
-                    var obj = Newtonsoft.Json.JsonConvert.DeserializeObject<NetSuiteSuiteQLResponse>(content);
-                    if (obj?.items == null || obj.items.Count == 0) return null;
+                    var res = Newtonsoft.Json.JsonConvert.DeserializeObject<NetSuiteSuiteQLResponse>(content);
+                    if (res?.items == null || res.items.Count == 0) return null;
 
                     // Only the first row is used if several items share the same itemid.
-                    var row = obj.items[0];
+                    var row = res.items[0];
                     string idStr = row.TryGetValue("id", out var vId) ? vId?.ToString() : null;
                     if (string.IsNullOrWhiteSpace(idStr)) return null;
 
@@ -594,8 +594,8 @@ namespace RENSATIX.CatalalogueProduitFournisseur
 
                     foreach (var row in res.items)
                     {
-                        string id = row.TryGetValue("id", out var v) ? v?.ToString() : null;
-                        string itemId = row.TryGetValue("itemid", out var v2) ? v2?.ToString() : null;
+                        string id = row.TryGetValue("id", out var vId) ? vId?.ToString() : null;
+                        string itemId = row.TryGetValue("itemid", out var vItemId) ? vItemId?.ToString() : null;
                         // Rows without an id or an itemid are dropped, so a missing parent id is
                         // simply absent from the map.
                         if (!string.IsNullOrWhiteSpace(id) && !string.IsNullOrWhiteSpace(itemId))
