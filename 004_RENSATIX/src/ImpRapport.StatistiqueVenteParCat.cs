@@ -17,19 +17,19 @@ namespace RENSATIX
         void DetailStatistiqueVenteParCat(PrintPageEventArgs ev)
         {
             Graphics graphic = ev.Graphics;
-            Font font5 = new Font("Times New Roman", 8),
-                font8 = new Font("Times New Roman", 9, FontStyle.Bold),
+            Font font8Normal = new Font("Times New Roman", 8),
+                font9Gras = new Font("Times New Roman", 9, FontStyle.Bold),
                 font8i = new Font("Times New Roman", 8, FontStyle.Bold);
             SolidBrush sb = new SolidBrush(Color.Black),
                 sbGray = new SolidBrush(Color.LightGray);
-            Pen pen1 = new Pen(sb);
+            Pen penNoir = new Pen(sb);
             StringFormat centerFar = new StringFormat();
             centerFar.Alignment = StringAlignment.Far;
-            StringFormat stringFormat = new StringFormat();
-            stringFormat.Alignment = StringAlignment.Center;
+            StringFormat centerCenter = new StringFormat();
+            centerCenter.Alignment = StringAlignment.Center;
             // The first 12 lines of the page are left free above the body. Every page starts
             // drawing at this height.
-            int y = font5.Height * 12;
+            int y = font8Normal.Height * 12;
             // The loop only ends through a return, or by setting HasMorePages. A continue after
             // setting HasMorePages therefore ends this page, and the same state is picked up on
             // the next page.
@@ -45,11 +45,11 @@ namespace RENSATIX
                     // sale in the current category. A single sale would only repeat its own line.
                     if (!isSommaire && lstVentes.FindAll(vente => vente.IdVendeur == idVendeur && vente.catCode.Equals(codeCategorie)).Count > 1)
                     {
-                        graphic.DrawString("TOTAL " + lstVentes.Find(vente => vente.IdVendeur == idVendeur).Vendeur, font5, sb, new Rectangle(20, y, 300, font5.Height));
+                        graphic.DrawString("TOTAL " + lstVentes.Find(vente => vente.IdVendeur == idVendeur).Vendeur, font8Normal, sb, new Rectangle(20, y, 300, font8Normal.Height));
                         double cout = lstVentes.FindAll(vente => vente.IdVendeur == idVendeur && vente.catCode.Equals(codeCategorie)).Sum(s => s.Cout);
                         double prix = lstVentes.FindAll(vente => vente.IdVendeur == idVendeur && vente.catCode.Equals(codeCategorie)).Sum(s => s.Prix);
-                        graphic.DrawString(cout.ToString("C"), font5, sb, new Rectangle(400, y + 5, 70, font5.Height), centerFar);
-                        graphic.DrawString(prix.ToString("C"), font5, sb, new Rectangle(470, y + 5, 70, font5.Height), centerFar);
+                        graphic.DrawString(cout.ToString("C"), font8Normal, sb, new Rectangle(400, y + 5, 70, font8Normal.Height), centerFar);
+                        graphic.DrawString(prix.ToString("C"), font8Normal, sb, new Rectangle(470, y + 5, 70, font8Normal.Height), centerFar);
                         double benefice = prix - cout;
                         // This is the margin on the sale price, and the markup below is on cost.
                         // For example, cost 60 and price 80 give a margin of 20*100/80 = 25% and a
@@ -63,10 +63,10 @@ namespace RENSATIX
                         if (cout == 0)
                             cout = 0.01;
                         double pourecBase = Math.Round(((prix - cout) * 100) / cout, 2, MidpointRounding.AwayFromZero);
-                        graphic.DrawString(benefice.ToString("C"), font5, sb, new Rectangle(535, y + 5, 70, font5.Height), centerFar);
-                        graphic.DrawString(pourecBenefice.ToString() + "%", font5, sb, new Rectangle(575, y + 5, 120, font5.Height), centerFar);
-                        graphic.DrawString(pourecBase.ToString() + "%", font5, sb, new Rectangle(680, y + 5, 120, font5.Height), centerFar);
-                        y += font5.Height;
+                        graphic.DrawString(benefice.ToString("C"), font8Normal, sb, new Rectangle(535, y + 5, 70, font8Normal.Height), centerFar);
+                        graphic.DrawString(pourecBenefice.ToString() + "%", font8Normal, sb, new Rectangle(575, y + 5, 120, font8Normal.Height), centerFar);
+                        graphic.DrawString(pourecBase.ToString() + "%", font8Normal, sb, new Rectangle(680, y + 5, 120, font8Normal.Height), centerFar);
+                        y += font8Normal.Height;
                     }
 
                     // The category label comes from the last printed sale, lstVentes[compteur -
@@ -74,19 +74,19 @@ namespace RENSATIX
                     if (lstVentes.Count > 0)
                     {
                         if (Langue.IsAnglais())
-                            graphic.DrawString("TOTAL " + lstVentes[compteur - 1].catDescriptionAn.ToUpper(), font8i, sb, new Rectangle(10, y, 300, font5.Height));
+                            graphic.DrawString("TOTAL " + lstVentes[compteur - 1].catDescriptionAn.ToUpper(), font8i, sb, new Rectangle(10, y, 300, font8Normal.Height));
                         else
-                            graphic.DrawString("TOTAL " + lstVentes[compteur - 1].catDescriptionfr.ToUpper(), font8i, sb, new Rectangle(10, y, 300, font5.Height));
+                            graphic.DrawString("TOTAL " + lstVentes[compteur - 1].catDescriptionfr.ToUpper(), font8i, sb, new Rectangle(10, y, 300, font8Normal.Height));
                     }
                     if (isSommaire)
                     {
-                        graphic.DrawString(totalAchatCat.ToString("C"), font8i, sb, new Rectangle(200, y, 80, font5.Height), centerFar);
-                        graphic.DrawString(totalVenteCat.ToString("C"), font8i, sb, new Rectangle(305, y, 85, font5.Height), centerFar);
+                        graphic.DrawString(totalAchatCat.ToString("C"), font8i, sb, new Rectangle(200, y, 80, font8Normal.Height), centerFar);
+                        graphic.DrawString(totalVenteCat.ToString("C"), font8i, sb, new Rectangle(305, y, 85, font8Normal.Height), centerFar);
                     }
                     else
                     {
-                        graphic.DrawString(totalAchatCat.ToString("C"), font8i, sb, new Rectangle(400, y, 70, font5.Height), centerFar);
-                        graphic.DrawString(totalVenteCat.ToString("C"), font8i, sb, new Rectangle(470, y, 70, font5.Height), centerFar);
+                        graphic.DrawString(totalAchatCat.ToString("C"), font8i, sb, new Rectangle(400, y, 70, font8Normal.Height), centerFar);
+                        graphic.DrawString(totalVenteCat.ToString("C"), font8i, sb, new Rectangle(470, y, 70, font8Normal.Height), centerFar);
                     }
                     double benefice3 = totalVenteCat - totalAchatCat;
                     double pourecBenefice3 = Math.Round(((totalVenteCat - totalAchatCat) * 100) / totalVenteCat, 2, MidpointRounding.AwayFromZero);
@@ -95,35 +95,35 @@ namespace RENSATIX
                     double pourecBase3 = Math.Round(((totalVenteCat - totalAchatCat) * 100) / totalAchatCat, 2, MidpointRounding.AwayFromZero);
                     if (isSommaire)
                     {
-                        graphic.DrawString(benefice3.ToString("C"), font8i, sb, new Rectangle(405, y, 95, font5.Height), centerFar);
-                        graphic.DrawString(pourecBenefice3.ToString() + "%", font8i, sb, new Rectangle(515, y, 120, font5.Height), centerFar);
-                        graphic.DrawString(pourecBase3.ToString() + "%", font8i, sb, new Rectangle(655, y, 135, font5.Height), centerFar);
+                        graphic.DrawString(benefice3.ToString("C"), font8i, sb, new Rectangle(405, y, 95, font8Normal.Height), centerFar);
+                        graphic.DrawString(pourecBenefice3.ToString() + "%", font8i, sb, new Rectangle(515, y, 120, font8Normal.Height), centerFar);
+                        graphic.DrawString(pourecBase3.ToString() + "%", font8i, sb, new Rectangle(655, y, 135, font8Normal.Height), centerFar);
                     }
                     else
                     {
-                        graphic.DrawString(benefice3.ToString("C"), font8i, sb, new Rectangle(535, y, 70, font5.Height), centerFar);
-                        graphic.DrawString(pourecBenefice3.ToString() + "%", font8i, sb, new Rectangle(575, y, 120, font5.Height), centerFar);
-                        graphic.DrawString(pourecBase3.ToString() + "%", font8i, sb, new Rectangle(680, y, 120, font5.Height), centerFar);
+                        graphic.DrawString(benefice3.ToString("C"), font8i, sb, new Rectangle(535, y, 70, font8Normal.Height), centerFar);
+                        graphic.DrawString(pourecBenefice3.ToString() + "%", font8i, sb, new Rectangle(575, y, 120, font8Normal.Height), centerFar);
+                        graphic.DrawString(pourecBase3.ToString() + "%", font8i, sb, new Rectangle(680, y, 120, font8Normal.Height), centerFar);
                     }
                     // Two lines are left after the category total before the grand totals.
-                    y += font5.Height * 2;
+                    y += font8Normal.Height * 2;
                     // The three closing lines need roughly 100 units above basDePage. Without that
                     // room the page is ended, and the whole closing block is printed on a fresh
                     // page.
                     if (y < basDePage - 100)
                     {//si la totatalisation n'a pas pris tous l'espace
                         #region calcul 
-                        graphic.DrawLine(pen1, 0, y, ev.PageBounds.Width, y);
-                        graphic.DrawString("GRAND TOTAL", font8i, sb, new Rectangle(10, y + 5, 160, font5.Height));
+                        graphic.DrawLine(penNoir, 0, y, ev.PageBounds.Width, y);
+                        graphic.DrawString("GRAND TOTAL", font8i, sb, new Rectangle(10, y + 5, 160, font8Normal.Height));
                         if (isSommaire)
                         {
-                            graphic.DrawString(totalAchat.ToString("C"), font8i, sb, new Rectangle(200, y + 5, 80, font5.Height), centerFar);
-                            graphic.DrawString(totalVente.ToString("C"), font8i, sb, new Rectangle(305, y + 5, 85, font5.Height), centerFar);
+                            graphic.DrawString(totalAchat.ToString("C"), font8i, sb, new Rectangle(200, y + 5, 80, font8Normal.Height), centerFar);
+                            graphic.DrawString(totalVente.ToString("C"), font8i, sb, new Rectangle(305, y + 5, 85, font8Normal.Height), centerFar);
                         }
                         else
                         {
-                            graphic.DrawString(totalAchat.ToString("C"), font8i, sb, new Rectangle(400, y + 5, 70, font5.Height), centerFar);
-                            graphic.DrawString(totalVente.ToString("C"), font8i, sb, new Rectangle(470, y + 5, 70, font5.Height), centerFar);
+                            graphic.DrawString(totalAchat.ToString("C"), font8i, sb, new Rectangle(400, y + 5, 70, font8Normal.Height), centerFar);
+                            graphic.DrawString(totalVente.ToString("C"), font8i, sb, new Rectangle(470, y + 5, 70, font8Normal.Height), centerFar);
                         }
 
                         // This is the overall line over every sale. The next two lines split the
@@ -136,27 +136,27 @@ namespace RENSATIX
                         double pourecBase = Math.Round(((totalVente - totalAchat) * 100) / totalAchat, 2, MidpointRounding.AwayFromZero);
                         if (isSommaire)
                         {
-                            graphic.DrawString(benefice.ToString("C"), font8i, sb, new Rectangle(405, y + 5, 95, font5.Height), centerFar);
-                            graphic.DrawString(pourecBenefice.ToString() + "%", font8i, sb, new Rectangle(515, y + 5, 120, font5.Height), centerFar);
-                            graphic.DrawString(pourecBase.ToString() + "%", font8i, sb, new Rectangle(655, y + 5, 135, font5.Height), centerFar);
+                            graphic.DrawString(benefice.ToString("C"), font8i, sb, new Rectangle(405, y + 5, 95, font8Normal.Height), centerFar);
+                            graphic.DrawString(pourecBenefice.ToString() + "%", font8i, sb, new Rectangle(515, y + 5, 120, font8Normal.Height), centerFar);
+                            graphic.DrawString(pourecBase.ToString() + "%", font8i, sb, new Rectangle(655, y + 5, 135, font8Normal.Height), centerFar);
                         }
                         else
                         {
-                            graphic.DrawString(benefice.ToString("C"), font8i, sb, new Rectangle(535, y + 5, 70, font5.Height), centerFar);
-                            graphic.DrawString(pourecBenefice.ToString() + "%", font8i, sb, new Rectangle(575, y + 5, 120, font5.Height), centerFar);
-                            graphic.DrawString(pourecBase.ToString() + "%", font8i, sb, new Rectangle(680, y + 5, 120, font5.Height), centerFar);
+                            graphic.DrawString(benefice.ToString("C"), font8i, sb, new Rectangle(535, y + 5, 70, font8Normal.Height), centerFar);
+                            graphic.DrawString(pourecBenefice.ToString() + "%", font8i, sb, new Rectangle(575, y + 5, 120, font8Normal.Height), centerFar);
+                            graphic.DrawString(pourecBase.ToString() + "%", font8i, sb, new Rectangle(680, y + 5, 120, font8Normal.Height), centerFar);
                         }
-                        y += font5.Height;
-                        graphic.DrawString("POSES SEULEMENT", font8i, sb, new Rectangle(10, y + 5, 160, font5.Height));
+                        y += font8Normal.Height;
+                        graphic.DrawString("POSES SEULEMENT", font8i, sb, new Rectangle(10, y + 5, 160, font8Normal.Height));
                         if (isSommaire)
                         {
-                            graphic.DrawString(totalAchatSeulementPose.ToString("C"), font8i, sb, new Rectangle(200, y + 5, 80, font5.Height), centerFar);
-                            graphic.DrawString(totalVenteSeulementPose.ToString("C"), font8i, sb, new Rectangle(305, y + 5, 85, font5.Height), centerFar);
+                            graphic.DrawString(totalAchatSeulementPose.ToString("C"), font8i, sb, new Rectangle(200, y + 5, 80, font8Normal.Height), centerFar);
+                            graphic.DrawString(totalVenteSeulementPose.ToString("C"), font8i, sb, new Rectangle(305, y + 5, 85, font8Normal.Height), centerFar);
                         }
                         else
                         {
-                            graphic.DrawString(totalAchatSeulementPose.ToString("C"), font8i, sb, new Rectangle(400, y + 5, 70, font5.Height), centerFar);
-                            graphic.DrawString(totalVenteSeulementPose.ToString("C"), font8i, sb, new Rectangle(470, y + 5, 70, font5.Height), centerFar);
+                            graphic.DrawString(totalAchatSeulementPose.ToString("C"), font8i, sb, new Rectangle(400, y + 5, 70, font8Normal.Height), centerFar);
+                            graphic.DrawString(totalVenteSeulementPose.ToString("C"), font8i, sb, new Rectangle(470, y + 5, 70, font8Normal.Height), centerFar);
                         }
 
                         benefice = totalVenteSeulementPose - totalAchatSeulementPose;
@@ -166,27 +166,27 @@ namespace RENSATIX
                         pourecBase = Math.Round(((totalVenteSeulementPose - totalAchatSeulementPose ) * 100) / totalAchatSeulementPose, 2, MidpointRounding.AwayFromZero);
                         if (isSommaire)
                         {
-                            graphic.DrawString(benefice.ToString("C"), font8i, sb, new Rectangle(405, y + 5, 95, font5.Height), centerFar);
-                            graphic.DrawString(pourecBenefice.ToString() + "%", font8i, sb, new Rectangle(515, y + 5, 120, font5.Height), centerFar);
-                            graphic.DrawString(pourecBase.ToString() + "%", font8i, sb, new Rectangle(655, y + 5, 135, font5.Height), centerFar);
+                            graphic.DrawString(benefice.ToString("C"), font8i, sb, new Rectangle(405, y + 5, 95, font8Normal.Height), centerFar);
+                            graphic.DrawString(pourecBenefice.ToString() + "%", font8i, sb, new Rectangle(515, y + 5, 120, font8Normal.Height), centerFar);
+                            graphic.DrawString(pourecBase.ToString() + "%", font8i, sb, new Rectangle(655, y + 5, 135, font8Normal.Height), centerFar);
                         }
                         else
                         {
-                            graphic.DrawString(benefice.ToString("C"), font8i, sb, new Rectangle(535, y + 5, 70, font5.Height), centerFar);
-                            graphic.DrawString(pourecBenefice.ToString() + "%", font8i, sb, new Rectangle(575, y + 5, 120, font5.Height), centerFar);
-                            graphic.DrawString(pourecBase.ToString() + "%", font8i, sb, new Rectangle(680, y + 5, 120, font5.Height), centerFar);
+                            graphic.DrawString(benefice.ToString("C"), font8i, sb, new Rectangle(535, y + 5, 70, font8Normal.Height), centerFar);
+                            graphic.DrawString(pourecBenefice.ToString() + "%", font8i, sb, new Rectangle(575, y + 5, 120, font8Normal.Height), centerFar);
+                            graphic.DrawString(pourecBase.ToString() + "%", font8i, sb, new Rectangle(680, y + 5, 120, font8Normal.Height), centerFar);
                         }
-                        y += font5.Height;
-                        graphic.DrawString("SANS LES POSES", font8i, sb, new Rectangle(10, y + 5, 160, font5.Height));
+                        y += font8Normal.Height;
+                        graphic.DrawString("SANS LES POSES", font8i, sb, new Rectangle(10, y + 5, 160, font8Normal.Height));
                         if (isSommaire)
                         {
-                            graphic.DrawString(totalAchatSansPose.ToString("C"), font8i, sb, new Rectangle(200, y + 5, 80, font5.Height), centerFar);
-                            graphic.DrawString(totalVenteSansPose.ToString("C"), font8i, sb, new Rectangle(305, y + 5, 85, font5.Height), centerFar);
+                            graphic.DrawString(totalAchatSansPose.ToString("C"), font8i, sb, new Rectangle(200, y + 5, 80, font8Normal.Height), centerFar);
+                            graphic.DrawString(totalVenteSansPose.ToString("C"), font8i, sb, new Rectangle(305, y + 5, 85, font8Normal.Height), centerFar);
                         }
                         else
                         {
-                            graphic.DrawString(totalAchatSansPose.ToString("C"), font8i, sb, new Rectangle(400, y + 5, 70, font5.Height), centerFar);
-                            graphic.DrawString(totalVenteSansPose.ToString("C"), font8i, sb, new Rectangle(470, y + 5, 70, font5.Height), centerFar);
+                            graphic.DrawString(totalAchatSansPose.ToString("C"), font8i, sb, new Rectangle(400, y + 5, 70, font8Normal.Height), centerFar);
+                            graphic.DrawString(totalVenteSansPose.ToString("C"), font8i, sb, new Rectangle(470, y + 5, 70, font8Normal.Height), centerFar);
                         }
 
                         benefice = totalVenteSansPose - totalAchatSansPose;
@@ -196,15 +196,15 @@ namespace RENSATIX
                         pourecBase = Math.Round(((totalVenteSansPose - totalAchatSansPose) * 100) / totalAchatSansPose, 2, MidpointRounding.AwayFromZero);
                         if (isSommaire)
                         {
-                            graphic.DrawString(benefice.ToString("C"), font8i, sb, new Rectangle(405, y + 5, 95, font5.Height), centerFar);
-                            graphic.DrawString(pourecBenefice.ToString() + "%", font8i, sb, new Rectangle(515, y + 5, 120, font5.Height), centerFar);
-                            graphic.DrawString(pourecBase.ToString() + "%", font8i, sb, new Rectangle(655, y + 5, 135, font5.Height), centerFar);
+                            graphic.DrawString(benefice.ToString("C"), font8i, sb, new Rectangle(405, y + 5, 95, font8Normal.Height), centerFar);
+                            graphic.DrawString(pourecBenefice.ToString() + "%", font8i, sb, new Rectangle(515, y + 5, 120, font8Normal.Height), centerFar);
+                            graphic.DrawString(pourecBase.ToString() + "%", font8i, sb, new Rectangle(655, y + 5, 135, font8Normal.Height), centerFar);
                         }
                         else
                         {
-                            graphic.DrawString(benefice.ToString("C"), font8i, sb, new Rectangle(535, y + 5, 70, font5.Height), centerFar);
-                            graphic.DrawString(pourecBenefice.ToString() + "%", font8i, sb, new Rectangle(575, y + 5, 120, font5.Height), centerFar);
-                            graphic.DrawString(pourecBase.ToString() + "%", font8i, sb, new Rectangle(680, y + 5, 120, font5.Height), centerFar);
+                            graphic.DrawString(benefice.ToString("C"), font8i, sb, new Rectangle(535, y + 5, 70, font8Normal.Height), centerFar);
+                            graphic.DrawString(pourecBenefice.ToString() + "%", font8i, sb, new Rectangle(575, y + 5, 120, font8Normal.Height), centerFar);
+                            graphic.DrawString(pourecBase.ToString() + "%", font8i, sb, new Rectangle(680, y + 5, 120, font8Normal.Height), centerFar);
                         }
                         #endregion 
                         // The report is finished. HasMorePages stays false, so printing stops
@@ -241,19 +241,19 @@ namespace RENSATIX
                         {
                             if (lstVentes.FindAll(vente => vente.IdVendeur == idVendeur && vente.catCode.Equals(codeCategorie)).Count > 1)
                             {
-                                graphic.DrawString("TOTAL " + lstVentes.Find(vente => vente.IdVendeur == idVendeur).Vendeur, font8i, sb, new Rectangle(20, y, 300, font5.Height));
+                                graphic.DrawString("TOTAL " + lstVentes.Find(vente => vente.IdVendeur == idVendeur).Vendeur, font8i, sb, new Rectangle(20, y, 300, font8Normal.Height));
                                 double cout = lstVentes.FindAll(vente => vente.IdVendeur == idVendeur && vente.catCode.Equals(codeCategorie)).Sum(s => s.Cout);
                                 double prix = lstVentes.FindAll(vente => vente.IdVendeur == idVendeur && vente.catCode.Equals(codeCategorie)).Sum(s => s.Prix);
-                                graphic.DrawString(cout.ToString("C"), font8i, sb, new Rectangle(400, y, 70, font5.Height), centerFar);
-                                graphic.DrawString(prix.ToString("C"), font8i, sb, new Rectangle(470, y, 70, font5.Height), centerFar);
+                                graphic.DrawString(cout.ToString("C"), font8i, sb, new Rectangle(400, y, 70, font8Normal.Height), centerFar);
+                                graphic.DrawString(prix.ToString("C"), font8i, sb, new Rectangle(470, y, 70, font8Normal.Height), centerFar);
                                 double benefice = prix - cout;
                                 double pourecBenefice = Math.Round(((prix - cout) * 100) / prix, 2, MidpointRounding.AwayFromZero);
                                 if (cout == 0)
                                     cout = 0.01;
                                 double pourecBase = Math.Round(((prix - cout) * 100) / cout, 2, MidpointRounding.AwayFromZero);
-                                graphic.DrawString(benefice.ToString("C"), font8i, sb, new Rectangle(535, y, 70, font5.Height), centerFar);
-                                graphic.DrawString(pourecBenefice.ToString() + "%", font8i, sb, new Rectangle(575, y, 120, font5.Height), centerFar);
-                                graphic.DrawString(pourecBase.ToString() + "%", font8i, sb, new Rectangle(680, y, 120, font5.Height), centerFar);
+                                graphic.DrawString(benefice.ToString("C"), font8i, sb, new Rectangle(535, y, 70, font8Normal.Height), centerFar);
+                                graphic.DrawString(pourecBenefice.ToString() + "%", font8i, sb, new Rectangle(575, y, 120, font8Normal.Height), centerFar);
+                                graphic.DrawString(pourecBase.ToString() + "%", font8i, sb, new Rectangle(680, y, 120, font8Normal.Height), centerFar);
                                 y += font8i.Height;
                             }
                         }
@@ -275,18 +275,18 @@ namespace RENSATIX
                         if (y < basDePage)
                         {
                             if (Langue.IsAnglais())
-                                graphic.DrawString("TOTAL " + lstVentes[compteur - 1].catDescriptionAn.ToUpper(), font8i, sb, new Rectangle(10, y, 300, font5.Height));
+                                graphic.DrawString("TOTAL " + lstVentes[compteur - 1].catDescriptionAn.ToUpper(), font8i, sb, new Rectangle(10, y, 300, font8Normal.Height));
                             else
-                                graphic.DrawString("TOTAL " + lstVentes[compteur - 1].catDescriptionfr.ToUpper(), font8i, sb, new Rectangle(10, y, 300, font5.Height));
+                                graphic.DrawString("TOTAL " + lstVentes[compteur - 1].catDescriptionfr.ToUpper(), font8i, sb, new Rectangle(10, y, 300, font8Normal.Height));
                             if (isSommaire)
                             {
-                                graphic.DrawString(totalAchatCat.ToString("C"), font8i, sb, new Rectangle(200, y, 80, font5.Height), centerFar);
-                                graphic.DrawString(totalVenteCat.ToString("C"), font8i, sb, new Rectangle(305, y, 85, font5.Height), centerFar);
+                                graphic.DrawString(totalAchatCat.ToString("C"), font8i, sb, new Rectangle(200, y, 80, font8Normal.Height), centerFar);
+                                graphic.DrawString(totalVenteCat.ToString("C"), font8i, sb, new Rectangle(305, y, 85, font8Normal.Height), centerFar);
                             }
                             else
                             {
-                                graphic.DrawString(totalAchatCat.ToString("C"), font8i, sb, new Rectangle(400, y, 70, font5.Height), centerFar);
-                                graphic.DrawString(totalVenteCat.ToString("C"), font8i, sb, new Rectangle(470, y, 70, font5.Height), centerFar);
+                                graphic.DrawString(totalAchatCat.ToString("C"), font8i, sb, new Rectangle(400, y, 70, font8Normal.Height), centerFar);
+                                graphic.DrawString(totalVenteCat.ToString("C"), font8i, sb, new Rectangle(470, y, 70, font8Normal.Height), centerFar);
                             }
                             double benefice = totalVenteCat - totalAchatCat;
                             double pourecBenefice = Math.Round(((totalVenteCat - totalAchatCat) * 100) / totalVenteCat, 2, MidpointRounding.AwayFromZero);
@@ -295,17 +295,17 @@ namespace RENSATIX
                             double pourecBase = Math.Round(((totalVenteCat - totalAchatCat) * 100) / totalAchatCat, 2, MidpointRounding.AwayFromZero);
                             if (isSommaire)
                             {
-                                graphic.DrawString(benefice.ToString("C"), font8i, sb, new Rectangle(405, y, 95, font5.Height), centerFar);
-                                graphic.DrawString(pourecBenefice.ToString() + "%", font8i, sb, new Rectangle(515, y, 120, font5.Height), centerFar);
-                                graphic.DrawString(pourecBase.ToString() + "%", font8i, sb, new Rectangle(655, y, 135, font5.Height), centerFar);
+                                graphic.DrawString(benefice.ToString("C"), font8i, sb, new Rectangle(405, y, 95, font8Normal.Height), centerFar);
+                                graphic.DrawString(pourecBenefice.ToString() + "%", font8i, sb, new Rectangle(515, y, 120, font8Normal.Height), centerFar);
+                                graphic.DrawString(pourecBase.ToString() + "%", font8i, sb, new Rectangle(655, y, 135, font8Normal.Height), centerFar);
                             }
                             else
                             {
-                                graphic.DrawString(benefice.ToString("C"), font8i, sb, new Rectangle(535, y, 70, font5.Height), centerFar);
-                                graphic.DrawString(pourecBenefice.ToString() + "%", font8i, sb, new Rectangle(575, y, 120, font5.Height), centerFar);
-                                graphic.DrawString(pourecBase.ToString() + "%", font8i, sb, new Rectangle(680, y, 120, font5.Height), centerFar);
+                                graphic.DrawString(benefice.ToString("C"), font8i, sb, new Rectangle(535, y, 70, font8Normal.Height), centerFar);
+                                graphic.DrawString(pourecBenefice.ToString() + "%", font8i, sb, new Rectangle(575, y, 120, font8Normal.Height), centerFar);
+                                graphic.DrawString(pourecBase.ToString() + "%", font8i, sb, new Rectangle(680, y, 120, font8Normal.Height), centerFar);
                             }
-                            y += font8.Height * 2;
+                            y += font9Gras.Height * 2;
                         }
                         else
                         {
@@ -319,20 +319,20 @@ namespace RENSATIX
                     totalAchatCat = 0;
                     totalVenteCat = 0;
                     if (Langue.IsAnglais())
-                        graphic.DrawString(v.catCode + " " + v.catDescriptionAn.ToUpper(), font8, sb, new Rectangle(10, y, 300, font8.Height));
+                        graphic.DrawString(v.catCode + " " + v.catDescriptionAn.ToUpper(), font9Gras, sb, new Rectangle(10, y, 300, font9Gras.Height));
                     else
-                        graphic.DrawString(v.catCode + " " + v.catDescriptionfr.ToUpper(), font8, sb, new Rectangle(10, y, 300, font8.Height));
+                        graphic.DrawString(v.catCode + " " + v.catDescriptionfr.ToUpper(), font9Gras, sb, new Rectangle(10, y, 300, font9Gras.Height));
                     if (isSommaire)
-                        y += font8.Height;
+                        y += font9Gras.Height;
                     // The salesperson heading below prints only when idVendeur changes. If the
                     // same salesperson carries on into a new category, the name is printed here so
                     // the new category does not start without it.
                     if (idVendeur == v.IdVendeur)
                     {
-                        y += font5.Height;
+                        y += font8Normal.Height;
                         graphic.DrawString(v.NoVendeur.PadRight(10, ' '), font8i, sb, new Rectangle(20, y, 300, font8i.Height));
                         graphic.DrawString(v.Vendeur, font8i, sb, new Rectangle(70, y, 300, font8i.Height));
-                        y += font5.Height;
+                        y += font8Normal.Height;
                     }
                 }
                 #endregion
@@ -349,10 +349,10 @@ namespace RENSATIX
                         {   //si la totatalisation n'a pas pris tous l'espace
                             changement = false;
                             idVendeur = v.IdVendeur;
-                            y += font5.Height;
+                            y += font8Normal.Height;
                             graphic.DrawString(v.NoVendeur.PadRight(10, ' '), font8i, sb, new Rectangle(20, y, 300, font8i.Height));
                             graphic.DrawString(v.Vendeur, font8i, sb, new Rectangle(70, y, 300, font8i.Height));
-                            y += font5.Height;
+                            y += font8Normal.Height;
                         }
                         else
                         {
@@ -369,9 +369,9 @@ namespace RENSATIX
                     // In the summary layout, every other row, meaning odd values of compteur, is
                     // shaded gray for readability.
                     if (compteur % 2 > 0)
-                        graphic.FillRectangle(sbGray, new Rectangle(20, y, ev.PageBounds.Width - 60, font5.Height));
-                    graphic.DrawString(v.NoVendeur.PadRight(10, ' '), font5, sb, new Rectangle(20, y, 300, font5.Height));
-                    graphic.DrawString(v.Vendeur, font5, sb, new Rectangle(70, y, 300, font5.Height));
+                        graphic.FillRectangle(sbGray, new Rectangle(20, y, ev.PageBounds.Width - 60, font8Normal.Height));
+                    graphic.DrawString(v.NoVendeur.PadRight(10, ' '), font8Normal, sb, new Rectangle(20, y, 300, font8Normal.Height));
+                    graphic.DrawString(v.Vendeur, font8Normal, sb, new Rectangle(70, y, 300, font8Normal.Height));
                 } 
                 #endregion
 
@@ -383,9 +383,9 @@ namespace RENSATIX
                     if (reference != v.Reference)
                     {
                         reference = v.Reference;
-                        graphic.FillRectangle(sbGray, new Rectangle(20, y, ev.PageBounds.Width - 60, font5.Height));
+                        graphic.FillRectangle(sbGray, new Rectangle(20, y, ev.PageBounds.Width - 60, font8Normal.Height));
                         graphic.DrawString("RÉF/REF : " + v.Reference.ToString() + " | " + v.DateTransaction.ToLongDateString().ToUpper() + " | CLIENT : " + v.Client, font8i, sb, new Rectangle(20, y, 400, font8i.Height));
-                        y += font8.Height;
+                        y += font9Gras.Height;
                     }
                 } 
                 #endregion
@@ -397,9 +397,9 @@ namespace RENSATIX
                     // The compteur == 0 test keeps the lookup of the previous sale from reading
                     // index -1.
                     if (compteur == 0 || !lstVentes[compteur - 1].NoFacture.Equals(v.NoFacture))
-                        graphic.DrawString(v.NoFacture + " | " + v.DateFacture.ToShortDateString().ToUpper() + " | ", font5, sb, new Rectangle(30, y, 400, font5.Height));
-                    graphic.DrawString(v.Sequence.ToString() + " " + v.CodeProduit, font5, sb, new Rectangle(155, y, 220, font5.Height));
-                    graphic.DrawString(v.catCode, font5, sb, new Rectangle(380, y, 40, font5.Height), stringFormat);
+                        graphic.DrawString(v.NoFacture + " | " + v.DateFacture.ToShortDateString().ToUpper() + " | ", font8Normal, sb, new Rectangle(30, y, 400, font8Normal.Height));
+                    graphic.DrawString(v.Sequence.ToString() + " " + v.CodeProduit, font8Normal, sb, new Rectangle(155, y, 220, font8Normal.Height));
+                    graphic.DrawString(v.catCode, font8Normal, sb, new Rectangle(380, y, 40, font8Normal.Height), centerCenter);
                 }
                 // Each sale goes into exactly one of the installation totals, and into both the
                 // category total and the grand total. These sums are made only here, after any
@@ -421,13 +421,13 @@ namespace RENSATIX
                 totalVente += v.Prix;
                 if (isSommaire)
                 {
-                    graphic.DrawString(v.Cout.ToString("C"), font5, sb, new Rectangle(200, y, 80, font5.Height), centerFar);
-                    graphic.DrawString(v.Prix.ToString("C"), font5, sb, new Rectangle(305, y, 85, font5.Height), centerFar);
+                    graphic.DrawString(v.Cout.ToString("C"), font8Normal, sb, new Rectangle(200, y, 80, font8Normal.Height), centerFar);
+                    graphic.DrawString(v.Prix.ToString("C"), font8Normal, sb, new Rectangle(305, y, 85, font8Normal.Height), centerFar);
                 }
                 else
                 {
-                    graphic.DrawString(v.Cout.ToString("C"), font5, sb, new Rectangle(400, y, 70, font5.Height), centerFar);
-                    graphic.DrawString(v.Prix.ToString("C"), font5, sb, new Rectangle(470, y, 70, font5.Height), centerFar);
+                    graphic.DrawString(v.Cout.ToString("C"), font8Normal, sb, new Rectangle(400, y, 70, font8Normal.Height), centerFar);
+                    graphic.DrawString(v.Prix.ToString("C"), font8Normal, sb, new Rectangle(470, y, 70, font8Normal.Height), centerFar);
                 }
                 // Per-sale figures follow the same formulas as the totals: profit, margin on
                 // price, then markup on cost.
@@ -440,17 +440,17 @@ namespace RENSATIX
                 double pourecBase2 = Math.Round(((v.Prix - v.Cout) * 100) / v.Cout, 2, MidpointRounding.AwayFromZero);
                 if (isSommaire)
                 {
-                    graphic.DrawString(benefice2.ToString("C"), font5, sb, new Rectangle(405, y, 95, font5.Height), centerFar);
-                    graphic.DrawString(pourecBenefice2.ToString() + "%", font5, sb, new Rectangle(515, y, 120, font5.Height), centerFar);
-                    graphic.DrawString(pourecBase2.ToString() + "%", font5, sb, new Rectangle(655, y, 135, font5.Height), centerFar);
+                    graphic.DrawString(benefice2.ToString("C"), font8Normal, sb, new Rectangle(405, y, 95, font8Normal.Height), centerFar);
+                    graphic.DrawString(pourecBenefice2.ToString() + "%", font8Normal, sb, new Rectangle(515, y, 120, font8Normal.Height), centerFar);
+                    graphic.DrawString(pourecBase2.ToString() + "%", font8Normal, sb, new Rectangle(655, y, 135, font8Normal.Height), centerFar);
                 }
                 else
                 {
-                    graphic.DrawString(benefice2.ToString("C"), font5, sb, new Rectangle(535, y, 70, font5.Height), centerFar);
-                    graphic.DrawString(pourecBenefice2.ToString() + "%", font5, sb, new Rectangle(575, y, 120, font5.Height), centerFar);
-                    graphic.DrawString(pourecBase2.ToString() + "%", font5, sb, new Rectangle(680, y, 120, font5.Height), centerFar);
+                    graphic.DrawString(benefice2.ToString("C"), font8Normal, sb, new Rectangle(535, y, 70, font8Normal.Height), centerFar);
+                    graphic.DrawString(pourecBenefice2.ToString() + "%", font8Normal, sb, new Rectangle(575, y, 120, font8Normal.Height), centerFar);
+                    graphic.DrawString(pourecBase2.ToString() + "%", font8Normal, sb, new Rectangle(680, y, 120, font8Normal.Height), centerFar);
                 }
-                y += font5.Height;
+                y += font8Normal.Height;
                 // compteur advances only once the sale is fully drawn and counted. Every earlier
                 // continue leaves it in place, so that sale is redone on the next page.
                 compteur++;
