@@ -34,9 +34,9 @@ namespace RENSATIX.Comptabilite
                         // and both write N+1.
                         string sql1 = ("select numero from fournisseur_s_paiement order by numero desc limit 1 for update;");
                         {
-                            using (MySqlCommand cmd = new MySqlCommand(sql1, commande.Connection, transaction))
+                            using (MySqlCommand commandeNumero = new MySqlCommand(sql1, commande.Connection, transaction))
                             {
-                                var result = cmd.ExecuteScalar();
+                                var result = commandeNumero.ExecuteScalar();
                                 if (result != null)
                                     Numero = Convert.ToInt32(result);
                             }
@@ -75,44 +75,44 @@ namespace RENSATIX.Comptabilite
                         "@idDev," +
                         "0);");
 
-                        using (MySqlCommand cmd2 = new MySqlCommand(sql, commande.Connection, transaction))
+                        using (MySqlCommand commandeInsertion = new MySqlCommand(sql, commande.Connection, transaction))
                         {
-                            cmd2.Parameters.Add("@num", MySqlDbType.Int32).Value = Numero;
-                            cmd2.Parameters.Add("@idFourn", MySqlDbType.Int32).Value = IdFournisseur;
-                            cmd2.Parameters.Add("@idPay", MySqlDbType.Int32).Value = IdPayable;
-                            cmd2.Parameters.Add("@idPer", MySqlDbType.Int32).Value = IdPeriode;
-                            cmd2.Parameters.Add("@idMode", MySqlDbType.Int32).Value = IdModePaiement;
+                            commandeInsertion.Parameters.Add("@num", MySqlDbType.Int32).Value = Numero;
+                            commandeInsertion.Parameters.Add("@idFourn", MySqlDbType.Int32).Value = IdFournisseur;
+                            commandeInsertion.Parameters.Add("@idPay", MySqlDbType.Int32).Value = IdPayable;
+                            commandeInsertion.Parameters.Add("@idPer", MySqlDbType.Int32).Value = IdPeriode;
+                            commandeInsertion.Parameters.Add("@idMode", MySqlDbType.Int32).Value = IdModePaiement;
                             // Only the date part is kept; the time of day is dropped.
-                            cmd2.Parameters.Add("@date", MySqlDbType.DateTime).Value = Date.Date;
-                            cmd2.Parameters.Add("@mtn", MySqlDbType.Decimal).Value = Montant;
-                            cmd2.Parameters.Add("@esc", MySqlDbType.Decimal).Value = Escompte;
-                            cmd2.Parameters.Add("@descrip", MySqlDbType.VarChar).Value = Description;
+                            commandeInsertion.Parameters.Add("@date", MySqlDbType.DateTime).Value = Date.Date;
+                            commandeInsertion.Parameters.Add("@mtn", MySqlDbType.Decimal).Value = Montant;
+                            commandeInsertion.Parameters.Add("@esc", MySqlDbType.Decimal).Value = Escompte;
+                            commandeInsertion.Parameters.Add("@descrip", MySqlDbType.VarChar).Value = Description;
                             // The flags are stored as 0/1 small integers.
-                            cmd2.Parameters.Add("@pmtAutorize", MySqlDbType.Int16).Value = Convert.ToInt16(PaiementAutorise);
-                            cmd2.Parameters.Add("@impEnv", MySqlDbType.Int16).Value = Convert.ToInt16(ImprimerEnvoyer);
-                            cmd2.Parameters.Add("@impactGL", MySqlDbType.Int16).Value = Convert.ToInt16(ImpactGL);
-                            cmd2.Parameters.Add("@inscritGL", MySqlDbType.Int16).Value = Convert.ToInt16(InscritGL);
-                            cmd2.Parameters.Add("@exchRate", MySqlDbType.Decimal).Value = ExchangeRate;
-                            cmd2.Parameters.Add("@idUser", MySqlDbType.Int32).Value = IdUsager;
+                            commandeInsertion.Parameters.Add("@pmtAutorize", MySqlDbType.Int16).Value = Convert.ToInt16(PaiementAutorise);
+                            commandeInsertion.Parameters.Add("@impEnv", MySqlDbType.Int16).Value = Convert.ToInt16(ImprimerEnvoyer);
+                            commandeInsertion.Parameters.Add("@impactGL", MySqlDbType.Int16).Value = Convert.ToInt16(ImpactGL);
+                            commandeInsertion.Parameters.Add("@inscritGL", MySqlDbType.Int16).Value = Convert.ToInt16(InscritGL);
+                            commandeInsertion.Parameters.Add("@exchRate", MySqlDbType.Decimal).Value = ExchangeRate;
+                            commandeInsertion.Parameters.Add("@idUser", MySqlDbType.Int32).Value = IdUsager;
                             // The enum is stored as its integer value, so reordering the Type
                             // members would change the meaning of existing rows.
-                            cmd2.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)TypePaiement;
-                            cmd2.Parameters.Add("@cheque", MySqlDbType.Int32).Value = NumeroCheque;
-                            cmd2.Parameters.Add("@chequeFourn", MySqlDbType.VarChar).Value = NumeroChequeFournisseur;
-                            cmd2.Parameters.Add("@idSucc", MySqlDbType.Int32).Value = IdSuccursale;
-                            cmd2.Parameters.Add("@idDev", MySqlDbType.Int32).Value = IdDevise;
+                            commandeInsertion.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)TypePaiement;
+                            commandeInsertion.Parameters.Add("@cheque", MySqlDbType.Int32).Value = NumeroCheque;
+                            commandeInsertion.Parameters.Add("@chequeFourn", MySqlDbType.VarChar).Value = NumeroChequeFournisseur;
+                            commandeInsertion.Parameters.Add("@idSucc", MySqlDbType.Int32).Value = IdSuccursale;
+                            commandeInsertion.Parameters.Add("@idDev", MySqlDbType.Int32).Value = IdDevise;
 
-                            cmd2.ExecuteNonQuery();
+                            commandeInsertion.ExecuteNonQuery();
 
                             // The generated key is read before commit so the caller can attach
                             // detail rows to this payment.
-                            this.IdPaiement = Convert.ToInt32(cmd2.LastInsertedId);
+                            this.IdPaiement = Convert.ToInt32(commandeInsertion.LastInsertedId);
                         }
                         // If any statement above throws, the transaction is disposed without
                         // commit and rolls back, so neither the number nor the row is kept.
                         transaction.Commit();
                     }                    
-                    // The parameters added to cmd and cmd2 belong to those commands, so clearing
+                    // The parameters added to commandeNumero and commandeInsertion belong to those commands, so clearing
                     // here affects only the shared command's own list.
                     commande.Connection.Close();
                     commande.Parameters.Clear();
@@ -139,9 +139,9 @@ namespace RENSATIX.Comptabilite
                     // open, and the lock is held only until this method's own transaction commits.
                     string sql1 = ("select numero from fournisseur_s_paiement order by numero desc limit 1 for update;");
                     {
-                        using (MySqlCommand cmd = new MySqlCommand(sql1, commande.Connection, transaction))
+                        using (MySqlCommand commandeNumero = new MySqlCommand(sql1, commande.Connection, transaction))
                         {
-                            var result = cmd.ExecuteScalar();
+                            var result = commandeNumero.ExecuteScalar();
                             if (result != null)
                                 Numero = Convert.ToInt32(result);
                         }
@@ -176,31 +176,31 @@ namespace RENSATIX.Comptabilite
                     "@idDev,"
                     + "0);");
 
-                    using (MySqlCommand cmd2 = new MySqlCommand(sql, commande.Connection, transaction))
+                    using (MySqlCommand commandeInsertion = new MySqlCommand(sql, commande.Connection, transaction))
                     {
-                        cmd2.Parameters.Add("@num", MySqlDbType.Int32).Value = Numero;
-                        cmd2.Parameters.Add("@idFourn", MySqlDbType.Int32).Value = IdFournisseur;
-                        cmd2.Parameters.Add("@idPay", MySqlDbType.Int32).Value = IdPayable;
-                        cmd2.Parameters.Add("@idPer", MySqlDbType.Int32).Value = IdPeriode;
-                        cmd2.Parameters.Add("@idMode", MySqlDbType.Int32).Value = IdModePaiement;
-                        cmd2.Parameters.Add("@date", MySqlDbType.DateTime).Value = Date.Date;
-                        cmd2.Parameters.Add("@mtn", MySqlDbType.Decimal).Value = Montant;
-                        cmd2.Parameters.Add("@esc", MySqlDbType.Decimal).Value = Escompte;
-                        cmd2.Parameters.Add("@descrip", MySqlDbType.VarChar).Value = Description;
-                        cmd2.Parameters.Add("@pmtAutorize", MySqlDbType.Int16).Value = Convert.ToInt16(PaiementAutorise);
-                        cmd2.Parameters.Add("@impEnv", MySqlDbType.Int16).Value = Convert.ToInt16(ImprimerEnvoyer);
-                        cmd2.Parameters.Add("@impactGL", MySqlDbType.Int16).Value = Convert.ToInt16(ImpactGL);
-                        cmd2.Parameters.Add("@inscritGL", MySqlDbType.Int16).Value = Convert.ToInt16(InscritGL);
-                        cmd2.Parameters.Add("@exchRate", MySqlDbType.Decimal).Value = ExchangeRate;
-                        cmd2.Parameters.Add("@idUser", MySqlDbType.Int32).Value = IdUsager;
-                        cmd2.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)TypePaiement;
-                        cmd2.Parameters.Add("@cheque", MySqlDbType.Int32).Value = NumeroCheque;
-                        cmd2.Parameters.Add("@chequeFourn", MySqlDbType.VarChar).Value = NumeroChequeFournisseur;
-                        cmd2.Parameters.Add("@idSucc", MySqlDbType.Int32).Value = IdSuccursale;
-                        cmd2.Parameters.Add("@idDev", MySqlDbType.Int32).Value = IdDevise;
-                        cmd2.ExecuteNonQuery();
+                        commandeInsertion.Parameters.Add("@num", MySqlDbType.Int32).Value = Numero;
+                        commandeInsertion.Parameters.Add("@idFourn", MySqlDbType.Int32).Value = IdFournisseur;
+                        commandeInsertion.Parameters.Add("@idPay", MySqlDbType.Int32).Value = IdPayable;
+                        commandeInsertion.Parameters.Add("@idPer", MySqlDbType.Int32).Value = IdPeriode;
+                        commandeInsertion.Parameters.Add("@idMode", MySqlDbType.Int32).Value = IdModePaiement;
+                        commandeInsertion.Parameters.Add("@date", MySqlDbType.DateTime).Value = Date.Date;
+                        commandeInsertion.Parameters.Add("@mtn", MySqlDbType.Decimal).Value = Montant;
+                        commandeInsertion.Parameters.Add("@esc", MySqlDbType.Decimal).Value = Escompte;
+                        commandeInsertion.Parameters.Add("@descrip", MySqlDbType.VarChar).Value = Description;
+                        commandeInsertion.Parameters.Add("@pmtAutorize", MySqlDbType.Int16).Value = Convert.ToInt16(PaiementAutorise);
+                        commandeInsertion.Parameters.Add("@impEnv", MySqlDbType.Int16).Value = Convert.ToInt16(ImprimerEnvoyer);
+                        commandeInsertion.Parameters.Add("@impactGL", MySqlDbType.Int16).Value = Convert.ToInt16(ImpactGL);
+                        commandeInsertion.Parameters.Add("@inscritGL", MySqlDbType.Int16).Value = Convert.ToInt16(InscritGL);
+                        commandeInsertion.Parameters.Add("@exchRate", MySqlDbType.Decimal).Value = ExchangeRate;
+                        commandeInsertion.Parameters.Add("@idUser", MySqlDbType.Int32).Value = IdUsager;
+                        commandeInsertion.Parameters.Add("@type", MySqlDbType.Int16).Value = (int)TypePaiement;
+                        commandeInsertion.Parameters.Add("@cheque", MySqlDbType.Int32).Value = NumeroCheque;
+                        commandeInsertion.Parameters.Add("@chequeFourn", MySqlDbType.VarChar).Value = NumeroChequeFournisseur;
+                        commandeInsertion.Parameters.Add("@idSucc", MySqlDbType.Int32).Value = IdSuccursale;
+                        commandeInsertion.Parameters.Add("@idDev", MySqlDbType.Int32).Value = IdDevise;
+                        commandeInsertion.ExecuteNonQuery();
 
-                        this.IdPaiement = Convert.ToInt32(cmd2.LastInsertedId);
+                        this.IdPaiement = Convert.ToInt32(commandeInsertion.LastInsertedId);
                     }
                     // The transaction is committed here, so this insert cannot be rolled back
                     // together with the caller's later work on the same connection.
