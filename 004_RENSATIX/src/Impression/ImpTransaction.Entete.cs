@@ -26,26 +26,26 @@ namespace RENSATIX.Impression
         private void Entete(PrintPageEventArgs ev, RENSATIX.Comptabilite.Client client)
         {
             Graphics graphics = ev.Graphics;
-            Font arg_10_0 = new Font("Segoe UI", 11f);
-            Font arg_1B_0 = new Font("Segoe UI", 10f);
-            Font arg_26_0 = new Font("Segoe UI", 18f, FontStyle.Bold);
-            Font arg_31_0 = new Font("Segoe UI", 6f, FontStyle.Italic);
-            Font arg_3C_0 = new Font("Segoe UI", 7f);
-            Font arg_47_0 = new Font("Segoe UI", 8f);
-            Font arg_52_0 = new Font("Segoe UI", 8f, FontStyle.Bold);
+            Font policeNormale11 = new Font("Segoe UI", 11f);
+            Font policeNormale10 = new Font("Segoe UI", 10f);
+            Font policeGras18 = new Font("Segoe UI", 18f, FontStyle.Bold);
+            Font policeItalique6 = new Font("Segoe UI", 6f, FontStyle.Italic);
+            Font policeNormale7 = new Font("Segoe UI", 7f);
+            Font policeNormale8 = new Font("Segoe UI", 8f);
+            Font policeGras8 = new Font("Segoe UI", 8f, FontStyle.Bold);
             Font fnt = new Font("Segoe UI", 8f, FontStyle.Bold | FontStyle.Underline);
-            SolidBrush solidBrush = new SolidBrush(Color.Black);
+            SolidBrush pinceauNoir = new SolidBrush(Color.Black);
             Pen penBlack = new Pen(Color.Black);
-            StringFormat stringFormat = new StringFormat();
-            stringFormat.Alignment = StringAlignment.Far;
-            StringFormat stringFormat2 = new StringFormat();
-            stringFormat2.Alignment = StringAlignment.Center;
+            StringFormat alignDroite = new StringFormat();
+            alignDroite.Alignment = StringAlignment.Far;
+            StringFormat alignCentre = new StringFormat();
+            alignCentre.Alignment = StringAlignment.Center;
             System.Drawing.Text.PrivateFontCollection privateFontCollection;
             // The barcode font is loaded from the params folder under the application base
             // directory, not from the installed system fonts. The file must ship with the program
             // in that folder.
             FontFamily familyFont = LoadFontFamily(AppDomain.CurrentDomain.BaseDirectory + "params\\FREE3OF9.TTF".ToString(), out privateFontCollection);
-            Font font = new Font(familyFont, 36f);
+            Font policeCodeBarres = new Font(familyFont, 36f);
             // The order of these checks decides which source wins when more than one is set. A
             // transaction always takes precedence over an inscription, and an inscription over a
             // multi-transaction.
@@ -56,13 +56,13 @@ namespace RENSATIX.Impression
                 // invoice" notice.
                 if (afficherDossierClient)
                 {
-                    graphics.DrawString("DOSSIER DU CLIENT", arg_1B_0, solidBrush, new Rectangle(615, 40, 200, Convert.ToInt32(arg_1B_0.Height)), stringFormat2);
-                    graphics.DrawString("CUSTOMER FILE", arg_1B_0, solidBrush, new Rectangle(615, 40 + Convert.ToInt32(arg_1B_0.Height), 200, Convert.ToInt32(arg_1B_0.Height)), stringFormat2);
+                    graphics.DrawString("DOSSIER DU CLIENT", policeNormale10, pinceauNoir, new Rectangle(615, 40, 200, Convert.ToInt32(policeNormale10.Height)), alignCentre);
+                    graphics.DrawString("CUSTOMER FILE", policeNormale10, pinceauNoir, new Rectangle(615, 40 + Convert.ToInt32(policeNormale10.Height), 200, Convert.ToInt32(policeNormale10.Height)), alignCentre);
 
                     // This starts three rows of the 10 pt font below the title, leaving one empty
                     // row under the two title lines before the italic notice.
-                    graphics.DrawString("Ceci n'est pas une facture", arg_31_0, solidBrush, new Rectangle(615, 40 + Convert.ToInt32(arg_1B_0.Height) * 3, 200, Convert.ToInt32(arg_31_0.Height)), stringFormat2);
-                    graphics.DrawString("This is not an invoice", arg_31_0, solidBrush, new Rectangle(615, 40 + Convert.ToInt32(arg_1B_0.Height) * 3 + arg_31_0.Height, 200, Convert.ToInt32(arg_31_0.Height)), stringFormat2);
+                    graphics.DrawString("Ceci n'est pas une facture", policeItalique6, pinceauNoir, new Rectangle(615, 40 + Convert.ToInt32(policeNormale10.Height) * 3, 200, Convert.ToInt32(policeItalique6.Height)), alignCentre);
+                    graphics.DrawString("This is not an invoice", policeItalique6, pinceauNoir, new Rectangle(615, 40 + Convert.ToInt32(policeNormale10.Height) * 3 + policeItalique6.Height, 200, Convert.ToInt32(policeItalique6.Height)), alignCentre);
 
                 }
                 else
@@ -76,21 +76,21 @@ namespace RENSATIX.Impression
                         
 
                         case TypeDeTransaction.soumission:
-                            graphics.DrawString("SOUMISSION", arg_1B_0, solidBrush, new Rectangle(615, 40, 200, Convert.ToInt32(arg_1B_0.Height)), stringFormat2);
-                            graphics.DrawString("QUOTATION", arg_1B_0, solidBrush, new Rectangle(615, 40 + Convert.ToInt32(arg_1B_0.Height), 200, Convert.ToInt32(arg_1B_0.Height)), stringFormat2);
+                            graphics.DrawString("SOUMISSION", policeNormale10, pinceauNoir, new Rectangle(615, 40, 200, Convert.ToInt32(policeNormale10.Height)), alignCentre);
+                            graphics.DrawString("QUOTATION", policeNormale10, pinceauNoir, new Rectangle(615, 40 + Convert.ToInt32(policeNormale10.Height), 200, Convert.ToInt32(policeNormale10.Height)), alignCentre);
                             // The reference is wrapped in asterisks because the barcode font
                             // expects them as start and stop marks. The readable number is drawn
                             // separately underneath in the large bold font.
-                            graphics.DrawString("*" + transactionEnCours.Reference.ToString() + "*", font, solidBrush, new Rectangle(565, 0, 235, font.Height), stringFormat2);
+                            graphics.DrawString("*" + transactionEnCours.Reference.ToString() + "*", policeCodeBarres, pinceauNoir, new Rectangle(565, 0, 235, policeCodeBarres.Height), alignCentre);
                             // The number row is placed from the 11 pt font height (two rows below
                             // 35), not the 10 pt height used by the title lines. Changing either
                             // font moves the title and the number relative to each other.
-                            graphics.DrawString(transactionEnCours.Reference.ToString(), arg_26_0, solidBrush, new Rectangle(615, 35 + Convert.ToInt32(arg_10_0.Height) * 2, 200, Convert.ToInt32(arg_26_0.Height)), stringFormat2);
+                            graphics.DrawString(transactionEnCours.Reference.ToString(), policeGras18, pinceauNoir, new Rectangle(615, 35 + Convert.ToInt32(policeNormale11.Height) * 2, 200, Convert.ToInt32(policeGras18.Height)), alignCentre);
 
                             if (Langue.IsAnglais())
-                                graphics.DrawString("Quotation date " + transactionEnCours.DateTransaction.ToLongDateString(), arg_47_0, solidBrush, new Rectangle(620, 110, 200, Convert.ToInt32(arg_47_0.Height)));
+                                graphics.DrawString("Quotation date " + transactionEnCours.DateTransaction.ToLongDateString(), policeNormale8, pinceauNoir, new Rectangle(620, 110, 200, Convert.ToInt32(policeNormale8.Height)));
                             else
-                                graphics.DrawString("Date de soum. " + transactionEnCours.DateTransaction.ToLongDateString(), arg_47_0, solidBrush, new Rectangle(620, 110, 200, Convert.ToInt32(arg_47_0.Height)));
+                                graphics.DrawString("Date de soum. " + transactionEnCours.DateTransaction.ToLongDateString(), policeNormale8, pinceauNoir, new Rectangle(620, 110, 200, Convert.ToInt32(policeNormale8.Height)));
 
                             break;
 
@@ -132,11 +132,11 @@ namespace RENSATIX.Impression
                             if (string.IsNullOrWhiteSpace(strRef))
                                 strRef = transactionEnCours.Reference.ToString();
 
-                            graphics.DrawString(titre, arg_1B_0, solidBrush, new Rectangle(615, 40, 200, Convert.ToInt32(arg_1B_0.Height)), stringFormat2);
-                            graphics.DrawString(libelle, arg_1B_0, solidBrush, new Rectangle(615, 40 + Convert.ToInt32(arg_1B_0.Height), 200, Convert.ToInt32(arg_1B_0.Height)), stringFormat2);
-                            graphics.DrawString("*" + strRef+ "*", font, solidBrush, new Rectangle(565, 0, 235, font.Height), stringFormat2);
-                            graphics.DrawString(strRef, arg_26_0, solidBrush, new Rectangle(615, 35 + Convert.ToInt32(arg_10_0.Height) * 2, 200, Convert.ToInt32(arg_26_0.Height)), stringFormat2);
-                            graphics.DrawString(string.Format("{0} {1}", textedate, strDate), arg_47_0, solidBrush, new Rectangle(620, 110, 200, Convert.ToInt32(arg_47_0.Height)));
+                            graphics.DrawString(titre, policeNormale10, pinceauNoir, new Rectangle(615, 40, 200, Convert.ToInt32(policeNormale10.Height)), alignCentre);
+                            graphics.DrawString(libelle, policeNormale10, pinceauNoir, new Rectangle(615, 40 + Convert.ToInt32(policeNormale10.Height), 200, Convert.ToInt32(policeNormale10.Height)), alignCentre);
+                            graphics.DrawString("*" + strRef+ "*", policeCodeBarres, pinceauNoir, new Rectangle(565, 0, 235, policeCodeBarres.Height), alignCentre);
+                            graphics.DrawString(strRef, policeGras18, pinceauNoir, new Rectangle(615, 35 + Convert.ToInt32(policeNormale11.Height) * 2, 200, Convert.ToInt32(policeGras18.Height)), alignCentre);
+                            graphics.DrawString(string.Format("{0} {1}", textedate, strDate), policeNormale8, pinceauNoir, new Rectangle(620, 110, 200, Convert.ToInt32(policeNormale8.Height)));
                             break;
 
                         case TypeDeTransaction.facture:
@@ -197,11 +197,11 @@ namespace RENSATIX.Impression
                             if (string.IsNullOrWhiteSpace(strRef))
                                 strRef = transactionEnCours.Reference.ToString();
 
-                            graphics.DrawString(titre, arg_1B_0, solidBrush, new Rectangle(615, 40, 200, Convert.ToInt32(arg_1B_0.Height)), stringFormat2);
-                            graphics.DrawString(libelle, arg_1B_0, solidBrush, new Rectangle(615, 40 + Convert.ToInt32(arg_1B_0.Height), 200, Convert.ToInt32(arg_1B_0.Height)), stringFormat2);
-                            graphics.DrawString("*" + strRef + "*", font, solidBrush, new Rectangle(565, 0, 235, font.Height), stringFormat2);
-                            graphics.DrawString(strRef, arg_26_0, solidBrush, new Rectangle(615, 35 + Convert.ToInt32(arg_10_0.Height) * 2, 200, Convert.ToInt32(arg_26_0.Height)), stringFormat2);
-                            graphics.DrawString(string.Format("{0} {1}", textedate, strDate), arg_47_0, solidBrush, new Rectangle(620, 110, 200, Convert.ToInt32(arg_47_0.Height)));
+                            graphics.DrawString(titre, policeNormale10, pinceauNoir, new Rectangle(615, 40, 200, Convert.ToInt32(policeNormale10.Height)), alignCentre);
+                            graphics.DrawString(libelle, policeNormale10, pinceauNoir, new Rectangle(615, 40 + Convert.ToInt32(policeNormale10.Height), 200, Convert.ToInt32(policeNormale10.Height)), alignCentre);
+                            graphics.DrawString("*" + strRef + "*", policeCodeBarres, pinceauNoir, new Rectangle(565, 0, 235, policeCodeBarres.Height), alignCentre);
+                            graphics.DrawString(strRef, policeGras18, pinceauNoir, new Rectangle(615, 35 + Convert.ToInt32(policeNormale11.Height) * 2, 200, Convert.ToInt32(policeGras18.Height)), alignCentre);
+                            graphics.DrawString(string.Format("{0} {1}", textedate, strDate), policeNormale8, pinceauNoir, new Rectangle(620, 110, 200, Convert.ToInt32(policeNormale8.Height)));
                             break;
 
                         // A cancelled transaction always gets the same bilingual title regardless
@@ -216,11 +216,11 @@ namespace RENSATIX.Impression
                             if (string.IsNullOrWhiteSpace(strRef))
                                 strRef = transactionEnCours.Reference.ToString();
 
-                            graphics.DrawString(titre, arg_1B_0, solidBrush, new Rectangle(615, 40, 200, Convert.ToInt32(arg_1B_0.Height)), stringFormat2);
-                            graphics.DrawString(libelle, arg_1B_0, solidBrush, new Rectangle(615, 40 + Convert.ToInt32(arg_1B_0.Height), 200, Convert.ToInt32(arg_1B_0.Height)), stringFormat2);
-                            graphics.DrawString("*" + strRef + "*", font, solidBrush, new Rectangle(565, 0, 235, font.Height), stringFormat2);
-                            graphics.DrawString(strRef, arg_26_0, solidBrush, new Rectangle(615, 35 + Convert.ToInt32(arg_10_0.Height) * 2, 200, Convert.ToInt32(arg_26_0.Height)), stringFormat2);
-                            graphics.DrawString(string.Format("{0} {1}", textedate, strDate), arg_47_0, solidBrush, new Rectangle(620, 110, 200, Convert.ToInt32(arg_47_0.Height)));
+                            graphics.DrawString(titre, policeNormale10, pinceauNoir, new Rectangle(615, 40, 200, Convert.ToInt32(policeNormale10.Height)), alignCentre);
+                            graphics.DrawString(libelle, policeNormale10, pinceauNoir, new Rectangle(615, 40 + Convert.ToInt32(policeNormale10.Height), 200, Convert.ToInt32(policeNormale10.Height)), alignCentre);
+                            graphics.DrawString("*" + strRef + "*", policeCodeBarres, pinceauNoir, new Rectangle(565, 0, 235, policeCodeBarres.Height), alignCentre);
+                            graphics.DrawString(strRef, policeGras18, pinceauNoir, new Rectangle(615, 35 + Convert.ToInt32(policeNormale11.Height) * 2, 200, Convert.ToInt32(policeGras18.Height)), alignCentre);
+                            graphics.DrawString(string.Format("{0} {1}", textedate, strDate), policeNormale8, pinceauNoir, new Rectangle(620, 110, 200, Convert.ToInt32(policeNormale8.Height)));
                             break;
                     }
                 }
@@ -256,11 +256,11 @@ namespace RENSATIX.Impression
                         textedate = "Date de facture";
                 }
 
-                graphics.DrawString(titre, arg_1B_0, solidBrush, new Rectangle(615, 40, 200, Convert.ToInt32(arg_1B_0.Height)), stringFormat2);
-                graphics.DrawString(libelle, arg_1B_0, solidBrush, new Rectangle(615, 40 + Convert.ToInt32(arg_1B_0.Height), 200, Convert.ToInt32(arg_1B_0.Height)), stringFormat2);
-                graphics.DrawString("*" + strRef + "*", font, solidBrush, new Rectangle(565, 0, 235, font.Height), stringFormat2);
-                graphics.DrawString(strRef, arg_26_0, solidBrush, new Rectangle(615, 35 + Convert.ToInt32(arg_10_0.Height) * 2, 200, Convert.ToInt32(arg_26_0.Height)), stringFormat2);
-                graphics.DrawString(string.Format("{0} {1}", textedate, strDate), arg_47_0, solidBrush, new Rectangle(620, 110, 200, Convert.ToInt32(arg_47_0.Height)));
+                graphics.DrawString(titre, policeNormale10, pinceauNoir, new Rectangle(615, 40, 200, Convert.ToInt32(policeNormale10.Height)), alignCentre);
+                graphics.DrawString(libelle, policeNormale10, pinceauNoir, new Rectangle(615, 40 + Convert.ToInt32(policeNormale10.Height), 200, Convert.ToInt32(policeNormale10.Height)), alignCentre);
+                graphics.DrawString("*" + strRef + "*", policeCodeBarres, pinceauNoir, new Rectangle(565, 0, 235, policeCodeBarres.Height), alignCentre);
+                graphics.DrawString(strRef, policeGras18, pinceauNoir, new Rectangle(615, 35 + Convert.ToInt32(policeNormale11.Height) * 2, 200, Convert.ToInt32(policeGras18.Height)), alignCentre);
+                graphics.DrawString(string.Format("{0} {1}", textedate, strDate), policeNormale8, pinceauNoir, new Rectangle(620, 110, 200, Convert.ToInt32(policeNormale8.Height)));
             }
             else if (multiTransaction != null)
             {
@@ -321,11 +321,11 @@ namespace RENSATIX.Impression
                 if (string.IsNullOrWhiteSpace(strRef) && idFacture != -5)
                     strRef = multiTransaction.Reference.ToString();
 
-                graphics.DrawString(titre, arg_1B_0, solidBrush, new Rectangle(615, 40, 200, Convert.ToInt32(arg_1B_0.Height)), stringFormat2);
-                graphics.DrawString(libelle, arg_1B_0, solidBrush, new Rectangle(615, 40 + Convert.ToInt32(arg_1B_0.Height), 200, Convert.ToInt32(arg_1B_0.Height)), stringFormat2);
-                graphics.DrawString("*" + strRef + "*", font, solidBrush, new Rectangle(565, 0, 235, font.Height), stringFormat2);
-                graphics.DrawString(strRef, arg_26_0, solidBrush, new Rectangle(615, 35 + Convert.ToInt32(arg_10_0.Height) * 2, 200, Convert.ToInt32(arg_26_0.Height)), stringFormat2);
-                graphics.DrawString(string.Format("{0} {1}", textedate, strDate), arg_47_0, solidBrush, new Rectangle(620, 110, 200, Convert.ToInt32(arg_47_0.Height)));
+                graphics.DrawString(titre, policeNormale10, pinceauNoir, new Rectangle(615, 40, 200, Convert.ToInt32(policeNormale10.Height)), alignCentre);
+                graphics.DrawString(libelle, policeNormale10, pinceauNoir, new Rectangle(615, 40 + Convert.ToInt32(policeNormale10.Height), 200, Convert.ToInt32(policeNormale10.Height)), alignCentre);
+                graphics.DrawString("*" + strRef + "*", policeCodeBarres, pinceauNoir, new Rectangle(565, 0, 235, policeCodeBarres.Height), alignCentre);
+                graphics.DrawString(strRef, policeGras18, pinceauNoir, new Rectangle(615, 35 + Convert.ToInt32(policeNormale11.Height) * 2, 200, Convert.ToInt32(policeGras18.Height)), alignCentre);
+                graphics.DrawString(string.Format("{0} {1}", textedate, strDate), policeNormale8, pinceauNoir, new Rectangle(620, 110, 200, Convert.ToInt32(policeNormale8.Height)));
             }
 
             // Only the displayed name comes from the transaction's own branch. The address, city,
@@ -423,13 +423,13 @@ namespace RENSATIX.Impression
 
             // Company lines are stacked in 11 pt rows starting at y = 10. For example, with a row
             // height of about 20, the e-mail line lands near y = 110.
-            graphics.DrawString(strNom.ToUpper(), arg_10_0, solidBrush, new Rectangle(220, 10, 440, Convert.ToInt32(arg_10_0.Height)));
-            graphics.DrawString(strAdresse1, arg_10_0, solidBrush, new Rectangle(220, 10 + Convert.ToInt32(arg_10_0.Height), 440, Convert.ToInt32(arg_10_0.Height)));
-            graphics.DrawString(strAdresse2, arg_10_0, solidBrush, new Rectangle(220, 10 + Convert.ToInt32(arg_10_0.Height) * 2, 440, Convert.ToInt32(arg_10_0.Height)));
+            graphics.DrawString(strNom.ToUpper(), policeNormale11, pinceauNoir, new Rectangle(220, 10, 440, Convert.ToInt32(policeNormale11.Height)));
+            graphics.DrawString(strAdresse1, policeNormale11, pinceauNoir, new Rectangle(220, 10 + Convert.ToInt32(policeNormale11.Height), 440, Convert.ToInt32(policeNormale11.Height)));
+            graphics.DrawString(strAdresse2, policeNormale11, pinceauNoir, new Rectangle(220, 10 + Convert.ToInt32(policeNormale11.Height) * 2, 440, Convert.ToInt32(policeNormale11.Height)));
             // The phone line box is narrower (300 instead of 440) than the other company lines.
-            graphics.DrawString("Téléphone/Phone : " + telephonePrincipal, arg_10_0, solidBrush, new Rectangle(220, 10 + Convert.ToInt32(arg_10_0.Height) * 3, 300, Convert.ToInt32(arg_10_0.Height)));
-            graphics.DrawString(strWeb, arg_10_0, solidBrush, new Rectangle(220, 10 + Convert.ToInt32(arg_10_0.Height) * 4, 440, Convert.ToInt32(arg_10_0.Height)));
-            graphics.DrawString(strEmail, arg_10_0, solidBrush, new Rectangle(220, 10 + Convert.ToInt32(arg_10_0.Height) * 5, 440, Convert.ToInt32(arg_10_0.Height)));
+            graphics.DrawString("Téléphone/Phone : " + telephonePrincipal, policeNormale11, pinceauNoir, new Rectangle(220, 10 + Convert.ToInt32(policeNormale11.Height) * 3, 300, Convert.ToInt32(policeNormale11.Height)));
+            graphics.DrawString(strWeb, policeNormale11, pinceauNoir, new Rectangle(220, 10 + Convert.ToInt32(policeNormale11.Height) * 4, 440, Convert.ToInt32(policeNormale11.Height)));
+            graphics.DrawString(strEmail, policeNormale11, pinceauNoir, new Rectangle(220, 10 + Convert.ToInt32(policeNormale11.Height) * 5, 440, Convert.ToInt32(policeNormale11.Height)));
 
 
             // These four strokes draw only the top-left and top-right corner marks of the address
@@ -474,9 +474,9 @@ namespace RENSATIX.Impression
             }
             // When a separate bill-to party exists, it is printed as the main party and the
             // customer is passed as the second argument. Otherwise the customer is printed alone.
-            ImprimerVenduA(graphics, clientFacturer != null? clientFacturer:client, clientFacturer != null ? client:null, arg_47_0, solidBrush, transac);
+            ImprimerVenduA(graphics, clientFacturer != null? clientFacturer:client, clientFacturer != null ? client:null, policeNormale8, pinceauNoir, transac);
 
-            graphics.DrawString("EXPEDIÉ À/SHIPPED TO :", arg_47_0, solidBrush, new Rectangle(425, 155, 340, Convert.ToInt32(arg_47_0.Height)));
+            graphics.DrawString("EXPEDIÉ À/SHIPPED TO :", policeNormale8, pinceauNoir, new Rectangle(425, 155, 340, Convert.ToInt32(policeNormale8.Height)));
             Facture.Adresse adresse = null;
             // The address saved with the invoice is used only when printing a specific invoice. In
             // every other case the transaction's ship-to lines or the customer's own address are
@@ -487,16 +487,16 @@ namespace RENSATIX.Impression
             if (adresse != null)
             {
                 if (adresse.Adresse1 != null)
-                    graphics.DrawString(adresse.Adresse1, arg_47_0, solidBrush, new Rectangle(440, Convert.ToInt32(155f + arg_47_0.GetHeight()), 340, arg_47_0.Height));
+                    graphics.DrawString(adresse.Adresse1, policeNormale8, pinceauNoir, new Rectangle(440, Convert.ToInt32(155f + policeNormale8.GetHeight()), 340, policeNormale8.Height));
 
                 if (adresse.Adresse2 != null)
-                    graphics.DrawString(adresse.Adresse2, arg_47_0, solidBrush, new Rectangle(440, Convert.ToInt32(155f + arg_47_0.GetHeight() * 2f), 340, arg_47_0.Height));
+                    graphics.DrawString(adresse.Adresse2, policeNormale8, pinceauNoir, new Rectangle(440, Convert.ToInt32(155f + policeNormale8.GetHeight() * 2f), 340, policeNormale8.Height));
 
                 if (adresse.Adresse3 != null)
-                    graphics.DrawString(adresse.Adresse3, arg_47_0, solidBrush, new Rectangle(440, Convert.ToInt32(155f + arg_47_0.GetHeight() * 3f), 340, arg_47_0.Height));
+                    graphics.DrawString(adresse.Adresse3, policeNormale8, pinceauNoir, new Rectangle(440, Convert.ToInt32(155f + policeNormale8.GetHeight() * 3f), 340, policeNormale8.Height));
 
                 if (adresse.Adresse4 != null)
-                    graphics.DrawString(adresse.Adresse4, arg_47_0, solidBrush, new Rectangle(440, Convert.ToInt32(155f + arg_47_0.GetHeight() * 4f), 340, arg_47_0.Height));
+                    graphics.DrawString(adresse.Adresse4, policeNormale8, pinceauNoir, new Rectangle(440, Convert.ToInt32(155f + policeNormale8.GetHeight() * 4f), 340, policeNormale8.Height));
 
                 // When ship-to lines 1 and 2 are blank but 3 or 4 hold text, those lines are
                 // joined with a space and added in the small italic font on the fifth row. The box
@@ -512,7 +512,7 @@ namespace RENSATIX.Impression
                     else if(!string.IsNullOrWhiteSpace(transactionEnCours.ExpedieA4))
                         strAdresseAssemble = transactionEnCours.ExpedieA4;
 
-                    graphics.DrawString(strAdresseAssemble, arg_31_0, solidBrush, new Rectangle(440, Convert.ToInt32(155f + arg_47_0.GetHeight() * 5f), 340, arg_31_0.Height * 3));
+                    graphics.DrawString(strAdresseAssemble, policeItalique6, pinceauNoir, new Rectangle(440, Convert.ToInt32(155f + policeNormale8.GetHeight() * 5f), 340, policeItalique6.Height * 3));
                 }
                     
             }
@@ -526,16 +526,16 @@ namespace RENSATIX.Impression
                     if (transactionEnCours.ExpedieA1 != null || transactionEnCours.ExpedieA2 != null)
                     {
                         if (transactionEnCours.ExpedieA1 != null)
-                            graphics.DrawString(transactionEnCours.ExpedieA1, arg_47_0, solidBrush, new Rectangle(440, Convert.ToInt32(155f + arg_47_0.GetHeight()), 340, arg_47_0.Height));
+                            graphics.DrawString(transactionEnCours.ExpedieA1, policeNormale8, pinceauNoir, new Rectangle(440, Convert.ToInt32(155f + policeNormale8.GetHeight()), 340, policeNormale8.Height));
 
                         if (transactionEnCours.ExpedieA2 != null)
-                            graphics.DrawString(transactionEnCours.ExpedieA2, arg_47_0, solidBrush, new Rectangle(440, Convert.ToInt32(155f + arg_47_0.GetHeight() * 2f), 340, arg_47_0.Height));
+                            graphics.DrawString(transactionEnCours.ExpedieA2, policeNormale8, pinceauNoir, new Rectangle(440, Convert.ToInt32(155f + policeNormale8.GetHeight() * 2f), 340, policeNormale8.Height));
 
                         if (transactionEnCours.ExpedieA3 != null)
-                            graphics.DrawString(transactionEnCours.ExpedieA3, arg_47_0, solidBrush, new Rectangle(440, Convert.ToInt32(155f + arg_47_0.GetHeight() * 3f), 340, arg_47_0.Height));
+                            graphics.DrawString(transactionEnCours.ExpedieA3, policeNormale8, pinceauNoir, new Rectangle(440, Convert.ToInt32(155f + policeNormale8.GetHeight() * 3f), 340, policeNormale8.Height));
 
                         if (transactionEnCours.ExpedieA4 != null)
-                            graphics.DrawString(transactionEnCours.ExpedieA4, arg_47_0, solidBrush, new Rectangle(440, Convert.ToInt32(155f + arg_47_0.GetHeight() * 4f), 340, arg_47_0.Height));
+                            graphics.DrawString(transactionEnCours.ExpedieA4, policeNormale8, pinceauNoir, new Rectangle(440, Convert.ToInt32(155f + policeNormale8.GetHeight() * 4f), 340, policeNormale8.Height));
                     }
                     else // Il n'y pas d'adresse personnaliser, on prend alors celui du client par défaut
                     {
@@ -566,11 +566,11 @@ namespace RENSATIX.Impression
                             }
                         }
 
-                        graphics.DrawString(act, arg_47_0, solidBrush, new Rectangle(440, Convert.ToInt32(155f + arg_47_0.GetHeight() * 1f), 340, Convert.ToInt32(arg_47_0.GetHeight() * 1f)));
-                        graphics.DrawString(client.Adresse, arg_47_0, solidBrush, new Rectangle(440, Convert.ToInt32(155f + arg_47_0.GetHeight() * 2f), 340, Convert.ToInt32(arg_47_0.GetHeight() * 2f)));
+                        graphics.DrawString(act, policeNormale8, pinceauNoir, new Rectangle(440, Convert.ToInt32(155f + policeNormale8.GetHeight() * 1f), 340, Convert.ToInt32(policeNormale8.GetHeight() * 1f)));
+                        graphics.DrawString(client.Adresse, policeNormale8, pinceauNoir, new Rectangle(440, Convert.ToInt32(155f + policeNormale8.GetHeight() * 2f), 340, Convert.ToInt32(policeNormale8.GetHeight() * 2f)));
                         // Each box height grows with its row multiplier (1, 2 and 3 rows tall), so
                         // long text in an earlier line can flow past the row it starts on.
-                        graphics.DrawString(client.Ville + " (" + Singleton.GetInstance.GetDatabase2.GetProvince.GetNomProvinceParId(commande, client.IdProvince) + "), " + client.CodePostal, arg_47_0, solidBrush, new Rectangle(440, Convert.ToInt32(155f + arg_47_0.GetHeight() * 3f), 340, Convert.ToInt32(arg_47_0.GetHeight() * 3f)));
+                        graphics.DrawString(client.Ville + " (" + Singleton.GetInstance.GetDatabase2.GetProvince.GetNomProvinceParId(commande, client.IdProvince) + "), " + client.CodePostal, policeNormale8, pinceauNoir, new Rectangle(440, Convert.ToInt32(155f + policeNormale8.GetHeight() * 3f), 340, Convert.ToInt32(policeNormale8.GetHeight() * 3f)));
                         for (int a = 0; a < adr.Length; a++)
                         {
                             // At most three phone lines are printed (rows 4 to 6 under the label),
@@ -578,7 +578,7 @@ namespace RENSATIX.Impression
                             if (a > 2)
                                 break;
 
-                            graphics.DrawString(adr[a], arg_47_0, solidBrush, new Rectangle(440, Convert.ToInt32(155f + arg_47_0.GetHeight() * (4+a)), 340, arg_47_0.Height));
+                            graphics.DrawString(adr[a], policeNormale8, pinceauNoir, new Rectangle(440, Convert.ToInt32(155f + policeNormale8.GetHeight() * (4+a)), 340, policeNormale8.Height));
                         }
                     }
 
@@ -593,7 +593,7 @@ namespace RENSATIX.Impression
                 // right page edge. It overlaps the area of the company block's second row and
                 // below.
                 if (facture != null && facture.Note != null)
-                    graphics.DrawString(facture.Note, fnt, solidBrush, new Rectangle(220, 100 + Convert.ToInt32(arg_10_0.Height), ev.PageBounds.Width - 55- 220, Convert.ToInt32(fnt.Height * 2)), stringFormat);
+                    graphics.DrawString(facture.Note, fnt, pinceauNoir, new Rectangle(220, 100 + Convert.ToInt32(policeNormale11.Height), ev.PageBounds.Width - 55- 220, Convert.ToInt32(fnt.Height * 2)), alignDroite);
             }
 
             // The project line is printed only for transactions, only when the setting is on, and
@@ -602,7 +602,7 @@ namespace RENSATIX.Impression
             {
                 ProjetContracteur projet = Singleton.GetInstance.GetDatabase2.GetProjet.GetProjet(commande, transactionEnCours.IdProjetContracteur.Value);
                 if (projet != null)
-                    graphics.DrawString(string.Format("{0} : {1}", Langue.IsAnglais()?"Project":"Projet", projet.Num + " " + projet.Nom), arg_47_0, solidBrush, new Rectangle(35, 125, ev.PageBounds.Width, Convert.ToInt32(arg_10_0.Height)));
+                    graphics.DrawString(string.Format("{0} : {1}", Langue.IsAnglais()?"Project":"Projet", projet.Num + " " + projet.Nom), policeNormale8, pinceauNoir, new Rectangle(35, 125, ev.PageBounds.Width, Convert.ToInt32(policeNormale11.Height)));
             }
 
             if(transactionEnCours != null)
@@ -611,53 +611,53 @@ namespace RENSATIX.Impression
                 // Labels sit on even rows (0, 2, 4) and their values on the row right below them.
                 // For example, with a row height of about 15, the labels are at about 255, 285 and
                 // 315.
-                graphics.DrawString("Vendeur/Salesperson", arg_52_0, solidBrush, new Rectangle(280, Convert.ToInt32(270 - arg_52_0.GetHeight()), 240, arg_52_0.Height));
+                graphics.DrawString("Vendeur/Salesperson", policeGras8, pinceauNoir, new Rectangle(280, Convert.ToInt32(270 - policeGras8.GetHeight()), 240, policeGras8.Height));
                 Usager usagerVendeur = Singleton.GetInstance.GetDatabase2.GetUsager.GetUsagerParId(commande, transactionEnCours.IdUsagerVendeur);
                 if (usagerVendeur != null)
-                    graphics.DrawString(usagerVendeur.NomComplet(), arg_47_0, solidBrush, new Rectangle(280, Convert.ToInt32(270 - arg_47_0.GetHeight() + arg_47_0.GetHeight()), 240, arg_47_0.Height));
+                    graphics.DrawString(usagerVendeur.NomComplet(), policeNormale8, pinceauNoir, new Rectangle(280, Convert.ToInt32(270 - policeNormale8.GetHeight() + policeNormale8.GetHeight()), 240, policeNormale8.Height));
 
-                graphics.DrawString("Commande client/Customer order", arg_52_0, solidBrush, new Rectangle(30, (int)(270 - arg_52_0.GetHeight() + arg_52_0.GetHeight() * 2), 240, arg_52_0.Height));
-                graphics.DrawString(transactionEnCours.CommandeClient, arg_47_0, solidBrush, new Rectangle(30, (int)(270 - arg_47_0.GetHeight() + arg_47_0.GetHeight() * 3), 240, arg_47_0.Height));
+                graphics.DrawString("Commande client/Customer order", policeGras8, pinceauNoir, new Rectangle(30, (int)(270 - policeGras8.GetHeight() + policeGras8.GetHeight() * 2), 240, policeGras8.Height));
+                graphics.DrawString(transactionEnCours.CommandeClient, policeNormale8, pinceauNoir, new Rectangle(30, (int)(270 - policeNormale8.GetHeight() + policeNormale8.GetHeight() * 3), 240, policeNormale8.Height));
 
-                graphics.DrawString("Expédié par/Picked By", arg_52_0, solidBrush, new Rectangle(280, (int)(270 - arg_52_0.GetHeight() + arg_52_0.GetHeight() * 2), 240, arg_52_0.Height));
-                graphics.DrawString(transactionEnCours.ExpediePar, arg_47_0, solidBrush, new Rectangle(280, (int)(270 - arg_47_0.GetHeight() + arg_47_0.GetHeight() * 3), 240, arg_47_0.Height));
+                graphics.DrawString("Expédié par/Picked By", policeGras8, pinceauNoir, new Rectangle(280, (int)(270 - policeGras8.GetHeight() + policeGras8.GetHeight() * 2), 240, policeGras8.Height));
+                graphics.DrawString(transactionEnCours.ExpediePar, policeNormale8, pinceauNoir, new Rectangle(280, (int)(270 - policeNormale8.GetHeight() + policeNormale8.GetHeight() * 3), 240, policeNormale8.Height));
 
-                graphics.DrawString("Date requise/Required Date", arg_52_0, solidBrush, new Rectangle(30, (int)(270 - arg_52_0.GetHeight() + arg_52_0.GetHeight() * 4), 240, arg_52_0.Height));
+                graphics.DrawString("Date requise/Required Date", policeGras8, pinceauNoir, new Rectangle(30, (int)(270 - policeGras8.GetHeight() + policeGras8.GetHeight() * 4), 240, policeGras8.Height));
                 if(transactionEnCours.DateRequise.HasValue)
-                    graphics.DrawString(transactionEnCours.DateRequise.Value.ToLongDateString(), arg_47_0, solidBrush, new Rectangle(30, (int)(270 - arg_47_0.GetHeight() + arg_47_0.GetHeight() * 5), 240, arg_47_0.Height));
+                    graphics.DrawString(transactionEnCours.DateRequise.Value.ToLongDateString(), policeNormale8, pinceauNoir, new Rectangle(30, (int)(270 - policeNormale8.GetHeight() + policeNormale8.GetHeight() * 5), 240, policeNormale8.Height));
 
-                graphics.DrawString("Référence/Reference No.", arg_52_0, solidBrush, new Rectangle(280, (int)(270 - arg_52_0.GetHeight() + arg_52_0.GetHeight() * 4), 240, arg_52_0.Height));
-                graphics.DrawString(transactionEnCours.Reference.ToString(), arg_47_0, solidBrush, new Rectangle(280, (int)(270 - arg_47_0.GetHeight() + arg_47_0.GetHeight() * 5), 240, arg_47_0.Height));
+                graphics.DrawString("Référence/Reference No.", policeGras8, pinceauNoir, new Rectangle(280, (int)(270 - policeGras8.GetHeight() + policeGras8.GetHeight() * 4), 240, policeGras8.Height));
+                graphics.DrawString(transactionEnCours.Reference.ToString(), policeNormale8, pinceauNoir, new Rectangle(280, (int)(270 - policeNormale8.GetHeight() + policeNormale8.GetHeight() * 5), 240, policeNormale8.Height));
             }
             else if (multiTransaction != null)
             {
                 // A multi-transaction puts the customer order where a transaction puts the
                 // salesperson. Its comment box is 480 wide and five 7 pt lines tall, so a long
                 // comment extends into the column to its right.
-                graphics.DrawString("Commande client/Customer order", arg_52_0, solidBrush, new Rectangle(280, Convert.ToInt32(270 - arg_52_0.GetHeight()), 240, arg_52_0.Height));
-                graphics.DrawString(multiTransaction.CommandeClient, arg_47_0, solidBrush, new Rectangle(280, (int)(270 - arg_47_0.GetHeight() + arg_47_0.GetHeight()), 140, Convert.ToInt32(arg_47_0.Height*2)));
+                graphics.DrawString("Commande client/Customer order", policeGras8, pinceauNoir, new Rectangle(280, Convert.ToInt32(270 - policeGras8.GetHeight()), 240, policeGras8.Height));
+                graphics.DrawString(multiTransaction.CommandeClient, policeNormale8, pinceauNoir, new Rectangle(280, (int)(270 - policeNormale8.GetHeight() + policeNormale8.GetHeight()), 140, Convert.ToInt32(policeNormale8.Height*2)));
 
-                graphics.DrawString("Commentaire/Comment", arg_52_0, solidBrush, new Rectangle(30, (int)(270 - arg_52_0.GetHeight() + arg_52_0.GetHeight() * 2), 240, arg_52_0.Height));
-                graphics.DrawString(multiTransaction.CommentaireFacturation, arg_3C_0, solidBrush, new Rectangle(30, (int)(270 - arg_47_0.GetHeight() + arg_47_0.GetHeight() * 3), 480, Convert.ToInt32(arg_3C_0.Height*5)));
+                graphics.DrawString("Commentaire/Comment", policeGras8, pinceauNoir, new Rectangle(30, (int)(270 - policeGras8.GetHeight() + policeGras8.GetHeight() * 2), 240, policeGras8.Height));
+                graphics.DrawString(multiTransaction.CommentaireFacturation, policeNormale7, pinceauNoir, new Rectangle(30, (int)(270 - policeNormale8.GetHeight() + policeNormale8.GetHeight() * 3), 480, Convert.ToInt32(policeNormale7.Height*5)));
             }
 
             // The customer number and taxes rows are printed for every source, including when none
             // of the three sources is set.
-            graphics.DrawString("No du client/Customer Number", arg_52_0, solidBrush, new Rectangle(30, Convert.ToInt32(270 - arg_52_0.GetHeight()), 240, arg_52_0.Height));
-            graphics.DrawString(client.Numero, arg_47_0, solidBrush, new Rectangle(30, Convert.ToInt32(270 - arg_47_0.GetHeight() + arg_47_0.GetHeight()), 240, arg_47_0.Height));
+            graphics.DrawString("No du client/Customer Number", policeGras8, pinceauNoir, new Rectangle(30, Convert.ToInt32(270 - policeGras8.GetHeight()), 240, policeGras8.Height));
+            graphics.DrawString(client.Numero, policeNormale8, pinceauNoir, new Rectangle(30, Convert.ToInt32(270 - policeNormale8.GetHeight() + policeNormale8.GetHeight()), 240, policeNormale8.Height));
             
-            graphics.DrawString("Taxes", arg_52_0, solidBrush, new Rectangle(520, Convert.ToInt32(270 - arg_52_0.GetHeight()), 240, arg_52_0.Height));
-            graphics.DrawString(Singleton.GetInstance.Parametre.NumeroTPS + " " + Singleton.GetInstance.Parametre.NumeroTVQ, arg_47_0, solidBrush, new Rectangle(520, Convert.ToInt32(270 - arg_47_0.GetHeight() + arg_47_0.GetHeight()), 240, arg_47_0.Height));
+            graphics.DrawString("Taxes", policeGras8, pinceauNoir, new Rectangle(520, Convert.ToInt32(270 - policeGras8.GetHeight()), 240, policeGras8.Height));
+            graphics.DrawString(Singleton.GetInstance.Parametre.NumeroTPS + " " + Singleton.GetInstance.Parametre.NumeroTVQ, policeNormale8, pinceauNoir, new Rectangle(520, Convert.ToInt32(270 - policeNormale8.GetHeight() + policeNormale8.GetHeight()), 240, policeNormale8.Height));
             
 
             // The licence row is printed only when the distributor module is inactive.
             if (!Singleton.GetInstance.GetModuleDistributeurActif)
             {
-                graphics.DrawString("Licence R.B.Q.", arg_52_0, solidBrush, new Rectangle(520, (int)(270 - arg_52_0.GetHeight() + arg_52_0.GetHeight() * 2), 240, arg_52_0.Height));
-                graphics.DrawString(Singleton.GetInstance.Parametre.LicenceRBQ, arg_47_0, solidBrush, new Rectangle(520, (int)(270 - arg_47_0.GetHeight() + arg_47_0.GetHeight() * 3), 240, arg_47_0.Height));
+                graphics.DrawString("Licence R.B.Q.", policeGras8, pinceauNoir, new Rectangle(520, (int)(270 - policeGras8.GetHeight() + policeGras8.GetHeight() * 2), 240, policeGras8.Height));
+                graphics.DrawString(Singleton.GetInstance.Parametre.LicenceRBQ, policeNormale8, pinceauNoir, new Rectangle(520, (int)(270 - policeNormale8.GetHeight() + policeNormale8.GetHeight() * 3), 240, policeNormale8.Height));
             }
 
-            graphics.DrawString("Conditions/Terms", arg_52_0, solidBrush, new Rectangle(520, (int)(270 - arg_52_0.GetHeight() + arg_52_0.GetHeight() * 4), 240, arg_52_0.Height));
+            graphics.DrawString("Conditions/Terms", policeGras8, pinceauNoir, new Rectangle(520, (int)(270 - policeGras8.GetHeight() + policeGras8.GetHeight() * 4), 240, policeGras8.Height));
 
             // Payment terms are chosen from the document's own term first, then the customer's
             // term, then the receivable account's default term. The first term that exists is
@@ -671,13 +671,13 @@ namespace RENSATIX.Impression
                     termePaiement = Singleton.GetInstance.GetDatabase2.GetTermePaiement.GetTermePaiementParId(commande, client.IdTermePaiement.Value);
 
                 if(termePaiement != null)
-                    graphics.DrawString(termePaiement.Description, arg_3C_0, solidBrush, new Rectangle(520, (int)(270 - arg_47_0.GetHeight() + arg_47_0.GetHeight() * 5), 260, Convert.ToInt32(arg_3C_0.Height * 2)));
+                    graphics.DrawString(termePaiement.Description, policeNormale7, pinceauNoir, new Rectangle(520, (int)(270 - policeNormale8.GetHeight() + policeNormale8.GetHeight() * 5), 260, Convert.ToInt32(policeNormale7.Height * 2)));
                 else
                 {
                     Recevable recevable = Singleton.GetInstance.GetDatabase2.GetRecevable.GetRecevableParId(commande, transactionEnCours.IdRecevable);
                     termePaiement = Singleton.GetInstance.GetDatabase2.GetTermePaiement.GetTermePaiementParId(commande, recevable.IdTermePaiementDefaut);
                     if (termePaiement != null)
-                        graphics.DrawString(termePaiement.Description, arg_3C_0, solidBrush, new Rectangle(520, (int)(270 - arg_47_0.GetHeight() + arg_47_0.GetHeight() * 5), 260, Convert.ToInt32(arg_3C_0.Height * 2)));
+                        graphics.DrawString(termePaiement.Description, policeNormale7, pinceauNoir, new Rectangle(520, (int)(270 - policeNormale8.GetHeight() + policeNormale8.GetHeight() * 5), 260, Convert.ToInt32(policeNormale7.Height * 2)));
                 }
 
             }
@@ -689,13 +689,13 @@ namespace RENSATIX.Impression
                     termePaiement = Singleton.GetInstance.GetDatabase2.GetTermePaiement.GetTermePaiementParId(commande, client.IdTermePaiement.Value);
 
                 if (termePaiement != null)
-                    graphics.DrawString(termePaiement.Description, arg_3C_0, solidBrush, new Rectangle(520, (int)(270 - arg_47_0.GetHeight() + arg_47_0.GetHeight() * 5), 260, Convert.ToInt32(arg_3C_0.Height * 2)));
+                    graphics.DrawString(termePaiement.Description, policeNormale7, pinceauNoir, new Rectangle(520, (int)(270 - policeNormale8.GetHeight() + policeNormale8.GetHeight() * 5), 260, Convert.ToInt32(policeNormale7.Height * 2)));
                 else
                 {
                     Recevable recevable = Singleton.GetInstance.GetDatabase2.GetRecevable.GetRecevableParId(commande, inscriptionEnCours.IdRecevable);
                     termePaiement = Singleton.GetInstance.GetDatabase2.GetTermePaiement.GetTermePaiementParId(commande, recevable.IdTermePaiementDefaut);
                     if (termePaiement != null)
-                        graphics.DrawString(termePaiement.Description, arg_3C_0, solidBrush, new Rectangle(520, (int)(270 - arg_47_0.GetHeight() + arg_47_0.GetHeight() * 5), 260, Convert.ToInt32(arg_3C_0.Height * 2)));
+                        graphics.DrawString(termePaiement.Description, policeNormale7, pinceauNoir, new Rectangle(520, (int)(270 - policeNormale8.GetHeight() + policeNormale8.GetHeight() * 5), 260, Convert.ToInt32(policeNormale7.Height * 2)));
                 }
             }
             else if (multiTransaction != null)
@@ -709,13 +709,13 @@ namespace RENSATIX.Impression
                     termePaiement = Singleton.GetInstance.GetDatabase2.GetTermePaiement.GetTermePaiementParId(commande, client.IdTermePaiement.Value);
 
                 if (termePaiement != null)
-                    graphics.DrawString(termePaiement.Description, arg_3C_0, solidBrush, new Rectangle(520, (int)(270 - arg_47_0.GetHeight() + arg_47_0.GetHeight() * 5), 260, Convert.ToInt32(arg_3C_0.Height * 2)));
+                    graphics.DrawString(termePaiement.Description, policeNormale7, pinceauNoir, new Rectangle(520, (int)(270 - policeNormale8.GetHeight() + policeNormale8.GetHeight() * 5), 260, Convert.ToInt32(policeNormale7.Height * 2)));
                 else
                 {
                     Recevable recevable = Singleton.GetInstance.GetDatabase2.GetRecevable.GetRecevableParId(commande, client.IdRecevable);
                     termePaiement = Singleton.GetInstance.GetDatabase2.GetTermePaiement.GetTermePaiementParId(commande, recevable.IdTermePaiementDefaut);
                     if (termePaiement != null)
-                        graphics.DrawString(termePaiement.Description, arg_3C_0, solidBrush, new Rectangle(520, (int)(270 - arg_47_0.GetHeight() + arg_47_0.GetHeight() * 5), 260, Convert.ToInt32(arg_3C_0.Height * 2)));
+                        graphics.DrawString(termePaiement.Description, policeNormale7, pinceauNoir, new Rectangle(520, (int)(270 - policeNormale8.GetHeight() + policeNormale8.GetHeight() * 5), 260, Convert.ToInt32(policeNormale7.Height * 2)));
                 }
             }
 
@@ -724,44 +724,44 @@ namespace RENSATIX.Impression
             // The gradient band behind the column headings is offset 3 units below its brush
             // rectangle. The 90 degree angle shades it from white at the top to light gray at the
             // bottom.
-            System.Drawing.Drawing2D.LinearGradientBrush brushHeader = new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(21, (int)(281 - arg_10_0.GetHeight() * 2 + arg_1B_0.GetHeight() * 6), 778, 40), Color.White, Color.LightGray, 90F);
-            graphics.FillRectangle(brushHeader, new Rectangle(21, (int)(281 - arg_10_0.GetHeight() * 2 + arg_1B_0.GetHeight() * 6 + 3), 778, 40));
+            System.Drawing.Drawing2D.LinearGradientBrush brushHeader = new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(21, (int)(281 - policeNormale11.GetHeight() * 2 + policeNormale10.GetHeight() * 6), 778, 40), Color.White, Color.LightGray, 90F);
+            graphics.FillRectangle(brushHeader, new Rectangle(21, (int)(281 - policeNormale11.GetHeight() * 2 + policeNormale10.GetHeight() * 6 + 3), 778, 40));
 
             // This rule sits at the top of the heading band, seven bold rows below the grid start.
-            graphics.DrawLine(penBlack, 21, (int)(267 - arg_47_0.GetHeight() + arg_52_0.GetHeight() * 7 + 3), 799, (int)(267 - arg_47_0.GetHeight() + arg_52_0.GetHeight() * 7 + 3));
+            graphics.DrawLine(penBlack, 21, (int)(267 - policeNormale8.GetHeight() + policeGras8.GetHeight() * 7 + 3), 799, (int)(267 - policeNormale8.GetHeight() + policeGras8.GetHeight() * 7 + 3));
 
-            graphics.DrawString("CODE", arg_47_0, solidBrush, new Rectangle(20, (int)(272 - arg_47_0.GetHeight() + arg_47_0.GetHeight() * 7), 110, arg_47_0.Height));
+            graphics.DrawString("CODE", policeNormale8, pinceauNoir, new Rectangle(20, (int)(272 - policeNormale8.GetHeight() + policeNormale8.GetHeight() * 7), 110, policeNormale8.Height));
             // Each heading has a French line and an English line directly below it. The second
             // line is offset by one font height.
-            graphics.DrawString("CODE", arg_47_0, solidBrush, new Rectangle(20, (int)(272 - arg_47_0.GetHeight() + arg_47_0.Height + arg_47_0.GetHeight() * 7), 110, arg_47_0.Height));
+            graphics.DrawString("CODE", policeNormale8, pinceauNoir, new Rectangle(20, (int)(272 - policeNormale8.GetHeight() + policeNormale8.Height + policeNormale8.GetHeight() * 7), 110, policeNormale8.Height));
 
-            graphics.DrawString("DESCRIPTION", arg_47_0, solidBrush, new Rectangle(115, (int)(272 - arg_47_0.GetHeight() + arg_47_0.GetHeight() * 7), 250, arg_47_0.Height));
-            graphics.DrawString("DESCRIPTION", arg_47_0, solidBrush, new Rectangle(115, (int)(272 - arg_47_0.GetHeight() + arg_47_0.Height + arg_47_0.GetHeight() * 7), 250, arg_47_0.Height));
+            graphics.DrawString("DESCRIPTION", policeNormale8, pinceauNoir, new Rectangle(115, (int)(272 - policeNormale8.GetHeight() + policeNormale8.GetHeight() * 7), 250, policeNormale8.Height));
+            graphics.DrawString("DESCRIPTION", policeNormale8, pinceauNoir, new Rectangle(115, (int)(272 - policeNormale8.GetHeight() + policeNormale8.Height + policeNormale8.GetHeight() * 7), 250, policeNormale8.Height));
             if (afficherQte)
             {
                 // The quantity headings are right-aligned by measuring the text and ending it at x
                 // = 480 (ordered) or x = 545 (shipped or billed). This keeps them aligned with the
                 // numbers below even though the two languages differ in width.
-                SizeF temp = graphics.MeasureString("COMMANDÉ", arg_47_0);
-                graphics.DrawString("COMMANDÉ", arg_47_0, solidBrush, new Rectangle(480 - (int)temp.Width, (int)(272 - arg_47_0.GetHeight() + arg_47_0.GetHeight() * 7), 75, arg_47_0.Height));
+                SizeF tailleTexte = graphics.MeasureString("COMMANDÉ", policeNormale8);
+                graphics.DrawString("COMMANDÉ", policeNormale8, pinceauNoir, new Rectangle(480 - (int)tailleTexte.Width, (int)(272 - policeNormale8.GetHeight() + policeNormale8.GetHeight() * 7), 75, policeNormale8.Height));
 
-                temp = graphics.MeasureString("ORDERED", arg_47_0);
-                graphics.DrawString("ORDERED", arg_47_0, solidBrush, new Rectangle(480 - (int)temp.Width, (int)(272 - arg_47_0.GetHeight() + arg_47_0.Height + arg_47_0.GetHeight() * 7), 70, arg_47_0.Height));
+                tailleTexte = graphics.MeasureString("ORDERED", policeNormale8);
+                graphics.DrawString("ORDERED", policeNormale8, pinceauNoir, new Rectangle(480 - (int)tailleTexte.Width, (int)(272 - policeNormale8.GetHeight() + policeNormale8.Height + policeNormale8.GetHeight() * 7), 70, policeNormale8.Height));
 
                 // multiTransaction n'a pas de SHIPPED c'est plutôt de la facturation simple
                 if (multiTransaction == null)
                 {
-                    temp = graphics.MeasureString("EXPÉDIÉ", arg_47_0);
-                    graphics.DrawString("EXPÉDIÉ", arg_47_0, solidBrush, new Rectangle(545 - (int)temp.Width, (int)(272 - arg_47_0.GetHeight() + arg_47_0.GetHeight() * 7), 63, arg_47_0.Height));
-                    temp = graphics.MeasureString("SHIPPED", arg_47_0);
-                    graphics.DrawString("SHIPPED", arg_47_0, solidBrush, new Rectangle(545 - (int)temp.Width, (int)(272 - arg_47_0.GetHeight() + arg_47_0.Height + arg_47_0.GetHeight() * 7), 70, arg_47_0.Height));
+                    tailleTexte = graphics.MeasureString("EXPÉDIÉ", policeNormale8);
+                    graphics.DrawString("EXPÉDIÉ", policeNormale8, pinceauNoir, new Rectangle(545 - (int)tailleTexte.Width, (int)(272 - policeNormale8.GetHeight() + policeNormale8.GetHeight() * 7), 63, policeNormale8.Height));
+                    tailleTexte = graphics.MeasureString("SHIPPED", policeNormale8);
+                    graphics.DrawString("SHIPPED", policeNormale8, pinceauNoir, new Rectangle(545 - (int)tailleTexte.Width, (int)(272 - policeNormale8.GetHeight() + policeNormale8.Height + policeNormale8.GetHeight() * 7), 70, policeNormale8.Height));
                 }
                 else
                 {
-                    temp = graphics.MeasureString("FACTURÉ", arg_47_0);
-                    graphics.DrawString("FACTURÉ", arg_47_0, solidBrush, new Rectangle(545 - (int)temp.Width, (int)(272 - arg_47_0.GetHeight() + arg_47_0.GetHeight() * 7), 63, arg_47_0.Height));
-                    temp = graphics.MeasureString("BILLED", arg_47_0);
-                    graphics.DrawString("BILLED", arg_47_0, solidBrush, new Rectangle(545 - (int)temp.Width, (int)(272 - arg_47_0.GetHeight() + arg_47_0.Height + arg_47_0.GetHeight() * 7), 70, arg_47_0.Height));
+                    tailleTexte = graphics.MeasureString("FACTURÉ", policeNormale8);
+                    graphics.DrawString("FACTURÉ", policeNormale8, pinceauNoir, new Rectangle(545 - (int)tailleTexte.Width, (int)(272 - policeNormale8.GetHeight() + policeNormale8.GetHeight() * 7), 63, policeNormale8.Height));
+                    tailleTexte = graphics.MeasureString("BILLED", policeNormale8);
+                    graphics.DrawString("BILLED", policeNormale8, pinceauNoir, new Rectangle(545 - (int)tailleTexte.Width, (int)(272 - policeNormale8.GetHeight() + policeNormale8.Height + policeNormale8.GetHeight() * 7), 70, policeNormale8.Height));
                 }
             }
 
@@ -769,14 +769,14 @@ namespace RENSATIX.Impression
             {
                 // The price headings use far alignment inside fixed boxes, so they end at the
                 // right edge of each box.
-                graphics.DrawString("PRIX UNIT.", arg_47_0, solidBrush, new Rectangle(530, (int)(272 - arg_47_0.GetHeight() + arg_47_0.GetHeight() * 7), 80, arg_47_0.Height), stringFormat);
-                graphics.DrawString("UNIT PRICE", arg_47_0, solidBrush, new Rectangle(530, (int)(272 - arg_47_0.GetHeight() + arg_47_0.Height + arg_47_0.GetHeight() * 7), 80, arg_47_0.Height), stringFormat);
+                graphics.DrawString("PRIX UNIT.", policeNormale8, pinceauNoir, new Rectangle(530, (int)(272 - policeNormale8.GetHeight() + policeNormale8.GetHeight() * 7), 80, policeNormale8.Height), alignDroite);
+                graphics.DrawString("UNIT PRICE", policeNormale8, pinceauNoir, new Rectangle(530, (int)(272 - policeNormale8.GetHeight() + policeNormale8.Height + policeNormale8.GetHeight() * 7), 80, policeNormale8.Height), alignDroite);
 
-                graphics.DrawString("ESC", arg_47_0, solidBrush, new Rectangle(615, (int)(272 - arg_47_0.GetHeight() + arg_47_0.GetHeight() * 7), 40, arg_47_0.Height));
-                graphics.DrawString("DISC", arg_47_0, solidBrush, new Rectangle(615, (int)(272 - arg_47_0.GetHeight() + arg_47_0.Height + arg_47_0.GetHeight() * 7), 40, arg_47_0.Height));
+                graphics.DrawString("ESC", policeNormale8, pinceauNoir, new Rectangle(615, (int)(272 - policeNormale8.GetHeight() + policeNormale8.GetHeight() * 7), 40, policeNormale8.Height));
+                graphics.DrawString("DISC", policeNormale8, pinceauNoir, new Rectangle(615, (int)(272 - policeNormale8.GetHeight() + policeNormale8.Height + policeNormale8.GetHeight() * 7), 40, policeNormale8.Height));
 
-                graphics.DrawString("PRIX DE VENTE", arg_47_0, solidBrush, new Rectangle(645, (int)(272 - arg_47_0.GetHeight() + arg_47_0.GetHeight() * 7), 85, arg_47_0.Height), stringFormat);
-                graphics.DrawString("SELLING PRICE", arg_47_0, solidBrush, new Rectangle(645, (int)(272 - arg_47_0.GetHeight() + arg_47_0.Height + arg_47_0.GetHeight() * 7), 85, arg_47_0.Height), stringFormat);
+                graphics.DrawString("PRIX DE VENTE", policeNormale8, pinceauNoir, new Rectangle(645, (int)(272 - policeNormale8.GetHeight() + policeNormale8.GetHeight() * 7), 85, policeNormale8.Height), alignDroite);
+                graphics.DrawString("SELLING PRICE", policeNormale8, pinceauNoir, new Rectangle(645, (int)(272 - policeNormale8.GetHeight() + policeNormale8.Height + policeNormale8.GetHeight() * 7), 85, policeNormale8.Height), alignDroite);
 
 
             }
@@ -784,8 +784,8 @@ namespace RENSATIX.Impression
             // The customer file has no TOTAL column.
             if (!afficherDossierClient)
             {
-                graphics.DrawString("TOTAL", arg_47_0, solidBrush, new Rectangle(730, (int)(272 - arg_47_0.GetHeight() + arg_47_0.GetHeight() * 7), 68, arg_47_0.Height), stringFormat);
-                graphics.DrawString("TOTAL", arg_47_0, solidBrush, new Rectangle(730, (int)(272 - arg_47_0.GetHeight() + arg_47_0.Height + arg_47_0.GetHeight() * 7), 68, arg_47_0.Height), stringFormat);
+                graphics.DrawString("TOTAL", policeNormale8, pinceauNoir, new Rectangle(730, (int)(272 - policeNormale8.GetHeight() + policeNormale8.GetHeight() * 7), 68, policeNormale8.Height), alignDroite);
+                graphics.DrawString("TOTAL", policeNormale8, pinceauNoir, new Rectangle(730, (int)(272 - policeNormale8.GetHeight() + policeNormale8.Height + policeNormale8.GetHeight() * 7), 68, policeNormale8.Height), alignDroite);
             }
         }
     }
