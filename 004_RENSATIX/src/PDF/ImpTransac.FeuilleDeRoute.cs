@@ -118,10 +118,10 @@ namespace RENSATIX.PDF
                     idReserveTemps = (int)virtualModeRouteDtl.TempsReserve;
                 }
 
-                RectangleF f1 = new RectangleF(65, y, 160, fontnor.Height);
-                RectangleF f2 = new RectangleF(230, y, 250, fontnor.Height);
+                RectangleF rectClient = new RectangleF(65, y, 160, fontnor.Height);
+                RectangleF rectAdresse = new RectangleF(230, y, 250, fontnor.Height);
                 // The comment column runs from x=520 to 10 points short of the page's right edge.
-                RectangleF f3 = new RectangleF(520, y, page.Size.Width - 530, fontnor.Height);
+                RectangleF rectCommentaire = new RectangleF(520, y, page.Size.Width - 530, fontnor.Height);
 
                 // Line breaks are flattened to spaces so the measurements below, which assume a
                 // single wrapped paragraph, match what is drawn; the row object itself is
@@ -135,17 +135,17 @@ namespace RENSATIX.PDF
                 if (virtualModeRouteDtl.Commentaire != null)
                     virtualModeRouteDtl.Commentaire = virtualModeRouteDtl.Commentaire.Replace("\n", " ");
 
-                SizeF sizeF = fontnor.MeasureString(virtualModeRouteDtl.Client ?? string.Empty);
+                SizeF tailleTexte = fontnor.MeasureString(virtualModeRouteDtl.Client ?? string.Empty);
                 // Approximates how many lines the customer name wraps to in its 160-point column;
                 // for example, a 400-point-wide name loops twice, adding two line heights to y and
-                // to f1.
-                while (sizeF.Width > 160f)
+                // to rectClient.
+                while (tailleTexte.Width > 160f)
                 {
                     // The extra lines are pushed into y immediately, so y advances by the name's
                     // wrap plus the larger of the address and comment heights.
                     y += (int)fontnor.Height;
-                    sizeF.Width -= 160f;
-                    f1.Height += fontnor.Height;
+                    tailleTexte.Width -= 160f;
+                    rectClient.Height += fontnor.Height;
                 }
 
                 // The shipping destination takes precedence over the customer address; null
@@ -153,22 +153,22 @@ namespace RENSATIX.PDF
                 string transporteurExpediteA = !string.IsNullOrWhiteSpace(virtualModeRouteDtl.ExpediaA) ? virtualModeRouteDtl.ExpediaA : virtualModeRouteDtl.AdresseClient;
                 if (transporteurExpediteA == null)
                     transporteurExpediteA = string.Empty;
-                sizeF = fontnor.MeasureString(transporteurExpediteA, 250);
-                if (sizeF.Height > f2.Height)
-                    f2.Height = sizeF.Height;
+                tailleTexte = fontnor.MeasureString(transporteurExpediteA, 250);
+                if (tailleTexte.Height > rectAdresse.Height)
+                    rectAdresse.Height = tailleTexte.Height;
                 if (!string.IsNullOrWhiteSpace(virtualModeRouteDtl.Commentaire))
                 {
-                    sizeF = fontnor.MeasureString(virtualModeRouteDtl.Commentaire, page.Size.Width - 530);
-                    if (sizeF.Height > f3.Height)
-                        f3.Height = sizeF.Height;
+                    tailleTexte = fontnor.MeasureString(virtualModeRouteDtl.Commentaire, page.Size.Width - 530);
+                    if (tailleTexte.Height > rectCommentaire.Height)
+                        rectCommentaire.Height = tailleTexte.Height;
                 }
 
 
                 // The row height comes from the taller of the address and comment cells.
-                if (f2.Height >= f3.Height)
-                    y += f2.Height;
-                else if (f3.Height > f2.Height)
-                    y += f3.Height;
+                if (rectAdresse.Height >= rectCommentaire.Height)
+                    y += rectAdresse.Height;
+                else if (rectCommentaire.Height > rectAdresse.Height)
+                    y += rectCommentaire.Height;
 
                 // Overflow is detected after y has already advanced by this row's height but
                 // before anything is drawn, so the row is left for the next page and compteur is
@@ -183,27 +183,27 @@ namespace RENSATIX.PDF
 
                 // The shading rectangle covers the tallest of the three cells, with 5 points of
                 // padding above and below.
-                float hlimit = f1.Height;
-                if (f2.Height > hlimit)
-                    hlimit = f2.Height;
-                if (f3.Height > hlimit)
-                    hlimit = f3.Height;
+                float hlimit = rectClient.Height;
+                if (rectAdresse.Height > hlimit)
+                    hlimit = rectAdresse.Height;
+                if (rectCommentaire.Height > hlimit)
+                    hlimit = rectCommentaire.Height;
 
                 // Shading follows the absolute row index, not the position on the page, so the
                 // alternation carries over page breaks; odd indexes are shaded.
                 if (compteur % 2 > 0)
-                    graphics.DrawRectangle(brushGray, new RectangleF(0, f1.Y - 5, page.Size.Width, hlimit + 10));
+                    graphics.DrawRectangle(brushGray, new RectangleF(0, rectClient.Y - 5, page.Size.Width, hlimit + 10));
 
                 if (!string.IsNullOrWhiteSpace(virtualModeRouteDtl.Livraison))
-                    graphics.DrawString(string.Format("{0} - {1}", virtualModeRouteDtl.Ordre, virtualModeRouteDtl.Livraison), fontnor, brush, new RectangleF(2, f1.Y, 70, fontnor.Height));
+                    graphics.DrawString(string.Format("{0} - {1}", virtualModeRouteDtl.Ordre, virtualModeRouteDtl.Livraison), fontnor, brush, new RectangleF(2, rectClient.Y, 70, fontnor.Height));
                 else if (virtualModeRouteDtl.Reference > 0)
-                    graphics.DrawString(string.Format("{0} - {1}", virtualModeRouteDtl.Ordre, virtualModeRouteDtl.Reference), fontnor, brush, new RectangleF(2, f1.Y, 70, fontnor.Height));
+                    graphics.DrawString(string.Format("{0} - {1}", virtualModeRouteDtl.Ordre, virtualModeRouteDtl.Reference), fontnor, brush, new RectangleF(2, rectClient.Y, 70, fontnor.Height));
 
-                graphics.DrawString(virtualModeRouteDtl.Client ?? string.Empty, fontnor, brush, f1);
-                graphics.DrawString(transporteurExpediteA, fontnor, brush, f2);
+                graphics.DrawString(virtualModeRouteDtl.Client ?? string.Empty, fontnor, brush, rectClient);
+                graphics.DrawString(transporteurExpediteA, fontnor, brush, rectAdresse);
                 if (virtualModeRouteDtl.Heure != null)
-                    graphics.DrawString(virtualModeRouteDtl.Heure, fontnor, brush, new RectangleF(480, f1.Y, 40, fontnor.Height));
-                graphics.DrawString(virtualModeRouteDtl.Commentaire, fontnor, brush, f3);
+                    graphics.DrawString(virtualModeRouteDtl.Heure, fontnor, brush, new RectangleF(480, rectClient.Y, 40, fontnor.Height));
+                graphics.DrawString(virtualModeRouteDtl.Commentaire, fontnor, brush, rectCommentaire);
 
                 // Leaves a two-line gap between rows.
                 y += fontnor.Height * 2;
