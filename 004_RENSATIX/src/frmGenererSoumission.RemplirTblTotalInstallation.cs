@@ -114,20 +114,20 @@ namespace RENSATIX
             // current total group id.
             if (lstLignesDetaillesInstallation.Count == 0 && remplirLigneDetail)
             {
-                foreach (var item in lstDetail)
+                foreach (var detail in lstDetail)
                 {
-                    if (item.QteVendue == 0 || item.QteVendue == null)
+                    if (detail.QteVendue == 0 || detail.QteVendue == null)
                         continue;
-                    if (lstProjetsInstallation.Find(p => p.IdLigneTransaction == item.IdLigneTransaction) != null)
+                    if (lstProjetsInstallation.Find(p => p.IdLigneTransaction == detail.IdLigneTransaction) != null)
                         continue;
-                    if (item.IdProduit != null && item.IdProduit != 0)
+                    if (detail.IdProduit != null && detail.IdProduit != 0)
                     {
                         // Find returns null when the category is absent, and c is dereferenced on
                         // the next line without a check.
-                        Categories c = Singleton.GetInstance.LstCategories2.Find(cat => cat.IdCategorie == item.IdCategorie);
-                        if (c.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.nonApplicable || c.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.escompte || c.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.transport || (item.QteVendue == null || item.QteVendue == 0))
+                        Categories c = Singleton.GetInstance.LstCategories2.Find(cat => cat.IdCategorie == detail.IdCategorie);
+                        if (c.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.nonApplicable || c.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.escompte || c.AucuneIncidenceEnInv == Categories.AucuneIncidenceInv.transport || (detail.QteVendue == null || detail.QteVendue == 0))
                             continue;
-                        lstProjetsInstallation.Add(new Entites.Projet(0, idTransaction, currentCountIns + 1, item.Description, 0, item.IdUniteMesure == null ? 0 : (int)item.IdUniteMesure, 0, Entites.Projet.TypeLigne.produits, (int)item.IdProduit, 0, "", item.IdLigneTransaction, Entites.Projet.TypeCategorie.installation, 0, 0, false, 0, 0, item.Note, false) { TotalAffichage = item.QteVendue == null ? 0 : item.QteVendue });
+                        lstProjetsInstallation.Add(new Entites.Projet(0, idTransaction, currentCountIns + 1, detail.Description, 0, detail.IdUniteMesure == null ? 0 : (int)detail.IdUniteMesure, 0, Entites.Projet.TypeLigne.produits, (int)detail.IdProduit, 0, "", detail.IdLigneTransaction, Entites.Projet.TypeCategorie.installation, 0, 0, false, 0, 0, detail.Note, false) { TotalAffichage = detail.QteVendue == null ? 0 : detail.QteVendue });
                         lstLignesDetaillesInstallation.Add(lstProjetsInstallation.Last());
 
                     }
@@ -136,9 +136,9 @@ namespace RENSATIX
             }
             else
             {
-                foreach (var item in lstLignesDetaillesInstallation)
+                foreach (var ligneDetaillee in lstLignesDetaillesInstallation)
                 {
-                    item.IdGroupe = currentCountIns + 1;
+                    ligneDetaillee.IdGroupe = currentCountIns + 1;
                 }
                 if (loadFromDB)
                     lstProjetsInstallation.AddRange(lstLignesDetaillesInstallation);
@@ -149,18 +149,18 @@ namespace RENSATIX
             {
                 // One empty spacer row per group. It takes the group id, so it sorts inside that
                 // group and shades nothing.
-                foreach (var item in lstProjetsInstallation.FindAll(p => p.TypeDeLigne == Entites.Projet.TypeLigne.groupe))
+                foreach (var ligneGroupe in lstProjetsInstallation.FindAll(p => p.TypeDeLigne == Entites.Projet.TypeLigne.groupe))
                 {
-                    Entites.Projet p = new Entites.Projet(item.IdGroupe, "", Entites.Projet.TypeLigne.vide);
-                    lstProjetsInstallation.Add(p);
+                    Entites.Projet ligneVide = new Entites.Projet(ligneGroupe.IdGroupe, "", Entites.Projet.TypeLigne.vide);
+                    lstProjetsInstallation.Add(ligneVide);
                 }
             }
             else
             {
-                foreach (var item in lstProjetsInstallationGlobal.FindAll(p => p.TypeDeLigne == Entites.Projet.TypeLigne.groupe))
+                foreach (var ligneGroupe in lstProjetsInstallationGlobal.FindAll(p => p.TypeDeLigne == Entites.Projet.TypeLigne.groupe))
                 {
-                    Entites.Projet p = new Entites.Projet(item.IdGroupe, "", Entites.Projet.TypeLigne.vide);
-                    lstProjetsInstallationGlobal.Add(p);
+                    Entites.Projet ligneVide = new Entites.Projet(ligneGroupe.IdGroupe, "", Entites.Projet.TypeLigne.vide);
+                    lstProjetsInstallationGlobal.Add(ligneVide);
                 }
             }
 
@@ -173,73 +173,73 @@ namespace RENSATIX
             // sub-groups found in lstProjetsVM.
             lstProjetsInstallation = lstProjetsInstallationGlobal.FindAll(p => p.TypeDeLigne == Entites.Projet.TypeLigne.produits ? p.IdSousGroupe == 0 : true);
             var lstPoseFive = new List<Entites.Projet>();
-            foreach (var item in lstProjetsInstallation.FindAll(pr => pr.TypeDeLigne == Entites.Projet.TypeLigne.sousgroupe))
+            foreach (var sousGroupe in lstProjetsInstallation.FindAll(pr => pr.TypeDeLigne == Entites.Projet.TypeLigne.sousgroupe))
             {
-                foreach (var item2 in lstProjetsInstallationGlobal.FindAll(d => d.TypeDeLigne == Entites.Projet.TypeLigne.produits && d.IdSousGroupe == item.IdSousGroupe && d.IdGroupe == item.IdGroupe))
+                foreach (var produit in lstProjetsInstallationGlobal.FindAll(d => d.TypeDeLigne == Entites.Projet.TypeLigne.produits && d.IdSousGroupe == sousGroupe.IdSousGroupe && d.IdGroupe == sousGroupe.IdGroupe))
                 {
                     var newPrj = new Entites.Projet(
                         0,
                         idTransaction,
                         currentCountIns + 1,
-                        item2.Description,
-                        getQuantiteTotalDetail(item2.Description, item2.IdProduit, tabInstallation, Entites.Projet.TypeLigne.produits, item2.Cout, item2.Prix, item.Description, item.IdProduit, item2.EstUnique),
-                        item2.IdUnite,
-                        item2.NbrLogement,
+                        produit.Description,
+                        getQuantiteTotalDetail(produit.Description, produit.IdProduit, tabInstallation, Entites.Projet.TypeLigne.produits, produit.Cout, produit.Prix, sousGroupe.Description, sousGroupe.IdProduit, produit.EstUnique),
+                        produit.IdUnite,
+                        produit.NbrLogement,
                         Entites.Projet.TypeLigne.total,
-                        item2.IdProduit,
-                        item2.IdGroupeDerive,
+                        produit.IdProduit,
+                        produit.IdGroupeDerive,
                         "",
-                        item2.IdLigneTransaction,
+                        produit.IdLigneTransaction,
                         Entites.Projet.TypeCategorie.installation,
-                        item2.IdSousGroupe,
+                        produit.IdSousGroupe,
                         0,
                         false,
-                        item2.Cout,
-                        item2.Prix,
-                        item2.Note,
-                        item2.EstUnique
+                        produit.Cout,
+                        produit.Prix,
+                        produit.Note,
+                        produit.EstUnique
                     );
-                    newPrj.DescriptionPose = item.Description;
-                    newPrj.IdProduitPoseForf = item.IdProduit;
+                    newPrj.DescriptionPose = sousGroupe.Description;
+                    newPrj.IdProduitPoseForf = sousGroupe.IdProduit;
                     // The source line is also tagged with its flat rate, so both the detail and
                     // its total row carry the pose description and product.
-                    item2.DescriptionPose = item.Description;
-                    item2.IdProduitPoseForf = item.IdProduit;
+                    produit.DescriptionPose = sousGroupe.Description;
+                    produit.IdProduitPoseForf = sousGroupe.IdProduit;
                     lstPoseFive.Add(newPrj);
                 }
             }
             // Duplicates of the same detail under the same flat rate across groups collapse to one
             // total row.
             lstPoseFive = lstPoseFive.GroupBy(p => new { p.Description, p.IdProduit, p.TypeDeLigne, p.Cout, p.Prix, p.DescriptionPose, p.IdProduitPoseForf, p.EstUnique }).Select(u => u.First()).ToList();
-            foreach (var p in lstProjetsVM)
+            foreach (var projetVM in lstProjetsVM)
             {
-                if (p.TypeDeLigne == Entites.Projet.TypeLigne.sousgroupe)
+                if (projetVM.TypeDeLigne == Entites.Projet.TypeLigne.sousgroupe)
                 {
-                    foreach (var item in lstProjetsInstallationGlobal.FindAll(pr => pr.TypeDeLigne == Entites.Projet.TypeLigne.produits && pr.IdSousGroupe == p.IdSousGroupe && p.IdGroupe == pr.IdGroupe))
+                    foreach (var produit in lstProjetsInstallationGlobal.FindAll(pr => pr.TypeDeLigne == Entites.Projet.TypeLigne.produits && pr.IdSousGroupe == projetVM.IdSousGroupe && projetVM.IdGroupe == pr.IdGroupe))
                     {
-                        lstProjetsInstallation.Add(item);
+                        lstProjetsInstallation.Add(produit);
                     }
                 }
-                else if (p.TypeDeLigne == Entites.Projet.TypeLigne.total)
+                else if (projetVM.TypeDeLigne == Entites.Projet.TypeLigne.total)
                 {
                     // A flat-rate total from lstProjetsVM is shown only if a matching flat-rate
                     // total exists in this list. Its details take that total's OrdreTotal so they
                     // sort beneath it.
-                    var pAssocie = lstProjetsInstallation.Find(pr => pr.TypeDeLigne == Entites.Projet.TypeLigne.total && pr.IdProduit == p.IdProduit && pr.Description == p.Description && pr.EstForfaitaire && p.EstUnique == pr.EstUnique);
+                    var pAssocie = lstProjetsInstallation.Find(pr => pr.TypeDeLigne == Entites.Projet.TypeLigne.total && pr.IdProduit == projetVM.IdProduit && pr.Description == projetVM.Description && pr.EstForfaitaire && projetVM.EstUnique == pr.EstUnique);
                     if (pAssocie == null)
                         continue;
                     // The description match ignores case.
-                    foreach (var item in lstPoseFive.FindAll(pr => pr.DescriptionPose.ToUpper() == p.Description.ToUpper() && p.IdProduit == pr.IdProduitPoseForf && p.EstUnique == pr.EstUnique))
+                    foreach (var detailPose in lstPoseFive.FindAll(pr => pr.DescriptionPose.ToUpper() == projetVM.Description.ToUpper() && projetVM.IdProduit == pr.IdProduitPoseForf && projetVM.EstUnique == pr.EstUnique))
                     {
-                        item.OrdreTotal = pAssocie.OrdreTotal;
-                        lstProjetsInstallation.Add(item);
-                        if (chkAffNotesInstallations.Checked && !string.IsNullOrWhiteSpace(item.Note))
+                        detailPose.OrdreTotal = pAssocie.OrdreTotal;
+                        lstProjetsInstallation.Add(detailPose);
+                        if (chkAffNotesInstallations.Checked && !string.IsNullOrWhiteSpace(detailPose.Note))
                         {
-                            Entites.Projet newPN = new Entites.Projet(0, idTransaction, currentCountIns + 1, item.Note, 0, p.IdUnite, 0, Entites.Projet.TypeLigne.total, p.IdProduit, p.IdGroupeDerive, "", p.IdLigneTransaction, Entites.Projet.TypeCategorie.installation, p.IdSousGroupe, 0, false, p.Cout, p.Prix, p.Note, p.EstUnique) { TotalAffichage = 0 };
+                            Entites.Projet newPN = new Entites.Projet(0, idTransaction, currentCountIns + 1, detailPose.Note, 0, projetVM.IdUnite, 0, Entites.Projet.TypeLigne.total, projetVM.IdProduit, projetVM.IdGroupeDerive, "", projetVM.IdLigneTransaction, Entites.Projet.TypeCategorie.installation, projetVM.IdSousGroupe, 0, false, projetVM.Cout, projetVM.Prix, projetVM.Note, projetVM.EstUnique) { TotalAffichage = 0 };
                             newPN.OrdreTotal = pAssocie.OrdreTotal;
                             newPN.EstDetailNote = true;
                             newPN.EstNote = true;
-                            newPN.DescriptionPose = item.DescriptionPose;
+                            newPN.DescriptionPose = detailPose.DescriptionPose;
                             lstProjetsInstallation.Add(newPN);
                         }
                         ordre++;
@@ -252,12 +252,12 @@ namespace RENSATIX
                 // Notes are added for every non-total line, including those added back from
                 // sub-groups above. Total lines already got their note rows when the totals were
                 // built.
-                foreach (var item3 in lstProjetsInstallation.FindAll(p => !string.IsNullOrWhiteSpace(p.Note) && p.TypeDeLigne != Entites.Projet.TypeLigne.total))
+                foreach (var ligneAvecNote in lstProjetsInstallation.FindAll(p => !string.IsNullOrWhiteSpace(p.Note) && p.TypeDeLigne != Entites.Projet.TypeLigne.total))
                 {
-                    Entites.Projet newPN3 = new Entites.Projet(item3.IdProjet, idTransaction, item3.IdGroupe, item3.Note, 0, item3.IdUnite, 0, Entites.Projet.TypeLigne.note, 0, item3.IdGroupeDerive, "", item3.IdLigneTransaction, Entites.Projet.TypeCategorie.installation, item3.IdSousGroupe, 0, false, 0, 0, item3.Note, item3.EstUnique);
-                    newPN3.EstDetailNote = item3.TypeDeLigne == Entites.Projet.TypeLigne.produits && item3.IdSousGroupe > 0 ? true : false;
-                    newPN3.OrdreLigne = item3.OrdreLigne;
-                    newPN3.OrdreSousGroupe = item3.OrdreSousGroupe;
+                    Entites.Projet newPN3 = new Entites.Projet(ligneAvecNote.IdProjet, idTransaction, ligneAvecNote.IdGroupe, ligneAvecNote.Note, 0, ligneAvecNote.IdUnite, 0, Entites.Projet.TypeLigne.note, 0, ligneAvecNote.IdGroupeDerive, "", ligneAvecNote.IdLigneTransaction, Entites.Projet.TypeCategorie.installation, ligneAvecNote.IdSousGroupe, 0, false, 0, 0, ligneAvecNote.Note, ligneAvecNote.EstUnique);
+                    newPN3.EstDetailNote = ligneAvecNote.TypeDeLigne == Entites.Projet.TypeLigne.produits && ligneAvecNote.IdSousGroupe > 0 ? true : false;
+                    newPN3.OrdreLigne = ligneAvecNote.OrdreLigne;
+                    newPN3.OrdreSousGroupe = ligneAvecNote.OrdreSousGroupe;
                     lstProjetsInstallation.Add(newPN3);
                 }
             }
