@@ -332,8 +332,8 @@ namespace RENSATIX.Rapports.Gestion
                         detailExceptions.Add(detail.CategorieID, new StructDetail(detail.Cost, detail.Sale));
                     else
                     {
-                        StructDetail current = detailExceptions[detail.CategorieID];
-                        detailExceptions[detail.CategorieID] = new StructDetail(current.Cout + detail.Cost, current.Vente + detail.Sale);
+                        StructDetail cumul = detailExceptions[detail.CategorieID];
+                        detailExceptions[detail.CategorieID] = new StructDetail(cumul.Cout + detail.Cost, cumul.Vente + detail.Sale);
                     }
                 }
             }
