@@ -690,11 +690,11 @@ namespace RENSATIX.Solvaria_Regroupement
             if (creationProduitMarchand)
             {
                 //Images
-                List<Entites.Image> image = getDatabase.GetImage.GetLstImageEnLigne(commande, produit.id, Entites.Image.Entite.produit);
+                List<Entites.Image> imagesLocales = getDatabase.GetImage.GetLstImageEnLigne(commande, produit.id, Entites.Image.Entite.produit);
                 // The images created here are kept so that combination images can point to their
                 // group ids.
                 List<ProduitMarchand.Image> images = new List<ProduitMarchand.Image>();
-                foreach (Entites.Image img in image)
+                foreach (Entites.Image img in imagesLocales)
                 {
                     ProduitMarchand.Image newImg = new Image();
                     newImg.IdProduitMarchand = pm.IdProduitMarchand;
@@ -859,25 +859,25 @@ namespace RENSATIX.Solvaria_Regroupement
             else
             {
                 #region Images
-                List<Entites.Image> image = getDatabase.GetImage.GetLstImageEnLigne(commande, produit.id, Entites.Image.Entite.produit);
+                List<Entites.Image> imagesLocales = getDatabase.GetImage.GetLstImageEnLigne(commande, produit.id, Entites.Image.Entite.produit);
                 List<ProduitMarchand.Image> images = new List<ProduitMarchand.Image>();
                 List<ProduitMarchand.Image> imagesSupprimer = new List<Image>();
 
                 // Group images are matched to local images by their local image id.
                 foreach (ProduitMarchand.Image img in RegroupementApi.GetLstProduitMarchandImage(pm.IdProduitMarchand))
                 {
-                    Entites.Image image2 = image.Find(c => c.IdImage == img.IdImageRensatix);
+                    Entites.Image imageLocale = imagesLocales.Find(c => c.IdImage == img.IdImageRensatix);
 
-                    if (image2 != null)
+                    if (imageLocale != null)
                     {
                         images.Add(img);
                         // Alt text is compared trimmed and case-insensitively, with null counting
                         // as empty. A difference in case or spaces alone therefore triggers no
                         // update.
-                        if (image2.Ordre != img.Ordre || ((image2.AltText == null ? String.Empty : image2.AltText).Trim().ToLower() != (img.AltText == null ? String.Empty : img.AltText).Trim().ToLower()))
+                        if (imageLocale.Ordre != img.Ordre || ((imageLocale.AltText == null ? String.Empty : imageLocale.AltText).Trim().ToLower() != (img.AltText == null ? String.Empty : img.AltText).Trim().ToLower()))
                         {
-                            img.Ordre = image2.Ordre;
-                            img.AltText = image2.AltText;
+                            img.Ordre = imageLocale.Ordre;
+                            img.AltText = imageLocale.AltText;
                             img.SetNullValue();
                             RegroupementApi.UpdateProduitMarchandImage(img);
                             modificationEffectuer = true;
@@ -894,7 +894,7 @@ namespace RENSATIX.Solvaria_Regroupement
 
                 // Local images with no group copy yet are added. Images updated above are already
                 // in the list and are skipped.
-                foreach (Entites.Image img in image)
+                foreach (Entites.Image img in imagesLocales)
                 {
                     if (images.Find(i => i.IdImageRensatix == img.IdImage) != null)
                         continue;
@@ -921,25 +921,25 @@ namespace RENSATIX.Solvaria_Regroupement
                 List<Produit.Caracteristique> carac = getDatabase.GetProduit.GetCaracteristiquesParProduit(commande, produit.id);
 
                 List<ProduitMarchand.Caracteristique> lstCaracFiltres = RegroupementApi.GetLstProduitMarchandCaracteristique(pm.IdProduitMarchand);
-                foreach (ProduitMarchand.Caracteristique c in lstCaracFiltres)
+                foreach (ProduitMarchand.Caracteristique caracFiltre in lstCaracFiltres)
                 {
-                    Produit.Caracteristique caractrouve = carac.Find(e => e.IdCaracteristique == c.IdCaracteristiqueFiltre);
+                    Produit.Caracteristique caractrouve = carac.Find(e => e.IdCaracteristique == caracFiltre.IdCaracteristiqueFiltre);
                     if (caractrouve != null)
                     {
                         // Feature names are compared trimmed and case-insensitively. Only a real
                         // difference, or a new order, causes an update.
-                        if (c.NomAn.Trim().ToLower() == caractrouve.NomAn.Trim().ToLower() && c.NomFr.Trim().ToLower() == caractrouve.NomFr.Trim().ToLower() && c.Ordre == caractrouve.Ordre)
+                        if (caracFiltre.NomAn.Trim().ToLower() == caractrouve.NomAn.Trim().ToLower() && caracFiltre.NomFr.Trim().ToLower() == caractrouve.NomFr.Trim().ToLower() && caracFiltre.Ordre == caractrouve.Ordre)
                             continue;
 
-                        c.NomFr = caractrouve.NomFr;
-                        c.NomAn = caractrouve.NomAn;
-                        c.Ordre = caractrouve.Ordre;
-                        RegroupementApi.UpdateProduitMarchandCaracteristique(c);
+                        caracFiltre.NomFr = caractrouve.NomFr;
+                        caracFiltre.NomAn = caractrouve.NomAn;
+                        caracFiltre.Ordre = caractrouve.Ordre;
+                        RegroupementApi.UpdateProduitMarchandCaracteristique(caracFiltre);
                         modificationEffectuer = true;
                     }
                     else
                     {
-                        RegroupementApi.DeleteProduitMarchandCaracteristique(c);
+                        RegroupementApi.DeleteProduitMarchandCaracteristique(caracFiltre);
                         modificationEffectuer = true;
                     }
                 }
@@ -1081,21 +1081,21 @@ namespace RENSATIX.Solvaria_Regroupement
 
                 // Options that did not exist at the group are created with their sub-options. The
                 // old order equals the new one, so the remapping leaves them alone.
-                foreach (Produit.Option o in options)
+                foreach (Produit.Option option in options)
                 {
-                    if (existantOptions.Find(op => op.IdOptionRensatix == o.IdOption) != null)
+                    if (existantOptions.Find(op => op.IdOptionRensatix == option.IdOption) != null)
                         continue;
 
                     ProduitMarchand.Option newopt = new Option();
                     newopt.IdProduitMarchand = pm.IdProduitMarchand;
-                    newopt.Ordre = o.Ordre;
-                    newopt.NomFr = o.NomFr;
-                    newopt.NomAn = o.NomAn;
-                    newopt.IdOptionRensatix = o.IdOption;
+                    newopt.Ordre = option.Ordre;
+                    newopt.NomFr = option.NomFr;
+                    newopt.NomAn = option.NomAn;
+                    newopt.IdOptionRensatix = option.IdOption;
                     newopt.IdMarchandOption = RegroupementApi.InsertProduitMarchandOption(newopt);
                     // Setting the old order to the new one marks the option as unchanged for
                     // UpdateCombinaisons.
-                    newopt.AncienOrdre = o.Ordre;
+                    newopt.AncienOrdre = option.Ordre;
                     if (newopt.IdMarchandOption <= 0)
                     {
                         return false;
@@ -1103,7 +1103,7 @@ namespace RENSATIX.Solvaria_Regroupement
                     newOptions.Add(newopt);
                     modificationEffectuer = true;
 
-                    List<Produit.Option.SousOption> currentSOpt = getDatabase.GetProduit.GetSousOptionsParOption(commande, o.IdOption);
+                    List<Produit.Option.SousOption> currentSOpt = getDatabase.GetProduit.GetSousOptionsParOption(commande, option.IdOption);
                     currentAllSOptions.AddRange(currentSOpt);
                     foreach (Produit.Option.SousOption so in currentSOpt)
                     {
@@ -1197,24 +1197,24 @@ namespace RENSATIX.Solvaria_Regroupement
                         // Existing combination images are matched through the product images,
                         // which are kept by their local id. Those without a local copy are
                         // deleted, and those with a new order are updated.
-                        foreach (ProduitMarchand.Option.Combinaison.Image image02 in combImage)
+                        foreach (ProduitMarchand.Option.Combinaison.Image imageCombinaison in combImage)
                         {
-                            ProduitMarchand.Image imageproduit = images.Find(i => i.IdMarchandImage == image02.IdMarchandImage);
+                            ProduitMarchand.Image imageproduit = images.Find(i => i.IdMarchandImage == imageCombinaison.IdMarchandImage);
                             if (imageproduit != null)
                             {
                                 Entites.Image imgS = combiImage.Find(i => i.IdImage == imageproduit.IdImageRensatix);
                                 if (imgS != null)
                                 {
-                                    if (imgS.Ordre != image02.Ordre)
+                                    if (imgS.Ordre != imageCombinaison.Ordre)
                                     {
-                                        image02.Ordre = imgS.Ordre;
-                                        RegroupementApi.UpdateProduitMarchandCombinaisonImage(image02);
+                                        imageCombinaison.Ordre = imgS.Ordre;
+                                        RegroupementApi.UpdateProduitMarchandCombinaisonImage(imageCombinaison);
                                         modificationEffectuer = true;
                                     }
                                 }
                                 else
                                 {
-                                    RegroupementApi.DeleteProduitMarchandCombinaisonImage(image02);
+                                    RegroupementApi.DeleteProduitMarchandCombinaisonImage(imageCombinaison);
                                     modificationEffectuer = true;
                                 }
                             }
@@ -1247,18 +1247,18 @@ namespace RENSATIX.Solvaria_Regroupement
                         List<ProduitMarchand.Option.Combinaison.Caracteristique> lstCaracFiltresCombinaisons = RegroupementApi.GetLstProduitMarchandCombinaisonCaracteristique(combi.IdMarchandSousOption01, combi.IdMarchandSousOption02, combi.IdMarchandSousOption03);
                         // Combination features are reconciled the same way as product features:
                         // name and order are compared trimmed and case-insensitively.
-                        foreach (ProduitMarchand.Option.Combinaison.Caracteristique c in lstCaracFiltresCombinaisons)
+                        foreach (ProduitMarchand.Option.Combinaison.Caracteristique caracFiltre in lstCaracFiltresCombinaisons)
                         {
-                            Produit.Option.Combinaison.Caracteristique caractrouve = caracCombinaisons.Find(e => e.IdCaracteristique == c.IdCaracteristiqueFiltre);
+                            Produit.Option.Combinaison.Caracteristique caractrouve = caracCombinaisons.Find(e => e.IdCaracteristique == caracFiltre.IdCaracteristiqueFiltre);
                             if (caractrouve != null)
                             {
-                                if (c.NomAn.Trim().ToLower() == caractrouve.NomAn.Trim().ToLower() && c.NomFr.Trim().ToLower() == caractrouve.NomFr.Trim().ToLower() && c.Ordre == caractrouve.Ordre)
+                                if (caracFiltre.NomAn.Trim().ToLower() == caractrouve.NomAn.Trim().ToLower() && caracFiltre.NomFr.Trim().ToLower() == caractrouve.NomFr.Trim().ToLower() && caracFiltre.Ordre == caractrouve.Ordre)
                                     continue;
 
-                                c.NomFr = caractrouve.NomFr;
-                                c.NomAn = caractrouve.NomAn;
-                                c.Ordre = caractrouve.Ordre;
-                                resultat = RegroupementApi.UpdateProduitMarchandCombinaisonCaracteristique(c);
+                                caracFiltre.NomFr = caractrouve.NomFr;
+                                caracFiltre.NomAn = caractrouve.NomAn;
+                                caracFiltre.Ordre = caractrouve.Ordre;
+                                resultat = RegroupementApi.UpdateProduitMarchandCombinaisonCaracteristique(caracFiltre);
                                 if (!resultat)
                                 {
                                     return false;
@@ -1267,7 +1267,7 @@ namespace RENSATIX.Solvaria_Regroupement
                             }
                             else
                             {
-                                RegroupementApi.DeleteProduitMarchandCombinaisonCaracteristique(c);
+                                RegroupementApi.DeleteProduitMarchandCombinaisonCaracteristique(caracFiltre);
                                 modificationEffectuer = true;
                             }
                         }
