@@ -92,7 +92,7 @@ namespace RENSATIX.Entites
                         // display name or sort key, unless the supplier number matches instead.
                         MyCommande.CommandText += "and (f.numero like @fourn or (1 = 1 ";
                         int i = 0;
-                        foreach (string str in fourn.Split(new string[1]
+                        foreach (string mot in fourn.Split(new string[1]
                         {
               " "
                         }, StringSplitOptions.RemoveEmptyEntries))
@@ -101,7 +101,7 @@ namespace RENSATIX.Entites
                             // The second half of the union reuses these same parameter names, so
                             // the Contains check stops the same value from being added twice.
                             if (!MyCommande.Parameters.Contains(nomParam))
-                                MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = "%" + str + "%";
+                                MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = "%" + mot + "%";
                             MyCommande.CommandText = MyCommande.CommandText + "and (f.nom like " + nomParam + " or f.nom_affichage like " + nomParam + " or f.cle_tri like " + nomParam + ") ";
                             i++;
                         }
@@ -137,14 +137,14 @@ namespace RENSATIX.Entites
                         if (!string.IsNullOrWhiteSpace(compte))
                         {
                             int i = 0;
-                            foreach (string str in compte.Split(new string[1]
+                            foreach (string mot in compte.Split(new string[1]
                             {
                 " "
                             }, StringSplitOptions.RemoveEmptyEntries))
                             {
                                 string nomParam = "@motCompte" + i;
                                 if (!MyCommande.Parameters.Contains(nomParam))
-                                    MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = "%" + str + "%";
+                                    MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = "%" + mot + "%";
                                 MyCommande.CommandText = MyCommande.CommandText + "and c.description like " + nomParam + " ";
                                 i++;
                             }
@@ -167,14 +167,14 @@ namespace RENSATIX.Entites
                     {
                         MyCommande.CommandText += "and (f.numero like @fourn or (1 = 1 ";
                         int i = 0;
-                        foreach (string str in fourn.Split(new string[1]
+                        foreach (string mot in fourn.Split(new string[1]
                         {
               " "
                         }, StringSplitOptions.RemoveEmptyEntries))
                         {
                             string nomParam = "@motFourn" + i;
                             if (!MyCommande.Parameters.Contains(nomParam))
-                                MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = "%" + str + "%";
+                                MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = "%" + mot + "%";
                             MyCommande.CommandText = MyCommande.CommandText + "and (f.nom like " + nomParam + " or f.nom_affichage like " + nomParam + " or f.cle_tri like " + nomParam + ") ";
                             i++;
                         }
@@ -205,14 +205,14 @@ namespace RENSATIX.Entites
                         if (!string.IsNullOrWhiteSpace(compte))
                         {
                             int i = 0;
-                            foreach (string str in compte.Split(new string[1]
+                            foreach (string mot in compte.Split(new string[1]
                             {
                 " "
                             }, StringSplitOptions.RemoveEmptyEntries))
                             {
                                 string nomParam = "@motCompte" + i;
                                 if (!MyCommande.Parameters.Contains(nomParam))
-                                    MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = "%" + str + "%";
+                                    MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = "%" + mot + "%";
                                 MyCommande.CommandText = MyCommande.CommandText + "and c2.description like " + nomParam + " ";
                                 i++;
                             }
@@ -393,13 +393,13 @@ namespace RENSATIX.Entites
                         // Each space-separated word must appear somewhere in the description. The
                         // words can appear in any order.
                         int i = 0;
-                        foreach (string str in description.Split(new string[1]
+                        foreach (string mot in description.Split(new string[1]
                         {
               " "
                         }, StringSplitOptions.RemoveEmptyEntries))
                         {
                             string nomParam = "@motDesc" + i;
-                            MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = "%" + str + "%";
+                            MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = "%" + mot + "%";
                             MyCommande.CommandText = MyCommande.CommandText + "and ar.description like " + nomParam + " ";
                             i++;
                         }
@@ -409,13 +409,13 @@ namespace RENSATIX.Entites
                     if (!string.IsNullOrWhiteSpace(payable))
                     {
                         int i = 0;
-                        foreach (string str in payable.Split(new string[1]
+                        foreach (string mot in payable.Split(new string[1]
                         {
               " "
                         }, StringSplitOptions.RemoveEmptyEntries))
                         {
                             string nomParam = "@motPayable" + i;
-                            MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = "%" + str + "%";
+                            MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = "%" + mot + "%";
                             MyCommande.CommandText = MyCommande.CommandText + "and Payable like " + nomParam + " ";
                             i++;
                         }
@@ -423,13 +423,13 @@ namespace RENSATIX.Entites
                     if (!string.IsNullOrWhiteSpace(periode))
                     {
                         int i = 0;
-                        foreach (string str in periode.Split(new string[1]
+                        foreach (string mot in periode.Split(new string[1]
                         {
               " "
                         }, StringSplitOptions.RemoveEmptyEntries))
                         {
                             string nomParam = "@motPeriode" + i;
-                            MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = "%" + str + "%";
+                            MyCommande.Parameters.Add(nomParam, MySqlDbType.String).Value = "%" + mot + "%";
                             MyCommande.CommandText = MyCommande.CommandText + "and Periode like " + nomParam + " ";
                             i++;
                         }
@@ -463,9 +463,9 @@ namespace RENSATIX.Entites
                     // The archive id is passed as a typed Int32 input, and the other settings are
                     // left at their defaults.
                     dynamicParameters.Add("@idArch", idArch, new DbType?(DbType.Int32), new ParameterDirection?(ParameterDirection.Input), new int?(), new byte?(), new byte?());
-                    int? nullable1 = new int?();
+                    int? delaiCommande = new int?();
                     CommandType? cmdType = new CommandType?(CommandType.Text);
-                    return (List<Comptabilite.Fournisseur.Transfert.GrandLivre>)SqlMapper.Query<Comptabilite.Fournisseur.Transfert.GrandLivre>(cnx, sql, dynamicParameters, commandTimeout: nullable1, commandType: cmdType);
+                    return (List<Comptabilite.Fournisseur.Transfert.GrandLivre>)SqlMapper.Query<Comptabilite.Fournisseur.Transfert.GrandLivre>(cnx, sql, dynamicParameters, commandTimeout: delaiCommande, commandType: cmdType);
                 }
             }
             public List<Inscription> GetLstInscriptionGLPourArchive(int idArch)
@@ -479,9 +479,9 @@ namespace RENSATIX.Entites
                     dynamicParameters.Add("@idArch", idArch, new DbType?(DbType.Int32), new ParameterDirection?(ParameterDirection.Input), new int?(), new byte?(), new byte?());
                     // @idDevDefault is bound here, but the query text does not reference it.
                     dynamicParameters.Add("@idDevDefault", new Parametre.Comptabilite(null, null).IdDeviseDefaut, new DbType?(DbType.Int32), new ParameterDirection?(ParameterDirection.Input), new int?(), new byte?(), new byte?());
-                    int? nullable1 = new int?();
+                    int? delaiCommande = new int?();
                     CommandType? cmdType = new CommandType?(CommandType.Text);
-                    return (List<Inscription>)SqlMapper.Query<Inscription>(cnx, sql, dynamicParameters, commandTimeout: nullable1, commandType: cmdType);
+                    return (List<Inscription>)SqlMapper.Query<Inscription>(cnx, sql, dynamicParameters, commandTimeout: delaiCommande, commandType: cmdType);
                 }
             }
         }
