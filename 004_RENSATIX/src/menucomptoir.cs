@@ -257,8 +257,8 @@ namespace RENSATIX
 			this.chargementInitial = false;
 			// The last reference is appended to the designer text. Calling this twice would append
 			// it twice.
-			Label str = this.lblDerniereRef;
-			str.Text = string.Concat(str.Text, " : ", RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetDerniereReference().ToString());
+			Label etiquetteReference = this.lblDerniereRef;
+			etiquetteReference.Text = string.Concat(etiquetteReference.Text, " : ", RENSATIX.Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetDerniereReference().ToString());
 		}
 
 		public void Afficher()
@@ -426,17 +426,17 @@ namespace RENSATIX
 					if (!string.IsNullOrWhiteSpace(this.txtLivreA.Text))
 					{
 						connexion.MySqlCommande.CommandText += "and ((1=1 ";
-						string str = this.txtLivreA.Text.Trim();
-						if (str.Contains(@"'"))
-							str = str.Replace('\'', ' ');
-						string[] strArrays = str.Trim().Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
-						for (int i = 0; i < strArrays.Length; i++)
+						string texteLivreA = this.txtLivreA.Text.Trim();
+						if (texteLivreA.Contains(@"'"))
+							texteLivreA = texteLivreA.Replace('\'', ' ');
+						string[] motsLivreA = texteLivreA.Trim().Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+						for (int i = 0; i < motsLivreA.Length; i++)
 						{
-							mySqlCommande.Parameters.Add(string.Concat("@livreA", i.ToString()), MySqlDbType.String).Value = string.Concat("%", strArrays[i], "%");
+							mySqlCommande.Parameters.Add(string.Concat("@livreA", i.ToString()), MySqlDbType.String).Value = string.Concat("%", motsLivreA[i], "%");
 							connexion.MySqlCommande.CommandText = string.Concat(connexion.MySqlCommande.CommandText, "and concat(ifnull(expedie_a1, ''), ' ', ifnull(expedie_a2, ''), ' ', ifnull(expedie_a3, ''), ' ', ifnull(expedie_a4, '')) like @livreA", i.ToString(), " ");
 						}
 						connexion.MySqlCommande.CommandText += ") or (1=1 ";
-						for (int i = 0; i < strArrays.Length; i++)
+						for (int i = 0; i < motsLivreA.Length; i++)
 						{
 							connexion.MySqlCommande.CommandText = string.Concat(connexion.MySqlCommande.CommandText, "and t.commande_client like @livreA", i.ToString(), " ");
 						}
@@ -454,10 +454,10 @@ namespace RENSATIX
 				List<RENSATIX.Entites.Transaction> transactions = new List<RENSATIX.Entites.Transaction>();
 			    while (mySqlDataReader.Read())
 			    {
-			      int? nullable = null;
+			      int? idDivisionLigne = null;
 			      if (!mySqlDataReader.IsDBNull(14))
 			      {
-			        nullable = new int?(mySqlDataReader.GetInt32(14));
+			        idDivisionLigne = new int?(mySqlDataReader.GetInt32(14));
 			      }
 
 			      {
@@ -465,10 +465,10 @@ namespace RENSATIX
 			        // divisions are skipped. A null division (all service calls) is always kept.
 			        // lstDivisionsParUsager is loaded only when FacturationParDivision is true,
 			        // which this condition also checks first.
-			        if (parametre.FacturationParDivision && nullable.HasValue && !lstDivisionsParUsager.Exists((RENSATIX.Entites.Usager.Division d) => {
+			        if (parametre.FacturationParDivision && idDivisionLigne.HasValue && !lstDivisionsParUsager.Exists((RENSATIX.Entites.Usager.Division d) => {
 			          int idDivision = d.IdDivision;
-			          int? nullable2 = nullable;
-			          return (idDivision != nullable2.GetValueOrDefault() ? false : nullable2.HasValue);
+			          int? idDivisionCherchee = idDivisionLigne;
+			          return (idDivision != idDivisionCherchee.GetValueOrDefault() ? false : idDivisionCherchee.HasValue);
 			        }))
 			        {
 			        }
@@ -479,15 +479,15 @@ namespace RENSATIX
 			          {
 			            noFacture = mySqlDataReader.GetString(3);
 			          }
-			          DateTime? nullable4 = null;
+			          DateTime? dateFacture = null;
 			          if (!mySqlDataReader.IsDBNull(4))
 			          {
-			            nullable4 = new DateTime?(mySqlDataReader.GetDateTime(4));
+			            dateFacture = new DateTime?(mySqlDataReader.GetDateTime(4));
 			          }
-			          decimal? nullable9 = null;
+			          decimal? sousTotal = null;
 			          if (!mySqlDataReader.IsDBNull(7))
 			          {
-			            nullable9 = new decimal?(mySqlDataReader.GetDecimal(7));
+			            sousTotal = new decimal?(mySqlDataReader.GetDecimal(7));
 			          }
 			          string livreA = null;
 			          if (!mySqlDataReader.IsDBNull(9))
@@ -507,7 +507,7 @@ namespace RENSATIX
 			          // Column 8 falls back to 6 for service calls with no transaction. Columns 0,
 			          // 1, 2, 5, 6, 10, 12 and 19 are read without null checks, so the query
 			          // must never return null there.
-			          RENSATIX.Entites.Transaction transaction = new RENSATIX.Entites.Transaction(mySqlDataReader.GetInt32(0), mySqlDataReader.GetInt32(1), mySqlDataReader.GetDateTime(2), noFacture, nullable4, mySqlDataReader.GetString(5), mySqlDataReader.GetString(6), nullable9, (RENSATIX.Entites.Transaction.TypeDeTransaction)mySqlDataReader.GetInt16(8), livreA, mySqlDataReader.GetInt32(10), noAcomba, (RENSATIX.Entites.Transaction.TypeRecherche)mySqlDataReader.GetInt16(12), inscritGL, nullable)
+			          RENSATIX.Entites.Transaction transaction = new RENSATIX.Entites.Transaction(mySqlDataReader.GetInt32(0), mySqlDataReader.GetInt32(1), mySqlDataReader.GetDateTime(2), noFacture, dateFacture, mySqlDataReader.GetString(5), mySqlDataReader.GetString(6), sousTotal, (RENSATIX.Entites.Transaction.TypeDeTransaction)mySqlDataReader.GetInt16(8), livreA, mySqlDataReader.GetInt32(10), noAcomba, (RENSATIX.Entites.Transaction.TypeRecherche)mySqlDataReader.GetInt16(12), inscritGL, idDivisionLigne)
 			          {
 			            DateRequise = (!mySqlDataReader.IsDBNull(15) ? new DateTime?(mySqlDataReader.GetDateTime(15)) : null),
 			            Avisera = !mySqlDataReader.IsDBNull(16) && Convert.ToBoolean(mySqlDataReader.GetInt16(16))
