@@ -162,27 +162,27 @@ namespace RENSATIX.PDF
                 if (this.compteur >= this.lstRequisitions.Count)
                     break;
 
-                var r = this.lstRequisitions[this.compteur];
+                var requisition = this.lstRequisitions[this.compteur];
 
                 float max_n_line_description_produit = 0;
                 SizeF size;
                 // The details are read here to measure the row and read again below to draw it, so
                 // both passes assume the same list and the same product lookups.
-                foreach (var d in Singleton.GetInstance.GetDatabase.GetRequisition.GetLstDtlParIdRequisition(r.IdRequisition))
+                foreach (var detail in Singleton.GetInstance.GetDatabase.GetRequisition.GetLstDtlParIdRequisition(requisition.IdRequisition))
                 {
                     Produit produit = null;
-                    if (d.IdStock.HasValue)
-                        produit = Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParIdStck((d.IdStock.Value));
+                    if (detail.IdStock.HasValue)
+                        produit = Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParIdStck((detail.IdStock.Value));
 
                     if (produit != null)
                     {
-                        string text = String.Empty;
+                        string descriptionProduit = String.Empty;
                         if (RENSATIX.Langue.IsAnglais())
-                            text = produit.descriptionAn;
+                            descriptionProduit = produit.descriptionAn;
                         else
-                            text = produit.descriptionFr;
+                            descriptionProduit = produit.descriptionFr;
 
-                        size = fontDetail.MeasureString(text);
+                        size = fontDetail.MeasureString(descriptionProduit);
                         max_n_line_description_produit += fontDetail.Height;
                         // This estimates the wrapped height of a product description in the
                         // 320-wide product column by adding one line per 320 points of measured
@@ -208,7 +208,7 @@ namespace RENSATIX.PDF
                 var rect_description = new RectangleF(2, y + (fontSousDetail.Height * 2) + (max_n_line_description_produit - fontDetail.Height), page.Size.Width, fontSousDetail.Height);
                 // The note prints across the full page width in bold, so its height grows by one
                 // bold line for every page width its measured text spans.
-                size = fontSousDetail.MeasureString(r.Description);
+                size = fontSousDetail.MeasureString(requisition.Description);
                 while (size.Width > page.Size.Width - 2)
                 {
                     rect_description.Height += fontSousDetail.Height;
@@ -227,28 +227,28 @@ namespace RENSATIX.PDF
                 if (this.compteur % 2 > 0)
                     g.DrawRectangle(graybrush, new RectangleF(0, y, page.Size.Width, (fontDetail.Height * 3) + rect_description.Height + (max_n_line_description_produit - fontDetail.Height)));
 
-                g.DrawString(r.Numero.ToString(), fontDetail, blackBrush, new RectangleF(2, y, 50, fontDetail.Height));
-                g.DrawString(r.DateOuverture.ToShortDateString(), fontDetail, blackBrush, new RectangleF(55, y, 65, fontDetail.Height));
+                g.DrawString(requisition.Numero.ToString(), fontDetail, blackBrush, new RectangleF(2, y, 50, fontDetail.Height));
+                g.DrawString(requisition.DateOuverture.ToShortDateString(), fontDetail, blackBrush, new RectangleF(55, y, 65, fontDetail.Height));
 
                 // y2 moves down through the product lines, while y stays at the top of the row for
                 // the number, date, RMA, supplier and status columns.
                 float y2 = y;
-                foreach (Requisitions.RequisitionDetail d in Singleton.GetInstance.GetDatabase.GetRequisition.GetLstDtlParIdRequisition(r.IdRequisition))
+                foreach (Requisitions.RequisitionDetail detail in Singleton.GetInstance.GetDatabase.GetRequisition.GetLstDtlParIdRequisition(requisition.IdRequisition))
                 {
                     Produit prod = null;
-                    if (d.IdStock.HasValue)
-                        prod = Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParIdStck((d.IdStock.Value));
+                    if (detail.IdStock.HasValue)
+                        prod = Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParIdStck((detail.IdStock.Value));
 
                     if (prod != null)
                     {
-                        string text = String.Empty;
+                        string descriptionProduit = String.Empty;
                         if (RENSATIX.Langue.IsAnglais())
-                            text = prod.descriptionAn;
+                            descriptionProduit = prod.descriptionAn;
                         else
-                            text = prod.descriptionFr;
+                            descriptionProduit = prod.descriptionFr;
 
                         var rect = new RectangleF(150, y2, 320, fontDetail.Height);
-                        size = fontDetail.MeasureString(text);
+                        size = fontDetail.MeasureString(descriptionProduit);
                         // Each extra wrapped line pushes y2 down before the text is drawn. The
                         // quantity and unit are still aligned to rect.Y, which is the first line
                         // of the description.
@@ -259,8 +259,8 @@ namespace RENSATIX.PDF
                             size.Width -= 320;
                         }
 
-                        g.DrawString(text, fontDetail, blackBrush, rect);
-                        g.DrawString(d.Quantite.ToString("N2"), fontDetail, blackBrush, new RectangleF(445, rect.Y, 60, fontDetail.Height), alignedright);
+                        g.DrawString(descriptionProduit, fontDetail, blackBrush, rect);
+                        g.DrawString(detail.Quantite.ToString("N2"), fontDetail, blackBrush, new RectangleF(445, rect.Y, 60, fontDetail.Height), alignedright);
                         var unitemesure = Entites.Singleton.GetInstance.LstMesures.Find(m => m.Id == prod.uniteMesure);
                         if (unitemesure != null)
                             g.DrawString(unitemesure.Code, fontDetail, blackBrush, new RectangleF(510, rect.Y, 20, fontDetail.Height));
@@ -268,12 +268,12 @@ namespace RENSATIX.PDF
                     }
                 }
 
-                g.DrawString(r.NoRetour, fontDetail, blackBrush, new RectangleF(540, y, 70, fontDetail.Height));
+                g.DrawString(requisition.NoRetour, fontDetail, blackBrush, new RectangleF(540, y, 70, fontDetail.Height));
 
-                var fournisseur = Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParId(r.IdFournisseur);
+                var fournisseur = Singleton.GetInstance.GetDatabase.GetFournisseur.GetFournisseurParId(requisition.IdFournisseur);
                 if (fournisseur != null)
                     g.DrawString(fournisseur.Nom, fontDetail, blackBrush, new RectangleF(610, y, 135, fontDetail.Height));
-                switch (r.StatutDeLaRequisition)
+                switch (requisition.StatutDeLaRequisition)
                 {
                     case Requisitions.Statut.enTransit:
                         if (Langue.IsAnglais())
@@ -295,7 +295,7 @@ namespace RENSATIX.PDF
                         break;
                 }
 
-                g.DrawString(r.Description, fontSousDetail, blackBrush, rect_description);
+                g.DrawString(requisition.Description, fontSousDetail, blackBrush, rect_description);
 
                 this.compteur += 1; //Prochaine commande
 
