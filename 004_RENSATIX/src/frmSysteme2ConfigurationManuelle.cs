@@ -45,29 +45,29 @@ namespace RENSATIX
         /// </summary>
         private bool AfficherCheminTrouver(string chemin, PlatformeCourriel platforme)
         {
-            string str = null;
+            string message = null;
             if (Langue.IsAnglais())
             {
-                str = "Rensatix found the path below for the selected platform. Would you like to use and test with this path?";
+                message = "Rensatix found the path below for the selected platform. Would you like to use and test with this path?";
             }
             else
             {
-                str = "Rensatix a trouvé le chemin ci-dessous pour la platforme sélectionnée. Désirez-vous utiliser et effectuer un test avec ce chemin?";
+                message = "Rensatix a trouvé le chemin ci-dessous pour la platforme sélectionnée. Désirez-vous utiliser et effectuer un test avec ce chemin?";
             }
-            str = str + Environment.NewLine + Environment.NewLine;
-            str = str + chemin;
-            str = str + Environment.NewLine + Environment.NewLine;
+            message = message + Environment.NewLine + Environment.NewLine;
+            message = message + chemin;
+            message = message + Environment.NewLine + Environment.NewLine;
             if (Langue.IsAnglais())
             {
-                str = str + "The functional test is conclusive if the messaging application starts.";
+                message = message + "The functional test is conclusive if the messaging application starts.";
             }
             else
             {
-                str = str + "Le test de fonctionnement est concluant si l'application de messagerie démarre.";
+                message = message + "Le test de fonctionnement est concluant si l'application de messagerie démarre.";
             }
             // Answering No returns false without saving anything, and the calling button handler
             // then falls back to asking the user to browse for the executable.
-            if (MessageBox.Show(str, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.No))
+            if (MessageBox.Show(message, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.No))
             {
                 return false;
             }
