@@ -222,13 +222,13 @@ namespace RENSATIX
             {
                // The category range is passed as category codes, not ids. Find returns null for an
                // id that is not in LstCategories2, and .Code would then throw.
-               Categories c1 = Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == Convert.ToInt32(cmbCategorieDe.SelectedValue));
-               paramameters.Add("@deCat", c1.Code, DbType.String, ParameterDirection.Input);
+               Categories categorieDe = Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == Convert.ToInt32(cmbCategorieDe.SelectedValue));
+               paramameters.Add("@deCat", categorieDe.Code, DbType.String, ParameterDirection.Input);
             }
             if (cmbCategorieA.SelectedIndex > 0)
             {
-               Categories c2 = Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == Convert.ToInt32(cmbCategorieA.SelectedValue));
-               paramameters.Add("@aCat", c2.Code, DbType.String, ParameterDirection.Input);
+               Categories categorieA = Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == Convert.ToInt32(cmbCategorieA.SelectedValue));
+               paramameters.Add("@aCat", categorieA.Code, DbType.String, ParameterDirection.Input);
             }
             // The supplier and project are fetched a second time here, the same way as for the
             // header, to get their ids. If either is not found, that filter is silently dropped.
@@ -262,19 +262,19 @@ namespace RENSATIX
                paramameters.Add("@du", dtpDu.DateTime.AddYears(-1), DbType.Date, ParameterDirection.Input);
                paramameters.Add("@au", dtpAu.DateTime.AddYears(-1), DbType.Date, ParameterDirection.Input);
 
-               var Try = (List<InvoiceDetail>)conn.Query<InvoiceDetail>(rdnGraph.Checked ? GetQueryGraph(lstGps) : GetQuery(), paramameters, commandType: CommandType.Text);
+               var ventesAnPasse = (List<InvoiceDetail>)conn.Query<InvoiceDetail>(rdnGraph.Checked ? GetQueryGraph(lstGps) : GetQuery(), paramameters, commandType: CommandType.Text);
                // Last year's figures are moved into the "vs" fields and the current fields are set
                // to zero, so summing both lists gives current and prior totals in separate columns.
-               foreach (InvoiceDetail i in Try)
+               foreach (InvoiceDetail venteAnPasse in ventesAnPasse)
                {
-                  i.QteVenduevs = i.QteVendue;
-                  i.QteVendue = 0;
-                  i.Costvs = i.Cost;
-                  i.Cost = 0;
-                  i.Salevs = i.Sale;
-                  i.Sale = 0;
+                  venteAnPasse.QteVenduevs = venteAnPasse.QteVendue;
+                  venteAnPasse.QteVendue = 0;
+                  venteAnPasse.Costvs = venteAnPasse.Cost;
+                  venteAnPasse.Cost = 0;
+                  venteAnPasse.Salevs = venteAnPasse.Sale;
+                  venteAnPasse.Sale = 0;
                }
-               lstInvoiceDetails.AddRange(Try);
+               lstInvoiceDetails.AddRange(ventesAnPasse);
             }
          }
          #endregion
@@ -476,9 +476,9 @@ namespace RENSATIX
             string idGrouping = (string)cmbPageBreak.Properties.GetCheckedItems();
             if (!string.IsNullOrWhiteSpace(idGrouping))
             {
-               var s = idGrouping.Split(',');
-               foreach (var value in s)
-                  comparatif.EnableGroupHeaderPageBreak(Convert.ToInt32(value));
+               var idsGroupe = idGrouping.Split(',');
+               foreach (var idGroupe in idsGroupe)
+                  comparatif.EnableGroupHeaderPageBreak(Convert.ToInt32(idGroupe));
             }
             #endregion
 
@@ -577,9 +577,9 @@ namespace RENSATIX
             string idGrouping = (string)cmbPageBreak.Properties.GetCheckedItems();
             if (!string.IsNullOrWhiteSpace(idGrouping))
             {
-               var s = idGrouping.Split(',');
-               foreach (var value in s)
-                  sommaire.EnableGroupHeaderPageBreak(Convert.ToInt32(value));
+               var idsGroupe = idGrouping.Split(',');
+               foreach (var idGroupe in idsGroupe)
+                  sommaire.EnableGroupHeaderPageBreak(Convert.ToInt32(idGroupe));
             }
             #endregion
 
@@ -682,9 +682,9 @@ namespace RENSATIX
             string idGrouping = (string)cmbPageBreak.Properties.GetCheckedItems();
             if (!string.IsNullOrWhiteSpace(idGrouping))
             {
-               var s = idGrouping.Split(',');
-               foreach (var value in s)
-                  detaille.EnableGroupHeaderPageBreak(Convert.ToInt32(value));
+               var idsGroupe = idGrouping.Split(',');
+               foreach (var idGroupe in idsGroupe)
+                  detaille.EnableGroupHeaderPageBreak(Convert.ToInt32(idGroupe));
             }
             #endregion
 
