@@ -203,13 +203,13 @@ namespace RENSATIX
                     // The "other" share is whatever remains once materials and installation are
                     // taken out of the totals. For example, recorded 900 - 500 - 350 = 50 over
                     // estimated 1000 - 600 - 300 = 100 gives 0.5.
-                    var tmp = (CoutComptabiliser - CoutComptabiliserMat - CoutComptabiliserIns);
-                    var tmp2 = (CoutTotal - CoutTotalMat - CoutTotalIns);
+                    var coutComptabiliserAutre = (CoutComptabiliser - CoutComptabiliserMat - CoutComptabiliserIns);
+                    var coutTotalAutre = (CoutTotal - CoutTotalMat - CoutTotalIns);
                     // When the estimate leaves nothing for the "other" share, progress is 0, even
                     // if some cost was recorded there.
-                    if (tmp2 != 0)
+                    if (coutTotalAutre != 0)
                     {
-                        var avancement = tmp / tmp2;
+                        var avancement = coutComptabiliserAutre / coutTotalAutre;
                         if (avancement < 0)
                         {
                             return Math.Max(avancement, -1);
