@@ -132,14 +132,14 @@ namespace RENSATIX
             if (estUnique<frmTablesDonnees>())
             {
                 Util.SetCurseurOn();
-                var t = new frmTablesDonnees(frmTablesDonnees.Onglet.na, false);
-                t.MdiParent = this;
+                var frm = new frmTablesDonnees(frmTablesDonnees.Onglet.na, false);
+                frm.MdiParent = this;
                 foreach (Form form in MdiChildren)
                 {
                     if (form.Name == "frmHoraire")
                         form.WindowState = FormWindowState.Normal;
                 }
-                t.Show();
+                frm.Show();
                 Util.SetCurseurOff();
             }
         }
@@ -162,14 +162,14 @@ namespace RENSATIX
             if (estUnique<frmHistorique>())
             {
                 Util.SetCurseurOn();
-                var t = new frmHistorique();
-                t.MdiParent = this;
+                var frm = new frmHistorique();
+                frm.MdiParent = this;
                 foreach (Form form in MdiChildren)
                 {
                     if (form.Name == "frmHoraire")
                         form.WindowState = FormWindowState.Normal;
                 }
-                t.Show();
+                frm.Show();
                 Util.SetCurseurOff();
             }
         }
@@ -196,17 +196,17 @@ namespace RENSATIX
                 string fichier = Path.GetFileName(openFileDialog1.FileName);
                 string cheminApp = Path.GetDirectoryName(openFileDialog1.FileName);
 
-                Outil a = new Outil();
+                Outil outil = new Outil();
                 // The name and folder are stored in lowercase so the later lookup, which
                 // lowercases the ribbon item name, finds the same record.
-                a.nom = fichier.ToLower();
-                a.chemin = cheminApp.ToLower();
-                a.icone = "";
-                a.usager = Auth.Usager.Id;
+                outil.nom = fichier.ToLower();
+                outil.chemin = cheminApp.ToLower();
+                outil.icone = "";
+                outil.usager = Auth.Usager.Id;
 
                 // The tool is saved before its icon is read, so a failing icon extraction does not
                 // lose the saved entry.
-                Outil.EnregistrerOutil(a);
+                Outil.EnregistrerOutil(outil);
 
 
                 System.Drawing.Icon myIcon = ExtraireIcone(openFileDialog1.FileName);
@@ -248,12 +248,12 @@ namespace RENSATIX
                 string fichier = ((QCompositeMenuItem)sender).ItemName + ".exe";
                 fichier = fichier.ToLower();
 
-                Outil a = Outil.GetApplication(Auth.Usager.Id, fichier);
+                Outil outil = Outil.GetApplication(Auth.Usager.Id, fichier);
 
                 var info = new ProcessStartInfo();
                 // The path is rebuilt from the stored folder and file name rather than from the
                 // menu text.
-                fichier = a.chemin + "\\" + a.nom;
+                fichier = outil.chemin + "\\" + outil.nom;
                 info.FileName = fichier;
                 info.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
                 Process.Start(fichier);
@@ -297,8 +297,8 @@ namespace RENSATIX
                     List<Usager.Division> lstDivUser = null;
                     // Parameters are read again on each click, so a change to division billing
                     // applies without restarting.
-                    Parametre p = new Parametre(null, null, true);
-                    if (p.FacturationParDivision)
+                    Parametre parametre = new Parametre(null, null, true);
+                    if (parametre.FacturationParDivision)
                     {
                         lstDivUser = Entites.Singleton.GetInstance.GetDatabase.GetUsager.GetLstDivisionsParUsager(Auth.Usager.Id, null, null, true);
 
@@ -372,14 +372,14 @@ namespace RENSATIX
             if (estUnique<frmRabais2>())
             {
                 Util.SetCurseurOn();
-                var t = new frmRabais2();
-                t.MdiParent = this;
+                var frm = new frmRabais2();
+                frm.MdiParent = this;
                 foreach (Form form in MdiChildren)
                 {
                     if (form.Name == "frmHoraire")
                         form.WindowState = FormWindowState.Normal;
                 }
-                t.Show();
+                frm.Show();
                 Util.SetCurseurOff();
             }
         }
@@ -408,14 +408,14 @@ namespace RENSATIX
         {
             if (estUnique<frmProvisionTransport>())
             {
-                var t = new frmProvisionTransport();
-                t.MdiParent = this;
+                var frm = new frmProvisionTransport();
+                frm.MdiParent = this;
                 foreach (Form form in MdiChildren)
                 {
                     if (form.Name == "frmHoraire")
                         form.WindowState = FormWindowState.Normal;
                 }
-                t.Show();
+                frm.Show();
             }
         }
 
@@ -732,22 +732,22 @@ namespace RENSATIX
         {
             this.pnlTransaction.Visible = false;
             this.frmLstTransac.Hide();
-            Parametre p = new Parametre(null, null, true);
+            Parametre parametre = new Parametre(null, null, true);
             // In directory mode the price list is a file chosen from the configured folder, opened
             // by the program Windows associates with it.
-            if (p.ListePrixModeRepertoire)
+            if (parametre.ListePrixModeRepertoire)
             {
                  OpenFileDialog OFD = new OpenFileDialog();
                 OFD.Title = "Liste de prix";
                 OFD.Filter = "";
-                OFD.InitialDirectory = p.RepertoireListeDePrix;
+                OFD.InitialDirectory = parametre.RepertoireListeDePrix;
                 if (OFD.ShowDialog() == DialogResult.OK)
                 {
                     // Get the path of specified file
                     string filePath = OFD.FileName;
-                    Process p1 = new Process();
-                    p1.StartInfo = new ProcessStartInfo(filePath);
-                    p1.Start();
+                    Process processus = new Process();
+                    processus.StartInfo = new ProcessStartInfo(filePath);
+                    processus.Start();
                 }
             }
             else
