@@ -24,13 +24,13 @@ namespace RENSATIX.PDF
             PdfGraphics graphics = page.Graphics;
             PdfStandardFont fontDetailsFacture = new PdfStandardFont(PdfFontFamily.Helvetica, 8f);
             PdfStandardFont fontDetailsFactureNumero = new PdfStandardFont(PdfFontFamily.Courier, 6, PdfFontStyle.Bold);
-            PdfStandardFont font = new PdfStandardFont(PdfFontFamily.Courier, 6f);
+            PdfStandardFont fontNumero = new PdfStandardFont(PdfFontFamily.Courier, 6f);
             PdfStandardFont fontNote = new PdfStandardFont(PdfFontFamily.Helvetica, 7f, PdfFontStyle.Italic);
             PdfStandardFont fontNote2 = new PdfStandardFont(PdfFontFamily.Helvetica, 7f);
             PdfSolidBrush blackBrush = new PdfSolidBrush(Color.Black);
             PdfSolidBrush grayBrush = new PdfSolidBrush(Color.LightGray);
-            PdfPen pen = new PdfPen(new PdfColor(Color.White));
-            PdfStringFormat stringFormat = new PdfStringFormat()
+            PdfPen whitePen = new PdfPen(new PdfColor(Color.White));
+            PdfStringFormat rightFormat = new PdfStringFormat()
             {
                 Alignment = PdfTextAlignment.Right,
             };
@@ -64,7 +64,7 @@ namespace RENSATIX.PDF
                         graphics.DrawRectangle(grayBrush, new RectangleF(10, yPosition, 800, fontDetailsFacture.Height));
                         string groupeTotal = "TOTAL " + GroupeTransaction.getNomDuGroupe(transaction.Id, groupeEnCours);
                         graphics.DrawString(groupeTotal, fontDetailsFacture, blackBrush, new RectangleF(20, yPosition, 475, fontDetailsFacture.Height));
-                        graphics.DrawString(totalGroupe.ToString("C"), fontDetailsFacture, blackBrush, new RectangleF(540, yPosition, 60, fontDetailsFacture.Height), stringFormat);
+                        graphics.DrawString(totalGroupe.ToString("C"), fontDetailsFacture, blackBrush, new RectangleF(540, yPosition, 60, fontDetailsFacture.Height), rightFormat);
                         totalGroupe = 0;
                     }
 
@@ -82,7 +82,7 @@ namespace RENSATIX.PDF
                         // Each line is rounded twice, away from zero: first the discounted unit
                         // price, then quantity times that price. Example: price 10.005 with no
                         // discount gives 10.01, and 3 units give 30.03.
-                        graphics.DrawString(lstDtlTransac.FindAll(d => d.Groupe == 0 && !((appelePar == AppelePar.Facture && numero.Contains("-") && numero != d.NoFacture) || (numero != d.NoFacture && d.Statut == 20) || (Transactionsss.EstForfaitaire(d.IdTransaction) && d.Statut != 20))).Sum(dd => Math.Round(Convert.ToDecimal(dd.QteCommande) * Math.Round(dd.Prix - (dd.Prix * dd.EscomptePourcentage), 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero)).ToString("C"), fontDetailsFacture, blackBrush, new RectangleF(540, yPosition, 60, fontDetailsFacture.Height), stringFormat);
+                        graphics.DrawString(lstDtlTransac.FindAll(d => d.Groupe == 0 && !((appelePar == AppelePar.Facture && numero.Contains("-") && numero != d.NoFacture) || (numero != d.NoFacture && d.Statut == 20) || (Transactionsss.EstForfaitaire(d.IdTransaction) && d.Statut != 20))).Sum(dd => Math.Round(Convert.ToDecimal(dd.QteCommande) * Math.Round(dd.Prix - (dd.Prix * dd.EscomptePourcentage), 2, MidpointRounding.AwayFromZero), 2, MidpointRounding.AwayFromZero)).ToString("C"), fontDetailsFacture, blackBrush, new RectangleF(540, yPosition, 60, fontDetailsFacture.Height), rightFormat);
                     }
 
                     PiedFacture(page);
@@ -150,11 +150,11 @@ namespace RENSATIX.PDF
                         //Affiche le total du groupe
                         string groupeTotal = "TOTAL " + GroupeTransaction.getNomDuGroupe(transaction.Id, groupeEnCours);
                         graphics.DrawString(groupeTotal, fontDetailsFacture, blackBrush, new RectangleF(20, yPosition, 475, fontDetailsFacture.Height));
-                        graphics.DrawString(totalGroupe.ToString("C"), fontDetailsFacture, blackBrush, new RectangleF(540, yPosition, 60, fontDetailsFacture.Height), stringFormat);
+                        graphics.DrawString(totalGroupe.ToString("C"), fontDetailsFacture, blackBrush, new RectangleF(540, yPosition, 60, fontDetailsFacture.Height), rightFormat);
                         totalGroupe = 0;
 
                         yPosition += (int)fontDetailsFacture.Height;
-                        graphics.DrawLine(pen, 20, yPosition, 799, yPosition);
+                        graphics.DrawLine(whitePen, 20, yPosition, 799, yPosition);
                     }
 
                     //Affiche le nom du groupe
@@ -261,13 +261,13 @@ namespace RENSATIX.PDF
 
                 if (!Singleton.GetInstance.Parametre.ImprimerNoFacture && !seulementGroupes)
                 {
-                    graphics.DrawString(numeroProduit, font, blackBrush, new RectangleF(25, rectDescriptionProduit.Y, 90, font.Height));
+                    graphics.DrawString(numeroProduit, fontNumero, blackBrush, new RectangleF(25, rectDescriptionProduit.Y, 90, fontNumero.Height));
                     
                     //Si on est un distributeur, on doit aussi afficher le numéro de distributeur
                     if (Singleton.GetInstance.Parametre.Distributeur &&
                         !string.IsNullOrWhiteSpace(numeroDistributeur))
                     {
-                        graphics.DrawString(numeroDistributeur, font, blackBrush, new RectangleF(25, rectDescriptionProduit.Y + font.Height, 90, font.Height));
+                        graphics.DrawString(numeroDistributeur, fontNumero, blackBrush, new RectangleF(25, rectDescriptionProduit.Y + fontNumero.Height, 90, fontNumero.Height));
                         // The extra distributor line pushes later rows down, but it is not counted
                         // in the overflow check above.
                         yPosition += Convert.ToInt32(fontDetailsFacture.Height);
@@ -280,9 +280,9 @@ namespace RENSATIX.PDF
 
                     if (quantites)
                     {
-                        graphics.DrawString(Methodes.DecimalToString(Convert.ToDecimal(detailFacture.QteCommande)), fontDetailsFacture, blackBrush, new RectangleF(280, rectDescriptionProduit.Y, 60, fontDetailsFacture.Height), stringFormat);
-                        graphics.DrawString(Methodes.DecimalToString(Convert.ToDecimal(detailFacture.QteExpedie)), fontDetailsFacture, blackBrush, new RectangleF(340, rectDescriptionProduit.Y, 60, fontDetailsFacture.Height), stringFormat);
-                        graphics.DrawString(Methodes.DecimalToString(Convert.ToDecimal(detailFacture.QteASuivre)), fontDetailsFacture, blackBrush, new RectangleF(400, rectDescriptionProduit.Y, 60, fontDetailsFacture.Height), stringFormat);
+                        graphics.DrawString(Methodes.DecimalToString(Convert.ToDecimal(detailFacture.QteCommande)), fontDetailsFacture, blackBrush, new RectangleF(280, rectDescriptionProduit.Y, 60, fontDetailsFacture.Height), rightFormat);
+                        graphics.DrawString(Methodes.DecimalToString(Convert.ToDecimal(detailFacture.QteExpedie)), fontDetailsFacture, blackBrush, new RectangleF(340, rectDescriptionProduit.Y, 60, fontDetailsFacture.Height), rightFormat);
+                        graphics.DrawString(Methodes.DecimalToString(Convert.ToDecimal(detailFacture.QteASuivre)), fontDetailsFacture, blackBrush, new RectangleF(400, rectDescriptionProduit.Y, 60, fontDetailsFacture.Height), rightFormat);
                     }
                     if (cueillette)
                     {
@@ -292,14 +292,14 @@ namespace RENSATIX.PDF
                         // Here only the discount amount is rounded before it is subtracted. The
                         // miscellaneous total rounds the discounted price as a whole instead.
                         decimal prix = detailFacture.Prix - Math.Round((detailFacture.Prix * detailFacture.EscomptePourcentage), 2, MidpointRounding.AwayFromZero);
-                        graphics.DrawString(prix.ToString("C"), fontDetailsFacture, blackBrush, new RectangleF(430, rectDescriptionProduit.Y, 80, fontDetailsFacture.Height), stringFormat);
+                        graphics.DrawString(prix.ToString("C"), fontDetailsFacture, blackBrush, new RectangleF(430, rectDescriptionProduit.Y, 80, fontDetailsFacture.Height), rightFormat);
 
                         // EscomptePourcentage is a fraction: 0.15 is shown as "15%". G29 drops
                         // trailing zeros.
                         if (detailFacture.EscomptePourcentage > 0)
-                            graphics.DrawString((detailFacture.EscomptePourcentage * 100).ToString("G29") + "%", fontDetailsFacture, blackBrush, new RectangleF(515, rectDescriptionProduit.Y, 40, fontDetailsFacture.Height), stringFormat);
+                            graphics.DrawString((detailFacture.EscomptePourcentage * 100).ToString("G29") + "%", fontDetailsFacture, blackBrush, new RectangleF(515, rectDescriptionProduit.Y, 40, fontDetailsFacture.Height), rightFormat);
 
-                        graphics.DrawString(detailFacture.Total.ToString("C"), fontDetailsFacture, blackBrush, new RectangleF(540, rectDescriptionProduit.Y, 60, fontDetailsFacture.Height), stringFormat);
+                        graphics.DrawString(detailFacture.Total.ToString("C"), fontDetailsFacture, blackBrush, new RectangleF(540, rectDescriptionProduit.Y, 60, fontDetailsFacture.Height), rightFormat);
                     }
 
                     // The unit code uses the same x position as the discount percent, so the two
@@ -314,14 +314,14 @@ namespace RENSATIX.PDF
                 {
                     if (Langue.IsAnglais())
                     {
-                        graphics.DrawString("Reg. price : ", fontNote, blackBrush, new RectangleF(400, rectDescriptionProduit.Y + fontDetailsFacture.Height, 63, fontNote.Height), stringFormat);
+                        graphics.DrawString("Reg. price : ", fontNote, blackBrush, new RectangleF(400, rectDescriptionProduit.Y + fontDetailsFacture.Height, 63, fontNote.Height), rightFormat);
                     }
                     else
                     {
-                        graphics.DrawString("Prix rég. : ", fontNote, blackBrush, new RectangleF(400, rectDescriptionProduit.Y + fontDetailsFacture.Height, 63, fontNote.Height), stringFormat);
+                        graphics.DrawString("Prix rég. : ", fontNote, blackBrush, new RectangleF(400, rectDescriptionProduit.Y + fontDetailsFacture.Height, 63, fontNote.Height), rightFormat);
                     }
 
-                    graphics.DrawString(detailFacture.Prix.ToString("C"), fontNote, blackBrush, new RectangleF(430, rectDescriptionProduit.Y + fontDetailsFacture.Height, 80, fontNote.Height), stringFormat);
+                    graphics.DrawString(detailFacture.Prix.ToString("C"), fontNote, blackBrush, new RectangleF(430, rectDescriptionProduit.Y + fontDetailsFacture.Height, 80, fontNote.Height), rightFormat);
                     yPosition += (int)fontDetailsFacture.Height;
                     rectNotes.Y += fontDetailsFacture.Height;
                     rectPiece.Y += fontDetailsFacture.Height;
@@ -359,8 +359,8 @@ namespace RENSATIX.PDF
         void PiedFacture(PdfPage page)
         {
             PdfGraphics graphics = page.Graphics;
-            PdfStandardFont font = new PdfStandardFont(PdfFontFamily.TimesRoman, 8f);
-            PdfStandardFont font1 = new PdfStandardFont(PdfFontFamily.TimesRoman, 6f);
+            PdfStandardFont font8 = new PdfStandardFont(PdfFontFamily.TimesRoman, 8f);
+            PdfStandardFont font6 = new PdfStandardFont(PdfFontFamily.TimesRoman, 6f);
             PdfSolidBrush blackBrush = new PdfSolidBrush(Color.Black);
             PdfPen solidpen = new PdfPen(blackBrush);
             solidpen.Width = 0.5f;
@@ -377,8 +377,8 @@ namespace RENSATIX.PDF
             PdfImage image = PdfImage.FromRtf(rtfBox.Rtf, 325, 80, PdfImageType.Bitmap);
             graphics.DrawImage(image, 10, 675);
 
-            graphics.DrawString("SIGNATURE : __________________________________  DATE : ______________", font, blackBrush, new RectangleF(10, 754, 540, font.Height));
-            graphics.DrawString("je confirme la conformité: matériaux et m.o./ i confirm the accordance of materials & labour".ToUpper(), font1, blackBrush, new RectangleF(10, 758 + font.Height, 540, font.Height));
+            graphics.DrawString("SIGNATURE : __________________________________  DATE : ______________", font8, blackBrush, new RectangleF(10, 754, 540, font8.Height));
+            graphics.DrawString("je confirme la conformité: matériaux et m.o./ i confirm the accordance of materials & labour".ToUpper(), font6, blackBrush, new RectangleF(10, 758 + font8.Height, 540, font8.Height));
         }
     }
 }
