@@ -672,29 +672,29 @@ namespace RENSATIX.CRM
             string line = string.Empty;
             string pathFile = string.Empty;
             int i = 0;
-            List<string> lst2 = new List<string>();
+            List<string> lignesLot = new List<string>();
             Connexion connexion = new Connexion(true);
             MySqlConnector.MySqlCommand mySqlCommande = connexion.MySqlCommande;
             mySqlCommande.Connection.Open();
-            int z = 0;
-            // Integer division gives the number of full 2000-line batches only. With 4500 lines, q
+            int lotsCharges = 0;
+            // Integer division gives the number of full 2000-line batches only. With 4500 lines, lotsComplets
             // is 2 and the last 500 lines go in the remainder load after the loop, which reports
             // no progress.
-            int q = (Int32)(lst.Count / 2000);
-            SetMax(q);
+            int lotsComplets = lst.Count / 2000;
+            SetMax(lotsComplets);
             // Reads back the file written above, so TEMPZIPCODE.txt must be complete before this
             // point. The lines come back in the same order they were built.
             StreamReader file = new StreamReader(AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPZIPCODE.txt");
             while ((line = file.ReadLine()) != null)
             {
-                lst2.Add(line);
+                lignesLot.Add(line);
                 i++;
 
                 // Every full batch overwrites the same TEMPZIPCODE2.txt, so the file must be
                 // loaded before the next batch is written.
                 if (i == 2000)
                 {
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPZIPCODE2.txt", lst2, new UTF8Encoding(false));
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPZIPCODE2.txt", lignesLot, new UTF8Encoding(false));
                     pathFile = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPZIPCODE2.txt";
                     // The column list must match the order written by the string.Format in the
                     // first loop: empty id, country id, code, then the three source columns. The
@@ -709,17 +709,17 @@ namespace RENSATIX.CRM
                     // The batch buffer and counter are reset only after a successful load. An
                     // exception in ExecuteNonQuery stops the whole import, and the connection
                     // stays open.
-                    lst2 = new List<string>();
+                    lignesLot = new List<string>();
                     i = 0;
-                    z++;
-                    SetProgress(z);
-                    SetQuantite(z + "/" + q);
+                    lotsCharges++;
+                    SetProgress(lotsCharges);
+                    SetQuantite(lotsCharges + "/" + lotsComplets);
                 }
             }
             file.Close();
-            // Loads the last partial batch. When the line count is an exact multiple of 2000, lst2
+            // Loads the last partial batch. When the line count is an exact multiple of 2000, lignesLot
             // is empty and an empty file is loaded.
-            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPZIPCODE2.txt", lst2, new UTF8Encoding(false));
+            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPZIPCODE2.txt", lignesLot, new UTF8Encoding(false));
             pathFile = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPZIPCODE2.txt";
             mySqlCommande.CommandText = "LOAD DATA LOCAL INFILE \"" + pathFile + "\"INTO TABLE geolocalisation_s FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idgeolocalisation,idpays,code_postal,latitude,longitude,ville);";
             mySqlCommande.CommandText = mySqlCommande.CommandText.Replace("\\", "\\\\");
@@ -732,27 +732,27 @@ namespace RENSATIX.CRM
             var file = "C:\\Users\\devuser\\Documents\\CA.txt";
             using (StreamReader lecteur = new StreamReader(file, Encoding.UTF8))
             {
-                string text = lecteur.ReadToEnd();
+                string contenu = lecteur.ReadToEnd();
                 // Lines are split on LF only. With CRLF input, the last field of each line keeps a
                 // trailing CR.
-                string[] lignes = text.Split('\n');
+                string[] lignes = contenu.Split('\n');
                 int i = 0;
                 SetMax(lignes.Length);
-                foreach (string l in lignes)
+                foreach (string ligne in lignes)
                 {
                     i++;
                     SetProgress(i);
                     SetQuantite(i.ToString() + " / " + lignes.Length.ToString());
                     // Blank lines, including the empty string after a final newline, are skipped
                     // before indexing into the fields.
-                    if (string.IsNullOrWhiteSpace(l)) continue;
-                    string[] s = l.Split('\t');
+                    if (string.IsNullOrWhiteSpace(ligne)) continue;
+                    string[] champs = ligne.Split('\t');
 
-                    // Each tab-separated line must have at least 11 fields, or s[10] throws. Rows
+                    // Each tab-separated line must have at least 11 fields, or champs[10] throws. Rows
                     // are inserted one at a time, unlike the bulk LOAD DATA used by
                     // importZipCodeCanada. The country id matches the one importZipCodeCanada
                     // writes.
-                    VmZipCode lig = new VmZipCode(0, 38, s[1], s[9], s[10], s[2]);
+                    VmZipCode lig = new VmZipCode(0, 38, champs[1], champs[9], champs[10], champs[2]);
                     lig.Insert();
                 }
             }
@@ -776,36 +776,36 @@ namespace RENSATIX.CRM
             string line = string.Empty;
             string pathFile = string.Empty;
             int i = 0;
-            List<string> lst2 = new List<string>();
+            List<string> lignesLot = new List<string>();
             Connexion connexion = new Connexion(true);
             MySqlConnector.MySqlCommand mySqlCommande = connexion.MySqlCommande;
             mySqlCommande.Connection.Open();
-            int z = 0;
-            // Same batch arithmetic as the Canadian import: q counts full 2000-line batches only.
-            int q = (Int32)(lst.Count / 2000);
-            SetMax(q);
+            int lotsCharges = 0;
+            // Same batch arithmetic as the Canadian import: lotsComplets counts full 2000-line batches only.
+            int lotsComplets = lst.Count / 2000;
+            SetMax(lotsComplets);
             StreamReader file = new StreamReader(AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPZIPCODE.txt");
             while ((line = file.ReadLine()) != null)
             {
-                lst2.Add(line);
+                lignesLot.Add(line);
                 i++;
 
                 if (i == 2000)
                 {
-                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPZIPCODE2.txt", lst2, new UTF8Encoding(false));
+                    File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPZIPCODE2.txt", lignesLot, new UTF8Encoding(false));
                     pathFile = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPZIPCODE2.txt";
                     mySqlCommande.CommandText = "LOAD DATA LOCAL INFILE \"" + pathFile + "\"INTO TABLE geolocalisation_s FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idgeolocalisation,idpays,code_postal,latitude,longitude,ville);";
                     mySqlCommande.CommandText = mySqlCommande.CommandText.Replace("\\", "\\\\");
                     mySqlCommande.ExecuteNonQuery();
-                    lst2 = new List<string>();
+                    lignesLot = new List<string>();
                     i = 0;
-                    z++;
-                    SetProgress(z);
-                    SetQuantite(z + "/" + q);
+                    lotsCharges++;
+                    SetProgress(lotsCharges);
+                    SetQuantite(lotsCharges + "/" + lotsComplets);
                 }
             }
             file.Close();
-            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPZIPCODE2.txt", lst2, new UTF8Encoding(false));
+            File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "params\\TEMPZIPCODE2.txt", lignesLot, new UTF8Encoding(false));
             pathFile = AppDomain.CurrentDomain.BaseDirectory.ToString() + "params\\TEMPZIPCODE2.txt";
             mySqlCommande.CommandText = "LOAD DATA LOCAL INFILE \"" + pathFile + "\"INTO TABLE geolocalisation_s FIELDS TERMINATED BY '|' LINES TERMINATED BY '\r\n'(idgeolocalisation,idpays,code_postal,latitude,longitude,ville);";
             mySqlCommande.CommandText = mySqlCommande.CommandText.Replace("\\", "\\\\");
@@ -880,25 +880,25 @@ namespace RENSATIX.CRM
 
             int i = 0;
             SetMax(lst.Count);
-            foreach (var item in lst)
+            foreach (var assignation in lst)
             {
                 i++;
                 SetProgress(i);
                 SetQuantite(i.ToString() + " / " + lst.Count.ToString());
                 string description = string.Empty;
-                List<InstallationOccurence> lstOcc = InstallationOccurence.GetLstOccurencesParAssignation(item.Id);
-                Comptabilite.Client client = Singleton.GetInstance.GetDatabase.GetClient.GetClientParNumero(item.NoClient);
+                List<InstallationOccurence> lstOcc = InstallationOccurence.GetLstOccurencesParAssignation(assignation.Id);
+                Comptabilite.Client client = Singleton.GetInstance.GetDatabase.GetClient.GetClientParNumero(assignation.NoClient);
                 Entites.Transaction trans = null;
                 // NoReference must hold an integer when it is not blank, or Convert.ToInt32
                 // throws. A value of 0 or less leaves the schedule without a transaction.
-                if (!string.IsNullOrWhiteSpace(item.NoReference) && Convert.ToInt32(item.NoReference) > 0) trans = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParRef(Convert.ToInt32(item.NoReference));
+                if (!string.IsNullOrWhiteSpace(assignation.NoReference) && Convert.ToInt32(assignation.NoReference) > 0) trans = Singleton.GetInstance.GetDatabase.GetFacturation.GetTransactionParRef(Convert.ToInt32(assignation.NoReference));
                 // Assignations with no occurrences, or whose client number is not found, are
                 // skipped.
                 if (lstOcc.Count > 0 && client != null)
                 {
 
                     Comptabilite.Client.Note.RendezVousNote rendezvous = null;
-                    if (Singleton.GetInstance.GetCrmActif && item.TypeDAssignation == InstallationAssignation.Type.rendezvous)
+                    if (Singleton.GetInstance.GetCrmActif && assignation.TypeDAssignation == InstallationAssignation.Type.rendezvous)
                     {
                         // For appointments, the place of the first occurrence's appointment
                         // becomes the schedule description.
@@ -910,19 +910,19 @@ namespace RENSATIX.CRM
                     if (trans != null) idtrans = trans.IdTransaction;
 
                     Horaire.TypeHoraire typhoraire = Horaire.TypeHoraire.installation;
-                    if (item.TypeDAssignation == InstallationAssignation.Type.cueillette) typhoraire = Horaire.TypeHoraire.cueillette;
-                    else if (item.TypeDAssignation == InstallationAssignation.Type.livraison) typhoraire = Horaire.TypeHoraire.livraison;
-                    else if (item.TypeDAssignation == InstallationAssignation.Type.rendezvous) typhoraire = Horaire.TypeHoraire.rendezvous;
+                    if (assignation.TypeDAssignation == InstallationAssignation.Type.cueillette) typhoraire = Horaire.TypeHoraire.cueillette;
+                    else if (assignation.TypeDAssignation == InstallationAssignation.Type.livraison) typhoraire = Horaire.TypeHoraire.livraison;
+                    else if (assignation.TypeDAssignation == InstallationAssignation.Type.rendezvous) typhoraire = Horaire.TypeHoraire.rendezvous;
 
                     Horaire.DispositionMateriel materiel = Horaire.DispositionMateriel.na;
-                    if (item.DispositionDuMateriel == InstallationAssignation.DispositionMateriel.materielSurPlace) materiel = Horaire.DispositionMateriel.materielSurPlace;
-                    else if (item.DispositionDuMateriel == InstallationAssignation.DispositionMateriel.aRamasserParFS) materiel = Horaire.DispositionMateriel.aRamasserParFS;
+                    if (assignation.DispositionDuMateriel == InstallationAssignation.DispositionMateriel.materielSurPlace) materiel = Horaire.DispositionMateriel.materielSurPlace;
+                    else if (assignation.DispositionDuMateriel == InstallationAssignation.DispositionMateriel.aRamasserParFS) materiel = Horaire.DispositionMateriel.aRamasserParFS;
 
-                    RENSATIX.Entites.Horaire horaire = new Horaire(0, client.IdClient, item.IdUsagerVendeur, item.IdSuccursale, idtrans, typhoraire, materiel, null, description, 0);
+                    RENSATIX.Entites.Horaire horaire = new Horaire(0, client.IdClient, assignation.IdUsagerVendeur, assignation.IdSuccursale, idtrans, typhoraire, materiel, null, description, 0);
                     horaire.Insert();
                     // The schedule is linked to the source assignation. Each detail below is
                     // linked to its source occurrence.
-                    Horaire.HoraireAssignation hrAssignation = new Horaire.HoraireAssignation(horaire.IdHoraire, item.Id);
+                    Horaire.HoraireAssignation hrAssignation = new Horaire.HoraireAssignation(horaire.IdHoraire, assignation.Id);
                     hrAssignation.Insert();
                     foreach (InstallationOccurence occurence in lstOcc)
                     {
@@ -950,7 +950,7 @@ namespace RENSATIX.CRM
 
                         // When an appointment exists for the occurrence, its start and end times
                         // replace the slot. The date always stays the occurrence date.
-                        if (Singleton.GetInstance.GetCrmActif && item.TypeDAssignation == InstallationAssignation.Type.rendezvous)
+                        if (Singleton.GetInstance.GetCrmActif && assignation.TypeDAssignation == InstallationAssignation.Type.rendezvous)
                         {
                             rendezvous = Singleton.GetInstance.GetDatabase.GetClient.GetRendezVousParOccurence(occurence.Id);
                             if (rendezvous != null)
@@ -967,9 +967,9 @@ namespace RENSATIX.CRM
                         // The suppliers of each occurrence are copied onto the new schedule
                         // detail.
                         List<Comptabilite.Fournisseur> lstFournisseurs = Singleton.GetInstance.GetDatabase.GetOccurence.GetLstFournisseursParIdOccurence(occurence.Id);
-                        foreach (Comptabilite.Fournisseur item2 in lstFournisseurs)
+                        foreach (Comptabilite.Fournisseur fournisseur in lstFournisseurs)
                         {
-                            Horaire.HoraireDetail.HoraireDetailFournisseur horaireDetailfournisseur = new Horaire.HoraireDetail.HoraireDetailFournisseur(hrd.IdHoraireDetail, item2.IdFournisseur);
+                            Horaire.HoraireDetail.HoraireDetailFournisseur horaireDetailfournisseur = new Horaire.HoraireDetail.HoraireDetailFournisseur(hrd.IdHoraireDetail, fournisseur.IdFournisseur);
                             horaireDetailfournisseur.Insert();
                         }
                     }
@@ -992,33 +992,33 @@ namespace RENSATIX.CRM
                 SetProgress(i);
                 SetQuantite(i.ToString() + " / " + lstId.Count.ToString());
                 List<int> lstIdGroup = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetLstGroupesParIdTransac(id, Entites.Projet.TypeCategorie.materiaux);
-                foreach (int g in lstIdGroup)
+                foreach (int idGroupe in lstIdGroup)
                 {
-                    List<Projet> lst = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetLstProjetsParIdTransactionEtGroupeMat(id, g);
+                    List<Projet> lst = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetLstProjetsParIdTransactionEtGroupeMat(id, idGroupe);
                     int h = 1;
-                    foreach (Projet p in lst)
+                    foreach (Projet projet in lst)
                     {
-                        p.OrdreLigne = h;
+                        projet.OrdreLigne = h;
                         h++;
-                        p.UpdateOrdreLigne();
+                        projet.UpdateOrdreLigne();
                     }
                 }
                 lstIdGroup = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetLstGroupesParIdTransac(id, Entites.Projet.TypeCategorie.installation);
-                foreach (int g in lstIdGroup)
+                foreach (int idGroupe in lstIdGroup)
                 {
-                    List<Projet> lst = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetLstProjetsParIdTransactionEtGroupeIns(id, g);
+                    List<Projet> lst = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetLstProjetsParIdTransactionEtGroupeIns(id, idGroupe);
                     int h = 1;
-                    foreach (Projet p in lst)
+                    foreach (Projet projet in lst)
                     {
-                        p.OrdreLigne = h;
+                        projet.OrdreLigne = h;
                         h++;
-                        p.UpdateOrdreLigne();
+                        projet.UpdateOrdreLigne();
 
                         // Lines inside an installation sub-group are numbered from 1 on their own,
                         // apart from the group's numbering.
-                        if (p.TypeDeLigne == Projet.TypeLigne.sousgroupe && p.IdSousGroupe > 0)
+                        if (projet.TypeDeLigne == Projet.TypeLigne.sousgroupe && projet.IdSousGroupe > 0)
                         {
-                            List<Projet> lstIns = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetLstProjetsParIdTransactionEtGroupeEtIdSousGroupeIns(id, g, p.IdSousGroupe);
+                            List<Projet> lstIns = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetLstProjetsParIdTransactionEtGroupeEtIdSousGroupeIns(id, idGroupe, projet.IdSousGroupe);
                             int k = 1;
                             foreach (Projet pIns in lstIns)
                             {
@@ -1038,7 +1038,7 @@ namespace RENSATIX.CRM
             var LstTrans = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetLstProjetMateriaux();
             int i = 0;
             SetMax(LstTrans.Count);
-            foreach (Projet item in LstTrans)
+            foreach (Projet projet in LstTrans)
             {
                 i++;
                 SetProgress(i);
@@ -1046,17 +1046,17 @@ namespace RENSATIX.CRM
                 // A line linked to a transaction line takes that line's price and cost, with a
                 // missing value becoming 0. Otherwise the price and cost come from the product's
                 // stock. Lines with neither a link nor a product are left unchanged.
-                if (item.IdLigneTransaction> 0) {
-                    var l = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetDetailParId(item.IdLigneTransaction);
+                if (projet.IdLigneTransaction> 0) {
+                    var detail = Entites.Singleton.GetInstance.GetDatabase.GetFacturation.GetDetailParId(projet.IdLigneTransaction);
                     // Lines whose transaction detail is missing are skipped and keep their values.
-                    if (l == null) continue;
-                    item.Prix = !l.Prix.HasValue ? 0 : l.Prix.Value;
-                    item.Cout = !l.Cout.HasValue ? 0 : l.Cout.Value;
-                    item.Update();
-                }else if(item.IdProduit> 0)
+                    if (detail == null) continue;
+                    projet.Prix = !detail.Prix.HasValue ? 0 : detail.Prix.Value;
+                    projet.Cout = !detail.Cout.HasValue ? 0 : detail.Cout.Value;
+                    projet.Update();
+                }else if(projet.IdProduit> 0)
                 {
                     Stock stk = null;
-                    var prd = Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParId(item.IdProduit);
+                    var prd = Entites.Singleton.GetInstance.GetDatabase.GetProduit.GetProduitParId(projet.IdProduit);
                     // Both the product and its category are used without null checks.
                     var cat = Entites.Singleton.GetInstance.LstCategories2.Find(c => c.IdCategorie == prd.categorie);
                     // Products whose category generates stock take both cost and price from their
@@ -1066,16 +1066,16 @@ namespace RENSATIX.CRM
                     {
                         stk = Singleton.GetInstance.GetDatabase.GetFacturation.GetDernierStockPourProduit(prd.id);
                         if (stk == null) continue;
-                        item.Cout = Convert.ToDecimal(stk.coutAchat);
-                        item.Prix = Convert.ToDecimal(stk.PrixDetail);
+                        projet.Cout = Convert.ToDecimal(stk.coutAchat);
+                        projet.Prix = Convert.ToDecimal(stk.PrixDetail);
                     }else
                     {                        
                         stk = Entites.Singleton.GetInstance.GetDatabase.GetStock.GetStockParIdProduit(prd.id);
                         if (stk == null) continue;
-                        item.Cout = Convert.ToDecimal(prd.coutMoyen);
-                        item.Prix = Convert.ToDecimal(stk.PrixDetail);
+                        projet.Cout = Convert.ToDecimal(prd.coutMoyen);
+                        projet.Prix = Convert.ToDecimal(stk.PrixDetail);
                     }                    
-                    item.Update();
+                    projet.Update();
                 }
                 
             }
@@ -1087,27 +1087,27 @@ namespace RENSATIX.CRM
             int i = 0;
             SetMax(lst.Count);
             bool majHoraire = true;
-            foreach (Livraisons item in lst)
+            foreach (Livraisons livraison in lst)
             {
                 i++;
                 SetProgress(i);
                 SetQuantite(i.ToString() + " / " + lst.Count.ToString());
-                int idOccurence = item.IdOccurence;
+                int idOccurence = livraison.IdOccurence;
                 // A delivery made before installation is matched to its delivery occurrence rather
                 // than the installation occurrence.
-                if (item.TypeDeLivraison == Livraisons.TypeLivraison.livraisonAvantInstallation) idOccurence = item.IdOccurenceLivraison;
+                if (livraison.TypeDeLivraison == Livraisons.TypeLivraison.livraisonAvantInstallation) idOccurence = livraison.IdOccurenceLivraison;
                 var occ = Singleton.GetInstance.GetDatabase.GetOccurence.GetOccurenceParId(idOccurence);
                 if (occ != null)
                 {
                     // The occurrence's suppliers are deleted before being inserted again from the
                     // delivery, so running the script twice does not duplicate them.
                     Singleton.GetInstance.GetDatabase.GetOccurence.DeleteFournisseurParOccurence(occ.Id);
-                    occ.Commentaire = item.Commentaire;
-                    occ.Statut = item.Statut;
+                    occ.Commentaire = livraison.Commentaire;
+                    occ.Statut = livraison.Statut;
                     occ.UpdateStatut();
                     occ.UpdateCommentaire();
 
-                    List<Comptabilite.Fournisseur> lstF = Singleton.GetInstance.GetDatabase.GetLivraison.GetLstFournisseursParLivraisonSansType(item.IdLivraison);
+                    List<Comptabilite.Fournisseur> lstF = Singleton.GetInstance.GetDatabase.GetLivraison.GetLstFournisseursParLivraisonSansType(livraison.IdLivraison);
                     Horaire.HoraireDetail hrd = null;
                     // majHoraire is always true here. The schedule detail for the occurrence is
                     // updated only when one exists.
@@ -1116,7 +1116,7 @@ namespace RENSATIX.CRM
                         hrd = Singleton.GetInstance.GetDatabase.GetHoraire.GetHoraireDetailParIdOcc(occ.Id);
                         if (hrd != null)
                         {
-                            hrd.IdStatut = item.Statut;
+                            hrd.IdStatut = livraison.Statut;
                             // The detail's suppliers are cleared before the loop below inserts the
                             // delivery's suppliers again.
                             hrd.DeleteFournisseurs();
@@ -1145,19 +1145,19 @@ namespace RENSATIX.CRM
             int i = 0;
             SetMax(lst.Count);
             bool majHoraire = true;
-            foreach (Livraisons item in lst)
+            foreach (Livraisons livraison in lst)
             {
                 i++;
                 SetProgress(i);
                 SetQuantite(i.ToString() + " / " + lst.Count.ToString());
-                int idOccurence = item.IdOccurence;
-                if (item.TypeDeLivraison == Livraisons.TypeLivraison.livraisonAvantInstallation) idOccurence = item.IdOccurenceLivraison;
+                int idOccurence = livraison.IdOccurence;
+                if (livraison.TypeDeLivraison == Livraisons.TypeLivraison.livraisonAvantInstallation) idOccurence = livraison.IdOccurenceLivraison;
                 var occ = Singleton.GetInstance.GetDatabase.GetOccurence.GetOccurenceParId(idOccurence);
                 if (occ != null)
                 {
                     Singleton.GetInstance.GetDatabase.GetOccurence.DeleteFournisseurParOccurence(occ.Id);
-                    List<Comptabilite.Fournisseur> lstF = Singleton.GetInstance.GetDatabase.GetLivraison.GetLstFournisseursParLivraisonSansType(item.IdLivraison);
-                    occ.Commentaire = item.Commentaire;
+                    List<Comptabilite.Fournisseur> lstF = Singleton.GetInstance.GetDatabase.GetLivraison.GetLstFournisseursParLivraisonSansType(livraison.IdLivraison);
+                    occ.Commentaire = livraison.Commentaire;
                     occ.UpdateCommentaire();
                     Horaire.HoraireDetail hrd = null;
                     if (majHoraire)
