@@ -179,8 +179,8 @@ namespace RENSATIX
                     Detail dtl = lstDetails[i];
                     if (dtl.IdSuccursalePriorite > 0 && dtl.IdSuccursalePriorite != Convert.ToInt32(cmbSuccursale.SelectedValue))
                     {
-                        Succursale s = Singleton.GetInstance.LstSuccursales.Find(s2 => s2.numero == dtl.IdSuccursalePriorite);
-                        dgvDetails.Rows[i].Cells["colQteReserve"].ToolTipText = (Langue.IsAnglais() ? "Reserved for branch " : "Réservé à la succursale ") + s.nom;
+                        Succursale succursalePriorite = Singleton.GetInstance.LstSuccursales.Find(s2 => s2.numero == dtl.IdSuccursalePriorite);
+                        dgvDetails.Rows[i].Cells["colQteReserve"].ToolTipText = (Langue.IsAnglais() ? "Reserved for branch " : "Réservé à la succursale ") + succursalePriorite.nom;
                     }
                 }
             }
@@ -274,18 +274,18 @@ namespace RENSATIX
                         // per line joined by newlines; the status column wraps its text. Sorting
                         // by status reads StrStatut, so lines never yet drawn have a null key
                         // until they are.
-                        string s = dtl.StrStatut;
-                        if (string.IsNullOrWhiteSpace(s))
+                        string texteStatut = dtl.StrStatut;
+                        if (string.IsNullOrWhiteSpace(texteStatut))
                         {
                             List<Detail.Statut> lstStatuts = dtl.DeterminerStatut();
                             foreach (Detail.Statut stat in lstStatuts)
                             {
-                                if (string.IsNullOrWhiteSpace(s)) s = Detail.StatutToString(stat);
-                                else s += string.Format("\n{0}", Detail.StatutToString(stat));
+                                if (string.IsNullOrWhiteSpace(texteStatut)) texteStatut = Detail.StatutToString(stat);
+                                else texteStatut += string.Format("\n{0}", Detail.StatutToString(stat));
                             }
-                            dtl.StrStatut = s;
+                            dtl.StrStatut = texteStatut;
                         }
-                        e.Value = s;
+                        e.Value = texteStatut;
                         break;
                     case "colSuccursaleTransac":
                         e.Value = dtl.Succursale;
@@ -316,9 +316,9 @@ namespace RENSATIX
                 {
                     dgvDetails.Columns[e.ColumnIndex].HeaderCell.SortGlyphDirection = SortOrder.Descending;
                 }
-                foreach (DataGridViewColumn col2 in dgvDetails.Columns)
+                foreach (DataGridViewColumn colonne in dgvDetails.Columns)
                 {
-                    if (col2.Index != e.ColumnIndex) col2.HeaderCell.SortGlyphDirection = SortOrder.None;
+                    if (colonne.Index != e.ColumnIndex) colonne.HeaderCell.SortGlyphDirection = SortOrder.None;
                 }
 
                 switch (dgvDetails.Columns[e.ColumnIndex].Name)
