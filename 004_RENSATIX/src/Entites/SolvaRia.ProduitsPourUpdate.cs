@@ -144,276 +144,276 @@ public partial class GetDatabase
 			{
 				// Columns 0 to 10 must be non-null strings or numbers, because GetString and
 				// GetInt32 throw on DBNull.
-				Entites.Produit item = new Entites.Produit(reader.GetInt32(0), reader.GetString(1), reader.GetString(2), reader.GetString(3), reader.GetString(4), reader.GetString(5), reader.GetInt32(6), reader.GetInt32(7), reader.GetDouble(8), reader.GetDouble(9), reader.GetString(10));
-				item.DescriptionFrModifie = item.descriptionFr;
-				item.DescriptionAnModifie = item.descriptionAn;
-				item.IdUniteMesureModifie = item.uniteMesure;
-				item.IdCategorieModifie = item.categorie;
-				item.MarquePriveeAnModifie = item.marquePriveeAn;
-				item.MarquePriveeFrModifie = item.marquePriveeFr;
-				item.NumeroProduitModifie = item.numero;
+				Entites.Produit produit = new Entites.Produit(reader.GetInt32(0), reader.GetString(1), reader.GetString(2), reader.GetString(3), reader.GetString(4), reader.GetString(5), reader.GetInt32(6), reader.GetInt32(7), reader.GetDouble(8), reader.GetDouble(9), reader.GetString(10));
+				produit.DescriptionFrModifie = produit.descriptionFr;
+				produit.DescriptionAnModifie = produit.descriptionAn;
+				produit.IdUniteMesureModifie = produit.uniteMesure;
+				produit.IdCategorieModifie = produit.categorie;
+				produit.MarquePriveeAnModifie = produit.marquePriveeAn;
+				produit.MarquePriveeFrModifie = produit.marquePriveeFr;
+				produit.NumeroProduitModifie = produit.numero;
 				// For update type 2 the proposed active flag comes from produit_update when that
 				// row exists. ActifActuel always keeps the current value.
 				if (typeUpdate == 2 && !reader.IsDBNull(44))
 				{
-					item.actif = Convert.ToBoolean(reader.GetInt16(44));
+					produit.actif = Convert.ToBoolean(reader.GetInt16(44));
 				}
 				else
 				{
-					item.actif = Convert.ToBoolean(reader.GetInt16(11));
+					produit.actif = Convert.ToBoolean(reader.GetInt16(11));
 				}
-				item.ActifActuel = Convert.ToBoolean(reader.GetInt16(11));
-				item.Prix1 = reader.GetFloat(12);
-				item.Prix2 = reader.GetFloat(13);
-				item.Prix3 = reader.GetFloat(14);
+				produit.ActifActuel = Convert.ToBoolean(reader.GetInt16(11));
+				produit.Prix1 = reader.GetFloat(12);
+				produit.Prix2 = reader.GetFloat(13);
+				produit.Prix3 = reader.GetFloat(14);
 				// Reads column 15, and CUP is stored as a string here. Column 16 (datecreation) is
 				// skipped, and column 17 is read as the quantity-control value.
-				item.CUP = reader.GetString(15);
-				item.CupModifie = item.CUP;
-				item.ControleQuantite = (Entites.Produit.ControleDeLaQuantite)reader.GetInt16(17);
-				item.ControleQuantiteModifie = item.ControleQuantite;
-				item.Style = reader.GetString(18);
-				item.StyleModifie = item.Style;
-				item.Couleur = reader.GetString(19);
-				item.CouleurModifie = item.Couleur;
-				item.IdUniteAchat = reader.GetInt32(20);
-				item.IdUniteAchatModifie = item.IdUniteAchat;
-				item.Longueur = reader.GetFloat(21);
-				item.LongueurModifie = item.Longueur;
-				item.Largeur = reader.GetFloat(22);
-				item.LargeurModifie = item.Largeur;
-				item.CoutPromotion = reader.GetFloat(23);
-				item.PrixPromotion = reader.GetFloat(24);
-				item.DuPromotion = reader.GetDateTime(25);
-				item.AuPromotion = reader.GetDateTime(26);
-				item.IgnorerReserve = Convert.ToBoolean(reader.GetInt16(27));
-				item.ENFacturationForfaitaire = (Entites.Produit.FacturationForfaitaire)reader.GetInt16(28);
-				item.InstallationDetaille = Convert.ToBoolean(reader.GetInt16(29));
+				produit.CUP = reader.GetString(15);
+				produit.CupModifie = produit.CUP;
+				produit.ControleQuantite = (Entites.Produit.ControleDeLaQuantite)reader.GetInt16(17);
+				produit.ControleQuantiteModifie = produit.ControleQuantite;
+				produit.Style = reader.GetString(18);
+				produit.StyleModifie = produit.Style;
+				produit.Couleur = reader.GetString(19);
+				produit.CouleurModifie = produit.Couleur;
+				produit.IdUniteAchat = reader.GetInt32(20);
+				produit.IdUniteAchatModifie = produit.IdUniteAchat;
+				produit.Longueur = reader.GetFloat(21);
+				produit.LongueurModifie = produit.Longueur;
+				produit.Largeur = reader.GetFloat(22);
+				produit.LargeurModifie = produit.Largeur;
+				produit.CoutPromotion = reader.GetFloat(23);
+				produit.PrixPromotion = reader.GetFloat(24);
+				produit.DuPromotion = reader.GetDateTime(25);
+				produit.AuPromotion = reader.GetDateTime(26);
+				produit.IgnorerReserve = Convert.ToBoolean(reader.GetInt16(27));
+				produit.ENFacturationForfaitaire = (Entites.Produit.FacturationForfaitaire)reader.GetInt16(28);
+				produit.InstallationDetaille = Convert.ToBoolean(reader.GetInt16(29));
 				if (!reader.IsDBNull(30))
 				{
-					item.SurchargeAchat = reader.GetDecimal(30);
+					produit.SurchargeAchat = reader.GetDecimal(30);
 				}
 				if (!reader.IsDBNull(31))
 				{
-					item.FinPromoCoutant = reader.GetDateTime(31);
+					produit.FinPromoCoutant = reader.GetDateTime(31);
 				}
 				if (!reader.IsDBNull(32))
 				{
-					item.CodeSolvaria = reader.GetString(32);
+					produit.CodeSolvaria = reader.GetString(32);
 				}
-				if (item.CodeSolvaria == null)
+				if (produit.CodeSolvaria == null)
 				{
-					item.CodeSolvaria = string.Empty;
+					produit.CodeSolvaria = string.Empty;
 				}
-				item.CodeSolvariaModifie = item.CodeSolvaria;
-				item.statut = (Entites.Produit.StatutSolvaria)reader.GetInt16(33);
+				produit.CodeSolvariaModifie = produit.CodeSolvaria;
+				produit.statut = (Entites.Produit.StatutSolvaria)reader.GetInt16(33);
 				if (!reader.IsDBNull(34))
 				{
-					item.DateRetrait = reader.GetDateTime(34);
+					produit.DateRetrait = reader.GetDateTime(34);
 				}
-				item.CategorieDescriptionFrUpdate = reader.GetString(35);
-				item.CategorieModifie = item.CategorieDescriptionFrUpdate;
-				item.UniteMesureCode = reader.GetString(36);
-				item.UniteMesureModifie = item.UniteMesureCode;
-				item.NumeroFournisseur = reader.GetString(37);
-				item.NumeroFournisseurModifie = item.NumeroFournisseur;
+				produit.CategorieDescriptionFrUpdate = reader.GetString(35);
+				produit.CategorieModifie = produit.CategorieDescriptionFrUpdate;
+				produit.UniteMesureCode = reader.GetString(36);
+				produit.UniteMesureModifie = produit.UniteMesureCode;
+				produit.NumeroFournisseur = reader.GetString(37);
+				produit.NumeroFournisseurModifie = produit.NumeroFournisseur;
 				// Rounds to two decimals with midpoints away from zero, so 12.345 becomes 12.35
 				// and not the banker's 12.34.
-				item.PrixUpdate = Math.Round(reader.GetDecimal(38), 2, MidpointRounding.AwayFromZero);
-				item.CoutUpdate = Math.Round(reader.GetDecimal(39), 2, MidpointRounding.AwayFromZero);
-				item.NumeroStock = reader.GetInt32(40);
-				item.Fournisseur = reader.GetString(41);
-				item.FournisseurModifie = item.Fournisseur;
-				item.PrixModifie = reader.GetDecimal(42);
-				item.CoutModifie = reader.GetDecimal(43);
+				produit.PrixUpdate = Math.Round(reader.GetDecimal(38), 2, MidpointRounding.AwayFromZero);
+				produit.CoutUpdate = Math.Round(reader.GetDecimal(39), 2, MidpointRounding.AwayFromZero);
+				produit.NumeroStock = reader.GetInt32(40);
+				produit.Fournisseur = reader.GetString(41);
+				produit.FournisseurModifie = produit.Fournisseur;
+				produit.PrixModifie = reader.GetDecimal(42);
+				produit.CoutModifie = reader.GetDecimal(43);
 				// For type 2, Retire takes the proposed value from produit_update, while
 				// RetireActuel always reflects the current Solvaria status. For the other types
 				// both come from the current status.
 				if (typeUpdate == 2 && !reader.IsDBNull(45))
 				{
-					item.Retire = reader.GetBoolean(45);
-					if (item.statut == Entites.Produit.StatutSolvaria.retire)
+					produit.Retire = reader.GetBoolean(45);
+					if (produit.statut == Entites.Produit.StatutSolvaria.retire)
 					{
-						item.RetireActuel = true;
+						produit.RetireActuel = true;
 					}
 					else
 					{
-						item.RetireActuel = false;
+						produit.RetireActuel = false;
 					}
 				}
 				else
 				{
-					if (item.statut == Entites.Produit.StatutSolvaria.retire)
+					if (produit.statut == Entites.Produit.StatutSolvaria.retire)
 					{
-						item.Retire = true;
-						item.RetireActuel = true;
+						produit.Retire = true;
+						produit.RetireActuel = true;
 					}
 					else
 					{
-						item.Retire = false;
-						item.RetireActuel = false;
+						produit.Retire = false;
+						produit.RetireActuel = false;
 					}
 				}
 				// Same rule as Retire above, applied to the discontinued status.
 				if (typeUpdate == 2 && !reader.IsDBNull(46))
 				{
-					item.Discontinue = reader.GetBoolean(46);
-					if (item.statut == Entites.Produit.StatutSolvaria.discontinue)
+					produit.Discontinue = reader.GetBoolean(46);
+					if (produit.statut == Entites.Produit.StatutSolvaria.discontinue)
 					{
-						item.DiscontinueActuel = true;
+						produit.DiscontinueActuel = true;
 					}
 					else
 					{
-						item.DiscontinueActuel = false;
+						produit.DiscontinueActuel = false;
 					}
 				}
 				else
 				{
-					if (item.statut == Entites.Produit.StatutSolvaria.discontinue)
+					if (produit.statut == Entites.Produit.StatutSolvaria.discontinue)
 					{
-						item.Discontinue = true;
-						item.DiscontinueActuel = true;
+						produit.Discontinue = true;
+						produit.DiscontinueActuel = true;
 					}
 					else
 					{
-						item.Discontinue = false;
-						item.DiscontinueActuel = false;
+						produit.Discontinue = false;
+						produit.DiscontinueActuel = false;
 					}
 				}
 				if (!reader.IsDBNull(47))
 				{
-					item.CleFournisseur = reader.GetString(47);
+					produit.CleFournisseur = reader.GetString(47);
 				}
 				if (!reader.IsDBNull(48))
 				{
-					item.FournisseurActif = Convert.ToBoolean(reader.GetInt16(48));
+					produit.FournisseurActif = Convert.ToBoolean(reader.GetInt16(48));
 				}
-				item.CodeCategorie = reader.GetString(49);
-				item.CodeCategorieModifie = item.CodeCategorie;
-				item.AddresseFournisseur = reader.GetString(50);
-				item.VilleFournisseur = reader.GetString(51);
-				item.PaysFournisseur = reader.GetString(52);
-				item.CodePostalFournisseur = reader.GetString(53);
-				item.TelFournisseur = reader.GetString(54);
-				item.NouveauProduit = reader.GetBoolean(55);
-				item.SelectionnePartiel = reader.GetBoolean(56);
+				produit.CodeCategorie = reader.GetString(49);
+				produit.CodeCategorieModifie = produit.CodeCategorie;
+				produit.AddresseFournisseur = reader.GetString(50);
+				produit.VilleFournisseur = reader.GetString(51);
+				produit.PaysFournisseur = reader.GetString(52);
+				produit.CodePostalFournisseur = reader.GetString(53);
+				produit.TelFournisseur = reader.GetString(54);
+				produit.NouveauProduit = reader.GetBoolean(55);
+				produit.SelectionnePartiel = reader.GetBoolean(56);
 				// Column 57 is the new-product history value as a string, defaulting to '0'. It
 				// must parse as an integer, so "1" becomes true. Any other text throws an
 				// exception.
-				item.NouveauActuel = Convert.ToBoolean(Convert.ToInt16(reader.GetString(57)));
-				item.ContenantTotal = reader.GetDecimal(58);
-				item.ContenantTotalModifie = item.ContenantTotal;
-				item.ModifieDansFiche = reader.GetBoolean(59);
-				item.NbrUnite = reader.GetDecimal(60);
-				item.NbrUniteModifie = item.NbrUnite;
+				produit.NouveauActuel = Convert.ToBoolean(Convert.ToInt16(reader.GetString(57)));
+				produit.ContenantTotal = reader.GetDecimal(58);
+				produit.ContenantTotalModifie = produit.ContenantTotal;
+				produit.ModifieDansFiche = reader.GetBoolean(59);
+				produit.NbrUnite = reader.GetDecimal(60);
+				produit.NbrUniteModifie = produit.NbrUnite;
 				// The reads jump here from 60 to 75 because columns 61 to 74 are proposed values,
 				// which are read only in the type 1 block below.
-				item.ChangementALaFiche = reader.GetString(75);
-				item.UniteAchatDescription = reader.GetString(78);
-				item.UniteAchatModifie = item.UniteAchatDescription;
-				item.DescriptionFrAcomba = reader.GetString(79);
-				item.DescriptionAcombaFrModifie = item.DescriptionFrAcomba;
-				item.DescriptionAnAcomba = reader.GetString(80);
-				item.DescriptionAcombaAnModifie = item.DescriptionAnAcomba;
-				item.CategorieDescriptionAnUpdate = reader.GetString(87);
-				item.CategorieModifieAn = item.CategorieDescriptionAnUpdate;
-				item.Collection = string.Empty;
+				produit.ChangementALaFiche = reader.GetString(75);
+				produit.UniteAchatDescription = reader.GetString(78);
+				produit.UniteAchatModifie = produit.UniteAchatDescription;
+				produit.DescriptionFrAcomba = reader.GetString(79);
+				produit.DescriptionAcombaFrModifie = produit.DescriptionFrAcomba;
+				produit.DescriptionAnAcomba = reader.GetString(80);
+				produit.DescriptionAcombaAnModifie = produit.DescriptionAnAcomba;
+				produit.CategorieDescriptionAnUpdate = reader.GetString(87);
+				produit.CategorieModifieAn = produit.CategorieDescriptionAnUpdate;
+				produit.Collection = string.Empty;
 				if (!reader.IsDBNull(88))
 				{
-					item.Collection = reader.GetString(88);
+					produit.Collection = reader.GetString(88);
 				}
-				item.CollectionModifie = item.Collection;
-				item.PrixLiquidation = decimal.Zero;
+				produit.CollectionModifie = produit.Collection;
+				produit.PrixLiquidation = decimal.Zero;
 				if (!reader.IsDBNull(90))
 				{
-					item.PrixLiquidation = reader.GetDecimal(90);
+					produit.PrixLiquidation = reader.GetDecimal(90);
 				}
 				if (!reader.IsDBNull(91))
 				{
-					item.GroupeCategorieAcomba = reader.GetString(91);
+					produit.GroupeCategorieAcomba = reader.GetString(91);
 				}
 				// A code change pending in produit_update takes priority. For type 4 without one,
 				// the product number shown becomes the old code from the history, with surrounding
 				// spaces removed.
 				if (!reader.IsDBNull(94))
 				{
-					item.NumeroProduitModifie = reader.GetString(94);
+					produit.NumeroProduitModifie = reader.GetString(94);
 				}
 				else if (typeUpdate == 4 && !reader.IsDBNull(95))
 				{
-					item.numero = reader.GetString(95).Trim();
+					produit.numero = reader.GetString(95).Trim();
 				}
-				item.BoiteParPalette = reader.GetDecimal(98);
-				item.BoiteParPaletteModifie = item.BoiteParPalette;
-				item.VenduEnLigne = reader.GetBoolean(100);
-				item.VenduEnLigneModifie = item.VenduEnLigne;
-				item.ProduitOuMasterEnLigne = reader.GetBoolean(103);
-				item.RetarderLaSynchro = reader.GetBoolean(104);
+				produit.BoiteParPalette = reader.GetDecimal(98);
+				produit.BoiteParPaletteModifie = produit.BoiteParPalette;
+				produit.VenduEnLigne = reader.GetBoolean(100);
+				produit.VenduEnLigneModifie = produit.VenduEnLigne;
+				produit.ProduitOuMasterEnLigne = reader.GetBoolean(103);
+				produit.RetarderLaSynchro = reader.GetBoolean(104);
 				if (!reader.IsDBNull(105))
 				{
-					item.DateEntreeEnVigueurEnLigne = reader.GetDateTime(105);
+					produit.DateEntreeEnVigueurEnLigne = reader.GetDateTime(105);
 				}
-				item.DejaSyncEnLigne = reader.GetBoolean(106);
-				item.HorsProgramme = reader.GetBoolean(107);
-				item.HorsProgrammeModifie = item.HorsProgramme;
-				item.ConceptF = reader.GetBoolean(108);
-				item.ConceptFModifie = item.ConceptF;
+				produit.DejaSyncEnLigne = reader.GetBoolean(106);
+				produit.HorsProgramme = reader.GetBoolean(107);
+				produit.HorsProgrammeModifie = produit.HorsProgramme;
+				produit.ConceptF = reader.GetBoolean(108);
+				produit.ConceptFModifie = produit.ConceptF;
 				if (!reader.IsDBNull(111))
 				{
-					item.UniteMesureModifieAn = reader.GetString(111);
+					produit.UniteMesureModifieAn = reader.GetString(111);
 				}
 				if (!reader.IsDBNull(112))
 				{
-					item.CoutPrecedent = reader.GetDecimal(112);
+					produit.CoutPrecedent = reader.GetDecimal(112);
 				}
 				if (!reader.IsDBNull(113))
 				{
-					item.PrixPrecedent = reader.GetDecimal(113);
+					produit.PrixPrecedent = reader.GetDecimal(113);
 				}
 				if (!reader.IsDBNull(114))
 				{
-					item.Poid = reader.GetDecimal(114);
+					produit.Poid = reader.GetDecimal(114);
 				}
 				// GetValueOrDefault turns a missing weight into 0 for the proposed value, while
 				// Poid itself stays null. The same pattern applies to the other nullable measures
 				// below.
-				item.PoidsModifie = item.Poid.GetValueOrDefault();
+				produit.PoidsModifie = produit.Poid.GetValueOrDefault();
 				if (!reader.IsDBNull(115))
 				{
-					item.UniteMesurePoid = (Entites.Produit.MesurePoid)reader.GetInt16(115);
+					produit.UniteMesurePoid = (Entites.Produit.MesurePoid)reader.GetInt16(115);
 				}
-				item.UniteMesurePoidsModifie = item.UniteMesurePoid;
+				produit.UniteMesurePoidsModifie = produit.UniteMesurePoid;
 				if (!reader.IsDBNull(116))
 				{
-					item.Epaisseur = reader.GetDecimal(116);
+					produit.Epaisseur = reader.GetDecimal(116);
 				}
-				item.EpaisseurModifie = item.Epaisseur.GetValueOrDefault();
+				produit.EpaisseurModifie = produit.Epaisseur.GetValueOrDefault();
 				if (!reader.IsDBNull(117))
 				{
-					item.EnMultipleDe = reader.GetDecimal(117);
+					produit.EnMultipleDe = reader.GetDecimal(117);
 				}
-				item.EnMultipleDeModifie = item.EnMultipleDe.GetValueOrDefault();
+				produit.EnMultipleDeModifie = produit.EnMultipleDe.GetValueOrDefault();
 				if (!reader.IsDBNull(118))
 				{
-					item.EstNonTaxable = reader.GetBoolean(118);
+					produit.EstNonTaxable = reader.GetBoolean(118);
 				}
-				item.NonTaxableModifie = item.EstNonTaxable;
+				produit.NonTaxableModifie = produit.EstNonTaxable;
 				if (!reader.IsDBNull(124))
 				{
-					item.PDSF = reader.GetDecimal(124);
+					produit.PDSF = reader.GetDecimal(124);
 				}
-				item.PDSFModifie = item.PDSF.GetValueOrDefault();
+				produit.PDSFModifie = produit.PDSF.GetValueOrDefault();
 				// For an FTP download, a previous cost or price greater than zero replaces the
 				// current one. A value of zero or a missing value keeps the current cost or price.
 				if (telechargeSurFtp)
 				{
-					if (item.CoutPrecedent > decimal.Zero)
+					if (produit.CoutPrecedent > decimal.Zero)
 					{
-						item.CoutUpdate = item.CoutPrecedent;
+						produit.CoutUpdate = produit.CoutPrecedent;
 					}
-					if (item.PrixPrecedent > decimal.Zero)
+					if (produit.PrixPrecedent > decimal.Zero)
 					{
-						item.PrixUpdate = item.PrixPrecedent;
+						produit.PrixUpdate = produit.PrixPrecedent;
 					}
 				}
 				// Type 1 copies every non-null proposed column from produit_update. A null column
@@ -423,210 +423,210 @@ public partial class GetDatabase
 				{
 					if (!reader.IsDBNull(61))
 					{
-						item.LongueurModifie = reader.GetFloat(61);
+						produit.LongueurModifie = reader.GetFloat(61);
 					}
 					if (!reader.IsDBNull(62))
 					{
-						item.LargeurModifie = reader.GetFloat(62);
+						produit.LargeurModifie = reader.GetFloat(62);
 					}
 					if (!reader.IsDBNull(63))
 					{
-						item.CouleurModifie = reader.GetString(63);
+						produit.CouleurModifie = reader.GetString(63);
 					}
 					if (!reader.IsDBNull(64))
 					{
-						item.StyleModifie = reader.GetString(64);
+						produit.StyleModifie = reader.GetString(64);
 					}
 					if (!reader.IsDBNull(65))
 					{
-						item.NbrUniteModifie = reader.GetDecimal(65);
+						produit.NbrUniteModifie = reader.GetDecimal(65);
 					}
 					if (!reader.IsDBNull(66))
 					{
-						item.ContenantTotalModifie = reader.GetDecimal(66);
+						produit.ContenantTotalModifie = reader.GetDecimal(66);
 					}
 					if (!reader.IsDBNull(67))
 					{
-						item.IdCategorieModifie = reader.GetInt32(67);
+						produit.IdCategorieModifie = reader.GetInt32(67);
 					}
 					if (!reader.IsDBNull(68))
 					{
-						item.IdUniteMesureModifie = reader.GetInt32(68);
+						produit.IdUniteMesureModifie = reader.GetInt32(68);
 					}
 					if (!reader.IsDBNull(69))
 					{
-						item.NumeroFournisseurModifie = reader.GetString(69);
+						produit.NumeroFournisseurModifie = reader.GetString(69);
 					}
 					if (!reader.IsDBNull(70))
 					{
-						item.CategorieModifie = reader.GetString(70);
+						produit.CategorieModifie = reader.GetString(70);
 					}
 					if (!reader.IsDBNull(71))
 					{
-						item.UniteMesureModifie = reader.GetString(71);
+						produit.UniteMesureModifie = reader.GetString(71);
 					}
 					if (!reader.IsDBNull(72))
 					{
-						item.FournisseurModifie = reader.GetString(72);
+						produit.FournisseurModifie = reader.GetString(72);
 					}
 					if (!reader.IsDBNull(73))
 					{
-						item.CodeSolvariaModifie = reader.GetString(73);
+						produit.CodeSolvariaModifie = reader.GetString(73);
 					}
 					if (!reader.IsDBNull(74))
 					{
-						item.DescriptionFrModifie = reader.GetString(74);
+						produit.DescriptionFrModifie = reader.GetString(74);
 					}
 					if (!reader.IsDBNull(76))
 					{
-						item.IdUniteAchatModifie = reader.GetInt32(76);
+						produit.IdUniteAchatModifie = reader.GetInt32(76);
 					}
 					if (!reader.IsDBNull(77))
 					{
-						item.UniteAchatModifie = reader.GetString(77);
+						produit.UniteAchatModifie = reader.GetString(77);
 					}
 					if (!reader.IsDBNull(81))
 					{
-						item.DescriptionAnModifie = reader.GetString(81);
+						produit.DescriptionAnModifie = reader.GetString(81);
 					}
 					if (!reader.IsDBNull(82))
 					{
-						item.MarquePriveeFrModifie = reader.GetString(82);
+						produit.MarquePriveeFrModifie = reader.GetString(82);
 					}
 					if (!reader.IsDBNull(83))
 					{
-						item.MarquePriveeAnModifie = reader.GetString(83);
+						produit.MarquePriveeAnModifie = reader.GetString(83);
 					}
 					if (!reader.IsDBNull(84))
 					{
-						item.DescriptionAcombaFrModifie = reader.GetString(84);
+						produit.DescriptionAcombaFrModifie = reader.GetString(84);
 					}
 					if (!reader.IsDBNull(85))
 					{
-						item.DescriptionAcombaAnModifie = reader.GetString(85);
+						produit.DescriptionAcombaAnModifie = reader.GetString(85);
 					}
 					if (!reader.IsDBNull(86))
 					{
-						item.CodeCategorieModifie = reader.GetString(86);
+						produit.CodeCategorieModifie = reader.GetString(86);
 					}
 					if (!reader.IsDBNull(89))
 					{
-						item.CollectionModifie = reader.GetString(89);
+						produit.CollectionModifie = reader.GetString(89);
 					}
 					if (!reader.IsDBNull(92))
 					{
-						item.GroupeCategorieAcomba = reader.GetString(92);
+						produit.GroupeCategorieAcomba = reader.GetString(92);
 					}
 					if (!reader.IsDBNull(93))
 					{
-						item.CategorieModifieAn = reader.GetString(93);
+						produit.CategorieModifieAn = reader.GetString(93);
 					}
 					if (!reader.IsDBNull(96))
 					{
-						item.ControleQuantiteModifie = (Entites.Produit.ControleDeLaQuantite)reader.GetInt16(96);
+						produit.ControleQuantiteModifie = (Entites.Produit.ControleDeLaQuantite)reader.GetInt16(96);
 					}
 					if (!reader.IsDBNull(97))
 					{
-						item.CupModifie = reader.GetString(97);
+						produit.CupModifie = reader.GetString(97);
 					}
 					if (!reader.IsDBNull(99))
 					{
-						item.BoiteParPaletteModifie = reader.GetDecimal(99);
+						produit.BoiteParPaletteModifie = reader.GetDecimal(99);
 					}
 					if (!reader.IsDBNull(101))
 					{
-						item.VenduEnLigneModifie = reader.GetBoolean(101);
+						produit.VenduEnLigneModifie = reader.GetBoolean(101);
 					}
 					if (!reader.IsDBNull(109))
 					{
-						item.HorsProgrammeModifie = reader.GetBoolean(109);
+						produit.HorsProgrammeModifie = reader.GetBoolean(109);
 					}
 					if (!reader.IsDBNull(110))
 					{
-						item.ConceptFModifie = reader.GetBoolean(110);
+						produit.ConceptFModifie = reader.GetBoolean(110);
 					}
 					if (!reader.IsDBNull(119))
 					{
-						item.PoidsModifie = reader.GetDecimal(119);
+						produit.PoidsModifie = reader.GetDecimal(119);
 					}
 					if (!reader.IsDBNull(120))
 					{
-						item.UniteMesurePoidsModifie = (Entites.Produit.MesurePoid)reader.GetInt16(120);
+						produit.UniteMesurePoidsModifie = (Entites.Produit.MesurePoid)reader.GetInt16(120);
 					}
 					if (!reader.IsDBNull(121))
 					{
-						item.EpaisseurModifie = reader.GetDecimal(121);
+						produit.EpaisseurModifie = reader.GetDecimal(121);
 					}
 					if (!reader.IsDBNull(122))
 					{
-						item.EnMultipleDeModifie = reader.GetDecimal(122);
+						produit.EnMultipleDeModifie = reader.GetDecimal(122);
 					}
 					if (!reader.IsDBNull(123))
 					{
-						item.NonTaxableModifie = reader.GetBoolean(123);
+						produit.NonTaxableModifie = reader.GetBoolean(123);
 					}
 					if (!reader.IsDBNull(125))
 					{
-						item.PDSFModifie = reader.GetDecimal(125);
+						produit.PDSFModifie = reader.GetDecimal(125);
 					}
 				}
 				else if (typeUpdate == 3)
 				{
 					if (!reader.IsDBNull(74))
 					{
-						item.DescriptionFrModifie = reader.GetString(74);
+						produit.DescriptionFrModifie = reader.GetString(74);
 					}
 					if (!reader.IsDBNull(81))
 					{
-						item.DescriptionAnModifie = reader.GetString(81);
+						produit.DescriptionAnModifie = reader.GetString(81);
 					}
 					if (!reader.IsDBNull(82))
 					{
-						item.MarquePriveeFrModifie = reader.GetString(82);
+						produit.MarquePriveeFrModifie = reader.GetString(82);
 					}
 					if (!reader.IsDBNull(83))
 					{
-						item.MarquePriveeAnModifie = reader.GetString(83);
+						produit.MarquePriveeAnModifie = reader.GetString(83);
 					}
 					if (!reader.IsDBNull(84))
 					{
-						item.DescriptionAcombaFrModifie = reader.GetString(84);
+						produit.DescriptionAcombaFrModifie = reader.GetString(84);
 					}
 					if (!reader.IsDBNull(85))
 					{
-						item.DescriptionAcombaAnModifie = reader.GetString(85);
+						produit.DescriptionAcombaAnModifie = reader.GetString(85);
 					}
 					if (!reader.IsDBNull(73))
 					{
-						item.CodeSolvariaModifie = reader.GetString(73);
+						produit.CodeSolvariaModifie = reader.GetString(73);
 					}
 				}
 				// A liquidation price above zero marks the product as on promotion whatever its
 				// dates. DateTime.MinValue means that a date is not set.
-				if (item.PrixLiquidation > decimal.Zero)
+				if (produit.PrixLiquidation > decimal.Zero)
 				{
-					item.EnPromotion = true;
+					produit.EnPromotion = true;
 				}
-				else if (item.DuPromotion.Date != new DateTime(1, 1, 1).Date && item.AuPromotion.Date != new DateTime(1, 1, 1).Date)
+				else if (produit.DuPromotion.Date != new DateTime(1, 1, 1).Date && produit.AuPromotion.Date != new DateTime(1, 1, 1).Date)
 				{
-					if (DateTime.Now.Date >= item.DuPromotion.Date && DateTime.Now.Date <= item.AuPromotion.Date)
+					if (DateTime.Now.Date >= produit.DuPromotion.Date && DateTime.Now.Date <= produit.AuPromotion.Date)
 					{
-						item.EnPromotion = true;
+						produit.EnPromotion = true;
 					}
 				}
-				else if (item.DuPromotion.Date != new DateTime(1, 1, 1).Date && DateTime.Now.Date >= item.DuPromotion.Date)
+				else if (produit.DuPromotion.Date != new DateTime(1, 1, 1).Date && DateTime.Now.Date >= produit.DuPromotion.Date)
 				{
-					item.EnPromotion = true;
+					produit.EnPromotion = true;
 				}
-				else if (item.AuPromotion.Date != new DateTime(1, 1, 1).Date && DateTime.Now.Date <= item.AuPromotion.Date)
+				else if (produit.AuPromotion.Date != new DateTime(1, 1, 1).Date && DateTime.Now.Date <= produit.AuPromotion.Date)
 				{
-					item.EnPromotion = true;
+					produit.EnPromotion = true;
 				}
 				else
 				{
-					item.EnPromotion = false;
+					produit.EnPromotion = false;
 				}
-				liste.Add(item);
+				liste.Add(produit);
 			}
 			// The reader is not disposed here. Closing the connection ends it, and clearing the
 			// parameters leaves the shared command ready for reuse.
