@@ -33,7 +33,7 @@ namespace RENSATIX.Impression
             Font policeNormale7 = new Font("Segoe UI", 7f);
             Font policeNormale8 = new Font("Segoe UI", 8f);
             Font policeGras8 = new Font("Segoe UI", 8f, FontStyle.Bold);
-            Font fnt = new Font("Segoe UI", 8f, FontStyle.Bold | FontStyle.Underline);
+            Font policeGrasSouligne8 = new Font("Segoe UI", 8f, FontStyle.Bold | FontStyle.Underline);
             SolidBrush pinceauNoir = new SolidBrush(Color.Black);
             Pen penBlack = new Pen(Color.Black);
             StringFormat alignDroite = new StringFormat();
@@ -593,7 +593,7 @@ namespace RENSATIX.Impression
                 // right page edge. It overlaps the area of the company block's second row and
                 // below.
                 if (facture != null && facture.Note != null)
-                    graphics.DrawString(facture.Note, fnt, pinceauNoir, new Rectangle(220, 100 + Convert.ToInt32(policeNormale11.Height), ev.PageBounds.Width - 55- 220, Convert.ToInt32(fnt.Height * 2)), alignDroite);
+                    graphics.DrawString(facture.Note, policeGrasSouligne8, pinceauNoir, new Rectangle(220, 100 + Convert.ToInt32(policeNormale11.Height), ev.PageBounds.Width - 55- 220, Convert.ToInt32(policeGrasSouligne8.Height * 2)), alignDroite);
             }
 
             // The project line is printed only for transactions, only when the setting is on, and
