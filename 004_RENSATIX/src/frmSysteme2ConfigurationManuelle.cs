@@ -45,29 +45,29 @@ namespace RENSATIX
         /// </summary>
         private bool AfficherCheminTrouver(string chemin, PlatformeCourriel platforme)
         {
-            string str = null;
+            string message = null;
             if (Langue.IsAnglais())
             {
-                str = "Rensatix found the path below for the selected platform. Would you like to use and test with this path?";
+                message = "Rensatix found the path below for the selected platform. Would you like to use and test with this path?";
             }
             else
             {
-                str = "Rensatix a trouvé le chemin ci-dessous pour la platforme sélectionnée. Désirez-vous utiliser et effectuer un test avec ce chemin?";
+                message = "Rensatix a trouvé le chemin ci-dessous pour la platforme sélectionnée. Désirez-vous utiliser et effectuer un test avec ce chemin?";
             }
-            str = str + Environment.NewLine + Environment.NewLine;
-            str = str + chemin;
-            str = str + Environment.NewLine + Environment.NewLine;
+            message = message + Environment.NewLine + Environment.NewLine;
+            message = message + chemin;
+            message = message + Environment.NewLine + Environment.NewLine;
             if (Langue.IsAnglais())
             {
-                str = str + "The functional test is conclusive if the messaging application starts.";
+                message = message + "The functional test is conclusive if the messaging application starts.";
             }
             else
             {
-                str = str + "Le test de fonctionnement est concluant si l'application de messagerie démarre.";
+                message = message + "Le test de fonctionnement est concluant si l'application de messagerie démarre.";
             }
             // Answering No returns false without saving anything, and the calling button handler
             // then falls back to asking the user to browse for the executable.
-            if (MessageBox.Show(str, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.No))
+            if (MessageBox.Show(message, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.No))
             {
                 return false;
             }
@@ -101,35 +101,35 @@ namespace RENSATIX
         private void btnEmClient_Click(object sender, EventArgs e)
         {
             string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86);
-            string str2 = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
-            string str3 = folderPath + @"\eM Client\MailClient.exe";
-            string str4 = str2 + @"\eM Client\MailClient.exe";
-            bool flag = false;
+            string dossierProgramFiles = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+            string cheminX86 = folderPath + @"\eM Client\MailClient.exe";
+            string cheminNatif = dossierProgramFiles + @"\eM Client\MailClient.exe";
+            bool cheminAccepte = false;
             // Only the first existing path is offered. If the user declines it, the second
             // location is not tried and the handler goes straight to manual browsing.
-            if (File.Exists(str3))
+            if (File.Exists(cheminX86))
             {
-                flag = this.AfficherCheminTrouver(str3, PlatformeCourriel.eMClient);
+                cheminAccepte = this.AfficherCheminTrouver(cheminX86, PlatformeCourriel.eMClient);
             }
-            else if (File.Exists(str4))
+            else if (File.Exists(cheminNatif))
             {
-                flag = this.AfficherCheminTrouver(str4, PlatformeCourriel.eMClient);
+                cheminAccepte = this.AfficherCheminTrouver(cheminNatif, PlatformeCourriel.eMClient);
             }
             // False here covers two cases: no executable was found, or the user declined the one
             // found. Both lead to the browse prompt.
-            if (flag)
+            if (cheminAccepte)
             {
                 this.PlateformeCourrielSelectionner = new PlatformeCourriel?(PlatformeCourriel.eMClient);
                 base.Close();
             }
             else
             {
-                string format = Langue.IsAnglais() ? "Select the path where the eM Client executable is located on your computer" : "Sélectionner le chemin où se situe l'exécutable eM Client sur votre ordinateur";
-                format = format + Environment.NewLine + Environment.NewLine;
-                format = format + (Langue.IsAnglais() ? "Example" : "Exemple") + Environment.NewLine;
-                format = format + "C:\\Program Files (x86)\\eM Client\\MailClient.exe" + Environment.NewLine;
-                format = format + "C:\\Program Files\\eM Client\\MailClient.exe";
-                MessageBox.Show(format, "Attention");
+                string message = Langue.IsAnglais() ? "Select the path where the eM Client executable is located on your computer" : "Sélectionner le chemin où se situe l'exécutable eM Client sur votre ordinateur";
+                message = message + Environment.NewLine + Environment.NewLine;
+                message = message + (Langue.IsAnglais() ? "Example" : "Exemple") + Environment.NewLine;
+                message = message + "C:\\Program Files (x86)\\eM Client\\MailClient.exe" + Environment.NewLine;
+                message = message + "C:\\Program Files\\eM Client\\MailClient.exe";
+                MessageBox.Show(message, "Attention");
                 // The filter limits the picker to .exe files but does not check that the chosen
                 // file is actually eM Client.
                 OpenFileDialog dialog = new OpenFileDialog
@@ -142,8 +142,8 @@ namespace RENSATIX
                 // dialog.FileName is used as is.
                 if (dialog.ShowDialog().Equals(DialogResult.Cancel))
                 {
-                    format = Langue.IsAnglais() ? "Manual configuration failed. Please try again." : "La configuration manuelle a échouée. Veuillez recommencer.";
-                    MessageBox.Show(format, "Attention");
+                    message = Langue.IsAnglais() ? "Manual configuration failed. Please try again." : "La configuration manuelle a échouée. Veuillez recommencer.";
+                    MessageBox.Show(message, "Attention");
                     // Cleared on purpose so the caller sees the failure, even though the form
                     // still closes below.
                     this.PlateformeCourrielSelectionner = null;
@@ -153,8 +153,8 @@ namespace RENSATIX
                     // A path chosen by browsing is saved without a test launch. The message asks
                     // the user to run the test from the calling screen instead.
                     Methodes.EnregistrerFichierCourriel(dialog.FileName, PlatformeCourriel.eMClient);
-                    format = Langue.IsAnglais() ? (("Rensatix has saved the following path : " + dialog.FileName + Environment.NewLine + Environment.NewLine + "Please perform a test by clicking the \"Function test\" button")) : (("Rensatix a enregistré le chemin suivant : " + dialog.FileName + Environment.NewLine + Environment.NewLine + "Veuillez effectuer un test en cliquant sur le bouton \"Test de fonctionnement\""));
-                    MessageBox.Show(format, "Attention");
+                    message = Langue.IsAnglais() ? (("Rensatix has saved the following path : " + dialog.FileName + Environment.NewLine + Environment.NewLine + "Please perform a test by clicking the \"Function test\" button")) : (("Rensatix a enregistré le chemin suivant : " + dialog.FileName + Environment.NewLine + Environment.NewLine + "Veuillez effectuer un test en cliquant sur le bouton \"Test de fonctionnement\""));
+                    MessageBox.Show(message, "Attention");
                     this.PlateformeCourrielSelectionner = new PlatformeCourriel?(PlatformeCourriel.eMClient);
                 }
                 // The form closes on both the cancel and the save branch, so one click always ends
@@ -172,73 +172,73 @@ namespace RENSATIX
         private void btnOutlook_Click(object sender, EventArgs e)
         {
             string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86);
-            string str2 = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
-            string str3 = folderPath + @"\Microsoft Office\root\Office15\OUTLOOK.EXE";
-            string str4 = str2 + @"\Microsoft Office\root\Office15\OUTLOOK.EXE";
-            string str5 = folderPath + @"\Microsoft Office\root\Office16\OUTLOOK.EXE";
-            string str6 = str2 + @"\Microsoft Office\root\Office16\OUTLOOK.EXE";
-            string str7 = folderPath + @"\Microsoft Office\root\Office19\OUTLOOK.EXE";
-            string str8 = str2 + @"\Microsoft Office\root\Office19\OUTLOOK.EXE";
-            string str9 = folderPath + @"\Microsoft Office\Office15\OUTLOOK.EXE";
-            string str10 = str2 + @"\Microsoft Office\Office15\OUTLOOK.EXE";
-            string str11 = folderPath + @"\Microsoft Office\Office16\OUTLOOK.EXE";
-            string str12 = str2 + @"\Microsoft Office\Office16\OUTLOOK.EXE";
-            string str13 = folderPath + @"\Microsoft Office\Office19\OUTLOOK.EXE";
-            string str14 = str2 + @"\Microsoft Office\Office19\OUTLOOK.EXE";
-            bool flag = false;
+            string dossierProgramFiles = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+            string cheminRootOffice15X86 = folderPath + @"\Microsoft Office\root\Office15\OUTLOOK.EXE";
+            string cheminRootOffice15 = dossierProgramFiles + @"\Microsoft Office\root\Office15\OUTLOOK.EXE";
+            string cheminRootOffice16X86 = folderPath + @"\Microsoft Office\root\Office16\OUTLOOK.EXE";
+            string cheminRootOffice16 = dossierProgramFiles + @"\Microsoft Office\root\Office16\OUTLOOK.EXE";
+            string cheminRootOffice19X86 = folderPath + @"\Microsoft Office\root\Office19\OUTLOOK.EXE";
+            string cheminRootOffice19 = dossierProgramFiles + @"\Microsoft Office\root\Office19\OUTLOOK.EXE";
+            string cheminOffice15X86 = folderPath + @"\Microsoft Office\Office15\OUTLOOK.EXE";
+            string cheminOffice15 = dossierProgramFiles + @"\Microsoft Office\Office15\OUTLOOK.EXE";
+            string cheminOffice16X86 = folderPath + @"\Microsoft Office\Office16\OUTLOOK.EXE";
+            string cheminOffice16 = dossierProgramFiles + @"\Microsoft Office\Office16\OUTLOOK.EXE";
+            string cheminOffice19X86 = folderPath + @"\Microsoft Office\Office19\OUTLOOK.EXE";
+            string cheminOffice19 = dossierProgramFiles + @"\Microsoft Office\Office19\OUTLOOK.EXE";
+            bool cheminAccepte = false;
             // Each branch reports the result as outlook365, whichever Office version folder
             // matched.
-            if (File.Exists(str3))
+            if (File.Exists(cheminRootOffice15X86))
             {
-                flag = this.AfficherCheminTrouver(str3, PlatformeCourriel.outlook365);
+                cheminAccepte = this.AfficherCheminTrouver(cheminRootOffice15X86, PlatformeCourriel.outlook365);
             }
-            else if (File.Exists(str4))
+            else if (File.Exists(cheminRootOffice15))
             {
-                flag = this.AfficherCheminTrouver(str4, PlatformeCourriel.outlook365);
+                cheminAccepte = this.AfficherCheminTrouver(cheminRootOffice15, PlatformeCourriel.outlook365);
             }
-            else if (File.Exists(str5))
+            else if (File.Exists(cheminRootOffice16X86))
             {
-                flag = this.AfficherCheminTrouver(str5, PlatformeCourriel.outlook365);
+                cheminAccepte = this.AfficherCheminTrouver(cheminRootOffice16X86, PlatformeCourriel.outlook365);
             }
-            else if (File.Exists(str6))
+            else if (File.Exists(cheminRootOffice16))
             {
-                flag = this.AfficherCheminTrouver(str6, PlatformeCourriel.outlook365);
+                cheminAccepte = this.AfficherCheminTrouver(cheminRootOffice16, PlatformeCourriel.outlook365);
             }
-            else if (File.Exists(str7))
+            else if (File.Exists(cheminRootOffice19X86))
             {
-                flag = this.AfficherCheminTrouver(str7, PlatformeCourriel.outlook365);
+                cheminAccepte = this.AfficherCheminTrouver(cheminRootOffice19X86, PlatformeCourriel.outlook365);
             }
-            else if (File.Exists(str8))
+            else if (File.Exists(cheminRootOffice19))
             {
-                flag = this.AfficherCheminTrouver(str8, PlatformeCourriel.outlook365);
+                cheminAccepte = this.AfficherCheminTrouver(cheminRootOffice19, PlatformeCourriel.outlook365);
             }
-            else if (File.Exists(str9))
+            else if (File.Exists(cheminOffice15X86))
             {
-                flag = this.AfficherCheminTrouver(str9, PlatformeCourriel.outlook365);
+                cheminAccepte = this.AfficherCheminTrouver(cheminOffice15X86, PlatformeCourriel.outlook365);
             }
-            else if (File.Exists(str10))
+            else if (File.Exists(cheminOffice15))
             {
-                flag = this.AfficherCheminTrouver(str10, PlatformeCourriel.outlook365);
+                cheminAccepte = this.AfficherCheminTrouver(cheminOffice15, PlatformeCourriel.outlook365);
             }
-            else if (File.Exists(str11))
+            else if (File.Exists(cheminOffice16X86))
             {
-                flag = this.AfficherCheminTrouver(str11, PlatformeCourriel.outlook365);
+                cheminAccepte = this.AfficherCheminTrouver(cheminOffice16X86, PlatformeCourriel.outlook365);
             }
-            else if (File.Exists(str12))
+            else if (File.Exists(cheminOffice16))
             {
-                flag = this.AfficherCheminTrouver(str12, PlatformeCourriel.outlook365);
+                cheminAccepte = this.AfficherCheminTrouver(cheminOffice16, PlatformeCourriel.outlook365);
             }
-            else if (File.Exists(str13))
+            else if (File.Exists(cheminOffice19X86))
             {
-                flag = this.AfficherCheminTrouver(str13, PlatformeCourriel.outlook365);
+                cheminAccepte = this.AfficherCheminTrouver(cheminOffice19X86, PlatformeCourriel.outlook365);
             }
-            else if (File.Exists(str14))
+            else if (File.Exists(cheminOffice19))
             {
-                flag = this.AfficherCheminTrouver(str14, PlatformeCourriel.outlook365);
+                cheminAccepte = this.AfficherCheminTrouver(cheminOffice19, PlatformeCourriel.outlook365);
             }
             // Declining the detected Outlook path does not try the remaining candidates. It goes
             // straight to manual browsing.
-            if (flag)
+            if (cheminAccepte)
             {
                 this.PlateformeCourrielSelectionner = new PlatformeCourriel?(PlatformeCourriel.outlook365);
                 base.Close();
@@ -283,19 +283,19 @@ namespace RENSATIX
         private void btnThunderbird_Click(object sender, EventArgs e)
         {
             string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86);
-            string str2 = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
-            string str3 = folderPath + @"\Mozilla Thunderbird\thunderbird.exe";
-            string str4 = str2 + @"\Mozilla Thunderbird\thunderbird.exe";
-            bool flag = false;
-            if (File.Exists(str3))
+            string dossierProgramFiles = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+            string cheminX86 = folderPath + @"\Mozilla Thunderbird\thunderbird.exe";
+            string cheminNatif = dossierProgramFiles + @"\Mozilla Thunderbird\thunderbird.exe";
+            bool cheminAccepte = false;
+            if (File.Exists(cheminX86))
             {
-                flag = this.AfficherCheminTrouver(str3, PlatformeCourriel.thunderbird);
+                cheminAccepte = this.AfficherCheminTrouver(cheminX86, PlatformeCourriel.thunderbird);
             }
-            else if (File.Exists(str4))
+            else if (File.Exists(cheminNatif))
             {
-                flag = this.AfficherCheminTrouver(str4, PlatformeCourriel.thunderbird);
+                cheminAccepte = this.AfficherCheminTrouver(cheminNatif, PlatformeCourriel.thunderbird);
             }
-            if (flag)
+            if (cheminAccepte)
             {
                 this.PlateformeCourrielSelectionner = new PlatformeCourriel?(PlatformeCourriel.thunderbird);
                 base.Close();

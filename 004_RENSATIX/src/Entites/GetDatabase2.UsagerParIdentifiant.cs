@@ -36,8 +36,8 @@ namespace RENSATIX.Entites
                     // value becomes true and 0 becomes false. Columns 13 and 15 are read with
                     // GetBoolean instead, so their stored type has to be one the driver maps to a
                     // boolean.
-                    bool debug = Convert.ToBoolean((object)mySqlDataReader.GetInt16(5));
-                    bool utilisePrixSPecial = Convert.ToBoolean((object)mySqlDataReader.GetInt16(6));
+                    bool debug = Convert.ToBoolean(mySqlDataReader.GetInt16(5));
+                    bool utilisePrixSPecial = Convert.ToBoolean(mySqlDataReader.GetInt16(6));
                     string nomAssistant = mySqlDataReader.GetString(7);
                     double miseAJourAssistant = mySqlDataReader.GetDouble(8);
                     // The stored integer is cast to the enum without a range check. A value with
@@ -49,25 +49,25 @@ namespace RENSATIX.Entites
                     bool quaiteCoteInverse = mySqlDataReader.GetBoolean(13);
                     int tarification = mySqlDataReader.GetInt32(14);
                     bool actif = mySqlDataReader.GetBoolean(15);
-                    bool partageIdPos = Convert.ToBoolean((object)mySqlDataReader.GetInt16(16));
-                    bool afficherNoVendeur = Convert.ToBoolean((object)mySqlDataReader.GetInt16(17));
+                    bool partageIdPos = Convert.ToBoolean(mySqlDataReader.GetInt16(16));
+                    bool afficherNoVendeur = Convert.ToBoolean(mySqlDataReader.GetInt16(17));
                     int idFournisseurService = mySqlDataReader.GetInt32(18);
-                    bool rapportUsagerFacturatiton = Convert.ToBoolean((object)mySqlDataReader.GetInt16(19));
+                    bool rapportUsagerFacturatiton = Convert.ToBoolean(mySqlDataReader.GetInt16(19));
                     string nomContact = mySqlDataReader.GetString(20);
                     int noDevisDefaut = mySqlDataReader.GetInt32(21);
                     string idPeripheriqueCpc = mySqlDataReader.GetString(22);
                     // The value is read as Int16, so the stored value must fit in -32768..32767 or
                     // the read fails.
-                    int idCompagnieImprimanteCPC = (int)mySqlDataReader.GetInt16(23);
+                    int idCompagnieImprimanteCPC = mySqlDataReader.GetInt16(23);
                     string urlLienSAGE = mySqlDataReader.GetString(24);
                     string courrielPersonalise = mySqlDataReader.GetString(26);
                     // The Int16 values for email platform, visibility, license and employee type
                     // are cast to their enums without validation, in the same way.
-                    int idPlateformeCourriel = (int)mySqlDataReader.GetInt16(27);
+                    int idPlateformeCourriel = mySqlDataReader.GetInt16(27);
                     string idReceveurTaches = mySqlDataReader.GetString(28);
-                    int isVisible = (int)mySqlDataReader.GetInt16(29);
+                    int isVisible = mySqlDataReader.GetInt16(29);
                     int License = (int)mySqlDataReader.GetInt16(30);
-                    int TypeEmploye = (int)mySqlDataReader.GetInt16(31);
+                    int TypeEmploye = mySqlDataReader.GetInt16(31);
                     TimeSpan? LettreTaxeDébut;
                     // Columns 32 to 34 may be NULL. IsDBNull is checked first because GetTimeSpan
                     // throws on NULL, and a NULL becomes an empty TimeSpan? instead.
@@ -82,7 +82,7 @@ namespace RENSATIX.Entites
                     // These constructor arguments are not read from the row. loginNuage, aucunId
                     // and ticketSeparator are always passed as null by this loader.
                     string loginNuage = (string)null;
-                    bool archiveActif = Convert.ToBoolean((object)mySqlDataReader.GetInt16(36));
+                    bool archiveActif = Convert.ToBoolean(mySqlDataReader.GetInt16(36));
                     int? aucunId = new int?();
                     string ticketSeparator = (string)null;
                     usager = new RENSATIX.Entites.Usager(id, nomUsager, noVendeur, mdp, permission, debug, utilisePrixSPecial, nomAssistant, miseAJourAssistant, theDefaultMenu, url, xAPIKey, Peripherique_CPC, quaiteCoteInverse, tarification, actif, partageIdPos, afficherNoVendeur, idFournisseurService, rapportUsagerFacturatiton, nomContact, noDevisDefaut, idPeripheriqueCpc, (int)(short)idCompagnieImprimanteCPC, urlLienSAGE, courrielPersonalise, (RENSATIX.Entites.Usager.PlatformeCourriel)idPlateformeCourriel, idReceveurTaches, (RENSATIX.Entites.Usager.Visibilite)isVisible, (RENSATIX.Entites.Usager.License)License, (RENSATIX.Entites.Usager.TypeEmploye)TypeEmploye, LettreTaxeDébut, LettreTaxeFin, LettreTaxeMove, loginNuage, archiveActif, aucunId, ticketSeparator);
@@ -107,7 +107,7 @@ namespace RENSATIX.Entites
                 // spaces in the input. For example, " jdoe " is sent as "JDOE" and matches a
                 // stored "JDoe". Spaces stored in the column itself are not trimmed. A null
                 // nomUsager throws before the query runs.
-                commande.Parameters.Add("@nomUsager", MySqlDbType.String).Value = (object)nomUsager.Trim().ToUpper();
+                commande.Parameters.Add("@nomUsager", MySqlDbType.String).Value = nomUsager.Trim().ToUpper();
                 // Only the first matching row is read. If two names differ only by case, which
                 // user comes back depends on the row order the server returns.
                 commande.CommandText = "SELECT * FROM usager WHERE UPPER(NomUsager)=@nomUsager";
@@ -120,8 +120,8 @@ namespace RENSATIX.Entites
                     int noVendeur = mySqlDataReader.GetInt32(2);
                     string mdp = mySqlDataReader.GetString(3);
                     string permission = mySqlDataReader.GetString(4);
-                    bool debug = Convert.ToBoolean((object)mySqlDataReader.GetInt16(5));
-                    bool utilisePrixSPecial = Convert.ToBoolean((object)mySqlDataReader.GetInt16(6));
+                    bool debug = Convert.ToBoolean(mySqlDataReader.GetInt16(5));
+                    bool utilisePrixSPecial = Convert.ToBoolean(mySqlDataReader.GetInt16(6));
                     string nomAssistant = mySqlDataReader.GetString(7);
                     double miseAJourAssistant = mySqlDataReader.GetDouble(8);
                     RENSATIX.Entites.Usager.DefaultMenu theDefaultMenu = (RENSATIX.Entites.Usager.DefaultMenu)mySqlDataReader.GetInt32(9);
@@ -131,21 +131,21 @@ namespace RENSATIX.Entites
                     bool quaiteCoteInverse = mySqlDataReader.GetBoolean(13);
                     int tarification = mySqlDataReader.GetInt32(14);
                     bool actif = mySqlDataReader.GetBoolean(15);
-                    bool partageIdPos = Convert.ToBoolean((object)mySqlDataReader.GetInt16(16));
-                    bool afficherNoVendeur = Convert.ToBoolean((object)mySqlDataReader.GetInt16(17));
+                    bool partageIdPos = Convert.ToBoolean(mySqlDataReader.GetInt16(16));
+                    bool afficherNoVendeur = Convert.ToBoolean(mySqlDataReader.GetInt16(17));
                     int idFournisseurService = mySqlDataReader.GetInt32(18);
-                    bool rapportUsagerFacturatiton = Convert.ToBoolean((object)mySqlDataReader.GetInt16(19));
+                    bool rapportUsagerFacturatiton = Convert.ToBoolean(mySqlDataReader.GetInt16(19));
                     string nomContact = mySqlDataReader.GetString(20);
                     int noDevisDefaut = mySqlDataReader.GetInt32(21);
                     string idPeripheriqueCpc = mySqlDataReader.GetString(22);
-                    int idCompagnieImprimanteCPC = (int)mySqlDataReader.GetInt16(23);
+                    int idCompagnieImprimanteCPC = mySqlDataReader.GetInt16(23);
                     string urlLienSAGE = mySqlDataReader.GetString(24);
                     string courrierPersonalise = mySqlDataReader.GetString(26);
-                    int idPlateformeCourriel = (int)mySqlDataReader.GetInt16(27);
+                    int idPlateformeCourriel = mySqlDataReader.GetInt16(27);
                     string idReceveurTaches = mySqlDataReader.GetString(28);
-                    int isVisible = (int)mySqlDataReader.GetInt16(29);
+                    int isVisible = mySqlDataReader.GetInt16(29);
                     int License = (int)mySqlDataReader.GetInt16(30);
-                    int TypeEmploye = (int)mySqlDataReader.GetInt16(31);
+                    int TypeEmploye = mySqlDataReader.GetInt16(31);
                     TimeSpan? LettreTaxeDébut;
                     TimeSpan? heure = !mySqlDataReader.IsDBNull(32) ? new TimeSpan?(mySqlDataReader.GetTimeSpan(32)) : new TimeSpan?();
                     LettreTaxeDébut = heure;
@@ -156,7 +156,7 @@ namespace RENSATIX.Entites
                     heure = !mySqlDataReader.IsDBNull(34) ? new TimeSpan?(mySqlDataReader.GetTimeSpan(34)) : new TimeSpan?();
                     LettreTaxeMove = heure;
                     string loginNuage = (string)null;
-                    bool archiveActif = Convert.ToBoolean((object)mySqlDataReader.GetInt16(36));
+                    bool archiveActif = Convert.ToBoolean(mySqlDataReader.GetInt16(36));
                     int? aucunId = new int?();
                     string ticketSeparator = (string)null;
                     usager = new RENSATIX.Entites.Usager(id, nomUsager1, noVendeur, mdp, permission, debug, utilisePrixSPecial, nomAssistant, miseAJourAssistant, theDefaultMenu, url, xAPIKey, Peripherique_CPC, quaiteCoteInverse, tarification, actif, partageIdPos, afficherNoVendeur, idFournisseurService, rapportUsagerFacturatiton, nomContact, noDevisDefaut, idPeripheriqueCpc, (int)(short)idCompagnieImprimanteCPC, urlLienSAGE, courrierPersonalise, (RENSATIX.Entites.Usager.PlatformeCourriel)idPlateformeCourriel, idReceveurTaches, (RENSATIX.Entites.Usager.Visibilite)isVisible, (RENSATIX.Entites.Usager.License)License, (RENSATIX.Entites.Usager.TypeEmploye)TypeEmploye, LettreTaxeDébut, LettreTaxeFin, LettreTaxeMove, loginNuage, archiveActif, aucunId, ticketSeparator);
@@ -173,7 +173,7 @@ namespace RENSATIX.Entites
             /// </summary>
             public RENSATIX.Entites.Usager GetUsagerParNumeroVendeur(MySqlCommand commande, string numeroVendeur)
             {
-                commande.Parameters.Add("@numero", MySqlDbType.String).Value = (object)numeroVendeur;
+                commande.Parameters.Add("@numero", MySqlDbType.String).Value = numeroVendeur;
                 // The seller number is sent as a string and compared to the NoVendeur column by
                 // the server. The column itself is read back below as an Int32.
                 commande.CommandText = "SELECT * FROM usager WHERE NoVendeur=@numero";
@@ -190,8 +190,8 @@ namespace RENSATIX.Entites
                     int noVendeur = mySqlDataReader.GetInt32(2);
                     string mdp = mySqlDataReader.GetString(3);
                     string permission = mySqlDataReader.GetString(4);
-                    bool debug = Convert.ToBoolean((object)mySqlDataReader.GetInt16(5));
-                    bool utilisePrixSPecial = Convert.ToBoolean((object)mySqlDataReader.GetInt16(6));
+                    bool debug = Convert.ToBoolean(mySqlDataReader.GetInt16(5));
+                    bool utilisePrixSPecial = Convert.ToBoolean(mySqlDataReader.GetInt16(6));
                     string nomAssistant = mySqlDataReader.GetString(7);
                     double miseAJourAssistant = mySqlDataReader.GetDouble(8);
                     RENSATIX.Entites.Usager.DefaultMenu theDefaultMenu = (RENSATIX.Entites.Usager.DefaultMenu)mySqlDataReader.GetInt32(9);
@@ -201,21 +201,21 @@ namespace RENSATIX.Entites
                     bool quaiteCoteInverse = mySqlDataReader.GetBoolean(13);
                     int tarification = mySqlDataReader.GetInt32(14);
                     bool actif = mySqlDataReader.GetBoolean(15);
-                    bool partageIdPos = Convert.ToBoolean((object)mySqlDataReader.GetInt16(16));
-                    bool afficherNoVendeur = Convert.ToBoolean((object)mySqlDataReader.GetInt16(17));
+                    bool partageIdPos = Convert.ToBoolean(mySqlDataReader.GetInt16(16));
+                    bool afficherNoVendeur = Convert.ToBoolean(mySqlDataReader.GetInt16(17));
                     int idFournisseurService = mySqlDataReader.GetInt32(18);
-                    bool rapportUsagerFacturatiton = Convert.ToBoolean((object)mySqlDataReader.GetInt16(19));
+                    bool rapportUsagerFacturatiton = Convert.ToBoolean(mySqlDataReader.GetInt16(19));
                     string nomContact = mySqlDataReader.GetString(20);
                     int noDevisDefaut = mySqlDataReader.GetInt32(21);
                     string idPeripheriqueCpc = mySqlDataReader.GetString(22);
-                    int idCompagnieImprimanteCPC = (int)mySqlDataReader.GetInt16(23);
+                    int idCompagnieImprimanteCPC = mySqlDataReader.GetInt16(23);
                     string urlLienSAGE = mySqlDataReader.GetString(24);
                     string courrierPersonalise = mySqlDataReader.GetString(26);
-                    int idPlateformeCourriel = (int)mySqlDataReader.GetInt16(27);
+                    int idPlateformeCourriel = mySqlDataReader.GetInt16(27);
                     string idReceveurTaches = mySqlDataReader.GetString(28);
-                    int isVisible = (int)mySqlDataReader.GetInt16(29);
+                    int isVisible = mySqlDataReader.GetInt16(29);
                     int License = (int)mySqlDataReader.GetInt16(30);
-                    int TypeEmploye = (int)mySqlDataReader.GetInt16(31);
+                    int TypeEmploye = mySqlDataReader.GetInt16(31);
                     TimeSpan? LettreTaxeDébut;
                     TimeSpan? heure = !mySqlDataReader.IsDBNull(32) ? new TimeSpan?(mySqlDataReader.GetTimeSpan(32)) : new TimeSpan?();
                     LettreTaxeDébut = heure;
@@ -226,7 +226,7 @@ namespace RENSATIX.Entites
                     heure = !mySqlDataReader.IsDBNull(34) ? new TimeSpan?(mySqlDataReader.GetTimeSpan(34)) : new TimeSpan?();
                     LettreTaxeMove = heure;
                     string loginNuage = (string)null;
-                    bool archiveActif = Convert.ToBoolean((object)mySqlDataReader.GetInt16(36));
+                    bool archiveActif = Convert.ToBoolean(mySqlDataReader.GetInt16(36));
                     int? aucunId = new int?();
                     string ticketSeparator = (string)null;
 
@@ -283,8 +283,8 @@ namespace RENSATIX.Entites
                     int noVendeur = mySqlDataReader.GetInt32(2);
                     string mdp = mySqlDataReader.GetString(3);
                     string permission = mySqlDataReader.GetString(4);
-                    bool debug = Convert.ToBoolean((object)mySqlDataReader.GetInt16(5));
-                    bool utilisePrixSPecial = Convert.ToBoolean((object)mySqlDataReader.GetInt16(6));
+                    bool debug = Convert.ToBoolean(mySqlDataReader.GetInt16(5));
+                    bool utilisePrixSPecial = Convert.ToBoolean(mySqlDataReader.GetInt16(6));
                     string nomAssistant = mySqlDataReader.GetString(7);
                     double miseAJourAssistant = mySqlDataReader.GetDouble(8);
                     RENSATIX.Entites.Usager.DefaultMenu theDefaultMenu = (RENSATIX.Entites.Usager.DefaultMenu)mySqlDataReader.GetInt32(9);
@@ -294,21 +294,21 @@ namespace RENSATIX.Entites
                     bool quaiteCoteInverse = mySqlDataReader.GetBoolean(13);
                     int tarification = mySqlDataReader.GetInt32(14);
                     bool actif = mySqlDataReader.GetBoolean(15);
-                    bool partageIdPos = Convert.ToBoolean((object)mySqlDataReader.GetInt16(16));
-                    bool afficherNoVendeur = Convert.ToBoolean((object)mySqlDataReader.GetInt16(17));
+                    bool partageIdPos = Convert.ToBoolean(mySqlDataReader.GetInt16(16));
+                    bool afficherNoVendeur = Convert.ToBoolean(mySqlDataReader.GetInt16(17));
                     int idFournisseurService = mySqlDataReader.GetInt32(18);
-                    bool rapportUsagerFacturatiton = Convert.ToBoolean((object)mySqlDataReader.GetInt16(19));
+                    bool rapportUsagerFacturatiton = Convert.ToBoolean(mySqlDataReader.GetInt16(19));
                     string nomContact = mySqlDataReader.GetString(20);
                     int noDevisDefaut = mySqlDataReader.GetInt32(21);
                     string idPeripheriqueCpc = mySqlDataReader.GetString(22);
-                    int idCompagnieImprimanteCPC = (int)mySqlDataReader.GetInt16(23);
+                    int idCompagnieImprimanteCPC = mySqlDataReader.GetInt16(23);
                     string urlLienSAGE = mySqlDataReader.GetString(24);
                     string courrierPersonalise = mySqlDataReader.GetString(26);
-                    int idPlateformeCourriel = (int)mySqlDataReader.GetInt16(27);
+                    int idPlateformeCourriel = mySqlDataReader.GetInt16(27);
                     string idReceveurTaches = mySqlDataReader.GetString(28);
-                    int isVisible = (int)mySqlDataReader.GetInt16(29);
+                    int isVisible = mySqlDataReader.GetInt16(29);
                     int License = (int)mySqlDataReader.GetInt16(30);
-                    int TypeEmploye = (int)mySqlDataReader.GetInt16(31);
+                    int TypeEmploye = mySqlDataReader.GetInt16(31);
                     TimeSpan? LettreTaxeDébut;
                     TimeSpan? heure = !mySqlDataReader.IsDBNull(32) ? new TimeSpan?(mySqlDataReader.GetTimeSpan(32)) : new TimeSpan?();
                     LettreTaxeDébut = heure;
@@ -319,7 +319,7 @@ namespace RENSATIX.Entites
                     heure = !mySqlDataReader.IsDBNull(34) ? new TimeSpan?(mySqlDataReader.GetTimeSpan(34)) : new TimeSpan?();
                     LettreTaxeMove = heure;
                     string loginNuage = (string)null;
-                    bool archiveActif = Convert.ToBoolean((object)mySqlDataReader.GetInt16(36));
+                    bool archiveActif = Convert.ToBoolean(mySqlDataReader.GetInt16(36));
                     int? aucunId = new int?();
                     string ticketSeparator = (string)null;
                     RENSATIX.Entites.Usager usager = new RENSATIX.Entites.Usager(id, nomUsager, noVendeur, mdp, permission, debug, utilisePrixSPecial, nomAssistant, miseAJourAssistant, theDefaultMenu, url, xAPIKey, Peripherique_CPC, quaiteCoteInverse, tarification, actif, partageIdPos, afficherNoVendeur, idFournisseurService, rapportUsagerFacturatiton, nomContact, noDevisDefaut, idPeripheriqueCpc, (int)(short)idCompagnieImprimanteCPC, urlLienSAGE, courrierPersonalise, (RENSATIX.Entites.Usager.PlatformeCourriel)idPlateformeCourriel, idReceveurTaches, (RENSATIX.Entites.Usager.Visibilite)isVisible, (RENSATIX.Entites.Usager.License)License, (RENSATIX.Entites.Usager.TypeEmploye)TypeEmploye, LettreTaxeDébut, LettreTaxeFin, LettreTaxeMove, loginNuage, archiveActif, aucunId, ticketSeparator);
@@ -354,8 +354,8 @@ namespace RENSATIX.Entites
                     int noVendeur = mySqlDataReader.GetInt32(2);
                     string mdp = mySqlDataReader.GetString(3);
                     string permission = mySqlDataReader.GetString(4);
-                    bool debug = Convert.ToBoolean((object)mySqlDataReader.GetInt16(5));
-                    bool utilisePrixSPecial = Convert.ToBoolean((object)mySqlDataReader.GetInt16(6));
+                    bool debug = Convert.ToBoolean(mySqlDataReader.GetInt16(5));
+                    bool utilisePrixSPecial = Convert.ToBoolean(mySqlDataReader.GetInt16(6));
                     string nomAssistant = mySqlDataReader.GetString(7);
                     double miseAJourAssistant = mySqlDataReader.GetDouble(8);
                     RENSATIX.Entites.Usager.DefaultMenu theDefaultMenu = (RENSATIX.Entites.Usager.DefaultMenu)mySqlDataReader.GetInt32(9);
@@ -365,21 +365,21 @@ namespace RENSATIX.Entites
                     bool quaiteCoteInverse = mySqlDataReader.GetBoolean(13);
                     int tarification = mySqlDataReader.GetInt32(14);
                     bool actif = mySqlDataReader.GetBoolean(15);
-                    bool partageIdPos = Convert.ToBoolean((object)mySqlDataReader.GetInt16(16));
-                    bool afficherNoVendeur = Convert.ToBoolean((object)mySqlDataReader.GetInt16(17));
+                    bool partageIdPos = Convert.ToBoolean(mySqlDataReader.GetInt16(16));
+                    bool afficherNoVendeur = Convert.ToBoolean(mySqlDataReader.GetInt16(17));
                     int idFournisseurService = mySqlDataReader.GetInt32(18);
-                    bool rapportUsagerFacturatiton = Convert.ToBoolean((object)mySqlDataReader.GetInt16(19));
+                    bool rapportUsagerFacturatiton = Convert.ToBoolean(mySqlDataReader.GetInt16(19));
                     string nomContact = mySqlDataReader.GetString(20);
                     int noDevisDefaut = mySqlDataReader.GetInt32(21);
                     string idPeripheriqueCpc = mySqlDataReader.GetString(22);
-                    int idCompagnieImprimanteCPC = (int)mySqlDataReader.GetInt16(23);
+                    int idCompagnieImprimanteCPC = mySqlDataReader.GetInt16(23);
                     string urlLienSAGE = mySqlDataReader.GetString(24);
                     string courrierPersonalise = mySqlDataReader.GetString(26);
-                    int idPlateformeCourriel = (int)mySqlDataReader.GetInt16(27);
+                    int idPlateformeCourriel = mySqlDataReader.GetInt16(27);
                     string idReceveurTaches = mySqlDataReader.GetString(28);
-                    int isVisible = (int)mySqlDataReader.GetInt16(29);
+                    int isVisible = mySqlDataReader.GetInt16(29);
                     int License = (int)mySqlDataReader.GetInt16(30);
-                    int TypeEmploye = (int)mySqlDataReader.GetInt16(31);
+                    int TypeEmploye = mySqlDataReader.GetInt16(31);
                     TimeSpan? LettreTaxeDébut;
                     TimeSpan? heure = !mySqlDataReader.IsDBNull(32) ? new TimeSpan?(mySqlDataReader.GetTimeSpan(32)) : new TimeSpan?();
                     LettreTaxeDébut = heure;
@@ -390,7 +390,7 @@ namespace RENSATIX.Entites
                     heure = !mySqlDataReader.IsDBNull(34) ? new TimeSpan?(mySqlDataReader.GetTimeSpan(34)) : new TimeSpan?();
                     LettreTaxeMove = heure;
                     string loginNuage = (string)null;
-                    bool archiveActif = Convert.ToBoolean((object)mySqlDataReader.GetInt16(36));
+                    bool archiveActif = Convert.ToBoolean(mySqlDataReader.GetInt16(36));
                     int? aucunId = new int?();
                     string ticketSeparator = (string)null;
                     RENSATIX.Entites.Usager usager = new RENSATIX.Entites.Usager(id, nomUsager, noVendeur, mdp, permission, debug, utilisePrixSPecial, nomAssistant, miseAJourAssistant, theDefaultMenu, url, xAPIKey, Peripherique_CPC, quaiteCoteInverse, tarification, actif, partageIdPos, afficherNoVendeur, idFournisseurService, rapportUsagerFacturatiton, nomContact, noDevisDefaut, idPeripheriqueCpc, (int)(short)idCompagnieImprimanteCPC, urlLienSAGE, courrierPersonalise, (RENSATIX.Entites.Usager.PlatformeCourriel)idPlateformeCourriel, idReceveurTaches, (RENSATIX.Entites.Usager.Visibilite)isVisible, (RENSATIX.Entites.Usager.License)License, (RENSATIX.Entites.Usager.TypeEmploye)TypeEmploye, LettreTaxeDébut, LettreTaxeFin, LettreTaxeMove, loginNuage, archiveActif, aucunId, ticketSeparator);
@@ -422,8 +422,8 @@ namespace RENSATIX.Entites
                     int noVendeur = mySqlDataReader.GetInt32(2);
                     string mdp = mySqlDataReader.GetString(3);
                     string permission = mySqlDataReader.GetString(4);
-                    bool debug = Convert.ToBoolean((object)mySqlDataReader.GetInt16(5));
-                    bool utilisePrixSPecial = Convert.ToBoolean((object)mySqlDataReader.GetInt16(6));
+                    bool debug = Convert.ToBoolean(mySqlDataReader.GetInt16(5));
+                    bool utilisePrixSPecial = Convert.ToBoolean(mySqlDataReader.GetInt16(6));
                     string nomAssistant = mySqlDataReader.GetString(7);
                     double miseAJourAssistant = mySqlDataReader.GetDouble(8);
                     RENSATIX.Entites.Usager.DefaultMenu theDefaultMenu = (RENSATIX.Entites.Usager.DefaultMenu)mySqlDataReader.GetInt32(9);
@@ -433,21 +433,21 @@ namespace RENSATIX.Entites
                     bool quaiteCoteInverse = mySqlDataReader.GetBoolean(13);
                     int tarification = mySqlDataReader.GetInt32(14);
                     bool actif = mySqlDataReader.GetBoolean(15);
-                    bool partageIdPos = Convert.ToBoolean((object)mySqlDataReader.GetInt16(16));
-                    bool afficherNoVendeur = Convert.ToBoolean((object)mySqlDataReader.GetInt16(17));
+                    bool partageIdPos = Convert.ToBoolean(mySqlDataReader.GetInt16(16));
+                    bool afficherNoVendeur = Convert.ToBoolean(mySqlDataReader.GetInt16(17));
                     int idFournisseurService = mySqlDataReader.GetInt32(18);
-                    bool rapportUsagerFacturatiton = Convert.ToBoolean((object)mySqlDataReader.GetInt16(19));
+                    bool rapportUsagerFacturatiton = Convert.ToBoolean(mySqlDataReader.GetInt16(19));
                     string nomContact = mySqlDataReader.GetString(20);
                     int noDevisDefaut = mySqlDataReader.GetInt32(21);
                     string idPeripheriqueCpc = mySqlDataReader.GetString(22);
-                    int idCompagnieImprimanteCPC = (int)mySqlDataReader.GetInt16(23);
+                    int idCompagnieImprimanteCPC = mySqlDataReader.GetInt16(23);
                     string urlLienSAGE = mySqlDataReader.GetString(24);
                     string courrierPersonalise = mySqlDataReader.GetString(26);
-                    int idPlateformeCourriel = (int)mySqlDataReader.GetInt16(27);
+                    int idPlateformeCourriel = mySqlDataReader.GetInt16(27);
                     string idReceveurTaches = mySqlDataReader.GetString(28);
-                    int isVisible = (int)mySqlDataReader.GetInt16(29);
+                    int isVisible = mySqlDataReader.GetInt16(29);
                     int License = (int)mySqlDataReader.GetInt16(30);
-                    int TypeEmploye = (int)mySqlDataReader.GetInt16(31);
+                    int TypeEmploye = mySqlDataReader.GetInt16(31);
                     TimeSpan? LettreTaxeDébut;
                     TimeSpan? heure = !mySqlDataReader.IsDBNull(32) ? new TimeSpan?(mySqlDataReader.GetTimeSpan(32)) : new TimeSpan?();
                     LettreTaxeDébut = heure;
@@ -458,7 +458,7 @@ namespace RENSATIX.Entites
                     heure = !mySqlDataReader.IsDBNull(34) ? new TimeSpan?(mySqlDataReader.GetTimeSpan(34)) : new TimeSpan?();
                     LettreTaxeMove = heure;
                     string loginNuage = (string)null;
-                    bool archiveActif = Convert.ToBoolean((object)mySqlDataReader.GetInt16(36));
+                    bool archiveActif = Convert.ToBoolean(mySqlDataReader.GetInt16(36));
                     int? aucunId = new int?();
                     string ticketSeparator = (string)null;
                     RENSATIX.Entites.Usager usager = new RENSATIX.Entites.Usager(id, nomUsager, noVendeur, mdp, permission, debug, utilisePrixSPecial, nomAssistant, miseAJourAssistant, theDefaultMenu, url, xAPIKey, Peripherique_CPC, quaiteCoteInverse, tarification, actif, partageIdPos, afficherNoVendeur, idFournisseurService, rapportUsagerFacturatiton, nomContact, noDevisDefaut, idPeripheriqueCpc, (int)(short)idCompagnieImprimanteCPC, urlLienSAGE, courrierPersonalise, (RENSATIX.Entites.Usager.PlatformeCourriel)idPlateformeCourriel, idReceveurTaches, (RENSATIX.Entites.Usager.Visibilite)isVisible, (RENSATIX.Entites.Usager.License)License, (RENSATIX.Entites.Usager.TypeEmploye)TypeEmploye, LettreTaxeDébut, LettreTaxeFin, LettreTaxeMove, loginNuage, archiveActif, aucunId, ticketSeparator);
