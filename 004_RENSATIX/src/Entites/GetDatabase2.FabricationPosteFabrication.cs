@@ -59,30 +59,30 @@ namespace RENSATIX.Entites
                 while (reader.Read())
                 {
                     int idfabrication = reader.GetInt32(0);
-                    int? idposteact = reader.IsDBNull(1) ? null : (int?)reader.GetInt32(1);
-                    int idpostecommence = reader.GetInt32(2);
-                    int idusagercreation = reader.GetInt32(3);
+                    int? idlignetransaction = reader.IsDBNull(1) ? null : (int?)reader.GetInt32(1);
+                    int idstockinitial = reader.GetInt32(2);
+                    int idstockfinal = reader.GetInt32(3);
                     DateTime datecommence = reader.GetDateTime(4);
-                    DateTime? datetermine = reader.IsDBNull(5) ? (DateTime?)null : reader.GetDateTime(5);
-                    DateTime? datesortie = reader.IsDBNull(6) ? (DateTime?)null : reader.GetDateTime(6);
-                    int idstockinitial = reader.GetInt32(7);
-                    int? idstockfinal = reader.IsDBNull(8) ? (int?)null : reader.GetInt32(8);
-                    int qteaproduire = reader.GetInt32(9);
-                    decimal qteproduite = reader.GetDecimal(10);
-                    bool ecarttropgrand = reader.GetBoolean(11);
-                    decimal couvranceentree = reader.GetDecimal(12);
-                    decimal? largeurentree = reader.IsDBNull(13) ? (decimal?)null : reader.GetDecimal(13);
-                    decimal? epaisseurentree = reader.IsDBNull(14) ? (decimal?)null : reader.GetDecimal(14);
-                    decimal? couvranceentree1 = reader.IsDBNull(15) ? (decimal?)null : reader.GetDecimal(15);
-                    string notes = reader.IsDBNull(16) ? null : reader.GetString(16);
-                    DateTime? datepreconise = reader.IsDBNull(17) ? (DateTime?)null : reader.GetDateTime(17);
-                    decimal? qtepreconise = reader.IsDBNull(18) ? (decimal?)null : reader.GetDecimal(18);
-                    int guimateriaux = reader.GetInt32(19);
-                    int? idprofab = reader.IsDBNull(20) ? (int?)null : reader.GetInt32(20);
+                    DateTime? datedebut = reader.IsDBNull(5) ? (DateTime?)null : reader.GetDateTime(5);
+                    DateTime? datefin = reader.IsDBNull(6) ? (DateTime?)null : reader.GetDateTime(6);
+                    int idusagercreation = reader.GetInt32(7);
+                    int? idusagerapprouve = reader.IsDBNull(8) ? (int?)null : reader.GetInt32(8);
+                    int idpostefabricationencours = reader.GetInt32(9);
+                    decimal quantiteaproduire = reader.GetDecimal(10);
+                    bool attenteapprobation = reader.GetBoolean(11);
+                    decimal qteproduite = reader.GetDecimal(12);
+                    decimal? largeur = reader.IsDBNull(13) ? (decimal?)null : reader.GetDecimal(13);
+                    decimal? epaisseur = reader.IsDBNull(14) ? (decimal?)null : reader.GetDecimal(14);
+                    decimal? couvrance = reader.IsDBNull(15) ? (decimal?)null : reader.GetDecimal(15);
+                    string commentaire = reader.IsDBNull(16) ? null : reader.GetString(16);
+                    DateTime? daterequise = reader.IsDBNull(17) ? (DateTime?)null : reader.GetDateTime(17);
+                    decimal? pourcentagehumidite = reader.IsDBNull(18) ? (decimal?)null : reader.GetDecimal(18);
+                    int idsuccursalefabrication = reader.GetInt32(19);
+                    int? idclient = reader.IsDBNull(20) ? (int?)null : reader.GetInt32(20);
 
                     // Ordinal 21 is the last column of produit_fabrication and goes straight to
                     // the constructor.
-                    Entites.Produit.Fabrication fabrication = new Entites.Produit.Fabrication(idfabrication, idposteact, idpostecommence, idusagercreation, datecommence, datetermine, datesortie, idstockinitial, idstockfinal, qteaproduire, qteproduite, ecarttropgrand, couvranceentree, largeurentree, epaisseurentree, couvranceentree1, notes, datepreconise, qtepreconise, guimateriaux, idprofab, reader.GetInt32(21));
+                    Entites.Produit.Fabrication fabrication = new Entites.Produit.Fabrication(idfabrication, idlignetransaction, idstockinitial, idstockfinal, datecommence, datedebut, datefin, idusagercreation, idusagerapprouve, idpostefabricationencours, quantiteaproduire, attenteapprobation, qteproduite, largeur, epaisseur, couvrance, commentaire, daterequise, pourcentagehumidite, idsuccursalefabrication, idclient, reader.GetInt32(21));
                     if (!reader.IsDBNull(22)) fabrication.NomPosteFabrication = reader.GetString(22);
                     // The transaction reference is stored as an integer and kept as text for
                     // display.
@@ -208,27 +208,27 @@ namespace RENSATIX.Entites
                 if (reader.Read())
                 {
                     int idfabrication = reader.GetInt32(0);
-                    int? idposteact = reader.IsDBNull(1) ? null : (int?)reader.GetInt32(1);
-                    int idpostecommence = reader.GetInt32(2);
-                    int idusagercreation = reader.GetInt32(3);
+                    int? idlignetransaction = reader.IsDBNull(1) ? null : (int?)reader.GetInt32(1);
+                    int idstockinitial = reader.GetInt32(2);
+                    int idstockfinal = reader.GetInt32(3);
                     DateTime datecommence = reader.GetDateTime(4);
-                    DateTime? datetermine = reader.IsDBNull(5) ? (DateTime?)null : reader.GetDateTime(5);
-                    DateTime? datesortie = reader.IsDBNull(6) ? (DateTime?)null : reader.GetDateTime(6);
-                    int idstockinitial = reader.GetInt32(7);
-                    int? idstockfinal = reader.IsDBNull(8) ? (int?)null : reader.GetInt32(8);
-                    int qteaproduire = reader.GetInt32(9);
-                    decimal qteproduite = reader.GetDecimal(10);
-                    bool ecarttropgrand = reader.GetBoolean(11);
-                    decimal couvranceentree = reader.GetDecimal(12);
-                    decimal? largeurentree = reader.IsDBNull(13) ? (decimal?)null : reader.GetDecimal(13);
-                    decimal? epaisseurentree = reader.IsDBNull(14) ? (decimal?)null : reader.GetDecimal(14);
-                    decimal? couvranceentree1 = reader.IsDBNull(15) ? (decimal?)null : reader.GetDecimal(15);
-                    string notes = reader.IsDBNull(16) ? null : reader.GetString(16);
-                    DateTime? datepreconise = reader.IsDBNull(17) ? (DateTime?)null : reader.GetDateTime(17);
-                    decimal? qtepreconise = reader.IsDBNull(18) ? (decimal?)null : reader.GetDecimal(18);
-                    int guimateriaux = reader.GetInt32(19);
-                    int? idprofab = reader.IsDBNull(20) ? (int?)null : reader.GetInt32(20);
-                    fabrication = new Entites.Produit.Fabrication(idfabrication, idposteact, idpostecommence, idusagercreation, datecommence, datetermine, datesortie, idstockinitial, idstockfinal, qteaproduire, qteproduite, ecarttropgrand, couvranceentree, largeurentree, epaisseurentree, couvranceentree1, notes, datepreconise, qtepreconise, guimateriaux, idprofab, reader.GetInt32(21));
+                    DateTime? datedebut = reader.IsDBNull(5) ? (DateTime?)null : reader.GetDateTime(5);
+                    DateTime? datefin = reader.IsDBNull(6) ? (DateTime?)null : reader.GetDateTime(6);
+                    int idusagercreation = reader.GetInt32(7);
+                    int? idusagerapprouve = reader.IsDBNull(8) ? (int?)null : reader.GetInt32(8);
+                    int idpostefabricationencours = reader.GetInt32(9);
+                    decimal quantiteaproduire = reader.GetDecimal(10);
+                    bool attenteapprobation = reader.GetBoolean(11);
+                    decimal qteproduite = reader.GetDecimal(12);
+                    decimal? largeur = reader.IsDBNull(13) ? (decimal?)null : reader.GetDecimal(13);
+                    decimal? epaisseur = reader.IsDBNull(14) ? (decimal?)null : reader.GetDecimal(14);
+                    decimal? couvrance = reader.IsDBNull(15) ? (decimal?)null : reader.GetDecimal(15);
+                    string commentaire = reader.IsDBNull(16) ? null : reader.GetString(16);
+                    DateTime? daterequise = reader.IsDBNull(17) ? (DateTime?)null : reader.GetDateTime(17);
+                    decimal? pourcentagehumidite = reader.IsDBNull(18) ? (decimal?)null : reader.GetDecimal(18);
+                    int idsuccursalefabrication = reader.GetInt32(19);
+                    int? idclient = reader.IsDBNull(20) ? (int?)null : reader.GetInt32(20);
+                    fabrication = new Entites.Produit.Fabrication(idfabrication, idlignetransaction, idstockinitial, idstockfinal, datecommence, datedebut, datefin, idusagercreation, idusagerapprouve, idpostefabricationencours, quantiteaproduire, attenteapprobation, qteproduite, largeur, epaisseur, couvrance, commentaire, daterequise, pourcentagehumidite, idsuccursalefabrication, idclient, reader.GetInt32(21));
                 }
                 reader.Dispose();
                 commande.Parameters.Clear();
