@@ -427,6 +427,33 @@ namespace Tests
     
 
         [Fact]
+        public void R2_le_lead_d_un_usager_hors_de_l_equipe_s_ouvre_en_lecture_seule_et_celui_de_l_usager_se_modifie()
+        {
+            Connecter();
+            Sql("delete from client_s_activite_lead where idactivite = 10420; delete from client_s_note where idclient_note = 10420; delete from client_s_activite where idactivite = 10420;" +
+                "delete from usager where id = 10420; insert into usager (id, nomusager, idsuccursale, nom, prenom, actif, courriel, motdepasse, estequipe, langue, nbre_instance, licence, visibilite) " +
+                "values (10420, 'usager10420', 1, 'Vendeur', 'Lead', 1, 'usager10420@exemple.test', '', 0, 0, 1, 0, 0);" +
+                "insert into client_s_activite (idactivite, idclient, idtransaction, categorie, statut, date_modification, type_activite, idusager, details_list, id_note) values (10420, 1, 0, 0, 2, now(), 0, 10420, 'LEAD', 10420);" +
+                "insert into client_s_note (idclient_note, idusager, titre, note, date, type, idactivite, statut, statut_note, categorie_note) values (10420, 10420, '', 'LEAD', now(), 0, 10420, 0, 2, 0);" +
+                "insert into client_s_activite_lead (type_lead, message, idactivite, date_creation, idusager, provenance) values (0, 'Salon', 10420, now(), 10420, 0);");
+            var etats = new List<string>();
+            try
+            {
+                // The lead of another user, then (owner and author changed) the user's own.
+                foreach (int proprietaire in new[] { 10420, Auth.Usager.Id })
+                {
+                    Sql("update client_s_activite set idusager = @u where idactivite = 10420; update client_s_note set idusager = @u where idclient_note = 10420", ("@u", proprietaire));
+                    var note = new GetDatabase().GetClient.GetNoteParIdNote(10420);
+                    SurFil(() => new RENSATIX.CRM.frmCompletionLead(note), f =>
+                        etats.Add(Champ<Control>(f, "panelEdit").Enabled + "|" + Champ<TextBox>(f, "txtMessageLead").ReadOnly + "|" + Champ<Qios.DevSuite.Components.QToolItem>(f, "qitmComplete").Enabled));
+                }
+                Assert.Equal(new[] { "False|True|False", "True|False|True" }, etats);
+            }
+            finally { Sql("delete from client_s_activite_lead where idactivite = 10420; delete from client_s_note where idclient_note = 10420; delete from client_s_activite where idactivite = 10420; delete from usager where id = 10420"); }
+        }
+    
+
+        [Fact]
         public void W1_la_cueillette_dont_tout_est_expedie_se_complete_a_la_confirmation()
         {
             Connecter();

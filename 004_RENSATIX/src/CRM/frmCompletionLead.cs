@@ -65,10 +65,17 @@ namespace RENSATIX.CRM
             UsagerPeutModifier = Singleton.GetInstance.GetDatabase.GetUsager.UsagerEstDansEquipe(ActiviteEnCours.IdUsager);
             if (noteEnCours.IdUsager == Auth.Usager.Id)
                 UsagerPeutModifier = true;
+            // Other users can read the lead but not change, save or complete it.
+            if (!UsagerPeutModifier)
+            {
+                panelEdit.Enabled = false;
+                txtMessageLead.ReadOnly = true;
+                txtMessageLead.BackColor = SystemColors.ButtonFace;
+            }
 
-            // The Complete button stays disabled only when the note is already closed (Statut
-            // true) with status complete or annule. In every other case it is enabled.
-            if (!(noteEnCours.Statut == true && (noteEnCours.StatutNote == Comptabilite.Client.Activite.Status.complete || noteEnCours.StatutNote == Comptabilite.Client.Activite.Status.annule)))
+            // The Complete button stays disabled when the user cannot edit, or when the note is
+            // already closed (Statut true) with status complete or annule. Otherwise it is enabled.
+            if (UsagerPeutModifier && !(noteEnCours.Statut == true && (noteEnCours.StatutNote == Comptabilite.Client.Activite.Status.complete || noteEnCours.StatutNote == Comptabilite.Client.Activite.Status.annule)))
                 qitmComplete.Enabled = true;
 
             // The change handlers are attached only after fillLead has filled the controls, so
