@@ -472,6 +472,42 @@ namespace Tests
         }
 
         [Fact]
+        public void C7_l_inscription_de_la_facture_suit_la_transaction_de_l_appelant()
+        {
+            Connecter();
+            Livres();
+            int annulee = 0;
+            try
+            {
+                // An invoice of 2093 of 100.00 with one holdback line, on the receivable 10200, without taxes.
+                Sql("insert into transactions (idtransactions, reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idrecevable, idtaxe_groupe) values (10201, 'H17-10201', 1, @u, 10200, 2, '2093-06-01', 10200, 0);" +
+                    "insert into transactions_facture (idtransactions_facture, idtransaction, numero, date, sous_total, taxe1, taxe2, type) values (10201, 10201, 'H17-F10201', '2093-06-01', 100, 0, 0, 0);" +
+                    "insert into transactions_detail (idtransaction, idfacture, qte_vendue, prix, retenue_contractuelle) values (10201, 10201, 1, 100, 1);", ("@u", Auth.Usager.Id));
+                var db = new RENSATIX.Entites.GetDatabase2();
+                int Generer(bool valider)
+                {
+                    using (var c = new Connexion(true))
+                    {
+                        var cmd = c.MySqlCommande;
+                        cmd.Connection.Open();
+                        cmd.Transaction = cmd.Connection.BeginTransaction();
+                        int idInscription = MethodesComptabilite.GenererInscriptionClient2(cmd, new RENSATIX.Entites.Parametre.Comptabilite(cmd), db.GetRecevable.GetRecevableParId(cmd, 10200),
+                            db.GetClient.GetClientParId(cmd, 10200), db.GetFacturation.GetTransactionParId(cmd, 10201), db.GetFacturation.GetFactureParId(cmd, 10201)).IdInscriptionClient;
+                        if (valider) cmd.Transaction.Commit(); else cmd.Transaction.Rollback();
+                        return idInscription;
+                    }
+                }
+                string Lignes(int idInscription) => Convert.ToString(Scalaire("select count(*) from inscription_client_detail where idinscription_client = @id", ("@id", idInscription)));
+                // The caller rolls its transaction back: the entry leaves no line behind. Committed, it has its two lines.
+                annulee = Generer(false);
+                Assert.Equal("0", Lignes(annulee));
+                int id = Generer(true);
+                Assert.Equal("2", Lignes(id));
+            }
+            finally { Sql("delete from inscription_client_detail where idinscription_client = @id;" + Nettoyer, ("@id", annulee)); }
+        }
+
+        [Fact]
         public void C10_le_transfert_au_grand_livre_passe_les_inscriptions_et_paiements_de_la_succursale_et_les_marque_transferes()
         {
             Connecter();

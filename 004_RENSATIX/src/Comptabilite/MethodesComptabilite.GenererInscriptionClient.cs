@@ -449,9 +449,9 @@ namespace RENSATIX.Comptabilite
             recevableEntry.SetMontant(envers, recevableDebitCredit, compteRecevable.CategorieDuCompte);
             lstEcritures.Add(recevableEntry);
 
-            // Each detail goes through Insert(), not a command-bound insert, so the detail lines
-            // are written outside commande and its transaction, unlike the header written above.
-            lstEcritures.ForEach(d => d.Insert());
+            // The detail lines are written on commande, in its transaction when it carries one,
+            // like the header written above.
+            lstEcritures.ForEach(d => d.Insert2(commande));
             return inscriptionClient;
         }
     }
