@@ -472,7 +472,7 @@ namespace Tests
         }
 
         [Fact]
-        public void C7_l_inscription_de_la_facture_suit_la_transaction_de_l_appelant()
+        public void C7_l_inscription_de_la_facture_suit_la_transaction_de_l_appelant_et_sa_refonte_echouee_garde_ses_lignes()
         {
             Connecter();
             Livres();
@@ -502,6 +502,14 @@ namespace Tests
                 annulee = Generer(false);
                 Assert.Equal("0", Lignes(annulee));
                 int id = Generer(true);
+                Assert.Equal("2", Lignes(id));
+                // The receivable's holdback account no longer exists: rebuilding the entry fails, and the entry keeps its lines.
+                Sql("update recevable set idcompte_retenue_contractuelle = 10203 where idrecevable = 10200");
+                var t = new RENSATIX.Entites.GetDatabase().GetFacturation.GetTransactionParId(10201);
+                var f = new RENSATIX.Entites.GetDatabase().GetFacturation.GetFactureParId(10201);
+                Assert.ThrowsAny<Exception>(() => MethodesComptabilite.ModifierInscriptionClient(t, f, null));
+                Assert.Equal("2", Lignes(id));
+                Assert.ThrowsAny<Exception>(() => MethodesComptabilite.ModifierInscriptionClientMobile(t, f, null, new List<RENSATIX.Entites.Categories>(), null, null));
                 Assert.Equal("2", Lignes(id));
             }
             finally { Sql("delete from inscription_client_detail where idinscription_client = @id;" + Nettoyer, ("@id", annulee)); }

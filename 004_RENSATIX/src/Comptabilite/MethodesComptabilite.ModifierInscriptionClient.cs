@@ -411,9 +411,14 @@ namespace RENSATIX.Comptabilite
                 inscription.UpdateTauxChange(exchRate);
 
 
-            // Old detail lines are removed before the new ones are built, so a failure after this
-            // point leaves the entry without lines.
-            inscription.DeleteDetail();
+            // Old detail lines are removed before the new ones are built, in one transaction with
+            // their inserts, so a failure after this point keeps the old lines.
+            using Connexion connexion = new Connexion(true);
+            MySqlCommand commande = connexion.MySqlCommande;
+            commande.Connection.Open();
+            using MySqlTransaction mySqlTransaction = commande.Connection.BeginTransaction();
+            commande.Transaction = mySqlTransaction;
+            inscription.DeleteDetail2(commande);
             
             int noSequence = 2;
             
@@ -674,7 +679,8 @@ namespace RENSATIX.Comptabilite
             lstDetails.Add(recevClient);
             #endregion
 
-            lstDetails.ForEach(d => d.Insert());
+            lstDetails.ForEach(d => d.Insert2(commande));
+            mySqlTransaction.Commit();
         }
         #endregion
     }

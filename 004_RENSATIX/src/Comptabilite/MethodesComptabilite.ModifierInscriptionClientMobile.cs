@@ -334,7 +334,12 @@ namespace RENSATIX.Comptabilite
             if (calculTauxChange == true)
                 ins.UpdateTauxChange(exchRate, database, address);
 
-            ins.DeleteDetail(database, address);
+            using Connexion connexion = new Connexion(database, address, true);
+            MySqlConnector.MySqlCommand commande = connexion.MySqlCommande;
+            commande.Connection.Open();
+            using MySqlConnector.MySqlTransaction mySqlTransaction = commande.Connection.BeginTransaction();
+            commande.Transaction = mySqlTransaction;
+            ins.DeleteDetail2(commande);
 
             int positionEcriture = 2;
             List<Detail> lstDetail = new List<Detail>();
@@ -508,9 +513,8 @@ namespace RENSATIX.Comptabilite
             detailARecevoir.SetMontant(montantReceivable, debit, compteReceivable.CategorieDuCompte);
             lstDetail.Add(detailARecevoir);
 
-            // Each detail is inserted through its own call, so nothing here groups these writes
-            // with the earlier delete.
-            lstDetail.ForEach(d => d.Insert(database, address));
+            lstDetail.ForEach(d => d.Insert2(commande));
+            mySqlTransaction.Commit();
 
 
         }
