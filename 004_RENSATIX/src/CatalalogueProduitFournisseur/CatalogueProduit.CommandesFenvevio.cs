@@ -217,13 +217,6 @@ namespace RENSATIX.CatalalogueProduitFournisseur
                 {
                     throw new RensatixException(isEnglish ? $"FENVEVIO: No reference_no was returned. Please check the JSON response:\n\n" : $"FENVEVIO: Aucun reference_no n'a été retourné. Veuillez vérifier la réponse JSON :\n\n", isEnglish ? $"FENVEVIO API error - HTTP {(int)response.StatusCode}" : $"Erreur de l’API FENVEVIO - HTTP {(int)response.StatusCode}", responseString);
                 }
-                // The order already exists at the supplier at this point, but the exception stops
-                // before the local link row is written. Retrying the create could therefore send a
-                // second order.
-                if (!string.IsNullOrWhiteSpace(lastError))
-                {
-                    throw new RensatixException(isEnglish ? $"The order was created but an error was reported by Fenvevio:\n\n" : $"La commande a été créée mais une erreur a été signalée par Fenvevio :\n\n", isEnglish ? $"FENVEVIO API error - HTTP {(int)response.StatusCode}" : $"Erreur de l’API FENVEVIO - HTTP {(int)response.StatusCode}", lastError);
-                }
                 CommandeDistributeur cd = new CommandeDistributeur(commandeFournisseur.Id, orderId.ToString());
                 cd.Insert(dbContext.Database, dbContext.IpAddress);
                 // The supplier's order id is copied into ReferenceFournisseur only when the field
@@ -236,6 +229,13 @@ namespace RENSATIX.CatalalogueProduitFournisseur
                 // Runs after the link row is written, using the reference_no the supplier
                 // returned.
                 UpdateFenvevioWebOrderItemIds(context, dbContext, isEnglish, referenceNo);
+                // The order already exists at the supplier at this point, so the error is reported
+                // only after the local link row is written. A retry then updates that order instead
+                // of sending a second one.
+                if (!string.IsNullOrWhiteSpace(lastError))
+                {
+                    throw new RensatixException(isEnglish ? $"The order was created but an error was reported by Fenvevio:\n\n" : $"La commande a été créée mais une erreur a été signalée par Fenvevio :\n\n", isEnglish ? $"FENVEVIO API error - HTTP {(int)response.StatusCode}" : $"Erreur de l’API FENVEVIO - HTTP {(int)response.StatusCode}", lastError);
+                }
 
                 return GetTransformedFenvevioStatus(status, isEnglish);
             }
