@@ -708,14 +708,14 @@ namespace RENSATIX.CatalalogueProduitFournisseur
             /// </summary>
             public bool HasChanges()
             {
-                // newItems is not checked, so a payload that only adds new lines reports no
-                // changes. An empty items list also counts as no change, while any non-null
+                // An empty items or newItems list counts as no change, while any non-null
                 // shipping object counts even if all its fields are empty.
                 return !string.IsNullOrWhiteSpace(comment)
                     || !string.IsNullOrWhiteSpace(required_date)
                     || !string.IsNullOrWhiteSpace(approx_installation_date)
                     || shipping != null
-                    || (items       != null && items.Count > 0);
+                    || (items       != null && items.Count > 0)
+                    || (newItems    != null && newItems.Count > 0);
             }
         }
 
