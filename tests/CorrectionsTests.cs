@@ -177,6 +177,29 @@ namespace Tests
             finally { Sql("delete n.* from fournisseur_s_note n join fournisseur_s f on f.idfournisseur = n.idfournisseur where f.numero = 'I36-F2';"); }
         }
 
+        // A phone deleted from the supplier's card leaves the grid too: a stale row kept what was typed in it from the list.
+        [Fact]
+        public void F3_le_telephone_supprime_quitte_la_grille_du_fournisseur()
+        {
+            Connecter();
+            const string nettoyer = "delete t from fournisseur_s_telephone t join fournisseur_s f on f.idfournisseur = t.idfournisseur where f.numero = 'F3-F'; delete from fournisseur_s where numero = 'F3-F';";
+            Sql(nettoyer + "insert into fournisseur_s (numero, nom, actif, idpayable, idpays, idprovince, idtaxe_groupe) values ('F3-F', 'Grossiste F3', 1, 1, 1, 1, 1);" +
+                "insert into fournisseur_s_telephone (idfournisseur, numero) select idfournisseur, n from fournisseur_s, (select '4185550301' n union select '4185550302') t where numero = 'F3-F';");
+            try
+            {
+                using (var f = new RENSATIX.Comptabilite.frmFournisseur(Convert.ToInt32(Scalaire("select idfournisseur from fournisseur_s where numero = 'F3-F'"))))
+                {
+                    f.Show();
+                    Application.DoEvents();
+                    var grille = Champ<DataGridView>(f, "dgvTelephones");
+                    Boites(() => Appeler(f, "dgvTelephones_CellClick", grille, new DataGridViewCellEventArgs(grille.Columns["ColSupprimerPhone"].Index, 0)));
+                    Assert.Single(Champ<List<RENSATIX.Comptabilite.Fournisseur.Telephone>>(f, "lstTelephonesEnCours"));
+                    Assert.Equal(grille.AllowUserToAddRows ? 2 : 1, grille.Rows.Count);
+                }
+            }
+            finally { Sql(nettoyer); }
+        }
+
         #endregion
 
         #region Barres d'outils et cases reliées

@@ -449,10 +449,11 @@ namespace RENSATIX.Comptabilite
                 if (MessageBox.Show(message, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.No))
                     return;
 
-                // The row is deleted in storage first, then removed from the list, so the grid
+                // The row is deleted in storage first, then removed from the list and the grid, so the grid
                 // indexes stay aligned with the list.
                 lstTelephonesEnCours[e.RowIndex].Delete();
                 lstTelephonesEnCours.RemoveAt(e.RowIndex);
+                if (!dgvTelephones.Rows[e.RowIndex].IsNewRow) dgvTelephones.Rows.RemoveAt(e.RowIndex);
 
                 Entites.Parametre param = new Entites.Parametre((string)null, (string)null, true);
                 // For accounting backends other than SQL, the deletion is also sent to the
