@@ -174,9 +174,20 @@ namespace RENSATIX.Solvaria_Regroupement
                 PDSF = pdsf;
             }
 
+            // Les textes des requêtes rendues ici y sont des paramètres, qu'ExecuteQueryText lie à la commande qui les exécute.
+            private static readonly List<MySqlParameter> parametres = new List<MySqlParameter>();
+            private static int noParametre;
+
+            private static string Valeur(string texte)
+            {
+                MySqlParameter parametre = new MySqlParameter("@pu" + noParametre++, texte);
+                parametres.Add(parametre);
+                return parametre.ParameterName;
+            }
+
             public string Insert()
             {
-                return string.Format("insert into produit_update values(null, {0}, {1}, \"{2}\", \"{3}\", \"{4}\", \"{5}\", {6}, {7:0.00}, {8:0.00}, {9:0.00}, {10:0.00},{11},{12},{13},{14},{15:0.00},{16:0.00},\"{17}\",\"{18}\",{19:0.00},{20:0.00},{21}, {22},\"{23}\",{24},\"{25}\",\"{26}\",\"{27}\",\"{28}\",\"{29}\",{30},\"{31}\",{32:0.00},{33}, {34}, {35},{36:0.00},{37},{38:0.00},{39:0.0000},{40},{41});", IdInventaireUpdate, IdProduit, CodeProduit.Replace("'", "'").Replace("\"", "\\\""), CodeSolvaria.Replace("'", "'").Replace("\"", "\\\""), DescriptionFr.Replace("'", "'").Replace("\"", "\\\""), DescriptionAn.Replace("'", "'").Replace("\"", "\\\""), Convert.ToInt16(EstActif), PrixCoutant.ToString().Replace(",", "."), PrixDetail.ToString().Replace(",", "."), CoutPrecedent.ToString().Replace(",", "."), PrixPrecedent.ToString().Replace(",", "."), Convert.ToInt16(Retire), Convert.ToInt16(Discontinue), Convert.ToInt16(NouveauProduit), Convert.ToInt16(SelectionPartiel), Longueur.ToString().Replace(",", "."), Largeur.ToString().Replace(",", "."), Couleur.Replace("'", "'").Replace("\"", "\\\""), Style.Replace("'", "'").Replace("\"", "\\\""), NbrUnite.ToString().Replace(",", "."), PcTotal.ToString().Replace(",", "."), IdCategorie, IdUniteMesure, Fournisseur.Replace("'", "'").Replace("\"", "\\\""), IdUniteAchat, MarquePriveeFr.Replace("'", "'").Replace("\"", "\\\""), MarquePriveeAn.Replace("'", "'").Replace("\"", "\\\""), DescriptionAcombaFr.Replace("'", "'").Replace("\"", "\\\""), DescriptionAcombaAn.Replace("'", "'").Replace("\"", "\\\""), Collection.Replace("'", "'").Replace("\"", "\\\""), Convert.ToInt16(ControleQteVendue), Cup.Replace("'", "'").Replace("\"", "\\\""), BoiteParPalette.ToString().Replace(",", "."), Convert.ToInt16(SeVendEnLigne), Convert.ToInt16(HorsPogramme), Convert.ToInt16(ConceptF), Poids.ToString().Replace(",", "."), UniteMesurePoids == null ? "null" : Convert.ToInt16(UniteMesurePoids).ToString(), Epaisseur.ToString().Replace(",", "."), EnMultipleDe.ToString().Replace(",", "."), Convert.ToInt16(NonTaxable), PDSF.ToString().Replace(",", "."));
+                return string.Format("insert into produit_update values(null, {0}, {1}, {2}, {3}, {4}, {5}, {6}, {7:0.00}, {8:0.00}, {9:0.00}, {10:0.00},{11},{12},{13},{14},{15:0.00},{16:0.00},{17},{18},{19:0.00},{20:0.00},{21}, {22},{23},{24},{25},{26},{27},{28},{29},{30},{31},{32:0.00},{33}, {34}, {35},{36:0.00},{37},{38:0.00},{39:0.0000},{40},{41});", IdInventaireUpdate, IdProduit, Valeur(CodeProduit), Valeur(CodeSolvaria), Valeur(DescriptionFr), Valeur(DescriptionAn), Convert.ToInt16(EstActif), PrixCoutant.ToString().Replace(",", "."), PrixDetail.ToString().Replace(",", "."), CoutPrecedent.ToString().Replace(",", "."), PrixPrecedent.ToString().Replace(",", "."), Convert.ToInt16(Retire), Convert.ToInt16(Discontinue), Convert.ToInt16(NouveauProduit), Convert.ToInt16(SelectionPartiel), Longueur.ToString().Replace(",", "."), Largeur.ToString().Replace(",", "."), Valeur(Couleur), Valeur(Style), NbrUnite.ToString().Replace(",", "."), PcTotal.ToString().Replace(",", "."), IdCategorie, IdUniteMesure, Valeur(Fournisseur), IdUniteAchat, Valeur(MarquePriveeFr), Valeur(MarquePriveeAn), Valeur(DescriptionAcombaFr), Valeur(DescriptionAcombaAn), Valeur(Collection), Convert.ToInt16(ControleQteVendue), Valeur(Cup), BoiteParPalette.ToString().Replace(",", "."), Convert.ToInt16(SeVendEnLigne), Convert.ToInt16(HorsPogramme), Convert.ToInt16(ConceptF), Poids.ToString().Replace(",", "."), UniteMesurePoids == null ? "null" : Convert.ToInt16(UniteMesurePoids).ToString(), Epaisseur.ToString().Replace(",", "."), EnMultipleDe.ToString().Replace(",", "."), Convert.ToInt16(NonTaxable), PDSF.ToString().Replace(",", "."));
             }
 
             public string Update()
@@ -263,6 +274,8 @@ namespace RENSATIX.Solvaria_Regroupement
                 {
                     MySqlCommand cmd = conn.MySqlCommande;
                     cmd.CommandText = commandtext;
+                    cmd.Parameters.AddRange(parametres.ToArray());
+                    parametres.Clear();
                     cmd.CommandTimeout = 99999;
                     cmd.Connection.Open();
                     cmd.ExecuteNonQuery();
