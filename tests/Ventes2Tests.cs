@@ -677,10 +677,11 @@ namespace Tests
             SurFil(() => new frmTransaction2(idBon), f =>
             {
                 var grille = (DataGridView)Champ(f, "dgvDetail");
+                frmDiviser diviser = null;
                 var minuterie = Repondre(d =>
                 {
                     // One rug of line B goes to a new line, confirmed.
-                    if (d is frmDiviser v) { ((TextBox)Champ(v, "txtLigne2")).Text = "1"; v.BeginInvoke((Action)(() => Appeler(v, "btnOK_Click", null, null))); return true; }
+                    if (d is frmDiviser v) { diviser = v; ((TextBox)Champ(v, "txtLigne2")).Text = "1"; v.BeginInvoke((Action)(() => Appeler(v, "btnOK_Click", null, null))); return true; }
                     if (d.GetType().Name == "MessageBoxForm") { d.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.Yes || b.Text.Replace("&", "") == "Yes" || b.Text.Replace("&", "") == "Oui").PerformClick(); return true; }
                     return false;
                 }, f);
@@ -692,6 +693,9 @@ namespace Tests
                 cellule.Selected = true;
                 Appeler(f, "mnuDiviserLigne_Click", null, null);
                 minuterie.Dispose();
+                // The program leaves the split dialog to the finalizer. Under Mono its confirmation box takes it as owner, and
+                // finalizing the two lays out the dialog after its fonts are freed, which stalls the test domain's unload.
+                diviser.Dispose();
             });
             Assert.Equal("1 Tapis A 2|2 Tapis B 1|3 Tapis B 1|4 Tapis C 2", Convert.ToString(Scalaire(
                 "select group_concat(concat_ws(' ', ligne, description, round(qte_vendue)) order by ligne, idtransactions_detail separator '|') from transactions_detail where idtransaction = @t", ("@t", idBon))));
