@@ -643,6 +643,25 @@ namespace Tests
             finally { Sql(Nettoyer); }
         }
 
+        // A new client's account made chargeable on its card, in a company whose credit types (a new company's: no check,
+        // unlimited) hold no authorization type: its credit limit and type open for input.
+        [Fact]
+        public void C1_le_compte_ouvert_coche_sans_type_de_credit_sur_autorisation_ouvre_la_limite_de_credit()
+        {
+            Connecter();
+            var messages = new List<string>();
+            using (Repondre(messages))
+            using (var f = new frmClient(frmClient.Module.client, string.Empty, frmClient.ActionApresEnregistrement.aucun))
+            {
+                f.Show();
+                Application.DoEvents();
+                Saisir(f, "txtNumero", "H17-C-10299");
+                Champ<CheckBox>(f, "chkCompteACharge").Checked = true;
+                Assert.True(Champ<Control>(f, "txtLimiteCredit").Enabled);
+                Assert.True(Champ<Control>(f, "cmbCredit").Enabled);
+            }
+        }
+
         // The entries not billed yet, as the company export (frmSysteme2) reads them, keep their own branch.
         [Fact]
         public void C5_les_inscriptions_exportees_gardent_leur_succursale()

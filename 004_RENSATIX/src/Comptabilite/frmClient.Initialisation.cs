@@ -201,14 +201,17 @@ namespace RENSATIX.Comptabilite
 
         private void chkCompteACharge_CheckedChanged(object sender, EventArgs e) {
 			// Checking "compte à charge" forces the authorization credit type when no credit type
-			// is selected or another type is. Find returns null if the list holds no authorization
-			// entry, and reading IdCredit would then throw.
+			// is selected or another type is. When the list holds no authorization entry (a new
+			// company has none), the selection is left as it is and no message is shown.
 			if (chkCompteACharge.Checked && (cmbCredit.SelectedIndex == -1 || ((Credit)cmbCredit.SelectedItem).TypeDeCredit != Credit.Type.autorisation)) {
 				List<Credit> lstCredits = Singleton.GetInstance.GetDatabase.GetCredit.GetLstCredit(null, null);
-				cmbCredit.SelectedValue = lstCredits.Find(c => c.TypeDeCredit == Credit.Type.autorisation).IdCredit;
-				string mess = "Le système a activé le contrôle de la marge de crédit sur autorisation. Assurez-vous d'enregistrer une limite de crédit dans le champ approprié.";
-				if (Langue.IsAnglais()) mess = "The system has activated credit line control on authorization. Be sure to record a credit limit in the appropriate field.";
-				MessageBox.Show(mess, "Attention");
+				Credit autorisation = lstCredits.Find(c => c.TypeDeCredit == Credit.Type.autorisation);
+				if (autorisation != null) {
+					cmbCredit.SelectedValue = autorisation.IdCredit;
+					string mess = "Le système a activé le contrôle de la marge de crédit sur autorisation. Assurez-vous d'enregistrer une limite de crédit dans le champ approprié.";
+					if (Langue.IsAnglais()) mess = "The system has activated credit line control on authorization. Be sure to record a credit limit in the appropriate field.";
+					MessageBox.Show(mess, "Attention");
+				}
 			}
 
 			// The credit limit and credit type can only be edited while the account is marked as
