@@ -28,8 +28,9 @@ namespace Tests
             return rapport;
         }
 
-        // Closes, as the user would, the message boxes a screen opens while the test drives it (a modal one would block it).
-        static Timer FermerLesMessages(List<string> messages)
+        // Closes, as the user would, the message boxes a screen opens while the test drives it (a modal one would block it),
+        // or answers them with the given button (Mono's message box gives its buttons no DialogResult: they go by their text).
+        static Timer FermerLesMessages(List<string> messages, DialogResult reponse = DialogResult.None)
         {
             var minuterie = new Timer { Interval = 200 };
             minuterie.Tick += (s, e) =>
@@ -37,7 +38,8 @@ namespace Tests
                 foreach (var m in Application.OpenForms.Cast<Form>().Where(o => o.GetType().Name == "MessageBoxForm").ToList())
                 {
                     messages.Add(string.Join(" ", m.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(c => c.FieldType == typeof(string)).Select(c => c.GetValue(m))));
-                    m.Close();
+                    var bouton = m.Controls.OfType<Button>().FirstOrDefault(b => reponse != DialogResult.None && b.Text == reponse.ToString());
+                    if (bouton != null) bouton.PerformClick(); else m.Close();
                 }
             };
             minuterie.Start();
@@ -707,6 +709,41 @@ namespace Tests
             {
                 var lst = new RENSATIX.Entites.GetDatabase().GetRapportClient.GetRetenueContractuelle(new DateTime(2096, 12, 31), "T5-RC-9612", "T5-RC-9612", Client.RapportClient.TriePar.numero, 0, false, 0);
                 Assert.Equal(new[] { "T5-RC-9612|150.00|N/A" }, lst.Select(r => r.NumeroClient + "|" + r.Montant.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "|" + r.Vendeur));
+            }
+            finally { Sql(nettoyer); }
+        }
+
+        // A new balance sheet layout not saved yet, then the number of an existing template typed to load it, and Yes to saving
+        // first: the layout is saved as a new template, and the existing one, loaded, keeps its name and its groups.
+        [Fact]
+        public void A6_le_nouveau_modele_enregistre_avant_d_en_charger_un_autre_ne_remplace_pas_celui_ci()
+        {
+            Connecter();
+            const string nettoyer = "delete from modele_rapport_compte where idgroupe in (select idgroupe from modele_rapport_groupe where idmodele in " +
+                                    "(select idmodele_rapport from modele_rapport where idmodele_rapport = 9611 or nom = 'Disposition essai'));" +
+                                    "delete from modele_rapport_groupe where idmodele in (select idmodele_rapport from modele_rapport where idmodele_rapport = 9611 or nom = 'Disposition essai');" +
+                                    "delete from modele_rapport where idmodele_rapport = 9611 or nom = 'Disposition essai';";
+            Sql(nettoyer +
+                "insert into modele_rapport (idmodele_rapport, nom, type_rapport, module) values (9611, 'Bilan essai', 0, 0);" +
+                "insert into modele_rapport_groupe (idgroupe, idmodele, ordre, nom, categorie_compte, type_groupe) values (9611, 9611, 1, 'Encaisse essai', 0, @titre);",
+                ("@titre", (int)Comptabilite.Modele.Regroupement.Type.titre));
+            try
+            {
+                var messages = new List<string>();
+                using (FermerLesMessages(messages, DialogResult.Yes))
+                using (var f = new frmModeleRapportFinancier(Comptabilite.Modele.Type.bilan))
+                {
+                    f.Show();
+                    Champ<TextBox>(f, "txtNomModele").Text = "Disposition essai";
+                    var numero = Champ<TextBox>(f, "txtNumeroModele");
+                    numero.Text = "9611";
+                    numero.Modified = true;
+                    Appeler(f, "txtNumeroModele_Validating", null, new System.ComponentModel.CancelEventArgs());
+                    Assert.Equal("Bilan essai", Champ<TextBox>(f, "txtNomModele").Text);
+                    f.Close();
+                }
+                Assert.Equal("Bilan essai|Encaisse essai", Scalaire("select concat(m.nom, '|', group_concat(g.nom)) from modele_rapport m join modele_rapport_groupe g on g.idmodele = m.idmodele_rapport where m.idmodele_rapport = 9611"));
+                Assert.Equal(1L, Convert.ToInt64(Scalaire("select count(*) from modele_rapport where nom = 'Disposition essai' and type_rapport = 0")));
             }
             finally { Sql(nettoyer); }
         }

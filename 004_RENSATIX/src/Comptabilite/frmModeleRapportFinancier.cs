@@ -728,9 +728,9 @@ namespace RENSATIX.Comptabilite
 
             Cursor = Cursors.AppStarting;
 
-            // When a template is loaded its id takes priority over the text typed in the number
-            // box.
-            int idModele = Convert.ToInt32(string.IsNullOrWhiteSpace(txtNumeroModele.Text) ? 0.ToString() : txtNumeroModele.Text.Trim());
+            // Only the loaded (or last saved) template is updated: a number typed in the box
+            // names the template to load next, and the layout on screen is saved as a new one.
+            int idModele = 0;
             if (modeleEnCours != null)
             {
                 idModele = modeleEnCours.IdModele;
@@ -780,8 +780,10 @@ namespace RENSATIX.Comptabilite
                 }
             }
 
-            // The number box shows the id assigned by Insert for a new template.
+            // The number box shows the id assigned by Insert for a new template, which becomes
+            // the current one.
             txtNumeroModele.Text = modele.IdModele.ToString();
+            modeleEnCours = modele;
             isModify = false;
             qitmEnregistrer.Enabled = false;
             Cursor = Cursors.Default;
@@ -1773,8 +1775,8 @@ namespace RENSATIX.Comptabilite
         }
 
         /// <summary>
-        /// Delete uses the same id rule as save; after deleting, the pending-change flag is cleared
-        /// so the clear-screen step doesn't offer to save.
+        /// Delete takes the current template's id, else the number in the box; after deleting, the
+        /// pending-change flag is cleared so the clear-screen step doesn't offer to save.
         /// </summary>
         private void qitmSupprimer_MenuItemActivated(object sender, QMenuEventArgs e)
         {
