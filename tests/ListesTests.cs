@@ -141,6 +141,19 @@ namespace Tests
         }
 
         [Fact]
+        public void S3_au_comptoir_ne_plus_afficher_les_nouveautes_est_enregistre_pour_l_usager_du_comptoir()
+        {
+            Connecter();
+            // A counter session: the login sets the counter user only.
+            Auth.UsagerComptoir = Auth.Usager;
+            Auth.Usager = null;
+            Sql("update usager set msg_nouveautes_ne_plus_afficher = 0 where id = @id", ("@id", Auth.UsagerComptoir.Id));
+            try { new RENSATIX.Entites.GetDatabase().GetUsager.UpdateMsgNouveautesNePlusAfficher(); }
+            finally { Auth.UsagerComptoir = null; }
+            Assert.Equal("1", Valeur("select msg_nouveautes_ne_plus_afficher from usager where nomusager = @u", ("@u", Usager)));
+        }
+
+        [Fact]
         public void S3_les_licences_actives_fermees_avant_le_delai_du_filtre_ne_plantent_pas()
         {
             Connecter();
