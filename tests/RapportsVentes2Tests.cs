@@ -306,6 +306,18 @@ namespace Tests
         }
 
         [Fact]
+        public void V11_le_rapport_des_livraisons_se_lit_sans_la_permission_de_tous_les_usagers_ou_avec_un_fournisseur_choisi()
+        {
+            Connecter();
+            var horaire = new GetDatabase().GetHoraire;
+            // A user without the all-users schedule permission, then one who has it and picks a service supplier.
+            Assert.Empty(horaire.GetLstRapportLivraison(RENSATIX.Entites.Horaire.TypeHoraire.livraison, false, null, null, null, null, false,
+                DateTime.Today, DateTime.Today, new List<int>(), false, idfs: 10000, horairetoususagers: false));
+            Assert.Empty(horaire.GetLstRapportLivraison(RENSATIX.Entites.Horaire.TypeHoraire.livraison, false, null, "10000", null, null, false,
+                DateTime.Today, DateTime.Today, new List<int>(), false, horairetoususagers: true));
+        }
+
+        [Fact]
         public void F2_installations_payees_d_une_transaction_imprimees_depuis_la_facturation_fournisseur()
         {
             Connecter();
