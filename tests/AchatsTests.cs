@@ -603,6 +603,44 @@ namespace Tests
             }
         }
 
+        // The supplier's invoice of 114.98 $ (2100 in credit, its purchases 5925 in debit) and its authorized cheque, both
+        // waiting for the transfer.
+        static void FactureEtChequeATransferer() =>
+            Sql("insert into fournisseur_s_facture (idfacture, numero, idfournisseur, idpaye_a, idpayable, idterme_paiement, date, sous_total, taxe1, taxe2, type, idsuccursale, iddevise) " +
+                "values (10262, 'FF-10262', 10250, 10250, 1, 1, curdate() - interval 1 day, 100, 5, 9.98, 0, 1, 1);" +
+                "insert into fournisseur_s_facture_gl (idfacture, idcompte, ordre, montant, debit_credit, montant_devise_etrangere) values " +
+                "(10262, (select idcomptes_gl from comptes_gl where numero = '2100'), 1, 114.98, 1, null), (10262, 10251, 2, 114.98, 0, null);" +
+                "insert into fournisseur_s_paiement (numero, idfournisseur, idpayable, idmode_paiement, date, montant, escompte, idusager, type, numero_cheque, idsuccursale, iddevise, exchange_rate, paiement_autorise) " +
+                "values (10262, 10250, 1, 2, curdate(), 114.98, 0, 1, 0, 10262, 1, 1, 1, 1);" +
+                "insert into fournisseur_s_paiement_detail (idfournisseur_paiement, idfournisseur_facture, montant, escompte) select idfournisseur_paiement, 10262, 114.98, 0 from fournisseur_s_paiement where idfournisseur = 10250;");
+
+        // In the transfer to the ledger, a click on the row header (the grey cell left of a line, column -1) of an invoice,
+        // a payment, an entry line or a ledger line opens nothing and leaves the screen working.
+        [Fact]
+        public void F7_le_clic_sur_l_entete_d_une_ligne_des_grilles_du_transfert_n_ouvre_rien()
+        {
+            Connecter();
+            Fournisseur();
+            FactureEtChequeATransferer();
+            var textes = new List<string>();
+            using (var f = new RENSATIX.Comptabilite.frmTransfertFournisseur())
+            {
+                textes.AddRange(Boites(f, () => f.Show()));
+                var onglets = Champ<object>(f, "customTabCtrl1");
+                foreach (var (onglet, grille, liste) in new[] { ("tabListeFactures", "dgvFactures", "lstFactures"), ("tabListePaiements", "dgvPaiements", "lstPaiements"),
+                    ("tabInscriptions", "dgvInscriptions", "lstInscriptions"), ("tabGrandLivre", "dgvGrandLivre", "lstGrandLivre") })
+                {
+                    textes.AddRange(Boites(f, () => onglets.GetType().GetProperty("SelectedTab").SetValue(onglets, Champ<object>(f, onglet))));
+                    int ligne = Champ<System.Collections.IEnumerable>(f, liste).Cast<object>().ToList()
+                        .FindIndex(l => l.GetType().GetProperty("TypeDeLigne").GetValue(l).ToString() == "detail");
+                    Assert.True(ligne > -1, onglet);
+                    textes.AddRange(Boites(f, () => Appeler(f, grille + "_CellClick", Champ<DataGridView>(f, grille), new DataGridViewCellEventArgs(-1, ligne))));
+                }
+                Boites(f, () => f.Close());
+            }
+            Assert.Empty(textes);
+        }
+
         // The user changes the product of a line to another of the category, whose supplier sells it by the box: asked to
         // apply it, he says yes with no total per box, so nothing is saved; the line keeps its product and its stock.
         [Fact]

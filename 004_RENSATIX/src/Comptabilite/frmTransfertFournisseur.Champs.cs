@@ -250,13 +250,13 @@ namespace RENSATIX.Comptabilite
         }
 
         /// <summary>
-        /// The click is ignored on the header row (index -1), beyond the list, and on non-detail
-        /// lines. The row index is used directly as an index into lstGrandLivre, so the grid rows
-        /// must stay in the same order as that list.
+        /// The click is ignored on the header row (index -1), on the row headers (column -1),
+        /// beyond the list, and on non-detail lines. The row index is used directly as an index
+        /// into lstGrandLivre, so the grid rows must stay in the same order as that list.
         /// </summary>
         private void dgvGrandLivre_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (!(e.RowIndex > -1 && e.RowIndex < lstGrandLivre.Count && lstGrandLivre[e.RowIndex].TypeDeLigne == Fournisseur.Transfert.GrandLivre.TypeLigne.detail)) return;
+            if (!(e.RowIndex > -1 && e.RowIndex < lstGrandLivre.Count && e.ColumnIndex > -1 && lstGrandLivre[e.RowIndex].TypeDeLigne == Fournisseur.Transfert.GrandLivre.TypeLigne.detail)) return;
 
             if(dgvGrandLivre.Columns[e.ColumnIndex].Name == "ColCompteGL")
             {

@@ -106,9 +106,9 @@ namespace RENSATIX.Comptabilite
         private void dgvInscriptions_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             // The row index is checked against lstInscriptions, because the grid rows map
-            // one-to-one onto this list. Only element lines open a document; header lines are
-            // ignored.
-            if (e.RowIndex > -1 && e.RowIndex < lstInscriptions.Count && lstInscriptions[e.RowIndex].TypeDeLigne == Fournisseur.Transfert.Inscription.TypeLigne.detail)
+            // one-to-one onto this list. Only element lines open a document; header lines and
+            // row header clicks (ColumnIndex -1) are ignored.
+            if (e.RowIndex > -1 && e.RowIndex < lstInscriptions.Count && e.ColumnIndex > -1 && lstInscriptions[e.RowIndex].TypeDeLigne == Fournisseur.Transfert.Inscription.TypeLigne.detail)
             {
                 if (dgvInscriptions.Columns[e.ColumnIndex].Name == "ColNumeroInscription")
                 {

@@ -13,8 +13,9 @@ namespace RENSATIX.Comptabilite
     {
         private void dgvFactures_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            // Header clicks arrive with RowIndex -1 and must not index the list.
-            if (e.RowIndex > -1 && e.RowIndex < lstFactures.Count)
+            // Header clicks arrive with RowIndex -1 and must not index the list; row header clicks
+            // arrive with ColumnIndex -1 and must not index the columns.
+            if (e.RowIndex > -1 && e.RowIndex < lstFactures.Count && e.ColumnIndex > -1)
             {
                 if (dgvFactures.Columns[e.ColumnIndex].Name == "ColNumeroFacture")
                 {
@@ -230,7 +231,7 @@ namespace RENSATIX.Comptabilite
         }
         private void dgvPaiements_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex > -1 && e.RowIndex < lstPaiements.Count)
+            if (e.RowIndex > -1 && e.RowIndex < lstPaiements.Count && e.ColumnIndex > -1)
             {
                 if (dgvPaiements.Columns[e.ColumnIndex].Name == "ColNumeroPaiement")
                 {
