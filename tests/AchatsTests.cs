@@ -641,6 +641,23 @@ namespace Tests
             Assert.Empty(textes);
         }
 
+        // The suppliers' aged balances and statement asked with no date are as of today: yesterday's open invoice is in both.
+        [Fact]
+        public void F6_l_age_des_comptes_et_l_etat_de_compte_fournisseur_sans_date_montrent_la_facture_ouverte_a_ce_jour()
+        {
+            Connecter();
+            Fournisseur();
+            Sql("insert into fournisseur_s_facture (idfacture, numero, idfournisseur, idpaye_a, idpayable, idterme_paiement, date, sous_total, taxe1, taxe2, type, idsuccursale, iddevise) " +
+                "values (10263, 'FF-10263', 10250, 10250, 1, 1, curdate() - interval 1 day, 100, 5, 9.98, 0, 1, 1);" +
+                "insert into fournisseur_s_facture_gl (idfacture, idcompte, ordre, montant, debit_credit, montant_devise_etrangere) values (10263, (select idcomptes_gl from comptes_gl where numero = '2100'), 1, 114.98, 1, null);");
+            var rapports = new GetDatabase().GetRapportFournisseur;
+            var tri = RENSATIX.Comptabilite.Fournisseur.RapportFournisseur.TriePar.numero;
+            var age = rapports.GetAgeDesComptes(null, "H18-F10250", "H18-F10250", 0, RENSATIX.Comptabilite.Fournisseur.RapportFournisseur.InclusionAgeDesComptes.tous, tri, 0);
+            Assert.Equal("H18-F10250", string.Join(",", age.Select(r => r.NumeroFournisseur)));
+            Assert.Equal(114.98m, age[0].Montant - age[0].Paye);
+            Assert.Equal("FF-10263", string.Join(",", rapports.GetEtatDeCompte(null, "H18-F10250", "H18-F10250", 0, tri, 0).Select(r => r.NumeroFacture)));
+        }
+
         // The user changes the product of a line to another of the category, whose supplier sells it by the box: asked to
         // apply it, he says yes with no total per box, so nothing is saved; the line keeps its product and its stock.
         [Fact]

@@ -97,8 +97,8 @@ namespace RENSATIX.Entites
                     // they are added one by one while the range clause needs both.
                     DynamicParameters p = new DynamicParameters();
                     p.Add("@idDeviseDefault", parametreComptabilite.IdDeviseDefaut, System.Data.DbType.Int32, System.Data.ParameterDirection.Input);
-                    if (date.HasValue)
-                        p.Add("@date", date.Value.Date, System.Data.DbType.Date, System.Data.ParameterDirection.Input);
+                    // The query always compares with @date: without a date the report is as of today.
+                    p.Add("@date", (date ?? DateTime.Now).Date, System.Data.DbType.Date, System.Data.ParameterDirection.Input);
                     if (!String.IsNullOrWhiteSpace(fournDe))
                         p.Add("@fournDe", fournDe, System.Data.DbType.String, System.Data.ParameterDirection.Input);
                     if (!String.IsNullOrWhiteSpace(fournA))
@@ -177,8 +177,8 @@ namespace RENSATIX.Entites
 
                     DynamicParameters p = new DynamicParameters();
                     p.Add("@idDeviseDefault", parametreComptabilite.IdDeviseDefaut, System.Data.DbType.Int32, System.Data.ParameterDirection.Input);
-                    if (date.HasValue)
-                        p.Add("@date", date.Value.Date, System.Data.DbType.Date, System.Data.ParameterDirection.Input);
+                    // The query always compares with @date: without a date the report is as of today.
+                    p.Add("@date", (date ?? DateTime.Now).Date, System.Data.DbType.Date, System.Data.ParameterDirection.Input);
                     if (!String.IsNullOrWhiteSpace(fournDe))
                         p.Add("@fournDe", fournDe, System.Data.DbType.String, System.Data.ParameterDirection.Input);
                     if (!String.IsNullOrWhiteSpace(fournA))
@@ -246,8 +246,8 @@ namespace RENSATIX.Entites
                     MySqlConnection cn = acces.MySqlCommande.Connection;
 
                     DynamicParameters p = new DynamicParameters();
-                    if (date.HasValue)
-                        p.Add("@date", date.Value.Date, System.Data.DbType.Date, System.Data.ParameterDirection.Input);
+                    // The query always compares with @date: without a date the report is as of today.
+                    p.Add("@date", (date ?? DateTime.Now).Date, System.Data.DbType.Date, System.Data.ParameterDirection.Input);
                     if (!String.IsNullOrWhiteSpace(fournDe))
                         p.Add("@fournDe", fournDe, System.Data.DbType.String, System.Data.ParameterDirection.Input);
                     if (!String.IsNullOrWhiteSpace(fournA))
