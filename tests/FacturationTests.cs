@@ -369,6 +369,31 @@ namespace Tests
             Assert.Equal(55m, Convert.ToDecimal(Scalaire("select d.cout from transactions_detail d where d.idtransaction = @t", ("@t", idBon))));
         }
 
+        // The profitability window (frmProfitabilite), with or without the invoice chosen: a group holding a line and an expense
+        // line lists its title, the line, the expense, then its total, which closes the group.
+        [Fact]
+        public void V2_la_profitabilite_de_la_facture_garde_la_depense_du_groupe_avant_son_total()
+        {
+            Connecter();
+            Client(10175, "H16-10175", "Profits Dépense");
+            SupprimerTransactions(10175);
+            Sql("delete from transactions_groupe where idgroupe_transaction = 10175;" +
+                "insert into transactions (idtransactions, reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable, idtaxe_groupe) values (10175, 10175, 1, @u, 10175, 2, now(), 1, 1, 1);" +
+                "insert into transactions_groupe (idgroupe_transaction, idtransaction, ordre, nom) values (10175, 10175, 1, 'Salon');" +
+                "insert into transactions_facture (idtransactions_facture, idtransaction, numero, date, sous_total) values (10175, 10175, 'F-10175', now(), 160);" +
+                "insert into transactions_detail (idtransaction, idfacture, idgroupe, ligne, qte_vendue, cout, prix, description, est_une_depense) values " +
+                "(10175, 10175, 10175, 1, 2, 40, 80, 'Tapis tressé', 0), (10175, 10175, 10175, 2, 1, 25, 0, 'Livraison sous-traitée', 1);", ("@u", Auth.Usager.Id));
+            try
+            {
+                var facturation = new GetDatabase().GetFacturation;
+                // The window reads the invoice's lines when one is chosen, the transaction's otherwise.
+                foreach (var lignes in new[] { facturation.GetProfitabiliteDetailParFacture(10175, 10175, false), facturation.GetProfitabiliteDetailParTransac(10175, false) })
+                    Assert.Equal(new[] { "titreGroupe Salon", "detail Tapis tressé", "detail Livraison sous-traitée", "totalGroupe Salon" },
+                        lignes.Where(l => l.TypeLigne != Transaction.Detail.TypeDeLigne.note).Select(l => l.TypeLigne + " " + l.Description).ToArray());
+            }
+            finally { SupprimerTransactions(10175); Sql("delete from transactions_groupe where idgroupe_transaction = 10175"); }
+        }
+
         [Fact]
         public void V3_facturer_le_bon_de_vente_en_facture_globale_cree_la_facture_et_son_inscription_au_grand_livre()
         {

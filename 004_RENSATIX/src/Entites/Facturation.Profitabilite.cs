@@ -51,9 +51,10 @@ namespace RENSATIX.Entites
                     // Appended last so it applies to the whole union, with or without extras. In
                     // MySQL, isnull() returns 1 for null, so rows with a null Ordre or Ligne sort
                     // after the others. Within a group, the header (Ligne 0) comes first, then the
-                    // lines, then the footer (null Ligne). A comment row shares its line's id and
+                    // lines, then the expense lines (null Ligne), then the footer (null Ligne too,
+                    // put last by Type = 6). A comment row shares its line's id and
                     // ordre and sorts after it because its Type, 4, is greater than 3.
-                    cmd.CommandText += "order by isnull(Ordre), Ordre, isnull(Ligne), Ligne, IdDetailTransac, Type;";
+                    cmd.CommandText += "order by isnull(Ordre), Ordre, isnull(Ligne), Ligne, Type = 6, IdDetailTransac, Type;";
                     #endregion
 
                     cmd.Connection.Open();

@@ -363,9 +363,9 @@ namespace RENSATIX.Entites
                     // for null, so rows without Ordre or Ligne fall after the numbered ones.
                     // Extra-transaction rows (Type 8) have null Ordre, so they always end up after
                     // every grouped row. The trailing Type key puts a group header (0) before its
-                    // lines (3), a line before its profitability comment (4), and the group closer
-                    // (6) after them when the other keys tie.
-                    cmd.CommandText += "order by isnull(Ordre), Ordre, isnull(Ligne), Ligne, IdDetailTransac, Type;";
+                    // lines (3) and a line before its profitability comment (4); the Type = 6 key
+                    // puts the group closer after the group's expense lines, whose Ligne is null too.
+                    cmd.CommandText += "order by isnull(Ordre), Ordre, isnull(Ligne), Ligne, Type = 6, IdDetailTransac, Type;";
 
                     cmd.Connection.Open();
                     MySqlDataReader reader = cmd.ExecuteReader();

@@ -83,7 +83,7 @@ namespace RENSATIX.Entites
                 "where idtransaction_extra = @idTransac and dtl.retenue_contractuelle = 0  and((dtl.description is not null and dtl.description <> '') or dtl.qte_vendue is not null or dtl.cout is not null or dtl.prix is not null) group by dtl.idtransactions_detail "
                 : "") +
 
-                "order by isnull(Ordre), Ordre, isnull(Ligne), Ligne, IdDetailTransac, Type;"
+                "order by isnull(Ordre), Ordre, isnull(Ligne), Ligne, Type = 6, IdDetailTransac, Type;"
                 ;
 
                 MySqlDataReader dr = commande.ExecuteReader();
@@ -227,7 +227,7 @@ namespace RENSATIX.Entites
                 "where idtransaction_extra = @idTransac and dtl.retenue_contractuelle = 0 and dtl.description is not null and dtl.description <> '' "
                 : "") +
 
-                "order by isnull(Ordre), Ordre, isnull(Ligne), Ligne, IdDetailTransac, Type;"
+                "order by isnull(Ordre), Ordre, isnull(Ligne), Ligne, Type = 6, IdDetailTransac, Type;"
                 ;
                 MySqlDataReader dr = commande.ExecuteReader();
 
