@@ -42,13 +42,7 @@ namespace RENSATIX.Entites
                 {
                     var commandeSQL = connexion.MySqlCommande;
 
-                    int idUser = 0;
-                    if (Auth.Usager != null)
-                        idUser = Auth.Usager.Id;
-                    else
-                        idUser = Auth.UsagerComptoir.Id;
-
-                    commandeSQL.Parameters.Add("@idUser", MySqlConnector.MySqlDbType.Int32).Value = idUser;
+                    commandeSQL.Parameters.Add("@idUser", MySqlConnector.MySqlDbType.Int32).Value = (Auth.Usager ?? Auth.UsagerComptoir).Id;
 
                     commandeSQL.CommandText = "update usager set msg_nouveautes_ne_plus_afficher = 1 where id = @idUser;";
 
