@@ -603,16 +603,22 @@ namespace Tests
             }
         }
 
-        // The supplier's invoice of 114.98 $ (2100 in credit, its purchases 5925 in debit) and its authorized cheque, both
-        // waiting for the transfer.
-        static void FactureEtChequeATransferer() =>
+        // The supplier's invoice of 114.98 $ of yesterday, 2100 in credit.
+        static void FactureFournisseur(int id) =>
             Sql("insert into fournisseur_s_facture (idfacture, numero, idfournisseur, idpaye_a, idpayable, idterme_paiement, date, sous_total, taxe1, taxe2, type, idsuccursale, iddevise) " +
-                "values (10262, 'FF-10262', 10250, 10250, 1, 1, curdate() - interval 1 day, 100, 5, 9.98, 0, 1, 1);" +
-                "insert into fournisseur_s_facture_gl (idfacture, idcompte, ordre, montant, debit_credit, montant_devise_etrangere) values " +
-                "(10262, (select idcomptes_gl from comptes_gl where numero = '2100'), 1, 114.98, 1, null), (10262, 10251, 2, 114.98, 0, null);" +
+                "values (@id, concat('FF-', @id), 10250, 10250, 1, 1, curdate() - interval 1 day, 100, 5, 9.98, 0, 1, 1);" +
+                "insert into fournisseur_s_facture_gl (idfacture, idcompte, ordre, montant, debit_credit, montant_devise_etrangere) values (@id, (select idcomptes_gl from comptes_gl where numero = '2100'), 1, 114.98, 1, null);",
+                ("@id", id));
+
+        // That invoice (its purchases 5925 in debit) and its authorized cheque, both waiting for the transfer.
+        static void FactureEtChequeATransferer()
+        {
+            FactureFournisseur(10262);
+            Sql("insert into fournisseur_s_facture_gl (idfacture, idcompte, ordre, montant, debit_credit, montant_devise_etrangere) values (10262, 10251, 2, 114.98, 0, null);" +
                 "insert into fournisseur_s_paiement (numero, idfournisseur, idpayable, idmode_paiement, date, montant, escompte, idusager, type, numero_cheque, idsuccursale, iddevise, exchange_rate, paiement_autorise) " +
                 "values (10262, 10250, 1, 2, curdate(), 114.98, 0, 1, 0, 10262, 1, 1, 1, 1);" +
                 "insert into fournisseur_s_paiement_detail (idfournisseur_paiement, idfournisseur_facture, montant, escompte) select idfournisseur_paiement, 10262, 114.98, 0 from fournisseur_s_paiement where idfournisseur = 10250;");
+        }
 
         // In the transfer to the ledger, a click on the row header (the grey cell left of a line, column -1) of an invoice,
         // a payment, an entry line or a ledger line opens nothing and leaves the screen working.
@@ -647,9 +653,7 @@ namespace Tests
         {
             Connecter();
             Fournisseur();
-            Sql("insert into fournisseur_s_facture (idfacture, numero, idfournisseur, idpaye_a, idpayable, idterme_paiement, date, sous_total, taxe1, taxe2, type, idsuccursale, iddevise) " +
-                "values (10263, 'FF-10263', 10250, 10250, 1, 1, curdate() - interval 1 day, 100, 5, 9.98, 0, 1, 1);" +
-                "insert into fournisseur_s_facture_gl (idfacture, idcompte, ordre, montant, debit_credit, montant_devise_etrangere) values (10263, (select idcomptes_gl from comptes_gl where numero = '2100'), 1, 114.98, 1, null);");
+            FactureFournisseur(10263);
             var rapports = new GetDatabase().GetRapportFournisseur;
             var tri = RENSATIX.Comptabilite.Fournisseur.RapportFournisseur.TriePar.numero;
             var age = rapports.GetAgeDesComptes(null, "H18-F10250", "H18-F10250", 0, RENSATIX.Comptabilite.Fournisseur.RapportFournisseur.InclusionAgeDesComptes.tous, tri, 0);

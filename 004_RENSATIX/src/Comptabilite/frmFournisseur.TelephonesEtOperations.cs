@@ -449,8 +449,8 @@ namespace RENSATIX.Comptabilite
                 if (MessageBox.Show(message, "Attention", MessageBoxButtons.YesNo).Equals(DialogResult.No))
                     return;
 
-                // The row is deleted in storage first, then removed from the list and the grid, so the grid
-                // indexes stay aligned with the list.
+                // The row is deleted in storage first, then removed from the list and the grid, so
+                // the grid indexes stay aligned with the list.
                 lstTelephonesEnCours[e.RowIndex].Delete();
                 lstTelephonesEnCours.RemoveAt(e.RowIndex);
                 if (!dgvTelephones.Rows[e.RowIndex].IsNewRow) dgvTelephones.Rows.RemoveAt(e.RowIndex);
