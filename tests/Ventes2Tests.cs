@@ -293,6 +293,50 @@ namespace Tests
             Assert.Equal("9840|2;9841|2", Convert.ToString(Scalaire("select group_concat(o.id, '|', t.numero order by o.id separator ';') from installationoccurence as o join typeentite as t on t.id = o.statut where o.idassignation = 9840")));
         }
 
+        // The visit's schedule entry moves with it, whether the delivery is saved on the caller's command (frmLivraison2,
+        // UpdateStatutConnexe2) or from the mobile (UpdateStatutConnexeMobile, or the schedule's own mobile update).
+        [Fact]
+        public void V9_le_bl_emis_d_une_livraison_passe_a_l_horaire_de_la_visite_liee_par_son_second_lien()
+        {
+            Connecter();
+            int attente = new GetDatabase().GetTypeEntite.GetIdParNumeroInstallation(1), blEmis = new GetDatabase().GetTypeEntite.GetIdParNumeroInstallation(2);
+            var statuts = new GetDatabase().GetTypeEntite.GetListeType(TypesEntite.StatutInstallation);
+            Sql("delete from livraisons where idlivraisons = 9842; delete from horaire_detail_occurence where idoccurence in (9842, 9843); delete from horaire_detail where idhoraire = 9842; delete from horaire where idhoraire = 9842;" +
+                "delete from installationoccurence where idassignation = 9842; delete from installationassignation where id = 9842;" +
+                "insert into installationassignation (id, idsuccursale, noreference, idusagervendeur, noclient, type) values (9842, 1, 9842, @u, 'H9-9842', @type);" +
+                "insert into installationoccurence (id, idassignation, date, statut, commentaire, ordre, datelivre, dateprepare, datesorti, dateannule, datereporte, datechangement) values " +
+                "(9842, 9842, '2031-06-09', @att, 'Pose', 1, '0001-01-01', '0001-01-01', '0001-01-01', '0001-01-01', '0001-01-01', now())," +
+                "(9843, 9842, '2031-06-09', @att, 'Livraison', 1, '0001-01-01', '0001-01-01', '0001-01-01', '0001-01-01', '0001-01-01', now());" +
+                "insert into horaire (idhoraire, idusager, idsuccursale) values (9842, @u, 1);" +
+                "insert into horaire_detail (idhoraire_detail, idhoraire, date_debut, date_fin, allday, idstatut) values (9842, 9842, '2031-06-09 08:00', '2031-06-09 10:00', 0, @att), (9843, 9842, '2031-06-09 10:00', '2031-06-09 11:00', 0, @att);" +
+                "insert into horaire_detail_occurence (idhoraire_detail, idoccurence) values (9842, 9842), (9843, 9843);" +
+                "insert into livraisons (idlivraisons, numero, date, statut, type, idoccurence, idoccurence_livraison, idsuccursale) values (9842, 'H9-LIV-9842', '2031-06-09', 1, @typeLiv, 9842, 9843, 1);",
+                ("@u", Auth.Usager.Id), ("@att", attente), ("@type", (int)InstallationAssignation.Type.installation), ("@typeLiv", (int)Livraisons.TypeLivraison.livraison));
+            var liv = new GetDatabase().GetLivraison.GetLivraisonParId(9842);
+            var occ = InstallationOccurence.GetOccurenceParId(9842);
+            occ.Statut = blEmis;
+            // The status number of each entry, read and then put back to "À planifier" for the next way.
+            string Horaire()
+            {
+                string h = Convert.ToString(Scalaire("select group_concat(hdc.idoccurence, '|', t.numero order by hdc.idoccurence separator ';') from horaire_detail as hd " +
+                    "join horaire_detail_occurence as hdc on hdc.idhoraire_detail = hd.idhoraire_detail join typeentite as t on t.id = hd.idstatut where hd.idhoraire = 9842"));
+                Sql("update horaire_detail set idstatut = @att where idhoraire = 9842", ("@att", attente));
+                return h;
+            }
+            var lues = new System.Collections.Generic.List<string>();
+            using (var c = new Connexion(true))
+            {
+                c.MySqlCommande.Connection.Open();
+                occ.UpdateStatutConnexe2(c.MySqlCommande, liv);
+                lues.Add(Horaire());
+                occ.UpdateStatutConnexeMobile(c.MySqlCommande, liv, statuts, false, Auth.Usager.Id);
+                lues.Add(Horaire());
+            }
+            new GetDatabase().GetHoraire.UpdateHoraireDtlPourLivraisonDuMobile(9842, 9842, 9842, blEmis, new DateTime(2031, 6, 9), statuts);
+            lues.Add(Horaire());
+            Assert.Equal(new[] { "9842|2;9843|2", "9842|2;9843|2", "9842|1;9843|2" }, lues);
+        }
+
         // The sales slip's "Horaire" lists the transaction's schedule entries, each with the calendar image a click edits.
         [Fact]
         public void V9_l_horaire_de_la_transaction_montre_ses_occurences_avec_leur_image()

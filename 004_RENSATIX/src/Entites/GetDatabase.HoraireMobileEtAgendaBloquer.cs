@@ -34,11 +34,10 @@ namespace RENSATIX.Entites
                     // delivery, or up to one day after that occurrence when no later delivered
                     // occurrence exists. Occurrences whose status is the one numbered 5 or 6 in
                     // lstStatut are skipped both as targets and as the bound. The count subquery
-                    // keeps only occurrences with no delivery other than @idLiv; because AND binds
-                    // tighter than OR, its last test is not limited to other deliveries. Example:
-                    // deliveries on the 3rd and the 10th of a month, @date on the 3rd: occurrences
-                    // from the 3rd to the 9th are updated and the occurrence @idOcc itself is left
-                    // alone.
+                    // keeps only occurrences tied, by either link, to no delivery other than
+                    // @idLiv. Example: deliveries on the 3rd and the 10th of a month, @date on the
+                    // 3rd: occurrences from the 3rd to the 9th are updated and the occurrence
+                    // @idOcc itself is left alone.
                     cd.CommandText =
                     "update " +
                     "  horaire_detail as hd join horaire_detail_occurence as hdc on hdc.idhoraire_detail = hd.idhoraire_detail " +
@@ -48,7 +47,7 @@ namespace RENSATIX.Entites
                     "where " +
                     "  occ.id <> @idOcc  " +
                     "   and occ.idassignation = @idAss " +
-                    "  and (select count(idlivraisons) from livraisons as liv where liv.idlivraisons <> @idLiv and liv.idoccurence = occ.id or liv.idoccurence_livraison = id) = 0 " +
+                    "  and (select count(idlivraisons) from livraisons as liv where liv.idlivraisons <> @idLiv and (liv.idoccurence = occ.id or liv.idoccurence_livraison = id)) = 0 " +
                     "  and occ.statut <> @ann  " +
                     "   and occ.statut <> @rep " +
                     "   and occ.date >= @date " +
