@@ -337,6 +337,22 @@ namespace Tests
             Assert.Equal(new[] { "9842|2;9843|2", "9842|2;9843|2", "9842|1;9843|2" }, lues);
         }
 
+        // The tablet's check table lists a day's transfer routes not yet received in full: for every user (-1) or for one.
+        [Fact]
+        public void W3_les_routages_non_receptionnes_du_jour_se_listent_pour_tous_les_usagers_ou_pour_un()
+        {
+            Connecter();
+            Sql("delete from transfert_routage_detail where idroutage in (9815, 9816); delete from transfert_routage where idroutage in (9815, 9816);" +
+                "insert into transfert_routage (idroutage, date_routage, idusager) values (9815, '2031-07-14 08:00', @u), (9816, '2031-07-14 09:00', @u);" +
+                "insert into transfert_routage_detail (idroutage, idtransfert, receptionne) values (9815, 9815, 0), (9816, 9816, 1);", ("@u", Auth.Usager.Id));
+            using (var c = new Connexion(true))
+            {
+                c.MySqlCommande.Connection.Open();
+                string Routages(int usager) => string.Join(",", new GetDatabase2().GetTransfert.GetLstRoutageNonReceptionneParDateEtUsager(c.MySqlCommande, new DateTime(2031, 7, 14), usager).Select(r => r.IdRoutage));
+                Assert.Equal(new[] { "9815", "9815" }, new[] { Routages(-1), Routages(Auth.Usager.Id) });
+            }
+        }
+
         // The sales slip's "Horaire" lists the transaction's schedule entries, each with the calendar image a click edits.
         [Fact]
         public void V9_l_horaire_de_la_transaction_montre_ses_occurences_avec_leur_image()

@@ -111,13 +111,13 @@ namespace RENSATIX.Entites
             public List<RENSATIX.Entites.Transfert.Routage> GetLstRoutageNonReceptionneParDateEtUsager(MySqlCommand commande, DateTime date, int idusager)
             {
                 commande.Parameters.Add("@date", MySqlDbType.Date).Value = date.Date;
-                // Unlike the other date lookup, the user filter is always applied here, so an
-                // idusager of -1 or 0 matches only rows that carry that id.
+                // As in the other date lookup, an idusager of -1 (or 0) keeps the routages of
+                // every user for that date.
                 commande.Parameters.Add("@idusager", MySqlDbType.Int32).Value = idusager;
                 // The left join keeps a routage that has no detail at all (trd.idroutage is null)
                 // as well as one with at least one detail not yet received, and the group by
                 // collapses the several matching detail rows to one row per routage.
-                commande.CommandText = "select tr.* from transfert_routage as tr left join transfert_routage_detail as trd on trd.idroutage = tr.idroutage where date(date_routage) = @date and idusager = @idusager and (trd.idroutage is null or trd.receptionne = 0) group by tr.idroutage;";
+                commande.CommandText = "select tr.* from transfert_routage as tr left join transfert_routage_detail as trd on trd.idroutage = tr.idroutage where date(date_routage) = @date and (@idusager <= 0 or idusager = @idusager) and (trd.idroutage is null or trd.receptionne = 0) group by tr.idroutage;";
 
                 MySqlDataReader reader = commande.ExecuteReader();
                 List<RENSATIX.Entites.Transfert.Routage> LstRouge = new List<RENSATIX.Entites.Transfert.Routage>();
