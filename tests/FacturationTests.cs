@@ -394,6 +394,37 @@ namespace Tests
             finally { SupprimerTransactions(10175); Sql("delete from transactions_groupe where idgroupe_transaction = 10175"); }
         }
 
+        // The profitability of an extra job, « Inclure les transactions associées » checked: the initial job's expense line
+        // (25 $ of subcontracted delivery) comes in with the extra's lines and stays an expense.
+        [Fact]
+        public void V2_la_profitabilite_de_l_extra_avec_le_travail_initial_garde_la_depense_du_travail_initial()
+        {
+            Connecter();
+            Client(10176, "H16-10176", "Profits Extra");
+            SupprimerTransactions(10176);
+            Sql("insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable, idtaxe_groupe) values (10176, 1, @u, 10176, 2, now(), 1, 1, 1);" +
+                "set @i = last_insert_id();" +
+                "insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable, idtaxe_groupe) values (10177, 1, @u, 10176, 2, now(), 1, 1, 1);" +
+                "set @e = last_insert_id(); insert into transactions_extra values (@i, @e);" +
+                "insert into transactions_detail (idtransaction, ligne, qte_vendue, cout, prix, description, est_une_depense) values " +
+                "(@i, 1, 2, 40, 80, 'Tapis tressé', 0), (@i, 2, 1, 25, null, 'Livraison sous-traitée', 1), (@e, 1, 1, 30, 60, 'Tapis ajouté', 0);", ("@u", Auth.Usager.Id));
+            int idExtra = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = 10176 and reference = 10177"));
+            try
+            {
+                // The window's own read, and the same read on a caller's command (GetDatabase2).
+                var lectures = new System.Collections.Generic.List<System.Collections.Generic.List<Transaction.ProfitabiliteDetail>> { new GetDatabase().GetFacturation.GetProfitabiliteDetailParTransac(idExtra, true) };
+                using (var c = new Connexion(true))
+                {
+                    c.MySqlCommande.Connection.Open();
+                    lectures.Add(new GetDatabase2().GetFacturation.GetProfitabiliteDetailParTransac(c.MySqlCommande, idExtra, true));
+                }
+                foreach (var lignes in lectures)
+                    Assert.Equal(new[] { "detail Tapis ajouté False", "extra Livraison sous-traitée True", "extra Tapis tressé False" },
+                        lignes.Where(l => l.TypeLigne != Transaction.Detail.TypeDeLigne.note).Select(l => l.TypeLigne + " " + l.Description + " " + l.EstUneDepense).OrderBy(l => l).ToArray());
+            }
+            finally { Sql("delete from transactions_extra where idtransaction_extra = @e", ("@e", idExtra)); SupprimerTransactions(10176); }
+        }
+
         [Fact]
         public void V3_facturer_le_bon_de_vente_en_facture_globale_cree_la_facture_et_son_inscription_au_grand_livre()
         {

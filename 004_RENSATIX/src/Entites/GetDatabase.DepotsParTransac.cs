@@ -332,7 +332,7 @@ namespace RENSATIX.Entites
                     // With avecExtra, detail lines from linked transactions are added as Type 8 in
                     // both directions. One branch takes lines of transactions where this one is
                     // the initial; the other takes lines of the initial transaction when this one
-                    // is an extra. The second branch forces est_une_depense to 0 for those lines.
+                    // is an extra. Both keep each line's est_une_depense.
                     if (avecExtra)
                         cmd.CommandText +=
                             $"union all " +
@@ -348,7 +348,7 @@ namespace RENSATIX.Entites
                             $"group by dtl.idtransactions_detail " +
 
                             $"union all " +
-                            "select dtl.idtransactions_detail IdDetailTransac, dtl.idproduit, dtl.idstock, dtl.idgroupe, dtl.idfacture, null Ligne, dtl.description, dtl.qte_vendue, um.codefr, dtl.cout, dtl.provision_transport, dtl.escompte, dtl.prix, null Ordre, 0, 0, ifnull(p.categorieproduit, 0), dtl.budget, (select sum(round(comm_dtl.quantite * comm_dtl.cout, 2)) from commande_poseur_detail as comm_dtl where comm_dtl.idlignetransaction = dtl.idtransactions_detail), 8 Type,dtl.idtransactions_ensemble, ifnull(ins.idtransactions_installation_detaille, 0),ifnull(stck.prixdetail, 0),dtl.cout_geler, ifnull((select sum(f.montant_paye) from fournisseur_s_facture_detail as f where f.idtransaction_detail = dtl.idtransactions_detail),0),0,(select sum(round(comm_dtl.quantite * comm_dtl.cout, 2)) from commande_poseur_detail as comm_dtl where comm_dtl.idlignetransaction = dtl.idtransactions_detail and  comm_dtl.payer = 1) " +
+                            "select dtl.idtransactions_detail IdDetailTransac, dtl.idproduit, dtl.idstock, dtl.idgroupe, dtl.idfacture, null Ligne, dtl.description, dtl.qte_vendue, um.codefr, dtl.cout, dtl.provision_transport, dtl.escompte, dtl.prix, null Ordre, 0, 0, ifnull(p.categorieproduit, 0), dtl.budget, (select sum(round(comm_dtl.quantite * comm_dtl.cout, 2)) from commande_poseur_detail as comm_dtl where comm_dtl.idlignetransaction = dtl.idtransactions_detail), 8 Type,dtl.idtransactions_ensemble, ifnull(ins.idtransactions_installation_detaille, 0),ifnull(stck.prixdetail, 0),dtl.cout_geler, ifnull((select sum(f.montant_paye) from fournisseur_s_facture_detail as f where f.idtransaction_detail = dtl.idtransactions_detail),0),dtl.est_une_depense,(select sum(round(comm_dtl.quantite * comm_dtl.cout, 2)) from commande_poseur_detail as comm_dtl where comm_dtl.idlignetransaction = dtl.idtransactions_detail and  comm_dtl.payer = 1) " +
                             $"from transactions_extra as ex join " +
                             $"transactions as t on t.idtransactions = ex.idtransaction_initial " +
                             $"join transactions_detail as dtl on dtl.idtransaction = t.idtransactions " +
