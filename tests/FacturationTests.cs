@@ -425,6 +425,39 @@ namespace Tests
             finally { Sql("delete from transactions_extra where idtransaction_extra = @e", ("@e", idExtra)); SupprimerTransactions(10176); }
         }
 
+        // A group of the slip (« Salon ») holds a rug of 2 x 50 $, a contractual holdback of -10 $ and an expense of 30 $, all on one
+        // invoice. The slip's grid shows the rug only, and its group total is 100 $; with the invoice chosen, the holdback shows
+        // too (90 $). The expense shows in neither.
+        [Fact]
+        public void V2_le_total_du_groupe_du_bon_ne_compte_que_les_lignes_qu_il_affiche()
+        {
+            Connecter();
+            Client(10178, "H16-10178", "Groupes Retenue");
+            SupprimerTransactions(10178);
+            Sql("insert into transactions (reference, idsuccursale, idusager_vendeur, idclient, type_transaction, date_transaction, idterme_paiement, idrecevable, idtaxe_groupe) values (10178, 1, @u, 10178, 3, now(), 1, 1, 1);" +
+                "set @t = last_insert_id(); insert into transactions_groupe (idtransaction, ordre, nom) values (@t, 1, 'Salon'); set @g = last_insert_id();" +
+                "insert into transactions_facture (idtransaction, numero, date, sous_total) values (@t, 'F-10178', now(), 90); set @f = last_insert_id();" +
+                "insert into transactions_detail (idtransaction, idfacture, idgroupe, ligne, qte_vendue, cout, prix, description, retenue_contractuelle, est_une_depense) values " +
+                "(@t, @f, @g, 1, 2, 40, 50, 'Tapis tressé', 0, 0), (@t, @f, @g, 2, -1, 10, 10, 'RETENUE CONTRACTUELLE 10 %', 1, 0), (@t, @f, @g, 3, 1, 30, 30, 'LIVRAISON SOUS-TRAITÉE', 0, 1);", ("@u", Auth.Usager.Id));
+            int idBon = Convert.ToInt32(Scalaire("select idtransactions from transactions where idclient = 10178"));
+            int idFacture = Convert.ToInt32(Scalaire("select idtransactions_facture from transactions_facture where idtransaction = @t", ("@t", idBon)));
+            try
+            {
+                using (var c = new Connexion(true))
+                {
+                    c.MySqlCommande.Connection.Open();
+                    var facturation = new GetDatabase2().GetFacturation;
+                    // What the slip's grid reads (frmTransaction2.RemplirTblDetail), without and with the invoice chosen.
+                    foreach (var (lignes, attendu) in new[] { (facturation.GetLstDetailParTransacPourAffichage(c.MySqlCommande, idBon), 100m), (facturation.GetLstDetailParFacturePourAffichage(c.MySqlCommande, idBon, idFacture), 90m) })
+                    {
+                        Assert.Equal(attendu, lignes.Where(l => l.TypeLigne == Transaction.Detail.TypeDeLigne.detail).Sum(l => l.Total));
+                        Assert.Equal(attendu, lignes.Single(l => l.TypeLigne == Transaction.Detail.TypeDeLigne.totalGroupe).Total);
+                    }
+                }
+            }
+            finally { Sql("delete from transactions_groupe where idtransaction = @t", ("@t", idBon)); SupprimerTransactions(10178); }
+        }
+
         [Fact]
         public void V3_facturer_le_bon_de_vente_en_facture_globale_cree_la_facture_et_son_inscription_au_grand_livre()
         {

@@ -280,7 +280,7 @@ namespace RENSATIX.Entites
 				+ "UNION ALL " +
 				"SELECT 0 IdDetailTransac, NULL Ligne, NULL, grTransac.nom, NULL, NULL, NULL, NULL, NULL, NULL, NULL, " +
 				"(SELECT SUM(CAST(dtl.qte_vendue * CAST(dtl.prix - (dtl.prix * IFNULL(dtl.escompte, 0)) AS DECIMAL (10 , 2 )) AS DECIMAL (10 , 2 ))) " +
-				"FROM transactions_detail AS dtl WHERE dtl.idfacture = @idFact AND dtl.idgroupe = grTransac.idgroupe_transaction), " +
+				"FROM transactions_detail AS dtl WHERE dtl.idfacture = @idFact AND dtl.idgroupe = grTransac.idgroupe_transaction AND dtl.est_une_depense = 0), " +
 				"'', '', NULL, NULL, NULL, NULL, NULL, NULL, NULL, grTransac.ordre Ordre, grTransac.idgroupe_transaction, NULL, NULL, 6 Type, NULL, NULL, NULL, NULL,NULL, NULL, NULL " +
 				"FROM transactions_groupe AS grTransac " +
 				"WHERE grTransac.idtransaction = @idTransac AND IFNULL((SELECT COUNT(dtl.idtransactions_detail) FROM transactions_detail AS dtl WHERE dtl.idfacture = @idFact " +

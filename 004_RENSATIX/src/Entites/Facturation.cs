@@ -134,7 +134,7 @@ namespace RENSATIX.Entites
                     "WHERE dtl.idtransaction = @idTransac AND (dtl.note <> '' OR dtl.piece <> '' or dtl.statut_commande is not null or dtl.date_expedition is not null) "+
                     "UNION ALL SELECT 0 IdDetailTransac, NULL Ligne, NULL, grTransac.nom, NULL, NULL, NULL, " +
                     "NULL, NULL, NULL, NULL, (SELECT SUM(CAST(dtl.qte_vendue * CAST(dtl.prix - (dtl.prix * IFNULL(dtl.escompte, 0)) " +
-                    "AS DECIMAL (10 , 2 )) AS DECIMAL (10 , 2 ))) FROM transactions_detail AS dtl WHERE dtl.idtransaction = @idTransac AND dtl.idgroupe = grTransac.idgroupe_transaction), " +
+                    "AS DECIMAL (10 , 2 )) AS DECIMAL (10 , 2 ))) FROM transactions_detail AS dtl WHERE dtl.idtransaction = @idTransac AND dtl.idgroupe = grTransac.idgroupe_transaction AND dtl.est_une_depense = 0 AND dtl.retenue_contractuelle = 0), " +
                     "'', '', NULL, NULL, NULL, NULL, NULL, NULL, NULL, grTransac.ordre Ordre, grTransac.idgroupe_transaction, NULL, NULL, 0,null, 6 Type, NULL, NULL, NULL, NULL, NULL, NULL " +
                     "FROM transactions_groupe AS grTransac WHERE grTransac.idtransaction = @idTransac " +
                     "ORDER BY ISNULL(Ordre) , Ordre , ISNULL(Ligne) , Ligne ,IdDetailTransac, Type;";

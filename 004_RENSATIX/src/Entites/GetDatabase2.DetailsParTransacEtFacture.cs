@@ -243,7 +243,7 @@ namespace RENSATIX.Entites
                     "NULL, " +
                     "NULL, " +
                     "NULL, " +
-                    "(SELECT SUM(CAST(dtl.qte_vendue * CAST(dtl.prix - (dtl.prix*IFNULL(dtl.escompte, 0)) AS DECIMAL(10,2)) AS DECIMAL(10, 2))) FROM transactions_detail AS dtl WHERE dtl.idtransaction = @idTransac AND dtl.idgroupe = grTransac.idgroupe_transaction), " +
+                    "(SELECT SUM(CAST(dtl.qte_vendue * CAST(dtl.prix - (dtl.prix*IFNULL(dtl.escompte, 0)) AS DECIMAL(10,2)) AS DECIMAL(10, 2))) FROM transactions_detail AS dtl WHERE dtl.idtransaction = @idTransac AND dtl.idgroupe = grTransac.idgroupe_transaction AND dtl.est_une_depense = 0 AND dtl.retenue_contractuelle = 0), " +
                     "'', " +
                     "'', " +
                     "NULL, " +
