@@ -433,6 +433,40 @@ namespace Tests
             }
         }
 
+        // The leads' origins the CRM dashboards load carry the coordinates of the client's postal prefix (the leads map): 45.5120
+        // stays 45.5120 in French under a regional format with a decimal point, and in English under one with a decimal comma.
+        [Fact]
+        public void R2_les_coordonnees_des_leads_se_lisent_quel_que_soit_le_format_regional()
+        {
+            Connecter();
+            string vider = "delete from client_s_activite_lead where idlead = 9583; delete from client_s_activite where idactivite = 9583;" +
+                "delete from client_s where idclient = 9583; delete from geolocalisation_s where code_postal = 'T4Z';";
+            Sql(vider +
+                "insert into client_s (idclient, numero, nom, adresse, ville, code_postal, idpays, idprovince, idrecevable, type_client, langue, actif) " +
+                "values (9583, 'T4-CLI-9583', 'Client Lead', '8 rue', 'Laval', 'T4Z 1A1', 1, 1, 1, 1, 0, 1);" +
+                "insert into geolocalisation_s (idpays, code_postal, latitude, longitude, ville) values (1, 'T4Z', '45.5120', '-73.5700', 'Ville T4Z');" +
+                "insert into client_s_activite (idactivite, idclient, idusager, date_modification) values (9583, 9583, @vendeur, now());" +
+                "insert into client_s_activite_lead (idlead, type_lead, idactivite, date_creation, idusager, provenance) values (9583, 7, 9583, now(), @vendeur, 1);",
+                ("@vendeur", Scalaire("select id from usager where courriel = 'testeur@exemple.test'")));
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                foreach (var (langue, format) in new[] { (0, "en-CA"), (1, "fr-CA") })
+                {
+                    Auth.langue = langue;
+                    System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.GetCultureInfo(format);
+                    var lead = new RENSATIX.Entites.GetDatabase().GetCrm.getLstProvenance().Single(p => p.TypeMap == 1 && p.NomVille == "Ville T4Z");
+                    Assert.Equal((45.5120m, -73.5700m), (lead.Latitude, lead.Longitude));
+                }
+            }
+            finally
+            {
+                Auth.langue = 0;
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                Sql(vider);
+            }
+        }
+
         // The installer / service supplier search the schedule, service calls and reports open: the code typed filters the list,
         // and the highlighted line comes back to the caller.
         [Fact]

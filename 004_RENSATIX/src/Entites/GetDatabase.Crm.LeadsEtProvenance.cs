@@ -294,10 +294,10 @@ namespace RENSATIX.Entites
                     while (reader.Read())
                     {
                         // Latitude and longitude are read as text and parsed with
-                        // Convert.ToDecimal, which uses the current culture. In English the text
-                        // is parsed as it comes. Otherwise the dot is first swapped for a comma,
-                        // so "45.50" becomes "45,50" and parses as 45.5 under a comma-decimal
-                        // culture.
+                        // Convert.ToDecimal in a fixed format, whatever the current culture. In
+                        // English the text is parsed as it comes, with a decimal point. Otherwise
+                        // the dot is first swapped for a comma, so "45.50" becomes "45,50" and
+                        // parses as 45.5 in the fr-CA format.
                         if (RENSATIX.Langue.IsAnglais())
                         {
                             // The rows without coordinates select 0 in columns 8 and 9, and these
@@ -305,16 +305,16 @@ namespace RENSATIX.Entites
                             // value gives 0.
                             ProvenanceLead obj = new ProvenanceLead(Lead.ProvenanceToString((Lead.Provenance)reader.GetInt16(0)), reader.GetInt16(1), reader.GetDateTime(2), reader.GetInt32(3),
                                 Lead.TypeLeadTostring((Lead.TypeLead)reader.GetInt16(4)), reader.GetString(5), reader.GetInt16(6), reader.GetString(7),
-                                 string.IsNullOrWhiteSpace(reader.GetString(8)) ? 0 : Convert.ToDecimal(reader.GetString(8)),
-                                string.IsNullOrWhiteSpace(reader.GetString(9)) ? 0 : Convert.ToDecimal(reader.GetString(9)), reader.GetString(10), reader.GetInt16(11));
+                                 string.IsNullOrWhiteSpace(reader.GetString(8)) ? 0 : Convert.ToDecimal(reader.GetString(8), CultureInfo.InvariantCulture),
+                                string.IsNullOrWhiteSpace(reader.GetString(9)) ? 0 : Convert.ToDecimal(reader.GetString(9), CultureInfo.InvariantCulture), reader.GetString(10), reader.GetInt16(11));
                             rows.Add(obj);
                         }
                         else
                         {
                             ProvenanceLead obj = new ProvenanceLead(Lead.ProvenanceToString((Lead.Provenance)reader.GetInt16(0)), reader.GetInt16(1), reader.GetDateTime(2), reader.GetInt32(3),
                                Lead.TypeLeadTostring((Lead.TypeLead)reader.GetInt16(4)), reader.GetString(5), reader.GetInt16(6), reader.GetString(7),
-                                string.IsNullOrWhiteSpace(reader.GetString(8)) ? 0 : Convert.ToDecimal(reader.GetString(8).Replace(".",",")),
-                               string.IsNullOrWhiteSpace(reader.GetString(9)) ? 0 : Convert.ToDecimal(reader.GetString(9).Replace(".",",")), reader.GetString(10), reader.GetInt16(11));
+                                string.IsNullOrWhiteSpace(reader.GetString(8)) ? 0 : Convert.ToDecimal(reader.GetString(8).Replace(".",","), CultureInfo.GetCultureInfo("fr-CA").NumberFormat),
+                               string.IsNullOrWhiteSpace(reader.GetString(9)) ? 0 : Convert.ToDecimal(reader.GetString(9).Replace(".",","), CultureInfo.GetCultureInfo("fr-CA").NumberFormat), reader.GetString(10), reader.GetInt16(11));
                             rows.Add(obj);
                         }
                     }
