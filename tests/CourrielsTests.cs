@@ -266,5 +266,27 @@ namespace Tests
                 Sql(nettoyer + "delete from template_impression_devexpress where nom = 'Etat 10060'");
             }
         }
+
+        // The price agreements the batch e-mail screen sends or prints for a client (frmEnvoyerCourrielAutomatique) list the
+        // products of their categories priced by type: those of an agreement that ended yesterday are no longer listed.
+        [Fact]
+        public void C9_l_entente_de_prix_echue_du_client_ne_liste_plus_les_produits_de_ses_categories()
+        {
+            Connecter();
+            FacturationTests.Client(10840, "H84-10840", "Entente Échue Laval");
+            FacturationTests.Produit(10840, "H84-TAPIS");
+            Sql("delete from entente_prix_client_categorie where identente in (10840, 10841); delete from entente_prix_client_client where identente in (10840, 10841);" +
+                "delete from entente_prix_client where identente_prix_client in (10840, 10841);" +
+                "insert into entente_prix_client (identente_prix_client, nom, date, valide_jusquau, prend_fin_apres_valide_jusquau) values " +
+                "(10840, 'H84 échue', curdate() - interval 1 month, curdate() - interval 1 day, 1), (10841, 'H84 en cours', curdate() - interval 1 month, curdate() + interval 1 day, 1);" +
+                "insert into entente_prix_client_client (identente, idclient) values (10840, 10840), (10841, 10840);" +
+                "insert into entente_prix_client_categorie (identente, idcategorie, type_prix) values (10840, 10840, 1), (10841, 10840, 1);");
+            using (var c = new Connexion(true))
+            {
+                c.MySqlCommande.Connection.Open();
+                var produits = new RENSATIX.Entites.GetDatabase2().GetEntentePrixClient.GetLstProduitsPourImpression(c.MySqlCommande, 10840);
+                Assert.Equal(new[] { "10841 H84-TAPIS" }, produits.Select(p => p.IdEntente + " " + p.NumeroProduit));
+            }
+        }
     }
 }
