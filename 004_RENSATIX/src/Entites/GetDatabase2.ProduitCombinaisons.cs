@@ -454,6 +454,7 @@ namespace RENSATIX.Entites
                     lstProd.Add(prod);
                 }
                 reader.Dispose();
+                commande.Parameters.Clear();
 
                 return lstProd;
             }
