@@ -478,14 +478,12 @@ namespace RENSATIX.Entites
                     command.Connection.Close();
                     command.Parameters.Clear();
                     // When the table is empty, a default template is created and the list is read
-                    // again. The second read goes through the singleton with null database and
-                    // address, so it uses the default connection rather than the arguments given
-                    // to this call. The repeat call ends only once modele_etiquette holds at least
-                    // one row.
+                    // again, both on the database and address given to this call. The repeat call
+                    // ends only once modele_etiquette holds at least one row.
                     if (lst.Count == 0)
                     {
-                        Etiquettes.ModeleEtiquette.CreerModeleDefaut();
-                        return Singleton.GetInstance.GetDatabase.GetEtiquette.GetLstModeleEtiquettes(null, null);
+                        Etiquettes.ModeleEtiquette.CreerModeleDefaut(database, address);
+                        return Singleton.GetInstance.GetDatabase.GetEtiquette.GetLstModeleEtiquettes(database, address);
                     }
                     return lst;
                 }

@@ -237,10 +237,10 @@ namespace RENSATIX.Etiquettes
         /// <summary>
         /// Crée un modèle d'étiquette par défaut.
         /// </summary>
-        public static void CreerModeleDefaut()
+        public static void CreerModeleDefaut(string database = null, string address = null)
         {
-            InfoCompagnie infoCompagnie = new InfoCompagnie();
-            using (MySqlConnector.MySqlConnection connection = new MySqlConnector.MySqlConnection(RENSATIX.Util.GetConnectionString()))
+            InfoCompagnie infoCompagnie = new InfoCompagnie(database, address);
+            using (MySqlConnector.MySqlConnection connection = new MySqlConnector.MySqlConnection(RENSATIX.Util.GetConnectionString(database, true, address)))
             {
                 // Only French loads the French script. Every other company language loads the
                 // English one.
