@@ -109,6 +109,23 @@ namespace Tests
             Assert.EndsWith("|" + 38m.ToString("n2"), liste);
         }
 
+        // The list detailed per stock (the "# stock" column checked): in a category that numbers its stocks, a product's first
+        // stock is number 1; the wool rug has only that one, the jute rug has a second, number 2.
+        [Fact]
+        public void I12_la_liste_d_inventaire_par_stock_inclut_le_premier_stock_de_chaque_produit()
+        {
+            InsererInventaire();
+            Sql("update categories set mode_reservation = 0 where idcategories = 9750; update stock set numero = 1 where id in (9750, 9751); update stock set idproduit = 9751, numero = 2 where id = 9752;");
+            Connecter();
+            using (var c = new RENSATIX.Connexion(true))
+            {
+                c.MySqlCommande.Connection.Open();
+                var lignes = new RENSATIX.Entites.GetDatabase2().GetInventaire.GetLstProduitsEtStocksPourImpression(c.MySqlCommande, new List<int> { 9750, 9751 }, 1, false, false, false, false, false, false);
+                // Stock, its printed number (none for the first), its quantity on hand.
+                Assert.Equal(new[] { "9750|0|3", "9751|0|2", "9752|2|1" }, lignes.Select(l => $"{l.IdStock}|{l.NumeroStock}|{l.QteEnMain:0.##}").OrderBy(x => x));
+            }
+        }
+
         [Fact]
         public void I12_l_ecart_de_prise_d_inventaire_cumule_les_comptes_par_produit_et_les_totalise_par_categorie()
         {

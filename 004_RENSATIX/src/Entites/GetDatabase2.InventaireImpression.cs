@@ -198,8 +198,8 @@ namespace RENSATIX.Entites
             }
 
             /// <summary>
-            /// Returns one row per stock instead of per product. Stock number 1 is always excluded
-            /// by the join. NumeroStock is null unless the stock number is above 1. The quantity
+            /// Returns one row per stock instead of per product. NumeroStock is null unless the
+            /// stock number is above 1. The quantity
             /// flags combine with "or": a row is kept if it passes any selected test. With no flag
             /// set, no "having" clause is added and every stock is kept.
             /// </summary>
@@ -253,7 +253,7 @@ namespace RENSATIX.Entites
                         "p.surface Surface," +
                         "p.attache Attache," +
                         "p.etat Etat " +
-                        "from produit as p join categories as c on c.idcategories = p.categorieproduit join unite_vente as um on um.id = p.unitemesureproduit join stock as stck on stck.idproduit = p.id and stck.numero <> 1 ";
+                        "from produit as p join categories as c on c.idcategories = p.categorieproduit join unite_vente as um on um.id = p.unitemesureproduit join stock as stck on stck.idproduit = p.id ";
                 // The online and lot filters are part of the stock join, so a product with no
                 // matching stock produces no row at all.
                 if (vendusEnLigneSeulement)
@@ -330,8 +330,7 @@ namespace RENSATIX.Entites
             }
 
             /// <summary>
-            /// Returns one row per stock and location. Unlike the other location method, stock
-            /// number 1 is not excluded here. QteEnMain is the quantity of the single
+            /// Returns one row per stock and location. QteEnMain is the quantity of the single
             /// localisationstock row, not a sum. Rows without a non-zero quantity, or outside the
             /// branch, drop out through the inner joins.
             /// </summary>
