@@ -117,13 +117,17 @@ namespace Tests
             InsererInventaire();
             Sql("update categories set mode_reservation = 0 where idcategories = 9750; update stock set numero = 1 where id in (9750, 9751); update stock set idproduit = 9751, numero = 2 where id = 9752;");
             Connecter();
-            using (var c = new RENSATIX.Connexion(true))
+            try
             {
-                c.MySqlCommande.Connection.Open();
-                var lignes = new RENSATIX.Entites.GetDatabase2().GetInventaire.GetLstProduitsEtStocksPourImpression(c.MySqlCommande, new List<int> { 9750, 9751 }, 1, false, false, false, false, false, false);
-                // Stock, its printed number (none for the first), its quantity on hand.
-                Assert.Equal(new[] { "9750|0|3", "9751|0|2", "9752|2|1" }, lignes.Select(l => $"{l.IdStock}|{l.NumeroStock}|{l.QteEnMain:0.##}").OrderBy(x => x));
+                using (var c = new RENSATIX.Connexion(true))
+                {
+                    c.MySqlCommande.Connection.Open();
+                    var lignes = new RENSATIX.Entites.GetDatabase2().GetInventaire.GetLstProduitsEtStocksPourImpression(c.MySqlCommande, new List<int> { 9750, 9751 }, 1, false, false, false, false, false, false);
+                    // Stock, its printed number (none for the first), its quantity on hand.
+                    Assert.Equal(new[] { "9750|0|3", "9751|0|2", "9752|2|1" }, lignes.Select(l => $"{l.IdStock}|{l.NumeroStock}|{l.QteEnMain:0.##}").OrderBy(x => x));
+                }
             }
+            finally { InsererInventaire(); }
         }
 
         [Fact]
