@@ -199,9 +199,9 @@ namespace RENSATIX.Entites
 
             /// <summary>
             /// Returns one row per stock instead of per product. NumeroStock is null unless the
-            /// stock number is above 1. The quantity
-            /// flags combine with "or": a row is kept if it passes any selected test. With no flag
-            /// set, no "having" clause is added and every stock is kept.
+            /// stock number is above 1. The quantity flags combine with "or": a row is kept if it
+            /// passes any selected test. With no flag set, no "having" clause is added and every
+            /// stock is kept.
             /// </summary>
             public List<frmRechercheInv3Impression.IMP> GetLstProduitsEtStocksPourImpression(MySqlConnector.MySqlCommand commande, List<int> IDsProduit, int? idSucc, bool avecQteEnMain, bool avecQteEnReserve, bool avecQteEnCommande, bool avecQteDispo, bool vendusEnLigneSeulement, bool vendusEnLotSeulement)
             {
